@@ -1,0 +1,1059 @@
+namespace TORLEVO.Enterprise.Common.Services
+{
+    using LanneDex.CrossFire.Common.Core;
+    using LanneDex.CrossFire.Common.DataServiceLayer;
+    using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Linq;
+    using System.Runtime.Serialization;
+    using TORLEVO.Enterprise.Common.Services.Properties;
+
+    [PersistentClass("ApplicationServer", false)]
+    [DataContract(Namespace = "TORLEVO.Enterprise.Common.Services")]
+    [CLSCompliant(false)]
+    [ObjectKeyTagProperties("Uri", "Status")]
+    public class CoreApplicationServer : DataServiceObject
+    {
+        public const int _defaultRangeStart = 5000;
+        public const int _defaultRangeEnd = 0x00800001;
+        private static Guid _OurContext = Guid.NewGuid();
+        private static SyncInfoDictionary _appServerSyncInfo = new SyncInfoDictionary();
+        private const int _defaultSynchronizationQueueSize = 10000;
+        private const int _minSynchronizationQueueSize = 1000;
+        private static string[] _syncStatusProperties = null;
+        private ComparableUri _appServerUri;
+
+        public static SyncInfoDictionary AppServerSyncInfo
+        {
+            get { return CoreApplicationServer._appServerSyncInfo; }
+        }
+
+        public static bool AppServerIsSame(CoreApplicationServer appServer1, CoreApplicationServer appServer2)
+        {
+            if (appServer1 == null)
+            {
+                return appServer2 == null;
+            }
+            if (appServer2 == null)
+            {
+                return appServer1 == null;
+            }
+            return ComparableUri.BuildComparableUri(appServer1.ApplicationServerUri) == ComparableUri.BuildComparableUri(appServer2.ApplicationServerUri);
+        }
+
+        public static bool SaveSynchronizationState(CoreApplicationServer partner, ApplicationServerSynchronizationState newState)
+        {
+            return CoreApplicationServer.SaveSynchronizationState(partner, newState, Guid.Empty);
+        }
+
+        public static bool SaveSynchronizationState(CoreApplicationServer partner, ApplicationServerSynchronizationState newState, Guid contextID)
+        {
+            ObjectKey updateKey = new ObjectKey(partner.ObjectKey);
+            updateKey.ContextId = contextID;
+            ServerResult serverResult = ClientServerConnection.Instance.UpdateObject(updateKey, new string[] { "SynchronizationState" }, new object[] { newState });
+            return serverResult.Fault == null && serverResult.Exception == null;
+        }
+
+        /// <summary>
+        /// Performs default initialization for new objects.
+        /// </summary>
+        public CoreApplicationServer()
+            : base()
+        {
+        }
+
+        private CoreApplicationServer CreateCoreAppServerForCalcPriorStatus(ObjectChangedEventArgs oce)
+        {
+            CoreApplicationServer oldObject = this.Clone() as CoreApplicationServer;
+
+            if (oce != null)
+            {
+                foreach (PropertyChangedEventArgs changedProperty in oce.ChangedProperties)
+                {
+                    if (SyncStatusProperties.Contains(changedProperty.Property) && changedProperty.OldValue != null)
+                    {
+                        oldObject[changedProperty.Property] = changedProperty.OldValue;
+                    }
+                }
+            }
+            else
+            {
+                oldObject.SynchronizationState = ApplicationServerSynchronizationState.Synchronizing;
+                oldObject.Status = ApplicationServerStatus.Online;
+            }
+
+            return oldObject;
+        }
+
+        public static string[] SyncStatusProperties
+        {
+            get
+            {
+                if (_syncStatusProperties == null)
+                {
+                    lock (typeof(CoreApplicationServer))
+                    {
+                        if (_syncStatusProperties == null)
+                        {
+                            object[] attributes = typeof(CoreApplicationServer).GetProperty("SynchronizationStatus").GetCustomAttributes(typeof(PropertyCacheEnabledAttribute), true);
+                            if (attributes != null && attributes.Count() >= 1)
+                            {
+                                _syncStatusProperties = (attributes[0] as PropertyCacheEnabledAttribute).RequiredProperties;
+                            }
+                            else
+                            {
+                                _syncStatusProperties = new string[] { };
+                            }
+                        }
+                    }
+                }
+                return _syncStatusProperties;
+            }
+        }
+        /// <summary>
+        /// GetSet methods for ObjectID
+        /// </summary>
+        [PersistentProperty("ObjectID", DbType.Int32, PrimaryKey = true, AutoGenerated = true, IsIndex = true)]
+        public virtual int ObjectID
+        {
+            get
+            {
+                object value = this["ObjectID"];
+                return (value == null ? Int32.MinValue : (int)value);
+            }
+        }
+
+        /// <summary>
+        /// GetSet methods for MachineName
+        /// </summary>
+        [PersistentProperty("MachineName", DbType.String, Size = 256, IsIndex = true)]
+        public virtual string MachineName
+        {
+            get
+            {
+                object value = this["MachineName"];
+                return (value == null ? "" : (string)value);
+            }
+            set { this["MachineName"] = value; }
+        }
+
+        /// <summary>
+        /// GetSet methods for Name
+        /// </summary>
+        [PersistentProperty("Name", DbType.String, Size = 256, IsIndex = true)]
+        public virtual string Name
+        {
+            get
+            {
+                object value = this["Name"];
+                return (value == null ? "" : (string)value);
+            }
+            set { this["Name"] = value; }
+        }
+
+        /// <summary>
+        /// GetSet methods for Description
+        /// </summary>
+        [PersistentProperty("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false)]
+        public virtual string Description
+        {
+            get
+            {
+                object value = this["Description"];
+                return (value == null ? "" : (string)value);
+            }
+            set { this["Description"] = value; }
+        }
+
+        [PersistentProperty("GUID", DbType.Guid, AutoGenerated = true, IsIndex = true)]
+        public virtual Guid GUID
+        {
+            get
+            {
+                object value = this["GUID"];
+                return (value == null ? new Guid() : (Guid)value);
+            }
+            set { this["GUID"] = value; }
+        }
+        /// <summary>
+        /// GetSet methods for LastModifiedByID
+        /// </summary>
+        [PersistentProperty("LastModifiedByID", DbType.Int32, Nullable = true, IsIndex = false)]
+        [NoAuditDetail(NoAuditDetailAttributeOptions.Insert | NoAuditDetailAttributeOptions.Update)]
+        [SuppressNotify]
+        public virtual int LastModifiedByID
+        {
+            get
+            {
+                object value = this["LastModifiedByID"];
+                return (value == null ? Int32.MinValue : (int)value);
+            }
+            set { this["LastModifiedByID"] = value; }
+        }
+
+        /// <summary>
+        /// GetSet methods for LastModifiedTime
+        /// </summary>
+        [PersistentProperty("LastModifiedTime", DbType.DateTime, Nullable = true, IsIndex = false, DateTimeKind = System.DateTimeKind.Utc)]
+        [NoAuditDetail(NoAuditDetailAttributeOptions.Insert | NoAuditDetailAttributeOptions.Update)]
+        [SuppressNotify]
+        public virtual DateTime LastModifiedTime
+        {
+            get
+            {
+                object value = this["LastModifiedTime"];
+                return (value == null ? DataServiceObject.MinDate : (DateTime)value);
+            }
+            set
+            {
+                value = value.ToUniversalTime();
+                this["LastModifiedTime"] = value;
+            }
+        }
+
+        /// <summary>
+        /// GetSet methods for IPAddress
+        /// </summary>
+        [PersistentProperty("IPAddress", DbType.String, Size = 30, IsIndex = true)]
+        public virtual string IPAddress
+        {
+            get
+            {
+                object value = this["IPAddress"];
+                return (value == null ? "" : (string)value);
+            }
+            set { this["IPAddress"] = value; }
+        }
+
+        /// <summary>
+        /// GetSet methods for Isolated
+        /// </summary>
+        [PersistentProperty("Isolated", DbType.Boolean, IsIndex = false, DefaultValue = false)]
+        public virtual bool Isolated
+        {
+            get
+            {
+                object value = this["Isolated"];
+                return (value == null ? false : (bool)value);
+            }
+            set { this["Isolated"] = value; }
+        }
+
+        /// <summary>
+        /// GetSet methods for Priority
+        /// </summary>
+        [PersistentProperty("Priority", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
+        public virtual int Priority
+        {
+            get
+            {
+                object value = this["Priority"];
+                return (value == null ? Int32.MinValue : (int)value);
+            }
+            set { this["Priority"] = value; }
+        }
+
+        /// <summary>
+        /// GetSet methods for Status
+        /// </summary>
+        [PersistentProperty("Status", DbType.Int32, IsIndex = false, Nullable = true)]
+        [NoAuditDetail(NoAuditDetailAttributeOptions.Insert | NoAuditDetailAttributeOptions.Update)]
+        public virtual ApplicationServerStatus Status
+        {
+            get
+            {
+                object value = this["Status"];
+                return (value == null ? ApplicationServerStatus.Unknown : (ApplicationServerStatus)value);
+            }
+            set { this["Status"] = (int)value; }
+        }
+
+        /// <summary>
+        /// GetSet methods for Location
+        /// </summary>
+        [PersistentProperty("Location", DbType.String, Size = 256, Nullable = true, IsIndex = false)]
+        public virtual string Location
+        {
+            get
+            {
+                object value = this["Location"];
+                return (value == null ? "" : (string)value);
+            }
+            set { this["Location"] = value; }
+        }
+
+        /// <summary>
+        /// GetSet methods for Uri
+        /// </summary>
+        [PersistentProperty("Uri", DbType.String, Size = 256, IsIndex = false)]
+        public virtual string Uri
+        {
+            get
+            {
+                object value = this["Uri"];
+                return (value == null ? "" : (string)value);
+            }
+            set { this["Uri"] = value; }
+        }
+
+        /// <summary>
+        /// Gets/sets the ApplicationServerRegion object.
+        /// </summary>
+        [PersistentProperty("RegionID", DbType.Int32, Nullable = true, IsIndex = false)]
+        public virtual int RegionID
+        {
+            get
+            {
+                object value = this["RegionID"];
+                return (value == null ? Int32.MinValue : (int)value);
+            }
+            set { this["RegionID"] = value; }
+        }
+
+
+        /// <summary>
+        /// Gets/sets the RangeStart object.
+        /// </summary>
+        [PersistentProperty("RangeStart", DbType.Int32, Nullable = false, DefaultValue = 5000, IsIndex = false)]
+        public virtual int RangeStart
+        {
+            get
+            {
+                object value = this["RangeStart"];
+                return (value == null ? _defaultRangeStart : (int)value);
+            }
+            set { this["RangeStart"] = value; }
+        }
+
+
+        /// <summary>
+        /// Gets/sets the RangeEnd object.
+        /// </summary>
+        [PersistentProperty("RangeEnd", DbType.Int32, Nullable = false, DefaultValue = _defaultRangeEnd, IsIndex = false)]
+        public virtual int RangeEnd
+        {
+            get
+            {
+                object value = this["RangeEnd"];
+                return (value == null ? _defaultRangeEnd : (int)value);
+            }
+            set { this["RangeEnd"] = value; }
+        }
+
+        /// <summary>
+        /// Gets/sets the DBRestoreFixupNeeded flag. Used to indicate that the database
+        /// was restored and before being made available needs to get smeared with the
+        //  unique target lsn.
+        /// </summary>
+        [PersistentProperty("DBRestoreFixupNeeded", DbType.Boolean, Nullable = false, DefaultValue = false, IsIndex = false)]
+        [NoAuditDetail(NoAuditDetailAttributeOptions.Insert | NoAuditDetailAttributeOptions.Update)]
+        public virtual bool DBRestoreFixupNeeded
+        {
+            get
+            {
+                object value = this["DBRestoreFixupNeeded"];
+                return (value == null ? false : (bool)value);
+            }
+            set { this["DBRestoreFixupNeeded"] = value; }
+        }
+
+        /// <summary>
+        /// Gets/sets the Versions of this Application server.
+        /// </summary>
+        [PersistentProperty("Versions", DbType.String, Size = 500)]
+        [NoAuditDetail(NoAuditDetailAttributeOptions.Insert | NoAuditDetailAttributeOptions.Update)]
+        public virtual string Versions
+        {
+            get
+            {
+                object value = this["Versions"];
+                return (value == null ? string.Empty : (string)value);
+            }
+            set { this["Versions"] = value; }
+        }
+        /// <summary>
+        /// Gets/sets the Journal Sync GUID so that AppServer can get journal synchronization events on start.
+        /// This is not needed anymore but we should keep it to avoid changing the database schema.
+        /// </summary>
+        [PersistentProperty("JournalSyncGUID", DbType.Guid)]
+        [NoAuditDetail(NoAuditDetailAttributeOptions.Insert | NoAuditDetailAttributeOptions.Update)]
+        public virtual Guid JournalSyncGUID
+        {
+            get
+            {
+                object value = this["JournalSyncGUID"];
+                return (value == null ? Guid.Empty : (Guid)value);
+            }
+            set { this["JournalSyncGUID"] = value; }
+        }
+
+        [PropertyCacheEnabled("Status,SynchronizationState")]
+        [NoAuditDetail(NoAuditDetailAttributeOptions.Insert | NoAuditDetailAttributeOptions.Update)]
+        public virtual ApplicationServerSynchronizationStatus SynchronizationStatus
+        {
+            get { return CalculateSynchronizationStatus(null, null); }
+        }
+
+        public virtual ApplicationServerSynchronizationStatus CalculateSynchronizationStatus(CoreApplicationServer change, ObjectChangedEventArgs oce)
+        {
+            if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized && ApplicationServerClient.Instance.MasterApplicationServer == null)
+                return ApplicationServerSynchronizationStatus.Unknown;
+
+            CoreApplicationServer anAppServer = this;
+
+            if ((!ApplicationServerClient.Instance.Initialized) || (this.ObjectKey == null) || (this.State == ObjectState.Deleted))
+                return ApplicationServerSynchronizationStatus.Unknown;
+
+            bool isSelf = AppServerIsSame(ApplicationServerClient.Instance.ApplicationServer, this);//used to calc the partners.
+            if (change != null && AppServerIsSame(anAppServer, change))
+            {
+                anAppServer = this.CreateCoreAppServerForCalcPriorStatus(oce);
+            }
+
+            if ((anAppServer.Status != ApplicationServerStatus.Online)
+                || anAppServer.SynchronizationStateIs(ApplicationServerSynchronizationState.Initializing)
+                || anAppServer.SynchronizationStateIs(ApplicationServerSynchronizationState.Unknown))
+            {
+                return ApplicationServerSynchronizationStatus.Unknown;
+            }
+
+            if (anAppServer.SynchronizationStateIs(ApplicationServerSynchronizationState.IncompatibleVersion))
+            {
+                return ApplicationServerSynchronizationStatus.IncompatibleVersion;
+            }
+
+            if (anAppServer.SynchronizationStateIs(ApplicationServerSynchronizationState.RequiresRestart) ||
+                 anAppServer.SynchronizationStateIs(ApplicationServerSynchronizationState.OutDated))
+            {
+                ApplicationServerStatus masStatus = ApplicationServerClient.Instance.MasterApplicationServer.Status;
+                if (change != null && oce != null && AppServerIsSame(anAppServer, change) == false)
+                {
+                    CoreApplicationServer prior = change.CreateCoreAppServerForCalcPriorStatus(oce);
+                    masStatus = prior.Status;
+                }
+                if (!anAppServer.IsMasterApplicationServer && masStatus != ApplicationServerStatus.Online)
+                    return ApplicationServerSynchronizationStatus.SynchronizingWarnings;
+
+                return ApplicationServerSynchronizationStatus.RequiresRestart;
+            }
+
+            if (anAppServer.SynchronizationStateIs(ApplicationServerSynchronizationState.ConfigurationError))
+            {
+                return ApplicationServerSynchronizationStatus.ConfigurationError;
+            }
+
+            if (anAppServer.SynchronizationStateIs(ApplicationServerSynchronizationState.Standalone))
+            {
+                return ApplicationServerSynchronizationStatus.Standalone;
+            }
+
+            if (isSelf || (change != null && AppServerIsSame(change, ApplicationServerClient.Instance.ApplicationServer)))
+            {
+                CoreApplicationServer[] partners = ApplicationServerClient.Instance.ApplicationServerObjectArray.Where(t => !AppServerIsSame(t, anAppServer)).ToArray();
+                if (change != null)
+                {
+                    for (int x = 0; x < partners.Count(); x++)
+                    {
+                        if (AppServerIsSame(change, partners[x]))
+                        {
+                            partners[x] = partners[x].CreateCoreAppServerForCalcPriorStatus(oce);
+                            break;
+                        }
+                    }
+                }
+                // a multi-server setup might be a single server at some states, that is OK for the master.
+                if (partners.Count() == 0 && !ApplicationServerClient.Instance.ApplicationServer.IsMasterApplicationServer)
+                    return ApplicationServerSynchronizationStatus.SynchronizingWarnings;
+
+                if (!partners.All(t => t.IsSynchronizing))
+                {
+                    // dealing with states where someone that I communicate with is not synchronizing.
+                    return ApplicationServerSynchronizationStatus.SynchronizingWarnings;
+                }
+
+                // all partners are synchronizing.
+                switch(anAppServer.SynchronizationState)
+                {
+                    case ApplicationServerSynchronizationState.SynchronizingMASRestored:
+                        return ApplicationServerSynchronizationStatus.SynchronizingMASRestored;
+                    case ApplicationServerSynchronizationState.SynchronizingSASRestored:
+                        return ApplicationServerSynchronizationStatus.SynchronizingSASRestored;
+                    case ApplicationServerSynchronizationState.SynchronizingWithConflicts:
+                        return ApplicationServerSynchronizationStatus.SynchronizingWithConflicts;
+                    case ApplicationServerSynchronizationState.Synchronizing:
+                        return GetNormalSyncStatus(anAppServer, partners);
+                }
+                return ApplicationServerSynchronizationStatus.SynchronizingWarnings;
+            }
+            else
+            {
+                //not self.
+                return GetNormalSyncStatus(anAppServer);
+            }
+        }
+
+        private ApplicationServerSynchronizationStatus GetNormalSyncStatus(CoreApplicationServer appServer, CoreApplicationServer[] partners=null )
+        {
+            if (appServer.IsMasterApplicationServer && AppServerIsSame(appServer, ApplicationServerClient.Instance.ApplicationServer))
+            {
+                if (partners == null) // just self
+                    return ApplicationServerSynchronizationStatus.SynchronizingNormally;
+
+                bool masterVersion = partners.Where(p => AppServerSyncInfo[p] != null).Select(p => AppServerSyncInfo[p].SyncCompatibility).All(sc => sc == SyncCompatibility.SameVersion);
+                if (masterVersion)
+                    return ApplicationServerSynchronizationStatus.SynchronizingNormally;
+                else
+                    return ApplicationServerSynchronizationStatus.SynchronizingDifferentVersionsMAS;
+            }
+
+            SyncCompatibility compatibility = SyncCompatibility.SameVersion;
+            if (AppServerSyncInfo.ContainsKey(appServer))
+                compatibility = AppServerSyncInfo[appServer].SyncCompatibility;
+
+            if (compatibility == SyncCompatibility.EnabledPriorVersion)
+            {
+                if (appServer.IsMasterApplicationServer== false)
+                    return ApplicationServerSynchronizationStatus.SynchronizingDifferentVersionsSAS;
+                else
+                    return ApplicationServerSynchronizationStatus.SynchronizingNormally;
+            }
+            else if (compatibility == SyncCompatibility.SameVersion)
+            {
+                if (appServer.SynchronizationStateIs(ApplicationServerSynchronizationState.SynchronizingWithConflicts) == false)
+                    return ApplicationServerSynchronizationStatus.SynchronizingNormally;
+                else
+                    return ApplicationServerSynchronizationStatus.SynchronizingWithConflicts;
+            }
+
+            return ApplicationServerSynchronizationStatus.IncompatibleVersion;
+        }
+
+        /// <summary>
+        /// Gets/sets the State.
+        /// </summary>
+        [PersistentProperty("SynchronizationState", DbType.Int32, IsIndex = false, Nullable = false)]
+        [NoAuditDetail(NoAuditDetailAttributeOptions.Insert | NoAuditDetailAttributeOptions.Update)]
+        public virtual ApplicationServerSynchronizationState SynchronizationState
+        {
+            get
+            {
+                object value = this["SynchronizationState"];
+                return (value == null ? ApplicationServerSynchronizationState.Unknown : (ApplicationServerSynchronizationState)value);
+            }
+            set { this["SynchronizationState"] = value; }
+        }
+
+        public bool IsSynchronizing
+        {
+            get { return (this.Status == ApplicationServerStatus.Online) && (SyncStatusIsSyncing(this.SynchronizationStatus)); }
+        }
+
+        public static bool SyncStatusIsSyncing(ApplicationServerSynchronizationStatus status)
+        {
+            switch (status)
+            {
+                case ApplicationServerSynchronizationStatus.SynchronizingDifferentVersionsSAS:
+                case ApplicationServerSynchronizationStatus.SynchronizingNormally:
+                case ApplicationServerSynchronizationStatus.SynchronizingWithConflicts:
+                case ApplicationServerSynchronizationStatus.SynchronizingDifferentVersionsMAS:
+                case ApplicationServerSynchronizationStatus.SynchronizingMASRestored:
+                case ApplicationServerSynchronizationStatus.SynchronizingSASRestored:
+                    return true;
+            }
+            return false;
+        }
+
+        public static bool SyncStateIsSyncing(ApplicationServerSynchronizationState status)
+        {
+            switch (status)
+            {
+                case ApplicationServerSynchronizationState.Synchronizing:
+                case ApplicationServerSynchronizationState.SynchronizingWithConflicts:
+                case ApplicationServerSynchronizationState.SynchronizingMASRestored:
+                case ApplicationServerSynchronizationState.SynchronizingSASRestored:
+                    return true;
+            }
+            return false;
+        }
+
+        public bool IsSynchronizingRestored
+        {
+            get { return (this.Status == ApplicationServerStatus.Online) && (this.SynchronizationStatusIs(ApplicationServerSynchronizationStatus.SynchronizingMASRestored) || this.SynchronizationStatusIs(ApplicationServerSynchronizationStatus.SynchronizingSASRestored)); }
+        }
+
+        /// <summary>
+        /// Gets/sets the synchronization queue size that Server uses to determine backlog for synchronization.
+        /// </summary>
+        [PersistentProperty("SynchronizationQueueSize", DbType.Int32, Nullable = true, IsIndex = false)]
+        [NoAuditDetail(NoAuditDetailAttributeOptions.Insert | NoAuditDetailAttributeOptions.Update)]
+        public int SynchronizationQueueSize
+        {
+            get
+            {
+                object value = this["SynchronizationQueueSize"];
+
+                return (value == null ? _defaultSynchronizationQueueSize : Math.Max((int)value, _minSynchronizationQueueSize));
+            }
+            set { this["SynchronizationQueueSize"] = value; }
+        }
+
+        /// <summary>
+        /// Gets/sets synchronization and provision state.
+        /// </summary>
+        [PersistentProperty("SyncProvisionStatus", DbType.Int32, Nullable = true, IsIndex = false)]
+        [NoAuditDetail(NoAuditDetailAttributeOptions.Insert | NoAuditDetailAttributeOptions.Update)]
+        public int SyncProvisionStatus
+        {
+            get
+            {
+                object value = this["SyncProvisionStatus"];
+
+                return (value == null ? 0 : (int)value);
+            }
+            set { this["SyncProvisionStatus"] = value; }
+        }
+
+        /// <summary>
+        /// Gets/sets web bridge state of an application server. This is used to indicate that the webbridge
+        /// is running on the application server and that credentials between the webbridge and the application
+        /// server need to be synchronized.
+        /// </summary>
+        [PersistentProperty("WebBridgeState", DbType.Int32, IsIndex = false, Nullable = false)]
+        [NoAuditDetail(NoAuditDetailAttributeOptions.Insert | NoAuditDetailAttributeOptions.Update)]
+        public virtual ApplicationServerWebBridgeState WebBridgeState
+        {
+            get
+            {
+                return (ApplicationServerWebBridgeState)(this["WebBridgeState"] ?? ApplicationServerWebBridgeState.Unknown);
+            }
+            set
+            {
+                this["WebBridgeState"] = value;
+            }
+        }
+
+
+        [PersistentProperty("UnifiedJournalSyncScheduleID", DbType.Int32, IsIndex = false, Nullable = true)]
+        public virtual int UnifiedJournalSyncScheduleID
+        {
+            get
+            {
+                return (int)(this["UnifiedJournalSyncScheduleID"] ?? Int32.MinValue);
+            }
+            set
+            {
+                this["UnifiedJournalSyncScheduleID"] = value;
+            }
+        }
+
+        /// <summary>
+        /// DefaultPartitionId
+        /// </summary>
+        public int DefaultPartitionId
+        {
+            get { return ApplicationServerClient.DefaultPartition(this); }
+        }
+
+        public List<int> PartitionResponsibilities
+        {
+            get
+            {
+                return ApplicationServerClient.PartitionResponsibilities(this);
+            }
+        }
+
+
+        /// <summary>
+        /// Checks whether this AppServer has responsibility for a particular partition
+        /// </summary>
+        public bool HasPartitionResponsibility(int partitionId)
+        {
+            return ApplicationServerClient.HasPartitionResponsibility(this,partitionId);
+        }
+
+        public bool HasPartitionResponsibility(ObjectKey key)
+        {
+            return HasPartitionResponsibility(key as INotifier);
+        }
+
+        /// <summary>
+        /// Checks whether this AppServer has responsibility for a particular partition
+        /// </summary>
+        public bool HasPartitionResponsibility(INotifier notifier)
+        {
+            return ApplicationServerClient.HasPartitionResponsibility(this,notifier);
+        }
+
+        /// <summary>
+        /// Determines whether this AppServer is the one and only Global AppServer.
+        /// </summary>
+        public bool IsMasterApplicationServer
+        {
+            get
+            {
+                int[] partitionIdsSet = CoreAppServerPartitions.GlobalPartitions;
+                if (partitionIdsSet == null || partitionIdsSet.Length == 0)
+                    return false;
+                return HasPartitionResponsibility(partitionIdsSet[0]);
+            }
+        }
+
+        /// <summary>
+        /// Gets/sets the Uri of this application server as a comparable Uri.
+        /// </summary>
+        public Uri ApplicationServerUri
+        {
+            get
+            {
+                if (_appServerUri == null)
+                    _appServerUri = new ComparableUri(this.Uri);
+                return _appServerUri;
+            }
+            set
+            {
+                Uri = value.ToString();
+                _appServerUri = new ComparableUri(value);
+            }
+        }
+
+        /// <summary>
+        /// Get whether this client is connected to the server
+        /// </summary>
+        [PropertyCacheEnabled("", true)]
+        [NoAuditDetail(NoAuditDetailAttributeOptions.Insert | NoAuditDetailAttributeOptions.Update)]
+        public virtual ClientServerConnectedStatus ClientServerConnectedStatus
+        {
+            get
+            {
+                return ClientServerConnection.IsChannelWired(this.ApplicationServerUri);
+            }
+        }
+
+        /// <summary>
+        /// Gets ObjectKey of ApplicationServerRegion based on given RegionID.
+        /// </summary>
+        [PropertyCacheEnabled("RegionID")]
+        [NoAuditDetail(NoAuditDetailAttributeOptions.Insert | NoAuditDetailAttributeOptions.Update)]
+        public virtual ObjectKey ApplicationServerRegion
+        {
+            get
+            {
+                return new ObjectKey(typeof(CoreApplicationServerRegion), RegionID);
+            }
+            set
+            {
+                RegionID = (int)((object[])value.Values)[0];
+            }
+        }
+        /// <summary>
+        /// On initialize if there are no Partitions associated add a Partition for the AppServer
+        /// If there's only one Partition (default) assign it to the current AppServer
+        /// </summary>
+        protected override void Initialize(bool loadAggregateCollection)
+        {
+            CollectionCriteria appServerCriteria = null;
+            DataServiceCollection currentAppServersCollection = null;
+
+            if (State == ObjectState.Transient)
+            {
+                appServerCriteria = new CollectionCriteria();
+                appServerCriteria.TypeFullName = typeof(CoreApplicationServer).FullName;
+                appServerCriteria.CollectionOptions = CollectionOptions.CountOnly | CollectionOptions.ETMatchAll | CollectionOptions.IgnoreSecurity;
+
+                currentAppServersCollection = ClientServerConnection.Instance.ServiceRequest(typeof(IDataServiceEngine).FullName,
+                    "FindCollection", new object[] { appServerCriteria }).OperationResult as DataServiceCollection;
+
+                if (currentAppServersCollection != null)
+                {
+                    Priority = currentAppServersCollection.Count + 1;
+                    if (currentAppServersCollection.Count == 0)
+                    {
+                        DataServiceCollection partitionsCollection = ClientServerConnection.Instance.FindCollection(typeof(CorePartition), null, null) as DataServiceCollection;
+                        foreach (CorePartition partition in partitionsCollection)
+                        {
+                            CoreAppServerPartitions newAppPartition = ClientServerConnection.Instance.CreateObject(typeof(CoreAppServerPartitions)) as CoreAppServerPartitions;
+                            newAppPartition.AppServerID = ObjectID;
+                            newAppPartition.PartitionOwnedID = partition.ObjectID;
+                            if (partition.Protected)
+                            {
+                                // make sure that the global partition gets inserted first.
+                                Container.Insert(0, newAppPartition);
+                            }
+                            else
+                            {
+                                Container.Add(newAppPartition);
+                            }
+                        }
+                        partitionsCollection.Dispose();
+                    }
+                    else
+                    {
+                        if (currentAppServersCollection.Count == 1)
+                        {
+                            // Add a partition if the current AppServer is the only one.
+                            CoreApplicationServer existingAppServer = ClientServerConnection.Instance.FindObject(typeof(CoreApplicationServer), null, null) as CoreApplicationServer;
+                            if (existingAppServer != null && existingAppServer.Container.Cast<IDataServiceObject>().Where(dso => dso is CoreAppServerPartitions).Count() <= 1)
+                            {
+                                CorePartition defaultPartition = ClientServerConnection.Instance.CreateObject(typeof(CorePartition)) as CorePartition;
+                                defaultPartition.Name = string.Format("{0} {1}", existingAppServer.MachineName, "DEFAULT");
+                                CoreAppServerPartitions appServerPartitions = ClientServerConnection.Instance.CreateObject(typeof(CoreAppServerPartitions)) as CoreAppServerPartitions;
+
+                                appServerPartitions.AppServerID = existingAppServer.ObjectID;
+                                appServerPartitions.PartitionOwnedID = defaultPartition.ObjectID;
+                                existingAppServer.Container.Add(defaultPartition);
+                                existingAppServer.Container.Add(appServerPartitions);
+                                Container.Add(existingAppServer);
+                            }
+                        }
+                        CorePartition newPartition = ClientServerConnection.Instance.CreateObject(typeof(CorePartition)) as CorePartition;
+                        CoreAppServerPartitions newAppPartition1 = ClientServerConnection.Instance.CreateObject(typeof(CoreAppServerPartitions)) as CoreAppServerPartitions;
+
+                        newAppPartition1.AppServerID = this.ObjectID;
+                        newAppPartition1.PartitionOwnedID = newPartition.ObjectID;
+                        Container.Add(newPartition);
+                        Container.Add(newAppPartition1);
+                    }
+                }
+                RegionID = 1; // This should be considered as the default region for this AppServer.
+                Status = ApplicationServerStatus.Offline;
+            }
+            else if (loadAggregateCollection) // This method loads the LoadAggregateAttribute LazyLoaded of the OR mapping on the server.
+            {
+                Container.Clear();
+                string whereClause = "AppServerID = ?";
+                object[] parameters = new object[] { ObjectID };
+                IDataServiceCollection appServerParts = ClientServerConnection.Instance.FindCollection(typeof(CoreAppServerPartitions), whereClause, parameters) as IDataServiceCollection;
+                if (appServerParts != null)
+                {
+                    foreach (CoreAppServerPartitions appServerPart in appServerParts)
+                    {
+                        // Add to the top of the collection any default partition that is associated with the AppServer
+                        if (appServerPart.IsDefaultPartition && !appServerPart.IsGlobalPartition)
+                        {
+                            Container.Insert(0, appServerPart);
+                        }
+                        else // Otherwise, just add it to the end of the collection. We want a specific order.
+                        {
+                            Container.Add(appServerPart);
+                        }
+                    }
+                    appServerParts.Dispose();
+                }
+            }
+
+            if (currentAppServersCollection != null) currentAppServersCollection.Dispose();
+
+            base.Initialize(loadAggregateCollection);
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+
+        internal void RefreshAppserverPartitions()
+        {
+            Initialize(true);
+        }
+
+        public override bool PersistLocal()
+        {
+            if (this.State == ObjectState.Transient)
+            {
+                return true;
+            }
+
+            return base.PersistLocal();
+        }
+
+        /// <summary>
+        /// Check the following:
+        /// Priorities are valid
+        /// </summary>
+        protected override void Validate()
+        {
+            DataServiceCollection appServerCollection;
+            // Get rid of any pre-existing LocalAppServer default partition
+            if (this.State == ObjectState.Transient)
+            {
+                DataServiceCollection existingAppServers = ClientServerConnection.Instance.FindCollection(typeof(CoreApplicationServer), null, null, null, CollectionOptions.CountOnly | CollectionOptions.ETMatchAll | CollectionOptions.IgnoreSecurity) as DataServiceCollection;
+                if (existingAppServers != null && existingAppServers.Count > 0)
+                {
+                    var defaultObjects = from objects in Container.Cast<DataServiceObject>() where objects is CorePartition select objects;
+                    if (defaultObjects != null && defaultObjects.Count() > 0)
+                    {
+                        CorePartition defaultPartition = defaultObjects.ElementAt(0) as CorePartition;
+                        string localAppServer = String.Format("{0} {1}", this.Name, Resources.Default);
+                        if ((ClientServerConnection.Instance.FindObject(typeof(CorePartition), "Name = ?", new object[] { localAppServer }) as DataServiceObject) == null)
+                        {
+                            defaultPartition.Name = localAppServer;
+                        }
+                        else
+                        {
+                            Container.Clear();
+                        }
+                    }
+                }
+            }
+
+
+            // Get appserver collections if the region has changed
+            appServerCollection = null;
+            if (ChangedPropertyDictionary.ContainsKey("RegionID"))
+            {                
+                appServerCollection = ClientServerConnection.Instance.FindCollection(typeof(CoreApplicationServer), "RegionID=?", new object[] { ChangedPropertyDictionary["RegionID"].NewValue }, null, CollectionOptions.CountOnly | CollectionOptions.ETMatchAll | CollectionOptions.IgnoreSecurity) as DataServiceCollection;
+                if (appServerCollection != null)
+                {
+                    Priority = appServerCollection.Count + 1;
+                }
+            }
+            else if (ChangedPropertyDictionary.ContainsKey("Priority"))
+            {                
+                if (appServerCollection == null)
+                {
+                    appServerCollection = ClientServerConnection.Instance.FindCollection(typeof(CoreApplicationServer), "RegionID=?", new object[] { RegionID }, null, CollectionOptions.CountOnly | CollectionOptions.ETMatchAll | CollectionOptions.IgnoreSecurity) as DataServiceCollection;
+                }
+                if ((Convert.ToInt32(ChangedPropertyDictionary["Priority"].NewValue) > appServerCollection.Count) || (Convert.ToInt32(ChangedPropertyDictionary["Priority"].NewValue) < 1))
+                {
+					throw new DataServiceException("VALIDATE_PROPERTY_FAILED_INVALID", typeof(DataServiceObject), "Priority", ChangedPropertyDictionary["Priority"].NewValue);
+                }
+            }
+
+            if (Tag == null || !Tag.ContainsKey("ALLOW_UPDATE"))
+            {
+                if (ChangedPropertyDictionary.ContainsKey("MachineName"))
+                {
+                    throw new DataServiceException("VALIDATE_PROPERTY_FAILED", typeof(DataServiceObject), "MachineName");
+                }
+                if (ChangedPropertyDictionary.ContainsKey("Uri"))
+                {
+                    throw new DataServiceException("VALIDATE_PROPERTY_FAILED", typeof(DataServiceObject), "Uri");
+                }
+                if (ChangedPropertyDictionary.ContainsKey("IPAddress"))
+                {
+                    throw new DataServiceException("VALIDATE_PROPERTY_FAILED", typeof(DataServiceObject), "IPAddress");
+                }
+                if (ChangedPropertyDictionary.ContainsKey("Versions"))
+                {
+                    throw new DataServiceException("VALIDATE_PROPERTY_FAILED", typeof(DataServiceObject), "Versions");
+                }
+                if (ChangedPropertyDictionary.ContainsKey("JournalSynGUID"))
+                {
+                    throw new DataServiceException("VALIDATE_PROPERTY_FAILED", typeof(DataServiceObject), "Versions");
+                }
+            }
+            else
+            {
+                Tag.Remove("ALLOW_UPDATE");
+            }
+            base.Validate();
+        }
+
+        protected override void Delete()
+        {
+            // Dont allow deleting if it is the AppServer running
+            CoreApplicationServer existingAppServer = ClientServerConnection.Instance.FindObject(ObjectKey, true) as CoreApplicationServer;
+            if (existingAppServer != null)
+            {
+                if (existingAppServer.Status == ApplicationServerStatus.Online)
+                {
+                    throw new DataServiceException(new CrossFireServiceFault(GetType(), "ApplicationServerBlockDeleteOnline"));
+                }
+            }
+
+            if (Container.Count > 0)
+            {
+                var partitionObjects =
+                    from dso in Container.Cast<IDataServiceObject>()
+                    where ((dso is CoreAppServerPartitions) && ((int)dso.Property["ObjectID"] != 1))
+                    select dso;
+                if (partitionObjects.Count() > 0)
+                {
+
+                    CoreApplicationServer appServerForDefaultPartition = ApplicationServerClient.Instance.FindResponsibleApplicationServer(1);
+                    if (appServerForDefaultPartition.Equals(this))
+                    {
+                        throw new DataServiceException(new CrossFireServiceFault(GetType(), "ApplicationServerDeleteBlocked"));
+                    }
+                    else
+                    {
+                        var appServerPartitions =
+                            from dso in Container.Cast<IDataServiceObject>()
+                            where dso is CoreAppServerPartitions
+                            select dso;
+                        foreach (CoreAppServerPartitions appServerPartition in appServerPartitions)
+                        {
+                            appServerPartition.AppServerID = appServerForDefaultPartition.ObjectID;
+                        }
+                    }
+                }
+            }
+            base.Delete();
+        }
+
+        public bool SynchronizationStateIs(ApplicationServerSynchronizationState test)
+        {
+            return (this.SynchronizationState == test);
+        }
+
+        public bool SynchronizationStatusIs(ApplicationServerSynchronizationStatus test)
+        {
+            return (this.SynchronizationStatus == test);
+        }
+
+        /// <summary>
+        /// Parses the schemaString to return the major, minor and revision for the specified schema.
+        /// </summary>
+        public void GetSchemaVersion(string schema, out int Major, out int Minor, out int Revision)
+        {
+            GetSchemaVersion(this.Versions, schema, out Major, out Minor, out Revision);
+        }
+
+        public bool CheckSchemaVersion(string schema, int Major, int Minor, int Revision)
+        {
+            int tempMajor;
+            int tempMinor;
+            int tempRevision;
+
+            GetSchemaVersion(schema, out tempMajor, out tempMinor, out tempRevision);
+
+            if (tempMajor > Major) return true;
+            if (tempMajor == Major)
+            {
+                if (tempMinor > Minor) return true;
+                if (tempMinor == Minor)
+                {
+                    return (tempRevision >= Revision);
+                }
+            }
+
+            return false;
+        }
+
+        private static void GetSchemaVersion(string schemaString, string schema, out int Major, out int Minor, out int Revision)
+        {
+            Major = 0;
+            Minor = 0;
+            Revision = 0;
+
+            if (!string.IsNullOrWhiteSpace(schemaString))
+            {
+                // The Versions field contain a list of Schema names and their versions. The items in the list is seperated by ";" and the schema versions are seperated by ",". First the Schema-Name, then the Major, Minor and Revision.
+                // Example: Step3IIS,04.60.11.000;Step3Companion,04.60.02.000;Step3Kernel,04.60.39.000
+                string[] workingCopy = schemaString.Split(new Char[] { (Char)';' }, StringSplitOptions.RemoveEmptyEntries);
+                foreach (string schemaVersion in workingCopy)
+                {
+                    string[] schemaElements = schemaVersion.Split(new Char[] { (Char)',' }, StringSplitOptions.RemoveEmptyEntries);
+                    if ((schemaElements.Length >= 4) && schemaElements[0].Equals(schema, StringComparison.OrdinalIgnoreCase))
+                    {
+                        int.TryParse(schemaElements[1], out Major);
+                        int.TryParse(schemaElements[2], out Minor);
+                        int.TryParse(schemaElements[3], out Revision);
+                    }
+                }
+            }
+        }
+    }
+}

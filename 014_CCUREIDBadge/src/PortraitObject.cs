@@ -1,0 +1,24 @@
+using System;
+using System.Windows.Forms;
+using System.Security.Cryptography;
+using System.Drawing.Imaging;
+using System.Resources;
+
+using ImportExportLib;
+using CCUREIDBadgeData;
+using CCUREIDCommons;
+
+namespace CCUREIDBadge
+{
+    /// <summary>
+    /// An image object whose control type is Portrait.
+    /// </summary>
+    public class PortraitObject : ImageObject
+    {
+        public PortraitObject(BadgeHeader badge)
+        {
+            this.BadgeHeader = badge;
+            this.Type = CCureIDControlTypes.Portrait;
+        }
+    }
+}

@@ -1,0 +1,85 @@
+namespace CalmeLio.Common.HDVR
+{
+    public enum TagParamType : int
+    {
+        /// <summary>
+        /// Only this member has an explicit value, so every later member is numbered implicitly
+        /// from 1 upward. Inserting, removing or reordering a member shifts the value of every
+        /// member after it. Values received as int are read through this numbering, so the order
+        /// must stay as it is. INVALID being 0 also makes it default(TagParamType).
+        /// </summary>
+        EVAPI_EVENT_INVALID = 0,
+        EVAPI_EVENT_DISCOVER,
+        EVAPI_EVENT_LOGIN,
+        EVAPI_EVENT_CONFIG,
+        EVAPI_EVENT_STATUS,
+        EVAPI_EVENT_VIDEO_LOSS,
+        EVAPI_EVENT_MOTION,
+        EVAPI_EVENT_CONNECTED,
+        EVAPI_EVENT_LIVE_VIDEO,
+        EVAPI_EVENT_STORED_VIDEO,
+        EVAPI_EVENT_SOFT_TRIGGER,
+        EVAPI_EVENT_INPUT_TRIGGER,
+        EVAPI_EVENT_DISPLAY,
+        EVAPI_EVENT_SEARCH_COMPLETE,
+        EVAPI_EVENT_TEMPERATURE,
+        EVAPI_EVENT_LICENSE,
+        EVAPI_EVENT_DEVICE_FAIL,
+        EVAPI_EVENT_STORAGE_ALARM,
+        EVAPI_EVENT_DEVICE_BUTTON,
+        EVAPI_EVENT_LICENSE_PACKET,
+        EVAPI_EVENT_CORE_THROTTLING,
+        EVAPI_EVENT_DEVICE_FAN_FAIL,
+        EVAPI_EVENT_SYS_MGMT,
+        EVAPI_EVENT_UPDATE_STATUS,
+        EVAPI_EVENT_META_DATA_SEARCH,
+        EVAPI_EVENT_SOFT_TRIGGER_SEARCH,
+        EVAPI_EVENT_INPUT_TRIGGER_SEARCH,
+        EVAPI_EVENT_ARCHIVE_ALARM,
+        EVAPI_EVENT_SENSOR_ALARM,
+        EVAPI_EVENT_SENSOR_CHANGE,
+        EVAPI_EVENT_ARCHIVE_CHANGE,
+        EVAPI_EVENT_ARCHIVE_TASK_ALARM,
+        EVAPI_EVENT_LIVE_AUDIO,
+        EVAPI_EVENT_SEARCH_RESPONSE,
+        EVAPI_EVENT_STORED_AUDIO,
+        EVAPI_EVENT_LIVE_SERIAL,
+        EVAPI_EVENT_SERIAL_KEYWORD,
+        EVAPI_EVENT_CONTENT_AGE_ALARM,
+        EVAPI_EVENT_STORED_SERIAL,
+        EVAPI_EVENT_SOFT_TRIGGER_CREATED,
+        EVAPI_EVENT_BINARY_DATA,
+        EVAPI_EVENT_AUDIT_DATA,
+        EVAPI_EVENT_TIME_TRIGGER,
+        EVAPI_EVENT_TIME_TRIGGER_CREATED,
+        EVAPI_EVENT_TIME_TRIGGER_UPDATED,
+        EVAPI_EVENT_TIME_TRIGGER_DELETED,
+        EVAPI_EVENT_SETTINGS_EXPORT,
+        EVAPI_EVENT_SPACE_LIMIT_REACHED,
+        EVAPI_EVENT_STORAGE_AGE,
+        EVAPI_EVENT_EVENT_LINK,
+        EVAPI_EVENT_SEARCH_TIMEOUT,
+        EVAPI_EVENT_EVENT_LINK_UPDATE,
+        EVAPI_EVENT_BINARY_STORED,
+        EVAPI_EVENT_BINARY_DELETED,
+        EVAPI_EVENT_DEVICE_POWER_SUPPLY_ALARM,
+        EVAPI_EVENT_SERVER_UNRESPONSIVE,
+        EVAPI_EVENT_SERVER_LOG_DATA,
+        EVAPI_EVENT_ANALYTICS,
+        EVAPI_EVENT_LDAP_USERS,
+        EVAPI_EVENT_FAILOVER_STATUS,
+        EVAPI_EVENT_USERS_STATUS,
+        EVAPI_EVENT_OUTPUT_TRIGGER,
+        EVAPI_EVENT_SERVER_RUNNING_SINCE,
+        EVAPI_EVENT_SERVER_HW_INFO,
+        EVAPI_EVENT_MODULE_INFO,
+        EVAPI_EVENT_TIMEZONES_INFO,
+        EVAPI_EVENT_SERVER_TIME,
+        EVAPI_EVENT_VIDEO_PUSH,
+        EVAPI_EVENT_AUTO_CONNECTION,
+        /// <summary>
+        /// New members belong after this one so that existing values are unchanged.
+        /// </summary>
+        EVAPI_EVENT_ACCEPTED_SOCKET
+    }
+}

@@ -1,0 +1,154 @@
+namespace LanneDex.NextGen.Common.PriraVia
+{
+    using System;
+    using System.Runtime.Serialization;
+    using LanneDex.CrossFire.Common.Shared;
+
+	/// <summary>
+	/// Bit flags, so several options combine in one value; each member must keep its own bit, and
+	/// DownloadBegin and DownloadEnd sit in high bits clear of the option bits.
+	/// </summary>
+	[Flags]
+	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	public enum SolriRexDSRDownloadOptions
+	{
+		None = 0,
+		DeleteAllProvisioningData = 1,
+		DownloadAllProvisioningData = 2,
+		DownloadActiveDoorCauses = 4,
+		AddMissingAccessPoints = 8,
+		DownloadDefaultDoorCauses =16,
+		DownloadBegin = 0x4000,
+		DownloadEnd = 0x8000,
+	}
+
+	/// <summary>
+	/// Members use implicit ordinal values, so inserting or reordering them changes the serialized
+	/// and stored numbers; append new members at the end.
+	/// </summary>
+	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	[ObjectFilters("SolriRexReader:Pending,Synchronized,Out_of_Sync")]
+	public enum SyncStatus
+	{
+		/// <summary>
+		/// Unknown is value 0, so an unset field reads as Unknown.
+		/// </summary>
+		[EnumMember] Unknown,
+		[EnumMember] Pending,
+		[EnumMember] Synchronized,
+		[EnumMember] Out_of_Sync,
+		[EnumMember] Cleared,
+	}
+
+	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	[ObjectFilters("SolriRexReader:Low,Normal")]
+	public enum BatteryStatus
+	{
+		[EnumMember] Unknown,
+		[EnumMember] VeryLow,
+		[EnumMember] Low,
+		[EnumMember] Normal,
+	}
+
+	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	public enum LogState
+    {
+		[EnumMember] NA,
+		[EnumMember] Procesing,
+		[EnumMember] Complete,
+		[EnumMember] New,
+	}
+
+	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	public enum SchedulerType
+	{
+		[EnumMember] Simple,
+		[EnumMember] DayOfWeek,
+		[EnumMember] CommUser,
+		[EnumMember] AlwaysON,
+	}
+
+	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	[ObjectFilters("DoorServiceRouter:CommFail,Online")]
+	public enum DoorServiceRouterStatus
+	{
+		[EnumMember]Unknown,
+		[EnumMember]Online,
+		[EnumMember]CommFail
+	}
+
+	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	public enum DoorServiceRouterMonitorState
+	{
+		[EnumMember]Unknown,
+		[EnumMember]Online,
+		[EnumMember]CommFail,
+		[EnumMember]DownloadComplete,
+		[EnumMember]DownloadInProgress,
+		[EnumMember]DownloadError,
+		[EnumMember]Disabled
+	}
+
+	/// <summary>
+	/// Members carry no EnumMember attribute, unlike the other data contract enums here.
+	/// </summary>
+	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	public enum PassageRxMode
+	{
+		Unknown,
+		HeldOpen,
+		Open,
+		Normal
+	}
+
+	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	public enum DSRDownloadStatus
+	{
+		[EnumMember]Unknown,
+		[EnumMember]Complete,
+		[EnumMember]InProgress,
+		[EnumMember]Error,
+		[EnumMember]CriticalError
+	}
+
+	/// <summary>
+	/// Backed by short and marked Serializable rather than a data contract, so values must stay
+	/// within the short range.
+	/// </summary>
+	[Serializable]
+	public enum DiscoverReaderStates : short
+	{
+		Unknown,
+		Pending,
+		InProgress,
+		Succeeded,
+		Failed
+	}
+
+	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	public enum SolriRexReaderType
+	{
+		/// <summary>
+		/// Unknown is pinned to -1 so that Mag and Prox keep the explicit values 0 and 1.
+		/// </summary>
+		[EnumMember]Unknown = -1,
+		[EnumMember]Mag = 0,
+		[EnumMember]Prox = 1
+	}
+
+	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	public enum ClearanceModeType
+	{
+		[EnumMember]CommUser,
+		[EnumMember]DeadBoltOverride,
+		[EnumMember]DoubleSwipe,
+	}
+
+	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	public enum AccessModeType
+	{
+		[EnumMember]FirstPersonThrough,
+		[EnumMember]AutoUnlock,
+		[EnumMember]DoubleSwipe,
+	}
+}

@@ -1,0 +1,12 @@
+namespace LanneDex.NextGen.Common.PriraVia
+{
+    using System.Collections.Generic;
+
+	public interface IHaveCauseList
+	{
+		/// <summary>
+		/// Returns the properties that hold cause lists for this object.
+		/// </summary>
+		List<CauseListPropertyInfo> GetCauseListProperties();
+	}
+}

@@ -1,0 +1,12 @@
+namespace LanneDex.NextGen.Common.PriraVia
+{
+    using LanneDex.CrossFire.Common.ObjectDefinitions;
+
+	public interface IHaveDriverIgnoreChangeProperties
+	{
+		/// <summary>
+		/// Names of properties whose changes the driver does not act on.
+		/// </summary>
+		string[] GetDriverIgnoreChangeProperties();
+	}
+}

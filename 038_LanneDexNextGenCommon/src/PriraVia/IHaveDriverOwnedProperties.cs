@@ -1,0 +1,12 @@
+namespace LanneDex.NextGen.Common.PriraVia
+{
+    using LanneDex.CrossFire.Common.ObjectDefinitions;
+
+	public interface IHaveDriverOwnedProperties
+	{
+		/// <summary>
+		/// Names of properties the driver itself sets.
+		/// </summary>
+		string[] GetDriverOwnedProperties();
+	}
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+using System.Collections;
+using System.Runtime.CompilerServices;
+
+namespace VIDEOOVERLAYCOMLib
+{
+
+	// Define the event sink helper class for _IVideoOverlayEvents.
+	internal sealed partial class _IVideoOverlayEvents_EventProvider : _IVideoOverlayEvents_Event, IDisposable
+	{
+		// Reference to the connection point container
+		private IConnectionPointContainer m_ConnectionPointContainer;
+		// ArrayList to track all the event sink helper classes that we instantiate.
+		private ArrayList m_aEventSinkHelpers;
+		// The connection point object for _IVideoOverlayEvents
+		private IConnectionPoint m_ConnectionPoint;
+
+		// Initialization of connection point object
+		private void Init() 
+		{
+			// Find the connection point for _IVideoOverlayEvents.
+			IConnectionPoint connectionPoint = null;
+			// Guid(byte[]) reads the first three fields little-endian, so these bytes must keep
+			// this order to match the interface ID.
+			Guid _VideoOverlayEventsGuid = new Guid(new byte[16] { 0x1c, 0x4d, 0xb9, 0xb4, 0xc4, 0x6c, 0x23, 0x48, 0x91, 0x32, 0xb3, 0x64, 0x5e, 0x34, 0xa7, 0xe1 });
+			// Find the connection point
+			m_ConnectionPointContainer.FindConnectionPoint(ref _VideoOverlayEventsGuid, out connectionPoint);
+			m_ConnectionPoint = connectionPoint;
+	
+			// Create new empty ArrayList.
+			m_aEventSinkHelpers = new ArrayList();
+		}
+
+		/// <summary>
+		/// The cast throws InvalidCastException if the object lacks IConnectionPointContainer; Init
+		/// is not run here, so the connection point and sink list stay null until it is.
+		/// </summary>
+		public _IVideoOverlayEvents_EventProvider(Object RCWObject)
+		{
+			m_ConnectionPointContainer = (IConnectionPointContainer) RCWObject;
+		}
+		public void Dispose() {
+			Finalize();
+			// Keeps the finalizer from repeating the cleanup that Finalize just did.
+			GC.SuppressFinalize (this);
+		}
+
+	}
+}

@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace IxnoDor
+{
+    /// <summary>
+    /// start is true while focus near begins and false when it stops.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _ICameraUIEvents_FocusNearEventEventHandler([In] bool start, [In] short sPane);
+}

@@ -1,0 +1,565 @@
+namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
+{
+    #region Using directives
+
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Data;
+    using System.Drawing;
+    using System.Drawing.Printing;
+    using System.Linq;
+    using System.Text;
+    using System.Windows.Forms;
+
+    using TORLEVO.Enterprise.Common.Services;
+
+    using Infragistics.Documents.Excel;
+    using Infragistics.Shared;
+    using Infragistics.Win;
+    using Infragistics.Win.UltraWinGrid;
+    using Infragistics.Win.UltraWinTabControl;
+
+    using LanneDex.CrossFire.Client.Core;
+    using LanneDex.CrossFire.Client.Core.Controls;
+    using LanneDex.CrossFire.Client.ClientComponents.ApplicationServer;
+    using LanneDex.CrossFire.Client.ClientComponents.Export;
+    using LanneDex.CrossFire.Client.ClientComponents.Properties;
+    using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
+    using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+    using LanneDex.CrossFire.Common.Core;
+    using LanneDex.CrossFire.Common.Core.DataTypes;
+    using LanneDex.CrossFire.Common.DataServiceLayer;
+    using LanneDex.CrossFire.Common.DataServices.DataAccess.QueryObjects;
+    using LanneDex.CrossFire.Common.Interfaces;
+    using LanneDex.CrossFire.Common.Objects;
+    using LanneDex.CrossFire.Common.ObjectDefinitions;
+    using LanneDex.CrossFire.Common.Shared;
+    using LanneDex.CrossFire.Common.VideoObjects;
+
+    using QueryParametersForm = LanneDex.CrossFire.Client.ClientComponents.Query.QueryParametersForm;
+
+    #endregion
+
+    /// <summary>
+    /// User control used for viewing dynamic view objects.
+    /// </summary>
+    public partial class DynamicViewControl : UserControl, IClientComponentControlBuilder, ISelectionColumnContainer, IFilterable, ICrossfireUserControl, IClientComponentMoveable, IClientComponentTabSupport, ICrossfireContextActivator
+    {
+        #region Public Constants
+
+        /// <summary>
+        /// Constant for retrieving the clientComponent name for validating against privilege checks.
+        /// </summary>
+        public const string ClientComponent = "LanneDex.CrossFire.Client.ClientComponents.DynamicViews.DynamicViewsClientComponent";
+
+        public const string SystemVariableType = "LanneDex.CrossFire.Common.Objects.SystemVariables";
+
+        /// <summary>
+        /// Constant for retrieving the incidentGUID field for displaying the related Image in the grid.
+        /// </summary>
+        public const string SpecialCase_IncidentGUIDField = "IncidentGUID";
+
+        /// <summary>
+        /// Constant for retrieving the PartitionKey field.
+        /// </summary>
+        public const string SpecialCase_PartitionKeyField = "PartitionKey";
+
+        /// <summary>
+        /// Constant for retrieving the description field for making that column a little larger than the others :)
+        /// </summary>
+        public const string SpecialCase_ColumnDescription = "Description";
+
+        /// <summary>
+        /// Constant for retrieving the Name field for making that column a little larger than the others :)
+        /// </summary>
+        public const string SpecialCase_ColumnName = "Name";
+
+        /// <summary>
+        /// Number that the standard column width is set to for columns indicated by the columnName Constant 
+        /// </summary>
+        public const int SpecialCase_ColumnNameWidth = 200;
+
+        #endregion Public Constants
+
+        #region Private Members
+        bool _ignoreServerSelectionChange;
+        ApplicationServerToolStripHelper _toolStripHelper = new ApplicationServerToolStripHelper();
+        private int _lastSelectedContextIndex = -1;
+        private bool _enableContextRedirectionSwitch;
+        private bool _isContextRedirectionSwitchEnvironment;
+
+        private bool _staticMode;
+        private QueryPromptMode _queryPromptMode;
+        private DataServiceCollection _dataCollection;
+        private IDataServiceObject _dataObject;
+        private ViewerFilterHelper _mainFilterHelper;
+        private DynamicView _dynamicView;
+        private IDataServiceObject _rowDataObject;
+        private ISelectedObjectContext _cellContext;
+        private ISelectedObjectContext _viewContext;
+        private IFilterContext _filterContext;
+        private Type _dynamicViewType;
+        private Control _editControl;
+        private bool _valueChangedAndNotSaved;
+        private bool _enableRefreshButton = true;
+        private bool _enableRecallQueryButton = true;
+        private bool _enableViewButton = true;
+        private bool _enablePrintButton = true;
+        private bool _enableCardviewButton = true;
+        private bool _enableGroupByButton = true;
+        private bool _enableFilterByButton = true;
+        private bool _enableExportToExcel = true;
+        private BindingSource _bindingSource;
+        private bool _enableRowDragDrop;
+        private MultipleErrorDialog _multiFormDlg;
+        private List<SelectionColumn> _columnInfoCollection = new List<SelectionColumn>();
+
+        private const int _ExcelRowLength = 1048576;
+        private bool _displayHeader = true;
+        private bool _displayGroupByBox = true;
+        private bool _showContextMenu = true;
+        private bool _substituteDefaultView = true;
+        private bool _allowMultiSelect = true;
+        private object _lockObject = new object();
+        private ContextMenuStrip _columnContextMenuStrip;
+        private ContextMenuStrip _componentContextMenuStrip;
+        private IQuery _query;
+        private int _progressBarDefaultSpeed;
+        private bool _needToProcessColumns;
+        private string _countText;
+        private bool _userStopped;
+        private bool _schemaInvalid;
+        private int _imageMaxWidth = 96;
+        private int _rowLimit = 200000; // default limit 200,000
+        private bool _isDisposing;
+        private EventHandler _contextActivationHandler;
+
+        private IContainer components;
+        private ErrorProvider DynamicViewErrorProvider;
+        private HelpProvider DynamicViewHelpProvider;
+        private ToolTip DynamicViewToolTip;
+        private LockAbleGrid viewGrid;
+        private ToolStrip toolStrip;
+        private ToolStripDropDownButton viewBtn;
+        private ToolStripButton grpFilterBtn;
+        private ToolStripButton refreshBtn;
+        private ToolStripButton PrintBtn;
+        private ImageList imageList;
+        private ToolStripButton cardViewBtn;
+        private BindingSource _dynamicViewBindingSource;
+        private ToolStripButton GroupByButton;
+        private ToolStripButton FilterButton;
+        private ToolStripButton RecallQueryButton;
+        private ToolStripButton ExportToExcelButton;
+        private ToolStripLabel countLabel;
+        private ToolStripLabel toolStripLabel1;
+        private ToolStripProgressBar progressBar;
+        private ToolStripButton stopBtn;
+        private ToolStripButton cancelBtn;
+        private ToolStripSeparator separatorServerList;
+        private ServerDropdownList toolServerList;
+        private ToolStripLabel labelServerList;
+        private Label labelWarningMessage;
+        private Label labelLiveWarningMessage;
+        private BackgroundWorker exportToExcelWorker;
+
+        #endregion Private Members
+
+        #region Constructor
+        public DynamicViewControl()
+        {
+            // Required by the Visual Studio Designer.
+            InitializeComponent();
+
+            _mainFilterHelper = new ViewerFilterHelper(OnFilterUpdated);
+
+            // Sometimes the underlying grid has an exception setting this, so set it here.
+            this.viewGrid.DisplayLayout.Override.HeaderAppearance.ForeColor = Color.Black;
+            this.viewGrid.DisplayLayout.Override.HeaderAppearance.BackColor = Color.LightGray;
+            this._progressBarDefaultSpeed = progressBar.ProgressBar.MarqueeAnimationSpeed;
+            this.stopBtn.ToolTipText = Properties.Resources.PauseLoading;
+
+            this.cancelBtn.Image = imageList.Images["StopRunningReport"];
+            this.cancelBtn.ToolTipText = Properties.Resources.StopLoading;
+
+            this.progressBar.Visible = false;
+            this.stopBtn.Visible = false;
+            this.cancelBtn.Visible = false;
+            this._userStopped = false;
+        }
+
+        private void SaveSelectedColumnInfo()
+        {
+            bool dynamicViewObjectAvailable = this.DataObject != null && this.DataObject.ObjectKey != null;
+            // Without a loaded view object, privilege is checked against a placeholder key of type
+            // DynamicView with id int.MinValue, so the check still runs for views that have no
+            // stored object.
+            ObjectKey objectKeyToCheckPriv = dynamicViewObjectAvailable ? this.DataObject.ObjectKey : new ObjectKey(typeof(DynamicView), int.MinValue);
+
+            bool okPrivilege = ClientComponentsManager.TheCurrentOperator.CanDo(ClientComponent, "PersistDynamicViewLayoutsExecutor", objectKeyToCheckPriv);
+
+
+            // Layout is saved only when the operator holds the persist privilege and the control
+            // substitutes its default view; otherwise nothing is written and the reason is only
+            // traced.
+            if (!okPrivilege
+                || !this.SubstituteDefaultView)
+            {
+                System.Diagnostics.Trace.WriteLine(String.Format("SaveSelectedColumnInfo() : okPrivilege={0} and SubstituteDefaultView={1}", okPrivilege, this.SubstituteDefaultView));
+                return;
+            }
+
+            // Any missing link in the config chain ends the save quietly instead of throwing, so
+            // closing a view never fails on a missing user config.
+            if (_configData == null
+                || _configData.userData == null
+                || _configData.userData.DynamicViews == null)
+            {
+                System.Diagnostics.Trace.WriteLine(String.Format("SaveSelectedColumnInfo() : (_configData == null) or (_configData.userData == null ) or (_configData.userData.DynamicViews == null)"));
+                return;
+            }
+
+            // The layout key is the first value of the view's object identifier; when no view
+            // object is loaded the dynamic type's full name stands in, so unsaved views of one
+            // type share one layout.
+            string dynamicViewKey = dynamicViewObjectAvailable ? ((object[])((ObjectIdentifier)this.DataObject.ObjectKey).Values)[0].ToString() : _dynamicViewType.FullName;
+
+            DynamicViewCollection dynamicViews = _configData.userData.DynamicViews;
+
+            // see if this 'view' (dynamic type + qualifier + operator) has an associated config in the config file
+            DynamicViewConfig dynamicView = dynamicViews.Where(c => c.Key == dynamicViewKey).FirstOrDefault();
+            if (dynamicView == null)
+            {
+                // if not, create one and add it to the config
+                // NOTE: we defer this until save time so as not to clutter our config with
+                //       configuration for all the different views this user has ever looked at
+                dynamicView = dynamicViews.GetNewElement();
+                dynamicView.Key = dynamicViewKey;
+            }
+            else
+            {
+                // just whack the colums for now - we'll either reinitialize or they'll bust
+                dynamicView.DynamicViewColumns = null;
+            }
+
+            IDataQueryService ds = new DataQueryService();
+
+            // Get a descriptor with all the columns that are available.  This just scraped from CrossfireServerDataSet2; the better way would be to query for some kind
+            // of meta data (but for now fine since we only need type information).
+            DataDescriptor dd = ds.CreateDefaultDescriptor(this._dynamicViewType);
+
+            // First, find all the visible columns...
+            IList<UltraGridColumn> columns = new List<UltraGridColumn>();
+
+            // Only band 0 is scanned; columns of child bands are never saved.
+            foreach (UltraGridColumn column in viewGrid.DisplayLayout.Bands[0].Columns)
+            {
+                if (column.IsVisibleInLayout == true)
+                    columns.Add(column);
+            }
+
+            // .. sort them by visible position (user may have moved them around)
+            StringBuilder sb = new StringBuilder();
+
+
+            // Columns are written in visible-position order, so a reloaded layout keeps the order
+            // the user dragged them into.
+            foreach (UltraGridColumn column in columns.OrderBy(c => c.Header.VisiblePosition))
+            {
+                sb.AppendFormat("SaveSelectedColumnInfo: UltraGridColumn: Sorted: Name={0}, VisiblePosition={1}, VisiblePositionWithinBand={2}\r\n",
+                    column.Header.Caption,
+                    column.Header.VisiblePosition,
+                    column.Header.VisiblePositionWithinBand);
+
+                // ... and add any visible ones to the dynamicView object
+                SelectionColumn selectionColumn = column.Tag as SelectionColumn;
+
+                // A column without a SelectionColumn tag is matched through _columnInfoCollection
+                // by key; if that also fails the column is skipped.
+                if (selectionColumn == null)
+                {
+                    // use the column key and search through the _columnInfoCollection to find a selection column that has the key
+                    selectionColumn = _columnInfoCollection.Where(cic => cic.Tag == column.Key).FirstOrDefault();
+                }
+                
+                // PartitionKey and IncidentGUID are never saved, so they cannot enter a stored
+                // layout as ordinary columns.
+                if (selectionColumn != null && selectionColumn.Tag.ToString() != SpecialCase_PartitionKeyField && selectionColumn.Tag.ToString() != SpecialCase_IncidentGUIDField)
+                {
+                    // Every column reaching here is already visible, so this test always passes;
+                    // the grouping branch applies only if the visibility filter above changes.
+                    if (column.IsVisibleInLayout)
+                    {
+                        // save all of the visible columns
+                    }
+                    else if (selectionColumn.GroupColumnInitialState)
+                    {
+                        // save columns used for grouping since they effectively behave like hidden columns
+                        // until they are being used for grouping
+                    }
+                    else
+                    {
+                        continue;
+                    }
+
+                    string propertyName = selectionColumn.Tag;
+
+                    ExtendedDataColumn column2 = dd.GetColumn(dd.MainTable, propertyName);
+
+                    // Columns with no counterpart in the default descriptor are logged and left
+                    // out, so a renamed property drops from the saved layout instead of failing
+                    // the save.
+                    if (column2 != null)
+                    {
+                        // The view type's own property type is preferred; the data table's column
+                        // type is the fallback when the property is absent.
+                        PropertyDescriptor pd = TypeDescriptor.GetProperties(this._dynamicViewType)[propertyName];
+                        if (pd != null)
+                        {
+                            selectionColumn.ObjectType = pd.PropertyType;
+                        }
+                        else
+                        {
+                            selectionColumn.ObjectType = column2.Column.DataType;
+                        }
+
+                        // DynamicViewColumns was set to null above for an existing entry; this
+                        // call assumes the config collection rebuilds it on access.
+                        DynamicViewColumn dynamicViewColumn = dynamicView.DynamicViewColumns.GetNewElement() as DynamicViewColumn;
+                        dynamicViewColumn.LiveValue = selectionColumn.LiveValue ? Boolean.TrueString : Boolean.FalseString;
+                        dynamicViewColumn.Editable = selectionColumn.Editable ? Boolean.TrueString : Boolean.FalseString;
+                        dynamicViewColumn.Type = selectionColumn.ObjectType.FullName;
+                        dynamicViewColumn.Width = column.Width.ToString();
+                        dynamicViewColumn.Title = selectionColumn.ColumnTitle;
+                        dynamicViewColumn.Key = selectionColumn.Tag;
+                    }
+                    else
+                    {
+                        sb.AppendFormat("SaveSelectedColumnInfo() : propertyName='{0}' and (column != null)={1} and (dynamicView != null && dynamicView.DynamicViewColumns!=null)={2}\r\n", propertyName, column2 != null, dynamicView != null && dynamicView.DynamicViewColumns != null);
+                    }
+                }
+            }
+
+            System.Diagnostics.Trace.WriteLine(sb);
+
+            // The whole config file is written on every save, including entries for other views.
+            _configData.SaveConfigFile(this.ToString());
+        }
+
+        private void InitializeServerList()
+        {
+            _toolStripHelper.Initialize(this.labelServerList, this.toolServerList, null, null);
+            // Whether the environment supports switching is taken from the helper's choice of
+            // visibility, before this control hides the list for its own setting.
+            _isContextRedirectionSwitchEnvironment = this.toolServerList.Visible;
+            toolServerList.SelectedItem = RouterUtilities.ProxyApplicationServer;
+            // The starting index is stored so a refused server switch can restore the previous
+            // selection.
+            _lastSelectedContextIndex = this.toolServerList.SelectedIndex;
+            // The handler is attached after the initial SelectedItem is set, so setting it does
+            // not trigger a server switch.
+            this.toolServerList.SelectedIndexChanged += new System.EventHandler(this.toolServerList_SelectedIndexChanged);
+            if (!EnableContextRedirectionSwitch)
+            {
+                separatorServerList.Visible = false;
+                toolServerList.Visible = false;
+                labelServerList.Visible = false;
+            }
+        }
+
+        private void SetViewContext(ISelectedObjectContext context)
+        {
+            // Only one view context is registered with the ContextManager at a time; the old one
+            // is removed before the new one is activated.
+            if (_viewContext != null)
+            {
+                ContextManager.RemoveContext(_viewContext);
+            }
+
+            _viewContext = context;
+
+            ContextManager.ActivateContext(_viewContext);
+
+            // The live warning shows only when the master-server warning does not, so at most one
+            // of the two labels is visible.
+            labelWarningMessage.Visible = RouterUtilities.ResponsibleApplicationServer.IsMasterApplicationServer;
+            labelLiveWarningMessage.Visible = !labelWarningMessage.Visible && !_dynamicView.CanBeLive;
+
+            OnContextActivated();
+        }
+
+        private void toolServerList_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            // Set while the selection is being restored programmatically, so the restore does not
+            // re-enter this handler.
+            if (this._ignoreServerSelectionChange)
+            {
+                return;
+            }
+
+            CoreApplicationServer newServer = this.toolServerList.GetSelectedItem<CoreApplicationServer>();
+            if (newServer != null)
+            {
+                Cursor.Current = Cursors.WaitCursor;
+
+                // Live updates are paused during the switch and the earlier state is put back at
+                // the end, whether or not the switch succeeded.
+                var oldServerLiveData = DataCollection != null && DataCollection.LiveData;
+                if (this.DataCollection != null)
+                {
+                    this.DataCollection.LiveData = false;
+                }
+                bool compatibleServer = MultiVersionEnvironmentHelper.IsServerCompatible(newServer.ApplicationServerUri);
+                // Connectivity is tested only for compatible servers; an incompatible one is
+                // reported as incompatible, not as unreachable.
+                bool serverIsConnected = compatibleServer && RouterUtilities.IsServerConnected(newServer);
+
+                if (compatibleServer && serverIsConnected)
+                {
+                    //if current context is not related to this server
+                    var oldViewContext = this._viewContext;
+                    // A switch to the server that already owns the context keeps that context and
+                    // skips the reload.
+                    bool ownerApplicationServerIsSame = oldViewContext != null && oldViewContext.OwnerApplicationServer.MachineName == newServer.MachineName;
+                    if (!ownerApplicationServerIsSame)
+                    {
+                        //create a new context and set ResponsibleServer same as this server
+                        this.SetViewContext(new SelectedObjectContext(newServer.DefaultPartitionId, ObjectSelectionOperation.Replace));
+                    }
+
+                    //has to refresh collection for the new responsible application server if changed.
+                    //otherwise load the same collection belongs to this server only.. 
+                    if (ownerApplicationServerIsSame || RefreshView())
+                    {
+                        this._lastSelectedContextIndex = this.toolServerList.SelectedIndex;
+                        EnableServerOperations(true, null);
+                    }
+                    else
+                    {
+                        //reset to old context..
+                        this.SetViewContext(oldViewContext);
+
+                        //reset appserver select list to the old one..
+                        this.toolServerList.SelectedIndex = this._lastSelectedContextIndex;
+                    }
+
+                    //should show context switcher, when not many app servers exists
+                    this.labelServerList.Visible = this.toolServerList.Visible = this.separatorServerList.Visible = this.EnableContextRedirectionSwitch && (this.toolServerList.Items.Count > 1);
+
+                }
+                else if (!compatibleServer)
+                {
+                    MultiVersionEnvironmentHelper.DisplayIncompatibleServerMessage(newServer.ApplicationServerUri);
+                }
+                else
+                {
+                    MessageBox.Show(RouterUtilities.GetConnectivityErrorMessage(newServer),
+                        Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+
+                // An incompatible or unreachable server leaves the selection on the last accepted
+                // server.
+                if (!compatibleServer || !serverIsConnected)
+                {
+                    // set it back to the previous provider
+                    // _ignoreServerSelectionChange will make sure this doesnt
+                    // cause an infinite recursion loop...
+                    this._ignoreServerSelectionChange = true;
+                    try
+                    {
+                        this.toolServerList.SelectedIndex = this._lastSelectedContextIndex;
+                    }
+                    finally
+                    {
+                        this._ignoreServerSelectionChange = false;
+                    }
+                }
+
+                if (this.DataCollection != null)
+                {
+                    this.DataCollection.LiveData = oldServerLiveData;
+                }
+            }
+        }
+
+        public void RecallQuery()
+        {
+            // The view context is activated first so the query dialog and object creation go to
+            // this view's server.
+            ContextManager.ActivateContext(this._viewContext);
+            OnContextActivated();
+
+            // recall our query from storage
+            // we dont want to reload it if we are changing its name or properties
+            // eg cancel after editing
+            IQuery query = this._query;
+            // An existing query is edited in place so cancelling keeps the prior definition; a new
+            // one targets the current dynamic type.
+            if (query == null)
+            {
+                // create the Query space object
+                query = ClientServerConnection.Instance.CreateObject(typeof(Query)) as IQuery;
+                query.QueryTargetType = this.DynamicViewType.FullName;
+                query.DataFetcherType = "LanneDex.CrossFire.Common.Objects.DataQuery";
+                query.AllowEditAtRuntime = true;
+            }
+
+            // look for a default tabname
+            if (query != null && string.IsNullOrEmpty(query.Name) && this.Parent != null && this.Parent.Parent is UltraTabControl)
+            {
+                query.Name = (this.Parent.Parent as UltraTabControl).SelectedTab.Text;
+            }
+
+            // prompt them us to define our query for us, with the query tab as the parent control
+            IQuery updated = null;
+            if (QueryParametersForm.DefineQueryParameters(null, null, query, true, out updated))
+            {
+                // has there been a change
+                bool hasName = (!string.IsNullOrEmpty(updated.Name) && (this._query == null || !updated.Name.Equals(this._query.Name)));
+
+                this._query = updated;
+
+                // apply changes to the UItab (if there is one)
+                if (this._query != null && this.Parent != null && this.Parent.Parent is UltraTabControl)
+                {
+                    // assign our tooltip
+                    (this.Parent.Parent as UltraTabControl).SelectedTab.ToolTipText = this._query.Content;
+                    // assign our tabname
+                    if (hasName)
+                    {
+                        (this.Parent.Parent as UltraTabControl).SelectedTab.Text = this._query.Name;
+                    }
+                }
+
+                // refresh
+                if (_query != null)
+                {
+                    // Need to create a context with the correct responsible application server otherwise we will go for the
+                    // current application server.
+                    ISelectedObjectContext selObjContext = new SelectedObjectContext(this._query, ObjectSelectionOperation.Replace);
+
+                    // If the responsible application server is different then we need to make it active so the refreshview will
+                    // use the correct application server.  If the application servers are the same we can just call refreshview
+                    // Refreshview will activate the contexts which would set the correct responsible context anyway so now
+                    // work needs to be performed if the context is active
+                    if (!selObjContext.ResponsibleApplicationServer.Equals(this._viewContext.ResponsibleApplicationServer))
+                    {
+                        // Set the display on the tool box which will call the context switcher.
+                        toolServerList.SelectedItem = selObjContext.ResponsibleApplicationServer;
+                    }
+                    else
+                    {
+                        RefreshView();
+                    }
+                }
+                else
+                {
+                    RefreshView();
+                }
+            }
+        }
+        #endregion Constructor
+    }
+}

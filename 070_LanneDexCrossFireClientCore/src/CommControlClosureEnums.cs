@@ -1,0 +1,30 @@
+namespace LanneDex.CrossFire.Client.Core
+{
+    /// <summary>
+    /// Saving options.
+    /// </summary>
+    public enum SaveOption
+    {
+        /// <summary>
+        /// First member is 0, so an unset SaveOption reads as SaveAndClose.
+        /// </summary>
+        SaveAndClose,
+        SaveAndNew,
+        NotSaveandClose,
+        SaveWithoutClose
+    }
+
+    /// <summary>
+    /// Different tab opening options.
+    /// </summary>
+    public enum TabInfo
+    { 
+        /// <summary>
+        /// First member is 0, so an unset TabInfo reads as NewTab.
+        /// </summary>
+        NewTab,
+        CurrentTab,
+        ReuseSimilarTab
+    }
+
+}

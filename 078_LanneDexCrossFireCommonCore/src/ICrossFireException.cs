@@ -1,0 +1,9 @@
+namespace LanneDex.CrossFire.Common.Core
+{
+    /// <summary>
+    /// Marker interface with no members, used to tag the CrossFire exception family.
+    /// </summary>
+    public interface ICrossFireException 
+    {
+    }
+}

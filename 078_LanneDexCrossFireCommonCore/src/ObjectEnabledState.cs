@@ -1,0 +1,27 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.CrossFire.Common.Core
+{
+	/// <summary>
+	/// ObjectEnabledState
+	/// </summary>
+	[DataContract(Namespace = "LanneDex.CrossFire.Common.Core")]
+	public enum ObjectEnabledState
+	{
+		/// <summary>
+		/// Unknown
+		/// </summary>
+		[EnumMember()]
+		Unknown = -1,
+		/// <summary>
+		/// Disabled
+		/// </summary>
+		[EnumMember()]
+		Disabled = 0,
+		/// <summary>
+		/// Enabled
+		/// </summary>
+		[EnumMember()]
+		Enabled = 1
+	}
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Xml.Serialization;
+using System.Runtime.Serialization;
+
+namespace LanneDex.CrossFire.Common.Core
+{
+    /// <summary>
+    /// Same shape as ObjectTraceCacheEventArgs; the two are told apart by type, not by content.
+    /// </summary>
+    [DataContract(Namespace="LanneDex.CrossFire.Common.Core")]
+    [XmlRoot(Namespace = @"http://LanneDex.CrossFire.Common.Core/2007/04", IsNullable=false)]
+    [Serializable]
+    public class ObjectRemoveCacheEventArgs : EventArgs
+    {
+        #region Properties
+
+        [DataMember]
+        public ObjectKey Key { get; private set; }
+
+        [DataMember]
+        public int OperatorID { get; private set; }
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Key may be null; nothing here checks it.
+        /// </summary>
+        public ObjectRemoveCacheEventArgs(ObjectKey key, int operatorID)
+        {
+            Key = key;
+            OperatorID = operatorID;
+        }
+
+        #endregion
+    }
+}

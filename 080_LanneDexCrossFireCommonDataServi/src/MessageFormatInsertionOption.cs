@@ -1,0 +1,11 @@
+namespace LanneDex.CrossFire.Common.DataServiceLayer
+{
+    public enum MessageFormatInsertionOption
+    {
+        /// <summary>
+        /// Translate = 1 marks an inserted value to be translated; Default leaves it unchanged.
+        /// </summary>
+        Default = 0,
+        Translate = 1
+    }
+}

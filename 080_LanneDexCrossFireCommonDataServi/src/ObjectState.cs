@@ -1,0 +1,31 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.CrossFire.Common.DataServiceLayer
+{   
+    /// <summary>
+    /// The underlying type is byte, so values are limited to 0–255 and stored as a single byte.
+    /// </summary>
+    [DataContract(Namespace = "LanneDex.CrossFire.Common.DataServiceLayer")]
+    public enum ObjectState : byte
+    {
+        [EnumMemberAttribute()]
+        Unknown = 0,
+        [EnumMemberAttribute()]
+        Unchanged = 1,
+        [EnumMemberAttribute()]
+        New = 2,
+        [EnumMemberAttribute()]
+        Modified = 3,
+        [EnumMemberAttribute()]
+        MarkedForDeletion = 4,
+        /// <summary>
+        /// NewMarkedForDeletion is for an object that was created and then deleted before being
+        /// persisted.
+        /// </summary>
+        [EnumMemberAttribute()]
+        NewMarkedForDeletion = 5,
+        // Deprecated: not in use anymore but here to retain int to enum mapping
+        [EnumMemberAttribute()]
+        ChangeType = 6
+    }
+}

@@ -1,0 +1,24 @@
+namespace LanneDex.CrossFire.Common.DataServiceLayer
+{
+
+    /// ***********************************************************
+    /// <summary>
+    ///  This contains the synchronization state enums.
+    /// </summary>
+    /// ***********************************************************
+    public enum SyncState
+    {
+        /// <summary>
+        /// The values are implicit and follow declaration order, so a reordering changes them.
+        /// </summary>
+        Idle,
+        WaitForSatellites,
+        MASBusy,
+        SASBusy,
+        WaitForMaster,
+        /// <summary>
+        /// In this state the satellite finishes its work before it waits for the master.
+        /// </summary>
+        SASFinishThenWaitForMaster
+    }
+}

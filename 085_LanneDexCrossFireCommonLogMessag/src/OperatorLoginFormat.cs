@@ -1,0 +1,55 @@
+using TORLEVO.Enterprise.Common.Journal;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+
+namespace LanneDex.CrossFire.Common.LogMessageFormats
+{
+    #region JournalOperatorLogin
+    /// <summary>
+    /// Base for the login templates. It holds the tag names and the codes they carry.
+    /// </summary>
+    public class OperatorLoginFormat : MessageFormatBase
+    {
+        public OperatorLoginFormat()
+            : base()
+        {
+        }
+
+        /// <summary>
+        /// Tag names are shared by every login format and by MessageOptions XML, so renaming one
+        /// breaks both lookup and option matching.
+        /// </summary>
+        public const string TAG_Login_StateCode = "StateCode";
+        public const string TAG_Login_NodeName = "NodeName";
+        public const string TAG_Login_WindowsCredential = "WindowsCredential";
+        public const string TAG_Login_LoginCode = "LoginCode";
+        public const string TAG_Login_ApplicationName = "ApplicationName";
+        public const string TAG_Login_FailureCode = "FailureCode";
+
+        /// <summary>
+        /// The numeric values are stored in the journal, so existing entries depend on them staying
+        /// unchanged.
+        /// </summary>
+        public enum JournalLogOperatorLoginCode
+        {
+            LoggedIn = 65536,
+            LoginAttemptRejected = 131072,
+            LoggedOut = 196608,
+            GSDisconnected = 262146,
+        }
+
+        /// <summary>
+        /// The member names double as resource keys in LoginFailureCode.GetTranslatedName, so
+        /// renaming one loses its translation.
+        /// </summary>
+        public enum JournalOperatorLoginFailureCode
+        {
+            OperatorRecordNotFound = 0,
+            OperatorRecordNotEnabled = 1,
+            OperatorRecordSignatureInvalid = 2,
+            OperatorPasswordInvalid = 3,
+            OperatorDisabledAuthorization = 4,
+            CustomLoginFailure = 5,
+        }
+    }
+    #endregion
+}

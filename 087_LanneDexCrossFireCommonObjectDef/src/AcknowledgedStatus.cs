@@ -1,0 +1,67 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.CrossFire.Common.ObjectDefinitions
+{
+    /// <summary>
+    /// Status used for monitored events with automation functionality
+    /// </summary>
+    [DataContract(Namespace = "LanneDex.CrossFire.Common.ObjectDefinitions")]
+    public enum AcknowledgedStatus
+    {
+        /// <summary>
+        /// Always first.
+        /// </summary>
+        [EnumMember]
+        Unknown = 0,
+
+        /// <summary>
+        /// Event has been acknowledged.
+        /// </summary>
+        [EnumMember]
+        Acknowledged = 1,
+
+        /// <summary>
+        /// Event is overdue for acknowledgement and is being acknowledged.
+        /// </summary>
+        [EnumMember]
+        OverDue = 2,
+
+        /// <summary>
+        /// Event is active and requires acknowledgement.
+        /// </summary>
+        [EnumMember]
+        RequiresAck = 3,
+
+        /// <summary>
+        /// Event is active but been acknowledged.  Events right after activation with no min time.  Return status.
+        /// </summary>
+        [EnumMember]
+        MinActiveTime = 4,
+
+        /// <summary>
+        /// Event is inactive but still waiting delayed activation time.
+        /// ...event will remain as active until this time.
+        /// </summary>
+        [EnumMember]
+        DelayedActivation = 5,
+
+        /// <summary>
+        /// Event is inactive but still requires clear.
+        /// ...so it will remain active until clear time.
+        /// </summary>
+        [EnumMember]
+        RequiresClear = 6,
+
+        /// <summary>
+        /// Event is overdue for clearing.
+        /// </summary>
+        [EnumMember]
+        ClearOverdue = 7,
+
+        /// <summary>
+        /// Event has been cleared.
+        /// </summary>
+        [EnumMember]
+        Cleared = 8,
+    }
+}

@@ -1,0 +1,35 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.CrossFire.Common.ObjectDefinitions
+{
+    /// <summary>
+    /// Values are sent between server and clients by DataContract, so existing numbers must not be
+    /// renumbered; add new rules at the end.
+    /// </summary>
+    [DataContract(Namespace = "LanneDex.CrossFire.Common.ObjectDefinitions")]
+    public enum ApprovalRuleMethod
+    {
+        [EnumMember]
+        None = 0,
+        [EnumMember]
+        SimpleByPartition = 1,
+        [EnumMember]
+        SimpleByPersonAndGroup = 2,
+        [EnumMember]
+        SimpleAutoApprove = 3,
+        [EnumMember]
+        AdvancedAtLeastNFromEachListItem = 4,
+        [EnumMember]
+        AdvancedAtLeastNFromEachListOneItemOrLeastNFromEachListTwoItem = 5,
+        [EnumMember]
+        AdvancedAtLeastNFromAnyListItem = 6,
+        [EnumMember]
+        NoReview = 7,
+        [EnumMember]
+        ReviewersAreApprovers = 8,
+        [EnumMember]
+        SimpleByPartitionReview = 9,
+        [EnumMember]
+        SimpleByPersonAndGroupReview = 10
+    }
+}

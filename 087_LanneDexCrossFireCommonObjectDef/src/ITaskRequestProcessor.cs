@@ -1,0 +1,27 @@
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.Shared;
+
+namespace LanneDex.CrossFire.Common.ObjectDefinitions
+{
+    /// <summary>
+    /// Callback contract: InitializeTask runs first, then CreateActionParameters, then
+    /// CopmleteAction with the acting user.
+    /// </summary>
+    public interface ITaskRequestProcessor
+    {
+        ITaskRequest InitializeTask(ITaskRequest taskRequest);
+        IPropertyBag CreateActionParameters(ITaskRequest taskRequest);
+        ITaskRequest CopmleteAction(ITaskRequest taskRequest, ObjectKey actorKey, IPropertyBag actionParameters);
+    }
+
+    /// <summary>
+    /// Lifecycle of a task; new values must be appended at the end because stored values depend on
+    /// the order.
+    /// </summary>
+    public enum TaskRequestStatus
+    {
+        Pending,
+        Complete,
+        Dismissed
+    }
+}

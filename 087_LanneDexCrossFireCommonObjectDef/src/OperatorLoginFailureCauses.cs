@@ -1,0 +1,18 @@
+namespace LanneDex.CrossFire.Common.ObjectDefinitions
+{ 
+	#region Using Directives
+	#endregion
+
+	public enum OperatorLoginFailureCauses
+	{
+		/// <summary>
+		/// Values run from zero in declaration order, with CUSTOM_LOGIN_FAILURE last.
+		/// </summary>
+		OPERATOR_RECORD_NOT_FOUND = 0,
+		OPERATOR_RECORD_NOT_ENABLED,
+		OPERATOR_RECORD_SIGNATURE_INVALID,
+		OPERATOR_PASSWORD_INVALID,
+		OPERATOR_DISABLED_AUTHORIZATION,
+		CUSTOM_LOGIN_FAILURE
+	}
+}

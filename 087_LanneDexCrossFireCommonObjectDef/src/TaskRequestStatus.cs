@@ -1,0 +1,25 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.CrossFire.Common.ObjectDefinitions
+{
+	// SPARQ issue #: 2928 - Journalling Outgoing Hardware Tasks
+    [DataContract(Namespace="LanneDex.CrossFire.Common.ObjectDefinitions")]
+    public enum TaskRequestStatus
+    {
+        /// <summary>
+        /// Unknown is -1, so Initialized is the zero value and an unset field reads as Initialized.
+        /// </summary>
+        [EnumMember]
+        Unknown = -1,
+        [EnumMember]
+        Initialized = 0,
+        [EnumMember]
+        Started = 1,
+        [EnumMember]
+        InProgress = 2,
+        [EnumMember]
+        Completed = 3,
+        [EnumMember]
+		Rejected = 4
+    }
+}

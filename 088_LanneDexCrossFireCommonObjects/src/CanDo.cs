@@ -1,0 +1,3 @@
+namespace LanneDex.CrossFire.Common.Objects
+{
+}

@@ -1,0 +1,101 @@
+namespace LanneDex.CrossFire.Common.Objects
+{
+    using System;
+    using System.CodeDom;
+    using System.Diagnostics.CodeAnalysis;
+    using TORLEVO.Enterprise.Common.Services;
+    using LanneDex.CrossFire.Common.Shared;
+
+    /// <summary>
+    /// Defines functionality for services that process objects based on various detected attributes.
+    /// </summary>
+    [CLSCompliant(false)]
+    public interface IRouterSwitchContext : IContext
+    {
+		/// <summary>
+        /// Checks if custom routing is enabled.
+        /// </summary>
+        /// <param name="isObjectGlobal">if set to <c>true</c> [is object global]. </param>
+        /// <param name="operation">The operation.</param>
+        /// <returns> <c>true</c> if custom routing is enabled, otherwise <c>false</c>. </returns>
+        bool IsCustomRoutingEnabled(bool isObjectGlobal, ObjectSelectionOperation operation);
+
+        /// <summary>
+        /// Get ApplicationServer to which command should be routed
+        /// </summary>
+        /// <param name="context">Context of the operation</param>
+        /// <returns>Proxy for ApplicationServer</returns>
+        CoreApplicationServer GetProxyApplicationServer(ISelectedObjectContext context);
+    }
+
+    /// <summary>
+    /// Enum defines different operation for object selection
+    /// </summary>
+    public enum ObjectSelectionOperation
+    {
+        /// <summary>
+        /// When new object is requested
+        /// </summary>
+        NewOperation,
+        /// <summary>
+        /// When edit is requested
+        /// </summary>
+        EditOperation,
+        /// <summary>
+        /// When edit off-line operation is requested
+        /// </summary>
+        EditOfflineOperation,
+        /// <summary>
+        /// When view is requested
+        /// </summary>
+        ViewOperation
+    }
+
+    /// <summary>
+    /// Interface which defines implementation of the context for routing switch
+    /// </summary>
+    [CLSCompliant(false)]
+    public interface ISelectedObjectContext : IContext
+    {
+        /// <summary>
+        /// Type of operation which was requested by client
+        /// </summary>
+        ObjectSelectionOperation SelectionOperation
+        {
+            // Read-only; the router reads this operation and compares it with
+            // ObjectSelectionOperation values such as EditOfflineOperation when choosing a server.
+            get;
+        }
+
+        /// <summary>
+        /// Application server which is connected to responsible application server
+        /// </summary>
+        CoreApplicationServer ResponsibleApplicationServer
+        {
+            // Getter only; the context exposes the responsible application server but callers
+            // cannot replace it through this interface.
+            get;
+        }
+
+        /// <summary>
+        /// Application server which provided object to the client. 
+        /// Note if object is not in the Cache new is created.
+        /// </summary>
+        CoreApplicationServer OwnerApplicationServer 
+        { 
+            // Getter only; when the object was not in the cache a new one is created, so this
+            // server need not have held an existing copy.
+            get; 
+        }
+
+        /// <summary>
+        /// True if selected object is global object
+        /// </summary>
+        bool IsObjectGlobal
+        {
+            // Read-only flag that pairs with the isObjectGlobal argument of
+            // IsCustomRoutingEnabled.
+            get;
+        }
+    }
+}

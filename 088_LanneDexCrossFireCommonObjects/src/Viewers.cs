@@ -1,0 +1,448 @@
+using System;
+using System.Runtime.Serialization;
+using System.Data;
+using System.Collections;
+using System.Linq;
+using System.Runtime.InteropServices;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.ObjectDefinitions;
+using LanneDex.CrossFire.Common.Shared;
+using LanneDex.CrossFire.Common.LogMessageFormats;
+
+namespace LanneDex.CrossFire.Common.Objects
+{
+    /// <summary>
+    /// A viewer placed in an application layout, pointing at a referenced record by type and ID.
+    /// When first saved it is tied to its layout and gets a ViewerLink that carries its display
+    /// name.
+    /// </summary>
+    [CLSCompliant(false)]
+    [Guid("48c1bcd9-d080-422b-a79c-4847fb61f0b2")]
+    [ClassDescription(typeof(Viewers), "ViewersDescription")]
+    [PersistentClass("Viewers", false)]
+    [DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
+    [CascadeDelete("ReferenceId", "ReferenceObjectType", false)]
+    public class Viewers : DataServiceObject, IViewers
+    {
+        private IApplicationLayout _applicationLayout;
+        #region ILayoutObject Members
+
+        /// <summary>
+        /// A layout assigned through the setter is returned as is. Otherwise the layout is looked
+        /// up by ApplicationLayoutID on every read, and int.MinValue means no layout.
+        /// </summary>
+        public IApplicationLayout ApplicationLayout
+        {
+            get
+            {
+                if (_applicationLayout != null)
+                {
+                    return _applicationLayout;
+                }
+
+                if (ApplicationLayoutID == int.MinValue)
+                {
+                    return null;
+                }
+
+                ObjectKey applicationLayoutKey = new ObjectKey(typeof(ApplicationLayout), ApplicationLayoutID);
+                return ClientServerConnection.Instance.FindObject(applicationLayoutKey, true) as IApplicationLayout;
+            }
+            set
+            {
+                _applicationLayout = value;
+            }
+        }
+
+        #region Shared property display values
+
+        /// <summary>
+        /// With no reference type set, this yields a key of this class with ID 0 rather than null.
+        /// Setting it copies only the first key value into ReferenceId; the reference type has to
+        /// be set on its own.
+        /// </summary>
+        [UserSelectable(UserSelectableParams.NeverUserSelectable)]
+        [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl")]
+        public ObjectKey ReferenceObjectKey
+        {
+            get
+            {
+                if (ReferenceObjectType != null)
+                {
+                    return new ObjectKey(ReferenceObjectType, ReferenceId);
+                }
+                else
+                {
+                    return new ObjectKey(typeof(Viewers), 0);
+                }
+            }
+
+            set
+            {
+                if (value != null)
+                {
+                    // Assumes the first key value is a boxed int; any other type throws an
+                    // InvalidCastException here.
+                    ReferenceId = (int)(value.Values[0]);
+                }
+            }
+        }
+
+        #endregion
+
+
+        private string _viewerName;
+
+        [UserSelectable(UserSelectableParams.AlwaysUserSelectable)]
+        [ConfigurableAttribute(ConfigurableParams.SaveWithParent)]
+        [ConfigurableAttribute(ConfigurableParams.Readonly)]
+        [PropertyCacheEnabled("ObjectID")]
+        public string ViewerName
+        {
+            // A name held in memory comes first. Otherwise the name is read from the ViewerLink
+            // that matches this object's ID and full type name, and null is returned if there is
+            // none.
+            get
+            {
+                if (!string.IsNullOrEmpty(_viewerName))
+                {
+                    return _viewerName;
+                }
+                ViewerLink viewerLink = ClientServerConnection.Instance.FindObject(typeof(ViewerLink), "ViewerId=? and ViewerType=?", new object[] { ObjectID, this.GetType().FullName }) as ViewerLink;
+                if (viewerLink != null)
+                {
+                    return viewerLink.Name;
+                }
+                return null;
+            }
+            set
+            {
+                _viewerName = value;
+                // The name is also written to the property bag so that a change to it is tracked
+                // like any persisted value.
+                this["ViewerName"] = value;
+            }
+        }
+
+        [ToolTipText(typeof(Viewers), "ViewersObjectIDToolTipText")]
+        [ControlIntegerRangeValidation(Int32.MinValue, Int32.MaxValue)]
+        [PersistentProperty("ObjectID", DbType.Int32, PrimaryKey = true, AutoGenerated = true, IsIndex = false)]
+        public virtual int ObjectID
+        {
+            get
+            {
+                // Unsaved objects have no generated ID, so this reads int.MinValue until the
+                // record has been stored.
+                return ((int?)this["ObjectID"]) ?? int.MinValue;
+            }
+        }
+
+        [ToolTipText(typeof(Viewers), "ViewersGUIDToolTipText")]
+        [PersistentProperty("GUID", DbType.Guid, AutoGenerated = true, IsIndex = false)]
+        public virtual System.Guid GUID
+        {
+            get
+            {
+                return ((System.Guid?)this["GUID"]) ?? new System.Guid(System.Guid.Empty.ToString());
+            }
+            set
+            {
+                this["GUID"] = value;
+            }
+        }
+
+        [ToolTipText(typeof(Viewers), "ViewersProtectedToolTipText")]
+        [PersistentProperty("Protected", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false)]
+        public virtual bool Protected
+        {
+            get
+            {
+                return ((bool?)this["Protected"]) ?? false;
+            }
+            set
+            {
+                this["Protected"] = value;
+            }
+        }
+
+        [ToolTipText(typeof(Viewers), "ViewersLastModifiedTimeToolTipText")]
+        [PersistentProperty("LastModifiedTime", DbType.DateTime, DateTimeKind = DateTimeKind.Utc, Nullable = true, IsIndex = false)]
+        [ConfigurableAttribute(ConfigurableParams.System)]
+        [NoAuditDetail(NoAuditDetailAttributeOptions.ObjectAdded | NoAuditDetailAttributeOptions.ObjectChanged)]
+        [DynamicView(typeof(Viewers), DynamicViewColumnType.ViewableAndConfigurable, DateTimeKind = DateTimeKind.Local)]
+        public virtual System.DateTime LastModifiedTime
+        {
+            get
+            {
+                return ((System.DateTime?)this["LastModifiedTime"]) ?? PlatformValues.MinDate;
+            }
+
+            // Values are stored in UTC. A Local or Unspecified time is converted first, so the
+            // same instant reads back as UTC.
+            set
+            {
+                value = value.ToUniversalTime();
+                this["LastModifiedTime"] = value;
+            }
+        }
+
+        [ToolTipText(typeof(Viewers), "ViewersLastModifiedByIDToolTipText")]
+        [ControlIntegerRangeValidation(1, Int32.MaxValue)]
+        [PersistentProperty("LastModifiedByID", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 1)]
+        [ConfigurableAttribute(ConfigurableParams.System)]
+        [NoAuditDetail(NoAuditDetailAttributeOptions.ObjectAdded | NoAuditDetailAttributeOptions.ObjectChanged)]
+        public virtual int LastModifiedByID
+        {
+            get
+            {
+                return ((int?)this["LastModifiedByID"]) ?? int.MinValue;
+            }
+            set
+            {
+                this["LastModifiedByID"] = value;
+            }
+        }
+
+        [ToolTipText(typeof(Viewers), "ViewersPartitionIDToolTipText")]
+        [ControlIntegerRangeValidation(1, Int32.MaxValue)]
+        [PersistentProperty("PartitionID", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 1)]
+        [ConfigurableAttribute(ConfigurableParams.System)]
+        public virtual int PartitionID
+        {
+            get
+            {
+                return ((int?)this["PartitionID"]) ?? int.MinValue;
+            }
+            set
+            {
+                this["PartitionID"] = value;
+            }
+        }
+
+        [ToolTipText(typeof(Viewers), "ViewersApplicationLayoutIDToolTipText")]
+        [ControlIntegerRangeValidation(Int32.MinValue, Int32.MaxValue)]
+        [PersistentProperty("ApplicationLayoutID", DbType.Int32, Nullable = true, IsIndex = false)]
+        [ConfigurableAttribute(ConfigurableParams.System)]
+        public virtual int ApplicationLayoutID
+        {
+            get
+            {
+                return ((int?)this["ApplicationLayoutID"]) ?? int.MinValue;
+            }
+            set
+            {
+                this["ApplicationLayoutID"] = value;
+            }
+        }
+
+        [ToolTipText(typeof(Viewers), "ViewersIdentifierToolTipText")]
+        [PersistentProperty("Identifier", DbType.String, Size = 500, Nullable = true, IsIndex = false)]
+        public virtual string Identifier
+        {
+            get
+            {
+                return ((string)this["Identifier"]) ?? "";
+            }
+            set
+            {
+                this["Identifier"] = value;
+            }
+        }
+
+        [ToolTipText(typeof(Viewers), "ViewersReferenceIdToolTipText")]
+        [ControlIntegerRangeValidation(Int32.MinValue, Int32.MaxValue)]
+        [PersistentProperty("ReferencedObjectID", DbType.Int32, Nullable = false, IsIndex = false, DefaultValue = 0)]
+        public virtual int ReferenceId
+        {
+            get
+            {
+                // The column is non-nullable with a default of 0, so 0 means no specific record is
+                // referenced. int.MinValue shows up only when the bag has no value at all.
+                return ((int?)this["ReferenceId"]) ?? int.MinValue;
+            }
+            set
+            {
+                this["ReferenceId"] = value;
+            }
+        }
+
+        [ToolTipText(typeof(Viewers), "ViewersReferenceObjectTypeToolTipText")]
+        [PersistentProperty("ReferencedObjectType", DbType.String, Size = 300, Nullable = true, IsIndex = false)]
+        public virtual Type ReferenceObjectType
+        {
+            // The type is stored as its full name. A missing value or one that is not a string
+            // reads as null, and a string is resolved through TypeManager.
+            get
+            {
+                object referenceObjectType = this["ReferenceObjectType"];
+
+                if (referenceObjectType == null)
+                {
+                    return null;
+                }
+                
+                if (referenceObjectType.GetType() != typeof(string))
+                {
+                    return null;
+                }
+
+                return TypeManager.Instance[(string)referenceObjectType];
+            }
+            set
+            {
+                // A type without a FullName, such as a generic parameter, is stored as null, the
+                // same as clearing it.
+                if (value != null && value.FullName != null)
+                {
+                    this["ReferenceObjectType"] = value.FullName;
+                }
+                else
+                {
+                    this["ReferenceObjectType"] = null;
+                }
+            }
+        }
+
+        public object RecordVideoObject { get; set; }
+
+        public Type CameraType { get; set; }
+
+        /// <summary>
+        /// On first save the viewer takes its layout ID from the aggregate's first key value. A new
+        /// viewer without an aggregate cannot be saved and throws.
+        /// </summary>
+        protected override void Validate()
+        {
+            if (State == ObjectState.New)
+            {
+                if (this.Aggregate != null)
+                {
+                    ApplicationLayoutID = (int)this.Aggregate.ObjectKey.Values[0];
+                }
+                else
+                {
+                    DataServiceException dse = new DataServiceException("NullAggregate", ClassType);
+                    dse.ReasonCode = DataServiceLayerExceptionCode.DataServiceNullValueException;
+                    throw dse;
+                }
+            }
+
+            AppServerValidationHelperBase<AppServerValidationHelper>.ValidateLocalOnlyObject(this);
+
+            // add a viewer link for new objects (if not already added)
+            if (State == ObjectState.New)
+            {
+                // At most one ViewerLink is added per save container, so validating more than once
+                // does not create duplicates.
+                if (Container.Count(obj => obj.GetType() == typeof(ViewerLink)) == 0)
+                {
+                    IViewerLink viewerLink = ClientServerConnection.Instance.CreateObject(typeof(ViewerLink)) as IViewerLink;
+                    if (viewerLink != null)
+                    {
+                        // With a specific referenced record, the link is named after that record's
+                        // Name property or, failing that, the translated name of its type. With no
+                        // specific record, the referenced type's translated name is used, and the
+                        // link stays unnamed if no type is set either.
+                        if (ReferenceId != 0)
+                        {
+                            DataServiceObject referencedObject = ClientServerConnection.Instance.FindObject(ReferenceObjectType, ReferenceId, false) as DataServiceObject;
+                            if (referencedObject.Property.Contains("Name"))
+                            {
+                                viewerLink.Name = referencedObject.Property["Name"].ToString();
+                            }
+                            else
+                            {
+                                viewerLink.Name = CoreUtilities.GetTranslatedNameFromType(referencedObject.GetType());
+                            }
+                        }
+                        else
+                        {
+                            if (ReferenceObjectType != null)
+                            {
+                                viewerLink.Name = CoreUtilities.GetTranslatedNameFromType(this.ReferenceObjectType);
+                            }
+                        }
+                        Container.Add(viewerLink);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The reference key is copied before the reference type. Both are copied so the copy
+        /// points at the same record and type.
+        /// </summary>
+        public override void CopyTo(IDataServiceObject newObject)
+        {
+            IViewers viewer = newObject as IViewers;
+            if (viewer != null)
+            {
+                viewer.ApplicationLayoutID = this.ApplicationLayoutID;
+                viewer.Identifier = this.Identifier;
+                viewer.ReferenceObjectKey = this.ReferenceObjectKey;
+                viewer.ReferenceObjectType = this.ReferenceObjectType;
+            }
+            base.CopyTo(newObject);
+        }
+
+        /// <summary>
+        /// Only ObjectChanged produces a journal entry, and every other message type returns null.
+        /// When args is null, field-level detail is turned off before the base call.
+        /// </summary>
+        protected override object[] ObjectAuditInfo(string messageType, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit, object reserved)
+        {
+            if (messageType != "ObjectChanged")
+            {
+                return null;
+            }
+
+            if (args == null)
+            {
+                // do not audits object added and deleted messages
+                enableFieldAudit = false;
+            }
+
+            if (enableFieldAudit)
+            {
+                if (args != null && auditProperties != null)
+                {
+                    LookupNameWithID.ConvertIdsToNames(this, ref args, enableFieldAudit, auditProperties);
+                }
+            }
+            object[] parameters = base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
+
+            // With a layout, the entry names the layout as the owning object and this viewer as
+            // the item. The message ID depends on whether the viewer has a name: 1000100 when
+            // named, 1000101 when not.
+            if (this.ApplicationLayout != null)
+            {
+                // These slot positions must match the parameter layout produced by the base
+                // ObjectAuditInfo.
+                parameters[11] = typeof(ApplicationLayout).FullName;
+                parameters[12] = this.ApplicationLayout.GUID;
+                parameters[13] = this.ApplicationLayout.Name;
+                parameters[19] = this.ApplicationLayout.PartitionID;
+                parameters[14] = this.GetType().FullName;
+                parameters[16] = ViewerName;
+                parameters[20] = this.ApplicationLayout.PartitionID;
+                parameters[15] = GUID;
+                if (parameters[16] != null && ((string)parameters[16]).Length > 0)
+                {
+                    parameters[5] = JournalFormatObjects.FormatId(messageType, 1000100);
+                }
+                else
+                {
+                    parameters[5] = JournalFormatObjects.FormatId(messageType, 1000101);
+                }
+                return parameters;
+            }
+
+            return parameters;
+        }
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.Diagnostics;
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+using Microsoft.Synchronization;
+using Microsoft.Synchronization.Data;
+
+using TORLEVO.Enterprise.Common.Services;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using System.Data.SqlClient;
+
+namespace LanneDex.CrossFire.Server.DataServiceLayer
+{
+	/// <summary>
+	/// Represents the main fascade for the platform's data service layer. The sole point of contact between the client and server subsystems.
+	/// </summary>
+	public sealed partial class DataServiceEngine : IDataServiceEngine, IPlatformComponent, IAuditServiceProvider, IRelationalProvider
+	{
+		private enum CollectionTypeToBuild
+		{
+			DataServiceCollection,
+			ComplexCollection
+		}
+
+		private sealed partial class ef
+		{
+			/// <summary>
+			/// Queries one peer application server for the status columns of the rows it owns and
+			/// merges the answers into the shared data table. Only columns present in both tables
+			/// and not listed in syncProps are overwritten.
+			/// </summary>
+			internal void aai(TORLEVO.Enterprise.Common.Services.CoreApplicationServer appServer)
+			{
+				List<DataRow> list = this.aah.zw.aad.groups[appServer];
+				object[] pkValues = null;
+				Func<DataRow, object> pkSelector = this.aah.zw.aae;
+				if (pkSelector == null)
+				{
+					// The primary-key selector is built once and cached, so later calls for other
+					// servers reuse the same delegate.
+					pkSelector = (this.aah.zw.aae = ((DataRow t) => t[this.aah.zw.pkProperty]));
+				}
+				pkValues = list.Select(pkSelector).ToArray<object>();
+				CollectionCriteria collectionCriteria = new CollectionCriteria(this.aah.zw.originalCriteria);
+				collectionCriteria.TypeFullName = this.aah.zw.aad.cI.ObjectType.FullName;
+				collectionCriteria.PageNumber = 1;
+				// All matching rows must come back in one page, because the IN list below already
+				// limits the result to this server's rows.
+				collectionCriteria.PageSize = 2147483647;
+				if (collectionCriteria.Properties != null && collectionCriteria.Properties.Length != 0)
+				{
+					List<string> aggregateProps = new List<string>(collectionCriteria.Properties);
+					// The status properties are appended only when a property list was given. An
+					// empty or null list already means every column is returned.
+					aggregateProps.AddRange(from c in this.aah.sasProps
+					where !aggregateProps.Contains(c)
+					select c);
+					collectionCriteria.Properties = aggregateProps.ToArray();
+				}
+				collectionCriteria.InStatementInfo = new InStatementInfo
+				{
+					InStatementPropertyName = this.aah.zw.pkProperty,
+					InStatementType = this.aah.zw.pkOwner.FullName,
+					InStatementValues = pkValues
+				};
+				// These flags are cleared so the peer runs a plain local find and does not
+				// broadcast or proxy the request again. Without this a request could bounce
+				// between servers.
+				collectionCriteria.CollectionOptions &= ~CollectionOptions.Detailed;
+				collectionCriteria.CollectionOptions &= ~CollectionOptions.BroadcastFind;
+				collectionCriteria.CollectionOptions &= ~CollectionOptions.RecordCount;
+				collectionCriteria.CollectionOptions |= CollectionOptions.Partitioned;
+				collectionCriteria.RemoteProxyOption = RemoteProxyOption.NoProxying;
+				DateTime now = System.DateTime.Now;
+				ServerResult serverResult = null;
+				try
+				{
+					object[] requestParams = new object[]
+					{
+						"FindCollection",
+						new object[]
+						{
+							collectionCriteria
+						},
+						new object[]
+						{
+							this.aah.zw.caller,
+							this.callerCi
+						}
+					};
+					serverResult = ClientServerConnection.Instance.ServiceRequest(typeof(IClientInterfaceEngine).FullName, "ProxyRequest", new object[]
+					{
+						appServer.ApplicationServerUri,
+						requestParams,
+						false
+					});
+				}
+				finally
+				{
+					// Tracing sits in finally so the elapsed time is logged even when the proxy
+					// call throws. Any trace failure is swallowed so it cannot hide the original
+					// exception.
+					if (DataServiceEngine.DataServiceEngineTrace.TraceWarning)
+					{
+						try
+						{
+							Trace.WriteLine(string.Format("SASProxy:\nType: {0}\nStatus Props: {1}\nProperties: {2}\n#Rows: {3}\nDestination: {4}\nElapsed Time: {5}ms", new object[]
+							{
+								this.aah.zw.aad.aab.criteria.TypeFullName,
+								string.Join(", ", this.aah.sasProps),
+								(collectionCriteria.Properties != null) ? string.Join(", ", collectionCriteria.Properties) : "ALL",
+								pkValues.Length,
+								appServer.Name,
+								(int)(System.DateTime.Now - now).TotalMilliseconds
+							}));
+						}
+						catch (Exception)
+						{
+						}
+					}
+				}
+				if (serverResult.Fault == null && serverResult.OperationResult != null)
+				{
+					DataServiceCollection dataServiceCollection = serverResult.OperationResult as DataServiceCollection;
+					if (dataServiceCollection != null)
+					{
+						// The shared data table is locked because several peer servers can merge
+						// their results into it at once.
+						lock (this.aah.zw.aad.aab.dataTable)
+						{
+							foreach (DataRow dataRow in dataServiceCollection.DataTable.Rows)
+							{
+								DataRow existingRow = null;
+								DateTime lastUpdate = DateTime.MinValue;
+								if (this.aah.zw.useGUID)
+								{
+									existingRow = list.FirstOrDefault((DataRow t) => CoreDSO.CompareGuids(t[this.aah.zw.pkProperty], dataRow[this.aah.zw.pkProperty]));
+								}
+								else
+								{
+									existingRow = list.FirstOrDefault((DataRow t) => (int)t[this.aah.zw.pkProperty] == (int)dataRow[this.aah.zw.pkProperty]);
+								}
+								// Rows in a global partition can be returned by more than one
+								// server. The newest GlobalStatusLastModifiedTime per key wins,
+								// and older or undated rows are skipped.
+								if (Enumerable.Contains<int>(CoreAppServerPartitions.GlobalPartitions, (int)existingRow["PartitionID"]))
+								{
+									lastUpdate = (this.globalUpdateTime.ContainsKey(dataRow[this.aah.zw.pkProperty]) ? this.globalUpdateTime[dataRow[this.aah.zw.pkProperty]] : DateTime.MinValue);
+									if (dataRow[this.aah.zw.aad.globalStatusLastModifiedTime] == System.DBNull.Value)
+									{
+										continue;
+									}
+									if (lastUpdate == DateTime.MinValue)
+									{
+										this.globalUpdateTime[dataRow[this.aah.zw.pkProperty]] = (DateTime)dataRow[this.aah.zw.aad.globalStatusLastModifiedTime];
+									}
+									else
+									{
+										// A reply with the same timestamp is not skipped, so it
+										// overwrites the row with equal data.
+										if (this.globalUpdateTime[dataRow[this.aah.zw.pkProperty]] > (DateTime)dataRow[this.aah.zw.aad.globalStatusLastModifiedTime])
+										{
+											continue;
+										}
+										if (this.globalUpdateTime[dataRow[this.aah.zw.pkProperty]] < (DateTime)dataRow[this.aah.zw.aad.globalStatusLastModifiedTime])
+										{
+											this.globalUpdateTime[dataRow[this.aah.zw.pkProperty]] = (DateTime)dataRow[this.aah.zw.aad.globalStatusLastModifiedTime];
+										}
+									}
+								}
+								if (existingRow != null)
+								{
+									foreach (DataColumn dataColumn in this.aah.zw.aad.aab.dataTable.Columns)
+									{
+										if (!this.aah.syncProps.Contains(dataColumn.ColumnName) && dataServiceCollection.DataTable.Columns.Contains(dataColumn.ColumnName))
+										{
+											bool readOnly = dataColumn.ReadOnly;
+											// ReadOnly is cleared only for the assignment and then
+											// restored, so the column keeps its schema setting.
+											dataColumn.ReadOnly = false;
+											existingRow[dataColumn.ColumnName] = dataRow[dataColumn.ColumnName];
+											dataColumn.ReadOnly = readOnly;
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,503 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using System.Globalization;
+using System.Linq;
+using System.Security.Principal;
+using System.Reflection.Emit;
+using System.ServiceModel;
+using System.Threading;
+using System.Transactions;
+using TORLEVO.Enterprise.Common.Services;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.Extensions;
+using System.Net;
+using LanneDex.CrossFire.Server.ClientInterfaceLayer;
+using LanneDex.CrossFire.Server.DataServiceLayer.Properties;
+
+namespace LanneDex.CrossFire.Server.DataServiceLayer
+{
+    #region class DataServiceEngine
+
+    /// <summary>
+    ///  The Data Service Layer is defined as a singleton object that provides methods 
+    ///  to manipulate persistent objects in the Crossfire databases.
+    /// </summary>
+    public sealed partial class DataServiceEngine : IDataServiceEngine, IPlatformComponent, IAuditServiceProvider, IRelationalProvider
+    {
+        #region fields
+
+        private static DataServiceEngine _instance;
+        internal const string _pcf = "PERMISSION_CHECK_FAILED";
+
+        private bool _criticalFailure;
+        private bool _initialized;
+
+        // Holds a cached list of classinfo holders.  This cached object will have to be re-initialized:
+        // - after an update to the rules, because stored procedures for objects that are affected by a rule
+        //   change must be marked for re-creation.  Currently, the DSL marks all stored procedures for
+        //   re-creation in this case, but eventually less then the full set may be removed/recreated.
+        // - after any call to add columns to a table.  The reason for this scenario is that:
+        //   - the class hierarchy is built around persistent *properties* i.e. where the DSO property is 
+        //     mapped to the storage column
+        //   - once a code update with some new properties corresponding to new columns is deployed, the
+        //     DSL must recreate the class info after the new columns are added to the db schema.
+        private static DataServiceObjectCache _dslCache;
+
+        /// <summary>
+        /// caches description of supported UDFs 
+        /// </summary>
+        private Dictionary<string, CoreUdfSupportedType> _supportedUDFMap;
+        private bool _registeredWithSync;
+        private string _udfScopeName;
+
+        #endregion
+        #region properties
+
+        /// <summary>
+        /// Provides facilities to operate with business objects.
+        /// <para>Furnishes the single entry point to create, retrieve, update or delete objects.</para>
+        /// </summary>
+        public static DataServiceEngine Instance
+        {
+            get
+            {
+                // The unit-test override is checked under the same lock and takes precedence, so a
+                // set test instance is returned and the singleton is never created.
+                lock (_instanceLock)
+                {
+                    if (UnitTestInstance != null)
+                        return UnitTestInstance;
+
+                    if (_instance == null)
+                    {
+                        _instance = new DataServiceEngine();
+                    }
+                }
+
+                return _instance;
+            }
+        }
+
+        public static bool ThreadByPassRulesForSepSAS
+        {
+            get
+            {
+                object thisGuid = ThreadData.GetValue(ByPassRulesForSepSAS);
+                if (thisGuid != null && thisGuid is Guid)
+                {
+                    // Rules are bypassed only when this thread stored exactly the privileged GUID;
+                    // a missing value or a value of another type gives false.
+                    return PrivilegedGUID.Equals((Guid)thisGuid);
+                }
+                return false;
+            }
+        }
+
+        internal static DataServiceEngine UnitTestInstance { get; set; }
+        #endregion
+
+        internal static void AsynchronousNotification(object sender, EventArgs e)
+        {
+            // Notifications are dropped silently until the service operator is loaded. The
+            // synchronous form returns an empty ServerResult in that case.
+            if (!ServiceOperatorLoaded)
+                return;
+
+            ClientServerConnection.Instance.Notify(sender as INotifier, e, true, NotificationType.DataServiceLayer);
+        }
+
+        internal static ServerResult SynchronousNotification(object sender, EventArgs e)
+        {
+            if (!ServiceOperatorLoaded)
+                return new ServerResult();
+
+            INotifier notifier = sender as INotifier;
+            // The sender must be an INotifier; otherwise the cast yields null and this assignment
+            // fails.
+            notifier.ApplicationServer = CoreEnvironment.MachineName;
+            return ClientServerConnection.Instance.Notify(notifier, e, false, NotificationType.DataServiceLayer);
+        }
+
+        internal static string CurrentPrincipal
+        {
+            get
+            {
+                // A proxy user registered for this managed thread id overrides every other
+                // identity source.
+                lock (_proxyUsers)
+                {
+                    if (_proxyUsers.ContainsKey(Thread.CurrentThread.ManagedThreadId))
+                        return _proxyUsers[Thread.CurrentThread.ManagedThreadId];
+                }
+
+                string name;
+                // In a SelectiveAccess deployment, the thread's "CALLER" value wins when it is
+                // non-empty. Otherwise the thread principal is read directly, with no null check.
+                if (CoreEnvironment.CrossfireDeployment == DeploymentType.SelectiveAccess)
+                {
+                    object callerValue = ThreadData.GetValue("CALLER");
+                    if (callerValue != null && !string.IsNullOrEmpty((string)callerValue))
+                    {
+                        name = (string)callerValue;
+                    }
+                    else
+                    {
+                        name = Thread.CurrentPrincipal.Identity.Name;
+                    }
+                }
+                else if (Thread.CurrentPrincipal == null || string.IsNullOrEmpty(Thread.CurrentPrincipal.Identity.Name))
+                {
+                    // When there is no thread identity, a call made by the data service layer
+                    // itself runs as the service identity, and other clients use their Windows
+                    // principal. With no client info at all, the result is an empty string, which
+                    // is traced.
+                    var info = CallerContext.ActiveClientInfo;
+                    if (info != null && info.ClientType == CrossFire.Common.ClientInterfaceLayer.ClientType.DataServiceLayer)
+                    {
+                        name = Instance.ServiceIdentity.Name;
+                    }
+                    else if (info != null)
+                    {
+                        name = info.WindowsPrincipal;
+                    }
+                    else
+                    {
+                        System.Diagnostics.Trace.WriteLine("CurrentPrincipal returned empty for this thread.");
+                        name = string.Empty;
+                    }
+                }
+                else
+                {
+                    name = Thread.CurrentPrincipal.Identity.Name;
+                }
+
+                return name;
+            }
+        }
+
+        public static IDataServiceObject CurrentOperator
+        {
+            get
+            {
+                // Every access resolves the operator again from the current principal; nothing is
+                // cached.
+                return EnterpriseAuthorizationService.CurrentProvider.RetrieveOperator(CurrentPrincipal, null) as IDataServiceObject;
+            }
+        }
+
+        /// <summary>
+        /// Returns null only for an empty identity, so a missing secondary operator is allowed. A
+        /// named operator that fails the checks always throws. canBeSystemOperator stays false
+        /// unless every check passes.
+        /// </summary>
+        private static CoreDSO GetOperatorForInstall(string operatorIdentity, out bool canBeSystemOperator)
+        {
+            canBeSystemOperator = false;
+            if (string.IsNullOrEmpty(operatorIdentity))
+                return null;
+
+            // Find is called with true as the fourth argument, unlike the other lookups in this
+            // file. The result is indexed straight away, so an identity with no operator row is
+            // not handled by the null return above.
+            CoreOperator retOperator = Instance.Find(typeof(CoreOperator).FullName, "WindowsPrincipal=?", new object[] { operatorIdentity }, true) as CoreOperator;
+            object enabled = ((DataServiceObject)retOperator)["Enabled"];
+            object partitionID = ((DataServiceObject)retOperator)["PartitionID"];
+
+            // Check enabled and global
+            if (!(enabled is bool) || !((bool)enabled) ||
+                !(partitionID is int) || !DataServiceObjectExtensions.GlobalPartitionID.Equals((int)partitionID))
+            {
+                throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, Resource.INVALID_OPERATOR, operatorIdentity));
+            }
+
+            canBeSystemOperator = EnterpriseAuthorizationService.CurrentProvider.OperatorCanBeSystem(operatorIdentity);
+
+            return new CoreDSO(retOperator);
+        }
+
+        [CLSCompliant(false)]
+        [ServiceRequestEnabled(AuthorizedCallers = CallerTypes.ServiceOperator)]
+        public static CreateAppServerIDRangeResults CreateAppServerIDRange(CreateAppServerIDRangeRequest request, string installOperator)
+        {
+            //  Can only run on a master!
+            if (!ApplicationServerClient.IsMaster)
+                throw new ApplicationException(string.Format(CultureInfo.InvariantCulture, Resource.CREATEAPPSERVER_NOT_MAS, ApplicationServerClient.Instance.ApplicationServer.MachineName));
+
+            // The test path with the tester GUID only reports the existing allocation ranges. It
+            // never validates operators or allocates or persists anything.
+            if (request.TestDontCommit && request.ExistingAppServerGUID == CreateAppServerIDRangeRequest.TesterGuid)
+            {
+                var results = new CreateAppServerIDRangeResults { AppServer = new CoreDSO() };
+                AllocationMap.FillExistingRanges(results.AppServer);
+                return results;
+            }
+
+            //  Get the primary & secondary operators
+            bool primaryCanBeSystemOp;
+            CoreDSO primaryOpDSO = GetOperatorForInstall(installOperator, out primaryCanBeSystemOp);
+            bool secondaryCanBeSystemOp;
+            CoreDSO secondaryOpDSO = GetOperatorForInstall(request.SecondaryOperator, out secondaryCanBeSystemOp);
+            // The primary operator is mandatory. The secondary operator may be absent, but at
+            // least one of the two must be allowed to act as the system operator.
+            if (primaryOpDSO == null)
+                throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, Resource.INVALID_OPERATOR, installOperator));
+            if (!primaryCanBeSystemOp && !secondaryCanBeSystemOp)
+            {
+                string whichOperators = string.Format(CultureInfo.InvariantCulture, "'{0}'", installOperator);
+                if (!string.IsNullOrEmpty(request.SecondaryOperator))
+                    whichOperators = string.Format(CultureInfo.InvariantCulture, "{0}, '{1}'", whichOperators, request.SecondaryOperator);
+                throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, Resource.NO_SYS_OP, whichOperators));
+            }
+
+            // An existing or relocated server entry is reused, so no new ID range is allocated for
+            // it.
+            var appServer = FindExistingAppServer(request);
+            if (appServer != null)
+                return CreateAppServerResults(appServer, primaryOpDSO, secondaryOpDSO, request.SatelliteAppServerName);
+
+            //  Allocate a new range of partition IDs -- will throw an exception if it can't because there isn't a large enough range left
+            var range = AllocationMap.AllocateNewRange((int)request.DesiredRangeSize);
+
+            //  Create a new app server entry with a new range and hook up the right partitions
+            appServer = ApplicationServerClient.CreateNewApplicationServer(request.SatelliteAppServerName,
+                request.SatelliteIpAddress, ApplicationServerStatus.Maintenance, request.SatelliteAppServerUri,
+                range.RangeStart, range.RangeEnd, !request.TestDontCommit);
+
+            return CreateAppServerResults(appServer, primaryOpDSO, secondaryOpDSO, request.SatelliteAppServerName);
+        }
+
+        private static CoreDSO CreateMinimalCoreDSO(DataServiceObject dso, string[] requiredColumns)
+        {
+            CoreDSO minDSO = new CoreDSO(dso);
+            // Except yields a lazy sequence over the same dictionary that Remove changes in the
+            // loop. Columns not in requiredColumns are dropped.
+            foreach (var key in minDSO.Keys.Except(requiredColumns))
+            {
+                minDSO.Remove(key);
+            }
+
+            return minDSO;
+        }
+        /// <summary>
+        /// Method to create results to return to a calling application server for the create app server ID range RPC call
+        /// </summary>
+        /// <param name="appServer">New or existing satellite application server</param>
+        /// <param name="installOp">CoreOperator for the primary operator performing the install</param>
+        /// <param name="secondOp">CoreOperator for the secondary operator performing the installl - may be null</param>
+        /// <param name="satelliteAppServerName">The unique name of the satellite being added</param>
+        /// <returns>The create application server result</returns>
+        private static CreateAppServerIDRangeResults CreateAppServerResults(CoreApplicationServer appServer,
+            CoreDSO installOp, CoreDSO secondOp, string satelliteAppServerName)
+        {
+            var results = new CreateAppServerIDRangeResults
+            {
+                AppServer = CreateMinimalCoreDSO(appServer, requiredDBOAppServerColumns)
+            };
+
+            List<CoreDSO> appServerPartitions = new List<CoreDSO>();
+            List<CoreDSO> partitions = new List<CoreDSO>();
+            // Both collections are read whole and joined in memory on PartitionOwnedID = ObjectID,
+            // keeping only global-partition links. Both are disposed when the block ends.
+            using (var asPartsCollection = Instance.FindCollection(
+                typeof(CoreAppServerPartitions).FullName,
+                null,
+                null))
+            using (var partitionsCollection = Instance.FindCollection(
+                typeof(CorePartition).FullName,
+                null,
+                null))
+            {
+                // Join the two collections:
+                var appInfo = (from appServerPartition in asPartsCollection
+                               join partition in partitionsCollection on ((CoreAppServerPartitions)appServerPartition).PartitionOwnedID equals ((CorePartition)partition).ObjectID
+                               select new { appServerPartition, partition })
+                               .Where(a => ((CoreAppServerPartitions)a.appServerPartition).IsGlobalPartition == true)
+                               .Select(a => new { a.appServerPartition, a.partition });
+
+                foreach (var tuple in appInfo)
+                {
+                    CoreAppServerPartitions appServerPartition = tuple.appServerPartition as CoreAppServerPartitions;
+                    CorePartition partition = tuple.partition as CorePartition;
+                    appServerPartitions.Add(CreateMinimalCoreDSO(appServerPartition, requiredDBOASPartitionColumns));
+                    partitions.Add(CreateMinimalCoreDSO(partition, requiredDBOPartitionColumns));
+                }
+            }
+
+            //  If there are no global partitions, something is wrong -- scream
+            if (appServerPartitions.Count == 0)
+            {
+                if (DataServiceEngineTrace.TraceError)
+                    Trace.WriteLine("CreateAppServerIDRange could not find the global partition!  ");
+                throw new ApplicationException(Resource.SAS_CREATE_NOGLOBALPARTS);
+            }
+            results.CoreAppServerPartitions = appServerPartitions.ToArray();
+            results.CorePartitions = partitions.ToArray();
+
+            // Find the master application server, associated with the first appServerPartitions,
+            // and put it into results.MasterAppServer.
+            var masterAppServer = (CoreApplicationServer)Instance.Find(typeof(CoreApplicationServer).FullName, "ObjectID=?",
+                new object[] { appServerPartitions[0]["AppServerID"] }, false);
+            results.MasterAppServer = CreateMinimalCoreDSO(masterAppServer, requiredDBOAppServerColumns);
+
+            //  Return a LEAN operator list
+            List<CoreDSO> ops = new List<CoreDSO> { CreateColumnMatchCoreDSO(installOp, requiredDBOOperatorColumns) };
+            if (secondOp != null)
+                ops.Add(CreateColumnMatchCoreDSO(secondOp, requiredDBOOperatorColumns));
+            results.GlobalOperators = ops.ToArray();
+
+            // Create journal staging tables for immediate journal synchronization to newly added SAS
+            CreateTORLEVOJournalStageSchemaSP procedure = new CreateTORLEVOJournalStageSchemaSP(satelliteAppServerName);
+            // Journal staging tables are created before returning so that journal synchronization
+            // to the new satellite can start right away.
+            ServerResult procedureResult = Instance.ExecuteStoredProcedure(procedure);
+
+            // if the proc fails, write it to the trace, but keep on going to return back to SAS install
+            if (procedureResult.Fault != null)
+            {
+                Trace.WriteLine(string.Format(
+                    "Failed to create staging tables for journal synchronization for new SAS:\nSAS: {0}\nError: {1}",
+                    appServer.MachineName, procedureResult.Exception != null ? procedureResult.Exception.ToString() : procedureResult.Fault.Message));
+            }
+
+            return AddProductDBInfo(results);
+        }
+
+        private static CoreApplicationServer FindExistingAppServer(CreateAppServerIDRangeRequest request)
+        {
+            try
+            {
+                CoreApplicationServer appServer;
+                // This GUID marks the single-app-server mode. The entry is matched by machine name
+                // only, and its IP address and URI are refreshed if they changed.
+                if (request.ExistingAppServerGUID == SASinatorGUID)
+                {
+                    //  SCBP WorkSpace use -- in this mode, there should only be one appserver for the entire database
+                    //     however in this case, the  app servers could have moved to a new machine, IP, etc.
+                    appServer = (CoreApplicationServer)Instance.Find(typeof(CoreApplicationServer).FullName, "MachineName=?",
+                        new object[] { request.SatelliteAppServerName }, false);
+                    if (appServer == null)
+                        return null;
+
+                    // When the IP and URI already match, the entry is returned without persisting
+                    // anything.
+                    if (string.Compare(appServer.IPAddress, request.SatelliteIpAddress, StringComparison.OrdinalIgnoreCase) == 0 &&
+                        string.Compare(appServer.Uri, request.SatelliteAppServerUri, StringComparison.OrdinalIgnoreCase) == 0)
+                    {
+                        return appServer;
+                    }
+
+                    appServer.IPAddress = request.SatelliteIpAddress;
+                    appServer.Uri = request.SatelliteAppServerUri;
+                    // If ObjectID in journal tables of SAS is not set to 0 during databse migration, persisting the DSO in DSL on master
+                    // prior to SAS export to master will fail. This workaround temporarily allows update
+                    appServer.Tag["ALLOW_UPDATE"] = true;
+
+                    var result = Instance.PersistObject(appServer, true);
+                    if (result.Exception != null)
+                    {
+                        throw new ApplicationException(string.Format(CultureInfo.InvariantCulture, Resource.SAS_UPDATE_FAILED, 
+                            request.SatelliteAppServerName, result.Exception));
+                    }
+                }
+                else if (request.ExistingAppServerGUID != Guid.Empty)
+                {
+                    //  1st - find based on the GUID that the app server had BEFORE the move -- this guarantees that it
+                    //      doesn't accidentally pick up a different app server entry
+                    appServer = (CoreApplicationServer)Instance.Find(typeof(CoreApplicationServer).FullName, "GUID=?",
+                        new object[] { request.ExistingAppServerGUID }, false);
+                    if (appServer == null)
+                        throw new ApplicationException(string.Format(CultureInfo.InvariantCulture, Resource.INVALID_SAS_MAS_COMBO,
+                            request.SatelliteAppServerName));
+
+                    //  I have moved it to this Master -- now update the fields in the DB for server name, IP address, and URI
+                    if (string.Compare(appServer.MachineName, request.SatelliteAppServerName, StringComparison.OrdinalIgnoreCase) == 0 &&
+                        string.Compare(appServer.IPAddress, request.SatelliteIpAddress, StringComparison.OrdinalIgnoreCase) == 0 &&
+                        string.Compare(appServer.Uri, request.SatelliteAppServerUri, StringComparison.OrdinalIgnoreCase) == 0)
+                    {
+                        return appServer;
+                    }
+
+                    appServer.MachineName = request.SatelliteAppServerName;
+                    appServer.IPAddress = request.SatelliteIpAddress;
+                    appServer.Uri = request.SatelliteAppServerUri;
+                    // If ObjectID in journal tables of SAS is not set to 0 during databse migration, persisting the DSO in DSL on master
+                    // prior to SAS export to master will fail. This workaround temporarily allows update
+                    appServer.Tag["ALLOW_UPDATE"] = true;
+
+                    var result = Instance.PersistObject(appServer, true);
+                    if (result.Exception != null)
+                    {
+                        throw new ApplicationException(string.Format(CultureInfo.InvariantCulture, Resource.SAS_UPDATE_FAILED,
+                            request.SatelliteAppServerName, result.Exception));
+                    }
+                }
+                else
+                {
+                    //  Search for an existing app server with the same name -- if one exists & there are no databases on it => recycle it
+                    appServer = (CoreApplicationServer)Instance.Find(typeof(CoreApplicationServer).FullName, "MachineName=?",
+                        new object[] { request.SatelliteAppServerName }, false);
+                    if (appServer == null)
+                        return null;
+
+                    using (var splitsCollection = Instance.FindCollection(
+                        typeof(CoreAppServerPartitions).FullName,
+                        "AppServerID=?",
+                        new object[] { appServer.ObjectID }, null,
+                        CollectionOptions.Read | CollectionOptions.IncludeGlobalPartitions | CollectionOptions.IgnorePermissions, null, null))
+                    {
+                        if (splitsCollection.Count > 0)
+                            throw new ApplicationException(Resource.SAS_WITHOUT_DB);
+                    }
+                }
+
+                return appServer;
+            }
+            catch (Exception e)
+            {
+
+                // Every failure, including the ones thrown above, is traced with the satellite
+                // name and rethrown unchanged.
+                var message = string.Format(CultureInfo.InvariantCulture, Resource.SAS_UPDATE_FAILED, 
+                    request.SatelliteAppServerName, e);
+                Trace.WriteLine(message);
+                throw;
+            }
+
+        }
+
+        private static CoreDSO CreateColumnMatchCoreDSO(CoreDSO dso, string[] requiredColumns)
+        {
+            CoreDSO minDSO = new CoreDSO(dso);
+
+            var classInfo = Instance.GetClassInfo(TypeManager.Instance[dso.TypeFullName]);
+            var columnRenames = classInfo.ProperyMap.Values.Where(c => c.PropertyName.Equals(c.SourceColumn, StringComparison.OrdinalIgnoreCase) == false)
+                                                          .ToDictionary(t => t.PropertyName, t => t.SourceColumn);
+
+            foreach (var column in columnRenames.Keys)
+            {
+                minDSO.Remove(column);
+                // Each property whose name differs from its source column is re-keyed under the
+                // column name, so the result is keyed by storage column. Example: property "Foo"
+                // mapped to column "FooCol" leaves only minDSO["FooCol"] holding the value of
+                // dso["Foo"].
+                minDSO[columnRenames[column]] = dso[column];
+            }
+
+            // Trimming runs after the rename, so requiredColumns must list storage column names; a
+            // renamed property listed by its property name would be dropped here.
+            foreach (var key in minDSO.Keys.Except(requiredColumns))
+            {
+                minDSO.Remove(key);
+            }
+
+            return minDSO;
+        }
+    }
+	#endregion
+}

@@ -1,0 +1,31 @@
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.Interfaces;
+using LanneDex.CrossFire.Common.Actions;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using System.Windows.Forms;
+using LanneDex.CrossFire.Common.Misc;
+using LanneDex.CrossFire.Common.Shared;
+
+using LanneDex.CrossFire.Common.ObjectDefinitions;
+using LanneDex.CrossFire.Common.Objects;
+using LanneDex.CrossFire.Client.Actions;
+using NextGenAction = LanneDex.NextGen.Common.Actions;
+using LanneDex.NextGen.Common.SecurityObjects;
+
+
+
+namespace LanneDex.NextGen.Client.Actions
+{
+	/// <summary>
+	/// Lock-door action targeting any Door. No where clause is set here, so the base class's
+	/// defaults apply.
+	/// </summary>
+	public class LockDoor : SetPropertyActionBase, IActionConfiguration
+	{
+		public LockDoor() : base()
+		{
+			ActionObject = new NextGenAction.LockDoor() { TargetType = typeof(Door).FullName, ConfigurationType = typeof(LockDoor).FullName };
+		}
+	}
+}

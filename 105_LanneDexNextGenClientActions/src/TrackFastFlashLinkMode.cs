@@ -1,0 +1,35 @@
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.Interfaces;
+using LanneDex.CrossFire.Common.Actions;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using System.Windows.Forms;
+using LanneDex.CrossFire.Common.Misc;
+using LanneDex.CrossFire.Common.Shared;
+
+using LanneDex.CrossFire.Common.ObjectDefinitions;
+using LanneDex.CrossFire.Common.Objects;
+using LanneDex.CrossFire.Client.Actions;
+using NextGenAction = LanneDex.NextGen.Common.Actions;
+using LanneDex.NextGen.Common.SecurityObjects;
+
+
+
+namespace LanneDex.NextGen.Client.Actions
+{
+	/// <summary>
+	/// Track fast-flash link action, limited to non-template outputs whose controller class type
+	/// exactly equals ISCController.
+	/// </summary>
+	[ActionFilter(ActionFilterTypes.Outputs)] 
+	public class TrackFastFlashLinkMode : SetPropertyActionBase, IActionConfiguration
+	{
+		public TrackFastFlashLinkMode() : base()
+		{
+			ActionObject = new NextGenAction.TrackFastFlashLinkMode() { TargetType = typeof(Output).FullName, ConfigurationType = typeof(TrackFastFlashLinkMode).FullName };
+			WhereClause = "ControllerClassType = ? and Template = ?";
+			// The arguments bind in order: the controller type first, then Template = 0.
+			this.WhereClauseArgs = new object[] { "LanneDex.NextGen.Common.SecurityObjects.ISCController", 0 };
+		}
+	}
+}

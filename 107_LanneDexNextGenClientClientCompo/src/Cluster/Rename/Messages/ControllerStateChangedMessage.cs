@@ -1,0 +1,9 @@
+namespace LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Messages
+{
+    /// <summary>
+    /// Controller State Changed Message
+    /// </summary>
+    public class ControllerStateChangedMessage : MessageBase
+    {
+    }
+}

@@ -1,0 +1,173 @@
+using System;
+using LanneDex.CrossFire.Client.Core;
+using System.Drawing;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.Misc;
+using System.Windows.Forms;
+using LanneDex.NextGen.Common.SecurityObjects;
+using LanneDex.NextGen.Common.SecurityObjectDefinitions;
+using LanneDex.CrossFire.Client.ClientComponentsFramework;
+using LanneDex.CrossFire.Common.Objects;
+using LanneDex.NextGen.Common.Actions;
+using LanneDex.CrossFire.Common.Actions;
+using LanneDex.CrossFire.Common.ObjectDefinitions;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.Interfaces;
+using LanneDex.CrossFire.Common.Shared;
+using LanneDex.CrossFire.Client.ClientComponents.Event;
+using System.ServiceModel;
+
+
+
+namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
+{
+    using GuardTour = LanneDex.NextGen.Common.SecurityObjects.GuardTour;
+
+    /// <summary>
+    /// Suspend command. The base class is given the verb, the command and the current time as start
+    /// and end values; the shown code here only decides visibility and loads the tour.
+    /// </summary>
+    public class SuspendGuardTourExecutor : ManualActionExecutor
+    {
+        private IClientComponent _component;
+
+        public SuspendGuardTourExecutor()
+            : base(ClientComponents.Properties.Resources.SuspendGuardTourVerb, new SuspendGuardTourCommand(), DateTime.Now, DateTime.Now, true)
+            {
+            }
+
+
+        /// <summary>
+        /// Property that returns an icon for this executor.
+        /// </summary>
+        public override Icon DisplayIcon
+        {
+            get
+            {
+                return ClientComponents.Properties.Resources.GuardTourSuspendIcon;
+            }
+        }
+
+        /// <summary>
+        /// Property that indicates if the Executor wants an entry on the system tree menu
+        /// </summary>
+        public override bool ShowOnContextMenu
+        {
+            get
+            {
+                // Shown for one selected tour that is active and not already suspended.
+                if (this.ClientComponent.DataObjectKeys.Count == 1)
+                {
+                    GuardTour theObject = this.GetGuardTour();
+
+                    if (theObject != null &&
+                        theObject.TourIsActive()
+                        && theObject.TourState != GuardTourState.Suspended)
+                    {
+                        return true;
+                    }
+                    else
+                    {
+                        return false;
+                    }
+                }
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Helper function that returns the Guard Tour object for this Executor.
+        /// </summary>
+        /// <returns>The Guard Tour object for this Executor, if available.</returns>
+        private GuardTour GetGuardTour()
+        {
+            // Reading through the property and storing the result leaves the field as it was.
+            this._component = this.ClientComponent;
+            if (this._component != null)
+            {
+                try
+                {
+                    ObjectKey objectKey = this.ClientComponent.DataObjectKeys[0] as ObjectKey;
+                    GuardTour Object = (ClientServerConnection.Instance.FindObject(objectKey, false)) as GuardTour;
+                    return Object;
+                }
+                catch (CommunicationException)
+                {
+                    MessageBox.Show(RouterUtilities.RoutingErrorMessage,
+                        LanneDex.NextGen.Client.ClientComponents.Properties.Resources.Error,
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Error);
+                }
+                catch (ArgumentNullException)
+                {
+                }
+                catch (ArgumentException)
+                {
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Create the log message if required
+        /// </summary>
+        private IJournalLog CreateLogMessage(GuardTour gTour)
+        {
+
+            IJournalLog journalLog = null;
+
+            LogMessageForm logMessageForm = new LogMessageForm(gTour.Name, ((IDataServiceObject)gTour).ObjectKey, gTour.PartitionID);
+
+
+            Form parentForm = null;
+            if (Application.OpenForms.Count > 0)
+            {
+                parentForm = Application.OpenForms[0];
+            }
+
+            DialogResult answer = logMessageForm.ShowDialog(parentForm);
+
+            if (answer == DialogResult.OK)
+            {
+                string message = string.Empty;
+
+                try
+                {
+                    // Cuts the text from the last newline onward. Without a newline, Remove throws
+                    // on -1 and the full text is kept.
+                    message = logMessageForm.Message.Remove(logMessageForm.Message.LastIndexOf('\n'));
+                }
+                catch
+                {
+                    message = logMessageForm.Message;
+                }
+
+
+                // The untrimmed text is tested, so a note that is only a newline still yields an
+                // entry with an empty message.
+                if (logMessageForm.Message.Length != 0)
+                {
+                    journalLog = ClientServerConnection.Instance.CreateObject(typeof(LanneDex.CrossFire.Common.Objects.JournalLog)) as IJournalLog;
+
+
+                    journalLog.AppName = this.GetType().Namespace;
+                    journalLog.MessageType = JournalLogMessageTypes.Event.ToString();
+                    journalLog.MessageTypeId = (int)JournalLogMessageTypes.Event;
+                    journalLog.MessageUTC = DateTime.UtcNow;
+                    journalLog.MessageDateTime = DateTime.Now;
+                    journalLog.PrimaryObjectName = gTour.Name;
+                    journalLog.PrimaryObjectKey = gTour.ObjectKey;
+                    journalLog.SecondaryObjectName = ClientComponentsManager.TheCurrentOperator.DataServiceObject.Name;
+                    journalLog.SecondaryObjectKey = ClientComponentsManager.TheCurrentOperator.DataServiceObject.ObjectKey;
+
+                    journalLog.AddMessageItem(JournalXmlTagLogMessage.NormalMessage.ToString(), message);
+
+                    journalLog.FormatType = (byte)FormatType.TransactionalEvents;
+                }
+            }
+
+            return journalLog;
+        }
+    }
+}

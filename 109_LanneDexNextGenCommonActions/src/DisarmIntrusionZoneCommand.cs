@@ -1,0 +1,29 @@
+using System;
+using System.Globalization;
+using LanneDex.CrossFire.Common.Actions;
+using LanneDex.NextGen.Common.SecurityObjectDefinitions;
+using LanneDex.CrossFire.Common.Interfaces;
+
+namespace LanneDex.NextGen.Common.Actions
+{
+    /// <summary>
+    /// Defines a command that disarms an intrusion zone
+    /// </summary>
+    [Serializable]
+    public class DisarmIntrusionZoneCommand : SetProperty, ICauseListAction, ITargetAction, IActionExecutor
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="DisarmIntrusionZoneCommand"/> class.
+        /// </summary>
+        public DisarmIntrusionZoneCommand()
+            : base()
+        {
+            this.Property = "ModeStatus";
+            // Parsing the enum name and converting stores the numeric value of DisarmedMode as an
+            // invariant string, which is the form the property write expects.
+            int value = Convert.ToInt32(System.Enum.Parse(typeof(ModeStatus), ModeStatus.DisarmedMode.ToString()), CultureInfo.InvariantCulture);
+            this.Value = value.ToString(CultureInfo.InvariantCulture);
+            ConfigurationType = "LanneDex.NextGen.Client.Actions.DisarmIntrusionZoneCommand";// ensure the config will default to this value
+        }
+    }//class DisarmIntrusionZoneCommand
+}

@@ -1,0 +1,42 @@
+namespace LanneDex.NextGen.Common.Actions
+{
+    // Disable the Exit reader on the target door
+    using System;
+    using LanneDex.CrossFire.Common.Actions;
+    using LanneDex.CrossFire.Common.Interfaces;
+    using LanneDex.NextGen.Common.SecurityObjectDefinitions;
+    using System.Globalization;
+
+    /// <summary> 
+    ///  the door exit reader disabled action class.
+    /// </summary>
+    [Serializable]
+    public class DoorExitReaderDisabled : SetProperty, ICauseListAction, ITargetAction, IActionExecutor
+    {
+        /// <summary>
+        /// Initializes a new instance of the DoorExitReaderDisabled class.
+        /// </summary>
+        public DoorExitReaderDisabled()
+        {
+
+            // Uses the same ISCReaderStatus property as the entrance actions, with the
+            // ExitDisabled value.
+            this.Property = "ISCReaderStatus";
+            // Parsing the ExitDisabled member's own name back gives its numeric value without
+            // fail.
+            int iISCReaderValue = Convert.ToInt32(
+                Enum.Parse(
+                    typeof(ISCReaderStatus),
+                    ((ISCReaderStatus)SecurityObjectDefinitions.ISCReaderStatus.ExitDisabled).ToString(),
+                    false),
+                CultureInfo.InvariantCulture);
+
+            // Invariant culture keeps the stored digits fixed across locales.
+            this.Value = iISCReaderValue.ToString(CultureInfo.InvariantCulture);
+
+            // Client action type matched by this exact string.
+            this.ConfigurationType = "LanneDex.NextGen.Client.Actions.DoorExitReaderDisabled";
+        }
+
+    }
+}

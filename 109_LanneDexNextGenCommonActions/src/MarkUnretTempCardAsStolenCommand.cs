@@ -1,0 +1,51 @@
+using System;
+using LanneDex.CrossFire.Common.Actions;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.Interfaces;
+using LanneDex.CrossFire.Common.Objects.Objects;
+using LanneDex.NextGen.Common.SecurityObjects;
+using System;
+using LanneDex.CrossFire.Common.Actions;
+using LanneDex.CrossFire.Common.ActionResults;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.Interfaces;
+using LanneDex.CrossFire.Common.ObjectDefinitions;
+using LanneDex.CrossFire.Common.Shared;
+using LanneDex.NextGen.Common.Actions.Properties;
+using LanneDex.NextGen.Common.SecurityObjectDefinitions;
+using LanneDex.NextGen.Common.SecurityObjects;
+
+namespace LanneDex.NextGen.Common.Actions
+{
+    /// <summary>
+    /// Marks each overdue temporary credential's Stolen field true through the base row update.
+    /// </summary>
+    [Serializable]
+    public class MarkUnretTempCardAsStolenCommand : UnretTempCardBase
+    {
+        protected override string GetConfigurationType()
+        {
+            return "LanneDex.NextGen.Client.Actions.MarkUnretTempCardAsStolen";
+        }
+
+        /// <summary>
+        /// Field name passed to UpdateObject; it must match a Credential field or every row update
+        /// fails.
+        /// </summary>
+        protected override string FieldToUpdate
+        {
+            get { return "Stolen"; }
+        }
+
+        /// <summary>
+        /// Boxed true written to the Stolen field.
+        /// </summary>
+        protected override object NewValue
+        {
+            get { return true; }
+        }
+    }
+}

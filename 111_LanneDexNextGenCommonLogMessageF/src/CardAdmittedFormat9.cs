@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.Shared;
+using LanneDex.CrossFire.Common.Shared.Messages;
+
+
+namespace LanneDex.NextGen.Common.LogMessageFormats
+{
+	/// <summary>
+	/// message statement:
+	/// Admitted access ({2}) {5} {4} at '%(SecondaryObjectName)' {1}{3}.
+	/// </summary>
+	public class CardAdmittedFormat9 : CardAdmittedFormat
+	{
+		#region virtual functions
+		/// <summary>
+		/// use number daclaration 136 from &lt;&lt;Journalog_Message_ID&gt;&gt;
+		/// </summary>
+		public override System.Int32 ObjectID { get { return 136; } }
+
+		/// <summary>
+		/// a message is defined by millestone version of product.
+		/// Each time you change the format's definition we recommend 
+		/// to increment it's MessageId
+		/// </summary>
+		public override System.Int32 MessageId { get { return 9; } }
+
+		/// <summary>
+		/// unique key for MessageItemResource object. This key will
+		/// be used to find appropriate localized format string
+		/// </summary>
+		public override System.String FormatKey { get { return "CardAdmittedFormatString_9"; } }
+
+		/// <summary>
+		/// src for found by key format string when not localized variant of message item is found.
+		/// </summary>
+		public override System.String DefaultFormatString
+		{
+			// This is format 8 with the CHUID {2} after "access" and the escort data. {3} is the
+			// area, {4} who escorted and {5} the escort options.
+			get { return "Admitted access ({2}) {5} {4} at '{0}' {1}{3}."; }
+		}
+
+		/// <summary>
+		/// getter for list of format tags used by format
+		/// </summary>
+		public override FormatTagData[] MessageItemTags
+		{
+			get
+			{
+				// The CHUID directly follows the direction, which gives it {2}. The positions
+				// differ from format 6, which also has an options tag.
+				List<FormatTagData> res = new List<FormatTagData>();
+				res.Add(new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None)); // SecondaryObjectName
+				res.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Localized)); // Access_Direction
+				res.Add(new FormatTagData(TAG_Access_Chuid, LogFormatTranslationOptions.None)); // Access_Chuid
+				res.Add(new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea)); // Access_Area
+				res.Add(new FormatTagData(TAG_Escort, LogFormatTranslationOptions.None, EscortedBy)); // EscortedBy
+				res.Add(new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Localized, EscortOptionDec)); // EscortOptionDec
+				return res.ToArray();
+			}
+		}
+
+		/// <summary>
+		/// name of resource containing message format
+		/// </summary>
+		public override System.String ResourceName
+		{
+			// The resource set is named after the assembly that declares the concrete format.
+			get { return GetType().Assembly.GetName().Name + ".Properties.Resources"; }
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,21 @@
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// Unknown is value 0, so an unset field reads as Unknown; reordering members would change the
+    /// stored numbers.
+    /// </summary>
+    [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions", Name = "APBFailureModes")]
+    public enum APBFailureModes
+    {
+        [EnumMember]
+        Unknown,
+
+        [EnumMember]
+        Hard,
+
+        [EnumMember]
+        Soft
+    }
+}

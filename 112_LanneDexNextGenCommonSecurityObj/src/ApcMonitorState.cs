@@ -1,0 +1,59 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    /// <summary>
+    /// Represents an ApcMonitorState
+    /// </summary>
+    [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
+    public enum ApcMonitorState
+    {
+        /// <summary>
+        /// Unknown
+        /// </summary>
+        [EnumMember]
+        Unknown,
+
+        /// <summary>
+        /// Online
+        /// </summary>
+        [EnumMember]
+        Online,
+
+        /// <summary>
+        /// Disabled
+        /// </summary>
+        [EnumMember]
+        Disabled,
+
+        /// <summary>
+        /// PowerFail
+        /// </summary>
+        [EnumMember]
+        PowerFail,
+
+        /// <summary>
+        /// Tamper
+        /// </summary>
+        [EnumMember]
+        Tamper,
+
+        /// <summary>
+        /// DownloadError
+        /// </summary>
+        [EnumMember]
+        DownloadError,
+
+        /// <summary>
+        /// DownloadInProgress
+        /// </summary>
+        [EnumMember]
+        DownloadInProgress,
+
+        /// <summary>
+        /// CommFail
+        /// </summary>
+        [EnumMember]
+        CommFail
+    }
+}

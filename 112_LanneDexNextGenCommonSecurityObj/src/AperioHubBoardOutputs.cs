@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    /// <summary>
+    /// Represents AperioHubBoardOutputs
+    /// </summary>
+    [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
+    public enum AperioHubBoardOutputs
+    {
+        /// <summary>
+        /// Aperio door latch relay output
+        /// </summary>
+        [EnumMember]
+        AperioDoorLatchRelay = -1
+    }
+}

@@ -1,0 +1,28 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    /// <summary>
+    /// Represents a Button Controlled Access Status in iSTAR
+    /// </summary>
+    public enum ButtonControlledAccessStatus
+    {
+        /// <summary>
+        /// Unknown
+        /// </summary>
+        [EnumMember]
+        Unknown = 0,
+
+        /// <summary>
+        /// ControlledAccess
+        /// </summary>
+        [EnumMember]
+        ControlledAccess,
+
+        /// <summary>
+        /// UncontrolledAccess
+        /// </summary>
+        [EnumMember]
+        UncontrolledAccess
+    }
+}

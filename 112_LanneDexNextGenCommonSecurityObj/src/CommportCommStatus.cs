@@ -1,0 +1,31 @@
+using System.Runtime.Serialization;
+using LanneDex.CrossFire.Common.Shared;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    /// <summary>
+    /// CommportCommStatus
+    /// </summary>
+    [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
+    [ObjectFiltersAttribute("CommPortApc:CommFail")]
+    public enum CommportCommStatus
+    {
+        /// <summary>
+        /// Unknown
+        /// </summary>
+        [EnumMember]
+        Unknown,
+
+        /// <summary>
+        /// Normal
+        /// </summary>
+        [EnumMember]
+        Normal,
+
+        /// <summary>
+        /// CommFail
+        /// </summary>
+        [EnumMember]
+        CommFail
+    }
+}

@@ -1,0 +1,30 @@
+using LanneDex.CrossFire.Common.Shared;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.ObjectDefinitions;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    /// <summary>
+    /// IGuardTourGuards
+    /// </summary>
+    [System.Runtime.InteropServices.GuidAttribute("77B18647-16E4-4DD5-9FFC-71E20FB5DD11")]
+    [System.Runtime.InteropServices.ComVisible(true)]
+    public interface IGuardTourGuards : IObject, IDataServiceObject, IImportable
+    {
+        /// <summary>
+        /// PersonnelID
+        /// </summary>
+        int PersonnelID { get; set; }
+
+        /// <summary>
+        /// GuardTourID
+        /// </summary>
+        int GuardTourID { get; set; }
+
+        /// <summary>
+        /// RunAsRandom
+        /// </summary>
+        bool RunAsRandom { get; set; }
+    }
+}

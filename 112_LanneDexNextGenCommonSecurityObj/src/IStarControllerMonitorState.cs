@@ -1,0 +1,44 @@
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+	using System.Runtime.Serialization;
+
+	/// <summary>
+	/// Contains values related to MonitorState property of the iSTAR controller object.
+	/// </summary>
+	[DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
+	public enum IStarControllerMonitorState : int
+	{
+		/// <summary>
+		/// Zero is Unknown; the FAI members reuse names from IStarBoardInputs but with different
+		/// numbers, so never cast between the two enums.
+		/// </summary>
+		[EnumMember]
+		Unknown = 0,
+		[EnumMember]
+		Online = 1,
+		[EnumMember]
+		Disabled = 2,
+		[EnumMember]
+		PowerFail = 3,
+		[EnumMember]
+		BatteryLow = 4,
+		[EnumMember]
+		Tamper = 5,
+		[EnumMember]
+		DownloadError = 6,
+		[EnumMember]
+		DownloadInProgress = 7,
+		[EnumMember]
+		CommFail = 8,
+		[EnumMember]
+		DatabaseBackup = 9,
+		[EnumMember]
+		FAISupervisionState = 10,
+		[EnumMember]
+		FAIRelayControl = 11,
+		[EnumMember]
+		FAIKeySupervisionState = 12,
+		[EnumMember]
+		OnboardBatteryLow = 13
+	}
+}

@@ -1,0 +1,29 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    /// <summary>
+    /// Zone status definition.
+    /// </summary>
+    [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
+    public enum IntrusionZoneStatusValues
+    {
+        /// <summary>
+        /// Unknown zone state.
+        /// </summary>
+        [EnumMember]
+        Unknown = 0,
+
+        /// <summary>
+        /// Zone in normal condition.
+        /// </summary>
+        [EnumMember]
+        Normal = 1,
+
+        /// <summary>
+        /// Zone in alarm condition.
+        /// </summary>
+        [EnumMember]
+        OffNormal
+    }
+}

@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    /// <summary>
+    /// Download status definition.
+    /// </summary>
+    [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
+    public enum IscDownloadStatus
+    {
+        /// <remarks/>
+        [EnumMember]
+        Unknown = -1,
+
+        /// <remarks/>
+        [EnumMember]
+        Error = 0,
+
+        /// <remarks/>
+        [EnumMember]
+        Success
+    }
+}

@@ -1,0 +1,29 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    /// <summary>
+    /// The online status of a payload
+    /// </summary>
+    [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
+    public enum OnlineStatus
+    {
+        /// <summary>
+        /// Defauts to Online
+        /// </summary>
+        [EnumMember]
+        Unknown = -1,
+
+        /// <summary>
+        /// Could be for a variety of reasons
+        /// </summary>
+        [EnumMember]
+        Offline = 0,
+
+        /// <summary>
+        /// Online
+        /// </summary>
+        [EnumMember]
+        Online = 1,
+    }
+}

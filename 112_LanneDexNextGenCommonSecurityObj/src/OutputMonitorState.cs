@@ -1,0 +1,32 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    /// <summary>
+    /// Output monitor states with explicit values 0 to 4. Unknown is zero, so it is also the value
+    /// of an unset field.
+    /// </summary>
+    [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
+    public enum OutputMonitorState
+    {
+        /// <remarks/>
+        [EnumMember]
+        Unknown = 0,
+
+        /// <remarks/>
+        [EnumMember]
+        Active = 1,
+
+        /// <remarks/>
+        [EnumMember]
+        Flashing = 2,
+
+        /// <remarks/>
+        [EnumMember]
+        Inactive = 3,
+
+        /// <remarks/>
+        [EnumMember]
+        Disabled = 4
+    }
+}

@@ -1,0 +1,47 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    /// <summary>
+    /// Used when initialising the type of the output.
+    /// </summary>
+    [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
+     public enum OutputTypes
+    {
+        /// <remarks/>
+        [EnumMember]
+        Unknown = 0,
+
+        /// <remarks/>
+        [EnumMember]
+        DoorLock,
+
+        /// <remarks/>
+        [EnumMember]
+        Elevator,
+
+        /// <remarks/>
+        [EnumMember]
+        AlternateShuntRelay,
+
+        /// <remarks/>
+        [EnumMember]
+        ShuntExpirationRelay,
+
+        /// <remarks/>
+        [EnumMember]
+        General,
+
+        /// <remarks/>
+        [EnumMember]
+        ElevatorButton,
+        
+        /// <remarks/>
+        [EnumMember]
+        SchlageWirelessDoorLatchRelay,
+
+        /// <remarks/>
+        [EnumMember]
+        AperioDoorLatchRelay
+    }
+}

@@ -1,0 +1,15 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    [DataContract(Namespace = SecObjDataContractNamespace.Identifier)]
+    public enum ReaderSecurityKey
+    {
+        [EnumMember]
+        Unknown = 0,
+        [EnumMember]
+        Detected,
+        [EnumMember]
+        NotDetected
+    };
+}

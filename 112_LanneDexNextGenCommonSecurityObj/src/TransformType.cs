@@ -1,0 +1,21 @@
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    /// <summary>
+    /// Not a data contract, so these values don't cross service boundaries as enum members.
+    /// </summary>
+    public enum TransformType
+    {
+        Unknown = 0,
+        
+        Binary,
+        
+        /// <summary>
+        /// Binary Coded Decimal
+        /// </summary>
+        BCD,
+
+        BCDReversed,
+
+        BCD4Bit
+    }
+}

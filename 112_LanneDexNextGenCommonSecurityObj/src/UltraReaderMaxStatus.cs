@@ -1,0 +1,15 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    [DataContract(Namespace = SecObjDataContractNamespace.Identifier)]
+    public enum UltraReaderMaxStatus
+    {
+        [EnumMember]
+        Unknown = -1,
+        [EnumMember]
+        Ultra8Reader = 0,
+        [EnumMember]
+        Ultra16Reader = 1
+    };
+}

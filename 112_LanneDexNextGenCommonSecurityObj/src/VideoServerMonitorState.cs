@@ -1,0 +1,21 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    [DataContract(Namespace = SecObjDataContractNamespace.Identifier)]
+    public enum VideoServerMonitorState
+    {
+        [EnumMember]
+        Unknown = 0,
+        [EnumMember]
+        Online,
+        [EnumMember]
+        Offline,
+        [EnumMember]
+        VolumeFailed,
+        [EnumMember]
+        UnhealthyDisk,
+        [EnumMember]
+        DiskTemperature
+    }
+}

@@ -1,0 +1,15 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    [DataContract(Namespace = SecObjDataContractNamespace.Identifier)]
+    public enum ViolationStateStatus
+    {
+        [EnumMember]
+        Unknown = 0,
+        [EnumMember]
+        NotViolated,
+        [EnumMember]
+        Violated
+    }
+}

@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    [DataContract(Namespace = SecObjDataContractNamespace.Identifier)]
+    public enum VisitSiteHostingMode
+    {
+        [EnumMember]
+        Unknown = 0,
+        [EnumMember]
+        AnyHost,
+        [EnumMember]
+        AnyHostFromSitePartition,
+        [EnumMember]
+        CustomHostList
+    }
+}

@@ -1,0 +1,8 @@
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    public enum WarningOccupancyState
+    {
+        None,
+        WarningLevelReached
+    };
+}

@@ -1,0 +1,15 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    [DataContract(Namespace = SecObjDataContractNamespace.Identifier)]
+    public enum iStarEdgeModel
+    {
+        [EnumMember]
+        Unknown = 0,
+        [EnumMember]
+        TwoDoor,
+        [EnumMember]
+        FourDoor
+    }
+}

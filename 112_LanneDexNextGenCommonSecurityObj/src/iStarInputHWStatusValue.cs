@@ -1,0 +1,29 @@
+using System.Runtime.Serialization;
+
+namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
+{
+    [DataContract(Namespace = SecObjDataContractNamespace.Identifier)]
+    public enum iSTARInputHWStatusValue
+    {
+        [EnumMember]
+        Unknown,
+
+        [EnumMember]
+        Secure,
+
+        [EnumMember]
+        Active,
+
+        [EnumMember]
+        OpenLoop,
+
+        [EnumMember]
+        ShortedLoop,
+
+        [EnumMember]
+        Fault,
+
+        [EnumMember]
+        Ground
+    }
+}

@@ -1,0 +1,21 @@
+namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
+{
+ using System.Runtime.Serialization;
+ using LanneDex.CrossFire.Common.Objects;
+ using LanneDex.CrossFire.Common.Objects.Journal;
+ using LanneDex.CrossFire.Common.Objects.Misc;
+ 
+ /// <summary>
+ /// Values are part of the service contract, so renumbering breaks stored or serialized data.
+ /// </summary>
+ [DataContract(Namespace = "LanneDex.NextGen.GeneralPurposeInterface.Objects")]
+ public enum ActivationStatus
+ {
+  [EnumMember]
+  Unknown = 0,
+  [EnumMember]
+  Activated = 1,
+  [EnumMember]
+  Deactivated = 2,
+ }
+}

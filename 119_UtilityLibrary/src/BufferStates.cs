@@ -1,0 +1,12 @@
+namespace UtilityLibrary
+{
+    /// <summary>
+    /// Stored as a short value.
+    /// </summary>
+    public enum BufferStates : short
+    {
+        InUse,
+        Free,
+        Full
+    };
+}

@@ -1,0 +1,7 @@
+namespace UtilityLibrary
+{
+    /// <summary>
+    /// Reports current of max along with a status text.
+    /// </summary>
+    public delegate void PropertyFinderProgressDelegate(int current, int max, string status);
+}

@@ -1,0 +1,7 @@
+namespace UtilityLibrary
+{
+    /// <summary>
+    /// Receives one output string to write.
+    /// </summary>
+    public delegate void WriteToOutputWindow(string output);
+}
