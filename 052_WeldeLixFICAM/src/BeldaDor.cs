@@ -9,6 +9,15 @@ namespace WeldeLix.FICAM {
     [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
     public class AuthChallenge {
         
+        /// <summary>
+        /// What the server's certAuthenticate script is asked to do; operation carries it as a
+        /// number.
+        /// </summary>
+        public enum OPERATION : uint {
+            GET_CHALLENGE,
+            DECRYPT,
+        }
+        
         private uint operationField;
         
         private byte[] certificateField;
