@@ -28,7 +28,7 @@ namespace UtilityLibrary
         /// </summary>
         public AppSettingsService()
         {
-            this._appSettingsHelper = new ApplicationSettingsHelper();
+            this._appSettingsHelper = new ApplicationSettingsHelper(null);
             // The settings are read once, at construction; later changes to the configuration are
             // not picked up by this instance.
             this.AppSettings = this._appSettingsHelper.GetSectionSettings();

@@ -264,7 +264,7 @@ namespace UtilityLibrary
             {
                 xpathQuery = searchPattern;
             }
-            else if (sct == SearchCriteriaTypes.SimpleSearch)
+            else if (sct == SearchCriteriaTypes.Text)
             {
                 if ((searchPattern == null) || (searchPattern.Length == 0))
                 {
