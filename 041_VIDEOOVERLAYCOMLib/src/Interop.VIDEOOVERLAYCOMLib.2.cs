@@ -42,7 +42,13 @@ namespace VIDEOOVERLAYCOMLib
 			m_ConnectionPointContainer = (IConnectionPointContainer) RCWObject;
 		}
 		public void Dispose() {
-			Finalize();
+			// Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+			lock (this) if (m_ConnectionPoint != null)
+			{
+			    foreach (_IVideoOverlayEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+			    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+			    m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+			}
 			// Keeps the finalizer from repeating the cleanup that Finalize just did.
 			GC.SuppressFinalize (this);
 		}

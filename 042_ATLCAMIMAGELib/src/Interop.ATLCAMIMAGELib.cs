@@ -131,6 +131,12 @@ public sealed class _DCamImageEvents_SinkHelper : _DCamImageEvents
 [System.Runtime.InteropServices.GuidAttribute("C79D3167-6133-4E7C-821C-5C114611022D")]
 public class CamImageClass : IAxisCameraControl, CamImage, _DCamImageEvents_Event
 {
+    public virtual extern event _DCamImageEvents_OnClickEventHandler OnClick;
+    public virtual extern event _DCamImageEvents_OnNewImageEventHandler OnNewImage;
+    public virtual extern event _DCamImageEvents_OnConnectionBrokenEventHandler OnConnectionBroken;
+    public virtual extern event _DCamImageEvents_OnConnectionFailedEventHandler OnConnectionFailed;
+    public virtual extern event _DCamImageEvents_OnAudioReceiveEventHandler OnAudioReceive;
+    public virtual extern event _DCamImageEvents_OnAudioTransmitEventHandler OnAudioTransmit;
     
     /// <summary>
     /// Takes the argument as a BSTR marked In only, so the control does not hand back a changed

@@ -357,7 +357,13 @@ namespace ATLCAMIMAGELib
         }
         public void Dispose()
         {
-            Finalize();
+            // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+            lock (this) if (m_ConnectionPoint != null)
+            {
+                foreach (_DCamImageEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+            }
             // This object will be cleaned up by the Dispose method.
             // Therefore, you should call GC.SupressFinalize to
             // take this object off the finalization queue

@@ -16,6 +16,14 @@ namespace RalvoVik;
 public class VelnerioImageClass : _DVelnerioImage, VelnerioImage,
     _DVelnerioImageEvents_Event
 {
+    public virtual extern event _DVelnerioImageEvents_ReadyStateChangeEventHandler ReadyStateChange;
+    public virtual extern event _DVelnerioImageEvents_ClickEventHandler Click;
+    public virtual extern event _DVelnerioImageEvents_ErrorEventHandler Error;
+    public virtual extern event _DVelnerioImageEvents_ConnectingEventHandler Connecting;
+    public virtual extern event _DVelnerioImageEvents_ConnectedEventHandler Connected;
+    public virtual extern event _DVelnerioImageEvents_ImageReceivedEventHandler ImageReceived;
+    public virtual extern event _DVelnerioImageEvents_DisconnectedEventHandler Disconnected;
+    public virtual extern event _DVelnerioImageEvents_ReasonEventHandler Reason;
     /// <summary>
     /// DispId -552 is the standard About box dispatch id, so the control's own dialog is shown.
     /// </summary>

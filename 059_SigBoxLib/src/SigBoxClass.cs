@@ -16,6 +16,24 @@ namespace SigBoxLib
     [Guid("BD9F52C0-5181-11CF-B61A-0020AFE81561"), ClassInterface(ClassInterfaceType.None), ComImport, ComSourceInterfaces(typeof(_DSigBoxEvents)), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
     public class SigBoxClass : _DSigBox, SigBox, _DSigBoxEvents_Event
     {
+        public virtual extern event _DSigBoxEvents_PenEventHandler Pen;
+        public virtual extern event _DSigBoxEvents_RightButtonEventHandler RightButton;
+        public virtual extern event _DSigBoxEvents_LeftButtonEventHandler LeftButton;
+        public virtual extern event _DSigBoxEvents_PenLCDEventHandler PenLCD;
+        public virtual extern event _DSigBoxEvents_PenRawDataEventHandler PenRawData;
+        public virtual extern event _DSigBoxEvents_ButtonEventHandler Button;
+        public virtual extern event _DSigBoxEvents_HotSpotEventHandler HotSpot;
+        public virtual extern event _DSigBoxEvents_SwitchEventHandler Switch;
+        public virtual extern event _DSigBoxEvents_SelectorEventHandler Selector;
+        public virtual extern event _DSigBoxEvents_RadioButtonEventHandler RadioButton;
+        public virtual extern event _DSigBoxEvents_MagCardEventHandler MagCard;
+        public virtual extern event _DSigBoxEvents_CheckBoxEventHandler CheckBox;
+        public virtual extern event _DSigBoxEvents_ConnectionLostEventHandler ConnectionLost;
+        public virtual extern event _DSigBoxEvents_MiddleButtonEventHandler MiddleButton;
+        public virtual extern event _DSigBoxEvents_HardwareButtonEventHandler HardwareButton;
+        public virtual extern event _DSigBoxEvents_PenIdleEventHandler PenIdle;
+        public virtual extern event _DSigBoxEvents_PenUpEventHandler PenUp;
+        public virtual extern event _DSigBoxEvents_PenDownEventHandler PenDown;
         /// <summary>
         /// Every member has no managed body. MethodImplOptions.InternalCall with
         /// MethodCodeType.Runtime makes the runtime forward each call to the COM object, so adding

@@ -991,7 +991,13 @@ namespace SigBoxLib
 	
 		public void Dispose()
 		{
-			Finalize();
+			// Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+			lock (this) if (m_ConnectionPoint != null)
+			{
+			    foreach (_DSigBoxEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+			    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+			    m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+			}
 			// SuppressFinalize follows the Finalize call so the garbage collector does not
 			// finalize this object again after Dispose.
 			GC.SuppressFinalize(this);

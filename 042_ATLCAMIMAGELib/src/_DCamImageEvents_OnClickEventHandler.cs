@@ -1,0 +1,7 @@
+using System.Runtime.InteropServices;
+
+namespace ATLCAMIMAGELib
+{
+    [ComVisible(false)]
+    public delegate void _DCamImageEvents_OnClickEventHandler(int a, int b);
+}
