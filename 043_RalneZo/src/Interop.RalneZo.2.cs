@@ -201,7 +201,13 @@ namespace RalneZo {
 
         public void Dispose()
         {
-            Finalize();
+            // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+            lock (this) if (m_ConnectionPoint != null)
+            {
+                foreach (_IVelnerioPlayerUIEvents2_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+            }
             // Suppressing finalization after the explicit call keeps the finalizer from running
             // again for this object.
             System.GC.SuppressFinalize(this);

@@ -1,0 +1,7 @@
+using System.Runtime.InteropServices;
+
+namespace RalneZo
+{
+    [ComVisible(false)]
+    public delegate void _IVelnerioPlayerUIEvents_OnVDBPlayPosition2EventHandler(object a, int b);
+}
