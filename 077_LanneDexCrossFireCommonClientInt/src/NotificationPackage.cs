@@ -1,5 +1,4 @@
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.PerformanceCounters;
 using System;
 using System.Linq;
 using System.Runtime.Serialization;
