@@ -15,6 +15,24 @@ namespace TorsaTro
     [ComImport]
     public class MineViaClass : IMineVia, MineVia, _MineViaEvents_Event
     {
+        public virtual extern event _MineViaEvents_VectorVerticesEventHandler VectorVertices;
+        public virtual extern event _MineViaEvents_ResizeEventHandler Resize;
+        public virtual extern event _MineViaEvents_ClickEventHandler Click;
+        public virtual extern event _MineViaEvents_DblClickEventHandler DblClick;
+        public virtual extern event _MineViaEvents_KeyDownEventHandler KeyDown;
+        public virtual extern event _MineViaEvents_KeyPressEventHandler KeyPress;
+        public virtual extern event _MineViaEvents_KeyUpEventHandler KeyUp;
+        public virtual extern event _MineViaEvents_MouseMoveEventHandler MouseMove;
+        public virtual extern event _MineViaEvents_MouseDownEventHandler MouseDown;
+        public virtual extern event _MineViaEvents_MouseUpEventHandler MouseUp;
+        public virtual extern event _MineViaEvents_VectorObjectsEventHandler VectorObjects;
+        public virtual extern event _MineViaEvents_ReadyStateChangeEventHandler ReadyStateChange;
+        public virtual extern event _MineViaEvents_VectorLayersEventHandler VectorLayers;
+        public virtual extern event _MineViaEvents_VectorContainerEventHandler VectorContainer;
+        public virtual extern event _MineViaEvents_VectorEventEventHandler VectorEventEvent;
+        public virtual extern event _MineViaEvents_VectorGroupsEventHandler VectorGroups;
+        public virtual extern event _MineViaEvents_HelpEventHandler Help;
+        public virtual extern event _MineViaEvents_FontMapperEventHandler FontMapper;
         /// <summary>
         /// Each DispId must equal the dispatch ID in the type library. Late-bound IDispatch callers
         /// are routed by this number, not by the method name. Gaps in the sequence are expected, so

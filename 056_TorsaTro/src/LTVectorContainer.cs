@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace TorsaTro
+{
+    [ComImport]
+    [Guid("00140608-B1BA-11CE-ABC6-F5B2E79D9E3F")]
+    [CoClass(typeof(LTVectorContainerClass))]
+    public interface LTVectorContainer : ILTVectorContainer
+    {
+    }
+}

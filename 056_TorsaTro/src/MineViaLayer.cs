@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace TorsaTro
+{
+    [ComImport]
+    [Guid("00140606-B1BA-11CE-ABC6-F5B2E79D9E3F")]
+    [CoClass(typeof(MineViaLayerClass))]
+    public interface MineViaLayer : IMineViaLayer
+    {
+    }
+}
