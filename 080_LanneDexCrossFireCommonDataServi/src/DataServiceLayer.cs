@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Data;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.Core.ServiceInterfaces;
-using LanneDex.CrossFire.Common.Core.ObjectStore;
 using System.Collections;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
@@ -1096,7 +1094,153 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// Used for validation failures that fit none of the specific codes above.
         /// </summary>
         [EnumMember()]
-        GeneralValidationError
+        GeneralValidationError,
+
+        // Members used by callers across the parts.
+        [EnumMember()] AdditionalInformationRequired,
+        [EnumMember()] BusinessModel,
+        [EnumMember()] BussinessProxy,
+        [EnumMember()] CF_VALIDATION_ERROR,
+        [EnumMember()] ClientErrors,
+        [EnumMember()] CollectionDependentException,
+        [EnumMember()] ConstraintViolationOnDelete,
+        [EnumMember()] ContainerError,
+        [EnumMember()] CouldNotPerformValidation,
+        [EnumMember()] CreateObjectViolatingRuleCheck,
+        [EnumMember()] CustomException,
+        [EnumMember()] CustomValidation,
+        [EnumMember()] DALValidationError,
+        [EnumMember()] DATA_VALIDATION_CODE,
+        [EnumMember()] DSEValidationError,
+        [EnumMember()] DSIException_ObjectValidationFailed,
+        [EnumMember()] DaqUnitIPAddressCannotBeEmpty,
+        [EnumMember()] DataConstraintFailure,
+        [EnumMember()] DataContainsInvalidParameters,
+        [EnumMember()] DataFormatErrorError,
+        [EnumMember()] DataIntegrityCheckFailed,
+        [EnumMember()] DataServiceNullValueException,
+        [EnumMember()] DataValidationError,
+        [EnumMember()] DeleteNotAllowed,
+        [EnumMember()] DisposedObject,
+        [EnumMember()] DuplicateKey,
+        [EnumMember()] DuplicateNameDetected,
+        [EnumMember()] DuplicateObject,
+        [EnumMember()] DuplicateRelationship,
+        [EnumMember()] EmptyName,
+        [EnumMember()] Error,
+        [EnumMember()] EventMessageSpecified,
+        [EnumMember()] ExceptionConstraintViolation,
+        [EnumMember()] FailedLogic,
+        [EnumMember()] FailedSaveValidationRules,
+        [EnumMember()] FailedToValidate,
+        [EnumMember()] FailedValue,
+        [EnumMember()] FailureValidatingObjectMember,
+        [EnumMember()] FatalError,
+        [EnumMember()] FieldMissingOrDataError,
+        [EnumMember()] FieldProhibited,
+        [EnumMember()] FieldValidationError,
+        [EnumMember()] FieldValueInvalid,
+        [EnumMember()] FieldValueOutsideRange,
+        [EnumMember()] ForeignKeyNotFound,
+        [EnumMember()] ForeignKeyViolation,
+        [EnumMember()] GENERIC_EXCEPTION,
+        [EnumMember()] GeneralDataAccessError,
+        [EnumMember()] GeneralException,
+        [EnumMember()] HardConstraintViolated,
+        [EnumMember()] INVALID_INPUT,
+        [EnumMember()] IncorrectDataType,
+        [EnumMember()] InternalError,
+        [EnumMember()] InternalValidationFailure,
+        [EnumMember()] Invalid,
+        [EnumMember()] InvalidActionParameters,
+        [EnumMember()] InvalidArgument,
+        [EnumMember()] InvalidConfigurationData,
+        [EnumMember()] InvalidData,
+        [EnumMember()] InvalidDataEntered,
+        [EnumMember()] InvalidDataForProperty,
+        [EnumMember()] InvalidDataInObject,
+        [EnumMember()] InvalidDataInput,
+        [EnumMember()] InvalidInput,
+        [EnumMember()] InvalidObject,
+        [EnumMember()] InvalidObjectOperation,
+        [EnumMember()] InvalidOperation,
+        [EnumMember()] InvalidParameter,
+        [EnumMember()] InvalidParameters,
+        [EnumMember()] InvalidPersistentObjectPropertyValue,
+        [EnumMember()] InvalidProperty,
+        [EnumMember()] InvalidPropertyValue,
+        [EnumMember()] InvalidPropertyValueOrCombinationWarning,
+        [EnumMember()] InvalidRelationship,
+        [EnumMember()] InvalidSystemConfiguration,
+        [EnumMember()] InvalidUserAction,
+        [EnumMember()] InvalidValue,
+        [EnumMember()] MandatoryFieldMissing,
+        [EnumMember()] MissingDataForRequiredField,
+        [EnumMember()] MissingField,
+        [EnumMember()] MissingRequiredFields,
+        [EnumMember()] NoAccess,
+        [EnumMember()] NotEmpty,
+        [EnumMember()] NotInitialised,
+        [EnumMember()] NotValidProperty,
+        [EnumMember()] NullAggregate,
+        [EnumMember()] NullAggregateReference,
+        [EnumMember()] NullDisplayName,
+        [EnumMember()] OBJECT_VALIDATION_CODE,
+        [EnumMember()] ObjectAccessFailed,
+        [EnumMember()] ObjectInvariantException,
+        [EnumMember()] ObjectNotFound,
+        [EnumMember()] ObjectNumberOutOfRange,
+        [EnumMember()] ObjectReferenceViolation,
+        [EnumMember()] ObjectValidationError,
+        [EnumMember()] OperationCanceled,
+        [EnumMember()] OperationCausesInconsistencyInDatabase,
+        [EnumMember()] OperationFailed,
+        [EnumMember()] OperationFailedCorrect,
+        [EnumMember()] OperationNotAllowed,
+        [EnumMember()] OperationNotAllowedWithParameters,
+        [EnumMember()] OperationNotPermittedAtThisTime,
+        [EnumMember()] OtherConstraintViolation,
+        [EnumMember()] OtherDBObjectsDependedOn,
+        [EnumMember()] ParameterInvalid,
+        [EnumMember()] ParameterOutOfRange,
+        [EnumMember()] ParameterValueInvalid,
+        [EnumMember()] ParentNotFound,
+        [EnumMember()] PermissionDenied,
+        [EnumMember()] PersistFailed,
+        [EnumMember()] PreconditionFailed,
+        [EnumMember()] PrimaryKeyViolation,
+        [EnumMember()] PropertyInvalidArgument,
+        [EnumMember()] PropertyValidation,
+        [EnumMember()] ReasonIsInvalidValue,
+        [EnumMember()] ReferenceIsNull,
+        [EnumMember()] RelatedObjectMissing,
+        [EnumMember()] RuleViolation,
+        [EnumMember()] RuleViolationException,
+        [EnumMember()] RuntimeError,
+        [EnumMember()] ShortMessage,
+        [EnumMember()] SpecificationServerValidationFailed,
+        [EnumMember()] StringCanNotBeLessThanOneCharacter,
+        [EnumMember()] SystemOperationFailed,
+        [EnumMember()] TORLEVOObjectSecurityException,
+        [EnumMember()] TurnAroundDocSpecificDocError,
+        [EnumMember()] UdfValidationError,
+        [EnumMember()] UnknownError,
+        [EnumMember()] UserGeneratedException,
+        [EnumMember()] UserInputValidationError,
+        [EnumMember()] ValidatationRuleFailed,
+        [EnumMember()] Validate,
+        [EnumMember()] ValidateErrorExceptionCode,
+        [EnumMember()] Validation,
+        [EnumMember()] ValidationError,
+        [EnumMember()] ValidationException,
+        [EnumMember()] ValidationFailed,
+        [EnumMember()] ValidationFailure,
+        [EnumMember()] ValidationMandatoryPropertyIsNull,
+        [EnumMember()] ValidationObjectsAreNull,
+        [EnumMember()] ValidationOperationNotPermitted,
+        [EnumMember()] ValidationProcessFailed,
+        [EnumMember()] ValueNotValid,
+        [EnumMember()] ValueOutOfRange,
     }
 
     /// <summary>
@@ -1106,37 +1250,44 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
     public enum DataServiceExceptionExtensionCodes
     {
         /// <summary> None </summary>
-        [EnumMember()]
-        None = 0,
+        [EnumMember()] None = 0,
         /// <summary> First value of legal ORC client variable arguments. </summary>
-        [EnumMember()]
-        MinVarArgValue = 1,
+        [EnumMember()] MinVarArgValue = 1,
         /// <summary> Last value of legal ORC client variable arguments. </summary>
-        [EnumMember()]
-        MaxVarArgValue = 20,
+        [EnumMember()] MaxVarArgValue = 20,
 
         /// <summary> The object involved in the error. </summary>
-        [EnumMember()]
-        Object = 21,
+        [EnumMember()] Object = 21,
         /// <summary> The value currently set on the object. </summary>
-        [EnumMember()]
-        NewValue = 22,
+        [EnumMember()] NewValue = 22,
         /// <summary> The legal minimum value. </summary>
-        [EnumMember()]
-        MinValue = 23,
+        [EnumMember()] MinValue = 23,
         /// <summary> The legal maximum value. </summary>
-        [EnumMember()]
-        MaxValue = 24,
+        [EnumMember()] MaxValue = 24,
         /// <summary> The identifier for the resource. </summary>
-        [EnumMember()]
-        ResourceID = 25,
+        [EnumMember()] ResourceID = 25,
         /// <summary> The namespace for the resource. </summary>
-        [EnumMember()]
-        ResourceNameSpace = 26,
+        [EnumMember()] ResourceNameSpace = 26,
 
         /// <summary> The index in the object.</summary>
-        [EnumMember()]
-        Index = 27
+        [EnumMember()] Index = 27,
+
+        // Members used by callers across the parts.
+        [EnumMember()] ActualValue = 28,
+        [EnumMember()] Envelope = 29,
+        [EnumMember()] ExceptionIndex1 = 30,
+        [EnumMember()] ExceptionIndex2 = 31,
+        [EnumMember()] MaximumValue = 32,
+        [EnumMember()] MinimumValue = 33,
+        [EnumMember()] ObjectKey = 34,
+        [EnumMember()] ObjectKeyParameter = 35,
+        [EnumMember()] PersistViolatesSystemLimits = 36,
+        [EnumMember()] ScheduleIDOnly = 37,
+        [EnumMember()] ScheduleItemInvalidDayOfMonth = 38,
+        [EnumMember()] ScheduleItemInvalidDayOfMonthMax = 39,
+        [EnumMember()] ScheduleItemInvalidDayOfMonthMin = 40,
+        [EnumMember()] SettingValue = 41,
+        [EnumMember()] StringParameter = 42,
     }
 
     /// <summary>

@@ -761,6 +761,15 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         }
 
         /// <summary>
+        /// Maps the object ids that a type keeps hidden inside its own columns (xml, settings) from
+        /// old to new ids. A type without such ids leaves the records as they are.
+        /// </summary>
+        public virtual IEnumerable<SasConversionDataRow> UpdateHiddenKey(SasConversionDataRow[] records, ConvertObjectId ConvertObjectIdCallback)
+        {
+            return records;
+        }
+
+        /// <summary>
         /// Transfers changes from current object to another IDataServiceObject passed in.  The object can
         /// be considered a shallow destination i.e. containers are not copied over.
         /// </summary>

@@ -1,5 +1,4 @@
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.DataServiceLayer.ServiceInterfaces;
 
 
 namespace LanneDex.CrossFire.Common.DataServiceLayer

@@ -6,7 +6,6 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
     using System.Runtime.Serialization;
     
     using LanneDex.CrossFire.Common.Core;
-    using LanneDex.CrossFire.Common.Core.Operators;
     
     /// <summary>
     /// Handles the conversion of the unsupported BLOB field types into a class we can work with

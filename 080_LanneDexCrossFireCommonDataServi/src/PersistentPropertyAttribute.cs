@@ -419,6 +419,41 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
       _originalDbType = dbType;
     }
 
+    /// <summary>Attribute constructor with the column's nullability.</summary>
+    public PersistentPropertyAttribute(string sourceColumn, DbType dbType, bool nullable)
+      : this(sourceColumn, dbType)
+    {
+      Nullable = nullable;
+    }
+
+    /// <summary>Attribute constructor with the column's nullability and index flag.</summary>
+    public PersistentPropertyAttribute(string sourceColumn, DbType dbType, bool nullable, bool isIndex)
+      : this(sourceColumn, dbType, nullable)
+    {
+      IsIndex = isIndex;
+    }
+
+    /// <summary>Attribute constructor with the column's size (in chars) and nullability.</summary>
+    public PersistentPropertyAttribute(string sourceColumn, DbType dbType, int size, bool nullable)
+      : this(sourceColumn, dbType, nullable)
+    {
+      Size = size;
+    }
+
+    /// <summary>Attribute constructor with the column's size, nullability and default value.</summary>
+    public PersistentPropertyAttribute(string sourceColumn, DbType dbType, int size, bool nullable, object defaultValue)
+      : this(sourceColumn, dbType, size, nullable)
+    {
+      DefaultValue = defaultValue;
+    }
+
+    /// <summary>Attribute constructor with the column's nullability, size and index flag.</summary>
+    public PersistentPropertyAttribute(string sourceColumn, DbType dbType, bool nullable, int size, bool isIndex)
+      : this(sourceColumn, dbType, size, nullable)
+    {
+      IsIndex = isIndex;
+    }
+
     /// <summary>Attribute constructor.</summary>
     public PersistentPropertyAttribute(string fkTypeFullName, string foreignProp)
     {

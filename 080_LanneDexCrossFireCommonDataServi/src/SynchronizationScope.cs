@@ -9,10 +9,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using LanneDex.CrossFire.Common.Core;
     using System.Runtime.Serialization;
-    using LanneDex.CrossFire.Common.Core.Resources;
     using System.Data.SqlClient;
     using System.Transactions;
-    using LanneDex.CrossFire.Common.DataServiceLayer.ResourceTypes;
 
     [DataContract(Namespace = "LanneDex.CrossFire.Common.DataServiceLayer")]
     public class SynchronizationScope : DataServiceObject 

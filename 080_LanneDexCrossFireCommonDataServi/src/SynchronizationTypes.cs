@@ -6,11 +6,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using LanneDex.CrossFire.Common.Core;
-    using LanneDex.CrossFire.Common.Core.Alarms.Types;
     using System.Data.SqlClient;
 
-    using LanneDex.CrossFire.Common.DataServiceLayer.ResourceTypes;
-    using LanneDex.CrossFire.Common.Core.Resources;
 
     /// <summary>
     /// This is a new syncing concept that acts as a representative of the original event.

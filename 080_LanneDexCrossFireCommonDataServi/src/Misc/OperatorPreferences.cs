@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Runtime.Serialization;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.Core.ServiceInterfaces;
-using LanneDex.CrossFire.Common.DataServiceLayer.ServiceInterfaces;
 
 namespace LanneDex.CrossFire.Common.DataServiceLayer.Misc
 {
