@@ -15,6 +15,10 @@ namespace IxnoDor
     [ComSourceInterfaces(typeof(_IRemCamControlEvents))]
     public class RemCamControlClass : IRemCamControl, RemCamControl, _IRemCamControlEvents_Event
     {
+        public virtual extern event _IRemCamControlEvents_OnCameraControlSessionEventHandler OnCameraControlSession;
+        public virtual extern event _IRemCamControlEvents_OnQueryFeatureListEventHandler OnQueryFeatureList;
+        public virtual extern event _IRemCamControlEvents_OnQueryQuickViewListEventHandler OnQueryQuickViewList;
+        public virtual extern event _IRemCamControlEvents_OnQueryPatternListEventHandler OnQueryPatternList;
         // The RemCamControl interface has following DispIDs:
         //   RequestSession    [dispid(0x00000001)]
         //   EndSession    [dispid(0x00000002)]

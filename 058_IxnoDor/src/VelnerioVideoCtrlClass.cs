@@ -16,6 +16,68 @@ namespace IxnoDor
     [ComImport, Guid("1B33918E-B218-11D3-BF35-00A0CC3DBDF9"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("IxnoDor._IVelnerioVideoCtrlEvents\0IxnoDor._IVelnerioVideoCtrlEvents2\0IxnoDor._IVelnerioVideoCtrlEvents3\0IxnoDor._ICameraUIEvents\0\0")]
     public class VelnerioVideoCtrlClass : IVelnerioVideoCtrl5, VelnerioVideoCtrl, _IVelnerioVideoCtrlEvents_Event, IVelnerioVideoCtrl, IVelnerioVideoCtrl2, IVelnerioVideoCtrl3, IVelnerioVideoCtrl4, _IVelnerioVideoCtrlEvents2_Event, _IVelnerioVideoCtrlEvents3_Event, _ICameraUIEvents_Event
     {
+        public virtual extern event _IVelnerioVideoCtrlEvents_OnPaneSelectEventHandler OnPaneSelect;
+        public virtual extern event _IVelnerioVideoCtrlEvents_OnCameraDropEventHandler OnCameraDrop;
+        public virtual extern event _IVelnerioVideoCtrlEvents_OnRBClickEventHandler OnRBClick;
+        public virtual extern event _IVelnerioVideoCtrlEvents_OnCreatedEventHandler OnCreated;
+        public virtual extern event _IVelnerioVideoCtrlEvents_OnDestroyedEventHandler OnDestroyed;
+        public virtual extern event _IVelnerioVideoCtrlEvents_OnUnexpectedDroppedConnectionEventHandler OnUnexpectedDroppedConnection;
+        public virtual extern event _IVelnerioVideoCtrlEvents_OnCameraControlSessionEventHandler OnCameraControlSession;
+        public virtual extern event _IVelnerioVideoCtrlEvents_OnQueryFeatureListEventHandler OnQueryFeatureList;
+        public virtual extern event _IVelnerioVideoCtrlEvents_OnQueryQuickViewListEventHandler OnQueryQuickViewList;
+        public virtual extern event _IVelnerioVideoCtrlEvents_OnQueryPatternListEventHandler OnQueryPatternList;
+        public virtual extern event _IVelnerioVideoCtrlEvents_OnFullScreenEventHandler OnFullScreen;
+        public virtual extern event _IVelnerioVideoCtrlEvents_OnIncidentDropEventHandler OnIncidentDrop;
+        public virtual extern event _IVelnerioVideoCtrlEvents_OnZoomEventHandler OnZoom;
+        public virtual extern event _IVelnerioVideoCtrlEvents2_OnCameraInfoEventHandler OnCameraInfo;
+        public virtual extern event _IVelnerioVideoCtrlEvents2_OnCameraRetryEventHandler OnCameraRetry;
+        public virtual extern event _IVelnerioVideoCtrlEvents2_OnModeChangeEventHandler OnModeChange;
+        public virtual extern event _IVelnerioVideoCtrlEvents2_OnCameraControlSession2EventHandler OnCameraControlSession2;
+        public virtual extern event _IVelnerioVideoCtrlEvents3_OnStreamingErrorEventHandler OnStreamingError;
+        public virtual extern event _IVelnerioVideoCtrlEvents3_OnExportRequestEventHandler OnExportRequest;
+        public virtual extern event _ICameraUIEvents_AuxillaryEventEventHandler AuxillaryEvent;
+        public virtual extern event _ICameraUIEvents_RunPatternEventEventHandler RunPatternEvent;
+        public virtual extern event _ICameraUIEvents_DomeMenuEventEventHandler DomeMenuEvent;
+        public virtual extern event _ICameraUIEvents_DefinePresetEventEventHandler DefinePresetEvent;
+        public virtual extern event _ICameraUIEvents_DefinePatternEventEventHandler DefinePatternEvent;
+        public virtual extern event _ICameraUIEvents_ClearPatternEventEventHandler ClearPatternEvent;
+        public virtual extern event _ICameraUIEvents_ArmAlarmEventEventHandler ArmAlarmEvent;
+        public virtual extern event _ICameraUIEvents_BeginSessionEventEventHandler BeginSessionEvent;
+        public virtual extern event _ICameraUIEvents_EndSessionEventEventHandler EndSessionEvent;
+        public virtual extern event _ICameraUIEvents_SetMaxSpeedEventEventHandler SetMaxSpeedEvent;
+        public virtual extern event _ICameraUIEvents_ResetSpeedEventEventHandler ResetSpeedEvent;
+        public virtual extern event _ICameraUIEvents_MonitorActiveEventEventHandler MonitorActiveEvent;
+        public virtual extern event _ICameraUIEvents_CameraActiveEventEventHandler CameraActiveEvent;
+        public virtual extern event _ICameraUIEvents_EnterKeyEventEventHandler EnterKeyEvent;
+        public virtual extern event _ICameraUIEvents_SiteActiveEventEventHandler SiteActiveEvent;
+        public virtual extern event _ICameraUIEvents_PanLeftEventEventHandler PanLeftEvent;
+        public virtual extern event _ICameraUIEvents_PanRightEventEventHandler PanRightEvent;
+        public virtual extern event _ICameraUIEvents_TiltUpEventEventHandler TiltUpEvent;
+        public virtual extern event _ICameraUIEvents_TiltDownEventEventHandler TiltDownEvent;
+        public virtual extern event _ICameraUIEvents_ZoomInEventEventHandler ZoomInEvent;
+        public virtual extern event _ICameraUIEvents_ZoomOutEventEventHandler ZoomOutEvent;
+        public virtual extern event _ICameraUIEvents_FocusNearEventEventHandler FocusNearEvent;
+        public virtual extern event _ICameraUIEvents_FocusFarEventEventHandler FocusFarEvent;
+        public virtual extern event _ICameraUIEvents_IrisOpenEventEventHandler IrisOpenEvent;
+        public virtual extern event _ICameraUIEvents_IrisCloseEventEventHandler IrisCloseEvent;
+        public virtual extern event _ICameraUIEvents_IrisAutoEventEventHandler IrisAutoEvent;
+        public virtual extern event _ICameraUIEvents_CameraLockEventEventHandler CameraLockEvent;
+        public virtual extern event _ICameraUIEvents_FlipEventEventHandler FlipEvent;
+        public virtual extern event _ICameraUIEvents_LogoffEventEventHandler LogoffEvent;
+        public virtual extern event _ICameraUIEvents_RunPresetEventEventHandler RunPresetEvent;
+        public virtual extern event _ICameraUIEvents_RunTourEventEventHandler RunTourEvent;
+        public virtual extern event _ICameraUIEvents_HoldTourEventEventHandler HoldTourEvent;
+        public virtual extern event _ICameraUIEvents_RestartTourEventEventHandler RestartTourEvent;
+        public virtual extern event _ICameraUIEvents_RunSalvoEventEventHandler RunSalvoEvent;
+        public virtual extern event _ICameraUIEvents_NextCameraEventEventHandler NextCameraEvent;
+        public virtual extern event _ICameraUIEvents_PriorCameraEventEventHandler PriorCameraEvent;
+        public virtual extern event _ICameraUIEvents_PlayEventEventHandler PlayEvent;
+        public virtual extern event _ICameraUIEvents_StopEventEventHandler StopEvent;
+        public virtual extern event _ICameraUIEvents_RewindEventEventHandler RewindEvent;
+        public virtual extern event _ICameraUIEvents_FastForwardEventEventHandler FastForwardEvent;
+        public virtual extern event _ICameraUIEvents_RecordEventEventHandler RecordEvent;
+        public virtual extern event _ICameraUIEvents_PauseEventEventHandler PauseEvent;
+        public virtual extern event _ICameraUIEvents_EjectEventEventHandler EjectEvent;
         #region IVelnerioVideoCtrl5 Members
 
         /// <summary>

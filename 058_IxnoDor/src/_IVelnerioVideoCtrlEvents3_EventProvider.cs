@@ -144,7 +144,13 @@ namespace IxnoDor
 
         public void Dispose()
         {
-            Finalize();
+            // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+            lock (this) if (m_ConnectionPoint != null)
+            {
+                foreach (_IVelnerioVideoCtrlEvents3_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+            }
             // Coming after Finalize, this keeps the garbage collector from running the same
             // cleanup again.
             GC.SuppressFinalize(this);
