@@ -270,7 +270,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
             /// <param name="auditProperties"></param>
             /// <param name="enableFieldAudit"></param>
             /// <param name="enableNoDetailAudit"></param>
-            protected override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
+            protected internal override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
             {
                 // creation and deletion of action sources are written as suppressed audits.
                 if ((ObjectEditOperation) auditObject["EditOperation"] == ObjectEditOperation.ObjectCreated)

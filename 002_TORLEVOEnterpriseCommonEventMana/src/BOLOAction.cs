@@ -58,7 +58,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         /// Only the name is checked. An empty time range or empty GUID strings are accepted as they
         /// are.
         /// </summary>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             if (this.Name != null)
             {

@@ -92,7 +92,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         /// A null Name passes, but a Name made only of whitespace is rejected with the EmptyName
         /// reason code. No further checks run because base.Validate is not called.
         /// </summary>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             if (this.Name != null)
             {

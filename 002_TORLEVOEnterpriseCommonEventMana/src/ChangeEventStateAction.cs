@@ -84,7 +84,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
 
         #region Methods
 
-        protected override void Validate()
+        protected internal override void Validate()
         {
             // A missing event GUID is taken from the aggregate when it is an ICrossFireEvent. If
             // it is still empty, saving fails.

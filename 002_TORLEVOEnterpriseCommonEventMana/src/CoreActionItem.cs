@@ -156,7 +156,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         /// <summary>
         /// A new item takes its partition from the parent, so it is stored in the same partition.
         /// </summary>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             // Items already stored keep their partition even if the parent's partition changes.
             if (Aggregate != null && State == ObjectState.New && Aggregate.Property["PartitionID"] != null)
@@ -166,7 +166,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
             base.Validate();
         }
 
-        protected override void Delete()
+        protected internal override void Delete()
         {
             // Journal rows are matched on ActionGUID, the GUID of this item.
             DataServiceCollection dataServiceCollection = ClientServerConnection.Instance.FindCollection(typeof(JournalActions), "ActionGUID = ?", new object[]

@@ -22,7 +22,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         /// <summary>
         /// Method called during a delete.
         /// </summary>
-        protected override void Delete()
+        protected internal override void Delete()
         {
             // Deletion is refused while any EventCause still points at this event. The
             // OBJECT_IN_USE exception is kept out of the event log because this is an expected
@@ -98,7 +98,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         /// Method called during a fetch.
         /// </summary>
         /// <param name="loadAggregateCollection">A <see cref="T:System.Boolean" /> parameter.</param>
-        protected override void Initialize(bool loadAggregateCollection)
+        protected internal override void Initialize(bool loadAggregateCollection)
         {
             if (loadAggregateCollection)
             {
@@ -148,7 +148,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         /// with the id of the error string as message.</para>
         /// </summary>
         /// <exception cref="LanneDex.CrossFire.Common.DataServiceLayer.DataServiceException"></exception>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             // A new event gets exactly one default activate action and one default acknowledge
             // action. Each is created only when no record with this GUID exists yet, so validating

@@ -63,7 +63,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         /// <summary>
         /// Adds the event and action identities to the audit record.
         /// </summary>
-        protected override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
+        protected internal override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
         {
             // Create and Delete are reported as Add and Remove, so the audit describes linking and
             // unlinking a pair rather than creating or deleting an object.

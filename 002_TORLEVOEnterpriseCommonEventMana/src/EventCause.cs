@@ -14,7 +14,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
 	[CLSCompliant(false)]
 	public class EventCause: DataServiceObject 
 	{
-		protected override void Initialize(bool loadAggregateCollection)
+		protected internal override void Initialize(bool loadAggregateCollection)
 		{
 			base.Initialize(loadAggregateCollection);
 

@@ -64,7 +64,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         /// Only restored objects with aggregate loading turned on look up their devices. New
         /// objects keep DeviceNames empty.
         /// </summary>
-        protected override void Initialize(bool loadAggregateCollection)
+        protected internal override void Initialize(bool loadAggregateCollection)
         {
             if (State == ObjectState.Restored)
             {
@@ -128,7 +128,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         /// The loaded devices are cleared from the container first, so the base delete does not act
         /// on them as owned children.
         /// </summary>
-        protected override void Delete()
+        protected internal override void Delete()
         {
             if (this.Container.Any())
             {
@@ -141,7 +141,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         /// The devices were added only to show their names, so they are removed before validating
         /// and saving.
         /// </summary>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             if (this.Container.Any())
             {

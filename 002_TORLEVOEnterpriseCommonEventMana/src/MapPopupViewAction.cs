@@ -49,7 +49,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
 
         #region Methods
 
-        protected override void Validate()
+        protected internal override void Validate()
         {
             if (this.Name != null)
             {

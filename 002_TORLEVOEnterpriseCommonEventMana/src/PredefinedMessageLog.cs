@@ -71,7 +71,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         /// into the coreData parameter prior to
         /// being placed into the Audit Journal.
         /// </summary>
-        protected override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
+        protected internal override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
         {
             // The audit type is resolved at run time by name; if it is not registered, no custom
             // message is added and the base audit step is skipped as well.

@@ -22,7 +22,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         {
         }
 
-        protected override void Initialize(bool loadAggregateCollection)
+        protected internal override void Initialize(bool loadAggregateCollection)
         {
             // Only a persistent action can have stored properties, so a new one skips the lookup.
             if (loadAggregateCollection && State == ObjectState.Persistent)
@@ -50,7 +50,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         /// <summary>
         /// Action names must be unique: another stored action with the same name fails validation.
         /// </summary>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             CoreDSO coreDSO = ClientServerConnection.Instance.FindCoreDSO(typeof(WebServiceAction).FullName, "ActionName = ?", new object[]
             {
@@ -75,7 +75,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         /// Stored properties not already in the container are marked for deletion and added, so
         /// they are removed along with the action.
         /// </summary>
-        protected override void Delete()
+        protected internal override void Delete()
         {
             IDataServiceCollection collection = ClientServerConnection.Instance.FindCollection(typeof(WebServiceActionProperty), "WebServiceActionGUID = ?", new object[]
             {

@@ -23,7 +23,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         /// The link is refreshed from the parent on every validation, so a value set by hand is
         /// overwritten while a parent is present.
         /// </summary>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             // Without a WebServiceAction parent the link keeps whatever value it already has.
             if (Aggregate != null && Aggregate is WebServiceAction)

@@ -325,7 +325,7 @@ namespace TORLEVO.Enterprise.Common.Journal
         /// e.g. &lt;PrimaryObjectName a="1"/&gt; becomes &lt;PrimaryObjectName
         /// a="1"&gt;Door&lt;/PrimaryObjectName&gt;. Empty values leave the XML unchanged.
         /// </summary>
-        static string FixXml(string xml, string oname, string p, bool add)
+        internal static string FixXml(string xml, string oname, string p, bool add)
         {
             if (!string.IsNullOrWhiteSpace(p))
             {

@@ -467,23 +467,23 @@ namespace TORLEVO.Enterprise.Common.Services
             return DBName;
         }
 
-        protected override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, System.Collections.Hashtable noAuditDetailList, System.Collections.Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
+        protected internal override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, System.Collections.Hashtable noAuditDetailList, System.Collections.Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
         {
             auditObject.Remove("PrimaryObjectIdentity");
         }
 
-        protected override object[] ObjectAuditInfo(string messageType, PropertyChangedEventArgs[] args, System.Collections.Hashtable noAuditDetailList, System.Collections.Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit, object reserved)
+        protected internal override object[] ObjectAuditInfo(string messageType, PropertyChangedEventArgs[] args, System.Collections.Hashtable noAuditDetailList, System.Collections.Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit, object reserved)
         {
 
             return null;    // Do no audit on client application
         }
 
         #region Protected methods
-        protected override void Delete()
+        protected internal override void Delete()
         {
             throw new DataServiceException("UnifiedJournalNoDeletion", this.GetType());
         }
-        protected override void Validate()
+        protected internal override void Validate()
         {
             // Only allow changes to task related properties that are registered as fields.
             if (State == ObjectState.Created)

@@ -52,7 +52,7 @@ namespace TORLEVO.Enterprise.Common.Services
             set { this["OperatorID"] = value; }
         }
 
-        protected override void Validate()
+        protected internal override void Validate()
         {
             if (this.State == ObjectState.New)
             {
@@ -74,7 +74,7 @@ namespace TORLEVO.Enterprise.Common.Services
             }
         }
 
-        protected override object[] ObjectAuditInfo(string messageType, PropertyChangedEventArgs[] args, System.Collections.Hashtable noAuditDetailList, System.Collections.Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit, object reserved)
+        protected internal override object[] ObjectAuditInfo(string messageType, PropertyChangedEventArgs[] args, System.Collections.Hashtable noAuditDetailList, System.Collections.Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit, object reserved)
         {
             // Don't Audit AppServerOperatorPair deleted by AppServer generation process
             if ((this.Aggregate != null) &&

@@ -1374,7 +1374,7 @@ namespace TORLEVO.Enterprise.Common.Services
         {
             get
             {
-                return ClientServerConnection.Instance.ClientInfo.ClientType != DataServiceClientType.DataServiceClientTypeLocal;
+                return ClientServerConnection.Instance.ClientInfo.ClientType != ClientType.LocalServerProcess;
             }
         }
 

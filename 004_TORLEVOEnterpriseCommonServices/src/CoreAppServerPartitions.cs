@@ -332,7 +332,7 @@ namespace TORLEVO.Enterprise.Common.Services
             }
         }
 
-        protected override void Validate()
+        protected internal override void Validate()
         {
             if (this.State == ObjectState.New)
             {
@@ -396,7 +396,7 @@ namespace TORLEVO.Enterprise.Common.Services
             }
         }   
     
-        protected override void Delete()
+        protected internal override void Delete()
         {
             // check that we aren't the last AppserverPartition - this is not allowed as each server has 
             // to have owned somehow, at least once
@@ -424,7 +424,7 @@ namespace TORLEVO.Enterprise.Common.Services
             base.Delete();
         }
 
-        protected override object[] ObjectAuditInfo(string messageType, PropertyChangedEventArgs[] args, System.Collections.Hashtable noAuditDetailList, System.Collections.Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit, object reserved)
+        protected internal override object[] ObjectAuditInfo(string messageType, PropertyChangedEventArgs[] args, System.Collections.Hashtable noAuditDetailList, System.Collections.Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit, object reserved)
         {
             if ((this.Aggregate != null) &&
                 (this.Aggregate.GetType() == typeof(CoreApplicationServer)) &&

@@ -751,7 +751,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// On initialize if there are no Partitions associated add a Partition for the AppServer
         /// If there's only one Partition (default) assign it to the current AppServer
         /// </summary>
-        protected override void Initialize(bool loadAggregateCollection)
+        protected internal override void Initialize(bool loadAggregateCollection)
         {
             CollectionCriteria appServerCriteria = null;
             DataServiceCollection currentAppServersCollection = null;
@@ -872,7 +872,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// Check the following:
         /// Priorities are valid
         /// </summary>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             DataServiceCollection appServerCollection;
             // Get rid of any pre-existing LocalAppServer default partition
@@ -951,7 +951,7 @@ namespace TORLEVO.Enterprise.Common.Services
             base.Validate();
         }
 
-        protected override void Delete()
+        protected internal override void Delete()
         {
             // Dont allow deleting if it is the AppServer running
             CoreApplicationServer existingAppServer = ClientServerConnection.Instance.FindObject(ObjectKey, true) as CoreApplicationServer;

@@ -74,7 +74,7 @@ namespace TORLEVO.Enterprise.Common.Services
     /// <param name="auditProperties">The audit properties</param>
     /// <param name="enableFieldAudit">Determines if the field audit is enabled</param>
     /// <param name="enableNoDetailAudit">Determines if the no detail audit is enabled</param>
-    protected override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
+    protected internal override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
     {
       if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Creation)
       {

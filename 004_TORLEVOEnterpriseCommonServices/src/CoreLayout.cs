@@ -26,7 +26,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>
         /// Called when deleting an object.  Also deletes the pairs that reference this layout.
         /// </summary>
-        protected override void Delete()
+        protected internal override void Delete()
         {
             // Delete all the external application attachments
             DataServiceCollection extAppLayoutPairCollection = ClientServerConnection.Instance.FindCollection( typeof( CoreExternalApplicationLayoutPair ), "LayoutGUID = ?", this.GUID ) as DataServiceCollection;

@@ -101,7 +101,7 @@ namespace TORLEVO.Enterprise.Common.Services
     /// Initialize the object.
     /// </summary>
     /// <param name="loadAggregateCollection">if set to <c>true</c> [load aggregate collection].</param>
-    protected override void Initialize(bool loadAggregateCollection)
+    protected internal override void Initialize(bool loadAggregateCollection)
     {
       if (loadAggregateCollection && this.State == ObjectState.Added)
       {
@@ -124,7 +124,7 @@ namespace TORLEVO.Enterprise.Common.Services
     /// <summary>
     /// Validate the object.
     /// </summary>
-    protected override void Validate()
+    protected internal override void Validate()
     {
       if (this.Name != null && string.IsNullOrEmpty(this.Name.Trim()))
       {
@@ -147,7 +147,7 @@ namespace TORLEVO.Enterprise.Common.Services
     /// <summary>
     /// Delete the entity.
     /// </summary>
-    protected override void Delete()
+    protected internal override void Delete()
     {
       var layoutGroupLayouts = ClientServerConnection.Instance.FindCollection(typeof(CoreLayoutGroupPair), "LayoutGroupGuid = ?", this.GUID) as IDataServiceCollection;
       if (layoutGroupLayouts != null)

@@ -58,7 +58,7 @@ namespace TORLEVO.Enterprise.Common.Services
     /// <summary>
     /// Validate the object.
     /// </summary>
-    protected override void Validate()
+    protected internal override void Validate()
     {
       if (this.Aggregate != null)
       {
@@ -85,7 +85,7 @@ namespace TORLEVO.Enterprise.Common.Services
     /// <param name="auditProperties">The audit properties</param>
     /// <param name="enableFieldAudit">Determines if the field audit is enabled</param>
     /// <param name="enableNoDetailAudit">Determines if the no detail audit is enabled</param>
-    protected override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
+    protected internal override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
     {
       if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Creation)
       {

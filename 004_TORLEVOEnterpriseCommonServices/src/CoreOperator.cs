@@ -777,7 +777,7 @@ namespace TORLEVO.Enterprise.Common.Services
         }
 		
         /// <inheritdoc/>
-        protected override void Initialize(bool loadAggregateCollection)
+        protected internal override void Initialize(bool loadAggregateCollection)
         {
             // Setup layout/roles.
             if (loadAggregateCollection && State == ObjectState.Existing)
@@ -839,7 +839,7 @@ namespace TORLEVO.Enterprise.Common.Services
         }
 
         /// <inheritdoc/>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             // A principal made only of whitespace is rejected.
             if ((WindowsPrincipal != null) && string.IsNullOrEmpty(WindowsPrincipal.Trim()))
@@ -985,7 +985,7 @@ namespace TORLEVO.Enterprise.Common.Services
         }
 
         /// <inheritdoc/>
-        protected override void Delete()
+        protected internal override void Delete()
         {
             // Mark the operator's role pairs for delete
             IDataServiceCollection dsc = ClientServerConnection.Instance.FindCollection(typeof(CoreOperatorRolePair), "OperatorGuid = ?", new object[] { this.GUID }) as IDataServiceCollection;

@@ -78,7 +78,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>
         /// This method is called to validate the DataService object
         /// </summary>        
-        protected override void Validate()
+        protected internal override void Validate()
         {
             if (Aggregate != null)
             {
@@ -96,7 +96,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <param name="auditProperties">List of properties to be audited</param>
         /// <param name="enableFieldAudit">Flag indicating whether or not to audit specific fields</param>
         /// <param name="enableNoDetailAudit">Flag indicating whether or not to audit fields that don't have audit details</param>
-        protected override void ObjectAuditInfo(CoreDSO auditObject,
+        protected internal override void ObjectAuditInfo(CoreDSO auditObject,
             LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs[] args,
             Hashtable noAuditDetailList,
             Hashtable auditProperties,

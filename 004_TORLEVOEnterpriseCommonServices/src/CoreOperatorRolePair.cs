@@ -8,7 +8,6 @@ using System.Runtime.Serialization;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
-using LanneDex.CrossFire.Common.Extensions.Service.Enterprise.Core;
 
 namespace TORLEVO.Enterprise.Common.Services
 {
@@ -91,7 +90,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>
         /// This method is called to validate the DataService object
         /// </summary>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             // if the aggregator for this object is a role or an operator, then make sure that we've populated in the GUID
             if (Aggregate != null)
@@ -119,7 +118,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <param name="auditProperties">List of properties to be audited</param>
         /// <param name="enableFieldAudit">Flag indicating whether or not to audit specific fields</param>
         /// <param name="enableNoDetailAudit">Flag indicating whether or not to audit fields that don't have audit details</param>
-        protected override void ObjectAuditInfo(CoreDSO auditObject,
+        protected internal override void ObjectAuditInfo(CoreDSO auditObject,
             LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs[] args,
             Hashtable noAuditDetailList,
             Hashtable auditProperties,
@@ -148,7 +147,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// Overrides the delete method, and refuses to delete a link to the
         /// administrator role when fewer than 2 such links remain
         /// </summary>
-        protected override void Delete()
+        protected internal override void Delete()
         {
             if (object.Equals(RoleGuid, CoreRole.AdministratorRoleGuid))
             {

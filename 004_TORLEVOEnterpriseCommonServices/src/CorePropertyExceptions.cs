@@ -154,7 +154,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>
         /// Initializes the validation process
         /// </summary>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             if (Aggregate != null)
             {
@@ -166,7 +166,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>
         /// Overridden to define a custom object audit message
         /// </summary>
-        protected override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
+        protected internal override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
         {
             if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Add)
             {

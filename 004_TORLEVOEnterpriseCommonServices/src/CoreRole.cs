@@ -377,7 +377,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// Enables an aggregate collection to be decrypted and automatically loaded.
         /// </summary>
         /// <param name="loadAggregateCollection">If true, loads aggregate collection</param>
-        protected override void Initialize(bool loadAggregateCollection)
+        protected internal override void Initialize(bool loadAggregateCollection)
         {
             if (loadAggregateCollection && State == ObjectState.Saved)
             {
@@ -442,7 +442,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>
         /// Check required fields
         /// </summary>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             // Don't validate name if it is not being set on the object
             if (Name != null && string.IsNullOrEmpty(Name.Trim()))
@@ -464,7 +464,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>
         /// Marks the operator role pairs of this role for deletion
         /// </summary>
-        protected override void Delete()
+        protected internal override void Delete()
         {
             IDataServiceCollection oplObjects = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance
                 .FindCollection(typeof(CoreOperatorRolePair), "RoleGuid = ?", GUID) as IDataServiceCollection;

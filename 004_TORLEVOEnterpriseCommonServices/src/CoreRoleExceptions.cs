@@ -232,7 +232,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>
         /// Overridden to define a custom object audit message
         /// </summary>
-        protected override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
+        protected internal override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
         {
             if (Aggregate != null && Aggregate.MarkForDeletion)
                 return;
@@ -305,7 +305,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>
         /// Validate all properties on this object before the object is saved.  
         /// </summary>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             if (Aggregate != null)
             {

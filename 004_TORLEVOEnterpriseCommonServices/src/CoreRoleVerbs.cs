@@ -84,7 +84,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>
         /// Inherits RoleGUID from CoreRole aggregate. 
         /// </summary>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             if (Aggregate != null)
             {
@@ -96,7 +96,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>
         /// Generate audit message for database object.
         /// </summary>
-        protected override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
+        protected internal override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
         {
             if (Aggregate != null && Aggregate.MarkForDeletion)
             {

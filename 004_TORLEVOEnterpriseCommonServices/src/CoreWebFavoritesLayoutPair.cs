@@ -80,7 +80,7 @@ namespace TORLEVO.Enterprise.Common.Services
             set { this["LayoutGUID"] = value; }
         }
 
-        protected override void Validate()
+        protected internal override void Validate()
         {
             if (!MarkForDeletion)
                 if (ClientServerConnection.Instance.FindCoreDSO(typeof(CoreWebFavoritesLayoutPair).FullName, "Url = ? AND LayoutGUID = ?", new object[] { Url, LayoutGUID }, false) is CoreDSO)
@@ -88,7 +88,7 @@ namespace TORLEVO.Enterprise.Common.Services
             base.Validate();
         }
 
-        protected override void ObjectAuditInfo(CoreDSO auditObject, LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs[] args, System.Collections.Hashtable noAuditDetailList, System.Collections.Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
+        protected internal override void ObjectAuditInfo(CoreDSO auditObject, LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs[] args, System.Collections.Hashtable noAuditDetailList, System.Collections.Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
         {
             //If Edit operation, make it WebPageWidget Edit
             if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Edit)

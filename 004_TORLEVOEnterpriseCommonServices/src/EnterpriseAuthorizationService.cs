@@ -16,7 +16,7 @@ namespace TORLEVO.Enterprise.Common.Services
         private static List<string> _operatorTypes = null;
         private static Guid _serviceOperatorGuid;
         private static ILicenseProvider _licenseProvider;
-        private static ISignature _signatureAuthority = new QuickSignature();
+        private static LanneDex.CrossFire.Common.Shared.ISignature _signatureAuthority = new LanneDex.CrossFire.Common.Shared.QuickSignature();
         #endregion        
 
         #region Definition
@@ -183,7 +183,7 @@ namespace TORLEVO.Enterprise.Common.Services
             }
         }
 
-        public static ISignature CurrentDataSignatureProvider
+        public static LanneDex.CrossFire.Common.Shared.ISignature CurrentDataSignatureProvider
         {
             get
             {

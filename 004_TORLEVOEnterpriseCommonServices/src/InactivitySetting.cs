@@ -159,7 +159,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>
         /// Initialize method for the object
         /// </summary>
-        protected override void Initialize(bool loadAggregateCollection)
+        protected internal override void Initialize(bool loadAggregateCollection)
         {
             base.Initialize(loadAggregateCollection);
         }
@@ -167,7 +167,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>
         /// Called when validating the object before saving.
         /// </summary>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             base.Validate();
         }
@@ -175,7 +175,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>
         /// Called when deleting the object
         /// </summary>
-        protected override void Delete()
+        protected internal override void Delete()
         {
             base.Delete();
         }

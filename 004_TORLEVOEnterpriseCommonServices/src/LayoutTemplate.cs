@@ -138,7 +138,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// This method invokes the post logic for initialization after a persistent object is fetched from the server to the client
         /// </summary>
         /// <param name="loadAggregateCollection"></param>
-        protected override void Initialize(Boolean loadAggregateCollection)
+        protected internal override void Initialize(Boolean loadAggregateCollection)
         {
             //Get related objects from relation Map
             if (loadAggregateCollection)

@@ -78,7 +78,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// This method invokes the logic required to be executed during the validation phase
         /// of object persistence
         /// </summary>
-        protected override void Validate()
+        protected internal override void Validate()
         {
             if (Aggregate is LayoutTemplate)
             {

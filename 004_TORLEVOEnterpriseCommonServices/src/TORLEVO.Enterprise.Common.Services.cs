@@ -48,13 +48,13 @@ namespace TORLEVO.Enterprise.Common.Services {
             }
         }
         
-        protected override void Validate() {
+        protected internal override void Validate() {
             if ((this.Aggregate != null)) {
                 this.RoleGUID = ((System.Guid)(this.Aggregate.Property["Guid"]));
             }
         }
         
-        protected override void ObjectAuditInfo(LanneDex.CrossFire.Common.DataServiceLayer.CoreDSO auditObject, LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs[] args, System.Collections.Hashtable noAuditDetailList, System.Collections.Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit) {
+        protected internal override void ObjectAuditInfo(LanneDex.CrossFire.Common.DataServiceLayer.CoreDSO auditObject, LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs[] args, System.Collections.Hashtable noAuditDetailList, System.Collections.Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit) {
             if ((((LanneDex.CrossFire.Common.DataServiceLayer.ObjectEditOperation)(auditObject["EditOperation"])) == LanneDex.CrossFire.Common.DataServiceLayer.ObjectEditOperation.Add)) {
                 auditObject["EditOperation"] = LanneDex.CrossFire.Common.DataServiceLayer.ObjectEditOperation.AddLayoutRoleRelationship;
             }
