@@ -218,7 +218,7 @@ namespace Ralvaria.Utilities
         private static string BuildUpsertSql(cDb db, bool insertOnly)
         {
             // SQLITE: INSERT OR IGNORE skips on conflict (no overwrite); ON CONFLICT DO UPDATE overwrites (needs SQLite 3.24+)
-            if (db.GetDBType() == cDb.DBTYPE.SQLITE)
+            if (db.GetDBType() == DB_TYPES.SQLITE)
             {
                 if (insertOnly)
                     return "INSERT OR IGNORE INTO settings (name, value, updated_at) VALUES (@setting_name, @setting_value, @now_dt);";
