@@ -491,6 +491,9 @@ namespace INTELLEXAPILib
 	[ComImport()]
 	public class VelnerioTextClass : IVelnerioText, VelnerioText, _IVelnerioTextEvents_Event
 	{
+	    public virtual extern event _IVelnerioTextEvents_CameraSelChangedEventHandler CameraSelChanged;
+	    public virtual extern event _IVelnerioTextEvents_TextDisplayDblClkEventHandler TextDisplayDblClk;
+	    public virtual extern event _IVelnerioTextEvents_TextStreamSelChangedEventHandler TextStreamSelChanged;
 		/// <summary>
 		/// Method Create
 		/// </summary>

@@ -18,6 +18,12 @@ namespace INTELLEXAPILib
     [ComImport]
     public class VELNERIORemoteAxClass : INTLXRemoteAx3, VELNERIORemoteAx, _INTLXRemoteEvents_Event, INTLXRemoteAx2
     {
+        public virtual extern event _INTLXRemoteEvents_OnFileSegmentEventEventHandler OnFileSegmentEvent;
+        public virtual extern event _INTLXRemoteEvents_OnGetAlarmEventEventHandler OnGetAlarmEvent;
+        public virtual extern event _INTLXRemoteEvents_OnGetStatusEventEventHandler OnGetStatusEvent;
+        public virtual extern event _INTLXRemoteEvents_OnGetUnitInfoEventEventHandler OnGetUnitInfoEvent;
+        public virtual extern event _INTLXRemoteEvents_OnGetVideoEventEventHandler OnGetVideoEvent;
+        public virtual extern event _INTLXRemoteEvents_OnTimeSyncEventEventHandler OnTimeSyncEvent;
         /// <summary>
         /// Each DispId must match the member's dispatch ID in the control's type library.
         /// Late-bound callers use that ID, so renumbering or reusing one sends calls to a different

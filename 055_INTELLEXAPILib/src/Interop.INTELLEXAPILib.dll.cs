@@ -89,6 +89,12 @@ namespace INTELLEXAPILib
     [ComSourceInterfaces(typeof(_INTLXRemoteEvents))]
     [ClassInterface(ClassInterfaceType.None)]
     public class VELNERIORemoteClass : INTLXRemote3, VELNERIORemote, _INTLXRemoteEvents_Event, INTLXRemote2 {
+        public virtual extern event _INTLXRemoteEvents_OnFileSegmentEventEventHandler OnFileSegmentEvent;
+        public virtual extern event _INTLXRemoteEvents_OnGetAlarmEventEventHandler OnGetAlarmEvent;
+        public virtual extern event _INTLXRemoteEvents_OnGetStatusEventEventHandler OnGetStatusEvent;
+        public virtual extern event _INTLXRemoteEvents_OnGetUnitInfoEventEventHandler OnGetUnitInfoEvent;
+        public virtual extern event _INTLXRemoteEvents_OnGetVideoEventEventHandler OnGetVideoEvent;
+        public virtual extern event _INTLXRemoteEvents_OnTimeSyncEventEventHandler OnTimeSyncEvent;
         /// <summary>
         /// The order of these declarations and their DispIds must match the type library. Changing
         /// either makes calls reach the wrong COM member. Connect returns the session ID that every

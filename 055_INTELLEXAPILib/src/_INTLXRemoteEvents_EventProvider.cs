@@ -461,7 +461,13 @@ internal sealed partial class _INTLXRemoteEvents_EventProvider : _INTLXRemoteEve
 	{
 		// Runs Finalize now, then suppresses finalization so the garbage collector does not run it
 		// a second time.
-		Finalize();
+		// Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+		lock (this) if (m_ConnectionPoint != null)
+		{
+		    foreach (_INTLXRemoteEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+		    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+		    m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+		}
 		GC.SuppressFinalize(this);
 	}
 }

@@ -250,7 +250,13 @@ internal sealed partial class _IVelnerioTextEvents_EventProvider : _IVelnerioTex
 	public void Dispose()
 	{
 		// Runs Finalize now, then suppresses finalization so it is not run twice.
-		Finalize();
+		// Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+		lock (this) if (m_ConnectionPoint != null)
+		{
+		    foreach (_IVelnerioTextEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+		    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+		    m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+		}
 		GC.SuppressFinalize(this);
 	}
 }
