@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using TORLEVO.Enterprise.Common.EventManagement;
+using TORLEVO.Enterprise.Common.Journal;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    public class JournalFormatTests
+    {
+        [Fact]
+        public void RejectedLoginMessageIsFormattedFromItsStoredXml()
+        {
+            var format = new OperatorLoginFormat2(@"CORP\bob", "AdminWorkstation");
+
+            var text = JournalLogBase.FormatXmlMessage(format.XmlMessage, null, null, null, null);
+
+            Assert.Equal(@"Unauthorized access by account 'CORP\bob' using 'AdminWorkstation' was rejected.", text);
+        }
+
+        [Fact]
+        public void ObjectNamesAreFilledIntoTheEmptyNodesOfTheMessage()
+        {
+            var operatorDso = new CoreDSO();
+            var workstationDso = new CoreDSO();
+            var format = new OperatorLoginFormat1(operatorDso, workstationDso, JournalLogOperatorLoginCode.LoggedIn, "Monitor");
+
+            var text = JournalLogBase.FormatXmlMessage(format.XmlMessage, "bob", "WS-7", null, null);
+
+            Assert.StartsWith("Operator 'bob' ", text);
+            Assert.EndsWith(" 'WS-7' using Monitor.", text);
+        }
+
+        [Fact]
+        public void MessageWithTheWrongNumberOfItemsIsRefused()
+        {
+            var format = new OperatorLoginFormat2();
+
+            Assert.Throws<ArgumentException>(() => format.BuildJournalMessage(null, new List<object> { "only one" }));
+        }
+
+        [Fact]
+        public void TransportsWrittenToABackupFileAreReadBackInOrder()
+        {
+            var first = JournalTransport.CreateJournalTransport(typeof(JournalOperatorLogin), new OperatorLoginFormat2("a", "App"));
+            var second = JournalTransport.CreateJournalTransport(typeof(JournalOperatorLogin), new OperatorLoginFormat2("b", "App"));
+            var stream = new MemoryStream();
+            var writer = new BinaryWriter(stream);
+            first.Serialize(writer);
+            second.Serialize(writer);
+            writer.Flush();
+            stream.Position = 0;
+            var reader = new BinaryReader(stream);
+
+            var read = new List<JournalTransport>();
+            CoreDSO record;
+            while ((record = JournalTransport.Deserialize(reader)) != null)
+                read.Add(new JournalTransport(record));
+
+            Assert.Equal(2, read.Count);
+            Assert.Equal(typeof(JournalOperatorLogin).FullName, read[0].MessageType);
+            Assert.Equal(second.FixJournalXmlMessage, read[1].FixJournalXmlMessage);
+        }
+
+        [Fact]
+        public void OnlyEventArgsMarkedAsPriorityNotificationsArePriority()
+        {
+            Assert.True(new ClientToClientArgs().IsPriority());
+            Assert.False(new ClientArgBase().IsPriority());
+        }
+    }
+}
