@@ -6,7 +6,7 @@ namespace LanneDex.CrossFire.Common.Core
 	/// Enumeration that describes caller locations
 	/// </summary>
 	[Flags]
-	public enum CallerTypes
+	public enum CallerTypes : long
 	{
 		/// <summary>
 		/// unknow - not defined enough to make a determination
@@ -36,6 +36,41 @@ namespace LanneDex.CrossFire.Common.Core
 		/// <summary>
 		/// Allow caching of server methods - (Security Cache)
 		/// </summary>
-		ApplicationServer = 0x10
-	}
+		ApplicationServer = 0x10,
+
+		/// <summary>
+		/// Any - the same as All: any caller
+		/// </summary>
+		Any = All,
+        // members used by callers across the parts, added after the original ones
+        CoreServices = 0x20,
+        NetTcpAppServerClient = 0x40,
+        ExternalServices = 0x80,
+        SAS = 0x100,
+        MAS = 0x200,
+        Internal = 0x400,
+        External = 0x800,
+        Service = 0x1000,
+        CrossFireWebServices = 0x2000,
+        Certificate = 0x4000,
+        Server = 0x8000,
+        MODULE_PROCESS = 0x10000,
+        Standalone = 0x20000,
+        Client = 0x40000,
+        CallerType_Client = 0x80000,
+        Clients = 0x100000,
+        StationServer = 0x200000,
+        SystemManagementComponent = 0x400000,
+        ITLayerOnly = 0x800000,
+        ClientOrServiceAccount = 0x1000000,
+        SatelliteServers = 0x2000000,
+        ServiceOperator = 0x4000000,
+        ClientOrDataServer = 0x8000000,
+        LocalSystem = 0x10000000,
+        LocalAdmin = 0x20000000,
+        AppServer = 0x40000000,
+        Pedestal = 0x80000000,
+        ClientOnly = 0x100000000,
+        WCFWeb = 0x200000000,
+    }
 }

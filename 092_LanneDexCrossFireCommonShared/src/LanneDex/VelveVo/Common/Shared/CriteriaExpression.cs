@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using LanneDex.VelveVo.Common.Shared.Properties;
-using LanneDex.VelveVo.Common.Core;
+using LanneDex.CrossFire.Common.Shared.Properties;
+using LanneDex.CrossFire.Common.Core;
 
-namespace LanneDex.VelveVo.Common.Shared
+namespace LanneDex.CrossFire.Common.Shared
 {
     /// <summary>
     /// A single filter term, a "(" group opener or a ")" group closer in a query. The where clause

@@ -1,7 +1,7 @@
 using System;
-using LanneDex.VelveVo.Common.Shared.Properties;
+using LanneDex.CrossFire.Common.Shared.Properties;
 
-namespace LanneDex.VelveVo.Common.Shared
+namespace LanneDex.CrossFire.Common.Shared
 {
     /// <summary>
     /// Designates time range

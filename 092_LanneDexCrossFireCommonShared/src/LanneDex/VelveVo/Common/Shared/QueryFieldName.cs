@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace LanneDex.VelveVo.Common.Shared
+namespace LanneDex.CrossFire.Common.Shared
 {
     /// <summary>
     /// Holds a field name used as an operand, so an expression compares against another field

@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
-using LanneDex.VelveVo.Common.Core;
+using LanneDex.CrossFire.Common.Core;
 
-namespace LanneDex.VelveVo.Common.Shared
+namespace LanneDex.CrossFire.Common.Shared
 {
     /// <summary>
     /// Key that identifies a stored object, or a whole type of objects, in a query. QueryType

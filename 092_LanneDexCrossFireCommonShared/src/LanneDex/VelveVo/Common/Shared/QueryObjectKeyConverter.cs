@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace LanneDex.VelveVo.Common.Shared
+namespace LanneDex.CrossFire.Common.Shared
 {
     /// <summary>
     /// Converts between QueryObjectKey and Guid or string. Converting from a Guid creates a GUID

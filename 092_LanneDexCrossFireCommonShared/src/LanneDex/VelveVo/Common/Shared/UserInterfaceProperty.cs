@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace LanneDex.VelveVo.Common.Shared
+namespace LanneDex.CrossFire.Common.Shared
 {
     /// <summary>
     /// Attribute that tells the user interface which control edits a property and which property of

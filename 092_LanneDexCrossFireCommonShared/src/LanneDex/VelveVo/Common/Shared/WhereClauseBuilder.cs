@@ -6,12 +6,9 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Text;
 using System.Reflection;
-using LanneDex.VelveVo.Common.CoreI;
-using LanneDex.VelveVo.Common.DataContracts;
-using LanneDex.VelveVo.Common.ServicesI;
-using LanneDex.VelveVo.Common.ValueAdapters;
+using LanneDex.CrossFire.Common.Core;
 
-namespace LanneDex.VelveVo.Common.Shared
+namespace LanneDex.CrossFire.Common.Shared
 {
 	/// <summary>
 	/// Utilities for using VelveVo classes in WCF projects. The methods work with start of the line for where clause placed in first argument, end of line to the server and the list of difference arguments. 

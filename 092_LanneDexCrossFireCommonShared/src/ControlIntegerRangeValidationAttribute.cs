@@ -1,0 +1,40 @@
+using System;
+
+namespace LanneDex.CrossFire.Common.Shared
+{
+    /// <summary>
+    /// The range, bounds included, that an integer property's editing control accepts.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false, Inherited = true)]
+    public sealed class ControlIntegerRangeValidationAttribute : Attribute
+    {
+        private readonly long _minimum;
+        private readonly long _maximum;
+
+        public ControlIntegerRangeValidationAttribute()
+            : this(int.MinValue, int.MaxValue)
+        {
+        }
+
+        public ControlIntegerRangeValidationAttribute(long minimum)
+            : this(minimum, int.MaxValue)
+        {
+        }
+
+        public ControlIntegerRangeValidationAttribute(long minValue, long maxValue)
+        {
+            _minimum = minValue;
+            _maximum = maxValue;
+        }
+
+        public long Minimum
+        {
+            get { return _minimum; }
+        }
+
+        public long Maximum
+        {
+            get { return _maximum; }
+        }
+    }
+}
