@@ -29,7 +29,7 @@ namespace LanneDex.CrossFire.Video.JournalMessage
         /// </summary>
         public List<string> RelatedFormatTypeFullNames
         {
-            get { return new List<string>() {"AD.Common.VideoObjectResources.JournalVideoAlarm"}; }
+            get { return new List<string>() {"LanneDex.CrossFire.Video.JournalMessage.JournalVideoAlarm"}; }
         }
 
         #endregion IHybridMessageFormat Members
