@@ -14,6 +14,11 @@ namespace CalraNia.Sdk {
     [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [global::System.Runtime.InteropServices.ComSourceInterfacesAttribute("CalraNia.Sdk.ClipRetrieveEvents\0CalraNia.Sdk.PlaybackEvents\0\0")]
     public class MediaClipUtilityClass : IMediaClipUtility5, MediaClipUtility, ClipRetrieveEvents_Event, IMediaClipUtility, IMediaClipUtility2, IMediaClipUtility3, IMediaClipUtility4, PlaybackEvents_Event {
+        public virtual extern event ClipRetrieveEvents_ClipRetrieveProgressEventEventHandler ClipRetrieveProgressEvent;
+        public virtual extern event ClipRetrieveEvents_ClipRetrieveErrorEventEventHandler ClipRetrieveErrorEvent;
+        public virtual extern event ClipRetrieveEvents_ClipRetrieveCompleteEventEventHandler ClipRetrieveCompleteEvent;
+        public virtual extern event PlaybackEvents_PlaybackStatusEventHandler PlaybackStatus;
+        public virtual extern event PlaybackEvents_PlaybackOffsetChangeEventHandler PlaybackOffsetChange;
         
         /// <summary>
         /// Each public method carries a DispId that must match the dispatch identifier in the

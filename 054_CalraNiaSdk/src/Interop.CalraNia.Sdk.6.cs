@@ -116,7 +116,13 @@ namespace CalraNia.Sdk
         {
             // The finalizer body is invoked directly here, so SuppressFinalize keeps the GC from
             // invoking it a second time.
-            Finalize();
+            // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+            lock (this) if (m_ConnectionPoint != null)
+            {
+                foreach (OverlayEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+            }
             System.GC.SuppressFinalize(this);
         }
         private System.WeakReference m_wkConnectionPointContainer;
@@ -276,7 +282,13 @@ namespace CalraNia.Sdk
         }
         public void Dispose()
         {
-            Finalize();
+            // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+            lock (this) if (m_ConnectionPoint != null)
+            {
+                foreach (VideoControlEvents2_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+            }
             System.GC.SuppressFinalize(this);
         }
         private System.WeakReference m_wkConnectionPointContainer;
@@ -363,7 +375,13 @@ namespace CalraNia.Sdk
         }
         public void Dispose()
         {
-            Finalize();
+            // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+            lock (this) if (m_ConnectionPoint != null)
+            {
+                foreach (VideoControlEvents3_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+            }
             System.GC.SuppressFinalize(this);
         }
         private System.WeakReference m_wkConnectionPointContainer;
@@ -450,7 +468,13 @@ namespace CalraNia.Sdk
         }
         public void Dispose()
         {
-            Finalize();
+            // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+            lock (this) if (m_ConnectionPoint != null)
+            {
+                foreach (IMediaDecompressProgressEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+            }
             System.GC.SuppressFinalize(this);
         }
         private System.WeakReference m_wkConnectionPointContainer;
@@ -537,7 +561,13 @@ namespace CalraNia.Sdk
         }
         public void Dispose()
         {
-            Finalize();
+            // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+            lock (this) if (m_ConnectionPoint != null)
+            {
+                foreach (DeviceDiscoveryEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+            }
             System.GC.SuppressFinalize(this);
         }
         private System.WeakReference m_wkConnectionPointContainer;
@@ -573,7 +603,13 @@ namespace CalraNia.Sdk
         {
             // The finalizer body is invoked directly, and SuppressFinalize then keeps the GC from
             // invoking it again.
-            Finalize();
+            // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+            lock (this) if (m_ConnectionPoint != null)
+            {
+                foreach (_IFrameProviderEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+            }
             System.GC.SuppressFinalize(this);
         }
         private System.WeakReference m_wkConnectionPointContainer;

@@ -356,6 +356,7 @@ namespace CalraNia.Sdk
     [Guid("B9075F1E-8C76-412F-81FB-ADDD1472E2B4"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate), ComSourceInterfaces("CalraNia.Sdk.DeviceDiscoveryEvents\0\0"), ComImport]
     public class DeviceDiscoveryClass : IDeviceDiscovery, DeviceDiscovery, DeviceDiscoveryEvents_Event
     {
+        public virtual extern event DeviceDiscoveryEvents_OnDeviceDiscoveredEventHandler OnDeviceDiscovered;
         /// <summary>
         /// The filter array is marshalled as a SAFEARRAY of IDispatch pointers, so each element
         /// must be a COM object that implements IDiscoveryFilter. DiscoveryId is the handle that

@@ -10,7 +10,7 @@ namespace CalraNia.Sdk
     /// Exposes the SDK's streaming connection point as .NET events. Each handler added gets its own
     /// sink helper and its own Advise cookie, so subscriptions are tracked per delegate.
     /// </summary>
-    internal sealed class StreamingEvents_EventProvider : StreamingEvents_Event, IDisposable
+    internal sealed partial class StreamingEvents_EventProvider : StreamingEvents_Event, IDisposable
     {
         /// <summary>
         /// Held weakly so this provider does not keep the SDK object alive. Target is read only in
@@ -345,7 +345,13 @@ namespace CalraNia.Sdk
         }
         #region IDisposable members
         public void Dispose() {
-		        Finalize();
+		        // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+		        lock (this) if (m_ConnectionPoint != null)
+		        {
+		            foreach (StreamingEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+		            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+		            m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+		        }
 		        System.GC.SuppressFinalize(this);
 	    }
         #endregion
@@ -355,7 +361,7 @@ namespace CalraNia.Sdk
     /// Playback counterpart of the streaming provider, with the same lazy lookup, one sink per
     /// handler, and release after the last remove.
     /// </summary>
-    internal sealed class PlaybackEvents_EventProvider : PlaybackEvents_Event, IDisposable
+    internal sealed partial class PlaybackEvents_EventProvider : PlaybackEvents_Event, IDisposable
     {
         private WeakReference m_wkConnectionPointContainer;
         private ArrayList m_aEventSinkHelpers;
@@ -517,7 +523,13 @@ namespace CalraNia.Sdk
         }
         #region IDisposable members
         public void Dispose() {
-		        Finalize();
+		        // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+		        lock (this) if (m_ConnectionPoint != null)
+		        {
+		            foreach (PlaybackEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+		            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+		            m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+		        }
 		        System.GC.SuppressFinalize(this);
 	    }
         #endregion
@@ -527,7 +539,7 @@ namespace CalraNia.Sdk
     /// Provider for the second playback source interface. Its connection point and sink list are
     /// separate from PlaybackEvents_EventProvider's.
     /// </summary>
-    internal sealed class PlaybackEvents2_EventProvider : PlaybackEvents2_Event, IDisposable
+    internal sealed partial class PlaybackEvents2_EventProvider : PlaybackEvents2_Event, IDisposable
     {
         private WeakReference m_wkConnectionPointContainer;
         private ArrayList m_aEventSinkHelpers;
@@ -622,7 +634,13 @@ namespace CalraNia.Sdk
         }
         #region IDisposable members
         public void Dispose() {
-		        Finalize();
+		        // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+		        lock (this) if (m_ConnectionPoint != null)
+		        {
+		            foreach (PlaybackEvents2_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+		            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+		            m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+		        }
 		        System.GC.SuppressFinalize(this);
 	    }
         #endregion
@@ -631,7 +649,7 @@ namespace CalraNia.Sdk
     /// <summary>
     /// Provider for camera control session events, using the same per-handler connection scheme.
     /// </summary>
-    internal sealed class VideoPtzEvents_EventProvider : VideoPtzEvents_Event, IDisposable
+    internal sealed partial class VideoPtzEvents_EventProvider : VideoPtzEvents_Event, IDisposable
     {
         private WeakReference m_wkConnectionPointContainer;
         private ArrayList m_aEventSinkHelpers;
@@ -724,7 +742,13 @@ namespace CalraNia.Sdk
         }
         #region IDisposable members
         public void Dispose() {
-		        Finalize();
+		        // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+		        lock (this) if (m_ConnectionPoint != null)
+		        {
+		            foreach (VideoPtzEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+		            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+		            m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+		        }
 		        System.GC.SuppressFinalize(this);
 	    }
         #endregion
@@ -734,7 +758,7 @@ namespace CalraNia.Sdk
     /// Provider for preset-run events on the second PTZ source interface. It keeps its own
     /// connection point apart from VideoPtzEvents_EventProvider.
     /// </summary>
-    internal sealed class VideoPtzEvents2_EventProvider : VideoPtzEvents2_Event, IDisposable
+    internal sealed partial class VideoPtzEvents2_EventProvider : VideoPtzEvents2_Event, IDisposable
     {
         private WeakReference m_wkConnectionPointContainer;
         private ArrayList m_aEventSinkHelpers;
@@ -827,7 +851,13 @@ namespace CalraNia.Sdk
         }
         #region IDisposable members
         public void Dispose() {
-		        Finalize();
+		        // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+		        lock (this) if (m_ConnectionPoint != null)
+		        {
+		            foreach (VideoPtzEvents2_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+		            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+		            m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+		        }
 		        System.GC.SuppressFinalize(this);
 	    }
         #endregion

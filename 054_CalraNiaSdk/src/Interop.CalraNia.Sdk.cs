@@ -282,7 +282,13 @@ namespace CalraNia.Sdk
 
         public void Dispose()
         {
-            this.Finalize();
+            // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+            lock (this) if (m_ConnectionPoint != null)
+            {
+                foreach (MediaSearchEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+            }
             // Once cleanup has run, this keeps the finalizer from running it again at collection.
             GC.SuppressFinalize(this);
         }
@@ -374,7 +380,13 @@ namespace CalraNia.Sdk
 
         public void Dispose()
         {
-            this.Finalize();
+            // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+            lock (this) if (m_ConnectionPoint != null)
+            {
+                foreach (MediaSearchEvents2_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+            }
             GC.SuppressFinalize(this);
         }
     }
@@ -464,7 +476,13 @@ namespace CalraNia.Sdk
 
         public void Dispose()
         {
-            this.Finalize();
+            // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
+            lock (this) if (m_ConnectionPoint != null)
+            {
+                foreach (PtzEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null; m_aEventSinkHelpers = null;
+            }
             GC.SuppressFinalize(this);
         }
     }

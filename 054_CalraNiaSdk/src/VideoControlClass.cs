@@ -18,6 +18,43 @@ namespace CalraNia.Sdk
 	[ComImport]
 	public class VideoControlClass : IVideoControl9, VideoControl, VideoControlEvents_Event, IVideoControl, IOverlay, IOverlay2, IOverlay3, IOverlay4, IOverlay5, IStreaming, IPlayback, IPlayback2, IPlayback3, IPlayback4, IVideoPtz, Recorders.IVideoPtz2, IStreamingPlayback, IExternalInteraction, IVideoControl2, IVideoControl3, IVideoControl4, IVideoControl5, IVideoControl6, IVideoControl7, IVideoControl8, StreamingEvents_Event, PlaybackEvents_Event, PlaybackEvents2_Event, VideoPtzEvents_Event, VideoPtzEvents2_Event, VideoPtzEvents3_Event, ObjectTrackingEvents_Event, ExternalVideoPtzEvents_Event, OverlayEvents_Event, VideoControlEvents2_Event, VideoControlEvents3_Event, IMediaDecompressProgressEvents_Event
 	{
+	    public virtual extern event OverlayEvents_OnControlRightMouseClickEventHandler OnControlRightMouseClick;
+	    public virtual extern event VideoControlEvents2_MouseMoveEventHandler MouseMove;
+	    public virtual extern event VideoControlEvents2_PaneAudioStateChangeEventHandler PaneAudioStateChange;
+	    public virtual extern event VideoControlEvents3_DragActionEventHandler DragAction;
+	    public virtual extern event IMediaDecompressProgressEvents_MediaDecompressProgressEventHandler MediaDecompressProgress;
+	    public virtual extern event VideoControlEvents_LeftMouseClickEventHandler LeftMouseClick;
+	    public virtual extern event VideoControlEvents_RightMouseClickEventHandler RightMouseClick;
+	    public virtual extern event VideoControlEvents_DoubleMouseClickEventHandler DoubleMouseClick;
+	    public virtual extern event VideoControlEvents_OnCreatedEventHandler OnCreated;
+	    public virtual extern event VideoControlEvents_AudioNotificationEventEventHandler AudioNotificationEvent;
+	    public virtual extern event VideoControlEvents_MediaStateChangeEventHandler MediaStateChange;
+	    public virtual extern event VideoControlEvents_MediaPipelineErrorEventHandler MediaPipelineError;
+	    public virtual extern event VideoControlEvents_MediaConnectErrorEventHandler MediaConnectError;
+	    public virtual extern event VideoControlEvents_MediaConnectSuccessEventHandler MediaConnectSuccess;
+	    public virtual extern event VideoControlEvents_MediaConnectionLostEventHandler MediaConnectionLost;
+	    public virtual extern event VideoControlEvents_MediaPaneFeatureInfoEventHandler MediaPaneFeatureInfo;
+	    public virtual extern event VideoControlEvents_MouseWheelMoveEventHandler MouseWheelMove;
+	    public virtual extern event VideoControlEvents_SetFocusEventHandler SetFocus;
+	    public virtual extern event StreamingEvents_StreamingStartedEventHandler StreamingStarted;
+	    public virtual extern event StreamingEvents_StreamingStoppedEventHandler StreamingStopped;
+	    public virtual extern event StreamingEvents_StreamingStatusEventHandler StreamingStatus;
+	    public virtual extern event StreamingEvents_StreamingSelectionChangeEventHandler StreamingSelectionChange;
+	    public virtual extern event PlaybackEvents_PlaybackStatusEventHandler PlaybackStatus;
+	    public virtual extern event PlaybackEvents_PlaybackOffsetChangeEventHandler PlaybackOffsetChange;
+	    public virtual extern event PlaybackEvents2_PlaybackStatus2EventHandler PlaybackStatus2;
+	    public virtual extern event VideoPtzEvents_CameraControlSessionEventHandler CameraControlSession;
+	    public virtual extern event VideoPtzEvents2_DomePresetRunEventHandler DomePresetRun;
+	    public virtual extern event VideoPtzEvents3_CameraControlSessionExEventHandler CameraControlSessionEx;
+	    public virtual extern event ObjectTrackingEvents_ToggleObjectTrackingEventHandler ToggleObjectTracking;
+	    public virtual extern event ObjectTrackingEvents_ObjectTrackingPreviousCameraEventHandler ObjectTrackingPreviousCamera;
+	    public virtual extern event ObjectTrackingEvents_ObjectTrackingStartCameraEventHandler ObjectTrackingStartCamera;
+	    public virtual extern event ExternalVideoPtzEvents_ExternalCameraPtzBeginRequestEventHandler ExternalCameraPtzBeginRequest;
+	    public virtual extern event ExternalVideoPtzEvents_ExternalCameraControlActionEventHandler ExternalCameraControlAction;
+	    public virtual extern event ExternalVideoPtzEvents_AddVirtualPresetEventHandler AddVirtualPreset;
+	    public virtual extern event ExternalVideoPtzEvents_RemoveVirtualPresetEventHandler RemoveVirtualPreset;
+	    public virtual extern event ExternalVideoPtzEvents_UpdateVirtualPresetEventHandler UpdateVirtualPreset;
+	    public virtual extern event ExternalVideoPtzEvents_SetVirtualPresetEventHandler SetVirtualPreset;
 		/// <summary>
 		/// The DispId values are the dispatch identifiers the control uses for late-bound calls.
 		/// Each one must stay unique and match the control's type library, or script and IDispatch
