@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Runtime.Serialization;
-using Legacy_Utility;
 
 namespace Ralvaria.Models
 {

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Ralvaria.AppFramework;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -1563,6 +1562,15 @@ namespace Ralvaria.Models
             // SerializedJsonSettings never nests it inside its own output.
             this.json_settings = modSafeCasts.NullToString(dr["json_settings"], "");
 
+            LoadFromJsonSettings();
+        }
+
+        /// <summary>
+        /// Overlays the json_settings text onto the fields that carry JsonProperty. Fill calls it
+        /// after the columns are read; an import calls it after setting json_settings.
+        /// </summary>
+        public void LoadFromJsonSettings()
+        {
             // If we have any settings, deserialize them and pull them out
             if (!string.IsNullOrEmpty(this.json_settings))
             {

@@ -15,7 +15,7 @@ namespace Ralvaria.Models
 	/// occupancy row still loads, with null occupancy columns.
 	/// </summary>
 	[
-		ParentTableAttribute("users", "last_name ASC", "name"),
+		ParentTable("users", "last_name ASC", "name"),
 		JoinedTableAttribute(" LEFT JOIN user_occupancy on user_occupancy.id = users.id "),
 		DataContractAttribute()
 	]

@@ -11,7 +11,7 @@ namespace Ralvaria.Models
 	/// a user id or an activity show.
 	/// </summary>
 	[
-		ParentTableAttribute("user_occupancy", "current_zone_timestamp DESC", "name"),
+		ParentTable("user_occupancy", "current_zone_timestamp DESC", "name"),
 		DataContractAttribute()
 	]
 	public class UserLastZoneData : BaseData

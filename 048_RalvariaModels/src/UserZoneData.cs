@@ -8,7 +8,7 @@ namespace Ralvaria.Models
 	/// Grants a user a zone under a timezone; an empty sort string means no order is set.
 	/// </summary>
 	[
-		ParentTableAttribute("users_zones", "", "name"),
+		ParentTable("users_zones", "", "name"),
 		DataContractAttribute()
 	]
 	public class UserZoneData : BaseData

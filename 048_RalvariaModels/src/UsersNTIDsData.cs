@@ -8,7 +8,7 @@ namespace Ralvaria.Models
 	/// Network login of a user; one user may have several rows, read in creation order.
 	/// </summary>
 	[
-		ParentTableAttribute("users_ntids", "created_at ASC", "name"),
+		ParentTable("users_ntids", "created_at ASC", "name"),
 		DataContractAttribute()
 	]
 	public class UsersNTIDsData : BaseData

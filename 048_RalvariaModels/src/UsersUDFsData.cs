@@ -10,7 +10,7 @@ namespace Ralvaria.Models
 	/// One custom field value of one user, read in creation order.
 	/// </summary>
 	[
-		ParentTableAttribute("users_udfs", "created_at ASC", "name"),
+		ParentTable("users_udfs", "created_at ASC", "name"),
 		DataContractAttribute()
 	]
 	public class UsersUDFsData : BaseData

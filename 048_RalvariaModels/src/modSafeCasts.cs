@@ -142,6 +142,23 @@ namespace Ralvaria.Models
             return dt;
         }
 
+        /// <summary>
+        /// Like NullToBoolean, but a null or unconvertible value gives bDefault.
+        /// </summary>
+        public static bool NullToBool(object Value, bool bDefault)
+        {
+            if (Value == null || Information.IsDBNull(Value))
+                return bDefault;
+            try
+            {
+                return Conversions.ToBoolean(Value);
+            }
+            catch (Exception)
+            {
+                return bDefault;
+            }
+        }
+
         public static bool NullToBoolean(object Value)
         {
             bool bln = false;
