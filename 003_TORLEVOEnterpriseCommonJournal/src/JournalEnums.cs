@@ -76,7 +76,11 @@ namespace TORLEVO.Enterprise.Common.Journal
     /// CCure
     /// </summary>
     [EnumMember]
-    CCure = 2
+    CCure = 2,
+    [EnumMember]
+    IntersiteFormatted = 4,
+    [EnumMember]
+    SystemActivity = 8
   }
 
 

@@ -17,7 +17,7 @@ namespace TORLEVO.Enterprise.Common.Journal
     public class JournalTransport
     {
         private const string TAG_JournalActionType = "JournalActionType";
-        private const string TAG_SystemType = "JournalSystemType";
+        private const string TAG_SystemType = "JournalMessageSystemType";
 
         public JournalTransport(CoreDSO record)
         {
@@ -87,6 +87,9 @@ namespace TORLEVO.Enterprise.Common.Journal
             record["XmlMessage"] = format.XmlMessage;
             record["AdditionalInfo"] = format.AdditionalInfo;
             record[TAG_JournalActionType] = (int)format.MessageActionType;
+            // A caller may set the system type for the messages of its thread instead of passing it.
+            if (systemType == JournalMessageSystemType.None && ThreadData.GetValue(TAG_SystemType) is JournalMessageSystemType threadSystemType)
+                systemType = threadSystemType;
             record[TAG_SystemType] = (int)systemType;
             if (format.JournalMessageObjects != null)
                 record.Container.AddRange(format.JournalMessageObjects);

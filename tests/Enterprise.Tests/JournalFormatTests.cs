@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using TORLEVO.Enterprise.Common.EventManagement;
 using TORLEVO.Enterprise.Common.Journal;
@@ -63,6 +64,18 @@ namespace Enterprise.Tests
             Assert.Equal(2, read.Count);
             Assert.Equal(typeof(JournalOperatorLogin).FullName, read[0].MessageType);
             Assert.Equal(second.FixJournalXmlMessage, read[1].FixJournalXmlMessage);
+        }
+
+        [Fact]
+        public void SystemTypeSetForTheThreadMarksTheRecordsCreatedMeanwhile()
+        {
+            ThreadData.SetValue("JournalMessageSystemType", JournalMessageSystemType.IntersiteFormatted, true);
+            var marked = JournalTransport.CreateJournalTransport(typeof(JournalOperatorLogin), new OperatorLoginFormat2("a", "App"));
+            ThreadData.Pop("JournalMessageSystemType");
+            var plain = JournalTransport.CreateJournalTransport(typeof(JournalOperatorLogin), new OperatorLoginFormat2("a", "App"));
+
+            Assert.Equal(JournalMessageSystemType.IntersiteFormatted, marked.SystemType);
+            Assert.Equal(JournalMessageSystemType.None, plain.SystemType);
         }
 
         [Fact]
