@@ -108,6 +108,12 @@ namespace XPressEntry
         public delegate void OnNewHealthCheckActivityEventHandler();
    
         #region XPressEntry Passthrough Functions
+        /// <summary>
+        /// Cancels the server-side operations started under these ids (see OperationContextCollection.CancelAll).
+        /// </summary>
+        [OperationContract()]
+        void CancelOperations(List<Guid> lstOperationIds);
+
         [OperationContract()]
         bool IsBadgeNumberInUse(string sBadge, string sUserID, ref string sErr);
 

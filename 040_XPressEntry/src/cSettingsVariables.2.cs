@@ -139,12 +139,6 @@ namespace XPressEntry
         }
         
         /// <summary>
-        /// This initializer runs before the constructor body, which sets the same field to null and
-        /// then to a new table.
-        /// </summary>
-        private System.Collections.Hashtable m_htAllChangedSettings = null;
-
-        /// <summary>
         /// Returns the live table, not a copy. Callers that add or remove entries alter what
         /// SerializeHash will save.
         /// </summary>
@@ -218,12 +212,6 @@ namespace XPressEntry
 
             return bRet;
         }
-
-        /// <summary>
-        /// While true, SetChanged records nothing, so values can be assigned through the properties
-        /// without being marked as changed. Nothing in this class sets it to true.
-        /// </summary>
-        bool m_bloading = false;
 
         /// <summary>
         /// A setter's method name is "set_" plus the property name, so stripping the prefix gives
