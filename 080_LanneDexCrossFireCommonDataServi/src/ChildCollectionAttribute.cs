@@ -75,28 +75,28 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
       {
         // True when any bit of the flag is set. The parameterless constructor leaves Access at
         // zero, so all four checks are false.
-        return (_access & ChildCollectionAccess.IsReportable) > 0;
+        return (_access & ChildCollectionAccess.Reportable) > 0;
       } 
     }
     public bool IsExportable
     {
       get
       {
-        return (_access & ChildCollectionAccess.IsExportable) > 0;
+        return (_access & ChildCollectionAccess.Exportable) > 0;
       }
     }
     public bool IsImportable
     {
       get
       {
-        return (_access & ChildCollectionAccess.IsImportable) > 0;
+        return (_access & ChildCollectionAccess.Importable) > 0;
       }
     }
     public bool IsSearchable
     {
       get
       {
-        return (_access & ChildCollectionAccess.IsSearchable) > 0;
+        return (_access & ChildCollectionAccess.Searchable) > 0;
       }
     }
     public ChildCollectionAccess Access { get { return _access; } }

@@ -1150,7 +1150,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                     {
                         var sets = from dsos in Container.Cast<CoreDSO>()
                                    group dsos by dsos.TypeFullName into dsosGroup
-                                   select new f<string, ObservableDSOCollection>(dsosGroup.Key, new ObservableDSOCollection(dsosGroup.ToArray(), _customSort));
+                                   select new { Key = dsosGroup.Key, Items = new ObservableDSOCollection(dsosGroup.ToArray(), _customSort) };
 
                         foreach (var pair in sets)
                         {

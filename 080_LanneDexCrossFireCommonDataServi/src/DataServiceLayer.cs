@@ -920,7 +920,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Reportable = 0x2,
         Exportable = 0x4,
         Importable = 0x8,
-        All = 0xFF
+        All = 0xFF,
+        // Names that callers use.
+        None = Unknown,
+        Undefined = Unknown,
     }
 
     /// <summary>

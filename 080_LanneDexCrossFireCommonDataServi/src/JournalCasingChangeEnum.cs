@@ -8,7 +8,12 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         None,
         FirstUpperCase,
         AllLowerCase,
-        AllUpperCase
+        AllUpperCase,
+        // Names that callers use.
+        AsLogged = None,
+        FirstLetterToUpper = FirstUpperCase,
+        ToLower = AllLowerCase,
+        ToUpper = AllUpperCase,
     }
 
 }

@@ -5,6 +5,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 		/// <summary>
 		/// The order decides the implicit values: Command is 0 and Action is 1.
 		/// </summary>
-		Command, Action
+		Command, Action,
+		// Names that callers use.
+		Normal = Command,
+		Button = Command,
 	}
 }

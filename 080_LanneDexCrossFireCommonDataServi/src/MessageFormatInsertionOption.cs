@@ -6,6 +6,14 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// Translate = 1 marks an inserted value to be translated; Default leaves it unchanged.
         /// </summary>
         Default = 0,
-        Translate = 1
+        Translate = 1,
+        // Names that callers use.
+        Plain = Default,
+        NoTranslation = Default,
+        Label = Translate,
+        String = 2,
+        KeyValuePair = 3,
+        RFC1123 = 4,
+        LogKey = 5,
     }
 }

@@ -20,7 +20,54 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         [EnumMemberAttribute()]
         ReferenceAdded = 4,
         [EnumMemberAttribute()]
-        ReferenceRemoved = 5
+        ReferenceRemoved = 5,
+        // Names that callers use.
+        // (aliases carry no EnumMember: the data contract keeps one name per value)
+        Create = ObjectCreated,
+        Creation = ObjectCreated,
+        New = ObjectCreated,
+        Delete = ObjectDeleted,
+        Deletion = ObjectDeleted,
+        Deleted = ObjectDeleted,
+        Change = ObjectChanged,
+        Edit = ObjectChanged,
+        Update = ObjectChanged,
+        Add = ReferenceAdded,
+        AddReference = ReferenceAdded,
+        Remove = ReferenceRemoved,
+        DeleteReference = ReferenceRemoved,
+        [EnumMemberAttribute()]
+        LinkCreate = 6,
+        [EnumMemberAttribute()]
+        LinkUpdate = 7,
+        [EnumMemberAttribute()]
+        LayoutItemCreation = 8,
+        [EnumMemberAttribute()]
+        LayoutItemDeletion = 9,
+        [EnumMemberAttribute()]
+        AppServerOperatorGroupAssignment = 10,
+        [EnumMemberAttribute()]
+        AppServerOperatorGroupAssignmentChanged = 11,
+        [EnumMemberAttribute()]
+        OperatorAdded = 12,
+        [EnumMemberAttribute()]
+        OperatorRemoved = 13,
+        [EnumMemberAttribute()]
+        RoleVerbAdded = 14,
+        [EnumMemberAttribute()]
+        RoleVerbRemoved = 15,
+        [EnumMemberAttribute()]
+        WebWidgetEdit = 16,
+        [EnumMemberAttribute()]
+        WebWidgetDelete = 17,
+        [EnumMemberAttribute()]
+        ObjectCreatedSuppressAudit = 18,
+        [EnumMemberAttribute()]
+        ObjectDeletedSuppressAudit = 19,
+        [EnumMemberAttribute()]
+        AddLayoutRoleRelationship = 20,
+        [EnumMemberAttribute()]
+        RemoveLayoutRoleRelationship = 21,
     }
 
 }

@@ -26,6 +26,18 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         NewMarkedForDeletion = 5,
         // Deprecated: not in use anymore but here to retain int to enum mapping
         [EnumMemberAttribute()]
-        ChangeType = 6
+        ChangeType = 6,
+        // Names that callers use.
+        // (aliases carry no EnumMember: the data contract keeps one name per value)
+        Add = New,
+        Added = New,
+        Created = New,
+        Transient = New,
+        Deleted = MarkedForDeletion,
+        Existing = Unchanged,
+        Persistent = Unchanged,
+        Saved = Unchanged,
+        [EnumMemberAttribute()]
+        Restored = 7,
     }
 }
