@@ -10,7 +10,11 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
     {
         Normal,
         Strong,
-        Critical
+        Critical,
+        NoDemand = Normal,
+        StrongDemand = Strong,
+        CriticalDemand = Critical,
+        Compact
     }
 
 

@@ -2,11 +2,9 @@ using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.Collections.Generic;
 
-using TORLEVO.Framework.DataServices.Remoting;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.PerformanceCounters;
 
 namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 {
