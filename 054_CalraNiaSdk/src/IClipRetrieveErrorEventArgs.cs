@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace CalraNia.Sdk
+{
+    // The arguments of a clip retrieval error event; the files call none of its members and give no interface ID.
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IClipRetrieveErrorEventArgs
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace CalraNia.Sdk
+{
+    // Its interface ID (that of the default interface) is in none of the files.
+    [CoClass(typeof(VideoPtzBeginControlRequestClass))]
+    public interface VideoPtzBeginControlRequest : IVideoPtzBeginControlRequest
+    {
+    }
+}
