@@ -13,7 +13,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         [EnumMember]
         Active,
         [EnumMember]
-        Inactive
-
+        Inactive,
+        Activated = Active
     }
 }

@@ -25,5 +25,8 @@ namespace TORLEVO.Enterprise.Common.Journal
     /// </summary>
     [EnumMember]
     Secondary,
+    SecondaryObject = Secondary,
+    [EnumMember]
+    NoPartition = 3
   }
 }

@@ -39,6 +39,36 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>Indicates that the application server is offline.</summary>
         [EnumMember]
         Offline = 2,
+        CommunicationFailure = Offline,
+        Running = Online,
+        RunningOnline = Online,
+        Connected = Online,
+        Available = Online,
+        AppServerStatusOn = Online,
+        [EnumMember]
+        Ready = 3,
+        [EnumMember]
+        Starting = 4,
+        [EnumMember]
+        Started = 5,
+        [EnumMember]
+        ActivePendingDisconnect = 6,
+        [EnumMember]
+        ReadyPendingDisconnect = 7,
+        [EnumMember]
+        Failed = 8,
+        [EnumMember]
+        StartupFailure = 9,
+        [EnumMember]
+        Incompatible = 10,
+        [EnumMember]
+        CertificateFailure = 11,
+        [EnumMember]
+        CertificateRevoked = 12,
+        [EnumMember]
+        Maintenance = 13,
+        [EnumMember]
+        Synchronized = 14
     }
 
     /// <summary>
@@ -79,7 +109,36 @@ namespace TORLEVO.Enterprise.Common.Services
         SynchronizingMASRestored = 9,
         /// <summary>Indicates that the application server synchronization state is synchronizing SAS restored.</summary>
         [EnumMember]
-        SynchronizingSASRestored = 10
+        SynchronizingSASRestored = 10,
+        None = Unknown,
+        RestartRequired = RequiresRestart,
+        MASSynchronizingRestore = SynchronizingMASRestored,
+        [EnumMember]
+        Disabled = 11,
+        [EnumMember]
+        FatalError = 12,
+        [EnumMember]
+        FullyStartedUp = 13,
+        [EnumMember]
+        InSyncupStallingPlease = 14,
+        [EnumMember]
+        MasterServerUndefined = 15,
+        [EnumMember]
+        Ready = 16,
+        [EnumMember]
+        SasWaitingForMasterAfterRestore = 17,
+        [EnumMember]
+        ServerMasterUnavailable = 18,
+        [EnumMember]
+        Started = 19,
+        [EnumMember]
+        Suspended = 20,
+        [EnumMember]
+        SynchronizingRestore = 21,
+        [EnumMember]
+        UpToDate = 22,
+        [EnumMember]
+        Updated = 23
     }
 
     /// <summary>
@@ -124,7 +183,9 @@ namespace TORLEVO.Enterprise.Common.Services
         SynchronizingDifferentVersionsSAS = 10,
         /// <summary>Indicates that the application server synchronization status is standalone.</summary>
         [EnumMember]
-        Standalone = 11
+        Standalone = 11,
+        [EnumMember]
+        SynchronizationStatusDone = 12
     }
 
     /// <summary>
@@ -153,7 +214,11 @@ namespace TORLEVO.Enterprise.Common.Services
         Disconnected = 5,
         /// <summary>Indicates that the application server web bridge state is connected.</summary>
         [EnumMember]
-        Connected = 6
+        Connected = 6,
+        [EnumMember]
+        ConnectedNLB = 7,
+        [EnumMember]
+        ConnectedStandAlone = 8
     }
 
     /// <summary>

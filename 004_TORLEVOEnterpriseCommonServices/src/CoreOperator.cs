@@ -446,6 +446,14 @@ namespace TORLEVO.Enterprise.Common.Services
 		
 		
         /// <summary>
+        /// Values of LoggedState (as OperatorLoggedState numbers them).
+        /// </summary>
+        public enum LoggedStateNumericOptions
+        {
+            LoggedIn = 1
+        }
+
+        /// <summary>
         /// Gets or sets the logged state. The value can be null
         /// </summary>
         [PersistentPropertyAttribute("LoggedState", DbType.Int32, Nullable = true, IsIndex = false)]

@@ -51,7 +51,9 @@ namespace TORLEVO.Enterprise.Common.Services
 		[EnumMember]
 		Pending = 4,
 		[EnumMember]
-        Running = 5
+        Running = 5,
+		[EnumMember]
+		Restarting = 6
     }
 
     /// <summary>
@@ -90,7 +92,13 @@ namespace TORLEVO.Enterprise.Common.Services
         [EnumMember]
         CurrentInUse,
         [EnumMember]
-        NotExisting
+        NotExisting,
+        Current = CurrentInUse,
+        OnLine = Active,
+        [EnumMember]
+        Purged = 5,
+        [EnumMember]
+        Uploading = 6
     }
 
 	/// <summary>
@@ -101,14 +109,20 @@ namespace TORLEVO.Enterprise.Common.Services
 		Unknown = 0,
 		OldLORMEZA = 1,
 		OldTORLEVO = 2,
-		Unified = 3
+		Unified = 3,
+		SystemVolume = 4
 	}
 
 	public enum SyncCompatibility
 	{
 		Unsupported = 0,
 		EnabledPriorVersion = 1,
-		SameVersion = 2
+		SameVersion = 2,
+		Compatible = SameVersion,
+		Supported = EnabledPriorVersion,
+		Incompatible = Unsupported,
+		SchemaVersionMinorUpgrade = 3,
+		NotMultiVersioned = 4
 	}
 }
 
