@@ -284,5 +284,147 @@ namespace TorsaTro
         short ZoomRect([In] int lLeft, [In] int lTop, [In] int lRight, [In] int lBottom);
         [DispId(0xf2)]
         void InvertColors();
+        // Members the control wrapper calls, with the DispIds it gives.
+        [DispId(52)] uint AmbientColor { get; set; }
+        [DispId(246)] int AntiAliasingDim { get; set; }
+        [DispId(247)] int AntiAliasingFilter { get; set; }
+        [DispId(245)] int AntiAliasingThreshold { get; set; }
+        [DispId(-520)] int Appearance { get; set; }
+        [DispId(205)] TorsaTro.LTVectorContainer AutoContainer { get; }
+        [DispId(212)] int AutoPointCount { get; }
+        [DispId(213)] double AutoRadius { get; }
+        [DispId(12)] bool AutoRepaint { get; set; }
+        [DispId(98)] bool AutoScroll { get; set; }
+        [DispId(214)] double AutoStartAngle { get; }
+        [DispId(216)] string AutoString { get; }
+        [DispId(220)] int AutoStringHeight { get; }
+        [DispId(217)] int AutoStringLeft { get; }
+        [DispId(218)] int AutoStringTop { get; }
+        [DispId(219)] int AutoStringWidth { get; }
+        [DispId(215)] double AutoSweepAngle { get; }
+        [DispId(207)] TorsaTro.LTVectorAutomation AutomationProps { get; }
+        [DispId(-501)] uint BackColor { get; set; }
+        [DispId(9)] bool BackErase { get; set; }
+        [DispId(-504)] int BorderStyle { get; set; }
+        [DispId(116)] double CameraDistance { get; set; }
+        [DispId(185)] double CameraDlgDistance { get; set; }
+        [DispId(182)] double CameraDlgLookAtX { get; set; }
+        [DispId(183)] double CameraDlgLookAtY { get; set; }
+        [DispId(184)] double CameraDlgLookAtZ { get; set; }
+        [DispId(86)] double CameraDlgPhi { get; set; }
+        [DispId(85)] double CameraDlgTheta { get; set; }
+        [DispId(186)] bool CameraDlgUsePerspective { get; set; }
+        [DispId(113)] double CameraLookAtX { get; set; }
+        [DispId(114)] double CameraLookAtY { get; set; }
+        [DispId(115)] double CameraLookAtZ { get; set; }
+        [DispId(20)] double CameraPhi { get; set; }
+        [DispId(19)] double CameraTheta { get; set; }
+        [DispId(117)] bool CameraUsePerspective { get; set; }
+        [DispId(243)] int ClipMode { get; set; }
+        [DispId(118)] int CopyFlags { get; set; }
+        [DispId(28)] TorsaTro.MineViaObject CurrentObject { get; }
+        [DispId(110)] stdole.IFontDisp DlgFont { get; set; }
+        [DispId(178)] bool EditLayerDlgActiveLayer { get; set; }
+        [DispId(241)] bool EnableDlgHelpButton { get; set; }
+        [DispId(248)] bool EnableFontMapper { get; set; }
+        [DispId(240)] bool EnableHelp { get; set; }
+        [DispId(1)] bool EnableMethodErrors { get; set; }
+        [DispId(231)] int GroupCount { get; }
+        [DispId(134)] int HitTestDistance { get; set; }
+        [DispId(169)] int HitTestDlgDistance { get; set; }
+        [DispId(168)] int HitTestDlgFlags { get; set; }
+        [DispId(133)] int HitTestFlags { get; set; }
+        [DispId(139)] int LayerCount { get; }
+        [DispId(121)] bool Locked { get; set; }
+        [DispId(188)] double LogicalX { get; }
+        [DispId(189)] double LogicalY { get; }
+        [DispId(190)] double LogicalZ { get; }
+        [DispId(131)] uint MarkerBrushColor { get; set; }
+        [DispId(132)] int MarkerBrushHatch { get; set; }
+        [DispId(130)] int MarkerBrushStyle { get; set; }
+        [DispId(129)] uint MarkerPenColor { get; set; }
+        [DispId(127)] int MarkerPenStyle { get; set; }
+        [DispId(128)] int MarkerPenWidth { get; set; }
+        [DispId(-522)] stdole.IPictureDisp MouseIcon { get; set; }
+        [DispId(-521)] int MousePointer { get; set; }
+        [DispId(234)] string NewGroupDlgName { get; set; }
+        [DispId(235)] int NewGroupDlgUserTag { get; set; }
+        [DispId(176)] bool NewLayerDlgActiveLayer { get; set; }
+        [DispId(174)] bool NewLayerDlgLocked { get; set; }
+        [DispId(172)] string NewLayerDlgName { get; set; }
+        [DispId(175)] int NewLayerDlgUserTag { get; set; }
+        [DispId(173)] bool NewLayerDlgVisible { get; set; }
+        [DispId(59)] double ObjectParallelogramLeftTopX { get; }
+        [DispId(60)] double ObjectParallelogramLeftTopY { get; }
+        [DispId(61)] double ObjectParallelogramLeftTopZ { get; }
+        [DispId(62)] double ObjectParallelogramRightBottomX { get; }
+        [DispId(63)] double ObjectParallelogramRightBottomY { get; }
+        [DispId(64)] double ObjectParallelogramRightBottomZ { get; }
+        [DispId(69)] double ObjectRectHeight { get; }
+        [DispId(66)] double ObjectRectLeft { get; }
+        [DispId(67)] double ObjectRectTop { get; }
+        [DispId(68)] double ObjectRectWidth { get; }
+        [DispId(122)] double OriginX { get; set; }
+        [DispId(123)] double OriginY { get; set; }
+        [DispId(124)] double OriginZ { get; set; }
+        [DispId(99)] int PanX { get; set; }
+        [DispId(100)] int PanY { get; set; }
+        [DispId(150)] double ParallelogramMaxX { get; set; }
+        [DispId(151)] double ParallelogramMaxY { get; set; }
+        [DispId(152)] double ParallelogramMaxZ { get; set; }
+        [DispId(147)] double ParallelogramMinX { get; set; }
+        [DispId(148)] double ParallelogramMinY { get; set; }
+        [DispId(149)] double ParallelogramMinZ { get; set; }
+        [DispId(105)] double PhysicalX { get; }
+        [DispId(106)] double PhysicalY { get; }
+        [DispId(10)] short PolygonMode { get; set; }
+        [DispId(111)] short PreferredLoadFormat { get; set; }
+        [DispId(163)] uint RenderDlgAmbientColor { get; set; }
+        [DispId(164)] short RenderDlgPolygonMode { get; set; }
+        [DispId(162)] bool RenderDlgUseLights { get; set; }
+        [DispId(244)] bool RenderTextAsCurves { get; set; }
+        [DispId(156)] double RotationDlgOriginX { get; set; }
+        [DispId(157)] double RotationDlgOriginY { get; set; }
+        [DispId(158)] double RotationDlgOriginZ { get; set; }
+        [DispId(71)] double RotationDlgX { get; set; }
+        [DispId(72)] double RotationDlgY { get; set; }
+        [DispId(73)] double RotationDlgZ { get; set; }
+        [DispId(41)] double RotationX { get; }
+        [DispId(42)] double RotationY { get; }
+        [DispId(43)] double RotationZ { get; }
+        [DispId(159)] double ScaleDlgOriginX { get; set; }
+        [DispId(160)] double ScaleDlgOriginY { get; set; }
+        [DispId(161)] double ScaleDlgOriginZ { get; set; }
+        [DispId(77)] double ScaleDlgX { get; set; }
+        [DispId(78)] double ScaleDlgY { get; set; }
+        [DispId(79)] double ScaleDlgZ { get; set; }
+        [DispId(45)] double ScalingX { get; }
+        [DispId(46)] double ScalingY { get; }
+        [DispId(47)] double ScalingZ { get; }
+        [DispId(22)] bool StopEnum { get; set; }
+        [DispId(249)] stdole.IFontDisp SubstitutedFont { get; set; }
+        [DispId(204)] object ToolbarControl { get; set; }
+        [DispId(81)] double TranslateDlgX { get; set; }
+        [DispId(82)] double TranslateDlgY { get; set; }
+        [DispId(83)] double TranslateDlgZ { get; set; }
+        [DispId(37)] double TranslationX { get; }
+        [DispId(38)] double TranslationY { get; }
+        [DispId(39)] double TranslationZ { get; }
+        [DispId(192)] int UndoLevel { get; set; }
+        [DispId(76)] bool UseDoubleBuffer { get; set; }
+        [DispId(14)] bool UseLights { get; set; }
+        [DispId(25)] int Vector { get; set; }
+        [DispId(112)] string VectorDataPath { get; set; }
+        [DispId(11)] short VectorEngine { get; set; }
+        [DispId(206)] TorsaTro.tagVectorUserModeConstants VectorUserMode { get; set; }
+        [DispId(75)] short VertexBindMode { get; set; }
+        [DispId(13)] short ViewMode { get; set; }
+        [DispId(166)] short ViewModeDlgViewMode { get; set; }
+        [DispId(18)] double ViewportHeight { get; set; }
+        [DispId(15)] double ViewportLeft { get; set; }
+        [DispId(16)] double ViewportTop { get; set; }
+        [DispId(17)] double ViewportWidth { get; set; }
+        [DispId(-515)] int Window { get; }
+        double get_AutoPointX(int nIndex);
     }
 }

@@ -279,5 +279,147 @@ namespace TorsaTro
         public virtual extern short ZoomRect([In] int lLeft, [In] int lTop, [In] int lRight, [In] int lBottom);
         [DispId(242)]
         public virtual extern void InvertColors();
+        // Members the control wrapper calls, with the DispIds it gives.
+        [DispId(52)] public virtual extern uint AmbientColor { get; set; }
+        [DispId(246)] public virtual extern int AntiAliasingDim { get; set; }
+        [DispId(247)] public virtual extern int AntiAliasingFilter { get; set; }
+        [DispId(245)] public virtual extern int AntiAliasingThreshold { get; set; }
+        [DispId(-520)] public virtual extern int Appearance { get; set; }
+        [DispId(205)] public virtual extern TorsaTro.LTVectorContainer AutoContainer { get; }
+        [DispId(212)] public virtual extern int AutoPointCount { get; }
+        [DispId(213)] public virtual extern double AutoRadius { get; }
+        [DispId(12)] public virtual extern bool AutoRepaint { get; set; }
+        [DispId(98)] public virtual extern bool AutoScroll { get; set; }
+        [DispId(214)] public virtual extern double AutoStartAngle { get; }
+        [DispId(216)] public virtual extern string AutoString { get; }
+        [DispId(220)] public virtual extern int AutoStringHeight { get; }
+        [DispId(217)] public virtual extern int AutoStringLeft { get; }
+        [DispId(218)] public virtual extern int AutoStringTop { get; }
+        [DispId(219)] public virtual extern int AutoStringWidth { get; }
+        [DispId(215)] public virtual extern double AutoSweepAngle { get; }
+        [DispId(207)] public virtual extern TorsaTro.LTVectorAutomation AutomationProps { get; }
+        [DispId(-501)] public virtual extern uint BackColor { get; set; }
+        [DispId(9)] public virtual extern bool BackErase { get; set; }
+        [DispId(-504)] public virtual extern int BorderStyle { get; set; }
+        [DispId(116)] public virtual extern double CameraDistance { get; set; }
+        [DispId(185)] public virtual extern double CameraDlgDistance { get; set; }
+        [DispId(182)] public virtual extern double CameraDlgLookAtX { get; set; }
+        [DispId(183)] public virtual extern double CameraDlgLookAtY { get; set; }
+        [DispId(184)] public virtual extern double CameraDlgLookAtZ { get; set; }
+        [DispId(86)] public virtual extern double CameraDlgPhi { get; set; }
+        [DispId(85)] public virtual extern double CameraDlgTheta { get; set; }
+        [DispId(186)] public virtual extern bool CameraDlgUsePerspective { get; set; }
+        [DispId(113)] public virtual extern double CameraLookAtX { get; set; }
+        [DispId(114)] public virtual extern double CameraLookAtY { get; set; }
+        [DispId(115)] public virtual extern double CameraLookAtZ { get; set; }
+        [DispId(20)] public virtual extern double CameraPhi { get; set; }
+        [DispId(19)] public virtual extern double CameraTheta { get; set; }
+        [DispId(117)] public virtual extern bool CameraUsePerspective { get; set; }
+        [DispId(243)] public virtual extern int ClipMode { get; set; }
+        [DispId(118)] public virtual extern int CopyFlags { get; set; }
+        [DispId(28)] public virtual extern TorsaTro.MineViaObject CurrentObject { get; }
+        [DispId(110)] public virtual extern stdole.IFontDisp DlgFont { get; set; }
+        [DispId(178)] public virtual extern bool EditLayerDlgActiveLayer { get; set; }
+        [DispId(241)] public virtual extern bool EnableDlgHelpButton { get; set; }
+        [DispId(248)] public virtual extern bool EnableFontMapper { get; set; }
+        [DispId(240)] public virtual extern bool EnableHelp { get; set; }
+        [DispId(1)] public virtual extern bool EnableMethodErrors { get; set; }
+        [DispId(231)] public virtual extern int GroupCount { get; }
+        [DispId(134)] public virtual extern int HitTestDistance { get; set; }
+        [DispId(169)] public virtual extern int HitTestDlgDistance { get; set; }
+        [DispId(168)] public virtual extern int HitTestDlgFlags { get; set; }
+        [DispId(133)] public virtual extern int HitTestFlags { get; set; }
+        [DispId(139)] public virtual extern int LayerCount { get; }
+        [DispId(121)] public virtual extern bool Locked { get; set; }
+        [DispId(188)] public virtual extern double LogicalX { get; }
+        [DispId(189)] public virtual extern double LogicalY { get; }
+        [DispId(190)] public virtual extern double LogicalZ { get; }
+        [DispId(131)] public virtual extern uint MarkerBrushColor { get; set; }
+        [DispId(132)] public virtual extern int MarkerBrushHatch { get; set; }
+        [DispId(130)] public virtual extern int MarkerBrushStyle { get; set; }
+        [DispId(129)] public virtual extern uint MarkerPenColor { get; set; }
+        [DispId(127)] public virtual extern int MarkerPenStyle { get; set; }
+        [DispId(128)] public virtual extern int MarkerPenWidth { get; set; }
+        [DispId(-522)] public virtual extern stdole.IPictureDisp MouseIcon { get; set; }
+        [DispId(-521)] public virtual extern int MousePointer { get; set; }
+        [DispId(234)] public virtual extern string NewGroupDlgName { get; set; }
+        [DispId(235)] public virtual extern int NewGroupDlgUserTag { get; set; }
+        [DispId(176)] public virtual extern bool NewLayerDlgActiveLayer { get; set; }
+        [DispId(174)] public virtual extern bool NewLayerDlgLocked { get; set; }
+        [DispId(172)] public virtual extern string NewLayerDlgName { get; set; }
+        [DispId(175)] public virtual extern int NewLayerDlgUserTag { get; set; }
+        [DispId(173)] public virtual extern bool NewLayerDlgVisible { get; set; }
+        [DispId(59)] public virtual extern double ObjectParallelogramLeftTopX { get; }
+        [DispId(60)] public virtual extern double ObjectParallelogramLeftTopY { get; }
+        [DispId(61)] public virtual extern double ObjectParallelogramLeftTopZ { get; }
+        [DispId(62)] public virtual extern double ObjectParallelogramRightBottomX { get; }
+        [DispId(63)] public virtual extern double ObjectParallelogramRightBottomY { get; }
+        [DispId(64)] public virtual extern double ObjectParallelogramRightBottomZ { get; }
+        [DispId(69)] public virtual extern double ObjectRectHeight { get; }
+        [DispId(66)] public virtual extern double ObjectRectLeft { get; }
+        [DispId(67)] public virtual extern double ObjectRectTop { get; }
+        [DispId(68)] public virtual extern double ObjectRectWidth { get; }
+        [DispId(122)] public virtual extern double OriginX { get; set; }
+        [DispId(123)] public virtual extern double OriginY { get; set; }
+        [DispId(124)] public virtual extern double OriginZ { get; set; }
+        [DispId(99)] public virtual extern int PanX { get; set; }
+        [DispId(100)] public virtual extern int PanY { get; set; }
+        [DispId(150)] public virtual extern double ParallelogramMaxX { get; set; }
+        [DispId(151)] public virtual extern double ParallelogramMaxY { get; set; }
+        [DispId(152)] public virtual extern double ParallelogramMaxZ { get; set; }
+        [DispId(147)] public virtual extern double ParallelogramMinX { get; set; }
+        [DispId(148)] public virtual extern double ParallelogramMinY { get; set; }
+        [DispId(149)] public virtual extern double ParallelogramMinZ { get; set; }
+        [DispId(105)] public virtual extern double PhysicalX { get; }
+        [DispId(106)] public virtual extern double PhysicalY { get; }
+        [DispId(10)] public virtual extern short PolygonMode { get; set; }
+        [DispId(111)] public virtual extern short PreferredLoadFormat { get; set; }
+        [DispId(163)] public virtual extern uint RenderDlgAmbientColor { get; set; }
+        [DispId(164)] public virtual extern short RenderDlgPolygonMode { get; set; }
+        [DispId(162)] public virtual extern bool RenderDlgUseLights { get; set; }
+        [DispId(244)] public virtual extern bool RenderTextAsCurves { get; set; }
+        [DispId(156)] public virtual extern double RotationDlgOriginX { get; set; }
+        [DispId(157)] public virtual extern double RotationDlgOriginY { get; set; }
+        [DispId(158)] public virtual extern double RotationDlgOriginZ { get; set; }
+        [DispId(71)] public virtual extern double RotationDlgX { get; set; }
+        [DispId(72)] public virtual extern double RotationDlgY { get; set; }
+        [DispId(73)] public virtual extern double RotationDlgZ { get; set; }
+        [DispId(41)] public virtual extern double RotationX { get; }
+        [DispId(42)] public virtual extern double RotationY { get; }
+        [DispId(43)] public virtual extern double RotationZ { get; }
+        [DispId(159)] public virtual extern double ScaleDlgOriginX { get; set; }
+        [DispId(160)] public virtual extern double ScaleDlgOriginY { get; set; }
+        [DispId(161)] public virtual extern double ScaleDlgOriginZ { get; set; }
+        [DispId(77)] public virtual extern double ScaleDlgX { get; set; }
+        [DispId(78)] public virtual extern double ScaleDlgY { get; set; }
+        [DispId(79)] public virtual extern double ScaleDlgZ { get; set; }
+        [DispId(45)] public virtual extern double ScalingX { get; }
+        [DispId(46)] public virtual extern double ScalingY { get; }
+        [DispId(47)] public virtual extern double ScalingZ { get; }
+        [DispId(22)] public virtual extern bool StopEnum { get; set; }
+        [DispId(249)] public virtual extern stdole.IFontDisp SubstitutedFont { get; set; }
+        [DispId(204)] public virtual extern object ToolbarControl { get; set; }
+        [DispId(81)] public virtual extern double TranslateDlgX { get; set; }
+        [DispId(82)] public virtual extern double TranslateDlgY { get; set; }
+        [DispId(83)] public virtual extern double TranslateDlgZ { get; set; }
+        [DispId(37)] public virtual extern double TranslationX { get; }
+        [DispId(38)] public virtual extern double TranslationY { get; }
+        [DispId(39)] public virtual extern double TranslationZ { get; }
+        [DispId(192)] public virtual extern int UndoLevel { get; set; }
+        [DispId(76)] public virtual extern bool UseDoubleBuffer { get; set; }
+        [DispId(14)] public virtual extern bool UseLights { get; set; }
+        [DispId(25)] public virtual extern int Vector { get; set; }
+        [DispId(112)] public virtual extern string VectorDataPath { get; set; }
+        [DispId(11)] public virtual extern short VectorEngine { get; set; }
+        [DispId(206)] public virtual extern TorsaTro.tagVectorUserModeConstants VectorUserMode { get; set; }
+        [DispId(75)] public virtual extern short VertexBindMode { get; set; }
+        [DispId(13)] public virtual extern short ViewMode { get; set; }
+        [DispId(166)] public virtual extern short ViewModeDlgViewMode { get; set; }
+        [DispId(18)] public virtual extern double ViewportHeight { get; set; }
+        [DispId(15)] public virtual extern double ViewportLeft { get; set; }
+        [DispId(16)] public virtual extern double ViewportTop { get; set; }
+        [DispId(17)] public virtual extern double ViewportWidth { get; set; }
+        [DispId(-515)] public virtual extern int Window { get; }
+        public virtual extern double get_AutoPointX(int nIndex);
     }
 }
