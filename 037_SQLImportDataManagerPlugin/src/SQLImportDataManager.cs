@@ -10,7 +10,7 @@ using Ralvaria.DatabaseSync;
 using Ralvaria.Utilities;
 using DataManagerBase;
 using System.Windows.Forms;
-using static Ralvaria.Utilities.Logging;
+using Ralvaria.Utilities.Logging;
 
 namespace SQLImportDataManagerPlugin
 {

@@ -124,6 +124,19 @@ namespace Ralvaria.Models
             ALERT_SETTINGS_EMAIL,
             ALERT_SETTINGS_TWILIO
         }
+        /// <summary>
+        /// Outcome of handing one activity to a data manager (AddActivity) or its server.
+        /// </summary>
+        public enum ACTIVITY_RESULT
+        {
+            eSendSucess = 0,
+            eComFailure,
+            eError,
+            eErrorLog,
+            INVALID_RESULT,
+            ACTIVITY_ERROR,
+            ACTIVITY_COM_ERROR
+        }
         public enum AlarmType
         {
             PANIC_ALARM
