@@ -263,7 +263,7 @@ namespace AxINTELLEXAPILib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("get_Compatibility", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return this.ocx.get_Compatibility(bstrIntellexVersion, bstrAPIVersion);
+            return this.ocx[bstrIntellexVersion, bstrAPIVersion];
         }
         
         public virtual void GetMediaStreams(int lSessionID, int lVideoMask, int lAudioMask, int lTextMask, System.DateTime beginDateTime, System.DateTime endDateTime, string bstrFileName) {
