@@ -70,7 +70,14 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         DISABLED_AUTHORIZATION,
         USER_TAMPERED,
         COMMUNICATION_ERROR_OCCURED,
-        CUSTOM_LOGIN_FAILURE
+        CUSTOM_LOGIN_FAILURE,
+        // names that callers use for the members above
+        NoFaults = Normal,
+        BadCredentials = BAD_CREDENTIALS,
+        InvalidOperator = INVALID_USERNAME,
+        DisabledOperator = DISABLED_USER,
+        DisabledPrivileges = DISABLED_AUTHORIZATION,
+        UserTampered = USER_TAMPERED
     }
     [DataContract(Namespace = "LanneDex.CrossFire.Common.ClientInterfaceLayer")]
     public enum ClientType
@@ -84,7 +91,29 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         [EnumMember]RemoteClientInteractive = 5,
         [EnumMember]RemoteClientBasic = 6,
         [EnumMember]RemoteClientBasicPassive = 7,
-        [EnumMember]RemoteClientBasicInteractive = 8
+        [EnumMember]RemoteClientBasicInteractive = 8,
+        [EnumMember]RemoteProxy = 9,
+        [EnumMember]WebClient = 10,
+        [EnumMember]Client = 11,
+        [EnumMember]ConfigurationDataService = 12,
+        [EnumMember]ClientRoutingService = 13,
+        [EnumMember]RemoteWCFClientUsingApiCore = 14,
+        [EnumMember]RemoteWCFClientUsingApiDriver = 15,
+        [EnumMember]RemoteWCFClientUsingController = 16,
+        [EnumMember]RemoteSdkClient_Api = 17,
+        [EnumMember]RemoteSdkClient_Controller = 18,
+        [EnumMember]RemoteSdkClient_Driver = 19,
+        // names that callers use for the members above
+        Unknown = Undefined,
+        None = Undefined,
+        Local = LocalServerProcess,
+        Server = LocalServerProcess,
+        RemoteApplicationServer = ApplicationServer,
+        LocalProxy = LocalNamedPipeProcess,
+        RemoteClientNonInteractive = RemoteClientPassive,
+        RemoteClientNonInteractiveBasic = RemoteClientBasicPassive,
+        RemoteClientInteractiveBasic = RemoteClientBasicInteractive,
+        Remote = WebClient
     }
 
     #endregion

@@ -24,9 +24,6 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         [DllImport("advapi32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
         private static extern bool LogonUser(string userName, string domain, string password, int logonType, int logonProvider, out IntPtr token);
 
-        [DllImport("kernel32.dll", SetLastError = true)]
-        private static extern bool CloseHandle(IntPtr handle);
-
         public Impersonation() : this(true)
         {
         }
@@ -62,7 +59,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             }
             finally
             {
-                CloseHandle(token);
+                SafeNativeMethods.CloseHandle(token);
             }
         }
 
@@ -86,7 +83,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             {
                 return false;
             }
-            CloseHandle(token);
+            SafeNativeMethods.CloseHandle(token);
             return true;
         }
 

@@ -68,7 +68,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             }
             else
             {
-                string type = sender.NotificationKey;
+                string type = (string)sender.NotificationKey;
                 // Check if we are listening to this type
                 //
                 if (!_typesWithPropertyFilter.ContainsKey(type))

@@ -31,7 +31,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
 
         public object NotificationKey
         {
-            get { return new ObjectIdentifier(GetType().FullName, this["ObjectID"]); }
+            get { return new ObjectIdentifier(GetType().FullName, new object[] { this["ObjectID"] }); }
         }
 
         public INotifier NotificationObject
