@@ -368,7 +368,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// </summary>
         protected internal override void Validate()
         {
-            ISignature s = new QuickSignature();
+            Shared.ISignature s = new Shared.QuickSignature();
             if (s != null)
             {
                 // Re-sign the signature
@@ -383,7 +383,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 			// nothing to compare.
 			if(this.Signature != null)
 			{
-				ISignature s = new QuickSignature();
+				Shared.ISignature s = new Shared.QuickSignature();
 				_SignatureIsValid = false;
 				if (s != null)
 				{
