@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.Common;
 using System.Windows.Forms;
 using Ralvaria.Models;
@@ -144,6 +145,69 @@ namespace DataManagerBase
         {
             return true;
         }
+
+        /// <summary>
+        /// The local records of sTable that lstCurrent (this sync's records) no longer holds,
+        /// matched by external_id; deleted records are left out. bOnlyOwnRecords keeps to the
+        /// records that carry this plug-in's external id prefix, so records made in XPressEntry
+        /// itself or by another plug-in are never reported.
+        /// </summary>
+        public List<BaseData> GetDeletedRecords(string sTable, List<BaseData> lstCurrent, bool bOnlyOwnRecords, DbConnection conn = null)
+        {
+            var lstDeleted = new List<BaseData>();
+            var hsCurrent = new HashSet<string>();
+            foreach (BaseData bd in lstCurrent ?? new List<BaseData>())
+            {
+                if (bd != null && !string.IsNullOrEmpty(bd.external_id))
+                    hsCurrent.Add(bd.external_id);
+            }
+
+            string sErr = "";
+            DataTable dt = g_dbConn.GetDataTableBySQL("SELECT * FROM " + sTable + " WHERE deleted_at IS NULL", null, conn, null, ref sErr);
+            if (dt == null)
+            {
+                RaiseLoggedEvent("GetDeletedRecords(" + sTable + "): " + sErr, LOG_TYPE.ERROR);
+                return lstDeleted;
+            }
+
+            Type tRecord = BaseData.GetTypeFromApplicationDataType(BaseData.GetXPETypeFromTableName(sTable)) ?? typeof(BaseData);
+            string sPrefix = GetExternalIDPrefix();
+            foreach (DataRow dr in dt.Rows)
+            {
+                string sExternalID = modGeneral.NullToString(dr["external_id"], "");
+                if (bOnlyOwnRecords && (sExternalID == "" || !sExternalID.StartsWith(sPrefix, StringComparison.Ordinal)))
+                    continue;
+                if (hsCurrent.Contains(sExternalID))
+                    continue;
+                var bd = (BaseData)Activator.CreateInstance(tRecord);
+                bd.Fill(dr);
+                lstDeleted.Add(bd);
+            }
+            return lstDeleted;
+        }
+
+        /// <summary>
+        /// sField value to id for every record of sTable (deleted ones too when bIncludeDeleted),
+        /// e.g. companies by external_id.
+        /// </summary>
+        public Hashtable GetTableMappingsIntoHashTable(string sTable, string sField, bool bIncludeDeleted, DbConnection conn = null)
+        {
+            var ht = new Hashtable();
+            string sErr = "";
+            DataTable dt = g_dbConn.GetDataTableBySQL("SELECT id, " + sField + " FROM " + sTable + (bIncludeDeleted ? "" : " WHERE deleted_at IS NULL"), null, conn, null, ref sErr);
+            if (dt == null)
+            {
+                RaiseLoggedEvent("GetTableMappingsIntoHashTable(" + sTable + "): " + sErr, LOG_TYPE.ERROR);
+                return ht;
+            }
+            foreach (DataRow dr in dt.Rows)
+            {
+                string sKey = modGeneral.NullToString(dr[sField], "");
+                if (sKey != "" && !ht.ContainsKey(sKey))
+                    ht[sKey] = modGeneral.NullToInteger(dr["id"], -1);
+            }
+            return ht;
+        }
         #endregion
 
         #region " Events "
@@ -167,6 +231,17 @@ namespace DataManagerBase
             if (lst != null && lst.Count > 0)
                 TableRecordsChanged?.Invoke(this, sTableName, lst, bRemoved);
         }
+
+        public void RaiseUsersRemoved(List<BaseData> lst) { RaiseTableRecordsChanged("users", lst, true); }
+        public void RaiseBadgesUpdated(List<BaseData> lst) { RaiseTableRecordsChanged("badges", lst, false); }
+        public void RaisePicturesUpdated(List<BaseData> lst) { RaiseTableRecordsChanged("pictures", lst, false); }
+        public void RaiseDoorsUpdated(List<BaseData> lst) { RaiseTableRecordsChanged("doors", lst, false); }
+        public void RaiseDoorsRemoved(List<BaseData> lst) { RaiseTableRecordsChanged("doors", lst, true); }
+        public void RaiseGroupsReadersUpdated(List<BaseData> lst) { RaiseTableRecordsChanged("groups_readers", lst, false); }
+        public void RaiseGroupsReadersRemoved(List<BaseData> lst) { RaiseTableRecordsChanged("groups_readers", lst, true); }
+        public void RaiseGroupsUsersUpdated(List<BaseData> lst) { RaiseTableRecordsChanged("groups_users", lst, false); }
+        public void RaiseGroupsUsersRemoved(List<BaseData> lst) { RaiseTableRecordsChanged("groups_users", lst, true); }
+        public void RaiseActivitiesAdded(List<BaseData> lst) { RaiseTableRecordsChanged("badge_activities", lst, false); }
 
         public void RaiseTableStateChangedFromDataManager(string sKey, object oValue)
         {
