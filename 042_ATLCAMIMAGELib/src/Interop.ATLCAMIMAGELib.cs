@@ -262,6 +262,7 @@ public class CamImageClass : IAxisCameraControl, CamImage, _DCamImageEvents_Even
     [System.Runtime.InteropServices.DispIdAttribute(((int)(53)))]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void SaveJPEG([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string FileName);
+    public virtual extern string URL { [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] get; [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] set; }
 }
 
 
@@ -381,5 +382,7 @@ public interface IAxisCameraControl
     [System.Runtime.InteropServices.DispIdAttribute(((int)(53)))]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void SaveJPEG([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string FileName);
+    // The camera address the control wrapper sets; its DispId is in none of the files.
+    string URL { [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] get; [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] set; }
 }
 }

@@ -1,0 +1,4 @@
+namespace AxATLCAMIMAGELib
+{
+    public delegate void _DCamImageEvents_OnAudioReceiveEventHandler(object sender, _DCamImageEvents_OnAudioReceiveEvent e);
+}
