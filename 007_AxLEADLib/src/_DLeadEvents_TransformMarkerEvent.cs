@@ -1,0 +1,7 @@
+namespace AxLEADLib
+{
+    // The data of the control's TransformMarker event; the files name none of its arguments.
+    public class _DLeadEvents_TransformMarkerEvent
+    {
+    }
+}
