@@ -34,6 +34,15 @@ namespace LanneDex.CrossFire.Common.Core
 		/// All of the Complex Prefetch operations associated with the CoreObject are performed synchronously.
 		/// </summary>
 		[EnumMember()]
-		Now = 2
-	}
+		Now = 2,
+        // members used by callers across the parts, added after the original ones
+        [EnumMember()] CollectionName = 3,
+        [EnumMember()] Cleanup = 4,
+        [EnumMember()] Dispose = 5,
+        [EnumMember()] None = 6,
+        [EnumMember()] NoRecordSet = 7,
+        [EnumMember()] All = 8,
+        [EnumMember()] RegisterCollection = 9,
+        [EnumMember()] UnregisterCollection = 10,
+    }
 }

@@ -3,7 +3,7 @@ namespace LanneDex.CrossFire.Common.Core
 	/// <summary>
 	/// Defines a CrossFireException
 	/// </summary>
-	public interface ICrossFireException
+	public partial interface ICrossFireException
 	{
 		/// <summary>
 		/// Indicates whether this exception should write itself to the event log

@@ -3,7 +3,7 @@ namespace LanneDex.CrossFire.Common.Core
     /// <summary>
     /// Marker interface with no members, used to tag the CrossFire exception family.
     /// </summary>
-    public interface ICrossFireException 
+    public partial interface ICrossFireException
     {
     }
 }

@@ -114,7 +114,22 @@ namespace LanneDex.CrossFire.Common.Core
 				AND_NOT,
 				OR_NOT,
 				NONE,
-			}
+        // members used by callers across the parts, added after the original ones
+        In = 5,
+        NotIn = 6,
+        OperatorIN = 7,
+        NOT_IN = 8,
+        InExclusion = 9,
+        PositiveIn = 10,
+        Not_Equal = 11,
+        ANDNOT = 12,
+        ORNOT = 13,
+        any = 14,
+        all = 15,
+        none = 16,
+        SimpleInStatment = 17,
+        InStatement = 18,
+    }
 		#endregion Properties
 
 	}

@@ -22,6 +22,11 @@ namespace LanneDex.CrossFire.Common.Core
 		/// Enabled
 		/// </summary>
 		[EnumMember()]
-		Enabled = 1
-	}
+		Enabled = 1,
+        // members used by callers across the parts, added after the original ones
+        [EnumMember()] WeaklyEnabled = 2,
+        [EnumMember()] EnabledWithRestrictedOperatorVisibility = 3,
+        [EnumMember()] Read = 4,
+        [EnumMember()] ENABLED = 5,
+    }
 }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Text;
 using System.ServiceModel;
-using LanneDex.CrossFire.Common.Core.Duplex;
 
 namespace LanneDex.CrossFire.Common.Core
 {
@@ -162,6 +161,19 @@ namespace LanneDex.CrossFire.Common.Core
             id
         })
         {
+        }
+
+        public ObjectKey(string classTypeName, int id) : this(classTypeName, new object[] {
+            id
+        })
+        {
+        }
+
+        public ObjectKey(string classTypeName, Guid guid) : this(classTypeName, new object[] {
+            guid
+        })
+        {
+            this.Guid = guid;
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.Shared.Properties;
-using LanneDex.CrossFire.Common.Shared.SecurityService;
 
 namespace LanneDex.CrossFire.Common.Shared
 {

@@ -1,4 +1,5 @@
 using System;
+using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 
 namespace LanneDex.CrossFire.Common.Shared

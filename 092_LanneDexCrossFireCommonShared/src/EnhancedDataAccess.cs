@@ -1224,8 +1224,8 @@ namespace LanneDex.CrossFire.Common.Shared
                             }
                             else if (existingType.Equals(typeof(ObjectKey)) && !(tempValue is String)) // Some properties are of type ObjectKey
                             {
-                                string typeName = enhancedCoreDSO[propertyName]["TypeName"] as string;
-                                object value = enhancedCoreDSO[propertyName]["Value"];
+                                string typeName = tempValue["TypeName"] as string;
+                                object value = tempValue["Value"];
 
                                 returnDSO.Property[propertyName] = value == null ? null : new ObjectKey(typeName, new object[] { value });
                             }

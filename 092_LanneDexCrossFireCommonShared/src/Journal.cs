@@ -1221,7 +1221,16 @@ namespace LanneDex.CrossFire.Common.Shared
         Index,
         Type,
         QueryObjectType,
-        GUID
+        GUID,
+        // members used by callers across the parts, added after the original ones
+        Template = 4,
+        Individual = 5,
+        Numeric = 6,
+        ObjectIdentity = 7,
+        Normal = 8,
+        Guid = 9,
+        TypeClass = 10,
+        Instance = 11,
     }
 
     public enum QueryPropertyMappingOptions

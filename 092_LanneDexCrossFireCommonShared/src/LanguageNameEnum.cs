@@ -7,7 +7,6 @@ using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Threading;
-using LanneDex.CrossFire.Common.CoreIntegration;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 
 namespace LanneDex.CrossFire.Common.Shared

@@ -26,6 +26,7 @@ namespace LanneDex.CrossFire.Common.Shared
         private bool _required;
         private string _promptAlias;
         private object _options;
+        [NonSerialized]
         private WhereClauseBuilder _whereClause;
 
         /// <summary>

@@ -1,0 +1,372 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Xml;
+
+namespace LanneDex.CrossFire.Common.Shared
+{
+    /// <summary>
+    /// A query on a primary type: a list of criteria (with "(" and ")" group items and And/Or
+    /// connectors) from which the where clause and its arguments are built, which is evaluated
+    /// against a property bag, and which is stored as XML.
+    /// </summary>
+    [Serializable]
+    public class QueryExpression : DataFetcherReference, IExpressionValue, ICloneable
+    {
+        /// <summary>
+        /// The values of one object, by property name, that a query is evaluated against.
+        /// </summary>
+        public interface IPropertyBag
+        {
+            /// <summary>
+            /// The full name of the type whose values the bag holds.
+            /// </summary>
+            string PropertyBagName { get; }
+
+            object GetValue(string propertyName);
+        }
+
+        private List<CriteriaExpression> _criteria = new List<CriteriaExpression>();
+        [NonSerialized]
+        private WhereClauseBuilder _whereClause;
+
+        public QueryExpression()
+        {
+        }
+
+        public QueryExpression(Type primaryType, params CriteriaExpression[] criteria)
+            : base(primaryType == null ? null : primaryType.FullName, null, null)
+        {
+            PrimaryQueryType = PrimaryObjectType;
+            if (criteria != null)
+            {
+                _criteria.AddRange(criteria.Where(c => c != null));
+            }
+        }
+
+        public QueryExpression(DataDescriptor descriptor, CriteriaExpression[] criteria)
+            : base(descriptor)
+        {
+            PrimaryQueryType = descriptor.MainTable ?? descriptor.PrimaryObjectType;
+            if (criteria != null)
+            {
+                _criteria.AddRange(criteria.Where(c => c != null));
+            }
+        }
+
+        /// <summary>
+        /// A deep copy: the criteria are cloned.
+        /// </summary>
+        public QueryExpression(QueryExpression src)
+            : base(src)
+        {
+            PrimaryQueryType = src.PrimaryQueryType;
+            ApplyCriteriaToChildTables = src.ApplyCriteriaToChildTables;
+            QueryTimeout = src.QueryTimeout;
+            Name = src.Name;
+            _criteria.AddRange(src._criteria.Select(c => (CriteriaExpression)c.Clone()));
+        }
+
+        /// <summary>
+        /// Full name of the type the query returns.
+        /// </summary>
+        public string PrimaryQueryType { get; set; }
+
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Whether the criteria also filter the rows of the child tables that are fetched with the primary rows.
+        /// </summary>
+        public bool ApplyCriteriaToChildTables { get; set; }
+
+        /// <summary>
+        /// The query's transaction timeout in seconds; 0 for the default.
+        /// </summary>
+        public int QueryTimeout { get; set; }
+
+        public CriteriaExpression[] Criteria
+        {
+            get { return _criteria.ToArray(); }
+            set
+            {
+                _criteria = value == null ? new List<CriteriaExpression>() : value.Where(c => c != null).ToList();
+                ClearCache();
+            }
+        }
+
+        /// <summary>
+        /// True when the query holds no criterion other than group items.
+        /// </summary>
+        public bool IsEmpty
+        {
+            get { return !_criteria.Any(c => !c.GroupBegin && !c.GroupEnd); }
+        }
+
+        /// <summary>
+        /// The number of criteria other than group items; with requiredOnly, of those whose value the user must give.
+        /// </summary>
+        public int GetCriteriaCount(bool requiredOnly)
+        {
+            return _criteria.Count(c => !c.GroupBegin && !c.GroupEnd && (!requiredOnly || c.Required));
+        }
+
+        public void AppendCriteria(CriteriaExpression criteria)
+        {
+            AppendCriteria(new[] { criteria }, false);
+        }
+
+        /// <summary>
+        /// Appends a criterion; with groupExisting the criteria already held are first put between
+        /// parentheses, so that the new one applies to them as a whole.
+        /// </summary>
+        public void AppendCriteria(CriteriaExpression criteria, bool groupExisting)
+        {
+            AppendCriteria(new[] { criteria }, groupExisting);
+        }
+
+        public void AppendCriteria(IEnumerable<CriteriaExpression> criteria, bool groupExisting)
+        {
+            if (groupExisting && _criteria.Count > 0)
+            {
+                _criteria.Insert(0, new CriteriaExpression(CriteriaOperator.None));
+                _criteria.Add(new CriteriaExpression(false));
+            }
+            if (criteria != null)
+            {
+                _criteria.AddRange(criteria.Where(c => c != null));
+            }
+            ClearCache();
+        }
+
+        /// <summary>
+        /// The criteria that build the where clause (copies; changing them leaves the query as it is).
+        /// </summary>
+        public CriteriaExpression[] GetFinalExpression()
+        {
+            return _criteria.Select(c => (CriteriaExpression)c.Clone()).ToArray();
+        }
+
+        /// <summary>
+        /// The criteria less those for which the predicate holds.
+        /// </summary>
+        public static IEnumerable<CriteriaExpression> RemoveCriteria(IEnumerable<CriteriaExpression> criteria, Func<CriteriaExpression, bool> predicate)
+        {
+            return criteria == null ? Enumerable.Empty<CriteriaExpression>() : criteria.Where(c => !predicate(c));
+        }
+
+        /// <summary>
+        /// The names of the tables that the criteria (and nested queries) name, each once.
+        /// </summary>
+        public IEnumerable<string> GetQueryTables(string tablePrefix)
+        {
+            var tables = new List<string>();
+            foreach (CriteriaExpression criteria in _criteria.Where(c => !c.GroupBegin && !c.GroupEnd))
+            {
+                if (!string.IsNullOrEmpty(criteria.TableName))
+                {
+                    string table = WhereClauseBuilder.SubstituteTableName(criteria.TableName, tablePrefix);
+                    if (!tables.Contains(table))
+                    {
+                        tables.Add(table);
+                    }
+                }
+                var nested = criteria.Operand as QueryExpression;
+                if (nested != null)
+                {
+                    foreach (string table in nested.GetQueryTables(WhereClauseBuilder.GetTablePrefix(criteria, tablePrefix)))
+                    {
+                        if (!tables.Contains(table))
+                        {
+                            tables.Add(table);
+                        }
+                    }
+                }
+            }
+            return tables;
+        }
+
+        public WhereClauseBuilder BuildWhereClause(WhereClauseBuilder whereClause)
+        {
+            return whereClause.BuildWhereClause(GetFinalExpression());
+        }
+
+        public string WhereClause
+        {
+            get { return Builder.WhereClause; }
+        }
+
+        public ArrayList WhereArgs
+        {
+            get { return Builder.WhereClauseArgs; }
+        }
+
+        private WhereClauseBuilder Builder
+        {
+            get
+            {
+                if (_whereClause == null)
+                {
+                    _whereClause = BuildWhereClause(new WhereClauseBuilder());
+                }
+                return _whereClause;
+            }
+        }
+
+        private void ClearCache()
+        {
+            _whereClause = null;
+        }
+
+        #region Evaluation
+
+        /// <summary>
+        /// Evaluates the criteria against the bag's values, following the groups and connectors.
+        /// Criteria on another type than the bag's are left out (taken as true). An empty query is true.
+        /// </summary>
+        public bool Evaluate(IPropertyBag bag)
+        {
+            if (bag == null)
+            {
+                return false;
+            }
+            int index = 0;
+            return EvaluateGroup(bag, ref index);
+        }
+
+        private bool EvaluateGroup(IPropertyBag bag, ref int index)
+        {
+            bool result = true;
+            bool first = true;
+            while (index < _criteria.Count)
+            {
+                CriteriaExpression criteria = _criteria[index++];
+                if (criteria.GroupEnd)
+                {
+                    break;
+                }
+                bool value;
+                if (criteria.GroupBegin)
+                {
+                    value = EvaluateGroup(bag, ref index);
+                }
+                else if (!string.IsNullOrEmpty(criteria.CriteriaType) && !string.IsNullOrEmpty(bag.PropertyBagName)
+                         && criteria.CriteriaType != bag.PropertyBagName)
+                {
+                    value = true;
+                }
+                else
+                {
+                    value = criteria.Evaluate(bag.GetValue(criteria.FieldName));
+                }
+                result = Combine(first, result, criteria.CriteriaOperator, value);
+                first = false;
+            }
+            return result;
+        }
+
+        private static bool Combine(bool first, bool result, CriteriaOperator op, bool value)
+        {
+            switch (op)
+            {
+                case CriteriaOperator.Or:
+                    return first ? value : result || value;
+                case CriteriaOperator.Not_In:
+                    return first ? !value : result && !value;
+                case CriteriaOperator.And_Not_In:
+                    return first ? !value : result && !value;
+                case CriteriaOperator.Or_Not_In:
+                    return first ? !value : result || !value;
+                default:
+                    return first ? value : result && value;
+            }
+        }
+
+        #endregion
+
+        #region Encoding
+
+        /// <summary>
+        /// The query as XML text.
+        /// </summary>
+        public static string XmlEncode(QueryExpression expression)
+        {
+            if (expression == null)
+            {
+                return null;
+            }
+            var serializer = new NetDataContractSerializer();
+            using (var writer = new StringWriter())
+            {
+                using (var xml = XmlWriter.Create(writer, new XmlWriterSettings { OmitXmlDeclaration = true }))
+                {
+                    serializer.WriteObject(xml, expression);
+                }
+                return writer.ToString();
+            }
+        }
+
+        /// <summary>
+        /// The query from its XML text; null for empty text.
+        /// </summary>
+        public static QueryExpression XmlDecode(string encodedExpression)
+        {
+            if (string.IsNullOrEmpty(encodedExpression))
+            {
+                return null;
+            }
+            var serializer = new NetDataContractSerializer();
+            using (var reader = XmlReader.Create(new StringReader(encodedExpression)))
+            {
+                return serializer.ReadObject(reader) as QueryExpression;
+            }
+        }
+
+        /// <summary>
+        /// The query's XML text as bytes.
+        /// </summary>
+        public static byte[] Encode(QueryExpression expression)
+        {
+            string xml = XmlEncode(expression);
+            return xml == null ? null : Encoding.UTF8.GetBytes(xml);
+        }
+
+        /// <summary>
+        /// The query from the bytes of its XML text; null when they hold none.
+        /// </summary>
+        public static object Decode(byte[] encodedExpression)
+        {
+            if (encodedExpression == null || encodedExpression.Length == 0)
+            {
+                return null;
+            }
+            try
+            {
+                return XmlDecode(Encoding.UTF8.GetString(encodedExpression));
+            }
+            catch (XmlException)
+            {
+                return null;
+            }
+            catch (SerializationException)
+            {
+                return null;
+            }
+        }
+
+        #endregion
+
+        public object Clone()
+        {
+            return new QueryExpression(this);
+        }
+
+        public override string ToString()
+        {
+            return string.Join(" ", _criteria.Select(c => c.ToString()).ToArray());
+        }
+    }
+}
