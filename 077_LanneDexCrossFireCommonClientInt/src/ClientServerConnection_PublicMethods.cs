@@ -365,7 +365,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             return FindObject(wrappedKey, loadAggregateCollection);
         }
 
-        public object FindObject(Type objType, string whereClause, object[] args)
+        public object FindObject(Type objType, string whereClause, params object[] args)
         {
             return FindObject(objType, whereClause, args, true, RemoteProxyOption.AllowRemoteLazyLoading);
         }
@@ -411,7 +411,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             return null;
         }
 
-        public object FindCollection(Type collectionType, string whereClause, object[] args)
+        public object FindCollection(Type collectionType, string whereClause, params object[] args)
         {
             ServerResult result = ServiceRequest("LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceEngine", "FindCollection",
                                     new object[] { collectionType.FullName, whereClause, args });
@@ -487,7 +487,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             return result.OperationResult;
         }
 
-        public object FindDataTable(Type type, string whereClause, object[] args)
+        public object FindDataTable(Type type, string whereClause, params object[] args)
         {
             ServerResult result = ServiceRequest("LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceEngine", "FindDataTable",
                                     new object[] { type.FullName, whereClause, args });
@@ -581,7 +581,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             BulkUpdateObject(updateArray, true);
         }
 
-        public ServerResult ServiceRequestInterop(string serviceName, string request, object[] args)
+        public ServerResult ServiceRequestInterop(string serviceName, string request, params object[] args)
         {
             if (CustomUriRouter != null)
             {
@@ -594,7 +594,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             return ServiceRequestInterop(CurrentServerUri, serviceName, request, args);
         }
 
-        public ServerResult ServiceRequest(string serviceName, string request, object[] args)
+        public ServerResult ServiceRequest(string serviceName, string request, params object[] args)
         {
             if (CustomUriRouter != null)
             {
@@ -627,7 +627,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             return ServiceRequest(CurrentServerUri, serviceName, request, args);
         }
 
-        public ServerResult ServiceRequest(Uri applicationServerUri, string serviceName, string request, object[] args)
+        public ServerResult ServiceRequest(Uri applicationServerUri, string serviceName, string request, params object[] args)
         {
             ServerResult result = null;
 
@@ -833,7 +833,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             return result;
         }
 
-        public ServerResult ServiceRequestInterop(Uri applicationServerUri, string serviceName, string request, object[] args)
+        public ServerResult ServiceRequestInterop(Uri applicationServerUri, string serviceName, string request, params object[] args)
         {
             ServerResult result;
             IClientSession clientSession = null;

@@ -49,7 +49,8 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         [EnumMember]BroadcastAll = 0,
         [EnumMember]LocalServerOnly = 1,
         [EnumMember]LocalClientOnly = 2,
-        [EnumMember]BroadcastAllServers = 3
+        [EnumMember]BroadcastAllServers = 3,
+        [EnumMember]LogToSql = 4
     }
 
     public enum LoadBalancedMessageType
@@ -103,6 +104,11 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         [EnumMember]RemoteSdkClient_Api = 17,
         [EnumMember]RemoteSdkClient_Controller = 18,
         [EnumMember]RemoteSdkClient_Driver = 19,
+        [EnumMember]AdminConsole = 20,
+        [EnumMember]OutsideWorld = 21,
+        [EnumMember]NpsServer = 22,
+        [EnumMember]Domain = 23,
+        [EnumMember]SA = 24,
         // names that callers use for the members above
         Unknown = Undefined,
         None = Undefined,

@@ -9,6 +9,7 @@ using System.Threading;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.Extensions;
 using LanneDex.CrossFire.Common.PerformanceCounterHelper.Factory;
 using LanneDex.CrossFire.Server.ClientInterfaceLayer.LoadBalancer;
 
@@ -282,10 +283,17 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
             }
             RemoteNotificationPackage package = notificationPackage as RemoteNotificationPackage ?? new RemoteNotificationPackage(notificationPackage);
             package.NotifyingServer = notificationPackage.NotifyingServer;
+            HashSet<int> partitions = DestinationPartitions(notificationPackage.Sender, notificationPackage.EventArgs);
             CrossFireServiceFault firstFault = null;
             foreach (ClientSession session in Sessions)
             {
                 if (session.IsDisposed || session.ClientInfo == null || !IsAddressed(session.ClientInfo.ClientType, notificationPackage.NotificationType))
+                {
+                    continue;
+                }
+                // a remote client sees the objects of the partitions the routers send them to
+                if (partitions != null && session.ClientInfo.IsRemoteClient && session.ClientInfo.ActivePartition > 0
+                    && !partitions.Contains(session.ClientInfo.ActivePartition))
                 {
                     continue;
                 }
@@ -307,6 +315,41 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                 }
             }
             return firstFault == null ? new ServerResult() : new ServerResult(firstFault);
+        }
+
+        /// <summary>
+        /// The partitions whose clients get a notification about a partitioned object: its own, and
+        /// those that the <see cref="ICustomRouter"/> of its type adds, unless the router table
+        /// names the event args or the type as not redirected. Null: every partition (objects that
+        /// are not partitioned, and broadcast types).
+        /// </summary>
+        private static HashSet<int> DestinationPartitions(INotifier sender, EventArgs e)
+        {
+            if (sender == null || !sender.IsPartitioned())
+            {
+                return null;
+            }
+            string typeName = sender.NotificationKey as string;
+            if (typeName != null && RouterTable.BroadcastTypes.Contains(typeName))
+            {
+                return null;
+            }
+            HashSet<int> partitions = new HashSet<int>();
+            int ownPartition = sender.ExtractPartitionId();
+            if (ownPartition > 0)
+            {
+                partitions.Add(ownPartition);
+            }
+            Type type = TypeManager.Instance[typeName];
+            ICustomRouter router;
+            if (type != null && !RouterTable.EventArgTypesToIgnore.Contains(e.GetType()) && !RouterTable.NoRedirectTypes.Contains(typeName)
+                && RouterTable.CustomRouters.TryGetValue(type, out router))
+            {
+                List<int> destinations = new List<int>();
+                router.DestinationPartitions(sender, e, destinations);
+                partitions.UnionWith(destinations);
+            }
+            return partitions.Count == 0 ? null : partitions;
         }
 
         private static bool IsAddressed(ClientType clientType, NotificationType notificationType)
