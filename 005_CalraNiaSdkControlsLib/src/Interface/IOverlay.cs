@@ -204,4 +204,12 @@ namespace CalraNia.Sdk.ControlsLib.Interface
         void Move(Point position);          
     }
 
+
+    /// <summary>
+    /// A face of the media renderer that MediaRendererV2 implements; its callers use the
+    /// renderer itself, so it declares no member of its own.
+    /// </summary>
+    public interface IOverlay
+    {
+    }
 }

@@ -45,4 +45,12 @@ namespace CalraNia.Sdk.ControlsLib.Interface
 		/// <param name="e">The event data.</param>
 		event EventHandler<CameraControlSessionEventArgs> CameraControlSessionExEvent;
 	}
+
+    /// <summary>
+    /// A face of the media renderer that MediaRendererV2 implements; its callers use the
+    /// renderer itself, so it declares no member of its own.
+    /// </summary>
+    public interface IPtz
+    {
+    }
 }

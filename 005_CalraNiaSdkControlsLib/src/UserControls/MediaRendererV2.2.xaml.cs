@@ -7,7 +7,7 @@ using System.Windows.Controls;
 
 namespace CalraNia.Sdk.ControlsLib.UserControls
 {
-	public partial class MediaRendererV2 : UserControl, IMediaManager4, IPtz4, IStreaming, IInvestigator, IVideoSuspension, IBandwidthLimiter, IStillImageCapture, IPlayback2, IExternalInteraction, IOverlay2, IWarp, IStreamingPlayback, IOverlaySurface, IDisposable
+	public partial class MediaRendererV2 : UserControl, IMediaManager4, IPtz4, Interface.IStreaming, IInvestigator, IVideoSuspension, IBandwidthLimiter, IStillImageCapture, Interface.IPlayback2, Interface.IExternalInteraction, Interface.IOverlay2, IWarp, Interface.IStreamingPlayback, IOverlaySurface, IDisposable
 	{
 		#region V10 Changes
 

@@ -16,7 +16,7 @@ using System.Threading.Tasks;
 
 namespace CalraNia.Sdk.ControlsLib.UserControls
 {
-	public partial class MediaRendererV2 :UserControl, IMediaManager4, IMediaManager3, IMediaManager2, IMediaManager, IPtz4, IPtz3, IPtz2, IPtz, IStreaming, IInvestigator, IVideoSuspension, IBandwidthLimiter, IStillImageCapture, IOverlay2, IOverlay, IPlayback2, IPlayback, IExternalInteraction, IWarp, IStreamingPlayback, IOverlaySurface, IDisposable
+	public partial class MediaRendererV2 :UserControl, IMediaManager4, IMediaManager3, IMediaManager2, IMediaManager, IPtz4, IPtz3, IPtz2, IPtz, Interface.IStreaming, IInvestigator, IVideoSuspension, IBandwidthLimiter, IStillImageCapture, Interface.IOverlay2, Interface.IOverlay, Interface.IPlayback2, Interface.IPlayback, Interface.IExternalInteraction, IWarp, Interface.IStreamingPlayback, IOverlaySurface, IDisposable
 	{
 		//These items are exposed thru the interface but not thru the SOLRINIX. 
 		//They are emulated her because they are specifically required.

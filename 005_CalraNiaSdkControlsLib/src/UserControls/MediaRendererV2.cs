@@ -10,7 +10,7 @@ using System.Windows.Interop;
 using System.Runtime.InteropServices;
 
 namespace CalraNia.Sdk.ControlsLib.UserControls {
-    public partial class MediaRendererV2 : UserControl, IMediaManager4, IMediaManager3, IMediaManager2, IMediaManager, IPtz4, IPtz3, IPtz2, IPtz, IStreaming, IInvestigator, IVideoSuspension, IBandwidthLimiter, IStillImageCapture, IOverlay2, IOverlay, IPlayback2, IPlayback, IExternalInteraction, IWarp, IStreamingPlayback, IOverlaySurface, IDisposable {
+    public partial class MediaRendererV2 : UserControl, IMediaManager4, IMediaManager3, IMediaManager2, IMediaManager, IPtz4, IPtz3, IPtz2, IPtz, Interface.IStreaming, IInvestigator, IVideoSuspension, IBandwidthLimiter, IStillImageCapture, Interface.IOverlay2, Interface.IOverlay, Interface.IPlayback2, Interface.IPlayback, Interface.IExternalInteraction, IWarp, Interface.IStreamingPlayback, IOverlaySurface, IDisposable {
         #region IMediaManager4 members
         public virtual MediaResultCode AudioStreamPause() {
 

@@ -21,9 +21,9 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
     ///     Interaction logic for MediaRendererV2.xaml
     /// </summary>
     public partial class MediaRendererV2 : UserControl, IMediaManager2, IMediaManager3, IMediaManager4, IMediaManager, IPtz4,
-                                           IExternalInteraction, IWarp, IPtz3, IPtz2, IPtz, IStreaming, IInvestigator,
-                                           IVideoSuspension, IBandwidthLimiter, IStillImageCapture, IOverlay2, IOverlay,
-                                           IPlayback2, IPlayback, IStreamingPlayback, IOverlaySurface, IDisposable
+                                           Interface.IExternalInteraction, IWarp, IPtz3, IPtz2, IPtz, Interface.IStreaming, IInvestigator,
+                                           IVideoSuspension, IBandwidthLimiter, IStillImageCapture, Interface.IOverlay2, Interface.IOverlay,
+                                           Interface.IPlayback2, Interface.IPlayback, Interface.IStreamingPlayback, IOverlaySurface, IDisposable
     {
         private AxVideoControl _axControl;
         private VideoControlClass _videoControlInstance;
