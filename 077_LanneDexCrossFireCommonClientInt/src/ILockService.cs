@@ -109,6 +109,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         [EnumMember]NpsServer = 22,
         [EnumMember]Domain = 23,
         [EnumMember]SA = 24,
+        [EnumMember]CacheService = 25,
         // names that callers use for the members above
         Unknown = Undefined,
         None = Undefined,

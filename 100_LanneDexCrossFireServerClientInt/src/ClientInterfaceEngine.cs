@@ -12,6 +12,7 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Extensions;
 using LanneDex.CrossFire.Common.PerformanceCounterHelper.Factory;
 using LanneDex.CrossFire.Server.ClientInterfaceLayer.LoadBalancer;
+using TORLEVO.Enterprise.Common.Services;
 
 namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 {

@@ -23,6 +23,7 @@ using TORLEVO.Enterprise.Common.Services;
 using System.Threading;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
+using Monitor = System.Threading.Monitor;
 using LanneDex.CrossFire.Common.PerformanceCounterHelper.Factory;
 
 //disable misleading null reference warnings
@@ -317,15 +318,15 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                                 try
                                 {
                                     //allow 5 secs to notify of shutdown prior to ungracefully cutting off comms
-                                    CallbackChannel.Close(new TimeSpan(0, 0, 5)); 
-                                    CallbackChannel.Dispose();
+                                    ((IClientChannel)CallbackChannel).Close(new TimeSpan(0, 0, 5)); 
+                                    ((IClientChannel)CallbackChannel).Dispose();
                                 }
                                 catch (System.Exception /*excp*/)
                                 {
                                     try
                                     {
-                                        CallbackChannel.Abort();
-                                        CallbackChannel.Dispose();
+                                        ((IClientChannel)CallbackChannel).Abort();
+                                        ((IClientChannel)CallbackChannel).Dispose();
                                     }
                                     catch (System.Exception /*excp*/)
                                     {
@@ -1912,7 +1913,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                 // A communication failure faults the session only while the callback channel still
                 // reports Opened. Otherwise the state change is left to the channel's own
                 // handlers.
-                if (CallbackChannel != null && CallbackChannel.State == CommunicationState.Opened)
+                if (CallbackChannel != null && ((IClientChannel)CallbackChannel).State == CommunicationState.Opened)
                 {
                     if (ClientInterfaceEngine.ClientInterfaceEngineTrace.TraceError)
                     {
@@ -2047,7 +2048,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
             }
             catch (CommunicationException comEx)
             {
-                if (CallbackChannel != null && CallbackChannel.State == CommunicationState.Opened)
+                if (CallbackChannel != null && ((IClientChannel)CallbackChannel).State == CommunicationState.Opened)
                 {
                     if (ClientInterfaceEngine.ClientInterfaceEngineTrace.TraceError)
                     {
@@ -2295,13 +2296,13 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 				{
 					// Removing a new delegate instance detaches the original handler because
 					// delegate equality compares target and method.
-					CallbackChannel.Faulted -= new EventHandler(CallbackChannelFaulted);
+					((IClientChannel)CallbackChannel).Faulted -= new EventHandler(CallbackChannelFaulted);
 				}
 				catch (Exception e) { Trace.WriteLine(e.Message); }
 
 				try
 				{
-					CallbackChannel.Closing -= new EventHandler(CallbackChannelFaulted);
+					((IClientChannel)CallbackChannel).Closing -= new EventHandler(CallbackChannelFaulted);
 				}
 				catch (Exception e) { Trace.WriteLine(e.Message); }
 			}
@@ -2368,7 +2369,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 
                             if (CallbackChannel != null)
                             {
-                                if (CallbackChannel.State == CommunicationState.Faulted)
+                                if (((IClientChannel)CallbackChannel).State == CommunicationState.Faulted)
                                 {
                                     if (ClientInfoObject.IncomingChannel.State != CommunicationState.Closing || ClientInfoObject.IncomingChannel.State != CommunicationState.Closed)
                                     {
@@ -2476,7 +2477,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                     {
                         // Anonymous net.pipe callers become hidden LocalProxy sessions with a 5
                         // minute callback timeout. This path expects a callback channel to exist.
-                        CallbackChannel.OperationTimeout = new TimeSpan(0, 5, 0); 
+                        ((IClientChannel)CallbackChannel).OperationTimeout = new TimeSpan(0, 5, 0); 
                         ClientInfoObject.OperatorName = "Local System";
                         ClientInfoObject.ClientType = ClientType.LocalProxy;
 						ClientInfoObject.Visible = false;
@@ -2536,14 +2537,14 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                         //there is no point in sending notification back to self
                         if (ClientInfoObject.ApplicationName == "ServerComponentFramework")
                         {
-                            CallbackChannel.OperationTimeout = new TimeSpan(0, 5, 0);
+                            ((IClientChannel)CallbackChannel).OperationTimeout = new TimeSpan(0, 5, 0);
                             ClientInfoObject.Visible = false;
                         }
                         else if (CallbackChannel != null)
                         {
                             // Callback calls to ordinary clients time out after 2 minutes; calls
                             // to ServerComponentFramework time out after 5.
-                            CallbackChannel.OperationTimeout = new TimeSpan(0, 2, 0);
+                            ((IClientChannel)CallbackChannel).OperationTimeout = new TimeSpan(0, 2, 0);
                         }
 
                         //legacy ssl implementation
@@ -2564,16 +2565,16 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 
                     if (CallbackChannel != null)
                     {
-                        CallbackChannel.AllowOutputBatching = true;
-                        if (CallbackChannel.State != CommunicationState.Opened)
+                        ((IClientChannel)CallbackChannel).AllowOutputBatching = true;
+                        if (((IClientChannel)CallbackChannel).State != CommunicationState.Opened)
                         {
-                            CallbackChannel.Open();
+                            ((IClientChannel)CallbackChannel).Open();
                         }
 
                         // A fault and a normal close of the callback channel both end the session
                         // through the same handler.
-                        CallbackChannel.Faulted += new EventHandler(CallbackChannelFaulted);
-                        CallbackChannel.Closing += new EventHandler(CallbackChannelFaulted);
+                        ((IClientChannel)CallbackChannel).Faulted += new EventHandler(CallbackChannelFaulted);
+                        ((IClientChannel)CallbackChannel).Closing += new EventHandler(CallbackChannelFaulted);
                     }
 
 
@@ -3082,7 +3083,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                     return;
 
                 //ensure we aren't closed - prevent ping if the channel is closing out- prevent confusion
-                if (!IsChannelClosing && !IsDisposed && CallbackChannel != null && CallbackChannel.State == CommunicationState.Opened)
+                if (!IsChannelClosing && !IsDisposed && CallbackChannel != null && ((IClientChannel)CallbackChannel).State == CommunicationState.Opened)
                 {
                     try
                     {

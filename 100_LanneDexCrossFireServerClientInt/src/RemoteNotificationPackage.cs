@@ -2,6 +2,7 @@ using System;
 using System.ServiceModel;
 using System.Runtime.Serialization;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.Core;
 
 namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 {

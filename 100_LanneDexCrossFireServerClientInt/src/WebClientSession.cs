@@ -198,7 +198,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 
         public ServerResult GetBadgePreview(string BadgeLayoutID)
         {
-            return new ServerResult(null);
+            return new ServerResult((object)null);
         }
 
         public byte[] GetBadgePreviewAsBytes(string CredentialID)

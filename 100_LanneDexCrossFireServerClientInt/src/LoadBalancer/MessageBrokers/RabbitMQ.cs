@@ -200,7 +200,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer.LoadBalancer.MessageBro
         public void OnMessageArrived(object sender, BasicDeliverEventArgs eventArgs)
         {
             NotificationPackage nPackage = null;
-            byte[] b = eventArgs.Body;
+            byte[] b = eventArgs.Body.ToArray();
             if (b != null)
             {
                 try
