@@ -72,8 +72,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             // Partition -1 marks "not set".
             _activePartition = -1;
             _visible = true;
-            // While the type is Undefined the ClientType setter ignores writes. Only
-            // SetApplicationServerClientType or CopyCritical can change it.
+            // Undefined until the connection sets the type.
             _clientType = ClientType.Undefined;
             // Empty rather than null, so readers need no null check.
             _applicationName = "";
@@ -403,10 +402,10 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             }
             set
             {
-                // Writes are ignored while the current type is LocalNamedPipeProcess or Undefined.
-                // ApplicationServer is never accepted here.
+                // Writes are ignored while the current type is LocalNamedPipeProcess; Undefined and
+                // ApplicationServer (see SetApplicationServerClientType) are never accepted here.
                 if (_clientType == ClientType.LocalNamedPipeProcess ||
-                    _clientType == ClientType.Undefined ||
+                    value == ClientType.Undefined ||
                     value == ClientType.ApplicationServer)
                 {
                     return;
