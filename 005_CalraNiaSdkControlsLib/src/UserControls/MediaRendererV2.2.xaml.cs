@@ -32,8 +32,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					result = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					result = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return result;
@@ -57,8 +57,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					result = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					result = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return result;
@@ -82,8 +82,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					result = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					result = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return result;
@@ -105,8 +105,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					mResult = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					mResult = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return mResult;
@@ -129,8 +129,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					mResult = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					mResult = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return mResult;
@@ -153,8 +153,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					mResult = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					mResult = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return mResult;
@@ -178,8 +178,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					mResult = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					mResult = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return mResult;
@@ -202,8 +202,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					mResult = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					mResult = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return mResult;
@@ -226,8 +226,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					mResult = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					mResult = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return mResult;
@@ -277,8 +277,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 					}
 					catch (Exception e)
 					{
-						SOLRINIXControlsLibTrace.WriteException(e);
-						mResult = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+						ADSDKControlsLibTrace.WriteException(e);
+						mResult = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 					}
 
 					return mResult;
@@ -313,8 +313,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 					}
 					catch (Exception e)
 					{
-						SOLRINIXControlsLibTrace.WriteException(e);
-						mResult = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+						ADSDKControlsLibTrace.WriteException(e);
+						mResult = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 					}
 
 					return mResult;
@@ -354,8 +354,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					mResult = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					mResult = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return mResult;
@@ -384,8 +384,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					mResult = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					mResult = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return mResult;
@@ -416,8 +416,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					result = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					result = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return result;
@@ -446,8 +446,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					result = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					result = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return result;
@@ -476,8 +476,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					result = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					result = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return result;
@@ -503,8 +503,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 }
                 catch (Exception e)
                 {
-                    SOLRINIXControlsLibTrace.WriteException(e);
-                    result = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+                    ADSDKControlsLibTrace.WriteException(e);
+                    result = ADSDKControlsLibTrace.GetExceptionResultCode(e);
                 }
 
                 return result;
@@ -530,8 +530,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 }
                 catch (Exception e)
                 {
-                    SOLRINIXControlsLibTrace.WriteException(e);
-                    result = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+                    ADSDKControlsLibTrace.WriteException(e);
+                    result = ADSDKControlsLibTrace.GetExceptionResultCode(e);
                 }
 
                 return result;
@@ -557,8 +557,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 }
                 catch (Exception e)
                 {
-                    SOLRINIXControlsLibTrace.WriteException(e);
-                    result = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+                    ADSDKControlsLibTrace.WriteException(e);
+                    result = ADSDKControlsLibTrace.GetExceptionResultCode(e);
                 }
 
                 return result;
@@ -589,8 +589,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 }
                 catch (Exception e)
                 {
-                    SOLRINIXControlsLibTrace.WriteException(e);
-                    result = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+                    ADSDKControlsLibTrace.WriteException(e);
+                    result = ADSDKControlsLibTrace.GetExceptionResultCode(e);
                 }
 
                 return new Tuple<MediaResultCode, StreamingAction>(result, action);
@@ -621,8 +621,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 }
                 catch (Exception e)
                 {
-                    SOLRINIXControlsLibTrace.WriteException(e);
-                    result = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+                    ADSDKControlsLibTrace.WriteException(e);
+                    result = ADSDKControlsLibTrace.GetExceptionResultCode(e);
                 }
 
                 return new Tuple<MediaResultCode, StreamingAction>(result, action);
@@ -651,8 +651,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					result = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					result = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return result;
@@ -694,8 +694,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					result = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					result = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return result;

@@ -137,8 +137,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					ret = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					ret = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return ret;
@@ -158,7 +158,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
+					ADSDKControlsLibTrace.WriteException(e);
 					ret = false;
 				}
 
@@ -180,8 +180,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					ret = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					ret = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 
 				return ret;
@@ -304,7 +304,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 
 					// The instance is cleared only after the control is destroyed.
 					_videoControlInstance = null;
-				}).ContinueWith(SOLRINIXControlsLibTrace.TaskComplete); //this catches weird failures in TPL Task.
+				}).ContinueWith(ADSDKControlsLibTrace.TaskComplete); //this catches weird failures in TPL Task.
 			}
 		}
 
@@ -318,7 +318,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 			{
 				if (control != null) control.Dispose();
 			}
-			catch (Exception e) { SOLRINIXControlsLibTrace.WriteException(e); }
+			catch (Exception e) { ADSDKControlsLibTrace.WriteException(e); }
 
 			try
 			{
@@ -337,7 +337,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 					_hwndHost = null;
 				}
 			}
-			catch (Exception e) { SOLRINIXControlsLibTrace.WriteException(e); }
+			catch (Exception e) { ADSDKControlsLibTrace.WriteException(e); }
 		}
 		#endregion
 		#region IMediaManager
@@ -356,8 +356,8 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				}
 				catch (Exception e)
 				{
-					SOLRINIXControlsLibTrace.WriteException(e);
-					ret = SOLRINIXControlsLibTrace.GetExceptionResultCode(e);
+					ADSDKControlsLibTrace.WriteException(e);
+					ret = ADSDKControlsLibTrace.GetExceptionResultCode(e);
 				}
 				return ret;
 			});

@@ -205,7 +205,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
             }
             catch (Exception e)
             {
-                SOLRINIXControlsLibTrace.WriteException(e);
+                ADSDKControlsLibTrace.WriteException(e);
             }
             return enumDefault;
         }
@@ -270,11 +270,11 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
             catch (AggregateException aggEx)
             {
                 foreach (var ex in aggEx.Flatten().InnerExceptions)
-                    SOLRINIXControlsLibTrace.WriteException(ex);
+                    ADSDKControlsLibTrace.WriteException(ex);
             }
             catch (Exception e)
             {
-                SOLRINIXControlsLibTrace.WriteException(e);
+                ADSDKControlsLibTrace.WriteException(e);
             }
             finally
             {
@@ -316,7 +316,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                     }
                     catch (Exception e)
                     {
-                        SOLRINIXControlsLibTrace.WriteException(e);
+                        ADSDKControlsLibTrace.WriteException(e);
                     }
                 }
             }
@@ -380,7 +380,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 }
                 catch (Exception ex)
                 {
-                    SOLRINIXControlsLibTrace.WriteException(ex);
+                    ADSDKControlsLibTrace.WriteException(ex);
                 }
                 finally
                 {
@@ -406,7 +406,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 }
                 catch (Exception ex)
                 {
-                    SOLRINIXControlsLibTrace.WriteException(ex);
+                    ADSDKControlsLibTrace.WriteException(ex);
                 }
                 finally
                 {
@@ -433,7 +433,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 }
                 catch (Exception ex)
                 {
-                    SOLRINIXControlsLibTrace.WriteException(ex);
+                    ADSDKControlsLibTrace.WriteException(ex);
                 }
                 finally
                 {
@@ -460,7 +460,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 }
                 catch (Exception ex)
                 {
-                    SOLRINIXControlsLibTrace.WriteException(ex);
+                    ADSDKControlsLibTrace.WriteException(ex);
                 }
                 finally
                 {
@@ -600,7 +600,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 }
                 catch (Exception oddIceball)
                 {
-                    SOLRINIXControlsLibTrace.WriteException(oddIceball);
+                    ADSDKControlsLibTrace.WriteException(oddIceball);
                 }
             });
         }
@@ -631,7 +631,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 
             // These tasks are not added to _eventTasks. Their completion is handled only by
             // TaskComplete.
-            task.ContinueWith(SOLRINIXControlsLibTrace.TaskComplete);
+            task.ContinueWith(ADSDKControlsLibTrace.TaskComplete);
         }
 
         private void _axControl_MediaStateChange(object sender, VideoControlEvents_MediaStateChangeEvent e)
@@ -652,7 +652,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 });
             });
 
-            task.ContinueWith(SOLRINIXControlsLibTrace.TaskComplete);
+            task.ContinueWith(ADSDKControlsLibTrace.TaskComplete);
         }
 
         private void _axControl_MediaConnectionLost(object sender, VideoControlEvents_MediaConnectionLostEvent e)
@@ -671,7 +671,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 });
             });
 
-            task.ContinueWith(SOLRINIXControlsLibTrace.TaskComplete);
+            task.ContinueWith(ADSDKControlsLibTrace.TaskComplete);
         }
 
         private void _axControl_MediaConnectSuccess(object sender, VideoControlEvents_MediaConnectSuccessEvent e)
@@ -690,7 +690,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 });
             });
 
-            task.ContinueWith(SOLRINIXControlsLibTrace.TaskComplete);
+            task.ContinueWith(ADSDKControlsLibTrace.TaskComplete);
         }
 
         private void _axControl_MediaConnectError(object sender, VideoControlEvents_MediaConnectErrorEvent e)
@@ -709,7 +709,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 });
             });
 
-            task.ContinueWith(SOLRINIXControlsLibTrace.TaskComplete);
+            task.ContinueWith(ADSDKControlsLibTrace.TaskComplete);
         }
 
         private void _axControl_MediaPipelineError(object sender, VideoControlEvents_MediaPipelineErrorEvent e)
@@ -728,7 +728,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 });
             });
 
-            task.ContinueWith(SOLRINIXControlsLibTrace.TaskComplete);
+            task.ContinueWith(ADSDKControlsLibTrace.TaskComplete);
         }
         #endregion
 
@@ -755,7 +755,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 });
             });
 
-            task.ContinueWith(SOLRINIXControlsLibTrace.TaskComplete);
+            task.ContinueWith(ADSDKControlsLibTrace.TaskComplete);
         }
 
         /// <summary>
@@ -777,7 +777,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
             }
             catch (Exception e)
             {
-                SOLRINIXControlsLibTrace.WriteException(e);
+                ADSDKControlsLibTrace.WriteException(e);
             }
         }
 
@@ -870,7 +870,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 }               
             });
 
-            task.ContinueWith(SOLRINIXControlsLibTrace.TaskComplete);
+            task.ContinueWith(ADSDKControlsLibTrace.TaskComplete);
         }
         #endregion
         #endregion
