@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.Messages;
 
 
 namespace LanneDex.NextGen.Common.LogMessageFormats
