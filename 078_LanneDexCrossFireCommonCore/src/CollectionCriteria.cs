@@ -25,7 +25,7 @@ namespace LanneDex.CrossFire.Common.Core
 			/// <param name="typeFullName">Start creteria on this type.</param>
 			/// <param name="whereClause">Where criteria to the query in format "Prop = ?1 and Prop2 = ?2".</param>
 			/// <param name="arguments">Arguments for the whereclause.</param>
-			public CollectionCriteria(string typeFullName, string whereClause, object[] arguments)
+			public CollectionCriteria(string typeFullName, string whereClause, params object[] arguments)
 			{
 				// Stored as given; the where clause uses ?1, ?2 placeholders that map by position
 				// to the arguments.
@@ -40,7 +40,7 @@ namespace LanneDex.CrossFire.Common.Core
 			/// <param name="type">Start creteria on this type.</param>
 			/// <param name="whereClause">Where criteria to the query in format "Prop = ?1 and Prop2 = ?2".</param>
 			/// <param name="arguments">Arguments for the whereclause.</param>
-			public CollectionCriteria(Type type, string whereClause, object[] arguments)
+			public CollectionCriteria(Type type, string whereClause, params object[] arguments)
 				: this(type.FullName, whereClause, arguments){}
 
 			/// <summary>

@@ -68,7 +68,7 @@ namespace LanneDex.CrossFire.Common.Core
 		/// <param name="resourceLocation">The type where the resource is.</param>
 		/// <param name="resourceId">The resource ID.</param>
 		/// <param name="stringFormatInsertions">The array of insertions used, assume the array is populated as follows:  (arg0, insertionvalue0, arg1, insertionvalue1...)  if you have types names that need to be translated the convention is to pass in the resource ID and call it's type.</param>
-		public CrossFireServiceFault(Type resourceLocation, String resourceId, Object[] stringFormatInsertions)
+		public CrossFireServiceFault(Type resourceLocation, String resourceId, params Object[] stringFormatInsertions)
 			: this(resourceLocation.FullName, resourceId, stringFormatInsertions)
 		{
 		}
@@ -83,7 +83,7 @@ namespace LanneDex.CrossFire.Common.Core
 		/// Create an exception with a resource ID and string format insertions.
 		/// </summary>
 		/// <param name="resourceLocation">The type where the resource is.</param>
-		public CrossFireServiceFault(string resourceLocation, String resourceId, Object[] stringFormatInsertions)
+		public CrossFireServiceFault(string resourceLocation, String resourceId, params Object[] stringFormatInsertions)
 			: this(resourceLocation, resourceId)
 		{
 			_stringFormatInsertions = stringFormatInsertions;

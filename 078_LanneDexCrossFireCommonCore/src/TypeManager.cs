@@ -21,7 +21,7 @@ namespace LanneDex.CrossFire.Common.Core
         private readonly object _lock = new object();
         private readonly List<Assembly> _assemblies = new List<Assembly>();
         private readonly HashSet<string> _loadedFolders = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-        private Dictionary<string, Type> _typesByName = new Dictionary<string, Type>(StringComparer.Ordinal);
+        private readonly Dictionary<string, Type> _typesByName = new Dictionary<string, Type>(StringComparer.Ordinal);
         private Type[] _types = new Type[0];
 
         private TypeManager()
@@ -196,15 +196,13 @@ namespace LanneDex.CrossFire.Common.Core
             }
             lock (_lock)
             {
-                var byName = new Dictionary<string, Type>(_typesByName, StringComparer.Ordinal);
                 foreach (Type type in types)
                 {
-                    if (type.FullName != null && !byName.ContainsKey(type.FullName))
+                    if (type.FullName != null && !_typesByName.ContainsKey(type.FullName))
                     {
-                        byName[type.FullName] = type;
+                        _typesByName.Add(type.FullName, type);
                     }
                 }
-                _typesByName = byName;
                 _types = _types.Concat(types).ToArray();
             }
         }

@@ -16,8 +16,8 @@ namespace LanneDex.CrossFire.Common.Shared
         {
         }
 
-        public ControlIntegerRangeValidationAttribute(long minimum)
-            : this(minimum, int.MaxValue)
+        public ControlIntegerRangeValidationAttribute(int minimum, int maximum = int.MaxValue)
+            : this((long)minimum, (long)maximum)
         {
         }
 

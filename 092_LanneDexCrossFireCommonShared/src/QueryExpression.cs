@@ -224,8 +224,9 @@ namespace LanneDex.CrossFire.Common.Shared
         #region Evaluation
 
         /// <summary>
-        /// Evaluates the criteria against the bag's values, following the groups and connectors.
-        /// Criteria on another type than the bag's are left out (taken as true). An empty query is true.
+        /// Evaluates the criteria against the bag's values as the where clause reads: groups
+        /// first, AND before OR, the NOT connectors negating their criterion. Criteria on another
+        /// type than the bag's are left out (taken as true). An empty query is true.
         /// </summary>
         public bool Evaluate(IPropertyBag bag)
         {
@@ -239,7 +240,8 @@ namespace LanneDex.CrossFire.Common.Shared
 
         private bool EvaluateGroup(IPropertyBag bag, ref int index)
         {
-            bool result = true;
+            bool anyOr = false;
+            bool all = true;
             bool first = true;
             while (index < _criteria.Count)
             {
@@ -262,27 +264,23 @@ namespace LanneDex.CrossFire.Common.Shared
                 {
                     value = criteria.Evaluate(bag.GetValue(criteria.FieldName));
                 }
-                result = Combine(first, result, criteria.CriteriaOperator, value);
+                CriteriaOperator op = criteria.CriteriaOperator;
+                if (op == CriteriaOperator.Not_In || op == CriteriaOperator.And_Not_In || op == CriteriaOperator.Or_Not_In)
+                {
+                    value = !value;
+                }
+                if (!first && (op == CriteriaOperator.Or || op == CriteriaOperator.Or_Not_In))
+                {
+                    anyOr |= all;
+                    all = value;
+                }
+                else
+                {
+                    all &= value;
+                }
                 first = false;
             }
-            return result;
-        }
-
-        private static bool Combine(bool first, bool result, CriteriaOperator op, bool value)
-        {
-            switch (op)
-            {
-                case CriteriaOperator.Or:
-                    return first ? value : result || value;
-                case CriteriaOperator.Not_In:
-                    return first ? !value : result && !value;
-                case CriteriaOperator.And_Not_In:
-                    return first ? !value : result && !value;
-                case CriteriaOperator.Or_Not_In:
-                    return first ? !value : result || !value;
-                default:
-                    return first ? value : result && value;
-            }
+            return anyOr || all;
         }
 
         #endregion

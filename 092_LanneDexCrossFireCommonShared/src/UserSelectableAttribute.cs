@@ -15,9 +15,9 @@ namespace LanneDex.CrossFire.Common.Shared
         {
         }
 
-        public UserSelectableAttribute(UserSelectableParams userSelectableParam)
+        public UserSelectableAttribute(UserSelectableParams userSelectableParams)
         {
-            _userSelectableParam = userSelectableParam;
+            _userSelectableParam = userSelectableParams;
         }
 
         public UserSelectableAttribute(UserSelectableParams userSelectableParam, UserSelectableParams additionalParam)
