@@ -1,13 +1,10 @@
 using System;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.ObjectDefinitions.IpcCommunication;
-using LanneDex.CrossFire.Common.ObjectDefinitions.Exceptions;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
-using LanneDex.NextGen.Common.SecurityDataDefinitions;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 {

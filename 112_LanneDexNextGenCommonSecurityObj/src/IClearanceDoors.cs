@@ -1,5 +1,4 @@
 using System;
-using LanneDex.NextGen.Common.SecurityDataDefinitions;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using System.Runtime.InteropServices;
 using LanneDex.CrossFire.Common.Core;

@@ -1,12 +1,8 @@
 using System;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.ObjectDefinitions.IpcCommunication;
-using LanneDex.CrossFire.Common.ObjectDefinitions.Exceptions;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using System.Runtime.InteropServices;
-using LanneDex.NextGen.Common.IPCDataDefinitions;
-using LanneDex.NextGen.Common.SecurityDataDefinitions;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 {

@@ -1,13 +1,8 @@
 using System;
-using LanneDex.NextGen.Common.SecurityDataDefinitions;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.ObjectDefinitions.Exceptions;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using System.Runtime.InteropServices;
-using LanneDex.NextGen.Common.SecurityObjectDefinitions.IPC;
-using IPCClusterDataDefinition = LanneDex.NextGen.Common.IPCDataDefinitions;
-using IPCPacketControllerDataDefinitions = LanneDex.NextGen.Common.IPCPacketControllerDataDefinitions;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 {

@@ -1,9 +1,7 @@
 using System;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.ObjectDefinitions.Exceptions;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.NextGen.Common.SecurityDataDefinitions;
 using System.Runtime.InteropServices;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 namespace LanneDex.NextGen.Common.SecurityObjectDefinitions

@@ -1,14 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
-using IpcDataDef = LanneDex.NextGen.Common.IPCDataDefinitions;
-using Neuron.Core.Misc;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.ObjectDefinitions.Exceptions;
-using LanneDex.CrossFire.Common.ObjectDefinitions.IpcCommunication;
-using LanneDex.NextGen.Common.Datagroups;
-using LanneDex.NextGen.Common.SecurityObjectDefinitions.IPC;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 {

@@ -2,9 +2,7 @@ using System.Runtime.InteropServices;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using System.Net;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.ObjectDefinitions.Exceptions;
 using System;
-using LanneDex.NextGen.Common.SecurityDataDefinitions;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 namespace LanneDex.NextGen.Common.SecurityObjectDefinitions

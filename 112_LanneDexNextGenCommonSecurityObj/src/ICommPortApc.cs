@@ -1,13 +1,9 @@
 using System;
-using LanneDex.NextGen.Common.SecurityDataDefinitions;
 using System.ComponentModel;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.ObjectDefinitions.Exceptions;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using System.Runtime.InteropServices;
-using LanneDex.NextGen.Common.SecurityObjectDefinitions.IPC;
-using LanneDex.NextGen.Common.IPCDataDefinitions;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.ObjectDefinitions.Exceptions;
 using System.Runtime.InteropServices;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 namespace LanneDex.NextGen.Common.SecurityObjectDefinitions

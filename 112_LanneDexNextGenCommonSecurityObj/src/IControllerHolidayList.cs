@@ -1,7 +1,6 @@
 using System;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.ObjectDefinitions.Exceptions;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

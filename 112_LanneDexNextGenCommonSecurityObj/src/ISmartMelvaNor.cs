@@ -5,7 +5,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
     using LanneDex.CrossFire.Common.Core;
     using LanneDex.CrossFire.Common.DataServiceLayer;
     using LanneDex.CrossFire.Common.ObjectDefinitions;
-    using LanneDex.CrossFire.Common.OneClick.ObjectDefinitions;
 
     /// <summary>
     /// Represents interface to manipulate underlying <see cref="SmartMelvaNorView"/> class instance.

@@ -4,7 +4,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 	using System.Runtime.InteropServices;
 	using LanneDex.CrossFire.Common.DataServiceLayer;
 	using LanneDex.CrossFire.Common.ObjectDefinitions;
-	using LanneDex.CrossFire.Common.OneClick.ObjectDefinitions;
 
 	/// <summary>
 	/// Represents interface to manipulate underlying <see cref=

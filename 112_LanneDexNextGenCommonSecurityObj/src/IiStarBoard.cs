@@ -3,7 +3,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 	using System;
     using System.Runtime.InteropServices;
 	using LanneDex.CrossFire.Common.Core;
-	using LanneDex.CrossFire.Common.OneClick.ObjectDefinitions;
 	using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 
