@@ -29,7 +29,7 @@ namespace TORLEVO.Enterprise.Common.Journal
         /// Initializes an instance of the AuditQuerySPParams class with the default values
         /// </summary>
         public AuditQuerySPParams()
-            : base(ObservableCollectionCriteria.SearchType.Any)
+            : base(ObservableCollectionCriteria.SearchType.Audit)
         {
             // Creates the lists and helpers so the QueryParamsAsString setter can add to them
             // straight away.
