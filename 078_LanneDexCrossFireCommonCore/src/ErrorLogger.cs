@@ -20,7 +20,7 @@ namespace LanneDex.CrossFire.Common.Core
     /// to the same event log.  Need to ensure that this component can be created in that it has no third 
     /// party dependencies.
     /// </summary>
-    public class ErrorLogger : TraceListener, ITraceLevelUpdate
+    public class ErrorLogger : ErrorLoggerBase, ITraceLevelUpdate
     {
         #region Fields
 
@@ -1293,10 +1293,6 @@ namespace LanneDex.CrossFire.Common.Core
             }
         }
 
-        /// <summary>
-        /// Handler notified when the level of a trace switch has been changed by the server.
-        /// </summary>
-        public delegate void TraceLevelUpdatedEventHandler(string assemblyName, string switchName, int level);
         public event TraceLevelUpdatedEventHandler TraceLevelUpdatedEvent;
 
         #endregion
