@@ -450,7 +450,7 @@ namespace TORLEVO.Enterprise.Common.Services
                 throw new DataServiceException("ErrorNameEmpty");
             }
 
-            CoreDSO namedObject = ClientServerConnection.Instance.FindCoreDSO(typeof(CoreRole).FullName, "NAME = ?", new object[] { Name }, false) as CoreDSO;
+            CoreDSO namedObject = ClientServerConnection.Instance.FindCoreDSO(typeof(CoreRole).FullName, "NAME = ?", Name, false) as CoreDSO;
             if (namedObject != null)
             {
                 if (((namedObject.ContainsKey("GUID") && namedObject["GUID"] != null) ? (Guid)namedObject["GUID"] : Guid.Empty) != GUID)
