@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
@@ -116,7 +117,7 @@ namespace TORLEVO.Enterprise.Common.Journal
         {
             using (var stream = new MemoryStream())
             {
-                new BinaryFormatter().Serialize(stream, Record);
+                new BinaryFormatter().Serialize(stream, ToData(Record));
                 var bytes = stream.ToArray();
                 writer.Write(bytes.Length);
                 writer.Write(bytes);
@@ -133,8 +134,25 @@ namespace TORLEVO.Enterprise.Common.Journal
             var bytes = reader.ReadBytes(reader.ReadInt32());
             using (var stream = new MemoryStream(bytes))
             {
-                return (CoreDSO)new BinaryFormatter().Deserialize(stream);
+                return FromData((Dictionary<string, object>)new BinaryFormatter().Deserialize(stream));
             }
+        }
+
+        /// <summary>
+        /// The record's values (its type name among them) and contained objects as plain dictionaries, which the
+        /// formatter writes without the CoreDSO class.
+        /// </summary>
+        private static Dictionary<string, object> ToData(CoreDSO record)
+        {
+            var data = record.Indexer;
+            data[CoreDSO.ContainerToken] = record.Container.Select(ToData).ToList();
+            return data;
+        }
+
+        private static CoreDSO FromData(Dictionary<string, object> data)
+        {
+            data[CoreDSO.ContainerToken] = ((List<Dictionary<string, object>>)data[CoreDSO.ContainerToken]).Select(FromData).ToList();
+            return new CoreDSO(data);
         }
     }
 }

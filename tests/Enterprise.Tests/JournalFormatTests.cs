@@ -23,16 +23,14 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void ObjectNamesAreFilledIntoTheEmptyNodesOfTheMessage()
+        public void StoredAuditQueryParametersAreReadBackAsAnAuditQuery()
         {
-            var operatorDso = new CoreDSO();
-            var workstationDso = new CoreDSO();
-            var format = new OperatorLoginFormat1(operatorDso, workstationDso, JournalLogOperatorLoginCode.LoggedIn, "Monitor");
+            var stored = new AuditQuerySPParams { OperatorName = "bob" }.QueryParamsAsString;
 
-            var text = JournalLogBase.FormatXmlMessage(format.XmlMessage, "bob", "WS-7", null, null);
+            var read = ReportQuerySPParams.GenerateReportQuerySPParams(stored);
 
-            Assert.StartsWith("Operator 'bob' ", text);
-            Assert.EndsWith(" 'WS-7' using Monitor.", text);
+            var audit = Assert.IsType<AuditQuerySPParams>(read);
+            Assert.Equal("bob", audit.OperatorName);
         }
 
         [Fact]
