@@ -227,6 +227,12 @@ namespace LanneDex.NextGen.Common.LogMessageFormats.Properties {
             }
         }
         
+        internal static string AreaMixPerson {
+            get {
+                return ResourceManager.GetString("AreaMixPerson", resourceCulture);
+            }
+        }
+        
         internal static string AreaMixPGroup {
             get {
                 return ResourceManager.GetString("AreaMixPGroup", resourceCulture);
@@ -2090,6 +2096,12 @@ namespace LanneDex.NextGen.Common.LogMessageFormats.Properties {
         internal static string TimedAntipassback {
             get {
                 return ResourceManager.GetString("TimedAntipassback", resourceCulture);
+            }
+        }
+        
+        internal static string TimedPassThroughViolation {
+            get {
+                return ResourceManager.GetString("TimedPassThroughViolation", resourceCulture);
             }
         }
         
