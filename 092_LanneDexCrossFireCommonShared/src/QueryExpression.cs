@@ -5,7 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Text;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml;
+using System.Xml.Linq;
 
 namespace LanneDex.CrossFire.Common.Shared
 {
@@ -29,6 +31,8 @@ namespace LanneDex.CrossFire.Common.Shared
 
             object GetValue(string propertyName);
         }
+
+        private const string XmlElementName = "QueryExpression";
 
         private List<CriteriaExpression> _criteria = new List<CriteriaExpression>();
         [NonSerialized]
@@ -288,7 +292,8 @@ namespace LanneDex.CrossFire.Common.Shared
         #region Encoding
 
         /// <summary>
-        /// The query as XML text.
+        /// The query as XML text: one element holding the serialized query (criteria, operands of
+        /// any serializable type and nested queries) in base64.
         /// </summary>
         public static string XmlEncode(QueryExpression expression)
         {
@@ -296,14 +301,10 @@ namespace LanneDex.CrossFire.Common.Shared
             {
                 return null;
             }
-            var serializer = new NetDataContractSerializer();
-            using (var writer = new StringWriter())
+            using (var stream = new MemoryStream())
             {
-                using (var xml = XmlWriter.Create(writer, new XmlWriterSettings { OmitXmlDeclaration = true }))
-                {
-                    serializer.WriteObject(xml, expression);
-                }
-                return writer.ToString();
+                new BinaryFormatter().Serialize(stream, expression);
+                return new XElement(XmlElementName, Convert.ToBase64String(stream.ToArray())).ToString(SaveOptions.DisableFormatting);
             }
         }
 
@@ -316,10 +317,14 @@ namespace LanneDex.CrossFire.Common.Shared
             {
                 return null;
             }
-            var serializer = new NetDataContractSerializer();
-            using (var reader = XmlReader.Create(new StringReader(encodedExpression)))
+            XElement element = XElement.Parse(encodedExpression);
+            if (element.Name != XmlElementName)
             {
-                return serializer.ReadObject(reader) as QueryExpression;
+                throw new SerializationException("Not an encoded query: " + element.Name);
+            }
+            using (var stream = new MemoryStream(Convert.FromBase64String(element.Value)))
+            {
+                return new BinaryFormatter().Deserialize(stream) as QueryExpression;
             }
         }
 
@@ -346,6 +351,10 @@ namespace LanneDex.CrossFire.Common.Shared
                 return XmlDecode(Encoding.UTF8.GetString(encodedExpression));
             }
             catch (XmlException)
+            {
+                return null;
+            }
+            catch (FormatException)
             {
                 return null;
             }
