@@ -951,6 +951,12 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             return result.OperationResult;
         }
 
+        /// <summary>The lookup with a single where clause parameter.</summary>
+        public object FindCoreDSO(string typeName, string whereClause, object parameter, bool loadAggregateCollection)
+        {
+            return FindCoreDSO(typeName, whereClause, new object[] { parameter }, loadAggregateCollection);
+        }
+
         public object FindCoreDSO(string typeName, string whereClause, object[] parameters, bool loadAggregateCollection)
         {
             return FindCoreDSO(typeName, whereClause, parameters, loadAggregateCollection, RemoteProxyOption.AllowRemoteLazyLoading);
