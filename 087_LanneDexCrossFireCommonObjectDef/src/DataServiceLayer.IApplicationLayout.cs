@@ -10,7 +10,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
     /// <para>Keep up to date with names in ApplicationLayout.cs</para></summary>
     [Guid("3951d1a0-eef2-11d9-8cd6-0800200c9a66")]
 	[ComVisible(true)]
-	public interface IApplicationLayout : LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, IImportableEntity, IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+	public interface IApplicationLayout : LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
         
         /// <summary><para>Get/Set the object's Name property. Maps to the 'Name' database column</para></summary>

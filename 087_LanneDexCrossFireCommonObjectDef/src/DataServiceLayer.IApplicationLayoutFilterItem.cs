@@ -9,7 +9,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
     /// <para>Keep up to date with names in ApplicationLayoutFilterItem.cs</para></summary>
     [Guid("3951d1a0-eef2-11d9-8cd6-0800200c9a66")]
 	[ComVisible(true)]
-	public interface IApplicationLayoutFilterItem : LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, IImportableEntity, IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+	public interface IApplicationLayoutFilterItem : LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
         
         /// <summary><para>Get/Set the object's ApplicationLayoutID property. Maps to the 'ApplicationLayoutID' database column</para></summary>

@@ -7,7 +7,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 
     /// <summary><para>Interface for the ApprovalRule</para> 
     /// <para>Keep up to date with names in ApprovalRule.cs</para></summary>
-    public interface IApprovalRule : LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, IImportableEntity, IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+    public interface IApprovalRule : LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
         
         /// <summary><para>Get/Set the object's ApprovalMethod property. Maps to the 'ApprovalMethod' database column</para></summary>

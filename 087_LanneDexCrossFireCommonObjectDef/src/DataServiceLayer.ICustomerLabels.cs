@@ -7,7 +7,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
     /// XmlSerializer. GetTranslatedLabel and GetTooltip resolve in this order: the partition's
     /// custom string, then the stored label, then the default.
     /// </summary>
-    public interface ICustomerLabels : LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, IImportableEntity, IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+    public interface ICustomerLabels : LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
         
         /// <summary><para>Get/Set the object's Name property. Maps to the 'Name' database column</para></summary>

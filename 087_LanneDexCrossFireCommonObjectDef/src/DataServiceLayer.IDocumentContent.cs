@@ -8,7 +8,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
     /// <summary><para>Stores digital files (such as pictures,excel files)</para></summary>
     [Guid("0A72D3BB-8BA3-4b3c-98B0-487524F846D7")]
 	[ComVisible(true)]
-	public interface IDocumentContent : LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+	public interface IDocumentContent : LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
         
         /// <summary><para>Get/Set the object's GUID property. Maps to the 'GUID' database column</para></summary>

@@ -13,7 +13,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 {
 	[Guid("9C4609BC-A007-4c89-9EEE-E2E44E3DA94E")]
 	[ComVisible(true)]
-	public interface IOperator : TORLEVO.Enterprise.Common.Services.ICoreOperator, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, IImportableEntity, IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
+	public interface IOperator : TORLEVO.Enterprise.Common.Services.ICoreOperator, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
 	{
 		/// <summary>
 		/// Marks a record shipped with the system rather than created by users; the same flag
@@ -348,7 +348,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 	}
 	[ComVisible(true)]
 	[Guid("4F62D286-9AA6-431a-80BD-7D37930D25A3")]
-	public interface IPartition : ICorePartition, IDataServiceObject, IImportableEntity, IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
+	public interface IPartition : ICorePartition, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
 	{
 		bool Shared {
 			get;
@@ -383,7 +383,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 	}
 	[Guid("AA20F2E5-3BCB-44d1-BAEB-D6BA3DA88FE4")]
 	[ComVisible(true)]
-	public interface IPermissionSpecifier : IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+	public interface IPermissionSpecifier : IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
 		/// <summary>
 		/// Grant is a long while VerbNames and GrantList are lists; keep the three consistent when
@@ -519,7 +519,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 	}
 	[ComVisible(true)]
 	[Guid("402B1FE8-B3D6-4bff-A103-2046896566B3")]
-	public interface IPredefinedMessage : IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, IImportableEntity, IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
+	public interface IPredefinedMessage : IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
 	{
 		string Name {
 			get;
@@ -632,7 +632,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 	}
 	[Guid("92CD035B-D662-4aee-BEAF-5579B6A55629")]
 	[ComVisible(true)]
-	public interface IPrivilege : IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, IImportableEntity, IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
+	public interface IPrivilege : IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
 	{
 		string Description {
 			get;
@@ -841,7 +841,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 	}
 	[Guid("5272EE7F-FD89-4690-9AE4-5776C1143452")]
 	[ComVisible(true)]
-	public interface IPrivilegePartitionPair : IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+	public interface IPrivilegePartitionPair : IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
 		int PrivilegeID {
 			get;
@@ -1010,7 +1010,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
     }
 	[Guid("BCF3B7A5-0DCB-411C-B8DF-E72D89895D19")]
 	[ComVisible(true)]
-	public interface IRecurringSchedule : IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, IImportableEntity, IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, IChildObject
+	public interface IRecurringSchedule : IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, IChildObject
 	{
 		bool Active {
 			get;

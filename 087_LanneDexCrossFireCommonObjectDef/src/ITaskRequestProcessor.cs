@@ -13,15 +13,4 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         IPropertyBag CreateActionParameters(ITaskRequest taskRequest);
         ITaskRequest CopmleteAction(ITaskRequest taskRequest, ObjectKey actorKey, IPropertyBag actionParameters);
     }
-
-    /// <summary>
-    /// Lifecycle of a task; new values must be appended at the end because stored values depend on
-    /// the order.
-    /// </summary>
-    public enum TaskRequestStatus
-    {
-        Pending,
-        Complete,
-        Dismissed
-    }
 }

@@ -14,5 +14,13 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// Lowest value of the SQL Server datetime type; its Kind is Unspecified, unlike MinDate.
         /// </summary>
         public static DateTime MicrosoftMinDate = new DateTime(1753, 1, 1, 0, 0, 0, DateTimeKind.Unspecified);
+        /// <summary>
+        /// Object id 0: no object selected.
+        /// </summary>
+        public const int DefaultID0 = 0;
+        /// <summary>
+        /// Object id 1: the first record, such as the default partition.
+        /// </summary>
+        public const int DefaultID1 = 1;
     }
 }

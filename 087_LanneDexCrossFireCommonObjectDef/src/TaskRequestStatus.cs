@@ -20,6 +20,36 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         [EnumMember]
         Completed = 3,
         [EnumMember]
-		Rejected = 4
+		Rejected = 4,
+        // Lifecycle of a task request: new values must be appended at the end because stored
+        // values depend on the order.
+        [EnumMember]
+        Pending = 5,
+        [EnumMember]
+        Complete = 6,
+        [EnumMember]
+        Dismissed = 7,
+        [EnumMember]
+        Outstanding = 8,
+        [EnumMember]
+        Cancelled = 9,
+        [EnumMember]
+        AwaitingReview = 10,
+        [EnumMember]
+        Approved = 11,
+        [EnumMember]
+        PendingApproval = 12,
+        [EnumMember]
+        AutoApproved = 13,
+        [EnumMember]
+        ApprovedByComplianceOfficer = 14,
+        [EnumMember]
+        ActionComplete = 15,
+        /// <summary>
+        /// A new request is given Unknown; the request processor and the approval rule read that
+        /// state as Unprocessed and None.
+        /// </summary>
+        Unprocessed = Unknown,
+        None = Unknown
     }
 }

@@ -1,0 +1,10 @@
+namespace LanneDex.CrossFire.Common.Interfaces
+{
+    /// <summary>
+    /// Priority of a queued e-mail.
+    /// </summary>
+    public enum EmailMessagePriority
+    {
+        Normal
+    }
+}
