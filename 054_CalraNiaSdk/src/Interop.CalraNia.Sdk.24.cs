@@ -260,6 +260,11 @@ namespace CalraNia.Sdk {
         MediaPaneState_Retrieve = 8,
         
         MediaPaneState_Playback = 9,
+        
+        // The states the media renderer gives a pane with no state yet and one still loading.
+        NONE = -1,
+        
+        MediaPaneState_Loading = 10,
     }
     
     /// <summary>

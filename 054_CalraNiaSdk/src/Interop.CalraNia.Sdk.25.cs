@@ -631,6 +631,13 @@ namespace CalraNia.Sdk
         ResultCode_NoMediaFound = 20003,
         
         ResultCode_QuotaExceeded = 20004,
+        
+        // The names the media renderer uses for success, a control not set up and an absent control.
+        SUCCESS = ResultCode_Success,
+        
+        SDK_NotInitialized = 30001,
+        
+        Control = 30002,
     }
     
     [GuidAttribute("A8F74014-EA20-42B8-BA62-70F2E3E56DB0")]

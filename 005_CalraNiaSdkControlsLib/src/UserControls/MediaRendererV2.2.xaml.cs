@@ -100,7 +100,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 
 				try
 				{
-					ResultCode result = _videoControlInstance.PlaybackExecute(action);
+					ResultCode result = _videoControlInstance.PlaybackExecute((StreamingAction)action);
 					mResult = GetMediaResultCode(result);
 				}
 				catch (Exception e)

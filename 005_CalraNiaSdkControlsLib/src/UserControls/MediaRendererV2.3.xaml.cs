@@ -10,7 +10,6 @@ using System.Windows.Automation.Peers;
 using System.Windows.Controls;
 using System.Windows.Forms.Integration;
 using VideoLib = CalraNia.Sdk;
-using CalraNia.Sdk.ControlsLib.Exceptions;
 using CalraNia.Sdk;
 using System.Threading.Tasks;
 

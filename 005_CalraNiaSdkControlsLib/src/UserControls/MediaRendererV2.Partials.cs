@@ -381,7 +381,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 
         private void _videoControlInstance_PaneAudioStateChange(int paneId, ResultCode result, AudioStatus status)
         {
-            if (!StaticHelper.IsEventSubscribed(AudioStateChange))
+            if (!StaticHelper.IsEventSubscribed(AudioStateChangeEvent))
                 return;
 
             Action func = () =>
@@ -467,9 +467,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                     MediaResultCode mrc = MediaResultCode.MediaResultCodeUnknown;
                     try
                     {
-                        // GlobalPermissions from this control is sent alongside the per-pane
-                        // rights and priority.
-                        ResultCode resultCode = _axControl.SetPanePermissions(paneId, panePermissions.PaneAccessRights, panePermissions.PaneAccessPriority, GlobalPermissions);
+                        ResultCode resultCode = _axControl.SetPanePermissions(paneId, panePermissions);
                         mrc = GetMediaResultCode(resultCode);
                     }
                     catch (Exception ex)

@@ -136,7 +136,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls {
 
             MediaResultCode rc = MediaResultCode.Generic_Failure;
             try {
-                ResultCode code = _videoControlInstance.SetOverlayProperties(overlayOptions);
+                ResultCode code = _videoControlInstance.SetOverlayProperties((OverlayOptionsType)overlayOptions);
                 rc = GetMediaResultCode(code);
             }
             catch (Exception ex) {
@@ -217,9 +217,9 @@ namespace CalraNia.Sdk.ControlsLib.UserControls {
 
             MediaResultCode rc = MediaResultCode.Generic_Failure;
             try {
-                // The Common enum is passed to the native call directly, so it must match what
-                // that call accepts.
-                ResultCode code = _videoControlInstance.SetOverlayDateTimeType(overlayDateTimeType);
+                // The Common enum goes to the native call converted by value, so both enums must
+                // keep matching values.
+                ResultCode code = _videoControlInstance.SetOverlayDateTimeType((OverlayDateTimeType)overlayDateTimeType);
                 rc = GetMediaResultCode(code);
             }
             catch (Exception ex) {
@@ -339,7 +339,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls {
                 if (!this.IsValidControl()) return MediaResultCode.NotInitialized;
 
                 Array originalData;
-                ResultCode code = _videoControlInstance.GetRenderedFrame(paneId, overlayOptions, out imageWidth, out imageHeight, out originalData);
+                ResultCode code = _videoControlInstance.GetRenderedFrame(paneId, (OverlayOptionsType)overlayOptions, out imageWidth, out imageHeight, out originalData);
                 // The buffer is filled only when the call succeeds and returns data. On any other
                 // result imageBuffer stays null, while the width and height are whatever the call
                 // wrote.
@@ -684,7 +684,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls {
             try {
                 // The Common enum is passed through unchanged, so its values must match what the
                 // native call accepts.
-                ResultCode code = _videoControlInstance.SetOverlayCameraNameType(overlayCameraNameType);
+                ResultCode code = _videoControlInstance.SetOverlayCameraNameType((OverlayCameraNameType)overlayCameraNameType);
                 rc = GetMediaResultCode(code);
             }
             catch (Exception ex) {
@@ -708,7 +708,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls {
             try {
                 // The paneId is not range-checked here, and an invalid pane shows up only in the
                 // mapped result code.
-                ResultCode code = _videoControlInstance.SetPaneOverlayProperties(paneId, overlayOptions);
+                ResultCode code = _videoControlInstance.SetPaneOverlayProperties(paneId, (OverlayOptionsType)overlayOptions);
                 rc = GetMediaResultCode(code);
             }
             catch (Exception ex) {
