@@ -634,5 +634,5 @@ namespace LanneDex.CrossFire.Common.Core
 		FromServer = 0x2C70000,
 		[EnumMember()]
 		NoContained = 0x2CA0000
-	}
+    }
 }

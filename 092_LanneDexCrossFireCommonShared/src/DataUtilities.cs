@@ -1879,8 +1879,15 @@ namespace LanneDex.CrossFire.Common.Shared
             /// LocalAndGlobal: a master's full list, which already holds the global partitions, or
             /// a non-master's list plus the global partitions.
             /// </summary>
-            LocalAndGlobal
-        }
+            LocalAndGlobal,
+        // members used by callers across the parts, added after the original ones
+        MultiServerSelection = 3,
+        LocalSystemObjects = 4,
+        All = 5,
+        ServerSpecific = 6,
+        LocalObjectsOnly = 7,
+        Combined = 8,
+    }
         /// <summary>
         /// Returns a list of local partitions based on a savvy understanding of the appServer.PartitionResponsibilities from DefaultCoreAppServerPartitions.
         /// </summary>

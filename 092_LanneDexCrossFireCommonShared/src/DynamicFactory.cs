@@ -95,7 +95,22 @@ namespace LanneDex.CrossFire.Common.Shared
         ApplyRelations = 2,
         ApplyCriteriaToChildTables = 4,
         InvariantFormatting = 8,
-        DefaultOptions = TranslateEnumValues | ApplyRelations
+        DefaultOptions = TranslateEnumValues | ApplyRelations,
+        // members used by callers across the parts, added after the original ones
+        RawData = 0x10,
+        SkipObjectConstruction = 0x20,
+        IgnoreAccessZoneRestrictions = 0x40,
+        IgnoreTransaction = 0x80,
+        SuppressRelationsFromSchema = 0x100,
+        IncludeContainer = 0x200,
+        IncludeAggregate = 0x400,
+        Template = 0x800,
+        Selector = 0x1000,
+        LoadAllChildren = 0x2000,
+        NoIndirectChildrenSelection = 0x4000,
+        IncludeExtendedSelectionOptions = 0x8000,
+        IncludeRowVersions = 0x10000,
+        NoLockCollection = 0x20000,
     }
 
 }

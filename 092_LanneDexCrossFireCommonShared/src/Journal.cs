@@ -352,7 +352,54 @@ namespace LanneDex.CrossFire.Common.Shared
         KGIImageNoBackupToRestore = 36044801,
         KGIImageRestoreFailed = 36110337,
         KGIImageRestoreSucceeded = 36175873,
-        KGIBackupVerifyNotPerformed = 36241409
+        KGIBackupVerifyNotPerformed = 36241409,
+        // members used by callers across the parts, added after the original ones
+        Archived = 120717314,
+        Created = 120717315,
+        Deleted = 120717316,
+        Down = 120717317,
+        Modified = 120717318,
+        Up = 120717319,
+        Written = 120717320,
+        CardReject = 120717321,
+        PanelCardReject = 120717322,
+        AeAcdgCmpCardReject = 120717323,
+        DOORCARDREJECT = 120717324,
+        AdmitCardHolder = 120717325,
+        RejectCardHolder = 120717326,
+        ConnectionValidTransaction = 120717327,
+        ConnectionInvalidTransaction = 120717328,
+        ElevatorCardReject241 = 120717329,
+        iStarCardReject = 120717330,
+        JournalReaderStatePINDisabled = 120717331,
+        JournalReaderStatePINEnabled = 120717332,
+        JournalReaderStateKeypadCommandsEnabled = 120717333,
+        JournalReaderStateKeypadCommandsDisabled = 120717334,
+        CardAdmit = 120717335,
+        cpStateCode_MULTIPLE_Binary = 120717336,
+        AccessDeny = 120717337,
+        AccessGrant = 120717338,
+        CommunicationAvailable = 120717339,
+        CommFail = 120717340,
+        CrossfireDeviceDisabled = 120717341,
+        DoorPassageNormal = 120717342,
+        CpDoorArmedandOpened = 120717343,
+        CpDoorHeld = 120717344,
+        ModeSecured = 120717345,
+        CpDoorForced = 120717346,
+        DoorModePanic = 120717347,
+        CpReadersArmed = 120717348,
+        CpDoorArmedandClosed = 120717349,
+        DoorModePassage = 120717350,
+        ChangedObject = 120717351,
+        Scheduling_Active = 120717352,
+        Scheduling_Inactive = 120717353,
+        ScheduleActivated = 120717354,
+        ScheduleDeactivated = 120717355,
+        HolidayActive = 120717356,
+        HolidayInactive = 120717357,
+        LogEntryAssaLockerDoorNoAccess = 120717358,
+        LogEntryAssaLockerDoorNoAccess1 = 120717359,
     }
 
     /// <summary>
@@ -423,7 +470,45 @@ namespace LanneDex.CrossFire.Common.Shared
         BadCommPortIP = 3735552,
         CHUIDFormatUpdateFailed = 3801094,
         AuditBackupRenamed = 3866624,
-
+        // members used by callers across the parts, added after the original ones
+        InfoSoftwareGeneric = 3866625,
+        LicenseInvalid = 3866626,
+        RestoreLogFailed = 3866627,
+        RestoreJournalFailed = 3866628,
+        RestoreAuditLogFailed = 3866629,
+        JournalRestoreCategoryNotRemoved = 3866630,
+        AuditLogRestoreCategoryNotRemoved = 3866631,
+        RestoreCategoryNotRemoved = 3866632,
+        JournalRestoreNotDeleted = 3866633,
+        AuditLogRestoreNotDeleted = 3866634,
+        RestoreNotDeleted = 3866635,
+        JournalRestoreBounceFailed = 3866636,
+        AuditLogBounceFailed = 3866637,
+        LogBounceFailed = 3866638,
+        LOG_MANAGEMENT_BACKUP = 3866639,
+        LOG_TRUNCATE = 3866640,
+        LOG_AUDIT_TRUNCATE = 3866641,
+        LOG_DETAILEDAUDIT_TRUNCATE = 3866642,
+        LOG_BACKUP = 3866643,
+        LOG_AUDIT_BACKUP = 3866644,
+        LOG_DETAILEDAUDIT_BACKUP = 3866645,
+        LOG_RESTORE = 3866646,
+        LOG_AUDIT_RESTORE = 3866647,
+        LOG_DETAILEDAUDIT_RESTORE = 3866648,
+        OperatorInconsistent = 3866649,
+        Error = 3866650,
+        ImportFailsMissingRoot = 3866651,
+        ImportFailsError = 3866652,
+        C_DBBACKUP_BACKUP_DATABASES_FAILED = 3866653,
+        ReportRunFailed = 3866654,
+        OBJECT_LIMIT_REACHED = 3866655,
+        LICENSE_SSA_WILL_EXPIRE = 3866656,
+        LICENSE_SSA_EXPIRED = 3866657,
+        LICENSE_SED_WILL_EXPIRE = 3866658,
+        LICENSE_SED_EXPIRED = 3866659,
+        ClientLicenseExceeded = 3866660,
+        SystemWillExpire = 3866661,
+        SystemExpired = 3866662,
     }
 
     /// <summary>
@@ -585,7 +670,16 @@ namespace LanneDex.CrossFire.Common.Shared
         Operator = 5,
         TargetStateCode = 6,
         SecondaryObjectName = 7,
-        Instructions = 8
+        Instructions = 8,
+        // members used by callers across the parts, added after the original ones
+        SecondaryObjectType = 9,
+        MessageOperatorName = 10,
+        MessageOriginalAction = 11,
+        MessageInstructions = 12,
+        MessageManualActionStatus = 13,
+        MessageJournalLogAction = 14,
+        MessageFrom = 15,
+        MessageTo = 16,
     }
 
     /// <summary>
@@ -598,7 +692,27 @@ namespace LanneDex.CrossFire.Common.Shared
         MacName = 2,
         MethodCode = 3,
         ActivityText = 4,
-        ServerComponentName=5
+        ServerComponentName=5,
+        // members used by callers across the parts, added after the original ones
+        SourceGUI = 6,
+        Login = 7,
+        Computer = 8,
+        StateChangeMethod = 9,
+        UserName = 10,
+        ActivityCodeType = 11,
+        Initiator = 12,
+        Name = 13,
+        Id = 14,
+        MachineName = 15,
+        Sender = 16,
+        Change = 17,
+        Target = 18,
+        SystemActivityCode = 19,
+        JOURNALLOGXML_MESSAGE_TAG_SYSTEM_COMPUTERNAME = 20,
+        JOURNALLOGXML_MESSAGE_TAG_SYSTEM_ACTIVITYCODE = 21,
+        JOURNALLOGXML_MESSAGE_TAG_SYSTEM_ACTIVITYCOUNT = 22,
+        CCURE800CLIENT = 23,
+        ActivityDescription = 24,
     }
 
     /// <summary>
@@ -611,7 +725,28 @@ namespace LanneDex.CrossFire.Common.Shared
         APIName = 2,
         ErrorNumber = 3,
         ErrorText = 4,
-        AdditionalText = 5
+        AdditionalText = 5,
+        // members used by callers across the parts, added after the original ones
+        StringParameter = 6,
+        Message = 7,
+        UserName = 8,
+        ErrorCodeType = 9,
+        Name = 10,
+        Id = 11,
+        SystemErrorDescription = 12,
+        SEV_HostName = 13,
+        SEV_Cause = 14,
+        ImportFailure = 15,
+        ImportMachineName = 16,
+        ImportNoRoot = 17,
+        Target = 18,
+        Text = 19,
+        LocalMachine = 20,
+        Field2 = 21,
+        CCURE800CLIENT = 22,
+        OPERATION_ERROR_MAJOR_CAUSE = 23,
+        RECOMMENDED_ACTION = 24,
+        FailureReason = 25,
     }
 
     /// <summary>
@@ -622,7 +757,15 @@ namespace LanneDex.CrossFire.Common.Shared
         StateCode = 0,
         MethodCode = 1,
         Message = 2,
-        ObjectType = 3
+        ObjectType = 3,
+        // members used by callers across the parts, added after the original ones
+        ChangedStateNew = 4,
+        Entry = 5,
+        PropertyValue = 6,
+        ECD_System = 7,
+        ObjectState = 8,
+        CustomMessage = 9,
+        SYSTEM_ERROR_EVENT = 10,
     }
 
     /// <summary>
@@ -630,7 +773,12 @@ namespace LanneDex.CrossFire.Common.Shared
     /// </summary>
     public enum JournalXmlTagLogMessage
     {
-        Message = 0
+        Message = 0,
+        // members used by callers across the parts, added after the original ones
+        Original = 1,
+        General = 2,
+        NormalMessage = 3,
+        msgXmlTag = 4,
     }
 
     /// <summary>
@@ -660,7 +808,10 @@ namespace LanneDex.CrossFire.Common.Shared
     {
         ActivityCode = 0,
         FirmwareVersion = 1,
-        NetName = 2
+        NetName = 2,
+        // members used by callers across the parts, added after the original ones
+        Version = 3,
+        DeviceJournalCode = 4,
     }
 
     /// <summary>
@@ -812,6 +963,30 @@ namespace LanneDex.CrossFire.Common.Shared
         /// 0x59.
         /// </summary>
         EmailWithIssuerFailureSendOut = 5832724,
+        // members used by callers across the parts, added after the original ones
+        RestoreLogSuccessful = 5832725,
+        RestoreAuditLogSuccessful = 5832726,
+        JournalRestoreCategoryRemoved = 5832727,
+        AuditLogRestoreCategoryRemoved = 5832728,
+        JournalRestoreDeleted = 5832729,
+        AuditLogRestoreDeleted = 5832730,
+        RestoreCategoryDeleted = 5832731,
+        TransactionLogBounced = 5832732,
+        AuditLogBounced = 5832733,
+        LogBounced = 5832734,
+        LOG_MANAGEMENT_BACKUP = 5832735,
+        LOG_TRUNCATE = 5832736,
+        LOG_AUDIT_TRUNCATE = 5832737,
+        LOG_DETAILEDAUDIT_TRUNCATE = 5832738,
+        LOG_BACKUP = 5832739,
+        LOG_AUDIT_BACKUP = 5832740,
+        LOG_DETAILEDAUDIT_BACKUP = 5832741,
+        LOG_RESTORE = 5832742,
+        LOG_AUDIT_RESTORE = 5832743,
+        LOG_DETAILEDAUDIT_RESTORE = 5832744,
+        C_DBBACKUP_BACKUP_DATABASES = 5832745,
+        JOURNALLOG_ACTIVITY_SYSTEM_DIAGNOSTIC = 5832746,
+        JOURNALLOG_ACTIVITYCHECK_CUSTOM_OBJECTDELETE_CUSTOMCLEARANCE = 5832747,
     }
 
     /// <summary>
@@ -1257,14 +1432,75 @@ namespace LanneDex.CrossFire.Common.Shared
         Template,
         Object,
         Configured,
-        EditButton
+        EditButton,
+        // members used by callers across the parts, added after the original ones
+        EnableRowColType = 6,
+        TemplateColType = 7,
+        IndexColType = 8,
+        RelativeDropDownColType = 9,
+        FloatingTemplateColType = 10,
+        ActButtonColType = 11,
+        Image = 12,
+        Boolean = 13,
+        Button = 14,
+        ComboBox = 15,
+        CheckBox = 16,
+        TextBox = 17,
+        Lookup = 18,
+        Edit = 19,
+        Configure = 20,
+        Name = 21,
+        ColumnTypeImage = 22,
+        ColumnTypeIndex = 23,
+        ColumnTypeCheckBox = 24,
+        ColumnTypeString = 25,
+        ColumnTypeComboBox = 26,
+        TemplateButton = 27,
+        Text = 28,
+        ObjectComboBox = 29,
+        Combo = 30,
+        Text_Lookup = 31,
+        Menu = 32,
+        LabelList = 33,
+        LabelIndex = 34,
+        LabelOkFlag = 35,
+        Label = 36,
+        TextAndButton = 37,
+        Int = 38,
+        PseudoField = 39,
+        ConfiguredCheck = 40,
+        mcgctEdit = 41,
+        mcgctEnum = 42,
+        mcgctIndex = 43,
+        mcgctToggle = 44,
+        mcgctString = 45,
+        mcgctTable = 46,
+        ObjectCombo = 47,
+        CheckBoxConfigured = 48,
+        EntityPicker = 49,
+        Pop = 50,
+        Icon = 51,
+        Custom = 52,
+        EditImage = 53,
+        DropDown = 54,
+        BoolColumn = 55,
+        ObjectDropDown = 56,
+        ReadOnly = 57,
+        PropertyCheckBox = 58,
+        PropertyEdit = 59,
+        Selection = 60,
+        GridButton = 61,
+        GridIndex = 62,
     }
 
     public enum SelectionColumnJustification
     {
         Left,
         Right,
-        Center
+        Center,
+        // members used by callers across the parts, added after the original ones
+        Centered = 3,
+        General = 4,
     }
 
     public enum SelectionColumnSortOrder
@@ -1274,6 +1510,11 @@ namespace LanneDex.CrossFire.Common.Shared
         /// </summary>
         None,
         Ascending,
-        Descending
+        Descending,
+        // members used by callers across the parts, added after the original ones
+        Asc = 3,
+        Desc = 4,
+        NoSort = 5,
+        NotSorted = 6,
     }
 }

@@ -336,7 +336,11 @@ namespace LanneDex.CrossFire.Common.Shared
         NANDBlocksDetected = 0x124000f, // JOURNAL_DEVICE_ACTIVITY_CODE_READER_NAND_BLOCKS_DETECTED
         ECCBitErrorsNotDetected = 0x1250000, // JOURNAL_DEVICE_ACTIVITY_CODE_READER_ECC_BIT_ERRORS_DETECTED
         NANDBlocksCorrected = 0x126000f, // JOURNAL_DEVICE_ACTIVITY_CODE_READER_NAND_BLOCKS_CORRECTED
-        ECCBitErrorsNotCorrected = 0x1270000 // JOURNAL_DEVICE_ACTIVITY_CODE_READER_ECC_BIT_ERRORS_CORRECTED
+        ECCBitErrorsNotCorrected = 0x1270000, // JOURNAL_DEVICE_ACTIVITY_CODE_READER_ECC_BIT_ERRORS_CORRECTED
+        // members used by callers across the parts, added after the original ones
+        DownloadBegin = 19333121,
+        DownloadEnd = 19333122,
+        DownloadStart = 19333123,
     }
     /// <summary>
     /// This tells which network interface a device activity entry refers to. Zero is the default
@@ -591,7 +595,35 @@ namespace LanneDex.CrossFire.Common.Shared
         OperatorActivity = 12,
         AreaActivity = 13,
         DoubleSwipe = 14,
-        GuardTourActivity = 15
+        GuardTourActivity = 15,
+        // members used by callers across the parts, added after the original ones
+        LogMessageEvent = 16,
+        SecurityModeChange = 17,
+        Event = 18,
+        ConfigurationMessage = 19,
+        TransactionGranted = 20,
+        TransactionDenied = 21,
+        EventDoorDoorGranted = 22,
+        EventDoorDoorDenied = 23,
+        SystemInfo = 24,
+        Error = 25,
+        AccessGranted = 26,
+        AccessDenied = 27,
+        PersonPassedNegativeAccess = 28,
+        System_activity = 29,
+        System_error = 30,
+        JournalLogMessageTypeSystemError = 31,
+        ObjectAccess = 32,
+        ObjectAccessDenial = 33,
+        ObjectConfigurationChange = 34,
+        ObjectChanged = 35,
+        JOURNALLOG_MESSAGE_SYSTEMACTIVITY = 36,
+        SystemMessage = 37,
+        INFO = 38,
+        PersonnelCardholder = 39,
+        PersonnelEmail = 40,
+        SYSTEM_ERROR_EVENT = 41,
+        GuardTourEvents = 42,
     }
     /// <summary>
     /// These codes are written in decimal but follow the same layout as the hex tables: the running
@@ -650,7 +682,9 @@ namespace LanneDex.CrossFire.Common.Shared
         ServerEnabled = 2555905,//"NetVideo: Video Server %v enabled."
         ServerDisabled = 2621441,//"NetVideo: Video Server %v disabled."
         ServerRecordEnd = 2686978,//"NetVideo: Video Server %v end recording for further playback."
-        SoftTrigger = 2752514//"NetVideo: Select Soft Trigger from Command Center to start a recording."
+        SoftTrigger = 2752514,//"NetVideo: Select Soft Trigger from Command Center to start a recording."
+        // members used by callers across the parts, added after the original ones
+        VideoServerStarted = 2752515,
     }
     /// <summary>
     /// This tells which connection a state change came through. Zero means that no connection is
@@ -672,6 +706,13 @@ namespace LanneDex.CrossFire.Common.Shared
         Automatic = 0x000001,
         Event = 0x000002,
         Manual = 0x000003,
-        Distributed = 0x000004
+        Distributed = 0x000004,
+        // members used by callers across the parts, added after the original ones
+        WindowsClientSoftware = 5,
+        SCHEDULED = 6,
+        MANUAL = 7,
+        UNKNOWN = 8,
+        Backup = 9,
+        Save = 10,
     }
 }

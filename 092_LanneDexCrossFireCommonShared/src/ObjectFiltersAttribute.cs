@@ -32,8 +32,14 @@ namespace LanneDex.CrossFire.Common.Shared
             /// <summary>
             /// Filter should be applied in both cases
             /// </summary>
-            TargetAll = 3
-        }
+            TargetAll = 3,
+        // members used by callers across the parts, added after the original ones
+        Control = 4,
+        DataItem = 5,
+        Event = 6,
+        LibraryPickListsOnly = 7,
+        DynamicViewsOnly = 8,
+    }
 
         /// <summary>
         /// Creates new instance of ObjectFiltersAttribute

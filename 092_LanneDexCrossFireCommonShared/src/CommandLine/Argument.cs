@@ -18,6 +18,8 @@ namespace CommandLine
         /// </summary>
         LastOccurenceWins   = Multiple,
         MultipleUnique      = Multiple | Unique,
+        // members used by callers across the parts, added after the original ones
+        DoNotParse = 0x8,
     }
 
     public delegate void ErrorReporter(string message);
