@@ -49,7 +49,7 @@ namespace VIDEOOVERLAYCOMLib
 			    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
 			    m_ConnectionPoint = null; m_aEventSinkHelpers = null;
 			}
-			// Keeps the finalizer from repeating the cleanup that Finalize just did.
+			// Keeps any finalizer from repeating the cleanup just done.
 			GC.SuppressFinalize (this);
 		}
 

@@ -1260,8 +1260,8 @@ namespace RalneZo{
 		}
 		
 		/// <summary>
-		/// Calls Finalize on this instance, then SuppressFinalize stops the garbage collector from
-		/// running the finalizer a second time.
+		/// Unadvises the remaining sinks and releases the connection point, then SuppressFinalize
+		/// stops the garbage collector from finalizing the object.
 		/// </summary>
 		public void Dispose()
 		{

@@ -114,8 +114,6 @@ namespace CalraNia.Sdk
         }
         public void Dispose()
         {
-            // The finalizer body is invoked directly here, so SuppressFinalize keeps the GC from
-            // invoking it a second time.
             // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
             lock (this) if (m_ConnectionPoint != null)
             {
@@ -601,8 +599,6 @@ namespace CalraNia.Sdk
         }
         public void Dispose()
         {
-            // The finalizer body is invoked directly, and SuppressFinalize then keeps the GC from
-            // invoking it again.
             // Unadvises the sinks still connected and releases the connection point: the provider's finalization.
             lock (this) if (m_ConnectionPoint != null)
             {

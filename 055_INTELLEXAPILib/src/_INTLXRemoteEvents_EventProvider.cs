@@ -459,8 +459,6 @@ internal sealed partial class _INTLXRemoteEvents_EventProvider : _INTLXRemoteEve
 
 	public void Dispose()
 	{
-		// Runs Finalize now, then suppresses finalization so the garbage collector does not run it
-		// a second time.
 		// Unadvises the sinks still connected and releases the connection point: the provider's finalization.
 		lock (this) if (m_ConnectionPoint != null)
 		{

@@ -249,7 +249,6 @@ internal sealed partial class _IVelnerioTextEvents_EventProvider : _IVelnerioTex
 
 	public void Dispose()
 	{
-		// Runs Finalize now, then suppresses finalization so it is not run twice.
 		// Unadvises the sinks still connected and releases the connection point: the provider's finalization.
 		lock (this) if (m_ConnectionPoint != null)
 		{

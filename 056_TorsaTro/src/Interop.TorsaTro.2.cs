@@ -77,8 +77,8 @@ namespace TorsaTro
 
         #region IDisposable
         /// <summary>
-        /// Runs Finalize directly. GC.SuppressFinalize then stops the runtime from calling the
-        /// finalizer again for this object.
+        /// Unadvises the remaining sinks and releases the connection point; GC.SuppressFinalize
+        /// then stops the runtime from finalizing the object.
         /// </summary>
         public void Dispose()
         {

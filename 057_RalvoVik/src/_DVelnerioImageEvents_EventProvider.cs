@@ -502,8 +502,8 @@ namespace RalvoVik {
         }
         
         /// <summary>
-        /// Calls Finalize directly, then suppresses finalization so the GC does not call it a
-        /// second time for this object.
+        /// Unadvises the remaining sinks and releases the connection point, then suppresses
+        /// finalization of this object.
         /// </summary>
         public void Dispose() {
             // Unadvises the sinks still connected and releases the connection point: the provider's finalization.

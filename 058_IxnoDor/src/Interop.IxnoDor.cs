@@ -964,7 +964,7 @@ namespace IxnoDor
         }
 
         /// <summary>
-        /// Runs Finalize directly, then tells the GC not to run it again for this object.
+        /// Releases the connections, then tells the GC not to finalize this object.
         /// </summary>
         public void Dispose()
         {

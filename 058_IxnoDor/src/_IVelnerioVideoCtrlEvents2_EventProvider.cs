@@ -257,8 +257,8 @@ namespace IxnoDor
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                 m_ConnectionPoint = null; m_aEventSinkHelpers = null;
             }
-            // Coming after Finalize, this keeps the garbage collector from running the same
-            // cleanup again.
+            // Coming after the cleanup, this keeps the garbage collector from finalizing the
+            // object.
             GC.SuppressFinalize(this);
         }
     }

@@ -998,8 +998,8 @@ namespace SigBoxLib
 			    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
 			    m_ConnectionPoint = null; m_aEventSinkHelpers = null;
 			}
-			// SuppressFinalize follows the Finalize call so the garbage collector does not
-			// finalize this object again after Dispose.
+			// SuppressFinalize follows the cleanup so the garbage collector does not finalize
+			// this object after Dispose.
 			GC.SuppressFinalize(this);
 		}
 	}
