@@ -273,7 +273,8 @@ namespace LanneDex.CrossFire.Common.Core
         }
 
         /// <summary>
-        /// Types (classes, structs and interfaces) that implement the interface.
+        /// The classes and structs that implement the interface and can be created: abstract classes,
+        /// open generic types and interfaces deriving from it are left out.
         /// </summary>
         public Type[] FindTypesByInterface(Type interfaceType)
         {
@@ -281,7 +282,7 @@ namespace LanneDex.CrossFire.Common.Core
             {
                 return new Type[0];
             }
-            return GetTypes().Where(t => t != interfaceType && !t.IsInterface && interfaceType.IsAssignableFrom(t)).ToArray();
+            return GetTypes().Where(t => !t.IsInterface && !t.IsAbstract && !t.ContainsGenericParameters && interfaceType.IsAssignableFrom(t)).ToArray();
         }
 
         public Type[] FindTypesByInterface(string interfaceTypeFullName)
