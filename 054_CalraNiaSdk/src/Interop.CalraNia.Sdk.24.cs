@@ -261,10 +261,13 @@ namespace CalraNia.Sdk {
         
         MediaPaneState_Playback = 9,
         
-        // The states the media renderer gives a pane with no state yet and one still loading.
+        // The states the media renderer gives a pane with no state yet and one still loading, and
+        // the one the video clients test for a finished clip retrieval.
         NONE = -1,
         
         MediaPaneState_Loading = 10,
+        
+        MediaRetrievalComplete = 11,
     }
     
     /// <summary>
