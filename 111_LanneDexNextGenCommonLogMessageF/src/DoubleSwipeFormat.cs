@@ -46,8 +46,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData(PrimaryObjectNameTag),
-                    new FormatTagData(SecondaryObjectNameTag),
+                    new FormatTagData(TAG_PrimaryObjectName),
+                    new FormatTagData(TAG_SecondaryObjectName),
                     new FormatTagData(TAG_ActionCode, LogFormatTranslationOptions.Translatable),
                 }.ToArray();
             }

@@ -73,8 +73,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData(PrimaryObjectNameTag),
-                    new FormatTagData(SecondaryObjectNameTag),
+                    new FormatTagData(TAG_PrimaryObjectName),
+                    new FormatTagData(TAG_SecondaryObjectName),
                     new FormatTagData(TAG_Tour_SucceededStateCode, LogFormatTranslationOptions.Translatable),
                     new FormatTagData(TAG_MonitorState, LogFormatTranslationOptions.Translatable),
                 }.ToArray();
@@ -119,8 +119,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData(PrimaryObjectNameTag),
-                    new FormatTagData(SecondaryObjectNameTag),
+                    new FormatTagData(TAG_PrimaryObjectName),
+                    new FormatTagData(TAG_SecondaryObjectName),
                     new FormatTagData(TAG_Tour_FailedStateCode, LogFormatTranslationOptions.Translatable),
                     new FormatTagData(TAG_Tour_Reason, LogFormatTranslationOptions.Translatable),
                 }.ToArray();
@@ -165,8 +165,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData(PrimaryObjectNameTag),
-                    new FormatTagData(SecondaryObjectNameTag),
+                    new FormatTagData(TAG_PrimaryObjectName),
+                    new FormatTagData(TAG_SecondaryObjectName),
                     new FormatTagData(TAG_Tour_GeneralMessage, LogFormatTranslationOptions.Translatable),
                 }.ToArray();
             }
@@ -210,8 +210,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData(PrimaryObjectNameTag),
-                    new FormatTagData(SecondaryObjectNameTag),
+                    new FormatTagData(TAG_PrimaryObjectName),
+                    new FormatTagData(TAG_SecondaryObjectName),
                     new FormatTagData(TAG_Stop_Name, LogFormatTranslationOptions.TranslateValue),
                     new FormatTagData(TAG_Stop_StateCode, LogFormatTranslationOptions.Translatable),
                 }.ToArray();

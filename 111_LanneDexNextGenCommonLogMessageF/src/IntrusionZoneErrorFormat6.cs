@@ -23,7 +23,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         /// </summary>
         public override FormatTagData[] MessageItemTags => new List<FormatTagData>
         {
-            new FormatTagData(SystemLogConstants.TAG_PrimaryObjectName),
+            new FormatTagData(MessageFormatBase.TAG_PrimaryObjectName),
                         new FormatTagData(TAG_IntrusionZoneError_InfoCode, LogFormatTranslationOptions.TranslateValue)
         }.ToArray();
 

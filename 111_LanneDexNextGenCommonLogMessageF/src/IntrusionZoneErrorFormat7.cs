@@ -21,9 +21,9 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         /// </summary>
         public override FormatTagData[] MessageItemTags => new List<FormatTagData>
         {
-            new FormatTagData(SystemLogConstants.TAG_PrimaryObjectName),
+            new FormatTagData(MessageFormatBase.TAG_PrimaryObjectName),
                         new FormatTagData(TAG_IntrusionZoneError_InfoCode, LogFormatTranslationOptions.TranslateValue),
-            new FormatTagData(SystemLogConstants.TAG_SecondaryObjectName),
+            new FormatTagData(MessageFormatBase.TAG_SecondaryObjectName),
             new FormatTagData(TAG_IntrusionZoneError_CauseName1),
             new FormatTagData(TAG_IntrusionZoneError_CauseName2)
         }.ToArray();

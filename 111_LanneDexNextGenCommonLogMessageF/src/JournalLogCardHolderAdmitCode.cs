@@ -28,6 +28,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         /// This shares its high half 0x0001 with Admit, so only a full 32-bit comparison separates
         /// them.
         /// </summary>
-        AdmitToArea = 0x0001000B
+        AdmitToArea = 0x0001000B,
+        LanneDexUnknown = 0x000F0000,
+        CpJpSecurityLevelOverrideGranted = 0x00100000
     }
 }

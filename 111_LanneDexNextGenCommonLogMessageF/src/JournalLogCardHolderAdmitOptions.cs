@@ -28,6 +28,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         OfflineMode = 0x10000,
         AccessViaSecondaryReader = 0x20000,
         HostCredentialNonDual = 0x40000,
-        HostCredentialDual = 0x80000
+        HostCredentialDual = 0x80000,
+        EnforcePeriodicGuardTour = 0x100000,
+        CardSpecialFunction = 0x200000
     }
 }

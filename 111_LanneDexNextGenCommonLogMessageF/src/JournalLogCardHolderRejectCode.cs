@@ -85,6 +85,12 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         RandomScreenSelection = 0x00046000,
         TwoManRuleFailed = 0x00047000,
         TwoManRuleNoSecondCard = 0x00048000,
-        PassThroughFailed = 0x00049000
+        PassThroughFailed = 0x00049000,
+        InvalidCard = 0x004A0000,
+        InvalidReader = 0x004B0000,
+        ReaderRejected = 0x004C0000,
+        ReaderRejectedNotActive = 0x004D0000,
+        ReaderRejectedOther = 0x004E0000,
+        InvalidHID = 0x004F0000
     }
 }

@@ -11,6 +11,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         CHUID,
         Options,
         CardData,
-        Area
+        Area,
+        JournalLogCode,
+        JournalLogOptionsXml
     }
 }

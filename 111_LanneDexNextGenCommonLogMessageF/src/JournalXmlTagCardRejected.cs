@@ -9,6 +9,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         RejectCode,
         Direction,
         CHUID,
-        Options
+        Options,
+        JournalLogCode
     }
 }

@@ -26,8 +26,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         /// </summary>
         public override FormatTagData[] MessageItemTags => new List<FormatTagData>
           {
-              new FormatTagData(SystemLogConstants.TAG_PrimaryObjectName),
-              new FormatTagData(SystemLogConstants.TAG_SecondaryObjectName),
+              new FormatTagData(MessageFormatBase.TAG_PrimaryObjectName),
+              new FormatTagData(MessageFormatBase.TAG_SecondaryObjectName),
               new FormatTagData(TAG_keypadCmd_Direction, LogFormatTranslationOptions.TranslateValue),
               new FormatTagData(TAG_keypadCmd_CardHolder),
               new FormatTagData(TAG_keypadCmd_RejectReason, LogFormatTranslationOptions.TranslateValue),

@@ -26,7 +26,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         /// </summary>
         public override FormatTagData[] MessageItemTags => new List<FormatTagData>
           {
-              new FormatTagData(SystemLogConstants.TAG_SecondaryObjectName),
+              new FormatTagData(MessageFormatBase.TAG_SecondaryObjectName),
               new FormatTagData(TAG_keypadCmd_Direction, LogFormatTranslationOptions.TranslateValue),
               new FormatTagData(TAG_keypadCmd_RejectReason, LogFormatTranslationOptions.TranslateValue),
           }.ToArray();

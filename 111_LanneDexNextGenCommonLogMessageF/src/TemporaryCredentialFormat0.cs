@@ -29,8 +29,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             get
             {
                 return new FormatTagData[] {
-                    new FormatTagData( SystemLogConstants.TAG_PrimaryObjectName ),
-                    new FormatTagData( SystemLogConstants.TAG_SecondaryObjectName ), 
+                    new FormatTagData( MessageFormatBase.TAG_PrimaryObjectName ),
+                    new FormatTagData( MessageFormatBase.TAG_SecondaryObjectName ), 
                 };
             }
         }

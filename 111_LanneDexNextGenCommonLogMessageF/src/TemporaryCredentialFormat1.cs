@@ -25,7 +25,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             get
             {
                 return new FormatTagData[] {
-                    new FormatTagData( SystemLogConstants.TAG_PrimaryObjectName ),
+                    new FormatTagData( MessageFormatBase.TAG_PrimaryObjectName ),
                 };
             }
         }

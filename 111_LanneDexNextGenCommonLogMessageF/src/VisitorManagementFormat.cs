@@ -35,7 +35,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             NoScheduledVisits = 1,
             AmbiguousVisit = 2,
             LostOrStolenCardIsUsed = 3,
-            InvalidCardIsUsed = 4
+            InvalidCardIsUsed = 4,
+            Disabled = 5
         }
 
         #region Public Members
