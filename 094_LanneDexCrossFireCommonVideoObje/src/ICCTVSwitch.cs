@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 using LanneDex.CrossFire.Common.Core;
 
 namespace LanneDex.CrossFire.Common.VideoObjectDefinitions
