@@ -18,13 +18,15 @@ namespace LanneDex.CrossFire.Common.Core
     public static class CoreUtilities
     {
         private const string ResourcesSuffix = ".Properties.Resources";
+        private const string ResourceSuffix = ".Properties.Resource";
 
         private static readonly Dictionary<Type, ResourceManager> _managers = new Dictionary<Type, ResourceManager>();
         private static readonly Dictionary<Type, IResourceManagerExtension> _extensions = new Dictionary<Type, IResourceManagerExtension>();
 
         /// <summary>
         /// The resource manager of the type's assembly: the resources of the type's namespace, or of
-        /// the nearest parent namespace, or of the assembly's name. Null when the assembly has none.
+        /// the nearest parent namespace, or of the assembly's name, or the assembly's only
+        /// Properties resources. Null when there are none.
         /// </summary>
         public static ResourceManager GetResourceManager(Type type)
         {
@@ -52,11 +54,12 @@ namespace LanneDex.CrossFire.Common.Core
                 for (string ns = type.Namespace; !string.IsNullOrEmpty(ns); ns = ns.Contains('.') ? ns.Substring(0, ns.LastIndexOf('.')) : null)
                 {
                     candidates.Add(ns + ResourcesSuffix);
+                    candidates.Add(ns + ResourceSuffix);
                 }
                 candidates.Add(type.Assembly.GetName().Name + ResourcesSuffix);
+                string[] propertiesResources = names.Where(n => n.EndsWith(ResourcesSuffix + ".resources", StringComparison.Ordinal)).ToArray();
                 string baseName = candidates.FirstOrDefault(c => names.Contains(c + ".resources"))
-                                  ?? names.Where(n => n.EndsWith(ResourcesSuffix + ".resources", StringComparison.Ordinal))
-                                          .Select(n => n.Substring(0, n.Length - ".resources".Length)).FirstOrDefault();
+                                  ?? (propertiesResources.Length == 1 ? propertiesResources[0].Substring(0, propertiesResources[0].Length - ".resources".Length) : null);
                 manager = baseName == null ? null : new ResourceManager(baseName, type.Assembly);
                 _managers[type] = manager;
                 return manager;

@@ -259,7 +259,7 @@ namespace LanneDex.CrossFire.Common.Core
             {
                 return new Type[0];
             }
-            return GetTypes().Where(t => t != baseType && baseType.IsAssignableFrom(t)).ToArray();
+            return Select(t => t != baseType && baseType.IsAssignableFrom(t));
         }
 
         public Type[] FindTypesByBase(string baseTypeFullName)
@@ -282,7 +282,7 @@ namespace LanneDex.CrossFire.Common.Core
             {
                 return new Type[0];
             }
-            return GetTypes().Where(t => !t.IsInterface && !t.IsAbstract && !t.ContainsGenericParameters && interfaceType.IsAssignableFrom(t)).ToArray();
+            return Select(t => !t.IsInterface && !t.IsAbstract && !t.ContainsGenericParameters && interfaceType.IsAssignableFrom(t));
         }
 
         public Type[] FindTypesByInterface(string interfaceTypeFullName)
@@ -299,8 +299,8 @@ namespace LanneDex.CrossFire.Common.Core
             {
                 return new Type[0];
             }
-            return GetTypes().Where(t => baseType.IsAssignableFrom(t) && t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters
-                                         && t.GetConstructors(BindingFlags.Public | BindingFlags.Instance).Length > 0).ToArray();
+            return Select(t => baseType.IsAssignableFrom(t) && t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters
+                               && t.GetConstructors(BindingFlags.Public | BindingFlags.Instance).Length > 0);
         }
 
         public Type[] FindTypesByAttribute(Type attributeType)
@@ -317,19 +317,26 @@ namespace LanneDex.CrossFire.Common.Core
             {
                 return new Type[0];
             }
-            return GetTypes().Where(t => HasAttribute(t, attributeType, inherit)).ToArray();
+            return Select(t => t.IsDefined(attributeType, inherit));
         }
 
-        private static bool HasAttribute(MemberInfo member, Type attributeType, bool inherit)
+        /// <summary>
+        /// The registered types for which the test holds; a type that cannot be inspected (one whose
+        /// dependencies the runtime cannot load) is left out.
+        /// </summary>
+        private Type[] Select(Func<Type, bool> test)
         {
-            try
+            return GetTypes().Where(t =>
             {
-                return member.IsDefined(attributeType, inherit);
-            }
-            catch (Exception)
-            {
-                return false;
-            }
+                try
+                {
+                    return test(t);
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }).ToArray();
         }
 
         /// <summary>
@@ -368,7 +375,7 @@ namespace LanneDex.CrossFire.Common.Core
 
         private void AddDerived(Type type, List<string> result)
         {
-            foreach (Type derived in GetTypes().Where(t => t.BaseType == type))
+            foreach (Type derived in Select(t => t.BaseType == type))
             {
                 result.Add(derived.FullName);
                 AddDerived(derived, result);

@@ -6,7 +6,8 @@ namespace LanneDex.CrossFire.Common.Shared
 {
     /// <summary>
     /// How a configurable class is stored, exported, grouped and shown across the systems.
-    /// A class without the attribute is exportable and groupable and exists on the MAS.
+    /// By default a class is exportable, groupable and mapable, exists on the MAS and is supported
+    /// by standalone and application servers; callers set only what differs.
     /// </summary>
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface, AllowMultiple = false, Inherited = true)]
     public sealed class ConfigurableClassAttribute : Attribute
@@ -16,6 +17,7 @@ namespace LanneDex.CrossFire.Common.Shared
             IsGroupable = true;
             IsExportable = true;
             ExistOnMAS = true;
+            IsMapable = true;
             SupportedByStandalone = true;
             SupportedByAppServer = true;
         }
