@@ -16,6 +16,21 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Hard,
 
         [EnumMember]
-        Soft
+        Soft,
+        // names that callers use (107, 113)
+        [EnumMember]
+        Cluster = 3,
+        [EnumMember]
+        ClusterArea = 4,
+        [EnumMember]
+        GrantAndLog = 5,
+        [EnumMember]
+        IgnoreAPB = 6,
+        [EnumMember]
+        LocalAccessGroup = 7,
+        [EnumMember]
+        LogoffAndDeny = 8,
+        [EnumMember]
+        NoAccess = 9,
     }
 }

@@ -31,5 +31,12 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         CustomClearanceList = 3,
+        // names that callers use (113)
+        [EnumMember]
+        ManualSelectionMode = 4,
+        [EnumMember]
+        TriggerClearanceSelectionMode = 5,
+        [EnumMember]
+        Undefined = 6,
     }
 }

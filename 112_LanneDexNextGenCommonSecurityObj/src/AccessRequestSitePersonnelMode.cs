@@ -35,6 +35,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ///  Custom Partition List
         /// </summary>
         [EnumMember]
-        CustomPartitionList = 4
+        CustomPartitionList = 4,
+        // names that callers use (113)
+        [EnumMember]
+        AnyPersonnelMode = 5,
+        [EnumMember]
+        PersonnelListMode = 6,
+        [EnumMember]
+        Undefined = 7,
     }
 }

@@ -31,5 +31,12 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         CustomRequestorList = 3,
+        // names that callers use (113)
+        [EnumMember]
+        AccessRequestSiteListMode = 4,
+        [EnumMember]
+        Undefined = 5,
+        [EnumMember]
+        UserOnlyMode = 6,
     }
 }

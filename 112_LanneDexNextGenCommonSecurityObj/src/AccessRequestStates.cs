@@ -67,5 +67,14 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         SoonToExpire = 9,
+        // names that callers use (107, 113)
+        [EnumMember]
+        Completed = 10,
+        [EnumMember]
+        Created = 11,
+        [EnumMember]
+        Failed = 12,
+        [EnumMember]
+        New = 13,
     }
 }

@@ -25,5 +25,10 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         Secure = 2,
+        // names that callers use (113)
+        [EnumMember]
+        Off = 3,
+        [EnumMember]
+        Reset = 4,
     }
 }

@@ -18,6 +18,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// <summary>
         /// None
         /// </summary>
-        None = 3
+        None = 3,
+        // names that callers use (107, 113)
+        Hard = 4,
+        Kioskmanned = 5,
+        Timed = 6,
+        TimedAPB = 7,
     }
 }

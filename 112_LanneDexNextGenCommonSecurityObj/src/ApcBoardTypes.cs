@@ -84,6 +84,33 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Represents Add-On/Custom Board
         /// </summary>
         [EnumMember]
-        AddOn = 10
+        AddOn = 10,
+        // names that callers use (113)
+        [EnumMember]
+        AXStarCouplerWPSC = 11,
+        [EnumMember]
+        AddOnR8Output = 12,
+        [EnumMember]
+        ApcAddOnBoard = 13,
+        [EnumMember]
+        ApcEightInputBoard = 14,
+        [EnumMember]
+        ApcPanel = 15,
+        [EnumMember]
+        ExtendedMainBoard = 16,
+        [EnumMember]
+        IInputBoard = 17,
+        [EnumMember]
+        MainBoard = 18,
+        [EnumMember]
+        MiniStar = 19,
+        [EnumMember]
+        R84Output = 20,
+        [EnumMember]
+        Reader = 21,
+        [EnumMember]
+        ReaderPanel = 22,
+        [EnumMember]
+        Star8IO = 23,
     }
 }

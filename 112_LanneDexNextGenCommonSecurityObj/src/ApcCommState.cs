@@ -44,6 +44,17 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// ApcPowerFail
         /// </summary>
         [EnumMember]
-        ApcCommPowerFail
+        ApcCommPowerFail,
+        // names that callers use (107, 113)
+        [EnumMember]
+        E_ATS_CommError = 6,
+        [EnumMember]
+        Mismatch = 7,
+        [EnumMember]
+        Normal = 8,
+        [EnumMember]
+        RanOffline = 9,
+        [EnumMember]
+        Unsigned = 10,
     }
 }

@@ -54,6 +54,33 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// CommFail
         /// </summary>
         [EnumMember]
-        CommFail
+        CommFail,
+        // names that callers use (107, 113)
+        [EnumMember]
+        E_ATS_CommError = 8,
+        [EnumMember]
+        E_ATS_Disable = 9,
+        [EnumMember]
+        E_ATS_DownLoadError = 10,
+        [EnumMember]
+        E_ATS_InDownLoadMode = 11,
+        [EnumMember]
+        E_ATS_Normal = 12,
+        [EnumMember]
+        E_ATS_PowerFail = 13,
+        [EnumMember]
+        E_ATS_TamperSwitch = 14,
+        [EnumMember]
+        E_ATS_Unknown = 15,
+        [EnumMember]
+        FirmwareVersionMismatch = 16,
+        [EnumMember]
+        LocalStandAlone = 17,
+        [EnumMember]
+        Offline = 18,
+        [EnumMember]
+        UnknownCommunciationStatus = 19,
+        [EnumMember]
+        Unsigned = 20,
     }
 }

@@ -26,6 +26,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Not full
         /// </summary>
         [EnumMember]
-        NotFull
+        NotFull,
+        // names that callers use (113)
+        [EnumMember]
+        FL = 3,
     }
 }

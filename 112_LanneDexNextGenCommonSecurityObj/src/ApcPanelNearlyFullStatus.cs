@@ -26,6 +26,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Not nearly full
         /// </summary>
         [EnumMember]
-        NotNearlyFull
+        NotNearlyFull,
+        // names that callers use (113)
+        [EnumMember]
+        NF = 3,
     }
 }

@@ -12,6 +12,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Aperio door latch relay output
         /// </summary>
         [EnumMember]
-        AperioDoorLatchRelay = -1
+        AperioDoorLatchRelay = -1,
+        // names that callers use (107)
+        [EnumMember]
+        LEDFeedback = 0,
     }
 }

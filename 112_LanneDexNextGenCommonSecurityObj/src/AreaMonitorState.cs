@@ -48,6 +48,27 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Passthrough Groups Minimum
         /// </summary>
         [EnumMember]
-        PGroupMinimum
+        PGroupMinimum,
+        // names that callers use (107, 113)
+        [EnumMember]
+        GroupMax = 7,
+        [EnumMember]
+        GroupMaximumOccupancyViolation = 8,
+        [EnumMember]
+        GroupMin = 9,
+        [EnumMember]
+        GroupMinimumOccupancyViolation = 10,
+        [EnumMember]
+        MaxReached = 11,
+        [EnumMember]
+        MaximumOccupancyViolation = 12,
+        [EnumMember]
+        MinReached = 13,
+        [EnumMember]
+        MinimumOccupancyViolation = 14,
+        [EnumMember]
+        Occupied = 15,
+        [EnumMember]
+        PersonnelRemovedByOperator = 16,
     }
 }

@@ -28,6 +28,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// <summary>
         /// Event and particular access
         /// </summary>
-        EventAndAccess = 4
+        EventAndAccess = 4,
+        // names that callers use (109, 113)
+        Disabled = 5,
+        Enabled = 6,
+        EnabledForAccessRestriction = 7,
+        EnabledForEvent = 8,
+        HardRestriction = 9,
+        SoftRestriction = 10,
     }
 }

@@ -60,6 +60,33 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Group passthrough violation
         /// </summary>
         [EnumMember]
-        GroupPassthroughViolation = 11
+        GroupPassthroughViolation = 11,
+        // names that callers use (107, 109, 113)
+        [EnumMember]
+        AreaViolationLockout = 12,
+        [EnumMember]
+        AudittedUserCount = 13,
+        [EnumMember]
+        AudittedVisitorCount = 14,
+        [EnumMember]
+        CardholderLocked = 15,
+        [EnumMember]
+        CardholderUnlocked = 16,
+        [EnumMember]
+        EnterNotPermitted = 17,
+        [EnumMember]
+        ExitNotPermitted = 18,
+        [EnumMember]
+        GroupMax = 19,
+        [EnumMember]
+        GroupMin = 20,
+        [EnumMember]
+        LockIn = 21,
+        [EnumMember]
+        Max = 22,
+        [EnumMember]
+        Min = 23,
+        [EnumMember]
+        Unknown = 24,
     }
 }

@@ -36,6 +36,31 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// ActiveInputClearanceAndPersonnelGroup
         /// </summary>
         [EnumMember]
-        ActiveInputClearanceAndPersonnelGroup = 5
+        ActiveInputClearanceAndPersonnelGroup = 5,
+        // names that callers use (107, 113)
+        [EnumMember]
+        ArmInput = 6,
+        [EnumMember]
+        ArmInputAndGroups = 7,
+        [EnumMember]
+        ArmInputKeypadAndGroups = 8,
+        [EnumMember]
+        AutomaticDelayed = 9,
+        [EnumMember]
+        AutomaticImmediate = 10,
+        [EnumMember]
+        InputManualArmImmediate = 11,
+        [EnumMember]
+        InputManualArmWithExitDelay = 12,
+        [EnumMember]
+        ManualArm = 13,
+        [EnumMember]
+        NoArmMethod = 14,
+        [EnumMember]
+        Password = 15,
+        [EnumMember]
+        PersonnelGroups = 16,
+        [EnumMember]
+        Pin = 17,
     }
 }

@@ -23,6 +23,17 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// UncontrolledAccess
         /// </summary>
         [EnumMember]
-        UncontrolledAccess
+        UncontrolledAccess,
+        // names that callers use (109, 113)
+        [EnumMember]
+        Armed = 3,
+        [EnumMember]
+        Disable = 4,
+        [EnumMember]
+        DisarmedDenied = 5,
+        [EnumMember]
+        DisarmedGranted = 6,
+        [EnumMember]
+        Enable = 7,
     }
 }

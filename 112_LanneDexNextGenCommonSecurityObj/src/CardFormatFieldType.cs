@@ -103,6 +103,39 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// <summary>
         /// Fixed Binary Field
         /// </summary>
-        FixedBinary = 19
+        FixedBinary = 19,
+        // names that callers use (045, 050, 107, 113)
+        CMN_FIELD_TYPE_BINARY_VALUE = 20,
+        Card = 21,
+        Complement = 22,
+        ConstantValue = 23,
+        CustomSingle = 24,
+        Customer = 25,
+        ExtendedAsciiString = 26,
+        Facility = 27,
+        FacilityCode = 28,
+        FixedData = 29,
+        Ident = 30,
+        IntegerDecimal = 31,
+        IntegerHexadecimal = 32,
+        Issue = 33,
+        LeadingNine = 34,
+        LeadingZero = 35,
+        LongitudinalRedundancyCheck = 36,
+        None = 37,
+        Parity = 38,
+        ParityEven = 39,
+        ParityOdd = 40,
+        RawData = 41,
+        Separator = 42,
+        Site = 43,
+        Ssa7BitAsciiWithParity = 44,
+        Standard = 45,
+        Tranac = 46,
+        UnusedBits = 47,
+        iStarFacilityCode = 48,
+        iStarManufacturers = 49,
+        iStarNumeric = 50,
+        mExpiration = 51,
     }
 }

@@ -38,6 +38,10 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// <summary>
         /// Keypad card format.
         /// </summary>
-        Keypad = 6
+        Keypad = 6,
+        // names that callers use (050, 107, 113)
+        Template = 7,
+        WIEGAND = 8,
+        WiegandCard = 9,
     }
 }

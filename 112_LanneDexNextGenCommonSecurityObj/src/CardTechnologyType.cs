@@ -33,6 +33,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// <summary>
         /// Techology based on encrypted magnetic format
         /// </summary>
-        EncryptedMagnetic = 5
+        EncryptedMagnetic = 5,
+        // names that callers use (045, 050, 107, 113)
+        AWClassicUsingMagValues = 6,
+        HID = 7,
+        HID_Prox = 8,
+        MagneticStripe = 9,
+        SmartCard = 10,
+        Wiegand26 = 11,
     }
 }

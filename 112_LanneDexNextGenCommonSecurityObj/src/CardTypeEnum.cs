@@ -79,5 +79,8 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         OTHER = 11,
+        // names that callers use (053)
+        [EnumMember]
+        HIGH_ASSURANCE = 12,
     }
 }

@@ -48,6 +48,17 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// The value indicating a card Fasc-N format.
         /// </summary>
         [EnumMember]
-        FASC_N = 6
+        FASC_N = 6,
+        // names that callers use (107, 113)
+        [EnumMember]
+        CROSSFIRE_STANDARD = 7,
+        [EnumMember]
+        CardTypePassMifare = 8,
+        [EnumMember]
+        CardTypePassProx = 9,
+        [EnumMember]
+        CardTypePassSeos = 10,
+        [EnumMember]
+        CardTypePassiClass = 11,
     }
 }

@@ -18,6 +18,8 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// <summary>
         /// Asset control
         /// </summary>
-        Asset = 2
+        Asset = 2,
+        // names that callers use (113)
+        PhysicalAccess = 3,
     }
 }

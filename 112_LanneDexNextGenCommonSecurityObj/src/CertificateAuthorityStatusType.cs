@@ -24,6 +24,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Invalid
         /// </summary>
         [EnumMember]
-        Invalid = 2
+        Invalid = 2,
+        // names that callers use (051)
+        [EnumMember]
+        Maintained = 3,
     }
 }

@@ -30,6 +30,17 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Denied state.
         /// </summary>
         [EnumMember]
-        Denied = 3
+        Denied = 3,
+        // names that callers use (107, 113)
+        [EnumMember]
+        APPROVE_REQUEST = 4,
+        [EnumMember]
+        CertificateSigningNotApplicable = 5,
+        [EnumMember]
+        DENY_REQUEST = 6,
+        [EnumMember]
+        IN_PROGRESS = 7,
+        [EnumMember]
+        None = 8,
     }
 }

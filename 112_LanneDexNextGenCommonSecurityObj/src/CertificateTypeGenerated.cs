@@ -49,5 +49,18 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         HostAndAllControllers = 6,
+        // names that callers use (107)
+        [EnumMember]
+        CA = 7,
+        [EnumMember]
+        ControllerForAllControllers = 8,
+        [EnumMember]
+        ControllerForEachController = 9,
+        [EnumMember]
+        HostForAllControllers = 10,
+        [EnumMember]
+        HostForEachController = 11,
+        [EnumMember]
+        NoCertificates = 12,
     }
 }

@@ -36,6 +36,27 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Extended CHUID
         /// </summary>
         [EnumMember]
-        Extended
+        Extended,
+        // names that callers use (107, 113)
+        [EnumMember]
+        CardOnly = 5,
+        [EnumMember]
+        CurrentFormat = 6,
+        [EnumMember]
+        Fasc_N = 7,
+        [EnumMember]
+        Government = 8,
+        [EnumMember]
+        HIDCorporate1000 = 9,
+        [EnumMember]
+        None = 10,
+        [EnumMember]
+        SmartID = 11,
+        [EnumMember]
+        Unspecified = 12,
+        [EnumMember]
+        tenDigitPacs = 13,
+        [EnumMember]
+        twentyDigitCHUID = 14,
     }
 }

@@ -42,6 +42,19 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Represents the API of a Filter 6
         /// </summary>
         [EnumMember]
-        ClearanceFilter6 = 6
+        ClearanceFilter6 = 6,
+        // names that callers use (109, 113)
+        [EnumMember]
+        All = 7,
+        [EnumMember]
+        ClearanceFilterEnabled1 = 8,
+        [EnumMember]
+        ClearanceFilterEnabled2 = 9,
+        [EnumMember]
+        Facility = 10,
+        [EnumMember]
+        Level1 = 11,
+        [EnumMember]
+        Standard = 12,
     }
 }

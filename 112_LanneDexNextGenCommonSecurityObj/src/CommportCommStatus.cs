@@ -26,6 +26,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// CommFail
         /// </summary>
         [EnumMember]
-        CommFail
+        CommFail,
+        // names that callers use (113)
+        [EnumMember]
+        ConnectInProgress = 3,
+        [EnumMember]
+        Disconnected = 4,
+        [EnumMember]
+        StartingUp = 5,
     }
 }

@@ -30,6 +30,21 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Online
         /// </summary>
         [EnumMember]
-        Online
+        Online,
+        // names that callers use (107, 113)
+        [EnumMember]
+        CommFailState = 4,
+        [EnumMember]
+        Commfail = 5,
+        [EnumMember]
+        Connected = 6,
+        [EnumMember]
+        DisabledState = 7,
+        [EnumMember]
+        Disconnected = 8,
+        [EnumMember]
+        OnlineState = 9,
+        [EnumMember]
+        PartiallyConnected = 10,
     }
 }

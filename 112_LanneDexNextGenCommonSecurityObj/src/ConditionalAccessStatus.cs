@@ -23,6 +23,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Disabled
         /// </summary>
         [EnumMember]
-        Disabled
+        Disabled,
+        // names that callers use (113)
+        [EnumMember]
+        ConditionalAccessRequested = 3,
     }
 }

@@ -24,6 +24,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// The value indicating Dialup.
         /// </summary>
         [EnumMember]
-        Dialup = 2
+        Dialup = 2,
+        // names that callers use (113)
+        [EnumMember]
+        Direct = 3,
     }
 }

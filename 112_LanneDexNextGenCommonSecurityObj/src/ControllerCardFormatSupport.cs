@@ -61,6 +61,20 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// <summary>
         /// Unknown CF Field Type
         /// </summary>
-        UnknownCardFormatFieldType = 128
+        UnknownCardFormatFieldType = 128,
+        // names that callers use (107, 113)
+        Basic = 256,
+        CHUIDFormat = 512,
+        CustomFormats = 1024,
+        EvenParity = 2048,
+        ExtendedFields = 4096,
+        FASC_N_Format = 8192,
+        FASC_N_Length = 16384,
+        InvertedFields = 32768,
+        LargeCardNumbers = 65536,
+        None = 131072,
+        Parity = 262144,
+        ReverseFieldExtra = 524288,
+        SubstitutionCode = 1048576,
     }
 }

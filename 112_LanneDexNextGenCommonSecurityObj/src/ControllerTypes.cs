@@ -75,5 +75,408 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         iStarUltraLiteEncrypted = 2048, /* Hex - 0x800 */
+        // names that callers use (107, 113)
+        [EnumMember]
+        ACM = 2049,
+        [EnumMember]
+        ACM16 = 2050,
+        [EnumMember]
+        ACM16E = 2051,
+        [EnumMember]
+        ACM16U = 2052,
+        [EnumMember]
+        ACM4N = 2053,
+        [EnumMember]
+        ACM8 = 2054,
+        [EnumMember]
+        ACM8Pro = 2055,
+        [EnumMember]
+        ACMAxiom = 2056,
+        [EnumMember]
+        AP16xController = 2057,
+        [EnumMember]
+        AP2xController = 2058,
+        [EnumMember]
+        AP8xController_V5 = 2059,
+        [EnumMember]
+        AccessEcon = 2060,
+        [EnumMember]
+        AcuserverSe = 2061,
+        [EnumMember]
+        CcrIstar = 2062,
+        [EnumMember]
+        CrossFire = 2063,
+        [EnumMember]
+        DISCOVER = 2064,
+        [EnumMember]
+        Discover = 2065,
+        [EnumMember]
+        DiscoverAPM = 2066,
+        [EnumMember]
+        EMP = 2067,
+        [EnumMember]
+        EMPAPM = 2068,
+        [EnumMember]
+        ES1000 = 2069,
+        [EnumMember]
+        Edge = 2070,
+        [EnumMember]
+        EdgeACM = 2071,
+        [EnumMember]
+        EdgeControllerType = 2072,
+        [EnumMember]
+        EdgeEVO = 2073,
+        [EnumMember]
+        EdgeEvolution = 2074,
+        [EnumMember]
+        EliteDoor = 2075,
+        [EnumMember]
+        EliteEx1 = 2076,
+        [EnumMember]
+        FlexUltra = 2077,
+        [EnumMember]
+        FlexUltraLE = 2078,
+        [EnumMember]
+        GCM = 2079,
+        [EnumMember]
+        IPACM = 2080,
+        [EnumMember]
+        IPACM2 = 2081,
+        [EnumMember]
+        IPGC = 2082,
+        [EnumMember]
+        IR32C = 2083,
+        [EnumMember]
+        IR40C = 2084,
+        [EnumMember]
+        IR80CEF = 2085,
+        [EnumMember]
+        IR80CML = 2086,
+        [EnumMember]
+        ISTARControllerXEMAddOn = 2087,
+        [EnumMember]
+        ISTARControllerXEMAddOnV2 = 2088,
+        [EnumMember]
+        ISTAREdit = 2089,
+        [EnumMember]
+        ISTAR_ACS200 = 2090,
+        [EnumMember]
+        ISTAR_ACS400 = 2091,
+        [EnumMember]
+        ISTAR_CONTROLLER = 2092,
+        [EnumMember]
+        ISTAR_PORTAL_DUAL = 2093,
+        [EnumMember]
+        ISTAR_PORTAL_SINGLE = 2094,
+        [EnumMember]
+        ISTAR_PROSYS_DUAL = 2095,
+        [EnumMember]
+        ISTAR_PROSYS_SINGLE = 2096,
+        [EnumMember]
+        ISTAR_RIM_ULTRA = 2097,
+        [EnumMember]
+        ISTAR_RM500 = 2098,
+        [EnumMember]
+        ISTAR_ULTRA = 2099,
+        [EnumMember]
+        IStar = 2100,
+        [EnumMember]
+        IStarC3 = 2101,
+        [EnumMember]
+        IStarCLite = 2102,
+        [EnumMember]
+        IStarClassic = 2103,
+        [EnumMember]
+        IStarEIM = 2104,
+        [EnumMember]
+        IStarELC3 = 2105,
+        [EnumMember]
+        IStarEnterpriseC3 = 2106,
+        [EnumMember]
+        IStarIP = 2107,
+        [EnumMember]
+        IStarIP_EIM = 2108,
+        [EnumMember]
+        IStarJr = 2109,
+        [EnumMember]
+        IStarLE = 2110,
+        [EnumMember]
+        IStarLiteC3 = 2111,
+        [EnumMember]
+        IStarMicroC3 = 2112,
+        [EnumMember]
+        IStarULC3 = 2113,
+        [EnumMember]
+        IStarULite = 2114,
+        [EnumMember]
+        IStarULite_EIM = 2115,
+        [EnumMember]
+        IStarUltra = 2116,
+        [EnumMember]
+        IStarUltraLite = 2117,
+        [EnumMember]
+        IStarUltraLiteE = 2118,
+        [EnumMember]
+        IStarUltraPro = 2119,
+        [EnumMember]
+        IStarUltraVideo = 2120,
+        [EnumMember]
+        IX400 = 2121,
+        [EnumMember]
+        IpAcmColumbine = 2122,
+        [EnumMember]
+        IpAcmIStarEdgeEliteEvo = 2123,
+        [EnumMember]
+        IpAcmIStarEdgeEliteG2 = 2124,
+        [EnumMember]
+        IpAcmIStarEdgeEvo = 2125,
+        [EnumMember]
+        IpAcmIStarEdgeG2 = 2126,
+        [EnumMember]
+        IpAcmIStarUltra = 2127,
+        [EnumMember]
+        IstarEdge = 2128,
+        [EnumMember]
+        IstarEdgeV2 = 2129,
+        [EnumMember]
+        IstarEx = 2130,
+        [EnumMember]
+        IstarJrV2 = 2131,
+        [EnumMember]
+        IstarJrV3 = 2132,
+        [EnumMember]
+        IstarKT400 = 2133,
+        [EnumMember]
+        IstarKT400V1 = 2134,
+        [EnumMember]
+        IstarNetAdvanced = 2135,
+        [EnumMember]
+        IstarPro = 2136,
+        [EnumMember]
+        LNL1300 = 2137,
+        [EnumMember]
+        LNL1300e = 2138,
+        [EnumMember]
+        LNL2000 = 2139,
+        [EnumMember]
+        LNL2000e = 2140,
+        [EnumMember]
+        LiteController = 2141,
+        [EnumMember]
+        LiteControllerSAS = 2142,
+        [EnumMember]
+        MPG = 2143,
+        [EnumMember]
+        Master = 2144,
+        [EnumMember]
+        MiniACM = 2145,
+        [EnumMember]
+        NextGen = 2146,
+        [EnumMember]
+        NoController = 2147,
+        [EnumMember]
+        NotSpecified = 2148,
+        [EnumMember]
+        PCMCIA = 2149,
+        [EnumMember]
+        PivDoor = 2150,
+        [EnumMember]
+        ProPrimary = 2151,
+        [EnumMember]
+        ProReader = 2152,
+        [EnumMember]
+        ReaderCluster = 2153,
+        [EnumMember]
+        Rex = 2154,
+        [EnumMember]
+        SASOInFusion500 = 2155,
+        [EnumMember]
+        SASOSchrackAXi110 = 2156,
+        [EnumMember]
+        SASOSchrackAXi120 = 2157,
+        [EnumMember]
+        SASOSchrackAXi300 = 2158,
+        [EnumMember]
+        SASOSchrackAXi301 = 2159,
+        [EnumMember]
+        SASOSchrackAXi302 = 2160,
+        [EnumMember]
+        SASOSchrackAXi3020 = 2161,
+        [EnumMember]
+        SecurityObjectLowLevelInterface = 2162,
+        [EnumMember]
+        StandardControllerType = 2163,
+        [EnumMember]
+        StandardSASType = 2164,
+        [EnumMember]
+        TORLEVO2000Cluster = 2165,
+        [EnumMember]
+        ULRM = 2166,
+        [EnumMember]
+        Ultra = 2167,
+        [EnumMember]
+        Ultra1 = 2168,
+        [EnumMember]
+        Ultra2 = 2169,
+        [EnumMember]
+        UltraControllerSASType = 2170,
+        [EnumMember]
+        UltraControllerType = 2171,
+        [EnumMember]
+        UltraDoor = 2172,
+        [EnumMember]
+        UltraElevatorController = 2173,
+        [EnumMember]
+        UltraEx = 2174,
+        [EnumMember]
+        UltraLE = 2175,
+        [EnumMember]
+        UltraLT = 2176,
+        [EnumMember]
+        UltraLiftController = 2177,
+        [EnumMember]
+        UltraSE = 2178,
+        [EnumMember]
+        UnlimitedDoor = 2179,
+        [EnumMember]
+        VideoSASType = 2180,
+        [EnumMember]
+        VideoType = 2181,
+        [EnumMember]
+        X300 = 2182,
+        [EnumMember]
+        ccuCommonControllerType = 2183,
+        [EnumMember]
+        iSTAR = 2184,
+        [EnumMember]
+        iSTARUltra = 2185,
+        [EnumMember]
+        iSTARUltraMicro = 2186,
+        [EnumMember]
+        iSTARUltraSE = 2187,
+        [EnumMember]
+        iSTARUltraSEMicro = 2188,
+        [EnumMember]
+        iSTAR_Pro = 2189,
+        [EnumMember]
+        iSTAR_Pro_CF = 2190,
+        [EnumMember]
+        iSTAR_Ultra = 2191,
+        [EnumMember]
+        iSTAR_UltraLite = 2192,
+        [EnumMember]
+        iSTAR_UltraLite_CF = 2193,
+        [EnumMember]
+        iSTAR_Ultra_CF = 2194,
+        [EnumMember]
+        iStarAP2 = 2195,
+        [EnumMember]
+        iStarCX = 2196,
+        [EnumMember]
+        iStarDX = 2197,
+        [EnumMember]
+        iStarEDGE = 2198,
+        [EnumMember]
+        iStarEDGEE = 2199,
+        [EnumMember]
+        iStarEDGEEV = 2200,
+        [EnumMember]
+        iStarEDGEV = 2201,
+        [EnumMember]
+        iStarEX = 2202,
+        [EnumMember]
+        iStarEdgeController = 2203,
+        [EnumMember]
+        iStarEdgeEHI = 2204,
+        [EnumMember]
+        iStarEdgeEHII = 2205,
+        [EnumMember]
+        iStarFirebox = 2206,
+        [EnumMember]
+        iStarGP = 2207,
+        [EnumMember]
+        iStarGP2 = 2208,
+        [EnumMember]
+        iStarGateway = 2209,
+        [EnumMember]
+        iStarIP = 2210,
+        [EnumMember]
+        iStarIPE = 2211,
+        [EnumMember]
+        iStarIpl = 2212,
+        [EnumMember]
+        iStarPX = 2213,
+        [EnumMember]
+        iStarPro = 2214,
+        [EnumMember]
+        iStarProEB = 2215,
+        [EnumMember]
+        iStarReXplus = 2216,
+        [EnumMember]
+        iStarSE = 2217,
+        [EnumMember]
+        iStarSP = 2218,
+        [EnumMember]
+        iStarSP2 = 2219,
+        [EnumMember]
+        iStarU1 = 2220,
+        [EnumMember]
+        iStarU16 = 2221,
+        [EnumMember]
+        iStarU8R8 = 2222,
+        [EnumMember]
+        iStarULE = 2223,
+        [EnumMember]
+        iStarUltraACM = 2224,
+        [EnumMember]
+        iStarUltraController = 2225,
+        [EnumMember]
+        iStarUltraE = 2226,
+        [EnumMember]
+        iStarUltraEB = 2227,
+        [EnumMember]
+        iStarUltraFLX = 2228,
+        [EnumMember]
+        iStarUltraLController = 2229,
+        [EnumMember]
+        iStarUltraLE = 2230,
+        [EnumMember]
+        iStarUltraLELP = 2231,
+        [EnumMember]
+        iStarUltraLOWSEC = 2232,
+        [EnumMember]
+        iStarUltraLOWSECLite = 2233,
+        [EnumMember]
+        iStarUltraLT = 2234,
+        [EnumMember]
+        iStarUltraLight = 2235,
+        [EnumMember]
+        iStarUltraLite16 = 2236,
+        [EnumMember]
+        iStarUltraLite16Model3 = 2237,
+        [EnumMember]
+        iStarUltraLite8 = 2238,
+        [EnumMember]
+        iStarUltraLite8Model2 = 2239,
+        [EnumMember]
+        iStarUltraMercury = 2240,
+        [EnumMember]
+        iStarUltraSE = 2241,
+        [EnumMember]
+        iStarUltraSEController = 2242,
+        [EnumMember]
+        iStarUltraSELP = 2243,
+        [EnumMember]
+        iStarUltraVideo = 2244,
+        [EnumMember]
+        iStarUltraVideo2 = 2245,
+        [EnumMember]
+        iStarUltraVideoE = 2246,
+        [EnumMember]
+        iStarXR = 2247,
+        [EnumMember]
+        iStar_EXP_VIDEO = 2248,
+        [EnumMember]
+        iStar_HID_EXP_VIDEO = 2249,
     }
 }

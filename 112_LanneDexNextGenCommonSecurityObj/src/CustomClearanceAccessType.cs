@@ -36,6 +36,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Represents elevator groups
         /// </summary>
         [EnumMember]
-        ElevatorGroup = 4
+        ElevatorGroup = 4,
+        // names that callers use (113)
+        [EnumMember]
+        Allow = 5,
     }
 }

@@ -1423,6 +1423,21 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         
         [EnumMember()]
         SharedImage = 9,
+        // names that callers use (050, 051, 107, 113)
+        AdministratorImage = 10,
+        Badge = 11,
+        Badging = 12,
+        DepartmentImage = 13,
+        FullImage = 14,
+        Inset = 15,
+        LegacyImage = 16,
+        PersonnelImage = 17,
+        Photo = 18,
+        PortraitImage = 19,
+        Shared = 20,
+        SignatureImage = 21,
+        Standard = 22,
+        WalkThru = 23,
     }
     
     [DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -1441,6 +1456,10 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         
         [EnumMember()]
         Disarmed = 2,
+        // names that callers use (109, 113)
+        InputDisarmed = 3,
+        NotARMED = 4,
+        Unarmed = 5,
     }
     
     [DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -1455,6 +1474,8 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         
         [EnumMember()]
         Closed = 2,
+        // names that callers use (107)
+        Normally_Open = 3,
     }
     
     [DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -1495,6 +1516,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         
         [EnumMember()]
         UnshuntedBySchedule = 4,
+        // names that callers use (109, 113)
+        Active = 5,
+        InputShunted = 6,
+        NotShunted = 7,
+        ShuntedFault = 8,
+        TimedShunted = 9,
+        TimedShuntedFault = 10,
     }
     
     [DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -1516,6 +1544,15 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         /// </summary>
         [EnumMember()]
         UpdateDisabled = 3,
+        // names that callers use (033, 107, 113)
+        AlwaysIgnored = 4,
+        AlwaysSevere = 5,
+        BypassData = 6,
+        Held = 7,
+        InputMonitorPendingReset = 8,
+        Normal = 9,
+        ShuntIn = 10,
+        Shunted = 11,
     }
     
     /// <summary>
@@ -1539,6 +1576,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         
         [EnumMember()]
         NoError = 2,
+        // names that callers use (113)
+        MaxMinUndefined = 3,
+        ShortAndOpen = 4,
     }
     
     [DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -1565,5 +1605,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         /// </summary>
         [EnumMember()]
         Uninitialized = 5,
+        // names that callers use (113)
+        NoSupervision = 6,
     }
 }

@@ -37,5 +37,30 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         ClearanceActiveInputAndPersonnelGroup = 5,
+        // names that callers use (107, 113)
+        [EnumMember]
+        AlwaysDisabled = 6,
+        [EnumMember]
+        CardRead = 7,
+        [EnumMember]
+        DisarmInput = 8,
+        [EnumMember]
+        DisarmInputAndGroups = 9,
+        [EnumMember]
+        DisarmInputKeypadAndGroups = 10,
+        [EnumMember]
+        InputManualDisarm = 11,
+        [EnumMember]
+        InputManualDisarmPreAlarmTimer = 12,
+        [EnumMember]
+        ManualDisarm = 13,
+        [EnumMember]
+        NoDisarmMethod = 14,
+        [EnumMember]
+        Password = 15,
+        [EnumMember]
+        PersonnelGroups = 16,
+        [EnumMember]
+        Pin = 17,
     }
 }

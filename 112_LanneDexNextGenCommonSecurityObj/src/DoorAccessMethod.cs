@@ -61,5 +61,12 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         DoorUnlocked,
+        // names that callers use (107, 113)
+        [EnumMember]
+        ACCESS_MANAGEMENT = 9,
+        [EnumMember]
+        CardOnly = 10,
+        [EnumMember]
+        NONE = 11,
     }
 }

@@ -30,6 +30,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// In Out.
         /// </summary>
         [EnumMember]
-        InOut = 2
+        InOut = 2,
+        // names that callers use (107)
+        [EnumMember]
+        InDoorDirection = 3,
+        [EnumMember]
+        InOutDoorDirection = 4,
+        [EnumMember]
+        OutDoorDirection = 5,
     }
 }

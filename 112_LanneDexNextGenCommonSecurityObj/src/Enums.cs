@@ -14,6 +14,23 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         IPV4 = 1,
         [EnumMember]
         IPV6 = 2,
+        // names that callers use (107, 113)
+        [EnumMember]
+        AlwaysIPV4 = 3,
+        [EnumMember]
+        IPv4 = 4,
+        [EnumMember]
+        IPv4OnlyHost = 5,
+        [EnumMember]
+        IPv6 = 6,
+        [EnumMember]
+        InterNetwork = 7,
+        [EnumMember]
+        InterNetworkV6 = 8,
+        [EnumMember]
+        Undefined = 9,
+        [EnumMember]
+        Unspecified = 10,
     }
 
     /// <summary>
@@ -31,6 +48,17 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         EntranceReader = 4,
         [EnumMember]
-        ExitReader = 5
+        ExitReader = 5,
+        // names that callers use (107)
+        [EnumMember]
+        DLR = 6,
+        [EnumMember]
+        DSM = 7,
+        [EnumMember]
+        ETR = 8,
+        [EnumMember]
+        EXT = 9,
+        [EnumMember]
+        RTE = 10,
     }
 }

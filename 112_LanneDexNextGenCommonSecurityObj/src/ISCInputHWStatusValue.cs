@@ -21,6 +21,15 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Cut = 3,
         [EnumMember]
-        Short = 4
+        Short = 4,
+        // names that callers use (113)
+        [EnumMember]
+        ConfigMismatch = 5,
+        [EnumMember]
+        Disabled = 6,
+        [EnumMember]
+        Tamper = 7,
+        [EnumMember]
+        UnknowState = 8,
     }
 }

@@ -22,6 +22,21 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 		[EnumMember]
 		HardwareFault = 4,
 		[EnumMember]
-		Disabled = 5
+		Disabled = 5,
+		// names that callers use (107, 113)
+		[EnumMember]
+		Armed = 6,
+		[EnumMember]
+		Offline = 7,
+		[EnumMember]
+		Pending = 8,
+		[EnumMember]
+		Shunted = 9,
+		[EnumMember]
+		ShuntedFaulted = 10,
+		[EnumMember]
+		SupervisionError = 11,
+		[EnumMember]
+		Tamper = 12,
 	}
 }

@@ -21,6 +21,15 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         ExitReaderEnabled,
         [EnumMember]
-        ExitReaderDisabled
+        ExitReaderDisabled,
+        // names that callers use (109)
+        [EnumMember]
+        Disabled = 5,
+        [EnumMember]
+        Enabled = 6,
+        [EnumMember]
+        ExitDisabled = 7,
+        [EnumMember]
+        ExitEnabled = 8,
     }
 }

@@ -17,6 +17,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Normal = 0,
         [EnumMember]
-        Abnormal = 1
+        Abnormal = 1,
+        // names that callers use (113)
+        [EnumMember]
+        TamperTrouble = 2,
     }
 }

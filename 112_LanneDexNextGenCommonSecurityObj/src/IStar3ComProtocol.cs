@@ -23,6 +23,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 		/// This member has no EnumMember attribute, so the data contract serializer cannot send it
 		/// even though the value exists.
 		/// </summary>
-		SCHLAGE_WIRELESS = 0x4
+		SCHLAGE_WIRELESS = 0x4,
+		// names that callers use (107)
+		[EnumMember]
+		SchlageWireless = 5,
 	}
 }

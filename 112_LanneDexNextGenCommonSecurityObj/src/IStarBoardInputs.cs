@@ -103,6 +103,71 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 		[EnumMember]
 		LockPowerStatusIPACM2 = -43,
 		[EnumMember]
-		PowerStatusGCMRS485PortOnly = -44
+		PowerStatusGCMRS485PortOnly = -44,
+		// names that callers use (107, 113)
+		[EnumMember]
+		Cipher = 0,
+		[EnumMember]
+		DoorSwitch = 1,
+		[EnumMember]
+		ExitButton = 2,
+		[EnumMember]
+		HidOpenClose = 3,
+		[EnumMember]
+		PIMDoorSwitch = 4,
+		[EnumMember]
+		PIMInputFive = 5,
+		[EnumMember]
+		PIMInputFour = 6,
+		[EnumMember]
+		PIMInputSeven = 7,
+		[EnumMember]
+		PIMInputSix = 8,
+		[EnumMember]
+		PIMInputThree = 9,
+		[EnumMember]
+		PIMSupervisedInputOne = 10,
+		[EnumMember]
+		PIMSupervisedInputTwo = 11,
+		[EnumMember]
+		ReaderTamperOne = 12,
+		[EnumMember]
+		ReaderTamperTwo = 13,
+		[EnumMember]
+		SlotIndex_Alarm1 = 14,
+		[EnumMember]
+		SlotIndex_Alarm2 = 15,
+		[EnumMember]
+		SlotIndex_Alrm4FrCRdrFIKey = 16,
+		[EnumMember]
+		SlotIndex_Alrm5FrCRdrBu2 = 17,
+		[EnumMember]
+		SlotIndex_Alrm6FrCRdrReq2 = 18,
+		[EnumMember]
+		SlotIndex_Alrm8FrCRdrADA2 = 19,
+		[EnumMember]
+		SlotIndex_Alrm9FrCRdrError = 20,
+		[EnumMember]
+		SlotIndex_SasADA = 21,
+		[EnumMember]
+		SlotIndex_SasBuSw = 22,
+		[EnumMember]
+		SlotIndex_SasError = 23,
+		[EnumMember]
+		SlotIndex_SasFIKey = 24,
+		[EnumMember]
+		SlotIndex_SasReqToLv1 = 25,
+		[EnumMember]
+		SupervisoryLock = 26,
+		[EnumMember]
+		SupervisoryOpenClose = 27,
+		[EnumMember]
+		TamperSwitch = 28,
+		[EnumMember]
+		iStarUltraHardwareRS485PowerFailure1 = 29,
+		[EnumMember]
+		iStarUltraHardwareRS485PowerFailure2 = 30,
+		[EnumMember]
+		iStarUltraHardwareRS485PowerFailure3 = 31,
 	}
 }

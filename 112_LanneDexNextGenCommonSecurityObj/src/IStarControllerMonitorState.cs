@@ -39,6 +39,35 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 		[EnumMember]
 		FAIKeySupervisionState = 12,
 		[EnumMember]
-		OnboardBatteryLow = 13
+		OnboardBatteryLow = 13,
+		// names that callers use (107, 113)
+		[EnumMember]
+		AuthenticationError = 14,
+		[EnumMember]
+		BatteryTrouble = 15,
+		[EnumMember]
+		BeingBooted = 16,
+		[EnumMember]
+		CommunicationFailure = 17,
+		[EnumMember]
+		FirmwareCorrupted = 18,
+		[EnumMember]
+		ModePending = 19,
+		[EnumMember]
+		NoTalk = 20,
+		[EnumMember]
+		Offline = 21,
+		[EnumMember]
+		Powerfail = 22,
+		[EnumMember]
+		SCLineSecure = 23,
+		[EnumMember]
+		SCPending = 24,
+		[EnumMember]
+		SCPendingSmartCardLineSecure = 25,
+		[EnumMember]
+		UIOffline = 26,
+		[EnumMember]
+		Undefined = 27,
 	}
 }

@@ -17,6 +17,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         started,
         [EnumMember]
-        ended
+        ended,
+        // names that callers use (109)
+        [EnumMember]
+        Enable = 3,
     }
 }

@@ -42,6 +42,15 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Zone monitor state disarmed.
         /// </summary>
         [EnumMember]
-        Disarmed = 5
+        Disarmed = 5,
+        // names that callers use (113)
+        [EnumMember]
+        Alarmed = 6,
+        [EnumMember]
+        Disconnected = 7,
+        [EnumMember]
+        Poll = 8,
+        [EnumMember]
+        ReadyToArm = 9,
     }
 }

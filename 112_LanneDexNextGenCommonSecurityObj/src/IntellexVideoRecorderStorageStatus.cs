@@ -24,6 +24,15 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 
         /// <remarks/>
         [EnumMember]
-        DiskTemperature = 0x000000200
+        DiskTemperature = 0x000000200,
+        // names that callers use (113)
+        [EnumMember]
+        ArchivingDiskFull = 1024,
+        [EnumMember]
+        RecordingDiskFull = 2048,
+        [EnumMember]
+        RecordingOff = 4096,
+        [EnumMember]
+        RecordingOk = 8192,
     }
 }

@@ -23,5 +23,14 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         Out = 2,
+        // names that callers use (107, 113)
+        [EnumMember]
+        Entrance = 3,
+        [EnumMember]
+        Exit = 4,
+        [EnumMember]
+        ExitAndEntrance = 5,
+        [EnumMember]
+        IntrusionZoneDirectionOSDP = 6,
     }
 }

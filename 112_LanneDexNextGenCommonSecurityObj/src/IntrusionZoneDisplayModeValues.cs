@@ -17,6 +17,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Zone display mode value status.
         /// </summary>
         [EnumMember]
-        Status = 2
+        Status = 2,
+        // names that callers use (107, 113)
+        [EnumMember]
+        EarlyWarning = 3,
+        [EnumMember]
+        IntrusionZoneDisplayModeValuesUnused = 4,
     }
 }

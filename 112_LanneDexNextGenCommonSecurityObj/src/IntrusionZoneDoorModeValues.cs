@@ -23,5 +23,10 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         Unlocked = 3,
+        // names that callers use (107, 113)
+        [EnumMember]
+        IntrusionZoneDoorModeValuesUnconfigured = 4,
+        [EnumMember]
+        Secure = 5,
     }
 }

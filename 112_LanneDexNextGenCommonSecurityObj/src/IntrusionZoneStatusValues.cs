@@ -24,6 +24,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Zone in alarm condition.
         /// </summary>
         [EnumMember]
-        OffNormal
+        OffNormal,
+        // names that callers use (113)
+        [EnumMember]
+        Open = 3,
+        [EnumMember]
+        Standard = 4,
     }
 }

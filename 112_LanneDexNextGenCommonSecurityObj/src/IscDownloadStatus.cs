@@ -18,6 +18,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 
         /// <remarks/>
         [EnumMember]
-        Success
+        Success,
+        // names that callers use (113)
+        [EnumMember]
+        DownloadPending = 2,
     }
 }

@@ -22,6 +22,25 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         HostBased = 2,
         
         [EnumMember]
-        ControllerBased = 3
+        ControllerBased = 3,
+        // names that callers use (107)
+        [EnumMember]
+        Controller = 4,
+        [EnumMember]
+        Default = 5,
+        [EnumMember]
+        DefaultCertificates = 6,
+        [EnumMember]
+        Host = 7,
+        [EnumMember]
+        HostBasedDefault = 8,
+        [EnumMember]
+        HostController = 9,
+        [EnumMember]
+        None = 10,
+        [EnumMember]
+        Preinstalled = 11,
+        [EnumMember]
+        Strict = 12,
     }
 }

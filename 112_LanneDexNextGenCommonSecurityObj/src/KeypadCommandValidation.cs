@@ -26,6 +26,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 
         /// <remarks/>
         [EnumMember]
-        ClearanceGroupAndPIN = 4
+        ClearanceGroupAndPIN = 4,
+        // names that callers use (113)
+        [EnumMember]
+        PersonnelAndPIN = 5,
+        [EnumMember]
+        PersonnelValidation = 6,
     }
 }

@@ -32,6 +32,15 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Solid Reader LED
         /// </summary>
         [EnumMember]
-        SolidBlue
+        SolidBlue,
+        // names that callers use (113)
+        [EnumMember]
+        Amber = 5,
+        [EnumMember]
+        Green = 6,
+        [EnumMember]
+        Off = 7,
+        [EnumMember]
+        Red = 8,
     }
 }

@@ -18,6 +18,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// <summary>
         /// Restrict entry occupancy control.
         /// </summary>
-        RestrictEntry = 2
+        RestrictEntry = 2,
+        // names that callers use (107, 113)
+        Hard = 3,
+        NoLimit = 4,
+        None = 5,
+        Soft = 6,
     }
 }

@@ -18,6 +18,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// <summary>
         /// Maximum occupancy violation caused by too many occupants in area.
         /// </summary>
-        MaximumReached = 2
+        MaximumReached = 2,
+        // names that callers use (107, 113)
+        MaximumViolation = 3,
+        Normal = 4,
+        Violation = 5,
+        ViolationOccurred = 6,
     }
 }

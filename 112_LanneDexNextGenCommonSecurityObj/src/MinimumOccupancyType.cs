@@ -18,6 +18,12 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// <summary>
         /// Restrict exit occupancy control.
         /// </summary>
-        RestrictExit = 2
+        RestrictExit = 2,
+        // names that callers use (107, 113)
+        Hard = 3,
+        Limit = 4,
+        NoLimit = 5,
+        None = 6,
+        Soft = 7,
     }
 }

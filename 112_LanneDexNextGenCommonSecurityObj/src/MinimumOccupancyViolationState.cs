@@ -18,6 +18,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// <summary>
         /// Minimum occupancy violation caused by too few occupants in area.
         /// </summary>
-        MinimumReached = 2
+        MinimumReached = 2,
+        // names that callers use (107, 113)
+        MinimumViolation = 3,
+        Normal = 4,
+        Violation = 5,
+        ViolationOccurred = 6,
     }
 }

@@ -24,6 +24,15 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Zone mode diarmed.
         /// </summary>
         [EnumMember]
-        Disarmed = 2
+        Disarmed = 2,
+        // names that callers use (109, 113)
+        [EnumMember]
+        ArmedMode = 3,
+        [EnumMember]
+        Disabled = 4,
+        [EnumMember]
+        DisarmedMode = 5,
+        [EnumMember]
+        OutAndOrAutoArmed = 6,
     }
 }

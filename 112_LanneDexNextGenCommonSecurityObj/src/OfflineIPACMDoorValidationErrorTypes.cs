@@ -159,5 +159,74 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         OSDPReadersOnDifferentBoards,
+        // names that callers use (113)
+        [EnumMember]
+        BoardTypeNotSupported = 32,
+        [EnumMember]
+        CanNotVerifyIPACMComponent = 33,
+        [EnumMember]
+        DSWOnDevicePortBoardAttachedToIPACMBoard = 34,
+        [EnumMember]
+        DSWOnNonOfflineModeEnableIPACMBoard = 35,
+        [EnumMember]
+        DevicePortBoardAttachedToIPACMBoard = 36,
+        [EnumMember]
+        InReaderAddressCannotBeZero = 37,
+        [EnumMember]
+        InReaderBoardMustAssignedToDevicePortSlot1 = 38,
+        [EnumMember]
+        InboundReaderCanNotVerifyIPACMComponent = 39,
+        [EnumMember]
+        InboundReaderCannotBeTheComponentOfOtherController = 40,
+        [EnumMember]
+        InboundReaderMustBeInSlot1 = 41,
+        [EnumMember]
+        InboundReaderOnlyOneOfflineIPACMBoardIsRequiredForOfflineModel = 42,
+        [EnumMember]
+        InboundReaderTypeNotSupported = 43,
+        [EnumMember]
+        InconstistantIPACMBoardReaderTypes = 44,
+        [EnumMember]
+        InvalidDevicePortReaderSelected = 45,
+        [EnumMember]
+        MultipleIPACMBoardsOnDoor = 46,
+        [EnumMember]
+        None = 47,
+        [EnumMember]
+        OfflineModeDSWOnWrongInput = 48,
+        [EnumMember]
+        OfflineModeDoorLockOnWrongRelay = 49,
+        [EnumMember]
+        OfflineModeRTEOnWrongInput = 50,
+        [EnumMember]
+        OnlyOneDevicePortIsAllowedForOfflineMode = 51,
+        [EnumMember]
+        OnlyOneOfflineIPACMBoardIsRequiredForOfflineModel = 52,
+        [EnumMember]
+        OtherNonOfflineModeEnableIPACMBoard = 53,
+        [EnumMember]
+        OutReaderBoardMustAssignedToDevicePortSlot2 = 54,
+        [EnumMember]
+        OutboundReaderCannotBeTheComponentOfOtherController = 55,
+        [EnumMember]
+        OutboundReaderMustBeInSlot2 = 56,
+        [EnumMember]
+        RTEOnDevicePortBoardAttachedToIPACMBoard = 57,
+        [EnumMember]
+        RTEOnNonOfflineModeEnableIPACMBoard = 58,
+        [EnumMember]
+        ReaderAddressCannotBeZero = 59,
+        [EnumMember]
+        SecondaryOutput = 60,
+        [EnumMember]
+        ShuntExpirationOutput = 61,
+        [EnumMember]
+        UnableToFindIPACMBoard = 62,
+        [EnumMember]
+        UnableToFindIPACMBoardForDSW = 63,
+        [EnumMember]
+        UnableToFindIPACMBoardForRTE = 64,
+        [EnumMember]
+        Valid = 65,
     }
 }

@@ -37,6 +37,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// There is something misconfigured on the database side, such as a wrong server id on a model, etc.
         /// </summary>
         [EnumMember]
-        InvalidConfiguration
+        InvalidConfiguration,
+        // names that callers use (113)
+        [EnumMember]
+        None = 5,
     }
 }

@@ -31,5 +31,8 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         Schedule,
+        // names that callers use (113)
+        [EnumMember]
+        Standby = 4,
     }
 }

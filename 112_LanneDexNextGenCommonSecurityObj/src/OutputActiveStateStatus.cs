@@ -32,5 +32,8 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         TrackLink,
+        // names that callers use (113)
+        [EnumMember]
+        Inactive = 4,
     }
 }

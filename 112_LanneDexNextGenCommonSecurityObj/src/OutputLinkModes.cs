@@ -90,6 +90,19 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Continuously switch the output off using the slowest available rate determined by the output's onboard controller.
         /// </summary>
         [EnumMember]
-        RevTrackSlow = 13
+        RevTrackSlow = 13,
+        // names that callers use (109)
+        [EnumMember]
+        ReverseTrack = 14,
+        [EnumMember]
+        ReverseTrackInputFastFlash = 15,
+        [EnumMember]
+        ReverseTrackInputSlowFlash = 16,
+        [EnumMember]
+        TrackInput = 17,
+        [EnumMember]
+        TrackInputFastFlash = 18,
+        [EnumMember]
+        TrackInputSlowFlash = 19,
     }
 }

@@ -40,6 +40,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         SlowFlash = 4,
+        // names that callers use (113)
+        [EnumMember]
+        Standby = 5,
+        [EnumMember]
+        Unlocked = 6,
 
     }
 }

@@ -27,6 +27,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 
         /// <remarks/>
         [EnumMember]
-        Disabled = 4
+        Disabled = 4,
+        // names that callers use (113)
+        [EnumMember]
+        Deenergized = 5,
+        [EnumMember]
+        Energized = 6,
+        [EnumMember]
+        HardwareError = 7,
     }
 }

@@ -11,5 +11,8 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// <remarks/>
         [EnumMember]
         SchlageWirelessDoorLatchRelay = -1,
+        // names that callers use (107)
+        [EnumMember]
+        OutputOne = 0,
     }
 }

@@ -104,7 +104,32 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ///  Panel state is mismatched between ManagedBy field and actual panel state
         /// </summary>
         [EnumMember]
-        MismatchState = 0x00000010
+        MismatchState = 0x00000010,
+        // names that callers use (109, 113)
+        [EnumMember]
+        BeingBooted = 32,
+        [EnumMember]
+        ChallengeFailed = 64,
+        [EnumMember]
+        ConfigurationDownLoad = 128,
+        [EnumMember]
+        ConnectionLost = 256,
+        [EnumMember]
+        ModePending = 512,
+        [EnumMember]
+        NotInService = 1024,
+        [EnumMember]
+        OutThreshold = 2048,
+        [EnumMember]
+        SmartCardLineSecure = 4096,
+        [EnumMember]
+        SmartCardLineSecureModePending = 8192,
+        [EnumMember]
+        SmartCardPending = 16384,
+        [EnumMember]
+        UIOffline = 32768,
+        [EnumMember]
+        UnderOnlineMaintenance = 65536,
 
     }
 }

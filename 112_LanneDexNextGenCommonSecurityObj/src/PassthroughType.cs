@@ -18,6 +18,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// <summary>
         /// Passthrough restrictions.
         /// </summary>
-        PassthroughRestriction = 2
+        PassthroughRestriction = 2,
+        // names that callers use (107, 113)
+        ConsecutivePassthroughControl = 3,
+        DisablePassthroughControl = 4,
+        Interval = 5,
+        TimedPassthroughControl = 6,
     }
 }

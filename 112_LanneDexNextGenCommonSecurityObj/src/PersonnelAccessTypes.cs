@@ -24,7 +24,28 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Personnel is corrupted - should not be used for input.
         /// </summary>
         [EnumMember]
-        Unknown = 2
+        Unknown = 2,
+        // names that callers use (051, 107, 113)
+        [EnumMember]
+        CARDAccess = 3,
+        [EnumMember]
+        CHUID = 4,
+        [EnumMember]
+        Card = 5,
+        [EnumMember]
+        CardAndPIN = 6,
+        [EnumMember]
+        CardOnly = 7,
+        [EnumMember]
+        CardReader = 8,
+        [EnumMember]
+        Manual = 9,
+        [EnumMember]
+        None = 10,
+        [EnumMember]
+        PIN = 11,
+        [EnumMember]
+        Standard = 12,
     }
 
 }

@@ -16,6 +16,8 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// <summary>
         /// Personnel is a supervisor.
         /// </summary>
-        Supervisor = 2
+        Supervisor = 2,
+        // names that callers use (113)
+        NoSupervision = 3,
     }
 }

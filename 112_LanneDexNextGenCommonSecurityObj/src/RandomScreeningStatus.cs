@@ -24,6 +24,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Random screening disabled.
         /// </summary>
         [EnumMember]
-        Disabled
+        Disabled,
+        // names that callers use (109)
+        [EnumMember]
+        Disable = 3,
+        [EnumMember]
+        Enable = 4,
     }
 }

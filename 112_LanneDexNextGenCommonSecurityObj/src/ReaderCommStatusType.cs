@@ -26,6 +26,19 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// The reader is in a comm fail state.
         /// </summary>
         [EnumMember]
-        CommFail
+        CommFail,
+        // names that callers use (113)
+        [EnumMember]
+        CommfailStatus = 3,
+        [EnumMember]
+        CommunicationFailure = 4,
+        [EnumMember]
+        Failed = 5,
+        [EnumMember]
+        NormalStatus = 6,
+        [EnumMember]
+        OfflineStatus = 7,
+        [EnumMember]
+        Ok = 8,
     }
 }

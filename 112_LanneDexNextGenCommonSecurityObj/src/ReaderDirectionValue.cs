@@ -49,6 +49,49 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Reader on the InOut with an RTE.
         /// </summary>
         [EnumMember]
-        InOutSecondary = 254
+        InOutSecondary = 254,
+        // names that callers use (038, 045, 107, 113)
+        [EnumMember]
+        BidirectionalExit = 255,
+        [EnumMember]
+        DirIn = 256,
+        [EnumMember]
+        Disabled = 257,
+        [EnumMember]
+        Elevator = 258,
+        [EnumMember]
+        Entry = 259,
+        [EnumMember]
+        Exit = 260,
+        [EnumMember]
+        InAndOut = 261,
+        [EnumMember]
+        InAndOutReader = 262,
+        [EnumMember]
+        InReader = 263,
+        [EnumMember]
+        InRosslare = 264,
+        [EnumMember]
+        InTTL = 265,
+        [EnumMember]
+        InwardFacing = 266,
+        [EnumMember]
+        None = 267,
+        [EnumMember]
+        NotExist = 268,
+        [EnumMember]
+        OfflineDoor = 269,
+        [EnumMember]
+        OnlineDoor = 270,
+        [EnumMember]
+        OnlineDoorMortice = 271,
+        [EnumMember]
+        OutReader = 272,
+        [EnumMember]
+        OutTTL = 273,
+        [EnumMember]
+        OutwardFacing = 274,
+        [EnumMember]
+        Unaddressed = 275,
     }
 }

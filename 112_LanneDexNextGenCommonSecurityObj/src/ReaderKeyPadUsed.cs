@@ -23,5 +23,12 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// <remarks/>
         [EnumMember]
         BothSeparate = 4,
+        // names that callers use (107, 113)
+        [EnumMember]
+        No = 5,
+        [EnumMember]
+        NotUsed = 6,
+        [EnumMember]
+        Only = 7,
     }
 }

@@ -24,6 +24,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Reader keypad command disallowed.
         /// </summary>
         [EnumMember]
-        Disallowed = 2
+        Disallowed = 2,
+        // names that callers use (113)
+        [EnumMember]
+        AlwaysAllow = 3,
+        [EnumMember]
+        None = 4,
     }
 }

@@ -24,6 +24,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Reader keypad command allowed in schedule.
         /// </summary>
         [EnumMember]
-        AllowedInSchedule = 2
+        AllowedInSchedule = 2,
+        // names that callers use (107, 113)
+        [EnumMember]
+        Click_lock_reader = 3,
+        [EnumMember]
+        KPScheduleSelect = 4,
+        [EnumMember]
+        None = 5,
     }
 }

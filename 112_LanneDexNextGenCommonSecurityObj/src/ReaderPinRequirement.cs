@@ -14,6 +14,33 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         CardAndPINRequired,
         [EnumMember]
-        PINOnly
+        PINOnly,
+        // names that callers use (107, 109, 113)
+        [EnumMember]
+        Always = 4,
+        [EnumMember]
+        CardAndPIN = 5,
+        [EnumMember]
+        CardAndPinRequired = 6,
+        [EnumMember]
+        NoPINRequired = 7,
+        [EnumMember]
+        NoPinRequired = 8,
+        [EnumMember]
+        None = 9,
+        [EnumMember]
+        Off = 10,
+        [EnumMember]
+        OffOn = 11,
+        [EnumMember]
+        On = 12,
+        [EnumMember]
+        PinNotRequired = 13,
+        [EnumMember]
+        PinOnlyRequired = 14,
+        [EnumMember]
+        Required = 15,
+        [EnumMember]
+        Yes = 16,
     }
 }

@@ -10,6 +10,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Detected,
         [EnumMember]
-        NotDetected
+        NotDetected,
+        // names that callers use (113)
+        [EnumMember]
+        None = 3,
     };
 }

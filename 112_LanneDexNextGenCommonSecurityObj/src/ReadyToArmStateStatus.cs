@@ -10,6 +10,15 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         ReadyToArm,
         [EnumMember]
-        NotReadyToArm
+        NotReadyToArm,
+        // names that callers use (113)
+        [EnumMember]
+        Armable = 3,
+        [EnumMember]
+        NotArmable = 4,
+        [EnumMember]
+        NotReady = 5,
+        [EnumMember]
+        Ready = 6,
     };
 }

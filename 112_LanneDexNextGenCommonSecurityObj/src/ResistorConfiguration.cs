@@ -37,5 +37,8 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         NONCSeriesParallel5K,
         [EnumMember]
         NONCSeriesParallel10K,
+        // names that callers use (113)
+        [EnumMember]
+        OnePointFourKEnd = 16,
     };
 }

@@ -56,5 +56,18 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Double5KNCSmplx,
         [EnumMember]
         Double5KNOSmplx,        
+        // names that callers use (107, 113)
+        [EnumMember]
+        ClosedWithTamperProtectionRedistance1KcarbonNoResisto = 23,
+        [EnumMember]
+        None = 24,
+        [EnumMember]
+        Open = 25,
+        [EnumMember]
+        Standard_4k7_Resistors = 26,
+        [EnumMember]
+        Supervision_Disabled = 27,
+        [EnumMember]
+        Three_Bit_Programmable = 28,
     }
 }

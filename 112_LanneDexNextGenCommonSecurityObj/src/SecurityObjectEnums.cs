@@ -60,7 +60,56 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         TwoManRuleNoSecondCard,
         [EnumMember]
-        PassThroughFail
+        PassThroughFail,
+        // names that callers use (035, 045, 046, 107, 113)
+        [EnumMember]
+        AccessDenied = 21,
+        [EnumMember]
+        AccessGranted = 22,
+        [EnumMember]
+        AccessGrantedDualAuthWaitingForMaster = 23,
+        [EnumMember]
+        AccessGrantedDualAuthWaitingForSlave = 24,
+        [EnumMember]
+        AccessRequested = 25,
+        [EnumMember]
+        AdmitAccess = 26,
+        [EnumMember]
+        AdmitDeny = 27,
+        [EnumMember]
+        BioBypass = 28,
+        [EnumMember]
+        CardBypass = 29,
+        [EnumMember]
+        CardID = 30,
+        [EnumMember]
+        CardPinBypass = 31,
+        [EnumMember]
+        CardPinNotReq = 32,
+        [EnumMember]
+        CardPinReq = 33,
+        [EnumMember]
+        Denied = 34,
+        [EnumMember]
+        DsrOpenWithinTap = 35,
+        [EnumMember]
+        EgressOpen = 36,
+        [EnumMember]
+        ForceSecure = 37,
+        [EnumMember]
+        Invalid = 38,
+        [EnumMember]
+        None = 39,
+        [EnumMember]
+        NormalAdmit = 40,
+        [EnumMember]
+        PinBypass = 41,
+        [EnumMember]
+        PinNotReq = 42,
+        [EnumMember]
+        PinReq = 43,
+        [EnumMember]
+        UNKNOWN = 44,
     }
 
     /// <summary>
@@ -77,7 +126,24 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Forced,
         [EnumMember]
-        HeldOpen
+        HeldOpen,
+        // names that callers use (038, 045, 113)
+        [EnumMember]
+        DoorForced = 4,
+        [EnumMember]
+        DoorHeldOpen = 5,
+        [EnumMember]
+        Fault = 6,
+        [EnumMember]
+        GlassBreak = 7,
+        [EnumMember]
+        Held = 8,
+        [EnumMember]
+        NOALARM = 9,
+        [EnumMember]
+        Secured = 10,
+        [EnumMember]
+        Smoke = 11,
     }
 
     /// <summary>
@@ -96,7 +162,10 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         InLimitReached,
         [EnumMember]
-        OutLimitReached
+        OutLimitReached,
+        // names that callers use (113)
+        [EnumMember]
+        Cleared = 4,
     }
 
     /// <summary>
@@ -162,7 +231,40 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]                        
         ReverseTrackRexEnabled,                      
         [EnumMember]                       
-        ReverseTrackRexDisabled
+        ReverseTrackRexDisabled,
+        // names that callers use (109)
+        [EnumMember]
+        EntranceReaderDisable = 27,
+        [EnumMember]
+        EntranceReaderEnable = 28,
+        [EnumMember]
+        ExitReaderDisable = 29,
+        [EnumMember]
+        ExitReaderEnable = 30,
+        [EnumMember]
+        Lock = 31,
+        [EnumMember]
+        RequestExitDisable = 32,
+        [EnumMember]
+        RequestExitEnable = 33,
+        [EnumMember]
+        ReverseEntranceReaderDisable = 34,
+        [EnumMember]
+        ReverseEntranceReaderEnable = 35,
+        [EnumMember]
+        ReverseExitReaderDisable = 36,
+        [EnumMember]
+        ReverseExitReaderEnable = 37,
+        [EnumMember]
+        ReverseLockEnable = 38,
+        [EnumMember]
+        ReverseRequestExitDisable = 39,
+        [EnumMember]
+        ReverseRequestExitEnable = 40,
+        [EnumMember]
+        ReverseUnlockEnable = 41,
+        [EnumMember]
+        Unlock = 42,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -173,7 +275,20 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         EntranceArea,
         [EnumMember]
-        ExitArea
+        ExitArea,
+        // names that callers use (107, 113)
+        [EnumMember]
+        Entrance = 3,
+        [EnumMember]
+        Entry = 4,
+        [EnumMember]
+        Exit = 5,
+        [EnumMember]
+        Inbound = 6,
+        [EnumMember]
+        None = 7,
+        [EnumMember]
+        OutIn = 8,
     }
 
     /// <summary>
@@ -194,7 +309,40 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         NoAccess,
         [EnumMember]
-        MomentaryUnlock
+        MomentaryUnlock,
+        // names that callers use (038, 045, 046, 109, 113)
+        [EnumMember]
+        Lock = 5,
+        [EnumMember]
+        LockedForever = 6,
+        [EnumMember]
+        Momentary = 7,
+        [EnumMember]
+        MomentaryUnLock = 8,
+        [EnumMember]
+        NORMAL = 9,
+        [EnumMember]
+        Normal = 10,
+        [EnumMember]
+        PANIC = 11,
+        [EnumMember]
+        PASSAGE = 12,
+        [EnumMember]
+        Secure = 13,
+        [EnumMember]
+        Secured = 14,
+        [EnumMember]
+        Shunt = 15,
+        [EnumMember]
+        Shunted = 16,
+        [EnumMember]
+        UnLocked = 17,
+        [EnumMember]
+        Unlock = 18,
+        [EnumMember]
+        UnlockedForFacilityCode = 19,
+        [EnumMember]
+        UnlockedForever = 20,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -205,7 +353,12 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Locked,
         [EnumMember]
-        Unlocked
+        Unlocked,
+        // names that callers use (113)
+        [EnumMember]
+        MomentaryUnlocking = 3,
+        [EnumMember]
+        Normal = 4,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -226,7 +379,62 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         NoAccess,
         [EnumMember]
-        MomentaryUnlock
+        MomentaryUnlock,
+        // names that callers use (038, 046, 107, 113)
+        [EnumMember]
+        AutoUnlocked = 8,
+        [EnumMember]
+        DOOR_FORCED = 9,
+        [EnumMember]
+        DOOR_HELD = 10,
+        [EnumMember]
+        DoorAccessDenied = 11,
+        [EnumMember]
+        DoorForced = 12,
+        [EnumMember]
+        DoorHeldOpen = 13,
+        [EnumMember]
+        DoorLocked = 14,
+        [EnumMember]
+        DoorUnlocked = 15,
+        [EnumMember]
+        EMPTY = 16,
+        [EnumMember]
+        Fault = 17,
+        [EnumMember]
+        GlassBreak = 18,
+        [EnumMember]
+        LOCKED = 19,
+        [EnumMember]
+        Lock = 20,
+        [EnumMember]
+        LockedForever = 21,
+        [EnumMember]
+        MOMENTARY_UNLOCK = 22,
+        [EnumMember]
+        MomentarilyUnlocked = 23,
+        [EnumMember]
+        OPEN = 24,
+        [EnumMember]
+        Offline = 25,
+        [EnumMember]
+        OpenFault = 26,
+        [EnumMember]
+        Secure = 27,
+        [EnumMember]
+        Shunted = 28,
+        [EnumMember]
+        Smoke = 29,
+        [EnumMember]
+        UNKNOWN = 30,
+        [EnumMember]
+        UNLOCKED = 31,
+        [EnumMember]
+        Unlock = 32,
+        [EnumMember]
+        UnlockedForFacilityCode = 33,
+        [EnumMember]
+        UnlockedForever = 34,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -237,7 +445,14 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Open,
         [EnumMember]
-        Closed
+        Closed,
+        // names that callers use (038, 045)
+        [EnumMember]
+        CLOSED = 3,
+        [EnumMember]
+        OpenFault = 4,
+        [EnumMember]
+        Opened = 5,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -248,7 +463,12 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Entrance,
         [EnumMember]
-        Exit
+        Exit,
+        // names that callers use (107)
+        [EnumMember]
+        ENTRY = 3,
+        [EnumMember]
+        EXIT = 4,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -263,7 +483,12 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Disabled = 0,
         [EnumMember]
-        Enabled
+        Enabled,
+        // names that callers use (113)
+        [EnumMember]
+        Disable = 2,
+        [EnumMember]
+        Enable = 3,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -290,7 +515,18 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         TwoPersonInGroupWithClearance = 6,
         [EnumMember]
-        TwoPersonInGroupsWithClearance = 7
+        TwoPersonInGroupsWithClearance = 7,
+        // names that callers use (107, 113)
+        [EnumMember]
+        Default = 8,
+        [EnumMember]
+        Denied = 9,
+        [EnumMember]
+        Disabled = 10,
+        [EnumMember]
+        ManualDoubleSwipe = 11,
+        [EnumMember]
+        NotSet = 12,
     }
 
     /// <summary>
@@ -304,7 +540,10 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Locked,
         [EnumMember]
-        Unlocked
+        Unlocked,
+        // names that callers use (113)
+        [EnumMember]
+        SecondSwipeNotRequired = 3,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -323,7 +562,30 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// renaming it changes the contract.
         /// </summary>
         [EnumMember]
-        Compleleted
+        Compleleted,
+        // names that callers use (107, 113)
+        [EnumMember]
+        COMMAND_SUCCESSFUL = 5,
+        [EnumMember]
+        DOWNLOAD_FIRMWARE = 6,
+        [EnumMember]
+        E_ApcDF_Completed = 7,
+        [EnumMember]
+        E_ApcDF_ErrorDownload = 8,
+        [EnumMember]
+        E_ApcDF_InProgress = 9,
+        [EnumMember]
+        E_ApcDF_None = 10,
+        [EnumMember]
+        E_ApcDF_OLDDownload = 11,
+        [EnumMember]
+        No = 12,
+        [EnumMember]
+        UPDATING_STATUS = 13,
+        [EnumMember]
+        USER_CANCELLED = 14,
+        [EnumMember]
+        UseCurrentFirmware = 15,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -340,7 +602,10 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         KeypadThenReader,
         [EnumMember]
-        ReaderOrKeypad
+        ReaderOrKeypad,
+        // names that callers use (113)
+        [EnumMember]
+        CardOnly = 6,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -351,7 +616,16 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         ControlledAccess,
         [EnumMember]
-        UncontrolledAccess
+        UncontrolledAccess,
+        // names that callers use (107, 113)
+        [EnumMember]
+        Denied = 3,
+        [EnumMember]
+        Granted = 4,
+        [EnumMember]
+        Idle = 5,
+        [EnumMember]
+        Offline = 6,
     }   
     
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -362,7 +636,14 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Normal,
         [EnumMember]
-        CommFail
+        CommFail,
+        // names that callers use (107, 113)
+        [EnumMember]
+        CommDown = 3,
+        [EnumMember]
+        Offline = 4,
+        [EnumMember]
+        OperatorIntervention = 5,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -375,7 +656,30 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         One,
         [EnumMember]
-        Multiple
+        Multiple,
+        // names that callers use (107, 113)
+        [EnumMember]
+        AnyFloorSelect = 4,
+        [EnumMember]
+        FloorAndInput = 5,
+        [EnumMember]
+        FloorOnly = 6,
+        [EnumMember]
+        FloorOutputAndInput = 7,
+        [EnumMember]
+        Generic = 8,
+        [EnumMember]
+        MultipleInput = 9,
+        [EnumMember]
+        NoAccess = 10,
+        [EnumMember]
+        NoInput = 11,
+        [EnumMember]
+        OneInput = 12,
+        [EnumMember]
+        TwoPlusRequestToExit = 13,
+        [EnumMember]
+        Undefined = 14,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -388,7 +692,24 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         CommFail,
         [EnumMember]
-        Tampered
+        Tampered,
+        // names that callers use (107, 113)
+        [EnumMember]
+        CommunicationDown = 4,
+        [EnumMember]
+        ELEVATORMONITORSTATE_COMM_FAIL = 5,
+        [EnumMember]
+        ELEVATORMONITORSTATE_ERROR = 6,
+        [EnumMember]
+        ELEVATORMONITORSTATE_NORMAL = 7,
+        [EnumMember]
+        ELEVATORMONITORSTATE_OFFLINE = 8,
+        [EnumMember]
+        Normal = 9,
+        [EnumMember]
+        OperatorIntervention = 10,
+        [EnumMember]
+        Tamper = 11,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -405,6 +726,27 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         NonFipsMode,
         [EnumMember]
         FipsMode,
+        // names that callers use (107, 113)
+        [EnumMember]
+        AES = 3,
+        [EnumMember]
+        DhPl = 4,
+        [EnumMember]
+        Disabled = 5,
+        [EnumMember]
+        FIPS = 6,
+        [EnumMember]
+        FhPl = 7,
+        [EnumMember]
+        Fips = 8,
+        [EnumMember]
+        NonFips = 9,
+        [EnumMember]
+        None = 10,
+        [EnumMember]
+        Optional = 11,
+        [EnumMember]
+        PassThrough = 12,
     }
 
 
@@ -428,7 +770,40 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Encrypted,
         [EnumMember]
-        NonEncrypted
+        NonEncrypted,
+        // names that callers use (107, 108, 113)
+        [EnumMember]
+        Advanced = 3,
+        [EnumMember]
+        AlwaysEncrypt = 4,
+        [EnumMember]
+        Basic = 5,
+        [EnumMember]
+        Disabled = 6,
+        [EnumMember]
+        Discover = 7,
+        [EnumMember]
+        Error = 8,
+        [EnumMember]
+        HighSecurity = 9,
+        [EnumMember]
+        Master = 10,
+        [EnumMember]
+        MixedMode = 11,
+        [EnumMember]
+        NeverEncrypt = 12,
+        [EnumMember]
+        NonFIPS = 13,
+        [EnumMember]
+        NotSpecified = 14,
+        [EnumMember]
+        Optional = 15,
+        [EnumMember]
+        TLS = 16,
+        [EnumMember]
+        TLS13 = 17,
+        [EnumMember]
+        UnEncrypted = 18,
     }
 
     /// <summary>
@@ -437,7 +812,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
     public enum EscortEnforcementType
     {
         RequireEscort = 0,
-        EscortNotRequired = 1
+        EscortNotRequired = 1,
+        // names that callers use (107, 113)
+        None = 2,
+        SoftEscort = 3,
+        Type2 = 4,
     }
 
     public enum EscortOptionType
@@ -493,6 +872,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         YearsSpecificTime = 0b10100, //0100 and 10000
         [EnumMember]
         DaysSpecificTime = 0b10010, //0010 and 10000
+        // names that callers use (107)
+        [EnumMember]
+        NoExpiration = 32,
+        [EnumMember]
+        RelativeAbsolute = 64,
+        [EnumMember]
+        TimeOfDay = 128,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -503,7 +889,10 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Enabled,
         [EnumMember]
-        Disabled
+        Disabled,
+        // names that callers use (113)
+        [EnumMember]
+        None = 3,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -528,7 +917,18 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         iSTARController,
         [EnumMember]
-        TouchscreenReader
+        TouchscreenReader,
+        // names that callers use (107, 113)
+        [EnumMember]
+        ChannelPartner = 3,
+        [EnumMember]
+        Controller = 4,
+        [EnumMember]
+        Downloadable = 5,
+        [EnumMember]
+        FullUpgrade = 6,
+        [EnumMember]
+        Reader = 7,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -561,7 +961,12 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         NoAccess,
         [EnumMember]
-        Local
+        Local,
+        // names that callers use (107)
+        [EnumMember]
+        OffLine = 3,
+        [EnumMember]
+        OnLine = 4,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -603,7 +1008,12 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         TourHadErrors,
         [EnumMember]
-        CanceledDueToError
+        CanceledDueToError,
+        // names that callers use (033)
+        [EnumMember]
+        NextGenSubsystemError = 13,
+        [EnumMember]
+        None = 14,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -674,7 +1084,34 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Duress,
         [EnumMember]
-        CanceledDueToError
+        CanceledDueToError,
+        // names that callers use (113)
+        [EnumMember]
+        Complete = 21,
+        [EnumMember]
+        CompleteEarly = 22,
+        [EnumMember]
+        CompleteLate = 23,
+        [EnumMember]
+        CompleteWithError = 24,
+        [EnumMember]
+        ErrorOccurredWhileInProgress = 25,
+        [EnumMember]
+        ErrorOccurredWhileStartedLate = 26,
+        [EnumMember]
+        InDuress = 27,
+        [EnumMember]
+        InProgress = 28,
+        [EnumMember]
+        OutOfSequence = 29,
+        [EnumMember]
+        Resume = 30,
+        [EnumMember]
+        Suspend = 31,
+        [EnumMember]
+        SuspendTooLong = 32,
+        [EnumMember]
+        Wait = 33,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -707,6 +1144,23 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         GuardTourAlreadyRunning = 10,
         [EnumMember]
         GuardTourNotSuspended = 11,
+        // names that callers use (109)
+        [EnumMember]
+        GuardTourRejectGuardAlreadyActivatedTour = 12,
+        [EnumMember]
+        GuardTourRejectInvalidGuard = 13,
+        [EnumMember]
+        GuardTourRejectNoPointsGuard = 14,
+        [EnumMember]
+        GuardTourRejectReasonsAlreadySuspended = 15,
+        [EnumMember]
+        GuardTourRejectReasonsCycleCannotStart = 16,
+        [EnumMember]
+        GuardTourRejectReasonsGuardCannotStartFinishTour = 17,
+        [EnumMember]
+        GuardTourRejectReasonsNotSuspended = 18,
+        [EnumMember]
+        GuardTourRejectReasonsTourDisabled = 19,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -725,7 +1179,18 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Cancel = 4,
         [EnumMember]
-        ActivateByStop = 5
+        ActivateByStop = 5,
+        // names that callers use (107, 109)
+        [EnumMember]
+        Active = 6,
+        [EnumMember]
+        ActiveWithError = 7,
+        [EnumMember]
+        Cancelled = 8,
+        [EnumMember]
+        Resumed = 9,
+        [EnumMember]
+        Suspended = 10,
     }
 
     /// <summary>
@@ -766,7 +1231,18 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         FailedToStart = 17,
         [EnumMember]
-        Error = 0xff
+        Error = 0xff,
+        // names that callers use (033, 113)
+        [EnumMember]
+        Failed = 256,
+        [EnumMember]
+        InProgress = 257,
+        [EnumMember]
+        OutOfSequence = 258,
+        [EnumMember]
+        SignedIn = 259,
+        [EnumMember]
+        SignedInMissedTimeBetweenStops = 260,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -792,7 +1268,64 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Input = 6,
         [EnumMember]
-        InputDuress = 7
+        InputDuress = 7,
+        // names that callers use (033, 107, 113)
+        [EnumMember]
+        Door = 8,
+        [EnumMember]
+        DoorDualDirection = 9,
+        [EnumMember]
+        DoorInDoorIn = 10,
+        [EnumMember]
+        DoorInDoorOut = 11,
+        [EnumMember]
+        DoorOutDoorIn = 12,
+        [EnumMember]
+        DoorOutDoorOut = 13,
+        [EnumMember]
+        DoorOutDualDirection = 14,
+        [EnumMember]
+        DoorOutReader = 15,
+        [EnumMember]
+        DuressInput = 16,
+        [EnumMember]
+        Elevator1AntiTimeout = 17,
+        [EnumMember]
+        Elevator2AfterGuardTourPressed = 18,
+        [EnumMember]
+        Elevator2Card = 19,
+        [EnumMember]
+        Elevator3Card = 20,
+        [EnumMember]
+        ElevatorFloor = 21,
+        [EnumMember]
+        ElevatorInReader = 22,
+        [EnumMember]
+        ElevatorOutReader = 23,
+        [EnumMember]
+        FirstGuardTourStopReader = 24,
+        [EnumMember]
+        Input1 = 25,
+        [EnumMember]
+        Input2 = 26,
+        [EnumMember]
+        IntrusionDetectionUnit = 27,
+        [EnumMember]
+        RandomType = 28,
+        [EnumMember]
+        Reader = 29,
+        [EnumMember]
+        Reader1AntiTimeout = 30,
+        [EnumMember]
+        Reader1Timeout = 31,
+        [EnumMember]
+        Reader2AntiTimeout = 32,
+        [EnumMember]
+        Reader2Timeout = 33,
+        [EnumMember]
+        VideoIn = 34,
+        [EnumMember]
+        VideoOut = 35,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -825,7 +1358,10 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Sequential = 0,
         [EnumMember]
-        Random
+        Random,
+        // names that callers use (033)
+        [EnumMember]
+        Predefined = 2,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -839,6 +1375,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ElevatedSecure,
         [EnumMember]
         UpdateDisabled,
+        // names that callers use (113)
+        [EnumMember]
+        MaintenanceMode = 4,
+        [EnumMember]
+        None = 5,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -855,7 +1396,28 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Out = 0x16,
         [EnumMember]
-        InOut = 0x4c
+        InOut = 0x4c,
+        // names that callers use (107, 113)
+        [EnumMember]
+        DialIn = 77,
+        [EnumMember]
+        DialInDialOut = 78,
+        [EnumMember]
+        DialOut = 79,
+        [EnumMember]
+        DialupIn = 80,
+        [EnumMember]
+        DialupOutBidirectional = 81,
+        [EnumMember]
+        IncomingAndOutgoingPhoneCalls = 82,
+        [EnumMember]
+        IncomingPhoneCalls = 83,
+        [EnumMember]
+        None = 84,
+        [EnumMember]
+        Offline = 85,
+        [EnumMember]
+        OutgoingPhoneCalls = 86,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -867,6 +1429,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         OnePortHub = 0x00,
         [EnumMember]
-        EightPortHub = 0x01
+        EightPortHub = 0x01,
+        // names that callers use (107, 113)
+        [EnumMember]
+        Aperio = 2,
+        [EnumMember]
+        External = 3,
+        [EnumMember]
+        Type3120 = 4,
     }
 }

@@ -58,6 +58,23 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         P800msOn800OffRepeat,
 
         [EnumMember]
-        P500msOn500OffRepeat
+        P500msOn500OffRepeat,
+        // names that callers use (113)
+        [EnumMember]
+        Flash12 = 13,
+        [EnumMember]
+        Long1Time = 14,
+        [EnumMember]
+        Long3Times = 15,
+        [EnumMember]
+        Off = 16,
+        [EnumMember]
+        Permanent = 17,
+        [EnumMember]
+        PulseOff = 18,
+        [EnumMember]
+        PulseShort = 19,
+        [EnumMember]
+        Short3Times = 20,
     }
 }

@@ -16,6 +16,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 
         BCDReversed,
 
-        BCD4Bit
+        BCD4Bit,
+        // names that callers use (107, 113)
+        Inverted = 5,
+        None = 6,
     }
 }

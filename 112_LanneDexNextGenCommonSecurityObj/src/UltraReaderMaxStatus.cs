@@ -10,6 +10,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Ultra8Reader = 0,
         [EnumMember]
-        Ultra16Reader = 1
+        Ultra16Reader = 1,
+        // names that callers use (113)
+        [EnumMember]
+        NoReader = 2,
     };
 }

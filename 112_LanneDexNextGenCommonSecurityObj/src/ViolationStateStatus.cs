@@ -10,6 +10,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         NotViolated,
         [EnumMember]
-        Violated
+        Violated,
+        // names that callers use (113)
+        [EnumMember]
+        InViolation = 3,
     }
 }

@@ -12,6 +12,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         AnyHostFromSitePartition,
         [EnumMember]
-        CustomHostList
+        CustomHostList,
+        // names that callers use (113)
+        [EnumMember]
+        Automatic = 4,
+        [EnumMember]
+        Both = 5,
     }
 }

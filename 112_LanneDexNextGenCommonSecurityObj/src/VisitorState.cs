@@ -10,6 +10,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         VisitorCheckedIn,
         [EnumMember]
-        VisitorCheckedOut
+        VisitorCheckedOut,
+        // names that callers use (113)
+        [EnumMember]
+        Active = 3,
+        [EnumMember]
+        Expired = 4,
+        [EnumMember]
+        Unknown = 5,
     }
 }

@@ -19,5 +19,8 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         apCConnDisconnected,
         [EnumMember]
         apCConnConnected,
+        // names that callers use (113)
+        [EnumMember]
+        Online = 7,
     };
 }

@@ -12,6 +12,27 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         COM,
         [EnumMember]
-        Redirect
+        Redirect,
+        // names that callers use (107, 113)
+        [EnumMember]
+        AP400_DIRECT = 4,
+        [EnumMember]
+        AP400_MODEM = 5,
+        [EnumMember]
+        AP400_RAS = 6,
+        [EnumMember]
+        AP400_TCPIP = 7,
+        [EnumMember]
+        None = 8,
+        [EnumMember]
+        Redirected = 9,
+        [EnumMember]
+        Serial = 10,
+        [EnumMember]
+        Serial1 = 11,
+        [EnumMember]
+        Serial2 = 12,
+        [EnumMember]
+        SerialPort = 13,
     };
 }

@@ -8,6 +8,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         MonthDayYear = 0,
         [EnumMember]
-        DayMonthYear
+        DayMonthYear,
+        // names that callers use (113)
+        [EnumMember]
+        DDmmmYY = 2,
     }
 }

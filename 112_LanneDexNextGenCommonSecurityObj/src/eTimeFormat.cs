@@ -8,6 +8,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Hour12 = 0,
         [EnumMember]
-        Hour24
+        Hour24,
+        // names that callers use (113)
+        [EnumMember]
+        TwelveHour = 2,
+        [EnumMember]
+        TwentyFourHour = 3,
+        [EnumMember]
+        uTime = 4,
     };
 }

@@ -17,5 +17,10 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ViaMaster,
         [EnumMember]
         ViaAlternateMaster,
+        // names that callers use (113)
+        [EnumMember]
+        DirectConnect = 6,
+        [EnumMember]
+        Primary = 7,
     };
 }

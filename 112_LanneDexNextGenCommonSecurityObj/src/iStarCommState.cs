@@ -34,6 +34,33 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         EncryptionMismatch,
         [EnumMember]
-        iStarWaitForFastCardDownload
+        iStarWaitForFastCardDownload,
+        // names that callers use (107, 113)
+        [EnumMember]
+        Closed = 15,
+        [EnumMember]
+        ConnectedChallengeFailed = 16,
+        [EnumMember]
+        Discontinue = 17,
+        [EnumMember]
+        FAILED_TO_RESPOND = 18,
+        [EnumMember]
+        OutThreshold = 19,
+        [EnumMember]
+        Restoring = 20,
+        [EnumMember]
+        SCLineSecure = 21,
+        [EnumMember]
+        SCPending = 22,
+        [EnumMember]
+        SCPendingSmartCardLineSecure = 23,
+        [EnumMember]
+        SecureConnectionInThreshold = 24,
+        [EnumMember]
+        TerminatingCommunication = 25,
+        [EnumMember]
+        UIOffline = 26,
+        [EnumMember]
+        iStarStateUnknown = 27,
     };
 }

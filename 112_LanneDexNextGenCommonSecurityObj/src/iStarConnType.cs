@@ -18,6 +18,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         iStarConnDisconnected,
         [EnumMember]
-        iStarConnConnected
+        iStarConnConnected,
+        // names that callers use (107, 113)
+        [EnumMember]
+        SecondaryConnection = 7,
+        [EnumMember]
+        iStarConnTypeNA = 8,
     };
 }

@@ -22,6 +22,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         iStarUtility,
         [EnumMember]
-        iStarSubsytem
+        iStarSubsytem,
+        // names that callers use (113)
+        [EnumMember]
+        iStarPersonalityUnknown = 9,
+        [EnumMember]
+        iUnknown = 10,
     };
 }

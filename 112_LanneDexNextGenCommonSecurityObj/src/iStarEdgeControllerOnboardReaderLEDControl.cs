@@ -11,5 +11,12 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ExternalBiColor = 1,
         [EnumMember]
         OneWire = 2,
+        // names that callers use (113)
+        [EnumMember]
+        Default = 3,
+        [EnumMember]
+        LEDControlForceOff = 4,
+        [EnumMember]
+        SATP = 5,
     };
 }

@@ -10,6 +10,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         TwoDoor,
         [EnumMember]
-        FourDoor
+        FourDoor,
+        // names that callers use (113)
+        [EnumMember]
+        Old = 3,
     }
 }

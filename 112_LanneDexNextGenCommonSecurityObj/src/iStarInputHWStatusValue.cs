@@ -24,6 +24,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Fault,
 
         [EnumMember]
-        Ground
+        Ground,
+        // names that callers use (113)
+        [EnumMember]
+        On = 7,
     }
 }
