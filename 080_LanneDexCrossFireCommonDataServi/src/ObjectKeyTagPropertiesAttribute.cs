@@ -21,7 +21,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// Ctor
         /// </summary>
         /// <param name="propertyNames">Names of the properties that make up the key.</param>
-        public ObjectKeyTagPropertiesAttribute(string[] propertyNames)
+        public ObjectKeyTagPropertiesAttribute(params string[] propertyNames)
             : base()
         {
             // Null is refused so PropertyNames never returns null to caches building access keys;
