@@ -441,6 +441,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         public readonly string Tag;
         public readonly LogFormatTranslationOptions DisplayOption;
         public readonly string DecorationResourceId;
+        public FormatTagData(string tag) : this(tag, LogFormatTranslationOptions.None)
+        {
+        }
         public FormatTagData(string tag, LogFormatTranslationOptions option)
         {
             Tag = tag;
