@@ -26,30 +26,30 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         [EnumMember]
         Pending = 5,
         [EnumMember]
-        Complete = 6,
+        Dismissed = 6,
         [EnumMember]
-        Dismissed = 7,
+        Outstanding = 7,
         [EnumMember]
-        Outstanding = 8,
+        Cancelled = 8,
         [EnumMember]
-        Cancelled = 9,
+        AwaitingReview = 9,
         [EnumMember]
-        AwaitingReview = 10,
+        Approved = 10,
         [EnumMember]
-        Approved = 11,
+        PendingApproval = 11,
         [EnumMember]
-        PendingApproval = 12,
+        AutoApproved = 12,
         [EnumMember]
-        AutoApproved = 13,
+        ApprovedByComplianceOfficer = 13,
         [EnumMember]
-        ApprovedByComplianceOfficer = 14,
-        [EnumMember]
-        ActionComplete = 15,
+        ActionComplete = 14,
         /// <summary>
         /// A new request is given Unknown; the request processor and the approval rule read that
-        /// state as Unprocessed and None.
+        /// state as Unprocessed and None. A review rule sets Completed, which the open-task lookup
+        /// reads as Complete.
         /// </summary>
         Unprocessed = Unknown,
-        None = Unknown
+        None = Unknown,
+        Complete = Completed
     }
 }
