@@ -269,7 +269,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 			for (int i = 0; i < info.tags.Length; i++)
 			{
 				LogMessageFormatTag tag = info.tags[i];
-				transData.AddItem(tag.tag, tag.needTranslate, tag.decorationResourceId, i, tag.caseChange);
+				transData.AddItem(tag.tag, tag.needTranslate, tag.decorationResourceId, i, (DataServiceLayer.JournalCasingChangeEnum)tag.caseChange);
 			}
 			return transData;
 		}

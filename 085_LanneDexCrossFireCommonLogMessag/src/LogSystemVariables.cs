@@ -271,7 +271,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 			try
 			{
 				// typeDefin is never read; the lookup only has to succeed, and it may throw.
-				TypeDefinition typeDefin = TypeManager.Instance["LanneDex.CrossFire.Common.Objects.SystemVariables"];
+				Type typeDefin = TypeManager.Instance["LanneDex.CrossFire.Common.Objects.SystemVariables"];
 				const string filter = "Category = ? and Name = ? and VariableType = ?";
 				var whereConditionValues = new object[] { catagory, variableName, "SystemVariable" };
 				var criteria = new CollectionCriteria(typeof(ISystemVariables), filter, whereConditionValues);

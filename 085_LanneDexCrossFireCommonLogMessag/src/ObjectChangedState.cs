@@ -8,7 +8,6 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 
     using LanneDex.CrossFire.Common.DataServiceLayer;
     using LanneDex.CrossFire.Common.Shared;
-    using LanneDex.CrossFire.Common.Shared.Extensions;
 
     /// <summary>
     /// Journal message type for object state changes. It is also related to journal formats of

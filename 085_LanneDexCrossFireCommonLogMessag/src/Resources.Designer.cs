@@ -1,6 +1,22 @@
 namespace LanneDex.CrossFire.Common.LogMessageFormats {
     internal partial class Resources {
         
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("LanneDex.CrossFire.Common.LogMessageFormats.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+        
         internal static string CertificateSignCAAcceptDownloadFailed {
             get {
                 return ResourceManager.GetString("CertificateSignCAAcceptDownloadFailed", resourceCulture);
@@ -1288,6 +1304,24 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats {
         internal static string DoorLeftOpen {
             get {
                 return ResourceManager.GetString("DoorLeftOpen", resourceCulture);
+            }
+        }
+        
+        internal static string MaintenanceModeFormat {
+            get {
+                return ResourceManager.GetString("MaintenanceModeFormat", resourceCulture);
+            }
+        }
+        
+        internal static string MaintenanceModeUnknownFormat {
+            get {
+                return ResourceManager.GetString("MaintenanceModeUnknownFormat", resourceCulture);
+            }
+        }
+        
+        internal static string SystemActivity {
+            get {
+                return ResourceManager.GetString("SystemActivity", resourceCulture);
             }
         }
     }
