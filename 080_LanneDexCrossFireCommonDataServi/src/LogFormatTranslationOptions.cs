@@ -56,5 +56,15 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         TranslateTag = 43,
         TranslateUsingTranslationString = 44,
         UseObjectKeyTypeAndName = 45,
+        // Names that 111's formats use for the options above.
+        NotLocalized = None,
+        NonTranslatedId = None,
+        Localized = Resource,
+        Translated = Resource,
+        Translatable = Resource,
+        Translate = Resource,
+        TranslateValue = Resource,
+        ToLocalTime = Datetime,
+        DisplayableName = Name,
     }
 }
