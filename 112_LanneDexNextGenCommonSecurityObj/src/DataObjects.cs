@@ -14,7 +14,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
 
     [ComVisible(true)]
     [Guid("AEEE3625-495C-4b28-B2BD-05BBE688D844")]
-    public interface IiStarComBoard : IiStarBoard, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode
+    public interface IiStarComBoard : IiStarBoard, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode
     {
         bool HasPIMBoards
         {
@@ -35,7 +35,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
     /// </summary>
     [ComVisible(true)]
     [Guid("BB7AB466-BF22-40e9-AADF-E2470859E859")]
-    public interface IiStarController : LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, IController, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+    public interface IiStarController : LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, IController, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
     {        bool Protected
         {
           get;
@@ -693,7 +693,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
     /// </summary>
     [ComVisible(true)]
     [Guid("C50425BD-BBF3-4ece-9FE5-959D011FE89D")]
-    public interface IiStarDoor : ICC8xDoor, IDoor, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.ITimeZoneAware, LanneDex.CrossFire.Common.ObjectDefinitions.IControllerReference, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode, LanneDex.CrossFire.Common.ObjectDefinitions.IImportableEntity, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
+    public interface IiStarDoor : ICC8xDoor, IDoor, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.ITimeZoneAware, LanneDex.CrossFire.Common.ObjectDefinitions.IControllerReference, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
     {        DoubleSwipePermission DoubleSwipePermission
         {
           get;
@@ -938,7 +938,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
 
     [ComVisible(true)]
     [Guid("67F8E757-2498-4f37-93DE-93F7801C43EA")]
-    public interface IiStarInput : ICC8xInput, IInput, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.ITimeZoneAware, LanneDex.CrossFire.Common.ObjectDefinitions.IControllerReference, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+    public interface IiStarInput : ICC8xInput, IInput, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.ITimeZoneAware, LanneDex.CrossFire.Common.ObjectDefinitions.IControllerReference, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
     {
         IntrusionZoneStatusValues InputIntrusionZoneStatus
         {
@@ -967,7 +967,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
     /// </summary>
     [ComVisible(true)]
     [Guid("03D324F2-A3FC-4963-B56F-A98E50D39C4A")]
-    public interface IiStarIntrusionZone : IIntrusionZone, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportableEntity, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, LanneDex.CrossFire.Common.ObjectDefinitions.ITimeZoneAware, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode
+    public interface IiStarIntrusionZone : IIntrusionZone, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, LanneDex.CrossFire.Common.ObjectDefinitions.ITimeZoneAware, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode
     {        bool AllowDisarmViolatedZone
         {
           get;
@@ -1002,7 +1002,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
     
     [ComVisible(true)]
     [Guid("D11D8303-61DB-4455-8CC6-B8414885EE9D")]
-    public interface IiStarPIM485Board : IiStarBoard, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode
+    public interface IiStarPIM485Board : IiStarBoard, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode
     {
         bool WakeOnRadio
         {
@@ -1017,7 +1017,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
     /// </summary>
     [ComVisible(true)]
     [Guid("56A255DD-9377-4089-99CA-01A0B7307ACA")]
-    public interface IiStarPIM485Reader : IiStarReader, ICC8xReader, IReader, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IControllerReference, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+    public interface IiStarPIM485Reader : IiStarReader, ICC8xReader, IReader, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IControllerReference, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
     {        bool PIMLowBattery
         {
           get;
@@ -1047,7 +1047,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
     
     [ComVisible(true)]
     [Guid("3FE1F63E-1894-4eb7-8126-97B19E6784AA")]
-    public interface IiStarReader : ICC8xReader, IReader, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IControllerReference, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+    public interface IiStarReader : ICC8xReader, IReader, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IControllerReference, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
     {        ReaderKeypadCommandSelection KeypadCommandSelection
         {
           get;
@@ -1265,7 +1265,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
     
     [ComVisible(true)]
     [Guid("094E2E83-FDBD-4BC7-ACA4-366FCB7AAAA2")]
-    public interface IiStarUltraACMBoard : IiStarBoard, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode
+    public interface IiStarUltraACMBoard : IiStarBoard, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode
     {
         int SpiPort
         {
@@ -1352,7 +1352,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
     /// </summary>
     [ComVisible(true)]
     [Guid("9FBC8F42-4F7F-4832-8335-193EC427B521")]
-    public interface IiStarUltraIPACMBoard : IiStarUltraACMBoard, IiStarBoard, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode
+    public interface IiStarUltraIPACMBoard : IiStarUltraACMBoard, IiStarBoard, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode
     {
         bool IPACMLatencyAlarm
         {

@@ -1,5 +1,6 @@
 namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 {
+    using LanneDex.CrossFire.Common.DataServiceLayer.Import;
     using LanneDex.CrossFire.Common.Core;
     using LanneDex.CrossFire.Common.DataServiceLayer;
     using LanneDex.CrossFire.Common.ObjectDefinitions;

@@ -1,5 +1,6 @@
 namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 {
+    using LanneDex.CrossFire.Common.DataServiceLayer.Import;
     using System;
     using System.Runtime.InteropServices;
     using LanneDex.CrossFire.Common.Core;

@@ -9,7 +9,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 	/// Links one check-in site to one visit site by ID. It implements both IImportable interfaces,
 	/// so pairs can go through either import path.
 	/// </summary>
-	public interface ICheckInSiteVisitSitePair : IObject, IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+	public interface ICheckInSiteVisitSitePair : IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
 		Int32 CheckInSiteID { get; set; }
 		Int32 VisitSiteID { get; set; }

@@ -12,7 +12,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 	/// </summary>
 	[Guid("5827B68D-503E-45b4-8329-2455B682C0E0")]
 	[ComVisible(true)]
-	public interface IClearanceItem : IObject, IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+	public interface IClearanceItem : IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
 		Guid GUID { get; set; }
 		Boolean Protected { get; set; }

@@ -12,7 +12,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 	/// </summary>
 	[Guid("814A6168-663B-4c28-9AF0-42872926FF6F")]
 	[ComVisible(true)]
-	public interface ICluster : IObject, IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportableEntity, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, IMaintenanceMode
+	public interface ICluster : IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, IMaintenanceMode
 	{
 		String Name { get; set; }
 		String Description { get; set; }

@@ -13,7 +13,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 	/// </summary>
 	[Guid("8FB47A76-B3F3-4781-931B-10975F162D94")]
 	[ComVisible(true)]
-	public interface IClusterArea : IArea, IObject, IDataServiceObject, IMaintenanceMode, LanneDex.CrossFire.Common.ObjectDefinitions.IImportableEntity, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
+	public interface IClusterArea : IArea, IObject, IDataServiceObject, IMaintenanceMode, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
 	{
 		/// <summary>
 		/// Cluster is typed as IDataServiceObject, so callers must cast it to reach

@@ -12,7 +12,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 	/// </summary>
 	[Guid("C3753A93-67A4-4450-AE48-783D0C538C72")]
 	[ComVisible(true)]
-	public interface ICommMethod : IObject, IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+	public interface ICommMethod : IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
 		Boolean AutoDownloadPanel { get; set; }
 		Int32 ClusterID { get; set; }

@@ -13,7 +13,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 	/// </summary>
 	[Guid("649F2B07-017C-4109-99F1-9AC43AC40CAA")]
 	[ComVisible(true)]
-	public interface ICommPortiSTAR : IObject, IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportableEntity, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, IMaintenanceMode
+	public interface ICommPortiSTAR : IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, IMaintenanceMode
 	{
 		String Name { get; set; }
 		String Description { get; set; }

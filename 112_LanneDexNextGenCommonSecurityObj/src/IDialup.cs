@@ -1,4 +1,5 @@
 #region Using Directives
+using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 using System; 
 using System.Runtime.InteropServices; 
 using LanneDex.CrossFire.Common.Core;

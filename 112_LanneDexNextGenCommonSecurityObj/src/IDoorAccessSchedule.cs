@@ -2,6 +2,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 {
     #region Using Directives
 
+    using LanneDex.CrossFire.Common.DataServiceLayer.Import;
     using System;
     using System.Runtime.InteropServices;
     using LanneDex.CrossFire.Common.ObjectDefinitions;

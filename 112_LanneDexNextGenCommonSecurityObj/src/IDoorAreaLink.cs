@@ -1,6 +1,7 @@
 namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 {
     #region Using Directives
+    using LanneDex.CrossFire.Common.DataServiceLayer.Import;
     using System;
     using System.Runtime.InteropServices;
 

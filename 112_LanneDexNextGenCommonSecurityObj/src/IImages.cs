@@ -1,3 +1,4 @@
+using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 using System;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.Core;

@@ -1,3 +1,4 @@
+using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 using System;
 using System.Runtime.InteropServices;
 using LanneDex.CrossFire.Common.Core;

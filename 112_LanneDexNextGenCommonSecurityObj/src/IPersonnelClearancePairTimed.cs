@@ -12,7 +12,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 	/// </summary>
 	[Guid("494F2334-56A0-42D3-A0B5-9C8AA44E6CC9")]
 	[ComVisible(true)]
-	public interface IPersonnelClearancePairTimed : IPersonnelClearancePairBase, IObject, IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+	public interface IPersonnelClearancePairTimed : IPersonnelClearancePairBase, IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
 		/// <summary>
 		/// Setting Clearance supplies the read-only name, description and partition below; those

@@ -12,7 +12,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 	/// </summary>
 	[Guid("A42441B9-BF90-47e8-8A53-5CBC4D373148")]
 	[ComVisible(true)]
-	public interface IPersonnelDocumentPair : IObject, IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+	public interface IPersonnelDocumentPair : IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
         int PersonnelID { get; set; }
         int DocumentID { get; set; }

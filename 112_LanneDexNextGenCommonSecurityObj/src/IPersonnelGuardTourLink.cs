@@ -12,7 +12,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
     /// </summary>
     [Guid("77B18647-16E4-4DD5-9FFC-71E20FB5DD11")]
     [ComVisible(true)]
-    public interface IPersonnelGuardTourLink : IObject, IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+    public interface IPersonnelGuardTourLink : IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
 		/// <summary>
 		/// The integer IDs are paired with the ObjectKeys below, and the two sets should name the

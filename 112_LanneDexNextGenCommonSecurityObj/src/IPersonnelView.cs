@@ -10,7 +10,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 	/// <summary>
 	/// Interface exposing access and definition functionality for Personnel Views
 	/// </summary>
-	public interface IPersonnelView : IObject, IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportableEntity, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
+	public interface IPersonnelView : IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
 	{
 		/// <summary>
 		/// This interface has no COM Guid, unlike most of its siblings.

@@ -12,7 +12,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 	/// </summary>
 	[Guid("9CF8CFC8-0A76-4b95-8E77-717CA8AC25AD")]
 	[ComVisible(true)]
-	public interface IRMReaderLCDMessage : IObject, IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+	public interface IRMReaderLCDMessage : IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
 		#region Basic
 		string Name { get; set; }

@@ -11,7 +11,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 	/// </summary>
 	[Guid("AF6D9963-F29F-4eab-8960-F0C2A5FF4171")]
 	[ComVisible(true)]
-	public interface IRMReaderLCDMessageSet : IObject, IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportableEntity, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
+	public interface IRMReaderLCDMessageSet : IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
 	{
 		/// <summary>
 		/// This holds the message set that owns the messages identified by MessageSetObjectID.

@@ -13,7 +13,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
     [Guid("2C7C28D1-176A-4D92-AB2A-9849FEBFFEE4")]
     [ComVisible(true)]
     public interface IRandomScreening : IObject, IDataServiceObject, 
-	    LanneDex.CrossFire.Common.ObjectDefinitions.IImportableEntity, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
+	    LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
     {
       /// <summary>
       /// Gets or sets the ID of the random screening event

@@ -12,7 +12,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
     /// </summary>
     [Guid("675AF09C-DA2E-4179-B487-7AF17D0BE364")]
     [ComVisible(true)]
-    public interface IReaderFormatPair : IObject, IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+    public interface IReaderFormatPair : IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
     {
         /// <summary>
         /// Gets or sets the reader ID

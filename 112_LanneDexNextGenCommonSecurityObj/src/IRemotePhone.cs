@@ -13,7 +13,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
     /// </summary>
     [Guid("EC632B56-3CD5-4342-B61F-6D91D827BCB9")]
     [ComVisible(true)]
-    public interface IRemotePhone : IObject, IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+    public interface IRemotePhone : IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
     {
         #region Basic
         /// <summary>
