@@ -217,7 +217,8 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                         {
                             List<Assembly> assemblies = new List<Assembly>() { Assembly.GetCallingAssembly() };
                             Assembly entryAssembly = Assembly.GetEntryAssembly() == null ? Assembly.GetCallingAssembly() : Assembly.GetEntryAssembly();
-                            assemblies.AddRange(entryAssembly.GetReferencedAssemblies().Select(name => Assembly.Load(name)).ToList());
+                            // a reference that does not load here (WPF under Mono) carries no identification
+                            assemblies.AddRange(entryAssembly.GetReferencedAssemblies().Select(name => LoadReferencedAssembly(name)).Where(asm => asm != null).ToList());
                             Assembly identifiedAssembly = assemblies.Where(asm => asm.GetCustomAttributes(typeof(Common.Core.ServerComponentIdentification), false).Length != 0).FirstOrDefault();
                             if (identifiedAssembly != null)
                             {
@@ -232,6 +233,18 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                     }
                 }
                 return _instance;
+            }
+        }
+
+        private static Assembly LoadReferencedAssembly(AssemblyName name)
+        {
+            try
+            {
+                return Assembly.Load(name);
+            }
+            catch (System.IO.FileNotFoundException)
+            {
+                return null;
             }
         }
 

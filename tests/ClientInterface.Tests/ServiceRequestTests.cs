@@ -80,7 +80,21 @@ namespace ClientInterface.Tests
         }
 
         [Fact]
-        public void ServerRunsRequestOnServiceFoundByTypeManager()
+        public void ClientSessionDispatchesRequestToServiceFoundByTypeManager()
+        {
+            // the server's in-process session, as ClientServerConnection sets it up in Local mode
+            ClientSession session = new ClientSession();
+            session.Ping(new ClientInfo { ApplicationName = "ClientInterface.Tests", ClientType = ClientType.LocalServerProcess });
+
+            ServerResult result = session.ServiceRequest(typeof(IGreetingService).FullName, "Greet", new object[] { "operator" });
+
+            Assert.Null(result.Fault);
+            Assert.Null(result.Exception);
+            Assert.Equal("Hello operator", result.OperationResult);
+        }
+
+        [Fact]
+        public void EngineRunsRequestAddressedToItsOwnMachine()
         {
             // the server engine runs a request addressed to its own machine as an application server caller
             ServerResult result = ClientInterfaceEngine.Instance.RemoteServiceRequest(
