@@ -25,8 +25,5 @@ namespace TORLEVO.Enterprise.Common.Journal
     /// </summary>
     [EnumMember]
     Secondary,
-    SecondaryObject = Secondary,
-    [EnumMember]
-    NoPartition = 3
   }
 }
