@@ -72,6 +72,7 @@ namespace ClientInterface.Tests
         public string Greet(string name) { return "second"; }
     }
 
+    [Collection("Local server")]
     public class ServiceRequestTests
     {
         private static object Invoke(Type service, string request, object[] args, ClientType caller)
