@@ -1,13 +1,15 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 
 namespace LanneDex.CrossFire.Common.Shared
 {
     /// <summary>
-    /// Data fetched for a descriptor: the descriptor and the pages of rows, read through the enumerator.
+    /// Data fetched for a descriptor: the descriptor and the pages of rows, read through the
+    /// enumerator; enumerating the source gives each page's main table in turn.
     /// </summary>
-    public class DataSource : IDisposable
+    public class DataSource : IEnumerable<DataTable>, IDisposable
     {
         private readonly DataDescriptor _descriptor;
         private readonly IDataCollectionEnumerator _dataEnumerator;
@@ -58,6 +60,24 @@ namespace LanneDex.CrossFire.Common.Shared
         public Guid DescriptorGuid
         {
             get { return _descriptor == null ? Guid.Empty : _descriptor.DescriptorGuid; }
+        }
+
+        public IEnumerator<DataTable> GetEnumerator()
+        {
+            if (_dataEnumerator == null)
+            {
+                yield break;
+            }
+            _dataEnumerator.Reset();
+            while (_dataEnumerator.MoveNext())
+            {
+                yield return _dataEnumerator.Current;
+            }
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
 
         public void Dispose()
