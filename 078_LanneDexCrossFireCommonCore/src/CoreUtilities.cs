@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -22,6 +23,12 @@ namespace LanneDex.CrossFire.Common.Core
 
         private static readonly Dictionary<Type, ResourceManager> _managers = new Dictionary<Type, ResourceManager>();
         private static readonly Dictionary<Type, IResourceManagerExtension> _extensions = new Dictionary<Type, IResourceManagerExtension>();
+        private static readonly Dictionary<Type, HashSet<string>> _supportedTypes = new Dictionary<Type, HashSet<string>>();
+
+        static CoreUtilities()
+        {
+            TypeDescriptor.Refreshed += OnTypeDescriptorRefreshed;
+        }
 
         /// <summary>
         /// The resource manager of the type's assembly: the resources of the type's namespace, or of
@@ -210,6 +217,37 @@ namespace LanneDex.CrossFire.Common.Core
             return image;
         }
 
+        /// <summary>
+        /// The type names an extension supports, asked once and kept until the type descriptions
+        /// are refreshed (as when user defined fields change).
+        /// </summary>
+        private static HashSet<string> SupportedTypes(Type extensionType, IResourceManagerExtension extension)
+        {
+            lock (_supportedTypes)
+            {
+                HashSet<string> names;
+                if (!_supportedTypes.TryGetValue(extensionType, out names))
+                {
+                    IEnumerable<string> supported = extension.SupportedTypes;
+                    if (supported == null)
+                    {
+                        return null;
+                    }
+                    names = new HashSet<string>(supported);
+                    _supportedTypes[extensionType] = names;
+                }
+                return names;
+            }
+        }
+
+        private static void OnTypeDescriptorRefreshed(RefreshEventArgs e)
+        {
+            lock (_supportedTypes)
+            {
+                _supportedTypes.Clear();
+            }
+        }
+
         private static string FromResources(Type type, string resourceId, CultureInfo culture)
         {
             if (string.IsNullOrEmpty(resourceId))
@@ -243,12 +281,11 @@ namespace LanneDex.CrossFire.Common.Core
                             _extensions[extensionType] = extension;
                         }
                     }
-                    var supported = extension.SupportedTypes;
-                    if (supported == null)
+                    HashSet<string> names = SupportedTypes(extensionType, extension);
+                    if (names == null)
                     {
                         continue;
                     }
-                    var names = new HashSet<string>(supported);
                     bool supports = false;
                     for (Type current = type; current != null && !supports; current = current.BaseType)
                     {
