@@ -530,6 +530,11 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         }
 
 
+        public ServerResult PersistObject(object objectToPersist)
+        {
+            return PersistObject(objectToPersist, null);
+        }
+
         public ServerResult PersistObject(object objectToPersist, object currentOperator)
         {
             if (CSCTraceSwitch.TraceInfo)

@@ -58,7 +58,7 @@ namespace LanneDex.CrossFire.Common.VideoActions
         public CCTVCommand()
         {
             // Names the client-side action class for this command.
-            this.ConfigurationType = "LanneDex.CrossFire.Client.VideoActions.CCTVCommand";
+            this.ConfigurationType = "LanneDex.CrossFire.Client.VideoActions.CCTVAction";
         }
 
         #endregion

@@ -302,7 +302,7 @@ namespace LanneDex.CrossFire.Common.VideoActions
 
                 switch (_actionType)
                 {
-                    case CameraActionType.CameraRecord:
+                    case CameraActionType.Record:
                         // When the camera already holds the same nonzero pre and post times, they
                         // are first persisted as zero so the following save is a change from zero
                         // to the requested values rather than a repeat of what is already stored.
@@ -322,7 +322,7 @@ namespace LanneDex.CrossFire.Common.VideoActions
                         videoCamera.PostAlarmTime = _postAlarmTime;
                         videoCamera.EventGUID = _eventGUID;
                         break;
-                    case CameraActionType.CameraPreset:
+                    case CameraActionType.Preset:
                         // Preset acts as a toggle: sending the preset already active clears it to
                         // 0; for example, current 3 with _preset 3 gives 0, and current 2 gives 3.
                         if (videoCamera.CurrentPreset == _preset)
@@ -335,7 +335,7 @@ namespace LanneDex.CrossFire.Common.VideoActions
                         }
 
                         break;
-                    case CameraActionType.CameraPattern:
+                    case CameraActionType.Pattern:
                         // Pattern toggles the same way as preset, with 0 meaning no pattern.
                         if (videoCamera.CurrentPattern == _pattern)
                         {
@@ -347,7 +347,7 @@ namespace LanneDex.CrossFire.Common.VideoActions
                         }
 
                         break;
-                    case CameraActionType.CameraSoftTrigger:
+                    case CameraActionType.SoftTrigger:
                         // Persisting an empty detail first means that repeating the same
                         // soft-trigger detail still gives the server a change to record.
                         videoCamera.SoftTriggerDetail = string.Empty;
