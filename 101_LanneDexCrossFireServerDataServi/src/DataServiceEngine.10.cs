@@ -10,8 +10,6 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
     using System.ServiceModel;
     using System.Transactions;
     using TORLEVO.Enterprise.Common.Audit;
-    using TORLEVO.Enterprise.Common.Data;
-    using TORLEVO.Enterprise.Common.Data.Services;
     using TORLEVO.Enterprise.Common.Services;
     using Microsoft.Synchronization;
     using Microsoft.Synchronization.Data;
@@ -19,7 +17,6 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using LanneDex.CrossFire.Common.Core;
     using LanneDex.CrossFire.Common.DataServiceLayer;
-    using LanneDex.SQLTools;
     using SqlClient = System.Data.SqlClient;
 
     /// <summary>
@@ -119,6 +116,15 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             // so metrics reporting never breaks the caller.
             return new List<INotifier>();
         }
+        /// <summary>
+        /// Removes one key from the cache so the next find reads from the store.
+        /// </summary>
+        public ServerResult ClearCache(ObjectKey keyToPurgeFromCache)
+        {
+            ObjectCache[keyToPurgeFromCache] = null;
+            return new ServerResult(true);
+        }
+
         public bool ResetActivityMetrics(string server)
         {
             try

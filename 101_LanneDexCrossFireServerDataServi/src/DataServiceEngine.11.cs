@@ -14,10 +14,7 @@ using TORLEVO.Enterprise;
 using TORLEVO.Enterprise.Common.Services;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.Defects;
 using LanneDex.CrossFire.Common.Extensions;
-using AI.PlatformWide.BusObj;
-using LanneDex.CrossFire.Common.Shared.EDI.Journal;
 
 namespace LanneDex.CrossFire.Server.DataServiceLayer
 {

@@ -19,7 +19,6 @@ using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Extensions;
 using LanneDex.CrossFire.Server.ClientInterfaceLayer;
-using LanneDex.CrossFire.Server.DataServiceLayer.SyncManager;
 using TORLEVO.Enterprise.Common.Journal;
 
 namespace LanneDex.CrossFire.Server.DataServiceLayer

@@ -18,27 +18,17 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
     using LanneDex.CrossFire.Common.Core;
     using LanneDex.CrossFire.Common.DataServiceLayer;
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
-    using LanneDex.CrossFire.Common.DataServiceLayer.StaticObjectCaching;
-    using LanneDex.CrossFire.Common.Core.ArrayOperations;
     using LanneDex.CrossFire.Server.ClientInterfaceLayer;
-    using INMPartnersNet;
     using System.Transactions;
     using LanneDex.SqlTools.SqlSyncProvisionHelper;
     using LanneDex.CrossFire.Common.Extensions;
-    using LanneDex.CrossFire.Common.DataServiceLayer.ODataSupport;
     using System.ServiceModel.Channels;
     using System.Runtime.CompilerServices;
     using TORLEVO.Enterprise.Common.Services;
-    using TORLEVO.Enterprise.Common.Timing;
     using System.Reflection;
     using TORLEVO.Enterprise.Common.Journal;
     using TORLEVO.Enterprise.Common.Audit;
 
-    using LanneDex.CrossFire.Common.Repository;
-    using LanneDex.CrossFire.Common.ClientInterfaceLayer.API;
-    using LanneDex.CrossFire.Common.Messaging;
-    using LanneDex.CrossFire.Common.Extensions.Entities;
-    using LanneDex.CrossFire.Server.Legacy.ClientInterface;
    
 
     public sealed partial class DataServiceEngine: IDataServiceEngine, IPlatformComponent, IAuditServiceProvider, IRelationalProvider

@@ -14,7 +14,6 @@ using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Extensions;
-using LanneDex.CrossFire.Common.PerformanceCounters;
 using LanneDex.CrossFire.Server.ClientInterfaceLayer;
 
 namespace LanneDex.CrossFire.Server.DataServiceLayer

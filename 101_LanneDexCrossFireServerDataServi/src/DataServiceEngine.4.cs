@@ -20,21 +20,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
     using System.Xml;
 
     using TORLEVO.Enterprise.Common.Audit;
-    using TORLEVO.Enterprise.Common.Extensions;
     using TORLEVO.Enterprise.Common.Journal;
     using TORLEVO.Enterprise.Common.Services;
 
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using LanneDex.CrossFire.Common.Core;
     using LanneDex.CrossFire.Common.DataServiceLayer;
-    using LanneDex.CrossFire.Common.PerformanceCounters;
-    using LanneDex.CrossFire.Server.Authorisation;
     using LanneDex.CrossFire.Server.ClientInterfaceLayer;
-    using LanneDex.CrossFire.Server.DataServiceLayer.Attributes;
-    using LanneDex.CrossFire.Server.DataServiceLayer.Providers;
-    using LanneDex.CrossFire.Server.DataServiceLayer.Query;
-    using LanneDex.CrossFire.Server.DataServiceLayer.Sync;
-    using LanneDex.CrossFire.Server.DataServiceLayer.Utilities;
 
     #endregion
 

@@ -2,8 +2,6 @@
 
 namespace LanneDex.CrossFire.Server.DataServiceLayer
 {
-    using TORLEVO.Enterprise.Common.Audit.Admin;
-    using TORLEVO.Enterprise.Common.Audit.Exception;
     using TORLEVO.Enterprise.Common.Journal;
     using TORLEVO.Enterprise.Common.Services;
     using Microsoft.Synchronization;
@@ -12,9 +10,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using LanneDex.CrossFire.Common.Core;
     using LanneDex.CrossFire.Common.DataServiceLayer;
-    using LanneDex.CrossFire.Common.DataServiceLayer.AccessControlService;
     using LanneDex.CrossFire.Common.Extensions;
-    using LanneDex.CrossFire.Common.PerformanceCounters;
     using LanneDex.CrossFire.Server.ClientInterfaceLayer;
     using LanneDex.SqlTools.SqlSyncProvisionHelper;
     using System;
@@ -39,31 +35,6 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
     /// </summary>
     public sealed partial class DataServiceEngine : IDataServiceEngine, IPlatformComponent, IAuditServiceProvider, IRelationalProvider
     {
-        #region Data Members...
-
-        internal static TraceSwitch DataServiceEngineTrace = new TraceSwitch("DataServiceEngine", "Trace DataServiceEngine");
-
-        internal static TraceSwitch SQLReadsProfilerTrace = new TraceSwitch("SQLReadsProfiler", "Enable SQLReadsProfiler");
-
-        #endregion
-
-        #region static Members
-
-
-        /// <summary>
-        /// Gets the single instance of the DataServiceEngine. There is not need for instantiating it
-        /// as the design is singleton
-        /// </summary>
-        public static DataServiceEngine Instance
-        {
-            get
-            {
-                return DataServiceEngineCreatorHelper.Instance;
-            }
-        }
-
-        #endregion
-
         /// <summary>
         /// This method returns a data table filled of data 
         /// using the passed in criteria. This datatable refer to this collection derived from the databasetable.

@@ -157,6 +157,26 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         }
 
         /// <summary>
+        /// Counts the stored objects of each named class type; the result maps each type name to its count.
+        /// </summary>
+        public ServerResult GetObjectCounts(string[] classTypes, CollectionOptions countType)
+        {
+            try
+            {
+                var counts = new Dictionary<string, int>();
+                foreach (string classType in classTypes)
+                {
+                    counts[classType] = FindRecordCount(new CollectionCriteria(classType, null, null, null, countType | CollectionOptions.CountOnly));
+                }
+                return new ServerResult(counts);
+            }
+            catch (Exception e)
+            {
+                return new ServerResult(e);
+            }
+        }
+
+        /// <summary>
         /// Find the record count.
         /// </summary>
         /// <param name="criteria"></param>

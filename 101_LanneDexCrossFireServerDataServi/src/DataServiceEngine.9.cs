@@ -28,7 +28,6 @@ using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Extensions;
 using LanneDex.CrossFire.Server.ClientInterfaceLayer;
-using LanneDex.CrossFire.Common.PerformanceCounters;
 
 using CommonResources = LanneDex.CrossFire.Common.DataServiceLayer.Properties.Resources;
 

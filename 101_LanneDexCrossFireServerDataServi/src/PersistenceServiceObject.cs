@@ -24,7 +24,6 @@ using LanneDex.CrossFire.Server.ClientInterfaceLayer;
 using System.Threading;
 using System.Globalization;
 #if !SMARTCLIENT
-using LanneDex.CrossFire.Common.PerformanceCounters;
 #endif
 
 namespace LanneDex.CrossFire.Server.DataServiceLayer {

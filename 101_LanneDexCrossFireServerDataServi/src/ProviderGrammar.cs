@@ -402,6 +402,18 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
         internal abstract IdentityManagementGrammarParser IdentityManagementGrammar { get; }
 
+        protected abstract Exception ParseExpressionPredicate(Match predMatch, DbCommand selectCommand, StringBuilder selectText, object argument, ref int numberOfRequiredArgsForPredicate, ref int paramCount, SelectStatement selectStatement);
+
+        protected abstract Exception ParseBitWiseExpressionPredicate(Match predMatch, DbCommand selectCommand, StringBuilder selectText, object argument, ref int numberOfRequiredArgsForPredicate, ref int paramCount);
+
+        protected abstract Exception ParseLikePredicate(Match predMatch, DbCommand selectCommand, StringBuilder selectText, object argument, ref int numberOfRequiredArgsForPredicate, ref int paramCount);
+
+        protected abstract Exception ParseBetweenPredicate(Match predMatch, DbCommand selectCommand, StringBuilder selectText, ref int numberOfRequiredArgsForPredicate, ref int paramCount, SelectStatement selectStatement);
+
+        protected abstract Exception ParseIsNullPredicate(Match predMatch, DbCommand selectCommand, StringBuilder selectText, ref int numberOfRequiredArgsForPredicate, ref int paramCount);
+
+        protected abstract void AppendOrderBy(ref StringBuilder selectText);
+
         #endregion
 
         #region Constructor

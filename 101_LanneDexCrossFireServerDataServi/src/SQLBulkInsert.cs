@@ -7,7 +7,6 @@ using System.Data;
 using System.Data.Common;
 using System.Transactions;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using TORLEVO.Common.Services;
 
 namespace LanneDex.CrossFire.Server.DataServiceLayer
 {

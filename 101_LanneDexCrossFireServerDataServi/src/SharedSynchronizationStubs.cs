@@ -6,7 +6,6 @@ using System.Transactions;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.SqlTools.SqlSyncHelper;
 using TORLEVO.Enterprise.Common.Services;
 
 namespace LanneDex.CrossFire.Server.DataServiceLayer

@@ -3,7 +3,6 @@ using Microsoft.Synchronization.Data.SqlServer;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.PerformanceCounters;
 using LanneDex.CrossFire.Server.DataServiceLayer.Properties;
 using System;
 using System.Collections.Generic;

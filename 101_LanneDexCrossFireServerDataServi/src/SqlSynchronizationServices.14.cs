@@ -17,23 +17,15 @@ using System.Transactions;
 using TORLEVO.Enterprise.Common.Audit;
 using TORLEVO.Enterprise.Common.Journal;
 using TORLEVO.Enterprise.Common.Services;
-using TORLEVO.Enterprise.Server.ClientInterfaceLayer;
-using TORLEVO.Enterprise.Server.DataServiceLayer;
 using Microsoft.Synchronization;
 using Microsoft.Synchronization.Data;
 using Microsoft.Synchronization.Data.SqlServer;
-using PropertyValuePair = System.KeyValuePair<string, object>;
-using LanneDex.ClientInterface;
+using PropertyValuePair = System.Collections.Generic.KeyValuePair<string, object>;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.DataServiceLayer.Helpers;
-using LanneDex.CrossFire.Common.DataServiceLayer.Indexer;
-using LanneDex.CrossFire.Common.DataServiceLayer.PerformanceCounters;
 using LanneDex.CrossFire.Common.Extensions;
-using LanneDex.CrossFire.Common.PerformanceCounters;
 using LanneDex.CrossFire.Server.DataServiceLayer.Properties;
 using LanneDex.SqlTools.SqlSyncProvisionHelper;
-using LanneDex.SqlTools.SqlSyncProvisionHelper.DbSync;
 #endregion
 
 namespace LanneDex.CrossFire.Server.DataServiceLayer

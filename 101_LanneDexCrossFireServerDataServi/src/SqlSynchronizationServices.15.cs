@@ -15,8 +15,6 @@ using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Server.ClientInterfaceLayer;
-using LanneDex.CrossFire.Common.PerformanceCounters;
-using LanneDex.CrossFire.Server.PerformanceCounters;
 using LanneDex.SqlTools.SqlSyncProvisionHelper;
 
 namespace LanneDex.CrossFire.Server.DataServiceLayer 
@@ -236,18 +234,6 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             Remote
         }
 
-        /// <summary>
-        /// Indicates if we have a special table that has special meaning for synchronization metadata
-        /// </summary>
-        private enum SpecialTable
-        {
-            /// <summary>
-            /// Indicates if the table is the special partition table that stores whether a partition ist outd
-            /// </summary>
-            Partition,
-            ApplicationServer,
-            AppServerPartition
-        }
 
 
         #endregion

@@ -11,7 +11,6 @@ using TORLEVO.Enterprise.Common.Services;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Extensions;
-using LanneDex.CrossFire.Common.PerformanceCounters;
 
 namespace LanneDex.CrossFire.Server.DataServiceLayer
 {

@@ -10,7 +10,6 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using LanneDex.CrossFire.Common.Core;
     using LanneDex.CrossFire.Common.DataServiceLayer;
-    using LanneDex.CrossFire.Common.PerformanceCounters;
     using System;
     using System.Reflection;
     using System.Collections.Generic;
@@ -27,7 +26,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
     /// <summary>
     /// Static Synchronization Services
     /// </summary>
-    internal partial class SqlSynchronizationServices : LanneDex.CrossFire.Common.DataServiceLayer.ISynchronizationAbstraction, IDisposable
+    internal partial class SqlSynchronizationServices : ISynchronizationAbstraction, IDisposable
     {
         #region Methods
 
@@ -530,19 +529,6 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     ObjectSchema = "Sync"
                 };
                 syncRest.PerformPostRestoreFixup();
-            }
-        }
-
-        private class SchemaTableNameRetry
-        {
-            internal readonly string SchemaName = null;
-            internal readonly string TableName = null;
-            internal int Retry { get; set; } = 0;
-
-            internal SchemaTableNameRetry(string schemaName, string tableName)
-            {
-                SchemaName = schemaName;
-                TableName = tableName;
             }
         }
 

@@ -19,7 +19,6 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
     using LanneDex.CrossFire.Common.Core;
     using LanneDex.CrossFire.Common.DataServiceLayer;
     using LanneDex.CrossFire.Common.Extensions;
-    using LanneDex.CrossFire.Common.PerformanceCounters;
 
     #endregion Using Directives
 
@@ -73,7 +72,6 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         private static SynchronizationScope _unsortedScope;
         private static string _syncBatchDirectory;
         private static ErrorLogger _errorLogger;
-        internal static readonly TraceSwitch SyncOperationTraceSwitch = new TraceSwitch("Cross Fire Synchronization Operations", "Traces Synchronization Operations");
 
         /// <summary>
         /// Handler for the sync provider's apply-change-failed event. It always counts the conflict
@@ -890,5 +888,107 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
             return types.Distinct().ToArray();
         }
+            #region Engine set-up and type representation
+
+        // Property names of each class's synchronized columns, filled on first use.
+        private static readonly Dictionary<Type, List<string>> _syncPropertiesByType = new Dictionary<Type, List<string>>();
+
+        /// <summary>
+        /// Reads the batching directory setting and loads the scopes already provisioned in the database.
+        /// </summary>
+        public void InitializeSynchronizationEngine()
+        {
+            _unsortedScope = new SynchronizationScope();
+            _syncBatchDirectory = CoreEnvironment.GetApplicationSetting("SyncBatchDirectory");
+            ScopeContents.Clear();
+            ScopeContents.Initialize();
+        }
+
+        public bool TypeRepresentedInScope(ClassInfoHolder classInfoItem)
+        {
+            return ScopeContents.TypeRepresentedInScope(classInfoItem);
+        }
+
+        /// <summary>
+        /// Adds the class's table to the unsorted tables; ProvisionDatabases sorts it into a scope.
+        /// </summary>
+        public void CreateTypeRepresentation(ClassInfoHolder classInfo)
+        {
+            if (TypeRepresentedInScope(classInfo))
+            {
+                return;
+            }
+            _unsortedScope.ScopeTables.Add(new SynchronizationTable
+            {
+                SchemaName = classInfo.SchemaName,
+                TableName = classInfo.SyncTable,
+                TypeRepresented = classInfo.ObjectType.FullName,
+                CurrentlyUnsorted = true,
+                TableNeedsProvisioning = true
+            });
+        }
+
+        /// <summary>
+        /// Sorts the tables added since the last call into scopes, provisions the scopes that need it and
+        /// records them; the status comes back lowered when a table or scope failed.
+        /// </summary>
+        public AppServerProvisioningStatus ProvisionDatabases(AppServerProvisioningStatus currentStatus)
+        {
+            _status = AppServerProvisioningStatus.Provisioned;
+            SortUnsortedTypes();
+            ProvisionDatabaseScopes();
+            ScopeContents.UpdateDatabase();
+            return _status;
+        }
+
+        public void DeleteScriptFile()
+        {
+            if (System.IO.File.Exists(SqlScriptFilename))
+            {
+                System.IO.File.Delete(SqlScriptFilename);
+            }
+        }
+
+        /// <summary>
+        /// The properties mapped to the class's synchronized columns.
+        /// </summary>
+        public List<string> GetSyncProperties(ClassInfoHolder cih, DbConnection connection)
+        {
+            if (cih == null)
+            {
+                return new List<string>();
+            }
+            lock (_syncPropertiesByType)
+            {
+                List<string> properties;
+                if (!_syncPropertiesByType.TryGetValue(cih.ObjectType, out properties))
+                {
+                    bool tableShouldSync;
+                    var columns = GetSyncColumns(cih, out tableShouldSync);
+                    properties = cih.ProperyMap.Values
+                        .Where(p => columns.Contains(p.SourceColumn, StringComparer.OrdinalIgnoreCase))
+                        .Select(p => p.PropertyName).ToList();
+                    _syncPropertiesByType[cih.ObjectType] = properties;
+                }
+                return properties;
+            }
+        }
+
+        /// <summary>
+        /// Forgets the class's synchronized properties, so that they are worked out again on next use.
+        /// </summary>
+        public void ClearSyncProperties(ClassInfoHolder cih)
+        {
+            if (cih == null)
+            {
+                return;
+            }
+            lock (_syncPropertiesByType)
+            {
+                _syncPropertiesByType.Remove(cih.ObjectType);
+            }
+        }
+
+        #endregion
     }
 }

@@ -1,7 +1,6 @@
 using TORLEVO.Enterprise.Common.Services;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.DataServiceLayer.DataObjects;
 using System.Collections;
 using System.Collections.Generic;
 using LanneDex.CrossFire.Common.PerformanceCounterHelper;

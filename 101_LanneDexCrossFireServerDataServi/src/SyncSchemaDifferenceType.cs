@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.DataServiceLayer.DataObjects;
 using Microsoft.Synchronization.Data.SqlServer;
 using Microsoft.Synchronization;
 using Microsoft.Synchronization.Data;

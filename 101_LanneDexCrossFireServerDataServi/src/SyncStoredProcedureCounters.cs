@@ -1,7 +1,6 @@
 using TORLEVO.Enterprise.Common.Services;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.DataServiceLayer.DataObjects;
 using LanneDex.CrossFire.Common.PerformanceCounterHelper;
 using System.Diagnostics;
 using System.Transactions;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
-using LanneDex.SqlTools.SqlSyncHelper;
 using TORLEVO.Enterprise.Common.Services;
 
 namespace LanneDex.CrossFire.Server.DataServiceLayer

@@ -1,6 +1,9 @@
 // Stand-in for Microsoft Sync Framework (Microsoft.Synchronization.Data.DbSyncTableDescription and
 // DbSyncColumnDescription): not served by any registry.
+using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 
 namespace Microsoft.Synchronization.Data
 {
@@ -9,7 +12,7 @@ namespace Microsoft.Synchronization.Data
     {
         public DbSyncTableDescription()
         {
-            Columns = new Collection<DbSyncColumnDescription>();
+            Columns = new DbSyncColumnDescriptionCollection();
         }
 
         public DbSyncTableDescription(string tableName)
@@ -34,7 +37,26 @@ namespace Microsoft.Synchronization.Data
             get { return DbSyncColumnDescription.Unquote(GlobalName); }
         }
 
-        public Collection<DbSyncColumnDescription> Columns { get; private set; }
+        public DbSyncColumnDescriptionCollection Columns { get; private set; }
+
+        /// <summary>The columns of the table's primary key.</summary>
+        public IEnumerable<DbSyncColumnDescription> PkColumns
+        {
+            get { return Columns.Where(c => c.IsPrimaryKey); }
+        }
+    }
+
+    /// <summary>The columns of a table description, also found by their unquoted name.</summary>
+    public class DbSyncColumnDescriptionCollection : Collection<DbSyncColumnDescription>
+    {
+        public DbSyncColumnDescription this[string name]
+        {
+            get
+            {
+                var unquoted = DbSyncColumnDescription.Unquote(name);
+                return this.FirstOrDefault(c => string.Equals(c.UnquotedName, unquoted, StringComparison.OrdinalIgnoreCase));
+            }
+        }
     }
 
     /// <summary>Describes a column of a synchronized table.</summary>
