@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.Shared.Reports;
 
 namespace LanneDex.CrossFire.Common.ReportServiceLayer
 {

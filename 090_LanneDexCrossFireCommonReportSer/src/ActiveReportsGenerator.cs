@@ -109,6 +109,34 @@ namespace LanneDex.CrossFire.Common.ReportServiceLayer
 
 
         /// <summary>
+        /// Hooks the report's events to the handlers below (Dispose unhooks them) and gives the
+        /// layout its detail section, which every run needs.
+        /// </summary>
+        private void Initialize()
+        {
+            // Clear calls this again, so each handler is taken off before it is put on.
+            this.Sections.SectionAdded -= OnSectionAdded;
+            this.Sections.SectionAdded += OnSectionAdded;
+            this.DataInitialize -= OnDataInitializeHandler;
+            this.DataInitialize += OnDataInitializeHandler;
+            this.PageEnd -= OnPageEndHandler;
+            this.PageEnd += OnPageEndHandler;
+            this.ReportStart -= OnReportStartHandler;
+            this.ReportStart += OnReportStartHandler;
+            this.ReportEnd -= OnReportEndHandler;
+            this.ReportEnd += OnReportEndHandler;
+            this.DataSourceChanged -= OnDataSourceChanged;
+            this.DataSourceChanged += OnDataSourceChanged;
+            this.FetchData -= OnFetchDataHandler;
+            this.FetchData += OnFetchDataHandler;
+
+            if (GetSection(SectionArea.Detail, null) == null)
+            {
+                this.Sections.Add(SectionType.Detail, MakeSectionName(SectionArea.Detail, null));
+            }
+        }
+
+        /// <summary>
         /// Keeps section names unique whenever a section is added, because sections are looked up
         /// by name elsewhere.
         /// </summary>

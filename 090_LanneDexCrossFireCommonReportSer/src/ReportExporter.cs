@@ -14,7 +14,6 @@ using DataDynamics.ActiveReports.Export.Tiff;
 using DataDynamics.ActiveReports.Export.Xls;
 
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.Shared.Reports;
 
 namespace LanneDex.CrossFire.Common.ReportServiceLayer
 {
