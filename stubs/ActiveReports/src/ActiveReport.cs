@@ -393,6 +393,7 @@ namespace DataDynamics.ActiveReports
                 root.AppendChild(element);
             }
             xml.WriteTo(writer);
+            writer.Flush();
         }
 
         /// <summary>Replaces the layout with the one SaveLayout wrote.</summary>

@@ -1,0 +1,74 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.ReportServiceLayer;
+using Xunit;
+
+namespace Reports.Tests
+{
+    public class ReportGeneratorTests
+    {
+        static ReportGeneratorTests()
+        {
+            // as the program starts: every assembly of its folder is known to the type manager
+            TypeManager.Instance.LoadAllAssemblies(AppDomain.CurrentDomain.BaseDirectory, false);
+        }
+
+        private static DataTable Doors()
+        {
+            var table = new DataTable(string.Empty);
+            table.Columns.Add("Name", typeof(string));
+            table.Columns.Add("State", typeof(string));
+            table.Rows.Add("Lobby", "Open");
+            table.Rows.Add("Lab", "Closed");
+            return table;
+        }
+
+        private static ActiveReportsGenerator DoorReport(DataTable doors)
+        {
+            var report = (ActiveReportsGenerator)new ActiveReportsFactory().CreateReportGenerator();
+            report.AddLabel(SectionArea.Detail, null, "Door", LabelStyle.FieldLabel, new PointF(0, 0), null);
+            report.AddField(SectionArea.Detail, null, doors.Columns["Name"], new PointF(1, 0), null);
+            report.AddField(SectionArea.Detail, null, doors.Columns["State"], new PointF(2, 0), null);
+            return report;
+        }
+
+        private static string RunAsText(ActiveReportsGenerator report, DataTable data)
+        {
+            report.DataSource = data;
+            report.Run();
+            var stream = new MemoryStream();
+            new ActiveReportTxtExporter().ExportResult(report.ReportDocument, stream);
+            return Encoding.UTF8.GetString(stream.ToArray());
+        }
+
+        [Fact]
+        public void ReportRunOverItsDataIsExportedAsText()
+        {
+            using (ActiveReportsGenerator report = DoorReport(Doors()))
+            {
+                Assert.Equal("Door\tLobby\tOpen\r\nDoor\tLab\tClosed\r\n", RunAsText(report, Doors()));
+            }
+        }
+
+        [Fact]
+        public void StoredLayoutRunsAsTheReportItWasSavedFrom()
+        {
+            string layout;
+            using (ActiveReportsGenerator report = DoorReport(Doors()))
+            {
+                layout = report.GetXmlEncodedLayout();
+            }
+
+            using (var stored = (ActiveReportsGenerator)new ActiveReportsFactory().CreateReportGenerator())
+            {
+                stored.SetXmlEncodedLayout(layout);
+
+                Assert.Equal("Door\tLobby\tOpen\r\nDoor\tLab\tClosed\r\n", RunAsText(stored, Doors()));
+            }
+        }
+    }
+}
