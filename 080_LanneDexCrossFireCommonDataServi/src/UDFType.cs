@@ -263,14 +263,20 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             return false;
         }
 
+        // Arrays typed by attribute type, as Attribute.GetCustomAttribute(s) casts them to Attribute[].
         public override object[] GetCustomAttributes(bool inherit)
         {
-            return new object[] { _classAttribute };
+            return new Attribute[] { _classAttribute };
         }
 
         public override object[] GetCustomAttributes(Type attributeType, bool inherit)
         {
-            return attributeType.IsInstanceOfType(_classAttribute) ? new object[] { _classAttribute } : new object[0];
+            object[] attributes = (object[])Array.CreateInstance(attributeType, attributeType.IsInstanceOfType(_classAttribute) ? 1 : 0);
+            if (attributes.Length > 0)
+            {
+                attributes[0] = _classAttribute;
+            }
+            return attributes;
         }
 
         public override bool IsDefined(Type attributeType, bool inherit)
