@@ -18,14 +18,11 @@ namespace LanneDex.CrossFire.Common.Objects
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using LanneDex.CrossFire.Common.Core;
     using LanneDex.CrossFire.Common.DataServiceLayer;
-    using LanneDex.CrossFire.Common.DataServiceLayer.Query;
     using LanneDex.CrossFire.Common.DataServiceLayer.SaSObjectIdConversion;
-    using LanneDex.CrossFire.Common.DataServiceLayer.SqlCommands;
     using LanneDex.CrossFire.Common.LogMessageFormats;
     using LanneDex.CrossFire.Common.Interfaces;
     using LanneDex.CrossFire.Common.ObjectDefinitions;
     using LanneDex.CrossFire.Common.Shared;
-    using LanneDex.CrossFire.Common.Shared.Utility;
     using LanneDex.CrossFire.Common.Workflow;
     using TORLEVO.Enterprise.Common.Services;
 
@@ -48,7 +45,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [CLSCompliant(false)]
     [Guid("9edbec79-4dbe-4c9c-8826-8bc0b0644f29")]
     [DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
-    public class ActionItem : DataServiceObject, IActionItem, IImportableEntity, ISyncDSOShouldSyncOverride
+    public class ActionItem : DataServiceObject, IActionItem, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, ISyncDSOShouldSyncOverride
     {
         #region Variables
         [DataMember]

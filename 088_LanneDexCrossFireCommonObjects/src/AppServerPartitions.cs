@@ -11,7 +11,7 @@ using LanneDex.CrossFire.Common.ObjectDefinitions;
 using System.Runtime.Serialization;
 
 #if !SILVERLIGHT && !SYNC_CLIENT &&!SYNC_SERVER
-using LanneDex.LdapImportApi;
+using LanneDex.Shared.LdapImport.Api;
 using LanneDex.CrossFire.Common.ReportServiceLayer;
 using LanneDex.CrossFire.Common.Extensions;
 #endif

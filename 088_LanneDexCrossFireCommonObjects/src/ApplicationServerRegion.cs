@@ -10,7 +10,7 @@ using System.Runtime.Serialization;
 using TORLEVO.Enterprise.Common.Services;
 
 #if !SILVERLIGHT && !SYNC_CLIENT &&!SYNC_SERVER
-using LanneDex.LdapImportApi;
+using LanneDex.Shared.LdapImport.Api;
 using LanneDex.CrossFire.Common.ReportServiceLayer;
 using LanneDex.CrossFire.Common.Extensions;
 #endif

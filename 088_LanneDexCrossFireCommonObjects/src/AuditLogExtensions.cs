@@ -9,7 +9,7 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 
 #if !SILVERLIGHT && !SYNC_CLIENT &&!SYNC_SERVER
-using LanneDex.LdapImportApi;
+using LanneDex.Shared.LdapImport.Api;
 using LanneDex.CrossFire.Common.ReportServiceLayer;
 using LanneDex.CrossFire.Common.Extensions;
 #endif

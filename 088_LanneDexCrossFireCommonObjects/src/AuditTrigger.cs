@@ -17,6 +17,7 @@ using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.LogMessageFormats;
+using PropertyChangedEventArgs = LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs;
 
 namespace LanneDex.CrossFire.Common.Objects
 {
@@ -36,7 +37,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [LookUpID(typeof(TimeSpec), "ScheduleKey", "ScheduleID", "ObjectID", "Name")]
     [DataContract(Namespace = "LanneDex.CrossFire.Common.AuditTrigger")]
     [PredefinedIdImportHelper]
-    public class AuditTrigger : DataServiceObject, CF.ObjectDefinitions.IImportableEntity, IAuditTrigger, ITimeZoneAware
+    public class AuditTrigger : DataServiceObject, CF.DataServiceLayer.Import.IImportableEntity, IAuditTrigger, ITimeZoneAware
     {
         private DateTime _lastActive;
         /// <summary>

@@ -12,6 +12,8 @@ using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects.Properties;
 using LanneDex.CrossFire.Common.ReportServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
+using ILicenseOption = LanneDex.CrossFire.Common.DataServiceLayer.ILicenseOption;
+using LICENSE_OPTION_CATEGORY = LanneDex.CrossFire.Common.DataServiceLayer.LICENSE_OPTION_CATEGORY;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

@@ -34,7 +34,7 @@ namespace LanneDex.CrossFire.Common.Objects
 	[Guid("8826d47d-d27b-4a2c-b143-ff44ceb9ecf7")]
 	[ClassDescription(typeof (CustomFieldList), "CustomFieldListDescription")]
 	[DataContract( Namespace = "LanneDex.CrossFire.Common.Objects")]
-	public class CustomFieldList : DataServiceObject, IImportable, ICustomFieldList
+	public class CustomFieldList : DataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, ICustomFieldList
 	{
 		#region "Static Serializer Cache"
 

@@ -12,15 +12,15 @@ using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.ServiceLayerAuthorization;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.Shared.Properties;
 using LanneDex.CrossFire.Common.LogMessageFormats;
-using LanneDex.CrossFire.Common.Validation;
 using LanneDex.CrossFire.Common.EventServer;
 using LanneDex.CrossFire.Common.Actions.Properties;
 using Microsoft.Synchronization.Data.Server;
-using LanneDex.CrossFire.Common.Core.Extensions;
+using IImportContext = LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportContext;
+using ImportHelperPropertyAttribute = LanneDex.CrossFire.Common.DataServiceLayer.Import.ImportHelperPropertyAttribute;
+using PropertyChangedEventArgs = LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs;
 
 
 namespace LanneDex.CrossFire.Common.Objects

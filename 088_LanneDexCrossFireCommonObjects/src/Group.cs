@@ -17,7 +17,7 @@ using System.Collections;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects.Properties;
 using System.Data.SqlClient;
-using LanneDex.LdapImportApi;
+using LanneDex.Shared.LdapImport.Api;
 
 
 namespace LanneDex.CrossFire.Common.Objects
@@ -44,8 +44,6 @@ namespace LanneDex.CrossFire.Common.Objects
     [ShowAssociation("LanneDex.NextGen.Common.SecurityObjects.GuardTourScheduling", "NotifyGroupID", "ObjectID")]
     [ShowAssociation(typeof(RecurringSchedule), "ObjectID", "ObjectID", typeof(TimeInterval), "ScheduleID", "HolidayGroupId", "ParentClassType")]
     public class Group : DataServiceObject, IProcessActionable, IActionable, IGroup, IObject, IDataServiceObject,
-        LanneDex.CrossFire.Common.ObjectDefinitions.IImportableEntity,
-        LanneDex.CrossFire.Common.ObjectDefinitions.IImportable,
         LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable,
         LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
     {

@@ -6,7 +6,6 @@ using System.Xml;
 using TORLEVO.Enterprise.Common.Services;
 
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.Objects.ObjectPropertyType;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.LogMessageFormats;

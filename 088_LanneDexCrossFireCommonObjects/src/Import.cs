@@ -46,7 +46,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [DefaultSelectionColumns("Name,Enabled,AutomationMode,Status,Description")] 
 	[UserSelectable(UserSelectableParams.Unspecified)]
     public class Import : DataServiceObject, 
-		IImport, LanneDex.CrossFire.Common.ObjectDefinitions.IImportableEntity
+		IImport, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
 	{
 		private static TraceSwitch _trace = new TraceSwitch("Import Object", "Import Trace Switch");
         private IImportDataReference _currentDataReference;

@@ -8,6 +8,9 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
+using IImportContext = LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportContext;
+using ImportHelperPropertyAttribute = LanneDex.CrossFire.Common.DataServiceLayer.Import.ImportHelperPropertyAttribute;
+using IImportPropertyBag = LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportPropertyBag;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.XmlStream;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using System.Runtime.InteropServices;
 using System.ComponentModel;

@@ -10,7 +10,6 @@ using System.Security;
 using System.Security.Permissions;
 using System.Drawing;
 
-using LanneDex.CrossFire.Common.Arguments;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.ObjectDefinitions;

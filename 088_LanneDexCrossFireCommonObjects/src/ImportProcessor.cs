@@ -21,6 +21,8 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.Shared.QueryExpression;
 using LanneDex.CrossFire.Common.Shared.Utilities;
 using Utilities = LanneDex.CrossFire.Common.Shared.Utilities;
+using IImportContext = LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportContext;
+using ImportHelperPropertyAttribute = LanneDex.CrossFire.Common.DataServiceLayer.Import.ImportHelperPropertyAttribute;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

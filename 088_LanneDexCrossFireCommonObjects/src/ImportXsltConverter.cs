@@ -10,9 +10,7 @@ using LanneDex.CrossFire.Common.Objects.Properties;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.Shared.Logging;
 using LanneDex.CrossFire.Common.Shared.LogMessageFormats;
-using LanneDex.CrossFire.Common.Reporting;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

@@ -14,6 +14,7 @@ using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Objects.Properties;
 using TORLEVO.Enterprise.Common.Services;
+using PropertyChangedEventArgs = LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs;
 
 #endregion
 

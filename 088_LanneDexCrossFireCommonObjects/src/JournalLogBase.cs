@@ -22,6 +22,7 @@ using LanneDex.CrossFire.Common.Objects.Properties;
 using LanneDex.CrossFire.Common.ReportServiceLayer;
 using TORLEVO.Enterprise.Common.Journal;
 using TORLEVO.Enterprise.Common.Services;
+using JournalPartitionRule = LanneDex.CrossFire.Common.ObjectDefinitions.JournalPartitionRule;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

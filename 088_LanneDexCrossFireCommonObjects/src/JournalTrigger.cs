@@ -47,7 +47,7 @@ namespace LanneDex.CrossFire.Common.Objects
   [PredefinedIdImportHelper]
   [ConfigurableClass(LocalityType=ConfigurableClassLocalityType.Global)]
   [DefaultSelectionColumns("Name,Enabled,EventKey,EvaluationOrder,Description")]
-  public class JournalTrigger : DataServiceObject, IJournalTrigger, ITimeZoneAware, IImportableEntity, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
+  public class JournalTrigger : DataServiceObject, IJournalTrigger, ITimeZoneAware, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
   {
     #region Object Identity
 

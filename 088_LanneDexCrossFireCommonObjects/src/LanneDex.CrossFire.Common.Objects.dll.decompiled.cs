@@ -27,7 +27,7 @@ namespace LanneDex.CrossFire.Common.Objects
 	[LookUpID("TemplateKey", "TemplateID", "TemplateType", "ObjectID", "Name", false)]
 	[CascadeDelete("TemplateID", "TemplateType", false)]
 	[ClassDescription(typeof(ImportTemplatePair), "ImportTemplatePairDescription")]
-	public class ImportTemplatePair : DataServiceObject, IStreamServiceArgument, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, IImportTemplatePair, IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject
+	public class ImportTemplatePair : DataServiceObject, IStreamServiceArgument, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, IImportTemplatePair, IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject
 	{
 		private IDataServiceObject _template;
 

@@ -13,6 +13,8 @@ using LanneDex.CrossFire.Common.ReportServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
 using System.Runtime.Serialization;
 using System.Runtime.InteropServices;
+using ILicenseOption = LanneDex.CrossFire.Common.DataServiceLayer.ILicenseOption;
+using LICENSE_OPTION_CATEGORY = LanneDex.CrossFire.Common.DataServiceLayer.LICENSE_OPTION_CATEGORY;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

@@ -11,7 +11,6 @@ using System.Threading;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
-using LanneDex.CrossFire.Common.DataServiceLayer.DataSets;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.LogMessageFormats;
@@ -24,9 +23,6 @@ using TORLEVO.Enterprise.Common.Journal;
 using TORLEVO.Enterprise.Common.Services;
 
 using JournalLogMessageTypes = LanneDex.CrossFire.Common.Shared.JournalLogMessageTypes;
-using JournalLogObjectChangedCode = LanneDex.CrossFire.Common.Shared.JournalLogObjectChangedCode;
-using JournalLogObjectDeletedCode = LanneDex.CrossFire.Common.Shared.JournalLogObjectDeletedCode;
-using JournalLogObjectCreatedCode = LanneDex.CrossFire.Common.Shared.JournalLogObjectCreatedCode;
 using JournalLogSystemErrorCode = LanneDex.CrossFire.Common.Shared.JournalLogSystemErrorCode;
 using JournalXmlTagSystemActivity = LanneDex.CrossFire.Common.Shared.JournalXmlTagSystemActivity;
 using JournalXmlTagObjectChangedState = LanneDex.CrossFire.Common.Shared.JournalXmlTagObjectChangedState;

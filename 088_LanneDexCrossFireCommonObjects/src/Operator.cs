@@ -35,7 +35,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [System.Runtime.Serialization.DataContractAttribute(Namespace = "LanneDex.CrossFire.Common.Objects")]
     [ForceUpcastFromBaseType(BaseTypeToUpcast = "TORLEVO.Enterprise.Common.Services.CoreOperator")]
     [System.CLSCompliant(false)]
-    public partial class Operator : CoreOperator, IOperator, IImportableEntity
+    public partial class Operator : CoreOperator, IOperator, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
     {
         private const int SYSTEM_ALWAYS_SCHEDULE_ID = 2;
         private const int ACCESS_TO_SYSTEM_ALL_OBJECTS_ID = 1;

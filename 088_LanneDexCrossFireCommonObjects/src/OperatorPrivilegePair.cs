@@ -40,7 +40,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
     [ClassDescription(typeof(OperatorPrivilegePair), "OperatorPrivilegePairDescription")]
     [UserSelectable(UserSelectableParams.ToLocalNode | UserSelectableParams.UseExactType)]
-    public class OperatorPrivilegePair : DataServiceObject, IImportable, DataServiceLayer.Import.IImportable, IOperatorPrivilegePair, DataServiceLayer.ISynchronizationLinkTable
+    public class OperatorPrivilegePair : DataServiceObject, DataServiceLayer.Import.IImportable, IOperatorPrivilegePair, DataServiceLayer.ISynchronizationLinkTable
     {
 
         #region Private Data

@@ -7,7 +7,6 @@ using LanneDex.CrossFire.Common.Core;
 
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using OD = LanneDex.CrossFire.Common.ObjectDefinitions;
-using TORLEVOServices = TORLEVO.Enterprise.Common.Services.EventManagement;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

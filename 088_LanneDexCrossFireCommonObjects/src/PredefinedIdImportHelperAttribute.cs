@@ -1,6 +1,8 @@
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
+using IImportContext = LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportContext;
+using ImportHelperPropertyAttribute = LanneDex.CrossFire.Common.DataServiceLayer.Import.ImportHelperPropertyAttribute;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

@@ -1,5 +1,5 @@
 using TORLEVO.Enterprise.Common.Services;
-using LanneDex.LdapImportApi;
+using LanneDex.Shared.LdapImport.Api;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -37,7 +37,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [ConfigurableClassAttribute(LocalityType = ConfigurableClassLocalityType.AppServer)]
     [CLSCompliant(false)]
     [PredefinedIdImportHelper]
-    public class Privilege : DataServiceObject, IPrivilege, IObject, IImportableEntity
+    public class Privilege : DataServiceObject, IPrivilege, IObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
     {
         #region Member properties and Classes
         private List<Guid> _exclusionList;

@@ -35,7 +35,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [UserSelectable(UserSelectableParams.Default)]
     [ClassDescription(typeof(Report), "ReportDescription")]
     [Guid("102c41ba-ced8-4258-8149-ae6ff9876fa4")]
-    public class Report : DataServiceObject, IDataFetcherReference, IReportDescriptor, ObjectDefinitions.IImportableEntity, DataServiceLayer.Import.IImportableEntity, IReport
+    public class Report : DataServiceObject, IDataFetcherReference, IReportDescriptor, DataServiceLayer.Import.IImportableEntity, IReport
     {
 	    #region FieldNames
 

@@ -1,6 +1,5 @@
 using System;
 using TORLEVO.Enterprise.Common.EventManagement;
-using TORLEVO.Enterprise.Common.EventManagement.Definitions;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Extensions;
 using LanneDex.CrossFire.Common.ObjectDefinitions;

@@ -21,6 +21,9 @@ using LanneDex.CrossFire.Server.DataServiceLayer.DataFetchers;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
+using IImportContext = LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportContext;
+using ImportHelperPropertyAttribute = LanneDex.CrossFire.Common.DataServiceLayer.Import.ImportHelperPropertyAttribute;
+using PropertyChangedEventArgs = LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

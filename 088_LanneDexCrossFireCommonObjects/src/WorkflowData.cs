@@ -22,7 +22,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [UserSelectable(UserSelectableParams.ExplicitlyUserSelectable)]
     [LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
-    public class WorkflowData : CoreWorkflow, IImportableEntity
+    public class WorkflowData : CoreWorkflow, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
     {
         #region Constructors
 

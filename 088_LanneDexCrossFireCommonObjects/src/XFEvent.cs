@@ -24,6 +24,7 @@ using TORLEVO.Enterprise.Common.EventManagement;
 using LanneDex.CrossFire.Common.Extensions;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
+using IImportContext = LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportContext;
 
 
 
