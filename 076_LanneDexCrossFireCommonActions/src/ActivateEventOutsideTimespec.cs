@@ -11,7 +11,7 @@ namespace LanneDex.CrossFire.Common.Actions
     {
         public ActivateEventOutsideTimespec()
         {
-            ConfigurationType = "LanneDex.CrossFire.Client.Actions.ActivateEventOutsideTimespec";
+            ConfigurationType = "LanneDex.CrossFire.Client.Actions.ActivateEventOutsideTimeSpec";
         }
     }
 }

@@ -6,7 +6,7 @@ namespace LanneDex.CrossFire.Common.Actions
     /// Different action types, multiple types can be combined with a binary number system
     /// </summary>
     [Flags]
-    public enum ActionFilterTypes
+    public enum ActionFilterTypes : long
     {
         /// <summary>
         /// Small system actions
@@ -32,6 +32,53 @@ namespace LanneDex.CrossFire.Common.Actions
         /// <summary>
         /// Every action type, including action types that doesn't exist yet
         /// </summary>
-        AllActions = 0xFFFF
+        AllActions = 0xFFFF,
+
+        // the filters that the actions' attributes and the action lists across the parts name, each a
+        // bit of its own above AllActions's mask (compared by equality or combined), and the names
+        // callers use for members above
+        Unknown = 1L << 16,
+        Host = 1L << 17,
+        Request = 1L << 18,
+        Event = 1L << 19,
+        EventAction = 1L << 20,
+        TriggerAction = 1L << 21,
+        Manual = 1L << 22,
+        Access = 1L << 23,
+        Door = 1L << 24,
+        Outputs = 1L << 25,
+        Control = 1L << 26,
+        Single = 1L << 27,
+        ReadersActions = 1L << 28,
+        KeypadAction = 1L << 29,
+        ISCTrackLink = 1L << 30,
+        LocalEventsOnly = 1L << 31,
+        GlobalEventsOnly = 1L << 32,
+        AlwaysNeverAvailable = 1L << 33,
+        OnlySelectedObject = 1L << 34,
+        NoFilter = 1L << 35,
+        ActionFilter = 1L << 36,
+        ActionSetFilter = 1L << 37,
+        AlarmFilter = 1L << 38,
+        AlarmSetFilter = 1L << 39,
+        CauseFilter = 1L << 40,
+        CauseSetFilter = 1L << 41,
+        EventFilter = 1L << 42,
+        EventSetFilter = 1L << 43,
+        VisibleActions = 1L << 44,
+        OffLineActions = 1L << 45,
+        InternalActions = 1L << 46,
+        NonDeletedActions = 1L << 47,
+        EventServerAction = 1L << 48,
+        EDEActionCategory = 1L << 49,
+        ECPActionCategory = 1L << 50,
+        OperatorAlertActionCategory = 1L << 51,
+        DIRECT = 1L << 52,
+        POINTER = 1L << 53,
+        CONFIRMED = 1L << 54,
+        All = AllActions,
+        Output = Outputs,
+        HostActions = Host,
+        Both = Client | Controller,
     }
 }

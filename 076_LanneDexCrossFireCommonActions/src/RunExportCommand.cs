@@ -111,17 +111,17 @@ namespace LanneDex.CrossFire.Common.Actions
                 log.MessageDateTime = DateTime.Now;
                 log.ServerUTC = DateTime.UtcNow;
                 log.ServerDateTime = DateTime.Now;
-                log.SetMessageCode(JournalXmlTagOperatorActivity.Text.ToString(), JournalLogOperatorActivityCode.RunExport.ToString(), (int)JournalLogOperatorActivityCode.RunExport);
+                log.SetMessageCode(JournalXmlTagOperatorActivity.InfoText.ToString(), JournalLogOperatorActivityCode.OperatorExportedObject.ToString(), (int)JournalLogOperatorActivityCode.OperatorExportedObject);
 
                 IOperator owner = this.GetOwner();
                 // The owner may be null when the operator id does not resolve; it is added to the
                 // entry regardless.
-                log.AddMessageItem(JournalXmlTagOperatorActivity.User.ToString(), owner);
-                log.AddMessageItem(JournalXmlTagOperatorActivity.LocalMachine.ToString(), CoreEnvironment.MachineName);
+                log.AddMessageItem(JournalXmlTagOperatorActivity.Operator.ToString(), owner);
+                log.AddMessageItem(JournalXmlTagOperatorActivity.NodeName.ToString(), CoreEnvironment.MachineName);
 
                 if (exportObject != null)
                 {
-                    log.PrimaryObject = exportObject;
+                    log.PrimaryObject = (DataServiceObject)exportObject;
                     log.PrimaryObjectName = exportObject.Property["Name"] as string;
                     log.AppName = exportObject.GetType().Namespace;
                 }

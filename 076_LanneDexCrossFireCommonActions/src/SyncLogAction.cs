@@ -28,7 +28,7 @@ namespace LanneDex.CrossFire.Common.Actions
         public SyncLogAction()
         {
             // Server action type name for configuration            
-            ConfigurationType = "LanneDex.CrossFire.Client.Actions.SyncLog";
+            ConfigurationType = "LanneDex.CrossFire.Client.Actions.SyncLogAction";
         }
 
         /// <summary>

@@ -63,5 +63,15 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// </summary>
         [EnumMember]
         Cleared = 8,
+        // names that 076's event actions (and other callers) use for the states above; a cleared
+        // event whose acknowledgement is still owed is a state of its own
+        RequireAck = RequiresAck,
+        RequireClear = RequiresClear,
+        Unacknowledged = RequiresAck,
+        NotAcknowledged = RequiresAck,
+        AcknowledgedNotCleared = RequiresClear,
+        ClearedAcknowledged = Cleared,
+        [EnumMember]
+        ClearedUnacknowledged = 9,
     }
 }

@@ -20,6 +20,14 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         ClientAction,
         // Server action has a target however it does not matter what IDs are in the cause list
         [EnumMember]
-        ServerActionHasTargetButNoCauseList
+        ServerActionHasTargetButNoCauseList,
+        // the categories 081's ActionConfigInfo gives an action: a cause-list action, a camera
+        // recording action, or none that it knows
+        [EnumMember]
+        CauseListAction,
+        [EnumMember]
+        RecordCameraAction,
+        [EnumMember]
+        Unknown
     }
 }

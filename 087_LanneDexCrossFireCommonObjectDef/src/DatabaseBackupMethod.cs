@@ -22,6 +22,11 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// An automated backup.
         /// </summary>
         [EnumMember]
-        Automated = 2
+        Automated = 2,
+        /// <summary>
+        /// A backup started by a backup task with the tool's wizard settings (076 DatabaseBackupTask).
+        /// </summary>
+        [EnumMember]
+        Wizard = 3,
     }
 }

@@ -133,6 +133,11 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// Toggle.
         /// </summary>
         [EnumMember]
-        Toggle = 20
+        Toggle = 20,
+        // names that 076's event actions use for the states they set
+        ActivateEvent = Active,
+        DeactivateEvent = Inactive,
+        InActive = Inactive,
+        ArmEvent = Armed,
     }
 }

@@ -15,6 +15,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         [EnumMember]
         PollingOnSchedule,
         [EnumMember]
-        ListeningOnData
+        ListeningOnData,
+        // the name 076's RunImportCommand and 088's ImportSource use for the automatic mode
+        Automatic = ListeningOnData,
     }
 }

@@ -41,5 +41,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 
         [EnumMember]
         CompletedWithRejects = 8,
+        // names that 076's RunImportCommand uses: waiting for a run, and importing
+        Idle = Available,
+        Running = Importing,
     }
 }

@@ -39,5 +39,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         Deleting = 9,
         [Description( "Saving" )]
         Saving = 10,
+        // names that 076's RunReportCommand and 088's ReportResult use
+        Error = Failed,
+        Cancelled = Canceled,
     }
 }
