@@ -70,5 +70,20 @@ namespace Reports.Tests
                 Assert.Equal("Door\tLobby\tOpen\r\nDoor\tLab\tClosed\r\n", RunAsText(stored, Doors()));
             }
         }
+
+        [Fact]
+        public void ExportSettingsComeBackFromTheirXml()
+        {
+            var settings = new ReportExportSerializer { DefaultExporter = "PDF", FileName = "doors" };
+            settings.Exporters.Add(new ActiveReportPdfExporter());
+            settings.Exporters.Add(new ActiveReportTxtExporter());
+
+            ReportExportSerializer read = ReportExportSerializer.ExportSettings(ReportExportSerializer.ExportSettings(settings));
+
+            Assert.Equal("PDF", read.DefaultExporter);
+            Assert.Equal("doors", read.FileName);
+            Assert.IsType<ActiveReportPdfExporter>(read.Exporters[0]);
+            Assert.IsType<ActiveReportTxtExporter>(read.Exporters[1]);
+        }
     }
 }
