@@ -5,6 +5,7 @@ using System.IO;
 using System.Text;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.ReportServiceLayer;
+using LanneDex.CrossFire.Common.Shared;
 using Xunit;
 
 namespace Reports.Tests
@@ -84,6 +85,32 @@ namespace Reports.Tests
             Assert.Equal("doors", read.FileName);
             Assert.IsType<ActiveReportPdfExporter>(read.Exporters[0]);
             Assert.IsType<ActiveReportTxtExporter>(read.Exporters[1]);
+        }
+
+        [Fact]
+        public void ReportRunsOverTheFetchedDataOfItsDescriptor()
+        {
+            var schema = new DataSet();
+            schema.Tables.Add(Doors().Clone());
+            schema.Tables[0].TableName = "Door";
+            var data = new DataSet();
+            data.Tables.Add(Doors());
+            data.Tables[0].TableName = "Door";
+            var descriptor = new DataDescriptor("Door", null, null, schema, "Door");
+
+            using (var report = (ActiveReportsGenerator)new ActiveReportsFactory().CreateReportGenerator())
+            {
+                report.CreateSubreportStructure(descriptor);
+                report.AddField(SectionArea.Detail, null, schema.Tables["Door"].Columns["Name"], new PointF(0, 0), null);
+                report.AddField(SectionArea.Detail, null, schema.Tables["Door"].Columns["State"], new PointF(1, 0), null);
+                report.SetDataSource(new DataSource(descriptor, data));
+
+                report.Run();
+
+                var stream = new MemoryStream();
+                new ActiveReportTxtExporter().ExportResult(report.ReportDocument, stream);
+                Assert.Equal("Lobby\tOpen\r\nLab\tClosed\r\n", Encoding.UTF8.GetString(stream.ToArray()));
+            }
         }
     }
 }
