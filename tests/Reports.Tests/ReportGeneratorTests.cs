@@ -112,5 +112,48 @@ namespace Reports.Tests
                 Assert.Equal("Lobby\tOpen\r\nLab\tClosed\r\n", Encoding.UTF8.GetString(stream.ToArray()));
             }
         }
+
+        private static DataSet DoorsWithEvents()
+        {
+            var data = new DataSet();
+            DataTable doors = data.Tables.Add("Door");
+            doors.Columns.Add("Id", typeof(int));
+            doors.Columns.Add("Name", typeof(string));
+            DataTable events = data.Tables.Add("Event");
+            events.Columns.Add("DoorId", typeof(int));
+            events.Columns.Add("Text", typeof(string));
+            data.Relations.Add(DataDescriptor.MakeRelationName("Door", "Event"), doors.Columns["Id"], events.Columns["DoorId"]);
+            return data;
+        }
+
+        [Fact]
+        public void SubreportShowsTheChildRowsOfEachRecord()
+        {
+            DataSet schema = DoorsWithEvents();
+            DataSet data = DoorsWithEvents();
+            data.Tables["Door"].Rows.Add(1, "Lobby");
+            data.Tables["Door"].Rows.Add(2, "Lab");
+            data.Tables["Event"].Rows.Add(1, "Forced open");
+            data.Tables["Event"].Rows.Add(2, "Held open");
+            data.Tables["Event"].Rows.Add(1, "Closed");
+            var descriptor = new DataDescriptor("Door", null, null, schema, "Door");
+            descriptor.SelectTable("Event");
+
+            using (var report = (ActiveReportsGenerator)new ActiveReportsFactory().CreateReportGenerator())
+            {
+                report.CreateSubreportStructure(descriptor);
+                report.AddField(SectionArea.Detail, null, schema.Tables["Door"].Columns["Name"], new PointF(0, 0), null);
+                IReportGenerator events = report.GetSubreport("Event");
+                events.AddField(SectionArea.Detail, null, schema.Tables["Event"].Columns["Text"], new PointF(0.5f, 0), null);
+                report.AddSubReportControl(SectionArea.Detail, null, new PointF(0, 0.3f), events.LayoutIdentification);
+                report.SetDataSource(new DataSource(descriptor, data));
+
+                report.Run();
+
+                var stream = new MemoryStream();
+                new ActiveReportTxtExporter().ExportResult(report.ReportDocument, stream);
+                Assert.Equal("Lobby\r\nForced open\r\nClosed\r\nLab\r\nHeld open\r\n", Encoding.UTF8.GetString(stream.ToArray()));
+            }
+        }
     }
 }
