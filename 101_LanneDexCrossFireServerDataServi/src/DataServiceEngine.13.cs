@@ -1,4 +1,5 @@
 using System;
+using GetCollectionOptions = LanneDex.CrossFire.Common.Core.CollectionOptions;
 using System.Collections;
 using System.Collections.Specialized;
 using System.Collections.Generic;

@@ -216,7 +216,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             }
             catch (DbException ex)
             {
-                throw this.DatabaseExceptionOccured(typeof(CoreUdfFieldDef), ex, null);
+                throw DatabaseExceptionOccured(typeof(CoreUdfFieldDef), ex, null);
             }
             catch (Exception ex)
             {
@@ -304,7 +304,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             }
             catch (DbException ex)
             {
-                throw this.DatabaseExceptionOccured(typeof(CoreUdfFieldDef), ex, null);
+                throw DatabaseExceptionOccured(typeof(CoreUdfFieldDef), ex, null);
             }
             catch (Exception ex)
             {
@@ -432,7 +432,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             }
             catch (DbException ex)
             {
-                throw this.DatabaseExceptionOccured(typeof(CoreUdfFieldDef), ex, null);
+                throw DatabaseExceptionOccured(typeof(CoreUdfFieldDef), ex, null);
             }
             catch (Exception ex)
             {

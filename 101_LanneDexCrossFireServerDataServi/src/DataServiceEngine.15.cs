@@ -589,6 +589,55 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         #endregion
 
         /// <summary>
+        /// The class info of every persistent type met so far, in the order they were registered.
+        /// </summary>
+        internal IEnumerable<ClassInfoHolder> ClassInfoMap
+        {
+            get { return _classInfoManager.ClassInfoList; }
+        }
+
+        /// <summary>
+        /// The class info of a persistent type, built on first use: the type's PersistentClass and
+        /// PersistentProperty attributes are parsed, the names are matched with the database's casing
+        /// and the grammar's SQL statements are built. Null for a type that is not persistent.
+        /// </summary>
+        internal ClassInfoHolder GetClassInfo(Type type)
+        {
+            if (type == null)
+            {
+                return null;
+            }
+            lock (_classInfoAccessLock)
+            {
+                ClassInfoHolder cih = _classInfoManager[type];
+                if (cih != null)
+                {
+                    return cih;
+                }
+                cih = new ClassInfoHolder(type);
+                if (cih.InvalidClassInfo)
+                {
+                    return null;
+                }
+                // registered before parsing, so that base and derived types met while parsing find it
+                _classInfoManager.AddClassInfo(type, cih, false);
+                try
+                {
+                    cih.ValidateType();
+                    cih.ParseObject();
+                    cih.fixTableNames();
+                    cih.BuildORMDataStructures();
+                }
+                catch
+                {
+                    _classInfoManager.RemoveClassInfo(type);
+                    throw;
+                }
+                return cih;
+            }
+        }
+
+        /// <summary>
         /// Registry of class info keyed by Type. Each entry gets an ascending insertion index, and
         /// the index survives a replacement, so Types and ClassInfoList return entries in
         /// first-registration order. The shown code takes no locks.

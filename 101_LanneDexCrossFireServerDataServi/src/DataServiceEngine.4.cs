@@ -222,7 +222,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                             // info when it can be resolved, falling back to the requested type's.
                             // If the lookup throws, the exception is swallowed and the fallback is
                             // used.
-                            if (this.HasVerb(typeof(DenyRead).FullName, pso.DataObject.PermissionKeys, classInfoHolder))
+                            if (HasVerb(typeof(DenyRead).FullName, pso.DataObject.PermissionKeys, classInfoHolder))
                             {
                                 // when permission failures are set to return null, return null instead of throwing
                                 bool? readPermission = ThreadData.GetValue("PermissionReturnsNull") as bool?;
@@ -300,7 +300,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         Trace.WriteLine(message);
                     }
 
-                    ServerResult serverResult = this.CallRemoteProxyMethod(
+                    ServerResult serverResult = CallRemoteProxyMethod(
                         cih.RemoteProxyMethod,
                         new List<CoreDSO> { new CoreDSO(dso) },
                         new string[] { },
@@ -499,7 +499,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                 if (cIH.RemoteProxyMethod == null || remoteProxyOption == RemoteProxyOption.SkipOut)
                 {
-                    if (this.HasVerb(typeof(DenyRead).FullName, dso.PermissionKeys, cIH))
+                    if (HasVerb(typeof(DenyRead).FullName, dso.PermissionKeys, cIH))
                     {
                         // when permission failures are set to return null, signal that instead of throwing
                         bool? readPermission = ThreadData.GetValue("PermissionReturnsNull") as bool?;

@@ -328,7 +328,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 {
                     // DatabaseExceptionOccured wraps the provider error so that the grammar can
                     // decide whether it is retryable, for example a deadlock.
-                    var dsEx = this.DatabaseExceptionOccured(cih.ObjectType, ex, null);
+                    var dsEx = DatabaseExceptionOccured(cih.ObjectType, ex, null);
 
                     if (cih.ProviderGrammar.ShouldRetryOnException(dsEx))
                     {

@@ -498,6 +498,205 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
             return minDSO;
         }
-    }
+            #region Database health, permissions, remote proxies and collections
+
+        // Set while the database last answered with a failure; cleared by the next success.
+        private static volatile bool _databaseFailing;
+
+        /// <summary>
+        /// Records that the database answered; a failure reported earlier is over.
+        /// </summary>
+        internal void DatabaseSuccess()
+        {
+            if (_databaseFailing)
+            {
+                _databaseFailing = false;
+                if (DataServiceEngineTrace.TraceWarning)
+                {
+                    Trace.WriteLine("DataServiceEngine: the database is answering again.");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Records that the database could not be reached or failed a command.
+        /// </summary>
+        internal void DatabaseFailure(string message)
+        {
+            _databaseFailing = true;
+            if (DataServiceEngineTrace.TraceError)
+            {
+                Trace.WriteLine(string.Format(CultureInfo.CurrentCulture, "DataServiceEngine: database failure: {0}", message));
+            }
+        }
+
+        /// <summary>
+        /// Turns a provider exception met while reading or writing objects of a type into the exception
+        /// the engine throws, through the grammar of the type's store, and records the failure.
+        /// </summary>
+        internal static DataServiceException DatabaseExceptionOccured(Type type, System.Data.Common.DbException exception, DataServiceObject dso = null)
+        {
+            Instance.DatabaseFailure(exception.Message);
+            ClassInfoHolder cih = type == null ? null : Instance.GetClassInfo(type);
+            return cih != null
+                ? cih.ProviderGrammar.FormatDatabaseException(exception, dso)
+                : new DataServiceException("DATA_SERVICE_EXCEPTION", exception, exception.Message);
+        }
+
+        internal static DataServiceException DatabaseExceptionOccured(string typeFullName, System.Data.Common.DbException exception, DataServiceObject dso)
+        {
+            return DatabaseExceptionOccured(string.IsNullOrEmpty(typeFullName) ? null : TypeManager.Instance[typeFullName], exception, dso);
+        }
+
+        /// <summary>
+        /// True when the current principal holds the verb for any of the permission keys (a partition, or
+        /// an object by its GUID). Unpermissioned types and a disabled authorization provider hold no verb.
+        /// </summary>
+        internal static bool HasVerb(string verb, ObjectKey[] permissionKeys, ClassInfoHolder classInfo = null)
+        {
+            if (permissionKeys == null || permissionKeys.Length == 0 || (classInfo != null && !classInfo.TypeIsPermissioned))
+            {
+                return false;
+            }
+            var provider = EnterpriseAuthorizationService.CurrentProvider;
+            if (provider == null || !provider.Enabled)
+            {
+                return false;
+            }
+            string principal = CurrentPrincipal;
+            foreach (ObjectKey key in permissionKeys.Where(k => k != null && k.Values != null && k.Values.Length == 1))
+            {
+                object value = key.Values[0];
+                bool granted = value is Guid
+                    ? provider.HasVerbForInstance(principal, verb, key.TypeFullName, (Guid)value)
+                    : value is int && provider.HasVerbForType(principal, verb, classInfo != null ? classInfo.ObjectType.FullName : key.TypeFullName, (int)value);
+                if (granted)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Calls a type's remote proxy method (see RemoteProxyHelper) for the objects and properties given.
+        /// </summary>
+        internal static ServerResult CallRemoteProxyMethod(System.Reflection.MethodInfo remoteProxyMethod, List<CoreDSO> objects, string[] properties, RemoteProxyOption remoteProxyOption)
+        {
+            try
+            {
+                bool forceRefresh = (remoteProxyOption & RemoteProxyOption.ForceRefresh) == RemoteProxyOption.ForceRefresh;
+                return (ServerResult)remoteProxyMethod.Invoke(null, new object[] { objects, new List<string>(properties ?? new string[0]), forceRefresh });
+            }
+            catch (System.Reflection.TargetInvocationException e)
+            {
+                return new ServerResult(e.InnerException ?? e);
+            }
+        }
+
+        /// <summary>
+        /// Fills the cache-enabled properties of a row: each is read from an object of the row's type
+        /// holding the row's values of the properties it depends on.
+        /// </summary>
+        internal void PopulatePropertyCacheEnabled(Dictionary<string, string[]> cachedProperties, DataRow row, ObjectKey key, LocalizationInfo localizationInfo)
+        {
+            if (cachedProperties == null || cachedProperties.Count == 0)
+            {
+                return;
+            }
+            Type type = TypeManager.Instance[row.Table.TableName];
+            DataServiceObject dso = type == null ? null : Create(type.FullName) as DataServiceObject;
+            if (dso == null)
+            {
+                return;
+            }
+            foreach (var cached in cachedProperties)
+            {
+                if (!row.Table.Columns.Contains(cached.Key))
+                {
+                    continue;
+                }
+                foreach (string dependency in cached.Value.Where(d => row.Table.Columns.Contains(d)))
+                {
+                    dso.Property[dependency] = row[dependency] == DBNull.Value ? null : row[dependency];
+                }
+                var property = type.GetProperty(cached.Key);
+                object value = property == null ? null : property.GetValue(dso, null);
+                DataColumn column = row.Table.Columns[cached.Key];
+                bool readOnly = column.ReadOnly;
+                column.ReadOnly = false;
+                row[column] = value == null ? DBNull.Value : (value.GetType().IsEnum && column.DataType != value.GetType() ? Convert.ChangeType(value, Enum.GetUnderlyingType(value.GetType()), CultureInfo.InvariantCulture) : value);
+                column.ReadOnly = readOnly;
+            }
+        }
+
+        /// <summary>
+        /// The column names of a sort expression such as "Name DESC, [ObjectID]".
+        /// </summary>
+        private static List<string> ParseSortColumns(string sort)
+        {
+            var columns = new List<string>();
+            if (string.IsNullOrEmpty(sort))
+            {
+                return columns;
+            }
+            foreach (string part in sort.Split(','))
+            {
+                string column = part.Trim();
+                int space = column.IndexOf(' ');
+                if (space > 0)
+                {
+                    string direction = column.Substring(space + 1).Trim();
+                    if (!direction.Equals("ASC", StringComparison.OrdinalIgnoreCase) && !direction.Equals("DESC", StringComparison.OrdinalIgnoreCase))
+                    {
+                        throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Invalid sort direction in '{0}'.", sort));
+                    }
+                    column = column.Substring(0, space);
+                }
+                column = column.Trim('[', ']');
+                if (column.Length == 0)
+                {
+                    throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Empty sort column in '{0}'.", sort));
+                }
+                columns.Add(column);
+            }
+            return columns;
+        }
+
+        /// <summary>
+        /// Reads the rows the criteria select into a collection: lookups filled, values converted as the
+        /// caller asked, and rows checked against the caller's read permissions.
+        /// </summary>
+        private DataServiceCollection BuildDataServiceCollection(CollectionCriteria criteria, CollectionTypeToBuild collectionType, Dictionary<Type, Type> dataConversions, LocalizationInfo localizationInfo, ComplexCollectionManager ccm, JoinInfo joinInfo, IDataServiceCollection opPartitions)
+        {
+            Type itemType = TypeManager.Instance[criteria.TypeFullName];
+            DataTable dataTable = BuildDataTable(ref criteria, ccm, joinInfo);
+            if (itemType == null || dataTable == null)
+            {
+                return null;
+            }
+            CollectionOptions options = criteria.CollectionOptions;
+            string[] properties = criteria.Properties;
+            if ((options & CollectionOptions.PopulateLookupFields) == CollectionOptions.PopulateLookupFields)
+            {
+                FillLookupColumns(itemType, ref dataTable, properties, localizationInfo,
+                    (options & CollectionOptions.InvariantFormatting) == CollectionOptions.InvariantFormatting, opPartitions, ccm);
+            }
+            bool translateEnumValues = (options & CollectionOptions.TranslateEnumValues) == CollectionOptions.TranslateEnumValues;
+            if ((dataConversions != null && dataConversions.Count > 0) || translateEnumValues)
+            {
+                ConvertCollectionData(ref dataTable, dataConversions ?? new Dictionary<Type, Type>(),
+                    properties == null ? null : new List<string>(properties), translateEnumValues, localizationInfo);
+            }
+            var collection = new DataServiceCollection(itemType) { DataTable = dataTable };
+            if (collectionType == CollectionTypeToBuild.DataServiceCollection)
+            {
+                PopulateDataByPermission(ref collection, criteria, localizationInfo);
+            }
+            return collection;
+        }
+
+        #endregion
+}
 	#endregion
 }

@@ -221,6 +221,12 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             /// Upload for current period was skipped because it would result in duplicates on server with current scop.
             /// </summary>
             UploadDupScopeSkipped = 0x20,
+            DownloadDone = 0x40,
+            UploadDone = 0x80,
+            DownloadError = 0x100,
+            UploadError = 0x200,
+            DownloadDownTypeSkippedOpposingDirection = 0x400,
+            UploadUpTypeSkippedOpposingDirection = 0x800,
         }
 
         /// <summary>

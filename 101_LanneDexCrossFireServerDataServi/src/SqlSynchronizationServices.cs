@@ -73,6 +73,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         private static string _syncBatchDirectory;
         private static ErrorLogger _errorLogger;
 
+        /// <summary>Description of the scope being provisioned, and the provisioning built from it.</summary>
+        private DbSyncScopeDescription ScopeDescription { get; set; }
+
+        private SqlSyncScopeProvisioning ScopeProvisioning { get; set; }
+
         /// <summary>
         /// Handler for the sync provider's apply-change-failed event. It always counts the conflict
         /// first, then tries to settle it automatically. Whatever it cannot settle goes to

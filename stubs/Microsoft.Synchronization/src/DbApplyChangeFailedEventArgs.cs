@@ -1,5 +1,6 @@
 // Stand-in for Microsoft Sync Framework (Microsoft.Synchronization.Data.DbApplyChangeFailedEventArgs): not served by any registry.
 using System;
+using System.Data;
 
 namespace Microsoft.Synchronization.Data
 {
@@ -7,7 +8,14 @@ namespace Microsoft.Synchronization.Data
     public class DbApplyChangeFailedEventArgs : EventArgs
     {
         public DbApplyChangeFailedEventArgs(DbSyncConflict conflict, DbSyncContext context, Exception error)
+            : this(conflict, context, error, null, null)
         {
+        }
+
+        public DbApplyChangeFailedEventArgs(DbSyncConflict conflict, DbSyncContext context, Exception error, IDbConnection connection, IDbTransaction transaction)
+        {
+            Connection = connection;
+            Transaction = transaction;
             Conflict = conflict;
             Context = context;
             Error = error;
@@ -21,5 +29,11 @@ namespace Microsoft.Synchronization.Data
         public Exception Error { get; private set; }
 
         public ApplyAction Action { get; set; }
+
+        /// <summary>The connection the provider applies the changes on.</summary>
+        public IDbConnection Connection { get; private set; }
+
+        /// <summary>The transaction the changes are applied in.</summary>
+        public IDbTransaction Transaction { get; private set; }
     }
 }

@@ -68,7 +68,7 @@ namespace Microsoft.Synchronization.Data.SqlServer
             }
             if (description.Columns.Count == 0)
             {
-                throw new DbSyncException(string.Format("Table {0} was not found or has none of the requested columns.", tableName));
+                throw new DbSchemaException(string.Format("Table {0} was not found or has none of the requested columns.", tableName));
             }
             return description;
         }

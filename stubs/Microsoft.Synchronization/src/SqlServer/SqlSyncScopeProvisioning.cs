@@ -91,7 +91,7 @@ namespace Microsoft.Synchronization.Data.SqlServer
             var keys = table.Description.PkColumns.ToList();
             if (keys.Count == 0)
             {
-                throw new DbSyncException(string.Format("Table {0} has no primary key and cannot be tracked.", table.UnquotedLocalName));
+                throw new DbProvisioningException(string.Format("Table {0} has no primary key and cannot be tracked.", table.UnquotedLocalName));
             }
             var tracking = SqlSyncStore.TrackingTable(ObjectSchema, table.ObjectPrefix, table.UnquotedLocalName);
             var keyList = string.Join(", ", keys.Select(k => SqlSyncStore.Quote(k.Name)));

@@ -34,7 +34,7 @@ namespace Microsoft.Synchronization.Data.SqlServer
             var column = Description.Columns[columnName];
             if (column == null)
             {
-                throw new DbSyncException(string.Format("Column {0} is not part of table {1}.", columnName, UnquotedLocalName));
+                throw new DbProvisioningException(string.Format("Column {0} is not part of table {1}.", columnName, UnquotedLocalName));
             }
             if (!FilterColumns.Contains(column))
             {
