@@ -19,6 +19,9 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions {
 		Primary,
 
 		[EnumMember]
-		Secondary
+		Secondary,
+
+		[EnumMember]
+		NoPartition
 	}
 }
