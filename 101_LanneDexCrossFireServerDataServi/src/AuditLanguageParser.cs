@@ -128,7 +128,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         criteria.PossibleTypes.Add(addtionalType);
                         //Add a criteria to CoreAudit so that its relationship to the other object is included in the query.
                         //The second secondary object is actually the primary object.
-                        criteria.ForeignKeyCriteria.Add(new CollectionCriteria(addtionalType));
+                        criteria.ForeignKeyCriteria.Add(new CollectionCriteria(addtionalType, null));
                         //Create new foreign key relationship between the audit log and its second object id.
                         ForeignKey secondaryObjectKey = new ForeignKey();
                         secondaryObjectKey.LocalType = addtionalType;
@@ -144,7 +144,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         criteria.ForeignKeyList.Add(secondaryObjectKey);
                         //Add a criteria to CoreAudit so that its relationship to the other object is included in the query.
                         //The primary object is actually the secondary object.
-                        criteria.ForeignKeyCriteria.Add(new CollectionCriteria(addtionalType));
+                        criteria.ForeignKeyCriteria.Add(new CollectionCriteria(addtionalType, null));
                         //Create new foreign key relationship between the audit log and its first object id.
                         ForeignKey primaryObjectKey = new ForeignKey();
                         primaryObjectKey.LocalType = addtionalType;

@@ -46,7 +46,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         try
                         {
                             // Find the UDF support type
-                            CoreUdfSupportedType sType = DataServiceEngine.FindSupportedType(id);
+                            CoreUdfSupportedType sType = DataServiceEngine.Instance.FindSupportedType(id);
 
                             // Find support type
                             Type sClassType = TypeManager.Instance[sType.RelatedObjectType];
@@ -341,7 +341,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     // a name while the loop is running.
                     foreach (var fullName in _reprovisionClasses)
                     {
-                        ClassInfoHolder cih = GetClassInfo(DataServiceEngine.FindUDFType(
+                        ClassInfoHolder cih = GetClassInfo(DataServiceEngine.Instance.FindUDFType(
                             fullName));
                         // Names whose class info can no longer be resolved are skipped. They are
                         // still cleared below, so they are never retried.
@@ -495,7 +495,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 {
                     // Unauthorized 
                     System.Threading.Thread.CurrentPrincipal = new GenericPrincipal(WindowsIdentity.GetCurrent(), null);
-                    DataServiceCollection col = DataServiceEngine.FindCollection(typeof(CoreUdfSupportedType).FullName, null);
+                    DataServiceCollection col = DataServiceEngine.Instance.FindCollection(typeof(CoreUdfSupportedType).FullName, null);
                     ObservableDSOCollection ocol = CorePersistenceEngine.ConvertDataServiceCollectionToObservableDSOCollection(col);
                     foreach (CoreDSO tdso in ocol)
                     {

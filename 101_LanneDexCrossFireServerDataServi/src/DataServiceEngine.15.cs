@@ -265,7 +265,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                     toremove.DatabaseFieldName = ColumnName;
                                     // Fake deleted for it to issue sync operations.
                                     UDFObjectDeleted(toremove,
-                                        new ObjectDeletedEventArgs(null, null, udfMagicGuid, null) { });
+                                        new ObjectDeletedEventArgs(null, null, udfMagicGuid, null, null) { });
                                 }
                             }
                             foreach (CoreUdfFieldDef field in udfTableColumns.Values)
@@ -289,7 +289,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                     {
                                         System.Diagnostics.Trace.WriteLine(string.Format("schema column '{0}' in table '{1}' type has changed. will be dropped an re-added", ColumnName, support._extendedTableCIH.ProviderGrammar.TableAlias));
 
-                                        UDFObjectDeleted(field, new ObjectDeletedEventArgs(null, null, udfMagicGuid, null) { });
+                                        UDFObjectDeleted(field, new ObjectDeletedEventArgs(null, null, udfMagicGuid, null, null) { });
                                         UDFObjectCreated(field, new ObjectCreatedEventArgs(null, udfMagicGuid, null) { });
                                     }
                                     else if (typeName == "nvarchar")
@@ -312,14 +312,14 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                             ObjectChangedEventArgs ocea = new ObjectChangedEventArgs(
                                                 udfMagicGuid,
                                                 null,
-                                                new PropertyChangedEventArgs("MaxLength", colMaxLength, newMaxLength));
+                                                new[] { new PropertyChangedEventArgs("MaxLength", colMaxLength, newMaxLength) });
                                             UDFObjectChanged(field,
                                                 ocea);
                                         }
                                         else if (colMaxLength > newMaxLength)
                                         {
                                             System.Diagnostics.Trace.WriteLine(string.Format("schema column '{0}' in table '{1}' length too long. will be dropped and re-added", ColumnName, support._extendedTableCIH.ProviderGrammar.TableAlias));
-                                            UDFObjectDeleted(field, new ObjectDeletedEventArgs(null, null, udfMagicGuid, null) { });
+                                            UDFObjectDeleted(field, new ObjectDeletedEventArgs(null, null, udfMagicGuid, null, null) { });
                                             UDFObjectCreated(field, new ObjectCreatedEventArgs(null, udfMagicGuid, null) { });
                                         }
                                     }

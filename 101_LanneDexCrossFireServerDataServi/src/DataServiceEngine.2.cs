@@ -275,7 +275,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             }
 
             // adjust Type to current SDK version support using internal CDEV class
-            typeName = DataServiceEngine.DerivedSDKTypeConversion(typeName);
+            typeName = DataServiceEngine.Instance.DerivedSDKTypeConversion(typeName);
 
             Type classType = TypeManager.Instance[typeName];
             if (classType == null)

@@ -357,7 +357,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         /// <param name="typeOfCollectionMembersName">Type of collection.</param>
         /// <param name="whereClause">Where clause, without the WHERE literal.</param>
         /// <param name="args">Array of arguments.</param>
-        public DataServiceCollection FindCollection(string typeOfCollectionMembersName, string whereClause, object[] args)
+        public DataServiceCollection FindCollection(string typeOfCollectionMembersName, string whereClause, params object[] args)
         {
             return FindCollection(typeOfCollectionMembersName, whereClause, args, null, CollectionOptions.None, null, new LocalizationInfo(CultureInfo.CurrentCulture, TimeZone.CurrentTimeZone));
         }
@@ -727,7 +727,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 if (DataServiceEngineTrace.TraceError)
                 {
                     // Failures about OperatorOne's own key are not traced.
-                    if (DataServiceEngine.OperatorOne != null && ok != null && !((DataServiceObject)DataServiceEngine.OperatorOne).ObjectKey.Equals(ok))
+                    if (DataServiceEngine.Instance.OperatorOne != null && ok != null && !((DataServiceObject)DataServiceEngine.Instance.OperatorOne).ObjectKey.Equals(ok))
                     {
                         StringBuilder message = new StringBuilder("\n\nDataServiceEngine.DBOjectExists Error:");
                         message.Append('\n').Append(ok.ToString()).Append("\nException Message: ").Append(de.Message);

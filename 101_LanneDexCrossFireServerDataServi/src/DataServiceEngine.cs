@@ -521,12 +521,12 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         /// <summary>
         /// Records that the database could not be reached or failed a command.
         /// </summary>
-        internal void DatabaseFailure(string message)
+        internal void DatabaseFailure(Exception failure)
         {
             _databaseFailing = true;
             if (DataServiceEngineTrace.TraceError)
             {
-                Trace.WriteLine(string.Format(CultureInfo.CurrentCulture, "DataServiceEngine: database failure: {0}", message));
+                Trace.WriteLine(string.Format(CultureInfo.CurrentCulture, "DataServiceEngine: database failure: {0}", failure.Message));
             }
         }
 
@@ -536,7 +536,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         /// </summary>
         internal static DataServiceException DatabaseExceptionOccured(Type type, System.Data.Common.DbException exception, DataServiceObject dso = null)
         {
-            Instance.DatabaseFailure(exception.Message);
+            Instance.DatabaseFailure(exception);
             ClassInfoHolder cih = type == null ? null : Instance.GetClassInfo(type);
             return cih != null
                 ? cih.ProviderGrammar.FormatDatabaseException(exception, dso)
@@ -694,6 +694,117 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 PopulateDataByPermission(ref collection, criteria, localizationInfo);
             }
             return collection;
+        }
+
+
+        /// <summary>
+        /// Runs a stored procedure on the store of its grammar type (or on the provider and connection
+        /// given), in the named database when one is given; the rows it returns become its DataReturn,
+        /// holding the ReaderProperties columns, or all of them. A deadlock victim is run once more when
+        /// retry is set. Failures are traced and returned unless the procedure asks for them to be thrown.
+        /// </summary>
+        private ServerResult ExecuteStoredProcedure(CFStoredProcedure storedProcedure, string providerName, string connectionString, string databaseName, bool retry)
+        {
+            ProviderGrammar grammar = null;
+            if (string.IsNullOrEmpty(providerName) || string.IsNullOrEmpty(connectionString) || !string.IsNullOrEmpty(databaseName))
+            {
+                ClassInfoHolder cih = GetClassInfo(storedProcedure.GrammarType);
+                grammar = cih.ProviderGrammar;
+                if (string.IsNullOrEmpty(providerName) || string.IsNullOrEmpty(connectionString))
+                {
+                    providerName = cih.ProviderName;
+                    connectionString = cih.ConnectionString;
+                }
+            }
+            System.Data.Common.DbProviderFactory factory = System.Data.Common.DbProviderFactories.GetFactory(providerName);
+            System.Data.Common.DbConnection connection = storedProcedure.reuseConnection ? storedProcedure.DbConn : null;
+            bool ownsConnection = connection == null;
+            try
+            {
+                if (connection == null)
+                {
+                    connection = factory.CreateConnection();
+                    connection.ConnectionString = connectionString;
+                }
+                if (connection.State != ConnectionState.Open)
+                {
+                    connection.Open();
+                }
+                if (storedProcedure.reuseConnection)
+                {
+                    storedProcedure.DbConn = connection;
+                    ownsConnection = false;
+                }
+                using (System.Data.Common.DbCommand command = connection.CreateCommand())
+                {
+                    command.CommandType = CommandType.StoredProcedure;
+                    command.CommandText = string.IsNullOrEmpty(databaseName) || grammar == null
+                        ? storedProcedure.StoredProcedureName
+                        : grammar.ConvertCommandTextToUseDifferentDatabase(storedProcedure.StoredProcedureName, databaseName);
+                    if (storedProcedure.TransactionTimeout != int.MinValue)
+                    {
+                        command.CommandTimeout = storedProcedure.TransactionTimeout;
+                    }
+                    if (storedProcedure.StoredProcParameters != null)
+                    {
+                        command.Parameters.AddRange(storedProcedure.StoredProcParameters);
+                    }
+                    try
+                    {
+                        var rows = new ObservableDSOCollection();
+                        using (System.Data.Common.DbDataReader reader = command.ExecuteReader())
+                        {
+                            List<string> columns = storedProcedure.ReaderProperties;
+                            while (reader.Read())
+                            {
+                                var row = new CoreDSO();
+                                for (int i = 0; i < reader.FieldCount; i++)
+                                {
+                                    string name = reader.GetName(i);
+                                    if (columns == null || columns.Count == 0 || columns.Contains(name, StringComparer.OrdinalIgnoreCase))
+                                    {
+                                        row[name] = reader.IsDBNull(i) ? null : reader.GetValue(i);
+                                    }
+                                }
+                                rows.Add(row);
+                            }
+                            storedProcedure.TotalRows = reader.RecordsAffected > 0 ? reader.RecordsAffected : rows.Count;
+                        }
+                        storedProcedure.DataReturn = rows;
+                    }
+                    finally
+                    {
+                        // the parameters stay the procedure's own, free to be added to another command
+                        command.Parameters.Clear();
+                    }
+                }
+                DatabaseSuccess();
+                return new ServerResult(storedProcedure);
+            }
+            catch (System.Data.Common.DbException e)
+            {
+                DataServiceException formatted = grammar != null
+                    ? grammar.FormatDatabaseException(e, null)
+                    : new DataServiceException("DATA_SERVICE_EXCEPTION", e, e.Message);
+                if (retry && grammar != null && grammar.ShouldRetryOnException(formatted))
+                {
+                    return ExecuteStoredProcedure(storedProcedure, providerName, connectionString, databaseName, false);
+                }
+                DatabaseFailure(formatted);
+                if (!storedProcedure.HandleExceptions)
+                {
+                    throw formatted;
+                }
+                Trace.WriteLine(string.Format(CultureInfo.CurrentCulture, "Stored procedure {0} failed: {1}", storedProcedure.StoredProcedureName, e.Message));
+                return new ServerResult(formatted);
+            }
+            finally
+            {
+                if (ownsConnection && connection != null)
+                {
+                    connection.Dispose();
+                }
+            }
         }
 
         #endregion

@@ -47,7 +47,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     }
                     long reserved;
                     var hasReservation = _reservations.TryGetValue(key, out reserved);
-                    if (value.cacheID >= 0 && !(hasReservation && reserved == value.cacheID))
+                    if (value.cacheID > 0 && !(hasReservation && reserved == value.cacheID))
                     {
                         // a change to the key came between the reservation and this load
                         return;
@@ -58,9 +58,31 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             }
         }
 
-        /// <summary>The cached object; inside a transaction the database is read instead, to see its own changes.</summary>
+        /// <summary>
+        /// The cached object; inside a transaction the database is read instead, to see its own changes.
+        /// An object stored inside a transaction is kept once the transaction commits.
+        /// </summary>
         public DataServiceObject this[ObjectKey key, Transaction transaction]
         {
+            set
+            {
+                if (transaction == null)
+                {
+                    this[key] = value;
+                    return;
+                }
+                lock (_sync)
+                {
+                    Remove(key);
+                }
+                transaction.TransactionCompleted += (sender, e) =>
+                {
+                    if (e.Transaction.TransactionInformation.Status == TransactionStatus.Committed)
+                    {
+                        this[key] = value;
+                    }
+                };
+            }
             get
             {
                 if (key == null || transaction != null)

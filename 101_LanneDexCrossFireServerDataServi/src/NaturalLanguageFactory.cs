@@ -98,7 +98,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     //it failed to find a natural language created specifically for this language
                     //so we're going to manually create one
 
-                    ResourceManager rm = LanneDex.CrossFire.Common.Core.CoreUtilities.GetResourceManager(typeof(IDataServiceObject)).FirstOrDefault();
+                    ResourceManager rm = LanneDex.CrossFire.Common.Core.CoreUtilities.GetResourceManager(typeof(IDataServiceObject));
                     if (rm != null)
                     {
                         // tryParents is false, so only resources for this exact culture count.

@@ -78,7 +78,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
         }
 		
 		// Constructors
-        internal PersistenceServiceObject(IDataServiceObject dataServiceObject, TransactionManager transactionManager) {
+        internal PersistenceServiceObject(IDataServiceObject dataServiceObject, TransactionManager transactionManager = null) {
 			if(dataServiceObject == null) {
 				throw new DataServiceException("DATA_SERVICE_EXCEPTION", 
                     new ArgumentException("DataServiceObject is null.", "dataServiceObject"));
@@ -630,7 +630,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 		}
 
         //$FIX (CSBI-827) 
-        internal ServerResult Save(IDataServiceObject currentOperator, bool isMoveToGlobal) {
+        internal ServerResult Save(IDataServiceObject currentOperator, bool isMoveToGlobal = false) {
 
 			if(PersistenceTraceSwitch.TraceVerbose) {
 				Trace.WriteLine(

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 
 using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.DataServiceLayer;
 
 namespace LanneDex.CrossFire.Server.DataServiceLayer
 {

@@ -79,7 +79,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 using (SynchronizationServices.WaitForMaster())
                 {
                     SyncStatus syncStatus = SyncStatus.Unknown;
-                    using (SynchronizationSemaphore semaphoreLock = SynchronizationSemaphore.Lock())
+                    using (var semaphoreLock = SynchronizationSemaphore.Lock())
                     {
                         if (!queueItem.SkipSynchronization)
                         {

@@ -73,6 +73,12 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         private static string _syncBatchDirectory;
         private static ErrorLogger _errorLogger;
 
+        /// <summary>Writes synchronization errors to the event log; made on first use.</summary>
+        private static ErrorLogger ErrorLogger
+        {
+            get { return _errorLogger ?? (_errorLogger = new ErrorLogger()); }
+        }
+
         /// <summary>Description of the scope being provisioned, and the provisioning built from it.</summary>
         private DbSyncScopeDescription ScopeDescription { get; set; }
 
