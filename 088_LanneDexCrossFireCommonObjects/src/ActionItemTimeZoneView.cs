@@ -22,10 +22,10 @@ namespace LanneDex.CrossFire.Common.Objects
     [ClassDescription(typeof(ActionItemTimeZoneView), "ActionItemTimeZoneViewDescription"), UserSelectable(UserSelectableParams.Searchable)]
     [DataContract(Namespace = "LanneDex.CrossFire.Common.Objects"), LookUpID("ActionSourceType",
             "SourceType", false, IsImportable = false, IsExportable = false)]
-    [LookUpID("SourceObjectKey", "SourceID", "SourceType", "ObjectID", "Name", false)]
+    [LookUpID("SourceObjectKey", "SourceID", "SourceType", "ObjectID", "Name", false, null)]
     [LookUpID("ActionTargetType",
             "TargetType", false, IsImportable = false, IsExportable = false)]
-    [LookUpID("TargetObjectKey", "TargetID", "TargetType", "ObjectID", "Name", false)]
+    [LookUpID("TargetObjectKey", "TargetID", "TargetType", "ObjectID", "Name", false, null)]
     [LookUpID(typeof(Operator), "OperatorKey", "OperatorID", "ObjectID", "Name", IsImportable = false)]
     [LookUpID(typeof(TimeZone), "TimeZoneKey", "TimeZoneID", "ObjectID", "Name")]
     [LookUpID(typeof(TimeZone), "TargetTimeZoneKey", "TargetTimeZoneID", "ObjectID", "Name")]

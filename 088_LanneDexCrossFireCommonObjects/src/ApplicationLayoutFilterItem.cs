@@ -25,7 +25,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [LookUpID(typeof(Partition), "FilteringPartitionKey", "FilteringPartitionID", "ObjectID", "Name")]
     [LookUpID(typeof(Group), "FilteringPartitionGroupKey", "FilteringPartitionGroupID", "ObjectID", "Name")]
     [LookUpID("FilterItemType", "FilterItemTypeName", false, IsImportable = false, IsExportable = false)]
-    [LookUpID("FilterItemKey", "FilterItemID", "FilterItemTypeName", "ObjectID", "Name", false, "LanneDex.CrossFire.Common.Objects.Partition", "LanneDex.CrossFire.Common.Objects.Group")]
+    [LookUpID("FilterItemKey", "FilterItemID", "FilterItemTypeName", "ObjectID", "Name", false, new[] { "LanneDex.CrossFire.Common.Objects.Partition", "LanneDex.CrossFire.Common.Objects.Group" })]
     [UserSelectable(UserSelectableParams.Allowed)]
     [DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
     [PredefinedIdImportHelper]

@@ -18,7 +18,7 @@ namespace LanneDex.CrossFire.Common.Objects
 {
 	[UserSelectableAttribute(UserSelectableParams.CanSelect, MinimumSupportedVersion="2.01.0.0")]
 	[ConfigurableClassAttribute(LocalityType = ConfigurableClassLocalityType.SiteOnly, IsGroupable=false)]
-	[MaxPageSizeAttribute(200)]
+	[MaxPageSize(200)]
 	[Guid("0A72D3BB-8BA3-4b3c-98B0-487524F846D7")]
 	[PersistentClassAttribute("DocumentContents", false)]
 	[ClassDescription(typeof(DocumentContents), "DocumentContentsDescription")]

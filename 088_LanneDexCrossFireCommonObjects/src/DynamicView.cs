@@ -32,7 +32,6 @@ namespace LanneDex.CrossFire.Common.Objects
     using System.Xml;
 
     using ClientServerConnection = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection;
-    using ProxyApplicationServer = RouterUtilities.ProxyApplicationServer;
     using Microsoft.Synchronization.Data;
 
     /// <summary>
@@ -572,7 +571,7 @@ namespace LanneDex.CrossFire.Common.Objects
 							retVal = aDynView;
 							break;
 						}
-						else if (aDynView.PartitionID == ProxyApplicationServer.DefaultPartitionId)
+						else if (aDynView.PartitionID == RouterUtilities.ProxyApplicationServer.DefaultPartitionId)
 						{
 							retVal = aDynView;
 						}

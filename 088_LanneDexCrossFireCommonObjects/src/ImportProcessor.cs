@@ -18,8 +18,6 @@ using LanneDex.CrossFire.Common.Objects.Properties;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.ReportServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.QueryExpression;
-using LanneDex.CrossFire.Common.Shared.Utilities;
 using Utilities = LanneDex.CrossFire.Common.Shared.Utilities;
 using IImportContext = LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportContext;
 using ImportHelperPropertyAttribute = LanneDex.CrossFire.Common.DataServiceLayer.Import.ImportHelperPropertyAttribute;

@@ -24,7 +24,7 @@ namespace LanneDex.CrossFire.Common.Objects
 	[Guid("4a4d1dbc-3a71-4fe8-a6b8-75670977139e")]
 	[CLSCompliant(false)]
 	[LookUpID("TemplateTypeName", "TemplateType", false)]
-	[LookUpID("TemplateKey", "TemplateID", "TemplateType", "ObjectID", "Name", false)]
+	[LookUpID("TemplateKey", "TemplateID", "TemplateType", "ObjectID", "Name", false, null)]
 	[CascadeDelete("TemplateID", "TemplateType", false)]
 	[ClassDescription(typeof(ImportTemplatePair), "ImportTemplatePairDescription")]
 	public class ImportTemplatePair : DataServiceObject, IStreamServiceArgument, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, IImportTemplatePair, IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject

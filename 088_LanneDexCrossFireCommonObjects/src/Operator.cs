@@ -27,7 +27,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [Operator.OperatorPrivilegeImportHelper("PrivilegesAll", true)]
     [Operator.OperatorPrivilegeImportHelper("PrivilegesChanged", false)]
     [Operator.OperatorDisabledImportHelper()]
-    [ServiceRequestEnabledAttribute(AuthorizedCallers = CallerTypes.StationServer)]
+    [ServiceRequestEnabled(AuthorizedCallers = CallerTypes.StationServer)]
     [System.Runtime.InteropServices.GuidAttribute("d808e0b6-9329-4fe6-91cb-d19cc6a5e77c")]
     [PersistentClassAttribute("Operator", false)]
     [ClassDescription(typeof(Operator), "OperatorDescription")]
@@ -82,7 +82,7 @@ namespace LanneDex.CrossFire.Common.Objects
         private bool _operatorAppServerSystemAll;
         private IDictionary<int, ApplicationServer> _dictAppServerCache;
 
-        [ServiceRequestEnabledAttribute(AuthorizedCallers = CallerTypes.Client)]
+        [ServiceRequestEnabled(AuthorizedCallers = CallerTypes.Client)]
         static public IDataServiceCollection GetStaticListDefaultApplicationLayouts(int ix)
         {
             // The argument is ignored. This returns whatever FillStaticCache last loaded, which is

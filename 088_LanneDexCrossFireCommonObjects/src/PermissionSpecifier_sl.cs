@@ -19,7 +19,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [CLSCompliant(false)]
     [LookUpID("PermissionTargetType", "PersistentObjectType", false, IsImportable = false, IsExportable = false)]
     [LookUpID("ExceptionTargetType", "IsGroupOrExceptionObjectType", false, IsImportable = false, IsExportable = false)]
-    [LookUpID("ExceptionObjectKey", "ExceptionObjectID", "IsGroupOrExceptionObjectType", "ObjectID", "Name")]
+    [LookUpID("ExceptionObjectKey", "ExceptionObjectID", "IsGroupOrExceptionObjectType", "ObjectID", "Name", false, null)]
     [ObjectKeyTagProperties("ParentPrivilegeObjectID")]
     [PredefinedIdImportHelper()]
     [Guid("b7862442-b8e6-483d-84ce-5dda2a1b42a1")]

@@ -23,7 +23,7 @@ namespace LanneDex.CrossFire.Common.Objects
     ClassDescription(typeof(Query), "QueryDescription"),
     PersistentClass("Query", false),
     Guid("70c94ee8-4a3e-4fb5-8a74-cf52b39a2fa4"),
-    LookUpID("QueryTargetTypeObject", "QueryTargetType"),
+    LookUpID("QueryTargetTypeObject", "QueryTargetType", false),
     UserSelectable(UserSelectableParams.None),
     DefaultSelectionColumns("Name,QueryTargetTypeObject,Description", "QueryTargetTypeObject"),
     DataContract(Namespace = "LanneDex.CrossFire.Common.Objects"),

@@ -2,6 +2,7 @@ namespace LanneDex.CrossFire.Common.Objects
 {
     using global::System.Resources;
     using LanneDex.CrossFire.Common.Objects.Properties;
+    using LanneDex.CrossFire.Common.Shared.Helpers;
 
     /// <summary>
     /// Define a text based adapter over raw resources that implments IL-resource properties.

@@ -30,7 +30,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [ObjectKeyTagProperties(new string[] { "UnifiedMapLayerGUID" })]
     [CascadeDelete("ReferenceObjectID", "ReferenceObjectType", false)]
     [LookUpID("ReferenceObjectType", "TargetType", false, IsImportable = false, IsExportable = false)]
-    [LookUpID("ReferenceObjectKey", "TargetGUID", "TargetType", "GUID", "Name", false)]
+    [LookUpID("ReferenceObjectKey", "TargetGUID", "TargetType", "GUID", "Name", false, null)]
     [CLSCompliant(false)]
     public class UnifiedMapsIcons : DataServiceObject, IUnifiedMapsIcons
     {

@@ -23,7 +23,7 @@ namespace LanneDex.CrossFire.Common.Objects
 	/// XFCauseList.cs provides the entity object class for the CauseList object.
     /// </summary>
 	[ClassDescription(typeof(XFCauseList), "XFCauseListDescription"), 
-    CacheExempt(true),
+    CacheExempt,
 	PersistentClass("CauseList", false),
     DataContract(Namespace="LanneDex.CrossFire.Common.Objects"),
     Guid("587636bd-8347-41d7-a276-11f4f8f42e9a")]

@@ -47,7 +47,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [LookUpID(typeof(Operator), "ResetterObjectKey", "ResetterID", "ObjectID", "Name")]
     [LookUpID(typeof(TimeZone), "TimeZoneObjectKey", "TimeZoneID", "ObjectID", "Name")]
     [OwnerActionBehavior(OwnerActionBehaviorAttribute.CauseListBehavior.MultipleCauseList)]
-    [LookUpID("ControllerObjectKey", "ControllerID", "ControllerClassType", "ObjectID", "Name", false, "LanneDex.NextGen.Common.SecurityObjects.ISCController", "LanneDex.NextGen.Common.SecurityObjects.iStarController")]
+    [LookUpID("ControllerObjectKey", "ControllerID", "ControllerClassType", "ObjectID", "Name", false, new[] { "LanneDex.NextGen.Common.SecurityObjects.ISCController", "LanneDex.NextGen.Common.SecurityObjects.iStarController" })]
     [ObjectKeyTagProperties(
      "ArmedStatus"                                ,
      "Acknowledged"                               ,
