@@ -195,5 +195,113 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 				}
 			}
 		}
-	}
+			/// <summary>
+		/// State shared by the per-server merges of one CompileSASResults call.
+		/// </summary>
+		private sealed partial class ef
+		{
+			internal aag aah;
+			internal ClientInfo callerCi;
+			internal Dictionary<object, DateTime> globalUpdateTime = new Dictionary<object, DateTime>();
+		}
+
+		private sealed class aag
+		{
+			internal aaf zw;
+			internal List<string> sasProps;
+			internal List<string> syncProps;
+		}
+
+		private sealed class aaf
+		{
+			internal aac aad;
+			internal Func<DataRow, object> aae;
+			internal string pkProperty;
+			internal Type pkOwner;
+			internal bool useGUID;
+			internal CollectionCriteria originalCriteria;
+			internal string caller;
+		}
+
+		private sealed class aac
+		{
+			internal aaa aab;
+			internal ClassInfoHolder cI;
+			internal Dictionary<CoreApplicationServer, List<DataRow>> groups;
+			internal string globalStatusLastModifiedTime;
+		}
+
+		private sealed class aaa
+		{
+			internal CollectionCriteria criteria;
+			internal DataTable dataTable;
+		}
+
+		/// <summary>
+		/// On the master, the rows of partitions that satellites are responsible for get the columns the
+		/// satellites keep themselves (those not synchronized) from the responsible satellite, one request
+		/// per satellite. Rows of global partitions take the newest value reported (LastModifiedTime).
+		/// </summary>
+		private void CompileSASResults(DataTable dataTable, CollectionCriteria criteria, DbConnection conn)
+		{
+			Type type = TypeManager.Instance[criteria.TypeFullName];
+			ClassInfoHolder cI = type == null ? null : GetClassInfo(type);
+			if (cI == null || cI.PrimaryKeys == null || cI.PrimaryKeys.Length != 1 || !dataTable.Columns.Contains("PartitionID")
+				|| !dataTable.Columns.Contains(cI.PrimaryKeys[0]))
+			{
+				return;
+			}
+			List<string> syncProps = SynchronizationServices.GetSyncProperties(cI, conn);
+			List<string> sasProps = cI.ProperyMap.Keys.Where(p => !syncProps.Contains(p, StringComparer.OrdinalIgnoreCase)).ToList();
+			if (sasProps.Count == 0)
+			{
+				return;
+			}
+			var groups = new Dictionary<CoreApplicationServer, List<DataRow>>();
+			foreach (DataRow row in dataTable.Rows)
+			{
+				if (row["PartitionID"] == DBNull.Value)
+				{
+					continue;
+				}
+				int partition = (int)row["PartitionID"];
+				IEnumerable<CoreApplicationServer> servers = Enumerable.Contains(CoreAppServerPartitions.GlobalPartitions, partition)
+					? ApplicationServerClient.Instance.ApplicationServerObjectArray.Where(a => !a.IsMasterApplicationServer)
+					: new[] { ApplicationServerClient.Instance.FindResponsibleApplicationServer(partition) };
+				foreach (CoreApplicationServer server in servers.Where(a => a != null && !a.IsMasterApplicationServer && a.Status == ApplicationServerStatus.Online))
+				{
+					List<DataRow> rows;
+					if (!groups.TryGetValue(server, out rows))
+					{
+						groups[server] = rows = new List<DataRow>();
+					}
+					rows.Add(row);
+				}
+			}
+			string pkProperty = cI.PrimaryKeys[0];
+			PersistentPropertyAttribute pk = cI.ProperyMap[pkProperty];
+			var state = new aag
+			{
+				sasProps = sasProps,
+				syncProps = syncProps,
+				zw = new aaf
+				{
+					pkProperty = pkProperty,
+					pkOwner = pk.TypeOwner ?? cI.ObjectType,
+					useGUID = dataTable.Columns[pkProperty].DataType == typeof(Guid),
+					originalCriteria = criteria,
+					caller = CurrentPrincipal,
+					aad = new aac
+					{
+						cI = cI,
+						groups = groups,
+						globalStatusLastModifiedTime = "LastModifiedTime",
+						aab = new aaa { criteria = criteria, dataTable = dataTable }
+					}
+				}
+			};
+			var merge = new ef { aah = state, callerCi = CallerContext.ActiveClientInfo };
+			System.Threading.Tasks.Parallel.ForEach(groups.Keys, merge.aai);
+		}
+}
 }

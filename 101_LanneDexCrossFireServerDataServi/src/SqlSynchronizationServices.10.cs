@@ -513,7 +513,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 else
                 {
                     itemIsAvailable = DataServiceEngine.Instance
-                          .ExistsByPrimaryKey(new ObjectKey(fk.ForeignType.FullName, dso[fk.LocalProperty]));
+                          .ExistsByPrimaryKey(new ObjectKey(fk.ForeignType.FullName, new object[] { dso[fk.LocalProperty] }));
                 }
             }
             catch

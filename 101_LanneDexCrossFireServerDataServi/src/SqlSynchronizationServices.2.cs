@@ -144,7 +144,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
       // Stored as UTC so it can be compared with the UTC up and down times used by
       // RemoveExpiredConflicts.
       conflict.ConflictDateTime = DateTime.Now.ToUniversalTime();
-      conflict.ConflictType = syncConflict.Type;
+      conflict.ConflictType = (SynchronizationConflictType)syncConflict.Type;
       conflict.ConflictObjectName = SqlSynchronizationServices.GetConflictObjectName(syncConflict, eventArgs, connection);
       conflict.CurrentDirection = Enum.GetName(typeof(SyncDirectionOrder), (object) SqlSynchronizationServices._currentTasks.CurrentDirection);
       switch (syncConflict.Type)

@@ -899,7 +899,308 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
             return types.Distinct().ToArray();
         }
-            #region Engine set-up and type representation
+            #region Sync session helpers
+
+        // Link tables met in change sets, by their upper-case schema table name.
+        private static readonly Dictionary<string, ClassInfoHolder> _linkTables = new Dictionary<string, ClassInfoHolder>(StringComparer.OrdinalIgnoreCase);
+
+        // Tables (upper-case schema table name) whose links may be applied at the master on upload.
+        private static readonly HashSet<string> _doubleHopTables = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>
+        /// The class info of the link table stored under that schema table name, or null when it is none.
+        /// </summary>
+        private static ClassInfoHolder LinkTableClassInfo(string schemaTableName)
+        {
+            lock (_linkTables)
+            {
+                ClassInfoHolder cih;
+                if (!_linkTables.TryGetValue(schemaTableName, out cih))
+                {
+                    cih = DataServiceEngine.Instance.ClassInfoMap.FirstOrDefault(c => c.IsLinkTable && c.SchemaTableName.Equals(schemaTableName, StringComparison.OrdinalIgnoreCase));
+                    if (cih != null)
+                    {
+                        _linkTables[schemaTableName] = cih;
+                    }
+                }
+                return cih;
+            }
+        }
+
+        private static bool TableIsLinkTable(DataTable table)
+        {
+            return LinkTableClassInfo(table.TableName) != null;
+        }
+
+        /// <summary>
+        /// Forgets the link tables stored under the sync table name, so that they are looked up again.
+        /// </summary>
+        private static void LinkTableRemove(string syncTable)
+        {
+            lock (_linkTables)
+            {
+                foreach (string key in _linkTables.Keys.Where(k => k.EndsWith("." + syncTable, StringComparison.OrdinalIgnoreCase)).ToList())
+                {
+                    _linkTables.Remove(key);
+                }
+            }
+        }
+
+        private static void EnableDoubleHop(SynchronizationTable table)
+        {
+            ClassInfoHolder cih = SqlScopeUtilities.GetClassInfoForNamedType(table.TypeRepresented);
+            if (cih != null && cih.CanDoubleHop)
+            {
+                lock (_doubleHopTables)
+                {
+                    _doubleHopTables.Add(table.SchemaTableName);
+                }
+            }
+        }
+
+        private static void DisableDoubleHop(SynchronizationTable table)
+        {
+            lock (_doubleHopTables)
+            {
+                _doubleHopTables.Remove(table.SchemaTableName);
+            }
+        }
+
+        private static bool TableOkayDoubleHop(DataTable table)
+        {
+            lock (_doubleHopTables)
+            {
+                return _doubleHopTables.Contains(table.TableName);
+            }
+        }
+
+        /// <summary>
+        /// True when a downloaded link row must be kept: one of the objects it links is null, or is not
+        /// among the partition objects that come down with it.
+        /// </summary>
+        private static bool RowLinksToUnknownPartition(DataRow row, ClassInfoHolder cih, LinkObjectPartitionCache partitionCache)
+        {
+            DataRowVersion version = row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current;
+            foreach (ForeignKey fk in cih.ProviderGrammar.ForeignKeys)
+            {
+                if (!row.Table.Columns.Contains(fk.LocalColumn))
+                {
+                    continue;
+                }
+                object value = row[fk.LocalColumn, version];
+                if (value == null || value == DBNull.Value)
+                {
+                    return true;
+                }
+                ClassInfoHolder foreign = DataServiceEngine.Instance.GetClassInfo(fk.ForeignType);
+                if (foreign != null && partitionCache[foreign.SchemaTableName, value] == null)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// True when an uploaded new link row is already held by the master, found by its global link keys
+        /// within the applying transaction.
+        /// </summary>
+        private static bool LinkChangeAppliedAtMaster(DataRow row, ClassInfoHolder cih, IDbTransaction transaction, LinkObjectPartitionCache partitionCache, string[] globalLinkKeys)
+        {
+            if (row.RowState != DataRowState.Added || globalLinkKeys == null || globalLinkKeys.Length == 0
+                || globalLinkKeys.Any(k => !row.Table.Columns.Contains(k)))
+            {
+                return false;
+            }
+            using (IDbCommand command = transaction.Connection.CreateCommand())
+            {
+                command.Transaction = transaction;
+                var where = new List<string>();
+                for (int i = 0; i < globalLinkKeys.Length; i++)
+                {
+                    IDbDataParameter parameter = command.CreateParameter();
+                    parameter.ParameterName = "@K" + i;
+                    parameter.Value = row[globalLinkKeys[i]];
+                    command.Parameters.Add(parameter);
+                    where.Add(string.Format("[{0}] = @K{1}", globalLinkKeys[i], i));
+                }
+                command.CommandText = string.Format("SELECT COUNT(*) FROM {0} WHERE {1}", cih.SchemaTableName, string.Join(" AND ", where));
+                return Convert.ToInt32(command.ExecuteScalar()) > 0;
+            }
+        }
+
+        /// <summary>
+        /// Deletions of objects that are targets of cascade deletes reload the cascade cache of their type.
+        /// </summary>
+        private static void CheckCascadeDeleteItems(DataTable table, IDbConnection connection)
+        {
+            if (!table.Rows.Cast<DataRow>().Any(r => r.RowState == DataRowState.Deleted))
+            {
+                return;
+            }
+            foreach (Type type in GetTypesFromTable(table))
+            {
+                ClassInfoHolder cih = DataServiceEngine.Instance.GetClassInfo(type);
+                if (cih != null && cih.CascadeDeleteAttribute != null)
+                {
+                    CascadeDeletionCache.LoadCascadeDeleteType(cih);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Columns of an incoming change set that the receiving side's class info does not hold (a peer on
+        /// another schema version) are dropped before the changes are applied.
+        /// </summary>
+        private static void HandleVersionDifferences(DbApplyingChangesEventArgs e, bool downloading)
+        {
+            foreach (DataTable table in e.Context.DataSet.Tables)
+            {
+                Type[] types = GetTypesFromTable(table);
+                if (types.Length == 0)
+                {
+                    continue;
+                }
+                var known = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                foreach (Type type in types)
+                {
+                    ClassInfoHolder cih = DataServiceEngine.Instance.GetClassInfo(type);
+                    if (cih != null)
+                    {
+                        known.UnionWith(cih.ProperyMap.Values.Select(p => p.SourceColumn));
+                    }
+                }
+                foreach (DataColumn column in table.Columns.Cast<DataColumn>().ToList())
+                {
+                    if (!known.Contains(column.ColumnName) && !column.ColumnName.StartsWith("sync_", StringComparison.OrdinalIgnoreCase)
+                        && !table.PrimaryKey.Contains(column) && table.Columns.CanRemove(column))
+                    {
+                        if (SyncOperationTraceSwitch.TraceInfo)
+                        {
+                            Trace.WriteLine(string.Format("Column {0}.{1} is unknown here ({2}); dropped from the change set.", table.TableName, column.ColumnName, downloading ? "download" : "upload"));
+                        }
+                        table.Columns.Remove(column);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// After changes are applied, the engine's cached copies of the changed objects are dropped.
+        /// </summary>
+        private static void ChangesApplied(object sender, DbChangesAppliedEventArgs e)
+        {
+            foreach (DataTable table in e.Context.DataSet.Tables)
+            {
+                foreach (Type type in GetTypesFromTable(table))
+                {
+                    ClassInfoHolder cih = DataServiceEngine.Instance.GetClassInfo(type);
+                    if (cih == null || cih.PrimaryKeys == null || cih.PrimaryKeys.Length == 0
+                        || cih.PrimaryKeys.Any(k => !table.Columns.Contains(k)))
+                    {
+                        continue;
+                    }
+                    foreach (DataRow row in table.Rows)
+                    {
+                        DataRowVersion version = row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current;
+                        DataServiceEngine.ObjectCache[new ObjectKey(type, cih.PrimaryKeys.Select(k => row[k, version]).ToArray())] = null;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The current scope's sync returned: clients following its progress are told.
+        /// </summary>
+        private static void SyncDone()
+        {
+            NotifyOnScope(null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// The synchronization thread: runs the master queue's items in order until the services are disposed.
+        /// </summary>
+        private static void SynchronizationProcessThread()
+        {
+            while (_instance != null)
+            {
+                try
+                {
+                    SynchronizationItemsStub stub = SynchronizationQueueSupport.PeekAtMaster();
+                    if (stub == null || stub.SyncItems == null)
+                    {
+                        Thread.Sleep(1000);
+                        continue;
+                    }
+                    stub.IsBeingProcessed = true;
+                    bool highPriority = stub is SynchronizationItemsStubHP;
+                    SynchronizationWorker(stub.SyncItems, stub.ArrivalTime, highPriority);
+                    SynchronizationQueueSupport.RemoveTopFromMasterQueue(highPriority);
+                }
+                catch (Exception ex)
+                {
+                    if (SynchronizationServices.TraceSwitch.TraceError)
+                    {
+                        Trace.WriteLine(string.Format("Synchronization thread: {0}", ex));
+                    }
+                    Thread.Sleep(5000);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A key value written into SQL text: numbers as they are, anything else quoted.
+        /// </summary>
+        private static string formatForSql(object value)
+        {
+            if (value == null || value == DBNull.Value)
+            {
+                return "NULL";
+            }
+            if (value is int || value is long || value is short || value is byte || value is decimal)
+            {
+                return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
+            }
+            if (value is DateTime)
+            {
+                return "'" + ((DateTime)value).ToString("yyyy-MM-ddTHH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture) + "'";
+            }
+            return "'" + Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture).Replace("'", "''") + "'";
+        }
+
+        /// <summary>
+        /// The synchronized columns of a class, or their properties.
+        /// </summary>
+        internal static List<string> GetSyncColumnsOrProperties(ClassInfoHolder cih, bool properties)
+        {
+            if (cih == null)
+            {
+                return new List<string>();
+            }
+            if (properties)
+            {
+                return SynchronizationServices.GetSyncProperties(cih);
+            }
+            bool tableShouldSync;
+            return GetSyncColumns(cih, out tableShouldSync).ToList();
+        }
+
+        /// <summary>
+        /// The scope table that represents a class.
+        /// </summary>
+        private static SynchronizationTable CreateSynchronizationTable(ClassInfoHolder classInfo)
+        {
+            return new SynchronizationTable
+            {
+                SchemaName = classInfo.SchemaName,
+                TableName = classInfo.SyncTable,
+                TypeRepresented = classInfo.ObjectType.FullName
+            };
+        }
+
+        #endregion
+
+        #region Engine set-up and type representation
 
         // Property names of each class's synchronized columns, filled on first use.
         private static readonly Dictionary<Type, List<string>> _syncPropertiesByType = new Dictionary<Type, List<string>>();
@@ -929,14 +1230,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             {
                 return;
             }
-            _unsortedScope.ScopeTables.Add(new SynchronizationTable
-            {
-                SchemaName = classInfo.SchemaName,
-                TableName = classInfo.SyncTable,
-                TypeRepresented = classInfo.ObjectType.FullName,
-                CurrentlyUnsorted = true,
-                TableNeedsProvisioning = true
-            });
+            SynchronizationTable table = CreateSynchronizationTable(classInfo);
+            table.CurrentlyUnsorted = true;
+            table.TableNeedsProvisioning = true;
+            _unsortedScope.ScopeTables.Add(table);
         }
 
         /// <summary>

@@ -31,7 +31,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         /// Do not publish, bypass the queue
         /// </summary>
         [EnumMember]
-        Bypass
+        Bypass,
+
+        /// <summary>
+        /// No direction asked: the items take the usual path
+        /// </summary>
+        [EnumMember]
+        Default
     }
 
     /// <summary>
