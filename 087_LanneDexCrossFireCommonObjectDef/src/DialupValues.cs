@@ -24,6 +24,9 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 		/// Dialup on activation and deactivation.
 		/// </summary>
 		[EnumMember]
-		ActivationAndDeactivation = 3
+		ActivationAndDeactivation = 3,
+
+		// the name 088's XFEvent gives its default: no dial-up
+		Off = Never
 	}
 }

@@ -139,5 +139,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         DeactivateEvent = Inactive,
         InActive = Inactive,
         ArmEvent = Armed,
+        // the state 088's XFEvent starts in
+        Normal = Inactive,
     }
 }

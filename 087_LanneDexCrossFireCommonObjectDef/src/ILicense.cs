@@ -87,7 +87,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// Gets the License options.
         /// </summary>
         /// <value>The License options.</value>
-        ICollection<ILicenseOption> LicenseOptions
+        ICollection<LanneDex.CrossFire.Common.DataServiceLayer.ILicenseOption> LicenseOptions
         { get; }
        
         /// <summary>

@@ -21,6 +21,7 @@ using LanneDex.CrossFire.Common.Shared;
 using Utilities = LanneDex.CrossFire.Common.Shared.Utilities;
 using IImportContext = LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportContext;
 using ImportHelperPropertyAttribute = LanneDex.CrossFire.Common.DataServiceLayer.Import.ImportHelperPropertyAttribute;
+using IPropertyBag = LanneDex.CrossFire.Common.Shared.QueryExpression.IPropertyBag;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

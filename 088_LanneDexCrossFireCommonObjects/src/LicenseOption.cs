@@ -398,6 +398,91 @@ namespace LanneDex.CrossFire.Common.Objects
             }
         }
 
+        // The members the data service layer's ILicenseOption adds, stored in the same
+        // LicenseOption table columns as the data service layer's own LicenseOption.
+
+        [PersistentProperty("IsCountableOption", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = 0)]
+        [ToolTipText(typeof(LicenseOption), "LicenseOptionIsCountableOptionToolTipText")]
+        public virtual bool IsCountableOption
+        {
+            get
+            {
+                object lValue = this["IsCountableOption"];
+
+                return (lValue == null) ? false : (bool)lValue;
+            }
+            set
+            {
+                this["IsCountableOption"] = value;
+            }
+        }
+
+        [PersistentProperty("ProductLine", DbType.Int32, Nullable = true, IsIndex = false)]
+        public virtual int ProductLine
+        {
+            get
+            {
+                object lValue = this["ProductLine"];
+
+                return (lValue == null) ? Int32.MinValue : (int)lValue;
+            }
+            set
+            {
+                this["ProductLine"] = value;
+            }
+        }
+
+        public LICENSE_OPTION_PRODUCT_LINE OptionProductLine
+        {
+            get { return (LICENSE_OPTION_PRODUCT_LINE)ProductLine; }
+            set { ProductLine = (int)value; }
+        }
+
+        [PersistentProperty("IsClient", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = 0)]
+        public virtual bool IsClient
+        {
+            get
+            {
+                object lValue = this["IsClient"];
+
+                return (lValue == null) ? false : (bool)lValue;
+            }
+            set
+            {
+                this["IsClient"] = value;
+            }
+        }
+
+        [PersistentProperty("ClientAvailableByDefault", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = 0)]
+        public virtual bool ClientAvailableByDefault
+        {
+            get
+            {
+                object lValue = this["ClientAvailableByDefault"];
+
+                return (lValue == null) ? false : (bool)lValue;
+            }
+            set
+            {
+                this["ClientAvailableByDefault"] = value;
+            }
+        }
+
+        [PersistentProperty("DisplayName", DbType.String, Size = 100, IsIndex = false)]
+        public virtual string DisplayName
+        {
+            get
+            {
+                object lValue = this["DisplayName"];
+
+                return (lValue == null) ? "" : (string)lValue;
+            }
+            set
+            {
+                this["DisplayName"] = value;
+            }
+        }
+
         #endregion
 
     }
