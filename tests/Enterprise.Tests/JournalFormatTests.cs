@@ -65,6 +65,15 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void JournalServiceIsFoundInitializedAndListsTheJournalMessageTypes()
+        {
+            var provider = EnterpriseJournalService.CurrentProvider;
+
+            Assert.True(provider.Initialized);
+            Assert.Contains("JournalOperatorLogin", provider.GetSupportedMessageTypes(System.Globalization.CultureInfo.InvariantCulture).Keys);
+        }
+
+        [Fact]
         public void SystemTypeSetForTheThreadMarksTheRecordsCreatedMeanwhile()
         {
             ThreadData.SetValue("JournalMessageSystemType", JournalMessageSystemType.IntersiteFormatted, true);
