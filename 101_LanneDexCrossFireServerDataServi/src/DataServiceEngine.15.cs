@@ -614,6 +614,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 {
                     return cih;
                 }
+                // table and column names are matched through the operator's store, so its class info comes first
+                if (ClassInfoHolder.CoreOperatorCI == null && type != typeof(CoreOperator))
+                {
+                    GetClassInfo(typeof(CoreOperator));
+                }
                 cih = new ClassInfoHolder(type);
                 if (cih.InvalidClassInfo)
                 {
