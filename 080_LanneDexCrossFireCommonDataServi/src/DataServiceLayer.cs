@@ -924,6 +924,27 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         // Names that callers use.
         None = Unknown,
         Undefined = Unknown,
+        // Names 088's child collections give their access: a read-only one is searched,
+        // reported and exported but not imported into; the others keep the default, All.
+        Read = Searchable | Reportable | Exportable,
+        ReadOnly = Read,
+        View = Read,
+        Write = All,
+        InsertParent = All,
+        Standard = All,
+        ReadAndDelete = All,
+        Full = All,
+        Editable = All,
+        CascadeDelete = All,
+        LoadFirstLevel = All,
+        SaveFirstLevel = All,
+        Manual = All,
+        Administratable = All,
+        Copy = All,
+        NoNewLinkPersist = All,
+        DeleteFromChildInAppServerEvent = All,
+        NoDeleteCollection = All,
+        NoReLink = All,
     }
 
     /// <summary>

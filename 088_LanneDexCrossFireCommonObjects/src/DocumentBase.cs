@@ -17,7 +17,6 @@ using LanneDex.CrossFire.Common.Shared.Properties;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.CrossFire.Common.EventServer;
 using LanneDex.CrossFire.Common.Actions.Properties;
-using Microsoft.Synchronization.Data.Server;
 using IImportContext = LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportContext;
 using ImportHelperPropertyAttribute = LanneDex.CrossFire.Common.DataServiceLayer.Import.ImportHelperPropertyAttribute;
 using PropertyChangedEventArgs = LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs;

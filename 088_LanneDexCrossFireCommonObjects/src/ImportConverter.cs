@@ -13,7 +13,6 @@ using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Server.DataServiceLayer;
-using LanneDex.CrossFire.Server.DataServiceLayer.Import;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

@@ -10,7 +10,6 @@ using LanneDex.CrossFire.Common.Objects.Properties;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.Shared.LogMessageFormats;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

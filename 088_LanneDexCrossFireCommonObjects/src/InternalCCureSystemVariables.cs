@@ -8,7 +8,6 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using TORLEVO.Enterprise.Common.Services;
-using LanneDex.CrossFire.Common.Shared.LogMessageFormats;
 using System.CodeDom;
 
 namespace LanneDex.CrossFire.Common.Objects

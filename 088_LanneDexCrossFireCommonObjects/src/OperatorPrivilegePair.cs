@@ -19,7 +19,6 @@ using LanneDex.CrossFire.Common.LogMessageFormats;
 using TORLEVO.Enterprise.Common.Services;
 using LanneDex.CrossFire.Common.Extensions;
 using LanneDex.CrossFire.Common.Interfaces;
-using LanneDex.CrossFire.Common.LogMessageFormats.param;
 using LanneDex.CrossFire.Common.Workflow;
 using TORLEVO.Enterprise.Common.EventManagement;
 using LanneDex.CrossFire.Common.Actions;

@@ -17,7 +17,6 @@ using LanneDex.CrossFire.Common.ReportServiceLayer;
 using LanneDex.CrossFire.Common.Actions;
 using Partition = LanneDex.CrossFire.Common.Objects.Partition;
 using System.IO;
-using LanneDex.CrossFire.Server.DataServiceLayer.DataFetchers;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;

@@ -1,4 +1,4 @@
-namespace LanneDex.VelveVo.Common.Objects.Properties {
+namespace LanneDex.CrossFire.Common.Objects.Properties {
     internal partial class Resources {
         
         internal static string ImportEncodedDataSchemaToolTipText {
