@@ -250,7 +250,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             OperatorOne = this.FindByPrimaryKey(new ObjectKey(typeof(CoreOperator), 1), false) as CoreOperator;
             this.ServiceIdentity = WindowsIdentity.GetCurrent();
 
-            _dslCache.GetHighActivityLimits();
+            ObjectCache.GetHighActivityLimits();
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 // Stand-in for Microsoft Sync Framework (Microsoft.Synchronization.Data.SqlServer.SqlSyncDescriptionBuilder): not
 // served by any registry. Describes tables from the database's INFORMATION_SCHEMA views, and scopes from the store
-// that SqlSyncScopeProvisioning.Apply writes.
+// that SqlSyncScopeProvisioning.Apply writes (see SqlSyncStore).
 using System;
 using System.Collections.ObjectModel;
 using System.Data.SqlClient;
@@ -76,17 +76,8 @@ namespace Microsoft.Synchronization.Data.SqlServer
         /// <summary>The scope as provisioned in the database, or null when it is not.</summary>
         public static DbSyncScopeDescription GetDescriptionForScope(string scopeName, string objectPrefix, string objectSchema, SqlConnection connection)
         {
-            var tables = SqlSyncStore.ScopeTables(connection, objectSchema, scopeName);
-            if (tables == null)
-            {
-                return null;
-            }
-            var description = new DbSyncScopeDescription(scopeName);
-            foreach (var table in tables)
-            {
-                description.Tables.Add(GetDescriptionForTable(table, connection));
-            }
-            return description;
+            var config = SqlSyncStore.ReadScopeConfig(connection, objectSchema, scopeName);
+            return config == null ? null : SqlSyncStore.ScopeDescription(scopeName, config);
         }
     }
 }

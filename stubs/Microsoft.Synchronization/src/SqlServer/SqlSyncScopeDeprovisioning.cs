@@ -19,14 +19,14 @@ namespace Microsoft.Synchronization.Data.SqlServer
 
         public int CommandTimeout { get; set; }
 
-        /// <summary>Drops every tracking table of the schema and the scope table.</summary>
+        /// <summary>Drops every tracking table of the schema and the scope tables.</summary>
         public void DeprovisionStore()
         {
             SqlSyncStore.Execute(_connection, CommandTimeout,
                 "DECLARE @drop nvarchar(max) = N''; " +
                 "SELECT @drop = @drop + N'DROP TABLE ' + QUOTENAME(s.name) + N'.' + QUOTENAME(t.name) + N'; ' " +
                 "FROM sys.tables t JOIN sys.schemas s ON s.schema_id = t.schema_id " +
-                "WHERE s.name = @schema AND (t.name LIKE N'%[_]tracking' OR t.name = N'scope_info'); " +
+                "WHERE s.name = @schema AND (t.name LIKE N'%[_]tracking' OR t.name IN (N'scope_info', N'scope_config')); " +
                 "EXEC sp_executesql @drop",
                 new SqlParameter("@schema", ObjectSchema));
         }

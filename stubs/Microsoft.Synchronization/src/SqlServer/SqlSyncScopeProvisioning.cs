@@ -1,6 +1,7 @@
 // Stand-in for Microsoft Sync Framework (Microsoft.Synchronization.Data.SqlServer.SqlSyncScopeProvisioning): not
-// served by any registry. Apply records the scope in [schema].[scope_info] and creates and fills a tracking table
-// per table (see SqlSyncStore); the framework's generated triggers and procedures are not written.
+// served by any registry. Apply records the scope in [schema].[scope_info] and [schema].[scope_config] and creates
+// and fills a tracking table per table (see SqlSyncStore); the framework's generated triggers and procedures are
+// not written.
 using System.Collections.ObjectModel;
 using System.Data.SqlClient;
 using System.Linq;
@@ -62,16 +63,19 @@ namespace Microsoft.Synchronization.Data.SqlServer
 
         public bool ScopeExists(string scopeName)
         {
-            return SqlSyncStore.ScopeTables(_connection, ObjectSchema, scopeName) != null;
+            return SqlSyncStore.ReadScopeConfig(_connection, ObjectSchema, scopeName) != null;
         }
 
         public void Apply()
         {
             var info = SqlSyncStore.ScopeInfoTable(ObjectSchema);
+            var config = SqlSyncStore.ScopeConfigTable(ObjectSchema);
             SqlSyncStore.Execute(_connection, CommandTimeout,
                 "IF SCHEMA_ID(@schema) IS NULL EXEC('CREATE SCHEMA ' + @quoted); " +
-                "IF OBJECT_ID(@info) IS NULL CREATE TABLE " + info + " (sync_scope_name nvarchar(100) NOT NULL PRIMARY KEY, scope_tables nvarchar(max) NOT NULL)",
-                new SqlParameter("@schema", ObjectSchema), new SqlParameter("@quoted", SqlSyncStore.Quote(ObjectSchema)), new SqlParameter("@info", info));
+                "IF OBJECT_ID(@config) IS NULL CREATE TABLE " + config + " (config_id uniqueidentifier NOT NULL PRIMARY KEY, config_data xml NOT NULL); " +
+                "IF OBJECT_ID(@info) IS NULL CREATE TABLE " + info + " (sync_scope_name nvarchar(100) NOT NULL PRIMARY KEY, scope_config_id uniqueidentifier NOT NULL)",
+                new SqlParameter("@schema", ObjectSchema), new SqlParameter("@quoted", SqlSyncStore.Quote(ObjectSchema)),
+                new SqlParameter("@info", info), new SqlParameter("@config", config));
             foreach (var table in Tables)
             {
                 if (_trackingTables != DbSyncCreationOption.Skip)
@@ -79,11 +83,14 @@ namespace Microsoft.Synchronization.Data.SqlServer
                     CreateTrackingTable(table);
                 }
             }
-            var tables = string.Join(";", Tables.Select(t => t.Description.LocalName));
+            var configData = SqlSyncStore.ScopeConfig(_scope, ObjectSchema,
+                t => SqlSyncStore.TrackingTable(ObjectSchema, Tables.First(p => p.Description == t).ObjectPrefix, t.UnquotedLocalName));
             SqlSyncStore.Execute(_connection, CommandTimeout,
-                "UPDATE " + info + " SET scope_tables = @tables WHERE sync_scope_name = @scope; " +
-                "IF @@ROWCOUNT = 0 INSERT INTO " + info + " (sync_scope_name, scope_tables) VALUES (@scope, @tables)",
-                new SqlParameter("@scope", _scope.ScopeName), new SqlParameter("@tables", tables));
+                "DECLARE @id uniqueidentifier = (SELECT scope_config_id FROM " + info + " WHERE sync_scope_name = @scope); " +
+                "IF @id IS NULL BEGIN SET @id = NEWID(); INSERT INTO " + config + " (config_id, config_data) VALUES (@id, @data); " +
+                "INSERT INTO " + info + " (sync_scope_name, scope_config_id) VALUES (@scope, @id) END " +
+                "ELSE UPDATE " + config + " SET config_data = @data WHERE config_id = @id",
+                new SqlParameter("@scope", _scope.ScopeName), new SqlParameter("@data", configData.ToString(System.Xml.Linq.SaveOptions.DisableFormatting)));
         }
 
         private void CreateTrackingTable(SqlSyncTableProvisioning table)
