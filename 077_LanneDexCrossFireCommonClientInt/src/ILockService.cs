@@ -120,7 +120,19 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         RemoteClientNonInteractive = RemoteClientPassive,
         RemoteClientNonInteractiveBasic = RemoteClientBasicPassive,
         RemoteClientInteractiveBasic = RemoteClientBasicInteractive,
-        Remote = WebClient
+        Remote = WebClient,
+        // names 088 gives them: the server process, web, administration and rich clients
+        NONE = Undefined,
+        Master = LocalServerProcess,
+        Peer = LocalServerProcess,
+        Application = LocalServerProcess,
+        Standard = LocalServerProcess,
+        Standalone = LocalServerProcess,
+        ClientType_Server = LocalServerProcess,
+        CrossFire = RemoteClient,
+        Aspc = WebClient,
+        Web = WebClient,
+        Administration = AdminConsole,
     }
 
     #endregion

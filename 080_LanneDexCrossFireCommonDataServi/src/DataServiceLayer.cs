@@ -978,7 +978,16 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         SecondaryPartitionName,
         ServerGuid,
         MessageType,
-        ItemNumber
+        ItemNumber,
+        // names 088's audit helpers give the items
+        PrimaryGuid = PrimaryObjectIdentity,
+        PrimaryName = PrimaryObjectName,
+        PrimaryType = PrimaryObjectType,
+        SecondaryGuid = SecondaryObjectIdentity,
+        SecondaryName = SecondaryObjectName,
+        SecondaryType = SecondaryObjectType,
+        ObjectEditOperation = EditOperation,
+        LogMessageBuffer = FormatterID,
     }
 
     /// <summary>

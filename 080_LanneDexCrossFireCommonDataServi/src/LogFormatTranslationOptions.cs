@@ -114,5 +114,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         JournalLogAuditLogActionCode = 76,
         JournalLogOperatorActivityCode = 77,
         TranslateStateCode = 78,
+        // names 088's audit and action texts give the options
+        Raw = None,
+        ObjectClass = Type,
+        ToHHmmss = TimeSpan,
     }
 }

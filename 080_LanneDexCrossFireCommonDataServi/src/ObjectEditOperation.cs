@@ -68,6 +68,12 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         AddLayoutRoleRelationship = 20,
         [EnumMemberAttribute()]
         RemoveLayoutRoleRelationship = 21,
+        // names 088 gives the operations
+        Changed = ObjectChanged,
+        Created = ObjectCreated,
+        NewObject = ObjectCreated,
+        NoEdit = Unknown,
+        SaveChanges = ObjectChanged,
     }
 
 }

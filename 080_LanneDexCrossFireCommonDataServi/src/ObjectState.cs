@@ -39,5 +39,22 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Saved = Unchanged,
         [EnumMemberAttribute()]
         Restored = 7,
+        // names 088 gives the states: a new, changed, removed or standing object
+        Archived = Unchanged,
+        Changed = Modified,
+        Detached = Unchanged,
+        Edit = Modified,
+        ImportOverrideConflict = MarkedForDeletion,
+        MarkChanged = Modified,
+        MarkNew = New,
+        MarkedForDelete = MarkedForDeletion,
+        NewModified = New,
+        NewObject = New,
+        PendingDeletion = MarkedForDeletion,
+        Removed = MarkedForDeletion,
+        Savable = Modified,
+        SaveBegin = Unchanged,
+        Update = Modified,
+        Updated = Modified,
     }
 }

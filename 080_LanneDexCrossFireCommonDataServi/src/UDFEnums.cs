@@ -20,6 +20,19 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Decimal = 9,
         Identity = 10, // we need 7, 8, 9 and 10 since the DB for historical reason don't have separated distinct colums
         Custom = 11, // custom udf's
+        // names 088's user-defined fields give the types
+        Alphanumeric = Character,
+        String = Character,
+        Boolean = Logical,
+        EnumeratedType = Enumerated,
+        Enumeration = Enumerated,
+        FixedPointScaled = Decimal,
+        Memo = MultiLine,
+        MemoTextMultiline = MultiLine,
+        Timespan = Time,
+        Calculated = Identity,
+        UDFCustom = Custom,
+        RelatedObjectReferenceAggregation = Custom,
     }
 
     /// <summary>
@@ -32,7 +45,12 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Unrestricted = 5,
         Local = 1,
         NotMASLocal = 2,
-        Global = 4      
+        Global = 4,
+        // names 088's user-defined fields give the places a definition may be changed
+        AllowAnywhere = Unrestricted,
+        AllowedInGlobalPartition = Global,
+        AllowedInLocalMasterPartition = Local,
+        AllowedInLocalNonMasterPartition = NotMASLocal,
     }
 
     /// <summary>
@@ -45,7 +63,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         [EnumMemberAttribute()]
         MandatoryInPartition = 2,   
         [EnumMemberAttribute()]
-        MandatoryInSystem = 3      
+        MandatoryInSystem = 3,
+        // names 088's user-defined fields give the rule
+        Individual_Partition = MandatoryInPartition,
+        System_wide = MandatoryInSystem,
     }
 
     public enum UdfUniqueness
@@ -55,7 +76,13 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         [EnumMemberAttribute()]
         UniqueInPartition = 2,   
         [EnumMemberAttribute()]
-        UniqueInSystem = 3      
+        UniqueInSystem = 3,
+        // names 088's user-defined fields give the uniqueness
+        No_duplicates = NotUnique,
+        Partition = UniqueInPartition,
+        System_wide = UniqueInSystem,
+        UniqueToTable = UniqueInPartition,
+        UniqueToTableAndNull = UniqueInSystem,
     }
 
     /// <summary>
