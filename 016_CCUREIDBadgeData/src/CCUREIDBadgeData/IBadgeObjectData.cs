@@ -6,7 +6,17 @@ namespace CCUREIDBadgeData
     {
         FitToWindow = 1,
         ProportionalStretch = 2,
-        MaintainRatio = 3
+        MaintainRatio = 3,
+        // Names the badge designer (014), image control (019), client (107) and stored object (015)
+        // use, here and in the enums below; each has its own value, so that the names 018 writes to
+        // badge files keep reading back.
+        Fit = 4,
+        Proportional = 5,
+        Zoom = 6,
+        SCALEWITHLIMITS = 7,
+        VariableHostResize = 8,
+        cintFree = 9,
+        maintainAspect = 10
     }
 
     public enum ScaleMode
@@ -14,13 +24,18 @@ namespace CCUREIDBadgeData
         SCALE_NONE = 0,
         SCALE_INCHES = 1,
         SCALE_MILLS = 2,
-        SCALE_PIXELS = 3
+        SCALE_PIXELS = 3,
+        Imperial = 4,
+        Metric = 5,
+        Printer = 6
     }
 
     public enum BadgeOrientation
     {
         BADGE_ORIENTATION_LANDSCAPE = 1,
-        BADGE_ORIENTATION_PORTRAIT = 2
+        BADGE_ORIENTATION_PORTRAIT = 2,
+        Landscape = 3,
+        Portrait = 4
     }
 
     public enum CCureIDControlTypes
@@ -33,7 +48,20 @@ namespace CCUREIDBadgeData
         Signature = 5,
         StaticText = 6,
         StaticImage = 7,
-        Background = 8
+        Background = 8,
+        DynamicText = 9,
+        List = 10,
+        IdentityCredentialPicture = 11,
+        Photo = 12,
+        Picture = 13,
+        Random = 14,
+        Video = 15,
+        ccControlText = 16,
+        cintBarcodeControl = 17,
+        cintEllipseControl = 18,
+        cintImageControl = 19,
+        cintRectangleControl = 20,
+        cintTextControl = 21
     }
 
     public enum TextSourceEnum
@@ -41,21 +69,31 @@ namespace CCUREIDBadgeData
         None = 0,
         StaticText = 1,
         DynamicText = 2,
-        Expression = 3
+        Expression = 3,
+        Constant = 4,
+        Dynamic = 5,
+        DynamicTag = 6,
+        Dynamic_Text = 7
     }
 
     public enum TextAlignHStyles
     {
         Left,
         Center,
-        Right
+        Right,
+        ccTextHAlignLeft = 3,
+        ccTextHAlignCenter = 4,
+        ccTextHAlignRight = 5
     }
 
     public enum TextAlignVStyles
     {
         Top,
         Middle,
-        Bottom
+        Bottom,
+        ccTextVAlignTop = 3,
+        ccTextVAlignCenter = 4,
+        ccTextVAlignBottom = 5
     }
 
     public enum TextAutoFitStyles
@@ -63,19 +101,29 @@ namespace CCUREIDBadgeData
         None = 0,
         FitTextToControl = 1,
         FitControlToText = 2,
-        MaxFontSize = 3
+        MaxFontSize = 3,
+        ccAutoFitNone = 4,
+        ccAutoFitText = 5,
+        ccAutoFitControlToText = 6,
+        ccAutoFitActualSizeToFitInControl = 7,
+        FitWidthHeight = 8,
+        cintAutoShrink = 9
     }
 
     public enum TextBackgroundStyles
     {
         Opaque,
-        Transparent
+        Transparent,
+        ccTextBGTransparent = 2
     }
 
     public enum TextWrapStyles
     {
         None,
-        WrapText
+        WrapText,
+        NoWrap = 2,
+        ccTextWrapNone = 3,
+        ccTextWrapOnCharacter = 4
     }
 
     public enum AspectHorizontal
@@ -83,7 +131,11 @@ namespace CCUREIDBadgeData
         None = 0,
         Left = 1,
         Center = 2,
-        Right = 3
+        Right = 3,
+        LEFT = 4,
+        CENTER = 5,
+        RIGHT = 6,
+        FixedSize = 7
     }
 
     public enum AspectVertical
@@ -91,21 +143,31 @@ namespace CCUREIDBadgeData
         None = 0,
         Top = 1,
         Middle = 2,
-        Bottom = 3
+        Bottom = 3,
+        TOP = 4,
+        MIDDLE = 5,
+        BOTTOM = 6,
+        Center = 7,
+        FixedSize = 8
     }
 
     public enum BGDetectColorSourceEnum
     {
         None,
         Combobox,
-        Dropper
+        Dropper,
+        Manual = 3
     }
 
     public enum BGColorSubstitutionType
     {
         None,
         Color,
-        Transparent
+        Transparent,
+        Automatic = 3,
+        Insert = 4,
+        Opaque = 5,
+        Transparency = 6
     }
 
     public enum BCCaptionSourceEnum
@@ -113,13 +175,17 @@ namespace CCUREIDBadgeData
         None = 0,
         StaticText = 1,
         DynamicText = 2,
-        Expression = 3
+        Expression = 3,
+        Dynamic = 4,
+        DynamicTag = 5,
+        Manual = 6
     }
 
     public enum BCBackgroundModeEnum
     {
         Opaque = 0,
-        Transparent = 1
+        Transparent = 1,
+        Backcolor = 2
     }
 
     public enum GradientTypesEnum
@@ -134,7 +200,18 @@ namespace CCUREIDBadgeData
         CenterHorizNarrow = 7,
         CenterVertNarrow = 8,
         CenterHorizBell = 9,
-        CenterVertBell = 10
+        CenterVertBell = 10,
+        GradientNone = 11,
+        GradientLeftRightSolid = 12,
+        GradientUpDownSolid = 13,
+        GradientDiagonalNESolid = 14,
+        GradientDiagonalNWSolid = 15,
+        GradientFromCenterSolid = 16,
+        GradientBellShapedSolidLeftRight = 17,
+        GradientBellShapedSolidUpDown = 18,
+        GradientTriangularSolidLeftRight = 19,
+        GradientTriangularSolidUpDown = 20,
+        GradientFourColorBow = 21
     }
 
     public enum BorderTypesEnum
@@ -142,7 +219,18 @@ namespace CCUREIDBadgeData
         None = 0,
         Solid = 1,
         Diagonal = 2,
-        Square = 3
+        Square = 3,
+        NoBorder = 4,
+        Pixel = 5,
+        DoublePixel = 6,
+        Soft = 7,
+        SquareWithNorth = 8,
+        SquareWithEastWest = 9,
+        ccBorderNone = 10,
+        ccBorderOneColor = 11,
+        cintNone = 12,
+        noBorder = 13,
+        none = 14
     }
 
     /// <summary>
