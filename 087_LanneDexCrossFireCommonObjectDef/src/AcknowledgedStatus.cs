@@ -73,5 +73,9 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         ClearedAcknowledged = Cleared,
         [EnumMember]
         ClearedUnacknowledged = 9,
+        // names 088's XFEvent gives them: the host timed the acknowledgement out (overdue), or it was acknowledged by the system or by another operator
+        HostTimeout = OverDue,
+        AutoAcked = 10,
+        AckedByAnotherOperator = 11,
     }
 }

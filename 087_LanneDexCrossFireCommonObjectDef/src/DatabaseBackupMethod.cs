@@ -28,5 +28,9 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// </summary>
         [EnumMember]
         Wizard = 3,
+        // names 088's backups give the methods; a full backup into a table is a method of its own
+        ScheduledBackup = Automated,
+        ManualBackup = Manual,
+        BackupFullToTable = 4,
     }
 }

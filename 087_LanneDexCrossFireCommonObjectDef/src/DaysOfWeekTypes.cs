@@ -54,6 +54,9 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 		/// Sunday.
 		/// </summary>
 		[EnumMember]
-		Sunday =0
-	}
+		Sunday =0,
+		// names 088's schedules give an unset day
+		None = Unknown_,
+		NotSet = Unknown_,
+}
 }

@@ -27,6 +27,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 		ActivationAndDeactivation = 3,
 
 		// the name 088's XFEvent gives its default: no dial-up
-		Off = Never
-	}
+		Off = Never,
+		// the name 088's XFEvent gives the last value
+		AlwaysErase = ActivationAndDeactivation,
+}
 }

@@ -36,6 +36,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// Event schedule item is a manual action event
         /// </summary>
         [EnumMember]
-        ManualAction = 4
+        ManualAction = 4,
+        // the name 088's event schedule pairs give it
+        ManualActionSchedule = ManualAction,
     }
 }

@@ -31,6 +31,9 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// The export was cancelled by the user.
         /// </summary>
         [Description("Cancelled")]
-        Cancelled = 3
+        Cancelled = 3,
+        // names 088's export gives them
+        Undefined = Unknown,
+        Failed = Aborted,
     }
 }

@@ -18,5 +18,14 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         ListeningOnData,
         // the name 076's RunImportCommand and 088's ImportSource use for the automatic mode
         Automatic = ListeningOnData,
+        // names 088's imports give the modes: run by hand (a sample), fetched now or on a schedule, or listening for new data
+        Manual = ManualOnly,
+        Sample = ManualOnly,
+        ImportNow = PollingOnSchedule,
+        Scheduled = PollingOnSchedule,
+        Import = PollingOnSchedule,
+        AutomaticImport = ListeningOnData,
+        New = ListeningOnData,
+        Both = ListeningOnData,
     }
 }
