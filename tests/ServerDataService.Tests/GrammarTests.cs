@@ -24,11 +24,11 @@ namespace ServerDataService.Tests
             return DataServiceEngine.Instance.GetClassInfo(typeof(CoreTimeZone));
         }
 
-        private static string Sql(string whereClause, object[] args, out SqlParameter[] parameters)
+        private static string Sql(string whereClause, object[] args, out SqlParameter[] parameters, CollectionOptions options = CollectionOptions.None)
         {
             var command = new SqlCommand();
             var properties = new List<string>();
-            var criteria = new CollectionCriteria(typeof(CoreTimeZone), whereClause, args) { ReturnRowLimit = 10 };
+            var criteria = new CollectionCriteria(typeof(CoreTimeZone), whereClause, args) { ReturnRowLimit = 10, CollectionOptions = options };
             TimeZoneInfo().ProviderGrammar.ParseOPathSql(criteria, command, ref properties, null);
             parameters = command.Parameters.Cast<SqlParameter>().ToArray();
             return Regex.Replace(command.CommandText, @"\s+", " ").Trim();
@@ -70,6 +70,17 @@ namespace ServerDataService.Tests
             Assert.Contains("( " + Alias + ".[Name] LIKE @P0_Name AND " + Alias + ".[ObjectID] BETWEEN @P1_ObjectID AND @P2_ObjectID )", sql);
             Assert.DoesNotContain("U%", sql);
             Assert.Equal(new object[] { "U%", 1, 5 }, parameters.Select(p => p.Value));
+        }
+
+        [Fact]
+        public void CountQueryCountsTheSelectedRows()
+        {
+            SqlParameter[] parameters;
+            string sql = Sql("Enabled = ?", new object[] { true }, out parameters, CollectionOptions.OnlyRetrieveObjectCount);
+
+            Assert.Equal("SELECT count(*) FROM [TORLEVOCore].[DBO].[TimeZone] " + Alias + " WITH(NOLOCK) WHERE (" + Alias
+                + ".[ClassType] = 'LanneDex.CrossFire.Common.DataServiceLayer.CoreTimeZone') AND ( " + Alias + ".[Enabled] = @P0_Enabled )", sql);
+            Assert.Equal(true, parameters.Single().Value);
         }
     }
 }
