@@ -198,7 +198,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                 // multi-server environment, and whose partition is served by a non-master
                 // application server. Local events, single-server setups and events served by the
                 // master server drop it.
-                if (actionType == TypeManager.Instance["LanneDex.NextGen.Client.Actions.LanneDex.CrossFire.Client.Actions.SyncLogAction"])
+                if (actionType == TypeManager.Instance["LanneDex.CrossFire.Client.Actions.SyncLogAction"])
                 {
                     if (!isLocalEvent && TORLEVO.Enterprise.Common.Services.ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
                     {
