@@ -141,5 +141,9 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         ArmEvent = Armed,
         // the state 088's XFEvent starts in
         Normal = Inactive,
+        // active states 088's XFEvent tells apart from Active: raised by a power, battery or fire-alarm condition
+        ActiveFromNoMainsPower = 21,
+        ActiveFromLowBattery = 22,
+        ActiveFromFaMode = 23,
     }
 }

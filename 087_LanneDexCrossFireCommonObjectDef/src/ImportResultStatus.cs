@@ -20,6 +20,12 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         Aborted = 2,
 
         [Description("Cancelled")]
-        Cancelled = 3
+        Cancelled = 3,
+        // names 088's import results give the statuses
+        Undefined = Unknown,
+        Pending = InProgress,
+        Complete = Completed,
+        Ok = Completed,
+        ExportResult = 4,
     }
 }

@@ -44,5 +44,15 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         // names that 076's RunImportCommand uses: waiting for a run, and importing
         Idle = Available,
         Running = Importing,
+        // names 088's imports give the statuses
+        Active = Listening,
+        Automation = Listening,
+        NotImported = Importing,
+        CompletedImport = Completed,
+        CompletedImportImportRejected = CompletedWithRejects,
+        Error = ConnectionError,
+        Warning = ConnectionError,
+        Halted = Disconnected,
+        Stopped = Available,
     }
 }

@@ -6,6 +6,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 	public enum JournalTriggerConfigurationMode
 	{
 		Simple,
-		Advanced
-	}
+		Advanced,
+		// the name 088's journal triggers give the default mode
+		OverviewMode = Simple,
+}
 }

@@ -21,6 +21,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         Backuped,
 	
         [EnumMember]
-        Restored
+        Restored,
+        // a volume being backed up, as 088's log volumes report it
+        Backuping = 5,
     }
 }

@@ -31,6 +31,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         Inactive,
 
         [EnumMember]
-        Deleted
+        Deleted,
+        // the name 088's manual actions give a waiting action
+        Queued = Scheduled,
     }
 }

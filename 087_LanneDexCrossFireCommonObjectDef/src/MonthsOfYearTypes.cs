@@ -49,6 +49,9 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         December		= 0x00000800,
 
         [EnumMember]
-        AllMonths		= 0x00000FFF
-	}
+        AllMonths		= 0x00000FFF,
+        // names 088's schedules give no months and every month
+        None = Unknown,
+        All = AllMonths,
+    }
 }

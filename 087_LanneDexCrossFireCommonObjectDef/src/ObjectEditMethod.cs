@@ -26,6 +26,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 		/// See RMF Issue 75276
 		/// </summary>
 		[EnumMember]
-		GenericPersonAsOperator
-	}
+		GenericPersonAsOperator,
+		// an update carried on from an earlier one, as 088's audit log tells it apart
+		ContinueUpdate = 5,
+}
 }

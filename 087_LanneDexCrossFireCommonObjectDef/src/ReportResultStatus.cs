@@ -42,5 +42,12 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         // names that 076's RunReportCommand and 088's ReportResult use
         Error = Failed,
         Cancelled = Canceled,
+        // names 088's report results give the statuses
+        New = Starting,
+        Pending = Starting,
+        Queued = Starting,
+        Running = FetchingData,
+        TimedOut = Failed,
+        MarkForDelete = Deleting,
     }
 }

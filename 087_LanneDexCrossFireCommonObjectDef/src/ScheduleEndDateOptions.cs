@@ -18,6 +18,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         EndAfter     = 2,
 
         [EnumMember]
-        EndBy		 = 3
-	}
+        EndBy		 = 3,
+        // the name 088's schedules give an unset option
+        Invalid = Unknown,
+    }
 }

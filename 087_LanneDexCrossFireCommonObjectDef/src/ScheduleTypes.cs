@@ -30,6 +30,11 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         RecurringSchedule   = 6,
 
         [EnumMember]
-        VictorRecurringSchedule	= 7
-	}
+        VictorRecurringSchedule	= 7,
+        // names 088's schedules give the types
+        Invalid = Unknown,
+        Calendar = TimeSpec,
+        Fixed = TimeSpec,
+        Recurring = RecurringSchedule,
+    }
 }

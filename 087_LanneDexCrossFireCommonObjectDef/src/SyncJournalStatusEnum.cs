@@ -19,6 +19,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 		SynchronizationAborted,
 
 		[EnumMember]
-		SynchronizationCompleted
-	}
+		SynchronizationCompleted,
+		// the name 088's application server gives no status
+		None = Unknown,
+}
 }

@@ -220,5 +220,27 @@ namespace LanneDex.CrossFire.Common.Objects.Properties
         internal static string ApplicationLayoutProtectedToolTipText { get { return ResourceManager.GetString("ApplicationLayoutProtectedToolTipText", resourceCulture); } }
         internal static string ApplicationLayoutSeeMaintenanceObjectToolTipText { get { return ResourceManager.GetString("ApplicationLayoutSeeMaintenanceObjectToolTipText", resourceCulture); } }
         internal static string ApplicationLayoutShowMaintenanceObjectToolTipText { get { return ResourceManager.GetString("ApplicationLayoutShowMaintenanceObjectToolTipText", resourceCulture); } }
+        // names callers use that the class lacked
+        internal static string ColumnSettingsChanged { get { return ResourceManager.GetString("ColumnSettingsChanged", resourceCulture); } }
+        internal static string SqlErrorWithNoDSO { get { return ResourceManager.GetString("SqlErrorWithNoDSO", resourceCulture); } }
+        internal static string StartDateTimeInvalid { get { return ResourceManager.GetString("StartDateTimeInvalid", resourceCulture); } }
+        internal static string UdfGenericTooltip { get { return ResourceManager.GetString("UdfGenericTooltip", resourceCulture); } }
+        internal static string UdfMandatory_MandatoryInPartition { get { return ResourceManager.GetString("UdfMandatory_MandatoryInPartition", resourceCulture); } }
+        internal static string UdfTooltipDate { get { return ResourceManager.GetString("UdfTooltipDate", resourceCulture); } }
+        internal static string UdfTooltipEnum { get { return ResourceManager.GetString("UdfTooltipEnum", resourceCulture); } }
+        internal static string UdfTooltipInt { get { return ResourceManager.GetString("UdfTooltipInt", resourceCulture); } }
+        internal static string UdfTooltipLogical { get { return ResourceManager.GetString("UdfTooltipLogical", resourceCulture); } }
+        internal static string UdfTooltipMultiLine { get { return ResourceManager.GetString("UdfTooltipMultiLine", resourceCulture); } }
+        internal static string UdfTooltipString { get { return ResourceManager.GetString("UdfTooltipString", resourceCulture); } }
+        internal static string UdfTooltipStringMask { get { return ResourceManager.GetString("UdfTooltipStringMask", resourceCulture); } }
+        internal static string UdfTooltipTimeNoMinMax { get { return ResourceManager.GetString("UdfTooltipTimeNoMinMax", resourceCulture); } }
+        internal static string UdfValidationMandatoryInSystem { get { return ResourceManager.GetString("UdfValidationMandatoryInSystem", resourceCulture); } }
+        internal static string UnknownPartition { get { return ResourceManager.GetString("UnknownPartition", resourceCulture); } }
+        internal static string UnknownSqlError { get { return ResourceManager.GetString("UnknownSqlError", resourceCulture); } }
+        internal static string UnspecifiedType { get { return ResourceManager.GetString("UnspecifiedType", resourceCulture); } }
+        internal static string UpdateExportResults { get { return ResourceManager.GetString("UpdateExportResults", resourceCulture); } }
+        internal static string UpdateImportResults { get { return ResourceManager.GetString("UpdateImportResults", resourceCulture); } }
+        internal static string UpdateReportResults { get { return ResourceManager.GetString("UpdateReportResults", resourceCulture); } }
+        internal static string VerbNames { get { return ResourceManager.GetString("VerbNames", resourceCulture); } }
     }
 }
