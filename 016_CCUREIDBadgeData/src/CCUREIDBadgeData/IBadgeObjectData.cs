@@ -7,9 +7,11 @@ namespace CCUREIDBadgeData
         FitToWindow = 1,
         ProportionalStretch = 2,
         MaintainRatio = 3,
-        // Names the badge designer (014), image control (019), client (107) and stored object (015)
-        // use, here and in the enums below; each has its own value, so that the names 018 writes to
-        // badge files keep reading back.
+        // Names the badge designer (014), image control (019), client (107), stored object (015)
+        // and badge file reader (018) use, here and in the enums below. A name that stands for a
+        // member above takes its value; the others have their own. The enums whose names 018
+        // writes to badge files (aspect, alignment, border, gradient, barcode background) give
+        // each name its own value, so that a written name is the one read back.
         Fit = 4,
         Proportional = 5,
         Zoom = 6,
@@ -25,17 +27,17 @@ namespace CCUREIDBadgeData
         SCALE_INCHES = 1,
         SCALE_MILLS = 2,
         SCALE_PIXELS = 3,
-        Imperial = 4,
-        Metric = 5,
-        Printer = 6
+        Imperial = SCALE_INCHES,
+        Metric = SCALE_MILLS,
+        Printer = 4
     }
 
     public enum BadgeOrientation
     {
         BADGE_ORIENTATION_LANDSCAPE = 1,
         BADGE_ORIENTATION_PORTRAIT = 2,
-        Landscape = 3,
-        Portrait = 4
+        Landscape = BADGE_ORIENTATION_LANDSCAPE,
+        Portrait = BADGE_ORIENTATION_PORTRAIT
     }
 
     public enum CCureIDControlTypes
@@ -52,16 +54,16 @@ namespace CCUREIDBadgeData
         DynamicText = 9,
         List = 10,
         IdentityCredentialPicture = 11,
-        Photo = 12,
-        Picture = 13,
-        Random = 14,
-        Video = 15,
-        ccControlText = 16,
-        cintBarcodeControl = 17,
-        cintEllipseControl = 18,
-        cintImageControl = 19,
-        cintRectangleControl = 20,
-        cintTextControl = 21
+        Photo = Portrait,
+        Picture = 12,
+        Random = 13,
+        Video = 14,
+        ccControlText = Text,
+        cintBarcodeControl = Barcode,
+        cintEllipseControl = 15,
+        cintImageControl = Image,
+        cintRectangleControl = 16,
+        cintTextControl = Text
     }
 
     public enum TextSourceEnum
@@ -70,10 +72,10 @@ namespace CCUREIDBadgeData
         StaticText = 1,
         DynamicText = 2,
         Expression = 3,
-        Constant = 4,
-        Dynamic = 5,
-        DynamicTag = 6,
-        Dynamic_Text = 7
+        Constant = StaticText,
+        Dynamic = DynamicText,
+        DynamicTag = DynamicText,
+        Dynamic_Text = DynamicText
     }
 
     public enum TextAlignHStyles
@@ -102,28 +104,28 @@ namespace CCUREIDBadgeData
         FitTextToControl = 1,
         FitControlToText = 2,
         MaxFontSize = 3,
-        ccAutoFitNone = 4,
-        ccAutoFitText = 5,
-        ccAutoFitControlToText = 6,
-        ccAutoFitActualSizeToFitInControl = 7,
-        FitWidthHeight = 8,
-        cintAutoShrink = 9
+        ccAutoFitNone = None,
+        ccAutoFitText = FitTextToControl,
+        ccAutoFitControlToText = FitControlToText,
+        ccAutoFitActualSizeToFitInControl = 4,
+        FitWidthHeight = 5,
+        cintAutoShrink = 6
     }
 
     public enum TextBackgroundStyles
     {
         Opaque,
         Transparent,
-        ccTextBGTransparent = 2
+        ccTextBGTransparent = Transparent
     }
 
     public enum TextWrapStyles
     {
         None,
         WrapText,
-        NoWrap = 2,
-        ccTextWrapNone = 3,
-        ccTextWrapOnCharacter = 4
+        NoWrap = None,
+        ccTextWrapNone = None,
+        ccTextWrapOnCharacter = WrapText
     }
 
     public enum AspectHorizontal
@@ -165,9 +167,9 @@ namespace CCUREIDBadgeData
         Color,
         Transparent,
         Automatic = 3,
-        Insert = 4,
-        Opaque = 5,
-        Transparency = 6
+        Insert = Color,
+        Opaque = 4,
+        Transparency = Transparent
     }
 
     public enum BCCaptionSourceEnum
@@ -176,9 +178,9 @@ namespace CCUREIDBadgeData
         StaticText = 1,
         DynamicText = 2,
         Expression = 3,
-        Dynamic = 4,
-        DynamicTag = 5,
-        Manual = 6
+        Dynamic = DynamicText,
+        DynamicTag = DynamicText,
+        Manual = StaticText
     }
 
     public enum BCBackgroundModeEnum

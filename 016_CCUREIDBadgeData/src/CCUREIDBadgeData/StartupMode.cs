@@ -14,9 +14,11 @@ namespace CCUREIDBadgeData
         SM_SHEET = 6,
         SM_SMARTCARD = 7,
         SM_GETPDF = 8,
-        // Names the badge designer (014), image control (019), client (107) and stored object (015)
-        // use, here and in the enums below; each has its own value, so that the names 018 writes to
-        // badge files keep reading back.
+        // Names the badge designer (014), image control (019), client (107), stored object (015)
+        // and badge file reader (018) use, here and in the enums below. A name that stands for a
+        // member above takes its value; the others have their own. The enums whose names 018
+        // writes to badge files (aspect, alignment, border, gradient, barcode background) give
+        // each name its own value, so that a written name is the one read back.
         None = 9,
         New = 10,
         Exist = 11,
@@ -46,7 +48,7 @@ namespace CCUREIDBadgeData
         BADGE_TYPE_NONE,
         BADGE_TYPE_BDG,
         BADGE_TYPE_SWB,
-        BDG = 3,
-        SWB = 4
+        BDG = BADGE_TYPE_BDG,
+        SWB = BADGE_TYPE_SWB
     }
 }
