@@ -643,6 +643,28 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         }
 
         /// <summary>
+        /// Builds the class info of every persistent type the loaded assemblies hold, so that the first
+        /// requests do not pay for it.
+        /// </summary>
+        public void PreLoadTypes()
+        {
+            foreach (Type type in TypeManager.Instance.FindTypesByAttribute(typeof(PersistentClassAttribute), true).Where(t => !t.IsAbstract && !t.IsGenericTypeDefinition))
+            {
+                try
+                {
+                    GetClassInfo(type);
+                }
+                catch (Exception ex)
+                {
+                    if (ClassInfoTrace.TraceError)
+                    {
+                        Trace.WriteLine(string.Format("PreLoadTypes: class info of {0} failed: {1}", type.FullName, ex.Message));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Registry of class info keyed by Type. Each entry gets an ascending insertion index, and
         /// the index survives a replacement, so Types and ClassInfoList return entries in
         /// first-registration order. The shown code takes no locks.
