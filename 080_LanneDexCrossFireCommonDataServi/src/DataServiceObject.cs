@@ -26,6 +26,20 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
     [System.Runtime.Serialization.KnownType("GetKnownTypes")]
     public abstract class DataServiceObject :  IDataServiceObject, ICoreObject, INotifier, System.ComponentModel.INotifyPropertyChanged, IDisposable
     {
+        /// <summary>
+        /// Names of the properties that data service objects share, as property and tag keys
+        /// (a class adds its own in a FieldNames class derived from this one).
+        /// </summary>
+        public class FieldNames
+        {
+            protected FieldNames()
+            {
+            }
+
+            public const string ObjectID = "ObjectID";
+            public const string PartitionID = "PartitionID";
+        }
+
         #region Constructor
         /// <summary>
         /// Property names are case-insensitive for the lifetime of this dictionary, unless

@@ -20,7 +20,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Decimal = 9,
         Identity = 10, // we need 7, 8, 9 and 10 since the DB for historical reason don't have separated distinct colums
         Custom = 11, // custom udf's
-        // names 088's user-defined fields give the types
+        // names 088's user-defined fields give the types; a time span and a related-object reference are types of their own
         Alphanumeric = Character,
         String = Character,
         Boolean = Logical,
@@ -29,10 +29,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         FixedPointScaled = Decimal,
         Memo = MultiLine,
         MemoTextMultiline = MultiLine,
-        Timespan = Time,
+        Timespan = 12,
         Calculated = Identity,
         UDFCustom = Custom,
-        RelatedObjectReferenceAggregation = Custom,
+        RelatedObjectReferenceAggregation = 13,
     }
 
     /// <summary>

@@ -189,7 +189,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 catch (Exception exception)
                 {
-                    DataServiceLayer.Import.ImportProcessor.ThrowDataServiceException(ImportError.InvalidPropertyValue, "ImportMode", exception.Message);
+                    ImportProcessor.ThrowDataServiceException(ImportError.InvalidPropertyValue, "ImportMode", exception.Message);
                 }
             }
             _culture = culture;
@@ -216,7 +216,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 Type targetType = Core.TypeManager.Instance[TypeName];
                 if (targetType == null)
                 {
-                    DataServiceLayer.Import.ImportProcessor.ThrowDataServiceException(ImportError.InvalidType, TypeName, ImportErrorReason.TypeNotSupported);
+                    ImportProcessor.ThrowDataServiceException(ImportError.InvalidType, TypeName, ImportErrorReason.TypeNotSupported);
                 }
                 return targetType;
             }

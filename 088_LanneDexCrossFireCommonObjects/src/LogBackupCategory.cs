@@ -34,7 +34,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         #region Internal
 
-        private static TraceSwitch _trace = new System.Diagnostics.TraceSwitch(string.Format("{0} Data Service Object", ILogBackupCategoryBase.StaticClassType), String.Format("{0} Trace Switch", ILogBackupCategoryBase.StaticClassType));
+        private static TraceSwitch _trace = new System.Diagnostics.TraceSwitch(string.Format("{0} Data Service Object", LogBackupCategoryBase.StaticClassType), String.Format("{0} Trace Switch", LogBackupCategoryBase.StaticClassType));
 
 		private bool _disposed = false;
 
@@ -903,14 +903,14 @@ namespace LanneDex.CrossFire.Common.Objects
                 // method.
                 if (_trace.TraceInfo)
                 {
-                    System.Diagnostics.Trace.WriteLine("Fail to journal " + ex.Message, ILogBackupCategoryBase.StaticClassType);
+                    System.Diagnostics.Trace.WriteLine("Fail to journal " + ex.Message, LogBackupCategoryBase.StaticClassType);
                 }
             }
             catch (LanneDex.CrossFire.Common.DataServiceLayer.DataServiceException dex)
             {
                 if (_trace.TraceInfo)
                 {
-                    System.Diagnostics.Trace.WriteLine("Fail to journal " + dex.Message, ILogBackupCategoryBase.StaticClassType);
+                    System.Diagnostics.Trace.WriteLine("Fail to journal " + dex.Message, LogBackupCategoryBase.StaticClassType);
                 }
             }
         }

@@ -37,6 +37,20 @@ namespace LanneDex.CrossFire.Common.Objects
     [System.CLSCompliant(false)]
     public partial class Operator : CoreOperator, IOperator, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
     {
+        /// <summary>
+        /// Names of the operator's properties, as property and tag keys.
+        /// </summary>
+        public new class FieldNames : DataServiceObject.FieldNames
+        {
+            protected FieldNames()
+            {
+            }
+
+            public const string Name = "Name";
+            public const string Description = "Description";
+            public const string ActiveTemplateID = "ActiveTemplateID";
+        }
+
         private const int SYSTEM_ALWAYS_SCHEDULE_ID = 2;
         private const int ACCESS_TO_SYSTEM_ALL_OBJECTS_ID = 1;
         private const int ACCESS_TO_COMMON_GLOBAL_OBJECTS_ID = 101;

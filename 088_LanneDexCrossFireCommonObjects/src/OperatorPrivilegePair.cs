@@ -41,6 +41,18 @@ namespace LanneDex.CrossFire.Common.Objects
     [UserSelectable(UserSelectableParams.ToLocalNode | UserSelectableParams.UseExactType)]
     public class OperatorPrivilegePair : DataServiceObject, DataServiceLayer.Import.IImportable, IOperatorPrivilegePair, DataServiceLayer.ISynchronizationLinkTable
     {
+        /// <summary>
+        /// Names of the pair's properties, as property and tag keys.
+        /// </summary>
+        public new class FieldNames : DataServiceObject.FieldNames
+        {
+            protected FieldNames()
+            {
+            }
+
+            public const string OperatorID = "OperatorID";
+        }
+
 
         #region Private Data
 

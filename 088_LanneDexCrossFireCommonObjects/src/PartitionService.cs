@@ -23,7 +23,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // Evaluated on every read, so a change to partitioning shows up without recreating
             // this service.
-            get { return Shared.Partition.IsPartitionedSystem(); }
+            get { return Partition.IsPartitionedSystem(); }
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // Delegates to the shared helper; an unknown ID yields an empty string rather than an
             // exception.
-            return Shared.Partition.GetPartitionName(partitionID);
+            return Partition.GetPartitionName(partitionID);
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// <returns>The human readable object name.</returns>
         public string GetObjectName(IDataServiceObject dso)
         {
-            return Shared.Partition.GetObjectName(dso);
+            return Partition.GetObjectName(dso);
         }
 
         #region IPartitionService Members
