@@ -1,7 +1,9 @@
 // Stand-in for Microsoft Sync Framework (Microsoft.Synchronization.SyncOrchestrator): not served by any registry.
-// The change-tracking engine itself (knowledge exchange, batching, conflict detection between two stores) is not
-// rebuilt: Synchronize runs the session's states and reports a session in which no change was exchanged.
+// The framework's change-tracking engine (knowledge exchange, batching) is not rebuilt: Synchronize has the SQL
+// Server providers compare their tables and send new and changed rows in the order of Direction (see
+// SqlSyncProvider).
 using System;
+using Microsoft.Synchronization.Data.SqlServer;
 
 namespace Microsoft.Synchronization
 {
@@ -53,11 +55,46 @@ namespace Microsoft.Synchronization
             {
                 throw new InvalidOperationException("Both the local and the remote provider must be set before Synchronize is called.");
             }
+            var local = LocalProvider as SqlSyncProvider;
+            var remote = RemoteProvider as SqlSyncProvider;
+            if (local == null || remote == null)
+            {
+                throw new InvalidOperationException("Only SQL Server providers can be synchronized.");
+            }
             var statistics = new SyncOperationStatistics { SyncStartTime = DateTime.Now };
             SetState(StateFor(Direction));
-            SetState(SyncOrchestratorState.Ready);
+            try
+            {
+                if (Direction == SyncDirectionOrder.Download || Direction == SyncDirectionOrder.DownloadAndUpload)
+                {
+                    Download(statistics, local, remote);
+                }
+                if (Direction != SyncDirectionOrder.Download)
+                {
+                    int[] up = local.SendChangesTo(remote);
+                    statistics.UploadChangesTotal = up[0];
+                    statistics.UploadChangesApplied = up[1];
+                    statistics.UploadChangesFailed = up[2];
+                }
+                if (Direction == SyncDirectionOrder.UploadAndDownload)
+                {
+                    Download(statistics, local, remote);
+                }
+            }
+            finally
+            {
+                SetState(SyncOrchestratorState.Ready);
+            }
             statistics.SyncEndTime = DateTime.Now;
             return statistics;
+        }
+
+        private static void Download(SyncOperationStatistics statistics, SqlSyncProvider local, SqlSyncProvider remote)
+        {
+            int[] down = remote.SendChangesTo(local);
+            statistics.DownloadChangesTotal = down[0];
+            statistics.DownloadChangesApplied = down[1];
+            statistics.DownloadChangesFailed = down[2];
         }
 
         private static SyncOrchestratorState StateFor(SyncDirectionOrder direction)
