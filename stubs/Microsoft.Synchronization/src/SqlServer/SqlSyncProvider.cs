@@ -169,7 +169,8 @@ namespace Microsoft.Synchronization.Data.SqlServer
         /// <summary>Inserts or updates one row; a failure is handed to ApplyChangeFailed, whose action is followed.</summary>
         private bool Apply(DbSyncTableDescription table, DataRow row, bool insert, SqlTransaction transaction, DbSyncContext context)
         {
-            string[] columns = table.Columns.Select(c => c.UnquotedName).ToArray();
+            // handlers may have dropped columns from the change set (ApplyingChanges): only those left are written
+            string[] columns = table.Columns.Select(c => c.UnquotedName).Where(c => row.Table.Columns.Contains(c)).ToArray();
             string[] keys = table.PkColumns.Select(c => c.UnquotedName).ToArray();
             while (true)
             {
