@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;

@@ -4,13 +4,9 @@ namespace CCUREIDBadgeData
     using System;
     using System.Security;
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
-    using LanneDex.CrossFire.Common.Shared.Requests;
-    using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-    using LanneDex.CrossFire.Common.Shared.Responses;
     using LanneDex.CrossFire.Common.Shared;
     using System.Threading;
     using LanneDex.CrossFire.Common.Core;
-    using LanneDex.CrossFire.Common.Objects;
     using TORLEVO.Enterprise.Common.Services;
    
     public class BadgingMiscUtilities

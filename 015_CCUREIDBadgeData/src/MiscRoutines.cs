@@ -4,12 +4,7 @@ namespace CCUREIDBadgeData
     using System;
     using System.Security.Principal;
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
-    using LanneDex.CrossFire.Common.Shared.Requests;
-    using LanneDex.CrossFire.Common.Shared.Responses;
-    using LanneDex.CrossFire.Common.Objects;
     using LanneDex.CrossFire.Common.Core;
-    using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-    using LanneDex.NextGen.Common.SecurityObjectDefinitions.TORLEVO_OBE;
     using System.Resources;
     using System.Reflection;
     using System.Globalization;
