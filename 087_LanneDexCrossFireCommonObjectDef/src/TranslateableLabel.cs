@@ -16,6 +16,11 @@ namespace LanneDex.CrossFire.Common.Shared
 
         public string BaseLanguage { get; set; }
 
+        /// <summary>
+        /// The name the labels translate (a user-defined enumeration value's name).
+        /// </summary>
+        public string Name { get; set; }
+
         public Dictionary<string, string> LabelDictionary
         {
             get { return _labels; }
@@ -67,6 +72,10 @@ namespace LanneDex.CrossFire.Common.Shared
             {
                 root.SetAttributeValue("BaseLanguage", label.BaseLanguage);
             }
+            if (label.Name != null)
+            {
+                root.SetAttributeValue("Name", label.Name);
+            }
             foreach (KeyValuePair<string, string> pair in label._labels)
             {
                 root.Add(new XElement("Label", new XAttribute("Language", pair.Key), pair.Value ?? string.Empty));
@@ -84,6 +93,7 @@ namespace LanneDex.CrossFire.Common.Shared
             {
                 XElement root = XElement.Parse(xml);
                 label.BaseLanguage = (string)root.Attribute("BaseLanguage");
+                label.Name = (string)root.Attribute("Name");
                 foreach (XElement item in root.Elements("Label"))
                 {
                     label._labels[(string)item.Attribute("Language")] = item.Value;
