@@ -47,6 +47,8 @@ namespace CCUREIDImportExportFile {
       Clear(badgePath);
       StreamWriter output = new StreamWriter(
           badgePath, true, System.Text.Encoding.UTF8);
+      // FileData ends a line at CR only, so lines end in CR LF on every platform.
+      output.NewLine = "\r\n";
 
       // The file name goes on the first line, ahead of the first section header, which is the
       // layout CheckSWBFile produces for older files. For "C:\x\card.swb", i1 is 4 and i2 is 14,
@@ -628,6 +630,7 @@ namespace CCUREIDImportExportFile {
       string xyz = filePath + ".xyz";
       StreamWriter output = new StreamWriter(
           xyz, true, System.Text.Encoding.UTF8);
+      output.NewLine = "\r\n";
 
       int i = filePath.LastIndexOf("\\");
       int d = filePath.Length;

@@ -1874,6 +1874,8 @@ namespace CCUREIDImportExportFile
             // writer is closed only at the end, so an exception partway through leaves it open and
             // the section incomplete.
             StreamWriter file = new StreamWriter(badgePath, true, Encoding.UTF8);
+            // FileData ends a line at CR only, so lines end in CR LF on every platform.
+            file.NewLine = "\r\n";
             file.WriteLine("[" + Name + "]");
             file.WriteLine("BCBGMode=" + _bcBGMode.ToString());
             file.WriteLine("BCCaptionSource=" + _bcCaptionSource.ToString());
