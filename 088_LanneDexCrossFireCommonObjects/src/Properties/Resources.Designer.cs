@@ -242,5 +242,6 @@ namespace LanneDex.CrossFire.Common.Objects.Properties
         internal static string UpdateImportResults { get { return ResourceManager.GetString("UpdateImportResults", resourceCulture); } }
         internal static string UpdateReportResults { get { return ResourceManager.GetString("UpdateReportResults", resourceCulture); } }
         internal static string VerbNames { get { return ResourceManager.GetString("VerbNames", resourceCulture); } }
+        internal static string SystemVariablesDescription { get { return ResourceManager.GetString("SystemVariablesDescription", resourceCulture); } }
     }
 }
