@@ -42,7 +42,8 @@ namespace Badging.Tests
             layout.BadgeVersion = 3;
             var text = new CCUREIDImportExportFile.BadgeObjectData { Name = "OBJECT001", ControlType = CCureIDControlTypes.Text,
                 TextSource = TextSourceEnum.Dynamic, TextDynamicTag = "LastName", Left = 12, Top = 34, Side = "1" };
-            var barcode = new CCUREIDImportExportFile.BadgeObjectData { Name = "OBJECT002", ControlType = CCureIDControlTypes.Barcode };
+            var barcode = new CCUREIDImportExportFile.BadgeObjectData { Name = "OBJECT002", ControlType = CCureIDControlTypes.Barcode,
+                BCCaptionSource = BCCaptionSourceEnum.DynamicText, BCCaptionDynamicTag = "CardNumber" };
             layout[0] = text;
             layout[1] = barcode;
 
@@ -68,6 +69,8 @@ namespace Badging.Tests
             Assert.Equal(34, read[0].Top);
             Assert.Equal("1", read[0].Side);
             Assert.Equal(CCureIDControlTypes.Barcode, read[1].ControlType);
+            Assert.Equal(BCCaptionSourceEnum.DynamicText, read[1].BCCaptionSource);
+            Assert.Equal("CardNumber", read[1].BCCaptionDynamicTag);
         }
 
         [Fact]
