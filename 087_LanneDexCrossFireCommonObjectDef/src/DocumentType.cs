@@ -19,5 +19,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// </summary>
         [EnumMember]
         URL = 2,
+        // the name 088's documents give a file
+        FILE = File,
     }
 }

@@ -1,0 +1,14 @@
+namespace LanneDex.CrossFire.Common.Objects
+{
+    /// <summary>
+    /// Journal format numbers that objects pass to JournalFormatObjects.FormatId.
+    /// </summary>
+    public static class JournalMessageID
+    {
+        /// <summary>
+        /// A document's content journaled as an object owned by its document (the owned-object
+        /// format, 1000100).
+        /// </summary>
+        public const int DocumentBase = 1000100;
+    }
+}
