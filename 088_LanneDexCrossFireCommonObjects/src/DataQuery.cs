@@ -200,7 +200,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
             // Localization combines the supplied culture with the machine's current time zone.
             IDataCollectionEnumerator collEnum = new ContextCollectionEnumerator(criteria,
-                dataConversions, new LocalizationInfo(culture, TimeZone.CurrentTimeZone));
+                dataConversions, new LocalizationInfo(culture, System.TimeZone.CurrentTimeZone));
 
             // The filtering wrapper sits outside the context wrapper, so bridge tables are merged
             // into each page after it has been fetched under the captured contexts.

@@ -531,7 +531,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
 				//Try and fetch the complex collection
 				resultCollection = this.ClientServerConnection.FindComplexCollection(colCriteria, typesToConvert,
-						new LocalizationInfo(culture, TimeZone.CurrentTimeZone)) as ComplexDataServiceCollection;
+						new LocalizationInfo(culture, System.TimeZone.CurrentTimeZone)) as ComplexDataServiceCollection;
 
 				// When async is not allowed, the calling thread blocks, polling every 50 ms until
 				// the server marks the collection complete. There is no timeout, so this waits

@@ -16,6 +16,7 @@ using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using UDFEnumMarker = LanneDex.CrossFire.Common.DataServiceLayer.UDFType.UDFEnumMarker;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

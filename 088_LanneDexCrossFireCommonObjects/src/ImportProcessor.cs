@@ -18,6 +18,7 @@ using LanneDex.CrossFire.Common.Objects.Properties;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.ReportServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
+using static LanneDex.CrossFire.Common.Shared.Utilities;
 using Utilities = LanneDex.CrossFire.Common.Shared.Utilities;
 using IImportContext = LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportContext;
 using ImportHelperPropertyAttribute = LanneDex.CrossFire.Common.DataServiceLayer.Import.ImportHelperPropertyAttribute;
@@ -1555,7 +1556,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// </param>
         /// <exception cref="DataServiceException">
         /// </exception>
-        internal static void ThrowDataServiceException(ImportError error, object[] args)
+        internal static void ThrowDataServiceException(ImportError error, params object[] args)
         {
             // The resource key is "ImportError_" followed by the enum name. The arguments fill the
             // message format in order.

@@ -276,7 +276,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     _localizationInfo = new LocalizationInfo();
                     _localizationInfo.Culture = System.Globalization.CultureInfo.CurrentCulture;
-                    _localizationInfo.TimeZone = TimeZone.CurrentTimeZone;
+                    _localizationInfo.TimeZone = System.TimeZone.CurrentTimeZone;
                     _culture = _localizationInfo.Culture;
                 }
 

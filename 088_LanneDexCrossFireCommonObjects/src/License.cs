@@ -17,6 +17,7 @@ using LanneDex.CrossFire.Server.DataServiceLayer;
 
 using TORLEVO.Enterprise.Common.Services;
 using LanneDex.CrossFire.Common.Interfaces;
+using ISignature = LanneDex.CrossFire.Common.Shared.ISignature;
 
 #endregion Using definitions
 

@@ -15,6 +15,7 @@ using System.Runtime.Serialization;
 using System.Runtime.InteropServices;
 using ILicenseOption = LanneDex.CrossFire.Common.DataServiceLayer.ILicenseOption;
 using LICENSE_OPTION_CATEGORY = LanneDex.CrossFire.Common.DataServiceLayer.LICENSE_OPTION_CATEGORY;
+using ISignature = LanneDex.CrossFire.Common.Shared.ISignature;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

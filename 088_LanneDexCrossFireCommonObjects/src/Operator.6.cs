@@ -20,6 +20,7 @@ using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Workflow;
 using TORLEVO.Enterprise.Common.Services;
+using ISignature = LanneDex.CrossFire.Common.Shared.ISignature;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

@@ -24,6 +24,7 @@ using TORLEVO.Enterprise.Common.EventManagement;
 using LanneDex.CrossFire.Common.Actions;
 using System.ServiceModel;
 using LanneDex.CrossFire.Common.Objects.Properties;
+using ISignature = LanneDex.CrossFire.Common.Shared.ISignature;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

@@ -17,6 +17,7 @@ using System.Globalization;
 using Microsoft.SqlServer.Server;
 using System.Security.AccessControl;
 using TORLEVO.Enterprise.Common.Services;
+using ISignature = LanneDex.CrossFire.Common.Shared.ISignature;
 
 namespace LanneDex.CrossFire.Common.Objects
 {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;

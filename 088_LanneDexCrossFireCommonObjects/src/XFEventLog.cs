@@ -250,7 +250,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     _localizationInfo = new LocalizationInfo();
                     _localizationInfo.Culture = CultureInfo.CurrentCulture;
-                    _localizationInfo.TimeZone = TimeZone.CurrentTimeZone;
+                    _localizationInfo.TimeZone = System.TimeZone.CurrentTimeZone;
                     _culture = _localizationInfo.Culture;
                 }
                 // The result depends only on MessageType, FormatterID and XmlMessage, which are
