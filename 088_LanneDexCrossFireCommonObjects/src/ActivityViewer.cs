@@ -200,7 +200,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // Only change messages are audited for this type; any other message type yields no
             // audit record.
-            if (messageType != ObjectMessagetypes.ObjectChanged)
+            if (messageType != JournalMessageType.ObjectChanged)
                 return null;
 
             if (args == null)
@@ -234,12 +234,12 @@ namespace LanneDex.CrossFire.Common.Objects
             if (extraInfo[16] != null && ((string)extraInfo[16]).Length > 0)
             {
                 // Named viewer
-                extraInfo[5] = JournalFormatObjects.FormatId(messageType, audit_event_id.EntityReferenceChangedMessageType_1000100);
+                extraInfo[5] = JournalFormatObjects.FormatId(messageType, JournalMessageID.EntityReferenceChangedMessageType_1000100);
             }
             else
             {
                 // unnamed viewer
-                extraInfo[5] = JournalFormatObjects.FormatId(messageType, audit_event_id.EntityReferenceChangedMessageType_1000101);
+                extraInfo[5] = JournalFormatObjects.FormatId(messageType, JournalMessageID.EntityReferenceChangedMessageType_1000101);
             }
 
             return extraInfo;

@@ -419,7 +419,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
             // IDs are converted to names only for change messages that have both args and audit
             // properties.
-            if (enableFieldAudit && (messageType.Equals(ObjectMessagetypes.ObjectChanged)) && args != null && auditProperties != null)
+            if (enableFieldAudit && (messageType.Equals(JournalMessageType.ObjectChanged)) && args != null && auditProperties != null)
                 LookupNameWithID.ConvertIdsToNames(this, ref args, enableFieldAudit, auditProperties);
 
             //Set the updated properties

@@ -129,6 +129,22 @@ namespace LanneDex.CrossFire.Common.Objects
   /// </example>
   public static class AuditLogExtensions
     {
+    /// <summary>
+    /// Slots of the log info of an object's own change, by the names callers give them.
+    /// </summary>
+    public enum ObjectModificationMessageData
+    {
+        ClassName = AuditLogMessageItems.PrimaryObjectType
+    }
+
+    /// <summary>
+    /// Slots of the log info about the object a change depends on.
+    /// </summary>
+    public enum DependentMessageData
+    {
+        DataClassName = AuditLogMessageItems.SecondaryObjectType
+    }
+
         /// <summary>
         /// Creates log info object array with a length of 25.
         /// </summary>

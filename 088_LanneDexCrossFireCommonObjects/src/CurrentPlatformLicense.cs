@@ -285,7 +285,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
 
             // Get rid of the 'current' license
-            IDataServiceCollection ltmp = ClientServerConnection.Instance.FindCollection(typeof(License)) as IDataServiceCollection;
+            IDataServiceCollection ltmp = ClientServerConnection.Instance.FindCollection(typeof(License), null) as IDataServiceCollection;
             // Protected is cleared before MarkForDeletion so the persist call deletes the record,
             // and every existing License record is removed before a new one is made.
             foreach (License license in ltmp)
@@ -344,7 +344,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // This replaces licenseDSO with whatever License the server returns now, which can
                 // be null.
-                licenseDSO = ClientServerConnection.Instance.FindObject(typeof(License)) as ILicense;
+                licenseDSO = ClientServerConnection.Instance.FindObject(typeof(License), null) as ILicense;
             }
             return licenseDSO;
         }

@@ -10,5 +10,11 @@ namespace LanneDex.CrossFire.Common.Objects
         /// format, 1000100).
         /// </summary>
         public const int DocumentBase = 1000100;
+
+        /// <summary>
+        /// A change of a reference to a named object (1000100) and to an unnamed one (1000101).
+        /// </summary>
+        public const int EntityReferenceChangedMessageType_1000100 = 1000100;
+        public const int EntityReferenceChangedMessageType_1000101 = 1000101;
     }
 }

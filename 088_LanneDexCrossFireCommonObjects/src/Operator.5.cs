@@ -313,10 +313,10 @@ namespace LanneDex.CrossFire.Common.Objects {
 
                         // All-privilege holders see every partition.
                         if (_bHoldsAllPrivilege) {
-                            _dscOperatorPartitionCache = ClientServerConnection.Instance.FindCollection(typeof(Partition)) as DataServiceCollection;
+                            _dscOperatorPartitionCache = ClientServerConnection.Instance.FindCollection(typeof(Partition), null) as DataServiceCollection;
                         }
                         else if (_operatorAppServerSystemAll) {
-                            _dscOperatorPartitionCache = ClientServerConnection.Instance.FindCollection(typeof(Partition)) as DataServiceCollection;
+                            _dscOperatorPartitionCache = ClientServerConnection.Instance.FindCollection(typeof(Partition), null) as DataServiceCollection;
                             DataTable dt = _dscOperatorPartitionCache.DataTable;
                             List<DataRow> rowsToRemove = new List<DataRow>();
                             int[] globalPartitions = CoreAppServerPartitions.GlobalPartitions;

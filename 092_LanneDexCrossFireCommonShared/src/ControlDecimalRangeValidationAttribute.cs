@@ -9,13 +9,22 @@ namespace LanneDex.CrossFire.Common.Shared
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false, Inherited = true)]
     public sealed class ControlDecimalRangeValidationAttribute : Attribute
     {
-        private readonly decimal _minimum;
-        private readonly decimal _maximum;
+        private decimal _minimum;
+        private decimal _maximum;
 
         public ControlDecimalRangeValidationAttribute(double minValue, double maxValue)
         {
             _minimum = ToDecimal(minValue);
             _maximum = ToDecimal(maxValue);
+        }
+
+        /// <summary>
+        /// The limits as given (user-defined decimal fields build the attribute in code).
+        /// </summary>
+        public ControlDecimalRangeValidationAttribute(decimal minValue, decimal maxValue)
+        {
+            _minimum = minValue;
+            _maximum = maxValue;
         }
 
         private static decimal ToDecimal(double value)
@@ -34,11 +43,13 @@ namespace LanneDex.CrossFire.Common.Shared
         public decimal Minimum
         {
             get { return _minimum; }
+            set { _minimum = value; }
         }
 
         public decimal Maximum
         {
             get { return _maximum; }
+            set { _maximum = value; }
         }
     }
 }

@@ -8,8 +8,8 @@ namespace LanneDex.CrossFire.Common.Shared
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false, Inherited = true)]
     public sealed class ControlIntegerRangeValidationAttribute : Attribute
     {
-        private readonly long _minimum;
-        private readonly long _maximum;
+        private long _minimum;
+        private long _maximum;
 
         public ControlIntegerRangeValidationAttribute()
             : this(int.MinValue, int.MaxValue)
@@ -30,11 +30,13 @@ namespace LanneDex.CrossFire.Common.Shared
         public long Minimum
         {
             get { return _minimum; }
+            set { _minimum = value; }
         }
 
         public long Maximum
         {
             get { return _maximum; }
+            set { _maximum = value; }
         }
     }
 }

@@ -13,7 +13,7 @@ namespace LanneDex.CrossFire.Common.Shared
     public sealed class ToolTipTextAttribute : Attribute
     {
         private readonly Type _containerType;
-        private readonly string _resourceId;
+        private string _resourceId;
 
         public ToolTipTextAttribute(Type containerType, string resourceId)
         {
@@ -27,6 +27,8 @@ namespace LanneDex.CrossFire.Common.Shared
         public string Text
         {
             get { return CoreUtilities.GetTranslatedStringFromResourceId(_containerType, _resourceId, CultureInfo.CurrentUICulture); }
+            // Setting it names another resource id (a user-defined field's tool tip resource).
+            set { _resourceId = value; }
         }
 
         public override string ToString()
