@@ -50,7 +50,15 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         [EnumMember]LocalServerOnly = 1,
         [EnumMember]LocalClientOnly = 2,
         [EnumMember]BroadcastAllServers = 3,
-        [EnumMember]LogToSql = 4
+        [EnumMember]LogToSql = 4,
+        // names the server gives the notifications it sends
+        Save = BroadcastAll,
+        DataServiceLayer = BroadcastAll,
+        SyncProgress = BroadcastAll,
+        Conflict = BroadcastAll,
+        AllClientsExceptCaller = BroadcastAll,
+        Local = LocalServerOnly,
+        Master = BroadcastAllServers
     }
 
     public enum LoadBalancedMessageType
@@ -133,6 +141,10 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         Aspc = WebClient,
         Web = WebClient,
         Administration = AdminConsole,
+        // names the server gives its own process's callers; SuiteAccess is a client of its own
+        DataServiceLayer = LocalServerProcess,
+        Internal = LocalServerProcess,
+        [EnumMember]SuiteAccess = 26,
     }
 
     #endregion

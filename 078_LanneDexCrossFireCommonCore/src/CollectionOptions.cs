@@ -633,6 +633,9 @@ namespace LanneDex.CrossFire.Common.Core
 		[EnumMember()]
 		FromServer = 0x2C70000,
 		[EnumMember()]
-		NoContained = 0x2CA0000
+		NoContained = 0x2CA0000,
+		// the one single bit left in the int: the query reads journal records
+		[EnumMember()]
+		Journal = unchecked((int)0x80000000)
     }
 }

@@ -19,5 +19,8 @@ using System.Runtime.InteropServices;
 // COM, set the ComVisible attribute to true on that type.
 [assembly: ComVisible(false)]
 
+// the server data service layer uses this layer's internal resources, converters and setters
+[assembly: InternalsVisibleTo("LanneDex.CrossFire.Server.DataServiceLayer")]
+
 // The following GUID is for the ID of the typelib if this project is exposed to COM
 [assembly: Guid("ce7f963e-bc01-4c54-9e19-1a99cf716b87")]

@@ -88,6 +88,13 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             set { _reasonCode = value; }
         }
 
+        /// <summary>The server's name for ResourceFullNameForArgs: the resource type of each argument, or null.</summary>
+        public string[] ResourceNamesForArguments
+        {
+            get { return ResourceFullNameForArgs; }
+            set { ResourceFullNameForArgs = value; }
+        }
+
         /// <summary>Stores one item of additional error information under its code.</summary>
         public void SetExtendedErrorInfo(DataServiceExceptionExtensionCodes code, object value)
         {

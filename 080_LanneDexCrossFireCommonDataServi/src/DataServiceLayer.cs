@@ -1000,7 +1000,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Unprovisioned = 0,
         WarningsOccurred = 1,
         ErrorsOccurred = 2,
-        Provisioned = 3
+        Provisioned = 3,
+        // names the server's provisioning gives the outcomes
+        PartiallyComplete = WarningsOccurred,
+        Failed = ErrorsOccurred
     }
 
 
@@ -1011,6 +1014,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
     {
         Master,
         Satellite,
+        // the satellite synchronizes with the master as its remote side
+        Remote = Master,
+        Local = Satellite,
     }
     #endregion
 
@@ -1351,7 +1357,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         [EnumMember]
         Custom,
         [EnumMember]
-        Since
+        Since,
+        // the server's name: yesterday, from its start to today's
+        LastDay = Yesterday
     }
     #endregion
 }

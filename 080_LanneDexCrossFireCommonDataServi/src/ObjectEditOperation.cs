@@ -74,6 +74,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         NewObject = ObjectCreated,
         NoEdit = Unknown,
         SaveChanges = ObjectChanged,
+        // the server's name
+        Insert = ObjectCreated,
     }
 
 }

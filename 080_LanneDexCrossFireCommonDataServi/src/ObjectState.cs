@@ -51,10 +51,22 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         NewModified = New,
         NewObject = New,
         PendingDeletion = MarkedForDeletion,
-        Removed = MarkedForDeletion,
         Savable = Modified,
         SaveBegin = Unchanged,
         Update = Modified,
         Updated = Modified,
+        // names the server's persistence gives the states; an object already removed and a link
+        // still to be created are states of their own
+        Undetermined = Unknown,
+        Exists = Unchanged,
+        Persisted = Unchanged,
+        Original = Unchanged,
+        NotDirty = Unchanged,
+        Clean = Unchanged,
+        AfterRead = Unchanged,
+        [EnumMemberAttribute()]
+        Removed = 8,
+        [EnumMemberAttribute()]
+        NewLink = 9,
     }
 }

@@ -48,7 +48,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             [EnumMember]
             Journal,
             [EnumMember]
-            Audit
+            Audit,
+            // a search for the types associated with the words given
+            [EnumMember]
+            Associated
         }
 
         #region initialisation

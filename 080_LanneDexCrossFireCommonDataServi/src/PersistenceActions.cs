@@ -21,6 +21,11 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// <summary>
         /// No action was taken
         /// </summary>
-        None
+        None,
+        // names the server gives the actions (an object created is one inserted)
+        Insert = Inserted,
+        Create = Inserted,
+        Update = Updated,
+        Delete = Deleted
     }
 }

@@ -19,6 +19,14 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// <summary>
         /// In this state the satellite finishes its work before it waits for the master.
         /// </summary>
-        SASFinishThenWaitForMaster
+        SASFinishThenWaitForMaster,
+        // names the server's synchronization gives the states; Ready, a satellite released by a
+        // master that waits for it, is a state of its own
+        None = Idle,
+        MasterWaitSat = WaitForSatellites,
+        Reprovision = MASBusy,
+        SatelliteReprovision = SASBusy,
+        SatelliteWaiting = WaitForMaster,
+        Ready = 6
     }
 }

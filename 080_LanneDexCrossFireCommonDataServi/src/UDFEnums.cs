@@ -33,6 +33,14 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Calculated = Identity,
         UDFCustom = Custom,
         RelatedObjectReferenceAggregation = 13,
+        // names the server's user-defined fields give the types; a multiple choice list, a
+        // picture and the special marker field are types of their own
+        Text = Character,
+        List = Enumerated,
+        Reference = RelatedObjectReferenceAggregation,
+        MultiList = 14,
+        Picture = 15,
+        Special = 16,
     }
 
     /// <summary>
@@ -67,6 +75,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         // names 088's user-defined fields give the rule
         Individual_Partition = MandatoryInPartition,
         System_wide = MandatoryInSystem,
+        // names the server gives the rule: Mandatory everywhere, System in the field's partition
+        Mandatory = MandatoryInSystem,
+        System = MandatoryInPartition,
     }
 
     public enum UdfUniqueness
