@@ -48,6 +48,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// The driver shuts down because the personnel database has changed.
         /// </summary>
         [EnumMember]
-        PersonnelChanged
+        PersonnelChanged,
+        // the name 088's hardware drivers give a driver with no status
+        Disconnected = Unknown,
     }
 }

@@ -11,6 +11,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 		[EnumMember]
 		Icon = 0,
 		[EnumMember]
-		Widget = 1
-    }	   
+		Widget = 1,
+		// an icon that stands for a unified map, 088's unified maps icons' default
+		UnifiedMap = 2,
+}	   
 }

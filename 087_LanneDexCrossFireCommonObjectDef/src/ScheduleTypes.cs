@@ -36,5 +36,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         Calendar = TimeSpec,
         Fixed = TimeSpec,
         Recurring = RecurringSchedule,
+        // the name 088's schedule provisioning gives the time-zone schedules (time specifications)
+        TimeZone = TimeSpec,
     }
 }

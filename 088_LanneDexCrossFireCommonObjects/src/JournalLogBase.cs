@@ -972,14 +972,14 @@ namespace LanneDex.CrossFire.Common.Objects
                     messageTimeSpan.Days > OBJECTTYPE_MAX_DAYS_FOR_WARNING)
                 {
                     //throw exception
-                    throw new CrossFireException(this.GetType().FullName, "JournalQueryWithObjectTypeTooLong", messageTimeSpan.Days);
+                    throw new CrossFireException(this.GetType().FullName, "JournalQueryWithObjectTypeTooLong", new object[] { messageTimeSpan.Days });
                 }
                 //ObjectType and no time span
                 else if (messageTimeSpan == TimeSpan.MinValue &&
                     serverTimeSpan.Days > OBJECTTYPE_MAX_DAYS_FOR_WARNING)
                 {
                     //throw exception
-                    throw new CrossFireException(this.GetType().FullName, "JournalQueryWithObjectTypeTooLong", serverTimeSpan.Days);
+                    throw new CrossFireException(this.GetType().FullName, "JournalQueryWithObjectTypeTooLong", new object[] { serverTimeSpan.Days });
                 }
                 //ObjectType and both time spans
                 else if (messageTimeSpan.Days > OBJECTTYPE_MAX_DAYS_FOR_WARNING &&
@@ -988,7 +988,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     //throw exception
                     //take the smallest timespan
                     throw new CrossFireException(this.GetType().FullName, "JournalQueryWithObjectTypeTooLong",
-                        (serverTimeSpan.Days < messageTimeSpan.Days) ? serverTimeSpan.Days : messageTimeSpan.Days);
+                        new object[] { (serverTimeSpan.Days < messageTimeSpan.Days) ? serverTimeSpan.Days : messageTimeSpan.Days });
                 }
             }
         }
@@ -1050,17 +1050,17 @@ namespace LanneDex.CrossFire.Common.Objects
             else if (serverTimeSpan == TimeSpan.MinValue && messageTimeSpan.Days > MAX_JOURNAL_RANGE_FOR_WARNING)
             {
                 //throw exception
-                throw new CrossFireException(this.GetType().FullName, "JournalQueryLongDateRangeWarning", messageTimeSpan.Days);
+                throw new CrossFireException(this.GetType().FullName, "JournalQueryLongDateRangeWarning", new object[] { messageTimeSpan.Days });
             }
             else if (messageTimeSpan == TimeSpan.MinValue && serverTimeSpan.Days > MAX_JOURNAL_RANGE_FOR_WARNING)
             {
                 //throw exception
-                throw new CrossFireException(this.GetType().FullName, "JournalQueryLongDateRangeWarning", serverTimeSpan.Days);
+                throw new CrossFireException(this.GetType().FullName, "JournalQueryLongDateRangeWarning", new object[] { serverTimeSpan.Days });
             }
             else if (messageTimeSpan.Days > MAX_JOURNAL_RANGE_FOR_WARNING && serverTimeSpan.Days > MAX_JOURNAL_RANGE_FOR_WARNING)
             {
                 //throw exception
-                throw new CrossFireException(this.GetType().FullName, "JournalQueryLongDateRangeWarning", (serverTimeSpan.Days < messageTimeSpan.Days) ? serverTimeSpan.Days : messageTimeSpan.Days);
+                throw new CrossFireException(this.GetType().FullName, "JournalQueryLongDateRangeWarning", new object[] { (serverTimeSpan.Days < messageTimeSpan.Days) ? serverTimeSpan.Days : messageTimeSpan.Days });
             }
         }
 

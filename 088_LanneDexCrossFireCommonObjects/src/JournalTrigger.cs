@@ -239,7 +239,7 @@ namespace LanneDex.CrossFire.Common.Objects
       {
         // A missing EventID becomes 0 rather than null, so consumers of the key always get a typed
         // XFEvent key; Validate still rejects it because EventID must be at least 1.
-        return new ObjectKey(typeof(XFEvent), this["EventID"] == null ? 0 : this["EventID"]);
+        return new ObjectKey(typeof(XFEvent), new object[] { this["EventID"] == null ? 0 : this["EventID"] });
       }
 
       set
@@ -436,7 +436,7 @@ namespace LanneDex.CrossFire.Common.Objects
     {
       get
       {
-        return new ObjectKey(typeof(TimeSpec), this["ScheduleID"] == null ? 0 : this["ScheduleID"]);
+        return new ObjectKey(typeof(TimeSpec), new object[] { this["ScheduleID"] == null ? 0 : this["ScheduleID"] });
       }
 
       set
@@ -495,7 +495,7 @@ namespace LanneDex.CrossFire.Common.Objects
     {
       get
       {
-        return new ObjectKey(typeof(CfxTimeZone), this["TimeZoneID"] == null ? 0 : this["TimeZoneID"]);
+        return new ObjectKey(typeof(CfxTimeZone), new object[] { this["TimeZoneID"] == null ? 0 : this["TimeZoneID"] });
       }
 
       set

@@ -2030,8 +2030,8 @@ namespace LanneDex.CrossFire.Common.Objects
                 if (validatedTransactionTimeIntervals.Count() > 0)
                 {
                     var s = (from a in validatedNoTransactionTimeIntervals
-                             select new j<Int32>(a.HolidayGroupId)).Intersect(from b in validatedTransactionTimeIntervals
-                                                                              select new j<Int32>(b.HolidayGroupId));
+                             select new { a.HolidayGroupId }).Intersect(from b in validatedTransactionTimeIntervals
+                                                                              select new { b.HolidayGroupId });
                     if (s.Count() > 0)
                     {
                         // invalid use case.. Admin only has the option of setting no transaction in the NoActivate region

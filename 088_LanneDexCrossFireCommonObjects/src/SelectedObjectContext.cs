@@ -50,7 +50,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         public SelectedObjectContext(IDataServiceObject selectedObject, ObjectSelectionOperation operation)
         {
-            _partitionID = selectedObject.ExtractPartitionId();
+            _partitionID = DataServiceObjectExtensions.ExtractPartitionId(selectedObject);
             // A partition of 0 or below, or a global one, is served through RouterUtilities and
             // not by a lookup. For example, partition 0 goes to
             // RouterUtilities.ResponsibleApplicationServer.

@@ -253,7 +253,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                                                             new object[] { adjustedName });
             collectionCriteria.InStatementInfo = new InStatementInfo(
                                                     null,
-                                                    "UdfSupportedTypeID");
+                                                    "UdfSupportedTypeID", null);
             // A field on Personnel or Credential is checked against the names of both types. Any
             // other type is checked only against its own fields.
             collectionCriteria.InStatementInfo.InStatementValues = _commonSupportedIDs.Contains(UdfSupportedTypeID) ?
