@@ -1358,8 +1358,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Custom,
         [EnumMember]
         Since,
-        // the server's name: yesterday, from its start to today's
-        LastDay = Yesterday
+        // the server's range from yesterday's start to today's: its own value, as a query names
+        // each literal by its enum name
+        [EnumMember]
+        LastDay
     }
     #endregion
 }
