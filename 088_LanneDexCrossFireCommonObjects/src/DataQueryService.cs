@@ -43,7 +43,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 // operator. A privilege refresh then clears the descriptor caches as well.
                 if (ClientServerConnection.Instance.ClientInfo.ClientType != ClientType.None)
                 {
-                    Operator currentOperator = Operator.GetCurrentOperator();
+                    Operator currentOperator = Operator.GetCurrentOperator() as Operator;
                     if (currentOperator != null)
                     {
                         currentOperator.PrivilegeCacheRefresh += new Operator.PrivilegeCacheEventHandler(OnPrivilegeCacheRefresh);

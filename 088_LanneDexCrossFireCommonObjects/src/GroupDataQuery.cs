@@ -558,7 +558,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             if (_groupTable == null)
             {
-                _groupTable = this.CreateTable(typeof(Group), null) as DataTable;
+                _groupTable = (DataTable)this.CreateTable(typeof(Group), null);
             }
 
             // A copy is returned each time because a DataTable can belong to only one DataSet; the
@@ -570,7 +570,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             if (_groupMemberTable == null)
             {
-                _groupMemberTable = this.CreateTable(typeof(GroupMember), null) as DataTable;
+                _groupMemberTable = (DataTable)this.CreateTable(typeof(GroupMember), null);
             }
 
             return _groupMemberTable.Copy();

@@ -137,7 +137,7 @@ namespace LanneDex.CrossFire.Common.Objects {
             // Static cache wiring runs only once for all operators, while instance change wiring
             // runs on every call.
             if (!_staticBWireStaticCacheDone) {
-                this.WireStaticCache();
+                WireStaticCache();
             }
             this.WireInstanceObjectChanges();
             lock (_lockOperatorCache) {

@@ -333,7 +333,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     if (orPair.OperatorGuid == this.GUID)
                     {
                         // We cannot call base.CacheAuthorizationRules - We need to load in a set of authorization rules
-                        this.CacheAuthorizationRules(this, this.CurrentClientApplicationGuid, (this._activePrivilegeKeys.Count > 0));
+                        CacheAuthorizationRules(this, this.CurrentClientApplicationGuid, (this._activePrivilegeKeys.Count > 0));
                     }
                 }
             }
@@ -563,7 +563,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             else if (objKey.ClassType.Equals(typeof(TORLEVO.Enterprise.Common.Services.CoreOperatorRolePair)))
             {
-                this.CacheAuthorizationRules(this, this.CurrentClientApplicationGuid, this._activePrivilegeKeys.Count > 0);
+                CacheAuthorizationRules(this, this.CurrentClientApplicationGuid, this._activePrivilegeKeys.Count > 0);
             }
         }
 

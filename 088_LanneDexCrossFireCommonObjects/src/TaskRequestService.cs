@@ -71,7 +71,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			var sp = new TaskRequest.SPTaskRequestPending((int)taskActor.Values[0], taskClasses);
 			DataServiceEngine.Instance.ExecuteStoredProcedure(sp);
-		    var data = sp.DataReturn ?? new CoreDSO[0];
+		    IEnumerable<CoreDSO> data = (IEnumerable<CoreDSO>)sp.DataReturn ?? new CoreDSO[0];
 			return data.Select(dso => dso.ToDataServiceObject()).OfType<ITaskRequest>();
 		}
 

@@ -175,7 +175,7 @@ namespace LanneDex.CrossFire.Common.Shared
             return fullTypeName;
 		}
 
-        public static string GetTranslatedNameFromType(Type type)
+        public static string GetTranslatedNameFromType(this Type type)
         {
             string translatedName = type.FullName;
 
@@ -251,7 +251,7 @@ namespace LanneDex.CrossFire.Common.Shared
 		    return translatedName;
 		}
 
-	    public static TClass Downcast<TClass>(object serverResult) where TClass: class 
+	    public static TClass Downcast<TClass>(this object serverResult) where TClass: class 
         {
 		    // A result that is already TClass passes through. A ServerResult is unwrapped: a fault
 		    // is raised as CrossFireException before any stored exception, and otherwise its
@@ -446,7 +446,7 @@ namespace LanneDex.CrossFire.Common.Shared
 		    return ret;
         }
 
-        public static bool IsUserSelectable(Type objectType)
+        public static bool IsUserSelectable(this Type objectType)
         {
 		    var info = GetClassInfo(objectType);
 		    bool ret = info.IsUserSelectable;
