@@ -19,8 +19,9 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         [EnumMember]Unknown = 0,
         [EnumMember]Connected = 1,
         [EnumMember]Disconnected = 2,
-        [EnumMember]Primary = 3
-        
+        [EnumMember]Primary = 3,
+        // the name 088's router gives a connected server
+        Activated = Connected,
     }
 
     [DataContract(Namespace = "LanneDex.CrossFire.Common.ClientInterfaceLayer")]

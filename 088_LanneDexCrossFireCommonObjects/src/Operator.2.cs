@@ -472,7 +472,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 if (dsoOper == null)
                 {
                     Trace.WriteLineIf(_trace.TraceError, string.Format(CultureInfo.CurrentCulture, "DSL Operator {0} is null", usrWindowsPrincipal));
-                    IConsentAuthority extConsentAuthority = EnterpriseAuthorizationService.CurrentProvider;
+                    IAuthorizationProvider extConsentAuthority = EnterpriseAuthorizationService.CurrentProvider;
                     IOperator extOper = extConsentAuthority.RetrieveOperator(usrWindowsPrincipal, null) as IOperator;
                     if (extOper != null)
                     {

@@ -508,7 +508,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // Always schedule.
             if ( this.ScheduleID == Int32.MinValue )
             {
-                this.ScheduleID = (int) Privilege.PredefinedSchedules.Always;
+                this.ScheduleID = (int) ScheduleItem.NameObjectIDs.Always;
             }
             
 

@@ -61,7 +61,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 tableDescription.TypeName = type;
                 tableDescriptions.Add(tableDescription);
             }
-            serviceProvider.CreateNewScope(false, tableDescriptions.ToArray(), scopeName);    
+            serviceProvider.CreateNewScope(tableDescriptions.ToArray(), scopeName);    
 
         }
 

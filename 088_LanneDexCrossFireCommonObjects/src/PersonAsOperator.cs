@@ -58,7 +58,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             this["ObjectID"] = negativeId;
             // Reset comes after the ObjectID assignment, so the new ID is part of the reset state.
-            this.Reset();
+            this.Reset(false);
         }
 
         protected override void LoadPrivilegePairs()
@@ -67,7 +67,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 IOperatorPrivilegePair opp = obj as IOperatorPrivilegePair;
                 if (opp != null)
-                    m_operatorPrivPairObjects.Add(opp);
+                    _operatorPrivPairObjects.Add(opp);
             }
         }
 

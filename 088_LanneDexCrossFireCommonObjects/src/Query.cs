@@ -189,7 +189,7 @@ namespace LanneDex.CrossFire.Common.Objects
             foreach (CriteriaExpression ce in this._expression.Criteria)
             {
                 errCode = "";
-                if (ce.CriteriaOperator == CriteriaBoolean.None)
+                if (ce.CriteriaOperator == CriteriaOperator.None)
                 {
                     if (!valueNeeded &&
                          !ce.GroupEnd)
@@ -218,7 +218,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     {
                         errCode = "Field";
                     }
-                    else if (ce.Operator == CriteriaOperator.None)
+                    else if (ce.Operator == QueryOperator.None)
                     {
                         errCode = "Operator";
                     }

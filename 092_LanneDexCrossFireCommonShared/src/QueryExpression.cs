@@ -80,6 +80,18 @@ namespace LanneDex.CrossFire.Common.Shared
         /// </summary>
         public string PrimaryQueryType { get; set; }
 
+        /// <summary>
+        /// The types the query returns: its primary type, when the type manager knows it.
+        /// </summary>
+        public Type[] QueryTypes
+        {
+            get
+            {
+                Type type = string.IsNullOrEmpty(PrimaryQueryType) ? null : LanneDex.CrossFire.Common.Core.TypeManager.Instance[PrimaryQueryType];
+                return type == null ? new Type[0] : new[] { type };
+            }
+        }
+
         public string Name { get; set; }
 
         /// <summary>
