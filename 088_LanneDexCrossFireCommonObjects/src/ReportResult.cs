@@ -727,7 +727,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				// Parameters are rebuilt from XML on every read, so changes to the returned
 				// collection are not stored until they are assigned back.
 				ParameterFactory parameterFactory = new ParameterFactory();
-				return parameterFactory.CreateParameters(XmlEncodedParameters);
+				return (System.Collections.ICollection)parameterFactory.CreateParameters(XmlEncodedParameters);
 			}
 			set
 			{
