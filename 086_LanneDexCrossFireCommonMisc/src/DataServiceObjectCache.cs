@@ -350,6 +350,65 @@ namespace LanneDex.CrossFire.Common.Misc
                 }
             }
         }
+        /// <summary>
+        /// A deleted parent leaves the cache; a deleted child makes its parent load again.
+        /// </summary>
+        private void ObjectDeleted(object sender, EventArgs eventArgs)
+        {
+            if (!Utility.HasPartitionResponsibilityOrIsGlobal(sender as INotifier))
+            {
+                return;
+            }
+            DataServiceObject dsobj = sender as DataServiceObject;
+            ObjectKey key = (dsobj != null) ? dsobj.ObjectKey as ObjectKey : sender as ObjectKey;
+            if (key == null)
+            {
+                return;
+            }
+            if (key.ClassType == _parentType)
+            {
+                Remove((int)key.Values[0]);
+            }
+            else if (dsobj != null && _childSet.Contains(key.ClassType))
+            {
+                InvalidateParentOf(dsobj);
+            }
+        }
+
+        /// <summary>
+        /// A new parent is loaded when it is next asked for (if it passes the filter); a new child
+        /// makes its parent load again.
+        /// </summary>
+        private void ObjectCreated(object sender, EventArgs eventArgs)
+        {
+            if (!Utility.HasPartitionResponsibilityOrIsGlobal(sender as INotifier))
+            {
+                return;
+            }
+            DataServiceObject dsobj = sender as DataServiceObject;
+            if (dsobj == null)
+            {
+                return;
+            }
+            if (dsobj.GetType() == _parentType)
+            {
+                InvalidateWithFilter(dsobj);
+            }
+            else if (_childSet.Contains(dsobj.GetType()))
+            {
+                InvalidateParentOf(dsobj);
+            }
+        }
+
+        private void InvalidateParentOf(DataServiceObject child)
+        {
+            IChildObject childObject = child as IChildObject;
+            if (childObject != null && childObject.GetParentClassType() == _parentType)
+            {
+                Invalidate(childObject.GetParentObjectID());
+            }
+        }
+
         private void ApplicationServerPartitionResponsibilityChange(object sender, EventArgs e)
         {
             // Purge and reload the entire cache

@@ -78,13 +78,13 @@ namespace LanneDex.CrossFire.Common.Misc
 			switch (ce.CriteriaOperator)
 			{
 				case CriteriaOperator.And:
-					Operand = logicalOperator.and;
+					Operand = logicalOperator.AND;
 					break;
 				case CriteriaOperator.Or:
-					Operand = logicalOperator.or;
+					Operand = logicalOperator.OR;
 					break;
 				default:
-					Operand = logicalOperator.none;
+					Operand = logicalOperator.NONE;
 					break;
 			}
 		}

@@ -48,7 +48,9 @@ namespace LanneDex.CrossFire.Common.Objects
         /// <summary>
         /// When view is requested
         /// </summary>
-        ViewOperation
+        ViewOperation,
+        // the name 086 gives an object being added
+        Add = NewOperation,
     }
 
     /// <summary>

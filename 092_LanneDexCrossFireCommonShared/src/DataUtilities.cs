@@ -1246,6 +1246,16 @@ namespace LanneDex.CrossFire.Common.Shared
             /// <param name="traceMessage">Return any trace messages that occured when trying to find the Object.</param>
             /// <param name="errorMessage">Return any error message that may have been returned by the operation</param>
             /// <returns></returns>
+            /// <summary>
+            /// The object of type T with the ID, as FindObject by ID finds it; false when there is
+            /// none (or it is not a T).
+            /// </summary>
+            static public bool FindObject<T>(int objectID, bool loadContainer, ref string traceMessage, ref string errorMessage, out T result) where T : class
+            {
+                result = FindObject(objectID, typeof(T), loadContainer, ref traceMessage, ref errorMessage) as T;
+                return result != null;
+            }
+
             static public IDataServiceObject FindObject (int objectID, Type objectType, bool loadContainer, ref string traceMessage, ref string errorMessage)
             {
                 ObjectKey objectKey = new ObjectKey();
