@@ -26,6 +26,16 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
         public const string TAG_Login_FailureCode = "FailureCode";
 
         /// <summary>
+        /// The message item names under which 088's operator journal adds the node and the Windows
+        /// credential: the same names as the tags above.
+        /// </summary>
+        public static class MessageItemName
+        {
+            public const string NodeName = TAG_Login_NodeName;
+            public const string WindowsCredential = TAG_Login_WindowsCredential;
+        }
+
+        /// <summary>
         /// The numeric values are stored in the journal, so existing entries depend on them staying
         /// unchanged.
         /// </summary>
@@ -35,6 +45,10 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
             LoginAttemptRejected = 131072,
             LoggedOut = 196608,
             GSDisconnected = 262146,
+            // the names 088's operator journal gives the same states
+            Login = LoggedIn,
+            Logout = LoggedOut,
+            JournalCodeLOGOperatorLogin = LoginAttemptRejected,
         }
 
         /// <summary>
@@ -49,6 +63,15 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
             OperatorPasswordInvalid = 3,
             OperatorDisabledAuthorization = 4,
             CustomLoginFailure = 5,
+            // the names 088's operator journal gives the causes, on the values of ObjectDefinitions'
+            // OperatorLoginFailureCauses of the same names; a licence refusal and a preempted session
+            // are failures of their own
+            Invalid = OperatorPasswordInvalid,
+            System = OperatorRecordSignatureInvalid,
+            Expired = OperatorRecordNotEnabled,
+            Forced = OperatorDisabledAuthorization,
+            License = 6,
+            Preempted = 7,
         }
     }
     #endregion

@@ -436,7 +436,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     // With no causes, a placeholder item holding only the default is created for
                     // the current target. Data is left untouched until Validate.
-                    CauseListItem causeListItem = new CauseListItem(new ObjectKey(this.TargetType, this.TargetID), value);
+                    CauseListItem causeListItem = CauseListItem.CreateDefaultCause(new ObjectKey(this.TargetType, this.TargetID), value);
                     _targetCauseList.Add(causeListItem);
                     _hasChanges = true;
                 }
@@ -448,7 +448,7 @@ namespace LanneDex.CrossFire.Common.Objects
             set
             {
                 // Replaces the whole list with a single default item and serializes at once.
-                CauseListItem item = new CauseListItem(new ObjectKey(this.TargetType, this.TargetID), value);
+                CauseListItem item = CauseListItem.CreateDefaultCause(new ObjectKey(this.TargetType, this.TargetID), value);
                 if (_targetCauseList.Count > 0)
                 {
                     _targetCauseList.Clear();

@@ -14,7 +14,7 @@ namespace LanneDex.CrossFire.Common.ReportServiceLayer.Parameters
     /// Base class for the typed report parameters. Names always carry the "$" prefix once they are
     /// set through the Name property.
     /// </summary>
-    public abstract class Parameter
+    public abstract class Parameter : IParameter
     {
         #region Constants
 
