@@ -1,5 +1,4 @@
 using System;
-using LanneDex.CrossFire.Common.Core.Diagnostics;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;

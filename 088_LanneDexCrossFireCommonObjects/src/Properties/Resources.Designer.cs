@@ -243,5 +243,11 @@ namespace LanneDex.CrossFire.Common.Objects.Properties
         internal static string UpdateReportResults { get { return ResourceManager.GetString("UpdateReportResults", resourceCulture); } }
         internal static string VerbNames { get { return ResourceManager.GetString("VerbNames", resourceCulture); } }
         internal static string SystemVariablesDescription { get { return ResourceManager.GetString("SystemVariablesDescription", resourceCulture); } }
+        // read by 089 (the ODBC import source built into this assembly)
+        internal static string ImportODBCSource { get { return ResourceManager.GetString("ImportODBCSource", resourceCulture); } }
+        internal static string ImportODBCSourceDescription { get { return ResourceManager.GetString("ImportODBCSourceDescription", resourceCulture); } }
+        internal static string ImportValidationODBCRequiresUpdate { get { return ResourceManager.GetString("ImportValidationODBCRequiresUpdate", resourceCulture); } }
+        internal static string ODBC_CONNECT_EXIST { get { return ResourceManager.GetString("ODBC_CONNECT_EXIST", resourceCulture); } }
+        internal static string DSN_IsTrustedConnection_No { get { return ResourceManager.GetString("DSN_IsTrustedConnection_No", resourceCulture); } }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Odbc;
 using System.Data.OleDb;
 using System.Xml.Serialization;
-using LanneDex.CrossFire.Common.Core.Diagnostics;
 using System.Data;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.Core;
