@@ -6,6 +6,7 @@ namespace CalmeLio.Common.VideoEdge4.ControlsLibCommon
     using CalraNia.Sdk.ControlsLib.Common;
     using CalraNia.Sdk.ControlsLib.Icons;
     using CalraNia.Sdk.ControlsLib.UserControls;
+    using CalraNia.Sdk.ControlsLib.UserControls.IntraRouteEvent;
     using Wpf.Controls;
     using System.Windows;
     using System.Windows.Controls;

@@ -10,6 +10,7 @@ namespace CalraNia.Sdk.ControlsLib.Common
 		Success = 0,
 		MediaResultCode_Success = Success,
 		Sucess = Success,
+		SUCCESS = Success,
 		GeneralError = 1,
 		XmlParseError,
 		ScriptNotFound,
