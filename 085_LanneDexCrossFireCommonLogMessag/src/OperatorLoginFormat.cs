@@ -45,10 +45,6 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
             LoginAttemptRejected = 131072,
             LoggedOut = 196608,
             GSDisconnected = 262146,
-            // the names 088's operator journal gives the same states
-            Login = LoggedIn,
-            Logout = LoggedOut,
-            JournalCodeLOGOperatorLogin = LoginAttemptRejected,
         }
 
         /// <summary>
@@ -63,13 +59,9 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
             OperatorPasswordInvalid = 3,
             OperatorDisabledAuthorization = 4,
             CustomLoginFailure = 5,
-            // the names 088's operator journal gives the causes, on the values of ObjectDefinitions'
-            // OperatorLoginFailureCauses of the same names; a licence refusal and a preempted session
-            // are failures of their own
-            Invalid = OperatorPasswordInvalid,
-            System = OperatorRecordSignatureInvalid,
-            Expired = OperatorRecordNotEnabled,
-            Forced = OperatorDisabledAuthorization,
+            // failures of their own that 088's operator journal records: a licence refusal and a
+            // preempted session (the values of ObjectDefinitions' OperatorLoginFailureCauses of the
+            // same names)
             License = 6,
             Preempted = 7,
         }

@@ -27,8 +27,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         AutomaticImport = ListeningOnData,
         New = ListeningOnData,
         Both = ListeningOnData,
-        // names 089's ODBC import source gives the listening mode
-        ListenOnly = ListeningOnData,
-        AddListen = ListeningOnData,
     }
 }

@@ -27,8 +27,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         Complete = Completed,
         Ok = Completed,
         ExportResult = 4,
-        // names 089's ODBC import source gives a finished and a failed import
-        Success = Completed,
-        Failed = Aborted,
     }
 }

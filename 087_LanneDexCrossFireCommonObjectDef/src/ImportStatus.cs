@@ -54,7 +54,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         Warning = ConnectionError,
         Halted = Disconnected,
         Stopped = Available,
-        // the name 089's ODBC import source gives a running import
-        Executing = Importing,
     }
 }

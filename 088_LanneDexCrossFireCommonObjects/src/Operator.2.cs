@@ -674,21 +674,21 @@ namespace LanneDex.CrossFire.Common.Objects
                         journal.AddMessageItem("NodeName","===============");
                     }
                     journal.AddMessageItem("ApplicationName", journal.AppName);
-                    journal.AddMessageItem("StateCode", OperatorLoginFormat.JournalLogOperatorLoginCode.JournalCodeLOGOperatorLogin.ToString());
+                    journal.AddMessageItem("StateCode", OperatorLoginFormat.JournalLogOperatorLoginCode.LoginAttemptRejected.ToString());
                     // A cause with no case here is journaled without a failure code.
                     switch (cause)
                     {
                         case OperatorLoginFailureCauses.Invalid:
-                            journal.SetMessageCode("FailureCode", OperatorLoginFormat.JournalOperatorLoginFailureCode.Invalid.ToString(), (int)OperatorLoginFormat.JournalOperatorLoginFailureCode.Invalid);
+                            journal.SetMessageCode("FailureCode", OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorPasswordInvalid.ToString(), (int)OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorPasswordInvalid);
                             break;
                         case OperatorLoginFailureCauses.System:
-                            journal.SetMessageCode("FailureCode", OperatorLoginFormat.JournalOperatorLoginFailureCode.System.ToString(), (int)OperatorLoginFormat.JournalOperatorLoginFailureCode.System);
+                            journal.SetMessageCode("FailureCode", OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorRecordSignatureInvalid.ToString(), (int)OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorRecordSignatureInvalid);
                             break;
                         case OperatorLoginFailureCauses.Expired:
-                            journal.SetMessageCode("FailureCode", OperatorLoginFormat.JournalOperatorLoginFailureCode.Expired.ToString(), (int)OperatorLoginFormat.JournalOperatorLoginFailureCode.Expired);
+                            journal.SetMessageCode("FailureCode", OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorRecordNotEnabled.ToString(), (int)OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorRecordNotEnabled);
                             break;
                         case OperatorLoginFailureCauses.Forced:
-                            journal.SetMessageCode("FailureCode", OperatorLoginFormat.JournalOperatorLoginFailureCode.Forced.ToString(), (int)OperatorLoginFormat.JournalOperatorLoginFailureCode.Forced);
+                            journal.SetMessageCode("FailureCode", OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorDisabledAuthorization.ToString(), (int)OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorDisabledAuthorization);
                             break;
                         case OperatorLoginFailureCauses.License:
                             journal.SetMessageCode("FailureCode", OperatorLoginFormat.JournalOperatorLoginFailureCode.License.ToString(), (int)OperatorLoginFormat.JournalOperatorLoginFailureCode.License);

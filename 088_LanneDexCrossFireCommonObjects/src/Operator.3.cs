@@ -77,11 +77,11 @@ namespace LanneDex.CrossFire.Common.Objects
 				logMessageFormat.AddMessageItem(
 					OperatorLoginFormat.MessageItemName.WindowsCredential, WindowsPrincipal);
 				logMessageFormat.AddMessageItem("ApplicationName", logMessageFormat.AppName);
-				// The Login enum member supplies both the text and the numeric value of the
+				// The LoggedIn enum member supplies both the text and the numeric value of the
 				// StateCode, so both always match.
 				logMessageFormat.SetMessageCode("StateCode",
-					OperatorLoginFormat.JournalLogOperatorLoginCode.Login.ToString(),
-					(int)OperatorLoginFormat.JournalLogOperatorLoginCode.Login);
+					OperatorLoginFormat.JournalLogOperatorLoginCode.LoggedIn.ToString(),
+					(int)OperatorLoginFormat.JournalLogOperatorLoginCode.LoggedIn);
 				ServerResult errorInfo = logMessageFormat.Send();
 				if (errorInfo != null && errorInfo.Exception != null)
 				{
@@ -141,8 +141,8 @@ namespace LanneDex.CrossFire.Common.Objects
 					OperatorLoginFormat.MessageItemName.WindowsCredential, WindowsPrincipal);
 				// The StateCode is set to Logout in both its text and its numeric form.
 				logMessageFormat.SetMessageCode("StateCode",
-					OperatorLoginFormat.JournalLogOperatorLoginCode.Logout.ToString(),
-					(int)OperatorLoginFormat.JournalLogOperatorLoginCode.Logout);
+					OperatorLoginFormat.JournalLogOperatorLoginCode.LoggedOut.ToString(),
+					(int)OperatorLoginFormat.JournalLogOperatorLoginCode.LoggedOut);
 				ServerResult errorInfo = logMessageFormat.Send();
 				if (errorInfo.Exception != null)
 				{

@@ -116,7 +116,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 // Keeping the connection open applies only when no owning import is found or the
                 // import runs in AddListen mode. In every other mode the connection is closed
                 // after each use.
-                if (_tmpOb == null || _tmpOb.AutomationMode == ImportAutomationMode.AddListen)
+                if (_tmpOb == null || _tmpOb.AutomationMode == ImportAutomationMode.ListeningOnData)
                 {
                     if (Config != null && Config.ODBCConfig != null && Config.ODBCConfig.Connection != null)
                     {
@@ -741,7 +741,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             IImportDataReference nextdata = null; // assume we don't have any data
             IImport _tmpOb = this.Aggregate as IImport;
-            bool isListening = (_tmpOb != null) && (_tmpOb.AutomationMode == ImportAutomationMode.ListenOnly);
+            bool isListening = (_tmpOb != null) && (_tmpOb.AutomationMode == ImportAutomationMode.ListeningOnData);
 
             if (!isListening)
             {
@@ -939,7 +939,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             {
 
                                 IImportResult _tmpResult = ClientServerConnection.Instance.FindObject(resultKey.ClassType, "GUID=?", new object[] { ((ObjectIdentifier)resultKey).Guid }) as IImportResult;
-                                if (_tmpResult != null && _tmpResult.Status == ImportResultStatus.Failed)
+                                if (_tmpResult != null && _tmpResult.Status == ImportResultStatus.Aborted)
                                 {
                                     if (Config.ODBCConfig.Connection.TimeStampField != "" && Config.ODBCConfig.Connection.TimeStampField != null)
                                     {
@@ -951,7 +951,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                     }
                                 }
 
-                                success = _tmpResult != null && _tmpResult.Status == ImportResultStatus.Success;
+                                success = _tmpResult != null && _tmpResult.Status == ImportResultStatus.Completed;
                             }
                             catch
                             {
@@ -1240,7 +1240,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 if (!cancelJob)
                 {
-                    ImportStatus currentStatus = ImportStatus.Executing;
+                    ImportStatus currentStatus = ImportStatus.Importing;
                     PersistStatus(currentStatus);
 
                     // Polling stops when listening is disabled or a thread stop is requested. One
@@ -1255,9 +1255,9 @@ namespace LanneDex.CrossFire.Common.Objects
 
                         if (!cancelJob)
                         {
-                            if (currentStatus != ImportStatus.Executing)
+                            if (currentStatus != ImportStatus.Importing)
                             {
-                                PersistStatus(currentStatus = ImportStatus.Executing);
+                                PersistStatus(currentStatus = ImportStatus.Importing);
                             }
                             cancelJob = !OwnerObject.PerformImport(null);
                         }
@@ -1407,9 +1407,9 @@ namespace LanneDex.CrossFire.Common.Objects
             IImport _tmpOb = this.Aggregate as IImport;
             // In AddListen mode the status stays Executing because polling continues. Other modes
             // go back to Idle. Either way the running import is cancelled.
-            if (_tmpOb.AutomationMode == ImportAutomationMode.AddListen)
+            if (_tmpOb.AutomationMode == ImportAutomationMode.ListeningOnData)
             {//Keep on listing, no need to persist the status
-                PersistStatus(ImportStatus.Executing);
+                PersistStatus(ImportStatus.Importing);
             }
             else
             {
