@@ -506,7 +506,7 @@ namespace LanneDex.CrossFire.Client.Core
                         {
                             // We Need to set ObjectSelectionOperation.View.
                             using (new ContextActivator<ISelectedObjectContext>(
-                                new SelectedObjectContext(DataObjectKeys[0] as ObjectKey, ObjectSelectionOperation.View)))
+                                new SelectedObjectContext(DataObjectKeys[0] as ObjectKey, ObjectSelectionOperation.ViewOperation)))
                             {
                                 // Use the client-server Connection Instance
                                 object result = ClientServerConnection.Instance.FindObject(DataObjectKeys[0] as ObjectKey, _componentAttribute.LoadAggegates);
@@ -1531,11 +1531,11 @@ namespace LanneDex.CrossFire.Client.Core
 
             foreach (object target in objArr)
             {
-                // Every entry is wrapped with the Modify operation, whatever verb is run later.
-                SelectedObjectContext sc =
+                // Every entry is wrapped with the edit operation, whatever verb is run later.
+                ISelectedObjectContext sc =
                     (target is ObjectKey) ?
-                        new SelectedObjectContext(target as ObjectKey, ObjectSelectionOperation.Modify) :
-                        new SelectedObjectContext(target as IDataServiceObject, ObjectSelectionOperation.Modify);
+                        new SelectedObjectContext(target as ObjectKey, ObjectSelectionOperation.EditOperation) :
+                        new SelectedObjectContext(target as IDataServiceObject, ObjectSelectionOperation.EditOperation);
 
                 if (!sc.IsObjectGlobal)
                 {

@@ -1557,8 +1557,8 @@ namespace LanneDex.CrossFire.Client.Core
             ObjectSelectionOperation operation = ContextManager.IsContextDefined<ISelectedObjectContext>() ?
                 ContextManager.GetActiveContext<ISelectedObjectContext>().SelectionOperation :
                 _form.IsView
-                    ? ObjectSelectionOperation.View
-                    : ObjectSelectionOperation.Edit;
+                    ? ObjectSelectionOperation.ViewOperation
+                    : ObjectSelectionOperation.EditOperation;
 
             // Reset context handler
             ISelectedObjectContext selectedObjectContext =

@@ -507,7 +507,7 @@ namespace LanneDex.CrossFire.Client.Core
 					// partitionID is itself a global partition.
 					if(ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
 					{
-						int localityType = DataUtilities.LocalityType( templateType );
+						var localityType = DataUtilities.LocalityType( templateType );
 						responsiblePartitions = new List<int>();
 						
 						if( !CoreAppServerPartitions.GlobalPartitions.Contains( partitionID ) )
@@ -662,7 +662,7 @@ namespace LanneDex.CrossFire.Client.Core
 						// context for this key and the Details operation, and behind the
 						// routing-server connection check. The method returns true even if that
 						// check stops the executor from running.
-						ContextExecutor context = new ContextExecutor( executor, new SelectedObjectContext( objectKey, ObjectSelectionOperation.Details ) );
+						ContextExecutor context = new ContextExecutor( executor, new SelectedObjectContext( objectKey, ObjectSelectionOperation.ViewOperation ) );
 						((IExecutor)context).ClientComponent = tempComponent;
 						((IExecutor)context).Execute( new EventArgs() );
 						result = true;
@@ -729,7 +729,7 @@ namespace LanneDex.CrossFire.Client.Core
 
 				if(ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
 				{
-					int localityType = DataUtilities.LocalityType( templateType );
+					var localityType = DataUtilities.LocalityType( templateType );
 					responsiblePartitions = new List<int>();
 						
 					if( !CoreAppServerPartitions.GlobalPartitions.Contains( partitionID ) )

@@ -405,7 +405,7 @@ namespace LanneDex.CrossFire.Client.Core
                 Trace.WriteLineIf(_trace.TraceError, message);
                 message = string.Format(CultureInfo.CurrentCulture, "{0}\n\n{1}", message, Resources.OPERATOR_NOT_FOUND_COMPLETE_MESSAGE);
                 ShowMessageBox(message, Resources.OPERATOR_NOT_FOUND);
-                LanneDex.CrossFire.Common.Objects.Operator.JournalLoginFailure(WindowsPrincipalName, AppName, OperatorLoginFailureCauses.InvalidOperatorName);
+                LanneDex.CrossFire.Common.Objects.Operator.JournalLoginFailure(WindowsPrincipalName, AppName, OperatorLoginFailureCauses.OPERATOR_RECORD_NOT_FOUND);
                 _currentOperator = null;
                 return false;
             }
@@ -418,7 +418,7 @@ namespace LanneDex.CrossFire.Client.Core
                 Trace.WriteLineIf(_trace.TraceError, message);
                 message = string.Format(CultureInfo.CurrentCulture, "{0}\n\n{1}", message, Resources.OPERATOR_NOT_ENABLED_COMPLETE_MESSAGE);
                 ShowMessageBox(message, Resources.OPERATOR_NOT_ENABLED);
-                LanneDex.CrossFire.Common.Objects.Operator.JournalLoginFailure(WindowsPrincipalName, AppName, OperatorLoginFailureCauses.OperatorDisabled);
+                LanneDex.CrossFire.Common.Objects.Operator.JournalLoginFailure(WindowsPrincipalName, AppName, OperatorLoginFailureCauses.OPERATOR_RECORD_NOT_ENABLED);
                 return false;
             }
             bool hasPrivilege = false;

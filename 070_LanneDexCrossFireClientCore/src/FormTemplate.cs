@@ -400,9 +400,9 @@ namespace LanneDex.CrossFire.Client.Core
 				});
 				return;
 			}
-			// The title is marked only for the OperationalOffline state. Each such event appends
+			// The title is marked only for the Disconnected state. Each such event appends
 			// the suffix again.
-			if (ClientServerConnection.Instance.CurrentConnectivityState == ClientConnectivityState.OperationalOffline)
+			if (ClientServerConnection.Instance.CurrentConnectivityState == ClientConnectivityState.Disconnected)
 			{
 				this.Text = this.Text + " " + Resources.Offline;
 			}

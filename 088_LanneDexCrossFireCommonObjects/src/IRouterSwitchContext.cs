@@ -51,6 +51,8 @@ namespace LanneDex.CrossFire.Common.Objects
         ViewOperation,
         // the name 086 gives an object being added
         Add = NewOperation,
+        // an object opened through a proxy server (070 tests for it)
+        Proxy = 4,
     }
 
     /// <summary>
