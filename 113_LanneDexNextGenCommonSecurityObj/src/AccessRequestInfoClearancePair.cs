@@ -25,7 +25,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [PersistentClass("RequestInfoClearancePair", false)]
     [ClassDescription(typeof(AccessRequestInfoClearancePair), "AccessRequestDraftClearancePairDescription")]
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
-	public class AccessRequestInfoClearancePair : DataServiceObject, IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+	public class AccessRequestInfoClearancePair : DataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
         /// <summary>
         /// Gets or sets an object of type ObjectKey.

@@ -10,14 +10,13 @@ using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using LanneDex.NextGen.Common.Shared;
 
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {
     [CanMonitor(false)]
     [ConfigurableClassAttribute(LocalityType = ConfigurableClassLocalityType.LocalAdd, ExistOnMAS = false, IsGroupable = false)]
-    public class AccessRequestInfoDocument : DocumentPrivateBase, IImportable
+    public class AccessRequestInfoDocument : DocumentPrivateBase, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
     {
         public override void CopyTo(IDataServiceObject newObject)
         {
@@ -44,7 +43,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
     [CanMonitor(false)]
     [ConfigurableClassAttribute(LocalityType = ConfigurableClassLocalityType.LocalAdd, ExistOnMAS = false, IsGroupable = false)]
-    public class VisitSiteDocument : DocumentPrivateBase, IImportable
+    public class VisitSiteDocument : DocumentPrivateBase, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
     {
 
     }

@@ -16,9 +16,7 @@ using System.Resources;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.DataServiceLayer.Validation;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.Core.RequestHandlers;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 
@@ -36,7 +34,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	[ConfigurableClass( ExistOnMAS = false, LocalityType = ConfigurableClassLocalityType.Edge, IsGroupable = false )]
 	[CacheExempt]
 	[DataContract( Namespace = "LanneDex.NextGen.Common.SecurityObjects" )]
-	public class AccessRequestInfoPersonnelPair : DataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+	public class AccessRequestInfoPersonnelPair : DataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
 		/// <summary>
 		/// The property is used to get or set the object's PersonnelKey.

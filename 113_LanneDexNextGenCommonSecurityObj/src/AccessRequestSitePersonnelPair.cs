@@ -31,7 +31,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	LookUpID("ItemKey", "ItemID", "ItemTypeName", "ObjectID", "Name", false, new string[] { "LanneDex.NextGen.Common.SecurityObjects.Personnel", "LanneDex.CrossFire.Common.Objects.Partition", "LanneDex.CrossFire.Common.Objects.Group" }), LookUpID("ItemType", "ItemTypeName", false),
 	ClassDescription(typeof(AccessRequestSitePersonnelPair), "AccessRequestSitePersonnelPairDescription"),
 	DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects"), CLSCompliant(false)]
-	public class AccessRequestSitePersonnelPair : DataServiceObject, IAccessRequestSitePersonnelPair, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+	public class AccessRequestSitePersonnelPair : DataServiceObject, IAccessRequestSitePersonnelPair, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
 		#region Polymorphic type resolution properties
 

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using TORLEVO.Enterprise.Common.Services;
-using TORLEVO.Enterprise.Common.Services.Types;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
@@ -20,7 +19,6 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.Extensions;
 using System.Configuration;
 using LanneDex.CrossFire.Common.LogMessageFormats;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using System.Runtime.Serialization;
 

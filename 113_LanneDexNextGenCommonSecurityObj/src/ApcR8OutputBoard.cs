@@ -9,7 +9,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using LanneDex.CrossFire.Common.Core;
     using LanneDex.CrossFire.Common.DataServiceLayer;
-    using LanneDex.CrossFire.Common.DataServiceLayer.CachedAttributes;
     using LanneDex.CrossFire.Common.LogMessageFormats;
     using LanneDex.CrossFire.Common.Shared;
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;

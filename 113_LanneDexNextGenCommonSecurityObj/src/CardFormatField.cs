@@ -20,8 +20,6 @@ using System.Runtime.Serialization;
 using LanneDex.CrossFire.Common.Misc;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using LanneDex.CrossFire.Common.Misc.ObjectCreation;
-using LanneDex.CrossFire.Common.Core.Compression;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {
@@ -30,7 +28,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     /// </summary>
     [ConfigurableClass(LocalityType = ConfigurableClassLocalityType.Central), UseClassForComponent("LanneDex.NextGen.Common.SecurityObjects.CardFormat"),
     ClassDescription(typeof(CardFormatField), "CardFormatFieldDescription"), Guid("e81153aa-93ba-4847-9d74-0b20c98e96ca"), PersistentClass("CardFormatField", false), PredefinedIdImportHelper, DataContract(Name = "CardFormatField", Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
-    public class CardFormatField : DataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, ICardFormatField
+    public class CardFormatField : DataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, ICardFormatField
     {
         #region Fields
         /// <summary>

@@ -9,15 +9,12 @@ using System.Runtime.Serialization;
 using TORLEVO.Enterprise.Common.Services;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.Core.Configuration;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.License;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using LanneDex.NextGen.Common.Shared;
 
 using DbType = System.Data.DbType;
 
@@ -37,7 +34,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
   [UserSelectable(UserSelectableParams.UsedForFiltering)]
   [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
   [CLSCompliant(false)]
-  public class CheckInSite : CustomerStringsOwner, LanneDex.CrossFire.Common.ObjectDefinitions.IImportableEntity, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, ICheckInSite, IObject, IDataServiceObject
+  public class CheckInSite : CustomerStringsOwner, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, ICheckInSite, IObject, IDataServiceObject
   {
     #region Data Members
     private Images _imageLogo;

@@ -13,7 +13,6 @@ using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.LogMessageFormats;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 
 namespace LanneDex.NextGen.Common.SecurityObjects

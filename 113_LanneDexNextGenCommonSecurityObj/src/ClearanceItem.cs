@@ -7,8 +7,6 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.ReportingData;
-using LanneDex.CrossFire.Common.Shared.Utilities;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Objects;

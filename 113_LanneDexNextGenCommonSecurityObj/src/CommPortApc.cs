@@ -11,7 +11,6 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.Shared.AppServerProxy;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.CrossFire.Common.ObjectDefinitions;

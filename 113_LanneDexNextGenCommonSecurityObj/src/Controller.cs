@@ -12,7 +12,6 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.VideoObjects;
 using LanneDex.CrossFire.Server.DataServiceLayer;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using LanneDex.NextGen.Common.Shared;
 using System;
 using System.Data;
 using System.Globalization;

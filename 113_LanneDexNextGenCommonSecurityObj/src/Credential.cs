@@ -19,7 +19,6 @@ using Microsoft.Synchronization.Data;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.DataServiceLayer.CrossFireSqlMetadata;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
@@ -30,8 +29,6 @@ using CCUREIDBadgeData;
 
 using CrossFire = LanneDex.CrossFire;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using LanneDex.CrossFire.Common.Licensing;
-using LanneDex.NextGen.Common.License;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.Extensions;
 using LanneDex.CrossFire.Common.VideoObjects;

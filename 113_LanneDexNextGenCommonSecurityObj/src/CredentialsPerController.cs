@@ -6,13 +6,9 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Runtime.Serialization;
-using LanneDex.CrossFire.Common.Clusters.Distributed;
-using LanneDex.CrossFire.Common.Clusters.StateManager;
-using LanneDex.CrossFire.Common.Clusters.StateManager.Conversion;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.Utilities;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {

@@ -12,7 +12,6 @@ using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using TORLEVO.Enterprise.Common.Services;  // Call to get the CoreServiceOperator class
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjects.Properties;
 
 namespace LanneDex.NextGen.Common.SecurityObjects

@@ -6,7 +6,6 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Common.SecurityObjects.Properties;
 using System.Globalization;
-using LanneDex.NextGen.Common.Shared;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {

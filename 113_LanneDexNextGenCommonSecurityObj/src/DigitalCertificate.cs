@@ -9,7 +9,6 @@ using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Objects;
-using LanneDex.NextGen.Common.Shared;
 using System.Runtime.Serialization;
 
 namespace LanneDex.NextGen.Common.SecurityObjects

@@ -22,7 +22,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	[PersistentClass("DoorAccessSchedule", false)]
 	[DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
 	[ClassDescription(typeof(DoorAccessSchedule), "DoorAccessScheduleDescription")]
-	public class DoorAccessSchedule : DataServiceObject, IDoorAccessSchedule, IObject, IDataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+	public class DoorAccessSchedule : DataServiceObject, IDoorAccessSchedule, IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
 		/// <summary>
 		/// Wraps ScheduleID as a TimeSpec key. An ID of 0 or less, including the int.MinValue

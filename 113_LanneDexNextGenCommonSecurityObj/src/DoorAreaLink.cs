@@ -10,8 +10,6 @@ using System.Data.SqlClient;
 using System.Resources;
 using System.Windows.Forms;
 
-using LanneDex.NextGen.Common.License;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using System.Runtime.InteropServices;

@@ -15,11 +15,8 @@ using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.Extensions;
-using LanneDex.CrossFire.Common.Shared.BuiltInExtension;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using System.Security.Permissions;
-using LanneDex.NextGen.Common.Shared.ExtensionMethods;
 using LanneDex.CrossFire.Server.DataServiceLayer;    
 
 namespace LanneDex.NextGen.Common.SecurityObjects

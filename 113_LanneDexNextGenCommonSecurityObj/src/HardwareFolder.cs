@@ -4,13 +4,11 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.DataServiceLayer.Security;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.Shared;
 using CorePartition = LanneDex.CrossFire.Common.Objects.Partition;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
@@ -21,7 +19,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	[ConfigurableClassAttribute(LocalityType = ConfigurableClassLocalityType.LocalOnly, ExistOnMAS = false)]
 	[UserSelectableAttribute(UserSelectableParams.Normal)]
 	[CanMonitorAttribute(false)]
-	public class HardwareFolder : LanneDex.CrossFire.Common.Objects.HardwareFolder, LanneDex.CrossFire.Common.ObjectDefinitions.IImportableEntity
+	public class HardwareFolder : LanneDex.CrossFire.Common.Objects.HardwareFolder, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
 	{
 		/// <summary>
 		/// Left empty so the inherited initialization, including container loading, does not run

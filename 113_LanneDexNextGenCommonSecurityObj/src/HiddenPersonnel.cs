@@ -10,19 +10,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	using System.Runtime.Serialization;
 	using System.Diagnostics;
 	using System.Linq;
-	using LanneDex.CrossFire.Common.License;
 	using LanneDex.CrossFire.Common.Core;
 	using System.Security;
 	using LanneDex.CrossFire.Common.Objects;
 	using LanneDex.CrossFire.Common.Actions;
-	using LanneDex.CrossFire.Common.Services.Objects;
-	using LanneDex.CrossFire.Common.Services.Actions;
 	using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 	using TORLEVO.Enterprise.Common.Services;
-	using LanneDex.CrossFire.Common.Notification;
 	using LanneDex.CrossFire.Common.ObjectDefinitions;
-	using LanneDex.CrossFire.Common.Services.Interfaces;
-	using LanneDex.CrossFire.Common.Misc.Threading;
 	using CCUREIDBadgeData;
 	using System.ComponentModel;
 

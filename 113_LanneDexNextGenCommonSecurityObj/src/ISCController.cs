@@ -40,10 +40,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [OwnerActionBehavior(OwnerActionBehaviorAttribute.CauseListBehavior.IgnoreOtherCauses)]
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
     public class ISCController : Controller, IHardwareObject, IISCController, IObject, IDataServiceObject, IController, IMaintenanceMode,
-        LanneDex.CrossFire.Common.ObjectDefinitions.IImportableEntity,
-        LanneDex.CrossFire.Common.ObjectDefinitions.IImportable,
-        LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable,
         LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity,
+        LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable,
         IActionable
     {
 

@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using System.Runtime.InteropServices;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Database;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 

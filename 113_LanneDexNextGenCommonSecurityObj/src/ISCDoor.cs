@@ -13,7 +13,6 @@ using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.ServerConnection;
 using LanneDex.CrossFire.Common.VideoObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;

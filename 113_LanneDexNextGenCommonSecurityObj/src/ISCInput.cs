@@ -47,7 +47,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		"Template"
 	})]
 	[ClassDescription(typeof(ISCInput), "ISCInputDescription")]
-	public class ISCInput : Input, IISCInput, IInput, IObject, IDataServiceObject, ITimeZoneAware, IControllerReference, IMaintenanceMode, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, IActionable
+	public class ISCInput : Input, IISCInput, IInput, IObject, IDataServiceObject, ITimeZoneAware, IControllerReference, IMaintenanceMode, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, IActionable
 	{
 		public ISCInput()
 		{

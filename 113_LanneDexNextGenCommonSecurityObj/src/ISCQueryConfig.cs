@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using System.Runtime.InteropServices;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Database;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 

@@ -22,7 +22,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
 	[LanneDex.CrossFire.Common.DataServiceLayer.PersistentClass("VisitSiteHostPair", false)]
 	[LanneDex.CrossFire.Common.Shared.ClassDescription(typeof(LanneDex.NextGen.Common.SecurityObjects.VisitSiteHostPair), "VisitSiteHostPairDescription")]
 	[System.Runtime.Serialization.DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjects")]
-	public class VisitSiteHostPair : LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.NextGen.Common.SecurityObjectDefinitions.IVisitSiteHostPair {
+	public class VisitSiteHostPair : LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.NextGen.Common.SecurityObjectDefinitions.IVisitSiteHostPair {
 		
 		
 

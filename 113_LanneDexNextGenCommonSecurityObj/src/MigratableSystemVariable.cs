@@ -8,7 +8,6 @@ using LanneDex.CrossFire.Common.Objects;
 using System.Diagnostics;
 
 using LanneDex.CrossFire.Common.Interfaces;
-using LanneDex.CrossFire.Common.Interfaces.DataRepositoryInterface;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;

@@ -44,7 +44,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [UserSelectable(UserSelectableParams.Selectable)]
     [Guid("9DF80C81-BAE0-4860-A284-311032F93B25")]
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
-    public class Output : DataServiceObject, IHardwareObject, IProcessActionable, IActionable, ITimeZoneAware, IDataServiceObject, IItemDisabledAfterDeletion, IOutput, IObject, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, IControllerReference, IMaintenanceMode
+    public class Output : DataServiceObject, IHardwareObject, IProcessActionable, IActionable, ITimeZoneAware, IDataServiceObject, IItemDisabledAfterDeletion, IOutput, IObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, IControllerReference, IMaintenanceMode
     {
         private static TraceSwitch _traceSwitch = new TraceSwitch("Output", "Output Trace Switch");
         private IDataServiceObject _board;

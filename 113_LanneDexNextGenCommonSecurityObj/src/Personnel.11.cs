@@ -13,9 +13,7 @@ using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.License;
 using LanneDex.NextGen.Common.LogMessageFormats;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
 namespace LanneDex.NextGen.Common.SecurityObjects

@@ -10,7 +10,6 @@ using System.Resources;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
-using LanneDex.CrossFire.Common.EventServerLayer;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
@@ -20,7 +19,6 @@ using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.NextGen.Common;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.CrossFire.Common.Actions;
-using LanneDex.CrossFire.Common.Shared.SelectionManager;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {

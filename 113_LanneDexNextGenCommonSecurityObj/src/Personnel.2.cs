@@ -9,7 +9,6 @@ using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
-using LanneDex.CrossFire.Common.DataServiceLayer.Search;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;

@@ -10,14 +10,12 @@ using LanneDex.CrossFire.Common.Extensions;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.Objects;
-using LanneDex.CrossFire.Common.Shared.Util;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 // NextGen namespaces.
 using TORLEVO.Enterprise.Common.Services;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjects.Properties;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 

@@ -4,7 +4,6 @@ using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using LanneDex.NextGen.Common.Shared;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {
@@ -15,7 +14,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using LanneDex.CrossFire.Common.Extensions;
     using LanneDex.CrossFire.Common.Interfaces;
-    using LanneDex.CrossFire.Common.Misc.Configuration;
     using LanneDex.CrossFire.Common.Objects;
     using LanneDex.CrossFire.Common.ObjectDefinitions;
     using LanneDex.CrossFire.Common.VideoObjects;

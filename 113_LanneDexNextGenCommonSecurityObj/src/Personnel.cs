@@ -11,7 +11,6 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.CrossFire.Common.Actions;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 using LanneDex.NextGen.Common.LogMessageFormats;
-using LanneDex.NextGen.Common.Shared;
 using TORLEVO.Enterprise.Common.Services;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 

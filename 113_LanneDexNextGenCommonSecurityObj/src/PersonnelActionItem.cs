@@ -42,7 +42,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [PersistentClass("PersonnelActionItem", false)]
     [ClassDescription(typeof(PersonnelActionItem), "PersonnelActionItemDescription")]
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
-    public class PersonnelActionItem : DataServiceObject, IImportable, ISynchronizationLinkTable, IPersonnelActionItem
+    public class PersonnelActionItem : DataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, ISynchronizationLinkTable, IPersonnelActionItem
     {
         #region Needed for properties work in reduced dso's
         private CrossFire.Common.Core.ObjectKey _scheduleTZLink;

@@ -10,7 +10,6 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using System.Collections;
 using LanneDex.NextGen.Common.LogMessageFormats;
-using LanneDex.CrossFire.Common.LogMessageFormats.AuditMessages;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Misc;
 using System.ComponentModel;
@@ -34,7 +33,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
     public class PersonnelClearancePair : PersonnelClearancePairTimed,
         IPersonnelClearancePair,
-        LanneDex.CrossFire.Common.ObjectDefinitions.IImportable,
+        LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable,
         LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
     {
         private IClearance _clearance;

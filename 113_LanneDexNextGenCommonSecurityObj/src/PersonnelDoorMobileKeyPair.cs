@@ -20,7 +20,6 @@ using LanneDex.NextGen.Common.LogMessageFormats;
 using System.Linq;
 using LanneDex.CrossFire.Common.Extensions;
 using System.Windows.Forms;
-using LanneDex.NextGen.Common.Shared;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {

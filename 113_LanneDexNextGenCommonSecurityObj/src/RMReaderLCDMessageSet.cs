@@ -17,7 +17,6 @@ using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects.Properties;
-using LanneDex.NextGen.Common.Shared;
 
 using TORLEVO.Enterprise.Common.Services;
 

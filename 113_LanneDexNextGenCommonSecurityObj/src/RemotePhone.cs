@@ -14,7 +14,6 @@ using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.HelperFunctions;
 using System.Globalization;
 using System.Diagnostics.CodeAnalysis;
 

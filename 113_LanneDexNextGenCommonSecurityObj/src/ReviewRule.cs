@@ -4,11 +4,8 @@ using System.Linq;
 using System.Runtime.Serialization;
 
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.Shared.ObjectDefinitions;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.Shared.Accountability;
-using LanneDex.CrossFire.Common.Shared.DataUtilities;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.Objects;
 

@@ -1,6 +1,5 @@
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.Shared.DataUtilities;
 using System.Runtime.Serialization;
 
 namespace LanneDex.NextGen.Common.SecurityObjects

@@ -1,7 +1,6 @@
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.EventServer;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.Shared;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {

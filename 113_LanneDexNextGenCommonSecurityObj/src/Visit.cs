@@ -21,7 +21,6 @@ using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.Shared.Extensions;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using IEmail = LanneDex.CrossFire.Common.ObjectDefinitions.IEmail;

@@ -22,7 +22,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	/// generated.
 	/// </summary>
 	[DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects"), Guid("5cc484ff-bba5-4a18-80e3-b7ebbc8f6557"), LookUpID(typeof(Visit), "VisitTemplateKey", "VisitTemplateID", "ObjectID", "Name"), PersistentClass("VisitSiteVisitTemplatePair", false), ClassDescription(typeof(VisitSiteVisitTemplatePair), "VisitSiteVisitTemplatePairDescription"), ConfigurableClass(LocalityType = LanneDex.CrossFire.Common.Shared.ConfigurableClassLocalityType.AlwaysLocal, ExistOnMAS = false, IsGroupable = false)]
-	public class VisitSiteVisitTemplatePair : DataServiceObject, IImportable, IVisitSiteVisitTemplatePair, IObject
+	public class VisitSiteVisitTemplatePair : DataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, IVisitSiteVisitTemplatePair, IObject
 	{
 		[PropertyCacheEnabled("VisitTemplateID")]
 		[UserSelectable(UserSelectableParams.IsUISelectable), Configurable(LanneDex.CrossFire.Common.Shared.ConfigurableParams.IsConfigurable | LanneDex.CrossFire.Common.Shared.ConfigurableParams.IsLookup)]

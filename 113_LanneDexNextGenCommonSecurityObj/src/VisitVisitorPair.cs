@@ -17,7 +17,6 @@ using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.LogMessageFormats.SecurityObject;
 using LanneDex.NextGen.Common.SecurityObjects.Properties;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using LanneDex.NextGen.Common.Shared.CCureSystemConfiguration;
 using JournalLogActionCode = LanneDex.NextGen.Common.LogMessageFormats.VisitorManagementFormat.JournalLogActionCode;
 using JournalLogCheckInRejectCode = LanneDex.NextGen.Common.LogMessageFormats.VisitorManagementFormat.JournalLogCheckInRejectCode;
 

@@ -14,7 +14,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     using LanneDex.CrossFire.Common.Objects;
     using LanneDex.CrossFire.Common.ObjectDefinitions;
     using LanneDex.CrossFire.Common.Shared;
-    using LanneDex.CrossFire.Common.Shared.Diagnostics;
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;
     
     /// <inheritdoc cref="iSTARAperioReader" />

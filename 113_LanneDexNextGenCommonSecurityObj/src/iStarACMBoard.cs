@@ -11,7 +11,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     using LanneDex.CrossFire.Common.Shared;
     using LanneDex.CrossFire.Common.Objects;
     using SO = LanneDex.NextGen.Common.SecurityObjects;
-    using LanneDex.NextGen.Common.Shared.LookupTables;
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;
     using System.Data;
     using LanneDex.CrossFire.Common.LogMessageFormats;

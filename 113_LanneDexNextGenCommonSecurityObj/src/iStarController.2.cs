@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.DataServiceLayer.QueryBuilding;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Shared;
@@ -20,8 +19,6 @@ using LanneDex.CrossFire.Common.EventServer;
 
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects.Properties;
-using LanneDex.NextGen.Common.Shared;
-using LanneDex.NextGen.Common.Shared.Actions;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {

@@ -16,17 +16,14 @@ using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.CrossFire.Common.DataServiceLayer.Import;
 using CCUREIDBadgeData;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {
     public partial class iStarController : Controller, IHardwareObject, IActionable,
-        LanneDex.CrossFire.Common.ObjectDefinitions.IImportableEntity,
-        LanneDex.CrossFire.Common.ObjectDefinitions.IImportable,
-        LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable,
         LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity,
+        LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable,
         IiStarController, IObject, IDataServiceObject, IController, IMaintenanceMode
     {
         /// <summary>

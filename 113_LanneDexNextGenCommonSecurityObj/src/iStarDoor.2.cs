@@ -19,7 +19,7 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 // ----------------------------------------
 namespace LanneDex.NextGen.Common.SecurityObjects
 {
-    public partial class iStarDoor : CC8xDoor, LanneDex.NextGen.Common.SecurityObjectDefinitions.IiStarDoor, LanneDex.CrossFire.Common.ObjectDefinitions.IProcessActionable, LanneDex.CrossFire.Common.ObjectDefinitions.IImportableEntity, LanneDex.CrossFire.Common.ObjectDefinitions.IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
+    public partial class iStarDoor : CC8xDoor, LanneDex.NextGen.Common.SecurityObjectDefinitions.IiStarDoor, LanneDex.CrossFire.Common.ObjectDefinitions.IProcessActionable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
     {
         #region CheckInboundReaderForIPACMOffline
 

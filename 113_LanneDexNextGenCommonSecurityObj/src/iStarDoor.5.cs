@@ -4,7 +4,6 @@ using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.License;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
 namespace LanneDex.NextGen.Common.SecurityObjects

@@ -15,7 +15,6 @@ using LanneDex.CrossFire.Common.Actions;
 using LanneDex.CrossFire.Common.EventServer;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
-using LanneDex.CrossFire.Common.DataServiceLayer.Filter;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {

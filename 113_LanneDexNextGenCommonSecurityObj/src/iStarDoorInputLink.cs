@@ -8,7 +8,6 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 
 namespace LanneDex.NextGen.Common.SecurityObjects

@@ -5,7 +5,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	using System.Data;
 	using System.Runtime.Serialization;
 
-    using LanneDex.NextGen.Common.Shared;
 
 	using LanneDex.CrossFire.Common.Shared;
 	using LanneDex.CrossFire.Common.Core;

@@ -6,7 +6,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     using LanneDex.CrossFire.Common.ObjectDefinitions;
     using LanneDex.CrossFire.Common.Shared;
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-    using LanneDex.NextGen.Common.Shared;
     using System;
     using System.Data;
 

@@ -7,7 +7,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     using LanneDex.CrossFire.Common.ObjectDefinitions;
     using LanneDex.CrossFire.Common.Objects;
     using LanneDex.CrossFire.Common.Shared;
-    using LanneDex.CrossFire.Common.Shared.Config;
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;
     using System;
     using System.Collections.Generic;
@@ -38,7 +37,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         MonitorLookUpId(typeof(iStarDoor), "SecondaryInReaderID", "ObjectID"), 
         MonitorLookUpId(typeof(iStarDoor), "SecondaryOutReaderID", "ObjectID")
     ]
-    public class iStarReader : CC8xReader, IiStarReader, ICC8xReader, IReader, IObject, IDataServiceObject, IControllerReference, IMaintenanceMode, IImportable, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, IActionable, IItemDisabledAfterDeletion
+    public class iStarReader : CC8xReader, IiStarReader, ICC8xReader, IReader, IObject, IDataServiceObject, IControllerReference, IMaintenanceMode, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, IActionable, IItemDisabledAfterDeletion
     {
         // These are culture names accepted by CultureInfo.GetCultureInfo. "en" is the fallback
         // that ValidateLanguage assigns.
