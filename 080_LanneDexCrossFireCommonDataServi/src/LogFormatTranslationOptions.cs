@@ -118,5 +118,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Raw = None,
         ObjectClass = Type,
         ToHHmmss = TimeSpan,
+        // Names that 028's and 103's formats use for the options above (028's "and decrypt" reads the
+        // resource as it stands: nothing here decrypts).
+        TranslateType = Type,
+        TranslateString = Resource,
+        TranslateAndDecrypt = Resource,
     }
 }
