@@ -4,15 +4,15 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using LanneDex.VelveVo.Client.ClientComponentsFramework.Properties;
-using LanneDex.VelveVo.Client.ClientResources;
-using LanneDex.VelveVo.Client.Core;
-using LanneDex.VelveVo.Common.Core;
-using LanneDex.VelveVo.Common.DataServiceLayer;
-using LanneDex.VelveVo.Common.Objects;
-using LanneDex.VelveVo.Common.Shared;
+using LanneDex.CrossFire.Client.ClientComponentsFramework.Properties;
+using LanneDex.CrossFire.Client.ClientResources;
+using LanneDex.CrossFire.Client.Core;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.Objects;
+using LanneDex.CrossFire.Common.Shared;
 
-namespace LanneDex.VelveVo.Client.ClientComponentsFramework
+namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 {
     /// <summary>
     /// Executor class that monitors an object.
@@ -103,7 +103,7 @@ namespace LanneDex.VelveVo.Client.ClientComponentsFramework
                 }
 
                 // execute the view verb and set the response to the object
-                object response = component.ExecuteVerb("LanneDex.VelveVo.Client.ClientComponentsFramework.ViewExecutor", exeargs);
+                object response = component.ExecuteVerb("LanneDex.CrossFire.Client.ClientComponentsFramework.ViewExecutor", exeargs);
 
                 if (response != null)
                 {

@@ -2,14 +2,14 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 
-using LanneDex.VelveVo.Client.Core;
-using LanneDex.VelveVo.Client.ClientResources;
-using LanneDex.VelveVo.Common.Core;
-using LanneDex.VelveVo.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Client.Core;
+using LanneDex.CrossFire.Client.ClientResources;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 
-using LanneDex.VelveVo.Client.ClientComponentsFramework.Properties;
+using LanneDex.CrossFire.Client.ClientComponentsFramework.Properties;
 
-namespace LanneDex.VelveVo.Client.ClientComponentsFramework
+namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 {
     /// <summary>
     /// Executor class that executes the CacheRemove verb

@@ -5,15 +5,15 @@ using System.Drawing;
 using System.ServiceModel;
 using System.Windows.Forms;
 
-using LanneDex.VelveVo.Client.ClientComponentsFramework.Properties;
-using LanneDex.VelveVo.Client.ClientResources;
-using LanneDex.VelveVo.Client.Core;
-using LanneDex.VelveVo.Common.ClientInterfaceLayer;
-using LanneDex.VelveVo.Common.DataServiceLayer;
-using LanneDex.VelveVo.Common.Objects;
-using LanneDex.VelveVo.Common.Shared;
+using LanneDex.CrossFire.Client.ClientComponentsFramework.Properties;
+using LanneDex.CrossFire.Client.ClientResources;
+using LanneDex.CrossFire.Client.Core;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.Objects;
+using LanneDex.CrossFire.Common.Shared;
 
-namespace LanneDex.VelveVo.Client.ClientComponentsFramework
+namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 {
     /// <summary>
     /// Executor class that executes the New verb

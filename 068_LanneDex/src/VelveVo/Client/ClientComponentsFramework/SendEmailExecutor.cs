@@ -2,12 +2,12 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 
-using LanneDex.VelveVo.Client.Core;
+using LanneDex.CrossFire.Client.Core;
 
-using LanneDex.VelveVo.Client.ClientComponentsFramework.Properties;
-using LanneDex.VelveVo.Client.ClientResources;
+using LanneDex.CrossFire.Client.ClientComponentsFramework.Properties;
+using LanneDex.CrossFire.Client.ClientResources;
 
-namespace LanneDex.VelveVo.Client.ClientComponentsFramework
+namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 {
     /// <summary>
     /// Placeholder executor for the send e-mail verb.

@@ -4,17 +4,17 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
-using LanneDex.VelveVo.Client.ClientComponentsFramework.Properties;
-using LanneDex.VelveVo.Client.ClientResources;
-using LanneDex.VelveVo.Client.Core;
-using LanneDex.VelveVo.Common.ClientInterfaceLayer;
-using LanneDex.VelveVo.Common.Core;
-using LanneDex.VelveVo.Common.DataServiceLayer;
-using LanneDex.VelveVo.Common.LogMessageFormats;
-using LanneDex.VelveVo.Common.ObjectDefinitions;
-using LanneDex.VelveVo.Common.Objects;
+using LanneDex.CrossFire.Client.ClientComponentsFramework.Properties;
+using LanneDex.CrossFire.Client.ClientResources;
+using LanneDex.CrossFire.Client.Core;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.LogMessageFormats;
+using LanneDex.CrossFire.Common.ObjectDefinitions;
+using LanneDex.CrossFire.Common.Objects;
 
-namespace LanneDex.VelveVo.Client.ClientComponentsFramework
+namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 {
     /// <summary>
     /// Event Arguments used to contain data to pass to the Event Assess Executor.

@@ -10,21 +10,21 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Globalization;
 
-using LanneDex.VelveVo.Common.DataServiceLayer;
-using LanneDex.VelveVo.Common.Shared;
-using LanneDex.VelveVo.Common.ClientInterfaceLayer;
-using LanneDex.VelveVo.Common.Core;
-using LanneDex.VelveVo.Client.ClientComponentsFramework.Properties;
-using LanneDex.VelveVo.Common.Interfaces;
-using LanneDex.VelveVo.Common.Objects;
-using LanneDex.VelveVo.Common.ObjectDefinitions;
-using LanneDex.VelveVo.Client.ClientResources;
-using LanneDex.VelveVo.Common.Misc;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.Shared;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Client.ClientComponentsFramework.Properties;
+using LanneDex.CrossFire.Common.Interfaces;
+using LanneDex.CrossFire.Common.Objects;
+using LanneDex.CrossFire.Common.ObjectDefinitions;
+using LanneDex.CrossFire.Client.ClientResources;
+using LanneDex.CrossFire.Common.Misc;
 
-namespace LanneDex.VelveVo.Client.ClientComponentsFramework.ControlLibrary
+namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 {
     [ToolboxBitmap(typeof(System.Windows.Forms.NumericUpDown))]
-    public class NumericUpDown : System.Windows.Forms.NumericUpDown, IVelvevoUserControl, IPropertyEditorControl, IVelvevoReadOnly
+    public class NumericUpDown : System.Windows.Forms.NumericUpDown, ICrossfireUserControl, IPropertyEditorControl, ICrossfireReadOnly
     {
         private bool _liveData;
         public NumericUpDown()
@@ -273,7 +273,7 @@ namespace LanneDex.VelveVo.Client.ClientComponentsFramework.ControlLibrary
             set { _allowZero = value; }
         }
 
-        bool IVelvevoUserControl.Saving()
+        bool ICrossfireUserControl.Saving()
         {
             return Saving();
         }
@@ -316,7 +316,7 @@ namespace LanneDex.VelveVo.Client.ClientComponentsFramework.ControlLibrary
             return true;
         }
 
-        void IVelvevoUserControl.Initialized()
+        void ICrossfireUserControl.Initialized()
         {
             Initialized();
         }
@@ -339,7 +339,7 @@ namespace LanneDex.VelveVo.Client.ClientComponentsFramework.ControlLibrary
             _controlChanged = false;
         }
 
-        void IVelvevoUserControl.Cancel()
+        void ICrossfireUserControl.Cancel()
         {
             Cancel();
         }
@@ -354,12 +354,12 @@ namespace LanneDex.VelveVo.Client.ClientComponentsFramework.ControlLibrary
         }
 
         [System.ComponentModel.Browsable(false)]
-        bool IVelvevoUserControl.IsChanged 
+        bool ICrossfireUserControl.IsChanged 
         {
             get { return ControlChanged; }
         }
 
-        void IVelvevoUserControl.Reset()
+        void ICrossfireUserControl.Reset()
         {
             Reset();
         }
@@ -612,7 +612,7 @@ namespace LanneDex.VelveVo.Client.ClientComponentsFramework.ControlLibrary
 
                 // The event's NewValue is copied into the local data object first so that
                 // SetTheValue reads the updated value when it refreshes the display.
-                LanneDex.VelveVo.Common.Core.PropertyChangedEventArgs property = e.ChangedProperties.GetValue(i) as LanneDex.VelveVo.Common.Core.PropertyChangedEventArgs;
+                LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs property = e.ChangedProperties.GetValue(i) as LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs;
                 if (property.Property == _tag)
                 {
                     DataObject.Property[_tag] = property.NewValue;

@@ -4,9 +4,9 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using Properties = LanneDex.VelveVo.Client.ClientComponentsFramework.Properties;
+using Properties = LanneDex.CrossFire.Client.ClientComponentsFramework.Properties;
 
-namespace LanneDex.VelveVo.Client.ClientComponentsFramework.ViewDesigner
+namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
 {
     /// <summary>
     /// Provides the logic for the pop-up context menu for the View Designer.

@@ -1,8 +1,8 @@
 using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
-using LanneDex.VelveVo.Common.Objects;
+using LanneDex.CrossFire.Common.Objects;
 
-namespace LanneDex.VelveVo.Client.ClientComponentsFramework.ViewDesigner
+namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
 {
     /// <summary>
     /// Service which creates names for controls.

@@ -7,9 +7,9 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using LanneDex.VelveVo.Common.ObjectDefinitions;
+using LanneDex.CrossFire.Common.ObjectDefinitions;
 
-namespace LanneDex.VelveVo.Client.ClientComponentsFramework.ViewDesigner
+namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
 {
     internal class ToolboxForm : DockContent
     {
@@ -419,8 +419,8 @@ namespace LanneDex.VelveVo.Client.ClientComponentsFramework.ViewDesigner
                         // as their null date.
                         if (control is System.Windows.Forms.DateTimePicker)
                         {
-                            (control as LanneDex.VelveVo.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker).NullDate = PlatformValues.MicrosoftMinDate;
-                            (control as LanneDex.VelveVo.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker).Value = PlatformValues.MicrosoftMinDate;
+                            (control as LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker).NullDate = PlatformValues.MicrosoftMinDate;
+                            (control as LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker).Value = PlatformValues.MicrosoftMinDate;
                         }
                     }
 
