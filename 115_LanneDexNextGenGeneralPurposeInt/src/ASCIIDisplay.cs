@@ -73,9 +73,9 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             _controlCharMap[(byte)0x20] = "SPACE";
             _controlCharMap[(byte)0x7f] = "DEL";
 
-            // Message keyboards use angle brackets and Action keyboards use square brackets. For
+            // Command keyboards use angle brackets and Action keyboards use square brackets. For
             // any other keyboard type both chars stay '\0'.
-            if (keyboardType == KeyboardType.Message)
+            if (keyboardType == KeyboardType.Command)
             {
                 _openChar = '<';
                 _closeChar = '>';
@@ -103,7 +103,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
                     {
                         if (_controlCharMap.Keys.Contains(curByte))
                         {
-                            // For example, with Message brackets a carriage return (0x0D) is
+                            // For example, with Command brackets a carriage return (0x0D) is
                             // displayed as "<CR>", while the raw data still keeps the single 0x0D
                             // char.
                             _displayContent.Append(_openChar + _controlCharMap[curByte] + _closeChar);

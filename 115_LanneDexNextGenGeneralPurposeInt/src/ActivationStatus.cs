@@ -2,8 +2,6 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 {
  using System.Runtime.Serialization;
  using LanneDex.CrossFire.Common.Objects;
- using LanneDex.CrossFire.Common.Objects.Journal;
- using LanneDex.CrossFire.Common.Objects.Misc;
  
  /// <summary>
  /// Values are part of the service contract, so renumbering breaks stored or serialized data.

@@ -751,7 +751,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
                     };
                 }
 
-                if (!Validation.VerifyIPAddress(this.IPAddress))
+                if (!IPValidation.VerifyIPAddress(this.IPAddress))
                 {
                     throw new DataServiceException("InvalidIPAddress", ClassType)
                     {

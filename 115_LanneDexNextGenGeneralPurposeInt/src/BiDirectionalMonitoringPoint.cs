@@ -111,7 +111,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 						// value is not an int throws InvalidCastException here, which neither
 						// catch block handles.
 						object[] parameters = new object[] { (int)((LanneDex.CrossFire.Common.Core.ObjectIdentifier)(this.ObjectKey)).Values[0], this.ObjectKey.ClassType.FullName };
-						System.Collections.IEnumerable collection = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), filter, parameters);
+						System.Collections.IEnumerable collection = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), filter, parameters) as System.Collections.IEnumerable;
 						IDataServiceCollection objectCollection = collection as IDataServiceCollection;
 						if (objectCollection != null)
 						{
@@ -131,7 +131,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 						// this point's own ObjectID, not the points that share its parent device.
 						filter = "BiDirectionalDeviceID = ?";
 						parameters = new object[] { (int)((LanneDex.CrossFire.Common.Core.ObjectIdentifier)(this.ObjectKey)).Values[0] };
-						System.Collections.IEnumerable secondCollection = ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.GeneralPurposeInterface.Objects.BiDirectionalMonitoringPoint), filter, parameters);
+						System.Collections.IEnumerable secondCollection = ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.GeneralPurposeInterface.Objects.BiDirectionalMonitoringPoint), filter, parameters) as System.Collections.IEnumerable;
 						IDataServiceCollection secondObjectCollection = secondCollection as IDataServiceCollection;
 						if (secondObjectCollection != null)
 						{

@@ -2,8 +2,6 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 {
  using System.Runtime.Serialization;
  using LanneDex.CrossFire.Common.Objects;
- using LanneDex.CrossFire.Common.Objects.Journal;
- using LanneDex.CrossFire.Common.Objects.Misc;
  
  /// <summary>
  /// Disabled is separate from Deactivated so a switched-off point is not reported as inactive.

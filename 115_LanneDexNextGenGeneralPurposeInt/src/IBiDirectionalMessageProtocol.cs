@@ -3,13 +3,11 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
  using System;
  using System.ComponentModel;
  using LanneDex.CrossFire.Common.Objects;
- using LanneDex.CrossFire.Common.Objects.Journal;
- using LanneDex.CrossFire.Common.Objects.Misc;
  
  /// <summary>
  /// Up to five keyword rules that decide whether an incoming message matches.
  /// </summary>
- public interface IBiDirectionalMessageProtocol : CrossFire.Common.ObjectDefinitions.IObject, CrossFire.Common.DataServiceLayer.IDataServiceObject, CrossFire.Common.ObjectDefinitions.IImportableEntity, CrossFire.Common.ObjectDefinitions.IImportable, CrossFire.Common.DataServiceLayer.Import.IImportable, CrossFire.Common.DataServiceLayer.Import.IImportableEntity
+ public interface IBiDirectionalMessageProtocol : CrossFire.Common.ObjectDefinitions.IObject, CrossFire.Common.DataServiceLayer.IDataServiceObject, CrossFire.Common.DataServiceLayer.Import.IImportable, CrossFire.Common.DataServiceLayer.Import.IImportableEntity
  {
   string Name { get; set; }
   string Description { get; set; }

@@ -3,13 +3,11 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
  using System;
  using System.ComponentModel;
  using LanneDex.CrossFire.Common.Objects;
- using LanneDex.CrossFire.Common.Objects.Journal;
- using LanneDex.CrossFire.Common.Objects.Misc;
  
  /// <summary>
  /// Unlike the other types, a point is importable but not an importable entity.
  /// </summary>
- public interface IBiDirectionalMonitoringPoint : CrossFire.Common.ObjectDefinitions.IObject, CrossFire.Common.DataServiceLayer.IDataServiceObject, CrossFire.Common.ObjectDefinitions.IImportable, CrossFire.Common.DataServiceLayer.Import.IImportable
+ public interface IBiDirectionalMonitoringPoint : CrossFire.Common.ObjectDefinitions.IObject, CrossFire.Common.DataServiceLayer.IDataServiceObject, CrossFire.Common.DataServiceLayer.Import.IImportable
  {
   string Name { get; set; }
   string Description { get; set; }

@@ -2,8 +2,6 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 {
  using System.Runtime.Serialization;
  using LanneDex.CrossFire.Common.Objects;
- using LanneDex.CrossFire.Common.Objects.Journal;
- using LanneDex.CrossFire.Common.Objects.Misc;
  
  /// <summary>
  /// Zero is the default, so an unset device reads as Unknown rather than Serial.
