@@ -659,7 +659,7 @@ namespace LanneDex.CrossFire.Client.Core
 					if( executor != null )
 					{
 						// The details executor is wrapped so that it runs with a selected-object
-						// context for this key and the Details operation, and behind the
+						// context for this key and the view operation, and behind the
 						// routing-server connection check. The method returns true even if that
 						// check stops the executor from running.
 						ContextExecutor context = new ContextExecutor( executor, new SelectedObjectContext( objectKey, ObjectSelectionOperation.ViewOperation ) );
