@@ -44,18 +44,18 @@ namespace VirtualKeyboard
         }
 
         /// <summary>
-        /// Keyboard types other than MessageFormat and ForceEntry leave both bracket chars as '\0'.
+        /// Keyboard types other than Command and Action leave both bracket chars as '\0'.
         /// </summary>
         public KeyboardView(KeyboardType keyboardType, int maxCharacters)
         {
             InitializeComponent();
             _keyboardType = keyboardType;
-            if (_keyboardType == KeyboardType.MessageFormat)
+            if (_keyboardType == KeyboardType.Command)
             {
                 _openChar = '<';
                 _closeChar = '>';
             }
-            else if (_keyboardType == KeyboardType.ForceEntry)
+            else if (_keyboardType == KeyboardType.Action)
             {
                 _openChar = '[';
                 _closeChar = ']';
