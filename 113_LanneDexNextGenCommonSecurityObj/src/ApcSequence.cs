@@ -9,7 +9,6 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects.Properties;
 using System.Data;
-using DDay.iCal;
 using System.Runtime.Serialization;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.LogMessageFormats;

@@ -14,7 +14,6 @@ using LanneDex.NextGen.Common.SecurityObjects.Properties;
 using System.Diagnostics;
 using System.Globalization;
 using System.Runtime.Serialization;
-using DDay.iCal;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 
 namespace LanneDex.NextGen.Common.SecurityObjects

@@ -14,7 +14,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     /// BoardID and BoardClassType, and its parent lookup only accepts a BaseController.
     /// </summary>
     [System.Runtime.InteropServices.Guid("D42646E9-B37B-4BD0-84CB-24256E0FA503")]
-    [Shared.ClassDescription(typeof(BaseControllerMainBoard), "BaseControllerMainBoardDescription")]
+    [CrossFire.Common.Shared.ClassDescription(typeof(BaseControllerMainBoard), "BaseControllerMainBoardDescription")]
     [System.CLSCompliant(false)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Input", "ObjectID,ClassType", "BoardID,BoardClassType",34,ChildOrder = 1)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Output", "ObjectID,ClassType", "BoardID,BoardClassType",35,ChildOrder = 2)]
@@ -24,7 +24,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [ObjectKeyTagProperties(new[] { "MaintenanceMode" })]
     [UserSelectable(UserSelectableParams.UserSelectableInAllContexts)]
 
-    public abstract class BaseControllerMainBoard : LanneDex.NextGen.Common.SecurityObjects.BaseControllerBoard, IBaseControllerMainBoard, ObjectDefinitions.IMaintenanceMode
+    public abstract class BaseControllerMainBoard : LanneDex.NextGen.Common.SecurityObjects.BaseControllerBoard, IBaseControllerMainBoard, CrossFire.Common.ObjectDefinitions.IMaintenanceMode
     {
         #region Public Constructors
         public BaseControllerMainBoard()

@@ -14,11 +14,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     /// Carpool group class
     /// </summary>
     [System.Runtime.InteropServices.Guid("E46066FF-7643-4667-BA1C-D7006089F9DD")]
-    [Shared.ClassDescription(typeof(CarpoolGroup), "CarpoolGroupDescription")]
+    [CrossFire.Common.Shared.ClassDescription(typeof(CarpoolGroup), "CarpoolGroupDescription")]
     [System.CLSCompliant(false)]
     [ChildCollection("LanneDex.CrossFire.Common.Objects.GroupMember", "ObjectID", "GroupID",37)]
     [System.Runtime.Serialization.DataContract(Namespace = "LanneDex.Nextgen.Common.SecurityObjects")]
-    [Shared.ConfigurableClass(IsGroupable = false, LocalityType = Shared.ConfigurableClassLocalityType.PartitionCommon)]
+    [CrossFire.Common.Shared.ConfigurableClass(IsGroupable = false, LocalityType = CrossFire.Common.Shared.ConfigurableClassLocalityType.PartitionCommon)]
     public class CarpoolGroup : LanneDex.CrossFire.Common.Objects.Group
     {
         #region Properties
@@ -156,7 +156,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     /// CarpoolGroupMember class
     /// </summary>
     [System.Runtime.InteropServices.Guid("AFB70B01-6535-4127-8CE7-041F8ECEB248")]
-    [Shared.ClassDescription(typeof(CarpoolGroupMember), "CarpoolGroupMemberDescription")]
+    [CrossFire.Common.Shared.ClassDescription(typeof(CarpoolGroupMember), "CarpoolGroupMemberDescription")]
     [System.CLSCompliant(false)]
     [System.Runtime.Serialization.DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
     public class CarpoolGroupMember : LanneDex.CrossFire.Common.Objects.GroupMember

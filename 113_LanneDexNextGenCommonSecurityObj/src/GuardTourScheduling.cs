@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
-using DDay.iCal;
 using System.Collections.Generic;
 using System.Collections;
 using LanneDex.CrossFire.Common.Core;

@@ -9,7 +9,6 @@ using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using CCURE.Interfaces.Alarms;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using System.Runtime.Serialization;

@@ -20,7 +20,6 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Common.SecurityObjects.Properties;
 using CCUREIDBadgeData;
-using iStar.MonitorProcessor;
  
 
 namespace LanneDex.NextGen.Common.SecurityObjects

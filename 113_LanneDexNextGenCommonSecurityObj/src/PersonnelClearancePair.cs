@@ -33,7 +33,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
     public class PersonnelClearancePair : PersonnelClearancePairTimed,
         IPersonnelClearancePair,
-        LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable,
         LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
     {
         private IClearance _clearance;

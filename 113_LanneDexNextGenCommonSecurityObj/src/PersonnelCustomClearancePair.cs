@@ -21,7 +21,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     /// <summary>
     /// Represents a pairing of Personnel and Custom Clearance [Advanced Security].
     /// </summary>
-    [LanneDex.CrossFire.Common.DataServiceLayer.ForceDirtyOnAggregateAttribute]
+    [LanneDex.CrossFire.Common.DataServiceLayer.ForceDirtyOnAggregate]
     [LanneDex.CrossFire.Common.DataServiceLayer.ObjectKeyTagPropertiesAttribute(new string[] {
         "PersonnelID",
         "ClearanceID",

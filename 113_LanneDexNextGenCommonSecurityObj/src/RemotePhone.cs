@@ -107,7 +107,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
       PersistentClass("RemotePhone", false),
 	  CLSCompliant(false),
 	  LookUpID(typeof(LanneDex.CrossFire.Common.Objects.Partition), "PartitionKey", "PartitionID", "ObjectID", "Name"),
-	  LookUpID(typeof(LanneDex.CrossFire.Common.Objects.iStarController), "ControllerKey", "ControllerID", "ObjectID", "Name"),
+	  LookUpID(typeof(iStarController), "ControllerKey", "ControllerID", "ObjectID", "Name"),
 	  UserSelectable(UserSelectableParams.ForeignSystemObject)
 	]
 	public class RemotePhone : LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject, LanneDex.NextGen.Common.SecurityObjectDefinitions.IRemotePhone

@@ -17,7 +17,6 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects.Properties;
 using LanneDex.CrossFire.Common.EventServer;
 using LanneDex.CrossFire.Common.Interfaces;
-using DDay.iCal;
 
 using LanneDex.CrossFire.Common.LogMessageFormats.Properties;
 

@@ -23,33 +23,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 {
     #region "Class Attributes..."
 
-    [CLSCompliant(false)]
-	[ClassDescription(typeof(iStarDoor), "iStarDoorDescription")]
-	[ConfigurableClass(ImportTopLevelAlways=true)]
-	[ObjectKeyTagProperties(new string[] { "ControllerClassType", "MaintenanceMode", "RequireManualActionInstructions" })]
-	[LookUpID("ControllerObjectKey", "ControllerID", "ControllerClassType", "ObjectID", "Name", false, new string[] { "LanneDex.NextGen.Common.SecurityObjects.iStarController" })]
-	[LookUpID(typeof(iStarReader), "InReaderObjectKey", "InReaderID", "ObjectID", "Name")]
-	[LookUpID(typeof(iStarReader), "OutReaderObjectKey", "OutReaderID", "ObjectID", "Name")]
-	[LookUpID(typeof(iStarInput), "DoorSwitchObjectKey", "DoorSwitchID", "ObjectID", "Name")]
-	[LookUpID(typeof(iStarInput), "RTEObjectKey", "RTEID", "ObjectID", "Name")]
-	[LookUpID(typeof(Group), "DoubleSwipePersonnelGroupKey", "DoubleSwipePersonnelGroupID", "ObjectID", "Name")]
-	[LookUpID(typeof(Group), "DoubleSwipePersonnelGroup2Key", "DoubleSwipePersonnelGroup2ID", "ObjectID", "Name")]
-	[LookUpID(typeof(TimeSpec), "DoubleSwipeScheduleObjectKey", "DoubleSwipeRelockScheduleID", "ObjectID", "Name")]
-	[LookUpID(typeof(LanneDex.CrossFire.Common.Objects.Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
-	[LookUpID(typeof(Cluster), "ClusterObjectKey", "ClusterID", "ObjectID", "Name")]
-	[LookUpID(typeof(TimeSpec), "ConditionalAccessScheduleObjectKey", "ConditionalAccessScheduleID", "ObjectID", "Name")]
-	[LookUpID(typeof(XFEvent), "ConditionalAccessEventObjectKey", "ConditionalAccessRequestEventID", "ObjectID", "Name")]
-	[LookUpID(typeof(iStarReader), "SecondaryInReaderObjectKey", "SecondaryInReaderID", "ObjectID", "Name")]
-	[LookUpID(typeof(iStarReader), "SecondaryOutReaderObjectKey", "SecondaryOutReaderID", "ObjectID", "Name")]
-	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceItem", "ObjectID", "DoorID", ChildCollectionAccess.CascadeDeleteAllowed, 39, ChildOrder = 1)]
-	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.iStarDoorInputLink", "ObjectID", "DoorID", 40, ChildOrder = 2)]
-	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.DoorActionItem", "ObjectID", "DoorID", 41, ChildOrder = 3)]
-	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.RandomScreening", "ObjectID", "ParentID", 42, ChildOrder = 4)]
-	[MonitorLookUpId(typeof(iStarController), "ObjectID", "ParentID", "ParentClassType")]
-	[ShowAssociation(typeof(iStarIntrusionZone), "ObjectID", "ObjectID", typeof(DoorIntrusionZoneLink), "IntrusionZoneID", "DoorID")]
-	[Guid("7a3a74bb-d596-453a-80f2-50e1b694e78d")]
-	[DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
-	[UserSelectable]
 	#endregion
 
     /// <summary>

@@ -14,33 +14,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     /// <summary>
     /// The software object representation of an Intelligent Starpoint Door.
     /// </summary>
-    [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
-    [CLSCompliant(false)]
-    [ConfigurableClass(ImportTopLevelAlways = true)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceItem", SharedGlobals.ObjectIdPropName, "DoorID", ChildCollectionAccess.ReadAll | ChildCollectionAccess.AllowUpdate | ChildCollectionAccess.AllowAdd, 39, ChildOrder = 1)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.iStarDoorInputLink", SharedGlobals.ObjectIdPropName, "DoorID", 40, ChildOrder = 2)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.DoorActionItem", SharedGlobals.ObjectIdPropName, "DoorID", 41, ChildOrder = 3)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.RandomScreening", SharedGlobals.ObjectIdPropName, "ParentID", 42, ChildOrder = 4)]
-    [MonitorLookUpId(typeof(iStarController), SharedGlobals.ObjectIdPropName, "ParentID", "ParentClassType")]
-    [ShowAssociation(typeof(iStarIntrusionZone), SharedGlobals.ObjectIdPropName, SharedGlobals.ObjectIdPropName, typeof(DoorIntrusionZoneLink), "IntrusionZoneID", "DoorID")]
-    [ObjectKeyTagProperties("ControllerClassType", SharedGlobals.MaintenanceModePropName, "RequireManualActionInstructions")]
-    [LookUpID("ControllerObjectKey", "ControllerID", "ControllerClassType", SharedGlobals.ObjectIdPropName, SharedGlobals.NamePropName, false, "LanneDex.NextGen.Common.SecurityObjects.iStarController")]
-    [LookUpID(typeof(iStarReader), "InReaderObjectKey", "InReaderID", SharedGlobals.ObjectIdPropName, SharedGlobals.NamePropName)]
-    [LookUpID(typeof(iStarReader), "OutReaderObjectKey", "OutReaderID", SharedGlobals.ObjectIdPropName, SharedGlobals.NamePropName)]
-    [LookUpID(typeof(iStarInput), "DoorSwitchObjectKey", "DoorSwitchID", SharedGlobals.ObjectIdPropName, SharedGlobals.NamePropName)]
-    [LookUpID(typeof(iStarInput), "RTEObjectKey", "RTEID", SharedGlobals.ObjectIdPropName, SharedGlobals.NamePropName)]
-    [LookUpID(typeof(Group), "DoubleSwipePersonnelGroupKey", "DoubleSwipePersonnelGroupID", SharedGlobals.ObjectIdPropName, SharedGlobals.NamePropName)]
-    [LookUpID(typeof(Group), "DoubleSwipePersonnelGroup2Key", "DoubleSwipePersonnelGroup2ID", SharedGlobals.ObjectIdPropName, SharedGlobals.NamePropName)]
-    [LookUpID(typeof(TimeSpec), "DoubleSwipeScheduleObjectKey", "DoubleSwipeRelockScheduleID", SharedGlobals.ObjectIdPropName, SharedGlobals.NamePropName)]
-    [LookUpID(typeof(Partition), "PartitionKey", "PartitionID", SharedGlobals.ObjectIdPropName, SharedGlobals.NamePropName)]
-    [LookUpID(typeof(Cluster), "ClusterObjectKey", "ClusterID", SharedGlobals.ObjectIdPropName, SharedGlobals.NamePropName)]
-    [LookUpID(typeof(TimeSpec), "ConditionalAccessScheduleObjectKey", "ConditionalAccessScheduleID", SharedGlobals.ObjectIdPropName, SharedGlobals.NamePropName)]
-    [LookUpID(typeof(XFEvent), "ConditionalAccessEventObjectKey", "ConditionalAccessRequestEventID", SharedGlobals.ObjectIdPropName, SharedGlobals.NamePropName)]
-    [LookUpID(typeof(iStarReader), "SecondaryInReaderObjectKey", "SecondaryInReaderID", SharedGlobals.ObjectIdPropName, SharedGlobals.NamePropName)]
-    [LookUpID(typeof(iStarReader), "SecondaryOutReaderObjectKey", "SecondaryOutReaderID", SharedGlobals.ObjectIdPropName, SharedGlobals.NamePropName)]
-    [ClassDescription(typeof(iStarDoor), "iStarDoorDescription")]
-    [Guid("7a3a74bb-d596-453a-80f2-50e1b694e78d")]
-    [UserSelectable(UserSelectableParams.Never)]
     public partial class iStarDoor : CC8xDoor, IiStarDoor
     {
         /// <summary>

@@ -45,7 +45,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [ShowAssociation(typeof(iStarIntrusionZone), "ObjectID", "ObjectID", typeof(DoorIntrusionZoneLink), "IntrusionZoneID", "DoorID", null)]
     [MonitorLookUpId(typeof(iStarController), "ObjectID", "ParentID", "ParentClassType")]
     [UserSelectable]
-    public class iStarDoor : CC8xDoor, IProcessActionable, IiStarDoor
+    public partial class iStarDoor : CC8xDoor, IProcessActionable, IiStarDoor
     {
         private bool _loadContainer;
 
@@ -67,8 +67,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         #region IiStarDoor Members
 
-        public override ObjectKey RTEObjectKey { get; set; }
-        public override ObjectKey DoorSwitchObjectKey { get; set; }
         #endregion
 
         #region CC8xDoor Extended Properties
