@@ -1,0 +1,13 @@
+namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
+{
+    /// <summary>
+    /// What an ObjectSelectionControl lists when it first loads.
+    /// </summary>
+    public enum LoadOptionsForInitialization
+    {
+        None,
+        ObjectsOnly,
+        GroupsOnly,
+        ObjectsAndGroups,
+    }
+}

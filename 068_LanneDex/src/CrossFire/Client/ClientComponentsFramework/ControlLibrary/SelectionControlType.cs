@@ -1,0 +1,21 @@
+namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
+{
+    /// <summary>
+    /// The dialog that a SelectionControl or a DataGridViewSelectionCell opens to pick its value.
+    /// </summary>
+    public enum SelectionControlType
+    {
+        Browse,
+        Colors,
+        DriverSelection,
+        Font,
+        NoDialog,
+        ObjectTypeSelection,
+        Open,
+        PropertySelection,
+        Save,
+        SelectionControl,
+        WindowsUserSelection,
+        ValidPropertyList,
+    }
+}
