@@ -18,6 +18,9 @@ namespace LanneDex.CrossFire.Common.VideoObjectDefinitions
         Alarm = 2,
 
         [EnumMember]
-        Commloss = 3
+        Commloss = 3,
+
+        [EnumMember]
+        Normal = 4
     }
 }

@@ -75,7 +75,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects {
             // A camera created inside a switch (Aggregate set) may have no SwitchID yet; only a
             // standalone camera must name its switch here.
             if ((this.SwitchID < 1) && (base.Aggregate == null)) {
-                throw new DataServiceException("SwitchIDEmptyNotAllowed", typeof(LanneDex.CrossFire.Common.VideoObjects.CCTVCamera), null) { ReasonCode = DataServiceLayerExceptionCode.ParentNotFound };
+                throw new DataServiceException("SwitchIDEmptyNotAllowed", typeof(LanneDex.CrossFire.Common.VideoObjects.CCTVCamera)) { ReasonCode = DataServiceLayerExceptionCode.ParentNotFound };
             }
             // The partition always follows the switch: an aggregated camera takes both ids from
             // the parent, so values set earlier through SwitchKey or PartitionKey are overwritten.
@@ -96,7 +96,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects {
                     this.PartitionID = foundSwitch.PartitionID;
                 }
                 else {
-                    throw new DataServiceException("CCTVCameraParentNotFound", typeof(LanneDex.CrossFire.Common.VideoObjects.CCTVCamera), null) { ReasonCode = DataServiceLayerExceptionCode.ParentNotFound };
+                    throw new DataServiceException("CCTVCameraParentNotFound", typeof(LanneDex.CrossFire.Common.VideoObjects.CCTVCamera)) { ReasonCode = DataServiceLayerExceptionCode.ParentNotFound };
                 }
             }
             // Runs after the ids are settled, so this check sees the final SwitchID and

@@ -96,9 +96,9 @@ namespace LanneDex.CrossFire.Common.VideoObjects
             get
             {
                 // Derived from InputAlarm alone: true maps to Alarm, false or unset maps to
-                // Secured.
+                // Normal.
                 if (InputAlarm) return DryContactMonitorState.Alarm;
-                return DryContactMonitorState.Secured;
+                return DryContactMonitorState.Normal;
             }
         }
         #endregion
@@ -231,7 +231,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
             get
             {
                 var val = this["InputAlarm"];
-                // Unset alarm reads as false, so a new contact reports Secured.
+                // Unset alarm reads as false, so a new contact reports Normal.
                 if (val == null)
                     return false;
                 return (bool)val;

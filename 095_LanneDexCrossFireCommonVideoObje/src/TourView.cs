@@ -150,7 +150,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
             {
                 // This key is built from the view's Name, not its ObjectID, so two views with the
                 // same name produce equal keys.
-                return new ObjectKey(typeof(TourView), this["Name"] == null ? "" : this["Name"]);
+                return new ObjectKey(typeof(TourView), new object[] { this["Name"] == null ? "" : this["Name"] });
             }
             // Set the ObjectKey.
             set
@@ -171,9 +171,9 @@ namespace LanneDex.CrossFire.Common.VideoObjects
             // Get the value of VideoGridEnum.
             get
             {
-                // A negative or unset GridType, MinValue, is shown as GridOne. The stored value is
+                // A negative or unset GridType, MinValue, is shown as Grid1X1. The stored value is
                 // left as it is.
-                return GridType >= 0 ? (VideoGridType)GridType : VideoGridType.GridOne;
+                return GridType >= 0 ? (VideoGridType)GridType : VideoGridType.Grid1X1;
             }
             // Set the value of VideoGridEnum.
             set
@@ -247,7 +247,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
             }
 
             // Perform validation based on object state.
-            if (State == ObjectState.Insert)
+            if (State == ObjectState.New)
             {
                 // Enforce business logic for an object that is being inserted:
                 // The Name must be specified and no longer than 100 characters.
@@ -271,7 +271,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
                 }
                 catch (DataServiceException) { throw; }
             }
-            else if (State == ObjectState.Update)
+            else if (State == ObjectState.Modified)
             {
                 // Enforce business logic for an object that is being updated:
                 // The object-specific data values below must be validated by range checking only if

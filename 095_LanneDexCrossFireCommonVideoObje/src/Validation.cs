@@ -1,6 +1,5 @@
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.Shared.Language;
 using System;
 using System.Net;
 using System.Text.RegularExpressions;

@@ -423,7 +423,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 				object obj = this["CameraType"];
 				if (obj == null)
 				{
-					return VideoCameraType.TypeNotSet;
+					return VideoCameraType.Unknown;
 				}
 				else
 				{
@@ -728,7 +728,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 				object obj = this["AlarmType"];
 				if (obj == null)
 				{
-					return CameraAlarmType.Off;
+					return CameraAlarmType.Unknown;
 				}
 				else
 				{
@@ -1031,7 +1031,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 		}
 
 		/// <summary>
-		/// Gets or sets the VideoCameraAlarm Current Alarm State of camera (Videoloss, Alarmin, NotSet, None) 
+		/// Gets or sets the VideoCameraAlarm Current Alarm State of camera (Videoloss, Alarmin, Unknown, Normal) 
 		/// </summary>
 		/// <value>The VideoCameraAlarm</value>
 		[PersistentProperty("VideoCameraAlarm", System.Data.DbType.Int32, Nullable = false, IsIndex = false, DefaultValue = 1)]
@@ -1046,7 +1046,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 				object obj = this["VideoCameraAlarm"];
 				if (obj == null)
 				{
-					return VideoCameraAlarm.NotSet;
+					return VideoCameraAlarm.Unknown;
 				}
 				else
 				{
@@ -1195,9 +1195,9 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 			{
 				// Precedence is alarm, then recording, then video loss, then normal: a camera that
 				// is recording and has an active flag reports Alarm. VideoCameraAlarm counts as an
-				// alarm only when it is neither NotSet nor None.
+				// alarm only when it is neither Unknown nor Normal.
 				if (Advanced || Alarmin || Light || Motion || Museum || Override || Perimeter ||
-					(VideoCameraAlarm != VideoCameraAlarm.NotSet && VideoCameraAlarm != VideoCameraAlarm.None))
+					(VideoCameraAlarm != VideoCameraAlarm.Unknown && VideoCameraAlarm != VideoCameraAlarm.Normal))
 				{
 					return VideoCameraMonitorState.Alarm;
 				}
@@ -1207,7 +1207,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 				}
 				if (Videoloss)
 				{
-					return VideoCameraMonitorState.VideoLoss;
+					return VideoCameraMonitorState.Commloss;
 				}
 				return VideoCameraMonitorState.Normal;
 			}
@@ -1220,11 +1220,11 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 		{
 			get
 			{
-				// Any type ordered below Digital, including TypeNotSet, reads as Analog, so
+				// Any type ordered below Fixed, including Unknown, reads as DomePTZ, so
 				// callers never see an unset type here.
-				if (CameraType < VideoCameraType.Digital)
+				if (CameraType < VideoCameraType.Fixed)
 				{
-					return VideoCameraType.Analog;
+					return VideoCameraType.DomePTZ;
 				}
 				return CameraType;
 			}
@@ -1390,9 +1390,9 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 					if (this.Number < 0 || this.Number > totalCameras-1 || this.ServerID < 0)
 						throw new DataServiceException("NumberNotValid", typeof(VideoCamera)) { ReasonCode = DataServiceLayerExceptionCode.InvalidUserAction };
 
-					// The type must lie between Digital and Analog in enum order; TypeNotSet,
+					// The type must lie between Fixed and DomePTZ in enum order; Unknown,
 					// returned for a null column, falls outside and is rejected.
-					if (this.CameraType < VideoCameraType.Digital || this.CameraType > VideoCameraType.Analog) {
+					if (this.CameraType < VideoCameraType.Fixed || this.CameraType > VideoCameraType.DomePTZ) {
 						throw new DataServiceException("NumberNotValid", typeof(VideoCamera)) { ReasonCode = DataServiceLayerExceptionCode.InvalidUserAction };
 					}
 
@@ -1422,7 +1422,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
 				if (this.ChangedPropertyDictionary.ContainsKey("CameraType"))
 				{
-					if (this.CameraType < VideoCameraType.Digital || this.CameraType > VideoCameraType.Analog)
+					if (this.CameraType < VideoCameraType.Fixed || this.CameraType > VideoCameraType.DomePTZ)
 						throw new DataServiceException("NumberNotValid", typeof(VideoCamera)) { ReasonCode = DataServiceLayerExceptionCode.InvalidUserAction };
 				}
 
