@@ -15,6 +15,10 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.GeneralPurposeInterface.Client.Properties;
 using LanneDex.NextGen.GeneralPurposeInterface.Objects;
 using Keyboard = VirtualKeyboard.KeyboardView;
+using ASCIIDisplay = LanneDex.NextGen.GeneralPurposeInterface.Objects.ASCIIDisplay;
+using BiDirectionalDevice = LanneDex.NextGen.GeneralPurposeInterface.Objects.BiDirectionalDevice;
+using KeyboardType = LanneDex.NextGen.GeneralPurposeInterface.Objects.KeyboardType;
+using MessageFormat = LanneDex.NextGen.GeneralPurposeInterface.Objects.MessageFormat;
 
 namespace LanneDex.NextGen.GeneralPurposeInterface.Client
 {
@@ -350,7 +354,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                 }
 
                 // variable 1 ---               
-                _asciiDisplay1 = new ASCIIDisplay(KeyboardType.AlphaNumeric);
+                _asciiDisplay1 = new ASCIIDisplay(KeyboardType.Action);
                 // The stored value fills the display, the read-only box and the collection. The
                 // hex preview button is enabled only when the box is not empty.
                 _asciiDisplay1.Add((_command as BiDirectionalDynamicActionCommand).Variable1);
@@ -367,7 +371,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                 }
 
                 // variable 2  ---               
-                _asciiDisplay2 = new ASCIIDisplay(KeyboardType.AlphaNumeric);
+                _asciiDisplay2 = new ASCIIDisplay(KeyboardType.Action);
                 _asciiDisplay2.Add((_command as BiDirectionalDynamicActionCommand).Variable2);
                 textVariable2.Text = _asciiDisplay2.GetDisplayString();
                 _collection2 = _asciiDisplay2.GetCollection((_command as BiDirectionalDynamicActionCommand).Variable2);
@@ -419,7 +423,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
         {
             // A new keyboard window is built for every edit, replacing the previous instance in
             // _keyboardView.
-            _keyboardView = new Keyboard(KeyboardType.AlphaNumeric, 2000);
+            _keyboardView = new Keyboard(KeyboardType.Action, 2000);
             _keyboardView.InitializeComponent();
 
             // Needed so this WPF window receives keyboard input while it is opened from a Windows
@@ -475,7 +479,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
         {
             // The preview rebuilds _collection1 from the box text, replacing the keyboard's
             // collection. Saving and the command property then use this rebuilt collection.
-            _collection1 = MessageFormat.FormatCollection(textVariable1.Text, KeyboardType.AlphaNumeric);
+            _collection1 = MessageFormat.FormatCollection(textVariable1.Text, KeyboardType.Action);
 
             // _asciiDisplay1 exists only after Load for a dynamic command; without it, no preview
             // is shown.
@@ -500,7 +504,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                 
         private void linkVariable2_Click(object sender, EventArgs e)
         {
-            _keyboardView = new Keyboard(KeyboardType.AlphaNumeric,2000);
+            _keyboardView = new Keyboard(KeyboardType.Action,2000);
             _keyboardView.InitializeComponent();
                
             System.Windows.Forms.Integration.ElementHost.EnableModelessKeyboardInterop(_keyboardView);
@@ -549,7 +553,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
         {
             // As with variable 1, the preview replaces _collection2 with one rebuilt from the
             // text.
-            _collection2 = MessageFormat.FormatCollection(textVariable2.Text, KeyboardType.AlphaNumeric);
+            _collection2 = MessageFormat.FormatCollection(textVariable2.Text, KeyboardType.Action);
 
             if (_asciiDisplay2 != null)
             {

@@ -17,6 +17,11 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
     using LanneDex.CrossFire.Common.Actions;
     using LanneDex.CrossFire.Client.Actions;
     using MessageBox = System.Windows.Forms.MessageBox;
+    using ASCIIDisplay = LanneDex.NextGen.GeneralPurposeInterface.Objects.ASCIIDisplay;
+    using KeyboardType = LanneDex.NextGen.GeneralPurposeInterface.Objects.KeyboardType;
+    using MessageFormat = LanneDex.NextGen.GeneralPurposeInterface.Objects.MessageFormat;
+    using PortType = LanneDex.NextGen.GeneralPurposeInterface.Objects.PortType;
+    using VendorType = LanneDex.NextGen.GeneralPurposeInterface.Objects.VendorType;
 
     /// <summary>
     /// A class that provides a user interface to the GPI Bi Directional Device.
@@ -129,7 +134,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                 this.IPAddresstextBox.Text = this._dataObject.IPAddress;
                 this.CommPorttextBox.Text = this._dataObject.PortNumber.ToString();
                 this.RPnumericUpDown.Value = this._dataObject.ReconnectionPeriod;
-                if (this._dataObject.PortType == PortType.SerialPort)
+                if (this._dataObject.PortType == PortType.Serial)
                 {
                     this.SerialPort.Checked = true;
                     // Serial devices have no address or reconnection period.
@@ -262,7 +267,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
 
                 if (this._dataObject.State != ObjectState.New)
                 {
-                    if (this._dataObject.PortType == PortType.NetworkPort)
+                    if (this._dataObject.PortType == PortType.Network)
                     {
                         // For an existing device, switching back to its stored port type restores
                         // the port number captured in the DataObject setter. Switching to the
@@ -305,7 +310,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
 
                 if (this._dataObject.State != ObjectState.New)
                 {
-                    if (this._dataObject.PortType == PortType.SerialPort)
+                    if (this._dataObject.PortType == PortType.Serial)
                     {
                         this.CommPorttextBox.Text = this._tempPortInfo;
                     }
@@ -346,7 +351,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
         private void linkLabel1_Click(object sender, EventArgs e)
         {
             // A fresh keyboard window is built on every click and preloaded with the current text.
-            this._kbView = new KeyboardView(KeyboardType.FullQwerty, 2000);
+            this._kbView = new KeyboardView(KeyboardType.Command, 2000);
 
             this._kbView.InitializeComponent();
             // Routes keyboard input to this WPF window while it runs inside a Windows Forms
@@ -405,7 +410,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         private void linkLabel2_Click(object sender, EventArgs e)
         {
-            this._kbView = new KeyboardView(KeyboardType.FullQwerty, 2000);
+            this._kbView = new KeyboardView(KeyboardType.Command, 2000);
 
             this._kbView.InitializeComponent();
             ElementHost.EnableModelessKeyboardInterop(this._kbView);
@@ -630,7 +635,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
 
                 // The text box shows ASCIIDisplay's display string, while _collection holds the
                 // characters that the hex view and Saving use. The two must be rebuilt together.
-                this._message = new ASCIIDisplay(KeyboardType.FullQwerty);
+                this._message = new ASCIIDisplay(KeyboardType.Command);
                 this._message.Add(this._dataObject.PollCommand);
                 this.PollCommandtxtBox.Text = this._message.GetDisplayString();
                 this._collection = this._message.GetCollection(this._dataObject.PollCommand);
@@ -645,7 +650,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                 }
 
 
-                this._message1 = new ASCIIDisplay(KeyboardType.FullQwerty);
+                this._message1 = new ASCIIDisplay(KeyboardType.Command);
                 this._message1.Add(this._dataObject.PollCommandAcknowledgement);
                 this.PCAtxtBox.Text = this._message1.GetDisplayString();
                 this._collection1 = this._message1.GetCollection(this._dataObject.PollCommandAcknowledgement);
@@ -671,11 +676,11 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                 // reads _dataObject and _tempPortInfo, so both must be assigned before this line.
                 // For a new object that handler also fills in port 3001, an empty address and a
                 // reconnection period of 3.
-                if (this._dataObject.PortType == PortType.NetworkPort)
+                if (this._dataObject.PortType == PortType.Network)
                 {
                     this.NetworkPort.Checked = true;
                 }
-                else if (this._dataObject.PortType == PortType.SerialPort)
+                else if (this._dataObject.PortType == PortType.Serial)
                 {
                     this.SerialPort.Checked = true;
                 }
@@ -734,7 +739,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
 
             // These writes go to the data object before any check below runs, so a save that is
             // later cancelled still leaves the port type, address and reconnection period changed.
-            this._dataObject.PortType = this.SerialPort.Checked ? PortType.SerialPort : PortType.NetworkPort;
+            this._dataObject.PortType = this.SerialPort.Checked ? PortType.Serial : PortType.Network;
 
             // Serial devices store no address and the default reconnection period of 3, the same
             // value the network defaults use.
