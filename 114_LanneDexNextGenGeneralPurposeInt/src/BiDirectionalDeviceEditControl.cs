@@ -239,7 +239,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                         return false;
                     }
 
-                    if (!Validation.VerifyIPAddress(this.IPAddresstextBox.Text))
+                    if (!IPValidation.VerifyIPAddress(this.IPAddresstextBox.Text))
                     {
                         MessageBox.Show(Properties.Resources.InvalidIPAddress, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
