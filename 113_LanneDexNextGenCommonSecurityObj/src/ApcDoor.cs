@@ -36,7 +36,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	[LookUpID(typeof(ApcInput), "InboundInputObjectKey", "InboundInput", "ObjectID", "Name")]
 	[LookUpID(typeof(ApcInput), "OutboundInputObjectKey", "OutboundInput", "ObjectID", "Name")]
 	[LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
-	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceItem", "ObjectID", "DoorID", ChildCollectionAccess.ReadWrite, 49, ChildOrder=1)]
+	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceItem", "ObjectID", "DoorID", ChildCollectionAccess.All, 49, ChildOrder=1)]
 	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.DoorActionItem", "ObjectID", "DoorID", 50, ChildOrder=2)]
 	[MonitorLookUpId(typeof(ApcController), "ObjectID", "ParentID", "ParentClassType")]
 	[Guid("38714316-47a3-4069-ae1b-6c7f0a36370b")]
@@ -126,7 +126,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[PersistentProperty("InboundDuration", System.Data.DbType.Int32, IsIndex=false, Nullable=true, DefaultValue=0)]
 		[ToolTipText(typeof (ApcDoor), "ApcDoorInboundDurationToolTipText")]
 		[ControlIntegerRangeValidation(int.MinValue, int.MaxValue)]
-		[UserInterfaceProperty(ControlType = UIControlTypes.NumericUpDown, QuickSearch = false)]
+		[UserInterfaceProperty(ControlType = UIControlType.NumericUpDown, QuickSearch = false)]
 		[UserSelectable(Availability = UserSelectableParams.Never)]
 		public virtual int InboundDuration
 		{
@@ -141,7 +141,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[PersistentProperty("OutboundDuration", System.Data.DbType.Int32, IsIndex=false, Nullable=true, DefaultValue=0)]
 		[ToolTipText(typeof (ApcDoor), "ApcDoorOutboundDurationToolTipText")]
 		[ControlIntegerRangeValidation(int.MinValue, int.MaxValue)]
-		[UserInterfaceProperty(ControlType = UIControlTypes.NumericUpDown, QuickSearch = false)]
+		[UserInterfaceProperty(ControlType = UIControlType.NumericUpDown, QuickSearch = false)]
 		[UserSelectable(Availability = UserSelectableParams.Never)]
 		public virtual int OutboundDuration
 		{
@@ -156,7 +156,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region MaintenanceMode
 		[PersistentProperty("MaintenanceMode", System.Data.DbType.Boolean, IsIndex=false, Nullable=true, DefaultValue=false)]
 		[ToolTipText(typeof(ApcDoor), "ApcDoorMaintenanceModeToolTipText")]
-		[UserInterfaceProperty(ControlType = UIControlTypes.CheckBox, QuickSearch = false)]
+		[UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
 		[UserSelectable(Availability = UserSelectableParams.ReadOnly)]
 		public virtual bool MaintenanceMode
 		{
@@ -174,7 +174,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[PropertyCacheEnabled("InReaderID")]
 		[ToolTipText(typeof(Door), "DoorInReaderObjectKeyToolTipText")]
 		[UserSelectable(Availability = UserSelectableParams.ReadOnly)]
-		[UserInterfaceProperty(ControlType = UIControlNames.SelectionControl)]
+		[UserInterfaceProperty(ControlType = UIControlType.SelectionControl)]
 		[NoAuditDetail(NoAuditDetailAttributeOptions.NoPrimaryViewChange | NoAuditDetailAttributeOptions.NoUpdates)]
 		public override ObjectKey InReaderObjectKey
 		{
@@ -203,7 +203,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[PropertyCacheEnabled(nameof(OutReaderID))]
 		[ToolTipText(typeof(Door), "DoorOutReaderObjectKeyToolTipText")]
 		[UserSelectable(Availability = UserSelectableParams.ReadOnly)]
-		[UserInterfaceProperty(ControlType = UIControlNames.SelectionControl)]
+		[UserInterfaceProperty(ControlType = UIControlType.SelectionControl)]
 		[NoAuditDetail(NoAuditDetailAttributeOptions.NoPrimaryViewChange | NoAuditDetailAttributeOptions.NoUpdates)]
 		public virtual ObjectKey OutReaderObjectKey
 		{
@@ -228,7 +228,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[PropertyCacheEnabled("InboundInput")]
 		[ToolTipText(typeof(ApcDoor), "ApcDoorInboundInputToolTipText")]
 		[UserSelectable(Availability = UserSelectableParams.ReadOnly)]
-		[UserInterfaceProperty(ControlType = UIControlNames.SelectionControl)]
+		[UserInterfaceProperty(ControlType = UIControlType.SelectionControl)]
 		[NoAuditDetail(NoAuditDetailAttributeOptions.NoPrimaryViewChange | NoAuditDetailAttributeOptions.NoUpdates)]
 		public ObjectKey InboundInputObjectKey
 		{
@@ -257,7 +257,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[PropertyCacheEnabled("OutboundInput")]
 		[ToolTipText(typeof(ApcDoor), "ApcDoorOutboundInputToolTipText")]
 		[UserSelectable(Availability = UserSelectableParams.ReadOnly)]
-		[UserInterfaceProperty(ControlType = UIControlNames.SelectionControl)]
+		[UserInterfaceProperty(ControlType = UIControlType.SelectionControl)]
 		[NoAuditDetail(NoAuditDetailAttributeOptions.NoPrimaryViewChange | NoAuditDetailAttributeOptions.NoUpdates)]
 		public ObjectKey OutboundInputObjectKey
 		{

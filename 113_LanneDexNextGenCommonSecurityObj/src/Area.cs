@@ -44,7 +44,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
          "LanneDex.NextGen.Common.SecurityObjects.Personnel",
          "ObjectID",
          "AreaID",
-         ChildCollectionAccess.Visible | ChildCollectionAccess.Add,
+         ChildCollectionAccess.View | ChildCollectionAccess.Write,
          38)]
     [ChildCollectionAttribute(
          "LanneDex.NextGen.Common.SecurityObjects.DoorAreaLink",
@@ -83,7 +83,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
        /// </summary>
        [PersistentPropertyAttribute("Name", DbType.String, Nullable = false, Size = 100, IsIndex = true)]
        [ToolTipTextAttribute(typeof(Area), "AreaNameToolTipText")]
-       [UserInterfaceProperty(ControlType = ControlLibraryControlTypes.TextBox,
+       [UserInterfaceProperty(ControlType = UIControlType.TextBox,
         QuickSearch = true)]
        [UserSelectable(UserSelectableParams.Finable)]
        public virtual string Name
@@ -104,7 +104,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
        /// </summary>
        [PersistentPropertyAttribute("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false)]
        [ToolTipTextAttribute(typeof(Area), "AreaDescriptionToolTipText")]
-       [UserInterfaceProperty(ControlType = ControlLibraryControlTypes.TextBox)]
+       [UserInterfaceProperty(ControlType = UIControlType.TextBox)]
        [UserSelectable(UserSelectableParams.Finable)]
        public virtual string Description
        {
@@ -247,7 +247,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
        [UserSelectable(UserSelectableParams.Allowed)]
        [PropertyCacheEnabled("PartitionID")]
        [ToolTipTextAttribute(typeof(Area), "PartitionToolTipText")]
-       [UserInterfaceProperty(ControlType = ControlLibraryControlTypes.SelectionControl,
+       [UserInterfaceProperty(ControlType = UIControlType.SelectionControl,
            QuickSearch = false)]
        [Configurable(ConfigurableParams.ParentLink)]
        [NoAuditDetail(NoAuditDetailAttributeOptions.New | NoAuditDetailAttributeOptions.Delete | NoAuditDetailAttributeOptions.Modify)]
@@ -280,7 +280,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
        [PropertyCacheEnabled("UserCountStatus", AuditChange = true)]
        [ToolTipTextAttribute(typeof(Area), "AreaUserCountStatusToolTipText")]
        [UserSelectable(UserSelectableParams.Finable)]
-       [UserInterfaceProperty(ControlType = ControlLibraryControlTypes.TextBox)]
+       [UserInterfaceProperty(ControlType = UIControlType.TextBox)]
        [Configurable(ConfigurableParams.PropertyLink)]
        [ControlIntegerRangeValidationAttribute(0, Int32.MaxValue)]
        [SimpleQueryValueAdapter(PersistentPropertyName = "UserCountStatus")]
@@ -331,7 +331,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ToolTipTextAttribute(typeof(Area), "AreaViolationStatusToolTipText")]
         [Configurable(ConfigurableParams.IgnoreForAudit)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.New | NoAuditDetailAttributeOptions.Delete | NoAuditDetailAttributeOptions.Modify)]
-        [UserInterfaceProperty(ControlType = ControlLibraryControlTypes.ComboBox)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox)]
         [UserSelectable(UserSelectableParams.Allowed)]
         public virtual AreaViolationStatus ViolationStatus
         {
@@ -372,7 +372,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
        [PersistentPropertyAttribute("ApEnforcementType", DbType.Int32, Nullable = false, IsIndex = false, DefaultValue = (int)ApEnforcementLevel.Hard)]
        [ToolTipTextAttribute(typeof(Area), "AreaApEnforcementTypeToolTipText")]
        [UserSelectable(UserSelectableParams.Allowed)]
-       [UserInterfaceProperty(ControlType = ControlLibraryControlTypes.ComboBox)]
+       [UserInterfaceProperty(ControlType = UIControlType.ComboBox)]
        public virtual ApEnforcementLevel ApEnforcementType
        {
            get
@@ -389,7 +389,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentPropertyAttribute("TimedAPBInterval", DbType.Int64, Nullable = true, IsIndex = false)]
         [ToolTipTextAttribute(typeof(Area), "AreaTimedAPBIntervalToolTipText")]
-        [UserInterfaceProperty(ControlType = ControlLibraryControlTypes.TimeSpanEditor)]
+        [UserInterfaceProperty(ControlType = UIControlType.TimeSpanEditor)]
         [MaskTextBoxFormat(typeof(Area), "TimedAPBIntervalMask")]
         [UserSelectable(UserSelectableParams.GridOnly)]
         public virtual TimeSpan TimedAPBInterval
@@ -413,7 +413,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [NoAuditDetail(NoAuditDetailAttributeOptions.New | NoAuditDetailAttributeOptions.Delete | NoAuditDetailAttributeOptions.Modify)]
         [UserSelectable(UserSelectableParams.Allowed)]
         [Configurable(ConfigurableParams.PropertyLink)]
-        [UserInterfaceProperty(ControlType = ControlLibraryControlTypes.TextBox)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox)]
         public virtual string TimedAPBIntervalDisplay
         {
             get
@@ -426,7 +426,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentPropertyAttribute("EnableTimedPassThrough", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipTextAttribute(typeof(Area), "AreaEnableTimedPassThroughToolTipText")]
         [UserSelectable(UserSelectableParams.Finable)]
-        [UserInterfaceProperty(ControlType = ControlLibraryControlTypes.CheckBox)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox)]
        public virtual bool EnableTimedPassThrough
        {
             get
@@ -469,7 +469,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentPropertyAttribute("MaintenanceMode", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipTextAttribute(typeof(Area), "AreaMaintenanceModeToolTipText")]
-        [UserInterfaceProperty(ControlType = ControlLibraryControlTypes.CheckBox)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox)]
         [UserSelectable(UserSelectableParams.Allowed)]
         public virtual bool MaintenanceMode
         {
@@ -496,7 +496,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentPropertyAttribute("Template", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipTextAttribute(typeof(Area), "AreaTemplateToolTipText")]
         [UserSelectable(UserSelectableParams.Allowed)]
-        [UserInterfaceProperty(ControlType = ControlLibraryControlTypes.CheckBox, QuickSearch = true)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = true)]
         public virtual bool Template
         {
             get
@@ -513,7 +513,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
        [PersistentPropertyAttribute("EnableDynamicAreaManager", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false)]
        [ToolTipTextAttribute(typeof(Area), "AreaEnableDynamicAreaManagerToolTipText")]
        [UserSelectable(UserSelectableParams.Allowed)]
-       [UserInterfaceProperty(ControlType = ControlLibraryControlTypes.CheckBox)]
+       [UserInterfaceProperty(ControlType = UIControlType.CheckBox)]
        public virtual bool EnableDynamicAreaManager
        {
            get

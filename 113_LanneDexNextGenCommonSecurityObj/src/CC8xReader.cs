@@ -84,7 +84,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		}
 
 		[
-		UserInterfaceProperty(ControlType = CheckBoxUIType, QuickSearch = false),
+		UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false),
 		PersistentProperty("CardNumsViaKP", DbType.Boolean, IsIndex = false, Nullable = true, DefaultValue = false),
 		UserSelectable(UserSelectableParams.None),
 		ToolTipText(typeof(CC8xReader), "CC8xReaderCardNumsViaKPToolTipText")
@@ -142,7 +142,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		}
 
 		[
-		UserInterfaceProperty(ControlType = CheckBoxUIType, QuickSearch = false),
+		UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false),
 		PersistentProperty("TamperStatus", DbType.Boolean, IsIndex = false, Nullable = true, DefaultValue = false),
 		UserSelectable(UserSelectableParams.Writable),
 		ToolTipText(typeof(CC8xReader), "CC8xReaderTamperStatusToolTipText"),
@@ -201,7 +201,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#endregion
 
 		[
-		UserInterfaceProperty(ControlType = CheckBoxUIType, QuickSearch = false),
+		UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false),
 		PersistentProperty("ReaderActiveStatus", DbType.Boolean, IsIndex = false, Nullable = true, DefaultValue = false),
 		ToolTipText(typeof(CC8xReader), "CC8xReaderReaderActiveStatusToolTipText"),
 		NoAuditDetail(NoAuditDetailAttributeOptions.NormalControlOnAudit | NoAuditDetailAttributeOptions.NormalControlOnMonitor)
@@ -237,7 +237,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		}
 
 		[
-		UserInterfaceProperty(ControlType = TextBoxUIType, QuickSearch = false),
+		UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false),
 		PersistentProperty("FirmwareVersionStatus", DbType.String, IsIndex = false, Nullable = true, Size = 50, DefaultValue = ""),
 		UserSelectable(UserSelectableParams.Writable),
 		Configurable(ConfigurableParams.Writable),
@@ -262,7 +262,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		}
 
 		[
-		UserInterfaceProperty(ControlType = DynamicSelectionControlUIType),
+		UserInterfaceProperty(ControlType = UIControlType.DynamicSelectionControl),
 		PropertyCacheEnabled("PINTimeSpecID"),
 		UserSelectable(UserSelectableParams.Writable),
 		ToolTipText(typeof(CC8xReader), "PINTimeSpecKeyTipText"),
@@ -320,7 +320,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// 
 		/// </summary>
 		[
-		UserInterfaceProperty(ControlType = TextBoxUIType, QuickSearch = false),
+		UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false),
 		PropertyCacheEnabled("TamperStatus,CommunicationOkStatus "),
 		MonitorState(),
 		UserSelectable(UserSelectableParams.Writable),
@@ -351,7 +351,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 
         [
-        UserInterfaceProperty(ControlType = DynamicSelectionControlUIType),
+        UserInterfaceProperty(ControlType = UIControlType.DynamicSelectionControl),
         PropertyCacheEnabled("KPCommandScheduleID"),
         UserSelectable(UserSelectableParams.Writable),
         ToolTipText(typeof(Reader), "KPCommandScheduleID"),
@@ -382,7 +382,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[
 		PropertyCacheEnabled("ControllerID,ControllerClassType"),
 		UserSelectable(UserSelectableParams.Writable),
-		UserInterfaceProperty(ControlType = DynamicSelectionControlUIType),
+		UserInterfaceProperty(ControlType = UIControlType.DynamicSelectionControl),
 		Configurable(ConfigurableParams.Writable),
 		ToolTipText(typeof(CC8xReader), "CC8xReaderControllerToolTipText"),
 		NoAuditDetail(NoAuditDetailAttributeOptions.NormalControlOnAudit | NoAuditDetailAttributeOptions.NormalControlOnMonitor)
@@ -419,7 +419,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[
 		PropertyCacheEnabled("BoardID,BoardClassType"),
 		UserSelectable(UserSelectableParams.Writable),
-		UserInterfaceProperty(ControlType = DynamicSelectionControlUIType),
+		UserInterfaceProperty(ControlType = UIControlType.DynamicSelectionControl),
 		Configurable(ConfigurableParams.Writable),
 		ToolTipText(typeof(Reader), "CC8xReaderBoardToolTipText"),
 		NoAuditDetail(NoAuditDetailAttributeOptions.NormalControlOnAudit | NoAuditDetailAttributeOptions.NormalControlOnMonitor)

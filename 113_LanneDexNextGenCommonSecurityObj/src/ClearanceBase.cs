@@ -783,7 +783,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects{
 	/// </summary>
 	[LookUpIDAttribute(typeof(Door), "DoorKey", "DoorID", "ObjectID", "Name" )]
 	[LookUpIDAttribute(typeof(LanneDex.CrossFire.Common.Objects.TimeSpec), "ScheduleKey", "ScheduleID", "ObjectID", "Name" )]
-	[ChildCollectionAttribute("LanneDex.NextGen.Common.SecurityObjects.Door", "DoorID", "ObjectID", ChildCollectionAccess.LoadData, 0x25)]
+	[ChildCollectionAttribute("LanneDex.NextGen.Common.SecurityObjects.Door", "DoorID", "ObjectID", ChildCollectionAccess.LoadFirstLevel, 0x25)]
 	[Guid("7A0F27BB-00E5-4D90-9CFD-E54EBE0FD3F0")]
 	[DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjects")]
 	[PersistentClass("ClearanceDoors", true)]

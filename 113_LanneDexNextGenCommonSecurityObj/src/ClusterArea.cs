@@ -31,8 +31,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [LookUpID("LockoutTargetAreaObjectKey", "LockoutTargetAreaID", "LockoutTargetAreaClassType", "ObjectID", "Name", false, new string[] { "LanneDex.NextGen.Common.SecurityObjects.ClusterArea", "LanneDex.CrossFire.Common.Objects.Group" })]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.DoorAreaLink", "ObjectID", "AreaID", 35)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.AreaPersonnelGroupLink", "ObjectID", "AreaID", 36)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.CarpoolAreaItem", "ObjectID", "CarpoolAreaID", ChildCollectionAccess.ReadWriteDelete, 37)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Personnel", "ObjectID", "AreaID", ChildCollectionAccess.ReadWriteDelete, 38)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.CarpoolAreaItem", "ObjectID", "CarpoolAreaID", ChildCollectionAccess.All, 37)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Personnel", "ObjectID", "AreaID", ChildCollectionAccess.All, 38)]
     [CLSCompliant(false)]
     [UserSelectable(UserSelectableParams.Propagatable, MinimumSupportedVersion = "1.92.0.0")]
     public class ClusterArea : Area, IClusterArea

@@ -47,7 +47,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [ClassDescription(typeof(Credential), "CredentialDescription")]
     [ConfigurableClass(IsGroupable = false, LocalityType=ConfigurableClassLocalityType.Local)]
     [ObjectKeyTagProperties(new string[] {"PersonnelID", "ProcessingOrder", "NumberOfChangesThisTransaction", "ParentIsDeleted","BLEEnabled"})]
-    [ChildCollectionAttribute("LanneDex.NextGen.Common.SecurityObjects.Personnel", "PersonnelID", "ObjectID", ChildCollectionAccess.ReadWrite, 46,ChildOrder=1)]
+    [ChildCollectionAttribute("LanneDex.NextGen.Common.SecurityObjects.Personnel", "PersonnelID", "ObjectID", ChildCollectionAccess.All, 46,ChildOrder=1)]
     [CanMonitor(false)]
     [Guid("ca7d5633-13b7-40e5-852a-bfa73b38d02e")]
     [UserSelectable(UserSelectableParams.CreateUserSelectable, SelectionColumns = "Name,CardNumber,DisplayableCHUID,Status,PartitionKey,")]

@@ -27,7 +27,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     /// </summary>
     [CLSCompliant(false)]
     [ConfigurableClass(IsExportable = false)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceItem", "ObjectID", "DoorID", ChildCollectionAccess.Create | ChildCollectionAccess.Delete, 41, ChildOrder = 1)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceItem", "ObjectID", "DoorID", ChildCollectionAccess.Write | ChildCollectionAccess.Write, 41, ChildOrder = 1)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.DoorActionItem", "ObjectID", "DoorID", 42, ChildOrder = 2)]
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
     [PersistentClass("DoorView", false, SyncTable = "Door", ViewIsFullTable = true)]
@@ -183,7 +183,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ToolTipText(typeof(Door), "DoorEntryAreaNameToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
         [Configurable(ConfigurableParams.ReadOnly | ConfigurableParams.HighPerformance)]
-        [UserInterfaceProperty(ControlType = ClientControlType.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         public virtual string EntryAreaName
         {
@@ -367,7 +367,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ToolTipText(typeof(Door),"DoorExitAreaNameToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
         [Configurable(ConfigurableParams.ReadOnly | ConfigurableParams.HighPerformance)]
-        [UserInterfaceProperty(ControlType = ClientControlType.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         public virtual string ExitAreaName
         {
@@ -395,7 +395,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         [Configurable(ConfigurableParams.ReadOnly | ConfigurableParams.Hidden)]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
-        [UserInterfaceProperty(ControlType = ClientControlType.SelectionControl, QuickSearch=false)]
+        [UserInterfaceProperty(ControlType = UIControlType.SelectionControl, QuickSearch=false)]
         public ObjectKey PartitionKey
         {
             get
@@ -428,7 +428,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PropertyCacheEnabled("ControllerID,ControllerClassType")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
-        [UserInterfaceProperty(ControlType = ClientControlType.DynamicSelectionControl)]
+        [UserInterfaceProperty(ControlType = UIControlType.DynamicSelectionControl)]
         [ToolTipText(typeof(Door), "DoorControllerObjectKeyToolTipText")]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         public ObjectKey ControllerObjectKey
@@ -463,7 +463,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PropertyCacheEnabled("TimeZoneID")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
-        [UserInterfaceProperty(ControlType = ClientControlType.DynamicSelectionControl)]
+        [UserInterfaceProperty(ControlType = UIControlType.DynamicSelectionControl)]
         [ToolTipText(typeof(Door), "DoorTimeZoneKeyToolTipText")]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         public ObjectKey TimeZoneKey
@@ -801,7 +801,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PropertyCacheEnabled("InReaderID")]
 		[ToolTipText(typeof(Door), "DoorInReaderObjectKeyToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
-        [UserInterfaceProperty(ControlType = ClientControlType.SelectionControl)]
+        [UserInterfaceProperty(ControlType = UIControlType.SelectionControl)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         public virtual ObjectKey InReaderObjectKey
         {
@@ -836,7 +836,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PropertyCacheEnabled("OutReaderID")]
         [ToolTipText(typeof(Door), "DoorOutReaderObjectKeyToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
-        [UserInterfaceProperty(ControlType = ClientControlType.SelectionControl)]
+        [UserInterfaceProperty(ControlType = UIControlType.SelectionControl)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         public virtual ObjectKey OutReaderObjectKey
         {
@@ -872,7 +872,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PropertyCacheEnabled("DoorSwitchID")]
         [ToolTipText(typeof(Door), "DoorDoorSwitchObjectKeyToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
-        [UserInterfaceProperty(ControlType = ClientControlType.SelectionControl)]
+        [UserInterfaceProperty(ControlType = UIControlType.SelectionControl)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         public virtual ObjectKey DoorSwitchObjectKey
         {
@@ -907,7 +907,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PropertyCacheEnabled("DoorLockID")]
         [ToolTipText(typeof(Door), "DoorDoorLockObjectKeyToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
-        [UserInterfaceProperty(ControlType = ClientControlType.SelectionControl)]
+        [UserInterfaceProperty(ControlType = UIControlType.SelectionControl)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         public virtual ObjectKey DoorLockObjectKey
         {
@@ -957,7 +957,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PropertyCacheEnabled("RTEID")]
         [ToolTipText(typeof(Door), "DoorRTEObjectKeyToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
-        [UserInterfaceProperty(ControlType = ClientControlType.SelectionControl)]
+        [UserInterfaceProperty(ControlType = UIControlType.SelectionControl)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         public virtual ObjectKey RTEObjectKey
         {
@@ -1092,7 +1092,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ToolTipText(typeof(Door), "DoorMonitorStateToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
         [Configurable(ConfigurableParams.ReadOnly | ConfigurableParams.HighPerformance)]
-        [UserInterfaceProperty(ControlType = ClientControlType.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         [MonitorState]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         public DoorMonitorState MonitorState
@@ -1849,7 +1849,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("Name", DbType.String, Nullable = false, Size = 100, IsIndex = true)]
         [ToolTipText(typeof(Door), "DoorNameToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport)]
-        [UserInterfaceProperty(ControlType = ClientControlType.TextBox, QuickSearch = true)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = true)]
         public virtual string Name
         {
             get
@@ -1870,7 +1870,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false, DefaultValue = "")]
         [ToolTipText(typeof(Door), "DoorDescriptionToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport)]
-        [UserInterfaceProperty(ControlType = ClientControlType.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         public virtual string Description
         {
             get
@@ -1931,7 +1931,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [Configurable(ConfigurableParams.Hidden)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         [DynamicView(typeof(Door), DynamicViewColumnType.DateTime, DateTimeKind = DateTimeKind.Local)]
-        [UserInterfaceProperty(ControlType = ClientControlType.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         public virtual DateTime LastModifiedTime
         {
             get
@@ -2021,7 +2021,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("Template", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Door), "DoorTemplateToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
-        [UserInterfaceProperty(ControlType = ClientControlType.CheckBox, QuickSearch = true)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = true)]
         public virtual bool Template
         {
             get
@@ -2188,7 +2188,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("RelockAfterOpen", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Door), "DoorRelockAfterOpenToolTipText")]
-        [UserInterfaceProperty(ControlType = ClientControlType.CheckBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         public virtual bool RelockAfterOpen
         {
             get
@@ -2208,7 +2208,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("InDirectionalLinkTime", DbType.Int32, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(Door), "DoorInDirectionalLinkTimeToolTipText")]
-        [UserInterfaceProperty(ControlType = ClientControlType.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         [ControlIntegerRangeValidation(Int32.MinValue, Int32.MaxValue)]
         public virtual int InDirectionalLinkTime
         {
@@ -2229,7 +2229,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("OutDirectionalLinkTime", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(Door), "DoorOutDirectionalLinkTimeToolTipText")]
-        [UserInterfaceProperty(ControlType = ClientControlType.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         [ControlIntegerRangeValidation(Int32.MinValue, Int32.MaxValue)]
         public virtual int OutDirectionalLinkTime
         {
@@ -2286,7 +2286,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("AdmitStatus", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(Door), "DoorAdmitStatusToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
-        [UserInterfaceProperty(ControlType = ClientControlType.ComboBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         public virtual DoorAdmitStatus AdmitStatus
         {
@@ -2310,7 +2310,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ToolTipText(typeof(Door), "DoorAlarmStateStatusToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
-        [UserInterfaceProperty(ControlType = ClientControlType.ComboBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [TriggerProperty(ValidActions = "CrossFire.Common.Actions.ActivateEvent, CrossFire.Common.Actions.ActivateEventOutsideTimespec, CrossFire.Common.Actions.ArmEvent, CrossFire.Common.Actions.DisarmEvent, CrossFire.Common.Actions.SendEmailLanneDex.NextGen.Common.Actions.ActivateOutput, LanneDex.NextGen.Common.Actions.LockDoorLanneDex.NextGen.Common.Actions.SecureDoor", AllowSchedule = true, CanSelectTimeZone = true, TriggerInfoList = "Normal, Normal, Normal, Normal; Forced, Forced, DoorForced, DoorForced; HeldOpen, HeldOpen, DoorHeldOpen, DoorHeldOpen")]
         public virtual DoorAlarmStateStatus AlarmStateStatus
         {
@@ -2333,7 +2333,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ToolTipText(typeof(Door), "DoorModeStatusToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
-        [UserInterfaceProperty(ControlType = ClientControlType.ComboBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [TriggerProperty(ValidActions = "CrossFire.Common.Actions.ActivateEvent, CrossFire.Common.Actions.ActivateEventOutsideTimespec, CrossFire.Common.Actions.ArmEvent, CrossFire.Common.Actions.DisarmEvent, CrossFire.Common.Actions.SendEmailLanneDex.NextGen.Common.Actions.ActivateOutput, LanneDex.NextGen.Common.Actions.LockDoorLanneDex.NextGen.Common.Actions.SecureDoor", AllowSchedule = true, CanSelectTimeZone = true, TriggerInfoList = "Unlocked, Unlocked, DoorUnlocked, DoorUnlocked; Locked, Locked, DoorLocked, DoorLocked; NoAccess, NoAccess, DoorNoAccess, DoorNoAccess")]
         public virtual DoorModeStatus ModeStatus
         {
@@ -2356,7 +2356,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         [ToolTipText(typeof(Controller), "ControllerOnlineStatusToolTipText")]
-        [UserInterfaceProperty(ControlType = ClientControlType.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         public virtual OnlineStatus ControllerOnlineStatus
         {
             get
@@ -2398,7 +2398,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ToolTipText(typeof(Door), "DoorOpenStatusToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
-        [UserInterfaceProperty(ControlType = ClientControlType.ComboBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [TriggerProperty(ValidActions = "CrossFire.Common.Actions.ActivateEvent, CrossFire.Common.Actions.ActivateEventOutsideTimespec, CrossFire.Common.Actions.ArmEvent, CrossFire.Common.Actions.DisarmEvent, CrossFire.Common.Actions.SendEmailLanneDex.NextGen.Common.Actions.ActivateOutput, LanneDex.NextGen.Common.Actions.LockDoorLanneDex.NextGen.Common.Actions.SecureDoor", AllowSchedule = true, CanSelectTimeZone = true, TriggerInfoList = "Open, Open, DoorOpen, DoorOpen; Closed, Closed, DoorClosed, DoorClosed")]
         public virtual DoorOpenStatus OpenStatus
         {
@@ -2419,10 +2419,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PropertyCacheEnabled("OpenStatus, OnlineStatus")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
-        [UserInterfaceProperty(ControlType = ClientControlType.DynamicSelectionControl)]
+        [UserInterfaceProperty(ControlType = UIControlType.DynamicSelectionControl)]
         [ToolTipText(typeof(Door), "DoorOpenStatusToolTipText")]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
-        [UserInterfaceProperty(ControlType = ClientControlType.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         public virtual DoorOpenStatus OpenStatusEx
         {
             get
@@ -2498,7 +2498,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("SendToJournal", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = true)]
         [ToolTipText(typeof(Door), "DoorSendToJournalToolTipText")]
-        [UserInterfaceProperty(ControlType = ClientControlType.CheckBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         public virtual bool SendToJournal
         {
             get
@@ -2518,7 +2518,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("SendToMonitorStation", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = true)]
         [ToolTipText(typeof(Door), "DoorSendToMonitorStationToolTipText")]
-        [UserInterfaceProperty(ControlType = ClientControlType.CheckBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         public virtual bool SendToMonitorStation
         {
             get
@@ -2541,7 +2541,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         [Configurable(ConfigurableParams.ReadOnly | ConfigurableParams.HighPerformance)]
-        [UserInterfaceProperty(ControlType = ClientControlType.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         public virtual string ClearanceFilterStatus
         {
             get
@@ -2562,7 +2562,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("MaintenanceMode", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Door), "DoorMaintenanceModeToolTipText")]
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
-        [UserInterfaceProperty(ControlType = ClientControlType.CheckBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         public virtual bool MaintenanceMode
         {
             get
@@ -2585,7 +2585,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [UserSelectable(UserSelectableParams.CanExport | UserSelectableParams.ReadOnly)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
         [Configurable(ConfigurableParams.Hidden)]
-        [UserInterfaceProperty(ControlType = ClientControlType.ComboBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         public virtual DoorVisitorManagementStatus VisitorManagement
         {
             get

@@ -34,7 +34,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	/// only child in Container.
 	/// </summary>
 	[CLSCompliant(false)]
-	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Door", "DoorID", "ObjectID", ChildCollectionAccess.PassThroughParent, 36)][LookUpID(typeof(Door), "DoorKey", "DoorID", "ObjectID", "Name")][LookUpID(typeof(Area), "AreaKey", "AreaID", "ObjectID", "Name")][LookUpID(typeof(Area), "AdjacentAreaKey", "AdjacentAreaID", "ObjectID", "Name")][HandleAreaLinks("AdjacentAreaKey")][ObjectKeyTagProperties(new string[] {
+	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Door", "DoorID", "ObjectID", ChildCollectionAccess.All, 36)][LookUpID(typeof(Door), "DoorKey", "DoorID", "ObjectID", "Name")][LookUpID(typeof(Area), "AreaKey", "AreaID", "ObjectID", "Name")][LookUpID(typeof(Area), "AdjacentAreaKey", "AdjacentAreaID", "ObjectID", "Name")][HandleAreaLinks("AdjacentAreaKey")][ObjectKeyTagProperties(new string[] {
 		"AreaID",
 		"DoorID",
 		"AdjacentAreaID"})][Guid("a31f5efa-cc1b-4eff-b52c-57b2e0853a20")][PersistentClass("DoorAreaLink", false)][ClassDescription(typeof(DoorAreaLink), "DoorAreaLinkDescription")][DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjects")]

@@ -25,7 +25,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ISCInput", "ObjectID,ClassType", "BoardID,BoardClassType", 43)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Output", "ObjectID,ClassType", "BoardID,BoardClassType", 44)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ISCReader", "ObjectID,ClassType", "BoardID,BoardClassType", 45)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ISCDoor", "ObjectID,ClassType", "BoardID,BoardClassType", ChildCollectionAccess.ReadWrite, 46)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ISCDoor", "ObjectID,ClassType", "BoardID,BoardClassType", ChildCollectionAccess.All, 46)]
     [Guid("9BE58C13-D4AA-4148-8686-FE9D907A9F5F")]
     [CLSCompliant(false)]
     [PersistentClass("ISCBoard", false)]

@@ -22,7 +22,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
     [Guid("9db06833-77f2-4510-b467-c9599bd09934")]
     [PersistentClassAttribute("IntrusionZoneInputLink", false)]
-    [ChildCollectionAttribute("LanneDex.NextGen.Common.SecurityObjects.Input", "InputID", "ObjectID", ChildCollectionAccess.ByAggregate, 28)]
+    [ChildCollectionAttribute("LanneDex.NextGen.Common.SecurityObjects.Input", "InputID", "ObjectID", ChildCollectionAccess.All, 28)]
     [ClassDescriptionAttribute(typeof(IntrusionZoneInputLink), "IntrusionZoneInputLinkDescription")]
     [LookUpID(typeof(iStarInput), "InputKey", "InputID", "ObjectID", "Name")]
     [LookUpID(typeof(IntrusionZone), "IntrusionZoneKey", "IntrusionZoneID", "ObjectID", "Name")]

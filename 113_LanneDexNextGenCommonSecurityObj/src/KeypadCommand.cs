@@ -118,7 +118,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ToolTipText(typeof(KeypadCommand), "KeypadCommandLastModifiedTimeToolTipText")]
         [UserSelectable(UserSelectableParams.ReadOnly)]
         [DynamicView(typeof(KeypadCommand), DynamicViewColumnType.LocalDateTime, DateTimeKind = DateTimeKind.Local)]
-        [UserInterfaceProperty(ControlType = ClientComponentsFrameworkDefinitions.DateTimePickerName, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.DateTimePicker, QuickSearch = false)]
         [Configurable(ConfigurableParams.Copy)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.All)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1024:UsePropertiesWhereAppropriate", Justification = "Standard code pattern")]
@@ -179,7 +179,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("Template", System.Data.DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(KeypadCommand), "KeypadCommandTemplateToolTipText")]
         [UserSelectable(UserSelectableParams.Custom)]
-        [UserInterfaceProperty(ControlType = ClientComponentsFrameworkDefinitions.CheckBoxName, QuickSearch = true)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = true)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1024:UsePropertiesWhereAppropriate", Justification = "Standard code patter")]
         public virtual bool Template
         {
@@ -192,7 +192,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         }
 
         [PersistentProperty("Enabled", System.Data.DbType.Boolean, Nullable = false, IsIndex = false)]
-        [UserInterfaceProperty(ControlType = ClientComponentsFrameworkDefinitions.CheckBoxName, QuickSearch = true)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = true)]
         [ToolTipText(typeof(KeypadCommand), "KeypadCommandEnabledToolTipText")]
         [UserSelectable(UserSelectableParams.Default)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1024:UsePropertiesWhereAppropriate", Justification = "Standard code pattern")]
@@ -229,7 +229,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         // as enum value 0.
         [PersistentProperty("ValidationType", System.Data.DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(KeypadCommand), "KeypadCommandValidationTypeToolTipText")]
-        [UserInterfaceProperty(ControlType = ClientComponentsFrameworkDefinitions.ComboBoxName, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [UserSelectable(UserSelectableParams.Custom)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1024:UsePropertiesWhereAppropriate", Justification = "Standard code pattern")]
         public virtual KeypadCommandValidation ValidationType
@@ -329,7 +329,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ControlIntegerRangeValidation(0, 200)]
         [ToolTipText(typeof(KeypadCommand), "KeypadCommandPriorityToolTipText")]
         [UserSelectable(UserSelectableParams.Default)]
-        [UserInterfaceProperty(ControlType = ClientComponentsFrameworkDefinitions.NumericUpDownName, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.NumericUpDown, QuickSearch = false)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1024:UsePropertiesWhereAppropriate", Justification = "Standard code pattern")]
         public virtual int Priority
         {
@@ -347,7 +347,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("MaintenanceMode", System.Data.DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(KeypadCommand), "KeypadCommandMaintenanceModeToolTipText")]
         [UserSelectable(UserSelectableParams.Custom)]
-        [UserInterfaceProperty(ControlType = ClientComponentsFrameworkDefinitions.CheckBoxName, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1024:UsePropertiesWhereAppropriate", Justification = "Standard code pattern")]
         public virtual bool MaintenanceMode
         {
@@ -366,7 +366,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("TouchscreenText", System.Data.DbType.String, Nullable=true, Size = 100, IsIndex = false)]
         [ToolTipText(typeof(KeypadCommand), "KeypadCommandTouchscreenTextToolTipText")]
         [UserSelectable(UserSelectableParams.Default)]
-        [UserInterfaceProperty(ControlType = ClientComponentsFrameworkDefinitions.TextBoxMultiLineName, QuickSearch = true)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBoxMultiLine, QuickSearch = true)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1024:UsePropertiesWhereAppropriate", Justification = "Standard code pattern")]
         public virtual string TouchscreenText
         {
@@ -386,7 +386,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PropertyCacheEnabled("PartitionID")]
         [ToolTipText(typeof(KeypadCommand), "KeypadCommandPartitionToolTipText")]
         [NoAuditDetail(NoAuditDetailAttributeOptions.All)]
-        [UserInterfaceProperty(ControlType = ClientComponentsFrameworkDefinitions.SelectionControlName, QuickSearch = false), Configurable ((ConfigurableParams.EnableCustomization | ConfigurableParams.Copy))]
+        [UserInterfaceProperty(ControlType = UIControlType.SelectionControl, QuickSearch = false), Configurable ((ConfigurableParams.EnableCustomization | ConfigurableParams.Copy))]
         public ObjectKey PartitionKey
         {
             // Partition IDs below 1, including the int.MinValue returned for null, map to key 0.
@@ -410,7 +410,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1024:UsePropertiesWhereAppropriate", Justification = "Standard code pattern")]
         [PropertyCacheEnabled("ClusterID")]
         [UserSelectable(UserSelectableParams.Custom)]
-        [UserInterfaceProperty(ControlType = ClientComponentsFrameworkDefinitions.SelectionControlName)]
+        [UserInterfaceProperty(ControlType = UIControlType.SelectionControl)]
         [ToolTipText(typeof(KeypadCommand), "KeypadCommandClusterIDToolTipText")]
         [NoAuditDetail(NoAuditDetailAttributeOptions.All)]
         public virtual ObjectKey ClusterObjectKey
@@ -446,7 +446,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
         }
 
-        [UserInterfaceProperty(ControlType = ClientComponentsFrameworkDefinitions.SelectionControlName)]
+        [UserInterfaceProperty(ControlType = UIControlType.SelectionControl)]
         [PropertyCacheEnabled("PanelEventID")]
         [UserSelectable(UserSelectableParams.Custom)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.All)]
@@ -468,7 +468,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
         }
 
-        [UserInterfaceProperty(ControlType = ClientComponentsFrameworkDefinitions.SelectionControlName, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.SelectionControl, QuickSearch = false)]
         [PropertyCacheEnabled("DoorGroupID")]
         [UserSelectable(UserSelectableParams.Custom)]
         [ToolTipText(typeof(KeypadCommand), "KeypadCommandDoorGroupToolTipText")]
@@ -493,7 +493,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         }
 
         [UserSelectable(UserSelectableParams.Custom)]
-        [UserInterfaceProperty(ControlType = ClientComponentsFrameworkDefinitions.SelectionControlName, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.SelectionControl, QuickSearch = false)]
         [PropertyCacheEnabled("PersonnelGroupID")]
         [ToolTipText(typeof(KeypadCommand), "KeypadCommandPersonnelGroupToolTipText")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1024:UsePropertiesWhereAppropriate", Justification = "Standard code pattern")]

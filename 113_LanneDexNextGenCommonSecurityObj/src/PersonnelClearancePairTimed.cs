@@ -23,7 +23,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [ObjectKeyTagProperties(new string[]{"PersonnelID", "ClearanceID", "ProcessingOrder", "NumberOfChangesThisTransaction", "ParentIsDeleted",
         "StartDateTime", "EndDateTime", "SuppressDownloadOnCleanup", "TransactionIdentifier" })]
     [ForceDirtyOnAggregate]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Clearance", "ClearanceID", "ObjectID", ChildCollectionAccess.Single, 34)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Clearance", "ClearanceID", "ObjectID", ChildCollectionAccess.All, 34)]
     [CLSCompliant(false)]
     public class PersonnelClearancePairTimed : PersonnelClearancePairBase, IPersonnelClearancePairTimed
     {

@@ -24,7 +24,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	[Guid("0149F16D-B642-4565-907E-56673D90A7B8")]
 	[LookUpID(typeof(Door), "DoorKey", "DoorID", "ObjectID", "Name")]
 	[LookUpID(typeof(TimeSpec), "ScheduleKey", "ScheduleID", "ObjectID", "Name")]
-	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Door", "DoorID", "ObjectID", ChildCollectionAccess.InActionSearch, 29)]
+	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Door", "DoorID", "ObjectID", ChildCollectionAccess.Searchable, 29)]
 	public class PersonnelDoorView : DataServiceObject, IPersonnelDoorView
 	{
 		#region Constructors

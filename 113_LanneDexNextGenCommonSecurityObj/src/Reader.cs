@@ -100,7 +100,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PropertyCacheEnabled(nameof(PartitionID))]
         [NoAuditDetail(NoAuditDetailAttributeOptions.NoDetailAudit | NoAuditDetailAttributeOptions.NoCreateAudit | NoAuditDetailAttributeOptions.NoDeleteAudit)]
-        [UserInterfaceProperty(ControlType = ControlTypes.SelectionControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.SelectionControl, QuickSearch = false)]
         [ToolTipText(typeof(Reader), "PartitionToolTipText")]
         [UserSelectable(UserSelectableParams.UserQueryable)]
         public ObjectKey PartitionKey
@@ -133,7 +133,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// Identifies TimeZone's PK through the class
         /// </summary>
         [PropertyCacheEnabled("TimeZoneID")]
-        [UserInterfaceProperty(ControlType = ControlTypes.DynamicSelectionControl)]
+        [UserInterfaceProperty(ControlType = UIControlType.DynamicSelectionControl)]
         [ToolTipText(typeof(Reader), "ReaderTimeZoneKeyToolTipText")]
         [UserSelectable(UserSelectableParams.UserQueryable)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.NoDetailAudit | NoAuditDetailAttributeOptions.NoCreateAudit | NoAuditDetailAttributeOptions.NoDeleteAudit)]
@@ -165,7 +165,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PropertyCacheEnabled(nameof(BoardID) + "," + nameof(BoardClassType))]
         [NoAuditDetail(NoAuditDetailAttributeOptions.NoDetailAudit | NoAuditDetailAttributeOptions.NoCreateAudit | NoAuditDetailAttributeOptions.NoDeleteAudit)]
-        [UserInterfaceProperty(ControlType = ControlTypes.DynamicSelectionControl)]
+        [UserInterfaceProperty(ControlType = UIControlType.DynamicSelectionControl)]
         [ToolTipText(typeof(Reader), "ReaderBoardToolTipText")]
         [UserSelectable(UserSelectableParams.UserQueryable)]
         [Configurable]
@@ -239,7 +239,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// Identifies Controller's PK through the class
         /// </summary>
         [PropertyCacheEnabled(nameof(ControllerID) + "," + nameof(ControllerClassType))]
-        [UserInterfaceProperty(ControlType = ControlTypes.DynamicSelectionControl)]
+        [UserInterfaceProperty(ControlType = UIControlType.DynamicSelectionControl)]
         [ToolTipText(typeof(Reader), "ReaderControllerToolTipText")]
         [UserSelectable(UserSelectableParams.UserQueryable)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.NoDetailAudit | NoAuditDetailAttributeOptions.NoCreateAudit | NoAuditDetailAttributeOptions.NoDeleteAudit)]
@@ -329,7 +329,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PropertyCacheEnabled("TamperStatus,CommunicationOkStatus")]
         [MonitorState]
         [UserSelectable(UserSelectableParams.UserQueryable)]
-        [UserInterfaceProperty(ControlType = ControlTypes.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         [ToolTipText(typeof(Reader), "ReaderMonitorStateToolTipText")]
         [NoAuditDetail(NoAuditDetailAttributeOptions.NoDetailAudit | NoAuditDetailAttributeOptions.NoCreateAudit | NoAuditDetailAttributeOptions.NoDeleteAudit)]
         public virtual ReaderMonitorState MonitorState => ReaderMonitorState.Inactive;
@@ -789,7 +789,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty(nameof(Name), DbType.String, Nullable = false, Size = 200, IsIndex = true)]
         [ToolTipText(typeof(Reader), "ReaderNameToolTipText")]
         [UserSelectable(UserSelectableParams.UserDisplayable)]
-        [UserInterfaceProperty(ControlType = ControlTypes.TextBox, QuickSearch = true)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = true)]
         public virtual string Name
         {
             get
@@ -807,7 +807,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty(nameof(Description), DbType.String, Size = 500, Nullable = true, IsIndex = false, DefaultValue = "")]
         [ToolTipText(typeof(Reader), "ReaderDescriptionToolTipText")]
         [UserSelectable(UserSelectableParams.UserDisplayable)]
-        [UserInterfaceProperty(ControlType = ControlTypes.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         public virtual string Description
         {
             get
@@ -879,7 +879,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [Configurable]
         [NoAuditDetail(NoAuditDetailAttributeOptions.NoDetailAudit | NoAuditDetailAttributeOptions.NoCreateAudit | NoAuditDetailAttributeOptions.NoDeleteAudit)]
         [DynamicView(typeof(Reader), DynamicViewColumnType.Public, DateTimeKind = DateTimeKind.Local)]
-        [UserInterfaceProperty(ControlType = ControlTypes.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         public virtual DateTime LastModifiedTime
         {
             get
@@ -941,7 +941,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty(nameof(Template), DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Reader), "ReaderTemplateToolTipText")]
         [UserSelectable(UserSelectableParams.UserQueryable)]
-        [UserInterfaceProperty(ControlType = ControlTypes.CheckBox, QuickSearch = true)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = true)]
         public virtual bool Template
         {
             get
@@ -959,7 +959,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty(nameof(SlotIndex), DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(Reader), "ReaderSlotIndexToolTipText")]
         [UserSelectable(UserSelectableParams.UserQueryable)]
-        [UserInterfaceProperty(ControlType = ControlTypes.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         [ControlIntegerRangeValidation(-2, int.MaxValue)]
         public virtual int SlotIndex
         {
@@ -1049,7 +1049,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty(nameof(DisableTimeOut), DbType.Int64, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(Reader), "ReaderDisableTimeOutToolTipText")]
-        [UserInterfaceProperty(ControlType = ControlTypes.NumericUpDown, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.NumericUpDown, QuickSearch = false)]
         public virtual TimeSpan DisableTimeOut
         {
             get
@@ -1069,7 +1069,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty(nameof(DuressCodeUsed), DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Reader), "ReaderDuressCodeUsedToolTipText")]
         [UserSelectable(UserSelectableParams.UserDisplayable)]
-        [UserInterfaceProperty(ControlType = ControlTypes.CheckBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         public virtual bool DuressCodeUsed
         {
             get
@@ -1086,7 +1086,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty(nameof(TimeOut), DbType.Int64, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(Reader), "ReaderTimeOutToolTipText")]
-        [UserInterfaceProperty(ControlType = ControlTypes.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         public virtual TimeSpan TimeOut
         {
             get
@@ -1122,7 +1122,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty(nameof(StatusMessage), DbType.String, Size = 128, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(Reader), "ReaderStatusMessageToolTipText")]
-        [UserInterfaceProperty(ControlType = ControlTypes.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.NoDetailAudit | NoAuditDetailAttributeOptions.NoCreateAudit | NoAuditDetailAttributeOptions.NoDeleteAudit)]
         public virtual string StatusMessage
         {
@@ -1175,7 +1175,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty(nameof(PINLength), DbType.Byte, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(Reader), "ReaderPINLengthToolTipText")]
-        [UserInterfaceProperty(ControlType = ControlTypes.TextBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         [ControlIntegerRangeValidation(byte.MinValue, byte.MaxValue)]
         public virtual byte PINLength
         {
@@ -1194,7 +1194,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty(nameof(ReaderDirection), DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 1)]
         [ToolTipText(typeof(Reader), "ReaderReaderDirectionToolTipText")]
         [UserSelectable(UserSelectableParams.UserQueryable)]
-        [UserInterfaceProperty(ControlType = ControlTypes.ComboBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         public virtual ReaderDirectionValue ReaderDirection
         {
             get
@@ -1310,7 +1310,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty(nameof(OnlineStatus), DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Reader), "ReaderOnlineStatusToolTipText")]
         [NoAuditDetail(NoAuditDetailAttributeOptions.NoDetailAudit | NoAuditDetailAttributeOptions.NoCreateAudit | NoAuditDetailAttributeOptions.NoDeleteAudit)]
-        [UserInterfaceProperty(ControlType = ControlTypes.CheckBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         public virtual bool OnlineStatus
         {
             get
@@ -1417,7 +1417,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("KeyPadStatus", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Reader), "ReaderKeypadStatusToolTipText")]
         [NoAuditDetail(NoAuditDetailAttributeOptions.NoDetailAudit | NoAuditDetailAttributeOptions.NoCreateAudit | NoAuditDetailAttributeOptions.NoDeleteAudit)]
-        [UserInterfaceProperty(ControlType = ControlTypes.ComboBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         public virtual bool KeypadStatus
         {
             get
@@ -1454,7 +1454,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty(nameof(Enabled), DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = true)]
         [ToolTipText(typeof(Reader), "ReaderEnabledToolTipText")]
         [UserSelectable(UserSelectableParams.UserDisplayable)]
-        [UserInterfaceProperty(ControlType = ControlTypes.CheckBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         public virtual bool Enabled
         {
             get
@@ -1474,7 +1474,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty(nameof(MaintenanceMode), DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Reader), "ReaderMaintenanceModeToolTipText")]
         [UserSelectable(UserSelectableParams.UserQueryable)]
-        [UserInterfaceProperty(ControlType = ControlTypes.CheckBox, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         public virtual bool MaintenanceMode
         {
             get

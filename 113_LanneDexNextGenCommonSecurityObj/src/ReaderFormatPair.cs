@@ -21,7 +21,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 {
     [LookUpID(typeof(Reader), "ReaderKey", "ReaderID", "ObjectID", "Name", IsImportable = false)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.CardFormat", 
-					"CardFormatID", "ObjectID", ChildCollectionAccess.Constructor, 
+					"CardFormatID", "ObjectID", ChildCollectionAccess.All, 
 					36)]
 	[LookUpID(typeof(CardFormat), "CardFormatKey", "CardFormatID", "ObjectID", "Name")]
     [PersistentClass("ReaderFormatPair", false)]

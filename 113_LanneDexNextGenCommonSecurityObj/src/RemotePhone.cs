@@ -231,7 +231,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		 ToolTipText(typeof(RemotePhone), "RemotePhonePartitionToolTipText"),
 		 NoAuditDetail(),
 		 Configurable(ConfigurableParams.Replicated),
-		 UserInterfaceProperty(ControlType=ControlTypeStrings.TextBox,QuickSearch=false),
+		 UserInterfaceProperty(ControlType=UIControlType.TextBox,QuickSearch=false),
 		 SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", Justification = "Cannot name the input 'value'")
         ]
         public LanneDex.CrossFire.Common.Core.ObjectKey PartitionKey
@@ -273,7 +273,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PropertyCacheEnabled("ControllerID"),
 		 UserSelectable(UserSelectableParams.ForeignSystemObject),
-		 UserInterfaceProperty(ControlType=ControlTypeStrings.ComboBox,QuickSearch=false),
+		 UserInterfaceProperty(ControlType=UIControlType.ComboBox,QuickSearch=false),
 		 ToolTipText(typeof(RemotePhone), "RemotePhoneControllerKeyToolTipText"),
 		 NoAuditDetail(),
 		 Configurable(ConfigurableParams.Replicated),
@@ -342,7 +342,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("Name", DbType.String, Nullable = false, Size = 200, IsIndex = true),
          ToolTipText(typeof(LanneDex.NextGen.Common.SecurityObjects.HostPhone), "RemotePhoneNameToolTipText"),
 		 UserSelectable(UserSelectableParams.LocalOnly),
-         UserInterfaceProperty(ControlType=ControlTypeStrings.TextBox,QuickSearch=true)
+         UserInterfaceProperty(ControlType=UIControlType.TextBox,QuickSearch=true)
         ]
         public virtual string Name
         {
@@ -373,7 +373,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false, DefaultValue = ""),
          ToolTipText(typeof(LanneDex.NextGen.Common.SecurityObjects.RemotePhone), "RemotePhoneDescriptionToolTipText"),
-         UserInterfaceProperty(ControlType = ControlTypeStrings.TextBox, QuickSearch = false)
+         UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)
         ]
         public virtual string Description
         {
@@ -586,7 +586,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("RemotePhoneNumber", DbType.String, Size = 40, Nullable = true, IsIndex = false, DefaultValue = ""),
          ToolTipText(typeof(LanneDex.NextGen.Common.SecurityObjects.RemotePhone), "RemotePhoneHostModemPhoneNumberToolTipText"),
 		 UserSelectable(UserSelectableParams.LocalOnly),
-		 UserInterfaceProperty(ControlType=ControlTypeStrings.TextBox,QuickSearch=false)
+		 UserInterfaceProperty(ControlType=UIControlType.TextBox,QuickSearch=false)
         ]
         public virtual string RemoteModemPhoneNumber
         {

@@ -33,7 +33,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [LookUpID(typeof(CommonObjects.Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [LookUpID(typeof(CommonObjects.Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [LookUpID(typeof(Cluster), "ClusterObjectKey", "ClusterID", "ObjectID", "Name")]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceItem","ObjectID","DoorID", ChildCollectionAccess.ReadWrite, 36, ChildOrder = 1)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceItem","ObjectID","DoorID", ChildCollectionAccess.All, 36, ChildOrder = 1)]
     [CLSCompliant(false)]
     public class iStarAperioDoor : iStarDoor, SecurityDefs.IiStarAperioDoor
     {

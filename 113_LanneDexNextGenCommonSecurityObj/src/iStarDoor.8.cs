@@ -22,7 +22,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <value>The DSM tamper status.</value>
         [PersistentProperty("DSMTamperStatus", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(iStarDoor), "iStarDoorDSMTamperStatusToolTipText")]
-        [UserInterfaceProperty(ControlType = SharedGlobals.ComboBoxControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [UserSelectable(UserSelectableParams.Editable)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.IgnoreNullableType)]
         public virtual AdvancedDoorAlarmState DSMTamperStatus
@@ -57,7 +57,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <value>The enable status for DSM tamper alarms.</value>
         [PersistentProperty("DSMTamperAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 2)]
         [ToolTipText(typeof(iStarDoor), "iStarDoorDSMTamperAlarmsEnableStatusToolTipText")]
-        [UserInterfaceProperty(ControlType = SharedGlobals.ComboBoxControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [UserSelectable(UserSelectableParams.Editable)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.IgnoreNullableType)]
         public virtual AdvancedDoorAlarmStatus DSMTamperAlarmsEnableStatus
@@ -89,7 +89,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <value>The enable status for door open tamper alarms.</value>
         [PersistentProperty("DoorOpenTamperAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 2)]
         [ToolTipText(typeof(iStarDoor), "iStarDoorOpenTamperAlarmsEnableStatusToolTipText")]
-        [UserInterfaceProperty(ControlType = SharedGlobals.ComboBoxControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [UserSelectable(UserSelectableParams.Editable)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.IgnoreNullableType)]
         public virtual AdvancedDoorAlarmStatus DoorOpenTamperAlarmsEnableStatus
@@ -120,7 +120,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <value>The enable status for lock unsecured alarms.</value>
         [PersistentProperty("LockUnsecuredAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 2)]
         [ToolTipText(typeof(iStarDoor), "iStarDoorLockUnsecuredAlarmsEnableStatusToolTipText")]
-        [UserInterfaceProperty(ControlType = SharedGlobals.ComboBoxControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [UserSelectable(UserSelectableParams.Editable)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.IgnoreNullableType)]
         public virtual AdvancedDoorAlarmStatus LockUnsecuredAlarmsEnableStatus
@@ -147,7 +147,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <value>The enable status for Door lock tamper alarms.</value>
         [PersistentProperty("LockTamperAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 2)]
         [ToolTipText(typeof(iStarDoor), "iStarDoorLockTamperAlarmsEnableStatusToolTipText")]
-        [UserInterfaceProperty(ControlType = SharedGlobals.ComboBoxControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [UserSelectable(UserSelectableParams.Editable)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.IgnoreNullableType)]
         public virtual AdvancedDoorAlarmStatus LockTamperAlarmsEnableStatus
@@ -174,7 +174,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <value><c>true</c> if [report non alarms]; otherwise, <c>false</c>.</value>
         [PersistentProperty("ReportNonAlarms", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(iStarDoor), "iStarDoorReportNonAlarmsToolTipText")]
-        [UserInterfaceProperty(ControlType = SharedGlobals.CheckBoxControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         [UserSelectable(UserSelectableParams.Never)]
         public virtual bool ReportNonAlarms
         {
@@ -201,7 +201,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <value>The request to exit enable status.</value>
         [PersistentProperty("RTEEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 2)]
         [ToolTipText(typeof(iStarDoor), "iStarDoorRTEEnableStatusToolTipText")]
-        [UserInterfaceProperty(ControlType = SharedGlobals.ComboBoxControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [UserSelectable(UserSelectableParams.Editable)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.IgnoreNullableType)]
         public virtual AdvancedDoorAlarmStatus RTEEnableStatus
@@ -232,7 +232,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <value>The enable status for forced door alarms.</value>
         [PersistentProperty("DoorForcedAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 2)]
         [ToolTipText(typeof(iStarDoor), "iStarDoorForcedAlarmsEnableStatusToolTipText")]
-        [UserInterfaceProperty(ControlType = SharedGlobals.ComboBoxControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [UserSelectable(UserSelectableParams.Editable)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.IgnoreNullableType)]
         public virtual AdvancedDoorAlarmStatus DoorForcedAlarmsEnableStatus
@@ -261,7 +261,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <value>The enable status for door held alarms.</value>
         [PersistentProperty("DoorHeldAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 2)]
         [ToolTipText(typeof(iStarDoor), "iStarDoorHeldAlarmsEnableStatusToolTipText")]
-        [UserInterfaceProperty(ControlType = SharedGlobals.ComboBoxControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [UserSelectable(UserSelectableParams.Editable)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.IgnoreNullableType)]
         public virtual AdvancedDoorAlarmStatus DoorHeldAlarmsEnableStatus
@@ -290,7 +290,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <value><c>true</c> if maintenance mode; otherwise, <c>false</c>.</value>
         [PersistentProperty("MaintenanceMode", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(iStarDoor), "iStarDoorMaintenanceModeToolTipText")]
-        [UserInterfaceProperty(ControlType = SharedGlobals.CheckBoxControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         [UserSelectable(UserSelectableParams.Editable)]
         public virtual bool MaintenanceMode
         {
@@ -318,7 +318,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <value>The conditional access status.</value>
         [PersistentProperty("ConditionalAccessStatus", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(iStarDoor), "iStarDoorConditionalAccessStatusToolTipText")]
-        [UserInterfaceProperty(ControlType = SharedGlobals.ComboBoxControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [UserSelectable(UserSelectableParams.Editable)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.IgnoreNullableType)]
         public virtual ConditionalAccessStatus ConditionalAccessStatus
@@ -427,7 +427,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <value>The conditional access delay.</value>
         [PersistentProperty("ConditionalAccessDelay", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(iStarDoor), "iStarDoorConditionalAccessDelayToolTipText")]
-        [UserInterfaceProperty(ControlType = SharedGlobals.TextBoxControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         [UserSelectable(UserSelectableParams.Never)]
         [ControlIntegerRangeValidation(0, 120)]
         public virtual int ConditionalAccessDelay
@@ -455,7 +455,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <value>The in reader identifier.</value>
         [PersistentProperty("SecondaryInReaderID", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(Door), "DoorSecondaryInReaderIDToolTipText")]
-        [UserInterfaceProperty(ControlType = SharedGlobals.TextBoxControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         [UserSelectable(UserSelectableParams.Read)]
         [Configurable(ConfigurableParams.PathFullUpdate)]
         [ControlIntegerRangeValidation(1, Int32.MaxValue)]
@@ -487,7 +487,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <value>The second out reader id.</value>
         [PersistentProperty("SecondaryOutReaderID", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(Door), "DoorSecondaryOutReaderIDToolTipText")]
-        [UserInterfaceProperty(ControlType = SharedGlobals.TextBoxControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         [UserSelectable(UserSelectableParams.Read)]
         [Configurable(ConfigurableParams.PathFullUpdate)]
         [ControlIntegerRangeValidation(1, Int32.MaxValue)]
@@ -519,7 +519,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("RejectLimitReachedStatus", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(iStarDoor), "RejectLimitReachedStatusToolTipText")]
         [NoAuditDetail(NoAuditDetailAttributeOptions.IgnoreAuditHistory | NoAuditDetailAttributeOptions.IgnoreNullableType)]
-        [UserInterfaceProperty(ControlType = SharedGlobals.ComboBoxControl, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [Configurable(ConfigurableParams.Path)]
         [UserSelectable(UserSelectableParams.Editable)]
         public virtual DoorConsecutiveRejectsStatus RejectLimitReachedStatus

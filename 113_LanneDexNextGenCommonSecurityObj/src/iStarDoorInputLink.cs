@@ -23,8 +23,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	[LookUpID(typeof(Door), "DoorKey", "DoorID", "ObjectID", "Name")]
 	[LookUpID(typeof(Input), "InputKey", "InputID", "ObjectID", "Name")]
 	[ForceDirtyOnAggregate]
-	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.iStarDoor", "DoorID", "ObjectID", ChildCollectionAccess.Internal, 31)]
-	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.iStarInput", "InputID", "ObjectID", ChildCollectionAccess.Internal, 32)]
+	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.iStarDoor", "DoorID", "ObjectID", ChildCollectionAccess.All, 31)]
+	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.iStarInput", "InputID", "ObjectID", ChildCollectionAccess.All, 32)]
 	[Guid("655CC953-434C-4988-8BC9-946741C05CF6")]
 	public class iStarDoorInputLink : DataServiceObject, IiStarDoorInputLink
 	{

@@ -441,7 +441,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[PersistentProperty("IPAddress", DbType.String, Size = 100, Nullable = true, IsIndex = false)]
 		[ToolTipText(typeof(iStarBoard), "iStarBoardIPAddressToolTipText")]
         [UserSelectable(UserSelectableParams.Search, MinimumSupportedVersion = "2.5.0.0")]
-        [UserInterfaceProperty(ControlType = UIConstants.TEXTBOX, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         [Configurable(ConfigurableParams.Create | ConfigurableParams.Edit)]
         public override string IPAddress
 		{
@@ -471,7 +471,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[PersistentProperty("MACAddress", DbType.String, Size = 100, Nullable = true, IsIndex = false)]
 		[ToolTipText(typeof(iStarBoard), "iStarBoardMACAddressToolTipText")]
         [UserSelectable(UserSelectableParams.SearchAndDisplay, MinimumSupportedVersion = "2.5.0.0")]
-        [UserInterfaceProperty(ControlType = UIConstants.TEXTBOX, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         [Configurable(ConfigurableParams.Create | ConfigurableParams.Edit)]
 		public virtual string MACAddress
 		{
@@ -668,7 +668,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [UserSelectable(UserSelectableParams.Search)]
         [Configurable(ConfigurableParams.Edit)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.Create | NoAuditDetailAttributeOptions.Update)]
-        [UserInterfaceProperty(ControlType = UIConstants.CHECKBOX, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         public override bool PoEInstalled
         {
             get
@@ -690,7 +690,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("ReportedIPAddress", DbType.String, Size = 100, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(iStarBoard), "iStarBoardReportedIPAddressToolTipText")]
         [UserSelectable(UserSelectableParams.Display)]
-        [UserInterfaceProperty(ControlType = UIConstants.TEXTBOX, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
         [Configurable(ConfigurableParams.Edit)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.Create | NoAuditDetailAttributeOptions.Update)]
         public virtual string ReportedIPAddress
@@ -719,7 +719,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("IPACMLatencyAlarm", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(iStarController), "iStarControllerIPACMLatencyAlarmToolTipText")]
         [UserSelectable(UserSelectableParams.Display, MinimumSupportedVersion = "2.5.0.0")]
-        [UserInterfaceProperty(ControlType = UIConstants.CHECKBOX, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         [Configurable(ConfigurableParams.Edit)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.Create | NoAuditDetailAttributeOptions.Update)]
         public virtual bool IPACMLatencyAlarm
@@ -749,7 +749,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("UseDHCP", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = true)]
         [ToolTipText(typeof(iStarBoard), "iStarBoardUseDHCPToolTipText")]
         [UserSelectable(UserSelectableParams.Display, MinimumSupportedVersion = "2.5.0.0")]
-        [UserInterfaceProperty(ControlType = UIConstants.CHECKBOX, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         [Configurable(ConfigurableParams.Create | ConfigurableParams.Edit)]
         public override bool UseDHCP
         {
@@ -775,7 +775,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("DisableOfflineMode", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(iStarBoard), "iStarBoardDisableOfflineModeToolTipText")]
         [UserSelectable(UserSelectableParams.Display, MinimumSupportedVersion = "2.5.0.0")]
-        [UserInterfaceProperty(ControlType = UIConstants.CHECKBOX, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         [Configurable(ConfigurableParams.Create | ConfigurableParams.Edit)]
         public override bool DisableOfflineMode
         {
@@ -800,7 +800,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("Protocol", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(iStarBoard), "iStarBoardProtocolToolTipText")]
         [UserSelectable(UserSelectableParams.Search)]
-        [UserInterfaceProperty(ControlType = UIConstants.COMBOBOX, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.ComboBox, QuickSearch = false)]
         [Configurable(ConfigurableParams.EditOnly)]
         public override iStarComBoardProtocol Protocol
         {
@@ -822,7 +822,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("RJ45Enabled", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = true)]
         [ToolTipText(typeof(iStarUltraACMBoard), "RJ45EnabledToolTipText")]
         [UserSelectable(UserSelectableParams.SearchAndDisplay, MinimumSupportedVersion = "2.7.0.0")]
-        [UserInterfaceProperty(ControlType = UIConstants.CHECKBOX, QuickSearch = false)]
+        [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
         public virtual bool RJ45Enabled
         {
             get
