@@ -18,7 +18,6 @@ using System.Xml;
 using System.Xml.XPath;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.Properties;
-using LanneDex.CrossFire.Client.ClientResources.ControlLibrary;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;

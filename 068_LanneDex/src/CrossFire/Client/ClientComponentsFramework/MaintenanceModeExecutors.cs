@@ -8,12 +8,10 @@ using System.Windows.Forms;
 using LanneDex.CrossFire.Common.Core;
 using System.Reflection;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.Messaging;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using System.Diagnostics;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.OperationalTools;
 using LanneDex.CrossFire.Common.Misc;
 
 namespace LanneDex.CrossFire.Client.ClientComponentsFramework

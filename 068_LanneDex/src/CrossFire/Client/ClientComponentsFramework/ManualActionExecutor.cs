@@ -17,7 +17,6 @@ using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using OF = LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
-using LanneDex.CrossFire.Common.Objects.RouterUtilities;
 using LanneDex.CrossFire.Common.Shared;
 using TORLEVO.Enterprise.Common.Services;
 using CMN = LanneDex.CrossFire.Common.ObjectDefinitions;
@@ -751,7 +750,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             #region Private Fields
             private ToolStrip toolStrip;
             private ToolStripButton toolStripButtonSaveAndClose;
-            private TextBox textBoxInstructions;
+            private System.Windows.Forms.TextBox textBoxInstructions;
             #endregion
 
             /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using accessUtilities = LanneDex.CrossFire.Client.Core.AccessUtilities;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Shared;

@@ -22,9 +22,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
     using System.Linq;
     using System.Windows.Forms;
     using LanneDex.CrossFire.Client.ClientResources;
-    using LanneDex.CrossFire.Client.ClientResources.Controls;
     using LanneDex.CrossFire.Client.Core;
-    using LanneDex.CrossFire.Client.Core.Controls;
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using LanneDex.CrossFire.Common.Core;
     using LanneDex.CrossFire.Common.DataServiceLayer;

@@ -4,10 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.Messaging;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using TORLEVO.Enterprise.Common.Services.RuleActionEngine;
 using LanneDex.CrossFire.Common.Misc;
 
 namespace LanneDex.CrossFire.Client.ClientComponentsFramework

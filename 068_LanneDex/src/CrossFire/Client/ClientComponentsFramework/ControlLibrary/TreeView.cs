@@ -8,7 +8,6 @@ using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.ObjectDefinitions.Object_Type_Properties;
 using LanneDex.CrossFire.Common.Shared;
 
 namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary

@@ -3,7 +3,6 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
     using System.Collections.Generic;
     using System.Threading;
     using System;
-    using CrossFire.ObjectMonitors;
     using Common.Shared;
 
     /// <summary>

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using System;
 using WeifenLuo.WinFormsUI.Docking;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.Controls;
 using DockContent = WeifenLuo.WinFormsUI.Docking.DockContent;
 
 namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner

@@ -43,7 +43,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
         private bool _handleSelectionChanges = true;
 
         private PropertyGrid propertyEditor;
-        private ComboBox comboBoxControlList;
+        private System.Windows.Forms.ComboBox comboBoxControlList;
 
         #endregion Fields
 
