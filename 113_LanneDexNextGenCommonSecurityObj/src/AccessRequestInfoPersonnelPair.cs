@@ -345,7 +345,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// <param name="enableNoDetailAudit">True if we are auditing non-detail messages.</param>
 		/// <param name="reserved">For future expansion, pass null.</param>
 		/// <returns>An object array containing no objects if there is no auditable information or the audit information for the action taking place.</returns>
-		protected override object[] ObjectAuditInfo( string messageType, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit, object reserved )
+		protected override object[] ObjectAuditInfo( string messageType, LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit, object reserved )
 		{
 			//If we are going to act on a non top level parent, leave
 			if( this.IsParentDeleted() ) return null;

@@ -24,7 +24,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	[CLSCompliant(false)]
 	[DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
 	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ApcInput", "ObjectID,ClassType", "BoardID,BoardClassType", 33)]
-	[LookUpID("HwParentObjectKey", "ParentID", "ParentClassType", "ObjectID", "Name", false, "LanneDex.NextGen.Common.SecurityObjects.ApcAddOnBoard")]
+	[LookUpID("HwParentObjectKey", "ParentID", "ParentClassType", "ObjectID", "Name", false, new string[] { "LanneDex.NextGen.Common.SecurityObjects.ApcAddOnBoard" })]
 	[ObjectKeyTagProperties("MaintenanceMode")]
 	public class ApcI8InputBoard : ApcBoard
 	{

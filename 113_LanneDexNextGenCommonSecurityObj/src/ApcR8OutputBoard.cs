@@ -15,8 +15,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
 
     [CLSCompliant(false), ClassDescription(typeof(ApcR8OutputBoard), "ApcR8OutputBoardDescription"),
     Guid("A1C67B63-E340-43c4-A7A0-C0D5C8DF5E1C"),
-    ChildCollection(typeof(LanneDex.NextGen.Common.SecurityObjects.Output), "ObjectID,ClassType", "BoardID,BoardClassType"),
-    LookUpID("HwParentObjectKey", "ParentID", "ParentClassType", "ObjectID", "Name", false, typeof(ApcAddOnBoard)),
+    ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Output", "ObjectID,ClassType", "BoardID,BoardClassType"),
+    LookUpID("HwParentObjectKey", "ParentID", "ParentClassType", "ObjectID", "Name", false, new string[] { "LanneDex.NextGen.Common.SecurityObjects.ApcAddOnBoard" }),
     ObjectKeyTagProperties("MaintenanceMode")]
     [DataContract(Namespace = @"LanneDex.NextGen.Common.SecurityObjects")]
     public class ApcR8OutputBoard : ApcBoard {

@@ -25,7 +25,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [CLSCompliant(false)]
     [PersistentClass("BaseControllerBoard", false)]
     [Serializable]
-    [LookUpID("HwParentObjectKey", "ParentID", "ParentClassType", "ObjectID", "Name", false, "LanneDex.NextGen.Common.SecurityObjects.BaseController")]
+    [LookUpID("HwParentObjectKey", "ParentID", "ParentClassType", "ObjectID", "Name", false, new string[] { "LanneDex.NextGen.Common.SecurityObjects.BaseController" })]
     [LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [LookUpID(typeof(TimeZone), "TimeZoneKey", "TimeZoneID", "ObjectID", "Name")]
     [ChildCollectionAttribute("LanneDex.NextGen.Common.SecurityObjects.Input", "ObjectID,ClassType", "BoardID,BoardClassType", 28, ChildOrder = 1)]

@@ -6,6 +6,7 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
+using PropertyRef = LanneDex.CrossFire.Common.Shared.PropertyGroup.PropertyRef;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {

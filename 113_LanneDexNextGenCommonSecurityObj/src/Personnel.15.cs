@@ -477,7 +477,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// <summary>
 		/// Import helper that sets the primary portrait from base64 encoded image data.
 		/// </summary>
-		private sealed class PrimaryPortraitImageDataHelperAttribute : ImportHelperPropertyAttribute
+		private sealed class PrimaryPortraitImageDataHelperAttribute : LanneDex.CrossFire.Common.DataServiceLayer.Import.ImportHelperPropertyAttribute
 		{
 			public PrimaryPortraitImageDataHelperAttribute()
 				: base("PrimaryPortraitImageData")
@@ -496,7 +496,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			/// Blank or whitespace-only input leaves the existing portrait unchanged; text that is
 			/// not valid base64 makes Convert.FromBase64String throw a FormatException.
 			/// </summary>
-			public override void AssignValue(IImportContext context, IDataServiceObject targetObject, string value)
+			public override void AssignValue(LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportContext context, IDataServiceObject targetObject, string value)
 			{
 				// Targets that are not Personnel are ignored without error.
 				Personnel personnel = targetObject as Personnel;
@@ -515,7 +515,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// <summary>
 		/// Import helper that sets the primary portrait from an image file.
 		/// </summary>
-		private sealed class PrimaryPortraitImageFileHelperAttribute : ImportHelperPropertyAttribute
+		private sealed class PrimaryPortraitImageFileHelperAttribute : LanneDex.CrossFire.Common.DataServiceLayer.Import.ImportHelperPropertyAttribute
 		{
 			public PrimaryPortraitImageFileHelperAttribute()
 				: base("PrimaryPortraitImageFile")
@@ -526,7 +526,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			/// The value is passed through as a file reference; blank or whitespace-only input and
 			/// targets that are not Personnel are ignored, leaving the portrait unchanged.
 			/// </summary>
-			public override void AssignValue(IImportContext context, IDataServiceObject targetObject, string value)
+			public override void AssignValue(LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportContext context, IDataServiceObject targetObject, string value)
 			{
 				Personnel personnel = targetObject as Personnel;
 				if (personnel != null && !string.IsNullOrWhiteSpace(value))

@@ -244,7 +244,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// Gets the actual iStar parent's ObjectKey
         /// </summary>
         [PropertyCacheEnabledAttribute("ParentID,ParentClassType")]
-        [UserSelectableAttribute(1)]
+        [UserSelectableAttribute(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DynamicSelectionControl")]
         [Configurable(ConfigurableParams.UIOnly)]
         [NoAuditDetailAttribute(NoAuditDetailAttributeOptions.APIWrite | NoAuditDetailAttributeOptions.APIRead)]

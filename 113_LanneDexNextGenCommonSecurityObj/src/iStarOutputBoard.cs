@@ -22,7 +22,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
   [ClassDescription(typeof (iStarOutputBoard), "iStarOutputBoardDescription")]
   [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.iStarInput", "ObjectID,ClassType", "BoardID,BoardClassType", 35, ChildOrder=1)]
   [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Output", "ObjectID,ClassType", "BoardID,BoardClassType", 36, ChildOrder=2)]
-  [LookUpID("HwParentObjectKey", "ParentID", "ParentClassType", "ObjectID", "Name", false, "LanneDex.NextGen.Common.SecurityObjects.iStarComBoard","LanneDex.NextGen.Common.SecurityObjects.iStarACMBoard")]
+  [LookUpID("HwParentObjectKey", "ParentID", "ParentClassType", "ObjectID", "Name", false, new string[] { "LanneDex.NextGen.Common.SecurityObjects.iStarComBoard","LanneDex.NextGen.Common.SecurityObjects.iStarACMBoard" })]
   [CLSCompliant(false)]
   [DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjects")]
   [GuidAttribute("cc09d667-4c27-4b0d-a9cb-dcb17c3c68ec")]
