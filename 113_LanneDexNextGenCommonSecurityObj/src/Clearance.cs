@@ -960,6 +960,19 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             NextReviewDate = SetDateTimeSecondsToZero(NextReviewDate);
         }
 
+        /// <summary>
+        /// A reviewer rule needs a review schedule: a schedule ID of 0 means none was picked.
+        /// </summary>
+        public void ValidateReviewSchedule()
+        {
+            if (HasReviewerRule && ReviewScheduleID <= 0)
+            {
+                DataServiceException exception = new DataServiceException("InvalidReviewSchedule", typeof(Clearance));
+                exception.ReasonCode = DataServiceLayerExceptionCode.ValidationFailure;
+                throw (exception);
+            }
+        }
+
         private void ValidateReviewData()
         {
             // validate review and approval rule

@@ -32,7 +32,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <returns>
         /// The parameter for the where clause
         /// </returns>
-        public object[] WhereClause(Type t, out string whereClause)
+        public object[] WhereClause(Type t, ref string whereClause)
         {
             whereClause = string.Empty;
             // Door and Elevator subclasses are filtered on the support flag. The clause has no

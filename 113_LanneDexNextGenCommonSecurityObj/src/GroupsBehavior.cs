@@ -35,7 +35,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <returns>
         /// The parameter for the where clause
         /// </returns>
-        object[] IGroupBehavior.WhereClause(Type t, out string whereClause)
+        object[] IGroupBehavior.WhereClause(Type t, ref string whereClause)
         {
             // Returns null, with an empty clause, for any type that is not an Input, meaning this
             // behavior adds no filter for that type.

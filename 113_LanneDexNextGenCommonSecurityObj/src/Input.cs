@@ -1129,7 +1129,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 		#region ControllerObjectKey Property
 		// The explicit interface member hands out the same key as ControllerObjectKey.
-		ObjectKey XFObjectDefs.IControllerReference.ControllerKey
+		ObjectKey ControllerKey
 		{
 			get
 			{

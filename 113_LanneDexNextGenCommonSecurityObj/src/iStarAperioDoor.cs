@@ -604,7 +604,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// DoorIntrusionZoneStatus .
         /// </summary>
-        [PersistentProperty("DoorIntrusionZoneStatus", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.IntrusionZoneStatusValues.Unconfigured), ToolTipText(typeof(iStarDoor), "iStarDoorDoorIntrusionZoneStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), NoAuditDetail(NoAuditDetailAttributeOptions.ExcludeFromAllAudits), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
+        [PersistentProperty("DoorIntrusionZoneStatus", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.IntrusionZoneStatusValues.Unknown), ToolTipText(typeof(iStarDoor), "iStarDoorDoorIntrusionZoneStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), NoAuditDetail(NoAuditDetailAttributeOptions.ExcludeFromAllAudits), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         public virtual SecurityDefs.IntrusionZoneStatusValues DoorIntrusionZoneStatus
         {
             get
@@ -643,7 +643,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// DoubleSwipeStatus .
         /// </summary>
-        [PersistentProperty("DoubleSwipeStatus", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.DoubleSwipeStatus.Disabled), ToolTipText(typeof(iStarDoor), "iStarDoorDoubleSwipeStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), NoAuditDetail(NoAuditDetailAttributeOptions.ExcludeFromNormalAudits), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
+        [PersistentProperty("DoubleSwipeStatus", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.DoubleSwipeStatus.Unknown), ToolTipText(typeof(iStarDoor), "iStarDoorDoubleSwipeStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), NoAuditDetail(NoAuditDetailAttributeOptions.ExcludeFromNormalAudits), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
         public virtual SecurityDefs.DoubleSwipeStatus DoubleSwipeStatus
         {
             get
@@ -791,7 +791,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// DoubleSwipePermission .
         /// </summary>
-        [PersistentProperty("DoubleSwipePermission", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.DoubleSwipePermission.FullAccess), ToolTipText(typeof(iStarDoor), "iStarDoorDoubleSwipePermissionToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
+        [PersistentProperty("DoubleSwipePermission", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.DoubleSwipePermission.None), ToolTipText(typeof(iStarDoor), "iStarDoorDoubleSwipePermissionToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
         public virtual SecurityDefs.DoubleSwipePermission DoubleSwipePermission
         {
             get
@@ -897,7 +897,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// DoorForcedAlarmsEnableStatus .
         /// </summary>
-        [PersistentProperty("DoorForcedAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.AdvancedDoorAlarmStatus.On), ToolTipText(typeof(iStarDoor), "iStarDoorForcedAlarmsEnableStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), NoAuditDetail(NoAuditDetailAttributeOptions.ExcludeFromNormalAudits), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
+        [PersistentProperty("DoorForcedAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.AdvancedDoorAlarmStatus.Enable), ToolTipText(typeof(iStarDoor), "iStarDoorForcedAlarmsEnableStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), NoAuditDetail(NoAuditDetailAttributeOptions.ExcludeFromNormalAudits), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
         public virtual SecurityDefs.AdvancedDoorAlarmStatus DoorForcedAlarmsEnableStatus
         {
             get
@@ -915,7 +915,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// DoorHeldAlarmsEnableStatus .
         /// </summary>
-        [PersistentProperty("DoorHeldAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.AdvancedDoorAlarmStatus.On), ToolTipText(typeof(iStarDoor), "iStarDoorHeldAlarmsEnableStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
+        [PersistentProperty("DoorHeldAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.AdvancedDoorAlarmStatus.Enable), ToolTipText(typeof(iStarDoor), "iStarDoorHeldAlarmsEnableStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
         public virtual SecurityDefs.AdvancedDoorAlarmStatus DoorHeldAlarmsEnableStatus
         {
             get
@@ -933,7 +933,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// DSMTamperAlarmsEnableStatus .
         /// </summary>
-        [PersistentProperty("DSMTamperAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.AdvancedDoorAlarmStatus.On), ToolTipText(typeof(iStarDoor), "iStarDoorDSMTamperAlarmsEnableStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), NoAuditDetail(NoAuditDetailAttributeOptions.ExcludeFromNormalAudits), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
+        [PersistentProperty("DSMTamperAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.AdvancedDoorAlarmStatus.Enable), ToolTipText(typeof(iStarDoor), "iStarDoorDSMTamperAlarmsEnableStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), NoAuditDetail(NoAuditDetailAttributeOptions.ExcludeFromNormalAudits), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
         public virtual SecurityDefs.AdvancedDoorAlarmStatus DSMTamperAlarmsEnableStatus
         {
             get
@@ -951,7 +951,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// DoorOpenTamperAlarmsEnableStatus .
         /// </summary>
-        [PersistentProperty("DoorOpenTamperAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.AdvancedDoorAlarmStatus.On), ToolTipText(typeof(iStarDoor), "iStarDoorOpenTamperAlarmsEnableStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), NoAuditDetail(NoAuditDetailAttributeOptions.ExcludeFromNormalAudits), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
+        [PersistentProperty("DoorOpenTamperAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.AdvancedDoorAlarmStatus.Enable), ToolTipText(typeof(iStarDoor), "iStarDoorOpenTamperAlarmsEnableStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), NoAuditDetail(NoAuditDetailAttributeOptions.ExcludeFromNormalAudits), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
         public virtual SecurityDefs.AdvancedDoorAlarmStatus DoorOpenTamperAlarmsEnableStatus
         {
             get
@@ -987,7 +987,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// LockTamperAlarmsEnableStatus .
         /// </summary>
-        [PersistentProperty("LockTamperAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.AdvancedDoorAlarmStatus.On), ToolTipText(typeof(iStarDoor), "iStarDoorLockTamperAlarmsEnableStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), NoAuditDetail(NoAuditDetailAttributeOptions.ExcludeFromNormalAudits), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
+        [PersistentProperty("LockTamperAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.AdvancedDoorAlarmStatus.Enable), ToolTipText(typeof(iStarDoor), "iStarDoorLockTamperAlarmsEnableStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), NoAuditDetail(NoAuditDetailAttributeOptions.ExcludeFromNormalAudits), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
         public virtual SecurityDefs.AdvancedDoorAlarmStatus LockTamperAlarmsEnableStatus
         {
             get
@@ -1005,7 +1005,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// LockUnsecuredAlarmsEnableStatus .
         /// </summary>
-        [PersistentProperty("LockUnsecuredAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.AdvancedDoorAlarmStatus.On), ToolTipText(typeof(iStarDoor), "iStarDoorLockUnsecuredAlarmsEnableStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), NoAuditDetail(NoAuditDetailAttributeOptions.ExcludeFromNormalAudits), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
+        [PersistentProperty("LockUnsecuredAlarmsEnable", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)SecurityDefs.AdvancedDoorAlarmStatus.Enable), ToolTipText(typeof(iStarDoor), "iStarDoorLockUnsecuredAlarmsEnableStatusToolTipText"), UserSelectable(UserSelectableParams.ld), Configurable(ConfigurableParams.rwii), NoAuditDetail(NoAuditDetailAttributeOptions.ExcludeFromNormalAudits), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
         public virtual SecurityDefs.AdvancedDoorAlarmStatus LockUnsecuredAlarmsEnableStatus
         {
             get
