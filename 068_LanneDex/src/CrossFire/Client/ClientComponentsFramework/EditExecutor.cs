@@ -18,6 +18,16 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
     public class EditExecutor : IExecutor, IContextExecutor
     {
         /// <summary>
+        /// The verb under which the executor is registered and run: its full type name.
+        /// </summary>
+        public const string MenuID = "LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor";
+
+        /// <summary>
+        /// The verb's name, as the navigation callers give it (the same as MenuID).
+        /// </summary>
+        public const string Name = MenuID;
+
+        /// <summary>
         /// Trace switch
         /// </summary>
         private static TraceSwitch _trace = new TraceSwitch("Edit executor", "Edit executor Trace switch");

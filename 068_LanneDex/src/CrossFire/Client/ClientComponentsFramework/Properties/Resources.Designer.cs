@@ -55,6 +55,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.Properties
         public static string CCTVAction { get { return ResourceManager.GetString("CCTVAction", resourceCulture); } }
         public static string ChangePartitionFromLocalToGlobalWarning { get { return ResourceManager.GetString("ChangePartitionFromLocalToGlobalWarning", resourceCulture); } }
         public static string ChangePartitionFromLocalToGlobalWarningTitle { get { return ResourceManager.GetString("ChangePartitionFromLocalToGlobalWarningTitle", resourceCulture); } }
+        public static string ChangePartitionVerb { get { return ResourceManager.GetString("ChangePartitionVerb", resourceCulture); } }
         public static string CmdAlignBottom { get { return ResourceManager.GetString("CmdAlignBottom", resourceCulture); } }
         public static string CmdAlignLeft { get { return ResourceManager.GetString("CmdAlignLeft", resourceCulture); } }
         public static string CmdAlignRight { get { return ResourceManager.GetString("CmdAlignRight", resourceCulture); } }
@@ -95,9 +96,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.Properties
         public static string CreateObjectToolTip { get { return ResourceManager.GetString("CreateObjectToolTip", resourceCulture); } }
         public static string CurrentOperator { get { return ResourceManager.GetString("CurrentOperator", resourceCulture); } }
         public static string DefaultState { get { return ResourceManager.GetString("DefaultState", resourceCulture); } }
+        public static global::System.Drawing.Icon Delete { get { return (global::System.Drawing.Icon)ResourceManager.GetObject("Delete", resourceCulture); } }
         public static string DeleteConfirmationObjectName { get { return ResourceManager.GetString("DeleteConfirmationObjectName", resourceCulture); } }
+        public static string DeleteConfirmationObjects { get { return ResourceManager.GetString("DeleteConfirmationObjects", resourceCulture); } }
         public static string DeletedObject { get { return ResourceManager.GetString("DeletedObject", resourceCulture); } }
         public static string DeleteExecutorUnableToDelete { get { return ResourceManager.GetString("DeleteExecutorUnableToDelete", resourceCulture); } }
+        public static string DeleteProgressTitle { get { return ResourceManager.GetString("DeleteProgressTitle", resourceCulture); } }
+        public static string DeleteVerbDisplayName { get { return ResourceManager.GetString("DeleteVerbDisplayName", resourceCulture); } }
         public static string Details { get { return ResourceManager.GetString("Details", resourceCulture); } }
         public static string DocumentImportFile { get { return ResourceManager.GetString("DocumentImportFile", resourceCulture); } }
         public static string DocumentNotImported { get { return ResourceManager.GetString("DocumentNotImported", resourceCulture); } }
@@ -183,6 +188,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.Properties
         public static string ObjectAddedToGroup { get { return ResourceManager.GetString("ObjectAddedToGroup", resourceCulture); } }
         public static string ObjectCopied { get { return ResourceManager.GetString("ObjectCopied", resourceCulture); } }
         public static string ObjectCopying { get { return ResourceManager.GetString("ObjectCopying", resourceCulture); } }
+        public static string ObjectDeleted { get { return ResourceManager.GetString("ObjectDeleted", resourceCulture); } }
+        public static string ObjectDeleting { get { return ResourceManager.GetString("ObjectDeleting", resourceCulture); } }
         public static string ObjectDisabled { get { return ResourceManager.GetString("ObjectDisabled", resourceCulture); } }
         public static string ObjectExported { get { return ResourceManager.GetString("ObjectExported", resourceCulture); } }
         public static string ObjectExporting { get { return ResourceManager.GetString("ObjectExporting", resourceCulture); } }
@@ -195,6 +202,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.Properties
         public static string On { get { return ResourceManager.GetString("On", resourceCulture); } }
         public static string OperationFailure { get { return ResourceManager.GetString("OperationFailure", resourceCulture); } }
         public static string OperationStopped { get { return ResourceManager.GetString("OperationStopped", resourceCulture); } }
+        public static string Partition { get { return ResourceManager.GetString("Partition", resourceCulture); } }
         public static string PasswordCreationDoNotMatch { get { return ResourceManager.GetString("PasswordCreationDoNotMatch", resourceCulture); } }
         public static string PasswordCreationGood { get { return ResourceManager.GetString("PasswordCreationGood", resourceCulture); } }
         public static string PasswordCreationLengthTooLong { get { return ResourceManager.GetString("PasswordCreationLengthTooLong", resourceCulture); } }
@@ -208,6 +216,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.Properties
         public static string PasteFromFileFilter { get { return ResourceManager.GetString("PasteFromFileFilter", resourceCulture); } }
         public static string PasteFromFileTitle { get { return ResourceManager.GetString("PasteFromFileTitle", resourceCulture); } }
         public static string PasteProgressTitle { get { return ResourceManager.GetString("PasteProgressTitle", resourceCulture); } }
+        public static string PopupViewVerbDisplayName { get { return ResourceManager.GetString("PopupViewVerbDisplayName", resourceCulture); } }
         public static string Proceed { get { return ResourceManager.GetString("Proceed", resourceCulture); } }
         public static string Property { get { return ResourceManager.GetString("Property", resourceCulture); } }
         public static string PropertySetFailed { get { return ResourceManager.GetString("PropertySetFailed", resourceCulture); } }
@@ -254,7 +263,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.Properties
         public static string UnableToDoAutomaticMapping { get { return ResourceManager.GetString("UnableToDoAutomaticMapping", resourceCulture); } }
         public static global::System.Drawing.Bitmap Up { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("Up", resourceCulture); } }
         public static string Value { get { return ResourceManager.GetString("Value", resourceCulture); } }
+        public static string ValueIgnored { get { return ResourceManager.GetString("ValueIgnored", resourceCulture); } }
         public static string VideoCameraAction { get { return ResourceManager.GetString("VideoCameraAction", resourceCulture); } }
+        public static global::System.Drawing.Icon View { get { return (global::System.Drawing.Icon)ResourceManager.GetObject("View", resourceCulture); } }
+        public static string ViewCurrentTabVerbDisplayName { get { return ResourceManager.GetString("ViewCurrentTabVerbDisplayName", resourceCulture); } }
+        public static string ViewVerbDisplayName { get { return ResourceManager.GetString("ViewVerbDisplayName", resourceCulture); } }
         public static string Warning { get { return ResourceManager.GetString("Warning", resourceCulture); } }
     }
 }
