@@ -36,6 +36,9 @@ namespace TorsaTro
         short SetActive();
         [DispId(10), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         short EnumObjects([In] short nFlag);
+        // The layer's name, which 071 SmartIcon reads; no DispId for it is in the files.
+        [DispId(1)]
+        string Name { [return: MarshalAs(UnmanagedType.BStr)] get; }
     }
 
     /// <summary>

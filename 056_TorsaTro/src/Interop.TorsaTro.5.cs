@@ -266,6 +266,13 @@ namespace TorsaTro {
 		[MethodImplAttribute(MethodImplOptions.InternalCall)]
 		[DispId(10)]
 		public virtual extern short EnumObjects([InAttribute] short nFlag);
+		
+		[DispId(1)]
+		public virtual extern string Name {
+			[MethodImplAttribute(MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
 	}
 	
 	[ComImportAttribute()]

@@ -48,6 +48,7 @@ namespace MapConversion
         private ToolTip _smartTooltip;
 
         private AxLEAD _axLEAD1;
+        private AxMineVia _axMineVia1;
         private MineViaObject _rasterIconObject;
 
         private MapsIconStorage _backupmapsicon;
@@ -448,6 +449,33 @@ namespace MapConversion
                 this._notificationForm.Close();
             }
         }
+        /// <summary>
+        /// Drops the icon's raster object from the vector map and, for an icon put into its
+        /// layer, makes a new raster object on that layer.
+        /// </summary>
+        private void ConvertPicBoxToRaster(bool putInLayer)
+        {
+            if (_axMineVia1 == null || _iconfilebuffer == null)
+            {
+                return;
+            }
+            if (_rasterIconObject != null)
+            {
+                _rasterIconObject.Delete();
+                _rasterIconObject = null;
+            }
+            if (!putInLayer)
+            {
+                return;
+            }
+            MineViaLayer layer = _axMineVia1.GetLayerByName(_layername);
+            if (layer != null)
+            {
+                layer.SetActive();
+            }
+            _rasterIconObject = _axMineVia1.AddNewObject(tagVectorObjectType.VECTOR_RASTER);
+        }
+
         /// <summary>
         /// Creates the tooltip control
         /// </summary>
