@@ -32,6 +32,9 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// </summary>
         [Description("Cancelled")]
         Cancelled = 3,
+        // a run that ended with only part of the objects done (068's copy, paste and export)
+        [Description("CompletedWithExceptions")]
+        CompletedWithExceptions = 4,
         // names 088's export gives them
         Undefined = Unknown,
         Failed = Aborted,

@@ -356,7 +356,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             // check if operator has more than 1 Associated Partition
             string[] typeNames = new string[] { TheDataObjectKey.ClassType.FullName };
             IDataServiceCollection partitions;
-            ObjectDefinitions.IOperator opr = ClientComponentsManager.TheCurrentOperator.DataServiceObject;
+            IOperator opr = ClientComponentsManager.TheCurrentOperator.DataServiceObject;
 
             partitions = opr.GetOperatorPartitions(@"LanneDex.CrossFire.Client.ClientComponentsFramework.NewExecutor", typeNames);
             bool enable = false;
@@ -386,7 +386,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 
             // Grab all the Partitions that this operator is permitted to select
             string[] typeNames = new string[] { TheDataObjectKey.ClassType.FullName };
-            ObjectDefinitions.IOperator opr = ClientComponentsManager.TheCurrentOperator.DataServiceObject;
+            IOperator opr = ClientComponentsManager.TheCurrentOperator.DataServiceObject;
             IDataServiceCollection partitions = opr.GetOperatorPartitions(@"LanneDex.CrossFire.Client.ClientComponentsFramework.NewExecutor", typeNames);
 
             string filterString = String.Empty;
@@ -423,7 +423,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 {
                     // A global partition is offered only if its key is compatible with this client
                     // version.
-                    if (!MultiVersionEnvironmentHelper.AreClientCompatibleObjects(new List<ObjectKey> { partition.ObjectKey }))
+                    if (!MultiVersionEnvironmentHelper.AreClientCompatibleObjects(new List<ObjectKey> { partition.ObjectKey }, false))
                         continue;
                 }
 

@@ -486,7 +486,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                         {
                             case MultiselectionProgressExecutor.CompletionStatus.StatusAborted:
                                 {
-                                    exportResult.Status = ExportResultStatus.StatusAborted;
+                                    exportResult.Status = ExportResultStatus.Aborted;
                                 }
                                 break;
 
@@ -494,7 +494,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                 {
                                     // A user cancel is recorded as completed with errors, not as
                                     // aborted.
-                                    exportResult.Status = ExportResultStatus.StatusCompletedWithErrors;
+                                    exportResult.Status = ExportResultStatus.CompletedWithExceptions;
                                 }
                                 break;
 
@@ -502,7 +502,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                 {
                                     // Complete only when every selected key was attempted, so a
                                     // partial run records completed with errors.
-                                    exportResult.Status = ((_exportCount == ClientComponent.DataObjectKeys.Count) ? ExportResultStatus.StatusCompleted : ExportResultStatus.StatusCompletedWithErrors);
+                                    exportResult.Status = ((_exportCount == ClientComponent.DataObjectKeys.Count) ? ExportResultStatus.Completed : ExportResultStatus.CompletedWithExceptions);
                                 }
                                 break;
                         }

@@ -488,13 +488,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                 {
                                     _exportError = true;
                                     // 0258473 - need to check if attempted count is equal number of copied objects
-                                    expResult.Status = _exportCount == base.ClientComponent.DataObjectKeys.Count ? ExportResultStatus.Success : ExportResultStatus.Partial;
+                                    expResult.Status = _exportCount == base.ClientComponent.DataObjectKeys.Count ? ExportResultStatus.Completed : ExportResultStatus.CompletedWithExceptions;
                                     break;
                                 }
                             case CompletionStatus.StatusCompleted:
                             default:
                                 {
-                                    expResult.Status = _exportCount == base.ClientComponent.DataObjectKeys.Count ? ExportResultStatus.Success : ExportResultStatus.Partial;
+                                    expResult.Status = _exportCount == base.ClientComponent.DataObjectKeys.Count ? ExportResultStatus.Completed : ExportResultStatus.CompletedWithExceptions;
                                     break;
                                 }
                             case CompletionStatus.StatusAborted:
@@ -506,7 +506,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                 {
                                     // Cancel is disabled on this dialog, but a cancelled run is
                                     // still recorded as Partial.
-                                    expResult.Status = ExportResultStatus.Partial; // yes, should be partial since some objects might be copied during cancel request
+                                    expResult.Status = ExportResultStatus.CompletedWithExceptions; // yes, should be partial since some objects might be copied during cancel request
                                     break;
                                 }
                         }

@@ -127,11 +127,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                     // itself when one is available.
                     if (_component.DataObjects.Count == 1)
                     {
-                        context = new SelectedObjectContext((IDataServiceObject)_component.DataObjects[0], ObjectSelectionOperation.Edit);
+                        context = new SelectedObjectContext((IDataServiceObject)_component.DataObjects[0], ObjectSelectionOperation.EditOperation);
                     }
                     else if (_component.DataObjectKeys.Count == 1)
                     {
-                        context = new SelectedObjectContext((ObjectKey)_component.DataObjectKeys[0], ObjectSelectionOperation.Edit);
+                        context = new SelectedObjectContext((ObjectKey)_component.DataObjectKeys[0], ObjectSelectionOperation.EditOperation);
                     }
                 }
 
@@ -139,7 +139,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 // marked to ignore object selection.
                 if (context != null && !RouterUtilities.IsServerConnected(context.OwnerApplicationServer.ApplicationServerUri))
                 {
-                    context = new SelectedObjectContext(context, ObjectSelectionOperation.IgnoreObjectSelection);
+                    context = new SelectedObjectContext(context, ObjectSelectionOperation.EditOfflineOperation);
                 }
 
                 // Falls back to a copy of the active context when nothing single was selected, so

@@ -149,7 +149,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             expression.AppendCriteria(cri, false);
             // Columns are reselected on every call because the descriptor may be the cached one
             // from the previous object.
-            descriptor.SelectColumns(ChildCollectionAccess.Both, Export.ColumnFilter);
+            descriptor.SelectColumns(ChildCollectionAccess.Exportable | ChildCollectionAccess.Importable, Export.ColumnFilter);
             DataSource dataSource = _fetcherService.FetchData(descriptor, _exporter.ExporterCulture, expression, DataFetchingOptions.RawData | DataFetchingOptions.SkipObjectConstruction);
 
             // Set per object, so the same export can record some keys and not others.

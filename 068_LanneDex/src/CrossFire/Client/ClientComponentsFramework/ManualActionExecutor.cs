@@ -17,6 +17,7 @@ using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using OF = LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
+using static LanneDex.CrossFire.Common.Objects.RouterUtilities;
 using LanneDex.CrossFire.Common.Shared;
 using TORLEVO.Enterprise.Common.Services;
 using CMN = LanneDex.CrossFire.Common.ObjectDefinitions;
@@ -431,7 +432,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                     newManualAction.OperatorType = theCurrentOperator.ObjectKey.ClassType;
                                     newManualAction.OperatorName = theCurrentOperator.Name;
                                     newManualAction.TimeZoneID = currentManualAction.TimeZoneID;
-                                    newManualAction.Status = OF.ManualActionStatus.Pending;
+                                    newManualAction.Status = OF.ManualActionStatus.Initial;
 
                                     // A partition ID of 0 means none was found on the key, so the
                                     // new record keeps its own default partition.
@@ -442,11 +443,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 
                                     IActionItem actionItem = ClientServerConnection.Instance.CreateObject(typeof(ActionItem)) as IActionItem;
                                     actionItem.PropertyName = "Status";
-                                    // The Approved enum value is round-tripped through its name
+                                    // The Active (approved) enum value is round-tripped through its name
                                     // and converted with the invariant culture so the stored
                                     // PropertyValue is its plain integer text, independent of the
                                     // operator's locale.
-                                    int statusval = System.Convert.ToInt32(Enum.Parse(typeof(OF.ManualActionStatus), OF.ManualActionStatus.Approved.ToString()), System.Globalization.CultureInfo.InvariantCulture);
+                                    int statusval = System.Convert.ToInt32(Enum.Parse(typeof(OF.ManualActionStatus), OF.ManualActionStatus.Active.ToString()), System.Globalization.CultureInfo.InvariantCulture);
                                     actionItem.PropertyValue = statusval.ToString(System.Globalization.CultureInfo.InvariantCulture);//"2";
 
                                     //The cause list action should not be persisted since it will disappear as soon

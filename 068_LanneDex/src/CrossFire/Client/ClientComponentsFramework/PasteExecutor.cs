@@ -397,13 +397,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                             default:
                                 // With _exportCount at 0 this is Partial unless the selection
                                 // count is also 0.
-                                expResult.Status = _exportCount == base.ClientComponent.DataObjectKeys.Count ? ExportResultStatus.Success : ExportResultStatus.Partial;
+                                expResult.Status = _exportCount == base.ClientComponent.DataObjectKeys.Count ? ExportResultStatus.Completed : ExportResultStatus.CompletedWithExceptions;
                                 break;
                             case CompletionStatus.StatusAborted:
                                 expResult.Status = ExportResultStatus.Aborted;
                                 break;
                             case CompletionStatus.StatusCanceled:
-                                expResult.Status = ExportResultStatus.Partial; // yes, should be partial since some objects might be copied during cancel request
+                                expResult.Status = ExportResultStatus.CompletedWithExceptions; // yes, should be partial since some objects might be copied during cancel request
                                 break;
                         }
 

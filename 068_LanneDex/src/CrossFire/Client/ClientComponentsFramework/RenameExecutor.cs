@@ -77,7 +77,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                     {
                         // A newly inserted object skips the operator permission check, because it
                         // has no stored record to guard yet.
-                        rightContextOfActiveDSO = dsoResource.State == ObjectState.Inserted;
+                        rightContextOfActiveDSO = dsoResource.State == ObjectState.New;
                     }
                 }
 
@@ -150,18 +150,18 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                     // present. If DataObjectKeys is null, that second check throws.
                     if (_component.DataObjects.Count == 1)
                     {
-                        customContext = new SelectedObjectContext(_component.DataObjects[0] as IDataServiceObject, ObjectSelectionOperation.Edit);
+                        customContext = new SelectedObjectContext(_component.DataObjects[0] as IDataServiceObject, ObjectSelectionOperation.EditOperation);
                     }
                     else if (_component.DataObjectKeys.Count == 1)
                     {
-                        customContext = new SelectedObjectContext(_component.DataObjectKeys[0] as LanneDex.CrossFire.Common.Core.ObjectKey, ObjectSelectionOperation.Edit);
+                        customContext = new SelectedObjectContext(_component.DataObjectKeys[0] as LanneDex.CrossFire.Common.Core.ObjectKey, ObjectSelectionOperation.EditOperation);
                     }
                 }
 
                 // if the object's server is disconnected, then make it a disconnected selection
                 if (customContext != null && !RouterUtilities.IsServerConnected(customContext.OwnerApplicationServer.ApplicationServerUri))
                 {
-                    customContext = new SelectedObjectContext(customContext, ObjectSelectionOperation.ServerDisconnected);
+                    customContext = new SelectedObjectContext(customContext, ObjectSelectionOperation.EditOfflineOperation);
                 }
 
                 // Falls back to a copy of the active context when there is no component or no

@@ -223,7 +223,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             }
 
             // The event is the selected object while the actions are dispatched.
-            using (new ContextActivator<ISelectedObjectContext>( new SelectedObjectContext(xfEvent, ObjectSelectionOperation.ObjectViewAction )))
+            using (new ContextActivator<ISelectedObjectContext>( new SelectedObjectContext(xfEvent, ObjectSelectionOperation.ViewOperation )))
             {
                 ExecuteClientActions(xfEvent, statusChangedArgs);
             }

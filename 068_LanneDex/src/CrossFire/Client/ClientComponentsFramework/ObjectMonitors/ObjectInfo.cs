@@ -249,7 +249,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
       // kept as it is.
       if (!Enabled.Value && monitorStatePropertyValue >= 0)
       {
-        ObjectState.Value = (int)CommonImageState.DisabledObject; // -2
+        ObjectState.Value = (int)CommonImageState.Disabled; // -2
       }
       else
       {
@@ -344,8 +344,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
     internal void SetOffline()
     {
       this.StateCode.Value = "";
-      this.SetMonitorState(CommonImageState.ClientOffline);
-      this.ObjectState.Value = (int)CommonImageState.ClientOffline;
+      this.SetMonitorState(CommonImageState.Offline);
+      this.ObjectState.Value = (int)CommonImageState.Offline;
     }
     // Private Methods (3) 
 
