@@ -16,6 +16,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         UnhealthyDisk,
         [EnumMember]
-        DiskTemperature
+        DiskTemperature,
+        // the storage states the Intellex video server reports (113)
+        [EnumMember]
+        ArchivingDiskFull,
+        [EnumMember]
+        RecordingDiskFull,
+        [EnumMember]
+        RecordingOff
     }
 }

@@ -26,7 +26,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	/// Access Request Site based access control scheme.  Task: 5937  
 	/// </summary>
 	[Guid("8FA2F311-2F37-4572-9753-BCD05A894171"), 
-	PersistentClass("AccessRequestSitePersonnelPair", UsesGuidKey=false),
+	PersistentClass("AccessRequestSitePersonnelPair"),
 	ConfigurableClass(ExistOnMAS = false, IsGroupable = false, LocalityType = ConfigurableClassLocalityType.Local),
 	LookUpID("ItemKey", "ItemID", "ItemTypeName", "ObjectID", "Name", false, new string[] { "LanneDex.NextGen.Common.SecurityObjects.Personnel", "LanneDex.CrossFire.Common.Objects.Partition", "LanneDex.CrossFire.Common.Objects.Group" }), LookUpID("ItemType", "ItemTypeName", false),
 	ClassDescription(typeof(AccessRequestSitePersonnelPair), "AccessRequestSitePersonnelPairDescription"),

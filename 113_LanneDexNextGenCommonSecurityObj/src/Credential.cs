@@ -54,7 +54,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [DefaultSelectionColumns("Name, CardNumber, DisplayableCHUID, Temporary, Status, IssueDate")]
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
     [ForceDirtyOnAggregate]
-    [CacheExempt(MultiServerOptions = CacheExempt.EnterpriseFlags.EnterpriseOnly)]
+    [CacheExempt(MultiServerOptions = CacheExempt.EnterpriseFlags.ExemptOnMAS | CacheExempt.EnterpriseFlags.ExemptOnSAS)]
     [ServiceRequestEnabled(AuthorizedCallers=CallerTypes.Client)]
     [LookUpID(typeof(BadgeLayout), "BadgeLayoutKey", "BadgeLayoutId", "ObjectID", "Name")]
     [LookUpID(typeof(CHUIDFormat), "CHUIDFormatKey", "CHUIDFormatID", "ObjectID", "Name")]

@@ -9,6 +9,7 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.VideoObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.CrossFire.Common.Core;
+using VideoServerMonitorState = LanneDex.NextGen.Common.SecurityObjectDefinitions.VideoServerMonitorState;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {

@@ -499,7 +499,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             Nullable = true, Size = 500, IsIndex = false)]
         [ConfigurableAttribute(ConfigurableParams.SelectAll)]
         [ToolTipText(typeof(CHUIDFormat),"CHUIDFormatDescriptionToolTipText")]
-        [UserInterfaceProperty("LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox",false)]
+        [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         [UserSelectable(UserSelectableParams.None)]
         public virtual string Description
         {
@@ -678,7 +678,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ToolTipText(typeof(CHUIDFormat),"CHUIDFormatCHUIDLengthToolTipText")]
         [UserSelectable(UserSelectableParams.SelectAll)]
         [ControlIntegerRangeValidation(0, 80)]
-        [UserInterfaceProperty("LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox",false)]
+        [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         public virtual int CHUIDLength
         {
             get
@@ -756,7 +756,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ConfigurableAttribute(ConfigurableParams.SelectAll)]
         [ToolTipText(typeof(CHUIDFormat),"CHUIDFormatFormatSpecifierToolTipText")]
         [UserSelectable(UserSelectableParams.SelectAll)]
-        [UserInterfaceProperty("LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox",false)]
+        [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         public virtual string FormatSpecifier
         {
             get
