@@ -768,7 +768,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                         return false;
                     }
                     //Check the permissions
-                    var context = new SelectedObjectContext( key, ObjectSelectionOperation.EditOperation );
+                    ISelectedObjectContext context = new SelectedObjectContext( key, ObjectSelectionOperation.EditOperation );
                     if ( !context.IsObjectGlobal )
                     {
                         // The first non-global object's context is kept in _sasContext and later

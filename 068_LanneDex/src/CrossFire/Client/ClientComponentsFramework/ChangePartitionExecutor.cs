@@ -123,7 +123,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 // The lookup runs inside a selection context for this key, so the server resolves
                 // it against the server that owns the object.
                 using (new ContextActivator<ISelectedObjectContext>(
-                    new SelectedObjectContext(this.TheDataObjectKey, ObjectSelectionOperation.SelectObject)))
+                    new SelectedObjectContext(this.TheDataObjectKey, ObjectSelectionOperation.ViewOperation)))
                 {
                     return ClientServerConnection.Instance.FindObject(this.TheDataObjectKey) as IDataServiceObject;
                 }
@@ -206,7 +206,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                     // and create a new appropriate context
                     foreach (ObjectKey ok in this.ClientComponent.DataObjectKeys)
                     {
-                        ISelectedObjectContext newSelectedObjectContext = new SelectedObjectContext(ok, ObjectSelectionOperation.SelectObject);
+                        ISelectedObjectContext newSelectedObjectContext = new SelectedObjectContext(ok, ObjectSelectionOperation.EditOperation);
                         // If there is no multi-appserver environment just return the first contex
                         if (!ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
                         {
@@ -235,7 +235,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                 // the form context becomes a partition selection on the first
                                 // global partition. MultiAppServersSelected then makes
                                 // CheckPartitionAccess skip every local partition.
-                                _formContext = new SelectedObjectContext(GlobalPartitionId, ObjectSelectionOperation.SelectPartition);
+                                _formContext = new SelectedObjectContext(GlobalPartitionId, ObjectSelectionOperation.EditOperation);
                                 MultiAppServersSelected = true;
                                 if (_trace.TraceVerbose)
                                     Trace.WriteLine(@"Partitions should be Global Only");

@@ -137,7 +137,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 
                 // When the owning application server is not connected, the context is kept but
                 // marked to ignore object selection.
-                if (context != null && !RouterUtilities.IsServerConnected(context.OwnerApplicationServer.ApplicationServerUri))
+                if (context != null && !RouterUtilities.IsServerConnected(((ISelectedObjectContext)context).OwnerApplicationServer.ApplicationServerUri))
                 {
                     context = new SelectedObjectContext(context, ObjectSelectionOperation.EditOfflineOperation);
                 }

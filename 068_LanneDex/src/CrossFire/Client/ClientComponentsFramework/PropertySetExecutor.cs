@@ -306,11 +306,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 {
                     if (this._component.DataObjects != null && this._component.DataObjects.Count == 1)
                     {
-                        context = new SelectedObjectContext((IDataServiceObject)this._component.DataObjects[0], ObjectSelectionOperation.Select);
+                        context = new SelectedObjectContext((IDataServiceObject)this._component.DataObjects[0], ObjectSelectionOperation.EditOperation);
                     }
                     else if (this._component.DataObjectKeys != null && this._component.DataObjectKeys.Count == 1)
                     {
-                        context = new SelectedObjectContext((ObjectKey)this._component.DataObjectKeys[0], ObjectSelectionOperation.Select);
+                        context = new SelectedObjectContext((ObjectKey)this._component.DataObjectKeys[0], ObjectSelectionOperation.EditOperation);
                     }
                 }
 

@@ -159,7 +159,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 }
 
                 // if the object's server is disconnected, then make it a disconnected selection
-                if (customContext != null && !RouterUtilities.IsServerConnected(customContext.OwnerApplicationServer.ApplicationServerUri))
+                if (customContext != null && !RouterUtilities.IsServerConnected(((ISelectedObjectContext)customContext).OwnerApplicationServer.ApplicationServerUri))
                 {
                     customContext = new SelectedObjectContext(customContext, ObjectSelectionOperation.EditOfflineOperation);
                 }

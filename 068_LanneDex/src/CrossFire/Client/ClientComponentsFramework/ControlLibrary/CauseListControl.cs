@@ -440,7 +440,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         {
             for (int i = 0; i < e.ChangedProperties.Length; i++)
             {
-                    PropertyChangedEventArgs pcea = e.ChangedProperties.GetValue(i) as PropertyChangedEventArgs;
+                    LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs pcea = e.ChangedProperties.GetValue(i) as LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs;
                     // This throws if StatePropertyNames was never set, and pcea is null if an
                     // entry is not a PropertyChangedEventArgs.
                     foreach(string change in _statePropertyNames)

@@ -19,7 +19,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         public void AssignToControl(System.Windows.Forms.ComboBox comboBox)
         {
             comboBox.DataSource = null;
-            comboBox.DisplayMember = "Label";
+            comboBox.DisplayMember = "ItemLabel";
             comboBox.ValueMember = "ItemData";
             comboBox.DataSource = new List<LabeledItem>(this);
         }
@@ -30,7 +30,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         public void AssignToColumn(DataGridViewComboBoxColumn column)
         {
             column.DataSource = null;
-            column.DisplayMember = "Label";
+            column.DisplayMember = "ItemLabel";
             column.ValueMember = "ItemData";
             column.DataSource = new List<LabeledItem>(this);
         }

@@ -15,18 +15,18 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         private string _objectName;
         private string _searchFor;
         private string _replaceWith;
-        private Button OK;
-        private Button Cancel;
+        private System.Windows.Forms.Button OK;
+        private System.Windows.Forms.Button Cancel;
         private ErrorProvider errorProviderPropertyValueSelector;
         private ToolTip toolTipPropertyValueSelector;
         private HelpProvider helpProviderPropertyValueSelector;
         private BindingSource bindingSourcePropertyValueSelector;
         private Label lblObjectName;
         private Label lblObjBeingCopied;
-        private TextBox txtReplaceWith;
+        private System.Windows.Forms.TextBox txtReplaceWith;
         private Label lblReplaceWith;
         private Label lblSearchFor;
-        private TextBox txtSearchFor;
+        private System.Windows.Forms.TextBox txtSearchFor;
         private IContainer components;
 
         /// <summary>

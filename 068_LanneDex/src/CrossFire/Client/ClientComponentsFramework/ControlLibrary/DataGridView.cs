@@ -268,7 +268,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                                 dso.Property["Name"]);
 
                             // Show warning message box
-                            DialogResult yesOrNo = MessageBox.Show(message, Properties.Resources.Warning, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+                            DialogResult yesOrNo = System.Windows.Forms.MessageBox.Show(message, Properties.Resources.Warning, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
 
                             if (yesOrNo == DialogResult.No)
                             {

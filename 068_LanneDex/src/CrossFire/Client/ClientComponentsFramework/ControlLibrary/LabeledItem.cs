@@ -12,11 +12,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
     {
         public LabeledItem(string label, object itemData)
         {
-            this.Label = label;
+            this.ItemLabel = label;
             this.ItemData = itemData;
         }
 
-        public string Label { get; private set; }
+        public string ItemLabel { get; private set; }
 
         public object ItemData { get; private set; }
 
@@ -35,7 +35,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 
         public override string ToString()
         {
-            return this.Label ?? (this.ItemData == null ? string.Empty : this.ItemData.ToString());
+            return this.ItemLabel ?? (this.ItemData == null ? string.Empty : this.ItemData.ToString());
         }
 
         public override bool Equals(object obj)

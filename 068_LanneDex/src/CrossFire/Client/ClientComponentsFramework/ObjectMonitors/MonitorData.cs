@@ -551,7 +551,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
 				{
 					// A deletion is recorded as a notification that Enabled changed from true to
 					// false.
-					ObjectChangedEventArgs args = new ObjectChangedEventArgs(objectInfo.ObjectKey.Value.ClassType, Guid.Empty, "", new PropertyChangedEventArgs("Enabled", true, false));
+					ObjectChangedEventArgs args = new ObjectChangedEventArgs(objectInfo.ObjectKey.Value.ClassType, Guid.Empty, "", new PropertyChangedEventArgs[] { new PropertyChangedEventArgs("Enabled", true, false) });
 					objectInfo.IsDeleted.Value = true;
 					objectInfo.CopyFromNotification(args);
 					CheckObjectState(objectInfo, true);

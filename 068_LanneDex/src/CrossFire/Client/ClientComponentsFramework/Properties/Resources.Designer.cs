@@ -42,7 +42,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.Properties
         public static string ActionControlMissingValue { get { return ResourceManager.GetString("ActionControlMissingValue", resourceCulture); } }
         public static string ActionControlOwnerChanging { get { return ResourceManager.GetString("ActionControlOwnerChanging", resourceCulture); } }
         public static string ActionControlScheduleRequired { get { return ResourceManager.GetString("ActionControlScheduleRequired", resourceCulture); } }
-        public static string Add { get { return ResourceManager.GetString("Add", resourceCulture); } }
+        public static global::System.Drawing.Bitmap Add { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("Add", resourceCulture); } }
         public static global::System.Drawing.Icon AddToGroupIcon { get { return (global::System.Drawing.Icon)ResourceManager.GetObject("AddToGroupIcon", resourceCulture); } }
         public static string AddToGroupTitle { get { return ResourceManager.GetString("AddToGroupTitle", resourceCulture); } }
         public static string AddToGroupVerbDisplayName { get { return ResourceManager.GetString("AddToGroupVerbDisplayName", resourceCulture); } }
@@ -56,12 +56,12 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.Properties
         public static string ChangePartitionFromLocalToGlobalWarning { get { return ResourceManager.GetString("ChangePartitionFromLocalToGlobalWarning", resourceCulture); } }
         public static string ChangePartitionFromLocalToGlobalWarningTitle { get { return ResourceManager.GetString("ChangePartitionFromLocalToGlobalWarningTitle", resourceCulture); } }
         public static string ChangePartitionVerb { get { return ResourceManager.GetString("ChangePartitionVerb", resourceCulture); } }
-        public static string CmdAlignBottom { get { return ResourceManager.GetString("CmdAlignBottom", resourceCulture); } }
-        public static string CmdAlignLeft { get { return ResourceManager.GetString("CmdAlignLeft", resourceCulture); } }
-        public static string CmdAlignRight { get { return ResourceManager.GetString("CmdAlignRight", resourceCulture); } }
-        public static string CmdAlignTop { get { return ResourceManager.GetString("CmdAlignTop", resourceCulture); } }
-        public static string CmdBringToFront { get { return ResourceManager.GetString("CmdBringToFront", resourceCulture); } }
-        public static string CmdDelete { get { return ResourceManager.GetString("CmdDelete", resourceCulture); } }
+        public static global::System.Drawing.Bitmap CmdAlignBottom { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("CmdAlignBottom", resourceCulture); } }
+        public static global::System.Drawing.Bitmap CmdAlignLeft { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("CmdAlignLeft", resourceCulture); } }
+        public static global::System.Drawing.Bitmap CmdAlignRight { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("CmdAlignRight", resourceCulture); } }
+        public static global::System.Drawing.Bitmap CmdAlignTop { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("CmdAlignTop", resourceCulture); } }
+        public static global::System.Drawing.Bitmap CmdBringToFront { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("CmdBringToFront", resourceCulture); } }
+        public static global::System.Drawing.Bitmap CmdDelete { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("CmdDelete", resourceCulture); } }
         public static string CmdNameAlignBottom { get { return ResourceManager.GetString("CmdNameAlignBottom", resourceCulture); } }
         public static string CmdNameAlignLeft { get { return ResourceManager.GetString("CmdNameAlignLeft", resourceCulture); } }
         public static string CmdNameAlignRight { get { return ResourceManager.GetString("CmdNameAlignRight", resourceCulture); } }
@@ -71,8 +71,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.Properties
         public static string CmdNameProperties { get { return ResourceManager.GetString("CmdNameProperties", resourceCulture); } }
         public static string CmdNameSelect { get { return ResourceManager.GetString("CmdNameSelect", resourceCulture); } }
         public static string CmdNameSendToBack { get { return ResourceManager.GetString("CmdNameSendToBack", resourceCulture); } }
-        public static string CmdProperties { get { return ResourceManager.GetString("CmdProperties", resourceCulture); } }
-        public static string CmdSendToBack { get { return ResourceManager.GetString("CmdSendToBack", resourceCulture); } }
+        public static global::System.Drawing.Bitmap CmdProperties { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("CmdProperties", resourceCulture); } }
+        public static global::System.Drawing.Bitmap CmdSendToBack { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("CmdSendToBack", resourceCulture); } }
         public static string ConfirmAutoCloseCaption { get { return ResourceManager.GetString("ConfirmAutoCloseCaption", resourceCulture); } }
         public static string ConfirmOnAutoCloseNow { get { return ResourceManager.GetString("ConfirmOnAutoCloseNow", resourceCulture); } }
         public static string ControlInvalidRange { get { return ResourceManager.GetString("ControlInvalidRange", resourceCulture); } }
@@ -232,7 +232,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.Properties
         public static string RC_PasteFrom_HardwareFolderMsg { get { return ResourceManager.GetString("RC_PasteFrom_HardwareFolderMsg", resourceCulture); } }
         public static global::System.Drawing.Bitmap refresh16 { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("refresh16", resourceCulture); } }
         public static string RemotingError { get { return ResourceManager.GetString("RemotingError", resourceCulture); } }
-        public static string Remove { get { return ResourceManager.GetString("Remove", resourceCulture); } }
+        public static global::System.Drawing.Bitmap Remove { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("Remove", resourceCulture); } }
         public static string RenameDisplayName { get { return ResourceManager.GetString("RenameDisplayName", resourceCulture); } }
         public static string Resettable { get { return ResourceManager.GetString("Resettable", resourceCulture); } }
         public static string RestoreLabelsWarning { get { return ResourceManager.GetString("RestoreLabelsWarning", resourceCulture); } }

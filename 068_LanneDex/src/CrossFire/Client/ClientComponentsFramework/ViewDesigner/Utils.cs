@@ -263,13 +263,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
             {
                 info = new LabeledControlInfo(control);
             }
-            else if (isUserDefined && control is Button)
+            else if (isUserDefined && control is System.Windows.Forms.Button)
             {
-                info = new ButtonControlInfo(control as Button);
+                info = new ButtonControlInfo(control as System.Windows.Forms.Button);
             }
-            else if (control is TextBox)
+            else if (control is System.Windows.Forms.TextBox)
             {
-                info = new TextBoxControlInfo(control as TextBox);
+                info = new TextBoxControlInfo(control as System.Windows.Forms.TextBox);
             }
             else if (isUserDefined && control is CheckBox)
             {
