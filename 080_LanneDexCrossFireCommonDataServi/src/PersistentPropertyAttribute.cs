@@ -61,6 +61,12 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
       set { _dateTimeKind = value; }
     }
 
+    /// <summary>Whether the column holds its date and time in UTC.</summary>
+    public bool IsUTC { get; set; }
+
+    /// <summary>How much of a date and time value the column keeps.</summary>
+    public DateTimePrecisionKind DateTimePrecisionKind { get; set; }
+
     [DataMember]
     private string _sourceColumn;
     /// <summary>Property to set or retrieve column name of the type property in its data table.</summary>
