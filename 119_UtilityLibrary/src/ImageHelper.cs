@@ -464,8 +464,8 @@ namespace UtilityLibrary
         }
 
         /// <summary>
-        /// Metafile.Save with no encoder writes whatever format GDI+ picks by default. This method
-        /// returns false on every path, success included.
+        /// Metafile.Save with no encoder writes whatever format GDI+ picks by default. Returns true
+        /// once the file is saved, false when it could not be (ErrorMessage says why).
         /// </summary>
         public static bool SaveEMFImageAsPNG(string srcFileName, string dstFileName)
         {
@@ -481,6 +481,7 @@ namespace UtilityLibrary
                 {
                     mf.Save(dstFileName);
                 }
+                return true;
             }
             catch (OutOfMemoryException ee)
             {
