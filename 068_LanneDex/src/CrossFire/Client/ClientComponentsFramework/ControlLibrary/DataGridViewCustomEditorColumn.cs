@@ -169,9 +169,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 				DataGridView.RowsRemoved -= new DataGridViewRowsRemovedEventHandler(DataGridView_RowsRemoved);
 				DataGridView.RowStateChanged -= new DataGridViewRowStateChangedEventHandler(DataGridView_RowStateChanged);
 				DataGridView.ColumnStateChanged -= new DataGridViewColumnStateChangedEventHandler(DataGridView_ColumnStateChanged);
-				if (DataGridView is LanneDex.CrossFire.Client.ClientComponentsFramework.DataGridView)
+				if (DataGridView is LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView)
 				{
-					((LanneDex.CrossFire.Client.ClientComponentsFramework.DataGridView)DataGridView).OnProcessDataGridViewKey -= new LanneDex.CrossFire.Client.ClientComponentsFramework.DataGridView.OnProcessDataGridViewKeyHandler(DataGridViewCustomEditorColumn_OnProcessDataGridViewKey);
+					((LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView)DataGridView).OnProcessDataGridViewKey -= new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView.OnProcessDataGridViewKeyHandler(DataGridViewCustomEditorColumn_OnProcessDataGridViewKey);
 				}
 			}
 			if (_editControl != null)
@@ -497,9 +497,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 				DataGridView.RowsRemoved += new DataGridViewRowsRemovedEventHandler(DataGridView_RowsRemoved);
 				DataGridView.RowStateChanged += new DataGridViewRowStateChangedEventHandler(DataGridView_RowStateChanged);
 				DataGridView.ColumnStateChanged += new DataGridViewColumnStateChangedEventHandler(DataGridView_ColumnStateChanged);
-				if (DataGridView is LanneDex.CrossFire.Client.ClientComponentsFramework.DataGridView)
+				if (DataGridView is LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView)
 				{
-					((LanneDex.CrossFire.Client.ClientComponentsFramework.DataGridView)DataGridView).OnProcessDataGridViewKey += new LanneDex.CrossFire.Client.ClientComponentsFramework.DataGridView.OnProcessDataGridViewKeyHandler(DataGridViewCustomEditorColumn_OnProcessDataGridViewKey);
+					((LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView)DataGridView).OnProcessDataGridViewKey += new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView.OnProcessDataGridViewKeyHandler(DataGridViewCustomEditorColumn_OnProcessDataGridViewKey);
 				}
 				if (_editControl != null)
 				{
