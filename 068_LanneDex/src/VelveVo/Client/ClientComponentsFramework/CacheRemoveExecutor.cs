@@ -115,7 +115,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 ObjectRemoveCacheEventArgs cacheArgs = new ObjectRemoveCacheEventArgs(client, ClientComponentsManager.TheCurrentOperator.DataServiceObject.ObjectID);
 
                 // dispatch removal notification to object cache
-                ClientServerConnection.Instance.Notify(client, cacheArgs, true, NotificationType.ExecutionActionType);
+                ClientServerConnection.Instance.Notify(client, cacheArgs, true, NotificationType.BroadcastAll);
             }
         }
 

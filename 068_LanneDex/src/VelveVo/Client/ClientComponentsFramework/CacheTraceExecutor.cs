@@ -115,7 +115,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 ObjectTraceCacheEventArgs cacheArgs = new ObjectTraceCacheEventArgs(client, ClientComponentsManager.TheCurrentOperator.DataServiceObject.ObjectID);
 
                 // dispatch tracing notification to object cache
-                ClientServerConnection.Instance.Notify(client, cacheArgs, true, NotificationType.ExecutionActionType);
+                ClientServerConnection.Instance.Notify(client, cacheArgs, true, NotificationType.BroadcastAll);
             }
         }
 

@@ -339,7 +339,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 journal.SecondaryObjectName = currentOperator.Name;
 
                 journal.AddMessageItem("AssessTime", assessTime);
-                journal.SetMessageCode("InfoCode", EventAssessFormat.JournalLogEventAssessInfoCode.Success.ToString(), 1);
+                journal.SetMessageCode("InfoCode", EventAssessFormat.JournalLogEventAssessInfoCode.EventAssessDone.ToString(), 1);
 
                 ServerResult journalResult = journal.Send();
                 // A server-side exception only produces a debug line; the result is otherwise

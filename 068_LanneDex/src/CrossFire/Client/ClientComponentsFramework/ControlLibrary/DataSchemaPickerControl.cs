@@ -807,8 +807,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // A table with NotSet access is always shown. Otherwise its access flags must share at
             // least one flag with AccessLevel. A table that fails is skipped together with all its
             // child tables.
-            if (childAccess != ChildCollectionAccess.NotSet &&
-                (childAccess & _access) == ChildCollectionAccess.NotSet)
+            if (childAccess != ChildCollectionAccess.Unknown &&
+                (childAccess & _access) == ChildCollectionAccess.Unknown)
             {
                 // No access to child table
                 return;

@@ -91,7 +91,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             Operator op = (Operator)ClientComponentsManager.TheCurrentOperator.DataServiceObject;
             // A null result leaves operatorPartitions null, which the loop below treats as "all
             // partitions allowed".
-            IDataServiceCollection executorObject = op.GetOperatorPartitions("LanneDex.CrossFire.Client.ClientComponentsFramework.NewExecutor");
+            IDataServiceCollection executorObject = op.GetOperatorPartitions("LanneDex.CrossFire.Client.ClientComponentsFramework.NewExecutor", null);
 
             IEnumerable<int> operatorPartitions = null;
             if (executorObject != null)

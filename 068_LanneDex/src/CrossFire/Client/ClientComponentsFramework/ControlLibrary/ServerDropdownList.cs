@@ -23,7 +23,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             {
                 // Lookups run with the server router switched off for the duration of the block,
                 // so the query is not rerouted to another server.
-                using (new ContextActivator<IRouterSwitchContext>(new UnconditionalRouterSwitchContext(ApplyServerRouter: false)))
+                using (new ContextActivator<IRouterSwitchContext>(new UnconditionalRouterSwitchContext(doRedirection: false)))
                 {
                     if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized && ApplicationServerClient.Instance.ApplicationServer.IsMasterApplicationServer)
                     {
@@ -63,7 +63,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // caller asks for the default selection to be reset.
             object previousSelectedItem = resetDefaultSelection ? null : SelectedItem;
             Items.Clear();
-            Control control = ComboBox ?? Parent;
+            Control control = (Control)ComboBox ?? Parent;
             if (control != null)
             {
                 using (Graphics graphics = control.CreateGraphics())

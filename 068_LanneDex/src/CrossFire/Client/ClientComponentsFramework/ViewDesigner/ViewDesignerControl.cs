@@ -724,7 +724,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
             toolWindowGradient.InactiveTabGradient = toolWindowInactiveTabGradient;
             dockPaneStripSkin.ToolWindowGradient = toolWindowGradient;
             dockPanelSkin.DockPaneStripSkin = dockPaneStripSkin;
-            this.dockPanel.Skin = dockPanelSkin;
+            this.dockPanel.Theme = new DesignerDockTheme(dockPanelSkin);
             // 
             // ViewDesignerControl
             // 
