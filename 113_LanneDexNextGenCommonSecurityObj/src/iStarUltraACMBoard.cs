@@ -37,6 +37,17 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
     public class iStarUltraACMBoard : iStarBoard, IiStarUltraACMBoard
     {
+        /// <summary>The board's child collections, in the order its ChildCollection attributes give them.</summary>
+        public enum Children
+        {
+            iStarComBoards = 1,
+            iStarInputBoards = 2,
+            iStarOutputBoards = 3,
+            Inputs = 4,
+            Outputs = 5,
+            Readers = 6,
+        }
+
         #region Construction
         /// <summary>
         /// Constructor
