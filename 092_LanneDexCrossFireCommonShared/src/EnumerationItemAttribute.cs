@@ -17,6 +17,15 @@ namespace LanneDex.CrossFire.Common.Shared
             _enumValue = enumValue;
         }
 
+        /// <summary>
+        /// A value whose name is the translation of resourceId in the resources of type's part (068's list
+        /// controls name each member of an enum property "EnumType_Member").
+        /// </summary>
+        public EnumerationItemAttribute(Type type, string resourceId, object enumValue)
+            : this(LanneDex.CrossFire.Common.Core.CoreUtilities.GetTranslatedStringFromResourceId(type, resourceId), enumValue)
+        {
+        }
+
         public string Name
         {
             get { return _name; }

@@ -129,7 +129,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
         {
             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(component);
             // WebBrowser is excluded from Enabled changes; setter exceptions are swallowed.
-            if (properties["Enabled"] != null && !(component is WebBrowser))
+            if (properties["Enabled"] != null && !(component is System.Windows.Forms.WebBrowser))
             {
                  try
                 {
