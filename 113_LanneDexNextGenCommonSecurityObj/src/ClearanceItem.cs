@@ -1161,7 +1161,7 @@ public override bool DeleteHandlesContainer
                 string compoundName = string.Empty;
                 if (this.DoorID > 0)
                 {
-                    LanneDex.CrossFire.Common.Objects.Door door = ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Door), this.DoorID), false) as LanneDex.CrossFire.Common.Objects.Door;
+                    LanneDex.NextGen.Common.SecurityObjects.Door door = ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(LanneDex.NextGen.Common.SecurityObjects.Door), this.DoorID), false) as LanneDex.NextGen.Common.SecurityObjects.Door;
                     if (door != null)
                     {
                         compoundName = door.Name;
@@ -1183,7 +1183,7 @@ public override bool DeleteHandlesContainer
                     {
                         if (this.FloorID > 0)
                         {
-                            LanneDex.CrossFire.Common.Objects.Floor floor = ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Floor), this.FloorID), false) as LanneDex.CrossFire.Common.Objects.Floor;
+                            LanneDex.NextGen.Common.SecurityObjects.Floor floor = ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(LanneDex.NextGen.Common.SecurityObjects.Floor), this.FloorID), false) as LanneDex.NextGen.Common.SecurityObjects.Floor;
                             if (floor != null)
                             {
                                 compoundName += floor.Name + " ";
@@ -1201,14 +1201,14 @@ public override bool DeleteHandlesContainer
                 }
                 else if (this.ElevatorID > 0)
                 {
-                    LanneDex.CrossFire.Common.Objects.Elevator elevator = ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Elevator), this.ElevatorID), false) as LanneDex.CrossFire.Common.Objects.Elevator;
+                    LanneDex.NextGen.Common.SecurityObjects.Elevator elevator = ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(LanneDex.NextGen.Common.SecurityObjects.Elevator), this.ElevatorID), false) as LanneDex.NextGen.Common.SecurityObjects.Elevator;
                     if (elevator != null)
                     {
                         compoundName = elevator.Name;
                         compoundName += " - ";
                         if (this.FloorID > 0)
                         {
-                            LanneDex.CrossFire.Common.Objects.Floor floor = ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Floor), this.FloorID), false) as LanneDex.CrossFire.Common.Objects.Floor;
+                            LanneDex.NextGen.Common.SecurityObjects.Floor floor = ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(LanneDex.NextGen.Common.SecurityObjects.Floor), this.FloorID), false) as LanneDex.NextGen.Common.SecurityObjects.Floor;
                             if (floor != null)
                             {
                                 compoundName += floor.Name + " ";
@@ -1262,7 +1262,7 @@ public override bool DeleteHandlesContainer
                     // the audit won't construct correctly.  Yes, it sucks a lot.
 
                     // update "Personnel" info
-                    audit[11] = typeof(LanneDex.CrossFire.Common.Objects.Personnel).FullName;
+                    audit[11] = typeof(LanneDex.NextGen.Common.SecurityObjects.Personnel).FullName;
 
                     // Calculating the personnels name is an expensive operation so do it once.
                     Personnel personnel = ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(Personnel), customClearance.PersonnelID), false) as Personnel;

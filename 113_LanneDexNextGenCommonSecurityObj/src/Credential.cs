@@ -268,7 +268,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if ((PersonnelID != 0) && (PersonnelID != Int32.MinValue))
                 {
-                    if ((PersonnelID == LanneDex.CrossFire.Common.ClientInterfaceLayer.HiddenPersonnel.HIDDEN_PERSONNEL_ID))
+                    if ((PersonnelID == HiddenPersonnel.HIDDEN_PERSONNEL_ID))
                     {
                         return new ObjectKey(
                         typeof(HiddenPersonnel),
@@ -348,7 +348,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // is looked up as the hidden type.
                 if ((Aggregate == null || !(Aggregate is IPersonnel)))
                 {
-                    if ((PersonnelID == LanneDex.CrossFire.Common.ClientInterfaceLayer.HiddenPersonnel.HIDDEN_PERSONNEL_ID))
+                    if ((PersonnelID == HiddenPersonnel.HIDDEN_PERSONNEL_ID))
                     {
                         Aggregate = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(HiddenPersonnel),
                         PersonnelID,
@@ -1497,7 +1497,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             bool personnelAddedThisValidation = false;
             IPersonnel personnel = null;
 
-            if ((Aggregate != null) && (PersonnelID != LanneDex.CrossFire.Common.ClientInterfaceLayer.HiddenPersonnel.HIDDEN_PERSONNEL_ID))
+            if ((Aggregate != null) && (PersonnelID != HiddenPersonnel.HIDDEN_PERSONNEL_ID))
             {
                 IPersonnel personnelObject = Aggregate as IPersonnel;
                 if (personnelObject != null)
@@ -1555,7 +1555,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     throw ex;
                 }
             }
-            else if (Aggregate == null && PersonnelID != LanneDex.CrossFire.Common.ClientInterfaceLayer.HiddenPersonnel.HIDDEN_PERSONNEL_ID)
+            else if (Aggregate == null && PersonnelID != HiddenPersonnel.HIDDEN_PERSONNEL_ID)
             {
                 Aggregate = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(Personnel),
                 PersonnelID,
@@ -3215,7 +3215,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // entry stays filed under the credential.
                 if ((SourceKey == null) || (credentialName.Length == 0))
                 {
-                    if ((Parent != null) && (Parent.ObjectID != LanneDex.CrossFire.Common.ClientInterfaceLayer.HiddenPersonnel.HIDDEN_PERSONNEL_ID))
+                    if ((Parent != null) && (Parent.ObjectID != HiddenPersonnel.HIDDEN_PERSONNEL_ID))
                     {
                         credentialName = Parent.Name;
                         SourceKey = Parent.ObjectKey;

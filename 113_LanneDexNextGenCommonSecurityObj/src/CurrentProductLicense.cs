@@ -180,7 +180,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // Cardholder licensing is gated only on the master server. The test allows a count
             // equal to the limit. Other types and non-master servers are always licensed.
-            if (t.Equals(typeof(LanneDex.CrossFire.Common.Objects.Personnel)) &&
+            if (t.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.Personnel)) &&
                 ApplicationServerClient.Instance.ApplicationServer.IsMasterApplicationServer)
             {
                 ILicenseItem item = GetLicenseItem("Card_Holders");
@@ -197,7 +197,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <returns></returns>
         public override Boolean IsTypeLicensed(String typeName)
         {
-            if (typeName.Equals(typeof(LanneDex.CrossFire.Common.Objects.Personnel).FullName) &&
+            if (typeName.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.Personnel).FullName) &&
                 ApplicationServerClient.Instance.ApplicationServer.IsMasterApplicationServer)
             {
                 ILicenseItem item = GetLicenseItem("Card_Holders");
@@ -1053,9 +1053,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                 }
                 //  Handle the CreateObject for the Non-Countable License Objects.
-                if (typeof(LanneDex.CrossFire.Common.Objects.Reader).IsAssignableFrom(objectKey.ClassType) ||
-                    typeof(LanneDex.CrossFire.Common.Objects.Input).IsAssignableFrom(objectKey.ClassType) ||
-                    typeof(LanneDex.CrossFire.Common.Objects.Output).IsAssignableFrom(objectKey.ClassType))
+                if (typeof(LanneDex.NextGen.Common.SecurityObjects.Reader).IsAssignableFrom(objectKey.ClassType) ||
+                    typeof(LanneDex.NextGen.Common.SecurityObjects.Input).IsAssignableFrom(objectKey.ClassType) ||
+                    typeof(LanneDex.NextGen.Common.SecurityObjects.Output).IsAssignableFrom(objectKey.ClassType))
                 {
                     // High Assurance
                     if (objectKey.Tag.ContainsKey("SupportHA") && Convert.ToBoolean(objectKey.Tag["SupportHA"]))
@@ -1083,15 +1083,15 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         Boolean validObject = false;
                         bool enableReader = true;
                         // Check if we are over count...
-                        if (typeof(LanneDex.CrossFire.Common.Objects.Reader).IsAssignableFrom(objectKey.ClassType))
+                        if (typeof(LanneDex.NextGen.Common.SecurityObjects.Reader).IsAssignableFrom(objectKey.ClassType))
                         {
                             validObject = this.CanBringReaderOnline();
                         }
-                        else if (typeof(LanneDex.CrossFire.Common.Objects.Input).IsAssignableFrom(objectKey.ClassType))
+                        else if (typeof(LanneDex.NextGen.Common.SecurityObjects.Input).IsAssignableFrom(objectKey.ClassType))
                         {
                             validObject = this.CanBringInputOnline();
                         }
-                        else if (typeof(LanneDex.CrossFire.Common.Objects.Output).IsAssignableFrom(objectKey.ClassType))
+                        else if (typeof(LanneDex.NextGen.Common.SecurityObjects.Output).IsAssignableFrom(objectKey.ClassType))
                         {
                             validObject = this.CanBringOutputOnline();
                         }
@@ -1118,7 +1118,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                     }
                 }
-                else if (objectKey.ClassType == typeof(LanneDex.CrossFire.Common.Objects.Credential))
+                else if (objectKey.ClassType == typeof(LanneDex.NextGen.Common.SecurityObjects.Credential))
                 {
                     // Indexing Tag directly requires the BLEEnabled key for credentials, and the
                     // personnel keys below for personnel. A missing key throws
@@ -1142,7 +1142,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         }
                     }
                 }
-                else if (objectKey.ClassType == typeof(LanneDex.CrossFire.Common.Objects.Personnel))
+                else if (objectKey.ClassType == typeof(LanneDex.NextGen.Common.SecurityObjects.Personnel))
                 {
                     int partitionId = Convert.ToInt32(objectKey.Tag["PartitionID"]);
                     List<Int32> partitionCollection = ApplicationServerClient.Instance.ApplicationServer.PartitionResponsibilities;
@@ -1382,7 +1382,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         return;
                     }
                 }
-                else if (typeof(LanneDex.CrossFire.Common.Objects.Reader).IsAssignableFrom(objKey.ClassType))
+                else if (typeof(LanneDex.NextGen.Common.SecurityObjects.Reader).IsAssignableFrom(objKey.ClassType))
                 {
                     System.Diagnostics.Trace.WriteLineIf(_trace.TraceInfo, String.Format("Instance_ObjectChanged : Sender : {0}", sender.ToString()));
                     if (changeArguments != null)
@@ -1465,7 +1465,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                     }
                 }//end if Reader
-                else if (typeof(LanneDex.CrossFire.Common.Objects.Input).IsAssignableFrom(objKey.ClassType))
+                else if (typeof(LanneDex.NextGen.Common.SecurityObjects.Input).IsAssignableFrom(objKey.ClassType))
                 {
                     System.Diagnostics.Trace.WriteLineIf(_trace.TraceInfo, String.Format("Instance_ObjectChanged : Sender : {0}", sender.ToString()));
                     if (changeArguments != null && changeArguments.Contains("Enabled"))
@@ -1493,7 +1493,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             this.DecrementInputOnline();
                     }
                 }//end if Input
-                else if (typeof(LanneDex.CrossFire.Common.Objects.Output).IsAssignableFrom(objKey.ClassType))
+                else if (typeof(LanneDex.NextGen.Common.SecurityObjects.Output).IsAssignableFrom(objKey.ClassType))
                 {
                     System.Diagnostics.Trace.WriteLineIf(_trace.TraceInfo, String.Format("Instance_ObjectChanged : Sender : {0}", sender.ToString()));
                     if (changeArguments != null && changeArguments.Contains("Enabled"))
@@ -1832,7 +1832,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                 }
 
-                if (typeof(LanneDex.CrossFire.Common.Objects.Reader).IsAssignableFrom(objKey.ClassType))
+                if (typeof(LanneDex.NextGen.Common.SecurityObjects.Reader).IsAssignableFrom(objKey.ClassType))
                 {
                     System.Diagnostics.Trace.WriteLineIf(_trace.TraceInfo, String.Format("Instance_ObjectDeleted : Sender : {0}", sender.ToString()));
                     if (objKey.EnabledState == ObjectEnabledState.ENABLED)
@@ -1847,7 +1847,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
 
                 }//end if reader
-                else if (typeof(LanneDex.CrossFire.Common.Objects.Input).IsAssignableFrom(objKey.ClassType))
+                else if (typeof(LanneDex.NextGen.Common.SecurityObjects.Input).IsAssignableFrom(objKey.ClassType))
                 {
                     System.Diagnostics.Trace.WriteLineIf(_trace.TraceInfo, String.Format("Instance_ObjectDeleted : Sender : {0}", sender.ToString()));
                     if (objKey.EnabledState == ObjectEnabledState.ENABLED)
@@ -1855,7 +1855,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         this.DecrementInputOnline();
                     }
                 }// end ifinput
-                else if (typeof(LanneDex.CrossFire.Common.Objects.Output).IsAssignableFrom(objKey.ClassType))
+                else if (typeof(LanneDex.NextGen.Common.SecurityObjects.Output).IsAssignableFrom(objKey.ClassType))
                 {
                     System.Diagnostics.Trace.WriteLineIf(_trace.TraceInfo, String.Format("Instance_ObjectDeleted : Sender : {0}", sender.ToString()));
                     if (objKey.EnabledState == ObjectEnabledState.ENABLED)
@@ -1863,7 +1863,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         this.DecrementOutputOnline();
                     }
                 }//end if output 
-                else if (objKey.ClassType == typeof(LanneDex.CrossFire.Common.Objects.Credential))
+                else if (objKey.ClassType == typeof(LanneDex.NextGen.Common.SecurityObjects.Credential))
                 {
                     System.Diagnostics.Trace.WriteLineIf(_trace.TraceInfo, String.Format("Instance_ObjectDeleted : Sender : {0}", sender.ToString()));
                     if (Convert.ToBoolean(objKey.Tag["BLEEnabled"]))
@@ -1871,7 +1871,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         this.DecrementBLEOptionCredential();
                     }
                 }//end if credential
-                else if (objKey.ClassType == typeof(LanneDex.CrossFire.Common.Objects.Personnel))
+                else if (objKey.ClassType == typeof(LanneDex.NextGen.Common.SecurityObjects.Personnel))
                 {
                     System.Diagnostics.Trace.WriteLineIf(_trace.TraceInfo, String.Format("Instance_ObjectDeleted : Sender : {0}", sender.ToString()));
                     int partitionId = Convert.ToInt32(objKey.Tag["PartitionID"]);
@@ -2099,7 +2099,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     journal.AddMessageItem(JournalXmlTagSystemError.CCURE800CLIENT.ToString(), Environment.MachineName);
                     String temp = null;
                     
-                    if (typeof(LanneDex.CrossFire.Common.Objects.Reader).IsAssignableFrom(dataObjectKey.ClassType))
+                    if (typeof(LanneDex.NextGen.Common.SecurityObjects.Reader).IsAssignableFrom(dataObjectKey.ClassType))
                     {
                         if (jot == JournalObjectTypes.HighAssuranceReaderCount)
                         {
@@ -2112,17 +2112,17 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             temp = String.Format(LanneDex.NextGen.Common.SecurityObjects.Properties.Resources.PRODUCT_LICENSE_READER_JOURNAL_ERROR_TEXT, licItem.LicenseValue.ToString());
                         }
                     }
-                    else if (typeof(LanneDex.CrossFire.Common.Objects.Input).IsAssignableFrom(dataObjectKey.ClassType))
+                    else if (typeof(LanneDex.NextGen.Common.SecurityObjects.Input).IsAssignableFrom(dataObjectKey.ClassType))
                     {
                         LicenseItem licItem = GetLicenseItem("Inputs") as LicenseItem;
                         temp = String.Format(LanneDex.NextGen.Common.SecurityObjects.Properties.Resources.PRODUCT_LICENSE_INPUT_JOURNAL_ERROR_TEXT, licItem.LicenseValue.ToString());
                     }
-                    else if (typeof(LanneDex.CrossFire.Common.Objects.Output).IsAssignableFrom(dataObjectKey.ClassType))
+                    else if (typeof(LanneDex.NextGen.Common.SecurityObjects.Output).IsAssignableFrom(dataObjectKey.ClassType))
                     {
                         LicenseItem licItem = GetLicenseItem("Outputs") as LicenseItem;
                         temp = String.Format(LanneDex.NextGen.Common.SecurityObjects.Properties.Resources.PRODUCT_LICENSE_OUTPUT_JOURNAL_ERROR_TEXT, licItem.LicenseValue.ToString());
                     }
-                    else if (dataObjectKey.ClassType == typeof(LanneDex.CrossFire.Common.Objects.Personnel))
+                    else if (dataObjectKey.ClassType == typeof(LanneDex.NextGen.Common.SecurityObjects.Personnel))
                     {
                         switch (jot)
                         {
@@ -2153,7 +2153,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             
                         }
                     }
-					else if (dataObjectKey.ClassType == typeof(LanneDex.CrossFire.Common.Objects.Credential))
+					else if (dataObjectKey.ClassType == typeof(LanneDex.NextGen.Common.SecurityObjects.Credential))
                     {
                         LicenseItem licItem = GetLicenseItem("BLE_Option_Credentials") as LicenseItem;
 						temp = String.Format(LanneDex.NextGen.Common.SecurityObjects.Properties.Resources.PRODUCT_LICENSE_BLE_OPTION_CREDENTIALS_JOURNAL_ERROR_TEXT, licItem.LicenseValue.ToString());

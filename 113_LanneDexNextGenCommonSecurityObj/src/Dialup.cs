@@ -556,9 +556,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				if (ControllerID < 1)
 				{
-					return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.iStarController), 0);
+					return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarController), 0);
 				}
-				return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.iStarController), ControllerID);
+				return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarController), ControllerID);
 			}
 
 			set
@@ -592,9 +592,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				if (ClusterID < 1)
 				{
-					return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Cluster), 0);
+					return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.NextGen.Common.SecurityObjects.Cluster), 0);
 				}
-				return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Cluster), ClusterID);
+				return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.NextGen.Common.SecurityObjects.Cluster), ClusterID);
 			}
 
 			set
