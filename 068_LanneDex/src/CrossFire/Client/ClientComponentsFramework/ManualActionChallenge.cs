@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.Properties;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.CrossFire.Common.Objects;
@@ -105,13 +106,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 if (attempts == NUM_RETRY_TIMES)
                 {
                     //Journal records the failed login attempts
-                    WriteJournalMessage(JournalLogReasonInfoCode.LoginFailedMultipleTimes);
+                    WriteJournalMessage(JournalLogReasonInfoCode.JournalLogReasonManualActionFailedAuthentication);
                     return false;
                 }
                 else if (challengeForm.DialogResult == DialogResult.Cancel)
                 {
                     //Journal records the case when a operator cancels manual action challenge.
-                    WriteJournalMessage(JournalLogReasonInfoCode.ManualActionChallengeCanceled);
+                    WriteJournalMessage(JournalLogReasonInfoCode.JournalLogReasonManualActionCancelled);
                     return false;
                 }
                 else if (challengeForm.DialogResult == DialogResult.OK)
@@ -169,13 +170,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 clientComponentDataObect =
                     ClientServerConnection.Instance.FindObject((ObjectKey)_executor.ClientComponent.DataObjectKeys[0]) as IDataServiceObject;
             }
-            JournalLogger.LogOperatorActivity(JournalLogOperatorActivityCode.ExecutorMenuCommandsProcessed,
+            JournalLogger.LogOperatorActivity(JournalLogOperatorActivityCode.OperatorFailedManualAction,
                 ClientComponentsManager.TheCurrentOperator.DataServiceObject,
                 clientComponentDataObect,
                 null,
                 _executor.DisplayName,
-                JournalLogInfoTypeCode.LogMessageInfoObjectInformation,
-                (JournalLogInfoCode)JournalLogDefaultValues.DefaultInformationCode, val);
+                JournalLogInfoTypeCode.JournalInfoTypeReason,
+                JournalLogInfoCode.JournalInfoCodeEmpty, val);
         }
     }
 }

@@ -166,6 +166,10 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.Properties
         public static string MaintenanceModeOnDisplayName { get { return ResourceManager.GetString("MaintenanceModeOnDisplayName", resourceCulture); } }
         public static string MANUAL_ACTION_CANNOT_EXECUTE { get { return ResourceManager.GetString("MANUAL_ACTION_CANNOT_EXECUTE", resourceCulture); } }
         public static string MANUAL_ACTION_CANNOT_EXECUTE_NO_OBJECTS { get { return ResourceManager.GetString("MANUAL_ACTION_CANNOT_EXECUTE_NO_OBJECTS", resourceCulture); } }
+        public static string ManualActionChallengeDomain { get { return ResourceManager.GetString("ManualActionChallengeDomain", resourceCulture); } }
+        public static string ManualActionChallengePassword { get { return ResourceManager.GetString("ManualActionChallengePassword", resourceCulture); } }
+        public static string ManualActionChallengeTitle { get { return ResourceManager.GetString("ManualActionChallengeTitle", resourceCulture); } }
+        public static string ManualActionChallengeUserName { get { return ResourceManager.GetString("ManualActionChallengeUserName", resourceCulture); } }
         public static string ManualActionError { get { return ResourceManager.GetString("ManualActionError", resourceCulture); } }
         public static string ManualActionNameUnknown { get { return ResourceManager.GetString("ManualActionNameUnknown", resourceCulture); } }
         public static string ManualActionProgress { get { return ResourceManager.GetString("ManualActionProgress", resourceCulture); } }
