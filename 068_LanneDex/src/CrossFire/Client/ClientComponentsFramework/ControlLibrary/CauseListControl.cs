@@ -126,8 +126,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 // Both callbacks are filtered by _key, so Key must be set before the control
                 // loads. A remoting failure here disables the whole control instead of failing the
                 // load.
-                ClientServerConnection.Instance.RegisterObjectKeyClientCallback(LanneDex.CrossFire.Common.Objects.RouterUtilities.ProxyApplicationServer.ApplicationServerUri, typeof(CauseListChangedEventArgs), _key, new EventHandler(causeListChangedProxy_CauseListChanged), NotificationReturn.Async);
-                ClientServerConnection.Instance.RegisterObjectKeyClientCallback(LanneDex.CrossFire.Common.Objects.RouterUtilities.ProxyApplicationServer.ApplicationServerUri, typeof(ObjectChangedEventArgs), _key, new EventHandler(state_ObjectChanged), NotificationReturn.Async);
+                ClientServerConnection.Instance.RegisterObjectKeyClientCallback(LanneDex.CrossFire.Common.Objects.RouterUtilities.ProxyApplicationServer.ApplicationServerUri, typeof(CauseListChangedEventArgs), _key, new EventHandler(causeListChangedProxy_CauseListChanged), NotificationReturn.Async, null);
+                ClientServerConnection.Instance.RegisterObjectKeyClientCallback(LanneDex.CrossFire.Common.Objects.RouterUtilities.ProxyApplicationServer.ApplicationServerUri, typeof(ObjectChangedEventArgs), _key, new EventHandler(state_ObjectChanged), NotificationReturn.Async, null);
 
                 LoadCauseList();
             }

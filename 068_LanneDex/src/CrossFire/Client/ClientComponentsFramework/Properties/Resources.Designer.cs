@@ -112,6 +112,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.Properties
         public static global::System.Drawing.Bitmap drpdown2 { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("drpdown2", resourceCulture); } }
         public static global::System.Drawing.Bitmap drpdown2_disabled { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("drpdown2_disabled", resourceCulture); } }
         public static string DynamicSelectionAnyType { get { return ResourceManager.GetString("DynamicSelectionAnyType", resourceCulture); } }
+        public static string DynamicSelectionTitle { get { return ResourceManager.GetString("DynamicSelectionTitle", resourceCulture); } }
         public static global::System.Drawing.Icon Edit { get { return (global::System.Drawing.Icon)ResourceManager.GetObject("Edit", resourceCulture); } }
         public static string EditVerbDisplayName { get { return ResourceManager.GetString("EditVerbDisplayName", resourceCulture); } }
         public static string EmailConfigurationAddressInvalid { get { return ResourceManager.GetString("EmailConfigurationAddressInvalid", resourceCulture); } }
