@@ -201,6 +201,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.Properties
         public static string ObjectNotFound { get { return ResourceManager.GetString("ObjectNotFound", resourceCulture); } }
         public static string ObjectPasted { get { return ResourceManager.GetString("ObjectPasted", resourceCulture); } }
         public static string ObjectPasting { get { return ResourceManager.GetString("ObjectPasting", resourceCulture); } }
+        public static string ObjectSelectionNameColumn { get { return ResourceManager.GetString("ObjectSelectionNameColumn", resourceCulture); } }
+        public static string ObjectSelectionTitle { get { return ResourceManager.GetString("ObjectSelectionTitle", resourceCulture); } }
         public static global::System.Drawing.Bitmap ObjectSingle16 { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ObjectSingle16", resourceCulture); } }
         public static string Off { get { return ResourceManager.GetString("Off", resourceCulture); } }
         public static string OKButton { get { return ResourceManager.GetString("OKButton", resourceCulture); } }
