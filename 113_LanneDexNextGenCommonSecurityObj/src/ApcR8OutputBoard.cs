@@ -32,7 +32,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
             Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcR8OutputBoard.Initialize Id: {0} ; State: {1}",  ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0], State.ToString());
 
             // if a new object (ignoring container )
-            if (State == ObjectState.Ignore) {
+            if (State == ObjectState.New) {
                 // A new board always starts as the R84 output type before any children are
                 // created.
                 BoardType = ApcBoardTypes.R84Output;
@@ -89,7 +89,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
             Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcR8OutputBoard.Validate. Key {0}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
 
             // if this is a new object, the containing aggregate has dealt with this
-            if (State == ObjectState.Ignore) {
+            if (State == ObjectState.New) {
                 // the aggregate must be an AddOnBoard to be correct
                 if (Aggregate == null) {
                     Utilities.XFTrace(_traceSwitch, TraceLevel.Error, "Aggregate not set for output board.");
@@ -118,7 +118,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
                     Output output = Container[y] as Output;
                     // Only new children take this board's controller. Children already saved keep
                     // the controller they have.
-                    if (output.State == ObjectState.Ignore) {
+                    if (output.State == ObjectState.New) {
                         output.Controller = Controller;
                     }
 
@@ -137,7 +137,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
                 } else if (Container[y] is ApcInput) {
                     ApcInput input = Container[y] as ApcInput;
 
-					if (input.State == ObjectState.Ignore) {
+					if (input.State == ObjectState.New) {
                         input.Controller = Controller;
                     }
 
@@ -147,7 +147,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
                     if (input.SlotIndex < 0) {
                         input.ArmedByDefault = true;
 
-                        if (State == ObjectState.Ignore) {
+                        if (State == ObjectState.New) {
                             input.ArmedStatus = InputArmedStatus.NotARMED;
                         }
                     }

@@ -474,7 +474,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // A controller that has not been saved yet has nothing stored, so its boards and
             // readers are walked in memory, skipping anything marked for deletion.
-            if (targetController.State == ObjectState.Inserted)
+            if (targetController.State == ObjectState.New)
             {
                 foreach (IDataServiceObject child in targetController.Container)
                 {

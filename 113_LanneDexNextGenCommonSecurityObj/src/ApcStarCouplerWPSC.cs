@@ -76,7 +76,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         protected override void Initialize(bool loadContainer)
         {
             Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcStarCouplerWPSC.Initialize Id: {0} ; State: {1}", ObjectKey == null ? 0 : ((object[])((ObjectIdentifier)ObjectKey).Values)[0], State.ToString());
-            if (State == DataServiceLayer.ObjectState.Insert)
+            if (State == DataServiceLayer.ObjectState.New)
             {
                 BoardType = SecurityObjectDefinitions.ApcBoardTypes.AXStarCouplerWPSC;
                 return;
@@ -115,7 +115,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcStarCouplerWPSC.Validate. Key {0}", ObjectKey == null ? 0 : ((object[])((ObjectIdentifier)ObjectKey).Values)[0]);
 
-            if (State == DataServiceLayer.ObjectState.Insert)
+            if (State == DataServiceLayer.ObjectState.New)
             {
                 if (null == Aggregate)
                 {
@@ -140,7 +140,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (Container[i] is Input)
                 {
                     Input input = Container[i] as Input;
-                    if (input.State == DataServiceLayer.ObjectState.Insert)
+                    if (input.State == DataServiceLayer.ObjectState.New)
                     {
                         input.Controller = Controller;
                     }
@@ -158,7 +158,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 else if (Container[i] is Reader)
                 {
                     Reader reader = Container[i] as Reader;
-                    if (reader.State == DataServiceLayer.ObjectState.Insert)
+                    if (reader.State == DataServiceLayer.ObjectState.New)
                     {
                         reader.Controller = Controller;
                     }

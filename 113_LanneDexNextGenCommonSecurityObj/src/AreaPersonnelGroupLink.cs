@@ -67,7 +67,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // We need to default certain fields if we have no data in it since if 
             // we default it in the properties, it will get audited even though the user did not change it.
-            if (State == ObjectState.Creation)
+            if (State == ObjectState.New)
             {
                 PassthroughOption = PassthroughType.DisablePassthroughControl;    
                 PassthroughInterval = System.TimeSpan.Zero;                                          
@@ -115,7 +115,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             LanneDex.CrossFire.Common.Shared.Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In AreaPersonnelGroupLink Validate. ID: {0}", this.ObjectKey == null ? 0 : ((LanneDex.CrossFire.Common.Core.ObjectIdentifier)this.ObjectKey).Values[0]);
             
-            if (State == ObjectState.Creation)
+            if (State == ObjectState.New)
             {
                 // Creating a link needs its parent; without one the area key and the template flag
                 // could not be taken from it.
@@ -135,7 +135,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // Limits are checked on creation or when either limit changed, so a record saved
             // earlier with bad limits is not rejected when some other field is edited.
-            if (State == ObjectState.Creation ||
+            if (State == ObjectState.New ||
                 ChangedPropertyDictionary.ContainsKey("MaximumOccupancy") ||
                 ChangedPropertyDictionary.ContainsKey("MinimumOccupancy"))
             {
@@ -144,7 +144,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // The passthrough check can also zero the interval, so it has to run on creation and
             // whenever the option or the interval changes.
-            if (State == ObjectState.Creation ||
+            if (State == ObjectState.New ||
                 ChangedPropertyDictionary.ContainsKey("PassthroughInterval") ||
                 ChangedPropertyDictionary.ContainsKey("PassthroughOption"))
             {
@@ -670,7 +670,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                if (State == ObjectState.Creation)
+                if (State == ObjectState.New)
                 {
                     if (Aggregate == null)
                     {

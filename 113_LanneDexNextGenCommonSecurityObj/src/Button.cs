@@ -219,7 +219,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // ElevatorID, which must be positive.
                 if (this._elevator == null)
                 {
-                    if (this.State == ObjectState.Valid)
+                    if (this.State == ObjectState.New)
                     {
                         if (this.Aggregate == null)
                         {
@@ -272,7 +272,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         protected override void Validate()
         {
             // New non-template buttons need an aggregate; templates are allowed to stand alone.
-            if (this.Aggregate == null && this.State == ObjectState.Valid && !this.Template)
+            if (this.Aggregate == null && this.State == ObjectState.New && !this.Template)
             {
                 DataServiceException exception = new DataServiceException("NullAggregate", typeof(Button));
                 exception.ReasonCode = DataServiceLayerExceptionCode.GeneralException;
@@ -296,7 +296,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // The rest of the checks run only for a new button, binding it to its elevator and
             // claiming its output and input.
-            if (this.State == ObjectState.Valid)
+            if (this.State == ObjectState.New)
             {
                 if (this._elevator == null)
                 {

@@ -547,7 +547,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // New doors start with every input, reader and relay ID at 0 and with no parent. Their
             // momentary value begins as ForceSecure.
-            if (State == ObjectState.Create)
+            if (State == ObjectState.New)
             {
                 DoorLockID = 0;
                 DoorSwitchID = 0;
@@ -1043,7 +1043,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // A new door cannot have held any reader before, so a reader that already has a
             // direction must be in use by another door.
-            if (this.State == ObjectState.Create)
+            if (this.State == ObjectState.New)
             {
                 throw new DataServiceException("ReaderAlreadyAssigned", typeof(iStarDoor), direction.ToString(), newReader.Name);
             }
@@ -1098,7 +1098,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             AppServerValidationHelper.ValidateLocalOnlyObject(this);
 
-            if (State == ObjectState.Create)
+            if (State == ObjectState.New)
             {
                 try
                 {
@@ -1132,7 +1132,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     throw;
                 }
             }
-            else if (State == ObjectState.Modify)
+            else if (State == ObjectState.Modified)
             {
                 try
                 {

@@ -466,7 +466,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 			// A new non-template reader must have an aggregate. Without one, the reader is
 			// rejected before any defaults or parent links are written.
-			if (this.State == ObjectState.Create && this.Aggregate == null && !this.Template)
+			if (this.State == ObjectState.New && this.Aggregate == null && !this.Template)
 			{
 				DataServiceException dse = new DataServiceException("NullAggregate", typeof(iStarReader));
 				dse.ReasonCode = DataServiceLayerExceptionCode.InvalidParameter;
@@ -498,7 +498,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 
 			//Videoserver needs those 3 properties when object persist in server side and save into thumbnail cache.
-			if (this.State == ObjectState.Create )
+			if (this.State == ObjectState.New )
 			{
 				// _board and _controller are filled by SetRelatedObjects. The board and controller
 				// keys are then read straight from them.
@@ -621,7 +621,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			IOutput output = (IOutput)dataObject;
 
-			if (output.State == ObjectState.Create)
+			if (output.State == ObjectState.New)
 			{
 				// Only new outputs take this reader's controller. Existing outputs keep theirs.
 				output.Controller = this.Controller;
@@ -639,7 +639,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 			// Only new inputs are given the controller and enabled. Updated inputs keep their
 			// current values.
-			if (input.State == ObjectState.Create)
+			if (input.State == ObjectState.New)
 			{
 				input.Controller = this.Controller;
 				input.Enabled = true;
@@ -651,84 +651,84 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			switch ((IStarBoardInputs)input.SlotIndex)
 			{
 				case IStarBoardInputs.SlotIndex_SasFIKey:
-					if (input.State == ObjectState.Create)
+					if (input.State == ObjectState.New)
 					{
 						input.InputType = InputTypes.Tamper;
 						input.ArmedByDefault = true;
 					}
 					break;
 				case IStarBoardInputs.SlotIndex_SasBuSw:
-					if (input.State == ObjectState.Create)
+					if (input.State == ObjectState.New)
 					{
 						input.InputType = InputTypes.Door;
 						input.ArmedByDefault = true;
 					}
 					break;
 				case IStarBoardInputs.SlotIndex_SasReqToLv1:
-					if (input.State == ObjectState.Create)
+					if (input.State == ObjectState.New)
 					{
 						input.InputType = InputTypes.Reqtoexit;
 						input.ArmedByDefault = true;
 					}
 					break;
 				case IStarBoardInputs.SlotIndex_Alarm1:
-					if (input.State == ObjectState.Create)
+					if (input.State == ObjectState.New)
 					{
 						input.InputType = InputTypes.Alarm;
 						input.ArmedByDefault = true;
 					}
 					break;
 				case IStarBoardInputs.SlotIndex_SasADA:
-					if (input.State == ObjectState.Create)
+					if (input.State == ObjectState.New)
 					{
 						input.InputType = InputTypes.ADA;
 						input.ArmedByDefault = true;
 					}
 					break;
                 case IStarBoardInputs.SlotIndex_SasError:
-                    if (input.State == ObjectState.Create)
+                    if (input.State == ObjectState.New)
                     {
                         input.InputType = InputTypes.Error;
                         input.ArmedByDefault = true;
                     }
                     break;
 				case IStarBoardInputs.SlotIndex_Alrm4FrCRdrFIKey:
-					if (input.State == ObjectState.Create)
+					if (input.State == ObjectState.New)
 					{
 						input.InputType = InputTypes.CardReaderTamper;
 						input.ArmedByDefault = true;
 					}
 					break;
 				case IStarBoardInputs.SlotIndex_Alrm5FrCRdrBu2:
-					if (input.State == ObjectState.Create)
+					if (input.State == ObjectState.New)
 					{
 						input.InputType = InputTypes.CardReaderDoor;
 						input.ArmedByDefault = true;
 					}
 					break;
 				case IStarBoardInputs.SlotIndex_Alrm6FrCRdrReq2:
-					if (input.State == ObjectState.Create)
+					if (input.State == ObjectState.New)
 					{
 						input.InputType = InputTypes.CardReaderRequestToExit;
 						input.ArmedByDefault = true;
 					}
 					break;
 				case IStarBoardInputs.SlotIndex_Alarm2:
-					if (input.State == ObjectState.Create)
+					if (input.State == ObjectState.New)
 					{
 						input.InputType = InputTypes.CardReaderAlarm;
 						input.ArmedByDefault = true;
 					}
 					break;
 				case IStarBoardInputs.SlotIndex_Alrm8FrCRdrADA2:
-					if (input.State == ObjectState.Create)
+					if (input.State == ObjectState.New)
 					{
 						input.InputType = InputTypes.CardReaderADA;
 						input.ArmedByDefault = true;
 					}
 					break;
                 case IStarBoardInputs.SlotIndex_Alrm9FrCRdrError:
-                    if (input.State == ObjectState.Create)
+                    if (input.State == ObjectState.New)
                     {
                         input.InputType = InputTypes.CardReaderError;
                         input.ArmedByDefault = true;
@@ -737,7 +737,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// set the input type for the AUX inputs.  We will configure CBUS 3000 Board inputs as Tamper Inputs.  
 				// If we are an 8x we configure auxiliary inputs that are added as switches by default.  If we are a board that supports TTL inputs the use can change the type using the input type property
 				case (IStarBoardInputs)MercuryBoardInputs.SlotIndex_CBUSController:
-					if (input.State == ObjectState.Create)
+					if (input.State == ObjectState.New)
 					{
 						input.InputType = InputTypes.Tamper;
 						input.ArmedByDefault = true;
@@ -746,7 +746,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				default:
 					// Unlisted slots become Switch on create, and ArmedByDefault is left
 					// unchanged.
-					if (input.State == ObjectState.Create)	// Set up the defualt unconfigured input type
+					if (input.State == ObjectState.New)	// Set up the defualt unconfigured input type
 						input.InputType = InputTypes.Switch;
 					break;
 			}
@@ -822,7 +822,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 
 			// iStar reader new/copy object only
-			if (this.State == ObjectState.Create)
+			if (this.State == ObjectState.New)
 			{
 				ValidatePinRequirement();
 				ValidateReaderDirection();
@@ -908,7 +908,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		}
 		private void ValidateReaderDirection()
 		{
-			if (this.State == ObjectState.Create)
+			if (this.State == ObjectState.New)
 			{
 				// On create the direction is forced to In before the check, so a new reader always
 				// passes. The check can only fail on update.

@@ -641,7 +641,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                               "In CardFormatField.Initialize");
             // Defaults are applied only to a brand-new object, so loading an existing row never
             // overwrites stored values.
-            if (State == ObjectState.NewNotSet)
+            if (State == ObjectState.New)
             {
                 Complement = false;
                 EvenMasked = false;
@@ -671,7 +671,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                               "In CardFormatField.Validate");
             // A new field must belong to a card format: its CardFormatID is taken from the first
             // value of the aggregate's key, and saving without an aggregate throws.
-            if (State == ObjectState.NewNotSet)
+            if (State == ObjectState.New)
             {
                 if (Aggregate != null)
                 {

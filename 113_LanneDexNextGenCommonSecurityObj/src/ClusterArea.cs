@@ -231,7 +231,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 IDoorAreaLink middle = Container[i] as IDoorAreaLink;
 
-                if (middle != null && ((IDataServiceObject)middle).State != ObjectState.Delete && middle.LinkType == DoorLinkType.Entrance)
+                if (middle != null && ((IDataServiceObject)middle).State != ObjectState.MarkedForDeletion && middle.LinkType == DoorLinkType.Entrance)
                 {
                     DoorAreaLink doorAreaLink = ClientServerConnection.Instance.FindObject(typeof(LanneDex.NextGen.Common.SecurityObjects.DoorAreaLink), "AreaID <> ? AND DoorID = ? AND LinkType = ?", new object[] { this.ObjectID, middle.DoorID, (int)DoorLinkType.Entrance}, false) as DoorAreaLink;
                     if (doorAreaLink != null)

@@ -1013,7 +1013,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
             }
 
-            if (this.State == ObjectState.Modify)
+            if (this.State == ObjectState.Modified)
             {
                 // Partition is forced by the database so lets set it correctly here
                 if (this.ChangedPropertyDictionary.ContainsKey("FolderID"))

@@ -513,7 +513,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             foreach (IDataServiceObject item in this.Container)
             {
                 // Items already marked for deletion are skipped.
-                if ((item is ClearanceItem) && (item.State != ObjectState.Delete))
+                if ((item is ClearanceItem) && (item.State != ObjectState.MarkedForDeletion))
                 {
                     ClearanceItem clItem = item as ClearanceItem;
                     // if it is an elevator

@@ -55,7 +55,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		// is loaded.
 		protected override void Initialize(bool loadAggregateCollection)
 		{
-			if (State == ObjectState.Fresh)
+			if (State == ObjectState.New)
 			{
 				LinkType = DoorLinkType.None;
 			}
@@ -84,7 +84,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				{
 					// AreaID has to be set before SetOppositeLink, because the reverse row copies
 					// it into its AdjacentAreaID.
-					if (State == ObjectState.Fresh)
+					if (State == ObjectState.New)
 					{
 						// associating with the new aggregate
 						AreaID = ((IObject)Aggregate as IArea).ObjectID;

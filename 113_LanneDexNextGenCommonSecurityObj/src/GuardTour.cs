@@ -933,7 +933,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     var stop = container as GuardTourStop;
                     // Stops being deleted are ignored for order, reader, duress and count checks.
-                    if (stop.State != ObjectState.Delete)
+                    if (stop.State != ObjectState.MarkedForDeletion)
                     {
                         checkOrders.Add(stop.CheckInOrder);
                         if (stop.DeviceType == GuardTourStopDeviceType.Reader)
@@ -972,7 +972,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 else if (container is GuardTourGuards)
                 {
                     var guardItem = container as GuardTourGuards;
-                    if (guardItem.State != ObjectState.Delete)
+                    if (guardItem.State != ObjectState.MarkedForDeletion)
                     {
                         // The same personnel may appear only once among the guard rows that are
                         // kept. The error uses the guard's name if it can be found, and an empty

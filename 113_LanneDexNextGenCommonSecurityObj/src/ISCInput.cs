@@ -457,7 +457,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					};
 				}
 			}
-			else if (base.State == ObjectState.Dirty)
+			else if (base.State == ObjectState.Modified)
 			{
 				try
 				{

@@ -199,7 +199,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             int numberOfPinOnlyCredentials = 0, numberOfChangedCredentials = 0, numberOfChanges = 0, numberOfCardsThisPerson = 0;
             var currentCredentials = Container.OfType<Credential>().ToArray() ?? new Credential[0];
-            bool hasNewObjects = currentCredentials.Any(c => c.State == ObjectState.New || c.State == ObjectState.Modify);
+            bool hasNewObjects = currentCredentials.Any(c => c.State == ObjectState.New || c.State == ObjectState.Modified);
             var hasRealObjectsToAdd = currentCredentials.Any(c => c.State == ObjectState.RealObject);
             // Persisted credentials are merged in only when something is new or modified, the
             // container was not loaded yet, and it holds no real objects. This way the badge

@@ -496,7 +496,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         // the object key from a throwaway copy, so the delete targets a complete key.
         public void CheckValidForDelete()
         {
-            if (State == ObjectState.Delete)
+            if (State == ObjectState.MarkedForDeletion)
             {
                 bool modifiedDates = false;
                 object val = this["StartDateTime"];

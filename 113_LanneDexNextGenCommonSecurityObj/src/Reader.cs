@@ -387,7 +387,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Input Initialize. ID: {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
             // New readers only get defaults: Entry direction, enabled, and zero timeouts. Related
             // objects are loaded only for existing readers, and only when loadContainer is set.
-            if (this.State == ObjectState.NewPending)
+            if (this.State == ObjectState.New)
             {
                 // Select New
                 ReaderDirection = ReaderDirectionValue.Entry;
@@ -481,7 +481,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // and elevator unlinking is skipped. Deleting a lone reader, or one whose parent is
             // not marked Delete, always reaches the door and elevator handling below.
             IDataServiceObject ourController = this;
-            while (ourController.Aggregate != null && ourController.Aggregate.State == ObjectState.Delete)
+            while (ourController.Aggregate != null && ourController.Aggregate.State == ObjectState.MarkedForDeletion)
             {
                 if (ourController.Aggregate.GetType().IsInDerivationTree(typeof(Controller)))
                 {
@@ -694,7 +694,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // A new reader has no stored BoardID yet, so its board can only be the aggregate it is
             // being created under. There is no fallback, so a new reader without an aggregate
             // throws.
-            if (this.State == ObjectState.NewPending)
+            if (this.State == ObjectState.New)
             {
                 if (this.Aggregate == null)
                 {

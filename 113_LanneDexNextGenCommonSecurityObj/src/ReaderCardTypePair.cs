@@ -140,7 +140,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 			// Reader details are copied only when the pair is first saved, so later edits to the
 			// reader's name or partition are not copied here.
-			if (State == ObjectState.NEW)
+			if (State == ObjectState.New)
 			{
 				if(Aggregate == null)
 				{

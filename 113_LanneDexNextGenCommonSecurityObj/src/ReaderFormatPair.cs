@@ -222,7 +222,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 	protected override void Validate()
 	{
-		if (State == ObjectState.NEW)
+		if (State == ObjectState.New)
 		{
 			if (Aggregate == null)
 			{

@@ -54,7 +54,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Only Insert and Update states are tested. A member being deleted is handled by
                 // the Delete override instead.
-                if ( (base.State == ObjectState.Insert) || 
+                if ( (base.State == ObjectState.New) || 
                     (base.State == ObjectState.Update) )
                 {
                     ApprovalRule ar = (Aggregate as ApprovalRule);

@@ -55,7 +55,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Only inserts and updates are checked here. Deletes are guarded separately in
                 // Delete, and other states pass straight through.
-                if ( (base.State == ObjectState.Insert) || 
+                if ( (base.State == ObjectState.New) || 
                     (base.State == ObjectState.Update) )
                 {
                     ApprovalRule ar = (Aggregate as ApprovalRule);

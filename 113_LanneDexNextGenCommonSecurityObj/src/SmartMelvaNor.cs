@@ -92,7 +92,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // Creating a key on the master server is refused only in an authorized multi-server
             // setup; updates and deletes on the master are not blocked here.
-            if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized && base.State == ObjectState.Create && RouterUtilities.ResponsibleApplicationServer.IsMasterApplicationServer)
+            if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized && base.State == ObjectState.New && RouterUtilities.ResponsibleApplicationServer.IsMasterApplicationServer)
             {
                 throw new DataServiceException("ExistOnMASSmartMelvaNorErrorMsg", this.ClassType);
             }

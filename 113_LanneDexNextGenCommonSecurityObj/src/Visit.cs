@@ -94,10 +94,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             myJournalObject.MessageDateTime = myJournalObject.MessageUTC.ToLocalTime();
 
                             var actionCode = visitorAction == VisitorAction.VisitorCheckIn
-                                ? VisitorManagementFormat.JournalLogActionCode.VisitorCheckIn
-                                : VisitorManagementFormat.JournalLogActionCode.VisitorCheckOut;
+                                ? VisitorManagementFormat.JournalLogActionCode.CheckedIn
+                                : VisitorManagementFormat.JournalLogActionCode.CheckedOut;
 
-                            myJournalObject.SetMessageCode(JournalFormat.CommonParamNames.ActionCode,
+                            myJournalObject.SetMessageCode(VisitorManagementFormat.TAG_ActionCode,
                                 actionCode.ToString(), 1000);
 
                             myJournalObject.PrimaryObject = novPersonnel;

@@ -458,7 +458,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // log entry because visitor is disabled.
                         CheckInCheckOutAtDoorJournalingHelper(
                             this,
-                            JournalLogActionCode.ManualCheckInOutCommandFailed,
+                            JournalLogActionCode.CheckInFailed,
                             checkInTime,
                             door,
                             JournalLogCheckInRejectCode.Disabled.ToString()
@@ -477,7 +477,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 var res = SaveChanges();
                 if (res.Fault == null)
                 {
-                    JournalLogActionCode actionCode = JournalLogActionCode.VisitorCheckIn;
+                    JournalLogActionCode actionCode = JournalLogActionCode.CheckedInAtDoor;
                     CheckInCheckOutAtDoorJournalingHelper(this, actionCode, checkInTime, door);
 
                     visit.SendCheckInEmailNotification(true, PersonnelID);
@@ -523,7 +523,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 var res = SaveChanges();
                 if (res.Fault == null)
                 {
-                    JournalLogActionCode actionCode = JournalLogActionCode.VisitorCheckOut;
+                    JournalLogActionCode actionCode = JournalLogActionCode.CheckedOutAtDoor;
                     CheckInCheckOutAtDoorJournalingHelper(this, actionCode, checkOutTime, door);
                 }
             }
@@ -749,7 +749,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 journalObject.AppName = Thread.CurrentThread.Name;
                 journalObject.MessageUTC = DateTime.UtcNow;
                 journalObject.MessageDateTime = DateTime.Now;
-                journalObject.SetMessageCode(VisitorManagementFormat.FieldNames.ActionCode, actionCode.ToString(), (int)actionCode);
+                journalObject.SetMessageCode(VisitorManagementFormat.TAG_ActionCode, actionCode.ToString(), (int)actionCode);
                 journalObject.PrimaryObjectName = personnel.ProperName;
                 journalObject.PrimaryObjectKey = personnel.ObjectKey;
                 journalObject.SecondaryObjectName = visit.Name;
@@ -771,7 +771,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         doorObjName = (string)door.Property["Name"];
                     }
 
-                    journalObject.AddXmlTag(VisitorManagementFormat.FieldNames.ThirdObjectName);
+                    journalObject.AddXmlTag(VisitorManagementFormat.TAG_LogThirdJournalObject);
                     journalObject.ThirdObjectKey = door.ObjectKey;
                     if (!string.IsNullOrEmpty(door.ObjectKey.ClassType.FullName))
                         journalObject.AddMessageItem(SecurityObjectFormat.FieldNames.ClassType3,
@@ -779,7 +779,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 // The third object name is always written, empty when there is no door, so the
                 // logger always finds the field.
-                journalObject.AddMessageItem(VisitorManagementFormat.FieldNames.ThirdObjectName.ToString(), doorObjName); // Save name, even if empty
+                journalObject.AddMessageItem(VisitorManagementFormat.TAG_LogThirdJournalObject.ToString(), doorObjName); // Save name, even if empty
 
                 ServerResult serverResult = journalObject.Send();
                 if (serverResult.Exception != null)
@@ -816,7 +816,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 journalObject.AppName = Thread.CurrentThread.Name;
                 journalObject.MessageUTC = DateTime.UtcNow;
                 journalObject.MessageDateTime = DateTime.Now;
-                journalObject.SetMessageCode(VisitorManagementFormat.FieldNames.ActionCode, actionCode.ToString(), (int)actionCode);
+                journalObject.SetMessageCode(VisitorManagementFormat.TAG_ActionCode, actionCode.ToString(), (int)actionCode);
                 // Save the person, partition, and type.
                 string personnelName = "";
                 if (personnel.Property.Contains("Name"))
@@ -837,16 +837,16 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         doorObjName = (string)door.Property["Name"];
                     }
 
-                    journalObject.AddXmlTag(VisitorManagementFormat.FieldNames.ThirdObjectName);
+                    journalObject.AddXmlTag(VisitorManagementFormat.TAG_LogThirdJournalObject);
                     journalObject.ThirdObjectKey = door.ObjectKey;
                     if (!string.IsNullOrEmpty(door.ObjectKey.ClassType.FullName))
                         journalObject.AddMessageItem(SecurityObjectFormat.FieldNames.ClassType3,
                             door.ObjectKey.ClassType.FullName);
                 }
-                journalObject.AddMessageItem(VisitorManagementFormat.FieldNames.ThirdObjectName.ToString(), doorObjName); // Save name, even if empty
+                journalObject.AddMessageItem(VisitorManagementFormat.TAG_LogThirdJournalObject.ToString(), doorObjName); // Save name, even if empty
 
                 // Save fail reason
-                journalObject.AddMessageItem(VisitorManagementFormat.FieldNames.CheckInRejectCode.ToString(), rejectReason);
+                journalObject.AddMessageItem(VisitorManagementFormat.TAG_LogCheckInRejectCode.ToString(), rejectReason);
 
                 ServerResult serverResult = journalObject.Send();
                 if (serverResult.Exception != null)

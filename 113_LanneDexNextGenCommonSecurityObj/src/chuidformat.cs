@@ -947,7 +947,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // In a multi-server setup new formats may be created only on the master application
             // server and only in a global partition.
-            if (State == ObjectState.Creating)
+            if (State == ObjectState.New)
             {
                 if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
                 {
@@ -1006,7 +1006,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                         case "PartitionID":
                             // After creation the partition may change only to a global partition.
-                            if (State == ObjectState.Creating || CoreAppServerPartitions.GlobalPartitions.Contains(PartitionID))
+                            if (State == ObjectState.New || CoreAppServerPartitions.GlobalPartitions.Contains(PartitionID))
                             {
                                 break;
                             }

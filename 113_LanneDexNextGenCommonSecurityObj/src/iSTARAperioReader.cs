@@ -417,7 +417,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // whatever the stored flag says. So Validate never checks the DeviceID of a new
                 // reader, and PostSave creates no door for it on its first save; the door only
                 // follows a later save once a DeviceID is present.
-                if (this.State == ObjectState.Inserted || (this.State == ObjectState.Existing && string.IsNullOrEmpty(this.DeviceID)))
+                if (this.State == ObjectState.New || (this.State == ObjectState.Existing && string.IsNullOrEmpty(this.DeviceID)))
                 {
                     return false;
                 }
@@ -544,7 +544,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             base.Initialize(loadContainer);
 
-            if (this.State == ObjectState.Inserted)
+            if (this.State == ObjectState.New)
             {
                 // ReaderType is set only for new objects, so readers that are loaded keep the
                 // stored type.
@@ -577,7 +577,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // A new reader must pass the door-creation right check and the name check, because
             // saving it may create a door. The DeviceID is checked only when Enabled is true, and
             // that is never the case while the reader is still inserted.
-            if (this.State == ObjectState.Inserted)
+            if (this.State == ObjectState.New)
             {
                 if (this.Enabled)
                 {
@@ -695,7 +695,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // Inputs are linked only to a new door, or to one that is still missing
                         // its door switch or its request-to-exit input, so a fully linked door is
                         // not saved again.
-                        if (door.State == ObjectState.Inserted || door.DoorSwitchID<=0 || door.RTEID<=0)
+                        if (door.State == ObjectState.New || door.DoorSwitchID<=0 || door.RTEID<=0)
                         {
                             List<iStarInput> inputCollectionToUpdate = new List<iStarInput>();
 

@@ -904,7 +904,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 object o = this["DoorForcedAlarmsEnableStatus"];
                 if (o == null)
-                    return SecurityDefs.AdvancedDoorAlarmStatus.Off;
+                    return SecurityDefs.AdvancedDoorAlarmStatus.Disable;
                 return (SecurityDefs.AdvancedDoorAlarmStatus)o;
             }
             set
@@ -922,7 +922,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 object o = this["DoorHeldAlarmsEnableStatus"];
                 if (o == null)
-                    return SecurityDefs.AdvancedDoorAlarmStatus.Off;
+                    return SecurityDefs.AdvancedDoorAlarmStatus.Disable;
                 return (SecurityDefs.AdvancedDoorAlarmStatus)o;
             }
             set
@@ -940,7 +940,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 object o = this["DSMTamperAlarmsEnableStatus"];
                 if (o == null)
-                    return SecurityDefs.AdvancedDoorAlarmStatus.Off;
+                    return SecurityDefs.AdvancedDoorAlarmStatus.Disable;
                 return (SecurityDefs.AdvancedDoorAlarmStatus)o;
             }
             set
@@ -958,7 +958,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 object o = this["DoorOpenTamperAlarmsEnableStatus"];
                 if (o == null)
-                    return SecurityDefs.AdvancedDoorAlarmStatus.Off;
+                    return SecurityDefs.AdvancedDoorAlarmStatus.Disable;
                 return (SecurityDefs.AdvancedDoorAlarmStatus)o;
             }
             set
@@ -994,7 +994,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 object o = this["LockTamperAlarmsEnableStatus"];
                 if (o == null)
-                    return SecurityDefs.AdvancedDoorAlarmStatus.Off;
+                    return SecurityDefs.AdvancedDoorAlarmStatus.Disable;
                 return (SecurityDefs.AdvancedDoorAlarmStatus)o;
             }
             set
@@ -1012,7 +1012,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 object o = this["LockUnsecuredAlarmsEnableStatus"];
                 if (o == null)
-                    return SecurityDefs.AdvancedDoorAlarmStatus.Off;
+                    return SecurityDefs.AdvancedDoorAlarmStatus.Disable;
                 return (SecurityDefs.AdvancedDoorAlarmStatus)o;
             }
             set

@@ -153,7 +153,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             Utilities.XFFormattedTrace(iStarBoard.traceSwitch, TraceLevel.Verbose, "In iStarComBoard.Initialize Id: {0} ; State: {1}", this.ObjectKey == null ? 0 : ((ObjectIdentifier)this.ObjectKey).Values[0], this.State.ToString());
             // New boards start as RS-485 reader boards on the plain RS-485 protocol. They have no
             // children in the store yet, so nothing is loaded.
-            if (this.State == ObjectState.Inserting)
+            if (this.State == ObjectState.New)
             {
                 this.BoardType = iSTARBoardTypes.ReadersBoardRs485;
                 this.Protocol = iStarComBoardProtocol.Rs485;
@@ -235,7 +235,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             bool disableOfflineMode = false;
             bool supportOfflineMode = false;
 
-            if (this.State == ObjectState.Inserting)
+            if (this.State == ObjectState.New)
             {
                 // A new board cannot be validated without an aggregate, because its board type,
                 // name and partition are all derived from it.
@@ -316,7 +316,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                     // New readers take this board's controller so they are saved against the same
                     // controller as the board.
-                    if (reader.State == ObjectState.Inserting)
+                    if (reader.State == ObjectState.New)
                     {
                         reader.Controller = this.Controller;
                     }
@@ -647,7 +647,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 case iStarComBoardProtocol.Rs485:
                     // Saved boards decide by the parent's class type: 2 readers under an Ultra IP
                     // ACM and 8 under an Ultra ACM. Any other parent gives 0.
-                    if (this.State != ObjectState.Inserting)
+                    if (this.State != ObjectState.New)
                     {
                         if (this.Parent.ObjectKey != null && this.Parent.ObjectKey.ClassType.FullName == typeof(iStarUltraIPACMBoard).FullName)
                         {

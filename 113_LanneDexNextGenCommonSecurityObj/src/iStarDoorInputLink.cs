@@ -364,7 +364,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 
 			//check to make sure that the input does not exist in any other door.
-			if (State == ObjectState.New || State == ObjectState.Dirty)
+			if (State == ObjectState.New || State == ObjectState.Modified)
 			{
 				// create datatable for the monitoring inputs
 				DataTable monitoringInputsTable = new DataTable();

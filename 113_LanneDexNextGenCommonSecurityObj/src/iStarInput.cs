@@ -165,7 +165,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			if (Template == true)
 				return;
 
-			if (State == ObjectState.Change)
+			if (State == ObjectState.Modified)
 			{
 				// Check for invalid ActivateOnSupervision states (i.e. SlotIndex is non zero and not the secondary reader default value on the reader channel).
 				foreach (PropertyChangedEventArgs eventArgs in base.ChangedProperties)
@@ -342,7 +342,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				ValidateNewSupervisingResistorValues();
 			}
 
-			if (State == ObjectState.Change)
+			if (State == ObjectState.Modified)
 			{
 				if (base.ChangedPropertyDictionary.ContainsKey("Supervised"))
 				{
