@@ -53,6 +53,9 @@ namespace LanneDex.CrossFire.Common.Objects
         Add = NewOperation,
         // an object opened through a proxy server (070 tests for it)
         Proxy = 4,
+        // no operation: a selection dialog outside any selection (068's SelectionControl then skips
+        // the multi-server lookup)
+        None = -1,
     }
 
     /// <summary>

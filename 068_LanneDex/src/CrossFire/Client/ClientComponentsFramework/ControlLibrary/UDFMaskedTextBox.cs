@@ -109,7 +109,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         {
                             // A value that is not a string becomes null here, and the rejection
                             // handler then leaves Text as it is.
-                            TextCopy = this.DataObject.Property[propID] as String;
+                            TextCopy = this.DataObject.Property[propID] as string;
                             this.Text = TextCopy;
                         }
 
