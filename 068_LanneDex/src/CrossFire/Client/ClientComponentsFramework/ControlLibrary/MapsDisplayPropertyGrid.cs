@@ -443,7 +443,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                                 {
                                     var ms = new MemoryStream(si.Image);
                                     img = Image.FromStream(ms);
-                                    img = img = img.FixedSize(32, 32);
+                                    img = img = ClientUtilities.FixedSize(img, 32, 32, AnchorStyles.None);
                                 }
                                 else
                                 {
@@ -516,7 +516,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 
                     if (img != null)
                     {
-                        img = img.FixedSize(32,32);
+                        img = ClientUtilities.FixedSize(img, 32, 32, AnchorStyles.None);
                     }
                 }
                 catch (Exception e)
@@ -682,7 +682,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                                 }
                                 si.Image = ms.ToArray();
                                 ms.Dispose();
-                                dataGridViewStates.Rows[e.RowIndex].Cells[2].Value = img.FixedSize(32,32);
+                                dataGridViewStates.Rows[e.RowIndex].Cells[2].Value = ClientUtilities.FixedSize(img, 32, 32, AnchorStyles.None);
                                 dataGridViewStates.Rows[e.RowIndex].Tag = si;
                                 dataGridViewStates.Rows[e.RowIndex].Cells[2].ContextMenuStrip = contextMenuStrip;
                             }
