@@ -225,7 +225,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             new object[] { group.ObjectID }, ref where, out numOfMembersInGroup)
                             && Required > numOfMembersInGroup)
                         {
-                            var ex = new DataServiceException("ApprovalRuleMemberRequiredValueExceedsGroupApprovers", typeof(ApprovalRuleMember), null);
+                            var ex = new DataServiceException("ApprovalRuleMemberRequiredValueExceedsGroupApprovers", typeof(ApprovalRuleMember), (object[])null);
                             ex.ReasonCode = DataServiceLayerExceptionCode.CustomException;
                             throw ex;
                         }
@@ -234,7 +234,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 else if (TargetType == typeof(Personnel) && Required != 1)
                 {
                     // Only one member in a person is valid so do not allow a setting other then one.
-                    var ex = new DataServiceException("ApprovalRuleMemberRequiredValueExceedsApprovers", typeof(ApprovalRuleMember), null);
+                    var ex = new DataServiceException("ApprovalRuleMemberRequiredValueExceedsApprovers", typeof(ApprovalRuleMember), (object[])null);
                     ex.ReasonCode = DataServiceLayerExceptionCode.CustomException;
                     throw ex;
                 }

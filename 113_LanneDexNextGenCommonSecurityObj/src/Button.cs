@@ -320,7 +320,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // this test.
                 if ((this.FloorID <= 0) || (this.OutputID <= 0))
                 {
-                    DataServiceException exception = new DataServiceException("ButtonNoFloorOROutputAssigned", typeof(Button), null);
+                    DataServiceException exception = new DataServiceException("ButtonNoFloorOROutputAssigned", typeof(Button), (object[])null);
                     exception.ReasonCode = DataServiceLayerExceptionCode.GeneralException;
                     throw exception;
                 }
@@ -329,7 +329,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // then is it validated and claimed below.
                 if ((_elevator.InputsUsed == ElevatorInputsChoices.TwoPlusRequestToExit) && (this.InputID <= 0))
                 {
-                    DataServiceException exception = new DataServiceException("ButtonNoInputAssignedInInputsUsed", typeof(Button), null);
+                    DataServiceException exception = new DataServiceException("ButtonNoInputAssignedInInputsUsed", typeof(Button), (object[])null);
                     exception.ReasonCode = DataServiceLayerExceptionCode.GeneralException;
                     throw exception;
                 }
@@ -338,7 +338,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 if (floor == null)
                 {
-                    DataServiceException exception = new DataServiceException("InvalidFloor", typeof(Button), null);
+                    DataServiceException exception = new DataServiceException("InvalidFloor", typeof(Button), (object[])null);
                     exception.ReasonCode = DataServiceLayerExceptionCode.GeneralException;
                     throw exception;
                 }
@@ -367,7 +367,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             if (output == null)
             {
-                DataServiceException exception = new DataServiceException("InvalidOutput", typeof(Button), null);
+                DataServiceException exception = new DataServiceException("InvalidOutput", typeof(Button), (object[])null);
                 exception.ReasonCode = DataServiceLayerExceptionCode.GeneralException;
                 throw exception;
             }
@@ -398,7 +398,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             if (input == null)
             {
-                DataServiceException exception = new DataServiceException("InvalidInput", typeof(Button), null);
+                DataServiceException exception = new DataServiceException("InvalidInput", typeof(Button), (object[])null);
                 exception.ReasonCode = DataServiceLayerExceptionCode.GeneralException;
                 throw exception;
             }

@@ -46,7 +46,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			// A null column yields a key with ID 0, not a null key, so callers always get a key
 			// object back.
-			get { return new ObjectKey(typeof(Clearance), (this["ClearanceID"] == null ? 0 : this["ClearanceID"])); }
+			get { return new ObjectKey(typeof(Clearance), new object[] { (this["ClearanceID"] == null ? 0 : this["ClearanceID"]) }); }
 			// Assumes the key holds a boxed int in its first value; a null key or values array
 			// throws here, unlike the door and elevator setters.
 			set { this.ClearanceID = (int)((object[])value.Values)[0]; }
@@ -60,7 +60,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			get 
 			{
-				return new ObjectKey(typeof(Door), (this["DoorID"] == null ? 0 : this["DoorID"]));
+				return new ObjectKey(typeof(Door), new object[] { (this["DoorID"] == null ? 0 : this["DoorID"]) });
 			}
 			set 
 			{
@@ -84,7 +84,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[LanneDex.CrossFire.Common.Shared.ToolTipText(typeof(ClearanceItem), "ClearanceItemScheduleNameToolTipText")]
         public virtual ObjectKey ScheduleKey
 		{
-			get { return new ObjectKey(typeof(TimeSpec), (this["ScheduleID"] == null ? 0 : this["ScheduleID"])); }
+			get { return new ObjectKey(typeof(TimeSpec), new object[] { (this["ScheduleID"] == null ? 0 : this["ScheduleID"]) }); }
 			// Same assumption as ClearanceKey: unlike the nullable target keys, there is no null
 			// handling here.
 			set { this.ScheduleID = (int)((object[])value.Values)[0]; }
@@ -98,7 +98,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			get 
 			{
-				return new ObjectKey(typeof(Elevator), (this["ElevatorID"] == null ? 0 : this["ElevatorID"]));
+				return new ObjectKey(typeof(Elevator), new object[] { (this["ElevatorID"] == null ? 0 : this["ElevatorID"]) });
 			}
 			set 
 			{
@@ -122,7 +122,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			get 
 			{
-				return new ObjectKey(typeof(Floor), (this["FloorID"] == null ? 0 : this["FloorID"]));
+				return new ObjectKey(typeof(Floor), new object[] { (this["FloorID"] == null ? 0 : this["FloorID"]) });
 			}
 			set 
 			{
@@ -146,7 +146,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			get 
 			{
-				return new ObjectKey(typeof(Group), (this["DoorGroupID"] == null ? 0 : this["DoorGroupID"]));
+				return new ObjectKey(typeof(Group), new object[] { (this["DoorGroupID"] == null ? 0 : this["DoorGroupID"]) });
 			}
 			set 
 			{
@@ -170,7 +170,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			get 
 			{
-				return new ObjectKey(typeof(Group), (this["ElevatorGroupID"] == null ? 0 : this["ElevatorGroupID"]));
+				return new ObjectKey(typeof(Group), new object[] { (this["ElevatorGroupID"] == null ? 0 : this["ElevatorGroupID"]) });
 			}
 			set 
 			{
@@ -194,7 +194,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			get 
 			{
-				return new ObjectKey(typeof(Group), (this["FloorGroupID"] == null ? 0 : this["FloorGroupID"]));
+				return new ObjectKey(typeof(Group), new object[] { (this["FloorGroupID"] == null ? 0 : this["FloorGroupID"]) });
 			}
 			set 
 			{
@@ -858,13 +858,13 @@ public override bool DeleteHandlesContainer
 			}
  			if(count == 0)
 			{
-  				DataServiceException dse = new DataServiceException("NoDoorOrElevatorAssigned", typeof(ClearanceItem), null);
+  				DataServiceException dse = new DataServiceException("NoDoorOrElevatorAssigned", typeof(ClearanceItem), (object[])null);
   				dse.ReasonCode = DataServiceLayerExceptionCode.DataIntegrityCheckFailed;
   				throw dse;
 			}
 			if(count > 1)
 			{
-  				DataServiceException dse = new DataServiceException("ClearanceItemTypeAmbiguous", typeof(ClearanceItem), null);
+  				DataServiceException dse = new DataServiceException("ClearanceItemTypeAmbiguous", typeof(ClearanceItem), (object[])null);
   				dse.ReasonCode = DataServiceLayerExceptionCode.DataIntegrityCheckFailed;
   				throw dse;
 			}
@@ -873,7 +873,7 @@ public override bool DeleteHandlesContainer
 			// the elevator targets must be set.
 			if((FloorID > 0 || FloorGroupID > 0) && (ElevatorID <= 0 && ElevatorGroupID <= 0))
 			{//You cannot have a floor, without an elevator.
-  				DataServiceException dse = new DataServiceException("FloorButNoElevator", typeof(ClearanceItem), null);
+  				DataServiceException dse = new DataServiceException("FloorButNoElevator", typeof(ClearanceItem), (object[])null);
   				dse.ReasonCode = DataServiceLayerExceptionCode.DataIntegrityCheckFailed;
   				throw dse;
 			}
@@ -936,7 +936,7 @@ public override bool DeleteHandlesContainer
             if (eg > 0 && fg > 0 && s > 0 && d <= 0 && dg <= 0 && e <= 0 && f <= 0) { return; }
 
             // Item Not OK, throw error
-            DataServiceException dse = new DataServiceException("ClearanceItemConflictSchedule", typeof(ClearanceItem), null);
+            DataServiceException dse = new DataServiceException("ClearanceItemConflictSchedule", typeof(ClearanceItem), (object[])null);
             dse.ReasonCode = DataServiceLayerExceptionCode.DataIntegrityCheckFailed;
             throw dse;
 

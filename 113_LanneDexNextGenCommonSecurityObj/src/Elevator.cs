@@ -782,7 +782,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // The default of 0 and a null value (read as int.MinValue) both count as no input.
                 if (InputID <= 0)
                 {
-                    DataServiceException exception = new DataServiceException("ElevatorEmptySingleInput", typeof(Elevator), null);
+                    DataServiceException exception = new DataServiceException("ElevatorEmptySingleInput", typeof(Elevator), (object[])null);
                     exception.ReasonCode = DataServiceLayerExceptionCode.ContainerError;
                     throw exception;
                 }
@@ -791,7 +791,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     IInput input = ClientServerConnection.Instance.FindObject(typeof(Input), InputID) as IInput;
                     if (input == null)
                     {
-                        DataServiceException ex = new DataServiceException("ElevatorInvalidSingleInput", typeof(Elevator), null);
+                        DataServiceException ex = new DataServiceException("ElevatorInvalidSingleInput", typeof(Elevator), (object[])null);
                         ex.ReasonCode = DataServiceLayerExceptionCode.ContainerError;
                         throw ex;
                     }
@@ -891,7 +891,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     else if (Enabled && this.ControllerClassType != typeof(ISCController))
                     {
                         //If reader does not exist, then throw exception.
-                        DataServiceException ex = new DataServiceException("ElevatorInvalidReader", typeof(Elevator), null);
+                        DataServiceException ex = new DataServiceException("ElevatorInvalidReader", typeof(Elevator), (object[])null);
                         ex.ReasonCode = DataServiceLayerExceptionCode.ContainerError;
                         throw ex;
                     }
@@ -899,7 +899,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             else if (Enabled && this.ControllerClassType != typeof(ISCController))
             {
-                DataServiceException ex = new DataServiceException("ElevatorInvalidReader", typeof(Elevator), null);
+                DataServiceException ex = new DataServiceException("ElevatorInvalidReader", typeof(Elevator), (object[])null);
                 ex.ReasonCode = DataServiceLayerExceptionCode.ContainerError;
                 throw ex;
             }
@@ -1159,7 +1159,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // invalid single input.
             if (OldInput == null)
             {
-                DataServiceException ex = new DataServiceException("ElevatorInvalidSingleInput", typeof(Elevator), null);
+                DataServiceException ex = new DataServiceException("ElevatorInvalidSingleInput", typeof(Elevator), (object[])null);
                 ex.ReasonCode = DataServiceLayerExceptionCode.ContainerError;
                 throw ex;
             }

@@ -591,7 +591,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         public virtual ObjectKey Operator
         {
             // A missing OperatorID is shown as a key with value 0 rather than null.
-            get { return new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Operator), (this["OperatorID"] == null) ? 0 : this["OperatorID"]); }
+            get { return new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Operator), new object[] { (this["OperatorID"] == null) ? 0 : this["OperatorID"] }); }
             set
             {
                 // A null key, a null Values array, or a null first value all clear the stored

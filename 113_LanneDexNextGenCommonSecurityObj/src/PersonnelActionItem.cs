@@ -249,7 +249,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                return new ObjectKey(typeof(Door), this["DoorID"] == null ? 0 : this["DoorID"]);
+                return new ObjectKey(typeof(Door), new object[] { this["DoorID"] == null ? 0 : this["DoorID"] });
             }
 
             set
@@ -272,7 +272,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                return new ObjectKey(typeof(LanneDex.NextGen.Common.SecurityObjects.Elevator), this["ElevatorID"] == null ? 0 : this["ElevatorID"]);
+                return new ObjectKey(typeof(LanneDex.NextGen.Common.SecurityObjects.Elevator), new object[] { this["ElevatorID"] == null ? 0 : this["ElevatorID"] });
             }
 
             set
@@ -293,7 +293,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                return new ObjectKey(typeof(TimeSpec), this["ScheduleID"] == null ? 0 : this["ScheduleID"]);
+                return new ObjectKey(typeof(TimeSpec), new object[] { this["ScheduleID"] == null ? 0 : this["ScheduleID"] });
             }
 
             set
@@ -370,7 +370,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 else
                 {
                     DataServiceException exeption = new DataServiceException("PersonnelActionItemInvalidParent",
-                        typeof(PersonnelActionItem), null);
+                        typeof(PersonnelActionItem), (object[])null);
                     exeption.ReasonCode = DataServiceLayerExceptionCode.InvalidDataInput;
 
                     throw exeption;
@@ -380,7 +380,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if (Aggregate == null)
             {
                 DataServiceException exeption = new DataServiceException("PersonnelActionItemAddingNotAllowed",
-                        typeof(PersonnelActionItem), null);
+                        typeof(PersonnelActionItem), (object[])null);
                 exeption.ReasonCode = DataServiceLayerExceptionCode.InvalidDataInput;
 
                 throw exeption;
@@ -398,7 +398,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if ((MessageType == "") || (MessageType == null))
             {
                 DataServiceException exeption = new DataServiceException("PersonnelTriggerIncorrectConfiguration",
-                    typeof(PersonnelActionItem), null);
+                    typeof(PersonnelActionItem), (object[])null);
                 exeption.ReasonCode = DataServiceLayerExceptionCode.InvalidDataInput;
 
                 throw exeption;
@@ -426,7 +426,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if (count == 0)
             {
                 DataServiceException exeption = new DataServiceException("PersonnelTriggerIncorrectConfiguration",
-                    typeof(PersonnelActionItem), null);
+                    typeof(PersonnelActionItem), (object[])null);
                 exeption.ReasonCode = DataServiceLayerExceptionCode.InvalidDataInput;
 
                 throw exeption;
@@ -435,7 +435,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if (count > 1)
             {
                 DataServiceException exeption = new DataServiceException("PersonnelTriggerIncorrectConfiguration",
-                    typeof(PersonnelActionItem), null);
+                    typeof(PersonnelActionItem), (object[])null);
                 exeption.ReasonCode = DataServiceLayerExceptionCode.InvalidDataInput;
 
                 throw exeption;
@@ -499,7 +499,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     catch
                     {
                         DataServiceException exception = new DataServiceException("PersonnelTriggerDuplicate",
-                            typeof(PersonnelActionItem), null);
+                            typeof(PersonnelActionItem), (object[])null);
                         exception.ReasonCode = DataServiceLayerExceptionCode.InvalidDataInput;
 
                         throw exception;
@@ -547,7 +547,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if (EventID <= 0 )
             {
                 DataServiceException exception = new DataServiceException(
-                    "PersonnelTriggerIncorrectConfiguration", typeof(PersonnelActionItem), null);
+                    "PersonnelTriggerIncorrectConfiguration", typeof(PersonnelActionItem), (object[])null);
 
                 exception.ReasonCode = DataServiceLayerExceptionCode.InvalidDataInput;
                 throw exception;
@@ -560,7 +560,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if (ScheduleID <= 0)
             {
                 DataServiceException exception = new DataServiceException(
-                    "PersonnelTriggerIncorrectConfiguration", typeof(PersonnelActionItem), null);
+                    "PersonnelTriggerIncorrectConfiguration", typeof(PersonnelActionItem), (object[])null);
 
                 exception.ReasonCode = DataServiceLayerExceptionCode.InvalidDataInput;
                 throw exception;

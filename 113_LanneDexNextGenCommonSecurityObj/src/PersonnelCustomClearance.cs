@@ -392,7 +392,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		public virtual LanneDex.CrossFire.Common.Core.ObjectKey ClearanceKey
 		{
 			// An unset ClearanceID gives a key with value 0 rather than a null key.
-			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(Clearance), this["ClearanceID"] == null ? 0 : this["ClearanceID"]);}
+			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(Clearance), new object[] { this["ClearanceID"] == null ? 0 : this["ClearanceID"] });}
 			set{ClearanceID = (int)(((object[])(value.Values))[0]);} // Set by user
 		}
 
@@ -406,7 +406,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[ConfigurableAttribute(ConfigurableParams.NormalOptional)]
 		public virtual LanneDex.CrossFire.Common.Core.ObjectKey DoorKey
 		{
-			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(Door), this["DoorID"] == null ? 0 : this["DoorID"]);}
+			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(Door), new object[] { this["DoorID"] == null ? 0 : this["DoorID"] });}
 			set	
 			{
 				// A null key, a null value or a non-positive ID clears the column to null. This
@@ -428,7 +428,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[ConfigurableAttribute(ConfigurableParams.NormalOptional)]
 		public virtual LanneDex.CrossFire.Common.Core.ObjectKey ElevatorKey
 		{
-			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(Elevator), this["ElevatorID"] == null ? 0 : this["ElevatorID"]);}
+			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(Elevator), new object[] { this["ElevatorID"] == null ? 0 : this["ElevatorID"] });}
 			set	
 			{
 				if (value == null || value.Values == null  || ((object[]) value.Values)[0] == null || (int)((object[]) value.Values)[0] <= 0)
@@ -447,7 +447,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[ConfigurableAttribute(ConfigurableParams.NormalOptional)]
 		public virtual LanneDex.CrossFire.Common.Core.ObjectKey FloorKey
 		{
-			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(Floor), this["FloorID"] == null ? 0 : this["FloorID"]);}
+			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(Floor), new object[] { this["FloorID"] == null ? 0 : this["FloorID"] });}
 			set	
 			{
 				if (value == null || value.Values == null  || ((object[]) value.Values)[0] == null || (int)((object[]) value.Values)[0] <= 0)
@@ -466,7 +466,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[ConfigurableAttribute(ConfigurableParams.NormalOptional)]
 		public virtual LanneDex.CrossFire.Common.Core.ObjectKey DoorGroupKey
 		{
-			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), this["DoorGroupID"] == null ? 0 : this["DoorGroupID"]);}
+			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), new object[] { this["DoorGroupID"] == null ? 0 : this["DoorGroupID"] });}
 			set	
 			{
 				if (value == null || value.Values == null  || ((object[]) value.Values)[0] == null || (int)((object[]) value.Values)[0] <= 0)
@@ -485,7 +485,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[ConfigurableAttribute(ConfigurableParams.NormalOptional)]
 		public virtual LanneDex.CrossFire.Common.Core.ObjectKey ElevatorGroupKey
 		{
-			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), this["ElevatorGroupID"] == null ? 0 : this["ElevatorGroupID"]);}
+			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), new object[] { this["ElevatorGroupID"] == null ? 0 : this["ElevatorGroupID"] });}
 			set	
 			{
 				if (value == null || value.Values == null  || ((object[]) value.Values)[0] == null || (int)((object[]) value.Values)[0] <= 0)
@@ -504,7 +504,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[ConfigurableAttribute(ConfigurableParams.NormalOptional)]
 		public virtual LanneDex.CrossFire.Common.Core.ObjectKey FloorGroupKey
 		{
-			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), this["FloorGroupID"] == null ? 0 : this["FloorGroupID"]);}
+			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), new object[] { this["FloorGroupID"] == null ? 0 : this["FloorGroupID"] });}
 			set	
 			{
 				if (value == null || value.Values == null  || ((object[]) value.Values)[0] == null || (int)((object[]) value.Values)[0] <= 0)
@@ -523,7 +523,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[UserSelectable(UserSelectableParams.AddBox)]
 		public virtual LanneDex.CrossFire.Common.Core.ObjectKey ScheduleKey
 		{
-			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeSpec), this["ScheduleID"] == null ? 0 : this["ScheduleID"]);}
+			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeSpec), new object[] { this["ScheduleID"] == null ? 0 : this["ScheduleID"] });}
 			// Unlike the target keys, this setter has no null or zero handling and takes the first
 			// key value as given.
 			set{ScheduleID = (int)(((object[])(value.Values))[0]);} // Set by user

@@ -214,7 +214,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // The raw stored value is passed on unchanged, and a missing schedule becomes ID
                 // 0. This differs from ScheduleID, which reports int.MinValue.
-                return new ObjectKey(typeof(TimeSpec), this["ScheduleID"] == null ? 0 : this["ScheduleID"]);
+                return new ObjectKey(typeof(TimeSpec), new object[] { this["ScheduleID"] == null ? 0 : this["ScheduleID"] });
             }
         }
 

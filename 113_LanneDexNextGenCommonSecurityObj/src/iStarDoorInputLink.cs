@@ -136,7 +136,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
 				return new ObjectKey(typeof(iStarInput),
-					base["InputID"] == null ? 0 : base["InputID"]);
+					new object[] { base["InputID"] == null ? 0 : base["InputID"] });
 			}
 
 			set
@@ -171,7 +171,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
 				return new ObjectKey(typeof(Door),
-					base["DoorID"] == null ? 0 : base["DoorID"]);
+					new object[] { base["DoorID"] == null ? 0 : base["DoorID"] });
 			}
 
 			set
@@ -334,7 +334,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				{
 					//if no parent is found, it means  the current object is not added to a proper parent. For example, the user directly add a iStarDoorInputLink object under the MonitoringSettings
 					//we can't identify which door or input it may belong to . therefore, this object is invalid and can not be added.
-					DataServiceException exception = new DataServiceException("InvalidParentForDoorInputLink", typeof(iStarDoorInputLink), null);
+					DataServiceException exception = new DataServiceException("InvalidParentForDoorInputLink", typeof(iStarDoorInputLink), (object[])null);
 					exception.ReasonCode = DataServiceLayerExceptionCode.UserGeneratedException;
 					throw exception;
 				}
@@ -343,7 +343,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			//we can't add a iStarDoorInputLink object to a null owner.
 			if (Aggregate == null)
 			{
-				DataServiceException exception = new DataServiceException("MonitoringInputAddingNotAllowed", typeof(iStarDoorInputLink), null);
+				DataServiceException exception = new DataServiceException("MonitoringInputAddingNotAllowed", typeof(iStarDoorInputLink), (object[])null);
 				exception.ReasonCode = DataServiceLayerExceptionCode.UserGeneratedException;
 				throw exception;
 			}
