@@ -121,7 +121,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                _traceSwitch.XFFormattedTrace(TraceLevel.Verbose, "In ApcBoard.Parent_get. {0}", ((ObjectKey == null) ? (object)0 : ObjectKey.Values[0]));
+                Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcBoard.Parent_get. {0}", ((ObjectKey == null) ? (object)0 : ObjectKey.Values[0]));
                 // The parent is resolved once and cached in parentObject, and _controller is
                 // filled in the same pass. Later changes to ParentID or ParentClassType do not
                 // refresh either value.
@@ -150,7 +150,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             }
                             catch (DataServiceException ex)
                             {
-                                _traceSwitch.XFFormattedTrace(TraceLevel.Error, "ApcBoard Parent get failed. {0}", (ObjectKey == null) ? (object)0 : ObjectKey.Values[0]);
+                                Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Error, "ApcBoard Parent get failed. {0}", (ObjectKey == null) ? (object)0 : ObjectKey.Values[0]);
                                 // The original exception is wrapped as the inner exception, so the
                                 // caller keeps the server-side cause.
                                 throw new DataServiceException("ApcBoard Parent get failed.", ex);
@@ -200,12 +200,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                _traceSwitch.XFFormattedTrace(TraceLevel.Verbose, "In ApcBoard HwParentObjectKey get. {0}", ((ObjectKey == null) ? (object)0 : ObjectKey.Values[0]));
+                Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcBoard HwParentObjectKey get. {0}", ((ObjectKey == null) ? (object)0 : ObjectKey.Values[0]));
                 // A missing parent type or a non-positive ParentID yields an ApcController key
                 // with ID 0 instead of null, so callers always get a key.
                 if ((ParentClassType == null) || (ParentID <= 0))
                 {
-                    _traceSwitch.XFFormattedTrace(TraceLevel.Error, "ApcBoard HwParentObjectKey get failed.");
+                    Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Error, "ApcBoard HwParentObjectKey get failed.");
                     return new ObjectKey(typeof(ApcController), 0);
                 }
 
@@ -239,7 +239,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                _traceSwitch.XFFormattedTrace(TraceLevel.Verbose, "In Input Board get. ID: {0}", ((ObjectKey == null) ? (object)0 : ObjectKey.Values[0]));
+                Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Input Board get. ID: {0}", ((ObjectKey == null) ? (object)0 : ObjectKey.Values[0]));
                 if (_board == null)
                 {
                     this.SetRelatedObjects();
@@ -262,7 +262,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                _traceSwitch.XFFormattedTrace(TraceLevel.Verbose, "In ApcBoard.Controller_get. {0}", ((ObjectKey == null) ? (object)0 : ObjectKey.Values[0]));
+                Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcBoard.Controller_get. {0}", ((ObjectKey == null) ? (object)0 : ObjectKey.Values[0]));
                 if (_controller == null)
                 {
                     // Reading Parent is done only for its side effect: the Parent getter fills
@@ -439,7 +439,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 catch (DataServiceException dex)
                 {
-                    _traceSwitch.XFFormattedTrace(TraceLevel.Error, "Input Board get failed. {0}", (ObjectKey == null) ? (object)0 : ObjectKey.Values[0]);
+                    Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Error, "Input Board get failed. {0}", (ObjectKey == null) ? (object)0 : ObjectKey.Values[0]);
                     throw new DataServiceException("Input Board get failed.", dex);
                 }
             }

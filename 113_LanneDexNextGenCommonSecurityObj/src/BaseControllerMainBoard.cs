@@ -44,7 +44,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // The class type passed is always BaseControllerMainBoard, not the concrete
                 // subclass, so children must be stored under that name to be found.
                 object[] nParams = new object[] { this.ControllerID, this.ObjectID, typeof(BaseControllerMainBoard).ToString() };
-                using (IDataServiceCollection inputContainer = ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(Input), "ControllerID = ? and BoardID = ? and BoardClassType = ?", nParams) as IDataServiceCollection)
+                using (IDataServiceCollection inputContainer = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(Input), "ControllerID = ? and BoardID = ? and BoardClassType = ?", nParams) as IDataServiceCollection)
                 {
                     if (inputContainer != null)
                     {
@@ -60,7 +60,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                 }
                 // Same query as for inputs, reusing nParams; a null result is skipped.
-                using (IDataServiceCollection outputContainer = ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(Output), "ControllerID = ? and BoardID = ? and BoardClassType = ?", nParams) as IDataServiceCollection)
+                using (IDataServiceCollection outputContainer = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(Output), "ControllerID = ? and BoardID = ? and BoardClassType = ?", nParams) as IDataServiceCollection)
                 {
                     if (outputContainer != null)
                     {
@@ -74,7 +74,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                 }
                 // Readers are loaded last, matching ChildOrder 3 on the class.
-                using (IDataServiceCollection readerContainer = ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(Reader), "ControllerID = ? and BoardID = ? and BoardClassType = ?", nParams) as IDataServiceCollection)
+                using (IDataServiceCollection readerContainer = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(Reader), "ControllerID = ? and BoardID = ? and BoardClassType = ?", nParams) as IDataServiceCollection)
                 {
                     if (readerContainer != null)
                     {

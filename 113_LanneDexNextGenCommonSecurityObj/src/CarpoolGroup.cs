@@ -103,7 +103,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // Only target, group type and group ID are copied; any other member fields are not
             // carried over.
-            CarpoolGroupMember  newMember = ClientInterfaceLayer.ClientServerConnection.Instance.CreateObject(typeof(CarpoolGroupMember)) as CarpoolGroupMember ;
+            CarpoolGroupMember  newMember = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.CreateObject(typeof(CarpoolGroupMember)) as CarpoolGroupMember ;
             newMember.TargetObjectID = member.TargetObjectID;
             newMember.GroupType = member.GroupType;
             newMember.GroupID = member.GroupID;
@@ -123,7 +123,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // IDs of all existing carpool groups, taking the first key value of each as an
                 // int.
-                List<int> objectsInExistingCpGrp = (ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(CarpoolGroup)) as IDataServiceCollection).Select(o => ((object[])((ObjectIdentifier)o.ObjectKey).Values)[0]).Cast<int>().ToList();
+                List<int> objectsInExistingCpGrp = (CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(CarpoolGroup)) as IDataServiceCollection).Select(o => ((object[])((ObjectIdentifier)o.ObjectKey).Values)[0]).Cast<int>().ToList();
                 CollectionCriteria cc = new CollectionCriteria(typeof(GroupMember), "GroupType = ? AND TargetObjectID = ?");
                 List<string> membersInCarpool = new List<string>();
                 foreach (GroupMember g in uncommittedMembers)
@@ -131,7 +131,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     cc.Arguments = new object[] { typeof(Personnel).FullName, g.TargetObjectID };
                     // A member is only reported when it has a target name, so unnamed personnel
                     // already in a carpool do not stop the save.
-                    if ((ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(cc) as IDataServiceCollection).Cast<GroupMember>().Select(o => o.GroupID).Intersect(objectsInExistingCpGrp).Count() > 0
+                    if ((CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(cc) as IDataServiceCollection).Cast<GroupMember>().Select(o => o.GroupID).Intersect(objectsInExistingCpGrp).Count() > 0
                            && !string.IsNullOrEmpty(g.TargetObjectName))
                         membersInCarpool.Add("\r\n" +((!string.IsNullOrEmpty(g.TargetObjectName))? g.TargetObjectName : ((g.TargetKey.ContainsProperty<string>("Name")) ? ((IDictionary<string, object>)g.TargetKey.Tag)["Name"]: Properties.Resources.NoNameValue)) + "; ");
                 }

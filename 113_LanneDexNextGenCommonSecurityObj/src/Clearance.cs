@@ -95,7 +95,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // The stored rule is looked up again by OwnerGUID rather than read from
                         // the container, so the day count follows the saved rule and not unsaved
                         // edits.
-                        using (ReviewRule reviewRule = ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(ReviewRule), "OwnerGUID = ?", new object[] { GUID }, false) as ReviewRule)
+                        using (ReviewRule reviewRule = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(ReviewRule), "OwnerGUID = ?", new object[] { GUID }, false) as ReviewRule)
                         {
                             if (reviewRule != null)
                             {
@@ -597,7 +597,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             try
             {
-                var clearanceItem = (ClearanceItem)ClientInterfaceLayer.ClientServerConnection.Instance.CreateObject(typeof(ClearanceItem));
+                var clearanceItem = (ClearanceItem)CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.CreateObject(typeof(ClearanceItem));
                 return clearanceItem;
             }
             catch (DataServiceException ex)
@@ -639,7 +639,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // error.
             foreach (ClearanceItem clearanceItem in Container.OfType<ClearanceItem>())
             {
-                var item = ClientInterfaceLayer.ClientServerConnection.Instance.CreateObject(typeof(ClearanceItem)) as IClearanceItem;
+                var item = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.CreateObject(typeof(ClearanceItem)) as IClearanceItem;
                 if (item != null)
                 {
                     clearanceItem.CopyTo((IDataServiceObject)item);
@@ -663,7 +663,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                     ObjectID
                                 };
 
-            using (var actionCollection = ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(DoorActionItem), whereClause, args, null, CollectionOptions.Cacheable) as IDataServiceCollection)
+            using (var actionCollection = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(DoorActionItem), whereClause, args, null, CollectionOptions.Cacheable) as IDataServiceCollection)
             {
                 if (actionCollection != null && actionCollection.Count > 0)
                     isAccessRequestActionsFound = true;
@@ -800,7 +800,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             // followed by an insert.
                             if (currentClearance.State == ObjectState.Changed)
                             {
-                                var modifiedClearItem = ClientInterfaceLayer.ClientServerConnection.Instance.CreateObject(typeof(ClearanceItem)) as ClearanceItem;
+                                var modifiedClearItem = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.CreateObject(typeof(ClearanceItem)) as ClearanceItem;
                                 currentClearance.CopyTo(modifiedClearItem);
 
                                 currentClearance.MarkForDeletion = true;
@@ -1203,7 +1203,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         foreach (ApprovalRuleMemberType personnelMember in personnelMembers)
                         {
                             ObjectKey personnelKey = new ObjectKey() { TypeFullName = typeof(Personnel).FullName, Guid = personnelMember.TargetGUID };
-                            object dataService = ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(personnelKey, false);
+                            object dataService = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(personnelKey, false);
                             Personnel currentPersonnel = dataService.Downcast<Personnel>();
 
                             // A person who cannot be found is skipped. A person found must be in a
@@ -1242,7 +1242,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 WhereClause = "ClearanceID = ?"
             };
 
-            var oAccessClearancePairCollection = ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(cc) as IDataServiceCollection;
+            var oAccessClearancePairCollection = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(cc) as IDataServiceCollection;
 
             if (oAccessClearancePairCollection != null)
             {
@@ -1281,7 +1281,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         if (currentClearance.ElevatorID > 0)
                         {
                             var elevator =
-                                ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(Elevator), currentClearance.ElevatorID, false) as
+                                CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(Elevator), currentClearance.ElevatorID, false) as
                                 Elevator;
                             if (elevator == null || !elevator.IsExpiringClearanceSupported)
                             {
@@ -1297,7 +1297,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         if (currentClearance.DoorID > 0)
                         {
                             var door =
-                                ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(Door), currentClearance.DoorID, false) as
+                                CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(Door), currentClearance.DoorID, false) as
                                 Door;
                             if (door == null || !door.IsExpiringClearanceSupported)
                             {
@@ -1326,7 +1326,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         if (groupId > 0)
                         {
                             var group =
-                                ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(Group), groupId, false) as
+                                CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(Group), groupId, false) as
                                 Group;
                             // The group is accepted only when its rule string equals the full type
                             // name of GroupRuleSupportExpiringClearance.
@@ -1375,7 +1375,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // Read the database to see if the floor is valid
             var whereClause = "ObjectID = ?";
             var args = new object[] { clearItem.ElevatorID };
-            var elevator = (Elevator)ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(Elevator), whereClause, args);
+            var elevator = (Elevator)CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(Elevator), whereClause, args);
 
             if (elevator != null)
             {
@@ -1397,7 +1397,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // check based on the elevator..
                 var whereClause = "ElevatorID = ? AND FloorID = ?";
                 var args = new object[] { elevatorID, clearItem.FloorID };
-                var button = (Button)ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(Button), whereClause, args);
+                var button = (Button)CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(Button), whereClause, args);
 
                 if (button == null)
                 {
@@ -1405,7 +1405,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // found still fails, with an empty name.
                     var floorName = "";
 
-                    var floor = (Floor)ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(Floor), "ObjectID = ?", new object[] { clearItem.FloorID });
+                    var floor = (Floor)CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(Floor), "ObjectID = ?", new object[] { clearItem.FloorID });
                     if (floor != null)
                     {
                         floorName = floor.Name;
@@ -1426,7 +1426,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             string whereClause = "ClearanceID = ? ";
             object[] args = new object[] { ObjectID };
-            IDataServiceCollection pcpPersonnelWithClearances = ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(PersonnelClearancePairTimed), whereClause, args, null, (CollectionOptions)(CollectionOptions.ClassTypeMatchOnly | CollectionOptions.Cacheable)) as IDataServiceCollection;
+            IDataServiceCollection pcpPersonnelWithClearances = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(PersonnelClearancePairTimed), whereClause, args, null, (CollectionOptions)(CollectionOptions.ClassTypeMatchOnly | CollectionOptions.Cacheable)) as IDataServiceCollection;
             // Above 5000 timed personnel assignments the delete is refused, since every assignment
             // is added to this transaction. Exactly 5000 is still allowed.
             const int MAX_ALLOWED_JOINS_FOR_TIMED_CLEARANCES_FOR_DELETE = 5000;
@@ -1442,7 +1442,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
 
             // Delete Personnel-Clearance Pair Timed objects.. It is likely a big list.. since like doors..it's one clearance globally across the system..
-            pcpPersonnelWithClearances = ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(PersonnelClearancePairTimed), whereClause, args) as IDataServiceCollection;
+            pcpPersonnelWithClearances = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(PersonnelClearancePairTimed), whereClause, args) as IDataServiceCollection;
             if (pcpPersonnelWithClearances != null)
             {
                 foreach (var pcp in pcpPersonnelWithClearances)
@@ -1457,7 +1457,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             //delete approval sequences
             whereClause = "ApcObjectType = ? and ApcObjectID = ?";
             args = new object[] { typeof(Clearance).FullName, ObjectID };
-            IDataServiceCollection apSequences = ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(ApcSequence), whereClause, args) as IDataServiceCollection;
+            IDataServiceCollection apSequences = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(ApcSequence), whereClause, args) as IDataServiceCollection;
             if (apSequences !=null)
             {
                 foreach (var apc in apSequences)
@@ -1490,7 +1490,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // Check for action items.
             whereClause = "TargetType = ? and TargetID = ?";
             args = new object[] { typeof(Clearance).FullName, ObjectID };
-            IDataServiceCollection coll = ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(DoorActionItem), whereClause, args) as IDataServiceCollection;
+            IDataServiceCollection coll = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(DoorActionItem), whereClause, args) as IDataServiceCollection;
             if (coll != null)
             {
                 foreach (DataServiceObject obj in coll)
@@ -1505,7 +1505,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // Check if there is any TaskRequest record for this clearance as a target, and update.
             whereClause = "TargetClass = ? and TargetID = ?";
             args = new object[] { typeof(Clearance).FullName, ObjectID };
-            var collection = ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(TaskRequest), whereClause, args) as IDataServiceCollection;
+            var collection = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(TaskRequest), whereClause, args) as IDataServiceCollection;
             if (collection!=null)
             {
                 foreach (var obj in collection)
@@ -1682,7 +1682,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     && string.IsNullOrEmpty(errorMessage) 
                     && reviewTask == null)
                 {
-                    reviewTask = ClientInterfaceLayer.ClientServerConnection.Instance.CreateObject(typeof(ReviewerApproverTask)).Downcast<ReviewerApproverTask>();
+                    reviewTask = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.CreateObject(typeof(ReviewerApproverTask)).Downcast<ReviewerApproverTask>();
                     ITaskRequestProcessor taskRequestProcessor = new ReviewableTaskRequestProcessor();
                     
                     Container.Add(reviewTask);

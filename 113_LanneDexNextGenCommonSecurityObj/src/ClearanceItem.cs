@@ -13,6 +13,7 @@ using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 using TORLEVO.Enterprise.Common.Services;
+using static LanneDex.CrossFire.Common.Shared.Utilities;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {

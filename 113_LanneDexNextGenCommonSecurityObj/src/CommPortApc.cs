@@ -192,7 +192,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // not picked up.
                     object[] parameters = new object[] { (Int32)this.ObjectKey.Values[0], this.ObjectKey.ClassType.FullName };
 
-                    IDataServiceCollection colActionItems = ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(ActionItem), criteria, parameters) as IDataServiceCollection;
+                    IDataServiceCollection colActionItems = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(ActionItem), criteria, parameters) as IDataServiceCollection;
                     if (colActionItems != null)
                     {
                         // Attach the container to prevent cascade delete in the serverside            
@@ -240,7 +240,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // time before the port row is deleted. This way no saved controller is left pointing
             // at a missing port. When the lookup returns null, nothing is detached and the port
             // itself is not deleted.
-            IDataServiceCollection controllerList = (IDataServiceCollection)ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.Common.SecurityObjects.ApcController), "PortID = ?", new object[] { this.ObjectID });
+            IDataServiceCollection controllerList = (IDataServiceCollection)CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.Common.SecurityObjects.ApcController), "PortID = ?", new object[] { this.ObjectID });
             if (controllerList == null)
             {
                 return;
@@ -258,7 +258,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // A detached controller is disabled as well, so it is never enabled without a
                 // port.
                 controller.Enabled = false;
-                ClientInterfaceLayer.ClientServerConnection.Instance.PersistObject(controller, null);
+                CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.PersistObject(controller, null);
             }
             controllerList.Dispose();
             //
@@ -346,7 +346,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     query = "ObjectID = ?";
                     object[] parametersFolder = new object[1] { FolderID };
 
-                    IDataServiceObject folder = (IDataServiceObject)ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(HardwareFolder), query, parametersFolder, false);
+                    IDataServiceObject folder = (IDataServiceObject)CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(HardwareFolder), query, parametersFolder, false);
                     if (folder == null)
                     {
                         DataServiceException dsException = new DataServiceException("HardwareFolderNotFound", typeof(HardwareFolder));
@@ -367,7 +367,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // disabled may stay attached.
                         query = string.Format(System.Globalization.CultureInfo.CurrentCulture, "PortID=? AND Enabled=1");
                         object[] paramArray = new object[1] { this.ObjectID };
-                        IDataServiceCollection controllerCollection = ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.Common.SecurityObjects.ApcController), query, paramArray) as IDataServiceCollection;
+                        IDataServiceCollection controllerCollection = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.Common.SecurityObjects.ApcController), query, paramArray) as IDataServiceCollection;
                         if (controllerCollection != null)
                         {
                             if (controllerCollection.Count > 0)
@@ -416,7 +416,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                 // one.
                                 query = string.Format(System.Globalization.CultureInfo.CurrentCulture, "TCPPort=? AND IPAddress=? AND ObjectID!=? AND Enabled=1");
                                 parameters = new object[] { this.TCPPort, this.IPAddress, this.ObjectID };
-                                IDataServiceObject sameCommPortTcp = ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(CommPortApc), query, parameters) as IDataServiceObject;
+                                IDataServiceObject sameCommPortTcp = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(CommPortApc), query, parameters) as IDataServiceObject;
                                 if (sameCommPortTcp != null)
                                 {
                                     DataServiceException dsException = new DataServiceException("IPAddressNotUnique", typeof(CommPortApc));
@@ -456,7 +456,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 query = string.Format(System.Globalization.CultureInfo.CurrentCulture, "TCPPort=? AND IPAddress=? AND Enabled=1");
                 parameters = new object[] { this.TCPPort, this.IPAddress };
-                IDataServiceObject sameCommPortTcp = ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(CommPortApc), query, parameters) as IDataServiceObject;
+                IDataServiceObject sameCommPortTcp = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(CommPortApc), query, parameters) as IDataServiceObject;
                 if (sameCommPortTcp != null)
                 {
                     DataServiceException dsException = new DataServiceException("IPAddressNotUnique", typeof(CommPortApc));
@@ -470,14 +470,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 query = "Name = ?";
                 parameters = new object[] { this.Name };
-                IDataServiceObject dialUpCommPort = ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(CommPortApc), query, parameters) as IDataServiceObject;
+                IDataServiceObject dialUpCommPort = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(CommPortApc), query, parameters) as IDataServiceObject;
                 if (dialUpCommPort != null)
                 {
                     DataServiceException dsException = new DataServiceException("CommPortAlreadyInSystem", typeof(CommPortApc));
                     dsException.ReasonCode = DataServiceLayerExceptionCode.PreconditionFailed;
                     throw dsException;
                 }
-                IDataServiceObject iSTARDialUpCommPort = ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(CommPortiSTAR), query, parameters) as IDataServiceObject;
+                IDataServiceObject iSTARDialUpCommPort = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(CommPortiSTAR), query, parameters) as IDataServiceObject;
                 if (iSTARDialUpCommPort != null)
                 {
                     DataServiceException dsException = new DataServiceException("CommPortAlreadyInSystem", typeof(CommPortiSTAR));

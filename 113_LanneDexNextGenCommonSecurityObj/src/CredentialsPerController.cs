@@ -9,6 +9,7 @@ using System.Runtime.Serialization;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
+using static LanneDex.CrossFire.Common.Shared.Utilities;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {

@@ -629,7 +629,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             else
                             {
                                 currentSequenceId = (int)actionData[0];
-                                previousSequenceId = this._postJournalAction.GetSequence(this.ObjectID);
+                                previousSequenceId = _postJournalAction.GetSequence(this.ObjectID);
                             }
 
                             // In-order case: post this event, then drain queued events that are
@@ -643,11 +643,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                                 // See if there are any other actions need to be performed.
                                 int seq = currentSequenceId;
-                                if (this._postJournalAction.IsAnyJournalAction(this.ObjectID))
+                                if (_postJournalAction.IsAnyJournalAction(this.ObjectID))
                                 {
-                                    this._postJournalAction.DoJournalAction(this.ObjectID, ref seq, this, this._doorJournalActionDelegate);
+                                    _postJournalAction.DoJournalAction(this.ObjectID, ref seq, this, this._doorJournalActionDelegate);
                                 }
-                                this._postJournalAction.SetSequence(this.ObjectID, seq);
+                                _postJournalAction.SetSequence(this.ObjectID, seq);
                             }
                             else if (currentSequenceId < previousSequenceId + 1) //this is a panel restart
                             {
@@ -662,19 +662,19 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                 // Add current action to action list.
                                 PostJournalAction doorAction = new PostJournalAction(this.ObjectID, currentSequenceId, actionData);
                                 if (doorAction != null)
-                                    this._postJournalAction.AddJournalAction(ref doorAction);
+                                    _postJournalAction.AddJournalAction(ref doorAction);
                                 else
                                 {
                                     string msg = string.Format("Null Door Journal Action: Name: {0}(Id:{1}), Pre-uId: {2}, Curr-uId: {3}", this.Name, this.ObjectID, previousSequenceId, currentSequenceId);
                                     Trace.WriteLine(msg);
                                 }
                                 // Search for actions in the in the list that need to be performed.
-                                int seq = this._postJournalAction.GetSequence(this.ObjectID);
-                                if (this._postJournalAction.IsAnyJournalAction(this.ObjectID))
+                                int seq = _postJournalAction.GetSequence(this.ObjectID);
+                                if (_postJournalAction.IsAnyJournalAction(this.ObjectID))
                                 {
-                                    this._postJournalAction.DoJournalAction(this.ObjectID, ref seq, this, this._doorJournalActionDelegate);
+                                    _postJournalAction.DoJournalAction(this.ObjectID, ref seq, this, this._doorJournalActionDelegate);
                                 }
-                                this._postJournalAction.SetSequence(this.ObjectID, seq);
+                                _postJournalAction.SetSequence(this.ObjectID, seq);
                             }
                         }
                         catch (DataServiceException err)

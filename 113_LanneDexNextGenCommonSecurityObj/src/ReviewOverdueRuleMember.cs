@@ -1,6 +1,7 @@
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using System.Runtime.Serialization;
+using static LanneDex.CrossFire.Common.Shared.DataUtilities;
 
 namespace LanneDex.NextGen.Common.SecurityObjects 
 {

@@ -8,6 +8,7 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.Objects;
+using static LanneDex.CrossFire.Common.Shared.DataUtilities;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {
@@ -64,11 +65,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					case ApprovalRuleMethod.Parallel:
 					{
 						foreach (IApprovalRuleMember approver in Approvers)
-							taskRequest.AddRelatedItem(Objects.TaskRequest.Tags.TAG_ASSIGNED_TO, new ObjectKey(approver.TargetType, approver.TargetID));
+							taskRequest.AddRelatedItem(CrossFire.Common.Objects.TaskRequest.Tags.TAG_ASSIGNED_TO, new ObjectKey(approver.TargetType, approver.TargetID));
 
 						// The approver whose step led here is recorded as a completer in the same
 						// pass as the assignment.
-						taskRequest.AddRelatedItem(Objects.TaskRequest.Tags.TAG_COMPLETED_BY, lastApproverKey);
+						taskRequest.AddRelatedItem(CrossFire.Common.Objects.TaskRequest.Tags.TAG_COMPLETED_BY, lastApproverKey);
 					}
 					break;
 				}
@@ -77,7 +78,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				// Only Sequential and Parallel move the task to Completed; other methods leave its
 				// status as it was, though the completer is still recorded.
-				taskRequest.AddRelatedItem(Objects.TaskRequest.Tags.TAG_COMPLETED_BY, lastApproverKey);
+				taskRequest.AddRelatedItem(CrossFire.Common.Objects.TaskRequest.Tags.TAG_COMPLETED_BY, lastApproverKey);
 
 				switch (ApprovalMethod)
 				{
