@@ -1042,5 +1042,53 @@ namespace LanneDex.NextGen.Common.SecurityObjects.Properties {
                 return ResourceManager.GetString("AccessRequestSiteProtectedToolTipText", resourceCulture);
             }
         }
+        // names the 113 objects read
+        internal static string CHUIDConflictDataQueryLabel { get { return ResourceManager.GetString("CHUIDConflictDataQueryLabel", resourceCulture); } }
+        internal static string CHUIDFormat { get { return ResourceManager.GetString("CHUIDFormat", resourceCulture); } }
+        internal static string CHUIDFormatNotReplicate { get { return ResourceManager.GetString("CHUIDFormatNotReplicate", resourceCulture); } }
+        internal static string CHUIDFormatNotReplicateCardFormat { get { return ResourceManager.GetString("CHUIDFormatNotReplicateCardFormat", resourceCulture); } }
+        internal static string CheckInSiteVisitSitePairNotReplicated { get { return ResourceManager.GetString("CheckInSiteVisitSitePairNotReplicated", resourceCulture); } }
+        internal static string CheckInSiteVisitSitePairNotReplicated_1 { get { return ResourceManager.GetString("CheckInSiteVisitSitePairNotReplicated_1", resourceCulture); } }
+        internal static string CopyToNoIElevator { get { return ResourceManager.GetString("CopyToNoIElevator", resourceCulture); } }
+        internal static string Date1 { get { return ResourceManager.GetString("Date1", resourceCulture); } }
+        internal static string Date2 { get { return ResourceManager.GetString("Date2", resourceCulture); } }
+        internal static string Date3 { get { return ResourceManager.GetString("Date3", resourceCulture); } }
+        internal static string Date4 { get { return ResourceManager.GetString("Date4", resourceCulture); } }
+        internal static string DeviceScheduleApcDisplayDeviceSelectionText { get { return ResourceManager.GetString("DeviceScheduleApcDisplayDeviceSelectionText", resourceCulture); } }
+        internal static string DeviceScheduleApc_Name1 { get { return ResourceManager.GetString("DeviceScheduleApc_Name1", resourceCulture); } }
+        internal static string DeviceScheduleApc_TitleUC1 { get { return ResourceManager.GetString("DeviceScheduleApc_TitleUC1", resourceCulture); } }
+        internal static string DeviceScheduleApc_TitleUC2 { get { return ResourceManager.GetString("DeviceScheduleApc_TitleUC2", resourceCulture); } }
+        internal static string DeviceScheduleApc_UC1_Line1 { get { return ResourceManager.GetString("DeviceScheduleApc_UC1_Line1", resourceCulture); } }
+        internal static string DeviceScheduleApc_UC1_Line2 { get { return ResourceManager.GetString("DeviceScheduleApc_UC1_Line2", resourceCulture); } }
+        internal static string DeviceScheduleApc_UC1_Line3 { get { return ResourceManager.GetString("DeviceScheduleApc_UC1_Line3", resourceCulture); } }
+        internal static string DeviceScheduleApc_UC1_Line4 { get { return ResourceManager.GetString("DeviceScheduleApc_UC1_Line4", resourceCulture); } }
+        internal static string DeviceScheduleApc_UC1_Rule1 { get { return ResourceManager.GetString("DeviceScheduleApc_UC1_Rule1", resourceCulture); } }
+        internal static string DeviceScheduleApc_UC1_Rule2 { get { return ResourceManager.GetString("DeviceScheduleApc_UC1_Rule2", resourceCulture); } }
+        internal static string DeviceScheduleApc_UC2_Line1 { get { return ResourceManager.GetString("DeviceScheduleApc_UC2_Line1", resourceCulture); } }
+        internal static string DeviceScheduleApc_UC2_Line2 { get { return ResourceManager.GetString("DeviceScheduleApc_UC2_Line2", resourceCulture); } }
+        internal static string DeviceScheduleApc_UC2_Line3 { get { return ResourceManager.GetString("DeviceScheduleApc_UC2_Line3", resourceCulture); } }
+        internal static string DoorNotReplicateClearanceItem { get { return ResourceManager.GetString("DoorNotReplicateClearanceItem", resourceCulture); } }
+        internal static string DoorText { get { return ResourceManager.GetString("DoorText", resourceCulture); } }
+        internal static string DuplicatedItem { get { return ResourceManager.GetString("DuplicatedItem", resourceCulture); } }
+        internal static string HOSTMODEMWITHENABLEDCLUSTERCANTDELETE { get { return ResourceManager.GetString("HOSTMODEMWITHENABLEDCLUSTERCANTDELETE", resourceCulture); } }
+        internal static string HowManyCanApproveSingular { get { return ResourceManager.GetString("HowManyCanApproveSingular", resourceCulture); } }
+        internal static string HowManyPendingToDeleteDetailsSingular { get { return ResourceManager.GetString("HowManyPendingToDeleteDetailsSingular", resourceCulture); } }
+        internal static string ImageType_Portrait { get { return ResourceManager.GetString("ImageType_Portrait", resourceCulture); } }
+        internal static string LICENSEHOSTIDPROBLEM { get { return ResourceManager.GetString("LICENSEHOSTIDPROBLEM", resourceCulture); } }
+        internal static string LICENSE_CHECK_OPTION_COUNT_MESSAGE { get { return ResourceManager.GetString("LICENSE_CHECK_OPTION_COUNT_MESSAGE", resourceCulture); } }
+        internal static string LICENSE_CHECK_SED_MESSAGE { get { return ResourceManager.GetString("LICENSE_CHECK_SED_MESSAGE", resourceCulture); } }
+        internal static string LICENSE_CHECK_SED_MESSAGE_EXPIRED { get { return ResourceManager.GetString("LICENSE_CHECK_SED_MESSAGE_EXPIRED", resourceCulture); } }
+        internal static string LICENSE_CHECK_SIMULTANEOUS { get { return ResourceManager.GetString("LICENSE_CHECK_SIMULTANEOUS", resourceCulture); } }
+        internal static string LICENSE_CHECK_SSA_EVALUATION_MESSAGE { get { return ResourceManager.GetString("LICENSE_CHECK_SSA_EVALUATION_MESSAGE", resourceCulture); } }
+        internal static string LICENSE_CHECK_SSA_MESSAGE { get { return ResourceManager.GetString("LICENSE_CHECK_SSA_MESSAGE", resourceCulture); } }
+        internal static string LICENSE_CHECK_UNABLE_TO_GET_DB_OBJECT { get { return ResourceManager.GetString("LICENSE_CHECK_UNABLE_TO_GET_DB_OBJECT", resourceCulture); } }
+        internal static string LICENSE_SSA_EVALUATION_EXPIRED { get { return ResourceManager.GetString("LICENSE_SSA_EVALUATION_EXPIRED", resourceCulture); } }
+        internal static string LICENSE_SSA_EXPIRED { get { return ResourceManager.GetString("LICENSE_SSA_EXPIRED", resourceCulture); } }
+        internal static string Level { get { return ResourceManager.GetString("Level", resourceCulture); } }
+        internal static string Maximum { get { return ResourceManager.GetString("Maximum", resourceCulture); } }
+        internal static string PIN { get { return ResourceManager.GetString("PIN", resourceCulture); } }
+        internal static string PersonnelTypeNotReplicatePesonnel { get { return ResourceManager.GetString("PersonnelTypeNotReplicatePesonnel", resourceCulture); } }
+        internal static string PersonnelUdfNotReplicate { get { return ResourceManager.GetString("PersonnelUdfNotReplicate", resourceCulture); } }
+        internal static string PrimaryCommMethod { get { return ResourceManager.GetString("PrimaryCommMethod", resourceCulture); } }
     }
 }
