@@ -1,4 +1,4 @@
-// Plain stand-in: the load balancer of the "SC" deployment routes notifications and proxied data
+// Plain stand-in: the load balancers of the "SC" and "LB" deployments route notifications and proxied data
 // requests between the machines of a scaled-out installation, which is not rebuilt here. This one
 // dispatches on this server only: notifications go to this server's sessions, messages of the other
 // machines arrive through the configured message broker.
@@ -15,7 +15,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
     {
         private static readonly SingletonLoadBalancer _instance = new SingletonLoadBalancer();
 
-        private SingletonLoadBalancer()
+        protected SingletonLoadBalancer()
         {
         }
 
