@@ -422,7 +422,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (Aggregate == null)
                 {
-                    _traceSwitch.XFTrace(TraceLevel.Error, "Input Aggregate is null");
+                    Utilities.XFTrace(_traceSwitch, TraceLevel.Error, "Input Aggregate is null");
                     throw new DataServiceException("Input Aggregate is null");
                 }
                 _board = Aggregate;

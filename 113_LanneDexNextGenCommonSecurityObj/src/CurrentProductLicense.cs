@@ -360,7 +360,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             lock (_lockLicenseItem)
             {
                 // You have to try to add it to check for License value
-                ILicenseOption li = GetLicenseOption(guid);
+                LanneDex.CrossFire.Common.DataServiceLayer.ILicenseOption li = GetLicenseOption(guid);
                 // A GUID with no licence option, or with an option that is not countable, falls
                 // through and is refused (bret false).
                 if (li != null)
@@ -763,7 +763,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         CreateLicenseItem("CCURE_Go_Readers", GetMeteredValue("CCURE_Go_Readers", ls), 0);
 
                     //  Create License Items for each Countable License Object
-                    foreach (ILicenseOption li in this.GetOptionGUIDCollection)
+                    foreach (LanneDex.CrossFire.Common.DataServiceLayer.ILicenseOption li in this.GetOptionGUIDCollection)
                     {
                         if (ls.IsFeatureLicensed(li.GUID.ToString(), ""))
                         {

@@ -645,7 +645,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                 int seq = currentSequenceId;
                                 if (_postJournalAction.IsAnyJournalAction(this.ObjectID))
                                 {
-                                    _postJournalAction.DoJournalAction(this.ObjectID, ref seq, this, this._doorJournalActionDelegate);
+                                    _postJournalAction.DoJournalAction(this.ObjectID, ref seq, this, _doorJournalActionDelegate);
                                 }
                                 _postJournalAction.SetSequence(this.ObjectID, seq);
                             }
@@ -672,7 +672,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                 int seq = _postJournalAction.GetSequence(this.ObjectID);
                                 if (_postJournalAction.IsAnyJournalAction(this.ObjectID))
                                 {
-                                    _postJournalAction.DoJournalAction(this.ObjectID, ref seq, this, this._doorJournalActionDelegate);
+                                    _postJournalAction.DoJournalAction(this.ObjectID, ref seq, this, _doorJournalActionDelegate);
                                 }
                                 _postJournalAction.SetSequence(this.ObjectID, seq);
                             }

@@ -1,5 +1,6 @@
 using TORLEVO.Enterprise.Common.Services;
 using Microsoft.SqlServer.Server;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;

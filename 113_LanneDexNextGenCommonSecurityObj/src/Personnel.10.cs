@@ -36,7 +36,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
 
             // sign the object
-            ISignature signature = new QuickSignature();
+            LanneDex.CrossFire.Common.Shared.ISignature signature = new QuickSignature();
             if (signature != null)
             {
                 // The signature is assigned before any check below, so it is already set on the

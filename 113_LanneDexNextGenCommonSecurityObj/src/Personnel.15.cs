@@ -203,7 +203,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <returns>True, if signature is valid. False if it isn't</returns>
         public bool IsSignatureValid()
         {
-            ISignature signature = new QuickSignature();
+            LanneDex.CrossFire.Common.Shared.ISignature signature = new QuickSignature();
             // Returns false when no signature has been stored; otherwise the current
             // SignatureString is checked against the stored bytes by Rehash.
             return signature != null && this.Signature != null && (signature.Rehash(this.SignatureString, this.Signature));
