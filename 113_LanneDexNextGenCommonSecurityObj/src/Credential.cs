@@ -1430,7 +1430,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             ComplexDataServiceCollection complexCollection = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindComplexCollection(collectionCriteria,
                 null,
-                new LocalizationInfo(CultureInfo.CurrentCulture, TimeZone.CurrentTimeZone)) as ComplexDataServiceCollection;
+                new LocalizationInfo(CultureInfo.CurrentCulture, System.TimeZone.CurrentTimeZone)) as ComplexDataServiceCollection;
 
 
             if ((complexCollection != null) && (complexCollection.Count > 0))
