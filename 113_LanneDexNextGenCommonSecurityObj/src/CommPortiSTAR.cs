@@ -516,7 +516,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object o = this["OnlineStatus"];
-                return (o == null) ? OnlineStatus.NA : (OnlineStatus)o;
+                return (o == null) ? OnlineStatus.Unknown : (OnlineStatus)o;
             }
             set
             {

@@ -926,11 +926,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     return ISCControllerMonitorState.DownloadPending;
                 }
-                else if (OnlineStatus == OnlineStatus.OffLine || NetworkFailStatus == 1 || NodeMissingTroubleStatus == 1)
+                else if (OnlineStatus == OnlineStatus.Offline || NetworkFailStatus == 1 || NodeMissingTroubleStatus == 1)
                 {
                     return ISCControllerMonitorState.Offline;
                 }                
-                else if (OnlineStatus == OnlineStatus.OnLine )
+                else if (OnlineStatus == OnlineStatus.Online )
                 {
                     return ISCControllerMonitorState.OnLine;
                 }
@@ -1118,10 +1118,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			// Every list id gets the online value, including _onlineStatusProperty itself, so the
 			// branch below returns the same string.
-			string defaultValue = ((int)OnlineStatus.OnLine).ToString();
+			string defaultValue = ((int)OnlineStatus.Online).ToString();
 			if (listId == _onlineStatusProperty)
 			{
-				defaultValue = ((int)OnlineStatus.OnLine).ToString();
+				defaultValue = ((int)OnlineStatus.Online).ToString();
 			}
 			
 			// More defaults can be added here when needed later.

@@ -130,7 +130,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // offline server with an Ok alarm still shows Online. The property cache lists
                 // Online, VideoServerAlarm and StorageStatus because this value depends on all
                 // three.
-                if (this.Online || this.VideoServerAlarm == VideoServerAlarm.Ok)
+                if (this.Online || this.VideoServerAlarm == VideoServerAlarm.Online)
                 {
                     return VideoServerMonitorState.Online;
                 }
