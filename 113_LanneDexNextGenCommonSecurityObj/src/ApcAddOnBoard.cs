@@ -238,7 +238,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             for (int n = 0; n < Container.Count; n++)
             {
                 // Only process if this is a new board out of the board classes
-                if ((Container[n] is IApcBoard) && Container[n].State != ObjectState.MarkForDeletion)
+                if ((Container[n] is IApcBoard) && Container[n].State != ObjectState.MarkedForDeletion)
                 {
                     IApcBoard board = Container[n] as IApcBoard;
 

@@ -241,7 +241,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 // We are an approver and have a parent so we need to check our approvers rule because someone
                 // is about to affect our approver's rule.
-                if (State == ObjectState.Modified || State == ObjectState.Brand_New)
+                if (State == ObjectState.Modified || State == ObjectState.New)
                 {
                     if (approvalRule.Aggregate != null && approvalRule.Aggregate is IReviewable)
                     {
