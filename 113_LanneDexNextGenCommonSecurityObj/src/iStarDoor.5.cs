@@ -340,7 +340,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                         using (IDataServiceCollection ipacmUltraDoorCollection = ClientServerConnection.Instance.FindCollection(
                             typeof(iStarReader),
-                            "BoardID = ? and ReaderDirection <> ?", boardId, (int)ReaderDirection.Out) as IDataServiceCollection)
+                            "BoardID = ? and ReaderDirection <> ?", boardId, (int)ReaderDirectionValue.Out) as IDataServiceCollection)
                         {
                             if (ipacmUltraDoorCollection != null)
                             {
@@ -388,7 +388,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                     ClientServerConnection.Instance.FindCollection(
                                         typeof (iStarReader),
                                         "BoardID = ? and ReaderDirection <> ?",
-                                        boardId, (int) ReaderDirection.Out) as IDataServiceCollection)
+                                        boardId, (int) ReaderDirectionValue.Out) as IDataServiceCollection)
                             {
                                 if (ipacmUltraDoorCollection != null)
                                 {
@@ -472,7 +472,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                     using (IDataServiceCollection ipacmUltraDoorCollection = ClientServerConnection.Instance.FindCollection(
                         typeof(iStarReader),
-                        "BoardID = ? and ReaderDirection <> ?", boardId, (int)ReaderDirection.Out) as IDataServiceCollection)
+                        "BoardID = ? and ReaderDirection <> ?", boardId, (int)ReaderDirectionValue.Out) as IDataServiceCollection)
                     {
                         if (ipacmUltraDoorCollection != null)
                         {
