@@ -48,6 +48,33 @@ namespace Infragistics.Win.UltraWinDock
                 Manager.OnPaneActivated(this);
         }
 
+        /// <summary>Shown when it and every group above it are open and the top one is docked on the manager.</summary>
+        public bool IsVisible
+        {
+            get { return !Closed && (Parent != null ? Parent.IsVisible : OwnManager != null); }
+        }
+
+        /// <summary>Docks the pane back in place and shows it.</summary>
+        public void Pin()
+        {
+            DockedState = DockedState.Docked;
+            Show();
+        }
+
+        public void Show()
+        {
+            Closed = false;
+            if (Manager != null)
+                Manager.LayoutHost();
+        }
+
+        /// <summary>Takes the pane out of its group; its control is left to its owner.</summary>
+        public virtual void Dispose()
+        {
+            if (Parent != null)
+                Parent.Panes.Remove(this);
+        }
+
         public void Close()
         {
             Closed = true;
@@ -66,12 +93,23 @@ namespace Infragistics.Win.UltraWinDock
         public DockableControlPane(string key, Control control)
             : base(key)
         {
-            Control = control;
+            this.control = control;
             if (control != null)
                 Text = control.Text;
         }
 
-        public Control Control { get; private set; }
+        private Control control;
+
+        public Control Control
+        {
+            get { return control; }
+            set
+            {
+                control = value;
+                if (Manager != null)
+                    Manager.LayoutHost();
+            }
+        }
     }
 
     public class DockableGroupPane : DockablePaneBase

@@ -24,6 +24,7 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.Properties;
+using Resources = LanneDex.CrossFire.Client.ClientComponentsFramework.Properties.Resources;
 
 namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 {
