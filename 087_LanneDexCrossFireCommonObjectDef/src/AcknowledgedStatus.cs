@@ -77,5 +77,10 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         HostTimeout = OverDue,
         AutoAcked = 10,
         AckedByAnotherOperator = 11,
+        // an alarm whose acknowledgement was reset, or whose notice was sent on (068's alarm beep stops for both)
+        [EnumMember]
+        Reset = 12,
+        [EnumMember]
+        Sent = 13,
     }
 }

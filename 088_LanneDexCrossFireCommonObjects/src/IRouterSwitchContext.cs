@@ -56,6 +56,10 @@ namespace LanneDex.CrossFire.Common.Objects
         // no operation: a selection dialog outside any selection (068's SelectionControl then skips
         // the multi-server lookup)
         None = -1,
+        // 068's layouts container: objects read from a partition, a server connected to, and an object made global
+        Fetch = 5,
+        Connect = 6,
+        MakeGlobal = 7,
     }
 
     /// <summary>

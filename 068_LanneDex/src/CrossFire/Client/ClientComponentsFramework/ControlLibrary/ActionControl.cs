@@ -347,7 +347,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             if (!this._enablePropertyValueColumns)
             {
               item.PropertyName = "ActiveStatus";
-              int enumValue = Convert.ToInt32(Enum.Parse(typeof(EventStateCode), EventStateCode.On.ToString()), CultureInfo.InvariantCulture);
+              int enumValue = Convert.ToInt32(Enum.Parse(typeof(EventStateCode), EventStateCode.Active.ToString()), CultureInfo.InvariantCulture);
               item.PropertyValue = enumValue.ToString(CultureInfo.InvariantCulture);
             }
             else
@@ -665,7 +665,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         {
           object[] obj2 = row.Tag as object[];
           IActionItem on = obj2[0] as IActionItem;
-          if (actionItem.ExactEquals(on))
+          if (((DataServiceObject)actionItem).ExactEquals(on))
           {
             this.SetErrorInGrid(row.Index, message);
             return;
@@ -1610,7 +1610,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         for (Int32 count = combo.Items.Count - 1; count >= 0; count--)
         {
           EnumerationItemAttribute enumItem = combo.Items[count] as EnumerationItemAttribute;
-          if (_enumPropertyValueFilter.Contains(enumItem.EnumValue))
+          if (_enumPropertyValueFilter.Contains(Convert.ToInt32(enumItem.EnumValue, CultureInfo.InvariantCulture)))
           {
             if (combo.Text.Equals(enumItem.ToString()))
             {
@@ -1669,7 +1669,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
           Enum.GetName(propertyType,
             Convert.ToInt32(actionItem.PropertyValue, CultureInfo.InvariantCulture));
           gridRow.Cells[_valueColumnIndex].Value =
-            _dataObject.GetType().GetTranslatedStringFromResourceId(enumId, CultureInfo.CurrentUICulture);
+            CoreUtilities.GetTranslatedStringFromResourceId(_dataObject.GetType(), enumId, CultureInfo.CurrentUICulture);
         }
         else if (propertyType == typeof(Boolean))
         {
@@ -1683,7 +1683,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         gridRow.Cells[_valueColumnIndex].Tag = actionItem.PropertyValue;
         gridRow.Cells[_propertyColumnIndex].Tag = property;
         gridRow.Cells[_propertyColumnIndex].Value =
-          _dataObject.GetType().GetTranslatedStringFromResourceId(property, CultureInfo.CurrentUICulture);
+          CoreUtilities.GetTranslatedStringFromResourceId(_dataObject.GetType(), property, CultureInfo.CurrentUICulture);
       }
 
       if (this._resettable)

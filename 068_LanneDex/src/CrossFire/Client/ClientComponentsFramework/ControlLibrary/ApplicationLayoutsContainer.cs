@@ -524,7 +524,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             for (int i = 0; i < ultraDockManager.ControlPanes.Count; i++)
             {
                 if (ultraDockManager.ControlPanes[i].Tag is IApplicationLayout &&
-                    ((IApplicationLayout)ultraDockManager.ControlPanes[i].Tag).AppLayoutType == ApplicationLayoutTypeValues.Assess)
+                    ((IApplicationLayout)ultraDockManager.ControlPanes[i].Tag).AppLayoutType == ApplicationLayoutTypeValues.EventAssessment)
                     ++count;
             }
 
@@ -734,7 +734,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         foreach (CoreApplicationServer server in servers.OfType<CoreApplicationServer>().ToArray().Distinct(new ServerComparer()))
                         {
                             if (server.ClientServerConnectedStatus == ClientServerConnectedStatus.Connected ||
-                                server.ClientServerConnectedStatus == ClientServerConnectedStatus.Reconnected)
+                                server.ClientServerConnectedStatus == ClientServerConnectedStatus.Connected)
                             {
                                 LoadEventsFromServer(server);
                             }
@@ -763,7 +763,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             {
                 using (partitionActivator)
                 {
-                    IDataServiceCollection events = ClientServerConnection.Instance.FindCollection(typeof(XFEvent), "ActiveStatus=?", new object[] { EventStateCode.InAlarm }) as IDataServiceCollection;
+                    IDataServiceCollection events = ClientServerConnection.Instance.FindCollection(typeof(XFEvent), "ActiveStatus=?", new object[] { EventStateCode.Active }) as IDataServiceCollection;
                     if (events != null)
                     {
                         events.LoadContainerOnEnumeration = false;
@@ -771,7 +771,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         {
                             // Only unacknowledged events that require acknowledgement beep at
                             // startup.
-                            if (activeEvent.Acknowledged != AcknowledgedStatus.Ack && activeEvent.RequireAck)
+                            if (activeEvent.Acknowledged != AcknowledgedStatus.Acknowledged && activeEvent.RequireAck)
                             {
                                 _activeEvents.Add(activeEvent.ObjectKey);
                                 StartupSounds(activeEvent);
@@ -916,7 +916,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             }
             CoreApplicationServer server = ApplicationServerClient.Instance.GetApplicationServer((Uri)(sender as ComparableUri));
             if (server.ClientServerConnectedStatus == ClientServerConnectedStatus.Connected ||
-                server.ClientServerConnectedStatus == ClientServerConnectedStatus.Reconnected)
+                server.ClientServerConnectedStatus == ClientServerConnectedStatus.Connected)
             {
                 LoadEventsFromServer(server);
                 return;
@@ -1087,11 +1087,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             {
                 IApplicationLayout applayout = pane.Tag as IApplicationLayout;
                 // A docked pane whose layout is neither Operating nor Assess is left detached.
-                if (applayout.AppLayoutType == ApplicationLayoutTypeValues.Operating)
+                if (applayout.AppLayoutType == ApplicationLayoutTypeValues.Standard)
                 {
                     _layoutsGroupArea.Panes.Add(pane);
                 }
-                else if (applayout.AppLayoutType == ApplicationLayoutTypeValues.Assess)
+                else if (applayout.AppLayoutType == ApplicationLayoutTypeValues.EventAssessment)
                 {
                     _assessGroupArea.Panes.Add(pane);
                 }
@@ -1604,7 +1604,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 // Goal of code block is to exit if there is nothing to do
                 if (_eventBreakthroughPanes.Count != 0 &&
                     _layoutsGroupArea.Panes.Count > 0 &&
-                    xfEvent.ActiveStatus == EventStateCode.InAlarm)
+                    xfEvent.ActiveStatus == EventStateCode.Active)
                 {
                     DoBreakthrough(xfEvent);
                 }
@@ -1926,8 +1926,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // acknowledged, reset, cleared or sent; removal returns at once, so the same call
             // never also beeps.
             if (wasActive &&
-                (xfEvent.ActiveStatus != EventStateCode.InAlarm ||
-                 xfEvent.Acknowledged == AcknowledgedStatus.Ack ||
+                (xfEvent.ActiveStatus != EventStateCode.Active ||
+                 xfEvent.Acknowledged == AcknowledgedStatus.Acknowledged ||
                  xfEvent.Acknowledged == AcknowledgedStatus.Reset ||
                  xfEvent.Acknowledged == AcknowledgedStatus.Cleared ||
                  xfEvent.Acknowledged == AcknowledgedStatus.Sent))
@@ -1936,10 +1936,10 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 return;
             }
             // play sound
-            if ((xfEvent.ActiveStatus == EventStateCode.InAlarm) &&
+            if ((xfEvent.ActiveStatus == EventStateCode.Active) &&
                 (!_activeEvents.Contains(xfEvent.ObjectKey)) &&
                 hasBeep &&
-                (xfEvent.Acknowledged != AcknowledgedStatus.Ack &&
+                (xfEvent.Acknowledged != AcknowledgedStatus.Acknowledged &&
                 xfEvent.Acknowledged != AcknowledgedStatus.Reset &&
                 xfEvent.Acknowledged != AcknowledgedStatus.Sent &&
                 xfEvent.Acknowledged != AcknowledgedStatus.Cleared))
@@ -1966,8 +1966,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // Unlike HandleBeep, a RequireAck flag turned off also ends the repeating beep for an
             // event already in the set.
             if (wasActive &&
-                ((EventStateCode)xfEvent.Tag["ActiveStatus"] != EventStateCode.InAlarm ||
-                 (AcknowledgedStatus)xfEvent.Tag["Acknowledged"] == AcknowledgedStatus.Ack ||
+                ((EventStateCode)xfEvent.Tag["ActiveStatus"] != EventStateCode.Active ||
+                 (AcknowledgedStatus)xfEvent.Tag["Acknowledged"] == AcknowledgedStatus.Acknowledged ||
                  (AcknowledgedStatus)xfEvent.Tag["Acknowledged"] == AcknowledgedStatus.Reset ||
                  (AcknowledgedStatus)xfEvent.Tag["Acknowledged"] == AcknowledgedStatus.Sent ||
                  (AcknowledgedStatus)xfEvent.Tag["Acknowledged"] == AcknowledgedStatus.Cleared ||
@@ -1986,14 +1986,14 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 }
             }
             // play sound
-            else if ((EventStateCode)xfEvent.Tag["ActiveStatus"] == EventStateCode.InAlarm &&
+            else if ((EventStateCode)xfEvent.Tag["ActiveStatus"] == EventStateCode.Active &&
                 (!_activeEvents.Contains(xfEvent)) &&
                 hasBeep)
             {
                 // Only a New or ReInAlarm acknowledgement state starts a beep from a change
                 // notice, so other state changes of an alarm stay quiet.
-                if ((AcknowledgedStatus)xfEvent.Tag["Acknowledged"] == AcknowledgedStatus.New ||
-                    (AcknowledgedStatus)xfEvent.Tag["Acknowledged"] == AcknowledgedStatus.ReInAlarm)
+                if ((AcknowledgedStatus)xfEvent.Tag["Acknowledged"] == AcknowledgedStatus.RequiresAck ||
+                    (AcknowledgedStatus)xfEvent.Tag["Acknowledged"] == AcknowledgedStatus.RequiresAck)
                 {
                     if (CanSeeEvent(xfEvent))
                     {
@@ -2033,7 +2033,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     // Without the state in the key the event is loaded from the server, and only a
                     // New event can beep.
                     IXFEvent xfevent = ClientServerConnection.Instance.FindObject(indexOwnerObjectKey, false) as IXFEvent;
-                    if (xfevent != null && xfevent.Acknowledged == AcknowledgedStatus.New)
+                    if (xfevent != null && xfevent.Acknowledged == AcknowledgedStatus.RequiresAck)
                     {
                         this.HandleBeep(xfevent, true);
                     }
@@ -2042,7 +2042,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 {
                     // The key carries its own acknowledgement state, so no server lookup is
                     // needed; silent events are skipped here.
-                    if ((AcknowledgedStatus)indexOwnerObjectKey.Tag["Acknowledged"] == AcknowledgedStatus.New && (bool)indexOwnerObjectKey.Tag["RemainSilent"] == false)
+                    if ((AcknowledgedStatus)indexOwnerObjectKey.Tag["Acknowledged"] == AcknowledgedStatus.RequiresAck && (bool)indexOwnerObjectKey.Tag["RemainSilent"] == false)
                     {
                         HandleBeepEx(indexOwnerObjectKey, true);
                     }

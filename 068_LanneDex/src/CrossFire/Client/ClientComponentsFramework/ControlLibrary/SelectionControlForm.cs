@@ -721,8 +721,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             ServerComponentDescription[] info = null;
             try
             {
-                RemoteServerComponentList list =
-                    (RemoteServerComponentList)Activator.GetObject(typeof(RemoteServerComponentList),
+                IRemoteServerComponentList list =
+                    (IRemoteServerComponentList)Activator.GetObject(typeof(IRemoteServerComponentList),
                                                                    "tcp://localhost:8999/RemoteServerComponentListURI");
 
                 info = list.ServerComponentDescriptions(null);

@@ -34,6 +34,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.Properties
         }
 
         public static string Action { get { return ResourceManager.GetString("Action", resourceCulture); } }
+        public static string ConnectionDelayControlWaiting { get { return ResourceManager.GetString("ConnectionDelayControlWaiting", resourceCulture); } }
         public static string ActionControlBadAction { get { return ResourceManager.GetString("ActionControlBadAction", resourceCulture); } }
         public static string ActionControlDuplicateActions { get { return ResourceManager.GetString("ActionControlDuplicateActions", resourceCulture); } }
         public static string ActionControlInvalidPropertyName { get { return ResourceManager.GetString("ActionControlInvalidPropertyName", resourceCulture); } }
