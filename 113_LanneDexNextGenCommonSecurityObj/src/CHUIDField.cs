@@ -177,24 +177,24 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// The field's own name, type, guid and partition move to the secondary slots
 				// before the primary slots are overwritten with the parent's details; reversing
 				// the order would lose them.
-				recordInfo[(int)AuditRecordElementIndex.auditObjectName2] = recordInfo[(int)AuditRecordElementIndex.auditObjectName];
-				recordInfo[(int)AuditRecordElementIndex.auditObjectType2] = recordInfo[(int)AuditRecordElementIndex.auditObjectType];
-				recordInfo[(int)AuditRecordElementIndex.auditObjectGuid2] = recordInfo[(int)AuditRecordElementIndex.auditObjectGuid];
-				recordInfo[(int)AuditRecordElementIndex.auditPartitionId2] = recordInfo[(int)AuditRecordElementIndex.auditPartitionId];
-				recordInfo[(int)AuditRecordElementIndex.auditObjectType] = parentKey.ClassType.FullName;
-				recordInfo[(int)AuditRecordElementIndex.auditObjectGuid] = parentKey.Guid;
-                recordInfo[(int)AuditRecordElementIndex.auditObjectName] = parentName;
+				recordInfo[(int)AuditLogMessageItems.SecondaryObjectName] = recordInfo[(int)AuditLogMessageItems.PrimaryObjectName];
+				recordInfo[(int)AuditLogMessageItems.SecondaryObjectType] = recordInfo[(int)AuditLogMessageItems.PrimaryObjectType];
+				recordInfo[(int)AuditLogMessageItems.SecondaryObjectIdentity] = recordInfo[(int)AuditLogMessageItems.PrimaryObjectIdentity];
+				recordInfo[(int)AuditLogMessageItems.SecondaryPartitionID] = recordInfo[(int)AuditLogMessageItems.PrimaryPartitionID];
+				recordInfo[(int)AuditLogMessageItems.PrimaryObjectType] = parentKey.ClassType.FullName;
+				recordInfo[(int)AuditLogMessageItems.PrimaryObjectIdentity] = parentKey.Guid;
+                recordInfo[(int)AuditLogMessageItems.PrimaryObjectName] = parentName;
 				// A partition id of 0 or less keeps the partition values the base record already
 				// held.
 				if (parentPartitionID > 0)
 				{
-					recordInfo[(int)AuditRecordElementIndex.auditPartitionId] = parentPartitionID;
-					recordInfo[(int)AuditRecordElementIndex.auditPartitionId1] = parentPartitionID;
+					recordInfo[(int)AuditLogMessageItems.PrimaryPartitionID] = parentPartitionID;
+					recordInfo[(int)AuditLogMessageItems.PartitionID] = parentPartitionID;
 				}
 				// Uses the fixed id 1000101 together with the message type.
-				recordInfo[(int)AuditRecordElementIndex.auditComponentType] = JournalFormatObjects.FormatId(messageType, 1000101);
+				recordInfo[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(messageType, 1000101);
 				//Null out the Transaction ID
-				recordInfo[(int)AuditRecordElementIndex.auditTransIDLogGuid] = Guid.Empty;
+				recordInfo[(int)AuditLogMessageItems.IncidentGUID] = Guid.Empty;
 			}
 			catch (DataServiceException)
 			{

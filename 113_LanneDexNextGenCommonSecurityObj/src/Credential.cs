@@ -3231,31 +3231,31 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     sourceObjPartitionID = (int)SourceKey.Tag["PartitionID"];
                 }
 
-                retValue[(int)ObjectAuditIndexes.AuditObjectNameIndex] = CardNumber.ToString();
-                retValue[(int)ObjectAuditIndexes.SourceObjectClassTypeNameIndex] = retValue[(int)ObjectAuditIndexes.ObjectClassTypeNameIndex];
-                retValue[(int)ObjectAuditIndexes.SourceObjectIDIndex] = retValue[(int)ObjectAuditIndexes.ObjectIDIndex];
-                retValue[(int)ObjectAuditIndexes.SourceDesignatedPartitionIdLocation] = retValue[(int)ObjectAuditIndexes.DesignatedPartitionIdLocation];
+                retValue[(int)AuditLogMessageItems.SecondaryObjectName] = CardNumber.ToString();
+                retValue[(int)AuditLogMessageItems.SecondaryObjectType] = retValue[(int)AuditLogMessageItems.PrimaryObjectType];
+                retValue[(int)AuditLogMessageItems.SecondaryObjectIdentity] = retValue[(int)AuditLogMessageItems.PrimaryObjectIdentity];
+                retValue[(int)AuditLogMessageItems.SecondaryPartitionID] = retValue[(int)AuditLogMessageItems.PrimaryPartitionID];
 
-                retValue[(int)ObjectAuditIndexes.ObjectClassTypeNameIndex] = _personnelKey.ClassType.FullName;
+                retValue[(int)AuditLogMessageItems.PrimaryObjectType] = _personnelKey.ClassType.FullName;
                 // The personnel GUID, not its int ID, identifies the audited object.
-                retValue[(int)ObjectAuditIndexes.ObjectIDIndex] = ((ObjectIdentifier)_personnelKey).Guid; // DEFECT 18621, 19590
-                retValue[(int)ObjectAuditIndexes.ObjectAuditNameIndex] = credentialName;
+                retValue[(int)AuditLogMessageItems.PrimaryObjectIdentity] = ((ObjectIdentifier)_personnelKey).Guid; // DEFECT 18621, 19590
+                retValue[(int)AuditLogMessageItems.PrimaryObjectName] = credentialName;
 
                 if (sourceObjPartitionID > 0)
                 {
-                    retValue[(int)ObjectAuditIndexes.DesignatedPartitionIdLocation] = sourceObjPartitionID;
+                    retValue[(int)AuditLogMessageItems.PrimaryPartitionID] = sourceObjPartitionID;
                 }
 
-                if ((retValue[(int)ObjectAuditIndexes.AuditObjectNameIndex] != null) && (((string)retValue[(int)ObjectAuditIndexes.AuditObjectNameIndex]).Length > 0))
+                if ((retValue[(int)AuditLogMessageItems.SecondaryObjectName] != null) && (((string)retValue[(int)AuditLogMessageItems.SecondaryObjectName]).Length > 0))
                 {
-                    retValue[(int)ObjectAuditIndexes.AuditHeaderIndex] = JournalFormatObjects.FormatId(messageType, (int)AuditKeys.CredentialOperationHeader);
+                    retValue[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(messageType, (int)AuditKeys.CredentialOperationHeader);
                 }
                 else
                 {
-                    retValue[(int)ObjectAuditIndexes.AuditHeaderIndex] = JournalFormatObjects.FormatId(messageType, (int)AuditKeys.CredentialAnonymousOperationHeader);
+                    retValue[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(messageType, (int)AuditKeys.CredentialAnonymousOperationHeader);
                 }
 
-                retValue[(int)ObjectAuditIndexes.AuditAssociationGuidIndex] = System.Guid.Empty;
+                retValue[(int)AuditLogMessageItems.IncidentGUID] = System.Guid.Empty;
             }
             catch (DataServiceException)
             {
