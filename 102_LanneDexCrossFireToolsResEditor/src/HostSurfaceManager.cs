@@ -3,6 +3,7 @@ using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
 using System.Windows.Forms;
 using System.Security.Permissions;
+using LanneDex.CrossFire.Common.ResourceUtility;
 
 namespace LanneDex.CrossFire.Tools.ResEditor
 {
