@@ -259,7 +259,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     Output output = this.Container[i] as Output;
                     
                     if (output.OutputType == OutputTypes.Unknown)
-                        output.OutputType = OutputTypes.Door;
+                        output.OutputType = OutputTypes.DoorLock;
 
                     if (output.Name == string.Empty)
                         output.Name = string.Format(CultureInfo.InvariantCulture, "{0}{1}-{2}", Properties.Resources.ApcOutput, output.SlotIndex, this.ParentName);

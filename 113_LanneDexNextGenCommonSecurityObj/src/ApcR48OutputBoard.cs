@@ -144,7 +144,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         output.Controller = this.Controller;
 
                     if (output.OutputType == OutputTypes.Unknown)
-                        output.OutputType = OutputTypes.Door;
+                        output.OutputType = OutputTypes.DoorLock;
 
                     // Only an empty name is replaced. The name is built from the ApcOutput
                     // resource, the slot and ParentName, here the add-on board's name.

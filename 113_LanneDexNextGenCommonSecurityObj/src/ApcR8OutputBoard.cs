@@ -123,7 +123,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
                     }
 
                     // An output with no type is saved as an alert output.
-                    if (output.OutputType == OutputTypes.None ) {
+                    if (output.OutputType == OutputTypes.Unknown ) {
 						output.OutputType = OutputTypes.ALERT;
                     }
 

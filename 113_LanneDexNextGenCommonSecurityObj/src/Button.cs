@@ -386,7 +386,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // The output becomes a control output owned by this button; Delete and PostDelete
             // reverse this to Regular with no owner.
             output.Owner = this;
-            output.OutputType = OutputTypes.Control;
+            output.OutputType = OutputTypes.ElevatorButton;
         }
 
         /// <summary>
@@ -486,7 +486,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (output != null)
                 {
                     output.Owner = null;
-                    output.OutputType = OutputTypes.Regular;
+                    output.OutputType = OutputTypes.General;
                     this.Container.Add(output);
                 }
             }
@@ -516,7 +516,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (output != null)
                 {
                     output.Owner = null;
-                    output.OutputType = OutputTypes.Regular;
+                    output.OutputType = OutputTypes.General;
                     ClientServerConnection.Instance.PersistObject(output);
                 }
             }

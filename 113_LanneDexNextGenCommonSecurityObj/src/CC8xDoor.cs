@@ -750,7 +750,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             oldOutput = this.Container[this.Container.IndexOf(oldOutput)] as IOutput;
                         }
                         oldOutput.Owner = null;
-                        oldOutput.OutputType = OutputTypes.NormalOutput;
+                        oldOutput.OutputType = OutputTypes.General;
                     }
                 }
 
@@ -809,7 +809,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             oldOutput = this.Container[this.Container.IndexOf(oldOutput)] as IOutput;
                         }
                         oldOutput.Owner = null;
-                        oldOutput.OutputType = OutputTypes.NormalOutput;
+                        oldOutput.OutputType = OutputTypes.General;
                     }
                 }
 

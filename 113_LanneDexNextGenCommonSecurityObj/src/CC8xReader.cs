@@ -628,8 +628,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			// This runs on every validation, not only on create, so an unspecified output type is
 			// always replaced with the default.
-			if (output.OutputType == OutputTypes.OUTPUTTYPE_UNSPECIFIED)
-				output.OutputType = OutputTypes.OUTPUTTYPE_DEFAULT;
+			if (output.OutputType == OutputTypes.Unknown)
+				output.OutputType = OutputTypes.General;
 
 		}
 

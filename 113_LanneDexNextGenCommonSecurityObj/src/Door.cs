@@ -1252,7 +1252,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // controller type.
                     if (this.ControllerClassType != typeof(LanneDex.NextGen.Common.SecurityObjects.ISCController))
                     {
-                        (dso as IOutput).OutputType = OutputTypes.Default;
+                        (dso as IOutput).OutputType = OutputTypes.General;
                     }
 
                     this.Container.Add(dso);
@@ -1576,7 +1576,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						doorLock.Owner = null;
                         if (this.ControllerClassType != typeof(LanneDex.NextGen.Common.SecurityObjects.ISCController))
                         {
-                            doorLock.OutputType = OutputTypes.Default;
+                            doorLock.OutputType = OutputTypes.General;
                         }
                     }
                 }
@@ -1595,7 +1595,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						}
                         
 						doorLock.Owner = this;
-						doorLock.OutputType = OutputTypes.Controlled;
+						doorLock.OutputType = OutputTypes.DoorLock;
                     }
                     else
                     {

@@ -701,7 +701,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     {
                         case (int)ISCOutputSlotIndex.LedRs485BaudRate:
                         case (int)ISCOutputSlotIndex.ReaderWiegandConversion:
-                            interfaceObject.OutputType = OutputTypes.Regular;
+                            interfaceObject.OutputType = OutputTypes.General;
                             break;
                         default:
                             interfaceObject.OutputType = OutputTypes.ANSIExtended;

@@ -859,9 +859,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         readerOutput.Controller = Controller;
                     }
 
-                    // An output left at OutputTypes.None is marked as a WBI reader output whether
+                    // An output left at OutputTypes.Unknown is marked as a WBI reader output whether
                     // it is new or already saved. An output that already has a type is left alone.
-                    if (readerOutput.OutputType == OutputTypes.None)
+                    if (readerOutput.OutputType == OutputTypes.Unknown)
                     {
 					            readerOutput.OutputType = OutputTypes.WBIReader;
                     }

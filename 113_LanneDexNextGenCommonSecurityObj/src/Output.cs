@@ -486,7 +486,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 if (value == null)
                 {
-                    return (OutputTypes.Invalid);
+                    return (OutputTypes.Unknown);
                 }
                 return ((OutputTypes)value);
             }
@@ -1399,7 +1399,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 this.Enabled = true;
                 this.OwnerObjectKey = null;
-                this.OutputType = OutputTypes.Output;
+                this.OutputType = OutputTypes.General;
             }
             else
             {
@@ -1459,7 +1459,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // Interlock, relay and shunt-expiration outputs never report to the journal or the
             // monitoring station; these flags are forced off on every save.
             if (this.OutputType == OutputTypes.Interlock ||
-                this.OutputType == OutputTypes.Relay ||
+                this.OutputType == OutputTypes.DoorLock ||
                 this.OutputType == OutputTypes.ShuntExpirationRelay)
             {
                 this.SendToJournal = false;
@@ -1577,7 +1577,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     ISCDoor door = ClientServerConnection.Instance.FindObject(OwnerObjectKey, false) as ISCDoor;
                     if (door != null)
                     {
-                        if (this.OutputType == OutputTypes.Relay)
+                        if (this.OutputType == OutputTypes.DoorLock)
                         {
                             //We need to reset the Relay in door if this is the relay being deleted.
                             if (!this.Aggregate.MarkForDeletion)
@@ -1601,7 +1601,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     CC8xDoor door = ClientServerConnection.Instance.FindObject(OwnerObjectKey, false) as CC8xDoor;
                     if (door != null)
                     {
-                        if (OutputType == OutputTypes.Relay)
+                        if (OutputType == OutputTypes.DoorLock)
                         {
                             door.DoorLockObjectKey = null;
                         }
@@ -2000,11 +2000,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 BoardClassType.IsSubclassOf(typeof(Reader)))
             {
                 if (this.OwnerID == 0 &&
-                    this.OutputType != OutputTypes.Output &&
-                    this.OutputType != OutputTypes.Invalid)
+                    this.OutputType != OutputTypes.General &&
+                    this.OutputType != OutputTypes.Unknown)
                 {
                     this.OwnerObjectKey = null;
-                    this.OutputType = OutputTypes.Output;
+                    this.OutputType = OutputTypes.General;
                 }
             }
             else
@@ -2025,7 +2025,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // Output type is from the Gui..irrespx checked for Doors and Buttons and Button device
             bool isOutputTypeValidated = false;
-            if (this.OutputType != OutputTypes.Output)
+            if (this.OutputType != OutputTypes.General)
             {
                 // Elevator outputs on ISC controllers are exempt. Any other special output type is
                 // refused while the output is still the target of an action item.

@@ -263,9 +263,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     Output output = Container[i] as Output;
 
                     // Check to see if the OutputType has been filled
-                    if (output.OutputType == OutputTypes.NotDefined)
+                    if (output.OutputType == OutputTypes.Unknown)
                     {          
-                            output.OutputType = OutputTypes.Normal;
+                            output.OutputType = OutputTypes.General;
                     }
                 }
 				else if (Container[i] is iStarReader)

@@ -169,9 +169,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 // Outputs still marked Undefined become NormalOutput when saved. An output that
                 // already has a type is left unchanged.
-                if (output.OutputType == OutputTypes.Undefined)
+                if (output.OutputType == OutputTypes.Unknown)
                 {
-                    output.OutputType = SecurityObjectDefinitions.OutputTypes.NormalOutput;
+                    output.OutputType = SecurityObjectDefinitions.OutputTypes.General;
                 }
             }
         }
