@@ -10,6 +10,19 @@ namespace LanneDex.CrossFire.Client.VideoActions
 		private CCTVActionControl _cctvCommandControl;
 		private CCTVCommand _action = new CCTVCommand();
 
+		// The command ids, 1 through 11, in the order the editor lists them.
+		public const int PresetCameras = 1;
+		public const int PointCamera = 2;
+		public const int BroadcastMessage = 3;
+		public const int MultipleCameraSwitch = 4;
+		public const int PresetMonitors = 5;
+		public const int TiltCamera = 6;
+		public const int FocusCamera = 7;
+		public const int AutoLenzApperture = 8;
+		public const int ControlExternalDevice = 9;
+		public const int PanTiltStop = 10;
+		public const int FocusLenzApperture = 11;
+
 		/// <summary>
 		/// The type name is recorded on the command so the saved action can be matched back to this
 		/// configuration class.

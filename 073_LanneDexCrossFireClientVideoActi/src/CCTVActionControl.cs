@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Common.Enums;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.VideoActions;

@@ -56,9 +56,9 @@ namespace LanneDex.CrossFire.Client.VideoActions
             InitializeComponent();
             // Default list in enum order. VideoCameraAction_Load removes items by position, so it
             // relies on this order.
-            this.actionTypeComboBox.Items.Add(new VideoCameraCommandComboItem(CameraActionType.RecordCamera));
-            this.actionTypeComboBox.Items.Add(new VideoCameraCommandComboItem(CameraActionType.CameraPreset));
-            this.actionTypeComboBox.Items.Add(new VideoCameraCommandComboItem(CameraActionType.CameraPattern));
+            this.actionTypeComboBox.Items.Add(new VideoCameraCommandComboItem(CameraActionType.Record));
+            this.actionTypeComboBox.Items.Add(new VideoCameraCommandComboItem(CameraActionType.Preset));
+            this.actionTypeComboBox.Items.Add(new VideoCameraCommandComboItem(CameraActionType.Pattern));
             this.actionTypeComboBox.Items.Add(new VideoCameraCommandComboItem(CameraActionType.SoftTrigger));
         }
 
@@ -324,7 +324,7 @@ namespace LanneDex.CrossFire.Client.VideoActions
                         subtract += 2;
                     }
                     // Record is always the first item, whatever else was removed.
-                    if (_videoCameraCommand.ActionType == CameraActionType.RecordCamera)
+                    if (_videoCameraCommand.ActionType == CameraActionType.Record)
                     {
                         this.actionTypeComboBox.SelectedIndex = 0;
                     }
@@ -593,11 +593,11 @@ namespace LanneDex.CrossFire.Client.VideoActions
                     }
                     //Refill action types
                     this.actionTypeComboBox.Items.Clear();
-                    this.actionTypeComboBox.Items.Add(new VideoCameraCommandComboItem(CameraActionType.RecordCamera));
-                    if (VideoCameraType.HDVR == videoCamera.CameraType)
+                    this.actionTypeComboBox.Items.Add(new VideoCameraCommandComboItem(CameraActionType.Record));
+                    if (VideoCameraType.DomePTZ == videoCamera.CameraType)
                     {
-                        this.actionTypeComboBox.Items.Add(new VideoCameraCommandComboItem(CameraActionType.CameraPreset));
-                        this.actionTypeComboBox.Items.Add(new VideoCameraCommandComboItem(CameraActionType.CameraPattern));
+                        this.actionTypeComboBox.Items.Add(new VideoCameraCommandComboItem(CameraActionType.Preset));
+                        this.actionTypeComboBox.Items.Add(new VideoCameraCommandComboItem(CameraActionType.Pattern));
                     }
 
                     if (videoCamera.ClassType.FullName == HdvrVideoCameraTypeName)
