@@ -110,13 +110,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                     switch (ApprovalMethod)
                     {
-                        case ApprovalRuleMethod.AutoApprove:
+                        case ApprovalRuleMethod.SimpleAutoApprove:
                         {
                             taskRequest.Status = TaskRequestStatus.Approved;
                             break;
                         }
-                        case ApprovalRuleMethod.AnyApproverFromPartition:
-                        case ApprovalRuleMethod.AnySelectedApprovers:
+                        case ApprovalRuleMethod.SimpleByPartition:
+                        case ApprovalRuleMethod.SimpleByPersonAndGroup:
                         {
                             // For the "any approver" methods, every member is assigned and, when
                             // asked, notified. There is no check here for keys that are already
@@ -133,7 +133,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             taskRequest.AddRelatedItem(TaskRequest.Tags.TAG_COMPLETED_BY, lastApproverKey);
                             break;
                         }
-                        case ApprovalRuleMethod.MultipleApprovalOrderedRequired:
+                        case ApprovalRuleMethod.AdvancedAtLeastNFromEachListItem:
                         {
                             // Distinct is applied to the members before selecting Order. Only the
                             // lowest Order value is used here, so only the first step's approvers
@@ -163,13 +163,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                     switch (ApprovalMethod)
                     {
-                        case ApprovalRuleMethod.AnyApproverFromPartition:
-                        case ApprovalRuleMethod.AnySelectedApprovers:
+                        case ApprovalRuleMethod.SimpleByPartition:
+                        case ApprovalRuleMethod.SimpleByPersonAndGroup:
                         {
                             taskRequest.Status = TaskRequestStatus.Approved;
                             break;
                         }
-                        case ApprovalRuleMethod.MultipleApprovalOrderedRequired:
+                        case ApprovalRuleMethod.AdvancedAtLeastNFromEachListItem:
                         {
                             // Marks the last approver as having acted. The ordered check below
                             // counts approvals by matching members against this excluded list.
@@ -647,14 +647,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
         }
         /// <summary>
-        /// Checks the rule before saving. AnySelectedApprovers needs at least one member. In
+        /// Checks the rule before saving. SimpleByPersonAndGroup (any selected approvers) needs at least one member. In
         /// ordered mode, no Order may exceed the number of counted members and each Required must
         /// be at least 1. When the rule is owned by a reviewable object, the rule follows the
         /// owner's partition and cannot change while a review is in progress.
         /// </summary>
         protected override void Validate()
         {
-            if (ApprovalMethod == ApprovalRuleMethod.AnySelectedApprovers)
+            if (ApprovalMethod == ApprovalRuleMethod.SimpleByPersonAndGroup)
             {
                 IDataServiceObject o = Container.Where(a => a is ApprovalRuleMember).FirstOrDefault();
                 if (o == null)
@@ -664,7 +664,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     throw exception;
                 }
             }
-            if (ApprovalMethod == ApprovalRuleMethod.MultipleApprovalOrderedRequired)
+            if (ApprovalMethod == ApprovalRuleMethod.AdvancedAtLeastNFromEachListItem)
             {
                 var typedList = Container.OfType<ApprovalRuleMember>().Where(t => t.GetType() != typeof(ReviewRuleMember) && t.GetType() != typeof(ReviewOverdueRuleMember)).ToList();
                 // For example, with three ordered-mode members, Order values from 0 to 3 are
@@ -808,14 +808,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 
                 _approvalRulesMap.Add(ApprovalRuleMethod.None.ToString(), Resources.ApprovalRules_NoApprovalNeeded);
-                _approvalRulesMap.Add(ApprovalRuleMethod.AutoApprove.ToString(), Resources.ApprovalRules_AutoApprove);
-                _approvalRulesMap.Add(ApprovalRuleMethod.AnyApproverFromPartition.ToString(), String.Format("{0}: {1}", Resources.ApprovalRules_AnyApproversFromPartition, _partitionName));
-                _approvalRulesMap.Add(ApprovalRuleMethod.AnySelectedApprovers.ToString(), Resources.ApprovalRules_AnySelectedApprovers);
-                _approvalRulesMap.Add(ApprovalRuleMethod.MultipleApprovalOrderedRequired.ToString(), Resources.ApprovalRules_MultipleApprovalsOrderedRequired);
-                _approvalRulesMap.Add(ApprovalRuleMethod.SkipReview.ToString(),Resources.ApprovalRules_NoReviewNeeded);
+                _approvalRulesMap.Add(ApprovalRuleMethod.SimpleAutoApprove.ToString(), Resources.ApprovalRules_AutoApprove);
+                _approvalRulesMap.Add(ApprovalRuleMethod.SimpleByPartition.ToString(), String.Format("{0}: {1}", Resources.ApprovalRules_AnyApproversFromPartition, _partitionName));
+                _approvalRulesMap.Add(ApprovalRuleMethod.SimpleByPersonAndGroup.ToString(), Resources.ApprovalRules_AnySelectedApprovers);
+                _approvalRulesMap.Add(ApprovalRuleMethod.AdvancedAtLeastNFromEachListItem.ToString(), Resources.ApprovalRules_MultipleApprovalsOrderedRequired);
+                _approvalRulesMap.Add(ApprovalRuleMethod.NoReview.ToString(),Resources.ApprovalRules_NoReviewNeeded);
                 _approvalRulesMap.Add(ApprovalRuleMethod.ReviewersAreApprovers.ToString(),Resources.ApprovalRules_ReviewersAreApprovers);
-                _approvalRulesMap.Add(ApprovalRuleMethod.AnyReviewersFromPartition.ToString(), string.Format("{0}: {1}", Resources.ApprovalRules_AnyReviewerFromPartition, _partitionName));
-                _approvalRulesMap.Add(ApprovalRuleMethod.AnySelectedReviewers.ToString(), Resources.ApprovalRules_AnySelectedReviewer);
+                _approvalRulesMap.Add(ApprovalRuleMethod.SimpleByPartitionReview.ToString(), string.Format("{0}: {1}", Resources.ApprovalRules_AnyReviewerFromPartition, _partitionName));
+                _approvalRulesMap.Add(ApprovalRuleMethod.SimpleByPersonAndGroupReview.ToString(), Resources.ApprovalRules_AnySelectedReviewer);
             }
             return _approvalRulesMap[arm.ToString()];
         }
