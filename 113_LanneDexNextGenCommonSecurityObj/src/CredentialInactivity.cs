@@ -129,22 +129,22 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         /// <summary>
         /// Only the two update-versus-delete conflicts get an owner; local update with remote
-        /// delete goes to the client, local delete with remote update to the server, and every
-        /// other conflict type returns None.
+        /// delete goes to the client (the satellite, OwnedBySAS), local delete with remote update to the server (the master, OwnedByMAS), and every
+        /// other conflict type returns Unknown.
         /// </summary>
         public override SyncOwner SynchronizationOwner(DbConflictType ctype)
         {
             switch (ctype)
             {
                 case DbConflictType.LocalUpdateRemoteDelete:
-                    return SyncOwner.Client;
+                    return SyncOwner.OwnedBySAS;
 
                 case DbConflictType.LocalDeleteRemoteUpdate:
 
-                    return SyncOwner.Server;
+                    return SyncOwner.OwnedByMAS;
             }
 
-            return SyncOwner.None;
+            return SyncOwner.Unknown;
         }
 
         public CredentialInactivity() :
