@@ -396,9 +396,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
 				object objValue = this["InputType"];
-				// A null column reads as Uninitialized, which is also the type given to new
+				// A null column reads as Unknown, which is also the type given to new
 				// inputs.
-				return objValue == null ? NGSDefs.InputTypes.Uninitialized : (NGSDefs.InputTypes)objValue;
+				return objValue == null ? NGSDefs.InputTypes.Unknown : (NGSDefs.InputTypes)objValue;
 			}
 			set
 			{
@@ -1265,7 +1265,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// Setting the owner key to null resets OwnerID to 0 and clears OwnerClassType, so
 				// an input never starts with an owner id but no class type.
 				OwnerObjectKey = null; // Somethimes we have owner ID without class type so set to invalid value on init
-				InputType = NGSDefs.InputTypes.Uninitialized;
+				InputType = NGSDefs.InputTypes.Unknown;
 				return;
 			}
 
