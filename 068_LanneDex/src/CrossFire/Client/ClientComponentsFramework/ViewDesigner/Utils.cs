@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
+using GroupBox = System.Windows.Forms.GroupBox;
 using System.Collections.Generic;
 using System.Threading;
 using System.Globalization;
