@@ -33,10 +33,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // is accepted without a check.
             switch (def.FieldType)
             {
-                case UdfFieldType.Alphanumeric:
                 case UdfFieldType.Character:
-                    // Alphanumeric and Character fields share this check. It is passed the
-                    // database field name, not the display name.
+                    // Character fields (Alphanumeric is the same type) take this check. It is
+                    // passed the database field name, not the display name.
                     ValidateCharacterField(def, propRef, databaseFieldName, fieldValue);
                     break;
                 case UdfFieldType.Date:

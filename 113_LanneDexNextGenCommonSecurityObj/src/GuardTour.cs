@@ -300,7 +300,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         }
                     case (LanneDex.NextGen.Common.SecurityObjectDefinitions.GuardTourStatus.Resumed):
                         {
-                            return GuardTourMonitorState.Resume;
+                            return GuardTourMonitorState.Resumed;
                         }
                     case (LanneDex.NextGen.Common.SecurityObjectDefinitions.GuardTourStatus.Completed):
                         {
@@ -336,19 +336,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         {
                             return GuardTourMonitorState.NotCompletedOnTime;
                         }
-                    // These values are passed through by number. Status 15 maps to monitor state
-                    // 18, not 15.
-                    case ((LanneDex.NextGen.Common.SecurityObjectDefinitions.GuardTourStatus)7):
-                        {
-                            return (GuardTourMonitorState)7;
-                        }
+                    // Passed through by number: status 17 (FailedToStart) is monitor state 17.
+                    // Statuses 7 (Resumed) and 15 (NotCompletedOnTime) are handled above.
                     case ((LanneDex.NextGen.Common.SecurityObjectDefinitions.GuardTourStatus)17):
                         {
                             return (GuardTourMonitorState)17;
-                        }
-                    case ((LanneDex.NextGen.Common.SecurityObjectDefinitions.GuardTourStatus)15):
-                        {
-                            return (GuardTourMonitorState)18;
                         }
                     // An error status maps to Canceled only when CancelOnError is set. Otherwise
                     // it is traced and falls through to Unknown.
