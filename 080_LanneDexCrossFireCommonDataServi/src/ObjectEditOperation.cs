@@ -76,6 +76,13 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         SaveChanges = ObjectChanged,
         // the server's name
         Insert = ObjectCreated,
+        // operations 113's journal entries name: an entry that is neither a creation nor a
+        // change (Read), a reference added to an aggregate (Addition), an object associated with
+        // its parent (AssociateToParent), a document linked to its owner (Link)
+        Read = 22,
+        Addition = 23,
+        AssociateToParent = 24,
+        Link = 25,
     }
 
 }

@@ -956,7 +956,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (messageType.Equals("ObjectCreated"))
                     oper = ObjectEditOperation.Create.ToString();
                 else if (messageType.Equals("ObjectChanged"))
-                    oper = ObjectEditOperation.Modify.ToString();
+                    oper = ObjectEditOperation.ObjectChanged.ToString();
 
                 // Use the full name of the type of device itself
                 Type t = typeof(GuardTourStop);
