@@ -387,30 +387,30 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 // The transaction time is stored in UTC, while the server time is taken from local
                 // time.
-                newInfo[AuditMessageLink.AuditMessageFields.TransactionDate] = DateTime.UtcNow;
+                newInfo[(int)AuditLogMessageItems.ServerUTC] = DateTime.UtcNow;
                 AuditLogMessageHelp.SetServerDateTime(newInfo, DateTime.Now);
 
-                newInfo[AuditMessageLink.AuditMessageFields.MachineName] = CoreEnvironment.MachineName;
+                newInfo[(int)AuditLogMessageItems.ServerName] = CoreEnvironment.MachineName;
 
-                newInfo[AuditMessageLink.AuditMessageFields.AggregateName] = guardTourName;
-                newInfo[AuditMessageLink.AuditMessageFields.AggregateDisplayTypeName] = guardTourAggregate.ClassType.FullName;
-                newInfo[AuditMessageLink.AuditMessageFields.AggregateGUID] = guardTourAggregate.GUID;
+                newInfo[(int)AuditLogMessageItems.PrimaryObjectName] = guardTourName;
+                newInfo[(int)AuditLogMessageItems.PrimaryObjectType] = guardTourAggregate.ClassType.FullName;
+                newInfo[(int)AuditLogMessageItems.PrimaryObjectIdentity] = guardTourAggregate.GUID;
                 
 
                 // A partition of zero or less is left out, so the base record's partition fields
                 // stay as they were.
                 if (guardTourPartition > 0)
                 {
-                    newInfo[AuditMessageLink.AuditMessageFields.AggregatePartition] = guardTourPartition;
-                    newInfo[AuditMessageLink.AuditMessageFields.HomePartition] = guardTourPartition;
+                    newInfo[(int)AuditLogMessageItems.PrimaryPartitionID] = guardTourPartition;
+                    newInfo[(int)AuditLogMessageItems.PartitionID] = guardTourPartition;
                 }
 
-                newInfo[AuditMessageLink.AuditMessageFields.ObjectName] = this.ClassType.FullName;
-                newInfo[AuditMessageLink.AuditMessageFields.ObjectGUID] = this.Tour.GUID;
+                newInfo[(int)AuditLogMessageItems.SecondaryObjectType] = this.ClassType.FullName;
+                newInfo[(int)AuditLogMessageItems.SecondaryObjectIdentity] = this.Tour.GUID;
                 
                 if (personnelPartition > 0)
                 {
-                    newInfo[AuditMessageLink.AuditMessageFields.ObjectPartition] = personnelPartition;
+                    newInfo[(int)AuditLogMessageItems.SecondaryPartitionID] = personnelPartition;
                 }
 
                 // Two message numbers separate the case with a person name (1000100) from the one
@@ -418,17 +418,17 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (personnelName.Length > 0)
                 {
                     string linkname = string.Format(Properties.Resources.PersonGuardTourLinkName, Person.Name, personnelName);
-                    newInfo[AuditMessageLink.AuditMessageFields.LinkName] = linkname;
-                    newInfo[AuditMessageLink.AuditMessageFields.AuditMessageNumber] = JournalFormatObjects.FormatId(messageType, 1000100);
+                    newInfo[(int)AuditLogMessageItems.SecondaryObjectName] = linkname;
+                    newInfo[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(messageType, 1000100);
                 }
                 else
                 {
-                    newInfo[AuditMessageLink.AuditMessageFields.LinkName] = "";
-                    newInfo[AuditMessageLink.AuditMessageFields.AuditMessageNumber] = JournalFormatObjects.FormatId(messageType, 1000102);
+                    newInfo[(int)AuditLogMessageItems.SecondaryObjectName] = "";
+                    newInfo[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(messageType, 1000102);
                 }
 
                 // A tour-guard link has no credential, so this field is set to the empty Guid.
-                newInfo[AuditMessageLink.AuditMessageFields.CredentialObjectGuid] = Guid.Empty;
+                newInfo[(int)AuditLogMessageItems.IncidentGUID] = Guid.Empty;
             }
             catch (DataServiceException)
             {
