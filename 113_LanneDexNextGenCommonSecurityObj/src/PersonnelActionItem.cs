@@ -637,20 +637,20 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                 }
 
-                auditInfo[(int)Audit.AuditMsg.DateTime] = DateTime.UtcNow;
+                auditInfo[(int)AuditLogMessageItems.ServerUTC] = DateTime.UtcNow;
 
 				AuditLogMessageHelp.SetServerDateTime(auditInfo, DateTime.Now);
 
-                auditInfo[(int)Audit.AuditMsg.MachineName] = LanneDex.CrossFire.Common.Core.CoreEnvironment.MachineName;
+                auditInfo[(int)AuditLogMessageItems.ServerName] = LanneDex.CrossFire.Common.Core.CoreEnvironment.MachineName;
 
-                auditInfo[(int)Audit.AuditMsg.ObjectNumber1Name] = personnelName;
+                auditInfo[(int)AuditLogMessageItems.PrimaryObjectName] = personnelName;
 
-                auditInfo[(int)Audit.AuditMsg.ObjectType1] = this.PersonnelKey.ClassType.FullName;
-                auditInfo[(int)Audit.AuditMsg.ObjectGuid1] = personnelGuid;
+                auditInfo[(int)AuditLogMessageItems.PrimaryObjectType] = this.PersonnelKey.ClassType.FullName;
+                auditInfo[(int)AuditLogMessageItems.PrimaryObjectIdentity] = personnelGuid;
                 if (personnelPartId > 0)
                 {
-                    auditInfo[(int)Audit.AuditMsg.OperatorPartitionId] = personnelPartId;
-                    auditInfo[(int)Audit.AuditMsg.ObjectPartitionId1] = personnelPartId;
+                    auditInfo[(int)AuditLogMessageItems.PartitionID] = personnelPartId;
+                    auditInfo[(int)AuditLogMessageItems.PrimaryPartitionID] = personnelPartId;
                 }
 
                 // Every message type other than ObjectCreated is recorded as a removed reference.
@@ -659,7 +659,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     actionString = "ReferenceAdded";
                 }
-                auditInfo[(int)Audit.AuditMsg.FormatID] = actionString;
+                auditInfo[(int)AuditLogMessageItems.MessageType] = actionString;
 
                 if ((EventKey != null) && !EventKey.Guid.Equals(Guid.Empty))
                 {
@@ -684,28 +684,28 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     eventGuid = evt.GUID;
                 }
 
-                auditInfo[(int)Audit.AuditMsg.ObjectType2] = this.EventKey.ClassType.FullName;
-                auditInfo[(int)Audit.AuditMsg.ObjectGuid2] = eventGuid;
+                auditInfo[(int)AuditLogMessageItems.SecondaryObjectType] = this.EventKey.ClassType.FullName;
+                auditInfo[(int)AuditLogMessageItems.SecondaryObjectIdentity] = eventGuid;
                 if (eventPartId > 0)
                 {
-                    auditInfo[(int)Audit.AuditMsg.ObjectPartitionId2] = eventPartId;
+                    auditInfo[(int)AuditLogMessageItems.SecondaryPartitionID] = eventPartId;
                 }
 
                 // Which of the two journal formats is used depends on whether the event name is
                 // known.
                 if (eventName.Length > 0)
                 {
-                    auditInfo[(int)Audit.AuditMsg.ObjectNumber2Name] = eventName;
-                    auditInfo[(int)Audit.AuditMsg.ManualMessageID] = JournalFormatObjects.FormatId(actionString, 1000100);
+                    auditInfo[(int)AuditLogMessageItems.SecondaryObjectName] = eventName;
+                    auditInfo[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(actionString, 1000100);
                 }
                 else
                 {
-                    auditInfo[(int)Audit.AuditMsg.ObjectNumber2Name] = "";
-                    auditInfo[(int)Audit.AuditMsg.ManualMessageID] = JournalFormatObjects.FormatId(actionString, 1000102);
+                    auditInfo[(int)AuditLogMessageItems.SecondaryObjectName] = "";
+                    auditInfo[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(actionString, 1000102);
                 }
 
-                auditInfo[(int)Audit.AuditMsg.ObjectNumber3Name] = "";
-                auditInfo[(int)Audit.AuditMsg.ObjectGuid3] = Guid.Empty;
+                auditInfo[(int)AuditLogMessageItems.OperatorName] = "";
+                auditInfo[(int)AuditLogMessageItems.OperatorIdentity] = Guid.Empty;
             }
             catch (DataServiceException)
             {

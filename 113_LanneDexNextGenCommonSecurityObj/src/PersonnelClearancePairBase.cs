@@ -672,19 +672,19 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     personnelPartitionId = (int)SourceKey.Tag["PartitionID"];
                 }
 
-                fields[(int)JournalFields.TimeUTC] = DateTime.UtcNow;
+                fields[(int)AuditLogMessageItems.ServerUTC] = DateTime.UtcNow;
                 AuditLogMessageHelp.SetServerDateTime(fields, DateTime.Now);
-                fields[(int)JournalFields.MachineName] = CoreEnvironment.MachineName;
+                fields[(int)AuditLogMessageItems.ServerName] = CoreEnvironment.MachineName;
 
-                fields[(int)JournalFields.Object1] = personnelName;
-                fields[(int)JournalFields.KeyClass1] = SourceKey.ClassType.FullName;
-                fields[(int)JournalFields.Key1] = SourceKey.Guid;
+                fields[(int)AuditLogMessageItems.PrimaryObjectName] = personnelName;
+                fields[(int)AuditLogMessageItems.PrimaryObjectType] = SourceKey.ClassType.FullName;
+                fields[(int)AuditLogMessageItems.PrimaryObjectIdentity] = SourceKey.Guid;
 
                 // A partition of zero or less leaves the base values in the partition fields.
                 if (personnelPartitionId > 0)
                 {
-                    fields[(int)JournalFields.PartitionId1] = personnelPartitionId;
-                    fields[(int)JournalFields.PartitionId] = personnelPartitionId;
+                    fields[(int)AuditLogMessageItems.PrimaryPartitionID] = personnelPartitionId;
+                    fields[(int)AuditLogMessageItems.PartitionID] = personnelPartitionId;
                 }
 
                 string messageType2;
@@ -698,7 +698,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     messageType2 = "ReferenceAdded";
                 }
 
-                fields[(int) JournalFields.MessageIndex] = messageType2;
+                fields[(int)AuditLogMessageItems.MessageType] = messageType2;
 
                 // A clearance key that is missing, or that has an empty Guid, is taken from the
                 // clearance argument. Without that argument, the base record is used.
@@ -721,30 +721,30 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     clearancePartitionId = (int)TargetKey.Tag["PartitionID"];
                 }
 
-                fields[(int)JournalFields.KeyClass2] = TargetKey.ClassType.FullName;
-                fields[(int)JournalFields.Key2] = TargetKey.Guid;
+                fields[(int)AuditLogMessageItems.SecondaryObjectType] = TargetKey.ClassType.FullName;
+                fields[(int)AuditLogMessageItems.SecondaryObjectIdentity] = TargetKey.Guid;
 
 
                 if (clearancePartitionId > 0)
                 {
-                    fields[(int)JournalFields.PartitionId2] = clearancePartitionId;
+                    fields[(int)AuditLogMessageItems.SecondaryPartitionID] = clearancePartitionId;
                 }
 
                 // The format id depends on whether a clearance name is known: 1000100 when it is,
                 // 1000102 when the name is empty.
                 if (clearName.Length > 0)
                 {
-                    fields[(int)JournalFields.Object2] = clearName;
-                    fields[(int)JournalFields.MessageAuditingClass] = JournalFormatObjects.FormatId(messageType2, 1000100);
+                    fields[(int)AuditLogMessageItems.SecondaryObjectName] = clearName;
+                    fields[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(messageType2, 1000100);
                 }
                 else
                 {
-                    fields[(int)JournalFields.Object2] = "";
-                    fields[(int) JournalFields.MessageAuditingClass] =
+                    fields[(int)AuditLogMessageItems.SecondaryObjectName] = "";
+                    fields[(int)AuditLogMessageItems.FormatterID] =
                         JournalFormatObjects.FormatId(messageType2, 1000102);
                 }
-                fields[(int)JournalFields.Parameter1] = "";
-                fields[(int)JournalFields.ActionGuid] = Guid.Empty;
+                fields[(int)AuditLogMessageItems.OperatorName] = "";
+                fields[(int)AuditLogMessageItems.OperatorIdentity] = Guid.Empty;
             }
             catch (DataServiceException)
             {
