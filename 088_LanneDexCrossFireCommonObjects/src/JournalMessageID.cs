@@ -16,5 +16,12 @@ namespace LanneDex.CrossFire.Common.Objects
         /// </summary>
         public const int EntityReferenceChangedMessageType_1000100 = 1000100;
         public const int EntityReferenceChangedMessageType_1000101 = 1000101;
+
+        /// <summary>
+        /// A reference from one object to another, journaled with the second object's name
+        /// (1000100) and without it (1000102), as 113's link records give them.
+        /// </summary>
+        public const int ReferenceWithName = 1000100;
+        public const int ReferenceNoName = 1000102;
     }
 }

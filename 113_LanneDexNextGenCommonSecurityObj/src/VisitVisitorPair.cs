@@ -274,9 +274,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     if (VisitKey != null)
                     {
-                        if (VisitKey.Tag.ContainsKey(ObjectConstants.PartitionId))
+                        if (VisitKey.Tag.ContainsKey("PartitionID"))
                         {
-                            parentPartitionId = (int)VisitKey.Tag[ObjectConstants.PartitionId];
+                            parentPartitionId = (int)VisitKey.Tag["PartitionID"];
                         }
                         if (VisitKey.Guid.Equals(Guid.Empty) && Parent != null)
                         {
@@ -286,26 +286,26 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 // The entry is written as a "reference" event on the visit (object 1) to the
                 // visitor (object 2). Object 3 is blanked below.
-                objectAuditInfo[ObjectConstants.AuditRecordUTC] = DateTime.UtcNow;
+                objectAuditInfo[(int)AuditLogMessageItems.ServerUTC] = DateTime.UtcNow;
                 AuditLogMessageHelp.SetServerDateTime(objectAuditInfo, DateTime.Now);
-                objectAuditInfo[ObjectConstants.AuditMachineName] = CoreEnvironment.MachineName;
-                objectAuditInfo[ObjectConstants.AuditObjectName1] = VisitName;
-                objectAuditInfo[ObjectConstants.AuditObjectType1] = VisitKey.ClassType.FullName;
-                objectAuditInfo[ObjectConstants.AuditObjectGuid1] = parentGuid;
+                objectAuditInfo[(int)AuditLogMessageItems.ServerName] = CoreEnvironment.MachineName;
+                objectAuditInfo[(int)AuditLogMessageItems.PrimaryObjectName] = VisitName;
+                objectAuditInfo[(int)AuditLogMessageItems.PrimaryObjectType] = VisitKey.ClassType.FullName;
+                objectAuditInfo[(int)AuditLogMessageItems.PrimaryObjectIdentity] = parentGuid;
 
                 // Partition ids are only set when positive, so 0 means "no partition" and leaves
                 // the field unset.
                 if (parentPartitionId > 0)
                 {
-                    objectAuditInfo[ObjectConstants.JournalingObjectPartitionId] = parentPartitionId;
-                    objectAuditInfo[ObjectConstants.AuditObjectPartitionId1] = parentPartitionId;
+                    objectAuditInfo[(int)AuditLogMessageItems.PartitionID] = parentPartitionId;
+                    objectAuditInfo[(int)AuditLogMessageItems.PrimaryPartitionID] = parentPartitionId;
                 }
                 // Only ObjectCreated counts as an addition. Every other message type, including
                 // changes, is logged as ReferenceRemoved.
                 string eventName = "ReferenceRemoved";
                 if (messageType.Equals("ObjectCreated"))
                     eventName = "ReferenceAdded";
-                objectAuditInfo[ObjectConstants.AuditEventName] = eventName;
+                objectAuditInfo[(int)AuditLogMessageItems.MessageType] = eventName;
 
                 // When the personnel key is missing, the personnel object is loaded to get its
                 // name, key, partition and guid. If it cannot be loaded, the base record is
@@ -329,36 +329,36 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     if (PersonnelKey != null)
                     {
-                        if (PersonnelKey.Tag.ContainsKey(ObjectConstants.PartitionId))
+                        if (PersonnelKey.Tag.ContainsKey("PartitionID"))
                         {
-                            visitorPersonnelPartitionId = (int)PersonnelKey.Tag[ObjectConstants.PartitionId];
+                            visitorPersonnelPartitionId = (int)PersonnelKey.Tag["PartitionID"];
                         }
 
                     }
                 }
 
-                objectAuditInfo[ObjectConstants.AuditObject2ObjectType1] = PersonnelKey.ClassType.FullName;
-                objectAuditInfo[ObjectConstants.AuditObject2ObjectGuid1] = visitorPersonnelGuid;
+                objectAuditInfo[(int)AuditLogMessageItems.SecondaryObjectType] = PersonnelKey.ClassType.FullName;
+                objectAuditInfo[(int)AuditLogMessageItems.SecondaryObjectIdentity] = visitorPersonnelGuid;
                 if (visitorPersonnelPartitionId > 0)
                 {
-                    objectAuditInfo[ObjectConstants.AuditObject2PartitionId] = visitorPersonnelPartitionId;
+                    objectAuditInfo[(int)AuditLogMessageItems.SecondaryPartitionID] = visitorPersonnelPartitionId;
                 }
 
                 // The journal message format depends on whether a visitor name is known, so the
                 // name field and the message id must be kept in step.
                 if (visitorPersonnelName.Length > 0)
                 {
-                    objectAuditInfo[ObjectConstants.AuditObject2ObjectName1] = visitorPersonnelName;
-                    objectAuditInfo[ObjectConstants.ComponentMessageId] = JournalFormatObjects.FormatId(eventName, JournalMessageID.ReferenceWithName);
+                    objectAuditInfo[(int)AuditLogMessageItems.SecondaryObjectName] = visitorPersonnelName;
+                    objectAuditInfo[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(eventName, JournalMessageID.ReferenceWithName);
                 }
                 else
                 {
-                    objectAuditInfo[ObjectConstants.AuditObject2ObjectName1] = "";
-                    objectAuditInfo[ObjectConstants.ComponentMessageId] = JournalFormatObjects.FormatId(eventName, JournalMessageID.ReferenceNoName);
+                    objectAuditInfo[(int)AuditLogMessageItems.SecondaryObjectName] = "";
+                    objectAuditInfo[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(eventName, JournalMessageID.ReferenceNoName);
                 }
 
-                objectAuditInfo[ObjectConstants.AuditObject3ObjectName1] = "";
-                objectAuditInfo[ObjectConstants.AuditObject3ObjectGuid1] = Guid.Empty;
+                objectAuditInfo[(int)AuditLogMessageItems.OperatorName] = "";
+                objectAuditInfo[(int)AuditLogMessageItems.OperatorIdentity] = Guid.Empty;
             }
             catch (DataServiceException)
             {
