@@ -1,84 +1,31 @@
 namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 {
-    using System;
-    using System.Drawing;
     using LanneDex.CrossFire.Client.ClientComponentsFramework.Properties;
-    using LanneDex.CrossFire.Client.Core;
-    using LanneDex.CrossFire.Common.Shared;
 
     /// <summary>
     /// Executor of the View in Current Tab verb: shows the selected component's view on the tab that is open.
-    /// A broadcast executor: running it raises ExecuteInvoked with the component as sender, and the client
-    /// components manager hands that on to the handlers listed under this type's full name in its Broadcast table
-    /// (the configuration control's, which shows the component's view).
+    /// It broadcasts as ViewExecutor does, under its own verb (the configuration control handles each).
     /// </summary>
-    public class ViewCurrentTabExecutor : IBroadcastExecutor
+    public class ViewCurrentTabExecutor : ViewExecutor
     {
         /// <summary>
         /// The verb under which the executor is registered, run and broadcast: its full type name.
         /// </summary>
-        public const string MenuID = "LanneDex.CrossFire.Client.ClientComponentsFramework.ViewCurrentTabExecutor";
+        public new const string MenuID = "LanneDex.CrossFire.Client.ClientComponentsFramework.ViewCurrentTabExecutor";
 
         /// <summary>
         /// The verb's name, as some callers give it (the same as MenuID).
         /// </summary>
-        public const string Name = MenuID;
+        public new const string Name = MenuID;
 
-        private IClientComponent _component;
-
-        public event EventHandler<BroadcastExecutorEventArgs> ExecuteInvoked;
-
-        public virtual string DisplayName
+        public override string DisplayName
         {
             get { return Resources.ViewCurrentTabVerbDisplayName; }
         }
 
-        public Icon DisplayIcon
+        protected override string Verb
         {
-            get { return Resources.View; }
-        }
-
-        /// <summary>
-        /// Offered for components that have a view, unless the selection mixes incompatible versions.
-        /// </summary>
-        public virtual bool ShowOnContextMenu
-        {
-            get
-            {
-                return _component != null
-                    && MultiVersionEnvironmentHelper.ShowOnContextMenu(_component.DataObjectKeys)
-                    && _component.HasViewUserInterface;
-            }
-        }
-
-        public virtual bool Separator
-        {
-            get { return false; }
-        }
-
-        public IClientComponent ClientComponent
-        {
-            get { return _component; }
-            set { _component = value; }
-        }
-
-        public void Execute(object sender, EventArgs args)
-        {
-            this.Execute(args);
-        }
-
-        /// <summary>
-        /// Broadcasts the request; the response is what the handlers put in the arguments.
-        /// </summary>
-        public virtual object Execute(EventArgs args)
-        {
-            BroadcastExecutorEventArgs broadcastArgs = args as BroadcastExecutorEventArgs ?? new BroadcastExecutorEventArgs(MenuID);
-            EventHandler<BroadcastExecutorEventArgs> handler = ExecuteInvoked;
-            if (handler != null)
-            {
-                handler(_component, broadcastArgs);
-            }
-            return broadcastArgs.Response;
+            get { return MenuID; }
         }
     }
 }

@@ -26,6 +26,14 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 
         private IClientComponent _component;
 
+        /// <summary>
+        /// The verb this executor broadcasts under.
+        /// </summary>
+        protected virtual string Verb
+        {
+            get { return MenuID; }
+        }
+
         public event EventHandler<BroadcastExecutorEventArgs> ExecuteInvoked;
 
         public virtual string DisplayName
@@ -72,7 +80,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
         /// </summary>
         public virtual object Execute(EventArgs args)
         {
-            BroadcastExecutorEventArgs broadcastArgs = args as BroadcastExecutorEventArgs ?? new BroadcastExecutorEventArgs(MenuID);
+            BroadcastExecutorEventArgs broadcastArgs = args as BroadcastExecutorEventArgs ?? new BroadcastExecutorEventArgs(Verb);
             EventHandler<BroadcastExecutorEventArgs> handler = ExecuteInvoked;
             if (handler != null)
             {
