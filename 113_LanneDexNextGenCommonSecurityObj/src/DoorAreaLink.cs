@@ -166,29 +166,29 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 				if (this.OurArea != null)
 				{
-					objectAuditInfo[(int)EventLogFieldIndex.SecondaryObjectName] = this.OurArea.Name;
-					objectAuditInfo[(int)EventLogFieldIndex.SecondaryClassType] = this.OurArea.ObjectKey.ClassType.FullName;
-					objectAuditInfo[(int)EventLogFieldIndex.SecondaryObjectGuid] = this.OurArea.GUID;
+					objectAuditInfo[(int)AuditLogMessageItems.SecondaryObjectName] = this.OurArea.Name;
+					objectAuditInfo[(int)AuditLogMessageItems.SecondaryObjectType] = this.OurArea.ObjectKey.ClassType.FullName;
+					objectAuditInfo[(int)AuditLogMessageItems.SecondaryObjectIdentity] = this.OurArea.GUID;
 
 					// A partition of 0 or less leaves the partition fields as the base method set
 					// them.
 					if (this.OurArea.PartitionID > 0)
 					{
-						objectAuditInfo[(int)EventLogFieldIndex.SecondaryPartitionID] = this.OurArea.PartitionID;
-						objectAuditInfo[(int)EventLogFieldIndex.PrimaryPartitionID] = this.OurArea.PartitionID;
+						objectAuditInfo[(int)AuditLogMessageItems.SecondaryPartitionID] = this.OurArea.PartitionID;
+						objectAuditInfo[(int)AuditLogMessageItems.PrimaryPartitionID] = this.OurArea.PartitionID;
 					}
 
 				}
 
 				if (this.OurDoor != null)
 				{
-					objectAuditInfo[(int)EventLogFieldIndex.PrimaryObjectName] = this.OurDoor.Name;
-					objectAuditInfo[(int)EventLogFieldIndex.PrimaryClassType] = this.OurDoor.ObjectKey.ClassType.FullName;
-					objectAuditInfo[(int)EventLogFieldIndex.PrimaryObjectGuid] = this.OurDoor.GUID;
+					objectAuditInfo[(int)AuditLogMessageItems.PrimaryObjectName] = this.OurDoor.Name;
+					objectAuditInfo[(int)AuditLogMessageItems.PrimaryObjectType] = this.OurDoor.ObjectKey.ClassType.FullName;
+					objectAuditInfo[(int)AuditLogMessageItems.PrimaryObjectIdentity] = this.OurDoor.GUID;
 
 					if (this.OurDoor.PartitionID > 0)
 					{
-						objectAuditInfo[(int)EventLogFieldIndex.TertiaryPartitionID] = this.OurDoor.PartitionID;
+						objectAuditInfo[(int)AuditLogMessageItems.PartitionID] = this.OurDoor.PartitionID;
 					}
 
 				}
@@ -206,8 +206,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					auditType = "ReferenceAdded";
 				}
 
-				objectAuditInfo[(int) EventLogFieldIndex.MessageType] = auditType;
-				objectAuditInfo[(int) EventLogFieldIndex.Message] = CrossFire.Common.LogMessageFormats.JournalFormatObjects.FormatId(auditType, 1000100);
+				objectAuditInfo[(int)AuditLogMessageItems.MessageType] = auditType;
+				objectAuditInfo[(int)AuditLogMessageItems.FormatterID] = CrossFire.Common.LogMessageFormats.JournalFormatObjects.FormatId(auditType, 1000100);
 
 				return objectAuditInfo ;
 			}

@@ -440,32 +440,32 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // These slots are overwritten after the base call so the entry names the layout; the
             // viewer type is then placed in ObjectType.
-            objInfo[(int)ObjectAuditInfoLogType.ClassType] = typeof(ApplicationLayout).FullName;
-            objInfo[(int)ObjectAuditInfoLogType.ObjectGuid] = ApplicationLayout.GUID;
-            objInfo[(int)ObjectAuditInfoLogType.ObjName] = ApplicationLayout.Name;
-            objInfo[(int)ObjectAuditInfoLogType.PartitionID] = ApplicationLayout.PartitionID;
+            objInfo[(int)AuditLogMessageItems.PrimaryObjectType] = typeof(ApplicationLayout).FullName;
+            objInfo[(int)AuditLogMessageItems.PrimaryObjectIdentity] = ApplicationLayout.GUID;
+            objInfo[(int)AuditLogMessageItems.PrimaryObjectName] = ApplicationLayout.Name;
+            objInfo[(int)AuditLogMessageItems.PrimaryPartitionID] = ApplicationLayout.PartitionID;
 
             // Now overwrite the class name with something more specific for viewers
-            objInfo[(int)ObjectAuditInfoLogType.ObjectType] = GetType().FullName;
+            objInfo[(int)AuditLogMessageItems.PrimaryObjectType] = GetType().FullName;
 
             // This is the Viewer Name set for this Object
-            objInfo[(int)ObjectAuditInfoLogType.LinkTypeName] = ViewerName;
+            objInfo[(int)AuditLogMessageItems.SecondaryObjectName] = ViewerName;
 
             // The link partition is taken from the layout, not from this record's own PartitionID.
-            objInfo[(int)ObjectAuditInfoLogType.LinkPartitionID] = ApplicationLayout.PartitionID;
-            objInfo[(int)ObjectAuditInfoLogType.LinkSameAsStarPartitionID] = GUID;
+            objInfo[(int)AuditLogMessageItems.SecondaryPartitionID] = ApplicationLayout.PartitionID;
+            objInfo[(int)AuditLogMessageItems.SecondaryObjectIdentity] = GUID;
 
             // A non-empty viewer name selects format 1000100; a null or empty name selects
             // 1000101.
-            if ((objInfo[(int)ObjectAuditInfoLogType.LinkTypeName] != null) &&
-                (((string)objInfo[(int)ObjectAuditInfoLogType.LinkTypeName]).Length > 0))
+            if ((objInfo[(int)AuditLogMessageItems.SecondaryObjectName] != null) &&
+                (((string)objInfo[(int)AuditLogMessageItems.SecondaryObjectName]).Length > 0))
             {
-                objInfo[(int)ObjectAuditInfoLogType.MsgIndex] = JournalFormatObjects.FormatId(messageType,
+                objInfo[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(messageType,
                     1000100);
             }
             else
             {
-                objInfo[(int)ObjectAuditInfoLogType.MsgIndex] = JournalFormatObjects.FormatId(messageType,
+                objInfo[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(messageType,
                     1000101);
             }
 
