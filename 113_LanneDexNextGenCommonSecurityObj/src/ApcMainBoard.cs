@@ -324,38 +324,38 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					aggregatePartitionId = (int)this.Aggregate.Property["PartitionID"];
 
 				//note that the new variables AssemblyName, ClassType etc. are swapped in with the current variables.
-				auditInfo[(int)ActivityLogVariables.MessageVariable16] = auditInfo[(int)ActivityLogVariables.ParentAssemblyName];
-				auditInfo[(int)ActivityLogVariables.MessageVariable14] = auditInfo[(int)ActivityLogVariables.ParentClassType];
-				auditInfo[(int)ActivityLogVariables.MessageVariable15] = auditInfo[(int)ActivityLogVariables.ParentGuidObjectID];
-				auditInfo[(int)ActivityLogVariables.MessageVariable20] = auditInfo[(int)ActivityLogVariables.ParentBoardID];
+				auditInfo[(int)AuditLogMessageItems.SecondaryObjectName] = auditInfo[(int)AuditLogMessageItems.PrimaryObjectName];
+				auditInfo[(int)AuditLogMessageItems.SecondaryObjectType] = auditInfo[(int)AuditLogMessageItems.PrimaryObjectType];
+				auditInfo[(int)AuditLogMessageItems.SecondaryObjectIdentity] = auditInfo[(int)AuditLogMessageItems.PrimaryObjectIdentity];
+				auditInfo[(int)AuditLogMessageItems.SecondaryPartitionID] = auditInfo[(int)AuditLogMessageItems.PrimaryPartitionID];
 
-				auditInfo[(int)ActivityLogVariables.ParentClassType] = this.Aggregate.ObjectKey.ClassType.FullName;
-				auditInfo[(int)ActivityLogVariables.ParentGuidObjectID] = ((ObjectIdentifier)this.Aggregate.ObjectKey).Guid;
-				auditInfo[(int)ActivityLogVariables.ParentAssemblyName] = aggregateName;
+				auditInfo[(int)AuditLogMessageItems.PrimaryObjectType] = this.Aggregate.ObjectKey.ClassType.FullName;
+				auditInfo[(int)AuditLogMessageItems.PrimaryObjectIdentity] = ((ObjectIdentifier)this.Aggregate.ObjectKey).Guid;
+				auditInfo[(int)AuditLogMessageItems.PrimaryObjectName] = aggregateName;
 
 				// ParentBoardID holds the partition here, not a board ID; it and the partition
 				// fields are written only when the controller has a partition greater than zero.
 				if (aggregatePartitionId > 0)
 				{
-					auditInfo[(int)ActivityLogVariables.ParentBoardID] = aggregatePartitionId;
-					auditInfo[(int)ActivityLogVariables.NonObjectKeyPartitionID] = aggregatePartitionId;
+					auditInfo[(int)AuditLogMessageItems.PrimaryPartitionID] = aggregatePartitionId;
+					auditInfo[(int)AuditLogMessageItems.PartitionID] = aggregatePartitionId;
 				}
 				
 				// A non-empty old parent assembly name selects journal format 1000100. Otherwise
 				// format 1000101 is used and the board's own ObjectID is put in that variable.
-				if (auditInfo[(int)ActivityLogVariables.MessageVariable16] != null && ((string)auditInfo[(int)ActivityLogVariables.MessageVariable16]).Length > 0)
+				if (auditInfo[(int)AuditLogMessageItems.SecondaryObjectName] != null && ((string)auditInfo[(int)AuditLogMessageItems.SecondaryObjectName]).Length > 0)
 				{
-					auditInfo[(int)ActivityLogVariables.MessageFormatID] = JournalFormatObjects.FormatId(messageType, 1000100);
+					auditInfo[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(messageType, 1000100);
 				}
 				else
 				{
-					auditInfo[(int)ActivityLogVariables.MessageVariable16] = this.ObjectID.ToString();
-					auditInfo[(int)ActivityLogVariables.MessageFormatID] = JournalFormatObjects.FormatId(messageType, 1000101);
+					auditInfo[(int)AuditLogMessageItems.SecondaryObjectName] = this.ObjectID.ToString();
+					auditInfo[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(messageType, 1000101);
 				}
 
 				// The object-key partition is cleared so that only the non-object-key partition
 				// set above applies to this entry.
-				auditInfo[(int)ActivityLogVariables.ObjectKeyPartitionID] = Guid.Empty;
+				auditInfo[(int)AuditLogMessageItems.IncidentGUID] = Guid.Empty;
             }
             catch (DataServiceException)
             {

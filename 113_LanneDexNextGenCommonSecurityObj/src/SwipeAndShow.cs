@@ -483,31 +483,31 @@ namespace LanneDex.NextGen.Common.SecurityObjects
               return auditInfo;
             }
 
-            auditInfo[(int)OperationLogMessageParameter.Source3Type] = typeof(ApplicationLayout).FullName;
-            auditInfo[(int)OperationLogMessageParameter.Source3ID] = ApplicationLayout.GUID;
-            auditInfo[(int)OperationLogMessageParameter.Source3Name] = ApplicationLayout.Name;
-            auditInfo[(int)OperationLogMessageParameter.Source3Partition] = ApplicationLayout.PartitionID;
+            auditInfo[(int)AuditLogMessageItems.PrimaryObjectType] = typeof(ApplicationLayout).FullName;
+            auditInfo[(int)AuditLogMessageItems.PrimaryObjectIdentity] = ApplicationLayout.GUID;
+            auditInfo[(int)AuditLogMessageItems.PrimaryObjectName] = ApplicationLayout.Name;
+            auditInfo[(int)AuditLogMessageItems.PrimaryPartitionID] = ApplicationLayout.PartitionID;
            
-            auditInfo[(int)OperationLogMessageParameter.Source2Type] = typeof(ViewerLink).FullName;
-            auditInfo[(int)OperationLogMessageParameter.Source2Partition] = this.PartitionID;
+            auditInfo[(int)AuditLogMessageItems.SecondaryObjectType] = typeof(ViewerLink).FullName;
+            auditInfo[(int)AuditLogMessageItems.SecondaryPartitionID] = this.PartitionID;
             // The lookup matches on both ViewerId and the full type name, because ViewerIds may be
             // shared across viewer types.
             ViewerLink viewerLink = ClientServerConnection.Instance.FindObject(typeof(ViewerLink), "ViewerId=? and ViewerType=?", new Object[] { this.ObjectID, GetType().FullName }, false) as ViewerLink;
             if (viewerLink != null)
             {
-              auditInfo[(int)OperationLogMessageParameter.Source2Name] = viewerLink.Name;
-              auditInfo[(int)OperationLogMessageParameter.Source2ID] = viewerLink.GUID;
+              auditInfo[(int)AuditLogMessageItems.SecondaryObjectName] = viewerLink.Name;
+              auditInfo[(int)AuditLogMessageItems.SecondaryObjectIdentity] = viewerLink.GUID;
             }
 
             // Message 1000100 is used when a viewer name was found, and 1000101 when there is no
             // name. This keeps the journal text from showing an empty name.
-            if(auditInfo[(int)OperationLogMessageParameter.Source2Name] != null &&  ((string)auditInfo[(int)OperationLogMessageParameter.Source2Name]).Length > 0)
+            if(auditInfo[(int)AuditLogMessageItems.SecondaryObjectName] != null &&  ((string)auditInfo[(int)AuditLogMessageItems.SecondaryObjectName]).Length > 0)
             {
-              auditInfo[(int)OperationLogMessageParameter.MessageText] = JournalFormatObjects.FormatId(messageType, 1000100);
+              auditInfo[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(messageType, 1000100);
             }
             else
             {
-                auditInfo[(int)OperationLogMessageParameter.MessageText] = JournalFormatObjects.FormatId(messageType, 1000101);
+                auditInfo[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(messageType, 1000101);
             }
      
             return auditInfo;
