@@ -23,6 +23,12 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 	   [EnumMember]
        DownloadError = 6,
 	   [EnumMember]
-       CommFail = 7
+       CommFail = 7,
+       // states 113's controller and 107's component name: the panel reported offline, a
+       // download waiting to be sent
+	   [EnumMember]
+       Offline = 8,
+	   [EnumMember]
+       DownloadPending = 9
     }
 }

@@ -59,50 +59,76 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         }
 
         /// <summary>
-        /// The int value as the application server with the given ObjectID holds it (each server of
-        /// a multi-server system keeps its own); the default when that server is not known.
+        /// The variable as the application server with the given ObjectID holds it (each server of
+        /// a multi-server system keeps its own); null when that server or variable is not known.
         /// </summary>
-        public static int GetSystemVariableInt(string category, string name, int defaultValue, int applicationServerID)
+        private static SystemVariables GetSystemVariableOnServer(string category, string name, int applicationServerID)
         {
             CoreApplicationServer[] servers = ApplicationServerClient.Instance.ApplicationServerObjectArray;
             if (servers == null)
             {
-                return defaultValue;
+                return null;
             }
             foreach (CoreApplicationServer server in servers)
             {
                 var appServer = server as ApplicationServer;
-                if (appServer == null || appServer.ObjectID != applicationServerID)
+                if (appServer != null && appServer.ObjectID == applicationServerID)
                 {
-                    continue;
-                }
-                SystemVariables variable;
-                using (new ContextActivator<IRouterSwitchContext>(new ExplicitRouterSwitchContext(appServer)))
-                {
-                    variable = ClientServerConnection.Instance.FindObject(typeof(SystemVariables), WhereCategoryNameType, new object[] { category, name, SystemVariableType }) as SystemVariables;
-                }
-                if (variable == null)
-                {
-                    return defaultValue;
-                }
-                try
-                {
-                    return Convert.ToInt32(variable.ValueObject);
-                }
-                catch (FormatException)
-                {
-                    return defaultValue;
-                }
-                catch (InvalidCastException)
-                {
-                    return defaultValue;
-                }
-                catch (OverflowException)
-                {
-                    return defaultValue;
+                    using (new ContextActivator<IRouterSwitchContext>(new ExplicitRouterSwitchContext(appServer)))
+                    {
+                        return ClientServerConnection.Instance.FindObject(typeof(SystemVariables), WhereCategoryNameType, new object[] { category, name, SystemVariableType }) as SystemVariables;
+                    }
                 }
             }
-            return defaultValue;
+            return null;
+        }
+
+        /// <summary>The int value on the given application server; the default when it has none.</summary>
+        public static int GetSystemVariableInt(string category, string name, int defaultValue, int applicationServerID)
+        {
+            SystemVariables variable = GetSystemVariableOnServer(category, name, applicationServerID);
+            if (variable == null)
+            {
+                return defaultValue;
+            }
+            try
+            {
+                return Convert.ToInt32(variable.ValueObject);
+            }
+            catch (FormatException)
+            {
+                return defaultValue;
+            }
+            catch (InvalidCastException)
+            {
+                return defaultValue;
+            }
+            catch (OverflowException)
+            {
+                return defaultValue;
+            }
+        }
+
+        /// <summary>The bool value on the given application server; the default when it has none.</summary>
+        public static bool GetSystemVariableBool(string category, string name, bool defaultValue, int applicationServerID)
+        {
+            SystemVariables variable = GetSystemVariableOnServer(category, name, applicationServerID);
+            if (variable == null)
+            {
+                return defaultValue;
+            }
+            try
+            {
+                return Convert.ToBoolean(variable.ValueObject);
+            }
+            catch (FormatException)
+            {
+                return defaultValue;
+            }
+            catch (InvalidCastException)
+            {
+                return defaultValue;
+            }
         }
 
         public static int GetSystemVariableInt(string category, string name, string applicationName, int defaultValue, string variableType)

@@ -916,7 +916,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 else if (ACFailTroubleStatus == ISCACPowerStatus.ACFailTrouble || DcfailTroubleStatus == ISCDCPowerStatus.DCFailTrouble)  
                 {
-                    return ISCControllerMonitorState.PowerFailure;
+                    return ISCControllerMonitorState.PowerFail;
                 }
                 else if (BatteryChargerTroubleStatus == ISCBatteryChargerStatus.BatteryChargerTrouble || BatteryTroubleStatus == ISCBatteryStatus.BatteryTrouble)
                 {
@@ -932,7 +932,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }                
                 else if (OnlineStatus == OnlineStatus.Online )
                 {
-                    return ISCControllerMonitorState.OnLine;
+                    return ISCControllerMonitorState.Online;
                 }
                 else
                 {
