@@ -664,8 +664,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
 				object objValue = this["NormalMode"];
-				// A null column reads as Update.
-				return objValue == null ? NGSDefs.InputModes.Update : (NGSDefs.InputModes)objValue;
+				// A null column reads as Unknown.
+				return objValue == null ? NGSDefs.InputModes.Unknown : (NGSDefs.InputModes)objValue;
 			}
 			set
 			{
@@ -689,9 +689,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
 				object objValue = this["ActiveStatus"];
-				// A null column reads as Uninitialized, even though the column's database default
+				// A null column reads as Unknown, even though the column's database default
 				// is 2.
-				return objValue == null ? NGSDefs.InputStateStatus.Uninitialized : (NGSDefs.InputStateStatus)objValue;
+				return objValue == null ? NGSDefs.InputStateStatus.Unknown : (NGSDefs.InputStateStatus)objValue;
 			}
 			set
 			{
@@ -761,9 +761,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
 				object objValue = this["ArmedStatus"];
-				// A null column reads as Uninitialized, even though the column's database default
+				// A null column reads as Unknown, even though the column's database default
 				// is 0.
-				return objValue == null ? NGSDefs.InputArmedStatus.Uninitialized : (NGSDefs.InputArmedStatus)objValue;
+				return objValue == null ? NGSDefs.InputArmedStatus.Unknown : (NGSDefs.InputArmedStatus)objValue;
 			}
 			set
 			{

@@ -74,8 +74,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
             }
 
-            // An unset Side reads as 0, so it fails here unless 0 is Entry or Exit.
-            if (Side != NextGen.Common.SecurityObjectDefinitions.DoorSideValue.Entry && Side != NextGen.Common.SecurityObjectDefinitions.DoorSideValue.Exit)
+            // An unset Side reads as 0, so it fails here unless 0 is Entrance or Exit.
+            if (Side != NextGen.Common.SecurityObjectDefinitions.DoorSideValue.Entrance && Side != NextGen.Common.SecurityObjectDefinitions.DoorSideValue.Exit)
             {
                 Utilities.XFTrace(_traceSwitch, TraceLevel.Error, "Bad Door Side Value for UnlockSequence.");
                 DataServiceException ex = new DataServiceException("BadDoorSideValue", ClassType);

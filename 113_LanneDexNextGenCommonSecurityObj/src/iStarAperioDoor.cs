@@ -609,10 +609,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                // An unset column reads as Unconfigured, which matches the persisted default.
+                // An unset column reads as Unknown, which matches the persisted default.
                 object o = this["DoorIntrusionZoneStatus"];
                 if (o == null)
-                    return SecurityDefs.IntrusionZoneStatusValues.Unconfigured;
+                    return SecurityDefs.IntrusionZoneStatusValues.Unknown;
                 return (SecurityDefs.IntrusionZoneStatusValues)o;
             }
             set
@@ -649,10 +649,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object o = this["DoubleSwipeStatus"];
-                // An unset column reads as Disabled, which matches the persisted default, so a new
+                // An unset column reads as Unknown, which matches the persisted default, so a new
                 // door has double swipe off.
                 if (o == null)
-                    return SecurityDefs.DoubleSwipeStatus.Disabled;
+                    return SecurityDefs.DoubleSwipeStatus.Unknown;
                 return (SecurityDefs.DoubleSwipeStatus)o;
             }
             set
