@@ -113,7 +113,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					// Assumes the key is an ObjectIdentifier whose first value is an int. Anything
 					// else fails the cast.
 					ControllerID = (int)((object[])((ObjectIdentifier) value).Values)[0];
-					this.ControllerClassType = ((ObjectIdentifier) value).ClassType;
+					this.ControllerClassType = value.ClassType;
 				}
 			}
 		}
