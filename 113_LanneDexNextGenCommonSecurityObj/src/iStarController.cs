@@ -422,7 +422,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // and challenge checks have all failed to match.
                 if ((CommunicationStateStatus == iStarCommState.TerminatingCommunication) ||
                     (CommunicationStateStatus == iStarCommState.Closed) ||
-                    (OnlineStatus == OnlineStatus.Disable))
+                    (OnlineStatus == OnlineStatus.Offline))
                 {
                     return IStarControllerMonitorState.Offline;
                 }
@@ -461,7 +461,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 // Online is reported only when none of the connection, boot or smart-card states
                 // above matched.
-                if (OnlineStatus == OnlineStatus.Enable)
+                if (OnlineStatus == OnlineStatus.Online)
                 {
                     return IStarControllerMonitorState.Online;
                 }
