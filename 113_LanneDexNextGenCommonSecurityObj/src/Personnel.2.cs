@@ -440,7 +440,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             try
             {
                 var card = (Credential)ClientServerConnection.Instance.CreateObject(typeof(Credential));
-                var activationDateTime = this.NowNoMilliseconds(useUtcTime: false);   // we shouldn't use utc time here - DefaultActivationDateTime should be sent as it is to pivot tables
+                var activationDateTime = NowNoMilliseconds(true);   // we shouldn't use utc time here - DefaultActivationDateTime should be sent as it is to pivot tables
                 card.ActivationDateTime = activationDateTime;
                 // The default expiration is calculated after the activation time is set, and from
                 // this person, so it depends on that value being in place first.

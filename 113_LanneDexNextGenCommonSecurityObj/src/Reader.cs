@@ -626,9 +626,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // Get door first because we don't want a Monitor state change later, elevators have monitor state changes
             IDataServiceCollection doorCollection = ClientServerConnection.Instance.FindCollection(
-                objectType: typeof(Door),
+                collectionType: typeof(Door),
                 whereClause: "InReaderID=? or OutReaderID=? or SecondaryInReaderID=? or SecondaryOutReaderID = ? ",
-                whereClauseValues: new object[] { ReaderID, ReaderID, ReaderID, ReaderID }) as IDataServiceCollection;
+                args: new object[] { ReaderID, ReaderID, ReaderID, ReaderID }) as IDataServiceCollection;
 
             // If door has been found, break out of method
             if (doorCollection != null && doorCollection.Count > 0)
@@ -648,9 +648,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
 
             IDataServiceCollection elevatorCollection = ClientServerConnection.Instance.FindCollection(
-                objectType: typeof(Elevator),
+                collectionType: typeof(Elevator),
                 whereClause: "ReaderID=?",
-                whereClauseValues: new object[] { ReaderID }) as IDataServiceCollection;
+                args: new object[] { ReaderID }) as IDataServiceCollection;
 
             // If elevator has been found, break out of method
             if (elevatorCollection != null && elevatorCollection.Count > 0)
