@@ -163,7 +163,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				// The owner is looked up by PersonnelID on first access and kept as the Aggregate.
 				if(this.Aggregate == null)
-					this.Aggregate = ClientServerConnection.Instance.FindObject(typeof(Personnel), new object[]{this.PersonnelID}) as DataServiceObject;
+					this.Aggregate = ClientServerConnection.Instance.FindObject(typeof(Personnel), this.PersonnelID) as DataServiceObject;
 				return this.Aggregate as IPersonnel;
 			}
 		}

@@ -1204,8 +1204,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				// While the server is deleting, no personnel is returned, so the aggregate is not
 				// loaded or changed during the delete.
-				if (ThreadData.GetValue(ThreadData.Deleting) != null && 
-					(bool)ThreadData.GetValue(ThreadData.Deleting))
+				if (ThreadData.GetValue("Deleting") != null && 
+					(bool)ThreadData.GetValue("Deleting"))
                 {
 					//don't return aggregate object if server trying to delete
 					return null;
