@@ -1256,6 +1256,43 @@ namespace LanneDex.CrossFire.Common.Shared
                 return result != null;
             }
 
+            /// <summary>
+            /// The object of type T with the GUID, as FindObject by GUID finds it; false when there
+            /// is none (or it is not a T).
+            /// </summary>
+            static public bool FindObject<T>(Guid guid, bool loadContainer, ref string traceMessage, ref string errorMessage, out T result) where T : class
+            {
+                result = FindObject(guid, typeof(T), loadContainer, ref traceMessage, ref errorMessage) as T;
+                return result != null;
+            }
+
+            /// <summary>
+            /// The first object of type T that the where clause finds; false when there is none. A
+            /// fault or exception from the server is put in errorMessage.
+            /// </summary>
+            static public bool FindObject<T>(string whereClause, object[] args, bool loadContainer, ref string traceMessage, ref string errorMessage, out T result) where T : class
+            {
+                object found = ClientServerConnection.Instance.FindObject(typeof(T), whereClause, args, loadContainer);
+                ServerResult serverResult = found as ServerResult;
+                if (serverResult != null)
+                {
+                    if (serverResult.Fault != null)
+                    {
+                        errorMessage = string.Format("DataServiceLayerHelper: FindObject: The following fault '{0}' occurred while attempting to find a '{1}' where {2}", serverResult.Fault, typeof(T).FullName, whereClause);
+                    }
+                    else if (serverResult.Exception != null)
+                    {
+                        errorMessage = string.Format("DataServiceLayerHelper: FindObject: The following exception '{0}' occurred while attempting to find a '{1}' where {2}", serverResult.Exception, typeof(T).FullName, whereClause);
+                    }
+                }
+                result = found as T;
+                if (result == null && traceMessage != null && serverResult == null)
+                {
+                    traceMessage = string.Format("DataServiceLayerHelper: FindObject: Unable to find a '{0}' object where {1}", typeof(T).FullName, whereClause);
+                }
+                return result != null;
+            }
+
             static public IDataServiceObject FindObject (int objectID, Type objectType, bool loadContainer, ref string traceMessage, ref string errorMessage)
             {
                 ObjectKey objectKey = new ObjectKey();

@@ -802,9 +802,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // When the owning personnel's delete handles its container, this item reports
                 // success and leaves removal to that delete.
                 if ((Aggregate != null) && Aggregate.DeleteHandlesContainer)
-                    return (int)DataServiceObject.DeleteResult.DeleteSucceeded;
+                    return 1; // custom delete done: no default deletion follows
                 else
-                    return (int)DataServiceObject.DeleteResult.Continue;
+                    return -1; // default deletion goes on
         }
 
         public override bool DeleteHandlesContainer
