@@ -236,7 +236,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     DoorAreaLink doorAreaLink = ClientServerConnection.Instance.FindObject(typeof(LanneDex.NextGen.Common.SecurityObjects.DoorAreaLink), "AreaID <> ? AND DoorID = ? AND LinkType = ?", new object[] { this.ObjectID, middle.DoorID, (int)DoorLinkType.Entrance}, false) as DoorAreaLink;
                     if (doorAreaLink != null)
                     {
-                        var ex = new DataServiceObjectValidationException("AreaDuplicateEntranceDoor", typeof(ClusterArea), string.Empty, string.Empty);
+                        var ex = new DataServiceObjectValidationException("AreaDuplicateEntranceDoor", typeof(ClusterArea), new object[] { string.Empty, string.Empty });
                         ex.ReasonCode = DataServiceLayerExceptionCode.ReasonIsInvalidValue;
                         throw ex;
                     }
