@@ -25,5 +25,10 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         Online = 1,
+        // a disabled cluster's controllers, and a panel running on its own (113)
+        [EnumMember]
+        Pending = 2,
+        [EnumMember]
+        LocalStandAlone = 3,
     }
 }

@@ -42,6 +42,35 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 
         /// <remarks/>
         [EnumMember]
-        AperioDoorLatchRelay
+        AperioDoorLatchRelay,
+
+        // output types the controllers' boards and doors set (113); values of their own
+        /// <remarks/>
+        [EnumMember]
+        REX,
+
+        /// <remarks/>
+        [EnumMember]
+        ALERT,
+
+        /// <remarks/>
+        [EnumMember]
+        WBIReader,
+
+        /// <remarks/>
+        [EnumMember]
+        ANSIExtended,
+
+        /// <remarks/>
+        [EnumMember]
+        Interlock,
+
+        /// <remarks/>
+        [EnumMember]
+        AlternateUnlockRelay,
+
+        /// <remarks/>
+        [EnumMember]
+        Relay
     }
 }
