@@ -30,6 +30,25 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         [EnumMember]
         SimpleByPartitionReview = 9,
         [EnumMember]
-        SimpleByPersonAndGroupReview = 10
+        SimpleByPersonAndGroupReview = 10,
+        // the clearance's approval and review rules and the review rule's order (113)
+        [EnumMember]
+        ApprovalRuleForEveryone = 11,
+        [EnumMember]
+        ApprovalRuleForEmergencyUse = 12,
+        [EnumMember]
+        ApprovalRuleForEmergencyUseOnlyButAddingApproversTurnsIntoVariableCount = 13,
+        [EnumMember]
+        ApprovalRuleForVariableCountUsePrivateContainer = 14,
+        [EnumMember]
+        ApprovalRuleForEmergencyUsePrivateContainer = 15,
+        [EnumMember]
+        ApprovalRuleForReviewDefault = 16,
+        [EnumMember]
+        ApprovalRuleForReviewCustom = 17,
+        [EnumMember]
+        Sequential = 18,
+        [EnumMember]
+        Parallel = 19
     }
 }
