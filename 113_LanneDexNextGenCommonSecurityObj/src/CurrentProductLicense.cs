@@ -338,7 +338,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // is what WebClientCount adds back into ClientCount.
             if (guid.Equals(CCURE_WEB_CLIENT_GUID) == true)
             {
-                ClientInfo ci = new ClientInfo() { GUID = CCURE_WEB_CLIENT_GUID, ClientType = ClientType.CROSSFIRE };
+                ClientInfo ci = new ClientInfo() { GUID = CCURE_WEB_CLIENT_GUID, ClientType = ClientType.RemoteClient };
                 bool bCanAdd = CanAddClient(ci);
                 if (bCanAdd == true)
                 {
@@ -421,7 +421,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // its GUID-keyed item.
             if (guid.Equals(CCURE_WEB_CLIENT_GUID) == true)
             {
-                ClientInfo ci = new ClientInfo() { GUID = CCURE_WEB_CLIENT_GUID, ClientType = ClientType.CROSSFIRE };
+                ClientInfo ci = new ClientInfo() { GUID = CCURE_WEB_CLIENT_GUID, ClientType = ClientType.RemoteClient };
                 bool bCanAdd = CanSubtractClient(ci);
                 if (bCanAdd == true)
                 {
@@ -1978,6 +1978,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// client connecting to CCureSDK.dll or wfscontroller.exe is not counted towards 
         /// license count.
         /// </summary>
+        // WCF clients always count; every other client but the server's own process counts unless
+        // its GUID is excluded.
+        private static bool IsWcfClient(ClientType clientType)
+        {
+            return clientType == ClientType.RemoteWCFClientUsingApiCore || clientType == ClientType.RemoteWCFClientUsingApiDriver ||
+                clientType == ClientType.RemoteWCFClientUsingController;
+        }
+
         private Boolean IsCountableClient( ClientInfo ci )
         {
             Boolean bret;
@@ -1988,9 +1996,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             else
             {
-                bret = (ci.ClientType == ClientType.CROSSFIRE ||
-                 ci.ClientType == ClientType.WCF) &&
-                 !(_nonCountableClientListGuids.Contains(ci.GUID));
+                bret = IsWcfClient(ci.ClientType) || (ci.ClientType != ClientType.LocalServerProcess &&
+                 !(_nonCountableClientListGuids.Contains(ci.GUID)));
             }
 
             return bret;
@@ -3310,15 +3317,15 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     Trace.WriteLine(msg);
                 }
 
-                // WCF clients always count. CROSSFIRE clients count unless their GUID is excluded.
-                // Other types never count. Web clients are added from their own item.
+                // WCF clients always count. Other clients count unless their GUID is excluded; the
+                // server's own process never counts. Web clients are added from their own item.
                 for (int i = 0; i < clients.Count; i++)
                 {
-                    if (clients[i].ClientType == ClientType.WCF)
+                    if (IsWcfClient(clients[i].ClientType))
                     {
                         count++;
                     }
-                    else if (clients[i].ClientType == ClientType.CROSSFIRE && !_nonCountableClientListGuids.Contains(clients[i].GUID))
+                    else if (clients[i].ClientType != ClientType.LocalServerProcess && !_nonCountableClientListGuids.Contains(clients[i].GUID))
                     {
                         count++;
                     }
