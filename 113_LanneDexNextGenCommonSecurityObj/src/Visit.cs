@@ -128,15 +128,15 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                             if (rejectionReason != null)
                             {
-                                VisitVisitorPair.CheckInCheckOutAtDoorJournalingHelper(visitorPair, visitorAction,
-                                    utcMessageTime.Value,
-                                    additionalInfo:additionalInfo, rejectionReason:rejectionReason);
+                                VisitVisitorPair.CheckInCheckOutAtDoorJournalingHelper(visitorPair.PersonnelObj,
+                                    (VisitorManagementFormat.JournalLogActionCode)visitorAction, utcMessageTime.Value,
+                                    additionalInfo, rejectionReason);
                             }
                             else
                             {
-                                VisitVisitorPair.CheckInCheckOutAtDoorJournalingHelper(visitorPair, visitorAction,
-                                    utcMessageTime.Value,
-                                    additionalInfo: additionalInfo);
+                                VisitVisitorPair.CheckInCheckOutAtDoorJournalingHelper(visitorPair,
+                                    (VisitorManagementFormat.JournalLogActionCode)visitorAction, utcMessageTime.Value,
+                                    additionalInfo);
                             }
 
                     }
