@@ -54,8 +54,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 							// Marks the entry as a content change of the owning access request
 							// site.
-							logValues.SetLogInfoValue( AuditLogMessageItems.AccessRequestSiteID,
-								ObjectEditOperation.ContentChange );
+							AuditLogExtensions.SetLogInfoValue( logValues, AuditLogMessageItems.EditOperation,
+								ObjectEditOperation.ObjectChanged );
 						}
 					}
 				}

@@ -60,7 +60,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						if (this.IsAggregated())
 						{
 							this.AppendParentInfo(auditInfo, "Name");
-							auditInfo.SetLogInfoValue(AuditLogMessageItems.ObjectChange, ObjectEditOperation.ChildObjectEdited);
+							AuditLogExtensions.SetLogInfoValue(auditInfo, AuditLogMessageItems.EditOperation, ObjectEditOperation.ObjectChanged);
 						}
 					}
 				}

@@ -60,7 +60,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						if (this.IsAggregated())
 						{
 							this.AppendParentInfo(result, "Name");
-							result.SetLogInfoValue(AuditLogMessageItems.ParentOperationType, ObjectEditOperation.Map);
+							AuditLogExtensions.SetLogInfoValue(result, AuditLogMessageItems.EditOperation, ObjectEditOperation.AssociateToParent);
 						}
 					}
 				}
