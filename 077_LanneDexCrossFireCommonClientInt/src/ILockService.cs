@@ -52,6 +52,8 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         [EnumMember]LocalClientOnly = 2,
         [EnumMember]BroadcastAllServers = 3,
         [EnumMember]LogToSql = 4,
+        // the carpool area's driver detection change (113), a notification of its own
+        [EnumMember]CarpoolDriverDetectionChange = 5,
         // names the server gives the notifications it sends
         Save = BroadcastAll,
         DataServiceLayer = BroadcastAll,

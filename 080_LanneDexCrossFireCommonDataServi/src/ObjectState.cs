@@ -68,5 +68,16 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Removed = 8,
         [EnumMemberAttribute()]
         NewLink = 9,
+        // states 113 tests for, each a state of its own: an object standing as a reference, a link
+        // pair whose keys were switched, an object made for real rather than as a placeholder,
+        // and an object the server is constructing
+        [EnumMemberAttribute()]
+        Reference = 10,
+        [EnumMemberAttribute()]
+        Unlinked = 11,
+        [EnumMemberAttribute()]
+        RealObject = 12,
+        [EnumMemberAttribute()]
+        ServerConstruction = 13,
     }
 }

@@ -60,6 +60,8 @@ namespace LanneDex.CrossFire.Common.Objects
         Fetch = 5,
         Connect = 6,
         MakeGlobal = 7,
+        // one object read from the master server's default partition (113's synchronization links)
+        SelectSingle = 8,
     }
 
     /// <summary>
