@@ -1139,7 +1139,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // Ids are converted to names only for object-changed audits with field auditing on.
             // Other audit types pass the raw ids through.
-            if (enableFieldAudit && messageType.Equals(LogMessageFormatAuditType.ObjectChanged.ToString()) &&
+            if (enableFieldAudit && messageType.Equals(AuditLogMessageTypes.ObjectChanged.ToString()) &&
                 args != null && auditProperties != null)
             {
                 LookupNameWithID.ConvertIdsToNames(this, ref args, enableFieldAudit, auditProperties);

@@ -294,7 +294,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                  string auditTransactionType = ObjectEditOperation.Change.ToString();
             // Only an ObjectCreated message is logged as Add; every other message type is logged
             // as Change.
-            if (messageType.Equals(DataServiceMessageType.ObjectCreated.ToString()))
+            if (messageType.Equals(AuditLogMessageTypes.ObjectCreated.ToString()))
             {
                 auditTransactionType = ObjectEditOperation.Add.ToString();
             }

@@ -362,7 +362,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             bool enableDetailAuditing = CCureSystemVariables.GetSystemVariableBool("Audit", "EnablePersonnelFieldAuditing", false);
             // Swaps ids for display names in changed-field data only for field-audited change
             // messages that have both arguments and property lists.
-            if ((enableFieldAudit) && (messageType.Equals(ChangeMessageTypes.ObjectChangedMessageType)) && (args != null) && (auditProperties != null))
+            if ((enableFieldAudit) && (messageType.Equals(AuditLogMessageTypes.ObjectChanged.ToString())) && (args != null) && (auditProperties != null))
             {
                 LookupNameWithID.ConvertIdsToNames(this, ref args, enableFieldAudit, auditProperties);
             }

@@ -878,7 +878,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         // that system setting decides detail auditing for this class.
         protected override object[] ObjectAuditInfo(string messageType, PropertyChangedEventArgs[] args, System.Collections.Hashtable noAuditDetailList, System.Collections.Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit, object reserved)
         {
-            if (enableFieldAudit && messageType.Equals(ObjectAuditMessageTypes.ObjectChanged) && args != null && auditProperties != null)
+            if (enableFieldAudit && messageType.Equals(AuditLogMessageTypes.ObjectChanged.ToString()) && args != null && auditProperties != null)
             {
                 LanneDex.CrossFire.Common.LogMessageFormats.LookupNameWithID.ConvertIdsToNames(this, ref args, enableFieldAudit, auditProperties);
             }

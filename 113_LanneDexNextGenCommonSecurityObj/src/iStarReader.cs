@@ -590,7 +590,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // The door license limit is enforced only when the option query succeeds with no
             // exception or fault and reports true. If the query fails, the license check is
             // skipped and the change is allowed.
-            if ((((result.Exception == null) && (result.Fault == null)) && ((bool) result.OperationResult)) && (this.IsApartOfDoor(this.ObjectID) && !base.CurrentProductLicense.CanAddTwoFactorDoor()))
+            if ((((result.Exception == null) && (result.Fault == null)) && ((bool) result.OperationResult)) && (this.IsApartOfDoor(this.ObjectID) && !CurrentProductLicense.CanAddTwoFactorDoor()))
             {
                 DataServiceException exception = new DataServiceException("iStarDoorDualAuthenticationLicenseOverage", typeof(iStarReader));
                 exception.ReasonCode = DataServiceLayerExceptionCode.Validate;
