@@ -37,7 +37,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [LookUpID(typeof(Output), "OutputKey", "OutputID", "ObjectID", "Name")]
     [LookUpID(typeof(Input), "InputKey", "InputID", "ObjectID", "Name")]
     [LookUpID(typeof(TimeZone), "TimeZoneKey", "TimeZoneID", "ObjectID", "Name")]
-    public class Button : DataServiceObject, IButton
+    public class Button : DataServiceObject, IButton, ITimeZoneAware
     {
         /// <summary>
         /// The parent elevator of this button.
