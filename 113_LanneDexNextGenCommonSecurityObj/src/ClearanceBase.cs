@@ -45,7 +45,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects{
             // sqlException null.
             System.Data.SqlClient.SqlException sqlException = enhancedArgs.SyncEvent.Error as System.Data.SqlClient.SqlException;
 
-            DataServiceObject dso = enhancedArgs.returnConflictDso();
+            DataServiceObject dso = LanneDex.CrossFire.Common.Shared.SyncConflictUtilities.returnConflictDso(enhancedArgs);
 
             // If there is no conflicting object there is no name to report, so only the raw SQL
             // message is wrapped.
