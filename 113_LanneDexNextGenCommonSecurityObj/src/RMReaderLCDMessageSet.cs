@@ -302,7 +302,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             messageSet.TimeFormat = this.TimeFormat;
             messageSet.SupportsOSDPLEDControl = this.SupportsOSDPLEDControl;
 
-            ItemChangedDataServiceCollection<DataServiceObject> originalReaderMessages = base.Container;
+            AggregateCollection originalReaderMessages = base.Container;
             foreach (DataServiceObject originalReaderMessage in originalReaderMessages)
             {
                 IRMReaderLCDMessage newReaderMessage = ClientServerConnection.Instance.CreateObject(typeof (RMReaderLCDMessage)) as RMReaderLCDMessage;
