@@ -10,7 +10,7 @@ using TORLEVO.Enterprise.Common.Services;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Common.Shared.Data;
+using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 
