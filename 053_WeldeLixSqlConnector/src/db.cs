@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlClient;
+using FIPSCardLib;
 using System.Data;
 using System.Reflection;
 using LanneDex.NextGen.Common.SecurityObjects;
