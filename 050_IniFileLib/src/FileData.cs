@@ -150,7 +150,7 @@ namespace IniFileLib
 		{
 			IList<FieldDescriptor> objPersonnelTypeDescriptors = DataTypeService.Instance.GetTypeDescription(typeof(Personnel).FullName);
 			List<KeyValuePair<string, string>> udfDescriptors = new List<KeyValuePair<string, string>>();
-			foreach (CoreFieldDescriptor fieldDescriptor in objPersonnelTypeDescriptors)
+			foreach (FieldDescriptor fieldDescriptor in objPersonnelTypeDescriptors)
 			{
 				if (fieldDescriptor.IsUdf)
 				{
@@ -555,7 +555,7 @@ namespace IniFileLib
 										// PlatformValues.MicrosoftMinDate is written as empty, and
 										// the comparison uses the culture-formatted strings.
 										IList<FieldDescriptor> objPersonnelTypeDescriptors = DataTypeService.Instance.GetTypeDescription(typeof(LanneDex.NextGen.Common.SecurityObjects.Personnel).FullName);
-										foreach (CoreFieldDescriptor fieldDescriptor in objPersonnelTypeDescriptors)
+										foreach (FieldDescriptor fieldDescriptor in objPersonnelTypeDescriptors)
 										{
 											// The value is reset for every descriptor, so a name
 											// that matches no accessible descriptor ends up empty.
@@ -781,7 +781,7 @@ namespace IniFileLib
 						if (visitInfo != null)
 						{
 							IList<FieldDescriptor> visitDescriptors = DataTypeService.Instance.GetTypeDescription(typeof(LanneDex.NextGen.Common.SecurityObjects.Visit).FullName);
-							foreach (CoreFieldDescriptor fieldDescriptor in visitDescriptors)
+							foreach (FieldDescriptor fieldDescriptor in visitDescriptors)
 							{
 								if (!fieldDescriptor.IsNoAccess)
 								{
@@ -810,7 +810,7 @@ namespace IniFileLib
 						if (visitInfo != null)
 						{
 							IList<FieldDescriptor> visitDescriptors = DataTypeService.Instance.GetTypeDescription(typeof(LanneDex.NextGen.Common.SecurityObjects.Visit).FullName);
-							foreach (CoreFieldDescriptor fieldDescriptor in visitDescriptors)
+							foreach (FieldDescriptor fieldDescriptor in visitDescriptors)
 							{
 								if (!fieldDescriptor.IsNoAccess)
 								{
@@ -918,7 +918,7 @@ namespace IniFileLib
 		{
 			string valueStr = "";
 			IList<FieldDescriptor> objPersonnelTypeDescriptors = DataTypeService.Instance.GetTypeDescription(typeof(LanneDex.NextGen.Common.SecurityObjects.Personnel).FullName);
-			foreach (CoreFieldDescriptor fieldDescriptor in objPersonnelTypeDescriptors)
+			foreach (FieldDescriptor fieldDescriptor in objPersonnelTypeDescriptors)
 			{
 				// UDFs are listed in descriptor order, skipping fields marked no-access. The
 				// template therefore contains only the UDFs the current user can access.
@@ -994,7 +994,7 @@ namespace IniFileLib
 		{
 			string valueStr = "";
 			IList<FieldDescriptor> objPersonnelTypeDescriptors = DataTypeService.Instance.GetTypeDescription(typeof(Credential).FullName);
-			foreach (CoreFieldDescriptor fieldDescriptor in objPersonnelTypeDescriptors)
+			foreach (FieldDescriptor fieldDescriptor in objPersonnelTypeDescriptors)
 			{
 				if (fieldDescriptor.IsUdf && !fieldDescriptor.IsNoAccess)
 				{
@@ -1084,7 +1084,7 @@ namespace IniFileLib
                 thisVisit = ClientServerConnection.Instance.FindObject(typeof(Visit), thisVisitID, false) as Visit;
 
                 IList<FieldDescriptor> objPersonnelTypeDescriptors = DataTypeService.Instance.GetTypeDescription(typeof(LanneDex.NextGen.Common.SecurityObjects.Visit).FullName);
-				foreach (CoreFieldDescriptor fieldDescriptor in objPersonnelTypeDescriptors)
+				foreach (FieldDescriptor fieldDescriptor in objPersonnelTypeDescriptors)
 				{
 					if (fieldDescriptor.IsUdf && !fieldDescriptor.IsNoAccess)
 					{

@@ -484,7 +484,7 @@ namespace IniFileLib
 
             string strCount = "";
 
-            EnterpriseClientApplicationServerClientWrapper appServerClient = ApplicationServerClient.Instance;
+            ApplicationServerClient appServerClient = ApplicationServerClient.Instance;
 
             string whereClause = "VariableType = ?";
             object[] searchParameters = { "SheetLabelBadgeInfo" };
