@@ -103,6 +103,15 @@ namespace LanneDex.NextGen.Common.CustomDataFetcher
         }
 
         /// <summary>
+        /// Fetches the data of each descriptor through FetchData(), pairing the queries with the descriptors by position.
+        /// </summary>
+        public ICollection<DataSource> FetchData(ICollection<DataDescriptor> descriptors, CultureInfo culture, ICollection<QueryExpression> queries, DataFetchingOptions options)
+        {
+            List<QueryExpression> queryList = new List<QueryExpression>(queries ?? new QueryExpression[0]);
+            return descriptors.Select((descriptor, index) => FetchData(descriptor, culture, index < queryList.Count ? queryList[index] : null, options)).ToArray();
+        }
+
+        /// <summary>
         /// Fetches data using default data descriptor. All external fetchers must implement IDataQuery interface
         /// </summary>
         /// <param name="expression">Query expression</param>

@@ -30,10 +30,10 @@ namespace LanneDex.NextGen.Common.CustomDataFetcher
             {
                 // MainTable JournalLogBase
                 // JournalLogBase datatable contains central server Personnel database which is defined by PersonnelGUID.
-                ExtendedDataTable personnelTable = CreateTable(typeof(Personnel));
+                ExtendedDataTable personnelTable = CreateTable(typeof(Personnel), null);
 
-                ExtendedDataTable visitTable = CreateTable(typeof(Visit));
-                ExtendedDataTable visitHostPairTable = CreateTable(typeof(VisitHostPair));
+                ExtendedDataTable visitTable = CreateTable(typeof(Visit), null);
+                ExtendedDataTable visitHostPairTable = CreateTable(typeof(VisitHostPair), null);
 
                 // The table names used later come from the appended tables, because
                 // AppendChildTable may rename them to avoid clashes.
@@ -48,18 +48,18 @@ namespace LanneDex.NextGen.Common.CustomDataFetcher
                 // Main Table Personnel
                 // Personnel table does not has VisitID but has GUID
 
-                ExtendedDataTable priorJournalLogBaseTable = CreateTable(typeof(JournalLogBase));
-                ExtendedDataTable visitTable = CreateTable(typeof(Visit));
+                ExtendedDataTable priorJournalLogBaseTable = CreateTable(typeof(JournalLogBase), null);
+                ExtendedDataTable visitTable = CreateTable(typeof(Visit), null);
 
-                ExtendedDataTable visitHostPairTable = CreateTable(typeof(VisitHostPair));
+                ExtendedDataTable visitHostPairTable = CreateTable(typeof(VisitHostPair), null);
 
                 // These two datatable in personnel service are not definition editor controlled, so they can't be created. But we know their columns, therefore we enabled them by code.
-                foreach ( var table in descriptor.GetTables().Values.Where(tbl=> tbl.ClassTypeName == typeof(Visit).FullName))
-                    table.AccessLevel = table.AccessLevel | ChildCollectionAccess.Fetch;
+                foreach ( var table in descriptor.GetTables(ChildCollectionAccess.All).Values.Where(tbl=> tbl.ClassTypeName == typeof(Visit).FullName))
+                    table.AccessLevel = table.AccessLevel | ChildCollectionAccess.Read;
 
                 // Marking the pair tables as bridges lets them join visits to people rather than
                 // appear as ordinary child tables.
-                foreach (var table in descriptor.GetTables().Values.Where(tbl => tbl.ClassTypeName == typeof(VisitVisitorPair).FullName || tbl.ClassTypeName == typeof(VisitHostPair).FullName))
+                foreach (var table in descriptor.GetTables(ChildCollectionAccess.All).Values.Where(tbl => tbl.ClassTypeName == typeof(VisitVisitorPair).FullName || tbl.ClassTypeName == typeof(VisitHostPair).FullName))
                     table.IsBridge = true;
 
                 // From personnel the join runs the other way: person GUID to the journal's
@@ -106,7 +106,7 @@ namespace LanneDex.NextGen.Common.CustomDataFetcher
             {
                 // A missing expression is created from the descriptor so the message type filter
                 // can always be attached.
-                expression = new QueryExpression(descriptor);
+                expression = new QueryExpression((DataDescriptor)descriptor, null);
             }
 
             if (descriptor.PrimaryObjectType == typeof(JournalLogBase).FullName)
