@@ -24,6 +24,7 @@ using LanneDex.NextGen.Common.SecurityObjects;
 using Visit = LanneDex.NextGen.Common.SecurityObjects.Visit;
 using VisitVisitorPair = LanneDex.NextGen.Common.SecurityObjects.VisitVisitorPair;
 using ModeStatus = LanneDex.NextGen.Common.SecurityObjectDefinitions.ModeStatus;
+using TimeZone = System.TimeZone;
 
 namespace LanneDex.NextGen.Common.Actions
 {
@@ -98,8 +99,8 @@ namespace LanneDex.NextGen.Common.Actions
         /// </summary>
 		public ActivateEventUntilOverride()
         {
-            Property = InputPointPersistentProperties.ACTIVE_STATUS;
-            Value = ((int)ActiveStatus.EventUntilOverride).ToString();
+            Property = "ActiveStatus";
+            Value = ((int)EventStateCode.ActivateEventUntilOverride).ToString();
             ConfigurationType = "LanneDex.NextGen.Client.Actions.ActivateEventUntilOverride";
 
         }
@@ -355,7 +356,7 @@ namespace LanneDex.NextGen.Common.Actions
                             exportResult.ExportFileName = Path.Combine(this.OutputFolder, this.FileNamePattern);
                         }
 
-                        PersistExportResult(null, exportResult, ExportResultStatus.Success);
+                        PersistExportResult(null, exportResult, ExportResultStatus.Completed);
                     }
                 }
                 catch (Exception exception)
@@ -436,8 +437,8 @@ namespace LanneDex.NextGen.Common.Actions
                     String baseDir = AppDomain.CurrentDomain.BaseDirectory;
 
                     // designer
-                    if (ClientServerConnection.Instance.ClientInfo.ClientType == ClientType.Designer ||
-                        ClientServerConnection.Instance.ClientInfo.ClientType == ClientType.Administrator)
+                    // (the designer and administrator clients are both the admin console here)
+                    if (ClientServerConnection.Instance.ClientInfo.ClientType == ClientType.AdminConsole)
                     {
                         // Designer and Administrator clients resolve against the configured
                         // default export directory instead of the application folder.
@@ -914,7 +915,7 @@ namespace LanneDex.NextGen.Common.Actions
             journalLogHelper.MessageUTC = DateTime.UtcNow;
             journalLogHelper.MessageDateTime = DateTime.Now;
             VisitorManagementFormat.JournalLogActionCode journalLogActionCode =
-                    VisitorManagementFormat.JournalLogActionCode.Checkout;
+                    VisitorManagementFormat.JournalLogActionCode.CheckedOut;
             journalLogHelper.SetMessageCode(@"ActionCode", journalLogActionCode.ToString(), (int)journalLogActionCode);
             journalLogHelper.PrimaryObjectName = personnel.ProperName;
             journalLogHelper.PrimaryObjectKey = personnel.ObjectKey;
