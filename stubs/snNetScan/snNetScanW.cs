@@ -24,7 +24,12 @@ namespace snNetScanW
         }
     }
 
-    public class CImageClass
+    public interface CImage
+    {
+        int InitLibrary(string license);
+    }
+
+    public class CImageClass : CImage
     {
         public int InitLibrary(string license)
         {
@@ -65,6 +70,11 @@ namespace snNetScanW
     public class IdDataClass : CardFields
     {
         public string IssueDate { get { return string.Empty; } }
+        public string NameSuffix { get { return string.Empty; } }
+        public string Eyes { get { return string.Empty; } }
+        public string Hair { get { return string.Empty; } }
+        public string Height { get { return string.Empty; } }
+        public string Weight { get { return string.Empty; } }
 
         public void RefreshData()
         {
@@ -89,6 +99,7 @@ namespace snNetScanW
     public class CBarCodeClass : CardFields
     {
         public string IssueDate { get { return string.Empty; } }
+        public string NameSuffix { get { return string.Empty; } }
 
         public void RefreshData()
         {

@@ -13,9 +13,19 @@ namespace snNetScanWex
         {
             return 0;
         }
+
+        public int ScanToFileExBack(string fileName)
+        {
+            return ScannerLicense.NOT_INITIALIZED;
+        }
     }
 
-    public class CImageClass
+    public interface CImage
+    {
+        int GetImageBufferData(string format, out string buffer);
+    }
+
+    public class CImageClass : CImage
     {
         public int GetImageBufferData(string format, out string buffer)
         {
@@ -41,6 +51,7 @@ namespace snNetScanWex
         public string DateOfBirth4 { get { return string.Empty; } }
         public string ExpirationDate4 { get { return string.Empty; } }
         public string IssueDate4 { get { return string.Empty; } }
+        public string CountryShort { get { return string.Empty; } }
 
         public int RegionSet(int region)
         {
@@ -71,10 +82,23 @@ namespace snNetScanWex
 
     public interface CBarCode
     {
+        int Using4DigitsYearFormat { get; set; }
+        string Eyes { get; }
+        string Hair { get; }
+        string Height { get; }
+        string Weight { get; }
     }
 
+    /// <summary>
+    /// The barcode's extra fields; empty, since no barcode is ever read.
+    /// </summary>
     public class CBarCodeClass : CBarCode
     {
+        public int Using4DigitsYearFormat { get; set; }
+        public string Eyes { get { return string.Empty; } }
+        public string Hair { get { return string.Empty; } }
+        public string Height { get { return string.Empty; } }
+        public string Weight { get { return string.Empty; } }
     }
 
     public interface MagLib
