@@ -27,6 +27,16 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
     /// </summary>
 	public class AddToGroupExecutor : IExecutor
 	{
+		/// <summary>
+		/// The verb under which the executor is registered and run: its full type name.
+		/// </summary>
+		public const string MenuID = "LanneDex.CrossFire.Client.ClientComponentsFramework.AddToGroupExecutor";
+
+		/// <summary>
+		/// The verb's name, as the navigation callers give it (the same as MenuID).
+		/// </summary>
+		public const string Name = MenuID;
+
 		private ISelectedObjectContext _sasContext;
 		private IClientComponent _component;
 		private MultipleErrorDialog _errorDialog;

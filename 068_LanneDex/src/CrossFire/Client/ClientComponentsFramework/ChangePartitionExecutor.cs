@@ -27,6 +27,16 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
     /// <seealso cref="LanneDex.CrossFire.Client.ClientComponentsFramework.PropertySetExecutor" />
     public class ChangePartitionExecutor : PropertySetExecutor, IExecutor
     {
+        /// <summary>
+        /// The verb under which the executor is registered and run: its full type name.
+        /// </summary>
+        public new const string MenuID = "LanneDex.CrossFire.Client.ClientComponentsFramework.ChangePartitionExecutor";
+
+        /// <summary>
+        /// The verb's name, as the navigation callers give it (the same as MenuID).
+        /// </summary>
+        public new const string Name = MenuID;
+
         private bool _MultiAppservers = false;
         private int _theDataObjectsPartitionID = 0;
         private bool _hasGlobalObjectSelected = false;

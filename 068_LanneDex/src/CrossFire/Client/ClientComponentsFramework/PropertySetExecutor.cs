@@ -39,6 +39,16 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
     /// </summary>
     public class PropertySetExecutor : OptimizedMultiselectionProgressExecutor, IContextExecutor
     {
+        /// <summary>
+        /// The verb under which the executor is registered and run: its full type name.
+        /// </summary>
+        public const string MenuID = "LanneDex.CrossFire.Client.ClientComponentsFramework.PropertySetExecutor";
+
+        /// <summary>
+        /// The verb's name, as the navigation callers give it (the same as MenuID).
+        /// </summary>
+        public const string Name = MenuID;
+
         private static TraceSwitch _trace = new TraceSwitch("PropertySet executor", "PropertySet executor Trace switch");
 
         private object _propertyValue = null;

@@ -20,6 +20,16 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
     /// </summary>
     public class NewExecutor : IExecutor
     {
+        /// <summary>
+        /// The verb under which the executor is registered and run: its full type name.
+        /// </summary>
+        public const string MenuID = "LanneDex.CrossFire.Client.ClientComponentsFramework.NewExecutor";
+
+        /// <summary>
+        /// The verb's name, as the navigation callers give it (the same as MenuID).
+        /// </summary>
+        public const string Name = MenuID;
+
         #region Member Variables
 
         /// <summary>
