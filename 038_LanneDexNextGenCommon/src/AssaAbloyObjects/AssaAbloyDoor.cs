@@ -33,7 +33,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
     [LookUpID(typeof(AssaAbloyReader), "Reader", "ReaderID", "ObjectID", "Name")]
     [LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [DefaultSelectionColumns("Name, Description, Reader, OpenStatus, AlarmStateStatus, ModeStatus, DeadboltStatus, MonitorState, RxHeld", SelectedColumnsOnly = true)]
-    public class AssaAbloyDoor : Door, IImportable, IHaveDriverIgnoreChangeProperties, IHaveDriverOwnedProperties, IHaveCauseList
+    public class AssaAbloyDoor : Door, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable, IHaveDriverIgnoreChangeProperties, IHaveDriverOwnedProperties, IHaveCauseList
     {
 
         public const int MinShuntUnlockAltUnlockTime = 1;

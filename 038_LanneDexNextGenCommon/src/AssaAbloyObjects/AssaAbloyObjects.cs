@@ -14,10 +14,10 @@ using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using Core = LanneDex.CrossFire.Common.Core;
 using DataServiceLayer = LanneDex.CrossFire.Common.DataServiceLayer;
-using Shared = LanneDex.CrossFire.Common.Shared;
 
 namespace LanneDex.NextGen.Common.AssaAbloyObjects
 {
+    using Shared = LanneDex.CrossFire.Common.Shared;
     #region Objects
 
     #region ClassPortraits
@@ -491,6 +491,16 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
             if (ClientServerConnection.Instance.FindObject(CardFormat) == null)
             {
                 var exception = new DataServiceException("CardFormatDoesNotExist", ClassType, Name) { ReasonCode = DataServiceLayerExceptionCode.Validation };
+                throw exception;
+            }
+        }
+
+        private void ValidateCHUIDFormat()
+        {
+            // The CHUID format key must resolve to a stored object, as the card format's does.
+            if (ClientServerConnection.Instance.FindObject(CHUIDFormat) == null)
+            {
+                var exception = new DataServiceException("CHUIDFormatDoesNotExist", ClassType, Name) { ReasonCode = DataServiceLayerExceptionCode.Validation };
                 throw exception;
             }
         }

@@ -34,7 +34,6 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
     [CacheExempt]
     public class AssaAbloyReader :
         Reader,
-        LanneDex.CrossFire.Common.ObjectDefinitions.IImportable,
         LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable,
         IProcessActionable,
         IActionable,
@@ -283,13 +282,13 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
         [PropertyCacheEnabled("")]
         [UserSelectable(UserSelectableParams.Monitoring)]
         [ConfigurableAttribute(ConfigurableParams.Immutable)]
-        [ToolTipText(typeof(CommonObject), "LocationMetaTagFullNameToolTipText")]
+        [ToolTipText(typeof(AssaAbloyReader), "LocationMetaTagFullNameToolTipText")]
         [NoAuditDetail]
         public string LocationMetaTagFullName
         {
             get
             {
-                return base.LocationMetaTagFullName;
+                return base.Location;
             }
         }
 
@@ -1404,12 +1403,12 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
             // On create the name is checked every time. On modify, each rule runs only when its
             // property is in ChangedPropertyDictionary. Values copied in unchanged, or set on
             // create, skip the AwakeTime, scheduler, card field, key and PIN schedule checks.
-            if (State == ObjectState.Create)
+            if (State == ObjectState.New)
             {
                 ValidateName();
             }
 
-            if (State == ObjectState.Modify)
+            if (State == ObjectState.Modified)
             {
                 if (ChangedPropertyDictionary.ContainsKey("Name"))
                 {

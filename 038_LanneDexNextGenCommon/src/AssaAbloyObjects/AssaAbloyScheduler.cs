@@ -75,7 +75,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
         {
             // A new object checks both the name and the sleep period. A modified object rechecks a
             // field only when that field is in ChangedPropertyDictionary. So changing only
-            // SchedulerType to Poll does not recheck SleepPeriod here.
+            // SchedulerType to AlwaysON does not recheck SleepPeriod here.
             if (this.State == ObjectState.New)
             {
                 this.ValidateName();
@@ -192,7 +192,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
         private void ValidateSleepPeriod()
         {
             //Only validate sleepPeriod when concerning a poll scheduler
-            if (this.SchedulerType != SchedulerType.Poll)
+            if (this.SchedulerType != SchedulerType.AlwaysON)
             {
                 return;
             }

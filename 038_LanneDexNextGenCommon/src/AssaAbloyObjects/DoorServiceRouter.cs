@@ -138,7 +138,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
                     LastDiscoveryStatusUpdatedDateTime = DateTime.UtcNow;
                     break;
 
-                case ObjectState.Dirty:
+                case ObjectState.Modified:
 
                     // On an update, each rule runs only for a property that is in
                     // ChangedPropertyDictionary. A value that became invalid without changing is

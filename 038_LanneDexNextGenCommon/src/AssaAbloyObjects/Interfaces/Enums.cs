@@ -1,4 +1,4 @@
-namespace LanneDex.NextGen.Common.PriraVia
+namespace LanneDex.NextGen.Common.AssaAbloyObjects
 {
     using System;
     using System.Runtime.Serialization;
@@ -9,8 +9,8 @@ namespace LanneDex.NextGen.Common.PriraVia
 	/// DownloadBegin and DownloadEnd sit in high bits clear of the option bits.
 	/// </summary>
 	[Flags]
-	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
-	public enum SolriRexDSRDownloadOptions
+	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
+	public enum AssaAbloyDSRDownloadOptions
 	{
 		None = 0,
 		DeleteAllProvisioningData = 1,
@@ -26,8 +26,8 @@ namespace LanneDex.NextGen.Common.PriraVia
 	/// Members use implicit ordinal values, so inserting or reordering them changes the serialized
 	/// and stored numbers; append new members at the end.
 	/// </summary>
-	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
-	[ObjectFilters("SolriRexReader:Pending,Synchronized,Out_of_Sync")]
+	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
+	[ObjectFilters("AssaAbloyReader:Pending,Synchronized,Out_of_Sync")]
 	public enum SyncStatus
 	{
 		/// <summary>
@@ -40,8 +40,8 @@ namespace LanneDex.NextGen.Common.PriraVia
 		[EnumMember] Cleared,
 	}
 
-	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
-	[ObjectFilters("SolriRexReader:Low,Normal")]
+	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
+	[ObjectFilters("AssaAbloyReader:Low,Normal")]
 	public enum BatteryStatus
 	{
 		[EnumMember] Unknown,
@@ -50,7 +50,7 @@ namespace LanneDex.NextGen.Common.PriraVia
 		[EnumMember] Normal,
 	}
 
-	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
 	public enum LogState
     {
 		[EnumMember] NA,
@@ -59,7 +59,7 @@ namespace LanneDex.NextGen.Common.PriraVia
 		[EnumMember] New,
 	}
 
-	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
 	public enum SchedulerType
 	{
 		[EnumMember] Simple,
@@ -68,7 +68,7 @@ namespace LanneDex.NextGen.Common.PriraVia
 		[EnumMember] AlwaysON,
 	}
 
-	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
 	[ObjectFilters("DoorServiceRouter:CommFail,Online")]
 	public enum DoorServiceRouterStatus
 	{
@@ -77,7 +77,7 @@ namespace LanneDex.NextGen.Common.PriraVia
 		[EnumMember]CommFail
 	}
 
-	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
 	public enum DoorServiceRouterMonitorState
 	{
 		[EnumMember]Unknown,
@@ -92,7 +92,7 @@ namespace LanneDex.NextGen.Common.PriraVia
 	/// <summary>
 	/// Members carry no EnumMember attribute, unlike the other data contract enums here.
 	/// </summary>
-	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
 	public enum PassageRxMode
 	{
 		Unknown,
@@ -101,7 +101,7 @@ namespace LanneDex.NextGen.Common.PriraVia
 		Normal
 	}
 
-	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
 	public enum DSRDownloadStatus
 	{
 		[EnumMember]Unknown,
@@ -125,8 +125,8 @@ namespace LanneDex.NextGen.Common.PriraVia
 		Failed
 	}
 
-	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
-	public enum SolriRexReaderType
+	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
+	public enum AssaAbloyReaderType
 	{
 		/// <summary>
 		/// Unknown is pinned to -1 so that Mag and Prox keep the explicit values 0 and 1.
@@ -136,7 +136,7 @@ namespace LanneDex.NextGen.Common.PriraVia
 		[EnumMember]Prox = 1
 	}
 
-	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
 	public enum ClearanceModeType
 	{
 		[EnumMember]CommUser,
@@ -144,7 +144,7 @@ namespace LanneDex.NextGen.Common.PriraVia
 		[EnumMember]DoubleSwipe,
 	}
 
-	[DataContract(Namespace = "LanneDex.NextGen.Common.PriraVia")]
+	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
 	public enum AccessModeType
 	{
 		[EnumMember]FirstPersonThrough,

@@ -1,4 +1,4 @@
-namespace LanneDex.NextGen.Common.PriraVia
+namespace LanneDex.NextGen.Common.AssaAbloyObjects
 {
     using LanneDex.CrossFire.Common.DataServiceLayer;
     using LanneDex.CrossFire.Common.ObjectDefinitions;
@@ -6,7 +6,7 @@ namespace LanneDex.NextGen.Common.PriraVia
     /// <summary>
     /// Contract for an access mode bound to a door and a schedule by ID.
     /// </summary>
-    public interface ISolriRexAccessMode : IObject, IDataServiceObject
+    public interface IAssaAbloyAccessMode : IObject, IDataServiceObject
 	{
 		#region Properties
 
@@ -34,7 +34,7 @@ namespace LanneDex.NextGen.Common.PriraVia
 
 		AccessModeType AccessModeEnum { get; set; }
 
-		int SolriRexDoorID { get; set; }
+		int AssaAbloyDoorID { get; set; }
 
 		int ScheduleID { get; set; }
 

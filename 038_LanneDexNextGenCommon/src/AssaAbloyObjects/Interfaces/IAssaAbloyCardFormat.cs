@@ -1,4 +1,4 @@
-namespace LanneDex.NextGen.Common.PriraVia
+namespace LanneDex.NextGen.Common.AssaAbloyObjects
 {
     using LanneDex.CrossFire.Common.DataServiceLayer;
     using LanneDex.CrossFire.Common.DataServiceLayer.Import;
@@ -7,7 +7,7 @@ namespace LanneDex.NextGen.Common.PriraVia
     /// <summary>
     /// Contract for a card format that links a CHUID format ID and a card format ID.
     /// </summary>
-    public interface ISolriRexCardFormat : IObject, IDataServiceObject
+    public interface IAssaAbloyCardFormat : IObject, IDataServiceObject
 	{
 		#region Properties
 

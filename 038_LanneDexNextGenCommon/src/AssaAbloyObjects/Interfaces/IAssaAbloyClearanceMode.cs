@@ -1,4 +1,4 @@
-namespace LanneDex.NextGen.Common.PriraVia
+namespace LanneDex.NextGen.Common.AssaAbloyObjects
 {
     using LanneDex.CrossFire.Common.DataServiceLayer;
     using LanneDex.CrossFire.Common.DataServiceLayer.Import;
@@ -7,7 +7,7 @@ namespace LanneDex.NextGen.Common.PriraVia
     /// <summary>
     /// Contract for a clearance mode tied to a clearance by ClearanceID.
     /// </summary>
-    public interface ISolriRexClearanceMode : IObject, IDataServiceObject
+    public interface IAssaAbloyClearanceMode : IObject, IDataServiceObject
 	{
 		#region Properties
 

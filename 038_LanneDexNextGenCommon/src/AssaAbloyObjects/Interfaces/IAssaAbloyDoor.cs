@@ -1,11 +1,11 @@
-namespace LanneDex.NextGen.Common.PriraVia
+namespace LanneDex.NextGen.Common.AssaAbloyObjects
 {
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
     /// <summary>
     /// Door contract adding lock-specific timing and per-side event settings on top of IDoor.
     /// </summary>
-    public interface ISolriRexDoor : IDoor
+    public interface IAssaAbloyDoor : IDoor
 	{
 		#region Properties
 		int ReaderID { get; set; }

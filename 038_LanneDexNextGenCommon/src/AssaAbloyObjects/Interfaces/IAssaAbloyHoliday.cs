@@ -1,4 +1,4 @@
-namespace LanneDex.NextGen.Common.PriraVia
+namespace LanneDex.NextGen.Common.AssaAbloyObjects
 {
     using System;
     using LanneDex.CrossFire.Common.DataServiceLayer;
@@ -8,7 +8,7 @@ namespace LanneDex.NextGen.Common.PriraVia
     /// <summary>
     /// Contract for a holiday record; HolidayID is read-only here.
     /// </summary>
-    public interface ISolriRexHoliday : IObject, IDataServiceObject
+    public interface IAssaAbloyHoliday : IObject, IDataServiceObject
 	{
 		#region Properties
 

@@ -1,13 +1,12 @@
-namespace LanneDex.NextGen.Common.PriraVia
+namespace LanneDex.NextGen.Common.AssaAbloyObjects
 {
     using LanneDex.CrossFire.Common.DataServiceLayer;
     using LanneDex.CrossFire.Common.ObjectDefinitions;
 
     /// <summary>
-    /// Mag card field layout; IImportableEntity is listed from two namespaces, so both versions are
-    /// implemented.
+    /// Mag card field layout; it is importable as an entity.
     /// </summary>
-    public interface ISolriRexMagCardFields : IObject, IDataServiceObject, IImportableEntity, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
+    public interface IAssaAbloyMagCardFields : IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
 	{
 		#region Properties
 

@@ -1,19 +1,19 @@
-namespace LanneDex.NextGen.Common.PriraVia
+namespace LanneDex.NextGen.Common.AssaAbloyObjects
 {
     using System;
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
 
 	/// <summary>
-	/// Reader contract; SolriRexReaderType is a string here, not the enum with the same name.
+	/// Reader contract; AssaAbloyReaderType is a string here, not the enum with the same name.
 	/// </summary>
-	public interface ISolriRexReader : IReader
+	public interface IAssaAbloyReader : IReader
 	{
 		#region Properties 
 
 		string AccessPointType { get; set; }
 
-		string SolriRexReaderType { get; set; }
+		string AssaAbloyReaderType { get; set; }
 
 		string SerialNumber { get; set; }
 

@@ -1,4 +1,4 @@
-namespace LanneDex.NextGen.Common.PriraVia
+namespace LanneDex.NextGen.Common.AssaAbloyObjects
 {
     using System;
     using LanneDex.CrossFire.Common.DataServiceLayer;
@@ -7,7 +7,7 @@ namespace LanneDex.NextGen.Common.PriraVia
     /// <summary>
     /// Schedule contract combining weekday flags, four contact times as strings and a sleep period.
     /// </summary>
-    public interface ISolriRexScheduler : IObject, IDataServiceObject, IImportableEntity, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
+    public interface IAssaAbloyScheduler : IObject, IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
 	{
 		#region Properties
 

@@ -1,4 +1,4 @@
-namespace LanneDex.NextGen.Common.PriraVia
+namespace LanneDex.NextGen.Common.AssaAbloyObjects
 {
     using System.Collections.Generic;
 
