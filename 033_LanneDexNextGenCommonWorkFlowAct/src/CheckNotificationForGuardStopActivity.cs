@@ -35,7 +35,7 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
         {
             if (PropertyChanged != null)
             {
-                PropertyChanged(this, new PropertyChangedEventArgs(property));
+                PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(property));
             }
         }
         #endregion

@@ -201,8 +201,8 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
             Object val = Enum.ToObject(enumType, theValue);
             string enumName = Enum.GetName(enumType, val);
 
-            // Key example: enum GuardTourStopStatus with member Missed gives
-            // "GuardTourStopStatus_Missed".
+            // Key example: enum GuardTourStopStatus with member Duress gives
+            // "GuardTourStopStatus_Duress".
             string resourceName = enumType.Name + "_" + enumName;
             // Resources are always read from GuardTourStop's assembly and namespace, whatever enum
             // is given.

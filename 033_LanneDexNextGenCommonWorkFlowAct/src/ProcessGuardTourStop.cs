@@ -145,12 +145,12 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
             Personnel guard = Guard.Get(context);
 
             GuardTourStopStatus stopStatus = SetStopStatus(tour, stop, stopFlags, startTime);
-            // InDuress, Valid and Unknown do not count as errors, so duress is reported only
+            // Duress, CheckedInOnTime and Unknown do not count as errors, so duress is reported only
             // through the inDuress flag.
-            bool errorOccurred = (stopStatus == GuardTourStopStatus.InvalidTime ||
-                stopStatus == GuardTourStopStatus.MissedStop ||
+            bool errorOccurred = (stopStatus == GuardTourStopStatus.CheckedInEarly ||
+                stopStatus == GuardTourStopStatus.CheckedInLate ||
                 stopStatus == GuardTourStopStatus.OutOfSequence ||
-                stopStatus == GuardTourStopStatus.Missed);
+                stopStatus == GuardTourStopStatus.NotReachedOnTime);
 
             UpdateTourStatus(IsFirstStop.Get(context), tour, guard, stopStatus, errorOccurred);
 
@@ -166,21 +166,21 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
             GuardTourStatus newStatus = (GuardTourStatus)(-1);  //hack to set nothing
 
             // Only the first stop can change the tour status. Later stops, and OutOfSequence or
-            // InDuress on any stop, only pass on the duress and error flags.
+            // Duress on any stop, only pass on the duress and error flags.
             switch (stopStatus)
             {
-                case GuardTourStopStatus.InvalidTime:
+                case GuardTourStopStatus.CheckedInEarly:
                     if (isFirstStop) newStatus = GuardTourStatus.InProgress;
                     break;
-                case GuardTourStopStatus.MissedStop:
+                case GuardTourStopStatus.CheckedInLate:
                     if (isFirstStop) newStatus = GuardTourStatus.SignedInMissedTimeBetweenStops;
                     break;
-                case GuardTourStopStatus.Valid:
+                case GuardTourStopStatus.CheckedInOnTime:
                     if (isFirstStop) newStatus = GuardTourStatus.SignedIn;
                     break;
             }
             SetGuardTourStatus.SetTourStatus(tour.ObjectID, newStatus, guard, 
-                inDuress: (stopStatus == GuardTourStopStatus.InDuress), 
+                inDuress: (stopStatus == GuardTourStopStatus.Duress), 
                 errorOccurred: errorOccurred);
 
         }
@@ -194,7 +194,7 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
 
             // Predefined tours use each stop's own window, other tours use one tour-wide window.
             // Both are in seconds, and 0 means no bound on that side. With min 60 and max 300, a
-            // visit at 45s is InvalidTime, at 400s is MissedStop, and at 120s is Valid.
+            // visit at 45s is CheckedInEarly, at 400s is CheckedInLate, and at 120s is CheckedInOnTime.
             long minStopTime = tour.TourType == GuardTourType.Predefined ? (long)stop.MinStopTime : (long)tour.MinRandomTime;
             long maxStopTime = tour.TourType == GuardTourType.Predefined ? (long)stop.MaxStopTime : (long)tour.MaxRandomTime;
 
@@ -203,11 +203,11 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
             if ((stopFlags & (TourStopFlags.Admit | TourStopFlags.AdmitUnused | TourStopFlags.Input)) != 0)
             {
                 if (minStopTime != 0 && tspan.TotalSeconds < minStopTime)
-                    stopStatus = GuardTourStopStatus.InvalidTime;
+                    stopStatus = GuardTourStopStatus.CheckedInEarly;
                 else if (maxStopTime != 0 && tspan.TotalSeconds > maxStopTime)
-                    stopStatus = GuardTourStopStatus.MissedStop;
+                    stopStatus = GuardTourStopStatus.CheckedInLate;
                 else
-                    stopStatus = GuardTourStopStatus.Valid;
+                    stopStatus = GuardTourStopStatus.CheckedInOnTime;
             }
             // The order of these checks sets precedence: duress overrides out of sequence, which
             // overrides the timing result.
@@ -215,7 +215,7 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
                 stopStatus = GuardTourStopStatus.OutOfSequence;
 
             if ((stopFlags & TourStopFlags.Duress) != 0)
-                stopStatus = GuardTourStopStatus.InDuress;
+                stopStatus = GuardTourStopStatus.Duress;
 
             // The status is saved even when it is Unknown. A failed save is only traced, and the
             // computed status is still returned and used.

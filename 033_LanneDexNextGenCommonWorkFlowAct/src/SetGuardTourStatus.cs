@@ -195,9 +195,9 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
                         "MonitorState",
                         oldMonitorState,
                         tour.MonitorState);
-                    ObjectChangedEventArgs changed = new ObjectChangedEventArgs(typeof(GuardTour), Guid.Empty, string.Empty, pchg);
+                    ObjectChangedEventArgs changed = new ObjectChangedEventArgs(typeof(GuardTour), Guid.Empty, string.Empty, new[] { pchg });
 
-                    result = ClientServerConnection.Instance.Notify(tour, changed, true, NotificationType.Update);
+                    result = ClientServerConnection.Instance.Notify(tour, changed, true, NotificationType.BroadcastAll);
                     CheckServerResult(result, "SetGuardTourStatus could not notify monitor state changed");
                 }
             }
