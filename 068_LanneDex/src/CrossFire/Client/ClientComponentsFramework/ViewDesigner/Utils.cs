@@ -6,6 +6,8 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 using GroupBox = System.Windows.Forms.GroupBox;
+using CheckBox = System.Windows.Forms.CheckBox;
+using Panel = System.Windows.Forms.Panel;
 using System.Collections.Generic;
 using System.Threading;
 using System.Globalization;
