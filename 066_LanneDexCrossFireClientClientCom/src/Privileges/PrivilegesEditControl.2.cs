@@ -34,23 +34,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
     public partial class PrivilegesEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents
     {
         /// <summary>
-        /// The members must stay in the same order as the tab pages, because the tab-change handler
-        /// casts SelectedIndex straight to this enum and indexes _visitedTab with it.
-        /// </summary>
-        private enum PRIVILEGE_CONTROL_TABS
-        {
-            DEFAULTS_TAB,
-            EXCEPTIONS_TAB,
-            PARTITIONS_TAB,
-            SYSTEM_TOOLS_TAB,
-            VIEWABLE_MESSAGES_TAB,
-            MANUAL_ACTIONS_TAB,
-            OPERATOR_TAB,
-            CLIENTS_TAB,
-            ACTIVE_TEMPLATE_TAB,
-        }
-
-        /// <summary>
         /// Adds the objects picked in the selection dialog as exceptions for the component on the
         /// selected exceptions tree node. Each new object gets a permission specifier and a row in
         /// the exception list.
