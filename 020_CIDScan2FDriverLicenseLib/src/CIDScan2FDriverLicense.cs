@@ -304,15 +304,16 @@ namespace CIDScan2FDriverLicenseLib
         }
 
         /// <summary>
-        /// An empty string is returned while the recorded error is INVALIDLICENSE,
-        /// INVALIDINFORMATION or INVALIDXMLFILE. Otherwise the last built mapping XML is returned.
+        /// An empty string is returned once the recorded error is INVALIDLICENSE,
+        /// INVALIDINFORMATION or INVALIDXMLFILE. Otherwise, and while no error is recorded (the
+        /// value keeps its default, INVALIDLICENSE), the last built mapping XML is returned.
         /// </summary>
         public string GetXMLString()
         {
-            if ((IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDLICENSE)) ||
+            if (!bValidLicenseInfor && ((IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDLICENSE)) ||
                 (IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDINFORMATION))
                 || (IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDXMLFILE))
-                )
+                ))
             {
                 return "";
             }

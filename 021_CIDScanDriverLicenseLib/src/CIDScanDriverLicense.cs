@@ -306,12 +306,12 @@ namespace CIDScanDriverLicenseLib
 
         public string GetXMLString()
         {
-            // Callers get an empty string for licence, information or mapping-file errors.
-            // INVALIDSDK and INVALIDIDSCANNER are not in this list, so with those errors the last
-            // built string is returned; it is empty if no scan completed. The enum defaults to
-            // INVALIDLICENSE, which is its first member, so before any error is recorded the
-            // result is also "", even after a successful scan.
-            if (IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDLICENSE) || IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDINFORMATION) || IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDXMLFILE))
+            // Callers get an empty string once a licence, information or mapping-file error has
+            // been recorded. INVALIDSDK and INVALIDIDSCANNER are not in this list, so with those
+            // errors the last built string is returned; it is empty if no scan completed. While no
+            // error is recorded (the value keeps its default, INVALIDLICENSE) the built XML is
+            // returned.
+            if (!bValidLicenseInfor && (IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDLICENSE) || IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDINFORMATION) || IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDXMLFILE)))
             {
                 return "";
             }

@@ -1218,13 +1218,14 @@ namespace CIDScanShell900DXLib
             set { sSIGNATURE = value; }
         }
         /// <summary>
-        /// An empty string is returned for license, mapping-file and information errors. An SDK or
-        /// scanner error still returns whatever record text was built, and that is empty if the
-        /// scan never reached the merge step.
+        /// An empty string is returned once a license, mapping-file or information error has been
+        /// recorded. An SDK or scanner error still returns whatever record text was built, and that
+        /// is empty if the scan never reached the merge step. While no error is recorded (the value
+        /// keeps its default, INVALIDLICENSE) the built record is returned.
         /// </summary>
         public string GetXMLString()
         {
-            if (IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDLICENSE) || IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDXMLFILE) || IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDINFORMATION))
+            if (!bValidLicenseInfor && (IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDLICENSE) || IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDXMLFILE) || IDSCANERROR_Value.Equals(IDSCANERROR.INVALIDINFORMATION)))
             {
                 return "";
             }
