@@ -1,11 +1,11 @@
 namespace LanneDex.NextGen.AssaAbloy.CustomJournalFormats
 {
+    using LanneDex.NextGen.SolriRex.CustomJournalFormats;
     using System;
     using System.Globalization;
     using System.Resources;
     using LanneDex.CrossFire.Common.DataServiceLayer;
     using LanneDex.CrossFire.Common.Shared;
-    using LanneDex.CrossFire.Common.Shared.DataServiceLayer;
 
     /// <summary>
     /// This base stores the format and option types for name-changed logs, and adds reader and

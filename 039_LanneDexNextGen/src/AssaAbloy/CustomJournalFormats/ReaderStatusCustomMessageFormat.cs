@@ -1,5 +1,6 @@
 namespace LanneDex.NextGen.AssaAbloy.CustomJournalFormats
 {
+    using LanneDex.NextGen.SolriRex.CustomJournalFormats;
     using System.Collections.Generic;
     using LanneDex.CrossFire.Common.DataServiceLayer;
 
@@ -56,7 +57,7 @@ namespace LanneDex.NextGen.AssaAbloy.CustomJournalFormats
                 return new List<FormatTagData>
                     {
                         new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
-                        new FormatTagData(TAG_CustomMessage_Code, LogFormatTranslationOptions.GlobalTranslate),
+                        new FormatTagData(TAG_CustomMessage_Code, LogFormatTranslationOptions.Resource),
                     }.ToArray();
             }
         }

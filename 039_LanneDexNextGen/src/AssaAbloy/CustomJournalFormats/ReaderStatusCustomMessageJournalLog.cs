@@ -4,7 +4,6 @@ namespace LanneDex.NextGen.AssaAbloy.CustomJournalFormats
     using System.Resources;
     using LanneDex.CrossFire.Common.DataServiceLayer;
     using LanneDex.CrossFire.Common.Shared;
-    using LanneDex.CrossFire.Common.Shared.DataServiceLayer;
 
     /// <summary>
     /// Binds a reader status journal log to its message format type and its option-info type, so

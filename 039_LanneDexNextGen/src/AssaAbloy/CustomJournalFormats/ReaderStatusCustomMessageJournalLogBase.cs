@@ -1,5 +1,6 @@
 namespace LanneDex.NextGen.AssaAbloy.CustomJournalFormats
 {
+    using LanneDex.NextGen.SolriRex.CustomJournalFormats;
     using System;
     using System.Globalization;
     using System.Resources;

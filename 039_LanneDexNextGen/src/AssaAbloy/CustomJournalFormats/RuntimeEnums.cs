@@ -1,5 +1,6 @@
 namespace LanneDex.NextGen.AssaAbloy.CustomJournalFormats
 {
+    using LanneDex.NextGen.SolriRex.CustomJournalFormats;
     using System.Xml.Serialization;
     using LanneDex.CrossFire.Common.Shared;
     using LanneDex.NextGen.Common.AssaAbloyObjects;

@@ -257,8 +257,8 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 				// value, though the shown templates use only {0}.
 				return new List<FormatTagData>()
 				{
-					new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.NoTagTranslation),
-					new FormatTagData(TAG_ConfirmReaderResult, LogFormatTranslationOptions.TranslateRuntimeEnumValue)
+					new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
+					new FormatTagData(TAG_ConfirmReaderResult, LogFormatTranslationOptions.Enum)
 				}.ToArray();
 			}
 		}

@@ -69,9 +69,9 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 				// as stored.
 				return new List<FormatTagData>
 				{
-					new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.NoTagTranslation),
-					new FormatTagData(TAG_CardFormatErrorCode, LogFormatTranslationOptions.TranslateRuntimeEnumValue),
-					new FormatTagData(TAG_CardFormatError, LogFormatTranslationOptions.NoTagTranslation)
+					new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
+					new FormatTagData(TAG_CardFormatErrorCode, LogFormatTranslationOptions.Enum),
+					new FormatTagData(TAG_CardFormatError, LogFormatTranslationOptions.None)
 				}.ToArray();
 			}
 		}

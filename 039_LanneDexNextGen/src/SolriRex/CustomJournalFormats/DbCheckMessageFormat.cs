@@ -91,8 +91,8 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 				// the templates print only {0}.
 				return new FormatTagData[]
 				{
-					new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.NoTagTranslation),
-					new FormatTagData(TAG_DbCheckCode, LogFormatTranslationOptions.TranslateRuntimeEnumValue)
+					new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
+					new FormatTagData(TAG_DbCheckCode, LogFormatTranslationOptions.Enum)
 				};
 			}
 		}

@@ -220,8 +220,8 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 			{
 				return new List<FormatTagData>()
 				{
-					new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.NoTagTranslation),
-					new FormatTagData(TAG_CustomMessage_Code, LogFormatTranslationOptions.TranslateRuntimeEnumValue)
+					new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
+					new FormatTagData(TAG_CustomMessage_Code, LogFormatTranslationOptions.Enum)
 				}.ToArray();
 			}
 		}

@@ -5,7 +5,7 @@ using System.Resources;
 using System.Text;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.SolriRexObjects;
+using LanneDex.NextGen.Common.AssaAbloyObjects;
 using System.Xml.Serialization;
 using System.Globalization;
 

@@ -1,7 +1,7 @@
 using System;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.SolriRexObjects;
+using LanneDex.NextGen.Common.AssaAbloyObjects;
 using System.Xml.Serialization;
 
 namespace LanneDex.NextGen.SolriRex.CustomJournalFormats

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.NextGen.Common.SolriRexObjects;
+using LanneDex.NextGen.Common.AssaAbloyObjects;
 
 namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 {
@@ -38,7 +38,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
                 case (int)SolriRexManualActionOption.MomentaryUnlock:
                 case (int)SolriRexManualActionOption.ReloadAccessPointConfigurationData:
                 case (int)SolriRexManualActionOption.ReloadAccessPointProvisioningData:
-                case (int)SolriRexManualActionOption.StartDSRDownload:
+                case (int)SolriRexManualActionOption.DSRDownload:
                     return "SolriRexCustomManualActionJournalMessageFormat";
                 default:
                     return "Unknown SolriRex custom manual action.";
@@ -58,7 +58,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
                 case (int)SolriRexManualActionOption.MomentaryUnlock:
                 case (int)SolriRexManualActionOption.ReloadAccessPointConfigurationData:
                 case (int)SolriRexManualActionOption.ReloadAccessPointProvisioningData:
-                case (int)SolriRexManualActionOption.StartDSRDownload:
+                case (int)SolriRexManualActionOption.DSRDownload:
                     // The placeholders map to tag indexes: {0} operator, {1} translated object
                     // type, {2} target name, {3} translated action code. So the text reads as
                     // operator, action, type and then name.

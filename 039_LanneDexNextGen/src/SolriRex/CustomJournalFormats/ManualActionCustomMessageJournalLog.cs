@@ -1,7 +1,7 @@
 using System;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.SolriRexObjects;
+using LanneDex.NextGen.Common.AssaAbloyObjects;
 using System.Xml.Serialization;
 
 namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
@@ -145,7 +145,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
         #region Public constructors
 
         public SolriRexManualActionDSRDownloadCustomFormat()
-            : base((int)SolriRexManualActionOption.StartDSRDownload)
+            : base((int)SolriRexManualActionOption.DSRDownload)
         {
         }
         #endregion Public constructors

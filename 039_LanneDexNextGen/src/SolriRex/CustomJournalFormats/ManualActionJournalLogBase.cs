@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.SolriRexObjects;
+using LanneDex.NextGen.Common.AssaAbloyObjects;
 
 namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 {

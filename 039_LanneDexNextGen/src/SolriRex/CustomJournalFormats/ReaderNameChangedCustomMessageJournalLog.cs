@@ -2,7 +2,7 @@ using System;
 using System.Resources;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.SolriRexObjects;
+using LanneDex.NextGen.AssaAbloy.CustomJournalFormats;
 using System.Xml.Serialization;
 
 namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
@@ -13,7 +13,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
     /// The XML type name is the serialized identity used in journal data, so keep it stable.
     /// </summary>
     [XmlTypeAttribute(TypeName = "SolriRexReaderNameChangedOptionInfo", Namespace = "LanneDex.NextGen.SolriRex.CustomJournalFormats")]
-    public class SolriRexReaderNameChangedOptionInfo : SolriRexCustomReaderNameChangedOptionInfo
+    public class SolriRexReaderNameChangedOptionInfo : AssaAbloyCustomReaderNameChangedOptionInfo
     {
         #region Public constructors
 

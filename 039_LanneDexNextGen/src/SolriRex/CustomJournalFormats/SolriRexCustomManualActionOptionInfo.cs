@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.SolriRexObjects;
+using LanneDex.NextGen.Common.AssaAbloyObjects;
 
 namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 {

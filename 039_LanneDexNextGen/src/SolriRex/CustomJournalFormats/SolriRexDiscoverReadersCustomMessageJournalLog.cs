@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.SolriRexObjects;
+using LanneDex.NextGen.Common.AssaAbloyObjects;
 using System.Xml.Serialization;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 
@@ -57,7 +57,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
     {
         #region Public constructors
         public SolriRexDiscoverReadersDuplicateReaderNameOnNameChangedCustomFormat()
-            : base((int)SolriRexDiscoverReadersOption.DuplicateReaderNameForExistingReaderNameChanged)
+            : base((int)SolriRexDiscoverReadersOption.DuplicateReaderNameOnNameChanged)
         {
         }
         #endregion
@@ -292,7 +292,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
                     return "DiscoverReadersFormatString_DuplicateReaderName";
                 case (int)SolriRexDiscoverReadersOption.OrphanReader:
                     return "DiscoverReadersFormatString_OrphanReader";
-                case (int)SolriRexDiscoverReadersOption.DuplicateReaderNameForExistingReaderNameChanged:
+                case (int)SolriRexDiscoverReadersOption.DuplicateReaderNameOnNameChanged:
                     return "DiscoverReadersFormatString_DuplicateReaderNameOnNameChanged";
                 default:
                     return "Discover Readers Custom Message";
@@ -319,7 +319,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
                 case (int)SolriRexDiscoverReadersOption.OrphanReader:
                     return
                         "Reader discovery on DSR '{1}': Reader '{0}' exists in C-CURE, but the corresponding lock was not found on the DSR.";
-                case (int)SolriRexDiscoverReadersOption.DuplicateReaderNameForExistingReaderNameChanged:
+                case (int)SolriRexDiscoverReadersOption.DuplicateReaderNameOnNameChanged:
                     // '{4}' only exists for this id, because MessageItemTags adds the fifth tag
                     // only here.
                     return
@@ -348,7 +348,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 
                 // The fifth tag is appended only for this id, so other messages keep exactly four
                 // values.
-                if (MessageId == (int)SolriRexDiscoverReadersOption.DuplicateReaderNameForExistingReaderNameChanged)
+                if (MessageId == (int)SolriRexDiscoverReadersOption.DuplicateReaderNameOnNameChanged)
                 {
                     tags.Add(
                         new FormatTagData(

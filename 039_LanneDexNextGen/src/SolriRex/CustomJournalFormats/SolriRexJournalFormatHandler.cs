@@ -1,6 +1,5 @@
 using System;
-using LanneDex.CrossFire.Common.Core.Journaling;
-using LanneDex.NextGen.Common.SolriRexObjects;
+using LanneDex.NextGen.Common.AssaAbloyObjects;
 using LanneDex.NextGen.SolriRex.CustomJournalFormats;
 
 namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
