@@ -15,6 +15,7 @@ using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Common.SecurityObjects;
 using Ralvaria.Models;
 using Ralvaria.Utilities;
+using Logging = Ralvaria.Utilities.Logging;
 
 namespace CCURE9000DataManagerPlugin
 {

@@ -32,7 +32,7 @@ namespace CCURE9000DataManagerPlugin
         private UserData MapUserData(object p,
                                       ref List<BaseData> lstUDFBadges,
                                       ref List<BaseData> lstUDFBadgesRemoved,
-                                      ref PictureData pic, List<int> lstVisitorPersonnelTypes)
+                                      ref PictureData pic, List<int> lstVisitorPersonnelTypes = null)
         {
             UserData udUser = new UserData();
 
@@ -41,7 +41,7 @@ namespace CCURE9000DataManagerPlugin
             argo.external_id = GetExternalIDPrefix() + modGeneral.NullToString(RuntimeHelpers.GetObjectValue(NewLateBinding.LateIndexGet(p, new object[] { "ObjectID" }, null)), "");
             // active is the inverse of DISABLED. A null DISABLED counts as not disabled, so the
             // user is active.
-            udUser.active = !modGeneral.NullToBool(RuntimeHelpers.GetObjectValue(NewLateBinding.LateIndexGet(p, new object[] { "DISABLED" }, null)), false);
+            udUser.active = !modGeneral.NullToBoolean(RuntimeHelpers.GetObjectValue(NewLateBinding.LateIndexGet(p, new object[] { "DISABLED" }, null)));
             udUser.first_name = modGeneral.NullToString(RuntimeHelpers.GetObjectValue(NewLateBinding.LateIndexGet(p, new object[] { "FirstName" }, null)), "");
             udUser.last_name = modGeneral.NullToString(RuntimeHelpers.GetObjectValue(NewLateBinding.LateIndexGet(p, new object[] { "LastName" }, null)), "");
 			// external_data is only set when the GUID parses. Otherwise it keeps its default.
@@ -155,7 +155,7 @@ namespace CCURE9000DataManagerPlugin
                 if (lstUDFBadges == null)
                     lstUDFBadges = new List<BaseData>();
                 // Check for disabled users
-                if (modGeneral.NullToBool(RuntimeHelpers.GetObjectValue(NewLateBinding.LateIndexGet(p, new object[] { "DISABLED" }, null)), false))
+                if (modGeneral.NullToBoolean(RuntimeHelpers.GetObjectValue(NewLateBinding.LateIndexGet(p, new object[] { "DISABLED" }, null))))
                 {
                     // A disabled user's extra badge is still sent, but marked invalid.
                     badge.invalid = "User Disabled";

@@ -309,6 +309,20 @@ namespace CCURE9000DataManagerPlugin
 
             return mBaseData;
         }
+        /// <summary>A platform reader as an XPressEntry reader, keyed and named as MapZoneData keys zones.</summary>
+        private BaseData MapReaderData(object c)
+        {
+            ReaderData mReaderData = new ReaderData();
+            mReaderData.external_id = Conversions.ToString(Operators.ConcatenateObject(GetExternalIDPrefix(), LateField(c, "ObjectID")));
+            mReaderData.name = modGeneral.NullToString(LateField(c, "Name"));
+            if (Guid.TryParse(LateField(c, "GUID").ToString(), out var g))
+            {
+                mReaderData.external_data = g.ToString();
+            }
+
+            return mReaderData;
+        }
+
         private BaseData MapGroupsUsersData(object gur, DbConnection conn, DbTransaction trans)
         {
             GroupUserData mGroupUserData = new GroupUserData();

@@ -149,8 +149,9 @@ namespace CCURE9000DataManagerPlugin
         /// exit reader. A ref argument is left untouched when that reader id is empty or -1, so
         /// callers must check for null or for a previous value.
         /// </summary>
-        private void MapGroupsReadersData(DataRow ccureClearanceDoor, System.Data.Common.DbConnection conn, System.Data.Common.DbTransaction trans, ref GroupReaderData gr1, ref GroupReaderData gr2)
+        private void MapGroupsReadersData(DataRow ccureClearanceDoor, System.Data.Common.DbConnection conn, System.Data.Common.DbTransaction trans, ref BaseData d1, ref BaseData d2)
         {
+            GroupReaderData gr1 = null, gr2 = null;
             string externalClearanceDoorID = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(this.GetExternalIDPrefix(), ccureClearanceDoor["ClearanceID"]), ":"), ccureClearanceDoor["DoorID"]));
             string externalDoorID = Conversions.ToString(Operators.ConcatenateObject(this.GetExternalIDPrefix(), ccureClearanceDoor["DoorID"]));
             string external_entry_reader_id = this.g_dbConn.GetFieldFromField(externalDoorID, "doors", "external_entry_reader_id", Conversions.ToString( -1), conn, trans, "external_id", "");
@@ -187,6 +188,8 @@ namespace CCURE9000DataManagerPlugin
                 gr2.group_id = group_id;
                 gr2.reader_id = Conversions.ToInteger(external_exit_reader_id);
             }
+            if (gr1 != null) d1 = gr1;
+            if (gr2 != null) d2 = gr2;
         }
 
         /// <summary>

@@ -221,7 +221,7 @@ namespace CCURE9000DataManagerPlugin
                 }
 
                 // Report
-                journalMessage.PartitionIDRule = JournalPartitionRule.None;
+                journalMessage.PartitionIDRule = JournalPartitionRule.NoPartition;
                 // The same local-time value goes into both MessageUTC and ServerUTC, so both
                 // fields carry local time rather than UTC.
                 var messageTimestamp = obj.timestamp.ToLocalTime();

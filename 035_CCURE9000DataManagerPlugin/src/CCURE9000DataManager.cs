@@ -359,9 +359,9 @@ namespace CCURE9000DataManagerPlugin
             try
             {
                 ClientServerConnectedStatus connectionStatus = ClientServerConnection.IsChannelWired(this.BuildSessionURI());
-                // Only the two "connected to self" statuses count as wired. Any other status, or
+                // Only a connected or primary session counts as wired. Any other status, or
                 // an exception, reports false.
-                b_is_wired = connectionStatus == ClientServerConnectedStatus.ConnectionEstablishedClientConnectedToSelf || connectionStatus == ClientServerConnectedStatus.ConnectionEstablishedClientConnectedToSelfFirst;
+                b_is_wired = connectionStatus == ClientServerConnectedStatus.Connected || connectionStatus == ClientServerConnectedStatus.Primary;
                 
             }
             catch

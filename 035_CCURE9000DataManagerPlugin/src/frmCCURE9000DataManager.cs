@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using static DataManagerBase.modDataManagerEnums;
-using Ralvaria.Forms;
+using DataManagerBase;
 using Ralvaria.Utilities;
 using static Ralvaria.Utilities.modGeneral;
 

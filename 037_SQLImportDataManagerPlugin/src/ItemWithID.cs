@@ -39,5 +39,11 @@ namespace DataManagerBase
             if (bClearIfNotFound)
                 cbo.SelectedIndex = -1;
         }
+
+        /// <summary>The id of cbo's selected entry, or iDefault when none is selected or its id is no number.</summary>
+        public static int GetComboIDValue(ComboBox cbo, int iDefault)
+        {
+            return cbo.SelectedItem is ItemWithID item && int.TryParse(item.ID, out int iID) ? iID : iDefault;
+        }
     }
 }

@@ -3,6 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Collections.Concurrent;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Ralvaria.Models;
 using Ralvaria.Utilities;
@@ -51,11 +57,20 @@ namespace DataManagerBase
         public delegate void TableStateChangedEventHandler(object sender, string sKey, string sValue);
         public event TableStateChangedEventHandler TableStateChanged;
 
+        /// <summary>Records of sTableName that the plug-in wrote; bSave false when they come from an event the service handles itself, so it need not save them again.</summary>
+        public delegate void TableRecordsUpdatedEventHandler(object sender, string sTableName, List<BaseData> lstRecords, bool bSave);
+        public event TableRecordsUpdatedEventHandler TableRecordsUpdated;
+
+        /// <summary>Records that software events gave, handled at once rather than through the queue.</summary>
+        public delegate void MessageQueueDataChangedEventHandler(object sender, List<BaseData> lstRecords);
+        public event MessageQueueDataChangedEventHandler MessageQueueDataChanged;
+
         #region " Settings "
         public virtual void SetSettings(Hashtable ht, cDb dbConn)
         {
             m_htSettings = ht ?? new Hashtable();
             g_dbConn = dbConn;
+            m_bEnableMSMQ = m_htSettings.ContainsKey("enable_msmq") && Convert.ToBoolean(m_htSettings["enable_msmq"]);
         }
 
         public virtual DialogResult ShowSettingsForm()
@@ -210,6 +225,112 @@ namespace DataManagerBase
         }
         #endregion
 
+        #region " Software event queue "
+        /// <summary>Software events are queued (enable_msmq setting) and handled later by ProcessQueuedSoftwareEvents rather than on the thread that raised them.</summary>
+        protected bool m_bEnableMSMQ;
+        private readonly ConcurrentQueue<string> m_qSoftwareEvents = new ConcurrentQueue<string>();
+
+        /// <summary>Queues the serialized obj; sLabel names it in the log.</summary>
+        public bool InsertSoftwareEventObjectIntoMessageQueue(object obj, ref string sErr, string sLabel)
+        {
+            try
+            {
+                using (var ms = new MemoryStream())
+                {
+                    new BinaryFormatter().Serialize(ms, obj);
+                    m_qSoftwareEvents.Enqueue(Convert.ToBase64String(ms.ToArray()));
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                sErr = (sLabel ?? "") + " " + ex.Message;
+                return false;
+            }
+        }
+
+        /// <summary>The object that InsertSoftwareEventObjectIntoMessageQueue queued as sText.</summary>
+        public static object DeserializeSoftwareEventObject(string sText)
+        {
+            using (var ms = new MemoryStream(Convert.FromBase64String(sText)))
+                return new BinaryFormatter().Deserialize(ms);
+        }
+
+        /// <summary>
+        /// Hands every queued software event to ProcessMessageQueueSoftwareEventList and announces
+        /// the records they gave; false when one failed (sErr), the rest still handled.
+        /// </summary>
+        public bool ProcessQueuedSoftwareEvents(DbConnection conn, DbTransaction trans, ref string sErr)
+        {
+            bool bRet = true;
+            var lst = new List<BaseData>();
+            while (m_qSoftwareEvents.TryDequeue(out string sEvent))
+                bRet &= ProcessMessageQueueSoftwareEventList(sEvent, ref lst, conn, trans, ref sErr);
+            if (PostProcessMessageQueueEvents(ref lst))
+                RaiseMessageQueueDataChanged(lst);
+            return bRet;
+        }
+        #endregion
+
+        #region " User-defined fields "
+        /// <summary>Ids of the local user-defined fields by external_id, read under m_oUDFLock.</summary>
+        protected Hashtable m_htUDFs = new Hashtable();
+        protected readonly object m_oUDFLock = new object();
+
+        public delegate List<BaseData> GetUDFsDelegate(ref string sErr);
+
+        /// <summary>
+        /// Adds to the local udfs table each of lstFields (named by lstNames at the same index, else
+        /// by the field) and each UDFData that getExtraUDFs gives that it lacks, by external_id,
+        /// then reloads m_htUDFs.
+        /// </summary>
+        public bool UpdateUDFs(ref string sErr, List<string> lstFields, List<string> lstNames, DbConnection conn, GetUDFsDelegate getExtraUDFs)
+        {
+            var lstWanted = new List<UDFData>();
+            for (int i = 0; i < (lstFields?.Count ?? 0); i++)
+                lstWanted.Add(new UDFData { external_id = lstFields[i], name = lstNames != null && i < lstNames.Count ? lstNames[i] : lstFields[i] });
+            if (getExtraUDFs != null)
+                lstWanted.AddRange((getExtraUDFs(ref sErr) ?? new List<BaseData>()).OfType<UDFData>());
+            Hashtable htExisting = GetTableMappingsIntoHashTable("udfs", "external_id", false, conn);
+            foreach (UDFData udf in lstWanted)
+            {
+                if (string.IsNullOrEmpty(udf.external_id) || htExisting.ContainsKey(udf.external_id))
+                    continue;
+                int iRows = 0, iID = -1;
+                DbConnection c = conn;
+                DbTransaction trans = null;
+                if (!g_dbConn.InsertRecord(new List<string> { "external_id", "name" }, new List<object> { udf.external_id, udf.name }, "udfs", ref iRows, ref c, ref trans, ref sErr, conn == null, ref iID))
+                    return false;
+                htExisting[udf.external_id] = iID;
+            }
+            lock (m_oUDFLock)
+                m_htUDFs = GetTableMappingsIntoHashTable("udfs", "external_id", false, conn);
+            return true;
+        }
+
+        /// <summary>The user-defined field id in a mapping target written "name (UDFid)"; "" for other targets.</summary>
+        public static string ParseUDFText(string sText)
+        {
+            int i = sText == null ? -1 : sText.LastIndexOf("(UDF", StringComparison.Ordinal);
+            if (i < 0)
+                return "";
+            int j = sText.IndexOf(')', i);
+            return (j < 0 ? sText.Substring(i + 4) : sText.Substring(i + 4, j - i - 4)).Trim();
+        }
+
+        /// <summary>Sets the public field sField of udUser (of type tData) to sValue, converted to the field's type.</summary>
+        public void SetUserCustomField(Type tData, ref UserData udUser, string sField, string sValue)
+        {
+            FieldInfo fi = tData.GetField(sField, BindingFlags.Public | BindingFlags.Instance);
+            if (fi == null)
+            {
+                RaiseLoggedEvent("No user field " + sField + " for a custom field", LOG_TYPE.ERROR);
+                return;
+            }
+            fi.SetValue(udUser, Convert.ChangeType(sValue, Nullable.GetUnderlyingType(fi.FieldType) ?? fi.FieldType, CultureInfo.InvariantCulture));
+        }
+        #endregion
+
         #region " Events "
         public virtual void RaiseLoggedEvent(object sender, string sMsg, LOG_TYPE iType)
         {
@@ -242,6 +363,36 @@ namespace DataManagerBase
         public void RaiseGroupsUsersUpdated(List<BaseData> lst) { RaiseTableRecordsChanged("groups_users", lst, false); }
         public void RaiseGroupsUsersRemoved(List<BaseData> lst) { RaiseTableRecordsChanged("groups_users", lst, true); }
         public void RaiseActivitiesAdded(List<BaseData> lst) { RaiseTableRecordsChanged("badge_activities", lst, false); }
+        public void RaiseCompaniesUpdated(List<BaseData> lst) { RaiseTableRecordsChanged("companies", lst, false); }
+        public void RaiseCompaniesRemoved(List<BaseData> lst) { RaiseTableRecordsChanged("companies", lst, true); }
+        public void RaiseBadgesRemoved(List<BaseData> lst) { RaiseTableRecordsChanged("badges", lst, true); }
+        public void RaiseGroupsUpdated(List<BaseData> lst) { RaiseTableRecordsChanged("groups", lst, false); }
+        public void RaiseGroupsRemoved(List<BaseData> lst) { RaiseTableRecordsChanged("groups", lst, true); }
+        public void RaiseZonesUpdated(List<BaseData> lst) { RaiseTableRecordsChanged("zones", lst, false); }
+        public void RaiseZonesRemoved(List<BaseData> lst) { RaiseTableRecordsChanged("zones", lst, true); }
+        public void RaiseReadersUpdated(List<BaseData> lst) { RaiseTableRecordsChanged("readers", lst, false); }
+        public void RaiseReadersRemoved(List<BaseData> lst) { RaiseTableRecordsChanged("readers", lst, true); }
+        public void RaiseTimezonesUpdated(List<BaseData> lst) { RaiseTableRecordsChanged("timezones", lst, false); }
+        public void RaiseTimezonesRemoved(List<BaseData> lst) { RaiseTableRecordsChanged("timezones", lst, true); }
+        public void RaiseTimezoneIntervalsUpdated(List<BaseData> lst) { RaiseTableRecordsChanged("timezone_intervals", lst, false); }
+        public void RaiseTimezoneIntervalsRemoved(List<BaseData> lst) { RaiseTableRecordsChanged("timezone_intervals", lst, true); }
+        public void RaiseGroupsZonesUpdated(List<BaseData> lst) { RaiseTableRecordsChanged("groups_zones", lst, false); }
+        public void RaiseGroupsZonesRemoved(List<BaseData> lst) { RaiseTableRecordsChanged("groups_zones", lst, true); }
+
+        public void RaiseUsersUpdated(List<BaseData> lst, bool bSave) { RaiseTableRecordsUpdated("users", lst, bSave); }
+        public void RaiseUsersLastZoneUpdated(List<BaseData> lst, bool bSave = true) { RaiseTableRecordsUpdated("user_occupancy", lst, bSave); }
+
+        protected void RaiseTableRecordsUpdated(string sTableName, List<BaseData> lst, bool bSave)
+        {
+            if (lst != null && lst.Count > 0)
+                TableRecordsUpdated?.Invoke(this, sTableName, lst, bSave);
+        }
+
+        public void RaiseMessageQueueDataChanged(List<BaseData> lst)
+        {
+            if (lst != null && lst.Count > 0)
+                MessageQueueDataChanged?.Invoke(this, lst);
+        }
 
         public void RaiseTableStateChangedFromDataManager(string sKey, object oValue)
         {
