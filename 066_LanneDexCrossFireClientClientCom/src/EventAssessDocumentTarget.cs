@@ -4,8 +4,6 @@ using LanneDex.CrossFire.Common.Shared;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Client.ClientComponents.Report;
-using LanneDex.CrossFire.Client.ClientComponents.Media;
 using LanneDex.CrossFire.Client.ClientComponents.Query;
 using LanneDex.CrossFire.Client.ClientComponents.EventAssessViewer;
 

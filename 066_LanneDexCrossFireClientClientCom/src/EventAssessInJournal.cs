@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Client.ClientComponents.Event;
 using LanneDex.CrossFire.Client.ClientComponents.EventAssessViewer;
-using LanneDex.CrossFire.Client.ClientComponents.Journal;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Objects;

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Client.ClientComponents.Report;
-using LanneDex.CrossFire.Client.ClientComponents.Media;
 using LanneDex.CrossFire.Client.ClientComponents.Query;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.EventServer;
-using LanneDex.CrossFire.Common.Objects.Group;
 using Infragistics.Win.UltraWinGrid;
 using System.Security.Permissions;
 

@@ -496,6 +496,53 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
         }
 
         /// <summary>
+        /// Gets the error provider of this control.
+        /// </summary>
+        public ErrorProvider ComponentErrorProvider
+        {
+            get { return DynamicViewErrorProvider; }
+        }
+
+        /// <summary>
+        /// Gets the help provider of this control.
+        /// </summary>
+        public HelpProvider ComponentHelpProvider
+        {
+            get { return DynamicViewHelpProvider; }
+        }
+
+        /// <summary>
+        /// Gets the tool tip of this control.
+        /// </summary>
+        public ToolTip ComponentToolTip
+        {
+            get { return DynamicViewToolTip; }
+        }
+
+        /// <summary>
+        /// Gets the binding source that holds the bound view object.
+        /// </summary>
+        public BindingSource ComponentBindingSource
+        {
+            get { return _dynamicViewBindingSource; }
+        }
+
+        /// <summary>
+        /// A sizable viewer form, without the edit buttons and the tool bar of an editor.
+        /// </summary>
+        public ClientComponentFormBehavior Behavior
+        {
+            get
+            {
+                ClientComponentFormBehavior behavior = new ClientComponentFormBehavior();
+                behavior.Sizable = true;
+                behavior.ShowDefaultControls = false;
+                behavior.ShowToolBar = false;
+                return behavior;
+            }
+        }
+
+        /// <summary>
         /// Gets the IDataServiceObject associated with this control.
         /// </summary>
         public IDataServiceObject DataObject

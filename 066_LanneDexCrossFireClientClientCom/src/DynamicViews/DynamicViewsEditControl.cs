@@ -13,7 +13,6 @@ using LanneDex.CrossFire.Client.ClientComponents.Properties;
 namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
 {
     using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
-    using LanneDex.CrossFire.Client.CustomControlClientFramework;
     using LanneDex.CrossFire.Common.Core;
     using LanneDex.CrossFire.Common.DataServiceLayer;
     using LanneDex.CrossFire.Common.Misc;

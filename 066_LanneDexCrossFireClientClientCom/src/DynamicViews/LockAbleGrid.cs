@@ -1,7 +1,6 @@
 using System;
 using Infragistics.Win.UltraWinGrid;
 using System.Windows.Forms;
-using Infragistics.Shared;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
 {

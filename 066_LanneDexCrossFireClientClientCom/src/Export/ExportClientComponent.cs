@@ -5,7 +5,6 @@ using System.Security.Permissions;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Client.CustomControlClientFramework;
 
 
 using CFObjects = LanneDex.CrossFire.Common.Objects;

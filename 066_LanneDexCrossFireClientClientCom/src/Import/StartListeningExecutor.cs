@@ -4,7 +4,6 @@ using LanneDex.CrossFire.Client.Core;
 using System.Drawing; 
 
 using LanneDex.CrossFire.Common.ClientInterfaceLayer; 
-using LanneDex.CrossFire.Common.Events; 
 using LanneDex.CrossFire.Common.Objects; 
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Core;

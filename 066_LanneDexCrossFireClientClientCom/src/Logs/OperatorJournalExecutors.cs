@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Net.NetworkInformation;
 using TORLEVO.Enterprise.Common.Journal;
+using JournalLogBase = LanneDex.CrossFire.Common.Objects.JournalLogBase;
 
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Shared;

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Globalization;
 
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.Actions;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.Shared;

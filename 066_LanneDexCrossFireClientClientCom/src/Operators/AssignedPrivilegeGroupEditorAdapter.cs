@@ -2,14 +2,11 @@ using System.Windows.Forms;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.Query;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Client.ClientComponents.Query;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.CustomStringConverter;
 using LanneDex.CrossFire.Common.Objects;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.Grid;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Operators
 {

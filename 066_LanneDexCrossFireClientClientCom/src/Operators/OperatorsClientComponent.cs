@@ -18,7 +18,7 @@ using SelectionControl = LanneDex.CrossFire.Client.ClientComponentsFramework.Con
 using System.Diagnostics;
 using System.Globalization;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.LogMessageFormats.OperatorLoginFormat;
+using static LanneDex.CrossFire.Common.LogMessageFormats.OperatorLoginFormat;
 using LanneDex.CrossFire.Common.Shared;
 using System.Linq;
 

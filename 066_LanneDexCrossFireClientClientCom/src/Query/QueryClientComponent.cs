@@ -4,19 +4,14 @@ using System.Text;
 using System.Windows.Forms;
 
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
-using LanneDex.CrossFire.Client.ClientComponents.AssociationInfoViews;
-using LanneDex.CrossFire.Client.ClientComponents.ClientComponentValidationRules;
 using LanneDex.CrossFire.Client.ClientComponents.DynamicViews;
 using LanneDex.CrossFire.Client.ClientComponents.Maps;
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.Core.Authentication;
-using LanneDex.CrossFire.Client.Core.EventSubscription;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 
-using MapsObjectModel = LanneDex.CrossFire.Common.Objects.Map;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Query
 {

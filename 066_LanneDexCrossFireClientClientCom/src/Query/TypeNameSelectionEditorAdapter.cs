@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.EntityComponents;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Query
 {

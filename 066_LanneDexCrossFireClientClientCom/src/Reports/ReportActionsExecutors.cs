@@ -9,7 +9,6 @@ using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.ClientComponents.Actions;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ReportServiceLayer;

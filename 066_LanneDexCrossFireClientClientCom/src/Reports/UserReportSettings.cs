@@ -5,7 +5,6 @@ using System.Configuration;
 
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Client.ClientComponents.Reports.Properties;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Reports
 {

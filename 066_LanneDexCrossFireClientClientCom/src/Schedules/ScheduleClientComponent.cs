@@ -22,7 +22,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
 	/// <summary>
 	/// The Schedule Client Component
 	/// </summary>
-	[ClientComponent(typeof(TimeSpec), DefaultVerb = EditExecutor.Verb, IconResourceName = "Schedule", ImageResourceName = "ScheduleInactive", CategoryLevel = "Configuration")]
+	[ClientComponent(typeof(TimeSpec), DefaultVerb = EditExecutor.MenuID, IconResourceName = "Schedule", ImageResourceName = "ScheduleInactive", CategoryLevel = "Configuration")]
 	public sealed class ScheduleClientComponent : PlatformClientComponent
 	{
 		/// <summary>
@@ -77,10 +77,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
 			base.RegisterExecutors();
 			// The view verbs from the base class are removed, so a schedule offers none of them;
 			// it opens through the edit verb instead.
-			base.Executors.Remove(ViewExecutor.Verb);
-			base.Executors.Remove(PopupViewExecutor.Verb);
-			base.Executors.Remove(ViewCurrentTabExecutor.Verb);
-			base.Executors.Add(ChangePartitionExecutor.Verb, new ChangePartitionExecutor());
+			base.Executors.Remove(ViewExecutor.MenuID);
+			base.Executors.Remove(PopupViewExecutor.MenuID);
+			base.Executors.Remove(ViewCurrentTabExecutor.MenuID);
+			base.Executors.Add(ChangePartitionExecutor.MenuID, new ChangePartitionExecutor());
 			base.Executors.Add(PreviewActivationTimesExecutor.Verb, new PreviewActivationTimesExecutor());
 			// This executor is keyed by its MenuID and not by a Verb, unlike the two above.
 			base.Executors.Add(ShowAssociationExecutor.MenuID, new ShowAssociationExecutor());

@@ -10,7 +10,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 	using LanneDex.CrossFire.Client.ClientComponents.Properties;
 	using LanneDex.CrossFire.Client.ClientComponentsFramework;
 	using LanneDex.CrossFire.Client.Core;
-	using LanneDex.CrossFire.Client.Core.CustomControlFramework;
 	using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 	using LanneDex.CrossFire.Common.Core;
 	using LanneDex.CrossFire.Common.Objects;

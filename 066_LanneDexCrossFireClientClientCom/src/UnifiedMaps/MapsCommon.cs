@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using LanneDex.CrossFire.Common.Shared.DataUtilities;
+using static LanneDex.CrossFire.Common.Shared.DataUtilities;
 using System.Collections.Concurrent;
 using Image = System.Windows.Controls.Image;
 

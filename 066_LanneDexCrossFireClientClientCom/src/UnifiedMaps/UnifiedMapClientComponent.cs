@@ -10,7 +10,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
     using System.Drawing;
     using System.Xml.Serialization;
     using LanneDex.CrossFire.Common.ObjectDefinitions;
-    using LanneDex.CrossFire.Common.VideoObjects.VideoSystemExtensions;
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using LanneDex.CrossFire.Common.Shared;
     using System.Collections.Generic;

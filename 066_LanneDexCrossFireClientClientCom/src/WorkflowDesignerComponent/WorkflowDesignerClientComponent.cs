@@ -8,8 +8,6 @@ using System.Xaml;
 using System.Activities;
 using System.Activities.Statements;
 using System.Activities.Validation;
-using LanneDex.NextGen.Client.WorkflowClientComponent;
-using LanneDex.CrossFire.Common.Workflow.Activities;
 using LanneDex.CrossFire.Common.Workflow;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.WorkflowDesignerComponent
