@@ -561,5 +561,49 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
             }
         }
         #endregion Constructor
+
+        #region IClientComponentMoveable Members
+
+        /// <summary>
+        /// Reads the user's configuration for this view (the column layouts that
+        /// SaveSelectedColumnInfo writes and the form's last place) and puts the form there.
+        /// </summary>
+        public void OnSetInitialLocation(FormTemplate parentForm, int xOffset, int yOffset)
+        {
+            if (parentForm == null)
+            {
+                return;
+            }
+
+            if (_configData == null)
+            {
+                _configData = new UserConfigurationData(ToString());
+            }
+
+            int left;
+            int top;
+            // Missing or malformed saved coordinates leave the form where it is.
+            if (int.TryParse(_configData.userData.elementOne.leftPosition, out left)
+                && int.TryParse(_configData.userData.elementOne.topPosition, out top))
+            {
+                parentForm.Left = left + xOffset;
+                parentForm.Top = top + yOffset;
+            }
+        }
+
+        /// <summary>
+        /// Saves the form's place in the user's configuration for this view.
+        /// </summary>
+        public void OnSaveCurrentLocation(FormTemplate parentForm)
+        {
+            if (_configData != null && parentForm != null)
+            {
+                _configData.userData.elementOne.topPosition = parentForm.Location.Y.ToString();
+                _configData.userData.elementOne.leftPosition = parentForm.Location.X.ToString();
+                _configData.SaveConfigFile(ToString());
+            }
+        }
+
+        #endregion
     }
 }
