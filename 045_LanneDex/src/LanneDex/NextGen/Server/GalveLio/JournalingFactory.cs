@@ -11,7 +11,7 @@ using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.SolriRex.CustomJournalFormats;
-using LanneDex.NextGen.Common.SolriRexObjects;
+using LanneDex.NextGen.Common.AssaAbloyObjects;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
@@ -74,22 +74,22 @@ namespace LanneDex.NextGen.Server.GalveLio
             return journal;
         }
 
-        public static Journaling4 ConfirmReaderFailed(SolriRexReader reader)
+        public static Journaling4 ConfirmReaderFailed(AssaAbloyReader reader)
         {
             return ConfirmReaderCreateJournal(reader, SolriRexConfirmReaderOption.Error);
         }
 
-        public static Journaling4 ConfirmReaderConfirmed(SolriRexReader reader)
+        public static Journaling4 ConfirmReaderConfirmed(AssaAbloyReader reader)
         {
             return ConfirmReaderCreateJournal(reader, SolriRexConfirmReaderOption.Confirmed);
         }
 
-        public static Journaling4 ConfirmReaderAutoConfirm(SolriRexReader reader)
+        public static Journaling4 ConfirmReaderAutoConfirm(AssaAbloyReader reader)
         {
             return ConfirmReaderCreateJournal(reader, SolriRexConfirmReaderOption.SentToConfirm);
         }
 
-        private static Journaling4 ConfirmReaderCreateJournal(SolriRexReader reader, SolriRexConfirmReaderOption journalLogCode)
+        private static Journaling4 ConfirmReaderCreateJournal(AssaAbloyReader reader, SolriRexConfirmReaderOption journalLogCode)
         {
             DateTimeOffset messageDateTime = GetDsrDateTimeOffset();
 
@@ -227,17 +227,17 @@ namespace LanneDex.NextGen.Server.GalveLio
             return journal;
         }
 
-        public static Journaling4 DeadboltThrown(SolriRexDoor door, System.DateTimeOffset messageDateTime)
+        public static Journaling4 DeadboltThrown(AssaAbloyDoor door, System.DateTimeOffset messageDateTime)
         {
             return DeadboltCreateJournal(door, messageDateTime, DeadboltStatus.Thrown);
         }
 
-        public static Journaling4 DeadboltRetracted(SolriRexDoor door, System.DateTimeOffset messageDateTime)
+        public static Journaling4 DeadboltRetracted(AssaAbloyDoor door, System.DateTimeOffset messageDateTime)
         {
             return DeadboltCreateJournal(door, messageDateTime, DeadboltStatus.Retracted);
         }
 
-        private static Journaling4 DeadboltCreateJournal(SolriRexDoor door, System.DateTimeOffset messageDateTime, DeadboltStatus journalLogCode)
+        private static Journaling4 DeadboltCreateJournal(AssaAbloyDoor door, System.DateTimeOffset messageDateTime, DeadboltStatus journalLogCode)
         {
             // Returns null when the door does not journal; SendJournal ignores a null journal.
             if (!door.SendToJournal)
@@ -349,12 +349,12 @@ namespace LanneDex.NextGen.Server.GalveLio
             return journal;
         }
 
-        public static Journaling4 FirmwareTampered(SolriRexReader reader)
+        public static Journaling4 FirmwareTampered(AssaAbloyReader reader)
         {
             return FirmwareCreateJournal(reader, FirmwareTamperedStatus.Tampered);
         }
 
-        public static Journaling4 FirmwareNormal(SolriRexReader reader)
+        public static Journaling4 FirmwareNormal(AssaAbloyReader reader)
         {
             return FirmwareCreateJournal(reader, FirmwareTamperedStatus.Normal);
         }
@@ -363,7 +363,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         /// Uses the local clock when the entry is built rather than a time from the reader, so the
         /// entry is stamped with build time.
         /// </summary>
-        private static Journaling4 FirmwareCreateJournal(SolriRexReader reader, FirmwareTamperedStatus journalLogCode)
+        private static Journaling4 FirmwareCreateJournal(AssaAbloyReader reader, FirmwareTamperedStatus journalLogCode)
         {
             // Determine the log process control mode for the journaling
             JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.Persist;
@@ -386,12 +386,12 @@ namespace LanneDex.NextGen.Server.GalveLio
             return journal;
         }
 
-        public static Journaling4 ReaderNameChanged(SolriRexReader reader)
+        public static Journaling4 ReaderNameChanged(AssaAbloyReader reader)
         {
             return ReaderNameCreateJournal(reader, global::LanneDex.NextGen.SolriRex.CustomJournalFormats.ReaderNameChanged.Changed);
         }
 
-        private static Journaling4 ReaderNameCreateJournal(SolriRexReader reader, global::LanneDex.NextGen.SolriRex.CustomJournalFormats.ReaderNameChanged journalLogCode)
+        private static Journaling4 ReaderNameCreateJournal(AssaAbloyReader reader, global::LanneDex.NextGen.SolriRex.CustomJournalFormats.ReaderNameChanged journalLogCode)
         {
             // Determine the log process control mode for the journaling
             JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.Persist;
@@ -413,7 +413,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             return journal;
         }
 
-        public static Journaling4 ReaderOnline(SolriRexReader reader)
+        public static Journaling4 ReaderOnline(AssaAbloyReader reader)
         {
             // IsPowered is read once, so the entry is built from a single reading of that
             // property.
@@ -430,7 +430,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             }
         }
 
-        public static Journaling4 ReaderUnknown(SolriRexReader reader)
+        public static Journaling4 ReaderUnknown(AssaAbloyReader reader)
         {
             // Generate journal for reader online and powered unknown
             return ReaderStatusCreateJournal(reader, ReaderOnlineStatus.Unknown);
@@ -440,7 +440,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         /// A communication failure is still split by power state, giving OfflineWithPower or
         /// OfflineWithNotPowered.
         /// </summary>
-        public static Journaling4 ReaderCommFail(SolriRexReader reader)
+        public static Journaling4 ReaderCommFail(AssaAbloyReader reader)
         {
             bool readerPowered = reader.IsPowered;
             if (readerPowered)
@@ -455,7 +455,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             }
         }
 
-        private static Journaling4 ReaderStatusCreateJournal(SolriRexReader reader, ReaderOnlineStatus journalLogCode)
+        private static Journaling4 ReaderStatusCreateJournal(AssaAbloyReader reader, ReaderOnlineStatus journalLogCode)
         {
             JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.Persist;
             
@@ -476,32 +476,32 @@ namespace LanneDex.NextGen.Server.GalveLio
             return journal;
         }
 
-        public static Journaling4 ReaderSyncCleared(SolriRexReader reader)
+        public static Journaling4 ReaderSyncCleared(AssaAbloyReader reader)
         {
             return ReaderSyncStatusCreateJournal(reader, SyncStatus.Cleared);
         }
 
-        public static Journaling4 ReaderSyncOutOfSync(SolriRexReader reader)
+        public static Journaling4 ReaderSyncOutOfSync(AssaAbloyReader reader)
         {
             return ReaderSyncStatusCreateJournal(reader, SyncStatus.OutOfSync);
         }
 
-        public static Journaling4 ReaderSyncPending(SolriRexReader reader)
+        public static Journaling4 ReaderSyncPending(AssaAbloyReader reader)
         {
             return ReaderSyncStatusCreateJournal(reader, SyncStatus.Pending);
         }
 
-        public static Journaling4 ReaderSyncSynchronized(SolriRexReader reader)
+        public static Journaling4 ReaderSyncSynchronized(AssaAbloyReader reader)
         {
             return ReaderSyncStatusCreateJournal(reader, SyncStatus.Synchronized);
         }
 
-        public static Journaling4 ReaderSyncUnknown(SolriRexReader reader)
+        public static Journaling4 ReaderSyncUnknown(AssaAbloyReader reader)
         {
             return ReaderSyncStatusCreateJournal(reader, SyncStatus.Unknown);
         }
 
-        private static Journaling4 ReaderSyncStatusCreateJournal(SolriRexReader reader, SyncStatus journalLogCode)
+        private static Journaling4 ReaderSyncStatusCreateJournal(AssaAbloyReader reader, SyncStatus journalLogCode)
         {
             JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.Persist;
 
