@@ -16,6 +16,7 @@ using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.Shared;
+using ManualAction = LanneDex.CrossFire.Common.Objects.ManualAction;
 
 namespace LanneDex.NextGen.Server.GalveLio
 {
@@ -135,7 +136,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
         public static Journaling4 ManualActionDsrDownload(ManualAction manualAction, DataServiceObject target)
         {
-            return CustomManualActionCreateJournal(manualAction, target, SolriRexManualActionOption.DsrDownload);
+            return CustomManualActionCreateJournal(manualAction, target, SolriRexManualActionOption.DSRDownload);
         }
 
         /// <summary>
