@@ -52,7 +52,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 
             public override string GetTranslatedName(System.Globalization.CultureInfo cuture)
             {
-                return Properties.Resources.ResourceManager.GetString(base.Name);
+                return global::LanneDex.CrossFire.Common.LogMessageFormats.Resources.ResourceManager.GetString(base.Name);
             }
         }
 

@@ -42,5 +42,14 @@ namespace LogFormats.Tests
 
             Assert.Equal("Door (ID: 12) was created by ''.", text);
         }
+
+        [Fact]
+        public void LoginFailureCodeIsNamedFromTheAssemblysResources()
+        {
+            // the failure codes' texts stand in the assembly's Resources, under the codes' names
+            var code = new OperatorLogin.LoginFailureCode("OperatorPasswordInvalid");
+
+            Assert.NotNull(code.GetTranslatedName(CultureInfo.InvariantCulture));
+        }
     }
 }
