@@ -886,6 +886,17 @@ namespace LanneDex.NextGen.Server.GalveLio.AccessControlService {
         public DayException[] dayExceptions;
     }
 
+    [System.ServiceModel.MessageContractAttribute(WrapperName="lock", WrapperNamespace="http://xml.assaabloy.com/dsr/2.0", IsWrapped=true)]
+    public partial class @lock {
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://xml.assaabloy.com/dsr/2.0", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string accessPointId;
+    }
+
+    [System.ServiceModel.MessageContractAttribute(WrapperName="lockResponse", WrapperNamespace="http://xml.assaabloy.com/dsr/2.0", IsWrapped=true)]
+    public partial class lockResponse {
+    }
+
     [System.ServiceModel.MessageContractAttribute(WrapperName="addOrUpdateCardholder", WrapperNamespace="http://xml.assaabloy.com/dsr/2.0", IsWrapped=true)]
     public partial class addOrUpdateCardholder {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://xml.assaabloy.com/dsr/2.0", Order=0)]
