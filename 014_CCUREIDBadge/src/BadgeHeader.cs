@@ -10,6 +10,8 @@ using System.IO;
 using CCUREIDBadgeData;
 using IniFileLib;
 using CCUREIDImportExportFile;
+using FileData = IniFileLib.FileData;
+using IniFile = CCUREIDImportExportFile.IniFile;
 
 namespace CCUREIDBadge
 {

@@ -7,6 +7,7 @@ using System.Drawing.Drawing2D;
 using CCUREIDBadgeData;
 using GraphicsLib;
 using IniFileLib;
+using BitmapData = IniFileLib.BitmapData;
 
 namespace CCUREIDBadge
 {

@@ -4,7 +4,6 @@ using System.Security.Cryptography;
 using System.Drawing.Imaging;
 using System.Resources;
 
-using ImportExportLib;
 using CCUREIDBadgeData;
 using CCUREIDCommons;
 

@@ -7,9 +7,8 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using System.Globalization;
 
-using com.EvdavoSoftware.CcureIdImporter;
 using CCUREIDBadgeData;
-using CCureIDCommons;
+using CCUREIDCommons;
 
 namespace CCUREIDBadge
 {
