@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Common.Interfaces;
 using TORLEVO.Enterprise.Common.Journal;
-using TORLEVO.Enterprise.Common.Journal.ObjectData;
 using LanneDex.CrossFire.Common.Actions;
 using PrimaryKey = System.Collections.Generic.Dictionary<string, object>;
 

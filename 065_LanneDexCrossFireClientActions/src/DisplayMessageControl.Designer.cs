@@ -8,7 +8,7 @@ namespace LanneDex.CrossFire.Client.Actions
 
     partial class DisplayMessageControl : UserControl
     {
-      private DisplayMessageAction _action;
+      private Common.Actions.DisplayMessageAction _action;
 
       /// <summary>
       /// Required designer variable.

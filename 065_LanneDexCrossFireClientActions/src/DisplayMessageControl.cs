@@ -12,7 +12,7 @@ namespace LanneDex.CrossFire.Client.Actions
     /// Every edit is written straight into the passed action as it happens; there is no separate
     /// save step.
     /// </summary>
-    public DisplayMessageControl(DisplayMessageAction action)
+    public DisplayMessageControl(Common.Actions.DisplayMessageAction action)
     {
       InitializeComponent();
 

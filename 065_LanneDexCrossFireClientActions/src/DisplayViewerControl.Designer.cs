@@ -8,7 +8,7 @@ namespace LanneDex.CrossFire.Client.Actions
 
     partial class DisplayViewerControl : UserControl
     {
-      private DisplayViewer _action;
+      private Common.Actions.DisplayViewer _action;
 
       /// <summary>
       /// Required designer variable.
@@ -55,7 +55,7 @@ namespace LanneDex.CrossFire.Client.Actions
           // 
           resources.ApplyResources(this.objectType, "objectType");
           this.objectType.ClientComp = null;
-          this.objectType.DialogType = ((LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType)((LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.ClassType | LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.ClassTypes)));
+          this.objectType.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.ObjectTypeSelection;
           this.objectType.DisableNewOption = false;
           this.objectType.EnableGroupToolbar = false;
           this.objectType.EnableToolbar = false;

@@ -11,7 +11,7 @@ namespace LanneDex.CrossFire.Client.Actions
 
   public partial class DisplayViewerControl : UserControl
   {
-    public DisplayViewerControl(DisplayViewer action)
+    public DisplayViewerControl(Common.Actions.DisplayViewer action)
     {
       InitializeComponent();
 

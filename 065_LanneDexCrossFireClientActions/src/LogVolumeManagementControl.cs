@@ -76,7 +76,7 @@ namespace LanneDex.CrossFire.Client.Actions
             if (_action is LogVolumeManagement)
             {
                 lblWarning.Visible = rbDeleteOnly.Checked;
-                (_action as LogVolumeManagement).VolumeManagementAction = rbDeleteOnly.Checked ? LogVolumeManagement.VolumeManagementActionType.Delete : LogVolumeManagement.VolumeManagementActionType.Backup_And_Delete;
+                (_action as LogVolumeManagement).VolumeManagementAction = rbDeleteOnly.Checked ? LogVolumeManagement.VolumeManagementActionType.DeleteOnly : LogVolumeManagement.VolumeManagementActionType.BackupAndDelete;
             }
         }
         private void Initialize()
@@ -130,8 +130,8 @@ namespace LanneDex.CrossFire.Client.Actions
                 {
                     // Each assignment can raise radioButton_CheckedChanged, which writes the
                     // action back. A value matching neither type leaves both unchecked.
-                    rbBackupAndDelete.Checked = (_action as LogVolumeManagement)?.VolumeManagementAction == LogVolumeManagement.VolumeManagementActionType.Backup_And_Delete;
-                    rbDeleteOnly.Checked = (_action as LogVolumeManagement)?.VolumeManagementAction == LogVolumeManagement.VolumeManagementActionType.Delete;
+                    rbBackupAndDelete.Checked = (_action as LogVolumeManagement)?.VolumeManagementAction == LogVolumeManagement.VolumeManagementActionType.BackupAndDelete;
+                    rbDeleteOnly.Checked = (_action as LogVolumeManagement)?.VolumeManagementAction == LogVolumeManagement.VolumeManagementActionType.DeleteOnly;
                 }
                 else
                 {

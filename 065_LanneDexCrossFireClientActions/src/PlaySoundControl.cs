@@ -28,7 +28,7 @@ namespace LanneDex.CrossFire.Client.Actions
         /// <summary>
         /// Replaced by the action passed to the overloaded constructor.
         /// </summary>
-        private LanneDex.CrossFire.Common.Actions.PlaySound _action = new PlaySound();
+        private LanneDex.CrossFire.Common.Actions.PlaySound _action = new LanneDex.CrossFire.Common.Actions.PlaySound();
         private System.Windows.Forms.ErrorProvider _errProv = new ErrorProvider();
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace LanneDex.CrossFire.Client.Actions
 		/// <summary>
 		/// PlaySoundControl
 		/// </summary>
-		public PlaySoundControl(PlaySound action)
+		public PlaySoundControl(Common.Actions.PlaySound action)
 			:this()
 		{		
 			if (action == null) throw new System.ArgumentException("action");

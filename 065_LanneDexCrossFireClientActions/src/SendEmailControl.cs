@@ -12,6 +12,9 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using System.Globalization;
 using LanneDex.CrossFire.Client.Actions.Properties;
+using TextBox = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox;
+using CheckBox = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox;
+using GroupBox = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox;
 
 namespace LanneDex.CrossFire.Client.Actions
 {
@@ -42,7 +45,7 @@ namespace LanneDex.CrossFire.Client.Actions
         /// Holds a fresh action so the parameterless constructor still has an object for the
         /// handlers to write into. The other constructor replaces it with the caller's action.
         /// </summary>
-        private SendEmail _action = new SendEmail();
+        private Common.Actions.SendEmail _action = new Common.Actions.SendEmail();
         private ErrorProvider _errProv = new ErrorProvider();
         /// <summary>Create object</summary>
         public SendEmailControl()
@@ -52,7 +55,7 @@ namespace LanneDex.CrossFire.Client.Actions
 
         /// <summary>Create object</summary>
         /// <param name="action">SendEmail action.</param>
-        public SendEmailControl(SendEmail action)
+        public SendEmailControl(Common.Actions.SendEmail action)
             : this()
         {
             // A null action is rejected before any control is configured from it.
