@@ -13,7 +13,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.AuditTrigger
     /// </summary>
     [ClientComponent(typeof(Common.Objects.AuditTrigger), DefaultVerb = "LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor",
         IconResourceName = "AuditTriggerIcon", ImageResourceName = "JournalTrigger256",
-        CategoryLevel = Constants.Configuration)]
+        CategoryLevel = "Configuration")]
 
     public sealed class AuditTriggerClientComponent : PlatformClientComponent
     {
