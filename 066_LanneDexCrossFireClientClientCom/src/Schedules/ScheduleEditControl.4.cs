@@ -69,7 +69,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
             // InvalidCastException.
             DataGridViewSelectionColumn column = (DataGridViewSelectionColumn)doNotActivateDataGridView.Columns[ScheduleEditControl.DoNotActivateHolidayGroupColumn];
             column.DataPropertyName = ScheduleEditControl.HolidayGroupName;
-            column.DialogType = SelectionControlType.SelectionByGroup;
+            column.DialogType = SelectionControlType.SelectionControl;
             column.EnableGroupButton = false;
             column.ObjectType = typeof(LanneDex.CrossFire.Common.Objects.Group);
             // The first placeholder is bound to the Holiday type name through WhereArgs, and only
@@ -93,7 +93,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
 
             DataGridViewSelectionColumn column = (DataGridViewSelectionColumn)activateSchedOnlyDataGridView.Columns[ScheduleEditControl.ActivateOnlyHolidayGroupColumn];
             column.DataPropertyName = ScheduleEditControl.HolidayGroupName;
-            column.DialogType = SelectionControlType.SelectionByGroup;
+            column.DialogType = SelectionControlType.SelectionControl;
             column.EnableGroupButton = false;
             column.ObjectType = typeof(LanneDex.CrossFire.Common.Objects.Group);
             // The first placeholder is bound to the Holiday type name through WhereArgs, and only

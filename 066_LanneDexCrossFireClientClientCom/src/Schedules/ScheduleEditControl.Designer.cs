@@ -438,7 +438,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
             // dnaHolidayGroupName
             // 
             this.dnaHolidayGroupName.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.dnaHolidayGroupName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.HolidayGroup;
+            this.dnaHolidayGroupName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.dnaHolidayGroupName.EnableGroupButton = true;
             this.dnaHolidayGroupName.EnableNewButton = false;
             this.dnaHolidayGroupName.GlobalOnlyOverride = false;
@@ -551,7 +551,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
             // 
             // aoHolidayGroupName
             // 
-            this.aoHolidayGroupName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.HolidayGroup;
+            this.aoHolidayGroupName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.aoHolidayGroupName.EnableGroupButton = true;
             this.aoHolidayGroupName.EnableNewButton = false;
             this.aoHolidayGroupName.GlobalOnlyOverride = false;
@@ -837,5 +837,77 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
             ((System.ComponentModel.ISupportInitialize)(this.ScheduleBindingSource)).EndInit();
             this.ResumeLayout(false);
         }
+
+        private System.Windows.Forms.ErrorProvider ScheduleErrorProvider;
+        private System.Windows.Forms.HelpProvider ScheduleHelpProvider;
+        private System.Windows.Forms.TabPage intervalsTabPage;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBox1;
+        private System.Windows.Forms.Label labelWarningMessage;
+        private System.Windows.Forms.Button previewActivationTimesButton;
+        private System.Windows.Forms.SplitContainer splitContainer1;
+        private System.Windows.Forms.GroupBox gbxDayTimeIntervals;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView daysDataGridView;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn moColumn;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn tuColumn;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn weColumn;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn thColumn;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn frColumn;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn saColumn;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn suColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Padding1;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridViewCalendarColumn scheduleStartTime;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridViewCalendarColumn scheduleEndTime;
+        private System.Windows.Forms.DataGridViewTextBoxColumn duration;
+        private System.Windows.Forms.ToolStrip daysToolStrip;
+        private System.Windows.Forms.ToolStripButton addDaysToolStripButton;
+        private System.Windows.Forms.ToolStripButton removeDaysToolStripButton;
+        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.SplitContainer splitContainer2;
+        private System.Windows.Forms.GroupBox gbxDoNotActivateTimeIntervals;
+        private System.Windows.Forms.ToolStrip doNotActivateToolStrip;
+        private System.Windows.Forms.ToolStripButton doNotActivateAddHolidayToolStripButton;
+        private System.Windows.Forms.ToolStripButton doNotActivateRemoveHolidayToolStripButton;
+        private System.Windows.Forms.ToolStripButton doNotActivateAddRemainingToolStripButton;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView doNotActivateDataGridView;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridViewSelectionColumn dnaHolidayGroupName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dnaPadding;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridViewCalendarColumn dnaScheduleStartTime;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridViewCalendarColumn dnaScheduleEndTime;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dnaDuration;
+        private System.Windows.Forms.GroupBox gbxHolidayTimeIntervals;
+        private System.Windows.Forms.ToolStrip holidaysToolStrip;
+        private System.Windows.Forms.ToolStripButton aoAddHolidaysToolStripButton;
+        private System.Windows.Forms.ToolStripButton activateSchedOnlyRemoveHolidayToolStripButton;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView activateSchedOnlyDataGridView;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridViewSelectionColumn aoHolidayGroupName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn aoPadding;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridViewCalendarColumn aoScheduleStartTime;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridViewCalendarColumn aoScheduleEndTime;
+        private System.Windows.Forms.DataGridViewTextBoxColumn aoDuration;
+        private System.Windows.Forms.TabControl TabControl;
+        private System.Windows.Forms.TabPage tabPageGroups;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxGroups;
+        private System.Windows.Forms.ToolTip ScheduleToolTip;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn1;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn2;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn3;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn4;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn5;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn6;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn7;
+        private System.Windows.Forms.DataGridViewComboBoxColumn dataGridViewComboBoxColumn1;
+        private System.Windows.Forms.DataGridViewComboBoxColumn dataGridViewComboBoxColumn2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridViewCalendarColumn dataGridViewCalendarColumn1;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridViewCalendarColumn dataGridViewCalendarColumn2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridViewCalendarColumn dataGridViewCalendarColumn3;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridViewCalendarColumn dataGridViewCalendarColumn4;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn4;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridViewCalendarColumn dataGridViewCalendarColumn5;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridViewCalendarColumn dataGridViewCalendarColumn6;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn5;
+        private System.Windows.Forms.BindingSource ScheduleBindingSource;
     }
 }

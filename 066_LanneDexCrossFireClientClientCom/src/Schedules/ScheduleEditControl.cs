@@ -25,6 +25,541 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
 
     public partial class ScheduleEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents
     {
+        #region Constants
+
+        // Names of the grid columns (the designer names each column by these; code finds them by name).
+        private const string DaysOfWeekColumnMonday = "DaysOfWeekColumnMonday";
+        private const string DaysOfWeekColumnTuesday = "DaysOfWeekColumnTuesday";
+        private const string DaysOfWeekColumnWednesday = "DaysOfWeekColumnWednesday";
+        private const string DaysOfWeekColumnThursday = "DaysOfWeekColumnThursday";
+        private const string DaysOfWeekColumnFriday = "DaysOfWeekColumnFriday";
+        private const string DaysOfWeekColumnSaturday = "DaysOfWeekColumnSaturday";
+        private const string DaysOfWeekColumnSunday = "DaysOfWeekColumnSunday";
+        private const string ScheduleStartTimeColumn = "ScheduleStartTimeColumn";
+        private const string ScheduleEndTimeColumn = "ScheduleEndTimeColumn";
+        private const string DurationColumn = "DurationColumn";
+
+        private const string ActivateOnlyHolidayGroupColumn = "ActivateOnlyHolidayGroupColumn";
+        private const string ActivateOnlyScheduleStartTimeColumn = "ActivateOnlyScheduleStartTimeColumn";
+        private const string ActivateOnlyScheduleEndTimeColumn = "ActivateOnlyScheduleEndTimeColumn";
+        private const string ActivateOnlyDurationColumn = "ActivateOnlyDurationColumn";
+        private const string DoNotActivateHolidayGroupColumn = "DoNotActivateHolidayGroupColumn";
+        private const string DoNotActivateScheduleStartTimeColumn = "DoNotActivateScheduleStartTimeColumn";
+        private const string DoNotActivateScheduleEndTimeColumn = "DoNotActivateScheduleEndTimeColumn";
+        private const string DoNotActivateDurationColumn = "DoNotActivateDurationColumn";
+
+        // Properties of LocalTimeInterval that the grid columns bind to.
+        private const string DaysOfWeekMonday = "Monday";
+        private const string DaysOfWeekTuesday = "Tuesday";
+        private const string DaysOfWeekWednesday = "Wednesday";
+        private const string DaysOfWeekThursday = "Thursday";
+        private const string DaysOfWeekFriday = "Friday";
+        private const string DaysOfWeekSaturday = "Saturday";
+        private const string DaysOfWeekSunday = "Sunday";
+        private const string StartTimeAsDateTime = "StartTimeAsDateTime";
+        private const string EndTimeAsDateTime = "EndTimeAsDateTime";
+        private const string DurationAsString = "DurationAsString";
+        private const string HolidayGroupName = "HolidayGroupName";
+
+        // Properties of TimeInterval and Group that the holiday group queries name.
+        private const string HolidayGroupId = "HolidayGroupId";
+        private const string PropertyGroupType = "GroupType";
+        private const string PropertyTemplate = "Template";
+        private const string AndSelector = "AND";
+        private const string OrSelector = "OR";
+
+        // How a duration of a whole day and an unreadable duration are shown.
+        private const string TwentyFourHours = "24:00";
+        private const string ZeroHours = "00:00";
+        private const int TwentyFourHourDay = 24;
+
+        // Holiday groups: non-template groups whose type is the one passed as the argument.
+        private static readonly string _defaultHolidayGroupSelectionColumnWhereClause =
+            string.Format(CultureInfo.InvariantCulture, "{0}=? AND {1}=0", PropertyGroupType, PropertyTemplate);
+
+        #endregion
+
+        #region Fields
+
+        private static readonly System.Diagnostics.TraceSwitch _trace = new System.Diagnostics.TraceSwitch("ScheduleEditControl", "Trace switch for the schedule editor");
+
+        private IDataServiceObject _dataObject;
+        private TimeSpec _timeSpec;
+        private readonly ScheduleHolidayGroupManager _scheduleHolidayGroupManager = new ScheduleHolidayGroupManager();
+        private MessageBoxOptions _rightToLeftReading;
+        private readonly List<HolidayGroupChoice> _holidayGroups = new List<HolidayGroupChoice>();
+        private readonly BindingList<LocalTimeInterval> _daysTimeIntervals = new BindingList<LocalTimeInterval>();
+        private readonly List<LocalTimeInterval> _aoHolidayTimeIntervals = new List<LocalTimeInterval>();
+        private readonly List<LocalTimeInterval> _dnaHolidayTimeIntervals = new List<LocalTimeInterval>();
+        private DataGridViewColumns _activateSchedOnlyGridSortedByColumn = DataGridViewColumns.HolidayGroups;
+        private ListSortDirection _activateSchedOnlyGridSortOrder = ListSortDirection.Ascending;
+        private DataGridViewColumns _doNotActivateGridSortedByColumn = DataGridViewColumns.HolidayGroups;
+        private ListSortDirection _doNotActivateGridSortOrder = ListSortDirection.Ascending;
+        private readonly SchedulePreviewToolEditControlUserSettings _previewActivationTimesUserSelections = new SchedulePreviewToolEditControlUserSettings();
+
+        #endregion
+
+        #region Constructor
+
+        public ScheduleEditControl()
+        {
+            InitializeComponent();
+            LayoutControl();
+        }
+
+        #endregion
+
+        #region IClientComponentControlBuilder Members
+
+        public string HelpNameSpace
+        {
+            get { return LanneDex.CrossFire.Common.Misc.Utility.GetHelpNameSpace("help\\MainHelp.chm"); }
+        }
+
+        public string HelpKeyWord
+        {
+            get { return "Configuration.chm::/Schedule.htm"; }
+        }
+
+        public ErrorProvider ComponentErrorProvider
+        {
+            get { return ScheduleErrorProvider; }
+        }
+
+        public HelpProvider ComponentHelpProvider
+        {
+            get { return ScheduleHelpProvider; }
+        }
+
+        public ToolTip ComponentToolTip
+        {
+            get { return ScheduleToolTip; }
+        }
+
+        public BindingSource ComponentBindingSource
+        {
+            get { return ScheduleBindingSource; }
+        }
+
+        public ClientComponentFormBehavior Behavior
+        {
+            get
+            {
+                ClientComponentFormBehavior behavior = new ClientComponentFormBehavior();
+                behavior.Sizable = true;
+                return behavior;
+            }
+        }
+
+        /// <summary>
+        /// The schedule (a TimeSpec) being edited; setting it loads its intervals into the grids.
+        /// </summary>
+        public IDataServiceObject DataObject
+        {
+            get { return _dataObject; }
+            set
+            {
+                _dataObject = value;
+                _timeSpec = value as TimeSpec;
+
+                // Without a TimeSpec (a filter builder passes none) there is nothing to load.
+                if (_timeSpec != null)
+                {
+                    ScheduleBindingSource.DataSource = value;
+                    ResetDataObject();
+                }
+            }
+        }
+
+        #endregion
+
+        #region IClientComponentControlEvents Members
+
+        /// <summary>
+        /// Validates the grids and copies their intervals into the schedule; the first failure
+        /// cancels the save.
+        /// </summary>
+        public void Saving(object sender, SaveObjectEventArgs args)
+        {
+            daysDataGridView.EndEdit();
+            activateSchedOnlyDataGridView.EndEdit();
+            doNotActivateDataGridView.EndEdit();
+
+            ValidateTheActivateOnlyDataGridView(args);
+            if (args.CancelArgs.Cancel)
+            {
+                return;
+            }
+
+            ValidateActivateSchedOnlyDataGridViewRows(args);
+            if (args.CancelArgs.Cancel)
+            {
+                return;
+            }
+
+            CopyLocalTimeIntervalsIntoTimeSpecs(args);
+            if (args.CancelArgs.Cancel)
+            {
+                return;
+            }
+
+            RemoveNoOps();
+        }
+
+        public void Saved(object sender, SaveObjectEventArgs args)
+        {
+        }
+
+        public void Canceled(object sender, EventArgs args)
+        {
+        }
+
+        #endregion
+
+        #region Helpers
+
+        /// <summary>
+        /// Shows the tab and the row that failed validation, with the message on the row.
+        /// </summary>
+        private void SetDataGridRowError(TabPage tabPage, DataGridView dataGridView, DataGridViewColumns column, DataGridViewRow row, string message)
+        {
+            TabControl.SelectedTab = tabPage;
+            row.ErrorText = message;
+            dataGridView.CurrentCell = row.Cells[(int)column];
+            dataGridView.Focus();
+        }
+
+        /// <summary>
+        /// Removes a holiday grid row; an interval already stored in the schedule is deleted from it.
+        /// </summary>
+        private void RemoveDataGridViewRowAndAssociatedLocalTimeInterval(DataGridViewRow row, DataGridView dataGridView)
+        {
+            LocalTimeInterval localTimeInterval = row.Tag as LocalTimeInterval;
+            if (localTimeInterval != null && localTimeInterval.TimeIntervalDSO != null)
+            {
+                _timeSpec.DeleteTimeInterval(localTimeInterval.TimeIntervalDSO);
+            }
+
+            dataGridView.Rows.Remove(row);
+        }
+
+        /// <summary>
+        /// Tells the user when there is no holiday group to choose from.
+        /// </summary>
+        /// <returns>True when there is none, and the caller stops.</returns>
+        private bool PromptUserOnNoHolidayGroups()
+        {
+            if (_holidayGroups.Count > 0)
+            {
+                return false;
+            }
+
+            MessageBox.Show(this, Rs.ScheduleEditControlBlankHolidayGroup, Rs.CannotContinue, MessageBoxButtons.OK,
+                            MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, _rightToLeftReading);
+            return true;
+        }
+
+        private void SetupActivateSchedOnlyColumnWidths()
+        {
+            FillColumnWidth(activateSchedOnlyDataGridView, activateSchedOnlyDataGridView.Columns[ActivateOnlyHolidayGroupColumn].Index);
+        }
+
+        /// <summary>
+        /// Gives one column the width that the grid's other visible columns leave.
+        /// </summary>
+        private static void FillColumnWidth(DataGridView dataGridView, int fillColumnIndex)
+        {
+            int width = dataGridView.ClientSize.Width - (dataGridView.RowHeadersVisible ? dataGridView.RowHeadersWidth : 0)
+                        - SystemInformation.VerticalScrollBarWidth;
+            foreach (DataGridViewColumn column in dataGridView.Columns)
+            {
+                if (column.Visible && column.Index != fillColumnIndex)
+                {
+                    width -= column.Width;
+                }
+            }
+
+            DataGridViewColumn fillColumn = dataGridView.Columns[fillColumnIndex];
+            fillColumn.Width = Math.Max(fillColumn.MinimumWidth, width);
+        }
+
+        /// <summary>
+        /// Removes the selected editable rows of a holiday grid.
+        /// </summary>
+        private void RemoveSelectedHolidayRows(DataGridView dataGridView)
+        {
+            dataGridView.EndEdit();
+            foreach (DataGridViewRow row in dataGridView.SelectedRows.Cast<DataGridViewRow>().ToList())
+            {
+                if (!row.ReadOnly && !row.IsNewRow)
+                {
+                    RemoveDataGridViewRowAndAssociatedLocalTimeInterval(row, dataGridView);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Keeps a holiday grid row's interval in step with an edited cell: a new time updates the
+        /// interval and its duration, a new holiday group its group.
+        /// </summary>
+        private void HolidayGridCellValueChanged(DataGridView dataGridView, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.RowIndex >= dataGridView.Rows.Count)
+            {
+                return;
+            }
+
+            DataGridViewColumns column = (DataGridViewColumns)e.ColumnIndex;
+            if (column == DataGridViewColumns.ScheduleStartTime || column == DataGridViewColumns.ScheduleEndTime)
+            {
+                TransferDataFromDataGridRowToLocalTimeInterval(dataGridView, e.RowIndex, column);
+                TransferLocalTimeIntervalIntoDataGridRow(dataGridView, e.RowIndex, DataGridViewColumns.ScheduleDuration);
+            }
+            else if (column == DataGridViewColumns.HolidayGroups)
+            {
+                DataGridViewRow row = dataGridView.Rows[e.RowIndex];
+                ObjectKey objectKey = row.Cells[e.ColumnIndex].Value as ObjectKey;
+                if (objectKey != null)
+                {
+                    UpdateLocalTimeIntervalWithHolidayGroupChoiceInfoByObjectKey(objectKey, row.Tag as LocalTimeInterval);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The remove button of a holiday grid is usable while an editable row is selected.
+        /// </summary>
+        private static bool HasEditableSelectedRow(DataGridView dataGridView)
+        {
+            return dataGridView.Enabled && dataGridView.SelectedRows.Cast<DataGridViewRow>().Any(r => !r.ReadOnly);
+        }
+
+        #endregion
+
+        #region Event Handlers
+
+        private void daysDataGridView_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            // An error shown by a failed save goes once the row is edited again.
+            daysDataGridView.Rows[e.RowIndex].ErrorText = string.Empty;
+        }
+
+        private void daysDataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            // The duration is derived from the start and end times; redraw it.
+            if (e.RowIndex >= 0 && e.RowIndex < daysDataGridView.Rows.Count)
+            {
+                daysDataGridView.InvalidateRow(e.RowIndex);
+            }
+        }
+
+        private void daysDataGridView_SizeChanged(object sender, EventArgs e)
+        {
+            FillColumnWidth(daysDataGridView, Padding1.Index);
+        }
+
+        private void addDaysToolStripButton_Click(object sender, EventArgs e)
+        {
+            daysDataGridView.EndEdit();
+            _daysTimeIntervals.Add(new LocalTimeInterval(LocalTimeInterval.LocalTimeIntervalTypes.DaysOfWeekHolidayGroup));
+            SelectRow(daysDataGridView.Rows.Count - 1, daysDataGridView);
+        }
+
+        private void removeDaysToolStripButton_Click(object sender, EventArgs e)
+        {
+            daysDataGridView.EndEdit();
+            foreach (DataGridViewRow row in daysDataGridView.SelectedRows.Cast<DataGridViewRow>().ToList())
+            {
+                LocalTimeInterval localTimeInterval = row.DataBoundItem as LocalTimeInterval;
+                if (localTimeInterval == null)
+                {
+                    continue;
+                }
+
+                if (localTimeInterval.TimeIntervalDSO != null)
+                {
+                    _timeSpec.DeleteTimeInterval(localTimeInterval.TimeIntervalDSO);
+                }
+
+                _daysTimeIntervals.Remove(localTimeInterval);
+            }
+        }
+
+        private void activateSchedOnlyDataGridView_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            activateSchedOnlyDataGridView.Rows[e.RowIndex].ErrorText = string.Empty;
+        }
+
+        private void activateSchedOnlyDataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            HolidayGridCellValueChanged(activateSchedOnlyDataGridView, e);
+        }
+
+        private void activateSchedOnlyDataGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            activateSchedOnlyDataGridView.Rows[e.RowIndex].ErrorText = string.Empty;
+        }
+
+        private void activateSchedOnlyDataGridView_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            SortActivateSchedOnlyDataGridView();
+        }
+
+        private void activateSchedOnlyDataGridView_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            SetActivateSchedOnlyDataGridViewSortedByColumn(e.ColumnIndex);
+            SetActivateSchedOnlyDataGridViewListSortOrder();
+            SortActivateSchedOnlyDataGridView();
+        }
+
+        private void activateSchedOnlyDataGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            SelectionControl selectionControl = e.Control as SelectionControl;
+            if (selectionControl != null)
+            {
+                selectionControl.KeyDown -= activateSchedOnlySelectionControl_KeyDown;
+                selectionControl.KeyDown += activateSchedOnlySelectionControl_KeyDown;
+            }
+        }
+
+        private void activateSchedOnlySelectionControl_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Delete)
+            {
+                HandleDeleteKey(activateSchedOnlyDataGridView, sender as SelectionControl);
+            }
+        }
+
+        private void activateSchedOnlyDataGridView_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)
+        {
+            if (e.StateChanged == DataGridViewElementStates.Selected)
+            {
+                activateSchedOnlyRemoveHolidayToolStripButton.Enabled = HasEditableSelectedRow(activateSchedOnlyDataGridView);
+            }
+        }
+
+        private void activateSchedOnlyDataGridView_SizeChanged(object sender, EventArgs e)
+        {
+            SetupActivateSchedOnlyColumnWidths();
+        }
+
+        private void addActivateSchedOnlyToolStripButton_Click(object sender, EventArgs e)
+        {
+            RetrieveHolidayGroupChoices();
+            if (PromptUserOnNoHolidayGroups())
+            {
+                return;
+            }
+
+            activateSchedOnlyDataGridView.EndEdit();
+            AddUnsortedActivateSchedOnlyHolidayTimeInterval(
+                new LocalTimeInterval(LocalTimeInterval.LocalTimeIntervalTypes.ActivateSchedOnlyHolidayGroup), true);
+        }
+
+        private void removeActivateSchedOnlyToolStripButton_Click(object sender, EventArgs e)
+        {
+            RemoveSelectedHolidayRows(activateSchedOnlyDataGridView);
+        }
+
+        private void doNotActivateDataGridView_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            doNotActivateDataGridView.Rows[e.RowIndex].ErrorText = string.Empty;
+        }
+
+        private void doNotActivateDataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            HolidayGridCellValueChanged(doNotActivateDataGridView, e);
+            EnableDisableDoNotActivateAddFunctionality();
+        }
+
+        private void doNotActivateDataGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            doNotActivateDataGridView.Rows[e.RowIndex].ErrorText = string.Empty;
+        }
+
+        private void doNotActivateDataGridView_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            SortDoNotActivateDataGridView();
+        }
+
+        private void doNotActivateDataGridView_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            SetNoActivateDataGridViewSortedByColumn(e.ColumnIndex);
+            SetDoNotActivateDataGridViewListSortOrder();
+            SortDoNotActivateDataGridView();
+        }
+
+        private void doNotActivateDataGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            SelectionControl selectionControl = e.Control as SelectionControl;
+            if (selectionControl != null)
+            {
+                selectionControl.KeyDown -= doNotActivateSelectionControl_KeyDown;
+                selectionControl.KeyDown += doNotActivateSelectionControl_KeyDown;
+            }
+        }
+
+        private void doNotActivateSelectionControl_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Delete)
+            {
+                HandleDeleteKey(doNotActivateDataGridView, sender as SelectionControl);
+            }
+        }
+
+        private void doNotActivateDataGridView_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)
+        {
+            if (e.StateChanged == DataGridViewElementStates.Selected)
+            {
+                doNotActivateRemoveHolidayToolStripButton.Enabled = HasEditableSelectedRow(doNotActivateDataGridView)
+                                                                    && !_scheduleHolidayGroupManager.SchedulesRespectAllHolidayGroupsInPartition;
+            }
+        }
+
+        private void doNotActivateDataGridView_SizeChanged(object sender, EventArgs e)
+        {
+            FillColumnWidth(doNotActivateDataGridView, doNotActivateDataGridView.Columns[DoNotActivateHolidayGroupColumn].Index);
+        }
+
+        private void addDoNotActivateHolidayToolStripButton_Click(object sender, EventArgs e)
+        {
+            RetrieveHolidayGroupChoices();
+            if (PromptUserOnNoHolidayGroups())
+            {
+                return;
+            }
+
+            doNotActivateDataGridView.EndEdit();
+            AddUnsortedDoNotActivateHolidayTimeInterval(
+                new LocalTimeInterval(LocalTimeInterval.LocalTimeIntervalTypes.DoNotActivateHolidayGroup), true);
+            EnableDisableDoNotActivateAddFunctionality();
+        }
+
+        private void removeDoNotActivateHolidayToolStripButton_Click(object sender, EventArgs e)
+        {
+            RemoveSelectedHolidayRows(doNotActivateDataGridView);
+            EnableDisableDoNotActivateAddFunctionality();
+        }
+
+        private void doNotActivateAddRemainingToolStripButton_Click(object sender, EventArgs e)
+        {
+            AddAllRemainingHolidayGroupsToDoNotActivateDataViewGridImpl();
+            EnableDisableDoNotActivateAddFunctionality();
+        }
+
+        private void tabPageGroups_Enter(object sender, EventArgs e)
+        {
+            // A schedule not saved yet has no ObjectID, so it is in no group.
+            if (groupBoxGroups == null || _timeSpec == null || _timeSpec.State == ObjectState.New)
+            {
+                return;
+            }
+
+            GroupsUtilities.GroupsPage.InitializeGroups(_timeSpec.ObjectID, groupBoxGroups, typeof(TimeSpec).FullName);
+        }
+
+        #endregion
+
         private void ValidateTheActivateOnlyDataGridView(SaveObjectEventArgs args)
         {
             foreach (DataGridViewRow row in activateSchedOnlyDataGridView.Rows)
@@ -515,7 +1050,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
             activateSchedOnlyDataGridView.AllowUserToResizeRows = true;
             activateSchedOnlyDataGridView.AllowUserToResizeColumns = true;
             dataGridViewSelectionColumn.DataPropertyName = HolidayGroupName;
-            dataGridViewSelectionColumn.DialogType = SelectionControlType.SelectGroup;
+            dataGridViewSelectionColumn.DialogType = SelectionControlType.SelectionControl;
             dataGridViewSelectionColumn.EnableGroupButton = false;
             dataGridViewSelectionColumn.ObjectType = typeof(Group);
             dataGridViewSelectionColumn.WhereClause = _defaultHolidayGroupSelectionColumnWhereClause;
@@ -566,7 +1101,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
             this.doNotActivateDataGridView.CellValueChanged += new DataGridViewCellEventHandler(doNotActivateDataGridView_CellValueChanged);
             doNotActivateDataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dataGridViewSelectionColumn.DataPropertyName = HolidayGroupName;
-            dataGridViewSelectionColumn.DialogType = SelectionControlType.SelectGroup;
+            dataGridViewSelectionColumn.DialogType = SelectionControlType.SelectionControl;
             dataGridViewSelectionColumn.EnableGroupButton = false;
             dataGridViewSelectionColumn.ObjectType = typeof(Group);
             dataGridViewSelectionColumn.WhereClause = _defaultHolidayGroupSelectionColumnWhereClause;
