@@ -9,7 +9,6 @@ using LanneDex.NextGen.Common.AssaAbloyObjects;
 using LanneDex.CrossFire.Server.DataServiceLayer;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.AssaAbloyObjects.CustomJournalFormats;
 using LanneDex.NextGen.AssaAbloy.CustomJournalFormats;
 using LanneDex.NextGen.Server.GalveLio.DsrCallbackService;
 using LanneDex.CrossFire.Common.DataServiceLayer;

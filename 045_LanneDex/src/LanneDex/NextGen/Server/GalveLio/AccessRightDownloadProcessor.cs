@@ -9,8 +9,6 @@ using JALBERIO.CCURE9000.P2000.SharedComponent.Interfaces.BadgeAndAccessRight;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.NextGen.Server.GalveLio.AccessControlService;
-using LanneDex.NextGen.Server.GalveLio.DataManager;
-using OperationType = LanneDex.NextGen.Server.GalveLio.DataManager.OperationType;
 using LanneDex.CrossFire.Common.Objects;
 
 namespace LanneDex.NextGen.Server.GalveLio
@@ -22,7 +20,7 @@ namespace LanneDex.NextGen.Server.GalveLio
     public class AccessRightDownloadProcessor : IDownloadProcessor
     {
         private readonly Initializer _initializer;
-        private readonly DataManager.DataManager _dataManager;
+        private readonly DataManager _dataManager;
         private readonly IChangeNotifier _changeNotifier;
 
         public AccessRightDownloadProcessor(Guid dsrGuid, IChangeNotifier changeNotifier, Initializer initializer)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LanneDex.NextGen.Server.GalveLio.DataContracts;
 
 namespace LanneDex.NextGen.Server.GalveLio
 {

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
+using Core = LanneDex.CrossFire.Common.Core;
 
 namespace LanneDex.NextGen.Server.GalveLio
 {

@@ -4,7 +4,6 @@ using JALBERIO.CCURE9000.P2000.Integration.Driver.Shared;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.NextGen.Common.AssaAbloyObjects;
-using LanneDex.NextGen.Server.GalveLio.DataContracts;
 
 namespace LanneDex.NextGen.Server.GalveLio
 {

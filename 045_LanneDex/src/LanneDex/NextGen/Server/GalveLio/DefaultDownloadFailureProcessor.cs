@@ -1,4 +1,3 @@
-using LanneDex.NextGen.Common.SecurityObjects.Types;
 
 namespace LanneDex.NextGen.Server.GalveLio
 {

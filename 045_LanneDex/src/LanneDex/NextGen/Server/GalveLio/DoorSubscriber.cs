@@ -1,8 +1,5 @@
 using System;
 using LanneDex.NextGen.Common.AssaAbloyObjects;
-using LanneDex.NextGen.Server.GalveLio.Base;
-using LanneDex.NextGen.Server.GalveLio.CacheManagers;
-using LanneDex.NextGen.Server.GalveLio.Shared;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 

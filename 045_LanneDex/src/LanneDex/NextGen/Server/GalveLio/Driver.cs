@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.NextGen.Server.GalveLio.JournalManagers;
 
 namespace LanneDex.NextGen.Server.GalveLio
 {

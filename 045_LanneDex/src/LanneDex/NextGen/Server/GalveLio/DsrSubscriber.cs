@@ -5,10 +5,6 @@ using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.NextGen.Common.AssaAbloyObjects;
-using LanneDex.NextGen.Server.GalveLio.Base;
-using LanneDex.NextGen.Server.GalveLio.CacheManagers;
-using LanneDex.NextGen.Server.GalveLio.JournalManagers;
-using LanneDex.NextGen.Server.GalveLio.Shared;
 
 namespace LanneDex.NextGen.Server.GalveLio
 {

@@ -7,9 +7,6 @@ using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Common.AssaAbloyObjects;
-using LanneDex.NextGen.Server.GalveLio.Base;
-using LanneDex.NextGen.Server.GalveLio.CacheManagers;
-using LanneDex.NextGen.Server.GalveLio.Shared;
 using CollectionCriteria = LanneDex.CrossFire.Common.Core.CollectionCriteria;
 
 namespace LanneDex.NextGen.Server.GalveLio
@@ -224,7 +221,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
         /// <typeparam name="T">is LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject</typeparam>
         private void LoadData<T>(Func<T, bool> addOrUpdateCacheFunc,
-            string @where = nameof(DataServiceObject.Template) + " = 0",
+            string @where = "Template = 0",
             string[] properties = null) where T : DataServiceObject
         {
             string typeName = typeof(T).Name;

@@ -15,7 +15,6 @@ using LanneDex.NextGen.Common.AssaAbloyObjects;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.Shared;
 using ManualAction = LanneDex.CrossFire.Common.Objects.ManualAction;
 
 namespace LanneDex.NextGen.Server.GalveLio

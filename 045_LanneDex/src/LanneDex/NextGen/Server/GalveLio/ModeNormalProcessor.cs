@@ -6,7 +6,6 @@ using LanneDex.NextGen.Common.AssaAbloyObjects;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Server.GalveLio.CredentialService;
 using LanneDex.NextGen.Server.GalveLio.DsrCallbackService;
 using System;
 using System.Globalization;

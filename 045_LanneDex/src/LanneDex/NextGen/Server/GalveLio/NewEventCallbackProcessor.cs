@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LanneDex.NextGen.Server.GalveLio.DsrCallbackService;
-using LanneDex.NextGen.Server.GalveLio.RequestProcessors.Callback;
 
 namespace LanneDex.NextGen.Server.GalveLio
 {

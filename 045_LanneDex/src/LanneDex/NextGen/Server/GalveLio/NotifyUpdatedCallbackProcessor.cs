@@ -1,6 +1,5 @@
 using LanneDex.NextGen.Common.AssaAbloyObjects;
 using LanneDex.NextGen.Server.GalveLio.DsrCallbackService;
-using LanneDex.NextGen.Server.GalveLio.RequestProcessors.Callback;
 using System;
 
 namespace LanneDex.NextGen.Server.GalveLio

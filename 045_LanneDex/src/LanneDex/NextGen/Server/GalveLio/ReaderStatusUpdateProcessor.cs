@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using LanneDex.NextGen.Server.GalveLio.DAL;
 using LanneDex.NextGen.Server.GalveLio.ManagementService;
 using AccessPointAttributeValue = LanneDex.NextGen.Server.GalveLio.DsrCallbackService.AccessPointAttributeValue;
 

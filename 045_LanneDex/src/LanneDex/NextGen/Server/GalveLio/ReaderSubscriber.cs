@@ -1,5 +1,3 @@
-using DataServiceLayer;
-using ObjectDefinitions;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.EventServer;

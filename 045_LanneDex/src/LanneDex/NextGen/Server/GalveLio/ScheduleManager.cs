@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LanneDex.NextGen.Server.GalveLio.DataContracts;
 
 namespace LanneDex.NextGen.Server.GalveLio
 {

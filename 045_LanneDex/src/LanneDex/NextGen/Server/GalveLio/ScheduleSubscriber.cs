@@ -1,9 +1,6 @@
 using System;
-using DataServiceLayer;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecaster;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Interfaces.WeeklyForecaster;
-using Objects;
-using ObjectDefinitions;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.EventServer;

@@ -1,5 +1,4 @@
 using System.Data.SQLite;
-using LanneDex.NextGen.Server.GalveLio.DataContracts;
 
 namespace LanneDex.NextGen.Server.GalveLio
 {

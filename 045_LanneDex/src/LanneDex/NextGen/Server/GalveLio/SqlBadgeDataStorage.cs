@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Linq;
-using LanneDex.NextGen.Server.GalveLio.DataContracts;
 
 namespace LanneDex.NextGen.Server.GalveLio
 {

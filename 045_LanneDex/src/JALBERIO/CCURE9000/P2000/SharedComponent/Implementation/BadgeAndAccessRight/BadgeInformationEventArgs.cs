@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.Actions;
 using LanneDex.CrossFire.Server.DataServiceLayer;
 
 namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccessRight

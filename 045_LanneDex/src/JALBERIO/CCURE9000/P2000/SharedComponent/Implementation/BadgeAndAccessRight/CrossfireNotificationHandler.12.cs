@@ -11,7 +11,6 @@ using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.DataSets;
 using LanneDex.CrossFire.Server.DataServiceLayer;
 using LanneDex.NextGen.AssaAbloy.CustomJournalFormats;
 using LanneDex.NextGen.Common.AssaAbloyObjects;
