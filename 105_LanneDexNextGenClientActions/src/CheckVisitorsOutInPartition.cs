@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Interfaces;
+using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Client.Actions.Properties;
 using LanneDex.CrossFire.Client.Actions;

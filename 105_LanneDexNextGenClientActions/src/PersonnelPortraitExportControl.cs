@@ -8,6 +8,7 @@ using LanneDex.NextGen.Common.Actions;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using System.Linq;
 using System.Text;
+using GroupBox = System.Windows.Forms.GroupBox;
 
 namespace LanneDex.NextGen.Client.Actions
 {
@@ -291,7 +292,7 @@ namespace LanneDex.NextGen.Client.Actions
             // selectionProperty
             // 
             resources.ApplyResources(this.selectionProperty, "selectionProperty");
-            this.selectionProperty.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.PropertySelect;
+            this.selectionProperty.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.PropertySelection;
             this.selectionProperty.EnableGroupButton = false;
             this.selectionProperty.EnableToolbar = false;
             this.selectionProperty.Name = "selectionProperty";

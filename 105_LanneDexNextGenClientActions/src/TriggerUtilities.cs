@@ -4,6 +4,7 @@ using LanneDex.CrossFire.Common.Actions;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Client.Actions.Properties;
 using LanneDex.NextGen.Common.Actions;
@@ -618,6 +619,20 @@ namespace LanneDex.NextGen.Client.Actions
             }
 
             return text;
+        }
+
+        /// <summary>
+        /// Returns true when the trigger's action targets a panel event: an event that runs in a
+        /// controller (ControllerID other than 0 and unset). A missing event is no panel event.
+        /// </summary>
+        public static bool IsTargetPanelEvent(ActionItem trigger)
+        {
+            if (!(trigger?.ActionObject is ITargetAction targetAction) || targetAction.TargetType != typeof(XFEvent).FullName)
+            {
+                return false;
+            }
+            var xfevent = ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(XFEvent), targetAction.TargetId), false) as XFEvent;
+            return xfevent != null && xfevent.ControllerID != 0 && xfevent.ControllerID != int.MinValue;
         }
 
         /// <summary>
