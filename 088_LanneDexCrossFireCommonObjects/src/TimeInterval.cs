@@ -362,6 +362,20 @@ namespace LanneDex.CrossFire.Common.Objects
             }
         }
 
+        /// <summary>
+        /// The interval's values (holiday group, start, duration, days) as one key: two intervals
+        /// with the same key schedule the same thing.
+        /// </summary>
+        public string DictionaryKey
+        {
+            get
+            {
+                return string.Format(CultureInfo.InvariantCulture, "{0}|{1}|{2}|{3}{4}{5}{6}{7}{8}{9}",
+                    HolidayGroupId, StartTime.Ticks, DurationTime.Ticks,
+                    Monday ? 1 : 0, Tuesday ? 1 : 0, Wednesday ? 1 : 0, Thursday ? 1 : 0, Friday ? 1 : 0, Saturday ? 1 : 0, Sunday ? 1 : 0);
+            }
+        }
+
         public DateTime ErrorTime
         {
             get { return _errorTime; }

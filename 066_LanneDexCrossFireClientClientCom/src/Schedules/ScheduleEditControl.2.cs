@@ -153,7 +153,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
 				// This mapping lets the groups and their child time intervals come back in one
 				// complex collection from a single server call.
 				DataServiceCollectionMapping timeIntervalMapping = new DataServiceCollectionMapping(typeof(Group), typeof(TimeInterval), new[] { "ObjectID" }, new[] { HolidayGroupId });
-				ComplexDataServiceCollection tiDataSC = DataUtilities.Downcast<ComplexDataServiceCollection>(ClientServerConnection.Instance.FindComplexCollection(subQueries, QueryExpression.Encode(_tiQueryExpr), CollectionOptions.None, null, null, timeIntervalMapping));
+				ComplexDataServiceCollection tiDataSC = DataUtilities.Downcast<ComplexDataServiceCollection>(ClientServerConnection.Instance.FindComplexCollection(subQueries, QueryExpression.Encode(_tiQueryExpr), CollectionOptions.None, null, null, new[] { timeIntervalMapping }));
 
 				IDataServiceCollection otherMainTableHolidays = tiDataSC.GetCollection(typeof(Group));
 
