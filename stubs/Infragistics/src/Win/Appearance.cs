@@ -15,6 +15,7 @@ namespace Infragistics.Win
         public GradientAlignment BackGradientAlignment { get; set; }
         public GradientStyle BackGradientStyle { get; set; }
         public HAlign TextHAlign { get; set; }
+        public Image Image { get; set; }
     }
 
     public enum HAlign { Default, Left, Center, Right }
