@@ -34,22 +34,16 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
     /// The door being edited; every reader filter below is built from its controller ID and class
     /// type.
     /// </summary>
-    private LanneDex.NextGen.Common.SecurityObjectDefinitions.IiStarDoor _iStarDoor;
     /// <summary>
     /// Secondary reader IDs use zero for none; every where clause below depends on that convention.
     /// </summary>
-    private int _secondaryInReaderID;
-    private int _secondaryOutReaderID;
-    private bool _supportSecondaryReader;
     /// <summary>
     /// The last where clause built for either secondary control; it is overwritten on every
     /// selection press.
     /// </summary>
-    private string _secondaryreaderWhereClause;
     /// <summary>
     /// Bluetooth readers under the primary reader's parent, cached for the life of the control.
     /// </summary>
-    private List<DataServiceObject> _BLEReaders;
 
     #endregion
 

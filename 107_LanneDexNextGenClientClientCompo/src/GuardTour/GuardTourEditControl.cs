@@ -84,7 +84,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
         private GuardTourEditControl.FinishLoadingDelegate _finishLoading;
         private bool _changed;
 
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ErrorProvider GuardTourErrorProvider;
         private System.Windows.Forms.HelpProvider GuardTourHelpProvider;
         private System.Windows.Forms.ToolStripPanel leftToolStripPanel;

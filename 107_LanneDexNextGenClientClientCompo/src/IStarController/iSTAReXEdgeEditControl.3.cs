@@ -17,7 +17,7 @@ using LanneDex.NextGen.Client.ClientComponents.SecurityObjects;
 
 namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 {
-	[System.CLSCompliant(false)]
+
 	public partial class iSTAReXEdgeEditControl : iSTAREditControlBase
 	{
 		#region Windows Form Designer generated code

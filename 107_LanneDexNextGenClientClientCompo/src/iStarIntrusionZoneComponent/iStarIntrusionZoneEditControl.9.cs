@@ -1085,138 +1085,51 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
     /// ContainerControl is this control, so error icons appear next to fields anywhere on the tab
     /// pages.
     /// </summary>
-    private System.Windows.Forms.ErrorProvider IntrusionZoneErrorProvider;
-    private System.Windows.Forms.HelpProvider IntrusionZoneHelpProvider;
     /// <summary>
     /// The tabs are added in the order General, Inputs, Arm/Disarm, Triggers, Groups, Status, and
     /// SelectedIndex 0 opens on General.
     /// </summary>
-    private System.Windows.Forms.TabControl tabControlIntrusionZone;
-    private System.Windows.Forms.TabPage tabPageGeneral;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxIZType;
-    private System.Windows.Forms.Label labelController;
     /// <summary>
     /// Bound to ControllerObjectKey. Its AcceptHandler runs when the user accepts a controller
     /// choice, unlike the personnel group selectors, which have no handler.
     /// </summary>
-    private SelectionControl selectionControliStarController;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxIn;
     /// <summary>
     /// New rows come only from the toolstrip buttons. Unlike the exit grid, this grid does not turn
     /// off user row deletion.
     /// </summary>
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView dataGridViewEntranceDoors;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxOut;
     /// <summary>
     /// The user cannot add or delete rows directly in this grid. Rows change only through the Add
     /// and Remove buttons on toolStripOut.
     /// </summary>
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView dataGridViewExitDoors;
-    private System.Windows.Forms.TabPage tabPageInputs;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxMonitoredInputs;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView dataGridViewMonitoredInputs;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxControlledInputs;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView dataGridViewInputs;
-    private System.Windows.Forms.TabPage tabPageArmDisarm;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxArming;
-    private System.Windows.Forms.Label labelExitUnits;
-    private System.Windows.Forms.Label labelExitDelay;
     /// <summary>
     /// This is a time-period picker that returns "hh:mm:ss". Its NullDate of 1 Jan 1970 00:00:00
     /// stands for an empty delay.
     /// </summary>
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker dateTimePickerArmingDelay;
-    private SelectionControl selectionControlArmingGroup;
-    private System.Windows.Forms.Label labelArmGroup;
-    private SelectionControl selectionControlArmingInput;
-    private System.Windows.Forms.Label labelArmInput;
-    private System.Windows.Forms.Label labelArmMethod;
     /// <summary>
     /// This is a drop-down list bound through Text to IntrusionZoneArmMethod, so the item text must
     /// match the property's values. SelectedIndexChanged is also handled.
     /// </summary>
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox comboBoxArmMethod;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxDisarmMode;
-    private System.Windows.Forms.Label labelEntranceUnits;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox checkBoxAllowDisarm;
-    private System.Windows.Forms.Label labelEntranceDelay;
     /// <summary>
     /// Configured the same way as the arming delay picker, so any change to the return format
     /// should be made to both.
     /// </summary>
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker dateTimePickerDisarmDelay;
-    private SelectionControl selectionControlDisarmPersonnelGroup;
-    private System.Windows.Forms.Label labelDisarmGroup;
-    private SelectionControl selectionControlDisarmInput;
-    private System.Windows.Forms.Label labelDisarmInput;
-    private System.Windows.Forms.Label labelDisarmMethod;
     /// <summary>
     /// Bound through Text to IntrusionZoneDisarmMethod, with the same rule as the arm method list.
     /// </summary>
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox comboBoxDisarmMethod;
-    private System.Windows.Forms.TabPage tabPageTriggers;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxTriggers;
     /// <summary>
     /// The Enter handler runs each time this page gains focus, not only the first time.
     /// </summary>
-    private System.Windows.Forms.TabPage tabPageGroups;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxGroups;
-    private System.Windows.Forms.TabPage tabPageStatus;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxStatus;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox textBoxViolatingCause;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox textBoxReady;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox textBoxViolated;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox textBoxMode;
-    private System.Windows.Forms.Label labelReadyState;
-    private System.Windows.Forms.Label labelModeStatus;
-    private System.Windows.Forms.Label labelViolatedState;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox textBoxModeChangedMethodStatus;
-    private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox textBoxTimeModeChanged;
-    private System.Windows.Forms.Label labelModeChangeMethodTime;
-    private System.Windows.Forms.Label labelModeChangedMethod;
-    private System.Windows.Forms.Label labelViolatingCause;
-    private System.Windows.Forms.ToolTip IntrusionZoneToolTip;
-    private DataGridViewSelectionColumn columnDoorOutGrid;
     /// <summary>
     /// Every binding names a property of iStarIntrusionZone as a string, so renaming that property
     /// breaks the binding without any compiler error.
     /// </summary>
-    private BindingSource IntrusionZoneBindingSource;
-    private DataGridViewSelectionColumn columnInput;
-    private DataGridViewCheckBoxColumn columnDelayTrigger;
-    private DataGridViewCheckBoxColumn columnDelayShunt;
-    private DataGridViewCheckBoxColumn columnProtected;
-    private DataGridViewTextBoxColumn dataGridViewSelectionColumnDisplayName;
     /// <summary>
     /// This column is frozen and not auto-sized, so it stays in view while the Fill-sized columns
     /// to its right scroll.
     /// </summary>
-    private DataGridViewSelectionColumn columnDoorOut;
-    private DataGridViewComboBoxColumn columnArmStateOut;
-    private DataGridViewComboBoxColumn columnDisarmStateOut;
-    private DataGridViewCheckBoxColumn columnCardControlOut;
-    private DataGridViewComboBoxColumn columnDisplayOut;
     /// <summary>
     /// Display names in every grid are capped at 16 characters by MaxInputLength.
     /// </summary>
-    private DataGridViewTextBoxColumn ColumnExitDoorDisplayName;
-    private DataGridViewSelectionColumn columnDoorIn;
-    private DataGridViewComboBoxColumn columnArmStateIn;
-    private DataGridViewComboBoxColumn columnDisarmStateIn;
-    private DataGridViewCheckBoxColumn columnCardControlIn;
-    private DataGridViewComboBoxColumn columnDisplayIn;
-    private DataGridViewTextBoxColumn ColumnEntranceDoorDisplayName;
-    private DataGridViewSelectionColumn dataGridViewSelectionColumn1;
-    private DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
-    private ToolStrip toolStripOut;
-    private ToolStripButton toolStripButtonAddOut;
-    private ToolStripButton toolStripButtonRemoveOut;
-    private ToolStrip toolStripIn;
-    private ToolStripButton toolStripButtonAddIn;
-    private ToolStripButton toolStripButtonRemoveIn;
-    private ToolStrip toolStripInputs;
-    private ToolStripButton toolStripButtonAddInput;
-    private ToolStripButton toolStripButtonRemoveInput;
     #endregion
   }
 }
