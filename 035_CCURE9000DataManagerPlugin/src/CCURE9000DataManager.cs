@@ -162,6 +162,9 @@ namespace CCURE9000DataManagerPlugin
                 m_sCCUREPath = Conversions.ToString(ht["ccure_client_path"]);
             else
                 m_sCCUREPath = @"c:\Program Files (x86)\Renvenor\CCURE Client\";
+            // The platform client's assemblies that the host does not hold are loaded from that path.
+            AppDomain.CurrentDomain.AssemblyResolve -= OnAssemblyResolve;
+            AppDomain.CurrentDomain.AssemblyResolve += OnAssemblyResolve;
 
 
             if (ht.ContainsKey("no_images"))
