@@ -1,4 +1,4 @@
-namespace LanneDex.CrossFire.Client.ClientComponentsFramework
+namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 {
     using System;
     using System.Collections.Generic;
