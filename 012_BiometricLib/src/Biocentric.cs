@@ -294,8 +294,8 @@ namespace BiometricLib {
          
          // Uses the image pointer and dimensions from the last capture. The DIB is freed once the
          // Bitmap has been built from it.
-         IntPtr dib = Biocentric.CreateDib(this.m_image, (int)this.m_width, (int)this.m_height);
-         Bitmap img = Biocentric.ToBitmap(dib);
+         IntPtr dib = this.CreateDib(this.m_image, (int)this.m_width, (int)this.m_height);
+         Bitmap img = this.ToBitmap(dib);
          Marshal.FreeHGlobal(dib);
          
          return img;
