@@ -620,7 +620,7 @@ namespace LanneDex.CrossFire.Client.Core
 			}
 		}
 
-		public void MakeReadOnly(Control container, Type[] extraTypes)
+		public void MakeReadOnly(Control container, params Type[] extraTypes)
 		{
 			if (container == null)
 			{

@@ -11,6 +11,7 @@ using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Interfaces;
 using System.Collections.Generic;
 using DataGridView = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView;
+using TreeView = System.Windows.Forms.TreeView;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 {
@@ -368,15 +369,15 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 							pSpec.Grant = 0;
 							pSpec.SetNoAccess();
 							break;
-						case PermissionSetting.ReadOnly:
+						case PermissionSetting.ReadOnlyAccess:
 							pSpec.Grant = 0;
 							pSpec.SetReadOnly();
 							break;
-						case PermissionSetting.Add:
+						case PermissionSetting.AtLeastReadOnlyAccess:
 							// Grant is kept here; only a minimum of Read Only is ensured.
 							pSpec.SetAtLeastReadOnly();
 							break;
-						case PermissionSetting.GrantedAccess:
+						case PermissionSetting.FullAccess:
 							pSpec.Grant = 0;
 							// Full access sets every verb bit from position 2 up, e.g. five verbs
 							// give bits 2 to 4, value 28. With no verbs beyond the first two, Read
@@ -413,20 +414,20 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 			DialogResult result = System.Windows.Forms.MessageBox.Show(ClientComponents.Properties.Resources.WarningPermissionChange, ClientComponents.Properties.Resources.Warning, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button2);
 			if (result == DialogResult.Yes)
 			{
-				// Only three modes are handled; an unparsable tag gives Unspecified and nothing
+				// Only three modes are handled; an unparsable tag gives Unknown and nothing
 				// changes.
 				PermissionSetting userSelection = GetPermissionSettingFromSelectionMade(e.ClickedItem.Tag as string);
 				if (userSelection == PermissionSetting.NoAccess)
 				{
 					SetPermissionAllNodes(ref treeViewDefaults, ref dataGridViewDefaults, PermissionSetting.NoAccess);
 				}
-				else if (userSelection == PermissionSetting.ReadOnly)
+				else if (userSelection == PermissionSetting.ReadOnlyAccess)
 				{
-					SetPermissionAllNodes(ref treeViewDefaults, ref dataGridViewDefaults, PermissionSetting.ReadOnly);
+					SetPermissionAllNodes(ref treeViewDefaults, ref dataGridViewDefaults, PermissionSetting.ReadOnlyAccess);
 				}
-				else if (userSelection == PermissionSetting.GrantedAccess)
+				else if (userSelection == PermissionSetting.FullAccess)
 				{
-					SetPermissionAllNodes(ref treeViewDefaults, ref dataGridViewDefaults, PermissionSetting.GrantedAccess);
+					SetPermissionAllNodes(ref treeViewDefaults, ref dataGridViewDefaults, PermissionSetting.FullAccess);
 				}
 			}
 		}
@@ -455,7 +456,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 					// grid has at least those two rows.
 					view.Rows[0].Cells[1].Value = true;
 					break;
-				case PermissionSetting.ReadOnly:
+				case PermissionSetting.ReadOnlyAccess:
 					for (int i = 0; i < view.Rows.Count; i++)
 					{
 						view.Rows[i].Cells[1].Value = false;
@@ -463,7 +464,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 					view.Rows[1].Cells[1].Value = true;
 					pSpec.SetReadOnly();
 					break;
-				case PermissionSetting.GrantedAccess:
+				case PermissionSetting.FullAccess:
 					// Full access ticks every verb row from row 2 and sets the matching bits,
 					// while No Access and Read Only are unticked.
 					for (int i = 2; i < view.Rows.Count; i++)
@@ -488,23 +489,23 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 			{
 				SetSelectedClass(PermissionSetting.NoAccess);
 			}
-			else if (userSelection == PermissionSetting.ReadOnly)
+			else if (userSelection == PermissionSetting.ReadOnlyAccess)
 			{
-				SetSelectedClass(PermissionSetting.ReadOnly);
+				SetSelectedClass(PermissionSetting.ReadOnlyAccess);
 			}
-			else if (userSelection == PermissionSetting.GrantedAccess)
+			else if (userSelection == PermissionSetting.FullAccess)
 			{
-				SetSelectedClass(PermissionSetting.GrantedAccess);
+				SetSelectedClass(PermissionSetting.FullAccess);
 			}
 		}
 
 		/// <summary>
 		/// The menu item Tag holds the enum value as a decimal string; null, non-numeric or unknown
-		/// values give Unspecified.
+		/// values give Unknown.
 		/// </summary>
 		private PermissionSetting GetPermissionSettingFromSelectionMade(string userSelection)
 		{
-			PermissionSetting setMode = PermissionSetting.Unspecified;
+			PermissionSetting setMode = PermissionSetting.Unknown;
 
 			int intValueOfUserSelection = 0;
 
@@ -516,13 +517,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 				{
 					setMode = PermissionSetting.NoAccess;
 				}
-				else if (intValueOfUserSelection == (int)PermissionSetting.ReadOnly)
+				else if (intValueOfUserSelection == (int)PermissionSetting.ReadOnlyAccess)
 				{
-					setMode = PermissionSetting.ReadOnly;
+					setMode = PermissionSetting.ReadOnlyAccess;
 				}
-				else if (intValueOfUserSelection == (int)PermissionSetting.GrantedAccess)
+				else if (intValueOfUserSelection == (int)PermissionSetting.FullAccess)
 				{
-					setMode = PermissionSetting.GrantedAccess;
+					setMode = PermissionSetting.FullAccess;
 				}
 			}
 
@@ -566,13 +567,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 
 				switch (mode)
 				{
-					case PermissionSetting.ReadOnly:
+					case PermissionSetting.ReadOnlyAccess:
 						pSpec.SetReadOnly();
 						break;
 					case PermissionSetting.NoAccess:
 						pSpec.SetNoAccess();
 						break;
-					case PermissionSetting.GrantedAccess:
+					case PermissionSetting.FullAccess:
 						for (int i = 2; i < pSpec.VerbNames.Count; i++)
 						{
 							if (pSpec.VerbNames[i].Contains("NewExecutor") || pSpec.VerbNames[i].Contains("NewPartitionExecutor")) //Exceptional cases
@@ -632,13 +633,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 						pSpec.Grant = 0;
 						switch (mode)
 						{
-							case PermissionSetting.ReadOnly:
+							case PermissionSetting.ReadOnlyAccess:
 								pSpec.SetReadOnly();
 								break;
 							case PermissionSetting.NoAccess:
 								pSpec.SetNoAccess();
 								break;
-							case PermissionSetting.GrantedAccess:
+							case PermissionSetting.FullAccess:
 								for (int i = 2; i < pSpec.VerbNames.Count; i++)
 								{
 									if (pSpec.VerbNames[i].Contains("NewExecutor") || pSpec.VerbNames[i].Contains("NewPartitionExecutor")) //Exceptional cases
@@ -677,10 +678,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 					{
 						// Use Default is stored as the No Access flag and Run as the Read Only
 						// flag.
-						case ToolSetting.UseDefault:
+						case ToolSetting.NoAccess:
 							pSpec.SetNoAccess();
 							break;
-						case ToolSetting.Run:
+						case ToolSetting.ReadOnlyAccess:
 							pSpec.SetReadOnly();
 							break;
 					}
@@ -696,11 +697,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 
 			if (userSelection == PermissionSetting.NoAccess)
 			{
-				SetAllToolNodes(ref treeViewSystemTools, ref dataGridViewSystemTools, ToolSetting.UseDefault);
+				SetAllToolNodes(ref treeViewSystemTools, ref dataGridViewSystemTools, ToolSetting.NoAccess);
 			}
-			else if (userSelection == PermissionSetting.ReadOnly)
+			else if (userSelection == PermissionSetting.ReadOnlyAccess)
 			{
-				SetAllToolNodes(ref treeViewSystemTools, ref dataGridViewSystemTools, ToolSetting.Run);
+				SetAllToolNodes(ref treeViewSystemTools, ref dataGridViewSystemTools, ToolSetting.ReadOnlyAccess);
 			}
 		}
 		#endregion OtherFunctions

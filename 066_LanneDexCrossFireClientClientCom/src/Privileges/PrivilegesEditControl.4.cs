@@ -24,9 +24,10 @@ using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
 using Privilege = LanneDex.CrossFire.Common.Objects.Privilege;
 using TypeManager = LanneDex.CrossFire.Common.Core.TypeManager;
+using ListView = System.Windows.Forms.ListView;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 
-using LanneDex.CrossFire.Client.ClientComponents.Logs.AuditLogSystemToolClientComponent;
+using static LanneDex.CrossFire.Client.ClientComponents.Logs.AuditLogSystemToolClientComponent;
 using LanneDex.CrossFire.Client.ClientComponents.CustomerLabel;
 using LanneDex.CrossFire.Client.ClientComponents.AccessRequestDraft;
 using LanneDex.CrossFire.Client.ClientComponents.ApplicationServer;
@@ -165,8 +166,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 
         private void FillPartitionListView(object[] partitionObjectID)
         {
-            InStatementInfo info = new InStatementInfo(typeof(Partition).FullName, "ObjectID", partitionObjectID);
-            CollectionCriteria criteria = new CollectionCriteria(typeof(Partition).FullName, null, null);
+            InStatementInfo info = new InStatementInfo(typeof(LanneDex.CrossFire.Common.Objects.Partition).FullName, "ObjectID", partitionObjectID);
+            CollectionCriteria criteria = new CollectionCriteria(typeof(LanneDex.CrossFire.Common.Objects.Partition).FullName, null, null);
             criteria.InStatementInfo = info;
             criteria.Properties = new string[] { "ObjectID", "Name", "Description" };
 

@@ -15,6 +15,7 @@ using LanneDex.CrossFire.Common.VideoObjects;
 using LanneDex.CrossFire.Client;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
+using TreeView = System.Windows.Forms.TreeView;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Privileges {
 	public partial class PrivilegesEditControl : System.Windows.Forms.UserControl, IClientComponentControlBuilder, IClientComponentControlEvents {

@@ -659,7 +659,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
         /// <param name="e"></param>
         private void menuItemReadOnly_Click(object sender, EventArgs e)
         {
-            PermissionSetting permission = PermissionSetting.ReadOnly;
+            PermissionSetting permission = PermissionSetting.ReadOnlyAccess;
             UpdateTheNodePermissions(permission);
             dataGridViewDefaults.ControlChanged = true;
         }
@@ -678,7 +678,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 
         private void menuItemAtLeastReadOnly_Click(object sender, EventArgs e)
         {
-            PermissionSetting permission = PermissionSetting.AtLeastReadOnly;
+            PermissionSetting permission = PermissionSetting.AtLeastReadOnlyAccess;
             UpdateTheNodePermissions(permission);
             dataGridViewDefaults.ControlChanged = true;
         }
@@ -691,7 +691,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
             PRIVILEGE_CONTROL_TABS selectedTabIndex = (PRIVILEGE_CONTROL_TABS)tabControlPrivs.SelectedIndex;
 
             //Enable the right mouse button click to select options
-            if (e.Button == MouseButtons.Right && selectedTabIndex == PRIVILEGE_CONTROL_TABS.Defaults)
+            if (e.Button == MouseButtons.Right && selectedTabIndex == PRIVILEGE_CONTROL_TABS.DEFAULTS_TAB)
             {
                 string nodeName = e.Node.Name;
                 treeViewDefaults.SelectedNode = e.Node;
