@@ -1,0 +1,20 @@
+using LanneDex.CrossFire.Client.Actions;
+using LanneDex.CrossFire.Common.Actions;
+using LanneDex.CrossFire.Common.Interfaces;
+using LanneDex.NextGen.Common.SecurityObjects;
+using NextGenAction = LanneDex.NextGen.Common.Actions;
+
+namespace LanneDex.NextGen.Client.Actions
+{
+    /// <summary>
+    /// Turns the exit reader off for ISCDoor targets, filed with the entrance reader actions.
+    /// </summary>
+    [ActionFilter(ActionFilterTypes.Outputs)]
+    public class DoorExitReaderDisabled : SetPropertyActionBase, IActionConfiguration
+    {
+        public DoorExitReaderDisabled() : base()
+        {
+            ActionObject = new NextGenAction.DoorExitReaderDisabled() { TargetType = typeof(ISCDoor).FullName, ConfigurationType = typeof(DoorExitReaderDisabled).FullName };
+        }
+    }
+}
