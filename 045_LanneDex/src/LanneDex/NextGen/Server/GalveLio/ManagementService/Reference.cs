@@ -1,4 +1,6 @@
-namespace LanneDex.NextGen.Server.GalveLio.ManagementService {
+// The log enums below are the DSR callback service's (its log entries' code, family and origin type);
+// the management interface uses none of them.
+namespace LanneDex.NextGen.Server.GalveLio.DsrCallbackService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3761.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.assaabloy.com/dsr/2.0")]
@@ -271,6 +273,10 @@ namespace LanneDex.NextGen.Server.GalveLio.ManagementService {
         KEY,
     }
     
+}
+
+namespace LanneDex.NextGen.Server.GalveLio.ManagementService {
+
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://xml.assaabloy.com/dsr/2.0", ConfigurationName="ManagementService.ManagementInterface")]
     public interface ManagementInterface {
