@@ -12,7 +12,7 @@ namespace CaptureBoardLib
 
         public abstract short LocateBoard();
 
-        public abstract short StartVideo(nint handle, bool initialize);
+        public abstract short StartVideo(System.IntPtr handle, bool initialize);
 
         public abstract short StopVideo(bool cleanUp);
 

@@ -509,6 +509,15 @@ namespace CaptureBoardLib
             TimeOut = 1,
         }
 
+        /// <summary>
+        /// The stop bits setting, as the index that stopBitsValue takes: 0 is one stop bit, 1 two.
+        /// </summary>
+        public enum Stop_Bits : short
+        {
+            STOP1 = 0,
+            STOP2 = 1,
+        }
+
         public enum STD : int
         {
             OnScreen = 0,

@@ -387,10 +387,10 @@ namespace CCUREIDConfig {
 			// and closes the form.
 			if (m_capBoard != null) {
 				// initialize the caputure board instance
-				if (m_capBoard.Init(m_paramsFile.imageTypeName) == Convert.ToInt32(FlashPoint.Ret.OK)) {
+				if (m_capBoard.Init(m_paramsFile.imageTypeName) == Convert.ToInt32(FlashPoint.Ret.Success)) {
 
 					// scan the PC's bus for the capture board
-					if (m_capBoard.LocateBoard() == Convert.ToInt32(FlashPoint.Ret.OK)) {
+					if (m_capBoard.LocateBoard() == Convert.ToInt32(FlashPoint.Ret.Success)) {
 
 						// fetch DLL version number and driver version number
 						m_capBoard.GetVersionInfo();

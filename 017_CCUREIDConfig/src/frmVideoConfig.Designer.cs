@@ -88,7 +88,7 @@ namespace CCUREIDConfig
 		private HelpProvider HelpProvider1;
 		private System.Windows.Forms.Button hlpButton;
 		private System.Windows.Forms.Button cnclButton;
-		private System.Windows.Forms.IContainer components;
+		private System.ComponentModel.IContainer components;
 
 		private System.Windows.Forms.GroupBox wizardGroup;
 		private System.Windows.Forms.TextBox backlightText;
@@ -1606,7 +1606,7 @@ private System.Windows.Forms.ImageList imageList1;
 
 			this.Cursor = Cursors.WaitCursor;
 			// set up the capture board
-			if (m_capBoard.Init(m_paramsFile.imageTypeName) == Convert.ToInt32(CaptureBoardLib.FlashPoint.Ret.RET_SUCCESS))
+			if (m_capBoard.Init(m_paramsFile.imageTypeName) == Convert.ToInt32(CaptureBoardLib.FlashPoint.Ret.Success))
 			{
 				// get parameters from INI file
 				SetGeneralTabControlMinMax();
@@ -1625,7 +1625,7 @@ private System.Windows.Forms.ImageList imageList1;
 				SetVideoTabControlVisibilty();
 
 				//send our config parameters to the board
-				if (m_capBoard.LocateBoard() == Convert.ToInt32(CaptureBoardLib.FlashPoint.Ret.RET_SUCCESS))
+				if (m_capBoard.LocateBoard() == Convert.ToInt32(CaptureBoardLib.FlashPoint.Ret.Success))
 				{
 					//fill the info panel
 					m_capBoard.GetVersionInfo();
