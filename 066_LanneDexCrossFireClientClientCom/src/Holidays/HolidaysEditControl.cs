@@ -114,7 +114,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Holidays
                             _initAsNewObject = true;
                             rdbNonRecurring.Checked = true;
                             break;
-                        case HolidayRecurrenceTypes.Monthly:
+                        case HolidayRecurrenceTypes.MonthlyYearly:
                             rdbMonthly.Checked = true;
                             break;
                         case HolidayRecurrenceTypes.Weekly:
@@ -382,7 +382,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Holidays
             }
             else if (rdbMonthly.Checked)
             {
-                _holidayObject.RecurrenceType = HolidayRecurrenceTypes.Monthly;
+                _holidayObject.RecurrenceType = HolidayRecurrenceTypes.MonthlyYearly;
                 recurrencePatternMonthly.InitializeControl();
                 // The monthly pattern is set up from _initAsNewObject, so a holiday loaded as None
                 // starts with new-object defaults.
