@@ -222,7 +222,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                     // character other than a space. For example, "0" counts as a mask and " " does
                     // not. Uniqueness disables both the default box and the use-test-as-default
                     // button, while a mask only disables the default box.
-                    if (_fieldDef.Uniqueness != UdfUniqueness.None)
+                    if (_fieldDef.Uniqueness != UdfUniqueness.NotUnique)
                     {
                         buttonUseTestAsDefault.Enabled = false;
                         textBoxDefaultValueChar.Enabled = false;
@@ -418,8 +418,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 
                     break;
                 // Image fields have no restriction tab; only the bindings are set.
-                case UdfFieldType.Image:
-                    SetBindings(UdfFieldType.Image);
+                case UdfFieldType.Picture:
+                    SetBindings(UdfFieldType.Picture);
                     break;
             }
 

@@ -21,32 +21,32 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 		{
 			switch (udfFieldType)
 			{
-				case UdfFieldType.charType:
+				case UdfFieldType.Character:
 					UpdateDefaultValueLabels(labelDefaultChar);
 					break;
-				case UdfFieldType.intType:
+				case UdfFieldType.Integer:
 					UpdateDefaultValueLabels(labelDefaultValueInt);
 					break;
-				case UdfFieldType.decimalType:
+				case UdfFieldType.Decimal:
 					UpdateDefaultValueLabels(labelDefaultValueDecimal);
 					break;
-				case UdfFieldType.logicalType:
+				case UdfFieldType.Logical:
 					UpdateDefaultValueLabels(checkBoxDefaultLogicalValue);
 					break;
-				case UdfFieldType.dateType:
+				case UdfFieldType.Date:
 					UpdateDefaultValueLabels(labelDefaultDate);
 					break;
-				case UdfFieldType.enumType:
+				case UdfFieldType.Enumerated:
 					UpdateDefaultValueLabels(labelDefaultEnum);
 					UpdateDefaultValueLabels(labelDefaultValueEnum);
 					break;
-				case UdfFieldType.dateTimeType:
+				case UdfFieldType.DateTime:
 					UpdateDefaultValueLabels(labelDefaultDateTime);
 					break;
-				case UdfFieldType.timeType:
+				case UdfFieldType.Time:
 					UpdateDefaultValueLabels(labelDefaultTime);
 					break;
-				case UdfFieldType.multiType:
+				case UdfFieldType.MultiLine:
 					UpdateDefaultValueLabels(labelDefaultMulti);
 					break;
 			}
@@ -482,7 +482,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 			// methods.
 			switch (fieldType)
 			{
-				case UdfFieldType.charType:
+				case UdfFieldType.Character:
 					{
 						textBoxDefaultValueChar.DataBindings.Clear();
 						// Existing bindings are cleared first, because adding a second binding for
@@ -494,19 +494,19 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 						UdfFieldDefBindingSource.DataSource = _fieldDef;
 						break;
 					}
-				case UdfFieldType.intType:
+				case UdfFieldType.Integer:
 					break;
-				case UdfFieldType.logicalType:
+				case UdfFieldType.Logical:
 					break;
-				case UdfFieldType.dateTimeType:
+				case UdfFieldType.DateTime:
 					break;
-				case UdfFieldType.dateType:
+				case UdfFieldType.Date:
 					break;
-				case UdfFieldType.timeType:
+				case UdfFieldType.Time:
 					break;
-				case UdfFieldType.enumType:
+				case UdfFieldType.Enumerated:
 					break;
-				case UdfFieldType.decimalType:
+				case UdfFieldType.Decimal:
 					break;
 			}
 		}

@@ -159,7 +159,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 
                         break;
 
-                    case UdfFieldType.DecimalValue:
+                    case UdfFieldType.Decimal:
                         { 
                             // A fixed culture keeps "." as the decimal separator in stored strings
                             // whatever the user's locale is.
@@ -220,7 +220,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                         }   
                         break;
 
-                    case UdfFieldType.IntegerValue:
+                    case UdfFieldType.Integer:
 
                         // Stored as strings before validation, matching the decimal case; a
                         // cancelled save leaves these values on _fieldDef.
@@ -264,7 +264,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                         
                         break;
 
-                    case UdfFieldType.LogicalValue:
+                    case UdfFieldType.Logical:
                         // Logical defaults are stored as "0" or "1", not as true/false text.
                         _fieldDef.DefaultValue = "0";      // false
                         if (radioButtonDefaultLogcalChecked.Checked)
@@ -273,14 +273,14 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                         }
                         break;
 
-                    case UdfFieldType.MultiLineText:
+                    case UdfFieldType.MultiLine:
                         // Multi-line text has no min length or mask; only max length and default
                         // are stored.
                         _fieldDef.MaxLength = (int)numericUpDownMaxLengthMulti.Value;
                         _fieldDef.DefaultValue = textBoxDefaultMulti.Text;
                         break;
 
-                    case UdfFieldType.DateValue:
+                    case UdfFieldType.Date:
                         SaveDates();
                         break;
 
@@ -288,11 +288,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                         SaveDateTimes();
                         break;
 
-                    case UdfFieldType.TimeValue:
+                    case UdfFieldType.Time:
                         SaveTimes();
                         break;
 
-                    case UdfFieldType.CustomControl:
+                    case UdfFieldType.Custom:
                         // The custom control type is set elsewhere; save is refused until one has
                         // been chosen.
                         if (string.IsNullOrEmpty(_fieldDef.CustomControlType))
@@ -491,16 +491,16 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 
                 if (isPartitioned == true)
                 {
-                    _fieldDef.Uniqueness = UdfUniqueness.UniquePartition;
+                    _fieldDef.Uniqueness = UdfUniqueness.UniqueInPartition;
                 }
                 else
                 {
-                    _fieldDef.Uniqueness = UdfUniqueness.UniqueSystem;
+                    _fieldDef.Uniqueness = UdfUniqueness.UniqueInSystem;
                 }
             }
             else if (radUniqueSystem.Checked)
             {
-                _fieldDef.Uniqueness = UdfUniqueness.UniqueSystem;
+                _fieldDef.Uniqueness = UdfUniqueness.UniqueInSystem;
             }
 
 
@@ -529,10 +529,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
             // checked.
             switch (_fieldDef.Uniqueness)
             {
-                case UdfUniqueness.UniqueSystem:
+                case UdfUniqueness.UniqueInSystem:
                     radUniqueSystem.Checked = true;
                     break;
-                case UdfUniqueness.UniquePartition:
+                case UdfUniqueness.UniqueInPartition:
                     radUniquePartition.Checked = true;
                     break;
                 case UdfUniqueness.NotUnique:

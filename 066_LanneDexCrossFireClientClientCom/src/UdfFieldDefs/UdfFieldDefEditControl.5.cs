@@ -97,7 +97,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                 comboFieldType.Enabled = false;
                 cboRelatedTable.Enabled = false;
                 //RPS371551 Fix part1
-                if(_fieldDef.Mandatory == UdfMandatory.Sys)
+                if(_fieldDef.Mandatory == UdfMandatory.MandatoryInSystem)
                 {
                     radioButtonMandatorySystem.Enabled = false;
                     radioButtonMandatoryPartition.Enabled = false;
@@ -332,11 +332,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
             ((CoreUdfFieldDef)_fieldDef).FieldType = fieldtype;
        
             // The tab pages are cleared and rebuilt for each type. Only types other than
-            // EmbeddedImage and CustomControl get the General tab back. ShowRestrictionsTab may
+            // Picture and Custom get the General tab back. ShowRestrictionsTab may
             // add more tabs after it.
             this.tabControlUDF.TabPages.Clear();
             //show the general tab only for custom control type and not for others
-            if (fieldtype != UdfFieldType.EmbeddedImage && fieldtype != UdfFieldType.CustomControl)
+            if (fieldtype != UdfFieldType.Picture && fieldtype != UdfFieldType.Custom)
             {
                 this.tabControlUDF.TabPages.Add(this.tabPageGeneral);
             }
@@ -357,7 +357,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                 radioButtonMandatoryPartition.Enabled = false;
             }
        
-            if (_fieldDef.FieldType == UdfFieldType.CustomControl)
+            if (_fieldDef.FieldType == UdfFieldType.Custom)
             {
                 this.labelCustomControl.Visible = true;
                 this.comboBoxCustomControl.Visible = true;
@@ -475,7 +475,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                         this.radNotUnique.Checked = true;
                     }
                     break;
-                case UdfFieldType.Image:
+                case UdfFieldType.Picture:
                     if (enable == true)
                     {
                         this.radNotUnique.Checked = true;
@@ -513,8 +513,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
             if (_fieldDef.State == ObjectState.New || ((CoreUdfFieldDef)_fieldDef).Template)
             {
                 radNotUnique.Enabled = enable;
-                radUniquePartition.Enabled = enable && (_supportedType == null || ((CoreUdfSupportedType)_supportedType).uniqueAllowed(UdfUniqueness.Ptn));
-                radUniqueSystem.Enabled = enable && (_supportedType == null || ((CoreUdfSupportedType)_supportedType).uniqueAllowed(UdfUniqueness.Sys));
+                radUniquePartition.Enabled = enable && (_supportedType == null || ((CoreUdfSupportedType)_supportedType).uniqueAllowed(UdfUniqueness.UniqueInPartition));
+                radUniqueSystem.Enabled = enable && (_supportedType == null || ((CoreUdfSupportedType)_supportedType).uniqueAllowed(UdfUniqueness.UniqueInSystem));
             }
             else
             {

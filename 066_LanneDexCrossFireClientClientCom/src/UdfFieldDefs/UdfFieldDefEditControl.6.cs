@@ -399,7 +399,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 				maskedTextBoxTestMask.Mask = textBoxMask.Text;
 
 				// Enable default button even if there is no change in value to show that unique values can be used as per US 11935
-				if(_fieldDef.Uniqueness == UdfUniqueness.ucValue)
+				if(_fieldDef.Uniqueness == UdfUniqueness.NotUnique)
 				{
 					buttonUseTestAsDefault.Enabled = true;
 				}
@@ -428,7 +428,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 			if(!String.IsNullOrEmpty(textBoxMask.Text))
 			{
 				// US 11935
-				if(_fieldDef.Uniqueness == UdfUniqueness.ucValue)
+				if(_fieldDef.Uniqueness == UdfUniqueness.NotUnique)
 				{
 					buttonUseTestAsDefault.Enabled = true;
 				}

@@ -126,7 +126,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                 cboRelatedTable.SelectedItem = new LabeledItem("xx",relatedType);  
 
                 // if created from template, and fieldType prop for this object hasn't been loaded at UI, then an enq with that template will look at the original (null data type)
-                if (_fieldDef.State == ObjectState.New && _fieldDef.FieldType != UdfFieldType.ufNull)
+                if (_fieldDef.State == ObjectState.New && _fieldDef.FieldType != UdfFieldType.Character)
                 {
                     // flag this object as having been created from a template
                     _isCreatedFromTemplate = true;
