@@ -1,6 +1,5 @@
 namespace LanneDex.NextGen.Server.GalveLio
 {
-    using JALBERIO.CCURE9000.APM.Driver;
     using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccessRight;
     using JALBERIO.CCURE9000.P2000.SharedComponent.Interfaces.BadgeAndAccessRight;
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;

@@ -1,7 +1,6 @@
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Objects;
 using System;
-using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.ReportManagment;
 
 namespace LanneDex.NextGen.Server.GalveLio
 {

@@ -4,6 +4,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using System;
     using System.Collections.Generic;
+    using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Common;
 
     /// <summary>
     /// Thin wrapper over the ClientServerConnection singleton, letting callers depend on

@@ -8,8 +8,6 @@ using System.Threading.Tasks;
 using JALBERIO.CCURE9000.P2000.Integration.Driver.Shared;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Cache;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Common;
-using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Data;
-using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Enums;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Interfaces.BadgeAndAccessRight;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;

@@ -1,6 +1,3 @@
-using Cache;
-using CCURE9000.P2000.Integration.Driver.Settings;
-using Common;
 using JALBERIO.CCURE9000.P2000.Integration.Driver.Shared;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Cache;
 using System;

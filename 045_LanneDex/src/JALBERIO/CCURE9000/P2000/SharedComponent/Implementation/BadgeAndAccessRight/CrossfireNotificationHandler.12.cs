@@ -1,12 +1,8 @@
-using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.APIClient;
 using JALBERIO.CCURE9000.P2000.Integration.Driver.Shared;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccessRight;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Cache;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Common;
-using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Journals;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Interfaces.BadgeAndAccessRight;
-using JALBERIO.CCURE9000.P2000.SharedComponent.Interfaces.Common;
-using JALBERIO.CCURE9000.P2000.SharedComponent.Interfaces.LogMessageFormats;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Objects;

@@ -7,7 +7,6 @@ using LanneDex.NextGen.Common.SecurityObjects;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AccessType = LanneDex.NextGen.Common.SecurityObjects.AccessType;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Interfaces.BadgeAndAccessRight;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Cache;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Common;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TORLEVO.Enterprise.Common.Services;
-using JALBERIO.CCURE9000.P2000.DataExposure;
 using JALBERIO.CCURE9000.P2000.Integration.Driver.Shared;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Cache;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Common;

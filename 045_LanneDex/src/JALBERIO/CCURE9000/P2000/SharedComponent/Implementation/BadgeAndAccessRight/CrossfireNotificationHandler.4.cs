@@ -7,7 +7,6 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using JALBERIO.CCURE9000.ProductNameSpace;
 using System.Diagnostics;
 using JALBERIO.CCURE9000.P2000.Integration.Driver.Shared;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Cache;

@@ -1,20 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
-using TORLEVO.EnterpriseSDK.Services.LogFilterAuxDecisionData;
-using JALBERIO.CCURE9000.Controller;
-using JALBERIO.CCURE9000.DataAccess.Wrapper;
-using JALBERIO.CCURE9000.Notification.Shared;
-using JALBERIO.CCURE9000.P2000.Integration.Driver.Controller;
-using JALBERIO.CCURE9000.P2000.Integration.Driver.Driver.Helper;
-using JALBERIO.CCURE9000.P2000.Integration.Driver.SDKInternals;
 using JALBERIO.CCURE9000.P2000.Integration.Driver.Shared;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccessRight;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Common;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Cache;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Interfaces;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Interfaces.BadgeAndAccessRight;
-using JALBERIO.CCURE9000.P2000.SharedComponent.Interfaces.BadgeAndAccessRight.ObjectDefinitions;
-using JALBERIO.CCURE9000.SegsClient;
 using LanneDex.CrossFire.Common.Actions;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
@@ -24,15 +15,12 @@ using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using Credential = JALBERIO.CCURE9000.P2000.SharedComponent.Interfaces.Credential;
-using AccessControlFunctions = JALBERIO.CCURE9000.DataAccess.Wrapper.AccessControlFunctions;
 using TORLEVO.Enterprise.Common.Services;
 
 using System;
 
 namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccessRight
 {
-    using CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccessRight.ObjectDefinitions;
 
     internal partial class CrossfireNotificationHandler
     {

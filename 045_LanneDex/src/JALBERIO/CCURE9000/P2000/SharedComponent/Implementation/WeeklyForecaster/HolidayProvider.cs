@@ -2,7 +2,6 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
 {
     using JALBERIO.CCURE9000.P2000.SharedComponent.Interfaces.WeeklyForecaster;
     using LanneDex.CrossFire.Common.Objects;
-    using LanneDex.NextGen.AssaAbloyServerDriver;
     using System.Collections.Generic;
     using System;
     using System.Linq;
