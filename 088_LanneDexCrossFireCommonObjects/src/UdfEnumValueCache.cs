@@ -37,6 +37,17 @@ namespace LanneDex.CrossFire.Common.Objects
         }
 
         /// <summary>
+        /// Starts the cache afresh, so that an editor being built reads the fields' current values.
+        /// </summary>
+        public static void InitializeCache()
+        {
+            lock (_lock)
+            {
+                _valuesByField.Clear();
+            }
+        }
+
+        /// <summary>
         /// Forgets the values of the field the changed value belongs to.
         /// </summary>
         public static void ClearCache(UdfEnumValue changedValue)

@@ -16,6 +16,8 @@ using LanneDex.CrossFire.Common.Interfaces;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Event
 {
+    // the object classes, not the client components' namespaces of the same name
+    using ApplicationLayout = LanneDex.CrossFire.Common.Objects.ApplicationLayout;
     public partial class EventEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents, ISupportedCommonTabs
     {
         #region IClientComponentEvents Members
@@ -61,8 +63,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
             // can set their own errors in the same pass.
             if (_dataObject.ControllerID > 0)
             {
-                if ((int)_dataObject.Dialup < (int)DialupValues.None ||
-                    (int)_dataObject.Dialup > (int)DialupValues.ActivateAndDiactivate)
+                if ((int)_dataObject.Dialup < (int)DialupValues.Never ||
+                    (int)_dataObject.Dialup > (int)DialupValues.ActivationAndDeactivation)
                 {
                     EventErrorProvider.SetError(groupBoxDialup, ClientComponents.Properties.Resources.InvalidDialupValue);
                     args.CancelArgs.Cancel = true;
@@ -479,11 +481,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
 
             // If no dialup radio button is checked, Dialup keeps its earlier value.
             if (radioButtonActivationAndDeactivation.Checked)
-                _dataObject.Dialup = DialupValues.ActivateAndDiactivate;
+                _dataObject.Dialup = DialupValues.ActivationAndDeactivation;
             else if (radioButtonActivationOnly.Checked)
                 _dataObject.Dialup = DialupValues.ActivationOnly;
             else if (radioButtonNever.Checked)
-                _dataObject.Dialup = DialupValues.None;
+                _dataObject.Dialup = DialupValues.Never;
         }
 
         /// <summary>

@@ -15,14 +15,17 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.ClientComponents.Map;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.Objects.Maps;
+using static LanneDex.CrossFire.Common.Objects.Maps;
 using System.Linq.Expressions;
 using System.Globalization;
 using LanneDex.CrossFire.Client.ClientComponents.GroupsUtilities;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
+using CheckBox = System.Windows.Forms.CheckBox;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Event
 {
+    // the object classes, not the client components' namespaces of the same name
+    using PredefinedMessage = LanneDex.CrossFire.Common.Objects.PredefinedMessage;
     /// <summary>
     /// Event edit form
     /// </summary>
@@ -136,10 +139,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                         // unchecked.
                         switch (_dataObject.Dialup)
                         {
-                            case DialupValues.Activation:
+                            case DialupValues.ActivationOnly:
                                 radioButtonActivationOnly.Checked = true;
                                 break;
-                            case DialupValues.Both:
+                            case DialupValues.ActivationAndDeactivation:
                                 radioButtonActivationAndDeactivation.Checked = true;
                                 break;
                             case DialupValues.Never:

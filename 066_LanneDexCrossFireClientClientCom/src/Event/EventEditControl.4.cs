@@ -17,6 +17,8 @@ using System.Linq;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Event
 {
+    // the object classes, not the client components' namespaces of the same name
+    using ApplicationLayout = LanneDex.CrossFire.Common.Objects.ApplicationLayout;
 	public partial class EventEditControl : UserControl, IClientComponentControlBuilder, 
         IClientComponentControlEvents, ISupportedCommonTabs
     {
@@ -616,13 +618,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
             selectionControlAssessLayout.Value = new ObjectKey(typeof(ApplicationLayout), 0); // defaults to no application layout
             switch (_dataObject.Dialup)
             {
-                case DialupValues.DialupNever:
+                case DialupValues.Never:
                     this.radioButtonNever.Checked = true;
                     break;
-                case DialupValues.DialupOnActivationOnly:
+                case DialupValues.ActivationOnly:
                     this.radioButtonActivationOnly.Checked = true;
                     break;
-                case DialupValues.DialupOnActivationAndDeactivation:
+                case DialupValues.ActivationAndDeactivation:
                     this.radioButtonActivationAndDeactivation.Checked = true;
                     break;
             }

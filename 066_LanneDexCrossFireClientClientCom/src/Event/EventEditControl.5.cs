@@ -28,6 +28,8 @@ using LanneDex.CrossFire.Client.ClientComponents.Panels.Readers;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Event
 {
+    // the object classes, not the client components' namespaces of the same name
+    using PredefinedMessage = LanneDex.CrossFire.Common.Objects.PredefinedMessage;
     public partial class EventEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents, ISupportedCommonTabs
     {
         /// <summary>

@@ -16,11 +16,15 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.Shared.Controls.Val;
 namespace LanneDex.CrossFire.Client.ClientComponents.Event
 {
+    // the object classes, not the client components' namespaces of the same name
+    using ApplicationLayout = LanneDex.CrossFire.Common.Objects.ApplicationLayout;
+    using PredefinedMessage = LanneDex.CrossFire.Common.Objects.PredefinedMessage;
+    using Partition = LanneDex.CrossFire.Common.Objects.Partition;
     partial class EventEditControl
     {
         private void toolStripButtonAdd_Click(object sender, EventArgs e)
         {
-            IDataServiceObject dso = ClientServerConnection.Instance.CreateObject(typeof(EventAssessLink));
+            IDataServiceObject dso = ClientServerConnection.Instance.CreateObject(typeof(EventAssessLink)) as IDataServiceObject;
             EventAssessLink link = dso as EventAssessLink;
             if (link != null)
             {
@@ -309,7 +313,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
         /// <param name="e"></param>
         private void radioButtonActivationAndDeactivation_CheckedChanged(object sender, EventArgs e)
         {
-            _dataObject.Dialup = DialupValues.Both;
+            _dataObject.Dialup = DialupValues.ActivationAndDeactivation;
         }
 
         /// <summary>
@@ -319,7 +323,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
         /// <param name="e"></param>
         private void radioButtonActivationOnly_CheckedChanged(object sender, EventArgs e)
         {
-            _dataObject.Dialup = DialupValues.SendActivation;
+            _dataObject.Dialup = DialupValues.ActivationOnly;
         }
 
         /// <summary>
@@ -329,7 +333,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
         /// <param name="e"></param>
         private void radioButtonNever_CheckedChanged(object sender, EventArgs e)
         {
-            _dataObject.Dialup = DialupValues.SendNever;
+            _dataObject.Dialup = DialupValues.Never;
         }
 
         /// <summary>

@@ -21,9 +21,13 @@ using TextBox=LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 using CheckBox=LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox;
 using NumericUpDown=LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.NumericUpDown;
 using RadioButton=LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.RadioButton;
+using Panel=System.Windows.Forms.Panel;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Event
 {
+    // the object classes, not the client components' namespaces of the same name
+    using ApplicationLayout = LanneDex.CrossFire.Common.Objects.ApplicationLayout;
+    using ApplicationServer = LanneDex.CrossFire.Common.Objects.ApplicationServer;
     public partial class EventEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents, ISupportedCommonTabs
     {
         /// <summary>

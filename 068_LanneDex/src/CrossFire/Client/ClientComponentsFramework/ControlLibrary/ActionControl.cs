@@ -559,6 +559,14 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 
 
     /// <summary>
+    /// A constraint with no where clause and no schedule.
+    /// </summary>
+    public void AddActionConstraint(System.Type actionType, Boolean allowMultiple)
+    {
+      AddActionConstraint(actionType, allowMultiple, null, null, false);
+    }
+
+    /// <summary>
     /// The first constraint registered for a type wins. Later calls for the same type, and
     /// constructor arguments rejected with ArgumentException, are ignored.
     /// </summary>

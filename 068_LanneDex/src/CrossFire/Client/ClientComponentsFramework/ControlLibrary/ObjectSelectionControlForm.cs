@@ -184,6 +184,18 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 LabeledItem item = _types.SelectedItem as LabeledItem;
                 return item != null ? (Type)item.ItemData : null;
             }
+            set
+            {
+                // selects the type in the list, when the list holds it
+                foreach (LabeledItem item in _types.Items)
+                {
+                    if ((Type)item.ItemData == value)
+                    {
+                        _types.SelectedItem = item;
+                        break;
+                    }
+                }
+            }
         }
 
         public ObjectKey SelectedObject
