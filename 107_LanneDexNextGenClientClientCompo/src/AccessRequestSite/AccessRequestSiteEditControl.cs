@@ -12,8 +12,6 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.Shared;
 using TORLEVO.Enterprise.Common.Services;
-using LanneDex.CrossFire.Common.Core.FilterExpressions.TypeFilterExpressionNodes;
-using LanneDex.CrossFire.Common.Core.FilterExpressions;
 using AccessRequestSiteduplicate = LanneDex.NextGen.Common.SecurityObjects.AccessRequestSite;
 
 

@@ -1,9 +1,6 @@
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.Resources;
-using LanneDex.NextGen.Common.SecurityDataObjects;
-using LanneDex.NextGen.Common.SecurityObject;
 using LanneDex.NextGen.Common.SecurityObjects;
 using System;
 using System.Collections.Generic;

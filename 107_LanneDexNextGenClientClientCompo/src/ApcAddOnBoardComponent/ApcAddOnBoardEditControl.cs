@@ -7,7 +7,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
     using System.Globalization;
     using System.Resources;
     using System.Windows.Forms;
-    using CCUREIDKeyConfig;
     using LanneDex.CrossFire.Client.ClientComponentsFramework;
     using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
     using LanneDex.CrossFire.Client.Core;

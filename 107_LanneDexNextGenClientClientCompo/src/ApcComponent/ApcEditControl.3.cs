@@ -4,14 +4,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
     using LanneDex.CrossFire.Common.ObjectDefinitions;
     using LanneDex.CrossFire.Common.Objects;
     using LanneDex.CrossFire.Client.Core;
-    using LanneDex.CrossFire.Client.ClientComponents.EditControls;
     using LanneDex.CrossFire.Client.ClientComponents;
     using LanneDex.CrossFire.Client.ClientComponents.GroupsUtilities;
     using LanneDex.NextGen.Client.ClientComponents;
     using LanneDex.NextGen.Client.ClientComponents.ApcShared;
-    using LanneDex.NextGen.Client.ClientComponents.Common;
-    using LanneDex.NextGen.Client.ClientComponents.DefaultComponents;
-    using LanneDex.NextGen.Client.ClientComponents.Initializers;
     using LanneDex.NextGen.Client.ClientComponents.Properties;
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;
     using LanneDex.NextGen.Common.SecurityObjects;

@@ -1,7 +1,5 @@
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.Resources;
-using LanneDex.NextGen.Common.SecurityObject;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using System.Diagnostics;
 using System.Windows.Forms;

@@ -19,6 +19,8 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using ControlLibrary = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 
+using Panel = System.Windows.Forms.Panel;
+using ListView = System.Windows.Forms.ListView;
 namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
 {
     public partial class ApcEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents, ISupportedCommonTabs

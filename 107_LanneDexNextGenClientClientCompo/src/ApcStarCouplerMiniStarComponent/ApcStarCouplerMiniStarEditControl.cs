@@ -15,7 +15,6 @@ using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;

@@ -10,14 +10,10 @@ using Infragistics.Win.UltraWinGrid;
 
 using LanneDex.CrossFire.Client.ClientComponents;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.DynamicWhereClause;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.FormControlMetaData;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.VideoClientComponents;
-using LanneDex.CrossFire.Client.BCTVideoController;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
-using LanneDex.CrossFire.Common.Constants;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 
@@ -26,13 +22,11 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.SensorSchedule;
 using LanneDex.NextGen.Client.Actions;
 using LanneDex.CrossFire.Client.Actions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
-using LanneDex.CrossFire.Common.SecurityShared;
 
 namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 {

@@ -14,7 +14,6 @@ using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.Actions;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.CrossFire.Client.Actions ;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.NextGen.Common.LogMessageFormats;

@@ -8,7 +8,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
     using System.Text;
     using System.Windows.Forms;
     using LanneDex.CrossFire.Client.ClientComponents.DynamicViews;
-    using LanneDex.CrossFire.Client.ClientComponents.UserControls;
     using LanneDex.CrossFire.Client.Core;
     using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;

@@ -29,7 +29,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.BadgeLayout
     using LanneDex.NextGen.Common.SecurityObjects;
 
     using CCUREIDBadgeData;
-    using CCUREIDDesign;
 
     using IniFileLib;
     using LanneDex.NextGen.Client.ClientComponents.Properties;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using LanneDex.CrossFire.Client.ClientComponents.AccessLevels;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.Actions;

@@ -17,7 +17,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
     using LanneDex.CrossFire.Common.Misc;
     using LanneDex.CrossFire.Common.ObjectDefinitions;
     using LanneDex.CrossFire.Common.Shared;
-    using LanneDex.NextGen.Common.Shared;
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;
     using LanneDex.NextGen.Common.SecurityObjects;
 

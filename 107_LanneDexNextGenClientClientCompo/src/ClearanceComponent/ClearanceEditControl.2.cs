@@ -1,6 +1,4 @@
-using LanneDex.CrossFire.Client.ClientComponents.Settings;
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.Utility;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;

@@ -16,7 +16,6 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.Shared;
 using ResourceStrings = LanneDex.NextGen.Client.ClientComponents.Properties.Resources;
 using LanneDex.CrossFire.Common.Misc;
 using TORLEVO.Enterprise.Common.Services;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using TORLEVO.Enterprise.Common.Services;
 using CCUREIDCommons;
-using CCUREIDKeyConfig;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Client.ClientResources;
 using LanneDex.CrossFire.Client.Core;
@@ -16,21 +15,14 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.EventServer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
-using LanneDex.CrossFire.Common.Shared.ComponentResources;
-using LanneDex.CrossFire.Common.Shared.DataUtilities;
-using LanneDex.CrossFire.Common.Shared.EventUtilities;
-using LanneDex.CrossFire.Common.Shared.TimeUtilities;
+using static LanneDex.CrossFire.Common.Shared.DataUtilities;
 using LanneDex.NextGen.Client.Actions;
-using LanneDex.NextGen.Client.ClientComponents.AccessLevelComponent;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
-using LanneDex.NextGen.Client.ClientComponents.SecurityDataVerifiCheckAssociation;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.NextGen.Common.Actions;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Client.Actions;
-using LanneDex.NextGen.Common.SecurityObjectDefinitions.Common;
 
 
 namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent

@@ -1,15 +1,12 @@
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Objects;
-using LanneDex.CrossFire.Common.Settings;
 using LanneDex.CrossFire.Client.NavigationFramework;
 using LanneDex.CrossFire.Client.Actions;
-using LanneDex.CrossFire.Client.Core.ContextServices;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.Actions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Client.ClientComponents.ApprovalComponent;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using Diagnostics = System.Diagnostics;
 using SHCommonLog = LanneDex.CrossFire.Common.LogMessageFormats;

@@ -10,7 +10,7 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.DataUtilities;
+using static LanneDex.CrossFire.Common.Shared.DataUtilities;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;

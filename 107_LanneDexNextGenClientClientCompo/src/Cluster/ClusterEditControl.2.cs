@@ -5,7 +5,6 @@ using System.Linq;
 
 using System.Windows.Forms;
 
-using LanneDex.CrossFire.Common.Core.ServerProxy.Interfaces;
 
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.Shared;

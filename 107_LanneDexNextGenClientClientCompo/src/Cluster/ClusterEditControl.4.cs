@@ -18,7 +18,6 @@ using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.CrossFire.Common.EventServer;
 using LanneDex.NextGen.Common.LogMessageFormats;
 
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.ResourceUtility;
 using LanneDex.NextGen.Common.SecurityObjects;
@@ -26,7 +25,6 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.Actions;
 using LanneDex.NextGen.Client.Actions;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
-using TORLEVO.Enterprise.Common.Services.SelectionLayer;
     
 namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 {

@@ -10,7 +10,6 @@ using LanneDex.NextGen.Client.Actions;
 using LanneDex.NextGen.Common.Actions;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.Shared;
 using ControllerTypes = LanneDex.NextGen.Common.SecurityObjectDefinitions.ControllerTypes;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Cluster

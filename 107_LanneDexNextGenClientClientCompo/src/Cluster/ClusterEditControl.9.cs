@@ -1,13 +1,12 @@
 using System.Diagnostics;
 using System.Windows.Forms;
 using TORLEVO.Enterprise.Common.Services;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.Services;
 using LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Services;
 using LanneDex.NextGen.Client.ClientComponents.Cluster.ViewModel;
 using LanneDex.NextGen.Client.ClientComponents.Properties;

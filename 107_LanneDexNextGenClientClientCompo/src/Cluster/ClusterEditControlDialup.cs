@@ -7,8 +7,6 @@ using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Client.Actions;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.ClientComponents;
-using LanneDex.CrossFire.Client.ClientComponents.ObjectPresentationComponents.ScheduleControls;
-using LanneDex.CrossFire.Client.ClientComponents.ObjectPresentationServices;
 using LanneDex.CrossFire.Client.ClientResources;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;

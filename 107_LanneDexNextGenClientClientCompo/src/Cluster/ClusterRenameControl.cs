@@ -7,7 +7,7 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using GalaSoft.MvvmLight.Messaging;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;

@@ -1,5 +1,5 @@
 using GalaSoft.MvvmLight.Messaging;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using LanneDex.NextGen.Client.ClientComponents.Cluster.Rename;
 using LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Messages;
 using LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Model;
@@ -70,11 +70,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                         // search-and-replace was shown or no dialog matched.
                         ManageDialogWindowMessageCallBack cb = new ManageDialogWindowMessageCallBack();
 
-                        if (msg.DialogWindowId == dlgService.GetSearchAndReplaceWindowId() && msg.State == WindowStateEnum.Show)
+                        if (msg.DialogWindowId == dlgService.GetSearchAndReplaceWindowId() && msg.State == ManageDialogWindowMessage.States.Show)
                         {
                             _searchAndReplaceWnd.ShowDialog();
                         }
-                        else if (msg.DialogWindowId == dlgService.GetRenameControllerWindowId() && msg.State == WindowStateEnum.Show)
+                        else if (msg.DialogWindowId == dlgService.GetRenameControllerWindowId() && msg.State == ManageDialogWindowMessage.States.Show)
                         {
                             // Send object and available window menu options (if available, editor do not supply this value)
                             Messenger.Default.Send<DataMessage<IClusterObject>>(new DataMessage<IClusterObject>

@@ -11,8 +11,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.Credentials
   using LanneDex.CrossFire.Common.DataServiceLayer;
   using LanneDex.CrossFire.Common.Objects;
 
-  using LanneDex.CrossFire.Client.ClientComponents.Classes;
-  using LanneDex.CrossFire.Client.ClientComponents.Classes.SpecializedClasses;
   using LanneDex.CrossFire.Client.ClientComponentsFramework;
   using LanneDex.CrossFire.Client.Core;
   using LanneDex.CrossFire.Common.Shared;

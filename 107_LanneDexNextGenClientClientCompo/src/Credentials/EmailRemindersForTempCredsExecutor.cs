@@ -13,7 +13,6 @@ using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.Actions;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.Shared;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Credentials
 {

@@ -8,7 +8,6 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using LanneDex.CrossFire.Client.VideoClientComponents.PolledControlLibrary;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Client.Core;

@@ -2,8 +2,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.Credentials
 {
   using System;
 
-  using LanneDex.CrossFire.Client.ClientComponents.Classes;
-  using LanneDex.CrossFire.Client.ClientComponents.Classes.SpecializedClasses;
   using LanneDex.NextGen.Common.SecurityObjectDefinitions;
   using LanneDex.NextGen.Common.SecurityObjects;
 

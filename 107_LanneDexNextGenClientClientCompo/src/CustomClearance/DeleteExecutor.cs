@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.CrossFire.Common.Objects;
-using LanneDex.NextGen.Common.Shared;
 
 namespace LanneDex.NextGen.Client.ClientComponents.CustomClearance
 {

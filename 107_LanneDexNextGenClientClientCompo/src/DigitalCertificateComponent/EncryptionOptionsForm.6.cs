@@ -11,7 +11,6 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Client.Actions;
 using LanneDex.NextGen.Common.Actions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.NextGen.Client.ClientComponents;
 
 namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.EventServer;
 using LanneDex.CrossFire.Common.LogMessageFormats;

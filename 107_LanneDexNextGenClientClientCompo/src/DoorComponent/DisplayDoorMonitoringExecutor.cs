@@ -18,10 +18,7 @@ using LanneDex.NextGen.Client.ClientComponents.ClientUtilities;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.CrossFire.Common.Shared.PerformanceProfiler;
-using LanneDex.NextGen.Common.SecurityObjects.Readers.VirtualReaders;
 using LanneDex.NextGen.Client.ClientComponents.ReaderComponent;
-using LanneDex.NextGen.Common.LiveDoorPanel;
 
 namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 {

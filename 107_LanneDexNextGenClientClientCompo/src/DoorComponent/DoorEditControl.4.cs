@@ -15,7 +15,6 @@ using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using LanneDex.NextGen.Common.Shared;
 
 
 namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent

@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.Core.MenuItems;
 using LanneDex.CrossFire.Client.NavigationFramework;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Core;
@@ -17,20 +16,11 @@ using System.Drawing.Design;
 using LanneDex.CrossFire.Common.Shared;
 using System.ComponentModel.Design;
 using System.Collections.Generic;
-using LanneDex.CrossFire.Common.Core.LogMessageFormats;
 using LanneDex.CrossFire.Client.ClientResources;
-using LanneDex.NextGen.Client.ClientComponents.CCUREIDCaptureUI;
-using LanneDex.NextGen.Client.ClientComponents.CCUREIDEnrollmentUI;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.CrossFire.Common.VideoObjects;
-using LanneDex.CrossFire.Common.Objects.QueryableFields;
 using LanneDex.CrossFire.Common.DataServiceLayer;
-using LanneDex.CrossFire.Client.NavigationControlLibrary;
-using LanneDex.CrossFire.Common.Query;
-using LanneDex.CrossFire.Client.ClientResources.CustomMessageBoxes;
 
-using LanneDex.NextGen.Client.ClientComponents.Conflicts;
-using LanneDex.NextGen.Client.ClientComponents.DoorComponent.Validation;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 

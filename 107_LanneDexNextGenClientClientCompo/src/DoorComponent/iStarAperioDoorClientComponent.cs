@@ -18,7 +18,6 @@ using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.ClientComponents;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 
-using LanneDex.NextGen.Client.ClientComponents.DigitalInputComponent ;
 
 
 

@@ -5,22 +5,17 @@ using System.Globalization;
 using System.Linq;
 using System.ServiceModel;
 using System.Windows.Forms;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.Arguments;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Common.Actions;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
-using LanneDex.NextGen.Client.ClientComponents.DoorScheduleComponent;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using global::SecurityObjectDefinitions.Enums;
-using LanneDex.NextGen.Common.Shared.Enums;
 using Infragistics.Win.UltraWinTabControl;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
-using LanneDex.NextGen.Client.ClientComponents.Misc.DoorInterlockComponent;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 
 

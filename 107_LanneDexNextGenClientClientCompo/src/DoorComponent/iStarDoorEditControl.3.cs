@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Forms;
 using Infragistics.Win;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
-using LanneDex.CrossFire.Client.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
@@ -23,12 +22,6 @@ using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using CCUREIDBadgeData;
-using CCUREIDCapture;
-using CCUREIDDesign;
-using CCUREIDKeyConfig;
-using LanneDex.NextGen.Client.ClientComponents.Utilities;
-using LanneDex.NextGen.Common.Shared;
-using LanneDex.NextGen.Client.ClientComponents.Controls;
 using LanneDex.CrossFire.Common.Misc;
 
 namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent

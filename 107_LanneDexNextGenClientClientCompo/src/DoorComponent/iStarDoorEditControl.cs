@@ -1,6 +1,5 @@
-using LanneDex.CrossFire.Client.ClientComponents.DoorComponent;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl;
+using static LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;

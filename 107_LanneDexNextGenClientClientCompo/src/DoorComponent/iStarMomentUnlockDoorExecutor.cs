@@ -6,7 +6,6 @@ using LanneDex.CrossFire.Common.Core;
 using LanneDex.NextGen.Client.ClientComponents.ClientUtilities;
 using System.Windows.Forms;
 using LanneDex.NextGen.Client.ClientComponents.ReaderComponent;
-using LanneDex.NextGen.Common.SecurityObjects.Readers.VirtualReaders;
 using LanneDex.CrossFire.Common.Objects;
 
 namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent

@@ -10,7 +10,6 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.NextGen.Client.ClientComponents.ClientUtilities;
 using LanneDex.NextGen.Client.ClientComponents.ReaderComponent;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.SecurityObjects.Readers.VirtualReaders;
 using LanneDex.CrossFire.Common.Objects;
 
 namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent

@@ -5,13 +5,9 @@ using System.Drawing;
 using LanneDex.CrossFire.Client.ClientResources;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
-using LanneDex.CrossFire.Client.Core.Actions;
 using LanneDex.NextGen.Client.ClientComponents.ClientUtilities;
-using LanneDex.NextGen.Client.ClientComponents.CommandHandlers;
-using LanneDex.NextGen.Client.ClientComponents.Commands;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
-using LanneDex.NextGen.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.Objects;
 

@@ -9,7 +9,6 @@ using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Shared;
 using System;
 using System.Diagnostics.CodeAnalysis;
-using LanneDex.CrossFire.Client.Core.Actions;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.ClientResources;
 using LanneDex.CrossFire.Common.Interfaces;

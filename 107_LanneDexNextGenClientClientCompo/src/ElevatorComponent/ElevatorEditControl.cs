@@ -7,7 +7,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using CCUREIDKeyConfig;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
@@ -28,7 +27,6 @@ using LanneDex.NextGen.Client.Actions;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Client.ClientComponents.ControlComponents;
 using Button = LanneDex.NextGen.Common.SecurityObjects.Button;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent

@@ -14,7 +14,7 @@ using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using LanneDex.CrossFire.Common.Objects.RouterUtilities;
+using static LanneDex.CrossFire.Common.Objects.RouterUtilities;
 
 namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 {

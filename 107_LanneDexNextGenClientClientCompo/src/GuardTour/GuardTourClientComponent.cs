@@ -12,7 +12,6 @@ using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using Properties = LanneDex.NextGen.Client.ClientComponents.Properties;
 

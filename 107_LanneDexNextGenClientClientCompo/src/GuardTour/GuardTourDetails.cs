@@ -4,7 +4,6 @@ using TORLEVO.Enterprise.Common.Services;
 using LanneDex.CrossFire.Client.ClientComponents;
 using LanneDex.CrossFire.Client.ClientComponents.DynamicViews;
 using LanneDex.CrossFire.Client.ClientComponents.Event;
-using LanneDex.CrossFire.Client.ClientResources.Resources;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;

@@ -4,9 +4,7 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using CCUREIDCapture;
 using CCUREIDCommons;
-using CCUREIDDesign;
 using Infragistics.Win.UltraWinExplorerBar;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Client.Core;
@@ -18,11 +16,9 @@ using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.ResourceUtility;
 using LanneDex.CrossFire.Common.VideoObjectDefinitions;
-using LanneDex.NextGen.Client.ClientComponents.Cardholders;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using LanneDex.NextGen.Common.Shared;
 
 namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 {

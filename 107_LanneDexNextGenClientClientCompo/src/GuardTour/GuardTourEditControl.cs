@@ -12,7 +12,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
     using LanneDex.CrossFire.Common.Misc;
     using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
     using LanneDex.CrossFire.Client.Core;
-    using LanneDex.CrossFire.Client.ClientComponentsFramework.Settings;
     using LanneDex.CrossFire.Common.Shared;
     using LanneDex.CrossFire.Common.ObjectDefinitions;
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
@@ -20,11 +19,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
     using LanneDex.CrossFire.Common.Objects;
     using LanneDex.CrossFire.Common.Actions;
     using LanneDex.CrossFire.Client.ClientComponentsFramework;
-    using LanneDex.CrossFire.Client.OSCMonitor;
     using LanneDex.NextGen.Common.SecurityObjects;
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-    using LanneDex.NextGen.Client.ClientComponents.Common;
-    using LanneDex.CrossFire.Client.Core.Helpers;
     using LanneDex.NextGen.Common;
     using LanneDex.NextGen.Client.Actions;
     using LanneDex.NextGen.Common.Actions;

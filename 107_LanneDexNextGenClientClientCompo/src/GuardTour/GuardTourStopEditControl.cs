@@ -17,11 +17,9 @@ using LanneDex.CrossFire.Common.Shared;
 
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.CrossFire.Common.VideoObjectDefinitions;
 using LanneDex.CrossFire.Common.VideoObjects;
 using LanneDex.CrossFire.Common.Interfaces;
-using LanneDex.CrossFire.Common.Shared.Journal;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.CrossFire.Common.EventServer;

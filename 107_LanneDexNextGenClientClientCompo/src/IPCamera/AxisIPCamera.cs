@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using System.ServiceModel;
-using LanneDex.CrossFire.Client.Core.Resources;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 
 namespace LanneDex.NextGen.Client.ClientComponents.IPCamera

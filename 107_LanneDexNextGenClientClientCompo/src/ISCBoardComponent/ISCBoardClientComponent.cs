@@ -3,13 +3,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.Core.Resources;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.Authentication;
-using LanneDex.CrossFire.Common.Shared.DataTransferObjects;
-using LanneDex.CrossFire.Common.DataServiceLayer.Implementations;
-using LanneDex.CrossFire.Common.ObjectDefinitions.HardwareDefinitions;
-using LanneDex.CrossFire.Common.ObjectDefinitions.StateDefinitions;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ISCBoardComponent
 {

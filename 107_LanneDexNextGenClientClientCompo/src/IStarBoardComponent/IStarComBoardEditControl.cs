@@ -13,9 +13,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
     using LanneDex.CrossFire.Common.DataServiceLayer;
     using LanneDex.CrossFire.Common.Misc;
     using LanneDex.CrossFire.Common.ObjectDefinitions;
-    using LanneDex.CrossFire.Common.ObjectDefinitions.Core;
     using LanneDex.CrossFire.Common.Shared;
-    using LanneDex.CrossFire.Common.Shared.Enumerator;
     using LanneDex.CrossFire.Common.VideoObjectDefinitions;
     using LanneDex.NextGen.Client.ClientComponents.ClientUtilities;
     using LanneDex.NextGen.Client.ClientComponents.Properties;

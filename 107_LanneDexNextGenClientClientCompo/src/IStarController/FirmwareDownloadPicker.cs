@@ -12,6 +12,7 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 
+using Button = System.Windows.Forms.Button;
 namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 {
     /// <summary>

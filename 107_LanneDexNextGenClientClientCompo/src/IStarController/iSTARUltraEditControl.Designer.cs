@@ -18,7 +18,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController {
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using LanneDex.CrossFire.Common.Core;
     using LanneDex.CrossFire.Common.DataServiceLayer;
-    using LanneDex.CrossFire.Common.DataServiceLayer.InfoDataStructure;
     using LanneDex.CrossFire.Common.LogMessageFormats;
     using LanneDex.CrossFire.Common.Misc;
     using LanneDex.CrossFire.Common.ObjectDefinitions;

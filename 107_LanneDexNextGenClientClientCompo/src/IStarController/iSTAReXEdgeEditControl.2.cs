@@ -11,7 +11,6 @@ using LanneDex.CrossFire.Common.VideoObjectDefinitions;
 using LanneDex.CrossFire.Common.VideoObjects;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.Windows;
 using LanneDex.CrossFire.Common.ResourceUtility;
 using LanneDex.CrossFire.Client.VideoClientComponents;
 using SecObjects = LanneDex.NextGen.Common.SecurityObjects;
@@ -19,6 +18,7 @@ using SecurityObjectDefinitions = LanneDex.NextGen.Common.SecurityObjectDefiniti
 using DataGridView = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView;
 using Resources = LanneDex.NextGen.Client.ClientComponents.Properties.Resources;
 
+using GroupBox = System.Windows.Forms.GroupBox;
 namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 {
 	public partial class iSTAReXEdgeEditControl : iSTAREditControlBase

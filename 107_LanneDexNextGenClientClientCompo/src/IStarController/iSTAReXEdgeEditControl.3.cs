@@ -1,4 +1,3 @@
-using LanneDex.AccessControl.Misc;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
@@ -9,11 +8,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.InteropServices;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.ClientComponents;
-using LanneDex.Misc;
-using LanneDex.NextGen.Client.ClientComponents.SecurityObjects;
 
 namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 {

@@ -1,12 +1,9 @@
 using System.Windows.Forms;
 using LanneDex.CrossFire.Client.ClientComponents;
-using LanneDex.CrossFire.Common.Constants;
 using TORLEVO.Enterprise.Common.Services;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Client.Actions;
-using LanneDex.CrossFire.Common.Utilities;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Client.UI;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.CrossFire.Client.Core;
 

@@ -24,9 +24,9 @@ using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using LanneDex.CrossFire.Common.Shared.ServerRequestProperties;
 using DataGridView = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView;
 
+using GroupBox = System.Windows.Forms.GroupBox;
 namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 {
     public partial class iSTAReXEdgeEditControl : iSTAREditControlBase        

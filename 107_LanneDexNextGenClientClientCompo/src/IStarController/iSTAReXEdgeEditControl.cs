@@ -18,12 +18,10 @@ using ToolStrip = System.Windows.Forms.ToolStrip;
 using ToolStripButton = System.Windows.Forms.ToolStripButton;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using System.ComponentModel;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.FormWrapper;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Misc;
-using LanneDex.NextGen.Common.Shared;
 using System.Globalization;
 
 namespace LanneDex.NextGen.Client.ClientComponents.IStarController

@@ -13,7 +13,6 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Client.ClientComponents.ClientUtilities;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using System.Globalization;

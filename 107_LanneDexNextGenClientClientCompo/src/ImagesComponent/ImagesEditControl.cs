@@ -16,7 +16,6 @@ using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
-using CCUREIDKeyConfig;
 using System.IO;
 using CCUREIDCommons;
 

@@ -10,13 +10,9 @@ using System.Windows.Forms;
 using LanneDex.CrossFire.Client.Actions;
 using LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.ClientComponents;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ActionControl;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.InputLogic;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.UserLogic;
+using static LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ActionControl;
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.NavigationFramework.ToolBar.ToolStrip;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
@@ -26,12 +22,11 @@ using LanneDex.NextGen.Client.Actions;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using ControllerTypes = LanneDex.NextGen.Common.SecurityObjectDefinitions.ControllerTypes;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CommonTab;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.Shared;
 using CC8xReader = LanneDex.NextGen.Common.SecurityObjects.CC8xReader;
 using CommonActivateOutput = LanneDex.NextGen.Common.Actions.ActivateOutput;
 
+using CheckBox = System.Windows.Forms.CheckBox;
 namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
 {
     /// <summary>

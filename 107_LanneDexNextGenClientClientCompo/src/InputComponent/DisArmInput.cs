@@ -7,7 +7,6 @@ using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Interfaces;
-using LanneDex.CrossFire.Common.Shared.ObjectDefinitions;
 using LanneDex.NextGen.Client.ClientComponents.ClientUtilities;
 using SecObjects = LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using SecObjectsTypes = LanneDex.NextGen.Common.SecurityObjects;

@@ -2,7 +2,6 @@ using System.Reflection;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
-using LanneDex.CrossFire.Common.Shared.ObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using TORLEVO.Enterprise.Common.Services;
 namespace LanneDex.NextGen.Client.ClientComponents.InputComponent

@@ -1,7 +1,5 @@
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.ClientResources;
-using LanneDex.CrossFire.Client.Controls.CauseList;
-using LanneDex.CrossFire.Common.Shared.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Shared;
@@ -9,7 +7,6 @@ using LanneDex.NextGen.Client.ClientComponents.ClientUtilities;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.LogMessageFormats;
-using LanneDex.NextGen.Common.Shared.SystemEvents;
 using LMF = LanneDex.NextGen.Common.LogMessageFormats;
 using SecObjects = LanneDex.NextGen.Common.SecurityObjectDefinitions;
 

@@ -13,14 +13,10 @@ using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.Interfaces;
-using LanneDex.CrossFire.Common.Shared.Nodes;
-using LanneDex.CrossFire.Common.Shared.ObjectDefinitions;
 using LanneDex.NextGen.Client.ClientComponents.ClientUtilities;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.Shared.SystemEvents;
 using LMF = LanneDex.NextGen.Common.LogMessageFormats;
 using SecObjects = LanneDex.NextGen.Common.SecurityObjectDefinitions;
 

@@ -1,11 +1,5 @@
 using System.Windows.Forms.Integration;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
-using LanneDex.CrossFire.Client.Core.Controller;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.ActionRequest;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.CCUREBadgeDataMod;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.CCURECamera;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.CCUREFirstLastPerson;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.WaitWindow;
 using LanneDex.NextGen.Client.Actions;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using System.Windows.Forms;
@@ -14,15 +8,9 @@ using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.CardholderImageSupport;
 using LanneDex.CrossFire.Common.VideoObjectDefinitions;
 using LanneDex.CrossFire.Common.VideoObjects;
-using LanneDex.CrossFire.Client.ClientComponents.UiComponents;
 using LanneDex.CrossFire.Common.Actions;
-using LanneDex.CrossFire.Common.Actions.KeyPadCommand;
-using CCURE6000;
-using CCUREEmegencyResponse;
-using CCUREIDCapturing;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 
 namespace LanneDex.NextGen.Client.ClientComponents.KeypadCommandComponent

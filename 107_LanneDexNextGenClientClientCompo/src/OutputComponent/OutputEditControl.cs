@@ -21,7 +21,6 @@ using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.Actions;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.Shared;
 using DataServiceException = LanneDex.CrossFire.Common.DataServiceLayer.DataServiceException;
 
 namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent

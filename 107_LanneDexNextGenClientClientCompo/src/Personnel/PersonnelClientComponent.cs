@@ -13,7 +13,6 @@ using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Client.ClientComponents.AreaComponent;
 using LanneDex.NextGen.Client.ClientComponents.Personnel;
-using LanneDex.NextGen.Client.ClientComponents.Personnel.Visits;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel

@@ -8,7 +8,6 @@ using System.Globalization;
 using System.Threading;
 using System.ComponentModel.Design;
 
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
@@ -16,7 +15,6 @@ using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.DataFactory;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;

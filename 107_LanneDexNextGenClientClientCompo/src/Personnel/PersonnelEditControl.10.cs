@@ -15,32 +15,20 @@ using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.CrossFire.Common.Objects.VBRes;
 
 using CCUREIDBadgeData;
-using CCUREIDInterfaces;
 
-using CCUREIDCapture;
 
-using CCUREIDKeyConfig;
-using CCUREIDDesign;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.LogMessageFormats;
-using LanneDex.NextGen.Client.ClientComponents.ELearning;
 using LanneDex.NextGen.Common.Actions;
-using LanneDex.NextGen.Common.Shared;
-using LanneDex.NextGen.Client.ClientComponents.VideoMedia;
 using LanneDex.NextGen.Client.Actions;
 using LanneDex.CrossFire.Common.Actions;
 using LanneDex.CrossFire.Client.VideoClientComponents;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.SelectionControls;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.Utility;
 using LanneDex.CrossFire.Client.ClientResources;
 using LanneDex.CrossFire.Common.ResourceUtility;
-using AxInterop.ATLCAMIMAGELib;
 using System.Drawing.Imaging;
-using CCUREIDSetup;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {

@@ -18,7 +18,6 @@ using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.Actions;
 using LanneDex.CrossFire.Common.LogMessageFormats;
 
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.LogMessageFormats;
@@ -28,6 +27,7 @@ using TORLEVO.Enterprise.Common.Services;
 using LanneDex.NextGen.Client.Actions;
 
 
+using TextBox = System.Windows.Forms.TextBox;
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {
     /// <summary>

@@ -3,14 +3,13 @@ using System.Windows.Forms;
 using Diags = System.Diagnostics;
 using GlobalDataCache = LanneDex.NextGen.Common.SecurityObjects.CacheProxies.GlobalPersonnelData.GlobalDataCache;
 using System.ComponentModel;
-using LanneDex.NextGen.Client.ClientComponents.Common.Controls;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using ControlLibrary = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
-using TORLEVO.Util;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {
+    using CHUIDFormat = LanneDex.NextGen.Common.SecurityObjects.CHUIDFormat;
     public partial class PersonnelEditControl : UserControl, LanneDex.CrossFire.Client.Core.IClientComponentControlBuilder, LanneDex.CrossFire.Client.Core.IClientComponentControlEvents, LanneDex.CrossFire.Common.Interfaces.ICrossfireUserControl
     {
         static PersonnelEditControl()

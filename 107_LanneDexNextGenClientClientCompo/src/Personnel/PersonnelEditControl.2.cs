@@ -19,15 +19,12 @@ using LanneDex.CrossFire.Client.ClientComponents;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Client.VideoClientComponents;
 using LanneDex.CrossFire.Common.VideoObjects;
-using LanneDex.NextGen.Common.Shared;
 using LanneDex.CrossFire.Common.Misc;
-using LanneDex.CrossFire.Common.Services;
 using LanneDex.NextGen.Common.Actions;
 
 using AxATLCAMIMAGELib;
 using TORLEVO.Enterprise.Common.Journal;
 
-using LanneDex.NextGen.Client.BadgePrintService;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {

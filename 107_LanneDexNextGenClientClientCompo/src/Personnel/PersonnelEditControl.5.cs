@@ -10,11 +10,8 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinExplorerBar;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.ClientComponentData;
 using LanneDex.CrossFire.Client.ClientResources;
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.Core.Configuration;
-using LanneDex.CrossFire.Client.Core.Framework;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
@@ -23,9 +20,7 @@ using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.Interface;
 using LanneDex.CrossFire.Common.ResourceUtility;
-using LanneDex.CrossFire.Common.Shared.MergeTool;
 using LanneDex.CrossFire.Common.EventServer;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.NextGen.Common;
@@ -34,7 +29,6 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using TORLEVO.Enterprise.Common.Services;
 using LanneDex.NextGen.Client.ClientComponents.Personnel;
-using LanneDex.NextGen.Common.SecurityObjects.VisitorManagement;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {

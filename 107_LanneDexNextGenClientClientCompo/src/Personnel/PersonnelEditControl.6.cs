@@ -15,7 +15,6 @@ using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.Shared.NextGenUtilities;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {

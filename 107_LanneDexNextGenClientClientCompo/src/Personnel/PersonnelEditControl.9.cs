@@ -1,13 +1,9 @@
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {
-    using Microsoft.Practices.ServiceLocation;
-    using LanneDex.CCURE.CIDCapture;
-    using LanneDex.ChuidAuthCommon;
+    using CommonServiceLocator;
     using LanneDex.CrossFire.Client.ClientComponents;
-    using LanneDex.CrossFire.Client.ClientComponents.Personnel;
-    using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker;
-    using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox;
-    using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.UltraGridControl;
+    using static LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker;
+    using static LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox;
     using LanneDex.CrossFire.Client.ClientResources;
     using LanneDex.CrossFire.Client.Core;
     using LanneDex.CrossFire.Client.VideoClientComponents;
@@ -25,23 +21,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
     using LanneDex.CrossFire.Common.VideoObjectDefinitions;
     using LanneDex.CrossFire.Common.VideoObjects;
     using LanneDex.NextGen.Client.Actions;
-    using LanneDex.NextGen.Commands;
-    using LanneDex.NextGen.Commands.Shared;
     using LanneDex.NextGen.Common.Actions;
-    using LanneDex.NextGen.Common.AuthorizationService.Interface;
-    using LanneDex.NextGen.Common.AuthorizationService.Proxy;
-    using LanneDex.NextGen.Common.DataTypes;
-    using LanneDex.NextGen.Common.MASImportService.Interface;
-    using LanneDex.NextGen.Common.MASImportService.Proxy;
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-    using LanneDex.NextGen.Common.Shared;
-    using LanneDex.NextGen.Common.Shared.Wcf.Parameters;
-    using LanneDex.NextGen.GridView.Controls;
-    using LanneDex.NextGen.PDF417BarcodeScanner.Controls;
-    using LanneDex.NextGen.Presentation.BaseOnlineClient;
-    using LanneDex.NextGen.Presentation.BaseOnlineClient.OnlinePersonnelCommon;
-    using LanneDex.NextGen.Presentation.Settings;
-    using LanneDex.PivValidationCore.Support.RunTimeValidation;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

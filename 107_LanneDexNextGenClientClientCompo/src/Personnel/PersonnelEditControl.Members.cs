@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using CCURE20.Capture;
 
 using Infragistics.Win.UltraWinExplorerBar;
 
@@ -12,15 +11,11 @@ using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Client.ClientComponents.DynamicViews;
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.Core.DataService;
-using LanneDex.CrossFire.Client.Core.Objects;
-using LanneDex.CrossFire.Client.Core.Privilege;
 using LanneDex.CrossFire.Client.NavigationFramework;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Interfaces;
-using LanneDex.CrossFire.Common.Log;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.Shared;
 using InnerLogData = LanneDex.CrossFire.Common.LogMessageFormats.LogData;

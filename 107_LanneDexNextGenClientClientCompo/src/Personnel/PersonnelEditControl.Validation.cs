@@ -15,7 +15,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
     using CrossFire.Common.ObjectDefinitions;
     using NextGen.Common.SecurityObjectDefinitions;
     using NextGen.Common.SecurityObjects;
-    using NextGen.Common.Shared;
     using LanneDex.CrossFire.Client.VideoClientComponents;
 
     using ListViewItem = System.Windows.Forms.ListViewItem;

@@ -10,11 +10,8 @@ using System.Globalization;
 
 using LanneDex.CrossFire;
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.Framework;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.Shared;
-using LanneDex.NextGen.Common.Shared.ListCreators;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer;

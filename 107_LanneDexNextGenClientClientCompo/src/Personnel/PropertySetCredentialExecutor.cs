@@ -5,7 +5,6 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.PropertiesManagerLibrary;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.NextGen.Client.Actions;

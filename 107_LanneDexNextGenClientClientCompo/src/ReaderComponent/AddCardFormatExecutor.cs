@@ -17,7 +17,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
     using LanneDex.CrossFire.Common.Objects;
     using LanneDex.CrossFire.Common.Shared;
     using LanneDex.NextGen.Common.SecurityObjects;
-    using LanneDex.NextGen.Common.Shared;
 
     /// <summary>
     /// Class for adding CardFormat objects to readers executor.

@@ -21,7 +21,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
     using LanneDex.NextGen.Client.ClientComponents.ClientUtilities;
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;
     using LanneDex.NextGen.Common.SecurityObjects;
-    using LanneDex.NextGen.Common.Shared;
 
     /// <summary>
     /// CC8xReaderEditControl Control class

@@ -2,7 +2,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 {
     using System.Windows.Forms;
     using LanneDex.CrossFire.Client.Core;
-    using LanneDex.NextGen.Common.Shared;
 
     /// <summary>
     /// Represents the specific behaviour of specific reader types.

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.WindowsUtilities;
 using LanneDex.CrossFire.Common.Actions;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.DataServiceLayer;

@@ -4,7 +4,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
     using LanneDex.CrossFire.Common.ObjectDefinitions;
     using LanneDex.CrossFire.Common.Objects;
     using LanneDex.CrossFire.Common.Shared;
-    using LanneDex.CrossFire.Client.ClientComponents.ReaderComponent;
     using LanneDex.CrossFire.Client.Core;
     using LanneDex.NextGen.Common.SecurityObjects;
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;

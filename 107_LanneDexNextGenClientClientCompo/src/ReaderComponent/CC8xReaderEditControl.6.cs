@@ -18,14 +18,11 @@
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;
     using LanneDex.NextGen.Common.Actions;
     using LanneDex.CrossFire.Common.Actions;
-    using LanneDex.NextGen.Client.ClientComponents.Common;
     using System.Linq;
     using LanneDex.NextGen.Common;
     using LanneDex.CrossFire.Common.Interfaces;
     using LanneDex.NextGen.Client.ClientComponents;
-    using LanneDex.CrossFire.Common.Exceptions;
     using LanneDex.NextGen.Client.ClientComponents.Properties;
-    using LanneDex.NextGen.Common.Shared;
 #endregion
 namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Diagnostics;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.ReaderComponent;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Client.Core;
 

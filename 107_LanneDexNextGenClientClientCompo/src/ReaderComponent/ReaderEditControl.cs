@@ -24,9 +24,9 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using Properties=LanneDex.NextGen.Client.ClientComponents.Properties;
-using LanneDex.NextGen.Common.Shared;
 using ControlLibrary = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 
+using Panel = System.Windows.Forms.Panel;
 namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 {
     /// <summary>

@@ -10,7 +10,6 @@ using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Client.Actions;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.CrossFire.Common.Actions;
-using LanneDex.NextGen.Common.Shared;
 
 namespace LanneDex.NextGen.Client.ClientComponents.SmartMelvaNorComponent
 {

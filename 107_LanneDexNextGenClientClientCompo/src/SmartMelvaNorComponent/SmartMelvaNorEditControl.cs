@@ -7,7 +7,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using TORLEVO.Enterprise.Common.Services;
-using CCUREIDKeyConfig;
 using ControlLibrary = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;

@@ -13,8 +13,8 @@ using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Client.Actions;
-using LanneDex.NextGen.Common.LogMessageFormats.CardAdmittedFormat;
-using LanneDex.NextGen.Common.LogMessageFormats.CardRejectedFormat;
+using static LanneDex.NextGen.Common.LogMessageFormats.CardAdmittedFormat;
+using static LanneDex.NextGen.Common.LogMessageFormats.CardRejectedFormat;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using System;
@@ -41,6 +41,7 @@ using Window = System.Windows.Window;
 
 namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     /// <summary>
     /// Interaction logic for SwipeAndShow.xaml
     /// </summary>

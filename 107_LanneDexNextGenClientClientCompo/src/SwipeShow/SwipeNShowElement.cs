@@ -4,8 +4,6 @@ using System.Windows.Media.Imaging;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
 using System.Drawing.Imaging; 
-using LanneDex.NextGen.Common.SecurityObjectDefinitions.Swipe; 
-using LanneDex.CrossFire.Client.Core.ActionControl;
 using LanneDex.NextGen.Client.Actions;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.EventServer;
@@ -16,6 +14,7 @@ using LanneDex.CrossFire.Common.Shared;
 
 namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     [CLSCompliant(false)]
     public class SwipeNShowElement : IDisposable
     {

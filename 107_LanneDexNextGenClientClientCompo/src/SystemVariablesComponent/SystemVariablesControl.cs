@@ -8,7 +8,6 @@ using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Client.Core;
 
 using LanneDex.CrossFire.Client.ClientComponents;
-using LanneDex.CrossFire.Client.ClientComponents.LookupControls;
 using LanneDex.CrossFire.Client.ClientComponents.DynamicViews;
 using LanneDex.NextGen.Common.SecurityObjects;
 namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesComponent

@@ -2,7 +2,6 @@ using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.Shared;
 
 namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
 {

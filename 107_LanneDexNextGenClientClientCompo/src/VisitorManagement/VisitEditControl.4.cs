@@ -11,18 +11,11 @@ using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.ResourceUtility;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Client.Actions;
-using LanneDex.NextGen.Client.ClientComponents.MasterDetailFramework;
-using LanneDex.NextGen.ClientControls;
-using LanneDex.NextGen.Client.ClientComponents.UserManagement;
-using LanneDex.NextGen.Client.ClientComponents.BadgeMaintenance;
 using Microsoft.Win32;
-using LanneDex.CrossFire.Common.CSLogging;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.NextGen.Common.SecurityObjects.MasterDetail;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.Actions;
 using System.Drawing;
-using LanneDex.NextGen.Client.ClientComponents.Common;
 
 namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
 {

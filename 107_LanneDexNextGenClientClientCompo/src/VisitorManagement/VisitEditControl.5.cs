@@ -5,7 +5,6 @@ using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Client.ClientResources;
 using LanneDex.NextGen.Client.ClientComponents.Personnel;
-using LanneDex.CrossFire.Client.ClientComponents.Personnel;
 using LanneDex.CrossFire.Common.Misc;
 using Infragistics.Win.UltraWinExplorerBar;
 using System.Windows;

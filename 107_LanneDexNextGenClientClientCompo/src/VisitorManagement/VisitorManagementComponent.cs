@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.ObjectDefinitions.FilterTemplate;
-using LanneDex.CrossFire.Common.ObjectDefinitions.Search;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;

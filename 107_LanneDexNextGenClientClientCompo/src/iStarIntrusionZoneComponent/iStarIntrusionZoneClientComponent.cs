@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.Core.Resources;
-using LanneDex.CrossFire.Common.ObjectDefinitions.StateDefinitions;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;

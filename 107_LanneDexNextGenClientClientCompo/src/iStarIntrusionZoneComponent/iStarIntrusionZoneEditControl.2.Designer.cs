@@ -1,9 +1,7 @@
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
-using LanneDex.CrossFire.Client.Core.Controls;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Client.Actions;
-using LanneDex.CrossFire.Common.Shared.Actions;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.CrossFire.Common.ObjectDefinitions;

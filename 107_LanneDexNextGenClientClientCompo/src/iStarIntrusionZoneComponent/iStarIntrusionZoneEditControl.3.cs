@@ -8,7 +8,6 @@ using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.ObjectDefinitions.DataServicesInterface;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;

@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Globalization;
-using LanneDex.NextGen.Common.SecurityObjects.Controllers.iStar;
 using LanneDex.CrossFire.Client.Actions;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Objects;

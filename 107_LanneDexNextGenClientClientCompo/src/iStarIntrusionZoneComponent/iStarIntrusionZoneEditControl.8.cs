@@ -7,7 +7,6 @@ using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Actions;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
-using LanneDex.CrossFire.Common.ClientInterfaceLayer.IDSClientHelpers;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;

@@ -18,7 +18,6 @@ using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using TORLEVO.Enterprise.Common.Services.ExceptionX;
 using ControlLibrary = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 
 namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent

@@ -1,11 +1,6 @@
 using System.ServiceModel;
 using System.Windows;
 using System.Windows.Controls;
-using LanneDex.CrossFire.Client.Core.ClientAction;
-using LanneDex.CrossFire.Client.Core.ClientCache;
-using LanneDex.CrossFire.Client.Core.ClientRuleEngine;
-using LanneDex.CrossFire.Client.Core.ClientSession;
-using LanneDex.CrossFire.Client.Core.Waiting;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Client.Actions;

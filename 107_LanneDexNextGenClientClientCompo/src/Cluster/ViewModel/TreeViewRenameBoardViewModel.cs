@@ -5,7 +5,7 @@ using LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Model;
 using LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Services;
 using GalaSoft.MvvmLight.Messaging;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Cluster.ViewModel
 {

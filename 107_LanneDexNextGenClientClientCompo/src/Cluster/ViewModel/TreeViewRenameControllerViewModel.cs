@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Messages;
 using LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Model;
 using LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Services;

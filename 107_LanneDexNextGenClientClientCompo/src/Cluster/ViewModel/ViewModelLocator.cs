@@ -1,7 +1,7 @@
 namespace LanneDex.NextGen.Client.ClientComponents.Cluster.ViewModel
 {
     using GalaSoft.MvvmLight.Ioc;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Model;
     using LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Services;
