@@ -400,6 +400,14 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 		}
 
 		/// <summary>
+		/// Adds an error with no sub text to the error list.
+		/// </summary>
+		public TreeNode AddError(string errorText)
+		{
+			return AddError(errorText, null);
+		}
+
+		/// <summary>
 		/// Add a string to the error list
 		/// The string is normally a code joined to an error or sumary text separated by a ":" and forms the parent node
 		/// </summary>
