@@ -115,7 +115,7 @@ namespace LanneDex.NextGen.Server.GalveLio.DsrCallbackService {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.assaabloy.com/dsr/2.0")]
     public partial class AccessPointAttributeValue {
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
+        [System.Xml.Serialization.XmlAttributeAttribute()]
         public AccessPointAttribute name { get; set; }
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value { get; set; }
@@ -128,6 +128,7 @@ namespace LanneDex.NextGen.Server.GalveLio.DsrCallbackService {
         FIRMWARE_TAMPERED,
         BATTERY_STATUS,
         BATTERY_LEVEL,
+        DESCRIPTION,
     }
 
     [System.SerializableAttribute()]
