@@ -199,13 +199,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents
             select.AllowMultiSelect = true;
             select.GlobalOnlyOverride = false;
             select.LocalOnly = false;
-            select.SelectedType = typeof(PredefinedMessage);
-            select.SetValidTypes(new Type[1] { typeof(PredefinedMessage) });
+            select.SelectedType = typeof(LanneDex.CrossFire.Common.Objects.PredefinedMessage);
+            select.SetValidTypes(new Type[1] { typeof(LanneDex.CrossFire.Common.Objects.PredefinedMessage) });
             // Only non-template predefined messages can be picked, and groups are filtered the
             // same way.
             select.WhereClause = "Template = 0";
             select.GroupsButtonEnabled = true;
-            select.GroupWhereClause = string.Format("Template = 0 and GroupType =  '{0}'", typeof(PredefinedMessage).FullName);
+            select.GroupWhereClause = string.Format("Template = 0 and GroupType =  '{0}'", typeof(LanneDex.CrossFire.Common.Objects.PredefinedMessage).FullName);
 
             // A null result means the operator cancelled the selection.
             return select.ShowObjectSelectionForm(null);
@@ -809,7 +809,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents
             if (dso != null && dso.GetType() == typeof(EventAssessLink))
             {
                 EventAssessLink eal = dso as EventAssessLink;
-                if (eal != null && eal.TargetType == typeof(ApplicationLayout))
+                if (eal != null && eal.TargetType == typeof(LanneDex.CrossFire.Common.Objects.ApplicationLayout))
                 {
                     iLayoutID = eal.TargetID;
                     // The matching link is disposed once its TargetID has been read. Non-matching
@@ -918,7 +918,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents
     public static void DisplayDocument(ObjectKey documentKey)
     {
         // Find the appropriate component that can display the document
-        Client.ClientComponents.DocumentComponent.DocumentClientComponent documentComponent = ClientComponentsManager.GetComponent(typeof(Documents)) as Client.ClientComponents.DocumentComponent.DocumentClientComponent;
+        DocumentComponent.DocumentClientComponent documentComponent = ClientComponentsManager.GetComponent(typeof(Documents)) as DocumentComponent.DocumentClientComponent;
         if (documentComponent != null)
         {
             // Pass the key to the Document component
@@ -959,7 +959,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents
         {
             // Create new log message object and populate
             journalLog = (IJournalLog)ClientServerConnection.Instance.CreateObject(typeof(JournalLog));
-            journalLog.AppName = typeof(Client.ClientComponents.Event.EventClientComponent).Namespace.ToString();
+            journalLog.AppName = typeof(Event.EventClientComponent).Namespace.ToString();
 
             journalLog.MessageType = JournalLogMessageTypes.INFO.ToString(); // info message
             journalLog.MessageTypeId = (int)JournalLogMessageTypes.INFO;

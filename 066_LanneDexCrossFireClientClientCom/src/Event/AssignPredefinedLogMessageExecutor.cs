@@ -183,7 +183,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event {
 
 				// check for duplicate messages/groups on event
 				if ((emlor.TypeFullName == typeof(Group).FullName && existingGroups.ContainsKey(plmID))
-					|| (emlor.TypeFullName == typeof(PredefinedMessage).FullName && existingMessages.Contains(plmID))) {
+					|| (emlor.TypeFullName == typeof(LanneDex.CrossFire.Common.Objects.PredefinedMessage).FullName && existingMessages.Contains(plmID))) {
 					errString = String.Format(Resources.DuplicatePLM, plmName);
 					errorNode = errorDialog.AddError(errString, null);
 					String childErrString = String.Format(Resources.DuplicatePLMForEvent, eventObj.Name);
@@ -285,7 +285,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event {
 		/// </summary>
 		private IDataServiceCollection getGroupMembers(Int32 groupID){
 			return ClientServerConnection.Instance.FindCollection(typeof(GroupMember),
-				"GroupID = ? AND GroupType = ?", new Object[] { groupID, typeof(PredefinedMessage).FullName }) as IDataServiceCollection;
+				"GroupID = ? AND GroupType = ?", new Object[] { groupID, typeof(LanneDex.CrossFire.Common.Objects.PredefinedMessage).FullName }) as IDataServiceCollection;
 		}
 
 		private int totalGroupMessageTally(Dictionary<int, int> groups) {

@@ -829,7 +829,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
             // the classic map is opened; otherwise the unified map takes precedence.
             if ((int)((_eventObject.UnifiedMapKey.Values as object[])[0]) == 0)
             {
-                component = ClientComponentsManager.GetComponent(typeof(Maps));
+                component = ClientComponentsManager.GetComponent(typeof(LanneDex.CrossFire.Common.Objects.Maps));
                 key = _eventObject.MapKey;
             }
             else

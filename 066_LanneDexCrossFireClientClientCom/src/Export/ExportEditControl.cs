@@ -213,7 +213,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
       {
         if (queryID == int.MinValue)
           queryID = 0;
-        selectionQuery.Value = new ObjectKey( typeof( Query ), queryID );
+        selectionQuery.Value = new ObjectKey( typeof( LanneDex.CrossFire.Common.Objects.Query ), queryID );
 
         string where = string.Format( CultureInfo.InvariantCulture, "Query.QueryTargetType = '{0}'", targetType == null ? null : targetType.Replace( "'", "''" ) );
         selectionQuery.WhereClause = where;
@@ -295,7 +295,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
       }
       else
       {//no items selected;
-        this.selectionQuery.Value = new ObjectKey(typeof(Query), 0);
+        this.selectionQuery.Value = new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Query), 0);
       }
     }
 

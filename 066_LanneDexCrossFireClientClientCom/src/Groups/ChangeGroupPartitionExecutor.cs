@@ -55,7 +55,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
             }
 
             ConfigurableClassLocalityType targetgroupLCType = DataUtilities.LocalityType(TheDataObject.GetType());
-            foreach (Partition op in partitions)
+            foreach (LanneDex.CrossFire.Common.Objects.Partition op in partitions)
             {
                 //This is a special use case to account for Groups that have an odd combination of properties in context
                 if (op.ObjectID == TheDataObjectsPartitionID && ClientComponent.DataObjectKeys.Count == 1)
@@ -127,7 +127,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
             if ((whereClause == null) || (whereClause.Length == 0))
             {
                 // select everything else (login access manager)
-                foreach (Partition op in partitions)
+                foreach (LanneDex.CrossFire.Common.Objects.Partition op in partitions)
                 {
                     string newWhereClause = string.Format("ObjectID != {0}", op.ObjectID);
                     if (string.IsNullOrEmpty(whereClause))

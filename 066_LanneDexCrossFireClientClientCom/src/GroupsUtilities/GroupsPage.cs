@@ -92,7 +92,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.GroupsUtilities
                 
                 // The first call runs the query using the current culture and time zone for
                 // localization.
-                ComplexDataServiceCollection dService = ClientServerConnection.Instance.FindComplexCollection(complexCriteria, null, new LocalizationInfo(System.Threading.Thread.CurrentThread.CurrentCulture, TimeZone.CurrentTimeZone)) as ComplexDataServiceCollection;
+                ComplexDataServiceCollection dService = ClientServerConnection.Instance.FindComplexCollection(complexCriteria, null, new LocalizationInfo(System.Threading.Thread.CurrentThread.CurrentCulture, System.TimeZone.CurrentTimeZone)) as ComplexDataServiceCollection;
 
                 int totalRetrieved = 0;
                 if (dService != null)
@@ -216,7 +216,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.GroupsUtilities
                 complexCriteria.PrimaryType = typeof(GroupMember).FullName;
 
 
-                ComplexDataServiceCollection dService = ClientServerConnection.Instance.FindComplexCollection(complexCriteria, null, new LocalizationInfo(System.Threading.Thread.CurrentThread.CurrentCulture, TimeZone.CurrentTimeZone)) as ComplexDataServiceCollection;
+                ComplexDataServiceCollection dService = ClientServerConnection.Instance.FindComplexCollection(complexCriteria, null, new LocalizationInfo(System.Threading.Thread.CurrentThread.CurrentCulture, System.TimeZone.CurrentTimeZone)) as ComplexDataServiceCollection;
 
                 int totalRetrieved = 0;
                 if (dService != null)

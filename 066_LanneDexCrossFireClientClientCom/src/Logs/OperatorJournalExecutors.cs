@@ -366,7 +366,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Logs
                         // For ManualAction objects, the caption shows the translated resource text
                         // for the type instead of the stored object name. If that type cannot be
                         // resolved, the generic caption stays.
-                        if (this._objectTypeName == typeof(ManualAction).Name.ToString())
+                        if (this._objectTypeName == typeof(LanneDex.CrossFire.Common.Objects.ManualAction).Name.ToString())
                         {
                             Type actionType;
                             actionType = TypeManager.Instance["LanneDex.CrossFire.Common.Objects.ManualAction"];
@@ -649,7 +649,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Logs
                     {
                         // For ManualAction objects, the caption shows translated resource text. If
                         // the type cannot be resolved, the generic caption stays.
-                        if (this._objectTypeName == typeof(ManualAction).Name.ToString())
+                        if (this._objectTypeName == typeof(LanneDex.CrossFire.Common.Objects.ManualAction).Name.ToString())
                         {
                             Type actionType;
                             actionType = TypeManager.Instance["LanneDex.CrossFire.Common.Objects.ManualAction"];

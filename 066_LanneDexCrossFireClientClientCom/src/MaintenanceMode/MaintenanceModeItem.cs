@@ -48,7 +48,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.MaintenanceMode
                     PropertyChangedEventHandler handler = PropertyChanged;
                     if (handler != null)
                     {
-                        handler(this, new PropertyChangedEventArgs("IsChecked"));
+                        handler(this, new System.ComponentModel.PropertyChangedEventArgs("IsChecked"));
                     }
                 }
             }

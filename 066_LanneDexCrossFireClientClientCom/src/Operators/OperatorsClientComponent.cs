@@ -2092,10 +2092,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                         applicationLayoutSelectionControl.GroupsButtonEnabled = false;
                         applicationLayoutSelectionControl.GlobalOnlyOverride = !GlobalOnly;
                         applicationLayoutSelectionControl.WhereClause = whereClause;
-                        applicationLayoutSelectionControl.SelectedType = typeof(ApplicationLayout);
-                        applicationLayoutSelectionControl.SetValidTypes(new Type[] { typeof(ApplicationLayout) });
+                        applicationLayoutSelectionControl.SelectedType = typeof(LanneDex.CrossFire.Common.Objects.ApplicationLayout);
+                        applicationLayoutSelectionControl.SetValidTypes(new Type[] { typeof(LanneDex.CrossFire.Common.Objects.ApplicationLayout) });
                         ObjectSelectionControl.SelectionParam paramClient = new ObjectSelectionControl.SelectionParam(whereClause, null, null);
-                        applicationLayoutSelectionControl.SetSelectionParam(typeof(ApplicationLayout), paramClient);
+                        applicationLayoutSelectionControl.SetSelectionParam(typeof(LanneDex.CrossFire.Common.Objects.ApplicationLayout), paramClient);
 
                         List<ObjectKey> newObjects = applicationLayoutSelectionControl.ShowObjectSelectionForm(null);
                         if (newObjects != null && newObjects.Count > 0)
@@ -2318,10 +2318,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                         applicationLayoutSelectionControl.GroupsButtonEnabled = false;
                         applicationLayoutSelectionControl.GlobalOnlyOverride = !GlobalOnly;
                         applicationLayoutSelectionControl.WhereClause = whereClause;
-                        applicationLayoutSelectionControl.SelectedType = typeof(ApplicationLayout);
-                        applicationLayoutSelectionControl.SetValidTypes(new Type[] { typeof(ApplicationLayout) });
+                        applicationLayoutSelectionControl.SelectedType = typeof(LanneDex.CrossFire.Common.Objects.ApplicationLayout);
+                        applicationLayoutSelectionControl.SetValidTypes(new Type[] { typeof(LanneDex.CrossFire.Common.Objects.ApplicationLayout) });
                         ObjectSelectionControl.SelectionParam paramClient = new ObjectSelectionControl.SelectionParam(whereClause, null, null);
-                        applicationLayoutSelectionControl.SetSelectionParam(typeof(ApplicationLayout), paramClient);
+                        applicationLayoutSelectionControl.SetSelectionParam(typeof(LanneDex.CrossFire.Common.Objects.ApplicationLayout), paramClient);
 
                         List<ObjectKey> removeObjects = applicationLayoutSelectionControl.ShowObjectSelectionForm(null);
 
@@ -2361,7 +2361,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                             // 3 a new order of 1, so the orders stay contiguous.
                                             opAppLayoutPair.Order_ = opAppLayoutPair.Order_ - tempOrder;
 
-                                            ObjectKey shellKey = new ObjectKey(typeof(ApplicationLayout), opAppLayoutPair.ApplicationLayoutID);
+                                            ObjectKey shellKey = new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.ApplicationLayout), opAppLayoutPair.ApplicationLayoutID);
 
                                             // This relies on ObjectKey equality between a key
                                             // built from the pair's layout ID and the keys

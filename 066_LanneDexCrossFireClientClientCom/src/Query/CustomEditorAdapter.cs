@@ -682,9 +682,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
       }
       else
       {
-        if (editControl is TrackBar)
+        if (editControl is System.Windows.Forms.TrackBar)
         {
-          TrackBar bar = (TrackBar)editControl;
+          System.Windows.Forms.TrackBar bar = (System.Windows.Forms.TrackBar)editControl;
 
           // TrackBar setup is done only when no wrapped adapter was chosen. Without the range
           // attribute the slider keeps its own default range.
