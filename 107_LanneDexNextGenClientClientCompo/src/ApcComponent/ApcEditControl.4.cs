@@ -17,7 +17,6 @@ using LanneDex.NextGen.Client.ClientComponents.ApcShared;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.CrossFire.Common.Misc;
-using ResourceUtility = LanneDex.CrossFire.Common.ResourceUtility.ResourceUtility;
 using DataGridView = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent

@@ -17,7 +17,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
     using LanneDex.CrossFire.Common.Objects;
     using LanneDex.CrossFire.Common.Shared;
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-    using FontConstants = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.FontConstants;
     using LanneDex.NextGen.Common.SecurityObjects;
 
     /// <summary>

@@ -16,7 +16,6 @@ using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.EventServer;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using System.Resources;
-using EnterpriseJournalErrorSeverity = LanneDex.CrossFire.Common.ClientInterfaceLayer.EnterpriseJournalErrorSeverity;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 {

@@ -13,7 +13,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCBoardComponent
     /// </summary>
     [ClientComponent(typeof(LanneDex.NextGen.Common.SecurityObjects.ISCBoard), DefaultVerb = "LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor", IconResourceName = "ISCBoard",
         CategoryLevel = "Hardware|apCAndiStar|ISCCategory")]
-    public sealed class IscBoardClientComponent : LanneDex.CrossFire.Client.ClientComponentsFramework.ProductClientComponent
+    public sealed class IscBoardClientComponent : LanneDex.NextGen.Client.ClientComponents.ProductClientComponent
     {
         /// <summary>
         /// Static, so one switch is shared by all instances and is read from configuration under

@@ -12,7 +12,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
     /// </summary>
     [ClientComponent(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarGCBoard), DefaultVerb = "LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor", IconResourceName = "IStarBoard",
         CategoryLevel = "Hardware|apCAndiStar|iStarCategory")]
-    public sealed class IStarGCBoardClientComponent : LanneDex.CrossFire.Client.ClientComponentsFramework.ProductClientComponent
+    public sealed class IStarGCBoardClientComponent : LanneDex.NextGen.Client.ClientComponents.ProductClientComponent
     {
         public override void RegisterExecutors()
         {

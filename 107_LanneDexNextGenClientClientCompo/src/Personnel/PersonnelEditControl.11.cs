@@ -23,7 +23,6 @@ using LanneDex.CrossFire.Common.VideoObjectDefinitions;
 using LanneDex.CrossFire.Common.VideoObjects;
 using LanneDex.NextGen.Common.SecurityObjects;
 using MessageBox = System.Windows.Forms.MessageBox;
-using ConstrainedContainerMode = LanneDex.CrossFire.Common.Shared.ConstrainedContainerMode;
 using WindowsForm = System.Windows.Forms.Form;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using TORLEVO.Enterprise.Common.Journal;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Diags = System.Diagnostics;
-using GlobalDataCache = LanneDex.NextGen.Common.SecurityObjects.CacheProxies.GlobalPersonnelData.GlobalDataCache;
 using System.ComponentModel;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;

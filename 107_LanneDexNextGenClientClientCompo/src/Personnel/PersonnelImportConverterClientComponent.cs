@@ -15,7 +15,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
     /// </summary>
     [ClientComponent(typeof(PersonnelImportConverter), DefaultVerb = ClientComponentsFramework.EditExecutor.ExecutorName, IconResourceName = "Import")]
     [PrivilegeClientComponent(false)]
-    public class PersonnelImportConverterClientComponent : LanneDex.CrossFire.Client.Core.ProductClientComponent
+    public class PersonnelImportConverterClientComponent : LanneDex.NextGen.Client.ClientComponents.ProductClientComponent
     {
         #region Methods
 

@@ -20,7 +20,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.PersonnelView
     /// personnel-related items.
     /// </summary>
     [ClientComponent(typeof(LanneDex.NextGen.Common.SecurityObjects.PersonnelView), DefaultVerb = ClientComponentsFramework.EditExecutor.ExecutorName, IconResourceName = "PersonnelView", CategoryLevel = "PersonnelCategory|PersonnelRelated")]
-    public sealed class PersonnelViewClientComponent : LanneDex.CrossFire.Client.Core.ProductClientComponent
+    public sealed class PersonnelViewClientComponent : LanneDex.NextGen.Client.ClientComponents.ProductClientComponent
     {
         #region Attributes
 

@@ -17,11 +17,6 @@ using LanneDex.NextGen.Client.Actions;
 using SHClientObjects = LanneDex.CrossFire.Common.Objects;
 using SHClientDefinitions = LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common;
-using MDI = LanneDex.CrossFire.Client.ClientComponentsFramework.MDISubFormManager;
-using DR = LanneDex.CrossFire.Client.ClientComponentsFramework.DataRepository;
-using SI = LanneDex.CrossFire.Client.ClientComponentsFramework.StringInterface;
-using SKIT = LanneDex.CrossFire.Common.Shared.KnownIdTypes;
-using NGCOA = LanneDex.NextGen.Common.SecurityObjects.Attributes;
 
 namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 {
