@@ -25,7 +25,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
         private bool? _advancedSeparator;
 
         /// <summary>
-        /// Registers the standard verbs. The base call first clears any verbs registered earlier.
+        /// Registers the standard verbs, then the advanced ones. The base call first clears any
+        /// verbs registered earlier.
         /// </summary>
         public override void RegisterExecutors()
         {
@@ -44,6 +45,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             Executors.Add(FindInJournalLogExecutor.MenuID, new FindInJournalLogExecutor(true));
             Executors.Add(FindInAuditLogExecutor.MenuID, new FindInAuditLogExecutor(false));
             Executors.Add(ExportSelectionExecutor.MenuID, new ExportSelectionExecutor());
+
+            RegisterAdvancedExecutors(true);
         }
 
         /// <summary>
@@ -62,6 +65,18 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 Executors.Add(CacheTraceExecutor.MenuID, new CacheTraceExecutor());
             }
             _advancedSeparator = separator;
+        }
+
+        /// <summary>
+        /// Removes the advanced verbs, for components that offer only the basic ones.
+        /// </summary>
+        protected void UnregisterAdvancedExecutors()
+        {
+            foreach (string menuID in _advancedMenuIDs)
+            {
+                Executors.Remove(menuID);
+            }
+            _advancedSeparator = null;
         }
 
         /// <summary>
