@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using TORLEVO.Enterprise.Common.Services;
 using LanneDex.CrossFire.Client.ClientComponents.Query;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
-using LanneDex.CrossFire.Client.ClientResources.Windows.Dialog;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
