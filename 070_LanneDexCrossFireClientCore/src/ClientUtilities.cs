@@ -174,6 +174,24 @@ namespace LanneDex.CrossFire.Client.Core
         }
 
         /// <summary>
+        /// The live viewer of the data object (as the given type when one is given), its query not
+        /// suppressed.
+        /// </summary>
+        public static Control CreateViewerControl(IDataServiceObject dataObject, Type objectType)
+        {
+            return CreateViewerControl(dataObject, objectType, false, false);
+        }
+
+        /// <summary>
+        /// The live viewer of the data object, the privilege checked by the given function, its query
+        /// not suppressed.
+        /// </summary>
+        public static Control CreateViewerControl(Func<string, ObjectKey, bool> CanDoFunc, IDataServiceObject dataObject)
+        {
+            return CreateViewerControl(CanDoFunc, dataObject, null, false, false);
+        }
+
+        /// <summary>
         /// Checks the current operator's privilege for the component's view executor before the
         /// viewer is built.
         /// </summary>
