@@ -1027,8 +1027,30 @@ namespace IniFileLib
         {
             Wedge,
             Printer,
-            Batch
+            Batch,
+            // The encoder models the smart card library's devices tell apart by their type; they
+            // name no settings section.
+            Writer,
+            RFID,
+            Encode,
+            SMARTCARD_DTC400,
+            FargoDTC500,
+            ProxPCSCDevice,
+            MAGICARD_DUALSIDE,
+            BadgerPlus,
+            BadgerPlusThermal
         };
+
+        /// <summary>
+        /// Format flags of a smart card template's attributes: LongCSN_81 reads the card serial
+        /// number in its long form.
+        /// </summary>
+        [Flags]
+        public enum FormatAttributes
+        {
+            None = 0,
+            LongCSN_81 = 0x8
+        }
 
         private int _count;
         private string[] _section = { "Smartcard_Wedge", "Smartcard_Printer", "Smartcard_Batch" };

@@ -23,6 +23,7 @@ namespace IniFileLib
             None = 0,
             Field = 1,
             Format = 2,
+            CSN = 3,
         }
 
         public enum OperationTypes

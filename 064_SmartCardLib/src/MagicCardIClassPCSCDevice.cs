@@ -60,43 +60,43 @@ namespace SmartCardLib
         {
             switch (APIResult)
             {
-                case MagAPI.Return.MAGICARD_LOCALCOMM_IN_USE:
+                case MagAPI.Return.LocalCommInUse:
                     MessageBox.Show("MAGICARD_LOCALCOMM_IN_USE");
                     break;
 
-                case MagAPI.Return.MAGICARD_REMOTECOMM_IN_USE:
+                case MagAPI.Return.RemoteCommInUse:
                     MessageBox.Show("MAGICARD_REMOTECOMM_IN_USE");
                     break;
 
-                case MagAPI.Return.MAGICARD_SPOOLER_NOT_EMPTY:
+                case MagAPI.Return.SpoolerNotEmpty:
                     MessageBox.Show("MAGICARD_SPOOLER_NOT_EMPTY");
                     break;
 
-                case MagAPI.Return.MAGICARD_LOCALCOMM_ERROR:
+                case MagAPI.Return.LocalCommError:
                     MessageBox.Show("MAGICARD_LOCALCOMM_ERROR");
                     break;
 
-                case MagAPI.Return.MAGICARD_REMOTECOMM_ERROR:
+                case MagAPI.Return.RemoteCommError:
                     MessageBox.Show("MAGICARD_REMOTECOMM_ERROR");
                     break;
 
-                case MagAPI.Return.MAGICARD_OPENPRINTER_ERROR:
+                case MagAPI.Return.OpenPrinterError:
                     MessageBox.Show("MAGICARD_OPENPRINTER_ERROR");
                     break;
 
-                case MagAPI.Return.MAGICARD_DRIVER_NOTCOMPLIANT:
+                case MagAPI.Return.DriverNotCompliant:
                     MessageBox.Show("MAGICARD_DRIVER_NOTCOMPLIANT");
                     break;
 
-                case MagAPI.Return.MAGICARD_PRINTER_ERROR:
+                case MagAPI.Return.PrinterError:
                     MessageBox.Show("MAGICARD_PRINTER_ERROR");
                     break;
 
-                case MagAPI.Return.MAGICARD_ERROR:
+                case MagAPI.Return.Error:
                     MessageBox.Show("MAGICARD_ERROR");
                     break;
 
-                case MagAPI.Return.MAGICARD_TIMEOUT:
+                case MagAPI.Return.Timeout:
                     MessageBox.Show("MAGICARD_TIMEOUT");
                     break;
 
@@ -113,7 +113,7 @@ namespace SmartCardLib
         {
             APIResult = MagAPI.WaitForPrinter(hSession);
 
-            if (APIResult != MagAPI.Return.MAGICARD_OK)
+            if (APIResult != MagAPI.Return.Success)
             {
                 HandleError();
             }
@@ -126,13 +126,13 @@ namespace SmartCardLib
         bool RioPrinter()
         {
             APIResult = MagAPI.GetPrinterType(hSession);
-            if (APIResult == MagAPI.Return.MAGICARD_ERROR)
+            if (APIResult == MagAPI.Return.Error)
             {
                 HandleError();
                 return false;
             }
 
-            return (APIResult == MagAPI.Return.MAGICARD_OK);
+            return (APIResult == MagAPI.Return.Success);
         }
 
         public override int OpenDevice(string deviceName, string port, string baud)
@@ -165,7 +165,7 @@ namespace SmartCardLib
                 {
                     // MAGICARD_NOBLOCK is passed so this call does not wait on the printer. The
                     // printer is waited on explicitly after feeding the card.
-                    APIResult = MagAPI.EnableStatusReporting(hDC, out hSession, MagAPI.Config.MAGICARD_NOBLOCK);
+                    APIResult = MagAPI.EnableStatusReporting(hDC, out hSession, MagAPI.Config.Quiet);
                 }
                 catch (Exception ex)
                 {
@@ -174,15 +174,15 @@ namespace SmartCardLib
                 }
                 // When EnableStatusReporting throws, APIResult keeps its previous value, and only
                 // rv marks the failure.
-                if (APIResult != MagAPI.Return.MAGICARD_OK)
+                if (APIResult != MagAPI.Return.Success)
                 {
                     HandleError();
                     return rv;
                 }
 
                 // Feed the card to make sure it's positioned.
-                APIResult = MagAPI.FeedCard(hSession, MagAPI.FeedMode.MAGICARD_FEED_FRONT, 0);
-                if (APIResult != MagAPI.Return.MAGICARD_OK)
+                APIResult = MagAPI.FeedCard(hSession, MagAPI.FeedMode.Contactless, 0);
+                if (APIResult != MagAPI.Return.Success)
                 {
                     HandleError();
                     rv = ERR_FARGO_EXCEPTION;

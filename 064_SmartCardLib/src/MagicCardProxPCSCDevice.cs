@@ -65,34 +65,34 @@ namespace SmartCardLib
             MagAPI.Return result = APIResult;
             switch (result)
             {
-                case MagAPI.Return.RETURN_LOCAL_COMM_IN_USE: // -10
+                case MagAPI.Return.LocalCommInUse: // -10
                     MessageBox.Show("MAGICARD_LOCALCOMM_IN_USE");
                     break;
-                case MagAPI.Return.RETURN_REMOTE_COMM_IN_USE: // -9
+                case MagAPI.Return.RemoteCommInUse: // -9
                     MessageBox.Show("MAGICARD_REMOTECOMM_IN_USE");
                     break;
-                case MagAPI.Return.RETURN_SPOOLER_NOT_EMPTY: // -8
+                case MagAPI.Return.SpoolerNotEmpty: // -8
                     MessageBox.Show("MAGICARD_SPOOLER_NOT_EMPTY");
                     break;
-                case MagAPI.Return.RETURN_ERR_LOCALCOMM: // -7
+                case MagAPI.Return.LocalCommError: // -7
                     MessageBox.Show("MAGICARD_LOCALCOMM_ERROR");
                     break;
-                case MagAPI.Return.RETURN_ERR_REMOTECOMM: // -6
+                case MagAPI.Return.RemoteCommError: // -6
                     MessageBox.Show("MAGICARD_REMOTECOMM_ERROR");
                     break;
-                case MagAPI.Return.RETURN_ERR_OPENPRINTER: // -5
+                case MagAPI.Return.OpenPrinterError: // -5
                     MessageBox.Show("MAGICARD_OPENPRINTER_ERROR");
                     break;
-                case MagAPI.Return.RETURN_ERR_DRIVER_NOTCOMPLIANT: //-4
+                case MagAPI.Return.DriverNotCompliant: //-4
                     MessageBox.Show("MAGICARD_DRIVER_NOTCOMPLIANT");
                     break;
-                case MagAPI.Return.RETURN_ERR_PRINTER: // -3
+                case MagAPI.Return.PrinterError: // -3
                     MessageBox.Show("MAGICARD_PRINTER_ERROR");
                     break;
-                case MagAPI.Return.RETURN_ERROR:      // -2
+                case MagAPI.Return.Error:      // -2
                     MessageBox.Show("MAGICARD_ERROR");
                     break;
-                case MagAPI.Return.RETURN_TIMEOUT:    // -1
+                case MagAPI.Return.Timeout:    // -1
                     MessageBox.Show("MAGICARD_TIMEOUT");
                     break;
                 default:
@@ -104,7 +104,7 @@ namespace SmartCardLib
         private void WaitForPrinterToFinish()
         {
             APIResult = MagAPI.WaitForPrinter(hSession);
-            if (APIResult != MagAPI.Return.RETURN_SUCCESS)
+            if (APIResult != MagAPI.Return.Success)
             {
                 HandleError();
             }
@@ -116,12 +116,12 @@ namespace SmartCardLib
         private bool RioPrinter()
         {
             APIResult = MagAPI.GetPrinterType(hSession);
-            if (APIResult == MagAPI.Return.RETURN_ERROR)
+            if (APIResult == MagAPI.Return.Error)
             {
                 HandleError();
                 return false;
             }
-            return (APIResult == MagAPI.Return.RETURN_SUCCESS);
+            return (APIResult == MagAPI.Return.Success);
         }
 
         public override int OpenDevice(string deviceName, string port, string baud)
@@ -153,7 +153,7 @@ namespace SmartCardLib
                 hDC = magcard.GetHdc();
                 try
                 {
-                    APIResult = MagAPI.EnableStatusReporting(hDC, out hSession, MagAPI.Config.CONFIG_WINDOWS);
+                    APIResult = MagAPI.EnableStatusReporting(hDC, out hSession, MagAPI.Config.Normal);
                 }
                 catch (System.Exception e)
                 {
@@ -162,7 +162,7 @@ namespace SmartCardLib
                     // skips creating _pcsc.
                     pcscStatus = ERR_FARGO_EXCEPTION;
                 }
-                if (APIResult != MagAPI.Return.RETURN_SUCCESS)
+                if (APIResult != MagAPI.Return.Success)
                 {
                     HandleError();
                     // When the API fails without an exception, pcscStatus is still FARGO_OK. The
@@ -172,9 +172,9 @@ namespace SmartCardLib
             }
 
             // feed card into position
-            APIResult = MagAPI.FeedCard(hSession, MagAPI.FeedMode.WithCardPresence, 0);
+            APIResult = MagAPI.FeedCard(hSession, MagAPI.FeedMode.Contactless, 0);
             // Unlike the Mifare device, the feed runs even when the dialog block is skipped.
-            if (APIResult != MagAPI.Return.RETURN_SUCCESS)
+            if (APIResult != MagAPI.Return.Success)
             {
                 HandleError();
                 return pcscStatus;

@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using System.Collections;
 using System.Windows.Forms;
 using System.Text;
+using FIPSCardLib;
 
 
 

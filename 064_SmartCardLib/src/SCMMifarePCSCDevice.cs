@@ -154,7 +154,7 @@ namespace SmartCardLib
 
             // Once GetUID succeeds, status holds the number of UID bytes. That count picks the
             // output format.
-            if (uidStatus == PCSC.PCSC_SW_SUCCESS)
+            if (uidStatus == PCSC.PCSC_SUCCESS)
             {
                 // The PCSC success word is mapped to 0 so callers can test the result against
                 // SCM_OK.
@@ -213,7 +213,7 @@ namespace SmartCardLib
             UpdateStatus();
 
             // Check for success
-            if (returnCode == PCSC.PCSC_SW_SUCCESS)
+            if (returnCode == PCSC.PCSC_SUCCESS)
             {
                 // Calculate the block number
                 byte blockNumber = (byte)(sector * 4 + block);
@@ -222,7 +222,7 @@ namespace SmartCardLib
                 returnCode = _pcsc.ReadBinary(blockNumber, 16, ref data, ref status);
 
                 // Check for success
-                if (returnCode == PCSC.PCSC_SW_SUCCESS)
+                if (returnCode == PCSC.PCSC_SUCCESS)
                 {
                     // Successful read
                     returnCode = 0;
@@ -407,7 +407,7 @@ namespace SmartCardLib
             uint returnCode = CheckTransportState(sector, readKey, writeKey);
             // A sector still in transport state has its trailer rewritten before key B is tried.
             // Without this step, the new write key would not yet exist on the card.
-            if (returnCode != PCSC.PCSC_SW_SUCCESS)
+            if (returnCode != PCSC.PCSC_SUCCESS)
             {
                 CloseStatus();
                 return (unchecked((int)returnCode));
@@ -417,7 +417,7 @@ namespace SmartCardLib
             returnCode = VerifyKey((byte)KeyTypes.MK_KEYB, writeKey, sector, block);
 
             // Check for success
-            if (returnCode == PCSC.PCSC_SW_SUCCESS)
+            if (returnCode == PCSC.PCSC_SUCCESS)
             {
                 int numWritten = 0;
                 byte blockNumber = (byte)(sector * 4 + block);
@@ -471,7 +471,7 @@ namespace SmartCardLib
             }
 
             // Check the return code, change from PCSC code to Success
-            if (returnCode == PCSC.PCSC_SW_SUCCESS)
+            if (returnCode == PCSC.PCSC_SUCCESS)
             {
                 returnCode = SCM_OK;
             }
@@ -609,7 +609,7 @@ namespace SmartCardLib
             uint returnCode = _pcsc.LoadKey(keyType, key, (byte) KeyLengths.MK_LENGTH);
 
             // Check for success
-            if (returnCode == PCSC.PCSC_SW_SUCCESS)
+            if (returnCode == PCSC.PCSC_SUCCESS)
             {
                 // Generate the sector and block number (absolute block number)
                 byte blockNumber = (byte)(sector * 4 + block);
@@ -635,7 +635,7 @@ namespace SmartCardLib
             uint returnCode = VerifyKey((byte)KeyTypes.MK_KEYA, readKey, sector, 3);
 
             // Check for success
-            if (returnCode == PCSC.PCSC_SW_SUCCESS)
+            if (returnCode == PCSC.PCSC_SUCCESS)
             {
                 int numRead = 0;
                 byte[] data = null;
@@ -647,7 +647,7 @@ namespace SmartCardLib
                 returnCode = _pcsc.ReadBinary(blockNumber, 16, ref data, ref numRead);
 
                 // Check for success
-                if (returnCode == PCSC.PCSC_SW_SUCCESS)
+                if (returnCode == PCSC.PCSC_SUCCESS)
                 {
                     // Check the access bits
                     if ((data[6] == 0xff) & (data[7] == 0x07) & (data[8] == 0x80))

@@ -393,7 +393,7 @@ namespace SmartCardLib
 
                 // A long CSN fills the first 7 bytes of this buffer.
                 byte[] data = new byte[12];
-                if( ( TemplateData.attributes & SmartCardInfo.FormatAttributes.LongCSN_81) == SmartCardInfo.FormatAttributes.LongCSN_81)
+                if( ( (SmartCardInfo.FormatAttributes)TemplateData.attributes & SmartCardInfo.FormatAttributes.LongCSN_81) == SmartCardInfo.FormatAttributes.LongCSN_81)
                 {
                     error = GetLongCardID( 
                         _portNumber, 
@@ -411,7 +411,7 @@ namespace SmartCardLib
                 }
                 if( error == 0){
                     if( cErrorCode == 0){
-                        if( ( TemplateData.attributes & SmartCardInfo.FormatAttributes.LongCSN_81) == SmartCardInfo.FormatAttributes.LongCSN_81)
+                        if( ( (SmartCardInfo.FormatAttributes)TemplateData.attributes & SmartCardInfo.FormatAttributes.LongCSN_81) == SmartCardInfo.FormatAttributes.LongCSN_81)
                         {
                             // The bytes are emitted most significant first from data[6] down to
                             // data[0], as 14 lower-case hex digits.

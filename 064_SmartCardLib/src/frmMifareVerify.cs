@@ -255,7 +255,7 @@ namespace SmartCardLib
                 // Hex operations allow twice the characters of ASCII ones (32 against 16), since
                 // each byte takes two hex digits. Any operation not listed here shows as program
                 // ASCII.
-                if (block.operation == SmartCardTemplates.OperationTypes.Enroll)
+                if (block.operation == SmartCardTemplates.OperationTypes.EnrollAscii)
                 {
                     BlockOperation = _enrollAscii;
                     iMaxLength = 16;
@@ -301,7 +301,7 @@ namespace SmartCardLib
                 blockDataGrid.Rows[iRowNum].Cells[(int) BLOCK_COLUMNS.Operation].Value = BlockOperation;
                 blockDataGrid.Rows[iRowNum].Cells[(int) BLOCK_COLUMNS.Field].Value = block.field;
 
-                if (block.source == SmartCardTemplates.BlockSource.CardFormat)
+                if (block.source == SmartCardTemplates.BlockSource.Format)
                 {
                     if (block.formatFields != null)
                     {

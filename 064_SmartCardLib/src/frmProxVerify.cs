@@ -108,7 +108,7 @@ namespace SmartCardLib
                     return;
                 }
 
-                if (block.source == SmartCardTemplates.BlockSource.CardFormat)
+                if (block.source == SmartCardTemplates.BlockSource.Format)
                 {
                     if (block.formatFields != null)
                     {
