@@ -18,6 +18,7 @@ using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
+using ControlLibrary = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.NextGen.Client.ClientComponents.ApcShared;
 using LanneDex.NextGen.Client.ClientComponents.ClientUtilities;
 

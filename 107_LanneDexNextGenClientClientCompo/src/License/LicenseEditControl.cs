@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
+using Object = LanneDex.NextGen.Client.ClientComponents.ObjectDataSource;
 namespace LanneDex.NextGen.Client.ClientComponents.License
 {
 	[ObjectDataSourceClientComponentType(Object.Table.AppLicense)]

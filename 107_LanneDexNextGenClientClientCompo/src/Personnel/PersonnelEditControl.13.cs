@@ -285,7 +285,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                         // large; choosing a shared document always refreshes the row.
                         success = ImportContentFromFile (document);
                         break; 
-                    case DocumentScope.DocumntShared:
+                    case DocumentScope.DocumentShared:
                         SelectSharedDocument(document);
                         break;
                 }
@@ -392,7 +392,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             if (documentLink is PersonnelDocument)
                 return DocumentScope.DocumentPrivate;
             else
-                return DocumentScope.DocumntShared;
+                return DocumentScope.DocumentShared;
         }
 
         /// <summary>
@@ -619,7 +619,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                         row.Cells[DOCUMENT_COLUMN_SELECTION].Value = Resources.PersonnelDocumentImportFile;
                         row.Cells[DOCUMENT_COLUMN_DESCRIPTION].ReadOnly = false;
                         break;
-                    case DocumentScope.DocumntShared:
+                    case DocumentScope.DocumentShared:
                         row.Cells[DOCUMENT_COLUMN_SELECTION].Value = Resources.PersonnelDocumentSelect;
                         row.Cells[DOCUMENT_COLUMN_DESCRIPTION].ReadOnly = true;
                         break;
@@ -631,7 +631,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     string docName = document.Name;
                     // On partitioned systems the partition name is appended, so shared documents
                     // from different partitions can be told apart.
-                    if (!string.IsNullOrEmpty(document.Name) && docType == DocumentScope.DocumntShared && Utility.IsPartitionedSystem())
+                    if (!string.IsNullOrEmpty(document.Name) && docType == DocumentScope.DocumentShared && Utility.IsPartitionedSystem())
                     {
                         string partitionName = Utility.GetPartitionName(document.PartitionID);
                         docName = string.Format("{0} [{1}]", docName, partitionName);

@@ -13,7 +13,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
     /// Registered for PersonnelImportConverter objects with Edit as the default verb, so opening
     /// one goes straight to the mapping editor.
     /// </summary>
-    [ClientComponent(typeof(PersonnelImportConverter), DefaultVerb = ClientComponentsFramework.EditExecutor.ExecutorName, IconResourceName = "Import")]
+    [ClientComponent(typeof(PersonnelImportConverter), DefaultVerb = ClientComponentsFramework.EditExecutor.MenuID, IconResourceName = "Import")]
     [PrivilegeClientComponent(false)]
     public class PersonnelImportConverterClientComponent : LanneDex.NextGen.Client.ClientComponents.ProductClientComponent
     {

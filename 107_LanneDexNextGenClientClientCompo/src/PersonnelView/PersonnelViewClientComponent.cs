@@ -19,7 +19,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.PersonnelView
     /// Edit is the default verb, and the category path places this component under
     /// personnel-related items.
     /// </summary>
-    [ClientComponent(typeof(LanneDex.NextGen.Common.SecurityObjects.PersonnelView), DefaultVerb = ClientComponentsFramework.EditExecutor.ExecutorName, IconResourceName = "PersonnelView", CategoryLevel = "PersonnelCategory|PersonnelRelated")]
+    [ClientComponent(typeof(LanneDex.NextGen.Common.SecurityObjects.PersonnelView), DefaultVerb = ClientComponentsFramework.EditExecutor.MenuID, IconResourceName = "PersonnelView", CategoryLevel = "PersonnelCategory|PersonnelRelated")]
     public sealed class PersonnelViewClientComponent : LanneDex.NextGen.Client.ClientComponents.ProductClientComponent
     {
         #region Attributes

@@ -9,6 +9,7 @@ using LanneDex.CrossFire.Common.Misc;
 using LanneDex.NextGen.Client.ClientComponents.Personnel;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
+using Object = LanneDex.NextGen.Client.ClientComponents.ObjectDataSource;
 namespace LanneDex.NextGen.Client.ClientComponents.PersonnelView
 {
 	[ObjectDataSourceClientComponentType(Object.Table.SecurityPersonnelView)]
