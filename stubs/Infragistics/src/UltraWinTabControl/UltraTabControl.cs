@@ -9,13 +9,13 @@ namespace Infragistics.Win.UltraWinTabControl
     /// <summary>The page of one tab: the panel its controls go on.</summary>
     public class UltraTabPageControl : Panel
     {
-        internal UltraTabPageControl()
+        public UltraTabPageControl()
         {
             Dock = DockStyle.Fill;
         }
     }
 
-    public class UltraTab
+    public partial class UltraTab
     {
         private string _text = string.Empty;
         private string _toolTipText = string.Empty;
@@ -23,9 +23,8 @@ namespace Infragistics.Win.UltraWinTabControl
         public UltraTab()
         {
             Appearance = new Appearance();
-            TabPage = new UltraTabPageControl();
             Page = new TabPage();
-            Page.Controls.Add(TabPage);
+            TabPage = new UltraTabPageControl();
         }
 
         /// <summary>The tab's own WinForms page, which holds TabPage.</summary>
@@ -33,7 +32,26 @@ namespace Infragistics.Win.UltraWinTabControl
 
         internal UltraTabsCollection Owner { get; set; }
 
-        public UltraTabPageControl TabPage { get; private set; }
+        private UltraTabPageControl _tabPage;
+
+        /// <summary>The panel of the tab's controls; a page set here takes the place of the tab's own.</summary>
+        public UltraTabPageControl TabPage
+        {
+            get { return _tabPage; }
+            set
+            {
+                if (_tabPage != null)
+                {
+                    Page.Controls.Remove(_tabPage);
+                }
+                _tabPage = value;
+                if (value != null)
+                {
+                    value.Dock = DockStyle.Fill;
+                    Page.Controls.Add(value);
+                }
+            }
+        }
         public Appearance Appearance { get; set; }
         public object Tag { get; set; }
 
@@ -56,7 +74,7 @@ namespace Infragistics.Win.UltraWinTabControl
         }
     }
 
-    public class UltraTabsCollection : IEnumerable<UltraTab>
+    public partial class UltraTabsCollection : IEnumerable<UltraTab>
     {
         private readonly List<UltraTab> _tabs = new List<UltraTab>();
         private readonly UltraTabControl _control;
@@ -100,7 +118,7 @@ namespace Infragistics.Win.UltraWinTabControl
         {
             tab.Owner = this;
             _tabs.Insert(index, tab);
-            _control.TabPages.Insert(index, tab.Page);
+            _control.TabPages.Insert(System.Math.Min(index, _control.TabPages.Count), tab.Page);
             _control.RefreshImages();
         }
 
@@ -125,7 +143,7 @@ namespace Infragistics.Win.UltraWinTabControl
         }
     }
 
-    public class UltraTabControl : TabControl
+    public partial class UltraTabControl : TabControl
     {
         public UltraTabControl()
         {
@@ -138,20 +156,14 @@ namespace Infragistics.Win.UltraWinTabControl
 
         public UltraTab SelectedTab
         {
-            get { return SelectedIndex < 0 || SelectedIndex >= Tabs.Count ? null : Tabs[SelectedIndex]; }
-            set { if (value != null && value.Index >= 0) SelectedIndex = value.Index; }
+            get { return TabFromPage(base.SelectedTab); }
+            set { if (value != null && value.Index >= 0 && TabPages.Contains(value.Page)) base.SelectedTab = value.Page; }
         }
 
         protected override void OnVisibleChanged(System.EventArgs e)
         {
             RefreshImages();
             base.OnVisibleChanged(e);
-        }
-
-        protected override void OnSelectedIndexChanged(System.EventArgs e)
-        {
-            RefreshImages();
-            base.OnSelectedIndexChanged(e);
         }
 
         /// <summary>Shows each tab's appearance image on its page's header (the images may be set after a tab
@@ -161,9 +173,10 @@ namespace Infragistics.Win.UltraWinTabControl
             ImageList.Images.Clear();
             foreach (UltraTab tab in Tabs)
             {
-                if (tab.Appearance.Image != null)
+                System.Drawing.Image image = tab.Appearance.ImageAsImage;
+                if (image != null)
                 {
-                    ImageList.Images.Add(tab.Appearance.Image);
+                    ImageList.Images.Add(image);
                     tab.Page.ImageIndex = ImageList.Images.Count - 1;
                 }
                 else

@@ -5,7 +5,7 @@ using System.Drawing;
 
 namespace Infragistics.Win
 {
-    public class Appearance
+    public partial class Appearance
     {
         public Color BackColor { get; set; }
         public Color BackColor2 { get; set; }
@@ -15,7 +15,8 @@ namespace Infragistics.Win
         public GradientAlignment BackGradientAlignment { get; set; }
         public GradientStyle BackGradientStyle { get; set; }
         public HAlign TextHAlign { get; set; }
-        public Image Image { get; set; }
+        /// <summary>An Image, or an Icon (as the designer's resources hand either in).</summary>
+        public object Image { get; set; }
     }
 
     public enum HAlign { Default, Left, Center, Right }

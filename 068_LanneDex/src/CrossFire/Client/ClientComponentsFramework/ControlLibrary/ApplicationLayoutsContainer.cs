@@ -15,6 +15,7 @@ using Infragistics.Win.UltraWinDock;
 using DefaultableBoolean = Infragistics.Win.DefaultableBoolean;
 
 using LanneDex.CrossFire.Client.ClientComponentsFramework.Properties;
+using Resources = LanneDex.CrossFire.Client.ClientComponentsFramework.Properties.Resources;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
