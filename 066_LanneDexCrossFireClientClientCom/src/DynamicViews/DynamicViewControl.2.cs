@@ -27,6 +27,7 @@ using LanneDex.CrossFire.Common.VideoObjects;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.CustomControlClientFramework;
 using LanneDex.CrossFire.Client.ClientComponents.Properties;
+using Resources = LanneDex.CrossFire.Client.ClientComponents.Properties.Resources;
 using LanneDex.CrossFire.Common.Misc;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews

@@ -571,7 +571,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                     _mainFilterHelper.AttachFilter(new ObjectFilter
                             {
                                 IsPartitionFilter = true,
-                                ShowMaintenanceObject = ApplicationLayoutMaintenanceValues.Hide
+                                ShowMaintenanceObject = ApplicationLayoutMaintenanceValues.HideMaintenance
                             });
                 }   
 
@@ -593,7 +593,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                     _dynamicView = newView;
                 }
 
-                SetViewContext(new SelectedObjectContext(_dynamicView, ObjectSelectionOperation.ToggleSelection));
+                SetViewContext(new SelectedObjectContext(_dynamicView, ObjectSelectionOperation.ViewOperation));
                 if (newView == null)
                 {
                     return;
@@ -693,7 +693,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
 
                     if (_query != null)
                     {
-                        SetViewContext(new SelectedObjectContext(_query, ObjectSelectionOperation.ToggleSelection));
+                        SetViewContext(new SelectedObjectContext(_query, ObjectSelectionOperation.ViewOperation));
 
                         // The flag stops the server-list selection change made here from being
                         // handled as a selection made by the operator. The finally block clears it

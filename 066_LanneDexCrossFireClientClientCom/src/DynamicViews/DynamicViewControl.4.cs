@@ -9,6 +9,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Client.ClientComponents.AssuranceCases;
 using LanneDex.CrossFire.Client.ClientComponents.Properties;
+using Resources = LanneDex.CrossFire.Client.ClientComponents.Properties.Resources;
+using JournalLogBase = LanneDex.CrossFire.Common.Objects.JournalLogBase;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.CustomControlClientFramework.EAC;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
@@ -812,7 +814,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
             }
             else
             {
-                CollectionCriteria collCriteria = new CollectionCriteria(type);
+                CollectionCriteria collCriteria = new CollectionCriteria(type, null);
                 DataCollection = ClientServerConnection.Instance.FindCollection(collCriteria) as IDataServiceCollection;
                 // Types without a GUID load the unfiltered collection and then empty it.
                 DataCollection.Clear();

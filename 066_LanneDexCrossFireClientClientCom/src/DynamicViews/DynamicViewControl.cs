@@ -39,6 +39,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
     using LanneDex.CrossFire.Common.VideoObjects;
 
     using QueryParametersForm = LanneDex.CrossFire.Client.ClientComponents.Query.QueryParametersForm;
+    using Resources = LanneDex.CrossFire.Client.ClientComponents.Properties.Resources;
 
     #endregion
 
@@ -188,6 +189,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
             this.stopBtn.Visible = false;
             this.cancelBtn.Visible = false;
             this._userStopped = false;
+
+            // detached again in Dispose
+            ClientServerConnection.LostServerCommunication += this.ClientServerConnection_LostServerCommunication;
+            ClientServerConnection.ServerCommunicationRestored += this.ClientServerConnection_ServerCommunicationRestored;
         }
 
         private void SaveSelectedColumnInfo()
@@ -426,7 +431,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                     if (!ownerApplicationServerIsSame)
                     {
                         //create a new context and set ResponsibleServer same as this server
-                        this.SetViewContext(new SelectedObjectContext(newServer.DefaultPartitionId, ObjectSelectionOperation.Replace));
+                        this.SetViewContext(new SelectedObjectContext(newServer.DefaultPartitionId, ObjectSelectionOperation.ViewOperation));
                     }
 
                     //has to refresh collection for the new responsible application server if changed.
@@ -538,7 +543,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                 {
                     // Need to create a context with the correct responsible application server otherwise we will go for the
                     // current application server.
-                    ISelectedObjectContext selObjContext = new SelectedObjectContext(this._query, ObjectSelectionOperation.Replace);
+                    ISelectedObjectContext selObjContext = new SelectedObjectContext(this._query, ObjectSelectionOperation.ViewOperation);
 
                     // If the responsible application server is different then we need to make it active so the refreshview will
                     // use the correct application server.  If the application servers are the same we can just call refreshview
@@ -561,6 +566,538 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
             }
         }
         #endregion Constructor
+
+        #region View set-up
+
+        /// <summary>
+        /// The query the view shows; null when it shows a type or a view without one.
+        /// </summary>
+        public IQuery Query
+        {
+            get { return _query; }
+        }
+
+        /// <summary>
+        /// Fills the list of columns the grid shows: the operator's saved layout of this view when
+        /// there is one (see SaveSelectedColumnInfo), otherwise the view's own columns.
+        /// </summary>
+        private void InitializeViewColumnCollection(DynamicView view)
+        {
+            _columnInfoCollection.Clear();
+            if (view == null)
+            {
+                return;
+            }
+
+            if (_configData == null)
+            {
+                _configData = new UserConfigurationData(ToString());
+            }
+
+            string dynamicViewKey = view.ObjectKey != null && view.State != ObjectState.New
+                ? ((object[])((ObjectIdentifier)view.ObjectKey).Values)[0].ToString()
+                : (_dynamicViewType != null ? _dynamicViewType.FullName : null);
+            DynamicViewConfig config = null;
+            if (SubstituteDefaultView && dynamicViewKey != null && _configData.userData != null && _configData.userData.DynamicViews != null)
+            {
+                config = _configData.userData.DynamicViews.OfType<DynamicViewConfig>().FirstOrDefault(c => c.Key == dynamicViewKey);
+            }
+
+            if (config != null && config.DynamicViewColumns != null && config.DynamicViewColumns.Any())
+            {
+                foreach (DynamicViewColumn saved in config.DynamicViewColumns)
+                {
+                    Type type = TypeManager.Instance[saved.Type] ?? Type.GetType(saved.Type) ?? typeof(string);
+                    SelectionColumn column = new SelectionColumn(saved.Title, saved.Key, type);
+                    int width;
+                    if (int.TryParse(saved.Width, out width))
+                    {
+                        column.Width = width;
+                    }
+                    column.LiveValue = saved.LiveValue == Boolean.TrueString;
+                    column.Editable = saved.Editable == Boolean.TrueString;
+                    _columnInfoCollection.Add(column);
+                }
+            }
+            else
+            {
+                SelectionColumn[] columns = view.SelectionColumns;
+                if (columns != null)
+                {
+                    _columnInfoCollection.AddRange(columns);
+                }
+            }
+
+            _needToProcessColumns = true;
+        }
+
+        /// <summary>
+        /// Binds the grid to the current collection and lays out the view's columns: in the view's
+        /// order, with its titles, widths and formats; the other columns of the type stay hidden.
+        /// Without a collection the type's empty collection is fetched, so the headers show.
+        /// </summary>
+        private void InitializeView()
+        {
+            if (_dataCollection == null)
+            {
+                if (_staticMode)
+                {
+                    System.Data.DataTable table = new System.Data.DataTable();
+                    table.Locale = Application.CurrentCulture;
+                    foreach (SelectionColumn sc in _columnInfoCollection)
+                    {
+                        if (!table.Columns.Contains(sc.Tag))
+                        {
+                            table.Columns.Add(sc.Tag);
+                        }
+                    }
+                    viewGrid.SetDataBinding(table.DefaultView, "");
+                }
+                else if (_dynamicViewType != null)
+                {
+                    // the collection's setter comes back here once it holds the collection
+                    GetEmptyCollection(_dynamicViewType);
+                    return;
+                }
+                else
+                {
+                    return;
+                }
+            }
+            else
+            {
+                viewGrid.SetDataBinding(_dataCollection.DataView, "");
+            }
+
+            UltraGridBand band = viewGrid.DisplayLayout.Bands[0];
+            band.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(DynamicViewControl_SubObjectPropChanged);
+            foreach (UltraGridColumn column in band.Columns)
+            {
+                column.Hidden = true;
+            }
+
+            int position = 0;
+            foreach (SelectionColumn sc in _columnInfoCollection)
+            {
+                if (string.IsNullOrEmpty(sc.Tag) || !band.Columns.Exists(sc.Tag))
+                {
+                    continue;
+                }
+
+                UltraGridColumn column = band.Columns[sc.Tag];
+                column.Tag = sc;
+                column.Hidden = sc.Hidden;
+                column.Header.Caption = string.IsNullOrEmpty(sc.ColumnTitle) ? sc.Tag : sc.ColumnTitle;
+                column.Header.VisiblePosition = position++;
+                if (sc.Width > 0)
+                {
+                    column.Width = sc.Width;
+                }
+                else if (sc.Tag == SpecialCase_ColumnName || sc.Tag == SpecialCase_ColumnDescription)
+                {
+                    column.Width = SpecialCase_ColumnNameWidth;
+                }
+                SetupTransformableColumn(sc, column);
+            }
+
+            _needToProcessColumns = true;
+            RegroupAndSortGrid();
+            band.SubObjectPropChanged += new SubObjectPropChangeEventHandler(DynamicViewControl_SubObjectPropChanged);
+        }
+
+        /// <summary>
+        /// Applies the columns' initial grouping and sort order.
+        /// </summary>
+        private void RegroupAndSortGrid()
+        {
+            UltraGridBand band = viewGrid.DisplayLayout.Bands[0];
+            band.SortedColumns.Clear();
+            foreach (UltraGridColumn column in band.Columns)
+            {
+                SelectionColumn sc = column.Tag as SelectionColumn;
+                if (sc == null)
+                {
+                    continue;
+                }
+
+                if (sc.GroupColumnInitialState)
+                {
+                    band.SortedColumns.Add(column, sc.SortOrder == SelectionColumnSortOrder.Descending, true);
+                }
+                else if (sc.SortOrder == SelectionColumnSortOrder.Ascending || sc.SortOrder == SelectionColumnSortOrder.Descending)
+                {
+                    band.SortedColumns.Add(column, sc.SortOrder == SelectionColumnSortOrder.Descending, false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Shows a column's values the way its selection column describes: its format, its
+        /// alignment, and whether the operator may edit it in place.
+        /// </summary>
+        private void SetupTransformableColumn(SelectionColumn sc, UltraGridColumn column)
+        {
+            if (sc == null || column == null)
+            {
+                return;
+            }
+
+            string format = sc.GetColumnFormat();
+            if (!string.IsNullOrEmpty(format))
+            {
+                column.Format = format;
+            }
+
+            switch (sc.Justification)
+            {
+                case SelectionColumnJustification.Right:
+                    column.CellAppearance.TextHAlign = HAlign.Right;
+                    break;
+                case SelectionColumnJustification.Center:
+                case SelectionColumnJustification.Centered:
+                    column.CellAppearance.TextHAlign = HAlign.Center;
+                    break;
+                default:
+                    column.CellAppearance.TextHAlign = HAlign.Left;
+                    break;
+            }
+
+            column.CellActivation = sc.Editable ? Activation.AllowEdit : Activation.NoEdit;
+        }
+
+        /// <summary>
+        /// Enables or disables what needs the server (refresh, print, export, the views), and shows
+        /// why in the warning label when a message is given.
+        /// </summary>
+        private void EnableServerOperations(bool enable, string message)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<bool, string>(EnableServerOperations), enable, message);
+                return;
+            }
+
+            refreshBtn.Enabled = enable && _enableRefreshButton;
+            RecallQueryButton.Enabled = enable && _enableRecallQueryButton;
+            viewBtn.Enabled = enable && _enableViewButton;
+            PrintBtn.Enabled = enable && _enablePrintButton;
+            ExportToExcelButton.Enabled = enable && _enableExportToExcel;
+            toolServerList.Enabled = enable;
+
+            labelWarningMessage.Text = message ?? string.Empty;
+            labelWarningMessage.Visible = !string.IsNullOrEmpty(message);
+        }
+
+        private void ClientServerConnection_LostServerCommunication(object sender, EventArgs e)
+        {
+            if (!_isDisposing)
+            {
+                EnableServerOperations(false, Resources.AppServerDisconnect);
+            }
+        }
+
+        private void ClientServerConnection_ServerCommunicationRestored(object sender, EventArgs e)
+        {
+            if (!_isDisposing)
+            {
+                EnableServerOperations(true, null);
+            }
+        }
+
+        #endregion
+
+        #region In-place editing
+
+        /// <summary>
+        /// While the view reloads, a click selects rows instead of starting an edit; the page
+        /// complete handler gives the click back its edit action.
+        /// </summary>
+        private void CancelImmediateEditMode()
+        {
+            if (viewGrid.ActiveCell != null && viewGrid.ActiveCell.IsInEditMode)
+            {
+                viewGrid.PerformAction(UltraGridAction.ExitEditMode);
+            }
+            viewGrid.DisplayLayout.Override.CellClickAction = CellClickAction.RowSelect;
+        }
+
+        /// <summary>
+        /// Ends the edit of the active cell.
+        /// </summary>
+        /// <returns>True when no cell is left in edit mode.</returns>
+        private bool DeActivateEditingCell()
+        {
+            if (viewGrid.ActiveCell != null && viewGrid.ActiveCell.IsInEditMode)
+            {
+                viewGrid.PerformAction(UltraGridAction.ExitEditMode);
+            }
+            return viewGrid.ActiveCell == null || !viewGrid.ActiveCell.IsInEditMode;
+        }
+
+        /// <summary>
+        /// Saves the object of the row edited in place, when it was changed.
+        /// </summary>
+        private void SaveEditedObject()
+        {
+            if (_rowDataObject == null || !_valueChangedAndNotSaved)
+            {
+                return;
+            }
+
+            ServerResult result = ClientServerConnection.Instance.PersistObject(_rowDataObject);
+            if (result != null && result.Exception != null)
+            {
+                MessageBox.Show(this, result.Exception.Message, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            _valueChangedAndNotSaved = false;
+            _rowDataObject = null;
+        }
+
+        /// <summary>
+        /// A cell is edited only in a column the view marks editable; the row's object is fetched
+        /// so the edit can be saved to it.
+        /// </summary>
+        private void viewGrid_BeforeEnterEditMode(object sender, CancelEventArgs e)
+        {
+            UltraGridCell cell = viewGrid.ActiveCell;
+            SelectionColumn sc = cell == null ? null : cell.Column.Tag as SelectionColumn;
+            if (sc == null || !sc.Editable || _dataCollection == null
+                || cell.Row.ListIndex < 0 || cell.Row.ListIndex >= _dataCollection.DataView.Count)
+            {
+                e.Cancel = true;
+                return;
+            }
+
+            ObjectKey objKey = DataServiceCollection.BuildObjectKey(_dataCollection.DataView[cell.Row.ListIndex].Row, true);
+            IDataServiceObject rowObject = objKey == null ? null : ClientServerConnection.Instance.FindObject(objKey) as IDataServiceObject;
+            if (rowObject == null)
+            {
+                e.Cancel = true;
+                return;
+            }
+
+            if (_rowDataObject == null || !_rowDataObject.ObjectKey.Equals(rowObject.ObjectKey))
+            {
+                _rowDataObject = rowObject;
+            }
+        }
+
+        /// <summary>
+        /// Writes the edited value into the row's object.
+        /// </summary>
+        private void viewGrid_AfterExitEditMode(object sender, EventArgs e)
+        {
+            UltraGridCell cell = viewGrid.ActiveCell;
+            SelectionColumn sc = cell == null ? null : cell.Column.Tag as SelectionColumn;
+            if (sc == null || _rowDataObject == null || !cell.DataChanged)
+            {
+                return;
+            }
+
+            _rowDataObject.Property[sc.Tag] = cell.Value;
+            _valueChangedAndNotSaved = true;
+        }
+
+        private void viewGrid_BeforeCellDeactivate(object sender, CancelEventArgs e)
+        {
+            // a cell whose edit cannot be ended keeps the focus
+            if (!DeActivateEditingCell())
+            {
+                e.Cancel = true;
+            }
+        }
+
+        private void viewGrid_BeforeRowDeactivate(object sender, CancelEventArgs e)
+        {
+            // leaving an edited row saves its object
+            if (DeActivateEditingCell())
+            {
+                SaveEditedObject();
+            }
+        }
+
+        private void viewGrid_BeforeRowsDeleted(object sender, BeforeRowsDeletedEventArgs e)
+        {
+            // a view shows objects: their rows are not deleted from the grid
+            e.Cancel = true;
+        }
+
+        #endregion
+
+        #region Grid and tool bar handlers
+
+        private void viewGrid_InitializeLayout(object sender, InitializeLayoutEventArgs e)
+        {
+            e.Layout.GroupByBox.Hidden = !_displayGroupByBox;
+            e.Layout.Override.SelectTypeRow = _allowMultiSelect ? SelectType.Extended : SelectType.Single;
+        }
+
+        private void viewGrid_SelectionDrag(object sender, CancelEventArgs e)
+        {
+            if (!_enableRowDragDrop || _dataCollection == null)
+            {
+                e.Cancel = true;
+                return;
+            }
+
+            List<ObjectKey> keys = new List<ObjectKey>();
+            foreach (UltraGridRow row in viewGrid.Selected.Rows)
+            {
+                if (row.ListIndex >= 0 && row.ListIndex < _dataCollection.DataView.Count)
+                {
+                    ObjectKey objKey = DataServiceCollection.BuildObjectKey(_dataCollection.DataView[row.ListIndex].Row, true);
+                    if (objKey != null)
+                    {
+                        keys.Add(objKey);
+                    }
+                }
+            }
+
+            if (keys.Count > 0)
+            {
+                viewGrid.DoDragDrop(keys.ToArray(), DragDropEffects.Copy);
+            }
+        }
+
+        private void viewGrid_KeyUp(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.F5 && refreshBtn.Enabled)
+            {
+                RefreshView();
+            }
+        }
+
+        private void viewGrid_MouseClick(object sender, MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Right || !_showContextMenu)
+            {
+                return;
+            }
+
+            // the selected objects' menu, or the columns' menu when the view has no object menu
+            ContextMenuStrip menu = _componentContextMenuStrip ?? _columnContextMenuStrip;
+            if (menu != null)
+            {
+                menu.Show(viewGrid, e.Location);
+            }
+        }
+
+        private void viewGrid_AfterSortChange(object sender, BandEventArgs e)
+        {
+            UpdateVisibleRows();
+        }
+
+        private void viewGrid_AfterColPosChanged(object sender, AfterColPosChangedEventArgs e)
+        {
+            // the operator's column order and widths are kept for the next time the view opens
+            SaveSelectedColumnInfo();
+        }
+
+        private void viewGrid_BeforeRowRegionScroll(object sender, BeforeRowRegionScrollEventArgs e)
+        {
+            DeActivateEditingCell();
+        }
+
+        private void viewGrid_BeforeColRegionScroll(object sender, BeforeColRegionScrollEventArgs e)
+        {
+            DeActivateEditingCell();
+        }
+
+        private void viewGrid_AfterCardsScroll(object sender, AfterCardsScrollEventArgs e)
+        {
+            UpdateVisibleRows();
+        }
+
+        private void viewGrid_BeforeCardCompressedStateChanged(object sender, BeforeCardCompressedStateChangedEventArgs e)
+        {
+            UpdateVisibleRows();
+        }
+
+        /// <summary>
+        /// The button of an incident cell opens the incident, as a double click on its row does.
+        /// </summary>
+        private void viewGrid_ClickCellButton(object sender, CellEventArgs e)
+        {
+            viewGrid_DoubleClickRow(sender, new DoubleClickRowEventArgs(e.Cell.Row, RowArea.Cell));
+        }
+
+        private void DynamicViewControl_SubObjectPropChanged(PropChangeInfo propChange)
+        {
+            // a column shown, hidden, moved or resized by the operator is kept in the saved layout
+            SaveSelectedColumnInfo();
+        }
+
+        private void _dataCollection_TableUpdate(object sender, EventArgs e)
+        {
+            UpdateVisibleRows();
+        }
+
+        private void _dataCollection_CollectionModified(object sender, EventArgs e)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new EventHandler(_dataCollection_CollectionModified), sender, e);
+                return;
+            }
+
+            if (_dataCollection != null)
+            {
+                countLabel.Text = _dataCollection.Count.ToString(System.Globalization.CultureInfo.CurrentCulture.NumberFormat);
+            }
+        }
+
+        private void refreshBtn_Click(object sender, EventArgs e)
+        {
+            RefreshView();
+        }
+
+        /// <summary>
+        /// Opens the filter editor of the filter context on this view.
+        /// </summary>
+        private void grpFilterBtn_Click(object sender, EventArgs e)
+        {
+            FilterContext.ApplyFilter(this);
+        }
+
+        private void cardViewBtn_Click(object sender, EventArgs e)
+        {
+            viewGrid.DisplayLayout.Bands[0].CardView = cardViewBtn.Checked;
+            UpdateVisibleRows();
+        }
+
+        private void PrintBtn_Click(object sender, EventArgs e)
+        {
+            viewGrid.PrintPreview();
+        }
+
+        /// <summary>
+        /// The view menu lists the columns of the type; checking one shows it.
+        /// </summary>
+        private void viewBtn_DropDownOpening(object sender, EventArgs e)
+        {
+            viewBtn.DropDownItems.Clear();
+            foreach (UltraGridColumn column in viewGrid.DisplayLayout.Bands[0].Columns)
+            {
+                if (column.Key == SpecialCase_PartitionKeyField)
+                {
+                    continue;
+                }
+
+                ToolStripMenuItem item = new ToolStripMenuItem(string.IsNullOrEmpty(column.Header.Caption) ? column.Key : column.Header.Caption);
+                item.Checked = !column.Hidden;
+                item.CheckOnClick = true;
+                item.Tag = column;
+                item.CheckedChanged += (s, a) =>
+                {
+                    ToolStripMenuItem changed = (ToolStripMenuItem)s;
+                    ((UltraGridColumn)changed.Tag).Hidden = !changed.Checked;
+                    SaveSelectedColumnInfo();
+                };
+                viewBtn.DropDownItems.Add(item);
+            }
+        }
+
+        #endregion
 
         #region IClientComponentMoveable Members
 

@@ -42,6 +42,123 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to DynamicViewInvalidProperties.
+        /// </summary>
+        public static string DynamicViewInvalidProperties {
+            get {
+                return ResourceManager.GetString("DynamicViewInvalidProperties", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to DynamicViewNoObjectsToExport.
+        /// </summary>
+        public static string DynamicViewNoObjectsToExport {
+            get {
+                return ResourceManager.GetString("DynamicViewNoObjectsToExport", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ExcelRowLimitWarningMessage.
+        /// </summary>
+        public static string ExcelRowLimitWarningMessage {
+            get {
+                return ResourceManager.GetString("ExcelRowLimitWarningMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ExportToExcelExportedRowNumber.
+        /// </summary>
+        public static string ExportToExcelExportedRowNumber {
+            get {
+                return ResourceManager.GetString("ExportToExcelExportedRowNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ExportToExcelFileCompleted.
+        /// </summary>
+        public static string ExportToExcelFileCompleted {
+            get {
+                return ResourceManager.GetString("ExportToExcelFileCompleted", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Excel Workbook (*.xlsx)|*.xlsx.
+        /// </summary>
+        public static string ExportToExcelFileFilter {
+            get {
+                return ResourceManager.GetString("ExportToExcelFileFilter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ExportToExcelQuantity.
+        /// </summary>
+        public static string ExportToExcelQuantity {
+            get {
+                return ResourceManager.GetString("ExportToExcelQuantity", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ExportToExcelViewInExcelCaption.
+        /// </summary>
+        public static string ExportToExcelViewInExcelCaption {
+            get {
+                return ResourceManager.GetString("ExportToExcelViewInExcelCaption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to IncidentbuttonToolTip.
+        /// </summary>
+        public static string IncidentbuttonToolTip {
+            get {
+                return ResourceManager.GetString("IncidentbuttonToolTip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to InQueryWarning.
+        /// </summary>
+        public static string InQueryWarning {
+            get {
+                return ResourceManager.GetString("InQueryWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MultiVersion_IncompatibleObjectMsg.
+        /// </summary>
+        public static string MultiVersion_IncompatibleObjectMsg {
+            get {
+                return ResourceManager.GetString("MultiVersion_IncompatibleObjectMsg", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ResumeLoading.
+        /// </summary>
+        public static string ResumeLoading {
+            get {
+                return ResourceManager.GetString("ResumeLoading", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SubQueryWarning.
+        /// </summary>
+        public static string SubQueryWarning {
+            get {
+                return ResourceManager.GetString("SubQueryWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to ActivityViewerToolTip.
         /// </summary>
         public static string ActivityViewerToolTip {
