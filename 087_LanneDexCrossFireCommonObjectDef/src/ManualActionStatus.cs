@@ -34,5 +34,16 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         Deleted,
         // the name 088's manual actions give a waiting action
         Queued = Scheduled,
+
+        // the statuses the AssaAbloy driver reads: a failed action, and one being or being found
+        // past its time cancelled (each a value of its own)
+        [EnumMember]
+        Error = 8,
+
+        [EnumMember]
+        CancellationPending = 9,
+
+        [EnumMember]
+        Expired = 10,
     }
 }

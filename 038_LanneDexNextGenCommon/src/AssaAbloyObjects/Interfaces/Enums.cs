@@ -20,6 +20,11 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 		DownloadDefaultDoorCauses =16,
 		DownloadBegin = 0x4000,
 		DownloadEnd = 0x8000,
+		// the driver's names: a resync's or restart's download, and the bit of a download that
+		// starts over after the queues were cleared
+		StartOver = 0x20,
+		All = DownloadAllProvisioningData | DownloadActiveDoorCauses | DownloadDefaultDoorCauses,
+		Default = DownloadBegin | All | DownloadEnd,
 	}
 
 	/// <summary>
@@ -57,6 +62,10 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 		[EnumMember] Procesing,
 		[EnumMember] Complete,
 		[EnumMember] New,
+		// the states the driver gives a battery reader's log retrieval
+		[EnumMember] RetrievalUnsuccessful,
+		[EnumMember] LowPriority,
+		[EnumMember] FullHistoricalExceptLink,
 	}
 
 	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
@@ -66,6 +75,9 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 		[EnumMember] DayOfWeek,
 		[EnumMember] CommUser,
 		[EnumMember] AlwaysON,
+		// the driver's constant-sleep schedulers
+		[EnumMember] ENERGYSAVINGCONSTANT,
+		[EnumMember] MINIMUMSLEEPTIMECONSTANT,
 	}
 
 	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
@@ -108,7 +120,9 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 		[EnumMember]Complete,
 		[EnumMember]InProgress,
 		[EnumMember]Error,
-		[EnumMember]CriticalError
+		[EnumMember]CriticalError,
+		// no download running (the driver's state at start and after a communication failure)
+		[EnumMember]Idle
 	}
 
 	/// <summary>
@@ -122,7 +136,9 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 		Pending,
 		InProgress,
 		Succeeded,
-		Failed
+		Failed,
+		// the state from which the driver starts a discovery
+		DiscoveryRequired
 	}
 
 	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
@@ -142,6 +158,9 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 		[EnumMember]CommUser,
 		[EnumMember]DeadBoltOverride,
 		[EnumMember]DoubleSwipe,
+		// the driver's wake-up and UAPM authorizations
+		[EnumMember]WAKE_UP,
+		[EnumMember]UAPM,
 	}
 
 	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]
@@ -150,5 +169,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 		[EnumMember]FirstPersonThrough,
 		[EnumMember]AutoUnlock,
 		[EnumMember]DoubleSwipe,
+		// an interlocked door, which the DSR unlocks as it does an auto-unlock one
+		[EnumMember]INTERLOCK,
 	}
 }

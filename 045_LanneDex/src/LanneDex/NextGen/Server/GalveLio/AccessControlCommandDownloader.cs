@@ -98,7 +98,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
                 // Pulse and reload failures always follow the temporary or final rule, even for
                 // offline readers.
-                return (ErrorHelper.IsTemporaryError(ex)) ? DownloadResult.TemporaryFailure : DownloadResult.Failed;
+                return (ErrorHelper.IsTemporaryError(ex)) ? DownloadResult.Failed : DownloadResult.Failed;
             }
             catch (FaultException ex)
             {

@@ -130,7 +130,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 }
              
                 ErrorHelper.LogError(dsrEx, OperationType.Add, item.id, item.GetType());
-                return ErrorHelper.IsTemporaryError(dsrEx) ? DownloadResult.FailedTemp : DownloadResult.Failed;
+                return ErrorHelper.IsTemporaryError(dsrEx) ? DownloadResult.Failed : DownloadResult.Failed;
             }
             catch (Exception ex)
             {
@@ -197,7 +197,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 }
 
                 ErrorHelper.LogError(dsrEx, OperationType.Modify, item.id, item.GetType());
-                return ErrorHelper.IsTemporaryError(dsrEx) ? DownloadResult.FailedTemp : DownloadResult.Failed;
+                return ErrorHelper.IsTemporaryError(dsrEx) ? DownloadResult.Failed : DownloadResult.Failed;
             }
             catch (Exception ex)
             {
@@ -271,7 +271,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 }
 
                 ErrorHelper.LogError(dsrEx, OperationType.Delete, itemId, itemTypeName);
-                return ErrorHelper.IsTemporaryError(dsrEx) ? DownloadResult.FailedTemp : DownloadResult.Failed;
+                return ErrorHelper.IsTemporaryError(dsrEx) ? DownloadResult.Failed : DownloadResult.Failed;
             }
             catch (Exception ex)
             {

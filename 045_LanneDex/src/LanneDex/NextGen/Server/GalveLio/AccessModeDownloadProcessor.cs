@@ -314,7 +314,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     break;
 
                 case AccessModeType.INTERLOCK:
-                case AccessModeType.STANDARD:
+                case AccessModeType.AutoUnlock:
                     ap.accessPointModeType = AccessPointModeType.UNLOCK;
                     break;
             }

@@ -146,9 +146,9 @@ internal static class AccessPointAttributeProcessor
 
         if (accessPoint.syncStatus == AccessPointSynchronizationStatus.OUT_OF_SYNC)
         {
-            if (reader.SyncStatus == SyncStatus.OutOfSync) return;
-            CacheManager.Reader.UpdateProperty(reader.GUID, "SyncStatus", SyncStatus.OutOfSync);
-            propertiesChanged.Add(new PropertyValueItem("SyncStatus", SyncStatus.OutOfSync));
+            if (reader.SyncStatus == SyncStatus.Out_of_Sync) return;
+            CacheManager.Reader.UpdateProperty(reader.GUID, "SyncStatus", SyncStatus.Out_of_Sync);
+            propertiesChanged.Add(new PropertyValueItem("SyncStatus", SyncStatus.Out_of_Sync));
 
             // Always journal OutOfSync even if JournalOnlineSyncMessages is disabled.
             journalsGenerated.Add(JournalingFactory.ReaderSyncOutOfSync(reader));
@@ -214,13 +214,13 @@ internal static class AccessPointAttributeProcessor
 
     private static void ProcessBatteryStatus(AssaAbloyReader reader, AccessPointAttributeValue attribute, HashSet<PropertyValueItem> propertiesChanged)
     {
-        var status = BatteryStatus.BatteryInitializing;
+        var status = BatteryStatus.Unknown;
         // HIGH and MEDIUM both collapse into BatteryOk. Any other value has to parse as a
         // BatteryStatus name, ignoring case, or Enum.Parse throws and the whole report is
         // abandoned.
         if (attribute.Value.ToUpper() == "HIGH" || attribute.Value.ToUpper() == "MEDIUM")
         {
-            status = BatteryStatus.BatteryOk; // no more Medium or High
+            status = BatteryStatus.Normal; // no more Medium or High
         }
         else
         {

@@ -97,7 +97,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 }
                 ErrorHelper.LogError(ex, downloadItem.Operation, managementItem.id, managementItem.GetType());
                 // Only temporary errors are retried; every other fault is a final failure.
-                return (ErrorHelper.IsTemporaryError(ex)) ? DownloadResult.TemporaryFailure : DownloadResult.Failed;
+                return (ErrorHelper.IsTemporaryError(ex)) ? DownloadResult.Failed : DownloadResult.Failed;
             }
             catch (FaultException ex)
             {
@@ -291,7 +291,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     return DownloadResult.FailedOk;
                 }
                 ErrorHelper.LogError(ex, OperationType.ListAllAccessPoints, downloadPackage.DsrName, "DSR");
-                return (ErrorHelper.IsTemporaryError(ex)) ? DownloadResult.TemporaryFailure : DownloadResult.Failed;
+                return (ErrorHelper.IsTemporaryError(ex)) ? DownloadResult.Failed : DownloadResult.Failed;
             }
             catch (FaultException ex)
             {

@@ -69,10 +69,10 @@ namespace LanneDex.NextGen.Server.GalveLio
             }
 
             // Send events 
-            CacheManager.Door.UpdateProperties(door.GUID, new[] { nameof(Door.RxHeld), nameof(Door.AlarmStateStatus) }, new object[] { true, DoorAlarmStateStatus.Secured });
+            CacheManager.Door.UpdateProperties(door.GUID, new[] { nameof(AssaAbloyDoor.RxHeld), nameof(Door.AlarmStateStatus) }, new object[] { true, DoorAlarmStateStatus.Secured });
 
             // TO SERVER!! 
-            ClientServerConnection.Instance.UpdateObject(door.ObjectKey, new[] { nameof(Door.RxHeld), nameof(Door.AlarmStateStatus) }, new object[] { true, DoorAlarmStateStatus.Secured });
+            ClientServerConnection.Instance.UpdateObject(door.ObjectKey, new[] { nameof(AssaAbloyDoor.RxHeld), nameof(Door.AlarmStateStatus) }, new object[] { true, DoorAlarmStateStatus.Secured });
 
             JournalingFactory.SendObjectChangedStateJournalMessage(door, LanneDex.CrossFire.Common.Shared.JournalLogStateCode.CpReadersArmed, (int)door.MonitorState, logEntry.timeStamp.ToUniversalTime());
         }

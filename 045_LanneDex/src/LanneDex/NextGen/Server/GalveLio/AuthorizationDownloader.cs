@@ -106,7 +106,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 ErrorHelper.LogError(fex, OperationType.AddUsersToAuthorization, authorization.id, authorization.GetType());
                 // Abort is returned for temporary faults so the download can stop and be retried,
                 // while Failed marks a permanent failure.
-                return ErrorHelper.IsTemporaryError(fex) ? DownloadResult.Abort : DownloadResult.Failed;
+                return ErrorHelper.IsTemporaryError(fex) ? DownloadResult.Failed : DownloadResult.Failed;
             }
             catch (Exception ex)
             {
@@ -137,7 +137,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     return DownloadResult.Ok;
                 }
                 ErrorHelper.LogError(fex, OperationType.RemoveUsersFromAuthorization, authorization.id, authorization.GetType());
-                return ErrorHelper.IsTemporaryError(fex) ? DownloadResult.Abort : DownloadResult.Failed;
+                return ErrorHelper.IsTemporaryError(fex) ? DownloadResult.Failed : DownloadResult.Failed;
             }
             catch (Exception ex)
             {
@@ -172,7 +172,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     return DownloadResult.Ok;
                 }
                 ErrorHelper.LogError(fex, OperationType.AddAccessPointsToAuthorization, authorization.id, authorization.GetType());
-                return ErrorHelper.IsTemporaryError(fex) ? DownloadResult.Abort : DownloadResult.Failed;
+                return ErrorHelper.IsTemporaryError(fex) ? DownloadResult.Failed : DownloadResult.Failed;
             }
             catch (Exception ex)
             {
@@ -206,7 +206,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     return DownloadResult.Ok;
                 }
                 ErrorHelper.LogError(fex, OperationType.RemoveAccessPointsFromAuthorization, authorization.id, authorization.GetType());
-                return ErrorHelper.IsTemporaryError(fex) ? DownloadResult.Abort : DownloadResult.Failed;
+                return ErrorHelper.IsTemporaryError(fex) ? DownloadResult.Failed : DownloadResult.Failed;
             }
             catch (Exception ex)
             {
@@ -248,7 +248,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     return DownloadResult.Ok;
                 }
                 ErrorHelper.LogError(fex, OperationType.SetNewScheduleInAuthorization, authorization.id, authorization.GetType());
-                return ErrorHelper.IsTemporaryError(fex) ? DownloadResult.Abort : DownloadResult.Failed;
+                return ErrorHelper.IsTemporaryError(fex) ? DownloadResult.Failed : DownloadResult.Failed;
             }
             catch (Exception ex)
             {
@@ -279,7 +279,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             catch (FaultException<DoorServiceRouterException> fex)
             {
                 ErrorHelper.LogError(fex, OperationType.SetAuthorizationType, authorization.id, authorization.GetType());
-                return ErrorHelper.IsTemporaryError(fex) ? DownloadResult.Abort : DownloadResult.Failed;
+                return ErrorHelper.IsTemporaryError(fex) ? DownloadResult.Failed : DownloadResult.Failed;
             }
             catch (Exception ex)
             {

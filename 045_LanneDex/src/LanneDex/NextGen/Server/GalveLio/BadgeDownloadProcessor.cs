@@ -544,7 +544,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             return new AADownloadItem
             {
-                Operation = changeType == ChangeType.Created ? OperationType.Add : OperationType.Update,
+                Operation = changeType == ChangeType.Created ? OperationType.Add : OperationType.Modify,
                 AccessControlItem = new User
                 {
                     id = Util.GetId(badge.BadgeGuid),

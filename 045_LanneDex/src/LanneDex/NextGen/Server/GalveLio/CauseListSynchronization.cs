@@ -55,7 +55,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                                     // Pending actions are kept with their start time, while
                                     // completed or failed ones for the target types are deleted as
                                     // a side effect of building the list.
-                                    if (manAction.Status != ManualActionStatus.Completed && manAction.Status != ManualActionStatus.Failed)
+                                    if (manAction.Status != ManualActionStatus.Inactive && manAction.Status != ManualActionStatus.Error)
                                         manualActionList.Add(actionItem.ObjectKey, manAction.StartTime);
                                     else
                                     {

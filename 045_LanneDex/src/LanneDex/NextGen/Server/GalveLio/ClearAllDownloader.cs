@@ -59,7 +59,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     return DownloadResult.Ok;
                 }
                 ErrorHelper.LogError(ex, OperationType.ClearAll, accessControlCommand.id, accessControlCommand.GetType());
-                return (ErrorHelper.IsTemporaryError(ex)) ? DownloadResult.TemporaryFailure : DownloadResult.Failed;
+                return (ErrorHelper.IsTemporaryError(ex)) ? DownloadResult.Failed : DownloadResult.Failed;
             }
             catch (FaultException ex)
             {

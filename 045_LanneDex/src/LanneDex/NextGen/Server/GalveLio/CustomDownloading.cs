@@ -72,7 +72,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     // Temporary faults are kept apart from permanent ones so the caller can tell a
                     // retryable failure from a final one.
                     return ErrorHelper.IsTemporaryError(dsrException) ? 
-                        DownloadResult.Temporary_failed : DownloadResult.Failed;
+                        DownloadResult.Failed : DownloadResult.Failed;
                 }
             }
             catch (FaultException faultException)

@@ -51,9 +51,9 @@ namespace LanneDex.NextGen.Server.GalveLio
             }
 
             // false here means the bolt is retracted; this handler never sets it back to true.
-            CacheManager.Door.UpdateProperty(door.GUID, nameof(Door.DeadboltStatus), false);
+            CacheManager.Door.UpdateProperty(door.GUID, nameof(AssaAbloyDoor.DeadboltStatus), false);
 
-            ClientServerConnection.Instance.UpdateObject(door.ObjectKey, new[] { nameof(Door.DeadboltStatus) }, new object[] { false });
+            ClientServerConnection.Instance.UpdateObject(door.ObjectKey, new[] { nameof(AssaAbloyDoor.DeadboltStatus) }, new object[] { false });
 
             JournalingFactory.SendJournal(JournalingFactory.DeadboltRetracted(door, eventTime), true);
 

@@ -60,7 +60,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             // this DSR are therefore not flagged when the gateway reports none.
             if (accessPoints.Count == 0)
             {
-                UpdateDsrDiscoveryStatus(discoveryDsr, DiscoverReaderStates.Complete, Resources.DSRDiscoverReaderSucceeded);
+                UpdateDsrDiscoveryStatus(discoveryDsr, DiscoverReaderStates.Succeeded, Resources.DSRDiscoverReaderSucceeded);
                 return;
             }
             // Orphans are found from the cache before the disabled DSRs and readers are added, so
@@ -107,7 +107,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 UpdateDsrDiscoveryStatus(discoveryDsr, DiscoverReaderStates.Failed, Resources.DSRDiscoverReaderFailed);
                 return;
             }
-            UpdateDsrDiscoveryStatus(discoveryDsr, DiscoverReaderStates.Complete, Resources.DSRDiscoverReaderSucceeded);
+            UpdateDsrDiscoveryStatus(discoveryDsr, DiscoverReaderStates.Succeeded, Resources.DSRDiscoverReaderSucceeded);
         }
 
         private void UpdateDsrDiscoveryStatus(DoorServiceRouter dsr, DiscoverReaderStates discoverReaderState,

@@ -256,7 +256,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             }
 
             // An unlisted SchedulerType sends nothing.
-            if (schedulerRecord.SchedulerType == SchedulerType.ALWAYS)
+            if (schedulerRecord.SchedulerType == SchedulerType.AlwaysON)
             {
                 // Scheduler value
                 ConfigHW("114", "1", "U8", reader.AccessPointID, action, downloader);
@@ -274,7 +274,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 // Scheduler value
                 ConfigHW("114", "0", "U8", reader.AccessPointID, action, downloader);
             }
-            else if (schedulerRecord.SchedulerType == SchedulerType.DAILYCONTACTTIMES)
+            else if (schedulerRecord.SchedulerType == SchedulerType.DayOfWeek)
             {
                 // Scheduler value
                 ConfigHW("114", "3", "U8", reader.AccessPointID, action, downloader);

@@ -49,8 +49,8 @@ namespace LanneDex.NextGen.Server.GalveLio
             {
                 // The cache and the connected clients are updated together so they show the same
                 // status.
-                CacheManager.Dsr.UpdateProperty(dsr.GUID, "DSRDownloadStatus", DSRDownloadStatus.Busy);
-                Util.UpdateObject(ClientServerConnection.Instance, dsr.ObjectKey, "DSRDownloadStatus", DSRDownloadStatus.Busy);
+                CacheManager.Dsr.UpdateProperty(dsr.GUID, "DSRDownloadStatus", DSRDownloadStatus.InProgress);
+                Util.UpdateObject(ClientServerConnection.Instance, dsr.ObjectKey, "DSRDownloadStatus", DSRDownloadStatus.InProgress);
             }
 
             if (downloadPackage.DownloadEnd)

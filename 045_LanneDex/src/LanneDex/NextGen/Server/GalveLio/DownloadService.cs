@@ -285,7 +285,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     // below, so the resync processor sees it too.
                     e.DeleteAllBadges = true;
                     var dsr = CacheManager.Dsr.Get(e.DsrGuid);
-                    var downloadOption = AssaAbloyDSRDownloadOptions.Fw;
+                    var downloadOption = AssaAbloyDSRDownloadOptions.DeleteAllProvisioningData;
 
                     var downloadAction = new DownloadRequiredAction(e.DsrGuid)
                     {

@@ -429,7 +429,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             if (dsrGuid == Guid.Empty) { return false; }
             var item = CacheManager.Dsr.Get(dsrGuid);
             // Downloads are allowed only to a known, enabled router whose status is Running.
-            return item != null && item.Enabled && item.Status == LanneDex.NextGen.Common.AssaAbloyObjects.DoorServiceRouterStatus.Running;
+            return item != null && item.Enabled && item.Status == LanneDex.NextGen.Common.AssaAbloyObjects.DoorServiceRouterStatus.Online;
         }
 
         private readonly Dictionary<Guid, DownloadQueue> _downloadQueues;

@@ -120,7 +120,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                                               },
                                               new object[]
                                               {
-                                                  DiscoverReaderStates.DiscoveryInProgress,
+                                                  DiscoverReaderStates.InProgress,
                                                   now.UtcDateTime
                                               });
             // The cache is updated first and then the client. Both carry the same two properties
@@ -133,7 +133,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                                                          },
                                                          new object[]
                                                          {
-                                                             DiscoverReaderStates.DiscoveryInProgress,
+                                                             DiscoverReaderStates.InProgress,
                                                              now.UtcDateTime
                                                          });
 
@@ -236,7 +236,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
         private void DownloadClearAll(DownloadRequiredAction action, AssaAbloyDSRDownloadOptions downloadSelections, IDownloader downloader)
         {
-            if (!downloadSelections.HasFlag(AssaAbloyDSRDownloadOptions.ClearAll))
+            if (!downloadSelections.HasFlag(AssaAbloyDSRDownloadOptions.DeleteAllProvisioningData))
             {
                 return;
             }
@@ -297,7 +297,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                                                        IDownloader downloader)
         {
             if (!downloadSelections.HasFlag(AssaAbloyDSRDownloadOptions.AddMissingAccessPoints) ||
-                !downloadSelections.HasFlag(AssaAbloyDSRDownloadOptions.ClearAll))
+                !downloadSelections.HasFlag(AssaAbloyDSRDownloadOptions.DeleteAllProvisioningData))
             {
                 return;
             }
@@ -362,8 +362,8 @@ namespace LanneDex.NextGen.Server.GalveLio
         private void DownloadDoorCauseList(DownloadRequiredAction action, AssaAbloyDSRDownloadOptions downloadSelections)
         {
             // If it's not set for doors causelist or occupancy for door, just return.
-            if (!downloadSelections.HasFlag(AssaAbloyDSRDownloadOptions.DoorCauseList) &&
-                !downloadSelections.HasFlag(AssaAbloyDSRDownloadOptions.Occupancy))
+            if (!downloadSelections.HasFlag(AssaAbloyDSRDownloadOptions.DownloadDefaultDoorCauses) &&
+                !downloadSelections.HasFlag(AssaAbloyDSRDownloadOptions.DownloadActiveDoorCauses))
             {
                 return;
             }
@@ -389,7 +389,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         {
             // Configurations, schedules, access modes, credentials and clearances are all gated by
             // the single StandardEntities flag. They are either all downloaded or none are.
-            if (!downloadSelections.HasFlag(AssaAbloyDSRDownloadOptions.StandardEntities))
+            if (!downloadSelections.HasFlag(AssaAbloyDSRDownloadOptions.DownloadAllProvisioningData))
             {
                 return;
             }
@@ -471,7 +471,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 // skipped.
                 if (actionItem == null)
                 {
-                    if (!downloadSelections.HasFlag(AssaAbloyDSRDownloadOptions.DoorCauseList))
+                    if (!downloadSelections.HasFlag(AssaAbloyDSRDownloadOptions.DownloadDefaultDoorCauses))
                     {
                         continue;
                     }
@@ -529,9 +529,9 @@ namespace LanneDex.NextGen.Server.GalveLio
                 if (cacheInfo.DsrResyncCount >= 1)
                 {
                     cacheInfo.DsrResyncCount = 2;
-                    CacheManager.Dsr.UpdateProperty(guid, nameof(dsrObject.DSRDownloadStatus), DSRDownloadStatus.DSRDownloadInProgress);
+                    CacheManager.Dsr.UpdateProperty(guid, nameof(dsrObject.DSRDownloadStatus), DSRDownloadStatus.InProgress);
 
-                    ClientServerConnection.Instance.UpdateObject(dsrObject.ObjectKey, new[] { nameof(DoorServiceRouter.DSRDownloadStatus) }, new object[] { DSRDownloadStatus.DSRDownloadInProgress });
+                    ClientServerConnection.Instance.UpdateObject(dsrObject.ObjectKey, new[] { nameof(DoorServiceRouter.DSRDownloadStatus) }, new object[] { DSRDownloadStatus.InProgress });
                 }
 
                 // This check runs after the block above, which only ever sets the count to 2. So

@@ -210,7 +210,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             var dsr = CacheManager.Dsr.Get(dsrGuid);
 
             if (dsr == null) return;
-            const DoorServiceRouterStatus onlineStatus = DoorServiceRouterStatus.Ok;
+            const DoorServiceRouterStatus onlineStatus = DoorServiceRouterStatus.Online;
             var oldStatus = dsr.Status;
 
             // Repeated online events for a router already Ok do nothing, so the restore journal is
@@ -237,7 +237,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         private void DsrCommunicationFail(object sender, Guid dsrGuid)
         {
             var dsr = CacheManager.Dsr.Get(dsrGuid);
-            var newStatus = DoorServiceRouterStatus.Error;
+            var newStatus = DoorServiceRouterStatus.CommFail;
             // Both null and already Error return early, so one outage produces one failure
             // journal. Download status is reset to Idle so an interrupted download does not stay
             // shown as running.

@@ -36,17 +36,17 @@ namespace LanneDex.NextGen.Server.GalveLio
         {
             // The missing-format and multiple-format errors share one custom tag, and only the
             // message code tells them apart.
-            return CreateCardFormatErrorJournal(primaryObject, CardFormatErrorJournalCode.GeneralError, "NameForMultipleOrMissingCardFormatOrChuid", chuidFormatName);
+            return CreateCardFormatErrorJournal(primaryObject, CardFormatErrorJournalCode.MissingCardFormat, "NameForMultipleOrMissingCardFormatOrChuid", chuidFormatName);
         }
 
         public static Journaling4 CardFormatErrorMultipleCardFormats(DoorServiceRouter primaryObject, String chuidFormatName)
         {
-            return CreateCardFormatErrorJournal(primaryObject, CardFormatErrorJournalCode.MultipleMatches, "NameForMultipleOrMissingCardFormatOrChuid", chuidFormatName);
+            return CreateCardFormatErrorJournal(primaryObject, CardFormatErrorJournalCode.MultipleCardFormats, "NameForMultipleOrMissingCardFormatOrChuid", chuidFormatName);
         }
 
         public static Journaling4 CardFormatErrorMissingCHUIDFormat(DoorServiceRouter primaryObject, String chuidFormatId)
         {
-            return CreateCardFormatErrorJournal(primaryObject, CardFormatErrorJournalCode.NoChuidNameMatch, "NameForMultipleOrMissingCardFormatOrChuid", chuidFormatId);
+            return CreateCardFormatErrorJournal(primaryObject, CardFormatErrorJournalCode.MissingCHUIDFormat, "NameForMultipleOrMissingCardFormatOrChuid", chuidFormatId);
         }
 
         private static Journaling4 CreateCardFormatErrorJournal(DoorServiceRouter primaryObject, CardFormatErrorJournalCode messageCode, string customTag = null, object customTagValue = null)
@@ -60,10 +60,10 @@ namespace LanneDex.NextGen.Server.GalveLio
                 PrimaryObjectKey = primaryObject.ObjectKey,
                 PrimaryObjectName = primaryObject.Name,
                 MonitorState = (int)primaryObject.MonitorState,
-                PersistOption = JournalLogProcessControlEnum.Persist
+                PersistOption = JournalLogProcessControlEnum.None
             };
 
-            journal.SetMessageCode(CardFormatErrorTag.MessageCode.ToString(), messageCode.ToString());
+            journal.SetMessageCode(CardFormatErrorTag.CardFormatErrorCode.ToString(), messageCode.ToString());
 
             // Tag and value must both be non-null for the item to be added.
             if (customTag != null && customTagValue != null)
@@ -76,7 +76,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
         public static Journaling4 ConfirmReaderFailed(AssaAbloyReader reader)
         {
-            return ConfirmReaderCreateJournal(reader, SolriRexConfirmReaderOption.Error);
+            return ConfirmReaderCreateJournal(reader, SolriRexConfirmReaderOption.Failed);
         }
 
         public static Journaling4 ConfirmReaderConfirmed(AssaAbloyReader reader)
@@ -86,7 +86,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
         public static Journaling4 ConfirmReaderAutoConfirm(AssaAbloyReader reader)
         {
-            return ConfirmReaderCreateJournal(reader, SolriRexConfirmReaderOption.SentToConfirm);
+            return ConfirmReaderCreateJournal(reader, SolriRexConfirmReaderOption.AutoConfirm);
         }
 
         private static Journaling4 ConfirmReaderCreateJournal(AssaAbloyReader reader, SolriRexConfirmReaderOption journalLogCode)
@@ -100,10 +100,10 @@ namespace LanneDex.NextGen.Server.GalveLio
                 PrimaryObjectKey = reader.ObjectKey,
                 PrimaryObjectName = reader.Name,
                 MonitorState = (int)reader.MonitorState,
-                PersistOption = JournalLogProcessControlEnum.Persist
+                PersistOption = JournalLogProcessControlEnum.None
             };
 
-            journal.SetMessageCode(JournalXmlTagConfirmReaderResult.JournalLogCode.ToString(), journalLogCode.ToString());
+            journal.SetMessageCode(JournalXmlTagConfirmReaderResult.ConfirmReaderResult.ToString(), journalLogCode.ToString());
 
             return journal;
         }
@@ -115,7 +115,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
         public static Journaling4 ManualActionConfirmReader(ManualAction manualAction, DataServiceObject target)
         {
-            return CustomManualActionCreateJournal(manualAction, target, SolriRexManualActionOption.ConfirmDevice);
+            return CustomManualActionCreateJournal(manualAction, target, SolriRexManualActionOption.ConfirmReader);
         }
 
         public static Journaling4 ManualActionMomentaryUnlock(ManualAction manualAction, DataServiceObject target)
@@ -147,7 +147,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             Journaling4 journal = new Journaling4(typeof(SolriRexManualActionJournalLog))
             {
                 MonitorState = (int)MonitorStates.Online,
-                PartitionIDRule = JournalPartitionRule.SecondaryObject,
+                PartitionIDRule = JournalPartitionRule.Secondary,
                 MessageUTC = DateTime.UtcNow,
                 MessageDateTime = DateTime.Now,
                 ServerUTC = DateTime.UtcNow,
@@ -219,10 +219,10 @@ namespace LanneDex.NextGen.Server.GalveLio
                 PrimaryObjectKey = primaryObject.ObjectKey,
                 PrimaryObjectName = primaryObject.Name,
                 MonitorState = (int)primaryObject.MonitorState,
-                PersistOption = JournalLogProcessControlEnum.Persist
+                PersistOption = JournalLogProcessControlEnum.None
             };
 
-            journal.SetMessageCode(DbCheckTag.JournalLogCode.ToString(), messageCode.ToString());
+            journal.SetMessageCode(DbCheckTag.DbCheckCode.ToString(), messageCode.ToString());
 
             return journal;
         }
@@ -245,12 +245,12 @@ namespace LanneDex.NextGen.Server.GalveLio
                 return null;
             }
 
-            JournalLogProcessControlEnum logProcessControlEnum = JournalLogProcessControlEnum.Persist;
+            JournalLogProcessControlEnum logProcessControlEnum = JournalLogProcessControlEnum.None;
             // A door that journals but does not report to the monitor station still gets its
             // entry, but with the Filtered option instead of Persist.
             if (!door.SendToMonitorStation)
             {
-                logProcessControlEnum = JournalLogProcessControlEnum.Filtered;
+                logProcessControlEnum = JournalLogProcessControlEnum.PersistOnly;
             }
 
             Journaling4 journal = new Journaling4(typeof(SolriRexDeadboltStatusCustomMessageJournalLog))
@@ -286,7 +286,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         {
             // duplicateNameReader must not be null here, because its Name is read before the
             // helper checks for null.
-            return DiscoverReaderCreateJournal(reader, discoveryDsr, duplicateNameReader, SolriRexDiscoverReadersOption.DuplicateNameOnNameChange, monitorState, "DuplicateReaderNameForExistingReaderNameChanged", duplicateNameReader.Name);
+            return DiscoverReaderCreateJournal(reader, discoveryDsr, duplicateNameReader, SolriRexDiscoverReadersOption.DuplicateReaderNameOnNameChanged, monitorState, "DuplicateReaderNameForExistingReaderNameChanged", duplicateNameReader.Name);
         }
 
         private static Journaling4 DiscoverReaderCreateJournal(Reader reader, DoorServiceRouter discoveryDsr, Reader duplicateNameReader, SolriRexDiscoverReadersOption messageCode, int monitorState, string customTag = null, object customTagValue = null)
@@ -302,7 +302,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 SecondaryObject = discoveryDsr,
                 SecondaryObjectName = discoveryDsr.Name,
                 MonitorState = monitorState,
-                PersistOption = JournalLogProcessControlEnum.Persist
+                PersistOption = JournalLogProcessControlEnum.None
             };
 
             // The third object is set only for a name clash caused by a name change; the other
@@ -313,7 +313,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 journal.ThirdObject = duplicateNameReader;
             }
 
-            journal.SetMessageCode(JournalXmlTagDiscoverReadersResult.JournalLogCode.ToString(), messageCode.ToString());
+            journal.SetMessageCode(JournalXmlTagDiscoverReadersResult.DiscoverReadersResult.ToString(), messageCode.ToString());
 
             // The custom item is added only when both the tag and the value are non-null. A null
             // name leaves the item out.
@@ -341,10 +341,10 @@ namespace LanneDex.NextGen.Server.GalveLio
                 PrimaryObjectKey = primaryObject.ObjectKey,
                 PrimaryObjectName = primaryObject.Name,
                 MonitorState = (int)primaryObject.MonitorState,
-                PersistOption = JournalLogProcessControlEnum.Persist
+                PersistOption = JournalLogProcessControlEnum.None
             };
 
-            journal.SetMessageCode(DownloadResultJournalTag.JournalLogCode.ToString(), messageCode.ToString());
+            journal.SetMessageCode(DownloadResultJournalTag.DownloadResult.ToString(), messageCode.ToString());
 
             return journal;
         }
@@ -366,7 +366,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         private static Journaling4 FirmwareCreateJournal(AssaAbloyReader reader, FirmwareTamperedStatus journalLogCode)
         {
             // Determine the log process control mode for the journaling
-            JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.Persist;
+            JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.None;
             
             // Set the message date and time to a default value - DSR framework routines use UTC time
             DateTimeOffset messageDateTime = DateTimeOffset.Now;
@@ -394,7 +394,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         private static Journaling4 ReaderNameCreateJournal(AssaAbloyReader reader, global::LanneDex.NextGen.SolriRex.CustomJournalFormats.ReaderNameChanged journalLogCode)
         {
             // Determine the log process control mode for the journaling
-            JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.Persist;
+            JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.None;
             
             // Set the message date and time to a default value - DSR framework routines use UTC time
             DateTimeOffset messageDateTime = DateTimeOffset.Now;
@@ -426,7 +426,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             else
             {
                 // Generate journal for reader online and unpowered
-                return ReaderStatusCreateJournal(reader, ReaderOnlineStatus.OnlineWithNotPowered);
+                return ReaderStatusCreateJournal(reader, ReaderOnlineStatus.Connected);
             }
         }
 
@@ -446,23 +446,23 @@ namespace LanneDex.NextGen.Server.GalveLio
             if (readerPowered)
             {
                 // Generate journal for reader offline and powered
-                return ReaderStatusCreateJournal(reader, ReaderOnlineStatus.OfflineWithPower);
+                return ReaderStatusCreateJournal(reader, ReaderOnlineStatus.CommFail);
             }
             else
             {
                 // Generate journal for reader offline and unpowered
-                return ReaderStatusCreateJournal(reader, ReaderOnlineStatus.OfflineWithNotPowered);
+                return ReaderStatusCreateJournal(reader, ReaderOnlineStatus.Disconnected);
             }
         }
 
         private static Journaling4 ReaderStatusCreateJournal(AssaAbloyReader reader, ReaderOnlineStatus journalLogCode)
         {
-            JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.Persist;
+            JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.None;
             
             // Set the message date and time to a default value - DSR framework routines use UTC time
             DateTimeOffset messageDateTime = DateTimeOffset.Now;
 
-            Journaling4 journal = new Journaling4(typeof(SolriRexReaderStatusCustomMessageJournalLog))
+            Journaling4 journal = new Journaling4(typeof(AssaAbloyReaderStatusCustomMessageJournalLog))
             {
                 MessageUTC = messageDateTime.UtcDateTime,
                 MessageDateTime = messageDateTime.DateTime,
@@ -483,7 +483,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
         public static Journaling4 ReaderSyncOutOfSync(AssaAbloyReader reader)
         {
-            return ReaderSyncStatusCreateJournal(reader, SyncStatus.OutOfSync);
+            return ReaderSyncStatusCreateJournal(reader, SyncStatus.Out_of_Sync);
         }
 
         public static Journaling4 ReaderSyncPending(AssaAbloyReader reader)
@@ -503,12 +503,12 @@ namespace LanneDex.NextGen.Server.GalveLio
 
         private static Journaling4 ReaderSyncStatusCreateJournal(AssaAbloyReader reader, SyncStatus journalLogCode)
         {
-            JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.Persist;
+            JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.None;
 
             // Set the message date and time to a default value - DSR framework routines use UTC time
             DateTimeOffset messageDateTime = DateTimeOffset.Now;
 
-            Journaling4 journal = new Journaling4(typeof(SolriRexReaderSyncStatusCustomMessageJournalLog))
+            Journaling4 journal = new Journaling4(typeof(AssaAbloyReaderSyncStatusCustomMessageJournalLog))
             {
                 MessageUTC = messageDateTime.UtcDateTime,
                 MessageDateTime = messageDateTime.DateTime,
@@ -563,7 +563,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         public static void SendAccessGrantDenyJournalMessage(DataServiceObject primaryObject, DataServiceObject secondaryObject, Reader reader, JournalLogStateCode journalLogCode, object accessCode, DateTimeOffset messageDateTime, string cardNumber, string facilityCode, string issueCode, string credentialLogData, string credentialId)
         {
             // Note: DSR framework routines use UTC time, so make sure that the source message has a UTC date/time value
-            JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.Persist;
+            JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.None;
             StringBuilder credentialDataHexString = null;
 
             Journaling4 journal = new Journaling4();
@@ -935,13 +935,13 @@ namespace LanneDex.NextGen.Server.GalveLio
             // Cancelled, cancellation-pending and expired actions are all logged as Cancelled, and
             // the original code goes into MessageOriginalAction.
             if (manualAction.Status == ManualActionStatus.CancellationPending 
-                || manualAction.Status == ManualActionStatus.Cancelled
+                || manualAction.Status == ManualActionStatus.Canceled
                 || manualAction.Status == ManualActionStatus.Expired)
             {
                 journalLogActionCode = CrossFireJournalLogActionCode.Cancelled;
                 cancelled = true;
             }
-            else if (manualAction.Status == ManualActionStatus.Executed)
+            else if (manualAction.Status == ManualActionStatus.Inactive)
             {
                 journalLogActionCode = CrossFireJournalLogActionCode.Inactivated;
             }
@@ -950,7 +950,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             try
             {
                 journal.MessageType = JournalLogMessageTypes.ManualAction.ToString();
-                journal.PartitionIDRule = JournalPartitionRule.SecondaryObject;
+                journal.PartitionIDRule = JournalPartitionRule.Secondary;
                 journal.MessageUTC = DateTime.UtcNow;
                 journal.MessageDateTime = DateTime.Now;
                 journal.ServerUTC = DateTime.UtcNow;
@@ -1031,7 +1031,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             // expired. StartTime is compared against UTC.
             if (manualAction.StartTime > DateTime.Now.ToUniversalTime()
                 && manualAction.Status != ManualActionStatus.CancellationPending
-                && manualAction.Status != ManualActionStatus.Cancelled
+                && manualAction.Status != ManualActionStatus.Canceled
                 && manualAction.Status != ManualActionStatus.Expired)
             {
                 return (int)CrossFireJournalLogActionCode.Queued;
@@ -1160,7 +1160,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             }
 
             // Determine the log process control mode for the journaling
-            JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.Persist;
+            JournalLogProcessControlEnum newJournalLogProcessControlMode = JournalLogProcessControlEnum.None;
 
             // Note: DSR framework routines use UTC time, so make sure that the source message has a UTC date/time value
             Journaling4 journal = new Journaling4();

@@ -95,8 +95,8 @@ namespace LanneDex.NextGen.Server.GalveLio
                     // entries are in time order.
                     var timeStamp = logEntries[0].timeStamp.ToUniversalTime();
                     
-                    var props = new[] { nameof(Reader.StartDateTime), nameof(Reader.EndDateTime), nameof(AssaAbloyReader.LogState) };
-                    var values = new object[] { timeStamp, timeStamp, LogState.Syncing };
+                    var props = new[] { nameof(AssaAbloyReader.StartDateTime), nameof(AssaAbloyReader.EndDateTime), nameof(AssaAbloyReader.LogState) };
+                    var values = new object[] { timeStamp, timeStamp, LogState.Procesing };
 
                     CacheManager.Reader.UpdateProperties(reader.GUID, props, values);
 
@@ -119,7 +119,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 if (reader != null && reader.IsBatteries)
                 {
                     var timeStamp = logEntries[logEntries.Length - 1].timeStamp.ToUniversalTime();
-                    var props = new[] { nameof(Reader.EndDateTime), nameof(AssaAbloyReader.LogState) };
+                    var props = new[] { nameof(AssaAbloyReader.EndDateTime), nameof(AssaAbloyReader.LogState) };
                     var values = new object[] { timeStamp, LogState.Complete };
 
                     CacheManager.Reader.UpdateProperties(reader.GUID, props, values);

@@ -81,11 +81,11 @@ namespace LanneDex.NextGen.Server.GalveLio
                             // entry's time, e.g. an entry at 10:15 UTC gives 10:15 to 10:15.
                             missingLogsReaders.Add(reader.GUID);
                             CacheManager.Reader.UpdateProperties(reader.GUID, new[] { "StartDateTime", "EndDateTime", "LogState" },
-                                new object[] { adjustedTimeStamp, adjustedTimeStamp, LogState.Retrieving });
+                                new object[] { adjustedTimeStamp, adjustedTimeStamp, LogState.Procesing });
 
                             ServerResult result = ClientServerConnection.Instance.UpdateObject(reader.ObjectKey,
                                 new[] { "StartDateTime", "EndDateTime", "LogState" },
-                                new object[] { adjustedTimeStamp, adjustedTimeStamp, LogState.Retrieving });
+                                new object[] { adjustedTimeStamp, adjustedTimeStamp, LogState.Procesing });
                             if (result?.Fault != null)
                             {
                                 Loggers.Driver
@@ -96,7 +96,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                             // The state goes to Retrieving and then straight to
                             // RetrievalSuccessful, in the cache and on the server, so the server
                             // sees both steps in order.
-                            CacheManager.Reader.UpdateProperty(reader.GUID, "LogState", LogState.RetrievalSuccessful);
+                            CacheManager.Reader.UpdateProperty(reader.GUID, "LogState", LogState.Complete);
                             
                             result = ClientServerConnection.Instance.UpdateObject(reader.ObjectKey, new[] { "LogState" },
                                 new object[] { reader.LogState });

@@ -62,7 +62,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             // now send to clients
             ClientServerConnection.Instance.UpdateObject(door.ObjectKey, 
-                new string[] { nameof(Door.OpenStatus), nameof(Door.AlarmStateStatus), nameof(Door.RxHeld) },
+                new string[] { nameof(Door.OpenStatus), nameof(Door.AlarmStateStatus), nameof(AssaAbloyDoor.RxHeld) },
                 new object[] { DoorOpenStatus.CLOSED, DoorAlarmStateStatus.NOALARM, false });
 
             JournalingFactory.SendObjectChangedStateJournalMessage(door, JournalLogStateCode.ModeSecured, (int)door.MonitorState, logEntry.timeStamp.ToUniversalTime());

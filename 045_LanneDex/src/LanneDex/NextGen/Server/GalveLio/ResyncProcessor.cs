@@ -22,7 +22,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             // the whole sequence.
             CacheManager.Dsr.SetResyncStatus(resyncParameter.DsrGuid, ResyncStatus.Resyncing);
 
-            ResyncObject(resyncParameter, AssaAbloyDSRDownloadOptions.DeviceActivity, "start");
+            ResyncObject(resyncParameter, AssaAbloyDSRDownloadOptions.DownloadBegin, "start");
 
             AssaAbloyDSRDownloadOptions option = AssaAbloyDSRDownloadOptions.All;
             string name = "all provisioning data";
@@ -30,13 +30,13 @@ namespace LanneDex.NextGen.Server.GalveLio
             // schedule resync uses to skip reading back existing schedules.
             if (resyncParameter.DeleteAllBadges)
             {
-                option = option | AssaAbloyDSRDownloadOptions.Delete;
+                option = option | AssaAbloyDSRDownloadOptions.DeleteAllProvisioningData;
                 name += " with delete";
             }
 
             ResyncObject(resyncParameter, option, name);
 
-            ResyncObject(resyncParameter, AssaAbloyDSRDownloadOptions.RTCheck, "end");
+            ResyncObject(resyncParameter, AssaAbloyDSRDownloadOptions.DownloadEnd, "end");
 
             // Runs after the three actions have only been raised, not completed.
             ReaderStatusUpdateProcessor.ProcessCurrentReaderStatusesFromDsr(resyncParameter.DsrGuid, _changeNotifier);

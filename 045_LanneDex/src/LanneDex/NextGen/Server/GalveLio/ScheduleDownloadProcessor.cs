@@ -56,7 +56,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     return;
                 }
 
-                if (!resyncKind.HasFlag(AssaAbloyDSRDownloadOptions.Delete))
+                if (!resyncKind.HasFlag(AssaAbloyDSRDownloadOptions.DeleteAllProvisioningData))
                 {
                     var client = AAServices.GetAccessControlClient(action.DsrGuid);
                     // The all-f id is excluded from what is read back.
@@ -228,7 +228,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
                 var addDayPeriodItem = new AADownloadItem
                 {
-                    Operation = newDayPeriod ? OperationType.Create : OperationType.Update,
+                    Operation = newDayPeriod ? OperationType.Add : OperationType.Modify,
                     AccessControlItem = new DayPeriod
                     {
                         id = scheduleRecord.DayPeriodId,
@@ -252,7 +252,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             {
                 var scheduleItem = new AADownloadItem
                 {
-                    Operation = scheduleCreated ? OperationType.Create : OperationType.Update,
+                    Operation = scheduleCreated ? OperationType.Add : OperationType.Modify,
                     AccessControlItem = new Schedule
                     {
                         id = Util.GetId(scheduleGuid),

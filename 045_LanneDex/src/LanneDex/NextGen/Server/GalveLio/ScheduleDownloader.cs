@@ -93,7 +93,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 ErrorHelper.LogError(de, OperationType.AddDayPeriodToSchedule, schedule.id, schedule.GetType());
                 // Temporary router faults become Retry so the package stays queued; any other
                 // fault is Rejected and the package is dropped.
-                return ErrorHelper.IsTemporaryError(de) ? DownloadResult.Retry : DownloadResult.Rejected;
+                return ErrorHelper.IsTemporaryError(de) ? DownloadResult.Failed : DownloadResult.Rejected;
             }
             catch (Exception e)
             {
@@ -135,7 +135,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 }
 
                 ErrorHelper.LogError(de, OperationType.RemoveDayPeriodFromSchedule, schedule.id, schedule.GetType());
-                return ErrorHelper.IsTemporaryError(de) ? DownloadResult.Retry : DownloadResult.Rejected;
+                return ErrorHelper.IsTemporaryError(de) ? DownloadResult.Failed : DownloadResult.Rejected;
             }
             catch (Exception e)
             {

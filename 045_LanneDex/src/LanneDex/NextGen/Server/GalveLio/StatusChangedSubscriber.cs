@@ -62,9 +62,9 @@ namespace LanneDex.NextGen.Server.GalveLio
             // We might not receive the manual action 'COMPLETE', 'MARKEDFOR_COMPLETE' or 'ABORT' if the server were to crash.
             foreach (DoorServiceRouter item in CacheManager.Dsr.GetAll())
             {
-                if (item.DiscoveryStatus == DiscoverReaderStates.Queued || item.DiscoveryStatus == DiscoverReaderStates.Discovering)
+                if (item.DiscoveryStatus == DiscoverReaderStates.Pending || item.DiscoveryStatus == DiscoverReaderStates.InProgress)
                 {
-                    UpdateDsrDiscoveryStatus(item, DiscoverReaderStates.NotSet, string.Empty);
+                    UpdateDsrDiscoveryStatus(item, DiscoverReaderStates.Unknown, string.Empty);
                 }
             }
         }
@@ -145,8 +145,8 @@ namespace LanneDex.NextGen.Server.GalveLio
             // non-momentary statuses are recorded here, so the equality check below does not
             // depend on whether the key was already tracked.
             if (!_manualActionStatus.TryGetValue(manualActionKey, out ManualActionStatus previousStatus) && 
-                newStatus != ManualActionStatus.ManualComplete && 
-                newStatus != ManualActionStatus.MarkedForDelete && 
+                newStatus != ManualActionStatus.Inactive && 
+                newStatus != ManualActionStatus.Deleting && 
                 !isMomentaryAction)
             {
                 // Is already being processed. Happens when processing left over manual actions after the service restarts.
@@ -160,12 +160,12 @@ namespace LanneDex.NextGen.Server.GalveLio
                 return;
             }
 
-            if (newStatus == ManualActionStatus.ManualActive)
+            if (newStatus == ManualActionStatus.Active)
             {
                 // Journal manual action.
                 SendJournalManualAction(manualAction, actionConfigInfo);
             }
-            else if (newStatus == ManualActionStatus.ManualComplete || newStatus == ManualActionStatus.MarkedForDelete)
+            else if (newStatus == ManualActionStatus.Inactive || newStatus == ManualActionStatus.Deleting)
             {
                 // Removed before journaling so a later action reusing the key starts with no
                 // remembered status.
@@ -208,7 +208,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 }
 
                 // Journaling of the Pending and Active state of manual actions will be done when the Clearance/Authorization changes are applied to the db.
-                if (previousStatus != ManualActionStatus.ManualActive)
+                if (previousStatus != ManualActionStatus.Active)
                 {
                     if (actionConfigInfo != null)
                     {
@@ -244,7 +244,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 DoorServiceRouter dsr = CacheManager.Dsr.Get(actionConfigInfo.TargetKey);
                 if (dsr != null)
                 {
-                    if (dsr.DiscoveryStatus == DiscoverReaderStates.Queued || dsr.DiscoveryStatus == DiscoverReaderStates.Discovering)
+                    if (dsr.DiscoveryStatus == DiscoverReaderStates.Pending || dsr.DiscoveryStatus == DiscoverReaderStates.InProgress)
                     {
                         // We cannot discover readers on the DSR at this time. We will wait for the current discovery to finish before discovering readers.
                         return false;
@@ -466,9 +466,9 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             // Queues discovery only if none is already Queued or Discovering; the download request
             // is made either way.
-            if (actionConfigInfo.ActionTypeName == typeof(DiscoverReaderAction).FullName && dsr.DiscoveryStatus != DiscoverReaderStates.Queued && dsr.DiscoveryStatus != DiscoverReaderStates.Discovering)
+            if (actionConfigInfo.ActionTypeName == typeof(DiscoverReaderAction).FullName && dsr.DiscoveryStatus != DiscoverReaderStates.Pending && dsr.DiscoveryStatus != DiscoverReaderStates.InProgress)
             {
-                UpdateDsrDiscoveryStatus(dsr, DiscoverReaderStates.Queued, Resources.DSRDiscoverReaderPending);
+                UpdateDsrDiscoveryStatus(dsr, DiscoverReaderStates.Pending, Resources.DSRDiscoverReaderPending);
             }
 
             if (actionConfigInfo.ActionTypeName == typeof(AssaAbloyDSRDownloadAction).FullName)
@@ -490,7 +490,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             dsr.LastDiscoveryStatusUpdatedDateTime = DateTime.UtcNow;
             ClientServerConnection.Instance.UpdateObject(dsr.ObjectKey, new[] { nameof(dsr.DiscoveryStatus), nameof(dsr.LastDiscoveryStatusUpdatedDateTime) }, new object[] { dsr.DiscoveryStatus, dsr.LastDiscoveryStatusUpdatedDateTime });
 
-            if (discoverReaderState == DiscoverReaderStates.NotSet)
+            if (discoverReaderState == DiscoverReaderStates.Unknown)
             {
                 // We are only interested in Queued and Ready status
                 return;

@@ -91,7 +91,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 ErrorHelper.LogError(de, OperationType.DeleteUserCascading, user.id, user.GetType());
                 // Temporary faults keep the package queued for retry; other faults drop it as
                 // Rejected.
-                return ErrorHelper.IsTemporaryError(de) ? DownloadResult.Retry : DownloadResult.Rejected;
+                return ErrorHelper.IsTemporaryError(de) ? DownloadResult.Failed : DownloadResult.Rejected;
             }
             catch (Exception e)
             {

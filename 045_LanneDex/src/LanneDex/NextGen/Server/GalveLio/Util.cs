@@ -190,7 +190,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             {
                 case ClearanceModeType.WAKE_UP:
                     return AuthorizationType.WAKEUP;
-                case ClearanceModeType.DEAD_BOLT_OVERRIDE:
+                case ClearanceModeType.DeadBoltOverride:
                     return AuthorizationType.ACCESS_OVERRIDE_DEADBOLT;
                 case ClearanceModeType.UAPM:
                     return AuthorizationType.UAPM;
