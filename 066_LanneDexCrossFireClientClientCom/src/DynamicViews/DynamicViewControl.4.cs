@@ -11,6 +11,7 @@ using LanneDex.CrossFire.Client.ClientComponents.AssuranceCases;
 using LanneDex.CrossFire.Client.ClientComponents.Properties;
 using Resources = LanneDex.CrossFire.Client.ClientComponents.Properties.Resources;
 using JournalLogBase = LanneDex.CrossFire.Common.Objects.JournalLogBase;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.CustomControlClientFramework.EAC;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;

@@ -240,7 +240,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                 // if not, create one and add it to the config
                 // NOTE: we defer this until save time so as not to clutter our config with
                 //       configuration for all the different views this user has ever looked at
-                dynamicView = dynamicViews.GetNewElement();
+                dynamicView = dynamicViews.GetNewElement() as DynamicViewConfig;
                 dynamicView.Key = dynamicViewKey;
             }
             else
