@@ -110,7 +110,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Holidays
                         // None marks an object that has never had a recurrence chosen; it is shown
                         // as non-recurring and its date controls are initialised as for a new
                         // holiday.
-                        case HolidayRecurrenceTypes.None:
+                        case HolidayRecurrenceTypes.Unknown:
                             _initAsNewObject = true;
                             rdbNonRecurring.Checked = true;
                             break;

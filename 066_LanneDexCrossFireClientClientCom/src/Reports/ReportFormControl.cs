@@ -268,9 +268,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
             this.ReportErrorProvider = new System.Windows.Forms.ErrorProvider(this.components);
             this.tabMain = new System.Windows.Forms.TabControl();
             this.pageDesigner = new System.Windows.Forms.TabPage();
-            this.controlDesigner = new LanneDex.CrossFire.Client.ClientComponents.ActiveReportsDesignerControl();
+            this.controlDesigner = new LanneDex.CrossFire.Client.ClientComponents.Reports.ActiveReportsDesignerControl();
             this.pageViewer = new System.Windows.Forms.TabPage();
-            this.controlViewer = new LanneDex.CrossFire.Client.ClientComponents.ActiveReportsViewerControl();
+            this.controlViewer = new LanneDex.CrossFire.Client.ClientComponents.Reports.ActiveReportsViewerControl();
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
             this.ReportBindingSource = new System.Windows.Forms.BindingSource(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.ReportErrorProvider)).BeginInit();
@@ -348,8 +348,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
         private System.Windows.Forms.BindingSource ReportBindingSource;
         private System.Windows.Forms.TabPage pageDesigner;
         private System.Windows.Forms.TabPage pageViewer;
-        private LanneDex.CrossFire.Client.ClientComponents.ActiveReportsDesignerControl controlDesigner;
-        private LanneDex.CrossFire.Client.ClientComponents.ActiveReportsViewerControl controlViewer;
+        private LanneDex.CrossFire.Client.ClientComponents.Reports.ActiveReportsDesignerControl controlDesigner;
+        private LanneDex.CrossFire.Client.ClientComponents.Reports.ActiveReportsViewerControl controlViewer;
 
         #endregion
     }
