@@ -57,5 +57,13 @@ namespace Actions.Tests
 
             Assert.Equal("Only the Activate Event and Activate Output actions can be triggered by an admit status.", TriggerUtilities.ValidateAdmitActions(trigger));
         }
+
+        [Fact]
+        public void ObjectPickerOfTheActionEditors_IsBuiltFromItsFormResources()
+        {
+            // the designer reads its help and tool tip settings from the control's own resources
+            using (var picker = new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ObjectSelectionControl())
+                Assert.NotEmpty(picker.Controls);
+        }
     }
 }
