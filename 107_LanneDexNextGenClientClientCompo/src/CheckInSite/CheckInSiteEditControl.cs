@@ -98,7 +98,23 @@ namespace LanneDex.NextGen.Client.ClientComponents.CheckInSite
 		public IDataServiceObject DataObject
         {
             get { return this._checkInSite; }
+            set
+            {
+                // As the visit site editor does: a non-template site is loaded into the lists,
+                // labels and messages, then bound.
+                _checkInSite = value as CheckInSiteObject;
+                if (_checkInSite != null && !_checkInSite.Template)
+                {
+                    ResetDataObject();
+                }
+                this.checkInSiteBindingSource1.DataSource = _checkInSite;
+            }
         }
+
+        /// <summary>
+        /// The check-in site being edited.
+        /// </summary>
+        private CheckInSiteObject _checkInSite;
         
         /// <summary>
 		/// Gets a reference to the error provider.

@@ -849,6 +849,20 @@ namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
         #endregion
        
 
+        #region IFilterable Members
+
+        /// <summary>
+        /// The filter that the explored item's operations run under (see ultraExplorerBar_ItemClick).
+        /// </summary>
+        public IObjectFilter ObjectFilter { get; set; }
+
+        /// <summary>
+        /// The explorer bar has no filter editor of its own; the value is only kept.
+        /// </summary>
+        public bool ShowFilterEditor { get; set; }
+
+        #endregion
+
         #region ICrossfireContextActivator Members
 
         event EventHandler ICrossfireContextActivator.ContextActivated

@@ -15,6 +15,7 @@ using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
+using static LanneDex.NextGen.Common.Shared.NextGenUtilities;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {

@@ -16,6 +16,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
     using NextGen.Common.SecurityObjectDefinitions;
     using NextGen.Common.SecurityObjects;
     using LanneDex.CrossFire.Client.VideoClientComponents;
+    using NextGen.Common.Shared;
 
     using ListViewItem = System.Windows.Forms.ListViewItem;
     using TextBox = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox;

@@ -152,6 +152,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
 		#region IFilterable Members
 
         /// <summary>
+        /// This view has no filter editor of its own; the value is only kept.
+        /// </summary>
+        public bool ShowFilterEditor { get; set; }
+
+        /// <summary>
         /// the object filter
         /// </summary>
 		public IObjectFilter ObjectFilter

@@ -141,6 +141,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
 
         #region IFilterable Members
 
+        /// <summary>
+        /// This view has no filter editor of its own; the value is only kept.
+        /// </summary>
+        public bool ShowFilterEditor { get; set; }
+
         public IObjectFilter ObjectFilter
         {
             get
