@@ -205,7 +205,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     {
                         Dsr = dsrBefore,
                         DataObject = new AssaAbloyAccessMode { GUID = am.GUID },
-                        Action = new ObjectDeletedEventArgs(typeof(AssaAbloyAccessMode), null, Guid.NewGuid(), ""),
+                        Action = new ObjectDeletedEventArgs(typeof(AssaAbloyAccessMode), null, Guid.NewGuid(), "", new PropertyDeletedEventArgs[0]),
                         DownloadOption = action.DownloadOption,
                     };
 

@@ -120,7 +120,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 Dsr = dsr,
                 DataObject = dsr,
                 Action = new LanneDex.CrossFire.Common.ObjectDefinitions.StatusChangedEventArgs(),
-                DownloadOption = LanneDex.CrossFire.Common.EventServer.DownloadOption.ManualResync,
+                DownloadOption = DownloadOption.ManualResync,
                 ActionConfigInfo = new LanneDex.CrossFire.Common.EventServer.ActionConfigInfo(new AssaAbloyDSRDownloadAction(AssaAbloyDSRDownloadOptions.Default
                     | AssaAbloyDSRDownloadOptions.StartOver
                     | (AssaAbloyDSRDownloadOptions)Driver.DsrOffline), 0, 0)

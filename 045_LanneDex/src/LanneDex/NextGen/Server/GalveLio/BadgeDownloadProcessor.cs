@@ -234,7 +234,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
                         // When no clearance mode is cached, the null is passed on and
                         // GetAuthorizationType decides the default.
-                        ICardholderClearanceModeType clearanceMode = CacheManager.ClearanceMode.GetByClearanceKey(accessRight.AccessRightObjectKey);
+                        IAssaAbloyClearanceMode clearanceMode = CacheManager.ClearanceMode.GetByClearanceKey(accessRight.AccessRightObjectKey);
                         AuthorizationType authorizationType = Util.GetAuthorizationType(clearanceMode?.ClearanceModeType);
 
                         AADownloadItem authItem = new AADownloadItem
@@ -385,7 +385,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     {
                         string authorizationId = Util.GetAuthorizationId(accessRight.AccessRightGUID, scheduleGuid);
 
-                        ICardholderClearanceModeType clearanceMode = CacheManager.ClearanceMode.GetByClearanceKey(accessRight.AccessRightObjectKey);
+                        IAssaAbloyClearanceMode clearanceMode = CacheManager.ClearanceMode.GetByClearanceKey(accessRight.AccessRightObjectKey);
                         AuthorizationType authorizationType = Util.GetAuthorizationType(clearanceMode?.ClearanceModeType);
 
                         AADownloadItem authItem = new AADownloadItem

@@ -30,7 +30,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             Dictionary<Core.ObjectKey, DateTime> manualActionList = new Dictionary<Core.ObjectKey, DateTime>();
             try
             {
-                CollectionCriteria caCriteria = new CollectionCriteria(typeof(ManualAction)) { Sort = "StartTime ASC", PageSize = 100000 };
+                CollectionCriteria caCriteria = new CollectionCriteria(typeof(ManualAction), null) { Sort = "StartTime ASC", PageSize = 100000 };
                 // pageCount starts at 1 so the first page is always fetched; the real page count
                 // is only known from the first result.
                 for (int pageCount = 1, i = 1; i <= pageCount; ++i)
@@ -90,7 +90,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             log.Debug("Initializing CauseList actions for Driver");
             Dictionary<Core.ObjectKey, DateTime> initializationActionList = new Dictionary<Core.ObjectKey, DateTime>();
-            CollectionCriteria caCriteria2 = new CollectionCriteria(typeof(ActionItem))
+            CollectionCriteria caCriteria2 = new CollectionCriteria(typeof(ActionItem), null)
             {
                 PageSize = 2500
             };

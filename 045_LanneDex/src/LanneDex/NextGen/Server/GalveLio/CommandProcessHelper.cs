@@ -20,7 +20,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         /// Registering again under the same property name replaces the earlier handler and its
         /// action types.
         /// </summary>
-        public void AddCommandProcessingInfo(string propertyName, Action<DownloadRequiredAction, IDownloader> processAction, string[] supportedActionTypeNames)
+        public void AddCommandProcessingInfo(string propertyName, Action<DownloadRequiredAction, IDownloader> processAction, params string[] supportedActionTypeNames)
         {
             _actionInfoDict[propertyName] = new ProcessingInfo {ProcessAction = processAction, SupportedActionTypeNames = supportedActionTypeNames};
         }

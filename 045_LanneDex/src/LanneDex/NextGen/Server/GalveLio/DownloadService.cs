@@ -295,7 +295,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                         //Set to AutoResync so that WatchDog doesn't monitor this DownloadId.
                         DownloadOption = DownloadOption.AutoResync,
                         ActionConfigInfo = new LanneDex.CrossFire.Common.EventServer.ActionConfigInfo(
-                            new AssaAbloyDSRDownloadAction(downloadOption))
+                            new AssaAbloyDSRDownloadAction(downloadOption), 0, 0)
                     };
                     // Queued on the download chain, which is separate from the resync chain. The
                     // shown code does not force this download to run before the resync.

@@ -215,7 +215,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     DataObject = accessMode,
                     Action =
                         new ObjectChangedEventArgs(accessMode.GetType(), Guid.NewGuid(),
-                            Guid.NewGuid().ToString()),
+                            Guid.NewGuid().ToString(), new PropertyChangedEventArgs[0]),
                     DownloadOption = action.DownloadOption,
                     IsResync = action.IsResync,
                     ForceDownload = action.ForceDownload

@@ -15,6 +15,12 @@ namespace LanneDex.NextGen.Server.GalveLio
         public const string IntegrationName = "Assa Abloy";
 
         /// <summary>
+        /// The download selection bit that a restarted download carries when it was started because
+        /// the DSR's queues were cleared (see AssaAbloyDownloader.StartOver).
+        /// </summary>
+        public const int DsrOffline = 0x40;
+
+        /// <summary>
         /// Each switch controls the log level of one logger set up in Loggers.Init; the first
         /// argument is the name used to look it up in configuration.
         /// </summary>

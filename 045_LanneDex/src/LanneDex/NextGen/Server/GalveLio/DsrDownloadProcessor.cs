@@ -1,5 +1,6 @@
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccessRight;
 
+using LanneDex.CrossFire.Common.Actions;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;

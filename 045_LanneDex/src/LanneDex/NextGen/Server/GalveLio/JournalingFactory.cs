@@ -11,6 +11,7 @@ using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.SolriRex.CustomJournalFormats;
+using LanneDex.NextGen.AssaAbloy.CustomJournalFormats;
 using LanneDex.NextGen.Common.AssaAbloyObjects;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
@@ -63,7 +64,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 PersistOption = JournalLogProcessControlEnum.None
             };
 
-            journal.SetMessageCode(CardFormatErrorTag.CardFormatErrorCode.ToString(), messageCode.ToString());
+            journal.SetMessageCode(CardFormatErrorTag.CardFormatErrorCode.ToString(), messageCode.ToString(), (int)messageCode);
 
             // Tag and value must both be non-null for the item to be added.
             if (customTag != null && customTagValue != null)
@@ -103,7 +104,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 PersistOption = JournalLogProcessControlEnum.None
             };
 
-            journal.SetMessageCode(JournalXmlTagConfirmReaderResult.ConfirmReaderResult.ToString(), journalLogCode.ToString());
+            journal.SetMessageCode(JournalXmlTagConfirmReaderResult.ConfirmReaderResult.ToString(), journalLogCode.ToString(), (int)journalLogCode);
 
             return journal;
         }
@@ -146,7 +147,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         {
             Journaling4 journal = new Journaling4(typeof(SolriRexManualActionJournalLog))
             {
-                MonitorState = (int)MonitorStates.Online,
+                MonitorState = (int)DoorServiceRouterMonitorState.Online,
                 PartitionIDRule = JournalPartitionRule.Secondary,
                 MessageUTC = DateTime.UtcNow,
                 MessageDateTime = DateTime.Now,
@@ -163,7 +164,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             journal.AddMessageItem(JournalXmlTagManualAction.MessageOperatorName.ToString(), manualAction.OperatorName);
 
-            journal.SetMessageCode(JournalXmlTagCustomMessage.CustomMessage.ToString(), journalLogCode.ToString());
+            journal.SetMessageCode(JournalXmlTagCustomMessage.CustomMessage.ToString(), journalLogCode.ToString(), (int)journalLogCode);
 
             return journal;
         }
@@ -222,7 +223,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 PersistOption = JournalLogProcessControlEnum.None
             };
 
-            journal.SetMessageCode(DbCheckTag.DbCheckCode.ToString(), messageCode.ToString());
+            journal.SetMessageCode(DbCheckTag.DbCheckCode.ToString(), messageCode.ToString(), (int)messageCode);
 
             return journal;
         }
@@ -262,7 +263,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 PersistOption = logProcessControlEnum
             };
 
-            journal.SetMessageCode(JournalXmlTagCustomMessage.CustomMessage.ToString(), journalLogCode.ToString());
+            journal.SetMessageCode(JournalXmlTagCustomMessage.CustomMessage.ToString(), journalLogCode.ToString(), (int)journalLogCode);
 
             return journal;
         }
@@ -313,7 +314,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 journal.ThirdObject = duplicateNameReader;
             }
 
-            journal.SetMessageCode(JournalXmlTagDiscoverReadersResult.DiscoverReadersResult.ToString(), messageCode.ToString());
+            journal.SetMessageCode(JournalXmlTagDiscoverReadersResult.DiscoverReadersResult.ToString(), messageCode.ToString(), (int)messageCode);
 
             // The custom item is added only when both the tag and the value are non-null. A null
             // name leaves the item out.
@@ -344,7 +345,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 PersistOption = JournalLogProcessControlEnum.None
             };
 
-            journal.SetMessageCode(DownloadResultJournalTag.DownloadResult.ToString(), messageCode.ToString());
+            journal.SetMessageCode(DownloadResultJournalTag.DownloadResult.ToString(), messageCode.ToString(), (int)messageCode);
 
             return journal;
         }
@@ -381,7 +382,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             };
 
-            journal.SetMessageCode(JournalXmlTagCustomMessage.CustomMessage.ToString(), journalLogCode.ToString());
+            journal.SetMessageCode(JournalXmlTagCustomMessage.CustomMessage.ToString(), journalLogCode.ToString(), (int)journalLogCode);
 
             return journal;
         }
@@ -408,7 +409,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 PersistOption = newJournalLogProcessControlMode
             };
 
-            journal.SetMessageCode(JournalXmlTagCustomMessage.CustomMessage.ToString(), journalLogCode.ToString());
+            journal.SetMessageCode(JournalXmlTagCustomMessage.CustomMessage.ToString(), journalLogCode.ToString(), (int)journalLogCode);
 
             return journal;
         }
@@ -471,7 +472,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 PersistOption = newJournalLogProcessControlMode
             };
 
-            journal.SetMessageCode(JournalXmlTagCustomMessage.CustomMessage.ToString(), journalLogCode.ToString());
+            journal.SetMessageCode(JournalXmlTagCustomMessage.CustomMessage.ToString(), journalLogCode.ToString(), (int)journalLogCode);
 
             return journal;
         }
@@ -517,7 +518,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 PersistOption = newJournalLogProcessControlMode
             };
 
-            journal.SetMessageCode(JournalXmlTagCustomMessage.CustomMessage.ToString(), journalLogCode.ToString());
+            journal.SetMessageCode(JournalXmlTagCustomMessage.CustomMessage.ToString(), journalLogCode.ToString(), (int)journalLogCode);
 
             return journal;
         }
@@ -1034,7 +1035,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 && manualAction.Status != ManualActionStatus.Canceled
                 && manualAction.Status != ManualActionStatus.Expired)
             {
-                return (int)CrossFireJournalLogActionCode.Queued;
+                return (int)CrossFireJournalLogActionCode.Scheduled;
             }
 
             if (journalInfo.IsMomentaryAction && journalInfo.ActionCode != CrossFireJournalLogActionCode.Pulse)
@@ -1051,7 +1052,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             // a new Journaling4.
             if (journalInfo.IsMomentaryAction)
             {
-                journal.MonitorState = (int)MonitorStates.Online;
+                journal.MonitorState = (int)DoorServiceRouterMonitorState.Online;
             }
         }
 

@@ -434,9 +434,9 @@ namespace LanneDex.NextGen.Server.GalveLio
             }
             // A change event naming "ReaderID" and "Enabled" is sent with the door as its object,
             // for the door processor to re-download it.
-            var e = new ObjectChangedEventArgs(null, Guid.NewGuid(), Guid.NewGuid().ToString(),
+            var e = new ObjectChangedEventArgs(null, Guid.NewGuid(), Guid.NewGuid().ToString(), new[] {
                 new PropertyChangedEventArgs("ReaderID", null, null),
-                new PropertyChangedEventArgs("Enabled", null, null));
+                new PropertyChangedEventArgs("Enabled", null, null) });
             var action = new DownloadRequiredAction(dsrGuid)
                 {
                     Dsr = dsr,

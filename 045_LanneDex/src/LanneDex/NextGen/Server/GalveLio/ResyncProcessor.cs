@@ -55,7 +55,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 DataObject = dsr,
                 Action = new CrossFire.Common.ObjectDefinitions.StatusChangedEventArgs(),
                 DownloadOption = DownloadOption.AutoResync,
-                ActionConfigInfo = new CrossFire.Common.EventServer.ActionConfigInfo(new AssaAbloyDSRDownloadAction(resyncType))
+                ActionConfigInfo = new CrossFire.Common.EventServer.ActionConfigInfo(new AssaAbloyDSRDownloadAction(resyncType), 0, 0)
             };
             _changeNotifier.OnDownloadRequiredChange(action);
         }

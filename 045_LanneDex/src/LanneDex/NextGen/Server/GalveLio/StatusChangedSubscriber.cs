@@ -496,7 +496,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 return;
             }
 
-            JournalingFactory.SendObjectChangedStateJournalMessage(dsr, CrossFireJournalLogStateCode.DiscoverReadersStatus, (int)dsr.MonitorState, DateTimeOffset.Now, resourceString);
+            JournalingFactory.SendObjectChangedStateJournalMessage(dsr, JournalLogStateCode.ChangedObject, (int)dsr.MonitorState, DateTimeOffset.Now, resourceString);
         }
 
         /// <summary>
