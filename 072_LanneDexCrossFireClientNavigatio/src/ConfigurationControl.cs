@@ -11,7 +11,6 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
   using System.Text;
   using System.Windows.Forms;
   using TORLEVO.Enterprise.Common.Services;
-  using Infragistics.Shared;
   using Infragistics.Win;
   using Infragistics.Win.Misc;
   using Infragistics.Win.UltraWinDock;
@@ -298,7 +297,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
             _defaultServerContext = newDefaultServer;
             // The navigation context is activated and raised before the server context, so
             // listeners first see the new partition selection.
-            _navigationContext = new SelectedObjectContext(_defaultServerContext.DefaultPartitionID, ObjectSelectionOperation.Replace);
+            _navigationContext = new SelectedObjectContext(_defaultServerContext.DefaultPartitionID, ObjectSelectionOperation.Fetch);
             ContextManager.ActivateContext(_navigationContext);
             OnContextActivated();
 
@@ -804,7 +803,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
       int partitionID = context != null ? context.DefaultPartitionID : RouterUtilities.ProxyApplicationServer.DefaultPartitionId;
       // The search runs under a temporary selection context for that partition, which ends when
       // the using block exits.
-      using (new ContextActivator<ISelectedObjectContext>(new SelectedObjectContext(partitionID, ObjectSelectionOperation.Replace)))
+      using (new ContextActivator<ISelectedObjectContext>(new SelectedObjectContext(partitionID, ObjectSelectionOperation.Fetch)))
       {
         try
         {
@@ -832,14 +831,14 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
             dynView.ViewObjectType = activeType.FullName;
             dynView.PartitionID = RouterUtilities.ProxyApplicationServer.DefaultPartitionId;
             UltraTab currentTab = null;
-            // CurrentTab reuses the selected tab. TabForType reuses the first tab whose Tag is the
+            // CurrentTab reuses the selected tab. ReuseSimilarTab reuses the first tab whose Tag is the
             // active type. Any other value, or no match, adds a new tab.
             if (args.TabInfo == TabInfo.CurrentTab)
             {
               if (ultraTabControl.Tabs.Count > 0)
                 currentTab = ultraTabControl.SelectedTab;
             }
-            else if (args.TabInfo == TabInfo.TabForType)
+            else if (args.TabInfo == TabInfo.ReuseSimilarTab)
             {
               if (ultraTabControl.Tabs.Count > 0)
               {

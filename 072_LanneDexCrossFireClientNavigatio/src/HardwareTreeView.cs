@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using Infragistics.Win;
-using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win.UltraWinTree;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
@@ -1719,7 +1718,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
                             // Create.
                             fea = new FindEventArgs(where, parameters);
                             fea.Description = parent.Text;
-                            fea.TabInfo = TabInfo.CreateNew;
+                            fea.TabInfo = TabInfo.NewTab;
 
                         } else {
 
@@ -1742,7 +1741,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
                             }
 
                             fea = new FindEventArgs(where, parameters);
-                            fea.TabInfo = TabInfo.CreateNew;
+                            fea.TabInfo = TabInfo.NewTab;
                         }
 
                         // Select before.
@@ -2415,7 +2414,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
                 }
                 fea = new FindEventArgs(returnStr, parameters);
                 fea.Description = node.Text;
-                fea.TabInfo = TabInfo.CreateNew;
+                fea.TabInfo = TabInfo.NewTab;
             }
             return returnStr;
         }

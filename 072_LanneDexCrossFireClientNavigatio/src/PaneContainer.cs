@@ -217,7 +217,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
         /// <param name="e"></param>
         void FindBtn_Click(object sender, EventArgs e)
         {
-            this.searchPane.Find(LanneDex.CrossFire.Client.Core.TabInfo.ViewListInNewTab);
+            this.searchPane.Find(LanneDex.CrossFire.Client.Core.TabInfo.NewTab);
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
         /// <param name="e"></param>
         void displayinCurrentTabToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.searchPane.Find(LanneDex.CrossFire.Client.Core.TabInfo.DisplayInActiveTab);
+            this.searchPane.Find(LanneDex.CrossFire.Client.Core.TabInfo.CurrentTab);
         }
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
         /// <param name="e"></param>
         void reuseTabToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.searchPane.Find(LanneDex.CrossFire.Client.Core.TabInfo.ViewListInExistingTab);
+            this.searchPane.Find(LanneDex.CrossFire.Client.Core.TabInfo.ReuseSimilarTab);
         }
 
         void NewDropDownBtn_ButtonClick(object sender, System.EventArgs e)

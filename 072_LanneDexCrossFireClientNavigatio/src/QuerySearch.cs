@@ -414,7 +414,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
             if (e.KeyCode == Keys.Return)
             {
                 // Pressing Return runs the selected query, or the default one, into a new tab.
-                Find(TabInfo.New);
+                Find(TabInfo.NewTab);
             }
         }
 

@@ -502,7 +502,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
       // Pressing Enter in any bound input runs the find on the main tab.
       if (e.KeyCode == Keys.Return)
       {
-        this.Find(TabInfo.Main);
+        this.Find(TabInfo.NewTab);
       }
     }
 

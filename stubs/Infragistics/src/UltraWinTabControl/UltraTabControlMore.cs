@@ -7,6 +7,7 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinTabs
 {
     public enum TabCloseButtonLocation { Default, None, HeaderArea, Tab }
+    public enum TabCloseButtonVisibility { Default, Always, Never, WhenSelected, WhenSelectedOrHotTracked, WhenHotTracked }
     public enum TabLayoutStyle { Default, SingleRowAutoSize, SingleRowFixed, SingleRowSizeToFit, SingleRowCompressed, MultiRowAutoSize, MultiRowFixed, MultiRowSizeToFit }
 }
 
@@ -33,6 +34,9 @@ namespace Infragistics.Win.UltraWinTabControl
         public string Key { get; set; }
 
         public string ForceApplyResources { get; set; }
+
+        /// <summary>When the tab shows its close button (a middle click on its header closes it).</summary>
+        public Infragistics.Win.UltraWinTabs.TabCloseButtonVisibility CloseButtonVisibility { get; set; }
 
         /// <summary>A hidden tab keeps its place among the tabs but its page leaves the control.</summary>
         public bool Visible

@@ -140,6 +140,12 @@ namespace Infragistics.Win.UltraWinTree
             }
         }
 
+        /// <summary>Collapses the node and every node below it.</summary>
+        public void CollapseAll()
+        {
+            Collapse(false);
+        }
+
         /// <summary>Moves the node (with its children) to the end of another collection.</summary>
         public void Reposition(TreeNodesCollection nodes)
         {
