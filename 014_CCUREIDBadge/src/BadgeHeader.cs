@@ -11,7 +11,7 @@ using CCUREIDBadgeData;
 using IniFileLib;
 using CCUREIDImportExportFile;
 using FileData = IniFileLib.FileData;
-using IniFile = CCUREIDImportExportFile.IniFile;
+using IniFile = IniFileLib.IniFile;
 
 namespace CCUREIDBadge
 {
