@@ -16,6 +16,17 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation
         {
             return ClientServerConnection.Instance.FindComplexCollection(criteria, dataConversions, localizationInfo);
         }
+        /// <summary>
+        /// With no localization, as the connection reads the collection for the server itself.
+        /// </summary>
+        public object FindComplexCollection(object criteria, Dictionary<Type, Type> dataConversions)
+        {
+            return ClientServerConnection.Instance.FindComplexCollection(criteria, dataConversions, null);
+        }
+        public void RegisterTypeClientCallback(Type callBackType, string[] types, EventHandler handler)
+        {
+            ClientServerConnection.Instance.RegisterTypeClientCallback(callBackType, types, handler);
+        }
         public void RegisterTypeClientCallback(Type callBackType, string[] types, EventHandler handler,
             NotificationReturn notificationReturn)
         {

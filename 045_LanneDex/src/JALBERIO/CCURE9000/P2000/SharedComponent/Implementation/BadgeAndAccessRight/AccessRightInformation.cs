@@ -27,6 +27,11 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 
         public Guid AccessRightGUID { get; set; }
 
+        /// <summary>
+        /// The access right's GUID, as its diagnostics name it.
+        /// </summary>
+        public Guid GetGuid() => AccessRightGUID;
+
         public DateTime ExpireOn { get; set; }
 
         public DateTime LastUpdatedUTCTime { get; set; }

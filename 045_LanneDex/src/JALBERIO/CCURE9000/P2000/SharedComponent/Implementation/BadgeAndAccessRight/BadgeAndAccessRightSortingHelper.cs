@@ -59,7 +59,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
         {
             var personnelInformations = PersonCacheHelper.Instance.GetPersonInformationsbyAccessRight(accessRightObjectKey);
 
-            foreach (var personnelInformation in personnelInformations)
+            foreach (PersonnelInformation personnelInformation in personnelInformations)
             {
                 // The projection runs lazily; ToList below must happen after Clear only because
                 // the source is AccessRightsInformation, not AssignedClearances.

@@ -550,7 +550,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
             };
 
             var credentialAndPersonnel =
-                ClientServerConnection.Instance.FindComplexCollection(complexCollectionCriteria) as
+                ClientServerConnection.Instance.FindComplexCollection(complexCollectionCriteria, null, null) as
                     ComplexDataServiceCollection;
 
             diagDetails += $"cc={stopWatch.ElapsedMilliseconds} ";

@@ -247,7 +247,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                                 // cache, and only the first match is used. The person is queued
                                 // for reindexing when the sorting helper reports a change for
                                 // them.
-                                var person = (PersonnelInformation)PersonCacheHelper.Instance.GetPersonInformationsbyAccessRight(accessRightInformation.AccessRightObjectKey).FirstOrDefault();
+                                var person = (PersonnelInformation)PersonCacheHelper.Instance.GetPersonInformationsbyAccessRight(accessRightInformation).FirstOrDefault();
 
                                 if (BadgeAndAccessRightSortingHelper.GetSortedPersonChangeFlag(person.PersonKey))
                                 {

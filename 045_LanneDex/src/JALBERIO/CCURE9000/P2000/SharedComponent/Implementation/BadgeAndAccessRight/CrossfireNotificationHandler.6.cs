@@ -52,7 +52,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                 int personnelClearanceProcessingModeInEffect;
                 if (personnelClearanceProcessingModeDynamicUpdate == 1)
                 {
-                    SystemVariables sv = AssaAbloySystemVariables.GetCustomSystemVariables("AssaAbloyPersonnelClearanceProcessingMode", fromAssemblyName: "AssaAbloy");
+                    SystemVariables sv = AssaAbloySystemVariables.GetCustomSystemVariables("AssaAbloyPersonnelClearanceProcessingMode", "AssaAbloy");
                     personnelClearanceProcessingModeInEffect = sv?.IntValue ?? 0;
                 }
                 else
@@ -104,7 +104,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                     {
                         // A null first result set is replaced by an empty array, so the
                         // per-clearance lookup below simply finds nothing.
-                        coreDSO1 = storedResult.DataReturnMultipleResults[0] ?? new CoreDSO[] { };
+                        coreDSO1 = (IEnumerable<CoreDSO>)storedResult.DataReturnMultipleResults[0] ?? new CoreDSO[] { };
                         record += $"ha4={sw.ElapsedMilliseconds} ";
 
                         if (coreDSO1.Any())
@@ -119,7 +119,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 
                     if (storedResult?.DataReturnMultipleResults?.Count() >= 2)
                     {
-                        coreDSO2 = storedResult.DataReturnMultipleResults[1] ?? new CoreDSO[1];
+                        coreDSO2 = (IEnumerable<CoreDSO>)storedResult.DataReturnMultipleResults[1] ?? new CoreDSO[1];
                         record += $"ha5={sw.ElapsedMilliseconds} ";
 
                         if (coreDSO2.Any())
@@ -177,7 +177,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                             _log.Debug($"HCDT 33  calling SCL-D7028 hh={sw.ElapsedMilliseconds} "); 
                         }
 
-                        NotificationForRemovedClearanceOnPersonnel(accessRightInfoOld, badgesAssociatedWithPerson.FirstOrDefault(), IsClearanceActiveNow: isBadgeActive);
+                        NotificationForRemovedClearanceOnPersonnel(accessRightInfoOld, badgesAssociatedWithPerson.FirstOrDefault(), isBadgeActive);
                         record += $"hi={sw.ElapsedMilliseconds} ";
 
                         // Controllers are returned only when the clearance is active right now. An
@@ -418,7 +418,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 
                         // justAddedToCache tells the notification whether this call just filled
                         // the cache entry or whether it came from an earlier cache hit.
-                        NotificationForAddedClearanceOnPersonnel(accessRightInfoNew, justAddedToCache: addedToCache);
+                        NotificationForAddedClearanceOnPersonnel(accessRightInfoNew, addedToCache);
                         record += $"hs={sw.ElapsedMilliseconds} ";
 
                         // The caller's dictionaries are shared across calls, so each key is added

@@ -69,7 +69,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                             accessRght.UseExpirationDate);
 
                         var cachedActiveExpireStatus =
-                            accessRightInCache.IsActive ? ActiveExpireFlag.Active : ActiveExpireFlag.Expire;
+                            accessRightInCache.IsActive ? ActiveExpireFlag.Active : ActiveExpireFlag.InValid;
 
                         if (cachedActiveExpireStatus == ActiveExpireFlag.Active &&
                             updatedTimeAndStatus.ActiveExpireStatus == ActiveExpireFlag.FutureActive)

@@ -8,6 +8,7 @@ using JALBERIO.CCURE9000.P2000.SharedComponent.Interfaces;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Interfaces.BadgeAndAccessRight;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Common;
 using LanneDex.NextGen.Common.SecurityObjects;
+using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using CCUREIDBadgeData;
 
 namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccessRight

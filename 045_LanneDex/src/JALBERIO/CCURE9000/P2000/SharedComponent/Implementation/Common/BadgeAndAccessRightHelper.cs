@@ -27,7 +27,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Common
         /// <param name="activeDateTime">The active date time.</param>
         /// <param name="expireDateTime">The expire date time.</param>
         /// <returns></returns>
-        public static ObjectActiveExpireTimeAndStatus GetBadgeTimeAndStatus(DateTime activeDateTime, DateTime expireDateTime)
+        public static ObjectActiveExpireTimeAndStatus GetBadgeTimeAndStatus(this DateTime activeDateTime, DateTime expireDateTime)
         {
             // DateTime.Now is read once so every comparison below uses the same instant.
             var nowDateTime = DateTime.Now;
@@ -63,7 +63,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Common
         /// <param name="activeDateTime">The active date time.</param>
         /// <param name="expireDateTime">The expire date time.</param>
         /// <returns></returns>
-        public static bool IsCredentialActive(DateTime activeDateTime, DateTime expireDateTime)
+        public static bool IsCredentialActive(this DateTime activeDateTime, DateTime expireDateTime)
         {
             return GetBadgeTimeAndStatus(activeDateTime, expireDateTime).ActiveExpireStatus ==
                    ActiveExpireFlag.Active;
@@ -229,7 +229,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Common
         /// </summary>
         /// <param name="person">The person.</param>
         /// <returns></returns>
-        public static IPersonnelInformation GetActivePersonnelInformation(IPersonnelInformation person)
+        public static IPersonnelInformation GetActivePersonnelInformation(this IPersonnelInformation person)
         {
             //Gets the active access rights with its active details
             var activeAccessRights = person.AccessRightsInformation
@@ -386,7 +386,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Common
         /// Removes the inactive access rights.
         /// </summary>
         /// <param name="badge">The badge.</param>
-        public static IBadgeInformation RemoveInactiveAccessRights(IBadgeInformation badge)
+        public static IBadgeInformation RemoveInactiveAccessRights(this IBadgeInformation badge)
         {
             var activeAccessRights = GetActiveAccessRight(badge);
             // Unlike GetActiveBadge, always returns a clone, even with zero active rights and

@@ -11,6 +11,8 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Common
     public interface IClientServerConnection
     {
         object FindComplexCollection(object criteria, Dictionary<Type, Type> dataConversions, LocalizationInfo localizationInfo);
+        object FindComplexCollection(object criteria, Dictionary<Type, Type> dataConversions);
+        void RegisterTypeClientCallback(Type callBackType, string[] types, EventHandler handler);
         void RegisterTypeClientCallback(Type callBackType, string[] types, EventHandler handler, NotificationReturn notificationReturn);
         /// <summary>
         /// Overload that also filters notifications by object property values.
