@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Resources;
 using System.Windows.Forms;
-using Infragistics.Win.Layout;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 

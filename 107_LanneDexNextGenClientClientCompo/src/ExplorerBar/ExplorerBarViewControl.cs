@@ -854,7 +854,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
         /// <summary>
         /// The filter that the explored item's operations run under (see ultraExplorerBar_ItemClick).
         /// </summary>
-        public IObjectFilter ObjectFilter { get; set; }
+        public LanneDex.CrossFire.Common.ObjectDefinitions.IObjectFilter ObjectFilter { get; set; }
 
         /// <summary>
         /// The explorer bar has no filter editor of its own; the value is only kept.
