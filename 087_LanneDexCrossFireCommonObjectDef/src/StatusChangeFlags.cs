@@ -55,6 +55,9 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 		[EnumMember]
 		Momentary				= 0x00100000,       // does not affect event status, mostly for the journal log
         [EnumMember]
-        ResetAction             = 0x00200000        // Resets momentary cause, manual reset (without clear message)
+        ResetAction             = 0x00200000,       // Resets momentary cause, manual reset (without clear message)
+        // a status change that an operator's manual action made (the AssaAbloy driver reads it)
+        [EnumMember]
+        ManualOverride          = 0x00400000
     }
 }

@@ -97,14 +97,14 @@ namespace LanneDex.NextGen.Server.GalveLio
                 // The same action object is reused and overwritten for each badge. Each call
                 // queues its own package before the next badge replaces DataObject and Action.
                 action.DataObject = badge;
-                action.Action = new BadgeInformationEventArgs(ChangeType.Created);
+                action.Action = new BadgeInformationEventArgs(ChangeType.Created, null, null, null);
                 this.BadgeCreated(action, downloader);
             }
 
             foreach (IBadgeInformation badge in badgesToUpdate)
             {
                 action.DataObject = badge;
-                action.Action = new BadgeInformationEventArgs(ChangeType.Modified);
+                action.Action = new BadgeInformationEventArgs(ChangeType.Modified, null, null, null);
                 this.BadgeModified(action, downloader);
             }
         }

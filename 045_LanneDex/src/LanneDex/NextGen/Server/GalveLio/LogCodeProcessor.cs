@@ -25,6 +25,22 @@ namespace LanneDex.NextGen.Server.GalveLio
         }
 
         /// <summary>
+        /// A log entry read back from the DSR's access control interface, as the callback service
+        /// would have delivered it.
+        /// </summary>
+        protected static LogEntry ConvertLogEntry(AccessControlService.LogEntry logEntry)
+        {
+            return new LogEntry
+            {
+                code = logEntry.code,
+                family = logEntry.family,
+                origin = logEntry.origin,
+                timeStamp = logEntry.timeStamp,
+                logData = logEntry.logData
+            };
+        }
+
+        /// <summary>
         /// Queues a Deleted badge download carrying only the credential GUID to every enabled DSR,
         /// not only the one that reported it.
         /// </summary>
@@ -34,7 +50,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             Guid credGuid = new Guid(credentialGuid);
 
             var info = new BadgeInformation(new NextGen.Common.SecurityObjects.Credential { GUID = credGuid });
-            var eventArgs = new BadgeInformationEventArgs(ChangeType.Deleted);
+            var eventArgs = new BadgeInformationEventArgs(ChangeType.Deleted, null, null, null);
 
             // Get a list of all enabled DSRs and send each of them another download.
             var connectedDsrs = CacheManager.Dsr.GetAll().Where(x => x.Enabled).ToList();

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using JALBERIO.CCURE9000.P2000.Integration.Driver.Shared.Extensions;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.NextGen.Common.AssaAbloyObjects;
 using LanneDex.NextGen.Common.SecurityObjects;

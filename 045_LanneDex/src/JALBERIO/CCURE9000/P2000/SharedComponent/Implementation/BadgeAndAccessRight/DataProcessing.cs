@@ -115,8 +115,8 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
             var useExpirationDate = accessRightRow.Field<bool>("UseExpirationDate");
 
             if (!BadgeAndAccessRightHelper.IsClearanceValid(
-                activationDate: activationDate,
-                expirationDate: expirationDate,
+                activeDateTime: activationDate,
+                expireDateTime: expirationDate,
                 useActivationDate: useActivationDate,
                 useExpirationDate: useExpirationDate))
             {
@@ -135,8 +135,8 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                 UseExpirationDate = useExpirationDate,
                 ObjectID = accessRightRow.Field<int>("ObjectID"),
                 IsActive = BadgeAndAccessRightHelper.IsClearanceActive(
-                    activationDate: activationDate,
-                    expirationDate: expirationDate,
+                    activeDateTime: activationDate,
+                    expireDateTime: expirationDate,
                     useActivationDate: useActivationDate,
                     useExpirationDate: useExpirationDate)
             };

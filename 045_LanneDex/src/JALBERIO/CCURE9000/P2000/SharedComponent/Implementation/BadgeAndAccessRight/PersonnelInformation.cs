@@ -116,8 +116,8 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
         /// </summary>
         private readonly Func<ClearanceBase, bool> _filterCriteria = (clearance) =>
             BadgeAndAccessRightHelper.IsClearanceValid(
-            activationDate: clearance.ActivationDate,
-            expirationDate: clearance.ExpirationDate,
+            activeDateTime: clearance.ActivationDate,
+            expireDateTime: clearance.ExpirationDate,
             useActivationDate: clearance.UseActivationDate,
             useExpirationDate: clearance.UseExpirationDate);
 

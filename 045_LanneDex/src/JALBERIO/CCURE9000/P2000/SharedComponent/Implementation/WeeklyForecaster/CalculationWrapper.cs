@@ -182,7 +182,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
         /// </summary>
         public static DateTime GetDateFromConfigParameters(DayOccurrenceTypes occuranceType, DayOfWeek day, DateTime monthToTest)
         {
-            return occuranceType != DayOccurrenceTypes.Last
+            return occuranceType != DayOccurrenceTypes.last
                 ? GetDateTimeFromConfigParameters(day, (int)occuranceType, monthToTest)
                 : GetLastDayDate(day, monthToTest);
         }

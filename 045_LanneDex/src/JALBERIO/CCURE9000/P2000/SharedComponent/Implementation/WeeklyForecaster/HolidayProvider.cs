@@ -48,10 +48,10 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
             // null input gives a null sequence, and the null checks below turn that into an empty
             // result.
             IEnumerable<List<HolidayCustomDataStructure>> monthlyRecurringHolidays = this.GetRecurringHolidayDayofMonthType(applicableHolidays?.Where
-                        (holiday => holiday.RecurrencePattern == HolidayRecurrencePattern.DAY_OF_MONTH), holidayWithGroupId);
+                        (holiday => holiday.RecurrencePattern == HolidayRecurrencePattern.DayOfMonth), holidayWithGroupId);
 
             IEnumerable<List<HolidayCustomDataStructure>> yearlyHolidays = this.GetRecurringHolidayOfOccuranceType(applicableHolidays?.Where
-                (holiday => holiday.RecurrencePattern == HolidayRecurrencePattern.DAY_OCCURRENCE), holidayWithGroupId);
+                (holiday => holiday.RecurrencePattern == HolidayRecurrencePattern.DayOccurrence), holidayWithGroupId);
 
             // Enumerating here runs the deferred per-holiday calculations against the current
             // forecast window.
@@ -168,7 +168,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
             // Only one-off holidays keep their own start and end times. The groups are every
             // relation whose target is this holiday. A null input leaves this null, and null is
             // then returned as is.
-            var nonRecurringDayHolidayList = applicableHolidays?.Where(holiday => holiday.RecurrenceType == HolidayRecurrenceTypes.NORMAL_DAY)
+            var nonRecurringDayHolidayList = applicableHolidays?.Where(holiday => holiday.RecurrenceType == HolidayRecurrenceTypes.NonRecurring)
                     .Select(holiday => new HolidayCustomDataStructure
                     {
                         EndDateTime = holiday.EndDateTime,
@@ -197,7 +197,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
         {
             // The Select is deferred, so the forecast start is read when the caller enumerates the
             // result, not when this method returns. The result is null when the input is null.
-            return applicableHolidays?.Where(holiday => holiday.RecurrencePattern == HolidayRecurrencePattern.DAY_OF_MONTH).Select(holiday =>
+            return applicableHolidays?.Where(holiday => holiday.RecurrencePattern == HolidayRecurrencePattern.DayOfMonth).Select(holiday =>
             {
                 List<HolidayCustomDataStructure> holidayday = new List<HolidayCustomDataStructure>();
                 short dayofMonth = holiday.DayOfMonth;
@@ -428,7 +428,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
         {
             // As with the day-of-month path, the Select runs lazily and yields null for null
             // input.
-            return applicableHolidays?.Where(holiday => holiday.RecurrencePattern == HolidayRecurrencePattern.DAY_OCCURRENCE).Select(holiday =>
+            return applicableHolidays?.Where(holiday => holiday.RecurrencePattern == HolidayRecurrencePattern.DayOccurrence).Select(holiday =>
             {
                 var week = holiday.DayOfWeek;
                 List<HolidayCustomDataStructure> holidayofWeekInDay = new List<HolidayCustomDataStructure>();

@@ -31,8 +31,8 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
                 var holidaysBelongsToSchedule = holidays == null ? null : holidays.Where(holiday => holidayWithGroupId.Select(x => x.TargetObjectID).Contains(holiday.ObjectID));
 
                 var nonRecurringHolidaysList = _holidayProvider.GetNonRecurringHolidays(holidaysBelongsToSchedule, holidayWithGroupId);
-                var weeklyRecurringHolidaysList = _holidayProvider.GetWeeklyRecurringHolidays(holidaysBelongsToSchedule == null ? null : holidaysBelongsToSchedule.Where(holiday => holiday.RecurrenceType == HolidayRecurrenceTypes.HOLIDAYRECURRENCE_WEEKLY), holidayWithGroupId);
-                var monthlyYearlyRecurringHolidaysList = _holidayProvider.GetMonthlyYearlyRecurringHolidays(holidaysBelongsToSchedule == null ? null : holidaysBelongsToSchedule.Where(holiday => holiday.RecurrenceType == HolidayRecurrenceTypes.HOLIDAYRECURRENCE_MONTHLYYEARLY), holidayWithGroupId);
+                var weeklyRecurringHolidaysList = _holidayProvider.GetWeeklyRecurringHolidays(holidaysBelongsToSchedule == null ? null : holidaysBelongsToSchedule.Where(holiday => holiday.RecurrenceType == HolidayRecurrenceTypes.Weekly), holidayWithGroupId);
+                var monthlyYearlyRecurringHolidaysList = _holidayProvider.GetMonthlyYearlyRecurringHolidays(holidaysBelongsToSchedule == null ? null : holidaysBelongsToSchedule.Where(holiday => holiday.RecurrenceType == HolidayRecurrenceTypes.MonthlyYearly), holidayWithGroupId);
 
                 // The non-recurring list itself is extended, so the returned collection from the
                 // provider is modified.
