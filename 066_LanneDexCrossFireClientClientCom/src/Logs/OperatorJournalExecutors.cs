@@ -457,7 +457,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Logs
                             prompt = string.Format(Properties.Resources.FindObjectInJournal, "", Properties.Resources.FourthObjectString);
                         }
 
-                        IQuery query = Query.CreateQuery(prompt, queryFilter);
+                        IQuery query = LanneDex.CrossFire.Common.Objects.Query.CreateQuery(prompt, queryFilter);
                         // The object query runs at once with no prompt, because class and GUID
                         // already identify a single object.
                         query.PromptForQuery = false;
@@ -749,7 +749,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Logs
                             prompt = string.Format(Properties.Resources.FindInJournalObjectInJournal, "", Properties.Resources.FourthObjectString);
                         }
 
-                        IQuery query = Query.CreateQuery(prompt, queryFilter);
+                        IQuery query = LanneDex.CrossFire.Common.Objects.Query.CreateQuery(prompt, queryFilter);
                         // The operator sees the query prompt first and can widen the one-day
                         // window before it runs.
                         query.PromptForQuery = true;
