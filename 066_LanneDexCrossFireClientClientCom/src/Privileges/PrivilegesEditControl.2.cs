@@ -1,4 +1,3 @@
-extern alias TMControlFramework;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 {
@@ -24,9 +23,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
     using LanneDex.CrossFire.Common.Shared;
     using LanneDex.CrossFire.Client.ClientComponents.Groups;
     using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
-    using TMControlFramework::LanneDex.NextGen.Common;
-    using TMControlFramework::TORLEVO.Enterprise.Common.Services;
-    using TMControlFramework::LanneDex.NextGen.Common.Services;
+    using LanneDex.NextGen.Common;
+    using TORLEVO.Enterprise.Common.Services;
+    using LanneDex.NextGen.Common.Services;
     using LanneDex.NextGen.Client.Services;
     using LanneDex.NextGen.Client;
     using DataGridView = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView;
@@ -53,7 +52,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
                 return;
             }
             selectionControl.FormHelpProvider = this.PrivilegesHelpProvider;
-            selectionControl.DialogType = SelectionControlType.Standard;
+            selectionControl.DialogType = SelectionControlType.SelectionControl;
             selectionControl.MultiSelect = true;
             selectionControl.GroupsShown = true;
             selectionControl.EnableGroupButton = true;

@@ -25,7 +25,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges {
 		//Set properties for searching!
 		LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl selectionControl = new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl();
 		selectionControl.FormHelpProvider = this.PrivilegesHelpProvider;
-		selectionControl.DialogType = SelectionControlType.ObjectType;
+		selectionControl.DialogType = SelectionControlType.ObjectTypeSelection;
 		selectionControl.MultiSelect = false;
 		selectionControl.DoSelectionControl();
 		// Only search when the dialog was confirmed and at least one item was chosen.

@@ -26,6 +26,9 @@ using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.EventServer;
 using LanneDex.CrossFire.Common.ReportServiceLayer;
 using LanneDex.CrossFire.Client.ClientComponents.GroupsUtilities;
+using ObjectKey = LanneDex.CrossFire.Common.Core.ObjectKey;
+using TreeView = System.Windows.Forms.TreeView;
+using DataGridView = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 {
@@ -720,6 +723,486 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
                 }
             }
         }
+
+        #region Tab pages, trees and permission grids
+
+        /// <summary>
+        /// Key of the folder image of category nodes in the trees' image list.
+        /// </summary>
+        private const string FOLDER_IMAGE_KEY = "folder";
+
+        /// <summary>
+        /// Message boxes read from the right in right-to-left cultures.
+        /// </summary>
+        private void MessageBoxInitialization()
+        {
+            _rightToLeftReading = CultureInfo.CurrentUICulture.TextInfo.IsRightToLeft
+                ? MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading
+                : (MessageBoxOptions)0;
+        }
+
+        /// <summary>
+        /// Gives the three trees their image list (a folder for categories; each component's image
+        /// is added as its node is made) and their sort order.
+        /// </summary>
+        private void LoadImages()
+        {
+            if (!imageListTreeView.Images.ContainsKey(FOLDER_IMAGE_KEY))
+            {
+                imageListTreeView.Images.Add(FOLDER_IMAGE_KEY, RM.folder);
+            }
+
+            foreach (TreeView tree in new TreeView[] { treeViewDefaults, treeViewExceptions, treeViewSystemTools })
+            {
+                tree.ImageList = imageListTreeView;
+                tree.TreeViewNodeSorter = new NodeSorter();
+            }
+        }
+
+        /// <summary>
+        /// The system tools have a tab of their own; the other components are classes.
+        /// </summary>
+        private static bool IsSystemTool(IClientComponent component)
+        {
+            return component.ComponentType != null && component.ComponentType.Contains("SYSTEM_TOOLS_CLIENT_COMPONENT");
+        }
+
+        /// <summary>
+        /// Makes sure the privilege holds a class permission for the component, brought up to date
+        /// with its verbs.
+        /// </summary>
+        /// <returns>False for a component that takes no permission (a viewer).</returns>
+        private bool EnsureClassPermission(IClientComponent component)
+        {
+            string className = component.GetType().ToString();
+            if (_privilegeManager.DoesClassPermissionSpecifierExist(className))
+            {
+                _privilegeManager.UpdatePermissionSpecifier(component);
+            }
+            else
+            {
+                _privilegeManager.AddPermissionSpecifier(component, int.MinValue, Guid.Empty);
+            }
+            return _privilegeManager.DoesClassPermissionSpecifierExist(className);
+        }
+
+        /// <summary>
+        /// Fills a tree with the components chosen, each under the folders its category names
+        /// ("Hardware|apCAndiStar|apC"), keyed by its type name and tagged with the component.
+        /// </summary>
+        private void FillComponentTree(TreeView tree, bool systemTools)
+        {
+            tree.BeginUpdate();
+            tree.Nodes.Clear();
+            foreach (IClientComponent component in _clientComponentCollection)
+            {
+                ClientComponentBase componentBase = component as ClientComponentBase;
+                if (componentBase == null || IsSystemTool(component) != systemTools || !EnsureClassPermission(component))
+                {
+                    continue;
+                }
+
+                TreeNodeCollection parent = tree.Nodes;
+                ClientComponentAttribute attribute = (ClientComponentAttribute)Attribute.GetCustomAttribute(component.GetType(), typeof(ClientComponentAttribute));
+                if (attribute != null && !string.IsNullOrEmpty(attribute.CategoryLevel))
+                {
+                    foreach (string level in attribute.CategoryLevel.Split('|'))
+                    {
+                        if (!_categoryInfoList.ContainsKey(level))
+                        {
+                            string translatedName = RM.ResourceManager.GetString(level) ?? level;
+                            _categoryInfoList.Add(level, new CategoryInfo(level, translatedName, imageListTreeView.Images.IndexOfKey(FOLDER_IMAGE_KEY), attribute.OtherRelatedCategories));
+                        }
+
+                        TreeNode folder = parent[level];
+                        if (folder == null)
+                        {
+                            folder = parent.Add(level, _categoryInfoList[level].CategoryTranslatedName, FOLDER_IMAGE_KEY, FOLDER_IMAGE_KEY);
+                        }
+                        parent = folder.Nodes;
+                    }
+                }
+
+                string className = component.GetType().ToString();
+                if (!imageListTreeView.Images.ContainsKey(className) && component.DisplayImage != null)
+                {
+                    imageListTreeView.Images.Add(className, component.DisplayImage);
+                }
+                string imageKey = imageListTreeView.Images.ContainsKey(className) ? className : FOLDER_IMAGE_KEY;
+
+                TreeNode node = parent.Add(className, componentBase.ObjectClassName, imageKey, imageKey);
+                node.Tag = component;
+                node.ToolTipText = component.DisplayName;
+                if (!_nodeInfoResources.ContainsKey(className))
+                {
+                    _nodeInfoResources.Add(className, new NodePermissionInfo(className, component.GetType()));
+                }
+            }
+            tree.EndUpdate();
+        }
+
+        /// <summary>
+        /// The defaults tab: every class with its permissions.
+        /// </summary>
+        private void LoadDefaultsTabPage()
+        {
+            _clientComponentCollection = ClientComponentsManager.ClientComponentsCollection;
+            FillComponentTree(treeViewDefaults, false);
+
+            treeViewDefaults.NodeMouseClick -= treeView_NodeMouseClick;
+            treeViewDefaults.NodeMouseClick += treeView_NodeMouseClick;
+
+            dataGridViewDefaults.Rows.Clear();
+            dataGridViewDefaults.Tag = null;
+            if (treeViewDefaults.Nodes.Count > 0)
+            {
+                treeViewDefaults.SelectedNode = treeViewDefaults.Nodes[0];
+            }
+        }
+
+        /// <summary>
+        /// The exceptions tab: the same classes, each with the number of its exception objects.
+        /// </summary>
+        private void ShowExceptionsTabPage()
+        {
+            FillComponentTree(treeViewExceptions, false);
+            foreach (TreeNode topNode in treeViewExceptions.Nodes)
+            {
+                ShowExceptionCounts(topNode);
+            }
+            if (treeViewExceptions.Nodes.Count > 0)
+            {
+                treeViewExceptions.SelectedNode = treeViewExceptions.Nodes[0];
+            }
+        }
+
+        private void ShowExceptionCounts(TreeNode node)
+        {
+            foreach (TreeNode child in node.Nodes)
+            {
+                ShowExceptionCounts(child);
+            }
+            node.Text = node.Text + NumberOfExceptionsOnNode(node);
+        }
+
+        /// <summary>
+        /// The number of exception objects of the node's class, or of all classes under a folder,
+        /// as the suffix the exceptions tree shows (" - (3)"); empty when there are none.
+        /// </summary>
+        private string NumberOfExceptionsOnNode(TreeNode node)
+        {
+            int count = CountExceptions(node);
+            return count > 0 ? " - " + LEFT_EXCEPT_DELIM + count.ToString(CultureInfo.CurrentCulture.NumberFormat) + RIGHT_EXCEPT_DELIM : string.Empty;
+        }
+
+        private int CountExceptions(TreeNode node)
+        {
+            ClientComponentBase component = node.Tag as ClientComponentBase;
+            if (component != null)
+            {
+                IDictionary<string, IPermissionSpecifier> exceptions = _privilegeManager.GetExceptionPermissionSpecDictionary(component.GetType().ToString());
+                return exceptions == null ? 0 : exceptions.Count;
+            }
+
+            int count = 0;
+            foreach (TreeNode child in node.Nodes)
+            {
+                count += CountExceptions(child);
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// The system tools tab: the tools this privilege may run.
+        /// </summary>
+        private void ShowSystemToolsTabPage()
+        {
+            if (_clientComponentCollection == null)
+            {
+                _clientComponentCollection = ClientComponentsManager.ClientComponentsCollection;
+            }
+            FillComponentTree(treeViewSystemTools, true);
+            if (treeViewSystemTools.Nodes.Count > 0)
+            {
+                treeViewSystemTools.SelectedNode = treeViewSystemTools.Nodes[0];
+            }
+        }
+
+        /// <summary>
+        /// The partitions tab: the partitions the privilege applies in.
+        /// </summary>
+        private void ShowPartitionsTabPage()
+        {
+            listViewPartitions.Items.Clear();
+            object[] partitionIDs = _privilegeManager.ApplicablePartitionIDs;
+            if (partitionIDs != null && partitionIDs.Length > 0)
+            {
+                FillPartitionListView(partitionIDs);
+            }
+            UpdatePartitionCount();
+        }
+
+        /// <summary>
+        /// The operators tab: the operators the privilege is assigned to.
+        /// </summary>
+        private void ShowAllOperators()
+        {
+            listViewOperators.BeginUpdate();
+            listViewOperators.Items.Clear();
+            if (listViewOperators.Columns.Count == 0)
+            {
+                listViewOperators.Columns.Add(RM.Name, -2);
+            }
+
+            if (_thisPrivilege.State != ObjectState.Added && _thisPrivilege.State != ObjectState.New)
+            {
+                IDataServiceCollection pairs = ClientServerConnection.Instance.FindCollection(typeof(OperatorPrivilegePair), "PrivilegeID = ?", _thisPrivilege.ObjectID) as IDataServiceCollection;
+                if (pairs != null)
+                {
+                    foreach (OperatorPrivilegePair pair in pairs)
+                    {
+                        ListViewItem item = listViewOperators.Items.Add(pair.OperatorName);
+                        item.Tag = new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Operator), pair.OperatorID);
+                    }
+                    pairs.Dispose();
+                }
+            }
+            listViewOperators.EndUpdate();
+        }
+
+        /// <summary>
+        /// The active template tab: the privileges this active template is applied to.
+        /// </summary>
+        private void ShowActiveTemplateInformation()
+        {
+            listViewActiveTemplates.BeginUpdate();
+            listViewActiveTemplates.Items.Clear();
+            if (listViewActiveTemplates.Columns.Count == 0)
+            {
+                listViewActiveTemplates.Columns.Add(RM.Name, 200);
+                listViewActiveTemplates.Columns.Add(RM.Description, -2);
+            }
+
+            if (_thisPrivilege.State != ObjectState.Added && _thisPrivilege.State != ObjectState.New)
+            {
+                IDataServiceCollection privileges = ClientServerConnection.Instance.FindCollection(typeof(Privilege), "ActiveTemplateID = ?", _thisPrivilege.ObjectID) as IDataServiceCollection;
+                if (privileges != null)
+                {
+                    foreach (Privilege privilege in privileges)
+                    {
+                        ListViewItem item = listViewActiveTemplates.Items.Add(privilege.Name);
+                        item.SubItems.Add(privilege.Description ?? string.Empty);
+                        item.Tag = privilege.ObjectKey;
+                    }
+                    privileges.Dispose();
+                }
+            }
+            listViewActiveTemplates.EndUpdate();
+        }
+
+        /// <summary>
+        /// The manual actions tab shows the privilege's priorities (the track bars follow the
+        /// boxes).
+        /// </summary>
+        private void UpdateManualActionsPage()
+        {
+            textBoxDefaultPriority.Text = _thisPrivilege.ManualActionsDefaultPriority.ToString(CultureInfo.CurrentCulture.NumberFormat);
+            textBoxMaximumPriority.Text = _thisPrivilege.ManualActionsMaximumPriority.ToString(CultureInfo.CurrentCulture.NumberFormat);
+            textBoxDefaultPriority.ControlChanged = false;
+            textBoxMaximumPriority.ControlChanged = false;
+        }
+
+        /// <summary>
+        /// Shows the permissions of the node's class, or of one exception object of it, one row a
+        /// verb with its check box (row i is bit i of the grant; see dgView_CellValueChanged).
+        /// The key's first value int.MinValue names the class itself.
+        /// </summary>
+        private void LoadGridView(ref DataGridView dgv, TreeNode node, ObjectKey key)
+        {
+            dgv.CellValueChanged -= new DataGridViewCellEventHandler(dgView_CellValueChanged);
+            dgv.CurrentCellDirtyStateChanged -= new EventHandler(dgView_CurrentCellDirtyStateChanged);
+            dgv.Rows.Clear();
+            dgv.Tag = null;
+
+            ClientComponentBase component = node == null ? null : node.Tag as ClientComponentBase;
+            if (component == null)
+            {
+                return;
+            }
+
+            string className = component.GetType().ToString();
+            bool classDefaults = key == null || (int)((object[])key.Values)[0] == int.MinValue;
+            IPermissionSpecifier pSpec = classDefaults
+                ? _privilegeManager.GetClassPermissionSpecHashItem(className)
+                : _privilegeManager.GetExceptionPermissionSpecifier(className, key);
+            if (pSpec == null)
+            {
+                return;
+            }
+
+            if (dgv.Columns.Count < 2)
+            {
+                dgv.Columns[0].ReadOnly = true;
+                DataGridViewCheckBoxColumn checkColumn = new DataGridViewCheckBoxColumn();
+                checkColumn.HeaderText = RM.Permissions;
+                checkColumn.Width = 80;
+                dgv.Columns.Add(checkColumn);
+            }
+
+            for (int i = 0; i < pSpec.VerbNames.Count; i++)
+            {
+                dgv.Rows.Add(VerbDisplayName(pSpec.VerbNames[i], component), (pSpec.Grant & (1L << i)) != 0);
+            }
+
+            dgv.Tag = pSpec;
+            dgv.CellValueChanged += new DataGridViewCellEventHandler(dgView_CellValueChanged);
+            dgv.CurrentCellDirtyStateChanged += new EventHandler(dgView_CurrentCellDirtyStateChanged);
+        }
+
+        /// <summary>
+        /// The text of a verb: no access and read only by their names, an executor by its display
+        /// name.
+        /// </summary>
+        private static string VerbDisplayName(string verbName, ClientComponentBase component)
+        {
+            if (verbName.EndsWith(".NoAccess", StringComparison.Ordinal))
+            {
+                return RM.PrivilegeNoAccess;
+            }
+            if (verbName.EndsWith(".ReadOnly", StringComparison.Ordinal))
+            {
+                return RM.PrivilegeReadOnlyAccess;
+            }
+
+            foreach (IExecutor executor in component.Executors.Values)
+            {
+                if (executor.GetType().ToString() == verbName && !string.IsNullOrEmpty(executor.DisplayName))
+                {
+                    return executor.DisplayName;
+                }
+            }
+            return verbName.Substring(verbName.LastIndexOf('.') + 1);
+        }
+
+        /// <summary>
+        /// The grid of the exception object selected in the list.
+        /// </summary>
+        private void LoadExceptionsGridView()
+        {
+            ObjectKey selectedObjectKey = listViewExceptionObjects.SelectedItems.Count > 0
+                ? listViewExceptionObjects.SelectedItems[0].Tag as ObjectKey
+                : null;
+            if (selectedObjectKey == null)
+            {
+                dataGridViewExceptions.Rows.Clear();
+                dataGridViewExceptions.Tag = null;
+                return;
+            }
+            LoadGridView(ref dataGridViewExceptions, treeViewExceptions.SelectedNode, selectedObjectKey);
+        }
+
+        /// <summary>
+        /// Shows again what the selected node holds, which another editor may have changed.
+        /// </summary>
+        private void UpdateSelectedNode(TreeView tree)
+        {
+            if (tree.SelectedNode == null)
+            {
+                return;
+            }
+
+            if (tree == treeViewExceptions)
+            {
+                LoadExceptionsListView(tree.SelectedNode);
+            }
+            else
+            {
+                DataGridView dgv = tree == treeViewSystemTools ? dataGridViewSystemTools : dataGridViewDefaults;
+                LoadGridView(ref dgv, tree.SelectedNode, new ObjectKey(this.GetType(), int.MinValue));
+            }
+        }
+
+        /// <summary>
+        /// Gives every class under the folder chosen with the tree's menu the permission picked.
+        /// </summary>
+        private void UpdateTheNodePermissions(PermissionSetting permission)
+        {
+            TreeNode node = treeViewDefaults.SelectedNode;
+            if (node == null)
+            {
+                return;
+            }
+
+            UpdateChildNodes(node, permission);
+            LoadGridView(ref dataGridViewDefaults, node, new ObjectKey(this.GetType(), int.MinValue));
+        }
+
+        /// <summary>
+        /// Builds the folder menu, its check mark on the permission all the folder's classes share.
+        /// A referenced objects folder offers at least read only access instead of full access.
+        /// </summary>
+        private void UpdateMenuWithNodeInfo(string nodeText, bool bReferencedEvents)
+        {
+            if (_mnu.MenuItems.Count == 0)
+            {
+                _menuItemNoAccess.Click += new EventHandler(menuItemNoAccess_Click);
+                _menuItemReadOnly.Click += new EventHandler(menuItemReadOnly_Click);
+                _menuItemFullAccess.Click += new EventHandler(menuItemFullAccess_Click);
+                _menuItemAtLeastReadOnly.Click += new EventHandler(menuItemAtLeastReadOnly_Click);
+                _mnu.MenuItems.AddRange(new MenuItem[] { _menuItemNoAccess, _menuItemReadOnly, _menuItemFullAccess, _menuItemAtLeastReadOnly });
+            }
+
+            _menuItemFullAccess.Visible = !bReferencedEvents;
+            _menuItemAtLeastReadOnly.Visible = bReferencedEvents;
+
+            bool allNoAccess = true;
+            bool allReadOnly = true;
+            bool any = false;
+            TreeNode[] folders = treeViewDefaults.Nodes.Find(treeViewDefaults.SelectedNode != null ? treeViewDefaults.SelectedNode.Name : nodeText, true);
+            foreach (TreeNode folder in folders)
+            {
+                foreach (TreeNode child in folder.Nodes)
+                {
+                    ClientComponentBase component = child.Tag as ClientComponentBase;
+                    IPermissionSpecifier pSpec = component == null ? null : _privilegeManager.GetClassPermissionSpecHashItem(component.GetType().ToString());
+                    if (pSpec == null)
+                    {
+                        continue;
+                    }
+                    any = true;
+                    allNoAccess &= pSpec.IsNoAccess;
+                    allReadOnly &= pSpec.IsReadOnly;
+                }
+            }
+
+            _menuItemNoAccess.Checked = any && allNoAccess;
+            _menuItemReadOnly.Checked = any && allReadOnly;
+            _menuItemFullAccess.Checked = false;
+            _menuItemAtLeastReadOnly.Checked = false;
+        }
+
+        /// <summary>
+        /// The permission menus act on the grid shown; without a class in it there is nothing to
+        /// change.
+        /// </summary>
+        private void toolStripDropDownButtonDefPerm_DropDownOpening(object sender, EventArgs e)
+        {
+            ToolStripDropDownButton button = sender as ToolStripDropDownButton;
+            if (button == null)
+            {
+                return;
+            }
+
+            bool enable = sender == toolStripDropDownButtonAllExObj
+                ? listViewExceptionObjects.Items.Count > 0
+                : VisibleGridView().Tag != null;
+            foreach (ToolStripItem item in button.DropDownItems)
+            {
+                item.Enabled = enable;
+            }
+        }
+
+        #endregion
 
         private void forTypeToolStripMenuItem_Click(object sender, EventArgs e)
         {
