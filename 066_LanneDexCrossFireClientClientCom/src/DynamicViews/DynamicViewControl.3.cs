@@ -794,7 +794,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                             
                             CollectionCriteria map = new CollectionCriteria();
                             map.CollectionOptions = CollectionOptions.DisableFilter | CollectionOptions.TypeFullNameFilter;
-                            map.TypeFullName = typeof(Maps).FullName;
+                            map.TypeFullName = typeof(LanneDex.CrossFire.Common.Objects.Maps).FullName;
                             
                             DataServiceCollection collection = ClientServerConnection.Instance.FindCollection(map) as DataServiceCollection;
                             if (collection != null && ((IEnumerable<DataServiceObject>)collection).Count() > 0)
