@@ -25,7 +25,6 @@ using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.VideoObjects;
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.CustomControlClientFramework;
 using LanneDex.CrossFire.Client.ClientComponents.Properties;
 using Resources = LanneDex.CrossFire.Client.ClientComponents.Properties.Resources;
 using LanneDex.CrossFire.Common.Misc;

@@ -22,16 +22,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
     using Infragistics.Win.UltraWinTabControl;
 
     using LanneDex.CrossFire.Client.Core;
-    using LanneDex.CrossFire.Client.Core.Controls;
     using LanneDex.CrossFire.Client.ClientComponents.ApplicationServer;
     using LanneDex.CrossFire.Client.ClientComponents.Export;
     using LanneDex.CrossFire.Client.ClientComponents.Properties;
     using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using LanneDex.CrossFire.Common.Core;
-    using LanneDex.CrossFire.Common.Core.DataTypes;
     using LanneDex.CrossFire.Common.DataServiceLayer;
-    using LanneDex.CrossFire.Common.DataServices.DataAccess.QueryObjects;
     using LanneDex.CrossFire.Common.Interfaces;
     using LanneDex.CrossFire.Common.Objects;
     using LanneDex.CrossFire.Common.ObjectDefinitions;

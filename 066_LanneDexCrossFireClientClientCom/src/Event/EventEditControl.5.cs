@@ -6,25 +6,16 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
-using TORLEVO.Enterprise.Common.Services.Service.Errors;
 using LanneDex.CrossFire.Client.ClientComponents.Properties;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.ClientComponents.Common.UltraGridDropdowns;
 using LanneDex.CrossFire.Common.Actions;
-using LanneDex.CrossFire.Common.Actions.Interface;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.Shared.Validation;
-using LanneDex.CrossFire.Common.ServiceResults;
-using LanneDex.CrossFire.Common.LogActions;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
-using LanneDex.NextGen.Common.Devices;
 using LanneDex.NextGen.Common.SecurityObjects;
-using LanneDex.CrossFire.Client.ClientComponents.Messages;
-using LanneDex.CrossFire.Client.ClientComponents.Panels.Readers;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Event
 {

@@ -13,7 +13,6 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Misc;
 using Infragistics.Win.UltraWinGrid;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.Controls.Val;
 namespace LanneDex.CrossFire.Client.ClientComponents.Event
 {
     // the object classes, not the client components' namespaces of the same name

@@ -10,12 +10,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
     using System.Linq;
     using System.Windows.Forms;
     using LanneDex.CrossFire.Client.Core;
-    using LanneDex.CrossFire.Client.ClientComponents.ClientInstanceManagement;
-    using CrossFire.Common.Enums;
-    using LanneDex.CrossFire.Client.ClientComponents.ManualActions;
-    using LanneDex.CrossFire.Client.ClientComponents.ClientAutomationScripting;
     using LanneDex.CrossFire.Common.ObjectDefinitions;
-    using LanneDex.CrossFire.Client.ClientComponents.SiteManagement.Mapping;
     using LanneDex.CrossFire.Common.Objects;
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using LanneDex.CrossFire.Common.Core;
@@ -25,9 +20,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
     using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
     using LanneDex.NextGen.Common;
     using TORLEVO.Enterprise.Common.Services;
-    using LanneDex.NextGen.Common.Services;
-    using LanneDex.NextGen.Client.Services;
-    using LanneDex.NextGen.Client;
     using DataGridView = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView;
 
     public partial class PrivilegesEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents

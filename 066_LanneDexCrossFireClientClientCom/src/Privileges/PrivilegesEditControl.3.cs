@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.CrossFire.Client.Framework;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;

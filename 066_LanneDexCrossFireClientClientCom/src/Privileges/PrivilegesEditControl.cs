@@ -17,7 +17,6 @@ using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Client.ClientComponents.Privileges;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.Shared.Serialization;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.Shared;

@@ -10,18 +10,10 @@ using System.Windows.Forms;
 using LanneDex.CrossFire.Client.ClientComponents.Properties;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.Core.C2;
-using LanneDex.CrossFire.Common.ClientInterfaceLayer.DisplayObject;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.SubObjectDefinitions;
-using LanneDex.Services.Base;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.Dialogs;
-using LanneDex.CrossFire.Common.Shared.Logging;
-using LanneDex.CrossFire.Common.Shared.Diagnostics;
-using LanneDex.CrossFire.Common.Shared.Errors;
 using DataGridView = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView;
 
 

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.ClientComponents.Framework;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Objects;

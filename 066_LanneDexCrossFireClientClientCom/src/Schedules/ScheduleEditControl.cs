@@ -9,17 +9,12 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
     using System.Linq;
     using System.Windows.Forms;
     using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
-    using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GridHelpers;
     using LanneDex.CrossFire.Client.Core;
     using LanneDex.CrossFire.Common.Core;
-    using LanneDex.CrossFire.Common.Core.Logger;
     using LanneDex.CrossFire.Common.DataServiceLayer;
     using Rs = LanneDex.CrossFire.Client.ClientComponents.Properties.Resources;
     using LanneDex.CrossFire.Common.Objects;
     using LanneDex.CrossFire.Common.Shared;
-    using LanneDex.CrossFire.Common.Shared.DataAccess;
-    using LanneDex.CrossFire.Common.Shared.LogMessages.GeneralMessages;
-    using LanneDex.CrossFire.Common.Shared.LogMessages.ObjectPersistanceMessages;
     using DataGridView = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView;
     using System.ComponentModel.Design;
 

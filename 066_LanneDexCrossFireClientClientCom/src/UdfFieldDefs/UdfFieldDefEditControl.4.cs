@@ -10,7 +10,6 @@ using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Controls;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 {
