@@ -129,6 +129,9 @@ namespace LanneDex.NextGen.Server.GalveLio.ManagementService {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.assaabloy.com/dsr/2.0")]
     public enum FaultCode {
+        // 0 and 1 are the codes the driver tests for an unknown and a duplicate entity
+        UNKNOWN_ENTITY,
+        DUPLICATE_ENTITY,
         ACCESSPOINT_COMMUNICATION,
         COMMAND_TIMEOUT,
         ENTITY_IN_USE,
