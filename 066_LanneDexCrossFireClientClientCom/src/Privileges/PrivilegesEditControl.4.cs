@@ -10,12 +10,9 @@ using System.Windows.Forms;
 using TORLEVO.Enterprise.Common.Journal;
 using TORLEVO.Enterprise.Common.Services;
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.CustomControlClientFramework;
 using LanneDex.CrossFire.Client.ClientComponents.Properties;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
-using LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerCommunicationInterface;
-using LanneDex.CrossFire.Common.ClientInterfaceLayer.PrincipalInformation;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Misc;
@@ -29,7 +26,6 @@ using LanneDex.CrossFire.Common.LogMessageFormats;
 
 using static LanneDex.CrossFire.Client.ClientComponents.Logs.AuditLogSystemToolClientComponent;
 using LanneDex.CrossFire.Client.ClientComponents.CustomerLabel;
-using LanneDex.CrossFire.Client.ClientComponents.AccessRequestDraft;
 using LanneDex.CrossFire.Client.ClientComponents.ApplicationServer;
 using LanneDex.CrossFire.Client.ClientComponents.ManualAction;
 
