@@ -591,8 +591,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                 _configData = new UserConfigurationData(ToString());
             }
 
-            string dynamicViewKey = view.ObjectKey != null && view.State != ObjectState.New
-                ? ((object[])((ObjectIdentifier)view.ObjectKey).Values)[0].ToString()
+            // the key SaveSelectedColumnInfo stores the layout under
+            bool dynamicViewObjectAvailable = this.DataObject != null && this.DataObject.ObjectKey != null;
+            string dynamicViewKey = dynamicViewObjectAvailable
+                ? ((object[])((ObjectIdentifier)this.DataObject.ObjectKey).Values)[0].ToString()
                 : (_dynamicViewType != null ? _dynamicViewType.FullName : null);
             DynamicViewConfig config = null;
             if (SubstituteDefaultView && dynamicViewKey != null && _configData.userData != null && _configData.userData.DynamicViews != null)
