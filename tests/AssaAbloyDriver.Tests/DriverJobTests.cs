@@ -3,9 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecaster;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Server.GalveLio;
 using LanneDex.NextGen.Server.GalveLio.AccessControlService;
+using LanneDex.NextGen.AssaAbloy.CustomJournalFormats;
+using LanneDex.NextGen.Common.AssaAbloyObjects;
 using Xunit;
 using FaultCode = LanneDex.NextGen.Server.GalveLio.AccessControlService.FaultCode;
 
@@ -17,6 +21,12 @@ namespace AssaAbloyDriver.Tests
     /// </summary>
     public class DriverJobTests
     {
+        static DriverJobTests()
+        {
+            // as the service starts: every assembly of its folder is known to the type manager
+            TypeManager.Instance.LoadAllAssemblies(AppDomain.CurrentDomain.BaseDirectory, false);
+        }
+
         private static TimeInterval Interval(int startHour, int hours, bool monday, bool tuesday)
         {
             return new TimeInterval
@@ -44,6 +54,19 @@ namespace AssaAbloyDriver.Tests
             Assert.Equal(17 * 3600, monday.EndTime);
             Assert.Equal(9 * 3600, week[1].Single().StartTime);
             Assert.Empty(week[2]);
+        }
+
+        [Fact]
+        public void ABatteryReadersCommFailIsJournalledAsDisconnectedThroughItsFormat()
+        {
+            var reader = new AssaAbloyReader { Name = "Lab Lock", AccessPointType = "BATTERIES" };
+
+            var journal = JournalingFactory.ReaderCommFail(reader);
+
+            Assert.Equal((int)LanneDex.NextGen.SolriRex.CustomJournalFormats.ReaderOnlineStatus.Disconnected, journal.MessageOptionID);
+            Assert.Contains("<CustomMessage>Disconnected</CustomMessage>", journal.XmlMessage);
+            var logType = (ICoreActivityMessageType)Activator.CreateInstance(typeof(AssaAbloyReaderStatusCustomMessageJournalLog), nonPublic: true);
+            Assert.IsType<AssaAbloyReaderStatusDisconnected>(logType.FormatDataFromID(journal.MessageOptionID));
         }
 
         [Fact]
