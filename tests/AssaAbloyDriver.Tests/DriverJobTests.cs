@@ -17,7 +17,8 @@ namespace AssaAbloyDriver.Tests
 {
     /// <summary>
     /// The DSR driver's jobs that run without a DSR or server: the weekly forecast of a schedule,
-    /// the credential number conversion and the sorting of the DSR's faults.
+    /// a reader status journal, the credential number conversion and the sorting of the DSR's
+    /// faults.
     /// </summary>
     public class DriverJobTests
     {
