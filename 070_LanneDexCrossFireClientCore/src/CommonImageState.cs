@@ -14,5 +14,25 @@ namespace LanneDex.CrossFire.Client.Core
 		/// The object is disabled.
 		/// </summary>
 		Disabled = -2,
+
+		/// <summary>
+		/// The server the object is reached through is disconnected (074's CCTV switches).
+		/// </summary>
+		ImageState_ServerDisconnected = -3,
+
+		/// <summary>
+		/// The object's state is not known (074's CCTV switches).
+		/// </summary>
+		ImageState_StateUnknown = -4,
+
+		/// <summary>
+		/// The object is held offline (074's video servers).
+		/// </summary>
+		OfflineHold = -5,
+
+		/// <summary>
+		/// The object is held on test (074's video servers).
+		/// </summary>
+		OntestHold = -6,
 	}
 }

@@ -25,6 +25,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
     using LanneDex.CrossFire.Common.VideoObjectDefinitions;
     using LanneDex.CrossFire.Common.VideoObjects;
     using LanneDex.CrossFire.Client.Actions;
+    using ActivateEvent = LanneDex.CrossFire.Client.Actions.ActivateEvent;
     
     /// <summary>
     /// Client component for the CCTV Switch

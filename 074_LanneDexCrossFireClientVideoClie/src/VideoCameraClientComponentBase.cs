@@ -60,7 +60,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 // that enum.
                 switch ((VideoCameraMonitorState)stateEnumValue)
                 {
-                    case VideoCameraMonitorState.CommFail:
+                    case VideoCameraMonitorState.Commloss:
                         return _imageCameraCommFail;
                     case VideoCameraMonitorState.Alarm:
                         return _imageCameraAlarm;

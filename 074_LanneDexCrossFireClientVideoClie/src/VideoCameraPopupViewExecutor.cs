@@ -31,18 +31,18 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                     // The grid is sized by key count: 2-4 gives 2x2, 5-9 gives 3x3, 10-16 gives
                     // 4x4. With 6 keys, for example, a 3x3 grid is used. Any other count stays
                     // 1x1.
-                    VideoGridType videoGridType = VideoGridType.OneByOne;
+                    VideoGridType videoGridType = VideoGridType.Grid1X1;
                     if ((ClientComponent.DataObjectKeys.Count > 1) && (ClientComponent.DataObjectKeys.Count < 5))
                     {
-                        videoGridType = VideoGridType.TwoByTwo;
+                        videoGridType = VideoGridType.Grid2X2;
                     }
                     else if ((ClientComponent.DataObjectKeys.Count > 4) && (ClientComponent.DataObjectKeys.Count < 10))
                     {
-                        videoGridType = VideoGridType.ThreeByThree;
+                        videoGridType = VideoGridType.Grid3X3;
                     }
                     else if ((ClientComponent.DataObjectKeys.Count > 9) && (ClientComponent.DataObjectKeys.Count < 17))
                     {
-                        videoGridType = VideoGridType.FourByFour;
+                        videoGridType = VideoGridType.Grid4X4;
                     }
 
                     // The view is made on the client and passed to the TourView component, so it

@@ -1055,7 +1055,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
         {
             // PTZ buttons appear only in live mode and only for PTZ cameras.
             bool showPTZ =
-                !toolStripButtonRetrieveVideo.Checked && _videoCamera.CameraType == VideoCameraType.PTZ;
+                !toolStripButtonRetrieveVideo.Checked && _videoCamera.CameraType == VideoCameraType.DomePTZ;
 
             //Show PTZ buttons equals recording not enabled.
             ShowPTZControl(showPTZ);
@@ -1274,7 +1274,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
 
                 ShowVideoUnavaliable(false);
 
-                ShowPTZControl(_videoCamera.CameraType == VideoCameraType.PTZ);
+                ShowPTZControl(_videoCamera.CameraType == VideoCameraType.DomePTZ);
 
                 ShowPatterns( false );
                 toolStripButtonEmailSnapShot.Enabled = false;
@@ -1290,7 +1290,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                     // The lists are cleared first so that reconnecting does not duplicate entries.
                     // A non-PTZ camera ends up with empty menus.
                     presetDropDownBtn.DropDown.Items.Clear();
-                    if ( _videoCamera != null && _videoCamera.CameraType == VideoCameraType.PTZ ) //Load Presets and Add them to the Preset button?
+                    if ( _videoCamera != null && _videoCamera.CameraType == VideoCameraType.DomePTZ ) //Load Presets and Add them to the Preset button?
                     {
                         IList<SharedPreset> presets = LoadPresets();
                         if ( presets != null )
@@ -1304,7 +1304,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 if ( _loadPatterns ) //Load/Add Patterns?
                 {
                     patternDropDownBtn.DropDown.Items.Clear();
-                    if ( _videoCamera != null && _videoCamera.CameraType == VideoCameraType.PTZ ) //Load Patterns and Add them to the Pattern button?
+                    if ( _videoCamera != null && _videoCamera.CameraType == VideoCameraType.DomePTZ ) //Load Patterns and Add them to the Pattern button?
                     {
                         IList<SharedPattern> patterns = LoadPatterns();
                         if ( patterns != null )

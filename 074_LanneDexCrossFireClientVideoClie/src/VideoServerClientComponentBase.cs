@@ -63,9 +63,9 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 // defined in both enums, the server meaning wins.
                 switch ((VideoServerMonitorState)stateEnumValue)
                 {
-                    case VideoServerMonitorState.Running:
+                    case VideoServerMonitorState.Online:
                         return _imageVideoServerOnline;
-                    case VideoServerMonitorState.Stopped:
+                    case VideoServerMonitorState.Offline:
                         return _imageVideoServerOffline;
                     case VideoServerMonitorState.Unknown:
                         return _imageVideoServerUnknown;

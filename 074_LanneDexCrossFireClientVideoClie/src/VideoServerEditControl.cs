@@ -33,6 +33,9 @@ using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Misc;
 
 using LanneDex.CrossFire.Common.Actions;
+using Panel = System.Windows.Forms.Panel;
+using ActivateEvent = LanneDex.CrossFire.Client.Actions.ActivateEvent;
+using Validation = LanneDex.CrossFire.Common.VideoObjects.Validation;
 
 
 namespace LanneDex.CrossFire.Client.VideoClientComponents

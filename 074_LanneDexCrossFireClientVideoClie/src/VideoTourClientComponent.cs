@@ -10,7 +10,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
     /// <summary>
     /// The default verb is edit, and the edit and view controls are capped by the Max values.
     /// </summary>
-    [ClientComponent(typeof(VideoTour), DefaultVerb = typeof(EditExecutor), IconResourceName = "VideoTour_24", ImageResourceName = "tour256", CategoryLevel = "Video")]
+    [ClientComponent(typeof(VideoTour), DefaultVerb = EditExecutor.MenuID, IconResourceName = "VideoTour_24", ImageResourceName = "tour256", CategoryLevel = "Video")]
     public class VideoTourClientComponent : PlatformClientComponent
     {
         #region ClientComponentEditUI

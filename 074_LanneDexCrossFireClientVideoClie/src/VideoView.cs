@@ -108,27 +108,27 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 // Click is not raised, so the grid is not re-initialised here; videoViewView
                 // receives the tour at the end instead. A grid type not listed here leaves the
                 // buttons as they were.
-                if (_tourView.VideoGridEnum == VideoGridType.OneBy)
+                if (_tourView.VideoGridEnum == VideoGridType.Grid1X1)
                 {
                     OneByBtn.Checked = true;
                 }
-                if (_tourView.VideoGridEnum == VideoGridType.TwoBy)
+                if (_tourView.VideoGridEnum == VideoGridType.Grid2X2)
                 {
                     TwoByBtn.Checked = true;
                 }
-                if (_tourView.VideoGridEnum == VideoGridType.ThreeBy)
+                if (_tourView.VideoGridEnum == VideoGridType.Grid3X3)
                 {
                     ThreeByBtn.Checked = true;
                 }
-                if (_tourView.VideoGridEnum == VideoGridType.FourBy)
+                if (_tourView.VideoGridEnum == VideoGridType.Grid4X4)
                 {
                     FourByBtn.Checked = true;
                 }
-                if (_tourView.VideoGridEnum == VideoGridType.OneLargeBy3)
+                if (_tourView.VideoGridEnum == VideoGridType.Grid1X5)
                 {
                     OneLargeBy3Btn.Checked = true;
                 }
-                if (_tourView.VideoGridEnum == VideoGridType.TwoLargeByEight)
+                if (_tourView.VideoGridEnum == VideoGridType.Grid2X8)
                 {
                     TwoLargeByEightBtn.Checked = true;
                 }
@@ -298,7 +298,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
         {
             // Click is raised on every press, including one that unchecked this button, so the
             // grid is re-initialised either way.
-            videoViewView.Initialize(VideoGridType.TwoBy);
+            videoViewView.Initialize(VideoGridType.Grid2X2);
         }
 
         /// <summary>
@@ -306,7 +306,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
         /// </summary>
         private void ThreeByBtn_Click(object sender, EventArgs e)
         {
-            videoViewView.Initialize(VideoGridType.ThreeBy);
+            videoViewView.Initialize(VideoGridType.Grid3X3);
         }
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
         /// </summary>
         private void FourByBtn_Click(object sender, EventArgs e)
         {
-            videoViewView.Initialize(VideoGridType.FourBy);
+            videoViewView.Initialize(VideoGridType.Grid4X4);
         }
 
         /// <summary>
@@ -322,7 +322,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
         /// </summary>
         private void OneLargeBy3Btn_Click(object sender, EventArgs e)
         {
-            videoViewView.Initialize(VideoGridType.OneLargeBy3);
+            videoViewView.Initialize(VideoGridType.Grid1X5);
         }
 
         /// <summary>
@@ -330,7 +330,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
         /// </summary>
         private void OneByBtn_Click(object sender, EventArgs e)
         {
-            videoViewView.Initialize(VideoGridType.OneBy);
+            videoViewView.Initialize(VideoGridType.Grid1X1);
         }
 
         /// <summary>
@@ -338,7 +338,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
         /// </summary>
         private void TwoLargeByEightBtn_Click(object sender, EventArgs e)
         {
-            videoViewView.Initialize(VideoGridType.TwoLargeByEight);
+            videoViewView.Initialize(VideoGridType.Grid2X8);
         }
         #endregion
 

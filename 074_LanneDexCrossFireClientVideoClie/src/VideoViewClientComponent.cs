@@ -11,7 +11,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
     /// A TourView opens in the view verb by default; it is also the component used by the
     /// multi-camera popup.
     /// </summary>
-    [ClientComponent(typeof(TourView), DefaultVerb = typeof(ViewExecutor), IconResourceName = "VideoViewer", ImageResourceName = "videoViewerNormal", CategoryLevel = "Video")]
+    [ClientComponent(typeof(TourView), DefaultVerb = ViewExecutor.MenuID, IconResourceName = "VideoViewer", ImageResourceName = "videoViewerNormal", CategoryLevel = "Video")]
     public class VideoViewClientComponent : PlatformClientComponent
     {
         #region ClientComponentEditUI

@@ -11,6 +11,8 @@ using LanneDex.CrossFire.Common.VideoObjects;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using System.Globalization;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using CheckBox = System.Windows.Forms.CheckBox;
+using GroupBox = System.Windows.Forms.GroupBox;
 
 namespace LanneDex.CrossFire.Client.VideoClientComponents
 {

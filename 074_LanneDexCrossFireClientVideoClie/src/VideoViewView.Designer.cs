@@ -69,7 +69,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
         private UserConfigurationData _configData;
         public static bool AsynInitiatedFromVideoViewView = false;
         private static bool? _asyncConnectCamera = null;
-        private VideoGridType _gridType = VideoGridType.VideoOneByOne;
+        private VideoGridType _gridType = VideoGridType.Grid1X1;
 
         public VideoViewView()
         {
@@ -141,11 +141,11 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             this.tableLayoutPanel.Controls.Clear();
 
             // Configure tableLayoutPanel 
-            if (gridType == VideoGridType.VideoOneByOne)
+            if (gridType == VideoGridType.Grid1X1)
             {
                 this.tableLayoutPanel.Controls.Add(BuildDefaultControl(), 0, 0);
             }
-            else if (gridType == VideoGridType.VideoTwoByTwo)
+            else if (gridType == VideoGridType.Grid2X2)
             {
                 this.tableLayoutPanel.RowCount = 2;
                 this.tableLayoutPanel.ColumnCount = 2;
@@ -158,7 +158,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 this.tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 50F));
                 this.tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 50F));
             }
-            else if (gridType == VideoGridType.VideoThreeByThree)
+            else if (gridType == VideoGridType.Grid3X3)
             {
                 this.tableLayoutPanel.RowCount = 3;
                 this.tableLayoutPanel.ColumnCount = 3;
@@ -178,7 +178,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 this.tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33333F));
                 this.tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33333F));
             }
-            else if (gridType == VideoGridType.VideoFourByFour)
+            else if (gridType == VideoGridType.Grid4X4)
             {
                 this.tableLayoutPanel.RowCount = 4;
                 this.tableLayoutPanel.ColumnCount = 4;
@@ -207,7 +207,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 this.tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 25F));
                 this.tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 25F));
             }
-            else if (gridType == VideoGridType.VideoOneAndFive)
+            else if (gridType == VideoGridType.Grid1X5)
             {
                 this.tableLayoutPanel.RowCount = 3;
                 this.tableLayoutPanel.ColumnCount = 3;
@@ -226,7 +226,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 this.tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33333F));
                 this.tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 33.33333F));
             }
-            else if (gridType == VideoGridType.VideoTwoMainAndEight)
+            else if (gridType == VideoGridType.Grid2X8)
             {
                 this.tableLayoutPanel.RowCount = 4;
                 this.tableLayoutPanel.ColumnCount = 4;
@@ -325,11 +325,11 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             loadTimer.Enabled = false;
             int i = 1;
             int j;
-            if (_gridType == VideoGridType.VideoTwoByTwo || _gridType == VideoGridType.VideoFourByFour)
+            if (_gridType == VideoGridType.Grid2X2 || _gridType == VideoGridType.Grid4X4)
             {
                 i = 2;
             }
-            else if (_gridType == VideoGridType.VideoThreeByThree)
+            else if (_gridType == VideoGridType.Grid3X3)
             {
                 i = 3;
             }
@@ -356,7 +356,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
 
         private void InspectForGridSupport()
         {
-            if (!EditMode && (_gridType != VideoGridType.VideoTwoMainAndEight && _gridType != VideoGridType.VideoOneAndFive && _gridType != VideoGridType.VideoOneByOne))
+            if (!EditMode && (_gridType != VideoGridType.Grid2X8 && _gridType != VideoGridType.Grid1X5 && _gridType != VideoGridType.Grid1X1))
             {
                 ObjectKey key = null;
                 foreach (ObjectKey ok in _loadingViews)
@@ -389,7 +389,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                                 {
                                     vccBase.DataObjects.Add(_tourView);
                                     _loadingViews.Clear();
-                                    Initialize(VideoGridType.VideoOneByOne);
+                                    Initialize(VideoGridType.Grid1X1);
                                     Control view = null;
                                     if (_staticMode && ccomponent.HasStaticViewUserInterface)
                                     {
@@ -515,7 +515,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                         videoCamView.ShowToolBar(VideoToolBarMode.Hidden);
                     }
 
-                    if (_gridType != VideoGridType.VideoOneByOne)
+                    if (_gridType != VideoGridType.Grid1X1)
                     {
                         videoCamView.ShowRecordedVideo(false);
                     }
@@ -892,7 +892,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
         public void GotoPreset(SharedPreset preset)
         {
             // If Single view and fully loaded then give to embedded component (if it supports this)
-            if (_gridType == VideoGridType.VideoOneByOne && _loadingViews.Count == 0)
+            if (_gridType == VideoGridType.Grid1X1 && _loadingViews.Count == 0)
             {
                 var p = this.tableLayoutPanel.Controls[0] as Panel;
                 if (p != null && p.Controls.Count > 0)
@@ -910,7 +910,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
         public void GotoPattern(int pattern)
         {
             // If Single view and fully loaded then give to embedded component (if it supports this)
-            if (_gridType == VideoGridType.VideoOneByOne && _loadingViews.Count == 0)
+            if (_gridType == VideoGridType.Grid1X1 && _loadingViews.Count == 0)
             {
                 var p = this.tableLayoutPanel.Controls[0] as Panel;
                 if (p != null && p.Controls.Count > 0)

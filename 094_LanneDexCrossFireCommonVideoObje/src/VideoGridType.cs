@@ -26,5 +26,9 @@ namespace LanneDex.CrossFire.Common.VideoObjectDefinitions
 
         [EnumMember]
         Grid2X8 = 5,
+
+        // a view laid out by its own layout, whose cameras may go to a preset or pattern (074's tour view editor)
+        [EnumMember]
+        Layout = 6,
     }
 }
