@@ -669,7 +669,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
             }
 
             UltraGridBand band = viewGrid.DisplayLayout.Bands[0];
-            band.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(DynamicViewControl_SubObjectPropChanged);
             foreach (UltraGridColumn column in band.Columns)
             {
                 column.Hidden = true;
@@ -701,15 +700,16 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
 
             _needToProcessColumns = true;
             RegroupAndSortGrid();
-            band.SubObjectPropChanged += new SubObjectPropChangeEventHandler(DynamicViewControl_SubObjectPropChanged);
         }
 
         /// <summary>
-        /// Applies the columns' initial grouping and sort order.
+        /// Applies the columns' initial grouping and sort order, once a load is laid out, and
+        /// hooks the grid's handlers again (RefreshView unhooks them while it reloads).
         /// </summary>
         private void RegroupAndSortGrid()
         {
             UltraGridBand band = viewGrid.DisplayLayout.Bands[0];
+            AttachGridEventHandlers();
             band.SortedColumns.Clear();
             foreach (UltraGridColumn column in band.Columns)
             {
@@ -728,6 +728,47 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                     band.SortedColumns.Add(column, sc.SortOrder == SelectionColumnSortOrder.Descending, false);
                 }
             }
+        }
+
+        /// <summary>
+        /// Hooks the grid's handlers once each: the ones RefreshView unhooks before it reloads.
+        /// </summary>
+        private void AttachGridEventHandlers()
+        {
+            viewGrid.BeforeRowsDeleted -= new BeforeRowsDeletedEventHandler(viewGrid_BeforeRowsDeleted);
+            viewGrid.BeforeRowsDeleted += new BeforeRowsDeletedEventHandler(viewGrid_BeforeRowsDeleted);
+            viewGrid.MouseClick -= new MouseEventHandler(viewGrid_MouseClick);
+            viewGrid.MouseClick += new MouseEventHandler(viewGrid_MouseClick);
+            viewGrid.DoubleClickRow -= new DoubleClickRowEventHandler(viewGrid_DoubleClickRow);
+            viewGrid.DoubleClickRow += new DoubleClickRowEventHandler(viewGrid_DoubleClickRow);
+            viewGrid.BeforeEnterEditMode -= new CancelEventHandler(viewGrid_BeforeEnterEditMode);
+            viewGrid.BeforeEnterEditMode += new CancelEventHandler(viewGrid_BeforeEnterEditMode);
+            viewGrid.AfterExitEditMode -= new EventHandler(viewGrid_AfterExitEditMode);
+            viewGrid.AfterExitEditMode += new EventHandler(viewGrid_AfterExitEditMode);
+            viewGrid.BeforeRowFilterDropDown -= new BeforeRowFilterDropDownEventHandler(viewGrid_BeforeRowFilterDropDown);
+            viewGrid.BeforeRowFilterDropDown += new BeforeRowFilterDropDownEventHandler(viewGrid_BeforeRowFilterDropDown);
+            viewGrid.AfterSortChange -= new BandEventHandler(viewGrid_AfterSortChange);
+            viewGrid.AfterSortChange += new BandEventHandler(viewGrid_AfterSortChange);
+            viewGrid.BeforeCellDeactivate -= new CancelEventHandler(viewGrid_BeforeCellDeactivate);
+            viewGrid.BeforeCellDeactivate += new CancelEventHandler(viewGrid_BeforeCellDeactivate);
+            viewGrid.BeforeRowDeactivate -= new CancelEventHandler(viewGrid_BeforeRowDeactivate);
+            viewGrid.BeforeRowDeactivate += new CancelEventHandler(viewGrid_BeforeRowDeactivate);
+            viewGrid.AfterColPosChanged -= new AfterColPosChangedEventHandler(viewGrid_AfterColPosChanged);
+            viewGrid.AfterColPosChanged += new AfterColPosChangedEventHandler(viewGrid_AfterColPosChanged);
+            viewGrid.BeforeRowRegionScroll -= new BeforeRowRegionScrollEventHandler(viewGrid_BeforeRowRegionScroll);
+            viewGrid.BeforeRowRegionScroll += new BeforeRowRegionScrollEventHandler(viewGrid_BeforeRowRegionScroll);
+            viewGrid.BeforeColRegionScroll -= new BeforeColRegionScrollEventHandler(viewGrid_BeforeColRegionScroll);
+            viewGrid.BeforeColRegionScroll += new BeforeColRegionScrollEventHandler(viewGrid_BeforeColRegionScroll);
+            viewGrid.AfterCardsScroll -= new AfterCardsScrollEventHandler(viewGrid_AfterCardsScroll);
+            viewGrid.AfterCardsScroll += new AfterCardsScrollEventHandler(viewGrid_AfterCardsScroll);
+            viewGrid.ClickCellButton -= new CellEventHandler(viewGrid_ClickCellButton);
+            viewGrid.ClickCellButton += new CellEventHandler(viewGrid_ClickCellButton);
+            viewGrid.AfterRowRegionScroll -= new RowScrollRegionEventHandler(viewGrid_AfterRowRegionScroll);
+            viewGrid.AfterRowRegionScroll += new RowScrollRegionEventHandler(viewGrid_AfterRowRegionScroll);
+            viewGrid.DisplayLayout.Bands[0].SubObjectPropChanged -= new SubObjectPropChangeEventHandler(DynamicViewControl_SubObjectPropChanged);
+            viewGrid.DisplayLayout.Bands[0].SubObjectPropChanged += new SubObjectPropChangeEventHandler(DynamicViewControl_SubObjectPropChanged);
+            viewGrid.BeforeCardCompressedStateChanged -= new BeforeCardCompressedStateChangedEventHandler(viewGrid_BeforeCardCompressedStateChanged);
+            viewGrid.BeforeCardCompressedStateChanged += new BeforeCardCompressedStateChangedEventHandler(viewGrid_BeforeCardCompressedStateChanged);
         }
 
         /// <summary>
