@@ -90,7 +90,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
         private ListSortDirection _activateSchedOnlyGridSortOrder = ListSortDirection.Ascending;
         private DataGridViewColumns _doNotActivateGridSortedByColumn = DataGridViewColumns.HolidayGroups;
         private ListSortDirection _doNotActivateGridSortOrder = ListSortDirection.Ascending;
-        private readonly SchedulePreviewToolEditControlUserSettings _previewActivationTimesUserSelections = new SchedulePreviewToolEditControlUserSettings();
+        private SchedulePreviewToolEditControlUserSettings _previewActivationTimesUserSelections = new SchedulePreviewToolEditControlUserSettings();
 
         #endregion
 
@@ -100,6 +100,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
         {
             InitializeComponent();
             LayoutControl();
+            previewActivationTimesButton.Click += new EventHandler(previewActivationTimesButton_Click);
         }
 
         #endregion
@@ -540,6 +541,32 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
         {
             AddAllRemainingHolidayGroupsToDoNotActivateDataViewGridImpl();
             EnableDisableDoNotActivateAddFunctionality();
+        }
+
+        /// <summary>
+        /// Opens the preview of the schedule's activation times, with the choices made in the
+        /// last preview; the choices made now are kept for the next one.
+        /// </summary>
+        private void previewActivationTimesButton_Click(object sender, EventArgs e)
+        {
+            IClientComponent clientComponent = ClientComponentsManager.GetComponent(_dataObject.GetType());
+            if (clientComponent == null)
+            {
+                return;
+            }
+
+            if (_dataObject.ObjectKey != null)
+            {
+                clientComponent.DataObjectKeys.Add(_dataObject.ObjectKey);
+            }
+
+            PreviewActivationTimesExecutor.PreviewActivationTimesExecutorEventArgs args =
+                new PreviewActivationTimesExecutor.PreviewActivationTimesExecutorEventArgs(_previewActivationTimesUserSelections, _timeSpec, true);
+            clientComponent.ExecuteVerb("PreviewActivationTimes", args);
+            if (args.UserSettings != null)
+            {
+                _previewActivationTimesUserSelections = args.UserSettings;
+            }
         }
 
         private void tabPageGroups_Enter(object sender, EventArgs e)
