@@ -12,7 +12,7 @@ using Infragistics.Win.UltraWinDataSource;
 
 namespace Infragistics.Win.UltraWinGrid
 {
-    public class UltraGrid : Control, ISupportInitialize
+    public partial class UltraGrid : Control, ISupportInitialize
     {
         private readonly DataGridView view = new DataGridView();
         private readonly UltraGridLayout layout;
@@ -51,6 +51,7 @@ namespace Infragistics.Win.UltraWinGrid
             view.MouseDown += (s, e) => OnMouseDown(e);
             view.MouseUp += (s, e) => OnMouseUp(e);
             view.DoubleClick += (s, e) => OnDoubleClick(e);
+            HookGridEvents(view);
             Controls.Add(view);
         }
 
@@ -165,6 +166,7 @@ namespace Infragistics.Win.UltraWinGrid
                 {
                     foreach (UltraGridCell cell in row.Cells)
                         ShowCellValue(row, cell.Column);
+                    RaiseInitializeRow(row, true);
                     return;
                 }
             }
@@ -261,6 +263,8 @@ namespace Infragistics.Win.UltraWinGrid
             if (newStructure && InitializeLayout != null)
                 InitializeLayout(this, new InitializeLayoutEventArgs(layout));
             FillView();
+            foreach (UltraGridRow row in rows.List)
+                RaiseInitializeRow(row, old.ContainsKey(row.ListObject));
         }
 
         internal int ListIndexOf(object listObject)
@@ -278,6 +282,7 @@ namespace Infragistics.Win.UltraWinGrid
                 return;
             SortRows();
             FillView();
+            RaiseAfterSortChange();
         }
 
         private void SortRows()

@@ -112,7 +112,7 @@ namespace Infragistics.Win.UltraWinGrid
         public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
     }
 
-    public class UltraGridBand
+    public partial class UltraGridBand
     {
         private readonly ColumnsCollection columns = new ColumnsCollection();
         private readonly SortedColumnsCollection sortedColumns = new SortedColumnsCollection();
