@@ -731,7 +731,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
         }
 
         /// <summary>
-        /// Hooks the grid's handlers once each: the ones RefreshView unhooks before it reloads.
+        /// Hooks the grid's handlers once each: the ones RefreshView unhooks before it reloads,
+        /// and the column scroll's, which, like the row scroll's, initializes the rows come into view.
         /// </summary>
         private void AttachGridEventHandlers()
         {
@@ -765,6 +766,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
             viewGrid.ClickCellButton += new CellEventHandler(viewGrid_ClickCellButton);
             viewGrid.AfterRowRegionScroll -= new RowScrollRegionEventHandler(viewGrid_AfterRowRegionScroll);
             viewGrid.AfterRowRegionScroll += new RowScrollRegionEventHandler(viewGrid_AfterRowRegionScroll);
+            viewGrid.AfterColRegionScroll -= new ColScrollRegionEventHandler(viewGrid_AfterColRegionScroll);
+            viewGrid.AfterColRegionScroll += new ColScrollRegionEventHandler(viewGrid_AfterColRegionScroll);
             viewGrid.DisplayLayout.Bands[0].SubObjectPropChanged -= new SubObjectPropChangeEventHandler(DynamicViewControl_SubObjectPropChanged);
             viewGrid.DisplayLayout.Bands[0].SubObjectPropChanged += new SubObjectPropChangeEventHandler(DynamicViewControl_SubObjectPropChanged);
             viewGrid.BeforeCardCompressedStateChanged -= new BeforeCardCompressedStateChangedEventHandler(viewGrid_BeforeCardCompressedStateChanged);
