@@ -793,6 +793,22 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             }
         }
 
+        /// <summary>
+        /// Shows the check-in times of the visitors that the closed check-in form checked in.
+        /// </summary>
+        private void form_CheckInFormClosing(object sender, FormClosingEventArgs e)
+        {
+            UpdateLastVisitedColumn(WhatToUpdate.CheckInTimeColumn, ((VisitCheckInOutForm)sender).RemainingVisitors);
+        }
+
+        /// <summary>
+        /// Shows the check-out times of the visitors that the closed check-out form checked out.
+        /// </summary>
+        private void form_CheckOutFormClosing(object sender, FormClosingEventArgs e)
+        {
+            UpdateLastVisitedColumn(WhatToUpdate.CheckOutTimeColumn, ((VisitCheckInOutForm)sender).RemainingVisitors);
+        }
+
         #endregion
     }
 }

@@ -271,7 +271,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
 							string lastVisitTimeString = lastVisitTime.ToLocalTime().ToString();
 							// For eBadgeInterval the time goes into the check-in column (1); for
 							// any other value it goes into the check-out column (2).
-							if(kindToUpdate == WhatToUpdate.eBadgeInterval)
+							if(kindToUpdate == WhatToUpdate.CheckInTimeColumn)
 							{
 								row.Cells[1].Value = lastVisitTimeString;
 							}
@@ -282,7 +282,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
 						}
 						else
 						{
-							if(kindToUpdate == WhatToUpdate.eBadgeInterval)
+							if(kindToUpdate == WhatToUpdate.CheckInTimeColumn)
 							{
 								row.Cells[1].Value = string.Empty;
 							}

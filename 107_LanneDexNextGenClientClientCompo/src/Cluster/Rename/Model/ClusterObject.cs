@@ -63,7 +63,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Model
             {
                 return;
             }
-            RaisePropertyChanging(propertyName);
             dso.Property[propertyName] = value;
             RaisePropertyChanged(propertyName);
         }
