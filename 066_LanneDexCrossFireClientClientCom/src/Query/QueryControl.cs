@@ -81,6 +81,23 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
         }
 
         /// <summary>
+        /// Whether only the criteria's values may be changed (the and/or, field and operator of
+        /// each row kept, no rows added or removed), as when a query prompts for its values.
+        /// </summary>
+        internal bool ValuesOnly
+        {
+            get { return _grid.Columns[FieldColumn].ReadOnly; }
+            set
+            {
+                _grid.Columns[LogicColumn].ReadOnly = value;
+                _grid.Columns[FieldColumn].ReadOnly = value;
+                _grid.Columns[OperatorColumn].ReadOnly = value;
+                _grid.AllowUserToAddRows = !value && !_grid.ReadOnly;
+                _grid.AllowUserToDeleteRows = !value && !_grid.ReadOnly;
+            }
+        }
+
+        /// <summary>
         /// The type queried; setting it offers that type's user-selectable fields and clears the
         /// criteria.
         /// </summary>
