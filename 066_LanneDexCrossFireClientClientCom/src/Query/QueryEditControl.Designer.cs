@@ -209,7 +209,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
             // selectionQueryType
             // 
             this.selectionQueryType.ClientComp = null;
-            this.selectionQueryType.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.ClassType;
+            this.selectionQueryType.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.ObjectTypeSelection;
             this.selectionQueryType.DisableNewOption = false;
             this.selectionQueryType.EnableGroupToolbar = true;
             this.selectionQueryType.GlobalOnlyOverride = false;

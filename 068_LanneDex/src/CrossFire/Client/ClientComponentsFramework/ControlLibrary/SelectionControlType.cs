@@ -17,5 +17,10 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         SelectionControl,
         WindowsUserSelection,
         ValidPropertyList,
+
+        /// <summary>
+        /// No dialog type chosen yet (the screen designers' default).
+        /// </summary>
+        NotDefinded,
     }
 }
