@@ -19,7 +19,6 @@ using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
-using LanneDex.CrossFire.Common.OdbcImport;
 using LanneDex.CrossFire.Common.Shared;
 	
 namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
@@ -290,7 +289,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
 		private void OnException(Exception except)
 		{
 			// A CrossFireException shows its Fault text; any other exception shows its Message.
-			string errorMsg = except is CrossFireException ? ((CrossFireException)except).Fault : except.Message;
+			string errorMsg = except is CrossFireException ? ((CrossFireException)except).Fault.Message : except.Message;
 			string displayMsg = String.Format(Resources.ImportErrorException, errorMsg);
 			MessageBox.Show(this, displayMsg, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
@@ -925,6 +924,50 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
 			
 		}
 
+        /// <summary>
+        /// Shows the operator who is editing the import (the read-only user box).
+        /// </summary>
+        private void ShowCurrentOperatorDetails()
+        {
+            CurrentOperator currentOperator = ClientComponentsManager.TheCurrentOperator;
+            txtUser.Text = currentOperator != null && currentOperator.DataServiceObject != null ? currentOperator.DataServiceObject.Name : string.Empty;
+        }
+
+        /// <summary>
+        /// Writes the form's settings into the edited clone, the fields that the load reads from it: the data
+        /// source and its credentials, the table, prefix, suffix and record limit, the polling interval, the
+        /// delete option and the query. False, after showing why, when a value cannot be taken.
+        /// </summary>
+        private bool SaveConfiguration()
+        {
+            try
+            {
+                if (cmbDSN.SelectedItem != null)
+                {
+                    _configInfoClone.ODBCConfig.Connection.DSNName = cmbDSN.SelectedItem.ToString();
+                }
+                _configInfoClone.ODBCConfig.Connection.DSNUserName = txtUsername.Text.Trim();
+                _configInfoClone.ODBCConfig.Connection.DSNUserPassword = txtPassword.Text.Trim();
+                if (cmbExtTables.SelectedItem != null)
+                {
+                    _configInfoClone.ODBCConfig.Connection.TableName = cmbExtTables.SelectedItem.ToString();
+                }
+                _configInfoClone.ODBCConfig.Connection.Prefix = txtPrefix.Text.Trim();
+                _configInfoClone.ODBCConfig.Connection.Suffix = txtSuffix.Text.Trim();
+                _configInfoClone.ODBCConfig.Connection.NoOfRecordsToImport = Convert.ToInt32(numericUpDownMaximumRecords.Value);
+                _configInfoClone.PollingIntervalMinutes = Convert.ToInt32(numericUpDownPollingIntervalMinutes.Value);
+                _configInfoClone.PollingIntervalSecondes = Convert.ToInt32(numericUpDownPollingIntervalSeconds.Value);
+                SaveDeleteOption();
+                SaveQueryCriteria();
+                return true;
+            }
+            catch (Exception err)
+            {
+                OnException(err);
+                return false;
+            }
+        }
+
         //Method for saving the delete option selected in the import configuration form.
         private void SaveDeleteOption()
         {
@@ -1412,7 +1455,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
 
                     _configInfoClone.ODBCConfig.Connection.TableName = cmbExtTables.SelectedItem.ToString();
                     DataTable dtPrimaryKeys = new DataTable();
-                    this.ClassOdbc.TableName = cmbExtTables.SelectedItem.ToString();            
+                    ClassOdbc.TableName = cmbExtTables.SelectedItem.ToString();            
                     _configInfoClone.ODBCConfig.Connection.ConnectionId = 0; 
                     Cursor.Current = Cursors.WaitCursor;
                     this._dtColumns = _configService.GetExternalFields(CultureInfo.CurrentCulture, _configInfoClone);
@@ -1420,7 +1463,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
                     Cursor.Current = Cursors.Default;
                     this.AddColumnsToCollection(this._dtColumns);
                     this.SetDefaultValuesForControls();
-                    this.ClassOdbc.Fields = this._fields;
+                    ClassOdbc.Fields = this._fields;
                     string indexColumn = string.Empty;
                     int indexFound = 0;
 

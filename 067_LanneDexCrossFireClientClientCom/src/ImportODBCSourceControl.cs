@@ -15,6 +15,7 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.CrossFire.Client.Core;
 using System.ComponentModel;
 using ControlLibrary = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
+using OdbcImportConfig = LanneDex.CrossFire.Common.Objects.OdbcImportConfig;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
 {
@@ -570,11 +571,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
                     // name, and typed STRING.
                     if (!string.IsNullOrEmpty(kvp.Value.AliasColumnName))
                     {
-                        completeSchema.AddAttribute(new OdbcImportConfig.ODBCAttribute(kvp.Value.AliasColumnName, OdbcImportConfig.ODBCDatatype.STRING, kvp.Value.AliasColumnName, string.Empty, false));
+                        completeSchema.AddAttribute(new OdbcImportConfig.ODBCAttribute(kvp.Value.AliasColumnName, OdbcImportConfig.ODBCDatatype.String, kvp.Value.AliasColumnName, string.Empty, false));
                     }
                     else
                     {
-                        completeSchema.AddAttribute(new OdbcImportConfig.ODBCAttribute(kvp.Key, OdbcImportConfig.ODBCDatatype.STRING, kvp.Key, string.Empty, false));
+                        completeSchema.AddAttribute(new OdbcImportConfig.ODBCAttribute(kvp.Key, OdbcImportConfig.ODBCDatatype.String, kvp.Key, string.Empty, false));
                     }
                 }
             }
@@ -661,7 +662,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
                 throw new Exception(Properties.Resources.ImportErrorNoMapping);
             }
 
-            return fieldConv.SelectMany(m => m);
+            return fieldConv.SelectMany(m => (ImportFieldConverter.ConfigInfo)m.Configuration);
         }
 
         /// <summary>

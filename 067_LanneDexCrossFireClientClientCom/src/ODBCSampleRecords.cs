@@ -12,10 +12,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
 	using LanneDex.CrossFire.Common.Core;
 	using LanneDex.CrossFire.Common.DataServiceLayer;
 	using LanneDex.CrossFire.Common.Objects;
-	using LanneDex.CrossFire.Common.Objects.ImportODBCSource;
+	using static LanneDex.CrossFire.Common.Objects.ImportODBCSource;
 	using LanneDex.CrossFire.Common.Misc;
 	using LanneDex.CrossFire.Common.Objects.OdbcImportConfig;
 	using LanneDex.CrossFire.Common.ObjectDefinitions;
+	using Button = System.Windows.Forms.Button;
+	using GroupBox = System.Windows.Forms.GroupBox;
+	using TextBox = System.Windows.Forms.TextBox;
 
 	/// <summary>
 	/// Dialog for choosing the ODBC data source and external table for sample records. Closing with

@@ -27,5 +27,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         AutomaticImport = ListeningOnData,
         New = ListeningOnData,
         Both = ListeningOnData,
+        // an import fed from a log file, which has no polling (067's ODBC configuration turns its polling tab off)
+        [EnumMember]
+        LogFile = 4,
     }
 }
