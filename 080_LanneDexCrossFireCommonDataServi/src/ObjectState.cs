@@ -79,5 +79,11 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         RealObject = 12,
         [EnumMemberAttribute()]
         ServerConstruction = 13,
+        // an object that another server sponsors (074's CCTV switch editor keeps its clock and groups to the sponsor)
+        [EnumMemberAttribute()]
+        Sponsored = 14,
+        // an object kept as a template (074's tour editor loads a template tour's views by its ServerID)
+        [EnumMemberAttribute()]
+        Template = 15,
     }
 }
