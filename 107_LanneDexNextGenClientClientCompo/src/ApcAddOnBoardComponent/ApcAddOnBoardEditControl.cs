@@ -1,5 +1,7 @@
 namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
 {
+    using GroupBox = System.Windows.Forms.GroupBox;
+    using TextBox = System.Windows.Forms.TextBox;
     using System;
     using System.ComponentModel;
     using System.Diagnostics;

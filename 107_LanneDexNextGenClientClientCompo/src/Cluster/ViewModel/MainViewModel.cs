@@ -20,8 +20,22 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster.ViewModel
     /// See http://www.galasoft.ch/mvvm/getstarted
     /// </para>
     /// </summary>
-    public class MainViewModel : ViewModelBase
+    public class MainViewModel : ViewModelBase, System.ComponentModel.INotifyPropertyChanging
     {
+        /// <summary>
+        /// Raised before a property of the view model changes, as the earlier MVVM Light view model base did.
+        /// </summary>
+        public event System.ComponentModel.PropertyChangingEventHandler PropertyChanging;
+
+        protected void RaisePropertyChanging(string propertyName)
+        {
+            var handler = PropertyChanging;
+            if (handler != null)
+            {
+                handler(this, new System.ComponentModel.PropertyChangingEventArgs(propertyName));
+            }
+        }
+
         /// <summary>
         /// Set once in Init. The message handlers read its instance ID to ignore messages meant for
         /// other cluster dialogs.

@@ -11,8 +11,22 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.ViewModel
     /// <summary>
     /// Shared base for all cluster rename VM's (table, hardware etc)
     /// </summary>
-    public class RenameClusterViewModelBase<COT> : ViewModelBase, GalaSoft.MvvmLight.ICleanup where COT : ClusterObject
+    public class RenameClusterViewModelBase<COT> : ViewModelBase, System.ComponentModel.INotifyPropertyChanging, GalaSoft.MvvmLight.ICleanup where COT : ClusterObject
     {
+        /// <summary>
+        /// Raised before a property of the view model changes, as the earlier MVVM Light view model base did.
+        /// </summary>
+        public event System.ComponentModel.PropertyChangingEventHandler PropertyChanging;
+
+        protected void RaisePropertyChanging(string propertyName)
+        {
+            var handler = PropertyChanging;
+            if (handler != null)
+            {
+                handler(this, new System.ComponentModel.PropertyChangingEventArgs(propertyName));
+            }
+        }
+
         private IClusterService _clusterService;
 
         /// <summary>
