@@ -1,5 +1,5 @@
 // Members of the generated resource class that its callers read and the shipped pieces lack: each string
-// reads its own name (no text was given for it), each icon a blank placeholder (see Resources.resx).
+// reads its own name (no text was given for it), each icon or image a blank placeholder (see Resources.resx).
 namespace LanneDex.NextGen.Client.ClientComponents.Properties {
     public partial class Resources {
 
@@ -5597,6 +5597,972 @@ namespace LanneDex.NextGen.Client.ClientComponents.Properties {
         public static string inputUpdateDisabled1 {
             get {
                 return ResourceManager.GetString("inputUpdateDisabled1", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to CHUIDNotDuplicate.
+        /// </summary>
+        public static string CHUIDNotDuplicate {
+            get {
+                return ResourceManager.GetString("CHUIDNotDuplicate", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to CHUIDNotDuplicatePINOnly.
+        /// </summary>
+        public static string CHUIDNotDuplicatePINOnly {
+            get {
+                return ResourceManager.GetString("CHUIDNotDuplicatePINOnly", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to CHUIDNotDuplicatePINOnlyPartition.
+        /// </summary>
+        public static string CHUIDNotDuplicatePINOnlyPartition {
+            get {
+                return ResourceManager.GetString("CHUIDNotDuplicatePINOnlyPartition", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to CHUIDNotDuplicatePartition.
+        /// </summary>
+        public static string CHUIDNotDuplicatePartition {
+            get {
+                return ResourceManager.GetString("CHUIDNotDuplicatePartition", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap CHUIDValidate {
+            get {
+                object obj = ResourceManager.GetObject("CHUIDValidate", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to CHUIDValidationCompletedWithoutErrors.
+        /// </summary>
+        public static string CHUIDValidationCompletedWithoutErrors {
+            get {
+                return ResourceManager.GetString("CHUIDValidationCompletedWithoutErrors", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ChuidFormatRequired.
+        /// </summary>
+        public static string ChuidFormatRequired {
+            get {
+                return ResourceManager.GetString("ChuidFormatRequired", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Confirm.
+        /// </summary>
+        public static string Confirm {
+            get {
+                return ResourceManager.GetString("Confirm", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to DataLengthPositive.
+        /// </summary>
+        public static string DataLengthPositive {
+            get {
+                return ResourceManager.GetString("DataLengthPositive", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to DefaultEncryptionModeNotAllowed.
+        /// </summary>
+        public static string DefaultEncryptionModeNotAllowed {
+            get {
+                return ResourceManager.GetString("DefaultEncryptionModeNotAllowed", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to DisableKeypadCommand.
+        /// </summary>
+        public static string DisableKeypadCommand {
+            get {
+                return ResourceManager.GetString("DisableKeypadCommand", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to DisablePin.
+        /// </summary>
+        public static string DisablePin {
+            get {
+                return ResourceManager.GetString("DisablePin", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to DisarmingDelayToolTipText.
+        /// </summary>
+        public static string DisarmingDelayToolTipText {
+            get {
+                return ResourceManager.GetString("DisarmingDelayToolTipText", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to DisplayPersonnelExecutor.
+        /// </summary>
+        public static string DisplayPersonnelExecutor {
+            get {
+                return ResourceManager.GetString("DisplayPersonnelExecutor", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to DoorDataInvalidArea.
+        /// </summary>
+        public static string DoorDataInvalidArea {
+            get {
+                return ResourceManager.GetString("DoorDataInvalidArea", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to DoorMaintenanceModeToolTipText.
+        /// </summary>
+        public static string DoorMaintenanceModeToolTipText {
+            get {
+                return ResourceManager.GetString("DoorMaintenanceModeToolTipText", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to DoorPair.
+        /// </summary>
+        public static string DoorPair {
+            get {
+                return ResourceManager.GetString("DoorPair", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap Down {
+            get {
+                object obj = ResourceManager.GetObject("Down", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to DuplicateCHUID.
+        /// </summary>
+        public static string DuplicateCHUID {
+            get {
+                return ResourceManager.GetString("DuplicateCHUID", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to DuplicateIPAddressUltraIPACMBoard.
+        /// </summary>
+        public static string DuplicateIPAddressUltraIPACMBoard {
+            get {
+                return ResourceManager.GetString("DuplicateIPAddressUltraIPACMBoard", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to DuplicateMACAddressUltraIPACMBoard.
+        /// </summary>
+        public static string DuplicateMACAddressUltraIPACMBoard {
+            get {
+                return ResourceManager.GetString("DuplicateMACAddressUltraIPACMBoard", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to DuplicatePINOnly.
+        /// </summary>
+        public static string DuplicatePINOnly {
+            get {
+                return ResourceManager.GetString("DuplicatePINOnly", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to EccWarning.
+        /// </summary>
+        public static string EccWarning {
+            get {
+                return ResourceManager.GetString("EccWarning", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to EditPersonnelWithCHUID.
+        /// </summary>
+        public static string EditPersonnelWithCHUID {
+            get {
+                return ResourceManager.GetString("EditPersonnelWithCHUID", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ElevatorTriplet.
+        /// </summary>
+        public static string ElevatorTriplet {
+            get {
+                return ResourceManager.GetString("ElevatorTriplet", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to EmptyCardFormatNotAllowed.
+        /// </summary>
+        public static string EmptyCardFormatNotAllowed {
+            get {
+                return ResourceManager.GetString("EmptyCardFormatNotAllowed", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to EmptyGroup.
+        /// </summary>
+        public static string EmptyGroup {
+            get {
+                return ResourceManager.GetString("EmptyGroup", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to EmptySmartMelvaNorNotAllowed.
+        /// </summary>
+        public static string EmptySmartMelvaNorNotAllowed {
+            get {
+                return ResourceManager.GetString("EmptySmartMelvaNorNotAllowed", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to EnableKeypadCommand.
+        /// </summary>
+        public static string EnableKeypadCommand {
+            get {
+                return ResourceManager.GetString("EnableKeypadCommand", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to EnablePin.
+        /// </summary>
+        public static string EnablePin {
+            get {
+                return ResourceManager.GetString("EnablePin", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to EncodingValueUnknown.
+        /// </summary>
+        public static string EncodingValueUnknown {
+            get {
+                return ResourceManager.GetString("EncodingValueUnknown", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to EncryptionChangeWarningCaption.
+        /// </summary>
+        public static string EncryptionChangeWarningCaption {
+            get {
+                return ResourceManager.GetString("EncryptionChangeWarningCaption", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to EncryptionMethodChangeWarning.
+        /// </summary>
+        public static string EncryptionMethodChangeWarning {
+            get {
+                return ResourceManager.GetString("EncryptionMethodChangeWarning", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ErrorRemovingCardFormats.
+        /// </summary>
+        public static string ErrorRemovingCardFormats {
+            get {
+                return ResourceManager.GetString("ErrorRemovingCardFormats", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to EvenMaskCharacter.
+        /// </summary>
+        public static string EvenMaskCharacter {
+            get {
+                return ResourceManager.GetString("EvenMaskCharacter", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ExpireOnTooltip.
+        /// </summary>
+        public static string ExpireOnTooltip {
+            get {
+                return ResourceManager.GetString("ExpireOnTooltip", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ExportPortraitsTitle.
+        /// </summary>
+        public static string ExportPortraitsTitle {
+            get {
+                return ResourceManager.GetString("ExportPortraitsTitle", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to FIPS_DISCLAIMER.
+        /// </summary>
+        public static string FIPS_DISCLAIMER {
+            get {
+                return ResourceManager.GetString("FIPS_DISCLAIMER", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to FieldLengthZero.
+        /// </summary>
+        public static string FieldLengthZero {
+            get {
+                return ResourceManager.GetString("FieldLengthZero", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to FieldTooLong.
+        /// </summary>
+        public static string FieldTooLong {
+            get {
+                return ResourceManager.GetString("FieldTooLong", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to FieldTooLong2.
+        /// </summary>
+        public static string FieldTooLong2 {
+            get {
+                return ResourceManager.GetString("FieldTooLong2", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to GroupBoxOutputsLabel.
+        /// </summary>
+        public static string GroupBoxOutputsLabel {
+            get {
+                return ResourceManager.GetString("GroupBoxOutputsLabel", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to GuardRequired.
+        /// </summary>
+        public static string GuardRequired {
+            get {
+                return ResourceManager.GetString("GuardRequired", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to HighAssuranceOperationModeCauseList.
+        /// </summary>
+        public static string HighAssuranceOperationModeCauseList {
+            get {
+                return ResourceManager.GetString("HighAssuranceOperationModeCauseList", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to HmacPosition.
+        /// </summary>
+        public static string HmacPosition {
+            get {
+                return ResourceManager.GetString("HmacPosition", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to HostCertificateCreationFailed.
+        /// </summary>
+        public static string HostCertificateCreationFailed {
+            get {
+                return ResourceManager.GetString("HostCertificateCreationFailed", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to HostCertificateGenerationFailed.
+        /// </summary>
+        public static string HostCertificateGenerationFailed {
+            get {
+                return ResourceManager.GetString("HostCertificateGenerationFailed", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to HostEventNoSchedule.
+        /// </summary>
+        public static string HostEventNoSchedule {
+            get {
+                return ResourceManager.GetString("HostEventNoSchedule", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to HostEventNotAllowed.
+        /// </summary>
+        public static string HostEventNotAllowed {
+            get {
+                return ResourceManager.GetString("HostEventNotAllowed", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to HostsToBeNotifiedMustHaveEmailAddress.
+        /// </summary>
+        public static string HostsToBeNotifiedMustHaveEmailAddress {
+            get {
+                return ResourceManager.GetString("HostsToBeNotifiedMustHaveEmailAddress", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to IPACMConversionAncestorMustBeDisabled.
+        /// </summary>
+        public static string IPACMConversionAncestorMustBeDisabled {
+            get {
+                return ResourceManager.GetString("IPACMConversionAncestorMustBeDisabled", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to IPACMConversionEnterMACAddress.
+        /// </summary>
+        public static string IPACMConversionEnterMACAddress {
+            get {
+                return ResourceManager.GetString("IPACMConversionEnterMACAddress", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to IPACMConversionFailed.
+        /// </summary>
+        public static string IPACMConversionFailed {
+            get {
+                return ResourceManager.GetString("IPACMConversionFailed", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to IPACMConversionFailedUnableToCreateBoard.
+        /// </summary>
+        public static string IPACMConversionFailedUnableToCreateBoard {
+            get {
+                return ResourceManager.GetString("IPACMConversionFailedUnableToCreateBoard", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to IPACMConversionMACAddress.
+        /// </summary>
+        public static string IPACMConversionMACAddress {
+            get {
+                return ResourceManager.GetString("IPACMConversionMACAddress", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to IPACMConversionPrompt.
+        /// </summary>
+        public static string IPACMConversionPrompt {
+            get {
+                return ResourceManager.GetString("IPACMConversionPrompt", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to IPACMConversionSucceeded.
+        /// </summary>
+        public static string IPACMConversionSucceeded {
+            get {
+                return ResourceManager.GetString("IPACMConversionSucceeded", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to IPACMConversionSuccess.
+        /// </summary>
+        public static string IPACMConversionSuccess {
+            get {
+                return ResourceManager.GetString("IPACMConversionSuccess", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to IPACMConversionUnableToValidateUpdate.
+        /// </summary>
+        public static string IPACMConversionUnableToValidateUpdate {
+            get {
+                return ResourceManager.GetString("IPACMConversionUnableToValidateUpdate", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to IPACMRJ45Options.
+        /// </summary>
+        public static string IPACMRJ45Options {
+            get {
+                return ResourceManager.GetString("IPACMRJ45Options", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to IPACMUpgradeOptions.
+        /// </summary>
+        public static string IPACMUpgradeOptions {
+            get {
+                return ResourceManager.GetString("IPACMUpgradeOptions", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to IntrusionMaintenanceModeToolTipText.
+        /// </summary>
+        public static string IntrusionMaintenanceModeToolTipText {
+            get {
+                return ResourceManager.GetString("IntrusionMaintenanceModeToolTipText", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to InvalidAccessType.
+        /// </summary>
+        public static string InvalidAccessType {
+            get {
+                return ResourceManager.GetString("InvalidAccessType", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to InvalidDisarmDelayValue.
+        /// </summary>
+        public static string InvalidDisarmDelayValue {
+            get {
+                return ResourceManager.GetString("InvalidDisarmDelayValue", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to InvalidExpirationDate.
+        /// </summary>
+        public static string InvalidExpirationDate {
+            get {
+                return ResourceManager.GetString("InvalidExpirationDate", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to InvalidMACAddressUltraIPACMBoard.
+        /// </summary>
+        public static string InvalidMACAddressUltraIPACMBoard {
+            get {
+                return ResourceManager.GetString("InvalidMACAddressUltraIPACMBoard", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to LockPowerStatusIPACM1.
+        /// </summary>
+        public static string LockPowerStatusIPACM1 {
+            get {
+                return ResourceManager.GetString("LockPowerStatusIPACM1", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to LockPowerStatusIPACM2.
+        /// </summary>
+        public static string LockPowerStatusIPACM2 {
+            get {
+                return ResourceManager.GetString("LockPowerStatusIPACM2", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to LostStolenCards.
+        /// </summary>
+        public static string LostStolenCards {
+            get {
+                return ResourceManager.GetString("LostStolenCards", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to MarkTemporaryVerb.
+        /// </summary>
+        public static string MarkTemporaryVerb {
+            get {
+                return ResourceManager.GetString("MarkTemporaryVerb", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to MustHave1VisitSiteForNonTemplateCheckinSite.
+        /// </summary>
+        public static string MustHave1VisitSiteForNonTemplateCheckinSite {
+            get {
+                return ResourceManager.GetString("MustHave1VisitSiteForNonTemplateCheckinSite", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to NameAndPartition.
+        /// </summary>
+        public static string NameAndPartition {
+            get {
+                return ResourceManager.GetString("NameAndPartition", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to NeedSameSchedule.
+        /// </summary>
+        public static string NeedSameSchedule {
+            get {
+                return ResourceManager.GetString("NeedSameSchedule", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to NextReviewDatePastEndOfSchedule.
+        /// </summary>
+        public static string NextReviewDatePastEndOfSchedule {
+            get {
+                return ResourceManager.GetString("NextReviewDatePastEndOfSchedule", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to NextReviewDateToolTip.
+        /// </summary>
+        public static string NextReviewDateToolTip {
+            get {
+                return ResourceManager.GetString("NextReviewDateToolTip", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to NextScheduledDateToolTip.
+        /// </summary>
+        public static string NextScheduledDateToolTip {
+            get {
+                return ResourceManager.GetString("NextScheduledDateToolTip", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to NoAccessToCHUIDFormat.
+        /// </summary>
+        public static string NoAccessToCHUIDFormat {
+            get {
+                return ResourceManager.GetString("NoAccessToCHUIDFormat", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to NoNextReviewDateForSchedule.
+        /// </summary>
+        public static string NoNextReviewDateForSchedule {
+            get {
+                return ResourceManager.GetString("NoNextReviewDateForSchedule", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to NothingToDeleteReader.
+        /// </summary>
+        public static string NothingToDeleteReader {
+            get {
+                return ResourceManager.GetString("NothingToDeleteReader", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to OddMaskCharacter.
+        /// </summary>
+        public static string OddMaskCharacter {
+            get {
+                return ResourceManager.GetString("OddMaskCharacter", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to RJ45Warning.
+        /// </summary>
+        public static string RJ45Warning {
+            get {
+                return ResourceManager.GetString("RJ45Warning", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ReviewerRuleToolTip.
+        /// </summary>
+        public static string ReviewerRuleToolTip {
+            get {
+                return ResourceManager.GetString("ReviewerRuleToolTip", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to RowCantBeDeleted.
+        /// </summary>
+        public static string RowCantBeDeleted {
+            get {
+                return ResourceManager.GetString("RowCantBeDeleted", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap Save {
+            get {
+                object obj = ResourceManager.GetObject("Save", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ScheduleRequired.
+        /// </summary>
+        public static string ScheduleRequired {
+            get {
+                return ResourceManager.GetString("ScheduleRequired", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to SelectedReviewersToolTip.
+        /// </summary>
+        public static string SelectedReviewersToolTip {
+            get {
+                return ResourceManager.GetString("SelectedReviewersToolTip", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ServerException.
+        /// </summary>
+        public static string ServerException {
+            get {
+                return ResourceManager.GetString("ServerException", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to SetHighAssuranceOperationModeElevatedSecure.
+        /// </summary>
+        public static string SetHighAssuranceOperationModeElevatedSecure {
+            get {
+                return ResourceManager.GetString("SetHighAssuranceOperationModeElevatedSecure", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to SetHighAssuranceOperationModeNormal.
+        /// </summary>
+        public static string SetHighAssuranceOperationModeNormal {
+            get {
+                return ResourceManager.GetString("SetHighAssuranceOperationModeNormal", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ShowClearanceFilterCause.
+        /// </summary>
+        public static string ShowClearanceFilterCause {
+            get {
+                return ResourceManager.GetString("ShowClearanceFilterCause", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ShowClearanceFilterCauseList.
+        /// </summary>
+        public static string ShowClearanceFilterCauseList {
+            get {
+                return ResourceManager.GetString("ShowClearanceFilterCauseList", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to SingleIstarVideoMax.
+        /// </summary>
+        public static string SingleIstarVideoMax {
+            get {
+                return ResourceManager.GetString("SingleIstarVideoMax", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to StartPositionMag.
+        /// </summary>
+        public static string StartPositionMag {
+            get {
+                return ResourceManager.GetString("StartPositionMag", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to StartPositionWiegand.
+        /// </summary>
+        public static string StartPositionWiegand {
+            get {
+                return ResourceManager.GetString("StartPositionWiegand", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Success.
+        /// </summary>
+        public static string Success {
+            get {
+                return ResourceManager.GetString("Success", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to SwipeShowObjectInvalid.
+        /// </summary>
+        public static string SwipeShowObjectInvalid {
+            get {
+                return ResourceManager.GetString("SwipeShowObjectInvalid", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to SwipeShowObjectInvalidTitle.
+        /// </summary>
+        public static string SwipeShowObjectInvalidTitle {
+            get {
+                return ResourceManager.GetString("SwipeShowObjectInvalidTitle", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap doorForced1 {
+            get {
+                object obj = ResourceManager.GetObject("doorForced1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap doorHeldOpen {
+            get {
+                object obj = ResourceManager.GetObject("doorHeldOpen", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap doorLocked1 {
+            get {
+                object obj = ResourceManager.GetObject("doorLocked1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap doorNoAccess {
+            get {
+                object obj = ResourceManager.GetObject("doorNoAccess", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap doorOffline1 {
+            get {
+                object obj = ResourceManager.GetObject("doorOffline1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap doorUnlockMomentary {
+            get {
+                object obj = ResourceManager.GetObject("doorUnlockMomentary", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap doorUnlocked1 {
+            get {
+                object obj = ResourceManager.GetObject("doorUnlocked1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap next {
+            get {
+                object obj = ResourceManager.GetObject("next", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap nextHot {
+            get {
+                object obj = ResourceManager.GetObject("nextHot", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
