@@ -26,5 +26,5 @@ namespace Infragistics.Win.UltraWinGrid
     public enum FilterClearButtonLocation { Default, Row, Cell, RowAndCell, Hidden }
     public enum SpecialRowSeparator { Default, None, FilterRow, TemplateAddRow, All }
     public enum LoadStyle { PreloadRows, LoadOnDemand }
-    public enum HeaderClickAction { Default, Select, SortSingle, SortMulti, ExternalSortSingle, ExternalSortMulti }
+    public enum HeaderClickAction { Default, Select, SortSingle, SortMulti, ExternalSortSingle, ExternalSortMulti, SortMultiSelectExtended }
 }

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 namespace Infragistics.Win.UltraWinGrid
 {
-    public class UltraGridLayout
+    public partial class UltraGridLayout
     {
         private readonly BandsCollection bands = new BandsCollection();
         private readonly UltraGridOverride @override = new UltraGridOverride();
@@ -59,7 +59,7 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Hidden { get; set; }
     }
 
-    public class UltraGridOverride
+    public partial class UltraGridOverride
     {
         public AllowColMoving AllowColMoving { get; set; }
         public AllowColSizing AllowColSizing { get; set; }
@@ -137,7 +137,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    public class ColumnHeader
+    public partial class ColumnHeader
     {
         internal ColumnHeader(UltraGridColumn column)
         {
@@ -181,7 +181,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    public class UltraGridColumn
+    public partial class UltraGridColumn
     {
         private readonly ColumnHeader header;
         private readonly Appearance cellAppearance = new Appearance();

@@ -8,7 +8,7 @@ using Infragistics.Win.UltraWinDataSource;
 
 namespace Infragistics.Win.UltraWinGrid
 {
-    public class UltraGridRow
+    public partial class UltraGridRow
     {
         private readonly CellsCollection cells;
 
@@ -71,7 +71,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    public class UltraGridCell
+    public partial class UltraGridCell
     {
         internal UltraGridCell(UltraGridRow row, UltraGridColumn column)
         {
@@ -159,7 +159,7 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridColumn Column { get { return Cell.Column; } }
     }
 
-    public class RowScrollRegion
+    public partial class RowScrollRegion
     {
     }
 
@@ -167,7 +167,7 @@ namespace Infragistics.Win.UltraWinGrid
     {
     }
 
-    public class CellsCollection : IEnumerable
+    public partial class CellsCollection : IEnumerable
     {
         private readonly UltraGridRow row;
         private readonly Dictionary<UltraGridColumn, UltraGridCell> cells = new Dictionary<UltraGridColumn, UltraGridCell>();
@@ -201,7 +201,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    public class RowsCollection : IEnumerable, System.IDisposable
+    public partial class RowsCollection : IEnumerable, System.IDisposable
     {
         private readonly UltraGrid grid;
         internal readonly List<UltraGridRow> List = new List<UltraGridRow>();

@@ -23,6 +23,6 @@ namespace Infragistics.Win
     public enum Alpha { Default, Opaque, Transparent, UseAlphaLevel }
     public enum GradientAlignment { Default, Element, Client, Container, Form }
     public enum GradientStyle { Default, None, Vertical, Horizontal, VerticalBump, HorizontalBump }
-    public enum UIElementBorderStyle { Default, None, Solid, Dashed, Dotted, Inset, Raised, InsetSoft, RaisedSoft, Rounded1, Rounded4 }
+    public enum UIElementBorderStyle { Default, None, Solid, Dashed, Dotted, Inset, Raised, InsetSoft, RaisedSoft, Rounded1, Rounded4, Etched }
     public enum HeaderStyle { Default, Standard, WindowsXPCommand, XPThemed }
 }
