@@ -259,6 +259,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.Properties
         public static string SetPropertyCompleteDebug { get { return ResourceManager.GetString("SetPropertyCompleteDebug", resourceCulture); } }
         public static string ShowAssociations { get { return ResourceManager.GetString("ShowAssociations", resourceCulture); } }
         public static global::System.Drawing.Bitmap State_GenericDisabled_256 { get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("State_GenericDisabled_256", resourceCulture); } }
+        public static string StateImagesPageTitle { get { return ResourceManager.GetString("StateImagesPageTitle", resourceCulture); } }
         public static string Stop { get { return ResourceManager.GetString("Stop", resourceCulture); } }
         public static string SuccessNodeTitleFormat { get { return ResourceManager.GetString("SuccessNodeTitleFormat", resourceCulture); } }
         public static string Template { get { return ResourceManager.GetString("Template", resourceCulture); } }
