@@ -61,6 +61,14 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             set { this.Mask = value; }
         }
 
+        /// <summary>
+        /// The text the box holds with nothing entered (its mask's blank form); a user defined field's value
+        /// equal to it counts as blank.
+        /// </summary>
+        [Category("Behavior")]
+        [DefaultValue("")]
+        public string BlankDefaultValue { get; set; } = string.Empty;
+
         [Browsable(false)]
         public ErrorProvider FormErrorProvider { get; set; }
 
