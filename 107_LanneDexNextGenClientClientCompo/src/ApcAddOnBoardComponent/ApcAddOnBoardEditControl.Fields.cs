@@ -1,4 +1,4 @@
-// The controls that ApcAddOnBoardEditControl's InitializeComponent creates, declared as the designer declares them
+// The controls (and the fields its code keeps) that ApcAddOnBoardEditControl's InitializeComponent creates, declared as the designer declares them
 // (their declarations were not shipped).
 using System;
 using System.ComponentModel;
@@ -59,7 +59,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
         private TabPage tabPageOutputBoards;
         private TabPage tabPageOutputBoardsL;
         private TabPage tabPageStarCoupler;
-        private TextBox textBoxController;
+        private System.Windows.Forms.TextBox textBoxController;
         private ToolStrip toolStrip1;
         private ToolStrip toolStrip2;
         private ToolStrip toolStrip3;
@@ -85,5 +85,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
         private ToolStrip toolStripR48;
         private ToolStrip toolStripR8;
         private ToolStripPanel topToolStripPanel;
+        private ApcAddOnBoard _board;
+        private ApcController _controller;
+        private System.Windows.Forms.CheckBox enabledCheckBox;
+        private System.Windows.Forms.CheckBox maintenanceModeCheckBox;
+        private System.Windows.Forms.TextBox nameTextBox;
     }
 }

@@ -1,4 +1,4 @@
-// The controls that ApcStarCouplerMiniStarEditControl's InitializeComponent creates, declared as the designer declares them
+// The controls (and the fields its code keeps) that ApcStarCouplerMiniStarEditControl's InitializeComponent creates, declared as the designer declares them
 // (their declarations were not shipped).
 using System;
 using System.Collections.Generic;
@@ -51,5 +51,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcStarCouplerMiniStarCompone
         private System.Windows.Forms.ToolStripButton toolStripButtonCreateReaders;
         private System.Windows.Forms.ToolStripButton toolStripButtonDeleteReaders;
         private System.Windows.Forms.ToolStripPanel topToolStripPanel;
+        private IApcBoard _boardObj;
+        private System.Windows.Forms.CheckBox enabledCheckBox;
+        private System.Windows.Forms.CheckBox maintenanceModeCheckBox;
+        private System.Windows.Forms.TextBox nameTextBox;
     }
 }

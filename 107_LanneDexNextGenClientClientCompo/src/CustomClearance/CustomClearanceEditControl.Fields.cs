@@ -1,4 +1,4 @@
-// The controls that CustomClearanceEditControl's InitializeComponent creates, declared as the designer declares them
+// The controls (and the fields its code keeps) that CustomClearanceEditControl's InitializeComponent creates, declared as the designer declares them
 // (their declarations were not shipped).
 using System.Diagnostics;
 using System.Windows.Forms;
@@ -13,5 +13,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.CustomClearance
     partial class CustomClearanceEditControl
     {
         private System.ComponentModel.Container components;
+        private IDataServiceObject _dataObject;
     }
 }

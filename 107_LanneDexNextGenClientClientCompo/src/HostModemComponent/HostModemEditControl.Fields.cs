@@ -1,4 +1,4 @@
-// The controls that HostModemEditControl's InitializeComponent creates, declared as the designer declares them
+// The controls (and the fields its code keeps) that HostModemEditControl's InitializeComponent creates, declared as the designer declares them
 // (their declarations were not shipped).
 using System;
 using System.Diagnostics;
@@ -46,5 +46,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
         private System.Windows.Forms.ToolStripButton toolStripButtonRemovePhone;
         private System.Windows.Forms.ToolStripButton toolStripButtonUp;
         private System.Windows.Forms.ToolStrip toolStripIn;
+        private IDataServiceObject _dataObject;
+        private System.Windows.Forms.TextBox _descriptionTextBox;
+        private System.Windows.Forms.CheckBox _enabledCheckBox;
+        private HostModem _hostModem;
+        private System.Windows.Forms.TextBox _nameTextBox;
+        private int _portid;
+        private System.Windows.Forms.CheckBox maintenanceModeCheckBox;
     }
 }

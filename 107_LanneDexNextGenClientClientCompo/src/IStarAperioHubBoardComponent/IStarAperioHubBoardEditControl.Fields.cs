@@ -1,4 +1,4 @@
-// The controls that IStarAperioHubBoardEditControl's InitializeComponent creates, declared as the designer declares them
+// The controls (and the fields its code keeps) that IStarAperioHubBoardEditControl's InitializeComponent creates, declared as the designer declares them
 // (their declarations were not shipped).
 using LanneDex.NextGen.Client.ClientComponents.ClientUtilities;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
@@ -48,5 +48,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarAperioHubBoardComponent
         private System.Windows.Forms.ToolStrip toolStripInputs;
         private System.Windows.Forms.ToolStrip toolStripReaders;
         private System.Windows.Forms.ToolTip toolTip1;
+        private iStarAperioHubBoard _boardObj;
+        private bool _readersInitialized;
+        private iStarController _switch;
+        private System.Windows.Forms.CheckBox maintenanceModeCheckBox;
+        private System.Windows.Forms.TextBox nameTextBox;
     }
 }

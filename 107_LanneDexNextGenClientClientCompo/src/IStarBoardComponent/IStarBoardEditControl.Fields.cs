@@ -1,4 +1,4 @@
-// The controls that IStarBoardEditControl's InitializeComponent creates, declared as the designer declares them
+// The controls (and the fields its code keeps) that IStarBoardEditControl's InitializeComponent creates, declared as the designer declares them
 // (their declarations were not shipped).
 using System;
 using System.Collections.Generic;
@@ -67,5 +67,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
         private System.Windows.Forms.ToolStrip toolStripOutputs;
         private System.Windows.Forms.ToolStrip toolStripReaders;
         private System.Windows.Forms.ToolStripPanel topToolStripPanel;
+        private IiStarBoard _boardObj;
+        private System.Windows.Forms.CheckBox enabledCheckBox;
+        private System.Windows.Forms.CheckBox maintenanceModeCheckBox;
+        private System.Windows.Forms.TextBox nameTextBox;
     }
 }

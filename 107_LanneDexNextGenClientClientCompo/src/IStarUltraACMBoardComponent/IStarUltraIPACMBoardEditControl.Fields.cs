@@ -1,4 +1,4 @@
-// The controls that IStarUltraIPACMBoardEditControl's InitializeComponent creates, declared as the designer declares them
+// The controls (and the fields its code keeps) that IStarUltraIPACMBoardEditControl's InitializeComponent creates, declared as the designer declares them
 // (their declarations were not shipped).
 using System;
 using System.Collections.Generic;
@@ -52,5 +52,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
         private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox textBoxFirmwareVersion;
         private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox textBoxHighLatencyAlarmStatus;
         private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox textBoxReportedIPAddress;
+        private bool _needsRJ45prompt;
+        private ActionControl _triggerActionControl;
+        private System.Collections.Generic.List<string> _triggerPropertyList;
+        private bool loaded;
     }
 }

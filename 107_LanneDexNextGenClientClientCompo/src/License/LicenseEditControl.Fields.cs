@@ -1,4 +1,4 @@
-// The controls that LicenseEditControl's InitializeComponent creates, declared as the designer declares them
+// The controls (and the fields its code keeps) that LicenseEditControl's InitializeComponent creates, declared as the designer declares them
 // (their declarations were not shipped).
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
@@ -17,5 +17,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.License
         private System.Windows.Forms.ErrorProvider LicenseErrorProvider;
         private System.Windows.Forms.HelpProvider LicenseHelpProvider;
         private System.Windows.Forms.ToolTip LicenseToolTip;
+        private IDataServiceObject _dataObject;
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.TabPage GeneralPage;
+        private System.Windows.Forms.TabControl tabControl;
     }
 }

@@ -1,4 +1,4 @@
-// The controls that SwipeShowEditControl's InitializeComponent creates, declared as the designer declares them
+// The controls (and the fields its code keeps) that SwipeShowEditControl's InitializeComponent creates, declared as the designer declares them
 // (their declarations were not shipped).
 using System;
 using System.Collections.Generic;
@@ -48,5 +48,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
         private System.Windows.Forms.ToolStripButton removeBtn;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStrip toolStrip2;
+        private ISwipeAndShow _dataObject;
     }
 }
