@@ -37,6 +37,8 @@ namespace LanneDex.CrossFire.Common.Shared
         private List<CriteriaExpression> _criteria = new List<CriteriaExpression>();
         [NonSerialized]
         private WhereClauseBuilder _whereClause;
+        private string _fixedWhereClause;
+        private object[] _fixedWhereArgs;
 
         public QueryExpression()
         {
@@ -50,6 +52,17 @@ namespace LanneDex.CrossFire.Common.Shared
             {
                 _criteria.AddRange(criteria.Where(c => c != null));
             }
+        }
+
+        /// <summary>
+        /// A query on a primary type holding an already built where clause (with its "?" arguments, as a
+        /// collection's criteria hold them); criteria added later are joined to it with AND.
+        /// </summary>
+        public QueryExpression(Type primaryType, string whereClause, object[] whereArgs)
+            : this(primaryType)
+        {
+            _fixedWhereClause = whereClause;
+            _fixedWhereArgs = whereArgs;
         }
 
         public QueryExpression(DataDescriptor descriptor, CriteriaExpression[] criteria)
@@ -72,6 +85,8 @@ namespace LanneDex.CrossFire.Common.Shared
             ApplyCriteriaToChildTables = src.ApplyCriteriaToChildTables;
             QueryTimeout = src.QueryTimeout;
             Name = src.Name;
+            _fixedWhereClause = src._fixedWhereClause;
+            _fixedWhereArgs = src._fixedWhereArgs;
             _criteria.AddRange(src._criteria.Select(c => (CriteriaExpression)c.Clone()));
         }
 
@@ -207,7 +222,18 @@ namespace LanneDex.CrossFire.Common.Shared
 
         public WhereClauseBuilder BuildWhereClause(WhereClauseBuilder whereClause)
         {
-            return whereClause.BuildWhereClause(GetFinalExpression());
+            whereClause.BuildWhereClause(GetFinalExpression());
+            if (string.IsNullOrEmpty(_fixedWhereClause))
+            {
+                return whereClause;
+            }
+            var args = new ArrayList(_fixedWhereArgs ?? new object[0]);
+            if (whereClause.IsEmpty)
+            {
+                return new WhereClauseBuilder(_fixedWhereClause, args, true);
+            }
+            args.AddRange(whereClause.WhereClauseArgs);
+            return new WhereClauseBuilder("(" + _fixedWhereClause + ") AND (" + whereClause.WhereClause + ")", args, true);
         }
 
         public string WhereClause
@@ -236,6 +262,49 @@ namespace LanneDex.CrossFire.Common.Shared
         {
             _whereClause = null;
         }
+
+        #region Validation
+
+        /// <summary>
+        /// Throws a CrossFireException when the query's primary type is not a type the type manager knows.
+        /// </summary>
+        public void ValidatePrimaryType()
+        {
+            if (QueryTypes.Length == 0)
+            {
+                throw new LanneDex.CrossFire.Common.Core.CrossFireException(string.Format("The query's type {0} is not known.", PrimaryQueryType));
+            }
+        }
+
+        /// <summary>
+        /// Throws a CrossFireException when a criterion names a type the type manager does not know.
+        /// </summary>
+        public void ValidateSubType()
+        {
+            foreach (CriteriaExpression criteria in _criteria.Where(c => !c.GroupBegin && !c.GroupEnd && !string.IsNullOrEmpty(c.CriteriaType)))
+            {
+                if (LanneDex.CrossFire.Common.Core.TypeManager.Instance[criteria.CriteriaType] == null)
+                {
+                    throw new LanneDex.CrossFire.Common.Core.CrossFireException(string.Format("The type {0} of the criterion on {1} is not known.", criteria.CriteriaType, criteria.FieldName));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Throws a CrossFireException when a query nested in a criterion (an IN query) is on a type the type
+        /// manager does not know, or names one in its own criteria or nested queries.
+        /// </summary>
+        public void ValidateInQueriesTypes()
+        {
+            foreach (QueryExpression nested in _criteria.Select(c => c.Operand).OfType<QueryExpression>())
+            {
+                nested.ValidatePrimaryType();
+                nested.ValidateSubType();
+                nested.ValidateInQueriesTypes();
+            }
+        }
+
+        #endregion
 
         #region Evaluation
 
