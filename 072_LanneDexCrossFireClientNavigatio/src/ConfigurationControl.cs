@@ -865,7 +865,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
             }
 
             dynamicViewsControl.Dock = DockStyle.Fill;
-            dynamicViewsControl.QueryPrompt = DynamicViewControl.QueryPromptMode.ShowNone;
+            dynamicViewsControl.QueryPrompt = DynamicViewControl.QueryPromptMode.DisablePrompt;
             if (dynView != null)
               dynamicViewsControl.DataObject = dynView;
 

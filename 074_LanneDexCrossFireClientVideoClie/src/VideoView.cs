@@ -78,7 +78,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 LanneDex.CrossFire.Client.ClientComponents.DynamicViews.DynamicViewControl dynamicViewControl =
                 ClientComponentsManager.GetComponent(typeof(DynamicView)).ViewUserInterface as LanneDex.CrossFire.Client.ClientComponents.DynamicViews.DynamicViewControl;
                 dynamicViewControl.Dock = DockStyle.Fill;
-                dynamicViewControl.QueryPrompt = LanneDex.CrossFire.Client.ClientComponents.DynamicViews.DynamicViewControl.QueryPromptMode.DontPrompt;
+                dynamicViewControl.QueryPrompt = LanneDex.CrossFire.Client.ClientComponents.DynamicViews.DynamicViewControl.QueryPromptMode.DisablePrompt;
                 // Multi-select with row drag lets several cameras be dragged out of the list at
                 // once.
                 dynamicViewControl.AllowMultiSelect = true;
