@@ -18,6 +18,7 @@ using AccessRequestSiteduplicate = LanneDex.NextGen.Common.SecurityObjects.Acces
 
 namespace LanneDex.NextGen.Client.ClientComponents.AccessRequestSite
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     public partial class AccessRequestSiteEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents, IFormTempalteCustomizaiton
     {
         #region Fields

@@ -11,6 +11,7 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
 namespace LanneDex.NextGen.Client.ClientComponents.AdminMonitor
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     class ContainerCleaner
     {
         /// <summary>

@@ -349,7 +349,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
                 dataGridView.ClearSelection();
 
                 // Select all the board that are Standard selection
-                if (dataGridView.Rows.Count == 1 && dataGridView.Rows[0].Tag != null && dataGridView.Rows[0].Tag is DataServiceObject && (dataGridView.Rows[0].Tag as DataServiceObject).State != ObjectState.DeletedNew)
+                if (dataGridView.Rows.Count == 1 && dataGridView.Rows[0].Tag != null && dataGridView.Rows[0].Tag is DataServiceObject && (dataGridView.Rows[0].Tag as DataServiceObject).State != ObjectState.NewMarkedForDeletion)
                 {
                     dataGridView.Rows[0].Cells[0].Selected = true;
                 }

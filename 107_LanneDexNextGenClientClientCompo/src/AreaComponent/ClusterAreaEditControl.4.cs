@@ -1,5 +1,6 @@
 namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     using System;
     using System.ComponentModel;
     using System.Drawing;

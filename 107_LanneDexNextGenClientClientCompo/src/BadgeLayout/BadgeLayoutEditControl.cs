@@ -1,5 +1,6 @@
 namespace LanneDex.NextGen.Client.ClientComponents.BadgeLayout
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     using System;
     using System.Collections;
     using System.Collections.Generic;

@@ -6,6 +6,7 @@ using LanneDex.NextGen.Common.SecurityObjects;
 
 namespace LanneDex.NextGen.Client.ClientComponents.BadgeLayout
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     /// <summary>
     /// BadgingOptions option which appears in DetailBar
     /// </summary>

@@ -19,6 +19,7 @@ using System.Windows.Forms;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     public partial class ClearanceEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents
     {
         /// <summary>

@@ -23,6 +23,7 @@ using LanneDex.CrossFire.Client.ClientResources;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     #region partial class ClearanceEditControl
 
     public partial class ClearanceEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents

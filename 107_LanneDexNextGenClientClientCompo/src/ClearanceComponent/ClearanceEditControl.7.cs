@@ -17,6 +17,7 @@ using DataGridView = LanneDex.CrossFire.Client.ClientComponentsFramework.Control
 
 namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     public partial class ClearanceEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents
     {
         #region Control Event Handlers

@@ -22,6 +22,7 @@ using LanneDex.CrossFire.Common.ResourceUtility;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
    public partial class ClearanceEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents
    {
       private int CreateAccessRequests()

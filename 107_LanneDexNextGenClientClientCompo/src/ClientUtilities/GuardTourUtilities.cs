@@ -11,6 +11,7 @@ using SelectionControl = LanneDex.CrossFire.Client.ClientComponentsFramework.Con
 
 namespace LanneDex.NextGen.Client.ClientComponents.ClientUtilities
 {
+    using GuardTour = LanneDex.NextGen.Common.SecurityObjects.GuardTour;
     /// <summary>
     /// Lets an operator add the current object as a stop on a guard tour picked from a list.
     /// </summary>

@@ -15,6 +15,7 @@ using LanneDex.CrossFire.Client.Core;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Credentials
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     /// <summary>
     /// Context-menu action that activates temporary credentials for selected people or credentials,
     /// stamping each with an issue date of now and an expiry chosen by the operator.

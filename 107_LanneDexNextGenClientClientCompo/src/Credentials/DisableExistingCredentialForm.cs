@@ -12,6 +12,7 @@ using LanneDex.NextGen.Common.SecurityObjects;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Credentials
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     public partial class DisableExistingCredentialForm : ContextForm
     {
         /// <summary>

@@ -1,5 +1,6 @@
 namespace LanneDex.NextGen.Client.ClientComponents.Credentials
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
   using System;
   using System.Linq;
   using System.Windows.Forms;

@@ -16,6 +16,7 @@ using LanneDex.NextGen.Client.ClientComponents.VisitorManagement;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Credentials
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     /// <summary>
     /// Context-menu action that returns temporary credentials; a selected person must hold exactly
     /// one non-deleted credential, and a selected credential must be temporary and assigned.

@@ -13,6 +13,7 @@ using System.Globalization;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Credentials
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     /// <summary>
     /// Lets the operator pick a temporary credential for a person, warns if another person holds
     /// it, optionally disables the person's other credentials, then assigns and activates it.

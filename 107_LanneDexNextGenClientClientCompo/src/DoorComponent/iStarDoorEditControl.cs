@@ -19,6 +19,7 @@ using NextGenActions = LanneDex.NextGen.Client.Actions;
 
 namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
 	public partial class iStarDoorEditControl : CC8xDoorEditControl
 	{
 		public iStarDoorEditControl()

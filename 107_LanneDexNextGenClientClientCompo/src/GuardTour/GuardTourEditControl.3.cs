@@ -22,6 +22,7 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
 namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 {
+    using GuardTour = LanneDex.NextGen.Common.SecurityObjects.GuardTour;
 	public partial class GuardTourEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents, ICrossfireUserControl, ISupportedCommonTabs
 	{
         /// <summary>

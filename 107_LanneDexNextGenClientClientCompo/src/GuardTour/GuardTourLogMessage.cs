@@ -12,6 +12,7 @@ using LanneDex.NextGen.Common.SecurityObjects;
 
 namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     /// <summary>
     /// Writes a fixed resource text to the journal for the selected tour; never shown on the
     /// context menu, so it runs only when invoked directly.

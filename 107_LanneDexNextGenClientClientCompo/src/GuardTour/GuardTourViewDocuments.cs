@@ -12,6 +12,7 @@ using LanneDex.NextGen.Common.SecurityObjects;
 
 namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     /// <summary>
     /// Journals a view-documents entry for the selected tour; hidden from the context menu and runs
     /// only when invoked directly.

@@ -22,6 +22,7 @@ using System.ServiceModel;
 
 namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     using GuardTour = LanneDex.NextGen.Common.SecurityObjects.GuardTour;
 
     /// <summary>

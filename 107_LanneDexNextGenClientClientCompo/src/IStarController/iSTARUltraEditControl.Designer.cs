@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 namespace LanneDex.NextGen.Client.ClientComponents.IStarController {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

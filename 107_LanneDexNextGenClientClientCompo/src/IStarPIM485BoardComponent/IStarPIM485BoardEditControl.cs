@@ -568,7 +568,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarPIM485BoardComponent
 				// Changing type rebuilds the reader grid and would discard those pending children.
 				foreach (IDataServiceObject obj in _boardObj.Container)
 				{
-					if ((obj.State == ObjectState.dsAdd) || (obj.State == ObjectState.dsUpdate) || (obj.State == ObjectState.dsDirty))
+					if ((obj.State == ObjectState.New) || (obj.State == ObjectState.Modified) || (obj.State == ObjectState.Modified))
 					{
 						bEnabled = false;
 					}
@@ -702,7 +702,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarPIM485BoardComponent
 					}
 					// Set up the data objects for editing.
 					//	This may be a new object in which we need to fill the Controller and partitionID data members.
-					if (trackingObject.State == ObjectState.dsAdd)
+					if (trackingObject.State == ObjectState.New)
 					{
 
 						IDataServiceObject parent = _boardObj.Controller;
@@ -1071,7 +1071,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarPIM485BoardComponent
 			for (int x = dataObject.Container.Count - 1; x >= 0; x--)
 			{
 				// Only objects added in this session are removed. Saved children stay.
-				if (dataObject.Container[x].State == ObjectState.dsAdd)
+				if (dataObject.Container[x].State == ObjectState.New)
 				{
 					// Remove the data object.
 					dataObject.Container.RemoveAt(x);

@@ -17,6 +17,7 @@ using LanneDex.CrossFire.Client.ClientComponentsFramework;
 
 namespace LanneDex.NextGen.Client.ClientComponents.LORMEZA_HandheldComponent
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     public class LORMEZA_HandheldEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents
     {
         private static TraceSwitch _traceSwitch = new TraceSwitch("LORMEZA_HandheldComponent", "LORMEZA_HandheldEdit Trace Switch");

@@ -1,5 +1,6 @@
 namespace LanneDex.NextGen.Client.ClientComponents.Logs
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     using System;
     using System.Windows.Forms;
     using LanneDex.CrossFire.Client.ClientComponents.Query;

@@ -528,7 +528,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     {
                         // Global objects never decide the form context. Only the first one is
                         // kept, for the master-connectivity check.
-                        ISelectedObjectContext selectedObjectContext = new SelectedObjectContext(key, ObjectSelectionOperation.Edit);
+                        ISelectedObjectContext selectedObjectContext = new SelectedObjectContext(key, ObjectSelectionOperation.EditOperation);
                         //record the first context for global Object for later checking on whether master server connected.
                         if (selectedObjectContext.IsObjectGlobal)
                         {
@@ -555,7 +555,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                         //Mixed servers, implies unknow need to show all clearances and the user has to select clearances on the same server for each person.
                         _formContext = new SelectedObjectContext(
                                         CoreAppServerPartitions.GlobalPartitions[0], 
-                                        ObjectSelectionOperation.Edit);
+                                        ObjectSelectionOperation.EditOperation);
                         _globalOnly = true;
                         break;
                     }//For Each object

@@ -11,6 +11,7 @@ using LanneDex.NextGen.Common.SecurityObjects;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     /// <summary>
     /// Context-menu verb that opens the check-out form for the visit the selected visitor is
     /// currently checked in to.

@@ -1,5 +1,6 @@
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

@@ -328,7 +328,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 bool haveGlobalObject = false;
                 foreach (ObjectKey key in _component.DataObjectKeys)
                 {
-                    ISelectedObjectContext otherServerContext = new SelectedObjectContext(key, ObjectSelectionOperation.Read);
+                    ISelectedObjectContext otherServerContext = new SelectedObjectContext(key, ObjectSelectionOperation.ViewOperation);
 
                     if (!otherServerContext.IsObjectGlobal)
                     {
@@ -345,7 +345,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                         }
 
                         int globalPartition = TORLEVO.Enterprise.Common.Services.CoreAppServerPartitions.GlobalPartitions[0];
-                        masterContext = new SelectedObjectContext(globalPartition, ObjectSelectionOperation.Read);
+                        masterContext = new SelectedObjectContext(globalPartition, ObjectSelectionOperation.ViewOperation);
                         _globalOnly = true;
                         break;
                     }
@@ -931,7 +931,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 journaling.AddMessageItem("RemoveFromAreaArea", lastAreaName);
 
                 journaling.AddMessageItem("StateCode", AreaMonitorState.PersonnelRemovedByOperator.ToString());
-                journaling.SetMessageCode("AreaCode", AreaFormat.JournalLogAreaActivityCode.AreaRemovePersonCode.ToString(), 5);
+                journaling.SetMessageCode("AreaCode", AreaFormat.JournalLogAreaActivityCode.RemovePersonFromArea.ToString(), 5);
 
                 CrossFire.Common.Core.ServerResult serverResult = journaling.Send();
                 if (serverResult != null && serverResult.Exception != null)

@@ -12,6 +12,7 @@ using Utilities = LanneDex.CrossFire.Common.Shared.Utilities;
 
 namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     /// <summary>
     /// Edits the credential expiration setting, which is stored across five system variables. The
     /// variable passed in holds the amount, and four Personnel companions hold the time, unit, base

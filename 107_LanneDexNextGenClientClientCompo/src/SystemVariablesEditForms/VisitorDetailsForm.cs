@@ -10,6 +10,7 @@ using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.CrossFire.Common.Shared;
 namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     /// <summary>
     /// Picker for the 'Personnel/PersonnelQuickSearchField1' and 'Personnel/PersonnelQuickSearchField2' system variables.
     /// it lists each user-defined field with field label, which is specified by the user, so that when editing next time, we can 

@@ -10,6 +10,7 @@ using Button = System.Windows.Forms.Button;
 
 namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     /// <summary>
     /// Checks the chosen visitors of a visit in or out: lists the visitors who can be checked in (not
     /// checked in yet) or out (checked in and not out yet), and on OK checks each ticked visitor in or

@@ -19,6 +19,7 @@ using LanneDex.NextGen.Client.ClientComponents.Properties;
 
 namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     [TemplateClass( "VisitorManagment", "Visit", "Visit", "cc2898d0-5c64-4d3a-b8f9-6f1742469fc5" )]
     public partial class VisitEditControl : UserControl, IClientComponentControlEvents, IClientComponentControlBuilder
     {

@@ -18,6 +18,7 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
 namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     public partial class VisitSiteEditControl : UserControl, IClientComponentControlEvents, IClientComponentControlBuilder, IFormTempalteCustomizaiton
     {
         Dictionary<string, FieldDescriptor> _visitUdfFieldDescriptors = new Dictionary<string, FieldDescriptor>();

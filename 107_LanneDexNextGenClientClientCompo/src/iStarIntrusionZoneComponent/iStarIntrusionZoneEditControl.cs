@@ -22,6 +22,7 @@ using ControlLibrary = LanneDex.CrossFire.Client.ClientComponentsFramework.Contr
 
 namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     public partial class iStarIntrusionZoneEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents, ISupportedCommonTabs
     {
         #region Public Members

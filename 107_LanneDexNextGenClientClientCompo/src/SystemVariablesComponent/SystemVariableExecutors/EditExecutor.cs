@@ -20,6 +20,7 @@ using System.Windows.Forms;
 
 namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesComponent.SystemVariableExecutors
 {
+    using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
 	// ---------------------------------------------------------------------------
 	/// <summary>
 	/// Execute the Edit
