@@ -10,7 +10,6 @@ using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.ID;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.VideoObjects;
