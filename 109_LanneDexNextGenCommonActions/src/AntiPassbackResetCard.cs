@@ -8,7 +8,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// Antipassback Reset Card
     /// </summary>
     [Serializable]
-    public class AntipassbackResetCard : SetProperty, IMomentaryAction
+    public class AntipassbackResetCard : SetProperty, IMomentaryAction, ICauseListAction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="AntipassbackResetCard"/> class.

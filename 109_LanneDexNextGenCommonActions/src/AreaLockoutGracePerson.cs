@@ -8,7 +8,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// Area Lockout Grace Person
     /// </summary>
     [Serializable]
-    public class AreaLockoutGracePerson : SetProperty, IMomentaryAction
+    public class AreaLockoutGracePerson : SetProperty, IMomentaryAction, ICauseListAction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="AreaLockoutGracePerson"/> class.

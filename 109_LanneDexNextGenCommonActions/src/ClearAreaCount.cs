@@ -8,7 +8,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// Clear Area Count
     /// </summary>
     [Serializable]
-    public class ClearAreaCount : LanneDex.CrossFire.Common.Actions.SetProperty, IMomentaryAction
+    public class ClearAreaCount : LanneDex.CrossFire.Common.Actions.SetProperty, IMomentaryAction, ICauseListAction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="ClearAreaCount"/> class.

@@ -1,13 +1,14 @@
 using System;
 using LanneDex.CrossFire.Common.Actions;
 
+using LanneDex.CrossFire.Common.Interfaces;
 namespace LanneDex.NextGen.Common.Actions
 {
     /// <summary>
     /// Connect dialup panel
     /// </summary>
     [Serializable]
-    public class ConnectDialupPanel : SetProperty
+    public class ConnectDialupPanel : SetProperty, ICauseListAction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="ConnectDialupPanel"/> class.

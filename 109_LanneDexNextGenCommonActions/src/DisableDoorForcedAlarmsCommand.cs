@@ -12,7 +12,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// </summary>
     [Serializable]
     [ActionEditor(CustomEditor = "GenericEditor", ConfigurationType = "LanneDex.NextGen.Client.Actions.DisableDoorForcedAlarmsCommand", ObjectType = "LanneDex.NextGen.Common.SecurityObjects.Door")]
-    public class DisableDoorForcedAlarmsCommand : SetProperty, IServerTargetAction, IServerAction
+    public class DisableDoorForcedAlarmsCommand : SetProperty, IServerTargetAction, IServerAction, ICauseListAction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="DisableDoorForcedAlarmsCommand"/> class.

@@ -10,7 +10,7 @@ namespace LanneDex.NextGen.Common.Actions
     ///  Action to change the state of the Door Held Alarms Enable Status property to disable.
     /// </summary>
     [Serializable]
-    public class DisableDoorHeldAlarmsCommand : SetProperty, IServerTargetAction, IServerAction
+    public class DisableDoorHeldAlarmsCommand : SetProperty, IServerTargetAction, IServerAction, ICauseListAction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="DisableDoorHeldAlarmsCommand"/> class.

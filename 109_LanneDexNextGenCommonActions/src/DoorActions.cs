@@ -11,7 +11,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// ControlAccess classes below do not.
     /// </summary>
     [Serializable]
-    public class EnableRandomScreeningOnDoor : SetProperty, IMomentaryAction
+    public class EnableRandomScreeningOnDoor : SetProperty, IMomentaryAction, ICauseListAction
     {
         public EnableRandomScreeningOnDoor()
         {
@@ -31,7 +31,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// which lets the two undo each other.
     /// </summary>
     [Serializable]
-    public class DisableRandomScreeningOnDoor : SetProperty, IMomentaryAction
+    public class DisableRandomScreeningOnDoor : SetProperty, IMomentaryAction, ICauseListAction
     {
         public DisableRandomScreeningOnDoor()
         {
@@ -48,7 +48,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// property name and the enum type name are not the same.
     /// </summary>
     [Serializable]
-    public class ControlAccess : SetProperty
+    public class ControlAccess : SetProperty, ICauseListAction
     {
         public ControlAccess()
         {
@@ -63,7 +63,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// Sets ControlledAccessStatus to Disable and is the counterpart of ControlAccess.
     /// </summary>
     [Serializable]
-    public class UncontrolAccess : SetProperty
+    public class UncontrolAccess : SetProperty, ICauseListAction
     {
         public UncontrolAccess()
         {

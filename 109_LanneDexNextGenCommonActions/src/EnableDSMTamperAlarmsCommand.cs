@@ -3,13 +3,14 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using System;
 using System.Globalization;
 
+using LanneDex.CrossFire.Common.Interfaces;
 namespace LanneDex.NextGen.Common.Actions
 {
     /// <summary>
     /// Action to change the state of the DSM Tamper Alarms Enable Status property to Enable.
     /// </summary>
     [Serializable]
-    public class EnableDSMTamperAlarmsCommand : SetProperty
+    public class EnableDSMTamperAlarmsCommand : SetProperty, ICauseListAction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="EnableDSMTamperAlarmsCommand"/> class.

@@ -3,13 +3,14 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using System;
 using System.Globalization;
 
+using LanneDex.CrossFire.Common.Interfaces;
 namespace LanneDex.NextGen.Common.Actions
 {
     /// <summary>
     /// Action to change the state of the Door Held Alarms Enable Status property to enable.
     /// </summary>
     [Serializable]
-    public class EnableDoorHeldAlarmsCommand : SetProperty
+    public class EnableDoorHeldAlarmsCommand : SetProperty, ICauseListAction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="EnableDoorHeldAlarmsCommand"/> class.

@@ -3,13 +3,14 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using System;
 using System.Globalization;
 
+using LanneDex.CrossFire.Common.Interfaces;
 namespace LanneDex.NextGen.Common.Actions
 {
     /// <summary>
     /// Action to change the state of the Door Open Tamper Alarms Enable Status property to Enable.
     /// </summary>
     [Serializable]
-    public class EnableDoorOpenTamperAlarmsCommand : SetProperty
+    public class EnableDoorOpenTamperAlarmsCommand : SetProperty, ICauseListAction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="EnableDoorOpenTamperAlarmsCommand"/> class.

@@ -10,7 +10,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// Performs a full download of all data to the controller
     /// </summary>
     [Serializable]
-    public class FullDownload : SetProperty, IMomentaryAction
+    public class FullDownload : SetProperty, IMomentaryAction, ICauseListAction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="FullDownload"/> class.

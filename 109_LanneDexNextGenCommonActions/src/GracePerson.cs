@@ -8,7 +8,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// Person Grace
     /// </summary>
     [Serializable]
-    public class GracePerson : SetProperty, IMomentaryAction
+    public class GracePerson : SetProperty, IMomentaryAction, ICauseListAction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="GracePerson"/> class.

@@ -27,7 +27,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// in this file, only this one implements IServerTargetAction, and EnableRTECommand does not.
     /// </summary>
     [Serializable]
-    public class DisableRTECommand : SetProperty, IServerTargetAction
+    public class DisableRTECommand : SetProperty, IServerTargetAction, ICauseListAction
     {
         public DisableRTECommand()
         {
@@ -45,7 +45,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// Enables RTE by writing AdvancedDoorAlarmStatus.Enable to RTEEnableStatus.
     /// </summary>
     [Serializable]
-    public class EnableRTECommand : SetProperty
+    public class EnableRTECommand : SetProperty, ICauseListAction
     {
         public EnableRTECommand()
         {
@@ -61,7 +61,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// LockTamperAlarmsEnableStatus.
     /// </summary>
     [Serializable]
-    public class EnableLockTamperAlarmsCommand : SetProperty
+    public class EnableLockTamperAlarmsCommand : SetProperty, ICauseListAction
     {
         public EnableLockTamperAlarmsCommand()
         {
@@ -77,7 +77,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// same property.
     /// </summary>
     [Serializable]
-    public class DisableLockTamperAlarmsCommand : SetProperty
+    public class DisableLockTamperAlarmsCommand : SetProperty, ICauseListAction
     {
         public DisableLockTamperAlarmsCommand()
         {
@@ -93,7 +93,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// LockUnsecuredAlarmsEnableStatus.
     /// </summary>
     [Serializable]
-    public class EnableLockUnsecuredAlarmsCommand : SetProperty
+    public class EnableLockUnsecuredAlarmsCommand : SetProperty, ICauseListAction
     {
         public EnableLockUnsecuredAlarmsCommand()
         {
@@ -109,7 +109,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// LockUnsecuredAlarmsEnableStatus.
     /// </summary>
     [Serializable]
-    public class DisableLockUnsecuredAlarmsCommand : SetProperty
+    public class DisableLockUnsecuredAlarmsCommand : SetProperty, ICauseListAction
     {
         public DisableLockUnsecuredAlarmsCommand()
         {

@@ -8,7 +8,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// Remove All Personnel From Area
     /// </summary>
     [Serializable]
-    public class RemoveAllPersonnelFromArea : LanneDex.CrossFire.Common.Actions.SetProperty, IMomentaryAction
+    public class RemoveAllPersonnelFromArea : LanneDex.CrossFire.Common.Actions.SetProperty, IMomentaryAction, ICauseListAction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="RemoveAllPersonnelFromArea"/> class.

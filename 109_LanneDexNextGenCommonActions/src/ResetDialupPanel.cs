@@ -8,7 +8,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// Reset a dial up panel
     /// </summary>
     [Serializable]
-    public class ResetDialupPanel : SetProperty, IMomentaryAction
+    public class ResetDialupPanel : SetProperty, IMomentaryAction, ICauseListAction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="ResetDialupPanel"/> class.

@@ -9,7 +9,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// </summary>
     [Serializable]
     [ActionFilter(ActionFilterTypes.ActionSetFilter)]
-    public class ToggleWebDiagnostics : SetProperty, IMomentaryAction
+    public class ToggleWebDiagnostics : SetProperty, IMomentaryAction, ICauseListAction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="ToggleWebDiagnostics"/> class.
