@@ -8,7 +8,6 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Client.ClientComponents.Message;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
