@@ -1,5 +1,6 @@
 namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
 {
+    using CheckBox = System.Windows.Forms.CheckBox;
     using GroupBox = System.Windows.Forms.GroupBox;
     using TextBox = System.Windows.Forms.TextBox;
     using System;

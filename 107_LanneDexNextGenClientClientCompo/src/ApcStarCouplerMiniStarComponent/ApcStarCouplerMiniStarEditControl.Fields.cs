@@ -55,5 +55,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcStarCouplerMiniStarCompone
         private System.Windows.Forms.CheckBox enabledCheckBox;
         private System.Windows.Forms.CheckBox maintenanceModeCheckBox;
         private System.Windows.Forms.TextBox nameTextBox;
+        private static System.Diagnostics.TraceSwitch _traceSwitch;
     }
 }

@@ -287,10 +287,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.CheckInSite
             else
             {
                 _isLanguageSelected = CustomStrings.IsLanguageSelected(SelectedCulture);
-                _welcomeMsg = CustomStrings.GetTranslatedString(SelectedCulture, CustomMessage.Welcome.ToString(), "");
-                _visitNotFoundMsg = CustomStrings.GetTranslatedString(SelectedCulture, CustomMessage.VisitNotFound.ToString(), "");
-                _checkInCompletedMsg = CustomStrings.GetTranslatedString(SelectedCulture, CustomMessage.Completion.ToString(), "");
-                _registrationCompletedMsg = CustomStrings.GetTranslatedString(SelectedCulture, CustomMessage.Registration.ToString(), "");
+                _welcomeMsg = CustomStrings.GetTranslatedString(SelectedCulture, CustomMessage.WelcomeMessageDefaultValue.ToString(), "");
+                _visitNotFoundMsg = CustomStrings.GetTranslatedString(SelectedCulture, CustomMessage.VisitNotFoundMessageDefaultValue.ToString(), "");
+                _checkInCompletedMsg = CustomStrings.GetTranslatedString(SelectedCulture, CustomMessage.SelfCheckinCompletedMessageDefaultValue.ToString(), "");
+                _registrationCompletedMsg = CustomStrings.GetTranslatedString(SelectedCulture, CustomMessage.RegistrationCompletedMessageDefaultValue.ToString(), "");
             }
 
             textBoxWelcomeMessage.Text = _welcomeMsg;
@@ -397,7 +397,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CheckInSite
             }
             else
             {
-                CustomStrings.SetTranslatedString(SelectedCulture, CustomMessage.Welcome.ToString(), _welcomeMsg);
+                CustomStrings.SetTranslatedString(SelectedCulture, CustomMessage.WelcomeMessageDefaultValue.ToString(), _welcomeMsg);
             }
         }
 
@@ -416,7 +416,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CheckInSite
             }
             else
             {
-                CustomStrings.SetTranslatedString(SelectedCulture, CustomMessage.VisitNotFound.ToString(), _visitNotFoundMsg);
+                CustomStrings.SetTranslatedString(SelectedCulture, CustomMessage.VisitNotFoundMessageDefaultValue.ToString(), _visitNotFoundMsg);
             }
         }
 
@@ -435,7 +435,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CheckInSite
             }
             else
             {
-                CustomStrings.SetTranslatedString(SelectedCulture, CustomMessage.Completion.ToString(), _checkInCompletedMsg);
+                CustomStrings.SetTranslatedString(SelectedCulture, CustomMessage.SelfCheckinCompletedMessageDefaultValue.ToString(), _checkInCompletedMsg);
             }
         }
 
@@ -454,7 +454,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CheckInSite
             }
             else
             {
-                CustomStrings.SetTranslatedString(SelectedCulture, CustomMessage.Registration.ToString(), _registrationCompletedMsg);
+                CustomStrings.SetTranslatedString(SelectedCulture, CustomMessage.RegistrationCompletedMessageDefaultValue.ToString(), _registrationCompletedMsg);
             }
         }
 
@@ -542,10 +542,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.CheckInSite
             // the default message for the selected culture, or for no culture when the blank item
             // is selected. If InitializeComponent has not run, Tag is null and string.Format
             // throws.
-            labelWelcomeMessage.Text = string.Format(labelWelcomeMessage.Tag as string, CheckInSiteObject.GetDefaultMessage(CustomMessage.Welcome, SelectedCulture));
-            labelVisitNotFoundMessage.Text = string.Format(labelVisitNotFoundMessage.Tag as string, CheckInSiteObject.GetDefaultMessage(CustomMessage.VisitNotFound, SelectedCulture));
-            labelSelfCheckInCompletedMesssage.Text = string.Format(labelSelfCheckInCompletedMesssage.Tag as string, CheckInSiteObject.GetDefaultMessage(CustomMessage.Completion, SelectedCulture));
-            labelRegistrationCompletedMessage.Text = string.Format(labelRegistrationCompletedMessage.Tag as string, CheckInSiteObject.GetDefaultMessage(CustomMessage.Registration, SelectedCulture));
+            labelWelcomeMessage.Text = string.Format(labelWelcomeMessage.Tag as string, CheckInSiteObject.GetDefaultMessage(CustomMessage.WelcomeMessageDefaultValue, SelectedCulture));
+            labelVisitNotFoundMessage.Text = string.Format(labelVisitNotFoundMessage.Tag as string, CheckInSiteObject.GetDefaultMessage(CustomMessage.VisitNotFoundMessageDefaultValue, SelectedCulture));
+            labelSelfCheckInCompletedMesssage.Text = string.Format(labelSelfCheckInCompletedMesssage.Tag as string, CheckInSiteObject.GetDefaultMessage(CustomMessage.SelfCheckinCompletedMessageDefaultValue, SelectedCulture));
+            labelRegistrationCompletedMessage.Text = string.Format(labelRegistrationCompletedMessage.Tag as string, CheckInSiteObject.GetDefaultMessage(CustomMessage.RegistrationCompletedMessageDefaultValue, SelectedCulture));
         }
 
         /// <summary>

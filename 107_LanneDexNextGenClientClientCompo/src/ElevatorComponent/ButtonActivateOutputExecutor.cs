@@ -10,6 +10,7 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 {
+    using ClientInterfaceLayer = LanneDex.CrossFire.Common.ClientInterfaceLayer;
     /// <summary>
     /// Output activation for buttons and output groups; for plain buttons it is shown only on
     /// ISCController hardware.

@@ -7,6 +7,7 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 {
+    using ClientInterfaceLayer = LanneDex.CrossFire.Common.ClientInterfaceLayer;
     /// <summary>
     /// Cause-list action over "ControlledAccessStatus" offering controlled and uncontrolled access
     /// actions.

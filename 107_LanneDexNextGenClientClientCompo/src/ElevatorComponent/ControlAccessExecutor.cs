@@ -10,6 +10,7 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 {
+    using ClientInterfaceLayer = LanneDex.CrossFire.Common.ClientInterfaceLayer;
     /// <summary>
     /// Menu action that puts elevator buttons under controlled access.
     /// </summary>

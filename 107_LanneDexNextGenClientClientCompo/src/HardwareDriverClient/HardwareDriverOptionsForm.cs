@@ -13,7 +13,8 @@ using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 
 namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
-{	
+{
+    using Cluster = LanneDex.NextGen.Common.SecurityObjects.Cluster;	
 	/// <summary>
 	/// HardwareDriverOptionsForm.
 	/// </summary>

@@ -2295,191 +2295,212 @@ namespace LanneDex.NextGen.Client.ClientComponents.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Active.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Active {
+        public static System.Drawing.Bitmap GuardTour_Active {
             get {
-                return ResourceManager.GetString("GuardTour_Active", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Active", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Active_Error.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Active_Error {
+        public static System.Drawing.Bitmap GuardTour_Active_Error {
             get {
-                return ResourceManager.GetString("GuardTour_Active_Error", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Active_Error", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_CanceledDueToError.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_CanceledDueToError {
+        public static System.Drawing.Bitmap GuardTour_CanceledDueToError {
             get {
-                return ResourceManager.GetString("GuardTour_CanceledDueToError", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_CanceledDueToError", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Cancelled.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Cancelled {
+        public static System.Drawing.Bitmap GuardTour_Cancelled {
             get {
-                return ResourceManager.GetString("GuardTour_Cancelled", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Cancelled", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Completed.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Completed {
+        public static System.Drawing.Bitmap GuardTour_Completed {
             get {
-                return ResourceManager.GetString("GuardTour_Completed", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Completed", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_CompletedLate.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_CompletedLate {
+        public static System.Drawing.Bitmap GuardTour_CompletedLate {
             get {
-                return ResourceManager.GetString("GuardTour_CompletedLate", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_CompletedLate", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Completed_Early.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Completed_Early {
+        public static System.Drawing.Bitmap GuardTour_Completed_Early {
             get {
-                return ResourceManager.GetString("GuardTour_Completed_Early", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Completed_Early", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Completed_WithError.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Completed_WithError {
+        public static System.Drawing.Bitmap GuardTour_Completed_WithError {
             get {
-                return ResourceManager.GetString("GuardTour_Completed_WithError", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Completed_WithError", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Disabled.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Disabled {
+        public static System.Drawing.Bitmap GuardTour_Disabled {
             get {
-                return ResourceManager.GetString("GuardTour_Disabled", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Disabled", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Duress.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Duress {
+        public static System.Drawing.Bitmap GuardTour_Duress {
             get {
-                return ResourceManager.GetString("GuardTour_Duress", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Duress", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_FailedToStart.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_FailedToStart {
+        public static System.Drawing.Bitmap GuardTour_FailedToStart {
             get {
-                return ResourceManager.GetString("GuardTour_FailedToStart", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_FailedToStart", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Inactive.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Inactive {
+        public static System.Drawing.Bitmap GuardTour_Inactive {
             get {
-                return ResourceManager.GetString("GuardTour_Inactive", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Inactive", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_NotCompletedOnTime.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_NotCompletedOnTime {
+        public static System.Drawing.Bitmap GuardTour_NotCompletedOnTime {
             get {
-                return ResourceManager.GetString("GuardTour_NotCompletedOnTime", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_NotCompletedOnTime", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Resumed.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Resumed {
+        public static System.Drawing.Bitmap GuardTour_Resumed {
             get {
-                return ResourceManager.GetString("GuardTour_Resumed", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Resumed", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Started_Early.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Started_Early {
+        public static System.Drawing.Bitmap GuardTour_Started_Early {
             get {
-                return ResourceManager.GetString("GuardTour_Started_Early", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Started_Early", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Started_Late.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Started_Late {
+        public static System.Drawing.Bitmap GuardTour_Started_Late {
             get {
-                return ResourceManager.GetString("GuardTour_Started_Late", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Started_Late", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Started_OnTime.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Started_OnTime {
+        public static System.Drawing.Bitmap GuardTour_Started_OnTime {
             get {
-                return ResourceManager.GetString("GuardTour_Started_OnTime", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Started_OnTime", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Started_OnTime_Error.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Started_OnTime_Error {
+        public static System.Drawing.Bitmap GuardTour_Started_OnTime_Error {
             get {
-                return ResourceManager.GetString("GuardTour_Started_OnTime_Error", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Started_OnTime_Error", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Suspended.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Suspended {
+        public static System.Drawing.Bitmap GuardTour_Suspended {
             get {
-                return ResourceManager.GetString("GuardTour_Suspended", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Suspended", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_SuspendedTooLong.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_SuspendedTooLong {
+        public static System.Drawing.Bitmap GuardTour_SuspendedTooLong {
             get {
-                return ResourceManager.GetString("GuardTour_SuspendedTooLong", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_SuspendedTooLong", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTour_Unknown.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string GuardTour_Unknown {
+        public static System.Drawing.Bitmap GuardTour_Unknown {
             get {
-                return ResourceManager.GetString("GuardTour_Unknown", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTour_Unknown", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
@@ -3249,56 +3270,62 @@ namespace LanneDex.NextGen.Client.ClientComponents.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to IntrusionZoneArmed.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string IntrusionZoneArmed {
+        public static System.Drawing.Bitmap IntrusionZoneArmed {
             get {
-                return ResourceManager.GetString("IntrusionZoneArmed", resourceCulture);
+                object obj = ResourceManager.GetObject("IntrusionZoneArmed", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to IntrusionZoneDisabled.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string IntrusionZoneDisabled {
+        public static System.Drawing.Bitmap IntrusionZoneDisabled {
             get {
-                return ResourceManager.GetString("IntrusionZoneDisabled", resourceCulture);
+                object obj = ResourceManager.GetObject("IntrusionZoneDisabled", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to IntrusionZoneDisarmed.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string IntrusionZoneDisarmed {
+        public static System.Drawing.Bitmap IntrusionZoneDisarmed {
             get {
-                return ResourceManager.GetString("IntrusionZoneDisarmed", resourceCulture);
+                object obj = ResourceManager.GetObject("IntrusionZoneDisarmed", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to IntrusionZoneNotReadyToArm.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string IntrusionZoneNotReadyToArm {
+        public static System.Drawing.Bitmap IntrusionZoneNotReadyToArm {
             get {
-                return ResourceManager.GetString("IntrusionZoneNotReadyToArm", resourceCulture);
+                object obj = ResourceManager.GetObject("IntrusionZoneNotReadyToArm", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to IntrusionZoneUnknown.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string IntrusionZoneUnknown {
+        public static System.Drawing.Bitmap IntrusionZoneUnknown {
             get {
-                return ResourceManager.GetString("IntrusionZoneUnknown", resourceCulture);
+                object obj = ResourceManager.GetObject("IntrusionZoneUnknown", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to IntrusionZoneViolated.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string IntrusionZoneViolated {
+        public static System.Drawing.Bitmap IntrusionZoneViolated {
             get {
-                return ResourceManager.GetString("IntrusionZoneViolated", resourceCulture);
+                object obj = ResourceManager.GetObject("IntrusionZoneViolated", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
@@ -4455,11 +4482,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to NotApplied.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string NotApplied {
+        public static System.Drawing.Bitmap NotApplied {
             get {
-                return ResourceManager.GetString("NotApplied", resourceCulture);
+                object obj = ResourceManager.GetObject("NotApplied", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
@@ -5430,29 +5458,32 @@ namespace LanneDex.NextGen.Client.ClientComponents.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to commportCommfail.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string commportCommfail {
+        public static System.Drawing.Bitmap commportCommfail {
             get {
-                return ResourceManager.GetString("commportCommfail", resourceCulture);
+                object obj = ResourceManager.GetObject("commportCommfail", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to commportDisabled.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string commportDisabled {
+        public static System.Drawing.Bitmap commportDisabled {
             get {
-                return ResourceManager.GetString("commportDisabled", resourceCulture);
+                object obj = ResourceManager.GetObject("commportDisabled", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to commportOnline.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string commportOnline {
+        public static System.Drawing.Bitmap commportOnline {
             get {
-                return ResourceManager.GetString("commportOnline", resourceCulture);
+                object obj = ResourceManager.GetObject("commportOnline", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
@@ -5466,137 +5497,152 @@ namespace LanneDex.NextGen.Client.ClientComponents.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to elevatorButtonsControlledAccess.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string elevatorButtonsControlledAccess {
+        public static System.Drawing.Bitmap elevatorButtonsControlledAccess {
             get {
-                return ResourceManager.GetString("elevatorButtonsControlledAccess", resourceCulture);
+                object obj = ResourceManager.GetObject("elevatorButtonsControlledAccess", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to elevatorButtonsOffline.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string elevatorButtonsOffline {
+        public static System.Drawing.Bitmap elevatorButtonsOffline {
             get {
-                return ResourceManager.GetString("elevatorButtonsOffline", resourceCulture);
+                object obj = ResourceManager.GetObject("elevatorButtonsOffline", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to elevatorButtonsUncontrolledAccess.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string elevatorButtonsUncontrolledAccess {
+        public static System.Drawing.Bitmap elevatorButtonsUncontrolledAccess {
             get {
-                return ResourceManager.GetString("elevatorButtonsUncontrolledAccess", resourceCulture);
+                object obj = ResourceManager.GetObject("elevatorButtonsUncontrolledAccess", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to elevatorCommFail.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string elevatorCommFail {
+        public static System.Drawing.Bitmap elevatorCommFail {
             get {
-                return ResourceManager.GetString("elevatorCommFail", resourceCulture);
+                object obj = ResourceManager.GetObject("elevatorCommFail", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to elevatorError.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string elevatorError {
+        public static System.Drawing.Bitmap elevatorError {
             get {
-                return ResourceManager.GetString("elevatorError", resourceCulture);
+                object obj = ResourceManager.GetObject("elevatorError", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to elevatorNormal.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string elevatorNormal {
+        public static System.Drawing.Bitmap elevatorNormal {
             get {
-                return ResourceManager.GetString("elevatorNormal", resourceCulture);
+                object obj = ResourceManager.GetObject("elevatorNormal", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to elevatorOffline.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string elevatorOffline {
+        public static System.Drawing.Bitmap elevatorOffline {
             get {
-                return ResourceManager.GetString("elevatorOffline", resourceCulture);
+                object obj = ResourceManager.GetObject("elevatorOffline", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to inputActive.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string inputActive {
+        public static System.Drawing.Bitmap inputActive {
             get {
-                return ResourceManager.GetString("inputActive", resourceCulture);
+                object obj = ResourceManager.GetObject("inputActive", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to inputArmed1.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string inputArmed1 {
+        public static System.Drawing.Bitmap inputArmed1 {
             get {
-                return ResourceManager.GetString("inputArmed1", resourceCulture);
+                object obj = ResourceManager.GetObject("inputArmed1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to inputDisarmed1.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string inputDisarmed1 {
+        public static System.Drawing.Bitmap inputDisarmed1 {
             get {
-                return ResourceManager.GetString("inputDisarmed1", resourceCulture);
+                object obj = ResourceManager.GetObject("inputDisarmed1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to inputHardwareFault.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string inputHardwareFault {
+        public static System.Drawing.Bitmap inputHardwareFault {
             get {
-                return ResourceManager.GetString("inputHardwareFault", resourceCulture);
+                object obj = ResourceManager.GetObject("inputHardwareFault", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to inputOffline1.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string inputOffline1 {
+        public static System.Drawing.Bitmap inputOffline1 {
             get {
-                return ResourceManager.GetString("inputOffline1", resourceCulture);
+                object obj = ResourceManager.GetObject("inputOffline1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to inputSupervisionError1.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string inputSupervisionError1 {
+        public static System.Drawing.Bitmap inputSupervisionError1 {
             get {
-                return ResourceManager.GetString("inputSupervisionError1", resourceCulture);
+                object obj = ResourceManager.GetObject("inputSupervisionError1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to inputUnknown.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string inputUnknown {
+        public static System.Drawing.Bitmap inputUnknown {
             get {
-                return ResourceManager.GetString("inputUnknown", resourceCulture);
+                object obj = ResourceManager.GetObject("inputUnknown", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to inputUpdateDisabled1.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string inputUpdateDisabled1 {
+        public static System.Drawing.Bitmap inputUpdateDisabled1 {
             get {
-                return ResourceManager.GetString("inputUpdateDisabled1", resourceCulture);
+                object obj = ResourceManager.GetObject("inputUpdateDisabled1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
