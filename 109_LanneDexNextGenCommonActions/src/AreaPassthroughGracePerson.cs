@@ -10,7 +10,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// The area passthrough grace person.
     /// </summary>
     [Serializable]
-    public class AreaPassthroughGracePerson : SetProperty, IMomentaryAction
+    public class AreaPassthroughGracePerson : SetProperty, IMomentaryAction, ICauseListAction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="AreaPassthroughGracePerson"/> class.

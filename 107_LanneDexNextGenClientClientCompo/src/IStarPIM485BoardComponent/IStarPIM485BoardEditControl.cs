@@ -21,6 +21,7 @@ using ControlLibrary = LanneDex.CrossFire.Client.ClientComponentsFramework.Contr
 
 namespace LanneDex.NextGen.Client.ClientComponents.IStarPIM485BoardComponent
 {
+    using Validation = LanneDex.NextGen.Common.SecurityObjects.Validation;
 	public partial class IStarPIM485BoardEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents
 	{
 		/// <summary>

@@ -35,6 +35,8 @@ using GridResources = LanneDex.NextGen.Client.ClientComponents.Properties.Resour
 
 namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
 {
+    using ActivateEvent = LanneDex.CrossFire.Client.Actions.ActivateEvent;
+    using Validation = LanneDex.NextGen.Common.SecurityObjects.Validation;
     [CLSCompliant(false)]
     public partial class IStarUltraIPACMBoardEditControl : IStarUltraACMBoardEditControl
     {

@@ -16,7 +16,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Model
         /// <summary>
         /// The data service object that this cluster object edits.
         /// </summary>
-        public DataServiceObject dso { get; set; }
+        public IDataServiceObject dso { get; set; }
 
         /// <summary>
         /// The cluster object that holds this one (the controller or board it sits on), or null.
