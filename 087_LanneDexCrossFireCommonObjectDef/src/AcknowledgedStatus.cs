@@ -82,5 +82,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         Reset = 12,
         [EnumMember]
         Sent = 13,
+        // an acknowledgement that an operator started and the server has not yet confirmed (the map's state icon offers no second one)
+        [EnumMember]
+        OperatorInitiatedAcknowledged = 14,
     }
 }

@@ -353,9 +353,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
 
         void ClientServerConnection_LostServerCommunication(object sender, EventArgs e)
         {
-            // The outage image is shown only when the connection state is Offline; other
+            // The outage image is shown only when the connection state is Disconnected; other
             // communication losses leave the icon unchanged.
-            if (ClientServerConnection.Instance.CurrentConnectivityState == ClientConnectivityState.Offline)
+            if (ClientServerConnection.Instance.CurrentConnectivityState == ClientConnectivityState.Disconnected)
             {
                 IClientComponent component = ClientComponentsManager.GetComponent(_mapkey.ClassType);
            
