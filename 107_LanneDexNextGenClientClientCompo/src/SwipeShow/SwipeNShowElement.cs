@@ -10,6 +10,7 @@ using LanneDex.CrossFire.Common.EventServer;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Shared;
+using LanneDex.CrossFire.Common.Core;
 
 
 namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
