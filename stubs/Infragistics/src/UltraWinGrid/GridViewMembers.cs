@@ -1,4 +1,4 @@
-// Stand-in for more of the Infragistics grid's members, as the dynamic views use them: data binding to a DataView,
+// Stand-in for more of the Infragistics grid's members, as the dynamic views use them: data binding (a DataView too),
 // the exit-edit-mode action, a print preview of the rows shown, held row synchronization, the row scroll region
 // (its rows on screen, scrolling a row into view), row selection, update and auto-size, a cell's edit state,
 // changed data, tool tip and button look, a column's tag, format and visibility. Card view, multi-line cells,
@@ -21,11 +21,31 @@ namespace Infragistics.Win.UltraWinGrid
     {
         private int rowSynchronizationHolds;
 
-        /// <summary>Binds the grid to a list; a DataView is shown through its table.</summary>
+        /// <summary>Binds the grid to a list (a DataTable, a DataView of one or an UltraDataSource).</summary>
         public void SetDataBinding(object dataSource, string dataMember)
         {
-            DataView dataView = dataSource as DataView;
-            DataSource = dataView != null ? dataView.Table : dataSource;
+            DataSource = dataSource;
+        }
+
+        /// <summary>The table of a DataTable or DataView source; null for other sources.</summary>
+        private static DataTable TableOf(object source)
+        {
+            DataView dataView = source as DataView;
+            return dataView != null ? dataView.Table : source as DataTable;
+        }
+
+        /// <summary>The rows a table source shows: a DataView's in its order and filter, a table's all.</summary>
+        private static IEnumerable RowsOf(object source)
+        {
+            DataView dataView = source as DataView;
+            if (dataView == null)
+            {
+                foreach (DataRow row in ((DataTable)source).Rows)
+                    yield return row;
+                yield break;
+            }
+            foreach (DataRowView rowView in dataView)
+                yield return rowView.Row;
         }
 
         /// <summary>Performs a keyboard action; returns whether it was done.</summary>

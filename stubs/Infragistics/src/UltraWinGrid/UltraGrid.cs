@@ -1,4 +1,4 @@
-// Stand-in for the Infragistics grid control: binds to a DataTable or an UltraDataSource, keeps one UltraGridRow
+// Stand-in for the Infragistics grid control: binds to a DataTable (or a DataView of one) or an UltraDataSource, keeps one UltraGridRow
 // per item of the list (sorted by the band's sorted columns) and shows them in a DataGridView that fills it.
 // Activation, selection, editing, value-list drop-downs, check-box clicks and row deletion go through the
 // DataGridView and raise the grid's own events. Grouping, filter rows, cards and scroll regions are not rebuilt.
@@ -131,7 +131,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         private void Hook(object source)
         {
-            DataTable table = source as DataTable;
+            DataTable table = TableOf(source);
             if (table != null)
             {
                 table.RowChanged += Table_RowChanged;
@@ -145,7 +145,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         private void Unhook(object source)
         {
-            DataTable table = source as DataTable;
+            DataTable table = TableOf(source);
             if (table != null)
             {
                 table.RowChanged -= Table_RowChanged;
@@ -209,13 +209,13 @@ namespace Infragistics.Win.UltraWinGrid
 
             List<string> keys = new List<string>();
             List<object> items = new List<object>();
-            DataTable table = dataSource as DataTable;
+            DataTable table = TableOf(dataSource);
             UltraDataSource ultraSource = dataSource as UltraDataSource;
             if (table != null)
             {
                 foreach (DataColumn column in table.Columns)
                     keys.Add(column.ColumnName);
-                foreach (DataRow row in table.Rows)
+                foreach (DataRow row in RowsOf(dataSource))
                     if (row.RowState != DataRowState.Deleted && row.RowState != DataRowState.Detached)
                         items.Add(row);
             }
