@@ -8,13 +8,20 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
     {
         private bool _controlChanged;
 
-        public RadioButton()
+        /// <summary>
+        /// A click by the operator (mouse or space bar) changes the state; a state set by code does not count.
+        /// </summary>
+        protected override void OnClick(System.EventArgs e)
         {
-            CheckedChanged += (sender, e) => _controlChanged = true;
+            if (AutoCheck)
+            {
+                _controlChanged = true;
+            }
+            base.OnClick(e);
         }
 
         /// <summary>
-        /// Whether the checked state has changed since the form loaded it (the form clears it).
+        /// Whether the operator has changed the checked state since the form loaded it (the form clears it).
         /// </summary>
         [System.ComponentModel.Browsable(false)]
         public bool ControlChanged
