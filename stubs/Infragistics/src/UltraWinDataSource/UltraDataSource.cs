@@ -63,6 +63,16 @@ namespace Infragistics.Win.UltraWinDataSource
             DataType = dataType ?? typeof(string);
         }
 
+        /// <summary>A text column, as a designer creates it before adding it to a band.</summary>
+        public UltraDataColumn(string key)
+            : this(key, null)
+        {
+        }
+
+        /// <summary>The designer's read-only setting of the column, kept with it (the stand-in grid decides editing by
+        /// its own column activation).</summary>
+        public DefaultableBoolean ReadOnly { get; set; }
+
         public string Key { get; private set; }
         public System.Type DataType { get; private set; }
         public int Index { get; internal set; }
@@ -94,6 +104,17 @@ namespace Infragistics.Win.UltraWinDataSource
         public bool Exists(string key)
         {
             return this[key] != null;
+        }
+
+        /// <summary>Adds the columns a designer created, in order.</summary>
+        public void AddRange(object[] columns)
+        {
+            foreach (UltraDataColumn column in columns)
+            {
+                column.Index = list.Count;
+                list.Add(column);
+            }
+            source.OnChanged();
         }
 
         public void Clear()
@@ -176,6 +197,12 @@ namespace Infragistics.Win.UltraWinDataSource
         {
             list.Clear();
             source.OnChanged();
+        }
+
+        public void Remove(UltraDataRow row)
+        {
+            if (list.Remove(row))
+                source.OnChanged();
         }
 
         public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
