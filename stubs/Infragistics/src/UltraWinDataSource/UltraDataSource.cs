@@ -151,6 +151,12 @@ namespace Infragistics.Win.UltraWinDataSource
             source.OnChanged();
         }
 
+        /// <summary>Sets the value of the band's column at the index.</summary>
+        public void SetCellValue(int columnIndex, object value)
+        {
+            SetCellValue(source.Band.Columns[columnIndex].Key, value);
+        }
+
         public object this[string key]
         {
             get { return GetCellValue(key); }
