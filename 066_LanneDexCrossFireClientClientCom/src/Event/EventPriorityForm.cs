@@ -10,8 +10,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
 {
     /// <summary>
     /// The event priorities tool: a row per event priority (its level range and default label) whose label the
-    /// operator may set; OK writes the changed labels to the priorities. An empty label falls back to the default
-    /// label's text, as the event editor's priority list shows it.
+    /// operator may set; OK writes the changed labels to the priorities, Cancel puts back the stored ones. An empty
+    /// label falls back to the default label's text, as the event editor's priority list shows it. The tool's edit
+    /// window holds it as a child (so it is made without a frame); ShowDialog shows it as a dialog of its own.
     /// </summary>
     public class EventPriorityForm : Form
     {
@@ -20,6 +21,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
         public EventPriorityForm()
         {
             Text = "Event Priorities";
+            TopLevel = false;
+            FormBorderStyle = FormBorderStyle.None;
             ClientSize = new Size(520, 320);
             MinimizeBox = false;
             ShowInTaskbar = false;
@@ -36,15 +39,35 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
             gridPriorities.Columns[1].ReadOnly = true;
 
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 35 };
-            Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            Button cancel = new Button { Text = "Cancel" };
             Button ok = new Button { Text = "OK" };
             ok.Click += (sender, e) => SaveLabels();
+            cancel.Click += (sender, e) => CancelLabels();
             buttons.Controls.Add(cancel);
             buttons.Controls.Add(ok);
             CancelButton = cancel;
 
             Controls.Add(gridPriorities);
             Controls.Add(buttons);
+            LoadPriorities();
+        }
+
+        /// <summary>Shows the tool as a dialog of its own.</summary>
+        public new DialogResult ShowDialog()
+        {
+            TopLevel = true;
+            FormBorderStyle = FormBorderStyle.Sizable;
+            return base.ShowDialog();
+        }
+
+        private void CancelLabels()
+        {
+            if (Modal)
+            {
+                DialogResult = DialogResult.Cancel;
+                return;
+            }
+            gridPriorities.Rows.Clear();
             LoadPriorities();
         }
 
@@ -66,7 +89,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
         }
 
         /// <summary>
-        /// Writes each changed label to its priority; closes with OK once all are written.
+        /// Writes each changed label to its priority; a dialog closes with OK once all are written.
         /// </summary>
         private void SaveLabels()
         {
@@ -93,8 +116,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                 MessageBox.Show(this, ex.Message, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            DialogResult = DialogResult.OK;
-            Close();
+            if (Modal)
+            {
+                DialogResult = DialogResult.OK;
+            }
         }
     }
 }
