@@ -148,7 +148,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ManualAction
 
                     // Cancellation is done by persisting the action with Cancelled status under
                     // the current operator.
-                    manualAction.Status = ManualActionStatus.Cancelled;
+                    manualAction.Status = ManualActionStatus.Canceled;
                     res = ClientServerConnection.Instance.PersistObject(manualAction, ComponentsManager.TheCurrentOperator.DataServiceObject);
                 }
                 catch (SocketException s)

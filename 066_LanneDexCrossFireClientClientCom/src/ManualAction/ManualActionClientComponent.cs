@@ -380,7 +380,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ManualAction
             case ManualActionStatus.Scheduled:
               img = _imageManualScheduled1;
               break;
-            case ManualActionStatus.Cancelled:
+            case ManualActionStatus.Canceled:
               img = _imageManualCancel;
               break;
             case ManualActionStatus.Expired:

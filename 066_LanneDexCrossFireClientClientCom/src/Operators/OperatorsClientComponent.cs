@@ -117,7 +117,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                     // Unknown login codes are shown as denied, the same as an explicit denial.
                     case JournalLogOperatorLoginCode.OperatorLoginDenied:
                     default:
-                        state = OperatorStates.LoginDenied;
+                        state = OperatorStates.LoginAttemptRejected;
                         break;
                 }
                 return StateImage((int)state, false);
@@ -171,7 +171,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                         return (Image)_imageOperatorLogin256;
                     case OperatorStates.LoggedOut:
                         return (Image)_imageOperatorLogout256;
-                    case OperatorStates.LoginDenied:
+                    case OperatorStates.LoginAttemptRejected:
                         return (Image)_imageOperatorLoginDenied256;
                     // Unknown states fall back to the login-denied image.
                     default:
