@@ -416,7 +416,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
         private void textVariable1_MouseHover(object sender, EventArgs e)
         {
             // The tooltip is reset on each hover, so it shows the current full text.
-            this.actiontoolTip.SetToolTip((TextBox)sender, ((TextBox)sender).Text);
+            this.actiontoolTip.SetToolTip((System.Windows.Forms.TextBox)sender, ((System.Windows.Forms.TextBox)sender).Text);
         }
 
         private void linkVariable1_Click(object sender, EventArgs e)
@@ -494,7 +494,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
 
         private void textVariable2_MouseHover(object sender, EventArgs e)
         {
-            this.actiontoolTip.SetToolTip((TextBox)sender, ((TextBox)sender).Text);
+            this.actiontoolTip.SetToolTip((System.Windows.Forms.TextBox)sender, ((System.Windows.Forms.TextBox)sender).Text);
         }
 
         private void textVariable2_Click(object sender, EventArgs e)

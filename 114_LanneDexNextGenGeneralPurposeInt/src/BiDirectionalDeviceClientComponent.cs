@@ -65,7 +65,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                     if (monitorState == BiDirectionalDeviceMonitorState.Online)
                         return Resources.GeneralPurposeDeviceOnline;
 
-                    if (monitorState == BiDirectionalDeviceMonitorState.CommunicationFailure)
+                    if (monitorState == BiDirectionalDeviceMonitorState.CommFail)
                         return Resources.GeneralPurposeDeviceCommFail;
 
                     if (monitorState == BiDirectionalDeviceMonitorState.Unknown)
@@ -85,7 +85,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                 {
                     // Does it relate to a CommonImageState
                     CommonImageState commonImageState = (CommonImageState)stateEnumValue;
-                    if (commonImageState == CommonImageState.Unknown)
+                    if (commonImageState == CommonImageState.ImageState_StateUnknown)
                         return Resources.GeneralPurposeDeviceUnknown;
 
                     if (commonImageState == CommonImageState.Disabled)

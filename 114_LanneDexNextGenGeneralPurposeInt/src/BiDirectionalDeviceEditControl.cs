@@ -7,6 +7,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
     using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
     using LanneDex.CrossFire.Client.Core;
     using LanneDex.CrossFire.Common.DataServiceLayer;
+    using LanneDex.CrossFire.Common.ObjectDefinitions;
     using LanneDex.CrossFire.Common.Misc;
     using LanneDex.NextGen.GeneralPurposeInterface.Objects;
     using System;
@@ -603,6 +604,35 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
         {
             // A new behaviour object is returned on every read.
             get { return new ClientComponentFormBehavior { PartitionEnabled = true }; }
+        }
+
+        /// <summary>
+        /// Checks the device's triggers before a save. The device is run by the server, so a trigger
+        /// may not activate an event that runs in a controller (a panel event, ControllerID above 0);
+        /// the first such trigger gets the error on its row.
+        /// </summary>
+        private bool ValidateTriggers()
+        {
+            foreach (IDataServiceObject item in this._dataObject.Container)
+            {
+                IActionItem actionItem = item as IActionItem;
+                ActivateEvent activateEvent = actionItem?.ActionObject as ActivateEvent;
+                if (activateEvent == null || item.MarkForDeletion || activateEvent.TargetType != "LanneDex.CrossFire.Common.Objects.XFEvent")
+                {
+                    continue;
+                }
+
+                this._triggers.SetErrorInGrid(actionItem, string.Empty);
+                IXFEvent target = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(
+                    new LanneDex.CrossFire.Common.Core.ObjectKey(activateEvent.TargetType, new object[] { activateEvent.TargetId }), false) as IXFEvent;
+                if (target != null && target.ControllerID > 0)
+                {
+                    this._triggers.SetErrorInGrid(actionItem, Properties.Resources.PanelEventTrigger);
+                    return false;
+                }
+            }
+
+            return true;
         }
 
         /// <summary>

@@ -649,5 +649,14 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client.Properties {
                 return ResourceManager.GetString("ValidNumber", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to A trigger of a device that the server runs cannot activate an event that runs in a controller..
+        /// </summary>
+        internal static string PanelEventTrigger {
+            get {
+                return ResourceManager.GetString("PanelEventTrigger", resourceCulture);
+            }
+        }
     }
 }
