@@ -192,7 +192,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                 {
                     qualifierSelectionControl.Enabled = true;
                     qualifierSelectionControl.WhereClause = "QueryTargetType = ?";
-                    qualifierSelectionControl.SetCollectionArgs(dataObject.Property["ViewObjectType"]);
+                    qualifierSelectionControl.SetCollectionArgs(new object[] { dataObject.Property["ViewObjectType"] });
 
                     EnableGridButtons(true);
                 }
@@ -668,7 +668,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                     qualifierSelectionControl.Enabled = true;
 
                     qualifierSelectionControl.WhereClause = "QueryTargetType = ?";
-                    qualifierSelectionControl.SetCollectionArgs(dataObject.Property["ViewObjectType"]);
+                    qualifierSelectionControl.SetCollectionArgs(new object[] { dataObject.Property["ViewObjectType"] });
 
                     EnableGridButtons(true);
                 }

@@ -407,7 +407,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
           string noAccessProperties="";
           //Check for valid properties in Export
 
-          string invalidExportProperty = _dataObject.GetInvalidProperties(out noAccessProperties);
+          string invalidExportProperty = _dataObject.GetInvalidProperties(ref noAccessProperties);
           if (invalidExportProperty != null)
           {
               string t2 = Resources.InvalidFieldsInExport;

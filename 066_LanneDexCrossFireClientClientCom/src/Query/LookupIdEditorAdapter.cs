@@ -13,11 +13,18 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
     class LookupIdEditorAdapter: CustomEditorAdapter
     {
         /// <summary>
-        /// This is never assigned in the shown code. While it is null, AdjustEditControl does
-        /// nothing, while EditControlType and CreateDefaultQueryObjectKey throw.
+        /// The lookup the property declares. While it is null, AdjustEditControl does nothing,
+        /// while EditControlType and CreateDefaultQueryObjectKey throw.
         /// </summary>
         private LookUpIDAttribute _lookupInfo;
         private Common.Interfaces.ICrossfireUserControl _parentControl;
+
+        public LookupIdEditorAdapter(LookUpIDAttribute lookupInfo, Common.Interfaces.ICrossfireUserControl parentControl, QueryOperator currentOperator)
+            : base(currentOperator, null, null, "Value")
+        {
+            _lookupInfo = lookupInfo;
+            _parentControl = parentControl;
+        }
 
         /// <summary>
         /// Create the QueryObjectKey to use when no actual object one is available in the query model

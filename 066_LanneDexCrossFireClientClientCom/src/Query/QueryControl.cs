@@ -26,7 +26,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
         public enum EditingMode
         {
             InstantQuery,
-            PersistentQuery
+            PersistentQuery,
+            /// <summary>
+            /// Criteria edited as a part of another configuration (as on an external table's rows).
+            /// </summary>
+            Edit
         }
 
         private const string LogicColumn = "Logic";
@@ -45,6 +49,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
         private readonly LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView _grid;
         private Type _queryType;
         private IQuery _query;
+        private System.Data.DataTable _externalTable;
 
         public QueryControl()
         {
@@ -107,6 +112,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
             set
             {
                 _queryType = value;
+                _externalTable = null;
                 _grid.Rows.Clear();
                 DataGridViewComboBoxColumn fields = (DataGridViewComboBoxColumn)_grid.Columns[FieldColumn];
                 fields.Items.Clear();
@@ -133,6 +139,14 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
         /// </summary>
         public QueryExpression QueryExpression
         {
+            set
+            {
+                _grid.Rows.Clear();
+                if (value != null)
+                {
+                    ShowCriteria(value);
+                }
+            }
             get
             {
                 List<CriteriaExpression> criteria = new List<CriteriaExpression>();
@@ -145,6 +159,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
                     TryOperand(fieldName, op == null ? QueryOperator.Undefined : (QueryOperator)op, row.Cells[ValueColumn].Value as string, out operand);
                     criteria.Add(new CriteriaExpression(logic == null ? CriteriaOperator.And : (CriteriaOperator)logic, _queryType, fieldName,
                         op == null ? QueryOperator.Undefined : (QueryOperator)op, operand));
+                }
+                if (_externalTable != null)
+                {
+                    return new QueryExpression(new DataDescriptor(null, null, null, _externalTable.DataSet, _externalTable.TableName), criteria.ToArray());
                 }
                 return new QueryExpression(_queryType, criteria.ToArray());
             }
@@ -168,15 +186,50 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
                 {
                     QueryType = expression.QueryTypes[0];
                 }
-                foreach (CriteriaExpression criterion in expression.Criteria.Where(c => !string.IsNullOrEmpty(c.FieldName)))
+                ShowCriteria(expression);
+            }
+        }
+
+        /// <summary>
+        /// Removes all the criteria.
+        /// </summary>
+        public void ClearExpression()
+        {
+            _grid.Rows.Clear();
+        }
+
+        /// <summary>
+        /// Edits criteria on the rows of an external table: the table's columns are the fields
+        /// offered, and the given criteria (if any) are shown.
+        /// </summary>
+        public void InitializeExternalQuery(System.Data.DataSet schema, string tableName, QueryExpression expression)
+        {
+            QueryType = null;
+            _externalTable = schema == null ? null : schema.Tables[tableName];
+            DataGridViewComboBoxColumn fields = (DataGridViewComboBoxColumn)_grid.Columns[FieldColumn];
+            if (_externalTable != null)
+            {
+                foreach (System.Data.DataColumn column in _externalTable.Columns)
                 {
-                    int index = _grid.Rows.Add();
-                    DataGridViewRow row = _grid.Rows[index];
-                    row.Cells[LogicColumn].Value = FindItem(LogicColumn, criterion.CriteriaOperator);
-                    row.Cells[FieldColumn].Value = FindItem(FieldColumn, criterion.FieldName);
-                    row.Cells[OperatorColumn].Value = FindItem(OperatorColumn, criterion.Operator);
-                    row.Cells[ValueColumn].Value = criterion.Operand == null ? null : Convert.ToString(criterion.Operand, CultureInfo.CurrentCulture);
+                    fields.Items.Add(new LabeledItem(column.Caption, column.ColumnName));
                 }
+            }
+            if (expression != null)
+            {
+                ShowCriteria(expression);
+            }
+        }
+
+        private void ShowCriteria(QueryExpression expression)
+        {
+            foreach (CriteriaExpression criterion in expression.Criteria.Where(c => !string.IsNullOrEmpty(c.FieldName)))
+            {
+                int index = _grid.Rows.Add();
+                DataGridViewRow row = _grid.Rows[index];
+                row.Cells[LogicColumn].Value = FindItem(LogicColumn, criterion.CriteriaOperator);
+                row.Cells[FieldColumn].Value = FindItem(FieldColumn, criterion.FieldName);
+                row.Cells[OperatorColumn].Value = FindItem(OperatorColumn, criterion.Operator);
+                row.Cells[ValueColumn].Value = criterion.Operand == null ? null : Convert.ToString(criterion.Operand, CultureInfo.CurrentCulture);
             }
         }
 
@@ -268,6 +321,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
             }
             System.Reflection.PropertyInfo property = _queryType == null || field == null ? null : _queryType.GetProperty(field);
             Type type = property == null ? typeof(string) : Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+            if (_externalTable != null && field != null && _externalTable.Columns.Contains(field))
+            {
+                type = _externalTable.Columns[field].DataType;
+            }
             try
             {
                 operand = TypeDescriptor.GetConverter(type).ConvertFromString(null, CultureInfo.CurrentCulture, text);

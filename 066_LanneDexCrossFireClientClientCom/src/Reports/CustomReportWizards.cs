@@ -640,7 +640,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                 result = result.ToUpper();
 
             ReportField labelField = new ReportField(
-                report.AddLabel(section, sectionName, result, labelStyle, labelLocation));
+                report.AddLabel(section, sectionName, result, labelStyle, labelLocation, null));
             // Type labels are forced to 6 inches wide, whatever their text.
             labelField.Size = new SizeF(6.0f, labelField.Size.Height);
 

@@ -46,7 +46,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
             }
 
             MessageBox.Show(errorMessage,
-                Resources.ReportErrTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                LanneDex.CrossFire.Client.ClientComponents.Reports.Properties.Resources.ReportErrTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
     }
 }

@@ -42,6 +42,24 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to Form.
+        /// </summary>
+        internal static string Form {
+            get {
+                return ResourceManager.GetString("Form", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Report error.
+        /// </summary>
+        internal static string ReportErrTitle {
+            get {
+                return ResourceManager.GetString("ReportErrTitle", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Confirm.
         /// </summary>
         internal static string Confirm {
