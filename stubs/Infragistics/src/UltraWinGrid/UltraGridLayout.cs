@@ -194,7 +194,7 @@ namespace Infragistics.Win.UltraWinGrid
             Width = 100;
         }
 
-        public UltraGridBand Band { get; private set; }
+        public UltraGridBand Band { get; internal set; }
         public string Key { get; private set; }
         public int Index { get { return Band.Columns.IndexOf(this); } }
         public ColumnHeader Header { get { return header; } }
@@ -220,7 +220,7 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Hidden { get; set; }
     }
 
-    public class ColumnsCollection : IEnumerable
+    public partial class ColumnsCollection : IEnumerable
     {
         private readonly List<UltraGridColumn> list = new List<UltraGridColumn>();
 
@@ -246,6 +246,7 @@ namespace Infragistics.Win.UltraWinGrid
             foreach (string key in keys)
             {
                 UltraGridColumn column = old.Find(c => c.Key == key) ?? new UltraGridColumn(band, key);
+                column.Band = band;
                 list.Add(column);
             }
         }

@@ -249,7 +249,7 @@ namespace Infragistics.Win.UltraWinGrid
         public SelectedCellsCollection Cells { get { return cells; } }
     }
 
-    public class SelectedRowsCollection : IEnumerable
+    public partial class SelectedRowsCollection : IEnumerable
     {
         private readonly UltraGrid grid;
         internal readonly List<UltraGridRow> List = new List<UltraGridRow>();
