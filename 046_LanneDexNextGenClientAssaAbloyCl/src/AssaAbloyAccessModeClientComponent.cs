@@ -1,5 +1,4 @@
 using LanneDex.CrossFire.Client.Core;
-using LanneDex.CrossFire.Client.Core.ComponentTypedCollection;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.NextGen.Common.AssaAbloyObjects;
 using System.Collections.Generic;

@@ -161,7 +161,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
 
     private TabControl tabControlAccessMode;
     private TabPage tabPageGeneral;
-    private GroupBox groupBoxAccessMode;
+    private System.Windows.Forms.GroupBox groupBoxAccessMode;
     private Label lblAccessModeType;
     private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox comboBoxAccessModeType;
     private Label lblSchedule;

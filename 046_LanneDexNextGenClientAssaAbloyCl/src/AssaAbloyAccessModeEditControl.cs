@@ -184,7 +184,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
       // The filter is reapplied on every press with the argument false, so the picker only lists
       // non-template doors.
       selectionControlDoor.WhereClause = "Template = ?";
-      selectionControlDoor.SetCollectionArgs(false);
+      selectionControlDoor.SetCollectionArgs(new object[] { false });
 
       return true;
     }
@@ -196,7 +196,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
       // The filter is reapplied on every press with the argument false, so the picker only lists
       // non-template schedules.
       selectionControlSchedule.WhereClause = "Template = ?";
-      selectionControlSchedule.SetCollectionArgs(false);
+      selectionControlSchedule.SetCollectionArgs(new object[] { false });
 
       return true;
     }

@@ -100,7 +100,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
         /// Gets or sets the buttons.
         /// </summary>
         /// <value>The buttons.</value>
-        public Button[] Buttons { get; set; }
+        public System.Windows.Forms.Button[] Buttons { get; set; }
 
         /// <summary>
         /// Gets or sets the manual action executors.
@@ -137,14 +137,18 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                     RouterUtilities.ProxyApplicationServer.ApplicationServerUri,
                     typeof(CauseListChangedEventArgs),
                     this.Key,
-                    new EventHandler(this.causeListChangedProxy_CauseListChanged));
+                    new EventHandler(this.causeListChangedProxy_CauseListChanged),
+                    NotificationReturn.Async,
+                    null);
 
                 // Register for object change notifications
                 ClientServerConnection.Instance.RegisterObjectKeyClientCallback(
                     RouterUtilities.ProxyApplicationServer.ApplicationServerUri,
                     typeof(ObjectChangedEventArgs),
                     this.Key,
-                    new EventHandler(this.state_ObjectChanged));
+                    new EventHandler(this.state_ObjectChanged),
+                    NotificationReturn.Async,
+                    null);
 
                 // The list is loaded only after both callbacks are registered, so a change that
                 // arrives during the load still triggers a reload.

@@ -47,7 +47,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
             // The combo box is filled only at run time, so the designer never sees these items.
             if (DesignMode) return;
             comboBoxClearanceModeType.Items.Clear();
-            comboBoxClearanceModeType.Items.Add(ClearanceModeType.CommandMode);
+            comboBoxClearanceModeType.Items.Add(ClearanceModeType.CommUser);
             comboBoxClearanceModeType.Items.Add(ClearanceModeType.SchedulerMode);
             // The item order must match the ClearanceModeType values, because the selected index
             // is cast straight to and from the enum.
@@ -174,12 +174,12 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                         foreach (var commClearanceMode in personnelClearancePairsToCompare.Select(
                             matchingPair => ClientServerConnection.Instance.FindObject
                                 (typeof(AssaAbloyClearanceMode), "Template = ? AND ClearanceModeType = ? AND ClearanceID = ?",
-                                    new object[] { false, ClearanceModeType.CommandMode, matchingPair.ClearanceID }, false) as AssaAbloyClearanceMode))
+                                    new object[] { false, ClearanceModeType.CommUser, matchingPair.ClearanceID }, false) as AssaAbloyClearanceMode))
                         {
                             // A command mode needs each of the person's other clearances to also
                             // have a command mode. Any other type needs none of them to have one.
                             // The first clearance that breaks this cancels the save.
-                            if (_assaAbloyClearanceMode.ClearanceModeType == ClearanceModeType.CommandMode)
+                            if (_assaAbloyClearanceMode.ClearanceModeType == ClearanceModeType.CommUser)
                             {
                                 if (commClearanceMode != null) continue;
                                 selectionControlClearance.FormErrorProvider?.SetError(selectionControlClearance, Properties.Resources.NoCommClearanceError);

@@ -35,19 +35,19 @@ public class AssaAbloyDSRDownloadOptionsForm : Form
 			if (_deleteAllProvisioningDataCheckBox.Checked)
 			{
 				// Delete always carries DownloadProvisioningData along with it.
-				result |= AssaAbloyDSRDownloadOptions.Delete | AssaAbloyDSRDownloadOptions.DownloadProvisioningData;
+				result |= AssaAbloyDSRDownloadOptions.DeleteAllProvisioningData | AssaAbloyDSRDownloadOptions.DownloadAllProvisioningData;
 			}
 			if (_downloadAllProvisioningDataCheckBox.Checked)
 			{
-				result |= AssaAbloyDSRDownloadOptions.DownloadProvisioningAll;
+				result |= AssaAbloyDSRDownloadOptions.DownloadAllProvisioningData;
 			}
 			if (_downloadActiveDoorLockedCausesCheckBox.Checked)
 			{
-				result |= AssaAbloyDSRDownloadOptions.DownloadDoorLockedStatusCausesActive;
+				result |= AssaAbloyDSRDownloadOptions.DownloadActiveDoorCauses;
 			}
 			if (_downloadDefaultDoorLockedCausesCheckBox.Checked)
 			{
-				result |= AssaAbloyDSRDownloadOptions.DownloadDoorLockedStatusCausesDefaults;
+				result |= AssaAbloyDSRDownloadOptions.DownloadDefaultDoorCauses;
 			}
 			return result;
 		}

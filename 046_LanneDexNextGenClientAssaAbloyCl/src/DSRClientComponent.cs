@@ -92,17 +92,17 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                         return Properties.Resources.DSROnline;
                     }
 
-                    if ((DoorServiceRouterMonitorState)stateEnumValue == DoorServiceRouterMonitorState.CommsFail)
+                    if ((DoorServiceRouterMonitorState)stateEnumValue == DoorServiceRouterMonitorState.CommFail)
                     {
                         return Properties.Resources.DSRCommFail;
                     }
 
-                    if ((DoorServiceRouterMonitorState)stateEnumValue == DoorServiceRouterMonitorState.DownloadCompleted)
+                    if ((DoorServiceRouterMonitorState)stateEnumValue == DoorServiceRouterMonitorState.DownloadComplete)
                     {
                         return Properties.Resources.DSRDownloadCompleted;
                     }
 
-                    if ((DoorServiceRouterMonitorState)stateEnumValue == DoorServiceRouterMonitorState.DownloadPending)
+                    if ((DoorServiceRouterMonitorState)stateEnumValue == DoorServiceRouterMonitorState.DownloadInProgress)
                     {
                         return Properties.Resources.DSRDownloadPending;
                     }

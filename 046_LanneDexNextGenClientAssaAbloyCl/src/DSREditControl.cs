@@ -33,8 +33,8 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
         private TabControl tabControlDoorServiceRouter;
         private TabPage tabPageGeneral;
         private TabPage tabPageTriggers;
-        private GroupBox groupBox1;
-        private GroupBox groupBox2;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox groupBox2;
         private TextBox textboxIP;
         private Label label7;
         private Label labelDSRStatus;
@@ -42,7 +42,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
         private Label label3;
         private TextBox textBoxPort;
         private Label label8;
-        private GroupBox groupBoxTriggers;
+        private System.Windows.Forms.GroupBox groupBoxTriggers;
         private BindingSource DSRBindingSource;
         private System.Windows.Forms.BindingSource doorServiceRouterBindingSource;
         private System.Windows.Forms.Label labelDSRDownloadStatus;

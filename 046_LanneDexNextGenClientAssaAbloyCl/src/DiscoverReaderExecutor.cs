@@ -56,7 +56,7 @@ public class DiscoverReaderExecutor : ManualActionExecutor
 			return null;
 		}
 		// A second discovery is refused, with a warning, while one is still waiting or running.
-		if (dSRObject.DiscoveryStatus == DiscoverReaderStates.Waiting || dSRObject.DiscoveryStatus == DiscoverReaderStates.InProgress)
+		if (dSRObject.DiscoveryStatus == DiscoverReaderStates.Pending || dSRObject.DiscoveryStatus == DiscoverReaderStates.InProgress)
 		{
 			MessageBox.Show(Resources.DiscoverReaderWarningOnDoorServiceRouter, Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			return null;
@@ -86,6 +86,6 @@ public class DiscoverReaderExecutor : ManualActionExecutor
 		{
 			return null;
 		}
-		return ClientServerConnection.Instance.FindObject((ObjectKey)base.ClientComponent.DataObjectKeys[0], usesCollectionClassType: false, RemoteProxyOption.RemoteProxyOnly) as DoorServiceRouter;
+		return ClientServerConnection.Instance.FindObject((ObjectKey)base.ClientComponent.DataObjectKeys[0], loadAggregateCollection: false, RemoteProxyOption.RemoteProxyOnly) as DoorServiceRouter;
 	}
 }

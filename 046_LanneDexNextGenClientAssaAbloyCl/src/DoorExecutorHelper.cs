@@ -28,7 +28,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                     return false;
             }
 
-            foreach (var objectKey in clientComponent.DataObjectKeys)
+            foreach (ObjectKey objectKey in clientComponent.DataObjectKeys)
             {
                 // A single door that fails hides the command for the whole selection.
                 if (objectKey.ClassType == typeof(AssaAbloyDoor))

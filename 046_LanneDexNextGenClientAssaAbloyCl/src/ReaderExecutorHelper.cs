@@ -66,7 +66,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                 return false;
 
             // A null executor checks only that the router is connected and the reader is enabled.
-            var isConnected = router.Status == DoorServiceRouterStatus.Connected;
+            var isConnected = router.Status == DoorServiceRouterStatus.Online;
             if (executor == null) {
                 return isConnected && reader.Enabled;
             }

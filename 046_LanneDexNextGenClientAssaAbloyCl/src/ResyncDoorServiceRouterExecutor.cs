@@ -30,7 +30,7 @@ public class ResyncDoorServiceRouterExecutor : ManualActionExecutor
 			{
 				if (dataObjectKey.ClassType == typeof(DoorServiceRouter))
 				{
-					DoorServiceRouter doorServiceRouter = ClientServerConnection.Instance.FindObject(dataObjectKey, usesCollectionClassType: false, RemoteProxyOption.RemoteProxyOnly) as DoorServiceRouter;
+					DoorServiceRouter doorServiceRouter = ClientServerConnection.Instance.FindObject(dataObjectKey, loadAggregateCollection: false, RemoteProxyOption.RemoteProxyOnly) as DoorServiceRouter;
 					if (doorServiceRouter == null)
 					{
 						return false;
@@ -90,6 +90,6 @@ public class ResyncDoorServiceRouterExecutor : ManualActionExecutor
 		{
 			return null;
 		}
-		return ClientServerConnection.Instance.FindObject((ObjectKey)base.ClientComponent.DataObjectKeys[0], usesCollectionClassType: false, RemoteProxyOption.RemoteProxyOnly) as DoorServiceRouter;
+		return ClientServerConnection.Instance.FindObject((ObjectKey)base.ClientComponent.DataObjectKeys[0], loadAggregateCollection: false, RemoteProxyOption.RemoteProxyOnly) as DoorServiceRouter;
 	}
 }

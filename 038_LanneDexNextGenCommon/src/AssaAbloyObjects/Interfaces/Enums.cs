@@ -23,6 +23,8 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 		// the driver's names: a resync's or restart's download, and the bit of a download that
 		// starts over after the queues were cleared
 		StartOver = 0x20,
+		// the client's resync adds it to every selection: the download leaves the root controller as it is
+		IgnoreRootController = 0x40,
 		All = DownloadAllProvisioningData | DownloadActiveDoorCauses | DownloadDefaultDoorCauses,
 		Default = DownloadBegin | All | DownloadEnd,
 	}
