@@ -1,6 +1,5 @@
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
-using LanneDex.CrossFire.Client.ClientComponentsFramework.PropertyEditors;
 using System.ComponentModel;
 using System.Windows.Forms;
 using LanneDex.NextGen.Client.AssaAbloyClient.Properties;

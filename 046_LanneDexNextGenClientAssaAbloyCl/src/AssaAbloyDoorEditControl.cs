@@ -500,5 +500,13 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
             base.Dispose(disposing);
         }
         #endregion
+        /// <summary>
+        /// Checks the triggers before a save (see TriggerValidation).
+        /// </summary>
+        private bool ValidateTriggers()
+        {
+            return TriggerValidation.ValidateTriggers(_assaDoor, _triggers);
+        }
+
     }
 }

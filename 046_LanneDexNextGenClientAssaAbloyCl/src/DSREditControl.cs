@@ -518,5 +518,13 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
 
         }
         #endregion
+        /// <summary>
+        /// Checks the triggers before a save (see TriggerValidation).
+        /// </summary>
+        private bool ValidateTriggers()
+        {
+            return TriggerValidation.ValidateTriggers(_doorServiceRouter, _triggers);
+        }
+
     }
 }

@@ -129,12 +129,12 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
             }
             catch
             {
-                // Reached only if something above throws; the common Empty and State values still
-                // get the unknown image, anything else returns null.
+                // Reached only if something above throws; the common unknown state still gets the
+                // unknown image, anything else returns null.
                 try
                 {
                     CommonImageState ciState = (CommonImageState)stateEnumValue;
-                    if (ciState == CommonImageState.Empty || ciState == CommonImageState.State)
+                    if (ciState == CommonImageState.ImageState_StateUnknown)
                     {
                         return Resources.doorUnknown;
                     }

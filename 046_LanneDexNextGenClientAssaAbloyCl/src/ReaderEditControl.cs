@@ -322,5 +322,13 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                 : new[] {"Online", "FirmwareTampered"}.ToList();
             _triggers.ValidProperties = list;
         }
+        /// <summary>
+        /// Checks the triggers before a save (see TriggerValidation).
+        /// </summary>
+        private bool ValidateTriggers()
+        {
+            return TriggerValidation.ValidateTriggers(_assaReader, _triggers);
+        }
+
     }
 }

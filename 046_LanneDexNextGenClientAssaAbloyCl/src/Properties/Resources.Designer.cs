@@ -1326,5 +1326,14 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient.Properties {
                 return ResourceManager.GetString("Warning", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to A trigger of an AssaAbloy object cannot activate an event that runs in a controller..
+        /// </summary>
+        internal static string PanelEventTrigger {
+            get {
+                return ResourceManager.GetString("PanelEventTrigger", resourceCulture);
+            }
+        }
     }
 }
