@@ -34,5 +34,15 @@ namespace LanneDex.CrossFire.Client.Core
 		/// The object is held on test (074's video servers).
 		/// </summary>
 		OntestHold = -6,
+
+		/// <summary>
+		/// The object is not registered (066's application servers, 107's doors).
+		/// </summary>
+		NotRegistered = -7,
+
+		/// <summary>
+		/// The object's state is not valid (107's doors).
+		/// </summary>
+		ImageStateNotValid = -8,
 	}
 }

@@ -62,6 +62,8 @@ namespace LanneDex.CrossFire.Common.Objects
         MakeGlobal = 7,
         // one object read from the master server's default partition (113's synchronization links)
         SelectSingle = 8,
+        // a context switched to an object's own partition (107's badge printing)
+        AddedToContext = 9,
     }
 
     /// <summary>

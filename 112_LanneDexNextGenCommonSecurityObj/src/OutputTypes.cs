@@ -71,6 +71,15 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 
         /// <remarks/>
         [EnumMember]
-        Relay
+        Relay,
+
+        // the outputs that 107 makes on an Apc and an iStar controller
+        /// <remarks/>
+        [EnumMember]
+        ApcOutput,
+
+        /// <remarks/>
+        [EnumMember]
+        TO_ISTAR_OUTPUT
     }
 }

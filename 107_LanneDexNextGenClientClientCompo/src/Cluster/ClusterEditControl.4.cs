@@ -25,6 +25,7 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.Actions;
 using LanneDex.NextGen.Client.Actions;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
+using Resources = LanneDex.NextGen.Client.ClientComponents.Properties.Resources;
     
 namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 {

@@ -156,7 +156,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         return (Image)_imageDoorOffline1;
                     }
 
-                    if (commonImageState == CommonImageState.ImageStateNotRegistered)
+                    if (commonImageState == CommonImageState.NotRegistered)
                     {
                         return (Image)_imageDoorOffline1;
                     }

@@ -23,6 +23,7 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using CCUREIDBadgeData;
 using LanneDex.CrossFire.Common.Misc;
+using Resources = LanneDex.NextGen.Client.ClientComponents.Properties.Resources;
 
 namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 {

@@ -24,6 +24,7 @@ using LanneDex.CrossFire.Common.VideoObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Client.ClientComponents.Properties; 
+using Resources = LanneDex.NextGen.Client.ClientComponents.Properties.Resources;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
 {

@@ -19,6 +19,7 @@ using LanneDex.CrossFire.Common.VideoObjectDefinitions;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
+using Resources = LanneDex.NextGen.Client.ClientComponents.Properties.Resources;
 
 namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 {

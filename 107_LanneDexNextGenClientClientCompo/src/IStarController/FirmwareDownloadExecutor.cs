@@ -410,7 +410,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             controller = ClientServerConnection.Instance.FindObject(key, false) as LanneDex.NextGen.Common.SecurityObjects.iStarController;
             // A controller that has vanished, gone idle, or stopped responding ends the wait with
             // Abort, which the completion handler reports as a failure.
-            if ((controller == null) || (controller.DownloadFirmware == NextGen.Common.SecurityObjectDefinitions.DownloadFirmwareRequest.IDLE)
+            if ((controller == null) || (controller.DownloadFirmware == NextGen.Common.SecurityObjectDefinitions.DownloadFirmwareRequest.No)
               || (controller.CommunicationStateStatus == iStarCommState.FAILED_TO_RESPOND))
             {
               _errorDialog.DialogResult = DialogResult.Abort;

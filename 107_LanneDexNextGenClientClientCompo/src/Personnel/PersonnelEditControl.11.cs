@@ -26,6 +26,7 @@ using MessageBox = System.Windows.Forms.MessageBox;
 using WindowsForm = System.Windows.Forms.Form;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using TORLEVO.Enterprise.Common.Journal;
+using Resources = LanneDex.NextGen.Client.ClientComponents.Properties.Resources;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {

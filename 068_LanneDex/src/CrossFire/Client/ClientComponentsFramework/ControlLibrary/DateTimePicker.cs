@@ -31,6 +31,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             TimePeriodPicker,
             DateTimePicker,
             TypeDateTimePicker,
+            // the handheld's reload time (107)
+            TypeUserDateTime,
         }
 
         private DateTimePickerType _controlType = DateTimePickerType.Default;

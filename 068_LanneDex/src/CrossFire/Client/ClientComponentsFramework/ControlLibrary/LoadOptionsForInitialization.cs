@@ -9,5 +9,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         ObjectsOnly,
         GroupsOnly,
         ObjectsAndGroups,
+        // the temporary credential picker (107)
+        OnlyLoadRequired,
     }
 }

@@ -22,5 +22,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         /// No dialog type chosen yet (the screen designers' default).
         /// </summary>
         NotDefinded,
+
+        // the swipe-and-show screen's door and elevator columns (107)
+        Unique,
+        InputOutput,
     }
 }
