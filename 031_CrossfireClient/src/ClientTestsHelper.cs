@@ -202,7 +202,7 @@ namespace CrossfireClient
             {
                 CurrentPartition.MarkForDeletion = true;
 
-                foreach (HardwareFolder HF in (IDataServiceCollection)ClientServerConnection.Instance.FindCollection(typeof(HardwareFolder), "PartitionID = ?", partitionID))
+                foreach (LanneDex.CrossFire.Common.Objects.HardwareFolder HF in (IDataServiceCollection)ClientServerConnection.Instance.FindCollection(typeof(LanneDex.CrossFire.Common.Objects.HardwareFolder), "PartitionID = ?", partitionID))
                 {
                     HF.MarkForDeletion = true;
                     // Marked children are added to the partition's container so the single persist
@@ -256,7 +256,7 @@ namespace CrossfireClient
         public void ToggleIStarControllerOnlineState(int objectID)
         {
             iStarController neededController = (iStarController)_clientHelper.GetObject(typeof(iStarController), objectID);
-            if (neededController.OnlineStatus == OnlineStatus.OnLine)
+            if (neededController.OnlineStatus == OnlineStatus.Online)
             {
                 SetIStarOffLine(neededController);
             }
@@ -428,16 +428,16 @@ namespace CrossfireClient
         }
 
         /// <summary>
-        /// Sets the action to Pending and persists it; returns null when the key is not found.
+        /// Sets the action to CancellationPending and persists it; returns null when the key is not found.
         /// </summary>
         public static IManualAction CancelManualAction(ClientServerConnection connection, ObjectKey manualActionKey)
         {
-            // We do not delete the manual action from the system, we move its status to pending and let the system do the cleaning up.
+            // We do not delete the manual action from the system, we move its status to cancellation pending and let the system do the cleaning up.
             var manualAction = connection.FindObject(manualActionKey).Downcast<IManualAction>();
 
             if (manualAction != null)
             {
-                manualAction.Status = ManualActionStatus.Pending;
+                manualAction.Status = ManualActionStatus.CancellationPending;
                 connection.PersistObject(manualAction, null);
             }
 

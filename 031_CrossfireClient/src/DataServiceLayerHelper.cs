@@ -94,6 +94,39 @@ namespace CrossfireClient
 		}
 
 		/// <summary>
+		/// The object of type T with the given ObjectID; false, with the messages the untyped
+		/// overload sets, when it is not found.
+		/// </summary>
+		public static bool FindObject<T>(int objectID, bool loadContainer, bool traceIfNotFound, out T dso) where T : class, IDataServiceObject {
+			ResetMessages();
+			dso = FindObject(objectID, typeof(T), loadContainer, traceIfNotFound) as T;
+			return null != dso;
+		}
+
+		/// <summary>
+		/// The first object of type T that the where clause finds; false when there is none, with
+		/// ErrorMessage set for a server fault or exception and TraceMessage for a plain miss.
+		/// </summary>
+		public static bool FindObject<T>(string where, object[] args, bool loadContainer, bool traceIfNotFound, out T dso) where T : class, IDataServiceObject {
+			ResetMessages();
+			object result = ClientServerConnection.Instance.FindObject(typeof(T), where, args, loadContainer);
+			dso = result as T;
+			if (null != dso) {
+				return true;
+			}
+			var sr = result as ServerResult;
+			if (null != sr && (null != sr.Fault || null != sr.Exception)) {
+				ErrorMessage = string.Format("DataServiceLayerHelper: FindObject: The following fault '{0}' occurred while attempting to find a {1} object with whereClause={2}{3}{4}",
+					(object)sr.Fault ?? sr.Exception, typeof(T).FullName, where, Environment.NewLine, new StackTrace());
+			}
+			else if (traceIfNotFound) {
+				TraceMessage = string.Format("DataServiceLayerHelper: FindObject: Unable to find a {0} object with whereClause={1}{2}{3}",
+					typeof(T).FullName, where, Environment.NewLine, new StackTrace());
+			}
+			return false;
+		}
+
+		/// <summary>
 		/// Does not call ResetMessages, so ErrorMessage from an earlier call survives a successful
 		/// count. With CountType set, Count on the returned collection is used as the number of
 		/// matches.

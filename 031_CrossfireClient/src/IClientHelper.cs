@@ -16,18 +16,6 @@ namespace CrossfireClient
 		ModifiedUnifiedPermissionSpecifier
 	}
 
-    /// <summary>
-    /// These values give the axis direction for each coordinate system: whether x grows left to
-    /// right and whether y grows top to bottom.
-    /// </summary>
-    public enum CoordinateSystems
-    {
-        LeftRightIncreaseTopBottomIncrease,
-        LeftRightIncreaseTopBottomDecrease,
-        LeftToRightDecreaseTopBottomIncrease,
-        LeftRightDecreaseTopBottomDecrease
-    };
-
 	/// <summary>
 	/// This is the client-side facade for the server connection. Object fetches take a Type plus
 	/// either an ID or a where clause with args.
