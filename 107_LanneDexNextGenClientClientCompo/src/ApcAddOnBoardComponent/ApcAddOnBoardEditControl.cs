@@ -27,6 +27,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
     /// </summary>
     public partial class ApcAddOnBoardEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents
         {
+            // the longest board object name kept whole; a longer one is cut to this length
+            internal const int DefaultLengthNameColumn = 149;
             #region Private Static TraceSwitches
 
             /// <summary>

@@ -24,6 +24,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI32InputBoardComponent
 {
     public partial class ApcI32InputBoardEditControl : UserControl, IClientComponentControlBuilder
     {
+        // the longest board object name kept whole; a longer one is cut to this length
+        internal const int DefaultLengthNameColumn = 149;
         #region Constructors
 
         public ApcI32InputBoardEditControl()

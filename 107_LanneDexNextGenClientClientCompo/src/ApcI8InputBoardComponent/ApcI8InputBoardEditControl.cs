@@ -21,6 +21,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI8InputBoardComponent
 	/// </summary>
 	public partial class ApcI8InputBoardEditControl : UserControl, IClientComponentControlBuilder
 	{
+	    // the longest board object name kept whole; a longer one is cut to this length
+	    internal const int DefaultLengthNameColumn = 149;
 		/// <summary>
 		/// Initializes a new instance of the ApcI8InputBoardEditControl class.
 		/// </summary>	

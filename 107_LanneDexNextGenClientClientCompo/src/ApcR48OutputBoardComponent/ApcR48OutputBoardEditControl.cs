@@ -20,6 +20,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcR48OutputBoardComponent
     /// </summary>
     public partial class ApcR48OutputBoardEditControl : UserControl, IClientComponentControlBuilder
     {
+        // the longest board object name kept whole; a longer one is cut to this length
+        internal const int DefaultLengthNameColumn = 149;
         /// <summary>
         /// Initializes a new instance of the ApcR48OutputBoardEditControl class
         /// </summary>

@@ -22,6 +22,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcR8OutputBoardComponent
 {
 	public partial class ApcR8OutputBoardEditControl : UserControl, IClientComponentControlBuilder
 	{
+	    // the longest board object name kept whole; a longer one is cut to this length
+	    internal const int DefaultLengthNameColumn = 149;
 		/// <summary>
 		/// Its level comes from the application configuration under the name
 		/// "ApcR8OutputBoardComponent".

@@ -26,6 +26,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcStarCouplerMiniStarCompone
 {
     public partial class ApcStarCouplerMiniStarEditControl : UserControl, IClientComponentControlBuilder
     {
+        // the longest board object name kept whole; a longer one is cut to this length
+        internal const int DefaultLengthNameColumn = 149;
         static ApcStarCouplerMiniStarEditControl()
         {
             _traceSwitch = new TraceSwitch("ApcStarCouplerMiniStarComponent", "ApcStarCouplerMiniStarEdit Trace Switch");

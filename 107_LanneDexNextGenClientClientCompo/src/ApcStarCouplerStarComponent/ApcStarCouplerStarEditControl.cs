@@ -26,6 +26,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcStarCouplerStarComponent
     /// </summary>
     public partial class ApcStarCouplerStarEditControl : UserControl, IClientComponentControlBuilder
     {
+        // the longest board object name kept whole; a longer one is cut to this length
+        internal const int DefaultLengthNameColumn = 149;
         #region Class-level variable
 
         /// <summary>

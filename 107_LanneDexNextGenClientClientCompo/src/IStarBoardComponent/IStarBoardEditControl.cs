@@ -24,6 +24,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
     /// </summary>
     public partial class IStarBoardEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents
     {
+        // the longest board object name kept whole; a longer one is cut to this length
+        internal const int DefaultLengthNameColumn = 99;
         /// <summary>
         /// Initialize a new instance of IStarBoardEditControl class
         /// </summary>

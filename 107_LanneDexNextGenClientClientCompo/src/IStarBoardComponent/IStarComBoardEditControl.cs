@@ -27,6 +27,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
     /// </summary>
     public partial class IStarComBoardEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents
     {
+        // the longest board object name kept whole; a longer one is cut to this length
+        internal const int DefaultLengthNameColumn = 149;
         private const int DefaultImageColumnWidth = 20;
 
         private IiStarUltraACMBoard _ultraAcmParent = null;

@@ -24,6 +24,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarOutputBoardComponent
 {
     public partial class IStarOutputBoardEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents
     {
+        // the longest board object name kept whole; a longer one is cut to this length
+        internal const int DefaultLengthNameColumn = 149;
         #region Variables
         private static TraceSwitch _traceSwitch = new TraceSwitch("IStarOutputBoardComponent", "IStarOutputBoardEdit Trace Switch");
         private IiStarBoard _boardObj;

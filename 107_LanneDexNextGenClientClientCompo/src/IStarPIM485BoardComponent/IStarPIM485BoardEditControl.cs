@@ -24,6 +24,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarPIM485BoardComponent
     using Validation = LanneDex.NextGen.Common.SecurityObjects.Validation;
 	public partial class IStarPIM485BoardEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents
 	{
+	    // the longest board object name kept whole; a longer one is cut to this length
+	    internal const int DefaultLengthNameColumn = 199;
 		/// <summary>
 		/// Combo box entry pairing a translated display name with its board type. ToString supplies
 		/// the shown text.

@@ -30,5 +30,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             set { _controlChanged = value; }
         }
 
+        /// <summary>
+        /// The edit form's error provider, handed in by the form as to its other library controls.
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        public System.Windows.Forms.ErrorProvider FormErrorProvider { get; set; }
+
     }
 }
