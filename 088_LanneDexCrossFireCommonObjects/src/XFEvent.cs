@@ -84,6 +84,15 @@ namespace LanneDex.CrossFire.Common.Objects
     [DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
     public class XFEvent : DataServiceObject, ICrossFireEvent, IManualActionSupport, IActionable, IControllerReference, IXFEvent, IMaintenanceMode
     {
+        /// <summary>
+        /// The names of the event's properties that queries and notifications name.
+        /// </summary>
+        public static class PropertyNames
+        {
+            public const string ActiveStatus = "ActiveStatus";
+            public const string Annunciate = "Annunciate";
+        }
+
         private class EventObjectMatchingAttribute : ImportObjectMatchingAttribute
         {
             public override IDataServiceObject FindMatchedObject(IImportContext context, IDataServiceObject parentObject, ExternalObject externalObject)

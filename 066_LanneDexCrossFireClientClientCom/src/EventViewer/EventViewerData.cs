@@ -450,7 +450,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
             if (server != null)
             {
                 selectedObjectContexActivator = new ContextActivator<ISelectedObjectContext>(
-                                new SelectedObjectContext(server.DefaultPartitionId, ObjectSelectionOperation.Upstream));
+                                new SelectedObjectContext(server.DefaultPartitionId, ObjectSelectionOperation.Connect));
             }
 
             using (new ContextActivator<IRouterSwitchContext>(new UnconditionalRouterSwitchContext()))
@@ -462,7 +462,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
                         typeof(XFEvent),
                         new[]
                         {
-                            new CriteriaExpression(CriteriaOperator.Or, typeof(XFEvent), XFEvent.PropertyNames.ActiveStatus, QueryOperator.EqualTo, EventActiveStatus.Active),
+                            new CriteriaExpression(CriteriaOperator.Or, typeof(XFEvent), XFEvent.PropertyNames.ActiveStatus, QueryOperator.EqualTo, EventStateCode.Active),
                             new CriteriaExpression(CriteriaOperator.And, typeof(XFEvent), XFEvent.PropertyNames.Annunciate, QueryOperator.EqualTo, true)
                         });
 
@@ -571,7 +571,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
                 {
                     // Skips events that were acknowledged automatically and whose acknowledgement
                     // always clears. Every other event is added or updated.
-                    if (eventObj.Acknowledged != AcknowledgedStatus.AckedAutomatically ||
+                    if (eventObj.Acknowledged != AcknowledgedStatus.AutoAcked ||
                         eventObj.AckAlwaysClears == false)
                     {
                         QueueModifiedEvent(eventObj);
