@@ -8,6 +8,7 @@ using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
+using LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Maps
 {

@@ -219,7 +219,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
                 // The router context and a single-object selection context stay active for the
                 // whole loop, so FindObject runs under them for every match.
                 using (new ContextActivator<IRouterSwitchContext>(_routerContext))
-                using (new ContextActivator<ISelectedObjectContext>(new SelectedObjectContext(objKey, ObjectSelectionOperation.SingleObject)))                
+                using (new ContextActivator<ISelectedObjectContext>(new SelectedObjectContext(objKey, ObjectSelectionOperation.SelectSingle)))                
                 foreach (var one in _mapObjectMap.Values)
                 {
                     foreach (var two in one.Values)
