@@ -14,6 +14,7 @@ using LanneDex.CrossFire.Common.VideoObjects;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using Properties = CalmeLio.Client.Intellex.ClientComponent.Properties;
+using VideoServer = LanneDex.CrossFire.Common.VideoObjects.VideoServer;
 
 namespace LanneDex.NextGen.Client.ClientComponents
 {

@@ -291,8 +291,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                     {
                         // The handler is removed before it is added so that repeated calls keep a
                         // single subscription.
-                        videoVelnerioCtrl.OnPaneSelect -= new _IVelnerioVideoCtrlEvents_OnPaneSelectEventHandler(videoVelnerioCtrl_OnPaneSelect);
-                        videoVelnerioCtrl.OnPaneSelect += new _IVelnerioVideoCtrlEvents_OnPaneSelectEventHandler(videoVelnerioCtrl_OnPaneSelect);
+                        videoVelnerioCtrl.OnPaneSelect -= new AxIxnoDor._IVelnerioVideoCtrlEvents_OnPaneSelectEventHandler(videoVelnerioCtrl_OnPaneSelect);
+                        videoVelnerioCtrl.OnPaneSelect += new AxIxnoDor._IVelnerioVideoCtrlEvents_OnPaneSelectEventHandler(videoVelnerioCtrl_OnPaneSelect);
                     }
                     int serverId = -1;
 
@@ -501,10 +501,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                     }
                     lock (videoCtrlLock)
                     {
-                        videoVelnerioCtrl.OnCameraControlSession -= new _IVelnerioVideoCtrlEvents_OnCameraControlSessionEventHandler(videoVelnerioCtrl_OnCameraControlSession);
+                        videoVelnerioCtrl.OnCameraControlSession -= new AxIxnoDor._IVelnerioVideoCtrlEvents_OnCameraControlSessionEventHandler(videoVelnerioCtrl_OnCameraControlSession);
                         // The session handler has to be attached before BeginCameraControlSession,
                         // because the preset or pattern runs from that event.
-                        videoVelnerioCtrl.OnCameraControlSession += new _IVelnerioVideoCtrlEvents_OnCameraControlSessionEventHandler(videoVelnerioCtrl_OnCameraControlSession);// This must be added before the GotoPreset is called
+                        videoVelnerioCtrl.OnCameraControlSession += new AxIxnoDor._IVelnerioVideoCtrlEvents_OnCameraControlSessionEventHandler(videoVelnerioCtrl_OnCameraControlSession);// This must be added before the GotoPreset is called
                         _cameraControl = (videoVelnerioCtrl.DirectCameraControl as VelnerioCamCtrl);
                     }
                     // The session handler does nothing until init is set. This keeps a session
@@ -605,8 +605,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                     }
                      lock (videoCtrlLock)
                         {
-                            videoVelnerioCtrl.OnCameraControlSession -= new _IVelnerioVideoCtrlEvents_OnCameraControlSessionEventHandler(videoVelnerioCtrl_OnCameraControlSession);
-                            videoVelnerioCtrl.OnCameraControlSession += new _IVelnerioVideoCtrlEvents_OnCameraControlSessionEventHandler(videoVelnerioCtrl_OnCameraControlSession);// This must be added before the GotoPreset is called
+                            videoVelnerioCtrl.OnCameraControlSession -= new AxIxnoDor._IVelnerioVideoCtrlEvents_OnCameraControlSessionEventHandler(videoVelnerioCtrl_OnCameraControlSession);
+                            videoVelnerioCtrl.OnCameraControlSession += new AxIxnoDor._IVelnerioVideoCtrlEvents_OnCameraControlSessionEventHandler(videoVelnerioCtrl_OnCameraControlSession);// This must be added before the GotoPreset is called
                             _cameraControl = (videoVelnerioCtrl.DirectCameraControl as VelnerioCamCtrl);
                         }
                     init = true;

@@ -158,7 +158,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                 // An existing camera may target itself, or rows with no ObjectID, in the
                 // camera-action filter. A new camera has no ID yet, so only rows with a null or 0
                 // ObjectID are allowed.
-                if (_dataObject.State != ObjectState.Create)
+                if (_dataObject.State != ObjectState.New)
                 {
                     filter = String.Format("Template = 0 AND (ObjectID = {0} OR ObjectID IS NULL OR ObjectID = 0)", _dataObject.ObjectID);
 
@@ -330,7 +330,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
             // Index 0 is Fixed and 1 is Dome. An existing camera's CameraType enum value is used
             // directly as the index, so the enum order must match the order of the Add calls
             // above.
-            if (_dataObject.State == ObjectState.Create)
+            if (_dataObject.State == ObjectState.New)
                 cameraTypeCboBox.SelectedIndex = 0;//fixed is the default camera
             else
                 cameraTypeCboBox.SelectedIndex = (int)_dataObject.CameraType;
@@ -525,7 +525,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
             string filter = "ServerID = ? AND Number = ? AND Template = ?";
             // A new camera is a duplicate if any non-template camera on the same server already
             // has this number. The query looks for a single matching object.
-            if (_dataObject.State == ObjectState.Create)
+            if (_dataObject.State == ObjectState.New)
             {
                 IDataServiceObject _intellexCameraObject = null;
                 try

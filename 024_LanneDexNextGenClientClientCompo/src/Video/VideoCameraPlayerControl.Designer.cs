@@ -251,8 +251,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
         private void CreateVideoPlayer()
         {
             // Check whether Operator has required privileges
-            ObjectKey objectKey = new ObjectKey(typeof(VideoCamera), int.MinValue);                    
-            this._canDoPrivilege = ClientComponentsManager.TheCurrentOperator.CanDo(typeof(VideoCamera).ToString(), _emailExecutorString, objectKey);
+            ObjectKey objectKey = new ObjectKey(typeof(LanneDex.CrossFire.Common.VideoObjects.VideoCamera), int.MinValue);                    
+            this._canDoPrivilege = ClientComponentsManager.TheCurrentOperator.CanDo(typeof(LanneDex.CrossFire.Common.VideoObjects.VideoCamera).ToString(), _emailExecutorString, objectKey);
 
             VideoCameraPlayerControl.XFTrace(TraceLevel.Verbose, "In VideoCameraPlayerControl CreateVideoPlayer");
 

@@ -20,7 +20,7 @@ using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
-using LanneDex.CrossFire.Common.Shared.Utilities;
+using static LanneDex.CrossFire.Common.Shared.Utilities;
 using LanneDex.CrossFire.Common.VideoObjectDefinitions;
 using LanneDex.CrossFire.Common.VideoObjects;
 using LanneDex.CrossFire.Client.Actions;
