@@ -3907,6 +3907,15 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Test the entire week.
+        /// </summary>
+        public static string TestEntireWeek {
+            get {
+                return ResourceManager.GetString("TestEntireWeek", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to &lt;test/&gt;.
         /// </summary>
         public static string TestNext90Days {
