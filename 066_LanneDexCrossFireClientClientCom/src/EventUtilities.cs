@@ -1120,12 +1120,12 @@ namespace LanneDex.CrossFire.Client.ClientComponents
         // not to be in any acknowledged, closed or loaded status. Active causes only block it when
         // AllowAckWhileActive is false, and then only while the count is above 0.
         return eventObject.RequireAck &&
-                 eventObject.Acknowledged != AcknowledgedStatus.YES &&
-                 eventObject.Acknowledged != AcknowledgedStatus.CLOSED &&
-                 eventObject.Acknowledged != AcknowledgedStatus.CLOSEDWITHNOTES &&
+                 eventObject.Acknowledged != AcknowledgedStatus.Acknowledged &&
+                 eventObject.Acknowledged != AcknowledgedStatus.Cleared &&
+                 eventObject.Acknowledged != AcknowledgedStatus.Cleared &&
                  eventObject.Acknowledged != AcknowledgedStatus.LOADEDANDVIEWED &&
                  eventObject.Acknowledged != AcknowledgedStatus.LOADED &&
-                 eventObject.ActiveStatus == EventStateCode.Reported &&
+                 eventObject.ActiveStatus == EventStateCode.Active &&
               (!eventObject.AllowAckWhileActive && activeCauses == 0 || eventObject.AllowAckWhileActive);
     }
 
@@ -1187,8 +1187,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents
         // LOADEDANDVIEWED or LOADED). Active causes only block it when AllowClearWhileActive is
         // false.
         return eventObject.RequireClear &&
-                eventObject.ActiveStatus == EventStateCode.Reported &&
-                   (eventObject.Acknowledged == AcknowledgedStatus.YES ||
+                eventObject.ActiveStatus == EventStateCode.Active &&
+                   (eventObject.Acknowledged == AcknowledgedStatus.Acknowledged ||
                     eventObject.Acknowledged == AcknowledgedStatus.LOADEDANDVIEWED ||
                     eventObject.Acknowledged == AcknowledgedStatus.LOADED) &&
                       (!eventObject.AllowClearWhileActive && activeCauses == 0 || eventObject.AllowClearWhileActive);
@@ -1206,9 +1206,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents
     {
         // Ack and clear together only starts from an unacknowledged or in-progress event that is
         // Reported and requires acknowledgment.
-        if (eventObject.ActiveStatus != EventStateCode.Reported ||
+        if (eventObject.ActiveStatus != EventStateCode.Active ||
             !eventObject.RequireAck ||
-            eventObject.Acknowledged != AcknowledgedStatus.NO && eventObject.Acknowledged != AcknowledgedStatus.EVENTINPROGRESS)
+            eventObject.Acknowledged != AcknowledgedStatus.RequiresAck && eventObject.Acknowledged != AcknowledgedStatus.EVENTINPROGRESS)
         {
             return false;
         }

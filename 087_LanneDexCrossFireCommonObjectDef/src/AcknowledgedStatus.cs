@@ -85,5 +85,13 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         // an acknowledgement that an operator started and the server has not yet confirmed (the map's state icon offers no second one)
         [EnumMember]
         OperatorInitiatedAcknowledged = 14,
+        // 066's event checks: an event loaded (and viewed) by an operator counts as acknowledged for clearing;
+        // one whose handling is in progress may still be acknowledged and cleared together
+        [EnumMember]
+        LOADED = 15,
+        [EnumMember]
+        LOADEDANDVIEWED = 16,
+        [EnumMember]
+        EVENTINPROGRESS = 17,
     }
 }

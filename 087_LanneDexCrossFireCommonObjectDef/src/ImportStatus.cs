@@ -54,5 +54,10 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         Warning = ConnectionError,
         Halted = Disconnected,
         Stopped = Available,
+        // 066's import verbs: an import paused in its run, and one whose configuration changed after it ran
+        [EnumMember]
+        Paused = 9,
+        [EnumMember]
+        ConfigurationChangedAfterImport = 10,
     }
 }

@@ -64,6 +64,8 @@ namespace LanneDex.CrossFire.Common.Objects
         SelectSingle = 8,
         // a context switched to an object's own partition (107's badge printing)
         AddedToContext = 9,
+        // the layout screen's context: the layout shown replaces the one that was current (066's application layouts)
+        Replace = 10,
     }
 
     /// <summary>

@@ -242,7 +242,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                     // Only an event whose ActiveStatus is currently active gets viewer entries; an
                     // inactive event keeps the plain menu.
                     if (key.ContainsProperty<EventStateCode>("ActiveStatus") &&
-                        ((EventStateCode)(((IDictionary<string, object>)key.Tag)["ActiveStatus"])) == EventStateCode.EventStateActive)
+                        ((EventStateCode)(((IDictionary<string, object>)key.Tag)["ActiveStatus"])) == EventStateCode.Active)
                     {
                         // Makes sure the separator is added once, before the first viewer entry,
                         // and not at all when there are none.

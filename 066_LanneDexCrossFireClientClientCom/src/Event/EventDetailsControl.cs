@@ -610,7 +610,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
             // The acknowledgement part stays empty when nothing has been acknowledged or the event
             // does not require acknowledgement. The state line then shows an empty slot between
             // the commas.
-            var ackString = (_eventObject.Acknowledged == AcknowledgedStatus.None) || !_eventObject.RequireAck ? string.Empty : CoreUtilities.GetTranslatedStringFromResourceId(typeof(IXFEvent), _eventObject.Acknowledged.ToString());
+            var ackString = (_eventObject.Acknowledged == AcknowledgedStatus.Unknown) || !_eventObject.RequireAck ? string.Empty : CoreUtilities.GetTranslatedStringFromResourceId(typeof(IXFEvent), _eventObject.Acknowledged.ToString());
             state.Text = string.Format(CultureInfo.CurrentCulture, "{0}, {1}, {2} ({3})", CoreUtilities.GetTranslatedStringFromResourceId(typeof(IXFEvent), _eventObject.ActiveStatus.ToString()), CoreUtilities.GetTranslatedStringFromResourceId(typeof(IXFEvent), _eventObject.ArmedStatus.ToString()), ackString, _eventObject.Enabled ? ResourceMgr.GetStringFromResourceId("Enabled") : ResourceMgr.GetStringFromResourceId("Disabled")); 
         }
 

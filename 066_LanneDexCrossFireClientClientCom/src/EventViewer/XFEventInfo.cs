@@ -90,7 +90,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
             NeedMsgLog.Value = false;
             AckAlwaysClears.Value = false;
             EventBreakthrough.Value = false;
-            Acknowledged.Value = AcknowledgedStatus.acknowledged_none;
+            Acknowledged.Value = AcknowledgedStatus.Unknown;
             Annunciate.Value = false;
             ArmedStatus.Value = EventStateCode.Unknown;
             ActiveStatus.Value = EventStateCode.Unknown;
@@ -266,10 +266,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
             // while active is allowed, the active-cause count must be exactly 0, so the initial -1
             // blocks it.
             bool ret = !Deleted.Value && RequireAck.Value && Acknowledged.Value != AcknowledgedStatus.AutoAcked &&
-                                Acknowledged.Value != AcknowledgedStatus.cleared &&
-                                Acknowledged.Value != AcknowledgedStatus.cleared_no_msg &&
-                                Acknowledged.Value != AcknowledgedStatus.logged &&
-                                Acknowledged.Value != AcknowledgedStatus.logged_no_msg &&
+                                Acknowledged.Value != AcknowledgedStatus.Cleared &&
+                                Acknowledged.Value != AcknowledgedStatus.Cleared &&
+                                Acknowledged.Value != AcknowledgedStatus.Acknowledged &&
+                                Acknowledged.Value != AcknowledgedStatus.Acknowledged &&
                                 ActiveStatus.Value == EventStateCode.Active &&
                                 (AllowAckWhileActive.Value || ActiveCauses.Value == 0);
             return ret;
@@ -288,7 +288,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
         {
             // Clearing needs a prior log or auto-ack. Here ActiveCauses <= 0 also accepts the
             // initial -1.
-            if (!Deleted.Value && RequireClear.Value && (Acknowledged.Value == AcknowledgedStatus.logged || Acknowledged.Value == AcknowledgedStatus.AutoAcked || Acknowledged.Value == AcknowledgedStatus.logged_no_msg) &&
+            if (!Deleted.Value && RequireClear.Value && (Acknowledged.Value == AcknowledgedStatus.Acknowledged || Acknowledged.Value == AcknowledgedStatus.AutoAcked || Acknowledged.Value == AcknowledgedStatus.Acknowledged) &&
                 ActiveStatus.Value == EventStateCode.Active &&
                             (AllowClearWhileActive.Value || ActiveCauses.Value <= 0))
             {
@@ -374,14 +374,14 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
                 // Precedence again: this fires on a fresh 'acknowledged' value, or on a RequireAck
                 // change while the status is none of the four listed logged or auto-acked values.
                 // It runs after the monitor-state copy above, so it can override that result.
-                if (Acknowledged.IsModified && Acknowledged.Value == AcknowledgedStatus.acknowledged || RequireAck.IsModified && Acknowledged.Value != AcknowledgedStatus.autoAck_cleared && Acknowledged.Value != AcknowledgedStatus.logged && Acknowledged.Value != AcknowledgedStatus.AutoAcked && Acknowledged.Value != AcknowledgedStatus.logged_no_msg)
+                if (Acknowledged.IsModified && Acknowledged.Value == AcknowledgedStatus.Acknowledged || RequireAck.IsModified && Acknowledged.Value != AcknowledgedStatus.Cleared && Acknowledged.Value != AcknowledgedStatus.Acknowledged && Acknowledged.Value != AcknowledgedStatus.AutoAcked && Acknowledged.Value != AcknowledgedStatus.Acknowledged)
                 {
                     EventState.Value = 3;
                 }
             }
 
             bool act = Annunciate.Value && this.isActive();
-            if ((Acknowledged.Value == AcknowledgedStatus.logged && AckAlwaysClears.Value) || Acknowledged.Value == AcknowledgedStatus.cleared_no_msg)
+            if ((Acknowledged.Value == AcknowledgedStatus.Acknowledged && AckAlwaysClears.Value) || Acknowledged.Value == AcknowledgedStatus.Cleared)
                 act = false;
 
             // A disarmed event always shows its raw monitor state, which discards any 3 set above.

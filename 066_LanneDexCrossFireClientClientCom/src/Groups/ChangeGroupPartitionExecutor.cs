@@ -183,7 +183,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
                             }
                         }
 
-                        ISelectedObjectContext disposableContext = new SelectedObjectContext(ok, ObjectSelectionOperation.Read);
+                        ISelectedObjectContext disposableContext = new SelectedObjectContext(ok, ObjectSelectionOperation.Fetch);
 
                         // The last key that carries a PartitionID wins, so for a multi-selection
                         // this is the partition of one group only.
@@ -210,7 +210,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
                             // A selection spread over app servers has no single local context. It
                             // falls back to the first global partition and stops scanning.
                             int defaultPartitionDuringMultiSelect = CoreAppServerPartitions.GlobalPartitions[0];
-                            _formContext = new SelectedObjectContext(defaultPartitionDuringMultiSelect, ObjectSelectionOperation.Read);
+                            _formContext = new SelectedObjectContext(defaultPartitionDuringMultiSelect, ObjectSelectionOperation.Fetch);
 
                             MultiAppServersSelected = true;
 

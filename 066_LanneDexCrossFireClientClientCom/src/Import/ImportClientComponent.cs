@@ -83,10 +83,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
         // Running here needs an idle import in client mode and edit rights; server mode is the
         // mirror case below.
         if (menu.Items[ImportExecutor.MenuID].Enabled)
-          menu.Items[ImportExecutor.MenuID].Enabled = singleImport.Status != ImportStatus.InProgress && singleImport.AutomationMode == ImportAutomationMode.OnClient && ClientComponentsManager.TheCurrentOperator.CanDo(this.GetType().ToString(), ComponentType, EditVerb);
+          menu.Items[ImportExecutor.MenuID].Enabled = singleImport.Status != ImportStatus.Importing && singleImport.AutomationMode == ImportAutomationMode.ManualOnly && ClientComponentsManager.TheCurrentOperator.CanDo(this.GetType().ToString(), ComponentType, EditVerb);
 
         if (menu.Items[ImportOnServerExecutor.MenuID].Enabled)
-          menu.Items[ImportOnServerExecutor.MenuID].Enabled = singleImport.Status != ImportStatus.InProgress && singleImport.AutomationMode == ImportAutomationMode.OnServer && ClientComponentsManager.TheCurrentOperator.CanDo(this.GetType().ToString(), ComponentType, EditVerb);
+          menu.Items[ImportOnServerExecutor.MenuID].Enabled = singleImport.Status != ImportStatus.Importing && singleImport.AutomationMode == ImportAutomationMode.PollingOnSchedule && ClientComponentsManager.TheCurrentOperator.CanDo(this.GetType().ToString(), ComponentType, EditVerb);
 
         // Since refCount is set to 1 whenever singleImport is found, this branch is not reached
         // from the two paths above.
@@ -105,10 +105,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
           if (singleImport.ImportSource != null)
           {
             if (menu.Items[StartListeningExecutor.MenuID].Enabled)
-              menu.Items[StartListeningExecutor.MenuID].Enabled = !singleImport.ImportSource.EnableListening && singleImport.Status != ImportStatus.InProgress && singleImport.AutomationMode == ImportAutomationMode.Listening && ClientComponentsManager.TheCurrentOperator.CanDo(this.GetType().ToString(), ComponentType, EditVerb);
+              menu.Items[StartListeningExecutor.MenuID].Enabled = !singleImport.ImportSource.EnableListening && singleImport.Status != ImportStatus.Importing && singleImport.AutomationMode == ImportAutomationMode.ListeningOnData && ClientComponentsManager.TheCurrentOperator.CanDo(this.GetType().ToString(), ComponentType, EditVerb);
 
             if (menu.Items[StopListeningExecutor.MenuID].Enabled)
-              menu.Items[StopListeningExecutor.MenuID].Enabled = singleImport.ImportSource.EnableListening && singleImport.Status != ImportStatus.InProgress && singleImport.AutomationMode == ImportAutomationMode.Listening && ClientComponentsManager.TheCurrentOperator.CanDo(this.GetType().ToString(), ComponentType, EditVerb);
+              menu.Items[StopListeningExecutor.MenuID].Enabled = singleImport.ImportSource.EnableListening && singleImport.Status != ImportStatus.Importing && singleImport.AutomationMode == ImportAutomationMode.ListeningOnData && ClientComponentsManager.TheCurrentOperator.CanDo(this.GetType().ToString(), ComponentType, EditVerb);
           }
           else
           {

@@ -88,11 +88,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
                     return null;
                 }
 
-                if ((_import != null) && (_import.AutomationMode == ImportAutomationMode.ImportOnServer))
+                if ((_import != null) && (_import.AutomationMode == ImportAutomationMode.PollingOnSchedule))
                 {
                     // Runs only for these two statuses. Any other status, or an automation mode
                     // other than ImportOnServer, does nothing and shows no message.
-                    if ((_import.Status == ImportStatus.OK) ||
+                    if ((_import.Status == ImportStatus.Available) ||
                         (_import.Status == ImportStatus.ConfigurationChangedAfterImport))
                     {
                         try

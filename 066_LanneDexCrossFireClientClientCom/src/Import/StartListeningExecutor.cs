@@ -58,7 +58,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
 					    // warned instead of silently ignoring it.
 					    if(Import == null)
 						    MessageBox.Show(Form.ActiveForm, Properties.Resources.ObjectDeleted, Properties.Resources.Warning ,MessageBoxButtons.OK, MessageBoxIcon.Warning);
-					    else if(Import != null && Import.Template == false && Import.ImportSource != null && Import.AutomationMode == ImportAutomationMode.Listening && ((!Import.ImportSource.EnableListening) || (Import.Status == ImportStatus.ErrorInListener)))
+					    else if(Import != null && Import.Template == false && Import.ImportSource != null && Import.AutomationMode == ImportAutomationMode.ListeningOnData && ((!Import.ImportSource.EnableListening) || (Import.Status == ImportStatus.ConnectionError)))
                         {
                             //Turn On listening
                             Import.ImportSource.EnableListening = true;
@@ -77,9 +77,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
 						    // With several keys selected, deleted or non-matching imports are
 						    // skipped without any warning.
 						    Import = ClientServerConnection.Instance.FindObject(key, true) as IImport; 
-						    if(Import != null && Import.Template == false && Import.ImportSource != null && Import.AutomationMode == ImportAutomationMode.Listening)
+						    if(Import != null && Import.Template == false && Import.ImportSource != null && Import.AutomationMode == ImportAutomationMode.ListeningOnData)
                             {
-                                if((!Import.ImportSource.EnableListening) || (Import.Status == ImportStatus.ErrorInListener))
+                                if((!Import.ImportSource.EnableListening) || (Import.Status == ImportStatus.ConnectionError))
                                 {
                                     //Turn On Listening
                                     Import.ImportSource.EnableListening = true;

@@ -75,7 +75,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ObjectViewer
                         // The referenced object is the opened selection and the captured filter is
                         // active while the Load handlers build the embedded view.
                         using (new ContextActivator<ISelectedObjectContext>(
-                            new SelectedObjectContext(_dataObject, ObjectSelectionOperation.Open)
+                            new SelectedObjectContext(_dataObject, ObjectSelectionOperation.ViewOperation)
                             ))
                         {
                             using (new ContextActivator<LanneDex.CrossFire.Client.Core.IFilterContext>(_filterContext))
@@ -160,7 +160,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ObjectViewer
                             {
                                 // This will be disposed of by the dispose of the control
                                 ViewerContextHelper helper = new ViewerContextHelper(ctrl, RaiseContextActivated,
-                                    new SelectedObjectContext(dataObject, ObjectSelectionOperation.Open));
+                                    new SelectedObjectContext(dataObject, ObjectSelectionOperation.ViewOperation));
                             }
 
                             ctrl.Dock = System.Windows.Forms.DockStyle.Fill;

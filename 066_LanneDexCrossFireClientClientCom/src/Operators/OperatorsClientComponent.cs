@@ -414,7 +414,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                         bool globalContextFound = false;
                         foreach (ObjectKey key in Component.DataObjectKeys)
                         {
-                            ISelectedObjectContext context = new SelectedObjectContext(key, ObjectSelectionOperation.Edit);
+                            ISelectedObjectContext context = new SelectedObjectContext(key, ObjectSelectionOperation.EditOperation);
                             // Global objects never set FormContext; only the first global key is
                             // remembered, for the connectivity check.
                             if (!context.IsObjectGlobal)
@@ -433,7 +433,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
 
                                 // objects are owned by different servers, fall back to the global partition
                                 int globalPartition = CoreAppServerPartitions.GlobalPartitions[0];
-                                FormContext = new SelectedObjectContext(globalPartition, ObjectSelectionOperation.Edit);
+                                FormContext = new SelectedObjectContext(globalPartition, ObjectSelectionOperation.EditOperation);
                                 // Once set, GlobalOnly inverts GlobalOnlyOverride on the selection
                                 // controls built afterwards.
                                 GlobalOnly = true;

@@ -184,7 +184,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Partition
 				{
 					// New partitions are always created in the server's default partition; with no
 					// active server the context is null.
-					context = new SelectedObjectContext(server.DefaultPartitionID, ObjectSelectionOperation.New);
+					context = new SelectedObjectContext(server.DefaultPartitionID, ObjectSelectionOperation.NewOperation);
 				}
 
 				return context;

@@ -258,7 +258,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
 
             // The body ends at the separator's final Y, so each record is exactly as tall as its
             // content plus separator.
-            report.SetSectionHeight(SectionArea.Body, null, separatorLocation.Y);
+            report.SetSectionHeight(SectionArea.Detail, null, separatorLocation.Y);
 
             return retResult;
         }
@@ -283,7 +283,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                 ColumnPadding, 1.0f);
 
             // create a field to print subreport
-            ReportField fieldSubreport = new ReportField(report.AddSubReportControl(SectionArea.Body,
+            ReportField fieldSubreport = new ReportField(report.AddSubReportControl(SectionArea.Detail,
                 null, subreportLocation, subeportLayoutIdent));
             fieldSubreport.Size = subreportSize;
             subreportLocation.Y += fieldSubreport.Size.Height;
@@ -336,7 +336,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                 {
                     // label the table in the group header
                     ReportField typeLabel = AddTypeLabel(report, SectionArea.GroupHeader,
-                        null, table, LabelStyle.GroupHeader, labelLocation);
+                        null, table, LabelStyle.RecordTitle, labelLocation);
                     labelLocation.Y += typeLabel.Size.Height + RowPadding;
                 }
 
@@ -352,7 +352,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                 foreach (DataColumn column in columns)
                 {
                     ReportField fieldControl = new ReportField(report.AddField(
-                        SectionArea.Body, null, column, fieldLocation,
+                        SectionArea.Detail, null, column, fieldLocation,
                         descriptor.GetColumn(column.Table.TableName, column.ColumnName).DefaultFormat));
                     ReportField labelField;
 
@@ -468,7 +468,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
 
             // label the table in the group header, in a single line
             LabelStyle tableLabelStyle = descriptor.MainTable == table.Table.TableName ?
-                LabelStyle.PageHeader : LabelStyle.GroupHeader;
+                LabelStyle.ReportTitle : LabelStyle.RecordTitle;
             ReportField tableLabel = AddTypeLabel(report, SectionArea.GroupHeader,
                 null, table, tableLabelStyle, new PointF(0, 1.5f * RowPadding));
 
@@ -513,8 +513,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
 
                 // add the label with specified maximum width
                 ReportField labelControl = new ReportField(report.AddLabel(
-                    SectionArea.Body, null, column.Caption + _defLabelColon,
-                    LabelStyle.Default, labelLocation, columnWidth));
+                    SectionArea.Detail, null, column.Caption + _defLabelColon,
+                    LabelStyle.FieldLabel, labelLocation, columnWidth));
 
                 // The field is pushed only when the label overflows its slot by more than one
                 // padding, and the field shrinks by the same amount so it still ends on the tab
@@ -569,7 +569,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                     }
                 }
 
-                ReportField fieldControl = new ReportField(report.AddField(SectionArea.Body,
+                ReportField fieldControl = new ReportField(report.AddField(SectionArea.Detail,
                     null, column, fieldLocation,
                     descriptor.GetColumn(table.Table.TableName, column.ColumnName).DefaultFormat));
                 if (!isShort)
@@ -619,12 +619,12 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
             separatorLocation.Y += RowPadding;
 
             // horizontal line separator - short one
-            report.AddHorizontalLine(SectionArea.Body, null, separatorLocation, 12.0f, Color.Black);
+            report.AddHorizontalLine(SectionArea.Detail, null, separatorLocation, 12.0f, Color.Black);
             // The black rule is 12 inches long and is not tied to the report width.
             separatorLocation.Y += 2 * RowPadding;
 
             // horizontal transperent line to force a line gap for next record
-            object controlLine = report.AddHorizontalLine(SectionArea.Body, null,
+            object controlLine = report.AddHorizontalLine(SectionArea.Detail, null,
                 separatorLocation, report.LayoutWidth, Color.Transparent);
             ReportField separatorField = new ReportField(controlLine);
             separatorLocation.Y += RowPadding;
@@ -636,7 +636,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
             string sectionName, ExtendedDataTable table, LabelStyle labelStyle, PointF labelLocation)
         {
             string result = table.DisplayName;
-            if (labelStyle == LabelStyle.PageHeader)
+            if (labelStyle == LabelStyle.ReportTitle)
                 result = result.ToUpper();
 
             ReportField labelField = new ReportField(

@@ -35,10 +35,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
             float fFooterHeight = 0.2f;
             //This is a fix because the datareport design was deleting the dropdown lists in the footer section.
             //(Its a bug that is not yet fixed in the data report)
-            _designer.ChangeSectionHeight(SectionArea.Footer, null, fFooterHeight);
+            _designer.ChangeSectionHeight(SectionArea.PageFooter, null, fFooterHeight);
             // Gives the detail band a fixed starting height so the designer opens with room to
             // place fields.
-            _designer.ChangeSectionHeight(SectionArea.ActualDetail, null, 2f);
+            _designer.ChangeSectionHeight(SectionArea.Detail, null, 2f);
         
             // Removes some options from the designner for engineering reasons
             _designer.EnableFeature(DesignerFeatureEnumeration.DeleteSection, false);
@@ -194,7 +194,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                 // absolutely necessary, data report does not cope with null sections.
                 report.AddReportSection(Properties.Resources.Form);
                 report.AddPageSection(Properties.Resources.Form);
-                report.MinimizeSection(SectionArea.Footer, null);
+                report.MinimizeSection(SectionArea.PageFooter, null);
             }
 
             _designer.SetReport(report);
