@@ -149,24 +149,24 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ManualAction
           {
             Type objectType = null;
 
-            if( DataObjectKeys[index].ClassType == typeof(Group) )
+            if( ((ObjectKey)DataObjectKeys[index]).ClassType == typeof(Group) )
             {
-              if ( DataObjectKeys[index].ContainsProperty<String>("GroupType") )
+              if ( ((ObjectKey)DataObjectKeys[index]).ContainsProperty<String>("GroupType") )
               {
                 // For a group, the member type named by its GroupType property decides the
                 // behavior, not the Group class itself.
-                objectType = TypeManager.Instance[(String)((IDictionary<string, object>)DataObjectKeys[index].Tag)["GroupType"]];
+                objectType = TypeManager.Instance[(String)((IDictionary<string, object>)((ObjectKey)DataObjectKeys[index]).Tag)["GroupType"]];
               }
             }
             else
             {
-              if(DataObjectKeys[index].ContainsProperty<String>("ControllerClassType") )
+              if(((ObjectKey)DataObjectKeys[index]).ContainsProperty<String>("ControllerClassType") )
               {
-                 objectType = TypeManager.Instance[(String)((IDictionary<string , object>)DataObjectKeys[index].Tag)["ControllerClassType"]];
+                 objectType = TypeManager.Instance[(String)((IDictionary<string , object>)((ObjectKey)DataObjectKeys[index]).Tag)["ControllerClassType"]];
               }
               else
               {
-                objectType = DataObjectKeys[index].ClassType;
+                objectType = ((ObjectKey)DataObjectKeys[index]).ClassType;
               }
 
               // If the object type is null, that's probably because we could not
@@ -204,11 +204,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ManualAction
 
             // Instructions are only changed when the key carries the flag; an object without it
             // keeps the value from earlier objects.
-            if (DataObjectKeys[index].ContainsProperty<bool>("RequireManualActionInstructions"))
+            if (((ObjectKey)DataObjectKeys[index]).ContainsProperty<bool>("RequireManualActionInstructions"))
             {
               object iobj;
 
-              ((IDictionary<string, object>)DataObjectKeys[index].Tag).TryGetValue("RequireManualActionInstructions", out iobj);
+              ((IDictionary<string, object>)((ObjectKey)DataObjectKeys[index]).Tag).TryGetValue("RequireManualActionInstructions", out iobj);
 
               instructions = Convert.ToBoolean(iobj);
             }
