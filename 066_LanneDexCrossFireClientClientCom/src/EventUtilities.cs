@@ -13,6 +13,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents
     using LanneDex.CrossFire.Common.Objects;
     using LanneDex.CrossFire.Common.Shared;
     using LanneDex.CrossFire.Common.VideoObjects;
+    using LanneDex.CrossFire.Common.VideoObjectDefinitions;
     using LanneDex.CrossFire.Client.Core;
     using System;
     using System.Collections;
