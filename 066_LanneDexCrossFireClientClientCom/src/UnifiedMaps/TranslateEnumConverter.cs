@@ -8,7 +8,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
     /// <summary>
     /// Shows an enum value in a text property of a map widget as the member's translation (the enum's
     /// "EnumName_Member" resource), else its name; text written back is matched to a member by its translation
-    /// or its name.
+    /// or its name. The operator's UI culture is used, not the binding's culture.
     /// </summary>
     [ValueConversion(typeof(Enum), typeof(string))]
     public class TranslateEnumConverter : IValueConverter
@@ -27,7 +27,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
                 return string.Empty;
             }
             string name = Enum.IsDefined(_enumType, value) ? Enum.GetName(_enumType, value) : value.ToString();
-            return CoreUtilities.GetTranslatedEnumValue(_enumType, name, culture ?? CultureInfo.CurrentUICulture) ?? name;
+            return CoreUtilities.GetTranslatedEnumValue(_enumType, name, CultureInfo.CurrentUICulture) ?? name;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
@@ -39,7 +39,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
             }
             foreach (string name in Enum.GetNames(_enumType))
             {
-                if (text == name || text == CoreUtilities.GetTranslatedEnumValue(_enumType, name, culture ?? CultureInfo.CurrentUICulture))
+                if (text == name || text == CoreUtilities.GetTranslatedEnumValue(_enumType, name, CultureInfo.CurrentUICulture))
                 {
                     return Enum.Parse(_enumType, name);
                 }

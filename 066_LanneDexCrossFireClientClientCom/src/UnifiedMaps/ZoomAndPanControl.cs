@@ -37,6 +37,30 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
             }
         }
 
+        /// <summary>
+        /// The content is measured and arranged at its own size, however small the control, so that zooming and
+        /// scrolling show every part of it; the control itself clips to its bounds.
+        /// </summary>
+        protected override Size MeasureOverride(Size constraint)
+        {
+            Size content = base.MeasureOverride(new Size(double.PositiveInfinity, double.PositiveInfinity));
+            return new Size(double.IsInfinity(constraint.Width) ? content.Width : constraint.Width,
+                double.IsInfinity(constraint.Height) ? content.Height : constraint.Height);
+        }
+
+        protected override Size ArrangeOverride(Size arrangeBounds)
+        {
+            if (VisualChildrenCount > 0)
+            {
+                UIElement child = GetVisualChild(0) as UIElement;
+                if (child != null)
+                {
+                    child.Arrange(new Rect(new Size(Math.Max(arrangeBounds.Width, child.DesiredSize.Width), Math.Max(arrangeBounds.Height, child.DesiredSize.Height))));
+                }
+            }
+            return arrangeBounds;
+        }
+
         /// <summary>The scale the content is shown at (1 shows it at its own size).</summary>
         public double ContentScale
         {
