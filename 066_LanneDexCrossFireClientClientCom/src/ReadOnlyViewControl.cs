@@ -12,7 +12,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents
     /// </summary>
     public abstract class ReadOnlyViewControl : UserControl, IClientComponentControlBuilder
     {
-        private readonly ListView _values = new ListView { Dock = DockStyle.Top, View = View.Details, HeaderStyle = ColumnHeaderStyle.None, FullRowSelect = true, Height = 140 };
+        private readonly ListView _values = new ListView { Dock = DockStyle.Fill, View = View.Details, HeaderStyle = ColumnHeaderStyle.None, FullRowSelect = true, Height = 140 };
         private readonly ErrorProvider _errorProvider = new ErrorProvider();
         private readonly HelpProvider _helpProvider = new HelpProvider();
         private readonly ToolTip _toolTip = new ToolTip();
@@ -33,6 +33,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents
         {
             set
             {
+                _values.Dock = DockStyle.Top;
                 value.Dock = DockStyle.Fill;
                 Controls.Add(value);
                 value.BringToFront();
@@ -78,7 +79,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents
                         _values.Items.Add(new ListViewItem(new[] { CoreUtilities.GetTranslatedPropertyName(value.GetType(), name) ?? name, shown == null ? string.Empty : shown.ToString() }));
                     }
                 }
-                _values.Dock = _values.Items.Count > 0 && Controls.Count > 1 ? DockStyle.Top : DockStyle.Fill;
                 ShowContent(value);
             }
         }
