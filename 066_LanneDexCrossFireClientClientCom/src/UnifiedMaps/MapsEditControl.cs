@@ -174,6 +174,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
 
         private bool AddSmartObject(SmartObject smartObject)
         {
+            // The editor shows every object, whatever its layer's display setting.
+            smartObject.Visible = true;
             smartObject.CompleteSmartObject += SmartObject_Complete;
             if (!smartObject.GenerateSmartObject(this))
             {
