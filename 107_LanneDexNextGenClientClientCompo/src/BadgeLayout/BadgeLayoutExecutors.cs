@@ -303,7 +303,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.BadgeLayout
                         // All BadgeObjectData records are loaded again for each owned image, so
                         // the cost grows with the image count times the number of badges.
                         DataServiceCollection dsImageCollection = (DataServiceCollection)ClientServerConnection.Instance.FindCollection(
-                            typeof(BadgeObjectData));
+                            typeof(BadgeObjectData), null);
                         BadgeObjectData image1 = null;
 
                         if (dsImageCollection != null)

@@ -420,7 +420,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         List<ExpiringClearance> GetExistingClearances(Common.SecurityObjects.Personnel person)
         {
             List<ExpiringClearance> mEC = new List<ExpiringClearance>();
-            IDataServiceCollection container = person.Container;
+            AggregateCollection container = person.Container;
             foreach (var tpair in container)
             {
                 if (tpair is PersonnelClearancePairTimed)
@@ -443,7 +443,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         int CountClearances(Common.SecurityObjects.Personnel person)
         {
             int clCount = 0;
-            IDataServiceCollection container = person.Container;
+            AggregateCollection container = person.Container;
             foreach (var pair in container)
             {
                 if (pair is PersonnelClearancePairTimed)

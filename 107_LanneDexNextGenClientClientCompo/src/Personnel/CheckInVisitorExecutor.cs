@@ -158,7 +158,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 }
 
                 var component = ClientComponentsManager.GetComponent(typeof(Visit));
-                show = ClientComponentsManager.TheCurrentOperator.CanDo(component?.GetType().ToString(), "LanneDex.CrossFire.Client.ClientComponentsFramework.NoAccess", null);
+                show = ClientComponentsManager.TheCurrentOperator.CanDo(component?.GetType().ToString(), "LanneDex.CrossFire.Client.ClientComponentsFramework.NoAccess", (ObjectKey)null);
 
                 if (show)
                 {

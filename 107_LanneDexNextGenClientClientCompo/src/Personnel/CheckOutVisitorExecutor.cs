@@ -112,7 +112,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                 var component = ClientComponentsManager.GetComponent(typeof(Visit));
                 // Access is checked against the component that handles visits, not this executor.
-                if (!ClientComponentsManager.TheCurrentOperator.CanDo(component?.GetType().ToString(), "LanneDex.CrossFire.Client.ClientComponentsFramework.NoAccess", null))
+                if (!ClientComponentsManager.TheCurrentOperator.CanDo(component?.GetType().ToString(), "LanneDex.CrossFire.Client.ClientComponentsFramework.NoAccess", (ObjectKey)null))
                 {
                     return false;
                 }

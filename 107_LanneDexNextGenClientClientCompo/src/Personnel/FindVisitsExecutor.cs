@@ -142,7 +142,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 }
 
                 var component = ClientComponentsManager.GetComponent(typeof(Visit));
-                if (!ClientComponentsManager.TheCurrentOperator.CanDo(component?.GetType().ToString(), "LanneDex.CrossFire.Client.ClientComponentsFramework.NoAccess", null))
+                if (!ClientComponentsManager.TheCurrentOperator.CanDo(component?.GetType().ToString(), "LanneDex.CrossFire.Client.ClientComponentsFramework.NoAccess", (ObjectKey)null))
                 {
                     return false;
                 }

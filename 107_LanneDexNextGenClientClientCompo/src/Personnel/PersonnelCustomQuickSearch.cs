@@ -24,6 +24,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
+using CIDScanCommonLib;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {
