@@ -157,12 +157,24 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
                     object op = ItemData(row, OperatorColumn);
                     object operand;
                     TryOperand(fieldName, op == null ? QueryOperator.Undefined : (QueryOperator)op, row.Cells[ValueColumn].Value as string, out operand);
+                    if (_externalTable != null)
+                    {
+                        // An external table's columns belong to no type: the criterion names the column alone.
+                        criteria.Add(new CriteriaExpression
+                        {
+                            CriteriaOperator = logic == null ? CriteriaOperator.And : (CriteriaOperator)logic,
+                            FieldName = fieldName,
+                            Operator = op == null ? QueryOperator.Undefined : (QueryOperator)op,
+                            Operand = operand
+                        });
+                        continue;
+                    }
                     criteria.Add(new CriteriaExpression(logic == null ? CriteriaOperator.And : (CriteriaOperator)logic, _queryType, fieldName,
                         op == null ? QueryOperator.Undefined : (QueryOperator)op, operand));
                 }
                 if (_externalTable != null)
                 {
-                    return new QueryExpression(new DataDescriptor(null, null, null, _externalTable.DataSet, _externalTable.TableName), criteria.ToArray());
+                    return new QueryExpression((Type)null, criteria.ToArray()) { PrimaryQueryType = _externalTable.TableName };
                 }
                 return new QueryExpression(_queryType, criteria.ToArray());
             }
