@@ -109,7 +109,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
       _editControl = CustomEditorAdapter.CreateControl(_editorAdapter, _propertyInfo);
       if (_editControl != null)
       {
-        _editorAdapter.AdjustEditControl(_editControl, _propertyInfo);
         _editControl.Dock = DockStyle.Fill;
         _editPanel.Controls.Add(_editControl);
         _editControl.BringToFront();
