@@ -658,5 +658,23 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client.Properties {
                 return ResourceManager.GetString("PanelEventTrigger", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Outgoing message.
+        /// </summary>
+        internal static string OutgoingMessage {
+            get {
+                return ResourceManager.GetString("OutgoingMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Acknowledgement message.
+        /// </summary>
+        internal static string AcknowledgementMessage {
+            get {
+                return ResourceManager.GetString("AcknowledgementMessage", resourceCulture);
+            }
+        }
     }
 }
