@@ -15,12 +15,18 @@ namespace Infragistics.Win.UltraWinGrid
 
     public partial class ColumnsCollection
     {
+        /// <summary>The band the columns belong to.</summary>
+        internal UltraGridBand Owner { get; set; }
+
         public void AddRange(object[] columns)
         {
             foreach (UltraGridColumn column in columns.OfType<UltraGridColumn>())
             {
                 if (!Exists(column.Key))
+                {
+                    column.Band = Owner;
                     list.Add(column);
+                }
             }
         }
     }

@@ -125,7 +125,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal UltraGrid Grid { get; set; }
         public string Key { get; private set; }
-        public ColumnsCollection Columns { get { return columns; } }
+        public ColumnsCollection Columns { get { columns.Owner = this; return columns; } }
         public SortedColumnsCollection SortedColumns { get { sortedColumns.Band = this; return sortedColumns; } }
         public UltraGridOverride Override { get { return @override; } }
         public bool GroupHeadersVisible { get; set; }
