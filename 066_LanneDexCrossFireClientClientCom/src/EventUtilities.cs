@@ -643,7 +643,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents
             {
                 // The Intellex flag is set only when the camera's server is found and uses the
                 // Intellex4 protocol.
-                isIntellex = (vidServer.VideoProtocol == VideoProtocolType.Intellex4);
+                isIntellex = (vidServer.VideoProtocol == (int)VideoProtocolType.Intellex);
             }
 
             // if there is an action camera established and if it has a good/nonempty GUID then proceed with 

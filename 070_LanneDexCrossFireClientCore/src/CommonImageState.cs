@@ -44,5 +44,15 @@ namespace LanneDex.CrossFire.Client.Core
 		/// The object's state is not valid (107's doors).
 		/// </summary>
 		ImageStateNotValid = -8,
+
+		/// <summary>
+		/// The operator has no privilege to see the object (066's manual actions).
+		/// </summary>
+		NoPrivilegeToSee = -9,
+
+		/// <summary>
+		/// Communication with the object failed (066's application servers).
+		/// </summary>
+		CommunicationError = -10,
 	}
 }

@@ -22,6 +22,8 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         [EnumMember]Primary = 3,
         // the name 088's router gives a connected server
         Activated = Connected,
+        // connected, with a warning about the connection (066's event viewer still reads its events)
+        [EnumMember]ConnectedWarning = 4,
     }
 
     [DataContract(Namespace = "LanneDex.CrossFire.Common.ClientInterfaceLayer")]
@@ -54,6 +56,8 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         [EnumMember]LogToSql = 4,
         // the carpool area's driver detection change (113), a notification of its own
         [EnumMember]CarpoolDriverDetectionChange = 5,
+        // a notification for the exact object key only (066's operator cache removal)
+        [EnumMember]Exact = 6,
         // names the server gives the notifications it sends
         Save = BroadcastAll,
         DataServiceLayer = BroadcastAll,

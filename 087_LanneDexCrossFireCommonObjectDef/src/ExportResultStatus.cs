@@ -38,5 +38,8 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         // names 088's export gives them
         Undefined = Unknown,
         Failed = Aborted,
+        // a table of an export run not started yet (066's export progress rows)
+        [Description("Pending")]
+        Pending = 5,
     }
 }

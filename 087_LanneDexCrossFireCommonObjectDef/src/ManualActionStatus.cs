@@ -45,5 +45,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 
         [EnumMember]
         Expired = 10,
+        // an expired action that was then cancelled (066 shows it with the expired icon)
+        ExpiredCancelled = 11,
     }
 }

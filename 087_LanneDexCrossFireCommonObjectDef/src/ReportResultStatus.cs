@@ -39,6 +39,9 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         Deleting = 9,
         [Description( "Saving" )]
         Saving = 10,
+        // a result whose run is finishing (066 offers neither stop nor export on it, as on a completed one)
+        [Description("Completing")]
+        Completing = 11,
         // names that 076's RunReportCommand and 088's ReportResult use
         Error = Failed,
         Cancelled = Canceled,

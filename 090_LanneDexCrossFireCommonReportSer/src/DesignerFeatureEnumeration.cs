@@ -12,6 +12,12 @@ namespace LanneDex.CrossFire.Common.ReportServiceLayer
 		FeatureFieldExplorer,
 		FeatureSubreportList,
 		FeatureParameterList,
-		FeatureCustomParameters
+		FeatureCustomParameters,
+		// section and subreport editing, and the font list kept to the server's fonts (066's report and form designers)
+		DeleteSection,
+		InsertSection,
+		RenameSection,
+		RenameSubreport,
+		FilterToServerFontsOnly,
 	}
 }

@@ -175,7 +175,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationLayout
                 ContextManager.ActivateContext<ISelectedObjectContext>(_layoutContext);
                 // Server notifications are only subscribed for layouts of the CrossFireApplication
                 // type, so other layouts are never refreshed.
-                if (_dataObject.AppLayoutType == ApplicationLayoutTypeValues.CrossFireApplication)
+                if (_dataObject.AppLayoutType == ApplicationLayoutTypeValues.Standard)
                     RegisterForLayoutChanges();
                 // The outer layout must be assigned before Initialize, which builds the panes from
                 // the layout object.

@@ -61,7 +61,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationServer
                        coreAppServer.Priority,
                        coreAppServer.RegionID,
                        coreAppServer.Isolated,
-                       ClientServerConnection.IsChannelWired(coreAppServer.ApplicationServerUri) != ClientServerConnectedStatus.Wired);
+                       ClientServerConnection.IsChannelWired(coreAppServer.ApplicationServerUri) != ClientServerConnectedStatus.Connected);
                 }
             }
 
@@ -184,7 +184,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationServer
                 Uri uri = new Uri((String)key.Tag["Uri"]);
                 // A wired channel means the action will disconnect, matching the last argument
                 // passed to WireApplicationServer in Execute.
-                if (ClientServerConnection.IsChannelWired(uri) == ClientServerConnectedStatus.Wired)
+                if (ClientServerConnection.IsChannelWired(uri) == ClientServerConnectedStatus.Connected)
                 {
                     return ClientComponents.Properties.Resources.AppServerDisconnect;
                 }

@@ -544,7 +544,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                 (row.Cells[_justificationColumnIndex] as DataGridViewComboBoxCell).Value = Resources.Left;
 
                 // populate forecolour
-                (row.Cells[_viewForeColorColumnIndex] as DataGridViewSelectionCell).DialogType = SelectionControlType.Color;
+                (row.Cells[_viewForeColorColumnIndex] as DataGridViewSelectionCell).DialogType = SelectionControlType.Colors;
                 (row.Cells[_viewForeColorColumnIndex] as DataGridViewSelectionCell).Value = Color.Black;
 
                 // populate header font
@@ -1366,7 +1366,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
             // ViewType
             // 
             this.ViewType.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.DynamicViewBindingSource, "ViewObjectType", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation));
-            this.ViewType.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.ObjectTypes;
+            this.ViewType.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.ObjectTypeSelection;
             this.ViewType.InvalidValueText = null;
             resources.ApplyResources(this.ViewType, "ViewType");
             this.ViewType.MaximumSize = new System.Drawing.Size(0, 22);

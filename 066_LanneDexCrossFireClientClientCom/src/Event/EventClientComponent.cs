@@ -126,7 +126,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                     {
                         return (Image)_imageDisarmed;
                     }
-                    if (eventState == EventMonitorState.ActiveAckInProgress)
+                    if (eventState == EventMonitorState.ActiveAckUnknown)
                     {
                         return (Image)_imageActiveAckUnknown;
                     }
@@ -134,11 +134,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                     {
                         return (Image)_imageActiveOverdue;
                     }
-                    if(eventState == EventMonitorState.ActiveRequiresClear)
+                    if(eventState == EventMonitorState.RequiresClear)
                     {
                         return (Image)_imageRequiresClear;
                     }
-                    if (eventState == EventMonitorState.ActiveClearOverdue)
+                    if (eventState == EventMonitorState.ClearOverdue)
                     {
                         return (Image)_imageClearOverdue;
                     }

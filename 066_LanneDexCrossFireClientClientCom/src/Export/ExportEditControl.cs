@@ -455,7 +455,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
 
       // Objects not fully persisted can be exported straight away; the method returns here, so the
       // file-dialog defaults below apply only to complete persistent objects.
-      if ( _dataObject.State != ObjectState.PersistentComplete )
+      if ( _dataObject.State != ObjectState.Unchanged )
       {
         bttnExport.Enabled = true;
 
@@ -864,7 +864,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
       // 
       // controlExportSchema
       // 
-      this.controlExportSchema.AccessLevel = LanneDex.CrossFire.Common.DataServiceLayer.ChildCollectionAccess.Modify;
+      this.controlExportSchema.AccessLevel = LanneDex.CrossFire.Common.DataServiceLayer.ChildCollectionAccess.Exportable;
       resources.ApplyResources(this.controlExportSchema, "controlExportSchema");
       this.controlExportSchema.DataFetcherType = "LanneDex.CrossFire.Common.Objects.DataQuery";
       this.controlExportSchema.DataObject = null;
@@ -884,7 +884,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
       // 
       this.selectExportFile.ClientComp = null;
       this.selectExportFile.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.ExportBindingSource, "ExportFileName", true));
-      this.selectExportFile.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SaveFile;
+      this.selectExportFile.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Save;
       this.selectExportFile.DisableNewOption = false;
       this.selectExportFile.EnableGroupToolbar = true;
       this.selectExportFile.GlobalOnlyOverride = false;

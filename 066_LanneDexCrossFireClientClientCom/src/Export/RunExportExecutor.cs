@@ -139,7 +139,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
             string result = "Unknown status - {0}";
             switch (status)
             {
-                case ExportResultStatus.Started: result = ClientComponents.Properties.Resources.ExportProgressStarted; break;
+                case ExportResultStatus.InProgress: result = ClientComponents.Properties.Resources.ExportProgressStarted; break;
                 case ExportResultStatus.Pending: result = ClientComponents.Properties.Resources.ExportProgressPending; break;
                 case ExportResultStatus.Completed: result = ClientComponents.Properties.Resources.ExportProgressCompleted; break;
                 case ExportResultStatus.Aborted: result = ClientComponents.Properties.Resources.ExportProgressAborted; break;
@@ -190,7 +190,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
 
             // The start is journalled before the worker is created, so an attempt is recorded even
             // if starting fails.
-            global::LanneDex.CrossFire.Common.LogMessageFormats.JournalLogger.LogOperatorActivity(global::LanneDex.CrossFire.Common.LogMessageFormats.JournalLogOperatorActivityCode.ExportStarted, ClientComponentsManager.TheCurrentOperator.DataServiceObject, iExport.ObjectForNotify, null);
+            global::LanneDex.CrossFire.Common.LogMessageFormats.JournalLogger.LogOperatorActivity(global::LanneDex.CrossFire.Common.LogMessageFormats.JournalLogOperatorActivityCode.OperatorExportedObject, ClientComponentsManager.TheCurrentOperator.DataServiceObject, iExport.ObjectForNotify, null);
            
             _processor = new ExportProcessor(iExport, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
             _processor.ProgressChanged += new ProgressChangedEventHandler(_processor_ProgressChanged);
@@ -322,7 +322,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
                     if (e.ProgressPercentage < 0) // Errors. Show last descriptor with error
                     {
                         _fetcherDialog.ProgressValue = 1;
-                        UpdateExportProgress(_currentDescriptorIndex, e.UserState as DataDescriptor, ExportResultStatus.NoStatus);
+                        UpdateExportProgress(_currentDescriptorIndex, e.UserState as DataDescriptor, ExportResultStatus.Unknown);
                     }
                     else
                     {

@@ -1530,7 +1530,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
             // selectionControlGroupType
             // 
             this.selectionControlGroupType.ClientComp = null;
-            this.selectionControlGroupType.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Group;
+            this.selectionControlGroupType.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.ObjectTypeSelection;
             this.selectionControlGroupType.EnableToolbar = false;
             this.selectionControlGroupType.GlobalOnlyOverride = false;
             resources.ApplyResources(this.selectionControlGroupType, "selectionControlGroupType");

@@ -75,7 +75,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
 				// removed while the run is writing to it. The permission check uses a key with
 				// int.MinValue rather than the selected record's key, so the result follows the
 				// operator's rights on the type.
-				menu.Items["LanneDex.CrossFire.Client.ClientComponentsFramework.DeleteExecutor"].Enabled = (importResult.Status != ImportStatus.Importing)
+				menu.Items["LanneDex.CrossFire.Client.ClientComponentsFramework.DeleteExecutor"].Enabled = (importResult.Status != ImportResultStatus.InProgress)
 					&& ClientComponentsManager.TheCurrentOperator.CanDo(this.GetType().ToString(), ComponentType, "LanneDex.CrossFire.Client.ClientComponentsFramework.DeleteExecutor",
 					new ObjectKey(typeof(ImportResult), int.MinValue));
 
@@ -83,7 +83,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
 				// name is set, the import has finished and the operator has permission. An empty
 				// or null log name disables it.
 				menu.Items["LanneDex.CrossFire.Client.ClientComponentsFramework.PopupViewExecutor"].Enabled = !string.IsNullOrEmpty(importResult.ErrorLogFile)
-					&& (importResult.Status != ImportStatus.Importing)
+					&& (importResult.Status != ImportResultStatus.InProgress)
 					&& ClientComponentsManager.TheCurrentOperator.CanDo(this.GetType().ToString(), ComponentType, "LanneDex.CrossFire.Client.ClientComponentsFramework.PopupViewExecutor",
 					new ObjectKey(typeof(ImportResult), int.MinValue));
 			}

@@ -394,7 +394,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ManualAction
               // NoPrivilegeToSee show the cancelled icon.
               CommonImageState st = (CommonImageState)stateEnumValue;
 
-              if ( (int)st == (int)CommonImageState.Invalid || (int)st == (int)CommonImageState.NoPrivilegeToSee )
+              if ( (int)st == (int)CommonImageState.ImageStateNotValid || (int)st == (int)CommonImageState.NoPrivilegeToSee )
               {
                 img = _imageManualCancel;
               }

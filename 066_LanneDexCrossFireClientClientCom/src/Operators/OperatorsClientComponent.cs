@@ -108,14 +108,14 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                 OperatorStates state;
                 switch (loginCode)
                 {
-                    case JournalLogOperatorLoginCode.OperatorLoggedIn:
+                    case JournalLogOperatorLoginCode.LoggedIn:
                         state = OperatorStates.LoggedIn;
                         break;
-                    case JournalLogOperatorLoginCode.OperatorLoggedOut:
+                    case JournalLogOperatorLoginCode.LoggedOut:
                         state = OperatorStates.LoggedOut;
                         break;
                     // Unknown login codes are shown as denied, the same as an explicit denial.
-                    case JournalLogOperatorLoginCode.OperatorLoginDenied:
+                    case JournalLogOperatorLoginCode.LoginAttemptRejected:
                     default:
                         state = OperatorStates.LoginAttemptRejected;
                         break;

@@ -126,7 +126,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
                             // Don't resolve query from DynamicView on the server
                             view.DataQualifier = 0;
                             view.QueryExpression = query.QueryExpression;
-                            dynamicViewControl.QueryPrompt = query.PromptForQuery ? DynamicViewControl.QueryPromptMode.PromptingEnabled : DynamicViewControl.QueryPromptMode.PromptingDisabled;
+                            dynamicViewControl.QueryPrompt = query.PromptForQuery ? DynamicViewControl.QueryPromptMode.PromptForQuery : DynamicViewControl.QueryPromptMode.DisablePrompt;
                         }
                         view.Name = query.Name;
                         view.PartitionID = query.PartitionID;

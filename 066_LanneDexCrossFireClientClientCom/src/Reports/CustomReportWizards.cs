@@ -96,7 +96,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
             // subreports get their own lines.
             if (hasNested)
             {
-                if (table.IsBridge && descriptor.CountSelectedTables(ChildCollectionAccess.Selector, table) == 2)
+                if (table.IsBridge && descriptor.CountSelectedTables(ChildCollectionAccess.Reportable, table) == 2)
                     nextLocation = MakeTabularLayout(report, descriptor, table, parentReport);
                 else
                     nextLocation = MakeMultilineLayout(report, descriptor, table, parentReport);

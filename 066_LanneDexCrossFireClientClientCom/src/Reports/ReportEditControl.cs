@@ -1543,7 +1543,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
             // 
             // controlReportSchema
             // 
-            this.controlReportSchema.AccessLevel = LanneDex.CrossFire.Common.DataServiceLayer.ChildCollectionAccess.Linked;
+            this.controlReportSchema.AccessLevel = LanneDex.CrossFire.Common.DataServiceLayer.ChildCollectionAccess.Reportable;
             resources.ApplyResources(this.controlReportSchema, "controlReportSchema");
             this.controlReportSchema.BrowsableTypes = ((System.Collections.Generic.ICollection<System.Type>)(resources.GetObject("controlReportSchema.BrowsableTypes")));
             this.controlReportSchema.DataFetcherType = "LanneDex.CrossFire.Common.Objects.DataQueryService";
@@ -1577,7 +1577,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
             // 
             resources.ApplyResources(this.selectionObjectType, "selectionObjectType");
             this.selectionObjectType.ClientComp = null;
-            this.selectionObjectType.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Class;
+            this.selectionObjectType.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.ObjectTypeSelection;
             this.selectionObjectType.DontDisplayReadOnlyProperties = true;
             this.selectionObjectType.GlobalOnlyOverride = false;
             this.selectionObjectType.GroupWhereClause = null;

@@ -31,7 +31,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                 {
                     // A completed or completing result cannot be stopped, so only export is
                     // disabled here. Any other status disables stop instead of export.
-                    if (dsObject.Status == ReportResultStatus.Complete || dsObject.Status == ReportResultStatus.Completing)
+                    if (dsObject.Status == ReportResultStatus.Completed || dsObject.Status == ReportResultStatus.Completing)
                     {
                         base.EnableMenuItem(menu, EXECUTOR_EXPORT_REPORT_RESULT, false);
                     }

@@ -552,7 +552,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
       this.dateTimeDeleteAt.CustomFormatNonNullDate = "";
       this.dateTimeDeleteAt.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.ReportResult, "DeleteByDateTime", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
       this.dateTimeDeleteAt.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.ReportResult, "AllowAutoDelete", true, System.Windows.Forms.DataSourceUpdateMode.Never));
-      this.dateTimeDeleteAt.DateTimePickerControlType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker.DateTimePickerType.None;
+      this.dateTimeDeleteAt.DateTimePickerControlType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker.DateTimePickerType.Default;
       this.dateTimeDeleteAt.EditingControlDataGridView = null;
       this.dateTimeDeleteAt.EditingControlRowIndex = 0;
       this.dateTimeDeleteAt.EditingControlValueChanged = false;

@@ -239,7 +239,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
 
                     if (form.DataObject is RecurringSchedule recurringSchedule)
                     {
-                        if (recurringSchedule.Occurrence != OccurrenceTypes.SingleOccurrence)
+                        if (recurringSchedule.Occurrence != OccurrenceTypes.Once)
                         {
                             // A recurring schedule that is not a single occurrence is tested over
                             // the next 90 days, so the check box label is changed to match.
