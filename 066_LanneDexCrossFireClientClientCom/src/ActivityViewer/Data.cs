@@ -597,7 +597,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
                     // A deletion is treated as Enabled changing from true to false, which shows
                     // the object as disabled.
                     var args = new ObjectChangedEventArgs(objectInfo.ObjectKey.Value.ClassType, Guid.Empty, "",
-                                new PropertyChangedEventArgs("Enabled", true, false));
+                                new[] { new PropertyChangedEventArgs("Enabled", true, false) });
 
                     objectInfo.CopyFromNotification(args);
                     CheckObjectState(objectInfo);
