@@ -616,7 +616,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
             foreach (IDataServiceObject item in this._dataObject.Container)
             {
                 IActionItem actionItem = item as IActionItem;
-                ActivateEvent activateEvent = actionItem?.ActionObject as ActivateEvent;
+                LanneDex.CrossFire.Common.Actions.ActivateEvent activateEvent = actionItem?.ActionObject as LanneDex.CrossFire.Common.Actions.ActivateEvent;
                 if (activateEvent == null || item.MarkForDeletion || activateEvent.TargetType != "LanneDex.CrossFire.Common.Objects.XFEvent")
                 {
                     continue;
