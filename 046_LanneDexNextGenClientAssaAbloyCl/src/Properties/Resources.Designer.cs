@@ -1335,5 +1335,32 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient.Properties {
                 return ResourceManager.GetString("PanelEventTrigger", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Card format.
+        /// </summary>
+        internal static string CardFormatLabel {
+            get {
+                return ResourceManager.GetString("CardFormatLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to CHUID format.
+        /// </summary>
+        internal static string CHUIDFormatLabel {
+            get {
+                return ResourceManager.GetString("CHUIDFormatLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to General.
+        /// </summary>
+        internal static string General {
+            get {
+                return ResourceManager.GetString("General", resourceCulture);
+            }
+        }
     }
 }
