@@ -1362,5 +1362,77 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient.Properties {
                 return ResourceManager.GetString("General", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to All fields.
+        /// </summary>
+        internal static string MagAllFields {
+            get {
+                return ResourceManager.GetString("MagAllFields", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Field {0}.
+        /// </summary>
+        internal static string MagField {
+            get {
+                return ResourceManager.GetString("MagField", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Include separator.
+        /// </summary>
+        internal static string MagIncludeSeparator {
+            get {
+                return ResourceManager.GetString("MagIncludeSeparator", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string MagOffset {
+            get {
+                return ResourceManager.GetString("MagOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Card length.
+        /// </summary>
+        internal static string MagCardLength {
+            get {
+                return ResourceManager.GetString("MagCardLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sample card data.
+        /// </summary>
+        internal static string MagCardNumberLabel {
+            get {
+                return ResourceManager.GetString("MagCardNumberLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Test.
+        /// </summary>
+        internal static string MagTest {
+            get {
+                return ResourceManager.GetString("MagTest", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Result.
+        /// </summary>
+        internal static string MagResult {
+            get {
+                return ResourceManager.GetString("MagResult", resourceCulture);
+            }
+        }
     }
 }
