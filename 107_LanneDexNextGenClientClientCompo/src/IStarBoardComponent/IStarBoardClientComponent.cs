@@ -134,12 +134,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
                 {
                     // Editing goes ahead only for boards on these Ultra controller types or PIM485
                     // boards; any other board returns null without opening the editor.
-                    if (board.Controller.ControllerType == ControllerTypes.iStarUltraLOWSEC
-                    || board.Controller.ControllerType == ControllerTypes.iStarUltraLOWSECLite
-                    || board.Controller.ControllerType == ControllerTypes.iStarUltraMercury
-                    || board.Controller.ControllerType == ControllerTypes.iStarUltraFLX
-                    || board.Controller.ControllerType == ControllerTypes.iStarUltraLE
-                    || board.Controller.ControllerType == ControllerTypes.iStarUltraSE
+                    if ((board.Controller as iStarController)?.ControllerType == ControllerTypes.iStarUltraLOWSEC
+                    || (board.Controller as iStarController)?.ControllerType == ControllerTypes.iStarUltraLOWSECLite
+                    || (board.Controller as iStarController)?.ControllerType == ControllerTypes.iStarUltraMercury
+                    || (board.Controller as iStarController)?.ControllerType == ControllerTypes.iStarUltraFLX
+                    || (board.Controller as iStarController)?.ControllerType == ControllerTypes.iStarUltraLE
+                    || (board.Controller as iStarController)?.ControllerType == ControllerTypes.iStarUltraSE
                     || board.ClassType == typeof(iStarPIM485Board))
                     {
                         return base.Execute(args);

@@ -395,7 +395,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
                                                     if (resultComponent != null)
                                                     {
                                                         resultComponent.DataObjects.Add(query2);
-                                                        resultComponent.ExecuteVerb("LanneDex.CrossFire.Client.ClientComponentsFramework.ViewCurrentTabExecutor");
+                                                        resultComponent.ExecuteVerb("LanneDex.CrossFire.Client.ClientComponentsFramework.ViewCurrentTabExecutor", EventArgs.Empty);
                                                     }
 
                                                 }
@@ -430,7 +430,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
                                         component.DataObjects.Add(query1);
                                         // The verb is named by a string, so renaming that executor
                                         // type is not caught at compile time.
-                                        component.ExecuteVerb("LanneDex.CrossFire.Client.ClientComponentsFramework.ViewCurrentTabExecutor");
+                                        component.ExecuteVerb("LanneDex.CrossFire.Client.ClientComponentsFramework.ViewCurrentTabExecutor", EventArgs.Empty);
                                     }
                                 }
                             }
