@@ -156,6 +156,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
                     object logic = ItemData(row, LogicColumn);
                     object op = ItemData(row, OperatorColumn);
                     object operand;
+                    // The first criterion joins nothing before it.
+                    if (criteria.Count == 0)
+                    {
+                        logic = CriteriaOperator.None;
+                    }
                     TryOperand(fieldName, op == null ? QueryOperator.Undefined : (QueryOperator)op, row.Cells[ValueColumn].Value as string, out operand);
                     if (_externalTable != null)
                     {
