@@ -856,7 +856,7 @@ namespace LanneDex.NextGen.Client.ClientComponents
                 return; 
             }
 
-            using (LanneDex.NextGen.Client.ClientComponents.VideoCommon.VideoEMailForm form = new LanneDex.NextGen.Client.ClientComponents.VideoCommon.VideoEMailForm())
+            using (LanneDex.CrossFire.Client.VideoClientComponents.VideoEmailForm form = new LanneDex.CrossFire.Client.VideoClientComponents.VideoEmailForm())
             {
                 string fName = this.CreateAVIFilename();
                 try 
@@ -922,11 +922,11 @@ namespace LanneDex.NextGen.Client.ClientComponents
                 // object.
                 if (this.cameraObject == null)
                 {
-                    form.DataObjectTp = this.serverObject;
+                    form.DataObject = this.serverObject;
                 }
                 else
                 {
-                    form.DataObjectTp = this.cameraObject;
+                    form.DataObject = this.cameraObject;
                 }
 
                 form.ShowDialog();

@@ -654,5 +654,68 @@ namespace CalmeLio.Client.Intellex.ClientComponent.Properties {
                 return ResourceManager.GetString("WrongIPAddress", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Vendor.
+        /// </summary>
+        internal static string AboutVendor {
+            get {
+                return ResourceManager.GetString("AboutVendor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Camera.
+        /// </summary>
+        internal static string AboutCamera {
+            get {
+                return ResourceManager.GetString("AboutCamera", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Port.
+        /// </summary>
+        internal static string AboutPort {
+            get {
+                return ResourceManager.GetString("AboutPort", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Requested start.
+        /// </summary>
+        internal static string AboutRequestedStart {
+            get {
+                return ResourceManager.GetString("AboutRequestedStart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Requested stop.
+        /// </summary>
+        internal static string AboutRequestedStop {
+            get {
+                return ResourceManager.GetString("AboutRequestedStop", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Video server.
+        /// </summary>
+        internal static string AboutServer {
+            get {
+                return ResourceManager.GetString("AboutServer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Online.
+        /// </summary>
+        internal static string AboutOnline {
+            get {
+                return ResourceManager.GetString("AboutOnline", resourceCulture);
+            }
+        }
     }
 }
