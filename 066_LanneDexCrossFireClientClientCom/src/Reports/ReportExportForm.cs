@@ -32,6 +32,37 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
         }
 
         /// <summary>
+        /// Edits the export settings of a report run by an action (065's run-report editor): the
+        /// factory's exporters and the senders, the settings given chosen; OK hands them on as
+        /// Settings.
+        /// </summary>
+        public ReportExportForm(IReportFactory factory, string name, ReportExportSerializer settings)
+        {
+            Text = name;
+            Width = 520;
+            Height = 420;
+            StartPosition = FormStartPosition.CenterParent;
+            _exportControl.SetData(factory, name);
+            _exportControl.UserSettings = settings;
+
+            Button ok = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+            Button cancel = new Button { Text = "Cancel", Dock = DockStyle.Bottom, DialogResult = DialogResult.Cancel };
+            AcceptButton = ok;
+            CancelButton = cancel;
+            Controls.Add(_exportControl);
+            Controls.Add(ok);
+            Controls.Add(cancel);
+        }
+
+        /// <summary>
+        /// The export settings as chosen in the dialog.
+        /// </summary>
+        public ReportExportSerializer Settings
+        {
+            get { return _exportControl.UserSettings; }
+        }
+
+        /// <summary>
         /// Writes the document with the chosen exporter into a file named as given (in the
         /// temporary folder) and sends it through the activated senders.
         /// </summary>
