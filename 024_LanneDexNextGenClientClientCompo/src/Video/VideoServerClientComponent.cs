@@ -50,15 +50,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
 				// default branch.
 				switch ((VideoServerMonitorState)stateEnumValue)
 				{
-				case VideoServerMonitorState.PROBLEM_VOLUME: 
+				case VideoServerMonitorState.VolumeFailed: 
 					image = Resources.FailedVolume;
 					break;
 
-				case VideoServerMonitorState.PROBLEM_DISK: 
+				case VideoServerMonitorState.UnhealthyDisk: 
 					image = Resources.UnhealthyDisk;
 					break;
 
-				case VideoServerMonitorState.PROBLEM_TEMPERATURE: 
+				case VideoServerMonitorState.DiskTemperature: 
 					image = Resources.DiskTemperature;
 					break;
 				default:

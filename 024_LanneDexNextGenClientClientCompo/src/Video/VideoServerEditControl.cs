@@ -431,11 +431,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
 
                                 if (e.pIUnitInfo.get_VideoCamCtrl(i) == 0)
                                 {
-                                    myVideoCamera.CameraType = VideoCameraType.Nondedicated;
+                                    myVideoCamera.CameraType = VideoCameraType.Fixed;
                                 }
                                 else
                                 {
-                                    myVideoCamera.CameraType = VideoCameraType.Dedicated;
+                                    myVideoCamera.CameraType = VideoCameraType.DomePTZ;
                                 }
 
                                 // A frame rate of zero is given to imported cameras. Cameras that
