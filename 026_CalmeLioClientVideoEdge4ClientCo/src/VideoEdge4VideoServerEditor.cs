@@ -216,7 +216,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
         {
             try
             {
-                WebBrowser configWebBrowser = new WebBrowser();
+                System.Windows.Forms.WebBrowser configWebBrowser = new System.Windows.Forms.WebBrowser();
                 configWebBrowser.Dock = DockStyle.Fill;
 
                 VideoEdge4VideoServer vdgServer = base.DataObject as VideoEdge4VideoServer;
