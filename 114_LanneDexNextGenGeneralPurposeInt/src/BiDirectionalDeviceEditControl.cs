@@ -186,7 +186,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                 this._triggers.EnableScheduleColumn = false;
                 this._triggers.Resettable = false;
                 this._triggers.DataObject = this.DataObject;
-                this._triggers.AddActionConstraint(typeof(ActivateEvent), true, null, new object[] { }, false);
+                this._triggers.AddActionConstraint(typeof(LanneDex.CrossFire.Client.Actions.ActivateEvent), true, null, new object[] { }, false);
                 groupBoxTriggers.Controls.Add(this._triggers);
             }
         }
