@@ -432,7 +432,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
             };
 
             // Add ActionConstraint for ActivateEvent for connectible only
-            _triggers.AddActionConstraint(typeof(ActivateEvent), true, null, new object[0], false);
+            _triggers.AddActionConstraint(typeof(LanneDex.CrossFire.Client.Actions.ActivateEvent), true, null, new object[0], false);
 
             //Added the Selected change value event.
             _triggers.SelectedPropertyValueChanging += _triggers_SelectedPropertyValueChanging;

@@ -311,7 +311,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                 DataObject = DataObject
             };
             // The second argument to this call is true.
-            _triggers.AddActionConstraint(typeof(ActivateEvent), true);
+            _triggers.AddActionConstraint(typeof(LanneDex.CrossFire.Client.Actions.ActivateEvent), true);
 
             groupBoxTriggers.Controls.Add(_triggers);
 
