@@ -463,8 +463,8 @@ namespace LanneDex.NextGen.Client.ClientComponents
                 string authString = "\\" + domain + "\\" + userID + "\\" + password;
                 this.AuthString = authString;
 
-                string serverTimezoneID = this.serverObject.TimeZoneID;
-                System.Guid serverTimeZoneKey = this.serverObject.TimeZoneKey; 
+                int serverTimezoneID = this.serverObject.TimeZoneID;
+                LanneDex.CrossFire.Common.Core.ObjectKey serverTimeZoneKey = this.serverObject.TimeZoneKey; 
                 
                 LanneDex.CrossFire.Common.Objects.TimeZone timeZoneObject = null;
                 try

@@ -593,7 +593,7 @@ namespace LanneDex.NextGen.Client.ClientComponents
 				return;
 			}
 
-			VideoCommon.VideoEMailForm form = new VideoCommon.VideoEMailForm();
+			LanneDex.CrossFire.Client.VideoClientComponents.VideoEmailForm form = new LanneDex.CrossFire.Client.VideoClientComponents.VideoEmailForm();
 			String tempFilename = CreateAVIFilename();
 			try
 			{
@@ -657,11 +657,11 @@ namespace LanneDex.NextGen.Client.ClientComponents
 			form.VideoFileName = tempFilename;
 			if(null == cameraObject)
 			{
-				form.DataObjectTp = serverObject;
+				form.DataObject = serverObject;
 			}
 			else
 			{
-				form.DataObjectTp = cameraObject;
+				form.DataObject = cameraObject;
 			}
 			form.ShowDialog();
 			try

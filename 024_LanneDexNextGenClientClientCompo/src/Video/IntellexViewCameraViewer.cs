@@ -31,7 +31,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
     /// </summary>
     public class IntellexViewCameraViewer : VideoCameraViewControl, IClientComponentTabSupport, IClientComponentMoveable
     {
-        VideoUIFunctions UICommand = new VideoUIFunctions();
+        LanneDex.NextGen.Client.ClientComponents.VideoCommon.VideoUIFunctions UICommand = new LanneDex.NextGen.Client.ClientComponents.VideoCommon.VideoUIFunctions();
         string _vendor = "IntellexVideo";
         int _pattern = -1;        
         private bool init = false;

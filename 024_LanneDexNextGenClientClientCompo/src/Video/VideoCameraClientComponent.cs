@@ -193,7 +193,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                             string username = videoServer.UserID;
                             string userPassword = videoServer.DecodedPassword;
                             // TimeZoneKey includes Time Zone
-                            ObjectKey TimeZoneID = videoServer.TimeZoneID;
+                            int TimeZoneID = videoServer.TimeZoneID;
                             ObjectKey TimeZoneKey = videoServer.TimeZoneKey;
 
                             LanneDex.CrossFire.Common.Objects.TimeZone tz;
@@ -263,7 +263,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                                 int port = recordVideo.CommPort;
 
                                 string vendorName;
-                                if (videoServer.VideoProtocol == VideoVendor.Intellex)
+                                if (videoServer.VideoProtocol == (int)LanneDex.CrossFire.Common.VideoObjectDefinitions.VideoProtocolType.Intellex)
                                     vendorName = Resources.VideoVendorNameIntellex;
                                 else
                                     vendorName = string.Empty;

@@ -210,7 +210,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
             this._sUserName = ((LanneDex.CrossFire.Common.VideoObjects.VideoServer)videoServer).UserID;
             this._sPassword = ((LanneDex.CrossFire.Common.VideoObjects.VideoServer)videoServer).DecodedPassword;
             this._svrCommPort = ((IRecordVideo)recordVideo).CommPort;
-            if (((LanneDex.CrossFire.Common.VideoObjects.VideoServer)videoServer).VideoProtocol == (int)VideoProtocol.Intellex)
+            if (((LanneDex.CrossFire.Common.VideoObjects.VideoServer)videoServer).VideoProtocol == (int)LanneDex.CrossFire.Common.VideoObjectDefinitions.VideoProtocolType.Intellex)
             {
                 this._vendor = CalmeLio.Client.Intellex.ClientComponent.Properties.Resources.VideoVendorNameIntellex;
             }
