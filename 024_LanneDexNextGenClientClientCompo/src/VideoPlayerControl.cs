@@ -1288,5 +1288,63 @@ namespace LanneDex.NextGen.Client.ClientComponents
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        /// <summary>
+        /// Shows the downloaded clip once the recorder reports it complete: the progress message and
+        /// bar are hidden and the player made visible, with its controls and the overlay at the
+        /// bottom, and started.
+        /// </summary>
+        private void axVelnerioPlayerUIDisplay()
+        {
+            this.exportProgressBar.Visible = false;
+            this.toolStripMessage.Visible = false;
+            lock (this.axVelnerioPlayerUILock)
+            {
+                this.axVelnerioPlayerUI.EnableControls = 1;
+                this.axVelnerioPlayerUI.Visible = true;
+                this.axVelnerioPlayerUI.ShowOverlay = 1;
+                this.axVelnerioPlayerUI.OverlayPosition = 3;
+                this.axVelnerioPlayerUI.Play();
+            }
+        }
+
+        /// <summary>
+        /// Saves the clip as an AVI file the operator names, exported from the downloaded clip as the
+        /// e-mail button exports it; playback stops for the export and starts again after it.
+        /// </summary>
+        private void saveVideoButton_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Filter = CalmeLio.Client.Intellex.ClientComponent.Properties.Resources.AviImageFiles + "|" + CalmeLio.Client.Intellex.ClientComponent.Properties.Resources.AllFiles;
+                dialog.FileName = System.IO.Path.GetFileName(this.CreateAVIFilename());
+                if (dialog.ShowDialog(this) != DialogResult.OK || this.velnerioAVIExport == null)
+                {
+                    return;
+                }
+
+                try
+                {
+                    lock (this.axVelnerioPlayerUILock)
+                    {
+                        this.axVelnerioPlayerUI.Stop();
+                    }
+
+                    lock (this.velnerioAVIExportLock)
+                    {
+                        this.velnerioAVIExport.SetOverlayPos(0);
+                        this.velnerioAVIExport.ExportFile(this._videoFileName, dialog.FileName);
+                    }
+
+                    lock (this.axVelnerioPlayerUILock)
+                    {
+                        this.axVelnerioPlayerUI.Play();
+                    }
+                }
+                catch (System.Runtime.InteropServices.COMException)
+                {
+                }
+            }
+        }
     }
 }

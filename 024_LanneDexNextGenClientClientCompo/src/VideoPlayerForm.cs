@@ -894,5 +894,91 @@ namespace LanneDex.NextGen.Client.ClientComponents
 				_operatorCanDO = value;
 			}
 		}
+
+		/// <summary>
+		/// Shows the downloaded clip once the recorder reports it complete: the progress message and
+		/// bar are hidden and the player made visible, with its controls and the overlay at the
+		/// bottom, and started.
+		/// </summary>
+		private void axVelnerioPlayerUIDisplay()
+		{
+			exportProgressBar.Visible = false;
+			toolStripMessage.Visible = false;
+			lock(axVelnerioPlayerUILock) //Thread safe locks for ActiveX
+			{
+				axVelnerioPlayerUI.EnableControls = 1;
+				axVelnerioPlayerUI.Visible = true;
+				axVelnerioPlayerUI.ShowOverlay = 1;
+				axVelnerioPlayerUI.OverlayPosition = 3;
+				axVelnerioPlayerUI.Play();
+			}
+		}
+
+		/// <summary>
+		/// Saves the clip as an AVI file the operator names, exported from the downloaded clip as the
+		/// e-mail button exports it; playback stops for the export and starts again after it.
+		/// </summary>
+		private void saveVideoButton_Click(object sender, System.EventArgs e)
+		{
+			using (SaveFileDialog dialog = new SaveFileDialog())
+			{
+				dialog.Filter = CalmeLio.Client.Intellex.ClientComponent.Properties.Resources.AviImageFiles + "|" + CalmeLio.Client.Intellex.ClientComponent.Properties.Resources.AllFiles;
+				dialog.FileName = Path.GetFileName(CreateAVIFilename());
+				if (dialog.ShowDialog(this) != DialogResult.OK || velnerioAVIExport == null)
+				{
+					return;
+				}
+
+				try
+				{
+					lock(axVelnerioPlayerUILock) //Thread safe locks for ActiveX
+					{
+						axVelnerioPlayerUI.Stop();
+					}
+					lock(velnerioAVIExportLock) //Thread safe locks for ActiveX
+					{
+						velnerioAVIExport.SetOverlayPos(0);
+						velnerioAVIExport.ExportFile(_videoFileName, dialog.FileName);
+					}
+					lock(axVelnerioPlayerUILock) //Thread safe locks for ActiveX
+					{
+						axVelnerioPlayerUI.Play();
+					}
+				}
+				catch(COMException)
+				{
+				}
+			}
+		}
+
+		/// <summary>
+		/// Ends this form's retrieval: the remote session is closed, and the clip's GUID leaves the
+		/// table of retrievals in progress when this form is the one that entered it (a form closed
+		/// as a duplicate leaves the other form's entry).
+		/// </summary>
+		private void VideoPlayerForm_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			try
+			{
+				lock(axVELNERIORemoteLock) //Thread safe locks for ActiveX
+				{
+					if (axVELNERIORemoteAx != null && 0 < _sessionID)
+					{
+						axVELNERIORemoteAx.Disconnect(_sessionID);
+					}
+				}
+			}
+			catch(COMException)
+			{
+			}
+
+			lock(fileHashtable.SyncRoot)
+			{
+				if (Equals(fileHashtable[_currentGUID], _videoFileName))
+				{
+					fileHashtable.Remove(_currentGUID);
+				}
+			}
+		}
 	}
 }
