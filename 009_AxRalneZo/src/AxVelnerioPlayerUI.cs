@@ -128,6 +128,17 @@ namespace AxRalneZo
             ocx.Play();
         }
 
+        // the control's own Resize method ('new': Control's Resize event has the name), which the
+        // video clients call when their window changes size
+        public new virtual void Resize()
+        {
+            if (ocx == null)
+            {
+                throw new InvalidActiveXStateException("Resize", AxHost.ActiveXInvokeKind.MethodInvoke);
+            }
+            ocx.Resize();
+        }
+
         public virtual void Stop()
         {
             if (ocx == null)

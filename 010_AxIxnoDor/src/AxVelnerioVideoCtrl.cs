@@ -165,6 +165,17 @@ namespace AxIxnoDor
             }
         }
 
+        // the control's own Resize method ('new': Control's Resize event has the name), which the
+        // video clients call when their window changes size
+        public new virtual void Resize()
+        {
+            if (ocx == null)
+            {
+                throw new InvalidActiveXStateException("Resize", AxHost.ActiveXInvokeKind.MethodInvoke);
+            }
+            ocx.Resize();
+        }
+
         public virtual void RemoveAllCameras()
         {
             if (ocx == null)
