@@ -14,6 +14,17 @@ namespace INTELLEXAPILib
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ClassInterface(ClassInterfaceType.None)]
     public class VELNERIOUnitInfoClass : INTLXUnitInfo2, VELNERIOUnitInfo {
+        public virtual extern short NumVideoStreams {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+        }
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [SpecialName]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        public virtual extern string get_VideoName(
+                            [In()] short nVideo);
+
         /// <summary>
         /// SpecialName with the get_ prefix marks an indexed property getter, and nVideo selects
         /// which video input is read. The valid range of the index is set by the unit, not by this

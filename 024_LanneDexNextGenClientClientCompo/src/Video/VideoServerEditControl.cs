@@ -429,7 +429,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                                 myVideoCamera.Description = "Cam" + Convert.ToString(i + 1, System.Globalization.CultureInfo.InvariantCulture);
                                 myVideoCamera.Number = i;
 
-                                if (e.pIUnitInfo.get_VideoCamCtrl(i) == 0)
+                                if (((INTELLEXAPILib.INTLXUnitInfo2)e.pIUnitInfo).get_VideoCamCtrl(i) == 0)
                                 {
                                     myVideoCamera.CameraType = VideoCameraType.Fixed;
                                 }
@@ -566,7 +566,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
 
                 for (short i = 0; i < _numCamera; i++)
                 {
-                    _cameraConnect[i] = e.pIUnitStatus.get_CameraConnected(i);
+                    _cameraConnect[i] = ((INTELLEXAPILib.INTLXUnitStatus2)e.pIUnitStatus).get_CameraConnected(i);
                 }
 
                 axVELNERIORemoteAx.Disconnect(_sessionID);
