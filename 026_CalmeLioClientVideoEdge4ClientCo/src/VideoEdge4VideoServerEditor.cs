@@ -70,7 +70,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
                 this.triggers.ValidProperties = this.ValidAlarms;
                 // Allows activating an event, and camera actions restricted by
                 // _triggerWhereClause.
-                this.triggers.AddActionConstraint(typeof(ActivateEvent), true, null, new object[0], false);
+                this.triggers.AddActionConstraint(typeof(LanneDex.CrossFire.Client.Actions.ActivateEvent), true, null, new object[0], false);
                 this.triggers.AddActionConstraint(typeof(VideoCameraAction), true, _triggerWhereClause, new object[0], true);
                 this.tabPageAlarm.Controls.Add(this.triggers);
             }
