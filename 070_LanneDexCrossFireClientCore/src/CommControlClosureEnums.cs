@@ -11,7 +11,11 @@ namespace LanneDex.CrossFire.Client.Core
         SaveAndClose,
         SaveAndNew,
         NotSaveandClose,
-        SaveWithoutClose
+        SaveWithoutClose,
+        // the saves 024's camera editor tells apart: one started from a selection control, and one
+        // that always takes the server the editor found (each a value of its own)
+        FromSelector,
+        Always
     }
 
     /// <summary>
