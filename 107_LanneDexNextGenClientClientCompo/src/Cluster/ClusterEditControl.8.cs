@@ -194,6 +194,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             this.UnregisterAddRemovePhoneNumberHandlers();
 
             this.tabControlDialup.TabIndexChanged -= new EventHandler(this.tabControlDialup_TabIndexChanged);
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         #endregion Dispose

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.Misc;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 
@@ -36,6 +37,20 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
         private System.Windows.Forms.CheckBox _enabledCheckBox;
         private ActionControl _triggers;
         private List<string> _triggerPropertyList;
+        // the dial-out grid's row limit (and the hour boxes' top value)
+        private const int MAXROWSINDIALOUTGRID = 24;
+
+        /// <summary>
+        /// Builds the editor's tabs; the anti-passback tab follows the system's version, and the dial-up
+        /// grids take the form's providers.
+        /// </summary>
+        public ClusterEditControl()
+        {
+            InitializeComponent();
+            InitializeAPBTab();
+            InitializeHelpProvider(dataGridViewDialIn);
+            InitializeHelpProvider(dataGridViewDialOut);
+        }
 
         #region IClientComponentControlBuilder Members
 
@@ -146,5 +161,19 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
         }
 
         #endregion
+    }
+
+    /// <summary>The order of a cluster's comm methods (CommMethod.OrderQualifier): the cluster's own, the primary path, the secondary path.</summary>
+    public enum CommMethodOrderQualifier
+    {
+        Cluster = 0,
+        Primary = 1,
+        Secondary = 2
+    }
+
+    /// <summary>The APC panel type of a dial-up entry; entries of iStar clusters have none.</summary>
+    public enum APC72Type
+    {
+        Invalid = 0
     }
 }

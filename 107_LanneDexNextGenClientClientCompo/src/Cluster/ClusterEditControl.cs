@@ -319,9 +319,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             // cluster before any values are copied in.
             if (this._cluster.State == ObjectState.Create)
             {
-                this.SetCommMethodField(this._commMethod0, 0, this._nameTextBox.Text);
-                this.SetCommMethodField(this._commMethod1, 1, this._nameTextBox.Text);
-                this.SetCommMethodField(this._commMethod2, 2, this._nameTextBox.Text);
+                SetCommMethodField(this._commMethod0, 0, this._nameTextBox.Text);
+                SetCommMethodField(this._commMethod1, 1, this._nameTextBox.Text);
+                SetCommMethodField(this._commMethod2, 2, this._nameTextBox.Text);
             }
 
             if (this._commMethod0 != null)

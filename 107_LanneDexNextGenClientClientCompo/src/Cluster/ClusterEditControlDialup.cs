@@ -226,6 +226,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 			// make one click fire twice.
 			RegisterAddRemovePhoneNumberHandlers();
 			RegisterDialOutTabHandlers();
+			RegisterDialnTabHandlers();
 			RegisterPeriodicTabHandlers();
 
 			tabControlDialup.SelectedTab = tabPageDialIn;
