@@ -154,7 +154,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 
 				// A cluster in the Store state that switches to Discover is reset to non-FIPS.
 				// Other states keep their current FIPS mode.
-				if (_cluster.State == ObjectState.Store)
+				if (_cluster.State == ObjectState.New)
 				{
 					_cluster.FipsMode = EncryptionLevel.NonFips;
 				}
@@ -215,7 +215,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 		{
 			SelectionControl controllerSelection = new SelectionControl();
 			controllerSelection.FormHelpProvider = ClusterHelpProvider;
-			controllerSelection.DialogType = SelectionControlType.FixedList;
+			controllerSelection.DialogType = SelectionControlType.SelectionControl;
 			controllerSelection.MultiSelect = true;
 
 			this.MakeControllerSelectionWhereClause(controllerSelection);
@@ -512,12 +512,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 			{
 				controllerSelection.WhereClause += string.Format("(ActualBoardTypeStatus <> {0}) AND ", 1);
 				controllerSelection.WhereClause += "(ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ?)";
-				controllerSelection.SetCollectionArgs(ControllerTypes.Discover, ControllerTypes.DISCOVER, ControllerTypes.Master, ControllerTypes.EMP);
+				controllerSelection.SetCollectionArgs(new object[] { ControllerTypes.Discover, ControllerTypes.DISCOVER, ControllerTypes.Master, ControllerTypes.EMP });
 			}
 			else if (_cluster.EncryptionSetting == EncryptionSettingValue.Master)
 			{
 				controllerSelection.WhereClause += "(ControllerType = ? OR ControllerType = ?)";
-				controllerSelection.SetCollectionArgs(ControllerTypes.Master, ControllerTypes.EMP);
+				controllerSelection.SetCollectionArgs(new object[] { ControllerTypes.Master, ControllerTypes.EMP });
 			}
 		}
 
@@ -535,12 +535,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 			{
 				controllerSelection.WhereClause += string.Format("(ActualBoardTypeStatus <> {0}) AND ", 1);
 				controllerSelection.WhereClause += "(ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ?)";
-				controllerSelection.SetCollectionArgs(ControllerTypes.Discover, ControllerTypes.DISCOVER, ControllerTypes.Master, ControllerTypes.EMP, ControllerTypes.EMPAPM, ControllerTypes.DiscoverAPM, ControllerTypes.LNL1300, ControllerTypes.LNL1300e, ControllerTypes.LNL2000, ControllerTypes.LNL2000e);
+				controllerSelection.SetCollectionArgs(new object[] { ControllerTypes.Discover, ControllerTypes.DISCOVER, ControllerTypes.Master, ControllerTypes.EMP, ControllerTypes.EMPAPM, ControllerTypes.DiscoverAPM, ControllerTypes.LNL1300, ControllerTypes.LNL1300e, ControllerTypes.LNL2000, ControllerTypes.LNL2000e });
 			}
 			else if (_cluster.EncryptionSetting == EncryptionSettingValue.Master)
 			{
 				controllerSelection.WhereClause += "(ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ?)";
-				controllerSelection.SetCollectionArgs(ControllerTypes.Master, ControllerTypes.EMP, ControllerTypes.EMPAPM, ControllerTypes.DiscoverAPM, ControllerTypes.LNL1300, ControllerTypes.LNL1300e, ControllerTypes.LNL2000, ControllerTypes.LNL2000e);
+				controllerSelection.SetCollectionArgs(new object[] { ControllerTypes.Master, ControllerTypes.EMP, ControllerTypes.EMPAPM, ControllerTypes.DiscoverAPM, ControllerTypes.LNL1300, ControllerTypes.LNL1300e, ControllerTypes.LNL2000, ControllerTypes.LNL2000e });
 			}
 		}
 

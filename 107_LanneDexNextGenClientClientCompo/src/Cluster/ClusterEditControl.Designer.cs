@@ -39,11 +39,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             this.comboBoxControllerType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxControllerType.Width = 250;
             this.generalPanel.Controls.Add(this.comboBoxControllerType);
-            this.maintenanceModeCheckBox = new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox();
-            this.maintenanceModeCheckBox.Name = "maintenanceModeCheckBox";
-            this.maintenanceModeCheckBox.AutoSize = true;
-            this.maintenanceModeCheckBox.Text = "Maintenance mode";
-            this.generalPanel.Controls.Add(this.maintenanceModeCheckBox);
             this.groupBoxControllers = new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox();
             this.groupBoxControllers.Name = "groupBoxControllers";
             this.groupBoxControllers.Text = "Controllers";
@@ -685,7 +680,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
         private System.Windows.Forms.FlowLayoutPanel generalPanel;
         private System.Windows.Forms.Label label1;
         private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox comboBoxControllerType;
-        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox maintenanceModeCheckBox;
         private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxControllers;
         private System.Windows.Forms.FlowLayoutPanel groupBoxControllersPanel;
         private System.Windows.Forms.ToolStrip controllersToolStrip;

@@ -35,6 +35,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
         private System.Windows.Forms.TextBox _nameTextBox;
         private System.Windows.Forms.TextBox _descriptionTextBox;
         private System.Windows.Forms.CheckBox _enabledCheckBox;
+        // the parent form's maintenance mode box
+        private System.Windows.Forms.CheckBox maintenanceModeCheckBox;
         private ActionControl _triggers;
         private List<string> _triggerPropertyList;
         // the dial-out grid's row limit (and the hour boxes' top value)

@@ -317,7 +317,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
         {
             // New clusters get their three comm methods indexed 0, 1 and 2 and named after the
             // cluster before any values are copied in.
-            if (this._cluster.State == ObjectState.Create)
+            if (this._cluster.State == ObjectState.New)
             {
                 SetCommMethodField(this._commMethod0, 0, this._nameTextBox.Text);
                 SetCommMethodField(this._commMethod1, 1, this._nameTextBox.Text);

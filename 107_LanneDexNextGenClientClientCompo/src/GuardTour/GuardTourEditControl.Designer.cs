@@ -514,7 +514,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
       // 
       // ColumnStopDeviceName
       // 
-      this.ColumnStopDeviceName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Hardware;
+      this.ColumnStopDeviceName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
       this.ColumnStopDeviceName.EnableGroupButton = true;
       this.ColumnStopDeviceName.EnableNewButton = false;
       this.ColumnStopDeviceName.GlobalOnlyOverride = false;

@@ -29,6 +29,8 @@ using LanneDex.CrossFire.Client.Actions;
 
 using LanneDex.CrossFire.Client.VideoClientComponents;
 using LanneDex.CrossFire.Common.VideoObjects;
+using Group = LanneDex.CrossFire.Common.Objects.Group;
+using CheckBox = System.Windows.Forms.CheckBox;
 
 #endregion
 

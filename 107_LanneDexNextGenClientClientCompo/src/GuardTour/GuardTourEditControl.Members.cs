@@ -6,6 +6,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
     using LanneDex.CrossFire.Client.ClientComponentsFramework;
     using LanneDex.CrossFire.Client.Core;
     using LanneDex.CrossFire.Common.DataServiceLayer;
+    using LanneDex.CrossFire.Common.Misc;
     using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
     /// <summary>
