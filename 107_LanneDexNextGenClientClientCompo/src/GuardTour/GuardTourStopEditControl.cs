@@ -24,6 +24,7 @@ using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.CrossFire.Common.EventServer;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
+using GroupBox = System.Windows.Forms.GroupBox;
 
 namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 {
@@ -88,7 +89,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 			_notificationsPropertyList.Add("StopStatus");
 
 			_stopNotifications.ValidProperties = _notificationsPropertyList;
-			_stopNotifications.AddEnumFilterValue(GuardTourStopStatus.Expected);
+			_stopNotifications.AddEnumFilterValue(GuardTourStopStatus.None);
 
 			// The actions offered are limited to these four types: trigger event, pulse event, run
 			// report and send e-mail.
