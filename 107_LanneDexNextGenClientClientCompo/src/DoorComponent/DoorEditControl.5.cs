@@ -188,7 +188,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.selectionControlApcInboundAccessReader = new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl();
             this.label5 = new System.Windows.Forms.Label();
             this.tabPageGeneral = new System.Windows.Forms.TabPage();
-            this.randomScreeningControl1 = new LanneDex.NextGen.Client.ClientComponents.DoorComponent.RandomScreeningControl();
+            this.randomScreeningControl1 = new LanneDex.NextGen.Client.ClientComponents.RandomScreeningControl();
             this.groupBoxSettings = new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox();
             this.checkBoxRequireManualActionInstructions = new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox();
             this.checkBoxReportNonAlarms = new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox();
