@@ -18,7 +18,6 @@ using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Common.Shared;
-using LogMessageTypes = LanneDex.CrossFire.Client.ClientComponents.Reporting.LogMessageTypes;
 using ModelClasses = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using Properties = LanneDex.NextGen.Client.ClientComponents.Properties;
 using SecurityObjectDefinitions = LanneDex.NextGen.Common.SecurityObjectDefinitions;
