@@ -202,10 +202,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI32InputBoardComponent
             // a null check, so any other parent fails here.
             ApcAddOnBoard apcAddOnBoardObject = _boardObj.Parent as ApcAddOnBoard;
             apcController = apcAddOnBoardObject.Parent as ApcController;
-            textBoxBoard.Text = (string)apcAddOnBoardObject.Property[DataConstant.Name];
+            textBoxBoard.Text = (string)apcAddOnBoardObject.Property["Name"];
             if ( apcController != null )
             {
-                textBoxController.Text = (string)apcController.Property[DataConstant.Name];
+                textBoxController.Text = (string)apcController.Property["Name"];
                 // The board takes the partition of its controller, so the input grids and the Add
                 // All checks below work in the controller's partition.
                 _boardObj.PartitionID = apcController.PartitionID;
@@ -234,7 +234,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI32InputBoardComponent
                 maintenanceModeCheckBox = ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                 if ( maintenanceModeCheckBox != null )
                 {
-                    maintenanceModeCheckBox.EnableCheckBox();
+                    MaintenanceModeUtilities.EnableCheckBox(maintenanceModeCheckBox);
                     ApcI32InputBoardToolTip.SetToolTip( maintenanceModeCheckBox, Properties.Resources.ApcI32InputBoardMaintenanceModeToolTipText );
                     // The check box shows the controller's maintenance mode, not a value stored on
                     // the board.
@@ -246,7 +246,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI32InputBoardComponent
                 // The box is looked up again here. When it is disabled there is no null check, so
                 // the host form must contain it.
                 maintenanceModeCheckBox = ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
-                maintenanceModeCheckBox.DisableCheckBox();
+                MaintenanceModeUtilities.DisableCheckBox(maintenanceModeCheckBox);
             }
 
             this.dataGridViewInputs1.GridType = typeof( ApcInput );

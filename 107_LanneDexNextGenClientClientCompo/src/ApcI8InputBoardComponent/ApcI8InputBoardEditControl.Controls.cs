@@ -19,6 +19,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI8InputBoardComponent
     // the controls that ApcI8InputBoardEditControl's InitializeComponent creates, declared as the designer declares them
     public partial class ApcI8InputBoardEditControl
     {
+        // the board edited and the parent form's name, enabled and maintenance mode boxes
+        private LanneDex.NextGen.Common.SecurityObjectDefinitions.IApcBoard _boardObj;
+        private System.Windows.Forms.TextBox nameTextBox;
+        private System.Windows.Forms.CheckBox enabledCheckBox;
+        private System.Windows.Forms.CheckBox maintenanceModeCheckBox;
         private System.Windows.Forms.BindingSource ApcI8InputBoardBindingSource;
         private System.Windows.Forms.ErrorProvider ApcI8InputBoardErrorProvider;
         private System.Windows.Forms.HelpProvider ApcI8InputBoardHelpProvider;

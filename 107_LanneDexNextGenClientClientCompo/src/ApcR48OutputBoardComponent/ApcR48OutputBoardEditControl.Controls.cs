@@ -4,6 +4,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcR48OutputBoardComponent
     // the controls that ApcR48OutputBoardEditControl's InitializeComponent creates, declared as the designer declares them
     public partial class ApcR48OutputBoardEditControl
     {
+        // the board edited and the parent form's name, enabled and maintenance mode boxes
+        private LanneDex.NextGen.Common.SecurityObjectDefinitions.IApcBoard _boardObj;
+        private System.Windows.Forms.TextBox nameTextBox;
+        private System.Windows.Forms.CheckBox enabledCheckBox;
+        private System.Windows.Forms.CheckBox maintenanceModeCheckBox;
         private System.Windows.Forms.BindingSource ApcR48OutputBoardBindingSource;
         private System.Windows.Forms.ErrorProvider ApcR48OutputBoardErrorProvider;
         private System.Windows.Forms.HelpProvider ApcR48OutputBoardHelpProvider;
@@ -13,7 +18,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcR48OutputBoardComponent
         private System.Windows.Forms.TabPage Output17_32;
         private System.Windows.Forms.TabPage Output33_48;
         private System.Windows.Forms.TabControl TabControl;
-        private System.Diagnostics.TraceSwitch _traceSwitch;
+        private static System.Diagnostics.TraceSwitch _traceSwitch;
         private System.Windows.Forms.ToolStripPanel bottomToolStripPanel;
         private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView dataGridViewOutputs1;
         private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView dataGridViewOutputs2;

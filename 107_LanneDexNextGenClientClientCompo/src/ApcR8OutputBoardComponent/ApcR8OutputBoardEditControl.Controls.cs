@@ -21,6 +21,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcR8OutputBoardComponent
     // the controls that ApcR8OutputBoardEditControl's InitializeComponent creates, declared as the designer declares them
     public partial class ApcR8OutputBoardEditControl
     {
+        // the board edited and the parent form's name, enabled and maintenance mode boxes
+        private LanneDex.NextGen.Common.SecurityObjectDefinitions.IApcBoard _boardObj;
+        private System.Windows.Forms.TextBox nameTextBox;
+        private System.Windows.Forms.CheckBox enabledCheckBox;
+        private System.Windows.Forms.CheckBox maintenanceModeCheckBox;
         private System.Windows.Forms.BindingSource ApcR8OutputBoardBindingSource;
         private System.Windows.Forms.ErrorProvider ApcR8OutputBoardErrorProvider;
         private System.Windows.Forms.HelpProvider ApcR8OutputBoardHelpProvider;

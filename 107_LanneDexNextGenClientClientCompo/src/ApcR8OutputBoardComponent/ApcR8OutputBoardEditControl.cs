@@ -160,7 +160,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcR8OutputBoardComponent
 			{
 				// Group membership is not loaded for a board being deleted. Load also removes this
 				// page in that state.
-				if (_boardObj.State != ObjectState.Deleting)
+				if (_boardObj.State != ObjectState.MarkedForDeletion)
 				{
 
 					LanneDex.CrossFire.Client.ClientComponents.GroupsUtilities.GroupsPage.InitializeGroups(_boardObj.ObjectID, groupBoxGroups, typeof(ApcR8OutputBoard).FullName);
@@ -255,7 +255,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcR8OutputBoardComponent
 			toolStripButtonAllOutputs.Click += new EventHandler(ApcUtilities.toolStripButtonSelectAll_Click);
 			toolStripButtonDeleteOutputs.Click += new EventHandler(ApcUtilities.toolStripButtonDeselect_Click);
 
-			if (_boardObj.State == ObjectState.Deleting)
+			if (_boardObj.State == ObjectState.MarkedForDeletion)
 			{
 				TabControl.TabPages.Remove(GroupPage);
 			}

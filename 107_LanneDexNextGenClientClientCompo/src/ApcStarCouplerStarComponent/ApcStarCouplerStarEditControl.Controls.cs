@@ -23,6 +23,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcStarCouplerStarComponent
     // the controls that ApcStarCouplerStarEditControl's InitializeComponent creates, declared as the designer declares them
     public partial class ApcStarCouplerStarEditControl
     {
+        // the board edited and the parent form's name, enabled and maintenance mode boxes
+        private LanneDex.NextGen.Common.SecurityObjectDefinitions.IApcBoard _boardObj;
+        private System.Windows.Forms.TextBox nameTextBox;
+        private System.Windows.Forms.CheckBox enabledCheckBox;
+        private System.Windows.Forms.CheckBox maintenanceModeCheckBox;
         private System.Windows.Forms.BindingSource ApcStarCouplerStarBindingSource;
         private System.Windows.Forms.ErrorProvider ApcStarCouplerStarErrorProvider;
         private System.Windows.Forms.HelpProvider ApcStarCouplerStarHelpProvider;
