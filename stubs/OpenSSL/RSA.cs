@@ -21,6 +21,22 @@ namespace OpenSSL.Crypto
         }
 
         /// <summary>
+        /// Reads the RSA key of a PEM "PUBLIC KEY" block.
+        /// </summary>
+        public static RSA FromPublicKey(OpenSSL.Core.BIO bio)
+        {
+            return new RSA(SubjectPublicKeyInfo.ReadRsa(System.Text.Encoding.ASCII.GetString(bio.Data)));
+        }
+
+        /// <summary>
+        /// The modulus length in bytes.
+        /// </summary>
+        public int Size
+        {
+            get { return parameters.Modulus.Length; }
+        }
+
+        /// <summary>
         /// Raises the data to the public exponent modulo the modulus. The result has the length of
         /// the modulus, with no padding taken off.
         /// </summary>

@@ -23,5 +23,10 @@ namespace OpenSSL.X509
         {
             get { return new CryptoKey(cert.PublicKey); }
         }
+
+        public X509Name Issuer
+        {
+            get { return new X509Name(cert.IssuerName); }
+        }
     }
 }

@@ -1,5 +1,3 @@
-using WeldeLix.CrossFire.FicamEnrollmentPlugIn.Crypto;
-using WeldeLix.CrossFire.FicamEnrollmentPlugIn.Server.FicamCardTypes;
 using System;
 using System.Linq;
 

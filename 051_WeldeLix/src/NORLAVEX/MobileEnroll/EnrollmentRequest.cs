@@ -7,10 +7,8 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Collections;
 
-using SecugenWrapper;
 using WeldeLix.Common;
 using WeldeLix.FICAM;
-using ManagedOpenSsl;
 using FIPSCardLib;
 using OpenSSL.X509;
 using OpenSSL.Core;
@@ -116,7 +114,7 @@ namespace NORLAVEX.MobileEnroll
                 pictureData = new byte[Card.pictureData.Length - 88];
 
                 System.Array.Copy(Card.pictureData, 88, pictureData, 0, Card.pictureData.Length - 88);
-                TemplateStruct template = ansi385.readFacialTemplate(pictureData);
+                ansi385.FacialImageData template = ansi385.readFacialTemplate(pictureData);
 
                 return template.ImageData;
             }

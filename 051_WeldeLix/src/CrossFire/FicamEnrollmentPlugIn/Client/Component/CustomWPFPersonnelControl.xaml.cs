@@ -547,11 +547,11 @@ namespace WeldeLix.CrossFire.FicamEnrollmentPlugIn.Client.Component
 
                     // One silent retry when the first read returns null or a nonzero error code. A
                     // second failure is reported instead of retried again.
-                    this.card = this.sc.GetCard();
+                    this.card = (Card)this.sc.GetCard();
                     if (card == null || sc.ErrCode != "0x0")
                     {
                         this.writeStatus("Reading Card (Second try)........");
-                        this.card = this.sc.GetCard();
+                        this.card = (Card)this.sc.GetCard();
                     }
 
                     if (card == null)

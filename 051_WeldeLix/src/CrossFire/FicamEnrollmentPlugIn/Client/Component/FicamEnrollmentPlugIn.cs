@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Client.CustomControlClientFramework;
-using LanneDex.NextGen.Common.NQLServices;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
@@ -552,19 +551,5 @@ namespace WeldeLix.CrossFire.FicamEnrollmentPlugIn.Client.Component
         public int Result { get; set; }
         public string ResultString { get; set; }
 
-    }
-
-    public class CustomWPFPersonnelControlEventArgs : EventArgs
-    {
-        private byte[] _picture;
-        public CustomWPFPersonnelControlEventArgs(byte[] picture)
-        {
-            _picture = picture;
-        }
-        public byte[] Picture
-        {
-            get { return _picture; }
-            set { _picture = value; }
-        }
     }
 }
