@@ -76,7 +76,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
 
 		[ClientComponentEditUI]public System.Windows.Forms.Control ClientComponentEditUI
 		{
-			get { return new CardFormat.CardFormatEditControl(); }
+			get { return new CardFormatEditControl(); }
 		}
 	}
 

@@ -999,7 +999,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
             BitArray maskBits = new BitArray(nextField.FieldData);
             // Bit i of the mask goes to the column just after the type column plus i. Example: bit
             // 0 lands in the column headed "1".
-            int cellIndex = CardFormatEditControl.ParityTypeColumnIndex + 1;
+            int cellIndex = this.ParityTypeColumnIndex + 1;
             // Bits beyond either the format length or the stored mask are not shown. A mask
             // shorter than the format leaves the trailing cells blank.
             for (int bitIndex = 0; bitIndex <  _cardFormat.Length && bitIndex < maskBits.Length; bitIndex++)
@@ -1019,9 +1019,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
             {
                 // ParityStart is 1-based and the type column is 0, so ParityStart maps straight to
                 // a column index. The bound check guards a start beyond the current column count.
-                if ((CardFormatEditControl.ParityTypeColumnIndex + nextField.ParityStart) < this.dataGridViewParity.ColumnCount)
+                if ((this.ParityTypeColumnIndex + nextField.ParityStart) < this.dataGridViewParity.ColumnCount)
                 {
-                    newRow.Cells[CardFormatEditControl.ParityTypeColumnIndex + nextField.ParityStart].Value = global::LanneDex.NextGen.Client.ClientComponents.Properties.Resources.ParityCharacterUpper;
+                    newRow.Cells[this.ParityTypeColumnIndex + nextField.ParityStart].Value = global::LanneDex.NextGen.Client.ClientComponents.Properties.Resources.ParityCharacterUpper;
                 }
             }
         }
@@ -1396,7 +1396,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
                 foreach (DataGridViewCell cell in newRow.Cells)
                 {
                     // Check for the even or odd mask in the grid
-                    if (cell.ColumnIndex > CardFormatEditControl.ParityTypeColumnIndex)
+                    if (cell.ColumnIndex > this.ParityTypeColumnIndex)
                     {
                         // Any non-blank cell, whether an even/odd mask character or the start
                         // marker, counts as a set bit in the mask.
@@ -1853,7 +1853,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
             }
             
             // If this is fixed field, we want to set it's color on click.
-            if (this._predefinedTemplate == false && e.ColumnIndex > CardFormatEditControl.ParityTypeColumnIndex)
+            if (this._predefinedTemplate == false && e.ColumnIndex > this.ParityTypeColumnIndex)
             {
                 if (e.RowIndex >= 0)
                 {
@@ -1880,7 +1880,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
         {
             // Only the type combo opens on entry. Bit cells are changed through clicks and keys,
             // never by direct typing.
-            if (this.dataGridViewParity.CurrentCell.ColumnIndex == CardFormatEditControl.ParityTypeColumnIndex)
+            if (this.dataGridViewParity.CurrentCell.ColumnIndex == this.ParityTypeColumnIndex)
             {
                 this.dataGridViewParity.EditMode = DataGridViewEditMode.EditOnEnter;
             }
@@ -1904,7 +1904,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
 
             if (this.dataGridViewParity.CurrentCell == null ||
                 this.dataGridViewParity.CurrentRow.Tag == null ||
-                this.dataGridViewParity.CurrentCell.ColumnIndex <= CardFormatEditControl.ParityTypeColumnIndex)
+                this.dataGridViewParity.CurrentCell.ColumnIndex <= this.ParityTypeColumnIndex)
             {
                 return;
             }
@@ -1987,7 +1987,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
             // Toggle all the selected cells.
             foreach (DataGridViewCell cell in this.dataGridViewParity.SelectedCells)
             {
-                if (cell.ColumnIndex != CardFormatEditControl.ParityTypeColumnIndex)
+                if (cell.ColumnIndex != this.ParityTypeColumnIndex)
                 {
                     // Empty cells get the mask character and any other value is cleared. The start
                     // marker counts as non-empty, so toggling removes it.
@@ -2352,7 +2352,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
         /// <param name="e">The editing control showing event arguments</param>
         private void dataGridViewFields_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-            if (this.dataGridViewFields.CurrentCell.ColumnIndex == CardFormatEditControl.FieldValuesColumnIndex)
+            if (this.dataGridViewFields.CurrentCell.ColumnIndex == this.FieldValuesColumnIndex)
             {
                 var field = this.dataGridViewFields.CurrentRow.Tag as ICardFormatField;
                 if (field == null)
@@ -2673,7 +2673,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
             // The order is important, so clear the error before anything else.
             this.dataGridViewParity.Rows[e.RowIndex].ErrorText = string.Empty;
 
-            if (e.ColumnIndex == CardFormatEditControl.ParityTypeColumnIndex)
+            if (e.ColumnIndex == this.ParityTypeColumnIndex)
             {
                 // Set the parity field.
                 var field = this.dataGridViewParity.Rows[e.RowIndex].Tag as ICardFormatField;
