@@ -50,6 +50,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.BadgeLayout
         private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl selControlCardFormat2;
         private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl selControlCardFormat3;
         private System.Windows.Forms.TabControl tabControl;
+        // the badge layout edited and the operator's design privileges
+        private LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject _dataObject;
+        private global::CCUREIDBadgeData.BadgeLayout _badgeLayoutObject;
+        private bool _hasPrivEditDesign;
+        private bool _hasPrivImportDesign;
         private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox textBoxLayoutChangedFlag;
     }
 }
