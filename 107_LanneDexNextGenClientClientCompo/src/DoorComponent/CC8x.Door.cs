@@ -78,7 +78,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                             if (_outReaderType == ReaderTypes.RRP || _outReaderType == ReaderTypes.PDR)
                             {
                                 this.selectionControlEntranceReader.WhereClause = string.Format(_OfflineModeENTIPACMBoardWhereClause, _iStarDoor.ControllerID, typeof(iStarReader).FullName, (int)ReaderTypes.iStarBoardReader, BoardID);
-                                this.selectionControlEntranceReader.SetCollectionArgs();
+                                this.selectionControlEntranceReader.SetCollectionArgs(new object[0]);
                             }
                             else if (_outReaderType == ReaderTypes.PIM485)
                             {
@@ -87,7 +87,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                 // enforces.
                                 this.selectionControlEntranceReader.WhereClause = string.Format("ControllerID = {0} and BoardClassType = 'LanneDex.NextGen.Common.SecurityObjects.iStarComBoard' AND  ClassType = '{1}' AND Address = 0 and ReaderType = {2} and BoardID <> {3}",
                                     _iStarDoor.ControllerID, typeof(iStarReader).FullName, (int)ReaderTypes.PIM485, IPACMParentBoardID);
-                                this.selectionControlEntranceReader.SetCollectionArgs();
+                                this.selectionControlEntranceReader.SetCollectionArgs(new object[0]);
                             }
                         }
 
@@ -124,13 +124,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                 // be the slot-2 board reader on the same board.
                                 this.selectionControlExitReader.WhereClause = string.Format("ControllerID = {0} and BoardClassType = 'LanneDex.NextGen.Common.SecurityObjects.iStarUltraIPACMBoard' AND  ClassType = '{1}' AND SlotIndex = 2 and ReaderType = {2} and BoardID = {3}",
                                     _iStarDoor.ControllerID, typeof(iStarReader).FullName, (int)ReaderTypes.iStarBoardReader, BoardID);
-                                this.selectionControlExitReader.SetCollectionArgs();
+                                this.selectionControlExitReader.SetCollectionArgs(new object[0]);
                             }
                             else if (_inReaderType == ReaderTypes.PIM485)
                             {
                                 this.selectionControlExitReader.WhereClause = string.Format("ControllerID = {0} and BoardClassType = 'LanneDex.NextGen.Common.SecurityObjects.iStarComBoard' AND  ClassType = '{1}' AND Address = 0 and ReaderType = {2} and BoardID <> {3}",
                                     _iStarDoor.ControllerID, typeof(iStarReader).FullName, (int)ReaderTypes.PIM485, IPACMParentBoardID);
-                                this.selectionControlExitReader.SetCollectionArgs();
+                                this.selectionControlExitReader.SetCollectionArgs(new object[0]);
                             }
                         }
                         break;
@@ -260,12 +260,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             if (_dsmInputId == 0)
             {
                 this.selectionControlDSM.WhereClause = string.Format(_OfflineModeDSMWhereClause, _iStarDoor.ControllerID, IPACMParentBoardID);
-                this.selectionControlDSM.SetCollectionArgs();
+                this.selectionControlDSM.SetCollectionArgs(new object[0]);
             }
             else
             {
                 this.selectionControlDSM.WhereClause = string.Format(_OfflineModeCurrentSelection, _dsmInputId);
-                this.selectionControlDSM.SetCollectionArgs();
+                this.selectionControlDSM.SetCollectionArgs(new object[0]);
 
                 if (_iStarDoor.State != ObjectState.Active && !_hasOfflineDSM)
                 {
@@ -355,12 +355,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             if (_rteInputId == 0)
             {
                 this.selectionControlRTE.WhereClause = string.Format(_OfflineModeRTEWhereClause, _iStarDoor.ControllerID, IPACMParentBoardID);
-                this.selectionControlRTE.SetCollectionArgs();
+                this.selectionControlRTE.SetCollectionArgs(new object[0]);
             }
             else
             {
                 this.selectionControlRTE.WhereClause = string.Format(_OfflineModeCurrentSelection, _rteInputId);
-                this.selectionControlRTE.SetCollectionArgs();
+                this.selectionControlRTE.SetCollectionArgs(new object[0]);
 
                 if (_iStarDoor.State != ObjectState.Active && !_hasOfflineRTE)
                 {
@@ -391,12 +391,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             if (_doorLockId == 0)
             {
                 this.selectionControlDoorLock.WhereClause = string.Format(_OfflineModeDLRWhereClause, _iStarDoor.ControllerID, IPACMParentBoardID);
-                this.selectionControlDoorLock.SetCollectionArgs();
+                this.selectionControlDoorLock.SetCollectionArgs(new object[0]);
             }
             else
             {
                 this.selectionControlDoorLock.WhereClause = string.Format(_OfflineModeCurrentSelection, _doorLockId);
-                this.selectionControlDoorLock.SetCollectionArgs();
+                this.selectionControlDoorLock.SetCollectionArgs(new object[0]);
 
                 if (_iStarDoor.State != ObjectState.Active && !_hasOfflineDLR)
                 {
@@ -440,7 +440,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                     string whereclause = string.Format(_OfflineModeRTEWhereClause, _iStarDoor.ControllerID, this._BoardID);
                                     
                                     this.selectionControlRTE.WhereClause = whereclause;
-                                    this.selectionControlRTE.SetCollectionArgs();
+                                    this.selectionControlRTE.SetCollectionArgs(new object[0]);
                                 }
                             }
                         }

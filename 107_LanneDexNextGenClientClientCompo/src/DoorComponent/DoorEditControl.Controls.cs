@@ -28,6 +28,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
     // the controls that DoorEditControl's InitializeComponent creates, declared as the designer declares them
     public partial class DoorEditControl
     {
-        private LanneDex.NextGen.Client.ClientComponents.RandomScreeningControl randomScreeningControl1;
+        protected LanneDex.NextGen.Client.ClientComponents.RandomScreeningControl randomScreeningControl1;
     }
 }
