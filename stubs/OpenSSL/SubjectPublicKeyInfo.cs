@@ -1,6 +1,6 @@
 // Part of the stand-in for the OpenSSL managed wrapper (not served by any registry): the DER
 // SubjectPublicKeyInfo that its PEM "PUBLIC KEY" blocks hold, written from a certificate's public
-// key and read back into an RSA key.
+// key and read back into an RSA key; with the DER reading and writing that the stand-in shares.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -47,7 +47,7 @@ namespace OpenSSL.Crypto
             return parameters;
         }
 
-        private static byte[] Read(BinaryReader reader, byte tag)
+        internal static byte[] Read(BinaryReader reader, byte tag)
         {
             if (reader.ReadByte() != tag)
                 throw new CryptographicException("Unexpected DER tag");
@@ -72,7 +72,7 @@ namespace OpenSSL.Crypto
             return result;
         }
 
-        private static byte[] Tlv(byte tag, byte[] content)
+        internal static byte[] Tlv(byte tag, byte[] content)
         {
             List<byte> tlv = new List<byte> { tag };
             if (content.Length < 0x80)

@@ -1,7 +1,9 @@
 // Stand-in for OpenSSL.X509.X509Name of the OpenSSL managed wrapper (not served by any registry):
 // a certificate's distinguished name.
-using System;
+using System.IO;
 using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using OpenSSL.Crypto;
 
 namespace OpenSSL.X509
 {
@@ -22,9 +24,14 @@ namespace OpenSSL.X509
         {
             get
             {
-                string[] parts = name.Decode(X500DistinguishedNameFlags.Reversed | X500DistinguishedNameFlags.UseNewLines | X500DistinguishedNameFlags.DoNotUseQuotes)
-                    .Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
-                return parts.Length == 0 ? "" : "/" + string.Join("/", parts);
+                BinaryReader rdns = new BinaryReader(new MemoryStream(SubjectPublicKeyInfo.Read(new BinaryReader(new MemoryStream(name.RawData)), 0x30)));
+                StringBuilder line = new StringBuilder();
+                while (rdns.BaseStream.Position < rdns.BaseStream.Length)
+                {
+                    byte[] rdn = SubjectPublicKeyInfo.Tlv(0x31, SubjectPublicKeyInfo.Read(rdns, 0x31));
+                    line.Append('/').Append(new X500DistinguishedName(SubjectPublicKeyInfo.Tlv(0x30, rdn)).Decode(X500DistinguishedNameFlags.DoNotUseQuotes));
+                }
+                return line.ToString();
             }
         }
     }

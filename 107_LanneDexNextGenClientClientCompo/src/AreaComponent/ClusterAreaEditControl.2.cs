@@ -26,6 +26,7 @@ using LanneDex.CrossFire.Client.Actions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
+using Resources = LanneDex.NextGen.Client.ClientComponents.Properties.Resources;
 
 namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 {

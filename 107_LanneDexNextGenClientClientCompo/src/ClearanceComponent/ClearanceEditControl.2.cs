@@ -16,6 +16,7 @@ using System.Data;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Group = LanneDex.CrossFire.Common.Objects.Group;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 {

@@ -1,6 +1,7 @@
 namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 {
     using System;
+    using TextBox = System.Windows.Forms.TextBox;
     using System.Collections.Generic;
     using System.Windows.Forms;
     using TORLEVO.Enterprise.Common.Services;

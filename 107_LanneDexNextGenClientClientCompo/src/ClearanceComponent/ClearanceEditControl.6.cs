@@ -23,6 +23,7 @@ using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.Actions;
 using LanneDex.CrossFire.Common.Misc;
 using LanneDex.CrossFire.Client.Actions;
+using ComboBox = System.Windows.Forms.ComboBox;
 
 
 namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent

@@ -24,6 +24,8 @@ using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.NextGen.Client.Actions;
 using LanneDex.CrossFire.Client.VideoClientComponents;
 using LanneDex.CrossFire.Common.DataServiceLayer;
+using EnableKeypadCommand = LanneDex.NextGen.Client.Actions.EnableKeypadCommand;
+using DisableKeypadCommand = LanneDex.NextGen.Client.Actions.DisableKeypadCommand;
 
 namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 {

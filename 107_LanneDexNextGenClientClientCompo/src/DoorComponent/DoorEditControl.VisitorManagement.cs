@@ -14,6 +14,8 @@ using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
+using TextBox = System.Windows.Forms.TextBox;
+using JournalLogBase = LanneDex.CrossFire.Common.Objects.JournalLogBase;
 
 namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 {

@@ -16,6 +16,7 @@ using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
+using DataGridView = System.Windows.Forms.DataGridView;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
 {

@@ -25,6 +25,8 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Client.ClientComponents.Properties; 
 using Resources = LanneDex.NextGen.Client.ClientComponents.Properties.Resources;
+using VideoServer = LanneDex.CrossFire.Common.VideoObjects.VideoServer;
+using VideoCamera = LanneDex.CrossFire.Common.VideoObjects.VideoCamera;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
 {

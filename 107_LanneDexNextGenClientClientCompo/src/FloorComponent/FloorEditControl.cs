@@ -11,6 +11,7 @@ using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.CrossFire.Client.ClientComponents.GroupsUtilities;
 using LanneDex.CrossFire.Client.ClientComponentsFramework;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
+using CheckBox = System.Windows.Forms.CheckBox;
 
 namespace LanneDex.NextGen.Client.ClientComponents.FloorComponent
 {
