@@ -40,7 +40,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                  (o.TargetType == typeof(Partition)) &&
                  (o.Required == 1) &&
                  (o.Order == 0) &&
-                 (o.State != ObjectState.Delete)) || (o.State == ObjectState.Add))
+                 (o.State != ObjectState.MarkedForDeletion)) || (o.State == ObjectState.Add))
                 return true;
             else
                 return false;

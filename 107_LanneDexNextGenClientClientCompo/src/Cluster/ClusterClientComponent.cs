@@ -293,20 +293,20 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster {
             // gets the empty clause.
             if (controllerType.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarClassicController))) {
                 // For example, a Classic controller gives "Template = 1 AND ControllerType = n",
-                // where n is the integer value of ControllerType.Classic.
-                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerType.Classic); 
+                // where n is the integer value of ControllerTypes.iStar.
+                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.iStar); 
             } else if (controllerType.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarProController))) {
-                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerType.Classic);
+                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.iStar);
             } else if (controllerType.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarEdgeController))) {
-                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerType.Edge);
+                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.iStarEdge);
             } else if (controllerType.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.iStareXController))) {
-                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerType.Ex);
+                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.IstarEx);
             } else if (controllerType.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarUltraController))) {
-                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerType.Ultra);
+                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.iStarUltra);
             } else if (controllerType.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarVideoController))) {
-                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerType.Video);
+                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.iStarVideo);
             } else if (controllerType.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarUltraLiteController))) {
-                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerType.UltraLite);
+                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.iStarUltraLite);
             }
             else
             {

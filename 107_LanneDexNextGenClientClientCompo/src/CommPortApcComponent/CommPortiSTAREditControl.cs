@@ -88,7 +88,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             InitializeSerialPort();
             
 
-            if (_commPort.State != ObjectState.Create)
+            if (_commPort.State != ObjectState.New)
             {
                 if ((_commPort.PortType == apCPortCommunicationTypes.SerialPort ||
                     _commPort.PortType == apCPortCommunicationTypes.Redirect) &&
@@ -141,7 +141,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
                     this._nameTextBox = item as TextBox;
 
                     // Disallow changes after creation.
-                    if (_commPort.State != ObjectState.Create)
+                    if (_commPort.State != ObjectState.New)
                     {
                         rdbNetworkPort.Enabled = false;
                         rdbSerialPort.Enabled = false;
@@ -252,7 +252,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
 
                 // A new object with an unrecognised port type defaults to Network. After that, the
                 // checked radio button decides the final type.
-                if (_commPort.State == ObjectState.Create)
+                if (_commPort.State == ObjectState.New)
                 {
                     if (_commPort.PortType != apCPortCommunicationTypes.Network &&
                         _commPort.PortType != apCPortCommunicationTypes.SerialPort &&
@@ -327,7 +327,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             object[] operand;
             // A new object is not yet stored, so nothing needs excluding. An existing object
             // excludes its own ObjectID so that it does not match itself.
-            if (_commPort.State == ObjectState.Create)
+            if (_commPort.State == ObjectState.New)
             {
                 criteria = string.Format(CultureInfo.CurrentCulture, "TCPPort=? AND IPAddress=? AND Enabled=1");
                 operand = new object[] { _commPort.TCPPort, _commPort.IPAddress };
@@ -363,7 +363,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
         protected override void tabPageGroup_Enter(object sender, EventArgs e)
         {
             // Groups are loaded only for objects past the Create state.
-            if(groupBoxGroups != null && _dataObject.State != ObjectState.Create)
+            if(groupBoxGroups != null && _dataObject.State != ObjectState.New)
             {
                 CommPortiSTAR apComm = _dataObject as CommPortiSTAR;
                 LanneDex.CrossFire.Client.ClientComponents.GroupsUtilities.GroupsPage.InitializeGroups(apComm.ObjectID, groupBoxGroups, typeof(CommPortiSTAR).FullName);

@@ -244,7 +244,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
                 // An inactive door (one being created) that already has this part chosen is marked
                 // as an offline part. On an active door the flag is left as it is.
-                if (_iStarDoor.State != ObjectState.Active && !_hasOfflineDSM)
+                if (_iStarDoor.State != ObjectState.Unchanged && !_hasOfflineDSM)
                 {
                     _hasOfflineDSM = true;
                 }
@@ -269,7 +269,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 this.selectionControlDSM.WhereClause = string.Format(_OfflineModeCurrentSelection, _dsmInputId);
                 this.selectionControlDSM.SetCollectionArgs(new object[0]);
 
-                if (_iStarDoor.State != ObjectState.Active && !_hasOfflineDSM)
+                if (_iStarDoor.State != ObjectState.Unchanged && !_hasOfflineDSM)
                 {
                     _hasOfflineDSM = true;
                 }
@@ -299,7 +299,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             {
                 this.selectionControlExitReader.WhereClause = string.Format(_OfflineModeCurrentSelection, _outReaderId);
 
-                if (_iStarDoor.State != ObjectState.Active && !_hasOfflineEXT)
+                if (_iStarDoor.State != ObjectState.Unchanged && !_hasOfflineEXT)
                 {
                     _hasOfflineEXT = true;
                 }
@@ -326,7 +326,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             {
                 this.selectionControlEntranceReader.WhereClause = string.Format(_OfflineModeCurrentSelection, _inReaderId);
 
-                if (_iStarDoor.State != ObjectState.Active && !_hasOfflineETR)
+                if (_iStarDoor.State != ObjectState.Unchanged && !_hasOfflineETR)
                 {
                     _hasOfflineETR = true;
                 }
@@ -343,7 +343,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             {
                 this.selectionControlRTE.WhereClause = string.Format(_OfflineModeCurrentSelection, _rteInputId);
 
-                if (_iStarDoor.State != ObjectState.Active && !_hasOfflineRTE)
+                if (_iStarDoor.State != ObjectState.Unchanged && !_hasOfflineRTE)
                 {
                     _hasOfflineRTE = true;
                 }
@@ -364,7 +364,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 this.selectionControlRTE.WhereClause = string.Format(_OfflineModeCurrentSelection, _rteInputId);
                 this.selectionControlRTE.SetCollectionArgs(new object[0]);
 
-                if (_iStarDoor.State != ObjectState.Active && !_hasOfflineRTE)
+                if (_iStarDoor.State != ObjectState.Unchanged && !_hasOfflineRTE)
                 {
                     _hasOfflineRTE = true;
                 }
@@ -381,7 +381,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             {
                 this.selectionControlDoorLock.WhereClause = string.Format(_OfflineModeCurrentSelection, _doorLockId);
 
-                if (_iStarDoor.State != ObjectState.Active && !_hasOfflineDLR)
+                if (_iStarDoor.State != ObjectState.Unchanged && !_hasOfflineDLR)
                 {
                     _hasOfflineDLR = true;
                 }
@@ -400,7 +400,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 this.selectionControlDoorLock.WhereClause = string.Format(_OfflineModeCurrentSelection, _doorLockId);
                 this.selectionControlDoorLock.SetCollectionArgs(new object[0]);
 
-                if (_iStarDoor.State != ObjectState.Active && !_hasOfflineDLR)
+                if (_iStarDoor.State != ObjectState.Unchanged && !_hasOfflineDLR)
                 {
                     _hasOfflineDLR = true;
                 }
@@ -427,7 +427,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 {
                     if (_controllerHasIPACMBoardsinOfflineModeOn == true)
                     {
-                        if (_iStarDoor.State == ObjectState.Active)
+                        if (_iStarDoor.State == ObjectState.Unchanged)
                         {
                             if (_BoardID == 0)
                             {
@@ -545,7 +545,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 // Auto-fill is offered only once per edit, only for an active door, and only while
                 // neither a DSM nor an entrance reader is chosen. This keeps the user's own picks
                 // from being overwritten.
-                if (this._CC8xDoor.State == ObjectState.Active && !_createdAutoFillAperioDoor && _dsmInputId == 0 && _inReaderId == 0)
+                if (this._CC8xDoor.State == ObjectState.Unchanged && !_createdAutoFillAperioDoor && _dsmInputId == 0 && _inReaderId == 0)
                 {
                     // The flag keeps whatever AutoFillAperioDevices returns. When the user answers
                     // No the result is false, so the prompt can appear again on the next RTE

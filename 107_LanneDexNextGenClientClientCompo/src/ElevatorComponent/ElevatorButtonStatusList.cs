@@ -5,6 +5,7 @@ using System.Drawing;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
+using ClientInterfaceLayer = LanneDex.CrossFire.Common.ClientInterfaceLayer;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 {

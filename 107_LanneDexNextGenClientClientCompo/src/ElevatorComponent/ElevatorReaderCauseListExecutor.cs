@@ -5,6 +5,7 @@ using LanneDex.CrossFire.Client.Core;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Client.ClientComponents.ReaderComponent;
+using ClientInterfaceLayer = LanneDex.CrossFire.Common.ClientInterfaceLayer;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 {
