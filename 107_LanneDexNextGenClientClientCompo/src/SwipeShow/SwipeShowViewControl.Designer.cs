@@ -27,7 +27,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             this.SwipeShowToolTip = new System.Windows.Forms.ToolTip(this.components);
             this.SwipeShowErrorProvider = new System.Windows.Forms.ErrorProvider(this.components);
             this.SwipeShowBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.swipeAndShowControl = new LanneDex.NextGen.Client.ClientComponents.SwipeAndShowControl();
+            this.swipeAndShowControl = new LanneDex.NextGen.Client.ClientComponents.SwipeShow.SwipeAndShowControl();
             ((System.ComponentModel.ISupportInitialize)(this.SwipeShowErrorProvider)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.SwipeShowBindingSource)).BeginInit();
             this.SuspendLayout();

@@ -1,0 +1,101 @@
+// The fields that VisitEditControl's code keeps and the controls its InitializeComponent creates, declared as the
+// designer declares them (their declarations were not shipped).
+using System;
+using System.Windows.Forms;
+using System.ComponentModel;
+using System.Resources;
+using System.Diagnostics;
+using LanneDex.CrossFire.Client.Core;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+
+namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
+{
+    partial class VisitEditControl
+    {
+        private System.ComponentModel.Container components;
+        private System.Windows.Forms.ToolTip _visitToolTip;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker dateTimePickerVisitStart;
+        private System.Windows.Forms.BindingSource visitBindingSource;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker dateTimePickerVisitEnd;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl selectionControlVisitSite;
+        private System.Windows.Forms.CheckBox checkBoxAutoGenerateName;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.RichTextBox richTextBoxInstructions;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.RichTextBox richTextBoxHostInstructions;
+        private System.Windows.Forms.ErrorProvider _visitErrorProvider;
+        private System.Windows.Forms.HelpProvider _visitHelpProvider;
+        private System.Windows.Forms.TabPage tabPageGeneral;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxHosts;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView dgvHosts;
+        private System.Windows.Forms.DataGridViewTextBoxColumn HostFirstName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn HostLastName;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn HostNotify;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStripHosts;
+        private System.Windows.Forms.ToolStripMenuItem editHostToolStripMenuItem;
+        private System.Windows.Forms.ToolStrip toolStripHosts;
+        private System.Windows.Forms.ToolStripButton toolStripButtonFindHost;
+        private System.Windows.Forms.ToolStripButton toolStripButtonRemoveHost;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxVisitors;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView dgvVisitors;
+        private System.Windows.Forms.DataGridViewTextBoxColumn FirstName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn LastName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Email;
+        private System.Windows.Forms.DataGridViewTextBoxColumn NumberVisits;
+        private System.Windows.Forms.DataGridViewTextBoxColumn LastVisited;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn VisitorCheckedIn;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStripVisitors;
+        private System.Windows.Forms.ToolStripMenuItem editToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem assignTemporaryCredentialToolStripMenuItem;
+        private System.Windows.Forms.ToolStrip toolStripVisitors;
+        private System.Windows.Forms.ToolStripButton toolStripButtonFindVisitor;
+        private System.Windows.Forms.ToolStripSplitButton toolStripSplitButtonNewVisitor;
+        private System.Windows.Forms.ToolStripButton toolStripButtonRemoveVisitor;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxVisit;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox textBoxVisitID;
+        private System.Windows.Forms.Label labelVisitID;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label labelVisitSite;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxVisitorStatus;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView dgvStatusVisitors;
+        private System.Windows.Forms.DataGridViewTextBoxColumn StatusVisitorName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn StatusCheckInTime;
+        private System.Windows.Forms.DataGridViewTextBoxColumn StatusCheckOutTime;
+        private System.Windows.Forms.DataGridViewTextBoxColumn StatusBadgeStatus;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn CheckedIn;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStripStatusVisitors;
+        private System.Windows.Forms.ToolStripMenuItem editToolStripMenuItemStatusVisitors;
+        private System.Windows.Forms.ToolStripMenuItem assignTemporaryCredentialToolStripMenuItemStatusVisitors;
+        private System.Windows.Forms.ToolStrip toolStripVisitorsStatus;
+        private System.Windows.Forms.ToolStripButton toolStripButtonStatusVisitorCheckIn;
+        private System.Windows.Forms.ToolStripButton toolStripButtonVisitorStatusCheckOut;
+        private System.Windows.Forms.ToolStripButton toolStripButtonStatusPrintLabel;
+        private System.Windows.Forms.TabControl visitTabControl;
+        private System.Windows.Forms.TabPage tabPageInstructions;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBox1;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label labelVisitorInstructions;
+        private System.Windows.Forms.TabPage tabPageClearances;
+        private System.Windows.Forms.GroupBox groupBoxClearances;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView dgvClearances;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ClearanceName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ClearancePartition;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ClearDescription;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn OnMAS;
+        private System.Windows.Forms.ToolStrip toolStripClearance;
+        private System.Windows.Forms.ToolStripButton BtnAddClearance;
+        private System.Windows.Forms.ToolStripButton BtnRemoveClearance;
+        private System.Windows.Forms.ToolStripButton btnCheckMAS;
+        private System.Windows.Forms.TabPage tabPageDocuments;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxDocuments;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DocumentListControl documentListControl;
+        private System.Windows.Forms.TabPage tabPageStatus;
+        private System.Windows.Forms.Label labelVisitStatus;
+        private System.Windows.Forms.TabPage udfTab;
+        private System.Windows.Forms.Panel panel2;
+        private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TableLayoutControl tableUdfEditors;
+        private int _maxClearPerPerson;
+        private int _countClearances;
+        private bool _hasPrivAssignClearance, _hasPrivCheckIn, _hasPrivCheckOut, _hasPrivReadOnly;
+        private int _colClearName, _colClearPartition, _colClearDescription;
+    }
+}
