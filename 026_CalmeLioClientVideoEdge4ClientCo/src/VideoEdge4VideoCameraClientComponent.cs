@@ -7,7 +7,6 @@ using LanneDex.CrossFire.Client.VideoClientComponents;
 using LanneDex.CrossFire.Common.VideoObjectDefinitions;
 using System;
 using System.Drawing;
-using Settings = LanneDex.CrossFire.Client.ClientComponentsFramework.Settings;
 
 namespace CalmeLio.Client.VideoEdge4.ClientComponent
 {

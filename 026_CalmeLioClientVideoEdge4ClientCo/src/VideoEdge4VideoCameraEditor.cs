@@ -70,7 +70,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
                 VideoCameraType type = newCam.CameraType;
                 // Index 0 is Video and anything else maps to index 1, so the combo box order must
                 // stay Video first.
-                if (type == VideoCameraType.Video)
+                if (type == VideoCameraType.Fixed)
                     this.cameraTypeCboBox.SelectedIndex = 0;
                 else
                     this.cameraTypeCboBox.SelectedIndex = 1;
@@ -239,13 +239,13 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
                 // Any running stream on pane 0 is stopped first so rendering the new address
                 // replaces it; failures are traced, not raised.
                 result = mediaControl.MediaStreamStop(initResult);
-                if (result != MediaResultCode.ANResultSuccess)
+                if (result != MediaResultCode.Success)
                 {
                     VideoEdge4ClientTrace.WriteLine(result.ToString());
                 }
 
                 result = mediaControl.MediaStreamRender(initResult, url);
-                if (result != MediaResultCode.ANResultSuccess)
+                if (result != MediaResultCode.Success)
                 {
                     VideoEdge4ClientTrace.WriteLine(result.ToString());
                 }
@@ -357,7 +357,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
             }
 
             // These overlays apply to every type; audio cameras also get the audio image.
-            options |= OverlayOptions.CameraTitle  
+            options |= OverlayOptions.CameraName  
                 | OverlayOptions.DigitalZoom
                 | OverlayOptions.FrameRate 
                 | OverlayOptions.StreamVideoStatus

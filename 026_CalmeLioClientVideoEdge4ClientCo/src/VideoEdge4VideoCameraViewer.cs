@@ -28,6 +28,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Threading;
 using VideoEdge4ClientComponent = CalmeLio.Client.VideoEdge4.ClientComponent;
+using OverlayDateTimeType = CalraNia.Sdk.ControlsLib.Common.OverlayDateTimeType;
 
 namespace CalmeLio.Client.VideoEdge4.ClientComponent
 {   
@@ -51,6 +52,8 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
         private Mutex _deletedMutex = new Mutex();
         private Mutex _changedMutex = new Mutex();
         private RecorderClass _recorder;
+        // the recorder whose clip retrieval events the handlers are subscribed to
+        private RecorderClass _hookedRecorder;
         private MediaRendererV2 mediaRenderControl;
         private MediaPlayback mediaPlayback;
         private StreamingControl streamingControl;
@@ -841,7 +844,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
                             patternDropDownBtn.DropDown.Items.Clear();
                             // Presets and patterns are loaded only for PTZ cameras. The pattern
                             // menu is shown only when at least one pattern exists.
-                            if (camera.CameraType == VideoCameraType.PTZCamera)
+                            if (camera.CameraType == VideoCameraType.DomePTZ)
                             {
                                 IList<SharedPreset> presetList = this.LoadPresets();
                                 if (presetList != null)
@@ -996,7 +999,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
 
                         this.InitMediaPlaybackControl();
                         MediaPlaybackSetPaneLayout((int)GridDisplayMode.OnePane);
-                        OverlayOptions showOSD = OverlayOptions.ImageControlCameraSelection | OverlayOptions.TextControlCameraName | OverlayOptions.TextControlDate | OverlayOptions.TextControlTime | OverlayOptions.StatusBar;
+                        OverlayOptions showOSD = OverlayOptions.ImageControlCameraSelection | OverlayOptions.CameraName | OverlayOptions.DateTime | OverlayOptions.DateTime | OverlayOptions.StatusBar;
                         mediaPlayback.SetOverlayProperties(showOSD);
                         int[] cameraIndexes = new int[0];
                         cameraIndexes = new int[]{cameraIndex};
@@ -1364,7 +1367,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
                 ShowVideoUnavaliable(false);
                 return;
             }
-            if (this._tourView == null || (this._tourView != null && this._tourView.VideoGridEnum == VideoGridType.OnePane))
+            if (this._tourView == null || (this._tourView != null && this._tourView.VideoGridEnum == VideoGridType.Grid1X1))
             {
                 //remove video stream, and reconnect, in this situation, video is not enabled
                 elementHost1.Visible = false;
@@ -1409,7 +1412,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
                     showOSD = OverlayOptions.None;
                 }
 
-                OverlayDateTimeType type = OverlayDateTimeType.DatePresentationType0;
+                OverlayDateTimeType type = OverlayDateTimeType.RecorderTime;
 
                 mediaRenderControl.SetOverlayDateTimeType(type);
                 mediaRenderControl.SetOverlayProperties(showOSD);
@@ -1597,7 +1600,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
             {
                 if (_tourView != null)
                 {
-                    if (_tourView.VideoGridEnum == VideoGridType.SevenPane || _tourView.VideoGridEnum == VideoGridType.TenPane)
+                    if (_tourView.VideoGridEnum == VideoGridType.Grid1X5 || _tourView.VideoGridEnum == VideoGridType.Grid2X8)
                     {
                         return;
                     }
@@ -1874,7 +1877,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
 
                             // Server status is checked again before each stage, since the server
                             // can go offline while the dialog and retrieval run.
-                            if (!this.CheckUnitStatus(UnitStatusMessages.MessageRetrieveVideo))
+                            if (!this.CheckUnitStatus(UnitStatusMessages.VideoRetrieval))
                             {
                                 return;
                             }
@@ -1883,7 +1886,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
                             mediaRenderControl.StreamingRemoveAllPanes();
                             this.InitMediaPlaybackControl();
                             MediaPlaybackSetPaneLayout(playbackMode);
-                            OverlayOptions showOSD = OverlayOptions.TextControlCameraName | OverlayOptions.TextControlDate | OverlayOptions.TextControlTime | OverlayOptions.StatusBar;
+                            OverlayOptions showOSD = OverlayOptions.CameraName | OverlayOptions.DateTime | OverlayOptions.DateTime | OverlayOptions.StatusBar;
                             mediaPlayback.SetOverlayProperties(showOSD);
                             int[] cameraIndexes = new int[0];
 
@@ -1905,7 +1908,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
                                 cameraIndexes = new int[]{cameraIndex};
                             }
 
-                            if (!this.CheckUnitStatus(UnitStatusMessages.MessageRetrieveVideo))
+                            if (!this.CheckUnitStatus(UnitStatusMessages.VideoRetrieval))
                             {
                                 return;
                             }
@@ -1924,7 +1927,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
                                 NVRCertificateControl.ImportCertificate(this.videoServerAddress, this.commsPort);
                             }
 
-                            if (!this.CheckUnitStatus(UnitStatusMessages.MessageRetrieveVideo))
+                            if (!this.CheckUnitStatus(UnitStatusMessages.VideoRetrieval))
                             {
                                 return;
                             }
@@ -1947,7 +1950,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
                             //start retrieve
                             _currentSearchID = _recorder.RetrieveClips(retrieveClipArgs);
 
-                            if (!this.CheckUnitStatus(UnitStatusMessages.MessageRetrieveVideo))
+                            if (!this.CheckUnitStatus(UnitStatusMessages.VideoRetrieval))
                             {
                                 return;
                             }
@@ -2186,7 +2189,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
         {
             if (mediaRenderControl != null)
             {
-                MediaResultCode ret = MediaResultCode.UnspecifiedError;
+                MediaResultCode ret = MediaResultCode.GeneralError;
                 ret = mediaRenderControl.MediaStreamStop(paneId);
                 if (ret != MediaResultCode.Success)
                 {
@@ -2204,7 +2207,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
         {
             if (mediaRenderControl != null)
             {
-                MediaResultCode ret = MediaResultCode.UnspecifiedError;
+                MediaResultCode ret = MediaResultCode.GeneralError;
                 ret = mediaRenderControl.MediaStreamStop(paneId);
                 if (ret != MediaResultCode.Success)
                 {
@@ -2296,14 +2299,14 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
             if (!_isEditMode)
             {
                 selectedOSD =
-                    OverlayOptions.ImageControlMotion |
+                    OverlayOptions.MotionDetection |
                     OverlayOptions.ImageControlPtzTour |
                     OverlayOptions.ImageControlTwoWayAudio |
                     OverlayOptions.ImageControlVideoLoss |
-                    OverlayOptions.TextControlCameraName |
+                    OverlayOptions.CameraName |
                     OverlayOptions.TextControlStatusMsg |
-                    OverlayOptions.TextControlDate |
-                    OverlayOptions.TextControlTime |
+                    OverlayOptions.DateTime |
+                    OverlayOptions.DateTime |
                     OverlayOptions.TextControlZoomFeedback |
                     OverlayOptions.ImageControlPlayback |
                     OverlayOptions.StatusBar;
@@ -2314,6 +2317,35 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
         #endregion
 
         #region Video Retrieval
+
+        /// <summary>
+        /// Subscribes the retrieval handlers to the current recorder's clip retrieval events, once:
+        /// those of a recorder hooked before are removed first.
+        /// </summary>
+        private void HookClipRetrieveEventHandlers()
+        {
+            this.UnhookClipRetrieveEventHandlers();
+            if (_recorder == null)
+            {
+                return;
+            }
+            _recorder.ClipRetrieveProgressEvent += HandleClipRetrieveProgressEvent;
+            _recorder.ClipRetrieveErrorEvent += HandleClipRetrieveErrorEvent;
+            _recorder.ClipRetrieveCompleteEvent += HandleClipRetrieveCompleteEvent;
+            _hookedRecorder = _recorder;
+        }
+
+        private void UnhookClipRetrieveEventHandlers()
+        {
+            if (_hookedRecorder == null)
+            {
+                return;
+            }
+            _hookedRecorder.ClipRetrieveProgressEvent -= HandleClipRetrieveProgressEvent;
+            _hookedRecorder.ClipRetrieveErrorEvent -= HandleClipRetrieveErrorEvent;
+            _hookedRecorder.ClipRetrieveCompleteEvent -= HandleClipRetrieveCompleteEvent;
+            _hookedRecorder = null;
+        }
 
         //EVENT HANDLERS
         private void HandleClipRetrieveCompleteEvent(Recorder recorder, IClipRetrieveCompleteEventArgs args)
@@ -2372,51 +2404,51 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
             VideoEdge4ClientTrace.WriteLine("Clip retrieve error message - " + args.ClipRetrievalError);
             VideoEdge4ClientTrace.WriteLine("Clip retrieve error source ID - " + args.SourceId);
             string message = string.Empty;
-            if (args.ClipRetrievalError == ClipRetrievalError.InvalidStorePathError)
+            if (args.ClipRetrievalError == ClipRetrievalError.ClipRetrievalError_InvalidStorePath)
             {
                 message = VideoEdge4ClientComponent.Properties.Resources.MessageRetrievalErrorInvalidStorePath;
             }
-            if (args.ClipRetrievalError == ClipRetrievalError.SocketConnectFailError)
+            if (args.ClipRetrievalError == ClipRetrievalError.ClipRetrievalError_SocketConnectFail)
             {
                 message = VideoEdge4ClientComponent.Properties.Resources.MessageRetrievalErrorSocketConnectFail;
             }
-            if (args.ClipRetrievalError == ClipRetrievalError.ExportCreateFileFailError)
+            if (args.ClipRetrievalError == ClipRetrievalError.ClipRetrievalError_ExportCreateFail)
             {
                 message = VideoEdge4ClientComponent.Properties.Resources.MessageRetrievalErrorExportCreateFail;
             }
-            if (args.ClipRetrievalError == ClipRetrievalError.OpenRemoteSessionFailError)
+            if (args.ClipRetrievalError == ClipRetrievalError.ClipRetrievalError_OpenSessionFail)
             {
                 message = VideoEdge4ClientComponent.Properties.Resources.MessageRetrievalErrorOpenSessionFail;
             }
-            if (args.ClipRetrievalError == ClipRetrievalError.InvalidMediaUrlError)
+            if (args.ClipRetrievalError == ClipRetrievalError.ClipRetrievalError_InvalidMediaUrl)
             {
                 message = VideoEdge4ClientComponent.Properties.Resources.MessageRetrievalErrorInvalidMediaUrl;
             }
-            if (args.ClipRetrievalError == ClipRetrievalError.TransferNoMediaError)
+            if (args.ClipRetrievalError == ClipRetrievalError.ClipRetrievalError_TransferNoMedia)
             {
                 message = VideoEdge4ClientComponent.Properties.Resources.MessageRetrievalErrorTransferNoMedia;
             }
-            if (args.ClipRetrievalError == ClipRetrievalError.TransferError)
+            if (args.ClipRetrievalError == ClipRetrievalError.ClipRetrievalError_TransferError)
             {
                 message = VideoEdge4ClientComponent.Properties.Resources.MessageRetrievalErrorTransferError;
             }
-            if (args.ClipRetrievalError == ClipRetrievalError.TransferBusyError)
+            if (args.ClipRetrievalError == ClipRetrievalError.ClipRetrievalError_TransferBusy)
             {
                 message = VideoEdge4ClientComponent.Properties.Resources.MessageRetrievalErrorTransferBusy;
             }
-            if (args.ClipRetrievalError == ClipRetrievalError.TransferDisconnectError)
+            if (args.ClipRetrievalError == ClipRetrievalError.ClipRetrievalError_TransferDisconnect)
             {
                 message = VideoEdge4ClientComponent.Properties.Resources.MessageRetrievalErrorTransferDisconnect;
             }
-            if (args.ClipRetrievalError == ClipRetrievalError.TransferCanceledError)
+            if (args.ClipRetrievalError == ClipRetrievalError.ClipRetrievalError_TransferCanceled)
             {
                 message = VideoEdge4ClientComponent.Properties.Resources.MessageRetrievalErrorTransferCanceled;
             }
-            if (args.ClipRetrievalError == ClipRetrievalError.TransferFileFullError)
+            if (args.ClipRetrievalError == ClipRetrievalError.ClipRetrievalError_TransferFileFull)
             {
                 message = VideoEdge4ClientComponent.Properties.Resources.MessageRetrievalErrorTransferFileFull;
             }
-            if (args.ClipRetrievalError == ClipRetrievalError.TransferDriveFullError)
+            if (args.ClipRetrievalError == ClipRetrievalError.ClipRetrievalError_TransferDriveFull)
             {
                 message = VideoEdge4ClientComponent.Properties.Resources.MessageRetrievalErrorTransferDriveFull;
             }
@@ -2613,7 +2645,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
         }
 
         /// <summary>
-        /// VideoGridType.SevenPane maps to GridDisplayMode.SixPane, which MediaRenderSetPaneLayout
+        /// VideoGridType.Grid1X5 maps to GridDisplayMode.SixPane, which MediaRenderSetPaneLayout
         /// draws with _sevenPanesLayout. TenPane is drawn with _thirteenPanesLayout. Unlisted types
         /// fall back to one pane.
         /// </summary>
@@ -2622,19 +2654,19 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
             int view = (int)GridDisplayMode.OnePane;
             switch (type)
             {
-                case VideoGridType.FourPane:
+                case VideoGridType.Grid2X2:
                     view = (int)GridDisplayMode.FourPane;
                     break;
-                case VideoGridType.SevenPane:
+                case VideoGridType.Grid1X5:
                     view = (int)GridDisplayMode.SixPane;
                     break;
-                case VideoGridType.NinePane:
+                case VideoGridType.Grid3X3:
                     view = (int)GridDisplayMode.NinePane;
                     break;
-                case VideoGridType.TenPane:
+                case VideoGridType.Grid2X8:
                     view = (int)GridDisplayMode.TenPane;
                     break;
-                case VideoGridType.SixteenPane:
+                case VideoGridType.Grid4X4:
                     view = (int)GridDisplayMode.SixteenPane;
                     break;
             }
@@ -2651,30 +2683,30 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
         {
             if (isMixMode)
             {
-                return VideoGridType.OnePane;
+                return VideoGridType.Grid1X1;
             }
 
-            if (type != VideoGridType.SevenPane && type != VideoGridType.TenPane)
+            if (type != VideoGridType.Grid1X5 && type != VideoGridType.Grid2X8)
             {
                 if (count > 1 && count < 5)
                 {
-                    type = VideoGridType.FourPane;
+                    type = VideoGridType.Grid2X2;
                 }
                 else if (count == 6)
                 {
-                    type = VideoGridType.SevenPane;
+                    type = VideoGridType.Grid1X5;
                 }
                 else if (count > 6 && count < 10)
                 {
-                    type = VideoGridType.NinePane;
+                    type = VideoGridType.Grid3X3;
                 }
                 else if (count == 10)
                 {
-                    type = VideoGridType.TenPane;
+                    type = VideoGridType.Grid2X8;
                 }
                 else if (count > 10 && count < 17)
                 {
-                    type = VideoGridType.SixteenPane;
+                    type = VideoGridType.Grid4X4;
                 }
             }
 
@@ -2994,7 +3026,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
         {
             if (mediaRenderControl != null)
             {
-                OverlayDateTimeType type = OverlayDateTimeType.DatePresentationType0;
+                OverlayDateTimeType type = OverlayDateTimeType.RecorderTime;
                 mediaRenderControl.SetOverlayDateTimeType(type);
                 OverlayOptions showOSD = OverlayOptions.None;
                 if (show)
@@ -3046,7 +3078,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
             }
             if (!isOnline)
             {
-                if (msg == UnitStatusMessages.MessageRetrieveVideo)
+                if (msg == UnitStatusMessages.VideoRetrieval)
                 {
                     MessageBox.Show(VideoEdge4ClientComponent.Properties.Resources.FailedToRetrieveVideo, VideoEdge4ClientComponent.Properties.Resources.Connectionfail, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                     RetrieveHasErrorButtons();

@@ -2,7 +2,6 @@ using CalmeLio.Common.VideoEdge4.Objects;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Client.VideoClientComponents;
-using LanneDex.CrossFire.Common.ClientInterfaceLayer.Security;
 using LanneDex.CrossFire.Common.VideoObjectDefinitions;
 using System;
 using System.Collections.Generic;
@@ -287,12 +286,12 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
                     ResultCode capi_result = recorder.GetVersion(out strVersion);
                     switch (capi_result)
                     {
-                        case ResultCode.ResOk:
+                        case ResultCode.ResultCode_Success:
                             isValidConnection = true;
                             break;
                         // A no-device result is shown to the user as an authentication error;
                         // other failures leave the connection invalid with no message.
-                        case ResultCode.CAPI_ERROR_NODEVICE:
+                        case ResultCode.ResultCode_DeviceBadAuth:
                             MessageBox.Show(Resources.MessageAuthError, Resources.VideoEdge4, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             break;
                         default:
@@ -391,9 +390,9 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
                 Array array;
                 ResultCode capi_result = _recorder.GetCameraList(out array);
 
-                if (capi_result != ResultCode.ResOk)
+                if (capi_result != ResultCode.ResultCode_Success)
                 {
-                    if (capi_result == ResultCode.CAPI_ERROR_NODEVICE)
+                    if (capi_result == ResultCode.ResultCode_DeviceBadAuth)
                     {
                         MessageBox.Show(Resources.MessageAuthError, Resources.VideoEdge4, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
@@ -416,7 +415,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
                         camera.Number = camInfo.Index;
                         camera.Name = camInfo.Name;
                         // Controllable cameras are imported as PTZ, all others as fixed.
-                        camera.VideoCameraType = camInfo.IsControlable ? VideoCameraType.PTZ : VideoCameraType.FixedCamera;
+                        camera.VideoCameraType = camInfo.IsControlable ? VideoCameraType.DomePTZ : VideoCameraType.Fixed;
                         cameraList.Add(camera);
                     }
                 }

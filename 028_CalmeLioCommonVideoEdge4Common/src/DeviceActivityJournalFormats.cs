@@ -129,6 +129,16 @@ namespace CalmeLio.Common.VideoEdge4.Common
 
 		[EnumMember]
 		ProtectionStatusMonitor,
+
+		// the connection states whose codes 026's server component shows with the online image
+		[EnumMember]
+		Connected,
+
+		[EnumMember]
+		Offline,
+
+		[EnumMember]
+		Reconnecting,
 	}
 
 	[DataContract(Namespace = "CalmeLio.Common.VideoEdge4.Common")]

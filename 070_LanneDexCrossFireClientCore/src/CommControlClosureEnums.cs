@@ -15,7 +15,9 @@ namespace LanneDex.CrossFire.Client.Core
         // the saves 024's camera editor tells apart: one started from a selection control, and one
         // that always takes the server the editor found (each a value of its own)
         FromSelector,
-        Always
+        Always,
+        // a save under a new name, after which 026's camera editor lets the camera type change again (a value of its own)
+        SaveAs
     }
 
     /// <summary>

@@ -15,6 +15,10 @@ namespace LanneDex.CrossFire.Common.VideoObjectDefinitions
         Fixed = 0,
 
         [EnumMember]
-        DomePTZ = 1
+        DomePTZ = 1,
+
+        // an audio source of an NVR, which 026's camera editor gives the audio overlay
+        [EnumMember]
+        Audio = 2
     }
 }

@@ -26,5 +26,20 @@ namespace CalraNia.Sdk.ControlsLib.Common
 		ToggleObjectTracking = 16284,
 		ObjectTrackingPreviousCamera = 32568,
 		ObjectTrackingStartCamera = 65136,
+		// the NVR clients' overlays, which the SDK's type has no bit for: each a flag of its own above the SDK's
+		AudioImage = 1 << 17,
+		DigitalZoom = 1 << 18,
+		StreamVideoStatus = 1 << 19,
+		RecordAlert = 1 << 20,
+		MotionDetection = 1 << 21,
+		ImageControlCameraSelection = 1 << 22,
+		ImageControlPlayback = 1 << 23,
+		ImageControlPtzTour = 1 << 24,
+		ImageControlTwoWayAudio = 1 << 25,
+		ImageControlVideoLoss = 1 << 26,
+		SnapShot = 1 << 27,
+		StatusBar = 1 << 28,
+		TextControlStatusMsg = 1 << 29,
+		TextControlZoomFeedback = 1 << 30,
 	}
 }

@@ -174,5 +174,27 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				PermitShutdown();
 			}
 		}
+
+		/// <summary>
+		/// Takes every pane out of synchronized streaming.
+		/// </summary>
+		public MediaResultCode StreamingRemoveAllPanes()
+		{
+			return ShutdownGuardResult(() =>
+			{
+				if (!IsValidControl()) return MediaResultCode.SetupError;
+				MediaResultCode result = MediaResultCode.GeneralError;
+				try
+				{
+					result = GetMediaResultCode(_videoControlInstance.StreamingRemoveAllPanes());
+				}
+				catch (Exception e)
+				{
+					ADSDKControlsLibTrace.WriteException(e);
+					result = ADSDKControlsLibTrace.GetExceptionResultCode(e);
+				}
+				return result;
+			});
+		}
 	}
 }
