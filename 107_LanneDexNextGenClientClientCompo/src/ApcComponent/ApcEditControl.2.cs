@@ -68,7 +68,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
             _triggers.AddActionConstraint(typeof(ActivateEvent), true, strWhereClause, whereArgs, false);
         }
 
-        private void InitBoardDataGridView(DataGridView dataGridView, int numRows, bool bShowTemplate, bool specialInput, int startIndex, int increment)
+        private void InitBoardDataGridView(DataGridView dataGridView, int numRows, bool bShowTemplate, bool specialInput = false, int startIndex = 0, int increment = 0)
         {
             int[] iWidth;
 

@@ -66,7 +66,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                 }
             }
 
-            var parentCluster = ClientServerConnection.Instance.FindObject(_clusterArea.ClusterObjectKeyArea, false) as Cluster;
+            var parentCluster = ClientServerConnection.Instance.FindObject(_clusterArea.ClusterObjectKeyArea, false) as LanneDex.NextGen.Common.SecurityObjects.Cluster;
             // Global areas, and local areas whose cluster enforces global antipassback, pick their
             // lockout target from CrossClusterArea objects with no filter. A null parent cluster
             // falls through to the local branch.
@@ -418,7 +418,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             {
                 // A global area belongs to no cluster, so the cluster key becomes ID 0 and UnitID
                 // 0.
-                this.selectionControlCluster.Value = new ObjectKey(typeof(Cluster), 0);
+                this.selectionControlCluster.Value = new ObjectKey(typeof(LanneDex.NextGen.Common.SecurityObjects.Cluster), 0);
                 this.selectionControlCluster.Text = string.Empty;
                 _clusterArea.UnitID = 0;
                 _clusterArea.IsCrossClusterArea = true;

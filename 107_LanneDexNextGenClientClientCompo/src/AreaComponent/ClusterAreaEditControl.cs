@@ -154,7 +154,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 					IClusterArea clusterArea = value as IClusterArea;
 					if (clusterArea != null)
 					{
-						selectionControlCluster.Value = new ObjectKey(typeof(Cluster), 0);
+						selectionControlCluster.Value = new ObjectKey(typeof(LanneDex.NextGen.Common.SecurityObjects.Cluster), 0);
 						_clusterArea = clusterArea;
 						comboBoxAreaType.SelectedIndex = 0;
 						_clusterArea.IsCrossClusterArea = false;
@@ -393,7 +393,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 		/// This builds the filter for doors offered for this area. It excludes a door when its in
 		/// and out readers are the same, when it already has an inbound link to another area or to
 		/// this area's unsaved links, or, for a cross-cluster area, when its cluster is not listed
-		/// in Cluster.AllClustersSupportGAPB. For example, door 12 with in reader 5 and out reader
+		/// in LanneDex.NextGen.Common.SecurityObjects.Cluster.AllClustersSupportGAPB. For example, door 12 with in reader 5 and out reader
 		/// 5 adds " AND ObjectID &lt;&gt; 12".
 		/// </summary>
 		protected override void SetRootDoorWhereClause()
@@ -412,7 +412,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 				}));
 				if (_clusterArea.IsCrossClusterArea)
 				{
-					gapbClusters = new ArrayList(Cluster.AllClustersSupportGAPB);
+					gapbClusters = new ArrayList(LanneDex.NextGen.Common.SecurityObjects.Cluster.AllClustersSupportGAPB);
 				}
 				IDictionary<int, int> linkedDoorIDs = null;
 				linkedDoorIDs = new Dictionary<int, int>();
@@ -508,7 +508,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 		/// </summary>
 		protected override void SetRootAdjacentAreaWhereClause()
 		{
-			Cluster cluster = _clusterArea.Cluster as Cluster;
+			LanneDex.NextGen.Common.SecurityObjects.Cluster cluster = _clusterArea.Cluster as LanneDex.NextGen.Common.SecurityObjects.Cluster;
 			if (cluster != null && !cluster.EnforceGlobalAntipassback && !_clusterArea.IsCrossClusterArea)
 			{
 				columnAdjacentInGrid.ObjectType = typeof(ClusterArea);

@@ -91,14 +91,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
          {
             // The lookup is by name only. Because the partition ID is part of the name, rerunning
             // the generation reuses the same sites instead of creating duplicates.
-            var ear = ClientServerConnection.Instance.FindObject(typeof(AccessRequestSite), "Name = ?", new object[] { siteName }, false) as AccessRequestSite;
+            var ear = ClientServerConnection.Instance.FindObject(typeof(LanneDex.NextGen.Common.SecurityObjects.AccessRequestSite), "Name = ?", new object[] { siteName }, false) as LanneDex.NextGen.Common.SecurityObjects.AccessRequestSite;
             if (ear != null)
             {
                accessSiteId = ear.ObjectID;
             }
             else
             {
-               ear = ClientServerConnection.Instance.CreateObject(typeof(AccessRequestSite)) as AccessRequestSite;
+               ear = ClientServerConnection.Instance.CreateObject(typeof(LanneDex.NextGen.Common.SecurityObjects.AccessRequestSite)) as LanneDex.NextGen.Common.SecurityObjects.AccessRequestSite;
                ear.Name = siteName;
                ear.PartitionID = partitionId;
 

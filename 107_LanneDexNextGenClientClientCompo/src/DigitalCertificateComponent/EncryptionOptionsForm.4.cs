@@ -295,7 +295,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                 MessageBox.Show(ClientComponents.Properties.Resources.GenerateCertificateFailed);
 
                 string trace = string.Format(CultureInfo.InvariantCulture, "Data Service Exception while trying to generate certificate - {0}", e.Message);
-                Utilities.XFTrace(this._traceSwitch, TraceLevel.Verbose, trace);
+                Utilities.XFTrace(_traceSwitch, TraceLevel.Verbose, trace);
 
                 return false;
             }
@@ -340,7 +340,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                     // Any type other than CA, controller or host ends up here, and the empty
                     // return makes GenerateCertificate give up.
                     string trace = "Invalid Certificate type in GenerateCertificate";
-                    Utilities.XFTrace(this._traceSwitch, TraceLevel.Verbose, trace);
+                    Utilities.XFTrace(_traceSwitch, TraceLevel.Verbose, trace);
                     return string.Empty;
             }
 

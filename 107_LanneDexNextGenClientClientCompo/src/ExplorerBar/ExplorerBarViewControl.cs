@@ -222,9 +222,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
                                                    iconConverter.ConvertTo(component.DisplayIcon, typeof(Image)) as Image;
                                            }
                                        }
-                                       else if (objectType == typeof(IPCamera))
+                                       else if (objectType == typeof(LanneDex.CrossFire.Common.VideoObjects.IPCamera))
                                        {
-                                           var ipCameraTypes = TypeManager.Instance.FindTypesByBase(typeof(IPCamera));
+                                           var ipCameraTypes = TypeManager.Instance.FindTypesByBase(typeof(LanneDex.CrossFire.Common.VideoObjects.IPCamera));
                                            foreach (var ipCameraType in ipCameraTypes)
                                            {
                                                var component = ClientComponentsManager.GetComponent(ipCameraType);

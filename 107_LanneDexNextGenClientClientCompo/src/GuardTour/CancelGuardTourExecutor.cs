@@ -124,7 +124,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
         private IJournalLog CreateLogMessage(LanneDex.NextGen.Common.SecurityObjects.GuardTour tour)
         {
             IJournalLog logMessage = null;
-            LogMessageForm logMessageForm = new LogMessageForm(tour.Name, tour.ObjectKey, tour.PartitionID);
+            LogMessageForm logMessageForm = new LogMessageForm(tour.Name, tour.ObjectKey, tour.PartitionID, LanneDex.CrossFire.Client.ClientComponents.EventUtilities.EventLogMessageReason.Normal);
             // Application.OpenForms[0] is the first form the process opened; with no open forms
             // the dialog has no owner.
             Form mdiParentForm = null;  // We must set parent for using IFocusable, but not important for plugins.

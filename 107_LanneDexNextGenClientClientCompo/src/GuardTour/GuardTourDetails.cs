@@ -454,7 +454,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
         {
             IJournalLog message = null;
 
-            LogMessageForm formLogMessage = new LogMessageForm(this._guardTour.Name, _guardTour.ObjectKey, this._guardTour.PartitionID);
+            LogMessageForm formLogMessage = new LogMessageForm(this._guardTour.Name, _guardTour.ObjectKey, this._guardTour.PartitionID, LanneDex.CrossFire.Client.ClientComponents.EventUtilities.EventLogMessageReason.Normal);
 
             // NOTE: if you want to use CrossFire custom log message dialog, 
             // call this from the form you want to use as an owner

@@ -117,7 +117,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 
             IJournalLog journalLog = null;
 
-            LogMessageForm logMessageForm = new LogMessageForm(gTour.Name, ((IDataServiceObject)gTour).ObjectKey, gTour.PartitionID);
+            LogMessageForm logMessageForm = new LogMessageForm(gTour.Name, ((IDataServiceObject)gTour).ObjectKey, gTour.PartitionID, LanneDex.CrossFire.Client.ClientComponents.EventUtilities.EventLogMessageReason.Normal);
 
 
             Form parentForm = null;
