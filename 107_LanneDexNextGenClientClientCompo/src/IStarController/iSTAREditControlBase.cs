@@ -27,6 +27,8 @@ using LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs;
 using LanneDex.CrossFire.Common.Actions;
 using LanneDex.CrossFire.Client.Actions;
 using LanneDex.CrossFire.Common.Objects;
+using ActivateEvent = LanneDex.CrossFire.Client.Actions.ActivateEvent;
+using Validation = LanneDex.NextGen.Common.SecurityObjects.Validation;
 
 namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 {

@@ -19,6 +19,7 @@ using DataGridView = LanneDex.CrossFire.Client.ClientComponentsFramework.Control
 using Resources = LanneDex.NextGen.Client.ClientComponents.Properties.Resources;
 
 using GroupBox = System.Windows.Forms.GroupBox;
+using ComboBox = System.Windows.Forms.ComboBox;
 namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 {
 	public partial class iSTAReXEdgeEditControl : iSTAREditControlBase

@@ -27,6 +27,7 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using DataGridView = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView;
 
 using GroupBox = System.Windows.Forms.GroupBox;
+using ComboBox = System.Windows.Forms.ComboBox;
 namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 {
     public partial class iSTAReXEdgeEditControl : iSTAREditControlBase        

@@ -18,6 +18,7 @@ using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using System.IO;
 using CCUREIDCommons;
+using Utilities = LanneDex.CrossFire.Common.Shared.Utilities;
 
 namespace LanneDex.NextGen.Client.ClientComponents.ImagesComponent
 {

@@ -22,6 +22,7 @@ using LanneDex.NextGen.Common.Actions;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using DataServiceException = LanneDex.CrossFire.Common.DataServiceLayer.DataServiceException;
+using Validation = LanneDex.NextGen.Common.SecurityObjects.Validation;
 
 namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
 {

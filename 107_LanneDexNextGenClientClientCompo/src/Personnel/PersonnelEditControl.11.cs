@@ -27,6 +27,7 @@ using WindowsForm = System.Windows.Forms.Form;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using TORLEVO.Enterprise.Common.Journal;
 using Resources = LanneDex.NextGen.Client.ClientComponents.Properties.Resources;
+using TextBox = System.Windows.Forms.TextBox;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {

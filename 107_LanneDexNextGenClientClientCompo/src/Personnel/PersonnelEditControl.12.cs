@@ -14,6 +14,7 @@ using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using TORLEVO.Enterprise.Common.Services;
+using TextBox = System.Windows.Forms.TextBox;
 
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel

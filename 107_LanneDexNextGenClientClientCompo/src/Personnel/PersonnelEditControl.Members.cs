@@ -22,6 +22,7 @@ using ModelClasses = LanneDex.CrossFire.Client.ClientComponentsFramework.Control
 using Properties = LanneDex.NextGen.Client.ClientComponents.Properties;
 using SecurityObjectDefinitions = LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using SecurityObjects = LanneDex.NextGen.Common.SecurityObjects;
+using TextBox = System.Windows.Forms.TextBox;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {

@@ -10,6 +10,7 @@ using LanneDex.NextGen.Client.ClientComponents.Personnel;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 
 using Object = LanneDex.NextGen.Client.ClientComponents.ObjectDataSource;
+using Panel = System.Windows.Forms.Panel;
 namespace LanneDex.NextGen.Client.ClientComponents.PersonnelView
 {
 	[ObjectDataSourceClientComponentType(Object.Table.SecurityPersonnelView)]

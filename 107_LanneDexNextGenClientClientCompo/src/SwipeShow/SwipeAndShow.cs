@@ -38,6 +38,7 @@ using System.Windows.Threading;
 using System.Windows.Input;
 using System.Xml.XPath;
 using Window = System.Windows.Window;
+using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 
 namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
 {

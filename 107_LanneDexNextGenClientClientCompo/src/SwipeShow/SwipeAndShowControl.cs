@@ -25,6 +25,8 @@ using LanneDex.NextGen.Client.ClientComponents.Personnel;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
+using Button = System.Windows.Forms.Button;
+using iStarAperioDoor = LanneDex.NextGen.Common.SecurityObjects.iStarAperioDoor;
 
 namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
 {

@@ -15,6 +15,7 @@ using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
+using TimeZone = System.TimeZone;
 
 namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 {

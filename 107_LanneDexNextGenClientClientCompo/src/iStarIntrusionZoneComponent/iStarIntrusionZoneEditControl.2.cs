@@ -14,6 +14,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
     using System.Globalization;
     using System.Windows.Forms;
     using SecurityObjects = LanneDex.NextGen.Common.SecurityObjects;
+    using CheckBox = System.Windows.Forms.CheckBox;
 
     public partial class iStarIntrusionZoneEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents, ISupportedCommonTabs
     {

@@ -13,6 +13,7 @@ using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Misc;
+using TextBox = System.Windows.Forms.TextBox;
 
 namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 {
