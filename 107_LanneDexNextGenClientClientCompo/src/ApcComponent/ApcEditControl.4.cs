@@ -327,7 +327,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
             SelectionControl dialog = new SelectionControl();
             dialog.FormHelpProvider = ApcHelpProvider;
 
-            dialog.DialogType = SelectionControlType.GroupSystem;
+            dialog.DialogType = SelectionControlType.SelectionControl;
             dialog.MultiSelect = true;
             // The filter starts with the group type, and each clause appended below is joined to
             // it as text. Listed lists are excluded with AND, and lists removed during this edit

@@ -92,12 +92,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             }
 			// The designer sets every column to Door; here they are switched to Area after
 			// InitializeComponent. Design mode returns before this step.
-			columnDoorInGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Area;
-			columnReaderInGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Area;
-			columnAdjacentInGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Area;
-			columnReaderOutGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Area;
-			columnDoorOutGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Area;
-			columnAdjacentOutGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Area;
+			columnDoorInGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
+			columnReaderInGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
+			columnAdjacentInGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
+			columnReaderOutGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
+			columnDoorOutGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
+			columnAdjacentOutGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
 		}
 
         #region Back tab help support
@@ -1360,7 +1360,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // columnDoorOutGrid
             // 
             this.columnDoorOutGrid.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.columnDoorOutGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Door;
+            this.columnDoorOutGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.columnDoorOutGrid.EnableGroupButton = true;
             this.columnDoorOutGrid.EnableNewButton = false;
             this.columnDoorOutGrid.GlobalOnlyOverride = false;
@@ -1379,7 +1379,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // columnReaderOutGrid
             // 
             this.columnReaderOutGrid.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.columnReaderOutGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Door;
+            this.columnReaderOutGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.columnReaderOutGrid.EnableGroupButton = true;
             this.columnReaderOutGrid.EnableNewButton = false;
             this.columnReaderOutGrid.GlobalOnlyOverride = false;
@@ -1397,7 +1397,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // columnAdjacentOutGrid
             // 
             this.columnAdjacentOutGrid.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.columnAdjacentOutGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Door;
+            this.columnAdjacentOutGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.columnAdjacentOutGrid.EnableGroupButton = true;
             this.columnAdjacentOutGrid.EnableNewButton = false;
             this.columnAdjacentOutGrid.GlobalOnlyOverride = false;
@@ -1482,7 +1482,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // columnDoorInGrid
             // 
             this.columnDoorInGrid.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.columnDoorInGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Door;
+            this.columnDoorInGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.columnDoorInGrid.EnableGroupButton = true;
             this.columnDoorInGrid.EnableNewButton = false;
             this.columnDoorInGrid.GlobalOnlyOverride = false;
@@ -1499,7 +1499,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // columnReaderInGrid
             // 
             this.columnReaderInGrid.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.columnReaderInGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Door;
+            this.columnReaderInGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.columnReaderInGrid.EnableGroupButton = true;
             this.columnReaderInGrid.EnableNewButton = false;
             this.columnReaderInGrid.GlobalOnlyOverride = false;
@@ -1516,7 +1516,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // columnAdjacentInGrid
             // 
             this.columnAdjacentInGrid.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.columnAdjacentInGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Door;
+            this.columnAdjacentInGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.columnAdjacentInGrid.EnableGroupButton = true;
             this.columnAdjacentInGrid.EnableNewButton = false;
             this.columnAdjacentInGrid.GlobalOnlyOverride = false;

@@ -518,7 +518,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent {
             dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle3.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.dataGridViewPersonnelGroups.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
-            this.columnPersonnelGroup.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.None;
+            this.columnPersonnelGroup.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.NoDialog;
             this.columnPersonnelGroup.EnableGroupButton = true;
             this.columnPersonnelGroup.EnableNewButton = false;
             this.columnPersonnelGroup.FillWeight = 141.3139F;

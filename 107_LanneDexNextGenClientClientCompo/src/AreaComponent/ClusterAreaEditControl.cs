@@ -209,7 +209,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 			columnDoorInGrid.ObjectType = typeof(iStarDoor);
 			columnReaderInGrid.ObjectType = typeof(iStarReader);
 			columnAdjacentInGrid.ObjectType = typeof(ClusterArea);
-			columnPersonnelGroup.DialogType = SelectionControlType.Group;
+			columnPersonnelGroup.DialogType = SelectionControlType.SelectionControl;
 
 			columnPersonnelGroup.ObjectType = typeof(Group);
 			HideUnusedFeatures();

@@ -176,7 +176,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
             // 
             // ColumnElevatorName
             // 
-            this.ColumnElevatorName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.LIST;
+            this.ColumnElevatorName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.ColumnElevatorName.EnableGroupButton = true;
             this.ColumnElevatorName.EnableNewButton = false;
             this.ColumnElevatorName.GlobalOnlyOverride = false;
@@ -201,7 +201,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
             // 
             // ColumnFloorName
             // 
-            this.ColumnFloorName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.LIST;
+            this.ColumnFloorName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.ColumnFloorName.EnableGroupButton = true;
             this.ColumnFloorName.EnableNewButton = false;
             this.ColumnFloorName.GlobalOnlyOverride = false;
@@ -221,7 +221,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
             // ColumnElevatorSchedule
             // 
             this.ColumnElevatorSchedule.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.ColumnElevatorSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.LIST;
+            this.ColumnElevatorSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.ColumnElevatorSchedule.EnableGroupButton = true;
             this.ColumnElevatorSchedule.EnableNewButton = false;
             this.ColumnElevatorSchedule.GlobalOnlyOverride = false;
@@ -435,7 +435,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
             // 
             // ColumnDoorName
             // 
-            this.ColumnDoorName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.LIST;
+            this.ColumnDoorName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.ColumnDoorName.EnableGroupButton = true;
             this.ColumnDoorName.EnableNewButton = false;
             this.ColumnDoorName.GlobalOnlyOverride = false;
@@ -455,7 +455,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
             // ColumnDoorSchedule
             // 
             this.ColumnDoorSchedule.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.ColumnDoorSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.LIST;
+            this.ColumnDoorSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.ColumnDoorSchedule.EnableGroupButton = true;
             this.ColumnDoorSchedule.EnableNewButton = false;
             this.ColumnDoorSchedule.GlobalOnlyOverride = false;

@@ -81,11 +81,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 			ColumnFloorName.ObjectType = typeof(Floor);
 			ColumnElevatorSchedule.ObjectType = typeof(TimeSpec);
 
-			ColumnDoorName.DialogType = SelectionControlType.Banner;
-			ColumnDoorSchedule.DialogType = SelectionControlType.Banner;
-			ColumnElevatorName.DialogType = SelectionControlType.Banner;
-			ColumnFloorName.DialogType = SelectionControlType.Banner;
-			ColumnElevatorSchedule.DialogType = SelectionControlType.Banner;
+			ColumnDoorName.DialogType = SelectionControlType.SelectionControl;
+			ColumnDoorSchedule.DialogType = SelectionControlType.SelectionControl;
+			ColumnElevatorName.DialogType = SelectionControlType.SelectionControl;
+			ColumnFloorName.DialogType = SelectionControlType.SelectionControl;
+			ColumnElevatorSchedule.DialogType = SelectionControlType.SelectionControl;
 
             checkBoxAMPOnly.Enabled = canEnableCheckBoxAmp;
 		}

@@ -33,19 +33,19 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             this.groupBoxControllerDetails.Visible = false;
             this.groupBoxControllerLifetime.Visible = false;
             this.groupBoxControllerThirdParty.Visible = true;
-            this.selectionControlCAFile.DialogType = SelectionControlType.File;
+            this.selectionControlCAFile.DialogType = SelectionControlType.Open;
             this.selectionControlCAFile.Visible = true;
             this.labelCAFile.Visible = true;
-            this.selectionControlHostFile.DialogType = SelectionControlType.File;
+            this.selectionControlHostFile.DialogType = SelectionControlType.Open;
             this.selectionControlHostFile.Visible = true;
             this.labelHostFile.Visible = true;
-            this.selectionControlHostKey.DialogType = SelectionControlType.File;
+            this.selectionControlHostKey.DialogType = SelectionControlType.Open;
             this.selectionControlHostKey.Visible = true;
             this.labelHostKey.Visible = true;
             this.dataGridViewThirdParty.Rows.Clear();
             this.columnController.ReadOnly = true;
-            this.columnFile.DialogType = SelectionControlType.File;
-            this.columnPrivateKey.DialogType = SelectionControlType.File;
+            this.columnFile.DialogType = SelectionControlType.Open;
+            this.columnPrivateKey.DialogType = SelectionControlType.Open;
 
             // Unsubscribing first keeps repeated initialisation from attaching the handler twice,
             // which would fill the grid more than once.

@@ -869,7 +869,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             // 
             // columnFile
             // 
-            this.columnFile.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionGrid;
+            this.columnFile.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.columnFile.EnableGroupButton = true;
             this.columnFile.EnableNewButton = false;
             this.columnFile.GlobalOnlyOverride = false;
@@ -885,7 +885,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             // 
             // columnPrivateKey
             // 
-            this.columnPrivateKey.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionGrid;
+            this.columnPrivateKey.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.columnPrivateKey.EnableGroupButton = true;
             this.columnPrivateKey.EnableNewButton = false;
             this.columnPrivateKey.GlobalOnlyOverride = false;

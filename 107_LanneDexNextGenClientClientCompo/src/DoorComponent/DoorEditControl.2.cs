@@ -460,14 +460,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 columnEntrySchedule = new DataGridViewSelectionColumn();
             }
             columnEntrySchedule.ObjectType = typeof(TimeSpec);
-            columnEntrySchedule.DialogType = SelectionControlType.SingleObject;
+            columnEntrySchedule.DialogType = SelectionControlType.SelectionControl;
 
             if (columnExitSchedule == null)
             {
                 columnExitSchedule = new DataGridViewSelectionColumn();
             }
             columnExitSchedule.ObjectType = typeof(TimeSpec);
-            columnExitSchedule.DialogType = SelectionControlType.SingleObject;
+            columnExitSchedule.DialogType = SelectionControlType.SelectionControl;
         }
 
         /// <summary>

@@ -851,7 +851,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // 
             // columnExitSchedule
             // 
-            this.columnExitSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Default;
+            this.columnExitSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.columnExitSchedule.EnableGroupButton = true;
             this.columnExitSchedule.EnableNewButton = false;
             this.columnExitSchedule.GlobalOnlyOverride = false;
@@ -944,7 +944,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // 
             // columnEntrySchedule
             // 
-            this.columnEntrySchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Default;
+            this.columnEntrySchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.columnEntrySchedule.EnableGroupButton = true;
             this.columnEntrySchedule.EnableNewButton = false;
             this.columnEntrySchedule.GlobalOnlyOverride = false;
@@ -2407,7 +2407,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // 
             // columnDoorActionsSchedule
             // 
-            this.columnDoorActionsSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Default;
+            this.columnDoorActionsSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.columnDoorActionsSchedule.EnableGroupButton = true;
             this.columnDoorActionsSchedule.EnableNewButton = false;
             this.columnDoorActionsSchedule.GlobalOnlyOverride = false;
@@ -2425,7 +2425,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // 
             // columnDoorActionsDetails
             // 
-            this.columnDoorActionsDetails.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Default;
+            this.columnDoorActionsDetails.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.columnDoorActionsDetails.EnableGroupButton = true;
             this.columnDoorActionsDetails.EnableNewButton = false;
             this.columnDoorActionsDetails.GlobalOnlyOverride = false;

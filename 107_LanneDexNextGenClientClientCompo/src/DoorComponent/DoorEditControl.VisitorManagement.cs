@@ -105,7 +105,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
             columnDoorActionsSchedule.ObjectType = typeof(TimeSpec);
             columnDoorActionsSchedule.DialogType =
-                SelectionControlType.SelectControl;
+                SelectionControlType.SelectionControl;
             columnDoorActionsSchedule.Resizable = DataGridViewTriState.True;
 
             if (columnDoorActionsDetails == null)
@@ -115,7 +115,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
             columnDoorActionsDetails.ObjectType = typeof(Clearance);
             columnDoorActionsDetails.DialogType =
-                SelectionControlType.SelectControl;
+                SelectionControlType.SelectionControl;
             columnDoorActionsDetails.Resizable = DataGridViewTriState.True;
             // Clearing WhereArgs leaves the WhereClause with no parameters, which its literal
             // values need.

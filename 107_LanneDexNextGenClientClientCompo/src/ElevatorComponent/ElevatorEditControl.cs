@@ -497,9 +497,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
             this.ColumnOutputs.ObjectType = typeof(Output);
             this.ColumnInputs.ObjectType = typeof(Input);
 
-            this.ColumnFloors.DialogType = ClientComponentsFramework.ControlLibrary.SelectionControlType.TimeSpec;
-            this.ColumnInputs.DialogType = ClientComponentsFramework.ControlLibrary.SelectionControlType.TimeSpec;
-            this.ColumnOutputs.DialogType = ClientComponentsFramework.ControlLibrary.SelectionControlType.TimeSpec;
+            this.ColumnFloors.DialogType = ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
+            this.ColumnInputs.DialogType = ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
+            this.ColumnOutputs.DialogType = ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
 
 			triggers = new ClientComponentsFramework.ControlLibrary.ActionControl();
 			triggers.Dock = DockStyle.Fill;
@@ -2746,7 +2746,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 			// 
 			// ColumnFloors
 			// 
-			this.ColumnFloors.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Standard;
+			this.ColumnFloors.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
 			this.ColumnFloors.EnableGroupButton = true;
 			this.ColumnFloors.EnableNewButton = false;
 			this.ColumnFloors.GlobalOnlyOverride = false;
@@ -2765,7 +2765,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 			// 
 			// ColumnOutputs
 			// 
-			this.ColumnOutputs.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Standard;
+			this.ColumnOutputs.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
 			this.ColumnOutputs.EnableGroupButton = true;
 			this.ColumnOutputs.EnableNewButton = false;
 			this.ColumnOutputs.GlobalOnlyOverride = false;
@@ -2785,7 +2785,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 			// ColumnInputs
 			// 
 			this.ColumnInputs.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-			this.ColumnInputs.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Standard;
+			this.ColumnInputs.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
 			this.ColumnInputs.EnableGroupButton = true;
 			this.ColumnInputs.EnableNewButton = false;
 			this.ColumnInputs.GlobalOnlyOverride = false;
@@ -3003,7 +3003,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 			// 
 			// columnSchedule
 			// 
-			this.columnSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.TimeSpec;
+			this.columnSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
 			this.columnSchedule.EnableGroupButton = true;
 			this.columnSchedule.EnableNewButton = false;
 			this.columnSchedule.GlobalOnlyOverride = false;

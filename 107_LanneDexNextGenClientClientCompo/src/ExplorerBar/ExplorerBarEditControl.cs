@@ -233,7 +233,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
         {
             SelectionControl selectionCtrl = new SelectionControl();
             selectionCtrl.FormHelpProvider = explorerBarHelpProvider;
-            selectionCtrl.DialogType = SelectionControlType.SingleSelection | SelectionControlType.ObjectSelection;
+            selectionCtrl.DialogType = SelectionControlType.SelectionControl | SelectionControlType.SelectionControl;
             selectionCtrl.ObjectsShown = false;
             selectionCtrl.EnableToolbar = false;
             selectionCtrl.EnableGroupButton = false;

@@ -103,7 +103,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.FloorComponent
             // ColumnElevator
             // 
             this.ColumnElevator.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.ColumnElevator.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.MultipleSelection;
+            this.ColumnElevator.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.ColumnElevator.EnableGroupButton = true;
             this.ColumnElevator.EnableNewButton = false;
             this.ColumnElevator.GlobalOnlyOverride = false;
