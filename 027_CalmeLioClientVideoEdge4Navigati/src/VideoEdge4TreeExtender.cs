@@ -98,7 +98,7 @@ namespace CalmeLio.Client.VideoEdge4.Navigation
 				System.Windows.Forms.ImageList imageList = new System.Windows.Forms.ImageList();
 				imageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
 
-				LicenseInfo license = ClientComponentsManager.TheCurrentLicense;
+				LanneDex.CrossFire.Common.ObjectDefinitions.ICurrentLicense license = ClientComponentsManager.TheCurrentLicense;
 
 				return imageList;
 			}
