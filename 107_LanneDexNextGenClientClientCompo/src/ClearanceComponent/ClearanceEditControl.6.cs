@@ -469,7 +469,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                 _ourClearanceObject.HasReviewerRule = false;
                 // Leaving a reviewer method for NoReviewer resets the next review date to the
                 // platform minimum.
-                if (approvalRuleMap.ApprovalRuleMethod == ApprovalRuleMethod.NoReviewer)
+                if (approvalRuleMap.ApprovalRuleMethod == ApprovalRuleMethod.NoReview)
                 {
                     // Only if we have changed reviewmethods from an existing non-NoReviewer to NoReviewer, and the
                     //  review rule only values live on the clearance object, then reset them here
@@ -522,7 +522,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 
         private void SetReviewerControlsForMethod(ApprovalRuleMethod approvalRuleMethod)
         {
-            if (approvalRuleMethod == ApprovalRuleMethod.NoReviewer)
+            if (approvalRuleMethod == ApprovalRuleMethod.NoReview)
             {
                 selectionControlReviewSchedule.Visible = false;
                 // Also sets ReviewScheduleID to 0 and hides the next-review group.

@@ -24,10 +24,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
             IList<ApprovalRuleMap> approvalRulesMap = new List<ApprovalRuleMap>() 
             {
                 new ApprovalRuleMap(Properties.Resources.ApprovalRules_NoApprovalNeeded, ApprovalRuleMethod.None),
-                new ApprovalRuleMap(Properties.Resources.ApprovalRules_AutoApprove, ApprovalRuleMethod.Auto),
-                new ApprovalRuleMap(string.Format("{0}: {1}", Properties.Resources.ApprovalRules_AnyApproversFromPartition, ((CorePartition)partition).Name), ApprovalRuleMethod.AnyFromPartition),
-                new ApprovalRuleMap(Properties.Resources.ApprovalRules_AnySelectedApprovers, ApprovalRuleMethod.AnySelected),
-                new ApprovalRuleMap(Properties.Resources.ApprovalRules_MultipleApprovalsOrderedRequired, ApprovalRuleMethod.RequireOrdered)
+                new ApprovalRuleMap(Properties.Resources.ApprovalRules_AutoApprove, ApprovalRuleMethod.SimpleAutoApprove),
+                new ApprovalRuleMap(string.Format("{0}: {1}", Properties.Resources.ApprovalRules_AnyApproversFromPartition, ((CorePartition)partition).Name), ApprovalRuleMethod.SimpleByPartition),
+                new ApprovalRuleMap(Properties.Resources.ApprovalRules_AnySelectedApprovers, ApprovalRuleMethod.SimpleByPersonAndGroup),
+                new ApprovalRuleMap(Properties.Resources.ApprovalRules_MultipleApprovalsOrderedRequired, ApprovalRuleMethod.Sequential)
             };
 
 
@@ -46,7 +46,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                     numericUpDownMaxExpirationInterval.Visible = false;
                     numericUpDownMaxExpirationInterval.Value = 0;
                 }
-                else if (rule.ApprovalMethod == ApprovalRuleMethod.AnyFromPartition || rule.ApprovalMethod == ApprovalRuleMethod.AnySelected || rule.ApprovalMethod == ApprovalRuleMethod.Auto || rule.ApprovalMethod == ApprovalRuleMethod.RequireOrdered)
+                else if (rule.ApprovalMethod == ApprovalRuleMethod.SimpleByPartition || rule.ApprovalMethod == ApprovalRuleMethod.SimpleByPersonAndGroup || rule.ApprovalMethod == ApprovalRuleMethod.SimpleAutoApprove || rule.ApprovalMethod == ApprovalRuleMethod.Sequential)
                 {
                     textBoxClearanceFriendlyName.Text = _ourClearanceObject.FriendlyName;
                     textBoxClearanceFriendlyDescription.Text = _ourClearanceObject.FriendlyDescription;
@@ -54,12 +54,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 
                     numericUpDownMaxExpirationInterval.Value = members.Count > 0 ? members[0].MaximumExpirationInterval : 0; 
 
-                    if (rule.ApprovalMethod == ApprovalRuleMethod.AnySelected)
+                    if (rule.ApprovalMethod == ApprovalRuleMethod.SimpleByPersonAndGroup)
                     {
                         InitializeRuleMembersGrid(members, dataGridViewSimpleApprovals, new string[] { APPROVALS_PERSONNEL_GROUP_COLUMN, APPROVALS_NAME_COLUMN });
                         dataGridViewSimpleApprovals.ControlChanged = false;
                     }
-                    else if (rule.ApprovalMethod == ApprovalRuleMethod.RequireOrdered)
+                    else if (rule.ApprovalMethod == ApprovalRuleMethod.Sequential)
                     {
                         InitializeRuleMembersGrid(members, dataGridViewSimpleApprovals, new string[] { APPROVALS_PERSONNEL_GROUP_COLUMN, APPROVALS_NAME_COLUMN, APPROVALS_ORDER_COLUMN, APPROVALS_REQUIRED_COLUMN });
                         dataGridViewSimpleApprovals.ControlChanged = false;
@@ -77,9 +77,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
             IList<ApprovalRuleMap> approvalRulesMap = new List<ApprovalRuleMap>() 
             {
                 new ApprovalRuleMap(Properties.Resources.ApprovalRules_NoReviewNeeded, ApprovalRuleMethod.NoReview),
-                new ApprovalRuleMap(Properties.Resources.ApprovalRules_ReviewersAreApprovers, ApprovalRuleMethod.ApproversAreReviewers),
-                new ApprovalRuleMap(string.Format("{0}: {1}", Properties.Resources.ApprovalRules_AnyReviewerFromPartition, ((CorePartition)partition).Name), ApprovalRuleMethod.AnyReviewerFromPartition),
-                new ApprovalRuleMap(Properties.Resources.ApprovalRules_AnySelectedReviewer, ApprovalRuleMethod.AnySelectedReviewer),
+                new ApprovalRuleMap(Properties.Resources.ApprovalRules_ReviewersAreApprovers, ApprovalRuleMethod.ReviewersAreApprovers),
+                new ApprovalRuleMap(string.Format("{0}: {1}", Properties.Resources.ApprovalRules_AnyReviewerFromPartition, ((CorePartition)partition).Name), ApprovalRuleMethod.SimpleByPartitionReview),
+                new ApprovalRuleMap(Properties.Resources.ApprovalRules_AnySelectedReviewer, ApprovalRuleMethod.SimpleByPersonAndGroupReview),
             };
 
             InitializeRulesComboBox(rule, approvalRulesMap, comboBoxReviewerRule);
@@ -97,11 +97,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                 switch (rule.ApprovalMethod)
                 {
                     case ApprovalRuleMethod.NoReview:
-                    case ApprovalRuleMethod.ApproversAreReviewers:
-                    case ApprovalRuleMethod.AnyReviewerFromPartition:
+                    case ApprovalRuleMethod.ReviewersAreApprovers:
+                    case ApprovalRuleMethod.SimpleByPartitionReview:
                         break;
 
-                    case ApprovalRuleMethod.AnySelectedReviewer:
+                    case ApprovalRuleMethod.SimpleByPersonAndGroupReview:
                         InitializeRuleMembersGrid(members, dataGridViewSelectedReviewers, new string[] { REVIEWER_PERSONNEL_GROUP_COLUMN, REVIEWER_NAME_COLUMN });
                         dataGridViewSelectedReviewers.ControlChanged = false;
                         break;
@@ -116,7 +116,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                     comboBoxReviewerRule.SelectedValue = Properties.Resources.ApprovalRules_ReviewersAreApprovers;
                     comboBoxReviewerRule.ControlChanged = false;
 
-                    SetReviewerControlsForMethod(ApprovalRuleMethod.ApproversAreReviewers);
+                    SetReviewerControlsForMethod(ApprovalRuleMethod.ReviewersAreApprovers);
                 }
                 else
                 {
