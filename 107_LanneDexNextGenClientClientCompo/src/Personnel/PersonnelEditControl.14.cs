@@ -28,6 +28,7 @@ using LanneDex.NextGen.Client.Actions;
 
 
 using TextBox = System.Windows.Forms.TextBox;
+using CHUIDFormat = LanneDex.NextGen.Common.SecurityObjects.CHUIDFormat;
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {
     /// <summary>

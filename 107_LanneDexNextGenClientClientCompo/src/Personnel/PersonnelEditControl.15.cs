@@ -13,6 +13,7 @@ using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
+using CHUIDFormat = LanneDex.NextGen.Common.SecurityObjects.CHUIDFormat;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {

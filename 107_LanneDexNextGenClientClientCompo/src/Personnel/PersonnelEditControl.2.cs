@@ -24,6 +24,7 @@ using LanneDex.NextGen.Common.Actions;
 
 using AxATLCAMIMAGELib;
 using TORLEVO.Enterprise.Common.Journal;
+using PersonnelType = LanneDex.NextGen.Common.SecurityObjects.PersonnelType;
 
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel

@@ -141,7 +141,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // selectionControlPersonnelType
             // 
             this.selectionControlPersonnelType.ClientComp = null;
-            this.selectionControlPersonnelType.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.PersonnelBindingSource, this._PersonnelTypeUntranslatedKeyString, true));
+            this.selectionControlPersonnelType.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.PersonnelBindingSource, _PersonnelTypeUntranslatedKeyString, true));
             this.selectionControlPersonnelType.DisableNewOption = false;
             this.selectionControlPersonnelType.EnableGroupToolbar = true;
             this.selectionControlPersonnelType.GlobalOnlyOverride = false;
@@ -190,7 +190,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // LastName
             // 
             this.textBoxLastName.ControlChanged = true;
-            this.textBoxLastName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.PersonnelBindingSource, this._LastNameUntranslatedKeyString, true));
+            this.textBoxLastName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.PersonnelBindingSource, _LastNameUntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxLastName, "textBoxLastName");
             this.textBoxLastName.Name = "textBoxLastName";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxLastName, ((bool)(resources.GetObject("textBoxLastName.ShowHelp"))));
@@ -198,7 +198,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // MiddleName
             // 
             this.textBoxMiddleName.ControlChanged = true;
-            this.textBoxMiddleName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.PersonnelBindingSource, this._MiddleNameUntranslatedKeyString, true));
+            this.textBoxMiddleName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.PersonnelBindingSource, _MiddleNameUntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxMiddleName, "textBoxMiddleName");
             this.textBoxMiddleName.Name = "textBoxMiddleName";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxMiddleName, ((bool)(resources.GetObject("textBoxMiddleName.ShowHelp"))));
@@ -212,7 +212,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // FirstName
             // 
             this.textBoxFirstName.ControlChanged = true;
-            this.textBoxFirstName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.PersonnelBindingSource, this._FirstNameUntranslatedKeyString, true));
+            this.textBoxFirstName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.PersonnelBindingSource, _FirstNameUntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxFirstName, "textBoxFirstName");
             this.textBoxFirstName.Name = "textBoxFirstName";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxFirstName, ((bool)(resources.GetObject("textBoxFirstName.ShowHelp"))));
@@ -286,7 +286,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // textBoxCardInt4
             // 
             this.textBoxCardInt4.ControlChanged = true;
-            this.textBoxCardInt4.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, this._CardInt4UntranslatedKeyString, true));
+            this.textBoxCardInt4.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, _CardInt4UntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxCardInt4, "textBoxCardInt4");
             this.textBoxCardInt4.Name = "textBoxCardInt4";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxCardInt4, ((bool)(resources.GetObject("textBoxCardInt4.ShowHelp"))));
@@ -299,7 +299,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // textBoxCardInt3
             // 
             this.textBoxCardInt3.ControlChanged = true;
-            this.textBoxCardInt3.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, this._CardInt3UntranslatedKeyString, true));
+            this.textBoxCardInt3.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, _CardInt3UntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxCardInt3, "textBoxCardInt3");
             this.textBoxCardInt3.Name = "textBoxCardInt3";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxCardInt3, ((bool)(resources.GetObject("textBoxCardInt3.ShowHelp"))));
@@ -308,7 +308,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // textBoxCardInt2
             // 
             this.textBoxCardInt2.ControlChanged = true;
-            this.textBoxCardInt2.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, this._CardInt2UntranslatedKeyString, true));
+            this.textBoxCardInt2.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, _CardInt2UntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxCardInt2, "textBoxCardInt2");
             this.textBoxCardInt2.Name = "textBoxCardInt2";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxCardInt2, ((bool)(resources.GetObject("textBoxCardInt2.ShowHelp"))));
@@ -317,7 +317,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // textBoxCardInt1
             // 
             this.textBoxCardInt1.ControlChanged = true;
-            this.textBoxCardInt1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, this._CardInt1UntranslatedKeyString, true));
+            this.textBoxCardInt1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, _CardInt1UntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxCardInt1, "textBoxCardInt1");
             this.textBoxCardInt1.Name = "textBoxCardInt1";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxCardInt1, ((bool)(resources.GetObject("textBoxCardInt1.ShowHelp"))));
@@ -326,7 +326,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // textBoxHMAC
             // 
             this.textBoxHMAC.ControlChanged = true;
-            this.textBoxHMAC.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, this._HMACUntranslatedKeyString, true));
+            this.textBoxHMAC.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, _HMACUntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxHMAC, "textBoxHMAC");
             this.textBoxHMAC.Name = "textBoxHMAC";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxHMAC, ((bool)(resources.GetObject("textBoxHMAC.ShowHelp"))));
@@ -335,7 +335,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // textBoxCredentialIssue
             // 
             this.textBoxCredentialIssue.ControlChanged = true;
-            this.textBoxCredentialIssue.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, this._CredentialIssueUntranslatedKeyString, true));
+            this.textBoxCredentialIssue.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, _CredentialIssueUntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxCredentialIssue, "textBoxCredentialIssue");
             this.textBoxCredentialIssue.Name = "textBoxCredentialIssue";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxCredentialIssue, ((bool)(resources.GetObject("textBoxCredentialIssue.ShowHelp"))));
@@ -344,7 +344,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // textBoxCredentialSeries
             // 
             this.textBoxCredentialSeries.ControlChanged = true;
-            this.textBoxCredentialSeries.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, this._CredentialSeriesUntranslatedKeyString, true));
+            this.textBoxCredentialSeries.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, _CredentialSeriesUntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxCredentialSeries, "textBoxCredentialSeries");
             this.textBoxCredentialSeries.Name = "textBoxCredentialSeries";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxCredentialSeries, ((bool)(resources.GetObject("textBoxCredentialSeries.ShowHelp"))));
@@ -353,7 +353,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // textBoxSystemCode
             // 
             this.textBoxSystemCode.ControlChanged = true;
-            this.textBoxSystemCode.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, this._SystemCodeUntranslatedKeyString, true));
+            this.textBoxSystemCode.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, _SystemCodeUntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxSystemCode, "textBoxSystemCode");
             this.textBoxSystemCode.Name = "textBoxSystemCode";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxSystemCode, ((bool)(resources.GetObject("textBoxSystemCode.ShowHelp"))));
@@ -362,7 +362,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // textBoxAgencyCode
             // 
             this.textBoxAgencyCode.ControlChanged = true;
-            this.textBoxAgencyCode.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, this._AgencyCodeUntranslatedKeyString, true));
+            this.textBoxAgencyCode.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, _AgencyCodeUntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxAgencyCode, "textBoxAgencyCode");
             this.textBoxAgencyCode.Name = "textBoxAgencyCode";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxAgencyCode, ((bool)(resources.GetObject("textBoxAgencyCode.ShowHelp"))));
@@ -379,28 +379,28 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             resources.ApplyResources(this.labelCardInt4, "labelCardInt4");
             this.labelCardInt4.Name = "labelCardInt4";
             this.PersonnelHelpProvider.SetShowHelp(this.labelCardInt4, ((bool)(resources.GetObject("labelCardInt4.ShowHelp"))));
-            this.labelCardInt4.Tag = this._CardInt4UntranslatedKeyString;
+            this.labelCardInt4.Tag = _CardInt4UntranslatedKeyString;
             // 
             // labelCardInt3
             // 
             resources.ApplyResources(this.labelCardInt3, "labelCardInt3");
             this.labelCardInt3.Name = "labelCardInt3";
             this.PersonnelHelpProvider.SetShowHelp(this.labelCardInt3, ((bool)(resources.GetObject("labelCardInt3.ShowHelp"))));
-            this.labelCardInt3.Tag = this._CardInt3UntranslatedKeyString;
+            this.labelCardInt3.Tag = _CardInt3UntranslatedKeyString;
             // 
             // labelCardInt2
             // 
             resources.ApplyResources(this.labelCardInt2, "labelCardInt2");
             this.labelCardInt2.Name = "labelCardInt2";
             this.PersonnelHelpProvider.SetShowHelp(this.labelCardInt2, ((bool)(resources.GetObject("labelCardInt2.ShowHelp"))));
-            this.labelCardInt2.Tag = this._CardInt2UntranslatedKeyString;
+            this.labelCardInt2.Tag = _CardInt2UntranslatedKeyString;
             // 
             // labelCardInt1
             // 
             resources.ApplyResources(this.labelCardInt1, "labelCardInt1");
             this.labelCardInt1.Name = "labelCardInt1";
             this.PersonnelHelpProvider.SetShowHelp(this.labelCardInt1, ((bool)(resources.GetObject("labelCardInt1.ShowHelp"))));
-            this.labelCardInt1.Tag = this._CardInt1UntranslatedKeyString;
+            this.labelCardInt1.Tag = _CardInt1UntranslatedKeyString;
             // 
             // labelHMAC
             // 
@@ -485,7 +485,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // textBoxOrganizationalIdentifier
             // 
             this.textBoxOrganizationalIdentifier.ControlChanged = true;
-            this.textBoxOrganizationalIdentifier.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, this._OrganizationIdentifierUntranslatedKeyString, true));
+            this.textBoxOrganizationalIdentifier.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, _OrganizationIdentifierUntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxOrganizationalIdentifier, "textBoxOrganizationalIdentifier");
             this.textBoxOrganizationalIdentifier.Name = "textBoxOrganizationalIdentifier";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxOrganizationalIdentifier, ((bool)(resources.GetObject("textBoxOrganizationalIdentifier.ShowHelp"))));
@@ -500,7 +500,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // textBoxOrganizationalCategory
             // 
             this.textBoxOrganizationalCategory.ControlChanged = true;
-            this.textBoxOrganizationalCategory.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, this._OrganizationalCategoryUntranslatedKeyString, true));
+            this.textBoxOrganizationalCategory.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, _OrganizationalCategoryUntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxOrganizationalCategory, "textBoxOrganizationalCategory");
             this.textBoxOrganizationalCategory.Name = "textBoxOrganizationalCategory";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxOrganizationalCategory, ((bool)(resources.GetObject("textBoxOrganizationalCategory.ShowHelp"))));
@@ -515,7 +515,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // textBoxAssociationCategory
             // 
             this.textBoxAssociationCategory.ControlChanged = true;
-            this.textBoxAssociationCategory.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, this._AssociationCategoryUntranslatedKeyString, true));
+            this.textBoxAssociationCategory.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, _AssociationCategoryUntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxAssociationCategory, "textBoxAssociationCategory");
             this.textBoxAssociationCategory.Name = "textBoxAssociationCategory";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxAssociationCategory, ((bool)(resources.GetObject("textBoxAssociationCategory.ShowHelp"))));
@@ -530,7 +530,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // textBoxPersonnelIdentifier
             // 
             this.textBoxPersonnelIdentifier.ControlChanged = true;
-            this.textBoxPersonnelIdentifier.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, this._PersonnelIdentifierUntranslatedKeyString, true));
+            this.textBoxPersonnelIdentifier.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, _PersonnelIdentifierUntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxPersonnelIdentifier, "textBoxPersonnelIdentifier");
             this.textBoxPersonnelIdentifier.Name = "textBoxPersonnelIdentifier";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxPersonnelIdentifier, ((bool)(resources.GetObject("textBoxPersonnelIdentifier.ShowHelp"))));
@@ -673,7 +673,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // textBoxIssueCode
             // 
             this.textBoxIssueCode.ControlChanged = true;
-            this.textBoxIssueCode.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, this._IssueCodeUntranslatedKeyString, true));
+            this.textBoxIssueCode.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, _IssueCodeUntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxIssueCode, "textBoxIssueCode");
             this.textBoxIssueCode.Name = "textBoxIssueCode";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxIssueCode, ((bool)(resources.GetObject("textBoxIssueCode.ShowHelp"))));
@@ -709,7 +709,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // textBoxFacilityCode
             // 
             this.textBoxFacilityCode.ControlChanged = true;
-            this.textBoxFacilityCode.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, this._FacilityCodeUntranslatedKeyString, true));
+            this.textBoxFacilityCode.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.CredentialBindingSource, _FacilityCodeUntranslatedKeyString, true));
             resources.ApplyResources(this.textBoxFacilityCode, "textBoxFacilityCode");
             this.textBoxFacilityCode.Name = "textBoxFacilityCode";
             this.PersonnelHelpProvider.SetShowHelp(this.textBoxFacilityCode, ((bool)(resources.GetObject("textBoxFacilityCode.ShowHelp"))));
@@ -839,8 +839,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // 
             // CardNumber
             // 
-            resources.ApplyResources(this.CardNumber, this._CardNumberUntranslatedKeyString);
-            this.CardNumber.Name = this._CardNumberUntranslatedKeyString;
+            resources.ApplyResources(this.CardNumber, _CardNumberUntranslatedKeyString);
+            this.CardNumber.Name = _CardNumberUntranslatedKeyString;
             this.CardNumber.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
             // GenerateCardNumber

@@ -515,28 +515,28 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             resources.ApplyResources(this.labelText1, "labelText1");
             this.labelText1.Name = "labelText1";
             this.PersonnelHelpProvider.SetShowHelp(this.labelText1, ((bool)(resources.GetObject("labelText1.ShowHelp"))));
-            this.labelText1.Tag = this._Text1UntranslatedKeyString;
+            this.labelText1.Tag = _Text1UntranslatedKeyString;
             // 
             // labelText2
             // 
             resources.ApplyResources(this.labelText2, "labelText2");
             this.labelText2.Name = "labelText2";
             this.PersonnelHelpProvider.SetShowHelp(this.labelText2, ((bool)(resources.GetObject("labelText2.ShowHelp"))));
-            this.labelText2.Tag = this._Text2UntranslatedKeyString;
+            this.labelText2.Tag = _Text2UntranslatedKeyString;
             // 
             // labelText3
             // 
             resources.ApplyResources(this.labelText3, "labelText3");
             this.labelText3.Name = "labelText3";
             this.PersonnelHelpProvider.SetShowHelp(this.labelText3, ((bool)(resources.GetObject("labelText3.ShowHelp"))));
-            this.labelText3.Tag = this._Text3UntranslatedKeyString;
+            this.labelText3.Tag = _Text3UntranslatedKeyString;
             // 
             // labelText4
             // 
             resources.ApplyResources(this.labelText4, "labelText4");
             this.labelText4.Name = "labelText4";
             this.PersonnelHelpProvider.SetShowHelp(this.labelText4, ((bool)(resources.GetObject("labelText4.ShowHelp"))));
-            this.labelText4.Tag = this._Text4UntranslatedKeyString;
+            this.labelText4.Tag = _Text4UntranslatedKeyString;
             // 
             // labelText5
             // 
@@ -544,7 +544,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             resources.ApplyResources(this.labelText5, "labelText5");
             this.labelText5.Name = "labelText5";
             this.PersonnelHelpProvider.SetShowHelp(this.labelText5, ((bool)(resources.GetObject("labelText5.ShowHelp"))));
-            this.labelText5.Tag = this._Text5UntranslatedKeyString;
+            this.labelText5.Tag = _Text5UntranslatedKeyString;
             // 
             // personnelTabControl
             // 

@@ -114,7 +114,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         private string _DeleteCustomClearanceExecutorString, _AttachDocumentsExecutorString, _ViewDocumentsExecutorString;
         private Color _credentialActiveStatusColor, _credentialExpiredStatusColor;
         private LanneDex.NextGen.Common.SecurityObjects.Images _signatureImage;
-        private IDataServiceCollection _collectionCHUIDFormats, _customLabelCache;
+        private IDataServiceCollection _collectionCHUIDFormats;
+        private static IDataServiceCollection _customLabelCache;
         private MethodInvoker _finishLoading;
         private Dictionary<int, LanneDex.NextGen.Common.SecurityObjects.PersonnelView> _thePersonnelViews;
         private LanneDex.NextGen.Common.SecurityObjects.PersonnelView _currentView;
@@ -491,7 +492,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         private System.ComponentModel.BackgroundWorker backgroundWorkerEmailUniqueness;
         private System.Windows.Forms.Timer timerWatchListBlink;
         private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.WorkstationActionHandlerComponent actionHandler;
-        private System.Diagnostics.TraceSwitch _traceSwitch;
+        private static System.Diagnostics.TraceSwitch _traceSwitch;
         private LanneDex.CrossFire.Common.Shared.UserConfigurationData _configData;
         private LanneDex.CrossFire.Client.ClientComponents.DynamicViews.DynamicViewControl _dynamicView;
         private System.Resources.ResourceManager _resources;

@@ -6612,5 +6612,220 @@ namespace LanneDex.NextGen.Client.ClientComponents.Properties {
             }
         }
 
+            /// <summary>
+        ///   Looks up a localized string similar to CHUIDFormatNotUsedBySmartID.
+        /// </summary>
+        public static string CHUIDFormatNotUsedBySmartID {
+            get {
+                return ResourceManager.GetString("CHUIDFormatNotUsedBySmartID", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to CHUIDFormatUsedBySmartID.
+        /// </summary>
+        public static string CHUIDFormatUsedBySmartID {
+            get {
+                return ResourceManager.GetString("CHUIDFormatUsedBySmartID", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ClusterAPBFailureLocalToolTip.
+        /// </summary>
+        public static string ClusterAPBFailureLocalToolTip {
+            get {
+                return ResourceManager.GetString("ClusterAPBFailureLocalToolTip", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ClusterAPBFailureNoAccessToolTip.
+        /// </summary>
+        public static string ClusterAPBFailureNoAccessToolTip {
+            get {
+                return ResourceManager.GetString("ClusterAPBFailureNoAccessToolTip", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to DoorText.
+        /// </summary>
+        public static string DoorText {
+            get {
+                return ResourceManager.GetString("DoorText", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ErrorSavingDoorLock.
+        /// </summary>
+        public static string ErrorSavingDoorLock {
+            get {
+                return ResourceManager.GetString("ErrorSavingDoorLock", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ErrorSavingDoorSwitch.
+        /// </summary>
+        public static string ErrorSavingDoorSwitch {
+            get {
+                return ResourceManager.GetString("ErrorSavingDoorSwitch", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ErrorSavingExitReader.
+        /// </summary>
+        public static string ErrorSavingExitReader {
+            get {
+                return ResourceManager.GetString("ErrorSavingExitReader", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ErrorSavingRTE.
+        /// </summary>
+        public static string ErrorSavingRTE {
+            get {
+                return ResourceManager.GetString("ErrorSavingRTE", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ErrorSavingReader.
+        /// </summary>
+        public static string ErrorSavingReader {
+            get {
+                return ResourceManager.GetString("ErrorSavingReader", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to FindAllPreviousPersonnel.
+        /// </summary>
+        public static string FindAllPreviousPersonnel {
+            get {
+                return ResourceManager.GetString("FindAllPreviousPersonnel", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to FindTopPreviousPersonnel.
+        /// </summary>
+        public static string FindTopPreviousPersonnel {
+            get {
+                return ResourceManager.GetString("FindTopPreviousPersonnel", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to InvalidActivationDate.
+        /// </summary>
+        public static string InvalidActivationDate {
+            get {
+                return ResourceManager.GetString("InvalidActivationDate", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to InvalidAperioReaderDeviceID.
+        /// </summary>
+        public static string InvalidAperioReaderDeviceID {
+            get {
+                return ResourceManager.GetString("InvalidAperioReaderDeviceID", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to InvalidInt32Value.
+        /// </summary>
+        public static string InvalidInt32Value {
+            get {
+                return ResourceManager.GetString("InvalidInt32Value", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to InvalidSecondaryControllerEdge.
+        /// </summary>
+        public static string InvalidSecondaryControllerEdge {
+            get {
+                return ResourceManager.GetString("InvalidSecondaryControllerEdge", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to InvalidSecondaryControllerPro.
+        /// </summary>
+        public static string InvalidSecondaryControllerPro {
+            get {
+                return ResourceManager.GetString("InvalidSecondaryControllerPro", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to InvalidTimeWithRange.
+        /// </summary>
+        public static string InvalidTimeWithRange {
+            get {
+                return ResourceManager.GetString("InvalidTimeWithRange", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to MomentaryFastFlash.
+        /// </summary>
+        public static string MomentaryFastFlash {
+            get {
+                return ResourceManager.GetString("MomentaryFastFlash", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to MomentarySlowFlash.
+        /// </summary>
+        public static string MomentarySlowFlash {
+            get {
+                return ResourceManager.GetString("MomentarySlowFlash", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to NoArmInputSelected.
+        /// </summary>
+        public static string NoArmInputSelected {
+            get {
+                return ResourceManager.GetString("NoArmInputSelected", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to NoArmPersonnelGroupSelected.
+        /// </summary>
+        public static string NoArmPersonnelGroupSelected {
+            get {
+                return ResourceManager.GetString("NoArmPersonnelGroupSelected", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to NoDisarmInputSelected.
+        /// </summary>
+        public static string NoDisarmInputSelected {
+            get {
+                return ResourceManager.GetString("NoDisarmInputSelected", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to NoDisarmPersonnelGroupSelected.
+        /// </summary>
+        public static string NoDisarmPersonnelGroupSelected {
+            get {
+                return ResourceManager.GetString("NoDisarmPersonnelGroupSelected", resourceCulture);
+            }
+        }
     }
 }
