@@ -173,7 +173,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                 }
 
                 // GuardTour related items
-                clientJournal.SetMessageCode(StandardGenericMessageCodes.SucceededStateCode.ToString(), tour.TourStatus.ToString(), (int)JournalLogMessageFormats.SecurityAssessStatus);
+                clientJournal.SetMessageCode(LanneDex.NextGen.Common.LogMessageFormats.JournalXmlTagTourStatus.SucceededStateCode.ToString(), tour.TourStatus.ToString(), (int)JournalLogMessageFormats.SecurityAssessStatus);
                 clientJournal.AddMessageItem("GeneralMessage", message);  // Our user message
 
                 // Create a server response.
