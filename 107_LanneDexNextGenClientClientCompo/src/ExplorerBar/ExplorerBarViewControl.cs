@@ -489,7 +489,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
                 ContextManager.RemoveContext<ISelectedObjectContext>(_explorerContext);
 
                 // The new context is scoped to the default partition of the selected server.
-                _explorerContext = new SelectedObjectContext(coreServer.DefaultPartitionId, ObjectSelectionOperation.NewMultiSelection);
+                _explorerContext = new SelectedObjectContext(coreServer.DefaultPartitionId, ObjectSelectionOperation.NewOperation);
 
                 ContextManager.ActivateContext<ISelectedObjectContext>(_explorerContext);
                 #endregion
@@ -530,7 +530,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
         {
             // Only a complete loss of connection disables the items, and other connectivity states
             // change nothing. The check runs again when the call is re-posted to the UI thread.
-            if (ClientServerConnection.Instance.CurrentConnectivityState == ClientConnectivityState.NoConnection)
+            if (ClientServerConnection.Instance.CurrentConnectivityState == ClientConnectivityState.Disconnected)
             {
                 if (ultraExplorerBar.InvokeRequired)
                 {
@@ -594,7 +594,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
 
             // activate a context and an object filter - this provides us with a basic activated filter at all times for
             // operations like getlist in the explorer bar
-            using (new ContextActivator<ISelectedObjectContext>(new SelectedObjectContext(partitionId, ObjectSelectionOperation.NewMultiSelection)))
+            using (new ContextActivator<ISelectedObjectContext>(new SelectedObjectContext(partitionId, ObjectSelectionOperation.NewOperation)))
             {
                 // The filter context is inside the selection context, so both stay active while
                 // OnExploreItem runs and are released in reverse order.
