@@ -308,11 +308,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             "(ControllerID = {0} AND ControllerClassType='{1}') AND (ReaderDirection = {2}  OR ObjectID <> {3} OR ObjectID <> {4} OR ObjectID <> {5}) AND ReaderType = {6} AND BoardID = {7}",
             _iStarDoor.ControllerID,
             _iStarDoor.ControllerClassType,
-            (int)ReaderDirection.ReaderDirIn,
+            (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderDirectionValue.In,
             _outReaderId,
             _inReaderId,
             _secondaryOutReaderID,
-            (short)ReaderType.ReaderTypeBlueLine,
+            (short)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.BLE,
             secondaryOutReaderBoardId);
         // Null collection arguments because every value in the where clause above is formatted
         // inline rather than passed as a parameter.
@@ -330,8 +330,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             "(ControllerID = {0} AND ControllerClassType='{1}') AND (ReaderDirection = {2}  OR ObjectID <> ? OR ObjectID <> ?) AND ReaderType = {3}",
             _iStarDoor.ControllerID,
             _iStarDoor.ControllerClassType,
-            (int)ReaderDirection.ReaderDirIn,
-            (short)ReaderType.ReaderTypeBlueLine);
+            (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderDirectionValue.In,
+            (short)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.BLE);
 
         // The two '?' placeholders in the clause above bind in this order: exit reader ID first,
         // then entrance reader ID.
@@ -365,11 +365,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
               "(ControllerID = {0} AND ControllerClassType='{1}') AND (ReaderDirection = {2}  OR ObjectID <> {3} OR ObjectID <> {4} OR ObjectID <> {5}) AND ReaderType = {6}",
               _iStarDoor.ControllerID,
               _iStarDoor.ControllerClassType,
-              (int)ReaderDirection.ReaderDirIn,
+              (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderDirectionValue.In,
               _secondaryOutReaderID,
               _secondaryInReaderID,
                                         _outReaderId,
-                                        (short)ReaderType.ReaderTypeBlueLine);
+                                        (short)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.BLE);
           selectionControlSecondaryOutboundReader.WhereClause = _secondaryreaderWhereClause;
 
           selectionControlSecondaryOutboundReader.SetCollectionArgs( null );
@@ -384,9 +384,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 "(ControllerID = {0} AND ControllerClassType='{1}') AND (ReaderDirection = {2}  OR ObjectID <> {3}) AND ReaderType = {4}",
                 _iStarDoor.ControllerID,
                 _iStarDoor.ControllerClassType,
-                (int) ReaderDirection.ReaderDirIn,
+                (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderDirectionValue.In,
                 _secondaryInReaderID,
-                (short) ReaderType.ReaderTypeBlueLine);
+                (short)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.BLE);
             selectionControlSecondaryOutboundReader.WhereClause = _secondaryreaderWhereClause;
 
             selectionControlSecondaryOutboundReader.SetCollectionArgs( null );
@@ -399,10 +399,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 "(ControllerID = {0} AND ControllerClassType='{1}') AND (ReaderDirection = {2}  OR ObjectID <> {3} OR ObjectID <> {4}) AND ReaderType = {5}",
                 _iStarDoor.ControllerID,
                 _iStarDoor.ControllerClassType,
-                (int) ReaderDirection.ReaderDirIn,
+                (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderDirectionValue.In,
                 _secondaryOutReaderID,
                 _secondaryInReaderID,
-                (short) ReaderType.ReaderTypeBlueLine);
+                (short)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.BLE);
             selectionControlSecondaryOutboundReader.WhereClause = _secondaryreaderWhereClause;
 
             selectionControlSecondaryOutboundReader.SetCollectionArgs( null );
@@ -538,11 +538,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
               "(ControllerID = {0} AND ControllerClassType='{1}') AND (ReaderDirection = {2}  OR ObjectID <> {3} OR ObjectID <> {4} OR ObjectID <> {5}) AND ReaderType = {6}",
               _iStarDoor.ControllerID,
               _iStarDoor.ControllerClassType,
-              (int)ReaderDirection.ReaderDirIn,
+              (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderDirectionValue.In,
               _secondaryOutReaderID,
               _secondaryInReaderID,
                                         _inReaderId,
-                                        (short)ReaderType.ReaderTypeBlueLine);
+                                        (short)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.BLE);
           selectionControlSecondaryInboundReader.WhereClause = _secondaryreaderWhereClause;
 
           selectionControlSecondaryInboundReader.SetCollectionArgs( null );
@@ -555,11 +555,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
               "(ControllerID = {0} AND ControllerClassType='{1}') AND (ReaderDirection = {2}  OR ObjectID <> {3} OR ObjectID <> {4} OR ObjectID <> {5}) AND ReaderType = {6}",
               _iStarDoor.ControllerID,
               _iStarDoor.ControllerClassType,
-              (int)ReaderDirection.ReaderDirIn,
+              (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderDirectionValue.In,
               _secondaryOutReaderID,
               _secondaryInReaderID,
                                         _inReaderId,
-                                        (short)ReaderType.ReaderTypeBlueLine);
+                                        (short)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.BLE);
           selectionControlSecondaryInboundReader.WhereClause = _secondaryreaderWhereClause;
 
           selectionControlSecondaryInboundReader.SetCollectionArgs( null );
@@ -572,10 +572,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
               "(ControllerID = {0} AND ControllerClassType='{1}') AND (ReaderDirection = {2}  OR ObjectID <> {3} OR ObjectID <> {4}) AND ReaderType = {5}",
               _iStarDoor.ControllerID,
               _iStarDoor.ControllerClassType,
-              (int)ReaderDirection.ReaderDirIn,
+              (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderDirectionValue.In,
               _secondaryInReaderID,
               _inReaderId,
-                                        (short)ReaderType.ReaderTypeBlueLine);
+                                        (short)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.BLE);
           selectionControlSecondaryInboundReader.WhereClause = _secondaryreaderWhereClause;
 
           selectionControlSecondaryInboundReader.SetCollectionArgs( null );
@@ -588,10 +588,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
               "(ControllerID = {0} AND ControllerClassType='{1}') AND (ReaderDirection = {2}  OR ObjectID <> {3} OR ObjectID <> {4} ) AND ReaderType = {5}",
               _iStarDoor.ControllerID,
               _iStarDoor.ControllerClassType,
-              (int)ReaderDirection.ReaderDirIn,
+              (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderDirectionValue.In,
               _inReaderId,
               _outReaderId,
-                                        (short)ReaderType.ReaderTypeBlueLine);
+                                        (short)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.BLE);
           selectionControlSecondaryInboundReader.WhereClause = _secondaryreaderWhereClause;
 
           selectionControlSecondaryInboundReader.SetCollectionArgs( null );

@@ -41,8 +41,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
                 selectionControlSecondaryOutboundReader.WhereClause = string.Format(CultureInfo.CurrentCulture, "(ControllerID = {0} AND ControllerClassType='{1}') AND "
                     + "(ReaderDirection = {2}  OR ObjectID <> {3} OR ObjectID <> {4} OR ObjectID <> {5}) AND ReaderType = {6} AND BoardID = {7}",
-                    new object[] { _iStarDoor.ControllerID, _iStarDoor.ControllerClassType, (int)ReaderDirectionStatus.Outbound,
-                        _outReaderId, _inReaderId, _secondaryInReaderID, (int)ReaderType.Iclass, iStarDoorControllerID });
+                    new object[] { _iStarDoor.ControllerID, _iStarDoor.ControllerClassType, (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderDirectionValue.Out,
+                        _outReaderId, _inReaderId, _secondaryInReaderID, (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.IclassReader, iStarDoorControllerID });
                 // Every value in the clause above is written into the text and it has no ?
                 // placeholders, so the collection args are cleared to match.
                 selectionControlSecondaryOutboundReader.SetCollectionArgs(null);
@@ -60,8 +60,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 // first, then inbound reader ID.
                 selectionControlSecondaryOutboundReader.WhereClause = string.Format(CultureInfo.CurrentCulture, "(ControllerID = {0} AND ControllerClassType='{1}') AND "
                  + "(ReaderDirection = {2}  OR ObjectID <> ? OR ObjectID <> ?) AND ReaderType = {3}",
-                 new object[] { _iStarDoor.ControllerID, _iStarDoor.ControllerClassType, (int)ReaderDirectionStatus.Outbound,
-                                (int)ReaderType.Iclass });
+                 new object[] { _iStarDoor.ControllerID, _iStarDoor.ControllerClassType, (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderDirectionValue.Out,
+                                (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.IclassReader });
 
                 // The args are kept in _args; their order must match the placeholders above.
                 _args = new object[] { _outReaderId, _inReaderId };
