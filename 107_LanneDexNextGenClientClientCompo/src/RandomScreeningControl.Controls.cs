@@ -23,6 +23,8 @@ namespace LanneDex.NextGen.Client.ClientComponents
     // the controls that RandomScreeningControl's InitializeComponent creates, declared as the designer declares them
     public partial class RandomScreeningControl
     {
+        // the filter of the events that the screening event box offers (given with the bound object)
+        private string eventSelectionWhereClause;
         private System.ComponentModel.IContainer components = null;
         private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox enableRandomScreening;
         private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox groupBoxRandomScreening;

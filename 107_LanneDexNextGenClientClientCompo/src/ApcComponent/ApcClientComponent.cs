@@ -134,9 +134,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                     CommonImageState state = (CommonImageState)stateEnumValue;
                     switch (state)
                     {
-                        case CommonImageState.IS_OFFLINE:
+                        case CommonImageState.Offline:
                             return _imagePanelOffline1;
-                        case CommonImageState.IS_NOT_CONFIGURED:
+                        case CommonImageState.Disabled:
                             return _imagePanelDisabled;
                         default:
                             break;

@@ -167,9 +167,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster {
                     CommonImageState ciState = (CommonImageState)stateEnumValue;
                     switch (ciState)
                     {
-                        case CommonImageState.SystemOffline:
+                        case CommonImageState.Offline:
                             return (Image)_imagePanelOffline1;
-                        case CommonImageState.SystemDisabled:
+                        case CommonImageState.Disabled:
                             return (Image)_imagePanelDisabled;
                         default:
                             break;
@@ -250,7 +250,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster {
             // Templates are looked up under the controller's object class, narrowed by the
             // ControllerType filter built below.
             ToolStripItem[] items = ComponentsHelper.TemplateMenuItems(controllerClientComponent.ObjectClass,
-                ClientResources.ResourceMgr.GetStringFromResourceId("NewTemplateVerbDisplayName"),
+                LanneDex.CrossFire.Client.ClientResources.ResourceMgr.GetStringFromResourceId("NewTemplateVerbDisplayName"),
                 includeTemplates,
                 newTemplateEventHandler,
                 newFromTemplateEventHandler,

@@ -983,7 +983,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             if (this.groupBoxGroups != null && _dataObject.State != ObjectState.New)
             {
                 SecurityObjects.CommPortApc selectedCommportApc = (SecurityObjects.CommPortApc)this._dataObject;
-                GroupsUtilities.GroupsPage.InitializeGroups(selectedCommportApc.ObjectID, this.groupBoxGroups, typeof(SecurityObjects.CommPortApc).FullName);
+                LanneDex.CrossFire.Client.ClientComponents.GroupsUtilities.GroupsPage.InitializeGroups(selectedCommportApc.ObjectID, this.groupBoxGroups, typeof(SecurityObjects.CommPortApc).FullName);
             }
         }
 

@@ -126,10 +126,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
                     CommonImageState state = (CommonImageState)stateEnumValue;
                     switch(state)
                     {
-                        case CommonImageState.SimpleOffline:
+                        case CommonImageState.Offline:
                             return _imagePanelOffline1;
 
-                        case CommonImageState.SimpleDeactivated:
+                        case CommonImageState.Disabled:
                             return _imageCommportDisabled;
 
                         default:

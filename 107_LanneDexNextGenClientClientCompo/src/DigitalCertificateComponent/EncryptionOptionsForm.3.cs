@@ -594,7 +594,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             {
                 // Reverse paths and collection security are skipped, so every matching cluster is
                 // counted, not only those the current user can see.
-                IDataServiceCollection clusterCollection = LanneDex.CrossFire.Common.Shared.DataUtilities.Downcast<IDataServiceCollection>(ClientServerConnection.Instance.FindCollection(typeof(Cluster), clusterWhereClause, null, null, CollectionOptions.NoReversePath | CollectionOptions.NoCollectionSecurity));
+                IDataServiceCollection clusterCollection = LanneDex.CrossFire.Common.Shared.DataUtilities.Downcast<IDataServiceCollection>(ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.Common.SecurityObjects.Cluster), clusterWhereClause, null, null, CollectionOptions.NoReversePath | CollectionOptions.NoCollectionSecurity));
                 // A single matching cluster is enough to report that FIPS mode is in use.
                 if (clusterCollection.Count > 0)
                 {

@@ -150,9 +150,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                     CommonImageState commonStateEnum = (CommonImageState)stateEnumValue;
                     switch (commonStateEnum)
                     {
-                        case CommonImageState.ControllerOfflineState:
+                        case CommonImageState.Offline:
                             return _imageElevatorOffline;
-                        case CommonImageState.ControllerUnknownState:
+                        case CommonImageState.ImageState_StateUnknown:
                             return _imageElevatorOffline;
                     }
                 }
