@@ -85,7 +85,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                 // must already hold the chosen cluster. Templates, carpool areas and global areas
                 // are excluded as lockout targets.
                 this.selectionControlLockout.WhereClause = "UnitID = ? AND IsCrossClusterArea = 0 AND Template = 0 AND CarpoolArea = 0";
-                this.selectionControlLockout.SetCollectionArgs(_clusterArea.UnitID);
+                this.selectionControlLockout.SetCollectionArgs(new object[] { _clusterArea.UnitID });
             }
 
             // The group picker is limited to ClusterArea groups whatever the object type set

@@ -422,7 +422,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 					DataServiceCollection inboundLinks = ClientServerConnection.Instance.FindCollection(typeof(DoorAreaLink), "AreaID <> ? AND LinkType = ?",
 					new object[]
 					{
-						((IDataServiceObject)_clusterArea).ObjectID,
+						_clusterArea.ObjectID,
 						(int)DoorLinkType.Inbound
 					}) as DataServiceCollection;
 					// The dictionary works as a set of door IDs. The ContainsKey checks keep a

@@ -439,7 +439,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                 // dummy notification for the server to pickup and alert the DOM. The DOM 
                 // will use the event ServerCore which will in turn alert clients that there 
                 // are new log messages.
-                ObjectCreatedEventArgs ea = new ObjectCreatedEventArgs(typeof(JournalLog), Guid.NewGuid());
+                ObjectCreatedEventArgs ea = new ObjectCreatedEventArgs(typeof(JournalLog), Guid.NewGuid(), "");
                 ServerResult notifyResult = ClientServerConnection.Instance.ServiceRequest(typeof(IClientInterfaceEngine).FullName, "Notify", new object[] { log, ea, true });
             }
         }

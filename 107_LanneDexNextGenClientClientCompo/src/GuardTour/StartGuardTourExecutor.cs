@@ -258,7 +258,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
             if (tour.PartitionID != 0)
             {
                 // The manual action needs to be in the same partition as the guard tour
-                ((IPartitionInformation)manualAction).PartitionID = tour.PartitionID;
+                manualAction.PartitionID = tour.PartitionID;
             }
 
             IActionItem actionItem = ClientServerConnection.Instance.CreateObject(typeof(ActionItem)) as IActionItem;
