@@ -249,9 +249,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
             manualAction.OperatorID = currentOperator.DataServiceObject.ObjectID;
             manualAction.OperatorType = typeof(Operator);
             manualAction.OperatorName = currentOperator.DataServiceObject.Name;
-            // The action is created as ToBeStarted; the item below moves it to Active, which
+            // The action is created as Initial; the item below moves it to Active, which
             // carries the start command.
-            manualAction.Status = ManualActionStatus.ToBeStarted;
+            manualAction.Status = ManualActionStatus.Initial;
 
             // Partition 0 is left as the default from CreateObject; only a real partition is
             // copied from the tour.
