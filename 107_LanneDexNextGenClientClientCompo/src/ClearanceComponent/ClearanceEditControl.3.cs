@@ -67,7 +67,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                                              o.Required == 1 &&
                                              o.Order == 0 &&
                                              o.State != ObjectState.Deleted ||
-                                             o.State == ObjectState.ReplacedRemoved);
+                                             o.State == ObjectState.NewMarkedForDeletion);
 
                     // Create it if it doesn't exist, it could have been deleted/removed
 
@@ -107,7 +107,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                                              o.Required == 1 &&
                                              o.Order == 0 &&
                                              o.State != ObjectState.Deleted ||
-                                             o.State == ObjectState.ReplacedRemoved);
+                                             o.State == ObjectState.NewMarkedForDeletion);
 
                     // Create it if it doesn't exist, it could have been deleted/removed
 
@@ -149,7 +149,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                                                  o.Required == 1 &&
                                                  o.Order == 0 &&
                                                  o.State != ObjectState.Deleted ||
-                                                 o.State == ObjectState.ReplacedRemoved);
+                                                 o.State == ObjectState.NewMarkedForDeletion);
                         if (approvalRuleMember == null)
                         {
                             approvalRuleMember = ClientServerConnection.Instance.CreateObject(typeof (ApprovalRuleMember)) as ApprovalRuleMember;
@@ -197,7 +197,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                             .FirstOrDefault(o => o.TargetGUID == existingGuid &&
                                                  o.TargetType == (isGroup ? typeof (Group) : typeof (Personnel)) &&
                                                  o.State != ObjectState.Deleted ||
-                                                 o.State == ObjectState.ReplacedRemoved);
+                                                 o.State == ObjectState.NewMarkedForDeletion);
 
                         if (approvalRuleMember == null)
                         {

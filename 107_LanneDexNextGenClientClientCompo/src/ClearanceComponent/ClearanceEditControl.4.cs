@@ -35,7 +35,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                 objectSelectionControl.SetValidTypes(new Type[] { typeof(Elevator) });
                 objectSelectionControl.WhereClause = DEFAULT_WHERE_CLAUSE;
                 objectSelectionControl.GroupsButtonEnabled = true;
-                objectSelectionControl.LoadOnInitilization = LoadOptionsForInitialization.Object;
+                objectSelectionControl.LoadOnInitilization = LoadOptionsForInitialization.ObjectsOnly;
                 Type[] baseTypes;
                 baseTypes = TypeManager.Instance.FindTypesByBase(typeof(Elevator).FullName);
                 // Builds the group filter from Elevator and every type derived from it. With one
@@ -287,8 +287,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                     }
                 }
 
-                // SaveOption.None is used so the duplicate check runs without saving anything.
-                SaveObjectEventArgs eventArgs = new SaveObjectEventArgs(SaveOption.None);
+                // SaveOption.SaveWithoutClose is used so the duplicate check runs without saving anything.
+                SaveObjectEventArgs eventArgs = new SaveObjectEventArgs(SaveOption.SaveWithoutClose);
                 this.ValidateDuplicatedDoorRow(sender, eventArgs);
             }
 
@@ -408,7 +408,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                     }
                 }
 
-                SaveObjectEventArgs eventArgs = new SaveObjectEventArgs(SaveOption.None);
+                SaveObjectEventArgs eventArgs = new SaveObjectEventArgs(SaveOption.SaveWithoutClose);
                 this.ValidateDuplicatedElevatorRow(sender, eventArgs);
             }
 

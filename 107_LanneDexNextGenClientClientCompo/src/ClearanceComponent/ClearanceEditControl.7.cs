@@ -77,7 +77,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                 objectSelectionControl.WhereClause = !string.IsNullOrWhiteSpace(overrideWhereClause) ?
                                                                                                     overrideWhereClause : "Template = 0 and CanApproveRequests = 1";
                 objectSelectionControl.GroupsButtonEnabled = true;
-                objectSelectionControl.LoadOnInitilization = LoadOptionsForInitialization.LoadBoth;
+                objectSelectionControl.LoadOnInitilization = LoadOptionsForInitialization.ObjectsAndGroups;
                 objectSelectionControl.GlobalOnlyOverride = true;
                 objectSelectionControl.AllowMultiSelect = true;
                 if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)

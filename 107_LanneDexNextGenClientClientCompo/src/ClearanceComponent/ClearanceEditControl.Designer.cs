@@ -314,7 +314,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                 objectSelectionControl.SetValidTypes(new Type[] { typeof(Door) });
                 objectSelectionControl.WhereClause = DEFAULT_WHERE_CLAUSE;
                 objectSelectionControl.GroupsButtonEnabled = true;
-                objectSelectionControl.LoadOnInitilization = LoadOptionsForInitialization.Objects;
+                objectSelectionControl.LoadOnInitilization = LoadOptionsForInitialization.ObjectsOnly;
 
                 Type[] subTypes = TypeManager.Instance.FindTypesByBase(typeof(Door).FullName);
                 string groupTypeClause = "GroupType = '";

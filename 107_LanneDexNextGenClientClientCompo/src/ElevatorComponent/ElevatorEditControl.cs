@@ -2350,7 +2350,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                 }
 
                 // Re-validate the remaining items
-                var args = new SaveObjectEventArgs(SaveOption.Save);
+                var args = new SaveObjectEventArgs(SaveOption.SaveWithoutClose);
                 ValidateDuplicatedFloor(sender, args);
             }
 
