@@ -192,7 +192,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 // object that is not an IApcDoor hides the menu item.
                 if (ClientComponent.DataObjectKeys != null && show)
                 {
-                    foreach (var objectKey in ClientComponent.DataObjectKeys)
+                    foreach (ObjectKey objectKey in ClientComponent.DataObjectKeys)
                     {
 	                    if (objectKey.ClassType == typeof(ApcDoor))
 	                    {

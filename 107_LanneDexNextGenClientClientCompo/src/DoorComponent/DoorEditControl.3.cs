@@ -419,7 +419,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 GetSubType();
 
                 // The door takes its time zone from its controller each time the editor loads.
-                _door.TimeZoneID = _door.Controller.TimeZoneID;
+                _door.TimeZoneID = ((LanneDex.CrossFire.Common.ObjectDefinitions.ITimeZoneAware)_door.Controller).TimeZoneID;
                 // Creating new objects from these selectors is turned off, so hardware can only be
                 // picked from existing items.
                 selectionControlShuntExpiration.DisableNewOption = true;
