@@ -49,6 +49,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
         public ClusterEditControl()
         {
             InitializeComponent();
+            // the cluster's triggers: an action control filling the triggers tab
+            _triggers = new ActionControl();
+            _triggers.Dock = DockStyle.Fill;
+            TriggersPage.Controls.Add(_triggers);
             InitializeAPBTab();
             InitializeHelpProvider(dataGridViewDialIn);
             InitializeHelpProvider(dataGridViewDialOut);
@@ -76,6 +80,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             {
                 _cluster = value as ICluster;
                 ClusterBindingSource.DataSource = value;
+                _triggers.DataObject = value;
                 _removedControllerList = new List<IiStarController>();
                 if (_cluster != null)
                 {
