@@ -70,7 +70,7 @@ namespace LanneDex.NextGen.Client.Navigation
             InitializeComponent();
 
             this.InitializeControls(this);
-            this.HandleRightToLeftLayout();
+            Utilities.HandleRightToLeftLayout(this);
             this.Load += new EventHandler(Configure_Load);
         }
         #region Online Help

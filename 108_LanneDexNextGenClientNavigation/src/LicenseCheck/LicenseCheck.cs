@@ -2,7 +2,7 @@ using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Client.Navigation.Properties;
-using LanneDex.NextGen.Common.License;
+using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.CrossFire.Common.Objects;
 using System;
 using LanneDex.CrossFire.Client.Core;

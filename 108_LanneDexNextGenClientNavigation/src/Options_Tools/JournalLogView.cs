@@ -90,7 +90,7 @@ namespace LanneDex.NextGen.Client.Navigation.Options_Tools
         /// </summary>
         public Type ClientComponentType
         {
-            get { return typeof(JournalLogSystemToolClientComponent); }
+            get { return typeof(LanneDex.NextGen.Client.ClientComponents.JournalLogSystemToolClientComponent); }
         }
 
         /// <summary>
