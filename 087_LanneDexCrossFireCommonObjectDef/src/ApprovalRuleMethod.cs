@@ -49,6 +49,45 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         [EnumMember]
         Sequential = 18,
         [EnumMember]
-        Parallel = 19
+        Parallel = 19,
+        // the approval and review methods that 107's clearance editor branches on (values of their own)
+        [EnumMember]
+        AnyEnterprise = 20,
+        [EnumMember]
+        ClearanceOwner = 21,
+        [EnumMember]
+        ClimbHierarchy = 22,
+        [EnumMember]
+        EmpAndSupManySimpleApprovals = 23,
+        [EnumMember]
+        MatrixRequireAll = 24,
+        [EnumMember]
+        MemberCumulative = 25,
+        [EnumMember]
+        MemberPool = 26,
+        [EnumMember]
+        Self = 27,
+        [EnumMember]
+        Simple = 28,
+        [EnumMember]
+        SimpleApprove = 29,
+        [EnumMember]
+        SimpleScript = 30,
+        [EnumMember]
+        SimpleScriptApprover = 31,
+        [EnumMember]
+        SimpleScriptOrdered = 32,
+        [EnumMember]
+        SimpleScriptReview = 33,
+        [EnumMember]
+        SimpleTicket = 34,
+        [EnumMember]
+        SimpleTicketOrdered = 35,
+        [EnumMember]
+        SimpleTicketReview = 36,
+        [EnumMember]
+        Workflow = 37,
+        [EnumMember]
+        WorkflowParallel = 38
     }
 }
