@@ -588,7 +588,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                     foreach (ControllerActionView action in colControllerAction)
                     {
                         // Stops at the first mismatch, since one is enough to show the warning.
-                        if (action.AITimeZoneID.ConvertNulltoHostTimeZone() != _controller.TimeZone.ConvertNulltoHostTimeZone())
+                        if (LanneDex.CrossFire.Common.Misc.Utility.ConvertNulltoHostTimeZone(action.AITimeZoneID) != LanneDex.CrossFire.Common.Misc.Utility.ConvertNulltoHostTimeZone(_controller.TimeZone))
                         {
                             bResult = true;
                             break;

@@ -399,7 +399,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // The view is fetched while a selected-object context for the area's partition is
             // active. The using block ends that context once the control is obtained.
             using (ContextActivator<ISelectedObjectContext> partitionActivator =
-                new ContextActivator<ISelectedObjectContext>(new SelectedObjectContext(_clusterArea.PartitionID, ObjectSelectionOperation.ExecuteObject)))
+                new ContextActivator<ISelectedObjectContext>(new SelectedObjectContext(_clusterArea.PartitionID, ObjectSelectionOperation.ViewOperation)))
             {
                 groupStatusView = ClusterAreaClientComponent.GetPersonnelGroupsDynamicViewControl(whereClause, true);
                 if (groupStatusView != null && groupStatusView.DataObject != null)
