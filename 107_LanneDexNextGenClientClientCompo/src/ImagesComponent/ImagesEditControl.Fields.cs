@@ -24,7 +24,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ImagesComponent
 {
     partial class ImagesEditControl
     {
-        private TraceSwitch _traceSwitch;
+        private static TraceSwitch _traceSwitch;
         private System.Windows.Forms.BindingSource ImagesBindingSource;
         private System.Windows.Forms.ErrorProvider ImagesErrorProvider;
         private System.Windows.Forms.HelpProvider ImagesHelpProvider;

@@ -360,7 +360,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.ColumnCustomDoorGroup.Name = "ColumnCustomDoorGroup";
             this.ColumnCustomDoorGroup.ReadOnly = true;
             this.ColumnCustomDoorGroup.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.ColumnCustomDoorName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Door;
+            this.ColumnCustomDoorName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.ColumnCustomDoorName.EnableGroupButton = true;
             this.ColumnCustomDoorName.EnableNewButton = false;
             this.ColumnCustomDoorName.GlobalOnlyOverride = false;
@@ -376,7 +376,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.ColumnCustomDoorName.ValidProperties = null;
             this.ColumnCustomDoorName.WhereArgs = null;
             this.ColumnCustomDoorName.WhereClause = "Template = 0";
-            this.ColumnCustomDoorSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Door;
+            this.ColumnCustomDoorSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.ColumnCustomDoorSchedule.EnableGroupButton = true;
             this.ColumnCustomDoorSchedule.EnableNewButton = false;
             this.ColumnCustomDoorSchedule.GlobalOnlyOverride = false;
@@ -439,7 +439,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             resources.ApplyResources(this.ColumnCustomElevatorGroup, "ColumnCustomElevatorGroup");
             this.ColumnCustomElevatorGroup.Name = "ColumnCustomElevatorGroup";
             this.ColumnCustomElevatorGroup.ReadOnly = true;
-            this.ColumnCustomElevatorName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Door;
+            this.ColumnCustomElevatorName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.ColumnCustomElevatorName.EnableGroupButton = true;
             this.ColumnCustomElevatorName.EnableNewButton = false;
             this.ColumnCustomElevatorName.GlobalOnlyOverride = false;
@@ -458,7 +458,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             resources.ApplyResources(this.ColumnCustomFloorGroup, "ColumnCustomFloorGroup");
             this.ColumnCustomFloorGroup.Name = "ColumnCustomFloorGroup";
             this.ColumnCustomFloorGroup.ReadOnly = true;
-            this.ColumnCustomFloorName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Door;
+            this.ColumnCustomFloorName.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.ColumnCustomFloorName.EnableGroupButton = true;
             this.ColumnCustomFloorName.EnableNewButton = false;
             this.ColumnCustomFloorName.GlobalOnlyOverride = false;
@@ -475,7 +475,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.ColumnCustomFloorName.WhereArgs = null;
             this.ColumnCustomFloorName.WhereClause = "Template = 0";
             this.ColumnCustomElevatorSchedule.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.ColumnCustomElevatorSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Door;
+            this.ColumnCustomElevatorSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.ColumnCustomElevatorSchedule.EnableGroupButton = true;
             this.ColumnCustomElevatorSchedule.EnableNewButton = false;
             this.ColumnCustomElevatorSchedule.GlobalOnlyOverride = false;
@@ -734,7 +734,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.columnTriggerJournalMessage.Name = "columnTriggerJournalMessage";
             this.columnTriggerJournalMessage.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.columnTriggerJournalMessage.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
-            this.columnTriggerEvent.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Door;
+            this.columnTriggerEvent.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.columnTriggerEvent.EnableGroupButton = true;
             this.columnTriggerEvent.EnableNewButton = false;
             this.columnTriggerEvent.GlobalOnlyOverride = false;
@@ -750,7 +750,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.columnTriggerEvent.ValidProperties = null;
             this.columnTriggerEvent.WhereArgs = null;
             this.columnTriggerEvent.WhereClause = "";
-            this.columnTriggerSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.Door;
+            this.columnTriggerSchedule.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.columnTriggerSchedule.EnableGroupButton = true;
             this.columnTriggerSchedule.EnableNewButton = false;
             this.columnTriggerSchedule.GlobalOnlyOverride = false;

@@ -65,12 +65,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             ColumnCustomElevatorName.GroupWhereClause += "GroupType = '" + typeof(Elevator).FullName + @"'";
             ColumnCustomFloorName.WhereClause = "Template = 0";
 
-            ColumnCustomDoorName.DialogType = SelectionControlType.Generic;
-            ColumnCustomDoorSchedule.DialogType = SelectionControlType.Generic;
+            ColumnCustomDoorName.DialogType = SelectionControlType.SelectionControl;
+            ColumnCustomDoorSchedule.DialogType = SelectionControlType.SelectionControl;
 
-            ColumnCustomElevatorName.DialogType = SelectionControlType.Generic;
-            ColumnCustomFloorName.DialogType = SelectionControlType.Generic;
-            ColumnCustomElevatorSchedule.DialogType = SelectionControlType.Generic;
+            ColumnCustomElevatorName.DialogType = SelectionControlType.SelectionControl;
+            ColumnCustomFloorName.DialogType = SelectionControlType.SelectionControl;
+            ColumnCustomElevatorSchedule.DialogType = SelectionControlType.SelectionControl;
 
             //Hardcoded DateTimePicker value
             string userTimePattern = CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;

@@ -28,9 +28,9 @@ using LanneDex.NextGen.Client.Actions;
 
 
 using TextBox = System.Windows.Forms.TextBox;
-using CHUIDFormat = LanneDex.NextGen.Common.SecurityObjects.CHUIDFormat;
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {
+    using CHUIDFormat = LanneDex.NextGen.Common.SecurityObjects.CHUIDFormat;
     /// <summary>
     /// Implementing IClientComponentControlBuilder so that this control can be built after a FormTemplate dialog layout is displayed for the user.  
     /// This is to support Field Objects associated with the Personnel application data object and allow a designer (using the Dialog Layout Designer) 

@@ -13,10 +13,10 @@ using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
-using CHUIDFormat = LanneDex.NextGen.Common.SecurityObjects.CHUIDFormat;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {
+    using CHUIDFormat = LanneDex.NextGen.Common.SecurityObjects.CHUIDFormat;
     public partial class PersonnelEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents, ICrossfireUserControl
     {
         void UpdateScreenWithSelectedCard(LanneDex.NextGen.Common.SecurityObjects.Credential cardInList, bool addingCredential = false)

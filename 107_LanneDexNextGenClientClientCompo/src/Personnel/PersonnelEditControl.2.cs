@@ -24,11 +24,11 @@ using LanneDex.NextGen.Common.Actions;
 
 using AxATLCAMIMAGELib;
 using TORLEVO.Enterprise.Common.Journal;
-using PersonnelType = LanneDex.NextGen.Common.SecurityObjects.PersonnelType;
 
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {
+    using PersonnelType = LanneDex.NextGen.Common.SecurityObjects.PersonnelType;
     public partial class PersonnelEditControl : UserControl, IClientComponentControlBuilder, IClientComponentControlEvents, ICrossfireUserControl
     {
         /// <summary>

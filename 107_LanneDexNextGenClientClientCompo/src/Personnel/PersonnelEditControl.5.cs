@@ -396,7 +396,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
          }
          else if (value.Equals(Properties.Resources.NoPrivilege))
          {
-            if (_ourPersonnelObject.State == LanneDex.CrossFire.Common.DataServiceLayer.ObjectState.Create)
+            if (_ourPersonnelObject.State == LanneDex.CrossFire.Common.DataServiceLayer.ObjectState.New)
             {
                string errorMsg = string.Format(CultureInfo.CurrentCulture, Properties.Resources.InvalidPersonnelType);
                PersonnelErrorProvider.SetError(selectionControlPersonnelType, errorMsg);
@@ -521,7 +521,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
          // A new record opens on the first tab. An existing one reopens the view and tab the user
          // last used.
-         if (_ourPersonnelObject.State == LanneDex.CrossFire.Common.DataServiceLayer.ObjectState.Create)
+         if (_ourPersonnelObject.State == LanneDex.CrossFire.Common.DataServiceLayer.ObjectState.New)
          {
             //  Set defaults for the tab controls during creation
             _lastPersonnelViewLabel  = _configData.userData.elementOne.argumentThree;
@@ -590,7 +590,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized && 
                   !ApplicationServerClient.Instance.ApplicationServer.IsMasterApplicationServer &&
                   _ourPersonnelObject.IsGlobal() &&
-                  _ourPersonnelObject.State != LanneDex.CrossFire.Common.DataServiceLayer.ObjectState.Create)
+                  _ourPersonnelObject.State != LanneDex.CrossFire.Common.DataServiceLayer.ObjectState.New)
                {
                   object[] parameters = new object[] { pct.ClearanceID };
 

@@ -283,15 +283,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
       // Use the autofillable combobox column to set the allowable values.
       columnTriggerEvent.ObjectType = typeof(LanneDex.CrossFire.Common.Objects.XFEvent);
       // The event cell picks one object through the selection dialog.
-      columnTriggerEvent.DialogType = SelectionControlType.Object;
+      columnTriggerEvent.DialogType = SelectionControlType.SelectionControl;
 
       // Use the autofillable combobox column to set the allowable values.
       columnTriggerSchedule.ObjectType = typeof(LanneDex.CrossFire.Common.Objects.TimeSpec);
-      columnTriggerSchedule.DialogType = SelectionControlType.Object;
+      columnTriggerSchedule.DialogType = SelectionControlType.SelectionControl;
 
       // Use the autofillable combobox column to set the allowable values.
       columnTriggerTimeZone.ObjectType = typeof(LanneDex.CrossFire.Common.Objects.TimeZone);
-      columnTriggerTimeZone.DialogType = SelectionControlType.Object;
+      columnTriggerTimeZone.DialogType = SelectionControlType.SelectionControl;
 
       // The handler is attached on every call to this method.
       dgvTriggers.EditingControlShowing += dgvTriggers_EditingControlShowing;

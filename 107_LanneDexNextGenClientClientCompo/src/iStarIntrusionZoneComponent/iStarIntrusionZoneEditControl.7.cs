@@ -36,15 +36,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
         {
             // Set the columns so the user can search for entrance doors and select those doors.
             columnDoorIn.ObjectType = typeof(LanneDex.NextGen.Common.SecurityObjects.iStarDoor);
-            columnDoorIn.DialogType = SelectionControlType.SelectionDialog;
+            columnDoorIn.DialogType = SelectionControlType.SelectionControl;
 
             // Set the columns so the user can search for exit doors and select those doors.
             columnDoorOut.ObjectType = typeof(LanneDex.NextGen.Common.SecurityObjects.iStarDoor);
-            columnDoorOut.DialogType = SelectionControlType.SelectionDialog;
+            columnDoorOut.DialogType = SelectionControlType.SelectionControl;
 
             // Set the columns so the user can search for controlled inputs and select inputs.
             columnInput.ObjectType = typeof(LanneDex.NextGen.Common.SecurityObjects.iStarInput);
-            columnInput.DialogType = SelectionControlType.SelectionDialog;
+            columnInput.DialogType = SelectionControlType.SelectionControl;
 
             // Get the DoorModeValues enum values and descriptions to insert into the datagridview columns.
             ArrayList doorModes = new ArrayList();

@@ -258,7 +258,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       // columnDoorOut
       // 
       this.columnDoorOut.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-      this.columnDoorOut.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectSlidingFilterControl;
+      this.columnDoorOut.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
       this.columnDoorOut.EnableGroupButton = true;
       this.columnDoorOut.EnableNewButton = false;
       this.columnDoorOut.Frozen = true;
@@ -378,7 +378,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       // 
       // columnDoorIn
       // 
-      this.columnDoorIn.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectSlidingFilterControl;
+      this.columnDoorIn.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
       this.columnDoorIn.EnableGroupButton = true;
       this.columnDoorIn.EnableNewButton = false;
       this.columnDoorIn.GlobalOnlyOverride = false;
@@ -513,7 +513,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       // 
       // dataGridViewSelectionColumn1
       // 
-      this.dataGridViewSelectionColumn1.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectSlidingFilterControl;
+      this.dataGridViewSelectionColumn1.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
       this.dataGridViewSelectionColumn1.EnableGroupButton = true;
       this.dataGridViewSelectionColumn1.EnableNewButton = false;
       this.dataGridViewSelectionColumn1.GlobalOnlyOverride = false;
@@ -608,7 +608,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       // 
       // columnInput
       // 
-      this.columnInput.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectSlidingFilterControl;
+      this.columnInput.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
       this.columnInput.EnableGroupButton = true;
       this.columnInput.EnableNewButton = false;
       this.columnInput.GlobalOnlyOverride = false;
@@ -1009,7 +1009,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       // columnDoorOutGrid
       // 
       this.columnDoorOutGrid.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-      this.columnDoorOutGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectSlidingFilterControl;
+      this.columnDoorOutGrid.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
       this.columnDoorOutGrid.EnableGroupButton = true;
       this.columnDoorOutGrid.EnableNewButton = false;
       this.columnDoorOutGrid.Frozen = true;
