@@ -248,7 +248,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
                                 ISCController isc = ClientServerConnection.Instance.FindObject(key, false) as ISCController;
 
                                 // Hide the menu option if the Controller is not online
-                                if (isc != null && isc.OnlineStatus != OnlineStatus.OnLine)
+                                if (isc != null && isc.OnlineStatus != OnlineStatus.Online)
                                 {
                                     retVal = false;
                                     break;
@@ -301,7 +301,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
                                 ISCController isc = ClientServerConnection.Instance.FindObject(key, false) as ISCController;
 
                                 // Hide the menu option if the Controller is not online
-                                if (isc != null && isc.OnlineStatus != OnlineStatus.OnLine)
+                                if (isc != null && isc.OnlineStatus != OnlineStatus.Online)
                                 {
                                     retVal = false;
                                     break;
@@ -353,7 +353,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
                                 ISCController isc = ClientServerConnection.Instance.FindObject(key, false) as ISCController;
 
                                 // Hide the menu option if the Controller is not online
-                                if (isc != null && isc.OnlineStatus != OnlineStatus.OnLine)
+                                if (isc != null && isc.OnlineStatus != OnlineStatus.Online)
                                 {
                                     retVal = false;
                                     break;

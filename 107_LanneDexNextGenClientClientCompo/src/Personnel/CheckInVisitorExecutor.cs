@@ -10,6 +10,7 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.CrossFire.Common.Shared;
 using System.Linq;
 using LanneDex.CrossFire.Common.Objects;
+using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.NextGen.Common.SecurityObjects;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel

@@ -8,6 +8,7 @@ using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Client.ClientComponents.VisitorManagement;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
+using LanneDex.CrossFire.Common.DataServiceLayer;
 
 namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 {

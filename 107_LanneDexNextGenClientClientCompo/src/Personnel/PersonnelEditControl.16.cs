@@ -101,7 +101,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         private partial class UnboundCheckboxControl : UnboundControl
         {
             #region Construction
-            public UnboundCheckboxControl(Control theControl, string Fn, Func<LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject, Control, bool> doSave, Func<LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject, Control, bool> doLoad)
+            public UnboundCheckboxControl(Control theControl, string Fn, Func<LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject, Control, bool> doSave = null, Func<LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject, Control, bool> doLoad = null)
                 : base(theControl, Fn, doSave, doLoad)
             {
                 // IsAssignableFrom is called on the runtime type of the control, so this passes

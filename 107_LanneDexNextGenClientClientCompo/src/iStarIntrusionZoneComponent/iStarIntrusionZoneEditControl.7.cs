@@ -10,6 +10,7 @@ using LanneDex.NextGen.Client.ClientComponents.Properties;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.CrossFire.Client.Actions;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using System;
 using System.Collections;
 using System.Collections.Generic;

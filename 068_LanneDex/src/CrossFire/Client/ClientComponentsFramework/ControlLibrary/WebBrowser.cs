@@ -8,9 +8,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
     public class WebBrowser : System.Windows.Forms.WebBrowser
     {
         /// <summary>
-        /// Shows the page at uri, or a blank page for null; show tells whether the viewer is to be seen.
+        /// Shows the page at uri, or a blank page for null; show (by default true) tells whether the viewer is to be seen.
         /// </summary>
-        public void NavigateToUri(Uri uri, bool show)
+        public void NavigateToUri(Uri uri, bool show = true)
         {
             this.Navigate(uri ?? new Uri("about:blank"));
             this.Visible = show;
