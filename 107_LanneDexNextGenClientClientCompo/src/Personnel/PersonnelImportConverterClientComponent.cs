@@ -31,15 +31,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             base.RegisterExecutors();
 
             //remove below actions which are not needed by the personnel import converter client component
-            this.Executors.Remove(ClientComponentsFramework.AddToGroupExecutor.ExecutorName);
+            this.Executors.Remove(ClientComponentsFramework.AddToGroupExecutor.MenuID);
             // Only editing remains after these removals, since the converter has no view, popup,
             // creation or group actions.
-            this.Executors.Remove(ClientComponentsFramework.PopupViewExecutor.ExecutorName);
-            this.Executors.Remove(ClientComponentsFramework.NewExecutor.ExecutorName);
-            this.Executors.Remove(ClientComponentsFramework.NewFromTemplateExecutor.ExecutorName);
-            this.Executors.Remove(ClientComponentsFramework.PropertySetExecutor.ExecutorName);
-            this.Executors.Remove(ClientComponentsFramework.ViewExecutor.ExecutorName);
-			this.Executors.Remove(ClientComponentsFramework.ViewCurrentTabExecutor.ExecutorName);
+            this.Executors.Remove(ClientComponentsFramework.PopupViewExecutor.MenuID);
+            this.Executors.Remove(ClientComponentsFramework.NewExecutor.MenuID);
+            this.Executors.Remove(ClientComponentsFramework.NewFromTemplateExecutor.MenuID);
+            this.Executors.Remove(ClientComponentsFramework.PropertySetExecutor.MenuID);
+            this.Executors.Remove(ClientComponentsFramework.ViewExecutor.MenuID);
+			this.Executors.Remove(ClientComponentsFramework.ViewCurrentTabExecutor.MenuID);
             // Runs after the base registration so the advanced executors it adds are also dropped.
             UnregisterAdvancedExecutors();
         }

@@ -39,7 +39,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.PersonnelType
             PersonnelTypeHelpProvider = new System.Windows.Forms.HelpProvider();
             this.label1 = new System.Windows.Forms.Label();
             this.dropDownInactivityPeriod = new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.NumericUpDown();
-			this.timespanOfExpiration = new LanneDex.NextGen.Client.ClientComponents.PersonnelType.TimespanOfExpiration();
+			this.timespanOfExpiration = new LanneDex.NextGen.Client.ClientComponents.TimespanOfExpiration();
             PersonnelTypeToolTip = new System.Windows.Forms.ToolTip(components);
             this.cbEnableExpirationOverride = new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox();
             this.cbCanBeVisitor = new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox();

@@ -61,19 +61,19 @@ namespace LanneDex.NextGen.Client.ClientComponents.PersonnelView
             // entries.
             base.RegisterExecutors();
 
-            this.Executors.Remove(ClientComponentsFramework.PopupViewExecutor.ExecutorName);
-            this.Executors.Remove(ClientComponentsFramework.ViewCurrentTabExecutor.ExecutorName);
-            this.Executors.Remove(ClientComponentsFramework.ViewExecutor.ExecutorName);
-            this.Executors.Remove(ClientComponentsFramework.AddToGroupExecutor.ExecutorName);
+            this.Executors.Remove(ClientComponentsFramework.PopupViewExecutor.MenuID);
+            this.Executors.Remove(ClientComponentsFramework.ViewCurrentTabExecutor.MenuID);
+            this.Executors.Remove(ClientComponentsFramework.ViewExecutor.MenuID);
+            this.Executors.Remove(ClientComponentsFramework.AddToGroupExecutor.MenuID);
 
            
             // The indexer replaces the base property-set executor with the personnel-view version,
             // or adds it if the base had none.
-            this.Executors[LanneDex.CrossFire.Client.ClientComponentsFramework.PropertySetExecutor.ExecutorName] = new LanneDex.NextGen.Client.ClientComponents.PersonnelView.PropertySetPersonnelViewExecutor();
+            this.Executors[LanneDex.CrossFire.Client.ClientComponentsFramework.PropertySetExecutor.MenuID] = new LanneDex.NextGen.Client.ClientComponents.PersonnelView.PropertySetPersonnelViewExecutor();
             // Add throws if the base already registered an executor under this name.
-            this.Executors.Add(LanneDex.CrossFire.Client.ClientComponentsFramework.ChangePartitionExecutor.ExecutorName, new ChangePartitionExecutor());
+            this.Executors.Add(LanneDex.CrossFire.Client.ClientComponentsFramework.ChangePartitionExecutor.MenuID, new ChangePartitionExecutor());
 
-            // Removed by its MenuID rather than ExecutorName, so it only matches if the executor
+            // Removed by its MenuID, like the entries above, so it only matches if the executor
             // was registered under that key.
             this.Executors.Remove(ClientComponentsFramework.FindInJournalLogExecutor.MenuID);
 
