@@ -648,5 +648,8 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         comFail = 280,
         [EnumMember]
         iSTARInput = 281,
+        // an input released from its door (107)
+        [EnumMember]
+        MaskedOut = 282,
     }
 }

@@ -80,6 +80,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 
         /// <remarks/>
         [EnumMember]
-        TO_ISTAR_OUTPUT
+        TO_ISTAR_OUTPUT,
+
+        // an output released from its door (107)
+        /// <remarks/>
+        [EnumMember]
+        Ignore
     }
 }

@@ -348,5 +348,10 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         iStarEXReader = 168,
         [EnumMember]
         iStarOSDPMultitech = 169,
+        // the iSTAR door editor's reader pickers (107)
+        [EnumMember]
+        Entrance = 170,
+        [EnumMember]
+        Primary = 171,
     };
 }

@@ -110,6 +110,15 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         PinReq = 43,
         [EnumMember]
         UNKNOWN = 44,
+        // the elevator and interlock admit statuses the iSTAR door triggers add (107)
+        [EnumMember]
+        ElevatorFloorOverride = 45,
+        [EnumMember]
+        InterlockOverride = 46,
+        [EnumMember]
+        SinglePersonOverride = 47,
+        [EnumMember]
+        LockDown = 48,
     }
 
     /// <summary>

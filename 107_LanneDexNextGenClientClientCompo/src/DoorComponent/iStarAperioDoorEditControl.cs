@@ -215,7 +215,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                               "AND OutputType = {1} " +
                               "AND Template = 0",
                               _iStarAperioDoor.ControllerClassType.FullName,
-                              (int)OutputType.Normal)
+                              (int)OutputTypes.General)
                               , new object[0]
                 , true, string.Format("GroupType = '{0}' or ObjectID = 1665", typeof(Output).FullName), new object[0], false, typeof(Output).FullName);
                 

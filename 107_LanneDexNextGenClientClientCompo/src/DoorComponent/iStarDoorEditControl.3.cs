@@ -547,7 +547,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 else
                 {
                     _triggers.AddActionConstraint(typeof(ActivateOutput), true,
-                        string.Format("ControllerClassType = '{0}' AND OutputType = {1} AND Template = 0", _iStarDoor.ControllerClassType.FullName, (int)iStarDoorOutputLinkType.DoorSecurityOutput), new object[] { }, false);
+                        string.Format("ControllerClassType = '{0}' AND OutputType = {1} AND Template = 0", _iStarDoor.ControllerClassType.FullName, (int)OutputTypes.General), new object[] { }, false);
                 }
                 _triggers.AddActionConstraint(typeof(ActivateEventOutsideTimeSpec), true, string.Format("Template = 0"), new object[] { }, true);
 
@@ -570,7 +570,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 TriggerUtilities.GetIStarDoorTriggerActions(_triggers, _iStarDoor.ControllerClassType.FullName, true);
 
                 _triggers.AddActionConstraint(typeof(ActivateOutput), true,
-                        string.Format("ControllerClassType = '{0}' AND OutputType = {1} AND Template = 0", _iStarDoor.ControllerClassType.FullName, (int)iStarDoorOutputLinkType.DoorSecurityOutput), new object[] { }, false);
+                        string.Format("ControllerClassType = '{0}' AND OutputType = {1} AND Template = 0", _iStarDoor.ControllerClassType.FullName, (int)OutputTypes.General), new object[] { }, false);
                 _triggers.AddActionConstraint(typeof(ActivateEventOutsideTimeSpec), true, string.Format("Template = 0"), new object[] { }, true);
             }
             TriggerUtilities.ResetActionList(_triggers);

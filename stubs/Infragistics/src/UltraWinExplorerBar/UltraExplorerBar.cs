@@ -11,7 +11,7 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinExplorerBar
 {
     public enum UltraExplorerBarStyle { ExplorerBar, Listbar, OutlookNavigationPane, Toolbox, VisualStudio2005Toolbox }
-    public enum GroupStyle { Default, LargeImages, SmallImages, LargeImagesWithText, SmallImagesWithText, ControlContainer, UseNavigationPane, Office }
+    public enum GroupStyle { Default, LargeImages, SmallImages, LargeImagesWithText, SmallImagesWithText, ControlContainer, UseNavigationPane, Office, Office2003 }
     public enum ItemHotTrackStyle { Default, None, HighlightEntireItem, HighlightText, UnderlineIcon }
     public enum NavigationPaneExpansionMode { Default, None, OnButtonClick, OnSizeChanged, OnButtonClickOrSizeChanged }
     public enum ScrollbarStyle { Default, None, Automatic }
@@ -40,7 +40,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public Appearance NavigationPaneHeaderAppearance { get; set; }
     }
 
-    public class GroupSettings
+    public partial class GroupSettings
     {
         public GroupSettings()
         {
@@ -76,7 +76,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public AppearancesHolder AppearancesSmall { get; set; }
     }
 
-    public class UltraExplorerBarItem
+    public partial class UltraExplorerBarItem
     {
         public UltraExplorerBarItem()
         {
@@ -90,7 +90,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public UltraExplorerBarGroup Group { get; internal set; }
     }
 
-    public class ItemsCollection : IEnumerable<UltraExplorerBarItem>, IEnumerable
+    public partial class ItemsCollection : IEnumerable<UltraExplorerBarItem>, IEnumerable
     {
         private readonly List<UltraExplorerBarItem> _items = new List<UltraExplorerBarItem>();
         private readonly UltraExplorerBarGroup _group;
@@ -145,7 +145,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         }
     }
 
-    public class UltraExplorerBarGroup
+    public partial class UltraExplorerBarGroup
     {
         private string _text = string.Empty;
         private bool _enabled = true;
@@ -361,7 +361,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
     public delegate void SelectedGroupChangedEventHandler(object sender, GroupEventArgs e);
     public delegate void ItemClickEventHandler(object sender, ItemEventArgs e);
 
-    public class UltraExplorerBar : UserControl, ISupportInitialize
+    public partial class UltraExplorerBar : UserControl, ISupportInitialize
     {
         private readonly Panel _area = new Panel { Dock = DockStyle.Fill };
         private readonly FlowLayoutPanel _headers = new FlowLayoutPanel
@@ -491,6 +491,10 @@ namespace Infragistics.Win.UltraWinExplorerBar
             _headers.Controls.Clear();
             foreach (UltraExplorerBarGroup group in Groups)
             {
+                if (!group.Visible)
+                {
+                    continue;
+                }
                 UltraExplorerBarGroup target = group;
                 Button header = new Button
                 {
@@ -600,8 +604,13 @@ namespace Infragistics.Win.UltraWinExplorerBar
                 FlowDirection = FlowDirection.TopDown;
                 WrapContents = false;
                 AutoScroll = true;
+                ToolTip tips = new ToolTip();
                 foreach (UltraExplorerBarItem item in group.Items)
                 {
+                    if (!item.Visible)
+                    {
+                        continue;
+                    }
                     UltraExplorerBarItem target = item;
                     Button button = new Button
                     {
@@ -616,6 +625,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                     };
                     button.FlatAppearance.BorderSize = 0;
                     button.Click += (s, e) => bar.OnItemClick(target);
+                    tips.SetToolTip(button, item.ToolTipText);
                     Controls.Add(button);
                 }
             }
