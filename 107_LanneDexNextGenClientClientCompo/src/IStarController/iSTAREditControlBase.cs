@@ -920,7 +920,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                                             var iField = dobj as Output;
                                             iField.Controller = controllerDataObejct;
                                             iField.ControllerClassType = typeof(iStarController);
-                                            iField.OutputType = OutputTypes.RelayOutput;
+                                            iField.OutputType = OutputTypes.Relay;
                                         }
                                         else if (dobj is iStarReader)
                                         {
@@ -1265,7 +1265,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                                             var iField = dobj as Output;
                                             iField.Controller = _controller;
                                             iField.Board = _mainBoard;
-                                            iField.OutputType = OutputTypes.RelayOutput;
+                                            iField.OutputType = OutputTypes.Relay;
                                         }
                                         else if (dobj is iStarBoard)
                                         {

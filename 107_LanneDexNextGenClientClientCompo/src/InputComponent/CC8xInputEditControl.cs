@@ -422,14 +422,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
             {
                 constraint =
                     string.Format("ControllerClassType = '{0}' AND OutputType = {1} AND Template = 0",
-                        _cc8xInput.ControllerClassType, (int) OutputTypes.GeneralPurpose);
+                        _cc8xInput.ControllerClassType, (int) OutputTypes.General);
             }
             else
             {
                 constraint =
                     string.Format(
                         "ControllerClassType = '{0}' AND OutputType = {1} AND Template = 0 AND  (BoardID != {2} OR BoardClassType != '{3}')",
-                        _cc8xInput.ControllerClassType, (int) OutputTypes.GeneralPurpose, _input.BoardID, _input.ParentClassType.FullName);
+                        _cc8xInput.ControllerClassType, (int) OutputTypes.General, _input.BoardID, _input.ParentClassType.FullName);
             }
             // The output constraint depends on ControllerClassType, which is filled in just above
             // when it is missing.
@@ -1184,14 +1184,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
                             constraint =
                                 string.Format(
                                     "ControllerClassType = '{0}' AND OutputType = {1} AND Template = 0  AND  (BoardID != {2} OR BoardClassType != '{3}')",
-                                    _cc8xInput.ControllerClassType.ToString(), (int) OutputTypes.GeneralPurpose, _input.BoardID, _input.BoardClassType.FullName);
+                                    _cc8xInput.ControllerClassType.ToString(), (int) OutputTypes.General, _input.BoardID, _input.BoardClassType.FullName);
                         }
                         else if (((string)e.PropertyValue).Equals(ACTIVE_STATUS_INACTIVE_VALUE))
                         {
                             constraint =
                                string.Format(
                                    "ControllerClassType = '{0}' AND OutputType = {1} AND Template = 0",
-                                   _cc8xInput.ControllerClassType.ToString(), (int)OutputTypes.GeneralPurpose);
+                                   _cc8xInput.ControllerClassType.ToString(), (int)OutputTypes.General);
                         }
 
                         // The constraint is replaced instead of added to, so that only one

@@ -1,5 +1,6 @@
-// PersonnelEditControl's check of the person's whole-number boxes (Int1 to Int9), which its validation handlers and
-// its save call (its body was not shipped): written from those callers and the credential checks beside them.
+// PersonnelEditControl members its code calls whose bodies were not shipped, written from their callers and the
+// code beside them: the check of the person's whole-number boxes (Int1 to Int9), and the badging tab's card row
+// entry (the row's credential gives the badge layout that printing and enrolment use, and the buttons follow it).
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.NextGen.Common.Shared;
@@ -25,6 +26,30 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.SetSelectedTabPage(textBox);
             PersonnelErrorProvider.SetError(textBox, Resources.InvalidInt64Value);
             return false;
+        }
+
+        private void dgvBadgingCards_RowEnter(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
+        {
+            OnBadgingCardsRowEnter(e.RowIndex);
+        }
+
+        /// <summary>
+        /// The card row entered on the badging tab: its credential's badge layout becomes the one
+        /// preview, print and smart card enrolment use (0 when it has none), and preview and print
+        /// are enabled only for a card with a layout, each by its privilege.
+        /// </summary>
+        private void OnBadgingCardsRowEnter(int rowIndex)
+        {
+            System.Windows.Forms.DataGridView grid = dgvBadgingCards;
+            if (rowIndex < 0 || rowIndex >= grid.Rows.Count) return;
+            LanneDex.NextGen.Common.SecurityObjects.Credential credential = grid.Rows[rowIndex].Tag as LanneDex.NextGen.Common.SecurityObjects.Credential;
+            _selectedBadgeLayoutId = (credential != null && credential.BadgeLayoutId > 0) ? credential.BadgeLayoutId : 0;
+            bool hasLayout = _selectedBadgeLayoutId != 0;
+            EnableControl(btnPreviewBadge, hasLayout && _hasPrivPreview);
+            EnableControl(btnPrintBadge, hasLayout && _hasPrivPrint);
+            EnableControl(btnEnrollFingerPrint, credential != null && _hasPrivEnrollFingerprint);
+            EnableControl(btnCaptureSignature, _hasPrivSignatureCapture);
+            EnableControl(btnEnrollProgramSmartCard, _hasPrivSmartCard);
         }
     }
 }
