@@ -73,12 +73,11 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
         // handed to the binding source.
         _assaAbloyAccessMode = (value as AssaAbloyAccessMode);
         AccessModeBindingSource.DataSource = value;
-        // The combo index doubles as the enum value, so only values from 0 to Items.Count - 1 are
-        // applied. With Card and Pin loaded, that range is 0 to 1. Any other value keeps the
-        // default selection of 0.
-        if (_assaAbloyAccessMode != null && _assaAbloyAccessMode.AccessModeType >= 0 && (int)_assaAbloyAccessMode.AccessModeType < comboBoxAccessModeType.Items.Count)
+        // The position of the stored mode is selected; a mode the combo does not offer keeps
+        // the default selection of 0.
+        if (_assaAbloyAccessMode != null && Array.IndexOf(_accessModeTypes, _assaAbloyAccessMode.AccessModeType) >= 0)
         {
-          comboBoxAccessModeType.SelectedIndex = (int)_assaAbloyAccessMode.AccessModeType;
+          comboBoxAccessModeType.SelectedIndex = Array.IndexOf(_accessModeTypes, _assaAbloyAccessMode.AccessModeType);
         }
 
         // Templates cannot be edited here, so the user is told and the hosting parent is disposed.
@@ -102,9 +101,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
         if (args == null)
           throw new ArgumentNullException("args");
 
-        // This relies on the constructor adding items in enum order: index 0 maps to Card and
-        // index 1 maps to Pin.
-        _assaAbloyAccessMode.AccessModeType = (AccessModeType)Enum.ToObject(typeof(AccessModeType), comboBoxAccessModeType.SelectedIndex);
+        _assaAbloyAccessMode.AccessModeType = _accessModeTypes[comboBoxAccessModeType.SelectedIndex];
 
         // The door ID is copied only when the selected key is for an AssaAbloyDoor. The first key
         // value is taken as the Int32 ID.
@@ -145,6 +142,10 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
 
     #endregion
     #region Constructor, Destructor, Load Event Handler
+    // The access mode that each combo position stands for, as the DSR driver reads it: 0 the
+    // first person through mode, 1 the unlock mode.
+    private static readonly AccessModeType[] _accessModeTypes = { AccessModeType.FirstPersonThrough, AccessModeType.AutoUnlock };
+
     /// <summary>
     /// Constructor of the AssaAbloyAccessMode edit control.
     /// </summary>
@@ -156,11 +157,9 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
       if (DesignMode)
         return;
 
-      // The item order must match the AccessModeType values, because Saving and the DataObject
-      // setter convert between index and enum directly.
       comboBoxAccessModeType.Items.Clear();
-      comboBoxAccessModeType.Items.Add(AccessModeType.Card);
-      comboBoxAccessModeType.Items.Add(AccessModeType.Pin);
+      foreach (var accessModeType in _accessModeTypes)
+        comboBoxAccessModeType.Items.Add(accessModeType);
 
       comboBoxAccessModeType.SelectedIndex = 0;
       Load += AssaAbloyAccessModeEditControl_Load;

@@ -41,18 +41,21 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
         private ToolTip ClearanceModeToolTip;
         private HelpProvider ClearanceModeHelpProvider;
 
+        // The clearance mode that each combo position stands for, as the DSR driver reads it:
+        // 0 a comm user, 1 the scheduler's wake-up authorization, 2 the user-activated passage mode.
+        private static readonly ClearanceModeType[] _clearanceModeTypes =
+            { ClearanceModeType.CommUser, ClearanceModeType.WAKE_UP, ClearanceModeType.UAPM };
+
         public AssaAbloyClearanceModeEditControl()
         {
             InitializeComponent();
             // The combo box is filled only at run time, so the designer never sees these items.
             if (DesignMode) return;
             comboBoxClearanceModeType.Items.Clear();
-            comboBoxClearanceModeType.Items.Add(ClearanceModeType.CommUser);
-            comboBoxClearanceModeType.Items.Add(ClearanceModeType.SchedulerMode);
-            // The item order must match the ClearanceModeType values, because the selected index
-            // is cast straight to and from the enum.
+            comboBoxClearanceModeType.Items.Add(_clearanceModeTypes[0]);
+            comboBoxClearanceModeType.Items.Add(_clearanceModeTypes[1]);
             comboBoxClearanceModeType.Items.Add(
-                $"{ClearanceModeType.ScheduledCommandMode}/ Passage Mode");
+                $"{_clearanceModeTypes[2]}/ Passage Mode");
             comboBoxClearanceModeType.SelectedIndex = 0;
             Load += AssaAbloyClearanceModeEditControl_Load;
         }
@@ -76,10 +79,9 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                 // The stored mode type is shown only when it falls inside the combo list,
                 // otherwise the default first item stays selected.
                 if (_assaAbloyClearanceMode is not null
-                    && _assaAbloyClearanceMode.ClearanceModeType >= 0
-                    && (int)_assaAbloyClearanceMode.ClearanceModeType < comboBoxClearanceModeType.Items.Count)
+                    && Array.IndexOf(_clearanceModeTypes, _assaAbloyClearanceMode.ClearanceModeType) >= 0)
                 {
-                    comboBoxClearanceModeType.SelectedIndex = (int)_assaAbloyClearanceMode.ClearanceModeType;
+                    comboBoxClearanceModeType.SelectedIndex = Array.IndexOf(_clearanceModeTypes, _assaAbloyClearanceMode.ClearanceModeType);
                 }
                 // Templates cannot be edited here, so the hosting parent is disposed right after
                 // the message.
@@ -107,7 +109,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                 if (args is null) throw new ArgumentNullException(nameof(args));
                 // The mode type is copied from the combo box before the template check, so
                 // templates still save the chosen type.
-                _assaAbloyClearanceMode.ClearanceModeType = (ClearanceModeType)Enum.ToObject(typeof(ClearanceModeType), comboBoxClearanceModeType.SelectedIndex);
+                _assaAbloyClearanceMode.ClearanceModeType = _clearanceModeTypes[comboBoxClearanceModeType.SelectedIndex];
                 if (_assaAbloyClearanceMode.Template) return;
                 if (string.IsNullOrWhiteSpace(selectionControlClearance.Text))
                 {

@@ -18,6 +18,12 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
 
         private AssaAbloyScheduler _assaAbloyScheduler = null;
 
+        // The scheduler type that each combo position stands for, as the DSR driver reads it:
+        // 0 a sleep period (AlwaysON, the only type whose sleep period the driver downloads),
+        // 1 awake days and contact times (DayOfWeek), 2 the driver's minimum sleep time constant.
+        private static readonly SchedulerType[] _schedulerTypes =
+            { SchedulerType.AlwaysON, SchedulerType.DayOfWeek, SchedulerType.MINIMUMSLEEPTIMECONSTANT };
+
         public AssaAbloySchedulerEditControl()
         {
             InitializeComponent();
@@ -30,9 +36,8 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
 
             comboBoxSchType.Items.Clear();
            
-            comboBoxSchType.Items.Add(LanneDex.NextGen.Common.AssaAbloyObjects.SchedulerType.Sleep);
-            comboBoxSchType.Items.Add(LanneDex.NextGen.Common.AssaAbloyObjects.SchedulerType.Awake);
-            comboBoxSchType.Items.Add(LanneDex.NextGen.Common.AssaAbloyObjects.SchedulerType.Time);
+            foreach (var schedulerType in _schedulerTypes)
+                comboBoxSchType.Items.Add(schedulerType);
 
             // Selecting index 0 before the handler is attached means the sleep controls stay
             // hidden until a value is set or the selection changes.
@@ -130,16 +135,17 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                 _assaAbloyScheduler = value as AssaAbloyScheduler;
                 this.SchedulerBindingSource.DataSource = value;
 
-                // The index is applied only when it falls inside the combo's items; an
-                // out-of-range type leaves the previous selection.
-                if ((_assaAbloyScheduler.SchedulerType >= 0) && ((int)_assaAbloyScheduler.SchedulerType < comboBoxSchType.Items.Count))
+                // The position of the stored type is selected; a type the combo does not offer
+                // leaves the previous selection.
+                int schedulerTypeIndex = Array.IndexOf(_schedulerTypes, _assaAbloyScheduler.SchedulerType);
+                if (schedulerTypeIndex >= 0)
                 {
-                    comboBoxSchType.SelectedIndex = (int)_assaAbloyScheduler.SchedulerType;
+                    comboBoxSchType.SelectedIndex = schedulerTypeIndex;
                 }
 
                 // Visibility is set here as well as in the selection handler, because that handler
                 // does not run when the index is unchanged.
-                if (_assaAbloyScheduler.SchedulerType == SchedulerType.Sleep)
+                if (_assaAbloyScheduler.SchedulerType == SchedulerType.AlwaysON)
                 {
                     lblSleepPeriod.Visible = true;
                     numSleepPeriod.Visible = true;
@@ -151,7 +157,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
 
                 // The day-of-week group is only shown here, never hidden; it relies on the
                 // constructor having hidden it.
-                if (_assaAbloyScheduler.SchedulerType == SchedulerType.Awake)
+                if (_assaAbloyScheduler.SchedulerType == SchedulerType.DayOfWeek)
                 {
                     groupBoxDOW.Visible = true;
                 }
@@ -187,9 +193,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                     throw new ArgumentNullException("args");
                 }
 
-                // The enum value is taken straight from the combo index, so the constructor's
-                // Sleep, Awake, Time add order must match the enum's numeric order.
-                _assaAbloyScheduler.SchedulerType = (SchedulerType)comboBoxSchType.SelectedIndex;
+                _assaAbloyScheduler.SchedulerType = _schedulerTypes[comboBoxSchType.SelectedIndex];
 
                 // This check runs for every schedule type and does not return, so the sleep-period
                 // error and the contact-time error can both be shown for one save.
@@ -203,7 +207,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                 }
                 // Non-sleep schedules are stored with a sleep period of 60, the same value the
                 // designer gives the spin box.
-                if (_assaAbloyScheduler.SchedulerType != SchedulerType.Sleep)
+                if (_assaAbloyScheduler.SchedulerType != SchedulerType.AlwaysON)
                 {
                     _assaAbloyScheduler.SleepPeriod = 60;
                 }

@@ -10,7 +10,6 @@ using LanneDex.CrossFire.Common.EventServer;
 using LanneDex.CrossFire.Common.Objects;
 
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
-using LanneDex.NextGen.Client.ClientComponents.ClientComponentEditDialogs;
 
 using LanneDex.CrossFire.Common.Shared;
 
