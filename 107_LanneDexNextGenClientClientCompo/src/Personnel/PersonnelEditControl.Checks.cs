@@ -1,5 +1,6 @@
 // PersonnelEditControl members its code calls whose bodies were not shipped, written from their callers and the
-// code beside them: the check of the person's whole-number boxes (Int1 to Int9), and the badging tab's card row
+// code beside them: the trimming of the name boxes before a save, the check of the person's whole-number boxes
+// (Int1 to Int9), and the badging tab's card row
 // entry (the row's credential gives the badge layout that printing and enrolment use, and the buttons follow it).
 using LanneDex.CrossFire.Client.Core;
 using LanneDex.CrossFire.Common.Interfaces;
@@ -26,6 +27,20 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.SetSelectedTabPage(textBox);
             PersonnelErrorProvider.SetError(textBox, Resources.InvalidInt64Value);
             return false;
+        }
+
+        /// <summary>
+        /// Trims the spaces around the first, middle and last name and writes the trimmed names to
+        /// the person, so the save's checks see the names as they are stored.
+        /// </summary>
+        private void TrimNameFields()
+        {
+            foreach (System.Windows.Forms.TextBox box in new System.Windows.Forms.TextBox[] { textBoxFirstName, textBoxMiddleName, textBoxLastName })
+            {
+                if (box == null || box.Text == box.Text.Trim()) continue;
+                box.Text = box.Text.Trim();
+                foreach (System.Windows.Forms.Binding binding in box.DataBindings) binding.WriteValue();
+            }
         }
 
         private void dgvBadgingCards_RowEnter(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
