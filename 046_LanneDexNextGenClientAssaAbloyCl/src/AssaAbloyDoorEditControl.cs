@@ -383,7 +383,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                 string.Format("ControllerID = {0} AND ", controllerId) +
                 string.Format("ControllerClassType= '{0}' AND Template = ? AND ", _assaDoor?.ControllerClassType) +
                 string.Format("(ReaderDirection = {0} OR ObjectID = ? OR ObjectID = ?)",
-                    (int)ReaderDirectionValue.Disabled);
+                    (int)ReaderDirectionValue.Unknown);
             object[] collectionArgs =
             {
                 false,
