@@ -127,6 +127,13 @@ namespace LanneDex.CrossFire.Common.Shared
             _whereClause = "";
         }
 
+        /// <summary> Initialises a new instance of the <see cref="SelectionColumn" /> class, in a grid 100 wide (as the
+        /// parameterless constructor's).</summary>
+        public SelectionColumn(SelectionColumnGridColType colType, string title, string var, int width)
+            : this(colType, title, var, width, 100)
+        {
+        }
+
         /// <summary> Initialises a new instance of the <see cref="SelectionColumn" /> class.</summary>
         public SelectionColumn(SelectionColumnGridColType colType, string title, string var, int width, int totalWidth)
         {
