@@ -759,19 +759,19 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                     this.selectionControlEntranceReader.Text = aperio.Name;
 
                     // Walks the reader's child objects and fills in the DSM and RTE from the
-                    // Aperio channel slots. Any other inputs are ignored.
+                    // Aperio door switch and reader-to-exit inputs. Any other inputs are ignored.
                     foreach (object obj in ((DataServiceObject)aperio).Container)
                     {
                         if (obj is iStarInput)
                         {
                             iStarInput input = obj as iStarInput;
 
-                            if (input.SlotIndex == (int)ChannelIndex.AperioDSM)
+                            if (input.InputType == InputTypes.DOOR_SWITCH)
                             {
                                 this._dsmInputId = input.ObjectID;
                                 this.selectionControlDSM.Text = input.Name;
                             }
-                            else if (input.SlotIndex == (int)ChannelIndex.AperioRTE)
+                            else if (input.InputType == InputTypes.READER_TO_EXIT)
                             {
                                 this._rteInputId = input.ObjectID;
                                 this.selectionControlRTE.Text = input.Name;

@@ -333,7 +333,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 			// the controller checks below apply only to real doors.
 			if (this._iStarDoor.Template)
 			{
-				this.LoadTemplateEditor();
+				this.LoadBaseTemplateEditor();
 				this.checkBoxShuntFullTime.Enabled = true;
 				this.InitializeTimingOptionCheckBoxes();
 				this.tabControlDoor.TabPages.Remove(this.tabPageConditionalAccess);
@@ -351,7 +351,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 			}
 			this.SetControlsVisiblewithLiveData();
 			this.SetAdvancedDoorMonitoringStatusValuesandLabelToNotShownNotLive();
-			if (this.isOnUltra())
+			if (this._iStarDoor.IsControllerUltra())
 			{
 				this.randomScreeningControl1.Visible = true;
 				this.rbTwoPersonMode.Visible = true;
