@@ -80,7 +80,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                                 Output output = dataServiceObject as Output;
 
                                 output.Controller = controller;
-                                output.OutputType = OutputTypes.ApcRelay;
+                                output.OutputType = OutputTypes.ApcOutput;
                             }
                             else if (dataServiceObject is ApcReader)
                             {
