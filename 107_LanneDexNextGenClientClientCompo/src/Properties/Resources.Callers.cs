@@ -2219,20 +2219,22 @@ namespace LanneDex.NextGen.Client.ClientComponents.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTourCancelIcon.
+        ///   Looks up a localized resource of type System.Drawing.Icon.
         /// </summary>
-        public static string GuardTourCancelIcon {
+        public static System.Drawing.Icon GuardTourCancelIcon {
             get {
-                return ResourceManager.GetString("GuardTourCancelIcon", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTourCancelIcon", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to GuardTourDetailsIcon.
+        ///   Looks up a localized resource of type System.Drawing.Icon.
         /// </summary>
-        public static string GuardTourDetailsIcon {
+        public static System.Drawing.Icon GuardTourDetailsIcon {
             get {
-                return ResourceManager.GetString("GuardTourDetailsIcon", resourceCulture);
+                object obj = ResourceManager.GetObject("GuardTourDetailsIcon", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
@@ -5488,11 +5490,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to commportUnknown.
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static string commportUnknown {
+        public static System.Drawing.Bitmap commportUnknown {
             get {
-                return ResourceManager.GetString("commportUnknown", resourceCulture);
+                object obj = ResourceManager.GetObject("commportUnknown", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
