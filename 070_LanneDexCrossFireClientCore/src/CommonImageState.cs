@@ -54,5 +54,21 @@ namespace LanneDex.CrossFire.Client.Core
 		/// Communication with the object failed (066's application servers).
 		/// </summary>
 		CommunicationError = -10,
+        /// <summary>
+        /// The following states are read by 107's hardware components (controllers, inputs,
+        /// outputs, readers) when a monitor state number is not one of their own.
+        /// </summary>
+        Unknown = -11,
+        ControllerOffline = -12,
+        SupervisedNotPresent = -13,
+        ControllerNotEnabled = -14,
+        ModuleObjectError = -15,
+        NotApplicable = -16,
+        NotPolled = -17,
+        BadState = -18,
+        Missing = -19,
+        Exclamation = -20,
+        FailedMaterialised = -21,
+
 	}
 }

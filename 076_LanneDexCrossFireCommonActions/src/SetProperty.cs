@@ -10,7 +10,7 @@ namespace LanneDex.CrossFire.Common.Actions
     /// Sets a property of a target object, by default an event object
     /// </summary>
     [Serializable]
-    public class SetProperty : IActionExecutor
+    public class SetProperty : IActionExecutor, ICauseListAction
     {
         private string _configurationType;
         private string _targetType;

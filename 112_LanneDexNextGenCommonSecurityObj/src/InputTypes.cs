@@ -651,5 +651,19 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         // an input released from its door (107)
         [EnumMember]
         MaskedOut = 282,
+        // door-role inputs that ArmInput/DisArmInput (107) leave out of arming
+        [EnumMember]
+        EntryRequest = 283,
+        [EnumMember]
+        DoorStatus = 284,
+        [EnumMember]
+        ForcedorHeldDoor = 285,
+        [EnumMember]
+        HeldDoor = 286,
+        [EnumMember]
+        ForcedDoor = 287,
+        [EnumMember]
+        LockStatus = 288,
+
     }
 }

@@ -85,6 +85,24 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         // an output released from its door (107)
         /// <remarks/>
         [EnumMember]
-        Ignore
+        Ignore,
+
+        // an output on an iSTAR output board (107)
+        [EnumMember]
+        Onboard = 100,
+
+        // event, constant and alarm outputs, kept out of the journal (107)
+        [EnumMember]
+        Constant = 101,
+
+        [EnumMember]
+        Event = 102,
+
+        [EnumMember]
+        Alarm = 103,
+
+        // a reader's beeper (107)
+        [EnumMember]
+        READER_BEEPER = 104
     }
 }

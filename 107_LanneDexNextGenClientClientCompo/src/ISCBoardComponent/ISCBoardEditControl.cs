@@ -670,7 +670,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCBoardComponent
 					}
 					else
 					{
-						output.OutputType = OutputTypes.Standard;
+						output.OutputType = OutputTypes.General;
 					}
 				}
 				else if (reader != null)
@@ -1256,6 +1256,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCBoardComponent
 
 		private const int GRID_INPUT_COUNT = 8;
 		private const int GRID_OUTPUT_COUNT = 4;
+		// width of the name column: what the edit, connection, configured and template columns
+		// (4 + 7 + 5 + 13) leave of the grid's 44
+		private const int GB_LEFT = 15;
+
+		// the ISC board's input and output slots, in the order the grids list them
+		private enum ISCInputIndex { DoorSwitch1 = 0, DoorSwitch2, RequestToExit1, RequestToExit2, Input1, Input2, Input3, Input4 }
+		private enum OutputIndex { DoorLock1 = 0, DoorLock2, Output1, Output2 }
 		private const int NAME_MAX_LEN = 100;
 		private const string TEMPLATE_CTRLLER_LABEL = "ControllerClassType = ?";
 

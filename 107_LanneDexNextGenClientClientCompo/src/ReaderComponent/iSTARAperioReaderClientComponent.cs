@@ -156,7 +156,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         // BadState and UnknownState both map to the Unknown image.
                         case CommonImageState.BadState:
                             return _imageiStarPIM485Reader_Unknown;
-                        case CommonImageState.UnknownState:
+                        case CommonImageState.ImageState_StateUnknown:
                             return _imageiStarPIM485Reader_Unknown;
                         default:
                             break;
