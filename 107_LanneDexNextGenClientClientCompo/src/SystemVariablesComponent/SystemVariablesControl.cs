@@ -266,8 +266,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesComponent
                         // Items that are not HardwareDriver are skipped.
                         if (driverObject != null)
                         {
-                            // Each matching driver is set to Restart and persisted on its own.
-                            driverObject.DriverStatus = DriverStatus.Restart;
+                            // Each matching driver is marked SystemVariableChanged (system variables changed) and persisted on its own.
+                            driverObject.DriverStatus = DriverStatus.SystemVariableChanged;
                             ClientServerConnection.Instance.PersistObject(driverObject);
                         }
                     }
@@ -286,7 +286,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesComponent
                 // closes the form and drops the edits.
                 DialogResult res = MessageBox.Show(message, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (res == DialogResult.Yes)
-                    this._dynamicViewControl.SaveChangedCell();
+                    this._dynamicViewControl.Saving();
             }
         }
 
