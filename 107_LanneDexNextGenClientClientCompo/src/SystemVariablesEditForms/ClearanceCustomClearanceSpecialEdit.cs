@@ -14,11 +14,5 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
             : base(false, false, false, variable)
         {
         }
-
-        protected override string Validate(SystemVariables variable, string value)
-        {
-            int count;
-            return int.TryParse(value, out count) && count >= 0 ? null : variable.Name + ": a whole number of 0 or more is needed.";
-        }
     }
 }

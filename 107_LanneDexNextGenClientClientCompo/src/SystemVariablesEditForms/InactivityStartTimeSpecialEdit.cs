@@ -14,11 +14,5 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
             : base(true, false, false, FindByName("InactivityScanTime"))
         {
         }
-
-        protected override string Validate(SystemVariables variable, string value)
-        {
-            DateTime time;
-            return DateTime.TryParse(value, out time) ? null : variable.Name + ": a time of day is needed.";
-        }
     }
 }

@@ -14,10 +14,5 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
             : base(canWrite, false, false, FindByName("JournalLogManagementBackupPath"), FindByName("JournalSQLDataFilePath"), FindByName("JournalSQLLogFilePath"))
         {
         }
-
-        protected override string Validate(SystemVariables variable, string value)
-        {
-            return value.Length == 0 || System.IO.Path.IsPathRooted(value) ? null : variable.Name + ": a full path is needed.";
-        }
     }
 }

@@ -31,7 +31,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
             var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoSize = true };
             for (int i = 0; i < _variables.Length; i++)
             {
-                _boxes[i] = new TextBox { Text = _variables[i].Value, Width = 300, Multiline = multiLine, UseSystemPasswordChar = password };
+                _boxes[i] = new TextBox { Text = _variables[i].Value, Width = 300, Multiline = multiLine, UseSystemPasswordChar = password || _variables[i].Name.EndsWith("Password", StringComparison.Ordinal) };
                 if (multiLine)
                 {
                     _boxes[i].Height = 150;
@@ -63,24 +63,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
             }
         }
 
-        /// <summary>Checks a new value before it is saved; returns the message to show, or null.</summary>
-        protected virtual string Validate(SystemVariables variable, string value)
-        {
-            return null;
-        }
-
         private void SaveAndClose()
         {
-            for (int i = 0; i < _variables.Length; i++)
-            {
-                string error = Validate(_variables[i], _boxes[i].Text);
-                if (error != null)
-                {
-                    MessageBox.Show(error, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    _boxes[i].Focus();
-                    return;
-                }
-            }
             for (int i = 0; i < _variables.Length; i++)
             {
                 if (_variables[i].Value != _boxes[i].Text)
