@@ -44,5 +44,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.ImagesComponent
         private System.Windows.Forms.Label labImageSize;
         private IDataServiceObject _dataObject;
         private IImages _ourImageObject;
+        private CCUREIDCapture.CaptureUtility _ccureIdNextGen;
     }
 }

@@ -139,7 +139,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ImagesComponent
                 _ourImageObject.ParentID = 0;
                 btnImportImage.Enabled = true;
 
-                _ourImageObject.ImageCaptureDate = Personnel.UTCNowNoMilliseconds(true);
+                _ourImageObject.ImageCaptureDate = LanneDex.NextGen.Common.SecurityObjects.Personnel.UTCNowNoMilliseconds(true);
 
                 enableName((Control)this.Parent, true);
 
@@ -312,7 +312,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ImagesComponent
                     string message = Properties.Resources.ImageTooBig;
                     MessageBox.Show(message, Properties.Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
-                _ourImageObject.ImageCaptureDate = Personnel.UTCNowNoMilliseconds(true);
+                _ourImageObject.ImageCaptureDate = LanneDex.NextGen.Common.SecurityObjects.Personnel.UTCNowNoMilliseconds(true);
                 ImageCaptureDate.Text = _ourImageObject.ImageCaptureDate.ToLocalTime().ToString();
             }
         }

@@ -71,7 +71,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.PersonnelView
 			// New records always take the designer's current layout, without validation.
 			if (this.DataObject.State == ObjectState.New)
 			{
-				_layoutInfo = this._designer.SaveView();
+				_layoutInfo = this._designer.Designer.SaveView();
 				_personnelView.XmlEncodedLayout = ComponentInfo.XmlEncode(_layoutInfo);
 				return;
 			}
@@ -79,7 +79,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.PersonnelView
 			// ValidateControls. Otherwise the save is cancelled.
 			if (_layoutInfo != null && ValidateControls(_layoutInfo))
 			{
-				_layoutInfo = this._designer.SaveView();
+				_layoutInfo = this._designer.Designer.SaveView();
 				_personnelView.XmlEncodedLayout = ComponentInfo.XmlEncode(_layoutInfo);
 				return;
 			}
@@ -149,7 +149,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.PersonnelView
 		{
 			if(this.IsHandleCreated && _personnelView != null)
 			{
-				_designer.LoadView(typeof(PersonnelEditControl), _layoutInfo, _fieldMap);
+				_designer.Designer.LoadView(typeof(PersonnelEditControl), _layoutInfo, _fieldMap);
 			}
 		}
 		void DisableControls(Control container)

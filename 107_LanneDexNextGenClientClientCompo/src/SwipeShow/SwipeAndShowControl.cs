@@ -387,7 +387,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                             partitionId = ClientComponentsManager.TheCurrentOperator.ActivePartition;
                         }
 
-                        using (new ContextActivator<ISelectedObjectContext>(new SelectedObjectContext(partitionId, ObjectSelectionOperation.Single)))
+                        using (new ContextActivator<ISelectedObjectContext>(new SelectedObjectContext(partitionId, ObjectSelectionOperation.SelectSingle)))
                         {
                             exec.Execute(new EventArgs());
                         }
@@ -1234,7 +1234,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                 // are supported.
                 dynamicViewControl.PartitionID = this._dataObject.PartitionID;
                 dynamicViewControl.ViewObjectType = typeof(Partition).FullName;
-                this._partitionDynamicView.ObjectFilter = ObjectFilter;
+                ((LanneDex.CrossFire.Client.Core.IFilterable)this._partitionDynamicView).ObjectFilter = ObjectFilter;
 
                 this._partitionDynamicView.ShowFilterEditor = false;
                 this._partitionDynamicView.Dock = DockStyle.Fill;
