@@ -70,7 +70,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                     LoadInputAndDoorIntrusionZoneLinksIntoDataGridViews();
                     // Controller is read after ControllerObjectKey is assigned, so the time zone
                     // is copied from the controller now chosen in the selection control.
-                    this._intrusionZone.ControllerObjectKey = this.selectionControliStarController.Value;
+                    this._intrusionZone.ControllerObjectKey = (ObjectKey)this.selectionControliStarController.Value;
                     var innerController = this._intrusionZone.Controller as SecurityObjects.iStarController;
                     if (innerController != null)
                     {

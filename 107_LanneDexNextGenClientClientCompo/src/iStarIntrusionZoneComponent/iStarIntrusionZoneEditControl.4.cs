@@ -48,7 +48,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                     cb.FormErrorProvider.SetError(cb, null);
                 }
 
-                // The combo box lists the disarm methods in the same order as iStarDisarmMethod,
+                // The combo box lists the disarm methods in the same order as DisarmMethod's first five values,
                 // so adding one to the zero-based index gives the enum value. For example, index 0
                 // becomes 1. Reordering the items in the combo box, or renumbering the enum,
                 // changes which case each item runs.
@@ -62,7 +62,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 
                 switch (sel)
                 {
-                    case ((int)LanneDex.NextGen.Common.SecurityObjectDefinitions.iStarDisarmMethod.NoDisarm):
+                    case ((int)LanneDex.NextGen.Common.SecurityObjectDefinitions.DisarmMethod.None):
                         if (disKey != null)
                         {
                             // The disarm input is released only when the arming input is not the
@@ -114,7 +114,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 
 
                         break;
-                    case ((int)LanneDex.NextGen.Common.SecurityObjectDefinitions.iStarDisarmMethod.NoPersonnel):
+                    case ((int)LanneDex.NextGen.Common.SecurityObjectDefinitions.DisarmMethod.ClearanceOnly):
 
                         // NoPersonnel turns off both disarm fields, like NoDisarm. Unlike
                         // NoDisarm, it only releases the input when an arming input is set and
@@ -149,7 +149,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                     // InputOnly keeps any disarm input already chosen and only clears the
                     // personnel group. The where clauses are rebuilt from the current arm and
                     // disarm keys.
-                    case ((int)LanneDex.NextGen.Common.SecurityObjectDefinitions.iStarDisarmMethod.InputOnly):
+                    case ((int)LanneDex.NextGen.Common.SecurityObjectDefinitions.DisarmMethod.ClearanceAndActiveInput):
 
                         this.TurnDisarmInputOnlyOn();
 
@@ -173,7 +173,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                             else
                             {
                                 // tidy up all other inputs
-                                this.selectionControlArmingInput.WhereClause = this._inputWhereClause;
+                                this.selectionControlArmingInput.WhereClause = _inputWhereClause;
                             }
                         }
                         else
@@ -193,7 +193,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 
                         break;
 
-                    case ((int)LanneDex.NextGen.Common.SecurityObjectDefinitions.iStarDisarmMethod.PersonnelOnly):
+                    case ((int)LanneDex.NextGen.Common.SecurityObjectDefinitions.DisarmMethod.ClearanceAndPersonnelGroup):
                         // PersonnelOnly sets the input type back to general for a disarm input
                         // that differs from the arming input. Unlike the other cases, it does not
                         // return that input to the free list here.
@@ -213,7 +213,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         break;
                     // Both follows the same clause rules as InputOnly. The only difference is that
                     // the personnel-group field is kept instead of cleared.
-                    case ((int)LanneDex.NextGen.Common.SecurityObjectDefinitions.iStarDisarmMethod.Both):
+                    case ((int)LanneDex.NextGen.Common.SecurityObjectDefinitions.DisarmMethod.ClearanceActiveInputAndPersonnelGroup):
                         this.TurnBothDisarmOn();
 
                         _inputWhereClause = this.SetUnassignedInputWhereClause();
@@ -231,7 +231,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                             else
                             {
                                 // tidy up all other inputs
-                                this.selectionControlArmingInput.WhereClause = this._inputWhereClause;
+                                this.selectionControlArmingInput.WhereClause = _inputWhereClause;
                             }
                         }
                         else
@@ -474,7 +474,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                 DataGridViewRow dr = this.dataGridViewInputs.Rows[rownum];
 
                 // set the default values for this new rown
-                this.SetDefaultValuesInputRow(dr);
+                SetDefaultValuesInputRow(dr);
 
                 // if there's at least one row, reenabled the remove in button
                 if (this.dataGridViewInputs.Rows.Count > 0)

@@ -118,9 +118,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
         private string SetBaseInputWhereClause(int controllerID)
         {
             StringBuilder inputWhereClause = new StringBuilder();
-            // The input type and visibility are passed as integer strings, so the base clause must
-            // place them as numbers, followed by the controller ID.
-            inputWhereClause.AppendFormat(CultureInfo.CurrentCulture, _baseInputWhereClause, Convert.ToString((int)InputTypes.General), Convert.ToString((int)ObjectVisibilityTypes.Surface), controllerID);
+            // The input type is passed as an integer string, so the base clause must place it as a
+            // number, followed by the controller ID.
+            inputWhereClause.AppendFormat(CultureInfo.CurrentCulture, _baseInputWhereClause, Convert.ToString((int)InputTypes.General), controllerID);
             return inputWhereClause.ToString();
         }
 
@@ -785,7 +785,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             {
                 // Only the Violation and Ready values change the constraint. Any other violation
                 // value keeps the one already set.
-                if (val == (int)IntrusionZoneViolationStateValues.Violation)
+                if (val == (int)ViolationStateStatus.Violated)
                 {
                     // All event types are allowed because host to panel may be wanted.
                     MakeHostOrPanelEventConstraint();
@@ -793,7 +793,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                 }
 
                 // Some violation state changes (From => To) work at the panel yet do not result in an alarm which one might want as global input, but not local output.
-                if (val == (int)IntrusionZoneViolationStateValues.Ready)
+                if (val == (int)ViolationStateStatus.NotViolated)
                 {
                     MakeHostEventConstraint();
                     return;
@@ -805,13 +805,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                 {
                     switch (val)
                     {
-                        case (int)IntrusionZoneReadyToArmValues.ZonesNotReady:
+                        case (int)ReadyToArmStateStatus.NotReady:
                             {
                                 MakeHostEventConstraint();
                                 return;
                             }
 
-                        case (int)IntrusionZoneReadyToArmValues.ZonesReady:
+                        case (int)ReadyToArmStateStatus.Ready:
                             {
                                 MakeHostOrPanelEventConstraint();
                                 return;
@@ -830,7 +830,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                     {
                         // Only the Arm and Disarm values widen the constraint. Other mode values
                         // leave it as it is.
-                        if ((val == (int)IntrusionZoneArmDisarmModeValues.Arm) || (val == (int)IntrusionZoneArmDisarmModeValues.Disarm))
+                        if ((val == (int)ModeStatus.Armed) || (val == (int)ModeStatus.Disarmed))
                         {
                             // All event types are allowed because host to panel may be wanted.
                             MakeHostOrPanelEventConstraint();
@@ -842,7 +842,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         if (e.PropertyName.Equals("ArmCheckStatus"))
                         {
                             // Only a Failed arm check re-applies the controller constraint.
-                            if (val == (int)IntrusionZoneArmStatusValues.Failed)
+                            if (val == (int)ArmCheckStatusValues.Failed)
                             {
                                 MakeArmCheckStatusConstraint();
                                 return;

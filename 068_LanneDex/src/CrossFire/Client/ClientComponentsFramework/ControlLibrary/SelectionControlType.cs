@@ -26,5 +26,10 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         // the swipe-and-show screen's door and elevator columns (107)
         Unique,
         InputOutput,
+        // the card format screen's value columns and the cluster area screen's passthrough
+        // type column (107)
+        Filter,
+        CardFormatValue,
+        AntipassbackTypeSelector,
     }
 }
