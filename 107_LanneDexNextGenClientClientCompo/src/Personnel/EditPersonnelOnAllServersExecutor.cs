@@ -84,7 +84,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // placed by its running index.
             if (!ApplicationServerClient.IsMaster || CoreAppServerPartitions.GlobalPartitions.Contains(objPartitionId))
             {
-                var coreServerArray = ApplicationServerClient.Instance.ApplicationServers.Cast<CoreApplicationServer>().ToArray();
+                var coreServerArray = ApplicationServerClient.Instance.ApplicationServers.ToArray().Cast<CoreApplicationServer>().ToArray();
                 foreach (var currentServer in coreServerArray)
                 {
                     var oneControl = ExecuteOnServer(args, currentServer) as FormTemplate;

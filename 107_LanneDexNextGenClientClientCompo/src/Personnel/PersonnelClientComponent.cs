@@ -97,11 +97,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             Executors.Remove("LanneDex.CrossFire.Client.ClientComponentsFramework.ViewCurrentTabExecutor");
             Executors.Remove("LanneDex.CrossFire.Client.ClientComponentsFramework.ViewExecutor");
 
-            this.Executors.Add(LanneDex.NextGen.Client.ClientComponents.Properties.Resources.CaptureVerb, new LanneDex.NextGen.Client.ClientComponents.CaptureExecutor());
-            Executors.Add(LanneDex.NextGen.Client.ClientComponents.Properties.Resources.PrintVerb, new LanneDex.NextGen.Client.ClientComponents.PrintExecutor());
-            Executors.Add(LanneDex.NextGen.Client.ClientComponents.Properties.Resources.EnrollVerb, new LanneDex.NextGen.Client.ClientComponents.EnrollExecutor());
-            Executors.Add(Properties.Resources.PreviewVerb, new LanneDex.NextGen.Client.ClientComponents.PreviewExecutor());
-            Executors.Add(Properties.Resources.BatchPrintVerbDisplayName, new LanneDex.NextGen.Client.ClientComponents.BatchPrintPrintExecutor());
+            this.Executors.Add(LanneDex.NextGen.Client.ClientComponents.Properties.Resources.CaptureVerb, new LanneDex.NextGen.Client.ClientComponents.Personnel.CaptureExecutor());
+            Executors.Add(LanneDex.NextGen.Client.ClientComponents.Properties.Resources.PrintVerb, new LanneDex.NextGen.Client.ClientComponents.Personnel.PrintExecutor());
+            Executors.Add(LanneDex.NextGen.Client.ClientComponents.Properties.Resources.EnrollVerb, new LanneDex.NextGen.Client.ClientComponents.Personnel.EnrollExecutor());
+            Executors.Add(Properties.Resources.PreviewVerb, new LanneDex.NextGen.Client.ClientComponents.Personnel.PreviewExecutor());
+            Executors.Add(Properties.Resources.BatchPrintVerbDisplayName, new LanneDex.NextGen.Client.ClientComponents.Personnel.BatchPrintPrintExecutor());
 
             Executors.Add("LanneDex.CrossFire.Client.ClientComponentsFramework.ChangePartitionExecutor", new ChangePartitionExecutor());
             // The grace executor exists only when the server version supports areas. Menu grouping
@@ -426,7 +426,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     // The failure is recorded on the export result, and the exception is then
                     // rethrown so the base executor still counts this object as failed.
                     _exportResult.Description = exception.Message;
-                    _exportResult.Status = LanneDex.CrossFire.Common.ObjectDefinitions.ExportResultStatus.Error;
+                    _exportResult.Status = LanneDex.CrossFire.Common.ObjectDefinitions.ExportResultStatus.Aborted;
                     throw;
                 }
             }
@@ -442,15 +442,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         {
             // Success is the default. Any completion status other than the two handled below is
             // logged as a success.
-            LanneDex.CrossFire.Common.ObjectDefinitions.ExportResultStatus exportStatus = LanneDex.CrossFire.Common.ObjectDefinitions.ExportResultStatus.Success;
+            LanneDex.CrossFire.Common.ObjectDefinitions.ExportResultStatus exportStatus = LanneDex.CrossFire.Common.ObjectDefinitions.ExportResultStatus.Completed;
             switch (status)
             {
-                case CompletionStatus.UntrappedError:
-                    exportStatus = LanneDex.CrossFire.Common.ObjectDefinitions.ExportResultStatus.Error;
+                case CompletionStatus.StatusAborted:
+                    exportStatus = LanneDex.CrossFire.Common.ObjectDefinitions.ExportResultStatus.Aborted;
                     break;
 
-                case CompletionStatus.Completed_With_Some_Failures:
-                    exportStatus = LanneDex.CrossFire.Common.ObjectDefinitions.ExportResultStatus.PartiallyCompleted;
+                case CompletionStatus.StatusCompletedWithErrors:
+                    exportStatus = LanneDex.CrossFire.Common.ObjectDefinitions.ExportResultStatus.CompletedWithExceptions;
                     break;
 
                 default:

@@ -335,7 +335,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         /// </summary>
         private void LoadComboBoxes()
         {
-            IDataServiceCollection personnelTypes = ClientServerConnection.Instance.FindCollection(typeof(PersonnelType), null, null, null) as IDataServiceCollection;
+            IDataServiceCollection personnelTypes = ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.Common.SecurityObjects.PersonnelType), null, null, null) as IDataServiceCollection;
             // The empty first entry with a null key means "any type". GetQueryExpression adds no
             // type filter while it is selected.
             cbPersonnelType.Items.Add(new KeyValuePair<string, ObjectKey>(string.Empty, null));

@@ -532,7 +532,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             if (!ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized || (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized && !ApplicationServerClient.Instance.ApplicationServer.IsMasterApplicationServer))
             {
                 // Only this branch counts existing clearances; every other branch stores zero.
-                IDataServiceCollection col = ClientServerConnection.Instance.FindCollection(typeof(CustomClearance), null, null, null, CollectionOptions.DiagnosticQuery | CollectionOptions.Coherent) as IDataServiceCollection;
+                IDataServiceCollection col = ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.Common.SecurityObjects.CustomClearance), null, null, null, CollectionOptions.DiagnosticQuery | CollectionOptions.Coherent) as IDataServiceCollection;
 
                 if (col != null)
                     custClearNum = ((ICollection<DataServiceObject>)col).Count;

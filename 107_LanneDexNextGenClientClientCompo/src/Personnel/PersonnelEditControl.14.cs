@@ -366,7 +366,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 SetControlReadOnly(textBoxFacilityCode, true);
                 SetControlReadOnly(textBoxIssueCode, true);
                 SetControlReadOnly(textBoxSmartID, true);
-                SetControlReadOnly(checkBoxBLEEnabled, true);
+                EnableControl(checkBoxBLEEnabled, false);
                 SetControlReadOnly(textBoxAgencyCode, true);
                 SetControlReadOnly(textBoxSystemCode, true);
                 SetControlReadOnly(textBoxCredentialIssue, true);
@@ -505,7 +505,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     SetControlReadOnly(textBoxFacilityCode, false);
                     SetControlReadOnly(textBoxIssueCode, false);
                     SetControlReadOnly(textBoxSmartID, false);
-                    SetControlReadOnly(checkBoxBLEEnabled, false);
+                    EnableControl(checkBoxBLEEnabled, true);
                     EnableControl(selectionControlBadgeLayout, true);
                     EnableControl(btnGenRndCardNum, true);
                     EnableControl(checkBoxLost, true);
@@ -536,7 +536,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 EnableControl(checkBoxTemporary, true);
 
                 enableCredentialUDFs(true);
-                ProcessUnboundControls();
+                if (dgvCards.SelectedRows[0].Tag is DataServiceObject credential) ProcessUnboundControls(credential);
             }
 
             // Template rules run last, so they can override any state set above.

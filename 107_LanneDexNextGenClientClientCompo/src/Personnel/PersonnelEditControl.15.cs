@@ -174,7 +174,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // two bindings never drive Value at once.
             selectionControlBadgeLayout.DataBindings.Clear();
             selectionControlBadgeLayout.DataObject = cardInList;
-            selectionControlBadgeLayout.ObjectType = typeof(BadgeLayout);
+            selectionControlBadgeLayout.ObjectType = typeof(CCUREIDBadgeData.BadgeLayout);
             selectionControlBadgeLayout.DataBindings.Add(new Binding("Value", CredentialBindingSource, "BadgeLayoutKey", true));
             selectionControlBadgeLayout.Initialized();            
         }

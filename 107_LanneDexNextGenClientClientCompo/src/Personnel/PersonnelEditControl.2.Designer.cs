@@ -16,7 +16,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.columnTriggerSchedule.ValidProperties = null;
             this.columnTriggerSchedule.WhereArgs = null;
             this.columnTriggerSchedule.WhereClause = "";
-            this.columnTriggerTimeZone.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.TimeZone;
+            this.columnTriggerTimeZone.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.columnTriggerTimeZone.EnableGroupButton = true;
             this.columnTriggerTimeZone.EnableNewButton = false;
             this.columnTriggerTimeZone.GlobalOnlyOverride = false;

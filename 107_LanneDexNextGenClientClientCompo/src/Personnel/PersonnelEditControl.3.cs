@@ -101,7 +101,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
 			dgvBadgingCards.AllowUserToResizeColumns = false;
 			dgvBadgingCards.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
 			this.CHUIDFormat.ObjectType = typeof(LanneDex.NextGen.Common.SecurityObjects.CHUIDFormat);
-			this.CHUIDFormat.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.DynamicView;
+			this.CHUIDFormat.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
 			// Limits the CHUID format selection to enabled, non-template formats, with one format
 			// type excluded.
 			this.CHUIDFormat.WhereClause = "Enabled!=0  and Template = 0 and CHUIDFormatType != 3";

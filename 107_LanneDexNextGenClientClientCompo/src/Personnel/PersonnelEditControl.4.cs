@@ -121,7 +121,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         /// </summary>
         private void InitializeUdfField()
         {
-            CrossFire.Common.Objects.UdfEnumValueCache.ClearCache();
             CrossFire.Common.Objects.UdfEnumValueCache.InitializeCache();
 
             // Each control created for a personnel field is passed to OnPersonnelControlCreated,

@@ -108,7 +108,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
          cardFormatIDCardIssueFacility      = 0;
          cardFormatIDGovernment             = 0;
 
-         foreach( CHUIDFormat cformat in _collectionCHUIDFormats )
+         foreach( LanneDex.NextGen.Common.SecurityObjects.CHUIDFormat cformat in _collectionCHUIDFormats )
          {
             if( cformat.CHUIDFormatType == ChuidFormatType.CardOnly )
             {
@@ -418,7 +418,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
       {
          // The flag is only ever turned on here. A failed request or fault leaves the current
          // value unchanged.
-         ServerResult result = ClientServerConnection.Instance.ServiceRequest(typeof (IConsentAuthority).FullName, "IsOptionLicensed", GuardTour.GuardTourLicense);
+         ServerResult result = ClientServerConnection.Instance.ServiceRequest(typeof (IConsentAuthority).FullName, "IsOptionLicensed", LanneDex.NextGen.Common.SecurityObjects.GuardTour.GuardTourLicense);
          if ((result.Exception == null) && (result.Fault == null))
          {
             if ((bool)result.OperationResult)

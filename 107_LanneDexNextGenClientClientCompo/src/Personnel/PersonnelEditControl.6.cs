@@ -194,7 +194,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
             //udf action
 
-            ProcessUnboundControls();
+            if (dgvCards.SelectedRows.Count > 0 && dgvCards.SelectedRows[0].Tag is DataServiceObject credential) ProcessUnboundControls(credential, true);
             // The save is stamped with the application server this client is connected to.
             _ourPersonnelObject.LastModAppServerID = TORLEVO.Enterprise.Common.Services.ApplicationServerClient.Instance.ApplicationServer.ObjectID;
 
@@ -339,7 +339,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                         var pair = (PersonnelDoorMobileKeyPair)ClientServerConnection.Instance.CreateObject(typeof(PersonnelDoorMobileKeyPair));
                         pair.DoorID = (int)key.Values[0];
                         _ourPersonnelObject.Container.Add(pair);
-                        _mobileDoorDictionary.Add(pair.DoorID, pair);
+                        _mobileDoorDictionary.TryAdd(pair.DoorID, pair);
                     }
                 }
             }
@@ -581,7 +581,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                         break;
                     }
 
-                    CHUIDFormat format = this.GetCHUIDFormat(cred.CHUIDFormatID);
+                    LanneDex.NextGen.Common.SecurityObjects.CHUIDFormat format = this.GetCHUIDFormat(cred.CHUIDFormatID);
 
                     // A PIN-only credential must use a HIDCorporate1000 CHUID format.
                     if (format.CHUIDFormatType != ChuidFormatType.HIDCorporate1000)

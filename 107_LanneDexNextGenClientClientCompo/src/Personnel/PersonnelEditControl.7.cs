@@ -461,7 +461,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 {
                     //unconditionally ignore the routing
                     this.actionHandler.WireEventServer(null);
-                    LanneDex.CrossFire.Common.LogMessageFormats.JournalLogger.LogOperatorActivity(LanneDex.CrossFire.Common.LogMessageFormats.JournalLogOperatorActivityCode.PersonnelActionRequestAssistance,
+                    LanneDex.CrossFire.Common.LogMessageFormats.JournalLogger.LogOperatorActivity(LanneDex.CrossFire.Common.LogMessageFormats.JournalLogOperatorActivityCode.OperatorRequestedAssistance,
                                                                                                         LanneDex.CrossFire.Client.Core.ClientComponentsManager.TheCurrentOperator.DataServiceObject,
                                                                                                         _ourPersonnelObject,
                                                                                                         null);
@@ -472,7 +472,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 // The request is wired first and then journalled, with the same operator activity
                 // in both branches.
                 this.actionHandler.WireEventServer(null);
-                LanneDex.CrossFire.Common.LogMessageFormats.JournalLogger.LogOperatorActivity(LanneDex.CrossFire.Common.LogMessageFormats.JournalLogOperatorActivityCode.PersonnelActionRequestAssistance,
+                LanneDex.CrossFire.Common.LogMessageFormats.JournalLogger.LogOperatorActivity(LanneDex.CrossFire.Common.LogMessageFormats.JournalLogOperatorActivityCode.OperatorRequestedAssistance,
                                                                                                         LanneDex.CrossFire.Client.Core.ClientComponentsManager.TheCurrentOperator.DataServiceObject,
                                                                                                         _ourPersonnelObject,
                                                                                                         null);

@@ -745,7 +745,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.PersonnelHelpProvider.SetShowHelp(this.dateTimePickerExpirationDateTime, ((bool)(resources.GetObject("dateTimePickerExpirationDateTime.ShowHelp"))));
             this.PersonnelToolTip.SetToolTip(this.dateTimePickerExpirationDateTime, resources.GetString("dateTimePickerExpirationDateTime.ToolTip"));
             this.dateTimePickerExpirationDateTime.Value = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
-            this.dateTimePickerExpirationDateTime.OnLocalValidation += new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker.OnLocalValidationEventHandler(this.ExpirationDateTime_OnLocalValidation);
+            this.dateTimePickerExpirationDateTime.Validating += new System.ComponentModel.CancelEventHandler(this.ExpirationDateTime_OnLocalValidation);
             this.dateTimePickerExpirationDateTime.ValueChanged += new System.EventHandler(this.dateTimeExpirationDate_ValueChanged);
             // 
             // labelActivationDate
@@ -858,7 +858,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // 
             // CHUIDFormat
             // 
-            this.CHUIDFormat.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.ObjectSelection;
+            this.CHUIDFormat.DialogType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControlType.SelectionControl;
             this.CHUIDFormat.EnableGroupButton = true;
             this.CHUIDFormat.EnableNewButton = false;
             this.CHUIDFormat.GlobalOnlyOverride = false;

@@ -19,7 +19,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
         public string HelpNameSpace
         {
-            get { return Utility.GetHelpNameSpace("help\\MainHelp.chm"); }
+            get { return LanneDex.CrossFire.Common.Misc.Utility.GetHelpNameSpace("help\\MainHelp.chm"); }
         }
 
         public string HelpKeyWord

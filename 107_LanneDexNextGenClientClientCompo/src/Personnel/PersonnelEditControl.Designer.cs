@@ -496,7 +496,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // 
             resources.ApplyResources(this.dateTimePickerActivationDateTime, "dateTimePickerActivationDateTime");
             this.dateTimePickerActivationDateTime.CustomFormatNonNullDate = "MM/dd/yyyy hh:mm ttt";
-            this.dateTimePickerActivationDateTime.DateTimePickerControlType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker.DateTimePickerType.General;
+            this.dateTimePickerActivationDateTime.DateTimePickerControlType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker.DateTimePickerType.Default;
             this.dateTimePickerActivationDateTime.EditingControlDataGridView = null;
             this.dateTimePickerActivationDateTime.EditingControlRowIndex = 0;
             this.dateTimePickerActivationDateTime.EditingControlValueChanged = false;
@@ -507,7 +507,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.PersonnelHelpProvider.SetShowHelp(this.dateTimePickerActivationDateTime, ((bool)(resources.GetObject("dateTimePickerActivationDateTime.ShowHelp"))));
             this.PersonnelToolTip.SetToolTip(this.dateTimePickerActivationDateTime, resources.GetString("dateTimePickerActivationDateTime.ToolTip"));
             this.dateTimePickerActivationDateTime.Value = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
-            this.dateTimePickerActivationDateTime.OnLocalValidation += new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker.OnLocalValidationEventHandler(this.ActivationDateTime_OnLocalValidation);
+            this.dateTimePickerActivationDateTime.Validating += new System.ComponentModel.CancelEventHandler(this.ActivationDateTime_OnLocalValidation);
             this.dateTimePickerActivationDateTime.ValueChanged += new System.EventHandler(this.dateTimeActivationDate_ValueChanged);
             // 
             // labelText1

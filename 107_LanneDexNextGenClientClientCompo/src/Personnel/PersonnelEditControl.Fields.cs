@@ -89,35 +89,39 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         private const string DOCUMENT_COLUMN_ORIGIN = "columnDocumentOrigin";
         private const string DOCUMENT_COLUMN_DESCRIPTION = "columnDocumentDescription";
         // the document file dialog's first filter ("all files") unless the document's own extension picks another
-        private const int FilterIndex = 1;
+        private static int FilterIndex = 1;
+        private static decimal InvalidCardNumber;
 
         private bool _bSaved, _bSaving, _credentialIntegerError, _extendMaxCardsPerPerson, _displayPin, _needPINConfirmation;
         private bool _foundError, _CardSelected, _CHUIDsLoaded, _guardTourIsLicensed, _hasPINOnlyCredential, _useGeneralPinSysop;
-        private bool _CredentialsLoaded, _changedFromBadgePrint, _TriggersLoaded, _inStatusChanged, _bWiredForPersonnelViewChange;
-        private bool _PINOnlyAccessEnabled, _DocumentsLoaded, _bIsCCIDRunning, _isGlobalMas, show_noPersonnelViewMessage;
+        private bool _CredentialsLoaded, _changedFromBadgePrint, _TriggersLoaded, _inStatusChanged;
+        private bool _PINOnlyAccessEnabled, _DocumentsLoaded, _bIsCCIDRunning, _isGlobalMas;
+        private static bool _bWiredForPersonnelViewChange, show_noPersonnelViewMessage;
         private bool _hasPrivDeleteImage, _hasPrivSmartCard, _hasPrivAssignCustomClearance, _hasPrivRemoveCustomClearance;
         private bool _hasPrivDeleteCustomClearance, _hasPrivEditCustomClearance, _hasPrivAddCredential, _hasPrivRemoveCredential;
         private bool _hasPrivAttachDocuments, _hasPrivViewDocuments;
         private int _countCredentials, _countTotalCredentials, _countHiddenCredentials, _countPINOnlyCredentials, _countImages;
-        private int _countClearances, _countDocuments, _numberInPortraitName, _primaryPortraitIndexInComboBox, _selectedBadgeLayoutId;
-        private int _defaultCHUIDFormat, _PINOnlyCHUIDFormatID, _MinChuidLength, _forceGarbageCollectionCounter;
-        private int _watchListBlinkCount, _nReferenceCount, _smartIDMode;
+        private int _countClearances, _countDocuments, _numberInPortraitName, _selectedBadgeLayoutId;
+        private static int _primaryPortraitIndexInComboBox, _forceGarbageCollectionCounter, _nReferenceCount;
+        private int _defaultCHUIDFormat, _PINOnlyCHUIDFormatID, _MinChuidLength;
+        private int _watchListBlinkCount, _smartIDMode;
         private int _colName, _colCaptureDate, _colPrimary, _colCapture, _colBadgesCredentialId, _colBadgesCardNumber;
         private int _colBadgesBadgeName, _colBadgePrintDate, _colCardsCardNumber, _colCardsChuidFormat, _colCardsGenerateCardNumber;
         private int _colCardsAccessType, _colCardsStatus, _colCardsCredentialId;
         private int _colClearName, _colClearPartition, _colClearDescription, _colClearStartDate, _colClearEndDate, _colClearNotes;
         private int[] _clearancesMissingOnMAS, _customClearancesMissingOnMAS;
-        private string _licenseSerialNumber, _ProgramEnrollArg, _lastPersonnelViewLabel, CustomDevice25;
-        private string _captureExecutorString, _printExecutorString, _previewExecutorString, _enrollExecutorString;
-        private string _smartCardExecutorString, _AssignClearanceExecutorString, _RemoveClearanceExecutorString;
-        private string _AssignCustomClearanceExecutorString, _RemoveCustomClearanceExecutorString;
-        private string _DeleteCustomClearanceExecutorString, _AttachDocumentsExecutorString, _ViewDocumentsExecutorString;
+        private string _lastPersonnelViewLabel;
+        private static string _licenseSerialNumber, _ProgramEnrollArg, CustomDevice25;
+        private static string _captureExecutorString, _printExecutorString, _previewExecutorString, _enrollExecutorString;
+        private static string _smartCardExecutorString, _AssignClearanceExecutorString, _RemoveClearanceExecutorString;
+        private static string _AssignCustomClearanceExecutorString, _RemoveCustomClearanceExecutorString;
+        private static string _DeleteCustomClearanceExecutorString, _AttachDocumentsExecutorString, _ViewDocumentsExecutorString;
         private Color _credentialActiveStatusColor, _credentialExpiredStatusColor;
         private LanneDex.NextGen.Common.SecurityObjects.Images _signatureImage;
         private IDataServiceCollection _collectionCHUIDFormats;
         private static IDataServiceCollection _customLabelCache;
         private MethodInvoker _finishLoading;
-        private Dictionary<int, LanneDex.NextGen.Common.SecurityObjects.PersonnelView> _thePersonnelViews;
+        private static Dictionary<int, LanneDex.NextGen.Common.SecurityObjects.PersonnelView> _thePersonnelViews;
         private LanneDex.NextGen.Common.SecurityObjects.PersonnelView _currentView;
         private LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.MultipleErrorDialog _errorDialog;
 
@@ -496,7 +500,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         private LanneDex.CrossFire.Common.Shared.UserConfigurationData _configData;
         private LanneDex.CrossFire.Client.ClientComponents.DynamicViews.DynamicViewControl _dynamicView;
         private System.Resources.ResourceManager _resources;
-        private object _lockObject;
+        private static object _lockObject;
 
         private partial struct ChuidFieldInfo
         {
