@@ -105,8 +105,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
         /// </summary>
         private void HandleChangedVisitorObject(object sender, EventArgs args)
         {
-            Visit changed = sender as Visit;
-            if (changed == null || _visit == null || changed.ObjectID != _visit.ObjectID || _visit.State == ObjectState.New)
+            // The sender is the changed object, read as HandleChangedPersonnelObject reads it.
+            CoreDSO changed = sender as CoreDSO;
+            if (changed == null || _visit == null || _visit.State == ObjectState.New
+                || !(changed["ObjectID"] is int) || (int)changed["ObjectID"] != _visit.ObjectID)
             {
                 return;
             }
