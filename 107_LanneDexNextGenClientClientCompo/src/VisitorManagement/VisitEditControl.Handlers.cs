@@ -38,6 +38,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             AttachVisitStartHandler(sender, e);
             UpdateGeneralHostGridButtons();
             UpdateGeneralVisitorGridButtons();
+            _countClearances = dgvClearances.Rows.Count;
             UpdateAddRemoveClearanceButtons();
         }
 
@@ -49,6 +50,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             }
             else if (visitTabControl.SelectedTab == tabPageClearances)
             {
+                _countClearances = dgvClearances.Rows.Count;
                 UpdateAddRemoveClearanceButtons();
             }
         }
@@ -317,22 +319,35 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
         /// <summary>Creates a new person with the Personnel editor and adds them as a visitor.</summary>
         private void toolStripSplitButtonNewVisitor_ButtonClick(object sender, EventArgs e)
         {
+            Personnel person = ClientServerConnection.Instance.CreateObject(typeof(Personnel)) as Personnel;
+            if (person != null)
+            {
+                AddNewVisitor(person, EditVerb);
+            }
+        }
+
+        /// <summary>
+        /// Runs a verb of the Personnel component on a new person (or a template key) and adds the
+        /// saved person to the visitors.
+        /// </summary>
+        private void AddNewVisitor(object personOrTemplateKey, string verb)
+        {
             IClientComponent component = ClientComponentsManager.GetComponent(typeof(Personnel));
             if (component == null)
             {
                 return;
             }
-            Personnel person = ClientServerConnection.Instance.CreateObject(typeof(Personnel)) as Personnel;
-            if (person == null)
-            {
-                return;
-            }
             component.DataObjects.Clear();
-            component.DataObjects.Add(person);
+            component.DataObjectKeys.Clear();
+            if (personOrTemplateKey is ObjectKey)
+                component.DataObjectKeys.Add(personOrTemplateKey);
+            else
+                component.DataObjects.Add(personOrTemplateKey);
             ExecutorEventArgs eventArgs = new ExecutorEventArgs();
             eventArgs.ModelessForm = false;
-            object result = component.ExecuteVerb(EditVerb, eventArgs);
-            if (result is DialogResult && (DialogResult)result == DialogResult.OK && person.ObjectID > 0
+            object result = component.ExecuteVerb(verb, eventArgs);
+            Personnel person = component.DataObjects.Count > 0 ? component.DataObjects[0] as Personnel : null;
+            if (result is DialogResult && (DialogResult)result == DialogResult.OK && person != null && person.ObjectID > 0
                 && !_visitorsForThisVisit.Contains(person.ObjectID))
             {
                 _visitorsForThisVisit.Add(person.ObjectID);
@@ -343,12 +358,26 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             UpdateGeneralVisitorGridButtons();
         }
 
+        /// <summary>The drop-down lists the personnel templates a new visitor can be made from.</summary>
         private void toolStripSplitButtonNewVisitor_DropDownOpening(object sender, EventArgs e)
         {
-            // The drop-down offers the same creation as the button.
             toolStripSplitButtonNewVisitor.DropDownItems.Clear();
-            toolStripSplitButtonNewVisitor.DropDownItems.Add(toolStripSplitButtonNewVisitor.Text, null,
-                toolStripSplitButtonNewVisitor_ButtonClick);
+            CollectionCriteria criteria = new CollectionCriteria(typeof(Personnel).FullName, "Template = 1", null);
+            criteria.Properties = new string[] { "ObjectID", "Name" };
+            DataServiceCollection templates = ClientServerConnection.Instance.FindCollection(criteria) as DataServiceCollection;
+            if (templates == null)
+            {
+                return;
+            }
+            foreach (System.Data.DataRow row in templates.DataTable.Rows)
+            {
+                ObjectKey templateKey = new ObjectKey(typeof(Personnel), (int)row["ObjectID"]);
+                ToolStripItem item = toolStripSplitButtonNewVisitor.DropDownItems.Add(row["Name"] as string);
+                item.Click += delegate
+                {
+                    AddNewVisitor(templateKey, typeof(LanneDex.NextGen.Client.ClientComponents.Personnel.CreateFromTemplate).FullName);
+                };
+            }
         }
 
         private void toolStripButtonStatusVisitorCheckIn_Click(object sender, EventArgs e)
@@ -405,6 +434,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
                     dgvClearances.ControlChanged = true;
                 }
             }
+            _countClearances = dgvClearances.Rows.Count;
             UpdateAddRemoveClearanceButtons();
         }
 
@@ -427,9 +457,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
                     _clearancesForThisVisit.Remove(pair.ClearanceID);
                 }
                 dgvClearances.Rows.Remove(row);
-                _countClearances--;
                 dgvClearances.ControlChanged = true;
             }
+            _countClearances = dgvClearances.Rows.Count;
             UpdateAddRemoveClearanceButtons();
         }
     }
