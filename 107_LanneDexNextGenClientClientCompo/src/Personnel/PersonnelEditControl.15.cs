@@ -333,7 +333,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
             // Only new credentials take the default format. A PIN credential is then always forced
             // to the PIN-only format with PIN 0.
-            if (card.Status == ObjectStatus.New)
+            if (card.State == ObjectState.New)
                card.CHUIDFormatID = _defaultCHUIDFormat;
 
             if (card.AccessType == PersonnelAccessTypes.PIN)

@@ -223,7 +223,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     // from TextCopy, or when it still has focus and may not have validated yet.
                     if (personnelState == ObjectState.New || maskedTextBox.Text != maskedTextBox.TextCopy || maskedTextBox.Focused)
                     {
-                        maskedTextBox.MaskedTextBox_Validating(map.Fd, cancelArgs);
+                        // A masked box with text that does not fill its mask fails validation.
+                        cancelArgs.Cancel = maskedTextBox.Text.Length > 0 && !maskedTextBox.MaskCompleted;
                         if (cancelArgs.Cancel)
                         {
                             args.CancelArgs.Cancel = true;

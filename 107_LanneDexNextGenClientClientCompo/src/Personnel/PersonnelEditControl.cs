@@ -816,7 +816,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 // Without a license serial number the click does nothing.
                 if (!String.IsNullOrEmpty(_licenseSerialNumber))
                 {
-                    if (ClientUtilities.IsFormChanged(this))
+                    if (LanneDex.CrossFire.Client.Core.ClientUtilities.IsFormChanged(this))
                     {
                         DialogResult result1 = MessageBox.Show(Properties.Resources.DoYouWantToSaveChanges, Properties.Resources.Warning, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                         if (result1 == DialogResult.OK)

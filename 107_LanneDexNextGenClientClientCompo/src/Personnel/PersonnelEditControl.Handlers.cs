@@ -1,0 +1,386 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
+using LanneDex.CrossFire.Client.Core;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.NextGen.Common.SecurityObjects;
+using LanneDex.NextGen.Common.SecurityObjectDefinitions;
+
+namespace LanneDex.NextGen.Client.ClientComponents.Personnel
+{
+    // The editor's event handlers and helpers that its designer parts and methods wire and call,
+    // written from the controls they are wired to and the methods beside them.
+    public partial class PersonnelEditControl
+    {
+        // Personnel views changed or deleted on the server: the cached views are read afresh on next use.
+        private static void PersonnelViewChanged(object sender, EventArgs e)
+        {
+            lock (_lockObject)
+            {
+                _thePersonnelViews = null;
+            }
+        }
+
+        private void PersonnelEditControl_Leave(object sender, EventArgs e)
+        {
+            UpdateImagesFromGrid();
+        }
+
+        private void LayoutControl()
+        {
+            personnelTabControl.SelectedIndex = 0;
+        }
+
+        private void personnelTabControl_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Leaving the images tab writes the grid's edits back to the image objects, so the
+            // badge tab's portrait list shows them.
+            UpdateImagesFromGrid();
+            UpdateSelectImageComboBox();
+            UpdateImageTabButtons();
+        }
+
+        #region Portraits
+        private void dgvPortraits_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            // The primary check box commits at once, so CellValueChanged sees the new value.
+            if (e.RowIndex >= 0 && e.ColumnIndex == _colPrimary)
+            {
+                dgvPortraits.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            }
+        }
+
+        private void dgvPortraits_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex != _colPrimary) return;
+            // Only one portrait is primary: checking one clears the others.
+            if ((dgvPortraits.Rows[e.RowIndex].Cells[_colPrimary].Value as bool?) == true)
+            {
+                foreach (DataGridViewRow row in dgvPortraits.Rows)
+                {
+                    if (row.Index != e.RowIndex && (row.Cells[_colPrimary].Value as bool?) == true)
+                    {
+                        row.Cells[_colPrimary].Value = false;
+                    }
+                }
+            }
+            UpdateImagesFromGrid();
+            pBoxImageTabPortrait.Image = this.GetPrimaryImage(ImageType.PortraitImage);
+        }
+
+        private void dgvPortraits_RowEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            Images imageObject = e.RowIndex >= 0 ? dgvPortraits.Rows[e.RowIndex].Tag as Images : null;
+            if (imageObject != null && imageObject.Image != null)
+            {
+                using (var stream = new System.IO.MemoryStream(imageObject.Image))
+                {
+                    pBoxImageTabPortrait.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromStream(stream));
+                }
+            }
+        }
+
+        private void BtnAddPortrait_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "Images|*.jpg;*.jpeg;*.bmp;*.png;*.gif|*.*|*.*";
+                if (dialog.ShowDialog(this) != DialogResult.OK) return;
+                Images imageObject = ClientServerConnection.Instance.CreateObject(typeof(Images)) as Images;
+                imageObject.ImageType = ImageType.PortraitImage;
+                imageObject.Image = System.IO.File.ReadAllBytes(dialog.FileName);
+                imageObject.ImageCaptureDate = DateTime.UtcNow;
+                imageObject.Name = string.Format("{0}(-{1})", Properties.Resources.Portrait, _numberInPortraitName);
+                imageObject.Primary = _countImages == 0;
+                _ourPersonnelObject.Container.Add(imageObject);
+            }
+            InitializeImages();
+            UpdateSelectImageComboBox();
+            UpdateImageTabButtons();
+        }
+
+        private void BtnRemovePortrait_Click(object sender, EventArgs e)
+        {
+            foreach (DataGridViewRow row in dgvPortraits.SelectedRows.Cast<DataGridViewRow>().ToList())
+            {
+                Images imageObject = row.Tag as Images;
+                if (imageObject != null) imageObject.MarkForDeletion = true;
+            }
+            InitializeImages();
+            UpdateSelectImageComboBox();
+            UpdateImageTabButtons();
+        }
+
+        private void comboBoxSelectPortrait_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            _primaryPortraitIndexInComboBox = comboBoxSelectPortrait.SelectedIndex;
+        }
+
+        private void comboBoxSelectPortrait_SelectedValueChanged(object sender, EventArgs e)
+        {
+            if (comboBoxSelectPortrait.SelectedItem != null)
+            {
+                UpdateBadgingPortraitDisplay(comboBoxSelectPortrait.SelectedItem.ToString());
+            }
+        }
+        #endregion
+
+        #region Signature
+        private void BtnCaptureSignature_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "Images|*.jpg;*.jpeg;*.bmp;*.png;*.gif|*.*|*.*";
+                if (dialog.ShowDialog(this) != DialogResult.OK) return;
+                if (_signatureImage != null) _signatureImage.MarkForDeletion = true;
+                _signatureImage = ClientServerConnection.Instance.CreateObject(typeof(Images)) as Images;
+                _signatureImage.ImageType = ImageType.Signature;
+                _signatureImage.Image = System.IO.File.ReadAllBytes(dialog.FileName);
+                _signatureImage.ImageCaptureDate = DateTime.UtcNow;
+                _signatureImage.Name = Properties.Resources.Signature;
+                _signatureImage.Primary = true;
+                _ourPersonnelObject.Container.Add(_signatureImage);
+                pBoxImageTabSignature.Image = this.GetPrimaryImage(ImageType.Signature);
+                pBoxBadgeTabSignature.Image = this.GetPrimaryImage(ImageType.Signature);
+            }
+            EnableControl(btnRemoveSignature, _hasPrivDeleteImage);
+        }
+
+        private void BtnRemoveSignature_Click(object sender, EventArgs e)
+        {
+            if (_signatureImage != null)
+            {
+                _signatureImage.MarkForDeletion = true;
+                _signatureImage = null;
+            }
+            pBoxImageTabSignature.Image = null;
+            pBoxBadgeTabSignature.Image = null;
+            EnableControl(btnRemoveSignature, false);
+        }
+        #endregion
+
+        #region Clearances
+        private void FillGridFromPersonnelClearances(int gridIndex, int clearanceID, string name, string partition, string description, string startDate, string endDate, string notes, bool loaded)
+        {
+            DataGridViewRow row = dgvClearances.Rows[gridIndex];
+            row.Cells[_colClearName].Value = name;
+            row.Cells[_colClearPartition].Value = partition;
+            row.Cells[_colClearDescription].Value = description;
+            row.Cells[_colClearStartDate].Value = startDate;
+            row.Cells[_colClearEndDate].Value = endDate;
+            row.Cells[_colClearNotes].Value = notes;
+        }
+
+        private void UpdateAddRemoveClearanceButtons()
+        {
+            BtnAddClearance.Enabled = true;
+            // Remove is enabled only when there is a current row to act on.
+            BtnRemoveClearance.Enabled = dgvClearances.RowCount > 0 && dgvClearances.CurrentRow != null;
+        }
+
+        private void dgvClearances_RowEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            UpdateAddRemoveClearanceButtons();
+        }
+
+        private void BtnAddClearance_Click(object sender, EventArgs e)
+        {
+            using (ObjectSelectionControlForm form = new ObjectSelectionControlForm(typeof(Clearance), false))
+            {
+                if (form.ShowDialog() != DialogResult.OK || form.SelectedObject == null) return;
+                Clearance clearance = ClientServerConnection.Instance.FindObject(form.SelectedObject) as Clearance;
+                if (clearance == null) return;
+                PersonnelClearancePairTimed pair = ClientServerConnection.Instance.CreateObject(typeof(PersonnelClearancePairTimed)) as PersonnelClearancePairTimed;
+                pair.ClearanceID = clearance.ObjectID;
+                _ourPersonnelObject.Container.Add(pair);
+                int gridIndex = dgvClearances.Rows.Add();
+                dgvClearances.Rows[gridIndex].Tag = pair;
+                FillGridFromPersonnelClearances(gridIndex, clearance.ObjectID, clearance.Name, null, clearance.Description, "", "", "", false);
+                _countClearances++;
+            }
+            UpdateAddRemoveClearanceButtons();
+        }
+
+        private void BtnRemoveClearance_Click(object sender, EventArgs e)
+        {
+            foreach (DataGridViewRow row in dgvClearances.SelectedRows.Cast<DataGridViewRow>().ToList())
+            {
+                DataServiceObject pair = row.Tag as DataServiceObject;
+                if (pair != null) pair.MarkForDeletion = true;
+                dgvClearances.Rows.Remove(row);
+                _countClearances--;
+            }
+            UpdateAddRemoveClearanceButtons();
+        }
+
+        // Lists the person's clearances the master application server does not hold, so the
+        // save sends their removal there too.
+        private void btnCheckMAS_Click(object sender, EventArgs e)
+        {
+            _clearancesMissingOnMAS = _ourPersonnelObject.Container.OfType<PersonnelClearancePairTimed>()
+                .Where(p => ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(Clearance), p.ClearanceID), false) == null)
+                .Select(p => p.ClearanceID).ToArray();
+            MessageBox.Show(string.Join(", ", _clearancesMissingOnMAS), Properties.Resources.Warning);
+        }
+
+        // The save of a global person on a child server goes to the master application server.
+        private void ForceProxyToMAS()
+        {
+            _isGlobalMas = TORLEVO.Enterprise.Common.Services.ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized
+                && TORLEVO.Enterprise.Common.Services.ApplicationServerClient.Instance.ApplicationServer.IsMasterApplicationServer;
+        }
+        #endregion
+
+        #region Badge print, preview, ID scan, fingerprint, smart card
+        private void buttonPreviewBadge_Click(object sender, EventArgs e)
+        {
+            new PreviewExecutor().Execute(this, e);
+        }
+
+        private void buttonPrintBadge_Click(object sender, EventArgs e)
+        {
+            new PrintExecutor().Execute(this, e);
+            _changedFromBadgePrint = true;
+        }
+
+        private void btnEnrollFingerPrint_Click(object sender, EventArgs e)
+        {
+            new EnrollExecutor().Execute(this, e);
+        }
+
+        private void btnIDScan_Click(object sender, EventArgs e)
+        {
+            displayIDScannerComponent();
+        }
+
+        private void smartCard_formClosed(object sender, FormClosedEventArgs e)
+        {
+            InitializeCredentials();
+        }
+
+        private bool PersistChangedForm()
+        {
+            ServerResult result = ClientServerConnection.Instance.PersistObject(_ourPersonnelObject, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
+            if (result != null && result.Exception != null)
+            {
+                MessageBox.Show(result.Exception.Message, Properties.Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+            return true;
+        }
+
+        private void textBoxSmartID_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            // The smart ID takes digits only.
+            e.Handled = !char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar);
+        }
+
+        private void textBoxSmartID_Leave(object sender, EventArgs e)
+        {
+            textBoxSmartID.Text = textBoxSmartID.Text.Trim();
+        }
+        #endregion
+
+        #region PIN
+        private void textBoxPIN_OnLocalValidation(object sender, CancelEventArgs e)
+        {
+            string pin = textBoxPINGeneralTab.Text;
+            e.Cancel = pin.Length > 0 && !pin.All(char.IsDigit);
+        }
+
+        private void textBoxPIN_TextChanged(object sender, EventArgs e)
+        {
+            _needPINConfirmation = textBoxPINGeneralTab.Text.Length > 0;
+        }
+
+        private void textBoxPIN_Enter(object sender, EventArgs e)
+        {
+            textBoxPINGeneralTab.SelectAll();
+        }
+        #endregion
+
+        #region Email
+        private void textBoxEmailAddress_Leave(object sender, EventArgs e)
+        {
+            string email = textBoxEmailAddress.Text.Trim();
+            if (email.Length > 0 && !backgroundWorkerEmailUniqueness.IsBusy)
+            {
+                backgroundWorkerEmailUniqueness.RunWorkerAsync(email);
+            }
+        }
+
+        // Looks for another person with the same email address.
+        private void backgroundWorkerEmailUniqueness_DoWork(object sender, DoWorkEventArgs e)
+        {
+            string email = (string)e.Argument;
+            using (IDataServiceCollection collection = ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.Common.SecurityObjects.Personnel),
+                "EmailAddress = @email", new[] { "@email" }, new object[] { email }) as IDataServiceCollection)
+            {
+                e.Result = collection != null && collection.Cast<LanneDex.NextGen.Common.SecurityObjects.Personnel>().Any(p => p.ObjectID != _ourPersonnelObject.ObjectID);
+            }
+        }
+
+        private void backgroundWorkerEmailUniqueness_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error == null && (e.Result as bool?) == true)
+            {
+                MessageBox.Show(Properties.Resources.ValueNotUnique, Properties.Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private bool ValidateEmail()
+        {
+            string email = textBoxEmailAddress.Text.Trim();
+            if (email.Length == 0) return true;
+            try
+            {
+                return new System.Net.Mail.MailAddress(email).Address == email;
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show(Properties.Resources.InvalidEntry, Properties.Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+        }
+        #endregion
+
+        #region Template, credential fields, system variables
+        // A template has no credentials or PIN of its own.
+        private void DisableFieldsForTemplate()
+        {
+            if (_ourPersonnelObject == null || !_ourPersonnelObject.Template) return;
+            EnableControl(textBoxPINGeneralTab, false);
+            enableCredentialUDFs(false);
+        }
+
+        private void enableCredentialUDFs(bool enable)
+        {
+            foreach (var map in _nonUdfMapCreden)
+            {
+                Control control = map.TheControl as Control;
+                if (control != null) EnableControl(control, enable);
+            }
+        }
+
+        // Rebinds a field's control to the binding source after the record under it changed.
+        private void ResetBinding(DataServiceObject dso, Control control, string fieldName, BindingSource bindingSource)
+        {
+            control.DataBindings.Clear();
+            if (dso == null || !dso.Property.Contains(fieldName)) return;
+            bindingSource.DataSource = dso;
+            control.DataBindings.Add("Text", bindingSource, fieldName, true, DataSourceUpdateMode.OnPropertyChanged);
+        }
+
+        private void LoadSysVars()
+        {
+            _extendMaxCardsPerPerson = CCureSystemVariables.GetSystemVariableBool("Personnel", "ExtendMaxCardsPerPerson", false, false);
+            _displayPin = CCureSystemVariables.GetSystemVariableBool("Personnel", "DisplayPIN", false, false);
+            _useGeneralPinSysop = CCureSystemVariables.GetSystemVariableBool("Personnel", "UseGeneralPINForPINOnly", false, false);
+        }
+        #endregion
+    }
+}
