@@ -478,5 +478,16 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         iStar_EXP_VIDEO = 2248,
         [EnumMember]
         iStar_HID_EXP_VIDEO = 2249,
+
+        // the iSTAR Edge eX with eight readers (107's Edge screen gives it the Ex8 main board)
+        [EnumMember]
+        Ex8 = 2250,
+
+        // the ST700 and ST700E controllers, which take no firmware download from this client (107)
+        [EnumMember]
+        ST700 = 2251,
+
+        [EnumMember]
+        ST700E = 2252,
     }
 }

@@ -35,5 +35,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Energized = 6,
         [EnumMember]
         HardwareError = 7,
+
+        // the output's controller is offline (107's output icons)
+        [EnumMember]
+        Offline = 8,
     }
 }

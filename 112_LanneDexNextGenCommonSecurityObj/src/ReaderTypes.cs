@@ -353,5 +353,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Entrance = 170,
         [EnumMember]
         Primary = 171,
+
+        // the SignaturePro reader, the one that carries a channel partner ID (107's firmware picker)
+        [EnumMember]
+        SignatureProReader = 172,
     };
 }

@@ -402,7 +402,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             None      = 1,
             Primary   = 2,
             Secondary = 3,
-            Both      = 4
+            Both      = 4,
+            // a master controller, and one that is master for CSI/CSC communication (107's
+            // encryption options write the master settings for both)
+            Master    = 5,
+            MasterCSICSC = 6
         }
 
         public enum NanControllerType

@@ -521,7 +521,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             {
                 var controller = ClientServerConnection.Instance.FindObject(key, false) as iStarController;
                 // ST700 and ST700E controllers never get this menu item.
-                if (controller != null && (controller.ControllerType == ControllerType.ST700 || controller.ControllerType == ControllerType.ST700E))
+                if (controller != null && (controller.ControllerType == ControllerTypes.ST700 || controller.ControllerType == ControllerTypes.ST700E))
                 {
                     return false;
                 }

@@ -273,7 +273,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             string whereClause = "ReaderType = ? AND ControllerID = ? AND ControllerClassType = ?";
             // A channel partner ID comes from an assigned SignaturePro reader of this controller.
             // If there is none, the combo is disabled and the standard source stays selected.
-            object[] whereParameters = new object[] { (int)ReaderType.SignatureProReader,  controller.ObjectID, controller.ClassType.FullName };
+            object[] whereParameters = new object[] { (int)ReaderTypes.SignatureProReader,  controller.ObjectID, controller.ClassType.FullName };
             var readerCollection =
                     ClientServerConnection.Instance.FindCollection(typeof(iStarReader), whereClause, whereParameters, null,
                     CollectionOptions.NoCaching) as IDataServiceCollection;

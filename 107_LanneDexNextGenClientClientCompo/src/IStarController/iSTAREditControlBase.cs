@@ -1425,7 +1425,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
         {
             if (_groupBoxGroups != null && _controller.ClassType == typeof(iStarController))
             {
-                GroupsUtilities.GroupsPage.InitializeGroups(_controller.ObjectID, _groupBoxGroups, typeof(Controller).FullName, typeof(iStarController).FullName);
+                LanneDex.CrossFire.Client.ClientComponents.GroupsUtilities.GroupsPage.InitializeGroups(_controller.ObjectID, _groupBoxGroups, typeof(Controller).FullName, typeof(iStarController).FullName);
             }
         }
 

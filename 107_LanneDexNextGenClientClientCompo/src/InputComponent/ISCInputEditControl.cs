@@ -352,7 +352,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
             string controllerType = typeof(Common.SecurityObjects.ISCController).ToString();
             // The initial list includes no-target triggers. The changing handlers rebuild it
             // whenever a property or value is picked.
-            LanneDex.NextGen.Client.Actions.TriggerUtilities.GetBaseISCInputTriggerActions(this._triggers, controllerType, showNoTargetTriggers: true);
+            LanneDex.NextGen.Client.Actions.TriggerUtilities.GetBaseISCInputTriggerActions(this._triggers, controllerType, true);
             LanneDex.NextGen.Client.Actions.TriggerUtilities.GetSharedTriggerActions(this._triggers, controllerType, false);
             LanneDex.NextGen.Client.Actions.TriggerUtilities.GetISCInputTriggerActions(this._triggers, controllerType);
             this.textBoxDebounce.Leave += this.textBoxDebounceISC_Leave;
@@ -431,10 +431,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
                 // Each list is removed before it is re-added, so repeated selections do not
                 // duplicate actions.
                 LanneDex.NextGen.Client.Actions.TriggerUtilities.RemoveBaseISCInputTriggerActions(this._triggers);
-                LanneDex.NextGen.Client.Actions.TriggerUtilities.GetBaseISCInputTriggerActions(this._triggers, this._ISCInput.ControllerClassType.ToString(), showNoTargetTriggers: false);
+                LanneDex.NextGen.Client.Actions.TriggerUtilities.GetBaseISCInputTriggerActions(this._triggers, this._ISCInput.ControllerClassType.ToString(), false);
 
                 LanneDex.NextGen.Client.Actions.TriggerUtilities.RemoveSharedTriggerActions(this._triggers);
-                LanneDex.NextGen.Client.Actions.TriggerUtilities.GetSharedTriggerActions(this._triggers, this._ISCInput.ControllerClassType.ToString(), showNoTargetTriggers: false);
+                LanneDex.NextGen.Client.Actions.TriggerUtilities.GetSharedTriggerActions(this._triggers, this._ISCInput.ControllerClassType.ToString(), false);
             }
             else if (e.PropertyName.Equals("ISCInputHWStatus"))
             {
@@ -443,18 +443,18 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
                 if (((object)e.PropertyValue).Equals(((int)ISCInputHWStatusValue.Abnormal).ToString()))
                 {
                     LanneDex.NextGen.Client.Actions.TriggerUtilities.RemoveBaseISCInputTriggerActions(this._triggers);
-                    LanneDex.NextGen.Client.Actions.TriggerUtilities.GetBaseISCInputTriggerActions(this._triggers, this._ISCInput.ControllerClassType.ToString(), showNoTargetTriggers: true);
+                    LanneDex.NextGen.Client.Actions.TriggerUtilities.GetBaseISCInputTriggerActions(this._triggers, this._ISCInput.ControllerClassType.ToString(), true);
 
                     LanneDex.NextGen.Client.Actions.TriggerUtilities.RemoveSharedTriggerActions(this._triggers);
-                    LanneDex.NextGen.Client.Actions.TriggerUtilities.GetSharedTriggerActions(this._triggers, this._ISCInput.ControllerClassType.ToString(), showNoTargetTriggers: true);
+                    LanneDex.NextGen.Client.Actions.TriggerUtilities.GetSharedTriggerActions(this._triggers, this._ISCInput.ControllerClassType.ToString(), true);
                 }
                 else
                 {
                     LanneDex.NextGen.Client.Actions.TriggerUtilities.RemoveBaseISCInputTriggerActions(this._triggers);
-                    LanneDex.NextGen.Client.Actions.TriggerUtilities.GetBaseISCInputTriggerActions(this._triggers, this._ISCInput.ControllerClassType.ToString(), showNoTargetTriggers: false);
+                    LanneDex.NextGen.Client.Actions.TriggerUtilities.GetBaseISCInputTriggerActions(this._triggers, this._ISCInput.ControllerClassType.ToString(), false);
 
                     LanneDex.NextGen.Client.Actions.TriggerUtilities.RemoveSharedTriggerActions(this._triggers);
-                    LanneDex.NextGen.Client.Actions.TriggerUtilities.GetSharedTriggerActions(this._triggers, this._ISCInput.ControllerClassType.ToString(), showNoTargetTriggers: false);
+                    LanneDex.NextGen.Client.Actions.TriggerUtilities.GetSharedTriggerActions(this._triggers, this._ISCInput.ControllerClassType.ToString(), false);
                 }
             }
         }

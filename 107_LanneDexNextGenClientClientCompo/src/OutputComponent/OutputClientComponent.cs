@@ -602,7 +602,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
                 // application server. The first such object fixes which server that is.
                 foreach (ObjectKey key in ClientComponent.DataObjectKeys)
                 {
-                    ISelectedObjectContext sasContext = new SelectedObjectContext(key, ObjectSelectionOperation.UpdateExisting);
+                    ISelectedObjectContext sasContext = new SelectedObjectContext(key, ObjectSelectionOperation.EditOperation);
                     if (!sasContext.IsObjectGlobal)
                     {
                         if (SasContext == null)

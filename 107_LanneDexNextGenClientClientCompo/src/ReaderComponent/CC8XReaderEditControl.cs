@@ -346,11 +346,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                 // other boards use the base behaviour.
                 if (this._thisReader.BoardClassType == typeof(iStarPIM485Board))
                 {
-                    GroupsPage.InitializeGroups(((IObject)this._thisReader).ObjectID, this.groupBoxGroups, mainTypeName: typeof(Reader).FullName, subTypeName: typeof(iStarPIM485Reader).FullName);
+                    GroupsPage.InitializeGroups(((IObject)this._thisReader).ObjectID, this.groupBoxGroups, typeof(Reader).FullName, typeof(iStarPIM485Reader).FullName);
                 }
                 else if (this._thisReader.BoardClassType == typeof(iStarAperioHubBoard))
                 {   
-                    GroupsPage.InitializeGroups(((IObject)this._thisReader).ObjectID, this.groupBoxGroups, mainTypeName: typeof(Reader).FullName, subTypeName: typeof(iSTARAperioReader).FullName);
+                    GroupsPage.InitializeGroups(((IObject)this._thisReader).ObjectID, this.groupBoxGroups, typeof(Reader).FullName, typeof(iSTARAperioReader).FullName);
                 }
                 else
                 {

@@ -446,7 +446,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             // Item 0 of the gateway list is AperioOptor.
             switch (this._thisCC8xReader.State)
             {
-                case ObjectState.Edited:
+                case ObjectState.Modified:
                     // An edited reader of AperioOptor type can still change type. Any other edited
                     // gateway reader has its type locked.
                     if (_thisCC8xReader.ReaderType == ReaderTypes.ReaderTypeAperioOptor)

@@ -461,7 +461,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                 // For a saved controller the stored readers are queried. This reader is left out
                 // by ObjectID, because its current, possibly unsaved, formats are counted from
                 // memory further down.
-                object[] parameters = new[] { apcController.ObjectID };
+                object[] parameters = new object[] { apcController.ObjectID };
                 IDataServiceCollection apcReaders = ClientServerConnection.Instance.FindCollection(typeof(ApcReader), whereClause, parameters, null) as IDataServiceCollection;
                 if (apcReaders != null)
                 {

@@ -384,7 +384,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                     enableDeviceAction.TimeZoneID = 0; // timezone always
 
                     enableDeviceAction.PropertyName = "Active";
-                    int stateCode = Convert.ToInt32(Enum.Parse(typeof(EventStateCode), EventStateCode.InactiveState.ToString()),
+                    int stateCode = Convert.ToInt32(Enum.Parse(typeof(EventStateCode), EventStateCode.Inactive.ToString()),
                         System.Globalization.CultureInfo.InvariantCulture);
                     enableDeviceAction.PropertyValue = true.ToString();
                     //If 'Resource always' is selected, then delete the action item

@@ -8,7 +8,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
     {
         private void InitIOPage()
         {
-            _visitedTab[(int)Tabs.IO] = true;
+            _visitedTab[(int)READER_CONTROL_TABS.IO_READER_CONTROL_TAB] = true;
             dataGridViewInputs.Rows.Clear();
             dataGridViewInputs.Columns.Clear();
             dataGridViewInputs.DisplayColumns.Clear();
@@ -102,7 +102,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             }
 
             //If not a new reader for the controller, disable Reader Type combobox
-            if (_thisCC8xReader.State != CrossFire.Common.DataServiceLayer.ObjectState.NewParent)
+            if (_thisCC8xReader.State != CrossFire.Common.DataServiceLayer.ObjectState.New)
             {
                 comboBoxReaderType.Enabled = false;
 

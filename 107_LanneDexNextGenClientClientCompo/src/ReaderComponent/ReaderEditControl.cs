@@ -431,7 +431,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             {
                 // Runs each time the tab is entered, because the reader's ObjectID is only
                 // reliable once editing has started.
-                GroupsUtilities.GroupsPage.InitializeGroups(_thisReader.ObjectID, groupBoxGroups, typeof(Reader).FullName, _thisReader.GetType().FullName);
+                LanneDex.CrossFire.Client.ClientComponents.GroupsUtilities.GroupsPage.InitializeGroups(_thisReader.ObjectID, groupBoxGroups, typeof(Reader).FullName, _thisReader.GetType().FullName);
             }
         }
 

@@ -22,6 +22,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         public MaskedTextBox()
         {
             this.TextChanged += new EventHandler(this.MaskedTextBox_TextChanged);
+            this.MaskInputRejected += new MaskInputRejectedEventHandler(this.MaskedTextBox_MaskInputRejected);
         }
 
         /// <summary>
@@ -77,6 +78,31 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 
         [Browsable(false)]
         public ToolTip FormToolTip { get; set; }
+
+        // The text put in the error provider when the mask rejects a typed character (107's
+        // output screen); as with TextBox, null or empty input is ignored.
+        private string _invalidValueText = string.Empty;
+
+        [Localizable(true)]
+        public string InvalidValueText
+        {
+            get { return _invalidValueText; }
+            set
+            {
+                if (value != null && value.Length > 0)
+                {
+                    _invalidValueText = value;
+                }
+            }
+        }
+
+        private void MaskedTextBox_MaskInputRejected(object sender, MaskInputRejectedEventArgs e)
+        {
+            if (this.FormErrorProvider != null && _invalidValueText.Length > 0)
+            {
+                this.FormErrorProvider.SetError(this, _invalidValueText);
+            }
+        }
 
         [Browsable(false)]
         public bool IsChanged

@@ -36,5 +36,18 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         [System.ComponentModel.Browsable(false)]
         public System.Windows.Forms.ErrorProvider FormErrorProvider { get; set; }
 
+        /// <summary>
+        /// Called by the screen once it has loaded the state (107's controller boards page): the
+        /// loaded state is the unchanged one, and any error shown before is cleared.
+        /// </summary>
+        public virtual void Initialized()
+        {
+            _controlChanged = false;
+            if (FormErrorProvider != null)
+            {
+                FormErrorProvider.SetError(this, string.Empty);
+            }
+        }
+
     }
 }
