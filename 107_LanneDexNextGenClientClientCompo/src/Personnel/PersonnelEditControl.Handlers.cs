@@ -138,14 +138,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 if (dialog.ShowDialog(this) != DialogResult.OK) return;
                 if (_signatureImage != null) _signatureImage.MarkForDeletion = true;
                 _signatureImage = ClientServerConnection.Instance.CreateObject(typeof(Images)) as Images;
-                _signatureImage.ImageType = ImageType.Signature;
+                _signatureImage.ImageType = ImageType.SignatureImage;
                 _signatureImage.Image = System.IO.File.ReadAllBytes(dialog.FileName);
                 _signatureImage.ImageCaptureDate = DateTime.UtcNow;
                 _signatureImage.Name = Properties.Resources.Signature;
                 _signatureImage.Primary = true;
                 _ourPersonnelObject.Container.Add(_signatureImage);
-                pBoxImageTabSignature.Image = this.GetPrimaryImage(ImageType.Signature);
-                pBoxBadgeTabSignature.Image = this.GetPrimaryImage(ImageType.Signature);
+                pBoxImageTabSignature.Image = this.GetPrimaryImage(ImageType.SignatureImage);
+                pBoxBadgeTabSignature.Image = this.GetPrimaryImage(ImageType.SignatureImage);
             }
             EnableControl(btnRemoveSignature, _hasPrivDeleteImage);
         }
@@ -236,20 +236,54 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         #endregion
 
         #region Badge print, preview, ID scan, fingerprint, smart card
-        private void buttonPreviewBadge_Click(object sender, EventArgs e)
+        // The credential picked in the badging grid, or null (with a message) when none is.
+        private Credential GetBadgingCredential()
         {
-            new PreviewExecutor().Execute(this, e);
+            Credential credential = ((System.Windows.Forms.DataGridView)dgvBadgingCards).SelectedRows.Count == 1 ? ((System.Windows.Forms.DataGridView)dgvBadgingCards).SelectedRows[0].Tag as Credential : null;
+            if (credential == null)
+            {
+                MessageBox.Show(Properties.Resources.NoBadgeAssCredential, Properties.Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            return credential;
         }
 
+        // The badge designer previews the person's data file, written for the chosen credential.
+        private void buttonPreviewBadge_Click(object sender, EventArgs e)
+        {
+            Credential credential = GetBadgingCredential();
+            if (credential == null) return;
+            IniFileLib.FileData.writePersonDat(credential, credential.BadgeName, (string)((ListControl)comboBoxSelectPortrait).SelectedValue,
+                _ourPersonnelObject.GetPrimaryImageName(ImageType.SignatureImage), _ourPersonnelObject);
+        }
+
+        // Printing queues the badge as a print request file (as batch print does) and stamps the
+        // credential's print date, which the save then keeps.
         private void buttonPrintBadge_Click(object sender, EventArgs e)
         {
-            new PrintExecutor().Execute(this, e);
+            Credential credential = GetBadgingCredential();
+            if (credential == null) return;
+            credential.BadgePrintDate = LanneDex.NextGen.Common.SecurityObjects.Personnel.UTCNowNoMilliseconds(true);
+            IniFileLib.FileData.writeENQDat(_ourPersonnelObject.GenerateENQName() + "_" + credential.CardNumber + ".ENQ", credential, credential.BadgeName,
+                (string)((ListControl)comboBoxSelectPortrait).SelectedValue, _ourPersonnelObject.GetPrimaryImageName(ImageType.SignatureImage), _ourPersonnelObject);
             _changedFromBadgePrint = true;
         }
 
+        // The fingerprint is enrolled by the enrollment program (as the smart card is), from the
+        // person's data file; a completed enrollment stamps the credential's fingerprint date.
         private void btnEnrollFingerPrint_Click(object sender, EventArgs e)
         {
-            new EnrollExecutor().Execute(this, e);
+            Credential credential = GetBadgingCredential();
+            if (credential == null) return;
+            IniFileLib.FileData.writePersonDat(credential, credential.BadgeName, (string)((ListControl)comboBoxSelectPortrait).SelectedValue,
+                _ourPersonnelObject.GetPrimaryImageName(ImageType.SignatureImage), _ourPersonnelObject);
+            using (CCUREIDDesign.frmMain enroll = new CCUREIDDesign.frmMain())
+            {
+                enroll.m_isCcure9000 = true;
+                enroll.m_commandLine = _ProgramEnrollArg + _licenseSerialNumber;
+                if (enroll.ShowDialog(this) != DialogResult.OK) return;
+            }
+            credential.FingerprintDateTime = DateTime.UtcNow;
+            textBoxFingerPrintDate.Text = credential.FingerprintDateTime.ToLocalTime().ToString();
         }
 
         private void btnIDScan_Click(object sender, EventArgs e)
