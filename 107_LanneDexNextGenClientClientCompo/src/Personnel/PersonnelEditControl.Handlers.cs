@@ -217,21 +217,34 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             UpdateAddRemoveClearanceButtons();
         }
 
-        // Lists the person's clearances the master application server does not hold, so the
-        // save sends their removal there too.
+        // Marks in the grid's OnMAS column which of the person's clearances the master
+        // application server holds, and keeps the missing ones, so the save sends their removal
+        // there too.
         private void btnCheckMAS_Click(object sender, EventArgs e)
         {
-            _clearancesMissingOnMAS = _ourPersonnelObject.Container.OfType<PersonnelClearancePairTimed>()
-                .Where(p => ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(Clearance), p.ClearanceID), false) == null)
-                .Select(p => p.ClearanceID).ToArray();
-            MessageBox.Show(string.Join(", ", _clearancesMissingOnMAS), Properties.Resources.Warning);
+            var missing = new System.Collections.Generic.List<int>();
+            foreach (DataGridViewRow row in dgvClearances.Rows)
+            {
+                PersonnelClearancePairTimed pair = row.Tag as PersonnelClearancePairTimed;
+                if (pair == null) continue;
+                bool onMas = ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(Clearance), pair.ClearanceID), false) != null;
+                row.Cells[OnMAS.Index].Value = onMas;
+                if (!onMas) missing.Add(pair.ClearanceID);
+            }
+            _clearancesMissingOnMAS = missing.ToArray();
         }
 
-        // The save of a global person on a child server goes to the master application server.
+        // As the visit editor does: on a multi-server system the person's change is forced to
+        // propagate (AddClearanceExecutor.ForceProxy) when the owner server can be reached.
         private void ForceProxyToMAS()
         {
-            _isGlobalMas = TORLEVO.Enterprise.Common.Services.ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized
-                && TORLEVO.Enterprise.Common.Services.ApplicationServerClient.Instance.ApplicationServer.IsMasterApplicationServer;
+            if (TORLEVO.Enterprise.Common.Services.ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
+            {
+                Cursor.Current = Cursors.WaitCursor;
+                bool isConnected = LanneDex.CrossFire.Common.Objects.RouterUtilities.IsOwnerServerConnected();
+                Cursor.Current = Cursors.Default;
+                AddClearanceExecutor.ForceProxy(_ourPersonnelObject, isConnected);
+            }
         }
         #endregion
 
@@ -400,13 +413,16 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             }
         }
 
-        // Rebinds a field's control to the binding source after the record under it changed.
+        // Rebinds a field's control to the binding source after the record under it changed,
+        // through the property its designer binding used (Checked, Value or Text).
         private void ResetBinding(DataServiceObject dso, Control control, string fieldName, BindingSource bindingSource)
         {
+            string propertyName = control.DataBindings.Count > 0 ? control.DataBindings[0].PropertyName
+                : control is System.Windows.Forms.CheckBox ? "Checked"
+                : control.GetType().GetProperty("Value") != null ? "Value" : "Text";
             control.DataBindings.Clear();
             if (dso == null || !dso.Property.Contains(fieldName)) return;
-            bindingSource.DataSource = dso;
-            control.DataBindings.Add("Text", bindingSource, fieldName, true, DataSourceUpdateMode.OnPropertyChanged);
+            control.DataBindings.Add(propertyName, bindingSource, fieldName, true, DataSourceUpdateMode.OnValidation);
         }
 
         private void LoadSysVars()
