@@ -30,6 +30,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.BadgeLayout
     using LanneDex.NextGen.Common.SecurityObjects;
 
     using CCUREIDBadgeData;
+    using CCUREIDDesign;
 
     using IniFileLib;
     using LanneDex.NextGen.Client.ClientComponents.Properties;

@@ -225,7 +225,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                 {
                     // The current operator is used without a null check, so this path assumes
                     // someone is logged in.
-                    Operator currentOperator = ClientComponentsManager.TheCurrentOperator;
+                    CurrentOperator currentOperator = ClientComponentsManager.TheCurrentOperator;
                     int partitionID = currentOperator.ActivePartition;
                     CoreApplicationServer currentApplicationServer = ApplicationServerClient.Instance.FindResponsibleApplicationServer(partitionID);
 

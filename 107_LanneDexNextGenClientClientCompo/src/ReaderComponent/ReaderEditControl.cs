@@ -57,6 +57,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
         protected const int NEVER_SCHEDULE_ID = 1;
         protected const int ALWAYS_SCHEDULE_ID = 2;
 
+        // The keypad commands allowed choices, as comboBoxKeypadCommandsAllowed lists them: the
+        // third one asks for a PIN and takes a schedule (CC8xReaderEditControl tests index 2 too).
+        protected enum KeypadCommands { PIN_REQUIRED = 2 }
+
         protected const int NUMBER_OF_SPECIAL_INPUTS = 4;
 
         protected const int NUMBER_OF_OUTPUTS = 2;
