@@ -45,6 +45,31 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         }
 
         #region Portraits
+        // Captures an image through the capture utility (as the image editor does); the JPEG
+        // bytes, or null when the capture was cancelled.
+        private byte[] CaptureImage(string imageTypeName)
+        {
+            CCUREIDCapture.CaptureUtility capture = new CCUREIDCapture.CaptureUtility();
+            System.Drawing.Bitmap bitmap = null;
+            CCUREIDCapture.ICaptureForm captureForm = capture.Capture(imageTypeName);
+            captureForm.FormClosed += (s, e) => bitmap = capture.HandleCaptureForm_FormClosed(s, e);
+            IniFileLib.ParamsDat paramDat = new IniFileLib.ParamsDat();
+            paramDat.caption = imageTypeName;
+            paramDat.imageTypeName = imageTypeName;
+            paramDat.cardNum = "0";
+            paramDat.fileName = "";
+            paramDat.Write();
+            captureForm.ShowDialog(this);
+            (captureForm as IDisposable)?.Dispose();
+            if (bitmap == null) return null;
+            using (bitmap)
+            using (var stream = new System.IO.MemoryStream())
+            {
+                bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
+                return stream.ToArray();
+            }
+        }
+
         private void dgvPortraits_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // The primary check box commits at once, so CellValueChanged sees the new value.
@@ -86,13 +111,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
         private void BtnAddPortrait_Click(object sender, EventArgs e)
         {
-            using (OpenFileDialog dialog = new OpenFileDialog())
+            byte[] captured = CaptureImage("Portrait");
+            if (captured == null) return;
+            UpdateImagesFromGrid();
             {
-                dialog.Filter = "Images|*.jpg;*.jpeg;*.bmp;*.png;*.gif|*.*|*.*";
-                if (dialog.ShowDialog(this) != DialogResult.OK) return;
                 Images imageObject = ClientServerConnection.Instance.CreateObject(typeof(Images)) as Images;
                 imageObject.ImageType = ImageType.PortraitImage;
-                imageObject.Image = System.IO.File.ReadAllBytes(dialog.FileName);
+                imageObject.Image = captured;
                 imageObject.ImageCaptureDate = DateTime.UtcNow;
                 imageObject.Name = string.Format("{0}(-{1})", Properties.Resources.Portrait, _numberInPortraitName);
                 imageObject.Primary = _countImages == 0;
@@ -105,6 +130,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
         private void BtnRemovePortrait_Click(object sender, EventArgs e)
         {
+            UpdateImagesFromGrid();
             foreach (DataGridViewRow row in dgvPortraits.SelectedRows.Cast<DataGridViewRow>().ToList())
             {
                 Images imageObject = row.Tag as Images;
@@ -115,16 +141,18 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             UpdateImageTabButtons();
         }
 
+        // The badge tab shows the portrait picked for the badge.
         private void comboBoxSelectPortrait_SelectedIndexChanged(object sender, EventArgs e)
         {
-            _primaryPortraitIndexInComboBox = comboBoxSelectPortrait.SelectedIndex;
+            comboBoxSelectPortrait_SelectedValueChanged(sender, e);
         }
 
         private void comboBoxSelectPortrait_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (comboBoxSelectPortrait.SelectedItem != null)
+            string imageName = ((ListControl)comboBoxSelectPortrait).SelectedValue as string;
+            if (imageName != null)
             {
-                UpdateBadgingPortraitDisplay(comboBoxSelectPortrait.SelectedItem.ToString());
+                UpdateBadgingPortraitDisplay(imageName);
             }
         }
         #endregion
@@ -132,14 +160,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         #region Signature
         private void BtnCaptureSignature_Click(object sender, EventArgs e)
         {
-            using (OpenFileDialog dialog = new OpenFileDialog())
+            byte[] captured = CaptureImage("Signature");
+            if (captured != null)
             {
-                dialog.Filter = "Images|*.jpg;*.jpeg;*.bmp;*.png;*.gif|*.*|*.*";
-                if (dialog.ShowDialog(this) != DialogResult.OK) return;
                 if (_signatureImage != null) _signatureImage.MarkForDeletion = true;
                 _signatureImage = ClientServerConnection.Instance.CreateObject(typeof(Images)) as Images;
                 _signatureImage.ImageType = ImageType.SignatureImage;
-                _signatureImage.Image = System.IO.File.ReadAllBytes(dialog.FileName);
+                _signatureImage.Image = captured;
                 _signatureImage.ImageCaptureDate = DateTime.UtcNow;
                 _signatureImage.Name = Properties.Resources.Signature;
                 _signatureImage.Primary = true;
@@ -147,7 +174,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 pBoxImageTabSignature.Image = this.GetPrimaryImage(ImageType.SignatureImage);
                 pBoxBadgeTabSignature.Image = this.GetPrimaryImage(ImageType.SignatureImage);
             }
-            EnableControl(btnRemoveSignature, _hasPrivDeleteImage);
+            EnableControl(btnRemoveSignature, _signatureImage != null && _hasPrivDeleteImage);
         }
 
         private void BtnRemoveSignature_Click(object sender, EventArgs e)
@@ -406,10 +433,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
         private void enableCredentialUDFs(bool enable)
         {
-            foreach (var map in _nonUdfMapCreden)
+            foreach (UdfMap map in _udfMapCreden)
             {
-                Control control = map.TheControl as Control;
-                if (control != null) EnableControl(control, enable);
+                if (map.UdfControl != null) EnableControl(map.UdfControl, enable);
             }
         }
 
