@@ -30,18 +30,23 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             UpdateImagesFromGrid();
         }
 
+        // The portrait grid is picked by whole rows (remove acts on the selected rows), and the
+        // editor opens on its first tab.
         private void LayoutControl()
         {
+            dgvPortraits.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             personnelTabControl.SelectedIndex = 0;
         }
 
         private void personnelTabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Leaving the images tab writes the grid's edits back to the image objects, so the
-            // badge tab's portrait list shows them.
-            UpdateImagesFromGrid();
-            UpdateSelectImageComboBox();
-            UpdateImageTabButtons();
+            // Opening the badging tab writes the portrait grid's edits back to the image objects,
+            // so its portrait list shows them.
+            if (personnelTabControl.SelectedTab == tabPageBadging)
+            {
+                UpdateImagesFromGrid();
+                UpdateSelectImageComboBox();
+            }
         }
 
         #region Portraits
@@ -349,8 +354,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
         private void textBoxSmartID_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // The smart ID takes digits only.
-            e.Handled = !char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar);
+            // The smart ID takes letters and digits only.
+            e.Handled = !char.IsControl(e.KeyChar) && !char.IsLetterOrDigit(e.KeyChar);
         }
 
         private void textBoxSmartID_Leave(object sender, EventArgs e)
@@ -362,13 +367,19 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         #region PIN
         private void textBoxPIN_OnLocalValidation(object sender, CancelEventArgs e)
         {
-            string pin = textBoxPINGeneralTab.Text;
-            e.Cancel = pin.Length > 0 && !pin.All(char.IsDigit);
+            // The PIN is checked (length, and confirmation when hidden) as it is left, as the save
+            // checks it.
+            PersonnelErrorProvider.SetError(textBoxPINGeneralTab, string.Empty);
+            e.Cancel = !ValidatePIN();
         }
 
         private void textBoxPIN_TextChanged(object sender, EventArgs e)
         {
-            _needPINConfirmation = textBoxPINGeneralTab.Text.Length > 0;
+            // Only a PIN typed by the user needs confirming, not one loaded or generated.
+            if (textBoxPINGeneralTab.Focused)
+            {
+                _needPINConfirmation = true;
+            }
         }
 
         private void textBoxPIN_Enter(object sender, EventArgs e)
