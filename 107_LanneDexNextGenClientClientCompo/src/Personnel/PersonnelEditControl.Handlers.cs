@@ -394,18 +394,18 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             string email = textBoxEmailAddress.Text.Trim();
             if (email.Length > 0 && !backgroundWorkerEmailUniqueness.IsBusy)
             {
-                backgroundWorkerEmailUniqueness.RunWorkerAsync(email);
+                backgroundWorkerEmailUniqueness.RunWorkerAsync(new object[] { email, _ourPersonnelObject.ObjectID });
             }
         }
 
-        // Looks for another person with the same email address.
+        // Looks for another person with the same email address (as the Windows principal's
+        // uniqueness is checked), off the UI thread.
         private void backgroundWorkerEmailUniqueness_DoWork(object sender, DoWorkEventArgs e)
         {
-            string email = (string)e.Argument;
             using (IDataServiceCollection collection = ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.Common.SecurityObjects.Personnel),
-                "EmailAddress = @email", new[] { "@email" }, new object[] { email }) as IDataServiceCollection)
+                "EmailAddress=? and ObjectID!=?", (object[])e.Argument, null, CollectionOptions.FillFromMain | CollectionOptions.NoPaging) as IDataServiceCollection)
             {
-                e.Result = collection != null && collection.Cast<LanneDex.NextGen.Common.SecurityObjects.Personnel>().Any(p => p.ObjectID != _ourPersonnelObject.ObjectID);
+                e.Result = collection != null && collection.Count > 0;
             }
         }
 
