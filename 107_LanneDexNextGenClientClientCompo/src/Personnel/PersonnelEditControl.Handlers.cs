@@ -434,11 +434,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         #endregion
 
         #region Template, credential fields, system variables
-        // A template has no credentials or PIN of its own.
+        // A template is no real person: its PIN, credential fields and badge printing stay locked
+        // (applied after the credential widgets' own states, which it overrides).
         private void DisableFieldsForTemplate()
         {
             if (_ourPersonnelObject == null || !_ourPersonnelObject.Template) return;
             EnableControl(textBoxPINGeneralTab, false);
+            btnValidateCHUID.Enabled = false;
+            EnableControl(btnPrintBadge, false);
+            EnableControl(btnPreviewBadge, false);
             enableCredentialUDFs(false);
         }
 
