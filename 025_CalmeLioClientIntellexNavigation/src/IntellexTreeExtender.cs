@@ -5,7 +5,8 @@ using System.Diagnostics;
 using LanneDex.CrossFire.Client.NavigationFramework;
 using LanneDex.CrossFire.Common.VideoObjects;
 using LanneDex.CrossFire.Common.Core;
-using LanneDex.NextGen.Common.SecurityObjects.ClientProvided;
+using VideoServer = LanneDex.NextGen.Common.SecurityObjects.VideoServer;
+using VideoCamera = LanneDex.NextGen.Common.SecurityObjects.VideoCamera;
 using LanneDex.NextGen.Client.ClientComponents;
 using LanneDex.CrossFire.Client.Core;
 using System.Windows.Forms;
@@ -128,7 +129,7 @@ namespace CalmeLio.Client.Intellex.Navigation
 
 				imageList.ColorDepth = ColorDepth.Depth32Bit;
 
-				client_license license = ClientComponentsManager.TheCurrentLicense;
+				LanneDex.CrossFire.Common.ObjectDefinitions.ICurrentLicense license = ClientComponentsManager.TheCurrentLicense;
 				return imageList;
 			}
 		}

@@ -1,5 +1,7 @@
 using LanneDex.CrossFire.Client.Core;
 
+namespace LanneDex.NextGen.Client.ClientComponents
+{
 /// <summary>
 /// Registered under a resource key and display-name key, and opened through the view executor
 /// rather than the edit executor used by the other components.
@@ -18,8 +20,6 @@ using LanneDex.CrossFire.Client.Core;
         }
     }
 
-namespace LanneDex.NextGen.Client.ClientComponents
-{
 
     #region IDScannerAttribute
     /// <summary>
