@@ -67,13 +67,13 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         {
             // Create and Delete are reported as Add and Remove, so the audit describes linking and
             // unlinking a pair rather than creating or deleting an object.
-            if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Create)
+            if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.ObjectCreated)
             {
-                auditObject["EditOperation"] = ObjectEditOperation.Add;
+                auditObject["EditOperation"] = ObjectEditOperation.ReferenceAdded;
             }
-            else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Delete)
+            else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.ObjectDeleted)
             {
-                auditObject["EditOperation"] = ObjectEditOperation.Remove;
+                auditObject["EditOperation"] = ObjectEditOperation.ReferenceRemoved;
             }
 
             auditObject["PrimaryObjectIdentity"] = this.EventGUID;

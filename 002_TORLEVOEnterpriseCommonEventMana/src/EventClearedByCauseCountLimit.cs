@@ -105,7 +105,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
                     new FormatTagData("NewState", LogFormatTranslationOptions.TranslateStateEnumToLabelWithEditEvent),
                     new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.TranslateObjectTypeClassNameToLabel),
                     new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.TranslateObjectIdToCurrentObjectDescription),
-                    new FormatTagData("CustomText", LogFormatTranslationOptions.DoNotTranslateIt)
+                    new FormatTagData("CustomText", LogFormatTranslationOptions.None)
                 }.ToArray();
             }
         }

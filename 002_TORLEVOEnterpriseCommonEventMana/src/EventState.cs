@@ -14,6 +14,5 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         Active,
         [EnumMember]
         Inactive,
-        Activated = Active
     }
 }

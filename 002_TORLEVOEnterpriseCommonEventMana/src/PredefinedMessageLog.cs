@@ -116,30 +116,30 @@ namespace TORLEVO.Enterprise.Common.EventManagement
             // An edit operation other than Create, Delete or Change leaves the key empty, and the
             // empty key is still passed on to AddCustomAuditDisplayMessage.
             string keyString = string.Empty;
-            if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Create)
+            if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.ObjectCreated)
             {
-                auditObject["EditOperation"] = ObjectEditOperation.Create;
+                auditObject["EditOperation"] = ObjectEditOperation.ObjectCreated;
                 keyString = "AuditObjectCreatedFormatString_0";
             }
-            else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Delete)
+            else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.ObjectDeleted)
             {
-                auditObject["EditOperation"] = ObjectEditOperation.Delete;
+                auditObject["EditOperation"] = ObjectEditOperation.ObjectDeleted;
                 keyString = "AuditObjectDeletedFormatString_0";
             }
-            else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Change)
+            else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.ObjectChanged)
             {
-                auditObject["EditOperation"] = ObjectEditOperation.Change;
+                auditObject["EditOperation"] = ObjectEditOperation.ObjectChanged;
                 keyString = "AuditObjectChangedFormatString_0";
             }
 
             auditObject["PrimaryObjectIdentity"] = this.GUID;
             auditObject["PrimaryObjectType"] = GetType().FullName;
             List<MessageFormatInsertionItem> bindings = new List<MessageFormatInsertionItem>();
-            bindings.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.Label, GetType().FullName));
+            bindings.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.Translate, GetType().FullName));
             // When there is no label, the GUID is used instead as a Label insertion, so the audit
             // line still names the message.
-            bindings.Add(string.IsNullOrEmpty(MessageLabel) ? new MessageFormatInsertionItem(MessageFormatInsertionOption.Label, GUID.ToString()) : new MessageFormatInsertionItem(MessageFormatInsertionOption.Plain, MessageLabel));
-            bindings.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.Plain, tokenStrings["OperatorNameToken"]));
+            bindings.Add(string.IsNullOrEmpty(MessageLabel) ? new MessageFormatInsertionItem(MessageFormatInsertionOption.Translate, GUID.ToString()) : new MessageFormatInsertionItem(MessageFormatInsertionOption.Default, MessageLabel));
+            bindings.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.Default, tokenStrings["OperatorNameToken"]));
 
             // The returned object replaces auditObject, so the base call receives the object with
             // the display message added.

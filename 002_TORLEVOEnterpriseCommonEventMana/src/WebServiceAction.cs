@@ -25,7 +25,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         protected internal override void Initialize(bool loadAggregateCollection)
         {
             // Only a persistent action can have stored properties, so a new one skips the lookup.
-            if (loadAggregateCollection && State == ObjectState.Persistent)
+            if (loadAggregateCollection && State == ObjectState.Unchanged)
             {
                 // Properties are found by the foreign GUID, not by ObjectID, so GUID must be set
                 // before this runs.

@@ -243,8 +243,8 @@ namespace TORLEVO.Enterprise.Common.Journal
                     // second one.
                     for (var i = 0; i < Convert.ToInt32(translationOptions.InnerText); i++)
                     {
-                        list.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.NoTranslation,
-                                                                string.Empty, LogFormatTranslationOptions.NoTranslation));
+                        list.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.Default,
+                                                                string.Empty, LogFormatTranslationOptions.None));
                     }
                     foreach (XmlNode node in docElement.ChildNodes)
                     {
@@ -257,7 +257,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                                                Convert.ToInt32(node.Attributes[TRANSLATION_ATTRIBUTE].Value);
                             var casingOption = (JournalCasingChangeEnum)
                                                Convert.ToInt32(node.Attributes[CASING_OPTION_ATTRIBUTE].Value);
-                            var displayOption = MessageFormatInsertionOption.NoTranslation;
+                            var displayOption = MessageFormatInsertionOption.Default;
                             if (TranslateItem(option))
                             {
                                 displayOption = MessageFormatInsertionOption.Translate;
@@ -298,7 +298,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                             {
                                 // Unreachable because node comes from the enumeration; the option
                                 // is still copied below.
-                                option = LogFormatTranslationOptions.NoTranslation;
+                                option = LogFormatTranslationOptions.None;
                             }
                             // An order outside 0 to count-1 throws ArgumentOutOfRangeException.
                             MessageFormatInsertionItem mlmi = list[order];
@@ -325,7 +325,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                 formatType = format.GetType().FullName;
                 for (int i = 0; i < format.MessageItemTags.Length; i++)
                 {
-                    var displayOption = MessageFormatInsertionOption.NoTranslation;
+                    var displayOption = MessageFormatInsertionOption.Default;
                     if (TranslateItem(format.MessageItemTags[i]))
                     {
                         displayOption = MessageFormatInsertionOption.Translate;

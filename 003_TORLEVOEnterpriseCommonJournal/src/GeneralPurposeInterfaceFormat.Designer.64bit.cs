@@ -220,8 +220,8 @@ namespace TORLEVO.Enterprise.Common.Journal
                 // Message and name are written as given, with no translation. Only the info code
                 // goes through AdditionalInformation.
                 return new List<FormatTagData>(new FormatTagData[] { 
-new FormatTagData(TAG_GeneralPurposeInterface_Message, LogFormatTranslationOptions.NoTranslation),
-new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.NoTranslation),
+new FormatTagData(TAG_GeneralPurposeInterface_Message, LogFormatTranslationOptions.None),
+new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
 new FormatTagData(TAG_GeneralPurposeInterface_InfoCode, LogFormatTranslationOptions.AdditionalInformation)
  }).ToArray();
             }
@@ -322,8 +322,8 @@ namespace TORLEVO.Enterprise.Common.Journal
             get
             {
                 return new List<FormatTagData>(new FormatTagData[] { 
-new FormatTagData(TAG_GeneralPurposeInterface_Message, LogFormatTranslationOptions.NoTranslation),
-new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.NoTranslation),
+new FormatTagData(TAG_GeneralPurposeInterface_Message, LogFormatTranslationOptions.None),
+new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
 new FormatTagData(TAG_GeneralPurposeInterface_InfoCode, LogFormatTranslationOptions.AdditionalInformation)
  }).ToArray();
             }

@@ -430,7 +430,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                                 }
                             }
                         }
-                        else if (obj.TranslationOption == LogFormatTranslationOptions.DateTime)
+                        else if (obj.TranslationOption == LogFormatTranslationOptions.Datetime)
                         {
                             //Attempt to localize the time
                             var tVal = DateTime.Parse(obj.Insert, ci);
@@ -455,13 +455,13 @@ namespace TORLEVO.Enterprise.Common.Journal
                         }
                         switch (obj.CasingChange)
                         {
-                            case JournalCasingChangeEnum.ToLower:
+                            case JournalCasingChangeEnum.AllLowerCase:
                                 outputInsertion[i] = outputInsertion[i].ToLower();
                                 break;
-                            case JournalCasingChangeEnum.ToUpper:
+                            case JournalCasingChangeEnum.AllUpperCase:
                                 outputInsertion[i] = outputInsertion[i].ToUpper();
                                 break;
-                            case JournalCasingChangeEnum.FirstLetterToUpper:
+                            case JournalCasingChangeEnum.FirstUpperCase:
                                 if (outputInsertion[i].Length == 0)
                                     break;
                                 var sb = new StringBuilder();

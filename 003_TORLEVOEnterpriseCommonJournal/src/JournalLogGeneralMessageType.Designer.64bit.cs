@@ -152,7 +152,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                 return new List<FormatTagData>(new FormatTagData[] { 
 new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.LookupSystemType),
 new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.ObjectNameByName),
-new FormatTagData(TAG_CustomText, LogFormatTranslationOptions.NoTranslation)
+new FormatTagData(TAG_CustomText, LogFormatTranslationOptions.None)
  }).ToArray();
             }
         }

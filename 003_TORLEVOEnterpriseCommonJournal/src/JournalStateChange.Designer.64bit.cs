@@ -505,7 +505,7 @@ namespace TORLEVO.Enterprise.Common.Journal
 new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.LookupSystemType),
 new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.ObjectNameByName),
 new FormatTagData(TAG_NewState, LogFormatTranslationOptions.AdditionalInformation),
-new FormatTagData(TAG_CustomText, LogFormatTranslationOptions.NoTranslation)
+new FormatTagData(TAG_CustomText, LogFormatTranslationOptions.None)
  }).ToArray();
             }
         }
@@ -634,7 +634,7 @@ new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.ObjectNameByN
 new FormatTagData(TAG_NewState, LogFormatTranslationOptions.AdditionalInformation),
 new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.LookupSystemType),
 new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.ObjectNameByName),
-new FormatTagData(TAG_CustomText, LogFormatTranslationOptions.NoTranslation)
+new FormatTagData(TAG_CustomText, LogFormatTranslationOptions.None)
  }).ToArray();
             }
         }

@@ -486,7 +486,7 @@ namespace TORLEVO.Enterprise.Common.Services
         protected internal override void Validate()
         {
             // Only allow changes to task related properties that are registered as fields.
-            if (State == ObjectState.Created)
+            if (State == ObjectState.New)
             {
                 throw new DataServiceException("UnifiedJournalNoCreation", this.GetType());
             }

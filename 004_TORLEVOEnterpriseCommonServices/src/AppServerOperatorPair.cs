@@ -135,13 +135,13 @@ namespace TORLEVO.Enterprise.Common.Services
                         string transType = ObjectEditOperation.AppServerOperatorGroupAssignmentChanged.ToString();
                         auditMessageBytes[5] = 120; // Operation Type
 
-                        if (messageType.Equals(ObjectEditOperation.New.ToString()))
+                        if (messageType.Equals(ObjectEditOperation.ObjectCreated.ToString()))
                         {
                             transType = ObjectEditOperation.AppServerOperatorGroupAssignment.ToString();
                             auditMessageBytes[5] = 110; // Operation Type
                         }
 
-                        if (messageType.Equals(ObjectEditOperation.Deleted.ToString()))
+                        if (messageType.Equals(ObjectEditOperation.ObjectDeleted.ToString()))
                         {
                             transType = ObjectEditOperation.AppServerOperatorGroupAssignment.ToString();
                             auditMessageBytes[5] = 110; // Operation Type

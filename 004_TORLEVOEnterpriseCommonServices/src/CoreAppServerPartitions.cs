@@ -403,7 +403,7 @@ namespace TORLEVO.Enterprise.Common.Services
 
             // avoid this if our aggregate root is an appserver - we will be in a delete storm and no one raises 
             // the exceptions instead - the only one who can raise the exception is the one who initiates the delete
-            if (this.Aggregate != null && this.Aggregate is CoreApplicationServer && this.Aggregate.State == ObjectState.Deleted)
+            if (this.Aggregate != null && this.Aggregate is CoreApplicationServer && this.Aggregate.State == ObjectState.MarkedForDeletion)
             {
                 base.Delete();
                 return;

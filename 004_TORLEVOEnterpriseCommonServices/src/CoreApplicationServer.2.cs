@@ -39,12 +39,6 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>Indicates that the application server is offline.</summary>
         [EnumMember]
         Offline = 2,
-        CommunicationFailure = Offline,
-        Running = Online,
-        RunningOnline = Online,
-        Connected = Online,
-        Available = Online,
-        AppServerStatusOn = Online,
         [EnumMember]
         Ready = 3,
         [EnumMember]
@@ -110,9 +104,6 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>Indicates that the application server synchronization state is synchronizing SAS restored.</summary>
         [EnumMember]
         SynchronizingSASRestored = 10,
-        None = Unknown,
-        RestartRequired = RequiresRestart,
-        MASSynchronizingRestore = SynchronizingMASRestored,
         [EnumMember]
         Disabled = 11,
         [EnumMember]

@@ -403,7 +403,7 @@ namespace TORLEVO.Enterprise.Common.Services
 
             CoreApplicationServer anAppServer = this;
 
-            if ((!ApplicationServerClient.Instance.Initialized) || (this.ObjectKey == null) || (this.State == ObjectState.Deleted))
+            if ((!ApplicationServerClient.Instance.Initialized) || (this.ObjectKey == null) || (this.State == ObjectState.MarkedForDeletion))
                 return ApplicationServerSynchronizationStatus.Unknown;
 
             bool isSelf = AppServerIsSame(ApplicationServerClient.Instance.ApplicationServer, this);//used to calc the partners.
@@ -756,7 +756,7 @@ namespace TORLEVO.Enterprise.Common.Services
             CollectionCriteria appServerCriteria = null;
             DataServiceCollection currentAppServersCollection = null;
 
-            if (State == ObjectState.Transient)
+            if (State == ObjectState.New)
             {
                 appServerCriteria = new CollectionCriteria();
                 appServerCriteria.TypeFullName = typeof(CoreApplicationServer).FullName;
@@ -860,7 +860,7 @@ namespace TORLEVO.Enterprise.Common.Services
 
         public override bool PersistLocal()
         {
-            if (this.State == ObjectState.Transient)
+            if (this.State == ObjectState.New)
             {
                 return true;
             }
@@ -876,7 +876,7 @@ namespace TORLEVO.Enterprise.Common.Services
         {
             DataServiceCollection appServerCollection;
             // Get rid of any pre-existing LocalAppServer default partition
-            if (this.State == ObjectState.Transient)
+            if (this.State == ObjectState.New)
             {
                 DataServiceCollection existingAppServers = ClientServerConnection.Instance.FindCollection(typeof(CoreApplicationServer), null, null, null, CollectionOptions.CountOnly | CollectionOptions.ETMatchAll | CollectionOptions.IgnoreSecurity) as DataServiceCollection;
                 if (existingAppServers != null && existingAppServers.Count > 0)

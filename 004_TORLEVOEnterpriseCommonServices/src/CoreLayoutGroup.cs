@@ -103,7 +103,7 @@ namespace TORLEVO.Enterprise.Common.Services
     /// <param name="loadAggregateCollection">if set to <c>true</c> [load aggregate collection].</param>
     protected internal override void Initialize(bool loadAggregateCollection)
     {
-      if (loadAggregateCollection && this.State == ObjectState.Added)
+      if (loadAggregateCollection && this.State == ObjectState.New)
       {
         var layoutGroupLayouts = ClientServerConnection.Instance.FindCollection(typeof(CoreLayoutGroupPair), "LayoutGroupGuid = ?", this.GUID) as IDataServiceCollection;
 

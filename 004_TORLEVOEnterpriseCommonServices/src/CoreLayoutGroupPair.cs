@@ -87,11 +87,11 @@ namespace TORLEVO.Enterprise.Common.Services
     /// <param name="enableNoDetailAudit">Determines if the no detail audit is enabled</param>
     protected internal override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
     {
-      if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Creation)
+      if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.ObjectCreated)
       {
         auditObject["EditOperation"] = ObjectEditOperation.LayoutItemCreation;
       }
-      else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Deletion)
+      else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.ObjectDeleted)
       {
         auditObject["EditOperation"] = ObjectEditOperation.LayoutItemDeletion;
       }

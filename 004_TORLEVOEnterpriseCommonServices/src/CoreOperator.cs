@@ -788,7 +788,7 @@ namespace TORLEVO.Enterprise.Common.Services
         protected internal override void Initialize(bool loadAggregateCollection)
         {
             // Setup layout/roles.
-            if (loadAggregateCollection && State == ObjectState.Existing)
+            if (loadAggregateCollection && State == ObjectState.Unchanged)
             {
                 // Existing role links are loaded into the container so that later edits and
                 // deletes act on them.

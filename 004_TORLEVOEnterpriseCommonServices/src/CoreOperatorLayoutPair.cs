@@ -103,11 +103,11 @@ namespace TORLEVO.Enterprise.Common.Services
             bool enableFieldAudit,
             bool enableNoDetailAudit)
         {
-            if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Create)
+            if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.ObjectCreated)
             {
                 auditObject["EditOperation"] = ObjectEditOperation.LinkCreate;
             }
-            else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Update)
+            else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.ObjectChanged)
             {
                 auditObject["EditOperation"] = ObjectEditOperation.LinkUpdate;
             }

@@ -168,13 +168,13 @@ namespace TORLEVO.Enterprise.Common.Services
         /// </summary>
         protected internal override void ObjectAuditInfo(CoreDSO auditObject, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
         {
-            if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Add)
+            if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.ReferenceAdded)
             {
-                auditObject["EditOperation"] = ObjectEditOperation.AddReference;
+                auditObject["EditOperation"] = ObjectEditOperation.ReferenceAdded;
             }
-            else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Delete)
+            else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.ObjectDeleted)
             {
-                auditObject["EditOperation"] = ObjectEditOperation.DeleteReference;
+                auditObject["EditOperation"] = ObjectEditOperation.ReferenceRemoved;
             }
 
             // PrimaryObject is the role

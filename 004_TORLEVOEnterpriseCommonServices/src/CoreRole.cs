@@ -379,7 +379,7 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <param name="loadAggregateCollection">If true, loads aggregate collection</param>
         protected internal override void Initialize(bool loadAggregateCollection)
         {
-            if (loadAggregateCollection && State == ObjectState.Saved)
+            if (loadAggregateCollection && State == ObjectState.Unchanged)
             {
                 IDataServiceCollection dsoList = ClientServerConnection.Instance.FindCollection(typeof(CoreRoleVerbs), "RoleGuid = ?", GUID) as IDataServiceCollection;
                 if (dsoList != null)

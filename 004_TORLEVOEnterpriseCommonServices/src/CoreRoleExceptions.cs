@@ -238,14 +238,14 @@ namespace TORLEVO.Enterprise.Common.Services
                 return;
 
             string messageKey = string.Empty;
-            if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Add)
+            if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.ReferenceAdded)
             {
-                auditObject["EditOperation"] = ObjectEditOperation.AddReference;
+                auditObject["EditOperation"] = ObjectEditOperation.ReferenceAdded;
                 messageKey = "CoreRoleException_AuditReferenceAdded";
             }
-            else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Delete)
+            else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.ObjectDeleted)
             {
-                auditObject["EditOperation"] = ObjectEditOperation.DeleteReference;
+                auditObject["EditOperation"] = ObjectEditOperation.ReferenceRemoved;
                 messageKey = "CoreRoleException_AuditReferenceRemoved";
             }
             auditObject["PrimaryObjectIdentity"] = RoleGuid;
@@ -258,14 +258,14 @@ namespace TORLEVO.Enterprise.Common.Services
 
             if (String.IsNullOrEmpty(VerbType))
             {
-                insertionItems.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.Label, "LanneDex.CrossFire.Common.Core.FullAccess"));
+                insertionItems.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.Translate, "LanneDex.CrossFire.Common.Core.FullAccess"));
             }
             else
             {
-                insertionItems.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.Label, VerbType));
+                insertionItems.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.Translate, VerbType));
             }
 
-            insertionItems.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.Label, TargetType));
+            insertionItems.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.Translate, TargetType));
 
             var crntPrincipal = Thread.CurrentPrincipal;
 
@@ -294,7 +294,7 @@ namespace TORLEVO.Enterprise.Common.Services
                 insertionItems.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.String, TargetGuid.ToString()));
             }
     
-            insertionItems.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.Label, typeof(CoreRole).FullName));
+            insertionItems.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.Translate, typeof(CoreRole).FullName));
             insertionItems.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.String, "6B313135-12B7-4a7c-89A6-92B18BDFB893"));
             insertionItems.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.String, "BB512E7E-FD56-4c8a-8117-50BB660671C6"));
 

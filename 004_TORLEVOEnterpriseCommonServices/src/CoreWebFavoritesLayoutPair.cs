@@ -91,9 +91,9 @@ namespace TORLEVO.Enterprise.Common.Services
         protected internal override void ObjectAuditInfo(CoreDSO auditObject, LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs[] args, System.Collections.Hashtable noAuditDetailList, System.Collections.Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit)
         {
             //If Edit operation, make it WebPageWidget Edit
-            if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Edit)
+            if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.ObjectChanged)
                 auditObject["EditOperation"] = ObjectEditOperation.WebWidgetEdit;
-            else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.Delete)
+            else if ((ObjectEditOperation)auditObject["EditOperation"] == ObjectEditOperation.ObjectDeleted)
                 auditObject["EditOperation"] = ObjectEditOperation.WebWidgetDelete;
 
             auditObject["PrimaryObjectIdentity"] = LayoutGUID; /** Favorites items Guid */

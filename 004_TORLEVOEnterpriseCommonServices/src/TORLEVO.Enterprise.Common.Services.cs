@@ -55,10 +55,10 @@ namespace TORLEVO.Enterprise.Common.Services {
         }
         
         protected internal override void ObjectAuditInfo(LanneDex.CrossFire.Common.DataServiceLayer.CoreDSO auditObject, LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs[] args, System.Collections.Hashtable noAuditDetailList, System.Collections.Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit) {
-            if ((((LanneDex.CrossFire.Common.DataServiceLayer.ObjectEditOperation)(auditObject["EditOperation"])) == LanneDex.CrossFire.Common.DataServiceLayer.ObjectEditOperation.Add)) {
+            if ((((LanneDex.CrossFire.Common.DataServiceLayer.ObjectEditOperation)(auditObject["EditOperation"])) == LanneDex.CrossFire.Common.DataServiceLayer.ObjectEditOperation.ReferenceAdded)) {
                 auditObject["EditOperation"] = LanneDex.CrossFire.Common.DataServiceLayer.ObjectEditOperation.AddLayoutRoleRelationship;
             }
-            else if ((((LanneDex.CrossFire.Common.DataServiceLayer.ObjectEditOperation)(auditObject["EditOperation"])) == LanneDex.CrossFire.Common.DataServiceLayer.ObjectEditOperation.Remove)) {
+            else if ((((LanneDex.CrossFire.Common.DataServiceLayer.ObjectEditOperation)(auditObject["EditOperation"])) == LanneDex.CrossFire.Common.DataServiceLayer.ObjectEditOperation.ReferenceRemoved)) {
                 auditObject["EditOperation"] = LanneDex.CrossFire.Common.DataServiceLayer.ObjectEditOperation.RemoveLayoutRoleRelationship;
             }
             auditObject["PrimaryObjectIdentity"] = this.RoleGUID;

@@ -93,8 +93,6 @@ namespace TORLEVO.Enterprise.Common.Services
         CurrentInUse,
         [EnumMember]
         NotExisting,
-        Current = CurrentInUse,
-        OnLine = Active,
         [EnumMember]
         Purged = 5,
         [EnumMember]
@@ -118,9 +116,6 @@ namespace TORLEVO.Enterprise.Common.Services
 		Unsupported = 0,
 		EnabledPriorVersion = 1,
 		SameVersion = 2,
-		Compatible = SameVersion,
-		Supported = EnabledPriorVersion,
-		Incompatible = Unsupported,
 		SchemaVersionMinorUpgrade = 3,
 		NotMultiVersioned = 4
 	}

@@ -366,12 +366,12 @@ namespace CCUREIDBadge
             {
                 // An ifMetric of 0 means metric; any other value, including a missing key that
                 // falls back to the default of 0, is handled by the branches below.
-                _badgeData.BadgeScale = ScaleMode.Metric;
+                _badgeData.BadgeScale = ScaleMode.SCALE_MILLS;
             }
             else
             {
                 // else, set to inches
-                _badgeData.BadgeScale = ScaleMode.Imperial;
+                _badgeData.BadgeScale = ScaleMode.SCALE_INCHES;
             }
 
 
@@ -393,7 +393,7 @@ namespace CCUREIDBadge
 			{
 				// new way of loading badge
 				CCUREIDImportExportFile.BadgeLayout aLayout = null;
-				if (type == BadgeTypes.BDG)
+				if (type == BadgeTypes.BADGE_TYPE_BDG)
 				{
 					aLayout = CCUREIDImportExportFile.BadgeLayout.LoadBDG(_badgePath);
 				}
@@ -429,7 +429,7 @@ namespace CCUREIDBadge
 				{
 					// check for dynamic data that is no longer in the CCURE database
 					if ((mode == StartupMode.Design) && 
-						(_badgeData[i].TextSource == TextSourceEnum.Dynamic) && 
+						(_badgeData[i].TextSource == TextSourceEnum.DynamicText) && 
 						(!_fileData.CheckDataName(GetXlatedName(true, _badgeData[i].TextDynamicTag, ref found))))
 					{
 						MessageBox.Show((_resources.GetString("FieldText") + " [" +
@@ -444,7 +444,7 @@ namespace CCUREIDBadge
 					else
 					{
 						newObj = CreateObject(_badgeData[i].ControlType);
-                        if (type == BadgeTypes.BDG)
+                        if (type == BadgeTypes.BADGE_TYPE_BDG)
                         {
                             newObj.LoadBDGObject(_badgeData[i], _badgeMode, importInto);
                         }
@@ -1723,7 +1723,7 @@ namespace CCUREIDBadge
 				data = source[i];
 				// check for dynamic data that is no longer in the CCURE database
 				if ((mode == StartupMode.Design) && 
-					(data.TextSource == TextSourceEnum.Dynamic) && 
+					(data.TextSource == TextSourceEnum.DynamicText) && 
 					(!_fileData.CheckDataName(GetXlatedName(true, data.TextDynamicTag, ref found))))
 				{
 					MessageBox.Show((_resources.GetString("FieldText") + " [" +
@@ -1739,7 +1739,7 @@ namespace CCUREIDBadge
 					newObj.BCBGMode = data.BCBGMode;
 					newObj.BCCaptionText = data.BCCaptionText;
 					newObj.BCCaptionSource = data.BCCaptionSource;
-					if (newObj.BCCaptionSource == BCCaptionSourceEnum.Dynamic)
+					if (newObj.BCCaptionSource == BCCaptionSourceEnum.DynamicText)
 					{
 						newObj.BCCaptionDynamicTag = GetXlatedName(true, data.BCCaptionDynamicTag, ref found);
 						newObj.BCCaptionExpression = "";
@@ -1843,7 +1843,7 @@ namespace CCUREIDBadge
 					newObj.TextBGStyle = data.TextBGStyle;
 					newObj.Text = data.Text;
 					newObj.TextSource = data.TextSource;
-					if (newObj.TextSource == TextSourceEnum.Dynamic)
+					if (newObj.TextSource == TextSourceEnum.DynamicText)
 					{
 						newObj.TextDynamicTag = GetXlatedName(true, data.TextDynamicTag, ref found);
 						newObj.DatabaseField = GetXlatedName(true, data.DatabaseField, ref found);
@@ -1868,7 +1868,7 @@ namespace CCUREIDBadge
 					newObj.GradientBlendValue = data.GradientBlendValue;
 					newObj.GradientType = data.GradientType;
 					newObj.EdgeDetectValue = data.EdgeDetectValue;
-                    if (type == BadgeTypes.BDG)
+                    if (type == BadgeTypes.BADGE_TYPE_BDG)
                     {
                         // Runs after every property is set, so the object loads from complete
                         // data.
@@ -1933,7 +1933,7 @@ namespace CCUREIDBadge
 				newObj.BCBGMode = data.BCBGMode;
 				newObj.BCCaptionText = data.BCCaptionText;
 				newObj.BCCaptionSource = data.BCCaptionSource;
-				if (newObj.BCCaptionSource == BCCaptionSourceEnum.Dynamic)
+				if (newObj.BCCaptionSource == BCCaptionSourceEnum.DynamicText)
 				{
 					newObj.BCCaptionDynamicTag = GetXlatedName(false, data.BCCaptionDynamicTag, ref found);
 					newObj.BCCaptionExpression = "";
@@ -2035,7 +2035,7 @@ namespace CCUREIDBadge
 				newObj.TextBGStyle = data.TextBGStyle;
 				newObj.Text = data.Text;
 				newObj.TextSource = data.TextSource;
-				if (newObj.TextSource == TextSourceEnum.Dynamic)
+				if (newObj.TextSource == TextSourceEnum.DynamicText)
 				{
 					newObj.TextDynamicTag = GetXlatedName(false, data.TextDynamicTag, ref found);
 					newObj.DatabaseField = GetXlatedName(false, data.DatabaseField, ref found);

@@ -108,7 +108,7 @@ namespace CCUREIDBadge
 				if( ( _objectData.DatabaseField != "" ) && 
 					( _objectData.DatabaseField != "NA" )  &&
                     ( _objectData.ControlType != CCureIDControlTypes.StaticText) &&
-                    (TextSourceEnum.DynamicTag == _objectData.TextSource) &&
+                    (TextSourceEnum.DynamicText == _objectData.TextSource) &&
                     (StartupMode.Design != mode) )
 				{
 					testData = _badgeHeader.FileData.GetDataValue( _objectData.DatabaseField);
@@ -144,7 +144,7 @@ namespace CCUREIDBadge
 				(_objectData.ControlType == CCureIDControlTypes.StaticText) )
 			{
 
-                if( TextSourceEnum.DynamicTag == _objectData.TextSource)
+                if( TextSourceEnum.DynamicText == _objectData.TextSource)
 				{
 					// Blank or single-space text counts as empty.
 					if(("" == _objectData.Text) || (" " == _objectData.Text) )
@@ -599,7 +599,7 @@ namespace CCUREIDBadge
 
             switch( _objectData.TextSource )
             {
-                case TextSourceEnum.DynamicTag:
+                case TextSourceEnum.DynamicText:
                     StringParserLib.Parser sp = new StringParserLib.Parser();
 
                     // The record value is wrapped in double quotes so the parser treats it as a
@@ -722,7 +722,7 @@ namespace CCUREIDBadge
                 {
                     case BCCaptionSourceEnum.None:
                         break;
-                    case BCCaptionSourceEnum.DynamicTag:
+                    case BCCaptionSourceEnum.DynamicText:
 
                         _objectData.BCCaptionText = _badgeHeader.FileData.GetDataValue(_objectData.BCCaptionDynamicTag);
                         break;

@@ -417,10 +417,10 @@ namespace CCUREIDBadge
             if (BGDetectColorSelected == "Automatic")
                 BGDetectColorOld = DetermineInsertionColor();
             // Check for valid input values.
-            if (BGDetectSubstitutionType == BGColorSubstitutionType.Insert && 
+            if (BGDetectSubstitutionType == BGColorSubstitutionType.Color && 
                 (BGDetectColorNew.IsEmpty || BGDetectColorOld.IsEmpty))
                 return;
-            else if(BGDetectSubstitutionType == BGColorSubstitutionType.Transparency
+            else if(BGDetectSubstitutionType == BGColorSubstitutionType.Transparent
                 && BGDetectColorOld.IsEmpty)
                 return;
 
@@ -430,7 +430,7 @@ namespace CCUREIDBadge
                 switch (this.BGDetectSubstitutionType)
                 {
                     // Background detection through color insertion
-                    case BGColorSubstitutionType.Insert:
+                    case BGColorSubstitutionType.Color:
                         // Check for edge detection in addition to transparency
                         if (this.EdgeDetectValue < 0)
                         {
@@ -453,7 +453,7 @@ namespace CCUREIDBadge
                         }
                         break;
                     // Background detection through transparency setting
-                    case BGColorSubstitutionType.Transparency:
+                    case BGColorSubstitutionType.Transparent:
                         // Check for edge detection in addition to transparency
                         if (this.EdgeDetectValue < 0)
                         {

@@ -22,7 +22,7 @@ namespace CCUREIDBadge
         {
             BadgeHeader = badge;
 
-            Type = CCureIDControlTypes.ccControlText;
+            Type = CCureIDControlTypes.Text;
             if (CultureInfo.CurrentUICulture.TextInfo.IsRightToLeft)
                 _rightToLeft = true;
         }
@@ -47,7 +47,7 @@ namespace CCUREIDBadge
                 }
                 // Transparency wins over the colour cleared just above, so this must stay after
                 // that clear.
-                if ((TextBGStyle == TextBackgroundStyles.ccTextBGTransparent) | Transparent)
+                if ((TextBGStyle == TextBackgroundStyles.Transparent) | Transparent)
                 {
                     grTextGraphic.Clear(Color.Transparent);
                 }
@@ -93,7 +93,7 @@ namespace CCUREIDBadge
             GetFont(ref ff, ref fs, ref fn, ref sf);
 
             //Pre processing
-            if (TextAutoFitStyle == TextAutoFitStyles.ccAutoFitControlToText)  //AutoFit
+            if (TextAutoFitStyle == TextAutoFitStyles.FitControlToText)  //AutoFit
             {
                 // FitControlToText resizes both this object and rec, so rcControl is refreshed
                 // from rec before the border and clip code use it.
@@ -117,7 +117,7 @@ namespace CCUREIDBadge
                     if (BorderType == BorderTypesEnum.ccBorderOneColor)
                     {
                         rec.Y = rec.Y + BorderWidth;
-                        if (TextAutoFitStyle == TextAutoFitStyles.ccAutoFitControlToText)  //AutoFit
+                        if (TextAutoFitStyle == TextAutoFitStyles.FitControlToText)  //AutoFit
                         {
                             // When the control grows to the text, the outer box grows by the
                             // border on both sides instead of the text box shrinking.
@@ -133,7 +133,7 @@ namespace CCUREIDBadge
                     else
                     {
                         rec.Y = rec.Y + BorderHeight;
-                        if (TextAutoFitStyle == TextAutoFitStyles.ccAutoFitControlToText)  //AutoFit
+                        if (TextAutoFitStyle == TextAutoFitStyles.FitControlToText)  //AutoFit
                         {
                             rcControl.Height = rcControl.Height + (BorderHeight * 2);
                             rcControl.Width = rcControl.Width + (BorderWidth * 2);
@@ -172,7 +172,7 @@ namespace CCUREIDBadge
 
                 if (TextAngle != 90 & TextAngle != 270)
                 {
-                    if (TextAngle != 0 & TextAngle != 180 & TextAngle != 360 & TextAutoFitStyle != TextAutoFitStyles.ccAutoFitControlToText)  //AutoFit
+                    if (TextAngle != 0 & TextAngle != 180 & TextAngle != 360 & TextAutoFitStyle != TextAutoFitStyles.FitControlToText)  //AutoFit
                     {
                         // For off-axis angles the box becomes a square of its larger side, so text
                         // rotated within it is less likely to be cut; e.g. 120 x 40 becomes 120 x
@@ -210,7 +210,7 @@ namespace CCUREIDBadge
             {
                 switch (TextAutoFitStyle)
                 {
-                    case TextAutoFitStyles.ccAutoFitNone:
+                    case TextAutoFitStyles.None:
                         // Assigning FormatFlags replaces the wrap flag set in GetFont rather than
                         // adding to it, so right-to-left text loses NoWrap or FitBlackBox.
                         if (_rightToLeft)
@@ -218,11 +218,11 @@ namespace CCUREIDBadge
                         grMain.DrawString(this.Text, fn, br,
                         rec, sf);
                         break;
-                    case TextAutoFitStyles.ccAutoFitText:
+                    case TextAutoFitStyles.FitTextToControl:
                         // Autofit text starts its search at 72 points, whatever FontSize is.
                         FitTextToControl(grMain, fn, sf, rec, br, 72, fs);
                         break;
-                    case TextAutoFitStyles.ccAutoFitControlToText:
+                    case TextAutoFitStyles.FitControlToText:
                         if (_rightToLeft)
                             sf.FormatFlags = StringFormatFlags.DirectionRightToLeft;
                         grMain.DrawString(this.Text, fn, br,
@@ -295,10 +295,10 @@ namespace CCUREIDBadge
 
             switch (TextWrapStyle)
             {
-                case TextWrapStyles.ccTextWrapNone:
+                case TextWrapStyles.None:
                     sf.FormatFlags = StringFormatFlags.NoWrap;
                     break;
-                case TextWrapStyles.ccTextWrapOnCharacter:
+                case TextWrapStyles.WrapText:
                     sf.FormatFlags = StringFormatFlags.FitBlackBox;
                     break;
             }

@@ -207,7 +207,7 @@ namespace CCUREIDBadgeData
         [PersistentProperty("BadgeOrientation", DbType.Int32, Nullable = true)]
         public virtual BadgeOrientation BadgeOrientation
         {
-            get { return (BadgeOrientation)Get("BadgeOrientation", (int)BadgeOrientation.Landscape); }
+            get { return (BadgeOrientation)Get("BadgeOrientation", (int)BadgeOrientation.BADGE_ORIENTATION_LANDSCAPE); }
             set { this["BadgeOrientation"] = (int)value; }
         }
 

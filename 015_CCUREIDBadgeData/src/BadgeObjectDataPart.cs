@@ -649,7 +649,7 @@ namespace CCUREIDBadgeData
                 if (oVal == null)
                 {
                     // Unset reads as Manual.
-                    return BCCaptionSourceEnum.Manual;
+                    return BCCaptionSourceEnum.StaticText;
                 }
                 return (BCCaptionSourceEnum)oVal;
             }
@@ -2228,7 +2228,7 @@ namespace CCUREIDBadgeData
                 if (oVal == null)
                 {
                     // Unset reads as NoWrap.
-                    return TextWrapStyles.NoWrap;
+                    return TextWrapStyles.None;
                 }
                 return (TextWrapStyles)oVal;
             }

@@ -215,9 +215,9 @@ namespace CCUREIDImportExportFile {
 
       // Set orientation based on height and width
       if (bil._badgeHeight < bil._badgeWidth) {
-        bil._badgeOrientation = CCUREIDBadgeData.BadgeOrientation.Portrait;
+        bil._badgeOrientation = CCUREIDBadgeData.BadgeOrientation.BADGE_ORIENTATION_PORTRAIT;
       } else {
-        bil._badgeOrientation = CCUREIDBadgeData.BadgeOrientation.Landscape;
+        bil._badgeOrientation = CCUREIDBadgeData.BadgeOrientation.BADGE_ORIENTATION_LANDSCAPE;
       }
 
       bil._badgeNbrSides = donet.ReadInt(strSection, "BadgeNbrSides", 1);
@@ -459,7 +459,7 @@ namespace CCUREIDImportExportFile {
 
       // Objects are loaded through a separate IniFile over the same path. Reading them does not
       // depend on the values read above.
-      LoadObjects(bil, badgePath, CCUREIDBadgeData.BadgeTypes.SWB);
+      LoadObjects(bil, badgePath, CCUREIDBadgeData.BadgeTypes.BADGE_TYPE_SWB);
 
       bil._badgeVersion = donet.ReadInt(strSection, "BadgeVersion", 0);
       return bil;
@@ -485,9 +485,9 @@ namespace CCUREIDImportExportFile {
       bil._badgeWidth = donet.ReadInt(strSection, "BadgeWidth", 190) / 100f;
       // Set orientation based on height and width
       if (bil._badgeHeight < bil._badgeWidth) {
-        bil._badgeOrientation = CCUREIDBadgeData.BadgeOrientation.Portrait;
+        bil._badgeOrientation = CCUREIDBadgeData.BadgeOrientation.BADGE_ORIENTATION_PORTRAIT;
       } else {
-        bil._badgeOrientation = CCUREIDBadgeData.BadgeOrientation.Landscape;
+        bil._badgeOrientation = CCUREIDBadgeData.BadgeOrientation.BADGE_ORIENTATION_LANDSCAPE;
       }
 
       bil._badgeNbrSides = donet.ReadInt(strSection, "NumSides", 1);
@@ -572,7 +572,7 @@ namespace CCUREIDImportExportFile {
       bil._badgeScreenDPI_X = 96;
       bil._badgeScreenDPI_Y = 96;
 
-      LoadObjects(bil, badgePath, CCUREIDBadgeData.BadgeTypes.BDG);
+      LoadObjects(bil, badgePath, CCUREIDBadgeData.BadgeTypes.BADGE_TYPE_BDG);
 
       return bil;
     }
@@ -591,7 +591,7 @@ namespace CCUREIDImportExportFile {
       donet = new IniFile(badgePath, badgePath);
 
       for (int i = 0; i < objnames.Count; i++) {
-        if (type == CCUREIDBadgeData.BadgeTypes.SWB) {
+        if (type == CCUREIDBadgeData.BadgeTypes.BADGE_TYPE_SWB) {
           objBadge =
             BadgeObjectData.LoadSWBObject(donet, (string)objnames[i]);
         } else {
@@ -700,7 +700,7 @@ namespace CCUREIDImportExportFile {
       CCUREIDBadgeData.ScaleMode.Printer;
     private int _badgeNbrSides = 1;
     private CCUREIDBadgeData.BadgeOrientation _badgeOrientation =
-      CCUREIDBadgeData.BadgeOrientation.Landscape;
+      CCUREIDBadgeData.BadgeOrientation.BADGE_ORIENTATION_LANDSCAPE;
     /// <summary>
     /// These initial values hold only for a layout created directly. Both loaders overwrite the
     /// size and orientation.

@@ -300,17 +300,17 @@ namespace CCUREIDImportExportFile
                 // The text source is stored as the enum's integer value. The same number is
                 // written back by SaveSWBObject, so the enum values must not be renumbered. An
                 // unknown number leaves _textSource unset, and none of the text fields is read.
-                switch (badgeFile.ReadInt(section, "TextSource", ((int)TextSourceEnum.Constant)))
+                switch (badgeFile.ReadInt(section, "TextSource", ((int)TextSourceEnum.StaticText)))
                 {
-                    case ((int)TextSourceEnum.Constant):
+                    case ((int)TextSourceEnum.StaticText):
                         {
-                            ctrl._textSource = TextSourceEnum.Constant;
+                            ctrl._textSource = TextSourceEnum.StaticText;
                             ctrl._text = badgeFile.ReadString(section, "Text", "");
                         }
                         break;
-                    case ((int)TextSourceEnum.Dynamic):
+                    case ((int)TextSourceEnum.DynamicText):
                         {
-                            ctrl._textSource = TextSourceEnum.Dynamic;
+                            ctrl._textSource = TextSourceEnum.DynamicText;
                             ctrl._textDynamicTag = badgeFile.ReadString(section, "TextDynamicTag", "");
                         }
                         break;
@@ -921,7 +921,7 @@ namespace CCUREIDImportExportFile
             if ("" != ctrl._databaseField & "NA" != ctrl._databaseField & !(CCureIDControlTypes.StaticText == ctrl._controlType))
             {
                 //database field
-                ctrl._textSource = TextSourceEnum.Dynamic;
+                ctrl._textSource = TextSourceEnum.DynamicText;
 
                 if (StartupMode.Runtime == mode)
                 { 
@@ -932,7 +932,7 @@ namespace CCUREIDImportExportFile
             }
             else
             {
-                    ctrl._textSource = TextSourceEnum.Constant;
+                    ctrl._textSource = TextSourceEnum.StaticText;
             }
 
 
@@ -1273,7 +1273,7 @@ namespace CCUREIDImportExportFile
 
                     ctrl._textDynamicTag = status;
 
-                    ctrl._textSource = TextSourceEnum.Dynamic;
+                    ctrl._textSource = TextSourceEnum.DynamicText;
 
                     //check for expression
                     ctrl._text = status;
@@ -1290,7 +1290,7 @@ namespace CCUREIDImportExportFile
                 }
                 else
                 {
-                    ctrl._textSource = TextSourceEnum.Constant;
+                    ctrl._textSource = TextSourceEnum.StaticText;
                 }
 
 
@@ -1602,7 +1602,7 @@ namespace CCUREIDImportExportFile
                     // by setting the control's type as text. we need to set the type to text and then handle with text properties
                     case "none":
                         ctrl._controlType = CCureIDControlTypes.Text;
-                        ctrl._textSource = TextSourceEnum.Constant;
+                        ctrl._textSource = TextSourceEnum.StaticText;
                         ctrl._textAlignH = TextAlignHStyles.Center;
                         ctrl._textAlignV = TextAlignVStyles.Middle;
                         ctrl._textAutoFitStyle = TextAutoFitStyles.FitTextToControl;
@@ -1635,7 +1635,7 @@ namespace CCUREIDImportExportFile
                         }
                         else
                         {
-                            ctrl._textSource = TextSourceEnum.Constant; //this is the original text was supplied to databasefield
+                            ctrl._textSource = TextSourceEnum.StaticText; //this is the original text was supplied to databasefield
                             // The star is added only where it is missing, so "ABC" becomes "*ABC*"
                             // and "*ABC*" stays unchanged.
                             if ("*" != ctrl._text.Substring(0, 1))
@@ -1976,11 +1976,11 @@ namespace CCUREIDImportExportFile
             // itself as DatabaseField.
             if (CCureIDControlTypes.Text == ControlType)
             {
-                if (TextSourceEnum.Constant == _textSource)
+                if (TextSourceEnum.StaticText == _textSource)
                 {
                     file.WriteLine("DatabaseField=");
                 }
-                else if (TextSourceEnum.Dynamic == _textSource)
+                else if (TextSourceEnum.DynamicText == _textSource)
                 {
                     file.WriteLine("DatabaseField=" + _textDynamicTag);
                     file.WriteLine("TextDynamicTag=" + _textDynamicTag);

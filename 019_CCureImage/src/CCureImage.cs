@@ -333,7 +333,7 @@ namespace CCureImage
 					break;
 
                 // Photo and credential pictures are drawn the same way as plain images.
-                case CCureIDControlTypes.Photo:
+                case CCureIDControlTypes.Portrait:
                 case CCureIDControlTypes.IdentityCredentialPicture:
 				    this.RepaintControl();
 				    break;

@@ -38,14 +38,14 @@ namespace CCureImage
         {
             switch (m_badgeObject.ControlType)
             {
-                case CCureIDControlTypes.cintTextControl:
+                case CCureIDControlTypes.Text:
                     RepaintText();
                     
                     break;
-                case CCureIDControlTypes.cintBarcodeControl:
+                case CCureIDControlTypes.Barcode:
                     RepaintBarcode();
                     break;
-                case CCureIDControlTypes.cintImageControl:
+                case CCureIDControlTypes.Image:
                     RepaintControl();
                     break;
                 case CCureIDControlTypes.cintEllipseControl:

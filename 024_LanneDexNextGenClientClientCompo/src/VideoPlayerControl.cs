@@ -784,7 +784,7 @@ namespace LanneDex.NextGen.Client.ClientComponents
         {
             // On completion, lData1 of zero means no data was fetched and the operator is told to
             // retry later; any other value shows the player.
-            if (INTELLEXAPILib.eVideoReason.REASON_GETVIDEOCOMPLETE == e.eReason)
+            if (INTELLEXAPILib.eVideoReason.eVideoComplete == e.eReason)
             {
                 if (e.lData1 == 0)
                 {
@@ -795,14 +795,14 @@ namespace LanneDex.NextGen.Client.ClientComponents
                 axVelnerioPlayerUIDisplay();
                 }
             }
-            else if (INTELLEXAPILib.eVideoReason.REASON_PROGRESS == e.eReason)
+            else if (INTELLEXAPILib.eVideoReason.eVideoProgress == e.eReason)
             {
                 // Value is set before Maximum, so a value above the old maximum throws
                 // ArgumentOutOfRangeException.
                 this.exportProgressBar.Value = e.lData1;
                 this.exportProgressBar.Maximum = e.lData2;
             }
-            else if (INTELLEXAPILib.eVideoReason.REASON_ERROR == e.eReason)
+            else if (INTELLEXAPILib.eVideoReason.eVideoError == e.eReason)
             {
                 MessageBox.Show(CalmeLio.Client.Intellex.ClientComponent.Properties.Resources.RetrieveVideoLater, CalmeLio.Client.Intellex.ClientComponent.Properties.Resources.RetrieveVideo, MessageBoxButtons.OK, MessageBoxIcon.Information); 
             }

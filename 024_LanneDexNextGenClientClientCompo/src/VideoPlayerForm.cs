@@ -515,7 +515,7 @@ namespace LanneDex.NextGen.Client.ClientComponents
 		/// </summary>
 		private void axVELNERIORemoteAx_OnGetVideoEvent(object sender, AxINTELLEXAPILib._INTLXRemoteEvents_OnGetVideoEventEvent e)
 		{
-			if(e.eReason == INTELLEXAPILib.eVideoReason.eVideoReason_GetVideoResult)
+			if(e.eReason == INTELLEXAPILib.eVideoReason.eVideoComplete)
 			{
 				if(0 != e.lData1)
 				{
@@ -530,14 +530,14 @@ namespace LanneDex.NextGen.Client.ClientComponents
 					BeginInvoke(new VoidMethod(this.CloseForm));
 				}
 			}
-			else if(e.eReason == INTELLEXAPILib.eVideoReason.eVideoReason_GetVideoProgress)
+			else if(e.eReason == INTELLEXAPILib.eVideoReason.eVideoProgress)
 			{
 				// Maximum is set before Value so Value never exceeds Maximum; the other order can
 				// throw when the bar grows.
 				exportProgressBar.Maximum = e.lData2;
 				exportProgressBar.Value = e.lData1;
 			}
-			else if(e.eReason == INTELLEXAPILib.eVideoReason.eVideoReason_GetVideoError)
+			else if(e.eReason == INTELLEXAPILib.eVideoReason.eVideoError)
 			{
 				MessageBox.Show(CalmeLio.Client.Intellex.ClientComponent.Properties.Resources.RetrieveVideoLater,
 				CalmeLio.Client.Intellex.ClientComponent.Properties.Resources.RetrieveVideo,

@@ -61,7 +61,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
             {
                 this.triggers = new ActionControl();
                 this.triggers.Dock = System.Windows.Forms.DockStyle.Fill;
-                this.triggers.ActionFilterType = ActionFilterTypes.All;
+                this.triggers.ActionFilterType = ActionFilterTypes.AllActions;
                 this.triggers.EnablePropertyValueColumns = true;
                 this.triggers.EnableScheduleColumn = true;
                 this.triggers.Resettable = false;

@@ -83,7 +83,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Translate)
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Resource)
 				}.ToArray();
 			}
 		}
@@ -117,7 +117,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Translate)
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Resource)
 				}.ToArray();
 			}
 		}
@@ -151,7 +151,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Translate)
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Resource)
 				}.ToArray();
 			}
 		}
@@ -189,7 +189,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Translate)
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Resource)
 				}.ToArray();
 			}
 		}
@@ -223,7 +223,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Translate)
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Resource)
 				}.ToArray();
 			}
 		}
@@ -257,7 +257,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Translate)
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Resource)
 				}.ToArray();
 			}
 		}
@@ -295,7 +295,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Translate)
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Resource)
 				}.ToArray();
 			}
 		}
@@ -329,7 +329,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Translate)
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Resource)
 				}.ToArray();
 			}
 		}
@@ -363,7 +363,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Translate)
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Resource)
 				}.ToArray();
 			}
 		}
@@ -397,7 +397,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Translate)
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Resource)
 				}.ToArray();
 			}
 		}
@@ -435,7 +435,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Translate)
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Resource)
 				}.ToArray();
 			}
 		}
@@ -469,7 +469,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Translate)
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Resource)
 				}.ToArray();
 			}
 		}
@@ -503,7 +503,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Translate)
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Resource)
 				}.ToArray();
 			}
 		}
@@ -537,7 +537,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Translate)
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("DeviceStateCode", LogFormatTranslationOptions.Resource)
 				}.ToArray();
 			}
 		}
@@ -588,7 +588,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 			{
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("ActivityCode", LogFormatTranslationOptions.Translate),
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("ActivityCode", LogFormatTranslationOptions.Resource),
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("Node", LogFormatTranslationOptions.None)
 				}.ToArray();
 			}
@@ -632,7 +632,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 				// Translate; a change to either option changes how the stored code is rendered.
 				return new List<LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData>()
 				{
-					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("ActivityCode", LogFormatTranslationOptions.TranslateAndDecrypt),
+					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("ActivityCode", LogFormatTranslationOptions.Resource),
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("ErrorMessage", LogFormatTranslationOptions.None),
 					new LanneDex.CrossFire.Common.DataServiceLayer.FormatTagData("Node", LogFormatTranslationOptions.None)
 				}.ToArray();

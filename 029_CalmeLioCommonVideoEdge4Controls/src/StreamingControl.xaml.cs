@@ -505,29 +505,29 @@ namespace CalmeLio.Common.VideoEdge4.ControlsLibCommon
             {
                 // Forward
                 case 4: // x4
-                    sa = StreamingAction.Forward4x;
+                    sa = StreamingAction.FwdSpeedX4;
                     break;
                 case 3: // x3
-                    sa = StreamingAction.Forward3x;
+                    sa = StreamingAction.FwdSpeedX3;
                     break;
                 case 2: // x2
-                    sa = StreamingAction.Forward2x;
+                    sa = StreamingAction.FwdSpeedX2;
                     break;
                 case 1: // x1
-                    sa = StreamingAction.Forward;
+                    sa = StreamingAction.FwdSpeedX1;
                     break;
                     // Reverse
                 case -4: // -x4 
-                    sa = StreamingAction.Backward4x;
+                    sa = StreamingAction.RevSpeedX4;
                     break;
                 case -3: // -x3
-                    sa = StreamingAction.Backward3x;
+                    sa = StreamingAction.RevSpeedX3;
                     break;
                 case -2: // -x2
-                    sa = StreamingAction.Backward2x;
+                    sa = StreamingAction.RevSpeedX2;
                     break;
                 case -1: // -x1
-                    sa = StreamingAction.Backward;
+                    sa = StreamingAction.RevSpeedX1;
                     break;
                 // Speeds outside ±1 to ±4 leave sa at the enum's default value.
                 default:
@@ -616,7 +616,7 @@ namespace CalmeLio.Common.VideoEdge4.ControlsLibCommon
                 MediaRendererInstance.GetStreamingStatus(out speed, 
                                                                     out localTime, 
                                                                     out centralTime, 
-                                                                    out isPaused) == MediaResultCode.SUCCESS)
+                                                                    out isPaused) == MediaResultCode.Success)
             {
                 // DateTime.MinValue from the renderer is treated as no known playback position.
                 if (localTime != DateTime.MinValue)
@@ -813,7 +813,7 @@ namespace CalmeLio.Common.VideoEdge4.ControlsLibCommon
                 {
                 // Note: Must set to x-1 since MediaRenderer.StreamingSpeedUpdatedEvent 
                 // triggers 500ms
-                MediaRendererInstance.StreamingExecute(StreamingAction.Backward);
+                MediaRendererInstance.StreamingExecute(StreamingAction.RevSpeedX1);
                 // This resets any fast-reverse multiplier, so the next fast-reverse press moves
                 // from -1 to -2.
                 CurrentSpeed = -1;
@@ -877,7 +877,7 @@ namespace CalmeLio.Common.VideoEdge4.ControlsLibCommon
             {
                 // Note: Must set to x1 since MediaRenderer.StreamingSpeedUpdatedEvent 
                 // triggers few ms after playback resumes
-                MediaRendererInstance.StreamingExecute(StreamingAction.Forward);
+                MediaRendererInstance.StreamingExecute(StreamingAction.FwdSpeedX1);
                 // This resets any fast-forward multiplier, so the next fast-forward press moves
                 // from 1 to 2.
                 CurrentSpeed = 1;
@@ -958,7 +958,7 @@ namespace CalmeLio.Common.VideoEdge4.ControlsLibCommon
             Boolean isPaused;
             // The picker opens only when the renderer reports a status and a known playback time;
             // otherwise the click does nothing.
-            if (MediaRendererInstance.GetStreamingStatus(out speed, out localTime, out centralTime, out isPaused) == MediaResultCode.SUCCESS)
+            if (MediaRendererInstance.GetStreamingStatus(out speed, out localTime, out centralTime, out isPaused) == MediaResultCode.Success)
             {
                 // Ensure we got back valid playback time
                 if (localTime != DateTime.MinValue)
@@ -972,10 +972,10 @@ namespace CalmeLio.Common.VideoEdge4.ControlsLibCommon
                     // are still saved.
                     switch (dtType)
                     {
-                        case OverlayDateTimeType.CentralTime:
+                        case OverlayDateTimeType.UtcTime:
                             adv_datetime.SetCurrentDateTime(centralTime);
                             break;
-                        case OverlayDateTimeType.PaneTime:
+                        case OverlayDateTimeType.RecorderTime:
                             adv_datetime.SetCurrentDateTime(localTime);
                             break;
                         case OverlayDateTimeType.LocalTime:
@@ -1001,7 +1001,7 @@ namespace CalmeLio.Common.VideoEdge4.ControlsLibCommon
                     string timezoneName;
                     // An empty zone name is stored when the renderer cannot report one, so no name
                     // from an earlier opening is kept.
-                    if (MediaRendererInstance.GetMasterPaneTimezone(out timezoneName) == MediaResultCode.SUCCESS)
+                    if (MediaRendererInstance.GetMasterPaneTimezone(out timezoneName) == MediaResultCode.Success)
                     {
                         adv_datetime.TimeZoneLocation = timezoneName;
                     }

@@ -16,7 +16,7 @@ namespace CalmeLio.Common.VideoEdge4.Objects
     /// Persistent camera record for this integration. It adds the dry-contact and user alarm flags
     /// to the base camera and derives its own monitor state from them.
     /// </summary>
-    [PersistentClass("VideoEdge4VideoCamera", false), UserSelectable(UserSelectableParams.None), ClassDescription(typeof (VideoEdge4VideoCamera), "VideoEdge4VideoCameraDescription"), DataContract(Namespace="CalmeLio.Common.VideoEdge4.Objects")]
+    [PersistentClass("VideoEdge4VideoCamera", false), UserSelectable(UserSelectableParams.False), ClassDescription(typeof (VideoEdge4VideoCamera), "VideoEdge4VideoCameraDescription"), DataContract(Namespace="CalmeLio.Common.VideoEdge4.Objects")]
     public class VideoEdge4VideoCamera : VideoCamera, INVR4VideoCamera, IObject, IDataServiceObject, IVideoCamera
     {
         protected override void Initialize(bool loadContainer)
@@ -26,7 +26,7 @@ namespace CalmeLio.Common.VideoEdge4.Objects
             base.Initialize(loadContainer);
         }
 
-        [UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=true), ToolTipText(typeof(VideoEdge4VideoCamera), "VideoEdge4VideoCameraDryContactToolTipText"), PersistentProperty("DryContact", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false), UserSelectable(UserSelectableParams.None)]
+        [UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=true), ToolTipText(typeof(VideoEdge4VideoCamera), "VideoEdge4VideoCameraDryContactToolTipText"), PersistentProperty("DryContact", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false), UserSelectable(UserSelectableParams.False)]
         public virtual bool DryContact
         {
             // A null stored value reads as false, which matches the column's DefaultValue, so rows
@@ -43,7 +43,7 @@ namespace CalmeLio.Common.VideoEdge4.Objects
             }
         }
 
-        [UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=true), ToolTipText(typeof(VideoEdge4VideoCamera), "VideoEdge4VideoCameraUserAlarmToolTipText"), UserSelectable(UserSelectableParams.None), PersistentProperty("UserAlarm", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false)]
+        [UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=true), ToolTipText(typeof(VideoEdge4VideoCamera), "VideoEdge4VideoCameraUserAlarmToolTipText"), UserSelectable(UserSelectableParams.False), PersistentProperty("UserAlarm", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false)]
         public virtual bool UserAlarm
         {
             // As with DryContact, a null stored value reads as false.

@@ -17,7 +17,7 @@ namespace CalmeLio.Common.VideoEdge4.Objects
     /// Persistent server record for this integration. It holds the health flags, the connection
     /// options and a derived online state.
     /// </summary>
-    [PersistentClass("VideoEdge4VideoServer", false), UserSelectable(UserSelectableParams.None), DataContract(Namespace="CalmeLio.Common.VideoEdge4.Objects"), ClassDescription(typeof (VideoEdge4VideoServer), "VideoEdge4VideoServerDescription")]
+    [PersistentClass("VideoEdge4VideoServer", false), UserSelectable(UserSelectableParams.False), DataContract(Namespace="CalmeLio.Common.VideoEdge4.Objects"), ClassDescription(typeof (VideoEdge4VideoServer), "VideoEdge4VideoServerDescription")]
     public class VideoEdge4VideoServer : VideoServer, INVR4VideoServer, IObject, IDataServiceObject, IVideoServer
     {
         /// <summary>
@@ -27,7 +27,7 @@ namespace CalmeLio.Common.VideoEdge4.Objects
         /// </summary>
         protected override void Initialize(bool loadContainer)
         {
-            if (base.State == ObjectState.Add) {
+            if (base.State == ObjectState.New) {
                 base.LivePort = 554;
                 base.RemotePort = 80;
             }
@@ -69,7 +69,7 @@ namespace CalmeLio.Common.VideoEdge4.Objects
             }
         }
 
-        [PersistentProperty("HardDriveFailure", System.Data.DbType.Boolean, Nullable = true, IsIndex = false), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true), ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerHarDriveFailureToolTipText"), UserSelectable(UserSelectableParams.None)]
+        [PersistentProperty("HardDriveFailure", System.Data.DbType.Boolean, Nullable = true, IsIndex = false), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true), ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerHarDriveFailureToolTipText"), UserSelectable(UserSelectableParams.False)]
         public virtual bool HardDriveFailure
         {
             // A null stored value reads as false. The other flag properties below follow the same
@@ -86,7 +86,7 @@ namespace CalmeLio.Common.VideoEdge4.Objects
             }
         }
 
-        [PersistentProperty("Rebooted", System.Data.DbType.Boolean, Nullable = true, IsIndex = false), ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerRebootedToolTipText"), UserSelectable(UserSelectableParams.None), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
+        [PersistentProperty("Rebooted", System.Data.DbType.Boolean, Nullable = true, IsIndex = false), ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerRebootedToolTipText"), UserSelectable(UserSelectableParams.False), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
         public virtual bool Rebooted
         {
             get {
@@ -101,7 +101,7 @@ namespace CalmeLio.Common.VideoEdge4.Objects
             }
         }
 
-        [ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerRAIDDegradingToolTipText"), PersistentProperty("RAIDDegrading", System.Data.DbType.Boolean, Nullable = true, IsIndex = false), UserSelectable(UserSelectableParams.None), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
+        [ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerRAIDDegradingToolTipText"), PersistentProperty("RAIDDegrading", System.Data.DbType.Boolean, Nullable = true, IsIndex = false), UserSelectable(UserSelectableParams.False), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
         public virtual bool RAIDDegrading
         {
             get {
@@ -116,7 +116,7 @@ namespace CalmeLio.Common.VideoEdge4.Objects
             }
         }
 
-        [UserSelectable(UserSelectableParams.None), ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerSwithedToBackupServerToolTipText"), PersistentProperty("SwitchedToBackupServer", System.Data.DbType.Boolean, Nullable = true, IsIndex = false), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
+        [UserSelectable(UserSelectableParams.False), ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerSwithedToBackupServerToolTipText"), PersistentProperty("SwitchedToBackupServer", System.Data.DbType.Boolean, Nullable = true, IsIndex = false), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
         public virtual bool SwitchedToBackupServer
         {
             get {
@@ -131,7 +131,7 @@ namespace CalmeLio.Common.VideoEdge4.Objects
             }
         }
 
-        [PersistentProperty("FailoverOccurred", System.Data.DbType.Boolean, Nullable = true, IsIndex = false), ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerFailoverOccurredToolTipText"), UserSelectable(UserSelectableParams.None), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
+        [PersistentProperty("FailoverOccurred", System.Data.DbType.Boolean, Nullable = true, IsIndex = false), ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerFailoverOccurredToolTipText"), UserSelectable(UserSelectableParams.False), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
         public virtual bool FailoverOccurred
         {
             get {
@@ -146,7 +146,7 @@ namespace CalmeLio.Common.VideoEdge4.Objects
             }
         }
 
-        [ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerOverheatingToolTipText"), PersistentProperty("Overheating", System.Data.DbType.Boolean, Nullable = true, IsIndex = false), UserSelectable(UserSelectableParams.None), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
+        [ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerOverheatingToolTipText"), PersistentProperty("Overheating", System.Data.DbType.Boolean, Nullable = true, IsIndex = false), UserSelectable(UserSelectableParams.False), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
         public virtual bool Overheating
         {
             get {
@@ -161,7 +161,7 @@ namespace CalmeLio.Common.VideoEdge4.Objects
             }
         }
 
-        [PersistentProperty("Monitor", System.Data.DbType.Boolean, Nullable = true, IsIndex = false), UserSelectable(UserSelectableParams.None), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true), ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerMonitorToolTipText")]
+        [PersistentProperty("Monitor", System.Data.DbType.Boolean, Nullable = true, IsIndex = false), UserSelectable(UserSelectableParams.False), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true), ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerMonitorToolTipText")]
         public virtual bool Monitor
         {
             get {
@@ -180,7 +180,7 @@ namespace CalmeLio.Common.VideoEdge4.Objects
         /// Nullable, with DefaultValue false. A null value reads as false, so an unset server is
         /// treated as not using a secure connection.
         /// </summary>
-        [ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerIsSecureConnectionToolTipText"), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true), PersistentProperty("IsSecureConnection", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false), UserSelectable(UserSelectableParams.None)]
+        [ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerIsSecureConnectionToolTipText"), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true), PersistentProperty("IsSecureConnection", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false), UserSelectable(UserSelectableParams.False)]
         public virtual bool IsSecureConnection
         {
             get {
@@ -199,7 +199,7 @@ namespace CalmeLio.Common.VideoEdge4.Objects
         /// Nullable, with DefaultValue false. A null value reads as false, so an unset server is
         /// treated as not in WAN mode.
         /// </summary>
-        [PersistentProperty("IsWanMode", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false), ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerIsWanModeToolTipText"), UserSelectable(UserSelectableParams.None), UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=true)]
+        [PersistentProperty("IsWanMode", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false), ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerIsWanModeToolTipText"), UserSelectable(UserSelectableParams.False), UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=true)]
         public virtual bool IsWanMode
         {
             get {

@@ -358,7 +358,7 @@ namespace CrossfireClient
                     actionData["OperatorKey"] = new ObjectKey(typeof(Operator), 1);
             }
 
-            manualAction.Status = ManualActionStatus.Queued;
+            manualAction.Status = ManualActionStatus.Scheduled;
 
             var actionItem = connection.CreateObject(typeof(ActionItem)).Downcast<IActionItem>();
             actionItem.PropertyName = "Status";

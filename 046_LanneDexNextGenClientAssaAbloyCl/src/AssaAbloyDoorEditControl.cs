@@ -273,7 +273,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
             _triggers = new ActionControl
             {
                 Dock = DockStyle.Fill,
-                ActionFilterType = ActionFilterTypes.All,
+                ActionFilterType = ActionFilterTypes.AllActions,
                 EnablePropertyValueColumns = true,
                 Resettable = false,
                 DataObject = DataObject
@@ -424,7 +424,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
             _triggers = new ActionControl
             {
                 Dock = DockStyle.Fill,
-                ActionFilterType = ActionFilterTypes.All,
+                ActionFilterType = ActionFilterTypes.AllActions,
                 EnablePropertyValueColumns = true,
                 EnableScheduleColumn = true,
                 Resettable = false,

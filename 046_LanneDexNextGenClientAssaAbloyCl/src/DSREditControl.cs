@@ -280,7 +280,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
             }
 
             _triggers = new ActionControl { Dock = DockStyle.Fill };
-            _triggers.ActionFilterType = LanneDex.CrossFire.Common.Actions.ActionFilterTypes.All;
+            _triggers.ActionFilterType = LanneDex.CrossFire.Common.Actions.ActionFilterTypes.AllActions;
             _triggers.EnablePropertyValueColumns = true;
             _triggers.EnableScheduleColumn = false;
             _triggers.Resettable = false;

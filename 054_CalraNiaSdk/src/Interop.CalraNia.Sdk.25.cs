@@ -632,9 +632,7 @@ namespace CalraNia.Sdk
         
         ResultCode_QuotaExceeded = 20004,
         
-        // The names the media renderer uses for success, a control not set up and an absent control.
-        SUCCESS = ResultCode_Success,
-        
+        // The names the media renderer uses for a control not set up and an absent control.
         SDK_NotInitialized = 30001,
         
         Control = 30002,

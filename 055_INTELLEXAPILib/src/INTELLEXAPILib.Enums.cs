@@ -215,12 +215,5 @@ namespace INTELLEXAPILib
 		eVideoComplete = 2,
 		eVideoError = 3,
 		eVideoSegment = 4,
-		// The names the video clients use for the same reasons.
-		eVideoReason_GetVideoProgress = eVideoProgress,
-		eVideoReason_GetVideoResult = eVideoComplete,
-		eVideoReason_GetVideoError = eVideoError,
-		REASON_PROGRESS = eVideoProgress,
-		REASON_GETVIDEOCOMPLETE = eVideoComplete,
-		REASON_ERROR = eVideoError,
 	}
 }

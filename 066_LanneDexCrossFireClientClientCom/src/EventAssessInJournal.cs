@@ -60,13 +60,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents
                 DateTime pastDateTime = now - thePast;
 
                 // look for any journal log entry after the date time from now to the past
-                criteria.Add(new CriteriaExpression(CriteriaOperator.UndefinedOperator, eventType, "ServerUTC", QueryOperator.GreaterThan, pastDateTime));
+                criteria.Add(new CriteriaExpression(CriteriaOperator.None, eventType, "ServerUTC", QueryOperator.GreaterThan, pastDateTime));
                 
                 // The time bound is marked required, so it always limits the search.
                 criteria[criteria.Count - 1].Required = true;
 
                 // and the event ID is the same as the one raising the required operational response
-                criteria.Add(new CriteriaExpression(CriteriaOperator.And, eventType, "ObjectIdentity", QueryOperator.EqualTo, eventObject.GUID));
+                criteria.Add(new CriteriaExpression(CriteriaOperator.And, eventType, "ObjectIdentity", QueryOperator.Equals, eventObject.GUID));
 
                 QueryExpression searchExpression = new QueryExpression(eventType, criteria.ToArray());
 

@@ -85,7 +85,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
                     // We need to populate these so existing importsource connection records pull up in preview list
                     ClassOdbc.DBName = ((ImportODBCSource.ConfigInfo)_importSource.Configuration).ODBCConfig.Connection.DSNName;
                     ClassOdbc.TableName = ((ImportODBCSource.ConfigInfo)_importSource.Configuration).ODBCConfig.Connection.TableName;
-                    ClassOdbc.ObjectState = ObjectState.Added;
+                    ClassOdbc.ObjectState = ObjectState.New;
                     ClassOdbc.IsSampleRecords = false;
                 }
                 ODBCBindingSource.DataSource = ((ImportODBCSource.ConfigInfo)_importSource.Configuration).ODBCConfig.Connection;

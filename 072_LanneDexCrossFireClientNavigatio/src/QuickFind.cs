@@ -468,7 +468,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
                     {
                       value = control.Text;
                       // Other text properties use Like with the raw text.
-                      qOperator = QueryOperator.Like;
+                      qOperator = QueryOperator.Contains;
                     }
                   }
 

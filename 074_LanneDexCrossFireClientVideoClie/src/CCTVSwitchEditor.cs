@@ -77,7 +77,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
         {
             _triggers = new ActionControl();
             _triggers.Dock = DockStyle.Fill;
-            _triggers.ActionFilterType = ActionFilterTypes.All;
+            _triggers.ActionFilterType = ActionFilterTypes.AllActions;
             _triggers.EnablePropertyValueColumns = true;
             _triggers.EnableScheduleColumn = true;
             _triggers.Resettable = false;

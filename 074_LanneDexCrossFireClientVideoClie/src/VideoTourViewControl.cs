@@ -184,7 +184,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                         typeof(LanneDex.CrossFire.Common.Core.ObjectChangedEventArgs),
                         new string[] {typeof(LanneDex.CrossFire.Common.VideoObjects.TourView).FullName},
                         new EventHandler(this.VideoViewsChanged),
-                        LanneDex.CrossFire.Common.Core.NotificationReturn.ObjectKey,
+                        LanneDex.CrossFire.Common.Core.NotificationReturn.NotificationObject,
                         propertyFilters);
                     Initialize();
                 }
@@ -619,7 +619,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
         {
             ObjectChangedEventArgs objectChangedEventArgs = eventArgs as ObjectChangedEventArgs;
             // The sender is the changed stop's key, as registered with
-            // NotificationReturn.ObjectKey.
+            // NotificationReturn.NotificationObject.
             int objId = (int)((object[])((ObjectIdentifier)(sender as ObjectKey)).Values)[0];
             int tourId = -1;
             foreach (PropertyChangedEventArgs propChangedEventArgs in objectChangedEventArgs.ChangedProperties)

@@ -53,7 +53,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             {
                 // Lists only cameras whose Template is false. The criterion is required, so it
                 // applies to every row.
-                CriteriaExpression criteriaExpression = new CriteriaExpression(CriteriaOperator.And, typeof(VideoCamera), "Template", QueryOperator.EqualTo, false);
+                CriteriaExpression criteriaExpression = new CriteriaExpression(CriteriaOperator.And, typeof(VideoCamera), "Template", QueryOperator.Equals, false);
                 criteriaExpression.Required = true;
                 QueryExpression queryExpression = new QueryExpression(typeof(VideoCamera), null);
                 queryExpression.AppendCriteria(criteriaExpression, false);

@@ -38,7 +38,7 @@ namespace LanneDex.CrossFire.Common.Actions
                 // configured Acknowledged value.
                 if (evt.RequireClear)
                 {
-                    evt.Property[Property] = Convert.ToInt32(Enum.Parse(typeof(AcknowledgedStatus), AcknowledgedStatus.ClearedAcknowledged.ToString()), CultureInfo.InvariantCulture);
+                    evt.Property[Property] = Convert.ToInt32(Enum.Parse(typeof(AcknowledgedStatus), AcknowledgedStatus.Cleared.ToString()), CultureInfo.InvariantCulture);
                 }
                 else
                 {

@@ -12,7 +12,7 @@ namespace LanneDex.CrossFire.Common.Actions
             Property = "ArmedStatus";
             // Targets the ArmedStatus property with the ArmEvent code; applying it is left to
             // SetProperty.
-            Value = Convert.ToInt32(Enum.Parse(typeof(EventStateCode), EventStateCode.ArmEvent.ToString()), CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
+            Value = Convert.ToInt32(Enum.Parse(typeof(EventStateCode), EventStateCode.Armed.ToString()), CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
             ConfigurationType = "LanneDex.CrossFire.Client.Actions.ArmEvent";
         }
     }

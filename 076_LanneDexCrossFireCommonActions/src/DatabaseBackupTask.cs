@@ -77,7 +77,7 @@ namespace LanneDex.CrossFire.Common.Actions
                 {
                     ACVSUJournalLogMessageVolume vol = (ACVSUJournalLogMessageVolume)obj;
                     if (vol.DBStatus != LogVolumeDBStatus.Purged &&
-                        vol.DBStatus != LogVolumeDBStatus.Current &&
+                        vol.DBStatus != LogVolumeDBStatus.CurrentInUse &&
                             vol.DBName != LORMEZA_SYSTEM_JOURNAL &&
                                 vol.DBName != TORLEVO_JOURNAL)
                     {
@@ -93,8 +93,8 @@ namespace LanneDex.CrossFire.Common.Actions
                 {
                     ACVSUJournalLogMessageVolume vol = (ACVSUJournalLogMessageVolume)obj;
                     if (vol.DBStatus != LogVolumeDBStatus.Purged &&
-                        vol.DBStatus != LogVolumeDBStatus.Current &&
-                        vol.DBStatus == LogVolumeDBStatus.OnLine)
+                        vol.DBStatus != LogVolumeDBStatus.CurrentInUse &&
+                        vol.DBStatus == LogVolumeDBStatus.Active)
                     {
                         databases = vol.DBName;
                     }
@@ -106,7 +106,7 @@ namespace LanneDex.CrossFire.Common.Actions
                 {
                     ACVSUJournalLogMessageVolume vol = (ACVSUJournalLogMessageVolume)obj;
                     if (vol.DBStatus != LogVolumeDBStatus.Purged &&
-                        vol.DBStatus != LogVolumeDBStatus.Current &&
+                        vol.DBStatus != LogVolumeDBStatus.CurrentInUse &&
                         vol.SystemBackupDone == false)
                     {
                         databases += vol.DBName + tool.Delimiter;

@@ -14,7 +14,7 @@ namespace LanneDex.CrossFire.Common.Actions
         public DeactivateEvent()
         {
             Property = "ActiveStatus";
-            Value = Convert.ToInt32(Enum.Parse(typeof(EventStateCode), EventStateCode.DeactivateEvent.ToString()), CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
+            Value = Convert.ToInt32(Enum.Parse(typeof(EventStateCode), EventStateCode.Inactive.ToString()), CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
             ConfigurationType = "LanneDex.CrossFire.Client.Actions.DeactivateEvent";
         }
 

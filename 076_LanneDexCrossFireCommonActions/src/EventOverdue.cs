@@ -14,7 +14,7 @@ namespace LanneDex.CrossFire.Common.Actions
         public EventOverdue()
         {
             Property = "ActiveStatus";
-            Value = Convert.ToInt32(Enum.Parse(typeof(EventStateCode), EventStateCode.ActivateEvent.ToString()), CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
+            Value = Convert.ToInt32(Enum.Parse(typeof(EventStateCode), EventStateCode.Active.ToString()), CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
         }
     }
 }

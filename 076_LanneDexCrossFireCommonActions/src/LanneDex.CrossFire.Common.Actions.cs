@@ -76,9 +76,6 @@ namespace LanneDex.CrossFire.Common.Actions
         DIRECT = 1L << 52,
         POINTER = 1L << 53,
         CONFIRMED = 1L << 54,
-        All = AllActions,
-        Output = Outputs,
-        HostActions = Host,
         Both = Client | Controller,
     }
 }

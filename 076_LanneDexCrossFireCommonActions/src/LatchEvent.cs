@@ -58,12 +58,12 @@ namespace LanneDex.CrossFire.Common.Actions
                 xfEvent.ResetterID = 0;
                 // For an event in a require-clear or cleared state, the state is set back to
                 // RequireAck only when RequireAckOnReactivation is set.
-                if (xfEvent.RequireClear && (xfEvent.Acknowledged == AcknowledgedStatus.RequireClear || xfEvent.Acknowledged == AcknowledgedStatus.Cleared))
+                if (xfEvent.RequireClear && (xfEvent.Acknowledged == AcknowledgedStatus.RequiresClear || xfEvent.Acknowledged == AcknowledgedStatus.Cleared))
                 {
                         // We need to reset the clearer if we've been in a cleared state otherwise
                         // we'll never change from the cleared state
                         if (xfEvent.RequireAckOnReactivation)
-                            xfEvent.Acknowledged = AcknowledgedStatus.RequireAck;
+                            xfEvent.Acknowledged = AcknowledgedStatus.RequiresAck;
                         // Otherwise we can leave the current acknowledged state. This is because
                         // we might have had the cleared state from a previous latch, but the event
                         // is still in the latch.
@@ -71,12 +71,12 @@ namespace LanneDex.CrossFire.Common.Actions
                 else if (xfEvent.RequireAck)
                 {
                         // This asks for operator acknowledgement.
-                        xfEvent.Acknowledged = AcknowledgedStatus.RequireAck;
+                        xfEvent.Acknowledged = AcknowledgedStatus.RequiresAck;
                 }
 
                 // When acknowledgement is pending, the previous acknowledger and clearer are
                 // removed.
-                if (xfEvent.Acknowledged == AcknowledgedStatus.RequireAck || xfEvent.Acknowledged == AcknowledgedStatus.NotAcknowledged)
+                if (xfEvent.Acknowledged == AcknowledgedStatus.RequiresAck || xfEvent.Acknowledged == AcknowledgedStatus.RequiresAck)
                 {
                     xfEvent.AcknowledgerID = 0;
                     xfEvent.ClearerID = 0;
@@ -84,7 +84,7 @@ namespace LanneDex.CrossFire.Common.Actions
 
                 // A cleared state kept from an earlier latch still drops the clearer, so a fresh
                 // clear is needed.
-                if (xfEvent.Acknowledged == AcknowledgedStatus.RequireClear || xfEvent.Acknowledged == AcknowledgedStatus.Cleared)
+                if (xfEvent.Acknowledged == AcknowledgedStatus.RequiresClear || xfEvent.Acknowledged == AcknowledgedStatus.Cleared)
                 {
                         xfEvent.ClearerID = 0;
                 }

@@ -16,7 +16,7 @@ namespace LanneDex.CrossFire.Common.Actions
         {
             Property = "ActiveStatus";
             Value = Convert.ToInt32(Enum.Parse(typeof(EventStateCode),
-            EventStateCode.ActivateEvent.ToString()),
+            EventStateCode.Active.ToString()),
             CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
             ConfigurationType = "LanneDex.CrossFire.Client.Actions.PulseEvent";
             _activationDateTime = PlatformValues.MinDate;
@@ -36,28 +36,28 @@ namespace LanneDex.CrossFire.Common.Actions
             {
                 evt.ResetterID = 0;
                 if (evt.RequireClear &&
-                    (evt.Acknowledged == AcknowledgedStatus.ClearedAcknowledged || evt.Acknowledged == AcknowledgedStatus.ClearedUnacknowledged))
+                    (evt.Acknowledged == AcknowledgedStatus.Cleared || evt.Acknowledged == AcknowledgedStatus.ClearedUnacknowledged))
                 {
                     //Cleared events which are reactivated must be unmasked and unlatched and require ack on reactivation must be set
                     if (evt.RequireAckOnReactivation)
                     {
-                        evt.Acknowledged = AcknowledgedStatus.Unacknowledged;
+                        evt.Acknowledged = AcknowledgedStatus.RequiresAck;
                     }
                 }
                 else if (evt.RequireAck)
                 {
                     //Acknowledged Acked, Cleared UnAcked events which are active are unmasked and unlatched
-                    evt.Acknowledged = AcknowledgedStatus.Unacknowledged;
+                    evt.Acknowledged = AcknowledgedStatus.RequiresAck;
                 }
 
-                if (evt.Acknowledged == AcknowledgedStatus.Unacknowledged || evt.Acknowledged == AcknowledgedStatus.AcknowledgedNotCleared)
+                if (evt.Acknowledged == AcknowledgedStatus.RequiresAck || evt.Acknowledged == AcknowledgedStatus.RequiresClear)
                 {
                     evt.AcknowledgerID = 0;
                     //All UnCleared events reset the ClearerID to zero
                     evt.ClearerID = 0;
                 }
 
-                if (evt.Acknowledged == AcknowledgedStatus.ClearedAcknowledged || evt.Acknowledged == AcknowledgedStatus.ClearedUnacknowledged)
+                if (evt.Acknowledged == AcknowledgedStatus.Cleared || evt.Acknowledged == AcknowledgedStatus.ClearedUnacknowledged)
                 {
                     evt.ClearerID = 0;
                 }

@@ -40,14 +40,14 @@ namespace LanneDex.CrossFire.Common.Actions
 
             if (import != null)
             {
-                if (import.AutomationMode == ImportAutomationMode.Automatic && import.CanRunOnCurrentAppServer)
+                if (import.AutomationMode == ImportAutomationMode.ListeningOnData && import.CanRunOnCurrentAppServer)
                 {
                     bool persist = true;
                     // An idle import whose source is not ready still runs, but its status is not
                     // switched to Running and back.
-                    if (import.Status == ImportStatus.Idle && import.ImportSource != null)
+                    if (import.Status == ImportStatus.Available && import.ImportSource != null)
                     {
-                        if (!import.ImportSource.IsSourceReady(ImportAutomationMode.Automatic))
+                        if (!import.ImportSource.IsSourceReady(ImportAutomationMode.ListeningOnData))
                         {
                             persist = false;
                         }
@@ -59,7 +59,7 @@ namespace LanneDex.CrossFire.Common.Actions
                     {
                         if (persist)
                         {
-                            import.PersistStatus(ImportStatus.Running);
+                            import.PersistStatus(ImportStatus.Importing);
                         }
 
                         import.PerformImport();
@@ -68,7 +68,7 @@ namespace LanneDex.CrossFire.Common.Actions
                     {
                         if (persist)
                         {
-                            import.PersistStatus(ImportStatus.Idle);
+                            import.PersistStatus(ImportStatus.Available);
                         }
                     }
                 }

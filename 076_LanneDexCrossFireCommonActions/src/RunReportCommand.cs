@@ -336,8 +336,8 @@ namespace LanneDex.CrossFire.Common.Actions
 
             // Unregisters on any final status, so no further callbacks arrive for this command.
             if (result.Status == ReportResultStatus.Completed 
-                || result.Status == ReportResultStatus.Cancelled 
-                || result.Status == ReportResultStatus.Error)
+                || result.Status == ReportResultStatus.Canceled 
+                || result.Status == ReportResultStatus.Failed)
             {
                 ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectChangedEventArgs), this.ReportResult_ObjectChanged);                
             }

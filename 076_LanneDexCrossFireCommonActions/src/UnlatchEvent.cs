@@ -20,7 +20,7 @@ namespace LanneDex.CrossFire.Common.Actions
             : base()
         {
 			this.Property = "ActiveStatus";
-			 int state = Convert.ToInt32(Enum.Parse(typeof(EventStateCode), EventStateCode.InActive.ToString()), CultureInfo.InvariantCulture);
+			 int state = Convert.ToInt32(Enum.Parse(typeof(EventStateCode), EventStateCode.Inactive.ToString()), CultureInfo.InvariantCulture);
              this.Value = state.ToString(CultureInfo.InvariantCulture);
 			this.ConfigurationType = "LanneDex.CrossFire.Client.Actions.UnlatchEvent";
         }

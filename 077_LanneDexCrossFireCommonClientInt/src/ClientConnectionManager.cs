@@ -141,7 +141,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                         case NotificationReturn.Optimized:
                             handler.Handler( package.Sender.OptimizedObject, package.EventArgs );
                             break;
-                        case NotificationReturn.LocalClone:
+                        case NotificationReturn.NotificationObject:
                             handler.Handler( package.Sender.NotificationObject, package.EventArgs );
                             break;
                         default:
@@ -966,8 +966,8 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
 
                                 // We need to register anyway if a new client is registering for a type 
                                 // where our registration returns more...
-                                if (handlers.ReturnOptionForType(ltype) != NotificationReturn.OriginalObject &&
-                                    notificationReturn == NotificationReturn.OriginalObject)
+                                if (handlers.ReturnOptionForType(ltype) != NotificationReturn.Actual &&
+                                    notificationReturn == NotificationReturn.Actual)
                                 {
                                     newType = true;
                                 }
@@ -991,11 +991,11 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             bool needRegistration = false;
             if (currentReg != requestedReg)
             {
-                if (currentReg == NotificationReturn.LocalClone)
+                if (currentReg == NotificationReturn.NotificationObject)
                 {
                     needRegistration = true;
                 }
-                else if (requestedReg == NotificationReturn.OriginalObject)
+                else if (requestedReg == NotificationReturn.Actual)
                 {
                     needRegistration = true;
                 }
@@ -1719,7 +1719,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                     case NotificationReturn.Optimized:
                         handler.Handler( package.Sender.OptimizedObject, package.EventArgs );
                         break;
-                    case NotificationReturn.LocalClone:
+                    case NotificationReturn.NotificationObject:
                         handler.Handler( package.Sender.NotificationObject, package.EventArgs );
                         break;
                     default:

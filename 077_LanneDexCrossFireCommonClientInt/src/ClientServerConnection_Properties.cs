@@ -143,7 +143,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
 
         public void RegisterTypeClientCallback(Type callBackType, string[] types, EventHandler handler)
         {
-            RegisterTypeClientCallback(callBackType, types, handler, NotificationReturn.EventArgsOnly, null);
+            RegisterTypeClientCallback(callBackType, types, handler, NotificationReturn.NotificationObject, null);
         }
 
         public void RegisterTypeClientCallback(Type callBackType, string[] types, EventHandler handler, NotificationReturn returnMethod)
@@ -256,7 +256,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
 
         public void RegisterObjectKeyClientCallback(Type callBackType, ObjectKey key, EventHandler handler)
         {
-            RegisterObjectKeyClientCallback(callBackType, key, handler, NotificationReturn.EventArgsOnly, null);
+            RegisterObjectKeyClientCallback(callBackType, key, handler, NotificationReturn.NotificationObject, null);
         }
 
         public void RegisterObjectKeyClientCallback(Type callBackType, ObjectKey key, EventHandler handler, NotificationReturn returnMethod, string[] filterByProperties)

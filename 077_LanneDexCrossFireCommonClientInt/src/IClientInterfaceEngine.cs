@@ -11,9 +11,6 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         Normal,
         Strong,
         Critical,
-        NoDemand = Normal,
-        StrongDemand = Strong,
-        CriticalDemand = Critical,
         Compact
     }
 

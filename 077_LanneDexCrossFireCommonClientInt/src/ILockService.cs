@@ -87,13 +87,6 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         USER_TAMPERED,
         COMMUNICATION_ERROR_OCCURED,
         CUSTOM_LOGIN_FAILURE,
-        // names that callers use for the members above
-        NoFaults = Normal,
-        BadCredentials = BAD_CREDENTIALS,
-        InvalidOperator = INVALID_USERNAME,
-        DisabledOperator = DISABLED_USER,
-        DisabledPrivileges = DISABLED_AUTHORIZATION,
-        UserTampered = USER_TAMPERED
     }
     [DataContract(Namespace = "LanneDex.CrossFire.Common.ClientInterfaceLayer")]
     public enum ClientType

@@ -67,7 +67,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
 
                 // Update is always put at the front so that index 0, which ReturnOptionForType
                 // reads, prefers Update over any other option registered for the same key.
-                if(returnMethod == NotificationReturn.Update)
+                if(returnMethod == NotificationReturn.Actual)
                 {
                     _typesAndReturnOption[typeof(ALL_NOTIFICATION_TYPES).FullName].Insert(0, returnMethod);
                 }
@@ -98,7 +98,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                     // The list per type is kept ordered: Update entries first, then Tx entries
                     // ahead of the first None, then None and anything else at the end. Remove
                     // relies on index 0 to detect a change of the winning option.
-                    if(returnMethod == NotificationReturn.Update)
+                    if(returnMethod == NotificationReturn.Actual)
                     {
                         _typesAndReturnOption[notificationTypes[i]].Insert(0, returnMethod);
                     }

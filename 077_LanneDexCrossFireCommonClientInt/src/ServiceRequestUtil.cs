@@ -267,7 +267,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
 
         private static bool CompareAuthorizedCallersWithClientType(CallerTypes authorizedCallers, ClientType caller)
         {
-            if (caller == ClientType.Unknown || caller == ClientType.Local || (authorizedCallers & CallerTypes.Any) == CallerTypes.Any)
+            if (caller == ClientType.Unknown || caller == ClientType.Local || (authorizedCallers & CallerTypes.All) == CallerTypes.All)
             {
                 //if we don't know, the caller is the server process itself, or the method is marked as accepting ANY parties
                 return true;

@@ -38,10 +38,6 @@ namespace LanneDex.CrossFire.Common.Core
 		/// </summary>
 		ApplicationServer = 0x10,
 
-		/// <summary>
-		/// Any - the same as All: any caller
-		/// </summary>
-		Any = All,
         // members used by callers across the parts, added after the original ones
         CoreServices = 0x20,
         NetTcpAppServerClient = 0x40,

@@ -183,8 +183,6 @@ namespace LanneDex.CrossFire.Common.Core
         New = 152,
         Reserved = 153,
         Server = 154,
-        LogDefault = None,
-        Ignore = NotAuditable,
         SuppressNarrowAudit = 157,
         SuppressExtendedWideAudit = 158,
         SuppressExtendedNarrowAudit = 159,

@@ -45,14 +45,6 @@ namespace LanneDex.CrossFire.Common.Core
 		CrossFireGetChangedProperties = 8,
 		[EnumMember()]
 		OptimizedNoConfirm = 9,
-		// names that 077 and 100 use for the members above: the server sends the key
-		// (NotificationObject), the optimized object or the actual one, and the client hands on the same
-		ObjectKey = NotificationObject,
-		LocalClone = NotificationObject,
-		EventArgsOnly = NotificationObject,
-		RetrieveObject = Optimized,
-		OriginalObject = Actual,
-		Update = Actual,
         // members used by callers across the parts, added after the original ones
         [EnumMember()] DataRetrieved = 10,
         [EnumMember()] Delegate = 11,

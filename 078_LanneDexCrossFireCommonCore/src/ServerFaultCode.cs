@@ -8,7 +8,7 @@ namespace LanneDex.CrossFire.Common.Core
     /// </summary>
     public static class ServerFaultCode
     {
-        public const int BadCredentials = (int)ClientSessionFaultCodes.BadCredentials;
+        public const int BadCredentials = (int)ClientSessionFaultCodes.BAD_CREDENTIALS;
         public const int CommunicationException = (int)ClientSessionFaultCodes.COMMUNICATION_ERROR_OCCURED;
         public const int UnauthorizedClient = 100;
         public const int ApplicationServerIPRestriction = 101;

@@ -921,30 +921,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Exportable = 0x4,
         Importable = 0x8,
         All = 0xFF,
-        // Names that callers use.
-        None = Unknown,
-        Undefined = Unknown,
         // Names 088's child collections give their access: a read-only one is searched,
         // reported and exported but not imported into; the others keep the default, All.
         Read = Searchable | Reportable | Exportable,
-        ReadOnly = Read,
-        View = Read,
-        Write = All,
-        InsertParent = All,
-        Standard = All,
-        ReadAndDelete = All,
-        Full = All,
-        Editable = All,
-        CascadeDelete = All,
-        LoadFirstLevel = All,
-        SaveFirstLevel = All,
-        Manual = All,
-        Administratable = All,
-        Copy = All,
-        NoNewLinkPersist = All,
-        DeleteFromChildInAppServerEvent = All,
-        NoDeleteCollection = All,
-        NoReLink = All,
     }
 
     /// <summary>
@@ -979,15 +958,6 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         ServerGuid,
         MessageType,
         ItemNumber,
-        // names 088's audit helpers give the items
-        PrimaryGuid = PrimaryObjectIdentity,
-        PrimaryName = PrimaryObjectName,
-        PrimaryType = PrimaryObjectType,
-        SecondaryGuid = SecondaryObjectIdentity,
-        SecondaryName = SecondaryObjectName,
-        SecondaryType = SecondaryObjectType,
-        ObjectEditOperation = EditOperation,
-        LogMessageBuffer = FormatterID,
     }
 
     /// <summary>
@@ -1001,9 +971,6 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         WarningsOccurred = 1,
         ErrorsOccurred = 2,
         Provisioned = 3,
-        // names the server's provisioning gives the outcomes
-        PartiallyComplete = WarningsOccurred,
-        Failed = ErrorsOccurred
     }
 
 
@@ -1014,9 +981,6 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
     {
         Master,
         Satellite,
-        // the satellite synchronizes with the master as its remote side
-        Remote = Master,
-        Local = Satellite,
     }
     #endregion
 

@@ -9,11 +9,6 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         FirstUpperCase,
         AllLowerCase,
         AllUpperCase,
-        // Names that callers use.
-        AsLogged = None,
-        FirstLetterToUpper = FirstUpperCase,
-        ToLower = AllLowerCase,
-        ToUpper = AllUpperCase,
     }
 
 }

@@ -25,9 +25,6 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Append = 16,
         ShortEnum = 17,
         // Names that callers use.
-        NoTranslation = None,
-        DoNotTranslateIt = None,
-        DateTime = Datetime,
         ActivationStatus = 18,
         AdditionalInformation = 19,
         AppendToEnd = 20,
@@ -56,31 +53,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         TranslateTag = 43,
         TranslateUsingTranslationString = 44,
         UseObjectKeyTypeAndName = 45,
-        // Names that 111's formats use for the options above.
-        NotLocalized = None,
-        NonTranslatedId = None,
-        Localized = Resource,
-        Translated = Resource,
-        Translatable = Resource,
-        Translate = Resource,
-        TranslateValue = Resource,
-        ToLocalTime = Datetime,
-        DisplayableName = Name,
         // Names that 085's formats and translator use: its translator's switch names for the options
         // above (a format's resource key is read with DoNotTranslate, i.e. looked up as it is), then
         // the other options of its tags and of its format XML (read back by their names).
-        ID_2_STRING = Resource,
-        ID_2_STRING_FIRST_UPPER = uResource,
-        ID_2_STRING_LOWER = lResource,
-        ID_2_STRING_UPPER = auResource,
-        DATE = Date,
-        TIME = Time,
-        DATE_TIME = Datetime,
-        TIME_SPAN = TimeSpan,
-        ENUM_2_STRING = Enum,
-        TYPENAME_2_STRING = Type,
-        KEY_2_STRING = Name,
-        DoNotTranslate = Name,
         DATE_WO_WEEK = 46,
         TIME_WO_SECONDS = 47,
         DATE_TIME_WO_YEAR = 48,
@@ -114,14 +89,5 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         JournalLogAuditLogActionCode = 76,
         JournalLogOperatorActivityCode = 77,
         TranslateStateCode = 78,
-        // names 088's audit and action texts give the options
-        Raw = None,
-        ObjectClass = Type,
-        ToHHmmss = TimeSpan,
-        // Names that 028's and 103's formats use for the options above (028's "and decrypt" reads the
-        // resource as it stands: nothing here decrypts).
-        TranslateType = Type,
-        TranslateString = Resource,
-        TranslateAndDecrypt = Resource,
     }
 }

@@ -8,9 +8,6 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Default = 0,
         Translate = 1,
         // Names that callers use.
-        Plain = Default,
-        NoTranslation = Default,
-        Label = Translate,
         String = 2,
         KeyValuePair = 3,
         RFC1123 = 4,

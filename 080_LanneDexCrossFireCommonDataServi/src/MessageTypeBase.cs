@@ -727,7 +727,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 Option = option;
                 // AsLogged casing is replaced by the casing the resource option implies, e.g.
                 // uResource gives FirstUpperCase; any other option keeps AsLogged.
-                if (casingChange == JournalCasingChangeEnum.AsLogged)
+                if (casingChange == JournalCasingChangeEnum.None)
                 {
                     switch (option)
                     {

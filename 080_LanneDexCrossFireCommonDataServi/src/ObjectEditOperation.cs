@@ -22,20 +22,6 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         [EnumMemberAttribute()]
         ReferenceRemoved = 5,
         // Names that callers use.
-        // (aliases carry no EnumMember: the data contract keeps one name per value)
-        Create = ObjectCreated,
-        Creation = ObjectCreated,
-        New = ObjectCreated,
-        Delete = ObjectDeleted,
-        Deletion = ObjectDeleted,
-        Deleted = ObjectDeleted,
-        Change = ObjectChanged,
-        Edit = ObjectChanged,
-        Update = ObjectChanged,
-        Add = ReferenceAdded,
-        AddReference = ReferenceAdded,
-        Remove = ReferenceRemoved,
-        DeleteReference = ReferenceRemoved,
         [EnumMemberAttribute()]
         LinkCreate = 6,
         [EnumMemberAttribute()]
@@ -68,14 +54,6 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         AddLayoutRoleRelationship = 20,
         [EnumMemberAttribute()]
         RemoveLayoutRoleRelationship = 21,
-        // names 088 gives the operations
-        Changed = ObjectChanged,
-        Created = ObjectCreated,
-        NewObject = ObjectCreated,
-        NoEdit = Unknown,
-        SaveChanges = ObjectChanged,
-        // the server's name
-        Insert = ObjectCreated,
         // operations 113's journal entries name: an entry that is neither a creation nor a
         // change (Read), a reference added to an aggregate (Addition), an object associated with
         // its parent (AssociateToParent), a document linked to its owner (Link)

@@ -28,42 +28,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         [EnumMemberAttribute()]
         ChangeType = 6,
         // Names that callers use.
-        // (aliases carry no EnumMember: the data contract keeps one name per value)
-        Add = New,
-        Added = New,
-        Created = New,
-        Transient = New,
-        Deleted = MarkedForDeletion,
-        Existing = Unchanged,
-        Persistent = Unchanged,
-        Saved = Unchanged,
         [EnumMemberAttribute()]
         Restored = 7,
-        // names 088 gives the states: a new, changed, removed or standing object
-        Archived = Unchanged,
-        Changed = Modified,
-        Detached = Unchanged,
-        Edit = Modified,
-        ImportOverrideConflict = MarkedForDeletion,
-        MarkChanged = Modified,
-        MarkNew = New,
-        MarkedForDelete = MarkedForDeletion,
-        NewModified = New,
-        NewObject = New,
-        PendingDeletion = MarkedForDeletion,
-        Savable = Modified,
-        SaveBegin = Unchanged,
-        Update = Modified,
-        Updated = Modified,
         // names the server's persistence gives the states; an object already removed and a link
         // still to be created are states of their own
-        Undetermined = Unknown,
-        Exists = Unchanged,
-        Persisted = Unchanged,
-        Original = Unchanged,
-        NotDirty = Unchanged,
-        Clean = Unchanged,
-        AfterRead = Unchanged,
         [EnumMemberAttribute()]
         Removed = 8,
         [EnumMemberAttribute()]

@@ -22,10 +22,5 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// No action was taken
         /// </summary>
         None,
-        // names the server gives the actions (an object created is one inserted)
-        Insert = Inserted,
-        Create = Inserted,
-        Update = Updated,
-        Delete = Deleted
     }
 }

@@ -18,9 +18,6 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         SAS = 2,
         SASforMAS = 3, // for EL restore case        
         // names the server's restore fixup gives the sources and its own modes
-        Mas = MAS,
-        Sas = SAS,
-        DBForMAS = SASforMAS,
         MasToSas = 4,
         Proactive = 5,
         FullSync = 6,

@@ -15,8 +15,5 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Unknown = 0,
 		OwnedByMAS = 1,
 		OwnedBySAS = 2,
-		// as the satellite's synchronization sees them: the master is its remote side
-		Remote = OwnedByMAS,
-		Local = OwnedBySAS
 	}
 }

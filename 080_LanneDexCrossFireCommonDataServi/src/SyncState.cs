@@ -22,11 +22,6 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         SASFinishThenWaitForMaster,
         // names the server's synchronization gives the states; Ready, a satellite released by a
         // master that waits for it, is a state of its own
-        None = Idle,
-        MasterWaitSat = WaitForSatellites,
-        Reprovision = MASBusy,
-        SatelliteReprovision = SASBusy,
-        SatelliteWaiting = WaitForMaster,
         Ready = 6
     }
 }

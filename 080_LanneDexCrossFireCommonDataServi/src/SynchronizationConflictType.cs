@@ -29,7 +29,5 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 	    LocalUpdateRemoteDelete = 2,	    
 		[EnumMember()]
 		LocalUpdateRemoteUpdate = 1,		
-		// the server's name for a whole scope's sync error
-		Client = ErrorsOccurred,
 	}	
 }

@@ -21,23 +21,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Identity = 10, // we need 7, 8, 9 and 10 since the DB for historical reason don't have separated distinct colums
         Custom = 11, // custom udf's
         // names 088's user-defined fields give the types; a time span and a related-object reference are types of their own
-        Alphanumeric = Character,
-        String = Character,
-        Boolean = Logical,
-        EnumeratedType = Enumerated,
-        Enumeration = Enumerated,
-        FixedPointScaled = Decimal,
-        Memo = MultiLine,
-        MemoTextMultiline = MultiLine,
         Timespan = 12,
-        Calculated = Identity,
-        UDFCustom = Custom,
         RelatedObjectReferenceAggregation = 13,
         // names the server's user-defined fields give the types; a multiple choice list, a
         // picture and the special marker field are types of their own
-        Text = Character,
-        List = Enumerated,
-        Reference = RelatedObjectReferenceAggregation,
         MultiList = 14,
         Picture = 15,
         Special = 16,
@@ -54,11 +41,6 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Local = 1,
         NotMASLocal = 2,
         Global = 4,
-        // names 088's user-defined fields give the places a definition may be changed
-        AllowAnywhere = Unrestricted,
-        AllowedInGlobalPartition = Global,
-        AllowedInLocalMasterPartition = Local,
-        AllowedInLocalNonMasterPartition = NotMASLocal,
     }
 
     /// <summary>
@@ -72,12 +54,6 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         MandatoryInPartition = 2,   
         [EnumMemberAttribute()]
         MandatoryInSystem = 3,
-        // names 088's user-defined fields give the rule
-        Individual_Partition = MandatoryInPartition,
-        System_wide = MandatoryInSystem,
-        // names the server gives the rule: Mandatory everywhere, System in the field's partition
-        Mandatory = MandatoryInSystem,
-        System = MandatoryInPartition,
     }
 
     public enum UdfUniqueness
@@ -88,12 +64,6 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         UniqueInPartition = 2,   
         [EnumMemberAttribute()]
         UniqueInSystem = 3,
-        // names 088's user-defined fields give the uniqueness
-        No_duplicates = NotUnique,
-        Partition = UniqueInPartition,
-        System_wide = UniqueInSystem,
-        UniqueToTable = UniqueInPartition,
-        UniqueToTableAndNull = UniqueInSystem,
     }
 
     /// <summary>

@@ -767,10 +767,6 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             /// combine logical OR operator
             /// </summary>
             COMBINEOR,
-            // names the server's complex queries give the negated operators
-            NOTINTERSECT = NOT_IN,
-            NOTAND = AND_NOT_IN,
-            NOTOR = OR_NOT_IN,
         };
 
         private string _fullTableName;

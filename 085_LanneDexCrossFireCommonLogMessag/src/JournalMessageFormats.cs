@@ -219,7 +219,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 						formatCulture,
 						formatInfo.formatString,
 						formatInfo.assemblyName, messageType, formatInfo.formatId,
-						LogFormatTranslationOptions.DoNotTranslate);
+						LogFormatTranslationOptions.Name);
 					// An empty translation falls back to replaceFormatString. If that is also
 					// empty, the untranslated formatString is returned without filling any
 					// placeholders.
@@ -411,7 +411,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 							culture,
 							formatInfo.formatString,
 							formatInfo.assemblyName, formatInfo.messageType, formatInfo.formatId,
-							LogFormatTranslationOptions.DoNotTranslate);
+							LogFormatTranslationOptions.Name);
 					if (translatedStr == null || translatedStr.Length == 0)
 					{
 						translatedStr = formatInfo.replaceFormatString;
@@ -623,7 +623,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 							cul,
 							(string)message,
 							formatInfo.assemblyName, formatInfo.messageType, formatInfo.formatId,
-							LogFormatTranslationOptions.DoNotTranslate);
+							LogFormatTranslationOptions.Name);
 					if (returnedString == null || returnedString.Length == 0)
 					{
 						// An empty translation returns the message text unchanged.
@@ -1247,7 +1247,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 				string propertyName, string oldValue, string newValue, CultureInfo cul, bool translate)
 		{
 			return FormatPropertyChanged(classType, messageType, formatId, propertyName, oldValue, newValue, cul, translate,
-				LogFormatTranslationOptions.DoNotTranslate);
+				LogFormatTranslationOptions.Name);
 		}
 
 		/// <summary>
@@ -1261,7 +1261,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 			if (classType != null)
 			{
 				translatedValue = ResourceHolder.TranslateMessage(
-						c, value, classType, LogFormatTranslationOptions.DoNotTranslate);
+						c, value, classType, LogFormatTranslationOptions.Name);
 				if (string.IsNullOrEmpty(translatedValue))
 				{
 					translatedValue = value;
@@ -1290,7 +1290,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 			// some logs like resolve alarm might not format due to no format string
 			string formatString = ResourceHolder.TranslateMessage(c,
 				"PropertyChangedFormatString_2", ResourceHolder.KeyString("", ""), messageType, formatId,
-				LogFormatTranslationOptions.DoNotTranslate);  
+				LogFormatTranslationOptions.Name);  
 
 			// An empty PropertyChangedFormatString_2 resource means there is no text for this log,
 			// so "" is returned.
@@ -1298,7 +1298,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 			{
 				try
 				{
-					string propName = TranslateMessage(c, propertyName, classType, LogFormatTranslationOptions.Translate);
+					string propName = TranslateMessage(c, propertyName, classType, LogFormatTranslationOptions.Resource);
 					string translatedOldValue = oldValue;
 					string translatedNewValue = newValue;
 					if (translate)
@@ -1329,7 +1329,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 			(Type classType, string messageType, int formatId, string propertyName, string value, CultureInfo cul, bool translate)
 		{
 			return FormatPropertyChanged(classType, messageType, formatId, propertyName, value, cul, translate, 
-				LogFormatTranslationOptions.DoNotTranslate);
+				LogFormatTranslationOptions.Name);
 		}
 
 		/// <summary>
@@ -1356,7 +1356,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 						c,
 						"PropertyChangedFormatString_1",
 						ResourceHolder.KeyString("", ""), "", 0,
-						LogFormatTranslationOptions.DoNotTranslate);  
+						LogFormatTranslationOptions.Name);  
 			}
 			else
 			{
@@ -1364,14 +1364,14 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 						c,
 						"PropertyChangedFormatString_3",
 						ResourceHolder.KeyString("", ""), "", 0,
-						LogFormatTranslationOptions.DoNotTranslate); 
+						LogFormatTranslationOptions.Name); 
 			}
 
 			if (formatString.Length > 0)
 			{
 				try
 				{
-					string propName = TranslateMessage(c, propertyName, classType, LogFormatTranslationOptions.DoNotTranslate);
+					string propName = TranslateMessage(c, propertyName, classType, LogFormatTranslationOptions.Name);
 
 					if (value != null && value.Length > 0)
 					{
@@ -1616,7 +1616,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 					!string.IsNullOrEmpty(formatInfo.tags[i].decorationResourceId))
 				{
 					string format = ResourceHolder.TranslateMessage(localInfo, formatInfo.tags[i].decorationResourceId, 
-						formatInfo.assemblyName, formatInfo.messageType, formatInfo.formatId, LogFormatTranslationOptions.DoNotTranslate);
+						formatInfo.assemblyName, formatInfo.messageType, formatInfo.formatId, LogFormatTranslationOptions.Name);
 					if (!string.IsNullOrEmpty(format))
 					{
 						msgItems[i] = string.Format(format, msgItems[i]);
@@ -1675,7 +1675,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 							{
 								// empty value? - don't translate values.
 								translatedValue = ResourceHolder.TranslateMessage(culture, subnodes[j].Name, formatInfo.assemblyName, formatInfo.messageType,
-									formatInfo.formatId, LogFormatTranslationOptions.DoNotTranslate);
+									formatInfo.formatId, LogFormatTranslationOptions.Name);
 								if (translatedValue == null || translatedValue.Length == 0)
 								{
 									translatedValue = subnodes[j].Name;
@@ -1689,7 +1689,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 								// translation is required?
 								translatedValue = ResourceHolder.TranslateMessage(localInfo, subnodes[j].Name,
 										formatInfo.assemblyName, formatInfo.messageType, formatInfo.formatId,
-										LogFormatTranslationOptions.DoNotTranslate);
+										LogFormatTranslationOptions.Name);
 								// Here only a null translation falls back to the raw name, so an
 								// empty translation leaves the label empty.
 								if (translatedValue == null)

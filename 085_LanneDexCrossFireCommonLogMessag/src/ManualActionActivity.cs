@@ -67,7 +67,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 				// The data type of the criteria.
 				typeof(string).FullName,
 				// The query operator
-				QueryOperator.In,
+				QueryOperator.ValueInList,
 				// The editor panel
 				"LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorNameEditorAdapter"));
 
@@ -83,7 +83,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 				new MessageTypeQueryCriteria.OperatorDefinition[]
 				{
 					//Create the guid criteria editor with the control defined by the user.
-					new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.In, "LanneDex.CrossFire.Client.ClientComponents.Query.GuidEditorAdapter"),
+					new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.ValueInList, "LanneDex.CrossFire.Client.ClientComponents.Query.GuidEditorAdapter"),
 
 					//Create the ObjectType criteria editor with the control defined by the user.
 					new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.GenericReturnObjects, "LanneDex.CrossFire.Client.ClientComponents.Query.ObjectInQueryEditorAdapter")
@@ -99,7 +99,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 				// The data type of the criteria.
 				typeof(ActionCodeRuntimeEnum).FullName,
 				// The query operator
-				QueryOperator.In,
+				QueryOperator.ValueInList,
 				// The editor panel
 				"LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
 		}

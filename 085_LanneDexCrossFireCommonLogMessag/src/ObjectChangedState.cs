@@ -59,10 +59,10 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
             base.CreateDefaultExpression(expression);
             // The object filter accepts a single GUID with Equal or a set of objects with
             // ObjectIn. Each operator is tied to a client editor type named by string.
-            expression.AddCriteria(new MessageTypeQueryCriteria("PrimaryObjectIdentity", Resources.Object, typeof(Guid).FullName, new[] { new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equal, "LanneDex.CrossFire.Client.ClientComponents.Query.GuidEditorAdapter"), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.ObjectIn, "LanneDex.CrossFire.Client.ClientComponents.Query.ObjectInQueryEditorAdapter") }));
+            expression.AddCriteria(new MessageTypeQueryCriteria("PrimaryObjectIdentity", Resources.Object, typeof(Guid).FullName, new[] { new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.GuidEditorAdapter"), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.ObjectInQuery, "LanneDex.CrossFire.Client.ClientComponents.Query.ObjectInQueryEditorAdapter") }));
             // The runtime enum type is named by string with '+' for the nested class. Renaming or
             // moving StateCodeRuntimeEnum breaks this filter without a compile error.
-            expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagObjectChangedState.StateCode.ToString(), Resources.MessageTypeQuery_SateCodes, "LanneDex.CrossFire.Common.LogMessageFormats.ObjectChangedState+StateCodeRuntimeEnum", QueryOperator.Equal, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
+            expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagObjectChangedState.StateCode.ToString(), Resources.MessageTypeQuery_SateCodes, "LanneDex.CrossFire.Common.LogMessageFormats.ObjectChangedState+StateCodeRuntimeEnum", QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
         }
 
         public class MethodCodeRuntimeEnum : RuntimeEnum<JournalLogStateChangeMethodCode>

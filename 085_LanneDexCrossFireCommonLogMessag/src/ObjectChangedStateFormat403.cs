@@ -44,7 +44,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                 {
                     new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.None),
                     new FormatTagData("PrimaryObjectName"),
-                    new FormatTagData("StateCode", LogFormatTranslationOptions.Translate)
+                    new FormatTagData("StateCode", LogFormatTranslationOptions.Resource)
                 }.ToArray();
             }
         }

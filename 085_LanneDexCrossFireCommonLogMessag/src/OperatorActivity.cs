@@ -61,20 +61,20 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
             // FourthObjectIdentity holds the workstation Guid: Equal uses the object editor,
             // NotEqual uses the raw Guid editor.
             expression.AddCriteria(new MessageTypeQueryCriteria("FourthObjectIdentity", LogMessageFormats.Resources.MessageTypeQuery_WorkstationLookup, typeof(System.Guid).FullName,
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equal, "LanneDex.CrossFire.Client.ClientComponents.Logs.WorkstationObjectEditorAdapter"),
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEqual, "LanneDex.CrossFire.Client.ClientComponents.Logs.WorkstationGuidEditorAdapter")));
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Logs.WorkstationObjectEditorAdapter"),
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, "LanneDex.CrossFire.Client.ClientComponents.Logs.WorkstationGuidEditorAdapter")));
             expression.AddCriteria(new MessageTypeQueryCriteria("ThirdObjectIdentity", LogMessageFormats.Resources.MessageTypeQuery_OperatorLookup, typeof(System.Guid).FullName,
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equal, "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorObjectEditorAdapter"),
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEqual, "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorGuidEditorAdapter")));
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorObjectEditorAdapter"),
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorGuidEditorAdapter")));
             // Operator names are searched inside XmlMessage by the Operator tag, so both operators
             // use the same name editor.
             expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagOperatorActivity.Operator.ToString(), LogMessageFormats.Resources.MessageTypeQuery_OperatorNames, typeof(System.String).FullName,
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEqual, "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorNameEditorAdapter"),
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorNameEditorAdapter"),
                 new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.FullTextContains, "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorNameEditorAdapter")));
             // The activity code is matched through the XmlMessage ActivityCode tag and edited with
             // the runtime enum above.
             expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagOperatorActivity.ActivityCode.ToString(), LogMessageFormats.Resources.MessageTypeQuery_Activity, typeof(OperatorActivity.ActivityCodeRuntimeEnum).FullName,
-                QueryOperator.NotEqual,
+                QueryOperator.NotEquals,
                 "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
 
         }

@@ -67,18 +67,18 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
             // Operator filter on PrimaryObjectIdentity as a Guid. Equal uses a GUID editor and
             // StartWith uses an object editor.
             expression.AddCriteria(new MessageTypeQueryCriteria("PrimaryObjectIdentity", LanneDex.CrossFire.Common.LogMessageFormats.Resources.MessageTypeQuery_Operators, typeof(Guid).FullName,
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equal, "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorGuidEditorAdapter"),
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.StartWith, "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorObjectEditorAdapter")));
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorGuidEditorAdapter"),
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.StartsWith, "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorObjectEditorAdapter")));
 
             // Workstation filter on ThirdObjectIdentity, with the same two editors in the opposite
             // order.
             expression.AddCriteria(new MessageTypeQueryCriteria("ThirdObjectIdentity", LanneDex.CrossFire.Common.LogMessageFormats.Resources.MessageTypeQuery_Workstations, typeof(Guid).FullName,
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.StartWith, "LanneDex.CrossFire.Client.ClientComponents.Logs.WorkstationObjectEditorAdapter"),
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equal, "LanneDex.CrossFire.Client.ClientComponents.Logs.WorkstationGuidEditorAdapter")));
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.StartsWith, "LanneDex.CrossFire.Client.ClientComponents.Logs.WorkstationObjectEditorAdapter"),
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Logs.WorkstationGuidEditorAdapter")));
 
             // Matches the StateCode value stored in XmlMessage, edited as an enum through the
             // StateCode type.
-            expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", "StateCode", LanneDex.CrossFire.Common.LogMessageFormats.Resources.MessageTypeQuery_Actions, typeof(StateCode).FullName, QueryOperator.Equal, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
+            expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", "StateCode", LanneDex.CrossFire.Common.LogMessageFormats.Resources.MessageTypeQuery_Actions, typeof(StateCode).FullName, QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
         }
 
         public List<string> RelatedFormatTypeFullNames

@@ -134,11 +134,11 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 
                 switch (method)
                 {
-                    case LogFormatTranslationOptions.ID_2_STRING:
-                    case LogFormatTranslationOptions.ID_2_STRING_FIRST_UPPER:
-                    case LogFormatTranslationOptions.ID_2_STRING_LOWER:
-                    case LogFormatTranslationOptions.ID_2_STRING_UPPER:
-                    case LogFormatTranslationOptions.KEY_2_STRING:
+                    case LogFormatTranslationOptions.Resource:
+                    case LogFormatTranslationOptions.uResource:
+                    case LogFormatTranslationOptions.lResource:
+                    case LogFormatTranslationOptions.auResource:
+                    case LogFormatTranslationOptions.Name:
                         // Translate     
                         if (rm != null)
                         {
@@ -154,15 +154,15 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                             messageStr = String.Empty;
                         }
 
-                        if (method == LogFormatTranslationOptions.ID_2_STRING_UPPER)
+                        if (method == LogFormatTranslationOptions.auResource)
                         {
                             messageStr = messageStr.ToUpper(culture);
                         }
-                        else if (method == LogFormatTranslationOptions.ID_2_STRING_LOWER)
+                        else if (method == LogFormatTranslationOptions.lResource)
                         {
                             messageStr = messageStr.ToLower(culture);
                         }
-                        else if (method == LogFormatTranslationOptions.ID_2_STRING_FIRST_UPPER)
+                        else if (method == LogFormatTranslationOptions.uResource)
                         {
                             // "alarm" becomes "Alarm". Only the first character is raised and the
                             // rest keeps its stored case. A one-character string is simply
@@ -186,7 +186,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                         }
 
                         break;
-                    case LogFormatTranslationOptions.ENUM_2_STRING:
+                    case LogFormatTranslationOptions.Enum:
                         if(rm != null)
                         {
                             string strMessage = (string)message;
@@ -226,7 +226,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                             messageStr = time.ToString(culture);
                         }
                         break;
-                    case LogFormatTranslationOptions.DATE:
+                    case LogFormatTranslationOptions.Date:
                         // Each resource set may supply its own date pattern. Without a manager,
                         // the culture's long date pattern is used.
                         if (rm != null)
@@ -243,7 +243,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                             messageStr = time.ToString("D",culture);
                         }
                         break;
-                    case LogFormatTranslationOptions.TIME:
+                    case LogFormatTranslationOptions.Time:
                         // The time pattern comes from the resource set when there is one, else
                         // from the culture's long time pattern.
                         if (rm != null)
@@ -258,7 +258,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                             messageStr = time.ToString("T",culture);
                         }
                         break;
-                    case LogFormatTranslationOptions.DATE_TIME:
+                    case LogFormatTranslationOptions.Datetime:
                         // The date-time pattern comes from the resource set when there is one,
                         // else from the culture's general pattern.
                         if (rm != null)
@@ -293,12 +293,12 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                             messageStr = newTime.ToString(culture);
                         }
                         break;
-                    case LogFormatTranslationOptions.TIME_SPAN:
+                    case LogFormatTranslationOptions.TimeSpan:
                         // The message is read as a tick count, so 600000000 prints as "00:01:00".
                         // The invariant TimeSpan format is used and the culture is ignored.
                         messageStr = TimeSpan.FromTicks(Convert.ToInt64(message)).ToString();
                         break;
-                    case LogFormatTranslationOptions.TYPENAME_2_STRING:
+                    case LogFormatTranslationOptions.Type:
                         {
                             // A name the type manager does not know gives null, and the result
                             // stays empty.
@@ -392,11 +392,11 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
             {
                 switch (method)
                 {
-                    case LogFormatTranslationOptions.ID_2_STRING:
-                    case LogFormatTranslationOptions.ID_2_STRING_FIRST_UPPER:
-                    case LogFormatTranslationOptions.ID_2_STRING_LOWER:
-                    case LogFormatTranslationOptions.ID_2_STRING_UPPER:
-                    case LogFormatTranslationOptions.KEY_2_STRING:
+                    case LogFormatTranslationOptions.Resource:
+                    case LogFormatTranslationOptions.uResource:
+                    case LogFormatTranslationOptions.lResource:
+                    case LogFormatTranslationOptions.auResource:
+                    case LogFormatTranslationOptions.Name:
                         // Translate     
                         messageStr = CoreUtilities.GetTranslatedStringFromResourceId(classType, (string)message, culture);
                         if (messageStr == null)
@@ -405,7 +405,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                         }
 
                         break;
-                    case LogFormatTranslationOptions.ENUM_2_STRING:
+                    case LogFormatTranslationOptions.Enum:
                         // A non-string message throws InvalidCastException here, which no handler
                         // below catches.
                         string strMessage = (string)message;
@@ -443,7 +443,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                             messageStr = time.ToString(culture);
                         }
                         break;
-                    case LogFormatTranslationOptions.DATE:
+                    case LogFormatTranslationOptions.Date:
                         {
                             // The pattern comes from the sender type's resources. If it is
                             // missing, the null pattern makes DateTime.ToString use the culture's
@@ -453,14 +453,14 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                             messageStr = time.ToString(dateFormat, culture);
                         }
                         break;
-                    case LogFormatTranslationOptions.TIME:
+                    case LogFormatTranslationOptions.Time:
                         {
                             string timeFormat = CoreUtilities.GetTranslatedStringFromResourceId(classType, "LogFormatTimeFormatString", culture);
                             DateTime time = ResourceHolder.ConvertToDateTime(message);
                             messageStr = time.ToString(timeFormat, culture);
                         }
                         break;
-                    case LogFormatTranslationOptions.DATE_TIME:
+                    case LogFormatTranslationOptions.Datetime:
                         {
                             string dateTimeFormat = CoreUtilities.GetTranslatedStringFromResourceId(classType, "LogFormatDatetimeFormatString", culture);
                             DateTime time = ResourceHolder.ConvertToDateTime(message);
@@ -485,10 +485,10 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                             messageStr = newTime.ToString(culture);
                         }
                         break;
-                    case LogFormatTranslationOptions.TIME_SPAN:
+                    case LogFormatTranslationOptions.TimeSpan:
                         messageStr = TimeSpan.FromTicks(Convert.ToInt64(message)).ToString();
                         break;
-                    case LogFormatTranslationOptions.TYPENAME_2_STRING:
+                    case LogFormatTranslationOptions.Type:
                         {
                             Type mesType = TypeManager.Instance[(string)message];
                             if (mesType != null)

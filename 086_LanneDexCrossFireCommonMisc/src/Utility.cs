@@ -42,7 +42,7 @@ namespace LanneDex.CrossFire.Common.Misc
       // On a central station the lookup runs inside a selected-object context for the key;
       // elsewhere the using statement holds null, which it allows, and nothing is set up or
       // disposed.
-      using (IsCentralStation() ? new LanneDex.CrossFire.Common.Shared.ContextActivator<LanneDex.CrossFire.Common.Objects.ISelectedObjectContext>(new LanneDex.CrossFire.Common.Objects.SelectedObjectContext(objectKey, LanneDex.CrossFire.Common.Objects.ObjectSelectionOperation.Add)) : null) {        
+      using (IsCentralStation() ? new LanneDex.CrossFire.Common.Shared.ContextActivator<LanneDex.CrossFire.Common.Objects.ISelectedObjectContext>(new LanneDex.CrossFire.Common.Objects.SelectedObjectContext(objectKey, LanneDex.CrossFire.Common.Objects.ObjectSelectionOperation.NewOperation)) : null) {        
         var causeListCountItems = ClientServerConnection.Instance.ServiceRequest(typeof(IEventServer).FullName, "GetActiveCauseListCount", objectKey).OperationResult as ICollection<CauseListCountItem>;
         // Returns null when the request result is not a collection of CauseListCountItem or the
         // collection is empty; only the first item is used.

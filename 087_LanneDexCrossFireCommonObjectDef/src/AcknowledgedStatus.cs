@@ -65,16 +65,9 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         Cleared = 8,
         // names that 076's event actions (and other callers) use for the states above; a cleared
         // event whose acknowledgement is still owed is a state of its own
-        RequireAck = RequiresAck,
-        RequireClear = RequiresClear,
-        Unacknowledged = RequiresAck,
-        NotAcknowledged = RequiresAck,
-        AcknowledgedNotCleared = RequiresClear,
-        ClearedAcknowledged = Cleared,
         [EnumMember]
         ClearedUnacknowledged = 9,
         // names 088's XFEvent gives them: the host timed the acknowledgement out (overdue), or it was acknowledged by the system or by another operator
-        HostTimeout = OverDue,
         AutoAcked = 10,
         AckedByAnotherOperator = 11,
         // an alarm whose acknowledgement was reset, or whose notice was sent on (068's alarm beep stops for both)

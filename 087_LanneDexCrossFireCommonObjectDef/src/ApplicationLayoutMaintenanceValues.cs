@@ -8,10 +8,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         HideMaintenance = 0,
         ShowMaintenanceOnly = 1,
         ShowAll = 2,
-        // names 088's layouts and object filters give them
-        Both = ShowAll,
-        NoView = HideMaintenance,
-        OnlyMaintenance = ShowMaintenanceOnly,
-        OnlyOperational = HideMaintenance,
     }
 }

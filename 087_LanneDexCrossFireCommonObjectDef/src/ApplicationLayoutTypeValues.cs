@@ -7,7 +7,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
     {
         Standard = 0,
         EventAssessment = 1,
-        // the name 088's ApplicationLayout gives the default type
-        GraphicalEditing = Standard,
     }
 }

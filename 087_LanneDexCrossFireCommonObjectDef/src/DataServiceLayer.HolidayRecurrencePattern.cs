@@ -24,12 +24,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// <summary><para>Last day of period recurrence (i.e. last day of february)</para></summary>
         [EnumMember()]
         LastDayOfMonth = 3,
-        // names 088's schedules give the patterns: a date (absolute) or the nth day of the week (relative)
-        Invalid = Unknown,
-        Absolute = DayOfMonth,
-        SpecificDate = DayOfMonth,
-        Yearly = DayOfMonth,
-        Relative = DayOccurrence,
-        Monthly = DayOccurrence,
     }
 }

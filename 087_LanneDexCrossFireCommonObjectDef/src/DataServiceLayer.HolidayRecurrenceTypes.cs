@@ -25,9 +25,6 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         [EnumMember()]
         Weekly = 3,
         // names 088's holidays give the types; specified dates and a monthly occurrence are types of their own
-        NoRecurrence = NonRecurring,
-        YearlyMonthly = MonthlyYearly,
-        WeeklyEvery = Weekly,
         SpecifiedDates = 4,
         MonthlyOccurrence = 5,
     }

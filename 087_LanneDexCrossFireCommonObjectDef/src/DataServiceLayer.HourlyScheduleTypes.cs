@@ -20,8 +20,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         
         [EnumMember()]
         Weekday = 2,
-        // names 088's schedules give them
-        Invalid = Unknown,
-        WeekDays = Weekday,
     }
 }

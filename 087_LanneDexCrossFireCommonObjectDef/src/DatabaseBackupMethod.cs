@@ -29,8 +29,6 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         [EnumMember]
         Wizard = 3,
         // names 088's backups give the methods; a full backup into a table is a method of its own
-        ScheduledBackup = Automated,
-        ManualBackup = Manual,
         BackupFullToTable = 4,
     }
 }

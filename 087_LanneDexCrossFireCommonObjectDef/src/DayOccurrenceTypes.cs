@@ -43,7 +43,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 		/// </summary>
 		[EnumMember]
 		last = 5,
-		// the name 088's schedules give an unset occurrence
-		Invalid = Unknown,
 }
 }

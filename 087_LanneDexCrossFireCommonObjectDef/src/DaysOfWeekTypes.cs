@@ -55,8 +55,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 		/// </summary>
 		[EnumMember]
 		Sunday =0,
-		// names 088's schedules give an unset day
-		None = Unknown_,
-		NotSet = Unknown_,
 }
 }

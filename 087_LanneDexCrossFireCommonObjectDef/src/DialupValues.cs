@@ -26,9 +26,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 		[EnumMember]
 		ActivationAndDeactivation = 3,
 
-		// the name 088's XFEvent gives its default: no dial-up
-		Off = Never,
-		// the name 088's XFEvent gives the last value
-		AlwaysErase = ActivationAndDeactivation,
 }
 }

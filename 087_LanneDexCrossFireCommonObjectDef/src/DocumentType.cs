@@ -19,7 +19,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// </summary>
         [EnumMember]
         URL = 2,
-        // the name 088's documents give a file
-        FILE = File,
     }
 }

@@ -49,7 +49,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// </summary>
         [EnumMember]
         PersonnelChanged,
-        // the name 088's hardware drivers give a driver with no status
-        Disconnected = Unknown,
     }
 }

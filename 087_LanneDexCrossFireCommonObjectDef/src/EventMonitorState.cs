@@ -42,12 +42,6 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         [EnumMember]
         ActiveCleared = 8,
         // names 088's XFEvent gives the states it reports
-        Acknowledged = ActiveAcknowledged,
-        AckedByAnotherOperator = ActiveAcknowledged,
-        HostTimeout = ActiveOverdue,
-        Annunciating = ActiveAckUnknown,
         NeedToAck = 9,
-        Inactive = Armed,
-        NotActive = Disarmed,
     }
 }

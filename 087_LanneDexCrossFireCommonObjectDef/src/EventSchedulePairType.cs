@@ -37,7 +37,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// </summary>
         [EnumMember]
         ManualAction = 4,
-        // the name 088's event schedule pairs give it
-        ManualActionSchedule = ManualAction,
     }
 }

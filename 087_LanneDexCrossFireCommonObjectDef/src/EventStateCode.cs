@@ -134,13 +134,6 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// </summary>
         [EnumMember]
         Toggle = 20,
-        // names that 076's event actions use for the states they set
-        ActivateEvent = Active,
-        DeactivateEvent = Inactive,
-        InActive = Inactive,
-        ArmEvent = Armed,
-        // the state 088's XFEvent starts in
-        Normal = Inactive,
         // active states 088's XFEvent tells apart from Active: raised by a power, battery or fire-alarm condition
         ActiveFromNoMainsPower = 21,
         ActiveFromLowBattery = 22,

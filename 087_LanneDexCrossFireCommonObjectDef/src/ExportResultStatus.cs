@@ -35,9 +35,6 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         // a run that ended with only part of the objects done (068's copy, paste and export)
         [Description("CompletedWithExceptions")]
         CompletedWithExceptions = 4,
-        // names 088's export gives them
-        Undefined = Unknown,
-        Failed = Aborted,
         // a table of an export run not started yet (066's export progress rows)
         [Description("Pending")]
         Pending = 5,

@@ -23,16 +23,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 		Delete,						// Monitor
 		[EnumMember]
 		DeleteAll,					// Monitor
-		// names 088's import engine gives the record modes; an import's default mode is one of add, update, or add-or-update
-		Undefined = Unknown,
-		Unspecified = Default,
-		New = Add,
-		AddAndUpdate = Set,
-		AddOrModify = Set,
-		AddOrUpdate = Set,
-		ForceDelete = DeleteAll,
-		Manual = Add,
-		ManualReview = Update,
-		Automated = Set,
 }
 }

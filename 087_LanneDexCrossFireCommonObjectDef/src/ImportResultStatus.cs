@@ -22,10 +22,6 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         [Description("Cancelled")]
         Cancelled = 3,
         // names 088's import results give the statuses
-        Undefined = Unknown,
-        Pending = InProgress,
-        Complete = Completed,
-        Ok = Completed,
         ExportResult = 4,
     }
 }

@@ -41,19 +41,6 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 
         [EnumMember]
         CompletedWithRejects = 8,
-        // names that 076's RunImportCommand uses: waiting for a run, and importing
-        Idle = Available,
-        Running = Importing,
-        // names 088's imports give the statuses
-        Active = Listening,
-        Automation = Listening,
-        NotImported = Importing,
-        CompletedImport = Completed,
-        CompletedImportImportRejected = CompletedWithRejects,
-        Error = ConnectionError,
-        Warning = ConnectionError,
-        Halted = Disconnected,
-        Stopped = Available,
         // 066's import verbs: an import paused in its run, and one whose configuration changed after it ran
         [EnumMember]
         Paused = 9,

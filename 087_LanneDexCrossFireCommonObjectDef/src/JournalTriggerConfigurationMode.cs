@@ -7,7 +7,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 	{
 		Simple,
 		Advanced,
-		// the name 088's journal triggers give the default mode
-		OverviewMode = Simple,
 }
 }

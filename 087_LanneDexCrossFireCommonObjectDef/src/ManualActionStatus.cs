@@ -32,8 +32,6 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 
         [EnumMember]
         Deleted,
-        // the name 088's manual actions give a waiting action
-        Queued = Scheduled,
 
         // the statuses the AssaAbloy driver reads: a failed action, and one being or being found
         // past its time cancelled (each a value of its own)

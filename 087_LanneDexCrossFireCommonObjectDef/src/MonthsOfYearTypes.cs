@@ -50,8 +50,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 
         [EnumMember]
         AllMonths		= 0x00000FFF,
-        // names 088's schedules give no months and every month
-        None = Unknown,
-        All = AllMonths,
     }
 }

@@ -39,20 +39,6 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 
         Minutely,// this is temporary value, not exists in the datbase
 		// names 088's schedules give the occurrences: days of the week, a day of given months, an exact date each year (absolute), the nth weekday of given months (relative), monthly by date or by weekday, an interval; the ones 088 tells apart from all of these are new
-		None = Unknown,
-		Invalid = Unknown,
-		Weekly = Days,
-		WeeklyDayOfWeek = Days,
-		MonthlyDay = Monthly,
-		IntervalBased = Interval,
-		YearlyAbsolute = Absolute,
-		YearlyExactDate = Absolute,
-		YearlyRelative = Relative,
-		MonthlyDayOfWeek = Relative,
-		DayOfWeek = Relative,
-		MonthlyAbsolute = TrueMonthly,
-		MonthlyExactDate = TrueMonthly,
-		MonthlyRelative = TrueRelative,
 		WeekDaysPlusHolidays = 11,
 		AllDaysPlusHolidays = 12,
 		YearlyDay = 13,

@@ -15,10 +15,6 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 		OPERATOR_DISABLED_AUTHORIZATION,
 		CUSTOM_LOGIN_FAILURE,
 		// names 088's operator login journal gives the causes; a licence refusal and a preempted session are causes of their own
-		Invalid = OPERATOR_PASSWORD_INVALID,
-		System = OPERATOR_RECORD_SIGNATURE_INVALID,
-		Expired = OPERATOR_RECORD_NOT_ENABLED,
-		Forced = OPERATOR_DISABLED_AUTHORIZATION,
 		License = 6,
 		Preempted = 7,
 }

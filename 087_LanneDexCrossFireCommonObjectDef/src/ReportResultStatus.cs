@@ -42,15 +42,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         // a result whose run is finishing (066 offers neither stop nor export on it, as on a completed one)
         [Description("Completing")]
         Completing = 11,
-        // names that 076's RunReportCommand and 088's ReportResult use
-        Error = Failed,
-        Cancelled = Canceled,
-        // names 088's report results give the statuses
-        New = Starting,
-        Pending = Starting,
-        Queued = Starting,
-        Running = FetchingData,
-        TimedOut = Failed,
-        MarkForDelete = Deleting,
     }
 }

@@ -19,7 +19,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 
         [EnumMember]
         EndBy		 = 3,
-        // the name 088's schedules give an unset option
-        Invalid = Unknown,
     }
 }

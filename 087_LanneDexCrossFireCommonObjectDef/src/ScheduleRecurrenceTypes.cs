@@ -29,8 +29,6 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         [EnumMember]
         Minutely,		// this is temporary value, not exists in the datbase
         // names 088's recurring schedules give the types; a single occurrence is a type of its own
-        None = Unknown,
-        Yearly = MonthlyYearly,
         Once = 7,
     }
 }

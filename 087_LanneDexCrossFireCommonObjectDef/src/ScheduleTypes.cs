@@ -31,12 +31,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 
         [EnumMember]
         VictorRecurringSchedule	= 7,
-        // names 088's schedules give the types
-        Invalid = Unknown,
-        Calendar = TimeSpec,
-        Fixed = TimeSpec,
-        Recurring = RecurringSchedule,
-        // the name 088's schedule provisioning gives the time-zone schedules (time specifications)
-        TimeZone = TimeSpec,
     }
 }

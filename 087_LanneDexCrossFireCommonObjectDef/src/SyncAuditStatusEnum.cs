@@ -19,7 +19,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 
 		[EnumMember]
 		SynchronizationCompleted,
-		// the name 088's application server gives no status
-		None = Unknown,
 }
 }

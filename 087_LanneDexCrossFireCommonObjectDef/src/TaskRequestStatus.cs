@@ -43,13 +43,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         ApprovedByComplianceOfficer = 13,
         [EnumMember]
         ActionComplete = 14,
-        /// <summary>
-        /// A new request is given Unknown; the request processor and the approval rule read that
-        /// state as Unprocessed and None. A review rule sets Completed, which the open-task lookup
-        /// reads as Complete.
-        /// </summary>
-        Unprocessed = Unknown,
-        None = Unknown,
-        Complete = Completed
     }
 }

@@ -31,7 +31,7 @@ namespace LanneDex.CrossFire.Common.Objects
     /// </summary>
     [ConfigurableClass(IsGroupable = false)]
     [ActionItemFetcherOptions]
-    [ChildCollection("LanneDex.CrossFire.Common.Objects.XFEvent", "TargetID,TargetType", "ObjectID,ClassType", ChildCollectionAccess.Write, 85)]
+    [ChildCollection("LanneDex.CrossFire.Common.Objects.XFEvent", "TargetID,TargetType", "ObjectID,ClassType", ChildCollectionAccess.All, 85)]
     [CascadeDelete("TargetID", "TargetType", false, RemovableProperties = new string[] { "ActionConfig", "ActionType", "ActionTypeString", "DefaultRecord", "Description", "Enabled", "LastModifiedByID", "LastModifiedTime", "PropertyName", "PropertyValue", "Resettable", "ScheduleID", "SourceID", "SourceType", "SourceGUID", "TargetGUID", "Template" })]
     [PersistentClass("ActionItem", false), ObjectKeyTagProperties("TargetID", "TargetType"), DefaultSelectionColumns("ActionSourceType, SourceObjectKey, ActionTargetType, TargetObjectKey, ScheduleObjectKey")]
     [LookUpID("ActionSourceType", "SourceType", false, IsImportable = false, IsExportable = false)]
@@ -41,7 +41,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [LookUpID(typeof(Operator), "OperatorKey", "OperatorID", "ObjectID", "Name", IsImportable = false)]
     [LookUpID(typeof(TimeZone), "TimeZoneKey", "TimeZoneID", "ObjectID", "Name")]
     [LookUpID(typeof(TimeSpec), "ScheduleObjectKey", "ScheduleID", "ObjectID", "Name")]
-    [ClassDescription(typeof(ActionItem), "ActionItemDescription"), UserSelectable(UserSelectableParams.None)]
+    [ClassDescription(typeof(ActionItem), "ActionItemDescription"), UserSelectable(UserSelectableParams.False)]
     [CLSCompliant(false)]
     [Guid("9edbec79-4dbe-4c9c-8826-8bc0b0644f29")]
     [DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
@@ -936,7 +936,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // can only be set when an item is created. Changing them on a saved item is rejected.
             if (this.ChangedPropertyDictionary.ContainsKey("PropertyName"))
             {
-                if (this.State == ObjectState.Changed)
+                if (this.State == ObjectState.Modified)
                 {
                     DataServiceException dsEx = new DataServiceException("CannotChangePropertyOfActionItem", this.ClassType);
                     dsEx.ReasonCode = DataServiceLayerExceptionCode.FieldValueInvalid;
@@ -947,7 +947,7 @@ namespace LanneDex.CrossFire.Common.Objects
             //If we are editing an iStar Input's "Activate Output" action only, prevent saving
             if (
                    this.ChangedPropertyDictionary.ContainsKey("PropertyValue")
-                && this.State == ObjectState.Changed
+                && this.State == ObjectState.Modified
                 && this.SourceType != null
                 && this.SourceType == TypeManager.Instance["LanneDex.NextGen.Common.SecurityObjects.iStarInput"]
                 && this.ActionType == "LanneDex.NextGen.Common.Actions.ActivateOutput"
@@ -960,7 +960,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
             if (this.ChangedPropertyDictionary.ContainsKey("ActionType"))
             {
-                if (this.State == ObjectState.Changed)
+                if (this.State == ObjectState.Modified)
                 {
                     DataServiceException dsEx = new DataServiceException("CannotChangeActionItem", this.ClassType);
                     dsEx.ReasonCode = DataServiceLayerExceptionCode.FieldValueInvalid;
@@ -1463,7 +1463,7 @@ namespace LanneDex.CrossFire.Common.Objects
                  * We cross ref with the Class Type (source type, or the action item's own class when there is none).
                  */
                 targetPropertyString = ResourceHolder.TranslateMessage(CultureInfo.CurrentCulture, this.PropertyName,
-                    this.SourceType == null ?  this.ClassType : this.SourceType, LogFormatTranslationOptions.Raw);
+                    this.SourceType == null ?  this.ClassType : this.SourceType, LogFormatTranslationOptions.None);
 
                 if (String.IsNullOrEmpty(targetPropertyString))
                 {
@@ -1492,7 +1492,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         if (SourceType != null)
                         {
                             targetPropertyValueString = ResourceHolder.TranslateMessage(CultureInfo.CurrentCulture, 
-                                String.Format("{0}_{1}", pi.PropertyType.Name, AuditLogMessageHelp.GetEnumString(pi.PropertyType, targetPropertyValueString)), SourceType, LogFormatTranslationOptions.Raw);
+                                String.Format("{0}_{1}", pi.PropertyType.Name, AuditLogMessageHelp.GetEnumString(pi.PropertyType, targetPropertyValueString)), SourceType, LogFormatTranslationOptions.None);
 
                             // If no translation is found, the enum member name is used as the
                             // fallback.
@@ -1520,7 +1520,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         }
 
                         // Translated Or Fallback
-                        targetPropertyValueString = ResourceHolder.TranslateMessage(CultureInfo.CurrentCulture, boolString, typeof(ActionItem), LogFormatTranslationOptions.Raw);
+                        targetPropertyValueString = ResourceHolder.TranslateMessage(CultureInfo.CurrentCulture, boolString, typeof(ActionItem), LogFormatTranslationOptions.None);
                         if (String.IsNullOrEmpty(targetPropertyValueString))
                         {
                             targetPropertyValueString = boolString; //as was - fallback on attempted remapping "1" --> True and "0" - > False 
@@ -1585,7 +1585,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 //as above
                 propertyValue = ResourceHolder.TranslateMessage(CultureInfo.CurrentCulture,
                     String.Format("{0}_{1}", pi.PropertyType.Name, AuditLogMessageHelp.GetEnumString(pi.PropertyType, propertyValue)), SourceType,
-                    LogFormatTranslationOptions.Raw);
+                    LogFormatTranslationOptions.None);
 
                 if (String.IsNullOrEmpty(propertyValue))
                 {

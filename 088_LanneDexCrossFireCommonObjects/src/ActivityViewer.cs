@@ -72,7 +72,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// Gets and sets the name of this viewer.
         /// </summary>
         [PropertyCacheEnabled("ObjectID")]
-		[UserSelectable(UserSelectableParams.NotUserSelectable)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.TableViewer, false, true)]
 		[Configurable(ConfigurableParams.ListViewer, false, true)]
         public string ViewerName

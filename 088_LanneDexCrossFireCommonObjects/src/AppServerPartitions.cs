@@ -99,7 +99,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // Since we do not send a "New" or "Delete" message for this child, only pass it back for a normal "update".
             if (this.Aggregate is ApplicationServer &&
-                 this.State == ObjectState.Changed)
+                 this.State == ObjectState.Modified)
             {
                 return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
             }

@@ -20,12 +20,12 @@ using PropertyChangedEventArgs = LanneDex.CrossFire.Common.Core.PropertyChangedE
 namespace LanneDex.CrossFire.Common.Objects
 {
     [DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
-    [ChildCollection("LanneDex.CrossFire.Common.Objects.EventViewer", "ObjectID", "ApplicationLayoutID", ChildCollectionAccess.InsertParent,
+    [ChildCollection("LanneDex.CrossFire.Common.Objects.EventViewer", "ObjectID", "ApplicationLayoutID", ChildCollectionAccess.All,
         36)]
-    [ChildCollection("LanneDex.CrossFire.Common.Objects.ActivityViewer", "ObjectID", "ApplicationLayoutID", ChildCollectionAccess.InsertParent, 37)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ExplorerBarViewer", "ObjectID", "ApplicationLayoutID", ChildCollectionAccess.InsertParent, 38)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.SwipeAndShow", "ObjectID", "ApplicationLayoutID", ChildCollectionAccess.InsertParent, 39)]
-    [ChildCollection("LanneDex.CrossFire.Common.Objects.Viewers", "ObjectID", "ApplicationLayoutID", ChildCollectionAccess.InsertParent, 40)]
+    [ChildCollection("LanneDex.CrossFire.Common.Objects.ActivityViewer", "ObjectID", "ApplicationLayoutID", ChildCollectionAccess.All, 37)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ExplorerBarViewer", "ObjectID", "ApplicationLayoutID", ChildCollectionAccess.All, 38)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.SwipeAndShow", "ObjectID", "ApplicationLayoutID", ChildCollectionAccess.All, 39)]
+    [ChildCollection("LanneDex.CrossFire.Common.Objects.Viewers", "ObjectID", "ApplicationLayoutID", ChildCollectionAccess.All, 40)]
     [ChildCollection("LanneDex.CrossFire.Common.Objects.ApplicationLayoutFilterItem", "ObjectID", "ApplicationLayoutID", 41)]
     [LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [PredefinedIdImportHelper]
@@ -51,7 +51,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // The type of an existing layout may only change while no event-assess link targets it
             // and no operator is assigned to it. A change whose old value is null counts as
             // setting the type for the first time and is allowed.
-            if (State == ObjectState.Updated && ChangedPropertyDictionary.ContainsKey("AppLayoutType"))
+            if (State == ObjectState.Modified && ChangedPropertyDictionary.ContainsKey("AppLayoutType"))
             {
                 PropertyChangedEventArgs appLayoutTypeChange = ChangedPropertyDictionary["AppLayoutType"];
                 if (appLayoutTypeChange == null || appLayoutTypeChange.OldValue != null)
@@ -810,7 +810,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 // the setter casts the enum.
                 return tempObj != null
                            ? (ApplicationLayoutTypeValues)tempObj
-                           : ApplicationLayoutTypeValues.GraphicalEditing;
+                           : ApplicationLayoutTypeValues.Standard;
             }
             set { this["AppLayoutType"] = (int)value; }
         }
@@ -859,7 +859,7 @@ namespace LanneDex.CrossFire.Common.Objects
             get
             {
                 object tempObj = this["ShowMaintenanceObject"];
-                return tempObj != null ? (ApplicationLayoutMaintenanceValues)tempObj : ApplicationLayoutMaintenanceValues.NoView;
+                return tempObj != null ? (ApplicationLayoutMaintenanceValues)tempObj : ApplicationLayoutMaintenanceValues.HideMaintenance;
             }
             set { this["ShowMaintenanceObject"] = (int)value; }
         }        

@@ -21,7 +21,7 @@ namespace LanneDex.CrossFire.Common.Objects
 	[System.Runtime.InteropServices.Guid( "55ba941f-f971-405d-bb07-361e109ed367" )]
 	[ObjectKeyTagProperties( new string [] { "Uri", "Status" } )]
 	[ClassDescription(typeof (ApplicationServer), "ApplicationServerDescription")]
-	[UserSelectable( Shared.UserSelectableParams.None, CrossAudit = true )]
+	[UserSelectable( Shared.UserSelectableParams.False, CrossAudit = true )]
 	[LookUpID(typeof(ApplicationServerRegion),"ApplicationServerRegion", "RegionID", "ObjectID", "Name")]
 	[LookUpID(typeof(TimeSpec),"AuditSchedule", "AuditScheduleID", "ObjectID", "Name")]
 	[LookUpID(typeof(TimeSpec),"JournalSchedule", "JournalScheduleID", "ObjectID", "Name")]
@@ -236,7 +236,7 @@ namespace LanneDex.CrossFire.Common.Objects
 	            object value = this[ "SyncJournalStatus" ];
 	            // A null column reads as None. The setter stores the enum as an int to match the
 	            // Int32 column.
-	            if (value == null) return SyncJournalStatusEnum.None;
+	            if (value == null) return SyncJournalStatusEnum.Unknown;
 	            return (SyncJournalStatusEnum) value;
 	        }
 	        set 
@@ -259,7 +259,7 @@ namespace LanneDex.CrossFire.Common.Objects
 	            object value = this[ "SyncAuditStatus" ];
 	            // A null column reads as None. The setter stores the enum as an int to match the
 	            // Int32 column.
-	            if (value == null) return SyncAuditStatusEnum.None;
+	            if (value == null) return SyncAuditStatusEnum.Unknown;
 	            return (SyncAuditStatusEnum) value;
 	        }
             set
@@ -290,7 +290,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		}
 
 		[ToolTipText(typeof (ApplicationServer), "ApplicationServerNameToolTipText")]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
 		public override string Name
 		{
@@ -308,7 +308,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		}
 
 		[ToolTipText(typeof (ApplicationServer), "ApplicationServerDescriptionToolTipText")]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBoxMultiLine", QuickSearch = true)]
 		public override string Description
 		{
@@ -369,7 +369,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		}
 
 		[ToolTipText(typeof (ApplicationServer), "ApplicationServerLocationToolTipText")]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
 		public override string Location
 		{

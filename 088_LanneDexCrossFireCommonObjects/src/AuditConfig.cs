@@ -378,7 +378,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         [PersistentProperty("JournalVersion", DbType.String, Nullable = true, Size = 100, IsIndex = false)]
         [ToolTipText(typeof(DatabaseVersionCheck), "DatabaseVersionCheckJournalVersionToolTipText")]
-        [UserSelectable(UserSelectableParams.Never)]
+        [UserSelectable(UserSelectableParams.False)]
         public virtual string JournalVersion
         {
             get

@@ -207,7 +207,7 @@ namespace LanneDex.CrossFire.Common.Objects
             get
             {                
                 //only editing operation contains property changes related information for log message
-                if (EditOperation == ObjectEditOperation.NewObject)
+                if (EditOperation == ObjectEditOperation.ObjectCreated)
                 {
                     return "";
                 }  
@@ -235,7 +235,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 // SaveChanges entries produce no per-field details, even when the XML message
                 // holds fields.
-                if (EditOperation == ObjectEditOperation.SaveChanges)
+                if (EditOperation == ObjectEditOperation.ObjectChanged)
                 {                    
                     return "";
                 }
@@ -323,7 +323,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                         // first matching type branch always sets it.
                                         if (translationOption == LogFormatTranslationOptions.None)
                                         {
-                                            translationOption = LogFormatTranslationOptions.Translate;
+                                            translationOption = LogFormatTranslationOptions.Resource;
                                         }
                                         //prepend string under which enum string 
                                         //will be put in resource file, otherwise shows
@@ -349,7 +349,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                                         if (translationOption == LogFormatTranslationOptions.None)
                                         {
-                                            translationOption = LogFormatTranslationOptions.Translate;
+                                            translationOption = LogFormatTranslationOptions.Resource;
                                         }
                                         //prepend string under which enum string 
                                         //will be put in resource file, otherwise shows
@@ -370,7 +370,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                         {
                                             // Values of type System.Type are passed as class names
                                             // and translated with the ObjectClass option.
-                                            translationOption = LogFormatTranslationOptions.ObjectClass;
+                                            translationOption = LogFormatTranslationOptions.Type;
                                         }
                                     }
                                     else if(propDescriptor.PropertyType == typeof(bool))
@@ -379,7 +379,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                                         if (translationOption == LogFormatTranslationOptions.None)
                                         {
-                                            translationOption = LogFormatTranslationOptions.Translate;
+                                            translationOption = LogFormatTranslationOptions.Resource;
                                         }
                                     }
                                     else if (propDescriptor.PropertyType == typeof(TimeSpan)) //could caused by task trigger property
@@ -467,7 +467,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                                                 if (translationOption == LogFormatTranslationOptions.None)
                                                 {
-                                                    translationOption = LogFormatTranslationOptions.ToHHmmss;
+                                                    translationOption = LogFormatTranslationOptions.TimeSpan;
                                                 }
                                                 // Int32 durations are counted in seconds; for
                                                 // example, 3725 becomes "01:02:05".
@@ -491,7 +491,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                                                 if (translationOption == LogFormatTranslationOptions.None)
                                                 {
-                                                    translationOption = LogFormatTranslationOptions.ToHHmmss;
+                                                    translationOption = LogFormatTranslationOptions.TimeSpan;
                                                 }
                                                 // Int64 durations are counted in ticks of 100 ns;
                                                 // for example, 600000000 becomes "00:01:00", where
@@ -548,7 +548,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                                         if (translationOption == LogFormatTranslationOptions.None)
                                         {
-                                            translationOption = LogFormatTranslationOptions.ObjectClass;
+                                            translationOption = LogFormatTranslationOptions.Type;
                                         }
                                     }
                                     else if (propDescriptor.PropertyType == typeof(TimeSpan))
@@ -1067,7 +1067,7 @@ namespace LanneDex.CrossFire.Common.Objects
             get
             {
                 object value = this["EditOperation"];
-                return (ObjectEditOperation)(value == null ? ObjectEditOperation.NoEdit : value);
+                return (ObjectEditOperation)(value == null ? ObjectEditOperation.Unknown : value);
             }
 
             set

@@ -40,9 +40,9 @@ namespace LanneDex.CrossFire.Common.Objects
   ///     // So we can set the primary object info (it will show up in the Primary columns in the log viewer)
   ///     // which sets the values for the following members in the logInfo object array:
   /// 
-  ///     //     AuditLogMessageItems.PrimaryGuid,
-  ///     //     AuditLogMessageItems.PrimaryName,
-  ///     //     AuditLogMessageItems.PrimaryType,
+  ///     //     AuditLogMessageItems.PrimaryObjectIdentity,
+  ///     //     AuditLogMessageItems.PrimaryObjectName,
+  ///     //     AuditLogMessageItems.PrimaryObjectType,
   ///     //     AuditLogMessageItems.PrimaryPartitionID,
   ///     //     AuditLogMessageItems.PrimaryPartitionName
   /// 
@@ -210,17 +210,17 @@ namespace LanneDex.CrossFire.Common.Objects
         public static void SetPrimaryObjectInfo(object[] logInfo, IDataServiceObject dataObject, string nameProperty = "Name")
         {
             // Initialize the object with null values.
-            SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryGuid, Guid.Empty);
-            SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryName, String.Empty);
-            SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryType, String.Empty);
+            SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryObjectIdentity, Guid.Empty);
+            SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryObjectName, String.Empty);
+            SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryObjectType, String.Empty);
             SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryPartitionID, 0);
             SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryPartitionName, String.Empty);
             
             if (dataObject != null)
             {
-                SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryGuid, (dataObject.ObjectKey as ObjectIdentifier).Guid);
-                SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryName, dataObject.Property.Contains(nameProperty) ? dataObject.Property[nameProperty] : String.Empty);
-                SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryType, dataObject.GetType());
+                SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryObjectIdentity, (dataObject.ObjectKey as ObjectIdentifier).Guid);
+                SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryObjectName, dataObject.Property.Contains(nameProperty) ? dataObject.Property[nameProperty] : String.Empty);
+                SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryObjectType, dataObject.GetType());
 
                 if (dataObject.Property.Contains("PartitionID"))
                 {
@@ -240,17 +240,17 @@ namespace LanneDex.CrossFire.Common.Objects
         public static void SetSecondaryObjectInfo(object[] logInfo, IDataServiceObject dataObject, string nameProperty = "Name")
         {
             // Initialize the object with null values.
-            SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryGuid, Guid.Empty);
-            SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryName, String.Empty);
-            SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryType, String.Empty);
+            SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryObjectIdentity, Guid.Empty);
+            SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryObjectName, String.Empty);
+            SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryObjectType, String.Empty);
             SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryPartitionID, 0);
             SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryPartitionName, String.Empty);
 
             if (dataObject != null)
             {
-                SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryGuid, (dataObject.ObjectKey as ObjectIdentifier).Guid);
-                SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryName, dataObject.Property.Contains(nameProperty) ? dataObject.Property[nameProperty] : String.Empty);
-                SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryType, dataObject.GetType());
+                SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryObjectIdentity, (dataObject.ObjectKey as ObjectIdentifier).Guid);
+                SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryObjectName, dataObject.Property.Contains(nameProperty) ? dataObject.Property[nameProperty] : String.Empty);
+                SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryObjectType, dataObject.GetType());
 
                 if (dataObject.Property.Contains("PartitionID"))
                 {
@@ -336,9 +336,9 @@ namespace LanneDex.CrossFire.Common.Objects
             if (IsAggregated(dataObject))
             {
                 // The current primary info moves to the secondary info and the parent becomes the primary object
-                logInfo[(int)AuditLogMessageItems.SecondaryGuid] =  logInfo[(int)AuditLogMessageItems.PrimaryGuid];
-                logInfo[(int)AuditLogMessageItems.SecondaryName] =logInfo[(int)AuditLogMessageItems.PrimaryName];
-                logInfo[(int)AuditLogMessageItems.SecondaryType] = logInfo[(int)AuditLogMessageItems.PrimaryType];
+                logInfo[(int)AuditLogMessageItems.SecondaryObjectIdentity] =  logInfo[(int)AuditLogMessageItems.PrimaryObjectIdentity];
+                logInfo[(int)AuditLogMessageItems.SecondaryObjectName] =logInfo[(int)AuditLogMessageItems.PrimaryObjectName];
+                logInfo[(int)AuditLogMessageItems.SecondaryObjectType] = logInfo[(int)AuditLogMessageItems.PrimaryObjectType];
                 logInfo[(int)AuditLogMessageItems.SecondaryPartitionID] = logInfo[(int)AuditLogMessageItems.PrimaryPartitionID];
                 logInfo[(int)AuditLogMessageItems.SecondaryPartitionName] = logInfo[(int)AuditLogMessageItems.PrimaryPartitionName];
                 SetPrimaryObjectInfo(logInfo, dataObject.Aggregate, nameProperty);
@@ -358,18 +358,18 @@ namespace LanneDex.CrossFire.Common.Objects
         /// <returns>Modified audit information</returns>
         public static object[] AdjustReferenceInfo(this DataServiceObject dataObject, object[] logInfo, ObjectKey targetObject, string parentNameProperty = "Name", string targetNameProperty = "Name")
         {
-            ObjectEditOperation operation = GetLogInfoValue<ObjectEditOperation>(logInfo, AuditLogMessageItems.ObjectEditOperation);
+            ObjectEditOperation operation = GetLogInfoValue<ObjectEditOperation>(logInfo, AuditLogMessageItems.EditOperation);
 
-            if (operation == ObjectEditOperation.Add)
+            if (operation == ObjectEditOperation.ReferenceAdded)
             {
-                SetLogInfoValue(logInfo, AuditLogMessageItems.ObjectEditOperation, ObjectEditOperation.AddReference);
+                SetLogInfoValue(logInfo, AuditLogMessageItems.EditOperation, ObjectEditOperation.ReferenceAdded);
             }
-            else if (operation == ObjectEditOperation.Delete)
+            else if (operation == ObjectEditOperation.ObjectDeleted)
             {
-                SetLogInfoValue(logInfo, AuditLogMessageItems.ObjectEditOperation, ObjectEditOperation.DeleteReference);
+                SetLogInfoValue(logInfo, AuditLogMessageItems.EditOperation, ObjectEditOperation.ReferenceRemoved);
             }
             // "1000100" - "Object Applied"
-            logInfo[(int)AuditLogMessageItems.LogMessageBuffer] = JournalFormatObjects.FormatId(GetLogInfoValue<String>(logInfo, AuditLogMessageItems.ObjectEditOperation), 1000100);
+            logInfo[(int)AuditLogMessageItems.FormatterID] = JournalFormatObjects.FormatId(GetLogInfoValue<String>(logInfo, AuditLogMessageItems.EditOperation), 1000100);
             // While appending, if value exist then we must overwrite with latest 
             dataObject.AppendParentInfo(logInfo, parentNameProperty);
             SetSecondaryObjectInfo(logInfo, targetObject, targetNameProperty);

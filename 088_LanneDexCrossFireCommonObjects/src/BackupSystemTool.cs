@@ -659,7 +659,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         [PersistentProperty("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(BackupSystemTool), "BackupSystemToolDescriptionToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBoxMultiLine", QuickSearch = false)]
         public virtual string Description
         {
@@ -771,7 +771,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         [PersistentProperty("DatabaseToBackup", DbType.String, Size = int.MaxValue, IsIndex = false)]
         [ToolTipText(typeof(BackupSystemTool), "BackupSystemToolNameToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public virtual string DatabaseToBackup
         {
@@ -869,7 +869,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         [PersistentProperty("LastBackupDateTime", DbType.DateTime, Nullable = true, IsIndex = false, DateTimeKind = DateTimeKind.Utc)]
         [ToolTipText(typeof(BackupSystemTool), "BackupSystemToolLastBackupDateTimeToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         public virtual DateTime LastBackupDateTime
         {
@@ -892,7 +892,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         [PersistentProperty("LastRestoreDateTime", DbType.DateTime, Nullable = true, IsIndex = false, DateTimeKind = DateTimeKind.Utc)]
         [ToolTipText(typeof(BackupSystemTool), "BackupSystemToolLastRestoreDateTimeToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         public virtual DateTime LastRestoreDateTime
         {

@@ -54,7 +54,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		/// </summary>
 		[PropertyCacheEnabled("PartitionID")]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl", QuickSearch = false)]
-		[UserSelectable(UserSelectableParams.None | UserSelectableParams.DisallowMergeGroupBy)]
+		[UserSelectable(UserSelectableParams.False | UserSelectableParams.DisallowMergeGroupBy)]
 		[Configurable(ConfigurableParams.None | ConfigurableParams.UseDefaultValue | ConfigurableParams.NoConfigFile | ConfigurableParams.NoDefaultValue)]
 		[NoAuditDetail(NoAuditDetailAttributeOptions.AuditInsert | NoAuditDetailAttributeOptions.AuditUpdate)]
 		[ToolTipText(typeof(CustomFieldList), "PartitionToolTipText")]

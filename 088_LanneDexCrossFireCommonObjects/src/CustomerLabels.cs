@@ -30,7 +30,7 @@ namespace LanneDex.CrossFire.Common.Objects
 	[Guid("365e360b-8c20-45e2-90a6-a9ad5bcd02fb")]
 	[PersistentClassAttribute("CustomerLabels", false)]
 	[ClassDescriptionAttribute(typeof(CustomerLabels), "CustomerLabelsDescription")]
-	[UserSelectable(UserSelectableParams.None)]
+	[UserSelectable(UserSelectableParams.False)]
 	[DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
 	public class CustomerLabels : DataServiceObject, ICustomerLabels
 	{
@@ -188,7 +188,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // Partition checks run only for new objects, so a later change of partition on an
             // existing object is not validated here.
-            if (State == ObjectState.NewModified)
+            if (State == ObjectState.New)
             {
                 if (!ValidatePartition(currentOperator))
                 {
@@ -416,7 +416,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
 		[PersistentProperty("Name", DbType.String, Nullable = false, Size = 100, IsIndex = true)]
 		[ToolTipText(typeof(CustomerLabels), "CustomLabelsNameToolTipText")]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
 		public virtual string Name
 		{

@@ -1090,7 +1090,7 @@ namespace LanneDex.CrossFire.Common.Objects
 					bool? confQueryable = null;
 					bool hasPersistentAttr = false;
 
-					IsUserSelectable = DataUtilities.IsUserSelectable(property) != UserSelectableParams.NonUserSelectable;
+					IsUserSelectable = DataUtilities.IsUserSelectable(property) != UserSelectableParams.False;
 					IsReadOnly = property.IsReadOnly || DataUtilities.IsUserSelectable(property) == UserSelectableParams.ReadOnly;
 
 					//Take over the settings of the special property with the same name
@@ -1113,7 +1113,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						if (attr is ConfigurableAttribute)
 						{
 							ConfigurableAttribute confAttr = attr as ConfigurableAttribute;
-							if (confAttr.ConfigurableParam == ConfigurableParams.NonExportable ||
+							if (confAttr.ConfigurableParam == ConfigurableParams.NotExportable ||
 								 confAttr.ConfigurableParam == ConfigurableParams.NonImportableAndMatchable)
 							{
 								confExportable = false; //Property definition overrides this
@@ -1123,7 +1123,7 @@ namespace LanneDex.CrossFire.Common.Objects
 							{
 								confExportable = true; //Property definition overrides this
 							}
-							if (confAttr.ConfigurableParam == ConfigurableParams.NonImportable ||
+							if (confAttr.ConfigurableParam == ConfigurableParams.NotImportable ||
 								 confAttr.ConfigurableParam == ConfigurableParams.NonImportableAndMatchable)
 							{
 								isConfNonImportable = true;

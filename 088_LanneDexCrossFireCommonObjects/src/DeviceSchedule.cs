@@ -91,7 +91,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     // Intervals that are deleted or pending deletion are left out, so behaviour
                     // reflects only live intervals.
-                    if ((targetTInt.State != ObjectState.Deleted) && (targetTInt.State != ObjectState.PendingDeletion))
+                    if ((targetTInt.State != ObjectState.MarkedForDeletion) && (targetTInt.State != ObjectState.MarkedForDeletion))
                     {
                         // int.MinValue marks an interval with no holiday group; only those count
                         // as regular weekly intervals.
@@ -120,7 +120,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 _allHolidayTimeInt = new List<TimeInterval>();
                 foreach (TimeInterval targetTInt in Schedule.Container)
                 {
-                    if ((targetTInt.State != ObjectState.Deleted) && (targetTInt.State != ObjectState.PendingDeletion))
+                    if ((targetTInt.State != ObjectState.MarkedForDeletion) && (targetTInt.State != ObjectState.MarkedForDeletion))
                     {
                         if (targetTInt.HolidayGroupId != int.MinValue)
                         {
@@ -448,8 +448,8 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 if (interval.HolidayGroupId != int.MinValue)
                 {
-                    if (interval.State != ObjectState.Deleted
-                    && interval.State != ObjectState.PendingDeletion)
+                    if (interval.State != ObjectState.MarkedForDeletion
+                    && interval.State != ObjectState.MarkedForDeletion)
                     {
                         referencedHolidayGroups.Add(interval.HolidayGroupId);
                     }
@@ -561,8 +561,8 @@ namespace LanneDex.CrossFire.Common.Objects
                     // GetAllDoNotActivateTimeIntervals). A negative duration falls in neither set.
                     if (interval.DurationTime.Ticks > 0)
                     {
-                        if (interval.State != ObjectState.Deleted
-                        && interval.State != ObjectState.PendingDeletion)
+                        if (interval.State != ObjectState.MarkedForDeletion
+                        && interval.State != ObjectState.MarkedForDeletion)
                         {
                             activeOnlyTimeIntervals.Add(interval);
                         }
@@ -588,8 +588,8 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     if (interval.DurationTime.Ticks == 0)
                     {
-                        if (interval.State != ObjectState.Deleted
-                        && interval.State != ObjectState.PendingDeletion)
+                        if (interval.State != ObjectState.MarkedForDeletion
+                        && interval.State != ObjectState.MarkedForDeletion)
                         {
                             DoNotActivateTimeIntervals.Add(interval);
                         }
@@ -653,7 +653,7 @@ namespace LanneDex.CrossFire.Common.Objects
             foreach (Holiday holiday in allCurrentHolidays)
             {
                 // Only WeeklyEvery holidays are excluded; every other recurrence type is kept.
-                if (holiday.RecurrenceType != HolidayRecurrenceTypes.WeeklyEvery)
+                if (holiday.RecurrenceType != HolidayRecurrenceTypes.Weekly)
                 {
                     filteredHolidayIDs.Add(holiday);
                 }

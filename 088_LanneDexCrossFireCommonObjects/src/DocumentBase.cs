@@ -111,7 +111,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
 					switch (DocumentType)
 					{
-						case DocumentType.FILE :
+						case DocumentType.File :
 							contentOrigin = URI_PREFIX_FILE + DocumentFile;
 							break;
 						case DocumentType.URL :
@@ -132,7 +132,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						//strip off the preamble - always called
 						value = value.Length > URI_PREFIX_FILE.Length ? value.Substring(URI_PREFIX_FILE.Length) : "";
 						DocumentFile = value;
-						DocumentType = DocumentType.FILE;
+						DocumentType = DocumentType.File;
 					}
 					else
 					{
@@ -162,7 +162,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						// The last live IDocumentContent found in the container wins, and it
 						// replaces the cached field on every read. Deleted and marked-for-delete
 						// entries are skipped, so after a replacement the new content is returned.
-						if (dso.State != ObjectState.Deleted && dso.State != ObjectState.MarkedForDelete && dso is IDocumentContent)
+						if (dso.State != ObjectState.MarkedForDeletion && dso.State != ObjectState.MarkedForDeletion && dso is IDocumentContent)
 						{
 							this._documentContent = dso as IDocumentContent;
 						}
@@ -259,7 +259,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			{
 				string tempDocumentFile = null;
 
-				if (DocumentType != DocumentType.FILE)
+				if (DocumentType != DocumentType.File)
 				{
 					throw new InvalidOperationException("Creation of a temporary file is not supported for the document type: " + DocumentType);
 				}
@@ -366,7 +366,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						documentURL = new Uri(url);
 					}
 				}
-				else if (DocumentType == DocumentType.FILE)
+				else if (DocumentType == DocumentType.File)
 				{
 					//Basic mechanism here is to create a temporary file and then create a Uri
 					//that refers to the OS path of that file - prefixed with file:// to reference
@@ -399,7 +399,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     // The blob is set first. If reading the file fails, the type and file name
                     // stay as they were.
                     this.DocumentBlob = File.ReadAllBytes(filePath);
-                    this.DocumentType = DocumentType.FILE;
+                    this.DocumentType = DocumentType.File;
                     this.DocumentFile = Path.GetFileName(filePath);
                 }
                 catch (FileNotFoundException ex)
@@ -526,7 +526,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
 
             //validate the url or file information.
-			if (this.DocumentType == DocumentType.FILE)
+			if (this.DocumentType == DocumentType.File)
 			{
                 if (string.IsNullOrEmpty(this.DocumentFile))
                 {
@@ -968,7 +968,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				object propertyValue = this["DocumentType"];
 				if(propertyValue == null)
 				{
-					return DocumentType.FILE;
+					return DocumentType.File;
 				}
 				return (DocumentType) propertyValue;
 			}

@@ -247,7 +247,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 exep.ReasonCode = DataServiceLayerExceptionCode.ValidationMandatoryPropertyIsNull;
                 throw exep;
             }
-            if (State == ObjectState.Deleted)
+            if (State == ObjectState.MarkedForDeletion)
             {
                 // On deletion a copy of the current values is queued in the event's container, and
                 // this instance is restored to its old target values and marked for deletion. Any
@@ -367,11 +367,11 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 // Every message type other than ObjectCreated is journaled as Changed, including
                 // deletions that reach this point.
-                string operation = ObjectEditOperation.Changed.ToString();
+                string operation = ObjectEditOperation.ObjectChanged.ToString();
 
                 if (messageType.Equals("ObjectCreated"))
                 {
-                    operation = ObjectEditOperation.Created.ToString();
+                    operation = ObjectEditOperation.ObjectCreated.ToString();
                 }
 
                 // Gets the type of messageType of the object.

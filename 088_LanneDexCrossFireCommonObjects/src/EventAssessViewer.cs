@@ -149,7 +149,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
             AppServerValidationHelper.ValidateLocalOnlyObject(this);
 
-            if (State == ObjectState.Changed)
+            if (State == ObjectState.Modified)
             {
                 // A changed viewer gets a ViewerLink only when its container has none, so repeated
                 // validation does not add duplicates.

@@ -211,7 +211,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 // The key type follows ObjectType: ManualAction for manual action schedules,
                 // XFEvent for everything else.
                 Type type = typeof(XFEvent);
-                if (ObjectType == EventSchedulePairType.ManualActionSchedule)
+                if (ObjectType == EventSchedulePairType.ManualAction)
                     type = typeof(ManualAction);
                 // Same rebuild rule as ScheduleObjectKey: a new key is built only for a positive
                 // SourceEventId that differs from the cached one.

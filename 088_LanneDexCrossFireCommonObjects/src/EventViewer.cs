@@ -165,7 +165,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// Gets or sets the name of this event viewer (undefined if user name not set).
         /// </summary>
         [PropertyCacheEnabled("ObjectID")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [Configurable(ConfigurableParams.Hidden)]
         [Configurable(ConfigurableParams.Export | ConfigurableParams.Import | ConfigurableParams.Display)]
         public string ViewerName

@@ -32,7 +32,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [UserSelectable(UserSelectableParams.Backend)]
     [ClassDescription(typeof(Export), "ExportDescription")]
     [Guid("a157c538-8cfa-4ce4-a006-bc105f6f46a1")]
-    [ChildCollection("LanneDex.CrossFire.Common.Objects.ExportResult", "ObjectID", "ExportID", ChildCollectionAccess.Administratable | ChildCollectionAccess.Copy, 177)]
+    [ChildCollection("LanneDex.CrossFire.Common.Objects.ExportResult", "ObjectID", "ExportID", ChildCollectionAccess.All | ChildCollectionAccess.All, 177)]
     [LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     public class Export : DataServiceObject, IExport
     {
@@ -411,7 +411,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			// -1 marks a result that has not run yet, so it cannot be taken for a run that
 			// exported zero records.
 			result.NoOfRecordsExported = -1;
-			result.Status = ExportResultStatus.Undefined;
+			result.Status = ExportResultStatus.Unknown;
 			result.ExportFileName = this.ExportFileName;
 
             if (currentOperator == null)
@@ -500,7 +500,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     clone.GUID = this.GUID;
                     clone.PartitionID = this.PartitionID;
                     // Marks the clone as a save in progress for the object it stands for.
-                    clone.State = ObjectState.SaveBegin;
+                    clone.State = ObjectState.Unchanged;
 
                     return clone;
                 }

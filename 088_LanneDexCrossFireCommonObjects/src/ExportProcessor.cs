@@ -60,7 +60,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // Undefined means no outcome yet; FetchData only queries while the status stays
                 // Undefined, so any earlier status stops further fetching.
-                Status = ExportResultStatus.Undefined;
+                Status = ExportResultStatus.Unknown;
                 exporter = CreateExportWriter();
                 exporter.WriteStartDocument();
 
@@ -96,7 +96,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 // A status set elsewhere during the run is kept rather than overwritten with
                 // Completed.
-                if (Status == ExportResultStatus.Undefined)
+                if (Status == ExportResultStatus.Unknown)
                 {
                     Status = ExportResultStatus.Completed;
                 }
@@ -106,7 +106,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             catch (Exception exception)
             {
-                Status = ExportResultStatus.Failed;
+                Status = ExportResultStatus.Aborted;
                 if (this.WorkerReportsProgress)
                 {
                     ReportProgress(0, exception); 
@@ -238,7 +238,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 Type dataFetcherType = TypeManager.Instance[descriptor.DataFetcherType];
                 IDataQueryService dataService = new DataQueryService();
                 IQuery predefinedQuery = DefineQuery(descriptor);
-                if (Status == ExportResultStatus.Undefined)
+                if (Status == ExportResultStatus.Unknown)
                 {
                     dataSource = dataService.FetchData(descriptor, culture, (predefinedQuery != null) ? predefinedQuery.QueryExpression : null, _exportDefinition.DefaultFetchingOptions);
                 }

@@ -15,7 +15,7 @@ namespace LanneDex.CrossFire.Common.Objects
 	[DefaultSelectionColumns("Name,OperatorName,CreatedAtTime,EndAtTime,Status,NoOfRecordsExported,ExportFileName,ConfirmFile")]
 	[PersistentClass("ExportResult", false)]
 	[ClassDescription(typeof(ExportResult), "ExportResultDescription")]
-	[UserSelectable(UserSelectableParams.None)]
+	[UserSelectable(UserSelectableParams.False)]
 	[LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
 	[LookUpID(typeof(Operator), "OperatorName", "CreatedByID", "ObjectID", "Name")]
 	[ConfigurableClass(IsGroupable=false)]
@@ -52,7 +52,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
 		[PersistentProperty("Description", DbType.String, IsIndex=false, Nullable=true, Size=500)]
 		[ToolTipText(typeof (ExportResult), "ExportResultDescriptionToolTipText")]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox")]
 		public virtual string Description
 		{

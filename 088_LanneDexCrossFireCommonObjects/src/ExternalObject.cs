@@ -164,7 +164,7 @@ namespace LanneDex.CrossFire.Common.Objects
         public ExternalObject(string typeName)
         {
             _typeName = typeName;
-            _mode = ObjectDefinitions.ImportMode.Unspecified;
+            _mode = ObjectDefinitions.ImportMode.Default;
             // This constructor leaves matching criteria null and uses the default export culture.
             _culture = DataExportWriter.GetDefaultCulture();
         }
@@ -277,7 +277,7 @@ namespace LanneDex.CrossFire.Common.Objects
             ObjectDefinitions.ImportMode mode = _mode;
             // Both Unspecified and Undefined defer to the supplied default, so only an explicit
             // mode overrides it.
-            if (mode == ObjectDefinitions.ImportMode.Unspecified || mode == ObjectDefinitions.ImportMode.Undefined)
+            if (mode == ObjectDefinitions.ImportMode.Default || mode == ObjectDefinitions.ImportMode.Unknown)
             {
                 mode = defaultMode;
             }
@@ -292,7 +292,7 @@ namespace LanneDex.CrossFire.Common.Objects
         public bool IsUpdateAllowed(ObjectDefinitions.ImportMode defaultMode)
         {
             ObjectDefinitions.ImportMode mode = GetImportMode(defaultMode);
-            return (mode == ObjectDefinitions.ImportMode.AddAndUpdate) || (mode == ObjectDefinitions.ImportMode.Update);
+            return (mode == ObjectDefinitions.ImportMode.Set) || (mode == ObjectDefinitions.ImportMode.Update);
         }
         /// <summary>
         /// Indicates whether adding an object is allowed.
@@ -302,7 +302,7 @@ namespace LanneDex.CrossFire.Common.Objects
         public bool IsAddAllowed(ObjectDefinitions.ImportMode defaultMode)
         {
             ObjectDefinitions.ImportMode mode = GetImportMode(defaultMode);
-            return (mode == ObjectDefinitions.ImportMode.AddAndUpdate) || (mode == ObjectDefinitions.ImportMode.Add);
+            return (mode == ObjectDefinitions.ImportMode.Set) || (mode == ObjectDefinitions.ImportMode.Add);
         }
 
         /// <summary>

@@ -76,9 +76,9 @@ namespace LanneDex.CrossFire.Common.Objects
                 this.UserInterfaceProperty = CreateUserInterfaceProperty(udfFieldDef);
                 // Calculated fields are shown read-only, custom fields are system-only
                 // (IsUserSelectable is false), and every other type is editable.
-                if (udfFieldDef.FieldType == UdfFieldType.Calculated)
+                if (udfFieldDef.FieldType == UdfFieldType.Identity)
                     this.UserSelectable = new UserSelectableAttribute(UserSelectableParams.ReadOnly);
-                else if (udfFieldDef.FieldType == UdfFieldType.UDFCustom)
+                else if (udfFieldDef.FieldType == UdfFieldType.Custom)
                     this.UserSelectable = new UserSelectableAttribute(UserSelectableParams.SystemOnly);
                 else
                     this.UserSelectable = new UserSelectableAttribute(UserSelectableParams.Enabled);
@@ -129,7 +129,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     // time portion.
                     this.QueryValueAdapter = new UdfTimeOnlyQieryAdapter();
                 }
-                else if (udfFieldDef.FieldType == UdfFieldType.Enumeration)
+                else if (udfFieldDef.FieldType == UdfFieldType.Enumerated)
                 {
                     // Enumeration fields get a runtime-generated type whose name is keyed by the
                     // definition's ObjectID. FieldDefID keeps that id for later lookups.
@@ -138,13 +138,13 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 // Both uniqueness modes mark the field unique. Any null handling is left to the
                 // uniqueness setting itself.
-                if (udfFieldDef.Uniqueness == UdfUniqueness.UniqueToTable || udfFieldDef.Uniqueness == UdfUniqueness.UniqueToTableAndNull)
+                if (udfFieldDef.Uniqueness == UdfUniqueness.UniqueInPartition || udfFieldDef.Uniqueness == UdfUniqueness.UniqueInSystem)
                 {
                     this.IsUnique = true;
                 }
                 // A display mask switches string queries to the masked-text adapter, matching the
                 // masked control chosen in CreateUserInterfaceProperty.
-                if (udfFieldDef.FieldType == UdfFieldType.String)
+                if (udfFieldDef.FieldType == UdfFieldType.Character)
                 {
                     if (!string.IsNullOrEmpty(udfFieldDef.DisplayMask))
                     {
@@ -592,25 +592,25 @@ namespace LanneDex.CrossFire.Common.Objects
                     userInterfaceProperty.ControlBindingProperty = "Value";
                     break;
                 }
-                case UdfFieldType.Memo:
+                case UdfFieldType.MultiLine:
                 {
                     userInterfaceProperty.ControlType = "TextBoxMultiLine";
                     userInterfaceProperty.ControlBindingProperty = "Text";
                     break;
                 }
-                case UdfFieldType.Boolean:
+                case UdfFieldType.Logical:
                 {
                     userInterfaceProperty.ControlType = "CheckBox";
                     userInterfaceProperty.ControlBindingProperty = "Checked";
                     break;
                 }
-                case UdfFieldType.Enumeration:
+                case UdfFieldType.Enumerated:
                 {
                     userInterfaceProperty.ControlType = "ProgressiveTypingComboBox";
                     userInterfaceProperty.ControlBindingProperty = "SelectedItem";
                     break;
                 }
-                case UdfFieldType.String:
+                case UdfFieldType.Character:
                 {
                     if (!string.IsNullOrEmpty(udfFieldDef.DisplayMask))
                     {
@@ -634,7 +634,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
             }
 
-            if (udfFieldDef.FieldType != UdfFieldType.UDFCustom)
+            if (udfFieldDef.FieldType != UdfFieldType.Custom)
             {
                 // Built-in control names are short names and are qualified here with the client
                 // control library namespace. Custom fields instead supply a full type name of

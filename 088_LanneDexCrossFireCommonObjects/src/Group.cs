@@ -32,7 +32,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
     [Guid("50dbad6e-e26a-4164-a219-2b865ba586d4")]
     [ClassDescription(typeof(Group), "GroupDescription")]
-    [UserSelectable(UserSelectableParams.None)]
+    [UserSelectable(UserSelectableParams.False)]
     [LookUpID("GroupTypeObject", "GroupType", false)]
     [LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [ConfigurableClass(IsGroupable = false, LocalityType = ConfigurableClassLocalityType.Mixed)]
@@ -79,7 +79,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         [PersistentProperty("Description", System.Data.DbType.String, IsIndex = false, Nullable = true, Size = 500)]
         [ToolTipText(typeof(Group), "GroupDescriptionToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBoxMultiLine",
         QuickSearch = true)]
         public virtual String Description
@@ -273,7 +273,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         [PersistentProperty("Template", System.Data.DbType.Boolean, IsIndex = false, Nullable = true, DefaultValue = false)]
         [ToolTipText(typeof(Group), "GroupTemplateToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox",
             QuickSearch=true)]
         public virtual bool Template

@@ -475,7 +475,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         schema.Relations.Add(new DataRelation(MakeRelationName(typeof(GroupMember), memberObjectType), groupMemberTable.Columns["TargetObjectID"], memberTable.Columns["ObjectID"]));
                         returnValue = new DataDescriptor(typeof(Group).FullName, this.GetType().FullName, memberObjectType.FullName, schema, groupTable.TableName);
                         // Member rows are read-only through a group descriptor.
-                        returnValue.GetTable(memberObjectType.FullName).AccessLevel = ChildCollectionAccess.ReadOnly;
+                        returnValue.GetTable(memberObjectType.FullName).AccessLevel = ChildCollectionAccess.Read;
                     }
                 }
             }

@@ -86,7 +86,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				if ( obj == null )
 				{
 					// A driver with no stored status reads as Disconnected, never as a live state.
-					return DriverStatus.Disconnected;
+					return DriverStatus.Unknown;
 				}
 				else
 				{

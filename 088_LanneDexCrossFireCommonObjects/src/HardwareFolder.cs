@@ -115,7 +115,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             // A folder cannot be moved to another partition once it has been saved. Only a change
             // to PartitionID on an existing object is rejected.
-            if (this.State == ObjectState.Savable && this.ChangedPropertyDictionary.ContainsKey("PartitionID"))
+            if (this.State == ObjectState.Modified && this.ChangedPropertyDictionary.ContainsKey("PartitionID"))
             {
                 DataServiceException exception = new DataServiceException("InvalidFolderChangePartition", ClassType);
                 exception.ReasonCode = DataServiceLayerExceptionCode.DisposedObject;
@@ -177,7 +177,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// <exclude/>
         [PropertyCacheEnabled("PartitionID")]
         [ConfigurableAttribute(ConfigurableParams.AddValidConfigurableType | ConfigurableParams.AddReadOnlyConfigurableType)]
-        [UserSelectable(UserSelectableParams.AlwaysHide)]
+        [UserSelectable(UserSelectableParams.False)]
         [ToolTipText(typeof(HardwareFolder), "PartitionToolTipText")]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl", QuickSearch = false)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.ValueDisplayName | NoAuditDetailAttributeOptions.NoAuditRemark)]

@@ -41,7 +41,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                if (this.RecurrenceType == HolidayRecurrenceTypes.NoRecurrence)
+                if (this.RecurrenceType == HolidayRecurrenceTypes.NonRecurring)
                 {
                     base.StartDateTime = value;
                     this.TimeInterval.StartTimeAsDateTime = value;
@@ -108,7 +108,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                if (this.RecurrenceType == HolidayRecurrenceTypes.NoRecurrence)
+                if (this.RecurrenceType == HolidayRecurrenceTypes.NonRecurring)
                 {
                     base.EndDateTime = value;
                     this.TimeInterval.EndTimeAsDateTime = value;
@@ -170,7 +170,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         case DaysOfWeekTypes.Saturday:
                             selected = this.Saturday;
                             break;
-                        case DaysOfWeekTypes.NotSet:
+                        case DaysOfWeekTypes.Unknown_:
                             selected = false;
                             break;
                     }
@@ -178,7 +178,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     if (selected)
                         return dayOfWeek;
                 }
-                return DaysOfWeekTypes.NotSet;
+                return DaysOfWeekTypes.Unknown_;
             }
             set
             {
@@ -418,7 +418,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             get
             {
-                if (this._recurrenceType == HolidayRecurrenceTypes.NoRecurrence)
+                if (this._recurrenceType == HolidayRecurrenceTypes.NonRecurring)
                 {
                     switch (this.Occurrence)
                     {
@@ -428,13 +428,13 @@ namespace LanneDex.CrossFire.Common.Objects
                         case OccurrenceTypes.Monthly:
                             this._recurrenceType = HolidayRecurrenceTypes.MonthlyOccurrence;
                             break;
-                        case OccurrenceTypes.Weekly:
-                            this._recurrenceType = HolidayRecurrenceTypes.YearlyMonthly;
-                            this._recurrencePattern = HolidayRecurrencePattern.Yearly;
+                        case OccurrenceTypes.Days:
+                            this._recurrenceType = HolidayRecurrenceTypes.MonthlyYearly;
+                            this._recurrencePattern = HolidayRecurrencePattern.DayOfMonth;
                             break;
-                        case OccurrenceTypes.DayOfWeek:
-                            this._recurrenceType = HolidayRecurrenceTypes.YearlyMonthly;
-                            this._recurrencePattern = HolidayRecurrencePattern.Monthly;
+                        case OccurrenceTypes.Relative:
+                            this._recurrenceType = HolidayRecurrenceTypes.MonthlyYearly;
+                            this._recurrencePattern = HolidayRecurrencePattern.DayOccurrence;
                             break;
                     }
                 }
@@ -449,10 +449,10 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 switch (this._recurrenceType)
                 {
-                    case HolidayRecurrenceTypes.YearlyMonthly:
-                        this.Occurrence = _recurrencePattern == HolidayRecurrencePattern.Yearly ?
-                            OccurrenceTypes.Weekly :
-                            OccurrenceTypes.DayOfWeek;
+                    case HolidayRecurrenceTypes.MonthlyYearly:
+                        this.Occurrence = _recurrencePattern == HolidayRecurrencePattern.DayOfMonth ?
+                            OccurrenceTypes.Days :
+                            OccurrenceTypes.Relative;
                         break;
 
                     case HolidayRecurrenceTypes.SpecifiedDates:
@@ -463,8 +463,8 @@ namespace LanneDex.CrossFire.Common.Objects
                         this.Occurrence = OccurrenceTypes.Monthly;
                         break;
 
-                    case HolidayRecurrenceTypes.NoRecurrence:
-                        this.Occurrence = OccurrenceTypes.None;
+                    case HolidayRecurrenceTypes.NonRecurring:
+                        this.Occurrence = OccurrenceTypes.Unknown;
                         break;
                 }
             }
@@ -487,10 +487,10 @@ namespace LanneDex.CrossFire.Common.Objects
                     return;
                 this._recurrencePattern = value;
 
-                if (this._recurrencePattern == HolidayRecurrencePattern.Yearly)
-                    this.Occurrence = OccurrenceTypes.Weekly;
+                if (this._recurrencePattern == HolidayRecurrencePattern.DayOfMonth)
+                    this.Occurrence = OccurrenceTypes.Days;
                 else
-                    this.Occurrence = OccurrenceTypes.DayOfWeek;
+                    this.Occurrence = OccurrenceTypes.Relative;
             }
         }
 
@@ -533,9 +533,9 @@ namespace LanneDex.CrossFire.Common.Objects
             // For a stored record, the type is derived from Occurrence first. Only an unmapped
             // Occurrence is forced to SpecifiedDates here, so a loaded holiday is never left as
             // NoRecurrence.
-            if (this.State == ObjectState.Existing)
+            if (this.State == ObjectState.Unchanged)
             {
-                if (this.RecurrenceType == HolidayRecurrenceTypes.NoRecurrence)
+                if (this.RecurrenceType == HolidayRecurrenceTypes.NonRecurring)
                     this._recurrenceType = HolidayRecurrenceTypes.SpecifiedDates;
 
                 if (this.Container.Count > 0)
@@ -600,8 +600,8 @@ namespace LanneDex.CrossFire.Common.Objects
 
             switch (RecurrenceType)
             {
-                case HolidayRecurrenceTypes.YearlyMonthly:
-                    if (RecurrencePattern == HolidayRecurrencePattern.Monthly)
+                case HolidayRecurrenceTypes.MonthlyYearly:
+                    if (RecurrencePattern == HolidayRecurrencePattern.DayOccurrence)
                     {
                         newHoliday.MonthsOfYear = this.MonthsOfYear;
                         newHoliday.DayOccurrence = this.DayOccurrence;
@@ -614,7 +614,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         newHoliday.Saturday = this.Saturday;
                         newHoliday.Sunday = this.Sunday;
                     }
-                    else if (RecurrencePattern == HolidayRecurrencePattern.Yearly)
+                    else if (RecurrencePattern == HolidayRecurrencePattern.DayOfMonth)
                     {
                         newHoliday.MonthsOfYear = this.MonthsOfYear;
                         newHoliday.DayOfMonth = this.DayOfMonth;
@@ -654,7 +654,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             else if (base.State == ObjectState.New || this.ChangedPropertyDictionary.ContainsKey("RecurrenceType"))
             {
-                if (this.RecurrenceType == HolidayRecurrenceTypes.MonthlyOccurrence || this.RecurrenceType == HolidayRecurrenceTypes.YearlyMonthly)
+                if (this.RecurrenceType == HolidayRecurrenceTypes.MonthlyOccurrence || this.RecurrenceType == HolidayRecurrenceTypes.MonthlyYearly)
                 {
                     base.StartDateTime = DateTime.Now;
                     // One day below DateTime.MaxValue, which is 9999-12-30 23:59:59.9999999.
@@ -666,7 +666,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // Weekly is the Occurrence used by the Yearly pattern. It needs a day of month from 1
             // to 31, at least one month, and either a child interval or an Active property. All
             // other occurrences use the base validation instead.
-            if (this.Occurrence == OccurrenceTypes.Weekly)
+            if (this.Occurrence == OccurrenceTypes.Days)
             {
                 if (this.DayOfMonth <= 0 || this.DayOfMonth > 31)
                 {

@@ -49,8 +49,6 @@ namespace LanneDex.CrossFire.Common.Objects
         /// When view is requested
         /// </summary>
         ViewOperation,
-        // the name 086 gives an object being added
-        Add = NewOperation,
         // an object opened through a proxy server (070 tests for it)
         Proxy = 4,
         // no operation: a selection dialog outside any selection (068's SelectionControl then skips

@@ -38,8 +38,8 @@ namespace LanneDex.CrossFire.Common.Objects
 	[LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [LookUpID(typeof(Partition), "DefaultImportPartitionKey", "DefaultImportPartitionID", "ObjectID", "Name")]
     [PersistentClass("Import", false)]
-    [ChildCollection("LanneDex.CrossFire.Common.Objects.ImportResult", "ObjectID", "ImportID", ChildCollectionAccess.NoNewLinkPersist | ChildCollectionAccess.DeleteFromChildInAppServerEvent, 39)]
-    [ChildCollection("LanneDex.CrossFire.Common.Objects.ImportSource", "ObjectID,ClassType", "OwnerID,OwnerType", ChildCollectionAccess.NoDeleteCollection | ChildCollectionAccess.NoReLink, 40)]
+    [ChildCollection("LanneDex.CrossFire.Common.Objects.ImportResult", "ObjectID", "ImportID", ChildCollectionAccess.All | ChildCollectionAccess.All, 39)]
+    [ChildCollection("LanneDex.CrossFire.Common.Objects.ImportSource", "ObjectID,ClassType", "OwnerID,OwnerType", ChildCollectionAccess.All | ChildCollectionAccess.All, 40)]
     [ChildCollection("LanneDex.CrossFire.Common.Objects.ImportConverter", "ObjectID,ClassType", "OwnerID,OwnerType", 41)]
     [ChildCollection("LanneDex.CrossFire.Common.Objects.ImportTemplatePair", "ObjectID,ClassType", "OwnerID,OwnerType", 42)]
     [ClassDescription(typeof(Import), "ImportDescription")]
@@ -603,7 +603,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// </summary>
         protected override void Validate()
         {
-            if (State == ObjectState.Deleted)
+            if (State == ObjectState.MarkedForDeletion)
             {
                 return;
             }
@@ -613,7 +613,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // Automatic modes need the automated-import license, but this is checked only when
                 // the import is created, not when the mode is changed later.
-                if (this.AutomationMode == ImportAutomationMode.Automatic || this.AutomationMode == ImportAutomationMode.AutomaticImport)
+                if (this.AutomationMode == ImportAutomationMode.ListeningOnData || this.AutomationMode == ImportAutomationMode.ListeningOnData)
                 {
                     ServerResult enableListeningResult = ClientServerConnection.Instance.ServiceRequest(typeof(LanneDex.CrossFire.Common.Shared.IConsentAuthority).FullName, "CanDoAutomatedImport", null);
 
@@ -625,7 +625,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
             }
 
-            if (this.DefaultImportMode != ImportMode.Manual && this.DefaultImportMode != ImportMode.ManualReview && this.DefaultImportMode != ImportMode.Automated)
+            if (this.DefaultImportMode != ImportMode.Add && this.DefaultImportMode != ImportMode.Update && this.DefaultImportMode != ImportMode.Set)
             {
                 throwValidationException("ImportValidationUnknownMode");
             }
@@ -642,7 +642,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
 
             // Check the status of properties that depends on the EnableListening flag in the import source ...
-            if (State == ObjectState.New || (State == ObjectState.Updated && ChangedPropertyDictionary.ContainsKey("AutomationMode")) || (State == ObjectState.Updated && ChangedPropertyDictionary.ContainsKey("Enabled")))
+            if (State == ObjectState.New || (State == ObjectState.Modified && ChangedPropertyDictionary.ContainsKey("AutomationMode")) || (State == ObjectState.Modified && ChangedPropertyDictionary.ContainsKey("Enabled")))
             {
                 if (this.ImportSource == null)
                 {
@@ -657,7 +657,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 else
                 {
                     // Only Automatic mode listens; AutomaticImport and Manual end up Idle.
-                    this.ImportSource.EnableListening = AutomationMode == ImportAutomationMode.Automatic;
+                    this.ImportSource.EnableListening = AutomationMode == ImportAutomationMode.ListeningOnData;
 
                     if (this.ImportSource.EnableListening)
                     {
@@ -665,7 +665,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     }
                     else
                     {
-                        Status = ImportStatus.Idle;
+                        Status = ImportStatus.Available;
                     }
                 }
             }
@@ -825,7 +825,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     return false;
                 }
 
-                if (AutomationMode == ImportAutomationMode.Manual)
+                if (AutomationMode == ImportAutomationMode.ManualOnly)
                 {
                     return true;
                 }
@@ -933,7 +933,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 if (Container.Count == 0)
                 {
-                    if (State == ObjectState.Updated || State == ObjectState.Unchanged)
+                    if (State == ObjectState.Modified || State == ObjectState.Unchanged)
                     {
                         LoadImportSource();
                     }
@@ -1353,9 +1353,9 @@ namespace LanneDex.CrossFire.Common.Objects
                         // other modes it is persisted only once the first data reference arrives,
                         // so an empty poll leaves the stored status unchanged.
                         bool persist = true;
-                        if (AutomationMode == ImportAutomationMode.AutomaticImport)
+                        if (AutomationMode == ImportAutomationMode.ListeningOnData)
                         {
-                            this.PersistStatus(ImportStatus.Automation);
+                            this.PersistStatus(ImportStatus.Listening);
                             persist = false;
                         }
 
@@ -1364,7 +1364,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         {
                             if (persist)
                             {
-                                this.PersistStatus(ImportStatus.Automation);
+                                this.PersistStatus(ImportStatus.Listening);
                                 persist = false;
                             }
 
@@ -1403,7 +1403,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     {
                         if (dataReference != null && dataReference.IsConnectionError)
                         {
-                            PersistStatus(ImportStatus.Error);
+                            PersistStatus(ImportStatus.ConnectionError);
                             success = false;
                         }
                         else
@@ -1411,7 +1411,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             // After the loop ends the status becomes Active for Automatic mode and
                             // Idle otherwise; it becomes Error only when the last reference
                             // reported a connection error.
-                            PersistStatus(AutomationMode == ImportAutomationMode.Automatic ? ImportStatus.Active : ImportStatus.Idle);
+                            PersistStatus(AutomationMode == ImportAutomationMode.ListeningOnData ? ImportStatus.Listening : ImportStatus.Available);
                         }
                     }
                 }
@@ -1443,12 +1443,12 @@ namespace LanneDex.CrossFire.Common.Objects
             ObjectKey importTag = (_importTag != null ? ImportTag : this.ObjectKey);
             try
             {
-                if (AutomationMode != ImportAutomationMode.Manual)
+                if (AutomationMode != ImportAutomationMode.ManualOnly)
                 {
                     this.ImportSource.EnableListening = false;
                 }
                 ImportService.Instance.CancelImport(importTag);
-                if (AutomationMode != ImportAutomationMode.Manual)
+                if (AutomationMode != ImportAutomationMode.ManualOnly)
                 {
                     IdleSyncEvent.Set();
                 }
@@ -1538,7 +1538,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// </summary>
         private void OnImportFinalMessage(bool isError, string message)
         {
-            this.ImportResult.Status = ImportResultStatus.Complete;
+            this.ImportResult.Status = ImportResultStatus.Completed;
             if (ImportProgress != null && _currentDataReference != null)
             {
                 IImportProgressArgs args = new ImportProcessor.ProgressArgs(true, isError, message);
@@ -1562,7 +1562,7 @@ namespace LanneDex.CrossFire.Common.Objects
 					ClientServerConnection.Instance.UnregisterClientCallback(typeof(ImportProcessor.ProgressArgs), new System.EventHandler(OnImportProgress));
                     // The import is reported as rejected when the result was already marked
                     // Complete by a final error message, or when the server reported failure.
-                    OnImportCompleted((_importResult.Status == ImportResultStatus.Complete) || args.IsFailed);
+                    OnImportCompleted((_importResult.Status == ImportResultStatus.Completed) || args.IsFailed);
                 }
                 else if (!String.IsNullOrEmpty(args.LastRejectedRecord))
                 {

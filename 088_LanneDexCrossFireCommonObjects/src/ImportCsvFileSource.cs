@@ -263,7 +263,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             if (null == headerKeys)
                             {
                                 exporter.WriteColumnValues(string.IsNullOrWhiteSpace(tag) ? DefaultTag : tag,
-                                                            ImportMode.New, headerRecord, record);
+                                                            ImportMode.Add, headerRecord, record);
                             }
                             else
                             {
@@ -287,7 +287,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                 // Only the first headerKeys.Length slots line up with names; any
                                 // later cells in the row are left as they were.
                                 exporter.WriteColumnValues(string.IsNullOrWhiteSpace(tag) ? DefaultTag : tag,
-                                                            ImportMode.New, headerKeys, record);
+                                                            ImportMode.Add, headerKeys, record);
                             }
                         }
                     }

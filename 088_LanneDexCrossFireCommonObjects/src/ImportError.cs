@@ -54,8 +54,5 @@ namespace LanneDex.CrossFire.Common.Objects
         /// Indicates the local import is not allowed in current context.
         /// </summary>
         MVLocalImportNotAllowed = 9,
-        // the import's names for a partition the multi-version environment does not let this server import into (on the master, and on a replica)
-        PartitionNotMatchDatabase = MVGlobalImportNotAllowed,
-        NotMatchingReplica = MVLocalImportNotAllowed,
     }
 }

@@ -92,7 +92,7 @@ namespace LanneDex.CrossFire.Common.Objects
         #endregion
 
         #region XML Values
-        public static readonly string            VAL_DEF_IMPORT_MODE = ImportMode.AddOrModify.ToString();
+        public static readonly string            VAL_DEF_IMPORT_MODE = ImportMode.Set.ToString();
         /// <summary>
         /// This separates multiple values, for example in the MatchingFields attribute.
         /// </summary>

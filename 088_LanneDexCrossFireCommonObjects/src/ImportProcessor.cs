@@ -631,7 +631,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 _eventArgs.IsCompleted = true;
                 // An explicit status set by OnCancel (Aborted or Cancelled) is kept. Only an
                 // undefined status is resolved here, based on whether an interrupt was requested.
-                if (_importResult.Status == ImportResultStatus.Undefined)
+                if (_importResult.Status == ImportResultStatus.Unknown)
                 {
                     _importResult.Status = IsInterrupted
                                                ? ImportResultStatus.Cancelled
@@ -701,17 +701,17 @@ namespace LanneDex.CrossFire.Common.Objects
                 // persists the result.
                 if (_importResult != null 
                     && _importResult.State != ObjectState.New 
-                    && _importResult.Status != ImportResultStatus.Undefined)
+                    && _importResult.Status != ImportResultStatus.Unknown)
                 {
-                    if (_importObject.AutomationMode == ImportAutomationMode.Import
-                        || _importObject.AutomationMode == ImportAutomationMode.Both)
+                    if (_importObject.AutomationMode == ImportAutomationMode.PollingOnSchedule
+                        || _importObject.AutomationMode == ImportAutomationMode.ListeningOnData)
                     {
                         // Any rejected record, or an aborted run, marks the import as completed
                         // with rejections.
                         _importObject.Status = _importResult.NoOfRecordsRejected <= 0
                                             && _importResult.Status != ImportResultStatus.Aborted
-                                            ? ImportStatus.CompletedImport
-                                            : ImportStatus.CompletedImportImportRejected;
+                                            ? ImportStatus.Completed
+                                            : ImportStatus.CompletedWithRejects;
 
                         _importObject.PersistStatus(_importObject.Status);
                     }
@@ -830,7 +830,7 @@ namespace LanneDex.CrossFire.Common.Objects
             IDataServiceObject targetObject = GetMatchingAlgorithm(externalObject.TargetType).FindMatchedObject(_context, externalObject);
             // When no match is found, AddOrUpdate falls back to adding the record and Update
             // rejects it. With any other mode and no match, the record is silently skipped.
-            if (targetObject == null && currentMode == ImportMode.AddOrUpdate)
+            if (targetObject == null && currentMode == ImportMode.Set)
             {
                 AddObject(externalObject);
             }
@@ -840,7 +840,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             else if (targetObject != null)
             {
-                if (externalObject.Mode == ImportMode.Delete || externalObject.Mode == ImportMode.ForceDelete)
+                if (externalObject.Mode == ImportMode.Delete || externalObject.Mode == ImportMode.DeleteAll)
                 {
                     DeleteRecord(externalObject, targetObject);
                 }
@@ -896,7 +896,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 // ForceDelete marks every existing child of the same type (or a derived type) for
                 // deletion, regardless of matching. Other modes go through child matching.
-                if (child.Mode == ImportMode.ForceDelete)
+                if (child.Mode == ImportMode.DeleteAll)
                 {
                     foreach (DataServiceObject childDSO in parentDSO.Container)
                     {
@@ -1013,7 +1013,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             if (newRecord.Container.Count > 0)
                             {
                                 //Child objects placed within the template also need to create new child objects.
-                                _defaultMode = ImportMode.AddOrUpdate;
+                                _defaultMode = ImportMode.Set;
                             }
                         }
                     }
@@ -1084,7 +1084,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 foreach (ExternalObject childObject in parentObject.ChildList)
                 {
-                    if (childObject.Mode != ImportMode.Delete && childObject.Mode != ImportMode.ForceDelete)
+                    if (childObject.Mode != ImportMode.Delete && childObject.Mode != ImportMode.DeleteAll)
                     {
                         AddChildObject(parentDSO, childObject);
                     }
@@ -1426,8 +1426,8 @@ namespace LanneDex.CrossFire.Common.Objects
                     {
                         failed = true;
                         ThrowDataServiceException(ApplicationServerClient.IsMaster
-                            ? ImportError.PartitionNotMatchDatabase
-                            : ImportError.NotMatchingReplica, null);
+                            ? ImportError.MVGlobalImportNotAllowed
+                            : ImportError.MVLocalImportNotAllowed, null);
                     }
                 }
 
@@ -1496,7 +1496,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // A record counts as modified if it or any descendant is new, modified or deleted.
             bool modified = dso.State == ObjectState.New || dso.State == ObjectState.Modified
-                            || dso.State == ObjectState.Deleted;
+                            || dso.State == ObjectState.MarkedForDeletion;
             if (!modified)
             {
                 foreach (IDataServiceObject childDSO in dso.Container)

@@ -466,7 +466,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			get
 			{
                 // An unset status reads as Pending.
-                return (LanneDex.CrossFire.Common.ObjectDefinitions.ImportResultStatus?) this["Status"] ?? LanneDex.CrossFire.Common.ObjectDefinitions.ImportResultStatus.Pending;
+                return (LanneDex.CrossFire.Common.ObjectDefinitions.ImportResultStatus?) this["Status"] ?? LanneDex.CrossFire.Common.ObjectDefinitions.ImportResultStatus.InProgress;
 			}
 
 			set

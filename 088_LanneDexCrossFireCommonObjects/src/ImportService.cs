@@ -207,15 +207,15 @@ namespace LanneDex.CrossFire.Common.Objects
                 // A null ImportSource skips the readiness check and the import proceeds. A source
                 // that is not ready halts the import and writes a journal entry instead of
                 // starting a thread.
-                if (importObject.ImportSource != null && !importObject.ImportSource.IsSourceReady(ImportAutomationMode.ImportNow))
+                if (importObject.ImportSource != null && !importObject.ImportSource.IsSourceReady(ImportAutomationMode.PollingOnSchedule))
                 {
                     progressImport = false;
-                    importObject.PersistStatus(ImportStatus.Halted);
+                    importObject.PersistStatus(ImportStatus.Disconnected);
                     JournalMissingFolder(importObject);
                 }
                 else
                 {
-                    importObject.PersistStatus(ImportStatus.NotImported);
+                    importObject.PersistStatus(ImportStatus.Importing);
                 }
                 if (progressImport)
                 {

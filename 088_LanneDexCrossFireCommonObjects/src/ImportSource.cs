@@ -156,7 +156,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // A deleted source never writes status; otherwise the Status of the owner object (the
             // import), not the source, is updated.
-            if (State != ObjectState.Deleted)
+            if (State != ObjectState.MarkedForDeletion)
             {
                 ClientServerConnection.Instance.UpdateObject(OwnerKey, new string[] { "Status"}, new object[] { status });
             }
@@ -308,9 +308,9 @@ namespace LanneDex.CrossFire.Common.Objects
             bool ready = false;
             switch (mode)
             {
-                case ImportAutomationMode.Sample: ready = CanFetchManualData; break;
-                case ImportAutomationMode.ImportNow: ready = CanFetchData; break;
-                case ImportAutomationMode.Automatic: ready = CanListen; break;
+                case ImportAutomationMode.ManualOnly: ready = CanFetchManualData; break;
+                case ImportAutomationMode.PollingOnSchedule: ready = CanFetchData; break;
+                case ImportAutomationMode.ListeningOnData: ready = CanListen; break;
             }
             return ready;
         }

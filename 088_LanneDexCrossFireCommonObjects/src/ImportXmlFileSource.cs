@@ -344,7 +344,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         _fileWatcher = null;
                     }
                     
-                    PersistStatus(ImportStatus.Warning);
+                    PersistStatus(ImportStatus.ConnectionError);
                     SC.Trace.WriteLineIf(_trace.TraceError, "ImportSource.StartListening: ServerFolder not found");
                 }
 
@@ -402,7 +402,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
 
             _watcherThread = null;
-            PersistStatus(ImportStatus.Stopped);
+            PersistStatus(ImportStatus.Available);
         }
 
         /// <summary>
@@ -576,7 +576,7 @@ namespace LanneDex.CrossFire.Common.Objects
             var owner = base.Aggregate as IImport;
             // Files are handed out when the owning import is Scheduled, or otherwise only while
             // listening is enabled.
-            bool import = ((owner != null) && (owner.AutomationMode == ImportAutomationMode.Scheduled));
+            bool import = ((owner != null) && (owner.AutomationMode == ImportAutomationMode.PollingOnSchedule));
             if(!import)
             {
                 import = EnableListening;
@@ -710,7 +710,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                     "GUID=?", ((ObjectIdentifier)resultKey).Guid) as IImportResult;
                                 // Any lookup failure counts as not Ok, which leaves the file where
                                 // it is.
-                                result = (res != null && res.Status == ImportResultStatus.Ok);
+                                result = (res != null && res.Status == ImportResultStatus.Completed);
                             }
                             catch
                             {
@@ -855,8 +855,8 @@ namespace LanneDex.CrossFire.Common.Objects
             var owner = base.Aggregate as IImport;
             // Folder validation runs only for allowed imports in Scheduled or New mode.
             bool validateSource = ((owner != null) && owner.IsImportAllowed() && 
-                ((owner.AutomationMode == ImportAutomationMode.Scheduled)  ||
-                 (owner.AutomationMode == ImportAutomationMode.New)));
+                ((owner.AutomationMode == ImportAutomationMode.PollingOnSchedule)  ||
+                 (owner.AutomationMode == ImportAutomationMode.ListeningOnData)));
 
             if (validateSource)
             {
@@ -944,7 +944,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     _fileWatcher.EnableRaisingEvents = false;
                     _fileWatcher.Dispose();
                     _fileWatcher = null;
-                    PersistStatus(ImportStatus.Warning);
+                    PersistStatus(ImportStatus.ConnectionError);
                 }
             }
             catch(Exception e)
@@ -1046,7 +1046,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // On any exit the status is persisted as Stopped, including when the import object
                 // was not found.
-                PersistStatus(ImportStatus.Stopped);
+                PersistStatus(ImportStatus.Available);
             }
         }
 

@@ -33,10 +33,10 @@ namespace LanneDex.CrossFire.Common.Objects
         Type objectType = TypeManager.Instance[queryExpression.PrimaryObjectType];
 
         // Add our criteria
-        CriteriaExpression criteria1 = new CriteriaExpression(CriteriaOperator.And, objectType, "VariableType", QueryOperator.Equal, InternalCCureSystemVariables.InternalCCureVariableType.InternalSystemVariable);
+        CriteriaExpression criteria1 = new CriteriaExpression(CriteriaOperator.And, objectType, "VariableType", QueryOperator.Equals, InternalCCureSystemVariables.InternalCCureVariableType.InternalSystemVariable);
         // "Like" against "MapsCustomColors" keeps only the internal variables whose category
         // matches that pattern, which are the map colour settings.
-        CriteriaExpression criteria2 = new CriteriaExpression(CriteriaOperator.And, objectType, "Category", QueryOperator.Like, "MapsCustomColors");
+        CriteriaExpression criteria2 = new CriteriaExpression(CriteriaOperator.And, objectType, "Category", QueryOperator.Contains, "MapsCustomColors");
 
         // Clone the query input so we do not change the input to existing calls to the DS.
         newQuery = new QueryExpression(queryExpression);

@@ -173,7 +173,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 if (table.TableName != descriptor.MainTable)
                 {
-                    if ((descriptor.GetTable(table.TableName).AccessLevel == ChildCollectionAccess.None)
+                    if ((descriptor.GetTable(table.TableName).AccessLevel == ChildCollectionAccess.Unknown)
                         || ((descriptor.GetTable(table.TableName).AccessLevel & ChildCollectionAccess.Read) != 0))
                     {
                         descriptor.GetTable(table.TableName).AccessLevel = ChildCollectionAccess.Read;

@@ -301,7 +301,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     expressions.Add(new CriteriaExpression(expression.CriteriaOperator));
                     expressions.AddRange(derivedTypeNames.Select((typeName, index) =>
-                        new CriteriaExpression(index > 0 ? CriteriaOperator.Or : CriteriaOperator.None, DataUtilities.FindTypeByName(expression.CriteriaType), typeProperty, QueryOperator.Equal, typeName)));
+                        new CriteriaExpression(index > 0 ? CriteriaOperator.Or : CriteriaOperator.None, DataUtilities.FindTypeByName(expression.CriteriaType), typeProperty, QueryOperator.Equals, typeName)));
                     expressions.Add(new CriteriaExpression(false));
                 }
                 else
@@ -309,7 +309,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     // A single type needs no grouping and takes the original expression's operator
                     // directly.
                     expressions.AddRange(derivedTypeNames.Select(typeName =>
-                        new CriteriaExpression(expression.CriteriaOperator, DataUtilities.FindTypeByName(expression.CriteriaType), typeProperty, QueryOperator.Equal, typeName)));
+                        new CriteriaExpression(expression.CriteriaOperator, DataUtilities.FindTypeByName(expression.CriteriaType), typeProperty, QueryOperator.Equals, typeName)));
                 }
 
                 //Rewrite the objectid part of the expression.

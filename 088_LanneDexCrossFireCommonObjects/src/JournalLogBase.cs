@@ -941,7 +941,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         objectTypeFound = true;
                         // "Not this type" still matches almost everything, so it is treated as
                         // large regardless of any other filter.
-                        if (c.CriteriaOperator == CriteriaOperator.Not)
+                        if (c.CriteriaOperator == CriteriaOperator.Not_In)
                         {
                             largeQuery = true;
                             break;
@@ -953,7 +953,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     //for these object types the time restriction is applied else were in the UI
                     if (!((c.Operand as MessageTypeRuntimeEnum)?.Name == CARD_ADMITTED ||
                         (c.Operand as MessageTypeRuntimeEnum)?.Name == OBJECT_CHANGED_STATE) &&
-                        c.CriteriaOperator != CriteriaOperator.Not)
+                        c.CriteriaOperator != CriteriaOperator.Not_In)
                     {
                         largeQuery = false;
                     }
@@ -1030,7 +1030,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         {
                             // The return skips the span calculation entirely, even when other time
                             // criteria in the query are open-ended.
-                            if (cE.Operator == QueryOperator.Equal || cE.Operator == QueryOperator.Custom)
+                            if (cE.Operator == QueryOperator.Equals || cE.Operator == QueryOperator.Custom)
                                 return;
                         }
                     }
@@ -1088,7 +1088,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             {
                                 // A negated lower bound excludes the newer side, so it can only
                                 // widen the window. It keeps the earlier of the two values.
-                                if (cE.CriteriaOperator == CriteriaOperator.Not)
+                                if (cE.CriteriaOperator == CriteriaOperator.Not_In)
                                 {
                                     minServerDateTime = (minServerDateTime < (DateTime)cE.Operand) ? minServerDateTime : (DateTime)cE.Operand;
                                 }
@@ -1102,7 +1102,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             {
                                 if (cE.Operator == QueryOperator.LessThan || cE.Operator == QueryOperator.LessThanEqual)
                                 {
-                                    if (cE.CriteriaOperator == CriteriaOperator.Not)
+                                    if (cE.CriteriaOperator == CriteriaOperator.Not_In)
                                     {
                                         // A negated upper bound widens the window. It keeps the
                                         // later of the two values.
@@ -1120,7 +1120,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         // Between expects a CustomDateRange operand; any other type throws here.
                         if (cE.FieldName == SERVER_UTC && cE.Operator == QueryOperator.Between)
                         {
-                            if (cE.CriteriaOperator == CriteriaOperator.Not)
+                            if (cE.CriteriaOperator == CriteriaOperator.Not_In)
                             {
                                 // Negated Between widens both ends, keeping the earlier minimum
                                 // and the later maximum.
@@ -1139,7 +1139,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         {
                             if (cE.Operator == QueryOperator.GreaterThan || cE.Operator == QueryOperator.GreaterThanEqual)
                             {
-                                if (cE.CriteriaOperator == CriteriaOperator.Not)
+                                if (cE.CriteriaOperator == CriteriaOperator.Not_In)
                                 {
                                     minMessageDateTime = (minMessageDateTime < (DateTime)cE.Operand) ? minMessageDateTime : (DateTime)cE.Operand;
                                 }
@@ -1152,7 +1152,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             {
                                 if (cE.Operator == QueryOperator.LessThan || cE.Operator == QueryOperator.LessThanEqual)
                                 {
-                                    if (cE.CriteriaOperator == CriteriaOperator.Not)
+                                    if (cE.CriteriaOperator == CriteriaOperator.Not_In)
                                     {
                                         maxMessageDateTime = (maxMessageDateTime > (DateTime)cE.Operand) ? maxMessageDateTime : (DateTime)cE.Operand;
                                     }
@@ -1165,7 +1165,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         }
                         if (cE.FieldName == MESSAGE_UTC && cE.Operator == QueryOperator.Between)
                         {
-                            if (cE.CriteriaOperator == CriteriaOperator.Not)
+                            if (cE.CriteriaOperator == CriteriaOperator.Not_In)
                             {
                                 minMessageDateTime = (minMessageDateTime < ((CustomDateRange)cE.Operand).MinDate) ? minMessageDateTime : ((CustomDateRange)cE.Operand).MinDate;
                                 maxMessageDateTime = (maxMessageDateTime > ((CustomDateRange)cE.Operand).MaxDate) ? maxMessageDateTime : ((CustomDateRange)cE.Operand).MaxDate;

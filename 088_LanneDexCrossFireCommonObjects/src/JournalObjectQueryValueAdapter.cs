@@ -16,7 +16,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // Any and IsNull are removed from whatever the base offers; every other operator
             // passes through in its original order.
-            return operators.Where(oper => (!oper.Equals(QueryOperator.Any)) && (!oper.Equals(QueryOperator.IsNull))).ToArray();
+            return operators.Where(oper => (!oper.Equals(QueryOperator.Any)) && (!oper.Equals(QueryOperator.IsNULL))).ToArray();
         }        
 
         public bool UseAllObjects { get; set; }

@@ -43,7 +43,7 @@ namespace LanneDex.CrossFire.Common.Objects
   [LookUpID(typeof(CfxTimeZone), "TimeZoneKey", "TimeZoneID", "ObjectID", "Name")]
   [LookUpID(typeof(TimeSpec), "ScheduleKey", "ScheduleID", "ObjectID", "Name")]
   [ClassDescription(typeof(JournalTrigger), "JournalTriggerDescription")]
-  [UserSelectable(UserSelectableParams.None)]
+  [UserSelectable(UserSelectableParams.False)]
   [PredefinedIdImportHelper]
   [ConfigurableClass(LocalityType=ConfigurableClassLocalityType.Global)]
   [DefaultSelectionColumns("Name,Enabled,EventKey,EvaluationOrder,Description")]
@@ -325,7 +325,7 @@ namespace LanneDex.CrossFire.Common.Objects
       get
       {
         object configurationType = this["ConfigurationType"];
-        return configurationType == null ? JournalTriggerConfigurationMode.OverviewMode : (JournalTriggerConfigurationMode)configurationType;
+        return configurationType == null ? JournalTriggerConfigurationMode.Simple : (JournalTriggerConfigurationMode)configurationType;
       }
       set
       {
@@ -597,7 +597,7 @@ namespace LanneDex.CrossFire.Common.Objects
       {
         // Only overview-mode triggers store a message type in this shape; other modes always yield
         // an empty string.
-        if (ConfigurationType != JournalTriggerConfigurationMode.OverviewMode)
+        if (ConfigurationType != JournalTriggerConfigurationMode.Simple)
         {
           return String.Empty;
         }

@@ -387,7 +387,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		/// Auto generated header comment
 		/// </summary>
         [PersistentProperty("ObjectID", DbType.Int32, PrimaryKey=true, IsIndex=false)]
-		[UserSelectable(UserSelectableParams.NotSelectable)]
+		[UserSelectable(UserSelectableParams.False)]
 		[ToolTipText(typeof(LogBackupCategory), "LogBackupCategoryObjectIDToolTipText")]
 		[ControlIntegerRangeValidationAttribute(Int32.MinValue, Int32.MaxValue)]
 		public virtual Int32 ObjectID
@@ -409,7 +409,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// Auto generated header comment
         /// </summary>
         [PersistentProperty("Method", DbType.Int32, Nullable=true, IsIndex=false)]
-		[UserSelectable(UserSelectableParams.NotSelectable)]
+		[UserSelectable(UserSelectableParams.False)]
 		[ToolTipText(typeof(LogBackupCategory), "LogBackupCategoryMethodToolTipText")]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch=false)]
 		public virtual DatabaseBackupMethod Method
@@ -436,7 +436,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// Auto generated header comment
         /// </summary>
         [PersistentProperty("Name", DbType.String, Size=100, Nullable=true, IsIndex=false)]
-		[UserSelectable(UserSelectableParams.NotSelectable)]
+		[UserSelectable(UserSelectableParams.False)]
 		[ToolTipText(typeof(LogBackupCategory), "LogBackupCategoryNameToolTipText")]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch=true)]
 		public virtual string Name
@@ -460,7 +460,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		/// Auto generated header comment
 		/// </summary>
 		[PersistentProperty("VolumeSize", DbType.Int32, Nullable=true, IsIndex=false)]
-		[UserSelectable(UserSelectableParams.NotSelectable)]
+		[UserSelectable(UserSelectableParams.False)]
 		[ToolTipText(typeof(LogBackupCategory), "LogBackupCategoryVolumeSizeToolTipText")]
 		[ControlIntegerRangeValidationAttribute(Int32.MinValue, Int32.MaxValue)]
 		public virtual Int32 VolumeSize

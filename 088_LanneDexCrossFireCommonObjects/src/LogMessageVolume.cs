@@ -559,9 +559,9 @@ namespace LanneDex.CrossFire.Common.Objects
                 journalLog.AddMessageItem(JournalXmlTagSystemActivity.Initiator.ToString(), System.Environment.MachineName);
 
                 // Any backup method other than scheduled or manual is recorded as unknown.
-                if (this.Method == DatabaseBackupMethod.ScheduledBackup)
+                if (this.Method == DatabaseBackupMethod.Automated)
                     journalLog.AddMessageItem(JournalXmlTagSystemActivity.StateChangeMethod.ToString(), JournalLogStateChangeMethodCode.SCHEDULED.ToString());
-                else if (this.Method == DatabaseBackupMethod.ManualBackup)
+                else if (this.Method == DatabaseBackupMethod.Manual)
                     journalLog.AddMessageItem(JournalXmlTagSystemActivity.StateChangeMethod.ToString(), JournalLogStateChangeMethodCode.MANUAL.ToString());
                 else
                     journalLog.AddMessageItem(JournalXmlTagSystemActivity.StateChangeMethod.ToString(), JournalLogStateChangeMethodCode.UNKNOWN.ToString());

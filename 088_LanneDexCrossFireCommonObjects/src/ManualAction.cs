@@ -153,7 +153,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     // A null status reads as Queued. The value is stored as an Int32, so the
                     // setter casts the enum.
-                    return ObjectDefinitions.ManualActionStatus.Queued;
+                    return ObjectDefinitions.ManualActionStatus.Scheduled;
                 }
                 return (ObjectDefinitions.ManualActionStatus)o;
             }

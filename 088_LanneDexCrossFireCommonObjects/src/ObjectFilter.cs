@@ -45,7 +45,7 @@ namespace LanneDex.CrossFire.Common.Objects
       {
          _filterKey = new ObjectKey(typeof(ObjectFilter), Guid.NewGuid());
          _filterList = new List<IApplicationLayoutFilterItem>();
-         ShowMaintenanceObject = ApplicationLayoutMaintenanceValues.Both;
+         ShowMaintenanceObject = ApplicationLayoutMaintenanceValues.ShowAll;
       }
 
       public ObjectFilter(IApplicationLayout appLayout)
@@ -138,7 +138,7 @@ namespace LanneDex.CrossFire.Common.Objects
          {
             // Both means no maintenance restriction; OnlyMaintenance or OnlyOperational make this
             // true.
-            return ShowMaintenanceObject != ApplicationLayoutMaintenanceValues.Both;
+            return ShowMaintenanceObject != ApplicationLayoutMaintenanceValues.ShowAll;
          }
       }
 
@@ -442,7 +442,7 @@ namespace LanneDex.CrossFire.Common.Objects
                            return new CriteriaExpression(CriteriaOperator.Or,
                                                          primaryType,
                                                          idFiledName,
-                                                         QueryOperator.Equal,
+                                                         QueryOperator.Equals,
                                                          id);
                         }).ToArray();
                         if (expressions.Length > 0)
@@ -463,8 +463,8 @@ namespace LanneDex.CrossFire.Common.Objects
                      updatedExpression.AppendCriteria(new CriteriaExpression(CriteriaOperator.And,
                                                                               primaryType,
                                                                               "MaintenanceMode",
-                                                                              QueryOperator.Equal,
-                                                                              ShowMaintenanceObject == ApplicationLayoutMaintenanceValues.OnlyMaintenance),
+                                                                              QueryOperator.Equals,
+                                                                              ShowMaintenanceObject == ApplicationLayoutMaintenanceValues.ShowMaintenanceOnly),
                                                       isFirstCriteria);
                   }
                }
@@ -490,7 +490,7 @@ namespace LanneDex.CrossFire.Common.Objects
          {
             // Hidden when the object's flag equals "want operational only": e.g. a maintenance
             // object (true) is hidden under OnlyOperational.
-            filterOut = (bool)objectKey.Tag["MaintenanceMode"] == (ShowMaintenanceObject == ApplicationLayoutMaintenanceValues.OnlyOperational);
+            filterOut = (bool)objectKey.Tag["MaintenanceMode"] == (ShowMaintenanceObject == ApplicationLayoutMaintenanceValues.HideMaintenance);
          }
          return filterOut;
       }

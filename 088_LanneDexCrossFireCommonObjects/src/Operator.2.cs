@@ -678,16 +678,16 @@ namespace LanneDex.CrossFire.Common.Objects
                     // A cause with no case here is journaled without a failure code.
                     switch (cause)
                     {
-                        case OperatorLoginFailureCauses.Invalid:
+                        case OperatorLoginFailureCauses.OPERATOR_PASSWORD_INVALID:
                             journal.SetMessageCode("FailureCode", OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorPasswordInvalid.ToString(), (int)OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorPasswordInvalid);
                             break;
-                        case OperatorLoginFailureCauses.System:
+                        case OperatorLoginFailureCauses.OPERATOR_RECORD_SIGNATURE_INVALID:
                             journal.SetMessageCode("FailureCode", OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorRecordSignatureInvalid.ToString(), (int)OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorRecordSignatureInvalid);
                             break;
-                        case OperatorLoginFailureCauses.Expired:
+                        case OperatorLoginFailureCauses.OPERATOR_RECORD_NOT_ENABLED:
                             journal.SetMessageCode("FailureCode", OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorRecordNotEnabled.ToString(), (int)OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorRecordNotEnabled);
                             break;
-                        case OperatorLoginFailureCauses.Forced:
+                        case OperatorLoginFailureCauses.OPERATOR_DISABLED_AUTHORIZATION:
                             journal.SetMessageCode("FailureCode", OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorDisabledAuthorization.ToString(), (int)OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorDisabledAuthorization);
                             break;
                         case OperatorLoginFailureCauses.License:

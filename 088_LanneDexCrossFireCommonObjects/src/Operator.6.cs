@@ -142,7 +142,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
             // CROS-7303
             // Do not allow disabling of the current operator
-            if (this.State == ObjectState.Updated)
+            if (this.State == ObjectState.Modified)
             {
                 PropertyChangedEventArgs pceaEnabled = null;
                 if (this.ChangedPropertyDictionary.TryGetValue("Enabled", out pceaEnabled) && pceaEnabled != null)
@@ -197,7 +197,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         if (item is OperatorPrivilegePair)
                         {
                             OperatorPrivilegePair opPrivilegePair = item as OperatorPrivilegePair;
-                            if (opPrivilegePair.State == ObjectState.Add || opPrivilegePair.State == ObjectState.Updated)
+                            if (opPrivilegePair.State == ObjectState.New || opPrivilegePair.State == ObjectState.Modified)
                             {
                                 // Only a newly added or updated pair is checked, so a pair already
                                 // saved with this privilege does not block the save. The block

@@ -240,7 +240,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// Operator Description
         /// </summary>
         [ToolTipText(typeof(Operator), "OperatorDescriptionToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBoxMultiLine", QuickSearch = true)]
         public override string Description
         {
@@ -267,7 +267,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// Operator Enabled
         /// </summary>
         [ToolTipText(typeof(Operator), "OperatorEnabledToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
         public override bool Enabled
         {
@@ -383,7 +383,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// Operator Name
         /// </summary>
         [ToolTipText(typeof(Operator), "OperatorNameToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public override string Name
         {

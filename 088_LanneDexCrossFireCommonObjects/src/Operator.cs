@@ -16,10 +16,10 @@ using TORLEVO.Enterprise.Common.Services;
 
 namespace LanneDex.CrossFire.Common.Objects
 {
-    [ChildCollection("LanneDex.CrossFire.Common.Objects.OperatorAssignedPrivilegeView", "ObjectID", "OperatorID", ChildCollectionAccess.ReadOnly, 152, ChildOrder = 1)]
+    [ChildCollection("LanneDex.CrossFire.Common.Objects.OperatorAssignedPrivilegeView", "ObjectID", "OperatorID", ChildCollectionAccess.Read, 152, ChildOrder = 1)]
     [ChildCollection("LanneDex.CrossFire.Common.Objects.OperatorApplicationLayoutPair", "ObjectID", "OperatorID", 153, ChildOrder = 2)]
-    [ChildCollection("LanneDex.CrossFire.Common.Objects.OperatorPrivilegePair", "ObjectID", "OperatorID", ChildCollectionAccess.Standard, 154, ChildOrder = 3)]
-    [ChildCollection("LanneDex.CrossFire.Common.Objects.OperatorRolePairView", "ObjectID", "OperatorID", ChildCollectionAccess.ReadAndDelete, 155, ChildOrder = 4)]
+    [ChildCollection("LanneDex.CrossFire.Common.Objects.OperatorPrivilegePair", "ObjectID", "OperatorID", ChildCollectionAccess.All, 154, ChildOrder = 3)]
+    [ChildCollection("LanneDex.CrossFire.Common.Objects.OperatorRolePairView", "ObjectID", "OperatorID", ChildCollectionAccess.All, 155, ChildOrder = 4)]
     [LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [LookUpID(typeof(Operator), "ActiveTemplateObjectKey", "ActiveTemplateID", "ObjectID", "Name")]
     [ObjectKeyTagProperties("ActiveTemplateID", "ActiveTemplate")]

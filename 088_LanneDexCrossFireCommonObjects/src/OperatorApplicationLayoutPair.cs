@@ -19,7 +19,7 @@ namespace LanneDex.CrossFire.Common.Objects {
     /// </summary>
     [LookUpID(typeof(ApplicationLayout), "ApplicationLayoutKey", "ApplicationLayoutID", "ObjectID", "Name")]
     [LookUpID(typeof(ApplicationServer), "AppServerKey", "AppServerID", "ObjectID", "Name")]
-    [ChildCollection("LanneDex.CrossFire.Common.Objects.ApplicationLayout", "ApplicationLayoutID", "ObjectID", ChildCollectionAccess.ReadOnly, 51)]
+    [ChildCollection("LanneDex.CrossFire.Common.Objects.ApplicationLayout", "ApplicationLayoutID", "ObjectID", ChildCollectionAccess.Read, 51)]
     [Guid("6c188ac7-02d8-4cbb-ac07-e1118996228e")]
     [PersistentClass("OperatorApplicationLayoutPair", false)]
     [ClassDescription(typeof(OperatorApplicationLayoutPair), "OperatorApplicationLayoutPairDescription")]

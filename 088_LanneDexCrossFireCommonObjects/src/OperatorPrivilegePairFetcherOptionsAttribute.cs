@@ -17,7 +17,7 @@ namespace LanneDex.CrossFire.Common.Objects
             if (queryExpression != null)
             {
                 Type primaryObjectType = TypeManager.Instance[queryExpression.PrimaryObjectType];
-                CriteriaExpression criteria = new CriteriaExpression(CriteriaOperator.And, primaryObjectType, "OperatorID", QueryOperator.NotEqual, 100);
+                CriteriaExpression criteria = new CriteriaExpression(CriteriaOperator.And, primaryObjectType, "OperatorID", QueryOperator.NotEquals, 100);
                 // The added criterion goes on a new QueryExpression built from the caller's query,
                 // and that new query is returned.
                 expression = new QueryExpression(queryExpression);

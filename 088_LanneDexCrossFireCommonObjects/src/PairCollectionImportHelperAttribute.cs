@@ -198,7 +198,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     // Clearing the flag just set by ClearCollection restores a matching child only
                     // in the ImportOverrideConflict state. In that case no new item is added.
-                    if (childObject.State == ObjectState.ImportOverrideConflict)
+                    if (childObject.State == ObjectState.MarkedForDeletion)
                     {
                         childObject.MarkForDeletion = false;
                     }

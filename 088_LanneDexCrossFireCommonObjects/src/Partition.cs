@@ -22,7 +22,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [PersistentClass("Partition", false)]
     [ClassDescription(typeof(Partition), "PartitionDescription")]
     [DefaultSelectionColumns("Name,AppServerName,IsGlobalPartition,Description")]
-    [UserSelectable(UserSelectableParams.None, SelectionColumns = "Name,AppServerName,IsGlobalPartition,Description")]
+    [UserSelectable(UserSelectableParams.False, SelectionColumns = "Name,AppServerName,IsGlobalPartition,Description")]
     public class Partition : CorePartition, IPartition
     {
         private static TraceSwitch _trace = new TraceSwitch("Partition", "Partition Trace Switch");
@@ -197,14 +197,14 @@ namespace LanneDex.CrossFire.Common.Objects
 
             // Check if any other partition entities exists with name of this object
 
-            if (this.State == ObjectState.Created)
+            if (this.State == ObjectState.New)
             {
                 // A created partition is always checked for a unique name; a changed one is
                 // checked only when Name is among the changed properties.
                 this.CheckPartitionNameIsUnique();
             }
 
-            if (this.State == ObjectState.Changed)
+            if (this.State == ObjectState.Modified)
             {
                 if (this.ChangedPropertyDictionary.ContainsKey("Name") && this.ChangedPropertyDictionary["Name"] != null)
                 {
@@ -285,7 +285,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             // A changed partition would match its own row on the name, so its
                             // ObjectID is excluded; a created partition has no stored row to
                             // exclude.
-                            if (this.State != ObjectState.Created)
+                            if (this.State != ObjectState.New)
                             {
                                 // Exclude the current partition
                                 where += string.Format(" AND ObjectID <> {0}", this.ObjectID);
@@ -824,7 +824,7 @@ namespace LanneDex.CrossFire.Common.Objects
         }
 
         [ToolTipText(typeof(Partition), "PartitionDescriptionToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(
             ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBoxMultiLine",
             QuickSearch = true)]
@@ -907,7 +907,7 @@ namespace LanneDex.CrossFire.Common.Objects
         }
 
         [ToolTipText(typeof(Partition), "PartitionNameToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(
             ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox",
             QuickSearch = true)]

@@ -168,7 +168,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// </summary>
         [PersistentProperty("Name", System.Data.DbType.String, Nullable=false, Size=100, IsIndex = false)]
         [ToolTipText(typeof(PredefinedMessageView), "PredefinedMessageViewNameToolTipText")]
-        [UserSelectable(UserSelectableParams.NotSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public virtual string Name
         {
@@ -195,7 +195,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// </summary>
         [PersistentProperty("PartitionName", System.Data.DbType.String, Nullable = false, Size = 100, IsIndex = false)]
         [ToolTipText(typeof(PredefinedMessageView), "PredefinedMessageViewPartitionNameToolTipText")]
-        [UserSelectable(UserSelectableParams.NotSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public virtual string PartitionName
         {

@@ -555,7 +555,7 @@ namespace LanneDex.CrossFire.Common.Objects
         [PersistentProperty("ActiveTemplateID", DbType.Int32, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(Privilege), "PrivilegeActiveTemplateIDToolTipText")]
         [ControlIntegerRangeValidation(1, 2147483647)]
-        [UserSelectable(UserSelectableParams.NotSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         public int ActiveTemplateID
         {
             get
@@ -1108,7 +1108,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     {
                         PermissionSpecifier ps = ido as PermissionSpecifier;
                         if ((ps != null)
-                            && (ps.State != ObjectState.Deleted)
+                            && (ps.State != ObjectState.MarkedForDeletion)
                             && ((ps.IsExceptionObject == true) && (ps.IsExceptionGroup == true)))
                         {
                             // Groups are keyed by class name; the same group ID may be added twice
@@ -1143,7 +1143,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     {
                         PermissionSpecifier ps = ido as PermissionSpecifier;
                         if ((ps != null)
-                            && (ps.State != ObjectState.Deleted)
+                            && (ps.State != ObjectState.MarkedForDeletion)
                             && ((ps.IsExceptionObject == true) && (ps.IsExceptionGroup == true))
                             && (hashtable.Contains(ps.ExceptionObjectID) == false))
                         {
@@ -1679,7 +1679,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 PermissionSpecifier ps = ido as PermissionSpecifier;
                 if ((ps != null)
-                    && (ps.State != ObjectState.Deleted)
+                    && (ps.State != ObjectState.MarkedForDeletion)
                     && ((ps.IsExceptionObject == true) && (ps.IsExceptionGroup == true))) egcount++;
             }
             if (egcount > MAX_EXCEPTION_GROUPS)

@@ -24,7 +24,7 @@ namespace LanneDex.CrossFire.Common.Objects
     PersistentClass("Query", false),
     Guid("70c94ee8-4a3e-4fb5-8a74-cf52b39a2fa4"),
     LookUpID("QueryTargetTypeObject", "QueryTargetType", false),
-    UserSelectable(UserSelectableParams.None),
+    UserSelectable(UserSelectableParams.False),
     DefaultSelectionColumns("Name,QueryTargetTypeObject,Description", "QueryTargetTypeObject"),
     DataContract(Namespace = "LanneDex.CrossFire.Common.Objects"),
     LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name"),
@@ -218,7 +218,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     {
                         errCode = "Field";
                     }
-                    else if (ce.Operator == QueryOperator.None)
+                    else if (ce.Operator == QueryOperator.Undefined)
                     {
                         errCode = "Operator";
                     }
@@ -424,7 +424,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // Without an expression, a prompt is needed only for an archived query. With an
             // expression, it is needed when an archived query has empty criteria or when any
             // criterion counts toward GetCriteriaCount(true).
-            bool prompt = this.State == ObjectState.Archived;
+            bool prompt = this.State == ObjectState.Unchanged;
             this.deserializeQuery();
             if (this._expression != null)
             {
@@ -984,7 +984,7 @@ namespace LanneDex.CrossFire.Common.Objects
         }
 
         [PersistentProperty("Name", DbType.String, Nullable = false, Size = 200, IsIndex = true),
-        UserSelectable(UserSelectableParams.None),
+        UserSelectable(UserSelectableParams.False),
         UserInterfaceProperty(QuickSearch = true, ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox"),
         ToolTipText(typeof(Query), "QueryNameToolTipText")
         ]
@@ -1008,7 +1008,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
 
         [PersistentProperty("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false),
-        UserSelectable(UserSelectableParams.None),
+        UserSelectable(UserSelectableParams.False),
         UserInterfaceProperty(QuickSearch = false, ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBoxMultiLine"),
         ToolTipText(typeof(Query), "QueryDescriptionToolTipText")
         ]
@@ -1201,7 +1201,7 @@ namespace LanneDex.CrossFire.Common.Objects
         }
 
         [PersistentProperty("AllowEditAtRuntime", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false),
-        UserSelectable(UserSelectableParams.None),
+        UserSelectable(UserSelectableParams.False),
         UserInterfaceProperty(QuickSearch = false, ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox"),
         ToolTipText(typeof(Query), "QueryAllowEditAtRuntimeToolTipText")
         ]
@@ -1316,7 +1316,7 @@ namespace LanneDex.CrossFire.Common.Objects
         }
 
         [PersistentProperty("QueryTimeout", DbType.Int32, Nullable = false, IsIndex = false, DefaultValue = 0),
-        UserSelectable(UserSelectableParams.None),
+        UserSelectable(UserSelectableParams.False),
         UserInterfaceProperty(QuickSearch = false, ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox"), 
         ControlIntegerRangeValidation((long)0,
         (long)60),

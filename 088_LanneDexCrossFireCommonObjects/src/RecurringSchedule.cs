@@ -25,7 +25,7 @@ namespace LanneDex.CrossFire.Common.Objects
   [ShowAssociation("LanneDex.NextGen.Common.SecurityObjects.GuardTourScheduling", "ScheduleID", "ObjectID")]
   [ShowAssociation(typeof(XFEvent), "ActiveScheduleID", "ObjectID")]
   [ShowAssociation(typeof(XFEvent), "ArmScheduleID", "ObjectID")]
-  [ChildCollection("LanneDex.CrossFire.Common.Objects.TimeInterval", "ObjectID", "ScheduleID", ChildCollectionAccess.Full, 40)]
+  [ChildCollection("LanneDex.CrossFire.Common.Objects.TimeInterval", "ObjectID", "ScheduleID", ChildCollectionAccess.All, 40)]
   [LookUpID(typeof (VictorRecurringSchedule), "ParentObjectKey", "ParentScheduleID", "ObjectID", "Name")]
   [LookUpID(typeof (Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
 #endif
@@ -70,7 +70,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
       set
       {
-        if (RecurrenceType == ScheduleRecurrenceTypes.None)
+        if (RecurrenceType == ScheduleRecurrenceTypes.Unknown)
         {
           // start is always to beggining of the day => do not trim date
           base.StartDateTime = value;
@@ -329,7 +329,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
       set
       {
-        if (RecurrenceType == ScheduleRecurrenceTypes.None)
+        if (RecurrenceType == ScheduleRecurrenceTypes.Unknown)
         {
           // end is always to beggining of the day => do not trim date
           base.EndDateTime = value;
@@ -388,7 +388,7 @@ namespace LanneDex.CrossFire.Common.Objects
             case DaysOfWeekTypes.Saturday:
               dayFlag = Saturday;
               break;
-            case DaysOfWeekTypes.None:
+            case DaysOfWeekTypes.Unknown_:
               dayFlag = false;
               break;
           }
@@ -397,7 +397,7 @@ namespace LanneDex.CrossFire.Common.Objects
             return dayEnum;
           }
         }
-        return DaysOfWeekTypes.None;
+        return DaysOfWeekTypes.Unknown_;
       }
 
       set
@@ -646,19 +646,19 @@ namespace LanneDex.CrossFire.Common.Objects
           case OccurrenceTypes.Daily:
             _recurrenceType = ScheduleRecurrenceTypes.Daily;
             break;
-          case OccurrenceTypes.Weekly:
+          case OccurrenceTypes.Days:
             _recurrenceType = ScheduleRecurrenceTypes.Weekly;
             break;
-          case OccurrenceTypes.YearlyAbsolute:
-            _recurrenceType = ScheduleRecurrenceTypes.Yearly;
+          case OccurrenceTypes.Absolute:
+            _recurrenceType = ScheduleRecurrenceTypes.MonthlyYearly;
             break;
-          case OccurrenceTypes.YearlyRelative:
-            _recurrenceType = ScheduleRecurrenceTypes.Yearly;
+          case OccurrenceTypes.Relative:
+            _recurrenceType = ScheduleRecurrenceTypes.MonthlyYearly;
             break;
-          case OccurrenceTypes.MonthlyAbsolute:
+          case OccurrenceTypes.TrueMonthly:
             _recurrenceType = ScheduleRecurrenceTypes.Monthly;
             break;
-          case OccurrenceTypes.MonthlyRelative:
+          case OccurrenceTypes.TrueRelative:
             _recurrenceType = ScheduleRecurrenceTypes.Monthly;
             break;
           case OccurrenceTypes.Hourly:
@@ -675,14 +675,14 @@ namespace LanneDex.CrossFire.Common.Objects
 
         switch (_recurrenceType)
         {
-          case ScheduleRecurrenceTypes.None:
-            Occurrence = OccurrenceTypes.None;
+          case ScheduleRecurrenceTypes.Unknown:
+            Occurrence = OccurrenceTypes.Unknown;
             break;
-          case ScheduleRecurrenceTypes.Yearly:
-            Occurrence = (RecurrencePattern == HolidayRecurrencePattern.Absolute ||
-                          RecurrencePattern == HolidayRecurrencePattern.SpecificDate)
-                           ? OccurrenceTypes.YearlyAbsolute
-                           : OccurrenceTypes.YearlyRelative;
+          case ScheduleRecurrenceTypes.MonthlyYearly:
+            Occurrence = (RecurrencePattern == HolidayRecurrencePattern.DayOfMonth ||
+                          RecurrencePattern == HolidayRecurrencePattern.DayOfMonth)
+                           ? OccurrenceTypes.Absolute
+                           : OccurrenceTypes.Relative;
             break;
           case ScheduleRecurrenceTypes.Once:
             Occurrence = OccurrenceTypes.Once;
@@ -691,7 +691,7 @@ namespace LanneDex.CrossFire.Common.Objects
             Occurrence = OccurrenceTypes.Daily;
             break;
           case ScheduleRecurrenceTypes.Weekly:
-            Occurrence = OccurrenceTypes.Weekly;
+            Occurrence = OccurrenceTypes.Days;
             break;
           case ScheduleRecurrenceTypes.Hourly:
             Occurrence = OccurrenceTypes.Hourly;
@@ -702,7 +702,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
     public bool IsWeekDay
     {
-      get { return (HourlyScheduleType == HourlyScheduleTypes.WeekDays); }
+      get { return (HourlyScheduleType == HourlyScheduleTypes.Weekday); }
     }
 
     [NoAuditDetail(NoAuditDetailAttributeOptions.All)]
@@ -756,9 +756,9 @@ namespace LanneDex.CrossFire.Common.Objects
 
       base.Initialize(true);
 
-      if (State == ObjectState.Persistent)
+      if (State == ObjectState.Unchanged)
       {
-        if (RecurrenceType == ScheduleRecurrenceTypes.None)
+        if (RecurrenceType == ScheduleRecurrenceTypes.Unknown)
           _recurrenceType = ScheduleRecurrenceTypes.Daily;
 
         if (Container.Count > 0)
@@ -767,7 +767,7 @@ namespace LanneDex.CrossFire.Common.Objects
       else
       {
         //Set default for new scedule objects
-        Schedule = ScheduleTypes.Recurring;
+        Schedule = ScheduleTypes.RecurringSchedule;
         StartDateTime = DateTime.Today;
         EndDateTime = DateTime.Today;
         DayOfMonth = 1;
@@ -778,7 +778,7 @@ namespace LanneDex.CrossFire.Common.Objects
         ScheduleEndAfterOccurrence = 0;
         RecurrenceFrequency = 1;
         RecurrenceType = ScheduleRecurrenceTypes.Daily;
-        DayOfWeek = DaysOfWeekTypes.None;
+        DayOfWeek = DaysOfWeekTypes.Unknown_;
       }
     }
 
@@ -823,8 +823,8 @@ namespace LanneDex.CrossFire.Common.Objects
 
       switch (RecurrenceType)
       {
-        case ScheduleRecurrenceTypes.Yearly:
-          if (RecurrencePattern == HolidayRecurrencePattern.Relative)
+        case ScheduleRecurrenceTypes.MonthlyYearly:
+          if (RecurrencePattern == HolidayRecurrencePattern.DayOccurrence)
           {
             newRecurringSchedule.MonthsOfYear = MonthsOfYear;
             newRecurringSchedule.DayOccurrence = DayOccurrence;
@@ -837,7 +837,7 @@ namespace LanneDex.CrossFire.Common.Objects
             newRecurringSchedule.Saturday = Saturday;
             newRecurringSchedule.Sunday = Sunday;
           }
-          else if (RecurrencePattern == HolidayRecurrencePattern.Absolute)
+          else if (RecurrencePattern == HolidayRecurrencePattern.DayOfMonth)
           {
             newRecurringSchedule.MonthsOfYear = MonthsOfYear;
             newRecurringSchedule.DayOfMonth = DayOfMonth;
@@ -888,7 +888,7 @@ namespace LanneDex.CrossFire.Common.Objects
         }
       }
 
-      if (RecurrenceType == ScheduleRecurrenceTypes.None)
+      if (RecurrenceType == ScheduleRecurrenceTypes.Unknown)
         RecurrenceType = ScheduleRecurrenceTypes.Daily;
 
       // set End date to max if it is no longer enum object - BUG #5496 Incorect Recurrence Types with Days
@@ -896,7 +896,7 @@ namespace LanneDex.CrossFire.Common.Objects
           || ChangedPropertyDictionary.ContainsKey("RecurrenceType"))
       {
         if (RecurrenceType == ScheduleRecurrenceTypes.Weekly ||
-            RecurrenceType == ScheduleRecurrenceTypes.Yearly ||
+            RecurrenceType == ScheduleRecurrenceTypes.MonthlyYearly ||
             RecurrenceType == ScheduleRecurrenceTypes.Daily ||
             RecurrenceType == ScheduleRecurrenceTypes.Once)
         {
@@ -907,7 +907,7 @@ namespace LanneDex.CrossFire.Common.Objects
         }
       }
       // validate the new day of month
-      if (Occurrence == OccurrenceTypes.YearlyAbsolute)
+      if (Occurrence == OccurrenceTypes.Absolute)
       {
         // check for day of month { 1 - 31 }
         if (DayOfMonth <= 0 || DayOfMonth > 31)
@@ -940,7 +940,7 @@ namespace LanneDex.CrossFire.Common.Objects
         }
       }
 
-      if (Occurrence == OccurrenceTypes.MonthlyAbsolute)
+      if (Occurrence == OccurrenceTypes.TrueMonthly)
       {
         // check for day of month { 1 - 31 }
         if (DayOfMonth <= 0 || DayOfMonth > 31)

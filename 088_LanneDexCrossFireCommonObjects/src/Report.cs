@@ -869,7 +869,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			// returned to the caller in Pending state, and nothing in this method saves it.
 			ReportResult result = ClientServerConnection.Instance.CreateObject( typeof( ReportResult ) ) as ReportResult;
 
-			result.Status = ReportResultStatus.Pending;
+			result.Status = ReportResultStatus.Starting;
 			result.Name = this.Name;
 			result.Description = this.Description;
 			result.ReportID = this.ObjectID;

@@ -43,7 +43,7 @@ namespace LanneDex.CrossFire.Common.Objects
 	[DefaultSelectionColumns("Name,CreatedAtTime,QueryName,OperatorName,Status,CompletedPageCount,ExecutionProgress,Description","PrimaryReportTypeObject,ReportKey")]
 	[ConfigurableClass(IsGroupable = false  )	][CacheExempt( )	][Guid("ecb055f2-eeb6-455f-b56e-bbf6cf816a6d")	]	[PersistentClassAttribute("ReportResult", false)]
 	[ClassDescription( typeof(ReportResult), "ReportResultDescription")]
-	[UserSelectable( UserSelectableParams.NotUserSelectable )]
+	[UserSelectable( UserSelectableParams.False )]
 	public partial class ReportResult : DataServiceObject,IReportDescriptor,IReportResult,IObject
 	{
 		/// <summary>
@@ -102,10 +102,10 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			// Statuses outside New, Completed, Error and TimedOut count as running, including
 			// Unknown and any status added later, so a new terminal status must be added here too.
-			get{return ((this.Status != ReportResultStatus.New)&&
+			get{return ((this.Status != ReportResultStatus.Starting)&&
 				(this.Status != ReportResultStatus.Completed)&&
-				(this.Status != ReportResultStatus.Error)&&
-				(this.Status != ReportResultStatus.TimedOut))
+				(this.Status != ReportResultStatus.Failed)&&
+				(this.Status != ReportResultStatus.Failed))
 				;}
 		}
 
@@ -380,7 +380,7 @@ namespace LanneDex.CrossFire.Common.Objects
 					reduced["ObjectID"] = this.ObjectID;
 					reduced.GUID = this.GUID;
 					reduced.PartitionID = this.PartitionID;
-					reduced.State = ObjectState.Detached;
+					reduced.State = ObjectState.Unchanged;
 					return reduced;
 				}
 				catch 
@@ -502,7 +502,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			LanneDex.CrossFire.Common.Shared.AppServerValidationHelper.ValidateLocalOnlyObject(this);
 			
 			//Check that the report server is available for a new result
-			if(Status == ReportResultStatus.New && !ReportService.Ping())
+			if(Status == ReportResultStatus.Starting && !ReportService.Ping())
 			{
 				// Only a new result, which PostSave will start running, requires the report server
 				// to answer a ping.
@@ -517,9 +517,9 @@ namespace LanneDex.CrossFire.Common.Objects
 				PropertyChangedEventArgs theStatusUpdateData;
 				if (this.ChangedPropertyDictionary.TryGetValue("Status",out theStatusUpdateData))
 				{
-					if ((ReportResultStatus)theStatusUpdateData.NewValue == ReportResultStatus.Cancelled &&
-						(ReportResultStatus)theStatusUpdateData.OldValue != ReportResultStatus.Queued &&
-						(ReportResultStatus)theStatusUpdateData.OldValue != ReportResultStatus.Running)
+					if ((ReportResultStatus)theStatusUpdateData.NewValue == ReportResultStatus.Canceled &&
+						(ReportResultStatus)theStatusUpdateData.OldValue != ReportResultStatus.Starting &&
+						(ReportResultStatus)theStatusUpdateData.OldValue != ReportResultStatus.FetchingData)
 					{
 						// Revert back to old property value
 						this.Status = (ReportResultStatus)theStatusUpdateData.OldValue;
@@ -562,19 +562,19 @@ namespace LanneDex.CrossFire.Common.Objects
 
 			switch (this.Status)
 			{
-				case ReportResultStatus.New :
+				case ReportResultStatus.Starting :
 					// Trigger report view to run
 					ReportService.RunReport(this);
 					break;
 
-				case ReportResultStatus.MarkForDelete :
+				case ReportResultStatus.Deleting :
 					// Cancel the report to release necessary resources
 					ReportService.CancelReport(this.ObjectKey);
 					//delete the report completely
 					this.PostDelete();
 					break;
 
-				case ReportResultStatus.Cancelled :
+				case ReportResultStatus.Canceled :
 					// Cancel the report to release necessary resources
 					ReportService.CancelReport(this.ObjectKey);
 					break;

@@ -50,7 +50,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			/// Column limit of 100 characters; Validate rejects an empty name.
 			/// </summary>
 			[PersistentProperty("Name",System.Data.DbType.String, Size=100, IsIndex=false)]
-	[UserSelectable( UserSelectableParams.NotUserSelectable )]
+	[UserSelectable( UserSelectableParams.False )]
 	[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox"
 	, QuickSearch = true 
 	)]
@@ -86,7 +86,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		// Simple property methods
 
 			[PersistentProperty("Description",System.Data.DbType.String, Size=500, Nullable = true, IsIndex=false)]
-	[UserSelectable( UserSelectableParams.NotUserSelectable )]
+	[UserSelectable( UserSelectableParams.False )]
 	[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBoxMultiLine"
 	, QuickSearch = true 
 	)]
@@ -477,7 +477,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		// Simple property methods
 
 			[PersistentProperty("AllowAutoDelete",System.Data.DbType.Boolean, Nullable = true, IsIndex=false, DefaultValue=false)]
-	[UserSelectable( UserSelectableParams.NotUserSelectable )]
+	[UserSelectable( UserSelectableParams.False )]
 	[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox"
 	, QuickSearch = false 
 	)]
@@ -580,7 +580,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		// Simple property methods
 
 			[PersistentProperty("DeleteByDateTime",System.Data.DbType.DateTime, Nullable = true, IsIndex=false, DateTimeKind=DateTimeKind.Unspecified)]
-	[UserSelectable( UserSelectableParams.NotUserSelectable )]
+	[UserSelectable( UserSelectableParams.False )]
 	[DynamicView(typeof(ReportResult), DynamicViewColumnType.Other)]
 	[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker"
 	, QuickSearch = false 

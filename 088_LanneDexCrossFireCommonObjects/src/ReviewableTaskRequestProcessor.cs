@@ -39,7 +39,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
             // Only unprocessed tasks are initialized. Any other state is returned unchanged, so
             // calling this again does not reassign approvers.
-            if (taskRequest.Status == TaskRequestStatus.Unprocessed)
+            if (taskRequest.Status == TaskRequestStatus.Unknown)
             {
                 IReviewable reviewableObject = DataUtilities.Downcast<IReviewable>(taskRequest.TargetObject);
                 IApprovalRule approvalRule = reviewableObject.ApprovalRule;

@@ -50,7 +50,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         public static bool IsServerConnected(Uri applicationServerUri)
         {
-            return ApplicationServerStatus.Connected == ApplicationServerClient.Instance.GetApplicationServerStatus(applicationServerUri);
+            return ApplicationServerStatus.Online == ApplicationServerClient.Instance.GetApplicationServerStatus(applicationServerUri);
         }
 
         [CLSCompliant(false)]

@@ -474,7 +474,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 object value = this["DayOccurrence"];
                 if(value == null)
                 {
-                    return LanneDex.CrossFire.Common.ObjectDefinitions.DayOccurrenceTypes.Invalid;
+                    return LanneDex.CrossFire.Common.ObjectDefinitions.DayOccurrenceTypes.Unknown;
                 }
                 return (LanneDex.CrossFire.Common.ObjectDefinitions.DayOccurrenceTypes) value;
             }
@@ -494,7 +494,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 object value = this["Occurrence"];
                 if(value == null)
                 {
-                    return LanneDex.CrossFire.Common.ObjectDefinitions.OccurrenceTypes.Invalid;
+                    return LanneDex.CrossFire.Common.ObjectDefinitions.OccurrenceTypes.Unknown;
                 }
                 return (LanneDex.CrossFire.Common.ObjectDefinitions.OccurrenceTypes) value;
             }
@@ -514,7 +514,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 object value = this["Schedule"];
                 if(value == null)
                 {
-                    return LanneDex.CrossFire.Common.ObjectDefinitions.ScheduleTypes.Invalid;
+                    return LanneDex.CrossFire.Common.ObjectDefinitions.ScheduleTypes.Unknown;
                 }
                 return (LanneDex.CrossFire.Common.ObjectDefinitions.ScheduleTypes) value;
             }
@@ -628,7 +628,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 object value = this["ScheduleEndDateOption"];
                 if (value == null)
                 {
-                    return ScheduleEndDateOptions.Invalid;
+                    return ScheduleEndDateOptions.Unknown;
                 }
                 return (ScheduleEndDateOptions)value;
             }
@@ -668,7 +668,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 object value = this["HourlyScheduleType"];
                 if (value == null)
                 {
-                    return HourlyScheduleTypes.Invalid;
+                    return HourlyScheduleTypes.Unknown;
                 }
                 return (HourlyScheduleTypes)value;
             }
@@ -686,7 +686,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 object value = this["RecurrencePatternType"];
                 if (value == null)
                 {
-                    return HolidayRecurrencePattern.Invalid;
+                    return HolidayRecurrencePattern.Unknown;
                 }
                 return (HolidayRecurrencePattern)value;
             }
@@ -1323,7 +1323,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// </summary>
         public void LoadContainer()
 		{
-			if (State == ObjectState.MarkNew || ObjectID < 0)
+			if (State == ObjectState.New || ObjectID < 0)
 			{
 				return;
 			}
@@ -1346,7 +1346,7 @@ namespace LanneDex.CrossFire.Common.Objects
         protected override void Delete()
         {
             // Privilege pair and custom clearance links are only checked for Calendar schedules.
-            if (this.Schedule == ScheduleTypes.Calendar)
+            if (this.Schedule == ScheduleTypes.TimeSpec)
             {
                 ManageOperatorPrivilegePairOnDelete();
                 ManageCustomClearanceOnDelete();
@@ -1632,7 +1632,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 PerformTimeIntervalValidation();
                 // A new TimeSpec gets a protected ScheduleTimeZonePair with the same name, added
                 // to Container so it is saved in the same transaction.
-                if (this.State == ObjectState.MarkNew)
+                if (this.State == ObjectState.New)
                 {
                     ScheduleTimeZonePair stzp = ScheduleTimeZonePair.GetOrCreateLink(0, 0);
                     stzp.Protected = true;
@@ -1684,11 +1684,11 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // Only new and changed states are handled. Other states leave holiday group
                 // membership untouched.
-                if (this.State == ObjectState.MarkNew)
+                if (this.State == ObjectState.New)
                 {
                     ProcessNewSchedule(scheduleHolidayGroupManager);
                 }
-                else if (this.State == ObjectState.MarkChanged)
+                else if (this.State == ObjectState.Modified)
                 {
                     ProcessModifiedSchedule(scheduleHolidayGroupManager);
                 }
@@ -1757,7 +1757,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     // are not counted.
                     if (timeInterval.MarkForDeletion == false)
                     {
-                        if (timeInterval.State == ObjectState.MarkNew)
+                        if (timeInterval.State == ObjectState.New)
                         {
                             countChangedItems += 1;
                         }
@@ -1783,7 +1783,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         {
                             timeInterval.NumberOfChangesThisTransaction = countChangedItems;
                         }
-                        else if (timeInterval.State == ObjectState.MarkNew)
+                        else if (timeInterval.State == ObjectState.New)
                         {
                             timeInterval.NumberOfChangesThisTransaction = countChangedItems;
                             ++processingOrder;
@@ -1839,7 +1839,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			switch ( this.Occurrence )
 			{
-				case OccurrenceTypes.YearlyExactDate: // yearly exact date
+				case OccurrenceTypes.Absolute: // yearly exact date
 					// StartDateTime returns MinDate when unset, so a tick count of 0 or less means
 					// no start date was given.
 					if ( this.StartDateTime.Ticks <= 0 )
@@ -1849,7 +1849,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						throw dsx;
 					}
 					break;
-				case OccurrenceTypes.IntervalBased: // interval
+				case OccurrenceTypes.Interval: // interval
 					if ( this.StartDateTime.Ticks <= 0 )
 					{
 						DataServiceException dsx = new DataServiceException("StartDateTimeInvalid", typeof(ScheduleItem));
@@ -1869,7 +1869,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						throw dsx;
 					}
 					break;
-				case OccurrenceTypes.MonthlyDay:
+				case OccurrenceTypes.Monthly:
 					// This mirrors the 1..31 range on DayOfMonth. An unset value reads as
 					// Int16.MinValue and fails here. The limits, the bad value and the schedule
 					// key are attached to the error.
@@ -1883,7 +1883,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         dsx.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.ScheduleIDOnly, this.ObjectKey);
 						throw dsx;
 					}
-					if ( this.MonthsOfYearType == MonthsOfYearTypes.None )
+					if ( this.MonthsOfYearType == MonthsOfYearTypes.Unknown )
 					{
 						DataServiceException dsx = new DataServiceException("MonthsOfYearInvalid", typeof(ScheduleItem));
 						dsx.ReasonCode = DataServiceLayerExceptionCode.OperationNotAllowed;
@@ -1898,14 +1898,14 @@ namespace LanneDex.CrossFire.Common.Objects
 						throw dsx;
 					}
                     break;
-				case OccurrenceTypes.MonthlyDayOfWeek: // monthly day of week
-					if ( this.MonthsOfYearType == MonthsOfYearTypes.None )
+				case OccurrenceTypes.Relative: // monthly day of week
+					if ( this.MonthsOfYearType == MonthsOfYearTypes.Unknown )
 					{
 						DataServiceException dsx = new DataServiceException("MonthsOfYearInvalid", typeof(ScheduleItem));
 						dsx.ReasonCode = DataServiceLayerExceptionCode.OperationNotAllowed;
 						throw dsx;
 					}
-					if ( this.DayOccurrence == DayOccurrenceTypes.Invalid )
+					if ( this.DayOccurrence == DayOccurrenceTypes.Unknown )
 					{
 						DataServiceException dsx = new DataServiceException("DayOccurrenceInvalid", typeof(ScheduleItem));
 						dsx.ReasonCode = DataServiceLayerExceptionCode.OperationNotAllowed;
@@ -1913,7 +1913,7 @@ namespace LanneDex.CrossFire.Common.Objects
 					}
 					// For monthly day-of-week schedules, the empty-container check applies only to
 					// new schedules.
-					if ( this.State == ObjectState.MarkNew )
+					if ( this.State == ObjectState.New )
 					{
 						if ( this.Container.Count == 0 )
 						{
@@ -1925,11 +1925,11 @@ namespace LanneDex.CrossFire.Common.Objects
 					break;
 				case OccurrenceTypes.WeekDaysPlusHolidays: // mon to fri + support holidays
 				case OccurrenceTypes.AllDaysPlusHolidays: // always + support holidays
-				case OccurrenceTypes.WeeklyDayOfWeek: // weekly day of week
-				case OccurrenceTypes.MonthlyExactDate:
+				case OccurrenceTypes.Days: // weekly day of week
+				case OccurrenceTypes.TrueMonthly:
 				case OccurrenceTypes.YearlyDay: // yearly day
 					break;
-				case OccurrenceTypes.Invalid: // error
+				case OccurrenceTypes.Unknown: // error
 					throw new DataServiceException(Properties.Resources.OccurrenceTypeInvalid);
 			}
 		}
@@ -2213,7 +2213,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// </summary>
         public short MonthIsActive(MonthsOfYearTypes month)
         {
-            if (MonthsOfYearTypes.None == month || MonthsOfYearTypes.All == month)
+            if (MonthsOfYearTypes.Unknown == month || MonthsOfYearTypes.AllMonths == month)
             {
                 return (short)-1;
             }
@@ -2324,7 +2324,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// </summary>
         internal void ValidateRecurrenceFrequency()
         {
-            if (Occurrence == OccurrenceTypes.MonthlyDay || Occurrence == OccurrenceTypes.MonthlyDayOfWeek || Occurrence == OccurrenceTypes.MonthlyExactDate || Occurrence == OccurrenceTypes.YearlyDay)
+            if (Occurrence == OccurrenceTypes.Monthly || Occurrence == OccurrenceTypes.Relative || Occurrence == OccurrenceTypes.TrueMonthly || Occurrence == OccurrenceTypes.YearlyDay)
             {
                 if (this.AllMonths)
                 {
@@ -2455,7 +2455,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			{
 				scheduleItem.MonthsOfYear = this.MonthsOfYear;
 			}
-			if(scheduleItem.DayOccurrence != DayOccurrenceTypes.Invalid )
+			if(scheduleItem.DayOccurrence != DayOccurrenceTypes.Unknown )
 			{
 				scheduleItem.DayOccurrence = this.DayOccurrence;
 			}

@@ -16,7 +16,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // The default filter is wrapped in parentheses so any OR inside it cannot pull rows
             // past the appended time-zone exclusion.
-            return string.Format("({0}) AND {1}", defaultFilter, string.Format(lormezaScheduleItemFilter, (short)LanneDex.CrossFire.Common.ObjectDefinitions.ScheduleTypes.TimeZone));
+            return string.Format("({0}) AND {1}", defaultFilter, string.Format(lormezaScheduleItemFilter, (short)LanneDex.CrossFire.Common.ObjectDefinitions.ScheduleTypes.TimeSpec));
         }
 
         /// <summary>

@@ -28,9 +28,9 @@ namespace LanneDex.CrossFire.Common.Objects
 				// as (ParentScheduleID is null or equals 0) when combined with the existing
 				// criteria.
 				expressions.Add(new CriteriaExpression(true));
-				expressions.Add(new CriteriaExpression(CriteriaOperator.And, type, "ParentScheduleID", QueryOperator.IsNull, null));
+				expressions.Add(new CriteriaExpression(CriteriaOperator.And, type, "ParentScheduleID", QueryOperator.IsNULL, null));
 				// Both null and zero count as having no parent.
-				expressions.Add(new CriteriaExpression(CriteriaOperator.Or, type, "ParentScheduleID", QueryOperator.Equal, 0));
+				expressions.Add(new CriteriaExpression(CriteriaOperator.Or, type, "ParentScheduleID", QueryOperator.Equals, 0));
 				expressions.Add(new CriteriaExpression(false));
 
 				// The criteria go onto a new expression built from the passed one, and that new

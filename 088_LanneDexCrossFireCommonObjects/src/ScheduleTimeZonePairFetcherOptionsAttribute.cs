@@ -30,7 +30,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 criteria.Add(
                     new CriteriaExpression(CriteriaOperator.And, type, "ScheduleParentID",
-                        QueryOperator.IsNull, null));
+                        QueryOperator.IsNULL, null));
                 // A zero parent id counts as top level, just like a null one.
                 criteria.Add(
                     new CriteriaExpression(CriteriaOperator.Or, type, "ScheduleParentID",

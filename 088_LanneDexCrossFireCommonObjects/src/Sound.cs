@@ -319,7 +319,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         [PersistentProperty("SoundFileName", DbType.String, Nullable = false, Size = 300, IsIndex = true, DefaultValue = "")]
         [ToolTipText(typeof(DocumentBase), "SoundSoundFileNameFileToolTipText")]
-        [UserSelectable(UserSelectableParams.NotUserSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox")]
         public virtual string SoundFileName
         {

@@ -17,9 +17,9 @@ namespace LanneDex.CrossFire.Common.Objects
             if (queryExpression != null)
             {
                 var type = TypeManager.Instance[queryExpression.PrimaryObjectType];
-                CriteriaExpression decryptDial = new CriteriaExpression(CriteriaOperator.And, type, "VariableType", QueryOperator.Equal, "SystemVariable");
-                CriteriaExpression decryptName = new CriteriaExpression(CriteriaOperator.And, type, "Name", QueryOperator.NotEqual, "iSTARDialupPassword");
-                CriteriaExpression decryptCategory = new CriteriaExpression(CriteriaOperator.And, type, "Category", QueryOperator.NotEqual, "MapsCustomColors");
+                CriteriaExpression decryptDial = new CriteriaExpression(CriteriaOperator.And, type, "VariableType", QueryOperator.Equals, "SystemVariable");
+                CriteriaExpression decryptName = new CriteriaExpression(CriteriaOperator.And, type, "Name", QueryOperator.NotEquals, "iSTARDialupPassword");
+                CriteriaExpression decryptCategory = new CriteriaExpression(CriteriaOperator.And, type, "Category", QueryOperator.NotEquals, "MapsCustomColors");
 
                 // The criteria are added to a copy, so the caller's query expression is left
                 // untouched.

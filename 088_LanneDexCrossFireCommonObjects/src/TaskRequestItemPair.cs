@@ -34,7 +34,7 @@ namespace LanneDex.CrossFire.Common.Objects {
         /// </summary>
         [ToolTipText(typeof(TaskRequestItemPair), "TaskRequestItemPairItemTypeToolTipText")]
         [PropertyCacheEnabled("ItemClass")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         public virtual Type ItemType {
             // ItemClass holds the type's full name; anything other than a string yields null, and
             // the name is resolved through TypeManager.
@@ -125,7 +125,7 @@ namespace LanneDex.CrossFire.Common.Objects {
         /// </summary>
         [PersistentProperty("TaskGUID", DbType.Guid, PrimaryKey=true, IsIndex=true)]
         [ToolTipText(typeof(TaskRequestItemPair), "TaskRequestItemPairTaskGUIDToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         public virtual System.Guid TaskGUID {
             get {
                 object o = this["TaskGUID"];
@@ -159,7 +159,7 @@ namespace LanneDex.CrossFire.Common.Objects {
         /// </summary>
         [PersistentProperty("ItemID", DbType.Int32, PrimaryKey=true, IsIndex=true)]
         [ToolTipText(typeof(TaskRequestItemPair), "TaskRequestItemPairItemIDToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [ControlIntegerRangeValidation((long)int.MinValue, (long)int.MaxValue)]
         public virtual int ItemID {
             get {
@@ -177,7 +177,7 @@ namespace LanneDex.CrossFire.Common.Objects {
         /// </summary>
         [PersistentProperty("ItemListTag", DbType.String, Size=30, PrimaryKey=true, IsIndex=true)]
         [ToolTipText(typeof(TaskRequestItemPair), "TaskRequestItemPairItemListTagToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         public virtual string ItemListTag {
             get {
                 object o = this["ItemListTag"];

@@ -23,7 +23,7 @@ namespace LanneDex.CrossFire.Common.Objects
         "LanneDex.CrossFire.Common.Objects.TimeInterval",
         "ObjectID",
         "ScheduleID",
-        ChildCollectionAccess.Editable)]
+        ChildCollectionAccess.All)]
     [DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
     [LookUpID(
         typeof(Partition),
@@ -73,7 +73,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // starting now, whatever values were set before validation.
             if (State == ObjectState.New)
             {
-                Schedule = ScheduleTypes.Fixed;
+                Schedule = ScheduleTypes.TimeSpec;
                 Occurrence = OccurrenceTypes.Once;
                 StartDateTime = DateTime.Now;
             }

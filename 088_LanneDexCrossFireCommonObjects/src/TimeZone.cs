@@ -15,7 +15,7 @@ namespace LanneDex.CrossFire.Common.Objects
 {
     [ClassDescription(typeof(TimeZone), "TimeZoneDescription")]
     [Guid("e6a7a2c4-a529-4bcd-b436-655ecaa239ca")]
-    [UserSelectable(UserSelectableParams.None)]
+    [UserSelectable(UserSelectableParams.False)]
     [DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
     public class TimeZone : CoreTimeZone, ITimeZone
     {
@@ -37,7 +37,7 @@ namespace LanneDex.CrossFire.Common.Objects
         }
 
         [ToolTipText(typeof(TimeZone), "TimeZoneNameToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType =
         "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public override string Name

@@ -51,7 +51,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // If this translated resource file is being updated on a MultiServer environment,
             // make sure that it comes from the MAS (and that it doesn't come from an EAS).
-            if (State == ObjectState.Update && ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
+            if (State == ObjectState.Modified && ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
             {
                 // Make sure this a valid partition
                 if (!ApplicationServerClient.Instance.ApplicationServer.IsMasterApplicationServer)

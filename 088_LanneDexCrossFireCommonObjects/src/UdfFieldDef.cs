@@ -23,7 +23,7 @@ namespace LanneDex.CrossFire.Common.Objects
 	[LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
 	[LookUpID(typeof(UdfSupportedType), "RelatedObjectKey", "UdfSupportedTypeID", "ObjectID", "Name")]
     [LookUpID(typeof(UdfSupportedType), "RelatedObjectClassType", "UdfSupportedTypeID", "ObjectID", "RelatedObjectType", IsUserSelectable = false)]
-	[ChildCollection("LanneDex.CrossFire.Common.Objects.UdfEnumValue", "ObjectID", "FieldID", ChildCollectionAccess.CascadeDelete | ChildCollectionAccess.LoadFirstLevel | ChildCollectionAccess.SaveFirstLevel, 34)]
+	[ChildCollection("LanneDex.CrossFire.Common.Objects.UdfEnumValue", "ObjectID", "FieldID", ChildCollectionAccess.All | ChildCollectionAccess.All | ChildCollectionAccess.All, 34)]
 	[DefaultSelectionColumnsAttribute("Name, DatabaseFieldName, FieldType, RelatedObjectKey, DefaultValueViewable, MinValueViewable, MaxValueViewable", "RelatedObjectKey")]
 	[ConfigurableClassAttribute(IsGroupable = false, LocalityType = ConfigurableClassLocalityType.Partition)]
 	[PersistentClass("UdfFieldDef", false)]
@@ -138,7 +138,7 @@ namespace LanneDex.CrossFire.Common.Objects
 	    private string _relatedClassName;
 
 	    [PropertyCacheEnabled("UdfSupportedTypeID")]
-        [UserSelectable(UserSelectableParams.Nothing)]
+        [UserSelectable(UserSelectableParams.False)]
 	    public string RelatedClassName
 	    {
             // The class name is translated once and cached. A single space marks "looked up, no
@@ -164,7 +164,7 @@ namespace LanneDex.CrossFire.Common.Objects
         private string _relatedClassTypeName;
 
         [PropertyCacheEnabled("UdfSupportedTypeID")]
-        [UserSelectable(UserSelectableParams.Nothing)]
+        [UserSelectable(UserSelectableParams.False)]
 	    public string RelatedObjectClassType
 		{
 			// The type name is looked up on the server once and cached. An empty string means no
@@ -205,7 +205,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // Both partition-level and system-wide mandatory count as mandatory. Only NotMandatory
             // does not.
-            get { return Mandatory == UdfMandatory.Individual_Partition || Mandatory == UdfMandatory.System_wide; }
+            get { return Mandatory == UdfMandatory.MandatoryInPartition || Mandatory == UdfMandatory.MandatoryInSystem; }
         }
 
         /// <summary>
@@ -497,7 +497,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     }
                 }
             }
-            else if (FieldType == UdfFieldType.FixedPointScaled)
+            else if (FieldType == UdfFieldType.Decimal)
             {
                 if (!string.IsNullOrEmpty(theValue))
                 {
@@ -593,7 +593,7 @@ namespace LanneDex.CrossFire.Common.Objects
             string tooltip = Objects.Properties.Resources.UdfGenericTooltip;
             switch (FieldType)
             {
-                case UdfFieldType.Alphanumeric:
+                case UdfFieldType.Character:
                     if (string.IsNullOrEmpty(this.DisplayMask))
                    {
                        tooltip = string.Format(Objects.Properties.Resources.UdfTooltipString, this.MaxLength);
@@ -614,7 +614,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     break;
 
                 case UdfFieldType.Integer:
-                case UdfFieldType.FixedPointScaled:
+                case UdfFieldType.Decimal:
                     // Integer and fixed-point fields use the raw stored MinValue and MaxValue.
                     // Date fields use the localized Viewable forms.
                     tooltip = string.Format(Objects.Properties.Resources.UdfTooltipInt, this.MinValue, this.MaxValue);
@@ -624,11 +624,11 @@ namespace LanneDex.CrossFire.Common.Objects
                     tooltip = Objects.Properties.Resources.UdfTooltipLogical;
                     break;
 
-                case UdfFieldType.MemoTextMultiline:
+                case UdfFieldType.MultiLine:
                     tooltip = string.Format(Objects.Properties.Resources.UdfTooltipMultiLine, this.MaxLength);
                     break;
 
-                case UdfFieldType.EnumeratedType:
+                case UdfFieldType.Enumerated:
                     tooltip = Objects.Properties.Resources.UdfTooltipEnum;
                     break;
             }
@@ -857,7 +857,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 return true;
 
             // Allow any change in any limitation.
-            if (udfLocation == UDFLocatlity.AllowAnywhere)
+            if (udfLocation == UDFLocatlity.Unrestricted)
                 return true;
 
             // Allow based on partition restrictions
@@ -865,8 +865,8 @@ namespace LanneDex.CrossFire.Common.Objects
             if (TORLEVO.Enterprise.Common.Services.CoreAppServerPartitions.GlobalPartitions.Contains(partitionID))
             {
                 // Global Partition: Limit based on Global Location flag
-                return ((udfLocation & UDFLocatlity.AllowedInGlobalPartition) ==
-                    UDFLocatlity.AllowedInGlobalPartition);
+                return ((udfLocation & UDFLocatlity.Global) ==
+                    UDFLocatlity.Global);
             }
 
             // Next check where AppServer is running this
@@ -874,13 +874,13 @@ namespace LanneDex.CrossFire.Common.Objects
                 .Equals(ApplicationServerClient.Instance.MasterApplicationServer))
             {
                 // Master AppServer
-                return ((udfLocation & (UDFLocatlity.AllowedInLocalNonMasterPartition | UDFLocatlity.AllowedInLocalMasterPartition)) ==
-                    UDFLocatlity.AllowedInLocalNonMasterPartition);
+                return ((udfLocation & (UDFLocatlity.NotMASLocal | UDFLocatlity.Local)) ==
+                    UDFLocatlity.NotMASLocal);
             }
 
             // Slave AppServer: AllowedInGlobalPartition flag not an issue by this point
-            return ((udfLocation & UDFLocatlity.AllowedInLocalNonMasterPartition) ==
-                UDFLocatlity.AllowedInLocalNonMasterPartition);
+            return ((udfLocation & UDFLocatlity.NotMASLocal) ==
+                UDFLocatlity.NotMASLocal);
         }
 
         /// <summary>
@@ -894,7 +894,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // Both version and location checks apply only when the field definition is first
             // created; an existing field is never rejected later because the supported type's
             // limits changed.
-            if (State == ObjectState.NewObject)
+            if (State == ObjectState.New)
             {
                 // CheckMinVersion returns null when the schema is new enough, otherwise the raw
                 // MinVersion text, which becomes the message argument.
@@ -909,7 +909,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
 
             // Validate that the type is allowed with the current partition
-            if (State == ObjectState.NewObject)
+            if (State == ObjectState.New)
             {
                 // Placement is judged against this definition's own PartitionID, so the partition
                 // must be set before the first save.
@@ -974,7 +974,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 throw cfe;
             }
 
-            if (this.State == ObjectState.NewObject && ValidateName() == false)
+            if (this.State == ObjectState.New && ValidateName() == false)
             {
                 DataServiceException cfe = new DataServiceException("UdfNotUniqueName", typeof(UdfFieldDef), new object[] { Name });
                 cfe.ReasonCode = DataServiceLayerExceptionCode.PropertyInvalidArgument;
@@ -1008,7 +1008,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // RelatedObjectReferenceAggregation being contiguous. A value cast from an
             // out-of-range integer is rejected here.
             int i = (int)this.FieldType;
-            if (i < (int)UdfFieldType.Alphanumeric || i > (int)UdfFieldType.RelatedObjectReferenceAggregation)
+            if (i < (int)UdfFieldType.Character || i > (int)UdfFieldType.RelatedObjectReferenceAggregation)
             {
                 DataServiceException cfe = new DataServiceException("UdfInvalidFieldType", typeof(UdfFieldDef));
                 cfe.ReasonCode = DataServiceLayerExceptionCode.PropertyInvalidArgument;
@@ -1017,7 +1017,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
 			// The column name is generated only for new objects. ValidateChangedProperties rejects
 			// any later change to DatabaseFieldName, so the generated name is permanent.
-			if (base.State == ObjectState.NewObject)
+			if (base.State == ObjectState.New)
 			{
                 // Override the value for DatabaseFieldName to be created
 			    this.DatabaseFieldName = AdjustDatabaseName(Name);
@@ -1026,8 +1026,8 @@ namespace LanneDex.CrossFire.Common.Objects
 			// still leaves the adjusted name on the object.
 			switch (FieldType)
 			{
-				case UdfFieldType.Alphanumeric:
-                case UdfFieldType.MemoTextMultiline:
+				case UdfFieldType.Character:
+                case UdfFieldType.MultiLine:
                     ValidateCharacterLengths();
                     break;
 
@@ -1035,11 +1035,11 @@ namespace LanneDex.CrossFire.Common.Objects
                 case UdfFieldType.Logical:
                 case UdfFieldType.DateTime:
                 case UdfFieldType.Date:
-                case UdfFieldType.FixedPointScaled:
+                case UdfFieldType.Decimal:
                     ValidateMinMaxValue();
 					break;
 
-				case UdfFieldType.EnumeratedType:
+				case UdfFieldType.Enumerated:
 					ValidateEnumDefault();
 					ValidateEnumValues();
 					break;
@@ -1081,13 +1081,13 @@ namespace LanneDex.CrossFire.Common.Objects
 					// A change to System_wide mandatory is refused, and so is a change from
 					// NotMandatory to Individual_Partition. Changes that relax the rule are
 					// allowed.
-					if (newValue == UdfMandatory.System_wide)
+					if (newValue == UdfMandatory.MandatoryInSystem)
 					{
 						DataServiceException cfe = new DataServiceException("UdfMandatoryChangeInvalid1", typeof(UdfFieldDef));
                         cfe.ReasonCode = DataServiceLayerExceptionCode.PropertyInvalidArgument;
                         throw cfe;
 					}
-					else if (newValue == UdfMandatory.Individual_Partition && oldValue == UdfMandatory.NotMandatory)
+					else if (newValue == UdfMandatory.MandatoryInPartition && oldValue == UdfMandatory.NotMandatory)
 					{
 						DataServiceException cfe = new DataServiceException("UdfMandatoryChangeInvalid2", typeof(UdfFieldDef));
                         cfe.ReasonCode = DataServiceLayerExceptionCode.PropertyInvalidArgument;
@@ -1105,13 +1105,13 @@ namespace LanneDex.CrossFire.Common.Objects
 					// The same rule as for Mandatory: a change to system-wide uniqueness is
 					// refused, and so is moving from No_duplicates to Partition, since both could
 					// conflict with data already stored.
-					if (newValue == UdfUniqueness.System_wide)
+					if (newValue == UdfUniqueness.UniqueInSystem)
 					{
 						DataServiceException cfe = new DataServiceException("UdfInvalidUniquenessChange1", typeof(UdfFieldDef));
                         cfe.ReasonCode = DataServiceLayerExceptionCode.PropertyInvalidArgument;
                         throw cfe;
 					}
-                    else if (newValue == UdfUniqueness.Partition && oldValue == UdfUniqueness.No_duplicates)
+                    else if (newValue == UdfUniqueness.UniqueInPartition && oldValue == UdfUniqueness.NotUnique)
 					{
 						DataServiceException cfe = new DataServiceException("UdfInvalidUniquenessChange2", typeof(UdfFieldDef));
                         cfe.ReasonCode = DataServiceLayerExceptionCode.PropertyInvalidArgument;
@@ -1124,7 +1124,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // For fixed-point fields the scale cannot change, because stored values were
                 // already rounded to the old scale.
-                if (ChangedPropertyDictionary["Miscellaneous"] != null && this.FieldType == UdfFieldType.FixedPointScaled)
+                if (ChangedPropertyDictionary["Miscellaneous"] != null && this.FieldType == UdfFieldType.Decimal)
                 {
                     DataServiceException cfe = new DataServiceException("UdfChangeScaleNotAllowed", typeof(UdfFieldDef));
                     cfe.ReasonCode = DataServiceLayerExceptionCode.PropertyInvalidArgument;
@@ -1141,7 +1141,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
             // Text length limits can only widen. A smaller MaxLength or a larger MinLength could
             // make existing values invalid.
-            if (FieldType == UdfFieldType.Alphanumeric || FieldType == UdfFieldType.MemoTextMultiline)
+            if (FieldType == UdfFieldType.Character || FieldType == UdfFieldType.MultiLine)
 			{
                 if (ChangedPropertyDictionary.ContainsKey("MaxLength") && ChangedPropertyDictionary["MaxLength"] != null)
 				{
@@ -1319,7 +1319,7 @@ namespace LanneDex.CrossFire.Common.Objects
 					}
 				}
 				break;
-                case UdfFieldType.FixedPointScaled:
+                case UdfFieldType.Decimal:
                 {
                     try
                     {
@@ -1427,7 +1427,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		/// </summary>
 		private bool ValidateMandatoryInitialValue()
 		{
-			if (this.Uniqueness == UdfUniqueness.Partition || this.Uniqueness == UdfUniqueness.System_wide)
+			if (this.Uniqueness == UdfUniqueness.UniqueInPartition || this.Uniqueness == UdfUniqueness.UniqueInSystem)
 			{
 				return (true);
 			}
@@ -1444,9 +1444,9 @@ namespace LanneDex.CrossFire.Common.Objects
 		/// </summary>
 		private bool ValidateUniqnessDefault()
 		{
-            if (this.Uniqueness == UdfUniqueness.No_duplicates) 
+            if (this.Uniqueness == UdfUniqueness.NotUnique) 
 				return (true);
-			if (this.FieldType == UdfFieldType.Alphanumeric)
+			if (this.FieldType == UdfFieldType.Character)
 			{
 				if (string.IsNullOrEmpty(DefaultValue) == false)
 				{
@@ -1460,7 +1460,7 @@ namespace LanneDex.CrossFire.Common.Objects
 					return (false);
 				}
 			}
-            else if (this.FieldType == UdfFieldType.FixedPointScaled)
+            else if (this.FieldType == UdfFieldType.Decimal)
             {
                 if (DefaultValue != "0")
                 {
@@ -1479,7 +1479,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             ValidationValueError error = ValidationValueError.NoError;
             int maxAllowedLength = 1000;
-            if (FieldType == UdfFieldType.MemoTextMultiline)
+            if (FieldType == UdfFieldType.MultiLine)
             {
                 maxAllowedLength = 10000;
             }
@@ -1598,7 +1598,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 break;
 
-                case UdfFieldType.FixedPointScaled:
+                case UdfFieldType.Decimal:
                 {
                     CultureInfo enUS = new CultureInfo("en-us");
                     decimal min = 0;
@@ -1974,7 +1974,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				}
 				break;
 
-                case UdfFieldType.FixedPointScaled:
+                case UdfFieldType.Decimal:
 				{
 					decimal theIntValue = -1;
 					try
@@ -1989,8 +1989,8 @@ namespace LanneDex.CrossFire.Common.Objects
 				}
 				break;
 
-				case UdfFieldType.Alphanumeric:
-                case UdfFieldType.MemoTextMultiline:
+				case UdfFieldType.Character:
+                case UdfFieldType.MultiLine:
                 {
 					value = theValue;
 				}
@@ -2023,7 +2023,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		protected override void ValidateValue(IDataServiceObject currentOperator, object value, LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject theObject, UDFPropertyInfo pi)
 		{
 
-			if (theObject.State != ObjectState.NewObject && (theObject.ChangedPropertyDictionary.ContainsKey(this.PropertyName) == false) && (theObject.ChangedPropertyDictionary.ContainsKey("PartitionID") == false))
+			if (theObject.State != ObjectState.New && (theObject.ChangedPropertyDictionary.ContainsKey(this.PropertyName) == false) && (theObject.ChangedPropertyDictionary.ContainsKey("PartitionID") == false))
 			{
 				return;
 			}
@@ -2031,14 +2031,14 @@ namespace LanneDex.CrossFire.Common.Objects
 			string propName = this.PropertyName;
 			// On existing records, null is refused for every type except date, time, text and
 			// aggregation. Those types treat null as "empty".
-			if ((theObject.State != ObjectState.NewObject) && (value == null) && (this.FieldType != UdfFieldType.Date) && (this.FieldType != UdfFieldType.DateTime) && (this.FieldType != UdfFieldType.Time) && (this.FieldType != UdfFieldType.Alphanumeric) && (this.FieldType != UdfFieldType.RelatedObjectReferenceAggregation))
+			if ((theObject.State != ObjectState.New) && (value == null) && (this.FieldType != UdfFieldType.Date) && (this.FieldType != UdfFieldType.DateTime) && (this.FieldType != UdfFieldType.Time) && (this.FieldType != UdfFieldType.Character) && (this.FieldType != UdfFieldType.RelatedObjectReferenceAggregation))
 			{
 				DataServiceException cfe = new DataServiceException("UdfValidationNullValue", typeof(UdfFieldDef), null, new Type[] { TypeManager.Instance[this.RelatedObjectClassType] }, new object[] { propName });
 				cfe.ReasonCode = DataServiceLayerExceptionCode.PropertyInvalidArgument;
 				throw cfe;
 			}
 
-			if ((FieldType == UdfFieldType.Alphanumeric) || (FieldType == UdfFieldType.MemoTextMultiline))
+			if ((FieldType == UdfFieldType.Character) || (FieldType == UdfFieldType.MultiLine))
 			{
 				if (value == null)
 				{
@@ -2059,7 +2059,7 @@ namespace LanneDex.CrossFire.Common.Objects
 					throw cfe;
 				}
 				// Memo text is never checked for uniqueness.
-				if ((isBlank == false) && (FieldType != UdfFieldType.MemoTextMultiline))
+				if ((isBlank == false) && (FieldType != UdfFieldType.MultiLine))
 				{
 					CheckUniqueness(propName, theObject, value);
 				}
@@ -2093,7 +2093,7 @@ namespace LanneDex.CrossFire.Common.Objects
 					CheckMandatoryNeeded(propName, theObject);
 				}
 			}
-            else if (FieldType == UdfFieldType.FixedPointScaled)
+            else if (FieldType == UdfFieldType.Decimal)
             {
                 decimal theValue = GetDecimal(propName, propName, value);
                 CultureInfo enUS = new CultureInfo("en-us");
@@ -2158,7 +2158,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						}
 					}
 				}
-			else if (FieldType == UdfFieldType.EnumeratedType)
+			else if (FieldType == UdfFieldType.Enumerated)
 					{
 				string uEnum = (string)value;
 				if (string.IsNullOrEmpty(uEnum) == false)
@@ -2199,7 +2199,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			if (theValue == null)
 				return true;
 			bool result = string.IsNullOrEmpty(theValue);
-			if (FieldType == UdfFieldType.MemoTextMultiline)
+			if (FieldType == UdfFieldType.MultiLine)
 				return (result);
 			string xmlString = XmlUIMiscellaneous;
 			string displayMask = "";
@@ -2316,7 +2316,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				return;
 			}
 
-			if (FieldType == UdfFieldType.Alphanumeric)
+			if (FieldType == UdfFieldType.Character)
 			{
 				if (IsBlankString(value) == true)
 				{
@@ -2330,7 +2330,7 @@ namespace LanneDex.CrossFire.Common.Objects
 					return;
 				}
 			}
-            else if (FieldType == UdfFieldType.FixedPointScaled)
+            else if (FieldType == UdfFieldType.Decimal)
             {
                 if ((decimal)value == 0.0M)
                 {
@@ -2344,7 +2344,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
 			// Partition uniqueness looks only at records in the same partition. A record with no
 			// PartitionID is not checked.
-			if (Uniqueness == UdfUniqueness.Partition)
+			if (Uniqueness == UdfUniqueness.UniqueInPartition)
 			{
 				if (theObject.Property.Contains("PartitionID") == false)
 				{
@@ -2367,12 +2367,12 @@ namespace LanneDex.CrossFire.Common.Objects
 				}
 			}
 			}
-			else if (Uniqueness == UdfUniqueness.System_wide)
+			else if (Uniqueness == UdfUniqueness.UniqueInSystem)
 			{
 				Type typeToCheck = TypeManager.Instance[this.RelatedObjectClassType];
 				QueryExpression expression = new QueryExpression(typeToCheck, null);
-				expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.NoneBefore, typeToCheck, this.PropertyName, QueryOperator.Equal, value), false);
-				expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.AutomaticAnd, typeToCheck, "ObjectID", QueryOperator.NotEqual, objectID), false);
+				expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.NoneBefore, typeToCheck, this.PropertyName, QueryOperator.Equals, value), false);
+				expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.AutomaticAnd, typeToCheck, "ObjectID", QueryOperator.NotEquals, objectID), false);
 				// In multi-server setups, system-wide uniqueness is limited to the partitions this
 				// server can see: the global partitions for global records, all local partitions
 				// on the master server, or this server's own partitions on other servers.
@@ -2382,18 +2382,18 @@ namespace LanneDex.CrossFire.Common.Objects
                     CoreApplicationServer cAppSrv = ApplicationServerClient.Instance.ApplicationServer;
                     if (theObject.IsGlobal()) // IsGlobal isExtentionMethod of IDataServiceObject
                     {
-					    expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.AutomaticAnd, typeToCheck, "PartitionID", QueryOperator.In, TORLEVO.Enterprise.Common.Services.CoreAppServerPartitions.GlobalPartitions), false);
+					    expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.AutomaticAnd, typeToCheck, "PartitionID", QueryOperator.ValueInList, TORLEVO.Enterprise.Common.Services.CoreAppServerPartitions.GlobalPartitions), false);
                     }
                     else if (cAppSrv.IsMasterApplicationServer)
 					{
                         // Master Partition: Include all Master Partitions
                         System.Collections.Generic.List<int> partitionIDs = DataUtilities.GetLocalPartitions(cAppSrv);
-                        expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.AutomaticAnd, typeToCheck, "PartitionID", QueryOperator.In, partitionIDs), false);
+                        expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.AutomaticAnd, typeToCheck, "PartitionID", QueryOperator.ValueInList, partitionIDs), false);
                     }
                     else
 					{
                         // Slave Partition: only those attached to current App Server
-                        expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.AutomaticAnd, typeToCheck, "PartitionID", QueryOperator.In, ApplicationServerClient.Instance.ApplicationServer.PartitionResponsibilities), false);
+                        expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.AutomaticAnd, typeToCheck, "PartitionID", QueryOperator.ValueInList, ApplicationServerClient.Instance.ApplicationServer.PartitionResponsibilities), false);
 					}
 				}
 
@@ -2423,10 +2423,10 @@ namespace LanneDex.CrossFire.Common.Objects
 		/// </summary>
 		private void CheckMandatoryNeeded(string strInvalid, IDataServiceObject theObject)
 		{
-			if (Mandatory == UdfMandatory.System_wide)
+			if (Mandatory == UdfMandatory.MandatoryInSystem)
 			{
 				string s1 = "UdfValidationMandatoryInSystem";
-				if ((FieldType == UdfFieldType.Integer) || (FieldType == UdfFieldType.FixedPointScaled))
+				if ((FieldType == UdfFieldType.Integer) || (FieldType == UdfFieldType.Decimal))
 				{
 					s1 = "UdfValidationMandatoryInSystemInt";
 				}
@@ -2435,7 +2435,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				cfe.ReasonCode = DataServiceLayerExceptionCode.PropertyInvalidArgument;
 				throw cfe;
 			}
-			else if (Mandatory == UdfMandatory.Individual_Partition)
+			else if (Mandatory == UdfMandatory.MandatoryInPartition)
 			{
 				int partitionID = PartitionID;
 				if (theObject.Property.Contains("PartitionID"))
@@ -2445,7 +2445,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				if (this.PartitionID == partitionID)
 				{
 					string s1 = "UdfValidationMandatoryInPartition";
-					if ((FieldType == UdfFieldType.Integer) || (FieldType == UdfFieldType.FixedPointScaled))
+					if ((FieldType == UdfFieldType.Integer) || (FieldType == UdfFieldType.Decimal))
 					{
 						s1 = "UdfValidationMandatoryInPartitionInt";
 					}
@@ -2599,7 +2599,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				string[] enumValues = new string[]{};
 				if (_enums == null)
 				{
-					if (FieldType == UdfFieldType.EnumeratedType)
+					if (FieldType == UdfFieldType.Enumerated)
 					{
 						// The lookup value does not matter. The call is made only to fill _enums.
 						TranslateEnum("Foo", null);
@@ -2690,12 +2690,12 @@ namespace LanneDex.CrossFire.Common.Objects
 		public override bool Template { get { return base.Template; } set { base.Template = value; } }
 
 		[ToolTipTextAttribute(typeof(UdfFieldDef), "UdfFieldDefMinValueToolTipText")]
-		[UserSelectable(UserSelectableParams.Nothing)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
 		public override string MinValue { get { return base.MinValue; } set { base.MinValue = value; } }
 
         [ToolTipTextAttribute(typeof(UdfFieldDef), "UdfFieldDefMaxValueToolTipText")]
-		[UserSelectable(UserSelectableParams.Nothing)]
+		[UserSelectable(UserSelectableParams.False)]
 		public override string MaxValue { get { return base.MaxValue; } set { base.MaxValue = value; } }
 
 		[ToolTipTextAttribute(typeof(UdfFieldDef), "UdfFieldDefMaxLengthToolTipText")]
@@ -2715,12 +2715,12 @@ namespace LanneDex.CrossFire.Common.Objects
 		public override int PartitionID { get { return base.PartitionID; } set { base.PartitionID = value; } }
 
 		[ToolTipTextAttribute(typeof(UdfFieldDef), "UdfFieldDefDefaultValueToolTipText")]
-		[UserSelectable(UserSelectableParams.Nothing)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
 		public override string DefaultValue { get { return base.DefaultValue; } set { base.DefaultValue = value; } }
 
 		[ToolTipTextAttribute(typeof(UdfFieldDef), "UdfFieldDefSeedValueToolTipText")]
-		[UserSelectable(UserSelectableParams.Nothing)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
 		[Configurable(ConfigurableParams.SiteRegistration)]
 		[ControlIntegerRangeValidation(0, 9223372036854775807)]
@@ -2732,7 +2732,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		public override UdfUniqueness Uniqueness { get { return base.Uniqueness; } set { base.Uniqueness = value; } }
 
         [ToolTipTextAttribute(typeof(UdfFieldDef), "UdfFieldDefAutoIncrementToolTipText")]
-		[UserSelectable(UserSelectableParams.Nothing)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
 		[Configurable(ConfigurableParams.SiteRegistration)]
         public override bool AutoIncrement { get { return base.AutoIncrement; } set { base.AutoIncrement = value; } }
@@ -3017,7 +3017,7 @@ namespace LanneDex.CrossFire.Common.Objects
             protected override IUdfFieldDef CheckTarget(IUdfFieldDef udfField)
             {
                 udfField = base.CheckTarget(udfField);
-                if (udfField.FieldType != UdfFieldType.EnumeratedType)
+                if (udfField.FieldType != UdfFieldType.Enumerated)
                 {
                     throw new CrossFireException($"Targeted UDF is not an enumeration field. Field name: '{udfField.Name}', field type: '{udfField.FieldType.ToString()}'");
                 }

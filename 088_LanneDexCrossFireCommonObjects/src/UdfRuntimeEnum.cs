@@ -65,7 +65,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// </summary>
         public static void RegisterEnumerationTypes()
         {
-            IDataServiceCollection fields = ClientServerConnection.Instance.FindCollection(typeof(UdfFieldDef), "FieldType = ?", new object[] { (int)UdfFieldType.Enumeration }) as IDataServiceCollection;
+            IDataServiceCollection fields = ClientServerConnection.Instance.FindCollection(typeof(UdfFieldDef), "FieldType = ?", new object[] { (int)UdfFieldType.Enumerated }) as IDataServiceCollection;
             if (fields == null)
             {
                 return;

@@ -101,7 +101,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		/// Name of the Class
 		/// </summary>
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
-		[UserSelectable(UserSelectableParams.AlwaysReadOnly)]
+		[UserSelectable(UserSelectableParams.ReadOnly)]
 		[PropertyCacheEnabled("RelatedObjectType")]
 		public string Name
 		{

@@ -244,7 +244,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         [PersistentProperty("LastModifiedTime", DbType.DateTime, Nullable = true, IsIndex = false, DateTimeKind = DateTimeKind.Utc)]
         [ToolTipText(typeof(UnifiedMapLayer), "MapsVectorLastModifiedTimeToolTipText")]
-        [UserSelectable(UserSelectableParams.DisallowUserSelection)]
+        [UserSelectable(UserSelectableParams.False)]
         [Configurable(ConfigurableParams.NonConfigurable)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.Always)]
         [DynamicView(typeof(MapsVector), DynamicViewColumnType.Common, DateTimeKind = DateTimeKind.Local)]

@@ -42,7 +42,7 @@ namespace LanneDex.CrossFire.Common.Objects {
                 LoadMyContainer();
             }
             if (this.State != ObjectState.Unchanged){
-                this.Occurrence = OccurrenceTypes.None;
+                this.Occurrence = OccurrenceTypes.Unknown;
                 this.StartDateTime = MIN_START_DATE;
                 this.EndDateTime = MAX_END_DATE;
             }

@@ -63,7 +63,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// Setting it copies only the first key value into ReferenceId; the reference type has to
         /// be set on its own.
         /// </summary>
-        [UserSelectable(UserSelectableParams.NeverUserSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl")]
         public ObjectKey ReferenceObjectKey
         {

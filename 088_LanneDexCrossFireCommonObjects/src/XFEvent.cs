@@ -35,7 +35,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [CLSCompliant(false)]
     [ChildCollection("LanneDex.CrossFire.Common.Objects.EventMessageLink", "ObjectID", "EventID", 29)]
     [ChildCollection("LanneDex.CrossFire.Common.Objects.EventAssessLink", "ObjectID", "EventID", 30)]
-    [ChildCollection("LanneDex.CrossFire.Common.Objects.ActionItem", "ObjectID,ClassType", "SourceID,SourceType", ChildCollectionAccess.View | ChildCollectionAccess.Manual, 31)]
+    [ChildCollection("LanneDex.CrossFire.Common.Objects.ActionItem", "ObjectID,ClassType", "SourceID,SourceType", ChildCollectionAccess.Read | ChildCollectionAccess.All, 31)]
     [LookUpID(typeof(ScheduleBase), "ArmScheduleKey", "ArmScheduleID", "ObjectID", "Name")]
     [LookUpID(typeof(ScheduleBase), "ActiveScheduleKey", "ActiveScheduleID", "ObjectID", "Name")]
     [LookUpID(typeof(XFEvent), "EventIfNotAckedObjectKey", "EventIfNotAckedID", "ObjectID", "Name")]
@@ -80,7 +80,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [XFEvent.EventObjectMatching]
     [PersistentClass("Event", false)]
     [ClassDescription(typeof(XFEvent), "XFEventDescription")]
-    [UserSelectable(UserSelectableParams.NoAccess)]
+    [UserSelectable(UserSelectableParams.False)]
     [DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
     public class XFEvent : DataServiceObject, ICrossFireEvent, IManualActionSupport, IActionable, IControllerReference, IXFEvent, IMaintenanceMode
     {
@@ -750,25 +750,25 @@ namespace LanneDex.CrossFire.Common.Objects
                         // returned before AckedByAnotherOperator or NeedToAck can be reached.
                         if (this.Acknowledged == AcknowledgedStatus.Acknowledged)
                         {
-                            return EventMonitorState.Acknowledged;
+                            return EventMonitorState.ActiveAcknowledged;
                         }
-                        else if (this.Acknowledged == AcknowledgedStatus.HostTimeout)
+                        else if (this.Acknowledged == AcknowledgedStatus.OverDue)
                         {
-                            return EventMonitorState.HostTimeout;
+                            return EventMonitorState.ActiveOverdue;
                         }
                         else if (this.Acknowledged == AcknowledgedStatus.ClearOverdue)
                         {
                             return EventMonitorState.ClearOverdue;
                         }
-                        else if ((this.Acknowledged == AcknowledgedStatus.Unacknowledged) ||
+                        else if ((this.Acknowledged == AcknowledgedStatus.RequiresAck) ||
                             (this.Acknowledged == AcknowledgedStatus.AutoAcked) ||
                             (!RequireAck))
                         {
-                            return EventMonitorState.Annunciating;
+                            return EventMonitorState.ActiveAckUnknown;
                         }
                         else if (this.Acknowledged == AcknowledgedStatus.AckedByAnotherOperator)
                         {
-                            return EventMonitorState.AckedByAnotherOperator;
+                            return EventMonitorState.ActiveAcknowledged;
                         }
                         else
                         {
@@ -779,11 +779,11 @@ namespace LanneDex.CrossFire.Common.Objects
                         // not active reads as NotActive.
                         if ((this.ArmedStatus == EventStateCode.Armed) && (this.Enabled))
                         {
-                            return EventMonitorState.Inactive;
+                            return EventMonitorState.Armed;
                         }
                         else
                         {
-                            return EventMonitorState.NotActive;
+                            return EventMonitorState.Disarmed;
                         }
                 }
             }
@@ -1048,14 +1048,14 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // Collaborative property cascades run only for edits, before the per-property switch,
             // so the values they force are the ones validated below.
-            if (this.State == ObjectState.Edit)
+            if (this.State == ObjectState.Modified)
             {
                 this.ValidateCollaborativeProperties(); // Require that this event is set appropriately for panel events.
             }
             
             // For a new event every range check and every linked action is built unconditionally,
             // because nothing exists in storage yet.
-            if (this.State == ObjectState.Add)
+            if (this.State == ObjectState.New)
             {
                 // Check the min active time.
                 XFEvent.ValidateActivationDelayTime(this.ActivationDelay.ToString());
@@ -1079,7 +1079,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 else
                 {
                     this.ArmedStatus = EventStateCode.Disarmed;
-                    this.ActiveStatus = EventStateCode.Normal;
+                    this.ActiveStatus = EventStateCode.Inactive;
                 }
 
                 // Add action item to generate state change event for the second generation of the client.
@@ -1089,7 +1089,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     {
                         ChangeEventStateAction stateAction = ClientServerConnection.Instance.CreateObject(typeof(ChangeEventStateAction)) as ChangeEventStateAction;
                         stateAction.EventGUID = this.GUID;
-                        stateAction.EventStateChange = EventState.Activated;
+                        stateAction.EventStateChange = EventState.Active;
                         stateAction.Name = string.Format(CoreUtilities.GetTranslatedStringFromResourceId(typeof(CoreEvent), "DEFAULT_ACTIVATE_EVENT_ACTION_NAME"), this.Name);
                         stateAction.Description = string.Format(CoreUtilities.GetTranslatedStringFromResourceId(typeof(CoreEvent), "DEFAULT_ACTIVATE_EVENT_ACTION_DESCRIPTION"), this.Name);
 
@@ -1265,7 +1265,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         // once the event returns to Normal so stale values do not carry into the
                         // next activation.
                         case "ActiveStatus":
-                            if (this.ActiveStatus == EventStateCode.Normal)
+                            if (this.ActiveStatus == EventStateCode.Inactive)
                             {
                                 // This event has been turned off,
                                 // so we want to make sure the event context
@@ -1348,7 +1348,7 @@ namespace LanneDex.CrossFire.Common.Objects
         private void ValidateDialup()
         {
             // We need to ensure that the note value is in our supported range.
-            if ((int)this.Dialup < (int)DialupValues.Off || (int)this.Dialup > (int)DialupValues.AlwaysErase)
+            if ((int)this.Dialup < (int)DialupValues.Never || (int)this.Dialup > (int)DialupValues.ActivationAndDeactivation)
             {
                 DataServiceException ex = new DataServiceException("EventDialupOutOfRange", typeof(XFEvent));
                 ex.ReasonCode = DataServiceLayerExceptionCode.Invalid;
@@ -2347,7 +2347,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // PropertyValue: Acknowledged for ack overdue, HostTimeout for clear overdue. The
             // lookup must keep the same pair or it will not find the action it created.
             string propertyName = "Acknowledged";
-            if (this.State != ObjectState.Add)
+            if (this.State != ObjectState.New)
             {
                 overdueAction = ClientServerConnection.Instance.FindObject(typeof(ActionItem), "TargetType = ? and SourceID = ? and SourceType = ? and PropertyName = ? and PropertyValue = ?", new object[] { typeof(XFEvent).FullName, this.ObjectID, typeof(XFEvent).FullName, propertyName, (int)AcknowledgedStatus.Acknowledged }, true) as IActionItem;
             }
@@ -2403,9 +2403,9 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             IActionItem overdueAction = null;
             string propertyName = "Acknowledged";
-            if (this.State != ObjectState.Add)
+            if (this.State != ObjectState.New)
             {
-                overdueAction = ClientServerConnection.Instance.FindObject(typeof(ActionItem), "TargetType = ? and SourceID = ? and SourceType = ? and PropertyName = ? and PropertyValue = ?", new object[] { typeof(XFEvent).FullName, this.ObjectID, typeof(XFEvent).FullName, propertyName, (int)AcknowledgedStatus.HostTimeout }, true) as IActionItem;
+                overdueAction = ClientServerConnection.Instance.FindObject(typeof(ActionItem), "TargetType = ? and SourceID = ? and SourceType = ? and PropertyName = ? and PropertyValue = ?", new object[] { typeof(XFEvent).FullName, this.ObjectID, typeof(XFEvent).FullName, propertyName, (int)AcknowledgedStatus.OverDue }, true) as IActionItem;
             }
 
             if (overdueAction != null && this.EventIfNotClearedID <= 0)
@@ -2429,7 +2429,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     overdueAction = ClientServerConnection.Instance.CreateObject(typeof(ActionItem)) as IActionItem;
                     overdueAction.ActionObject = activateEvent;
                     overdueAction.PropertyName = propertyName;
-                    overdueAction.PropertyValue = ((int)AcknowledgedStatus.HostTimeout).ToString(CultureInfo.InvariantCulture);
+                    overdueAction.PropertyValue = ((int)AcknowledgedStatus.OverDue).ToString(CultureInfo.InvariantCulture);
                     overdueAction.TargetID = this.EventIfNotClearedID;
                     overdueAction.TargetType = this.GetType();
                 }
@@ -2444,9 +2444,9 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             IActionItem overdueAction = null;
             string propertyName = "Acknowledged";
-            if (this.State != ObjectState.Add)
+            if (this.State != ObjectState.New)
             {
-                overdueAction = ClientServerConnection.Instance.FindObject(typeof(ActionItem), "TargetType = ? and SourceID = ? and SourceType = ? and PropertyName = ? and PropertyValue = ?", new object[] { typeof(XFEvent).FullName, this.ObjectID, typeof(XFEvent).FullName, propertyName, (int)AcknowledgedStatus.HostTimeout }, true) as IActionItem;
+                overdueAction = ClientServerConnection.Instance.FindObject(typeof(ActionItem), "TargetType = ? and SourceID = ? and SourceType = ? and PropertyName = ? and PropertyValue = ?", new object[] { typeof(XFEvent).FullName, this.ObjectID, typeof(XFEvent).FullName, propertyName, (int)AcknowledgedStatus.OverDue }, true) as IActionItem;
             }
 
             // Any existing HostTimeout action is always marked for deletion first. It is recreated
@@ -2486,7 +2486,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     overdueAction = ClientServerConnection.Instance.CreateObject(typeof(ActionItem)) as IActionItem;
                     overdueAction.ActionObject = activateEvent;
                     overdueAction.PropertyName = propertyName;
-                    overdueAction.PropertyValue = ((int)AcknowledgedStatus.HostTimeout).ToString(CultureInfo.InvariantCulture);
+                    overdueAction.PropertyValue = ((int)AcknowledgedStatus.OverDue).ToString(CultureInfo.InvariantCulture);
                     overdueAction.TargetID = this.EventIfNotAckedID;
                     overdueAction.TargetType = this.GetType();
                 }
@@ -2529,7 +2529,7 @@ namespace LanneDex.CrossFire.Common.Objects
             this.ValidateSchedule(this.ControllerID, this.ActiveScheduleID);
 
             IActionItem existingAction = null;
-            if (this.State != ObjectState.Add)
+            if (this.State != ObjectState.New)
             {
                 existingAction = ClientServerConnection.Instance.FindObject(typeof(ActionItem), "TargetID = ? and TargetType = ? and SourceType = ? and ActionType = ?", new object[] { (int)this.ObjectKey.Values[0], this.ObjectKey.ClassType.FullName, typeof(ScheduleTimeZonePair).FullName, typeof(ActivateEvent).FullName }, true) as IActionItem;
             }
@@ -2588,7 +2588,7 @@ namespace LanneDex.CrossFire.Common.Objects
             this.ValidateSchedule(this.ControllerID, this.ArmScheduleID);
 
             IActionItem existingAction = null;
-            if (this.State != ObjectState.Add)
+            if (this.State != ObjectState.New)
             {
                 existingAction = ClientServerConnection.Instance.FindObject(typeof(ActionItem), "TargetID = ? and TargetType = ? and SourceType = ? and ActionType = ?", new object[] { (int)this.ObjectKey.Values[0], this.ObjectKey.ClassType.FullName, typeof(ScheduleTimeZonePair).FullName, typeof(ArmEvent).FullName }, true) as IActionItem;
             }
@@ -3612,7 +3612,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// Gets or sets the event state.
         /// </summary>
         /// <value>The event state.</value>
-        [PersistentProperty("ActiveStatus", DbType.Int32, true, DefaultValue = EventStateCode.Normal)]
+        [PersistentProperty("ActiveStatus", DbType.Int32, true, DefaultValue = EventStateCode.Inactive)]
         [ToolTipText(typeof(XFEvent), "XFEventActiveStatusToolTipText")]
 		[NoAuditDetail(NoAuditDetailAttributeOptions.Create | NoAuditDetailAttributeOptions.Update)]
         [Configurable(ConfigurableParams.NotExported | ConfigurableParams.ExportToConfigured)]
@@ -4234,7 +4234,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// <summary>
         /// Gets or sets the dial-up functionality
         /// </summary>        
-        [PersistentProperty("Dialup", DbType.Int32, true, DefaultValue = DialupValues.Off)]
+        [PersistentProperty("Dialup", DbType.Int32, true, DefaultValue = DialupValues.Never)]
         [ToolTipText(typeof(XFEvent), "XFEventDialupToolTipText")]
         [UserSelectable(UserSelectableParams.UserSelectable | UserSelectableParams.NoQuickSearch)]
         public virtual DialupValues Dialup
@@ -4244,7 +4244,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 object result = this["Dialup"];
                 if (result == null)
                 {
-                    return DialupValues.Off;
+                    return DialupValues.Never;
                 }
                 return (DialupValues)result;
             }
@@ -4355,7 +4355,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // Every list defaults to Normal except the "ArmedStatus" list, which defaults to Armed
             // or Disarmed according to ArmedDefault.
-            string result = ((int)(EventStateCode.Normal)).ToString();
+            string result = ((int)(EventStateCode.Inactive)).ToString();
             if (string.CompareOrdinal(listId, XFEvent._armedStatusProperty) == 0)
             {
                 if (this.ArmedDefault)

@@ -1190,7 +1190,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             }
                             // A failed batch marks the source as errored and cancels the owning
                             // import. The outer while loop then continues with the next batch.
-                            PersistStatus(ImportStatus.Error);
+                            PersistStatus(ImportStatus.ConnectionError);
                             (this.Aggregate as IImport).CancelImport();
                         }
 
@@ -1261,9 +1261,9 @@ namespace LanneDex.CrossFire.Common.Objects
                             }
                             cancelJob = !OwnerObject.PerformImport(null);
                         }
-                        else if (currentStatus != ImportStatus.Error)
+                        else if (currentStatus != ImportStatus.ConnectionError)
                         {
-                            PersistStatus(currentStatus = ImportStatus.Error);
+                            PersistStatus(currentStatus = ImportStatus.ConnectionError);
                         }
 
                         if (this.EnableListening)
@@ -1294,7 +1294,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     _connection = null;
                 }
 
-                PersistStatus(ImportStatus.Stopped);
+                PersistStatus(ImportStatus.Available);
                 if (_trace.TraceInfo) Trace.WriteLine(string.Format("Importing proc completed on import source (ID: {0}).", _tmp.ObjectID), "ODBC Import Watcher");
             }
         }
@@ -1413,7 +1413,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             else
             {
-                PersistStatus(ImportStatus.Idle);
+                PersistStatus(ImportStatus.Available);
             }
 
             (this.Aggregate as IImport).CancelImport();
@@ -1508,7 +1508,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // first one.
             if (!_errorReported)
             {
-                this.PersistStatus(ImportStatus.Error);
+                this.PersistStatus(ImportStatus.ConnectionError);
                 _errorReported = true;
             }
         }
@@ -1756,7 +1756,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                     #endregion
 
 
-                                    ImportMode mode = ImportMode.Undefined;
+                                    ImportMode mode = ImportMode.Unknown;
                                     if (!string.IsNullOrEmpty(_config.ODBCConfig.Connection.ImportModeField))
                                     {
                                         try
@@ -1779,7 +1779,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                                     case "0":
                                                     case "":
                                                     case "false":
-                                                        mode = ImportMode.Undefined;
+                                                        mode = ImportMode.Unknown;
                                                         break;
                                                     default:
                                                         mode = (ImportMode)Enum.Parse(typeof(ImportMode), modeValue);
@@ -1789,7 +1789,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                         }
                                         catch
                                         {
-                                            mode = ImportMode.Undefined;
+                                            mode = ImportMode.Unknown;
                                         }
                                     }
                                     if (_config.ODBCConfig.Connection.DeleteRecordByRecord && noOfRecords <= _config.ODBCConfig.Connection.NoOfRecordsToImport)
@@ -1888,7 +1888,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         // is still closed below.
                         DataReference.IsConnectionError = true;
                         // An exception occurred within pumping thread so close connection
-                        ParentImportSource.PersistStatus(ImportStatus.Error);
+                        ParentImportSource.PersistStatus(ImportStatus.ConnectionError);
                         System.Diagnostics.EventLog.WriteEntry("Import ODBC Source - FetchSampleData() Method - Import Source: " + _config.ODBCConfig.Connection.ConnectionName, Ex.ToString(), EventLogEntryType.Error);
                         System.Diagnostics.Trace.WriteLine(Ex.Message, "ConnectionError - PumpODBCToXML() failed");
                     }

@@ -458,7 +458,7 @@ namespace LanneDex.CrossFire.Common.Shared
             // A table whose AccessLevel is None is always included. Any other table needs at least
             // one bit in common with accessLevel. Children are followed only through included
             // tables, and keying by name keeps a table reached twice from being listed twice.
-            if (table.AccessLevel == ChildCollectionAccess.None || (table.AccessLevel & accessLevel) != ChildCollectionAccess.None)
+            if (table.AccessLevel == ChildCollectionAccess.Unknown || (table.AccessLevel & accessLevel) != ChildCollectionAccess.Unknown)
             {
                 tables[table.Table.TableName] = table;
 

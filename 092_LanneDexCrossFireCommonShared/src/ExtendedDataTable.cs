@@ -58,7 +58,7 @@ namespace LanneDex.CrossFire.Common.Shared
         public IEnumerable<ExtendedDataTable> GetChildTables(ChildCollectionAccess accessLevel = ChildCollectionAccess.All)
         {
             return Table.ChildRelations.OfType<DataRelation>().Select(x => new ExtendedDataTable(x.ChildTable))
-                .Where(x => x.AccessLevel == ChildCollectionAccess.Undefined || ((x.AccessLevel & accessLevel) != 0));
+                .Where(x => x.AccessLevel == ChildCollectionAccess.Unknown || ((x.AccessLevel & accessLevel) != 0));
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace LanneDex.CrossFire.Common.Shared
                 // Undefined is returned when nothing is stored. A string value is parsed by enum
                 // name, and an unknown name throws from Enum.Parse; values of any other type are
                 // ignored.
-                ChildCollectionAccess access = ChildCollectionAccess.Undefined;
+                ChildCollectionAccess access = ChildCollectionAccess.Unknown;
                 object accessObj = _table.ExtendedProperties[DataDescriptor.PROP_ACCESS_LEVEL];
                 if (accessObj != null)
                 {

@@ -16,7 +16,7 @@ namespace LanneDex.CrossFire.Common.Shared
         {
             // Both lists are snapshots, so removing items from the container does not disturb
             // these loops.
-            List<IDataServiceObject> adds = thisObj.Container.Where(x => x.State == ObjectState.Add).ToList();
+            List<IDataServiceObject> adds = thisObj.Container.Where(x => x.State == ObjectState.New).ToList();
             List<IDataServiceObject> deletes = thisObj.Container.Where(x => x.MarkForDeletion).ToList();
 
             foreach (DataServiceObject delObj in deletes)

@@ -13,7 +13,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects {
     using System.Runtime.InteropServices;
     using System.Runtime.Serialization;
 
-    [LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name"), LookUpID(typeof(CCTVSwitch), "SwitchKey", "SwitchID", "ObjectID", "Name"), PersistentClass("CCTVCamera", false), System.Runtime.InteropServices.Guid("8d630205-4155-4624-9fb7-75316266776c"), DataContract(Namespace="LanneDex.CrossFire.Common.VideoObjects"), UserSelectable(UserSelectableParams.None), ClassDescription(typeof(LanneDex.CrossFire.Common.VideoObjects.CCTVCamera), "CCTVCameraDescription")]
+    [LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name"), LookUpID(typeof(CCTVSwitch), "SwitchKey", "SwitchID", "ObjectID", "Name"), PersistentClass("CCTVCamera", false), System.Runtime.InteropServices.Guid("8d630205-4155-4624-9fb7-75316266776c"), DataContract(Namespace="LanneDex.CrossFire.Common.VideoObjects"), UserSelectable(UserSelectableParams.False), ClassDescription(typeof(LanneDex.CrossFire.Common.VideoObjects.CCTVCamera), "CCTVCameraDescription")]
     public class CCTVCamera : DataServiceObject, IHardwareObject, ICCTVCamera {
         [PropertyCacheEnabled("SwitchID"), ToolTipText(typeof(LanneDex.CrossFire.Common.VideoObjects.CCTVCamera), "SwitchKeyToolTipText"), UserSelectable(UserSelectableParams.QueryCol), UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl", QuickSearch=false), Configurable(ConfigurableParams.FieniteDomain), NoAuditDetail((NoAuditDetailAttributeOptions.DisableField | NoAuditDetailAttributeOptions.DisableCheckObjectChange))]
         public ObjectKey SwitchKey {
@@ -152,7 +152,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects {
             }
         }
 
-        [PersistentProperty("Name", DbType.String, IsIndex=true, Size=100, Nullable=false), ToolTipText(typeof(LanneDex.CrossFire.Common.VideoObjects.CCTVCamera), "CCTVCameraNameToolTipText"), UserSelectable(UserSelectableParams.None), UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch=true)]
+        [PersistentProperty("Name", DbType.String, IsIndex=true, Size=100, Nullable=false), ToolTipText(typeof(LanneDex.CrossFire.Common.VideoObjects.CCTVCamera), "CCTVCameraNameToolTipText"), UserSelectable(UserSelectableParams.False), UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch=true)]
         public virtual string Name {
             get {
                 object storedValue = this["Name"];
@@ -166,7 +166,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects {
             }
         }
 
-        [PersistentProperty("Description", DbType.String, Size=500, IsIndex=false, Nullable=true), ToolTipText(typeof(LanneDex.CrossFire.Common.VideoObjects.CCTVCamera), "CCTVCameraDescriptionToolTipText"), UserSelectable(UserSelectableParams.None), UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch=true)]
+        [PersistentProperty("Description", DbType.String, Size=500, IsIndex=false, Nullable=true), ToolTipText(typeof(LanneDex.CrossFire.Common.VideoObjects.CCTVCamera), "CCTVCameraDescriptionToolTipText"), UserSelectable(UserSelectableParams.False), UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch=true)]
         public virtual string Description {
             get {
                 object storedValue = this["Description"];

@@ -23,7 +23,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
     [System.Runtime.InteropServices.Guid("3b1c2cae-de55-4161-95ca-71a4f94297c8")]
     [LookUpID(typeof(Objects.Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [ConfigurableClass(LocalityType = ConfigurableClassLocalityType.Shared, ExistInDefaultPartitionOnly = true, ExistOnMAS = false)]
-    [UserSelectable(UserSelectableParams.None)] // UserSelectable default - individual properties may override
+    [UserSelectable(UserSelectableParams.False)] // UserSelectable default - individual properties may override
     public class CCTVProtocol : DataServiceObject, ICCTVProtocol
     {
         public CCTVProtocol()
@@ -58,7 +58,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
         /// </summary>
         [PersistentProperty("Name", DbType.String, Nullable = false, Size = 100, IsIndex = true)]
         [ToolTipText(typeof(CCTVProtocol), "CCTVProtocolNameToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public virtual string Name
         {
@@ -80,7 +80,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
         /// </summary>
         [PersistentProperty("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(CCTVProtocol), "CCTVProtocolDescriptionToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public virtual string Description
         {
@@ -212,7 +212,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
         /// </summary>
         [PersistentProperty("Template", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(CCTVProtocol), "CCTVProtocolTemplateToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool Template
         {
@@ -386,7 +386,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
         /// <summary>
         /// Gets or sets the TimeSyncCommand property of this object
         /// </summary>
-        [UserSelectable(UserSelectableParams.UserSelectableReadOnly)]
+        [UserSelectable(UserSelectableParams.ReadOnly)]
         [Configurable(ConfigurableParams.HideInClientUI | ConfigurableParams.UserConfigurable)]
 
         public string TimeSyncCommand
@@ -434,7 +434,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
         /// <summary>
         /// Gets or sets the PollCommand property of this object
         /// </summary>
-        [UserSelectable(UserSelectableParams.UserSelectableReadOnly)]
+        [UserSelectable(UserSelectableParams.ReadOnly)]
         [Configurable(ConfigurableParams.HideInClientUI | ConfigurableParams.UserConfigurable)]
 
         public string PollCommand

@@ -27,7 +27,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 	[LookUpID(typeof(Objects.TimeZone), "TimeZone", nameof(TimeZoneID), "ObjectID", "Name")]
 	[PersistentClass("CCTVSwitch", false)]
 	[ClassDescription(typeof(CCTVSwitch), "CCTVSwitchDescription")]
-	[UserSelectable(UserSelectableParams.None)]
+	[UserSelectable(UserSelectableParams.False)]
 	[DataContract(Namespace = "LanneDex.CrossFire.Common.VideoObjects")]
 	[Serializable]
 	public class CCTVSwitch : DataServiceObject, IHardwareObject, ICCTVSwitch
@@ -118,7 +118,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
 		[PersistentProperty("Name", System.Data.DbType.String, Size = 100, Nullable = false, IsIndex = true)]
 		[ToolTipText(typeof(CCTVSwitch), "CCTVSwitchNameToolTipText")]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
 		public virtual string Name
 		{
@@ -135,7 +135,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
 		[PersistentProperty("Description", System.Data.DbType.String, Size = 500, Nullable = true, IsIndex = false)]
 		[ToolTipText(typeof(CCTVSwitch), "CCTVSwitchDescriptionToolTipText")]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
 		public virtual string Description
 		{

@@ -26,7 +26,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
     [ShowAssociation(typeof(ApplicationLayout), "ObjectID", "ObjectID", typeof(LanneDex.CrossFire.Common.Objects.Viewers), "ApplicationLayoutID", "ReferenceId", "ReferenceObjectType")]
     [PersistentClass(@"TourView", false)]
     [ClassDescription(typeof(TourView), "TourViewDescription")]
-    [UserSelectable(UserSelectableParams.None)]
+    [UserSelectable(UserSelectableParams.False)]
     [Guid("bb2429a7-048d-48c7-b17b-145ad70db3d8")]
     [DataContract(Namespace = "LanneDex.CrossFire.Common.VideoObjects")]
     public class TourView : DataServiceObject, ITourView, IHardwareObject
@@ -514,7 +514,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
         [PersistentProperty(@"Name", System.Data.DbType.String, Nullable = false, Size = 100, IsIndex = false)]
         [ToolTipText(typeof(TourView), "TourViewNameToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox"
                               , QuickSearch = true
                               )]
@@ -533,7 +533,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
         [PersistentProperty(@"Description", System.Data.DbType.String, Size = 500, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(TourView), "TourViewDescriptionToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox"
                               , QuickSearch = true
                               )]
@@ -638,7 +638,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
         [PersistentProperty(@"Template", System.Data.DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(TourView), "TourViewTemplateToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox"
                               , QuickSearch = true
                               )]
@@ -690,7 +690,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
         [PersistentProperty(@"DwellTime", System.Data.DbType.Int64, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(TourView), "TourViewDwellTimeToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.NumericUpDown"
                               , QuickSearch = false
                               )]
@@ -712,7 +712,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
         [PersistentProperty(@"Preset", System.Data.DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(TourView), "TourViewPresetToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.NumericUpDown"
                               , QuickSearch = false
                               )]
@@ -732,7 +732,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
         [PersistentProperty(@"Pattern", System.Data.DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(TourView), "TourViewPatternToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.NumericUpDown"
                               , QuickSearch = false
                               )]
@@ -784,7 +784,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
         [PersistentProperty(@"ViewOrder", System.Data.DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(TourView), "TourViewViewOrderToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.NumericUpDown"
                               , QuickSearch = false
                               )]

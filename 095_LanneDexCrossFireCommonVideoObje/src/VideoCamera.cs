@@ -1406,7 +1406,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 					throw;
 				}
 			}
-			else if (this.State == ObjectState.Changed)
+			else if (this.State == ObjectState.Modified)
 			{
 
 				// For a changed object only the properties actually modified are rechecked, so

@@ -119,7 +119,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
 		[PersistentProperty("Name", System.Data.DbType.String, Size = 100, Nullable = false, IsIndex = true)]
 		[ToolTipText(typeof(VideoServer), "VideoServerNameToolTipText")]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
 		public virtual string Name
 		{
@@ -136,7 +136,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
 		[PersistentProperty("Description", System.Data.DbType.String, Size = 500, Nullable = true, IsIndex = false)]
 		[ToolTipText(typeof(VideoServer), "VideoServerDescriptionToolTipText")]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
 		public virtual string Description
 		{

@@ -113,7 +113,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 					throw;
 				}
 			}
-			else if (base.State == ObjectState.Changed)
+			else if (base.State == ObjectState.Modified)
 			{
 				if (base.ChangedPropertyDictionary.ContainsKey("DisplaySize") && (this.DisplaySize < 0 || this.DisplaySize > 2))
 				{

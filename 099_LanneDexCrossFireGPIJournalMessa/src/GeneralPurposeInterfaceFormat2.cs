@@ -43,7 +43,7 @@ namespace LanneDex.CrossFire.GPI.JournalMessage
                 var items = new List<FormatTagData>();
 
                 items.Add(new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None));
-                items.Add(new FormatTagData(TAG_GeneralPurposeInterface_InfoCode, LogFormatTranslationOptions.Translated));
+                items.Add(new FormatTagData(TAG_GeneralPurposeInterface_InfoCode, LogFormatTranslationOptions.Resource));
                 items.Add(new FormatTagData(TAG_GeneralPurposeInterface_Name, LogFormatTranslationOptions.None));
 
                 return items.ToArray();

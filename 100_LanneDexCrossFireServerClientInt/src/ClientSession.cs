@@ -1188,7 +1188,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                                 {
                                     notificationReturn = notificationReturnOptions;
                                 }
-                                else if (notificationReturnOptions == NotificationReturn.RetrieveObject && notificationReturn == NotificationReturn.ObjectKey)
+                                else if (notificationReturnOptions == NotificationReturn.Optimized && notificationReturn == NotificationReturn.NotificationObject)
                                 {
                                     notificationReturn = notificationReturnOptions;
                                 }
@@ -1531,7 +1531,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
         {
             TransportData       notificationToSend = null;
             Hashtable            registeredTypes = null;
-            NotificationReturn  returnType = NotificationReturn.ObjectKey;
+            NotificationReturn  returnType = NotificationReturn.NotificationObject;
             KeyValuePair <NotificationReturn, string []> registeredMethods = default(KeyValuePair<NotificationReturn, string[]>);
             List<string>        targetedSerialization = null; //This will have a list of property names if targeted serialization is in use
             bool                sendNotification = true; //assume success
@@ -1629,7 +1629,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 					// stays null and Notify delivers the package object itself for local sessions.
 					switch (returnType)
 					{
-						case NotificationReturn.ObjectKey:
+						case NotificationReturn.NotificationObject:
 							{
 								if (remotePackage != null)
 								{
@@ -1637,7 +1637,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 								}
 								break;
 							}
-						case NotificationReturn.RetrieveObject:
+						case NotificationReturn.Optimized:
 							{
 								if (dso != null || coreDso != null)
 								{
@@ -1690,12 +1690,12 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                     String senderOriginalTypeName = null;
                     switch(returnType)
                     {
-                        case NotificationReturn.ObjectKey:
+                        case NotificationReturn.NotificationObject:
                             senderOriginalTypeName = remotePackage.Sender.NotificationObject.GetType().FullName;
                             typename = (remotePackage.Sender.NotificationObject as ObjectIdentifier).TypeFullName;
                             break;
 
-                        case NotificationReturn.RetrieveObject:
+                        case NotificationReturn.Optimized:
                             if(coreDso != null)
                             {
                                 senderOriginalTypeName = remotePackage.Sender.OptimizedObject.GetType().FullName;
@@ -1734,12 +1734,12 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                     String senderOriginalTypeName = null;
                     switch (returnType)
                     {
-                        case NotificationReturn.ObjectKey:
+                        case NotificationReturn.NotificationObject:
                             senderOriginalTypeName = remotePackage.Sender.NotificationObject.GetType().FullName;
                             typename = (remotePackage.Sender.NotificationObject as ObjectIdentifier).TypeFullName;
                             break;
 
-                        case NotificationReturn.RetrieveObject:
+                        case NotificationReturn.Optimized:
                             if (coreDso != null)
                             {
                                 senderOriginalTypeName = remotePackage.Sender.OptimizedObject.GetType().FullName;
@@ -1849,7 +1849,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                         // ping period.
                         LastNotificationTime = DateTime.Now;
 
-						if (returnType == NotificationReturn.RetrieveObject)
+						if (returnType == NotificationReturn.Optimized)
 						{
 							CallbackChannel.OptimizedAsynchronousServerNotification(serializedSender, ClientInfoObject.SessionId);
 						}
@@ -1862,7 +1862,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                     {
                         // Only synchronous sends can return a client fault to the caller;
                         // asynchronous ones return null here.
-                        if (returnType == NotificationReturn.RetrieveObject)
+                        if (returnType == NotificationReturn.Optimized)
                         {
                             fault = CallbackChannel.OptimizedSynchronousServerNotification(serializedSender, ClientInfoObject.SessionId);
                         }
@@ -2695,7 +2695,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
         private CrossFireServiceFault ValidateWorkstationAndOperator()
         {
 
-			ClientSessionFaultCodes fault = ClientSessionFaultCodes.NoFaults;
+			ClientSessionFaultCodes fault = ClientSessionFaultCodes.Normal;
             string applicationMessage = string.Empty;
             //Try to authenticate with the operator and workstation that was passed in the client info.
             if(ClientInterfaceEngine.ClientInterfaceEngineTrace.TraceInfo && ClientInfoObject != null)
@@ -2777,7 +2777,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                                 // A known operator with a wrong password is BadCredentials. An
                                 // unknown operator, or empty credentials, leaves OperatorConnected
                                 // null, which becomes InvalidOperator below.
-                                fault = ClientSessionFaultCodes.BadCredentials;
+                                fault = ClientSessionFaultCodes.BAD_CREDENTIALS;
                                 applicationMessage = "BAD_CREDENTIALS";
                             }
                         }
@@ -2789,7 +2789,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                 }
                 
                 //Validate the result
-                if(fault == ClientSessionFaultCodes.NoFaults)
+                if(fault == ClientSessionFaultCodes.Normal)
                 {
                     //we succeeded - we were able to determine that the operator exists
                     if (OperatorConnected == null || String.IsNullOrEmpty((string)OperatorConnected.Property["Name"]))
@@ -2797,27 +2797,27 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                         // The checks run in order and the first match decides the fault: missing
                         // or nameless operator, disabled operator, invalid signature, then a
                         // DenyRead verb on the operator itself.
-                        fault = ClientSessionFaultCodes.InvalidOperator;
+                        fault = ClientSessionFaultCodes.INVALID_USERNAME;
                         applicationMessage = "INVALID_OPERATOR";
                     }
                     else if (OperatorConnected.Enabled == false)
                     {
-                        fault = ClientSessionFaultCodes.DisabledOperator;
+                        fault = ClientSessionFaultCodes.DISABLED_USER;
                         applicationMessage = "DISABLED_OPERATOR";
                     }
                     else if (OperatorConnected.IsSignatureValid() == false)
                     {
-                        fault = ClientSessionFaultCodes.UserTampered;
+                        fault = ClientSessionFaultCodes.USER_TAMPERED;
                         applicationMessage = "USER_TAMPERED";
                     }
                     else if (TORLEVO.Enterprise.Common.Services.EnterpriseAuthorizationService.CurrentProvider.HasVerbForInstance(ClientInfoObject.WindowsPrincipal, typeof(DenyRead).FullName, OperatorConnected) == true)
                     {
-                        fault = ClientSessionFaultCodes.DisabledPrivileges;
+                        fault = ClientSessionFaultCodes.DISABLED_AUTHORIZATION;
                         applicationMessage = "DISABLED_PRIVILEGES";
                     }
                 }
 
-                if(fault != ClientSessionFaultCodes.NoFaults)
+                if(fault != ClientSessionFaultCodes.Normal)
                 {
                     TORLEVO.Enterprise.Common.Services.EnterpriseAuthorizationService.CurrentProvider.JournalOperatorLoginFailure(ClientInfoObject.WindowsPrincipal, ClientInfoObject.ApplicationName, fault);
 
@@ -2874,7 +2874,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 								this.WorkstationConnected = workstationsWithInternalName[0] as Workstation;
 								if (!this.WorkstationConnected.Enabled)
 								{
-									fault = ClientSessionFaultCodes.DisabledPrivileges;
+									fault = ClientSessionFaultCodes.DISABLED_AUTHORIZATION;
 									applicationMessage = "DISABLED_PRIVILEGES";
 									if (ClientInterfaceEngine.ClientInterfaceEngineTrace.TraceInfo && ClientInfoObject != null)
 									{
@@ -2958,7 +2958,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 						}
 
 						//Check to see if the Workstation was disabled, in this case only report the disabled WS error after the op gets success persist
-						if (fault != ClientSessionFaultCodes.NoFaults)
+						if (fault != ClientSessionFaultCodes.Normal)
 						{
 							TORLEVO.Enterprise.Common.Services.EnterpriseAuthorizationService.CurrentProvider.JournalOperatorLoginFailure(OperatorConnected.WindowsPrincipal, ClientInfoObject.ApplicationName, fault);
 							throw new CrossFireException(new CrossFireServiceFault(typeof(IClientSession), applicationMessage, new object[] { OperatorConnected.WindowsPrincipal }, (int)fault));
@@ -3293,7 +3293,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                                 // A set bit tells the client that entry i was serialized for
                                 // RetrieveObject, matching the optimized calls used for single
                                 // sends. A clear bit marks the regular form.
-                                if (transport.Method == NotificationReturn.RetrieveObject)
+                                if (transport.Method == NotificationReturn.Optimized)
                                     serializerInfo[i] = true;
 
                                 byte[] data = transport.Data;

@@ -8,7 +8,7 @@ using LanneDex.CrossFire.Common.Core;
 
 namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 {
-    [ServiceRequestEnabled(AuthorizedCallers = CallerTypes.Any)]
+    [ServiceRequestEnabled(AuthorizedCallers = CallerTypes.All)]
     [FactoryServiceInterface("LanneDex.CrossFire.Server.ClientInterfaceLayer.LoadBalancerFactory", "CurrentProvider")]
     public interface ILoadBalancer
     {

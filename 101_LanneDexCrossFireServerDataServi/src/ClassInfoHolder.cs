@@ -1448,9 +1448,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     }
                     else if (propDefinition is NoAuditDetailAttribute)
                     {
-                        if (((NoAuditDetailAttribute)propDefinition).AuditOption != NoAuditDetailAttributeOptions.LogDefault)
+                        if (((NoAuditDetailAttribute)propDefinition).AuditOption != NoAuditDetailAttributeOptions.None)
                         {
-                            if (((NoAuditDetailAttribute)propDefinition).AuditOption == NoAuditDetailAttributeOptions.Ignore)
+                            if (((NoAuditDetailAttribute)propDefinition).AuditOption == NoAuditDetailAttributeOptions.NotAuditable)
                             {
                                 // Ignore excludes the property from auditing entirely, also for
                                 // attributes processed later on this property.

@@ -463,11 +463,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             switch (operand)
             {
                 case WhereClause.logicalOperator.AND:
-                case WhereClause.logicalOperator.NOTAND:
+                case WhereClause.logicalOperator.AND_NOT_IN:
                     command.CommandText += string.Format(" INTERSECT Select * from {0}", ji.joinTables[1]);
                     break;
                 case WhereClause.logicalOperator.OR:
-                case WhereClause.logicalOperator.NOTOR:
+                case WhereClause.logicalOperator.OR_NOT_IN:
                     command.CommandText += string.Format(" UNION Select * from {0}", ji.joinTables[1]);
                     break;
 
@@ -511,9 +511,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             // join clause is rewritten to refer to the new table.
             switch (whereClause.Operand)
             {
-                case WhereClause.logicalOperator.NOTINTERSECT:
-                case WhereClause.logicalOperator.NOTAND:
-                case WhereClause.logicalOperator.NOTOR:
+                case WhereClause.logicalOperator.NOT_IN:
+                case WhereClause.logicalOperator.AND_NOT_IN:
+                case WhereClause.logicalOperator.OR_NOT_IN:
 
                     //last table should have a not join, rewire...
                     Type t = TypeManager.Instance[WhereClause.GetTypeFromTableName(primaryTableName)];
@@ -539,11 +539,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             switch (whereClause.Operand)
             {
                 case WhereClause.logicalOperator.AND:
-                case WhereClause.logicalOperator.NOTAND:
+                case WhereClause.logicalOperator.AND_NOT_IN:
                     twigJoin._joinClause = " AND " + twigJoin._joinClause;
                     break;
                 case WhereClause.logicalOperator.OR:
-                case WhereClause.logicalOperator.NOTOR:
+                case WhereClause.logicalOperator.OR_NOT_IN:
                     twigJoin._joinClause = " OR " + twigJoin._joinClause;
                     break;
             }

@@ -176,7 +176,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                             // For reference fields the FieldDetails value is replaced by
                             // IdentityAuthority.MinRange before it is passed as the identity-range
                             // argument.
-                            if (field.FieldType == UdfFieldType.Reference)
+                            if (field.FieldType == UdfFieldType.RelatedObjectReferenceAggregation)
                             {
                                 // Reference fields need to have IdentityRange set to the minimum range.
                                 fieldDetails = IdentityAuthority.MinRange;
@@ -473,16 +473,16 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 // Time and DateTime all map to "datetime". Reference maps to "int", the same as
                 // Integer.
                 _fieldtypeToxtype.Clear();
-                _fieldtypeToxtype.Add(UdfFieldType.Text, "nvarchar");
+                _fieldtypeToxtype.Add(UdfFieldType.Character, "nvarchar");
                 _fieldtypeToxtype.Add(UdfFieldType.Integer, "int");
-                _fieldtypeToxtype.Add(UdfFieldType.Boolean, "bit");
+                _fieldtypeToxtype.Add(UdfFieldType.Logical, "bit");
                 _fieldtypeToxtype.Add(UdfFieldType.Date, "datetime");
                 _fieldtypeToxtype.Add(UdfFieldType.Time, "datetime");
                 _fieldtypeToxtype.Add(UdfFieldType.DateTime, "datetime");
-                _fieldtypeToxtype.Add(UdfFieldType.List, "nvarchar");
+                _fieldtypeToxtype.Add(UdfFieldType.Enumerated, "nvarchar");
                 _fieldtypeToxtype.Add(UdfFieldType.MultiList, "nvarchar");
                 _fieldtypeToxtype.Add(UdfFieldType.Decimal, "decimal");
-                _fieldtypeToxtype.Add(UdfFieldType.Reference, "int");
+                _fieldtypeToxtype.Add(UdfFieldType.RelatedObjectReferenceAggregation, "int");
                 _fieldtypeToxtype.Add(UdfFieldType.Picture, "varbinary");
 
                 _supportedUDFMap = new Dictionary<string, CoreUdfSupportedType>();
@@ -608,13 +608,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 {
                     var prop = (UDFPropertyInfo)p;
                     // Is this a reference and/or enumeration
-                    if (prop.udfFieldType == UdfFieldType.Reference)
+                    if (prop.udfFieldType == UdfFieldType.RelatedObjectReferenceAggregation)
                     {
                         // Reference values are nulled and List values are turned into their string
                         // form.
                         dso.SetNull(p.Name);
                     }
-                    else if (prop.udfFieldType == UdfFieldType.List)
+                    else if (prop.udfFieldType == UdfFieldType.Enumerated)
                     {
                         // Is the value already a string
                         var val = dso[p.Name];
@@ -717,7 +717,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             {
                 // Deleted and unchanged objects are not validated here. Any bad reference is left
                 // to the database foreign-key constraint.
-                if (dso.State == ObjectState.Deleted || dso.State == ObjectState.Original)
+                if (dso.State == ObjectState.MarkedForDeletion || dso.State == ObjectState.Unchanged)
                 {
                     // For these states, only the partitionId is available to us
                     // We will let it fail from an FK constraint instead.
@@ -739,7 +739,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         // Every UDF property is checked when the partition changes or the object
                         // is updated. Otherwise only the properties that changed are checked.
                         if (hasPartionChange ||
-                            (!isNew && dso.State == ObjectState.Updated) || propChanged)
+                            (!isNew && dso.State == ObjectState.Modified) || propChanged)
                         {
                             // Only look at supported types
                             if (noAccess.Contains(p.Name))
@@ -751,7 +751,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                     // Is the value changed?
                                     isDifferent = true;
                                 }
-                                else if (dso.State == ObjectState.Updated)
+                                else if (dso.State == ObjectState.Modified)
                                 {
                                     // Must grab the original value for this.
                                     // check to see if this is a datetime field, and 'NOW' is the default.  If 
@@ -838,8 +838,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if (fixMandatory)
             {
                 // Check fails
-                if (coreFieldDef.Mandatory == UdfMandatory.Mandatory ||
-                        (coreFieldDef.Mandatory == UdfMandatory.System && coreFieldDef.PartitionID == objectPartition))
+                if (coreFieldDef.Mandatory == UdfMandatory.MandatoryInSystem ||
+                        (coreFieldDef.Mandatory == UdfMandatory.MandatoryInPartition && coreFieldDef.PartitionID == objectPartition))
                 {
                     // Mandatory placeholders are not written into fields the user cannot see. The
                     // check compares against DatabaseFieldName, while the no-access list holds

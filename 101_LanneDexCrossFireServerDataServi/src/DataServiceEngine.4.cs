@@ -412,7 +412,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                 if (dso != null)
                 {
-                    dso.State = ObjectState.NotDirty;
+                    dso.State = ObjectState.Unchanged;
                 }
             }
         }

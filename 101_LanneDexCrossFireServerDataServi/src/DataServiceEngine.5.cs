@@ -213,7 +213,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 if (dataObjectStub != null && dataObjectStub.DataObject != null)
                 {
                     result = dataObjectStub.DataObject;
-                    result.State = ObjectState.AfterRead;
+                    result.State = ObjectState.Unchanged;
                     //If Remote, make remote call
                     ClassInfoHolder myClassInfoHolder = DataServiceEngine.Instance.GetClassInfo(result.ClassType);
                     // The remote proxy method runs for every option except ClientOnly; ForceClient

@@ -583,7 +583,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 				_dataObject.PrimaryKeyProperties = viewPKProperties;
 			}
 
-			_dataObject.State = ObjectState.Exists;
+			_dataObject.State = ObjectState.Unchanged;
 
 			InitializeDSO(DataObject, loadContainerOnInitialize, ProxyOption);
 
@@ -700,7 +700,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 				{
 					if(_dataObject.State == ObjectState.New ||
 						_dataObject.State == ObjectState.Modified ||
-						_dataObject.State == ObjectState.Exists || 
+						_dataObject.State == ObjectState.Unchanged || 
 						_dataObject.State == ObjectState.NewLink)
 					{
 						_dataObject.Validate(currentOperator);
@@ -763,9 +763,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
                 _dataObject.RoutingInfo = new RoutingInfo((_dataObject.Aggregate as DataServiceObject).ExtractPartitionId());
             }
 
-			if(_dataObject.State == ObjectState.Modified || _dataObject.State == ObjectState.Exists) {
+			if(_dataObject.State == ObjectState.Modified || _dataObject.State == ObjectState.Unchanged) {
 				if(!_dataObject.ChangedPropertyDictionary.ContainsKey("*container")) {
-					if(_dataObject.Container.Any(c => c.State == ObjectState.New || c.State == ObjectState.Deleted)) {
+					if(_dataObject.Container.Any(c => c.State == ObjectState.New || c.State == ObjectState.MarkedForDeletion)) {
 						_dataObject.ChangedPropertyDictionary.Add("*container",
 							new PropertyChangedEventArgs("*container", null, null)
 						);
@@ -781,7 +781,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 					case ObjectState.Removed:
 						return new ServerResult();
 
-					case ObjectState.Deleted:
+					case ObjectState.MarkedForDeletion:
 						try {
 							string[][] objectVerb = _dataObject.Verbs(typeof(DenyDelete).FullName);
 							if(DataServiceEngine.ServiceOperatorLoaded &&  EnterpriseAuthorizationService.CurrentProvider.HasVerbForInstance(currentPrincipal,objectVerb, _dataObject)) {
@@ -937,13 +937,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 
 			// Handle potential double hop
 			if(
-				_dataObject.State == ObjectState.Exists &
+				_dataObject.State == ObjectState.Unchanged &
 				isMoveToGlobal &&
 				_classInfo.CanDoubleHop
 			) {
 				_transactionManager.AddPersistentAction(
 					this, _transactionManager.TransactionalSequence, 
-					PersistenceActions.Insert
+					PersistenceActions.Inserted
 				);
 				
 				RaiseAsychronousNotification(
@@ -1039,7 +1039,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 
 		private DataServiceObject ForceChangeType(DataServiceObject dso, Type newType)
 		{
-			if (dso.State == ObjectState.Unknown || dso.State == ObjectState.Exists)
+			if (dso.State == ObjectState.Unknown || dso.State == ObjectState.Unchanged)
 			{
 				return dso;
 			}
@@ -1200,7 +1200,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
                                         DataServiceObject dObj = item.Key._dataObject;
                                         PersistenceActions action = item.Value;
                                         if (action != PersistenceActions.None) {
-                                            if (action == PersistenceActions.Delete || dObj.MarkForDeletion) {
+                                            if (action == PersistenceActions.Deleted || dObj.MarkForDeletion) {
                                                 if (item.Key.DSOShouldSync) {
                                                     change.Add(new SynchronizationItem(dObj, null, dObj.DeletedProperties, action, transactionId));
                                                 }
@@ -1211,7 +1211,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
                                         KeyValuePair<PersistenceServiceObject, PersistenceActions> item = (KeyValuePair<PersistenceServiceObject, PersistenceActions>)(_persistentActions[key]);
                                         DataServiceObject dObj = item.Key._dataObject;
                                         PersistenceActions action = item.Value;
-                                        if (action != PersistenceActions.None && action != PersistenceActions.Delete && !dObj.MarkForDeletion) {
+                                        if (action != PersistenceActions.None && action != PersistenceActions.Deleted && !dObj.MarkForDeletion) {
                                             if (item.Key.DSOShouldSync) {
                                                 ClassInfoHolder ciHolder = item.Key._classInfo;
                                                 //$FIX CSBI-1157
@@ -1247,7 +1247,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
                                                 continue;
                                             }
 
-                                            if( action == PersistenceActions.Update && ciHolder.AuditProperties.Count <= 0 )
+                                            if( action == PersistenceActions.Updated && ciHolder.AuditProperties.Count <= 0 )
                                             {
                                                 continue;
                                             }
@@ -1276,7 +1276,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
                                         {
                                             switch (action)
                                             {
-                                                case PersistenceActions.Insert:
+                                                case PersistenceActions.Inserted:
                                                 {
                                                     if(PersistenceServiceObject.PersistOperationTraceSwtich.TraceInfo)
                                                     {
@@ -1299,7 +1299,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
                                                     dObj.PostSave();
                                                     break;
                                                 }
-                                                case PersistenceActions.Update:
+                                                case PersistenceActions.Updated:
                                                 {
                                                     if(PersistenceServiceObject.PersistOperationTraceSwtich.TraceInfo)
                                                     {
@@ -1348,7 +1348,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
                                                     dObj.ChangedPropertyDictionary = null;
                                                     break;
                                                 }
-                                                case PersistenceActions.Delete:
+                                                case PersistenceActions.Deleted:
                                                 {
                                                     if(PersistenceServiceObject.PersistOperationTraceSwtich.TraceVerbose)
                                                     {
@@ -1743,11 +1743,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 						DataRow = _dataTable.Rows[0];
 					}
 
-					_dataObject.State = ObjectState.Exists;
+					_dataObject.State = ObjectState.Unchanged;
 					DataRow = _dataTable.Rows[0];
 
-					_transactionManager.AddPersistentAction(this, sequenceNumber, PersistenceActions.Insert);
-					AuditPersistenceAction(sequenceNumber, ObjectEditOperation.Insert);
+					_transactionManager.AddPersistentAction(this, sequenceNumber, PersistenceActions.Inserted);
+					AuditPersistenceAction(sequenceNumber, ObjectEditOperation.ObjectCreated);
 
 					for(int i = 0; i < _dataObject.Container.Count; i++) {
 						PersistenceServiceObject psoContainer = new PersistenceServiceObject(
@@ -1934,8 +1934,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 						}
 					}
 
-					AuditPersistenceAction(sequenceNumber, ObjectEditOperation.Update);
-					_transactionManager.AddPersistentAction(this, sequenceNumber, PersistenceActions.Update);
+					AuditPersistenceAction(sequenceNumber, ObjectEditOperation.ObjectChanged);
+					_transactionManager.AddPersistentAction(this, sequenceNumber, PersistenceActions.Updated);
 
 					if(!updated) {
 						PersistentClassAttribute classAttribute = _classInfo.PersistentClassAttribute;
@@ -1951,7 +1951,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 						}
 					}
 
-					_dataObject.State = ObjectState.Exists;
+					_dataObject.State = ObjectState.Unchanged;
 
 					for(int i = 0; i < _dataObject.Container.Count; i++) {
 						PersistenceServiceObject psoContainer = new PersistenceServiceObject(
@@ -2137,8 +2137,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 					}
 
 					if(rowsDeleted > 0) {
-						AuditPersistenceAction(sequenceNumber, ObjectEditOperation.Delete);
-						_transactionManager.AddPersistentAction(this, sequenceNumber, PersistenceActions.Delete);
+						AuditPersistenceAction(sequenceNumber, ObjectEditOperation.ObjectDeleted);
+						_transactionManager.AddPersistentAction(this, sequenceNumber, PersistenceActions.Deleted);
 					}
 					else {
 						_transactionManager.AddPersistentAction(this, sequenceNumber, PersistenceActions.None);
@@ -2148,15 +2148,15 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 				}
 			}
 			catch(DBConcurrencyException concurrencyException) {
-				_dataObject.State = ObjectState.Deleted;
+				_dataObject.State = ObjectState.MarkedForDeletion;
 				throw new DataServiceException("ZERO_ROWS_EFFECTED", concurrencyException);
 			}
 			catch(DbException dbException) {
-				_dataObject.State = ObjectState.Deleted;
+				_dataObject.State = ObjectState.MarkedForDeletion;
 				throw DataServiceEngine.DatabaseExceptionOccured(_dataObject.ClassType, dbException, _dataObject);
 			}
 			catch(DataServiceException) {
-				_dataObject.State = ObjectState.Deleted;
+				_dataObject.State = ObjectState.MarkedForDeletion;
 				throw;
 			}
 
@@ -2480,7 +2480,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 
                             bool globalPartition = currentApplicationServer.IsMasterApplicationServer && !CoreAppServerPartitions.GlobalPartitions.Contains(ownerPartition) ||
                                 !currentApplicationServer.IsMasterApplicationServer && CoreAppServerPartitions.GlobalPartitions.Contains(ownerPartition);
-                            if (globalPartition && dso.State == ObjectState.Deleted && result.OperationResult != null) {
+                            if (globalPartition && dso.State == ObjectState.MarkedForDeletion && result.OperationResult != null) {
                                 // The resultant object will be an int, 0 = no plugin, -1 owner is different appserver, >0 rows deleted.
                                 if (!(result.OperationResult is int) || ((int)result.OperationResult) > 0) {
                                     return result;
@@ -2548,7 +2548,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
         private static bool NonSyncedModification(DataServiceObject dso, TransactionManager tm) {
             ClassInfoHolder ciHolder = DataServiceEngine.Instance.GetClassInfo(dso.GetType());
             if (!ciHolder.IsLinkTable || !ciHolder.CanDoubleHop) {
-                if (dso.State == ObjectState.New || dso.State == ObjectState.Deleted) {
+                if (dso.State == ObjectState.New || dso.State == ObjectState.MarkedForDeletion) {
                     return false;
                 }
             }
@@ -2557,7 +2557,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
                 return true;
             }
 
-            if (dso.State == ObjectState.Exists) {
+            if (dso.State == ObjectState.Unchanged) {
                 return true;
             }
             if (dso.State == ObjectState.Modified && dso.ChangedPropertyDictionary.Count > 0) {
@@ -2587,7 +2587,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 
         private void UpdateLastModifiedInformation() {
             if (_dataObject.State != ObjectState.New && _dataObject.ChangedPropertyDictionary.Keys.Where(c => _classInfo.AuditProperties.ContainsKey(c)).Count() == 0) {
-                IEnumerable<IDataServiceObject> containerProperty = _dataObject.Container.Where(c => c.GetType().GetCustomAttributes(typeof(ForceDirtyOnAggregate), false).Length > 0 && c.State != ObjectState.Exists);
+                IEnumerable<IDataServiceObject> containerProperty = _dataObject.Container.Where(c => c.GetType().GetCustomAttributes(typeof(ForceDirtyOnAggregate), false).Length > 0 && c.State != ObjectState.Unchanged);
                 if (containerProperty.Count() == 0) {
                     return;
                 }
@@ -2659,7 +2659,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
             // Create a new audit log entry
             PropertyChangedEventArgs[] changedProperties = null;
             
-            if(operation == ObjectEditOperation.Update) {
+            if(operation == ObjectEditOperation.ObjectChanged) {
                 changedProperties = _dataObject.ChangedProperties;						
                 
                 // Audit only if the audit property list contains one of the modifed properties

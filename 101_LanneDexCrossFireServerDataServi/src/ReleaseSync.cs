@@ -133,7 +133,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 						Trace.WriteLine(
 							String.Format( "ReleaseSync is releasing the sync lock, reference count is 0" ) );
 					}
-					SynchronizationServices.SynchronizationState = SyncState.None;
+					SynchronizationServices.SynchronizationState = SyncState.Idle;
 				}
 				else if ( SynchronizationServices.TraceSwitch.TraceInfo )
 				{

@@ -2326,7 +2326,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     case 547:
                         // A reference conflict while deleting becomes OBJECT_IN_USE. For an object
                         // that is not being deleted it stays a generic database error.
-                        if (dso != null && dso.State != ObjectState.Deleted)
+                        if (dso != null && dso.State != ObjectState.MarkedForDeletion)
                         {
                             formatted = new DataServiceException("DATABASE_ERROR", dbException);
                         }

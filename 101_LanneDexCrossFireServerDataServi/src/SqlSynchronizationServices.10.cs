@@ -252,7 +252,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                             #region trace
                             if (SyncNotificationTraceSwitch.TraceVerbose
                                 && queueItem.SkipSynchronization
-                                && queueItem.PersistenceAction == PersistenceActions.Insert
+                                && queueItem.PersistenceAction == PersistenceActions.Inserted
                                 && queueItem.DSO != null)
                             {
                                 Trace.WriteLine(
@@ -473,7 +473,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                 return items.Any(c => 
                 {
-                    if (c.PersistenceAction == PersistenceActions.Update) 
+                    if (c.PersistenceAction == PersistenceActions.Updated) 
                     {
                         if (c.DSO.TypeFullName == fkcih.ObjectType.FullName || derivedTypeNames.Contains(c.DSO.TypeFullName)) 
                         {

@@ -541,7 +541,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             conflict.ConflictObjectID = 0;
             conflict.ConflictObjectName = "N/A";
             conflict.ConflictObjectType = scopeName;
-            conflict.ConflictType = SynchronizationConflictType.Client;
+            conflict.ConflictType = SynchronizationConflictType.ErrorsOccurred;
             conflict.CurrentDirection = Enum.GetName(typeof(SyncDirectionOrder), _currentTasks.CurrentDirection);
             conflict.ErrorText = string.Format(Resource.SYNC_DB_ERR, scopeName, errorString);
 

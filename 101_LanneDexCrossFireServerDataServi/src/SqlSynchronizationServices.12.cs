@@ -75,7 +75,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     catch (Exception caught)
                     {
                         ErrorLogger.WriteLogEntry(caught, EventLogEntryType.Error);
-                        this._status = AppServerProvisioningStatus.Failed;
+                        this._status = AppServerProvisioningStatus.ErrorsOccurred;
                     }
                 }
 
@@ -114,7 +114,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     catch (Exception caught)
                     {
                         ErrorLogger.WriteLogEntry(caught, EventLogEntryType.Error);
-                        this._status = AppServerProvisioningStatus.Failed;
+                        this._status = AppServerProvisioningStatus.ErrorsOccurred;
                     }
                 }
 
@@ -187,7 +187,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             }
             catch (Exception caught)
             {
-                this._status = AppServerProvisioningStatus.Failed;
+                this._status = AppServerProvisioningStatus.ErrorsOccurred;
                 var msg = string.Format(Resource.SYNC_PROV_FAILED, scope.ScopeName, caught);
                 if (SynchronizationServices.TraceSwitch.TraceError)
                 {

@@ -252,7 +252,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                         // One table failing to read its schema does not stop the others. The run
                         // is then reported as only partially complete.
-                        _status = AppServerProvisioningStatus.PartiallyComplete;
+                        _status = AppServerProvisioningStatus.WarningsOccurred;
                         scope.ScopeTables.Remove(table);
                     }
                 }

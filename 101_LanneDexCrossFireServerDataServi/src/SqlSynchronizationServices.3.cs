@@ -184,7 +184,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
             // Set last, after every assignment above, so none of them leave the object marked as
             // changed.
-            dso.State = ObjectState.Clean;
+            dso.State = ObjectState.Unchanged;
             return dso;
         }
 

@@ -381,7 +381,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         {
             var cih = DataServiceEngine.Instance.GetClassInfo(typeof(LanneDex.CrossFire.Common.DataServiceLayer.CorePartition));
             var connString = cih.ConnectionString;
-            if (dbRestored == RestoredDBSource.Mas)
+            if (dbRestored == RestoredDBSource.MAS)
                 connString = CreateMasterConnectionString(connString);
             using (var c = new SqlConnection(connString))
             {
@@ -441,7 +441,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         private int[] GetPartitionsToFix()
         {
             // first check the restore mode
-            if (RestoredDBSource.Mas == _restoreMode)
+            if (RestoredDBSource.MAS == _restoreMode)
             {
                 // for this mode, just return the global partitions
                 // Two MSXes or split global partitions wont work without serious consideration (i.e. aggregation rework)
@@ -557,7 +557,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             {
                 //If on the server, identify that the database that was just restored was restored into the
                 //SAS Db (managed by the server itself) and call the fix routine
-                FixDBsAfterRestore(RestoredDBSource.Sas);
+                FixDBsAfterRestore(RestoredDBSource.SAS);
             }
         }
 
@@ -598,7 +598,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 FixDBsAfterRestoreMain(backupDate, dbRestored);
 
                 // if this is a MAS restore, also check each SAS Db against the corresponding one on the MAS
-                if (RestoredDBSource.Mas == dbRestored)
+                if (RestoredDBSource.MAS == dbRestored)
                     FixDBsAfterRestoreMain(backupDate, RestoredDBSource.MasToSas);
             }
             finally
@@ -639,7 +639,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                  orderby tables.SynchronizationScopeId, tables.ObjectID
                  select tables).Select(t => new SchemaTableNameRetry(t.SchemaName, t.TableName)).Distinct().ToList();
 
-            if (RestoredDBSource.Mas == dbRestored)
+            if (RestoredDBSource.MAS == dbRestored)
             {
                 // in MAS restore mode the global partitions have to be fetched and restored first
                 fetchAndRestoreGlobalPartitions();
@@ -693,7 +693,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         // database and its partner is the partition database. The steps below
                         // always treat dbConnection as the restored side and masterDbConnection as
                         // the partner.
-                        if (RestoredDBSource.Mas == dbRestored)
+                        if (RestoredDBSource.MAS == dbRestored)
                         {
                             masterDbConnection = new SqlConnection(cih.ConnectionString);
                             dbConnection = new SqlConnection(CreateMasterConnectionString(cih.ConnectionString));
@@ -706,7 +706,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         dbConnection.Open();
                         masterDbConnection.Open();
 
-                        if (RestoredDBSource.Mas == dbRestored)
+                        if (RestoredDBSource.MAS == dbRestored)
                         {
                             SetNeedsReSync(masterDbConnection, SyncSchemaManagement.HasSchemaDifferences(cih.SchemaTableName), null);
                         }
@@ -741,7 +741,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         // This clears the resync flag set before the key comparison, and it runs
                         // even when the comparison throws. If a connection could not be created,
                         // masterDbConnection is still null when this call is made.
-                        if (RestoredDBSource.Mas == dbRestored)
+                        if (RestoredDBSource.MAS == dbRestored)
                         {
                             SetNeedsReSync(masterDbConnection, false, null);
                         }

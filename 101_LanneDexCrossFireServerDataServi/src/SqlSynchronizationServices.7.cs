@@ -234,7 +234,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             // their deletion is sent to the master server instead.
             bool udfsRelated = UDFRelatedClass(cih);
             // UDF definitions need special attention when the restore is not for the master server.
-            if (udfsRelated && _restoreMode != RestoredDBSource.DBForMAS)
+            if (udfsRelated && _restoreMode != RestoredDBSource.SASforMAS)
             {
                 HandleSASDeletedUDFs(partnerKeys, cih);
                 return;

@@ -385,7 +385,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             foreach (ClassInfoHolder cih in classInfoItems)
             {
                 //Bail-out if we connection to MAS has been lost
-                if (ApplicationServerClient.Instance.MasterApplicationServer.Status != ApplicationServerStatus.Available)
+                if (ApplicationServerClient.Instance.MasterApplicationServer.Status != ApplicationServerStatus.Online)
                 {
                     if (SynchronizationServices.TraceSwitch.TraceWarning)
                     {
@@ -499,7 +499,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             try
             {
                 if (doNotQueue
-                    && ApplicationServerClient.Instance.MasterApplicationServer.Status == ApplicationServerStatus.Available
+                    && ApplicationServerClient.Instance.MasterApplicationServer.Status == ApplicationServerStatus.Online
                     && !SynchronizationQueueSupport.MasterHasBacklog)
                 {
                     bool retryTransaction;

@@ -164,7 +164,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         SynchronizationPerformanceCounters.SyncConflictCounterHelper[ErrorsOccurred].Increment(SyncConflictPerformanceCounters.NumberOfConflcits);
 
                         // check to see if we are conencted to our master server first
-                        if (ApplicationServerClient.Instance.MasterApplicationServer.Status != ApplicationServerStatus.Connected)
+                        if (ApplicationServerClient.Instance.MasterApplicationServer.Status != ApplicationServerStatus.Online)
                         {
                             if (SyncOperationTraceSwitch.TraceError)
                             {
@@ -334,7 +334,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         {
             // The failure location follows the direction. Downloading first means the change
             // failed while applying on the remote side, and otherwise locally.
-            ApplyChangeFailedLocation location = SyncDirectionOrder.DownloadAndUpload == _currentTasks.CurrentDirection ? ApplyChangeFailedLocation.Remote : ApplyChangeFailedLocation.Local;
+            ApplyChangeFailedLocation location = SyncDirectionOrder.DownloadAndUpload == _currentTasks.CurrentDirection ? ApplyChangeFailedLocation.Master : ApplyChangeFailedLocation.Satellite;
             DataServiceObject localObject = null;
             DataServiceObject remoteObject = null;
             // Only the first row of each change is turned into an object for the notification. The
@@ -701,9 +701,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 {
                     switch (dse.SynchronizationOwner(conflictType))
                     {
-                        case SyncOwner.Remote:
+                        case SyncOwner.OwnedByMAS:
                             return ResponsibleServer.Remote;
-                        case SyncOwner.Local:
+                        case SyncOwner.OwnedBySAS:
                             return ResponsibleServer.Local;
                     }
                 }

@@ -55,7 +55,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
             SyncInfo masSyncInfo = SynchronizationServices.GetMASSyncInfo(false);
 
-            bool masIsNotMatchedByScopeLibrories = (masSyncInfo != null && (masSyncInfo.SyncCompatibility == SyncCompatibility.Compatible
+            bool masIsNotMatchedByScopeLibrories = (masSyncInfo != null && (masSyncInfo.SyncCompatibility == SyncCompatibility.SameVersion
                                                                          || masSyncInfo.SyncCompatibility == SyncCompatibility.NotMultiVersioned));
 
             if (masIsNotMatchedByScopeLibrories)
@@ -170,7 +170,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             // no longer found under the new keys.
             MASVersionString = masSyncInfo.SDKVersion.ToString();
 
-            var masIsMatchedByScopeLibrories = (masSyncInfo.SyncCompatibility != SyncCompatibility.Incompatible);
+            var masIsMatchedByScopeLibrories = (masSyncInfo.SyncCompatibility != SyncCompatibility.Unsupported);
 
             if (!masIsMatchedByScopeLibrories)
             {
@@ -214,7 +214,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         {
             var currentSyncInfo = CoreApplicationServer.AppServerSyncInfo[ApplicationServerClient.Instance.MasterApplicationServer];
 
-            if (currentSyncInfo != null && currentSyncInfo.SyncCompatibility == SyncCompatibility.Compatible)
+            if (currentSyncInfo != null && currentSyncInfo.SyncCompatibility == SyncCompatibility.SameVersion)
             {
                 string key = GetKey(dataTableName);
 
@@ -264,7 +264,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             var currentSyncInfo = CoreApplicationServer.AppServerSyncInfo[ApplicationServerClient.Instance.MasterApplicationServer];
 
             // Multi-Versioning Sync Support requires the CE Sync Libraries; without that, no need to do the work
-            if (currentSyncInfo != null && currentSyncInfo.SyncCompatibility == SyncCompatibility.Compatible)
+            if (currentSyncInfo != null && currentSyncInfo.SyncCompatibility == SyncCompatibility.SameVersion)
             {
                 string key = GetKey(dataTableName);
 
@@ -307,7 +307,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             var currentSyncInfo = CoreApplicationServer.AppServerSyncInfo[ApplicationServerClient.Instance.MasterApplicationServer];
 
             // Multi-Versioning Sync Support requires the CE Sync Libraries; without that, no need to do the work
-            if (currentSyncInfo != null && currentSyncInfo.SyncCompatibility == SyncCompatibility.Compatible)
+            if (currentSyncInfo != null && currentSyncInfo.SyncCompatibility == SyncCompatibility.SameVersion)
             {
                 string key = GetKey("ONE_SIDED_SCOPE", name.ToUpperInvariant());
                 bool hasKey = _syncSchemaDifferencesDictionary.ContainsKey(key);

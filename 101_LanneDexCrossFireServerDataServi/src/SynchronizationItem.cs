@@ -104,7 +104,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             ParentKey = null;
             ChangedProperties = null;
             DeletedProperties = null;
-            PersistenceAction = PersistenceActions.Update;
+            PersistenceAction = PersistenceActions.Updated;
             SkipSynchronization = false;
         }
         #endregion
@@ -120,13 +120,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             EventArgs args = null;
             switch (PersistenceAction)
             {
-                case PersistenceActions.Delete:
+                case PersistenceActions.Deleted:
                     args = GetSyncObjectDeletedEventArgs();
                     break;
-                case PersistenceActions.Create:
+                case PersistenceActions.Inserted:
                     args = GetSyncObjectCreatedEventArgs();
                     break;
-                case PersistenceActions.Update:
+                case PersistenceActions.Updated:
                     if (ChangedProperties != null)
                     {
                         // A PartitionID change whose old value is a partition this server is not
@@ -254,7 +254,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                 // For deletes the order is reversed: UDF tables and the most derived tables go
                 // first and base tables go last.
-                if (PersistenceAction == PersistenceActions.Delete)
+                if (PersistenceAction == PersistenceActions.Deleted)
                     mainClassInfoHolders.Reverse();
                 
                 synchronizationList = new SynchronizationTasks();

@@ -122,14 +122,14 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 if (coreDso != null)
                 {
                     var currentDemand = (ServerMemoryDemand)coreDso["ServerMemoryDemand"];
-                    if ((acceptableDemand == ServerMemoryDemand.CriticalDemand) ||
-                        ((acceptableDemand == ServerMemoryDemand.StrongDemand) && 
-                        (currentDemand != ServerMemoryDemand.CriticalDemand)))
+                    if ((acceptableDemand == ServerMemoryDemand.Critical) ||
+                        ((acceptableDemand == ServerMemoryDemand.Strong) && 
+                        (currentDemand != ServerMemoryDemand.Critical)))
                     {
                         return true; //we are in an acceptable state
                     }
 
-                    return currentDemand == ServerMemoryDemand.NoDemand; // The other state is not acceptable
+                    return currentDemand == ServerMemoryDemand.Normal; // The other state is not acceptable
                 }
             }
 
@@ -245,7 +245,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             var count = masterQueue.Count;
             // Overflow only applies while the master is not on. The backlog is cleared, this item
             // is dropped, and the master is recorded as OutDated.
-            if (ApplicationServerClient.Instance.MasterApplicationServer.Status != ApplicationServerStatus.AppServerStatusOn
+            if (ApplicationServerClient.Instance.MasterApplicationServer.Status != ApplicationServerStatus.Online
                 && count >= maxBufferSize)
             {
                 queueOverflow = true;
@@ -322,7 +322,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                 var queueOverflow = false;
 
-                var satellitesAppRunning = synchronizationItemsAppServer.AppServer.Status == ApplicationServerStatus.AppServerStatusOn;
+                var satellitesAppRunning = synchronizationItemsAppServer.AppServer.Status == ApplicationServerStatus.Online;
 
                 var maxBufferSize = ApplicationServerClient.Instance.ApplicationServer.SynchronizationQueueSize;
                 var itemOK = false;
@@ -330,7 +330,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 if (!queue.QueueReachedMaximumSize)
                 {
                     if ((!satellitesAppRunning &&
-                        (synchronizationItemsAppServer.AppServer.SynchronizationState == ApplicationServerSynchronizationState.RestartRequired ||
+                        (synchronizationItemsAppServer.AppServer.SynchronizationState == ApplicationServerSynchronizationState.RequiresRestart ||
                         synchronizationItemsAppServer.AppServer.SynchronizationState == ApplicationServerSynchronizationState.OutDated)
                     ) || synchronizationItemsAppServer.AppServer.SynchronizationState == ApplicationServerSynchronizationState.Suspended)
                     {
@@ -396,7 +396,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         // comes back.
                         if (queueOverflow)
                         {
-                            if (synchronizationItemsAppServer.AppServer.Status == ApplicationServerStatus.AppServerStatusOn)
+                            if (synchronizationItemsAppServer.AppServer.Status == ApplicationServerStatus.Online)
                             {
                                 NotifySatelliteToRestart(appServerComparableUri, RestartReason.Outdated);
                             }
@@ -616,7 +616,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 // while the same state is still being handled. The entry is reset to None
                 // afterwards so a later real change is processed again.
                 if (ProcessingChangeFrom.ContainsKey(uri) &&
-                    (ProcessingChangeFrom[uri] != ApplicationServerSynchronizationState.None) &&
+                    (ProcessingChangeFrom[uri] != ApplicationServerSynchronizationState.Unknown) &&
                     synchronizationItemsAppServer.AppServer.SynchronizationStateIs(ProcessingChangeFrom[uri]))
                 {
                     return; // I'm already handling this state, this is just a blip.
@@ -636,14 +636,14 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 if (ApplicationServerClient.Instance.ApplicationServer.IsMasterApplicationServer)
                 {
                     NotifySatelliteToRestart(uri, RestartReason.Outdated);
-                    synchronizationItemsAppServer.SaveSynchronizationState(ApplicationServerSynchronizationState.RestartRequired);
+                    synchronizationItemsAppServer.SaveSynchronizationState(ApplicationServerSynchronizationState.RequiresRestart);
                 }
                 else
                 {
                     if (uri != ComparableUri.BuildComparableUri(ApplicationServerClient.Instance.MasterApplicationServer.ApplicationServerUri))
                         return;
 
-                    SyncAppServer.SaveLocalSynchronizationState(ApplicationServerSynchronizationState.RestartRequired);
+                    SyncAppServer.SaveLocalSynchronizationState(ApplicationServerSynchronizationState.RequiresRestart);
 
                     // Queue this op up, or it might get lost during satelite restart, and the master wouldn't know
                     SyncAppServer.TellMASSASInRestart();
@@ -654,7 +654,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 lock (FastLock)
                 {
                     // We no longer know anything about our partner
-                    ProcessingChangeFrom[uri] = ApplicationServerSynchronizationState.None;
+                    ProcessingChangeFrom[uri] = ApplicationServerSynchronizationState.Unknown;
                 }
             }
         }
@@ -688,7 +688,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
             var totalSentToAppServer = 0;
 
-            while (SyncAppServer.GetSyncAppServer(satellite).AppServer.Status == ApplicationServerStatus.AppServerStatusOn)
+            while (SyncAppServer.GetSyncAppServer(satellite).AppServer.Status == ApplicationServerStatus.Online)
             {
                 if (totalSent >= maxSize)
                     break;
@@ -796,7 +796,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             {
                 masterQueue = (ThreadSafeSynchronizationQueue)SynchronizationQueues[MasterUri];
                 // Enqueueing waits until local memory demand is below CriticalDemand.
-                WaitForMemoryState(ServerMemoryDemand.StrongDemand);
+                WaitForMemoryState(ServerMemoryDemand.Strong);
 
                 foreach (var oneItem in block)
                 {
@@ -860,7 +860,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         {
             get
             {
-                var demand = ServerMemoryDemand.NoDemand;
+                var demand = ServerMemoryDemand.Normal;
                 var result = ClientServerConnection.Instance.ServiceRequest(typeof(IClientInterfaceEngine).FullName,
                     "GetServerMetrics", new object[] { ApplicationServerClient.Instance.ApplicationServer.MachineName });
 
@@ -874,13 +874,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         // Unknown demand values keep length at -1.
                         switch (demand)
                         {
-                            case ServerMemoryDemand.CriticalDemand:
+                            case ServerMemoryDemand.Critical:
                                 length = BlockSizeCriticalDemand;
                                 break;
-                            case ServerMemoryDemand.StrongDemand:
+                            case ServerMemoryDemand.Strong:
                                 length = BlockSizeStrongDemand;
                                 break;
-                            case ServerMemoryDemand.NoDemand:
+                            case ServerMemoryDemand.Normal:
                                 length = NormalBlockSize;
                                 break;
                         }

@@ -348,7 +348,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 					new object[0]);
 
 				if (CheckServerResult(srs, "Unable to verify sync scopes with Master"))
-					SyncProvider.VerifyMASScopes(srs.OperationResult as ScopeDictionary, otherInfo != null && otherInfo.SyncCompatibility == SyncCompatibility.Supported);
+					SyncProvider.VerifyMASScopes(srs.OperationResult as ScopeDictionary, otherInfo != null && otherInfo.SyncCompatibility == SyncCompatibility.EnabledPriorVersion);
 			}
 
 			// Startup and initial sync can take much longer than ordinary operations; the finally
@@ -757,7 +757,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
 			// we only pay attention to the event on the master
 
-			if (state != SyncState.SatelliteReprovision)
+			if (state != SyncState.SASBusy)
 				return;
 
 			lock (_syncStateLock)
@@ -786,7 +786,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			MasterStateChanged(state);
 
 			// when the master reports it is waiting on the satellites, answer with our own state
-			if (state == SyncState.MasterWaitSat)
+			if (state == SyncState.WaitForSatellites)
 				SendSyncState(ApplicationServerClient.Instance.MasterApplicationServer.ApplicationServerUri);
 		}
 
@@ -813,7 +813,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 					// blocking inside the lock while the MAS is queueing calls to this server.
 					if (_syncState == SyncState.Idle && oldVal == SyncState.Ready)
 					{
-						_syncState = SyncState.SatelliteReprovision;
+						_syncState = SyncState.SASBusy;
 						// move this network operation off its current thread so the local sync thread doesn't
 						// block while the MAS is queueing up calls to us
 
@@ -871,7 +871,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 				// or otherwise not running.
 				if (!CoreEnvironment.AcceptExternalConnections)
 				{
-					SynchronizationState = SyncState.Reprovision;
+					SynchronizationState = SyncState.MASBusy;
 					if (TraceSwitch.TraceInfo) Trace.WriteLine("No need to wait for satellites while not accepting connects");
 					return (ReleaseSync.Active);
 				}
@@ -880,12 +880,12 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 				MasterWaitList.AddRange(sats);
 				if (MasterWaitList.Count == 0)
 				{
-					SynchronizationState = SyncState.Reprovision;
+					SynchronizationState = SyncState.MASBusy;
 					if (TraceSwitch.TraceInfo) Trace.WriteLine("No satellites to wait for");
 					return (ReleaseSync.Active);
 				}
 
-				SynchronizationState = SyncState.MasterWaitSat;
+				SynchronizationState = SyncState.WaitForSatellites;
 			}
 
 			// The event is reset outside the lock. A satellite report that arrives between the
@@ -928,7 +928,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
 						SyncState satState = (SyncState) sr.OperationResult;
 
-						if (satState == SyncState.SatelliteReprovision)
+						if (satState == SyncState.SASBusy)
 						{
 							removeSat.Add(waitingSatellite);
 							continue;
@@ -982,7 +982,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
 
 			if (TraceSwitch.TraceInfo) Trace.WriteLine("Master done waiting for satellites, proceeding to re-provision");
-			SynchronizationState = SyncState.Reprovision;
+			SynchronizationState = SyncState.MASBusy;
 
 			return (ReleaseSync.Active);
 		}
@@ -1019,7 +1019,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 				if (ApplicationServerClient.Instance.ApplicationServer.IsMasterApplicationServer
 					&& !changedAppServer.IsMasterApplicationServer)
 				{
-					SatelliteSentStatus(SyncState.SatelliteReprovision, changedAppServer.MachineName);
+					SatelliteSentStatus(SyncState.SASBusy, changedAppServer.MachineName);
 				}
 				else if (!ApplicationServerClient.Instance.ApplicationServer.IsMasterApplicationServer
 					&& changedAppServer.IsMasterApplicationServer)
@@ -1111,15 +1111,15 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			{
 				switch (masterState)
 				{
-					case SyncState.Reprovision:
+					case SyncState.MASBusy:
 						// When the master is reprovisioning, a satellite that is Idle moves to
 						// SatelliteReprovision; one that is already there stays put.
-						if (SynchronizationState == SyncState.SatelliteReprovision)
+						if (SynchronizationState == SyncState.SASBusy)
 							return;
 
 						if (SynchronizationState == SyncState.Idle)
 						{
-							SynchronizationState = SyncState.SatelliteReprovision;
+							SynchronizationState = SyncState.SASBusy;
 							return;
 						}
 						// if the sat arrived at idle before the master cleared us...
@@ -1131,22 +1131,22 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 						// This is reached only when error tracing is off; the state is then left
 						// unchanged.
 						break;
-					case SyncState.MasterWaitSat:
+					case SyncState.WaitForSatellites:
 						switch (SynchronizationState)
 						{
-							case SyncState.SatelliteReprovision:
+							case SyncState.SASBusy:
 								break;
 							case SyncState.Idle:
-								SynchronizationState = SyncState.SatelliteReprovision;
+								SynchronizationState = SyncState.SASBusy;
 								break;
-							case SyncState.SatelliteWaiting:
+							case SyncState.WaitForMaster:
 								SynchronizationState = SyncState.Ready;
 								break;
 						}
 						break;
 					case SyncState.Idle:
 						// The master went back to Idle, so the satellite's wait is released.
-						if (SynchronizationState == SyncState.SatelliteReprovision)
+						if (SynchronizationState == SyncState.SASBusy)
 						{
 							SynchronizationState = SyncState.Idle;
 							WaitForEvent.Set();
@@ -1174,12 +1174,12 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			{
 				if (SynchronizationState == SyncState.Idle)
 				{
-					SynchronizationState = SyncState.SatelliteWaiting;
+					SynchronizationState = SyncState.WaitForMaster;
 					if (TraceSwitch.TraceInfo) Trace.WriteLine("Satellite no need to wait for Master to sync");
 					return (ReleaseSync.Active);
 				}
 
-				SynchronizationState = SyncState.SatelliteReprovision;
+				SynchronizationState = SyncState.SASBusy;
 			}
 
 			WaitForEvent.Reset();
@@ -1206,7 +1206,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
 			// The satellite ends up in SatelliteWaiting whether the master answered or the wait
 			// timed out.
-			SynchronizationState = SyncState.SatelliteWaiting;
+			SynchronizationState = SyncState.WaitForMaster;
 			return (ReleaseSync.Active);
 		}
 
@@ -1761,8 +1761,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 					{
 						// if its a delete or an insert, it should always sync
 						somethingSynchable = 
-							item.PersistenceAction ==  PersistenceActions.Create
-							|| item.PersistenceAction == PersistenceActions.Delete
+							item.PersistenceAction ==  PersistenceActions.Inserted
+							|| item.PersistenceAction == PersistenceActions.Deleted
 							|| item.DSO.State == ObjectState.New;
 						if (somethingSynchable)
 							break;
@@ -1976,9 +1976,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 					// the MAS database is treated as restored.
 					if ((int)serverInfo[ObjectID] == them.ObjectID && (them.SyncProvisionStatus > ((int)serverInfo["SyncProvisionStatus"])))
 					{
-						if (us.SynchronizationStateIs(ApplicationServerSynchronizationState.MASSynchronizingRestore))
+						if (us.SynchronizationStateIs(ApplicationServerSynchronizationState.SynchronizingMASRestored))
 							return (false);
-						SyncAppServer.SaveLocalSynchronizationState(ApplicationServerSynchronizationState.MASSynchronizingRestore);
+						SyncAppServer.SaveLocalSynchronizationState(ApplicationServerSynchronizationState.SynchronizingMASRestored);
 						if (TraceSwitch.TraceError) Trace.WriteLine("ApplicationServer - the MAS Database has been restored");
 						return (false);
 					}
@@ -2049,7 +2049,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 				}
 
 				if (SynchronizationState != SyncState.Idle
-					&& SynchronizationState != SyncState.SatelliteWaiting)
+					&& SynchronizationState != SyncState.WaitForMaster)
 				{
 					if (TraceSwitch.TraceVerbose) Trace.WriteLine("Can't clean metadata at this time because we are provisioning or waiting to do so.");
 					return;

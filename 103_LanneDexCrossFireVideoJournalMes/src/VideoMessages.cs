@@ -85,9 +85,9 @@ namespace LanneDex.CrossFire.Video.JournalMessage
                 // translated as a string.
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.TranslateString),           
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.Resource),           
                 }.ToArray();
             }
         }
@@ -116,11 +116,11 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.TranslateString),           
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.Resource),           
                 }.ToArray();
             }
         }
@@ -153,11 +153,11 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.TranslateString),           
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.Resource),           
                 }.ToArray();
             }
         }
@@ -186,11 +186,11 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.TranslateString),           
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.Resource),           
                 }.ToArray();
             }
         }
@@ -222,9 +222,9 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.TranslateString),           
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.Resource),           
                 }.ToArray();
             }
         }
@@ -254,9 +254,9 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.TranslateString),           
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.Resource),           
                 }.ToArray();
             }
         }
@@ -288,8 +288,8 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),               
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),               
                 }.ToArray();
             }
         }
@@ -321,12 +321,12 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.TranslateString),
-                    new FormatTagData(TAG_AlarmName, LogFormatTranslationOptions.DoNotTranslate),
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_AlarmName, LogFormatTranslationOptions.Name),
                 }.ToArray();
             }
         }
@@ -355,12 +355,12 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.TranslateString),
-                    new FormatTagData(TAG_AlarmName, LogFormatTranslationOptions.DoNotTranslate),
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_AlarmName, LogFormatTranslationOptions.Name),
                 }.ToArray();
             }
         }
@@ -390,12 +390,12 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.TranslateString),
-                    new FormatTagData(TAG_AlarmName, LogFormatTranslationOptions.DoNotTranslate),
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_AlarmName, LogFormatTranslationOptions.Name),
                 }.ToArray();
             }
         }
@@ -430,12 +430,12 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.TranslateString),
-                    new FormatTagData(TAG_AlarmReason, LogFormatTranslationOptions.DoNotTranslate),
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_AlarmReason, LogFormatTranslationOptions.Name),
                 }.ToArray();
             }
         }
@@ -468,13 +468,13 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.TranslateString),
-                    new FormatTagData(TAG_AlarmName, LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_AlarmReason, LogFormatTranslationOptions.DoNotTranslate),
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_Alarm, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_AlarmName, LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_AlarmReason, LogFormatTranslationOptions.Name),
                 }.ToArray();
             }
         }
@@ -532,9 +532,9 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_NewState, LogFormatTranslationOptions.TranslateString),
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_NewState, LogFormatTranslationOptions.Resource),
                 }.ToArray();
             }
         }
@@ -564,9 +564,9 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_NewState, LogFormatTranslationOptions.TranslateString),
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_NewState, LogFormatTranslationOptions.Resource),
                 }.ToArray();
             }
         }
@@ -598,11 +598,11 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_NewState, LogFormatTranslationOptions.TranslateString),
-                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_NewState, LogFormatTranslationOptions.Resource),
+                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.Name),
                 }.ToArray();
             }
         }
@@ -633,10 +633,10 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_NewState, LogFormatTranslationOptions.TranslateString),
-                    new FormatTagData(TAG_CustomText, LogFormatTranslationOptions.DoNotTranslate),
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_NewState, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_CustomText, LogFormatTranslationOptions.Name),
                 }.ToArray();
             }
         }
@@ -668,12 +668,12 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_NewState, LogFormatTranslationOptions.TranslateString),
-                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_CustomText, LogFormatTranslationOptions.DoNotTranslate),
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_NewState, LogFormatTranslationOptions.Resource),
+                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_CustomText, LogFormatTranslationOptions.Name),
                 }.ToArray();
             }
         }
@@ -705,11 +705,11 @@ namespace LanneDex.CrossFire.Video.JournalMessage
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.TranslateType),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.DoNotTranslate),
-                    new FormatTagData(TAG_NewState, LogFormatTranslationOptions.TranslateString),
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.Type),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_NewState, LogFormatTranslationOptions.Resource),
                 }.ToArray();
             }
         }

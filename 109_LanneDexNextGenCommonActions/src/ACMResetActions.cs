@@ -9,7 +9,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// Property and Value.
     /// </summary>
     [Serializable]
-    [ActionFilter(ActionFilterTypes.All)]
+    [ActionFilter(ActionFilterTypes.AllActions)]
     public class ResetIPACM : SetProperty, ICauseListAction, ITargetAction, IMomentaryAction
     {
         public ResetIPACM()

@@ -7,7 +7,7 @@ namespace LanneDex.NextGen.Common.Actions{
     /// Property and Value are empty; only the client configuration type is named.
     /// </summary>
     [Serializable]
-    [ActionFilterAttribute(ActionFilterTypes.All)]
+    [ActionFilterAttribute(ActionFilterTypes.AllActions)]
     public class AllowConditionalAccessCycle : SetProperty, ICauseListAction, ITargetAction
     {
         public AllowConditionalAccessCycle()

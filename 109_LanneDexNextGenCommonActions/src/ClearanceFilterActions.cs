@@ -10,7 +10,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// named by ConfigurationType.
     /// </summary>
     [Serializable]
-    [ActionFilter(ActionFilterTypes.All)]
+    [ActionFilter(ActionFilterTypes.AllActions)]
 
     public class SetClearanceFilter3 : SetProperty, ICauseListAction, ITargetAction
     {
@@ -32,7 +32,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// Same as SetClearanceFilter3 but stores the value of ClearanceFilter4.
     /// </summary>
     [Serializable]
-    [ActionFilter(ActionFilterTypes.All)]
+    [ActionFilter(ActionFilterTypes.AllActions)]
 
     public class SetClearanceFilter4 : SetProperty, ICauseListAction, ITargetAction
     {
@@ -50,7 +50,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// Same pattern, storing the value of ClearanceFilter5.
     /// </summary>
     [Serializable]
-    [ActionFilter(ActionFilterTypes.All)]
+    [ActionFilter(ActionFilterTypes.AllActions)]
     public class SetClearanceFilter5 : SetProperty, ICauseListAction, ITargetAction
     {
         public SetClearanceFilter5()
@@ -67,7 +67,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// Same pattern, storing the value of ClearanceFilter6.
     /// </summary>
     [Serializable]
-    [ActionFilter(ActionFilterTypes.All)]
+    [ActionFilter(ActionFilterTypes.AllActions)]
     public class SetClearanceFilter6 : SetProperty, ICauseListAction, ITargetAction
     {
         public SetClearanceFilter6()

@@ -322,7 +322,7 @@ namespace LanneDex.NextGen.Common.Actions
                                 if (timeWait++ > Timeout)
                                 {
                                     exportResult.Description = Properties.Resources.QueryTimeoutForExportImages;
-                                    this.PersistExportResult(null, exportResult, ExportResultStatus.Failed);
+                                    this.PersistExportResult(null, exportResult, ExportResultStatus.Aborted);
                                     return;
                                 }
                             }
@@ -362,7 +362,7 @@ namespace LanneDex.NextGen.Common.Actions
                 catch (Exception exception)
                 {
                     exportResult.Description = exception.Message;
-                    this.PersistExportResult(null, exportResult, ExportResultStatus.Failed);
+                    this.PersistExportResult(null, exportResult, ExportResultStatus.Aborted);
                     // The failure is logged first and then rethrown, so the result record exists
                     // even when the caller aborts.
                     throw;

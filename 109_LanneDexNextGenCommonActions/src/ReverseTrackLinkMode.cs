@@ -10,7 +10,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// The Reverse Track Link Mode action class.
     /// </summary>
     [Serializable]
-    [ActionFilterAttribute(ActionFilterTypes.Output)]
+    [ActionFilterAttribute(ActionFilterTypes.Outputs)]
     public class ReverseTrackLinkMode : SetProperty, ICauseListAction, ITargetAction, IActionExecutor
     {
         /// <summary>

@@ -10,7 +10,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// The Track FastFlash Link Mode action class.
     /// </summary>
     [Serializable]
-    [ActionFilterAttribute(ActionFilterTypes.Output)]
+    [ActionFilterAttribute(ActionFilterTypes.Outputs)]
     public class TrackFastFlashLinkMode : SetProperty, ICauseListAction, ITargetAction, IActionExecutor
     {
         /// <summary>

@@ -19,7 +19,7 @@ namespace LanneDex.NextGen.Common.Actions
     ///  the track link mode action class.
     /// </summary>
     [Serializable]
-    [ActionFilterAttribute(ActionFilterTypes.Output)]
+    [ActionFilterAttribute(ActionFilterTypes.Outputs)]
     public class TrackLinkMode : SetProperty, ICauseListAction, ITargetAction, IActionExecutor
     {
         /// <summary>

@@ -113,7 +113,7 @@ namespace LanneDex.NextGen.Common.CustomDataFetcher
             {
                 // Only visitor management messages are kept from the journal.
                 expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.And, typeof(JournalLogBase), "MessageType",
-                    QueryOperator.Equal, "VisitorManagementActivity"), true);
+                    QueryOperator.Equals, "VisitorManagementActivity"), true);
                 // The filter also applies to the joined child tables, so they do not bring in rows
                 // from other message types.
                 expression.ApplyCriteriaToChildTables = true;

@@ -50,7 +50,7 @@ public class AreaActivity : JournalLogTypeBase
     {
         base.CreateDefaultExpression(expression);
 
-        expression.AddCriteria(new MessageTypeQueryCriteria("PrimaryObjectIdentity", Resources.MessageTypeQuery_Area, typeof(Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equal, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaGuidEditorAdapter"), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEqual, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaObjectEditorAdapter")));
+        expression.AddCriteria(new MessageTypeQueryCriteria("PrimaryObjectIdentity", Resources.MessageTypeQuery_Area, typeof(Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaGuidEditorAdapter"), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaObjectEditorAdapter")));
 
     }
 }
@@ -209,7 +209,7 @@ public class AreaFormat1 : AreaFormat
     public override FormatTagData[] MessageItemTags => new List<FormatTagData>()
     {
         new FormatTagData("PrimaryObjectName",
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData(TAG_Area_Code,
             LogFormatTranslationOptions.Resource)
     }.ToArray();
@@ -235,11 +235,11 @@ public class AreaFormat2 : AreaFormat
     public override FormatTagData[] MessageItemTags => new List<FormatTagData>()
     {
         new FormatTagData("PrimaryObjectName",
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData(TAG_Count_Type,
             LogFormatTranslationOptions.Resource),
         new FormatTagData(TAG_Count_Value,
-            LogFormatTranslationOptions.DisplayableName)
+            LogFormatTranslationOptions.Name)
     }.ToArray();
     public override string ResourceName 
     { 
@@ -262,9 +262,9 @@ public class AreaFormat3 : AreaFormat
     public override FormatTagData[] MessageItemTags => new List<FormatTagData>()
     {
         new FormatTagData("PrimaryObjectName",
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData("SecondaryObjectName",
-            LogFormatTranslationOptions.DisplayableName)
+            LogFormatTranslationOptions.Name)
     }.ToArray();
     public override string ResourceName 
     { 
@@ -287,9 +287,9 @@ public class AreaFormat4 : AreaFormat
     public override FormatTagData[] MessageItemTags => new List<FormatTagData>()
     {
         new FormatTagData("PrimaryObjectName",
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData("SecondaryObjectName",
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData(TAG_Area_Code,
             LogFormatTranslationOptions.Resource)
     }.ToArray();
@@ -315,13 +315,13 @@ public class AreaFormat5 : AreaFormat
     public override FormatTagData[] MessageItemTags => new List<FormatTagData>()
     {
         new FormatTagData("PrimaryObjectName",
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData(TAG_RemoveFromArea_AreaRemovedFrom,
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData("SecondaryObjectName",
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData(TAG_RemoveFromArea_RemovalTime,
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData(TAG_Area_Code,
             LogFormatTranslationOptions.Resource)
     }.ToArray();
@@ -346,11 +346,11 @@ public class AreaFormat6 : AreaFormat
     public override FormatTagData[] MessageItemTags => new List<FormatTagData>()
     {
         new FormatTagData("PrimaryObjectName",
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData("SecondaryObjectName",
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData(TAG_PersonGroup,
-            LogFormatTranslationOptions.DisplayableName)
+            LogFormatTranslationOptions.Name)
     }.ToArray();
     public override string ResourceName 
     { 

@@ -45,21 +45,21 @@ public class CardAdmitted : JournalLogTypeBase
     {
         base.CreateDefaultExpression(expression);
 
-        expression.AddCriteria(new MessageTypeQueryCriteria("PrimaryObjectIdentity", Resources.MessageTypeQuery_Personnel, typeof(Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equal, "LanneDex.NextGen.Client.ClientComponents.Logs.PersonnelGuidEditorAdapter"), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEqual, "LanneDex.NextGen.Client.ClientComponents.Logs.PersonnelObjectEditorAdapter")));
+        expression.AddCriteria(new MessageTypeQueryCriteria("PrimaryObjectIdentity", Resources.MessageTypeQuery_Personnel, typeof(Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.NextGen.Client.ClientComponents.Logs.PersonnelGuidEditorAdapter"), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, "LanneDex.NextGen.Client.ClientComponents.Logs.PersonnelObjectEditorAdapter")));
 
-        expression.AddCriteria(new MessageTypeQueryCriteria("SecondaryObjectIdentity", Resources.MessageTypeQuery_TargetObjects, typeof(Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equal, "LanneDex.NextGen.Client.ClientComponents.Logs.CardApplicableGuidEditorAdapter"), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEqual, "LanneDex.NextGen.Client.ClientComponents.Logs.CardApplicableObjectEditorAdapter")));
+        expression.AddCriteria(new MessageTypeQueryCriteria("SecondaryObjectIdentity", Resources.MessageTypeQuery_TargetObjects, typeof(Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.NextGen.Client.ClientComponents.Logs.CardApplicableGuidEditorAdapter"), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, "LanneDex.NextGen.Client.ClientComponents.Logs.CardApplicableObjectEditorAdapter")));
 
         // Direction and escort criteria match against values inside the XML message body, using
         // the runtime enums declared beside AreaFormat as their value types.
-        expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagCardAdmitted.Direction.ToString(), Resources.MessageTypeQuery_Direction, "LanneDex.NextGen.Common.LogMessageFormats.AccessDirectionCode", QueryOperator.None, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
+        expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagCardAdmitted.Direction.ToString(), Resources.MessageTypeQuery_Direction, "LanneDex.NextGen.Common.LogMessageFormats.AccessDirectionCode", QueryOperator.Undefined, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
 
-        expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", "EscortOptions", Resources.MessageTypeQuery_EscortOption, "LanneDex.NextGen.Common.LogMessageFormats.EscortOption", QueryOperator.Equal, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
+        expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", "EscortOptions", Resources.MessageTypeQuery_EscortOption, "LanneDex.NextGen.Common.LogMessageFormats.EscortOption", QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
 
-        expression.AddCriteria(new MessageTypeQueryCriteria("ThirdObjectIdentity", Resources.MessageTypeQuery_AreaLookup, typeof(Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equal, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaGuidEditorAdapter"), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEqual, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaObjectEditorAdapter")));
+        expression.AddCriteria(new MessageTypeQueryCriteria("ThirdObjectIdentity", Resources.MessageTypeQuery_AreaLookup, typeof(Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaGuidEditorAdapter"), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaObjectEditorAdapter")));
 
         // Area name criteria are strings, so they allow Contains as well as Equal; both operators
         // share one editor adapter.
-        expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagCardAdmitted.Area.ToString(), Resources.MessageTypeQuery_AreaNames, typeof(string).FullName, new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equal, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaNameSelectionEditorAdapter"), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Contains, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaNameSelectionEditorAdapter")));
+        expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagCardAdmitted.Area.ToString(), Resources.MessageTypeQuery_AreaNames, typeof(string).FullName, new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaNameSelectionEditorAdapter"), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Contains, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaNameSelectionEditorAdapter")));
 
     }
 }
@@ -153,17 +153,17 @@ public class CardAdmittedFormat0 : CardAdmittedFormat
     public override FormatTagData[] MessageItemTags => new List<FormatTagData>()
     {
         new FormatTagData("PrimaryObjectName",
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData("SecondaryObjectName",
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData(TAG_Access_Direction,
             LogFormatTranslationOptions.Resource),
         new FormatTagData(TAG_Access_Options,
             LogFormatTranslationOptions.Resource),
         new FormatTagData(TAG_Access_Area,
-            LogFormatTranslationOptions.DisplayableName, EnteringArea),
+            LogFormatTranslationOptions.Name, EnteringArea),
         new FormatTagData(TAG_Escort,
-            LogFormatTranslationOptions.DisplayableName, EscortedBy),
+            LogFormatTranslationOptions.Name, EscortedBy),
         new FormatTagData(TAG_EscortOptions,
             LogFormatTranslationOptions.Resource, EscortOptionDec)
     }.ToArray();
@@ -234,19 +234,19 @@ public class CardAdmittedFormat1 : CardAdmittedFormat
     public override FormatTagData[] MessageItemTags => new List<FormatTagData>()
     {
         new FormatTagData("PrimaryObjectName",
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData("SecondaryObjectName",
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData(TAG_Access_Direction,
             LogFormatTranslationOptions.Resource),
         new FormatTagData(TAG_Access_Options,
             LogFormatTranslationOptions.Resource),
         new FormatTagData(TAG_Access_Chuid,
-            LogFormatTranslationOptions.DisplayableName),
+            LogFormatTranslationOptions.Name),
         new FormatTagData(TAG_Access_Area,
-            LogFormatTranslationOptions.DisplayableName, EnteringArea),
+            LogFormatTranslationOptions.Name, EnteringArea),
         new FormatTagData(TAG_Escort,
-            LogFormatTranslationOptions.DisplayableName, EscortedBy),
+            LogFormatTranslationOptions.Name, EscortedBy),
         new FormatTagData(TAG_EscortOptions,
             LogFormatTranslationOptions.Resource, EscortOptionDec)
     }.ToArray();

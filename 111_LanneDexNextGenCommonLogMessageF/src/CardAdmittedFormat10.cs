@@ -56,10 +56,10 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 				// The card data is not translated, because it is a value and not a word.
 				res.Add(new FormatTagData(TAG_Access_CardData, LogFormatTranslationOptions.None)); // Access_CardData
 				res.Add(new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None)); // PrimaryObjectName
-				res.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Localized)); // Access_Direction
+				res.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource)); // Access_Direction
 				res.Add(new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea)); // Access_Area
 				res.Add(new FormatTagData(TAG_Escort, LogFormatTranslationOptions.None, EscortedBy)); // EscortedBy
-				res.Add(new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Localized, EscortOptionDec)); // EscortOptionDec
+				res.Add(new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource, EscortOptionDec)); // EscortOptionDec
 				return res.ToArray();
 			}
 		}

@@ -57,13 +57,13 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 				res.Add(new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None)); // SecondaryObjectName
 				// Localized tags are translated before they are inserted. Tags marked None are
 				// inserted as stored.
-				res.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Localized)); // Access_Direction
-				res.Add(new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Localized)); // Access_Options
+				res.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource)); // Access_Direction
+				res.Add(new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Resource)); // Access_Options
 				// The third argument is passed only for the area and the two escort tags. For this
 				// format they are the only tags that take one.
 				res.Add(new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea)); // Access_Area
 				res.Add(new FormatTagData(TAG_Escort, LogFormatTranslationOptions.None, EscortedBy)); // EscortedBy
-				res.Add(new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Localized, EscortOptionDec)); // EscortOptionDec
+				res.Add(new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource, EscortOptionDec)); // EscortOptionDec
 				return res.ToArray();
 			}
 		}

@@ -52,12 +52,12 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 				// {6}.
 				List<FormatTagData> res = new List<FormatTagData>();
 				res.Add(new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None)); // SecondaryObjectName
-				res.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Localized)); // Access_Direction
-				res.Add(new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Localized)); // Access_Options
+				res.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource)); // Access_Direction
+				res.Add(new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Resource)); // Access_Options
 				res.Add(new FormatTagData(TAG_Access_Chuid, LogFormatTranslationOptions.None)); // Access_Chuid
 				res.Add(new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea)); // Access_Area
 				res.Add(new FormatTagData(TAG_Escort, LogFormatTranslationOptions.None, EscortedBy)); // EscortedBy
-				res.Add(new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Localized, EscortOptionDec)); // EscortOptionDec
+				res.Add(new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource, EscortOptionDec)); // EscortOptionDec
 				return res.ToArray();
 			}
 		}

@@ -50,8 +50,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 				// lines up with the other.
 				List<FormatTagData> res = new List<FormatTagData>();
 				res.Add(new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None)); // SecondaryObjectName
-				res.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Localized)); // Access_Direction
-				res.Add(new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Localized)); // Access_Options
+				res.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource)); // Access_Direction
+				res.Add(new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Resource)); // Access_Options
 				res.Add(new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea)); // Access_Area
 				return res.ToArray();
 			}

@@ -51,39 +51,39 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             // The person filter matches the identity column and offers two operators: Equal with a
             // single-GUID editor, and InList with an object picker.
             expression.AddCriteria(new MessageTypeQueryCriteria("PrimaryObjectIdentity", Resources.MessageTypeQuery_Personnel, typeof(Guid).FullName,
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equal, "LanneDex.NextGen.Client.ClientComponents.Logs.PersonnelGuidEditorAdapter"),
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.InList, "LanneDex.NextGen.Client.ClientComponents.Logs.PersonnelObjectEditorAdapter")));
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.NextGen.Client.ClientComponents.Logs.PersonnelGuidEditorAdapter"),
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.ValueInList, "LanneDex.NextGen.Client.ClientComponents.Logs.PersonnelObjectEditorAdapter")));
             // The door filter works the same way on SecondaryObjectIdentity.
             expression.AddCriteria(new MessageTypeQueryCriteria("SecondaryObjectIdentity", Resources.MessageTypeQuery_Doors, typeof(Guid).FullName,
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equal, "LanneDex.NextGen.Client.ClientComponents.Logs.DoorGuidEditorAdapter"),
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.InList, "LanneDex.NextGen.Client.ClientComponents.Logs.DoorObjectEditorAdapter")));
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.NextGen.Client.ClientComponents.Logs.DoorGuidEditorAdapter"),
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.ValueInList, "LanneDex.NextGen.Client.ClientComponents.Logs.DoorObjectEditorAdapter")));
             // The direction is read from the journal XML under the Direction tag name. It is
             // compared with Less, not Equal, using the AccessDirectionCode enum editor.
             expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagCardRejected.Direction.ToString(),
                 Resources.MessageTypeQuery_Direction, "LanneDex.NextGen.Common.LogMessageFormats.AccessDirectionCode",
-                QueryOperator.Less, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
+                QueryOperator.LessThan, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
             // The type is referred to by name with '+', the reflection form for a nested type. It
             // refers to RejectCode below, so renaming or moving that class breaks this filter.
             expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagCardRejected.RejectCode.ToString(),
                 Resources.MessageTypeQuery_RejectCode, "LanneDex.NextGen.Common.LogMessageFormats.CardRejected+RejectCode",
-                QueryOperator.Equal, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
+                QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
             // The escort option is matched in the XML by the literal tag name "EscortOptions"
             // rather than by an enum member.
             expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", "EscortOptions",
                 Resources.MessageTypeQuery_EscortOption,
-                "LanneDex.NextGen.Common.LogMessageFormats.EscortOption", QueryOperator.Equal,
+                "LanneDex.NextGen.Common.LogMessageFormats.EscortOption", QueryOperator.Equals,
                 "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
             // The area lookup filters on ThirdObjectIdentity, with the same Equal and InList pair
             // of editors.
             expression.AddCriteria(new MessageTypeQueryCriteria("ThirdObjectIdentity", Resources.MessageTypeQuery_AreaLookup, typeof(Guid).FullName,
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equal, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaGuidEditorAdapter"),
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.InList, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaObjectEditorAdapter")));
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaGuidEditorAdapter"),
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.ValueInList, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaObjectEditorAdapter")));
             // The area name is taken from the XML tag name defined for the admitted-card journal.
             // It can be matched with Equal or NotEqual, and both use the same name-selection
             // editor.
             expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagCardAdmitted.Area.ToString(), Resources.MessageTypeQuery_AreaNames, typeof(String).FullName,
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equal, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaNameSelectionEditorAdapter"),
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEqual, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaNameSelectionEditorAdapter")));
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaNameSelectionEditorAdapter"),
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, "LanneDex.NextGen.Client.ClientComponents.Logs.AreaNameSelectionEditorAdapter")));
 		}
 
 		/// <summary>

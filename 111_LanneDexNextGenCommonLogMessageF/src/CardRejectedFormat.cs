@@ -247,13 +247,13 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
                 // argument, where given, supplies the extra descriptor for that tag.
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_RejectCode, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.NotLocalized, EnteringArea),
-                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Translated, EscortOptionDec),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_RejectCode, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea),
+                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource, EscortOptionDec),
                 }.ToArray();
             }
         }
@@ -316,14 +316,14 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_RejectCode, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Chuid, LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.NotLocalized, EnteringArea),
-                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Translated,EscortOptionDec),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_RejectCode, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Chuid, LogFormatTranslationOptions.None),
+                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea),
+                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource,EscortOptionDec),
                 }.ToArray();
             }
         }
@@ -356,13 +356,13 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Translated),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource),
 
-                    new FormatTagData(TAG_Access_RejectCode, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.NotLocalized, EnteringArea),
-                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Translated,EscortOptionDec),
+                    new FormatTagData(TAG_Access_RejectCode, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea),
+                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource,EscortOptionDec),
                 }.ToArray();
             }
         }
@@ -424,12 +424,12 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.NotLocalized, EnteringArea),
-                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Translated,EscortOptionDec),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea),
+                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource,EscortOptionDec),
                 }.ToArray();
             }
         }
@@ -479,12 +479,12 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_RejectCode, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.NotLocalized, EnteringArea),
-                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Translated,EscortOptionDec),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_RejectCode, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea),
+                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource,EscortOptionDec),
                 }.ToArray();
             }
         }
@@ -516,13 +516,13 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_RejectCode, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Chuid, LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.NotLocalized, EnteringArea),
-                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Translated,EscortOptionDec), 
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_RejectCode, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Chuid, LogFormatTranslationOptions.None),
+                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea),
+                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource,EscortOptionDec), 
                 }.ToArray();
             }
         }
@@ -554,11 +554,11 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_RejectCode, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.NotLocalized, EnteringArea),
-                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Translated,EscortOptionDec),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_RejectCode, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea),
+                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource,EscortOptionDec),
                 }.ToArray();
             }
         }
@@ -593,13 +593,13 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Chuid, LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.NotLocalized, EnteringArea),
-                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Translated,EscortOptionDec),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Chuid, LogFormatTranslationOptions.None),
+                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea),
+                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource,EscortOptionDec),
                 }.ToArray();
             }
         }
@@ -633,12 +633,12 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.NotLocalized),
-                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Translated),
-                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.NotLocalized, EnteringArea),
-                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Translated,EscortOptionDec),
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea),
+                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource,EscortOptionDec),
                 }.ToArray();
             }
         }

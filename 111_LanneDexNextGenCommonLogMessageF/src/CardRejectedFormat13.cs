@@ -39,11 +39,11 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
                 return new List<FormatTagData>
                 {
                     new FormatTagData("SecondaryObjectName"), 
-                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Translatable),
-                    new FormatTagData(TAG_Access_RejectCode, LogFormatTranslationOptions.Translatable),
-                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Translatable),
-                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.TranslateValue, EnteringArea),
-                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Translatable, EscortOptionDec)
+                    new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_RejectCode, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.Resource, EnteringArea),
+                    new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource, EscortOptionDec)
                 }.ToArray();
             }
         }

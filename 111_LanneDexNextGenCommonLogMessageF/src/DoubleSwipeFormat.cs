@@ -48,7 +48,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
                 {
                     new FormatTagData(TAG_PrimaryObjectName),
                     new FormatTagData(TAG_SecondaryObjectName),
-                    new FormatTagData(TAG_ActionCode, LogFormatTranslationOptions.Translatable),
+                    new FormatTagData(TAG_ActionCode, LogFormatTranslationOptions.Resource),
                 }.ToArray();
             }
         }

@@ -49,10 +49,10 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new System.Collections.Generic.List<FormatTagData>
                 {
-                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.Translatable),
+                    new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.Resource),
                     new FormatTagData("SecondaryObjectName"),
-                    new FormatTagData(TAG_MessageFormatCode, LogFormatTranslationOptions.Translatable),
-                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Translatable),
+                    new FormatTagData(TAG_MessageFormatCode, LogFormatTranslationOptions.Resource),
+                    new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Resource),
                     new FormatTagData("PrimaryObjectName")
                 }.ToArray();
             }

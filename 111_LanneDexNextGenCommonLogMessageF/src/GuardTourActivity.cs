@@ -52,8 +52,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             base.CreateDefaultExpression(expression);
             // The option type and editor adapter are passed as full type name strings, so renaming
             // StatusOption or moving the adapter breaks this filter without a compile error.
-            expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagTourStatus.SucceededStateCode.ToString(), Resources.MessageTypeQuery_GuardTourStatus, "LanneDex.NextGen.Common.LogMessageFormats.StatusOption", QueryOperator.IncludedInList, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
-            expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagTourStatus.MonitorState.ToString(), Resources.MessageTypeQuery_GuardTourMonitorState, "LanneDex.NextGen.Common.LogMessageFormats.MonitorOption", QueryOperator.IncludedInList, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
+            expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagTourStatus.SucceededStateCode.ToString(), Resources.MessageTypeQuery_GuardTourStatus, "LanneDex.NextGen.Common.LogMessageFormats.StatusOption", QueryOperator.ValueInList, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
+            expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagTourStatus.MonitorState.ToString(), Resources.MessageTypeQuery_GuardTourMonitorState, "LanneDex.NextGen.Common.LogMessageFormats.MonitorOption", QueryOperator.ValueInList, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
         }
 
         /// <summary>

@@ -75,8 +75,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
                 {
                     new FormatTagData(TAG_PrimaryObjectName),
                     new FormatTagData(TAG_SecondaryObjectName),
-                    new FormatTagData(TAG_Tour_SucceededStateCode, LogFormatTranslationOptions.Translatable),
-                    new FormatTagData(TAG_MonitorState, LogFormatTranslationOptions.Translatable),
+                    new FormatTagData(TAG_Tour_SucceededStateCode, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_MonitorState, LogFormatTranslationOptions.Resource),
                 }.ToArray();
             }
         }
@@ -121,8 +121,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
                 {
                     new FormatTagData(TAG_PrimaryObjectName),
                     new FormatTagData(TAG_SecondaryObjectName),
-                    new FormatTagData(TAG_Tour_FailedStateCode, LogFormatTranslationOptions.Translatable),
-                    new FormatTagData(TAG_Tour_Reason, LogFormatTranslationOptions.Translatable),
+                    new FormatTagData(TAG_Tour_FailedStateCode, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Tour_Reason, LogFormatTranslationOptions.Resource),
                 }.ToArray();
             }
         }
@@ -167,7 +167,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
                 {
                     new FormatTagData(TAG_PrimaryObjectName),
                     new FormatTagData(TAG_SecondaryObjectName),
-                    new FormatTagData(TAG_Tour_GeneralMessage, LogFormatTranslationOptions.Translatable),
+                    new FormatTagData(TAG_Tour_GeneralMessage, LogFormatTranslationOptions.Resource),
                 }.ToArray();
             }
         }
@@ -212,8 +212,8 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
                 {
                     new FormatTagData(TAG_PrimaryObjectName),
                     new FormatTagData(TAG_SecondaryObjectName),
-                    new FormatTagData(TAG_Stop_Name, LogFormatTranslationOptions.TranslateValue),
-                    new FormatTagData(TAG_Stop_StateCode, LogFormatTranslationOptions.Translatable),
+                    new FormatTagData(TAG_Stop_Name, LogFormatTranslationOptions.Resource),
+                    new FormatTagData(TAG_Stop_StateCode, LogFormatTranslationOptions.Resource),
                 }.ToArray();
             }
         }

@@ -43,9 +43,9 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
                 return new List<FormatTagData>() { 
                 new FormatTagData("PrimaryObjectName"), 
                 new FormatTagData("SecondaryObjectName"), 
-                new FormatTagData(TAG_Tour_SucceededStateCode,LogFormatTranslationOptions.Translate),
-                new FormatTagData(TAG_Tour_Reason,LogFormatTranslationOptions.Translate),
-                new FormatTagData(TAG_MonitorState,LogFormatTranslationOptions.Translate),
+                new FormatTagData(TAG_Tour_SucceededStateCode,LogFormatTranslationOptions.Resource),
+                new FormatTagData(TAG_Tour_Reason,LogFormatTranslationOptions.Resource),
+                new FormatTagData(TAG_MonitorState,LogFormatTranslationOptions.Resource),
               }.ToArray();
             }
         }
@@ -94,9 +94,9 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
                 return new List<FormatTagData>() { 
                 new FormatTagData("PrimaryObjectName"), 
                 new FormatTagData("SecondaryObjectName"), 
-                new FormatTagData(TAG_Tour_GeneralMessage,LogFormatTranslationOptions.Translate),
-                new FormatTagData(TAG_Start_Time,LogFormatTranslationOptions.ToLocalTime),
-                new FormatTagData(TAG_End_Time,LogFormatTranslationOptions.ToLocalTime),
+                new FormatTagData(TAG_Tour_GeneralMessage,LogFormatTranslationOptions.Resource),
+                new FormatTagData(TAG_Start_Time,LogFormatTranslationOptions.Datetime),
+                new FormatTagData(TAG_End_Time,LogFormatTranslationOptions.Datetime),
               }.ToArray();
             }
         }
@@ -144,9 +144,9 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
                 return new List<FormatTagData>() { 
                 new FormatTagData("PrimaryObjectName"), 
                 new FormatTagData("SecondaryObjectName"), 
-                new FormatTagData(TAG_Tour_GeneralMessage,LogFormatTranslationOptions.Translate),
-                new FormatTagData(TAG_Start_Time,LogFormatTranslationOptions.ToLocalTime),
-                new FormatTagData(TAG_End_Time,LogFormatTranslationOptions.ToLocalTime),
+                new FormatTagData(TAG_Tour_GeneralMessage,LogFormatTranslationOptions.Resource),
+                new FormatTagData(TAG_Start_Time,LogFormatTranslationOptions.Datetime),
+                new FormatTagData(TAG_End_Time,LogFormatTranslationOptions.Datetime),
                 new FormatTagData(TAG_TimeZoneName),
               }.ToArray();
             }

@@ -52,9 +52,9 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         protected override void CreateDefaultExpression(MessageTypeQueryExpression expression)
         {
             base.CreateDefaultExpression(expression);
-            expression.AddCriteria(new MessageTypeQueryCriteria("PrimaryObjectIdentity", LogMessageFormats.Properties.Resources.MessageTypeQuery_HAReader, typeof(Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.EqualTo, "LanneDex.NextGen.Client.ClientComponents.Logs.HAReaderGuidEditorAdapter"),
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.In, "LanneDex.NextGen.Client.ClientComponents.Logs.iStarReaderObjectEditorAdapter")));
-            expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", TAG_ActionCode, LogMessageFormats.Properties.Resources.MessageTypeQuery_HAReaderAction, typeof(HighAssuranceReaderActivityCode).FullName, QueryOperator.EqualTo, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
+            expression.AddCriteria(new MessageTypeQueryCriteria("PrimaryObjectIdentity", LogMessageFormats.Properties.Resources.MessageTypeQuery_HAReader, typeof(Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.NextGen.Client.ClientComponents.Logs.HAReaderGuidEditorAdapter"),
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.ValueInList, "LanneDex.NextGen.Client.ClientComponents.Logs.iStarReaderObjectEditorAdapter")));
+            expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", TAG_ActionCode, LogMessageFormats.Properties.Resources.MessageTypeQuery_HAReaderAction, typeof(HighAssuranceReaderActivityCode).FullName, QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
         }
 
         [XmlRoot(Namespace = "HighAssuranceReader")]

@@ -164,7 +164,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>() { 
                 new FormatTagData("PrimaryObjectName"), 
-                new FormatTagData(TAG_HighAssuranceReader_AcitvityCode,LogFormatTranslationOptions.Translate),
+                new FormatTagData(TAG_HighAssuranceReader_AcitvityCode,LogFormatTranslationOptions.Resource),
               }.ToArray();
             }
         }

@@ -26,7 +26,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         public override FormatTagData[] MessageItemTags => new List<FormatTagData>
         {
             new FormatTagData(MessageFormatBase.TAG_PrimaryObjectName),
-            new FormatTagData(TAG_IntrusionZoneError_InfoCode, LogFormatTranslationOptions.TranslateValue),
+            new FormatTagData(TAG_IntrusionZoneError_InfoCode, LogFormatTranslationOptions.Resource),
             new FormatTagData(MessageFormatBase.TAG_SecondaryObjectName),
             new FormatTagData(TAG_IntrusionZoneError_CauseName1)
         }.ToArray();

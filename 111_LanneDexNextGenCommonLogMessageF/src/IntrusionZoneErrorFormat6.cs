@@ -24,7 +24,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         public override FormatTagData[] MessageItemTags => new List<FormatTagData>
         {
             new FormatTagData(MessageFormatBase.TAG_PrimaryObjectName),
-                        new FormatTagData(TAG_IntrusionZoneError_InfoCode, LogFormatTranslationOptions.TranslateValue)
+                        new FormatTagData(TAG_IntrusionZoneError_InfoCode, LogFormatTranslationOptions.Resource)
         }.ToArray();
 
         public override string ResourceName => GetType().Assembly.GetName().Name + ".Properties.Resources";

@@ -89,7 +89,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>() { 
                     new FormatTagData("PrimaryObjectName"), 
-                    new FormatTagData(TAG_IntrusionZoneError_InfoCode,LogFormatTranslationOptions.Translate),
+                    new FormatTagData(TAG_IntrusionZoneError_InfoCode,LogFormatTranslationOptions.Resource),
               }.ToArray();
             }
         }
@@ -133,7 +133,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>() { 
                     new FormatTagData("PrimaryObjectName"), 
-                    new FormatTagData(TAG_IntrusionZoneError_InfoCode,LogFormatTranslationOptions.Translate),
+                    new FormatTagData(TAG_IntrusionZoneError_InfoCode,LogFormatTranslationOptions.Resource),
                     new FormatTagData("SecondaryObjectName"), 
               }.ToArray();
             }
@@ -179,7 +179,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>() { 
                     new FormatTagData("PrimaryObjectName"), 
-                    new FormatTagData(TAG_IntrusionZoneError_InfoCode,LogFormatTranslationOptions.Translate),
+                    new FormatTagData(TAG_IntrusionZoneError_InfoCode,LogFormatTranslationOptions.Resource),
                     new FormatTagData("SecondaryObjectName"), 
                     new FormatTagData(TAG_IntrusionZoneError_CauseName1), 
               }.ToArray();

@@ -104,7 +104,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>() { 
                     new FormatTagData("PrimaryObjectName"), 
-                    new FormatTagData(TAG_IntrusionZone_InfoCode,LogFormatTranslationOptions.Translate),
+                    new FormatTagData(TAG_IntrusionZone_InfoCode,LogFormatTranslationOptions.Resource),
               }.ToArray();
             }
         }
@@ -149,7 +149,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>() { 
                     new FormatTagData("PrimaryObjectName"), 
-                    new FormatTagData(TAG_IntrusionZone_InfoCode,LogFormatTranslationOptions.Translate),
+                    new FormatTagData(TAG_IntrusionZone_InfoCode,LogFormatTranslationOptions.Resource),
               }.ToArray();
             }
         }
@@ -194,7 +194,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>() { 
                     new FormatTagData("PrimaryObjectName"), 
-                    new FormatTagData(TAG_IntrusionZone_InfoCode,LogFormatTranslationOptions.Translate),
+                    new FormatTagData(TAG_IntrusionZone_InfoCode,LogFormatTranslationOptions.Resource),
                     new FormatTagData("SecondaryObjectName"), 
               }.ToArray();
             }
@@ -239,7 +239,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>() { 
                     new FormatTagData("PrimaryObjectName"), 
-                    new FormatTagData(TAG_IntrusionZone_InfoCode,LogFormatTranslationOptions.Translate),
+                    new FormatTagData(TAG_IntrusionZone_InfoCode,LogFormatTranslationOptions.Resource),
                     new FormatTagData("SecondaryObjectName"), 
               }.ToArray();
             }
@@ -284,7 +284,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>() { 
                     new FormatTagData("PrimaryObjectName"), 
-                    new FormatTagData(TAG_IntrusionZone_InfoCode,LogFormatTranslationOptions.Translate),
+                    new FormatTagData(TAG_IntrusionZone_InfoCode,LogFormatTranslationOptions.Resource),
                     new FormatTagData("SecondaryObjectName"), 
                     new FormatTagData(TAG_IntrusionZone_CauseName1), 
               }.ToArray();
@@ -330,7 +330,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>() { 
                     new FormatTagData("PrimaryObjectName"), 
-                    new FormatTagData(TAG_IntrusionZone_InfoCode,LogFormatTranslationOptions.Translate),
+                    new FormatTagData(TAG_IntrusionZone_InfoCode,LogFormatTranslationOptions.Resource),
                     new FormatTagData("SecondaryObjectName"), 
                     new FormatTagData(TAG_IntrusionZone_CauseName1), 
                     new FormatTagData(TAG_IntrusionZone_CauseName2), 
@@ -378,11 +378,11 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             {
                 return new List<FormatTagData>() { 
                     new FormatTagData("PrimaryObjectName"), 
-                    new FormatTagData(TAG_IntrusionZone_InfoCode,LogFormatTranslationOptions.Translate),
+                    new FormatTagData(TAG_IntrusionZone_InfoCode,LogFormatTranslationOptions.Resource),
                     new FormatTagData("SecondaryObjectName"), 
                     new FormatTagData(TAG_IntrusionZone_CauseName1), 
                     new FormatTagData(TAG_IntrusionZone_CauseName2), 
-                    new FormatTagData(TAG_IntrusionZone_CauseUser, LogFormatTranslationOptions.Translate), 
+                    new FormatTagData(TAG_IntrusionZone_CauseUser, LogFormatTranslationOptions.Resource), 
               }.ToArray();
             }
         }

@@ -27,7 +27,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
           {
               new FormatTagData(MessageFormatBase.TAG_PrimaryObjectName),
               new FormatTagData(MessageFormatBase.TAG_SecondaryObjectName),
-              new FormatTagData(TAG_keypadCmd_Direction, LogFormatTranslationOptions.TranslateValue),
+              new FormatTagData(TAG_keypadCmd_Direction, LogFormatTranslationOptions.Resource),
               new FormatTagData(TAG_keypadCmd_CausedEvent),
           }.ToArray();
         public override string ResourceName => (GetType().Assembly.GetName().Name + ".Properties.Resources");

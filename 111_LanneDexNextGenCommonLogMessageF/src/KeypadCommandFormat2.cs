@@ -28,9 +28,9 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
           {
               new FormatTagData(MessageFormatBase.TAG_PrimaryObjectName),
               new FormatTagData(MessageFormatBase.TAG_SecondaryObjectName),
-              new FormatTagData(TAG_keypadCmd_Direction, LogFormatTranslationOptions.TranslateValue),
+              new FormatTagData(TAG_keypadCmd_Direction, LogFormatTranslationOptions.Resource),
               new FormatTagData(TAG_keypadCmd_CardHolder),
-              new FormatTagData(TAG_keypadCmd_RejectReason, LogFormatTranslationOptions.TranslateValue),
+              new FormatTagData(TAG_keypadCmd_RejectReason, LogFormatTranslationOptions.Resource),
           }.ToArray();
         public override string ResourceName => (GetType().Assembly.GetName().Name + ".Properties.Resources");
 

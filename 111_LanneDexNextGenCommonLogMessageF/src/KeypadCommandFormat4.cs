@@ -27,9 +27,9 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         public override FormatTagData[] MessageItemTags => new List<FormatTagData>
           {
               new FormatTagData(MessageFormatBase.TAG_SecondaryObjectName),
-              new FormatTagData(TAG_keypadCmd_Direction, LogFormatTranslationOptions.TranslateValue),
+              new FormatTagData(TAG_keypadCmd_Direction, LogFormatTranslationOptions.Resource),
               new FormatTagData(TAG_keypadCmd_CardHolder),
-              new FormatTagData(TAG_keypadCmd_RejectReason, LogFormatTranslationOptions.TranslateValue),
+              new FormatTagData(TAG_keypadCmd_RejectReason, LogFormatTranslationOptions.Resource),
           }.ToArray();
         public override string ResourceName => (GetType().Assembly.GetName().Name + ".Properties.Resources");
 

@@ -26,33 +26,33 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             // those client classes breaks these filters.
             expression.AddCriteria(new MessageTypeQueryCriteria("PrimaryObjectIdentity", Resources.MessageTypeQuery_Visitor, typeof(Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition[]
             {
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.EqualTo, "LanneDex.NextGen.Client.ClientComponents.Logs.VisitorGuidEditorAdapter"),
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEqualTo, "LanneDex.NextGen.Client.ClientComponents.Logs.PersonnelObjectEditorAdapter")
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.NextGen.Client.ClientComponents.Logs.VisitorGuidEditorAdapter"),
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, "LanneDex.NextGen.Client.ClientComponents.Logs.PersonnelObjectEditorAdapter")
             }));
             // The secondary object of visitor logs is the visit, as in format 0's "Visit '{1}'".
             expression.AddCriteria(new MessageTypeQueryCriteria("SecondaryObjectIdentity", Resources.MessageTypeQuery_Visit, typeof(Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition[]
             {
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.EqualTo, "LanneDex.NextGen.Client.ClientComponents.Logs.VisitGuidEditorAdapter"),
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEqualTo, "LanneDex.NextGen.Client.ClientComponents.Logs.VisitObjectEditorAdapter")
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.NextGen.Client.ClientComponents.Logs.VisitGuidEditorAdapter"),
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, "LanneDex.NextGen.Client.ClientComponents.Logs.VisitObjectEditorAdapter")
             }));
             // The third identity column is offered as a station lookup.
             expression.AddCriteria(new MessageTypeQueryCriteria("ThirdObjectIdentity", Resources.MessageTypeQuery_StationLookup, typeof(Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition[]
             {
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.EqualTo, "LanneDex.NextGen.Client.ClientComponents.Logs.StationGuidEditorAdapter"),
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEqualTo, "LanneDex.NextGen.Client.ClientComponents.Logs.StationObjectEditorAdapter")
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.NextGen.Client.ClientComponents.Logs.StationGuidEditorAdapter"),
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, "LanneDex.NextGen.Client.ClientComponents.Logs.StationObjectEditorAdapter")
             }));
             // The operator adapters come from a different client namespace than the three above;
             // the type names must match exactly.
             expression.AddCriteria(new MessageTypeQueryCriteria("FourthObjectIdentity", Resources.MessageTypeQuery_OperatorLookup, typeof(Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition[]
             {
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.EqualTo, "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorGuidEditorAdapter"),
-                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEqualTo, "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorObjectEditorAdapter")
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorGuidEditorAdapter"),
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorObjectEditorAdapter")
             }));
 
             // Filters on the ActionCode value inside XmlMessage. The type is given by full name
             // with '+', the form reflection uses for a nested class, so moving or renaming
             // VisitorActionCode breaks this criterion.
-            expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", VisitorManagementFormat.TAG_ActionCode, Resources.MessageTypeQuery_VisitorAction, "LanneDex.NextGen.Common.LogMessageFormats.VisitorManagementActivity+VisitorActionCode", QueryOperator.EqualTo, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
+            expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", VisitorManagementFormat.TAG_ActionCode, Resources.MessageTypeQuery_VisitorAction, "LanneDex.NextGen.Common.LogMessageFormats.VisitorManagementActivity+VisitorActionCode", QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
         }
 
         /// <summary>

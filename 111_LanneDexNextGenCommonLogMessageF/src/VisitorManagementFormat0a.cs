@@ -23,7 +23,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 				FormatTagData[] array = new FormatTagData[4];
 				array[0] = new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None);
 				// The action code fills {1} as an id shown untranslated, not a resource lookup.
-				array[1] = new FormatTagData(TAG_ActionCode, LogFormatTranslationOptions.NonTranslatedId);
+				array[1] = new FormatTagData(TAG_ActionCode, LogFormatTranslationOptions.None);
 				array[2] = new FormatTagData("ThirdObjectName", LogFormatTranslationOptions.None, "ActedAt");
 				array[3] = new FormatTagData("FourthObjectName", LogFormatTranslationOptions.None, "ActedBy");
 				return array;

@@ -23,7 +23,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 				array[1] = new FormatTagData(TAG_LogThirdJournalObject, LogFormatTranslationOptions.None);
 				// Reject code fills the bracketed {2} as an untranslated id, so the raw code
 				// appears in the text.
-				array[2] = new FormatTagData(TAG_LogCheckInRejectCode, LogFormatTranslationOptions.NonTranslatedId);
+				array[2] = new FormatTagData(TAG_LogCheckInRejectCode, LogFormatTranslationOptions.None);
 				return array;
 			}
 		}

@@ -14,7 +14,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     /// </summary>
     [Guid("12AF5363-0B87-40D4-855B-E20E7E757E23")]
     [ClassDescription(typeof(AccessRequestApproverTask), "AccessRequestApproverTaskDescription")]
-    [UserSelectableAttribute(UserSelectableParams.Hidden)]
+    [UserSelectableAttribute(UserSelectableParams.False)]
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
 	public class AccessRequestApproverTask : TaskRequest
 	{

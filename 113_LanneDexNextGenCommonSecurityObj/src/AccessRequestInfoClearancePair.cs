@@ -272,7 +272,7 @@ protected override Object[] ObjectAuditInfo(string messageType, PropertyChangedE
 
         [PersistentProperty("PartitionID", DbType.Int32, Nullable = false, IsIndex = true)]
         [ToolTipText(typeof(AccessRequestInfoClearancePair), "AccessRequestPartitionIDToolTipText")]
-        [UserSelectableAttribute(UserSelectableParams.Hidden)]
+        [UserSelectableAttribute(UserSelectableParams.False)]
         [ControlIntegerRangeValidation(int.MinValue, int.MaxValue)]
         [ConfigurableAttribute(ConfigurableParams.Filter)]
         public virtual int PartitionID

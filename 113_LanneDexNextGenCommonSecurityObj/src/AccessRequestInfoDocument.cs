@@ -334,7 +334,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // The site ID is only copied from the aggregate, and the partition check only run,
                 // when the pair is not being deleted and the site's PartitionID is not among its
                 // changed properties.
-                if (Aggregate is IVisitSite && State != ObjectState.Deleted && Aggregate is DataServiceObject && !((DataServiceObject)Aggregate).ChangedPropertyDictionary.ContainsKey("PartitionID"))
+                if (Aggregate is IVisitSite && State != ObjectState.MarkedForDeletion && Aggregate is DataServiceObject && !((DataServiceObject)Aggregate).ChangedPropertyDictionary.ContainsKey("PartitionID"))
                 {
                     this.VisitSiteID = ((Aggregate as IVisitSite) as IObject).ObjectID;
                     this.DoAppServerValidation();
@@ -344,7 +344,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // IDs is created and added to the site's container. If DocumentID was changed,
                 // this object is reverted to the old document ID and marked for deletion, so the
                 // edit is saved as a delete of the old link plus an add of the new one.
-                if (State == ObjectState.Added)
+                if (State == ObjectState.New)
                 {
                     VisitSiteDocumentPair pair = ClientServerConnection.Instance.CreateObject(typeof(VisitSiteDocumentPair)) as VisitSiteDocumentPair;
                     pair.VisitSiteID = this.VisitSiteID;

@@ -96,7 +96,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 		[PersistentProperty( "IsExclusion", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false )]
 		[ToolTipText( typeof( AccessRequestSiteClearancePair ), "AccessRequestSiteClearancePairIsExclusionToolTipText" )]
-		[UserSelectable( UserSelectableParams.None )]
+		[UserSelectable( UserSelectableParams.False )]
 		[UserInterfaceProperty( ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox",
 			QuickSearch = false )]
 		public virtual bool IsExclusion
@@ -303,7 +303,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				return new Enum[]
 				{
-					QueryOperator.EqualsTo
+					QueryOperator.Equals
 				};
 			}
 
@@ -353,7 +353,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				return new Enum[]
 				{
-					QueryOperator.EqualsTo
+					QueryOperator.Equals
 				};
 			}
 

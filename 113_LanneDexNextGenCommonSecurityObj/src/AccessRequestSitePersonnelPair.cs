@@ -431,7 +431,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				// Only Unknown is offered, so the query editor shows no usable operator for
 				// filtering on ItemType.
-				return new Enum[] { QueryOperator.Unknown };
+				return new Enum[] { QueryOperator.Undefined };
 			}
 		}
 		#endregion		
@@ -492,7 +492,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			/// <returns>See QueryValueAdapterAttribute.AdjustOperatorList</returns>
 			public override Enum[] AdjustOperatorList(Enum[] operators)
 			{
-				return new Enum[] { QueryOperator.Unknown };
+				return new Enum[] { QueryOperator.Undefined };
 			}
 		}
 		#endregion

@@ -183,7 +183,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			public override Enum[] AdjustOperatorList(Enum[] operators)
 			{
-				return new Enum[] { QueryOperator.Equal };
+				return new Enum[] { QueryOperator.Equals };
 			}
 
 			public override System.Collections.Generic.ICollection<CriteriaExpression> SubstituteExpression(CriteriaExpression expression)
@@ -199,7 +199,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 						// Null columns read as int.MinValue, so any set requestor, including the
 						// placeholder 0 written by ItemTypeName, is compared against 0 here.
-						adjustedExpression.Operator = QueryOperator.NotEqual;
+						adjustedExpression.Operator = QueryOperator.NotEquals;
 						adjustedExpression.Operand = 0;
 
 						if (objRef.ClassType == typeof(Partition).FullName)
@@ -227,7 +227,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			public override Enum[] AdjustOperatorList(Enum[] operators)
 			{
-				return new Enum[] { QueryOperator.Equal };
+				return new Enum[] { QueryOperator.Equals };
 			}
 
 			public override System.Collections.Generic.ICollection<CriteriaExpression> SubstituteExpression(CriteriaExpression expression)
@@ -483,7 +483,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		// A null column reads as false, matching the column default.
 		[PersistentProperty("IsExclusion", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
 		[ToolTipText(typeof(AccessRequestSiteRequestorPair), "AccessSiteRequestorPairIsExclusionToolTipText")]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=false)]
 		public virtual bool IsExclusion
 		{

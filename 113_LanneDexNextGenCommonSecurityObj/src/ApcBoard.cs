@@ -21,7 +21,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [ClassDescription(typeof(ApcBoard), "ApcBoardDescription")]
     [System.Runtime.InteropServices.Guid("6919a50b-5428-476a-8c7e-685b23e9f9ab")]
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
-    [UserSelectable(UserSelectableParams.None)]
+    [UserSelectable(UserSelectableParams.False)]
     [ObjectKeyTagProperties(new string[] { "MaintenanceMode" })]
     [LookUpID("HwParentObjectKey", "ParentID", "ParentClassType",
         "ObjectID", "Name", false, new string[] { "LanneDex.NextGen.Common.SecurityObjects.ApcController" })]
@@ -503,7 +503,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("Description", System.Data.DbType.String, Size = 500, Nullable = true, IsIndex = false, DefaultValue = "")]
         [UserInterfaceProperty(ControlType =
         "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [ToolTipText(typeof(ApcBoard), "ApcBoardDescriptionToolTipText")]
         public virtual string Description
         {

@@ -312,7 +312,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 return;
 
             // Unchanged and deleted objects pass through without validation.
-            if (State == ObjectState.New || State == ObjectState.Changed)
+            if (State == ObjectState.New || State == ObjectState.Modified)
             {
                 // Validate folders.  New hardware objects must have a folder.
                 ValidateFolder();

@@ -414,7 +414,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
                         for (onlineOnlyRowIndex = 0; (onlineOnlyRowIndex < actionTable.Rows.Count); onlineOnlyRowIndex = (onlineOnlyRowIndex + 1)) {
                             System.Data.DataRow filterRow = actionTable.Rows[onlineOnlyRowIndex];
                             bool removeRow = false;
-                            if ((onlineOnlyOperator == LanneDex.CrossFire.Common.Shared.QueryOperator.Equal)) {
+                            if ((onlineOnlyOperator == LanneDex.CrossFire.Common.Shared.QueryOperator.Equals)) {
                                 // This reads OnlineOnly as a bool, so the column must hold a
                                 // non-null value on every row, not only on the rows flagged above.
                                 if ((((bool)(filterRow[OnlineOnlyColumnName])) != onlineOnlyValue)) {
@@ -422,7 +422,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
                                 }
                             }
                             else {
-                                if ((onlineOnlyOperator == LanneDex.CrossFire.Common.Shared.QueryOperator.NotEqual)) {
+                                if ((onlineOnlyOperator == LanneDex.CrossFire.Common.Shared.QueryOperator.NotEquals)) {
                                     if ((((bool)(filterRow[OnlineOnlyColumnName])) == onlineOnlyValue)) {
                                         removeRow = true;
                                     }
@@ -451,7 +451,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
                         for (reasonRowIndex = 0; (reasonRowIndex < actionTable.Rows.Count); reasonRowIndex = (reasonRowIndex + 1)) {
                             System.Data.DataRow filterRow = actionTable.Rows[reasonRowIndex];
                             bool removeRow = false;
-                            if ((reasonOperator == LanneDex.CrossFire.Common.Shared.QueryOperator.Equal)) {
+                            if ((reasonOperator == LanneDex.CrossFire.Common.Shared.QueryOperator.Equals)) {
                                 // The stored reason is compared as a string with the enum's
                                 // ToString name. The text written above from the resource strings
                                 // is matched only when it equals that name.
@@ -460,13 +460,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
                                 }
                             }
                             else {
-                                if ((reasonOperator == LanneDex.CrossFire.Common.Shared.QueryOperator.NotEqual)) {
+                                if ((reasonOperator == LanneDex.CrossFire.Common.Shared.QueryOperator.NotEquals)) {
                                     if ((((string)(filterRow[OnlineOnlyReasonColumnName])) == reasonValue.ToString())) {
                                         removeRow = true;
                                     }
                                 }
                                 else {
-                                    if ((reasonOperator == LanneDex.CrossFire.Common.Shared.QueryOperator.In)) {
+                                    if ((reasonOperator == LanneDex.CrossFire.Common.Shared.QueryOperator.ValueInList)) {
                                         bool reasonFound = false;
                                         // Every element of the operand list is cast to
                                         // OnlineOnlyReason, so the list must contain only that

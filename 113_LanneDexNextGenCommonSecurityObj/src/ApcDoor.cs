@@ -41,7 +41,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	[MonitorLookUpId(typeof(ApcController), "ObjectID", "ParentID", "ParentClassType")]
 	[Guid("38714316-47a3-4069-ae1b-6c7f0a36370b")]
 	[ClassDescription(typeof(ApcDoor), "ApcDoorDescription")]
-	[UserSelectable(Availability=UserSelectableParams.Never)]
+	[UserSelectable(Availability=UserSelectableParams.False)]
     [DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjects")]
 	public class ApcDoor : CC8xDoor,IApcDoor
 	{	
@@ -127,7 +127,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[ToolTipText(typeof (ApcDoor), "ApcDoorInboundDurationToolTipText")]
 		[ControlIntegerRangeValidation(int.MinValue, int.MaxValue)]
 		[UserInterfaceProperty(ControlType = UIControlType.NumericUpDown, QuickSearch = false)]
-		[UserSelectable(Availability = UserSelectableParams.Never)]
+		[UserSelectable(Availability = UserSelectableParams.False)]
 		public virtual int InboundDuration
 		{
 			get
@@ -142,7 +142,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[ToolTipText(typeof (ApcDoor), "ApcDoorOutboundDurationToolTipText")]
 		[ControlIntegerRangeValidation(int.MinValue, int.MaxValue)]
 		[UserInterfaceProperty(ControlType = UIControlType.NumericUpDown, QuickSearch = false)]
-		[UserSelectable(Availability = UserSelectableParams.Never)]
+		[UserSelectable(Availability = UserSelectableParams.False)]
 		public virtual int OutboundDuration
 		{
 			get

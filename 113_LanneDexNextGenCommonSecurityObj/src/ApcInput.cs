@@ -26,7 +26,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	/// Definition of ApcInput object.
 	/// </summary>
 	[Guid("300EF9F6-5EB2-4a50-8653-C8111A1A1687")]		// read only
-	[UserSelectable(UserSelectableParams.NotUserSelectable)]
+	[UserSelectable(UserSelectableParams.False)]
 	[ClassDescription(typeof(ApcInput), "ApcInputDescription")]
 	[CLSCompliant(false)]
 	[DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]

@@ -50,7 +50,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("MaintenanceMode", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(ApcMainBoard), "ApcMainBoardMaintenanceModeToolTipText")]
-        [UserSelectable(UserSelectableParams.NotUserSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
         public override bool MaintenanceMode
         {

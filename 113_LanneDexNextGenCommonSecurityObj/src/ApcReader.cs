@@ -25,7 +25,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	[DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
 	[Guid("D503873B-7839-4427-A9CE-958F820F92A7")]
 	[ConfigurableClass(ExistOnMAS = false)]
-	[UserSelectable(UserSelectableParams.None)]
+	[UserSelectable(UserSelectableParams.False)]
 	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ApcInput", "ObjectID,ClassType", "BoardID,BoardClassType", 43, ChildOrder = 1)]
 	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Output", "ObjectID,ClassType", "BoardID,BoardClassType", 44, ChildOrder = 2)]
 	[ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ReaderFormatPair", "ObjectID", "ReaderID", 45, ChildOrder = 3)]

@@ -23,7 +23,7 @@ using HelperClass = LanneDex.CrossFire.Common.Shared.DataUtilities.DataServiceLa
 namespace LanneDex.NextGen.Common.SecurityObjects
 {
     [ForceDirtyOnAggregate]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ApprovalRuleMember", "ObjectID", "ApprovalRuleID", ChildCollectionAccess.ReadAndDelete, 28, ChildOrder = 1)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ApprovalRuleMember", "ObjectID", "ApprovalRuleID", ChildCollectionAccess.All, 28, ChildOrder = 1)]
     [LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [ConfigurableClass(LocalityType = ConfigurableClassLocalityType.Workstation, ExistOnMAS = false, IsGroupable = false)]
     [DefaultSelectionColumnsAttribute("Name,Description,ApprovalRuleMethod")]
@@ -104,7 +104,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             switch (taskRequest.Status)
             {
-                case TaskRequestStatus.None:
+                case TaskRequestStatus.Unknown:
                 {
                     taskRequest.Status = TaskRequestStatus.Pending;
 

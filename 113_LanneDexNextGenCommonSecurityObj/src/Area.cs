@@ -44,7 +44,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
          "LanneDex.NextGen.Common.SecurityObjects.Personnel",
          "ObjectID",
          "AreaID",
-         ChildCollectionAccess.View | ChildCollectionAccess.Write,
+         ChildCollectionAccess.Read | ChildCollectionAccess.All,
          38)]
     [ChildCollectionAttribute(
          "LanneDex.NextGen.Common.SecurityObjects.DoorAreaLink",

@@ -48,7 +48,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("ArmedByDefault", System.Data.DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(CC8xInput), "CC8xInputArmedByDefaultToolTipText")]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
-        [UserSelectableAttribute(UserSelectableParams.None)]
+        [UserSelectableAttribute(UserSelectableParams.False)]
         public virtual bool ArmedByDefault
         {
             get
@@ -174,7 +174,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("ReverseSenseOfInput", System.Data.DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(CC8xInput), "CC8xInputReverseSenseOfInputToolTipText")]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         public virtual bool ReverseSenseOfInput
         {
             get
@@ -717,7 +717,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // the properties that changed.
                     ValidateIStarDebounce(Debounce.ToString());
                 }
-                else if (this.State == ObjectState.Changed)
+                else if (this.State == ObjectState.Modified)
                 {
                     if (ChangedPropertyDictionary.ContainsKey("Debounce"))
                     {

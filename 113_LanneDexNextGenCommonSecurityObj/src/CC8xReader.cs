@@ -86,7 +86,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[
 		UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false),
 		PersistentProperty("CardNumsViaKP", DbType.Boolean, IsIndex = false, Nullable = true, DefaultValue = false),
-		UserSelectable(UserSelectableParams.None),
+		UserSelectable(UserSelectableParams.False),
 		ToolTipText(typeof(CC8xReader), "CC8xReaderCardNumsViaKPToolTipText")
 		]
 		public virtual bool CardNumsViaKP
@@ -831,7 +831,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					ValidateIStarSlotIndex(SlotIndex);
 			}
 				// iStar reader modified object only
-			else if (this.State == ObjectState.Update)
+			else if (this.State == ObjectState.Modified)
 			{
 				// On update, only the properties that changed are checked. Untouched values are
 				// not revalidated.

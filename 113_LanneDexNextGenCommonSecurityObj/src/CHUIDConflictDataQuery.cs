@@ -273,7 +273,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // Every adjusted query gains an And criterion requiring IsConflict on the conflict
                 // view to be non-null, so only credentials with a clashing CHUID are returned even
                 // when the caller sets no IsConflict filter.
-                returnVal.AppendCriteria(new CriteriaExpression(CriteriaOperator.And, typeof(CHUIDConflictView), _isConflictPropertyName, QueryOperator.IsNotNull, null), true);
+                returnVal.AppendCriteria(new CriteriaExpression(CriteriaOperator.And, typeof(CHUIDConflictView), _isConflictPropertyName, QueryOperator.IsNotNULL, null), true);
             }
             return returnVal;
         }

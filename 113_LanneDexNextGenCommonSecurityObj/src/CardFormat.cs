@@ -27,7 +27,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [PersistentClass("CardFormat", false)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.CardFormatField", "ObjectID", "CardFormatID", 33)]
     [ConfigurableClass(IsGroupable=false, LocalityType=ConfigurableClassLocalityType.Distributed)]
-    [UserSelectable(UserSelectableParams.None)]
+    [UserSelectable(UserSelectableParams.False)]
     [Guid("860ffcde-c59c-4402-a4b9-f9dceff6b00d")]
     public class CardFormat:
             DataServiceObject, ICardFormat
@@ -155,7 +155,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("Description", DbType.String, Size=500, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(CardFormat), "CardFormatDescriptionToolTipText")]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBoxMultiLine", QuickSearch = false)]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         public virtual string Description
         {
             get 

@@ -19,10 +19,10 @@ using ClientInterfaceLayer = LanneDex.CrossFire.Common.ClientInterfaceLayer;
 namespace LanneDex.NextGen.Common.SecurityObjects
 {
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceItem", "ObjectID", "ClearanceID", 36, ChildOrder = 1)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceDoors", "ObjectID", "ClearanceID", ChildCollectionAccess.Read | ChildCollectionAccess.Write, 37, ChildOrder = 2)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceDoors", "ObjectID", "ClearanceID", ChildCollectionAccess.Read | ChildCollectionAccess.All, 37, ChildOrder = 2)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceApproverView", "ObjectID", "ClearanceID", ChildCollectionAccess.Read, 38,
         ChildOrder = 3)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ApprovalRule", "GUID", "OwnerGUID", ChildCollectionAccess.ReadOnly | ChildCollectionAccess.Write, 39, ChildOrder = 4)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ApprovalRule", "GUID", "OwnerGUID", ChildCollectionAccess.Read | ChildCollectionAccess.All, 39, ChildOrder = 4)]
     [DefaultSelectionColumns("Name,Description,PartitionKey")]
     [LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [LookUpID(typeof(RecurringSchedule), "ReviewScheduleKey", "ReviewScheduleID", "ObjectID", "Name")]
@@ -31,7 +31,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [ConfigurableClass(LocalityType = ConfigurableClassLocalityType.Local)]
     [System.Runtime.InteropServices.Guid("76b7b772-e0d6-4ce9-9118-144ffde80565")]
     [ClassDescription(typeof(Clearance), "ClearanceDescription")]
-    [UserSelectable(UserSelectableParams.None)]
+    [UserSelectable(UserSelectableParams.False)]
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
     public partial class Clearance : ClearanceBase, IReviewable, IClearance
     {
@@ -248,7 +248,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("AssignViaAccessMgmtPortalOnly", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Clearance), "AssignViaAccessMgmtPortalOnlyToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [Configurable(ConfigurableParams.IncludeInConfigurableParameters | ConfigurableParams.IncludeInUpdateParameters)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool AssignViaAccessMgmtPortalOnly
@@ -290,7 +290,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("ExpiringClearancePerPerson", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Clearance), "ExpiringClearancePerPersonToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
         public virtual bool ExpiringClearancePerPerson
         {
@@ -330,7 +330,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("FriendlyDescription", DbType.String, Size = 500, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(ClearanceBase), "FriendlyDescriptionToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         public virtual string FriendlyDescription
         {
@@ -696,7 +696,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // Other operators may not write review results. Clearing LastReviewDate to null is
             // allowed, but any change to the reviewer or the comment is refused.
-            if (!bIsRequestOperator && State == ObjectState.Changed)
+            if (!bIsRequestOperator && State == ObjectState.Modified)
             {
                 // Make sure no review data has been changed by client
                 if ((ChangedPropertyDictionary.ContainsKey("LastReviewDate") && ChangedPropertyDictionary["LastReviewDate"].NewValue != null) ||
@@ -798,7 +798,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             // A changed item is not updated in place. It is replaced by a new copy
                             // and the original is deleted, so every change becomes a delete
                             // followed by an insert.
-                            if (currentClearance.State == ObjectState.Changed)
+                            if (currentClearance.State == ObjectState.Modified)
                             {
                                 var modifiedClearItem = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.CreateObject(typeof(ClearanceItem)) as ClearanceItem;
                                 currentClearance.CopyTo(modifiedClearItem);
@@ -882,7 +882,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             ValidateReviewData();
 
             DataServiceException exception = null;
-            if (State == ObjectState.Changed)
+            if (State == ObjectState.Modified)
             {
                 // The approval rule cannot be switched off while a request-clearance door action
                 // targets this clearance.
@@ -912,7 +912,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // clearance.
             if (!ExpiringClearancePerPerson)
             {
-                if (State == ObjectState.Changed && ChangedPropertyDictionary.ContainsKey("ExpiringClearancePerPerson"))
+                if (State == ObjectState.Modified && ChangedPropertyDictionary.ContainsKey("ExpiringClearancePerPerson"))
                 {
                     exception = new DataServiceException("CannotChangeExpiringClearanceFlag", typeof(Clearance));
                     exception.ReasonCode = DataServiceLayerExceptionCode.ValidationFailure;
@@ -985,7 +985,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 ValidateNextReviewDate();
                 LastReviewDate = SetDateTimeSecondsToZero(LastReviewDate);
             }
-            else if (State == ObjectState.Changed)
+            else if (State == ObjectState.Modified)
             {
                 if (ChangedPropertyDictionary.ContainsKey("ReviewerComment"))
                 {
@@ -1274,7 +1274,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (currentClearance != null)
                 {
                     // Pending or changed
-                    if (item.State != ObjectState.Deleted)
+                    if (item.State != ObjectState.MarkedForDeletion)
                     {
                         // The elevator must exist and support expiring clearances. If it cannot be
                         // found, the error message reads its name from a null object.
@@ -1355,7 +1355,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (currentClearance != null)
                 {
                     // Pending or changed
-                    if (item.State != ObjectState.Deleted)
+                    if (item.State != ObjectState.MarkedForDeletion)
                     {
                         // Only items that name an elevator have their floor checked. A floor item
                         // without an elevator is not checked here.
@@ -1678,7 +1678,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 // A task is created only when the lookup finds no open task and reports no error.
                 // The lookup matches on TargetID alone, not on the target class.
-                if (!DataUtilities.DataServiceLayerHelper.FindObject<ReviewerApproverTask>("TargetID = ? AND Status != ?", new object[] { ObjectID, TaskRequestStatus.Complete }, true, ref newErrorMessage, ref errorMessage, out reviewTask) 
+                if (!DataUtilities.DataServiceLayerHelper.FindObject<ReviewerApproverTask>("TargetID = ? AND Status != ?", new object[] { ObjectID, TaskRequestStatus.Completed }, true, ref newErrorMessage, ref errorMessage, out reviewTask) 
                     && string.IsNullOrEmpty(errorMessage) 
                     && reviewTask == null)
                 {

@@ -298,7 +298,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects{
 		private void ValidatePartitionChange()
 		{
 			// Only updates can move partitions. New objects are not checked.
-			if(State == ObjectState.Update)
+			if(State == ObjectState.Modified)
 			{
 				// If partition got changed check that it is allowed
 				if(ChangedPropertyDictionary.ContainsKey("PartitionID") == true)
@@ -783,7 +783,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects{
 	/// </summary>
 	[LookUpIDAttribute(typeof(Door), "DoorKey", "DoorID", "ObjectID", "Name" )]
 	[LookUpIDAttribute(typeof(LanneDex.CrossFire.Common.Objects.TimeSpec), "ScheduleKey", "ScheduleID", "ObjectID", "Name" )]
-	[ChildCollectionAttribute("LanneDex.NextGen.Common.SecurityObjects.Door", "DoorID", "ObjectID", ChildCollectionAccess.LoadFirstLevel, 0x25)]
+	[ChildCollectionAttribute("LanneDex.NextGen.Common.SecurityObjects.Door", "DoorID", "ObjectID", ChildCollectionAccess.All, 0x25)]
 	[Guid("7A0F27BB-00E5-4D90-9CFD-E54EBE0FD3F0")]
 	[DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjects")]
 	[PersistentClass("ClearanceDoors", true)]

@@ -31,7 +31,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     /// three new CommMethods (primary, secondary and alternate).
     /// </summary>
     [ClassDescriptionAttribute(typeof(Cluster), "ClusterDescription")]
-    [UserSelectable(UserSelectableParams.None)]
+    [UserSelectable(UserSelectableParams.False)]
     [PersistentClassAttribute("Cluster_", false)]
     [Guid("7500D31D-F419-4f99-ACD5-A62071290BCA")]
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
@@ -1178,7 +1178,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
 			// This applies to a cluster that stays enabled, either existing without a change to
 			// Enabled or unchanged. Switching Enabled in the same save skips these restrictions.
-			if (((State == ObjectState.Existing) &&
+			if (((State == ObjectState.Unchanged) &&
 				(Enabled) &&
 				(!ChangedPropertyDictionary.ContainsKey("Enabled"))) ||
 				((State == ObjectState.Unchanged) && (Enabled)))
@@ -1414,7 +1414,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(Cluster), "ClusterDescriptionToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         public virtual System.String Description
         {
@@ -1509,7 +1509,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Name", DbType.String, Nullable = false, Size = 100, IsIndex = true)]
         [ToolTipText(typeof(Cluster), "ClusterNameToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public virtual System.String Name
         {
@@ -1713,7 +1713,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("EnforceGlobalAntipassback", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Cluster), "EnforceGlobalAntipassbackToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual System.Boolean EnforceGlobalAntipassback
         {
@@ -1736,7 +1736,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Enabled", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Cluster), "ClusterEnabledToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
         public virtual System.Boolean Enabled
         {

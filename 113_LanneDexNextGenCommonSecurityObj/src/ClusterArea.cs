@@ -137,7 +137,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 // Violation states are reset only for areas already stored. A new area keeps the
                 // column defaults.
-                if (this.State == ObjectState.Existing)
+                if (this.State == ObjectState.Unchanged)
                 {
                     // Validate the Area Occupancy Configuration status
                     this.ValidateOccupancyStatus();
@@ -830,7 +830,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     throw ex;
                 }
             }
-            else if (this.State == ObjectState.Existing && this.ChangedPropertyDictionary.ContainsKey("EnableDynamicAreaManager"))
+            else if (this.State == ObjectState.Unchanged && this.ChangedPropertyDictionary.ContainsKey("EnableDynamicAreaManager"))
             {
                 if (this.AreaManagerCountStatus > 0 || this.ManagedPersonnelCountStatus > 0)
                 {

@@ -235,7 +235,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     throw nodeNotUniqueAddress;
                 }
             }
-            else if (State == ObjectState.Changed)
+            else if (State == ObjectState.Modified)
             {
                 // The same exemption applies on change, so switching a port to disabled or to a
                 // template lets later edits through without address checks.

@@ -31,7 +31,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [LookUpID(typeof(HardwareFolder), "HardwareFolderObjectKey", "FolderID", "ObjectID", "Name")]
     [PersistentClass("CommPortApc", false)]
     [ObjectKeyTagProperties("MaintenanceMode")]
-    [LanneDex.CrossFire.Common.Shared.UserSelectable(UserSelectableParams.NotUserSelectable)]
+    [LanneDex.CrossFire.Common.Shared.UserSelectable(UserSelectableParams.False)]
     [System.Runtime.InteropServices.Guid("7576012e-4db7-490e-8182-5598690a4fae")]
     [CLSCompliant(false)]
     public class CommPortApc : DataServiceObject, ICommPortApc, IHardwareObject
@@ -335,7 +335,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 ValidateFolder();
             }
-            else if (State == ObjectState.Existing)
+            else if (State == ObjectState.Unchanged)
             {
                 // Moving an existing port to another folder makes the port take on that folder's
                 // partition. If the folder cannot be found, the save fails with
@@ -735,13 +735,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         }
 
         [PersistentProperty("Name", DbType.String, Size = 100, Nullable = false, IsIndex = true)]
-        [UserSelectable(UserSelectableParams.NotUserSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         [ToolTipText(typeof(CommPortApc), "CommPortApcNameToolTipText")]
         public virtual string Name { get { object value = this["Name"]; return value == null ? "" : (String)value; } set { this["Name"] = value; } }
 
         [PersistentProperty("Description", DbType.String, Size = 500, IsIndex = false, Nullable = true)]
-        [UserSelectable(UserSelectableParams.NotUserSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         [ToolTipText(typeof(CommPortApc), "CommPortApcDescriptionToolTipText")]
         public virtual string Description { get { object value = this["Description"]; return value == null ? "" : (String)value; } set { this["Description"] = value; } }
@@ -779,7 +779,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         public virtual int LastModifiedByID { get { object value = this["LastModifiedByID"]; return value == null ? Int32.MinValue : (Int32)value; } set { this["LastModifiedByID"] = value; } }
 
         [PersistentProperty("Enabled", DbType.Boolean, Nullable = true, DefaultValue = 0, IsIndex = false)]
-        [UserSelectable(UserSelectableParams.NotUserSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         [ToolTipText(typeof(CommPortApc), "CommPortApcEnabledToolTipText")]
         public virtual bool Enabled { get { object value = this["Enabled"]; return value == null ? false : (Boolean)value; } set { this["Enabled"] = value; } }
@@ -872,7 +872,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// The UI allows 0 to 99; an unset value reads as Int32.MinValue.
         /// </summary>
         [PersistentProperty("PortTimeoutDelay", DbType.Int32, Nullable = true, DefaultValue = 0, IsIndex = false)]
-        [UserSelectable(UserSelectableParams.NotUserSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.NumericUpDown", QuickSearch = false)]
         [ToolTipText(typeof(CommPortApc), "CommPortApcPortTimeoutDelayToolTipText")]
         [ControlIntegerRangeValidation(0, 99)]

@@ -936,7 +936,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             ValidateOracle();
 
             // Validate on Add.
-            if (this.State == ObjectState.Add)
+            if (this.State == ObjectState.New)
             {
                 // Templates are saved without an address, so on Add they skip the folder check and
                 // every check after it.

@@ -38,7 +38,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [LookUpID("ControllerTypeName", "ClassType", false, IsImportable = false, IsExportable = false, IsUserSelectable = false)]
     [LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [Guid("ce7a4427-208c-48f5-b1a8-78b6a5914683")]
-    [UserSelectable(UserSelectableParams.None)]
+    [UserSelectable(UserSelectableParams.False)]
     [ConfigurableClass(IsGroupable = false, IsExportable = false)]
     [ControllerOptions]
     public class Controller : DataServiceObject, IController, IMaintenanceMode, ITimeZoneAware
@@ -181,7 +181,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Name", DbType.String, Nullable = false, Size = 100, IsIndex = false)]
         [ToolTipText(typeof(Controller), "ControllerNameToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public virtual string Name
         {
@@ -205,7 +205,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(Controller), "ControllerDescriptionToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         public virtual string Description
         {
@@ -253,7 +253,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("CertificateSigningStatus", DbType.Int32, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(Controller), "ControllerCertificateSigningStatusToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.NoSameValueAudit | NoAuditDetailAttributeOptions.NoEmptyValueAudit)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
         public virtual CertificateSigningRequest CertificateSigningStatus
@@ -336,7 +336,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Enabled", DbType.Boolean, Nullable = false, IsIndex = false)]
         [ToolTipText(typeof(Controller), "ControllerEnabledToolTipText")]
-        [UserSelectable(UserSelectableParams.None)] 
+        [UserSelectable(UserSelectableParams.False)] 
         public virtual bool Enabled
         {
             get
@@ -358,7 +358,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Template", DbType.Boolean, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(Controller), "ControllerTemplateToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         public virtual bool Template
         {
             get

@@ -140,7 +140,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[PersistentProperty("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false, DefaultValue = "")]
 		[ToolTipText(typeof(ControllerActionView), "ControllerActionViewDescriptionToolTipText")]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
 		public virtual string Description 
 		{
 			get

@@ -536,7 +536,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // A new non-template list must belong to an aggregate; templates may be saved on their
             // own.
-            if (ObjectState.NewObject == State && !Template)
+            if (ObjectState.New == State && !Template)
             {
                 if (Aggregate == null)
                 {

@@ -4667,13 +4667,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     tempExpression.FieldName = "Status";
                     if (tempExpression.Operand != null)
                     {
-                        if ((expression.Operator == QueryOperator.EqualTo) == (tempExpression.Operand.ToString() == Boolean.TrueString))
+                        if ((expression.Operator == QueryOperator.Equals) == (tempExpression.Operand.ToString() == Boolean.TrueString))
                         {
-                            tempExpression.Operator = QueryOperator.NotEqualTo;
+                            tempExpression.Operator = QueryOperator.NotEquals;
                         }
                         else
                         {
-                            tempExpression.Operator = QueryOperator.EqualTo;
+                            tempExpression.Operator = QueryOperator.Equals;
                         }
                         tempExpression.Operand = TemporaryCredentialStatus.NotRequired;
 

@@ -75,7 +75,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // Only a new record attached to a Credential replaces older ones; otherwise the fields
             // below are left as they are.
-            if (State == ObjectState.NewObject && Aggregate != null)
+            if (State == ObjectState.New && Aggregate != null)
             {
                 Credential credential = Aggregate as Credential;
                 if (credential != null)

@@ -283,7 +283,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A group counts as covered only by an interval that is not discarded or deleted
                 // and has a duration above zero.
-                var timeInt = timeIntList.Where(x => x.State != ObjectState.NewMarkedForDeletion && x.State != ObjectState.Deleted && x.HolidayGroupId == holidayGroup.Id && x.DurationTime.Ticks > 0L);
+                var timeInt = timeIntList.Where(x => x.State != ObjectState.NewMarkedForDeletion && x.State != ObjectState.MarkedForDeletion && x.HolidayGroupId == holidayGroup.Id && x.DurationTime.Ticks > 0L);
                 // Only assigned groups without such an interval are listed, each on its own new
                 // line.
                 if (timeInt.Count() <= 0)

@@ -20,7 +20,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	[Guid("b3f1c435-711c-4566-933d-3c5cb569f0d5")]
 	[PersistentClass("DigitalCertificate", false)]
 	[ClassDescription(typeof(DigitalCertificate), "DigitalCertificateDescription")]
-	[UserSelectable(UserSelectableParams.None)]
+	[UserSelectable(UserSelectableParams.False)]
 	[DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
 	public class DigitalCertificate : DataServiceObject, IDigitalCertificate
 	{
@@ -359,7 +359,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [NoAuditDetail(NoAuditDetailAttributeOptions.Add | NoAuditDetailAttributeOptions.Update)]
 		[PropertyCacheEnabled("CreationTime,Lifetime")]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker", QuickSearch = false)]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
         public DateTime ExpirationTime
         {
             get

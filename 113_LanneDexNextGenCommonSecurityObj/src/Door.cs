@@ -27,7 +27,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     /// </summary>
     [CLSCompliant(false)]
     [ConfigurableClass(IsExportable = false)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceItem", "ObjectID", "DoorID", ChildCollectionAccess.Write | ChildCollectionAccess.Write, 41, ChildOrder = 1)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceItem", "ObjectID", "DoorID", ChildCollectionAccess.All | ChildCollectionAccess.All, 41, ChildOrder = 1)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.DoorActionItem", "ObjectID", "DoorID", 42, ChildOrder = 2)]
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
     [PersistentClass("DoorView", false, SyncTable = "Door", ViewIsFullTable = true)]
@@ -510,7 +510,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // A time zone change is copied onto every action item in the container, including ones
             // marked for deletion.
-            if (this.State == ObjectState.Changed && this.ChangedPropertyDictionary.ContainsKey("TimeZoneID"))
+            if (this.State == ObjectState.Modified && this.ChangedPropertyDictionary.ContainsKey("TimeZoneID"))
             {
                 // Need to assign the time zone change to Actions
                 foreach (Object item in this.Container)
@@ -1182,7 +1182,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // New objects have nothing in the database, so their action items are loaded only for
             // existing doors.
-            if (this.State != ObjectState.Created && (loadContainer))
+            if (this.State != ObjectState.New && (loadContainer))
             {
                 string doorActionItemsWhere = "DoorID = ?";
                 Object[] doorActionItemParamList = { (Int32)this.ObjectKey.Values[0] };
@@ -2605,7 +2605,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("IsExpiringClearanceSupported", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.DisableAll)]
-        [UserSelectable(UserSelectableParams.Hidden)]
+        [UserSelectable(UserSelectableParams.False)]
         [Configurable(ConfigurableParams.ReadOnly | ConfigurableParams.HighPerformance)]
         public virtual bool IsExpiringClearanceSupported
         {

@@ -559,7 +559,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[ToolTipText(typeof(DoorAccessSchedule), "DoorAccessScheduleAccessMethodToolTipText")]
 		[UserInterfaceProperty(QuickSearch = false, ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox")]
 		[PersistentProperty("AccessMethod", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
-		[UserSelectable(UserSelectableParams.NotUserselectable)]
+		[UserSelectable(UserSelectableParams.False)]
 		public virtual AccessMethod AccessMethod
 		{
 			get

@@ -25,7 +25,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     /// Contains information about a specific elevator.
     /// </summary>	
     [ClassDescription(typeof(Elevator), "ElevatorDescription")]
-    [UserSelectable(UserSelectableParams.None)]
+    [UserSelectable(UserSelectableParams.False)]
     [PersistentClass("Elevator", false)]
     [ObjectKeyTagProperties("ControllerClassType", "MaintenanceMode")]
     [LookUpID(typeof(Input), "InputKey", "InputID", "ObjectID", "Name")]
@@ -714,7 +714,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     InputIDColumn.Unique = true;
                 }
 
-                if (State == ObjectState.Reference || State == ObjectState.MarkedForDelete || State == ObjectState.Deleted)
+                if (State == ObjectState.Reference || State == ObjectState.MarkedForDeletion || State == ObjectState.MarkedForDeletion)
                 {
                     // if we are a reference object then dont run buttons parser as
                     // this is invalid. reference must have at least one
@@ -1467,7 +1467,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("Name", DbType.String, Nullable = false, Size = 100, IsIndex = true, DefaultValue = "")]
         [ToolTipText(typeof(Elevator), "ElevatorNameToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public virtual string Name
         {
@@ -1485,7 +1485,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false, DefaultValue = "")]
         [ToolTipText(typeof(Elevator), "ElevatorDescriptionToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         public virtual string Description
         {
@@ -1614,7 +1614,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("Enabled", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Elevator), "ElevatorEnabledToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
         public virtual bool Enabled
         {
@@ -1888,7 +1888,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("SendToJournal", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = true)]
         [ToolTipText(typeof(Elevator), "ElevatorSendToJournalToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool SendToJournal
         {
@@ -1906,7 +1906,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("SendToMonitorStation", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = true)]
         [ToolTipText(typeof(Elevator), "ElevatorSendToMonitorStationToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool SendToMonitorStation
         {
@@ -1962,7 +1962,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("IsExpiringClearanceSupported", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.CreateAndModify)]
-        [UserSelectable(UserSelectableParams.Hidden)]
+        [UserSelectable(UserSelectableParams.False)]
         [Configurable(ConfigurableParams.ReadOnly)]
         public virtual bool IsExpiringClearanceSupported
         {

@@ -267,7 +267,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <value>Property value is of type <see cref="System.String" />.</value>
         [ConfigurableAttribute(ConfigurableParams.Creatable | ConfigurableParams.Updatable | ConfigurableParams.Deletable)]
         [ConfigurableAttribute(ConfigurableParams.Copyable)]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [PropertyCacheEnabled("ObjectID")]
         public string ViewerName
         {

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace LanneDex.NextGen.Common.SecurityObjects
 {
-    [ServiceRequestEnabled(AuthorizedCallers = CallerTypes.Any)]
+    [ServiceRequestEnabled(AuthorizedCallers = CallerTypes.All)]
     public class FirmwareUpdateHelper
     {
         #region Fields

@@ -33,13 +33,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.GuardTourDocumentPair", "ObjectID", "TourID", 45, ChildOrder = 2)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.GuardTourMessageLink", "ObjectID", "TourID", 46, ChildOrder = 3)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.GuardTourGuards", "ObjectID", "GuardTourID", 47, ChildOrder = 4)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.GuardTourScheduling", "ObjectID", "GuardTourID", ChildCollectionAccess.Write, 48, ChildOrder = 5)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.GuardTourScheduling", "ObjectID", "GuardTourID", ChildCollectionAccess.All, 48, ChildOrder = 5)]
     [DefaultSelectionColumns("Name, GuardKey, Enabled, TourStatus, LastStopKey, PercentComplete, NumStopErrors")]
     [ConfigurableClassAttribute(LocalityType = ConfigurableClassLocalityType.Both, ExistOnMAS=false, IsGroupable = false)]
     [ShowAssociation(typeof(GuardTourScheduling), "GuardTourID", "ObjectID")]
     [PersistentClass("GuardTour", false)]
     [ClassDescription(typeof(GuardTour), "GuardTourDescription")]
-    [UserSelectable(UserSelectableParams.UserSelectableNone)]
+    [UserSelectable(UserSelectableParams.False)]
     [CLSCompliant(false)]
     [Guid("1A01AC44-5463-4932-A670-547940A924BC")]    
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
@@ -1587,7 +1587,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Name", DbType.String, Nullable = false, Size = 100, IsIndex = true)]
         [ToolTipText(typeof(GuardTour), "GuardTourNameToolTipText")]
-        [UserSelectable(UserSelectableParams.UserSelectableNone)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(QuickSearch = true, ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox")]
         public virtual string Name
         {
@@ -1657,7 +1657,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(GuardTour), "GuardTourDescriptionToolTipText")]
-        [UserSelectable(UserSelectableParams.UserSelectableNone)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(QuickSearch = false, ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox")]
         public virtual string Description
         {
@@ -1832,7 +1832,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("TourType", DbType.Int32, Nullable = false, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(GuardTour), "GuardTourTourTypeToolTipText")]
-        [UserSelectable(UserSelectableParams.UserSelectableNone)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(QuickSearch = true, ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox")]
         public virtual GuardTourType TourType
         {
@@ -1898,7 +1898,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Enabled", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(GuardTour), "GuardTourEnabledToolTipText")]
-        [UserSelectable(UserSelectableParams.UserSelectableNone)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(QuickSearch = false, ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox")]
         public virtual bool Enabled
         {
@@ -2071,7 +2071,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("CancelOnError", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(GuardTour), "GuardTourCancelOnErrorToolTipText")]
-        [UserSelectable(UserSelectableParams.UserSelectableNone)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(QuickSearch = false, ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox")]
         public virtual bool CancelOnError
         {
@@ -2099,7 +2099,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("LogOnAction", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(GuardTour), "GuardTourLogOnActionToolTipText")]
-        [UserSelectable(UserSelectableParams.UserSelectableNone)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(QuickSearch = false, ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox")]
         public virtual bool LogOnAction
         {

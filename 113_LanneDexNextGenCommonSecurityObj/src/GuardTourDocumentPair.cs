@@ -291,12 +291,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     result[18] = guardTourPartitionID;
                 }
 
-                 string auditTransactionType = ObjectEditOperation.Change.ToString();
+                 string auditTransactionType = ObjectEditOperation.ObjectChanged.ToString();
             // Only an ObjectCreated message is logged as Add; every other message type is logged
             // as Change.
             if (messageType.Equals(AuditLogMessageTypes.ObjectCreated.ToString()))
             {
-                auditTransactionType = ObjectEditOperation.Add.ToString();
+                auditTransactionType = ObjectEditOperation.ReferenceAdded.ToString();
             }
             result[24] = auditTransactionType;
 

@@ -277,7 +277,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 // if we just deleted some value that's ok
                 // (because we didn't leave the aggregate yet!)
-                if (this.State == ObjectState.Deleted)
+                if (this.State == ObjectState.MarkedForDeletion)
                 {
                     // A deleted link is still validated while it sits in its parent, so it returns
                     // before the person checks that only matter for links being kept.

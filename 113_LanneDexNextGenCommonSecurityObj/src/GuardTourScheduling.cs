@@ -628,7 +628,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[
 		PersistentProperty("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false),
 		ToolTipText(typeof(GuardTour), "GuardTourDescriptionToolTipText"),
-		UserSelectable(UserSelectableParams.NotSelectable),
+		UserSelectable(UserSelectableParams.False),
 		UserInterfaceProperty(QuickSearch = false, ControlType = @"LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox")
 		]
 		public virtual string Description

@@ -954,7 +954,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 string oper = ObjectEditOperation.Read.ToString();
                 
                 if (messageType.Equals("ObjectCreated"))
-                    oper = ObjectEditOperation.Create.ToString();
+                    oper = ObjectEditOperation.ObjectCreated.ToString();
                 else if (messageType.Equals("ObjectChanged"))
                     oper = ObjectEditOperation.ObjectChanged.ToString();
 

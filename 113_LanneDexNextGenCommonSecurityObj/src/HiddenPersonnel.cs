@@ -1383,7 +1383,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("IntrusionZoneAdmin", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Personnel), "PersonnelIntrusionZoneAdminToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool IntrusionZoneAdmin
         {
@@ -1425,7 +1425,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("SupervisorOption", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(Personnel), "SupervisorOptionToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
         public virtual PersonnelSupervisionType SupervisorOption
         {
@@ -1625,7 +1625,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("ADAPINExempt", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Personnel), "PersonnelADAPINExemptToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool ADAPINExempt
         {
@@ -1639,7 +1639,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("CanApproveRequests", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Personnel), "PersonnelAccessManagementPortalAsApproverToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool CanApproveRequests
         {
@@ -1653,7 +1653,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("EnableForBLE", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Personnel), "PersonnelEnableForBLEToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool EnableForBLE
         {
@@ -1667,7 +1667,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("EnableMobileAlert", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Personnel), "PersonnelEnableMobileAlertToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool EnableMobileAlert
         {
@@ -1681,7 +1681,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("EnableMobileKey", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Personnel), "PersonnelEnableMobileKeyToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool EnableMobileKey
         {
@@ -1735,7 +1735,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("RegisterWithCloud", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Personnel), "PersonnelRegisterWithCloudToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool RegisterWithCloud
         {
@@ -1746,7 +1746,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("OnWatchList", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(Personnel), "PersonnelOnWatchListToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool OnWatchList
         {

@@ -34,7 +34,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [PersistentClass("HostModem", false)]
     [ObjectKeyTagProperties("MaintenanceMode", "Direction")]
     [Guid("564149D7-7EB3-4DA3-B64F-A41BE32033DB")]
-    [UserSelectable(UserSelectableParams.None)]
+    [UserSelectable(UserSelectableParams.False)]
     [DefaultSelectionColumns("Name,Description,Enabled,Direction,PortKey,PartitionKey")]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.HostPhone", "ObjectID", "HostModemID", 46, ChildOrder = 1)]
     [LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
@@ -224,7 +224,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 ValidateCommPort();
                 ValidatePhoneNumbers();
             }
-            else if (this.State == ObjectState.Changed) // Existing/Changed object
+            else if (this.State == ObjectState.Modified) // Existing/Changed object
             {
                 // Only validate the properties if they were changed.
                 // This can happen, if they were changed by another admin while the properties are in cache and not displayed.
@@ -770,7 +770,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Enabled", DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(HostModem), "HostModemEnabledToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool Enabled
         {
@@ -822,7 +822,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("PortID", DbType.Int32, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(ApcController), "HostModemPortIDToolTipText")]
-        [UserSelectable(UserSelectableParams.Hidden)]
+        [UserSelectable(UserSelectableParams.False)]
         [Configurable(ConfigurableParams.NotConfigurable)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.NumericUpDown", QuickSearch = false)]
         [ControlIntegerRangeValidation(int.MinValue, int.MaxValue)]
@@ -948,7 +948,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// Gets or sets the controller type.
         /// </summary>
         [PersistentProperty("ControllerType", DbType.Int32, Nullable = false, IsIndex = false)]
-        [UserSelectable(UserSelectableParams.Hidden)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
         public virtual ControllerTypes ControllerType
         {

@@ -184,7 +184,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         }
                     }
                     break;
-                case ObjectState.Edit:
+                case ObjectState.Modified:
                     break;
             }
         }

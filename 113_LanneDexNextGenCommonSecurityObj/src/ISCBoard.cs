@@ -96,7 +96,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(ISCBoard), "ISCBoardDescriptionToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         public virtual String Description
         {

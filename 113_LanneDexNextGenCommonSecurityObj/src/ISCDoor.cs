@@ -36,7 +36,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [LookUpID(typeof(ISCBoard), "BoardObjectKey", "BoardID", "ObjectID", "Name")]
     [LookUpID(typeof(ISCInput), "BondSensorObjectKey", "BondSensorID", "ObjectID", "Name")]
     [ObjectKeyTagProperties("ControllerClassType")]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.UnlockSequence", "ObjectID", "DoorID", ChildCollectionAccess.Write|ChildCollectionAccess.Write, 41)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.UnlockSequence", "ObjectID", "DoorID", ChildCollectionAccess.All|ChildCollectionAccess.All, 41)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.DoorAccessSchedule", "ObjectID,ClassType", "ParentID,ParentClassType", ChildCollectionAccess.All, 43)]        
     public class ISCDoor : LanneDex.NextGen.Common.SecurityObjects.Door, LanneDex.NextGen.Common.SecurityObjectDefinitions.IISCDoor
     {
@@ -703,7 +703,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     throw;
                 }
             }
-            else if (State == ObjectState.Update)
+            else if (State == ObjectState.Modified)
             {
                 try
                 {

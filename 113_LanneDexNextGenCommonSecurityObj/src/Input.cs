@@ -1256,7 +1256,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 			// Transient objects are only given defaults and return early. Their action items are
 			// never loaded, because the query in LoadContainer needs a stored ObjectID.
-			if (State == ObjectState.Transient)
+			if (State == ObjectState.New)
 			{
 				// New inputs get a Debounce of 0 because the getter reports long.MinValue for a
 				// null value, which would fail the 0 to 1000 range check.
@@ -1423,7 +1423,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			// A transient input has no stored board yet, so its aggregate must be the board. If
 			// there is no aggregate, the board cannot be found and a DataServiceException is
 			// thrown instead of leaving _board unset.
-			if (State == ObjectState.Transient)
+			if (State == ObjectState.New)
 			{
 				if (Aggregate == null)
 				{

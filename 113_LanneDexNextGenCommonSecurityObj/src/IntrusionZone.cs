@@ -352,7 +352,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             Utilities.XFTrace(_traceSwitch, TraceLevel.Verbose, "In IntrusionZone.Initialize");
             // Links are only loaded for objects that already exist in the store. A transient zone
             // has no ObjectID to query by.
-            if (State != ObjectState.Transient)
+            if (State != ObjectState.New)
             {
                 if (loadContainer)
                 {
@@ -422,7 +422,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // New objects run every check. Modified objects below only re-check the properties
                 // that changed, so each new validation step has to be added in both branches.
-                if (State == ObjectState.Transient)
+                if (State == ObjectState.New)
                 {
                     // This runs before the input checks so the link-derived inputs are typed and
                     // in the container first. The arm and disarm inputs can then re-add and retype
@@ -509,7 +509,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         protected void SetInputTypesOfIZToIZ()
         {
-            if (this.State == ObjectState.Transient)
+            if (this.State == ObjectState.New)
             {
                 List<iStarInput> InputList = new List<iStarInput>();
                 List<iStarInput> ProtectionList = new List<iStarInput>();
@@ -913,7 +913,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             foreach (DataServiceObject o in base.Container)
             {
-                if (o is IDoorIntrusionZoneLink && o.State == ObjectState.Transient)
+                if (o is IDoorIntrusionZoneLink && o.State == ObjectState.New)
                 {
                     LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoorIntrusionZoneLink link =
                         o as LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoorIntrusionZoneLink;

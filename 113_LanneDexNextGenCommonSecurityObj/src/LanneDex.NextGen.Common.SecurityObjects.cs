@@ -325,7 +325,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
 		// *** Start programmer edit section *** (VisitSiteHostPair.IsExclusion CustomAttributes)
 
 		[LanneDex.CrossFire.Common.Shared.ToolTipText(typeof(LanneDex.NextGen.Common.SecurityObjects.VisitSiteHostPair), "VisitSiteHostPairIsExclusionToolTipText")]
-		[LanneDex.CrossFire.Common.Shared.UserSelectable(LanneDex.CrossFire.Common.Shared.UserSelectableParams.None)]
+		[LanneDex.CrossFire.Common.Shared.UserSelectable(LanneDex.CrossFire.Common.Shared.UserSelectableParams.False)]
 		[LanneDex.CrossFire.Common.Shared.UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
 		[LanneDex.CrossFire.Common.DataServiceLayer.PersistentProperty("IsExclusion", System.Data.DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false)]
 		public virtual System.Boolean IsExclusion {
@@ -362,7 +362,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
             /// </summary>
             public override Enum[] AdjustOperatorList(Enum[] operators)
             {
-                return new Enum[] { LanneDex.CrossFire.Common.Shared.QueryOperator.EqualTo };
+                return new Enum[] { LanneDex.CrossFire.Common.Shared.QueryOperator.Equals };
             }
 
             /// <summary>
@@ -383,7 +383,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
                         retExpression = new LanneDex.CrossFire.Common.Shared.CriteriaExpression(expression);
                         // The operator becomes IsNull with operand 0, applied to the host column
                         // of the requested kind.
-                        retExpression.Operator = LanneDex.CrossFire.Common.Shared.QueryOperator.IsNull;
+                        retExpression.Operator = LanneDex.CrossFire.Common.Shared.QueryOperator.IsNULL;
                         retExpression.Operand = 0;
 
                         if (objRef.ClassType == typeof(LanneDex.CrossFire.Common.Objects.Partition).FullName)
@@ -429,7 +429,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
             /// </summary>
             public override Enum[] AdjustOperatorList(Enum[] operators)
             {
-                return new Enum[] { LanneDex.CrossFire.Common.Shared.QueryOperator.EqualTo };
+                return new Enum[] { LanneDex.CrossFire.Common.Shared.QueryOperator.Equals };
             }
 
             /// <summary>

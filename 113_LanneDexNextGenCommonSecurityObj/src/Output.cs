@@ -1849,7 +1849,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                 }
             }
-            else if (this.State == ObjectState.Existing)
+            else if (this.State == ObjectState.Unchanged)
             {
                 // This looks for a changed property named "PulseDuration", while the persisted
                 // pulse property is MomentaryTime.

@@ -25,7 +25,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     {
         private void ValidateCCurePortal()
         {
-            if (State == ObjectState.Changed)
+            if (State == ObjectState.Modified)
             {
                 if (ChangedProperties.Any(chgProp => chgProp.Property == "EmailAddress"))
                 {

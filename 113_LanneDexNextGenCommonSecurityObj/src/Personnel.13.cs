@@ -16,7 +16,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Text12", System.Data.DbType.String,Size=150, Nullable=true, IsIndex=true, DefaultValue="")
         ,ToolTipText(typeof(Personnel),"PersonnelText12ToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)
         ]
         public virtual string Text12
@@ -106,7 +106,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("APBExempt", DbType.Boolean,Nullable=false, DefaultValue=false)
         ,ToolTipText(typeof(Personnel),"PersonnelAPBExemptToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)
         ]
         public virtual bool APBExempt
@@ -123,7 +123,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("APBEvent", DbType.Boolean,Nullable=false, DefaultValue=true)
         ,ToolTipText(typeof(Personnel),"PersonnelAPBEventToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)
         ]
         public virtual bool APBEvent
@@ -160,7 +160,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Logical3", DbType.Boolean,Nullable=true, DefaultValue=false)
         ,ToolTipText(typeof(Personnel),"PersonnelLogical3ToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)
         ]
         public virtual bool Logical3
@@ -176,7 +176,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Logical4", DbType.Boolean,Nullable=true, DefaultValue=false)
         ,ToolTipText(typeof(Personnel),"PersonnelLogical4ToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)
         ]
         public virtual bool Logical4
@@ -192,7 +192,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Date3", DbType.DateTime,Nullable=true, IsIndex = false,DateTimeKind = DateTimeKind.Unspecified,DateTimePrecisionKind = DateTimePrecisionKind.DateTime)
         ,ToolTipText(typeof(Personnel),"PersonnelDate3ToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,DynamicView(typeof(Personnel), DynamicViewColumnType.Date, DateTimeKind = DateTimeKind.Unspecified)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker", QuickSearch = false)
         ]
@@ -214,7 +214,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Date4", DbType.DateTime,Nullable=true, IsIndex = false,DateTimeKind = DateTimeKind.Unspecified,DateTimePrecisionKind = DateTimePrecisionKind.DateTime)
         ,ToolTipText(typeof(Personnel),"PersonnelDate4ToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,DynamicView(typeof(Personnel), DynamicViewColumnType.Date, DateTimeKind = DateTimeKind.Unspecified)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker", QuickSearch = false)
         ]
@@ -232,7 +232,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Int7", System.Data.DbType.Int64, Nullable=true, DefaultValue=0),ControlIntegerRangeValidation(0, Int64.MaxValue)
         ,ToolTipText(typeof(Personnel),"PersonnelInt7ToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)
         ]
         public virtual Int64 Int7
@@ -253,7 +253,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Int8", System.Data.DbType.Int64, Nullable=true, DefaultValue=0),ControlIntegerRangeValidation(0, Int64.MaxValue)
         ,ToolTipText(typeof(Personnel),"PersonnelInt8ToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)
         ]
         public virtual Int64 Int8
@@ -270,7 +270,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Int9", System.Data.DbType.Int64, Nullable=true, DefaultValue=0),ControlIntegerRangeValidation(0, Int64.MaxValue)
         ,ToolTipText(typeof(Personnel),"PersonnelInt9ToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)
         ]
         public virtual Int64 Int9
@@ -287,7 +287,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Text13", System.Data.DbType.String,Size=150, Nullable=true, IsIndex=true, DefaultValue="")
         ,ToolTipText(typeof(Personnel),"PersonnelText13ToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)
         ]
         public virtual string Text13
@@ -303,7 +303,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Text14", System.Data.DbType.String,Size=150, Nullable=true,DefaultValue="")
         ,ToolTipText(typeof(Personnel),"PersonnelText14ToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)
         ]
         public virtual string Text14
@@ -320,7 +320,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Text15", System.Data.DbType.String,Size=150, Nullable=true,DefaultValue="")
         ,ToolTipText(typeof(Personnel),"PersonnelText15ToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)
         ]
         public virtual string Text15
@@ -334,7 +334,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Text16", System.Data.DbType.String,Size=150, Nullable=true,DefaultValue="")
         ,ToolTipText(typeof(Personnel),"PersonnelText16ToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)
         ]
         public virtual string Text16
@@ -348,7 +348,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Text17", System.Data.DbType.String,Size=150, Nullable=true,DefaultValue="")
         ,ToolTipText(typeof(Personnel),"PersonnelText17ToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)
         ]
         public virtual string Text17
@@ -362,7 +362,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Text18", System.Data.DbType.String,Size=150, Nullable=true,DefaultValue="")
         ,ToolTipText(typeof(Personnel),"PersonnelText18ToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)
         ]
         public virtual string Text18
@@ -376,7 +376,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Text19", System.Data.DbType.String,Size=150, Nullable=true,DefaultValue="")
         ,ToolTipText(typeof(Personnel),"PersonnelText19ToolTipText")
-        ,UserSelectable(UserSelectableParams.None)
+        ,UserSelectable(UserSelectableParams.False)
         ,UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)
         ]
         public virtual string Text19

@@ -563,7 +563,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // Pairs marked as deleted stay in the Container but are left out of the list.
                     // The list is a new copy, so adding to it or removing from it does not change
                     // the Container.
-                    if (item.State != ObjectState.Deleted)
+                    if (item.State != ObjectState.MarkedForDeletion)
                     {
                         list.Add(item);
                     }

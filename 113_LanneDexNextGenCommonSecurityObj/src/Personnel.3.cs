@@ -30,7 +30,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	{
         // Updatable
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl", QuickSearch = false)]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.LogMessage | NoAuditDetailAttributeOptions.UpdateDialog)]
         [PropertyCacheEnabled("PersonnelTypeID")]
         [ToolTipText(typeof(LanneDex.NextGen.Common.SecurityObjects.Personnel), "PersonnelPersonnelTypeToolTipText")]

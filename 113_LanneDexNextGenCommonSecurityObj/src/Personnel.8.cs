@@ -172,7 +172,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     int partitionId = 0;
                     // partitionId is read only for new or deleted pairs, so a pair that is merely
                     // marked for deletion but in another state changes no count.
-                    if (clearance.State == ObjectState.New || clearance.State == ObjectState.Deleted)
+                    if (clearance.State == ObjectState.New || clearance.State == ObjectState.MarkedForDeletion)
                     {
                         numClearancesToApp += 1;
 
@@ -322,7 +322,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                 personnelHaveAtLeastOnePrimaryImage++;
                                 // The stored primary portrait is regenerated only when that image
                                 // is new or changed, to avoid resizing an unchanged image.
-                                if (image.State == ObjectState.New || image.State == ObjectState.Changed)
+                                if (image.State == ObjectState.New || image.State == ObjectState.Modified)
                                 {
                                     int imageSize = image.GetFixedImageSize();
                                     PrimaryPortrait = GetFixedSizeImage(image, imageSize, imageSize);

@@ -325,7 +325,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </value>
 		[global::LanneDex.CrossFire.Common.DataServiceLayer.PersistentProperty("LastName", global::System.Data.DbType.String, Size=63, Nullable=true, IsIndex=true)]
 		[global::LanneDex.CrossFire.Common.Shared.ToolTipText(typeof(global::LanneDex.NextGen.Common.SecurityObjects.Personnel), "PersonnelLastNameToolTipText")]
-		[global::LanneDex.CrossFire.Common.Shared.UserSelectable(global::LanneDex.CrossFire.Common.Shared.UserSelectableParams.Disabled)]
+		[global::LanneDex.CrossFire.Common.Shared.UserSelectable(global::LanneDex.CrossFire.Common.Shared.UserSelectableParams.False)]
 		[global::LanneDex.CrossFire.Common.Shared.UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch=true)]
 		public virtual string LastName
 		{
@@ -355,7 +355,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </value>
 		[global::LanneDex.CrossFire.Common.DataServiceLayer.PersistentProperty("FirstName", global::System.Data.DbType.String, Size=63, Nullable=true, IsIndex=true, DefaultValue="")]
 		[global::LanneDex.CrossFire.Common.Shared.ToolTipText(typeof(global::LanneDex.NextGen.Common.SecurityObjects.Personnel), "PersonnelFirstNameToolTipText")]
-		[global::LanneDex.CrossFire.Common.Shared.UserSelectable(global::LanneDex.CrossFire.Common.Shared.UserSelectableParams.Disabled)]
+		[global::LanneDex.CrossFire.Common.Shared.UserSelectable(global::LanneDex.CrossFire.Common.Shared.UserSelectableParams.False)]
 		[global::LanneDex.CrossFire.Common.Shared.UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch=true)]
 		public virtual string FirstName
 		{
@@ -385,7 +385,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </value>
 		[global::LanneDex.CrossFire.Common.DataServiceLayer.PersistentProperty("MiddleName", global::System.Data.DbType.String, Size=63, Nullable=true, IsIndex=false, DefaultValue="")]
 		[global::LanneDex.CrossFire.Common.Shared.ToolTipText(typeof(global::LanneDex.NextGen.Common.SecurityObjects.Personnel), "PersonnelMiddleNameToolTipText")]
-		[global::LanneDex.CrossFire.Common.Shared.UserSelectable(global::LanneDex.CrossFire.Common.Shared.UserSelectableParams.Disabled)]
+		[global::LanneDex.CrossFire.Common.Shared.UserSelectable(global::LanneDex.CrossFire.Common.Shared.UserSelectableParams.False)]
 		[global::LanneDex.CrossFire.Common.Shared.UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch=true)]
 		public virtual string MiddleName
 		{
@@ -447,7 +447,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </value>
 		[global::LanneDex.CrossFire.Common.DataServiceLayer.PersistentProperty("AlternateShunt", global::System.Data.DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false)]
 		[global::LanneDex.CrossFire.Common.Shared.ToolTipText(typeof(global::LanneDex.NextGen.Common.SecurityObjects.Personnel), "PersonnelAlternateShuntToolTipText")]
-		[global::LanneDex.CrossFire.Common.Shared.UserSelectable(global::LanneDex.CrossFire.Common.Shared.UserSelectableParams.Disabled)]
+		[global::LanneDex.CrossFire.Common.Shared.UserSelectable(global::LanneDex.CrossFire.Common.Shared.UserSelectableParams.False)]
 		[global::LanneDex.CrossFire.Common.Shared.UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=false)]
 		public virtual bool AlternateShunt
 		{
@@ -479,7 +479,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </value>
 		[global::LanneDex.CrossFire.Common.DataServiceLayer.PersistentProperty("Noticed", global::System.Data.DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false)]
 		[global::LanneDex.CrossFire.Common.Shared.ToolTipText(typeof(global::LanneDex.NextGen.Common.SecurityObjects.Personnel), "PersonnelNoticedToolTipText")]
-		[global::LanneDex.CrossFire.Common.Shared.UserSelectable(global::LanneDex.CrossFire.Common.Shared.UserSelectableParams.Disabled)]
+		[global::LanneDex.CrossFire.Common.Shared.UserSelectable(global::LanneDex.CrossFire.Common.Shared.UserSelectableParams.False)]
 		[global::LanneDex.CrossFire.Common.Shared.UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=false)]
 		public virtual bool Noticed
 		{
@@ -612,7 +612,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </value>
 		[global::LanneDex.CrossFire.Common.DataServiceLayer.PersistentProperty("Disabled", global::System.Data.DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false)]
 		[global::LanneDex.CrossFire.Common.Shared.ToolTipText(typeof(global::LanneDex.NextGen.Common.SecurityObjects.Personnel), "PersonnelDisabledToolTipText")]
-		[global::LanneDex.CrossFire.Common.Shared.UserSelectable(global::LanneDex.CrossFire.Common.Shared.UserSelectableParams.Disabled)]
+		[global::LanneDex.CrossFire.Common.Shared.UserSelectable(global::LanneDex.CrossFire.Common.Shared.UserSelectableParams.False)]
 		[global::LanneDex.CrossFire.Common.Shared.UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=false)]
 		public virtual bool Disabled
 		{
@@ -678,7 +678,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 List<string> changedCustomActions = new List<string>();
 				IDataServiceObject[] clearanceChanges = Container.Where(c => c.GetType().FullName == typeof(PersonnelClearancePairTimed).FullName ||
 					c.GetType().FullName == typeof(PersonnelClearancePair).FullName).ToArray();
-				if (clearanceChanges.Any(c => c.State == ObjectState.Deleted))
+				if (clearanceChanges.Any(c => c.State == ObjectState.MarkedForDeletion))
 					changedCustomActions.Add("LanneDex.NextGen.Client.ClientComponents.Personnel.RemoveClearanceExecutor");
 
 				if (clearanceChanges.Any(c => c.State == ObjectState.New))

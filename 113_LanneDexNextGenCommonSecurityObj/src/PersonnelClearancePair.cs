@@ -162,7 +162,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// Gets or sets the ClearanceKey.
         /// </summary>
-        [UserSelectable(UserSelectableParams.NotUserSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = @"LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl", QuickSearch = false)]
         [ToolTipText(typeof(Clearance), "ClearanceObjectKeyToolTipText")]
         [PropertyCacheEnabledAttribute("ClearanceID")]

@@ -275,7 +275,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("StartDateTime", DbType.DateTime, PrimaryKey = true, IsIndex = true, DateTimeKind = DateTimeKind.Unspecified, DefaultValue = null)]
         [ToolTipText(typeof(PersonnelClearancePairBase), "ClearanceStartDateToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker", QuickSearch = false)]
         public virtual DateTime StartDateTime
         {
@@ -297,7 +297,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("EndDateTime", DbType.DateTime, PrimaryKey = true, IsIndex = true, DateTimeKind = DateTimeKind.Unspecified, DefaultValue = null)]
         [ToolTipText(typeof(PersonnelClearancePairBase), "ClearanceEndDateToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker", QuickSearch = false)]
         public virtual DateTime EndDateTime
         {
@@ -522,7 +522,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     pc.StartDateTime = StartDateTime;
                     // The copy only supplies key values. Marking it Deleted keeps it from being
                     // treated as a new object.
-                    pc.State = ObjectState.Deleted;
+                    pc.State = ObjectState.MarkedForDeletion;
                     ObjectKey objKey = DataServiceCollection.BuildObjectKey(pc, false);
                     // Replaces this object's key values in place with the values built from the
                     // filled-in dates.

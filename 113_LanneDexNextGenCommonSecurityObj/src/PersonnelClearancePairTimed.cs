@@ -245,7 +245,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
 
             //KNEUS00057991 : Making Date Effective changes to Security and Comments attributes of a Cardholder
-            if (this.State != ObjectState.Created)
+            if (this.State != ObjectState.New)
             {
                 // Either date appearing in the change set means an edit of an existing assignment.
                 // The only change allowed is StartDateTime going from MinDate to null, which is
@@ -267,7 +267,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                 }
             }
-            if (this.State != ObjectState.Created)
+            if (this.State != ObjectState.New)
             {
                 // Same rule for EndDateTime alone: a MinDate-to-null change is restored to
                 // MinDate, and any other change is rejected. So dates are fixed once the
@@ -288,7 +288,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
             }
             //If the flag for expiring clearance per person is clear and we create an expiring clearance then throw an expection.
-            if (this.State == ObjectState.Created && this.Clearance != null && !Clearance.ExpiringClearancePerPerson)
+            if (this.State == ObjectState.New && this.Clearance != null && !Clearance.ExpiringClearancePerPerson)
             {
                 if (StartDateTime > PlatformValues.MinDate || EndDateTime > PlatformValues.MinDate)
                 {
@@ -298,7 +298,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
             }
             // If the flag for expiring clearance per person is clear and the classtype is PersonnelClearancePairTimed, throw an exception.
-            if (this.State == ObjectState.Created && !Clearance.ExpiringClearancePerPerson && ClassType == typeof(PersonnelClearancePairTimed))
+            if (this.State == ObjectState.New && !Clearance.ExpiringClearancePerPerson && ClassType == typeof(PersonnelClearancePairTimed))
             {
                 // Such a clearance cannot be created as this timed class at all, even without
                 // dates.

@@ -43,7 +43,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [LookUpID(typeof(Group), "FloorGroupKey", "FloorGroupID", "ObjectID", "Name")]
     [LookUpID(typeof(TimeSpec), "ScheduleKey", "ScheduleID", "ObjectID", "Name")]
     [LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
-    [UserSelectableAttribute(UserSelectableParams.None)]
+    [UserSelectableAttribute(UserSelectableParams.False)]
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
     [CLSCompliantAttribute(false)]
     public class PersonnelCustomClearance : DataServiceObject, IPersonnelCustomClearance
@@ -883,7 +883,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </summary>
 		[PersistentProperty("ActivationDate", DbType.DateTime, Nullable = true, IsIndex=false, DateTimeKind = DateTimeKind.Unspecified)]
 		[ToolTipText(typeof(PersonnelCustomClearance), "PersonnelCustomClearanceActivationDateToolTipText")]
-		[UserSelectable( UserSelectableParams.None)]
+		[UserSelectable( UserSelectableParams.False)]
 		[ConfigurableAttribute(ConfigurableParams.NormalOptional)]
 		[DynamicView(typeof(PersonnelCustomClearance), DynamicViewColumnType.DateTimeColumn, DateTimeKind = DateTimeKind.Unspecified)] 
 		[UserInterfaceProperty(ControlType=UIControlType.DateTimePicker, QuickSearch=false)]
@@ -902,7 +902,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </summary>
 		[PersistentProperty("ExpirationDate", DbType.DateTime, Nullable = true, IsIndex=false, DateTimeKind = DateTimeKind.Unspecified)]
 		[ToolTipText(typeof(PersonnelCustomClearance), "PersonnelCustomClearanceExpirationDateToolTipText")]
-		[UserSelectable( UserSelectableParams.None)]
+		[UserSelectable( UserSelectableParams.False)]
 		[ConfigurableAttribute(ConfigurableParams.NormalOptional)]
 		[DynamicView(typeof(PersonnelCustomClearance), DynamicViewColumnType.DateTimeColumn, DateTimeKind = DateTimeKind.Unspecified)] 
 		[UserInterfaceProperty(ControlType=UIControlType.DateTimePicker, QuickSearch=false)]
@@ -920,7 +920,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </summary>
 		[PersistentProperty("UseActivationDate",DbType.Boolean,Nullable=true,IsIndex=false,DefaultValue=false)]
 		[ToolTipText(typeof(PersonnelCustomClearance), "PersonnelCustomClearanceUseActivationDateToolTipText")]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
 		[ConfigurableAttribute(ConfigurableParams.NormalOptional)]
 		[UserInterfaceProperty(ControlType=UIControlType.CheckBox,QuickSearch=false)]
 		public virtual bool UseActivationDate
@@ -937,7 +937,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </summary>
 		[PersistentProperty("UseExpirationDate",DbType.Boolean,Nullable=true,IsIndex=false,DefaultValue=false)]
 		[ToolTipText(typeof(PersonnelCustomClearance), "PersonnelCustomClearanceUseExpirationDateToolTipText")]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
 		[ConfigurableAttribute(ConfigurableParams.NormalOptional)]
 		[UserInterfaceProperty(ControlType=UIControlType.CheckBox,QuickSearch=false)]
 		public virtual bool UseExpirationDate

@@ -305,7 +305,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // journaled as a link.
                 if (messageType.Equals("ObjectCreated"))
                 {
-                    operation = ObjectEditOperation.Insert;
+                    operation = ObjectEditOperation.ObjectCreated;
                 }
 
                 lj[24] = operation.ToString();
@@ -377,7 +377,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     this.DoAppServerValidation();
                 }
 
-                if ( State == ObjectState.Changed )
+                if ( State == ObjectState.Modified )
                 {
                     // When an existing pair is edited, a separate pair carrying the current
                     // PersonnelID and DocumentID is added to the parent's container. If DocumentID

@@ -343,7 +343,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				string operation = ObjectEditOperation.Addition.ToString();
 				if (messageType.Equals("ObjectCreated"))
 				{
-					operation = ObjectEditOperation.Creation.ToString();
+					operation = ObjectEditOperation.ObjectCreated.ToString();
 				}
 
 				objectFormat[24] = operation;  //EditOperation

@@ -502,7 +502,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // The delete handles the container only for an object already in the Deleted state
                 // and only while custom delete is allowed.
-                return State == ObjectState.Deleted && AllowCustomDelete;
+                return State == ObjectState.MarkedForDeletion && AllowCustomDelete;
             }
         }
         #endregion

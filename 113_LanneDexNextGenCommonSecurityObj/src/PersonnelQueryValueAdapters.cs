@@ -24,9 +24,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             if (expression.Operand == null)
             {
-               targetOp = QueryOperator.IsNull;               
+               targetOp = QueryOperator.IsNULL;               
             }
-            else if (expression.Operator == QueryOperator.InList)
+            else if (expression.Operator == QueryOperator.ValueInList)
             {
                 bool operator4Types = false;
                 bool personnelTypes = false;
@@ -45,7 +45,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // When both types are in the list, any non-null ID matches.
                 if (operator4Types && personnelTypes)
                 {
-                    targetOp = QueryOperator.IsNotNull;
+                    targetOp = QueryOperator.IsNotNULL;
                 }
                 else if (operator4Types)
                 {
@@ -58,7 +58,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 else
                 {
                     //this is invalid value, so return no data match
-                    targetOp = QueryOperator.IsNull;
+                    targetOp = QueryOperator.IsNULL;
                 }
             }
             else
@@ -75,7 +75,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     else
                     {
                         // For a non-Equals operator, "not operator" becomes <= 0.
-                        targetOp = QueryOperator.LessThanOrEqual;
+                        targetOp = QueryOperator.LessThanEqual;
                     }
                 }
                 else if (className == typeof(Personnel).FullName)
@@ -86,7 +86,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                     else
                     {
-                        targetOp = QueryOperator.GreaterThanOrEqual;
+                        targetOp = QueryOperator.GreaterThanEqual;
                     }
                 }
                 else
@@ -94,11 +94,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     //this is invalid value, so return no data match
                     if (expression.Operator == QueryOperator.Equals)
                     {
-                        targetOp = QueryOperator.IsNull;
+                        targetOp = QueryOperator.IsNULL;
                     }
                     else  //this is invalid value, return all data match
                     {
-                        targetOp = QueryOperator.IsNotNull;
+                        targetOp = QueryOperator.IsNotNULL;
 
                     }
                 }                
@@ -126,9 +126,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             if (expression.Operand == null)
             {
-                targetOp = QueryOperator.IsNull;
+                targetOp = QueryOperator.IsNULL;
             }
-            else if (expression.Operator == QueryOperator.InList)
+            else if (expression.Operator == QueryOperator.ValueInList)
             {
                 // The InList operator is kept. The list holds signed IDs in the same order as the
                 // input.
@@ -169,7 +169,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 else
                 {
                     newExpression.Operand = 0;
-                    targetOp = QueryOperator.IsNull;
+                    targetOp = QueryOperator.IsNULL;
                 }                
             }
             newExpression.Operator = targetOp;
@@ -195,7 +195,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             CriteriaExpression newExpression = new CriteriaExpression(expression);
             if (expression.Operand == null)
             {
-                newExpression.Operator = QueryOperator.IsNull;
+                newExpression.Operator = QueryOperator.IsNULL;
             }
             else if ((bool)expression.Operand)
             {
@@ -205,7 +205,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             else
             {
                 //Db stores it as Null, so operand becomes null and criteria is IsNull.
-                newExpression.Operator = QueryOperator.IsNull;
+                newExpression.Operator = QueryOperator.IsNULL;
                 newExpression.Operand = null;
             }
             newExpression.FieldName = "CheckedInVisitID";

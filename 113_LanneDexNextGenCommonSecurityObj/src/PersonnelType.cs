@@ -539,7 +539,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// Gets and sets the class of the property on which to base the expiration of the PersonnelType
         /// </summary>
         [ToolTipText(typeof(PersonnelType), "PersonnelTypeExpPropClassTypeToolTipText")]
-        [UserSelectable(UserSelectableParams.DisableUserSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         [PersistentProperty("ExpirationPropertyClassType", System.Data.DbType.String, Nullable = true, IsIndex = false, Size = 300)]
         public virtual Type ExpirationPropertyClassType 

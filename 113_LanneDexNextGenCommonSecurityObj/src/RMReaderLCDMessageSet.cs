@@ -204,7 +204,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("TimeFormat", DbType.Int32, Nullable = false, IsIndex = false)]
         [ToolTipText(typeof(RMReaderLCDMessageSet), "RMReaderLCDMessageSetTimeFormatToolTipText")]
-        [UserSelectable(UserSelectableParams.NotSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBoxDataSource", QuickSearch = false)]
         public virtual eTimeFormat TimeFormat
         {
@@ -224,7 +224,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("DateFormat", DbType.Int32, Nullable = false, IsIndex = false)]
         [ToolTipText(typeof(RMReaderLCDMessageSet), "RMReaderLCDMessageSetDateFormatToolTipText")]
-        [UserSelectable(UserSelectableParams.NotSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBoxDataSource", QuickSearch = false)]
         public virtual eDateFormat DateFormat
         {
@@ -244,7 +244,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("PartitionID", DbType.Int32, Nullable = true, IsIndex = true, DefaultValue = 1)]
         [ToolTipText(typeof(RMReaderLCDMessageSet), "RMReaderLCDMessageSetPartitionIDToolTipText")]
-        [UserSelectable(UserSelectableParams.NotSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [Configurable(ConfigurableParams.ConfigurableByScheduled)]
         [ControlIntegerRangeValidation(1L, 2147483647L)]
         public virtual int PartitionID

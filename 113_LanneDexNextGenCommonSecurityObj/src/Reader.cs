@@ -63,7 +63,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [Guid("a364990e-55c4-4948-b78b-8261173c7bb9")]
     [PersistentClass("Reader", false)]
     [ClassDescription(typeof(Reader), "ReaderDescription")]
-    [UserSelectable(UserSelectableParams.None)]
+    [UserSelectable(UserSelectableParams.False)]
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
     [MonitorLookUpId(typeof(Elevator), nameof(Elevator.ReaderID), nameof(Elevator.ObjectID))]
     public class Reader : DataServiceObject, IReader, IControllerReference, IMaintenanceMode, IHardwareObject, ITimeZoneAware

@@ -56,7 +56,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // Only Insert and Update states are tested. A member being deleted is handled by
                 // the Delete override instead.
                 if ( (base.State == ObjectState.New) || 
-                    (base.State == ObjectState.Update) )
+                    (base.State == ObjectState.Modified) )
                 {
                     ApprovalRule ar = (Aggregate as ApprovalRule);
                     if (ar.Aggregate != null && ar.Aggregate is IReviewable)

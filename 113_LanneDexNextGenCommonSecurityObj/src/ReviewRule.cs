@@ -169,7 +169,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 				// A change to any review field, or saving a rule that is not yet persistent, is
 				// blocked while a review task for this owner is still open.
-				if (reviewChanging || State != ObjectState.Persistent)
+				if (reviewChanging || State != ObjectState.Unchanged)
 				{
 					String sCriteria = String.Empty;
 					String sMessage = String.Empty;

@@ -57,7 +57,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // Only inserts and updates are checked here. Deletes are guarded separately in
                 // Delete, and other states pass straight through.
                 if ( (base.State == ObjectState.New) || 
-                    (base.State == ObjectState.Update) )
+                    (base.State == ObjectState.Modified) )
                 {
                     ApprovalRule ar = (Aggregate as ApprovalRule);
                     if (ar.Aggregate != null && ar.Aggregate is IReviewable)

@@ -529,7 +529,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 string operation = ObjectEditOperation.AssociateToParent.ToString();
                 if (messageType.Equals("ObjectCreated"))
                 {
-                    operation = ObjectEditOperation.Create.ToString();
+                    operation = ObjectEditOperation.ObjectCreated.ToString();
                 }
 
                 //  calculate the type of the target object
@@ -949,7 +949,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         [PersistentProperty("Name", System.Data.DbType.String, Nullable = false, Size = 100, IsIndex = false)]
         [ToolTipText(typeof(GuardTourMessageView), "PredefinedMessageViewNameToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public virtual string Name
         {

@@ -33,7 +33,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ToolTipText(typeof(Reader), "PartitionToolTipText")]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl", QuickSearch = false)]
         [PropertyCacheEnabled("PartitionID")]
-        [UserSelectable(UserSelectableParams.HideElement | UserSelectableParams.OnlyInDetailsView)]
+        [UserSelectable(UserSelectableParams.False | UserSelectableParams.OnlyInDetailsView)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.AllowInsert | NoAuditDetailAttributeOptions.AllowUpdate)]
         public ObjectKey PartitionKey
         {

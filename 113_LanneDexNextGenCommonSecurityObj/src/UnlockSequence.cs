@@ -39,7 +39,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // A missing key is traced as 0.
             Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In UnlockSequence Initialize. ID: {0}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
             // Defaults are applied only to new objects so loaded records keep their stored times.
-            if (State == ObjectState.Transient)
+            if (State == ObjectState.New)
             {
                 // Defaults are wait 0 s, unlock 5 s and shunt 8 s. UnlockTime is stored as 5 ×
                 // 10,000,000 = 50,000,000 ticks.
@@ -58,7 +58,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // The door id is taken from the owning record only when the object is new. Saved
             // records keep their stored DoorID.
-            if (State == ObjectState.Transient)
+            if (State == ObjectState.New)
             {
                 // Aggregate, if set, is used to get the Door ID
                 if (Aggregate != null)

@@ -25,8 +25,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
     [ObjectKeyTagProperties("VisitID", "ClearanceID")]
     [LookUpID(typeof(Clearance), "ClearanceKey", "ClearanceID", "ObjectID", "Name")]
     [LookUpID(typeof(Visit), "VisitKey", "VisitID", "ObjectID", "Name")]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Visit", "VisitID", "ObjectID", ChildCollectionAccess.ReadOnly, 31)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Clearance", "ClearanceID", "ObjectID", ChildCollectionAccess.ReadOnly, 32)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Visit", "VisitID", "ObjectID", ChildCollectionAccess.Read, 31)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Clearance", "ClearanceID", "ObjectID", ChildCollectionAccess.Read, 32)]
     public class VisitClearancePair : DataServiceObject, IVisitClearancePair {
 
         private IClearance _clearance;

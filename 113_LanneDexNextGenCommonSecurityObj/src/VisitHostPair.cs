@@ -27,8 +27,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
     // Hierarchical support. 
     // These definitions allow the calling of the Parent property to return the Parent Object i.e. Visit Object
-    [LanneDex.CrossFire.Common.DataServiceLayer.ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Visit", "VisitID", "ObjectID", ChildCollectionAccess.ReadOnly, 28, ChildOrder = 1)]
-    [LanneDex.CrossFire.Common.DataServiceLayer.ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Personnel", "PersonnelID", "ObjectID", ChildCollectionAccess.ReadOnly, 29, ChildOrder = 2)]
+    [LanneDex.CrossFire.Common.DataServiceLayer.ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Visit", "VisitID", "ObjectID", ChildCollectionAccess.Read, 28, ChildOrder = 1)]
+    [LanneDex.CrossFire.Common.DataServiceLayer.ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Personnel", "PersonnelID", "ObjectID", ChildCollectionAccess.Read, 29, ChildOrder = 2)]
 
     // Data Contract for Silverlight
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]

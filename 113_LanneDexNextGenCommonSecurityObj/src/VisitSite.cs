@@ -27,16 +27,16 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [LookUpID(typeof(Images), "ImageKey", "ImageID", "ObjectID", "Name")]
     [VisitSiteFetcherOptions]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.VisitSiteVisitTemplatePair", "ObjectID", "VisitSiteID", ChildOrder = 1)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.VisitSiteVisitorFieldList", "ClassType,ObjectID", "OwnerType,OwnerID", ChildCollectionAccess.Read | ChildCollectionAccess.Write, ChildOrder = 2)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.VisitSiteVisitorFieldList", "ClassType,ObjectID", "OwnerType,OwnerID", ChildCollectionAccess.Read | ChildCollectionAccess.All, ChildOrder = 2)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.VisitSiteHostPair", "ObjectID", "VisitSiteID", ChildOrder = 3)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.VisitSiteHostView", "ObjectID", "VisitSiteID", ChildCollectionAccess.ReadOnly, ChildOrder = 4)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.VisitSiteHostView", "ObjectID", "VisitSiteID", ChildCollectionAccess.Read, ChildOrder = 4)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.VisitSiteDocument", "ObjectID", "EventID", ChildOrder = 5)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.VisitSiteDocumentPair", "ObjectID", "VisitSiteID", ChildOrder = 6)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Images", "ClassType,ObjectID", "ParentClassType,ParentID", ChildOrder = 7)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.VisitSiteVisitUDFFieldList", "ClassType,ObjectID", "OwnerType,OwnerID", ChildCollectionAccess.Read | ChildCollectionAccess.Write, ChildOrder = 8)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.VisitSiteVisitUDFFieldList", "ClassType,ObjectID", "OwnerType,OwnerID", ChildCollectionAccess.Read | ChildCollectionAccess.All, ChildOrder = 8)]
     [ConfigurableClass(LocalityType = ConfigurableClassLocalityType.Enterprise, ExistOnMAS = false, IsGroupable = false)]
     [LookUpID(typeof(BadgeLayout), "StickerLayoutKey", "StickerLayoutID", "ObjectID", "Name")]
-    [UserSelectable(UserSelectableParams.None)]
+    [UserSelectable(UserSelectableParams.False)]
     [ClassDescription(typeof(VisitSite), "VisitSiteDescription")]
     public class VisitSite : DataServiceObject, IVisitSite
     {
@@ -675,7 +675,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ToolTipText(typeof(VisitSite), "VisitSiteNameToolTipText")]
         [PersistentProperty("Name", System.Data.DbType.String, Size = 100, IsIndex = true)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         public virtual string Name
         {
             get
@@ -698,7 +698,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <inheritdoc />
         [ToolTipText(typeof(VisitSite), "VisitSiteDescriptionToolTipText")]
         [PersistentProperty("Description", System.Data.DbType.String, Size = 500, Nullable = true, IsIndex = false)]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public virtual string Description
         {
@@ -976,7 +976,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <inheritdoc />
         [ToolTipText(typeof(VisitSite), "VisitSiteEmailQRCodeToolTipText")]
         [PersistentProperty("EmailQRCode", System.Data.DbType.Boolean, DefaultValue = false, Nullable = false, IsIndex = false)]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
         public virtual bool EmailQRCode
         {

@@ -34,8 +34,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [PersistentClass("VisitVisitorPair", false)]
     //--------------------------DO NOT MODIFY THE lines below by hand-------------------------------------
     //------------------------------BEGIN-DATASERVICEOBJECT-ATTRIBUTES-----------------------------------
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Visit", "VisitID", "ObjectID", ChildCollectionAccess.ReadOnly, CCSecurityObjectPermissionsDefinition.Visit.Read, ChildOrder = 1)]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Personnel", "PersonnelID", "ObjectID", ChildCollectionAccess.ReadOnly, CCSecurityObjectPermissionsDefinition.Personnel.Read, ChildOrder = 2)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Visit", "VisitID", "ObjectID", ChildCollectionAccess.Read, CCSecurityObjectPermissionsDefinition.Visit.Read, ChildOrder = 1)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.Personnel", "PersonnelID", "ObjectID", ChildCollectionAccess.Read, CCSecurityObjectPermissionsDefinition.Personnel.Read, ChildOrder = 2)]
     [Guid("9F988357-97DE-4863-8035-5364F94FC624")]
     [CLSCompliant(false)]
     [ClassDescription(typeof(VisitHostPair), "VisitVisitPairDescription")]
@@ -119,7 +119,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("CheckInTime", DbType.DateTime, Nullable = true)]
         [ToolTipText(typeof(VisitVisitorPair), "VisitVisitorPairCheckInTimeToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.EnableAsDetailAudit | NoAuditDetailAttributeOptions.EnableAsEntityStateAudit)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker", QuickSearch = false)]
         public virtual DateTime CheckInTime
@@ -150,7 +150,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("CheckOutTime", DbType.DateTime, Nullable = true)]
         [ToolTipText(typeof(VisitVisitorPair), "VisitVisitorPairCheckOutTimeToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.EnableAsDetailAudit | NoAuditDetailAttributeOptions.EnableAsEntityStateAudit)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker", QuickSearch = false)]
         public virtual DateTime CheckOutTime
@@ -655,7 +655,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                
                 // Only clearances newly Added to the visit are copied, and only when the visitor
                 // does not already hold that ClearanceID.
-                foreach (VisitClearancePair visitClearancePair in visit.Container.OfType<VisitClearancePair>().Where(vc => vc.State == ObjectState.Added))
+                foreach (VisitClearancePair visitClearancePair in visit.Container.OfType<VisitClearancePair>().Where(vc => vc.State == ObjectState.New))
                 {
                     var persClearance = visitor.Container.OfType<PersonnelClearancePair>().FirstOrDefault(dataObj => dataObj.PersonnelID == visitor.ObjectID && dataObj.ClearanceID == visitClearancePair.ClearanceID);
                     if (persClearance == null)
@@ -952,7 +952,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // The first sub-clause gets NoOp and each later one gets Or. For In (Active,
                     // Expired) this gives "( ActiveClause Or ExpiredClause )" inside the
                     // parentheses.
-                    var currentCriteraOp = CriteriaOperator.NoOp;
+                    var currentCriteraOp = CriteriaOperator.None;
 
                     // Composing an opening paren.
                     states.Add(new CriteriaExpression(expression.CriteriaOperator));
@@ -1000,7 +1000,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             states.Add(
                                 new CriteriaExpression(expression)
                                 {
-                                    CriteriaOperator = CriteriaOperator.NoOp,
+                                    CriteriaOperator = CriteriaOperator.None,
                                     FieldName = "CheckInTime",
                                     Operator = QueryOperator.Matches,
                                 });
@@ -1018,7 +1018,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             states.Add(
                                 new CriteriaExpression(expression)
                                 {
-                                    CriteriaOperator = CriteriaOperator.NoOp,
+                                    CriteriaOperator = CriteriaOperator.None,
                                     FieldName = "CheckInTime",
                                     Operator = QueryOperator.NotMatches,
                                 });
@@ -1051,7 +1051,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                 new CriteriaExpression(expression)
                                 {
                                     FieldName = "CheckInTime",
-                                    Operator = QueryOperator.LessThanEquals,
+                                    Operator = QueryOperator.LessThanEqual,
                                     Operand = new QueryFieldName("CheckOutTime")
                                 });
                             break;

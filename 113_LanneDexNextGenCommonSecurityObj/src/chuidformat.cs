@@ -35,7 +35,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [ConfigurableClass(IsGroupable = false, LocalityType = ConfigurableClassLocalityType.None)]
     [LookUpID(typeof(LanneDex.CrossFire.Common.Objects.Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [DefaultSelectionColumns("Name, Description, CHUIDLength")]
-    [UserSelectable(UserSelectableParams.None)]
+    [UserSelectable(UserSelectableParams.False)]
     public class CHUIDFormat : DataServiceObject, ICHUIDFormat
     {
         /// <summary>
@@ -474,7 +474,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ConfigurableAttribute(ConfigurableParams.SelectAll)]
         [ToolTipText(typeof(CHUIDFormat),"CHUIDFormatNameToolTipText")]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         public virtual string Name
         {
             get
@@ -500,7 +500,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ConfigurableAttribute(ConfigurableParams.SelectAll)]
         [ToolTipText(typeof(CHUIDFormat),"CHUIDFormatDescriptionToolTipText")]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         public virtual string Description
         {
             get

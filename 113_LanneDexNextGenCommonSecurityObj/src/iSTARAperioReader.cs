@@ -417,7 +417,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // whatever the stored flag says. So Validate never checks the DeviceID of a new
                 // reader, and PostSave creates no door for it on its first save; the door only
                 // follows a later save once a DeviceID is present.
-                if (this.State == ObjectState.New || (this.State == ObjectState.Existing && string.IsNullOrEmpty(this.DeviceID)))
+                if (this.State == ObjectState.New || (this.State == ObjectState.Unchanged && string.IsNullOrEmpty(this.DeviceID)))
                 {
                     return false;
                 }

@@ -26,7 +26,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
     [Guid("3D55A72A-E99E-43B7-A63E-525416D8B843")]
     [ClassDescription(typeof(iStarAperioDoor), "iStarAperioDoorDescription")]
-    [UserSelectable(UserSelectableParams.None), ConfigurableClass(ImportTopLevelAlways = true)]
+    [UserSelectable(UserSelectableParams.False), ConfigurableClass(ImportTopLevelAlways = true)]
     [LookUpID(typeof(iSTARAperioReader), "InReaderObjectKey", "InReaderID", "ObjectID", "Name")]
     [LookUpID(typeof(iStarInput), "DoorSwitchObjectKey", "DoorSwitchID", "ObjectID", "Name")]
     [LookUpID(typeof(iStarInput), "RTEObjectKey", "RTEID", "ObjectID", "Name")]
@@ -755,7 +755,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// ReportNonAlarms .
         /// </summary>
-        [PersistentProperty("ReportNonAlarms", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false), ToolTipText(typeof(iStarDoor), "iStarDoorReportNonAlarmsToolTipText"), UserSelectable(UserSelectableParams.None), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
+        [PersistentProperty("ReportNonAlarms", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false), ToolTipText(typeof(iStarDoor), "iStarDoorReportNonAlarmsToolTipText"), UserSelectable(UserSelectableParams.False), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool ReportNonAlarms
         {
             get

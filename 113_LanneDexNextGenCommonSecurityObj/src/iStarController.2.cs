@@ -241,7 +241,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </summary>
 		[PersistentProperty("LEDLCDPowerOff", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
     [ToolTipText(typeof(iStarController), "iStarControllerLEDLCDPowerOffToolTipText")]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
 		public virtual bool LEDLCDPowerOff
 		{

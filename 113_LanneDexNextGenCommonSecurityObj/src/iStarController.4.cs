@@ -455,7 +455,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("IPAddress", DbType.String, Nullable = false, Size = 100, IsIndex = false, DefaultValue = "")]
         [ToolTipText(typeof(iStarController), "iStarControllerIPAddressToolTipText")]
-        [UserSelectable(UserSelectableParams.NotSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         public virtual string IPAddress
         {
@@ -539,7 +539,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("MACAddress", DbType.String, Size = 100, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(iStarController), "iStarControllerMACAddressToolTipText")]
-        [UserSelectable(UserSelectableParams.NotSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         public virtual string MACAddress
         {
@@ -600,7 +600,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("PCMCIAIPAddress", DbType.String, Size = 100, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(iStarController), "iStarControllerPCMCIAIPAddressToolTipText")]
-        [UserSelectable(UserSelectableParams.NotSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         public virtual string PCMCIAIPAddress
         {
@@ -621,7 +621,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         [PersistentProperty("PrimaryEthernet", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(iStarController), "iStarControllerPrimaryEthernetToolTipText")]
-        [UserSelectable(UserSelectableParams.NotSelectable)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool PrimaryEthernet
         {

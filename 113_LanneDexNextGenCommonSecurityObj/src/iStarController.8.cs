@@ -22,7 +22,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[UserSelectable(UserSelectableParams.SetValue)]
 		[ToolTipText(typeof(iStarController), "iStarControllerReaderSecurityKeyStatusToolTipText")]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch=false)]
-		[NoAuditDetail(NoAuditDetailAttributeOptions.Ignore | NoAuditDetailAttributeOptions.DoNotShowValueInAuditDetail)]
+		[NoAuditDetail(NoAuditDetailAttributeOptions.NotAuditable | NoAuditDetailAttributeOptions.DoNotShowValueInAuditDetail)]
 		public virtual ReaderSecurityKey ReaderSecurityKeyStatus
 		{
 			get
@@ -58,7 +58,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[UserSelectable(UserSelectableParams.SetValue)]
 		[ToolTipText(typeof(iStarController), "iStarControllerEdgeModelStatusToolTipText")]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch=false)]
-		[NoAuditDetail(NoAuditDetailAttributeOptions.Ignore | NoAuditDetailAttributeOptions.DoNotShowValueInAuditDetail)]
+		[NoAuditDetail(NoAuditDetailAttributeOptions.NotAuditable | NoAuditDetailAttributeOptions.DoNotShowValueInAuditDetail)]
 		public virtual iStarEdgeModel EdgeModelStatus
 		{
 			get
@@ -89,7 +89,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[UserSelectable(UserSelectableParams.SetValue)]
 		[ToolTipText(typeof(iStarController), "iStarControllerEncryptionSettingStatusToolTipText")]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch=false)]
-		[NoAuditDetail(NoAuditDetailAttributeOptions.Ignore | NoAuditDetailAttributeOptions.DoNotShowValueInAuditDetail)]
+		[NoAuditDetail(NoAuditDetailAttributeOptions.NotAuditable | NoAuditDetailAttributeOptions.DoNotShowValueInAuditDetail)]
 		public virtual EncryptionSettingValue EncryptionSettingStatus
 		{
 			get
@@ -120,7 +120,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[UserSelectable(UserSelectableParams.GetValue)]
 		[ToolTipText(typeof(iStarController), "iStarControllerSDCardInstalledStatusToolTipText")]
 		[Configurable(ConfigurableParams.SetValue)]
-		[NoAuditDetail(NoAuditDetailAttributeOptions.Ignore | NoAuditDetailAttributeOptions.DoNotShowValueInAuditDetail)]
+		[NoAuditDetail(NoAuditDetailAttributeOptions.NotAuditable | NoAuditDetailAttributeOptions.DoNotShowValueInAuditDetail)]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=false)]
 		public virtual bool SDCardInstalledStatus
 		{
@@ -393,7 +393,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </summary>
 		/// <value>Bluetooth mode.</value>
 		[PersistentProperty("BluetoothEnabled", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
-		[UserSelectable(UserSelectableParams.None)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=false)]
 		[ToolTipText(typeof(iStarController), "iStarControllerBluetoothEnabledToolTipText")]
 		public virtual bool BluetoothEnabled
@@ -423,7 +423,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </summary>
 		/// <value>The Ethernet mode.</value>
 		[PersistentProperty("CommunicationMode", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = IPAddressFamily.IPv4OnlyHost)]
-		[UserSelectable(UserSelectableParams.None, MinimumSupportedVersion="2.6.0.0")]
+		[UserSelectable(UserSelectableParams.False, MinimumSupportedVersion="2.6.0.0")]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch=false)]
 		[ToolTipText(typeof(iStarController), "iStarControllerCommunicationModeToolTipText")]
 		[Configurable(ConfigurableParams.SetValue)]
@@ -455,7 +455,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </summary>
 		/// <value>Fast Download Priority.</value>
 		[PersistentProperty("FastDownloadPriority", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 1)]
-		[UserSelectable(UserSelectableParams.None, MinimumSupportedVersion="2.7.0.0")]
+		[UserSelectable(UserSelectableParams.False, MinimumSupportedVersion="2.7.0.0")]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch=false)]
 		[ToolTipText(typeof(iStarController), "iStarControllerFastDownloadPriorityToolTipText")]
 		public virtual FastDownloadPriorityType FastDownloadPriority 
@@ -486,7 +486,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </summary>
 		/// <value>Fast Download Cardholder Number Threshold.</value>
 		[PersistentProperty("FastDownloadThreshold", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 100)]
-		[UserSelectable(UserSelectableParams.None, MinimumSupportedVersion="2.7.0.0")]
+		[UserSelectable(UserSelectableParams.False, MinimumSupportedVersion="2.7.0.0")]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.NumericUpDown", QuickSearch=false)]
 		[ControlIntegerRangeValidation(100, 100000)]
 		[ToolTipText(typeof(iStarController), "iStarControllerFastDownloadThresholdToolTipText")]
@@ -522,7 +522,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[DynamicView(typeof(iStarController), DynamicViewColumnType.Value, DateTimeKind = DateTimeKind.Local)]
 		[ToolTipText(typeof(iStarController), "iStarControllerLastFastDownloadTimeToolTipText")]
 		[Configurable(ConfigurableParams.SetValue)]
-		[NoAuditDetail(NoAuditDetailAttributeOptions.Ignore | NoAuditDetailAttributeOptions.DoNotShowValueInAuditDetail)]
+		[NoAuditDetail(NoAuditDetailAttributeOptions.NotAuditable | NoAuditDetailAttributeOptions.DoNotShowValueInAuditDetail)]
 		public virtual System.DateTime LastFastDownloadTime 
 		{
 			get

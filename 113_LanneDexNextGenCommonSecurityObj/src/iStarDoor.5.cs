@@ -154,7 +154,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                     ValidateDoorMonitoringTimers();
                 }
-                else if (State == ObjectState.Changed)
+                else if (State == ObjectState.Modified)
                 {
                     if (ChangedPropertyDictionary.ContainsKey("DoubleSwipePriority") ||
                         ChangedPropertyDictionary.ContainsKey("DoubleSwipePermission") ||

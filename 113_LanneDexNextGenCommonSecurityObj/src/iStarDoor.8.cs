@@ -175,7 +175,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("ReportNonAlarms", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(iStarDoor), "iStarDoorReportNonAlarmsToolTipText")]
         [UserInterfaceProperty(ControlType = UIControlType.CheckBox, QuickSearch = false)]
-        [UserSelectable(UserSelectableParams.Never)]
+        [UserSelectable(UserSelectableParams.False)]
         public virtual bool ReportNonAlarms
         {
             get
@@ -428,7 +428,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("ConditionalAccessDelay", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(iStarDoor), "iStarDoorConditionalAccessDelayToolTipText")]
         [UserInterfaceProperty(ControlType = UIControlType.TextBox, QuickSearch = false)]
-        [UserSelectable(UserSelectableParams.Never)]
+        [UserSelectable(UserSelectableParams.False)]
         [ControlIntegerRangeValidation(0, 120)]
         public virtual int ConditionalAccessDelay
         {

@@ -38,7 +38,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [LookUpID(typeof(XFEvent), "ConditionalAccessEventObjectKey", "ConditionalAccessRequestEventID", "ObjectID", "Name")]
     [LookUpID(typeof(iStarReader), "SecondaryInReaderObjectKey", "SecondaryInReaderID", "ObjectID", "Name")]
     [LookUpID(typeof(iStarReader), "SecondaryOutReaderObjectKey", "SecondaryOutReaderID", "ObjectID", "Name")]
-    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceItem", "ObjectID", "DoorID", ChildCollectionAccess.Read | ChildCollectionAccess.Write, 39, ChildOrder = 1)]
+    [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.ClearanceItem", "ObjectID", "DoorID", ChildCollectionAccess.Read | ChildCollectionAccess.All, 39, ChildOrder = 1)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.iStarDoorInputLink", "ObjectID", "DoorID", 40, ChildOrder = 2)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.DoorActionItem", "ObjectID", "DoorID", 41, ChildOrder = 3)]
     [ChildCollection("LanneDex.NextGen.Common.SecurityObjects.RandomScreening", "ObjectID", "ParentID", 42, ChildOrder = 4)]

@@ -149,7 +149,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	        base.Initialize(loadContainer);
             // New objects start with the 4k7 resistor and normal sense. Validate may still change
             // the resistor, e.g. to None on a non-Ultra controller.
-            if (State == ObjectState.Add)
+            if (State == ObjectState.New)
 	        {
 	            //Values from behaviour when we put Default attribute on SupervisingResistor
 	            SupervisingResistor = ResistorConfigurationUltra.Standard_4k7_Resistors;
@@ -233,7 +233,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					ValidateUltra();
 				}
 			}
-			else if (State == ObjectState.Add)
+			else if (State == ObjectState.New)
 			{
 				// On Add the stored ArmedStatus follows ArmedByDefault. A disarmed-by-default
 				// input keeps whatever ArmedStatus it already has.
@@ -336,7 +336,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		private void ValidateUltraInput()
 		{
 			//SupervisingResistor can only be on iStarUltra Standard Reader Board
-			if (State == ObjectState.Add)
+			if (State == ObjectState.New)
 			{
 				ValidateSupervised();
 				ValidateNewSupervisingResistorValues();

@@ -757,7 +757,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
         }
 
-        [PropertyCacheEnabled("Language"), ToolTipText(typeof(Reader), "ReaderLanguageDisplayNameToolTipText"), NoAuditDetail(NoAuditDetailAttributeOptions.DoNotLogOldValue | NoAuditDetailAttributeOptions.DoNotLogNewValue), UserSelectable(UserSelectableParams.No)]
+        [PropertyCacheEnabled("Language"), ToolTipText(typeof(Reader), "ReaderLanguageDisplayNameToolTipText"), NoAuditDetail(NoAuditDetailAttributeOptions.DoNotLogOldValue | NoAuditDetailAttributeOptions.DoNotLogNewValue), UserSelectable(UserSelectableParams.False)]
         public string LanguageDisplayName
         {
             get
@@ -1028,7 +1028,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
         }
 
-        [PersistentProperty("Language", DbType.String, Nullable=true, Size=8, DefaultValue=""), ToolTipText(typeof(Reader), "ReaderLanguageToolTipText"), UserSelectable(UserSelectableParams.No), UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch=true)]
+        [PersistentProperty("Language", DbType.String, Nullable=true, Size=8, DefaultValue=""), ToolTipText(typeof(Reader), "ReaderLanguageToolTipText"), UserSelectable(UserSelectableParams.False), UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch=true)]
         public virtual string Language
         {
             get
@@ -1191,7 +1191,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
         }
 
-        [PersistentProperty("NormalModeCHUID", DbType.Boolean, Nullable=true, DefaultValue=false), ToolTipText(typeof(Reader), "NormalModeCHUIDToolTipText"), UserSelectable(UserSelectableParams.No), UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox")]
+        [PersistentProperty("NormalModeCHUID", DbType.Boolean, Nullable=true, DefaultValue=false), ToolTipText(typeof(Reader), "NormalModeCHUIDToolTipText"), UserSelectable(UserSelectableParams.False), UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox")]
         public virtual bool NormalModeCHUID
         {
             get
@@ -1283,7 +1283,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
         }
 
-        [UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox"), ToolTipText(typeof(Reader), "SecureModeCHUIDToolTipText"), UserSelectable(UserSelectableParams.No), PersistentProperty("SecureModeCHUID", DbType.Boolean, Nullable=true, DefaultValue=false)]
+        [UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox"), ToolTipText(typeof(Reader), "SecureModeCHUIDToolTipText"), UserSelectable(UserSelectableParams.False), PersistentProperty("SecureModeCHUID", DbType.Boolean, Nullable=true, DefaultValue=false)]
         public virtual bool SecureModeCHUID
         {
             get

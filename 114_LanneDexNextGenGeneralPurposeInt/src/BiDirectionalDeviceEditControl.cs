@@ -181,7 +181,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
             {
                 this._triggers = new ActionControl();
                 this._triggers.Dock = DockStyle.Fill;
-                this._triggers.ActionFilterType = ActionFilterTypes.All;
+                this._triggers.ActionFilterType = ActionFilterTypes.AllActions;
                 this._triggers.EnablePropertyValueColumns = true;
                 this._triggers.EnableScheduleColumn = false;
                 this._triggers.Resettable = false;

@@ -23,7 +23,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
     [Guid("c224a044-9675-49b7-b0df-b9bd9de2a161")]
     [PersistentClass("BiDirectionalAction", false)]
     [ClassDescription(typeof(BiDirectionalAction), "BiDirectionalActionDescription")]
-    [UserSelectable(UserSelectableParams.DoNotAllow)]
+    [UserSelectable(UserSelectableParams.False)]
     [ConfigurableClass(LocalityType = ConfigurableClassLocalityType.Any, ExistOnMAS = false)]
     public class BiDirectionalAction : DataServiceObject, IBiDirectionalAction
     {
@@ -180,7 +180,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 	    /// <value>The name.</value>
         [PersistentProperty("Name", DbType.String, Size=150, IsIndex = true)]
         [ToolTipText(typeof(BiDirectionalAction), "BiDirectionalActionNameToolTipText")]
-	    [UserSelectable(UserSelectableParams.DoNotAllow)]
+	    [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public virtual string Name
 	    {
@@ -205,7 +205,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 	    /// <value>The description.</value>
         [PersistentProperty("Description", DbType.String, Size=500, Nullable=true, IsIndex=false)]
         [ToolTipText(typeof(BiDirectionalAction), "BiDirectionalActionDescriptionToolTipText")]
-	    [UserSelectable(UserSelectableParams.DoNotAllow)]
+	    [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public virtual string Description
 	    {
@@ -332,7 +332,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
         [PersistentProperty("Template", DbType.Boolean, Nullable=true, IsIndex = false, DefaultValue = false)]
         [ToolTipText(typeof(BiDirectionalAction), "BiDirectionalActionTemplateToolTipText")]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
-	    [UserSelectable(UserSelectableParams.DoNotAllow)]
+	    [UserSelectable(UserSelectableParams.False)]
         public virtual bool Template
 	    {
             get

@@ -20,7 +20,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
     LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name"),
     LookUpID(typeof(BiDirectionalFolder), "HardwareFolderObjectKey", "FolderID", "ObjectID", "Name"),
     ClassDescription(typeof(BiDirectionalDevice), "BiDirectionalDeviceDescription"),
-    UserSelectable(UserSelectableParams.None),
+    UserSelectable(UserSelectableParams.False),
     ChildCollection("LanneDex.NextGen.GeneralPurposeInterface.Objects.BiDirectionalMonitoringPoint", "ObjectID", "BiDirectionalDeviceID", 17),
     DataContract(Namespace = "LanneDex.NextGen.GeneralPurposeInterface.Objects"),
     ConfigurableClass(LocalityType = ConfigurableClassLocalityType.Central, ExistOnMAS=false)]
@@ -361,7 +361,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
                     throw;
                 }
             }
-            else if (State == ObjectState.Updated)
+            else if (State == ObjectState.Modified)
             {
                 try
                 {
@@ -955,7 +955,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
         [PersistentProperty("Name", DbType.String, Size = 150, IsIndex = true)]
         [ToolTipText(typeof(BiDirectionalDevice), "BiDirectionalDeviceNameToolTipText")]
         [UserInterfaceProperty(QuickSearch = true, ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         public virtual string Name
         {
             get
@@ -980,7 +980,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
         [PersistentProperty("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof(BiDirectionalDevice), "BiDirectionalDeviceDescriptionToolTipText")]
         [UserInterfaceProperty(QuickSearch = true, ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         public virtual string Description
         {
             get
@@ -1106,7 +1106,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
         /// </summary>
         [PersistentProperty("Template", DbType.Boolean, IsIndex = false, Nullable = true, DefaultValue = false)]
         [ToolTipText(typeof(BiDirectionalDevice), "BiDirectionalDeviceTemplateToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(QuickSearch = true, ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox")]
         public virtual bool Template
         {
@@ -1162,7 +1162,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
         /// </summary>
         [PersistentProperty("Enabled", DbType.Boolean, IsIndex = false)]
         [ToolTipText(typeof(BiDirectionalDevice), "BiDirectionalDeviceEnabledToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(QuickSearch = true, ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox")]
         [Configurable(ConfigurableParams.User)]
         [Configurable(ConfigurableParams.Central)]

@@ -536,7 +536,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 		[PropertyCacheEnabled("PartitionID")]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "PartitionToolTipText")]
 		[NoAuditDetail(NoAuditDetailAttributeOptions.All)]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl", QuickSearch = false)]
 		[Configurable(ConfigurableParams.PartitionSelection)]
 		public ObjectKey PartitionKey
@@ -766,7 +766,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 
 		[PersistentProperty("MatchCriteria1", DbType.Int32, IsIndex = false, DefaultValue = 0)]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "BiDirectionalMessageProtocolMatchCriteria1ToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.Exportable)]
 		[Configurable(ConfigurableParams.Importable)]
 		public virtual MatchCriteria MatchCriteria1
@@ -793,7 +793,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 
 		[PersistentProperty("KeyWord1", DbType.String, Size = 50, IsIndex = false)]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "BiDirectionalMessageProtocolKeyWord1ToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.Exportable)]
 		[Configurable(ConfigurableParams.Importable)]
 		public virtual string KeyWord1
@@ -817,7 +817,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 
 		[PersistentProperty("Position1", DbType.Int32, IsIndex = false, DefaultValue = 0)]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "BiDirectionalMessageProtocolPosition1ToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.Exportable)]
 		[Configurable(ConfigurableParams.Importable)]
 		[ControlIntegerRangeValidation(0L, 5000L)]
@@ -846,7 +846,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 		/// </summary>
 		[PersistentProperty("MatchCriteria2", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "BiDirectionalMessageProtocolMatchCriteria2ToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.Exportable)]
 		[Configurable(ConfigurableParams.Importable)]
 		public virtual MatchCriteria MatchCriteria2
@@ -869,7 +869,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 
 		[PersistentProperty("KeyWord2", DbType.String, Size = 50, Nullable = true, IsIndex = false)]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "BiDirectionalMessageProtocolKeyWord2ToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.Exportable)]
 		[Configurable(ConfigurableParams.Importable)]
 		public virtual string KeyWord2
@@ -895,7 +895,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 		/// </summary>
 		[PersistentProperty("Position2", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "BiDirectionalMessageProtocolPosition2ToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.Exportable)]
 		[Configurable(ConfigurableParams.Importable)]
 		[ControlIntegerRangeValidation(0L, 5000L)]
@@ -919,7 +919,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 
 		[PersistentProperty("MatchCriteria3", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "BiDirectionalMessageProtocolMatchCriteria3ToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.Exportable)]
 		[Configurable(ConfigurableParams.Importable)]
 		public virtual MatchCriteria MatchCriteria3
@@ -942,7 +942,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 
 		[PersistentProperty("KeyWord3", DbType.String, Size = 50, Nullable = true, IsIndex = false)]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "BiDirectionalMessageProtocolKeyWord3ToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.Exportable)]
 		[Configurable(ConfigurableParams.Importable)]
 		public virtual string KeyWord3
@@ -965,7 +965,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 
 		[PersistentProperty("Position3", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "BiDirectionalMessageProtocolPosition3ToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.Exportable)]
 		[Configurable(ConfigurableParams.Importable)]
 		[ControlIntegerRangeValidation(0L, 5000L)]
@@ -989,7 +989,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 
 		[PersistentProperty("MatchCriteria4", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "BiDirectionalMessageProtocolMatchCriteria4ToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.Exportable)]
 		[Configurable(ConfigurableParams.Importable)]
 		public virtual MatchCriteria MatchCriteria4
@@ -1012,7 +1012,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 
 		[PersistentProperty("KeyWord4", DbType.String, Size = 50, Nullable = true, IsIndex = false)]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "BiDirectionalMessageProtocolKeyWord4ToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.Exportable)]
 		[Configurable(ConfigurableParams.Importable)]
 		public virtual string KeyWord4
@@ -1035,7 +1035,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 
 		[PersistentProperty("Position4", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "BiDirectionalMessageProtocolPosition4ToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.Exportable)]
 		[Configurable(ConfigurableParams.Importable)]
 		[ControlIntegerRangeValidation(0L, 5000L)]
@@ -1059,7 +1059,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 
 		[PersistentProperty("MatchCriteria5", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "BiDirectionalMessageProtocolMatchCriteria5ToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.Exportable)]
 		[Configurable(ConfigurableParams.Importable)]
 		public virtual MatchCriteria MatchCriteria5
@@ -1082,7 +1082,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 
 		[PersistentProperty("KeyWord5", DbType.String, Size = 50, Nullable = true, IsIndex = false)]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "BiDirectionalMessageProtocolKeyWord5ToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.Exportable)]
 		[Configurable(ConfigurableParams.Importable)]
 		public virtual string KeyWord5
@@ -1105,7 +1105,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 
 		[PersistentProperty("Position5", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
 		[ToolTipText(typeof(BiDirectionalMessageProtocol), "BiDirectionalMessageProtocolPosition5ToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[Configurable(ConfigurableParams.Exportable)]
 		[Configurable(ConfigurableParams.Importable)]
 		[ControlIntegerRangeValidation(0L, 5000L)]

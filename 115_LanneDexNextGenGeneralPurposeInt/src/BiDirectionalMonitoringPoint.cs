@@ -177,7 +177,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             // A new object has every journal text checked; a modified one checks only the texts in
             // ChangedPropertyDictionary, so an over-long value that was already stored is not
             // rejected again.
-            if (this.State == ObjectState.Added)
+            if (this.State == ObjectState.New)
             {
 				try
 				{

@@ -41,7 +41,7 @@ namespace Badging.Tests
             layout.BadgeFrontGradientType = GradientTypesEnum.CenterVertBell;
             layout.BadgeVersion = 3;
             var text = new CCUREIDImportExportFile.BadgeObjectData { Name = "OBJECT001", ControlType = CCureIDControlTypes.Text,
-                TextSource = TextSourceEnum.Dynamic, TextDynamicTag = "LastName", Left = 12, Top = 34, Side = "1" };
+                TextSource = TextSourceEnum.DynamicText, TextDynamicTag = "LastName", Left = 12, Top = 34, Side = "1" };
             var barcode = new CCUREIDImportExportFile.BadgeObjectData { Name = "OBJECT002", ControlType = CCureIDControlTypes.Barcode,
                 BCCaptionSource = BCCaptionSourceEnum.DynamicText, BCCaptionDynamicTag = "CardNumber" };
             layout[0] = text;
@@ -54,7 +54,7 @@ namespace Badging.Tests
             Assert.Equal(2, read.BadgeNbrSides);
             Assert.Equal(2.5f, read.BadgeHeight);
             Assert.Equal(4f, read.BadgeWidth);
-            Assert.Equal(BadgeOrientation.Portrait, read.BadgeOrientation);
+            Assert.Equal(BadgeOrientation.BADGE_ORIENTATION_PORTRAIT, read.BadgeOrientation);
             Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), read.BadgeFrontBGColor.ToArgb());
             Assert.True(read.BadgeMag2Encode);
             Assert.Equal("CardNumber", read.BadgeMag2Contents);
@@ -63,7 +63,7 @@ namespace Badging.Tests
             Assert.Equal(3, read.BadgeVersion);
             Assert.Equal(2, read.ObjectCount);
             Assert.Equal(CCureIDControlTypes.Text, read[0].ControlType);
-            Assert.Equal(TextSourceEnum.Dynamic, read[0].TextSource);
+            Assert.Equal(TextSourceEnum.DynamicText, read[0].TextSource);
             Assert.Equal("LastName", read[0].TextDynamicTag);
             Assert.Equal(12, read[0].Left);
             Assert.Equal(34, read[0].Top);
@@ -86,7 +86,7 @@ namespace Badging.Tests
 
             Assert.Equal(3.38f, read.BadgeHeight);
             Assert.Equal(2.13f, read.BadgeWidth);
-            Assert.Equal(BadgeOrientation.Landscape, read.BadgeOrientation);
+            Assert.Equal(BadgeOrientation.BADGE_ORIENTATION_LANDSCAPE, read.BadgeOrientation);
             Assert.Equal(Color.FromArgb(0, 128, 255).ToArgb(), read.BadgeFrontBGColor.ToArgb());
             Assert.True(read.BadgeFrontImagePrint);
             Assert.False(read.BadgeFrontImageFit);

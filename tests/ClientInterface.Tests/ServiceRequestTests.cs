@@ -56,7 +56,7 @@ namespace ClientInterface.Tests
         }
     }
 
-    [ServiceRequestEnabled(AuthorizedCallers = CallerTypes.Any)]
+    [ServiceRequestEnabled(AuthorizedCallers = CallerTypes.All)]
     public interface ITwiceImplementedService
     {
         string Greet(string name);

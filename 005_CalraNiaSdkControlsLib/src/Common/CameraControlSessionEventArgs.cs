@@ -10,7 +10,7 @@ namespace CalraNia.Sdk.ControlsLib.Common
 		/// The default describes no pane (-1), an inactive session and a generic failure, so an
 		/// unfilled instance never reads as success.
 		/// </summary>
-		public CameraControlSessionEventArgs() : this( -1, false, MediaResultCode.GenericFailure )
+		public CameraControlSessionEventArgs() : this( -1, false, MediaResultCode.Generic_Failure )
 		{
 		}
 

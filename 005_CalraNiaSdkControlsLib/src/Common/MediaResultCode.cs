@@ -8,9 +8,6 @@ namespace CalraNia.Sdk.ControlsLib.Common
 	public enum MediaResultCode
 	{
 		Success = 0,
-		MediaResultCode_Success = Success,
-		Sucess = Success,
-		SUCCESS = Success,
 		GeneralError = 1,
 		XmlParseError,
 		ScriptNotFound,
@@ -39,7 +36,6 @@ namespace CalraNia.Sdk.ControlsLib.Common
 		Failure,
 		ExecuteConflict,
 		Generic_Failure,
-		GenericFailure = Generic_Failure,
 		NotInitialized,
 		SetupError,
 		AudioDeviceSetupFailed,

@@ -9,8 +9,5 @@ namespace CalraNia.Sdk.ControlsLib.Common
 		RecorderTime = 0,
 		LocalTime = 1,
 		UtcTime = 2,
-		// the playback toolbar's names: the pane's (recorder's) own clock, and the central (UTC) clock
-		PaneTime = RecorderTime,
-		CentralTime = UtcTime,
 	}
 }

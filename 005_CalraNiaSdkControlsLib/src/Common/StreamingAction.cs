@@ -2,7 +2,6 @@ namespace CalraNia.Sdk.ControlsLib.Common
 {
 	/// <summary>
 	/// The renderer's StreamingAction: the SDK enum of that name without the prefix, value for value, since the renderer converts between the two by number.
-	/// The playback toolbar's names for the x1 to x4 speeds (Forward, Backward2x, ...) stand for the same values.
 	/// </summary>
 	public enum StreamingAction
 	{
@@ -21,13 +20,5 @@ namespace CalraNia.Sdk.ControlsLib.Common
 		RevSpeedX16 = 12,
 		FwdSpeedX8 = 13,
 		FwdSpeedX16 = 14,
-		Forward = FwdSpeedX1,
-		Forward2x = FwdSpeedX2,
-		Forward3x = FwdSpeedX3,
-		Forward4x = FwdSpeedX4,
-		Backward = RevSpeedX1,
-		Backward2x = RevSpeedX2,
-		Backward3x = RevSpeedX3,
-		Backward4x = RevSpeedX4,
 	}
 }

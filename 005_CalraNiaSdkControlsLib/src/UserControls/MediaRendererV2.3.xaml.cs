@@ -39,7 +39,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				if (!IsValidControl()) return MediaResultCode.ControlException;
 
                 var rc = _videoControlInstance.GetAutomationDetails2(out streamingPanesArray, out _isStreaming, out panesArray);
-				if (rc != VideoLib.ResultCode.SUCCESS) return GetMediaResultCode(rc);
+				if (rc != VideoLib.ResultCode.ResultCode_Success) return GetMediaResultCode(rc);
 
 				return MediaResultCode.Success;
 			});

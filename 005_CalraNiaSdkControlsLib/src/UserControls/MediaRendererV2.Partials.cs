@@ -436,7 +436,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 
                         // CurrentLayout is updated and the control resized only after the native
                         // call succeeds. A failed call leaves the previous layout in place.
-                        if (mrc == MediaResultCode.Sucess)
+                        if (mrc == MediaResultCode.Success)
                         {
                             // The same string sent to the native control is parsed here as XML, so
                             // a caller must pass a layout string that both accept.
@@ -733,7 +733,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                     ResultCode resultCode = _axControl.GetCurrentDateTime(paneId, out dateTimeUTCstr, out dateTimeLocalstr, out timezone);
                     mrc = GetMediaResultCode(resultCode);
 
-                    if (mrc == MediaResultCode.Sucess)
+                    if (mrc == MediaResultCode.Success)
                     {
                         // An empty string from the native call leaves MinValue in place instead of
                         // being parsed.

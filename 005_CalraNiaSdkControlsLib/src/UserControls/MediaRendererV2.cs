@@ -343,7 +343,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls {
                 // The buffer is filled only when the call succeeds and returns data. On any other
                 // result imageBuffer stays null, while the width and height are whatever the call
                 // wrote.
-                if (code == ResultCode.SUCCESS && originalData != null) {
+                if (code == ResultCode.ResultCode_Success && originalData != null) {
                     int idx = 0;
                     // The native call returns an untyped Array, so each element is cast to byte
                     // during the copy. For example, a 4-element result gives a new 4-byte array

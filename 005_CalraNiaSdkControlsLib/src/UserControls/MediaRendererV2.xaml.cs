@@ -217,7 +217,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
         /// </summary>
         private static MediaResultCode GetMediaResultCode(ResultCode resultCode)
         {
-            if (resultCode == ResultCode.ResultCode_Success) return MediaResultCode.MediaResultCode_Success;
+            if (resultCode == ResultCode.ResultCode_Success) return MediaResultCode.Success;
 
             MediaResultCode mediaResultCode = GetEnumCode(resultCode.ToString(), MediaResultCode.MediaResultCode_MaterialsExceptionError);
             return mediaResultCode;
@@ -538,7 +538,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
             if (!MediaPaneClicked.IsEventSubscribed())
                 return;
 
-            OnMediaPaneClicked(new MediaManagerEventArgs(e.lPaneId, MediaResultCode.MediaResultCode_Success));
+            OnMediaPaneClicked(new MediaManagerEventArgs(e.lPaneId, MediaResultCode.Success));
         }
 
         private void axControl_RightMouseClick(object sender, VideoControlEvents_RightMouseClickEvent e)
@@ -549,7 +549,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
             if (!MediaPaneRightClicked.IsEventSubscribed())
                 return;
 
-            OnMediaPaneRightClicked(new MediaManagerEventArgs(e.paneId, MediaResultCode.MediaResultCode_Success));
+            OnMediaPaneRightClicked(new MediaManagerEventArgs(e.paneId, MediaResultCode.Success));
         }
 
         private void axControl_DoubleMouseClick(object sender, VideoControlEvents_DoubleMouseClickEvent e)
@@ -560,7 +560,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
             if (!MediaPaneDoubleClicked.IsEventSubscribed())
                 return;
 
-            OnMediaPaneDoubleClicked(new MediaManagerEventArgs(e.paneId, MediaResultCode.MediaResultCode_Success));
+            OnMediaPaneDoubleClicked(new MediaManagerEventArgs(e.paneId, MediaResultCode.Success));
         }
 
         /// <summary>

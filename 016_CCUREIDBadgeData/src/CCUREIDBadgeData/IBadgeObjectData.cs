@@ -27,8 +27,6 @@ namespace CCUREIDBadgeData
         SCALE_INCHES = 1,
         SCALE_MILLS = 2,
         SCALE_PIXELS = 3,
-        Imperial = SCALE_INCHES,
-        Metric = SCALE_MILLS,
         Printer = 4
     }
 
@@ -36,8 +34,6 @@ namespace CCUREIDBadgeData
     {
         BADGE_ORIENTATION_LANDSCAPE = 1,
         BADGE_ORIENTATION_PORTRAIT = 2,
-        Landscape = BADGE_ORIENTATION_LANDSCAPE,
-        Portrait = BADGE_ORIENTATION_PORTRAIT
     }
 
     public enum CCureIDControlTypes
@@ -54,16 +50,11 @@ namespace CCUREIDBadgeData
         DynamicText = 9,
         List = 10,
         IdentityCredentialPicture = 11,
-        Photo = Portrait,
         Picture = 12,
         Random = 13,
         Video = 14,
-        ccControlText = Text,
-        cintBarcodeControl = Barcode,
         cintEllipseControl = 15,
-        cintImageControl = Image,
         cintRectangleControl = 16,
-        cintTextControl = Text
     }
 
     public enum TextSourceEnum
@@ -72,10 +63,6 @@ namespace CCUREIDBadgeData
         StaticText = 1,
         DynamicText = 2,
         Expression = 3,
-        Constant = StaticText,
-        Dynamic = DynamicText,
-        DynamicTag = DynamicText,
-        Dynamic_Text = DynamicText
     }
 
     public enum TextAlignHStyles
@@ -104,9 +91,6 @@ namespace CCUREIDBadgeData
         FitTextToControl = 1,
         FitControlToText = 2,
         MaxFontSize = 3,
-        ccAutoFitNone = None,
-        ccAutoFitText = FitTextToControl,
-        ccAutoFitControlToText = FitControlToText,
         ccAutoFitActualSizeToFitInControl = 4,
         FitWidthHeight = 5,
         cintAutoShrink = 6
@@ -116,16 +100,12 @@ namespace CCUREIDBadgeData
     {
         Opaque,
         Transparent,
-        ccTextBGTransparent = Transparent
     }
 
     public enum TextWrapStyles
     {
         None,
         WrapText,
-        NoWrap = None,
-        ccTextWrapNone = None,
-        ccTextWrapOnCharacter = WrapText
     }
 
     public enum AspectHorizontal
@@ -167,9 +147,7 @@ namespace CCUREIDBadgeData
         Color,
         Transparent,
         Automatic = 3,
-        Insert = Color,
         Opaque = 4,
-        Transparency = Transparent
     }
 
     public enum BCCaptionSourceEnum
@@ -178,9 +156,6 @@ namespace CCUREIDBadgeData
         StaticText = 1,
         DynamicText = 2,
         Expression = 3,
-        Dynamic = DynamicText,
-        DynamicTag = DynamicText,
-        Manual = StaticText
     }
 
     public enum BCBackgroundModeEnum

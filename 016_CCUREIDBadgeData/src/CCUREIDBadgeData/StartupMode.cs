@@ -48,7 +48,5 @@ namespace CCUREIDBadgeData
         BADGE_TYPE_NONE,
         BADGE_TYPE_BDG,
         BADGE_TYPE_SWB,
-        BDG = BADGE_TYPE_BDG,
-        SWB = BADGE_TYPE_SWB
     }
 }

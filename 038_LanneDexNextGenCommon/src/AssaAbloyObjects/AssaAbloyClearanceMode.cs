@@ -25,7 +25,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
     [LookUpID(typeof (Clearance), "Clearance", "ClearanceID", "ObjectID", "Name")]
     [LookUpID(typeof (Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [PersistentClass("AssaAbloyClearanceMode", false)]
-    [UserSelectable(UserSelectableParams.None)]
+    [UserSelectable(UserSelectableParams.False)]
     public class AssaAbloyClearanceMode : DataServiceObject, IAssaAbloyClearanceMode
     {
         public override string ToString()
@@ -184,7 +184,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 
         [PersistentProperty("Name", DbType.String, Size = 100, Nullable = false, IsIndex = false)]
         [ToolTipText(typeof (AssaAbloyClearanceMode), "AssaAbloyClearanceModeNameToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public virtual System.String Name
         {
@@ -202,7 +202,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 
         [PersistentProperty("Description", DbType.String, Size = 500, Nullable = true, IsIndex = false)]
         [ToolTipText(typeof (AssaAbloyClearanceMode), "AssaAbloyClearanceModeDescriptionToolTipText")]
-        [UserSelectable(UserSelectableParams.None)]
+        [UserSelectable(UserSelectableParams.False)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public virtual System.String Description
         {

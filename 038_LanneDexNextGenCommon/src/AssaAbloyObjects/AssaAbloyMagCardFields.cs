@@ -96,7 +96,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 				this.ValidateLength();
 				this.ValidateMagCardNumber();
 			}
-			else if (State == ObjectState.Changed)
+			else if (State == ObjectState.Modified)
 			{
 				if (this.ChangedPropertyDictionary.ContainsKey("Name")) 
 				{
@@ -240,7 +240,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 		[PropertyCacheEnabled("PartitionID")]
 		[ToolTipText(typeof(AssaAbloyMagCardFields), "AssaAbloyMagCardFieldsPartitionToolTipText")]
 		[NoAuditDetail]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
 		public ObjectKey PartitionKey
 		{
@@ -485,7 +485,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 		//IncludeAllMagFields [boolean]
         [PersistentProperty("IncludeAllMagFields", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
 		[ToolTipText(typeof(AssaAbloyMagCardFields), "AssaAbloyMagCardFieldsIncludeAllMagFieldsToolTipText")]
-		[UserSelectable(UserSelectableParams.Hidden)]
+		[UserSelectable(UserSelectableParams.False)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
 		public virtual bool IncludeAllMagFields
 		{

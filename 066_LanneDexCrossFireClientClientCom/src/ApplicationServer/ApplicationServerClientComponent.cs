@@ -90,7 +90,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationServer
             {
                 case ApplicationServerStatus.Online:
                     return ImageAppServerCommOnline;
-                case ApplicationServerStatus.CommunicationFailure:
+                case ApplicationServerStatus.Offline:
                     return ImageAppServerCommFail;
                 case ApplicationServerStatus.Unknown:
                     return ImageAppServerUnknown;
@@ -145,7 +145,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationServer
             {
                 switch ((ApplicationServerStatus)stateEnumValue)
                 {
-                    case ApplicationServerStatus.CommunicationFailure:
+                    case ApplicationServerStatus.Offline:
                         return ImageAppServerCommFail;
                     case ApplicationServerStatus.Online:
                         return ImageAppServerCommOnline;

@@ -389,7 +389,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                         {
                             UserSelectableAttribute userSelectable = TypeDescriptor.GetProperties(Property.ObjectType)[sc.Tag].Attributes[typeof(UserSelectableAttribute)] as UserSelectableAttribute;
 
-                            if (userSelectable == null || userSelectable.UserSelectableParam == UserSelectableParams.NotSelectable)
+                            if (userSelectable == null || userSelectable.UserSelectableParam == UserSelectableParams.False)
                             {
                                 row.ErrorText = Resources.DVInvalidProperty;
                             }

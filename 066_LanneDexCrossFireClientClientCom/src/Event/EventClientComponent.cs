@@ -108,7 +108,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                     // Casting an int to an enum never throws, so an unknown value simply falls
                     // through every comparison rather than reaching the catch.
                     EventMonitorState eventState = (EventMonitorState)stateEnumValue;
-                    if (eventState == EventMonitorState.Inactive)
+                    if (eventState == EventMonitorState.Armed)
                     {
                         // Inactive is shown with the unknown-event image, not a separate inactive
                         // image.

@@ -213,7 +213,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                     {
                         // if link object in Created state, then  remove it from _dataObject back end datacontainer
                         // else Marked it for deletion
-                        if (link.State != ObjectState.Created)
+                        if (link.State != ObjectState.New)
                         {
                             link.MarkForDeletion = true;
                         }

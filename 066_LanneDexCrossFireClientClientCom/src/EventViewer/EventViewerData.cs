@@ -462,8 +462,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
                         typeof(XFEvent),
                         new[]
                         {
-                            new CriteriaExpression(CriteriaOperator.Or, typeof(XFEvent), XFEvent.PropertyNames.ActiveStatus, QueryOperator.EqualTo, EventStateCode.Active),
-                            new CriteriaExpression(CriteriaOperator.And, typeof(XFEvent), XFEvent.PropertyNames.Annunciate, QueryOperator.EqualTo, true)
+                            new CriteriaExpression(CriteriaOperator.Or, typeof(XFEvent), XFEvent.PropertyNames.ActiveStatus, QueryOperator.Equals, EventStateCode.Active),
+                            new CriteriaExpression(CriteriaOperator.And, typeof(XFEvent), XFEvent.PropertyNames.Annunciate, QueryOperator.Equals, true)
                         });
 
                     if (queryFilter != null)

@@ -902,7 +902,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
 
                                 // A match that is not in the Deleted state is already shown in the
                                 // grid and is skipped, so choosing it again adds nothing.
-                                if (existingMember.State == LanneDex.CrossFire.Common.DataServiceLayer.ObjectState.Deleted)
+                                if (existingMember.State == LanneDex.CrossFire.Common.DataServiceLayer.ObjectState.MarkedForDeletion)
                                 {
                                     // Clearing the flag restores the member removed earlier in
                                     // this session instead of creating a second GroupMember for

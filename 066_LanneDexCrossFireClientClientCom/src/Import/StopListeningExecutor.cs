@@ -71,7 +71,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
                             // alone.
                             if (import.Template == false &&
                             import.ImportSource != null &&
-                            import.AutomationMode == ImportAutomationMode.Automatic &&
+                            import.AutomationMode == ImportAutomationMode.ListeningOnData &&
                             (import.ImportSource.EnableListening || import.Status == ImportStatus.Importing || import.Status == ImportStatus.Paused))
                             {
                                 import.ImportSource.EnableListening = false;
@@ -92,7 +92,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
                             import = ClientServerConnection.Instance.FindObject(key, true) as IImport;
                             if (import != null && import.Template == false &&
                                 import.ImportSource != null &&
-                                import.AutomationMode == ImportAutomationMode.Automatic &&
+                                import.AutomationMode == ImportAutomationMode.ListeningOnData &&
                                 import.ImportSource.EnableListening)
                             {
                                 import.ImportSource.EnableListening = false;

@@ -431,9 +431,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Logs
                         List<CriteriaExpression> criteriaExpressions = new List<CriteriaExpression>();
                         // The class type full name and GUID together limit the result to the one
                         // referenced object.
-                        CriteriaExpression coonectionCriteria = new CriteriaExpression(CriteriaOperator.UnaryCriteria, this._objectKey.ClassType, "ClassType", QueryOperator.EqualTo, (this._objectKey.ClassType.FullName.ToString()));
+                        CriteriaExpression coonectionCriteria = new CriteriaExpression(CriteriaOperator.UnaryCriteria, this._objectKey.ClassType, "ClassType", QueryOperator.Equals, (this._objectKey.ClassType.FullName.ToString()));
                         criteriaExpressions.Add(coonectionCriteria);
-                        coonectionCriteria = new CriteriaExpression(CriteriaOperator.AndCriteria, this._objectKey.ClassType, "GUID", QueryOperator.EqualTo, (this._objectKey.Guid));
+                        coonectionCriteria = new CriteriaExpression(CriteriaOperator.And, this._objectKey.ClassType, "GUID", QueryOperator.Equals, (this._objectKey.Guid));
                         criteriaExpressions.Add(coonectionCriteria);
                         QueryExpression queryFilter = new QueryExpression(this._objectKey.ClassType, criteriaExpressions.ToArray());
 
@@ -725,7 +725,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Logs
                         criteriaExpressions[criteriaExpressions.Count - 1].Required = true;
                         // Journal entries are matched on ObjectIdentity against the referenced
                         // object's GUID, whichever role the object held in those entries.
-                        coonectionCriteria = new CriteriaExpression(CriteriaOperator.AndCriteria, type, "ObjectIdentity", QueryOperator.EqualTo, (this._objectKey.Guid));
+                        coonectionCriteria = new CriteriaExpression(CriteriaOperator.And, type, "ObjectIdentity", QueryOperator.Equals, (this._objectKey.Guid));
                         criteriaExpressions.Add(coonectionCriteria);
                         QueryExpression queryFilter = new QueryExpression(type, criteriaExpressions.ToArray());
 

@@ -1848,7 +1848,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                 if (ClientComponent.DataObjectKeys.Count != 1)
                     return null;
 
-                if (appserver.Status != ApplicationServerStatus.RunningOnline)
+                if (appserver.Status != ApplicationServerStatus.Online)
                     return null;
 
                 if (!appserver.SameVersion())
@@ -1955,7 +1955,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
 
             private object ExecuteOnServer(string wprincipal, CoreApplicationServer appserver)
             {
-                if (appserver.Status != ApplicationServerStatus.RunningOnline)
+                if (appserver.Status != ApplicationServerStatus.Online)
                     return null;
 
                 if (!appserver.SameVersion())

@@ -349,7 +349,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
                 }
 
                 //Template Related
-                if (_thisPrivilege.State != ObjectState.Added && _thisPrivilege.ActiveTemplateID > int.MinValue)
+                if (_thisPrivilege.State != ObjectState.New && _thisPrivilege.ActiveTemplateID > int.MinValue)
                 {
                     // The third argument is passed as true. The result is cast with 'as', so an
                     // object of another type is treated the same as a missing template, and its
@@ -953,7 +953,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
                 listViewOperators.Columns.Add(RM.Name, -2);
             }
 
-            if (_thisPrivilege.State != ObjectState.Added && _thisPrivilege.State != ObjectState.New)
+            if (_thisPrivilege.State != ObjectState.New && _thisPrivilege.State != ObjectState.New)
             {
                 IDataServiceCollection pairs = ClientServerConnection.Instance.FindCollection(typeof(OperatorPrivilegePair), "PrivilegeID = ?", _thisPrivilege.ObjectID) as IDataServiceCollection;
                 if (pairs != null)
@@ -982,7 +982,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
                 listViewActiveTemplates.Columns.Add(RM.Description, -2);
             }
 
-            if (_thisPrivilege.State != ObjectState.Added && _thisPrivilege.State != ObjectState.New)
+            if (_thisPrivilege.State != ObjectState.New && _thisPrivilege.State != ObjectState.New)
             {
                 IDataServiceCollection privileges = ClientServerConnection.Instance.FindCollection(typeof(Privilege), "ActiveTemplateID = ?", _thisPrivilege.ObjectID) as IDataServiceCollection;
                 if (privileges != null)
@@ -1217,7 +1217,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
         {
             // New, unsaved privileges have no ObjectID yet, so groups are only loaded for existing
             // objects.
-            if (groupBoxGroups != null && _thisPrivilege.State != ObjectState.Added)
+            if (groupBoxGroups != null && _thisPrivilege.State != ObjectState.New)
             {
                 GroupsPage.InitializeGroups(_thisPrivilege.ObjectID, groupBoxGroups, typeof(LanneDex.CrossFire.Common.Objects.Privilege).FullName);
             }

@@ -84,13 +84,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
       // IsNull and IsNotNull take no value, so the operand is forced to an empty string. In and
       // NotIn operands are lists handled by the multi-value adapter and are left unconverted here,
       // and a null operand stays null.
-      if ((expression.Operator == QueryOperator.IsNotNull) || (expression.Operator == QueryOperator.IsNull))
+      if ((expression.Operator == QueryOperator.IsNotNULL) || (expression.Operator == QueryOperator.IsNULL))
       {
         expression.Operand = "";
       }
       else
       {
-        if ((expression.Operator != QueryOperator.In) && (expression.Operator != QueryOperator.NotIn) && (expression.Operand != null))
+        if ((expression.Operator != QueryOperator.ValueInList) && (expression.Operator != QueryOperator.ValueNotInList) && (expression.Operand != null))
         {
           expression.Operand = ConvertValueType(queryPropertyInfo,expression.Operand);
         }
@@ -206,7 +206,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
   // for strings
   public class TextAdapter : CustomEditorAdapter
   {
-    public TextAdapter() : base(QueryOperator.None,null,typeof(ControlLibrary.TextBox),"Text")
+    public TextAdapter() : base(QueryOperator.Undefined,null,typeof(ControlLibrary.TextBox),"Text")
     {
 
     }  
@@ -219,11 +219,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
     private Type _enumType;
     private Type _resourceOwnerType;
 
-    public EnumEditorAdapter() : base(QueryOperator.None,null,typeof(ControlLibrary.ComboBox),"SelectedItem")
+    public EnumEditorAdapter() : base(QueryOperator.Undefined,null,typeof(ControlLibrary.ComboBox),"SelectedItem")
     {
     }
 
-    internal EnumEditorAdapter(Type enumType,Type resourceOwnerType,UserInterfaceProperty userInterface) : base(QueryOperator.None,userInterface,typeof(ControlLibrary.ComboBox),"SelectedItem")
+    internal EnumEditorAdapter(Type enumType,Type resourceOwnerType,UserInterfaceProperty userInterface) : base(QueryOperator.Undefined,userInterface,typeof(ControlLibrary.ComboBox),"SelectedItem")
     {
       _enumType = enumType;
       // When no separate type is given, resource lookups for the enum labels use the enum type
@@ -291,7 +291,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
         sc.SelectedType = queryPropertyInfo.ReflectedType;
         // The In and NotIn operators take several values, so the control allows multiple selection
         // only for those operators.
-        sc.AllowMultiSelect = (CurrentOperator == QueryOperator.In) || (CurrentOperator == QueryOperator.NotIn);
+        sc.AllowMultiSelect = (CurrentOperator == QueryOperator.ValueInList) || (CurrentOperator == QueryOperator.ValueNotInList);
       }
     }
   }
@@ -335,7 +335,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
 
       if (osc != null)
       {
-        osc.AllowMultiSelect = (CurrentOperator == QueryOperator.In) || (CurrentOperator == QueryOperator.NotIn);
+        osc.AllowMultiSelect = (CurrentOperator == QueryOperator.ValueInList) || (CurrentOperator == QueryOperator.ValueNotInList);
         osc.NoFilter = true;
         osc.SetValidTypes(_validTypes);
         osc.SelectedType = TargetType;
@@ -381,7 +381,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
           // for any other field it is picked from TargetType.
           sc.SelectedType = selectedItem.Field == "ObjectID" ? queryPropertyInfo.ReflectedType : TargetType;
           sc.EnableNameEditing = false;
-          sc.AllowMultiSelect = (CurrentOperator == QueryOperator.In) || (CurrentOperator == QueryOperator.NotIn);
+          sc.AllowMultiSelect = (CurrentOperator == QueryOperator.ValueInList) || (CurrentOperator == QueryOperator.ValueNotInList);
         }
       }
     }
@@ -455,7 +455,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
           // field the selection is left open to the valid types.
           sc.SelectedType = selectedItem.Field == "GUID" ? queryPropertyInfo.ReflectedType : null;
           sc.EnableNameEditing = false;
-          sc.AllowMultiSelect = (CurrentOperator == QueryOperator.In) || (CurrentOperator == QueryOperator.NotIn);
+          sc.AllowMultiSelect = (CurrentOperator == QueryOperator.ValueInList) || (CurrentOperator == QueryOperator.ValueNotInList);
         }
       }
     }
@@ -494,7 +494,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
     /// The operator is fixed to In; each item in the list is edited with the child adapter.
     /// </summary>
     public MultiValueEditorAdapter(IQueryEditorAdapter childAdapter) :
-      base(QueryOperator.In,null,typeof(MultipleValueControl),"Value")
+      base(QueryOperator.ValueInList,null,typeof(MultipleValueControl),"Value")
     {
       _childAdapter = childAdapter;
     }
@@ -617,7 +617,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
     /// the body, because the body needs it for the wrapped adapter and a constructor initializer
     /// cannot share a local with the body.
     /// </summary>
-    internal DefaultEditorAdapter(IQueryPropertyInfo queryPropertyInfo) : base(QueryOperator.None,queryPropertyInfo.Attributes !=null ? DataUtilities.FindAttribute<UserInterfaceProperty>(queryPropertyInfo.Attributes) : null,typeof(ControlLibrary.TextBox),"Text")
+    internal DefaultEditorAdapter(IQueryPropertyInfo queryPropertyInfo) : base(QueryOperator.Undefined,queryPropertyInfo.Attributes !=null ? DataUtilities.FindAttribute<UserInterfaceProperty>(queryPropertyInfo.Attributes) : null,typeof(ControlLibrary.TextBox),"Text")
     {
       _queryPropertyInfo = queryPropertyInfo;
 
@@ -761,7 +761,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
   /// </summary>
   class BoolEditorAdapter : CustomEditorAdapter
   {
-    internal BoolEditorAdapter(UserInterfaceProperty userInterfaceProperty) : base(QueryOperator.None,userInterfaceProperty,typeof(ControlLibrary.CheckBox),"Checked")
+    internal BoolEditorAdapter(UserInterfaceProperty userInterfaceProperty) : base(QueryOperator.Undefined,userInterfaceProperty,typeof(ControlLibrary.CheckBox),"Checked")
     {
 
     }

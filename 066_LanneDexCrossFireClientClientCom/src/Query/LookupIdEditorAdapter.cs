@@ -129,8 +129,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
         {
             // IsNull and IsNotNull have no user operand. The default key is set as the operand so
             // the query still knows which field or class to test.
-            if (expression.Operator == QueryOperator.IsNull || 
-                expression.Operator == QueryOperator.IsNotNull)
+            if (expression.Operator == QueryOperator.IsNULL || 
+                expression.Operator == QueryOperator.IsNotNULL)
             {
                 QueryObjectKey key = CreateDefaultQueryObjectKey();
                 expression.Operand = key;

@@ -156,7 +156,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                             // value is 42 gives ObjectID = 42.
                             QueryExpression queryExpression = new QueryExpression(typeof(ReportResult), null);
                             queryExpression.AppendCriteria(new CriteriaExpression(CriteriaOperator.None, typeof(ReportResult),
-                                                            "ObjectID", QueryOperator.Equal, ((ObjectIdentifier)reportResultId).Values[0]), false);                            
+                                                            "ObjectID", QueryOperator.Equals, ((ObjectIdentifier)reportResultId).Values[0]), false);                            
 
                             IQuery dataQuert = ClientServerConnection.Instance.CreateObject(typeof(LanneDex.CrossFire.Common.Objects.Query)) as IQuery;
                             dataQuert.QueryExpression = queryExpression;                            

@@ -83,7 +83,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                     {
                         // Only pending or running jobs move to Canceling; finished or already
                         // canceling results are left as they are.
-                        if (reportResult.Status == ReportResultStatus.Pending || reportResult.Status == ReportResultStatus.Running)
+                        if (reportResult.Status == ReportResultStatus.Starting || reportResult.Status == ReportResultStatus.FetchingData)
                         {
                             // The status is set before persisting, so the saved state is what
                             // tells the server to cancel.

@@ -135,9 +135,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
 			{
 				// The three criteria are ANDed together: the group is not protected, its type is
 				// Holiday, and its time intervals have a DurationTime of zero.
-				CriteriaExpression exprNotProtected = new CriteriaExpression(CriteriaOperator.None, typeof(Group), "Protected", QueryOperator.Equal, 0);
-				CriteriaExpression exprIsHoliday = new CriteriaExpression(CriteriaOperator.And, typeof(Group), PropertyGroupType, QueryOperator.Equal, typeof(Holiday).ToString());
-				CriteriaExpression exprDurationEqualToZero = new CriteriaExpression(CriteriaOperator.And, typeof(TimeInterval), "DurationTime", QueryOperator.Equal, 0);
+				CriteriaExpression exprNotProtected = new CriteriaExpression(CriteriaOperator.None, typeof(Group), "Protected", QueryOperator.Equals, 0);
+				CriteriaExpression exprIsHoliday = new CriteriaExpression(CriteriaOperator.And, typeof(Group), PropertyGroupType, QueryOperator.Equals, typeof(Holiday).ToString());
+				CriteriaExpression exprDurationEqualToZero = new CriteriaExpression(CriteriaOperator.And, typeof(TimeInterval), "DurationTime", QueryOperator.Equals, 0);
 				QueryExpression _tiQueryExpr = new QueryExpression(typeof(Group), exprNotProtected, exprIsHoliday, exprDurationEqualToZero);
 
 				// a DataServiceCollection of Complex DataServiceCollections is used since

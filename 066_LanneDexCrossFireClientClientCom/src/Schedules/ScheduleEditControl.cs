@@ -719,14 +719,14 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
         {
             // A newly created schedule has no stored intervals, so there can be no
             // delete-then-re-add pairs to cancel, and the whole pass is skipped.
-            if (DataObject.State != ObjectState.Created)
+            if (DataObject.State != ObjectState.New)
             {
                 var deletedRows = new Dictionary<string, TimeInterval>();
                 var noOpRows = new List<TimeInterval>();
 
                 foreach (TimeInterval ti in DataObject.Container)
                 {
-                    if (ti.State == ObjectState.Deleted)
+                    if (ti.State == ObjectState.MarkedForDeletion)
                     {
                         var key = ti.DictionaryKey;
                         // Add throws on a duplicate key, so two deleted intervals sharing a
@@ -740,7 +740,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
                 // dropped, so saving does not delete a row and then insert an identical one.
                 foreach (TimeInterval ti in DataObject.Container)
                 {
-                    if (ti.State == ObjectState.Created)
+                    if (ti.State == ObjectState.New)
                     {
                         var key = ti.DictionaryKey;
                         if (deletedRows.ContainsKey(key))
@@ -841,7 +841,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
             // respect-all-holiday-groups setting is on. If adding the schedule to the holiday
             // group manager throws InvalidOperationException, the user is warned and the exception
             // is thrown again.
-            if (_scheduleHolidayGroupManager.SchedulesRespectAllHolidayGroupsInPartition && this.DataObject.State == ObjectState.Created)
+            if (_scheduleHolidayGroupManager.SchedulesRespectAllHolidayGroupsInPartition && this.DataObject.State == ObjectState.New)
             {
                 bool updateCompleted = true;
                 try

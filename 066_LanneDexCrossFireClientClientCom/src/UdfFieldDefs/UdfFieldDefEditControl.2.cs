@@ -384,7 +384,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                     SetBindings(UdfFieldType.Date);
                     InitializeDates();
                     break;
-                case UdfFieldType.Enumeration:
+                case UdfFieldType.Enumerated:
                     UpdateDefaultValueLabels(labelDefaultEnum);
                     UpdateDefaultValueLabels(labelDefaultValueEnum);
                     tabControlUDF.TabPages.Add(tabPageEnumeration);

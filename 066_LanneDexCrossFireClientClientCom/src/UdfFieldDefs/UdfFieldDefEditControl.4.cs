@@ -509,7 +509,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
             {
                 if (isPartitioned == false)
                 {
-                    _fieldDef.Mandatory = UdfMandatory.Mandatory;
+                    _fieldDef.Mandatory = UdfMandatory.MandatoryInSystem;
                 }
                 else
                 {
@@ -518,7 +518,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
             }
             else if (radioButtonMandatorySystem.Checked)
             {
-                _fieldDef.Mandatory = UdfMandatory.Mandatory;
+                _fieldDef.Mandatory = UdfMandatory.MandatoryInSystem;
             }
         }
 
@@ -544,7 +544,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 
             switch (_fieldDef.Mandatory)
             {
-                case UdfMandatory.Mandatory:
+                case UdfMandatory.MandatoryInSystem:
                     radioButtonMandatorySystem.Checked = true;
                     break;
                 case UdfMandatory.MandatoryInPartition:

@@ -125,7 +125,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
             textBoxCustomLabel.Text = _fieldDef.TransLateableLabels.GetLabel(_languageID);
 
             // Only Text fields load the default into the character box here.
-            if (_fieldDef.FieldType == UdfFieldType.Text)
+            if (_fieldDef.FieldType == UdfFieldType.Character)
             {
                 textBoxDefaultValueChar.Text = _fieldDef.DefaultValue;
             }
@@ -349,7 +349,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 
             // we have selected something like integer/decimal and therefore
             // if the object is new we need to disable the mandatory radio buttons
-            if ((_fieldDef.FieldType == UdfFieldType.Boolean) && (_fieldDef.State == ObjectState.New))
+            if ((_fieldDef.FieldType == UdfFieldType.Logical) && (_fieldDef.State == ObjectState.New))
             {
                 radioButtonNotMandatory.Checked = true;
                 radioButtonNotMandatory.Enabled = false;
@@ -455,7 +455,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 
             switch (fieldType)
             {
-                case UdfFieldType.Text:
+                case UdfFieldType.Character:
                     break;
                 case UdfFieldType.Decimal:
                     if (enable == true)
@@ -463,7 +463,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                         this.radNotUnique.Checked = true;
                     }
                     break;
-                case UdfFieldType.Boolean:        
+                case UdfFieldType.Logical:        
                     if (enable == true)
                     {
                         this.radNotUnique.Checked = true;

@@ -489,7 +489,7 @@ namespace LanneDex.CrossFire.Common.Objects.OdbcImportConfig
             {
                 switch (qryOperator)
                 {
-                    case QueryOperator.BeginsWith:
+                    case QueryOperator.StartsWith:
                         returnType = typeof(string);
                         break;
 

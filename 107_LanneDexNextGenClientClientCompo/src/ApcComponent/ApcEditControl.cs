@@ -373,7 +373,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
         {
             _triggers = new ActionControl();
             _triggers.Dock = DockStyle.Fill;
-            _triggers.ActionFilterType = ActionFilterTypes.All;
+            _triggers.ActionFilterType = ActionFilterTypes.AllActions;
             _triggers.EnablePropertyValueColumns = true;
             _triggers.Resettable = false;
             groupBoxTriggers.Controls.Add(_triggers);

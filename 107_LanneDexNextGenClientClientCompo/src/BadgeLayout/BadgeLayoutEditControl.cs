@@ -631,7 +631,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.BadgeLayout
                         for (int i = 0; i < this._badgeLayoutObject.ObjectCount; i++)
                         {
                             bObject = this._badgeLayoutObject[i];
-                            if (bObject.TextSource == TextSourceEnum.Dynamic_Text && bObject.TextDynamicTag == field.FieldName)
+                            if (bObject.TextSource == TextSourceEnum.DynamicText && bObject.TextDynamicTag == field.FieldName)
                             {
                                 MessageBoxOptions options = 0;
                                 // For right-to-left cultures, the message box is shown with

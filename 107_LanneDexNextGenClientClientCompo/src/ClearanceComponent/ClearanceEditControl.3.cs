@@ -66,7 +66,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                                              o.TargetType == typeof(Partition) &&
                                              o.Required == 1 &&
                                              o.Order == 0 &&
-                                             o.State != ObjectState.Deleted ||
+                                             o.State != ObjectState.MarkedForDeletion ||
                                              o.State == ObjectState.NewMarkedForDeletion);
 
                     // Create it if it doesn't exist, it could have been deleted/removed
@@ -106,7 +106,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                                              o.TargetType == typeof (Clearance) &&
                                              o.Required == 1 &&
                                              o.Order == 0 &&
-                                             o.State != ObjectState.Deleted ||
+                                             o.State != ObjectState.MarkedForDeletion ||
                                              o.State == ObjectState.NewMarkedForDeletion);
 
                     // Create it if it doesn't exist, it could have been deleted/removed
@@ -148,7 +148,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                                                  o.TargetType == (isGroup ? typeof (Group) : typeof (Personnel)) &&
                                                  o.Required == 1 &&
                                                  o.Order == 0 &&
-                                                 o.State != ObjectState.Deleted ||
+                                                 o.State != ObjectState.MarkedForDeletion ||
                                                  o.State == ObjectState.NewMarkedForDeletion);
                         if (approvalRuleMember == null)
                         {
@@ -196,7 +196,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                         ApprovalRuleMember approvalRuleMember = approvalRule.Container.OfType<ApprovalRuleMember>()
                             .FirstOrDefault(o => o.TargetGUID == existingGuid &&
                                                  o.TargetType == (isGroup ? typeof (Group) : typeof (Personnel)) &&
-                                                 o.State != ObjectState.Deleted ||
+                                                 o.State != ObjectState.MarkedForDeletion ||
                                                  o.State == ObjectState.NewMarkedForDeletion);
 
                         if (approvalRuleMember == null)

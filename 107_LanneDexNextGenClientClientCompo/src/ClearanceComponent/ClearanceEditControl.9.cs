@@ -34,13 +34,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
         /// </summary>
         private bool MemberFilter(ApprovalRuleMember o)
         {
-            // The trailing ObjectState.Add test sits outside the grouped conditions, so any newly
+            // The trailing ObjectState.New test sits outside the grouped conditions, so any newly
             // added member passes whatever its target, required flag or order.
             if (((o.TargetGUID == this._partitionGUID) &&
                  (o.TargetType == typeof(Partition)) &&
                  (o.Required == 1) &&
                  (o.Order == 0) &&
-                 (o.State != ObjectState.MarkedForDeletion)) || (o.State == ObjectState.Add))
+                 (o.State != ObjectState.MarkedForDeletion)) || (o.State == ObjectState.New))
                 return true;
             else
                 return false;

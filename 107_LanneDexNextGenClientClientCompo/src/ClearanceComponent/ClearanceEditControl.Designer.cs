@@ -224,7 +224,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 
         private void EnableChangeDoorSchedule()
         {
-            if (_dataObject.State == ObjectState.Existing)
+            if (_dataObject.State == ObjectState.Unchanged)
             {
                 if (dataGridViewDoors.SelectedRows.Count > 0)
                 {
@@ -238,7 +238,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
             else
             {
                 toolStripButtonChangeDoorSchedule.Enabled = false;
-                if (_dataObject.State != ObjectState.Existing)
+                if (_dataObject.State != ObjectState.Unchanged)
                 {
                     toolStripButtonChangeDoorSchedule.Visible = false;
                 }
@@ -247,7 +247,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 
         private void EnableChangeElevatorSchedule()
         {
-            if (_dataObject.State == ObjectState.Existing)
+            if (_dataObject.State == ObjectState.Unchanged)
             {
                 if (dataGridViewElevators.SelectedRows.Count > 0)
                 {
@@ -261,7 +261,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
             else
             {
                 toolStripButtonChangeElevatorSchedule.Enabled = false;
-                if (_dataObject.State != ObjectState.Existing)
+                if (_dataObject.State != ObjectState.Unchanged)
                 {
                     toolStripButtonChangeElevatorSchedule.Visible = false;
                 }

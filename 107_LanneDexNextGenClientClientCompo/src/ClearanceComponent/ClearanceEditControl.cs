@@ -488,7 +488,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                                     listToRemove.Add(ci);
                                 }
                             }
-                            else if (ci.State == ObjectState.Existing)
+                            else if (ci.State == ObjectState.Unchanged)
                             {
                                 string itemName = "";
                                 if (IsADoor(ci))

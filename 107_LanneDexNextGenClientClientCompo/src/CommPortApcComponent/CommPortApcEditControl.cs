@@ -576,7 +576,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             {
                 this._triggers = new ActionControl();
                 this._triggers.Dock = DockStyle.Fill;
-                this._triggers.ActionFilterType = LanneDex.CrossFire.Common.Actions.ActionFilterTypes.All;
+                this._triggers.ActionFilterType = LanneDex.CrossFire.Common.Actions.ActionFilterTypes.AllActions;
                 this._triggers.EnablePropertyValueColumns = true;
                 this._triggers.EnableScheduleColumn = false;
                 this._triggers.Resettable = false;

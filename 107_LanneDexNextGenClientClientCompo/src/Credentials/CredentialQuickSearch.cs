@@ -36,12 +36,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.Credentials
             decimal cardNumber;
             if (decimal.TryParse(_textBoxCardNumber.Text.Trim(), out cardNumber))
             {
-                expression.AppendCriteria(new CriteriaExpression(nextOp, typeof(Credential), "CardNumber", QueryOperator.Equal, cardNumber));
+                expression.AppendCriteria(new CriteriaExpression(nextOp, typeof(Credential), "CardNumber", QueryOperator.Equals, cardNumber));
                 nextOp = CriteriaOperator.And;
             }
             if (!string.IsNullOrWhiteSpace(_textBoxName.Text))
             {
-                expression.AppendCriteria(new CriteriaExpression(nextOp, typeof(Credential), "Name", QueryOperator.Like, _textBoxName.Text));
+                expression.AppendCriteria(new CriteriaExpression(nextOp, typeof(Credential), "Name", QueryOperator.Contains, _textBoxName.Text));
             }
             return expression;
         }

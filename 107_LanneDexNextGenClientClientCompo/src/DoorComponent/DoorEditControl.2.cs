@@ -274,7 +274,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // Get the exsting action items
             IEnumerable<ActionItem> existingActionItems = ((IDataServiceObject)_door).Container.Where(x => x is ActionItem).Cast<ActionItem>();
             // Get the updated and removed action items with target type of XFEvent
-            var updatedAndRemovedActionItems = existingActionItems.Where(x =>(x.MarkForDeletion || x.State == ObjectState.Updated) && x.TargetType == typeof(XFEvent)).ToArray();
+            var updatedAndRemovedActionItems = existingActionItems.Where(x =>(x.MarkForDeletion || x.State == ObjectState.Modified) && x.TargetType == typeof(XFEvent)).ToArray();
             // Loop through the panel event action items list
             foreach (var actionItemCreatedOrModified in panelEventActionItemList)
             {
@@ -363,7 +363,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // The trigger control has to exist before the grids are set up, since validation and
             // saving report errors through it.
             _triggers = new ActionControl();
-            _triggers.ActionFilterType = ActionFilterTypes.All;
+            _triggers.ActionFilterType = ActionFilterTypes.AllActions;
             _triggers.Dock = DockStyle.Fill;
             _triggers.EnablePropertyValueColumns = true;
             _triggers.EnableScheduleColumn = true;

@@ -780,20 +780,20 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                 CriteriaOperator.Or,
                                 typeof(JournalLogBase),
                                 "MessageType",
-                                QueryOperator.Equal,
+                                QueryOperator.Equals,
                                 entryGranted),
                             new CriteriaExpression(
                                 CriteriaOperator.Or,
                                 typeof(JournalLogBase),
                                 "MessageType",
-                                QueryOperator.Equal,
+                                QueryOperator.Equals,
                                 entryDenied),
                             new CriteriaExpression(false),
                             new CriteriaExpression(
                                 CriteriaOperator.And,
                                 typeof(JournalLogBase),
                                 "SecondaryObjectIdentity",
-                                QueryOperator.Equal,
+                                QueryOperator.Equals,
                                 _door.GUID),
                             new CriteriaExpression(
                                 CriteriaOperator.And,

@@ -65,7 +65,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
                         new CriteriaExpression(CriteriaOperator.And,
                             typeof(JournalLogBase), "MessageUTC",
-                            QueryOperator.IsInRange, DateRange.Last30Days)
+                            QueryOperator.DateInRange, DateRange.Last30Days)
                         { Required = true }
                     }
                 };

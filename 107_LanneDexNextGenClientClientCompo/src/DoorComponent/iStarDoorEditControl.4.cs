@@ -71,7 +71,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
              }
              else if (_controllerHasIPACMBoardsinOfflineModeOn)
              {
-                if (_iStarDoor.State == ObjectState.Added)
+                if (_iStarDoor.State == ObjectState.New)
                 {
                    // A _BoardID of 0 means no offline IPACM board has been tied to this door yet.
                    if (_BoardID == 0) // Not an IPACM nothing to do as per normal
@@ -186,7 +186,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
              {
              // Aperio auto-fill happens at most once, on a new door, and only while no RTE input
              // and no reader are set.
-             if (_CC8xDoor.State == ObjectState.Added && !_createdAutoFillAperioDoor)
+             if (_CC8xDoor.State == ObjectState.New && !_createdAutoFillAperioDoor)
              {
                 // Nothing has been set
                 if (_rteInputId == 0 && _inReaderId == 0)
@@ -365,7 +365,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
              }
              else if (_controllerHasIPACMBoardsinOfflineModeOn)
              {
-                if (_iStarDoor.State == ObjectState.Added)
+                if (_iStarDoor.State == ObjectState.New)
                 {
                    if (_BoardID == 0) // Not an IPACM nothing to do as per normal
                    {
@@ -644,7 +644,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
           }
           else if (_controllerHasIPACMBoardsinOfflineModeOn)
           {
-             if (_iStarDoor.State == ObjectState.Added)
+             if (_iStarDoor.State == ObjectState.New)
              {
                 if (_BoardID == 0) // Not an IPACM nothing to do as per normal
                 {
@@ -716,7 +716,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
           }
           else if (_controllerHasIPACMBoardsinOfflineModeOn)
           {
-             if (_iStarDoor.State == ObjectState.Added)
+             if (_iStarDoor.State == ObjectState.New)
              {
                 if (_BoardID == 0) // Not an IPACM nothing to do as per normal
                 {

@@ -34,7 +34,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                     CrossFire.Common.Shared.UserSelectableAttribute usa = a as CrossFire.Common.Shared.UserSelectableAttribute;
                     // A UserSelectable attribute with the None parameter does not make the
                     // property selectable.
-                    if (usa != null && usa.UserSelectableParam != CrossFire.Common.Shared.UserSelectableParams.None)
+                    if (usa != null && usa.UserSelectableParam != CrossFire.Common.Shared.UserSelectableParams.False)
                     {
                         if (!sbField.Contains(pi.Name))
                         {

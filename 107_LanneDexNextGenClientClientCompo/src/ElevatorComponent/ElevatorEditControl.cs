@@ -503,7 +503,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 
 			triggers = new ClientComponentsFramework.ControlLibrary.ActionControl();
 			triggers.Dock = DockStyle.Fill;
-			triggers.ActionFilterType = ActionFilterTypes.All;
+			triggers.ActionFilterType = ActionFilterTypes.AllActions;
             triggers.EnablePropertyValueColumns = true;
             triggers.EnableScheduleColumn = true;
             triggers.Resettable = false;

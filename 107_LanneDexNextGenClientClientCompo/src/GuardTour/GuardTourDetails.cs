@@ -150,7 +150,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
             // Subscribes to changes of exactly the properties UpdateHeaderData displays, for this
             // tour only. If a header field is added, its property name must be added to this list
             // too.
-            ClientServerConnection.Instance.RegisterObjectKeyClientCallback(typeof(ObjectChangedEventArgs), _guardTour.ObjectKey, OnTourChanged, NotificationReturn.ObjectKey, properties);
+            ClientServerConnection.Instance.RegisterObjectKeyClientCallback(typeof(ObjectChangedEventArgs), _guardTour.ObjectKey, OnTourChanged, NotificationReturn.NotificationObject, properties);
             ClientServerConnection.LostServerCommunication += ClientServerConnection_LostServerCommunication;
             ClientServerConnection.ServerCommunicationRestored += ClientServerConnection_ServerCommunicationRestored;
 
@@ -381,7 +381,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                     UserSelectableAttribute ua = attribute as UserSelectableAttribute;
                     // A property can carry several attributes, so Contains keeps each name in the
                     // list once.
-                    if (ua != null && ua.UserSelectableParam != UserSelectableParams.Hidden && !stopProperties.Contains(p.Name))
+                    if (ua != null && ua.UserSelectableParam != UserSelectableParams.False && !stopProperties.Contains(p.Name))
                     {
                         stopProperties.Add(p.Name);
                     }
@@ -583,7 +583,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                         // empty name is left without a suffix.
                         docName = string.Format(@"{0} [{1}]", docName, partitionName);
                     }
-                    if (doc.State == ObjectState.Deleted)
+                    if (doc.State == ObjectState.MarkedForDeletion)
                     {
                         // A deleted document keeps its row with a blank name, while Origin and
                         // Description are still filled.

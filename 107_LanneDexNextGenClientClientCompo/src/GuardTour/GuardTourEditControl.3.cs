@@ -133,7 +133,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
             // pairing is then recorded again, so the next stop on the same input sees it.
             if (gts.DeviceType == GuardTourStopDeviceType.Input)
             {
-                if (gts.State == ObjectState.Added)
+                if (gts.State == ObjectState.New)
                 {
                     gts.DuressDeviceID = GetInputDuressPairValue(gts.DeviceID);
                 }

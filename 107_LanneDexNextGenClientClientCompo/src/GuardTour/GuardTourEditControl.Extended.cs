@@ -68,7 +68,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
             {
                 _tourNotifications = new ActionControl();
                 _tourNotifications.Dock = DockStyle.Fill;
-                _tourNotifications.ActionFilterType = LanneDex.CrossFire.Common.Actions.ActionFilterTypes.All;
+                _tourNotifications.ActionFilterType = LanneDex.CrossFire.Common.Actions.ActionFilterTypes.AllActions;
                 _tourNotifications.EnablePropertyValueColumns = true;
                 _tourNotifications.Resettable = false;
                 _tourNotifications.EnablePropertyValueColumns = true;

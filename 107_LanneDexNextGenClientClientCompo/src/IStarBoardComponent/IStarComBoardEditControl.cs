@@ -275,7 +275,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
             // yet. Only objects still in the Created state, never saved, are removed.
             for (int i = dataObject.Container.Count - 1; i >= 0; i--)
             {
-                if (dataObject.Container[i].State == ObjectState.Created)
+                if (dataObject.Container[i].State == ObjectState.New)
                 {
                     dataObject.Container.RemoveAt(i);
                 }
@@ -717,7 +717,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
                     {
                         // A new board that is not of type RM keeps 0 expansion rows. A saved board
                         // gets its count from the parent type alone, whatever its board type.
-                        if (_board.State == ObjectState.Created)
+                        if (_board.State == ObjectState.New)
                         {
                             if (_board.BoardType != iSTARBoardTypes.RM)
                             {

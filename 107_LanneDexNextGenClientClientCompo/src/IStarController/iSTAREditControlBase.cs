@@ -346,7 +346,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 
                 if (!_controller.Template)
                 {
-                    if (_controller.State == ObjectState.Add)
+                    if (_controller.State == ObjectState.New)
                     {
                         // A new controller's boards take their names from the controller name, as
                         // "GCMain-", "COM1-", "COM2-" and "COM3-" plus the name. _mainBoard,
@@ -455,7 +455,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 
 			// The path text stays blank for controllers being added or not in a cluster. Primary
 			// comm status takes precedence; secondary is only read when primary is not online.
-			if (_controller.State != ObjectState.Add && _iParentCluster != null)
+			if (_controller.State != ObjectState.New && _iParentCluster != null)
 			{
 				if (_iParentCluster.ControllerType == ControllerTypes.AccessEcon)
 				{
@@ -578,7 +578,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 			// Once an enabled, non-template controller exists, its address, DHCP, IP, time zone
 			// and conditional-access settings are locked. The template editor switches some of
 			// them back on after calling this method.
-			if (_controller.State != ObjectState.Add && _controller.Enabled && !_controller.Template)
+			if (_controller.State != ObjectState.New && _controller.Enabled && !_controller.Template)
 			{
 				_textBoxMacAddress.Enabled = false;
 				_cbUseDHCP.Enabled = false;
@@ -904,7 +904,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                             {
                                 if (ClientComponentsManager.TheCurrentOperator.CanDo(component.GetType().ToString(), "LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor", dobj.ObjectKey))
                                 {
-                                    if (dobj.State == ObjectState.Add)
+                                    if (dobj.State == ObjectState.New)
                                     {
                                         IDataServiceObject controllerDataObejct = _controller;
 
@@ -1123,7 +1123,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 
 			// A new controller with threshold 0 takes the threshold from the system variable and
 			// Low priority.
-			if (DataObject.State == ObjectState.Add)
+			if (DataObject.State == ObjectState.New)
 			{
 				if (_controller.FastDownloadThreshold == 0)
 				{
@@ -1155,7 +1155,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
         /// <param name="e"></param>
         private void ParentForm_Shown(object sender, EventArgs e)
         {
-            if (DataObject.State == ObjectState.Add && ClientComponentsManager.TheCurrentOperator.CanDo(typeof(IStarClientComponent).ToString(), "LanneDex.CrossFire.Client.ClientComponentsFramework.NewExecutor", DataObject.ObjectKey))
+            if (DataObject.State == ObjectState.New && ClientComponentsManager.TheCurrentOperator.CanDo(typeof(IStarClientComponent).ToString(), "LanneDex.CrossFire.Client.ClientComponentsFramework.NewExecutor", DataObject.ObjectKey))
             {
                 ((ToolStripButton)((ToolStrip)this.ParentForm.Controls["editorToolBar"]).Items[0]).Enabled = true;
             }
@@ -1217,7 +1217,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                             {
                                 if (ClientComponentsManager.TheCurrentOperator.CanDo(component.GetType().ToString(), "LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor", dobj.ObjectKey))
                                 {
-                                    if (dobj.State == ObjectState.Add)
+                                    if (dobj.State == ObjectState.New)
                                     {
                                         if (dobj is iStarInput)
                                         {
@@ -1492,7 +1492,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 
 			_triggerActionControl = new ActionControl();
             _triggerActionControl.Dock = DockStyle.Fill;
-			_triggerActionControl.ActionFilterType = ActionFilterTypes.All;
+			_triggerActionControl.ActionFilterType = ActionFilterTypes.AllActions;
             _triggerActionControl.EnablePropertyValueColumns = true;
             _triggerActionControl.Resettable = false;
 
@@ -1524,7 +1524,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             _triggerActionControl.ValidProperties = _triggerPropertyList;
 
 			string whereClause;
-			if (_controller.State == ObjectState.Add)
+			if (_controller.State == ObjectState.New)
 			{
 				whereClause = "Template = 0 AND (ControllerID = 0 OR ControllerID IS NULL)";
 
@@ -1555,7 +1555,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             else
             {
                 string whereClause;
-                if (_controller.State == ObjectState.Add)
+                if (_controller.State == ObjectState.New)
                 {
                     whereClause = "Template = 0 AND (ControllerID = 0 OR ControllerID IS NULL)";
                 }
@@ -1583,7 +1583,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                 else
                 {
                     string whereClause;
-                    if (_controller.State == ObjectState.Add)
+                    if (_controller.State == ObjectState.New)
                     {
                         whereClause = "Template = 0 AND (ControllerID = 0 OR ControllerID IS NULL)";
                     }
@@ -1928,7 +1928,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             // The MAC box is editable only while the Enabled box is cleared. New controllers stop
             // at this point, before the cluster checks.
             _textBoxMacAddress.Enabled = !_enabledCheckBox.Checked;
-            if (_controller.State == ObjectState.Add)
+            if (_controller.State == ObjectState.New)
             {
                 return;
             }
@@ -1964,7 +1964,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             // added children are removed and disposed.
             for (int index = dataObject.Container.Count - 1; index >= 0; index--)
             {
-                if (dataObject.Container[index].State == ObjectState.Add)
+                if (dataObject.Container[index].State == ObjectState.New)
                 {
                     IDataServiceObject child = dataObject.Container[index];
                     dataObject.Container.RemoveAt(index);

@@ -758,7 +758,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController {
                     if (parentContainer is iStarComBoard) {
                         foreach (IDataServiceObject childContainer in parentContainer.Container) {
                             if (childContainer.State == ObjectState.Modified
-                                || childContainer.State == ObjectState.Updated
+                                || childContainer.State == ObjectState.Modified
                                 || childContainer.State == ObjectState.New) {
                                 allDeleted = false;
                                 break;

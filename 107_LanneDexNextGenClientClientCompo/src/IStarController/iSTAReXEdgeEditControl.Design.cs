@@ -101,7 +101,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                 bool enableProtocol = true;
                 foreach (IDataServiceObject ds in iStarComBoardObj.Container)
                 {
-                    if (ds.State == ObjectState.Changed || ds.State == ObjectState.New || ds.State == ObjectState.Deleted)
+                    if (ds.State == ObjectState.Modified || ds.State == ObjectState.New || ds.State == ObjectState.MarkedForDeletion)
                     {
                         enableProtocol = false;
                     }

@@ -703,7 +703,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
 
             _triggerActionControl.ActionFilterType =
                 ActionFilterTypes.VisibleActions | ActionFilterTypes.OffLineActions |
-                ActionFilterTypes.InternalActions | ActionFilterTypes.NonDeletedActions | ActionFilterTypes.HostActions;
+                ActionFilterTypes.InternalActions | ActionFilterTypes.NonDeletedActions | ActionFilterTypes.Host;
 
             _triggerActionControl.EnablePropertyValueColumns = true;
             _triggerActionControl.Resettable = false;

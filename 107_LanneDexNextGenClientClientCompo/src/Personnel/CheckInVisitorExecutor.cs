@@ -198,13 +198,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             query.AppendCriteria(new CriteriaExpression(true), false);
             query.AppendCriteria(new CriteriaExpression(CriteriaOperator.None, typeof(Visit), "VisitStart", QueryOperator.RelativeDateTimeGreaterThan, DateRange.Today), false);
             query.AppendCriteria(new CriteriaExpression(CriteriaOperator.Or, typeof(Visit), "VisitEnd", QueryOperator.RelativeDateTimeGreaterThan, DateRange.Today), false);
-            query.AppendCriteria(new CriteriaExpression(CriteriaOperator.Or, typeof(Visit), "VisitStart", QueryOperator.BiggerThanOrEqual, now), false);
-            query.AppendCriteria(new CriteriaExpression(CriteriaOperator.AndNot, typeof(Visit), "VisitEnd", QueryOperator.LesserThanOrEqual, now), false);
+            query.AppendCriteria(new CriteriaExpression(CriteriaOperator.Or, typeof(Visit), "VisitStart", QueryOperator.GreaterThanEqual, now), false);
+            query.AppendCriteria(new CriteriaExpression(CriteriaOperator.And_Not_In, typeof(Visit), "VisitEnd", QueryOperator.LessThanEqual, now), false);
             query.AppendCriteria(new CriteriaExpression(false), false);
             // Limits the results to visits linked to this visitor through the visit–visitor pair
             // table.
             query.AppendCriteria(new CriteriaExpression(CriteriaOperator.And, typeof(VisitVisitorPair), "PersonnelKey",
-                QueryOperator.Equal, new QueryObjectKey(visitorKey) { Field = "PersonnelID", Name = (visitorKey.Values[0] as string) })
+                QueryOperator.Equals, new QueryObjectKey(visitorKey) { Field = "PersonnelID", Name = (visitorKey.Values[0] as string) })
                 { TableName = DataDescriptor.MakeTableQName(typeof(Visit).FullName, typeof(VisitVisitorPair).FullName) }, false);
 
             IDataServiceCollection resultItems = queryService.FetchQueryData(query);

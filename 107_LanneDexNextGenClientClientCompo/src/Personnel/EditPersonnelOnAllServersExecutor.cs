@@ -41,7 +41,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             {
                 return null;
             }
-            if (appserver.Status != ApplicationServerStatus.Running)
+            if (appserver.Status != ApplicationServerStatus.Online)
             {
                 return null;
             }

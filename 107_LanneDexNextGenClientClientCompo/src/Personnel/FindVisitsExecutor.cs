@@ -91,7 +91,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                         // Joins through the visit–visitor pair table to keep only the visits of
                         // this visitor.
-                        criteriaList.Add(new CriteriaExpression(CriteriaOperator.And, typeof(VisitVisitorPair), "PersonnelKey", QueryOperator.Equal, new QueryObjectKey(visitorObjectKey) { Field = "PersonnelID" })
+                        criteriaList.Add(new CriteriaExpression(CriteriaOperator.And, typeof(VisitVisitorPair), "PersonnelKey", QueryOperator.Equals, new QueryObjectKey(visitorObjectKey) { Field = "PersonnelID" })
                         { TableName = DataDescriptor.MakeTableQName(typeof(Visit).FullName, typeof(VisitVisitorPair).FullName) });
 
                         QueryExpression queryExpression = new QueryExpression(typeof(Visit), criteriaList.ToArray());

@@ -403,7 +403,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 qoKey.Name = pTypeSelected.Key;
                 qoKey.QueryType = QueryObjectType.Individual;
 
-                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "PersonnelType", QueryOperator.EqualTo, qoKey));
+                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "PersonnelType", QueryOperator.Equals, qoKey));
                 criteriaOp = CriteriaOperator.And;
             }
 
@@ -411,25 +411,25 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // filters on true and Unchecked on false.
             if (cbCheckedIn.CheckState != CheckState.Indeterminate)
             {
-                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "CheckedInVisit", QueryOperator.EqualTo, cbCheckedIn.Checked));
+                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "CheckedInVisit", QueryOperator.Equals, cbCheckedIn.Checked));
                 criteriaOp = CriteriaOperator.And;
             }
 
             if (cbCanHost.CheckState != CheckState.Indeterminate)
             {
-                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "CanHost", QueryOperator.EqualTo, cbCanHost.Checked));
+                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "CanHost", QueryOperator.Equals, cbCanHost.Checked));
                 criteriaOp = CriteriaOperator.And;
             }
 
             if (cbCanApproveRequests.CheckState != CheckState.Indeterminate)
             {
-                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "CanApproveRequests", QueryOperator.EqualTo, cbCanApproveRequests.Checked));
+                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "CanApproveRequests", QueryOperator.Equals, cbCanApproveRequests.Checked));
                 criteriaOp = CriteriaOperator.And;
             }
 
             if (cbCanSubmitRequests.CheckState != CheckState.Indeterminate)
             {
-                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "CanSubmitRequests", QueryOperator.EqualTo, cbCanSubmitRequests.Checked));
+                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "CanSubmitRequests", QueryOperator.Equals, cbCanSubmitRequests.Checked));
                 criteriaOp = CriteriaOperator.And;
             }
 
@@ -437,19 +437,19 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // untrimmed, and whitespace-only text adds no filter.
             if (!string.IsNullOrWhiteSpace(txtFirstName.Text))
             {
-                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "FirstName", QueryOperator.Like, txtFirstName.Text));
+                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "FirstName", QueryOperator.Contains, txtFirstName.Text));
                 criteriaOp = CriteriaOperator.And;
             }
 
             if (!string.IsNullOrWhiteSpace(txtLastName.Text))
             {
-                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "LastName", QueryOperator.Like, txtLastName.Text));
+                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "LastName", QueryOperator.Contains, txtLastName.Text));
                 criteriaOp = CriteriaOperator.And;
             }
 
             if (!string.IsNullOrWhiteSpace(txtMiddleName.Text))
             {
-                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "MiddleName", QueryOperator.Like, txtMiddleName.Text));
+                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "MiddleName", QueryOperator.Contains, txtMiddleName.Text));
                 criteriaOp = CriteriaOperator.And;
             }
 
@@ -495,24 +495,24 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                             DateTime dt = new DateTime(1970, 01, 01, 00, 00, 00);
                             dt.GetDateTimeFormats();
                             txtText1.Text = dt.ToString();
-                            qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel1, QueryOperator.EqualTo, DateTime.Parse((txtText1.Text).ToString(), Thread.CurrentThread.CurrentCulture.DateTimeFormat)));
+                            qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel1, QueryOperator.Equals, DateTime.Parse((txtText1.Text).ToString(), Thread.CurrentThread.CurrentCulture.DateTimeFormat)));
                             txtText1.Text = "";
                         }
                     }
                     else
-                    qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel1, QueryOperator.EqualTo, DateTime.Parse((txtText1.Text).ToString(), Thread.CurrentThread.CurrentCulture.DateTimeFormat)));
+                    qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel1, QueryOperator.Equals, DateTime.Parse((txtText1.Text).ToString(), Thread.CurrentThread.CurrentCulture.DateTimeFormat)));
                 }
                 else if (val == (typeof(long)))
                 {
                     // Non-numeric text such as "12a" throws FormatException out of this method. A
                     // value above long.MaxValue throws OverflowException.
-                    qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel1, QueryOperator.EqualTo, Convert.ToInt64(txtText1.Text)));
+                    qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel1, QueryOperator.Equals, Convert.ToInt64(txtText1.Text)));
                 }
                 else
                 {
                     // Text fields and decimal UDFs alike are matched with Like on the text as
                     // typed.
-                    qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel1, QueryOperator.Like, txtText1.Text));
+                    qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel1, QueryOperator.Contains, txtText1.Text));
                 }
 
                 criteriaOp = CriteriaOperator.And;
@@ -546,20 +546,20 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                             DateTime dt = new DateTime(1970, 01, 01, 00, 00, 00);
                             dt.GetDateTimeFormats();
                             txtInt1.Text = dt.ToString();
-                            qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel2, QueryOperator.EqualTo, DateTime.Parse((txtInt1.Text).ToString(), Thread.CurrentThread.CurrentCulture.DateTimeFormat)));
+                            qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel2, QueryOperator.Equals, DateTime.Parse((txtInt1.Text).ToString(), Thread.CurrentThread.CurrentCulture.DateTimeFormat)));
                             txtInt1.Text = "";
                         }
                     }
                     else
-                    qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel2, QueryOperator.EqualTo, DateTime.Parse((txtInt1.Text).ToString(), Thread.CurrentThread.CurrentCulture.DateTimeFormat)));
+                    qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel2, QueryOperator.Equals, DateTime.Parse((txtInt1.Text).ToString(), Thread.CurrentThread.CurrentCulture.DateTimeFormat)));
                 }
                 else if (val == (typeof(long)))
                 {
-                    qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel2, QueryOperator.EqualTo, Convert.ToInt64(txtInt1.Text)));
+                    qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel2, QueryOperator.Equals, Convert.ToInt64(txtInt1.Text)));
                 }
                 else
                 {
-                    qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel2, QueryOperator.Like, txtInt1.Text));
+                    qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel2, QueryOperator.Contains, txtInt1.Text));
                 }
 
                 criteriaOp = CriteriaOperator.And;
@@ -567,7 +567,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
             if (this.cbOnWatchList.CheckState != CheckState.Indeterminate)
             {
-                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "OnWatchList", QueryOperator.EqualTo, this.cbOnWatchList.Checked));
+                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "OnWatchList", QueryOperator.Equals, this.cbOnWatchList.Checked));
                 criteriaOp = CriteriaOperator.And;
             }
 
@@ -575,7 +575,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // therefore adds Template = false and leaves template records out.
             if (cbTemplate.CheckState != CheckState.Indeterminate)
             {
-                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "Template", QueryOperator.EqualTo, cbTemplate.Checked));
+                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), "Template", QueryOperator.Equals, cbTemplate.Checked));
                 criteriaOp = CriteriaOperator.And;
             }
 
@@ -1409,7 +1409,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     if (idscanobject.FieldType == "Date1" || idscanobject.FieldType == "Date2"
                         || idscanobject.FieldType == "Date3" || idscanobject.FieldType == "Date4")
                     {
-                        queryOpr = QueryOperator.EqualTo;
+                        queryOpr = QueryOperator.Equals;
                     }
                     else
                     {
@@ -1457,7 +1457,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                                 {
                                     idscanobject.FieldValue = idscanobject.FieldValue;
                                 }
-                                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), idscanobject.FieldType, QueryOperator.EqualTo, idscanobject.FieldValue));
+                                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), idscanobject.FieldType, QueryOperator.Equals, idscanobject.FieldValue));
                                 criteriaOp = CriteriaOperator.And;
 
                             }
@@ -1531,7 +1531,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                                     idscanobject.FieldValue = idscanobject.FieldValue;
                                 }
 
-                                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), idscanobject.FieldType, QueryOperator.EqualTo, idscanobject.FieldValue));
+                                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), idscanobject.FieldType, QueryOperator.Equals, idscanobject.FieldValue));
                                 criteriaOp = CriteriaOperator.And;
                             }
                         }
@@ -1570,7 +1570,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                                 {
                                     idscanobject.FieldValue = idscanobject.FieldValue;
                                 }
-                                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), idscanobject.FieldType, QueryOperator.EqualTo, idscanobject.FieldValue));
+                                qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), idscanobject.FieldType, QueryOperator.Equals, idscanobject.FieldValue));
                                 criteriaOp = CriteriaOperator.And;
                             }
                         }

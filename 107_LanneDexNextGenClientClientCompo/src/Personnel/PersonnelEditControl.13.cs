@@ -744,7 +744,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 foreach (Attribute attr in propInfoOuter.GetCustomAttributes(false))
                 {
                     UserSelectableAttribute usAttr = attr as UserSelectableAttribute;
-                    if (usAttr != null && usAttr.UserSelectableParam != UserSelectableParams.HidePropertyAlways)
+                    if (usAttr != null && usAttr.UserSelectableParam != UserSelectableParams.False)
                     {
                         // A property carrying more than one UserSelectable attribute would
                         // otherwise be added once per attribute.
@@ -840,7 +840,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                         new CriteriaExpression(CriteriaOperator.Or, typeof(JournalLogBase), "MessageType", QueryOperator.Equals, personPassedNegAccessType),
                         new CriteriaExpression(false), 
                         new CriteriaExpression(CriteriaOperator.And, typeof(JournalLogBase), "PrimaryObjectIdentity", QueryOperator.Equals, _ourPersonnelObject.GUID),
-                        new CriteriaExpression(CriteriaOperator.And, typeof(JournalLogBase), "MessageUTC", QueryOperator.GreaterEquals , startDate)
+                        new CriteriaExpression(CriteriaOperator.And, typeof(JournalLogBase), "MessageUTC", QueryOperator.GreaterThanEqual , startDate)
                     },
                     DataFetcherType = typeof(DataQuery).FullName,
                     PrimaryObjectType = typeof(JournalLogBase).FullName

@@ -509,7 +509,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 // Every row's Tag is an Images object set in InitializeImages. Objects are only
                 // written to when they are new or differ from the grid.
                 Images imageObject = (Images)row.Tag;
-                if (imageObject.State == ObjectState.Added
+                if (imageObject.State == ObjectState.New
                     || imageObject.Name != (String)row.Cells[_colName].Value
                     || imageObject.ImageType != ImageType.PortraitImage
                     || imageObject.Primary != (bool)row.Cells[_colPrimary].Value)

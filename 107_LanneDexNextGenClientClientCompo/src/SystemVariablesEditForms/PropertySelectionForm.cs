@@ -45,7 +45,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
             {
                 var userSelectable = p.GetCustomAttributes(true).OfType<UserSelectableAttribute>().FirstOrDefault();
 
-                if(userSelectable != null && userSelectable.UserSelectableParam != UserSelectableParams.eDoNotShow)
+                if(userSelectable != null && userSelectable.UserSelectableParam != UserSelectableParams.False)
                     propertyDictionary.Add(CoreUtilities.GetTranslatedStringFromResourceId(dataType, p.Name, System.Globalization.CultureInfo.CurrentUICulture), p.Name);
             }
 

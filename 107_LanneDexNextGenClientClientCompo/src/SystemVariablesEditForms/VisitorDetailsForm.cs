@@ -91,7 +91,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
             {
                 // Only user-defined fields without a selectable value list qualify, and only the
                 // five simple types below.
-                if (typedescription.IsUdf && typedescription.UserSelectable.UserSelectableParam == UserSelectableParams.None)
+                if (typedescription.IsUdf && typedescription.UserSelectable.UserSelectableParam == UserSelectableParams.False)
                 {
                     if (typedescription.FieldTypeName == "System.String" || typedescription.FieldTypeName == "System.Date" ||
                         typedescription.FieldTypeName == "System.DateTime" || typedescription.FieldTypeName == "System.Int32" ||

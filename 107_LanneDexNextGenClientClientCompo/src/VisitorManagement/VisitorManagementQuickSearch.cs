@@ -89,7 +89,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
                 // without a message, as is non-numeric text.
                 if (int.TryParse(tbVisitID.Text, out visitID))
                 {
-                    expression.AppendCriteria(new CriteriaExpression(nextOp, typeof(Visit), "ObjectID", QueryOperator.Equal, visitID));
+                    expression.AppendCriteria(new CriteriaExpression(nextOp, typeof(Visit), "ObjectID", QueryOperator.Equals, visitID));
                    nextOp = CriteriaOperator.And;
             }
             }
@@ -97,7 +97,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             if (!string.IsNullOrWhiteSpace(tbVisitName.Text))
             {
                 expression.AppendCriteria(new CriteriaExpression(nextOp, typeof(Visit),
-                                                                "Name", QueryOperator.Like, tbVisitName.Text));
+                                                                "Name", QueryOperator.Contains, tbVisitName.Text));
 
                 nextOp = CriteriaOperator.And;
             }
@@ -107,12 +107,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             {
                 expression.AppendCriteria(new CriteriaExpression(true));
                 expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.None, typeof(Personnel),
-                                                                "Name", QueryOperator.Like, tbHostName.Text));
+                                                                "Name", QueryOperator.Contains, tbHostName.Text));
 
                 // The host name matches only personnel with CanHost set, so a person who cannot
                 // host is never found through this field.
                 expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.And, typeof(Personnel),
-                                                                "CanHost", QueryOperator.Equal, true));
+                                                                "CanHost", QueryOperator.Equals, true));
 
                 expression.AppendCriteria(new CriteriaExpression(false));
 
@@ -125,7 +125,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
                 // This differs from the host name criterion, which has the same type, field and
                 // operator, only by the "*" suffix added to TableName below.
                 CriteriaExpression visitorNameExpression = new CriteriaExpression(CriteriaOperator.None, typeof(Personnel),
-                                                                "Name", QueryOperator.Like, tbVisitorName.Text);
+                                                                "Name", QueryOperator.Contains, tbVisitorName.Text);
                 visitorNameExpression.TableName = visitorNameExpression.TableName + "*";
 
                 expression.AppendCriteria(visitorNameExpression);
@@ -178,7 +178,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             // state test has to come first.
             if (cbTemplate.CheckState != CheckState.Indeterminate)
             {
-                expression.AppendCriteria(new CriteriaExpression(nextOp, typeof(Visit), "Template", QueryOperator.Equal, cbTemplate.Checked));
+                expression.AppendCriteria(new CriteriaExpression(nextOp, typeof(Visit), "Template", QueryOperator.Equals, cbTemplate.Checked));
             }
 
             return expression;
@@ -225,16 +225,16 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.None));
 
             // Visit.VisitStart >= startDate AND Visit.VisitStart <= endDate
-            expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.None, typeof(Visit), "VisitStart", QueryOperator.GreaterThanOrEqualTo, start));
-            expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.And, typeof(Visit), "VisitStart", QueryOperator.LessThanOrEqualTo, end.Value));
+            expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.None, typeof(Visit), "VisitStart", QueryOperator.GreaterThanEqual, start));
+            expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.And, typeof(Visit), "VisitStart", QueryOperator.LessThanEqual, end.Value));
 
             // OR (Visit.VisitEnd >= startDate AND Visit.VisitEnd <= endDate)
             expression.AppendCriteria(new CriteriaExpression(false));
             expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.Or));
 
             // Visit.VisitEnd >= startDate AND Visit.VisitEnd <= endDate
-            expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.None, typeof(Visit), "VisitEnd", QueryOperator.GreaterThanOrEqualTo, start));
-            expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.And, typeof(Visit), "VisitEnd", QueryOperator.LessThanOrEqualTo, end.Value));
+            expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.None, typeof(Visit), "VisitEnd", QueryOperator.GreaterThanEqual, start));
+            expression.AppendCriteria(new CriteriaExpression(CriteriaOperator.And, typeof(Visit), "VisitEnd", QueryOperator.LessThanEqual, end.Value));
             expression.AppendCriteria(new CriteriaExpression(false));
             expression.AppendCriteria(new CriteriaExpression(false));
 
@@ -578,7 +578,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
                     // compares with Like.
                     if (ids.FieldType == "Date1" || ids.FieldType == "Date2" || ids.FieldType == "Date3" || ids.FieldType == "Date4")
                     {
-                        compareOp = LanneDex.CrossFire.Common.Shared.QueryOperator.Equal;
+                        compareOp = LanneDex.CrossFire.Common.Shared.QueryOperator.Equals;
                         // Convert.ToDateTime throws FormatException for a non-empty value that is
                         // not a date in the current culture, which ends building the whole
                         // expression.
@@ -589,7 +589,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
                     }
                     else
                     {
-                        compareOp = LanneDex.CrossFire.Common.Shared.QueryOperator.Like;
+                        compareOp = LanneDex.CrossFire.Common.Shared.QueryOperator.Contains;
                     }
 
                     string value = string.Empty;
@@ -673,7 +673,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
                                 }
                                 if (!string.IsNullOrWhiteSpace(ids.FieldValue))
                                 {
-                                    CriteriaExpression dateOfBirthExpression = new CriteriaExpression(CriteriaOperator.None, typeof(Personnel), ids.FieldType, QueryOperator.Equal, ids.FieldValue);
+                                    CriteriaExpression dateOfBirthExpression = new CriteriaExpression(CriteriaOperator.None, typeof(Personnel), ids.FieldType, QueryOperator.Equals, ids.FieldValue);
                                     dateOfBirthExpression.TableName = dateOfBirthExpression.TableName + "*";
                                     expression.AppendCriteria(dateOfBirthExpression);
                                 }
@@ -720,7 +720,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
                                 }
                                 if (!string.IsNullOrWhiteSpace(ids.FieldValue))
                                 {
-                                    CriteriaExpression expirationDateExpression = new CriteriaExpression(CriteriaOperator.None, typeof(Personnel), ids.FieldType, QueryOperator.Equal, ids.FieldValue);
+                                    CriteriaExpression expirationDateExpression = new CriteriaExpression(CriteriaOperator.None, typeof(Personnel), ids.FieldType, QueryOperator.Equals, ids.FieldValue);
                                     expirationDateExpression.TableName = expirationDateExpression.TableName + "*";
                                     expression.AppendCriteria(expirationDateExpression);
                                 }
@@ -764,7 +764,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
                                 }
                                 if (!string.IsNullOrWhiteSpace(ids.FieldValue))
                                 {
-                                    CriteriaExpression issueDateExpression = new CriteriaExpression(CriteriaOperator.None, typeof(Personnel), ids.FieldType, QueryOperator.Equal, ids.FieldValue);
+                                    CriteriaExpression issueDateExpression = new CriteriaExpression(CriteriaOperator.None, typeof(Personnel), ids.FieldType, QueryOperator.Equals, ids.FieldValue);
                                     issueDateExpression.TableName = issueDateExpression.TableName + "*";
                                     expression.AppendCriteria(issueDateExpression);
                                 }

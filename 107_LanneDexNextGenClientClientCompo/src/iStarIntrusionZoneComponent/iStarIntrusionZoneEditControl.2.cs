@@ -52,9 +52,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                 this.maintenanceModeCheckBox = ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                 MaintenanceModeUtilities.DisableCheckBox(this.maintenanceModeCheckBox);
             }
-            // Both branches compare the state with ObjectState.Saved. The first branch covers a
+            // Both branches compare the state with ObjectState.Unchanged. The first branch covers a
             // zone in the Saved state, and the second covers every other state.
-            if (this._intrusionZone.State == ObjectState.Saved)
+            if (this._intrusionZone.State == ObjectState.Unchanged)
             {
                 // A ControllerID of zero means no controller has been picked yet. In that case the
                 // controller stays selectable and the add and remove buttons stay off until one is

@@ -52,7 +52,7 @@ namespace LanneDex.NextGen.AssaAbloy.CustomJournalFormats
             // Readers can be chosen as one Guid or as several objects, through the two adapters.
             expression.AddCriteria(new MessageTypeQueryCriteria("ObjectIdentity", readerCondtion, typeof(Guid).FullName,
                                                                 new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Is, this.ReaderGuidEditorAdapter),
-                                                                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.EqualsOneOf, this.ReaderObjectEditorAdapter)));
+                                                                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.ValueInList, this.ReaderObjectEditorAdapter)));
 
             string msgCondition = resourceManager.GetString("MessageTypeQuery_ReaderNameChangedConditionJournalMessage", CultureInfo.CurrentCulture);
             

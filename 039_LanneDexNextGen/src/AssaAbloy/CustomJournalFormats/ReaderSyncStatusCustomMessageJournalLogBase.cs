@@ -50,7 +50,7 @@ namespace LanneDex.NextGen.AssaAbloy.CustomJournalFormats
             // adapters.
             expression.AddCriteria(new MessageTypeQueryCriteria("ObjectIdentity", readerCondition, typeof(Guid).FullName,
                                                                 new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Is, this.ReaderGuidEditorAdapter),
-                                                                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.EqualsOneOf, this.ReaderObjectEditorAdapter)));
+                                                                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.ValueInList, this.ReaderObjectEditorAdapter)));
 
             string msgCondition = resourceManager.GetString("MessageTypeQuery_ReaderSyncStatusConditionJournalMessage", CultureInfo.CurrentCulture);
 

@@ -94,8 +94,8 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
         /// </summary>
         public override FormatTagData[] MessageItemTags => new[]
         {
-            new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.NoTranslation),
-            new FormatTagData(TAG_DownloadResult, LogFormatTranslationOptions.Translate)
+            new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
+            new FormatTagData(TAG_DownloadResult, LogFormatTranslationOptions.Resource)
         };
 
         #endregion

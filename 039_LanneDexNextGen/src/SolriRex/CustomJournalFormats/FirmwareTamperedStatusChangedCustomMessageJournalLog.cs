@@ -112,10 +112,10 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
                     new[]
                     {
                         new MessageTypeQueryCriteria.OperatorDefinition(
-                            QueryOperator.IsEqualTo,
+                            QueryOperator.Equals,
                             ReaderGuidEditorAdapter),
                         new MessageTypeQueryCriteria.OperatorDefinition(
-                            QueryOperator.IsInList,
+                            QueryOperator.ValueInList,
                             ReaderObjectEditorAdapter)
                     }));
 
@@ -134,7 +134,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
                         JournalXmlTagCustomMessage.CustomMessage.ToString(),
                         defaultJournalMessage,
                         CustomMessageOptionInfoType.FullName,
-                        QueryOperator.IsEqualTo,
+                        QueryOperator.Equals,
                         "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
             }
         }
@@ -212,8 +212,8 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
                 // status. Keep this order in line with the format string.
                 var tags = new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.NoTranslation),
-                    new FormatTagData(TAG_CustomMessage_Code, LogFormatTranslationOptions.Translate)
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData(TAG_CustomMessage_Code, LogFormatTranslationOptions.Resource)
                 };
 
                 return tags.ToArray();

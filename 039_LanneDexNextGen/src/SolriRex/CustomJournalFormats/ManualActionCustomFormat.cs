@@ -77,10 +77,10 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
                 // would misplace the values in the message.
                 var tags = new List<FormatTagData>
                 {
-                    new FormatTagData("Operator", LogFormatTranslationOptions.NoTranslation),
-                    new FormatTagData("ObjectType", LogFormatTranslationOptions.Translate),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.NoTranslation),
-                    new FormatTagData(TAG_CustomMessage_Code, LogFormatTranslationOptions.Translate)
+                    new FormatTagData("Operator", LogFormatTranslationOptions.None),
+                    new FormatTagData("ObjectType", LogFormatTranslationOptions.Resource),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData(TAG_CustomMessage_Code, LogFormatTranslationOptions.Resource)
                 };
 
                 return tags.ToArray();

@@ -58,7 +58,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
                     "PrimaryObjectIdentity",
                     objectName,
                     typeof(string).FullName,
-                    QueryOperator.IsEqualTo,
+                    QueryOperator.Equals,
                     "LanneDex.CrossFire.Client.ClientComponents.Logs.OperatorNameEditorAdapter"));
 
             // Target
@@ -75,10 +75,10 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
                     new[]
                     {
                         new MessageTypeQueryCriteria.OperatorDefinition(
-                            QueryOperator.IsEqualTo,
+                            QueryOperator.Equals,
                             "LanneDex.CrossFire.Client.ClientComponents.Query.GuidEditorAdapter"),
                         new MessageTypeQueryCriteria.OperatorDefinition(
-                            QueryOperator.IsInList,
+                            QueryOperator.ValueInList,
                             "LanneDex.CrossFire.Client.ClientComponents.Query.ObjectInQueryEditorAdapter")
                     }));
 
@@ -94,7 +94,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
                         JournalXmlTagCustomMessage.CustomMessage.ToString(),
                         manualactionCode,
                         CustomMessageOptionInfoType.FullName,
-                        QueryOperator.IsEqualTo,
+                        QueryOperator.Equals,
                         "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
             }
         }

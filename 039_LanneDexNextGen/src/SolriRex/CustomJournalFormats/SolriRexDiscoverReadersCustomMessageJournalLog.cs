@@ -213,10 +213,10 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
                     new[]
                     {
                         new MessageTypeQueryCriteria.OperatorDefinition(
-                            QueryOperator.IsEqualTo,
+                            QueryOperator.Equals,
                             SecondaryObjectDsrGuidEditorAdapter),
                         new MessageTypeQueryCriteria.OperatorDefinition(
-                            QueryOperator.IsInList,
+                            QueryOperator.ValueInList,
                             SecondaryObjectDsrObjectEditorAdapter)
                     }));
 
@@ -235,7 +235,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
                             .DiscoverReadersResult.ToString(),
                         discoverReaderResult,
                         DiscoverReadersResultOptionsInfoType.FullName,
-                        QueryOperator.IsEqualTo,
+                        QueryOperator.Equals,
                         "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
             }
         }
@@ -340,10 +340,10 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
             {
                 var tags = new List<FormatTagData>
                 {
-                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.NoTranslation),
-                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.NoTranslation),
-                    new FormatTagData("ThirdObjectName", LogFormatTranslationOptions.NoTranslation),
-                    new FormatTagData(TAG_DiscoverReadersResult, LogFormatTranslationOptions.Translate)
+                    new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData("ThirdObjectName", LogFormatTranslationOptions.None),
+                    new FormatTagData(TAG_DiscoverReadersResult, LogFormatTranslationOptions.Resource)
                 };
 
                 // The fifth tag is appended only for this id, so other messages keep exactly four
@@ -353,7 +353,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
                     tags.Add(
                         new FormatTagData(
                             TAG_DuplicateReaderNameForExistingReaderNameChanged,
-                            LogFormatTranslationOptions.NoTranslation));
+                            LogFormatTranslationOptions.None));
                 }
 
                 return tags.ToArray();

@@ -388,7 +388,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 DataDescriptor descriptor = CreateDescriptor(objectKey.ClassType);
                 QueryExpression queryExpression = new QueryExpression(descriptor, null);
                 CriteriaExpression criteria = new CriteriaExpression(CriteriaOperator.None, objectKey.ClassType,
-                    GetIdentityFieldName(objectKey), QueryOperator.EqualTo, ((ObjectIdentifier)objectKey).Values[0]);
+                    GetIdentityFieldName(objectKey), QueryOperator.Equals, ((ObjectIdentifier)objectKey).Values[0]);
                 queryExpression.AppendCriteria(criteria, false);
                 descriptor.SelectColumns(ChildCollectionAccess.All, new DataDescriptor.ColumnFilter(Export.ColumnFilter));
 

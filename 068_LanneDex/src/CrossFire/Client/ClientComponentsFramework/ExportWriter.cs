@@ -145,7 +145,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             QueryExpression expression = new QueryExpression(descriptor, null);
             // Filters on the identity column chosen from the key's first value, so one fetch
             // returns only the object with that key.
-            CriteriaExpression cri = new CriteriaExpression(CriteriaOperator.None, objectKey.ClassType, ExportWriter.GetIdentityFieldName(objectKey), QueryOperator.Equal, objectKey.Values[0]);
+            CriteriaExpression cri = new CriteriaExpression(CriteriaOperator.None, objectKey.ClassType, ExportWriter.GetIdentityFieldName(objectKey), QueryOperator.Equals, objectKey.Values[0]);
             expression.AppendCriteria(cri, false);
             // Columns are reselected on every call because the descriptor may be the cached one
             // from the previous object.

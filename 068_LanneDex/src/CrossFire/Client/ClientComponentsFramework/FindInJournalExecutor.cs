@@ -97,13 +97,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 
 						List<CriteriaExpression> queryConditions = new List<CriteriaExpression>();
 						// Filter out all the stuff that is not in the last 24 hours;
-						queryConditions.Add(new CriteriaExpression(CriteriaOperator.None, _journalType, "ServerUTC", QueryOperator.InRelativeDateRange, DateRange.Yesterday));
+						queryConditions.Add(new CriteriaExpression(CriteriaOperator.None, _journalType, "ServerUTC", QueryOperator.DateInRange, DateRange.Yesterday));
 						// Needed for sorting purpose
 						queryConditions[queryConditions.Count - 1].Required = true;
 
 						// Matches entries on the object's identity, using the refreshed key from
 						// the server object so a newer version is found.
-						queryConditions.Add(new CriteriaExpression(CriteriaOperator.And, _journalType, "ObjectIdentity", QueryOperator.EqualTo, new QueryObjectKey(objectKey)));
+						queryConditions.Add(new CriteriaExpression(CriteriaOperator.And, _journalType, "ObjectIdentity", QueryOperator.Equals, new QueryObjectKey(objectKey)));
 
 						QueryExpression queryExpression = new QueryExpression(_journalType, queryConditions.ToArray());
 						string name = string.Format(Resources.FindInJournalQueryName, CoreUtilities.GetTranslatedNameFromType(objectKey.ClassType), CoreUtilities.GetTranslatedNameFromType(_journalType), currentObject.Property["Name"]);

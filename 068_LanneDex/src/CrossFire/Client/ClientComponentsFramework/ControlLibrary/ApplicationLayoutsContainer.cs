@@ -708,7 +708,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 typeof(ObjectChangedEventArgs),
                 new string[] { typeof(XFEvent).FullName },
                 new EventHandler(EventObjectChangedProxy),
-                NotificationReturn.ObjectKey,
+                NotificationReturn.NotificationObject,
                 watchedProperties);
 
             WireEventServer();

@@ -2879,7 +2879,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         }
                         PropertyDescriptor prop = null;
                         prop = TypeDescriptor.GetProperties(objectType)[columnName];
-                        if (prop != null && (DataUtilities.IsUserSelectable(prop) != UserSelectableParams.NeverSelectable))
+                        if (prop != null && (DataUtilities.IsUserSelectable(prop) != UserSelectableParams.False))
                         {
                             SelectionColumn newColumn =
                                 new SelectionColumn(columnName, columnName, 1, columns.Length);

@@ -91,7 +91,7 @@ namespace LanneDex.CrossFire.Common.Shared
         {
             // A copied closing item always gets the Undefined operator, whatever the source holds.
             // Operand and Options are shared, not cloned.
-            CriteriaOperator = (CriteriaOperator)(expression.GroupEnd ? (int)CriteriaOperator.Undefined : (int)expression.CriteriaOperator);
+            CriteriaOperator = (CriteriaOperator)(expression.GroupEnd ? (int)CriteriaOperator.None : (int)expression.CriteriaOperator);
             CriteriaType = expression.CriteriaType;
             TableName = expression.TableName;
             FieldName = expression.FieldName;

@@ -140,7 +140,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                         mem += $"gd={stopwatchTimer.ElapsedMilliseconds} ";
                         // Only custom clearances that are not in the Deleted state trigger the
                         // custom clearance update.
-                        bool changeInCC = senderPersonnel.Container.OfType<PersonnelCustomClearance>().Any(c => (c.State != ObjectState.Deleted));
+                        bool changeInCC = senderPersonnel.Container.OfType<PersonnelCustomClearance>().Any(c => (c.State != ObjectState.MarkedForDeletion));
                         mem += $"changeInCC={changeInCC} ";
                         if (changeInCC)
                         {
@@ -150,7 +150,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                             impactedControllerObjectKeys = AddOrRemoveCustomClearanceOnPersonnel(senderPersonnel, badgesInPersonnelCache, addedClearances, deletedClearances);
                             mem += $"gf={stopwatchTimer.ElapsedMilliseconds} ";
                         }
-                        bool changeInCl = senderPersonnel.Container.OfType<PersonnelClearancePair>().Any(c => (c.State != ObjectState.Deleted));
+                        bool changeInCl = senderPersonnel.Container.OfType<PersonnelClearancePair>().Any(c => (c.State != ObjectState.MarkedForDeletion));
                         mem += $"changeInCl={changeInCl} ";
                         // Clearance pairs are processed whether or not changeInCl is true. The
                         // flag is only logged.

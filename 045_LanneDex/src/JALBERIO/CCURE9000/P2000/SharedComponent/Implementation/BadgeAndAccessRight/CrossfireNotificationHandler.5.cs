@@ -44,11 +44,11 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                     if (customClearance == null)
                         continue;
 
-                    if (customClearanceOnPersonnel.State != ObjectState.Deleted)
+                    if (customClearanceOnPersonnel.State != ObjectState.MarkedForDeletion)
                     {
 
                         var clearance = (AccessRightInformation)_badgeDetailsAndAccessRightRepository.GetAccessRightDetailByAccessRightObjectKey(customClearance.ObjectKey);
-                        if (clearance != null && customClearanceOnPersonnel.State == ObjectState.Added)
+                        if (clearance != null && customClearanceOnPersonnel.State == ObjectState.New)
                         {
                             if (_log.IsDebug)
                             {
