@@ -203,7 +203,7 @@ namespace WeldeLix.Common
       {
         throw new ApplicationException("No such view");
       }
-      if (views[viewnumber][ANSI378_HSIZE + VIEW_FINGER] > fingerPositions.Length)
+      if (views[viewnumber][ANSI378_HSIZE + VIEW_FINGER] >= fingerPositions.Length)
       {
         throw new ApplicationException(string.Format("Bad finger position: 0x{0:X}", views[viewnumber][ANSI378_HSIZE + VIEW_FINGER]));
       }
