@@ -546,7 +546,7 @@ namespace CCUREIDBadge
                             _objectData.BGImagePath = _badgeHeader.GetImageFilePath(_objectData.FilenameStatic, "Static Image", importInto);
 
                         }
-                        else if (_objectData.BorderType != BorderTypesEnum.none)
+                        else if (_objectData.BorderType != BorderTypesEnum.None)
                         {
                             _objectData.BGImagePath = "";
                         }

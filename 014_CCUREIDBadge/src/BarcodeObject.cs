@@ -128,29 +128,29 @@ namespace CCUREIDBadge
                 case 0:
                     switch (this.AspectH)
                     {
-                        case CCUREIDBadgeData.AspectHorizontal.LEFT:
+                        case CCUREIDBadgeData.AspectHorizontal.Left:
                             x = 0f;
                             break;
 
-                        case CCUREIDBadgeData.AspectHorizontal.CENTER:
+                        case CCUREIDBadgeData.AspectHorizontal.Center:
                             x = (tf.Width - width) / 2f;
                             break;
 
-                        case CCUREIDBadgeData.AspectHorizontal.RIGHT:
+                        case CCUREIDBadgeData.AspectHorizontal.Right:
                             x = tf.Width - width;
                             break;
                     }
                     switch (this.AspectV)
                     {
-                        case CCUREIDBadgeData.AspectVertical.TOP:
+                        case CCUREIDBadgeData.AspectVertical.Top:
                             y = 0f;
                             break;
 
-                        case CCUREIDBadgeData.AspectVertical.MIDDLE:
+                        case CCUREIDBadgeData.AspectVertical.Middle:
                             y = (tf.Height - height) / 2f;
                             break;
 
-                        case CCUREIDBadgeData.AspectVertical.BOTTOM:
+                        case CCUREIDBadgeData.AspectVertical.Bottom:
                             y = tf.Height - height;
                             break;
                     }
@@ -159,29 +159,29 @@ namespace CCUREIDBadge
                 case 90:
                     switch (this.AspectH)
                     {
-                        case CCUREIDBadgeData.AspectHorizontal.LEFT:
+                        case CCUREIDBadgeData.AspectHorizontal.Left:
                             y = 0f;
                             break;
 
-                        case CCUREIDBadgeData.AspectHorizontal.CENTER:
+                        case CCUREIDBadgeData.AspectHorizontal.Center:
                             y = (tf.Height - height) / 2f;
                             break;
 
-                        case CCUREIDBadgeData.AspectHorizontal.RIGHT:
+                        case CCUREIDBadgeData.AspectHorizontal.Right:
                             y = tf.Height - height;
                             break;
                     }
                     switch (this.AspectV)
                     {
-                        case CCUREIDBadgeData.AspectVertical.TOP:
+                        case CCUREIDBadgeData.AspectVertical.Top:
                             x = tf.Width - width;
                             break;
 
-                        case CCUREIDBadgeData.AspectVertical.MIDDLE:
+                        case CCUREIDBadgeData.AspectVertical.Middle:
                             x = (tf.Width - width) / 2f;
                             break;
 
-                        case CCUREIDBadgeData.AspectVertical.BOTTOM:
+                        case CCUREIDBadgeData.AspectVertical.Bottom:
                             x = 0f;
                             break;
                     }
@@ -190,29 +190,29 @@ namespace CCUREIDBadge
                 case 180:
                     switch (this.AspectH)
                     {
-                        case CCUREIDBadgeData.AspectHorizontal.LEFT:
+                        case CCUREIDBadgeData.AspectHorizontal.Left:
                             x = tf.Width - width;
                             break;
 
-                        case CCUREIDBadgeData.AspectHorizontal.CENTER:
+                        case CCUREIDBadgeData.AspectHorizontal.Center:
                             x = (tf.Width - width) / 2f;
                             break;
 
-                        case CCUREIDBadgeData.AspectHorizontal.RIGHT:
+                        case CCUREIDBadgeData.AspectHorizontal.Right:
                             x = 0f;
                             break;
                     }
                     switch (this.AspectV)
                     {
-                        case CCUREIDBadgeData.AspectVertical.TOP:
+                        case CCUREIDBadgeData.AspectVertical.Top:
                             y = tf.Height - height;
                             break;
 
-                        case CCUREIDBadgeData.AspectVertical.MIDDLE:
+                        case CCUREIDBadgeData.AspectVertical.Middle:
                             y = (tf.Height - height) / 2f;
                             break;
 
-                        case CCUREIDBadgeData.AspectVertical.BOTTOM:
+                        case CCUREIDBadgeData.AspectVertical.Bottom:
                             y = 0f;
                             break;
                     }
@@ -221,29 +221,29 @@ namespace CCUREIDBadge
                 case 270:
                     switch (this.AspectH)
                     {
-                        case CCUREIDBadgeData.AspectHorizontal.LEFT:
+                        case CCUREIDBadgeData.AspectHorizontal.Left:
                             y = tf.Height - height;
                             break;
 
-                        case CCUREIDBadgeData.AspectHorizontal.CENTER:
+                        case CCUREIDBadgeData.AspectHorizontal.Center:
                             y = (tf.Height - height) / 2f;
                             break;
 
-                        case CCUREIDBadgeData.AspectHorizontal.RIGHT:
+                        case CCUREIDBadgeData.AspectHorizontal.Right:
                             y = 0f;
                             break;
                     }
                     switch (this.AspectV)
                     {
-                        case CCUREIDBadgeData.AspectVertical.TOP:
+                        case CCUREIDBadgeData.AspectVertical.Top:
                             x = 0f;
                             break;
 
-                        case CCUREIDBadgeData.AspectVertical.MIDDLE:
+                        case CCUREIDBadgeData.AspectVertical.Middle:
                             x = (tf.Width - width) / 2f;
                             break;
 
-                        case CCUREIDBadgeData.AspectVertical.BOTTOM:
+                        case CCUREIDBadgeData.AspectVertical.Bottom:
                             x = tf.Width - width;
                             break;
                     }

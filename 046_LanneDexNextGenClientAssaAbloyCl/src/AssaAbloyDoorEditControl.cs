@@ -456,7 +456,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                 _triggers.AddEnumFilterValue(DoorAdmitStatus.PinNotReq);
                 _triggers.AddEnumFilterValue(DoorAdmitStatus.PinReq);
                 _triggers.AddEnumFilterValue(DoorAdmitStatus.EgressOpen);
-                _triggers.AddEnumFilterValue(DoorAdmitStatus.UNKNOWN);
+                _triggers.AddEnumFilterValue(DoorAdmitStatus.Unknown);
             }
             if (e.PropertyName.Equals("ModeStatus"))
             {

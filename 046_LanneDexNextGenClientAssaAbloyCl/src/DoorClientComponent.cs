@@ -110,15 +110,15 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                         return Resources.doorForced;
                     case DoorMonitorState.DOOR_HELD:
                         return Resources.doorHeldOpen;
-                    case DoorMonitorState.OPEN:
+                    case DoorMonitorState.Open:
                         return Resources.doorOpen;
-                    case DoorMonitorState.LOCKED:
+                    case DoorMonitorState.Locked:
                         return Resources.doorLocked1;
-                    case DoorMonitorState.UNLOCKED:
+                    case DoorMonitorState.Unlocked:
                         return Resources.doorUnlocked1;
-                    case DoorMonitorState.UNKNOWN:
+                    case DoorMonitorState.Unknown:
                         return Resources.doorNoAccess;
-                    case DoorMonitorState.MOMENTARY_UNLOCK:
+                    case DoorMonitorState.MomentaryUnlock:
                         return Resources.doorUnlockMomentary;
                     case DoorMonitorState.EMPTY:
                         return Resources.doorUnknown;

@@ -122,11 +122,8 @@ namespace LanneDex.CrossFire.Common.Core
         InExclusion = 9,
         PositiveIn = 10,
         Not_Equal = 11,
-        ANDNOT = 12,
-        ORNOT = 13,
         any = 14,
         all = 15,
-        none = 16,
         SimpleInStatment = 17,
         InStatement = 18,
     }

@@ -748,8 +748,8 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 if (success)
                 {
-                    journalLog.MessageType = LanneDex.CrossFire.Common.Shared.JournalLogMessageTypes.System_activity.ToString();
-                    journalLog.MessageTypeId = (int)LanneDex.CrossFire.Common.Shared.JournalLogMessageTypes.System_activity;
+                    journalLog.MessageType = LanneDex.CrossFire.Common.Shared.JournalLogMessageTypes.SystemActivity.ToString();
+                    journalLog.MessageTypeId = (int)LanneDex.CrossFire.Common.Shared.JournalLogMessageTypes.SystemActivity;
 
                     // This default is kept when the operation is none of Add, Remove, Delete or
                     // Truncate.
@@ -821,8 +821,8 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 else
                 {
-                    journalLog.MessageType = LanneDex.CrossFire.Common.Shared.JournalLogMessageTypes.System_error.ToString();
-                    journalLog.MessageTypeId = (int)LanneDex.CrossFire.Common.Shared.JournalLogMessageTypes.System_error;
+                    journalLog.MessageType = LanneDex.CrossFire.Common.Shared.JournalLogMessageTypes.SystemError.ToString();
+                    journalLog.MessageTypeId = (int)LanneDex.CrossFire.Common.Shared.JournalLogMessageTypes.SystemError;
 
                     // This default is kept when the operation is none of Add, Remove, Delete or
                     // Truncate.

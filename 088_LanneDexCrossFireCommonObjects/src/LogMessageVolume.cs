@@ -562,7 +562,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 if (this.Method == DatabaseBackupMethod.Automated)
                     journalLog.AddMessageItem(JournalXmlTagSystemActivity.StateChangeMethod.ToString(), JournalLogStateChangeMethodCode.SCHEDULED.ToString());
                 else if (this.Method == DatabaseBackupMethod.Manual)
-                    journalLog.AddMessageItem(JournalXmlTagSystemActivity.StateChangeMethod.ToString(), JournalLogStateChangeMethodCode.MANUAL.ToString());
+                    journalLog.AddMessageItem(JournalXmlTagSystemActivity.StateChangeMethod.ToString(), JournalLogStateChangeMethodCode.Manual.ToString());
                 else
                     journalLog.AddMessageItem(JournalXmlTagSystemActivity.StateChangeMethod.ToString(), JournalLogStateChangeMethodCode.UNKNOWN.ToString());
 
@@ -580,7 +580,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         if (logType.Equals(typeof(JournalLog).FullName))
                             opDesc = JournalLogSystemActivityCode.LOG_TRUNCATE;
                         else if (logType.Equals(typeof(AuditLog).FullName))
-                            opDesc = JournalLogSystemActivityCode.LOG_AUDIT_TRUNCATE;
+                            opDesc = JournalLogSystemActivityCode.AuditLogTruncate;
                         else
                             opDesc = JournalLogSystemActivityCode.LOG_DETAILEDAUDIT_TRUNCATE;
                     }
@@ -589,7 +589,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         if (logType.Equals(typeof(JournalLog).FullName))
                             opDesc = JournalLogSystemActivityCode.LOG_BACKUP;
                         else if (logType.Equals(typeof(AuditLog).FullName))
-                            opDesc = JournalLogSystemActivityCode.LOG_AUDIT_BACKUP;
+                            opDesc = JournalLogSystemActivityCode.AuditLogBackup;
                         else
                             opDesc = JournalLogSystemActivityCode.LOG_DETAILEDAUDIT_BACKUP;
                     }
@@ -598,7 +598,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         if (logType.Equals(typeof(JournalLog).FullName))
                             opDesc = JournalLogSystemActivityCode.LOG_RESTORE;
                         else if (logType.Equals(typeof(AuditLog).FullName))
-                            opDesc = JournalLogSystemActivityCode.LOG_AUDIT_RESTORE;
+                            opDesc = JournalLogSystemActivityCode.AuditLogRestore;
                         else
                             opDesc = JournalLogSystemActivityCode.LOG_DETAILEDAUDIT_RESTORE;
                     }
@@ -635,7 +635,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         if (logType.Equals(typeof(JournalLog).FullName))
                             opDesc = JournalLogSystemErrorCode.LOG_RESTORE;
                         else if (logType.Equals(typeof(AuditLog).FullName))
-                            opDesc = JournalLogSystemErrorCode.LOG_AUDIT_RESTORE;
+                            opDesc = JournalLogSystemErrorCode.AuditLogRestore;
                         else
                             opDesc = JournalLogSystemErrorCode.LOG_DETAILEDAUDIT_RESTORE;
                     }

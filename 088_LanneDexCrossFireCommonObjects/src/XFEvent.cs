@@ -3070,7 +3070,7 @@ namespace LanneDex.CrossFire.Common.Objects
         [ToolTipText(typeof(XFEvent), "XFEventLastModifiedTimeToolTipText")]
         [NoAuditDetail(NoAuditDetailAttributeOptions.Create | NoAuditDetailAttributeOptions.Update)]
         [Configurable(ConfigurableParams.NotExported | ConfigurableParams.ExportToConfigured)]
-        [DynamicView(typeof(XFEvent), DynamicViewColumnType.DateTimeUTC, DateTimeKind = DateTimeKind.Local)]
+        [DynamicView(typeof(XFEvent), DynamicViewColumnType.UTCDateTime, DateTimeKind = DateTimeKind.Local)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker", QuickSearch = false)]
         public virtual DateTime LastModifiedTime
         {
@@ -3719,7 +3719,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		[PersistentProperty("LastActiveCauseOn", DbType.DateTime, Nullable = true, DateTimeKind = DateTimeKind.Utc)]
         [ToolTipText(typeof(XFEvent), "XFEventLastActiveCauseOnToolTipText")]
         [NoAuditDetail(NoAuditDetailAttributeOptions.Create | NoAuditDetailAttributeOptions.Update)]
-        [DynamicView(typeof(XFEvent), DynamicViewColumnType.DateTimeUTC, DateTimeKind = DateTimeKind.Local)]
+        [DynamicView(typeof(XFEvent), DynamicViewColumnType.UTCDateTime, DateTimeKind = DateTimeKind.Local)]
         public virtual DateTime LastActiveCauseOn
         {
             get

@@ -610,8 +610,6 @@ namespace LanneDex.CrossFire.Common.Shared
         AccessGranted = 26,
         AccessDenied = 27,
         PersonPassedNegativeAccess = 28,
-        System_activity = 29,
-        System_error = 30,
         JournalLogMessageTypeSystemError = 31,
         ObjectAccess = 32,
         ObjectAccessDenial = 33,
@@ -710,7 +708,6 @@ namespace LanneDex.CrossFire.Common.Shared
         // members used by callers across the parts, added after the original ones
         WindowsClientSoftware = 5,
         SCHEDULED = 6,
-        MANUAL = 7,
         UNKNOWN = 8,
         Backup = 9,
         Save = 10,

@@ -941,7 +941,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         in1.InStatementValues = exclusionList.ToArray();
                         in1.InStatementType = types[0].FullName;
                         in1.InStatementPropertyName = guid;
-                        in1.Operator = InStatementInfo.InStatmentOperator.none;
+                        in1.Operator = InStatementInfo.InStatmentOperator.NONE;
                         this.ApplyInStatement(ref selectStatement.PreProcessPrivWhere, in1);
                     }
 

@@ -2036,10 +2036,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     case InStatementInfo.InStatmentOperator.OR:
                         strbld.Append(" OR ");
                         break;
-                    case InStatementInfo.InStatmentOperator.ANDNOT:
+                    case InStatementInfo.InStatmentOperator.AND_NOT:
                         strbld.Append(" AND ");
                         break;
-                    case InStatementInfo.InStatmentOperator.ORNOT:
+                    case InStatementInfo.InStatmentOperator.OR_NOT:
                         strbld.Append(" OR ");
                         break;
                     default:
@@ -2048,10 +2048,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 }
             }
 
-            if (inStatementInfo.Operator == InStatementInfo.InStatmentOperator.ANDNOT)
+            if (inStatementInfo.Operator == InStatementInfo.InStatmentOperator.AND_NOT)
                 opStatement = "NOT IN";
 
-            if (inStatementInfo.Operator == InStatementInfo.InStatmentOperator.ORNOT)
+            if (inStatementInfo.Operator == InStatementInfo.InStatmentOperator.OR_NOT)
                 opStatement = "NOT IN";
 
             strbld.Append(string.Format("{0} {1} (", FormattedColumnName(inStatementInfo.InStatementPropertyName,true), opStatement));

@@ -22,7 +22,7 @@ namespace LanneDex.NextGen.Common.Actions
             this.Property = "PanelState";
             // Sends ConfigurationDownLoad's number; the capital L is part of the enum member's
             // name.
-            this.Value = Convert.ToInt32(Enum.Parse(typeof(PanelState), PanelState.ConfigurationDownLoad.ToString()), CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
+            this.Value = Convert.ToInt32(Enum.Parse(typeof(PanelState), PanelState.ConfigurationDownload.ToString()), CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
             // Must match the full name of the client-side configuration type.
             this.ConfigurationType = "LanneDex.NextGen.Client.Actions.ControllerConfigurationDownload";
         }

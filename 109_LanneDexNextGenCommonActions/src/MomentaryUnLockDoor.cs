@@ -29,7 +29,7 @@ namespace LanneDex.NextGen.Common.Actions
             var iDoorModeValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(DoorModeStatus),
-                    DoorModeStatus.MomentaryUnLock.ToString(), false), CultureInfo.InvariantCulture);
+                    DoorModeStatus.MomentaryUnlock.ToString(), false), CultureInfo.InvariantCulture);
 
             // Stored as invariant text so the value is locale-independent.
             this.Value = iDoorModeValue.ToString(CultureInfo.InvariantCulture);

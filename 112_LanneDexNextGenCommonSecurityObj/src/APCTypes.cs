@@ -22,8 +22,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         apC8X,
         // names that callers use (107, 113)
         [EnumMember]
-        APC = 4,
-        [EnumMember]
         APC_Unknown = 5,
         [EnumMember]
         Concept3008E = 6,

@@ -63,8 +63,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         GroupPassthroughViolation = 11,
         // names that callers use (107, 109, 113)
         [EnumMember]
-        AreaViolationLockout = 12,
-        [EnumMember]
         AudittedUserCount = 13,
         [EnumMember]
         AudittedVisitorCount = 14,

@@ -124,8 +124,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         LongitudinalRedundancyCheck = 36,
         None = 37,
         Parity = 38,
-        ParityEven = 39,
-        ParityOdd = 40,
         RawData = 41,
         Separator = 42,
         Site = 43,

@@ -35,8 +35,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         CommFailState = 4,
         [EnumMember]
-        Commfail = 5,
-        [EnumMember]
         Connected = 6,
         [EnumMember]
         DisabledState = 7,

@@ -177,10 +177,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         ISTAR_RM500 = 2098,
         [EnumMember]
-        ISTAR_ULTRA = 2099,
-        [EnumMember]
-        IStar = 2100,
-        [EnumMember]
         IStarC3 = 2101,
         [EnumMember]
         IStarCLite = 2102,
@@ -211,10 +207,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         IStarULite_EIM = 2115,
         [EnumMember]
-        IStarUltra = 2116,
-        [EnumMember]
-        IStarUltraLite = 2117,
-        [EnumMember]
         IStarUltraLiteE = 2118,
         [EnumMember]
         IStarUltraPro = 2119,
@@ -234,8 +226,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         IpAcmIStarEdgeG2 = 2126,
         [EnumMember]
         IpAcmIStarUltra = 2127,
-        [EnumMember]
-        IstarEdge = 2128,
         [EnumMember]
         IstarEdgeV2 = 2129,
         [EnumMember]
@@ -347,10 +337,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         ccuCommonControllerType = 2183,
         [EnumMember]
-        iSTAR = 2184,
-        [EnumMember]
-        iSTARUltra = 2185,
-        [EnumMember]
         iSTARUltraMicro = 2186,
         [EnumMember]
         iSTARUltraSE = 2187,
@@ -361,10 +347,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         iSTAR_Pro_CF = 2190,
         [EnumMember]
-        iSTAR_Ultra = 2191,
-        [EnumMember]
-        iSTAR_UltraLite = 2192,
-        [EnumMember]
         iSTAR_UltraLite_CF = 2193,
         [EnumMember]
         iSTAR_Ultra_CF = 2194,
@@ -374,8 +356,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         iStarCX = 2196,
         [EnumMember]
         iStarDX = 2197,
-        [EnumMember]
-        iStarEDGE = 2198,
         [EnumMember]
         iStarEDGEE = 2199,
         [EnumMember]

@@ -18,11 +18,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         AlwaysIPV4 = 3,
         [EnumMember]
-        IPv4 = 4,
-        [EnumMember]
         IPv4OnlyHost = 5,
-        [EnumMember]
-        IPv6 = 6,
         [EnumMember]
         InterNetwork = 7,
         [EnumMember]

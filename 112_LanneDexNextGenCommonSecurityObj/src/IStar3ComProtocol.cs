@@ -25,7 +25,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 		/// </summary>
 		SCHLAGE_WIRELESS = 0x4,
 		// names that callers use (107)
-		[EnumMember]
-		SchlageWireless = 5,
 	}
 }

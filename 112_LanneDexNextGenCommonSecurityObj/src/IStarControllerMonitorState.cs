@@ -58,8 +58,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 		[EnumMember]
 		Offline = 21,
 		[EnumMember]
-		Powerfail = 22,
-		[EnumMember]
 		SCLineSecure = 23,
 		[EnumMember]
 		SCPending = 24,

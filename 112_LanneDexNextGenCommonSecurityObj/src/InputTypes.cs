@@ -295,8 +295,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         DOOR_MONITOR = 104,
         [EnumMember]
-        DOOR_SWITCH = 105,
-        [EnumMember]
         DSMSideAInput = 106,
         [EnumMember]
         DSMSideBInput = 107,
@@ -457,8 +455,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         LockTamper = 185,
         [EnumMember]
-        LowBattery = 186,
-        [EnumMember]
         MagStripe = 187,
         [EnumMember]
         Maintenance = 188,
@@ -604,8 +600,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Supervised_NoControl_Resistor = 258,
         [EnumMember]
         Switch = 259,
-        [EnumMember]
-        TAMPER = 260,
         [EnumMember]
         TI_iSTAR_INPUT = 261,
         [EnumMember]

@@ -27,8 +27,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Unknown = 2,
         // names that callers use (051, 107, 113)
         [EnumMember]
-        CARDAccess = 3,
-        [EnumMember]
         CHUID = 4,
         [EnumMember]
         Card = 5,

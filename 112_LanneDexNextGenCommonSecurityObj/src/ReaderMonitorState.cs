@@ -55,8 +55,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         KeyCylinderPresented = 21,
         [EnumMember]
-        LockOverrideManual = 22,
-        [EnumMember]
         LockStateJammed = 23,
         [EnumMember]
         LockStateLocked = 24,

@@ -21,8 +21,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         CardAndPIN = 5,
         [EnumMember]
-        CardAndPinRequired = 6,
-        [EnumMember]
         NoPINRequired = 7,
         [EnumMember]
         NoPinRequired = 8,

@@ -109,8 +109,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Behind = 49,
         [EnumMember]
-        Ble = 50,
-        [EnumMember]
         Both = 51,
         [EnumMember]
         CardOnly = 52,
@@ -180,8 +178,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         NoReader = 84,
         [EnumMember]
         None = 85,
-        [EnumMember]
-        OSDP = 86,
         [EnumMember]
         OSDPReader = 87,
         [EnumMember]

@@ -108,8 +108,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         PinNotReq = 42,
         [EnumMember]
         PinReq = 43,
-        [EnumMember]
-        UNKNOWN = 44,
         // the elevator and interlock admit statuses the iSTAR door triggers add (107)
         [EnumMember]
         ElevatorFloorOverride = 45,
@@ -327,8 +325,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Momentary = 7,
         [EnumMember]
-        MomentaryUnLock = 8,
-        [EnumMember]
         NORMAL = 9,
         [EnumMember]
         Normal = 10,
@@ -344,8 +340,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Shunt = 15,
         [EnumMember]
         Shunted = 16,
-        [EnumMember]
-        UnLocked = 17,
         [EnumMember]
         Unlock = 18,
         [EnumMember]
@@ -413,17 +407,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         GlassBreak = 18,
         [EnumMember]
-        LOCKED = 19,
-        [EnumMember]
         Lock = 20,
         [EnumMember]
         LockedForever = 21,
         [EnumMember]
-        MOMENTARY_UNLOCK = 22,
-        [EnumMember]
         MomentarilyUnlocked = 23,
-        [EnumMember]
-        OPEN = 24,
         [EnumMember]
         Offline = 25,
         [EnumMember]
@@ -434,10 +422,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Shunted = 28,
         [EnumMember]
         Smoke = 29,
-        [EnumMember]
-        UNKNOWN = 30,
-        [EnumMember]
-        UNLOCKED = 31,
         [EnumMember]
         Unlock = 32,
         [EnumMember]
@@ -457,8 +441,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Closed,
         // names that callers use (038, 045)
         [EnumMember]
-        CLOSED = 3,
-        [EnumMember]
         OpenFault = 4,
         [EnumMember]
         Opened = 5,
@@ -476,8 +458,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         // names that callers use (107)
         [EnumMember]
         ENTRY = 3,
-        [EnumMember]
-        EXIT = 4,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -1295,8 +1275,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         DoorOutDualDirection = 14,
         [EnumMember]
         DoorOutReader = 15,
-        [EnumMember]
-        DuressInput = 16,
         [EnumMember]
         Elevator1AntiTimeout = 17,
         [EnumMember]

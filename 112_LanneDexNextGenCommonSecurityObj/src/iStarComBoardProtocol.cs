@@ -36,8 +36,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         NoProtocol = 14,
         [EnumMember]
-        OSDP = 15,
-        [EnumMember]
         OSDPSchlage = 16,
         [EnumMember]
         OsdpPimRs485 = 17,

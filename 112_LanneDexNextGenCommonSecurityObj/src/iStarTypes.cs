@@ -60,8 +60,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         iStarEP = 25,
         [EnumMember]
-        iStarEX = 26,
-        [EnumMember]
         iStarFrancium = 27,
         [EnumMember]
         iStarGalaxy = 28,

@@ -195,7 +195,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					// the type has just changed to it, so later manual settings are kept.
 					if (ChangedPropertyDictionary.ContainsKey("InputType"))
 					{
-						if (InputType == InputTypes.LowBattery)
+						if (InputType == InputTypes.BatteryLow)
 						{
 							SendToJournal = false;
 							SendToMonitorStation = false;

@@ -766,7 +766,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     requiredSupportedExtras |= ControllerCardFormatSupport.InvertedFields;
                 }
 
-                if (nextField.FieldType == CardFormatFieldType.ParityEven)
+                if (nextField.FieldType == CardFormatFieldType.EvenParity)
                 {
                     requiredSupportedExtras |= ControllerCardFormatSupport.EvenParity;
                 }

@@ -212,9 +212,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				if (controller != null)
 				{
 					// if the controller is ultra type 
-					if (controller.ControllerType == ControllerTypes.iSTAR_Ultra ||
+					if (controller.ControllerType == ControllerTypes.iStarUltra ||
 						controller.ControllerType == ControllerTypes.iSTAR_Ultra_CF ||
-						controller.ControllerType == ControllerTypes.iSTAR_UltraLite ||
+						controller.ControllerType == ControllerTypes.iStarUltraLite ||
 						controller.ControllerType == ControllerTypes.iSTAR_UltraLite_CF ||
 						controller.ControllerType == ControllerTypes.iSTAR_Pro ||
 						controller.ControllerType == ControllerTypes.iSTAR_Pro_CF)
@@ -241,9 +241,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (controller != null)
                 {
                     // if the controller is ultra type 
-                    if (controller.ControllerType == ControllerTypes.iSTAR_Ultra ||
+                    if (controller.ControllerType == ControllerTypes.iStarUltra ||
                         controller.ControllerType == ControllerTypes.iSTAR_Ultra_CF ||
-                        controller.ControllerType == ControllerTypes.iSTAR_UltraLite ||
+                        controller.ControllerType == ControllerTypes.iStarUltraLite ||
                         controller.ControllerType == ControllerTypes.iSTAR_UltraLite_CF ||
                         controller.ControllerType == ControllerTypes.iSTAR_Pro ||
                         controller.ControllerType == ControllerTypes.iSTAR_Pro_CF)

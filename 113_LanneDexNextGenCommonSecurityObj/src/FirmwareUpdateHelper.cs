@@ -167,7 +167,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 case iStarTypes.iStarEP:
                 case iStarTypes.iStarDP:
                 case iStarTypes.iStarXP:
-                case iStarTypes.iStarEX:
+                case iStarTypes.iStarEx:
                     controllerWildcard = "*i6*";
                     break;
             }

@@ -1123,7 +1123,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 throw ex;
             }
 
-            // Only check if the stop is on another tour if it is an actual guardTourStop, otherwise it could be a duress type device, i.e. GuardTourStopDeviceType.DuressReader || GuardTourStopDeviceType.DuressInput
+            // Only check if the stop is on another tour if it is an actual guardTourStop, otherwise it could be a duress type device, i.e. GuardTourStopDeviceType.DuressReader || GuardTourStopDeviceType.InputDuress
             if ((int)stop.DeviceType > (int)GuardTourStopDeviceType.FirstGuardTourStopReader)
             {
                 return;          

@@ -1190,7 +1190,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						check = true;
 					}					
 				}
-				else if((int)(this.DeviceType) <= (int)GuardTourStopDeviceType.DuressInput)
+				else if((int)(this.DeviceType) <= (int)GuardTourStopDeviceType.InputDuress)
 				{
 					// Input check
 					if(typeof(Input).IsAssignableFrom(this.DeviceClassType))
@@ -1233,14 +1233,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			// Only DuressInput and DoorIn stops must own their input exclusively. A clash is any
 			// stop of either type in another tour that uses the same DeviceID.
-			if(this.DeviceType == GuardTourStopDeviceType.DuressInput
+			if(this.DeviceType == GuardTourStopDeviceType.InputDuress
 				|| this.DeviceType == GuardTourStopDeviceType.DoorIn)
 			{			
 				// Stops in the same tour are excluded, so one tour may reuse the input across its
 				// own stops.
 				string whereClause = "TourID != ? and DeviceID = ?";
 				whereClause += " AND (DeviceType = ? OR DeviceType = ?)";
-				Object[] q = new Object[4] { TourID, this.DeviceID, (int)GuardTourStopDeviceType.DuressInput, (int)GuardTourStopDeviceType.DoorIn };
+				Object[] q = new Object[4] { TourID, this.DeviceID, (int)GuardTourStopDeviceType.InputDuress, (int)GuardTourStopDeviceType.DoorIn };
 				IDataServiceCollection stops = ClientServerConnection.Instance.FindCollection(typeof(GuardTourStop), whereClause, q, null, CollectionOptions.None) as IDataServiceCollection;
 
 				if (stops != null && stops.Count > 0)

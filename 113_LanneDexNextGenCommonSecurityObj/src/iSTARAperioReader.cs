@@ -708,7 +708,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                 {
                                     if (val is iStarInput aperioDoorInput)
                                     {
-                                        if (aperioDoorInput.InputType == InputTypes.DOOR_SWITCH)
+                                        if (aperioDoorInput.InputType == InputTypes.DoorSwitch)
                                         {
                                             door.DoorSwitchObjectKey = aperioDoorInput.ObjectKey;
                                         }

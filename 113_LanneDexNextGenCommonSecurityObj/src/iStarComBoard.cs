@@ -325,7 +325,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // from the board protocol: Aperio for AperioRs485, AperioDirect for
                     // AperioDirectRs485, Wiegand otherwise. This also applies when the protocol is
                     // OsdpRs485 itself.
-                    if (reader.ReaderType == ReaderTypes.OSDP)
+                    if (reader.ReaderType == ReaderTypes.Osdp)
                     {
                         switch (this.Protocol)
                         {

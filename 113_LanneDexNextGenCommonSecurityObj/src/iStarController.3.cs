@@ -424,7 +424,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 return;
             }
 
-            if (ControllerType == ControllerTypes.iStarEDGE ||
+            if (ControllerType == ControllerTypes.iStarEdge ||
                 ControllerType == ControllerTypes.iStarEDGEE)
             {
                 ValidateIstarUltra(currentOperator);

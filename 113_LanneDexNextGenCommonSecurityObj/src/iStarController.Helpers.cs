@@ -53,7 +53,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         private static bool IsIPv6(IPAddressFamily family)
         {
-            return family == IPAddressFamily.IPV6 || family == IPAddressFamily.IPv6 || family == IPAddressFamily.InterNetworkV6;
+            return family == IPAddressFamily.IPV6 || family == IPAddressFamily.IPV6 || family == IPAddressFamily.InterNetworkV6;
         }
 
         // A controller talks in its cluster's family: once the cluster's primary has a family, a

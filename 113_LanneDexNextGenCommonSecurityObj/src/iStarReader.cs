@@ -630,7 +630,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 else if (base.Aggregate is iStarComBoard)
                 {
-                    if (((iStarComBoard) base.Aggregate).Protocol == iStarComBoardProtocol.OSDP)
+                    if (((iStarComBoard) base.Aggregate).Protocol == iStarComBoardProtocol.Osdp)
                     {
                         this.ReaderType = ReaderTypes.ITS;
                         // OSDP addresses must be in 0..126 (0x7e), which is the same range as the

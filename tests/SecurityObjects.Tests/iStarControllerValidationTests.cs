@@ -54,15 +54,15 @@ namespace SecurityObjects.Tests
         {
             Assert.Null(Refusal(Controller(ControllerTypes.iStarEX)));
 
-            iStarController controller = Controller(ControllerTypes.iStarEDGE);
+            iStarController controller = Controller(ControllerTypes.iStarEdge);
             controller.ClusterID = -1;
             Assert.Equal("InvalidClusterOrController", Refusal(controller));
 
-            controller = Controller(ControllerTypes.iStarEDGE);
+            controller = Controller(ControllerTypes.iStarEdge);
             controller.IPAddress = "10.1.2.3";
             Assert.Equal("NoDHCPAndIPAddress", Refusal(controller));
 
-            controller = Controller(ControllerTypes.iStarEDGE);
+            controller = Controller(ControllerTypes.iStarEdge);
             controller.UseDHCP = false;
             controller.IPAddress = "10.1.2";
             Assert.Equal("IPAddressNotValid", Refusal(controller));
@@ -85,7 +85,7 @@ namespace SecurityObjects.Tests
             controller.Enabled = false;
             Assert.Null(Refusal(controller));
 
-            controller = Controller(ControllerTypes.iStarEDGE);
+            controller = Controller(ControllerTypes.iStarEdge);
             controller.MACAddress = "001122334455";
             Assert.Equal("InvalidOSIMACAddress", Refusal(controller));
 
@@ -111,7 +111,7 @@ namespace SecurityObjects.Tests
         [Fact]
         public void UltraAndVideoModelsKeepTheIPACMOfflineSettingsInTheirBounds()
         {
-            iStarController controller = Controller(ControllerTypes.iStarEDGE);
+            iStarController controller = Controller(ControllerTypes.iStarEdge);
             controller.OfflineModeWaitTime = iStarController.OFFLINEMODEWAITTIME_MAXIMUM + 1;
             Assert.Equal("InvalidOfflineModeWaitTimeValue", Refusal(controller));
 
@@ -119,7 +119,7 @@ namespace SecurityObjects.Tests
             controller.OfflineModeNumberOfAdmittedCards = iStarController.OFFLINEMODENUMBEROFADMITTEDCARDS_MAXIMUM + 1;
             Assert.Equal("InvalidOfflineModeLastAdmittedCardNumberValue", Refusal(controller));
 
-            controller = Controller(ControllerTypes.iStarEDGE);
+            controller = Controller(ControllerTypes.iStarEdge);
             controller.IPACMLatencyThreshold = iStarController.IPACMLATENCYTHRESHOLD_MINIMUM - 1;
             Assert.Equal("InvalidIPACMLatencyThresholdNumberValue", Refusal(controller));
 

@@ -114,9 +114,6 @@ namespace CCUREIDBadgeData
         Left = 1,
         Center = 2,
         Right = 3,
-        LEFT = 4,
-        CENTER = 5,
-        RIGHT = 6,
         FixedSize = 7
     }
 
@@ -126,9 +123,6 @@ namespace CCUREIDBadgeData
         Top = 1,
         Middle = 2,
         Bottom = 3,
-        TOP = 4,
-        MIDDLE = 5,
-        BOTTOM = 6,
         Center = 7,
         FixedSize = 8
     }
@@ -207,7 +201,6 @@ namespace CCUREIDBadgeData
         ccBorderOneColor = 11,
         cintNone = 12,
         noBorder = 13,
-        none = 14
     }
 
     /// <summary>

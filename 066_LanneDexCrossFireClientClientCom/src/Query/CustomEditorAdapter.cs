@@ -444,7 +444,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
         selectedItem.ClassField = "any";
         selectedItem.Field = queryPropertyInfo.PropertyName;
         selectedItem.ClassType = null;
-        selectedItem.QueryType = QueryObjectType.Guid;
+        selectedItem.QueryType = QueryObjectType.GUID;
 
         if (sc != null)
         {
@@ -465,7 +465,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
       if (value is QueryObjectKey)
       {
         QueryObjectKey k = value as QueryObjectKey;
-        k.QueryType = QueryObjectType.Guid;
+        k.QueryType = QueryObjectType.GUID;
         k.ClassField = null;
 
 

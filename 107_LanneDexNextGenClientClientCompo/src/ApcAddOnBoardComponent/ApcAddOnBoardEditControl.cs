@@ -576,7 +576,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
                 this.InitializeStarCouplerBoardsPage();
 
                 // Remove unnecessary tabpage based on APC board type.
-                if (this._controller.APCType == APCTypes.APC)
+                if (this._controller.APCType == APCTypes.apC)
                 {
                     this.tabControlApcAddOnBoard.TabPages.Remove(this.tabPageStarCoupler);
                     this.tabControlApcAddOnBoard.TabPages.Remove(this.tabPageInputBoards);

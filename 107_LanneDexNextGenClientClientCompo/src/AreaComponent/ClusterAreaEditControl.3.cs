@@ -468,7 +468,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                 return false ;
             }
 
-            if ( !ValidateSinglePanelEvent( "ViolationStatus", ( Convert.ToInt32( AreaViolationStatus.AreaViolationLockout ) ).ToString() ) )
+            if ( !ValidateSinglePanelEvent( "ViolationStatus", ( Convert.ToInt32( AreaViolationStatus.AreaLockoutViolation ) ).ToString() ) )
             {
                 return false ;
             }

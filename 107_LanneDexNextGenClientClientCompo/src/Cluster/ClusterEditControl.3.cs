@@ -63,7 +63,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 
 				// Ultra controllers have a second network port. Other models take their second
 				// address from the PCMCIA card.
-				if(istarController.ControllerType == ControllerTypes.ISTAR_ULTRA)
+				if(istarController.ControllerType == ControllerTypes.iStarUltra)
 				{
                         if (istarController.UseDHCP2)
                         {
@@ -176,7 +176,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 			switch (istarController.ControllerType)
 			{
 				case ControllerTypes.ISTAR_CONTROLLER:
-				case ControllerTypes.ISTAR_ULTRA:
+				case ControllerTypes.iStarUltra:
 				case ControllerTypes.ISTAR_ACS400:
 				case ControllerTypes.ISTAR_RIM_ULTRA:
 					// These models report separate general, program and database RAM figures.

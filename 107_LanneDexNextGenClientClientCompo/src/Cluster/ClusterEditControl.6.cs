@@ -195,7 +195,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
         {
             // This only applies to iStar clusters that have a primary controller chosen. When the
             // primary shows None, the comm method change is ignored.
-            if (_cluster.ControllerType != ControllerTypes.IStar || Properties.Resources.None.Equals(comboPrimary.Text))
+            if (_cluster.ControllerType != ControllerTypes.iStar || Properties.Resources.None.Equals(comboPrimary.Text))
             {
                 return;
             }

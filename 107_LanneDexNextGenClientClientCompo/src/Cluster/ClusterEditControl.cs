@@ -407,9 +407,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                     // Any mode other than IPv6, including Undefined, counts as IPv4. For example,
                     // an Undefined controller next to an IPv4 one passes, but next to an IPv6 one
                     // it fails.
-                    IPAddressFamily currentFamily = (crtControl.CommunicationMode == IPAddressFamily.IPv6) ? 
-                                                      IPAddressFamily.IPv6 : 
-                                                      IPAddressFamily.IPv4;
+                    IPAddressFamily currentFamily = (crtControl.CommunicationMode == IPAddressFamily.IPV6) ? 
+                                                      IPAddressFamily.IPV6 : 
+                                                      IPAddressFamily.IPV4;
 
                     if (isFirstController == true)
                     {
@@ -607,7 +607,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 
                     // These types offer only onboard Ethernet as the first method. A type not
                     // listed in this switch leaves the list empty and the stored type unchanged.
-                    case ControllerTypes.IstarEdge:
+                    case ControllerTypes.iStarEdge:
                     case ControllerTypes.Ultra:
                     case ControllerTypes.UltraEx:
                     case ControllerTypes.IstarJrV2:
@@ -682,7 +682,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                     this.ResetSecondaryCommMethodForPrimaryEx();
                     break;
 
-                case ControllerTypes.IstarEdge:
+                case ControllerTypes.iStarEdge:
                     this.ResetSecondaryCommMethodForPrimaryEdge();
                     break;
 

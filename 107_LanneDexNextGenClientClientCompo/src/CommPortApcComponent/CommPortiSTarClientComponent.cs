@@ -108,7 +108,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
                     CommportMonitorState state = (CommportMonitorState)stateEnumValue;
                     switch(state)
                     {
-                        case CommportMonitorState.Commfail:
+                        case CommportMonitorState.CommFail:
                             return _imageCommportCommfail;
                         case CommportMonitorState.Disconnected:
                             return _imageCommportDisabled;

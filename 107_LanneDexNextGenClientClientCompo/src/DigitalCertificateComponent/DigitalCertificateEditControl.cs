@@ -322,7 +322,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
         {
             // Only these controller types can be picked. Formatting the enum values as integers
             // keeps the filter a numeric comparison.
-            this.selectionControlController.WhereClause = String.Format(System.Globalization.CultureInfo.CurrentCulture, "ControllerType={0} OR ControllerType={1} OR ControllerType={2} OR ControllerType={3} OR ControllerType={4} OR ControllerType={5}", (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ControllerTypes.IStar,
+            this.selectionControlController.WhereClause = String.Format(System.Globalization.CultureInfo.CurrentCulture, "ControllerType={0} OR ControllerType={1} OR ControllerType={2} OR ControllerType={3} OR ControllerType={4} OR ControllerType={5}", (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ControllerTypes.iStar,
                                                                                                                                                                                                                   (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ControllerTypes.IX400,
                                                                                                                                                                                                                   (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ControllerTypes.IR40C,
                                                                                                                                                                                                                   (int)LanneDex.NextGen.Common.SecurityObjectDefinitions.ControllerTypes.IR32C,

@@ -766,7 +766,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         {
                             iStarInput input = obj as iStarInput;
 
-                            if (input.InputType == InputTypes.DOOR_SWITCH)
+                            if (input.InputType == InputTypes.DoorSwitch)
                             {
                                 this._dsmInputId = input.ObjectID;
                                 this.selectionControlDSM.Text = input.Name;

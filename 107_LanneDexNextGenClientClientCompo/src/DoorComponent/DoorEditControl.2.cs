@@ -495,7 +495,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             else
             {
                 gridToUpdate = dataGridViewExitAccess;
-                newSchedule.Side = DoorSideValue.EXIT;
+                newSchedule.Side = DoorSideValue.Exit;
                 _exitSchedulePairs.Add(newSchedule);
             }
 

@@ -95,7 +95,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             {
                 iStarInput input = obj as iStarInput;
                 Output output = obj as Output;
-                if (input != null && input.InputType == InputTypes.DOOR_SWITCH && _dsmInputId == 0)
+                if (input != null && input.InputType == InputTypes.DoorSwitch && _dsmInputId == 0)
                 {
                     _dsmInputId = input.ObjectID;
                     selectionControlDSM.Text = input.Name;

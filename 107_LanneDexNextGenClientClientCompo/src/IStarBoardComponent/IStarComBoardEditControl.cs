@@ -587,7 +587,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
             {
                 // Used when the board offers no protocol list. BLE and TS485Client are not in this
                 // list, so a board already set to one of them gets no matching combo entry.
-                ProtocolComboBoxUtilities.SetUpProtocolComboBox(this.comboBoxProtocol, new iStarComBoardProtocol[] { iStarComBoardProtocol.RM485, iStarComBoardProtocol.Schlage, iStarComBoardProtocol.OSDP, iStarComBoardProtocol.OSDPSchlage });
+                ProtocolComboBoxUtilities.SetUpProtocolComboBox(this.comboBoxProtocol, new iStarComBoardProtocol[] { iStarComBoardProtocol.RM485, iStarComBoardProtocol.Schlage, iStarComBoardProtocol.Osdp, iStarComBoardProtocol.OSDPSchlage });
             }
 
             this.comboBoxProtocol.SelectedValue = _board.Protocol;

@@ -93,7 +93,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 
 						switch (controllerType )
 						{
-							case ControllerTypes.IStar:
+							case ControllerTypes.iStar:
 								// A dial-up panel must be enabled and belong to a cluster, meaning
 								// ClusterID is above zero.
 								if (enabled && clusterID > 0)

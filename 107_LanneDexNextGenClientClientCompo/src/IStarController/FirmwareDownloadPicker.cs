@@ -47,7 +47,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             controller = dataObject;
 
             //If an ultra controller, get folders from Web Server.
-            if (dataObject.ControllerType == ControllerTypes.Ultra1 || dataObject.ControllerType == ControllerTypes.Ultra2 || (dataObject.ControllerType == ControllerTypes.IStar && dataObject.ActualBoardTypeStatus == iStarTypes.Ultra2) || dataObject.ControllerType == ControllerTypes.ULRM || dataObject.ControllerType == ControllerTypes.ACM)
+            if (dataObject.ControllerType == ControllerTypes.Ultra1 || dataObject.ControllerType == ControllerTypes.Ultra2 || (dataObject.ControllerType == ControllerTypes.iStar && dataObject.ActualBoardTypeStatus == iStarTypes.Ultra2) || dataObject.ControllerType == ControllerTypes.ULRM || dataObject.ControllerType == ControllerTypes.ACM)
             {
                 //Check the system variable for allowing updates via the CCURE WebService
                 if (CCureSystemVariables.GetSystemVariableBool("IStarDriver", "AllowWebServerforUltraFirmwareDownload"))
@@ -107,7 +107,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                             bool validUpdate = false;
 
                             //iStar and CrossFire controllers need special handling
-                            if (dataObject.ControllerType == ControllerTypes.IStar ||
+                            if (dataObject.ControllerType == ControllerTypes.iStar ||
                                 dataObject.ControllerType == ControllerTypes.CrossFire)
                             {
                                 //Check for extension

@@ -165,7 +165,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                             return _imagePanelDownloadInProgress;
                         case IStarControllerMonitorState.Online:
                             return _imagePanelOnline1;
-                        case IStarControllerMonitorState.Powerfail:
+                        case IStarControllerMonitorState.PowerFail:
                             return _imagePanelPowerfail;
                         case IStarControllerMonitorState.Tamper:
                             return _imagePanelTamper;

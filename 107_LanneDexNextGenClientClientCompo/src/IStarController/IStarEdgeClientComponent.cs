@@ -24,7 +24,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             // non-encrypted type is the same in both.
             encryptedBoardType = ControllerTypes.iStarEdge;
 
-            nonEncryptedBoardType = ControllerTypes.iSTAR;
+            nonEncryptedBoardType = ControllerTypes.iStar;
         }
         /// <summary>
         /// Gets the edit control for this client component.

@@ -81,7 +81,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 
 							switch (controllerType )
 							{
-								case ControllerTypes.IStar:
+								case ControllerTypes.iStar:
 									// A ClusterID of zero or below, or a disabled panel, never
 									// shows the reset.
 									if (clusterID > 0 && enabled)

@@ -19,7 +19,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             // The object class is the general iStar controller for every model, and the board type
             // pair set below is what tells the models apart.
             ObjectClass = typeof(iStarController);
-            this.encryptedBoardType = ControllerTypes.IStarUltra;
+            this.encryptedBoardType = ControllerTypes.iStarUltra;
             this.nonEncryptedBoardType = ControllerTypes.iStarUltraE;
         }
 
@@ -129,7 +129,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
         public IStarUltraLiteClientComponent()
         {
             ObjectClass = typeof(iStarController);
-            this.encryptedBoardType = ControllerTypes.IStarUltraLite;
+            this.encryptedBoardType = ControllerTypes.iStarUltraLite;
             this.nonEncryptedBoardType = ControllerTypes.IStarUltraLiteE;
         }
 

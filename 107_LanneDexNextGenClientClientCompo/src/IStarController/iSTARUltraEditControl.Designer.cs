@@ -681,7 +681,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController {
 
             comboBoxRS485Protocol1.Items.Add(
                 new ComPortProtocolComboBoxItem(
-                    Resources.ISTAR_CONTROLLER_COM_PORT_PROTOCOL_SCHLAGE_WIRELESS, IStar3ComProtocol.SchlageWireless));
+                    Resources.ISTAR_CONTROLLER_COM_PORT_PROTOCOL_SCHLAGE_WIRELESS, IStar3ComProtocol.SCHLAGE_WIRELESS));
 
             comboBoxRS485Protocol1.SelectedIndexChanged += comboBoxRS485Protocol_SelectedIndexChanged;
 
@@ -718,7 +718,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController {
                         groupBoxRS485Ports.Show();
                     }
                     else if (currentComBoxItem != null &&
-                             currentComBoxItem.Protocol == IStar3ComProtocol.SchlageWireless) {
+                             currentComBoxItem.Protocol == IStar3ComProtocol.SCHLAGE_WIRELESS) {
                         groupBoxRS485Ports.Hide();
                         groupBoxPIMCom1.Show();
                     }
@@ -734,7 +734,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController {
                         groupBoxAperioHubs2.Show();
                     }
                     else if (currentComBoxItem != null &&
-                             currentComBoxItem.Protocol == IStar3ComProtocol.SchlageWireless) {
+                             currentComBoxItem.Protocol == IStar3ComProtocol.SCHLAGE_WIRELESS) {
                         groupBoxAperioHubs2.Hide();
                         groupBoxPIMCom2.Show();
                     }
@@ -889,7 +889,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController {
                 new ComPortProtocolComboBoxItem(Resources.ISTAR_CONTROLLER_COM_PORT_PROTOCOL_APERIO, IStar3ComProtocol.Aperio));
             comboBoxRS485Protocol2.Items.Add(
                 new ComPortProtocolComboBoxItem(
-                    Resources.ISTAR_CONTROLLER_COM_PORT_PROTOCOL_SCHLAGE_WIRELESS, IStar3ComProtocol.SchlageWireless));
+                    Resources.ISTAR_CONTROLLER_COM_PORT_PROTOCOL_SCHLAGE_WIRELESS, IStar3ComProtocol.SCHLAGE_WIRELESS));
 
             comboBoxRS485Protocol2.SelectedIndexChanged += comboBoxRS485Protocol_SelectedIndexChanged;
 

@@ -867,7 +867,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarPIM485BoardComponent
 
 			// On these controller types the ranges are rebuilt from the boards on this port, not
 			// from the controller's stored config.
-			if (_controller.ControllerType == ControllerTypes.iSTARUltra ||
+			if (_controller.ControllerType == ControllerTypes.iStarUltra ||
 				_controller.ControllerType == ControllerTypes.iSTARUltraMicro ||
 				_controller.ControllerType == ControllerTypes.iSTARUltraSE ||
 				_controller.ControllerType == ControllerTypes.iSTARUltraSEMicro ||

@@ -464,7 +464,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
                 {
                     // The com board edited from this row is limited to the RM and OSDP protocols.
                     // A row whose Tag is null is left alone.
-                    comBoard.AvailableProtocols = new iStarComBoardProtocol[] { iStarComBoardProtocol.RM, iStarComBoardProtocol.OSDP };
+                    comBoard.AvailableProtocols = new iStarComBoardProtocol[] { iStarComBoardProtocol.RM, iStarComBoardProtocol.Osdp };
                 }
             }
         }

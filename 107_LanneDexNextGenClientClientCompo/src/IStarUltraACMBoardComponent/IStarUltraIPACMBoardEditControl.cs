@@ -173,7 +173,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
                         var board = serverItem as iStarComBoard;
                         if (null != board)
                         {
-                            if (board.Protocol == iStarComBoardProtocol.OSDP)
+                            if (board.Protocol == iStarComBoardProtocol.Osdp)
                             {
                                 foreach (DataServiceObject childItem in board.Container)
                                 {
@@ -239,7 +239,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
 
                         foreach (var reader in visibleReaders)
                         {
-                            if (reader.ReaderType == ReaderTypes.RS485EthernetReader || reader.ReaderType == ReaderTypes.OSDP)
+                            if (reader.ReaderType == ReaderTypes.RS485EthernetReader || reader.ReaderType == ReaderTypes.Osdp)
                             {
                                 doorsWithOnlineREaders++;
                                 doorsWithOnlineReadersNames += reader.Name + " ";
@@ -346,7 +346,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
                 iStarComBoard iStarComBoard = (iStarComBoard)((CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView)sender).CurrentRow?.Tag;
                 if (iStarComBoard != null)
                 {
-                    iStarComBoard.AvailableProtocols = new iStarComBoardProtocol[] { iStarComBoardProtocol.Wiegand, iStarComBoardProtocol.AssureID, iStarComBoardProtocol.OSDP, iStarComBoardProtocol.Mercury554kbps };
+                    iStarComBoard.AvailableProtocols = new iStarComBoardProtocol[] { iStarComBoardProtocol.Wiegand, iStarComBoardProtocol.AssureID, iStarComBoardProtocol.Osdp, iStarComBoardProtocol.Mercury554kbps };
                 }
             }
         }
@@ -572,7 +572,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
                     var visibleReaders = comBoard.Container.Where(x => x is iStarReader).Cast<iStarReader>();
                     foreach (var reader in visibleReaders)
                     {
-                        if (reader.ReaderType == ReaderTypes.RS485EthernetReader || reader.ReaderType == ReaderTypes.OSDP || reader.ReaderType == ReaderTypes.Behind)
+                        if (reader.ReaderType == ReaderTypes.RS485EthernetReader || reader.ReaderType == ReaderTypes.Osdp || reader.ReaderType == ReaderTypes.Behind)
                         {
                             this.checkBoxDisableOfflineMode.FormErrorProvider.SetError(checkBoxDisableOfflineMode, GridResources.BLESmartReadersNotAllowedOfflineModeIPACM);
                             this.tabControlUltraAcm.SelectedTab = this.tabPageGeneral;
@@ -754,7 +754,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
             // Check if this board has 4 readers.  If so, we're done.
             if (Validation.ReadersMaxedOutOniStar(_board)
                 || Validation.TotalReadersOnModifiedObject(_board, null) >= 4
-                || Validation.TotalReadersOnModifiedObject(_board, new List<ReaderTypes>{ReaderTypes.Behind,ReaderTypes.Asure_ID,ReaderTypes.EntryExit,ReaderTypes.OSDP}) >= 2)
+                || Validation.TotalReadersOnModifiedObject(_board, new List<ReaderTypes>{ReaderTypes.Behind,ReaderTypes.Asure_ID,ReaderTypes.EntryExit,ReaderTypes.Osdp}) >= 2)
             {
                 // Mark all unmarked readers as ineligible.
                 GridUtil.MakeAllUnusedGridRowsIneligible(dataGridViewReaders);

@@ -539,7 +539,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
             {
                 if (_input.InputType == LanneDex.NextGen.Common.SecurityObjectDefinitions.InputTypes.DOOR_MONITOR
                     || _input.InputType == LanneDex.NextGen.Common.SecurityObjectDefinitions.InputTypes.DURESS_ALARM
-                    || _input.InputType == LanneDex.NextGen.Common.SecurityObjectDefinitions.InputTypes.TAMPER
+                    || _input.InputType == LanneDex.NextGen.Common.SecurityObjectDefinitions.InputTypes.Tamper
                     || _input.InputType == LanneDex.NextGen.Common.SecurityObjectDefinitions.InputTypes.CHANGE
                     || _input.InputType == LanneDex.NextGen.Common.SecurityObjectDefinitions.InputTypes.XSGLASS)
                 {

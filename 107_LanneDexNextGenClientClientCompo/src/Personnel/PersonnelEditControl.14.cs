@@ -642,7 +642,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // In case pin only is disabled then change every pin only card to regular cards when loaded
             if (false == _PINOnlyAccessEnabled && card.AccessType == PersonnelAccessTypes.PINOnly)
             {
-                card.AccessType = PersonnelAccessTypes.CARDAccess;
+                card.AccessType = PersonnelAccessTypes.CardAccess;
                 string strError = string.Format(CultureInfo.CurrentCulture, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.InvalidAccessType);
                 System.Windows.Forms.MessageBox.Show(strError, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }

@@ -543,7 +543,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                     // set.
                     this.radioButtonPINOnly_CheckedChanged(new object(), new EventArgs());
                     break;
-                case ReaderPinRequirement.CardAndPinRequired:
+                case ReaderPinRequirement.CardAndPINRequired:
                     this.radioButtonCardandPinRequired.Checked = true;
                     this.radioButtonCardandPinRequired_CheckedChanged(new object(), new EventArgs());
                     break;
@@ -588,7 +588,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             {
                 // A PIN exemption only makes sense when a PIN is required together with the card,
                 // so the checkbox is enabled only for card and PIN.
-                if (this._thisCC8xReader.PinRequirement == ReaderPinRequirement.CardAndPinRequired)
+                if (this._thisCC8xReader.PinRequirement == ReaderPinRequirement.CardAndPINRequired)
                 {
                     this.checkBoxAllowPINExemptADA.Enabled = true;
                 }

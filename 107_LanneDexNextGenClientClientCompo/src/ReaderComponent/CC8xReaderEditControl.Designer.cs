@@ -59,7 +59,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                 case Common.SecurityObjectDefinitions.ReaderTypes.Osdp:
                     SetupOsdpIO();
                     break;
-                case Common.SecurityObjectDefinitions.ReaderTypes.Ble:
+                case Common.SecurityObjectDefinitions.ReaderTypes.BLE:
                     SetupBLEIO();
                     break;
                 case Common.SecurityObjectDefinitions.ReaderTypes.Unknown:
@@ -89,7 +89,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.Portege,
                         LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.DirectConnectWiegand,
                         LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.Osdp,
-                        LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.Ble,
+                        LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.BLE,
                         LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.OpusReader
                     });
             }
@@ -184,7 +184,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
         /// </summary>
         private void SetupBLEIO()
         {
-            SetUpSpecialInputPoints(LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.Ble);
+            SetUpSpecialInputPoints(LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.BLE);
 
             groupBoxOutputs.Hide();
         }
@@ -295,7 +295,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             {
                 dataGridViewInputs.GridRows = 4;
             }
-            else if (readerType == LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.Ble)
+            else if (readerType == LanneDex.NextGen.Common.SecurityObjectDefinitions.ReaderTypes.BLE)
             {
                 dataGridViewInputs.GridRows = 2;
             }

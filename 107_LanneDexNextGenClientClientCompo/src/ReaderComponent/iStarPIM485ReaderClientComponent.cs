@@ -93,7 +93,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         return _imageiStarPIM485Reader_Normal;
                     case ReaderMonitorState.PIMTamper:
                         return _imageiStarPIM485Reader_PIM_Tamper;
-                    case ReaderMonitorState.LockOverrideManual:
+                    case ReaderMonitorState.ManualLockOverride:
                         return _imageiStarPIM485Reader_ManualLockOverride;
                     case ReaderMonitorState.PushButton:
                         return _imageiStarPIM485Reader_PushButton;

@@ -220,8 +220,8 @@ namespace LanneDex.NextGen.Server.GalveLio
                     case CardFormatFieldType.LeadingZero:
                         data = zero;
                         break;
-                    case CardFormatFieldType.ParityOdd:
-                    case CardFormatFieldType.ParityEven:
+                    case CardFormatFieldType.OddParity:
+                    case CardFormatFieldType.EvenParity:
                     case CardFormatFieldType.Tranac:
                     // Skip CardFormatFieldTypes: ParityOdd, ParityEven, Tranac and None
                     case CardFormatFieldType.None:
@@ -522,8 +522,8 @@ namespace LanneDex.NextGen.Server.GalveLio
                                         rawBadge = InsertField(cardFormat, field, rawBadge);
                                     }
                                     break;
-                                case CardFormatFieldType.ParityEven:
-                                case CardFormatFieldType.ParityOdd:
+                                case CardFormatFieldType.EvenParity:
+                                case CardFormatFieldType.OddParity:
                                     // Parity fields are only collected here. Their bits depend on
                                     // the data fields, so they are worked out after every field
                                     // has been inserted.
@@ -569,7 +569,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
                                 switch (parityFields[y].FieldType)
                                 {
-                                    case CardFormatFieldType.ParityEven:
+                                    case CardFormatFieldType.EvenParity:
                                         {
                                             // For even parity the scan starts at the bit just
                                             // below the field's ParityStart. For example, Length
@@ -581,7 +581,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                                             rawBadge |= (parityBit << (cardFormat.Length - parityFields[y].ParityStart - 1 + 1));
                                         }
                                         break;
-                                    case CardFormatFieldType.ParityOdd:
+                                    case CardFormatFieldType.OddParity:
                                         {
                                             // For odd parity the scan always starts at Length -
                                             // (nBitLen + 1), whatever the ParityStart. For 26 bits

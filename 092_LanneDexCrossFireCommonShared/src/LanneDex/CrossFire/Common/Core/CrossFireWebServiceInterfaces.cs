@@ -1427,7 +1427,6 @@ public enum DynamicViewColumnType
         DynamicViewEnumText = 22,
         AutoDetect = 23,
         Lightweight = 24,
-        DateTimeUTC = 25,
         Primary = 26,
         Defined = 27,
         NotSearchable = 28,
