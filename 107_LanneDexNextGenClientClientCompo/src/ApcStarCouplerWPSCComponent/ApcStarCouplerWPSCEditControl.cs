@@ -1,9 +1,9 @@
 namespace LanneDex.NextGen.Client.ClientComponents.ApcStarCouplerWPSCComponent
 {
     /// <summary>
-    /// The editor of an Apc star coupler's WPSC board: its properties on the plain object editor.
+    /// The editor of an Apc star coupler's WPSC board: its properties on the property grid editor.
     /// </summary>
-    public class ApcStarCouplerWPSCEditControl : ObjectPropertiesEditControl
+    public class ApcStarCouplerWPSCEditControl : LanneDex.CrossFire.Client.ClientComponents.PropertyGridEditControl
     {
     }
 }

@@ -1,9 +1,9 @@
 namespace LanneDex.NextGen.Client.ClientComponents.CHUIDFormat
 {
     /// <summary>
-    /// The editor of a CHUID format: its properties on the plain object editor.
+    /// The editor of a CHUID format: its properties on the property grid editor.
     /// </summary>
-    public class CHUIDFormatEditControl : ObjectPropertiesEditControl
+    public class CHUIDFormatEditControl : LanneDex.CrossFire.Client.ClientComponents.PropertyGridEditControl
     {
     }
 }

@@ -1,9 +1,9 @@
 namespace LanneDex.NextGen.Client.ClientComponents.Credentials
 {
     /// <summary>
-    /// The editor of a credential (its card number, status, dates and person): its properties on the plain object editor.
+    /// The editor of a credential (its card number, status, dates and person): its properties on the property grid editor.
     /// </summary>
-    public class CredentialEditControl : ObjectPropertiesEditControl
+    public class CredentialEditControl : LanneDex.CrossFire.Client.ClientComponents.PropertyGridEditControl
     {
     }
 }

@@ -1,9 +1,9 @@
 namespace LanneDex.NextGen.Client.ClientComponents.IStarInputBoardComponent
 {
     /// <summary>
-    /// The editor of an iSTAR input board: its properties on the plain object editor.
+    /// The editor of an iSTAR input board: its properties on the property grid editor.
     /// </summary>
-    public class IStarInputBoardEditControl : ObjectPropertiesEditControl
+    public class IStarInputBoardEditControl : LanneDex.CrossFire.Client.ClientComponents.PropertyGridEditControl
     {
     }
 }

@@ -1,9 +1,9 @@
 namespace LanneDex.NextGen.Client.ClientComponents.KeypadCommandComponent
 {
     /// <summary>
-    /// The editor of a keypad command: its properties on the plain object editor.
+    /// The editor of a keypad command: its properties on the property grid editor.
     /// </summary>
-    public class KeypadCommandEditControl : ObjectPropertiesEditControl
+    public class KeypadCommandEditControl : LanneDex.CrossFire.Client.ClientComponents.PropertyGridEditControl
     {
     }
 }

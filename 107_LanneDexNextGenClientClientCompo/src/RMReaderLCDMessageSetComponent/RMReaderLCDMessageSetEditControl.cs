@@ -1,9 +1,9 @@
 namespace LanneDex.NextGen.Client.ClientComponents.RMReaderLCDMessageSetComponent
 {
     /// <summary>
-    /// The editor of an RM reader LCD message set: its properties on the plain object editor.
+    /// The editor of an RM reader LCD message set: its properties on the property grid editor.
     /// </summary>
-    public class RMReaderLCDMessageSetEditControl : ObjectPropertiesEditControl
+    public class RMReaderLCDMessageSetEditControl : LanneDex.CrossFire.Client.ClientComponents.PropertyGridEditControl
     {
     }
 }
