@@ -11,7 +11,7 @@ namespace LanneDex.NextGen.Common.Actions
     /// Action to change the state of the Door Forced Alarms Enable Status property to disable.
     /// </summary>
     [Serializable]
-    [ActionEditor(CustomEditor = "GenericEditor", ConfigurationType = "LanneDex.NextGen.Client.Actions.DisableDoorForcedAlarmsCommand", ObjectType = "LanneDex.NextGen.Common.SecurityObjects.Door")]
+    [ActionEditor(CustomEditor = "GenericEditor", ConfigurationType = "LanneDex.NextGen.Client.Actions.DisableDoorForcedAlarms", ObjectType = "LanneDex.NextGen.Common.SecurityObjects.Door")]
     public class DisableDoorForcedAlarmsCommand : SetProperty, IServerTargetAction, IServerAction, ICauseListAction
     {
         /// <summary>

@@ -23,7 +23,7 @@ namespace LanneDex.NextGen.Common.Actions
             // invariant string, which is the form the property write expects.
             int value = Convert.ToInt32(System.Enum.Parse(typeof(ModeStatus), ModeStatus.DisarmedMode.ToString()), CultureInfo.InvariantCulture);
             this.Value = value.ToString(CultureInfo.InvariantCulture);
-            ConfigurationType = "LanneDex.NextGen.Client.Actions.DisarmIntrusionZoneCommand";// ensure the config will default to this value
+            ConfigurationType = "LanneDex.NextGen.Client.Actions.DisarmIntrusionZone";// ensure the config will default to this value
         }
     }//class DisarmIntrusionZoneCommand
 }

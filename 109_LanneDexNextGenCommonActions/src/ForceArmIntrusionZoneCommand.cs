@@ -23,7 +23,7 @@ namespace LanneDex.NextGen.Common.Actions
             // differ only in ConfigurationType.
             int value = Convert.ToInt32(System.Enum.Parse(typeof(ModeStatus), ModeStatus.ArmedMode.ToString()), CultureInfo.InvariantCulture);
             this.Value = value.ToString(CultureInfo.InvariantCulture);
-            ConfigurationType = "LanneDex.NextGen.Client.Actions.ForceArmIntrusionZoneCommand";// ensure the config will default to this value
+            ConfigurationType = "LanneDex.NextGen.Client.Actions.ForceArmIntrusionZone";// ensure the config will default to this value
         }
     }//class ForceArmIntrusionZoneCommand
 }

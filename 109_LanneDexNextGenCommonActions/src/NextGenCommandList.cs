@@ -46,7 +46,7 @@ namespace LanneDex.NextGen.Common.Actions
                     CultureInfo.InvariantCulture);
             Value = propValue.ToString(CultureInfo.InvariantCulture);
 
-            ConfigurationType = "LanneDex.NextGen.Client.Actions.ToggleIntrusionZoneModeCommand";
+            ConfigurationType = "LanneDex.NextGen.Client.Actions.ToggleIntrusionZoneMode";
         }
     }
     /// <summary>

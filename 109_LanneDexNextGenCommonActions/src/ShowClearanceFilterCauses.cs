@@ -21,7 +21,7 @@ namespace LanneDex.NextGen.Common.Actions
             // assign.
             this.Value = true;
             // Ends in "Cause" with no trailing s, so it is not the same as the property name.
-            this.ConfigurationType = "LanneDex.NextGen.Client.Actions.ShowClearanceFilterCause";
+            this.ConfigurationType = "LanneDex.NextGen.Client.Actions.ShowClearanceFilterCauses";
         }
     }
 }

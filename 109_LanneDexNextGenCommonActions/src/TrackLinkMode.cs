@@ -45,7 +45,7 @@ namespace LanneDex.NextGen.Common.Actions
 
             // The client type here is named TrackInput although the class is TrackLinkMode; the
             // string must stay as the client expects.
-            this.ConfigurationType = "LanneDex.NextGen.Client.Actions.TrackInput";
+            this.ConfigurationType = "LanneDex.NextGen.Client.Actions.TrackLinkMode";
         }
     }
 }
