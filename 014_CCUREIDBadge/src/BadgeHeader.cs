@@ -382,7 +382,7 @@ namespace CCUREIDBadge
 			_rearBadgeObjects = new ArrayList();
 
 			// if new file, nothing else to do
-			if (mode == StartupMode.New) 
+			if (mode == StartupMode.SM_NEW) 
 			{
 				return;
 			}
@@ -664,7 +664,7 @@ namespace CCUREIDBadge
 					// Static images fall back to the missing-object image in both Design and
 					// Preview, unlike backgrounds, which never fall back.
 					if ("" == filePath && 
-                        (StartupMode.Design == _badgeMode | StartupMode.Preview == _badgeMode)) 
+                        (StartupMode.Design == _badgeMode | StartupMode.SM_PREVIEW == _badgeMode)) 
 					{
 						filePath = appPath + DEFAULT_MISSING_IMAGE;
 					}
@@ -710,7 +710,7 @@ namespace CCUREIDBadge
 							{
 								filePath = appPath + DEFAULT_DYNAMIC_IMAGE;
 							}
-							else if (StartupMode.Preview == _badgeMode) 
+							else if (StartupMode.SM_PREVIEW == _badgeMode) 
 							{
 								filePath = appPath + DEFAULT_MISSING_IMAGE;
 							}
@@ -726,7 +726,7 @@ namespace CCUREIDBadge
 							{
 								filePath = appPath + DEFAULT_DYNAMIC_IMAGE;
 							}
-							else if (StartupMode.Preview == _badgeMode) 
+							else if (StartupMode.SM_PREVIEW == _badgeMode) 
 							{
 								filePath = appPath + DEFAULT_MISSING_IMAGE;
 							}
@@ -749,7 +749,7 @@ namespace CCUREIDBadge
 							{
 								filePath = appPath + DEFAULT_PORTRAIT_IMAGE;
 							}
-							else if (StartupMode.Preview == _badgeMode) 
+							else if (StartupMode.SM_PREVIEW == _badgeMode) 
 							{
 								filePath = appPath + DEFAULT_MISSING_IMAGE;
 							}
@@ -774,7 +774,7 @@ namespace CCUREIDBadge
 							{
 								filePath = appPath + DEFAULT_SIGNATURE_IMAGE;
 							}
-							else if (StartupMode.Preview == _badgeMode) 
+							else if (StartupMode.SM_PREVIEW == _badgeMode) 
 							{
 								filePath = appPath + DEFAULT_MISSING_IMAGE;
 							}

@@ -57,7 +57,7 @@ namespace CCUREIDBadge
         BadgeObjectData _objectData = null;
         CCureIDControlTypes _type;
 
-        public StartupMode _mode = StartupMode.None;
+        public StartupMode _mode = StartupMode.SM_NONE;
 
         #endregion
 

@@ -183,7 +183,7 @@ namespace CCUREIDBadge
             Color localStartColor = startColor;
             Color localEndColor = endColor;
 
-            if (gradientType != GradientTypesEnum.GradientNone)
+            if (gradientType != GradientTypesEnum.None)
             {
                 Rectangle gradientRectangle = new Rectangle(0, 0, (int)rcCtrl.Width, (int)rcCtrl.Height);
                 int gradientWidth = (int)rcCtrl.Width;

@@ -106,7 +106,7 @@ namespace CCUREIDBadge
 
             //Get rid of any borders around the text that overlap it.
             ///Only if the border actually encloses the text.
-            if (BorderType != BorderTypesEnum.ccBorderNone & (BorderHeight != 0 | BorderWidth != 0))
+            if (BorderType != BorderTypesEnum.None & (BorderHeight != 0 | BorderWidth != 0))
             {
                 if (BorderDrawAround)
                 {
@@ -252,7 +252,7 @@ namespace CCUREIDBadge
             grMain.SetClip(rgn, System.Drawing.Drawing2D.CombineMode.Replace);
 
             //Draw the border
-            if (BorderType != BorderTypesEnum.ccBorderNone)
+            if (BorderType != BorderTypesEnum.None)
             {
                 DrawBorder(grMain,
                     rcControl,
@@ -305,26 +305,26 @@ namespace CCUREIDBadge
 
             switch (TextAlignH)
             {
-                case TextAlignHStyles.ccTextHAlignLeft:
+                case TextAlignHStyles.Left:
                     sf.Alignment = System.Drawing.StringAlignment.Near;
                     break;
-                case TextAlignHStyles.ccTextHAlignCenter:
+                case TextAlignHStyles.Center:
                     sf.Alignment = System.Drawing.StringAlignment.Center;
                     break;
-                case TextAlignHStyles.ccTextHAlignRight:
+                case TextAlignHStyles.Right:
                     sf.Alignment = System.Drawing.StringAlignment.Far;
                     break;
             }
 
             switch (TextAlignV)
             {
-                case TextAlignVStyles.ccTextVAlignTop:
+                case TextAlignVStyles.Top:
                     sf.LineAlignment = StringAlignment.Near;
                     break;
                 case TextAlignVStyles.ccTextVAlignCenter:
                     sf.LineAlignment = StringAlignment.Center;
                     break;
-                case TextAlignVStyles.ccTextVAlignBottom:
+                case TextAlignVStyles.Bottom:
                     sf.LineAlignment = StringAlignment.Far;
                     break;
             }

@@ -102,7 +102,7 @@ namespace CCureImage
             if (m_badgeObject.Width <= 0 || m_badgeObject.Height <= 0) return;
             // An image, ellipse or rectangle with no background image and no border has nothing to
             // draw, and the stored bitmap stays as it was.
-            if (m_badgeObject.BGImagePath == "" && m_badgeObject.BorderType == BorderTypesEnum.cintNone)
+            if (m_badgeObject.BGImagePath == "" && m_badgeObject.BorderType == BorderTypesEnum.None)
                 return;
             Bitmap bmBackFaceBitmap;
 

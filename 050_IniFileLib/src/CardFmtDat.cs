@@ -1329,9 +1329,9 @@ namespace IniFileLib
             
                     // Only these four types carry a stored value. The list must match the types
                     // GetFieldInfo reads through fid.
-                    if (((field.FieldType == LanneDex.NextGen.Common.SecurityObjectDefinitions.CardFormatFieldType.FacilityCode) ||
-                        (field.FieldType == LanneDex.NextGen.Common.SecurityObjectDefinitions.CardFormatFieldType.Site) ||
-                        (field.FieldType == LanneDex.NextGen.Common.SecurityObjectDefinitions.CardFormatFieldType.FixedData)) ||
+                    if (((field.FieldType == LanneDex.NextGen.Common.SecurityObjectDefinitions.CardFormatFieldType.CardFacilityCode) ||
+                        (field.FieldType == LanneDex.NextGen.Common.SecurityObjectDefinitions.CardFormatFieldType.SiteCode) ||
+                        (field.FieldType == LanneDex.NextGen.Common.SecurityObjectDefinitions.CardFormatFieldType.FixData)) ||
                         (field.FieldType == LanneDex.NextGen.Common.SecurityObjectDefinitions.CardFormatFieldType.FixedBinary))
                     {
                         varName = String.Format ("fid{0}", fieldId);

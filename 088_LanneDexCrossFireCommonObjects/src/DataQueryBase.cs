@@ -1185,8 +1185,8 @@ namespace LanneDex.CrossFire.Common.Objects
 						if (privilegeAttr != null)
 						{
 							FieldPrivilege privilege = privilegeAttr.Privilege;
-							IsNoAccess = privilege == FieldPrivilege.NoAccess;
-							if (privilege == FieldPrivilege.ReadOnly)
+							IsNoAccess = privilege == FieldPrivilege.FieldNoAccess;
+							if (privilege == FieldPrivilege.FieldReadOnly)
 							{
 								IsReadOnly = true;
 							}

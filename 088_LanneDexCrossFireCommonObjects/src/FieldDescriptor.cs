@@ -260,7 +260,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 else if (this.IsReadOnly)
                 {
-                    fieldPrivilege = new FieldPrivilegeAttribute(LanneDex.CrossFire.Common.Shared.FieldPrivilege.ReadOnly);
+                    fieldPrivilege = new FieldPrivilegeAttribute(LanneDex.CrossFire.Common.Shared.FieldPrivilege.FieldReadOnly);
                 }
                 else
                 {

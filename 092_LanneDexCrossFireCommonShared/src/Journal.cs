@@ -501,8 +501,6 @@ namespace LanneDex.CrossFire.Common.Shared
         C_DBBACKUP_BACKUP_DATABASES_FAILED = 3866653,
         ReportRunFailed = 3866654,
         OBJECT_LIMIT_REACHED = 3866655,
-        LICENSE_SSA_WILL_EXPIRE = 3866656,
-        LICENSE_SSA_EXPIRED = 3866657,
         LICENSE_SED_WILL_EXPIRE = 3866658,
         LICENSE_SED_EXPIRED = 3866659,
         ClientLicenseExceeded = 3866660,
@@ -1449,8 +1447,6 @@ namespace LanneDex.CrossFire.Common.Shared
         Ascending,
         Descending,
         // members used by callers across the parts, added after the original ones
-        Asc = 3,
-        Desc = 4,
         NoSort = 5,
         NotSorted = 6,
     }

@@ -38,8 +38,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         CustomPartitionList = 4,
         // names that callers use (113)
         [EnumMember]
-        AnyPersonnelMode = 5,
-        [EnumMember]
         PersonnelListMode = 6,
         [EnumMember]
         Undefined = 7,

@@ -22,7 +22,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         // names that callers use (107, 113)
         Hard = 4,
         Kioskmanned = 5,
-        Timed = 6,
         TimedAPB = 7,
     }
 }

@@ -51,8 +51,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Mismatch = 7,
         [EnumMember]
-        Normal = 8,
-        [EnumMember]
         RanOffline = 9,
         [EnumMember]
         Unsigned = 10,

@@ -33,15 +33,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Online,
         // names that callers use (107, 113)
         [EnumMember]
-        CommFailState = 4,
-        [EnumMember]
         Connected = 6,
         [EnumMember]
-        DisabledState = 7,
-        [EnumMember]
         Disconnected = 8,
-        [EnumMember]
-        OnlineState = 9,
         [EnumMember]
         PartiallyConnected = 10,
     }

@@ -26,7 +26,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Dialup = 2,
         // names that callers use (113)
-        [EnumMember]
-        Direct = 3,
     }
 }

@@ -944,7 +944,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         // default is one of the restrictive list modes checked under partitioning.
         RequestorMode                         = AccessRequestSiteRequestorMode.UserOnlyMode;
         ClearanceMode                         = AccessRequestSiteClearanceMode.ManualSelectionMode;
-        PersonnelMode                         = AccessRequestSitePersonnelMode.AnyPersonnelMode;
+        PersonnelMode                         = AccessRequestSitePersonnelMode.AnyPersonnel;
         // New sites get one field-list child of each kind with its default content. The loaded
         // flags are set so that the Load… methods never query the store for an object that has not
         // been saved.

@@ -148,7 +148,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 //Set the new status variables to default values.
                 OnlineStatus = OnlineStatus.Unknown;
                 FirmwareVersionStatus = "";
-                CommunicationStatus = ApcCommState.Normal;
+                CommunicationStatus = ApcCommState.ApcCommNormal;
                 CertificateSigningStatus = CertificateSigningRequest.CertificateSigningNotApplicable;
 
                 // The default host comm fail delay is one minute past midnight on 1 January 1970,
@@ -1407,7 +1407,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             this.PortID = row["PortID"] == DBNull.Value ? Int32.MinValue : (int)row["PortID"];
             this.Address = row["Address"] == DBNull.Value ? Int32.MinValue : (int)row["Address"];
             this.APCType = row["APCType"] == DBNull.Value ? APCTypes.APC_Unknown : (APCTypes)row["APCType"];
-            this.ConnectType = row["ConnectType"] == DBNull.Value ? ConnectTypes.Direct : (ConnectTypes)row["ConnectType"];
+            this.ConnectType = row["ConnectType"] == DBNull.Value ? ConnectTypes.DirectConnect : (ConnectTypes)row["ConnectType"];
             this.TimeZone = row["TimeZone"] == DBNull.Value ? Int32.MinValue : (int)row["TimeZone"];
             this.RMLCDMessageSetID = row["RMLCDMessageSetID"] == DBNull.Value ? Int32.MinValue : (int)row["RMLCDMessageSetID"];
             this.PollPeriod = row["PollPeriod"] == DBNull.Value ? Int32.MinValue : (int)row["PollPeriod"];
@@ -1416,7 +1416,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             this.CommFailPollPeriod = row["CommFailPollPeriod"] == DBNull.Value ? Int32.MinValue : (int)row["CommFailPollPeriod"];
             this.HostCommFailDelay = row["HostCommFailDelay"] == DBNull.Value ? PlatformValues.MinDate : (DateTime)row["HostCommFailDelay"];
             this.PercentFull = row["PercentFull"] == DBNull.Value ? Int32.MinValue : (int)row["PercentFull"];
-            this.CommunicationStatus = row["CommunicationStatus"] == DBNull.Value ? ApcCommState.Normal : (ApcCommState)row["CommunicationStatus"];
+            this.CommunicationStatus = row["CommunicationStatus"] == DBNull.Value ? ApcCommState.ApcCommNormal : (ApcCommState)row["CommunicationStatus"];
             this.ConnectionTypeStatus = row["ConnectionTypeStatus"] == DBNull.Value ? apCConnectionTypeStatus.Online : (apCConnectionTypeStatus)row["ConnectionTypeStatus"];
             this.BoardsStateStatus = row["BoardsStateStatus"] == DBNull.Value ? "" : (string)row["BoardsStateStatus"];
             this.FirmwareVersionStatus = row["FirmwareVersionStatus"] == DBNull.Value ? "" : (string)row["FirmwareVersionStatus"];
@@ -1754,7 +1754,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object propertyValue = this["ConnectType"];
-                return propertyValue == null ? ConnectTypes.Direct : (ConnectTypes)propertyValue;
+                return propertyValue == null ? ConnectTypes.DirectConnect : (ConnectTypes)propertyValue;
             }
             set { this["ConnectType"] = (int)value; }
         }
@@ -2010,7 +2010,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object propertyValue = this["CommunicationStatus"];
-                return propertyValue == null ? ApcCommState.Normal : (ApcCommState)propertyValue;
+                return propertyValue == null ? ApcCommState.ApcCommNormal : (ApcCommState)propertyValue;
             }
             set { this["CommunicationStatus"] = (int)value; }
         }

@@ -585,7 +585,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         // enforcement level requires the interval to be zero.
         private void ValidateTimedAntipassbackInterval()
         {
-            if (this.ApEnforcementType == ApEnforcementLevel.Timed)
+            if (this.ApEnforcementType == ApEnforcementLevel.TimedAntipassback)
             {
                 if (this.TimedAPBInterval > TimeSpan.FromDays(7.0) || this.TimedAPBInterval == TimeSpan.Zero)
                 {
@@ -698,7 +698,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         // enforcement, so it must be false at any other level.
         private void ValidateEnforceTimedAPBOnlyFlag()
         {
-            if (this.ApEnforcementType != ApEnforcementLevel.Timed && this.EnforceTimedAPBOnly)
+            if (this.ApEnforcementType != ApEnforcementLevel.TimedAntipassback && this.EnforceTimedAPBOnly)
             {
                 var ex = new DataServiceException("InvalidTimedAPBProperty", typeof(Area));
                 ex.ReasonCode = DataServiceLayerExceptionCode.ReasonIsInvalidValue;
@@ -708,7 +708,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         private void ValidateValidExitFlag()
         {
-            if (this.ApEnforcementType != ApEnforcementLevel.Timed && this.ValidExitClearsTimedAPB)
+            if (this.ApEnforcementType != ApEnforcementLevel.TimedAntipassback && this.ValidExitClearsTimedAPB)
             {
                 var ex = new DataServiceException("InvalidTimedAPBProperty", typeof(Area));
                 ex.ReasonCode = DataServiceLayerExceptionCode.ReasonIsInvalidValue;

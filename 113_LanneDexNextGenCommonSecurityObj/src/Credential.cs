@@ -2686,7 +2686,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     switch (field.FieldType)
                     {
-                        case CardFormatFieldType.FacilityCode:
+                        case CardFormatFieldType.CardFacilityCode:
                         case CardFormatFieldType.SiteCode:
                         case CardFormatFieldType.ConstantValue:
                             {
@@ -2731,7 +2731,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         case CardFormatFieldType.EvenParity:
                         case CardFormatFieldType.OddParity:
                         case CardFormatFieldType.Separator:
-                        case CardFormatFieldType.LongitudinalRedundancyCheck:
+                        case CardFormatFieldType.LRC:
                             // Parity, separator and LRC fields are not filled here, so their
                             // buffer slots keep the pad character.
                             continue;

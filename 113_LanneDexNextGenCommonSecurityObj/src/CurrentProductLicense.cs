@@ -2325,12 +2325,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             }
                         case LICENSE_MESSAGE_TYPE.SSA_WILL_EXPIRE:
                             {
-                                journal.SetMessageCode(JournalXmlTagSystemError.OPERATION_ERROR_MAJOR_CAUSE.ToString(), JournalLogSystemErrorCode.LICENSE_SSA_WILL_EXPIRE.ToString(), (int)JournalLogSystemErrorCode.LICENSE_SSA_WILL_EXPIRE);
+                                journal.SetMessageCode(JournalXmlTagSystemError.OPERATION_ERROR_MAJOR_CAUSE.ToString(), JournalLogSystemErrorCode.SSAWillExpire.ToString(), (int)JournalLogSystemErrorCode.SSAWillExpire);
                                 break;
                             }
                         case LICENSE_MESSAGE_TYPE.SSA_EXPIRED:
                             {
-                                journal.SetMessageCode(JournalXmlTagSystemError.OPERATION_ERROR_MAJOR_CAUSE.ToString(), JournalLogSystemErrorCode.LICENSE_SSA_EXPIRED.ToString(), (int)JournalLogSystemErrorCode.LICENSE_SSA_EXPIRED);
+                                journal.SetMessageCode(JournalXmlTagSystemError.OPERATION_ERROR_MAJOR_CAUSE.ToString(), JournalLogSystemErrorCode.SSAExpired.ToString(), (int)JournalLogSystemErrorCode.SSAExpired);
                                 break;
                             }
                         case LICENSE_MESSAGE_TYPE.SYSTEM_WILL_EXPIRE:

@@ -70,9 +70,6 @@ namespace CCUREIDBadgeData
         Left,
         Center,
         Right,
-        ccTextHAlignLeft = 3,
-        ccTextHAlignCenter = 4,
-        ccTextHAlignRight = 5
     }
 
     public enum TextAlignVStyles
@@ -80,9 +77,7 @@ namespace CCUREIDBadgeData
         Top,
         Middle,
         Bottom,
-        ccTextVAlignTop = 3,
         ccTextVAlignCenter = 4,
-        ccTextVAlignBottom = 5
     }
 
     public enum TextAutoFitStyles
@@ -172,7 +167,6 @@ namespace CCUREIDBadgeData
         CenterVertNarrow = 8,
         CenterHorizBell = 9,
         CenterVertBell = 10,
-        GradientNone = 11,
         GradientLeftRightSolid = 12,
         GradientUpDownSolid = 13,
         GradientDiagonalNESolid = 14,
@@ -197,9 +191,7 @@ namespace CCUREIDBadgeData
         Soft = 7,
         SquareWithNorth = 8,
         SquareWithEastWest = 9,
-        ccBorderNone = 10,
         ccBorderOneColor = 11,
-        cintNone = 12,
         noBorder = 13,
     }
 

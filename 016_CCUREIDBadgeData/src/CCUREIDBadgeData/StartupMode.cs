@@ -19,12 +19,9 @@ namespace CCUREIDBadgeData
         // member above takes its value; the others have their own. The enums whose names 018
         // writes to badge files (aspect, alignment, border, gradient, barcode background) give
         // each name its own value, so that a written name is the one read back.
-        None = 9,
-        New = 10,
         Exist = 11,
         Save = 12,
         Design = 13,
-        Preview = 14,
         Sample = 15,
         Wizard = 16,
         WizzPreview = 17,

@@ -674,7 +674,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                 = (LanneDex.NextGen.Common.SecurityObjectDefinitions.ApEnforcementLevel)((LanneDex.CrossFire.Common.Shared.EnumerationItemAttribute)comboBoxAPBType.SelectedItem).EnumValue;
             switch (ApbType)
             {
-                case LanneDex.NextGen.Common.SecurityObjectDefinitions.ApEnforcementLevel.Timed:
+                case LanneDex.NextGen.Common.SecurityObjectDefinitions.ApEnforcementLevel.TimedAntipassback:
                     // Timed mode restores the area's stored interval. Every other mode shows zero
                     // and locks the editor, so saving stores a zero interval.
                     timeSpanEditorAPB.Value = _area.TimedAPBInterval;
@@ -759,7 +759,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 			}
             LanneDex.NextGen.Common.SecurityObjectDefinitions.ApEnforcementLevel ApbType
                 = (LanneDex.NextGen.Common.SecurityObjectDefinitions.ApEnforcementLevel)((LanneDex.CrossFire.Common.Shared.EnumerationItemAttribute)comboBoxAPBType.SelectedItem).EnumValue;
-            if (ApbType == LanneDex.NextGen.Common.SecurityObjectDefinitions.ApEnforcementLevel.Timed
+            if (ApbType == LanneDex.NextGen.Common.SecurityObjectDefinitions.ApEnforcementLevel.TimedAntipassback
                 && timeSpanEditorAPB.Value == TimeSpan.Zero)
 			{
 				timeSpanEditorAPB.FormErrorProvider.SetError(timeSpanEditorAPB, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.APBIntervalClusterAreaLimits);

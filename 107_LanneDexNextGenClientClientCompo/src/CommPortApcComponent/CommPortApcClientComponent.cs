@@ -110,15 +110,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
 					// Casting an int to an enum never throws, even for undefined values, so an
 					// unmatched value simply falls through to the next check.
 					CommportMonitorState panelState = (CommportMonitorState)stateEnumValue;
-					if (panelState == CommportMonitorState.CommFailState)
+					if (panelState == CommportMonitorState.CommFail)
 					{
 						return _imageCommportCommfail;
 					}
-					else if (panelState == CommportMonitorState.DisabledState)
+					else if (panelState == CommportMonitorState.Disabled)
 					{
 						return _imageCommportDisabled;
 					}
-					else if (panelState == CommportMonitorState.OnlineState)
+					else if (panelState == CommportMonitorState.Online)
 					{
 						return _imageCommportOnline;
 					}

@@ -117,7 +117,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             {
                 switch (field.FieldType)
                 {
-                    case CardFormatFieldType.Facility:
+                    case CardFormatFieldType.CardFacilityCode:
                         // Check for override value first
                         if (facilityCode > 0)
                         {
@@ -135,10 +135,10 @@ namespace LanneDex.NextGen.Server.GalveLio
                             }
                         }
                         break;
-                    case CardFormatFieldType.Site:
+                    case CardFormatFieldType.SiteCode:
                     case CardFormatFieldType.Ident:
                         // Check for override value first
-                        if (field.FieldType == CardFormatFieldType.Site && siteCode > 0)
+                        if (field.FieldType == CardFormatFieldType.SiteCode && siteCode > 0)
                         {
                             data = siteCode.ToString();
                         }
@@ -183,7 +183,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                                 break;
                         }
                         break;
-                    case CardFormatFieldType.Issue:
+                    case CardFormatFieldType.IssueCode:
                         // An issue code of zero counts as an override here, while Facility and
                         // Site need a value above zero before it replaces the stored field data.
                         if (issueCode >= 0)
@@ -461,7 +461,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                                 case CardFormatFieldType.LeadingZero:
                                 case CardFormatFieldType.LeadingNine:
                                     break;
-                                case CardFormatFieldType.Facility:
+                                case CardFormatFieldType.CardFacilityCode:
                                     // A facility code above zero replaces the field's stored data.
                                     // Otherwise the stored bytes are used, and if there are none
                                     // the field is skipped.
@@ -507,7 +507,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                                         rawBadge |= (cardNum << shiftBits); // Shift bits... Field length does not include start and stop bits.
                                     }
                                     break;
-                                case CardFormatFieldType.Issue:
+                                case CardFormatFieldType.IssueCode:
                                     if (issueCode > 0)
                                     {
                                         shiftBits = cardFormat.Length - field.StartPosition - field.FieldLength + 1;
@@ -534,7 +534,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                                 case CardFormatFieldType.Ident:
                                     rawBadge = InsertField(cardFormat, field, rawBadge);
                                     break;
-                                case CardFormatFieldType.Site:
+                                case CardFormatFieldType.SiteCode:
                                     rawBadge = InsertField(cardFormat, field, rawBadge);
                                     break;
                                 case CardFormatFieldType.RawData:

@@ -1032,12 +1032,12 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     {
                         col.SortMode = DataGridViewColumnSortMode.NotSortable;
                     }
-                    else if (c.SortOrder == SelectionColumnSortOrder.Asc)
+                    else if (c.SortOrder == SelectionColumnSortOrder.Ascending)
                     {
                         // we don't have any interest in manually set a ascending graphics, it is the default sort graphics.
                         col.SortMode = DataGridViewColumnSortMode.Automatic;
                     }
-                    else if (c.SortOrder == SelectionColumnSortOrder.Desc)
+                    else if (c.SortOrder == SelectionColumnSortOrder.Descending)
                     {
                         // we need the gui to sort the data, so we need to change the value for sort mode,  otherwise we will
                         // end up with an unsorted result, (even if we got the gui to show desc sorting)
@@ -1092,12 +1092,12 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     // Columns are looked up by ColumnTitle although they were added under c.Name.
                     // Sorting therefore depends on the header text also being a column name.
                     DataGridViewColumn column = Columns[c.ColumnTitle];
-                    if (c.SortOrder == SelectionColumnSortOrder.Asc)
+                    if (c.SortOrder == SelectionColumnSortOrder.Ascending)
                     {
                         column.HeaderCell.SortGlyphDirection = SortOrder.Ascending;
                         this.Sort(column, System.ComponentModel.ListSortDirection.Ascending);
                     }
-                    else if (c.SortOrder == SelectionColumnSortOrder.Desc)
+                    else if (c.SortOrder == SelectionColumnSortOrder.Descending)
                     {
                         column.HeaderCell.SortGlyphDirection = SortOrder.Descending;
                         this.Sort(column, System.ComponentModel.ListSortDirection.Descending);

@@ -221,11 +221,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                             grid.DisplayLayout.Bands[0].SortedColumns.Add(grid.DisplayLayout.Bands[0].Columns[ultraDataColumn.Index], false, true);
                         }
                         break;
-                    case SelectionColumnSortOrder.Asc:
+                    case SelectionColumnSortOrder.Ascending:
                         grid.DisplayLayout.Bands[0].SortedColumns.Add(grid.DisplayLayout.Bands[0].Columns[ultraDataColumn.Index], false, column.GroupColumnInitialState);
                         grid.DisplayLayout.Bands[0].Columns[ultraDataColumn.Index].SortIndicator = SortIndicator.Ascending;
                         break;
-                    case SelectionColumnSortOrder.Desc:
+                    case SelectionColumnSortOrder.Descending:
                         grid.DisplayLayout.Bands[0].SortedColumns.Add(grid.DisplayLayout.Bands[0].Columns[ultraDataColumn.Index], true, column.GroupColumnInitialState);
                         grid.DisplayLayout.Bands[0].Columns[ultraDataColumn.Index].SortIndicator = SortIndicator.Descending;
                         break;
@@ -1063,11 +1063,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         case SelectionColumnSortOrder.NoSort:
                             grid.DisplayLayout.Bands[0].Columns[i].SortIndicator = SortIndicator.None;
                             break;
-                        case SelectionColumnSortOrder.Asc:
+                        case SelectionColumnSortOrder.Ascending:
                             grid.DisplayLayout.Bands[0].SortedColumns.Add(grid.DisplayLayout.Bands[0].Columns[i], false, false);
                             grid.DisplayLayout.Bands[0].Columns[i].SortIndicator = SortIndicator.Ascending;
                             break;
-                        case SelectionColumnSortOrder.Desc:
+                        case SelectionColumnSortOrder.Descending:
                             grid.DisplayLayout.Bands[0].SortedColumns.Add(grid.DisplayLayout.Bands[0].Columns[i], true, false);
                             grid.DisplayLayout.Bands[0].Columns[i].SortIndicator = SortIndicator.Descending;
                             break;

@@ -1604,8 +1604,6 @@ public enum DateRange
         FieldNoAccess,
         FieldInvalid,
         // members used by callers across the parts, added after the original ones
-        NoAccess = 4,
-        ReadOnly = 5,
         Hidden = 6,
         Enabled = 7,
     }
