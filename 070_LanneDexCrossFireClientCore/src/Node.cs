@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
@@ -33,7 +32,6 @@ namespace LanneDex.CrossFire.Client.Core
     /// </summary>
     public class Node
     {
-        private static readonly Dictionary<ObjectKey, NodeCollection> _children = new Dictionary<ObjectKey, NodeCollection>();
         private readonly ObjectKey _objectKey;
 
         public Node(ObjectKey objectKey)
@@ -50,33 +48,28 @@ namespace LanneDex.CrossFire.Client.Core
         }
 
         /// <summary>
-        /// The children of the group at the path: read from the server when fromServer is true,
-        /// else those read last time for this path (none before the first read).
+        /// The children of the group at the path, read from the server when load is true; nothing is
+        /// kept between calls, so without loading there are none.
         /// </summary>
-        public static NodeCollection GetChildren(NodePath path, bool fromServer)
+        public static NodeCollection GetChildren(NodePath path, bool load)
         {
-            lock (_children)
+            NodeCollection children = new NodeCollection();
+            if (!load)
             {
-                NodeCollection children;
-                if (!fromServer)
-                {
-                    return _children.TryGetValue(path.ObjectKey, out children) ? children : new NodeCollection();
-                }
-                children = new NodeCollection();
-                using (IDataServiceCollection members = ClientServerConnection.Instance.FindCollection(typeof(GroupMember),
-                    "GroupID = ?", path.ObjectKey.Values[0]) as IDataServiceCollection)
-                {
-                    if (members != null)
-                    {
-                        foreach (GroupMember member in members)
-                        {
-                            children.Add(new Node(member.MemberKey));
-                        }
-                    }
-                }
-                _children[path.ObjectKey] = children;
                 return children;
             }
+            using (IDataServiceCollection members = ClientServerConnection.Instance.FindCollection(typeof(GroupMember),
+                "GroupID = ?", path.ObjectKey.Values[0]) as IDataServiceCollection)
+            {
+                if (members != null)
+                {
+                    foreach (GroupMember member in members)
+                    {
+                        children.Add(new Node(member.MemberKey));
+                    }
+                }
+            }
+            return children;
         }
     }
 }
