@@ -106,9 +106,9 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                 // falls to the default unknown image.
                 switch ((DoorMonitorState)stateEnumValue)
                 {
-                    case DoorMonitorState.DOOR_FORCED:
+                    case DoorMonitorState.Forced:
                         return Resources.doorForced;
-                    case DoorMonitorState.DOOR_HELD:
+                    case DoorMonitorState.HeldOpen:
                         return Resources.doorHeldOpen;
                     case DoorMonitorState.Open:
                         return Resources.doorOpen;

@@ -21,7 +21,7 @@ namespace LanneDex.NextGen.Common.Actions
             this.Property = "ModeStatus";
             // Parsing the enum name and converting stores the numeric value of ArmedMode as an
             // invariant string, which is the form the property write expects.
-            int value = Convert.ToInt32(System.Enum.Parse(typeof(ModeStatus), ModeStatus.ArmedMode.ToString()), CultureInfo.InvariantCulture);
+            int value = Convert.ToInt32(System.Enum.Parse(typeof(ModeStatus), ModeStatus.Armed.ToString()), CultureInfo.InvariantCulture);
             this.Value = value.ToString(CultureInfo.InvariantCulture);
             ConfigurationType = "LanneDex.NextGen.Client.Actions.ArmIntrusionZone";// ensure the config will default to this value
         }

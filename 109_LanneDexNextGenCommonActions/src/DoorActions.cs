@@ -16,9 +16,9 @@ namespace LanneDex.NextGen.Common.Actions
         public EnableRandomScreeningOnDoor()
         {
             Property = "RandomScreeningStatus";
-            // Stores the integer of RandomScreeningStatus.Enable as invariant-culture text, so the
+            // Stores the integer of RandomScreeningStatus.Enabled as invariant-culture text, so the
             // string is the same on every locale.
-            int enabled = Convert.ToInt32(Enum.Parse(typeof(RandomScreeningStatus), RandomScreeningStatus.Enable.ToString()), CultureInfo.InvariantCulture);
+            int enabled = Convert.ToInt32(Enum.Parse(typeof(RandomScreeningStatus), RandomScreeningStatus.Enabled.ToString()), CultureInfo.InvariantCulture);
             Value = enabled.ToString(CultureInfo.InvariantCulture);
             // The client configuration type name is EnableRandomScreening, without "OnDoor", so it
             // differs from this class name.
@@ -36,7 +36,7 @@ namespace LanneDex.NextGen.Common.Actions
         public DisableRandomScreeningOnDoor()
         {
             Property = "RandomScreeningStatus";
-            int enabled = Convert.ToInt32(Enum.Parse(typeof(RandomScreeningStatus), RandomScreeningStatus.Disable.ToString()), CultureInfo.InvariantCulture);
+            int enabled = Convert.ToInt32(Enum.Parse(typeof(RandomScreeningStatus), RandomScreeningStatus.Disabled.ToString()), CultureInfo.InvariantCulture);
             Value = enabled.ToString(CultureInfo.InvariantCulture);
             ConfigurationType = "LanneDex.NextGen.Client.Actions.DisableRandomScreening";
         }

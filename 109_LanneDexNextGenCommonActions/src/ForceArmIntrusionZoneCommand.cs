@@ -21,7 +21,7 @@ namespace LanneDex.NextGen.Common.Actions
             this.Property = "ModeStatus";
             // This writes the same ArmedMode value as the plain arm command; the two commands
             // differ only in ConfigurationType.
-            int value = Convert.ToInt32(System.Enum.Parse(typeof(ModeStatus), ModeStatus.ArmedMode.ToString()), CultureInfo.InvariantCulture);
+            int value = Convert.ToInt32(System.Enum.Parse(typeof(ModeStatus), ModeStatus.Armed.ToString()), CultureInfo.InvariantCulture);
             this.Value = value.ToString(CultureInfo.InvariantCulture);
             ConfigurationType = "LanneDex.NextGen.Client.Actions.ForceArmIntrusionZone";// ensure the config will default to this value
         }

@@ -15,7 +15,7 @@ namespace LanneDex.NextGen.Common.Actions
         {
             Property = "ArmedStatus";
 
-            int nInputArmedStatus = Convert.ToInt32(Enum.Parse(typeof(InputArmedStatus), InputArmedStatus.InputDisarmed.ToString()));
+            int nInputArmedStatus = Convert.ToInt32(Enum.Parse(typeof(InputArmedStatus), InputArmedStatus.Disarmed.ToString()));
             Value = nInputArmedStatus.ToString();
 
             ConfigurationType = "LanneDex.NextGen.Client.Actions.DisarmInput";
@@ -32,7 +32,7 @@ namespace LanneDex.NextGen.Common.Actions
         {
             Property = "ShuntedStatus";
 
-            int nInputShuntedStatus = Convert.ToInt32(Enum.Parse(typeof(InputShuntedStatus), InputShuntedStatus.InputShunted.ToString()));
+            int nInputShuntedStatus = Convert.ToInt32(Enum.Parse(typeof(InputShuntedStatus), InputShuntedStatus.Shunted.ToString()));
             Value = nInputShuntedStatus.ToString();
 
             ConfigurationType = "LanneDex.NextGen.Client.Actions.ShuntInput";

@@ -20,7 +20,7 @@ namespace LanneDex.NextGen.Common.Actions
             // unchanged.
             this.Property = "ShuntedStatus";
             // Sends the numeric value of NotShunted as invariant text.
-            this.Value = Convert.ToInt32(Enum.Parse(typeof(InputShuntedStatus), InputShuntedStatus.NotShunted.ToString()), CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
+            this.Value = Convert.ToInt32(Enum.Parse(typeof(InputShuntedStatus), InputShuntedStatus.Unshunted.ToString()), CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
             // Must match the full name of the client-side configuration type.
             this.ConfigurationType = "LanneDex.NextGen.Client.Actions.UnshuntInput";
         }

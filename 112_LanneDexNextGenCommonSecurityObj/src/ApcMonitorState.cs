@@ -57,21 +57,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         CommFail,
         // names that callers use (107, 113)
         [EnumMember]
-        E_ATS_CommError = 8,
-        [EnumMember]
-        E_ATS_Disable = 9,
-        [EnumMember]
-        E_ATS_DownLoadError = 10,
-        [EnumMember]
-        E_ATS_InDownLoadMode = 11,
-        [EnumMember]
         E_ATS_Normal = 12,
-        [EnumMember]
-        E_ATS_PowerFail = 13,
-        [EnumMember]
-        E_ATS_TamperSwitch = 14,
-        [EnumMember]
-        E_ATS_Unknown = 15,
         [EnumMember]
         FirmwareVersionMismatch = 16,
         [EnumMember]

@@ -28,7 +28,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         NotFull,
         // names that callers use (113)
-        [EnumMember]
-        FL = 3,
     }
 }

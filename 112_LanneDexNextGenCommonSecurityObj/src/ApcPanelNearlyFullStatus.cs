@@ -28,7 +28,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         NotNearlyFull,
         // names that callers use (113)
-        [EnumMember]
-        NF = 3,
     }
 }

@@ -51,19 +51,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         PGroupMinimum,
         // names that callers use (107, 113)
         [EnumMember]
-        GroupMax = 7,
-        [EnumMember]
         GroupMaximumOccupancyViolation = 8,
-        [EnumMember]
-        GroupMin = 9,
         [EnumMember]
         GroupMinimumOccupancyViolation = 10,
         [EnumMember]
-        MaxReached = 11,
-        [EnumMember]
         MaximumOccupancyViolation = 12,
-        [EnumMember]
-        MinReached = 13,
         [EnumMember]
         MinimumOccupancyViolation = 14,
         [EnumMember]

@@ -1457,9 +1457,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         [EnumMember()]
         Disarmed = 2,
         // names that callers use (109, 113)
-        InputDisarmed = 3,
-        NotARMED = 4,
-        Unarmed = 5,
     }
     
     [DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -1518,8 +1515,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         UnshuntedBySchedule = 4,
         // names that callers use (109, 113)
         Active = 5,
-        InputShunted = 6,
-        NotShunted = 7,
         ShuntedFault = 8,
         TimedShunted = 9,
         TimedShuntedFault = 10,

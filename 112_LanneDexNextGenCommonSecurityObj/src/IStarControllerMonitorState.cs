@@ -48,8 +48,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 		[EnumMember]
 		BeingBooted = 16,
 		[EnumMember]
-		CommunicationFailure = 17,
-		[EnumMember]
 		FirmwareCorrupted = 18,
 		[EnumMember]
 		ModePending = 19,

@@ -27,11 +27,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Disarmed = 2,
         // names that callers use (109, 113)
         [EnumMember]
-        ArmedMode = 3,
-        [EnumMember]
         Disabled = 4,
-        [EnumMember]
-        DisarmedMode = 5,
         [EnumMember]
         OutAndOrAutoArmed = 6,
     }

@@ -85,8 +85,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         OutputStateDeActivated = 17,
         [EnumMember]
-        Pulse = 18,
-        [EnumMember]
         Unlocked = 19,
         
     }

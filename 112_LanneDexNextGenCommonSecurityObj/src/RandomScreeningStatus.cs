@@ -26,9 +26,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Disabled,
         // names that callers use (109)
-        [EnumMember]
-        Disable = 3,
-        [EnumMember]
-        Enable = 4,
     }
 }

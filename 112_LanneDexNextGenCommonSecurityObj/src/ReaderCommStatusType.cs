@@ -29,13 +29,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         CommFail,
         // names that callers use (113)
         [EnumMember]
-        CommfailStatus = 3,
-        [EnumMember]
-        CommunicationFailure = 4,
-        [EnumMember]
         Failed = 5,
-        [EnumMember]
-        NormalStatus = 6,
         [EnumMember]
         OfflineStatus = 7,
         [EnumMember]

@@ -16,9 +16,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Armable = 3,
         [EnumMember]
         NotArmable = 4,
-        [EnumMember]
-        NotReady = 5,
-        [EnumMember]
-        Ready = 6,
     };
 }

@@ -136,15 +136,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         HeldOpen,
         // names that callers use (038, 045, 113)
         [EnumMember]
-        DoorForced = 4,
-        [EnumMember]
-        DoorHeldOpen = 5,
-        [EnumMember]
         Fault = 6,
         [EnumMember]
         GlassBreak = 7,
-        [EnumMember]
-        Held = 8,
         [EnumMember]
         NOALARM = 9,
         [EnumMember]
@@ -319,11 +313,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         MomentaryUnlock,
         // names that callers use (038, 045, 046, 109, 113)
         [EnumMember]
-        Lock = 5,
-        [EnumMember]
         LockedForever = 6,
-        [EnumMember]
-        Momentary = 7,
         [EnumMember]
         NORMAL = 9,
         [EnumMember]
@@ -340,8 +330,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Shunt = 15,
         [EnumMember]
         Shunted = 16,
-        [EnumMember]
-        Unlock = 18,
         [EnumMember]
         UnlockedForFacilityCode = 19,
         [EnumMember]
@@ -387,19 +375,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         AutoUnlocked = 8,
         [EnumMember]
-        DOOR_FORCED = 9,
-        [EnumMember]
-        DOOR_HELD = 10,
-        [EnumMember]
         DoorAccessDenied = 11,
-        [EnumMember]
-        DoorForced = 12,
-        [EnumMember]
-        DoorHeldOpen = 13,
-        [EnumMember]
-        DoorLocked = 14,
-        [EnumMember]
-        DoorUnlocked = 15,
         [EnumMember]
         EMPTY = 16,
         [EnumMember]
@@ -407,11 +383,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         GlassBreak = 18,
         [EnumMember]
-        Lock = 20,
-        [EnumMember]
         LockedForever = 21,
-        [EnumMember]
-        MomentarilyUnlocked = 23,
         [EnumMember]
         Offline = 25,
         [EnumMember]
@@ -422,8 +394,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Shunted = 28,
         [EnumMember]
         Smoke = 29,
-        [EnumMember]
-        Unlock = 32,
         [EnumMember]
         UnlockedForFacilityCode = 33,
         [EnumMember]
@@ -442,8 +412,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         // names that callers use (038, 045)
         [EnumMember]
         OpenFault = 4,
-        [EnumMember]
-        Opened = 5,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -474,10 +442,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Enabled,
         // names that callers use (113)
-        [EnumMember]
-        Disable = 2,
-        [EnumMember]
-        Enable = 3,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -686,8 +650,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         CommunicationDown = 4,
         [EnumMember]
-        ELEVATORMONITORSTATE_COMM_FAIL = 5,
-        [EnumMember]
         ELEVATORMONITORSTATE_ERROR = 6,
         [EnumMember]
         ELEVATORMONITORSTATE_NORMAL = 7,
@@ -697,8 +659,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Normal = 9,
         [EnumMember]
         OperatorIntervention = 10,
-        [EnumMember]
-        Tamper = 11,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -1076,29 +1036,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         CanceledDueToError,
         // names that callers use (113)
         [EnumMember]
-        Complete = 21,
-        [EnumMember]
-        CompleteEarly = 22,
-        [EnumMember]
-        CompleteLate = 23,
-        [EnumMember]
-        CompleteWithError = 24,
-        [EnumMember]
         ErrorOccurredWhileInProgress = 25,
         [EnumMember]
         ErrorOccurredWhileStartedLate = 26,
         [EnumMember]
-        InDuress = 27,
-        [EnumMember]
         InProgress = 28,
         [EnumMember]
         OutOfSequence = 29,
-        [EnumMember]
-        Resume = 30,
-        [EnumMember]
-        Suspend = 31,
-        [EnumMember]
-        SuspendTooLong = 32,
         [EnumMember]
         Wait = 33,
     }

@@ -12,7 +12,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Violated,
         // names that callers use (113)
-        [EnumMember]
-        InViolation = 3,
     }
 }

@@ -1422,8 +1422,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             this.FirmwareVersionStatus = row["FirmwareVersionStatus"] == DBNull.Value ? "" : (string)row["FirmwareVersionStatus"];
             this.CurrentPersonalRecordsStatus = row["CurrentPersonalRecordsStatus"] == DBNull.Value ? Int32.MinValue : (int)row["CurrentPersonalRecordsStatus"];
             this.OnlineStatus = row["OnlineStatus"] == DBNull.Value ? OnlineStatus.Unknown : (OnlineStatus)row["OnlineStatus"];
-            this.PanelFullStatus = row["PanelFullStatus"] == DBNull.Value ? ApcPanelFullStatus.FL : (ApcPanelFullStatus)row["PanelFullStatus"];
-            this.PanelNearlyFullStatus = row["PanelNearlyFullStatus"] == DBNull.Value ? ApcPanelNearlyFullStatus.NF : (ApcPanelNearlyFullStatus)row["PanelNearlyFullStatus"];
+            this.PanelFullStatus = row["PanelFullStatus"] == DBNull.Value ? ApcPanelFullStatus.Full : (ApcPanelFullStatus)row["PanelFullStatus"];
+            this.PanelNearlyFullStatus = row["PanelNearlyFullStatus"] == DBNull.Value ? ApcPanelNearlyFullStatus.NearlyFull : (ApcPanelNearlyFullStatus)row["PanelNearlyFullStatus"];
             this.DownloadFirmware = row["DownloadFirmware"] == DBNull.Value ? DownloadFirmwareRequest.UseCurrentFirmware : (DownloadFirmwareRequest)row["DownloadFirmware"];
 
             this.AlwaysUseShuntExpireOutput = row["AlwaysUseShuntExpireOutput"] != DBNull.Value && (bool)row["AlwaysUseShuntExpireOutput"];
@@ -2028,7 +2028,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object propertyValue = this["PanelFullStatus"];
-                return propertyValue == null ? ApcPanelFullStatus.FL : (ApcPanelFullStatus)propertyValue;
+                return propertyValue == null ? ApcPanelFullStatus.Full : (ApcPanelFullStatus)propertyValue;
             }
             set { this["PanelFullStatus"] = (int)value; }
         }
@@ -2046,7 +2046,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object propertyValue = this["PanelNearlyFullStatus"];
-                return propertyValue == null ? ApcPanelNearlyFullStatus.NF : (ApcPanelNearlyFullStatus)propertyValue;
+                return propertyValue == null ? ApcPanelNearlyFullStatus.NearlyFull : (ApcPanelNearlyFullStatus)propertyValue;
             }
             set { this["PanelNearlyFullStatus"] = (int)value; }
         }

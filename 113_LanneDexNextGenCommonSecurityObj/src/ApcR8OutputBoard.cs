@@ -148,7 +148,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
                         input.ArmedByDefault = true;
 
                         if (State == ObjectState.New) {
-                            input.ArmedStatus = InputArmedStatus.NotARMED;
+                            input.ArmedStatus = InputArmedStatus.Disarmed;
                         }
                     }
 

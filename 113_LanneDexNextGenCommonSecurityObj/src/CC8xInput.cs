@@ -288,7 +288,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             {
                                 case InputArmedStatus.Armed:
                                     return iStarInputMonitorState.Armed;
-                                case InputArmedStatus.Unarmed:
+                                case InputArmedStatus.Disarmed:
                                     return iStarInputMonitorState.Unarmed;
                                 default:
                                     return iStarInputMonitorState.Unknown;

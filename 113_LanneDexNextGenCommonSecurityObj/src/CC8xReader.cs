@@ -134,7 +134,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				object value = this["CommunicationOkStatus"];
 				if (value == null)
-					return ReaderCommStatusType.NormalStatus;
+					return ReaderCommStatusType.Normal;
 				return (ReaderCommStatusType)value;
 			}
 			// A null value reads as NormalStatus.
@@ -339,7 +339,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					return ReaderMonitorState.Inactive;
 				else if (TamperStatus == true)
 					return ReaderMonitorState.Alarm;	// Tamper Status
-				else if (this.CommunicationOkStatus == ReaderCommStatusType.CommfailStatus)
+				else if (this.CommunicationOkStatus == ReaderCommStatusType.CommFail)
 					return ReaderMonitorState.Fault;	// Comm Fail
 				else
 					return ReaderMonitorState.Secure;

@@ -538,14 +538,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
             }
 
-            if (hasAction && this.VisitorManagement != (DoorVisitorManagementStatus)DoorVisitorManagementStatus.Enable)
+            if (hasAction && this.VisitorManagement != (DoorVisitorManagementStatus)DoorVisitorManagementStatus.Enabled)
             {
-                this.VisitorManagement = DoorVisitorManagementStatus.Enable;
+                this.VisitorManagement = DoorVisitorManagementStatus.Enabled;
             }
 
-            if (!hasAction && this.VisitorManagement != (DoorVisitorManagementStatus)DoorVisitorManagementStatus.Disable)
+            if (!hasAction && this.VisitorManagement != (DoorVisitorManagementStatus)DoorVisitorManagementStatus.Disabled)
             {
-                this.VisitorManagement = DoorVisitorManagementStatus.Disable;
+                this.VisitorManagement = DoorVisitorManagementStatus.Disabled;
             }
         }
         #endregion Validate and Save
@@ -1026,7 +1026,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (this.MomentaryUnlockStatus == DoorMomentaryUnlockStatus.MomentaryUnlocking)
                 {
-                    return DoorModeStatus.Unlock;
+                    return DoorModeStatus.Unlocked;
                 }
                 else
                 {
@@ -1105,9 +1105,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 switch (AlarmStateStatus)
                 {
-                    case DoorAlarmStateStatus.DoorForced:
+                    case DoorAlarmStateStatus.Forced:
                         return DoorMonitorState.Forced;
-                    case DoorAlarmStateStatus.DoorHeldOpen:
+                    case DoorAlarmStateStatus.HeldOpen:
                         return DoorMonitorState.HeldOpen;
                     default:
                         switch (OpenStatus)
@@ -1117,15 +1117,15 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             default:
                                 switch (ModeStatus)
                                 {
-                                    case DoorModeStatus.Unlock:
+                                    case DoorModeStatus.Unlocked:
                                         if (MomentaryUnlockStatus == DoorMomentaryUnlockStatus.MomentaryUnlocking)
-                                            return DoorMonitorState.Lock;
+                                            return DoorMonitorState.Locked;
                                         else
-                                            return DoorMonitorState.Unlock;
+                                            return DoorMonitorState.Unlocked;
                                     case DoorModeStatus.NoAccess:
                                         return DoorMonitorState.NoAccess;
-                                    case DoorModeStatus.Lock:
-                                        return DoorMonitorState.Lock;
+                                    case DoorModeStatus.Locked:
+                                        return DoorMonitorState.Locked;
                                     case DoorModeStatus.Secure:
                                         return DoorMonitorState.Secure;
                                     default:
@@ -2593,7 +2593,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 object obj = this["VisitorManagement"];
                 if (obj == null)
                 {
-                    return DoorVisitorManagementStatus.Disable;
+                    return DoorVisitorManagementStatus.Disabled;
                 }
                 return (DoorVisitorManagementStatus)obj;
             }

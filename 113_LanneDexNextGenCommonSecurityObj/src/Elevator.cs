@@ -335,7 +335,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 else if (TamperStatus == true)
                 {
-                    return ElevatorMonitorState.Tamper;
+                    return ElevatorMonitorState.Tampered;
                 }
                 else if (CommStatus == ElevatorCommStatus.OperatorIntervention)
                 {

@@ -278,7 +278,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // -1, which is the stored default for TourStatus.
                 if (this.TourStatus != GuardTourStatus.Activated && (int)this.TourStatus != (-1) && this.InDuress)
                 {
-                    return GuardTourMonitorState.InDuress;
+                    return GuardTourMonitorState.Duress;
                 }
 
                 switch (this.TourStatus)
@@ -296,7 +296,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         }
                     case (LanneDex.NextGen.Common.SecurityObjectDefinitions.GuardTourStatus.Suspended):
                         {
-                            return GuardTourMonitorState.Suspend;
+                            return GuardTourMonitorState.Suspended;
                         }
                     case (LanneDex.NextGen.Common.SecurityObjectDefinitions.GuardTourStatus.Resumed):
                         {
@@ -305,17 +305,17 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     case (LanneDex.NextGen.Common.SecurityObjectDefinitions.GuardTourStatus.Completed):
                         {
                             if (this.ErrorOccurred)
-                                return GuardTourMonitorState.CompleteWithError;
+                                return GuardTourMonitorState.Completed_Error;
                             else
-                                return GuardTourMonitorState.Complete;
+                                return GuardTourMonitorState.Completed;
                         }
                     case (LanneDex.NextGen.Common.SecurityObjectDefinitions.GuardTourStatus.CompletedEarly):
                         {
-                            return GuardTourMonitorState.CompleteEarly;
+                            return GuardTourMonitorState.CompletedEarly;
                         }
                     case (LanneDex.NextGen.Common.SecurityObjectDefinitions.GuardTourStatus.CompletedLate):
                         {
-                            return GuardTourMonitorState.CompleteLate;
+                            return GuardTourMonitorState.CompletedLate;
                         }
                     case (LanneDex.NextGen.Common.SecurityObjectDefinitions.GuardTourStatus.StartedLate):
                         {
@@ -330,7 +330,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         }
                     case (LanneDex.NextGen.Common.SecurityObjectDefinitions.GuardTourStatus.SuspendedTooLong):
                         {
-                            return GuardTourMonitorState.SuspendTooLong;
+                            return GuardTourMonitorState.SuspendedTooLong;
                         }
                     case (LanneDex.NextGen.Common.SecurityObjectDefinitions.GuardTourStatus.NotCompletedOnTime):
                         {

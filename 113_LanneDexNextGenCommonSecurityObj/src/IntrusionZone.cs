@@ -281,7 +281,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 // A violation outranks every ready and mode state, so an enabled zone in violation
                 // always shows Alarmed whatever its mode.
-                if (violation.Equals(ViolationStateStatus.InViolation))
+                if (violation.Equals(ViolationStateStatus.Violated))
                 {
                     return InstrusionZoneMonitorState.Alarmed;
                 }
@@ -291,7 +291,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // every readiness value.
                     switch (ReadyToArmStatus)
                     {
-                        case ReadyToArmStateStatus.NotReady:
+                        case ReadyToArmStateStatus.NotReadyToArm:
                            {
                                if (ModeStatus == ModeStatus.Armed)
                                {
@@ -302,7 +302,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                    return InstrusionZoneMonitorState.Disarmed;
                                }
                            }
-                        case ReadyToArmStateStatus.Ready:
+                        case ReadyToArmStateStatus.ReadyToArm:
                             {
                                 if (ModeStatus == ModeStatus.Armed)
                                 {

@@ -469,14 +469,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 else
                 {
-                    if (this.CommunicationOkStatus == ReaderCommStatusType.CommunicationFailure)
+                    if (this.CommunicationOkStatus == ReaderCommStatusType.CommFail)
                     {
-                        return ReaderMonitorState.CommunicationFailed;
+                        return ReaderMonitorState.CommFail;
                     }
 
                     if (this.TamperStatus)
                     {
-                        return ReaderMonitorState.Tamper;
+                        return ReaderMonitorState.Tampered;
                     }
 
                     if (this.CommunicationOkStatus == ReaderCommStatusType.Ok)

@@ -380,11 +380,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // when faults overlap.
                 if (CommunicationOkStatus == ReaderCommStatusType.Failed)
                 {
-                    return ReaderMonitorState.CommunicationFailed;
+                    return ReaderMonitorState.CommFail;
                 }
                 else if (TamperStatus)
                 {
-                    return ReaderMonitorState.Tamper;
+                    return ReaderMonitorState.Tampered;
                 }
                 else if (PIMTamper)
                 {
@@ -392,19 +392,19 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 else if (PIMPushButton)
                 {
-                    return ReaderMonitorState.PIMPushButton;
+                    return ReaderMonitorState.PushButton;
                 }
                 else if (PIMManualLockOverride)
                 {
-                    return ReaderMonitorState.PIMManualLockOverride;    
+                    return ReaderMonitorState.ManualLockOverride;    
                 }
                 else if (PIMMotorStall)
                 {
-                    return ReaderMonitorState.PIMMotorStall;
+                    return ReaderMonitorState.MotorStall;
                 }
                 else if (PIMLowBattery)
                 {
-                    return ReaderMonitorState.PIMLowBattery;
+                    return ReaderMonitorState.LowBattery;
                 }
                 else if (CommunicationOkStatus == ReaderCommStatusType.Unknown)
                 {

@@ -107,21 +107,21 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                     ApcMonitorState state = (ApcMonitorState)stateEnumValue;
                     switch (state)
                     {
-                        case ApcMonitorState.E_ATS_CommError:
+                        case ApcMonitorState.CommFail:
                             return _imagePanelCommFail1;
-                        case ApcMonitorState.E_ATS_Disable:
+                        case ApcMonitorState.Disabled:
                             return _imagePanelDisabled;
-                        case ApcMonitorState.E_ATS_DownLoadError:
+                        case ApcMonitorState.DownloadError:
                             return _imagePanelDownloadError;
-                        case ApcMonitorState.E_ATS_InDownLoadMode:
+                        case ApcMonitorState.DownloadInProgress:
                             return _imagePanelDownloadInProgress;
                         case ApcMonitorState.E_ATS_Normal:
                             return _imagePanelOnline1;
-                        case ApcMonitorState.E_ATS_PowerFail:
+                        case ApcMonitorState.PowerFail:
                             return _imagePanelPowerfail;
-                        case ApcMonitorState.E_ATS_TamperSwitch:
+                        case ApcMonitorState.Tamper:
                             return _imagePanelTamper;
-                        case ApcMonitorState.E_ATS_Unknown:
+                        case ApcMonitorState.Unknown:
                             return _imagePanelUnknown;
                         default:
                             break;

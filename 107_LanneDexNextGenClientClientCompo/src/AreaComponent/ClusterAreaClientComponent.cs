@@ -60,12 +60,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                 return _imageAreasEmpty;
             }
 
-            if (state == AreaMonitorState.MaxReached)
+            if (state == AreaMonitorState.Maximum)
             {
                 return _imageAreasMaxReached;
             }
 
-            if (state == AreaMonitorState.MinReached)
+            if (state == AreaMonitorState.Minimum)
             {
                 return _imageAreasMinReached;
             }
@@ -75,12 +75,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                 return _imageAreasNormal;
             }
 
-            if (state == AreaMonitorState.GroupMax)
+            if (state == AreaMonitorState.PGroupMaximum)
             {
                 return _imageAreasGroupMaxReached;
             }
 
-            if (state == AreaMonitorState.GroupMin)
+            if (state == AreaMonitorState.PGroupMinimum)
             {
                 return _imageAreasGroupMinReached;
             }
@@ -140,12 +140,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                         return _imageAreasEmpty;
                     }
 
-                    if (state == AreaMonitorState.MaxReached)
+                    if (state == AreaMonitorState.Maximum)
                     {
                         return _imageAreasMaxReached;
                     }
 
-                    if (state == AreaMonitorState.MinReached)
+                    if (state == AreaMonitorState.Minimum)
                     {
                         return _imageAreasMinReached;
                     }
@@ -155,12 +155,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                         return _imageAreasNormal;
                     }
 
-                    if (state == AreaMonitorState.GroupMax)
+                    if (state == AreaMonitorState.PGroupMaximum)
                     {
                         return _imageAreasGroupMaxReached;
                     }
 
-                    if (state == AreaMonitorState.GroupMin)
+                    if (state == AreaMonitorState.PGroupMinimum)
                     {
                         return _imageAreasGroupMinReached;
                     }

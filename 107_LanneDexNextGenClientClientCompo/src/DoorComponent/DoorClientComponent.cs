@@ -98,24 +98,24 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                     // CASE 138918 Add the check for image state different from -1 using try - catch
                     DoorMonitorState doorMonitorState = (DoorMonitorState)stateEnumValue;
 
-                    if (doorMonitorState == DoorMonitorState.DoorForced)
+                    if (doorMonitorState == DoorMonitorState.Forced)
                     {
                         return (Image)_imageDoorForced1;
                     }
 
-                    if (doorMonitorState == DoorMonitorState.DoorLocked)
+                    if (doorMonitorState == DoorMonitorState.Locked)
                     {
                         return (Image)_imageDoorLocked1;
                     }
 
                     // AutoUnlocked already shares the unlocked image here, so the later
                     // AutoUnlocked check is never reached.
-                    if (doorMonitorState == DoorMonitorState.DoorUnlocked || doorMonitorState == DoorMonitorState.AutoUnlocked)
+                    if (doorMonitorState == DoorMonitorState.Unlocked || doorMonitorState == DoorMonitorState.AutoUnlocked)
                     {
                         return (Image)_imageDoorUnlocked1;
                     }
 
-                    if (doorMonitorState == DoorMonitorState.DoorHeldOpen)
+                    if (doorMonitorState == DoorMonitorState.HeldOpen)
                     {
                         return (Image)_imageDoorHeldOpen;
                     }
@@ -130,7 +130,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         return (Image)_imageDoorOffline1;
                     }
 
-                    if (doorMonitorState == DoorMonitorState.MomentarilyUnlocked)
+                    if (doorMonitorState == DoorMonitorState.MomentaryUnlock)
                     {
                         return (Image)_imageDoorUnlockMomentary;
                     }

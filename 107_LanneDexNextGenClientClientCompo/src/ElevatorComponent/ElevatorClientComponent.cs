@@ -131,7 +131,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                     {
                         case ElevatorMonitorState.ELEVATORMONITORSTATE_NORMAL:
                             return _imageElevatorNormal;
-                        case ElevatorMonitorState.ELEVATORMONITORSTATE_COMM_FAIL:
+                        case ElevatorMonitorState.CommFail:
                             return _imageElevatorCommFail;
                         case ElevatorMonitorState.ELEVATORMONITORSTATE_ERROR:
                             return _imageElevatorError;

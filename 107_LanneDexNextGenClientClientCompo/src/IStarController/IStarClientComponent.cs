@@ -155,7 +155,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                         case IStarControllerMonitorState.FirmwareCorrupted:
                         case IStarControllerMonitorState.BatteryTrouble:
                             return _imagePanelBatteryTrouble;
-                        case IStarControllerMonitorState.CommunicationFailure:
+                        case IStarControllerMonitorState.CommFail:
                             return _imagePanelCommFail1;
                         case IStarControllerMonitorState.Disabled:
                             return _imagePanelDisabled;

@@ -150,29 +150,29 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                     // to the CommonImageState switch rather than into the catch.
                     switch ((ReaderMonitorState)stateEnumValue)
                     {
-                        case ReaderMonitorState.Reader_CommFail:
+                        case ReaderMonitorState.CommFail:
                             return _imageReaderCommFail;
-                        case ReaderMonitorState.Reader_Tampered:
+                        case ReaderMonitorState.Tampered:
                             return _imageReaderTampered;
-                        case ReaderMonitorState.Reader_Normal:
+                        case ReaderMonitorState.Normal:
                             return _imageReaderNormal;
-                        case ReaderMonitorState.Reader_Unknown:
+                        case ReaderMonitorState.Unknown:
                             return _imageReaderUnknown;
-                        case ReaderMonitorState.iStarPIM485_Reader_Low_Battery:
+                        case ReaderMonitorState.LowBattery:
                             return _imageiStarPIM485Reader_Low_Battery;
-                        case ReaderMonitorState.iStarPIM485_Reader_Motor_Stall:
+                        case ReaderMonitorState.MotorStall:
                             return _imageiStarPIM485Reader_Motor_Stall;
-                        case ReaderMonitorState.iStarPIM485_Reader_PIM_Tamper:
+                        case ReaderMonitorState.PIMTamper:
                             return _imageiStarPIM485Reader_PIM_Tamper;
-                        case ReaderMonitorState.iStarPIM485_Reader_Manual_Lock_Override:
+                        case ReaderMonitorState.ManualLockOverride:
                             return _imageiStarPIM485Reader_ManualLockOverride;
-                        case ReaderMonitorState.iStarPIM485_Reader_PushButton:
+                        case ReaderMonitorState.PushButton:
                             return _imageiStarPIM485Reader_PushButton;
-                        case ReaderMonitorState.iStarAperioReader_KeyCylinderOverride:
+                        case ReaderMonitorState.AperioKeyCylinderOverride:
                             return _imageiStarAperioReader_KeyCylinderOverride;
-                        case ReaderMonitorState.iStarAperioReader_Locked:
+                        case ReaderMonitorState.AperioLockStateLocked:
                             return _imageiStarAperioReader_LockStateLocked;
-                        case ReaderMonitorState.iStarAperioReader_Jammed:
+                        case ReaderMonitorState.AperioLockStateJammed:
                             return _imageiStarAperioReader_LockStateJammed;
                     }
                 }

@@ -114,7 +114,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                     {
                         case ReaderMonitorState.Unknown:
                             return _imageiStarPIM485Reader_Unknown;
-                        case ReaderMonitorState.CommunicationFail:
+                        case ReaderMonitorState.CommFail:
                             return _imageiStarPIM485Reader_Comm_Fail;
                         case ReaderMonitorState.LowBattery:
                             return _imageiStarPIM485Reader_Low_Battery;
@@ -132,9 +132,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                             return _imageiStarPIM485Reader_PushButton;
                         case ReaderMonitorState.KeyCylinderPresented:
                             return _imageiStarAperioReader_KeyCylinderOverride;
-                        case ReaderMonitorState.LockStateJammed:
+                        case ReaderMonitorState.AperioLockStateJammed:
                             return _imageiStarAperioReader_LockStateJammed;
-                        case ReaderMonitorState.LockStateLocked:
+                        case ReaderMonitorState.AperioLockStateLocked:
                             return _imageiStarAperioReader_LockStateLocked;
                         default:
                             break;

@@ -97,11 +97,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         return _imageiStarPIM485Reader_ManualLockOverride;
                     case ReaderMonitorState.PushButton:
                         return _imageiStarPIM485Reader_PushButton;
-                    case ReaderMonitorState.KeyCylinderOverride:
+                    case ReaderMonitorState.AperioKeyCylinderOverride:
                         return _imageiStarAperioReader_KeyCylinderOverride;
-                    case ReaderMonitorState.LockStateJammed:
+                    case ReaderMonitorState.AperioLockStateJammed:
                         return _imageiStarAperioReader_LockStateJammed;
-                    case ReaderMonitorState.LockStateLocked:
+                    case ReaderMonitorState.AperioLockStateLocked:
                         return _imageiStarAperioReader_LockStateLocked;
 
                 }

@@ -805,13 +805,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                 {
                     switch (val)
                     {
-                        case (int)ReadyToArmStateStatus.NotReady:
+                        case (int)ReadyToArmStateStatus.NotReadyToArm:
                             {
                                 MakeHostEventConstraint();
                                 return;
                             }
 
-                        case (int)ReadyToArmStateStatus.Ready:
+                        case (int)ReadyToArmStateStatus.ReadyToArm:
                             {
                                 MakeHostOrPanelEventConstraint();
                                 return;

@@ -12,15 +12,15 @@ namespace LanneDex.NextGen.Server.GalveLio {
             OperationType operation;
 
             switch (targetAction) {
-                case DoorModeStatus.Unlock:
+                case DoorModeStatus.Unlocked:
                     operation = OperationType.UnlockAccessPoint;
                     break;
 
-                case DoorModeStatus.Lock:
+                case DoorModeStatus.Locked:
                     operation = OperationType.LockAccessPoint;
                     break;
 
-                case DoorModeStatus.Momentary:
+                case DoorModeStatus.MomentaryUnlock:
                     operation = OperationType.MomentaryUnlockAccessPoint;
                     break;
 

@@ -37,7 +37,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             // Skipped only when the door is already both Opened and Forced; an Opened door in
             // another alarm state is still updated.
-            if (door.OpenStatus == DoorOpenStatus.Opened && door.AlarmStateStatus == DoorAlarmStateStatus.Forced)
+            if (door.OpenStatus == DoorOpenStatus.Open && door.AlarmStateStatus == DoorAlarmStateStatus.Forced)
             {
                 if (Loggers.Upload.IsDebug)
                 {
@@ -58,9 +58,9 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             // Each property goes to the cache and then to the server before the next property is
             // handled.
-            CacheManager.Door.UpdateProperty(door.GUID, nameof(Door.OpenStatus), DoorOpenStatus.Opened);
+            CacheManager.Door.UpdateProperty(door.GUID, nameof(Door.OpenStatus), DoorOpenStatus.Open);
 
-            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.OpenStatus), DoorOpenStatus.Opened);
+            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.OpenStatus), DoorOpenStatus.Open);
 
             // Passes door.MonitorState read from the door object fetched before these updates.
             JournalingFactory.SendObjectChangedStateJournalMessage(door, JournalLogStateCode.CpDoorForced, (int)door.MonitorState, logEntry.timeStamp.ToUniversalTime());

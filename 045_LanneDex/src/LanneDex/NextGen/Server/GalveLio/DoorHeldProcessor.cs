@@ -36,7 +36,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             // Skipped only when the door is already both Opened and Held; a Forced or Secured open
             // door still moves to Held.
-            if (door.OpenStatus == DoorOpenStatus.Opened && door.AlarmStateStatus == DoorAlarmStateStatus.Held)
+            if (door.OpenStatus == DoorOpenStatus.Open && door.AlarmStateStatus == DoorAlarmStateStatus.HeldOpen)
             {
                 if (Loggers.Upload.IsDebug)
                 {
@@ -53,13 +53,13 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             // Alarm state is written before the open status, in the same order as the other door
             // handlers.
-            CacheManager.Door.UpdateProperty(door.GUID, nameof(Door.AlarmStateStatus), DoorAlarmStateStatus.Held);
+            CacheManager.Door.UpdateProperty(door.GUID, nameof(Door.AlarmStateStatus), DoorAlarmStateStatus.HeldOpen);
 
-            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.AlarmStateStatus), DoorAlarmStateStatus.Held);
+            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.AlarmStateStatus), DoorAlarmStateStatus.HeldOpen);
 
-            CacheManager.Door.UpdateProperty(door.GUID, nameof(Door.OpenStatus), DoorOpenStatus.Opened);
+            CacheManager.Door.UpdateProperty(door.GUID, nameof(Door.OpenStatus), DoorOpenStatus.Open);
 
-            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.OpenStatus), DoorOpenStatus.Opened);
+            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.OpenStatus), DoorOpenStatus.Open);
 
             // The journal is only written when at least one of the two properties changed.
             JournalingFactory.SendObjectChangedStateJournalMessage(door, JournalLogStateCode.CpDoorHeld, (int)door.MonitorState, logEntry.timeStamp.ToUniversalTime());

@@ -37,7 +37,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             }
 
             // Skipped only when the door is already both Opened and Secured.
-            if (door.OpenStatus == DoorOpenStatus.Opened && door.AlarmStateStatus == DoorAlarmStateStatus.Secured)
+            if (door.OpenStatus == DoorOpenStatus.Open && door.AlarmStateStatus == DoorAlarmStateStatus.Secured)
             {
                 if (Loggers.Upload.IsDebug)
                 {
@@ -57,9 +57,9 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.AlarmStateStatus), DoorAlarmStateStatus.Secured);
 
-            CacheManager.Door.UpdateProperty(door.GUID, nameof(Door.OpenStatus), DoorOpenStatus.Opened);
+            CacheManager.Door.UpdateProperty(door.GUID, nameof(Door.OpenStatus), DoorOpenStatus.Open);
 
-            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.OpenStatus), DoorOpenStatus.Opened);
+            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.OpenStatus), DoorOpenStatus.Open);
 
             // The entry time is converted to UTC before journaling, matching the close, forced and
             // held handlers.

@@ -78,7 +78,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                         Loggers.Download);
                 if (topCauseActionItem?.ActionType == typeof(UnLockDoor).FullName)
                 {
-                    DoorCommandProcessor.Process(reader, DoorModeStatus.Lock, action.DownloadOption, downloader);
+                    DoorCommandProcessor.Process(reader, DoorModeStatus.Locked, action.DownloadOption, downloader);
                 }
             }
         }
@@ -116,12 +116,12 @@ namespace LanneDex.NextGen.Server.GalveLio
                 {
                     if (oldReader != null)
                     {
-                        DoorCommandProcessor.Process(oldReader, DoorModeStatus.Lock, action.DownloadOption, downloader);
+                        DoorCommandProcessor.Process(oldReader, DoorModeStatus.Locked, action.DownloadOption, downloader);
                     }
 
                     if (newReader != null)
                     {
-                        DoorCommandProcessor.Process(newReader, DoorModeStatus.Unlock, action.DownloadOption,
+                        DoorCommandProcessor.Process(newReader, DoorModeStatus.Unlocked, action.DownloadOption,
                             downloader);
                     }
                 }
