@@ -22,6 +22,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         // names that callers use (107, 113)
         Hard = 4,
         Kioskmanned = 5,
-        TimedAPB = 7,
     }
 }

@@ -103,8 +103,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         MainBoard = 18,
         [EnumMember]
-        MiniStar = 19,
-        [EnumMember]
         R84Output = 20,
         [EnumMember]
         Reader = 21,

@@ -38,7 +38,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         AWClassicUsingMagValues = 6,
         HID = 7,
         HID_Prox = 8,
-        MagneticStripe = 9,
         SmartCard = 10,
         Wiegand26 = 11,
     }

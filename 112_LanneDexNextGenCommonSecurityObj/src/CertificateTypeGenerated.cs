@@ -51,8 +51,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         HostAndAllControllers = 6,
         // names that callers use (107)
         [EnumMember]
-        CA = 7,
-        [EnumMember]
         ControllerForAllControllers = 8,
         [EnumMember]
         ControllerForEachController = 9,

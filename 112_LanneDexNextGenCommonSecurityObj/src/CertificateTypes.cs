@@ -33,14 +33,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Controller = 3,
         // names that callers use (107, 113)
         [EnumMember]
-        CA = 4,
-        [EnumMember]
-        CaCertificate = 5,
-        [EnumMember]
-        ControllerCertificate = 6,
-        [EnumMember]
-        HostCertificate = 7,
-        [EnumMember]
         HostController = 8,
     }
 }

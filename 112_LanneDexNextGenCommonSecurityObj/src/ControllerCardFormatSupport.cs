@@ -63,7 +63,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         UnknownCardFormatFieldType = 128,
         // names that callers use (107, 113)
-        Basic = 256,
         CHUIDFormat = 512,
         CustomFormats = 1024,
         EvenParity = 2048,

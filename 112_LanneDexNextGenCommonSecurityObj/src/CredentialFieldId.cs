@@ -111,12 +111,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Unknown = 16,
         // names that callers use (045, 107, 113)
         [EnumMember]
-        Agency = 17,
-        [EnumMember]
-        AssoCategory = 18,
-        [EnumMember]
-        AssociatedCategory = 19,
-        [EnumMember]
         Authentication = 20,
         [EnumMember]
         CHUIDCardNumber = 21,
@@ -125,25 +119,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         CHUIDFormatFlag = 23,
         [EnumMember]
-        CardInteger1 = 24,
-        [EnumMember]
-        CardInteger2 = 25,
-        [EnumMember]
-        CardInteger3 = 26,
-        [EnumMember]
-        CardInteger4 = 27,
-        [EnumMember]
         CustomField = 28,
         [EnumMember]
         None = 29,
-        [EnumMember]
-        OrgCategory = 30,
-        [EnumMember]
-        OrgIdentifier = 31,
-        [EnumMember]
-        OrganizationCategory = 32,
-        [EnumMember]
-        OrganizationIdentifier = 33,
         [EnumMember]
         PivICardNumber = 34,
         [EnumMember]

@@ -1433,9 +1433,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         LegacyImage = 16,
         PersonnelImage = 17,
         Photo = 18,
-        PortraitImage = 19,
         Shared = 20,
-        SignatureImage = 21,
         Standard = 22,
         WalkThru = 23,
     }
@@ -1472,7 +1470,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         [EnumMember()]
         Closed = 2,
         // names that callers use (107)
-        Normally_Open = 3,
     }
     
     [DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjectDefinitions")]

@@ -26,17 +26,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Out,
         // names that callers use (107, 113)
-        [EnumMember]
-        DialIn = 2,
-        [EnumMember]
-        DialOut = 3,
-        [EnumMember]
-        Dialin = 4,
-        [EnumMember]
-        Dialout = 5,
-        [EnumMember]
-        Inbound = 6,
-        [EnumMember]
-        Outbound = 7,
     }
 }

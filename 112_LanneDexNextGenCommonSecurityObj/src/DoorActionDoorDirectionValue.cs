@@ -32,11 +32,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         InOut = 2,
         // names that callers use (107)
-        [EnumMember]
-        InDoorDirection = 3,
-        [EnumMember]
-        InOutDoorDirection = 4,
-        [EnumMember]
-        OutDoorDirection = 5,
     }
 }

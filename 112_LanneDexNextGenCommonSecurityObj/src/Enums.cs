@@ -20,10 +20,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         IPv4OnlyHost = 5,
         [EnumMember]
-        InterNetwork = 7,
-        [EnumMember]
-        InterNetworkV6 = 8,
-        [EnumMember]
         Undefined = 9,
         [EnumMember]
         Unspecified = 10,
@@ -46,15 +42,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         ExitReader = 5,
         // names that callers use (107)
-        [EnumMember]
-        DLR = 6,
-        [EnumMember]
-        DSM = 7,
-        [EnumMember]
-        ETR = 8,
-        [EnumMember]
-        EXT = 9,
-        [EnumMember]
-        RTE = 10,
     }
 }

@@ -26,7 +26,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         // names that callers use (107, 113)
         [EnumMember]
         IntrusionZoneDoorModeValuesUnconfigured = 4,
-        [EnumMember]
-        Secure = 5,
     }
 }

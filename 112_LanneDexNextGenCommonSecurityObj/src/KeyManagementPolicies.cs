@@ -25,13 +25,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ControllerBased = 3,
         // names that callers use (107)
         [EnumMember]
-        Controller = 4,
-        [EnumMember]
-        Default = 5,
-        [EnumMember]
         DefaultCertificates = 6,
-        [EnumMember]
-        Host = 7,
         [EnumMember]
         HostBasedDefault = 8,
         [EnumMember]

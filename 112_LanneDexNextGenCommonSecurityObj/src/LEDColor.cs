@@ -34,13 +34,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         SolidBlue,
         // names that callers use (113)
-        [EnumMember]
-        Amber = 5,
-        [EnumMember]
-        Green = 6,
-        [EnumMember]
-        Off = 7,
-        [EnumMember]
-        Red = 8,
     }
 }

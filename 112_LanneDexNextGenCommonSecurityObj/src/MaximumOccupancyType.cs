@@ -21,7 +21,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         RestrictEntry = 2,
         // names that callers use (107, 113)
         Hard = 3,
-        NoLimit = 4,
         None = 5,
         Soft = 6,
     }

@@ -22,7 +22,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         // names that callers use (107, 113)
         Hard = 3,
         Limit = 4,
-        NoLimit = 5,
         None = 6,
         Soft = 7,
     }

@@ -226,7 +226,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         UnableToFindIPACMBoardForDSW = 63,
         [EnumMember]
         UnableToFindIPACMBoardForRTE = 64,
-        [EnumMember]
-        Valid = 65,
     }
 }

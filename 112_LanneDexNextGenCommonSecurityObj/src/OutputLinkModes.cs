@@ -92,17 +92,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         RevTrackSlow = 13,
         // names that callers use (109)
-        [EnumMember]
-        ReverseTrack = 14,
-        [EnumMember]
-        ReverseTrackInputFastFlash = 15,
-        [EnumMember]
-        ReverseTrackInputSlowFlash = 16,
-        [EnumMember]
-        TrackInput = 17,
-        [EnumMember]
-        TrackInputFastFlash = 18,
-        [EnumMember]
-        TrackInputSlowFlash = 19,
     }
 }

@@ -18,6 +18,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         Supervisor = 2,
         // names that callers use (113)
-        NoSupervision = 3,
     }
 }

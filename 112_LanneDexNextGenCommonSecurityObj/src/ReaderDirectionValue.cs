@@ -54,8 +54,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         BidirectionalExit = 255,
         [EnumMember]
-        DirIn = 256,
-        [EnumMember]
         Disabled = 257,
         [EnumMember]
         Elevator = 258,
@@ -63,8 +61,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Entry = 259,
         [EnumMember]
         Exit = 260,
-        [EnumMember]
-        InAndOut = 261,
         [EnumMember]
         InAndOutReader = 262,
         [EnumMember]

@@ -26,9 +26,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         // names that callers use (107, 113)
         [EnumMember]
         No = 5,
-        [EnumMember]
-        NotUsed = 6,
-        [EnumMember]
-        Only = 7,
     }
 }

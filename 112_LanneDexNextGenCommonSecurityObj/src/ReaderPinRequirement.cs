@@ -19,12 +19,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Always = 4,
         [EnumMember]
-        CardAndPIN = 5,
-        [EnumMember]
-        NoPINRequired = 7,
-        [EnumMember]
-        NoPinRequired = 8,
-        [EnumMember]
         None = 9,
         [EnumMember]
         Off = 10,
@@ -32,10 +26,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         OffOn = 11,
         [EnumMember]
         On = 12,
-        [EnumMember]
-        PinNotRequired = 13,
-        [EnumMember]
-        PinOnlyRequired = 14,
         [EnumMember]
         Required = 15,
         [EnumMember]

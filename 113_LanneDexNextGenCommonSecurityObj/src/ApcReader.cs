@@ -442,7 +442,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Only the PinRequiredStatus list has a default, NoPinRequired as its numeric
                 // string; every other list id gets an empty string.
-                defaultValue = ((int)ReaderPinRequirement.NoPinRequired).ToString();
+                defaultValue = ((int)ReaderPinRequirement.NotRequired).ToString();
             }
             return defaultValue;
         }

@@ -88,7 +88,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if (State == ObjectState.New)
             {
                 // Set default board type.
-                BoardType = ApcBoardTypes.MiniStar;
+                BoardType = ApcBoardTypes.MiniStarCoupler;
             }
             else
             {

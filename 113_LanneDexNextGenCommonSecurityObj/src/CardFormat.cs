@@ -444,7 +444,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// Indicates which optional features need to be supported by the controller in order for the card format to work correctly
         /// </summary>
-        [PersistentProperty("RequiredExtraFeatures", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = ControllerCardFormatSupport.Basic)]
+        [PersistentProperty("RequiredExtraFeatures", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = ControllerCardFormatSupport.BasicFeatures)]
         [ToolTipText(typeof(CardFormat), "CardFormatRequiredExtraFeaturesToolTipText")]
         public virtual ControllerCardFormatSupport RequiredExtraFeatures
         {
@@ -452,7 +452,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 object value = this["RequiredExtraFeatures"];
                 // Reads as Basic when unset, matching the column default.
-                return value == null ? ControllerCardFormatSupport.Basic : (ControllerCardFormatSupport)value;
+                return value == null ? ControllerCardFormatSupport.BasicFeatures : (ControllerCardFormatSupport)value;
             }
             set 
             {
@@ -732,7 +732,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         private void SetRequiredExtraCardFormatFeatures(CHUIDFormat chuidFormat)
         {
-            ControllerCardFormatSupport requiredSupportedExtras = ControllerCardFormatSupport.Basic;
+            ControllerCardFormatSupport requiredSupportedExtras = ControllerCardFormatSupport.BasicFeatures;
 
             // The card-only CHUID format is identified by its fixed ID, and any other CHUID format
             // needs controller CHUID support.

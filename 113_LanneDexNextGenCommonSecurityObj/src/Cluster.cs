@@ -572,7 +572,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // Inbound dialups are added before outbound ones, and each set is sorted by
                     // OrderQualifier ascending. Code that reads the container by position relies
                     // on this order.
-                    CollectionCriteria dialupinCriteria = new CollectionCriteria(typeof(Dialup).FullName, "ClusterID = ? and Direction = ?", new object[] { this.ObjectID, DialupDirectionValue.Inbound });
+                    CollectionCriteria dialupinCriteria = new CollectionCriteria(typeof(Dialup).FullName, "ClusterID = ? and Direction = ?", new object[] { this.ObjectID, DialupDirectionValue.In });
                     dialupinCriteria.Sort = "OrderQualifier ASC";
                     DataServiceCollection dialupinCollection = ClientServerConnection.Instance.FindCollection(dialupinCriteria) as DataServiceCollection;
                     if (dialupinCollection != null)
@@ -585,7 +585,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         dialupinCollection.Dispose();
                     }
 
-                    CollectionCriteria dialupoutCriteria = new CollectionCriteria(typeof(Dialup).FullName, "ClusterID = ? and Direction = ?", new object[] { this.ObjectID, DialupDirectionValue.Outbound });
+                    CollectionCriteria dialupoutCriteria = new CollectionCriteria(typeof(Dialup).FullName, "ClusterID = ? and Direction = ?", new object[] { this.ObjectID, DialupDirectionValue.Out });
                     dialupoutCriteria.Sort = "OrderQualifier ASC";
                     // The inbound variable is reused for the outbound query. The inbound
                     // collection has already been disposed at this point.

@@ -2661,7 +2661,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 return stripe;
             }
 
-            if (cardFormat.CardTechnology != CardTechnologyType.MagneticStripe)
+            if (cardFormat.CardTechnology != CardTechnologyType.Magnetic)
             {
                 return stripe;
             }

@@ -148,7 +148,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			// Deleting a dial-out dialup also deletes its remote phone. The phone is marked and
 			// placed in the same container so both are removed together, and the Contains check
 			// keeps it from being added twice.
-			if(Direction == DialupDirectionValue.Dialout)
+			if(Direction == DialupDirectionValue.Out)
 			{
 				// Int32.MinValue is the getter's value for a null column, meaning no remote phone
 				// is linked, so there is nothing to remove.
@@ -167,7 +167,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					}
 				}
 			}
-			else if(Direction == DialupDirectionValue.Dialin)
+			else if(Direction == DialupDirectionValue.In)
 			{
 				// A dial-in dialup clears its modem link before deletion. Any other direction,
 				// including Unknown, goes straight to the base delete.
@@ -247,11 +247,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// Only the phone that matches the direction is kept. A dial-in has no remote phone
 				// and a dial-out has no host phone, and the unused column is stored as null rather
 				// than zero.
-				if(Direction == DialupDirectionValue.Dialin )
+				if(Direction == DialupDirectionValue.In )
 				{
 					SetNull("RemotePhoneID");
 				}
-				else if(Direction == DialupDirectionValue.Dialout)
+				else if(Direction == DialupDirectionValue.Out)
 				{
 					SetNull("HostPhoneID");
 				}
@@ -986,7 +986,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		///  Data Type:  Int32
 		/// </summary>
 		/// <ExternalAPI/>
-		[PersistentProperty("Direction", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = DialupDirectionValue.Dialin)]
+		[PersistentProperty("Direction", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = DialupDirectionValue.In)]
 		[ToolTipText(typeof(Dialup), "DialupDirectionToolTipText")]
 		[UserSelectable(UserSelectableParams.UseNameMask)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]

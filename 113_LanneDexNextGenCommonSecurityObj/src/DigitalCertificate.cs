@@ -547,7 +547,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // With no aggregate this object is the root of the save, and only a CA may be the
                 // root; others must be saved inside a CA's transaction.
-                if (this.CertificateType != CertificateTypes.CA)
+                if (this.CertificateType != CertificateTypes.CertificateAuthority)
                 {
                     throw new DataServiceException("Certificates must be saved in a transaction with CA at the root.");
                 }
@@ -599,12 +599,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if( ObjectState.New == this.State )
             {
                 filter     = "CertificateType = ? AND Enabled = 1";
-                parameters = new object[] { (int)CertificateTypes.CA };
+                parameters = new object[] { (int)CertificateTypes.CertificateAuthority };
             }
             else
             {
                 filter     = "CertificateType = ? AND Enabled = 1 AND ObjectID <> ?";
-                parameters = new object[] { (int)CertificateTypes.CA, this.ObjectID };
+                parameters = new object[] { (int)CertificateTypes.CertificateAuthority, this.ObjectID };
             }
 
             // Unlike the host query, this collection is not disposed after use.
@@ -614,7 +614,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // check the container
             foreach (IDataServiceObject certificate in this.Container)
             {
-                if ((certificate is IDigitalCertificate) && ((IDigitalCertificate)certificate).CertificateType == CertificateTypes.CA)
+                if ((certificate is IDigitalCertificate) && ((IDigitalCertificate)certificate).CertificateType == CertificateTypes.CertificateAuthority)
                 {
                     // Just saved
                     if (!((IDigitalCertificate)certificate).Enabled && certificates.IndexOf(certificate.ObjectKey) >= 0)

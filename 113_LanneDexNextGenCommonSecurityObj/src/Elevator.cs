@@ -653,7 +653,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             }
                             // A reader that was replaced goes back to InAndOut, since it no longer
                             // serves this elevator.
-                            oldReader.ReaderDirection = ReaderDirectionValue.InAndOut;
+                            oldReader.ReaderDirection = ReaderDirectionValue.InOut;
                         }
                     }
                 }
@@ -853,7 +853,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                 // need the object out of the container
                                 oldReader = Container[Container.IndexOf(oldReader)] as IReader;
                             }
-                            oldReader.ReaderDirection = ReaderDirectionValue.InAndOut;
+                            oldReader.ReaderDirection = ReaderDirectionValue.InOut;
                         }
                     }
                 }
@@ -1126,7 +1126,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             foreach (IDataServiceObject dsoItem in readers)
             {
                 dso = dsoItem;
-                ((IReader)dso).ReaderDirection = ReaderDirectionValue.InAndOut;
+                ((IReader)dso).ReaderDirection = ReaderDirectionValue.InOut;
                 // The reader is unmarked so that it is saved with the direction change rather than
                 // deleted along with the elevator.
                 dso.MarkForDeletion = false;

@@ -445,7 +445,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             
                 // The keypad timeout is checked only when KeyPadUsed is something other than
                 // NotUsed. The None value still triggers the check.
-                if (KeyPadUsed != ReaderKeyPadUsed.NotUsed)
+                if (KeyPadUsed != ReaderKeyPadUsed.None)
                 {
                     if (!ValidateISCKeyPadTimeout(TimeOut.Minutes, TimeOut.Seconds))
                     {
@@ -518,7 +518,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             // This case runs on a change named KeyPadTimeout, but the value
                             // checked is TimeOut.
                             case "KeyPadTimeout":
-                                if (KeyPadUsed != ReaderKeyPadUsed.NotUsed)
+                                if (KeyPadUsed != ReaderKeyPadUsed.None)
                                 {
                                     if (!ValidateISCKeyPadTimeout(TimeOut.Minutes, TimeOut.Seconds))
                                     {

@@ -336,7 +336,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         private void ValidateSupervisionOption()
         {
             if (AssemblyFileVersionInfo.FileVersion().CompareTo("2.8") < 0 &&
-                SupervisorOption != PersonnelSupervisionType.NoSupervision &&
+                SupervisorOption != PersonnelSupervisionType.None &&
                 ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized &&
                 CoreAppServerPartitions.GlobalPartitions.Contains(this.PartitionID))
             {

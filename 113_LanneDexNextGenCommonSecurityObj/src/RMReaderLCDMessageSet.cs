@@ -346,8 +346,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             childRMMessage.ControllerUse = 2;
                             childRMMessage.ProtocolIndex = 15;
                             childRMMessage.IsChangeable = true;
-                            childRMMessage.LEDColor1 = LEDColor.Amber;
-                            childRMMessage.LEDColor2 = LEDColor.Off;
+                            childRMMessage.LEDColor1 = LEDColor.SolidAmber;
+                            childRMMessage.LEDColor2 = LEDColor.Unlit;
                             childRMMessage.LEDPattern = TimingPattern.Permanent;
                             childRMMessage.BeepPattern = TimingPattern.Off;
                             break;
@@ -357,8 +357,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             childRMMessage.ControllerUse = 2;
                             childRMMessage.ProtocolIndex = 2;
                             childRMMessage.IsChangeable = true;
-                            childRMMessage.LEDColor1 = LEDColor.Green;
-                            childRMMessage.LEDColor2 = LEDColor.Off;
+                            childRMMessage.LEDColor1 = LEDColor.SolidGreen;
+                            childRMMessage.LEDColor2 = LEDColor.Unlit;
                             childRMMessage.LEDPattern = TimingPattern.PulseShort;
                             childRMMessage.BeepPattern = TimingPattern.Short3Times;
                             break;
@@ -368,8 +368,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             childRMMessage.ControllerUse = 2;
                             childRMMessage.ProtocolIndex = 3;
                             childRMMessage.IsChangeable = true;
-                            childRMMessage.LEDColor1 = LEDColor.Red;
-                            childRMMessage.LEDColor2 = LEDColor.Off;
+                            childRMMessage.LEDColor1 = LEDColor.SolidRed;
+                            childRMMessage.LEDColor2 = LEDColor.Unlit;
                             childRMMessage.LEDPattern = TimingPattern.Permanent;
                             childRMMessage.BeepPattern = TimingPattern.Long3Times;
                             break;
@@ -379,8 +379,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             childRMMessage.ControllerUse = 2;
                             childRMMessage.ProtocolIndex = 9;
                             childRMMessage.IsChangeable = true;
-                            childRMMessage.LEDColor1 = LEDColor.Green;
-                            childRMMessage.LEDColor2 = LEDColor.Off;
+                            childRMMessage.LEDColor1 = LEDColor.SolidGreen;
+                            childRMMessage.LEDColor2 = LEDColor.Unlit;
                             childRMMessage.LEDPattern = TimingPattern.PulseOff;
                             childRMMessage.BeepPattern = TimingPattern.Off;
                             break;
@@ -390,8 +390,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             childRMMessage.ControllerUse = 2;
                             childRMMessage.ProtocolIndex = 57;
                             childRMMessage.IsChangeable = true;
-                            childRMMessage.LEDColor1 = LEDColor.Red;
-                            childRMMessage.LEDColor2 = LEDColor.Off;
+                            childRMMessage.LEDColor1 = LEDColor.SolidRed;
+                            childRMMessage.LEDColor2 = LEDColor.Unlit;
                             childRMMessage.LEDPattern = TimingPattern.PulseShort;
                             childRMMessage.BeepPattern = TimingPattern.Off;
                             break;
@@ -401,8 +401,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             childRMMessage.ControllerUse = 0;
                             childRMMessage.ProtocolIndex = 70;
                             childRMMessage.IsChangeable = true;
-                            childRMMessage.LEDColor1 = LEDColor.Red;
-                            childRMMessage.LEDColor2 = LEDColor.Green;
+                            childRMMessage.LEDColor1 = LEDColor.SolidRed;
+                            childRMMessage.LEDColor2 = LEDColor.SolidGreen;
                             childRMMessage.LEDPattern = TimingPattern.PulseShort;
                             childRMMessage.BeepPattern = TimingPattern.Long1Time;
                             break;
@@ -412,8 +412,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             childRMMessage.ControllerUse = 0;
                             childRMMessage.ProtocolIndex = 69;
                             childRMMessage.IsChangeable = true;
-                            childRMMessage.LEDColor1 = LEDColor.Red;
-                            childRMMessage.LEDColor2 = LEDColor.Green;
+                            childRMMessage.LEDColor1 = LEDColor.SolidRed;
+                            childRMMessage.LEDColor2 = LEDColor.SolidGreen;
                             childRMMessage.LEDPattern = TimingPattern.PulseShort;
                             childRMMessage.BeepPattern = TimingPattern.Permanent;
                             break;
@@ -739,14 +739,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 else
                 {
-                    if (message.LEDColor1 != LEDColor.Off)
+                    if (message.LEDColor1 != LEDColor.Unlit)
                     {
-                        message.LEDColor1 = LEDColor.Off;
+                        message.LEDColor1 = LEDColor.Unlit;
                     }
 
-                    if (message.LEDColor2 != LEDColor.Off)
+                    if (message.LEDColor2 != LEDColor.Unlit)
                     {
-                        message.LEDColor2 = LEDColor.Off;
+                        message.LEDColor2 = LEDColor.Unlit;
                     }
 
                     if (message.LEDPattern != TimingPattern.Off)

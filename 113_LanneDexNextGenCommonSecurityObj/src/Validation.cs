@@ -577,14 +577,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     throw exception;
                 }
 
-                if (message.LEDColor1 < LEDColor.Off || message.LEDColor1 > LEDColor.Amber)
+                if (message.LEDColor1 < LEDColor.Unlit || message.LEDColor1 > LEDColor.SolidAmber)
                 {
                     DataServiceException exception = new DataServiceException("OSDPMessageLEDColor1InvalidValue", typeof(RMReaderLCDMessage));
                     exception.ReasonCode = DataServiceLayerExceptionCode.ValidationError;
                     throw exception;
                 }
 
-                if (message.LEDColor2 < LEDColor.Off || message.LEDColor2 > LEDColor.Amber)
+                if (message.LEDColor2 < LEDColor.Unlit || message.LEDColor2 > LEDColor.SolidAmber)
                 {
                     DataServiceException exception = new DataServiceException("OSDPMessageLEDColor2InvalidValue", typeof(RMReaderLCDMessage));
                     exception.ReasonCode = DataServiceLayerExceptionCode.ValidationError;
@@ -613,13 +613,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     exception.ReasonCode = DataServiceLayerExceptionCode.ValidationError;
                     throw exception;
                 }
-                if (message.LEDColor1 != LEDColor.Off)
+                if (message.LEDColor1 != LEDColor.Unlit)
                 {
                     DataServiceException exception = new DataServiceException("NotChangeableOSDPMessageLEDColor1InvalidValue", typeof(RMReaderLCDMessage));
                     exception.ReasonCode = DataServiceLayerExceptionCode.ValidationError;
                     throw exception;
                 }
-                if (message.LEDColor2 != LEDColor.Off)
+                if (message.LEDColor2 != LEDColor.Unlit)
                 {
                     DataServiceException exception = new DataServiceException("NotChangeableOSDPMessageLEDColor2InvalidValue", typeof(RMReaderLCDMessage));
                     exception.ReasonCode = DataServiceLayerExceptionCode.ValidationError;

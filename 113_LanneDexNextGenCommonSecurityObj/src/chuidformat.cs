@@ -1365,21 +1365,21 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                     break;
 
-                case CredentialFieldId.AssociatedCategory:
+                case CredentialFieldId.AssociationCategory:
                     if (assocCat.ToString(CultureInfo.CurrentCulture).Length > lengthOfField)
                     {
                         return (false);
                     }
                     break;
 
-                case CredentialFieldId.OrganizationCategory:
+                case CredentialFieldId.OrganizationalCategory:
                     if (orgCat.ToString(CultureInfo.CurrentCulture).Length > lengthOfField)
                     {
                         return (false);
                     }
                     break;
 
-                case CredentialFieldId.OrganizationIdentifier:
+                case CredentialFieldId.OrganizationalIdentifier:
                     if (orgId.ToString(CultureInfo.CurrentCulture).Length > lengthOfField)
                     {
                         return (false);

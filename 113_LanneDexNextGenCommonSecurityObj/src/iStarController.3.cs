@@ -454,17 +454,17 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (this.CommunicationMode == IPAddressFamily.Unknown)
                 {
-                    this.CommunicationMode = IPAddressFamily.InterNetwork;
+                    this.CommunicationMode = IPAddressFamily.IPV4;
                 }
                 if (!string.IsNullOrEmpty(this.IPAddress)) //If an ip is available, base the comm mode on it.
                 {
                     if (IpType(this.IPAddress) == AddressFamily.InterNetworkV6)
                     {
-                        this.CommunicationMode = IPAddressFamily.InterNetworkV6;
+                        this.CommunicationMode = IPAddressFamily.IPV6;
                     }
                     else
                     {
-                        this.CommunicationMode = IPAddressFamily.InterNetwork;
+                        this.CommunicationMode = IPAddressFamily.IPV4;
                     }
                 }
             }

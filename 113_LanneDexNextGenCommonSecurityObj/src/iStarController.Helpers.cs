@@ -48,12 +48,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         // The communication mode that ValidateSetCommuncationMode gives an address of this family.
         private static IPAddressFamily IPAddressFamilyFromAddressFamily(AddressFamily family)
         {
-            return family == AddressFamily.InterNetworkV6 ? IPAddressFamily.InterNetworkV6 : IPAddressFamily.InterNetwork;
+            return family == AddressFamily.InterNetworkV6 ? IPAddressFamily.IPV6 : IPAddressFamily.IPV4;
         }
 
         private static bool IsIPv6(IPAddressFamily family)
         {
-            return family == IPAddressFamily.IPV6 || family == IPAddressFamily.IPV6 || family == IPAddressFamily.InterNetworkV6;
+            return family == IPAddressFamily.IPV6 || family == IPAddressFamily.IPV6 || family == IPAddressFamily.IPV6;
         }
 
         // A controller talks in its cluster's family: once the cluster's primary has a family, a

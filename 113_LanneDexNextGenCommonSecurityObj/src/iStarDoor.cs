@@ -423,7 +423,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // device-port path below leaves them as the reader checks set them.
                         boardID = listParentIPACMBoards[0];
                         bRetVal = true;
-                        errorCode = OfflineIPACMDoorValidationErrorTypes.Valid;
+                        errorCode = OfflineIPACMDoorValidationErrorTypes.ValidOfflineIPACMDoor;
                         _inReaderType = 0;
                         _outReaderType = 0;
                     }
@@ -431,7 +431,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     {
                         boardID = listParentDevicePortBoards[0];
                         bRetVal = true;
-                        errorCode = OfflineIPACMDoorValidationErrorTypes.Valid;
+                        errorCode = OfflineIPACMDoorValidationErrorTypes.ValidOfflineIPACMDoor;
                     }
                 }
                 // No IPACM boards configured but supervised output device

@@ -340,7 +340,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                 // Only TimedAPB allows the two timer options. Any other type clears them on both
                 // the form and the area so that no timed setting is saved.
                 var type = ( ApEnforcementLevel )( ( EnumerationItemAttribute )comboBoxAPBType.SelectedItem ).EnumValue ;
-                if ( type != ApEnforcementLevel.TimedAPB )
+                if ( type != ApEnforcementLevel.TimedAntipassback )
                 {
                     checkBoxEnforceTimedOnly.Enabled = false;
                     checkBoxEnforceTimedOnly.Checked = false;
@@ -640,7 +640,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
         //fix occ limits or set to none when not applicable
         private void SetMaxMinLimitsDisplay()
         {
-            if (_clusterArea.MaximumOccupancyRestriction == MaximumOccupancyType.NoLimit)
+            if (_clusterArea.MaximumOccupancyRestriction == MaximumOccupancyType.NoRestriction)
             {
                 // NoLimit always stores 0. A limit that is switched on with 0 stored is raised to
                 // 1, because the numeric control's range does not allow 0 while a limit is active.
@@ -660,7 +660,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                 numericUpDownMaximum.Visible = true;
             }
 
-            if (_clusterArea.MinimumOccupancyRestriction == MinimumOccupancyType.NoLimit)
+            if (_clusterArea.MinimumOccupancyRestriction == MinimumOccupancyType.NoRestriction)
             {
                 _clusterArea.MinimumOccupancy = 0;
                 textBoxMinNone.Visible = true;

@@ -136,7 +136,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                                 newDialup.Name = newDialup.Name.Substring(0, 99);
                             }
 
-                            newDialup.Direction = DialupDirectionValue.Outbound;
+                            newDialup.Direction = DialupDirectionValue.Out;
                             newDialup.ControllerID = cmParentID;
                             newDialup.HostModemID = (int)selectedModemKey.Values[0];
                             newDialup.ControllerType = ControllerTypes.NextGen;
@@ -235,7 +235,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                             Dialup tmpDialup = obj as Dialup;
                             if (tmpDialup != null)
                             {
-                                if (tmpDialup.Direction == DialupDirectionValue.Outbound)
+                                if (tmpDialup.Direction == DialupDirectionValue.Out)
                                 {
                                     if (tmpDialup.RemotePhoneID == currentSelectedRemotePhoneOrderQualifier)
                                     {
@@ -302,7 +302,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                                 Dialup tmpDialup = obj as Dialup;
                                 if (tmpDialup != null)
                                 {
-                                    if (tmpDialup.Direction == DialupDirectionValue.Outbound)
+                                    if (tmpDialup.Direction == DialupDirectionValue.Out)
                                     {
                                         // Dialups are matched by RemotePhoneID against each
                                         // RemotePhone ObjectID. Any Dialup whose RemotePhoneID
@@ -399,7 +399,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 									// being left at a default.
 									newDialup.SetNull("RemotePhoneID");
                                     newDialup.OrderQualifier = newRowIndex;
-                                    newDialup.Direction = DialupDirectionValue.Inbound;
+                                    newDialup.Direction = DialupDirectionValue.In;
                                        
 									// Inbound Dialups go straight into the cluster container.
 									// Outbound ones sit under their RemotePhone.
@@ -466,7 +466,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                         {
                             Dialup child2 = child as Dialup;
 
-                            if ((child2 != null) && (child2.Direction == DialupDirectionValue.Outbound) && (child2.RemotePhoneID == assocDialAddress.ObjectID))
+                            if ((child2 != null) && (child2.Direction == DialupDirectionValue.Out) && (child2.RemotePhoneID == assocDialAddress.ObjectID))
                             {
                                 if (child2.State == ObjectState.New)
                                 {
@@ -507,7 +507,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                                 // order stays unchanged.
                                 if (tmpDialup != null && !tmpDialup.MarkForDeletion)
                                 {
-                                    if ((tmpDialup.Direction == DialupDirectionValue.Outbound) && (tmpDialup.RemotePhoneID == remotePhone.ObjectID))
+                                    if ((tmpDialup.Direction == DialupDirectionValue.Out) && (tmpDialup.RemotePhoneID == remotePhone.ObjectID))
                                     {
                                         tmpDialup.OrderQualifier = intIndex;
                                     }

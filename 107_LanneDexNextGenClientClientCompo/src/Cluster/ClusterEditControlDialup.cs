@@ -252,7 +252,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 						{
 							hostModem = dialupHostModem as HostModem;
 
-							if (dialup.Direction == DialupDirectionValue.DialIn)
+							if (dialup.Direction == DialupDirectionValue.In)
 							{
 								int hostPhoneId = dialup.HostPhoneID;
 								ObjectKey dialupHostPhoneObjectKey = new ObjectKey(typeof(HostPhone), hostPhoneId);
@@ -275,7 +275,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 								}
 							}
 							else 
-								if (dialup.Direction == DialupDirectionValue.DialOut)
+								if (dialup.Direction == DialupDirectionValue.Out)
 							{
 								int remotePhoneId = dialup.RemotePhoneID;
 								ObjectKey remotePhoneObjectKey = new ObjectKey(typeof(RemotePhone), remotePhoneId);
@@ -451,7 +451,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 						{
 							Dialup clusterDialup = dataServiceClusterItem as Dialup;
 
-							if (clusterDialup != null && clusterDialup.Direction == DialupDirectionValue.DialIn && clusterDialup.HostPhoneID == dialupHostPhone.ObjectID)
+							if (clusterDialup != null && clusterDialup.Direction == DialupDirectionValue.In && clusterDialup.HostPhoneID == dialupHostPhone.ObjectID)
 							{
 								// A dialup that was never saved (ObjectID is int.MinValue) is
 								// taken out of the container. A saved one is only marked for
@@ -499,7 +499,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 							{
 								Dialup dialup = dataServiceClusterItem as Dialup;
 
-								if (dialup != null && !dialup.MarkForDeletion && dialup.Direction == DialupDirectionValue.DialIn)
+								if (dialup != null && !dialup.MarkForDeletion && dialup.Direction == DialupDirectionValue.In)
 								{
 									// A dialup with no host phone id yet is matched by its
 									// previous order instead of by phone id.

@@ -159,7 +159,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             // A controller certificate whose ControllerID is still 0 cancels the save and flags
             // the selector. The later expiry check and the GenerateCertificateFlag copy are then
             // skipped.
-            if ((this._digitalCertificate.CertificateType == CertificateTypes.ControllerCertificate) && (this._digitalCertificate.ControllerID==0))
+            if ((this._digitalCertificate.CertificateType == CertificateTypes.Controller) && (this._digitalCertificate.ControllerID==0))
             {
                 this.selectionControlController.FormErrorProvider.SetError(this.selectionControlController, Resources.CertificateBadController);
                 args.CancelArgs.Cancel = true;
@@ -228,7 +228,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                     this.checkBoxGenerate.Visible = false;
 
                 this.comboBoxType.Enabled = false;
-                if (this._digitalCertificate.CertificateType == CertificateTypes.ControllerCertificate)
+                if (this._digitalCertificate.CertificateType == CertificateTypes.Controller)
                 {
                     this.selectionControlController.Value = new ObjectKey(typeof(iStarController), this._digitalCertificate.ControllerID);
                     this.selectionControlController.Visible = true;
@@ -269,8 +269,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
 
             switch (this._digitalCertificate.CertificateType)
             {
-                case CertificateTypes.CaCertificate:
-                    IDataServiceCollection caCertificates = DataUtilities.Downcast<IDataServiceCollection>(ClientServerConnection.Instance.FindCollection(typeof(DigitalCertificate), "CertificateType = ?", new object[] { CertificateTypes.CaCertificate }));
+                case CertificateTypes.CertificateAuthority:
+                    IDataServiceCollection caCertificates = DataUtilities.Downcast<IDataServiceCollection>(ClientServerConnection.Instance.FindCollection(typeof(DigitalCertificate), "CertificateType = ?", new object[] { CertificateTypes.CertificateAuthority }));
                     // The suggested number is one more than the count of saved certificates of
                     // this type. For example, with 2 existing authority certificates the name ends
                     // in 3. Deleted certificates are not counted, so a suggested name can repeat
@@ -278,10 +278,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                     int index = caCertificates.Count + 1;
                     this._digitalCertificate.Name = string.Format("{0}{1}", Resources.CACertificateName, index.ToString());
                     break;
-                case CertificateTypes.ControllerCertificate:
+                case CertificateTypes.Controller:
                     // Controller certificates are counted per controller, so each controller's
                     // numbering starts again at 1.
-                    IDataServiceCollection controllerCertificates = DataUtilities.Downcast<IDataServiceCollection>(ClientServerConnection.Instance.FindCollection(typeof(DigitalCertificate), "CertificateType = ? AND ControllerID = ?", new object[] { CertificateTypes.ControllerCertificate, this._digitalCertificate.ControllerID }));
+                    IDataServiceCollection controllerCertificates = DataUtilities.Downcast<IDataServiceCollection>(ClientServerConnection.Instance.FindCollection(typeof(DigitalCertificate), "CertificateType = ? AND ControllerID = ?", new object[] { CertificateTypes.Controller, this._digitalCertificate.ControllerID }));
                     index = controllerCertificates.Count + 1;
                     // With no controller chosen, the placeholder address built in the constructor
                     // stands in for the controller's MAC address.
@@ -297,8 +297,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                             this._digitalCertificate.Name = string.Format("{0}{1}{2}{3}", Resources.CertificateNamePrefix, controller.MACAddress, Resources.CertificateNameSuffix, index.ToString());
                     }
                     break;
-                case CertificateTypes.HostCertificate:
-                    IDataServiceCollection hostCertificates = DataUtilities.Downcast<IDataServiceCollection>(ClientServerConnection.Instance.FindCollection(typeof(DigitalCertificate), "CertificateType = ?", new object[] { CertificateTypes.HostCertificate }));
+                case CertificateTypes.Host:
+                    IDataServiceCollection hostCertificates = DataUtilities.Downcast<IDataServiceCollection>(ClientServerConnection.Instance.FindCollection(typeof(DigitalCertificate), "CertificateType = ?", new object[] { CertificateTypes.Host }));
                     index = hostCertificates.Count + 1;
                     this._digitalCertificate.Name = string.Format("{0}{1}", Resources.HostCertificateName, index.ToString());
                     break;
@@ -380,7 +380,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             // on the combo box items being listed in the same order as CertificateTypes. An index
             // of -1 or one past the end makes GetValue throw.
             CertificateTypes t = (CertificateTypes)Enum.GetValues(typeof(CertificateTypes)).GetValue(this.comboBoxType.SelectedIndex);
-            if (t == CertificateTypes.ControllerCertificate)
+            if (t == CertificateTypes.Controller)
             {
                 this.selectionControlController.Visible = true;
                 this.labelController.Visible = true;

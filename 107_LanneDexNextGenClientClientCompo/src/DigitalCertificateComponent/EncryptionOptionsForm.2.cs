@@ -49,7 +49,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                     if (!tabControl1.Contains(tabPageExport)) tabControl1.Controls.Add(tabPageExport);
                     if (!tabControl1.Contains(tabPageCertificateStrength)) tabControl1.Controls.Add(tabPageCertificateStrength);
                     break;
-                case KeyManagementPolicies.Controller:
+                case KeyManagementPolicies.ControllerBased:
                     if (!tabControl1.Contains(tabPageCA)) tabControl1.Controls.Add(tabPageCA);
                     if (!tabControl1.Contains(tabPageHost)) tabControl1.Controls.Add(tabPageHost);
                     if (tabControl1.Contains(tabPageController)) tabControl1.Controls.Remove(tabPageController);
@@ -107,7 +107,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
 
             radioButtonDefault.Checked = false;
 
-            if (_previousPolicy == KeyManagementPolicies.Controller)
+            if (_previousPolicy == KeyManagementPolicies.ControllerBased)
                 radioButtonController.Checked = true;
             else
                 radioButtonHost.Checked = true;
@@ -119,7 +119,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             {
                 // The warning only appears when the operator moves to Controller from another
                 // stored policy. Reselecting the stored policy is silent.
-                if (_previousPolicy != KeyManagementPolicies.Controller)
+                if (_previousPolicy != KeyManagementPolicies.ControllerBased)
                 {
                     DialogResult r = MessageBox.Show(LanneDex.NextGen.Client.ClientComponents.Properties.Resources.CertificateChangePolicyWarningController + "\r\n\r\n" +
                         LanneDex.NextGen.Client.ClientComponents.Properties.Resources.EncryptionIP_ACMNote + "\r\n" +
@@ -137,7 +137,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                         return;
                     }
                 }
-                _selectedPolicy = KeyManagementPolicies.Controller;
+                _selectedPolicy = KeyManagementPolicies.ControllerBased;
                 SetDisplayedTabPages(_selectedPolicy);
 
                 // Coming from None there are no existing certificates to show, so a new CA and
@@ -192,7 +192,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                         return;
                     }
                     break;
-                case KeyManagementPolicies.Controller:
+                case KeyManagementPolicies.ControllerBased:
                     if (!ChangeToControllerBased())
                     {
                         Cursor.Current = Cursors.Default;
@@ -501,7 +501,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             {
                 // A null result from certificate creation is reported and stops the save before
                 // anything is queued.
-                IDigitalCertificate newCACertificate = CreateCertificate(CertificateTypes.CA, 0);
+                IDigitalCertificate newCACertificate = CreateCertificate(CertificateTypes.CertificateAuthority, 0);
                 if (newCACertificate == null)
                 {
                     MessageBox.Show(LanneDex.NextGen.Client.ClientComponents.Properties.Resources.CACertificateCreationFailed,

@@ -73,7 +73,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             {
                 switch ( certificateType )
                 {
-                    case CertificateTypes.CA:
+                    case CertificateTypes.CertificateAuthority:
                         {
                             if ( _defaultCACertificate == null )
                             {
@@ -123,7 +123,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
 
             if ( checkBoxCACreate.Checked )
             {
-                newCertificateType = CertificateTypeGenerated.CA;
+                newCertificateType = CertificateTypeGenerated.CertificateAuthority;
             }
             else if ( checkBoxHostCreate.Checked )
             {
@@ -450,7 +450,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                     int getResult = -1;
                     IDigitalCertificate caCertificate = null;
 
-                    caCertificate = FindEnabledCertificate ( CertificateTypes.CA, 0,
+                    caCertificate = FindEnabledCertificate ( CertificateTypes.CertificateAuthority, 0,
                                                              ref getResult );
 
                     // Any lookup result other than 1 is treated as a failure, and the code is

@@ -237,7 +237,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             ClientServerConnection.Instance.ServiceRequest(typeof(ICertGen).FullName, "GenConfigFiles", null);
 
             //Must get these before call to InitializeSelectionControls
-            _previousPolicy = (KeyManagementPolicies)CCureSystemVariables.GetSystemVariableInt(CERTIFICATE_CATEGORY, CERTIFICATE_USAGE_NAME, CERTIFICATE_APPLICATION_NAME, (int)KeyManagementPolicies.Default, ENCRYPTION_VARIABLE_TYPE);
+            _previousPolicy = (KeyManagementPolicies)CCureSystemVariables.GetSystemVariableInt(CERTIFICATE_CATEGORY, CERTIFICATE_USAGE_NAME, CERTIFICATE_APPLICATION_NAME, (int)KeyManagementPolicies.DefaultPolicy, ENCRYPTION_VARIABLE_TYPE);
             // Defaults to false when the system variable is not set.
             _useThirdParty = CCureSystemVariables.GetSystemVariableBool(CERTIFICATE_CATEGORY, USE_THIRD_PARTY_NAME, CERTIFICATE_APPLICATION_NAME, false, ENCRYPTION_VARIABLE_TYPE);
 
@@ -268,14 +268,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             int errorMessage = -1;
             // The owner id 0 is passed for CA and host lookups; only controller lookups pass a
             // controller id.
-            _previousCACertificate = FindEnabledCertificate(CertificateTypes.CA, 0, ref errorMessage);
+            _previousCACertificate = FindEnabledCertificate(CertificateTypes.CertificateAuthority, 0, ref errorMessage);
             if (errorMessage != 1)
             {
                 // If no enabled certificate is found, the default certificate of the same type is
                 // used instead.
                 if (_previousCACertificate == null)
                 {
-                    _previousCACertificate = DefaultCertificate(CertificateTypes.CA);
+                    _previousCACertificate = DefaultCertificate(CertificateTypes.CertificateAuthority);
                 }
 
                 // With neither an enabled nor a default certificate there is nothing to display,
@@ -290,7 +290,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                 {
                     // Under the Default policy the default certificate is the one in use, so it is
                     // marked enabled in memory before the warning is shown.
-                    if (_previousPolicy == KeyManagementPolicies.Default) //in this case, only use existing
+                    if (_previousPolicy == KeyManagementPolicies.DefaultPolicy) //in this case, only use existing
                     {
                         _previousCACertificate.Enabled = true; //set enabled first
                     }
@@ -320,7 +320,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                 }
                 else
                 {
-                    if (_previousPolicy == KeyManagementPolicies.Default) //in this case, only use existing
+                    if (_previousPolicy == KeyManagementPolicies.DefaultPolicy) //in this case, only use existing
                     {
                         _previousHostCertificate.Enabled = true; //set enabled first
                     }
@@ -460,7 +460,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             {
                 // Selecting the policy that was already saved needs no confirmation; any other
                 // change asks first. No is the default button.
-                if (_previousPolicy != KeyManagementPolicies.Host)
+                if (_previousPolicy != KeyManagementPolicies.HostBased)
                 {
                     //Make user confirm. This is always required when changing policies.
                     //In this case, the user has chosen not PER Controller but Host Driven.
@@ -479,7 +479,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                         // checked again. Its own handler then runs, and since that policy equals
                         // the saved one it does not prompt.
                         radioButtonHost.Checked = false;
-                        if (_previousPolicy == KeyManagementPolicies.Default)
+                        if (_previousPolicy == KeyManagementPolicies.DefaultPolicy)
                         {
                             radioButtonDefault.Checked = true;
                         }
@@ -490,7 +490,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                         return;
                     }
                 }
-                _selectedPolicy = KeyManagementPolicies.Host;
+                _selectedPolicy = KeyManagementPolicies.HostBased;
                 SetDisplayedTabPages(_selectedPolicy);
 
                 checkBoxThirdParty.Enabled = true;
@@ -523,7 +523,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                 // controllers. Staying on Host changes nothing.
                 switch (_previousPolicy)
                 {
-                    case KeyManagementPolicies.Default:
+                    case KeyManagementPolicies.DefaultPolicy:
                         SetUpNewCA();
                         checkBoxCACreate.Checked = true;
                         checkBoxCACreate.Enabled = false;
@@ -533,13 +533,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                         SetUpNewControllers(true);
                         dateTimePickerControllerExpire.Enabled = true;
                         break;
-                    case KeyManagementPolicies.Controller:
+                    case KeyManagementPolicies.ControllerBased:
                         FillTabFromCertificate(_previousCACertificate);
                         FillTabFromCertificate(_previousHostCertificate);
                         SetUpNewControllers(true);
                         dateTimePickerControllerExpire.Enabled = true;
                         break;
-                    case KeyManagementPolicies.Host:
+                    case KeyManagementPolicies.HostBased:
                         FillTabFromCertificate(_previousCACertificate);
                         FillTabFromCertificate(_previousHostCertificate);
                         dateTimePickerControllerExpire.Enabled = true;
@@ -584,7 +584,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                     return;
                 }
 
-                if (_previousPolicy != KeyManagementPolicies.Default)
+                if (_previousPolicy != KeyManagementPolicies.DefaultPolicy)
                 {
                     //Make user confirm. This is always required when changing policies.
                     //In this case, the user has chosen not PER Controller nor Host Driven.
@@ -599,7 +599,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                     if (result != DialogResult.Yes)
                     {
                         radioButtonDefault.Checked = false;
-                        if (_previousPolicy == KeyManagementPolicies.Controller)
+                        if (_previousPolicy == KeyManagementPolicies.ControllerBased)
                         {
                             radioButtonController.Checked = true;
                         }
@@ -611,12 +611,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                     }
                 }
 
-                _selectedPolicy = KeyManagementPolicies.Default;
+                _selectedPolicy = KeyManagementPolicies.DefaultPolicy;
                 SetDisplayedTabPages(_selectedPolicy);
                 // The Default policy always shows the built-in certificates, not the ones
                 // currently enabled. Generation is locked off because defaults cannot be
                 // regenerated.
-                FillTabFromCertificate(DefaultCertificate(CertificateTypes.CA));
+                FillTabFromCertificate(DefaultCertificate(CertificateTypes.CertificateAuthority));
                 FillTabFromCertificate(DefaultCertificate(CertificateTypes.Host));
 
                 checkBoxCACreate.Checked = false;

@@ -49,7 +49,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
                 switch (component)
                 {
-                    case IPACMDoorComponentType.EXT:
+                    case IPACMDoorComponentType.ExitReader:
                     {
                         // When the entrance reader is already set, it is pinned to itself and the
                         // other pickers are narrowed to the same board. Otherwise the exit
@@ -95,7 +95,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
                         break;
                     }
-                    case IPACMDoorComponentType.ETR:
+                    case IPACMDoorComponentType.EntranceReader:
                     {
                         if (_outReaderId > 0)
                         {
@@ -161,7 +161,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
                 switch (component)
                 {
-                    case IPACMDoorComponentType.DLR:
+                    case IPACMDoorComponentType.DoorLock:
                         {
                             if (_doorLockId > 0)
                             {
@@ -181,7 +181,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
                             break;
                         }
-                    case IPACMDoorComponentType.DSM:
+                    case IPACMDoorComponentType.DoorSwitch:
                         {
                             if (_dsmInputId > 0)
                             {
@@ -199,7 +199,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
                             break;
                         }
-                    case IPACMDoorComponentType.RTE:
+                    case IPACMDoorComponentType.RequestToExit:
                         {
                             if (_rteInputId > 0)
                             {
@@ -631,7 +631,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                 _BoardID = boardID;
 
                                 _hasOfflineRTE = true;
-                                this.SetupOtherSelectionsofIPACMDoor(_BoardID, IPACMDoorComponentType.RTE);
+                                this.SetupOtherSelectionsofIPACMDoor(_BoardID, IPACMDoorComponentType.RequestToExit);
                             }
                             else
                             {

@@ -81,17 +81,17 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         new
                             {
                                 Text = Resources.DoorVisitorManagementDoorDirectionValue_In,
-                                Value = DoorActionDoorDirectionValue.InDoorDirection
+                                Value = DoorActionDoorDirectionValue.In
                             },
                         new
                             {
                                 Text = Resources.DoorVisitorManagementDoorDirectionValue_Out,
-                                Value = DoorActionDoorDirectionValue.OutDoorDirection
+                                Value = DoorActionDoorDirectionValue.Out
                             },
                         new
                             {
                                 Text = Resources.DoorVisitorManagementDoorDirectionValue_InOut,
-                                Value = DoorActionDoorDirectionValue.InOutDoorDirection
+                                Value = DoorActionDoorDirectionValue.InOut
                             }
                     };
 
@@ -202,7 +202,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 // New actions start as check in visitors, in direction, with no target. The
                 // details cell therefore begins empty and locked to choices.
                 doorActionItem.DoorDirection =
-                    DoorActionDoorDirectionValue.InDoorDirection;
+                    DoorActionDoorDirectionValue.In;
                 doorActionItem.ActionType =
                     typeof(CheckInVisitorsDoorActionItem).ToString();
 

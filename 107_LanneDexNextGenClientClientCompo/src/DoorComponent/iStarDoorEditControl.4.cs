@@ -308,7 +308,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                       {
                          _BoardID = boardID;
                          _hasOfflineDSM = true;
-                         SetupOtherSelectionsofIPACMDoor(_BoardID, SSOObjDef.IPACMDoorComponentType.DSM);
+                         SetupOtherSelectionsofIPACMDoor(_BoardID, SSOObjDef.IPACMDoorComponentType.DoorSwitch);
 
                       }
                       else // An IPACM has been used try to use the same one no matter what. We remember it but will never send in propagation
@@ -544,7 +544,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                       {
                          _BoardID = boardID;
                          _hasOfflineDLR = true;
-                         SetupOtherSelectionsofIPACMDoor(_BoardID, SSOObjDef.IPACMDoorComponentType.DLR);
+                         SetupOtherSelectionsofIPACMDoor(_BoardID, SSOObjDef.IPACMDoorComponentType.DoorLock);
 
                       }
                       else // An IPACM has been used try to use the same one no matter what. We remember it but will never send in propagation

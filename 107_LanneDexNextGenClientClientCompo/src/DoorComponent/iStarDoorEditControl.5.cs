@@ -120,7 +120,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                     _usedIPACMBoardsInOfflineModeInThisDoor.Add(_BoardID);
                                 }
                                 SetupOtherSelectionsofIPACMDoorForReaders(isIPACMReader, isComBoardReader, _BoardID, boardClassType, comBoardParentID,
-                                typeof(iStarUltraIPACMBoard).FullName, IPACMDoorComponentType.ETR);
+                                typeof(iStarUltraIPACMBoard).FullName, IPACMDoorComponentType.EntranceReader);
                                 this.Update();
                             }
                             else //already other selections were made so do not create a new iPACM door in offline mode
@@ -150,7 +150,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                 // than the board id, since that parent is the container the other
                                 // selections come from.
                                 SetupOtherSelectionsofIPACMDoorForReaders(isIPACMReader, isComBoardReader, reader.ParentID, reader.ParentClassType.FullName, comBoardParentID,
-                                typeof(iStarUltraIPACMBoard).FullName, IPACMDoorComponentType.ETR);
+                                typeof(iStarUltraIPACMBoard).FullName, IPACMDoorComponentType.EntranceReader);
                                 this.Update();
                             }
                             else //already other selections were made so do not create a new iPACM door in offline mode
@@ -443,7 +443,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                     _usedIPACMBoardsInOfflineModeInThisDoor.Add(_BoardID);
                                 }
                                 SetupOtherSelectionsofIPACMDoorForReaders(isIPACMReader, isComBoardReader, _BoardID, boardClassType, comBoardParentID,
-                                typeof(iStarUltraIPACMBoard).FullName, IPACMDoorComponentType.EXT);
+                                typeof(iStarUltraIPACMBoard).FullName, IPACMDoorComponentType.ExitReader);
                                 this.Update();
                             }
                             else//already other selections were made so do not create a new iPACM door in offline mode
@@ -462,7 +462,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                     _usedDevicePortsInOfflineModeInThisDoor.Add(boardID);
                                 }
                                 SetupOtherSelectionsofIPACMDoorForReaders(isIPACMReader, isComBoardReader, reader.ParentID, reader.ParentClassType.FullName, comBoardParentID,
-                                typeof(iStarUltraIPACMBoard).FullName, IPACMDoorComponentType.EXT);
+                                typeof(iStarUltraIPACMBoard).FullName, IPACMDoorComponentType.ExitReader);
                                 this.Update();
                             }
                             else//already other selections were made so do not create a new iPACM door in offline mode

@@ -376,7 +376,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController {
                 this.rbIPV4.Enabled = false;
             }
 
-            this.rbIPV4.Checked = (this._controller.CommunicationMode == IPAddressFamily.InterNetwork ||
+            this.rbIPV4.Checked = (this._controller.CommunicationMode == IPAddressFamily.IPV4 ||
                                    this._controller.CommunicationMode == IPAddressFamily.Unknown);
 
             if (!this.rbIPV4.Checked) {
@@ -1373,7 +1373,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController {
                         // This controller has become a '4 adapter'
                         if (this._controller.CommunicationMode == IPAddressFamily.Unknown)
                         {
-                            this._controller.CommunicationMode = IPAddressFamily.InterNetwork;
+                            this._controller.CommunicationMode = IPAddressFamily.IPV4;
                         }
 
                         // We know that all of the boards will be of a matching communications mode because
@@ -1416,7 +1416,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController {
                 }
 
                 //Communication mode of controller
-                this._controller.CommunicationMode = (rbIPV6.Checked ? IPAddressFamily.InterNetworkV6 : IPAddressFamily.InterNetwork);
+                this._controller.CommunicationMode = (rbIPV6.Checked ? IPAddressFamily.IPV6 : IPAddressFamily.IPV4);
 
                 //Make sure that a cluster and controller have a consistent communications mode
                 this.CheckControllerMatchesAddressFamilyOfCluster();

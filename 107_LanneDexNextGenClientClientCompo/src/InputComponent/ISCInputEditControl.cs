@@ -285,7 +285,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
             this.labelDebounceISC.Visible = true;
             this.labelDebounceIStar.Visible = false;
             this.groupBoxNormalMode.Visible = true;
-            if (_ISCInput.NormalMode == InputModes.Normally_Open)
+            if (_ISCInput.NormalMode == InputModes.Open)
             {
                 this.radioButtonOpen.Checked = true;
                 this.radioButtonClosed.Checked = false;
@@ -366,7 +366,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
         private void LoadTemplateEditor()
         {
             // New templates always start as normally open, whatever NormalMode holds.
-            if (_input.State == ObjectState.New || _input.NormalMode == InputModes.Normally_Open)
+            if (_input.State == ObjectState.New || _input.NormalMode == InputModes.Open)
             {
                 this.radioButtonOpen.Checked = true;
                 this.radioButtonClosed.Checked = false;

@@ -99,7 +99,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 }
             }
             UpdateImagesFromGrid();
-            pBoxImageTabPortrait.Image = this.GetPrimaryImage(ImageType.PortraitImage);
+            pBoxImageTabPortrait.Image = this.GetPrimaryImage(ImageType.Portrait);
         }
 
         private void dgvPortraits_RowEnter(object sender, DataGridViewCellEventArgs e)
@@ -121,7 +121,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             UpdateImagesFromGrid();
             {
                 Images imageObject = ClientServerConnection.Instance.CreateObject(typeof(Images)) as Images;
-                imageObject.ImageType = ImageType.PortraitImage;
+                imageObject.ImageType = ImageType.Portrait;
                 imageObject.Image = captured;
                 imageObject.ImageCaptureDate = DateTime.UtcNow;
                 imageObject.Name = string.Format("{0}(-{1})", Properties.Resources.Portrait, _numberInPortraitName);
@@ -170,14 +170,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             {
                 if (_signatureImage != null) _signatureImage.MarkForDeletion = true;
                 _signatureImage = ClientServerConnection.Instance.CreateObject(typeof(Images)) as Images;
-                _signatureImage.ImageType = ImageType.SignatureImage;
+                _signatureImage.ImageType = ImageType.Signature;
                 _signatureImage.Image = captured;
                 _signatureImage.ImageCaptureDate = DateTime.UtcNow;
                 _signatureImage.Name = Properties.Resources.Signature;
                 _signatureImage.Primary = true;
                 _ourPersonnelObject.Container.Add(_signatureImage);
-                pBoxImageTabSignature.Image = this.GetPrimaryImage(ImageType.SignatureImage);
-                pBoxBadgeTabSignature.Image = this.GetPrimaryImage(ImageType.SignatureImage);
+                pBoxImageTabSignature.Image = this.GetPrimaryImage(ImageType.Signature);
+                pBoxBadgeTabSignature.Image = this.GetPrimaryImage(ImageType.Signature);
             }
             EnableControl(btnRemoveSignature, _signatureImage != null && _hasPrivDeleteImage);
         }
@@ -298,7 +298,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             Credential credential = GetBadgingCredential();
             if (credential == null) return;
             IniFileLib.FileData.writePersonDat(credential, credential.BadgeName, (string)((ListControl)comboBoxSelectPortrait).SelectedValue,
-                _ourPersonnelObject.GetPrimaryImageName(ImageType.SignatureImage), _ourPersonnelObject);
+                _ourPersonnelObject.GetPrimaryImageName(ImageType.Signature), _ourPersonnelObject);
         }
 
         // Printing queues the badge as a print request file (as batch print does) and stamps the
@@ -309,7 +309,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             if (credential == null) return;
             credential.BadgePrintDate = LanneDex.NextGen.Common.SecurityObjects.Personnel.UTCNowNoMilliseconds(true);
             IniFileLib.FileData.writeENQDat(_ourPersonnelObject.GenerateENQName() + "_" + credential.CardNumber + ".ENQ", credential, credential.BadgeName,
-                (string)((ListControl)comboBoxSelectPortrait).SelectedValue, _ourPersonnelObject.GetPrimaryImageName(ImageType.SignatureImage), _ourPersonnelObject);
+                (string)((ListControl)comboBoxSelectPortrait).SelectedValue, _ourPersonnelObject.GetPrimaryImageName(ImageType.Signature), _ourPersonnelObject);
             _changedFromBadgePrint = true;
         }
 
@@ -320,7 +320,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             Credential credential = GetBadgingCredential();
             if (credential == null) return;
             IniFileLib.FileData.writePersonDat(credential, credential.BadgeName, (string)((ListControl)comboBoxSelectPortrait).SelectedValue,
-                _ourPersonnelObject.GetPrimaryImageName(ImageType.SignatureImage), _ourPersonnelObject);
+                _ourPersonnelObject.GetPrimaryImageName(ImageType.Signature), _ourPersonnelObject);
             using (CCUREIDDesign.frmMain enroll = new CCUREIDDesign.frmMain())
             {
                 enroll.m_isCcure9000 = true;

@@ -391,22 +391,22 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
                 return;
             }
             TextBox ctl = sender as TextBox;
-            CredentialFieldId fieldId = CredentialFieldId.CardInteger1;
+            CredentialFieldId fieldId = CredentialFieldId.CardInt1;
             if (ctl != null) {
                 // The control name picks the CHUID field. An unknown name falls back to
                 // CardInteger1.
                 switch (ctl.Name) {
                     case "textBoxCardInt1":
-                        fieldId = CredentialFieldId.CardInteger1;
+                        fieldId = CredentialFieldId.CardInt1;
                         break;
                     case "textBoxCardInt2":
-                        fieldId = CredentialFieldId.CardInteger2;
+                        fieldId = CredentialFieldId.CardInt2;
                         break;
                     case "textBoxCardInt3":
-                        fieldId = CredentialFieldId.CardInteger3;
+                        fieldId = CredentialFieldId.CardInt3;
                         break;
                     case "textBoxCardInt4":
-                        fieldId = CredentialFieldId.CardInteger4;
+                        fieldId = CredentialFieldId.CardInt4;
                         break;
                     case "textBoxPersonnelIdentifier":
                         fieldId = CredentialFieldId.PersonnelIdentifier;
@@ -421,7 +421,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
                         fieldId = CredentialFieldId.OrganizationalIdentifier;
                         break;
                     case "textBoxAgencyCode":
-                        fieldId = CredentialFieldId.Agency;
+                        fieldId = CredentialFieldId.AgencyCode;
                         break;
                     case "textBoxFacilityCode":
                         fieldId = CredentialFieldId.FacilityCode;

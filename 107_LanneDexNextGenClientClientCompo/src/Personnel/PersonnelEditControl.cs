@@ -183,7 +183,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                 // The first non-deleted signature found is returned at once.
                 if ((returnImageObject != null) && ((child as DataServiceObject).MarkForDeletion == false) &&
-                    (returnImageObject.ImageType == ImageType.SignatureImage))
+                    (returnImageObject.ImageType == ImageType.Signature))
                 {
                     // yes then get the image
 
@@ -227,7 +227,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // default case get the primary portrait
             if (name == null)
             {
-                name = _ourPersonnelObject.GetPrimaryImageName(ImageType.PortraitImage);
+                name = _ourPersonnelObject.GetPrimaryImageName(ImageType.Portrait);
             }
 
             return name;
@@ -330,7 +330,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             {
                 pBoxImageTabPortrait.Image.Dispose();
             }
-            pBoxImageTabPortrait.Image = this.GetPrimaryImage(ImageType.PortraitImage);
+            pBoxImageTabPortrait.Image = this.GetPrimaryImage(ImageType.Portrait);
 
             if (pBoxImageTabSignature.Image != null)
             {
@@ -369,7 +369,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                     Images imageObject = (Images)child;
 
-					if (imageObject.ImageType == ImageType.PortraitImage)
+					if (imageObject.ImageType == ImageType.Portrait)
                     {
                         // add the image to grid  
                         int rowIndex = dgvPortraits.Rows.Add();
@@ -433,7 +433,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                         (dgvPortraits.Rows[rowIndex].Cells[_colCapture] as DataGridViewButtonCell).ReadOnly = (!_hasPrivCapture);
                     }
-					else if (imageObject.ImageType == ImageType.SignatureImage)
+					else if (imageObject.ImageType == ImageType.Signature)
                     {
                         // The remove button is enabled here without checking privileges.
                         // UpdateImageTabButtons at the end recomputes it with privileges applied.
@@ -511,13 +511,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 Images imageObject = (Images)row.Tag;
                 if (imageObject.State == ObjectState.New
                     || imageObject.Name != (String)row.Cells[_colName].Value
-                    || imageObject.ImageType != ImageType.PortraitImage
+                    || imageObject.ImageType != ImageType.Portrait
                     || imageObject.Primary != (bool)row.Cells[_colPrimary].Value)
                 {
                     // Grid values are copied back, and the type is forced to portrait, since only
                     // portraits are listed in this grid.
                     imageObject.Name = (String)row.Cells[_colName].Value;
-                    imageObject.ImageType = ImageType.PortraitImage;
+                    imageObject.ImageType = ImageType.Portrait;
                     imageObject.Primary = (bool)row.Cells[_colPrimary].Value;
                     // A row whose object has no image data is dropped, and its object is marked
                     // for deletion.
@@ -883,7 +883,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     // is passed by the name of the person's primary signature.
                     String imageName = (String)((ListControl)comboBoxSelectPortrait).SelectedValue;
 
-                    String signName = _ourPersonnelObject.GetPrimaryImageName(ImageType.SignatureImage);
+                    String signName = _ourPersonnelObject.GetPrimaryImageName(ImageType.Signature);
 
                     // Find Credential object for writing. If none, prompt.
 

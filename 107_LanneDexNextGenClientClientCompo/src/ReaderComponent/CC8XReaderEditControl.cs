@@ -310,7 +310,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             // If no radio button is checked, PinRequirement keeps its previous value.
             if (this.radioButtonPinNotRequired.Checked)
             {
-                _thisCC8xReader.PinRequirement = ReaderPinRequirement.NoPINRequired;
+                _thisCC8xReader.PinRequirement = ReaderPinRequirement.NotRequired;
             }
             else if (this.radioButtonPINOnly.Checked)
             {
@@ -318,7 +318,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             }
             else if (this.radioButtonCardandPinRequired.Checked)
             {
-                _thisCC8xReader.PinRequirement = ReaderPinRequirement.CardAndPIN;
+                _thisCC8xReader.PinRequirement = ReaderPinRequirement.CardAndPINRequired;
             }
 
             // The schedule action item is created only when the PIN schedule differs from the

@@ -536,7 +536,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             this.selectionControlSchedule.WhereClause = _tamperWhereClause;
             switch (this._thisCC8xReader.PinRequirement)
             {
-                case ReaderPinRequirement.PinOnlyRequired:
+                case ReaderPinRequirement.PINOnly:
                     this.radioButtonPINOnly.Checked = true;
                     // Setting Checked does not raise CheckedChanged when the button is already
                     // checked. The handler is called directly so the dependent controls are always
@@ -547,14 +547,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                     this.radioButtonCardandPinRequired.Checked = true;
                     this.radioButtonCardandPinRequired_CheckedChanged(new object(), new EventArgs());
                     break;
-                case ReaderPinRequirement.PinNotRequired:
+                case ReaderPinRequirement.NotRequired:
                     this.radioButtonPinNotRequired.Checked = true;
                     this.radioButtonPinNotRequired_CheckedChanged(new object(), new EventArgs());
                     break;
                 default:
                     // Any value not handled above is stored back as PinNotRequired, so the model
                     // matches the selected button.
-                    this._thisCC8xReader.PinRequirement = ReaderPinRequirement.PinNotRequired;
+                    this._thisCC8xReader.PinRequirement = ReaderPinRequirement.NotRequired;
                     this.radioButtonPinNotRequired.Checked = true;
                     this.radioButtonPinNotRequired_CheckedChanged(new object(), new EventArgs());
                     break;

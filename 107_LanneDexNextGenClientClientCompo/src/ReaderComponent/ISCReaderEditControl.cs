@@ -501,7 +501,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             }
             else if (this.radioButtonISCKeyPadOnly.Checked)
             {
-                _thisISCReader.KeyPadUsed = ReaderKeyPadUsed.Only;
+                _thisISCReader.KeyPadUsed = ReaderKeyPadUsed.KeyPadOnly;
             }
             else if (this.radioButtonISCKeyPadBothIntegrated.Checked)
             {
@@ -585,7 +585,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                     this.radioButtonISCKeyPadNone.Checked = true;
                     break;
 
-                case ReaderKeyPadUsed.Only:
+                case ReaderKeyPadUsed.KeyPadOnly:
                     this.radioButtonISCKeyPadOnly.Checked = true;
                     break;
 

@@ -415,8 +415,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             // Cells are set by index, so this depends on the column order of the door grids:
             // columns 1 and 2 take the door mode default and column 4 takes the display mode
             // default. Column 3 is left unset.
-            newRow.Cells[1].Value = IntrusionZoneDoorModeValues.Secure;
-            newRow.Cells[2].Value = IntrusionZoneDoorModeValues.Secure;
+            newRow.Cells[1].Value = IntrusionZoneDoorModeValues.Secured;
+            newRow.Cells[2].Value = IntrusionZoneDoorModeValues.Secured;
             newRow.Cells[4].Value = IntrusionZoneDisplayModeValues.EarlyWarning;
         }
 

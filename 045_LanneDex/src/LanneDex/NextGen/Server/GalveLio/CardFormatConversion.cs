@@ -285,7 +285,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     return string.Empty;
                 }
 
-                if (cardFormat.CardTechnology == CardTechnologyType.MagneticStripe)
+                if (cardFormat.CardTechnology == CardTechnologyType.Magnetic)
                 {
                     //not applicable for magstripe
                     cardFormatType = CardFormatConversion.ProxCardTypes.PROX_CARD_TYPE_NOT_APPLICABLE;
@@ -410,15 +410,15 @@ namespace LanneDex.NextGen.Server.GalveLio
                                     string PersonnelIdentifier = chuid.Substring(chuid.Length - cff.StartPosition - cff.FieldLength + 1, cff.FieldLength);
                                     InsertBcdFieldIn200BitFascnBuffer(sharpIDCardNumberAsByteBuffer, FASCNFieldOffset.PersonnelIdentifier, "F" + PersonnelIdentifier, ref LRC);
                                     break;
-                                case CredentialFieldId.OrgCategory:
+                                case CredentialFieldId.OrganizationalCategory:
                                     string OrganizationalCategory = chuid.Substring(chuid.Length - cff.StartPosition - cff.FieldLength + 1, cff.FieldLength);
                                     InsertBcdFieldIn200BitFascnBuffer(sharpIDCardNumberAsByteBuffer, FASCNFieldOffset.OrganizationalCategory, OrganizationalCategory, ref LRC);
                                     break;
-                                case CredentialFieldId.OrgIdentifier:
+                                case CredentialFieldId.OrganizationalIdentifier:
                                     string OrganizationalIdentifier = chuid.Substring(chuid.Length - cff.StartPosition - cff.FieldLength + 1, cff.FieldLength);
                                     InsertBcdFieldIn200BitFascnBuffer(sharpIDCardNumberAsByteBuffer, FASCNFieldOffset.OrganizationalIdentifier, OrganizationalIdentifier, ref LRC);
                                     break;
-                                case CredentialFieldId.AssoCategory:
+                                case CredentialFieldId.AssociationCategory:
                                     string AssociationCategory = chuid.Substring(chuid.Length - cff.StartPosition - cff.FieldLength + 1, cff.FieldLength);
                                     InsertBcdFieldIn200BitFascnBuffer(sharpIDCardNumberAsByteBuffer, FASCNFieldOffset.AssociationCategory, AssociationCategory + "E", ref LRC);
                                     break;

@@ -478,7 +478,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             if (router == null || reader == null || reader.ObjectKey == null) { return; }
 
             // Only a reader with direction DirIn gets a new door.
-            if (reader.ReaderDirection != ReaderDirectionValue.DirIn)
+            if (reader.ReaderDirection != ReaderDirectionValue.In)
             {
                 if (Loggers.Download.IsInfo)
                 {
