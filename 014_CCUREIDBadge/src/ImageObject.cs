@@ -352,10 +352,10 @@ namespace CCUREIDBadge
             // the given rectangle based on its width and height.
             switch (Aspect)
             {
-                case AspectType.Fit:
+                case AspectType.FitToWindow:
                     FitToWindow(grMain, bMap, rc);
                     break;
-                case AspectType.Proportional:
+                case AspectType.ProportionalStretch:
                     ProportionalStretch(grMain, bMap, rc);
                     break;
                 case AspectType.Zoom:
@@ -766,7 +766,7 @@ namespace CCUREIDBadge
                 case AspectVertical.Top:
                     yOff = 0;
                     break;
-                case AspectVertical.Center:
+                case AspectVertical.Middle:
                     yOff = (ctrlHeight - maxHeight)/2;
                     break;
                 case AspectVertical.Bottom:

@@ -321,7 +321,7 @@ namespace CCUREIDBadge
                 case TextAlignVStyles.Top:
                     sf.LineAlignment = StringAlignment.Near;
                     break;
-                case TextAlignVStyles.ccTextVAlignCenter:
+                case TextAlignVStyles.Middle:
                     sf.LineAlignment = StringAlignment.Center;
                     break;
                 case TextAlignVStyles.Bottom:

@@ -1343,7 +1343,7 @@ namespace CCUREIDBadgeData
                 {
                     // Unset reads as NoBorder, so unset border sizes and colours have no visible
                     // effect by default.
-                    return BorderTypesEnum.NoBorder;
+                    return BorderTypesEnum.None;
                 }
                 return (BorderTypesEnum)oVal;
             }

@@ -426,7 +426,7 @@ namespace CCureImage
 			RepaintControl_bAlreadyPainting = true;
 			
 			//=============================================================
-			if(m_badgeObject.BGImagePath == "" & m_badgeObject.BorderType == BorderTypesEnum.noBorder)
+			if(m_badgeObject.BGImagePath == "" & m_badgeObject.BorderType == BorderTypesEnum.None)
 			{
 				RepaintControl_bAlreadyPainting = false;
 				return;
@@ -561,7 +561,7 @@ namespace CCureImage
                 Bitmap oBitMap = RenderBarcode(ref width,ref height);
        
                 //-------------------------------------------------------------
-				if(m_badgeObject.Aspect == AspectType.maintainAspect)
+				if(m_badgeObject.Aspect == AspectType.MaintainRatio)
 				{
                     m_badgeObject.Height = Convert.ToInt32(height);
                     m_badgeObject.Width = Convert.ToInt32(width);

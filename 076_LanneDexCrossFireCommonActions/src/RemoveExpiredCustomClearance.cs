@@ -63,8 +63,8 @@ namespace LanneDex.CrossFire.Common.Actions
                 IJournalLog _newJournalLogObj = (IJournalLog)ClientServerConnection.Instance.CreateObject(_journalLogType);
                 JournalLogSystemActivityCode _activityCode = JournalLogSystemActivityCode.JOURNALLOG_ACTIVITY_SYSTEM_DIAGNOSTIC;
 
-                _newJournalLogObj.MessageType = JournalLogMessageTypes.JOURNALLOG_MESSAGE_SYSTEMACTIVITY.ToString();
-                _newJournalLogObj.MessageTypeId = (int)JournalLogMessageTypes.JOURNALLOG_MESSAGE_SYSTEMACTIVITY;
+                _newJournalLogObj.MessageType = JournalLogMessageTypes.SystemActivity.ToString();
+                _newJournalLogObj.MessageTypeId = (int)JournalLogMessageTypes.SystemActivity;
                 _newJournalLogObj.MessageUTC = DateTime.UtcNow;
                 _newJournalLogObj.MessageDateTime = DateTime.Now;
                 _newJournalLogObj.AddMessageItem(JournalXmlTagSystemActivity.JOURNALLOGXML_MESSAGE_TAG_SYSTEM_COMPUTERNAME.ToString(), Environment.MachineName);
@@ -165,8 +165,8 @@ namespace LanneDex.CrossFire.Common.Actions
                 _newJournalLogObj = (IJournalLog)ClientServerConnection.Instance.CreateObject(_journalLogType);
                 _activityCode = JournalLogSystemActivityCode.JOURNALLOG_ACTIVITYCHECK_CUSTOM_OBJECTDELETE_CUSTOMCLEARANCE;
 
-                _newJournalLogObj.MessageType = JournalLogMessageTypes.JOURNALLOG_MESSAGE_SYSTEMACTIVITY.ToString();
-                _newJournalLogObj.MessageTypeId = (int)JournalLogMessageTypes.JOURNALLOG_MESSAGE_SYSTEMACTIVITY;
+                _newJournalLogObj.MessageType = JournalLogMessageTypes.SystemActivity.ToString();
+                _newJournalLogObj.MessageTypeId = (int)JournalLogMessageTypes.SystemActivity;
                 _newJournalLogObj.MessageUTC = DateTime.UtcNow;
                 _newJournalLogObj.MessageDateTime = DateTime.Now;
                 _newJournalLogObj.AddMessageItem(JournalXmlTagSystemActivity.JOURNALLOGXML_MESSAGE_TAG_SYSTEM_COMPUTERNAME.ToString(), Environment.MachineName);

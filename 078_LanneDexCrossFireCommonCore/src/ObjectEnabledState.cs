@@ -27,6 +27,5 @@ namespace LanneDex.CrossFire.Common.Core
         [EnumMember()] WeaklyEnabled = 2,
         [EnumMember()] EnabledWithRestrictedOperatorVisibility = 3,
         [EnumMember()] Read = 4,
-        [EnumMember()] ENABLED = 5,
     }
 }

@@ -244,7 +244,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				if (columns == null)
 				{
 					//Internal collection method still does not understand special selection UDFs, so select all the properties in all the tables
-					columns = GetTableColumns(descriptor, descriptor.GetMainTable(), DataDescriptor.ExtendedColumnFlags.PersistentUserSelectable | DataDescriptor.ExtendedColumnFlags.ObjectKey);
+					columns = GetTableColumns(descriptor, descriptor.GetMainTable(), DataDescriptor.ExtendedColumnFlags.PersistentUserSelectable | DataDescriptor.ExtendedColumnFlags.IsObjectKey);
 				}
 
 				//Attempt to fetch it on the server, the object collections are not accessible from this point

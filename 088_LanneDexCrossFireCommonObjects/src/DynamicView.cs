@@ -466,7 +466,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			DataQueryService dataService = new DataQueryService();
 			DataDescriptor descriptor = dataService.CreateDefaultDescriptor(theType);
 			descriptor = dataService.CreateDefaultDescriptor(theType);
-			selectableColumns = descriptor.GetColumns(descriptor.MainTable, DataDescriptor.ExtendedColumnFlags.UserSelectable, DataDescriptor.FlagConcatination.And);
+			selectableColumns = descriptor.GetColumns(descriptor.MainTable, DataDescriptor.ExtendedColumnFlags.IsUserSelectable, DataDescriptor.FlagConcatination.FlagsAnd);
 			if (selectableColumns != null)
 			{
 				List<string> tmpRemoveNoAccess = new List<string>();
@@ -638,7 +638,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
 					bool isPartitionedSystem = Partition.IsPartitionedSystem();
 
-					foreach (string column in descriptor.GetColumns(descriptor.MainTable, DataDescriptor.ExtendedColumnFlags.UserSelectable, DataDescriptor.FlagConcatination.And))
+					foreach (string column in descriptor.GetColumns(descriptor.MainTable, DataDescriptor.ExtendedColumnFlags.IsUserSelectable, DataDescriptor.FlagConcatination.FlagsAnd))
 					{
 						ExtendedDataColumn ddCol = descriptor.GetColumn(descriptor.MainTable, column);
 						string columnLabel = CoreUtilities.GetTranslatedStringFromResourceId(

@@ -1793,8 +1793,8 @@ namespace LanneDex.CrossFire.Common.Objects
             if (theMessage != null)
             {
                 theMessage.AppName = base.GetType().Namespace;
-                theMessage.MessageType = JournalLogMessageTypes.JournalLogMessageTypeSystemError.ToString();
-                theMessage.MessageTypeId = (Int32)JournalLogMessageTypes.JournalLogMessageTypeSystemError;
+                theMessage.MessageType = JournalLogMessageTypes.SystemError.ToString();
+                theMessage.MessageTypeId = (Int32)JournalLogMessageTypes.SystemError;
                 // Both the UTC and local timestamps are recorded for the same instant.
                 theMessage.MessageUTC = DateTime.UtcNow;
                 theMessage.MessageDateTime = DateTime.Now;

@@ -1283,12 +1283,10 @@ namespace LanneDex.CrossFire.Common.Shared
             IsNoAccess = 16384,
             IsMerge = 32768,
         // members used by callers across the parts, added after the original ones
-        UserSelectable = 0x10000,
         All = 0x20000,
         VISIBLE = 0x40000,
         READABLE = 0x80000,
         PersistentUserSelectable = 0x100000,
-        ObjectKey = 0x200000,
         FilterableColumn = 0x400000,
     }
 
@@ -1297,9 +1295,6 @@ namespace LanneDex.CrossFire.Common.Shared
             FlagsOr,
             FlagsAnd,
         // members used by callers across the parts, added after the original ones
-        And = 2,
-        Or = 3,
-        OR = 4,
     }
 
         private Dictionary<DataColumn, ExtendedDataColumn> _columnCache = new Dictionary<DataColumn, ExtendedDataColumn>();

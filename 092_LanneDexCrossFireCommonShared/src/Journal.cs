@@ -1447,7 +1447,5 @@ namespace LanneDex.CrossFire.Common.Shared
         Ascending,
         Descending,
         // members used by callers across the parts, added after the original ones
-        NoSort = 5,
-        NotSorted = 6,
     }
 }

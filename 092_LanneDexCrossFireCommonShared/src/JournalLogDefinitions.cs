@@ -338,9 +338,6 @@ namespace LanneDex.CrossFire.Common.Shared
         NANDBlocksCorrected = 0x126000f, // JOURNAL_DEVICE_ACTIVITY_CODE_READER_NAND_BLOCKS_CORRECTED
         ECCBitErrorsNotCorrected = 0x1270000, // JOURNAL_DEVICE_ACTIVITY_CODE_READER_ECC_BIT_ERRORS_CORRECTED
         // members used by callers across the parts, added after the original ones
-        DownloadBegin = 19333121,
-        DownloadEnd = 19333122,
-        DownloadStart = 19333123,
     }
     /// <summary>
     /// This tells which network interface a device activity entry refers to. Zero is the default
@@ -610,17 +607,14 @@ namespace LanneDex.CrossFire.Common.Shared
         AccessGranted = 26,
         AccessDenied = 27,
         PersonPassedNegativeAccess = 28,
-        JournalLogMessageTypeSystemError = 31,
         ObjectAccess = 32,
         ObjectAccessDenial = 33,
         ObjectConfigurationChange = 34,
         ObjectChanged = 35,
-        JOURNALLOG_MESSAGE_SYSTEMACTIVITY = 36,
         SystemMessage = 37,
         INFO = 38,
         PersonnelCardholder = 39,
         PersonnelEmail = 40,
-        SYSTEM_ERROR_EVENT = 41,
         GuardTourEvents = 42,
     }
     /// <summary>

@@ -1018,7 +1018,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // Countable types are matched by exact class type. Subclasses of a countable type
                 // are not counted here.
                 KeyValuePair<String, ICountableLicenseObject> pair = this._countableObjectTypes.FirstOrDefault(c => c.Value.ClassType.Equals(objectKey.ClassType));
-                if (pair.Value != null && objectKey.EnabledState == ObjectEnabledState.ENABLED)
+                if (pair.Value != null && objectKey.EnabledState == ObjectEnabledState.Enabled)
                 {
                     string countableDisplayName = pair.Value.DisplayName;
                     // Lock types share one pooled item regardless of their own display names. The
@@ -1078,7 +1078,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
 
                     //2.80 Regular Reader
-                    if (objectKey.EnabledState == ObjectEnabledState.ENABLED)
+                    if (objectKey.EnabledState == ObjectEnabledState.Enabled)
                     {
                         Boolean validObject = false;
                         bool enableReader = true;
@@ -1816,7 +1816,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     System.Diagnostics.Trace.WriteLineIf(_trace.TraceInfo, String.Format("Instance_ObjectDeleted : Sender : {0}", sender.ToString()));
                     // 2.07 - For the deprecated Spike
-                    if (objKey.EnabledState == ObjectEnabledState.ENABLED)
+                    if (objKey.EnabledState == ObjectEnabledState.Enabled)
                     {
                         string countableDisplayName = pair.Value.DisplayName;
                         if (pair.Value is ICountableLicenseWirelessLocks)
@@ -1835,7 +1835,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (typeof(LanneDex.NextGen.Common.SecurityObjects.Reader).IsAssignableFrom(objKey.ClassType))
                 {
                     System.Diagnostics.Trace.WriteLineIf(_trace.TraceInfo, String.Format("Instance_ObjectDeleted : Sender : {0}", sender.ToString()));
-                    if (objKey.EnabledState == ObjectEnabledState.ENABLED)
+                    if (objKey.EnabledState == ObjectEnabledState.Enabled)
                     {
                         this.DecrementReaderOnline();
                     }
@@ -1850,7 +1850,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 else if (typeof(LanneDex.NextGen.Common.SecurityObjects.Input).IsAssignableFrom(objKey.ClassType))
                 {
                     System.Diagnostics.Trace.WriteLineIf(_trace.TraceInfo, String.Format("Instance_ObjectDeleted : Sender : {0}", sender.ToString()));
-                    if (objKey.EnabledState == ObjectEnabledState.ENABLED)
+                    if (objKey.EnabledState == ObjectEnabledState.Enabled)
                     {
                         this.DecrementInputOnline();
                     }
@@ -1858,7 +1858,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 else if (typeof(LanneDex.NextGen.Common.SecurityObjects.Output).IsAssignableFrom(objKey.ClassType))
                 {
                     System.Diagnostics.Trace.WriteLineIf(_trace.TraceInfo, String.Format("Instance_ObjectDeleted : Sender : {0}", sender.ToString()));
-                    if (objKey.EnabledState == ObjectEnabledState.ENABLED)
+                    if (objKey.EnabledState == ObjectEnabledState.Enabled)
                     {
                         this.DecrementOutputOnline();
                     }
@@ -2096,8 +2096,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (journal != null)
                 {
                     journal.AppName = this.GetType().Namespace;
-                    journal.MessageType = JournalLogMessageTypes.SYSTEM_ERROR_EVENT.ToString();
-                    journal.MessageTypeId = (int)JournalLogMessageTypes.SYSTEM_ERROR_EVENT;
+                    journal.MessageType = JournalLogMessageTypes.SystemError.ToString();
+                    journal.MessageTypeId = (int)JournalLogMessageTypes.SystemError;
                     journal.MessageUTC = DateTime.UtcNow;
                     journal.MessageDateTime = DateTime.Now;
                     journal.PrimaryObjectName = (string)dataObjectKey.Tag["Name"];
@@ -2223,8 +2223,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (journal != null)
                 {
                     journal.AppName = this.GetType().Namespace;
-                    journal.MessageType = JournalLogMessageTypes.SYSTEM_ERROR_EVENT.ToString();
-                    journal.MessageTypeId = (int)JournalLogMessageTypes.SYSTEM_ERROR_EVENT;
+                    journal.MessageType = JournalLogMessageTypes.SystemError.ToString();
+                    journal.MessageTypeId = (int)JournalLogMessageTypes.SystemError;
                     journal.MessageUTC = DateTime.UtcNow;
                     journal.MessageDateTime = DateTime.Now;
                     journal.PrimaryObjectName = item.Name;
@@ -2295,8 +2295,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // The app name comes from the current thread's name, which may be null on
                     // unnamed threads.
                     journal.AppName = System.Threading.Thread.CurrentThread.Name;
-                    journal.MessageType = JournalLogMessageTypes.SYSTEM_ERROR_EVENT.ToString();
-                    journal.MessageTypeId = (int)JournalLogMessageTypes.SYSTEM_ERROR_EVENT;
+                    journal.MessageType = JournalLogMessageTypes.SystemError.ToString();
+                    journal.MessageTypeId = (int)JournalLogMessageTypes.SystemError;
                     journal.MessageUTC = DateTime.UtcNow;
                     journal.MessageDateTime = DateTime.Now;
                     if(licenseDSO != null)

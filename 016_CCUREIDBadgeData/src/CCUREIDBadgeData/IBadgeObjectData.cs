@@ -12,13 +12,10 @@ namespace CCUREIDBadgeData
         // member above takes its value; the others have their own. The enums whose names 018
         // writes to badge files (aspect, alignment, border, gradient, barcode background) give
         // each name its own value, so that a written name is the one read back.
-        Fit = 4,
-        Proportional = 5,
         Zoom = 6,
         SCALEWITHLIMITS = 7,
         VariableHostResize = 8,
         cintFree = 9,
-        maintainAspect = 10
     }
 
     public enum ScaleMode
@@ -77,7 +74,6 @@ namespace CCUREIDBadgeData
         Top,
         Middle,
         Bottom,
-        ccTextVAlignCenter = 4,
     }
 
     public enum TextAutoFitStyles
@@ -118,7 +114,6 @@ namespace CCUREIDBadgeData
         Top = 1,
         Middle = 2,
         Bottom = 3,
-        Center = 7,
         FixedSize = 8
     }
 
@@ -185,14 +180,12 @@ namespace CCUREIDBadgeData
         Solid = 1,
         Diagonal = 2,
         Square = 3,
-        NoBorder = 4,
         Pixel = 5,
         DoublePixel = 6,
         Soft = 7,
         SquareWithNorth = 8,
         SquareWithEastWest = 9,
         ccBorderOneColor = 11,
-        noBorder = 13,
     }
 
     /// <summary>

@@ -351,7 +351,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                                     (row.Cells[_sortColumnIndex] as DataGridViewComboBoxCell).Value = Resources.Descending;
                                     break;
                                 }
-                            case SelectionColumnSortOrder.NotSorted:
+                            case SelectionColumnSortOrder.None:
                                 {
                                     (row.Cells[_sortColumnIndex] as DataGridViewComboBoxCell).Value = Resources.None;
                                     break;
@@ -881,7 +881,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
 
                             if (sVal == Resources.None)
                             {
-                                col.SortOrder = SelectionColumnSortOrder.NotSorted;
+                                col.SortOrder = SelectionColumnSortOrder.None;
                             }
                             else
                                 if (sVal == Resources.Ascending)
@@ -895,7 +895,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                         }
                         else
                         {
-                            col.SortOrder = SelectionColumnSortOrder.NotSorted;
+                            col.SortOrder = SelectionColumnSortOrder.None;
                         }
 
                         // Check box cells hold the column's TrueValue or FalseValue strings; a

@@ -53,16 +53,16 @@ namespace LanneDex.NextGen.Common.Shared
     /// <summary>The download's begin, end and start entries, by the low bits of their codes.</summary>
     public class DeviceActivityDownloadBeginFormat : DeviceActivityFormat
     {
-        public override int MessageId { get { return unchecked((short)JournalLogDeviceActivityCode.DownloadBegin); } }
+        public override int MessageId { get { return unchecked((short)JournalLogDeviceActivityCode.DownloadStarted); } }
     }
 
     public class DeviceActivityDownloadEndFormat : DeviceActivityFormat
     {
-        public override int MessageId { get { return unchecked((short)JournalLogDeviceActivityCode.DownloadEnd); } }
+        public override int MessageId { get { return unchecked((short)JournalLogDeviceActivityCode.DownloadCompleted); } }
     }
 
     public class DeviceActivityDownloadStartFormat : DeviceActivityFormat
     {
-        public override int MessageId { get { return unchecked((short)JournalLogDeviceActivityCode.DownloadStart); } }
+        public override int MessageId { get { return unchecked((short)JournalLogDeviceActivityCode.DownloadStarted); } }
     }
 }

@@ -219,7 +219,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             }
 
             DownloadOption resyncDownloadOption = GetResyncDownloadOption(action.DownloadOption);
-            DownloadProgressTracker(action, resyncDownloadOption, JournalLogDeviceActivityCode.DownloadBegin, beginDownload: true);
+            DownloadProgressTracker(action, resyncDownloadOption, JournalLogDeviceActivityCode.DownloadStarted, beginDownload: true);
         }
 
         private void DownloadEnd(DownloadRequiredAction action, AssaAbloyDSRDownloadOptions downloadSelections)
@@ -231,7 +231,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             // End always reports with Normal, whatever option the request came with.
             DownloadOption resyncDownloadOption = DownloadOption.Normal;
-            DownloadProgressTracker(action, resyncDownloadOption, JournalLogDeviceActivityCode.DownloadEnd, endDownload: true);
+            DownloadProgressTracker(action, resyncDownloadOption, JournalLogDeviceActivityCode.DownloadCompleted, endDownload: true);
             CacheManager.Dsr.SetResyncStatus(action.DsrGuid, ResyncStatus.None);
         }
 
@@ -250,7 +250,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             var resyncDownloadOption = GetResyncDownloadOption(action.DownloadOption);
             // The DownloadStart tracker is queued before the clear package, so that the journal
             // shows the start ahead of the wipe.
-            DownloadProgressTracker(action, resyncDownloadOption, JournalLogDeviceActivityCode.DownloadStart);
+            DownloadProgressTracker(action, resyncDownloadOption, JournalLogDeviceActivityCode.DownloadStarted);
 
             if (Loggers.Download.IsDebug)
             {

@@ -592,7 +592,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     DataDescriptor dd = dqs.CreateDefaultDescriptor(ObjectType);
                     if (dd != null)
                     {
-                        _validProperties = dd.GetColumns(dd.MainTable, DataDescriptor.ExtendedColumnFlags.All, DataDescriptor.FlagConcatination.Or);
+                        _validProperties = dd.GetColumns(dd.MainTable, DataDescriptor.ExtendedColumnFlags.All, DataDescriptor.FlagConcatination.FlagsOr);
                     }
                 }
 

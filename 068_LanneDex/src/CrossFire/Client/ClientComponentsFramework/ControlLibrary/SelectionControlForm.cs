@@ -212,7 +212,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 
                 switch (column.SortOrder)
                 {
-                    case SelectionColumnSortOrder.NoSort:
+                    case SelectionColumnSortOrder.None:
                         grid.DisplayLayout.Bands[0].Columns[ultraDataColumn.Index].SortIndicator = SortIndicator.None;
                         if (column.GroupColumnInitialState)
                         {
@@ -267,7 +267,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 
                     DataSchemaPickerControl.TranslateColumnCaptions(dataDescriptor, dataDescriptor.GetMainTable());
 
-                    foreach (string columnName in dataDescriptor.GetColumns(dataDescriptor.MainTable, DataDescriptor.ExtendedColumnFlags.VISIBLE | DataDescriptor.ExtendedColumnFlags.READABLE, DataDescriptor.FlagConcatination.OR))
+                    foreach (string columnName in dataDescriptor.GetColumns(dataDescriptor.MainTable, DataDescriptor.ExtendedColumnFlags.VISIBLE | DataDescriptor.ExtendedColumnFlags.READABLE, DataDescriptor.FlagConcatination.FlagsOr))
                     {
                         PropertyDescriptor property = TypeDescriptor.GetProperties(_parentControl.ObjectType)[columnName];
                         ExtendedDataColumn extendedColumn = dataDescriptor.GetColumn(dataDescriptor.MainTable, columnName);
@@ -1060,7 +1060,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     this.grid.DisplayLayout.Bands[0].Columns[i].Width = (GetGridWidth() * column.Width) / column.TotalWidth;
                     switch (column.SortOrder)
                     {
-                        case SelectionColumnSortOrder.NoSort:
+                        case SelectionColumnSortOrder.None:
                             grid.DisplayLayout.Bands[0].Columns[i].SortIndicator = SortIndicator.None;
                             break;
                         case SelectionColumnSortOrder.Ascending:

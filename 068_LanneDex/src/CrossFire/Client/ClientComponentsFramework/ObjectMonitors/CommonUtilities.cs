@@ -180,7 +180,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
     {
       DataDescriptor descriptor = GetDataDescriptor(objectType);
 
-      return descriptor.GetColumns(descriptor.MainTable, DataDescriptor.ExtendedColumnFlags.UserSelectable, DataDescriptor.FlagConcatination.And);
+      return descriptor.GetColumns(descriptor.MainTable, DataDescriptor.ExtendedColumnFlags.IsUserSelectable, DataDescriptor.FlagConcatination.FlagsAnd);
     }
     /// <remarks>
     /// <para>Documentation Status: Completed.</para>
