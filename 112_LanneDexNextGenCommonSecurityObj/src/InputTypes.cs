@@ -259,23 +259,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Circuit = 86,
         [EnumMember]
-        CommunicationFail = 87,
-        [EnumMember]
         Control = 88,
         [EnumMember]
         ControlledInput = 89,
         [EnumMember]
         ControllerBatteryLow = 90,
-        [EnumMember]
-        ControllerFAIRelayControl = 91,
-        [EnumMember]
-        ControllerFAISupervisionState = 92,
-        [EnumMember]
-        ControllerFAIkeySupervisionState = 93,
-        [EnumMember]
-        ControllerOnboardBatteryLow = 94,
-        [EnumMember]
-        ControllerPowerfail = 95,
         [EnumMember]
         ControllerTamper = 96,
         [EnumMember]
@@ -294,10 +282,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         DIE_OR_REX = 103,
         [EnumMember]
         DOOR_MONITOR = 104,
-        [EnumMember]
-        DSMSideAInput = 106,
-        [EnumMember]
-        DSMSideBInput = 107,
         [EnumMember]
         DURESS_ALARM = 108,
         [EnumMember]
@@ -356,8 +340,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ELC = 135,
         [EnumMember]
         ElevatorAllowedFindEmergency = 136,
-        [EnumMember]
-        ElevatorInput = 137,
         [EnumMember]
         Error = 138,
         [EnumMember]
@@ -442,12 +424,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         InterlockSingle = 178,
         [EnumMember]
         Internal = 179,
-        [EnumMember]
-        IntrusionZoneInput = 180,
-        [EnumMember]
-        IntrusionZoneProtection = 181,
-        [EnumMember]
-        LatchBoltInput = 182,
         [EnumMember]
         Local = 183,
         [EnumMember]
@@ -638,8 +614,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         XSGLASS = 278,
         [EnumMember]
         brdTamper = 279,
-        [EnumMember]
-        comFail = 280,
         [EnumMember]
         iSTARInput = 281,
         // an input released from its door (107)

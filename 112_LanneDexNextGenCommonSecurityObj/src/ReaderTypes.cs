@@ -105,8 +105,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         AxessReader = 47,
         [EnumMember]
-        BLEReader = 48,
-        [EnumMember]
         Behind = 49,
         [EnumMember]
         Both = 51,

@@ -243,7 +243,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					{
 						// The elevator is disabled only when this input is its any-floor-select
 						// input. In every other case the elevator is re-saved unchanged.
-						if (base.InputType == InputTypes.ElevatorInput && elevator.InputsUsed == ElevatorInputsChoices.AnyFloorSelect)
+						if (base.InputType == InputTypes.Elevator && elevator.InputsUsed == ElevatorInputsChoices.AnyFloorSelect)
 						{
 							elevator.InputID = 0;
 							elevator.InputsUsed = ElevatorInputsChoices.NoAccess;

@@ -570,7 +570,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // Inputs linked as plain inputs are typed IntrusionZoneInput and
                         // protection inputs are typed IntrusionZoneProtection. Adding them to the
                         // container saves the new type along with the zone.
-                        inputPTObj.InputType = InputTypes.IntrusionZoneInput;
+                        inputPTObj.InputType = InputTypes.IntrusionZone;
                         this.Container.Add(inputPTObj);
                     }
                 }
@@ -578,7 +578,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     foreach (LanneDex.NextGen.Common.SecurityObjects.iStarInput inputPTObj in ProtectionList)
                     {
-                        inputPTObj.InputType = InputTypes.IntrusionZoneProtection;
+                        inputPTObj.InputType = InputTypes.IntrusionZoneProtected;
                         this.Container.Add(inputPTObj);
                     }
                 }
@@ -672,7 +672,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // The chosen disarm input is retyped and added to the container so the new
                     // type is saved together with the zone.
-                    dInput.InputType = LanneDex.NextGen.Common.SecurityObjectDefinitions.InputTypes.IntrusionZoneInput;
+                    dInput.InputType = LanneDex.NextGen.Common.SecurityObjectDefinitions.InputTypes.IntrusionZone;
                     this.Container.Add(dInput);
                 }
             }
@@ -690,7 +690,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // The chosen arm input is retyped and added to the container so the new type
                     // is saved together with the zone.
-                    aInput.InputType = LanneDex.NextGen.Common.SecurityObjectDefinitions.InputTypes.IntrusionZoneInput;
+                    aInput.InputType = LanneDex.NextGen.Common.SecurityObjectDefinitions.InputTypes.IntrusionZone;
                     this.Container.Add(aInput);
                 }
             }

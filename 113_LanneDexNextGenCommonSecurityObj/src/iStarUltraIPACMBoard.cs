@@ -325,7 +325,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			// Three reader types count toward the IP ACM limit: Ultra IP ACM, BLE and Rosslare IP
 			// ACM.
 			bool isIPACMReader = false;
-			if (readerType == ReaderTypes.UltraIPACMReader || readerType == ReaderTypes.BLEReader || readerType == ReaderTypes.RosslareIPACMReader)
+			if (readerType == ReaderTypes.UltraIPACMReader || readerType == ReaderTypes.BLE || readerType == ReaderTypes.RosslareIPACMReader)
 			{
 				isIPACMReader = true;
 			}
@@ -379,7 +379,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                     if(reader != null)
                                     {
                                         // Only BLE readers not marked for deletion are counted.
-                                        if (reader.MarkForDeletion == false && reader.ReaderType == ReaderTypes.BLEReader)
+                                        if (reader.MarkForDeletion == false && reader.ReaderType == ReaderTypes.BLE)
                                         {
                                             count++;
                                             reader.Dispose();

@@ -155,12 +155,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                     case InputTypes.FloorSelectInput2:
                     case InputTypes.FloorSelectInput3:
                     case InputTypes.FloorSelectInput4:
-                    case InputTypes.DSMSideAInput:
-                    case InputTypes.DSMSideBInput:                    
+                    case InputTypes.DSMSideA:
+                    case InputTypes.DSMSideB:                    
                     case InputTypes.ChallengeResetInput:
                     case InputTypes.CrashBarAuxInput:
                     case InputTypes.CrashBarInput:
-                    case InputTypes.LatchBoltInput:
+                    case InputTypes.LatchBolt:
                     case InputTypes.NoneInput:
                         {
                             // The resource key is the enum type name and value joined by an
@@ -315,8 +315,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                     _door.ControllerID, _door.ControllerClassType,
                     Convert.ToString((int)InputTypes.BondSensorInput), Convert.ToString((int)InputTypes.CrashBarInput),
                     Convert.ToString((int)InputTypes.CrashBarAuxInput),
-            Convert.ToString((int)InputTypes.LatchBoltInput), typeof(iStarPIM485Board).FullName, typeof(iStarPIM485Reader).FullName, typeof(iStarAperioHubBoard).FullName, typeof(iSTARAperioReader).FullName,
-                    Convert.ToString((int)InputTypes.DSMSideAInput), Convert.ToString((int)InputTypes.DSMSideBInput));
+            Convert.ToString((int)InputTypes.LatchBolt), typeof(iStarPIM485Board).FullName, typeof(iStarPIM485Reader).FullName, typeof(iStarAperioHubBoard).FullName, typeof(iSTARAperioReader).FullName,
+                    Convert.ToString((int)InputTypes.DSMSideA), Convert.ToString((int)InputTypes.DSMSideB));
 
                 objectSelectionControl.WhereClause = whereClause + GetWhereClauseForMonitoringInputs();
                 // The order must match the two ? placeholders: the DSM input ID first, then the

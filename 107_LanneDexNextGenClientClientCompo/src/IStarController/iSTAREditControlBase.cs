@@ -1238,22 +1238,22 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                                                     iField.InputType = InputTypes.ControllerTamper;
                                                     break;
                                                 case -2:
-                                                    iField.InputType = InputTypes.ControllerPowerfail;
+                                                    iField.InputType = InputTypes.PowerFail;
                                                     break;
                                                 case -3:
                                                     iField.InputType = InputTypes.ControllerBatteryLow;
                                                     break;
                                                 case -6:
-                                                    iField.InputType = InputTypes.ControllerFAISupervisionState;
+                                                    iField.InputType = InputTypes.FAISupervisionState;
                                                     break;
                                                 case -7:
-                                                    iField.InputType = InputTypes.ControllerFAIRelayControl;
+                                                    iField.InputType = InputTypes.FAIRelayControl;
                                                     break;
                                                 case -8:
-                                                    iField.InputType = InputTypes.ControllerFAIkeySupervisionState;
+                                                    iField.InputType = InputTypes.FAIKeySupervision;
                                                     break;
                                                 case -9:
-                                                    iField.InputType = InputTypes.ControllerOnboardBatteryLow;
+                                                    iField.InputType = InputTypes.OnboardBatteryLow;
                                                     break;
                                                 default:
                                                     iField.InputType = InputTypes.iSTARInput;

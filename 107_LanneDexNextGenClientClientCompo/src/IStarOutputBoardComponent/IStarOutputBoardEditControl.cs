@@ -627,7 +627,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarOutputBoardComponent
                                 switch (input.SlotIndex)
                                 {
                                     case -4:
-                                        input.InputType = InputTypes.CommunicationFail;
+                                        input.InputType = InputTypes.CommFail;
                                         break;
                                     case -1:
                                         input.InputType = InputTypes.Tamper;

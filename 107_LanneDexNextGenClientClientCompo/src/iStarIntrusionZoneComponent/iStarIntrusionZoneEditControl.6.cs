@@ -341,7 +341,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 
             object[] filterFields = new object[] { controllerID, typeof(iStarController).ToString(), typeof(iStarInput).FullName.ToString(), 
                                                    LanneDex.NextGen.Common.SecurityObjectDefinitions.InputTypes.brdTamper,
-                                                   LanneDex.NextGen.Common.SecurityObjectDefinitions.InputTypes.comFail,
+                                                   LanneDex.NextGen.Common.SecurityObjectDefinitions.InputTypes.CommFail,
                                                    boardType.ToString(), boardID };
 
             IDataServiceCollection boardTamperAndCommFailCol = ClientServerConnection.Instance.FindCollection(typeof(iStarInput), filter, filterFields) as IDataServiceCollection;
