@@ -114,11 +114,11 @@ namespace VideoCameraLib
 
         public override int SetBrightness(int level)
         {
-            Int16 ilevel = Convert.ToInt16(level / 4.06667);
+            // The 61 steps of the configured range -30..30 are scaled onto the camera's 15 steps,
+            // -7..7 (30 / 4.06667 rounds to 7); the clamps keep wider values within them.
+            level = Convert.ToInt16(level / 4.06667);
             string slevel;
 
-            // The level is clamped to -7..7, even though the configured range is -30..30. Values
-            // beyond ±7 are therefore sent as the limit.
             if (level > 7) level = 7;
             if (level < -7) level = -7;
 
@@ -212,8 +212,8 @@ namespace VideoCameraLib
         }
 
         /// <summary>
-        /// Same limits as CCD1000. The brightness range is wider than the ±7 that SetBrightness
-        /// actually sends.
+        /// Same limits as CCD1000. SetBrightness scales the brightness range onto the ±7 that the
+        /// camera takes.
         /// </summary>
         private void SetMinMaxValues()
         {
