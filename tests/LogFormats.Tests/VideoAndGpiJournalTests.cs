@@ -1,0 +1,141 @@
+using System;
+using System.Globalization;
+using System.Reflection;
+using System.Resources;
+using CalmeLio.Common.VideoEdge4.Common;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.JournalDbObjects;
+using LanneDex.CrossFire.Common.LogMessageFormats;
+using LanneDex.CrossFire.GPI.JournalMessage;
+using LanneDex.CrossFire.Video.JournalMessage;
+using Xunit;
+
+namespace LogFormats.Tests
+{
+    /// <summary>
+    /// The journal types of the video recorder (028), general purpose interface (099) and video
+    /// alarm (103) parts, rendered by the journal's renderer, and the checks the journal database
+    /// objects (084) make before a save.
+    /// </summary>
+    public class VideoAndGpiJournalTests
+    {
+        static VideoAndGpiJournalTests()
+        {
+            // as the program starts: every assembly of its folder is known to the type manager
+            TypeManager.Instance.LoadAllAssemblies(AppDomain.CurrentDomain.BaseDirectory, false);
+        }
+
+        // The text a format's key reads in its part's resources, filled with the entry's values.
+        private static string Expected(Type partType, string formatKey, params object[] values)
+        {
+            var resources = new ResourceManager(partType.Assembly.GetName().Name + ".Properties.Resources", partType.Assembly);
+            return string.Format(CultureInfo.InvariantCulture, resources.GetString(formatKey, CultureInfo.InvariantCulture), values);
+        }
+
+        /// <summary>
+        /// A journal entry names its log type and the object id of its format; the renderer finds
+        /// the format through the log type and reads its text in that format's own resources.
+        /// The recorder's type goes by its class name; its driver formats share the id 5540 and
+        /// are told apart by the log type (SystemActivity, SystemError) their base class joins.
+        /// </summary>
+        [Fact]
+        public void EntriesAreRenderedThroughTheFormatOfTheirLogTypeAndId()
+        {
+            CultureInfo c = CultureInfo.InvariantCulture;
+
+            Assert.Equal(Expected(typeof(NVR4DeviceActivity), "VE4DeviceActivityFormatString_BeginDryContact", "Lobby Cam", "BeginDryContact"),
+                JournalMessageFormats.Format("NVR4DeviceActivity", 7, new object[] { "Lobby Cam", "BeginDryContact" }, c));
+            Assert.Equal(Expected(typeof(NVR4DeviceActivity), "SystemActivityFormatString_5540", "Started", "SRV01"),
+                JournalMessageFormats.Format("SystemActivity", 5540, new object[] { "Started", "SRV01" }, c));
+            Assert.Equal(Expected(typeof(NVR4DeviceActivity), "SystemErrorFormatString_5540", "Started", "no disk", "SRV01"),
+                JournalMessageFormats.Format("SystemError", 5540, new object[] { "Started", "no disk", "SRV01" }, c));
+
+            Assert.Equal(Expected(typeof(GeneralPurposeInterfaceActivity), "GeneralPurposeInterfaceFormatString_3", "GPI 1", "Port 2", "GeneralPurposeInterfaceStarted"),
+                JournalMessageFormats.Format(typeof(GeneralPurposeInterfaceActivity).FullName, 3, new object[] { "GPI 1", "Port 2", "GeneralPurposeInterfaceStarted" }, c));
+
+            Assert.Equal(Expected(typeof(JournalVideoAlarm), "JournalVideoAlarmFormatString_12", "Camera", "Lobby Cam", "Server", "NVR 1", "Motion", "Door", "forced"),
+                JournalMessageFormats.Format(typeof(JournalVideoAlarm).FullName, 10012, new object[] { "Camera", "Lobby Cam", "Server", "NVR 1", "Motion", "Door", "forced" }, c));
+            Assert.Equal(Expected(typeof(JournalStateChange), "JournalStateChangeFormatString_6", "Camera", "Lobby Cam", "Server", "NVR 1", "Online"),
+                JournalMessageFormats.Format(typeof(JournalStateChange).FullName, 11006, new object[] { "Camera", "Lobby Cam", "Server", "NVR 1", "Online" }, c));
+        }
+
+        /// <summary>
+        /// A log type keeps the first format it finds for an id, so each format must have an id
+        /// of its own; its key must stand in its resources, and its default text may name no
+        /// placeholder beyond its tags (the renderer passes one value a tag). The recorder's
+        /// message-format enum is kept in step with its formats' ids.
+        /// </summary>
+        [Fact]
+        public void EachFormatIsFoundUnderItsOwnIdWithItsKeyAndFitsItsTags()
+        {
+            foreach (Type logTypeClass in new[] { typeof(NVR4DeviceActivity), typeof(GeneralPurposeInterfaceActivity), typeof(JournalVideoAlarm), typeof(JournalStateChange) })
+            {
+                var logType = (MessageTypeBase)Activator.CreateInstance(logTypeClass);
+                Type[] formatTypes = TypeManager.Instance.FindTypesByBase(logType.FormatBaseType);
+                Assert.NotEmpty(formatTypes);
+                foreach (Type formatType in formatTypes)
+                {
+                    var format = (MessageFormatBase)Activator.CreateInstance(formatType);
+                    Assert.IsType(formatType, logType.FormatDataFromID(format.ObjectID));
+                    var resources = new ResourceManager(format.ResourceName, formatType.Assembly);
+                    Assert.False(string.IsNullOrEmpty(resources.GetString(format.FormatKey, CultureInfo.InvariantCulture)), format.FormatKey);
+                    string.Format(format.DefaultFormatString, new object[format.MessageItemTags.Length]);
+                }
+            }
+
+            var recorder = new NVR4DeviceActivity();
+            foreach (string name in Enum.GetNames(typeof(DeviceActivityMessageFormats)))
+            {
+                int id = (int)Enum.Parse(typeof(DeviceActivityMessageFormats), name);
+                Assert.EndsWith(name, recorder.FormatDataFromMessageID(id).GetType().Name);
+            }
+        }
+
+        // DataServiceObject.Validate as the persist step calls it before a save; the refusal's
+        // message key, or null when the object may be saved.
+        private static string Refusal(DataServiceObject journalObject, DataServiceLayerExceptionCode reason)
+        {
+            MethodInfo validate = journalObject.GetType().GetMethod("Validate", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(IDataServiceObject) }, null);
+            try
+            {
+                validate.Invoke(journalObject, new object[] { null });
+                return null;
+            }
+            catch (TargetInvocationException e)
+            {
+                DataServiceException refusal = Assert.IsType<DataServiceException>(e.InnerException);
+                Assert.Equal(reason, refusal.ReasonCode);
+                return refusal.ResourceId;
+            }
+        }
+
+        [Fact]
+        public void SignatureStatusIsSavedOnlyWithATarget()
+        {
+            var status = new JournalLogSignatureStatus();
+            Assert.Equal("JournalSignatureStatusValidation", Refusal(status, DataServiceLayerExceptionCode.DSIException_ObjectValidationFailed));
+
+            status.TargetObjectID = 1;
+            Assert.Null(Refusal(status, DataServiceLayerExceptionCode.DSIException_ObjectValidationFailed));
+        }
+
+        /// <summary>
+        /// Backup categories and message volumes refuse a text longer than its column before the
+        /// database sees it; a text of the column's full size is saved.
+        /// </summary>
+        [Fact]
+        public void BackupCategoryAndVolumeRefuseTextLongerThanItsColumn()
+        {
+            var category = new JournalLogBackupCategory { BackupFullPathName = new string('p', 256), LogType = new string('t', 300), Name = new string('n', 100) };
+            Assert.Null(Refusal(category, DataServiceLayerExceptionCode.ValidationFailed));
+            category.BackupFullPathName += "p";
+            Assert.Equal("LogBackupCategoryValidation", Refusal(category, DataServiceLayerExceptionCode.ValidationFailed));
+
+            var volume = new JournalLogMessageVolume { Name = new string('n', 100), LogType = new string('t', 300), GroupName = new string('g', 100) };
+            Assert.Null(Refusal(volume, DataServiceLayerExceptionCode.ValidationFailed));
+            volume.GroupName += "g";
+            Assert.Equal("LogMessageVolumeValidation", Refusal(volume, DataServiceLayerExceptionCode.ValidationFailed));
+        }
+    }
+}
