@@ -138,6 +138,21 @@ namespace ClientComponents.Tests
             Assert.Equal(new object[] { EventStateCode.Active, EventStateCode.None }, values.Cast<object>().ToArray());
         }
 
+        [Fact]
+        public void RuntimeEnumCriterionListsTheJournalCodes()
+        {
+            // a journal state-code criterion: its type is a runtime enum, whose constants the combo lists
+            const string stateCodes = "LanneDex.CrossFire.Common.LogMessageFormats.ObjectChangedState+StateCodeRuntimeEnum";
+            var criterion = new MessageTypeQueryCriteria("XmlMessage", "StateCode", "State codes", stateCodes,
+                QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter");
+            Control control = CustomEditorAdapter.CreateControl(criterion.GetEditorAdapter(), criterion);
+            System.Windows.Forms.ComboBox combo = control as System.Windows.Forms.ComboBox ?? AllControls(control).OfType<System.Windows.Forms.ComboBox>().Single();
+
+            string[] codes = RuntimeEnum.CreateConstant(TypeManager.Instance[stateCodes], "").GetValues().Select(code => code.Name).ToArray();
+            Assert.NotEmpty(codes);
+            Assert.Equal(codes, combo.Items.Cast<LabeledItem>().Select(item => ((RuntimeEnum)item.ItemData).Name).ToArray());
+        }
+
         private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
         {
             foreach (Control child in parent.Controls)

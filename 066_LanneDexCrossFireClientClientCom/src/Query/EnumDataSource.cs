@@ -3,11 +3,12 @@ using System.Collections.Generic;
 using System.Globalization;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.Shared;
 
 namespace LanneDex.CrossFire.Client.ClientComponents.Query
 {
     /// <summary>
-    /// The members of an enum as list entries, in the enum's order, each labelled with its
+    /// The members of an enum (or the constants of a runtime enum) as list entries, in the enum's order, each labelled with its
     /// translation from the resources of the type that owns the queried property (as
     /// "EnumName_Member"), else the enum's own translation, else the member's name; a value with
     /// a second name is listed once.
@@ -16,6 +17,15 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
     {
         public EnumDataSource(Type enumType, Type resourceOwnerType)
         {
+            // A runtime enum (the journal's state and reject codes) lists its constants, each under its translated name.
+            if (RuntimeEnum.IsRuntimeEnum(enumType))
+            {
+                foreach (RuntimeEnum value in RuntimeEnum.CreateConstant(enumType, "").GetValues())
+                {
+                    Add(new LabeledItem(value.GetTranslatedName(CultureInfo.CurrentUICulture) ?? value.Name, value));
+                }
+                return;
+            }
             foreach (object value in Enum.GetValues(enumType))
             {
                 string name = Enum.GetName(enumType, value);
