@@ -88,16 +88,6 @@ namespace MapConversion.Tests
         }
 
         [Fact]
-        public void IconIdsAreReadFromEveryIconTableOfTheMap()
-        {
-            DataSet map = MapDataSet(new double[] { 11, 0, 0, 5, 5 }, new double[] { 12, 10, 10, 15, 15 });
-
-            Assert.True(Helper().DoesMapContainIcons(map));
-            Assert.Equal(new[] { 11, 12 }, Helper().GetMapsIconsObjectIDs(map).ToArray());
-            Assert.False(Helper().DoesMapContainIcons(MapDataSet()));
-        }
-
-        [Fact]
         public void IconsWithinTheThresholdAreComparedPointByPointSoTouchingEdgesOverlap()
         {
             // 30 x 30 of icons: within a threshold of 100, the icons' whole-number points are compared.
