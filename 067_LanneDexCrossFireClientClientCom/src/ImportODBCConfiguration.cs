@@ -935,8 +935,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
 
         /// <summary>
         /// Writes the form's settings into the edited clone, the fields that the load reads from it: the data
-        /// source and its credentials, the table, prefix, suffix and record limit, the polling interval, the
-        /// delete option and the query. False, after showing why, when a value cannot be taken.
+        /// source and its credentials, the table, prefix, suffix and record limit, the key, the timestamp and
+        /// import mode fields, the polling interval, the delete option and the query. False, after showing
+        /// why, when a value cannot be taken.
         /// </summary>
         private bool SaveConfiguration()
         {
@@ -955,6 +956,14 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
                 _configInfoClone.ODBCConfig.Connection.Prefix = txtPrefix.Text.Trim();
                 _configInfoClone.ODBCConfig.Connection.Suffix = txtSuffix.Text.Trim();
                 _configInfoClone.ODBCConfig.Connection.NoOfRecordsToImport = Convert.ToInt32(numericUpDownMaximumRecords.Value);
+                // The key: the columns of the unique index found on the table, else the column picked in
+                // the list (the placeholder is no LabeledItem); none picked gives an empty key.
+                LabeledItem key = cmbPK.SelectedItem as LabeledItem;
+                _configInfoClone.ODBCConfig.Connection.PrimaryKey = key == null ? new List<string>()
+                    : _primaryKeys.Count != 0 ? new List<string>(_primaryKeys) : new List<string> { key.ItemData.ToString() };
+                // Items read "Name (Type)", the form the load selects and the import splits.
+                _configInfoClone.ODBCConfig.Connection.TimeStampField = chkTimeStamp.Checked && cmbTimeStamp.SelectedIndex > 0 ? cmbTimeStamp.SelectedItem.ToString() : string.Empty;
+                _configInfoClone.ODBCConfig.Connection.ImportModeField = cmbIMField.SelectedIndex > 0 ? cmbIMField.SelectedItem.ToString() : string.Empty;
                 _configInfoClone.PollingIntervalMinutes = Convert.ToInt32(numericUpDownPollingIntervalMinutes.Value);
                 _configInfoClone.PollingIntervalSecondes = Convert.ToInt32(numericUpDownPollingIntervalSeconds.Value);
                 SaveDeleteOption();
@@ -1466,6 +1475,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
                     ClassOdbc.Fields = this._fields;
                     string indexColumn = string.Empty;
                     int indexFound = 0;
+                    // the key columns are those of the index found on this table only
+                    _primaryKeys.Clear();
 
                     if (dtPrimaryKeys != null && dtPrimaryKeys.Rows.Count > 0)
                     {

@@ -6,7 +6,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 
     /// <summary>
     /// An entry of a list or combo box: shows its label, holds its data. Two entries are equal when their data are,
-    /// so that an entry made from a value (with no label) selects the listed entry holding that value.
+    /// and an entry equals a plain value equal to its data, so that an entry made from a value (with no label), or
+    /// the value itself, selects the listed entry holding that value.
     /// </summary>
     public class LabeledItem
     {
@@ -41,7 +42,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         public override bool Equals(object obj)
         {
             LabeledItem other = obj as LabeledItem;
-            return other != null && object.Equals(this.ItemData, other.ItemData);
+            return obj != null && object.Equals(this.ItemData, other != null ? other.ItemData : obj);
         }
 
         public override int GetHashCode()
