@@ -735,7 +735,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         foreach (CoreApplicationServer server in servers.OfType<CoreApplicationServer>().ToArray().Distinct(new ServerComparer()))
                         {
                             if (server.ClientServerConnectedStatus == ClientServerConnectedStatus.Connected ||
-                                server.ClientServerConnectedStatus == ClientServerConnectedStatus.Connected)
+                                server.ClientServerConnectedStatus == ClientServerConnectedStatus.Primary)
                             {
                                 LoadEventsFromServer(server);
                             }
@@ -917,7 +917,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             }
             CoreApplicationServer server = ApplicationServerClient.Instance.GetApplicationServer((Uri)(sender as ComparableUri));
             if (server.ClientServerConnectedStatus == ClientServerConnectedStatus.Connected ||
-                server.ClientServerConnectedStatus == ClientServerConnectedStatus.Connected)
+                server.ClientServerConnectedStatus == ClientServerConnectedStatus.Primary)
             {
                 LoadEventsFromServer(server);
                 return;
