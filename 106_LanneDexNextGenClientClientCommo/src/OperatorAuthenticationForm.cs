@@ -11,7 +11,8 @@ namespace LanneDex.CrossFire.ClientCommon
     /// <summary>
     /// The operator logon dialog: picks a Site Manager and Windows or Basic authentication, connects
     /// with the operator's credentials (the current Windows account when Windows authentication is
-    /// chosen with no name), then checks the client against the server's version and licence.
+    /// chosen with no name). The client's version and licence are checked by the start once the
+    /// client components have read the licence.
     /// ReturnValue tells the outcome; the dialog stays open after a failure so the operator can retry.
     /// </summary>
     public class OperatorAuthenticationForm : Form
@@ -129,8 +130,7 @@ namespace LanneDex.CrossFire.ClientCommon
                     MessageBox.Show(this, Resource.FAILURE_UNABLE_TO_CONNECT, Resource.FAILURE_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            ReturnValue = ClientFormHelper.CheckClientServerVersions(this) && ClientFormHelper.CheckClientLicense(this)
-                ? FormReturnValues.LOGIN_OK : FormReturnValues.LOGIN_FAILED;
+            ReturnValue = FormReturnValues.LOGIN_OK;
         }
 
         private void AddRow(int row, string label, Control control, string toolTipText)

@@ -6,9 +6,11 @@ using System.Windows.Forms;
 using CommandLine;
 using TORLEVO.Enterprise.Common.Services;
 using LanneDex.CrossFire.Client.Core;
+using LanneDex.CrossFire.ClientCommon;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.NextGen.Client.ClientCommon;
+using LanneDex.NextGen.Client.Navigation;
 using ClientLicenseCheck = LanneDex.NextGen.Client.Navigation.LicenseCheck.LicenseCheck;
 
 namespace LanneDex.NextGen.Client.AdminWorkstation
@@ -89,8 +91,10 @@ namespace LanneDex.NextGen.Client.AdminWorkstation
         }
 
         /// <summary>
-        /// Connects (with the operator's Windows account, or with the one the command line names) and wires the
-        /// application servers, asking the operator every few minutes whether to keep waiting.
+        /// Connects (with the one the command line names; else, where single sign-on is off, with the account the
+        /// operator logs on with in the logon dialog; else with the operator's Windows account) and wires the
+        /// application servers, asking the operator every few minutes whether to keep waiting; an operator who stops
+        /// waiting may correct the servers' addresses in the Configure dialog for the next start.
         /// </summary>
         private static bool Connect(CommandLineArguments arguments)
         {
@@ -106,12 +110,21 @@ namespace LanneDex.NextGen.Client.AdminWorkstation
                     return false;
                 }
             }
+            else if (!OperatorAuthentication.Instance.ShouldShowSingleSignOnDialog
+                && OperatorAuthentication.Instance.AuthenticateOperator(Application.ProductName) != OperatorAuthenticationForm.FormReturnValues.LOGIN_OK)
+            {
+                return false;
+            }
 
             ServerConnectWaitDialog waitDialog = new ServerConnectWaitDialog(MinutesToWait);
             while (!ApplicationServerClient.Instance.WireApplicationServers())
             {
                 if (waitDialog.WaitTimeReached() && waitDialog.ShowMessage() == DialogResult.No)
                 {
+                    using (Configure configure = new Configure())
+                    {
+                        configure.ShowDialog();
+                    }
                     return false;
                 }
                 Thread.Sleep(500);
