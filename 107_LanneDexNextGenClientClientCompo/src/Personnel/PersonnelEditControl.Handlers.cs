@@ -120,13 +120,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             if (captured == null) return;
             UpdateImagesFromGrid();
             {
-                Images imageObject = ClientServerConnection.Instance.CreateObject(typeof(Images)) as Images;
+                // NewImage adds the image to the person under the parent type and partition the
+                // person's image loaders look for.
+                Images imageObject = (Images)_ourPersonnelObject.NewImage();
                 imageObject.ImageType = ImageType.Portrait;
                 imageObject.Image = captured;
                 imageObject.ImageCaptureDate = DateTime.UtcNow;
                 imageObject.Name = string.Format("{0}(-{1})", Properties.Resources.Portrait, _numberInPortraitName);
                 imageObject.Primary = _countImages == 0;
-                _ourPersonnelObject.Container.Add(imageObject);
             }
             InitializeImages();
             UpdateSelectImageComboBox();
@@ -169,13 +170,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             if (captured != null)
             {
                 if (_signatureImage != null) _signatureImage.MarkForDeletion = true;
-                _signatureImage = ClientServerConnection.Instance.CreateObject(typeof(Images)) as Images;
+                _signatureImage = (Images)_ourPersonnelObject.NewImage();
                 _signatureImage.ImageType = ImageType.Signature;
                 _signatureImage.Image = captured;
                 _signatureImage.ImageCaptureDate = DateTime.UtcNow;
                 _signatureImage.Name = Properties.Resources.Signature;
                 _signatureImage.Primary = true;
-                _ourPersonnelObject.Container.Add(_signatureImage);
                 pBoxImageTabSignature.Image = this.GetPrimaryImage(ImageType.Signature);
                 pBoxBadgeTabSignature.Image = this.GetPrimaryImage(ImageType.Signature);
             }
@@ -292,25 +292,45 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             return credential;
         }
 
-        // The badge designer previews the person's data file, written for the chosen credential.
+        // The badge designer program previews the badge from the person's data file, written for
+        // the chosen credential; it is opened as the smart card enrollment opens it, in the
+        // designer's preview start mode.
         private void buttonPreviewBadge_Click(object sender, EventArgs e)
         {
             Credential credential = GetBadgingCredential();
             if (credential == null) return;
             IniFileLib.FileData.writePersonDat(credential, credential.BadgeName, (string)((ListControl)comboBoxSelectPortrait).SelectedValue,
                 _ourPersonnelObject.GetPrimaryImageName(ImageType.Signature), _ourPersonnelObject);
+            using (CCUREIDDesign.frmMain preview = new CCUREIDDesign.frmMain())
+            {
+                preview.m_isCcure9000 = true;
+                preview.m_commandLine = CCUREIDBadgeData.StartupMode.SM_PREVIEW + " " + _licenseSerialNumber;
+                preview.ShowDialog(this);
+            }
         }
 
-        // Printing queues the badge as a print request file (as batch print does) and stamps the
-        // credential's print date, which the save then keeps.
+        // Printing starts the print queue manager and queues the badge as a print request file
+        // (as batch print does), and stamps the credential's print date, which the save then
+        // keeps. The credential and badge grids are refilled to show it; only while they are,
+        // the credential widgets that the refill sets write nothing back into the card.
         private void buttonPrintBadge_Click(object sender, EventArgs e)
         {
             Credential credential = GetBadgingCredential();
             if (credential == null) return;
+            ClientUtilities.ProcessManager.ActivatePrintQueueManager();
             credential.BadgePrintDate = LanneDex.NextGen.Common.SecurityObjects.Personnel.UTCNowNoMilliseconds(true);
             IniFileLib.FileData.writeENQDat(_ourPersonnelObject.GenerateENQName() + "_" + credential.CardNumber + ".ENQ", credential, credential.BadgeName,
                 (string)((ListControl)comboBoxSelectPortrait).SelectedValue, _ourPersonnelObject.GetPrimaryImageName(ImageType.Signature), _ourPersonnelObject);
             _changedFromBadgePrint = true;
+            try
+            {
+                InitializeCredentials();
+                InitializeBadgeGrid();
+            }
+            finally
+            {
+                _changedFromBadgePrint = false;
+            }
         }
 
         // The fingerprint is enrolled by the enrollment program (as the smart card is), from the
@@ -331,9 +351,28 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             textBoxFingerPrintDate.Text = credential.FingerprintDateTime.ToLocalTime().ToString();
         }
 
+        // Scans an ID of the chosen type (as the quick search does with the same data): each
+        // mapped value goes to the person's field it is mapped to, the names to the name fields,
+        // the scanned face to a new primary portrait. A scan that read nothing has said so.
         private void btnIDScan_Click(object sender, EventArgs e)
         {
-            displayIDScannerComponent();
+            foreach (IDScannerAttribute idscan in getXmlData(cbIDType.SelectedIndex))
+            {
+                if (idscan.FieldName == "PORTRAIT")
+                {
+                    System.Drawing.Image portrait = GetImageFromBuffer(pCIDScanCommon.Portrait);
+                    if (portrait != null) updatePrimaryImage(portrait);
+                    continue;
+                }
+                string fieldName = idscan.FieldName == "FIRSTNAME" ? _FirstNameUntranslatedKeyString
+                    : idscan.FieldName == "LASTNAME" ? _LastNameUntranslatedKeyString
+                    : idscan.FieldName == "MIDDLENAME" ? _MiddleNameUntranslatedKeyString : idscan.FieldType;
+                Control box = _nonUdfMapPerson.Where(map => map.Fn == fieldName).Select(map => map.TheControl)
+                    .Concat(_udfMapPerson.Where(map => map.Fd.FieldName == fieldName).Select(map => map.UdfControl)).FirstOrDefault();
+                if (box == null) continue;
+                box.Text = idscan.FieldValue;
+                foreach (System.Windows.Forms.Binding binding in box.DataBindings) binding.WriteValue();
+            }
         }
 
         private void smartCard_formClosed(object sender, FormClosedEventArgs e)

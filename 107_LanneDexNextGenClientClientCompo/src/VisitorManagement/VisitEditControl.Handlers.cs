@@ -394,7 +394,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
         {
             foreach (DataGridViewRow row in dgvStatusVisitors.SelectedRows)
             {
-                ExecutePersonnelVerb(row, typeof(LanneDex.NextGen.Client.ClientComponents.Personnel.PrintExecutor).FullName);
+                // the verb batch print is registered under: it writes each credential's print request
+                ExecutePersonnelVerb(row, Properties.Resources.BatchPrintVerbDisplayName);
             }
         }
 
