@@ -26,44 +26,47 @@ namespace LogFormats.Tests
             TypeManager.Instance.LoadAllAssemblies(AppDomain.CurrentDomain.BaseDirectory, false);
         }
 
-        // The text a format's key reads in its part's resources, filled with the entry's values.
-        private static string Expected(Type partType, string formatKey, params object[] values)
-        {
-            var resources = new ResourceManager(partType.Assembly.GetName().Name + ".Properties.Resources", partType.Assembly);
-            return string.Format(CultureInfo.InvariantCulture, resources.GetString(formatKey, CultureInfo.InvariantCulture), values);
-        }
-
         /// <summary>
         /// A journal entry names its log type and the object id of its format; the renderer finds
-        /// the format through the log type and reads its text in that format's own resources.
+        /// the format through the log type and reads its sentence in that format's own resources.
         /// The recorder's type goes by its class name; its driver formats share the id 5540 and
         /// are told apart by the log type (SystemActivity, SystemError) their base class joins.
         /// </summary>
         [Fact]
-        public void EntriesAreRenderedThroughTheFormatOfTheirLogTypeAndId()
+        public void RecorderEntriesReadAsSentencesWithTheEntrysValues()
         {
             CultureInfo c = CultureInfo.InvariantCulture;
 
-            Assert.Equal(Expected(typeof(NVR4DeviceActivity), "VE4DeviceActivityFormatString_BeginDryContact", "Lobby Cam", "BeginDryContact"),
+            Assert.Equal("NetVideo Activity: camera dry contact alarm started on VideoEdge4.0 Video Camera 'Lobby Cam'.",
                 JournalMessageFormats.Format("NVR4DeviceActivity", 7, new object[] { "Lobby Cam", "BeginDryContact" }, c));
-            Assert.Equal(Expected(typeof(NVR4DeviceActivity), "SystemActivityFormatString_5540", "Started", "SRV01"),
+            Assert.Equal("System Activity: VideoEdge4.0 Integration driver Started on computer 'SRV01'.",
                 JournalMessageFormats.Format("SystemActivity", 5540, new object[] { "Started", "SRV01" }, c));
-            Assert.Equal(Expected(typeof(NVR4DeviceActivity), "SystemErrorFormatString_5540", "Started", "no disk", "SRV01"),
+            Assert.Equal("VideoEdge4.0 Integration driver Started error: no disk on computer 'SRV01'.",
                 JournalMessageFormats.Format("SystemError", 5540, new object[] { "Started", "no disk", "SRV01" }, c));
+        }
 
-            Assert.Equal(Expected(typeof(GeneralPurposeInterfaceActivity), "GeneralPurposeInterfaceFormatString_3", "GPI 1", "Port 2", "GeneralPurposeInterfaceStarted"),
-                JournalMessageFormats.Format(typeof(GeneralPurposeInterfaceActivity).FullName, 3, new object[] { "GPI 1", "Port 2", "GeneralPurposeInterfaceStarted" }, c));
+        [Fact]
+        public void GeneralPurposeInterfaceEntriesReadAsSentencesWithTheEntrysValues()
+        {
+            Assert.Equal("'GPI 1' Port 2 GeneralPurposeInterfaceStarted.",
+                JournalMessageFormats.Format(typeof(GeneralPurposeInterfaceActivity).FullName, 3, new object[] { "GPI 1", "Port 2", "GeneralPurposeInterfaceStarted" }, CultureInfo.InvariantCulture));
+        }
 
-            Assert.Equal(Expected(typeof(JournalVideoAlarm), "JournalVideoAlarmFormatString_12", "Camera", "Lobby Cam", "Server", "NVR 1", "Motion", "Door", "forced"),
+        [Fact]
+        public void VideoAlarmAndStateEntriesReadAsSentencesWithTheEntrysValues()
+        {
+            CultureInfo c = CultureInfo.InvariantCulture;
+
+            Assert.Equal("Motion alert 'Door' begun for Camera 'Lobby Cam' on Server 'NVR 1' with reason 'forced'.",
                 JournalMessageFormats.Format(typeof(JournalVideoAlarm).FullName, 10012, new object[] { "Camera", "Lobby Cam", "Server", "NVR 1", "Motion", "Door", "forced" }, c));
-            Assert.Equal(Expected(typeof(JournalStateChange), "JournalStateChangeFormatString_6", "Camera", "Lobby Cam", "Server", "NVR 1", "Online"),
+            Assert.Equal("Camera 'Lobby Cam' on Server 'NVR 1' Online",
                 JournalMessageFormats.Format(typeof(JournalStateChange).FullName, 11006, new object[] { "Camera", "Lobby Cam", "Server", "NVR 1", "Online" }, c));
         }
 
         /// <summary>
         /// A log type keeps the first format it finds for an id, so each format must have an id
-        /// of its own; its key must stand in its resources, and its default text may name no
-        /// placeholder beyond its tags (the renderer passes one value a tag). The recorder's
+        /// of its own; its key must give a sentence in its resources (not the key itself) that
+        /// names no placeholder beyond its tags (the renderer passes one value a tag). The recorder's
         /// message-format enum is kept in step with its formats' ids.
         /// </summary>
         [Fact]
@@ -79,8 +82,9 @@ namespace LogFormats.Tests
                     var format = (MessageFormatBase)Activator.CreateInstance(formatType);
                     Assert.IsType(formatType, logType.FormatDataFromID(format.ObjectID));
                     var resources = new ResourceManager(format.ResourceName, formatType.Assembly);
-                    Assert.False(string.IsNullOrEmpty(resources.GetString(format.FormatKey, CultureInfo.InvariantCulture)), format.FormatKey);
-                    string.Format(format.DefaultFormatString, new object[format.MessageItemTags.Length]);
+                    string text = resources.GetString(format.FormatKey, CultureInfo.InvariantCulture);
+                    Assert.False(string.IsNullOrEmpty(text) || text == format.FormatKey, format.FormatKey);
+                    string.Format(text, new object[format.MessageItemTags.Length]);
                 }
             }
 

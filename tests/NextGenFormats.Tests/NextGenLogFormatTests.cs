@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
-using System.Xml;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.LogMessageFormats;
 using LanneDex.CrossFire.Common.Shared;
 using LanneDex.NextGen.Common.LogMessageFormats;
 using Xunit;
@@ -19,37 +20,20 @@ namespace NextGenFormats.Tests
         }
 
         /// <summary>
-        /// A journal entry names its log type by type name and its format by the object id stored
-        /// with it; the entry's XML holds one element per tag (the decoration id where the tag has
-        /// one), and the format's text takes them in the order of its tags.
+        /// Admissions and rejections read as the sentences of their formats, rendered as the
+        /// journal view renders an entry (its log type, the object id of its format, its values in
+        /// the order of the format's tags): the escort option and escort before the door, the
+        /// reject code first, the area entered last, each with the words its decoration gives.
         /// </summary>
-        private static string Format(string logTypeName, int objectId, string xmlMessage)
-        {
-            var logType = (ICoreActivityMessageType)Activator.CreateInstance(TypeManager.Instance[logTypeName]);
-            IActivityMessageFormat format = logType.FormatDataFromID(objectId);
-            var doc = new XmlDocument();
-            doc.LoadXml(xmlMessage);
-            object[] inserts = format.MessageItemTags
-                .Select(tag => (object)doc.DocumentElement[tag.DecorationResourceId ?? tag.Tag]?.InnerText ?? string.Empty)
-                .ToArray();
-            return string.Format(format.DefaultFormatString, inserts);
-        }
-
         [Fact]
-        public void EscortedCardAdmissionIsFormattedThroughItsFormat()
+        public void AccessEntriesReadAsSentencesWithTheEntrysValues()
         {
-            string text = Format("LanneDex.NextGen.Common.LogMessageFormats.CardAdmitted", 55,
-                "<LogMessage>" +
-                "<PrimaryObjectName>Jane Doe</PrimaryObjectName>" +
-                "<SecondaryObjectName>Lobby Door</SecondaryObjectName>" +
-                "<Direction>In</Direction>" +
-                "<Options>Normal</Options>" +
-                "<EnteringArea> into Lab</EnteringArea>" +
-                "<EscortedBy>John Roe</EscortedBy>" +
-                "<EscortOptionDec>escorted by</EscortOptionDec>" +
-                "</LogMessage>");
+            CultureInfo c = CultureInfo.InvariantCulture;
 
-            Assert.Equal("Admitted  'Jane Doe' escorted by John Roe at 'Lobby Door' In (Normal) into Lab.", text);
+            Assert.Equal("Admitted  'Jane Doe' (EscortedVisitor) escorted by 'John Roe' at 'Lobby Door' In (Normal) entering area 'Lab'.",
+                JournalMessageFormats.Format("CardAdmitted", 55, new object[] { "Jane Doe", "Lobby Door", "In", "Normal", "Lab", "John Roe", "EscortedVisitor" }, c));
+            Assert.Equal("Rejected (UnknownCard) 'Jane Doe' (EscortedVisitor) at 'Lobby Door' In (Normal) entering area 'Lab'.",
+                JournalMessageFormats.Format("CardRejected", 7, new object[] { "Jane Doe", "Lobby Door", "In", "UnknownCard", "Normal", "Lab", "EscortedVisitor" }, c));
         }
 
         [Fact]
