@@ -5,18 +5,21 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
     using System.Globalization;
     using System.Windows.Forms;
     using LanneDex.CrossFire.Client.ClientComponents.Event;
+    using LanneDex.CrossFire.Client.Core;
     using LanneDex.CrossFire.Common.ClientInterfaceLayer;
     using LanneDex.CrossFire.Common.Core;
+    using LanneDex.CrossFire.Common.DataServiceLayer;
     using LanneDex.CrossFire.Common.ObjectDefinitions;
     using TORLEVO.Enterprise.Common.Services;
 
     /// <summary>
     /// The event viewer pane: the active and annunciating events (name, priority, state,
-    /// acknowledgement, last activation, active causes), loaded from the responsible
-    /// application server and read again every few seconds while the pane is shown. A double
-    /// click opens the event's details.
+    /// acknowledgement, last activation, active causes) that the viewer's settings include,
+    /// loaded from the server responsible for the viewer's partition and read again every few
+    /// seconds while the pane is shown. The client component hands in the viewer through
+    /// <see cref="DataObject"/>. A double click opens the event's details.
     /// </summary>
-    public class EventViewerViewer : UserControl
+    public class EventViewerViewer : UserControl, IClientComponentControlBuilder
     {
         private const int RefreshInterval = 5000;
         private readonly bool _isStatic;
@@ -25,6 +28,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
         private readonly DataGridView _eventGrid = new DataGridView();
         private readonly CheckBox _localTimeCheckBox = new CheckBox();
         private readonly Timer _refreshTimer = new Timer();
+        private readonly BindingSource _bindingSource = new BindingSource();
+        private readonly ErrorProvider _errorProvider = new ErrorProvider();
+        private readonly HelpProvider _helpProvider = new HelpProvider();
+        private readonly ToolTip _toolTip = new ToolTip();
+        private IEventViewer _dataObject;
 
         /// <summary>
         /// Gets or sets whether event times are shown in the time zone of each event rather than
@@ -67,9 +75,81 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
             };
         }
 
+        /// <summary>
+        /// Whether the viewer's settings list an event that waits for an acknowledgement
+        /// (<paramref name="ackNeeded"/>), for a clear (<paramref name="clearNeeded"/>), or for
+        /// neither (requires no action): each kind is listed when its Include flag is set. With no
+        /// viewer every event is listed, as a new viewer's settings list them.
+        /// </summary>
+        public static bool IsIncluded(IEventViewer viewer, bool ackNeeded, bool clearNeeded)
+        {
+            if (viewer == null)
+            {
+                return true;
+            }
+
+            return (ackNeeded && viewer.IncludePendingAck)
+                || (clearNeeded && viewer.IncludePendingClear)
+                || (!ackNeeded && !clearNeeded && viewer.IncludeRequireNoAction);
+        }
+
+        public string HelpNameSpace
+        {
+            get { return LanneDex.CrossFire.Common.Misc.Utility.GetHelpNameSpace(@"help\MainHelp.chm"); }
+        }
+
+        public string HelpKeyWord
+        {
+            get { return "MonitoringStation.chm::/Monitoring_Station_Viewer.htm"; }
+        }
+
+        public ErrorProvider ComponentErrorProvider
+        {
+            get { return _errorProvider; }
+        }
+
+        public HelpProvider ComponentHelpProvider
+        {
+            get { return _helpProvider; }
+        }
+
+        public ToolTip ComponentToolTip
+        {
+            get { return _toolTip; }
+        }
+
+        /// <summary>
+        /// The event viewer whose partition and Include settings select the events listed.
+        /// </summary>
+        public IDataServiceObject DataObject
+        {
+            get { return _dataObject; }
+            set
+            {
+                _dataObject = value as IEventViewer;
+                _bindingSource.DataSource = value;
+            }
+        }
+
+        public BindingSource ComponentBindingSource
+        {
+            get { return _bindingSource; }
+        }
+
+        public ClientComponentFormBehavior Behavior
+        {
+            get
+            {
+                ClientComponentFormBehavior behavior = new ClientComponentFormBehavior();
+                behavior.ShowDefaultControls = false;
+                behavior.ShowToolBar = false;
+                return behavior;
+            }
+        }
+
         private void LoadEvents()
         {
-            CoreApplicationServer owner = ApplicationServerClient.Instance.FindResponsibleApplicationServer(1);
+            CoreApplicationServer owner = ApplicationServerClient.Instance.FindResponsibleApplicationServer(_dataObject == null ? 1 : _dataObject.PartitionID);
             _viewerData.LoadEventList(owner, null);
             EventViewerWorker.Instance.WakeUp();
             ShowEvents();
@@ -80,7 +160,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
             _eventGrid.Rows.Clear();
             foreach (XFEventInfo eventInfo in _viewerData.GetActiveEvents(_eventBuffer))
             {
-                if (eventInfo.Deleted.Value)
+                if (eventInfo.Deleted.Value || !IsIncluded(_dataObject, eventInfo.IsAckNeeded(), eventInfo.IsClearNeeded()))
                 {
                     continue;
                 }
