@@ -1,84 +1,49 @@
 namespace LanneDex.CrossFire.Client.ClientComponents.Event
 {
-    using System;
-    using System.Collections.Generic;
     using System.Windows.Forms;
-    using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+    using LanneDex.CrossFire.Client.ClientComponentsFramework;
+    using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
     using LanneDex.CrossFire.Common.Core;
-    using LanneDex.CrossFire.Common.EventServer;
-    using LanneDex.CrossFire.Common.ObjectDefinitions;
 
     /// <summary>
-    /// Live monitoring of one event: its name and state over the list of its causes (source,
-    /// action, priority, time), read again from the event server every few seconds while shown.
+    /// Live monitoring of one event: its cause lists (active causes, armed causes), one picked at
+    /// a time, each a <see cref="CauseListControl"/> with the event's state, its causes and the
+    /// buttons of the manual actions that act on that cause (activate, deactivate, latch, ...;
+    /// arm, disarm), as the event's cause-list executors describe them.
     /// </summary>
     public class EventMonitoringControl : UserControl
     {
-        private const int RefreshInterval = 5000;
-        private readonly ObjectKey _eventKey;
-        private readonly Label _stateLabel = new Label();
-        private readonly DataGridView _causeGrid = new DataGridView();
-        private readonly Timer _refreshTimer = new Timer();
-
+        /// <summary>
+        /// The monitoring of the event under <paramref name="eventKey"/>, with the cause lists
+        /// that <see cref="EventCauseListAttributes"/> builds for it.
+        /// </summary>
         public EventMonitoringControl(ObjectKey eventKey)
+            : this(new EventCauseListAttributes(eventKey))
         {
-            _eventKey = eventKey;
-            _stateLabel.Dock = DockStyle.Top;
-            _stateLabel.Height = 24;
-            _causeGrid.Dock = DockStyle.Fill;
-            _causeGrid.ReadOnly = true;
-            _causeGrid.AllowUserToAddRows = false;
-            _causeGrid.AllowUserToDeleteRows = false;
-            _causeGrid.RowHeadersVisible = false;
-            _causeGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            _causeGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            _causeGrid.Columns.Add("Source", "Source");
-            _causeGrid.Columns.Add("Action", "Action");
-            _causeGrid.Columns.Add("Priority", "Priority");
-            _causeGrid.Columns.Add("Occurred", "Occurred");
-            Controls.Add(_causeGrid);
-            Controls.Add(_stateLabel);
-            _refreshTimer.Interval = RefreshInterval;
-            _refreshTimer.Tick += delegate { RefreshEvent(); };
-            Load += delegate { RefreshEvent(); _refreshTimer.Start(); };
+        }
+
+        private EventMonitoringControl(EventCauseListAttributes attributes)
+            : this(attributes.EventCauseNames, attributes.EventPropertyNames, attributes.EventManualActionExecutors,
+                   attributes.EventStatePropertyNames, attributes.EventCauseListObjectKeys)
+        {
         }
 
         /// <summary>
-        /// Reads the event and its causes again and shows them.
+        /// The monitoring of the cause lists given by position: the name, queried property, manual
+        /// action executors, state properties and object key of each.
         /// </summary>
-        public void RefreshEvent()
+        public EventMonitoringControl(string[] causeNames, string[] propertyNames, ManualActionExecutor[][] manualActionExecutors,
+                                      string[][] statePropertyNames, ObjectKey[] objectKeys)
         {
-            IXFEvent eventObject = ClientServerConnection.Instance.FindObject(_eventKey, false) as IXFEvent;
-            if (eventObject == null)
-            {
-                _stateLabel.Text = string.Empty;
-                _causeGrid.Rows.Clear();
-                return;
-            }
-
-            _stateLabel.Text = string.Format("{0}: {1}, {2}", eventObject.Name, eventObject.ActiveStatus, eventObject.Acknowledged);
-            ServerResult result = ClientServerConnection.Instance.ServiceRequest(typeof(IEventServer).FullName, "GetCauseList", new object[] { _eventKey, "ActiveStatus" });
-            ICollection<CauseListItem> causeList = result == null ? null : result.OperationResult as ICollection<CauseListItem>;
-            _causeGrid.Rows.Clear();
-            if (causeList != null)
-            {
-                foreach (CauseListItem cause in causeList)
-                {
-                    if (!cause.IsDefaultCause)
-                    {
-                        _causeGrid.Rows.Add(cause.SourceObjectName, cause.ActionTypeName, cause.Priority, cause.ActionOccurred.ToLocalTime());
-                    }
-                }
-            }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                _refreshTimer.Dispose();
-            }
-            base.Dispose(disposing);
+            // The keys go last: their setter builds the cause lists from the other arrays.
+            MultipleCauseListControlWithSelection causeLists = new MultipleCauseListControlWithSelection();
+            causeLists.ManualActionExecutors = manualActionExecutors;
+            causeLists.StatePropertyNames = statePropertyNames;
+            causeLists.PropertyNames = propertyNames;
+            causeLists.CauseNames = causeNames;
+            causeLists.ObjectKeys = objectKeys;
+            causeLists.Dock = DockStyle.Fill;
+            Controls.Add(causeLists);
         }
     }
 
@@ -87,9 +52,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
     /// </summary>
     public class EventMonitoringForm : Form
     {
-        public EventMonitoringForm(ObjectKey eventKey)
+        public EventMonitoringForm(string[] causeNames, string[] propertyNames, ManualActionExecutor[][] manualActionExecutors,
+                                   string[][] statePropertyNames, ObjectKey[] objectKeys)
         {
-            EventMonitoringControl monitoring = new EventMonitoringControl(eventKey);
+            EventMonitoringControl monitoring = new EventMonitoringControl(causeNames, propertyNames, manualActionExecutors, statePropertyNames, objectKeys);
             monitoring.Dock = DockStyle.Fill;
             Controls.Add(monitoring);
             ClientSize = new System.Drawing.Size(600, 350);

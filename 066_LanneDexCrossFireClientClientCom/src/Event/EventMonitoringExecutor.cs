@@ -220,7 +220,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
 				int id = (int)this._objectKey.Values[0];
 				string name = this._objectKey.GetTagProperty<string>("Name");
 
-				EventMonitoringForm monitoring = new EventMonitoringForm(this._objectKey);
+				EventMonitoringForm monitoring = new EventMonitoringForm(this._causeNames, this._propertyNames, this._manualActionExecutors, this._statePropertyNames, this._objectKeys);
 				monitoring.Text = name;
 
 				// The form is owned by the first open form when one exists, so it stays above the
@@ -337,7 +337,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
 							break;
 						}
 						else if (itemKey.ContainsProperty<EventStateCode>("ArmedStatus")
-								&& (EventStateCode)itemKey.Tag["ArmedStatus"] != EventStateCode.Telegram)
+								&& (EventStateCode)itemKey.Tag["ArmedStatus"] != EventStateCode.Armed)
 						{
 							show = false;
 							break;
@@ -383,7 +383,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
 							break;
 						}
 						else if (itemKey.ContainsProperty<EventStateCode>("ArmedStatus")
-								&& (EventStateCode)itemKey.Tag["ArmedStatus"] != EventStateCode.Telegram)
+								&& (EventStateCode)itemKey.Tag["ArmedStatus"] != EventStateCode.Armed)
 						{
 							show = false;
 							break;
