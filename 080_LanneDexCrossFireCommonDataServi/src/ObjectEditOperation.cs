@@ -61,6 +61,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         Addition = 23,
         AssociateToParent = 24,
         Link = 25,
+        // a save of several changes at once, which 088's audit view shows with no per-field
+        // details (an ObjectChanged entry shows each field's old and new value)
+        SaveChanges = 26,
     }
 
 }

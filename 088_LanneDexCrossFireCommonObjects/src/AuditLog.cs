@@ -235,7 +235,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 // SaveChanges entries produce no per-field details, even when the XML message
                 // holds fields.
-                if (EditOperation == ObjectEditOperation.ObjectChanged)
+                if (EditOperation == ObjectEditOperation.SaveChanges)
                 {                    
                     return "";
                 }
