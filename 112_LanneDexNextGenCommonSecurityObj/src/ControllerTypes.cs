@@ -75,7 +75,8 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         iStarUltraLiteEncrypted = 2048, /* Hex - 0x800 */
-        // names that callers use (107, 113)
+        // names that callers use (107, 113). A name given as another member is that model as 107's
+        // controller screens set it or as iStarController.Validate dispatches on it.
         [EnumMember]
         ACM = 2049,
         [EnumMember]
@@ -181,7 +182,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         IStarCLite = 2102,
         [EnumMember]
-        IStarClassic = 2103,
+        IStarClassic = iStarCX,
         [EnumMember]
         IStarEIM = 2104,
         [EnumMember]
@@ -207,11 +208,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         IStarULite_EIM = 2115,
         [EnumMember]
-        IStarUltraLiteE = 2118,
+        IStarUltraLiteE = iStarUltraLiteEncrypted,
         [EnumMember]
-        IStarUltraPro = 2119,
+        IStarUltraPro = iStarProEncrypted,
         [EnumMember]
-        IStarUltraVideo = 2120,
+        IStarUltraVideo = iStarVideo,
         [EnumMember]
         IX400 = 2121,
         [EnumMember]
@@ -241,7 +242,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         IstarNetAdvanced = 2135,
         [EnumMember]
-        IstarPro = 2136,
+        IstarPro = iStar,
         [EnumMember]
         LNL1300 = 2137,
         [EnumMember]
@@ -355,15 +356,15 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         iStarCX = 2196,
         [EnumMember]
-        iStarDX = 2197,
+        iStarDX = iStarUltraLiteEncrypted,
         [EnumMember]
-        iStarEDGEE = 2199,
+        iStarEDGEE = iStarUltraEncrypted,
         [EnumMember]
-        iStarEDGEEV = 2200,
+        iStarEDGEEV = iStarVideoEncrypted,
         [EnumMember]
-        iStarEDGEV = 2201,
+        iStarEDGEV = iStarVideo,
         [EnumMember]
-        iStarEX = 2202,
+        iStarEX = iStar,
         [EnumMember]
         iStarEdgeController = 2203,
         [EnumMember]
@@ -385,7 +386,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         iStarIpl = 2212,
         [EnumMember]
-        iStarPX = 2213,
+        iStarPX = iStarProEncrypted,
         [EnumMember]
         iStarPro = 2214,
         [EnumMember]
@@ -405,13 +406,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         iStarU8R8 = 2222,
         [EnumMember]
-        iStarULE = 2223,
+        iStarULE = iStarUltraLite,
         [EnumMember]
         iStarUltraACM = 2224,
         [EnumMember]
         iStarUltraController = 2225,
         [EnumMember]
-        iStarUltraE = 2226,
+        iStarUltraE = iStarUltraEncrypted,
         [EnumMember]
         iStarUltraEB = 2227,
         [EnumMember]
@@ -451,7 +452,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         iStarUltraVideo2 = 2245,
         [EnumMember]
-        iStarUltraVideoE = 2246,
+        iStarUltraVideoE = iStarVideoEncrypted,
         [EnumMember]
         iStarXR = 2247,
         [EnumMember]

@@ -418,13 +418,15 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if (ControllerType == ControllerTypes.iStarEX ||
                 ControllerType == ControllerTypes.iStarUltraLE ||
                 ControllerType == ControllerTypes.iStarCX ||
-                ControllerType == ControllerTypes.iStarPX)
+                ControllerType == ControllerTypes.iStarPX ||
+                ControllerType == ControllerTypes.iStarReXplus)
             {
                 ValidateOriginaliStarTypes(currentOperator);
                 return;
             }
 
             if (ControllerType == ControllerTypes.iStarEdge ||
+                ControllerType == ControllerTypes.iStarUltra ||
                 ControllerType == ControllerTypes.iStarEDGEE)
             {
                 ValidateIstarUltra(currentOperator);

@@ -20,14 +20,18 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             ValidatePCMCIA();
         }
 
-        // EX, UltraLE, CX and PX.
+        // EX (the plain iStar: a new controller, or an eX or Edge of an unencrypted cluster),
+        // UltraLE, CX (the Classic), PX (the Pro) and the eX's own type.
         private void ValidateOriginaliStarTypes(IDataServiceObject currentOperator)
         {
             ValidateOSIMACAddress();
 
             // CannotSetPropertyforIstarEX: the eX has one Ethernet port; the eX/Edge edit screen
-            // keeps the second port's address only for the Edge and clears it for the eX.
-            if (ControllerType == ControllerTypes.iStarEX && (UseDHCP2 || !string.IsNullOrEmpty(IPAddress2)))
+            // keeps the second port's address only for the Edge and clears it for the eX. An eX is
+            // the controller that the eX screen gives its own type (iStarReXplus); the plain iStar
+            // type, which it shares with the Edge and which a new controller starts with, does not
+            // tell the two apart.
+            if (ControllerType == ControllerTypes.iStarReXplus && (UseDHCP2 || !string.IsNullOrEmpty(IPAddress2)))
             {
                 ThrowValidationFailed("CannotSetPropertyforIstarEX");
             }
@@ -35,8 +39,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             ValidatePartitionChange(currentOperator);
         }
 
-        // EDGE and EDGEE: the Edge's second Ethernet port and the IP ACM offline-mode settings of the
-        // Ultra edit screen.
+        // The Edge, and the Ultra in both its types (iStarUltra, EDGEE): the second Ethernet port
+        // and the IP ACM offline-mode settings of the Ultra edit screen.
         private void ValidateIstarUltra(IDataServiceObject currentOperator)
         {
             ValidateOSIMACAddress();
@@ -45,8 +49,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             ValidatePartitionChange(currentOperator);
         }
 
-        // EDGEV and EDGEEV: the video edit screen is the Ultra screen with a MAC of any maker and
-        // no new controller under an ECC certificate strength.
+        // EDGEV and EDGEEV (the Video's two types): the video edit screen is the Ultra screen with a
+        // MAC of any maker and no new controller under an ECC certificate strength.
         private void ValidateIstarVideo(IDataServiceObject currentOperator)
         {
             ValidateVideoMACAddress();
@@ -56,8 +60,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             ValidatePartitionChange(currentOperator);
         }
 
-        // ULE and DX: nothing in the code names a rule of their own, so they get the checks every
-        // OSI controller has: the OSI MAC address and the operator's right to a partition change.
+        // ULE and DX (the Ultra Lite's two types): nothing in the code names a rule of their own, so
+        // they get the checks every OSI controller has: the OSI MAC address and the operator's right
+        // to a partition change.
         private void ValidateiStarUltraLite(IDataServiceObject currentOperator)
         {
             ValidateOSIMACAddress();

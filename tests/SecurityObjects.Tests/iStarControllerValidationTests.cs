@@ -99,11 +99,8 @@ namespace SecurityObjects.Tests
         [Fact]
         public void OnlyTheEdgeAndVideoModelsTakeASecondEthernetPort()
         {
-            iStarController controller = Controller(ControllerTypes.iStarEX);
-            controller.IPAddress2 = "10.1.2.5";
-            Assert.Equal("CannotSetPropertyforIstarEX", Refusal(controller));
-
-            controller = Controller(ControllerTypes.iStarEDGEE);
+            // the eX's refusal: iStarControllerModelTypeTests
+            iStarController controller = Controller(ControllerTypes.iStarEDGEE);
             controller.IPAddress2 = "10.1.2.300";
             Assert.Equal("IPAddressNotValid", Refusal(controller));
         }

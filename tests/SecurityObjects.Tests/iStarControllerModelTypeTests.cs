@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.Objects;
+using LanneDex.NextGen.Common.SecurityObjectDefinitions;
+using LanneDex.NextGen.Common.SecurityObjects;
+using Xunit;
+
+namespace SecurityObjects.Tests
+{
+    /// <summary>
+    /// The model types that 107's controller screens give a new iStarController (the encrypted and
+    /// the unencrypted type of each screen, by its cluster's encryption setting), as
+    /// iStarController.Validate takes them before a save: each reaches its model's checks.
+    /// </summary>
+    public class iStarControllerModelTypeTests
+    {
+        private static readonly MethodInfo ValidateMethod = typeof(iStarController).GetMethod(
+            "Validate", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(IDataServiceObject) }, null);
+
+        private static readonly MethodInfo InitializeMethod = typeof(iStarController).GetMethod(
+            "Initialize", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(bool) }, null);
+
+        private static readonly PropertyInfo StateProperty = typeof(DataServiceObject).GetProperty("State");
+
+        private static readonly PropertyInfo PrimaryKeyProperties = typeof(DataServiceObject).GetProperty(
+            "PrimaryKeyProperties", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        // A controller as the data service makes it (Initialize of a new object, without its
+        // boards), then typed by its screen when the cluster has an encryption setting.
+        private static iStarController NewController(ControllerTypes? screenType, int objectID = 0)
+        {
+            iStarController controller = objectID > 0 ? new iStarController(objectID) : new iStarController();
+            StateProperty.SetValue(controller, ObjectState.New);
+            InitializeMethod.Invoke(controller, new object[] { false });
+            if (screenType.HasValue)
+            {
+                controller.ControllerType = screenType.Value;
+            }
+            controller.Enabled = true;
+            controller.UseDHCP = true;
+            controller.MACAddress = "0050F9900001";
+            return controller;
+        }
+
+        // The message key of the refusal, or null when the controller passes.
+        private static string Refusal(iStarController controller, IDataServiceObject currentOperator)
+        {
+            try
+            {
+                ValidateMethod.Invoke(controller, new object[] { currentOperator });
+                return null;
+            }
+            catch (TargetInvocationException e)
+            {
+                DataServiceException refusal = Assert.IsType<DataServiceException>(e.InnerException);
+                Assert.Equal(DataServiceLayerExceptionCode.ValidationFailed, refusal.ReasonCode);
+                return refusal.ResourceId;
+            }
+        }
+
+        [Fact]
+        public void UltraVideoAndLiteControllersMovedToAnotherPartitionNeedTheOperatorsRight()
+        {
+            // IStarUltraClientComponent, IStarVideoClientComponent, IStarUltraLiteClientComponent
+            ControllerTypes[] screenTypes =
+            {
+                ControllerTypes.iStarUltra, ControllerTypes.iStarUltraE,
+                ControllerTypes.IStarUltraVideo, ControllerTypes.iStarUltraVideoE,
+                ControllerTypes.iStarUltraLite, ControllerTypes.IStarUltraLiteE,
+            };
+            // an operator, ready as the client readies the one logged in, whom no privilege grants
+            // anything
+            Operator operatorWithoutRights = new Operator();
+            operatorWithoutRights.CacheActivePrivileges();
+
+            foreach (ControllerTypes type in screenTypes)
+            {
+                // saved in partition 1, then read back with its key column as the persistence
+                // engine hands it over
+                iStarController controller = NewController(type, 5);
+                controller.PartitionID = 1;
+                StateProperty.SetValue(controller, ObjectState.Unchanged);
+                PrimaryKeyProperties.SetValue(controller, new[] { "ObjectID" });
+
+                controller.PartitionID = 2;
+                Assert.Equal("NoPrivToChangeFromPartition", Refusal(controller, operatorWithoutRights));
+            }
+        }
+
+        [Fact]
+        public void OnlyTheEXIsRefusedASecondEthernetPort()
+        {
+            // IStareXClientComponent under an encrypted cluster
+            iStarController eX = NewController(ControllerTypes.iStarReXplus);
+            eX.IPAddress2 = "10.1.2.5";
+            Assert.Equal("CannotSetPropertyforIstarEX", Refusal(eX, null));
+
+            // IStarEdgeClientComponent under a cluster with no encryption setting leaves the type
+            // a new controller starts with
+            iStarController edge = NewController(null);
+            edge.IPAddress2 = "10.1.2.5";
+            Assert.Null(Refusal(edge, null));
+        }
+    }
+}
+
+namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
+{
+    /// <summary>
+    /// Test double of the server's in-process session, which ClientServerConnection's "Local" mode
+    /// finds by this name (App.config gives it a base address); an operator needs the connection.
+    /// It holds no data: a collection asked for is empty, any other request finds nothing.
+    /// </summary>
+    public class ClientSession : IClientSession
+    {
+        public ServerResult ServiceRequest(string serviceName, string request, object[] args)
+        {
+            if (request == "FindCollection" && args != null && args.Length > 0 && args[0] is string)
+            {
+                // as the data service returns it: the criteria it answers and a table with no rows
+                Type type = TypeManager.Instance[(string)args[0]];
+                DataServiceCollection found = new DataServiceCollection(type);
+                found.Criteria = new CollectionCriteria(type, null);
+                typeof(DataServiceCollection).GetProperty("DataTable").SetValue(found, new DataTable(type.Name), null);
+                return new ServerResult(found);
+            }
+            return new ServerResult((object)null);
+        }
+
+        public ServerResult Ping(ClientInfo clientInfo) { return new ServerResult((object)null); }
+        public void UnregisterTypeLevelNotification(string eventArgsType, string[] typesToRemove) { }
+        public void RegisterTypeLevelNotification(string[] typesRequested, string eventArgsType, NotificationReturn notificationReturnOptions, List<string[]> filterNotificationBy, bool overwriteExistingRegistration) { }
+        public ServerResult ServiceRequestInterop(string serviceName, string request, object[] args) { return ServiceRequest(serviceName, request, args); }
+        public List<ClientInfo> GetClientsInfo() { return new List<ClientInfo>(); }
+        public IWorkstation GetWorkstation() { return null; }
+        public ServerResult NegotiateKeyExchange(System.Security.Cryptography.RSAParameters clientParams) { return new ServerResult((object)null); }
+        public ServerResult ServiceRequestBasic(byte[] requestData, bool isInterop) { return new ServerResult((object)null); }
+        public ServerResult ValidateUser(byte[] encryptedUserName, byte[] encryptedPassword) { return new ServerResult((object)null); }
+        public ServerResult ValidateCustomUser(string usernameTag, byte[] encryptedPassword) { return new ServerResult((object)null); }
+    }
+}
