@@ -200,7 +200,7 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
 
             // Only the change into Held counts as a visit; a release or any other state is
             // ignored.
-            if (InputStateStatus.Held != (InputStateStatus)activeStatusChange.NewValue)
+            if (InputStateStatus.Active != (InputStateStatus)activeStatusChange.NewValue)
             {
                 return results;
             }

@@ -133,7 +133,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                 try
                 {
                     CommonImageState ciState = (CommonImageState)stateEnumValue;
-                    if (ciState == CommonImageState.ImageState_StateUnknown)
+                    if (ciState == CommonImageState.Offline)
                     {
                         return Resources.doorUnknown;
                     }

@@ -120,12 +120,12 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                                 return Resources.ReaderTampered;
                             }
 
-                        case ReaderMonitorState.Online:
+                        case ReaderMonitorState.Normal:
                             {
                                 return Resources.Reader_Online;
                             }
 
-                        case ReaderMonitorState.OnlineLowBatt:
+                        case ReaderMonitorState.LowBattery:
                             {
                                 return Resources.Reader_OnlineLowBatt;
                             }

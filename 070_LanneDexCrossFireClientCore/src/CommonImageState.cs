@@ -6,7 +6,8 @@ namespace LanneDex.CrossFire.Client.Core
 	public enum CommonImageState
 	{
 		/// <summary>
-		/// The object is offline.
+		/// The object is offline, or its state is not known: the object monitor's value when the
+		/// server is disconnected and when the object has no monitor state yet.
 		/// </summary>
 		Offline = -1,
 
@@ -14,16 +15,6 @@ namespace LanneDex.CrossFire.Client.Core
 		/// The object is disabled.
 		/// </summary>
 		Disabled = -2,
-
-		/// <summary>
-		/// The server the object is reached through is disconnected (074's CCTV switches).
-		/// </summary>
-		ImageState_ServerDisconnected = -3,
-
-		/// <summary>
-		/// The object's state is not known (074's CCTV switches).
-		/// </summary>
-		ImageState_StateUnknown = -4,
 
 		/// <summary>
 		/// The object is held offline (074's video servers).
@@ -58,7 +49,6 @@ namespace LanneDex.CrossFire.Client.Core
         /// The following states are read by 107's hardware components (controllers, inputs,
         /// outputs, readers) when a monitor state number is not one of their own.
         /// </summary>
-        Unknown = -11,
         ControllerOffline = -12,
         SupervisedNotPresent = -13,
         ControllerNotEnabled = -14,

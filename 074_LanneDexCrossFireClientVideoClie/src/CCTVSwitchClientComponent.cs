@@ -91,17 +91,14 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 {
                 }
 
-                // A value matching no switch state is tried as a common image state; both
-                // disconnected and state-unknown reuse the offline icon rather than the unknown
-                // one.
+                // A value matching no switch state is tried as a common image state; a disconnected
+                // server and an unknown state are both Offline there and use the offline icon
+                // rather than the unknown one.
                 try
                 {
                     switch ((CommonImageState)stateEnumValue)
                     {
-                        case CommonImageState.ImageState_ServerDisconnected:
-                            return _imageCCTVOffline1;
-
-                        case CommonImageState.ImageState_StateUnknown:
+                        case CommonImageState.Offline:
                             return _imageCCTVOffline1;
                     }
                 }

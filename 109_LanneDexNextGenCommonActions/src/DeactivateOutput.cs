@@ -15,7 +15,7 @@ namespace LanneDex.NextGen.Common.Actions
         {
             Property = "ActiveStatus";
 
-            int nOutputStateStatus = Convert.ToInt32(Enum.Parse(typeof(OutputStateStatus), OutputStateStatus.OutputStateDeActivated.ToString()));
+            int nOutputStateStatus = Convert.ToInt32(Enum.Parse(typeof(OutputStateStatus), OutputStateStatus.Inactive.ToString()));
             Value = nOutputStateStatus.ToString();
 
             ConfigurationType = "LanneDex.NextGen.Client.Actions.DeactivateOutput";

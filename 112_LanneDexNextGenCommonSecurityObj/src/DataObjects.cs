@@ -1540,9 +1540,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         AlwaysIgnored = 4,
         AlwaysSevere = 5,
         BypassData = 6,
-        Held = 7,
         InputMonitorPendingReset = 8,
-        Normal = 9,
         ShuntIn = 10,
         Shunted = 11,
     }

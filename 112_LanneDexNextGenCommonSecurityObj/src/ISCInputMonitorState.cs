@@ -25,8 +25,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 		Disabled = 5,
 		// names that callers use (107, 113)
 		[EnumMember]
-		Armed = 6,
-		[EnumMember]
 		Offline = 7,
 		[EnumMember]
 		Pending = 8,
@@ -36,7 +34,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 		ShuntedFaulted = 10,
 		[EnumMember]
 		SupervisionError = 11,
-		[EnumMember]
-		Tamper = 12,
 	}
 }

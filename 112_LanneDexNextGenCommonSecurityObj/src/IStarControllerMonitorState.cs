@@ -44,8 +44,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 		[EnumMember]
 		AuthenticationError = 14,
 		[EnumMember]
-		BatteryTrouble = 15,
-		[EnumMember]
 		BeingBooted = 16,
 		[EnumMember]
 		FirmwareCorrupted = 18,

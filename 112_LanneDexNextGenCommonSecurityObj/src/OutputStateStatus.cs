@@ -69,21 +69,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         MomentaryFastFlash,
         // names that callers use (109, 113)
         [EnumMember]
-        Activate = 10,
-        [EnumMember]
-        Energized = 11,
-        [EnumMember]
         ErrorAcknowledged = 12,
         [EnumMember]
         HardwareError = 13,
         [EnumMember]
         NotDefined = 14,
-        [EnumMember]
-        Off = 15,
-        [EnumMember]
-        On = 16,
-        [EnumMember]
-        OutputStateDeActivated = 17,
         [EnumMember]
         Unlocked = 19,
         

@@ -29,10 +29,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         CommFail,
         // names that callers use (113)
         [EnumMember]
-        Failed = 5,
-        [EnumMember]
         OfflineStatus = 7,
-        [EnumMember]
-        Ok = 8,
     }
 }

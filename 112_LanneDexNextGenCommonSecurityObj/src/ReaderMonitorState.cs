@@ -35,30 +35,10 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         AperioLockStateJammed,
         // names that callers use (038, 046, 107, 113)
         [EnumMember]
-        Alarm = 12,
-        [EnumMember]
-        CommunicationUnknown = 15,
-        [EnumMember]
-        Disabled = 16,
-        [EnumMember]
-        Fault = 17,
-        [EnumMember]
         Ignored = 18,
         [EnumMember]
         Inactive = 19,
         [EnumMember]
-        KeyCylinderPresented = 21,
-        [EnumMember]
         Offline = 25,
-        [EnumMember]
-        Ok = 26,
-        [EnumMember]
-        Online = 27,
-        [EnumMember]
-        OnlineLowBatt = 28,
-        [EnumMember]
-        PushButtonAlert = 33,
-        [EnumMember]
-        Secure = 38,
     };
 }

@@ -325,8 +325,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Secure = 13,
         [EnumMember]
-        Secured = 14,
-        [EnumMember]
         Shunt = 15,
         [EnumMember]
         Shunted = 16,

@@ -21,11 +21,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         UpdateDisabled,
         // names that callers use (107, 113)
         [EnumMember]
-        AlarmArmed = 7,
-        [EnumMember]
         AlarmArmedSysOut = 8,
-        [EnumMember]
-        Armed = 9,
         [EnumMember]
         BypassData = 10,
         [EnumMember]
@@ -33,18 +29,8 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Masked = 12,
         [EnumMember]
-        Normal = 13,
-        [EnumMember]
-        OpenShortOrMissing = 14,
-        [EnumMember]
-        Secure = 15,
-        [EnumMember]
         Shorted = 16,
         [EnumMember]
         ShuntIn = 17,
-        [EnumMember]
-        Unarmed = 18,
-        [EnumMember]
-        Undetermined = 19,
     }
 }

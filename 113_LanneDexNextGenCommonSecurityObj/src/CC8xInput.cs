@@ -280,16 +280,16 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         }
                         else if (SupervisionErrorStatus == InputSupervisionErrorStatus.ShortAndOpen)
                         {
-                            return iStarInputMonitorState.OpenShortOrMissing;
+                            return iStarInputMonitorState.SupervisionError;
                         }
                         else
                         {
                             switch (ArmedStatus)
                             {
                                 case InputArmedStatus.Armed:
-                                    return iStarInputMonitorState.Armed;
+                                    return iStarInputMonitorState.ArmedEnabled;
                                 case InputArmedStatus.Disarmed:
-                                    return iStarInputMonitorState.Unarmed;
+                                    return iStarInputMonitorState.DisarmedEnabled;
                                 default:
                                     return iStarInputMonitorState.Unknown;
                             }

@@ -338,11 +338,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				if (this.CommunicationOkStatus == ReaderCommStatusType.OfflineStatus)
 					return ReaderMonitorState.Inactive;
 				else if (TamperStatus == true)
-					return ReaderMonitorState.Alarm;	// Tamper Status
+					return ReaderMonitorState.Tampered;	// Tamper Status
 				else if (this.CommunicationOkStatus == ReaderCommStatusType.CommFail)
-					return ReaderMonitorState.Fault;	// Comm Fail
+					return ReaderMonitorState.CommFail;	// Comm Fail
 				else
-					return ReaderMonitorState.Secure;
+					return ReaderMonitorState.Normal;
 			}
 		}
 

@@ -173,7 +173,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				{
 				case ISCInputHWStatusValue.ConfigMismatch:
 				case ISCInputHWStatusValue.Tamper:
-					return ISCInputMonitorState.Tamper;
+					return ISCInputMonitorState.HardwareFault;
 				// When the hardware reports Disabled, the monitor state is Pending, not Disabled.
 				// Disabled is kept for inputs the user has disabled through Enabled.
 				case ISCInputHWStatusValue.Disabled:

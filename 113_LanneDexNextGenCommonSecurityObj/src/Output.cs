@@ -1309,14 +1309,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [NoAuditDetail(NoAuditDetailAttributeOptions.NoLogging | NoAuditDetailAttributeOptions.NoIncludeConfigCopy)]
         public OutputMonitorState MonitorState
         {
-            // Unlocked maps to Disabled. Inactive or Off, and any value not listed, give
+            // Unlocked maps to Disabled. Inactive, and any value not listed, give
             // Deenergized when Enabled and Disabled otherwise.
             get
             {
                 switch (ActiveStatus)
                 {
-                    case OutputStateStatus.On:
-                    case OutputStateStatus.Energized:
+                    case OutputStateStatus.Active:
                         return OutputMonitorState.Energized;
 
                     case OutputStateStatus.ErrorAcknowledged:
@@ -1326,7 +1325,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         return OutputMonitorState.HardwareError;
 
                     case OutputStateStatus.Inactive:
-                    case OutputStateStatus.Off:
                         if (Enabled)
                         {
                             return OutputMonitorState.Deenergized;

@@ -479,16 +479,16 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         return ReaderMonitorState.Tampered;
                     }
 
-                    if (this.CommunicationOkStatus == ReaderCommStatusType.Ok)
+                    if (this.CommunicationOkStatus == ReaderCommStatusType.Normal)
                     {
-                        return ReaderMonitorState.Ok;
+                        return ReaderMonitorState.Normal;
                     }
                 }
 
                 // Reached when battery is fine, there is no tamper and the communication status is
                 // neither CommunicationFailure nor Ok, so any other communication status is shown
                 // as Disabled.
-                return ReaderMonitorState.Disabled;
+                return ReaderMonitorState.Unknown;
             }
         }
 

@@ -430,7 +430,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					{
 						inputObject.Owner = null;
 						inputObject.InputType = InputTypes.Unknown;
-						inputObject.ActiveStatus = InputStateStatus.Normal;
+						inputObject.ActiveStatus = InputStateStatus.Inactive;
 					}
 					else if (LinkType == InputTypes.OrderedForLockStatusOpen ||
 							 LinkType == InputTypes.OrderedForLockStatusClosed ||
@@ -451,7 +451,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						}
 
 						inputObject.InputType = InputTypes.Unknown;
-						inputObject.ActiveStatus = InputStateStatus.Normal;
+						inputObject.ActiveStatus = InputStateStatus.Inactive;
 					}
 				}
 			}

@@ -378,7 +378,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // tamper before the push button, override, motor stall and low battery flags. The
                 // console shows only the first match, so reordering changes what operators see
                 // when faults overlap.
-                if (CommunicationOkStatus == ReaderCommStatusType.Failed)
+                if (CommunicationOkStatus == ReaderCommStatusType.CommFail)
                 {
                     return ReaderMonitorState.CommFail;
                 }
@@ -408,7 +408,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 else if (CommunicationOkStatus == ReaderCommStatusType.Unknown)
                 {
-                    return ReaderMonitorState.CommunicationUnknown;
+                    return ReaderMonitorState.Unknown;
                 }
                 // Normal is returned only when the link is not Failed or Unknown and none of the
                 // tamper or lock flags is set.

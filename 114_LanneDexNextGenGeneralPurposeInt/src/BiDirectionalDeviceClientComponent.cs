@@ -85,7 +85,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                 {
                     // Does it relate to a CommonImageState
                     CommonImageState commonImageState = (CommonImageState)stateEnumValue;
-                    if (commonImageState == CommonImageState.ImageState_StateUnknown)
+                    if (commonImageState == CommonImageState.Offline)
                         return Resources.GeneralPurposeDeviceUnknown;
 
                     if (commonImageState == CommonImageState.Disabled)

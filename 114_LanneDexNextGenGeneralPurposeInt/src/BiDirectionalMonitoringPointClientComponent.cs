@@ -67,7 +67,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                 try
                 {
                     CommonImageState state = (CommonImageState) stateEnumValue;
-                    if (state == CommonImageState.ImageState_StateUnknown)
+                    if (state == CommonImageState.Offline)
                         return Resources.MPUnknown;
                     if (state == CommonImageState.Disabled)
                         return Resources.MPDisabled;

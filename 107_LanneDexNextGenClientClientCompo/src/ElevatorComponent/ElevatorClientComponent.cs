@@ -152,8 +152,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                     {
                         case CommonImageState.Offline:
                             return _imageElevatorOffline;
-                        case CommonImageState.ImageState_StateUnknown:
-                            return _imageElevatorOffline;
                     }
                 }
                 catch

@@ -147,11 +147,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
 
                 try
                 {
-                    // CommonImageState.Unknown (-1) and the undefined value (-2) both show the
+                    // CommonImageState.Offline (-1) and the undefined value (-2) both show the
                     // offline image, so a node with no known state appears offline and not blank.
                     CommonImageState commonImageState = (CommonImageState)stateEnumValue;
                     // NGP-DCOFFX-1774
-                    if( commonImageState == CommonImageState.Unknown)
+                    if( commonImageState == CommonImageState.Offline)
                     {
                         return _imagePanelOffline1;
                     }

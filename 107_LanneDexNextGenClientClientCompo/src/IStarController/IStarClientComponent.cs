@@ -153,7 +153,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                         // FirmwareCorrupted has no icon of its own and shows the battery trouble
                         // icon.
                         case IStarControllerMonitorState.FirmwareCorrupted:
-                        case IStarControllerMonitorState.BatteryTrouble:
+                        case IStarControllerMonitorState.BatteryLow:
                             return _imagePanelBatteryTrouble;
                         case IStarControllerMonitorState.CommFail:
                             return _imagePanelCommFail1;

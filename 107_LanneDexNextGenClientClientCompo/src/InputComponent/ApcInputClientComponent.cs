@@ -61,9 +61,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
 
                     if (state == iStarInputMonitorState.Active)
                         return _imageInputActive;
-                    else if (state == iStarInputMonitorState.Armed)
+                    else if (state == iStarInputMonitorState.ArmedEnabled)
                         return _imageInputArmed1;
-                    else if (state == iStarInputMonitorState.Normal)
+                    else if (state == iStarInputMonitorState.DisarmedEnabled)
                         return _imageInputDisarmed1;
                     else if (state == iStarInputMonitorState.Inactive)
                         return _imageInputDisarmed1;

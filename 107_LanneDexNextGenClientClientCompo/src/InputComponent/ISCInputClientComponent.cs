@@ -107,7 +107,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
                             return _imageInputActive;
                         case ISCInputMonitorState.Offline:
                             return _imageInputOffline1;
-                        case ISCInputMonitorState.Armed:
+                        case ISCInputMonitorState.ArmedEnabled:
                             return _imageInputArmed1;
                         case ISCInputMonitorState.SupervisionError:
                             return _imageInputSupervisionError1;
@@ -125,7 +125,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
                     {
                         // Unknown and ControllerOffline both show the offline icon, not the
                         // unknown-input icon.
-                        case CommonImageState.Unknown:
+                        case CommonImageState.Offline:
                             { return _imageInputOffline1; }
                         case CommonImageState.ControllerOffline:
                             { return _imageInputOffline1; }

@@ -92,7 +92,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
                             return _imageInputActive;
                         }
 
-                        if (val == iStarInputMonitorState.AlarmArmed)
+                        if (val == iStarInputMonitorState.ArmedEnabled)
                         {
                             return _imageInputArmed1;
                         }
@@ -103,7 +103,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
                             return _imageInputDisarmed1;
                         }
 
-                        if (val == iStarInputMonitorState.Secure)
+                        if (val == iStarInputMonitorState.DisarmedEnabled)
                         {
                             return _imageInputDisarmed1;
                         }
@@ -113,7 +113,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
                             return _imageInputSupervisionError1;
                         }
 
-                        if (val == iStarInputMonitorState.Undetermined)
+                        if (val == iStarInputMonitorState.Unknown)
                         {
                             return _imageInputOffline1;
                         }
@@ -136,9 +136,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
                     {
                         case CommonImageState.Offline:
                             return _imageInputOffline1;
-
-                        case CommonImageState.Unknown:
-                            return _imageInputDisarmed1;
                     }
                 }
                 catch

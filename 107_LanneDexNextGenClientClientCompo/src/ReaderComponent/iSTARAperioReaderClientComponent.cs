@@ -128,9 +128,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                             return _imageiStarPIM485Reader_PIM_Tamper;
                         case ReaderMonitorState.ManualLockOverride:
                             return _imageiStarPIM485Reader_ManualLockOverride;
-                        case ReaderMonitorState.PushButtonAlert:
+                        case ReaderMonitorState.PushButton:
                             return _imageiStarPIM485Reader_PushButton;
-                        case ReaderMonitorState.KeyCylinderPresented:
+                        case ReaderMonitorState.AperioKeyCylinderOverride:
                             return _imageiStarAperioReader_KeyCylinderOverride;
                         case ReaderMonitorState.AperioLockStateJammed:
                             return _imageiStarAperioReader_LockStateJammed;
@@ -156,7 +156,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         // BadState and UnknownState both map to the Unknown image.
                         case CommonImageState.BadState:
                             return _imageiStarPIM485Reader_Unknown;
-                        case CommonImageState.ImageState_StateUnknown:
+                        case CommonImageState.Offline:
                             return _imageiStarPIM485Reader_Unknown;
                         default:
                             break;

@@ -121,7 +121,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                 CommonImageState state = (CommonImageState)stateEnumValue;
                 // Unknown and Missing both show the Unknown reader icon, so a missing object looks
                 // the same as one whose state is not known.
-                if (state == CommonImageState.Unknown)
+                if (state == CommonImageState.Offline)
                     return _imageiStarPIM485Reader_Unknown;
                 if (state == CommonImageState.Missing)
                     return _imageiStarPIM485Reader_Unknown;
