@@ -118,5 +118,37 @@ namespace LanneDex.CrossFire.Client.VideoActions.Properties
                 return ResourceManager.GetString("SoftTrigger", resourceCulture);
             }
         }
+
+        internal static string FrameRateLabel
+        {
+            get
+            {
+                return ResourceManager.GetString("FrameRateLabel", resourceCulture);
+            }
+        }
+
+        internal static string ServerActionTypeLabel
+        {
+            get
+            {
+                return ResourceManager.GetString("ServerActionTypeLabel", resourceCulture);
+            }
+        }
+
+        internal static string TimeSyncLabel
+        {
+            get
+            {
+                return ResourceManager.GetString("TimeSyncLabel", resourceCulture);
+            }
+        }
+
+        internal static string VideoServerLabel
+        {
+            get
+            {
+                return ResourceManager.GetString("VideoServerLabel", resourceCulture);
+            }
+        }
     }
 }
