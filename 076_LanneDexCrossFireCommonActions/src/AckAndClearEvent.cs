@@ -25,7 +25,7 @@ namespace LanneDex.CrossFire.Common.Actions
             if (TargetId == -1 || TargetType.Length == 0 || Value == null)
                 return;
 
-            // The ack runs first, so a RequireClear event is ClearedAcknowledged and persisted
+            // The ack runs first, so a RequireClear event is Acknowledged and persisted
             // before the clear overwrites it with Cleared.
             AckEvent ackEvent = new AckEvent();
             ackEvent.TargetId = TargetId;

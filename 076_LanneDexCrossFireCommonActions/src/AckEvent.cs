@@ -34,11 +34,11 @@ namespace LanneDex.CrossFire.Common.Actions
                 else
                     evt.AcknowledgerID = 0;
 
-                // Events that require clearing become ClearedAcknowledged instead of the
-                // configured Acknowledged value.
+                // Events that require clearing become Acknowledged (still to be cleared, as the
+                // clear check accepts) instead of the configured value.
                 if (evt.RequireClear)
                 {
-                    evt.Property[Property] = Convert.ToInt32(Enum.Parse(typeof(AcknowledgedStatus), AcknowledgedStatus.Cleared.ToString()), CultureInfo.InvariantCulture);
+                    evt.Property[Property] = Convert.ToInt32(Enum.Parse(typeof(AcknowledgedStatus), AcknowledgedStatus.Acknowledged.ToString()), CultureInfo.InvariantCulture);
                 }
                 else
                 {

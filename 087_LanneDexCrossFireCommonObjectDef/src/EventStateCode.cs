@@ -138,9 +138,6 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         ActiveFromNoMainsPower = 21,
         ActiveFromLowBattery = 22,
         ActiveFromFaMode = 23,
-        // the armed state under which 066 offers an event's latch, pulse, toggle and monitoring verbs
-        [EnumMember]
-        Telegram = 24,
         // active states 066's event viewer counts as active: silencing sent, silenced, or kept silent
         [EnumMember]
         ActiveSendSilence = 25,

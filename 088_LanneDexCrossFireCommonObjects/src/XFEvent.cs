@@ -80,7 +80,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [XFEvent.EventObjectMatching]
     [PersistentClass("Event", false)]
     [ClassDescription(typeof(XFEvent), "XFEventDescription")]
-    [UserSelectable(UserSelectableParams.False)]
+    [UserSelectable(UserSelectableParams.ReadOnly)]
     [DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
     public class XFEvent : DataServiceObject, ICrossFireEvent, IManualActionSupport, IActionable, IControllerReference, IXFEvent, IMaintenanceMode
     {

@@ -228,7 +228,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
         }
 
         [Shared.ToolTipText(typeof(AssaAbloyCardFormat), "AssaAbloyCardFormatPartitionToolTipText")]
-        [Shared.UserSelectableAttribute(Shared.UserSelectableParams.False)]
+        [Shared.UserSelectableAttribute(Shared.UserSelectableParams.ReadOnly)]
         [Core.NoAuditDetail]
         [DataServiceLayer.PropertyCacheEnabledAttribute("PartitionID")]
         [Shared.UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
@@ -287,7 +287,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
         }
 
         [Shared.ToolTipText(typeof(AssaAbloyCardFormat), "AssaAbloyCardFormatCHUIDFormatToolTipText")]
-        [Shared.UserSelectableAttribute(Shared.UserSelectableParams.False)]
+        [Shared.UserSelectableAttribute(Shared.UserSelectableParams.ReadOnly)]
         [Shared.UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl")]
         [DataServiceLayer.PropertyCacheEnabledAttribute("CHUIDFormatID")]
         [Core.NoAuditDetail(Core.NoAuditDetailAttributeOptions.NoOk | Core.NoAuditDetailAttributeOptions.OnDelete)]
@@ -331,7 +331,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
         }
 
         [Shared.ToolTipText(typeof(AssaAbloyCardFormat), "AssaAbloyCardFormatCardFormatToolTipText")]
-        [Shared.UserSelectableAttribute(Shared.UserSelectableParams.False)]
+        [Shared.UserSelectableAttribute(Shared.UserSelectableParams.ReadOnly)]
         [Shared.UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl")]
         [DataServiceLayer.PropertyCacheEnabledAttribute("CardFormatID")]
         [Core.NoAuditDetail(Core.NoAuditDetailAttributeOptions.NoOk | Core.NoAuditDetailAttributeOptions.OnDelete)]
@@ -379,7 +379,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
         /// Template defaults to false when persisted. A null stored value also reads as false.
         /// </summary>
         [Shared.ToolTipText(typeof(AssaAbloyCardFormat), "AssaAbloyCardFormatTemplateToolTipText")]
-        [Shared.UserSelectableAttribute(Shared.UserSelectableParams.False)]
+        [Shared.UserSelectableAttribute(Shared.UserSelectableParams.ReadOnly)]
         [Shared.UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = true)]
         [DataServiceLayer.PersistentProperty("Template", DbType.Boolean, Nullable = true, DefaultValue = false, IsIndex = false)]
         public virtual System.Boolean Template

@@ -108,10 +108,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                     // Casting an int to an enum never throws, so an unknown value simply falls
                     // through every comparison rather than reaching the catch.
                     EventMonitorState eventState = (EventMonitorState)stateEnumValue;
-                    if (eventState == EventMonitorState.Armed)
+                    if (eventState == EventMonitorState.Unknown)
                     {
-                        // Inactive is shown with the unknown-event image, not a separate inactive
-                        // image.
+                        // An event of unknown state is shown with the unknown-event image.
                         return (Image)_imageEventUnknown;
                     }
                     if (eventState == EventMonitorState.ActiveAcknowledged)

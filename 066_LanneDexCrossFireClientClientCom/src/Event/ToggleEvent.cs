@@ -41,7 +41,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
 							break;
 						}
 						else if (itemKey.ContainsProperty<EventStateCode>("ArmedStatus")
-								&& (EventStateCode)itemKey.Tag["ArmedStatus"] != EventStateCode.Telegram)
+								&& (EventStateCode)itemKey.Tag["ArmedStatus"] != EventStateCode.Armed)
 						{
 							show = false;
 							break;
