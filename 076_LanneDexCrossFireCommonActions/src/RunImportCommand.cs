@@ -40,14 +40,14 @@ namespace LanneDex.CrossFire.Common.Actions
 
             if (import != null)
             {
-                if (import.AutomationMode == ImportAutomationMode.ListeningOnData && import.CanRunOnCurrentAppServer)
+                if (import.AutomationMode == ImportAutomationMode.PollingOnSchedule && import.CanRunOnCurrentAppServer)
                 {
                     bool persist = true;
                     // An idle import whose source is not ready still runs, but its status is not
                     // switched to Running and back.
                     if (import.Status == ImportStatus.Available && import.ImportSource != null)
                     {
-                        if (!import.ImportSource.IsSourceReady(ImportAutomationMode.ListeningOnData))
+                        if (!import.ImportSource.IsSourceReady(ImportAutomationMode.PollingOnSchedule))
                         {
                             persist = false;
                         }

@@ -34,7 +34,6 @@ namespace LanneDex.CrossFire.Common.Core
         SingleUser = 5,
         ThinClient = 6,
         CrossFireServer = 7,
-        LB = 8,
         SC = 9,
         Singleton = 10,
         Lite = 11,

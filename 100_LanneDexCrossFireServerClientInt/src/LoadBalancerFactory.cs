@@ -9,7 +9,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
         {
             get
             {
-                return CoreEnvironment.CrossfireDeployment == DeploymentType.LB ||
+                return CoreEnvironment.CrossfireDeployment == DeploymentType.LoadBalancer ||
                        CoreEnvironment.CrossfireDeployment == DeploymentType.SC;
             }
         }
@@ -17,13 +17,13 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
         {
             get
             {
-                // SC maps to SingletonLoadBalancer and LB to SCLoadBalancer; the names cross over,
-                // so check callers before swapping them.
+                // SC maps to SingletonLoadBalancer and LoadBalancer to SCLoadBalancer; the names
+                // cross over, so check callers before swapping them.
                 if (CoreEnvironment.CrossfireDeployment == DeploymentType.SC)
                 {
                     return SingletonLoadBalancer.Instance;
                 }
-                else if (CoreEnvironment.CrossfireDeployment == DeploymentType.LB)
+                else if (CoreEnvironment.CrossfireDeployment == DeploymentType.LoadBalancer)
                 {
                     return SCLoadBalancer.Instance;
                 }

@@ -138,9 +138,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 		Pending,
 		InProgress,
 		Succeeded,
-		Failed,
-		// the state from which the driver starts a discovery
-		DiscoveryRequired
+		Failed
 	}
 
 	[DataContract(Namespace = "LanneDex.NextGen.Common.AssaAbloyObjects")]

@@ -101,10 +101,10 @@ namespace LanneDex.NextGen.Server.GalveLio
             }
 
             var dsr = CacheManager.Dsr.Get(inputDsr.GUID);
-            // Discovery only starts from the DiscoveryRequired state. Changing the state to
-            // InProgress first stops a repeated command from queueing a second discovery. A router
-            // missing from the cache also ends here.
-            if (dsr?.DiscoveryStatus != DiscoverReaderStates.DiscoveryRequired)
+            // Discovery only starts from the Pending state that the discover action sets. Changing
+            // the state to InProgress first stops a repeated command from queueing a second
+            // discovery. A router missing from the cache also ends here.
+            if (dsr?.DiscoveryStatus != DiscoverReaderStates.Pending)
             {
                 return;
             }
