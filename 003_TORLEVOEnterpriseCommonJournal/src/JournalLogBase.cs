@@ -400,7 +400,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                             var str = TypeManager.GetTranslationFromMasterList(obj.CustomStringKey, ci);
                             outputInsertion[i] = string.Format(str, obj.Insert);
                         }
-                        else if (obj.Option == MessageFormatInsertionOption.LogKey)
+                        else if (obj.Option == MessageFormatInsertionOption.Translate)
                         {
                             if (obj.TranslationOption == LogFormatTranslationOptions.Journal)
                             {
@@ -414,7 +414,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                             else
                                 outputInsertion[i] = TypeManager.Instance.GetTranslationsForKeys(new[] { obj.Insert }, formatType, ci)[0];
                         }
-                        else if (obj.TranslationOption == LogFormatTranslationOptions.ActivationStatus)
+                        else if (obj.TranslationOption == LogFormatTranslationOptions.Enum)
                         {
                             if (!string.IsNullOrEmpty(obj.Insert))
                             {

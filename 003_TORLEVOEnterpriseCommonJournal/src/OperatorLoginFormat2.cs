@@ -66,7 +66,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                 return new List<FormatTagData>
                 {
                     new FormatTagData(TAG_Login_WindowsCredential, LogFormatTranslationOptions.NoLabelEmbeddedToken),
-                    new FormatTagData(TAG_Login_LoginCode, LogFormatTranslationOptions.TranslateFromJournalLogOperatorLoginCode),
+                    new FormatTagData(TAG_Login_LoginCode, LogFormatTranslationOptions.Enum),
                     new FormatTagData(TAG_Login_ApplicationName, LogFormatTranslationOptions.None)
                 }.ToArray();
             }

@@ -70,7 +70,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                 return new List<FormatTagData>
                 {
                     new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.ProperName),
-                    new FormatTagData(TAG_Login_LoginCode, LogFormatTranslationOptions.TranslateFromJournalLogOperatorLoginCode),
+                    new FormatTagData(TAG_Login_LoginCode, LogFormatTranslationOptions.Enum),
                     new FormatTagData("SecondaryObjectType", LogFormatTranslationOptions.LabelWithTypeName),
                     new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.ProperName),
                     new FormatTagData(TAG_Login_ApplicationName, LogFormatTranslationOptions.None),

@@ -61,7 +61,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                 return new List<FormatTagData>
                 {   new FormatTagData(TAG_Operation, LogFormatTranslationOptions.None),                                                        
                     new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.ProperName),                  
-                    new FormatTagData(TAG_JournalResult, LogFormatTranslationOptions.TranslateFromJournalResult) 
+                    new FormatTagData(TAG_JournalResult, LogFormatTranslationOptions.Enum) 
                 }.ToArray();
             }
         }

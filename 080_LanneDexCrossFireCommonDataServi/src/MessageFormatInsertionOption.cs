@@ -11,6 +11,5 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         String = 2,
         KeyValuePair = 3,
         RFC1123 = 4,
-        LogKey = 5,
     }
 }

@@ -53,15 +53,15 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                 // every later placeholder, in this text and in each translation.
                 return new List<FormatTagData>()
                         {
-                            new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.ObjectName),
+                            new FormatTagData("PrimaryObjectType", LogFormatTranslationOptions.Name),
                             new FormatTagData("PrimaryObjectName"),
                             new FormatTagData("ActivityCode", LogFormatTranslationOptions.EnumTranslate),
                             new FormatTagData("ActionName"),
                             new FormatTagData("ThirdObjectName"),
                             new FormatTagData("FourthObjectName"),
-                            new FormatTagData("InfoTypeCode", LogFormatTranslationOptions.ObjectName),
-                            new FormatTagData("InfoCode", LogFormatTranslationOptions.ObjectName),
-                            new FormatTagData("InfoReason", LogFormatTranslationOptions.ObjectName)
+                            new FormatTagData("InfoTypeCode", LogFormatTranslationOptions.Name),
+                            new FormatTagData("InfoCode", LogFormatTranslationOptions.Name),
+                            new FormatTagData("InfoReason", LogFormatTranslationOptions.Name)
                         }.ToArray();
             }
         }

@@ -45,7 +45,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                 return new List<FormatTagData>()
                         {
                             new FormatTagData("PrimaryObjectName"),
-                            new FormatTagData(TAG_Login_StateCode, LogFormatTranslationOptions.ObjectName)
+                            new FormatTagData(TAG_Login_StateCode, LogFormatTranslationOptions.Name)
                         }.ToArray();
             }
         }

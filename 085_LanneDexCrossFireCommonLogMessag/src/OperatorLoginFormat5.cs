@@ -46,8 +46,8 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                 return new List<FormatTagData>
                 {
                     new FormatTagData("PrimaryObjectName"),
-                    new FormatTagData(TAG_Login_StateCode, LogFormatTranslationOptions.ObjectName),
-                    new FormatTagData(TAG_Login_ApplicationName, LogFormatTranslationOptions.ObjectName)
+                    new FormatTagData(TAG_Login_StateCode, LogFormatTranslationOptions.Name),
+                    new FormatTagData(TAG_Login_ApplicationName, LogFormatTranslationOptions.Name)
                 }.ToArray();
             }
         }
