@@ -170,13 +170,13 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
             switch (stopStatus)
             {
                 case GuardTourStopStatus.CheckedInEarly:
-                    if (isFirstStop) newStatus = GuardTourStatus.InProgress;
+                    if (isFirstStop) newStatus = GuardTourStatus.StartedEarly;
                     break;
                 case GuardTourStopStatus.CheckedInLate:
-                    if (isFirstStop) newStatus = GuardTourStatus.SignedInMissedTimeBetweenStops;
+                    if (isFirstStop) newStatus = GuardTourStatus.StartedLate;
                     break;
                 case GuardTourStopStatus.CheckedInOnTime:
-                    if (isFirstStop) newStatus = GuardTourStatus.SignedIn;
+                    if (isFirstStop) newStatus = GuardTourStatus.StartedOnTime;
                     break;
             }
             SetGuardTourStatus.SetTourStatus(tour.ObjectID, newStatus, guard, 

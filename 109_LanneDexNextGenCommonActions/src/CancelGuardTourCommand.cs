@@ -38,7 +38,7 @@ namespace LanneDex.NextGen.Common.Actions
             this.TargetType = "";
             this.TargetId = 0;
             this.Property = "TourState";
-            this.Value = ((int)GuardTourState.Cancelled).ToString(CultureInfo.InvariantCulture);
+            this.Value = ((int)GuardTourState.Cancel).ToString(CultureInfo.InvariantCulture);
         }
 
 
@@ -63,8 +63,8 @@ namespace LanneDex.NextGen.Common.Actions
             if (guardTour != null)
             {
                 // Active, ActiveWithError, Suspended and Resumed may all be cancelled.
-                if (guardTour.TourState == GuardTourState.Active || guardTour.TourState == GuardTourState.ActiveWithError ||
-                    guardTour.TourState == GuardTourState.Suspended || guardTour.TourState == GuardTourState.Resumed)
+                if (guardTour.TourState == GuardTourState.Activate || guardTour.TourState == GuardTourState.ActiveWithError ||
+                    guardTour.TourState == GuardTourState.Suspend || guardTour.TourState == GuardTourState.Resume)
                 {
                     base.Execute();
                 }

@@ -53,7 +53,7 @@ namespace LanneDex.NextGen.Common.Actions
         public ControlAccess()
         {
             Property = "ControlledAccessStatus";
-            int enabled = Convert.ToInt32(Enum.Parse(typeof(ButtonControlledAccessStatus), ButtonControlledAccessStatus.Enable.ToString()), CultureInfo.InvariantCulture);
+            int enabled = Convert.ToInt32(Enum.Parse(typeof(ButtonControlledAccessStatus), ButtonControlledAccessStatus.ControlledAccess.ToString()), CultureInfo.InvariantCulture);
             Value = enabled.ToString(CultureInfo.InvariantCulture);
             ConfigurationType = "LanneDex.NextGen.Client.Actions.ControlAccess";
         }
@@ -68,7 +68,7 @@ namespace LanneDex.NextGen.Common.Actions
         public UncontrolAccess()
         {
             Property = "ControlledAccessStatus";
-            int disabled = Convert.ToInt32(Enum.Parse(typeof(ButtonControlledAccessStatus), ButtonControlledAccessStatus.Disable.ToString()), CultureInfo.InvariantCulture);
+            int disabled = Convert.ToInt32(Enum.Parse(typeof(ButtonControlledAccessStatus), ButtonControlledAccessStatus.UncontrolledAccess.ToString()), CultureInfo.InvariantCulture);
             Value = disabled.ToString(CultureInfo.InvariantCulture);
             ConfigurationType = "LanneDex.NextGen.Client.Actions.UncontrolAccess";
         }

@@ -38,7 +38,7 @@ namespace LanneDex.NextGen.Common.Actions
             this.TargetType = "";
             this.TargetId = 0;
             this.Property = "TourState";
-            this.Value = ((int)GuardTourState.Resumed).ToString(CultureInfo.InvariantCulture);
+            this.Value = ((int)GuardTourState.Resume).ToString(CultureInfo.InvariantCulture);
         }
 
 
@@ -63,7 +63,7 @@ namespace LanneDex.NextGen.Common.Actions
             if (guardTour != null)
             {
                 // Suspended is the only state that may be resumed.
-                if (guardTour.TourState == GuardTourState.Suspended)
+                if (guardTour.TourState == GuardTourState.Suspend)
                 {
                     base.Execute();
                 }
@@ -71,7 +71,7 @@ namespace LanneDex.NextGen.Common.Actions
                 {
                     // A repeat resume on a Resumed tour is ignored without a journal entry; any
                     // other state is logged as a rejection.
-                    if (guardTour.TourState != GuardTourState.Resumed)
+                    if (guardTour.TourState != GuardTourState.Resume)
                     {
                         this.SendToJournal(guardTour, guardTour.GuardTourResumed, GuardTourRejectReasons.GuardTourRejectReasonsNotSuspended.ToString());
                     }

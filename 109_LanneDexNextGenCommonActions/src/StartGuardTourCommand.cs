@@ -47,7 +47,7 @@ namespace LanneDex.NextGen.Common.Actions
             this.TargetType = "";
             this.TargetId = 0;
             this.Property = "TourState";
-            this.Value = ((int)GuardTourState.Active).ToString(CultureInfo.InvariantCulture);
+            this.Value = ((int)GuardTourState.Activate).ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace LanneDex.NextGen.Common.Actions
                             // The guard is assigned before the state changes so the persisted tour
                             // carries both together.
                             guardTour.PersonnelID = PersonID;
-                            guardTour.TourState = GuardTourState.Active;
+                            guardTour.TourState = GuardTourState.Activate;
                             ClientServerConnection.Instance.PersistObject(guardTour, null);
                         }
                     }

@@ -38,7 +38,7 @@ namespace LanneDex.NextGen.Common.Actions
             this.TargetType = "";
             this.TargetId = 0;
             this.Property = "TourState";
-            this.Value = ((int)GuardTourState.Suspended).ToString(CultureInfo.InvariantCulture);
+            this.Value = ((int)GuardTourState.Suspend).ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -62,8 +62,8 @@ namespace LanneDex.NextGen.Common.Actions
             if (guardTour != null)
             {
                 // Only the three running states may be suspended.
-                if (guardTour.TourState == GuardTourState.Active || guardTour.TourState == GuardTourState.ActiveWithError
-                    || guardTour.TourState == GuardTourState.Resumed)
+                if (guardTour.TourState == GuardTourState.Activate || guardTour.TourState == GuardTourState.ActiveWithError
+                    || guardTour.TourState == GuardTourState.Resume)
                 {
                     base.Execute();
                 }
@@ -71,7 +71,7 @@ namespace LanneDex.NextGen.Common.Actions
                 {
                     // A tour that is already Suspended is ignored without a journal entry; any
                     // other state is logged as a rejection.
-                    if (guardTour.TourState != GuardTourState.Suspended)
+                    if (guardTour.TourState != GuardTourState.Suspend)
                     {
                         this.SendToJournal(guardTour, guardTour.GuardTourSuspended, GuardTourRejectReasons.GuardTourRejectReasonsAlreadySuspended.ToString());
                     }

@@ -47,8 +47,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ApcCommPowerFail,
         // names that callers use (107, 113)
         [EnumMember]
-        E_ATS_CommError = 6,
-        [EnumMember]
         Mismatch = 7,
         [EnumMember]
         RanOffline = 9,

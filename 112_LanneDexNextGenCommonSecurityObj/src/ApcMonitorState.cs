@@ -57,15 +57,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         CommFail,
         // names that callers use (107, 113)
         [EnumMember]
-        E_ATS_Normal = 12,
-        [EnumMember]
         FirmwareVersionMismatch = 16,
         [EnumMember]
         LocalStandAlone = 17,
-        [EnumMember]
-        Offline = 18,
-        [EnumMember]
-        UnknownCommunciationStatus = 19,
         [EnumMember]
         Unsigned = 20,
     }

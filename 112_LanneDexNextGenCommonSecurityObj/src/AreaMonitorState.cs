@@ -51,16 +51,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         PGroupMinimum,
         // names that callers use (107, 113)
         [EnumMember]
-        GroupMaximumOccupancyViolation = 8,
-        [EnumMember]
-        GroupMinimumOccupancyViolation = 10,
-        [EnumMember]
-        MaximumOccupancyViolation = 12,
-        [EnumMember]
-        MinimumOccupancyViolation = 14,
-        [EnumMember]
-        Occupied = 15,
-        [EnumMember]
         PersonnelRemovedByOperator = 16,
     }
 }

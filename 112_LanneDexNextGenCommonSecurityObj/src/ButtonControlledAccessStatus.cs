@@ -26,14 +26,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         UncontrolledAccess,
         // names that callers use (109, 113)
         [EnumMember]
-        Armed = 3,
-        [EnumMember]
-        Disable = 4,
-        [EnumMember]
         DisarmedDenied = 5,
-        [EnumMember]
-        DisarmedGranted = 6,
-        [EnumMember]
-        Enable = 7,
     }
 }

@@ -45,22 +45,12 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         SecondaryOffline,
         // names that callers use (107, 113)
         [EnumMember]
-        ClusterOffline = 6,
-        [EnumMember]
-        ClusterSwitched = 7,
-        [EnumMember]
         Idle = 8,
-        [EnumMember]
-        OfflineNotPending = 9,
-        [EnumMember]
-        Online = 10,
         [EnumMember]
         Pending = 11,
         [EnumMember]
         Reconfiguring = 12,
         [EnumMember]
         Shutdown = 13,
-        [EnumMember]
-        Unmonitored = 14,
     }
 }

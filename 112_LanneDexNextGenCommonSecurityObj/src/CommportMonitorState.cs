@@ -33,8 +33,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Online,
         // names that callers use (107, 113)
         [EnumMember]
-        Connected = 6,
-        [EnumMember]
         Disconnected = 8,
         [EnumMember]
         PartiallyConnected = 10,

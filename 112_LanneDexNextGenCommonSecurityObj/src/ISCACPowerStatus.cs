@@ -14,8 +14,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 		Normal = 0,
 		[EnumMember]
 		Fail = 1,
-		// names that callers use (113)
-		[EnumMember]
-		ACFailTrouble = 2,
     }
 }

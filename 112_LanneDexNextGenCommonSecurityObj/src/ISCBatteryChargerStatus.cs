@@ -14,8 +14,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 		Normal = 0,
 		[EnumMember]
 		Trouble = 1,
-		// names that callers use (113)
-		[EnumMember]
-		BatteryChargerTrouble = 2,
 	}
 }

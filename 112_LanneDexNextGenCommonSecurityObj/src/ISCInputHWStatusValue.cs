@@ -29,7 +29,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Disabled = 6,
         [EnumMember]
         Tamper = 7,
-        [EnumMember]
-        UnknowState = 8,
     }
 }

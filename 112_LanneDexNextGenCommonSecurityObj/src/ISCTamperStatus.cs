@@ -18,8 +18,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Normal = 0,
         [EnumMember]
         Abnormal = 1,
-        // names that callers use (113)
-        [EnumMember]
-        TamperTrouble = 2,
     }
 }

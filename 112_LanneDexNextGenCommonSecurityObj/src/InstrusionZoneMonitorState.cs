@@ -45,12 +45,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Disarmed = 5,
         // names that callers use (113)
         [EnumMember]
-        Alarmed = 6,
-        [EnumMember]
-        Disconnected = 7,
-        [EnumMember]
         Poll = 8,
-        [EnumMember]
-        ReadyToArm = 9,
     }
 }

@@ -19,9 +19,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Restrict entry occupancy control.
         /// </summary>
         RestrictEntry = 2,
-        // names that callers use (107, 113)
-        Hard = 3,
-        None = 5,
-        Soft = 6,
     }
 }

@@ -19,10 +19,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Maximum occupancy violation caused by too many occupants in area.
         /// </summary>
         MaximumReached = 2,
-        // names that callers use (107, 113)
-        MaximumViolation = 3,
-        Normal = 4,
-        Violation = 5,
-        ViolationOccurred = 6,
     }
 }

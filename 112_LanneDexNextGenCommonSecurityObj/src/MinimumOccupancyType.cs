@@ -19,10 +19,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Restrict exit occupancy control.
         /// </summary>
         RestrictExit = 2,
-        // names that callers use (107, 113)
-        Hard = 3,
-        Limit = 4,
-        None = 6,
-        Soft = 7,
     }
 }

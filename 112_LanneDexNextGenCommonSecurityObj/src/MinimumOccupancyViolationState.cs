@@ -19,10 +19,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// Minimum occupancy violation caused by too few occupants in area.
         /// </summary>
         MinimumReached = 2,
-        // names that callers use (107, 113)
-        MinimumViolation = 3,
-        Normal = 4,
-        Violation = 5,
-        ViolationOccurred = 6,
     }
 }

@@ -27,8 +27,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Disarmed = 2,
         // names that callers use (109, 113)
         [EnumMember]
-        Disabled = 4,
-        [EnumMember]
         OutAndOrAutoArmed = 6,
     }
 }

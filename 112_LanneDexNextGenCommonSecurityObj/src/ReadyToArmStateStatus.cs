@@ -11,10 +11,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ReadyToArm,
         [EnumMember]
         NotReadyToArm,
-        // names that callers use (113)
-        [EnumMember]
-        Armable = 3,
-        [EnumMember]
-        NotArmable = 4,
     };
 }

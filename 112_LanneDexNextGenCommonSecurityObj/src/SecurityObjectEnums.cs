@@ -439,7 +439,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Disabled = 0,
         [EnumMember]
         Enabled,
-        // names that callers use (113)
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -572,10 +571,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Denied = 3,
         [EnumMember]
-        Granted = 4,
-        [EnumMember]
-        Idle = 5,
-        [EnumMember]
         Offline = 6,
     }   
     
@@ -589,8 +584,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         CommFail,
         // names that callers use (107, 113)
-        [EnumMember]
-        CommDown = 3,
         [EnumMember]
         Offline = 4,
         [EnumMember]
@@ -646,11 +639,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Tampered,
         // names that callers use (107, 113)
         [EnumMember]
-        CommunicationDown = 4,
-        [EnumMember]
         ELEVATORMONITORSTATE_ERROR = 6,
-        [EnumMember]
-        ELEVATORMONITORSTATE_NORMAL = 7,
         [EnumMember]
         ELEVATORMONITORSTATE_OFFLINE = 8,
         [EnumMember]
@@ -1113,15 +1102,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ActivateByStop = 5,
         // names that callers use (107, 109)
         [EnumMember]
-        Active = 6,
-        [EnumMember]
         ActiveWithError = 7,
-        [EnumMember]
-        Cancelled = 8,
-        [EnumMember]
-        Resumed = 9,
-        [EnumMember]
-        Suspended = 10,
     }
 
     /// <summary>
@@ -1167,13 +1148,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Failed = 256,
         [EnumMember]
-        InProgress = 257,
-        [EnumMember]
         OutOfSequence = 258,
-        [EnumMember]
-        SignedIn = 259,
-        [EnumMember]
-        SignedInMissedTimeBetweenStops = 260,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]

@@ -1106,7 +1106,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 if (CommunicationStatus == ApcCommState.Unknown)
                 {
-                    return ApcMonitorState.UnknownCommunciationStatus;
+                    return ApcMonitorState.Unknown;
                 }
 
                 if (CommunicationStatus == ApcCommState.Unsigned)
@@ -1131,7 +1131,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     return ApcMonitorState.Online;
                 }
 
-                return ApcMonitorState.Offline;
+                return ApcMonitorState.CommFail;
 
             }
         }

@@ -727,9 +727,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Any status other than DisarmedGranted or DisarmedDenied, including the Armed
                 // default, shows as Idle.
-                if (this.ControlledAccessStatus == ButtonControlledAccessStatus.DisarmedGranted)
+                if (this.ControlledAccessStatus == ButtonControlledAccessStatus.UncontrolledAccess)
                 {
-                    return ElevatorButtonMonitorState.Granted;
+                    return ElevatorButtonMonitorState.UncontrolledAccess;
                 }
                 else if (this.ControlledAccessStatus == ButtonControlledAccessStatus.DisarmedDenied)
                 {
@@ -737,7 +737,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 else
                 {
-                    return ElevatorButtonMonitorState.Idle;
+                    return ElevatorButtonMonitorState.ControlledAccess;
                 }
             }
         }
@@ -819,7 +819,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Only ControlledAccessStatus has a default, DisarmedGranted as its integer text;
                 // every other list id returns an empty string.
-                defaultValue = ((int)ButtonControlledAccessStatus.DisarmedGranted).ToString();
+                defaultValue = ((int)ButtonControlledAccessStatus.UncontrolledAccess).ToString();
             }
 
             return defaultValue;
@@ -1136,7 +1136,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object value = this["ControlledAccessStatus"];
-                return value == null ? ButtonControlledAccessStatus.Armed : (ButtonControlledAccessStatus)value;
+                return value == null ? ButtonControlledAccessStatus.ControlledAccess : (ButtonControlledAccessStatus)value;
             }
 
             set

@@ -88,23 +88,23 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Are we enabled?
                 if(!Enabled)
-                    return ClusterMonitorState.Unmonitored;
+                    return ClusterMonitorState.Disabled;
 
                 // Is the primary online?
                 if (PrimaryCommunicationStatus == OnlineStatus.Online)
-                    return ClusterMonitorState.Online;
+                    return ClusterMonitorState.PrimaryOnline;
 
                 // Is the secondary online?
                 if (SecondaryCommunicationStatus == OnlineStatus.Online)
-                    return ClusterMonitorState.ClusterSwitched;
+                    return ClusterMonitorState.SecondaryOnline;
 
                 // Is the primary offline?
                 if (PrimaryCommunicationStatus == OnlineStatus.Offline)
-                    return ClusterMonitorState.OfflineNotPending;
+                    return ClusterMonitorState.PrimaryOffline;
 
                 // Is the secondary offline?
                 if (SecondaryCommunicationStatus == OnlineStatus.Offline)
-                    return ClusterMonitorState.ClusterOffline;
+                    return ClusterMonitorState.SecondaryOffline;
 
                 // We must be pending
                 return ClusterMonitorState.Pending;

@@ -558,11 +558,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         public string GetDefaultCauseListValue(string listId)
         {
             AreaOccupancyTestingState testingState = AreaOccupancyTestingState.Disabled;
-            if (this.MaximumOccupancyRestriction == MaximumOccupancyType.Hard || this.MinimumOccupancyRestriction == MinimumOccupancyType.Hard)
+            if (this.MaximumOccupancyRestriction == MaximumOccupancyType.RestrictEntry || this.MinimumOccupancyRestriction == MinimumOccupancyType.RestrictExit)
             {
                 testingState = AreaOccupancyTestingState.HardRestriction;
             }
-            else if (this.MaximumOccupancyRestriction == MaximumOccupancyType.Soft || this.MinimumOccupancyRestriction == MinimumOccupancyType.Soft)
+            else if (this.MaximumOccupancyRestriction == MaximumOccupancyType.CountingOnly || this.MinimumOccupancyRestriction == MinimumOccupancyType.CountingOnly)
             {
                 testingState = AreaOccupancyTestingState.SoftRestriction;
             }
@@ -717,21 +717,20 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         }
 
         // When an occupancy restriction changes but its violation status was not set in the same
-        // save, the status is reset. It becomes Normal if any restriction now tracks personnel,
-        // otherwise None. The area and group statuses are reset together, so MonitorState does not
-        // report a stale violation.
+        // save, the status is reset to None (no violation). The area and group statuses are reset
+        // together, so MonitorState does not report a stale violation.
         private void ValidateOccupancyStatus()
         {
             if (!this.ChangedPropertyDictionary.ContainsKey("MaxOccupancyViolationStatus") && this.ChangedPropertyDictionary.ContainsKey("MaximumOccupancyRestriction"))
             {
-                MaximumOccupancyViolationState maxState = this.IsControllerTrackingPersonnel ? MaximumOccupancyViolationState.Normal : MaximumOccupancyViolationState.None;
+                MaximumOccupancyViolationState maxState = MaximumOccupancyViolationState.None;
                 this.MaxOccupancyViolationStatus = maxState;
                 this.GroupMaxOccuViolationStatus = maxState;
             }
 
             if (!this.ChangedPropertyDictionary.ContainsKey("MinOccupancyViolationStatus") && this.ChangedPropertyDictionary.ContainsKey("MinimumOccupancyRestriction"))
             {
-                MinimumOccupancyViolationState minState = this.IsControllerTrackingPersonnel ? MinimumOccupancyViolationState.Normal : MinimumOccupancyViolationState.None;
+                MinimumOccupancyViolationState minState = MinimumOccupancyViolationState.None;
                 this.MinOccupancyViolationStatus = minState;
                 this.GroupMinOccuViolationStatus = minState;
             }
@@ -745,7 +744,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             if (this.State == ObjectState.New || this.ChangedPropertyDictionary.ContainsKey("MaximumOccupancyRestriction"))
             {
-                if (this.MaximumOccupancyRestriction == MaximumOccupancyType.None)
+                if (this.MaximumOccupancyRestriction == MaximumOccupancyType.NoRestriction)
                 {
                     // The value is forced to 0 rather than rejected, so a leftover number from an
                     // earlier restriction is cleared silently.
@@ -761,7 +760,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             if (this.State == ObjectState.New || this.ChangedPropertyDictionary.ContainsKey("MinimumOccupancyRestriction"))
             {
-                if (this.MinimumOccupancyRestriction == MinimumOccupancyType.None)
+                if (this.MinimumOccupancyRestriction == MinimumOccupancyType.NoRestriction)
                 {
                     this.MinimumOccupancy = 0;
                 }
@@ -797,7 +796,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             if (this.EnableDynamicAreaManager)
             {
-                if (this.MinimumOccupancy != 1 || this.MinimumOccupancyRestriction != MinimumOccupancyType.Soft)
+                if (this.MinimumOccupancy != 1 || this.MinimumOccupancyRestriction != MinimumOccupancyType.CountingOnly)
                 {
                     var ex = new DataServiceException("DynamicAreaManagerMinOccupancyError", typeof(Area));
                     ex.ReasonCode = DataServiceLayerExceptionCode.ReasonIsInvalidValue;
@@ -1219,8 +1218,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                return this.MaximumOccupancyRestriction != MaximumOccupancyType.None || 
-                        this.MinimumOccupancyRestriction != MinimumOccupancyType.None;
+                return this.MaximumOccupancyRestriction != MaximumOccupancyType.NoRestriction || 
+                        this.MinimumOccupancyRestriction != MinimumOccupancyType.NoRestriction;
             }
         }
 
@@ -1579,27 +1578,27 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // state, so only the first violation is shown.
             get
             {
-                if (this.MaxOccupancyViolationStatus == MaximumOccupancyViolationState.Violation)
+                if (this.MaxOccupancyViolationStatus == MaximumOccupancyViolationState.MaximumReached)
                 {
-                    return AreaMonitorState.MaximumOccupancyViolation;
+                    return AreaMonitorState.Maximum;
                 }
-                if (this.MinOccupancyViolationStatus == MinimumOccupancyViolationState.Violation)
+                if (this.MinOccupancyViolationStatus == MinimumOccupancyViolationState.MinimumReached)
                 {
-                    return AreaMonitorState.MinimumOccupancyViolation;
+                    return AreaMonitorState.Minimum;
                 }
-                if (this.GroupMaxOccuViolationStatus == MaximumOccupancyViolationState.Violation)
+                if (this.GroupMaxOccuViolationStatus == MaximumOccupancyViolationState.MaximumReached)
                 {
-                    return AreaMonitorState.GroupMaximumOccupancyViolation;
+                    return AreaMonitorState.PGroupMaximum;
                 }
-                if (this.GroupMinOccuViolationStatus == MinimumOccupancyViolationState.Violation)
+                if (this.GroupMinOccuViolationStatus == MinimumOccupancyViolationState.MinimumReached)
                 {
-                    return AreaMonitorState.GroupMinimumOccupancyViolation;
+                    return AreaMonitorState.PGroupMinimum;
                 }
                 if (this.UserCountStatus == 0)
                 {
                     return AreaMonitorState.Empty;
                 }
-                return AreaMonitorState.Occupied;
+                return AreaMonitorState.Normal;
             }
         }
 

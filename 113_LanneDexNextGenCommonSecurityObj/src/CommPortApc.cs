@@ -112,7 +112,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 else if (OnlineStatus == OnlineStatus.Online)
                 {
-                    return CommportMonitorState.Connected;
+                    return CommportMonitorState.Online;
                 }
                 else
                 {

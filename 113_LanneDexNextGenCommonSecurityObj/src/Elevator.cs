@@ -329,9 +329,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // wins over operator intervention.
             get
             {
-                if (CommStatus == ElevatorCommStatus.CommDown)
+                if (CommStatus == ElevatorCommStatus.CommFail)
                 {
-                    return ElevatorMonitorState.CommunicationDown;
+                    return ElevatorMonitorState.CommFail;
                 }
                 else if (TamperStatus == true)
                 {

@@ -910,15 +910,15 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     return ISCControllerMonitorState.Disabled;
                 }
-                else if (TamperTroubleStatus == ISCTamperStatus.TamperTrouble)
+                else if (TamperTroubleStatus == ISCTamperStatus.Abnormal)
                 {
                     return ISCControllerMonitorState.Tamper;
                 }
-                else if (ACFailTroubleStatus == ISCACPowerStatus.ACFailTrouble || DcfailTroubleStatus == ISCDCPowerStatus.DCFailTrouble)  
+                else if (ACFailTroubleStatus == ISCACPowerStatus.Fail || DcfailTroubleStatus == ISCDCPowerStatus.Trouble)  
                 {
                     return ISCControllerMonitorState.PowerFail;
                 }
-                else if (BatteryChargerTroubleStatus == ISCBatteryChargerStatus.BatteryChargerTrouble || BatteryTroubleStatus == ISCBatteryStatus.BatteryTrouble)
+                else if (BatteryChargerTroubleStatus == ISCBatteryChargerStatus.Trouble || BatteryTroubleStatus == ISCBatteryStatus.Trouble)
                 {
                     return ISCControllerMonitorState.BatteryTrouble;
                 }

@@ -91,7 +91,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				object obj = this["ISCInputHWStatus"];
 				if (obj == null)
 				{
-					return ISCInputHWStatusValue.UnknowState;
+					return ISCInputHWStatusValue.Unknown;
 				}
 				return (ISCInputHWStatusValue)obj;
 			}

@@ -283,7 +283,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // always shows Alarmed whatever its mode.
                 if (violation.Equals(ViolationStateStatus.Violated))
                 {
-                    return InstrusionZoneMonitorState.Alarmed;
+                    return InstrusionZoneMonitorState.Violated;
                 }
                 else
                 {
@@ -310,7 +310,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                 }
                                 else
                                 {
-                                    return InstrusionZoneMonitorState.ReadyToArm;
+                                    return InstrusionZoneMonitorState.Disarmed;
                                 }
                             }
                         default:
@@ -321,7 +321,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                         {
                                             return InstrusionZoneMonitorState.Armed;
                                         }
-                                    case ModeStatus.Disabled:
+                                    case ModeStatus.Disarmed:
                                         {
                                             return InstrusionZoneMonitorState.Disarmed;
                                         }

@@ -491,14 +491,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // changes which state wins.
                 if (!Enabled)
                 {
-                    return InstrusionZoneMonitorState.Disconnected;
+                    return InstrusionZoneMonitorState.Disabled;
                 }
                 if (ViolationStateStatus == ViolationStateStatus.Violated)
                 {
-                    return InstrusionZoneMonitorState.Alarmed;
+                    return InstrusionZoneMonitorState.Violated;
                 }
                 // When the zone can be armed, any mode other than Disarmed counts as Armed.
-                if (ReadyToArmStatus == ReadyToArmStateStatus.Armable)
+                if (ReadyToArmStatus == ReadyToArmStateStatus.ReadyToArm)
                 {
                     if (ModeStatus == ModeStatus.Disarmed)
                     {
@@ -508,7 +508,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 // When the zone cannot be armed, it reports Disarmed while disarmed and
                 // NotReadyToArm otherwise, even if its mode is Armed.
-                if (ReadyToArmStatus == ReadyToArmStateStatus.NotArmable)
+                if (ReadyToArmStatus == ReadyToArmStateStatus.NotReadyToArm)
                 {
                     if (ModeStatus == ModeStatus.Disarmed)
                     {

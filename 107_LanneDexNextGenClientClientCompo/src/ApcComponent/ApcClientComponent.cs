@@ -115,7 +115,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                             return _imagePanelDownloadError;
                         case ApcMonitorState.DownloadInProgress:
                             return _imagePanelDownloadInProgress;
-                        case ApcMonitorState.E_ATS_Normal:
+                        case ApcMonitorState.Online:
                             return _imagePanelOnline1;
                         case ApcMonitorState.PowerFail:
                             return _imagePanelPowerfail;

@@ -355,7 +355,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                             Application.DoEvents();
                             System.Threading.Thread.Sleep(500);
                             apc = ClientServerConnection.Instance.FindObject(objectKey, false) as ApcController;
-                            if ((apc == null) || (apc.DownloadFirmware == DownloadFirmwareRequest.E_ApcDF_ErrorDownload) || (apc.CommunicationStatus == ApcCommState.E_ATS_CommError))
+                            if ((apc == null) || (apc.DownloadFirmware == DownloadFirmwareRequest.E_ApcDF_ErrorDownload) || (apc.CommunicationStatus == ApcCommState.ApcCommLoss))
                             {
                                 _errorDialog.DialogResult = DialogResult.Abort;
                                 _workerThread.ReportProgress(100);

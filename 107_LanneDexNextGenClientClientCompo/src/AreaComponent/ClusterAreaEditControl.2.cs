@@ -496,8 +496,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
         private void SetOccupancyEscortDemusterDataToDefaults()
         {
             //set up default  maximum and minimum occupancy
-            _clusterArea.MaximumOccupancyRestriction = MaximumOccupancyType.None;
-            _clusterArea.MinimumOccupancyRestriction = MinimumOccupancyType.None;
+            _clusterArea.MaximumOccupancyRestriction = MaximumOccupancyType.NoRestriction;
+            _clusterArea.MinimumOccupancyRestriction = MinimumOccupancyType.NoRestriction;
             this.comboBoxMaximumOccupancyType.SelectedIndex = 0;
             this.comboBoxMinimumOccupancyType.SelectedIndex = 0;
             _clusterArea.MaximumOccupancy = 0;
@@ -569,20 +569,20 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             }
             if (e.PropertyName.Equals("MaxOccupancyViolationStatus"))
             {
-                this._triggers.AddEnumFilterValue(MaximumOccupancyViolationState.ViolationOccurred);
+                this._triggers.AddEnumFilterValue(MaximumOccupancyViolationState.MaximumReached);
             }
             if (e.PropertyName.Equals("MinOccupancyViolationStatus"))
             {
-                this._triggers.AddEnumFilterValue(MinimumOccupancyViolationState.ViolationOccurred);
+                this._triggers.AddEnumFilterValue(MinimumOccupancyViolationState.MinimumReached);
             }
 
             if (e.PropertyName.Equals("GroupMaxOccuViolationStatus"))
             {
-                this._triggers.AddEnumFilterValue(MaximumOccupancyViolationState.ViolationOccurred);
+                this._triggers.AddEnumFilterValue(MaximumOccupancyViolationState.MaximumReached);
             }
             if (e.PropertyName.Equals("GroupMinOccuViolationStatus"))
             {
-                this._triggers.AddEnumFilterValue(MinimumOccupancyViolationState.ViolationOccurred);
+                this._triggers.AddEnumFilterValue(MinimumOccupancyViolationState.MinimumReached);
             }
         }
 
@@ -657,7 +657,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // the first declared value. The combo items must be listed in the same order.
             _clusterArea.MaximumOccupancyRestriction = (MaximumOccupancyType) (Enum.GetValues(typeof(MaximumOccupancyType)).GetValue(this.comboBoxMaximumOccupancyType.SelectedIndex));
             this.SetMaxMinLimitsDisplay();
-            if (_clusterArea.MaximumOccupancyRestriction != MaximumOccupancyType.None)
+            if (_clusterArea.MaximumOccupancyRestriction != MaximumOccupancyType.NoRestriction)
             {
                 // Once an occupancy restriction is set, the area type is locked, because a global
                 // area cannot have one.
@@ -677,7 +677,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // match declaration order.
             _clusterArea.MinimumOccupancyRestriction = (MinimumOccupancyType) (Enum.GetValues(typeof(MinimumOccupancyType)).GetValue(this.comboBoxMinimumOccupancyType.SelectedIndex));
             this.SetMaxMinLimitsDisplay();
-            if (_clusterArea.MinimumOccupancyRestriction != MinimumOccupancyType.None)
+            if (_clusterArea.MinimumOccupancyRestriction != MinimumOccupancyType.NoRestriction)
             {
                 this.comboBoxAreaType.Enabled = false;
             }

@@ -245,8 +245,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             if ( checkBoxEnableDynamicAreaManager.Checked )
             {
                 // The limit of minimum occupancy should be 1 when Dynamic Area Manager is enabled.
-                _clusterArea.MinimumOccupancyRestriction = MinimumOccupancyType.Limit ;
-                // Index 1 has to match MinimumOccupancyType.Limit in the combo's item order, or
+                _clusterArea.MinimumOccupancyRestriction = MinimumOccupancyType.CountingOnly ;
+                // Index 1 has to match MinimumOccupancyType.CountingOnly in the combo's item order, or
                 // the display and the stored restriction disagree.
                 comboBoxMinimumOccupancyType.SelectedIndex = 1;
                 _clusterArea.MinimumOccupancy = 1 ;
@@ -483,22 +483,22 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                 return false ;
             }
 
-            if ( !ValidateSinglePanelEvent( "MaxOccupancyViolationStatus", ( Convert.ToInt32( MaximumOccupancyViolationState.MaximumViolation ) ).ToString() ) )
+            if ( !ValidateSinglePanelEvent( "MaxOccupancyViolationStatus", ( Convert.ToInt32( MaximumOccupancyViolationState.MaximumReached ) ).ToString() ) )
             {
                 return false ;
             }
 
-            if ( !ValidateSinglePanelEvent( "MinOccupancyViolationStatus", ( Convert.ToInt32( MinimumOccupancyViolationState.MinimumViolation ) ).ToString() ) )
+            if ( !ValidateSinglePanelEvent( "MinOccupancyViolationStatus", ( Convert.ToInt32( MinimumOccupancyViolationState.MinimumReached ) ).ToString() ) )
             {
                 return false ;
             }
 
-            if ( !ValidateSinglePanelEvent( "GroupMaxOccuViolationStatus", ( Convert.ToInt32( MaximumOccupancyViolationState.MaximumViolation ) ).ToString() ) )
+            if ( !ValidateSinglePanelEvent( "GroupMaxOccuViolationStatus", ( Convert.ToInt32( MaximumOccupancyViolationState.MaximumReached ) ).ToString() ) )
             {
                 return false ;
             }
 
-            if ( !ValidateSinglePanelEvent( "GroupMinOccuViolationStatus", ( Convert.ToInt32( MinimumOccupancyViolationState.MinimumViolation ) ).ToString() ) )
+            if ( !ValidateSinglePanelEvent( "GroupMinOccuViolationStatus", ( Convert.ToInt32( MinimumOccupancyViolationState.MinimumReached ) ).ToString() ) )
             {
                 return false ;
             }

@@ -137,7 +137,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster {
                     {
                         case ClusterMonitorState.Idle:
                             return (Image)_imageiSTARClusterNormal;
-                        case ClusterMonitorState.Online:
+                        case ClusterMonitorState.PrimaryOnline:
                             return (Image)_imagePanelOnline1;
                         case ClusterMonitorState.Shutdown:
                             return (Image)_imagePanelCommFail1;

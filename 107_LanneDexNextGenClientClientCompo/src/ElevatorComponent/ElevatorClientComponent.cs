@@ -129,7 +129,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                     ElevatorMonitorState doorMonitorStateEnum = (ElevatorMonitorState)stateEnumValue;
                     switch (doorMonitorStateEnum)
                     {
-                        case ElevatorMonitorState.ELEVATORMONITORSTATE_NORMAL:
+                        case ElevatorMonitorState.Normal:
                             return _imageElevatorNormal;
                         case ElevatorMonitorState.CommFail:
                             return _imageElevatorCommFail;

@@ -63,7 +63,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 
                     if (theObject != null &&
                         theObject.TourIsActive()
-                        && theObject.TourState != GuardTourState.Suspended)
+                        && theObject.TourState != GuardTourState.Suspend)
                     {
                         return true;
                     }
