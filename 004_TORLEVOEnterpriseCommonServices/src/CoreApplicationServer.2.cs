@@ -127,8 +127,6 @@ namespace TORLEVO.Enterprise.Common.Services
         [EnumMember]
         SynchronizingRestore = 21,
         [EnumMember]
-        UpToDate = 22,
-        [EnumMember]
         Updated = 23
     }
 
@@ -206,10 +204,6 @@ namespace TORLEVO.Enterprise.Common.Services
         /// <summary>Indicates that the application server web bridge state is connected.</summary>
         [EnumMember]
         Connected = 6,
-        [EnumMember]
-        ConnectedNLB = 7,
-        [EnumMember]
-        ConnectedStandAlone = 8
     }
 
     /// <summary>

@@ -94,8 +94,6 @@ namespace TORLEVO.Enterprise.Common.Services
         [EnumMember]
         NotExisting,
         [EnumMember]
-        Purged = 5,
-        [EnumMember]
         Uploading = 6
     }
 

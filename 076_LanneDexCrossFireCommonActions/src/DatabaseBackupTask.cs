@@ -76,7 +76,7 @@ namespace LanneDex.CrossFire.Common.Actions
                 foreach (var obj in collection)
                 {
                     ACVSUJournalLogMessageVolume vol = (ACVSUJournalLogMessageVolume)obj;
-                    if (vol.DBStatus != LogVolumeDBStatus.Purged &&
+                    if (vol.DBStatus != LogVolumeDBStatus.NotExisting &&
                         vol.DBStatus != LogVolumeDBStatus.CurrentInUse &&
                             vol.DBName != LORMEZA_SYSTEM_JOURNAL &&
                                 vol.DBName != TORLEVO_JOURNAL)
@@ -92,7 +92,7 @@ namespace LanneDex.CrossFire.Common.Actions
                 foreach (var obj in collection)
                 {
                     ACVSUJournalLogMessageVolume vol = (ACVSUJournalLogMessageVolume)obj;
-                    if (vol.DBStatus != LogVolumeDBStatus.Purged &&
+                    if (vol.DBStatus != LogVolumeDBStatus.NotExisting &&
                         vol.DBStatus != LogVolumeDBStatus.CurrentInUse &&
                         vol.DBStatus == LogVolumeDBStatus.Active)
                     {
@@ -105,7 +105,7 @@ namespace LanneDex.CrossFire.Common.Actions
                 foreach (var obj in collection)
                 {
                     ACVSUJournalLogMessageVolume vol = (ACVSUJournalLogMessageVolume)obj;
-                    if (vol.DBStatus != LogVolumeDBStatus.Purged &&
+                    if (vol.DBStatus != LogVolumeDBStatus.NotExisting &&
                         vol.DBStatus != LogVolumeDBStatus.CurrentInUse &&
                         vol.SystemBackupDone == false)
                     {

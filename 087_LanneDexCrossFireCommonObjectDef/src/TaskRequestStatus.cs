@@ -28,13 +28,9 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         [EnumMember]
         Dismissed = 6,
         [EnumMember]
-        Outstanding = 7,
-        [EnumMember]
         Cancelled = 8,
         [EnumMember]
         AwaitingReview = 9,
-        [EnumMember]
-        Approved = 10,
         [EnumMember]
         PendingApproval = 11,
         [EnumMember]

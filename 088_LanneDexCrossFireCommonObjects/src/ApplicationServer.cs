@@ -533,8 +533,8 @@ namespace LanneDex.CrossFire.Common.Objects
             get
             {
                 ApplicationServerWebBridgeState state = WebBridgeState;
-                // Counts as connected only in the two Connected states, NLB and stand-alone.
-                return state == ApplicationServerWebBridgeState.ConnectedNLB || state == ApplicationServerWebBridgeState.ConnectedStandAlone;
+                // Counts as connected only in the Connected state (load-balanced or stand-alone).
+                return state == ApplicationServerWebBridgeState.Connected;
             }
         }
 
@@ -547,8 +547,8 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             get 
             { 
-                // True only when the server is Online and its synchronization state is UpToDate.
-                return Status == ApplicationServerStatus.Online && SynchronizationState == ApplicationServerSynchronizationState.UpToDate; 
+                // True only when the server is Online and its synchronization state is Synchronizing.
+                return Status == ApplicationServerStatus.Online && SynchronizationState == ApplicationServerSynchronizationState.Synchronizing; 
             }
         }
 

@@ -25,16 +25,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ControllerBased = 3,
         // names that callers use (107)
         [EnumMember]
-        DefaultCertificates = 6,
-        [EnumMember]
-        HostBasedDefault = 8,
-        [EnumMember]
-        HostController = 9,
-        [EnumMember]
-        None = 10,
-        [EnumMember]
         Preinstalled = 11,
-        [EnumMember]
-        Strict = 12,
     }
 }

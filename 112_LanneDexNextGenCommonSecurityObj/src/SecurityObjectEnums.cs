@@ -666,20 +666,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         AES = 3,
         [EnumMember]
-        DhPl = 4,
-        [EnumMember]
-        Disabled = 5,
-        [EnumMember]
-        FIPS = 6,
-        [EnumMember]
-        FhPl = 7,
-        [EnumMember]
-        Fips = 8,
-        [EnumMember]
-        NonFips = 9,
-        [EnumMember]
-        None = 10,
-        [EnumMember]
         Optional = 11,
         [EnumMember]
         PassThrough = 12,
@@ -711,8 +697,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Advanced = 3,
         [EnumMember]
-        AlwaysEncrypt = 4,
-        [EnumMember]
         Basic = 5,
         [EnumMember]
         Disabled = 6,
@@ -727,19 +711,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         MixedMode = 11,
         [EnumMember]
-        NeverEncrypt = 12,
-        [EnumMember]
         NonFIPS = 13,
-        [EnumMember]
-        NotSpecified = 14,
         [EnumMember]
         Optional = 15,
         [EnumMember]
         TLS = 16,
         [EnumMember]
         TLS13 = 17,
-        [EnumMember]
-        UnEncrypted = 18,
     }
 
     /// <summary>

@@ -112,7 +112,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     {
                         case ApprovalRuleMethod.SimpleAutoApprove:
                         {
-                            taskRequest.Status = TaskRequestStatus.Approved;
+                            taskRequest.Status = TaskRequestStatus.Completed;
                             break;
                         }
                         case ApprovalRuleMethod.SimpleByPartition:
@@ -166,7 +166,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         case ApprovalRuleMethod.SimpleByPartition:
                         case ApprovalRuleMethod.SimpleByPersonAndGroup:
                         {
-                            taskRequest.Status = TaskRequestStatus.Approved;
+                            taskRequest.Status = TaskRequestStatus.Completed;
                             break;
                         }
                         case ApprovalRuleMethod.AdvancedAtLeastNFromEachListItem:
@@ -211,7 +211,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             // PendingApproval. Any other unfinished status becomes AutoApproved.
                             if (count1 == count3)
                             {
-                                taskRequest.Status = TaskRequestStatus.Approved;
+                                taskRequest.Status = TaskRequestStatus.Completed;
                             }
                             else if (taskRequest.Status == TaskRequestStatus.Pending)
                             {
@@ -572,7 +572,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 int objectCount = 0;
 
                 if (aggregateReviewable.ApproversSameAsReviewers && HelperClass.FetchCountOnly<ReviewerApproverTask>("SourceGUID = ? AND Status != ?",
-                    new object[] { aggregateReviewable.GUID, TaskRequestStatus.Approved }, ref operation, out objectCount))
+                    new object[] { aggregateReviewable.GUID, TaskRequestStatus.Completed }, ref operation, out objectCount))
                 {
                     if (objectCount > 0)
                     {
@@ -714,7 +714,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     string operation = string.Empty;
                     int objectCount = 0;
                     if (aggregateReviewable.ApproversSameAsReviewers && HelperClass.FetchCountOnly<ReviewerApproverTask>("SourceGUID = ? AND Status != ?",
-                    new object[] { aggregateReviewable.GUID, TaskRequestStatus.Approved }, ref operation, out objectCount))
+                    new object[] { aggregateReviewable.GUID, TaskRequestStatus.Completed }, ref operation, out objectCount))
                     {
                         if (objectCount > 0)
                         {

@@ -496,7 +496,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // encrypted controller type.
                 EncryptionSetting = EncryptionSettingValue.Advanced;
                 ControllerType = ControllerTypes.ReaderCluster;
-                FipsMode = EncryptionLevel.None;
+                FipsMode = EncryptionLevel.NoneMode;
                 MaintenanceMode = false;
 				UseFastDownload = false;
                 // A new cluster always gets exactly three comm methods, with qualifiers 0, 1 and
@@ -895,7 +895,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         private void ValidateFipsMode(ConnectionTypes primaryConnectionType, ConnectionTypes secondaryConnectionType)
         {
-            // Any FipsMode other than AES becomes PassThrough, including None, which Initialize
+            // Any FipsMode other than AES becomes PassThrough, including NoneMode, which Initialize
             // sets for new clusters.
             if (this.FipsMode != EncryptionLevel.AES)
                 this.FipsMode = EncryptionLevel.PassThrough;

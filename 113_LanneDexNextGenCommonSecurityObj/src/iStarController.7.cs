@@ -40,7 +40,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// Same int-backed enum pattern as CertificateSigningStatus.
         /// </summary>
-        [PersistentProperty("EncryptionLevelStatus", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int) EncryptionLevel.None)]
+        [PersistentProperty("EncryptionLevelStatus", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int) EncryptionLevel.NoneMode)]
         [ToolTipText(typeof(iStarController), "iStarControllerEncryptionLevelStatusToolTipText")]
         [UserSelectable(UserSelectableParams.Reportable)]
         [Configurable(ConfigurableParams.ReadOnly)]
@@ -52,7 +52,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 object data = this[ "EncryptionLevelStatus"];
                 // A null value falls back to None, matching the declared column default.
-                return data == null ? EncryptionLevel.None : (EncryptionLevel)data;
+                return data == null ? EncryptionLevel.NoneMode : (EncryptionLevel)data;
             }
             set
             {
@@ -64,7 +64,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// Declared non-nullable with a None default, but the getter still tolerates null. That
         /// covers a record read before the default has been applied.
         /// </summary>
-        [PersistentProperty("FipsMode", DbType.Int32, Nullable = false, IsIndex = false, DefaultValue = (int)EncryptionLevel.None)]
+        [PersistentProperty("FipsMode", DbType.Int32, Nullable = false, IsIndex = false, DefaultValue = (int)EncryptionLevel.NoneMode)]
         [ToolTipText(typeof(iStarController), "iStarControllerFipsModeToolTipText")]
         [UserSelectable(UserSelectableParams.Reportable)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
@@ -74,7 +74,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 object data = this[ "FipsMode" ];
                 // A missing value reads as None, not as an exception.
-                return data == null ? EncryptionLevel.None : ( EncryptionLevel ) data;
+                return data == null ? EncryptionLevel.NoneMode : ( EncryptionLevel ) data;
             }
             set
             {

@@ -58,10 +58,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 
             // are there any pending or started reviews running for this clearance?
             if (DataServiceLayerHelper.FetchCountOnly<ReviewerApproverTask>("TargetID = ? AND Status != ?",
-                new object[] {_ourClearanceObject.ObjectID, TaskRequestStatus.Outstanding}, 
+                new object[] {_ourClearanceObject.ObjectID, TaskRequestStatus.Completed}, 
                 ref errorMessage, out rcThisClearance))
             {
-                // A non-Outstanding task exists for this clearance. The label shows the days count
+                // A task not completed exists for this clearance. The label shows the days count
                 // and the method returns early, so the date picker keeps whatever Enabled state it
                 // already had.
                 if (rcThisClearance > 0)
@@ -96,7 +96,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
         }
 
         /// <summary>
-        /// Unlocks the approval and review controls when this clearance has no non-Outstanding
+        /// Unlocks the approval and review controls when this clearance has no uncompleted
         /// reviewer/approver tasks, and locks the review controls otherwise.
         /// </summary>
         private void EnableDisableApprovalRuleControls()
@@ -106,7 +106,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 
             // are there any reviews pending?
             if (DataServiceLayerHelper.FetchCountOnly<ReviewerApproverTask>("TargetID = ? AND Status != ?",
-                new object[] { _ourClearanceObject.ObjectID, TaskRequestStatus.Outstanding }, 
+                new object[] { _ourClearanceObject.ObjectID, TaskRequestStatus.Completed }, 
                 ref errorMessage, out rcReviewsForThisClearance))
             {
                 // no active review rules

@@ -682,13 +682,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             else
             {
                 // -1 is not a defined EncryptionLevel, so the enum is cast to int to detect it
-                // before mapping it to Disabled.
+                // before mapping it to NoneMode.
                 if ((int)_cluster.FipsMode == -1)
                 {
                     //Can not be -1, because the record will be checked against   that will not be correct due to fipsMode not exist.
-                    _cluster.FipsMode = EncryptionLevel.Disabled;
+                    _cluster.FipsMode = EncryptionLevel.NoneMode;
                 }
-                radioFIPS.Checked = _cluster.FipsMode == EncryptionLevel.FIPS;
+                radioFIPS.Checked = _cluster.FipsMode == EncryptionLevel.FipsMode;
             }
         }
 

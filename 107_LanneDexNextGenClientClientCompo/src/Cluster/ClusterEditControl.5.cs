@@ -96,7 +96,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 				// The CertificateUsage system variable falls back to 1 when it is not set. Under
 				// the DefaultCertificates policy, FIPS is flagged on the Encryption tab, but
 				// FipsMode is still written below.
-				if (KeyManagementPolicies.DefaultCertificates == (KeyManagementPolicies)CCureSystemVariables.GetSystemVariableInt("IStarDriver", "CertificateUsage", "System Variables", 1, "EncryptionInfo"))
+				if (KeyManagementPolicies.DefaultPolicy == (KeyManagementPolicies)CCureSystemVariables.GetSystemVariableInt("IStarDriver", "CertificateUsage", "System Variables", 1, "EncryptionInfo"))
 				{
 					if (radioFIPS.FormErrorProvider != null)
 					{
@@ -106,7 +106,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 				}
 			}
 
-			_cluster.FipsMode = radioFIPS.Checked ? EncryptionLevel.Fips : EncryptionLevel.NonFips;
+			_cluster.FipsMode = radioFIPS.Checked ? EncryptionLevel.FipsMode : EncryptionLevel.NonFipsMode;
 		}
 
 		private void radioNoAccess_CheckedChanged(object sender, EventArgs e)
@@ -156,7 +156,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 				// Other states keep their current FIPS mode.
 				if (_cluster.State == ObjectState.New)
 				{
-					_cluster.FipsMode = EncryptionLevel.NonFips;
+					_cluster.FipsMode = EncryptionLevel.NonFipsMode;
 				}
 
 				if (this.TabControl.TabPages.Contains(DialupConfigurationPage))

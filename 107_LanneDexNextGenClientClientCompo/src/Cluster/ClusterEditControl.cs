@@ -36,7 +36,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             if (this._cluster.EncryptionSetting == EncryptionSettingValue.NonFIPS)
             {
                 radioNonFIPS.Checked = true;
-                this._cluster.FipsMode = EncryptionLevel.Disabled;
+                this._cluster.FipsMode = EncryptionLevel.NoneMode;
             }
             else
             {
@@ -50,10 +50,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             }
 
             // For an enabled IstarEx cluster the encryption level follows the FIPS radio: checked
-            // gives FhPl, unchecked gives DhPl.
+            // gives FipsMode, unchecked gives NonFipsMode.
             if (this._enabledCheckBox.Checked && this._cluster.ControllerType == ControllerTypes.IstarEx)
             {
-                this._cluster.FipsMode = radioFIPS.Checked == true ? EncryptionLevel.FhPl : EncryptionLevel.DhPl;
+                this._cluster.FipsMode = radioFIPS.Checked == true ? EncryptionLevel.FipsMode : EncryptionLevel.NonFipsMode;
 
                 // The second address is cleared only when the primary and secondary are two
                 // distinct controllers that are both set. With the same controller in both slots,
@@ -83,7 +83,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             // overrides the Disabled value set above only when the setting is MixedMode.
             if (this._cluster.EncryptionSetting == EncryptionSettingValue.MixedMode)
             {
-                this._cluster.FipsMode = radioFIPS.Checked == true ? EncryptionLevel.FhPl : EncryptionLevel.DhPl;
+                this._cluster.FipsMode = radioFIPS.Checked == true ? EncryptionLevel.FipsMode : EncryptionLevel.NonFipsMode;
             }
 
             return true;

@@ -23,23 +23,23 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
     public partial class EncryptionOptionsForm : ContextForm
     {
         /// <summary>
-        /// Makes the visible tabs match the policy. None shows no certificate tabs. Controller
-        /// shows CA, Host and Strength. Strict shows all five. Each Add and Remove is guarded, so
+        /// Makes the visible tabs match the policy. DefaultPolicy shows no certificate tabs. ControllerBased
+        /// shows CA, Host and Strength. HostBased shows all five. Each Add and Remove is guarded, so
         /// calling this repeatedly with the same policy leaves the tabs unchanged.
         /// </summary>
         private void SetDisplayedTabPages(KeyManagementPolicies keyManagementPolicies)
         {
             switch (keyManagementPolicies)
             {
-                case KeyManagementPolicies.None:
+                case KeyManagementPolicies.DefaultPolicy:
                     if (tabControl1.Contains(tabPageCA)) tabControl1.Controls.Remove(tabPageCA);
                     if (tabControl1.Contains(tabPageHost)) tabControl1.Controls.Remove(tabPageHost);
                     if (tabControl1.Contains(tabPageController)) tabControl1.Controls.Remove(tabPageController);
                     if (tabControl1.Contains(tabPageExport)) tabControl1.Controls.Remove(tabPageExport);
                     if (tabControl1.Contains(tabPageCertificateStrength)) tabControl1.Controls.Remove(tabPageCertificateStrength);
                     break;
-                case KeyManagementPolicies.Strict:
-                    // The strength tab is removed and added back last, so in Strict mode it always
+                case KeyManagementPolicies.HostBased:
+                    // The strength tab is removed and added back last, so in HostBased mode it always
                     // sits after the CA, Host, Controller and Export tabs, whatever its earlier
                     // position.
                     if (tabControl1.Contains(tabPageCertificateStrength)) tabControl1.Controls.Remove(tabPageCertificateStrength);
@@ -130,7 +130,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                         // On refusal, the radio button returns to the radio that matches the
                         // stored policy. None maps to Default, and anything else maps to Host.
                         radioButtonController.Checked = false;
-                        if (_previousPolicy == KeyManagementPolicies.None)
+                        if (_previousPolicy == KeyManagementPolicies.DefaultPolicy)
                             radioButtonDefault.Checked = true;
                         else
                             radioButtonHost.Checked = true;
@@ -143,7 +143,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                 // Coming from None there are no existing certificates to show, so a new CA and
                 // Host are forced. The create boxes are locked on so the operator cannot skip
                 // them.
-                if (_previousPolicy == KeyManagementPolicies.None)
+                if (_previousPolicy == KeyManagementPolicies.DefaultPolicy)
                 {
                     SetUpNewCA();
                     checkBoxCACreate.Checked = true;
@@ -185,7 +185,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
 
             switch (_selectedPolicy)
             {
-                case KeyManagementPolicies.None:
+                case KeyManagementPolicies.DefaultPolicy:
                     if (!ReturnToDefaultCertificates())
                     {
                         Cursor.Current = Cursors.Default;
@@ -199,7 +199,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                         return;
                     }
                     break;
-                case KeyManagementPolicies.Strict:
+                case KeyManagementPolicies.HostBased:
                     if (!ChangeToHostBased())
                     {
                         Cursor.Current = Cursors.Default;
@@ -274,7 +274,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                     SetCertificateGeneratedSystemVariable();
                 LanneDex.NextGen.Common.SecurityObjects.CCureSystemVariables.SetSystemVariable(CERTIFICATE_CATEGORY,
                     USE_THIRD_PARTY_NAME, CERTIFICATE_APPLICATION_NAME, _useThirdParty, ENCRYPTION_VARIABLE_TYPE);
-                // Export runs only when the Export tab is shown, which happens only in Strict
+                // Export runs only when the Export tab is shown, which happens only in HostBased
                 // mode. It runs after the certificates and variables are saved.
                 if (tabControl1.Contains(tabPageExport))
                     DoCertificateExport();
@@ -446,7 +446,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                 }
 
                 _displayMessage += "\r\n\r\n" + LanneDex.NextGen.Client.ClientComponents.Properties.Resources.EncryptionMethodChangeWarning;
-                if (_selectedPolicy == KeyManagementPolicies.Strict)
+                if (_selectedPolicy == KeyManagementPolicies.HostBased)
                 {
                     _displayMessage += "\r\n" + LanneDex.NextGen.Client.ClientComponents.Properties.Resources.CertificateSignatureRequestWarning;
                 }
@@ -474,9 +474,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                         checkBoxHostCreate.Enabled = false;
                         SetUpNewCA();
                         SetUpNewHost();
-                        // Only Strict mode issues controller certificates, so only Strict
+                        // Only HostBased mode issues controller certificates, so only HostBased
                         // regenerates them after a method change.
-                        if (_selectedPolicy == KeyManagementPolicies.Strict)
+                        if (_selectedPolicy == KeyManagementPolicies.HostBased)
                             SetUpNewControllers(true);
                     }
                     _selectedEncryptionMethod = comboBoxMethod.SelectedIndex;

@@ -487,7 +487,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             SetDisplayedTabPages(_previousPolicy);
 
             //Display corect tabs for current Encryption Policy
-            if (_previousPolicy == KeyManagementPolicies.HostBasedDefault)
+            if (_previousPolicy == KeyManagementPolicies.DefaultPolicy)
             {
                 // Default policy allows no creation or third-party import, so those controls are
                 // disabled.
@@ -499,7 +499,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                 checkBoxHostCreate.Enabled = false;
                 groupBoxControllerThirdParty.Visible = false;
             }
-            else if (_previousPolicy == KeyManagementPolicies.HostController)
+            else if (_previousPolicy == KeyManagementPolicies.ControllerBased)
             {
                 radioButtonController.Checked = true;
                 checkBoxThirdParty.Enabled = false;

@@ -369,13 +369,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             {
                 switch (cluster.EncryptionSetting)
                 {
-                    // NotSpecified leaves the controller's current type unchanged.
-                    case EncryptionSettingValue.NotSpecified:
+                    // Unknown (no setting) leaves the controller's current type unchanged.
+                    case EncryptionSettingValue.Unknown:
                         break;
                     case EncryptionSettingValue.Encrypted:
                         iStarCtrl.ControllerType = encryptedBoardType;
                         break;
-                    case EncryptionSettingValue.UnEncrypted:
+                    case EncryptionSettingValue.NonEncrypted:
                         iStarCtrl.ControllerType = nonEncryptedBoardType;
                         break;
                 }

@@ -272,11 +272,11 @@ namespace LanneDex.NextGen.Client.Navigation.Hardware
                             return new Type[0];
                         }
                     }
-                    // AlwaysEncrypt and Optional return fixed lists; NeverEncrypt falls through to
+                    // Encrypted and Optional return fixed lists; NonEncrypted falls through to
                     // the plug-in loop below.
                     switch (encryptionSetting)
                     {
-                        case SecurityObjectDefinitions.EncryptionSettingValue.AlwaysEncrypt:
+                        case SecurityObjectDefinitions.EncryptionSettingValue.Encrypted:
                             var types = new List<Type>
                             {
                                 typeof (iStarEdgeController),
@@ -286,7 +286,7 @@ namespace LanneDex.NextGen.Client.Navigation.Hardware
                                 typeof (iStarUltraLiteController)
                             };
                             return types.ToArray();
-                        case SecurityObjectDefinitions.EncryptionSettingValue.NeverEncrypt:
+                        case SecurityObjectDefinitions.EncryptionSettingValue.NonEncrypted:
                             break;
                         case SecurityObjectDefinitions.EncryptionSettingValue.Optional:
                             // If the encryption is Optional, no controller types are offered for a dialup cluster
@@ -294,7 +294,7 @@ namespace LanneDex.NextGen.Client.Navigation.Hardware
                                 return new Type[0];
 
                             // Optional offers the classic and pro models in place of the edge and
-                            // eX models of AlwaysEncrypt; the ultra, video and ultra lite models
+                            // eX models of Encrypted; the ultra, video and ultra lite models
                             // appear in both lists.
                             return new[]
                                    {
