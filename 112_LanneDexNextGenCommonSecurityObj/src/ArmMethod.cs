@@ -39,12 +39,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ActiveInputClearanceAndPersonnelGroup = 5,
         // names that callers use (107, 113)
         [EnumMember]
-        ArmInput = 6,
-        [EnumMember]
-        ArmInputAndGroups = 7,
-        [EnumMember]
-        ArmInputKeypadAndGroups = 8,
-        [EnumMember]
         AutomaticDelayed = 9,
         [EnumMember]
         AutomaticImmediate = 10,
@@ -55,11 +49,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         ManualArm = 13,
         [EnumMember]
-        NoArmMethod = 14,
-        [EnumMember]
         Password = 15,
-        [EnumMember]
-        PersonnelGroups = 16,
         [EnumMember]
         Pin = 17,
     }

@@ -69,32 +69,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         UltraEthernet1GB = 9,
         // names that callers use (107, 113)
         [EnumMember]
-        LAN = 10,
-        [EnumMember]
-        MODEM = 11,
-        [EnumMember]
-        ModemDialup = 12,
-        [EnumMember]
-        None = 13,
-        [EnumMember]
-        Onboard = 14,
-        [EnumMember]
-        OnboardEthernet = 15,
-        [EnumMember]
-        OnboardEthernet1 = 16,
-        [EnumMember]
-        OnboardEthernet2 = 17,
-        [EnumMember]
-        PCMCIAEthernet = 18,
-        [EnumMember]
         Persistent = 19,
-        [EnumMember]
-        PrimaryEthernet = 20,
-        [EnumMember]
-        RemoteModem = 21,
-        [EnumMember]
-        TCP = 22,
-        [EnumMember]
-        UNDEFINED = 23,
     }
 }

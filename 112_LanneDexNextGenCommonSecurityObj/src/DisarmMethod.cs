@@ -43,23 +43,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         CardRead = 7,
         [EnumMember]
-        DisarmInput = 8,
-        [EnumMember]
-        DisarmInputAndGroups = 9,
-        [EnumMember]
-        DisarmInputKeypadAndGroups = 10,
-        [EnumMember]
         InputManualDisarm = 11,
         [EnumMember]
         InputManualDisarmPreAlarmTimer = 12,
         [EnumMember]
         ManualDisarm = 13,
         [EnumMember]
-        NoDisarmMethod = 14,
-        [EnumMember]
         Password = 15,
-        [EnumMember]
-        PersonnelGroups = 16,
         [EnumMember]
         Pin = 17,
     }

@@ -515,27 +515,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Compleleted,
         // names that callers use (107, 113)
         [EnumMember]
-        COMMAND_SUCCESSFUL = 5,
-        [EnumMember]
-        DOWNLOAD_FIRMWARE = 6,
-        [EnumMember]
-        E_ApcDF_Completed = 7,
-        [EnumMember]
         E_ApcDF_ErrorDownload = 8,
         [EnumMember]
-        E_ApcDF_InProgress = 9,
-        [EnumMember]
-        E_ApcDF_None = 10,
-        [EnumMember]
         E_ApcDF_OLDDownload = 11,
-        [EnumMember]
-        No = 12,
-        [EnumMember]
-        UPDATING_STATUS = 13,
-        [EnumMember]
-        USER_CANCELLED = 14,
-        [EnumMember]
-        UseCurrentFirmware = 15,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -613,13 +595,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Generic = 8,
         [EnumMember]
-        MultipleInput = 9,
-        [EnumMember]
         NoAccess = 10,
-        [EnumMember]
-        NoInput = 11,
-        [EnumMember]
-        OneInput = 12,
         [EnumMember]
         TwoPlusRequestToExit = 13,
         [EnumMember]

@@ -23,16 +23,8 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         AP400_TCPIP = 7,
         [EnumMember]
-        None = 8,
-        [EnumMember]
-        Redirected = 9,
-        [EnumMember]
-        Serial = 10,
-        [EnumMember]
         Serial1 = 11,
         [EnumMember]
         Serial2 = 12,
-        [EnumMember]
-        SerialPort = 13,
     };
 }

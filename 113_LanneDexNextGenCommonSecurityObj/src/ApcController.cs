@@ -1424,7 +1424,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             this.OnlineStatus = row["OnlineStatus"] == DBNull.Value ? OnlineStatus.Unknown : (OnlineStatus)row["OnlineStatus"];
             this.PanelFullStatus = row["PanelFullStatus"] == DBNull.Value ? ApcPanelFullStatus.Full : (ApcPanelFullStatus)row["PanelFullStatus"];
             this.PanelNearlyFullStatus = row["PanelNearlyFullStatus"] == DBNull.Value ? ApcPanelNearlyFullStatus.NearlyFull : (ApcPanelNearlyFullStatus)row["PanelNearlyFullStatus"];
-            this.DownloadFirmware = row["DownloadFirmware"] == DBNull.Value ? DownloadFirmwareRequest.UseCurrentFirmware : (DownloadFirmwareRequest)row["DownloadFirmware"];
+            this.DownloadFirmware = row["DownloadFirmware"] == DBNull.Value ? DownloadFirmwareRequest.Unknown : (DownloadFirmwareRequest)row["DownloadFirmware"];
 
             this.AlwaysUseShuntExpireOutput = row["AlwaysUseShuntExpireOutput"] != DBNull.Value && (bool)row["AlwaysUseShuntExpireOutput"];
             this.TotalRAM = row["TotalRAM"] == DBNull.Value ? Int32.MinValue : (int)row["TotalRAM"];
@@ -2064,7 +2064,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object propertyValue = this["DownloadFirmware"];
-                return propertyValue == null ? DownloadFirmwareRequest.UseCurrentFirmware : (DownloadFirmwareRequest)propertyValue;
+                return propertyValue == null ? DownloadFirmwareRequest.Unknown : (DownloadFirmwareRequest)propertyValue;
             }
             set { this["DownloadFirmware"] = (int)value; }
         }

@@ -688,8 +688,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
 			AppServerValidationHelper.ValidateLocalOnlyObject(this);
 
-            ConnectionTypes primaryConnectionType = ConnectionTypes.None;
-            ConnectionTypes secondaryConnectionType = ConnectionTypes.None;
+            ConnectionTypes primaryConnectionType = ConnectionTypes.Unknown;
+            ConnectionTypes secondaryConnectionType = ConnectionTypes.Unknown;
             Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Cluster.Validate; ID: {0}", (ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]));
 
             bool? SecondCommExists = null;
@@ -770,7 +770,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // When the same controller is both primary and secondary, the two connection types
             // must differ. Connection type None on either side skips the check.
             if (this.PrimaryControllerID > 0 && this.SecondaryControllerID > 0 && this.PrimaryControllerID == this.SecondaryControllerID
-                && primaryConnectionType != ConnectionTypes.None && secondaryConnectionType != ConnectionTypes.None 
+                && primaryConnectionType != ConnectionTypes.Unknown && secondaryConnectionType != ConnectionTypes.Unknown 
                 && primaryConnectionType == secondaryConnectionType)
             {
                 DataServiceException ex = new DataServiceException("ClusterDifferentPro", typeof(Cluster));
@@ -904,7 +904,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // The check applies only when both controllers are set and both types are not None.
             if (this.PrimaryControllerID > 0 && this.SecondaryControllerID > 0 && this.PrimaryControllerID != this.SecondaryControllerID)
             {
-                if (primaryConnectionType != ConnectionTypes.None && secondaryConnectionType != ConnectionTypes.None)
+                if (primaryConnectionType != ConnectionTypes.Unknown && secondaryConnectionType != ConnectionTypes.Unknown)
                 {
                     if (primaryConnectionType != secondaryConnectionType)
                     {

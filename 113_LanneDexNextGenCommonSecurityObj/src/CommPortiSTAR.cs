@@ -301,7 +301,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <para>This attribute identifies the type of port to be used to</para>
         /// <para>communicate with the field hardware.</para>
         /// </summary>
-        [PersistentProperty("PortType", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)apCPortCommunicationTypes.None)]
+        [PersistentProperty("PortType", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)apCPortCommunicationTypes.Unknown)]
         [ToolTipText(typeof(CommPortApc), "CommPortApcPortTypeToolTipText")]
         [UserSelectable(UserSelectableParams.CanAdd | UserSelectableParams.CanEdit)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
@@ -310,7 +310,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object o = this["PortType"];
-                return (o == null) ? apCPortCommunicationTypes.None : (apCPortCommunicationTypes)o;
+                return (o == null) ? apCPortCommunicationTypes.Unknown : (apCPortCommunicationTypes)o;
             }
             set
             {

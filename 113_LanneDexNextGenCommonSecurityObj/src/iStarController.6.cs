@@ -348,7 +348,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// An unset request reads as No, so an object that never had this field written
 				// does not appear to be asking for a download.
 				if (value == null)
-				   return DownloadFirmwareRequest.No;
+				   return DownloadFirmwareRequest.Unknown;
 				return (DownloadFirmwareRequest)value;
 			}
 			set

@@ -200,7 +200,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                     {
                         if (apc.DownloadFirmware == DownloadFirmwareRequest.E_ApcDF_OLDDownload)
                         {
-                            apc.DownloadFirmware = DownloadFirmwareRequest.E_ApcDF_None;
+                            apc.DownloadFirmware = DownloadFirmwareRequest.Unknown;
                             ClientServerConnection.Instance.PersistObject(apc, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
                         }
                     }
@@ -269,7 +269,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                                 ApcController apc = ClientServerConnection.Instance.FindObject(objectKey) as ApcController;
                                 if (apc != null)
                                 {
-                                    apc.DownloadFirmware = DownloadFirmwareRequest.E_ApcDF_None;
+                                    apc.DownloadFirmware = DownloadFirmwareRequest.Unknown;
                                     ClientServerConnection.Instance.PersistObject(apc, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
                                 }
                             }
@@ -311,7 +311,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                         ApcController apc1 = ClientServerConnection.Instance.FindObject(objectKey1) as ApcController;
                         if (apc1 != null)
                         {
-                            apc1.DownloadFirmware = DownloadFirmwareRequest.E_ApcDF_None;
+                            apc1.DownloadFirmware = DownloadFirmwareRequest.Unknown;
                             ServerResult res = ClientServerConnection.Instance.PersistObject(apc1, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
                             HandleServerResult(res, i);
                             if ((i & 0xF) == 0)
@@ -331,7 +331,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                         // saving OLDDownload again below is a real change of state.
                         if (apc.DownloadFirmware == DownloadFirmwareRequest.E_ApcDF_OLDDownload)
                         {
-                            apc.DownloadFirmware = DownloadFirmwareRequest.E_ApcDF_None;
+                            apc.DownloadFirmware = DownloadFirmwareRequest.Unknown;
                             ServerResult res = ClientServerConnection.Instance.PersistObject(apc, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
                             HandleServerResult(res, i);
                         }
@@ -360,17 +360,17 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                                 _errorDialog.DialogResult = DialogResult.Abort;
                                 _workerThread.ReportProgress(100);
                             }
-                            else if (apc.DownloadFirmware == DownloadFirmwareRequest.E_ApcDF_InProgress)
+                            else if (apc.DownloadFirmware == DownloadFirmwareRequest.InProgress)
                             {
                                 _workerThread.ReportProgress(100);
                             }
-                            else if (apc.DownloadFirmware == DownloadFirmwareRequest.E_ApcDF_Completed)
+                            else if (apc.DownloadFirmware == DownloadFirmwareRequest.Compleleted)
                             {
                                 _errorDialog.DialogResult = DialogResult.OK;
                                 _workerThread.ReportProgress(100);
                                 break;
                             }
-                            else if (apc.DownloadFirmware == DownloadFirmwareRequest.E_ApcDF_None)
+                            else if (apc.DownloadFirmware == DownloadFirmwareRequest.Unknown)
                             {
                                 _errorDialog.DialogResult = DialogResult.Abort;
                                 _workerThread.ReportProgress(100);
@@ -425,7 +425,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                         if (objectKey.ContainsProperty<OnlineStatus>("OnlineStatus"))
                         {
                             ApcController apc = ClientServerConnection.Instance.FindObject(objectKey, false) as ApcController;
-                            if ((apc == null) || (apc.APCType == APCTypes.SA_8034CP_v3_00) || (apc.DownloadFirmware == DownloadFirmwareRequest.E_ApcDF_InProgress))
+                            if ((apc == null) || (apc.APCType == APCTypes.SA_8034CP_v3_00) || (apc.DownloadFirmware == DownloadFirmwareRequest.InProgress))
                             {
                                 return false;
                             }

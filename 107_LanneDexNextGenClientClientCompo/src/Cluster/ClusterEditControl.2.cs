@@ -50,7 +50,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                     // connected through Onboard Ethernet
                     comboMethod2nd.Items.Add(Resources.OnboardEthernet);
                     comboMethod2nd.SelectedItem = Resources.OnboardEthernet;
-                    _commMethod2.ConnectionType = ConnectionTypes.OnboardEthernet;
+                    _commMethod2.ConnectionType = ConnectionTypes.Ethernet;
                 }
                 else
                 {
@@ -61,14 +61,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                         // connected through PCMCIA Ethernet
                         comboMethod2nd.Items.Add(Resources.PCMCIAEthernet);
                         comboMethod2nd.SelectedItem = Resources.PCMCIAEthernet;
-                        _commMethod2.ConnectionType = ConnectionTypes.PCMCIAEthernet;
+                        _commMethod2.ConnectionType = ConnectionTypes.PCMCIA;
                     }
                     else
                     {
                         // connected through Onboard Ethernet
                         comboMethod2nd.Items.Add(Resources.OnboardEthernet);
                         comboMethod2nd.SelectedItem = Resources.OnboardEthernet;
-                        _commMethod2.ConnectionType = ConnectionTypes.OnboardEthernet;
+                        _commMethod2.ConnectionType = ConnectionTypes.Ethernet;
                     }
                 }
             }
@@ -96,19 +96,19 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                             // connected through PCMCIA Ethernet
                             comboMethod2nd.Items.Add(Resources.PCMCIAEthernet);
                             comboMethod2nd.SelectedItem = Resources.PCMCIAEthernet;
-                            _commMethod2.ConnectionType = ConnectionTypes.PCMCIAEthernet;
+                            _commMethod2.ConnectionType = ConnectionTypes.PCMCIA;
                         }
                         else if (_secondaryController.PrimaryEthernet)
                         {
                             comboMethod2nd.Items.Add(Resources.PCMCIAEthernet);
                             comboMethod2nd.SelectedItem = Resources.PCMCIAEthernet;
-                            _commMethod2.ConnectionType = ConnectionTypes.PCMCIAEthernet;
+                            _commMethod2.ConnectionType = ConnectionTypes.PCMCIA;
                         }
                         else
                         {
                             comboMethod2nd.Items.Add(Resources.OnboardEthernet);
                             comboMethod2nd.SelectedItem = Resources.OnboardEthernet;
-                            _commMethod2.ConnectionType = ConnectionTypes.OnboardEthernet;
+                            _commMethod2.ConnectionType = ConnectionTypes.Ethernet;
                         }
                     }
                     else
@@ -142,7 +142,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                                     comboMethod2nd.Items.Add(Resources.Dialup);
                                 comboMethod2nd.SelectedItem = Resources.Dialup;
                             }
-                            else if (_commMethod1.ConnectionType == ConnectionTypes.OnboardEthernet &&
+                            else if (_commMethod1.ConnectionType == ConnectionTypes.Ethernet &&
                                             _secondaryController.ControllerType == ControllerTypes.ProReader)
                             {
                                 // 2nd Communication Method for the Pro Primary should be None or Dialup
@@ -171,13 +171,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                         {
                             comboMethod2nd.Items.Add(Resources.PCMCIAEthernet);
                             comboMethod2nd.SelectedItem = Resources.PCMCIAEthernet;
-                            _commMethod2.ConnectionType = ConnectionTypes.PCMCIAEthernet;
+                            _commMethod2.ConnectionType = ConnectionTypes.PCMCIA;
                         }
                         else
                         {
                             comboMethod2nd.Items.Add(Resources.OnboardEthernet);
                             comboMethod2nd.SelectedItem = Resources.OnboardEthernet;
-                            _commMethod2.ConnectionType = ConnectionTypes.OnboardEthernet;
+                            _commMethod2.ConnectionType = ConnectionTypes.Ethernet;
                         }
                     }
                     else
@@ -208,7 +208,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                         // through Onboard Ethernet 2
                         comboMethod2nd.Items.Add(Resources.OnboardEthernet2);
                         comboMethod2nd.SelectedItem = Resources.OnboardEthernet2;
-                        _commMethod2.ConnectionType = ConnectionTypes.OnboardEthernet2;
+                        _commMethod2.ConnectionType = ConnectionTypes.Ethernet2;
                     }
                     else
                     {
@@ -216,26 +216,26 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                         // and connect aux reader to the controller (via onboard ethernet 2)
                         comboMethod2nd.Items.Add(Resources.OnboardEthernet1);
                         comboMethod2nd.SelectedItem = Resources.OnboardEthernet1;
-                        _commMethod2.ConnectionType = ConnectionTypes.OnboardEthernet1;
+                        _commMethod2.ConnectionType = ConnectionTypes.Ethernet1;
                     }
                     break;
                 case ControllerTypes.ProPrimary:
                     comboMethod2nd.Items.Add(Resources.OnboardEthernet);
                     comboMethod2nd.SelectedItem = Resources.OnboardEthernet;
-                    _commMethod2.ConnectionType = ConnectionTypes.OnboardEthernet;
+                    _commMethod2.ConnectionType = ConnectionTypes.Ethernet;
                     break;
                 case ControllerTypes.PCMCIA:
                     if (_secondaryController.PrimaryEthernet)
                     {
                         comboMethod2nd.Items.Add(Resources.PCMCIAEthernet);
                         comboMethod2nd.SelectedItem = Resources.PCMCIAEthernet;
-                        _commMethod2.ConnectionType = ConnectionTypes.PCMCIAEthernet;
+                        _commMethod2.ConnectionType = ConnectionTypes.PCMCIA;
                     }
                     else
                     {
                         comboMethod2nd.Items.Add(Resources.OnboardEthernet);
                         comboMethod2nd.SelectedItem = Resources.OnboardEthernet;
-                        _commMethod2.ConnectionType = ConnectionTypes.OnboardEthernet;
+                        _commMethod2.ConnectionType = ConnectionTypes.Ethernet;
                     }
                     break;
                 default:
@@ -272,27 +272,27 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                         comboMethod2nd.Items.Add(Resources.OnboardEthernet);
                     }
                     comboMethod2nd.SelectedItem = Resources.OnboardEthernet;
-                    _commMethod2.ConnectionType = ConnectionTypes.OnboardEthernet;
+                    _commMethod2.ConnectionType = ConnectionTypes.Ethernet;
                     break;
                 case ControllerTypes.EliteEx1:
                     // Connect primary reader to the controller via onboard ethernet 1
                     // and connect aux reader to the controller (via onboard ethernet 2)
                     comboMethod2nd.Items.Add(Resources.OnboardEthernet1);
                     comboMethod2nd.SelectedItem = Resources.OnboardEthernet1;
-                    _commMethod2.ConnectionType = ConnectionTypes.OnboardEthernet1;
+                    _commMethod2.ConnectionType = ConnectionTypes.Ethernet1;
                     break;
                 case ControllerTypes.PCMCIA:
                     if (_secondaryController.PrimaryEthernet)
                     {
                         comboMethod2nd.Items.Add(Resources.PCMCIAEthernet);
                         comboMethod2nd.SelectedItem = Resources.PCMCIAEthernet;
-                        _commMethod2.ConnectionType = ConnectionTypes.PCMCIAEthernet;
+                        _commMethod2.ConnectionType = ConnectionTypes.PCMCIA;
                     }
                     else
                     {
                         comboMethod2nd.Items.Add(Resources.OnboardEthernet);
                         comboMethod2nd.SelectedItem = Resources.OnboardEthernet;
-                        _commMethod2.ConnectionType = ConnectionTypes.OnboardEthernet;
+                        _commMethod2.ConnectionType = ConnectionTypes.Ethernet;
                     }
                     break;
                 default:

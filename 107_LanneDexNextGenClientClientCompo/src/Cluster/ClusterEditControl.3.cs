@@ -424,7 +424,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 		private bool ExcludeControllerAsSecondary(iStarController controller)
 		{
 			//Verify communications method type is Point-Point.
-			if (_commMethod1.ConnectionType == ConnectionTypes.MODEM)
+			if (_commMethod1.ConnectionType == ConnectionTypes.Dialup)
 				return true;
 
 			//Parallel Controllers can't be the controller being monitored in Point-Point
@@ -441,7 +441,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 				}
 				else if (controller.ControllerType == ControllerTypes.ISTAR_CONTROLLER &&
 						 controller == _primaryController &&
-						 _commMethod1.ConnectionType == ConnectionTypes.LAN)
+						 _commMethod1.ConnectionType == ConnectionTypes.Ethernet)
 				{
 					return false;
 				}
@@ -605,7 +605,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 			//Set default communcations protocol.
 			if (orderQualifier == 0)
             {
-                cm.ConnectionType = ConnectionTypes.UNDEFINED;
+                cm.ConnectionType = ConnectionTypes.Unknown;
             }
 		}
 

@@ -172,7 +172,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 
 				this.groupBoxEncryption.Enabled = false;
 
-				if (_cluster.ControllerType == ControllerTypes.Master && _commMethod1.ConnectionType == ConnectionTypes.ModemDialup)
+				if (_cluster.ControllerType == ControllerTypes.Master && _commMethod1.ConnectionType == ConnectionTypes.Dialup)
 				{
 					if (!this.TabControl.TabPages.Contains(DialupConfigurationPage))
 					{

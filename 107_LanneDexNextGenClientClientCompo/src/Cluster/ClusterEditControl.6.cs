@@ -222,9 +222,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                 // ControllerID 0.
                 if (comboMethod1st.Text.Equals(Properties.Resources.Dialup))
                 {
-                    _commMethod1.ConnectionType = ConnectionTypes.RemoteModem;
+                    _commMethod1.ConnectionType = ConnectionTypes.Dialup;
 
-                    _commMethod2.ConnectionType = ConnectionTypes.None;
+                    _commMethod2.ConnectionType = ConnectionTypes.Unknown;
                     _commMethod2.ControllerID = 0;
 
                     // None is added to the combo first when it is missing, because setting

@@ -498,13 +498,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                 this.comboMethod1st.FormErrorProvider.SetError(this.comboMethod1st, string.Empty);
             }
 
-            // Without a real primary controller, both methods fall back to Onboard and the first
+            // Without a real primary controller, both methods fall back to Unknown and the first
             // method list stays empty.
             if (this._primaryController == null || this._primaryController.Equals(this._dummyController))
             {
                 // set controller connection types to default
-                this._commMethod1.ConnectionType = ConnectionTypes.Onboard;
-                this._commMethod2.ConnectionType = ConnectionTypes.Onboard;
+                this._commMethod1.ConnectionType = ConnectionTypes.Unknown;
+                this._commMethod2.ConnectionType = ConnectionTypes.Unknown;
                 return;
             }
 
@@ -526,7 +526,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                             this.comboMethod1st.SelectedItem = Resources.PCMCIAEthernet;
 
                             // get controller connection type based on selection
-                            this._commMethod1.ConnectionType = ConnectionTypes.PrimaryEthernet;
+                            this._commMethod1.ConnectionType = ConnectionTypes.PCMCIA;
 
                             // enable dropdown
                             this.comboMethod1st.Enabled = true;
@@ -543,11 +543,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                             // select a combox item from list
                             this.comboMethod1st.SelectedItem = Resources.OnboardEthernet;
 
-                            // Onboard is treated as "not chosen yet". It becomes OnboardEthernet,
+                            // Unknown is treated as "not chosen yet". It becomes Ethernet,
                             // and the break keeps the default selection.
-                            if (this._commMethod1.ConnectionType == ConnectionTypes.Onboard)
+                            if (this._commMethod1.ConnectionType == ConnectionTypes.Unknown)
                             {
-                                this._commMethod1.ConnectionType = ConnectionTypes.OnboardEthernet;
+                                this._commMethod1.ConnectionType = ConnectionTypes.Ethernet;
                                 break;
                             }
 
@@ -555,7 +555,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                             // type keeps onboard Ethernet selected.
                             switch (this._commMethod1.ConnectionType)
                             {
-                                case ConnectionTypes.OnboardEthernet:
+                                case ConnectionTypes.Ethernet:
                                     this.comboMethod1st.SelectedItem = Resources.OnboardEthernet;
                                     break;
                                 case ConnectionTypes.Dialup:
@@ -576,7 +576,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                             this.comboMethod1st.SelectedItem = Resources.PCMCIAEthernet;
 
                             // get controller connection type based on selection
-                            this._commMethod1.ConnectionType = ConnectionTypes.PrimaryEthernet;
+                            this._commMethod1.ConnectionType = ConnectionTypes.PCMCIA;
                         }
                         else
                         {
@@ -587,7 +587,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                             this.comboMethod1st.SelectedItem = Resources.OnboardEthernet;
 
                             // get controller connection type based on selection
-                            this._commMethod1.ConnectionType = ConnectionTypes.OnboardEthernet;
+                            this._commMethod1.ConnectionType = ConnectionTypes.Ethernet;
                         }
 
                         break;
@@ -601,7 +601,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                         this.comboMethod1st.SelectedItem = Resources.OnboardEthernet1;
 
                         // get controller connection type based on selection
-                        this._commMethod1.ConnectionType = ConnectionTypes.OnboardEthernet1;
+                        this._commMethod1.ConnectionType = ConnectionTypes.Ethernet1;
 
                         break;
 
@@ -621,7 +621,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                         this.comboMethod1st.SelectedItem = Resources.OnboardEthernet;
 
                         // get controller connection type based on selection
-                        this._commMethod1.ConnectionType = ConnectionTypes.OnboardEthernet;
+                        this._commMethod1.ConnectionType = ConnectionTypes.Ethernet;
                         break;
                 }
             }        
@@ -646,12 +646,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                 this.comboMethod2nd.FormErrorProvider.SetError(this.comboMethod2nd, string.Empty);
             }
 
-            // With no real secondary controller, the second method returns to Onboard and its
+            // With no real secondary controller, the second method returns to Unknown and its
             // dropdown is disabled.
             if (this._secondaryController == null || this._secondaryController.Equals(this._dummyController))
             {
                 // set controller connection types to default
-                this._commMethod2.ConnectionType = ConnectionTypes.Onboard;
+                this._commMethod2.ConnectionType = ConnectionTypes.Unknown;
                 this.comboMethod2nd.Enabled = false;
                 return;
             }
@@ -667,7 +667,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                     {
                         this._commMethod2.ControllerID = 0;
                         this.comboMethod2nd.Items.Clear();
-                        this._commMethod2.ConnectionType = ConnectionTypes.Onboard;
+                        this._commMethod2.ConnectionType = ConnectionTypes.Unknown;
                         return;
                     }
 

@@ -180,8 +180,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
                     // A new object whose PortType is none of the three known kinds falls back to
                     // Network, which is also the radio the designer checks by default.
                     if (_commPort.PortType != apCPortCommunicationTypes.Network
-                        && _commPort.PortType != apCPortCommunicationTypes.Serial
-                        && _commPort.PortType != apCPortCommunicationTypes.Redirected)
+                        && _commPort.PortType != apCPortCommunicationTypes.COM
+                        && _commPort.PortType != apCPortCommunicationTypes.Redirect)
                     {
                         _commPort.PortType = apCPortCommunicationTypes.Network;
                     }
@@ -197,7 +197,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
                             this._nameTextBox.Text = this._commPortName;
                         }
 
-                        _commPort.PortType = apCPortCommunicationTypes.Serial;
+                        _commPort.PortType = apCPortCommunicationTypes.COM;
                     }
 
                     if (rdbRedirectPort != null && rdbRedirectPort.Checked)
@@ -211,7 +211,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
                             this._nameTextBox.Text = this._commPortName;
                         }
 
-                        _commPort.PortType = apCPortCommunicationTypes.Redirected;
+                        _commPort.PortType = apCPortCommunicationTypes.Redirect;
                     }
                 }
                 else
@@ -592,13 +592,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
         /// </summary>
         protected virtual void ResetPage()
         {
-            // Any PortType other than Network or Serial is shown as Redirected.
+            // Any PortType other than Network or COM is shown as Redirect.
             if (_commPort.PortType == apCPortCommunicationTypes.Network)
             {
                 // Select 'network' radio button
                 this.SetControlsForNetwork();
             }
-            else if (_commPort.PortType == apCPortCommunicationTypes.Serial)
+            else if (_commPort.PortType == apCPortCommunicationTypes.COM)
             {
                 // 'COM' radio button
                 this.SetControlsForCOM();
@@ -722,7 +722,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
 
             //Eliminate existing used port
             string findCriteria = "PortType = ? OR PortType = ?";
-            object[] findParm = new object[] { (int)apCPortCommunicationTypes.Serial, (int)apCPortCommunicationTypes.Redirected };
+            object[] findParm = new object[] { (int)apCPortCommunicationTypes.COM, (int)apCPortCommunicationTypes.Redirect };
             IDataServiceCollection col = ClientServerConnection.Instance.FindCollection(typeof(SecurityObjects.CommPortApc), findCriteria, findParm) as IDataServiceCollection;
 
             if (col != null)
@@ -871,7 +871,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
 
             if (_commPort.State != ObjectState.New)
             {
-                if ((_commPort.PortType == apCPortCommunicationTypes.Serial || _commPort.PortType == apCPortCommunicationTypes.Redirected) && this.cmbSerialPort.Items.Count > 0)
+                if ((_commPort.PortType == apCPortCommunicationTypes.COM || _commPort.PortType == apCPortCommunicationTypes.Redirect) && this.cmbSerialPort.Items.Count > 0)
                 {
                     // An existing serial or redirected port selects its own name in the list. If
                     // that name is not among the free COM ports, the first entry is selected.
@@ -887,8 +887,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             }
             else
             {
-                // For new objects only the radios are synced to PortType. Redirected is shown here
-                // as Serial until ResetPage runs below.
+                // For new objects only the radios are synced to PortType. Redirect is shown here
+                // as COM until ResetPage runs below.
                 if (_commPort.PortType != apCPortCommunicationTypes.Network)
                 {
                     this.cmbSerialPort.SelectedIndex = 0;
@@ -937,7 +937,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
                     this.rdbSerialPort.Enabled = false;
                     this.rdbRedirectPort.Enabled = false;
                     this.cmbSerialPort.Enabled = false;
-                    if (_commPort.PortType == apCPortCommunicationTypes.Serial || _commPort.PortType == apCPortCommunicationTypes.Redirected)
+                    if (_commPort.PortType == apCPortCommunicationTypes.COM || _commPort.PortType == apCPortCommunicationTypes.Redirect)
                     {
                         this._nameTextBox.Enabled = false;
                     }
@@ -1081,13 +1081,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             this.textBoxIPAddr.Text = string.Empty;
 
             // The typed name is saved only when leaving Network, so a later click on Network can
-            // restore it. Switching between Serial and Redirected keeps the saved name.
+            // restore it. Switching between COM and Redirect keeps the saved name.
             if (this._commPort.PortType == apCPortCommunicationTypes.Network)
             {
                 this._commPortName = this._nameTextBox.Text;
             }
 
-            this._commPort.PortType = apCPortCommunicationTypes.Serial;
+            this._commPort.PortType = apCPortCommunicationTypes.COM;
             // ResetPage runs before the name is taken from the combo box, so the COM controls are
             // already visible when the name is read.
             this.ResetPage();
@@ -1116,7 +1116,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
                 this._commPortName = this._nameTextBox.Text;
             }
 
-            this._commPort.PortType = apCPortCommunicationTypes.Redirected;
+            this._commPort.PortType = apCPortCommunicationTypes.Redirect;
             this.ResetPage();
 
             if (this._nameTextBox != null)

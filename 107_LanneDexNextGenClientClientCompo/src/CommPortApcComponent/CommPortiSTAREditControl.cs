@@ -42,10 +42,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
 
         protected override void CommPortApcEditControl_Load(object sender, EventArgs e)
         {
-            // PortType is forced to SerialPort before IntializeEditor so that ResetPage shows the
+            // PortType is forced to COM before IntializeEditor so that ResetPage shows the
             // serial controls.
             this._commPort = _dataObject as CommPortiSTAR;
-            this._commPort.PortType = apCPortCommunicationTypes.SerialPort;
+            this._commPort.PortType = apCPortCommunicationTypes.COM;
 
             this.rdbNetworkPort.Visible = false;
             this.rdbRedirectPort.Visible = false;
@@ -62,12 +62,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
 
         protected override void ResetPage()
         {
-            // Any type other than Network or SerialPort shows the redirect controls.
+            // Any type other than Network or COM shows the redirect controls.
             if (_commPort.PortType == apCPortCommunicationTypes.Network)
             {
                 SetControlsForNetwork();
             }
-            else if (_commPort.PortType == apCPortCommunicationTypes.SerialPort)
+            else if (_commPort.PortType == apCPortCommunicationTypes.COM)
             {
                 SetControlsForCOM();
             }
@@ -90,7 +90,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
 
             if (_commPort.State != ObjectState.New)
             {
-                if ((_commPort.PortType == apCPortCommunicationTypes.SerialPort ||
+                if ((_commPort.PortType == apCPortCommunicationTypes.COM ||
                     _commPort.PortType == apCPortCommunicationTypes.Redirect) &&
                    this.cmbSerialPort.Items.Count > 0)
                 {
@@ -147,7 +147,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
                         rdbSerialPort.Enabled = false;
                         rdbRedirectPort.Enabled = false;
                         this.cmbSerialPort.Enabled = false;
-                        if (_commPort.PortType == apCPortCommunicationTypes.SerialPort ||
+                        if (_commPort.PortType == apCPortCommunicationTypes.COM ||
                             _commPort.PortType == apCPortCommunicationTypes.Redirect)
                             this._nameTextBox.Enabled = false;
                     }
@@ -255,7 +255,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
                 if (_commPort.State == ObjectState.New)
                 {
                     if (_commPort.PortType != apCPortCommunicationTypes.Network &&
-                        _commPort.PortType != apCPortCommunicationTypes.SerialPort &&
+                        _commPort.PortType != apCPortCommunicationTypes.COM &&
                         _commPort.PortType != apCPortCommunicationTypes.Redirect)
                     {
                         _commPort.PortType = apCPortCommunicationTypes.Network;
@@ -276,7 +276,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
                             }
                         }
                         
-                        _commPort.PortType = apCPortCommunicationTypes.SerialPort;
+                        _commPort.PortType = apCPortCommunicationTypes.COM;
                     }
 
                     if (rdbRedirectPort != null && rdbRedirectPort.Checked)
@@ -405,7 +405,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             if (_commPort.PortType == apCPortCommunicationTypes.Network)
                 _commPortName = _nameTextBox.Text;
 
-            _commPort.PortType = apCPortCommunicationTypes.SerialPort;
+            _commPort.PortType = apCPortCommunicationTypes.COM;
             ResetPage();
 
             if (_nameTextBox != null)

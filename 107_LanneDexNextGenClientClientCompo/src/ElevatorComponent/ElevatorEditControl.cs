@@ -589,7 +589,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
         {
             switch (_elevator.InputsUsed)
             {
-                case ElevatorInputsChoices.NoInput:
+                case ElevatorInputsChoices.None:
                     this._inputsUsedMode = 1;
                     this.rdbNoInput.Checked = true;
                     this.rdbSingleInput.Checked = false;
@@ -597,7 +597,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                     this.selectionControlInputSingle.Enabled = false;
                     break;
 
-                case ElevatorInputsChoices.OneInput:
+                case ElevatorInputsChoices.One:
                     this._inputsUsedMode = 2;
                     this.rdbNoInput.Checked = false;
                     this.rdbSingleInput.Checked = true;
@@ -610,7 +610,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                     this.rdbMultipleInputs.Checked = false;
                     break;
 
-                case ElevatorInputsChoices.MultipleInput:
+                case ElevatorInputsChoices.Multiple:
                     this._inputsUsedMode = 3;
                     this.rdbNoInput.Checked = false;
                     this.rdbSingleInput.Checked = false;
@@ -710,7 +710,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
             // and we should lock the InputMode at this time
             switch (this._elevator.InputsUsed)
             {
-                case ElevatorInputsChoices.NoInput:
+                case ElevatorInputsChoices.None:
                     // X410 is using no inputs, so we can't have one.
                     // The radio buttons are disabled
                     this.rdbSingleInput.Enabled = false;
@@ -724,7 +724,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                     this.selectionControlInputSingle.Value = null;
                     break;
 
-                case ElevatorInputsChoices.OneInput:
+                case ElevatorInputsChoices.One:
                     // X410 is using one input per elevator, so we can't use no inputs or multiple inputs.
                     // The radio buttons are disabled
                     this.rdbNoInput.Enabled = false;
@@ -735,7 +735,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                     this.selectionControlInputSingle.Enabled = true;
                     break;
 
-                case ElevatorInputsChoices.MultipleInput:
+                case ElevatorInputsChoices.Multiple:
                     // X410 is using multiple input per elevator, so we can't use no inputs or one input per elevator.
                     // The radio buttons are disabled
                     this.rdbSingleInput.Enabled = false;
@@ -774,7 +774,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 
             // The input cell is filled only in multiple-input mode. In every other mode the Input
             // column is hidden and left empty.
-            if (_inputsUsedMode == ((Int32)ElevatorInputsChoices.MultipleInput))
+            if (_inputsUsedMode == ((Int32)ElevatorInputsChoices.Multiple))
             {
                 objectKey = new ObjectKey(typeof(Input), iIn);
                 ((ClientComponentsFramework.ControlLibrary.DataGridViewSelectionCell)this.dataGridViewButtons.Rows[iRow].Cells[COLUMN_INPUT]).Value = objectKey;
@@ -1319,7 +1319,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
         private void ValidateDuplicatedInput(object sender, SaveObjectEventArgs args)
         {
             // Per-button input checks apply only in multiple-input mode.
-            if (_inputsUsedMode != ((Int32)ElevatorInputsChoices.MultipleInput))
+            if (_inputsUsedMode != ((Int32)ElevatorInputsChoices.Multiple))
                 return;
 
             DataGridViewRowCollection gridRows = this.dataGridViewButtons.Rows;
@@ -1495,7 +1495,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                         else
                         if ( cRow.Cells[COLUMN_INPUT] != null && cRow.Cells[COLUMN_INPUT].Value == null )
                         {
-                            if (this._inputsUsedMode == ((Int32)ElevatorInputsChoices.MultipleInput))
+                            if (this._inputsUsedMode == ((Int32)ElevatorInputsChoices.Multiple))
                             {
                                 this.tabControlElevator.SelectedTab = this.tabPageButtons;
                                 cRow.ErrorText = Resources.ButtonUnfinishedItems;
@@ -1532,18 +1532,18 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
             // as Undefined.
             if (this.rdbSingleInput.Checked == true)
             {
-                this._elevator.InputsUsed = ElevatorInputsChoices.OneInput;
+                this._elevator.InputsUsed = ElevatorInputsChoices.One;
             }
             else if (this.rdbMultipleInputs.Checked == true)
             {
-                this._elevator.InputsUsed = ElevatorInputsChoices.MultipleInput;
+                this._elevator.InputsUsed = ElevatorInputsChoices.Multiple;
                 // Clearing the single-input value keeps a leftover selection from being saved when
                 // the mode does not use it.
                 this.selectionControlInputSingle.Value = string.Empty;
             }
             else if (this.rdbNoInput.Checked == true)
             {
-                this._elevator.InputsUsed = ElevatorInputsChoices.NoInput;
+                this._elevator.InputsUsed = ElevatorInputsChoices.None;
                 this.selectionControlInputSingle.Value = string.Empty;
             }
             else
@@ -1716,7 +1716,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                     return false;
                 if (!SaveButtonOutput(gridRow, button))
                     return false;
-                if (_elevator.InputsUsed == ElevatorInputsChoices.MultipleInput)
+                if (_elevator.InputsUsed == ElevatorInputsChoices.Multiple)
                 {
                     if (!SaveButtonInput(gridRow, button))
                         return false;
@@ -2131,7 +2131,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 
         private void rdbSingleInput_Click(object sender, EventArgs e)
         {
-            this._elevator.InputsUsed = ElevatorInputsChoices.OneInput;
+            this._elevator.InputsUsed = ElevatorInputsChoices.One;
             this._inputsUsedMode = 2;
             if (!this._elevator.Template)
             {
@@ -2149,7 +2149,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 
         private void rdbNoInput_Click(object sender, EventArgs e)
         {
-            _elevator.InputsUsed = ElevatorInputsChoices.NoInput;
+            _elevator.InputsUsed = ElevatorInputsChoices.None;
             _inputsUsedMode = 1;
             this.selectionControlInputSingle.Enabled = false;
             this.selectionControlInputSingle.Text = string.Empty;
@@ -2163,7 +2163,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
         private void rdbMultipleInputs_Click(object sender, EventArgs e)
         {
             this.ElevatorErrorProvider.SetError(this.selectionControlInputSingle, string.Empty);
-            _elevator.InputsUsed = ElevatorInputsChoices.MultipleInput;
+            _elevator.InputsUsed = ElevatorInputsChoices.Multiple;
             _inputsUsedMode = 3;
             this.selectionControlInputSingle.Enabled = false;
             this.selectionControlInputSingle.Text = string.Empty;
@@ -2250,7 +2250,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
             this._elevator.Container.Add(btnNew);
 
             // This step is not required if the handler below is working properly
-            if (_inputsUsedMode == ((Int32)ElevatorInputsChoices.NoInput) || _inputsUsedMode == ((Int32)ElevatorInputsChoices.OneInput))
+            if (_inputsUsedMode == ((Int32)ElevatorInputsChoices.None) || _inputsUsedMode == ((Int32)ElevatorInputsChoices.One))
                 this.ColumnInputs.Visible = false;
 
             // Desable remove button

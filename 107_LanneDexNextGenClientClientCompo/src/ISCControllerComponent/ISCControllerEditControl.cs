@@ -340,7 +340,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
             Utilities.XFTrace(_traceSwitch, System.Diagnostics.TraceLevel.Verbose, "In ISCController.InitializePortCriteria");
             // The same one-element array is reused. TCP fills the "?" in the port selection's
             // WhereClause, so only TCP ports are offered.
-            _args[0] = ConnectionTypes.TCP;
+            _args[0] = ConnectionTypes.Ethernet;
             selectionPort.SetCollectionArgs(_args);
         }
 
@@ -483,7 +483,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
 
             // This is needed to fix a bug which changes the ConnectionType to Modem onLoad. 
             // The Transition is Modem -> TCP -> Modem.
-            _controller.ConnectionType = ConnectionTypes.TCP;
+            _controller.ConnectionType = ConnectionTypes.Ethernet;
 
             if (_controller.Template)
             {

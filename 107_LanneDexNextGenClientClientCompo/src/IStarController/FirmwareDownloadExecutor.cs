@@ -303,7 +303,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                 var controller = ClientServerConnection.Instance.FindObject(key, false) as LanneDex.NextGen.Common.SecurityObjects.iStarController;
                 if (controller != null)
                 {
-                  controller.DownloadFirmware = DownloadFirmwareRequest.USER_CANCELLED;
+                  controller.DownloadFirmware = DownloadFirmwareRequest.Cancel;
                   ClientServerConnection.Instance.PersistObject(controller, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
                 }
               }
@@ -353,7 +353,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             //Signal cancel to firmware download
             if (controller != null)
             {
-              controller.DownloadFirmware = DownloadFirmwareRequest.USER_CANCELLED;
+              controller.DownloadFirmware = DownloadFirmwareRequest.Cancel;
               ServerResult res1 = ClientServerConnection.Instance.PersistObject(controller, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
               HandleServerResult(res1, index);
 
@@ -377,16 +377,16 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
           }
 
           // See if we need to cancel the previous firmware download first
-          if (controller.DownloadFirmware == DownloadFirmwareRequest.DOWNLOAD_FIRMWARE)
+          if (controller.DownloadFirmware == DownloadFirmwareRequest.Start)
           {
-            controller.DownloadFirmware = DownloadFirmwareRequest.USER_CANCELLED;
+            controller.DownloadFirmware = DownloadFirmwareRequest.Cancel;
             ServerResult res2 = ClientServerConnection.Instance.PersistObject(controller, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
             HandleServerResult(res2, index);
           }
 
           // Update files
           _workerThread.ReportProgress(index, string.Format(CultureInfo.CurrentCulture, Properties.Resources.UpdatingFirmware, controller.Name));
-          controller.DownloadFirmware = DownloadFirmwareRequest.DOWNLOAD_FIRMWARE;
+          controller.DownloadFirmware = DownloadFirmwareRequest.Start;
           controller.NewFirmwareVersion = _fileName;
           controller.FirmwareRequestType = downloadType;
           ServerResult res = ClientServerConnection.Instance.PersistObject(controller, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
@@ -410,24 +410,24 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             controller = ClientServerConnection.Instance.FindObject(key, false) as LanneDex.NextGen.Common.SecurityObjects.iStarController;
             // A controller that has vanished, gone idle, or stopped responding ends the wait with
             // Abort, which the completion handler reports as a failure.
-            if ((controller == null) || (controller.DownloadFirmware == NextGen.Common.SecurityObjectDefinitions.DownloadFirmwareRequest.No)
+            if ((controller == null) || (controller.DownloadFirmware == NextGen.Common.SecurityObjectDefinitions.DownloadFirmwareRequest.Unknown)
               || (controller.CommunicationStateStatus == iStarCommState.FAILED_TO_RESPOND))
             {
               _errorDialog.DialogResult = DialogResult.Abort;
               _workerThread.ReportProgress(100);
               break;
             }
-            else if (controller.DownloadFirmware == DownloadFirmwareRequest.UPDATING_STATUS)
+            else if (controller.DownloadFirmware == DownloadFirmwareRequest.InProgress)
             {
               _workerThread.ReportProgress(100);
             }
-            else if (controller.DownloadFirmware == DownloadFirmwareRequest.COMMAND_SUCCESSFUL)
+            else if (controller.DownloadFirmware == DownloadFirmwareRequest.Compleleted)
             {
               _errorDialog.DialogResult = DialogResult.OK;
               _workerThread.ReportProgress(100);
               break;
             }
-            else if (controller.DownloadFirmware == DownloadFirmwareRequest.USER_CANCELLED)
+            else if (controller.DownloadFirmware == DownloadFirmwareRequest.Cancel)
             {
               _workerThread.ReportProgress(100);
               break;
@@ -525,8 +525,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                 {
                     return false;
                 }
-                if ((controller == null) || (controller.DownloadFirmware == DownloadFirmwareRequest.DOWNLOAD_FIRMWARE)
-              || (controller.DownloadFirmware == DownloadFirmwareRequest.UPDATING_STATUS))
+                if ((controller == null) || (controller.DownloadFirmware == DownloadFirmwareRequest.Start)
+              || (controller.DownloadFirmware == DownloadFirmwareRequest.InProgress))
                 {
                     return false;
                 }

@@ -221,20 +221,20 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             // Each disarm method enables only the selection controls it uses. A method that is not
             // listed here leaves the controls unchanged. When the disarm input is used, its choice
             // is limited to _inputWhereClause.
-            if (_intrusionZone.IntrusionZoneDisarmMethod == DisarmMethod.NoDisarmMethod || _intrusionZone.IntrusionZoneDisarmMethod == DisarmMethod.DisarmInputKeypadAndGroups)
+            if (_intrusionZone.IntrusionZoneDisarmMethod == DisarmMethod.None || _intrusionZone.IntrusionZoneDisarmMethod == DisarmMethod.ClearanceOnly)
             {
                 TurnBothDisarmOff();
             }
-            else if (_intrusionZone.IntrusionZoneDisarmMethod == DisarmMethod.DisarmInput)
+            else if (_intrusionZone.IntrusionZoneDisarmMethod == DisarmMethod.ClearanceAndActiveInput)
             {
                 TurnDisarmInputOnlyOn();
                 this.selectionControlDisarmInput.WhereClause = _inputWhereClause;
             }
-            else if (_intrusionZone.IntrusionZoneDisarmMethod == DisarmMethod.PersonnelGroups)
+            else if (_intrusionZone.IntrusionZoneDisarmMethod == DisarmMethod.ClearanceAndPersonnelGroup)
             {
                 TurnDisarmPersonnelOnlyOn();
             }
-            else if (_intrusionZone.IntrusionZoneDisarmMethod == DisarmMethod.DisarmInputAndGroups)
+            else if (_intrusionZone.IntrusionZoneDisarmMethod == DisarmMethod.ClearanceActiveInputAndPersonnelGroup)
             {
                 TurnBothDisarmOn();
                 this.selectionControlDisarmInput.WhereClause = _inputWhereClause;
@@ -242,23 +242,23 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 
             // The arm method is handled the same way as the disarm method. The early returns have
             // no effect on the outcome, because nothing follows the chain.
-            if (_intrusionZone.IntrusionZoneArmMethod == ArmMethod.NoArmMethod || _intrusionZone.IntrusionZoneArmMethod == ArmMethod.ArmInputKeypadAndGroups)
+            if (_intrusionZone.IntrusionZoneArmMethod == ArmMethod.None || _intrusionZone.IntrusionZoneArmMethod == ArmMethod.KeyPressAndClearance)
             {
                 this.TurnBothArmSelectControlsOff();
                 return;
             }
-            else if (_intrusionZone.IntrusionZoneArmMethod == ArmMethod.ArmInput)
+            else if (_intrusionZone.IntrusionZoneArmMethod == ArmMethod.ActiveInputAndClearance)
             {
                 this.TurnArmInputOnlyOn();
                 this.selectionControlArmingInput.WhereClause = _inputWhereClause;
                 return;
             }
-            else if (_intrusionZone.IntrusionZoneArmMethod == ArmMethod.PersonnelGroups)
+            else if (_intrusionZone.IntrusionZoneArmMethod == ArmMethod.KeyPressClearanceAndPersonnelGroup)
             {
                 this.TurnArmPersonnelGroupOnlyOn();
                 return;
             }
-            else if (_intrusionZone.IntrusionZoneArmMethod == ArmMethod.ArmInputAndGroups)
+            else if (_intrusionZone.IntrusionZoneArmMethod == ArmMethod.ActiveInputClearanceAndPersonnelGroup)
             {
                 this.TurnBothArmSelectControlOn();
                 this.selectionControlArmingInput.WhereClause = _inputWhereClause;
