@@ -29,8 +29,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         LocalAccessGroup = 7,
         [EnumMember]
-        LogoffAndDeny = 8,
-        [EnumMember]
         NoAccess = 9,
     }
 }

@@ -25,10 +25,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Out = 2,
         // names that callers use (107, 113)
         [EnumMember]
-        Entrance = 3,
-        [EnumMember]
-        Exit = 4,
-        [EnumMember]
         ExitAndEntrance = 5,
         [EnumMember]
         IntrusionZoneDirectionOSDP = 6,

@@ -29,21 +29,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         CHUID = 4,
         [EnumMember]
-        Card = 5,
-        [EnumMember]
         CardAndPIN = 6,
-        [EnumMember]
-        CardOnly = 7,
         [EnumMember]
         CardReader = 8,
         [EnumMember]
         Manual = 9,
         [EnumMember]
         None = 10,
-        [EnumMember]
-        PIN = 11,
-        [EnumMember]
-        Standard = 12,
     }
 
 }

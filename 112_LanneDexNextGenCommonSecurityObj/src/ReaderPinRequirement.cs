@@ -27,8 +27,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         On = 12,
         [EnumMember]
-        Required = 15,
-        [EnumMember]
         Yes = 16,
     }
 }

@@ -19,25 +19,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ReverseReadMustUse,
         // names that callers use (045, 107, 113)
         [EnumMember]
-        Bad = 6,
-        [EnumMember]
-        Duress = 7,
-        [EnumMember]
-        Ignore = 8,
-        [EnumMember]
-        MustUse = 9,
-        [EnumMember]
         None = 10,
-        [EnumMember]
-        Normal = 11,
-        [EnumMember]
-        NotAllowed = 12,
         [EnumMember]
         NotUsed = 13,
         [EnumMember]
         PROX_RAW = 14,
-        [EnumMember]
-        Use = 15,
         [EnumMember]
         v13_ReverseField = 16,
     }

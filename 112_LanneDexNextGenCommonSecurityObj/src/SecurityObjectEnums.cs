@@ -1257,25 +1257,13 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         InOut = 0x4c,
         // names that callers use (107, 113)
         [EnumMember]
-        DialIn = 77,
-        [EnumMember]
-        DialInDialOut = 78,
-        [EnumMember]
-        DialOut = 79,
-        [EnumMember]
         DialupIn = 80,
         [EnumMember]
         DialupOutBidirectional = 81,
         [EnumMember]
-        IncomingAndOutgoingPhoneCalls = 82,
-        [EnumMember]
-        IncomingPhoneCalls = 83,
-        [EnumMember]
         None = 84,
         [EnumMember]
         Offline = 85,
-        [EnumMember]
-        OutgoingPhoneCalls = 86,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]

@@ -2339,7 +2339,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
 
             if ((chuidFormat.CHUIDFormatType != LanneDex.NextGen.Common.SecurityObjectDefinitions.ChuidFormatType.PINOnly) &&
-                (this.AccessType != PersonnelAccessTypes.CardOnly))
+                (this.AccessType != PersonnelAccessTypes.CardAccess))
             {
                 DataServiceObjectValidationException ex = new DataServiceObjectValidationException(
                     "AccessTypeMustBeCardOnly",

@@ -98,7 +98,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			newCredential.ActivationDateTime = activationDateTime;
 			newCredential.CalculateDefaultExpirationDateTime(this);
 
-            newCredential.AccessType = PersonnelAccessTypes.Standard;
+            newCredential.AccessType = PersonnelAccessTypes.CardAccess;
 			// Every card and CHUID field is set to an explicit 0 (format ID 1) instead of being
 			// left unset, so the new credential carries no identifying card data.
 			newCredential.CHUIDFormatID = 1;

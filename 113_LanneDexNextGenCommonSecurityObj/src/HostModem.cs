@@ -295,7 +295,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // Accepts only values from IncomingPhoneCalls through IncomingAndOutgoingPhoneCalls,
             // so this relies on those enum members being contiguous. Values outside that range,
             // such as None, are rejected.
-            if ((int)this.Direction < (int)HostModemDirectionValue.IncomingPhoneCalls || (int)this.Direction > (int)HostModemDirectionValue.IncomingAndOutgoingPhoneCalls)
+            if ((int)this.Direction < (int)HostModemDirectionValue.In || (int)this.Direction > (int)HostModemDirectionValue.InOut)
             {
                 DataServiceException ex = new DataServiceException("DirectionCannotBeEmpty", typeof(HostModem));
                 ex.ReasonCode = DataServiceLayerExceptionCode.CF_VALIDATION_ERROR;
@@ -329,7 +329,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // We now know how many phone numbers are DialIns.
             // Let's check to see if the data combined with the Direction passes basic tests...
-            if (this.Direction == HostModemDirectionValue.IncomingPhoneCalls) // Must be "Dial In" only.
+            if (this.Direction == HostModemDirectionValue.In) // Must be "Dial In" only.
             {
                 // A dial-in-only modem must end up with between 1 and 8 numbers inclusive; for
                 // example, 9 fails and 0 fails.
@@ -347,7 +347,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     throw ex;
                 }
             }
-            else if (this.Direction == HostModemDirectionValue.OutgoingPhoneCalls) // = "Dial Out" only.
+            else if (this.Direction == HostModemDirectionValue.Out) // = "Dial Out" only.
             {
                 // A dial-out-only modem may not have any HostPhone entries, because every
                 // HostPhone is counted as dial-in.
@@ -365,7 +365,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     throw ex;
                 }
             }
-            else if (this.Direction == HostModemDirectionValue.IncomingAndOutgoingPhoneCalls) // Must be "Dial In/Dial Out".
+            else if (this.Direction == HostModemDirectionValue.InOut) // Must be "Dial In/Dial Out".
             {
                 // For a modem that both dials in and dials out, only the upper limit of 8 applies,
                 // so zero numbers is accepted.
@@ -919,7 +919,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// Gets or sets the direction of the phone calls handled by this modem.
         /// </summary>
-        [PersistentProperty("Directions", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = HostModemDirectionValue.IncomingAndOutgoingPhoneCalls)]
+        [PersistentProperty("Directions", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = HostModemDirectionValue.InOut)]
         [ToolTipText(typeof(HostModem), "HostModemDirectionToolTipText")]
         [UserSelectable(UserSelectableParams.Selectable)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]

@@ -136,7 +136,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if (base.State == ObjectState.New)
             {
                 DataServiceException exception;
-                if (this.AllowPINExemptADA && ((this.PinRequirement == ReaderPinRequirement.NotRequired) || (this.PinRequirement == ReaderPinRequirement.Required)))
+                if (this.AllowPINExemptADA && ((this.PinRequirement == ReaderPinRequirement.NotRequired) || (this.PinRequirement == ReaderPinRequirement.CardAndPINRequired)))
                 {
                     exception = new DataServiceException("InvalidAllowPINExemptADA", typeof(iStarReader));
                     exception.ReasonCode = DataServiceLayerExceptionCode.Validate;
@@ -213,7 +213,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                 // Fails when ADA exemption is on and PinRequirement is NotRequired
                                 // or Required. This is the same test ValidatePINExemptADA makes,
                                 // applied from the other property's side.
-                                if (!(!this.AllowPINExemptADA || ((this.PinRequirement != ReaderPinRequirement.NotRequired) && (this.PinRequirement != ReaderPinRequirement.Required))))
+                                if (!(!this.AllowPINExemptADA || ((this.PinRequirement != ReaderPinRequirement.NotRequired) && (this.PinRequirement != ReaderPinRequirement.CardAndPINRequired))))
                                 {
                                     DataServiceException exception2 = new DataServiceException("InvalidAllowPINExemptADA", typeof(iStarReader));
                                     exception2.ReasonCode = DataServiceLayerExceptionCode.Validate;
@@ -415,7 +415,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             bool newValue = (bool) args.NewValue;
             if (newValue)
             {
-                if (this.AllowPINExemptADA && ((this.PinRequirement == ReaderPinRequirement.NotRequired) || (this.PinRequirement == ReaderPinRequirement.Required)))
+                if (this.AllowPINExemptADA && ((this.PinRequirement == ReaderPinRequirement.NotRequired) || (this.PinRequirement == ReaderPinRequirement.CardAndPINRequired)))
                 {
                     DataServiceException exception = new DataServiceException("InvalidAllowPINExemptADA", typeof(iStarReader));
                     exception.ReasonCode = DataServiceLayerExceptionCode.Validate;

@@ -387,11 +387,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
             this.dataGridViewParity.Height = this.dataGridViewParity.ColumnHeadersHeight + ((6 * this.dataGridViewParity.RowTemplate.Height) + this.dataGridViewParity.Margin.Bottom + this.dataGridViewParity.Margin.Top);
 
             // Store the values in the radio button tags.
-            this.radioButtonNotAllowed.Tag = ReverseReadType.NotAllowed;
-            this.radioButtonDuress.Tag = ReverseReadType.Duress;
-            this.radioButtonIgnore.Tag = ReverseReadType.Ignore;
-            this.radioButtonMustUse.Tag = ReverseReadType.MustUse;
-            this.radioButtonNormal.Tag = ReverseReadType.Normal;
+            this.radioButtonNotAllowed.Tag = ReverseReadType.ReverseReadBad;
+            this.radioButtonDuress.Tag = ReverseReadType.ReverseReadDuress;
+            this.radioButtonIgnore.Tag = ReverseReadType.ReverseReadIgnored;
+            this.radioButtonMustUse.Tag = ReverseReadType.ReverseReadMustUse;
+            this.radioButtonNormal.Tag = ReverseReadType.ReverseReadGood;
 
             // Create a data source list of possible encodings.
             this.SetupEncodingComboBoxColumn();
@@ -446,19 +446,19 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
             
             switch (_cardFormat.ReversibleRead) 
             {
-                case ReverseReadType.NotAllowed:
+                case ReverseReadType.ReverseReadBad:
                     this.radioButtonNotAllowed.Checked = true;
                     break;
-                case ReverseReadType.Duress:
+                case ReverseReadType.ReverseReadDuress:
                     this.radioButtonDuress.Checked = true;
                     break;
-                case ReverseReadType.Normal:
+                case ReverseReadType.ReverseReadGood:
                     this.radioButtonNormal.Checked = true;
                     break;
-                case ReverseReadType.Ignore:
+                case ReverseReadType.ReverseReadIgnored:
                     this.radioButtonIgnore.Checked = true;
                     break;
-                case ReverseReadType.MustUse:
+                case ReverseReadType.ReverseReadMustUse:
                     this.radioButtonMustUse.Checked = true;
                     break;
                 default:
@@ -2020,14 +2020,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
 
         /// <summary>
         /// The OffsetValidationForReverseReadSetting forces the chkShowPositionOffsets to be unchecked if the reverse
-        /// read type is set to ReverseReadType.Ignore.
+        /// read type is set to ReverseReadType.ReverseReadIgnored.
         /// Note that this method assumes that chkShowPositionOffsets IS enabled and visible.
         /// </summary>
         private void OffsetValidationForReverseReadSetting()
         {
             // With Ignore, offsets are unavailable and forced off. Unchecking the box resets every
             // offset to 0 through its CheckedChanged handler.
-            if (_cardFormat.ReversibleRead == ReverseReadType.Ignore)
+            if (_cardFormat.ReversibleRead == ReverseReadType.ReverseReadIgnored)
             {
                 chkShowPositionOffsets.Enabled = false;
             }

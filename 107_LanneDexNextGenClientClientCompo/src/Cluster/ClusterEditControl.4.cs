@@ -557,7 +557,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                 // The failure mode is only written back when no alternate master is used. On the
                 // error paths the stored value is left unchanged.
                 _cluster.APBFailureMode =
-                    radioNoAccess.Checked ? APBFailureModes.LogoffAndDeny : APBFailureModes.GrantAndLog;
+                    radioNoAccess.Checked ? APBFailureModes.NoAccess : APBFailureModes.GrantAndLog;
             }
             return true;
         }
@@ -603,7 +603,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                     numericMaxUnackMessage.Value = _cluster.UnackedMessagesMax;
                 }
 
-            radioNoAccess.Checked = _cluster.APBFailureMode == APBFailureModes.LogoffAndDeny;
+            radioNoAccess.Checked = _cluster.APBFailureMode == APBFailureModes.NoAccess;
 
             InitializeEncryptionTab();
 

@@ -304,14 +304,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
             // Setup direction
             switch (this._hostModem.Direction)
             {
-                case HostModemDirectionValue.DialIn:
+                case HostModemDirectionValue.In:
                     this.radioButtonDialIn.Checked = true;
 
                     // Setup all the allowed direction
                     this.SetEnabledAllRadioButtons(false);
 
                     break;
-                case HostModemDirectionValue.DialInDialOut:
+                case HostModemDirectionValue.InOut:
                     this.radioButtonDialInDialOut.Checked = true;
 
                     if (_hostModem.State != ObjectState.New)
@@ -321,7 +321,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
                     }
 
                     break;
-                case HostModemDirectionValue.DialOut:
+                case HostModemDirectionValue.Out:
                     this.radioButtonDialOut.Checked = true;
                     this.groupBoxPhoneNumbers.Enabled = false;
 
@@ -385,7 +385,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
         private void SetHostModemButtons()
         {
             // Adding numbers is allowed for dial-in and dial-in/dial-out modems only.
-            if (this._hostModem.Direction != HostModemDirectionValue.DialOut)
+            if (this._hostModem.Direction != HostModemDirectionValue.Out)
             {
                 this.toolStripButtonAddDialIn.Enabled = true;
             }
@@ -571,7 +571,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
         /// <param name="e">The arguments to this event.</param>
         private void radioButtonDialOut_CheckedChanged(object sender, EventArgs e)
         {
-            this._hostModem.Direction = HostModemDirectionValue.DialOut;
+            this._hostModem.Direction = HostModemDirectionValue.Out;
             if (this.groupBoxPhoneNumbers.Enabled == true)
             {
                 this.groupBoxPhoneNumbers.Enabled = false;
@@ -592,7 +592,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
         /// <param name="e">The arguments to this event.</param>
         private void radioButtonDialInDialOut_CheckedChanged(object sender, EventArgs e)
         {
-            this._hostModem.Direction = HostModemDirectionValue.DialInDialOut;
+            this._hostModem.Direction = HostModemDirectionValue.InOut;
             if (this.groupBoxPhoneNumbers.Enabled == false)
             {
                 // enable the phone numbers group.
@@ -614,7 +614,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
         /// <param name="e">The arguments to this event.</param>
         private void radioButtonDialIn_CheckedChanged(object sender, EventArgs e)
         {
-            this._hostModem.Direction = HostModemDirectionValue.DialIn;
+            this._hostModem.Direction = HostModemDirectionValue.In;
             if (this.groupBoxPhoneNumbers.Enabled == false)
             {
                 // enable the phone numbers group.
@@ -783,8 +783,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
                 DataGridViewRow row = null;
                 
                 // A dial-out modem takes no numbers, so nothing is added for it.
-                if (this._hostModem.Direction == HostModemDirectionValue.DialIn
-                    || this._hostModem.Direction == HostModemDirectionValue.DialInDialOut)
+                if (this._hostModem.Direction == HostModemDirectionValue.In
+                    || this._hostModem.Direction == HostModemDirectionValue.InOut)
                 {   
                     HostPhone phone = null;
 
@@ -1019,7 +1019,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
             // Remove phone numbers from the list
             this.dataGridViewPhoneNumbers.Rows.Clear();
 
-            if (modem.Direction == HostModemDirectionValue.DialIn)
+            if (modem.Direction == HostModemDirectionValue.In)
             {   
                 // if the new modem option is selected, set the direction to dial in, and 
                 // also enable the groupBoxPhoneNumbers - this is to overwrite the controlChanged for binding to happen.
@@ -1081,8 +1081,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
             if (this.dataGridViewPhoneNumbers.Rows.Count == 0)
             {
                 // Only dial-in or dial-in/dial-out modem will error - no phone number to dial.
-                if (this._hostModem.Direction == HostModemDirectionValue.DialIn 
-                    || this._hostModem.Direction == HostModemDirectionValue.DialInDialOut)
+                if (this._hostModem.Direction == HostModemDirectionValue.In 
+                    || this._hostModem.Direction == HostModemDirectionValue.InOut)
                 {
                     // we must select the main tab if we are not already on it
                     this.formTabControl.SelectedTab = this.tabPageGeneral;
@@ -1191,7 +1191,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
         private void ValidateDirection(object sender, SaveObjectEventArgs args)
         {
             // If this.hostModem.Direction is not set, and was not set in Save And New, throw an error.
-            if (this._hostModem.Direction < HostModemDirectionValue.DialIn || this._hostModem.Direction > HostModemDirectionValue.DialInDialOut)
+            if (this._hostModem.Direction < HostModemDirectionValue.In || this._hostModem.Direction > HostModemDirectionValue.InOut)
             {
                 // we must select the main tab if we are not already on it
                 this.formTabControl.SelectedTab = this.tabPageGeneral;

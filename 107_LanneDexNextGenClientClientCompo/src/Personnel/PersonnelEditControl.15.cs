@@ -122,7 +122,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
             // A PIN credential has no CHUID or card number, so the localized PIN text is shown in
             // place of the number.
-            if (cardInList.AccessType == PersonnelAccessTypes.PIN)
+            if (cardInList.AccessType == PersonnelAccessTypes.PINOnly)
             {
                 textBoxCHUID.Text = strEmpty;
                 textBoxCardnum.Text = string.Format(CultureInfo.CurrentCulture, Properties.Resources.PIN);
@@ -133,7 +133,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 textBoxCardnum.Text = cardInList.CardNumber.ToString(CultureInfo.CurrentCulture);
             }
 
-            if (cardInList.AccessType == PersonnelAccessTypes.PIN)
+            if (cardInList.AccessType == PersonnelAccessTypes.PINOnly)
             {
                 EnableControl (btnAutoGenPINOnly, true);
                 textBoxPINCredentialTab.Visible = true;
@@ -268,7 +268,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             }
             var accessType = theCard.AccessType;
 
-            if (accessType == PersonnelAccessTypes.PIN)
+            if (accessType == PersonnelAccessTypes.PINOnly)
             {
                 // On a PIN row, neither the card number nor the format can be edited.
                 EnableCredentialWidgets (1, true);
@@ -336,7 +336,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             if (card.State == ObjectState.New)
                card.CHUIDFormatID = _defaultCHUIDFormat;
 
-            if (card.AccessType == PersonnelAccessTypes.PIN)
+            if (card.AccessType == PersonnelAccessTypes.PINOnly)
             {
                 card.CHUIDFormatID = _PINOnlyCHUIDFormatID;
                 card.PIN = 0;
@@ -350,7 +350,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             }
 
 
-            EnableCredentialWidgets (1, (card.AccessType == PersonnelAccessTypes.PIN));
+            EnableCredentialWidgets (1, (card.AccessType == PersonnelAccessTypes.PINOnly));
 
             dateTimePickerExpirationDateTime.Value = card.ExpirationDateTime;
             dgvCards.Rows[rowIndex].Tag = card;
@@ -407,7 +407,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // The values now on screen are saved into their objects before the new card is added
             // and bound in their place.
             SaveControls(personnelTabControl);
-            addCredential (PersonnelAccessTypes.CardOnly);
+            addCredential (PersonnelAccessTypes.CardAccess);
             _countCredentials++;
             _countTotalCredentials++;
             updateCredentialToolbarButtons();
@@ -422,7 +422,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 MessageBox.Show (exceedMsg, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            var card = addCredential (PersonnelAccessTypes.PIN);
+            var card = addCredential (PersonnelAccessTypes.PINOnly);
 
             _countCredentials++;
             _countTotalCredentials++;

@@ -567,7 +567,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 }
 
                 //Accesstypes returned from the datagrid
-                if (cred.AccessType == PersonnelAccessTypes.PIN)
+                if (cred.AccessType == PersonnelAccessTypes.PINOnly)
                 {
                     ++countPINOnlyAccessTypes;
 

@@ -118,9 +118,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
                     string strAccessType = (string)selRow.Cells[this._colCardsAccessType].Value;
                     // Card is the default. Only the exact PIN-only resource text maps to PIN, so
                     // any other label counts as a card.
-                    PersonnelAccessTypes selAccessType = PersonnelAccessTypes.Card;
+                    PersonnelAccessTypes selAccessType = PersonnelAccessTypes.CardAccess;
                     if (strAccessType == Resources.PINOnly) {
-                        selAccessType = PersonnelAccessTypes.PIN;
+                        selAccessType = PersonnelAccessTypes.PINOnly;
                     }
 
                     // The old access type is saved before it is overwritten, because the
@@ -129,7 +129,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
                     returnedCredential.AccessType = selAccessType;
 
                     // ES-2830, Show grace/expiration period widgets when credential is PIN Only
-                    if (selAccessType == PersonnelAccessTypes.PIN) {
+                    if (selAccessType == PersonnelAccessTypes.PINOnly) {
                         // The PIN-only flag is only ever set in this handler and never cleared
                         // here. Once a PIN-only choice happens, it stays set for the rest of the
                         // editing session.
@@ -142,7 +142,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
                         selRow.Cells[this._colCardsChuidFormat].ReadOnly = false;
                         selRow.Cells[this._colCardsCardNumber].ReadOnly = false;
 
-                        if (oldAccessType == PersonnelAccessTypes.PIN) { // If a previous access type set to PIN, two dialogs should appear: keep the PIN/delete Pin
+                        if (oldAccessType == PersonnelAccessTypes.PINOnly) { // If a previous access type set to PIN, two dialogs should appear: keep the PIN/delete Pin
                             this._hasPINOnlyCredential = true;
                         }
 
@@ -291,7 +291,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
                 this._countTotalCredentials--;
 
                 // We should decrease PIN only credential count
-                if (selectedCredential.AccessType == PersonnelAccessTypes.PIN) {
+                if (selectedCredential.AccessType == PersonnelAccessTypes.PINOnly) {
                     this._countPINOnlyCredentials--;
                 }
             }

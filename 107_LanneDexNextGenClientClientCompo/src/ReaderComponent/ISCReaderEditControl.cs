@@ -318,23 +318,23 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                 // An unexpected ReverseRead value is rewritten to Ignore on the reader, not just
                 // shown as Ignore.
                 default:
-                    _thisISCReader.ReverseRead = ReverseReadType.Ignore;
+                    _thisISCReader.ReverseRead = ReverseReadType.ReverseReadIgnored;
                     this.radioButtonIgnore.Checked = true;
                     break;
 
-                case ReverseReadType.Use:
+                case ReverseReadType.ReverseReadGood:
                     this.radioButtonUse.Checked = true;
                     break;
 
-                case ReverseReadType.Ignore:
+                case ReverseReadType.ReverseReadIgnored:
                     this.radioButtonIgnore.Checked = true;
                     break;
 
-                case ReverseReadType.Duress:
+                case ReverseReadType.ReverseReadDuress:
                     this.radioButtonDuress.Checked = true;
                     break;
 
-                case ReverseReadType.Bad:
+                case ReverseReadType.ReverseReadBad:
                     this.radioButtonBad.Checked = true;
                     break;
             }
@@ -516,19 +516,19 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 
             if (this.radioButtonBad.Checked)
             {
-                _thisISCReader.ReverseRead = ReverseReadType.Bad;
+                _thisISCReader.ReverseRead = ReverseReadType.ReverseReadBad;
             }
             else if (this.radioButtonDuress.Checked)
             {
-                _thisISCReader.ReverseRead = ReverseReadType.Duress;
+                _thisISCReader.ReverseRead = ReverseReadType.ReverseReadDuress;
             }
             else if (this.radioButtonIgnore.Checked)
             {
-                _thisISCReader.ReverseRead = ReverseReadType.Ignore;
+                _thisISCReader.ReverseRead = ReverseReadType.ReverseReadIgnored;
             }
             else if (this.radioButtonUse.Checked)
             {
-                _thisISCReader.ReverseRead = ReverseReadType.Use;
+                _thisISCReader.ReverseRead = ReverseReadType.ReverseReadGood;
             }
 
             // Both lines checked map to Both, a single line maps to Line1 or Line2, and neither

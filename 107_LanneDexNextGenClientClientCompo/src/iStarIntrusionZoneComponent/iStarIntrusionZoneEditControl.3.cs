@@ -84,9 +84,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                                         // When the display name changes, any entrance link for
                                         // this door is switched to exit and unmarked for deletion,
                                         // for every link with the same DoorID, not only the first.
-                                        if(doorIntrusionZoneLink.IntrusionZoneDirection == IntrusionZoneDirectionValues.Entrance)
+                                        if(doorIntrusionZoneLink.IntrusionZoneDirection == IntrusionZoneDirectionValues.In)
                                         {
-                                            doorIntrusionZoneLink.IntrusionZoneDirection = IntrusionZoneDirectionValues.Exit;
+                                            doorIntrusionZoneLink.IntrusionZoneDirection = IntrusionZoneDirectionValues.Out;
                                         }
 
                                         doorIntrusionZoneLink.MarkForDeletion = false;

@@ -543,14 +543,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         
                                 // The direction picks the grid. The row Tag keeps the link for
                                 // later saving.
-                                if (doorLink.IntrusionZoneDirection == IntrusionZoneDirectionValues.Entrance)
+                                if (doorLink.IntrusionZoneDirection == IntrusionZoneDirectionValues.In)
                                 {
                                     index = dataGridViewEntranceDoors.Rows.Add();
                                     dataGridViewRow = dataGridViewEntranceDoors.Rows[index];
                                     dataGridViewRow.Tag = doorLink;
                                     this.columnDoorIn.WhereClause = _doorWhereClause;
                                 }
-                                else if (doorLink.IntrusionZoneDirection == IntrusionZoneDirectionValues.Exit)
+                                else if (doorLink.IntrusionZoneDirection == IntrusionZoneDirectionValues.Out)
                                 {
                                     index = dataGridViewExitDoors.Rows.Add();
                                     dataGridViewRow = dataGridViewExitDoors.Rows[index];

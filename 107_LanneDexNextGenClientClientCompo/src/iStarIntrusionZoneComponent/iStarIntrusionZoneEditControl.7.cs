@@ -136,7 +136,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             if (intrusionZoneLink != null)
             {
                 intrusionZoneLink.DoorID = selectedDoor.ObjectID;
-                intrusionZoneLink.IntrusionZoneDirection = IntrusionZoneDirectionValues.Entrance;
+                intrusionZoneLink.IntrusionZoneDirection = IntrusionZoneDirectionValues.In;
 
                 // Make sure we don't add a link for a specific door more than once.
                 DoorIntrusionZoneLink pending = null;
@@ -182,7 +182,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             if (intrusionZoneLink != null)
             {
                 intrusionZoneLink.DoorID = selectedDoor.ObjectID;
-                intrusionZoneLink.IntrusionZoneDirection = IntrusionZoneDirectionValues.Exit;
+                intrusionZoneLink.IntrusionZoneDirection = IntrusionZoneDirectionValues.Out;
 
                 // Make sure we don't add a link for a specific door more than once.
                 DoorIntrusionZoneLink pending = null;

@@ -291,7 +291,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                                     {
                                         if (exLink.IntrusionZoneDirection == IntrusionZoneDirectionValues.ExitAndEntrance)
                                         {
-                                            exLink.IntrusionZoneDirection = IntrusionZoneDirectionValues.Exit;
+                                            exLink.IntrusionZoneDirection = IntrusionZoneDirectionValues.Out;
                                         }
                                         exLink.MarkForDeletion = false;
                                     }
