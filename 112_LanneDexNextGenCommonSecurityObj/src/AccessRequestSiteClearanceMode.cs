@@ -34,9 +34,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         // names that callers use (113)
         [EnumMember]
         ManualSelectionMode = 4,
-        [EnumMember]
-        TriggerClearanceSelectionMode = 5,
-        [EnumMember]
-        Undefined = 6,
     }
 }

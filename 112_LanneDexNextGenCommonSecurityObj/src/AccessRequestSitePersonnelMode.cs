@@ -36,10 +36,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         CustomPartitionList = 4,
-        // names that callers use (113)
-        [EnumMember]
-        PersonnelListMode = 6,
-        [EnumMember]
-        Undefined = 7,
     }
 }

@@ -33,10 +33,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         CustomRequestorList = 3,
         // names that callers use (113)
         [EnumMember]
-        AccessRequestSiteListMode = 4,
-        [EnumMember]
-        Undefined = 5,
-        [EnumMember]
         UserOnlyMode = 6,
     }
 }

@@ -52,13 +52,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         // names that callers use (107, 113)
         [EnumMember]
         CROSSFIRE_STANDARD = 7,
-        [EnumMember]
-        CardTypePassMifare = 8,
-        [EnumMember]
-        CardTypePassProx = 9,
-        [EnumMember]
-        CardTypePassSeos = 10,
-        [EnumMember]
-        CardTypePassiClass = 11,
     }
 }

@@ -1454,7 +1454,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         
         [EnumMember()]
         Disarmed = 2,
-        // names that callers use (109, 113)
     }
     
     [DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -1469,7 +1468,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         
         [EnumMember()]
         Closed = 2,
-        // names that callers use (107)
     }
     
     [DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -1568,7 +1566,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         NoError = 2,
         // names that callers use (113)
         MaxMinUndefined = 3,
-        ShortAndOpen = 4,
     }
     
     [DataContract(Namespace="LanneDex.NextGen.Common.SecurityObjectDefinitions")]

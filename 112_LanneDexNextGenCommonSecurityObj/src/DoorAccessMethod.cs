@@ -66,7 +66,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ACCESS_MANAGEMENT = 9,
         [EnumMember]
         CardOnly = 10,
-        [EnumMember]
-        NONE = 11,
     }
 }

@@ -29,8 +29,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Click_lock_reader = 3,
         [EnumMember]
-        KPScheduleSelect = 4,
-        [EnumMember]
         None = 5,
     }
 }

@@ -37,14 +37,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         Norm1On2On = 0x03,
-        // names that callers use (107, 113)
-        [EnumMember]
-        Both = 4,
-        [EnumMember]
-        Line1 = 5,
-        [EnumMember]
-        Line2 = 6,
-        [EnumMember]
-        None = 7,
     }
 }

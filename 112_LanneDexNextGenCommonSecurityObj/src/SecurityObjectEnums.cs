@@ -279,15 +279,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ExitArea,
         // names that callers use (107, 113)
         [EnumMember]
-        Entrance = 3,
-        [EnumMember]
-        Entry = 4,
-        [EnumMember]
-        Exit = 5,
-        [EnumMember]
         Inbound = 6,
-        [EnumMember]
-        None = 7,
         [EnumMember]
         OutIn = 8,
     }
@@ -704,7 +696,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         RequireEscort = 0,
         EscortNotRequired = 1,
         // names that callers use (107, 113)
-        None = 2,
         SoftEscort = 3,
         Type2 = 4,
     }
@@ -1217,9 +1208,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Sequential = 0,
         [EnumMember]
         Random,
-        // names that callers use (033)
-        [EnumMember]
-        Predefined = 2,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]

@@ -404,7 +404,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
       {
         object result = this["RequestorMode"];
         if (result == null)
-          return AccessRequestSiteRequestorMode.Undefined;
+          return AccessRequestSiteRequestorMode.Unknown;
         else
           return (AccessRequestSiteRequestorMode)result;
       }
@@ -430,7 +430,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
       {
         object result = this["ClearanceMode"];
         if (result == null)
-          return AccessRequestSiteClearanceMode.Undefined;
+          return AccessRequestSiteClearanceMode.Unknown;
         else
           return (AccessRequestSiteClearanceMode)result;
       }
@@ -456,7 +456,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
       {
         object result = this["PersonnelMode"];
         if (result == null)
-          return AccessRequestSitePersonnelMode.Undefined;
+          return AccessRequestSitePersonnelMode.Unknown;
         else
           return (AccessRequestSitePersonnelMode)result;
       }
@@ -1086,13 +1086,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
       #endregion Drop child images when a logo image is assigned
 
       // All three modes must be set; Undefined is what the getters return when no value is stored.
-      if(PersonnelMode == AccessRequestSitePersonnelMode.Undefined)
+      if(PersonnelMode == AccessRequestSitePersonnelMode.Unknown)
         throw new DataServiceException("InvalidPersonnelModeValue", typeof(AccessRequestSite)) { ReasonCode = DataServiceLayerExceptionCode.InvalidRelationship };
 
-      if (RequestorMode == AccessRequestSiteRequestorMode.Undefined)
+      if (RequestorMode == AccessRequestSiteRequestorMode.Unknown)
         throw new DataServiceException("InvalidRequesterModeValue", typeof(AccessRequestSite)) { ReasonCode = DataServiceLayerExceptionCode.InvalidRelationship };
 
-      if (ClearanceMode == AccessRequestSiteClearanceMode.Undefined)
+      if (ClearanceMode == AccessRequestSiteClearanceMode.Unknown)
         throw new DataServiceException("InvalidClearanceModeValue", typeof(AccessRequestSite)) { ReasonCode = DataServiceLayerExceptionCode.InvalidRelationship };
 
       // GetRequestUDFFieldList is not reloaded here, so for a saved site whose field lists were
@@ -1117,9 +1117,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
       {
         // Only these modes restrict choices to the stored lists, so only these lists must obey the
         // partition rules.
-        var hasRequesterList = this.RequestorMode == AccessRequestSiteRequestorMode.AccessRequestSiteListMode;
-        var hasClearanceList = this.ClearanceMode == AccessRequestSiteClearanceMode.TriggerClearanceSelectionMode;
-        var hasPersonnelList = this.PersonnelMode == AccessRequestSitePersonnelMode.PersonnelListMode;
+        var hasRequesterList = this.RequestorMode == AccessRequestSiteRequestorMode.CustomRequestorList;
+        var hasClearanceList = this.ClearanceMode == AccessRequestSiteClearanceMode.CustomClearanceList;
+        var hasPersonnelList = this.PersonnelMode == AccessRequestSitePersonnelMode.CustomPartitionList;
         var hasRestrictiveLists = hasRequesterList || hasClearanceList || hasPersonnelList;
 
         if (hasRestrictiveLists)

@@ -278,7 +278,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         {
                             return iStarInputMonitorState.Disabled;
                         }
-                        else if (SupervisionErrorStatus == InputSupervisionErrorStatus.ShortAndOpen)
+                        else if (SupervisionErrorStatus == InputSupervisionErrorStatus.Error)
                         {
                             return iStarInputMonitorState.SupervisionError;
                         }

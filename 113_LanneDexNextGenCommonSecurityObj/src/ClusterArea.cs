@@ -231,9 +231,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 IDoorAreaLink middle = Container[i] as IDoorAreaLink;
 
-                if (middle != null && ((IDataServiceObject)middle).State != ObjectState.MarkedForDeletion && middle.LinkType == DoorLinkType.Entrance)
+                if (middle != null && ((IDataServiceObject)middle).State != ObjectState.MarkedForDeletion && middle.LinkType == DoorLinkType.EntranceArea)
                 {
-                    DoorAreaLink doorAreaLink = ClientServerConnection.Instance.FindObject(typeof(LanneDex.NextGen.Common.SecurityObjects.DoorAreaLink), "AreaID <> ? AND DoorID = ? AND LinkType = ?", new object[] { this.ObjectID, middle.DoorID, (int)DoorLinkType.Entrance}, false) as DoorAreaLink;
+                    DoorAreaLink doorAreaLink = ClientServerConnection.Instance.FindObject(typeof(LanneDex.NextGen.Common.SecurityObjects.DoorAreaLink), "AreaID <> ? AND DoorID = ? AND LinkType = ?", new object[] { this.ObjectID, middle.DoorID, (int)DoorLinkType.EntranceArea}, false) as DoorAreaLink;
                     if (doorAreaLink != null)
                     {
                         var ex = new DataServiceObjectValidationException("AreaDuplicateEntranceDoor", typeof(ClusterArea), new object[] { string.Empty, string.Empty });
@@ -808,7 +808,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     ex.ReasonCode = DataServiceLayerExceptionCode.ReasonIsInvalidValue;
                     throw ex;
                 }
-                if (this.EscortPresentRequired || this.EscortEnforcementOption != EscortEnforcementType.None)
+                if (this.EscortPresentRequired || this.EscortEnforcementOption != EscortEnforcementType.EscortNotRequired)
                 {
                     var ex = new DataServiceException("DynamicAreaManagerEscortError", typeof(Area));
                     ex.ReasonCode = DataServiceLayerExceptionCode.ReasonIsInvalidValue;

@@ -57,7 +57,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			if (State == ObjectState.New)
 			{
-				LinkType = DoorLinkType.None;
+				LinkType = DoorLinkType.Unknown;
 			}
 			else if (loadAggregateCollection)
 			{
@@ -365,11 +365,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// direction set (None), it stays null.
 				if(_readerObjectKey == null)
 				{
-					if(LinkType == DoorLinkType.Entry)
+					if(LinkType == DoorLinkType.EntranceArea)
 					{
 						_readerObjectKey = OurDoor.InReaderObjectKey;
 					}
-					if(LinkType == DoorLinkType.Exit)
+					if(LinkType == DoorLinkType.ExitArea)
 					{
 						_readerObjectKey = OurDoor.OutReaderObjectKey;
 					}
@@ -427,7 +427,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		// link always returns false.
 		private bool DoorHasOppositeReader()
 		{
-			if(LinkType == DoorLinkType.Entry)
+			if(LinkType == DoorLinkType.EntranceArea)
 			{
 				if(OurDoor.OutReaderID > 0)
 				{
@@ -439,7 +439,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				}
 			}
 
-			if(LinkType == DoorLinkType.Exit)
+			if(LinkType == DoorLinkType.ExitArea)
 			{
 				if(OurDoor.InReaderID > 0)
 				{
@@ -457,13 +457,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		// Any direction other than Entry, including None, maps to Entry.
 		private DoorLinkType OppositeLinkType()
 		{
-			if(LinkType == DoorLinkType.Entry)
+			if(LinkType == DoorLinkType.EntranceArea)
 			{
-				return DoorLinkType.Exit;
+				return DoorLinkType.ExitArea;
 			}
 			else
 			{
-				return DoorLinkType.Entry;
+				return DoorLinkType.EntranceArea;
 			}
 		}
 		
@@ -473,7 +473,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		// cannot exist without a reader on this door.
 		private void SetLinkType()
 		{
-			if(LinkType == DoorLinkType.None)
+			if(LinkType == DoorLinkType.Unknown)
 			{
 				if(_readerObjectKey == null || ((int)((ObjectIdentifier)_readerObjectKey).Values[0]) == 0)
 				{
@@ -486,13 +486,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// If the same reader is set as both In and Out, the check for In wins.
 				if(this.OurDoor.InReaderID == ((int)((ObjectIdentifier)_readerObjectKey).Values[0]))
 				{
-					LinkType = DoorLinkType.Entry;
+					LinkType = DoorLinkType.EntranceArea;
 					return;
 				}
 				
 				if(this.OurDoor.OutReaderID == ((int)((ObjectIdentifier)_readerObjectKey).Values[0]))
 				{
-					LinkType = DoorLinkType.Exit;
+					LinkType = DoorLinkType.ExitArea;
 					return;
 				}
 

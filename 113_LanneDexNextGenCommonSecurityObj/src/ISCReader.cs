@@ -198,7 +198,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 object o = this["LEDControllLine"];
                 if (o == null)
                 {
-                    return ReaderLEDConfigType.None;
+                    return ReaderLEDConfigType.Norm1Off2Off;
                 }
                 else
                 {

@@ -578,7 +578,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             row.Tag = das;
 
             // Set the combo box to the current value
-            if (!(((IDataServiceObject)das).State == ObjectState.New && das.DoorMethod == DoorAccessMethod.NONE))
+            if (!(((IDataServiceObject)das).State == ObjectState.New && das.DoorMethod == DoorAccessMethod.Unknown))
             {
                 // Cell 0 holds the access method and cell 1 holds the schedule.
                 row.Cells[0].Value = das.DoorMethod;

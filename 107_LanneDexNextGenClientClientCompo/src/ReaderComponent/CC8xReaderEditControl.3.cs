@@ -185,21 +185,21 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                     switch (i)
                     {
                         case 1:
-                            newReaderCard.CardType = CardTypeVenderEnum.CardTypePassProx;
+                            newReaderCard.CardType = CardTypeVenderEnum.Prox;
                             cardType = GetCardTypeString(newReaderCard.CardType);
                             break;
 
                         case 2:
-                            newReaderCard.CardType = CardTypeVenderEnum.CardTypePassiClass;
+                            newReaderCard.CardType = CardTypeVenderEnum.iClass;
                             cardType = GetCardTypeString(newReaderCard.CardType);
                             break;
 
                         case 3:
-                            newReaderCard.CardType = CardTypeVenderEnum.CardTypePassMifare;
+                            newReaderCard.CardType = CardTypeVenderEnum.Mifare;
                             cardType = GetCardTypeString(newReaderCard.CardType);
                             break;
                         case 4:
-                            newReaderCard.CardType = CardTypeVenderEnum.CardTypePassSeos;
+                            newReaderCard.CardType = CardTypeVenderEnum.Seos;
                             cardType = GetCardTypeString(newReaderCard.CardType);
                             break;
                         default:
@@ -232,16 +232,16 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             string cardTypeString = "";
             switch (cardType)
             {
-                case CardTypeVenderEnum.CardTypePassMifare:
+                case CardTypeVenderEnum.Mifare:
                     cardTypeString = Resources.CardTypeVenderEnum_Mifare;
                     break;
-                case CardTypeVenderEnum.CardTypePassProx:
+                case CardTypeVenderEnum.Prox:
                     cardTypeString = Resources.CardTypeVenderEnum_Prox;
                     break;
-                case CardTypeVenderEnum.CardTypePassiClass:
+                case CardTypeVenderEnum.iClass:
                     cardTypeString = Resources.CardTypeVenderEnum_iClass;
                     break;
-                case CardTypeVenderEnum.CardTypePassSeos:
+                case CardTypeVenderEnum.Seos:
                     cardTypeString = Resources.CardTypeVenderEnum_Seos;
                     break;
                 default:

@@ -283,7 +283,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             {
                 // The schedule controls are enabled only when schedule-select mode is chosen. In
                 // other modes their Enabled state is left untouched here.
-                if (((CC8xReader)(iStarReader)_thisCC8xReader).KeypadCommandSelection == ReaderKeypadCommandSelection.KPScheduleSelect)
+                if (((CC8xReader)(iStarReader)_thisCC8xReader).KeypadCommandSelection == ReaderKeypadCommandSelection.AllowedInSchedule)
                 {
                     selectionControlKeypadCommandSchedule.Enabled = true;
                     labelScheduleForKeypadCommands.Enabled = true;

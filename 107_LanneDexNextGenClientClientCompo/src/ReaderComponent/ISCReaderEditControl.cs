@@ -343,23 +343,23 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             {
                 default:
                     // An unexpected LED value is rewritten to None on the reader.
-                    _thisISCReader.LEDControllLine = ReaderLEDConfigType.None;
+                    _thisISCReader.LEDControllLine = ReaderLEDConfigType.Norm1Off2Off;
                     this.checkBoxLine1.Checked = false;
                     this.checkBoxLine2.Checked = false;
                     break;
-                case ReaderLEDConfigType.None:
+                case ReaderLEDConfigType.Norm1Off2Off:
                     this.checkBoxLine1.Checked = false;
                     this.checkBoxLine2.Checked = false;
                     break;
-                case ReaderLEDConfigType.Line1:
+                case ReaderLEDConfigType.Norm1On2Off:
                     this.checkBoxLine1.Checked = true;
                     this.checkBoxLine2.Checked = false;
                     break;
-                case ReaderLEDConfigType.Line2:
+                case ReaderLEDConfigType.Norm1Off2On:
                     this.checkBoxLine1.Checked = false;
                     this.checkBoxLine2.Checked = true;
                     break;
-                case ReaderLEDConfigType.Both:
+                case ReaderLEDConfigType.Norm1On2On:
                     this.checkBoxLine1.Checked = true;
                     this.checkBoxLine2.Checked = true;
                     break;
@@ -537,20 +537,20 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             {
                 if (this.checkBoxLine2.Checked)
                 {
-                    _thisISCReader.LEDControllLine = ReaderLEDConfigType.Both;
+                    _thisISCReader.LEDControllLine = ReaderLEDConfigType.Norm1On2On;
                 }
                 else
                 {
-                    _thisISCReader.LEDControllLine = ReaderLEDConfigType.Line1;
+                    _thisISCReader.LEDControllLine = ReaderLEDConfigType.Norm1On2Off;
                 }
             }
             else if (this.checkBoxLine2.Checked)
             {
-                _thisISCReader.LEDControllLine = ReaderLEDConfigType.Line2;
+                _thisISCReader.LEDControllLine = ReaderLEDConfigType.Norm1Off2On;
             }
             else
             {
-                _thisISCReader.LEDControllLine = ReaderLEDConfigType.None;
+                _thisISCReader.LEDControllLine = ReaderLEDConfigType.Norm1Off2Off;
             }
 
             return true;
