@@ -76,7 +76,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         iStarUltraLiteEncrypted = 2048, /* Hex - 0x800 */
         // names that callers use (107, 113). A name given as another member is that model as 107's
-        // controller screens set it or as iStarController.Validate dispatches on it.
+        // controller screens set it or as iStarController.Validate dispatches on it; the cluster
+        // screen's add-controller names (DISCOVER ... LNL2000e) are the numbers its comments give,
+        // and a cluster's own type is iStar when unencrypted, Chameleon when encrypted.
         [EnumMember]
         ACM = 2049,
         [EnumMember]
@@ -108,23 +110,23 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         CrossFire = 2063,
         [EnumMember]
-        DISCOVER = 2064,
+        DISCOVER = Chameleon,
         [EnumMember]
-        Discover = 2065,
+        Discover = iStarEdge,
         [EnumMember]
-        DiscoverAPM = 2066,
+        DiscoverAPM = iStarUltraEncrypted,
         [EnumMember]
-        EMP = 2067,
+        EMP = iStarProEncrypted,
         [EnumMember]
-        EMPAPM = 2068,
+        EMPAPM = iStarUltra,
         [EnumMember]
         ES1000 = 2069,
         [EnumMember]
-        Edge = 2070,
+        Edge = iStarEdge,
         [EnumMember]
         EdgeACM = 2071,
         [EnumMember]
-        EdgeControllerType = 2072,
+        EdgeControllerType = iStarEdge,
         [EnumMember]
         EdgeEVO = 2073,
         [EnumMember]
@@ -230,7 +232,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         IstarEdgeV2 = 2129,
         [EnumMember]
-        IstarEx = 2130,
+        IstarEx = iStarReXplus,
         [EnumMember]
         IstarJrV2 = 2131,
         [EnumMember]
@@ -244,21 +246,21 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         IstarPro = iStar,
         [EnumMember]
-        LNL1300 = 2137,
+        LNL1300 = iStarVideo,
         [EnumMember]
-        LNL1300e = 2138,
+        LNL1300e = iStarVideoEncrypted,
         [EnumMember]
-        LNL2000 = 2139,
+        LNL2000 = iStarUltraLite,
         [EnumMember]
-        LNL2000e = 2140,
+        LNL2000e = iStarUltraLiteEncrypted,
         [EnumMember]
-        LiteController = 2141,
+        LiteController = iStarUltraLite,
         [EnumMember]
-        LiteControllerSAS = 2142,
+        LiteControllerSAS = iStarUltraLiteEncrypted,
         [EnumMember]
         MPG = 2143,
         [EnumMember]
-        Master = 2144,
+        Master = iStar,
         [EnumMember]
         MiniACM = 2145,
         [EnumMember]
@@ -276,9 +278,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         ProReader = 2152,
         [EnumMember]
-        ReaderCluster = 2153,
+        ReaderCluster = iStar,
         [EnumMember]
-        Rex = 2154,
+        Rex = iStarReXplus,
         [EnumMember]
         SASOInFusion500 = 2155,
         [EnumMember]
@@ -296,29 +298,29 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         SecurityObjectLowLevelInterface = 2162,
         [EnumMember]
-        StandardControllerType = 2163,
+        StandardControllerType = iStar,
         [EnumMember]
-        StandardSASType = 2164,
+        StandardSASType = iStarProEncrypted,
         [EnumMember]
-        TORLEVO2000Cluster = 2165,
+        TORLEVO2000Cluster = Chameleon,
         [EnumMember]
         ULRM = 2166,
         [EnumMember]
-        Ultra = 2167,
+        Ultra = iStarUltra,
         [EnumMember]
         Ultra1 = 2168,
         [EnumMember]
         Ultra2 = 2169,
         [EnumMember]
-        UltraControllerSASType = 2170,
+        UltraControllerSASType = iStarUltraEncrypted,
         [EnumMember]
-        UltraControllerType = 2171,
+        UltraControllerType = iStarUltra,
         [EnumMember]
         UltraDoor = 2172,
         [EnumMember]
         UltraElevatorController = 2173,
         [EnumMember]
-        UltraEx = 2174,
+        UltraEx = iStarUltraEncrypted,
         [EnumMember]
         UltraLE = 2175,
         [EnumMember]
@@ -330,9 +332,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         UnlimitedDoor = 2179,
         [EnumMember]
-        VideoSASType = 2180,
+        VideoSASType = iStarVideoEncrypted,
         [EnumMember]
-        VideoType = 2181,
+        VideoType = iStarVideo,
         [EnumMember]
         X300 = 2182,
         [EnumMember]
@@ -388,7 +390,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         iStarPX = iStarProEncrypted,
         [EnumMember]
-        iStarPro = 2214,
+        iStarPro = iStar,
         [EnumMember]
         iStarProEB = 2215,
         [EnumMember]
@@ -448,7 +450,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         iStarUltraSELP = 2243,
         [EnumMember]
-        iStarUltraVideo = 2244,
+        iStarUltraVideo = IStarUltraVideo,
         [EnumMember]
         iStarUltraVideo2 = 2245,
         [EnumMember]
@@ -462,7 +464,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 
         // the iSTAR Edge eX with eight readers (107's Edge screen gives it the Ex8 main board)
         [EnumMember]
-        Ex8 = 2250,
+        Ex8 = iStarReXplus,
 
         // the ST700 and ST700E controllers, which take no firmware download from this client (107)
         [EnumMember]

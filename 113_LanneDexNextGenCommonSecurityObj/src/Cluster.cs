@@ -260,11 +260,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				{
 					maxControllersDefined = 1; //Dialup and Video allows only one controller per Cluster Object.
 				}
-				else if (this.EncryptionSetting == EncryptionSettingValue.Advanced)
+				else if (this.EncryptionSetting == EncryptionSettingValue.Encrypted)
 				{
 					maxControllersDefined = MAX_CONTROLLERS_ON_ENCRYPTED_CLUSTER;
 				}
-				else if (this.EncryptionSetting == EncryptionSettingValue.Basic)
+				else if (this.EncryptionSetting == EncryptionSettingValue.NonEncrypted)
 				{
 					maxControllersDefined = MAX_CONTROLLERS_ON_NONENCRYPTED_CLUSTER;
 				}
@@ -492,9 +492,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Cluster.Initialize; Id: {0}", (ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]));
             if (State == ObjectState.New)
             {
-                // A new cluster starts with Advanced encryption, which Validate maps to the
+                // A new cluster starts encrypted, which Validate maps to the
                 // encrypted controller type.
-                EncryptionSetting = EncryptionSettingValue.Advanced;
+                EncryptionSetting = EncryptionSettingValue.Encrypted;
                 ControllerType = ControllerTypes.ReaderCluster;
                 FipsMode = EncryptionLevel.NoneMode;
                 MaintenanceMode = false;
@@ -778,9 +778,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 throw ex;
             }
             // The encryption setting decides ControllerType on every save, which overwrites any
-            // value copied in or set directly. Advanced encryption also forces FipsMode to AES or
+            // value copied in or set directly. Encryption also forces FipsMode to AES or
             // PassThrough.
-            if (this.EncryptionSetting == EncryptionSettingValue.Advanced)
+            if (this.EncryptionSetting == EncryptionSettingValue.Encrypted)
             {
                 this.ControllerType = ControllerTypes.TORLEVO2000Cluster;
                 ValidateFipsMode(primaryConnectionType, secondaryConnectionType);
@@ -1377,8 +1377,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         #region Shared Class Members
         private static TraceSwitch _traceSwitch = new TraceSwitch("ICluster", "ICluster Trace Switch");
-        // Both limits are 16, so Basic and Advanced encryption currently allow the same controller
-        // count.
+        // Both limits are 16, so unencrypted and encrypted clusters currently allow the same
+        // controller count.
         private const int MAX_CONTROLLERS_ON_NONENCRYPTED_CLUSTER = 16;
         private const int MAX_CONTROLLERS_ON_ENCRYPTED_CLUSTER = 16;
         #endregion

@@ -25,6 +25,9 @@ namespace SecurityObjects.Tests
         private static readonly MethodInfo InitializeMethod = typeof(iStarController).GetMethod(
             "Initialize", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(bool) }, null);
 
+        private static readonly MethodInfo ClusterInitializeMethod = typeof(Cluster).GetMethod(
+            "Initialize", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(bool) }, null);
+
         private static readonly PropertyInfo StateProperty = typeof(DataServiceObject).GetProperty("State");
 
         private static readonly PropertyInfo PrimaryKeyProperties = typeof(DataServiceObject).GetProperty(
@@ -90,6 +93,31 @@ namespace SecurityObjects.Tests
                 controller.PartitionID = 2;
                 Assert.Equal("NoPrivToChangeFromPartition", Refusal(controller, operatorWithoutRights));
             }
+        }
+
+        [Fact]
+        public void ANewClusterEncryptsAndAnUnencryptedClusterTakesControllers()
+        {
+            // a new cluster as the data service makes it: the controller screens type a controller
+            // under it with their encrypted board type (SetNewControllerType), and it takes one
+            Cluster cluster = new Cluster();
+            StateProperty.SetValue(cluster, ObjectState.New);
+            ClusterInitializeMethod.Invoke(cluster, new object[] { false });
+            Assert.Equal(EncryptionSettingValue.Encrypted, cluster.EncryptionSetting);
+            Assert.True(cluster.CanAddControllerToCluster());
+
+            // unencrypted, as the cluster screen sets it and the hardware pane and screens read it
+            cluster.EncryptionSetting = EncryptionSettingValue.NonEncrypted;
+            Assert.True(cluster.CanAddControllerToCluster());
+        }
+
+        [Fact]
+        public void AVideoControllerTakesReaders()
+        {
+            // IStarVideoClientComponent under an encrypted cluster; the board screens ask this
+            // before they offer a reader row
+            iStarController video = NewController(ControllerTypes.IStarUltraVideo, 7);
+            Assert.False(LanneDex.NextGen.Common.SecurityObjects.Validation.ReadersMaxedOutOniStar(video));
         }
 
         [Fact]

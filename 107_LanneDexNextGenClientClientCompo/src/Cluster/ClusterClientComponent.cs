@@ -289,6 +289,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster {
         /// <param name="controllerType">the controller type</param>
         /// <returns>the new whereClause Template which belongs to controllers</returns>
         private string TemplateWhereClause(Type controllerType) {
+            // A template has no cluster, so its screen gives it the screen's unencrypted board type
+            // (IStarClientComponent.SetControllerTypeForTemplate); each model's search asks for that
+            // type. The Edge and the eX share the plain iStar with the Classic and the Pro.
             // Type.Equals needs an exact match, so a subclass of one of these controller types
             // gets the empty clause.
             if (controllerType.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarClassicController))) {
@@ -298,15 +301,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster {
             } else if (controllerType.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarProController))) {
                 return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.iStar);
             } else if (controllerType.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarEdgeController))) {
-                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.iStarEdge);
+                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.iStar);
             } else if (controllerType.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.iStareXController))) {
-                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.IstarEx);
+                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.iStar);
             } else if (controllerType.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarUltraController))) {
-                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.iStarUltra);
+                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.iStarUltraE);
             } else if (controllerType.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarVideoController))) {
-                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.iStarVideo);
+                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.iStarUltraVideoE);
             } else if (controllerType.Equals(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarUltraLiteController))) {
-                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.iStarUltraLite);
+                return String.Format("Template = 1 AND ControllerType = {0}", (int)ControllerTypes.IStarUltraLiteE);
             }
             else
             {

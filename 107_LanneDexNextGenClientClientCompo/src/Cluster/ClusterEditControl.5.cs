@@ -144,15 +144,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 
 			_cluster.EncryptionSetting = (EncryptionSettingValue)((EnumerationItemAttribute)comboBoxControllerType.SelectedItem).EnumValue;
 
-			// Discover encryption always pairs with the DISCOVER controller type. Every other
+			// An encrypted cluster always pairs with the DISCOVER controller type. Every other
 			// setting makes the cluster Master.
-			_cluster.ControllerType = _cluster.EncryptionSetting == EncryptionSettingValue.Discover ? ControllerTypes.DISCOVER : ControllerTypes.Master;
+			_cluster.ControllerType = _cluster.EncryptionSetting == EncryptionSettingValue.Encrypted ? ControllerTypes.DISCOVER : ControllerTypes.Master;
 
-			if (_cluster.EncryptionSetting == EncryptionSettingValue.Discover)
+			if (_cluster.EncryptionSetting == EncryptionSettingValue.Encrypted)
 			{
 				this.groupBoxEncryption.Enabled = true;
 
-				// A cluster in the Store state that switches to Discover is reset to non-FIPS.
+				// A new cluster that switches to encrypted is reset to non-FIPS.
 				// Other states keep their current FIPS mode.
 				if (_cluster.State == ObjectState.New)
 				{
@@ -166,7 +166,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 			}
 			else
 			{
-				// Leaving Discover forces non-FIPS and locks the encryption group. Setting the
+				// Leaving encryption forces non-FIPS and locks the encryption group. Setting the
 				// radio also raises radioFIPS_CheckedChanged, which writes FipsMode.
 				radioNonFIPS.Checked = true;
 
@@ -285,7 +285,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 
 		/// <summary>
 		/// Each controller type is flipped to its counterpart for the cluster's setting, for
-		/// example Master to EMP under Discover and EMP to Master under Master. Types already
+		/// example Master to EMP when encrypted and EMP to Master when not. Types already
 		/// matching, or not paired, are left unchanged. Returns false and changes nothing if the
 		/// user cancels.
 		/// </summary>
@@ -300,56 +300,56 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 					switch (controller.ControllerType)
 					{
 						case ControllerTypes.Master:
-							if (this._cluster.EncryptionSetting == EncryptionSettingValue.Discover)
+							if (this._cluster.EncryptionSetting == EncryptionSettingValue.Encrypted)
 							{
 								controller.ControllerType = ControllerTypes.EMP;
 							}
 
 							break;
 						case ControllerTypes.EMP:
-							if (this._cluster.EncryptionSetting == EncryptionSettingValue.Master)
+							if (this._cluster.EncryptionSetting == EncryptionSettingValue.NonEncrypted)
 							{
 								controller.ControllerType = ControllerTypes.Master;
 							}
 
 							break;
 						case ControllerTypes.EMPAPM:
-							if (this._cluster.EncryptionSetting == EncryptionSettingValue.Discover)
+							if (this._cluster.EncryptionSetting == EncryptionSettingValue.Encrypted)
 							{
 								controller.ControllerType = ControllerTypes.DiscoverAPM;
 							}
 
 							break;
 						case ControllerTypes.DiscoverAPM:
-							if (this._cluster.EncryptionSetting == EncryptionSettingValue.Master)
+							if (this._cluster.EncryptionSetting == EncryptionSettingValue.NonEncrypted)
 							{
 								controller.ControllerType = ControllerTypes.EMPAPM;
 							}
 
 							break;
 						case ControllerTypes.LNL1300:
-							if (this._cluster.EncryptionSetting == EncryptionSettingValue.Discover)
+							if (this._cluster.EncryptionSetting == EncryptionSettingValue.Encrypted)
 							{
 								controller.ControllerType = ControllerTypes.LNL1300e;
 							}
 
 							break;
 						case ControllerTypes.LNL1300e:
-							if (this._cluster.EncryptionSetting == EncryptionSettingValue.Master)
+							if (this._cluster.EncryptionSetting == EncryptionSettingValue.NonEncrypted)
 							{
 								controller.ControllerType = ControllerTypes.LNL1300;
 							}
 
 							break;
 						case ControllerTypes.LNL2000:
-							if (this._cluster.EncryptionSetting == EncryptionSettingValue.Discover)
+							if (this._cluster.EncryptionSetting == EncryptionSettingValue.Encrypted)
 							{
 								controller.ControllerType = ControllerTypes.LNL2000e;
 							}
 
 							break;
 						case ControllerTypes.LNL2000e:
-							if (this._cluster.EncryptionSetting == EncryptionSettingValue.Master)
+							if (this._cluster.EncryptionSetting == EncryptionSettingValue.NonEncrypted)
 							{
 								controller.ControllerType = ControllerTypes.LNL2000;
 							}
@@ -417,7 +417,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 					case ControllerTypes.EMPAPM:
 					case ControllerTypes.LNL1300:
 					case ControllerTypes.LNL2000:
-						if (this._cluster.EncryptionSetting == EncryptionSettingValue.Discover)
+						if (this._cluster.EncryptionSetting == EncryptionSettingValue.Encrypted)
 						{
 							return true;
 						}
@@ -428,7 +428,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 					case ControllerTypes.DiscoverAPM:
 					case ControllerTypes.LNL1300e:
 					case ControllerTypes.LNL2000e:
-						if (this._cluster.EncryptionSetting == EncryptionSettingValue.Master)
+						if (this._cluster.EncryptionSetting == EncryptionSettingValue.NonEncrypted)
 						{
 							return true;
 						}
@@ -508,13 +508,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 			// If cluster's EncryptionSetting = Master, only include Controllers with ControllerType = 2 or 32
 			controllerSelection.WhereClause = "Template = 0 AND ((ClusterID is null OR ClusterID = 0) AND ";
 
-			if (_cluster.EncryptionSetting == EncryptionSettingValue.Discover)
+			if (_cluster.EncryptionSetting == EncryptionSettingValue.Encrypted)
 			{
 				controllerSelection.WhereClause += string.Format("(ActualBoardTypeStatus <> {0}) AND ", 1);
 				controllerSelection.WhereClause += "(ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ?)";
 				controllerSelection.SetCollectionArgs(new object[] { ControllerTypes.Discover, ControllerTypes.DISCOVER, ControllerTypes.Master, ControllerTypes.EMP });
 			}
-			else if (_cluster.EncryptionSetting == EncryptionSettingValue.Master)
+			else if (_cluster.EncryptionSetting == EncryptionSettingValue.NonEncrypted)
 			{
 				controllerSelection.WhereClause += "(ControllerType = ? OR ControllerType = ?)";
 				controllerSelection.SetCollectionArgs(new object[] { ControllerTypes.Master, ControllerTypes.EMP });
@@ -531,13 +531,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 			// If cluster's EncryptionSetting = Master, only include Controllers with ControllerType = 2, 32, 64, 128, 256, 512, 1024 or 2048
 			controllerSelection.WhereClause = "Template = 0 AND ((ClusterID is null OR ClusterID = 0) AND ";
 
-			if (_cluster.EncryptionSetting == EncryptionSettingValue.Discover)
+			if (_cluster.EncryptionSetting == EncryptionSettingValue.Encrypted)
 			{
 				controllerSelection.WhereClause += string.Format("(ActualBoardTypeStatus <> {0}) AND ", 1);
 				controllerSelection.WhereClause += "(ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ?)";
 				controllerSelection.SetCollectionArgs(new object[] { ControllerTypes.Discover, ControllerTypes.DISCOVER, ControllerTypes.Master, ControllerTypes.EMP, ControllerTypes.EMPAPM, ControllerTypes.DiscoverAPM, ControllerTypes.LNL1300, ControllerTypes.LNL1300e, ControllerTypes.LNL2000, ControllerTypes.LNL2000e });
 			}
-			else if (_cluster.EncryptionSetting == EncryptionSettingValue.Master)
+			else if (_cluster.EncryptionSetting == EncryptionSettingValue.NonEncrypted)
 			{
 				controllerSelection.WhereClause += "(ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ? OR ControllerType = ?)";
 				controllerSelection.SetCollectionArgs(new object[] { ControllerTypes.Master, ControllerTypes.EMP, ControllerTypes.EMPAPM, ControllerTypes.DiscoverAPM, ControllerTypes.LNL1300, ControllerTypes.LNL1300e, ControllerTypes.LNL2000, ControllerTypes.LNL2000e });
@@ -620,7 +620,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 
 		/// <summary>
 		/// Unknown, ISTAREdit and unlisted types are never offered again. Discover-only types are
-		/// offered only when the cluster is not Master. Convertible types are always eligible.
+		/// never offered to an unencrypted cluster. Convertible types are always eligible.
 		/// </summary>
 		private List<IiStarController> GetEligibleRemovedControllers()
 		{
@@ -636,7 +636,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 					case ControllerTypes.DISCOVER:				// Discover only types
 					case ControllerTypes.Discover:
 
-						if (this._cluster.EncryptionSetting == EncryptionSettingValue.Master)
+						if (this._cluster.EncryptionSetting == EncryptionSettingValue.NonEncrypted)
 						{
 							continue;					// Can't be added
 						}

@@ -272,8 +272,8 @@ namespace LanneDex.NextGen.Client.Navigation.Hardware
                             return new Type[0];
                         }
                     }
-                    // Encrypted and Optional return fixed lists; NonEncrypted falls through to
-                    // the plug-in loop below.
+                    // Encrypted and NonEncrypted return fixed lists; a cluster with no setting
+                    // (Unknown) falls through to the plug-in loop below.
                     switch (encryptionSetting)
                     {
                         case SecurityObjectDefinitions.EncryptionSettingValue.Encrypted:
@@ -286,14 +286,14 @@ namespace LanneDex.NextGen.Client.Navigation.Hardware
                                 typeof (iStarUltraLiteController)
                             };
                             return types.ToArray();
-                        case SecurityObjectDefinitions.EncryptionSettingValue.NonEncrypted:
+                        case SecurityObjectDefinitions.EncryptionSettingValue.Unknown:
                             break;
-                        case SecurityObjectDefinitions.EncryptionSettingValue.Optional:
+                        case SecurityObjectDefinitions.EncryptionSettingValue.NonEncrypted:
                             // If the encryption is Optional, no controller types are offered for a dialup cluster
                             if (cluster != null && cluster.IsDialup)
                                 return new Type[0];
 
-                            // Optional offers the classic and pro models in place of the edge and
+                            // NonEncrypted offers the classic and pro models in place of the edge and
                             // eX models of Encrypted; the ultra, video and ultra lite models
                             // appear in both lists.
                             return new[]
