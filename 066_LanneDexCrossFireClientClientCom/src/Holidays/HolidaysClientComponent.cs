@@ -61,9 +61,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Holidays
 		    var eStateCode = Convert.ToInt32(Enum.Parse(typeof(JournalLogStateCode), stateCode), System.Globalization.CultureInfo.InvariantCulture);
 		    switch ((JournalLogStateCode)eStateCode)
 		    {
-				case JournalLogStateCode.HolidayActive:
+				case JournalLogStateCode.Active:
 					return _imageHolidayActive;
-				case JournalLogStateCode.HolidayInactive:
+				case JournalLogStateCode.Inactive:
 					return _imageHolidayInactive;
 				default:
 					return null;

@@ -76,12 +76,12 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
             int stateCodeEnum = Convert.ToInt32(Enum.Parse(typeof(JournalLogStateCode), stateCode), CultureInfo.InvariantCulture);
             JournalLogStateCode code = (JournalLogStateCode)stateCodeEnum;
 
-            if (code == JournalLogStateCode.Scheduling_Active)
+            if (code == JournalLogStateCode.Active)
             {
                 return _imageScheduleActive;
             }
 
-            if (code == JournalLogStateCode.Scheduling_Inactive)
+            if (code == JournalLogStateCode.Inactive)
             {
                 return _imageScheduleInactive;
             }

@@ -27,12 +27,12 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
             int value = Convert.ToInt32(Enum.Parse(typeof(LanneDex.CrossFire.Common.Shared.JournalLogStateCode), stateCode), System.Globalization.CultureInfo.InvariantCulture);
             LanneDex.CrossFire.Common.Shared.JournalLogStateCode state = (LanneDex.CrossFire.Common.Shared.JournalLogStateCode)value;
 
-            if (state == LanneDex.CrossFire.Common.Shared.JournalLogStateCode.ScheduleActivated)
+            if (state == LanneDex.CrossFire.Common.Shared.JournalLogStateCode.Active)
             {
                 return (System.Drawing.Image)_imageScheduleActive;
             }
 
-            if (state == LanneDex.CrossFire.Common.Shared.JournalLogStateCode.ScheduleDeactivated)
+            if (state == LanneDex.CrossFire.Common.Shared.JournalLogStateCode.Inactive)
             {
                 return (System.Drawing.Image)_imageScheduleInactive;
             }

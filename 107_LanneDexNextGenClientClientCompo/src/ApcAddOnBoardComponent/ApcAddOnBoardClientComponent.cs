@@ -48,7 +48,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
             int num = Convert.ToInt32(Enum.Parse(typeof(JournalLogStateCode), stateCode), System.Globalization.CultureInfo.InvariantCulture);
             JournalLogStateCode journalLogStateCode = (JournalLogStateCode)num;
             System.Drawing.IconConverter iconConverter = new System.Drawing.IconConverter();
-            if (journalLogStateCode == CrossFire.Common.Shared.JournalLogStateCode.CardReject)
+            if (journalLogStateCode == CrossFire.Common.Shared.JournalLogStateCode.Reject)
             {
                 return (System.Drawing.Image)_imageCardReject241;
             }

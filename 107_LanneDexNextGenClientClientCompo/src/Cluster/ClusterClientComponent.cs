@@ -82,7 +82,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster {
             JournalLogStateCode code = (JournalLogStateCode)enumState;
             switch (code)
             {
-                case JournalLogStateCode.CardReject:
+                case JournalLogStateCode.Reject:
                     return (Image)_imageCardReject241;
 
                 default:

@@ -66,7 +66,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
 			JournalLogStateCode stateObject = (JournalLogStateCode)enumValueString;
 			IconConverter iConv = new IconConverter();
 
-			if (stateObject == JournalLogStateCode.PanelCardReject)
+			if (stateObject == JournalLogStateCode.Reject)
 			{
 				return _imageCardReject241;
 			}

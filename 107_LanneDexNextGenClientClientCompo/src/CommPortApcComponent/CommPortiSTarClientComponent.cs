@@ -65,7 +65,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             // Check to see if the state code matches anything in our 'special' list.
             switch(eStateCode)
             {
-                case JournalLogStateCode.AeAcdgCmpCardReject:
+                case JournalLogStateCode.Reject:
                     return _imageCardReject241;
             }
 

@@ -54,7 +54,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             {
                 // Card reject is the only journal code with an image; every other code returns
                 // null.
-                case CrossFire.Common.Shared.JournalLogStateCode.DOORCARDREJECT:
+                case CrossFire.Common.Shared.JournalLogStateCode.Reject:
                     return (Image)_imageCardReject241;
             }
 

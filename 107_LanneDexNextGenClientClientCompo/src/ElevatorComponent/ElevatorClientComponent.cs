@@ -75,7 +75,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
             {
                 // Card reject 241 is the only journal state that has an image here; every other
                 // state returns null.
-                case JournalLogStateCode.ElevatorCardReject241:
+                case JournalLogStateCode.Reject:
                     return _imageCardReject241;
             }
 

@@ -81,7 +81,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
 
 			switch (journalLogStateCode)
 			{
-				case JournalLogStateCode.iStarCardReject:
+				case JournalLogStateCode.Reject:
 					// Only a card reject has its own image; every other code falls back to the
 					// base image.
 					return _imageCardReject241;

@@ -49,13 +49,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             bool success = Enum.TryParse<JournalLogStateCode>(stateCode, true, out jStateCode);
             if (success)
             {
-                if (jStateCode == JournalLogStateCode.CardAdmit)
+                if (jStateCode == JournalLogStateCode.Admit)
                 {
                     return _imageCardAdmit241;
                 }
                 // A journal code other than admit or reject does not try the area states. It falls
                 // through to the base image.
-                if (jStateCode == JournalLogStateCode.CardReject)
+                if (jStateCode == JournalLogStateCode.Reject)
                 {
                     return _imageCardReject241;
                 }

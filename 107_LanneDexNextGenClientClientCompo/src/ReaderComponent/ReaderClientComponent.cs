@@ -93,19 +93,19 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             // gives the same enum value as the parse.
             int stateCodeAsInt = Convert.ToInt32(Enum.Parse(typeof(LanneDex.CrossFire.Common.Shared.JournalLogStateCode), stateCode), System.Globalization.CultureInfo.InvariantCulture);
             LanneDex.CrossFire.Common.Shared.JournalLogStateCode code = (LanneDex.CrossFire.Common.Shared.JournalLogStateCode)stateCodeAsInt;
-            if (code == LanneDex.CrossFire.Common.Shared.JournalLogStateCode.JournalReaderStatePINDisabled)
+            if (code == LanneDex.CrossFire.Common.Shared.JournalLogStateCode.PinDisabled)
             {
                 return _imagePINdisabled;
             }
-            if (code == LanneDex.CrossFire.Common.Shared.JournalLogStateCode.JournalReaderStatePINEnabled)
+            if (code == LanneDex.CrossFire.Common.Shared.JournalLogStateCode.PinRequired)
             {
                 return _imagePINenabled;
             }
-            if (code == LanneDex.CrossFire.Common.Shared.JournalLogStateCode.JournalReaderStateKeypadCommandsEnabled)
+            if (code == LanneDex.CrossFire.Common.Shared.JournalLogStateCode.KeypadCommandEnabled)
             {
                 return _imageKeypadCommandEnabled;
             }
-            if (code == LanneDex.CrossFire.Common.Shared.JournalLogStateCode.JournalReaderStateKeypadCommandsDisabled)
+            if (code == LanneDex.CrossFire.Common.Shared.JournalLogStateCode.KeypadCommandDisabled)
             {
                 return _imageKeypadCommandDisabled;
             }

@@ -1232,14 +1232,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                 JournalLogStateCode code = (JournalLogStateCode)stateValue;
                 switch (code)
                 {
-                    case JournalLogStateCode.AdmitCardHolder:
-                    case JournalLogStateCode.RejectCardHolder:
+                    case JournalLogStateCode.Admit:
+                    case JournalLogStateCode.Reject:
                         // MessageID selects what a relation shows: 1 shows both admits and
                         // rejects, 2 shows admits only, and 3 shows rejects only. Any other value
                         // shows neither.
                         if ((doorSwiped.MessageID == 1) ||
-                            (code == JournalLogStateCode.AdmitCardHolder && doorSwiped.MessageID == 2) ||
-                            (code == JournalLogStateCode.RejectCardHolder && doorSwiped.MessageID == 3))
+                            (code == JournalLogStateCode.Admit && doorSwiped.MessageID == 2) ||
+                            (code == JournalLogStateCode.Reject && doorSwiped.MessageID == 3))
                             AddSwipe(myPerson, obj, doorSwiped, Args, Options);
                         break;
                 }
@@ -1284,14 +1284,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             {
                 Door door = (dataObject as CoreDSO).ToDataServiceObject() as global::LanneDex.NextGen.Common.SecurityObjects.Door;
 
-                if (stateValue == JournalLogStateCode.AdmitCardHolder)
+                if (stateValue == JournalLogStateCode.Admit)
                 {
                     if (_admitAllDoors || (Doors.ContainsKey(door.GUID) && Doors[door.GUID].Admit))
                     {
                         DisplayImage(person, stateValue, dataObject as CoreDSO, timeStamp, area, reason, ReasonCode);
                     }
                 }
-                if (stateValue == JournalLogStateCode.RejectCardHolder)
+                if (stateValue == JournalLogStateCode.Reject)
                 {
                     if (_rejectAllDoors || (Doors.ContainsKey(door.GUID) && Doors[door.GUID].Reject))
                     {
@@ -1303,14 +1303,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             {
                 Elevator elevator = (dataObject as CoreDSO).ToDataServiceObject() as Elevator;
 
-                if (stateValue == JournalLogStateCode.AdmitCardHolder)
+                if (stateValue == JournalLogStateCode.Admit)
                 {
                     if (_admitAllElevators || (Doors.ContainsKey(elevator.GUID) && Doors[elevator.GUID].Admit))
                     {
                         DisplayImage(person, stateValue, dataObject as CoreDSO, timeStamp, area, reason, ReasonCode);
                     }
                 }
-                if (stateValue == JournalLogStateCode.RejectCardHolder)
+                if (stateValue == JournalLogStateCode.Reject)
                 {
                     if (_rejectAllElevators || (Doors.ContainsKey(elevator.GUID) && Doors[elevator.GUID].Reject))
                     {
@@ -1825,23 +1825,23 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                 JournalLogStateCode code = (JournalLogStateCode)stateValue;
                 switch (code)
                 {
-                    case JournalLogStateCode.AdmitCardHolder:
-                    case JournalLogStateCode.RejectCardHolder:
+                    case JournalLogStateCode.Admit:
+                    case JournalLogStateCode.Reject:
                         if ((SwipeData.doorSwiped.MessageID == 1) ||
-                            (code == JournalLogStateCode.AdmitCardHolder && SwipeData.doorSwiped.MessageID == 2) ||
-                            (code == JournalLogStateCode.RejectCardHolder && SwipeData.doorSwiped.MessageID == 3))
+                            (code == JournalLogStateCode.Admit && SwipeData.doorSwiped.MessageID == 2) ||
+                            (code == JournalLogStateCode.Reject && SwipeData.doorSwiped.MessageID == 3))
                         {
                             // The message time is shown in local time using the current culture.
                             string timeStamp = SwipeData.args.MessageTime.ToLocalTime().ToString(CultureInfo.CurrentCulture.DateTimeFormat);
                             string message = JournalMessageFormats.Format(SwipeData.args.MessageType, SwipeData.args.FormatId, (object[])SwipeData.args.messages, CultureInfo.InvariantCulture);
-                            if (code == JournalLogStateCode.RejectCardHolder)
+                            if (code == JournalLogStateCode.Reject)
                             {
                                 string option = JournalMessageFormats.FetchMessageByTag(SwipeData.args.MessageType, SwipeData.args.FormatId, (object[])SwipeData.args.messages, "Options");
                                 // The RejectCode tag is parsed into the reject code enum.
                                 reason = JournalMessageFormats.FetchMessageByTag(SwipeData.args.MessageType, SwipeData.args.FormatId, (object[])SwipeData.args.messages, "RejectCode");
                                 reasonCode = (int)Enum.Parse(typeof(NextGen.Common.LogMessageFormats.CardRejectedFormat.JournalLogCardRejectCode), reason);
                             }
-                            else if (code == JournalLogStateCode.AdmitCardHolder)
+                            else if (code == JournalLogStateCode.Admit)
                             {
                                 string subReason = string.Empty;
                                 if (SwipeData.Options.Count > 0)
@@ -2238,9 +2238,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                 // Searches toward newer entries, which are lower indexes. When the current entry
                 // is itself a rejection, the search starts one step newer so it cannot stop on the
                 // same entry.
-                if (_activeImages[_currentHomePane].stateCode == JournalLogStateCode.RejectCardHolder)
+                if (_activeImages[_currentHomePane].stateCode == JournalLogStateCode.Reject)
                     x--;
-                for (; x > 0 && _activeImages[x].stateCode == JournalLogStateCode.AdmitCardHolder; x--) ;
+                for (; x > 0 && _activeImages[x].stateCode == JournalLogStateCode.Admit; x--) ;
 
                 // Index 0 is the newest entry, so reaching it lifts the pause. If that entry is an
                 // admit there is no newer rejection, and the method returns with the offset
@@ -2250,7 +2250,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                     _pauseTimer.Stop();
                     _paused = false;
                 }
-                if (_activeImages[x].stateCode == JournalLogStateCode.AdmitCardHolder)
+                if (_activeImages[x].stateCode == JournalLogStateCode.Admit)
                     return;
                 _currentHomePane = x;
 
@@ -2274,11 +2274,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                 int x = _currentHomePane;
                 // Searches toward older entries, skipping the current one when it is a rejection.
                 // If no older rejection exists, the method returns without moving.
-                if (_activeImages[x].stateCode == JournalLogStateCode.RejectCardHolder)
+                if (_activeImages[x].stateCode == JournalLogStateCode.Reject)
                     x++;
 
-                for (; x < _activeImages.Count && _activeImages[x].stateCode == JournalLogStateCode.AdmitCardHolder; x++) ;
-                if (x >= _activeImages.Count || _activeImages[x].stateCode == JournalLogStateCode.AdmitCardHolder)
+                for (; x < _activeImages.Count && _activeImages[x].stateCode == JournalLogStateCode.Admit; x++) ;
+                if (x >= _activeImages.Count || _activeImages[x].stateCode == JournalLogStateCode.Admit)
                     return;
 
                 _paused = true;

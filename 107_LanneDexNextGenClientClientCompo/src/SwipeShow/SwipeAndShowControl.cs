@@ -304,14 +304,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
 
                 switch (stateCode)
                 {
-                    case JournalLogStateCode.ConnectionValidTransaction:
-                    case JournalLogStateCode.ConnectionInvalidTransaction:
+                    case JournalLogStateCode.Admit:
+                    case JournalLogStateCode.Reject:
                         // MessageID selects what is shown: 1 shows both valid and invalid
                         // transactions, 2 only valid ones, 3 only invalid ones. Any other value
                         // shows nothing.
                         if (activeGroup.MessageID == 1 ||
-                            ((stateCode == JournalLogStateCode.ConnectionValidTransaction && activeGroup.MessageID == 2) ||
-                            (stateCode == JournalLogStateCode.ConnectionInvalidTransaction && activeGroup.MessageID == 3)))
+                            ((stateCode == JournalLogStateCode.Admit && activeGroup.MessageID == 2) ||
+                            (stateCode == JournalLogStateCode.Reject && activeGroup.MessageID == 3)))
                         {
                             // Stored as text in the current culture and local time when the swipe
                             // arrives, so later changes of culture do not reformat older entries.
@@ -793,7 +793,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             UpdatePerson(_currentSwipe.Value);
             UpdateDoor(_currentSwipe.Value);
             labelDateTimeStamp.Text = _currentSwipe.Value.time;
-            this.labelStatusText.Text = (_currentSwipe.Value.status == JournalLogStateCode.ConnectionValidTransaction ? Resources.Admitted : Resources.Rejected);
+            this.labelStatusText.Text = (_currentSwipe.Value.status == JournalLogStateCode.Admit ? Resources.Admitted : Resources.Rejected);
 
             _nCurrentImageTimeout = _nImageTimeoutDuration;
         }
@@ -866,7 +866,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             UpdateDoor(swipe);
 
             this.labelDateTimeStamp.Text = swipe.time;
-            this.labelStatusText.Text = (swipe.status == JournalLogStateCode.ConnectionValidTransaction ? Resources.Admitted : Resources.Rejected);
+            this.labelStatusText.Text = (swipe.status == JournalLogStateCode.Admit ? Resources.Admitted : Resources.Rejected);
 
             this.buttonBack.Enabled = this._currentSwipe.Previous != null;
             this.buttonNext.Enabled = this._currentSwipe.Next != null;
@@ -1169,7 +1169,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             var node = this._currentSwipe.Previous;
 
             while (node != null &&
-                    node.Value.status != JournalLogStateCode.ConnectionInvalidTransaction)
+                    node.Value.status != JournalLogStateCode.Reject)
             {
                 node = node.Previous;
             }
@@ -1182,7 +1182,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             var node = this._currentSwipe.Next;
 
             while (node != null &&
-                    node.Value.status != JournalLogStateCode.ConnectionInvalidTransaction)
+                    node.Value.status != JournalLogStateCode.Reject)
             {
                 node = node.Next;
             }

@@ -107,8 +107,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
         private Brush StateBrush()
         {
             if (_activity == null) return Brushes.Transparent;
-            if (_activity.stateCode == JournalLogStateCode.AdmitCardHolder) return Brushes.Green;
-            if (_activity.stateCode == JournalLogStateCode.RejectCardHolder) return Brushes.Red;
+            if (_activity.stateCode == JournalLogStateCode.Admit) return Brushes.Green;
+            if (_activity.stateCode == JournalLogStateCode.Reject) return Brushes.Red;
             return Brushes.Gray;
         }
 

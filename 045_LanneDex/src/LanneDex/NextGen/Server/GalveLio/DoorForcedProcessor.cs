@@ -63,7 +63,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.OpenStatus), DoorOpenStatus.Open);
 
             // Passes door.MonitorState read from the door object fetched before these updates.
-            JournalingFactory.SendObjectChangedStateJournalMessage(door, JournalLogStateCode.CpDoorForced, (int)door.MonitorState, logEntry.timeStamp.ToUniversalTime());
+            JournalingFactory.SendObjectChangedStateJournalMessage(door, JournalLogStateCode.DoorForced, (int)door.MonitorState, logEntry.timeStamp.ToUniversalTime());
         }
     }
 }

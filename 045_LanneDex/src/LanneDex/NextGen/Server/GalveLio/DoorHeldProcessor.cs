@@ -62,7 +62,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.OpenStatus), DoorOpenStatus.Open);
 
             // The journal is only written when at least one of the two properties changed.
-            JournalingFactory.SendObjectChangedStateJournalMessage(door, JournalLogStateCode.CpDoorHeld, (int)door.MonitorState, logEntry.timeStamp.ToUniversalTime());
+            JournalingFactory.SendObjectChangedStateJournalMessage(door, JournalLogStateCode.DoorHeld, (int)door.MonitorState, logEntry.timeStamp.ToUniversalTime());
         }
     }
 }

@@ -541,7 +541,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             // The personnel object is cast directly, so an IPersonnel that is not a
             // DataServiceObject throws InvalidCastException here, before the try block in the
             // callee.
-            SendAccessGrantDenyJournalMessage((DataServiceObject)personnel, door, reader, JournalLogStateCode.AccessDeny, rejectCode, messageDateTime, cardNumber, facilityCode, issueCode, credentialLogData, credentialId);
+            SendAccessGrantDenyJournalMessage((DataServiceObject)personnel, door, reader, JournalLogStateCode.Reject, rejectCode, messageDateTime, cardNumber, facilityCode, issueCode, credentialLogData, credentialId);
         }
 
         /// <summary>
@@ -558,7 +558,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         public static void AccessGrant(IPersonnel personnel, Door door, Reader reader, JournalLogCardHolderAdmitCode admitCode, DateTimeOffset messageDateTime, string cardNumber, string facilityCode, string issueCode, string credentialId = null)
         {
             // Grants never carry credential log data, so only cardNumber can add a "CHUID" item.
-            SendAccessGrantDenyJournalMessage((DataServiceObject)personnel, door, reader, JournalLogStateCode.AccessGrant, admitCode, messageDateTime, cardNumber, facilityCode, issueCode, null, credentialId);
+            SendAccessGrantDenyJournalMessage((DataServiceObject)personnel, door, reader, JournalLogStateCode.Admit, admitCode, messageDateTime, cardNumber, facilityCode, issueCode, null, credentialId);
         }
 
         public static void SendAccessGrantDenyJournalMessage(DataServiceObject primaryObject, DataServiceObject secondaryObject, Reader reader, JournalLogStateCode journalLogCode, object accessCode, DateTimeOffset messageDateTime, string cardNumber, string facilityCode, string issueCode, string credentialLogData, string credentialId)
@@ -589,23 +589,23 @@ namespace LanneDex.NextGen.Server.GalveLio
                     journal.PrimaryObjectName = String.Format(Properties.Resources.UnknownPersonWithCredentialId, credentialId);
                 }
 
-                // Any code other than AccessGrant is treated as a denial, including codes that are
+                // Any code other than Admit is treated as a denial, including codes that are
                 // neither grant nor deny.
-                if ((int)journalLogCode == (int)JournalLogStateCode.AccessGrant)
+                if ((int)journalLogCode == (int)JournalLogStateCode.Admit)
                 {
                     journal.MessageType = JournalLogMessageTypes.ObjectAccess.ToString();
                     journal.MessageTypeId = (Int32)JournalLogMessageTypes.ObjectAccess;
                     // accessCode must be a boxed enum or int; the (Int32) unbox throws otherwise,
                     // and the exception is caught and logged below.
                     journal.SetMessageCode(JournalXmlTagCardAdmitted.JournalLogCode.ToString(), accessCode.ToString(), (Int32)accessCode);
-                    journal.AddMessageItem(JournalXmlTagObjectChangedState.ObjectState.ToString(), JournalLogStateCode.AccessGrant.ToString());
+                    journal.AddMessageItem(JournalXmlTagObjectChangedState.ObjectState.ToString(), JournalLogStateCode.Admit.ToString());
                 }
                 else
                 {
                     journal.MessageType = JournalLogMessageTypes.ObjectAccessDenial.ToString();
                     journal.MessageTypeId = (Int32)JournalLogMessageTypes.ObjectAccessDenial;
                     journal.SetMessageCode(JournalXmlTagCardRejected.JournalLogCode.ToString(), accessCode.ToString(), (Int32)accessCode);
-                    journal.AddMessageItem(JournalXmlTagObjectChangedState.ObjectState.ToString(), JournalLogStateCode.AccessDeny.ToString());
+                    journal.AddMessageItem(JournalXmlTagObjectChangedState.ObjectState.ToString(), JournalLogStateCode.Reject.ToString());
 
                     // Credential data is only added on a denial and only when no card number was
                     // given, so a denial never carries both a credential value and a card number
@@ -839,7 +839,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         /// <returns>Returns a value indicating whether the journal message was sent successfully.</returns>
         public static Boolean SendDsrCommRestoredJournal(DoorServiceRouter dsr, DateTimeOffset messageDateTime)
         {
-            return SendDsrJournal(dsr, messageDateTime, JournalLogStateCode.CommunicationAvailable);
+            return SendDsrJournal(dsr, messageDateTime, JournalLogStateCode.CommunicationsRestored);
         }
 
         /// <summary>
@@ -850,7 +850,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         /// <returns>Returns a value indicating whether the journal message was sent successfully.</returns>
         public static Boolean SendDsrCommFailJournal(DoorServiceRouter dsr, DateTimeOffset messageDateTime)
         {
-            return SendDsrJournal(dsr, messageDateTime, JournalLogStateCode.CommFail);
+            return SendDsrJournal(dsr, messageDateTime, JournalLogStateCode.CommunicationsFailure);
         }
 
         /// <summary>
@@ -861,7 +861,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         /// <returns>Returns a value indicating whether the journal message was sent successfully.</returns>
         public static Boolean SendDsrDisabledJournal(DoorServiceRouter dsr, DateTimeOffset messageDateTime)
         {
-            return SendDsrJournal(dsr, messageDateTime, JournalLogStateCode.CrossfireDeviceDisabled);
+            return SendDsrJournal(dsr, messageDateTime, JournalLogStateCode.Disabled);
         }
 
         /// <summary>

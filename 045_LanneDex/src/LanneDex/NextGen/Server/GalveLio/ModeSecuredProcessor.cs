@@ -65,7 +65,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 new string[] { nameof(Door.OpenStatus), nameof(Door.AlarmStateStatus), nameof(AssaAbloyDoor.RxHeld) },
                 new object[] { DoorOpenStatus.Closed, DoorAlarmStateStatus.NOALARM, false });
 
-            JournalingFactory.SendObjectChangedStateJournalMessage(door, JournalLogStateCode.ModeSecured, (int)door.MonitorState, logEntry.timeStamp.ToUniversalTime());
+            JournalingFactory.SendObjectChangedStateJournalMessage(door, JournalLogStateCode.Secured, (int)door.MonitorState, logEntry.timeStamp.ToUniversalTime());
         }
     }
 }
