@@ -444,7 +444,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
             SelectionColumn colType = new SelectionColumn(SelectionColumnGridColType.TextBox, Properties.Resources.ParameterType, "TargetTypeName", 8, 20);
             dgvEventAssessParameters.DisplayColumns.Add(colType);
 
-            SelectionColumn target = new SelectionColumn(SelectionColumnGridColType.CheckBox, "Configured", "", 3, 20);
+            SelectionColumn target = new SelectionColumn(SelectionColumnGridColType.Configured, "Configured", "", 3, 20);
             target.Hidden = true;
             dgvEventAssessParameters.DisplayColumns.Add(target);
 

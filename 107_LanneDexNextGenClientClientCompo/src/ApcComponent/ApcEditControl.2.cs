@@ -88,7 +88,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
             dataGridView.RowHeadersVisible = false;
 
             // Allow Editing
-            SelectionColumn selectionColumn = new SelectionColumn(SelectionColumnGridColType.Button, Resources.Edit, string.Empty, iWidth[0], 20);
+            SelectionColumn selectionColumn = new SelectionColumn(SelectionColumnGridColType.EditButton, Resources.Edit, string.Empty, iWidth[0], 20);
             dataGridView.DisplayColumns.Add(selectionColumn);
 
             // A positive increment gives a four-entry slot combo. Example: start 1 with increment
@@ -144,7 +144,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
             dataGridView.DisplayColumns.Add(selectionColumn);
 
             // Configured
-            selectionColumn = new SelectionColumn(SelectionColumnGridColType.CheckBox, Resources.Configured, string.Empty, iWidth[2], 20);
+            selectionColumn = new SelectionColumn(SelectionColumnGridColType.Configured, Resources.Configured, string.Empty, iWidth[2], 20);
             dataGridView.DisplayColumns.Add(selectionColumn);
 
             // Name

@@ -286,7 +286,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcR8OutputBoardComponent
 			dataGridView.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
 			dataGridView.RowHeadersVisible = false;
 
-			SelectionColumn selCol = new SelectionColumn(SelectionColumnGridColType.Button, Properties.Resources.Edit, "", widths[0], 20);
+			SelectionColumn selCol = new SelectionColumn(SelectionColumnGridColType.EditButton, Properties.Resources.Edit, "", widths[0], 20);
 			dataGridView.DisplayColumns.Add(selCol);
 
 			if (specialInput)
@@ -303,7 +303,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcR8OutputBoardComponent
 
 			dataGridView.DisplayColumns.Add(selCol);
 
-			selCol = new SelectionColumn(SelectionColumnGridColType.CheckBoxConfigured, Properties.Resources.Configured, "", widths[2], 20);
+			selCol = new SelectionColumn(SelectionColumnGridColType.Configured, Properties.Resources.Configured, "", widths[2], 20);
 			dataGridView.DisplayColumns.Add(selCol);
 
 			string nameCol = "Name";

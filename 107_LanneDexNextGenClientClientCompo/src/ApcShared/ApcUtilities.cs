@@ -158,7 +158,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcShared
             dataGridView.DisplayColumns.Add(selectionColumn);
 
             // Create the Configured column
-            selectionColumn = new SelectionColumn(SelectionColumnGridColType.CheckBox, Properties.Resources.Configured, "",
+            selectionColumn = new SelectionColumn(SelectionColumnGridColType.Configured, Properties.Resources.Configured, "",
                 columnWidth[CONFIGURED_COLUMN_INDEX], 20);
             dataGridView.DisplayColumns.Add(selectionColumn);
 

@@ -148,7 +148,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClientUtilities
             }
 
             // Edit the row
-            SelectionColumn selCol = new SelectionColumn( SelectionColumnGridColType.Button , Resources.Edit, "", array[0], 20);
+            SelectionColumn selCol = new SelectionColumn( SelectionColumnGridColType.EditButton , Resources.Edit, "", array[0], 20);
             dataGridView.DisplayColumns.Add(selCol);
 
             selCol = new SelectionColumn(SelectionColumnGridColType.String, Resources.Index, "SlotIndex", array[1], 20);
@@ -157,10 +157,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClientUtilities
             selCol.IndexStartingValue = startIndex;
             dataGridView.DisplayColumns.Add(selCol);
 
-            selCol = new SelectionColumn(SelectionColumnGridColType.Boolean, Resources.Configured, "", array[2], 20);
+            selCol = new SelectionColumn(SelectionColumnGridColType.Configured, Resources.Configured, "", array[2], 20);
             dataGridView.DisplayColumns.Add(selCol);
 
-            selCol = new SelectionColumn(SelectionColumnGridColType.Name, Resources.Name, "Name", array[3], 20);
+            selCol = new SelectionColumn(SelectionColumnGridColType.String, Resources.Name, "Name", array[3], 20);
             dataGridView.DisplayColumns.Add(selCol);
 
             if (bShowTemplate)

@@ -163,7 +163,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCBoardComponent
 
 			// This grid is built by hand rather than through SetupIORGrid, because the Connection
 			// column is a fixed list of named slots instead of a running index.
-			SelectionColumn col = new SelectionColumn(SelectionColumnGridColType.Edit, Properties.Resources.Edit, "", 4, 44);
+			SelectionColumn col = new SelectionColumn(SelectionColumnGridColType.EditButton, Properties.Resources.Edit, "", 4, 44);
 			dataGridViewInputs.DisplayColumns.Add(col);
 
 			col = new SelectionColumn(SelectionColumnGridColType.Int, Properties.Resources.Connection, "SlotIndex", 7, 44);
@@ -177,7 +177,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCBoardComponent
 			col.GridValues.Add(new GridValue(Properties.Resources.Input4,(int)ISCInputIndex.Input4));
 			dataGridViewInputs.DisplayColumns.Add(col);
 
-			col = new SelectionColumn(SelectionColumnGridColType.Boolean, Properties.Resources.Configured, "", 5, 44);
+			col = new SelectionColumn(SelectionColumnGridColType.Configured, Properties.Resources.Configured, "", 5, 44);
 			dataGridViewInputs.DisplayColumns.Add(col);
 
 			col = new SelectionColumn(SelectionColumnGridColType.String, Properties.Resources.Name, "Name", GB_LEFT, 44);
@@ -201,7 +201,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCBoardComponent
             dataGridViewOutputs.GridRows = GRID_OUTPUT_COUNT;
 			dataGridViewOutputs.GridType = typeof(Output);
 
-			col = new SelectionColumn(SelectionColumnGridColType.Edit, Properties.Resources.Edit, "", 4, 44);
+			col = new SelectionColumn(SelectionColumnGridColType.EditButton, Properties.Resources.Edit, "", 4, 44);
 			dataGridViewOutputs.DisplayColumns.Add(col);
 
 			col = new SelectionColumn(SelectionColumnGridColType.Int, Properties.Resources.Connection, "SlotIndex", 7, 44);
@@ -211,7 +211,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCBoardComponent
 			col.GridValues.Add(new GridValue(Properties.Resources.Output2,(int)OutputIndex.Output2));
 			dataGridViewOutputs.DisplayColumns.Add(col);
 
-			col = new SelectionColumn(SelectionColumnGridColType.Boolean, Properties.Resources.Configured, "", 5, 44);
+			col = new SelectionColumn(SelectionColumnGridColType.Configured, Properties.Resources.Configured, "", 5, 44);
 			dataGridViewOutputs.DisplayColumns.Add(col);
 
 			col = new SelectionColumn(SelectionColumnGridColType.String, Properties.Resources.Name, "Name", GB_LEFT, 44);
@@ -327,7 +327,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCBoardComponent
 			SelectionColumn col;
 
 			// Edit
-			col = new SelectionColumn(SelectionColumnGridColType.Edit, Properties.Resources.Edit, "", 4, 44);
+			col = new SelectionColumn(SelectionColumnGridColType.EditButton, Properties.Resources.Edit, "", 4, 44);
 			dgv.DisplayColumns.Add(col);
 
 			// Connection
@@ -337,7 +337,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCBoardComponent
 			dgv.DisplayColumns.Add(col);
 
 			// Configured
-			col = new SelectionColumn(SelectionColumnGridColType.Boolean, Properties.Resources.Configured, "", 5, 44);
+			col = new SelectionColumn(SelectionColumnGridColType.Configured, Properties.Resources.Configured, "", 5, 44);
 			dgv.DisplayColumns.Add(col);
 
 			// Name

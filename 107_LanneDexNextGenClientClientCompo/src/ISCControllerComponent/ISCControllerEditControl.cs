@@ -386,7 +386,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
             sc = new SelectionColumn(SelectionColumnGridColType.String, Properties.Resources.Slot, "SlotNumber", 2, 20);
             sc.IndexStartingValue = 1;
             dataGridViewBoards.DisplayColumns.Add(sc);
-            sc = new SelectionColumn(SelectionColumnGridColType.Boolean, Properties.Resources.Configured, String.Empty, 4, 20);
+            sc = new SelectionColumn(SelectionColumnGridColType.Configured, Properties.Resources.Configured, String.Empty, 4, 20);
             dataGridViewBoards.DisplayColumns.Add(sc);
             sc = new SelectionColumn((SelectionColumnGridColType)3, Properties.Resources.Name, "Name", 12, 20);
             dataGridViewBoards.DisplayColumns.Add(sc);

@@ -220,7 +220,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarAperioHubBoardComponent
 			dataGridView.DisplayColumns.Add(selectionColumn);
 
 			// Configured Column
-			selectionColumn = new SelectionColumn(SelectionColumnGridColType.CheckBox, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.Configured, string.Empty, widths[2], 20);
+			selectionColumn = new SelectionColumn(SelectionColumnGridColType.Configured, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.Configured, string.Empty, widths[2], 20);
 			dataGridView.DisplayColumns.Add(selectionColumn);
 
 			// Name Column

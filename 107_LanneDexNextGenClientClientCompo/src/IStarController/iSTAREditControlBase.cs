@@ -720,7 +720,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 
 			dataGridView.GridRows = numRows;
 			dataGridView.RowHeadersVisible = showDataGridViewRowHeaders;
-			SelectionColumn displayColumn = new SelectionColumn(SelectionColumnGridColType.Edit, Properties.Resources.Edit, string.Empty, widths[EDIT_COLUMN_INDEX], 20);
+			SelectionColumn displayColumn = new SelectionColumn(SelectionColumnGridColType.EditButton, Properties.Resources.Edit, string.Empty, widths[EDIT_COLUMN_INDEX], 20);
 			dataGridView.DisplayColumns.Add(displayColumn);
 			displayColumn = new SelectionColumn(SelectionColumnGridColType.Index, Properties.Resources.Index, "SlotIndex", widths[SLOT_COLUMN_INDEX], 20);
 			displayColumn.IndexStartingValue = startIndex;
@@ -732,7 +732,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 
 			if (bShowTemplate)
 			{
-				displayColumn = new SelectionColumn(SelectionColumnGridColType.Boolean, Properties.Resources.Template, string.Empty, widths[TEMPLATE_COLUMN_INDEX], 20);
+				displayColumn = new SelectionColumn(SelectionColumnGridColType.Configured, Properties.Resources.Template, string.Empty, widths[TEMPLATE_COLUMN_INDEX], 20);
 				dataGridView.DisplayColumns.Add(displayColumn);
 			}
             

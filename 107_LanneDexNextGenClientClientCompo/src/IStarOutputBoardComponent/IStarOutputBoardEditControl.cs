@@ -292,7 +292,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarOutputBoardComponent
             dataGridView.RowHeadersVisible = true;
 
             // Column 0
-            SelectionColumn selectedColumn = new SelectionColumn(SelectionColumnGridColType.CheckBox,
+            SelectionColumn selectedColumn = new SelectionColumn(SelectionColumnGridColType.Configured,
                  Resources.Edit, "", columnWidths[0], 20);
             dataGridView.DisplayColumns.Add(selectedColumn);
 
@@ -321,7 +321,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarOutputBoardComponent
             dataGridView.DisplayColumns.Add(selectedColumn);
 
             // Column 2
-            selectedColumn = new SelectionColumn(SelectionColumnGridColType.ConfiguredCheck,
+            selectedColumn = new SelectionColumn(SelectionColumnGridColType.Configured,
                 Resources.Configured, "", columnWidths[2], 20);
             dataGridView.DisplayColumns.Add(selectedColumn);
 

@@ -263,13 +263,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
 
         protected void AddSpecialInputColumns()
         {
-            SelectionColumn column = new SelectionColumn(SelectionColumnGridColType.Button, Resources.Edit, "", 2, 20);
+            SelectionColumn column = new SelectionColumn(SelectionColumnGridColType.EditButton, Resources.Edit, "", 2, 20);
             this.dataGridViewSpecialInputs.DisplayColumns.Add(column);
 
             column = new SelectionColumn(SelectionColumnGridColType.ComboBox, Resources.InputType, "SlotIndex", 5, 20);
             this.dataGridViewSpecialInputs.DisplayColumns.Add(column);
 
-            column = new SelectionColumn(SelectionColumnGridColType.CheckBox, Resources.Configured, "", 3, 20);
+            column = new SelectionColumn(SelectionColumnGridColType.Configured, Resources.Configured, "", 3, 20);
             this.dataGridViewSpecialInputs.DisplayColumns.Add(column);
 
             column = new SelectionColumn(SelectionColumnGridColType.TextBox, Resources.Name, "Name", 6, 20);
@@ -358,13 +358,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
 
         private void AddSecondaryOutputColumns()
         {
-            SelectionColumn column = new SelectionColumn(SelectionColumnGridColType.Button, Resources.Edit, "", 2, 20);
+            SelectionColumn column = new SelectionColumn(SelectionColumnGridColType.EditButton, Resources.Edit, "", 2, 20);
             this.dataGridViewSecondaryOutputs.DisplayColumns.Add(column);
 
             column = new SelectionColumn(SelectionColumnGridColType.ComboBox, Resources.Index, "SlotIndex", 3, 20);
             this.dataGridViewSecondaryOutputs.DisplayColumns.Add(column);
 
-            column = new SelectionColumn(SelectionColumnGridColType.CheckBox, Resources.Configured, "", 3, 20);
+            column = new SelectionColumn(SelectionColumnGridColType.Configured, Resources.Configured, "", 3, 20);
             this.dataGridViewSecondaryOutputs.DisplayColumns.Add(column);
 
             column = new SelectionColumn(SelectionColumnGridColType.TextBox, Resources.Name, "Name", 8, 20);
@@ -444,7 +444,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
             LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView grid = (LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView)sender;
             // Only checkbox columns are committed early. Other cell types keep the grid's normal
             // commit-on-leave behaviour.
-            if (grid.DisplayColumns[grid.CurrentCell.ColumnIndex].GridColumnType == SelectionColumnGridColType.CheckBox &&
+            if (grid.DisplayColumns[grid.CurrentCell.ColumnIndex].GridColumnType == SelectionColumnGridColType.Configured &&
                 this.dataGridViewRS485.IsCurrentCellDirty)
             {
                 // A checkbox cell normally keeps its new value pending until the cell loses focus.
@@ -457,7 +457,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
         {
             LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView grid = (LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView)sender;
             // Only clicks in the Edit button column adjust the row's protocols.
-            if (grid.DisplayColumns[grid.CurrentCell.ColumnIndex].GridColumnType == SelectionColumnGridColType.Button)
+            if (grid.DisplayColumns[grid.CurrentCell.ColumnIndex].GridColumnType == SelectionColumnGridColType.EditButton)
             {
                 iStarComBoard comBoard = (iStarComBoard)grid.CurrentRow.Tag;
                 if (comBoard != null)

@@ -341,7 +341,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
         /// </summary>
         protected override void dataGridViewRS485_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (((CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView)sender).DisplayColumns[((CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView)sender).CurrentCell.ColumnIndex].GridColumnType == SelectionColumnGridColType.Button)
+            if (((CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView)sender).DisplayColumns[((CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView)sender).CurrentCell.ColumnIndex].GridColumnType == SelectionColumnGridColType.EditButton)
             {
                 iStarComBoard iStarComBoard = (iStarComBoard)((CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView)sender).CurrentRow?.Tag;
                 if (iStarComBoard != null)

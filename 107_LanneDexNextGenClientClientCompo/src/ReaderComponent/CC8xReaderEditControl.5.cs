@@ -225,7 +225,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             }
             dataGridViewOutputs.DisplayColumns.Add(sc);
             // add Configured column - checkbox
-            sc = new SelectionColumn(SelectionColumnGridColType.CheckBox, Resources.Configured, "", 12);
+            sc = new SelectionColumn(SelectionColumnGridColType.Configured, Resources.Configured, "", 12);
             dataGridViewOutputs.DisplayColumns.Add(sc);
             // add child name column - text
             sc = new SelectionColumn(SelectionColumnGridColType.Text, Resources.Name, "Name", 30);

@@ -223,7 +223,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             dataGridViewInputs.DisplayColumns.Add(dataGridColumn);
 
             //Configured Check box column
-            dataGridColumn = new CrossFire.Common.Shared.SelectionColumn(CrossFire.Common.Shared.SelectionColumnGridColType.CheckBox,
+            dataGridColumn = new CrossFire.Common.Shared.SelectionColumn(CrossFire.Common.Shared.SelectionColumnGridColType.Configured,
                 ClientComponents.Properties.Resources.Configured, "", 12);
             dataGridViewInputs.DisplayColumns.Add(dataGridColumn);
 
