@@ -397,7 +397,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
             dataGridView.RowHeadersVisible = true;
 
             // Create and add the Edit Column
-            SelectionColumn column = new SelectionColumn(SelectionColumnGridColType.Edit, 
+            SelectionColumn column = new SelectionColumn(SelectionColumnGridColType.EditButton, 
                                                         Resources.Edit, 
                                                         "",
                                                         columnWidths[0],
@@ -415,7 +415,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
             dataGridView.DisplayColumns.Add(column);
                                                         
             // Create and add the Configue Column
-            column = new SelectionColumn(SelectionColumnGridColType.Configure,
+            column = new SelectionColumn(SelectionColumnGridColType.Configured,
                                                     Resources.Configured, 
                                                     "", 
                                                     columnWidths[2],
@@ -423,7 +423,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
             dataGridView.DisplayColumns.Add(column);
                                                     
             // Create and add the Name Column
-            column = new SelectionColumn(SelectionColumnGridColType.Name, 
+            column = new SelectionColumn(SelectionColumnGridColType.String, 
                                                     Resources.Name, 
                                                     "Name",
                                                     columnWidths[3], 

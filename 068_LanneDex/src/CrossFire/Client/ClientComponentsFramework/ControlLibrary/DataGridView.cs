@@ -147,7 +147,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 SelectionColumn column = _columns[e.ColumnIndex];
                 IDataServiceObject dso = Rows[e.RowIndex].Tag as IDataServiceObject;
 
-                if (_columns[e.ColumnIndex].GridColumnType == SelectionColumnGridColType.EnableRowColType)
+                if (_columns[e.ColumnIndex].GridColumnType == SelectionColumnGridColType.Configured)
                 {
                     //The only way this can happen is if a user checks of unchecks a checkbox
                     DataGridViewCheckBoxCell chk = cell as DataGridViewCheckBoxCell;
@@ -158,7 +158,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     // is an int. If more than one cell has an int Tag, the last one wins.
                     foreach (DataGridViewCell srcell in row.Cells)
                     {
-                        if (_columns[srcell.ColumnIndex].GridColumnType == SelectionColumnGridColType.TemplateColType)
+                        if (_columns[srcell.ColumnIndex].GridColumnType == SelectionColumnGridColType.Template)
                         {
                             // A ticked row's template is fixed at creation, so its template cells
                             // become read-only; unticking makes them editable again.
@@ -194,7 +194,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                                 dsoNew = ClientServerConnection.Instance.CreateObject(_gridType) as IDataServiceObject;
                             }
                             // The row's Tag holds its data object. Later Tag checks rely on this:
-                            // FillGrid rebinding, the delete path, and the TemplateColType
+                            // FillGrid rebinding, the delete path, and the Template
                             // spreading below, which only touches rows whose Tag is null.
                             Rows[e.RowIndex].Tag = dsoNew;
 
@@ -204,7 +204,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 
                             foreach (SelectionColumn col in _columns)
                             {
-                                if (col.GridColumnType == SelectionColumnGridColType.IndexColType)
+                                if (col.GridColumnType == SelectionColumnGridColType.Index)
                                 {
                                     // The index for a row is its position times the step plus the
                                     // start value. For example, with IndexStartingValue 1 and
@@ -220,7 +220,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                                     // count differs from GridRows.
                                     dsoNew.Property[col.Tag] = col.GridValues[e.RowIndex].Value;
                                 }
-                                else if (col.GridColumnType == SelectionColumnGridColType.FloatingTemplateColType && row.Cells[rightEndCols].Value != null)
+                                else if (col.GridColumnType == SelectionColumnGridColType.String && row.Cells[rightEndCols].Value != null)
                                 {
                                     // Values typed before the row was ticked are copied onto the
                                     // new object. Empty cells are skipped, so they do not
@@ -321,7 +321,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         }
                     }
                 }
-                else if (column.GridColumnType == SelectionColumnGridColType.FloatingTemplateColType)
+                else if (column.GridColumnType == SelectionColumnGridColType.String)
                 {
                     //Set the db object's equivalent property to this value
                     if (dso != null)
@@ -332,7 +332,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         dso.Property[column.Tag] = cell.Value;
                     }
                 }
-                else if (column.GridColumnType == SelectionColumnGridColType.TemplateColType)
+                else if (column.GridColumnType == SelectionColumnGridColType.Template)
                 {
                     //We need to create this property on all objects
                     foreach (DataGridViewRow dr in Rows)
@@ -961,13 +961,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     DataGridViewColumn col;
                     switch (c.GridColumnType)
                     {
-                        case SelectionColumnGridColType.IndexColType:
+                        case SelectionColumnGridColType.Index:
                             col = new DataGridViewTextBoxColumn();
                             break;
-                        case SelectionColumnGridColType.EnableRowColType:
+                        case SelectionColumnGridColType.Configured:
                             col = new DataGridViewCheckBoxColumn();
                             break;
-                        case SelectionColumnGridColType.FloatingTemplateColType:
+                        case SelectionColumnGridColType.String:
                             col = new DataGridViewTextBoxColumn();
                             break;
                         case SelectionColumnGridColType.RelativeDropDownColType:
@@ -979,7 +979,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                                 MyTrace(TraceLevel.Error, "The GridValues list is the wrong size");
                             }
                             break;
-                        case SelectionColumnGridColType.TemplateColType:
+                        case SelectionColumnGridColType.Template:
                             col = new DataGridViewSelectionColumn();
                             DataGridViewSelectionColumn dsc = col as DataGridViewSelectionColumn;
 
@@ -997,7 +997,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                                 dsc.WhereArgs = c.WhereArgs;
                             }
                             break;
-                        case SelectionColumnGridColType.ActButtonColType:
+                        case SelectionColumnGridColType.EditButton:
                             col = new DataGridViewButtonColumn();
                             DataGridViewButtonColumn bc = col as DataGridViewButtonColumn;
                             bc.UseColumnTextForButtonValue = false;
@@ -1059,7 +1059,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         SelectionColumn col = _columns[iColumn];
                         switch (col.GridColumnType)
                         {
-                            case SelectionColumnGridColType.IndexColType:
+                            case SelectionColumnGridColType.Index:
                                 // The shown index is IndexStartingValue plus the row times
                                 // IndexIncrement. FindDataServiceObjectRow matches objects against
                                 // this text, after trimming, through ToString.
@@ -1072,7 +1072,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                                 cell.Value = col.GridValues[iRow].DisplayValue;
                                 cell.ReadOnly = true;
                                 break;
-                            case SelectionColumnGridColType.ActButtonColType:
+                            case SelectionColumnGridColType.EditButton:
                                 cell.Value = "...";
                                 break;
                             default:
@@ -1262,7 +1262,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 for (int identifiedColumn = 0; rowWanted < 0 && identifiedColumn < _columns.Count; identifiedColumn++)
                 {
                     SelectionColumn colOfIdentifyingRow = _columns[identifiedColumn];
-                    if ((colOfIdentifyingRow.GridColumnType == SelectionColumnGridColType.IndexColType) ||
+                    if ((colOfIdentifyingRow.GridColumnType == SelectionColumnGridColType.Index) ||
                         (colOfIdentifyingRow.GridColumnType == SelectionColumnGridColType.RelativeDropDownColType))
                     {
                         // The object's property for an identifying column must not be null,
@@ -1270,7 +1270,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         object o = dso.Property[colOfIdentifyingRow.Tag];
                         for (int r = 0; r < Rows.Count; r++)
                         {
-                            if ((colOfIdentifyingRow.GridColumnType == SelectionColumnGridColType.IndexColType &&
+                            if ((colOfIdentifyingRow.GridColumnType == SelectionColumnGridColType.Index &&
                                 Rows[r].Cells[identifiedColumn].Value != null &&
                                 o.ToString().Trim() == Rows[r].Cells[identifiedColumn].Value.ToString().Trim()) ||
                                 (colOfIdentifyingRow.GridColumnType == SelectionColumnGridColType.RelativeDropDownColType &&
@@ -1300,17 +1300,17 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // Loop through the columns and set the value for each column
             for (int i = 0; i < _columns.Count; i++)
             {
-                if (_columns[i].GridColumnType == SelectionColumnGridColType.FloatingTemplateColType)
+                if (_columns[i].GridColumnType == SelectionColumnGridColType.String)
                 {
                     Rows[rowIndex].Cells[i].Value = dso.Property[_columns[i].Tag];
                 }
-                else if (_columns[i].GridColumnType == SelectionColumnGridColType.ActButtonColType)
+                else if (_columns[i].GridColumnType == SelectionColumnGridColType.EditButton)
                 {
                     // A button column with an empty Tag shows the same default "..." as in
                     // LookupAttributes.
                     Rows[rowIndex].Cells[i].Value = string.IsNullOrEmpty(_columns[i].Tag) ? "..." : _columns[i].Tag;
                 }
-                else if (_columns[i].GridColumnType == SelectionColumnGridColType.EnableRowColType)
+                else if (_columns[i].GridColumnType == SelectionColumnGridColType.Configured)
                 {
                     //13190 - everything is editable and enabled, since the 'break out' of selectionfloating grid columns has been
                     //  removed to allow multi-selection, the called code here depended on the block below executing...
@@ -1324,13 +1324,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     c.Value = bvalue;
                     for (int ii = 0; ii < _columns.Count; ii++)
                     {
-                        if (_columns[ii].GridColumnType == SelectionColumnGridColType.TemplateColType)
+                        if (_columns[ii].GridColumnType == SelectionColumnGridColType.Template)
                         {
                             r.Cells[ii].ReadOnly = bvalue;
                         }
                     }
                 }
-                else if (_columns[i].GridColumnType == SelectionColumnGridColType.IndexColType && _columns[i].Tag != null)
+                else if (_columns[i].GridColumnType == SelectionColumnGridColType.Index && _columns[i].Tag != null)
                 {
                     Rows[rowIndex].Cells[i].Value = dso.Property[_columns[i].Tag];
                 }
