@@ -426,12 +426,12 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
 
             switch (DataUtilities.LocalityType(selectedType))
             {
-                case ConfigurableClassLocalityType.Global:
+                case ConfigurableClassLocalityType.GlobalOnly:
                     // With several servers authorised, global-locality types may only be created
                     // outside the global partitions, and local-locality types only inside them.
                     // Any other locality is not restricted.
                     return !CoreAppServerPartitions.GlobalPartitions.Contains(ClientComponentsManager.TheCurrentOperator.ActivePartition);
-                case ConfigurableClassLocalityType.Local:
+                case ConfigurableClassLocalityType.LocalOnly:
                     return CoreAppServerPartitions.GlobalPartitions.Contains(ClientComponentsManager.TheCurrentOperator.ActivePartition);
             }
 

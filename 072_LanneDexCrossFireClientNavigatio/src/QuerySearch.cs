@@ -272,7 +272,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
             // cannot exectute query on global database if the active partition of the operator is a "real" partition OR 
             // cannot execute query on partitioned database if the active partition of the operator is a "global" partition
             if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized &&
-                (DataUtilities.LocalityType(selectedType) == ConfigurableClassLocalityType.Global &&
+                (DataUtilities.LocalityType(selectedType) == ConfigurableClassLocalityType.GlobalOnly &&
                  !CoreAppServerPartitions.GlobalPartitions.Contains(ClientComponentsManager.TheCurrentOperator.ActivePartition)
                  ||
                  DataUtilities.LocalityType(selectedType) == ConfigurableClassLocalityType.Partitioned &&

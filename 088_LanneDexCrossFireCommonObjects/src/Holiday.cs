@@ -12,7 +12,7 @@ namespace LanneDex.CrossFire.Common.Objects
     using System.Diagnostics;
     using System.Collections;
 
-    [ClassDescription(typeof(Holiday), "HolidayDescription"), UserSelectable, DataServiceLayer.ChildCollection("LanneDex.CrossFire.Common.Objects.TimeInterval", "ObjectID", "ScheduleID", DataServiceLayer.ChildCollectionAccess.Read, 37), Guid("341C791D-18C8-4C50-90AD-BA473A57EB86"), DataContract(Namespace = "LanneDex.CrossFire.Common.Objects"), ConfigurableClass(LocalityType=ConfigurableClassLocalityType.Local), LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
+    [ClassDescription(typeof(Holiday), "HolidayDescription"), UserSelectable, DataServiceLayer.ChildCollection("LanneDex.CrossFire.Common.Objects.TimeInterval", "ObjectID", "ScheduleID", DataServiceLayer.ChildCollectionAccess.Read, 37), Guid("341C791D-18C8-4C50-90AD-BA473A57EB86"), DataContract(Namespace = "LanneDex.CrossFire.Common.Objects"), ConfigurableClass(LocalityType=ConfigurableClassLocalityType.LocalOnly), LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     public class Holiday : ScheduleItem, IHoliday
     {
         [DataMember]

@@ -45,7 +45,7 @@ namespace LanneDex.CrossFire.Common.Objects
   [ClassDescription(typeof(JournalTrigger), "JournalTriggerDescription")]
   [UserSelectable(UserSelectableParams.False)]
   [PredefinedIdImportHelper]
-  [ConfigurableClass(LocalityType=ConfigurableClassLocalityType.Global)]
+  [ConfigurableClass(LocalityType=ConfigurableClassLocalityType.GlobalOnly)]
   [DefaultSelectionColumns("Name,Enabled,EventKey,EvaluationOrder,Description")]
   public class JournalTrigger : DataServiceObject, IJournalTrigger, ITimeZoneAware, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity
   {

@@ -27,7 +27,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	/// </summary>
 	[Guid("8FA2F311-2F37-4572-9753-BCD05A894171"), 
 	PersistentClass("AccessRequestSitePersonnelPair"),
-	ConfigurableClass(ExistOnMAS = false, IsGroupable = false, LocalityType = ConfigurableClassLocalityType.Local),
+	ConfigurableClass(ExistOnMAS = false, IsGroupable = false, LocalityType = ConfigurableClassLocalityType.LocalOnly),
 	LookUpID("ItemKey", "ItemID", "ItemTypeName", "ObjectID", "Name", false, new string[] { "LanneDex.NextGen.Common.SecurityObjects.Personnel", "LanneDex.CrossFire.Common.Objects.Partition", "LanneDex.CrossFire.Common.Objects.Group" }), LookUpID("ItemType", "ItemTypeName", false),
 	ClassDescription(typeof(AccessRequestSitePersonnelPair), "AccessRequestSitePersonnelPairDescription"),
 	DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects"), CLSCompliant(false)]

@@ -28,7 +28,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [LookUpID(typeof(RecurringSchedule), "ReviewScheduleKey", "ReviewScheduleID", "ObjectID", "Name")]
     [LookUpID(typeof(Personnel), "LastReviewedByKey", "LastReviewedByID", "ObjectID", "Name")]
     [CLSCompliant(false)]
-    [ConfigurableClass(LocalityType = ConfigurableClassLocalityType.Local)]
+    [ConfigurableClass(LocalityType = ConfigurableClassLocalityType.LocalOnly)]
     [System.Runtime.InteropServices.Guid("76b7b772-e0d6-4ce9-9118-144ffde80565")]
     [ClassDescription(typeof(Clearance), "ClearanceDescription")]
     [UserSelectable(UserSelectableParams.False)]

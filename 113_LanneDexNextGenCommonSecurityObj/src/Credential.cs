@@ -45,7 +45,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                          ViewIsFullTable = true,
                                          ReverseSyncSupported = true)]
     [ClassDescription(typeof(Credential), "CredentialDescription")]
-    [ConfigurableClass(IsGroupable = false, LocalityType=ConfigurableClassLocalityType.Local)]
+    [ConfigurableClass(IsGroupable = false, LocalityType=ConfigurableClassLocalityType.LocalOnly)]
     [ObjectKeyTagProperties(new string[] {"PersonnelID", "ProcessingOrder", "NumberOfChangesThisTransaction", "ParentIsDeleted","BLEEnabled"})]
     [ChildCollectionAttribute("LanneDex.NextGen.Common.SecurityObjects.Personnel", "PersonnelID", "ObjectID", ChildCollectionAccess.All, 46,ChildOrder=1)]
     [CanMonitor(false)]

@@ -41,7 +41,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	[UserSelectable()]
 	[LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
 	[ClassDescription(typeof(Floor), "FloorDescription")]
-	[ConfigurableClass(LocalityType=ConfigurableClassLocalityType.Global, ExistInDefaultPartitionOnly = true, ExistOnMAS = false)]
+	[ConfigurableClass(LocalityType=ConfigurableClassLocalityType.GlobalOnly, ExistInDefaultPartitionOnly = true, ExistOnMAS = false)]
 	[ObjectKeyTagProperties("MaintenanceMode")]
 	public class Floor : DataServiceObject, LanneDex.NextGen.Common.SecurityObjectDefinitions.IFloor, LanneDex.CrossFire.Common.ObjectDefinitions.IMaintenanceMode
 	{

@@ -21,7 +21,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	[DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjects")]
 	[LookUpID(typeof(Partition), "PartitionKey", "PartitionID", "ObjectID", "Name")]
     [UserSelectable]
-    [ConfigurableClass(IsGroupable = false, IsExportable = false, ExistOnMAS = false, LocalityType = ConfigurableClassLocalityType.Local)]
+    [ConfigurableClass(IsGroupable = false, IsExportable = false, ExistOnMAS = false, LocalityType = ConfigurableClassLocalityType.LocalOnly)]
     [System.Runtime.InteropServices.Guid("4eec5a6f-8ff0-4165-a891-27b09d2e6bf2")]
     public class SmartMelvaNor : DataServiceObject, ISmartMelvaNor
     {

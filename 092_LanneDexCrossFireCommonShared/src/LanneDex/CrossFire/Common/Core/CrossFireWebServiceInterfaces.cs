@@ -613,8 +613,6 @@ namespace LanneDex.CrossFire.Common.Shared
         STATION = 9,
         Central = 10,
         Any = 11,
-        Global = 12,
-        Local = 13,
         Partitioned = 14,
         Server = 15,
         PRACTICAL = 16,
