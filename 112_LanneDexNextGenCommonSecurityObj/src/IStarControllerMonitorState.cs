@@ -42,17 +42,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 		OnboardBatteryLow = 13,
 		// names that callers use (107, 113)
 		[EnumMember]
-		AuthenticationError = 14,
-		[EnumMember]
 		BeingBooted = 16,
 		[EnumMember]
 		FirmwareCorrupted = 18,
 		[EnumMember]
 		ModePending = 19,
-		[EnumMember]
-		NoTalk = 20,
-		[EnumMember]
-		Offline = 21,
 		[EnumMember]
 		SCLineSecure = 23,
 		[EnumMember]
@@ -61,7 +55,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
 		SCPendingSmartCardLineSecure = 25,
 		[EnumMember]
 		UIOffline = 26,
-		[EnumMember]
-		Undefined = 27,
 	}
 }

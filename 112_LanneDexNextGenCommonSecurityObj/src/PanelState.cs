@@ -111,8 +111,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         ChallengeFailed = 64,
         [EnumMember]
-        ConnectionLost = 256,
-        [EnumMember]
         ModePending = 512,
         [EnumMember]
         NotInService = 1024,

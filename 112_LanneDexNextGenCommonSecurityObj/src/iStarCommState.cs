@@ -39,11 +39,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Closed = 15,
         [EnumMember]
-        ConnectedChallengeFailed = 16,
-        [EnumMember]
         Discontinue = 17,
-        [EnumMember]
-        FAILED_TO_RESPOND = 18,
         [EnumMember]
         OutThreshold = 19,
         [EnumMember]
@@ -55,12 +51,8 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         SCPendingSmartCardLineSecure = 23,
         [EnumMember]
-        SecureConnectionInThreshold = 24,
-        [EnumMember]
         TerminatingCommunication = 25,
         [EnumMember]
         UIOffline = 26,
-        [EnumMember]
-        iStarStateUnknown = 27,
     };
 }

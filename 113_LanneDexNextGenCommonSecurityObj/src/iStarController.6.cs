@@ -32,11 +32,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
 				// The indexer holds the raw boxed value. Null means the column was never loaded or
-				// set, so the getter substitutes iStarStateUnknown rather than throwing on
+				// set, so the getter substitutes Unknown rather than throwing on
 				// unboxing.
 				object value = this["CommunicationStateStatus"];
 				if (value == null)
-				   return iStarCommState.iStarStateUnknown;
+				   return iStarCommState.Unknown;
 				// This unboxes a boxed int straight to the enum, which works because the enum's
 				// underlying type is int. A value stored as any other numeric type would throw
 				// InvalidCastException here.

@@ -390,16 +390,17 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                      return IStarControllerMonitorState.Disabled;
 
                 // The checks run in a fixed priority and the first match wins, so their order
-                // decides the reported state. For example, a panel that is both ConnectionLost and
-                // ModePending reports NoTalk. Moving a block changes what the monitor shows for
-                // controllers with overlapping link and panel states.
-                if ((CommunicationStateStatus == iStarCommState.SecureConnectionInThreshold) ||
-                    (PanelStateStatus == PanelState.ConnectionLost))
+                // decides the reported state. For example, a panel that has lost communication
+                // with the host (ResetComm) reports CommFail whatever its other states. Moving a
+                // block changes what the monitor shows for controllers with overlapping link and
+                // panel states.
+                if ((CommunicationStateStatus == iStarCommState.iStarCommLoss) ||
+                    (PanelStateStatus == PanelState.ResetComm))
                 {
-                    return IStarControllerMonitorState.NoTalk;
+                    return IStarControllerMonitorState.CommFail;
                 }
 
-                // The out-of-threshold checks come after the no-talk checks, so a lost connection
+                // The out-of-threshold checks come after the comm-loss checks, so a lost connection
                 // is never reported as merely Unknown.
                 if ((CommunicationStateStatus == iStarCommState.OutThreshold) ||
                     (PanelStateStatus == PanelState.OutThreshold))
@@ -412,19 +413,20 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     return IStarControllerMonitorState.ModePending;
                 }
 
-                if ((CommunicationStateStatus == iStarCommState.ConnectedChallengeFailed) ||
+                // A refused password leaves the host unable to talk to the controller.
+                if ((CommunicationStateStatus == iStarCommState.iStarCommPasswordFail) ||
                     (PanelStateStatus == PanelState.ChallengeFailed))
                 {
-                    return IStarControllerMonitorState.AuthenticationError;
+                    return IStarControllerMonitorState.CommFail;
                 }
 
-                // An OnlineStatus of Disable is only reached after the connection, threshold, mode
+                // An OnlineStatus of Offline is only reached after the connection, threshold, mode
                 // and challenge checks have all failed to match.
                 if ((CommunicationStateStatus == iStarCommState.TerminatingCommunication) ||
                     (CommunicationStateStatus == iStarCommState.Closed) ||
                     (OnlineStatus == OnlineStatus.Offline))
                 {
-                    return IStarControllerMonitorState.Offline;
+                    return IStarControllerMonitorState.CommFail;
                 }
 
                 if ((PanelStateStatus == PanelState.BeingBooted) ||
@@ -466,9 +468,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     return IStarControllerMonitorState.Online;
                 }
 
-                // This is reached when Enabled is true but OnlineStatus is neither Disable nor
-                // Enable and no other state matched.
-                return IStarControllerMonitorState.Undefined;
+                // This is reached when Enabled is true but OnlineStatus is neither Offline nor
+                // Online (an unset status reads as -1) and no other state matched.
+                return IStarControllerMonitorState.Unknown;
             }
         }
 

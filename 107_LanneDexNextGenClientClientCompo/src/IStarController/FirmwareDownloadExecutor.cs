@@ -411,7 +411,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             // A controller that has vanished, gone idle, or stopped responding ends the wait with
             // Abort, which the completion handler reports as a failure.
             if ((controller == null) || (controller.DownloadFirmware == NextGen.Common.SecurityObjectDefinitions.DownloadFirmwareRequest.Unknown)
-              || (controller.CommunicationStateStatus == iStarCommState.FAILED_TO_RESPOND))
+              || (controller.CommunicationStateStatus == iStarCommState.iStarCommLoss))
             {
               _errorDialog.DialogResult = DialogResult.Abort;
               _workerThread.ReportProgress(100);
