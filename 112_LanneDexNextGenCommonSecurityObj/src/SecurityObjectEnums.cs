@@ -630,13 +630,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         NonFipsMode,
         [EnumMember]
         FipsMode,
-        // names that callers use (107, 113)
-        [EnumMember]
-        AES = 3,
-        [EnumMember]
-        Optional = 11,
-        [EnumMember]
-        PassThrough = 12,
     }
 
 
@@ -661,27 +654,17 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Encrypted,
         [EnumMember]
         NonEncrypted,
-        // names that callers use (107, 108, 113)
-        [EnumMember]
-        Advanced = 3,
-        [EnumMember]
-        Basic = 5,
+        // names that callers use (107, 113)
         [EnumMember]
         Disabled = 6,
-        [EnumMember]
-        Discover = 7,
         [EnumMember]
         Error = 8,
         [EnumMember]
         HighSecurity = 9,
         [EnumMember]
-        Master = 10,
-        [EnumMember]
         MixedMode = 11,
         [EnumMember]
         NonFIPS = 13,
-        [EnumMember]
-        Optional = 15,
         [EnumMember]
         TLS = 16,
         [EnumMember]

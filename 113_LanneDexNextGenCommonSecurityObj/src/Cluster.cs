@@ -778,8 +778,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 throw ex;
             }
             // The encryption setting decides ControllerType on every save, which overwrites any
-            // value copied in or set directly. Encryption also forces FipsMode to AES or
-            // PassThrough.
+            // value copied in or set directly. Encryption also forces FipsMode to FIPS or
+            // non-FIPS.
             if (this.EncryptionSetting == EncryptionSettingValue.Encrypted)
             {
                 this.ControllerType = ControllerTypes.TORLEVO2000Cluster;
@@ -895,10 +895,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         private void ValidateFipsMode(ConnectionTypes primaryConnectionType, ConnectionTypes secondaryConnectionType)
         {
-            // Any FipsMode other than AES becomes PassThrough, including NoneMode, which Initialize
+            // Any FipsMode other than FIPS becomes non-FIPS, including NoneMode, which Initialize
             // sets for new clusters.
-            if (this.FipsMode != EncryptionLevel.AES)
-                this.FipsMode = EncryptionLevel.PassThrough;
+            if (this.FipsMode != EncryptionLevel.FipsMode)
+                this.FipsMode = EncryptionLevel.NonFipsMode;
 
             // When the primary and secondary controllers differ, both connection types must match.
             // The check applies only when both controllers are set and both types are not None.

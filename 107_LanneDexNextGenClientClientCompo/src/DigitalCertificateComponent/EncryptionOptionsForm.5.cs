@@ -575,7 +575,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                 }
                 // currently we are using exact the same numbers in DB and in Property File
                 SW.WriteLine ( string.Format ( @"EncryptionMode={0}",
-                                               ( controller.FipsMode == EncryptionLevel.Optional
+                                               ( controller.FipsMode == EncryptionLevel.FipsMode
                                                        ? 2
                                                        : 1 ).ToString () ) );
 
