@@ -36,21 +36,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// ActiveInputClearanceAndPersonnelGroup
         /// </summary>
         [EnumMember]
-        ActiveInputClearanceAndPersonnelGroup = 5,
-        // names that callers use (107, 113)
-        [EnumMember]
-        AutomaticDelayed = 9,
-        [EnumMember]
-        AutomaticImmediate = 10,
-        [EnumMember]
-        InputManualArmImmediate = 11,
-        [EnumMember]
-        InputManualArmWithExitDelay = 12,
-        [EnumMember]
-        ManualArm = 13,
-        [EnumMember]
-        Password = 15,
-        [EnumMember]
-        Pin = 17,
+        ActiveInputClearanceAndPersonnelGroup = 5
     }
 }

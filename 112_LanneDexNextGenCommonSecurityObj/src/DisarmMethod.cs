@@ -37,20 +37,5 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         /// </summary>
         [EnumMember]
         ClearanceActiveInputAndPersonnelGroup = 5,
-        // names that callers use (107, 113)
-        [EnumMember]
-        AlwaysDisabled = 6,
-        [EnumMember]
-        CardRead = 7,
-        [EnumMember]
-        InputManualDisarm = 11,
-        [EnumMember]
-        InputManualDisarmPreAlarmTimer = 12,
-        [EnumMember]
-        ManualDisarm = 13,
-        [EnumMember]
-        Password = 15,
-        [EnumMember]
-        Pin = 17,
     }
 }

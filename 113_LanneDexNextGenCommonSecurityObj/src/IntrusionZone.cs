@@ -590,19 +590,19 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         protected void ValidateArmMethod()
         {
-            if (IntrusionZoneArmMethod == ArmMethod.AutomaticImmediate ||
-                IntrusionZoneArmMethod == ArmMethod.AutomaticDelayed ||
-                IntrusionZoneArmMethod == ArmMethod.ManualArm)
+            if (IntrusionZoneArmMethod == ArmMethod.None ||
+                IntrusionZoneArmMethod == ArmMethod.KeyPressAndClearance ||
+                IntrusionZoneArmMethod == ArmMethod.KeyPressClearanceAndPersonnelGroup)
             {
-                // The automatic and manual arm methods take no input, so any stored arm input is
-                // cleared.
+                // The arm methods without an active input take no input, so any stored arm input
+                // is cleared.
                 SetNull("ArmInputID");
             }
 
             else
             {
-                if (IntrusionZoneArmMethod == ArmMethod.InputManualArmWithExitDelay ||
-                   IntrusionZoneArmMethod == ArmMethod.InputManualArmImmediate)
+                if (IntrusionZoneArmMethod == ArmMethod.ActiveInputAndClearance ||
+                   IntrusionZoneArmMethod == ArmMethod.ActiveInputClearanceAndPersonnelGroup)
                 {
                     // The input-driven arm methods need an arm input. Zero means none is chosen,
                     // and the save is refused. Arm methods not listed here are neither cleared nor
@@ -622,17 +622,17 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         protected void ValidateDisarmMethod()
         {
-            if (IntrusionZoneDisarmMethod == DisarmMethod.AlwaysDisabled ||
-                IntrusionZoneDisarmMethod == DisarmMethod.CardRead ||
-                IntrusionZoneDisarmMethod == DisarmMethod.ManualDisarm)
+            if (IntrusionZoneDisarmMethod == DisarmMethod.None ||
+                IntrusionZoneDisarmMethod == DisarmMethod.ClearanceOnly ||
+                IntrusionZoneDisarmMethod == DisarmMethod.ClearanceAndPersonnelGroup)
             {
                 // These disarm methods take no input, so any stored disarm input is cleared.
                 SetNull("DisarmInputID");
             }
             else
             {
-                if (IntrusionZoneDisarmMethod == DisarmMethod.InputManualDisarm ||
-                    IntrusionZoneDisarmMethod == DisarmMethod.InputManualDisarmPreAlarmTimer)
+                if (IntrusionZoneDisarmMethod == DisarmMethod.ClearanceAndActiveInput ||
+                    IntrusionZoneDisarmMethod == DisarmMethod.ClearanceActiveInputAndPersonnelGroup)
                 {
                     // The input-driven disarm methods need a disarm input. Zero means none is
                     // chosen, and the save is refused.
@@ -1449,9 +1449,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object val = this["IntrusionZoneDisarmMethod"];
-                // A missing value reads as AlwaysDisabled. The key "IntrusionZoneDisarmMethod"
-                // differs from the column name "DisarmMethod".
-                return (val == null) ? DisarmMethod.AlwaysDisabled : (DisarmMethod)val;
+                // A missing value reads as None, the column's default. The key
+                // "IntrusionZoneDisarmMethod" differs from the column name "DisarmMethod".
+                return (val == null) ? DisarmMethod.None : (DisarmMethod)val;
             }
             set
             {
@@ -1532,9 +1532,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object val = this["IntrusionZoneArmMethod"];
-                // A missing value reads as AutomaticImmediate. The key "IntrusionZoneArmMethod"
-                // differs from the column name "ArmMethod".
-                return (val == null) ? ArmMethod.AutomaticImmediate : (ArmMethod)val;
+                // A missing value reads as None, the column's default. The key
+                // "IntrusionZoneArmMethod" differs from the column name "ArmMethod".
+                return (val == null) ? ArmMethod.None : (ArmMethod)val;
             }
             set
             {

@@ -81,10 +81,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             base.Validate();
 
-            // Password and Pin arming need a personnel group, because a group ID of 0 means none
-            // is chosen. Any other arm method clears the stored group to null, so a stale group ID
-            // is not saved with a method that does not use it.
-            if (IntrusionZoneArmMethod == (ArmMethod.Password) || IntrusionZoneArmMethod == (ArmMethod.Pin))
+            // The personnel group arm methods need a personnel group, because a group ID of 0 means
+            // none is chosen. Any other arm method clears the stored group to null, so a stale
+            // group ID is not saved with a method that does not use it.
+            if (IntrusionZoneArmMethod == (ArmMethod.KeyPressClearanceAndPersonnelGroup) || IntrusionZoneArmMethod == (ArmMethod.ActiveInputClearanceAndPersonnelGroup))
             {
                 // A null column reads back as int.MinValue, not 0, so a group that was cleared
                 // earlier passes this check. Only an explicit 0 is rejected here.
@@ -101,9 +101,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
 
             // This follows the same rule as arming, applied to the disarm method and
-            // DisarmPersonnelGroupID. A disarm method other than Password or Pin sets the column
+            // DisarmPersonnelGroupID. A disarm method without a personnel group sets the column
             // to null.
-            if (IntrusionZoneDisarmMethod == (DisarmMethod.Password) || IntrusionZoneDisarmMethod == (DisarmMethod.Pin))
+            if (IntrusionZoneDisarmMethod == (DisarmMethod.ClearanceAndPersonnelGroup) || IntrusionZoneDisarmMethod == (DisarmMethod.ClearanceActiveInputAndPersonnelGroup))
             {
                 if (this.DisarmPersonnelGroupID == 0)
                 {

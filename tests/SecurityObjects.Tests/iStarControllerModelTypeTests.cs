@@ -142,12 +142,20 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
     /// <summary>
     /// Test double of the server's in-process session, which ClientServerConnection's "Local" mode
     /// finds by this name (App.config gives it a base address); an operator needs the connection.
-    /// It holds no data: a collection asked for is empty, any other request finds nothing.
+    /// It holds no data: a collection asked for is empty, a hardware folder asked for by its ID is
+    /// a folder of partition 1 (the folder a cluster is filed in), any other request finds nothing.
     /// </summary>
     public class ClientSession : IClientSession
     {
         public ServerResult ServiceRequest(string serviceName, string request, object[] args)
         {
+            if (request == "Find" && args != null && args.Length > 2 && (args[0] as string) == typeof(LanneDex.NextGen.Common.SecurityObjects.HardwareFolder).FullName)
+            {
+                var folder = new LanneDex.NextGen.Common.SecurityObjects.HardwareFolder();
+                folder["ObjectID"] = (int)((object[])args[2])[0];
+                folder.PartitionID = 1;
+                return new ServerResult(folder);
+            }
             if (request == "FindCollection" && args != null && args.Length > 0 && args[0] is string)
             {
                 // as the data service returns it: the criteria it answers and a table with no rows
