@@ -110,7 +110,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                     // falls through to the unknown-reader icon.
                     switch ((ReaderMonitorState)stateEnumValue)
                     {
-                        case ReaderMonitorState.Offline:
+                        case ReaderMonitorState.CommFail:
                             {
                                 return Resources.ReaderOffline;
                             }

@@ -33,12 +33,10 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         AperioLockStateLocked,
         [EnumMember]
         AperioLockStateJammed,
-        // names that callers use (038, 046, 107, 113)
+        // names that callers use (038, 113)
         [EnumMember]
         Ignored = 18,
         [EnumMember]
         Inactive = 19,
-        [EnumMember]
-        Offline = 25,
     };
 }

@@ -134,15 +134,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Forced,
         [EnumMember]
         HeldOpen,
-        // names that callers use (038, 045, 113)
+        // names that callers use (038)
         [EnumMember]
         Fault = 6,
         [EnumMember]
         GlassBreak = 7,
-        [EnumMember]
-        NOALARM = 9,
-        [EnumMember]
-        Secured = 10,
         [EnumMember]
         Smoke = 11,
     }
@@ -305,25 +301,15 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         MomentaryUnlock,
         // names that callers use (038, 045, 046, 109, 113)
         [EnumMember]
-        LockedForever = 6,
-        [EnumMember]
-        NORMAL = 9,
-        [EnumMember]
         Normal = 10,
         [EnumMember]
         PANIC = 11,
-        [EnumMember]
-        PASSAGE = 12,
         [EnumMember]
         Secure = 13,
         [EnumMember]
         Shunt = 15,
         [EnumMember]
-        Shunted = 16,
-        [EnumMember]
         UnlockedForFacilityCode = 19,
-        [EnumMember]
-        UnlockedForever = 20,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]
@@ -373,8 +359,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         GlassBreak = 18,
         [EnumMember]
-        LockedForever = 21,
-        [EnumMember]
         Offline = 25,
         [EnumMember]
         OpenFault = 26,
@@ -386,8 +370,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Smoke = 29,
         [EnumMember]
         UnlockedForFacilityCode = 33,
-        [EnumMember]
-        UnlockedForever = 34,
     }
 
     [DataContract(Namespace = "LanneDex.NextGen.Common.SecurityObjectDefinitions")]

@@ -464,25 +464,25 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
                 {
                     return DoorMonitorState.OpenFault;
                 }
-                if (ModeStatus == DoorModeStatus.UnlockedForever)
+                if (ModeStatus == DoorModeStatus.Unlocked)
                 {
-                    return DoorMonitorState.UnlockedForever;
+                    return DoorMonitorState.Unlocked;
                 }
                 if (ModeStatus == DoorModeStatus.UnlockedForFacilityCode)
                 {
                     return DoorMonitorState.UnlockedForFacilityCode;
                 }
-                if (ModeStatus == DoorModeStatus.LockedForever)
+                if (ModeStatus == DoorModeStatus.Locked)
                 {
-                    return DoorMonitorState.LockedForever;
+                    return DoorMonitorState.Locked;
                 }
-                if (ModeStatus == DoorModeStatus.Shunted)
+                if (ModeStatus == DoorModeStatus.Shunt)
                 {
                     return DoorMonitorState.Shunted;
                 }
 
-                // Any combination not listed above, including normal locked or secured modes, is
-                // reported as Fault.
+                // Any combination not listed above, such as a panic mode or no mode reported yet,
+                // is reported as Fault.
                 return DoorMonitorState.Fault;
             }
         }
@@ -569,9 +569,9 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 
             if (listId == "ModeStatus")
             {
-                // The default is the numeric text of LockedForever, not its name, because
-                // cause-list values are stored as integer strings.
-                defaultModeValue = ((int)DoorModeStatus.LockedForever).ToString();
+                // The default is the numeric text of Locked (the LockDoor action's value), not its
+                // name, because cause-list values are stored as integer strings.
+                defaultModeValue = ((int)DoorModeStatus.Locked).ToString();
             }
 
             return defaultModeValue;

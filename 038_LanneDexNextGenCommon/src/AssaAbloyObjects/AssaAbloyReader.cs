@@ -220,7 +220,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 
             if (!online)
             {
-                return ReaderMonitorState.Offline;
+                return ReaderMonitorState.CommFail;
             }
             
             return ReaderMonitorState.Normal;

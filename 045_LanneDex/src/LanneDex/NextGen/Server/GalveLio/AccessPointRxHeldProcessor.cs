@@ -8,7 +8,7 @@ using LanneDex.NextGen.Common.SecurityObjects;
 namespace LanneDex.NextGen.Server.GalveLio
 {
     /// <summary>
-    /// Marks the door's request-to-exit as held and the alarm state as Secured, then journals a
+    /// Marks the door's request-to-exit as held and the alarm state as Normal, then journals a
     /// readers-armed state change.
     /// </summary>
     internal class AccessPointRxHeldProcessor : LogCodeProcessor
@@ -51,9 +51,9 @@ namespace LanneDex.NextGen.Server.GalveLio
                 return;
             }
 
-            // Skips the update and the journal when both RxHeld and Secured are already set;
+            // Skips the update and the journal when both RxHeld and Normal are already set;
             // either one differing triggers the full update.
-            if (door.RxHeld && door.AlarmStateStatus == DoorAlarmStateStatus.Secured)
+            if (door.RxHeld && door.AlarmStateStatus == DoorAlarmStateStatus.Normal)
             {
                 if (Loggers.Upload.IsDebug)
                 {
@@ -69,10 +69,10 @@ namespace LanneDex.NextGen.Server.GalveLio
             }
 
             // Send events 
-            CacheManager.Door.UpdateProperties(door.GUID, new[] { nameof(AssaAbloyDoor.RxHeld), nameof(Door.AlarmStateStatus) }, new object[] { true, DoorAlarmStateStatus.Secured });
+            CacheManager.Door.UpdateProperties(door.GUID, new[] { nameof(AssaAbloyDoor.RxHeld), nameof(Door.AlarmStateStatus) }, new object[] { true, DoorAlarmStateStatus.Normal });
 
             // TO SERVER!! 
-            ClientServerConnection.Instance.UpdateObject(door.ObjectKey, new[] { nameof(AssaAbloyDoor.RxHeld), nameof(Door.AlarmStateStatus) }, new object[] { true, DoorAlarmStateStatus.Secured });
+            ClientServerConnection.Instance.UpdateObject(door.ObjectKey, new[] { nameof(AssaAbloyDoor.RxHeld), nameof(Door.AlarmStateStatus) }, new object[] { true, DoorAlarmStateStatus.Normal });
 
             JournalingFactory.SendObjectChangedStateJournalMessage(door, LanneDex.CrossFire.Common.Shared.JournalLogStateCode.CpReadersArmed, (int)door.MonitorState, logEntry.timeStamp.ToUniversalTime());
         }

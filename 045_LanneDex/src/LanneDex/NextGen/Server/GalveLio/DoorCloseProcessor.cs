@@ -9,7 +9,8 @@ using LanneDex.NextGen.Common.SecurityObjects;
 namespace LanneDex.NextGen.Server.GalveLio
 {
     /// <summary>
-    /// Moves the door to Closed and Secured and journals an armed-and-closed state change.
+    /// Moves the door to Closed with the alarm state Normal and journals an armed-and-closed state
+    /// change.
     /// </summary>
     internal class DoorCloseProcessor : LogCodeProcessor
     {
@@ -36,7 +37,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             // Duplicate close reports are dropped only when both the open status and the alarm
             // state already match.
-            if (door.OpenStatus == DoorOpenStatus.Closed && door.AlarmStateStatus == DoorAlarmStateStatus.Secured)
+            if (door.OpenStatus == DoorOpenStatus.Closed && door.AlarmStateStatus == DoorAlarmStateStatus.Normal)
             {
                 if (Loggers.Upload.IsDebug)
                 {
@@ -52,9 +53,9 @@ namespace LanneDex.NextGen.Server.GalveLio
             }
 
             // Always update AlarmStateStatus
-            CacheManager.Door.UpdateProperty(door.GUID, nameof(Door.AlarmStateStatus), DoorAlarmStateStatus.Secured);
+            CacheManager.Door.UpdateProperty(door.GUID, nameof(Door.AlarmStateStatus), DoorAlarmStateStatus.Normal);
 
-            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.AlarmStateStatus), DoorAlarmStateStatus.Secured);
+            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.AlarmStateStatus), DoorAlarmStateStatus.Normal);
 
             CacheManager.Door.UpdateProperty(door.GUID, nameof(Door.OpenStatus), DoorOpenStatus.Closed);
 

@@ -9,7 +9,7 @@ using LanneDex.NextGen.Common.SecurityObjects;
 namespace LanneDex.NextGen.Server.GalveLio
 {
     /// <summary>
-    /// Handles a normal door opening: sets Opened with the alarm state Secured and journals an
+    /// Handles a normal door opening: sets Open with the alarm state Normal and journals an
     /// armed-and-opened state change.
     /// </summary>
     internal class DoorOpenProcessor : LogCodeProcessor
@@ -36,8 +36,8 @@ namespace LanneDex.NextGen.Server.GalveLio
                 return;
             }
 
-            // Skipped only when the door is already both Opened and Secured.
-            if (door.OpenStatus == DoorOpenStatus.Open && door.AlarmStateStatus == DoorAlarmStateStatus.Secured)
+            // Skipped only when the door is already both Open and Normal.
+            if (door.OpenStatus == DoorOpenStatus.Open && door.AlarmStateStatus == DoorAlarmStateStatus.Normal)
             {
                 if (Loggers.Upload.IsDebug)
                 {
@@ -53,9 +53,9 @@ namespace LanneDex.NextGen.Server.GalveLio
             }
 
             // Always update AlarmStatus
-            CacheManager.Door.UpdateProperty(door.GUID, nameof(Door.AlarmStateStatus), DoorAlarmStateStatus.Secured);
+            CacheManager.Door.UpdateProperty(door.GUID, nameof(Door.AlarmStateStatus), DoorAlarmStateStatus.Normal);
 
-            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.AlarmStateStatus), DoorAlarmStateStatus.Secured);
+            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.AlarmStateStatus), DoorAlarmStateStatus.Normal);
 
             CacheManager.Door.UpdateProperty(door.GUID, nameof(Door.OpenStatus), DoorOpenStatus.Open);
 

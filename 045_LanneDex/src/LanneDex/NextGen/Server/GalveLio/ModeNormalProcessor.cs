@@ -15,7 +15,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 {
     /// <summary>
     /// Handles a lock "mode normal" log entry: moves the door's cached and client-side mode to
-    /// NORMAL, journals the state change, and journals an access grant when the credential resolves
+    /// Locked, journals the state change, and journals an access grant when the credential resolves
     /// to a known person.
     /// </summary>
     internal class ModeNormalProcessor : LogCodeProcessor
@@ -47,7 +47,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             }
             // Repeated normal events are dropped so the cache, clients and journal see only real
             // transitions.
-            if (door.ModeStatus == DoorModeStatus.NORMAL)
+            if (door.ModeStatus == DoorModeStatus.Locked)
             {
                 if (Loggers.Upload.IsDebug)
                 {
@@ -80,10 +80,10 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             // The cache is updated before clients are told, so a client that refreshes on
             // notification reads the new value.
-            CacheManager.Door.UpdateProperty(door.GUID, nameof(AssaAbloyDoor.ModeStatus), DoorModeStatus.NORMAL);
+            CacheManager.Door.UpdateProperty(door.GUID, nameof(AssaAbloyDoor.ModeStatus), DoorModeStatus.Locked);
 
             // now send to clients
-            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.ModeStatus), DoorModeStatus.NORMAL);
+            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.ModeStatus), DoorModeStatus.Locked);
 
             // writing journal message normal
             if (person != null)

@@ -11,8 +11,8 @@ using System;
 namespace LanneDex.NextGen.Server.GalveLio
 {
     /// <summary>
-    /// Handles a "panic end" log entry by returning the door to NORMAL mode and journalling it as
-    /// DoorPassageNormal.
+    /// Handles a "panic end" log entry by returning the door to its normal mode (Locked) and
+    /// journalling it as DoorPassageNormal.
     /// </summary>
     internal class ModePanicEndProcessor : LogCodeProcessor
     {
@@ -36,9 +36,9 @@ namespace LanneDex.NextGen.Server.GalveLio
                 }
                 return;
             }
-            // Ends in NORMAL regardless of the prior mode, so any non-normal door, not only a
+            // Ends in Locked regardless of the prior mode, so any non-normal door, not only a
             // panicking one, is reset.
-            if (door.ModeStatus == DoorModeStatus.NORMAL)
+            if (door.ModeStatus == DoorModeStatus.Locked)
             {
                 if (Loggers.Upload.IsDebug)
                 {
@@ -53,10 +53,10 @@ namespace LanneDex.NextGen.Server.GalveLio
             }
 
             // Cache first, then clients, then journal, matching the other mode processors.
-            CacheManager.Door.UpdateProperty(door.GUID, nameof(AssaAbloyDoor.ModeStatus), DoorModeStatus.NORMAL);
+            CacheManager.Door.UpdateProperty(door.GUID, nameof(AssaAbloyDoor.ModeStatus), DoorModeStatus.Locked);
 
             // now send to clients
-            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.ModeStatus), DoorModeStatus.NORMAL);
+            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.ModeStatus), DoorModeStatus.Locked);
 
             JournalingFactory.SendObjectChangedStateJournalMessage(door, JournalLogStateCode.DoorPassageNormal, (int)door.MonitorState, logEntry.timeStamp.ToUniversalTime());
         }

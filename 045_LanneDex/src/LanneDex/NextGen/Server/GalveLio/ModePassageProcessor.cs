@@ -14,7 +14,7 @@ using System.Linq;
 namespace LanneDex.NextGen.Server.GalveLio
 {
     /// <summary>
-    /// Handles a timed passage-mode log entry; besides setting PASSAGE it journals an access grant
+    /// Handles a timed passage-mode log entry; besides setting Unlocked it journals an access grant
     /// and deletes credentials whose person is no longer cached.
     /// </summary>
     internal class ModePassageProcessor : LogCodeProcessor
@@ -45,7 +45,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 }
                 return;
             }
-            if (door.ModeStatus == DoorModeStatus.PASSAGE)
+            if (door.ModeStatus == DoorModeStatus.Unlocked)
             {
                 if (Loggers.Upload.IsDebug)
                 {
@@ -88,10 +88,10 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             // The mode change and its journal entry happen before any credential cleanup, so they
             // are recorded even for unknown users.
-            CacheManager.Door.UpdateProperty(door.GUID, nameof(AssaAbloyDoor.ModeStatus), DoorModeStatus.PASSAGE);
+            CacheManager.Door.UpdateProperty(door.GUID, nameof(AssaAbloyDoor.ModeStatus), DoorModeStatus.Unlocked);
 
             // now send to clients
-            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.ModeStatus), DoorModeStatus.PASSAGE);
+            Util.UpdateObject(ClientServerConnection.Instance, door.ObjectKey, nameof(Door.ModeStatus), DoorModeStatus.Unlocked);
 
             JournalingFactory.SendObjectChangedStateJournalMessage(door, JournalLogStateCode.DoorModePassage, (int)door.MonitorState, logEntry.timeStamp.ToUniversalTime());
 

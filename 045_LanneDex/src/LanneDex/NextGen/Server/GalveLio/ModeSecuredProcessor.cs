@@ -40,7 +40,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             // Skipped only when all three values already match the secured state; any one
             // differing triggers a full update.
             if (door.OpenStatus == DoorOpenStatus.Closed && 
-                door.AlarmStateStatus == DoorAlarmStateStatus.NOALARM && 
+                door.AlarmStateStatus == DoorAlarmStateStatus.Normal && 
                 !door.RxHeld)
             {
                 if (Loggers.Upload.IsDebug)
@@ -58,12 +58,12 @@ namespace LanneDex.NextGen.Server.GalveLio
             // position in the two arrays.
             CacheManager.Door.UpdateProperties(door.GUID, 
                 new string[] { nameof(AssaAbloyDoor.OpenStatus), nameof(AssaAbloyDoor.AlarmStateStatus), nameof(AssaAbloyDoor.RxHeld) }, 
-                new object[] { DoorOpenStatus.Closed, DoorAlarmStateStatus.NOALARM, false });
+                new object[] { DoorOpenStatus.Closed, DoorAlarmStateStatus.Normal, false });
 
             // now send to clients
             ClientServerConnection.Instance.UpdateObject(door.ObjectKey, 
                 new string[] { nameof(Door.OpenStatus), nameof(Door.AlarmStateStatus), nameof(AssaAbloyDoor.RxHeld) },
-                new object[] { DoorOpenStatus.Closed, DoorAlarmStateStatus.NOALARM, false });
+                new object[] { DoorOpenStatus.Closed, DoorAlarmStateStatus.Normal, false });
 
             JournalingFactory.SendObjectChangedStateJournalMessage(door, JournalLogStateCode.Secured, (int)door.MonitorState, logEntry.timeStamp.ToUniversalTime());
         }
