@@ -125,517 +125,520 @@ namespace LanneDex.CrossFire.Common.Core
 		[EnumMember()]
 		SasOnlyProperties = 0x8000,
 
-		// Options that callers across the parts use, added after the original ones. The int that
-		// CollectionCriteria stores has room for 15 more single bits: the 15 most used get them,
-		// the others distinct values above the original 16 bits.
+		// Options added after the original ones that the data service layer tests: one free bit
+		// each, so that no other option reads as one of them.
 		[EnumMember()]
-		RichObjects = 0x10000,
+		ExtendedData = 0x10000,
 		[EnumMember()]
-		IncludeEnabled = 0x20000,
+		NoDataCache = 0x20000,
 		[EnumMember()]
-		OmitProtected = 0x40000,
+		IDsOnly = 0x40000,
 		[EnumMember()]
-		UsePaging = 0x80000,
+		RetrieveAll = 0x80000,
 		[EnumMember()]
-		UseConsistentModel = 0x100000,
+		RetrieveInPages = 0x100000,
 		[EnumMember()]
-		OnlyTopLevelObjects = 0x200000,
+		MinimalData = 0x200000,
 		[EnumMember()]
-		IncludeAllVersions = 0x400000,
+		DoNotReturnInternalProperties = 0x400000,
 		[EnumMember()]
-		RowCountsOnly = 0x800000,
+		ByPassSasCompile = 0x800000,
 		[EnumMember()]
-		SAppendJoin = 0x1000000,
+		PreventUseOfCache = 0x1000000,
 		[EnumMember()]
-		NoContainer = 0x2000000,
+		SAppendJoin = 0x2000000,
 		[EnumMember()]
-		ReadOnly = 0x4000000,
+		SPageNoArgs = 0x4000000,
 		[EnumMember()]
-		IgnorePartition = 0x8000000,
+		RetrieveWorkDeskObjects = 0x8000000,
 		[EnumMember()]
-		SupportComplex = 0x10000000,
+		DatabaseContainsPartitionedObjects = 0x10000000,
 		[EnumMember()]
-		NoCache = 0x20000000,
+		ServerPartitionsAndGlobal = 0x20000000,
 		[EnumMember()]
-		IgnoreLoadFilter = 0x40000000,
+		GlobalPartitions = 0x40000000,
+		// the sign bit: the query reads journal records
 		[EnumMember()]
-		RetrieveAll = 0x30000,
+		Journal = unchecked((int)0x80000000),
+		// Other names that callers across the parts use for an option above: each is that option,
+		// so its setters and readers meet on one value.
 		[EnumMember()]
-		Reserved = 0x60000,
+		RowCountsOnly = CountOnly,
 		[EnumMember()]
-		DontWait = 0x90000,
+		SupportComplex = PopulatePropertyCacheFields,
 		[EnumMember()]
-		Synchronous = 0xC0000,
+		SupportLookup = PopulateLookupFields,
 		[EnumMember()]
-		StartOnFirstItem = 0xF0000,
+		OnlyRetrieveObjectCount = CountOnly,
 		[EnumMember()]
-		ETMatchAll = 0x120000,
+		Count = CountOnly,
 		[EnumMember()]
-		IgnoreSecurity = 0x150000,
+		ExcludeObjectKeyTagProperties = IgnoreObjectKeyTagProperties,
 		[EnumMember()]
-		SingleReadOnly = 0x180000,
+		NoTotalCount = SupressTotal,
 		[EnumMember()]
-		NoLoadAggregate = 0x1B0000,
+		DataTableWithSchema = WriteSchemaAsXml,
 		[EnumMember()]
-		NoLoadReferences = 0x1E0000,
+		CountType = CountOnly,
 		[EnumMember()]
-		NoDataCache = 0x210000,
+		CountRowsOnlyFlag = CountOnly,
 		[EnumMember()]
-		SupportLookup = 0x240000,
+		GetCount = CountOnly,
 		[EnumMember()]
-		OnlyRetrieveObjectCount = 0x270000,
+		NoCount = SupressTotal,
 		[EnumMember()]
-		NoChildren = 0x2A0000,
+		IncludeGlobalPartitions = GlobalPartitions,
 		[EnumMember()]
-		Static = 0x2D0000,
+		FilterOutPartitionedItems = FilterByPartitionResponsibility,
+		// Names that callers set and no code reads: they hold no bit, so setting one never reads
+		// as another option.
 		[EnumMember()]
-		NoLoadOnDemand = 0x300000,
+		RichObjects = None,
 		[EnumMember()]
-		TracksChanges = 0x330000,
+		IncludeEnabled = None,
 		[EnumMember()]
-		NoPaging = 0x360000,
+		OmitProtected = None,
 		[EnumMember()]
-		Lazy = 0x390000,
+		UsePaging = None,
 		[EnumMember()]
-		Paged = 0x3C0000,
+		UseConsistentModel = None,
 		[EnumMember()]
-		BypassSecurity = 0x3F0000,
+		OnlyTopLevelObjects = None,
 		[EnumMember()]
-		Default = 0x420000,
+		IncludeAllVersions = None,
 		[EnumMember()]
-		EstimateKeyCount = 0x450000,
+		NoContainer = None,
 		[EnumMember()]
-		IncludeKeys = 0x480000,
+		ReadOnly = None,
 		[EnumMember()]
-		NoReadOnlyInKeys = 0x4B0000,
+		IgnorePartition = None,
 		[EnumMember()]
-		IncludeRowVersions = 0x4E0000,
+		NoCache = None,
 		[EnumMember()]
-		NoCommit = 0x510000,
+		IgnoreLoadFilter = None,
 		[EnumMember()]
-		DistinctValues = 0x540000,
+		Reserved = None,
 		[EnumMember()]
-		IDsOnly = 0x570000,
+		DontWait = None,
 		[EnumMember()]
-		GenerateCache = 0x5A0000,
+		Synchronous = None,
 		[EnumMember()]
-		SPageNoArgs = 0x5D0000,
+		StartOnFirstItem = None,
 		[EnumMember()]
-		SkipCache = 0x600000,
+		ETMatchAll = None,
 		[EnumMember()]
-		NoMoreLocalPersistentChanges = 0x630000,
+		IgnoreSecurity = None,
 		[EnumMember()]
-		Cacheable = 0x660000,
+		SingleReadOnly = None,
 		[EnumMember()]
-		NoValidate = 0x690000,
+		NoLoadAggregate = None,
 		[EnumMember()]
-		EnableCaching = 0x6C0000,
+		NoLoadReferences = None,
 		[EnumMember()]
-		CloneCollection = 0x6F0000,
+		NoChildren = None,
 		[EnumMember()]
-		NeverReturnNull = 0x720000,
+		Static = None,
 		[EnumMember()]
-		NoPreLoad = 0x750000,
+		NoLoadOnDemand = None,
 		[EnumMember()]
-		NoDataLoading = 0x780000,
+		TracksChanges = None,
 		[EnumMember()]
-		Distinct = 0x7B0000,
+		NoPaging = None,
 		[EnumMember()]
-		NewCollection = 0x7E0000,
+		Lazy = None,
 		[EnumMember()]
-		FillTable = 0x810000,
+		Paged = None,
 		[EnumMember()]
-		LoadTableSchema = 0x840000,
+		BypassSecurity = None,
 		[EnumMember()]
-		Count = 0x870000,
+		Default = None,
 		[EnumMember()]
-		ValuesOnly = 0x8A0000,
+		EstimateKeyCount = None,
 		[EnumMember()]
-		NoCaching = 0x8D0000,
+		IncludeKeys = None,
 		[EnumMember()]
-		OptimiseCollection = 0x900000,
+		NoReadOnlyInKeys = None,
 		[EnumMember()]
-		LoadConstructedObjects = 0x930000,
+		IncludeRowVersions = None,
 		[EnumMember()]
-		Caching = 0x960000,
+		NoCommit = None,
 		[EnumMember()]
-		AcceptConflicts = 0x990000,
+		DistinctValues = None,
 		[EnumMember()]
-		ForceCachedData = 0x9C0000,
+		GenerateCache = None,
 		[EnumMember()]
-		Finite = 0x9F0000,
+		SkipCache = None,
 		[EnumMember()]
-		OperatorRightsEnforcementOn = 0xA20000,
+		NoMoreLocalPersistentChanges = None,
 		[EnumMember()]
-		AllowSubclasses = 0xA50000,
+		Cacheable = None,
 		[EnumMember()]
-		NoTracking = 0xA80000,
+		NoValidate = None,
 		[EnumMember()]
-		IgnoreMaximumObjectLimits = 0xAB0000,
+		EnableCaching = None,
 		[EnumMember()]
-		NoRights = 0xAE0000,
+		CloneCollection = None,
 		[EnumMember()]
-		IncludeExtendedSelectionOptions = 0xB10000,
+		NeverReturnNull = None,
 		[EnumMember()]
-		NoLockCollection = 0xB40000,
+		NoPreLoad = None,
 		[EnumMember()]
-		DefaultNoChangeTracking = 0xB70000,
+		NoDataLoading = None,
 		[EnumMember()]
-		IncludePartitionedObjects = 0xBA0000,
+		Distinct = None,
 		[EnumMember()]
-		ExcludeHistory = 0xBD0000,
+		NewCollection = None,
 		[EnumMember()]
-		BypassRouter = 0xC00000,
+		FillTable = None,
 		[EnumMember()]
-		CreateMissing = 0xC30000,
+		LoadTableSchema = None,
 		[EnumMember()]
-		UseValuesForEmptyCriteria = 0xC60000,
+		ValuesOnly = None,
 		[EnumMember()]
-		ExtendedData = 0xC90000,
+		NoCaching = None,
 		[EnumMember()]
-		SkipFiltersOnQueuedAdds = 0xCC0000,
+		OptimiseCollection = None,
 		[EnumMember()]
-		OfflineCacheAssembly = 0xCF0000,
+		LoadConstructedObjects = None,
 		[EnumMember()]
-		SaveOfflineCacheAssembly = 0xD20000,
+		Caching = None,
 		[EnumMember()]
-		NotCacheable = 0xD50000,
+		AcceptConflicts = None,
 		[EnumMember()]
-		RetrieveInPages = 0xD80000,
+		ForceCachedData = None,
 		[EnumMember()]
-		ExcludeObjectKeyTagProperties = 0xDB0000,
+		Finite = None,
 		[EnumMember()]
-		NoTotalCount = 0xDE0000,
+		OperatorRightsEnforcementOn = None,
 		[EnumMember()]
-		ServerPartitionsAndGlobal = 0xE10000,
+		AllowSubclasses = None,
 		[EnumMember()]
-		GlobalPartitions = 0xE40000,
+		NoTracking = None,
 		[EnumMember()]
-		MinimalData = 0xE70000,
+		IgnoreMaximumObjectLimits = None,
 		[EnumMember()]
-		DoNotReturnInternalProperties = 0xEA0000,
+		NoRights = None,
 		[EnumMember()]
-		ByPassSasCompile = 0xED0000,
+		IncludeExtendedSelectionOptions = None,
 		[EnumMember()]
-		PreventUseOfCache = 0xF00000,
+		NoLockCollection = None,
 		[EnumMember()]
-		DataTableWithSchema = 0xF30000,
+		DefaultNoChangeTracking = None,
 		[EnumMember()]
-		RetrieveWorkDeskObjects = 0xF60000,
+		IncludePartitionedObjects = None,
 		[EnumMember()]
-		NoObjectCaching = 0xF90000,
+		ExcludeHistory = None,
 		[EnumMember()]
-		DontFetch = 0xFC0000,
+		BypassRouter = None,
 		[EnumMember()]
-		NoLinks = 0xFF0000,
+		CreateMissing = None,
 		[EnumMember()]
-		ReadWithoutRights = 0x1020000,
+		UseValuesForEmptyCriteria = None,
 		[EnumMember()]
-		LimitReturnCount1 = 0x1050000,
+		SkipFiltersOnQueuedAdds = None,
 		[EnumMember()]
-		DisableUpdateDeleteQuery = 0x1080000,
+		OfflineCacheAssembly = None,
 		[EnumMember()]
-		UseNoContext = 0x10B0000,
+		SaveOfflineCacheAssembly = None,
 		[EnumMember()]
-		FilterInMemoryCache = 0x10E0000,
+		NotCacheable = None,
 		[EnumMember()]
-		NoFilterContainer = 0x1110000,
+		NoObjectCaching = None,
 		[EnumMember()]
-		CheckCache = 0x1140000,
+		DontFetch = None,
 		[EnumMember()]
-		FirstLevelContainerOnly = 0x1170000,
+		NoLinks = None,
 		[EnumMember()]
-		NoContainerReturn = 0x11A0000,
+		ReadWithoutRights = None,
 		[EnumMember()]
-		DoNotLoadIntoCache = 0x11D0000,
+		LimitReturnCount1 = None,
 		[EnumMember()]
-		WithMarkForDelete = 0x1200000,
+		DisableUpdateDeleteQuery = None,
 		[EnumMember()]
-		ObjectIsUsed = 0x1230000,
+		UseNoContext = None,
 		[EnumMember()]
-		ChangedEventRequested = 0x1260000,
+		FilterInMemoryCache = None,
 		[EnumMember()]
-		LockReadOnly = 0x1290000,
+		NoFilterContainer = None,
 		[EnumMember()]
-		KeysOnly = 0x12C0000,
+		CheckCache = None,
 		[EnumMember()]
-		NoDynamicObjectInfo = 0x12F0000,
+		FirstLevelContainerOnly = None,
 		[EnumMember()]
-		NoDynamicStateObjectCreation = 0x1320000,
+		NoContainerReturn = None,
 		[EnumMember()]
-		GetDataTable = 0x1350000,
+		DoNotLoadIntoCache = None,
 		[EnumMember()]
-		CrossFireDataFormat = 0x1380000,
+		WithMarkForDelete = None,
 		[EnumMember()]
-		RawDataExport = 0x13B0000,
+		ObjectIsUsed = None,
 		[EnumMember()]
-		Sorted = 0x13E0000,
+		ChangedEventRequested = None,
 		[EnumMember()]
-		IncludeCounts = 0x1410000,
+		LockReadOnly = None,
 		[EnumMember()]
-		FilterTemplatesDefaultExcluded = 0x1440000,
+		KeysOnly = None,
 		[EnumMember()]
-		Optimize = 0x1470000,
+		NoDynamicObjectInfo = None,
 		[EnumMember()]
-		Dynamic = 0x14A0000,
+		NoDynamicStateObjectCreation = None,
 		[EnumMember()]
-		LargeCollection = 0x14D0000,
+		GetDataTable = None,
 		[EnumMember()]
-		CountType = 0x1500000,
+		CrossFireDataFormat = None,
 		[EnumMember()]
-		IgnorePropertyLimitations = 0x1530000,
+		RawDataExport = None,
 		[EnumMember()]
-		ExcludeColumnsForInheritedTypes = 0x1560000,
+		Sorted = None,
 		[EnumMember()]
-		DynamicViewFetch = 0x1590000,
+		IncludeCounts = None,
 		[EnumMember()]
-		PartitionFilterOff = 0x15C0000,
+		FilterTemplatesDefaultExcluded = None,
 		[EnumMember()]
-		DistinctObjects = 0x15F0000,
+		Optimize = None,
 		[EnumMember()]
-		UseCalculatedColumnNames = 0x1620000,
+		Dynamic = None,
 		[EnumMember()]
-		LoadLookupData = 0x1650000,
+		LargeCollection = None,
 		[EnumMember()]
-		IncludeDisplayValues = 0x1680000,
+		IgnorePropertyLimitations = None,
 		[EnumMember()]
-		UseFriendlyColumnNames = 0x16B0000,
+		ExcludeColumnsForInheritedTypes = None,
 		[EnumMember()]
-		LoadLookupProperties = 0x16E0000,
+		DynamicViewFetch = None,
 		[EnumMember()]
-		SelectKeyData = 0x1710000,
+		PartitionFilterOff = None,
 		[EnumMember()]
-		ComposeExpression = 0x1740000,
+		DistinctObjects = None,
 		[EnumMember()]
-		Rich = 0x1770000,
+		UseCalculatedColumnNames = None,
 		[EnumMember()]
-		GetReferencingData = 0x17A0000,
+		LoadLookupData = None,
 		[EnumMember()]
-		NoData = 0x17D0000,
+		IncludeDisplayValues = None,
 		[EnumMember()]
-		DistinctVisibleOverrideSiteFilter = 0x1800000,
+		UseFriendlyColumnNames = None,
 		[EnumMember()]
-		CountRowsOnlyFlag = 0x1830000,
+		LoadLookupProperties = None,
 		[EnumMember()]
-		ReadOnlyFlag = 0x1860000,
+		SelectKeyData = None,
 		[EnumMember()]
-		TypeFullNameFlag = 0x1890000,
+		ComposeExpression = None,
 		[EnumMember()]
-		NoReversePath = 0x18C0000,
+		Rich = None,
 		[EnumMember()]
-		NoCollectionSecurity = 0x18F0000,
+		GetReferencingData = None,
 		[EnumMember()]
-		NoThrow = 0x1920000,
+		NoData = None,
 		[EnumMember()]
-		DisableReplicationErrorChecking = 0x1950000,
+		DistinctVisibleOverrideSiteFilter = None,
 		[EnumMember()]
-		FillFromMain = 0x1980000,
+		ReadOnlyFlag = None,
 		[EnumMember()]
-		DiagnosticQuery = 0x19B0000,
+		TypeFullNameFlag = None,
 		[EnumMember()]
-		Coherent = 0x19E0000,
+		NoReversePath = None,
 		[EnumMember()]
-		SkipDataObjectConversion = 0x1A10000,
+		NoCollectionSecurity = None,
 		[EnumMember()]
-		ConfigureHasRelation = 0x1A40000,
+		NoThrow = None,
 		[EnumMember()]
-		DontComplete = 0x1A70000,
+		DisableReplicationErrorChecking = None,
 		[EnumMember()]
-		AttachChildren = 0x1AA0000,
+		FillFromMain = None,
 		[EnumMember()]
-		AttachMasters = 0x1AD0000,
+		DiagnosticQuery = None,
 		[EnumMember()]
-		NotifyClients = 0x1B00000,
+		Coherent = None,
 		[EnumMember()]
-		AttachHost = 0x1B30000,
+		SkipDataObjectConversion = None,
 		[EnumMember()]
-		QueryHeadRow = 0x1B60000,
+		ConfigureHasRelation = None,
 		[EnumMember()]
-		QueryTimeOut = 0x1B90000,
+		DontComplete = None,
 		[EnumMember()]
-		SuppressUIErrorMessage = 0x1BC0000,
+		AttachChildren = None,
 		[EnumMember()]
-		LoadRelatedObjects = 0x1BF0000,
+		AttachMasters = None,
 		[EnumMember()]
-		NoBrowsing = 0x1C20000,
+		NotifyClients = None,
 		[EnumMember()]
-		GenericCollection = 0x1C50000,
+		AttachHost = None,
 		[EnumMember()]
-		IncludeAllPartitions = 0x1C80000,
+		QueryHeadRow = None,
 		[EnumMember()]
-		CacheOnClient = 0x1CB0000,
+		QueryTimeOut = None,
 		[EnumMember()]
-		Security = 0x1CE0000,
+		SuppressUIErrorMessage = None,
 		[EnumMember()]
-		ForceSync = 0x1D10000,
+		LoadRelatedObjects = None,
 		[EnumMember()]
-		CachedRead = 0x1D40000,
+		NoBrowsing = None,
 		[EnumMember()]
-		IgnoreDefaultSelectionCriteria = 0x1D70000,
+		GenericCollection = None,
 		[EnumMember()]
-		PreventUpdate = 0x1DA0000,
+		IncludeAllPartitions = None,
 		[EnumMember()]
-		IncludeTemplates = 0x1DD0000,
+		CacheOnClient = None,
 		[EnumMember()]
-		AllPartitions = 0x1E00000,
+		Security = None,
 		[EnumMember()]
-		Container = 0x1E30000,
+		ForceSync = None,
 		[EnumMember()]
-		UniqueRecords = 0x1E60000,
+		CachedRead = None,
 		[EnumMember()]
-		Unlocked = 0x1E90000,
+		IgnoreDefaultSelectionCriteria = None,
 		[EnumMember()]
-		Updateable = 0x1EC0000,
+		PreventUpdate = None,
 		[EnumMember()]
-		Empty = 0x1EF0000,
+		IncludeTemplates = None,
 		[EnumMember()]
-		MakeReadOnly = 0x1F20000,
+		AllPartitions = None,
 		[EnumMember()]
-		DoNotCacheCollection = 0x1F50000,
+		Container = None,
 		[EnumMember()]
-		AllowNonValid = 0x1F80000,
+		UniqueRecords = None,
 		[EnumMember()]
-		SortByName = 0x1FB0000,
+		Unlocked = None,
 		[EnumMember()]
-		AsDataServiceCollection = 0x1FE0000,
+		Updateable = None,
 		[EnumMember()]
-		RetrieveValidationGuids = 0x2010000,
+		Empty = None,
 		[EnumMember()]
-		RetrieveExistenceOnly = 0x2040000,
+		MakeReadOnly = None,
 		[EnumMember()]
-		Local = 0x2070000,
+		DoNotCacheCollection = None,
 		[EnumMember()]
-		NoConnection = 0x20A0000,
+		AllowNonValid = None,
 		[EnumMember()]
-		NoBlocking = 0x20D0000,
+		SortByName = None,
 		[EnumMember()]
-		PartitionIdReadOnly = 0x2100000,
+		AsDataServiceCollection = None,
 		[EnumMember()]
-		AutoFill = 0x2130000,
+		RetrieveValidationGuids = None,
 		[EnumMember()]
-		QueryFullRecords = 0x2160000,
+		RetrieveExistenceOnly = None,
 		[EnumMember()]
-		SkipPrivileges = 0x2190000,
+		Local = None,
 		[EnumMember()]
-		Nothing = 0x21C0000,
+		NoConnection = None,
 		[EnumMember()]
-		NoInit = 0x21F0000,
+		NoBlocking = None,
 		[EnumMember()]
-		CGUIDsOnly = 0x2220000,
+		PartitionIdReadOnly = None,
 		[EnumMember()]
-		PreserveSmartUpdateIdentity = 0x2250000,
+		AutoFill = None,
 		[EnumMember()]
-		GetCount = 0x2280000,
+		QueryFullRecords = None,
 		[EnumMember()]
-		NoCount = 0x22B0000,
+		SkipPrivileges = None,
 		[EnumMember()]
-		NoCooperativeObjectLocking = 0x22E0000,
+		Nothing = None,
 		[EnumMember()]
-		ShowAllVersions = 0x2310000,
+		NoInit = None,
 		[EnumMember()]
-		DisableFilter = 0x2340000,
+		CGUIDsOnly = None,
 		[EnumMember()]
-		TypeFullNameFilter = 0x2370000,
+		PreserveSmartUpdateIdentity = None,
 		[EnumMember()]
-		SkipPagingOptions = 0x23A0000,
+		NoCooperativeObjectLocking = None,
 		[EnumMember()]
-		GenerateSqlCache = 0x23D0000,
+		ShowAllVersions = None,
 		[EnumMember()]
-		DoNotHideDeletedObjects = 0x2400000,
+		DisableFilter = None,
 		[EnumMember()]
-		ReturnFirstObjectOnly = 0x2430000,
+		TypeFullNameFilter = None,
 		[EnumMember()]
-		IncludeDeleted = 0x2460000,
+		SkipPagingOptions = None,
 		[EnumMember()]
-		Filter = 0x2490000,
+		GenerateSqlCache = None,
 		[EnumMember()]
-		BuildTagCollection = 0x24C0000,
+		DoNotHideDeletedObjects = None,
 		[EnumMember()]
-		ForDisplay = 0x24F0000,
+		ReturnFirstObjectOnly = None,
 		[EnumMember()]
-		Cached = 0x2520000,
+		IncludeDeleted = None,
 		[EnumMember()]
-		NoPriviledges = 0x2550000,
+		Filter = None,
 		[EnumMember()]
-		Detailed = 0x2580000,
+		BuildTagCollection = None,
 		[EnumMember()]
-		BroadcastFind = 0x25B0000,
+		ForDisplay = None,
 		[EnumMember()]
-		RecordCount = 0x25E0000,
+		Cached = None,
 		[EnumMember()]
-		Partitioned = 0x2610000,
+		NoPriviledges = None,
 		[EnumMember()]
-		Read = 0x2640000,
+		Detailed = None,
 		[EnumMember()]
-		IncludeGlobalPartitions = 0x2670000,
+		BroadcastFind = None,
 		[EnumMember()]
-		IgnorePermissions = 0x26A0000,
+		RecordCount = None,
 		[EnumMember()]
-		Custom = 0x26D0000,
+		Partitioned = None,
 		[EnumMember()]
-		DatabaseContainsPartitionedObjects = 0x2700000,
+		Read = None,
 		[EnumMember()]
-		FilterOutPartitionedItems = 0x2730000,
+		IgnorePermissions = None,
 		[EnumMember()]
-		NoAccessProfile = 0x2760000,
+		Custom = None,
 		[EnumMember()]
-		AsInternal = 0x2790000,
+		NoAccessProfile = None,
 		[EnumMember()]
-		NoAudit = 0x27C0000,
+		AsInternal = None,
 		[EnumMember()]
-		NoOnObjectLoadingActions = 0x27F0000,
+		NoAudit = None,
 		[EnumMember()]
-		NoRelationships = 0x2820000,
+		NoOnObjectLoadingActions = None,
 		[EnumMember()]
-		AllowJoins = 0x2850000,
+		NoRelationships = None,
 		[EnumMember()]
-		NoCollection = 0x2880000,
+		AllowJoins = None,
 		[EnumMember()]
-		NewObjectsOnServer = 0x28B0000,
+		NoCollection = None,
 		[EnumMember()]
-		ClassTypeMatchOnly = 0x28E0000,
+		NewObjectsOnServer = None,
 		[EnumMember()]
-		NoMaintenanceModeFilter = 0x2910000,
+		ClassTypeMatchOnly = None,
 		[EnumMember()]
-		ReturnDeleted = 0x2940000,
+		NoMaintenanceModeFilter = None,
 		[EnumMember()]
-		NoPartitionFilter = 0x2970000,
+		ReturnDeleted = None,
 		[EnumMember()]
-		SkipClearances = 0x29A0000,
+		NoPartitionFilter = None,
 		[EnumMember()]
-		Hidden = 0x29D0000,
+		SkipClearances = None,
 		[EnumMember()]
-		IgnorePartitions = 0x2A00000,
+		Hidden = None,
 		[EnumMember()]
-		Clone = 0x2A30000,
+		IgnorePartitions = None,
 		[EnumMember()]
-		AllowCriteriaToQueryAgainstLocalOnlyObjects = 0x2A60000,
+		Clone = None,
 		[EnumMember()]
-		AllowLocalOnlyObjectLoad = 0x2A90000,
+		AllowCriteriaToQueryAgainstLocalOnlyObjects = None,
 		[EnumMember()]
-		WhereOnly = 0x2AC0000,
+		AllowLocalOnlyObjectLoad = None,
 		[EnumMember()]
-		NoTemplates = 0x2AF0000,
+		WhereOnly = None,
 		[EnumMember()]
-		ReadWithMultiplePartition = 0x2B20000,
+		NoTemplates = None,
 		[EnumMember()]
-		LoadDeferred = 0x2B50000,
+		ReadWithMultiplePartition = None,
 		[EnumMember()]
-		Readonly = 0x2B80000,
+		LoadDeferred = None,
 		[EnumMember()]
-		PropertyNameBasedLoad = 0x2BB0000,
+		Readonly = None,
 		[EnumMember()]
-		SkipPropertyLoad = 0x2BE0000,
+		PropertyNameBasedLoad = None,
 		[EnumMember()]
-		DisableCaching = 0x2C10000,
+		SkipPropertyLoad = None,
 		[EnumMember()]
-		Force = 0x2C40000,
+		DisableCaching = None,
 		[EnumMember()]
-		FromServer = 0x2C70000,
+		Force = None,
 		[EnumMember()]
-		NoContained = 0x2CA0000,
-		// the one single bit left in the int: the query reads journal records
+		FromServer = None,
 		[EnumMember()]
-		Journal = unchecked((int)0x80000000)
+		NoContained = None
     }
 }

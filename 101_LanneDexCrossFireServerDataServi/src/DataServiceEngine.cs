@@ -670,6 +670,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         private DataServiceCollection BuildDataServiceCollection(CollectionCriteria criteria, CollectionTypeToBuild collectionType, Dictionary<Type, Type> dataConversions, LocalizationInfo localizationInfo, ComplexCollectionManager ccm, JoinInfo joinInfo, IDataServiceCollection opPartitions)
         {
             Type itemType = TypeManager.Instance[criteria.TypeFullName];
+            // A count-only request is answered with the number of matching rows and no table; the
+            // collection reports it as its Count.
+            if (itemType != null && (criteria.CollectionOptions & CollectionOptions.CountOnly) == CollectionOptions.CountOnly)
+            {
+                return new DataServiceCollection(itemType) { Criteria = criteria, FullCollectionCount = FindRecordCount(criteria) };
+            }
+            CollectionCriteria requested = criteria;
             DataTable dataTable = BuildDataTable(ref criteria, ccm, joinInfo);
             if (itemType == null || dataTable == null)
             {
@@ -688,7 +695,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 ConvertCollectionData(ref dataTable, dataConversions ?? new Dictionary<Type, Type>(),
                     properties == null ? null : new List<string>(properties), translateEnumValues, localizationInfo);
             }
-            var collection = new DataServiceCollection(itemType) { DataTable = dataTable };
+            var collection = new DataServiceCollection(itemType) { DataTable = dataTable, Criteria = requested };
             if (collectionType == CollectionTypeToBuild.DataServiceCollection)
             {
                 PopulateDataByPermission(ref collection, criteria, localizationInfo);
