@@ -11,7 +11,7 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using LanneDex.NextGen.Common.SecurityObjects;
 using Xunit;
 using ControlLibrary = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
-using Session = LanneDex.CrossFire.Server.ClientInterfaceLayer.ClientSession;
+using Session = NextGenClient.Tests.InProcessSession;
 
 namespace NextGenClient.Tests
 {
@@ -111,15 +111,15 @@ namespace NextGenClient.Tests
     }
 }
 
-namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
+namespace NextGenClient.Tests
 {
     /// <summary>
     /// Test double of the server's in-process session, which ClientServerConnection's "Local" mode finds
-    /// by this name (App.config gives it a base address): it makes a new object as the data service's
+    /// under the server's name (registered below; App.config gives it a base address): it makes a new object as the data service's
     /// Create does (the type's parameterless constructor) and keeps each request; it answers any other
     /// request with no result.
     /// </summary>
-    public class ClientSession : IClientSession
+    public class InProcessSession : IClientSession
     {
         /// <summary>Each request: its name followed by its arguments.</summary>
         public static readonly List<object[]> Requests = new List<object[]>();
@@ -148,5 +148,30 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
         public ServerResult ServiceRequestBasic(byte[] requestData, bool isInterop) { return new ServerResult((object)null); }
         public ServerResult ValidateUser(byte[] encryptedUserName, byte[] encryptedPassword) { return new ServerResult((object)null); }
         public ServerResult ValidateCustomUser(string usernameTag, byte[] encryptedPassword) { return new ServerResult((object)null); }
+    }
+
+    /// <summary>
+    /// Puts the double in the type manager under the server session's name before any test runs, so the
+    /// double never carries that name itself (the program's folder holds the test assemblies too).
+    /// </summary>
+    internal static class InProcessSessionRegistration
+    {
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Register()
+        {
+            var types = (Dictionary<string, Type>)typeof(TypeManager).GetField("_typesByName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(TypeManager.Instance);
+            lock (types)
+            {
+                types["LanneDex.CrossFire.Server.ClientInterfaceLayer.ClientSession"] = typeof(InProcessSession);
+            }
+        }
+    }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
     }
 }

@@ -137,15 +137,15 @@ namespace SecurityObjects.Tests
     }
 }
 
-namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
+namespace SecurityObjects.Tests
 {
     /// <summary>
-    /// Test double of the server's in-process session, which ClientServerConnection's "Local" mode
-    /// finds by this name (App.config gives it a base address); an operator needs the connection.
+    /// Test double of the server's in-process session, which ClientServerConnection's "Local" mode finds
+    /// under the server's name (registered below; App.config gives it a base address); an operator needs the connection.
     /// It holds no data: a collection asked for is empty, a hardware folder asked for by its ID is
     /// a folder of partition 1 (the folder a cluster is filed in), any other request finds nothing.
     /// </summary>
-    public class ClientSession : IClientSession
+    public class InProcessSession : IClientSession
     {
         public ServerResult ServiceRequest(string serviceName, string request, object[] args)
         {
@@ -178,5 +178,30 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
         public ServerResult ServiceRequestBasic(byte[] requestData, bool isInterop) { return new ServerResult((object)null); }
         public ServerResult ValidateUser(byte[] encryptedUserName, byte[] encryptedPassword) { return new ServerResult((object)null); }
         public ServerResult ValidateCustomUser(string usernameTag, byte[] encryptedPassword) { return new ServerResult((object)null); }
+    }
+
+    /// <summary>
+    /// Puts the double in the type manager under the server session's name before any test runs, so the
+    /// double never carries that name itself (the program's folder holds the test assemblies too).
+    /// </summary>
+    internal static class InProcessSessionRegistration
+    {
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Register()
+        {
+            var types = (Dictionary<string, Type>)typeof(TypeManager).GetField("_typesByName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(TypeManager.Instance);
+            lock (types)
+            {
+                types["LanneDex.CrossFire.Server.ClientInterfaceLayer.ClientSession"] = typeof(InProcessSession);
+            }
+        }
+    }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
     }
 }
