@@ -22,13 +22,13 @@ namespace LogFormats.Tests
         public void ASynchronizationStatusChangeReadsWithTheStatusText()
         {
             // the entry as the format builds it, stored with the core formatter id (-10) and read
-            // by the journal view's text (its sentence is 004's "{0} {1} '{2}' {3} '{4}'")
+            // by the journal view's text (its sentence is the format's own)
             var format = new ApplicationServerActivityFormatSynchStatusChange(new ApplicationServer { Name = "SRV01" },
                 ApplicationServerSynchronizationStatus.Standalone);
             var entry = new JournalLogBase { XmlMessage = format.XmlMessage };
             entry.FormatObjectID = -10;
 
-            Assert.Equal("SRV01 Not Connected ''  ''", entry.MessageText);
+            Assert.Equal("Application Server 'SRV01' synchronization status changed to: Not Connected.", entry.MessageText);
         }
     }
 }
