@@ -236,9 +236,14 @@ namespace LanneDex.CrossFire.Common.Shared
             return new WhereClauseBuilder("(" + _fixedWhereClause + ") AND (" + whereClause.WhereClause + ")", args, true);
         }
 
+        /// <summary>
+        /// The criteria as a where clause with "?" for their values; empty (not null) for a query with no
+        /// criteria, as its readers take it (067's ODBC wizard and 088's Query fill the values into the
+        /// text, 072's tab tip splits it).
+        /// </summary>
         public string WhereClause
         {
-            get { return Builder.WhereClause; }
+            get { return Builder.WhereClause ?? string.Empty; }
         }
 
         public ArrayList WhereArgs
