@@ -18,6 +18,7 @@ namespace DataSync.Tests
     /// panel's summary of a stored source and its save check. (The configuration wizard lists the
     /// server's data sources as it opens, so it needs a server.)
     /// </summary>
+    [Collection("ODBC import")]
     public class OdbcImportTests
     {
         private static readonly ResourceManager Texts = new ResourceManager(
