@@ -41,7 +41,5 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// </summary>
         [EnumMember]
         ActiveCleared = 8,
-        // names 088's XFEvent gives the states it reports
-        NeedToAck = 9,
     }
 }

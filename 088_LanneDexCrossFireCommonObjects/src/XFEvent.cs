@@ -772,7 +772,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         }
                         else
                         {
-                            return EventMonitorState.NeedToAck;
+                            return EventMonitorState.ActiveAckUnknown;
                         }
                     default:
                         // Inactive means ready to fire (armed and enabled). Anything else that is
