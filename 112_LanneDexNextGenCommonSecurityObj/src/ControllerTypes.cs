@@ -434,14 +434,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         iStarUltraLight = 2235,
         [EnumMember]
-        iStarUltraLite16 = 2236,
-        [EnumMember]
-        iStarUltraLite16Model3 = 2237,
-        [EnumMember]
-        iStarUltraLite8 = 2238,
-        [EnumMember]
-        iStarUltraLite8Model2 = 2239,
-        [EnumMember]
         iStarUltraMercury = 2240,
         [EnumMember]
         iStarUltraSE = 2241,
@@ -451,8 +443,6 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         iStarUltraSELP = 2243,
         [EnumMember]
         iStarUltraVideo = IStarUltraVideo,
-        [EnumMember]
-        iStarUltraVideo2 = 2245,
         [EnumMember]
         iStarUltraVideoE = iStarVideoEncrypted,
         [EnumMember]

@@ -120,6 +120,39 @@ namespace SecurityObjects.Tests
             Assert.False(LanneDex.NextGen.Common.SecurityObjects.Validation.ReadersMaxedOutOniStar(video));
         }
 
+        // A board of a controller typed by its screen, holding as many new readers as the board
+        // screen has added, asked as that screen asks before it offers another reader row.
+        private static bool BoardWithReadersIsFull(ControllerTypes screenType, bool ultra16Reader, int newReaders)
+        {
+            iStarController controller = NewController(screenType, 9);
+            controller.Ultra16Reader = ultra16Reader;
+            // the board as the persistence engine hands it over, with its key column
+            iStarComBoard board = new iStarComBoard(3);
+            PrimaryKeyProperties.SetValue(board, new[] { "ObjectID" });
+            board.Controller = controller;
+            controller.Container.Add(board);
+            for (int i = 0; i < newReaders; i++)
+            {
+                iStarReader reader = new iStarReader();
+                StateProperty.SetValue(reader, ObjectState.New);
+                board.Container.Add(reader);
+            }
+            return LanneDex.NextGen.Common.SecurityObjects.Validation.ReadersMaxedOutOniStar(board);
+        }
+
+        [Fact]
+        public void EncryptedUltraAndUltraLiteControllersTakeReadersUpToTheirLimit()
+        {
+            // IStarUltraClientComponent's unencrypted-cluster type: 32 readers
+            Assert.False(BoardWithReadersIsFull(ControllerTypes.iStarUltraE, false, 31));
+            Assert.True(BoardWithReadersIsFull(ControllerTypes.iStarUltraE, false, 32));
+            // IStarUltraLiteClientComponent's types: 8 readers, 16 with Ultra16Reader
+            Assert.False(BoardWithReadersIsFull(ControllerTypes.IStarUltraLiteE, false, 7));
+            Assert.True(BoardWithReadersIsFull(ControllerTypes.IStarUltraLiteE, false, 8));
+            Assert.False(BoardWithReadersIsFull(ControllerTypes.iStarUltraLite, true, 15));
+            Assert.True(BoardWithReadersIsFull(ControllerTypes.iStarUltraLite, true, 16));
+        }
+
         [Fact]
         public void OnlyTheEXIsRefusedASecondEthernetPort()
         {
