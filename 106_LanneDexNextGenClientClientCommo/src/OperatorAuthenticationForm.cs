@@ -114,7 +114,8 @@ namespace LanneDex.CrossFire.ClientCommon
                 else if (!basic && txtUserName.Text.Length == 0)
                     connected = ClientServerConnection.Instance.ConnectToServer();
                 else
-                    connected = ClientServerConnection.ConnectToServer(txtDomain.Text, txtUserName.Text, txtPassword.Text, out badCredentials, basic);
+                    connected = basic ? ClientServerConnection.Instance.ConnectToServer(txtUserName.Text, txtPassword.Text, out badCredentials)
+                        : ClientServerConnection.ConnectToServer(txtDomain.Text, txtUserName.Text, txtPassword.Text, out badCredentials);
             }
             catch (Exception)
             {
