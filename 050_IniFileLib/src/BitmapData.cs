@@ -97,7 +97,7 @@ namespace IniFileLib
         io.Name = saveName;
         io.Primary = false;
         io.ParentClassType = typeof(CCUREIDBadgeData.BadgeLayout);
-        io.ImageType = ImageType.Badging;
+        io.ImageType = ImageType.StaticBadgeImage;
         io.ParentID = badgeId;
         if (partID > 0)
         {

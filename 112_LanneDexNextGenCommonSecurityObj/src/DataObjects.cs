@@ -1426,15 +1426,8 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions {
         // names that callers use (050, 051, 107, 113)
         AdministratorImage = 10,
         Badge = 11,
-        Badging = 12,
         DepartmentImage = 13,
-        FullImage = 14,
-        Inset = 15,
         LegacyImage = 16,
-        PersonnelImage = 17,
-        Photo = 18,
-        Shared = 20,
-        Standard = 22,
         WalkThru = 23,
     }
     

@@ -391,7 +391,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				string filter = "ParentID = ? and ParentClassType = ? and Primary = ? and ImageType = ?";
 				// The filter matches the primary full-size image whose parent is this Personnel.
 				// The result is null when none exists.
-				object[] values = new object[] { ObjectID, "LanneDex.NextGen.Common.SecurityObjects.Personnel", true, (int)ImageType.FullImage };
+				object[] values = new object[] { ObjectID, "LanneDex.NextGen.Common.SecurityObjects.Personnel", true, (int)ImageType.Portrait };
 				IImages img = ClientServerConnection.Instance.FindObject(typeof(Images), filter, values, false) as IImages;
 				if (img != null)
 				{
@@ -413,7 +413,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				Byte[] ret = null;
 				string filter = "ParentID = ? and ParentClassType = ? and Primary = ? and ImageType = ?";
-				object[] values = new object[] { ObjectID, "LanneDex.NextGen.Common.SecurityObjects.Personnel", true, (int)ImageType.FullImage };
+				object[] values = new object[] { ObjectID, "LanneDex.NextGen.Common.SecurityObjects.Personnel", true, (int)ImageType.Portrait };
 				string fields = "Thumbnail";
 				string[] fieldNames = fields.Split(new char[] { ',' });
 

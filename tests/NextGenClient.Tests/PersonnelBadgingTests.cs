@@ -55,6 +55,31 @@ namespace NextGenClient.Tests
         }
 
         [Fact]
+        public void APortraitTheEditorAddsIsThePersonsPrimaryPortrait()
+        {
+            Personnel person = new Personnel();
+            person["ObjectID"] = 43;
+
+            // the Add Portrait button: a person's first portrait is the primary one
+            Images portrait = (Images)person.NewImage();
+            portrait.ImageType = ImageType.Portrait;
+            portrait.Image = new byte[] { 0xFF, 0xD8, 0x2A };
+            portrait.Primary = true;
+            // the save links the image to its person, and the data service holds it
+            portrait.ParentID = person.ObjectID;
+            Session.Stored.Add(portrait);
+            try
+            {
+                // what Swipe & Show and the visit's host e-mail show of the person
+                Assert.Equal(new byte[] { 0xFF, 0xD8, 0x2A }, person.PrimaryPortraitFullImage);
+            }
+            finally
+            {
+                Session.Stored.Remove(portrait);
+            }
+        }
+
+        [Fact]
         public void DatePickersWriteTheCardOnlyOutsideTheRefreshAfterABadgePrint()
         {
             // the editor's own handlers, on an editor whose constructor (server reads) did not run
@@ -116,13 +141,17 @@ namespace NextGenClient.Tests
     /// <summary>
     /// Test double of the server's in-process session, which ClientServerConnection's "Local" mode finds
     /// under the server's name (registered below; App.config gives it a base address): it makes a new object as the data service's
-    /// Create does (the type's parameterless constructor) and keeps each request; it answers any other
-    /// request with no result.
+    /// Create does (the type's parameterless constructor) and keeps each request; a Find whose filter
+    /// is "Field = ?" terms joined by "and" answers the first stored object of the type whose fields
+    /// hold the values; it answers any other request with no result.
     /// </summary>
     public class InProcessSession : IClientSession
     {
         /// <summary>Each request: its name followed by its arguments.</summary>
         public static readonly List<object[]> Requests = new List<object[]>();
+
+        /// <summary>The objects the data service holds.</summary>
+        public static readonly List<LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject> Stored = new List<LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject>();
 
         public ServerResult ServiceRequest(string serviceName, string request, object[] args)
         {
@@ -130,6 +159,13 @@ namespace NextGenClient.Tests
             if (request == "Create")
             {
                 return new ServerResult(Activator.CreateInstance(TypeManager.Instance[(string)args[0]], true));
+            }
+            if (request == "Find" && args.Length > 2 && args[1] is string)
+            {
+                string[] fields = ((string)args[1]).Split(new[] { " and " }, StringSplitOptions.None).Select(c => c.Split('=')[0].Trim()).ToArray();
+                object[] values = (object[])args[2];
+                return new ServerResult(Stored.FirstOrDefault(o => o.GetType().FullName == (string)args[0]
+                    && Enumerable.Range(0, fields.Length).All(i => Equals(o[fields[i]], values[i]))));
             }
             return new ServerResult((object)null);
         }

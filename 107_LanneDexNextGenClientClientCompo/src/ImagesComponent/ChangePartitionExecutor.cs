@@ -49,7 +49,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ImagesComponent
                             // verb.
                             LanneDex.NextGen.Common.SecurityObjects.Images images = ClientServerConnection.Instance.FindObject(key, false) as LanneDex.NextGen.Common.SecurityObjects.Images;
 
-                            if (images == null || images.ImageType != ImageType.PersonnelImage)
+                            if (images == null || images.ImageType != ImageType.Portrait)
                                 return false;
                         }
                     }

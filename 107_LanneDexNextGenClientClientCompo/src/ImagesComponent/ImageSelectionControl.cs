@@ -349,7 +349,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ImagesComponent
                 NoSaveNewAndSave = true
             };
 
-            image.ImageType = ImageType.Photo;
+            image.ImageType = ImageType.PrivateImage;
             image.ParentObjectKey = DataObject.ObjectKey;
 
             DialogResult? result = EditImage(image, args);
@@ -366,7 +366,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ImagesComponent
         {
             // Only images of type Shared are offered.
             using (ObjectSelectionControlForm form = new ObjectSelectionControlForm(new[] { typeof(Images) }.ToList(), false, false, false, false,
-                "ImageType = ?", new object[] { ImageType.Shared }, (InStatementInfo)null))
+                "ImageType = ?", new object[] { ImageType.SharedImage }, (InStatementInfo)null))
             {
                 form.EnableNewButton = true;
                 form.OnNewObject += OnNewSharedImage;
@@ -391,7 +391,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ImagesComponent
         {
             Images image = DataUtilities.Downcast<Images>(ClientServerConnection.Instance.CreateObject(typeof(Images)));
 
-            image.ImageType = ImageType.Shared;
+            image.ImageType = ImageType.SharedImage;
 
             EditImage(image, EventArgs.Empty);
             args.Handled = true;

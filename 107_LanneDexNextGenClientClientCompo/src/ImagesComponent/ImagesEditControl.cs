@@ -330,7 +330,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ImagesComponent
             // Person, badge, walk-through and static badge images take their name from their
             // owner, so the shared name box is locked for them and left editable for all other
             // types.
-            if (_ourImageObject.ImageType == ImageType.PersonnelImage || _ourImageObject.ImageType == ImageType.Badge
+            if (_ourImageObject.ImageType == ImageType.Portrait || _ourImageObject.ImageType == ImageType.Badge
                 || _ourImageObject.ImageType == ImageType.WalkThru || _ourImageObject.ImageType == ImageType.StaticBadgeImage)
             {
                 enableName((Control)this.Parent, false);

@@ -228,7 +228,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                             count++;
 
                             string badgeDefName = credentialPrint.BadgeName;
-                            string imageName = personHolder.GetPrimaryImageName(ImageType.Inset);
+                            string imageName = personHolder.GetPrimaryImageName(ImageType.Portrait);
                             string signatureName = personHolder.GetPrimaryImageName(ImageType.Signature);
                             // The job file name is the person's ENQ name plus the card number, so
                             // each card gets its own file.

@@ -1083,7 +1083,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             var pano = personnel.NewImage() as Images;
             pano.Primary = true;
             pano.ParentClassType = typeof(Personnel);
-            pano.ImageType = ImageType.Standard;
+            pano.ImageType = ImageType.Portrait;
             pano.ImageCaptureDate = DateTime.Now;
             pano.Image = ImageArray;
             string id = personnel.ObjectID.ToString();

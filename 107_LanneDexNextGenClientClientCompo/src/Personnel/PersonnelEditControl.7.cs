@@ -184,7 +184,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 LanneDex.NextGen.Common.SecurityObjects.Images Images = (LanneDex.NextGen.Common.SecurityObjects.Images)_ourPersonnelObject.NewImage();
                 Images.Primary = true;
                 Images.ParentClassType = typeof(LanneDex.NextGen.Common.SecurityObjects.Personnel);
-                Images.ImageType = LanneDex.NextGen.Common.SecurityObjectDefinitions.ImageType.Photo;
+                Images.ImageType = LanneDex.NextGen.Common.SecurityObjectDefinitions.ImageType.Portrait;
                 Images.ImageCaptureDate = DateTime.Now;
                 Images.Image = imgbt;
 
@@ -270,7 +270,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 LanneDex.NextGen.Common.SecurityObjects.Images Images = (LanneDex.NextGen.Common.SecurityObjects.Images)_ourPersonnelObject.NewImage();
                 Images.Primary = true;
                 Images.ParentClassType = typeof(LanneDex.NextGen.Common.SecurityObjects.Personnel);
-                Images.ImageType = LanneDex.NextGen.Common.SecurityObjectDefinitions.ImageType.Photo;
+                Images.ImageType = LanneDex.NextGen.Common.SecurityObjectDefinitions.ImageType.Portrait;
                 Images.ImageCaptureDate = DateTime.Now;
                 Images.Image = imgbt;
 

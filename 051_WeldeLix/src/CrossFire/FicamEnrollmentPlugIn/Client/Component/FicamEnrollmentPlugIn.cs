@@ -173,7 +173,7 @@ namespace WeldeLix.CrossFire.FicamEnrollmentPlugIn.Client.Component
                         //add picture
                         Images i = person.NewImage() as Images;
                         i.Image = _customWPFPersonnelControl.picture;
-                        i.ImageType = ImageType.Photo;
+                        i.ImageType = ImageType.Portrait;
 
                         //Credential
                         Credential c = person.NewCredential(PersonnelAccessTypes.None) as Credential;
@@ -505,7 +505,7 @@ namespace WeldeLix.CrossFire.FicamEnrollmentPlugIn.Client.Component
                 //add picture
                 Images i = person.NewImage() as Images;
                 i.Image = _customWPFPersonnelControl.picture;
-                i.ImageType = ImageType.Photo;
+                i.ImageType = ImageType.Portrait;
                 _customWPFPersonnelControl.doSave("Save Complete");
                 this.Parent.Refresh();
             }
