@@ -433,16 +433,27 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         iStarUltraLT = 2234,
         [EnumMember]
         iStarUltraLight = 2235,
+        // the Ultra Lite models that 107's Ultra Lite screen sets: either takes 16 readers with Ultra16Reader
+        [EnumMember]
+        iStarUltraLite16 = iStarUltraLite,
+        [EnumMember]
+        iStarUltraLite16Model3 = iStarUltraLiteEncrypted,
+        [EnumMember]
+        iStarUltraLite8 = 2238,
+        [EnumMember]
+        iStarUltraLite8Model2 = 2239,
         [EnumMember]
         iStarUltraMercury = 2240,
         [EnumMember]
-        iStarUltraSE = 2241,
+        iStarUltraSE = iStarUltraEncrypted,
         [EnumMember]
         iStarUltraSEController = 2242,
         [EnumMember]
         iStarUltraSELP = 2243,
         [EnumMember]
         iStarUltraVideo = IStarUltraVideo,
+        [EnumMember]
+        iStarUltraVideo2 = iStarVideoEncrypted,
         [EnumMember]
         iStarUltraVideoE = iStarVideoEncrypted,
         [EnumMember]

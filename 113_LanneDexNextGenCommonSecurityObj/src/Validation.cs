@@ -743,15 +743,18 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             switch (iStarController.ControllerType)
             {
                 case ControllerTypes.iStarUltra:
-                case ControllerTypes.iStarUltraEncrypted:
+                case ControllerTypes.iStarUltraSE:
                     return ConfiguredReadersInController(modifiedObject) >= MAX_ISTAR_ULTRA_READERS;
-                case ControllerTypes.iStarVideoEncrypted:
+                case ControllerTypes.iStarUltraVideo2:
                 case ControllerTypes.iStarUltraVideo:
                     return ConfiguredReadersInController(modifiedObject) >= MAX_ISTAR_VIDEO_READERS;
-                case ControllerTypes.iStarUltraLite:
-                case ControllerTypes.iStarUltraLiteEncrypted:
-                    // An Ultra Lite allows 16 readers only when Ultra16Reader is set.
-                    // Otherwise it falls back to the 8-reader limit.
+                case ControllerTypes.iStarUltraLite8:
+                case ControllerTypes.iStarUltraLite8Model2:
+                    return ConfiguredReadersInController(modifiedObject) >= MAX_ISTAR_ULTRA_LITE_READERS;
+                case ControllerTypes.iStarUltraLite16:
+                case ControllerTypes.iStarUltraLite16Model3:
+                    // Ultra Lite 16 models allow 16 readers only when Ultra16Reader is set.
+                    // Otherwise they fall back to the 8-reader limit.
                     if (iStarController.Ultra16Reader)
                     {
                         return ConfiguredReadersInController(modifiedObject) >= MAX_ISTAR_ULTRA_LITE_READERS_16;
