@@ -613,7 +613,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // Automatic modes need the automated-import license, but this is checked only when
                 // the import is created, not when the mode is changed later.
-                if (this.AutomationMode == ImportAutomationMode.ListeningOnData || this.AutomationMode == ImportAutomationMode.ListeningOnData)
+                if (this.AutomationMode == ImportAutomationMode.ListeningOnData || this.AutomationMode == ImportAutomationMode.PollingOnSchedule)
                 {
                     ServerResult enableListeningResult = ClientServerConnection.Instance.ServiceRequest(typeof(LanneDex.CrossFire.Common.Shared.IConsentAuthority).FullName, "CanDoAutomatedImport", null);
 
@@ -1353,7 +1353,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         // other modes it is persisted only once the first data reference arrives,
                         // so an empty poll leaves the stored status unchanged.
                         bool persist = true;
-                        if (AutomationMode == ImportAutomationMode.ListeningOnData)
+                        if (AutomationMode == ImportAutomationMode.PollingOnSchedule)
                         {
                             this.PersistStatus(ImportStatus.Listening);
                             persist = false;
