@@ -177,9 +177,9 @@ namespace LanneDex.CrossFire.Common.Objects
             internal static ReturnT Execute<ReturnT>(string remoteMethod, ODBCConfigCall<ReturnT> localMethod, CultureInfo cultureInfo, ImportODBCSource.ConfigInfo config)
             {
                 ReturnT returnValue = default(ReturnT);
-                // Any client type other than None goes through the server. Only ClientType.None
-                // runs the ODBC calls in this process.
-                if(ClientServerConnection.Instance.ClientInfo.ClientType != ClientType.None)
+                // A client of another server sends the ODBC calls to it. With None, or as the
+                // server process itself (Local, the in-process connection), they run here.
+                if(ClientServerConnection.Instance.ClientInfo.ClientType != ClientType.None && ClientServerConnection.Instance.ClientInfo.ClientType != ClientType.Local)
                     returnValue = ODBCConfigMethod.ExecuteRemote<ReturnT>(remoteMethod, config);
                 else
                     returnValue = ODBCConfigMethod.ExecuteLocal<ReturnT>(localMethod, cultureInfo, config.ODBCConfig.Connection, 0);

@@ -15,8 +15,8 @@ namespace DataSync.Tests
 {
     /// <summary>
     /// The ODBC import source's configuration wizard (067) saved with Save &amp; Close and opened again:
-    /// what it stores is what it shows the next time. It reads the data source's tables and columns
-    /// from the server, here the double below.
+    /// what it stores is what it shows the next time. A client of another server, it reads the data
+    /// source's tables and columns from that server, here the double below.
     /// </summary>
     [Collection("ODBC import")]
     public class OdbcImportConfigurationTests
@@ -50,6 +50,7 @@ namespace DataSync.Tests
         private static void Use(ImportODBCSource source, Action<ImportODBCConfiguration> user)
         {
             var shown = new List<string>();
+            ClientServerConnection.Instance.ClientInfo.ClientType = ClientType.RemoteClient;
             using (var watch = new Timer { Interval = 500 })
             using (var wizard = new ImportODBCConfiguration(source, ImportAutomationMode.PollingOnSchedule))
             {
@@ -128,10 +129,13 @@ namespace DataSync.Tests
     }
 
     /// <summary>
-    /// Test double of the server's in-process session, which ClientServerConnection's "Local" mode finds
-    /// under the server's name (registered below; App.config gives it a base address). It answers the
-    /// ODBC wizard's requests (ImportODBCConfigurationService) as the server reads them from one data
-    /// source holding one table, in the form of the ODBC schema tables; any other request finds nothing.
+    /// Test double of the server the client is connected to, reached through ClientServerConnection's
+    /// in-process connection, which finds it under the server session's name (registered below; App.config
+    /// gives it a base address). It answers the ODBC wizard's requests (ImportODBCConfigurationService) as
+    /// the server reads them from one data source holding one table, in the form of the ODBC schema tables;
+    /// any other request finds nothing. (The server reads them through OdbcConnection.GetSchema, which fails
+    /// under Mono with any driver: Mono's System.Data carries no ODBC metadata. ClientComponents.Tests runs
+    /// the wizard in the Local connection against 100's real session.)
     /// </summary>
     public class InProcessSession : IClientSession
     {
