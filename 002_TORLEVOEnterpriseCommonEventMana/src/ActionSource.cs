@@ -170,11 +170,15 @@ namespace TORLEVO.Enterprise.Common.EventManagement
 						return Convert.ChangeType(this.PropertyValue, Enum.GetUnderlyingType(propertyType));
 					}
 
-					// A badly formatted string throws FormatException here, and only
-					// InvalidCastException is caught below.
+					// A badly formatted string throws FormatException here, which is caught
+					// below along with InvalidCastException.
 					return Convert.ChangeType(this.PropertyValue, propertyType);
 				}
 				catch (InvalidCastException)
+				{
+					return this.PropertyValue;
+				}
+				catch (FormatException)
 				{
 					return this.PropertyValue;
 				}
