@@ -85,10 +85,10 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         {
             get
             {
-                // Only placeholders 0 to 3 appear here, so the secondary name at index 4 is
-                // collected and tagged but not shown by the default text. Placeholder 3 holds the
-                // secondary type, not the custom text.
-                return "{0} '{1}' {2} by Automatic {0} Culling. {3}";
+                // Only placeholders 0 to 2 and 5 appear here, so the secondary type at index 3 and
+                // the secondary name at index 4 are collected and tagged but not shown by the
+                // default text. Placeholder 5 holds the custom text.
+                return "{0} '{1}' {2} by Automatic {0} Culling. {5}";
             }
         }
 
