@@ -77,9 +77,9 @@ namespace TORLEVO.Enterprise.Common.EventManagement
         {
             get
             {
-                // The placeholders used here are {0}, {2} and {3}, while the text list only fills
+                // The placeholders used here are {0}, {1} and {2}, matching the text list's
                 // indexes 0 to 2.
-                return "Procedure '{0}' opened for '{2}' by operator '{3}'.";
+                return "Procedure '{0}' opened for '{1}' by operator '{2}'.";
             }
         }
 
