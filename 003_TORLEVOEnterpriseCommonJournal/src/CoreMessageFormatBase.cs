@@ -175,22 +175,25 @@ namespace TORLEVO.Enterprise.Common.Journal
         public static CoreMessageFormatBase BuildFormatObject(string formatTypeFullName)
         {
             // One shared instance per format type name; the instance is reused, so its state must
-            // not be changed per message. The dictionary has no lock, so concurrent first calls
-            // for the same name can each create an instance and the last one written wins.
-            if (!_formats.ContainsKey(formatTypeFullName))
+            // not be changed per message. Access to the dictionary is locked, so each name gets
+            // one instance.
+            lock (_formats)
             {
-                // Creates the instance through its constructor with no arguments, which may be
-                // non-public; TypeManager must know the full type name or the lookup fails.
-                var cmo =
-                    (CoreMessageFormatBase)
-                    TypeManager.Instance[formatTypeFullName].InvokeMember(null,
+                if (!_formats.ContainsKey(formatTypeFullName))
+                {
+                    // Creates the instance through its constructor with no arguments, which may be
+                    // non-public; TypeManager must know the full type name or the lookup fails.
+                    var cmo =
+                        (CoreMessageFormatBase)
+                        TypeManager.Instance[formatTypeFullName].InvokeMember(null,
 
-                        BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic |
-                        BindingFlags.CreateInstance, null, null, null,
-                        System.Globalization.CultureInfo.InvariantCulture);
-                _formats[formatTypeFullName] = cmo;
+                            BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic |
+                            BindingFlags.CreateInstance, null, null, null,
+                            System.Globalization.CultureInfo.InvariantCulture);
+                    _formats[formatTypeFullName] = cmo;
+                }
+                return _formats[formatTypeFullName];
             }
-            return _formats[formatTypeFullName];
         }
 
         /// <summary>
@@ -332,7 +335,10 @@ namespace TORLEVO.Enterprise.Common.Journal
                     }
                     // Each tag must appear in the message; a missing element gives null and
                     // InnerText then throws.
-                    XmlNode objectNode = docElement.GetElementsByTagName(format.MessageItemTags[i].Tag)[0];
+                    string tagName = string.IsNullOrEmpty(format.MessageItemTags[i].DecorationResourceId)
+                                         ? format.MessageItemTags[i].Tag
+                                         : format.MessageItemTags[i].DecorationResourceId;
+                    XmlNode objectNode = docElement.GetElementsByTagName(tagName)[0];
                     list.Add(new MessageFormatInsertionItem(displayOption, objectNode.InnerText,
                                                             format.MessageItemTags[i].DisplayOption));
                 }
