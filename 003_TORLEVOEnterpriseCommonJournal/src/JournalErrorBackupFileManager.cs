@@ -61,7 +61,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                             {
                                 bw?.Close();
                                 loop = false;
-                                if (count == 0 && _journalFileNumber > 0 && File.Exists(JournalErrorFilePath(_journalFileNumber)))
+                                if (count == 0 && bw != null && _journalFileNumber > 0 && File.Exists(JournalErrorFilePath(_journalFileNumber)))
                                 {  //no records written, file is empty, remove it
                                     File.Delete(JournalErrorFilePath(_journalFileNumber));
                                 }
