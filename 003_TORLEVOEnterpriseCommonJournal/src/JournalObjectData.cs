@@ -45,8 +45,8 @@ namespace TORLEVO.Enterprise.Common.Journal
         }
 
         /// <summary>
-        /// Stored as a 32-bit column but exposed as long; the getter casts the stored value to
-        /// long, so it must be stored as a long.
+        /// Stored as a 32-bit column but exposed as long; the getter converts the stored value to
+        /// long, so it may come back as an int or a long.
         /// </summary>
         [PersistentProperty("ObjectNumber", DbType.Int32, PrimaryKey = false, IsIndex = false)]
         public virtual long ObjectNumber
@@ -58,7 +58,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                 if (o == null)
                     return long.MinValue;
                 else
-                    return (long)o;
+                    return Convert.ToInt64(o);
             }
             set
             {

@@ -29,12 +29,12 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             get
             {
-                // Unset reads back as Int64.MinValue; the value is cast to Int64, so the stored
-                // object must be boxed as Int64.
+                // Unset reads back as Int64.MinValue; the value is converted to Int64, so the stored
+                // object may come back as an Int32 or an Int64.
                 Object obj = this["ObjectID"];
                 if (obj == null)
                     return Int64.MinValue;
-                return (Int64)obj;
+                return Convert.ToInt64(obj);
             }
         }
 
