@@ -50,7 +50,7 @@ namespace TORLEVO.Enterprise.Common.Journal
 		#region Functions
 		protected virtual void Initialize()
 		{
-			// Only MessageTypes is created; FilterNames starts null and must be set before
+			// Only MessageTypes is created; FilterNames starts null and is treated as empty by
 			// GenerateParams.
 			MessageTypes = new List<string>();
 		}
@@ -217,8 +217,8 @@ namespace TORLEVO.Enterprise.Common.Journal
 		private string CreateXmlFilter(List<string> filterList)
 		{
 			StringBuilder filterBuilder = new StringBuilder();
-			// A null list throws here; an empty list gives an empty data element rather than null.
-			foreach (var eFilter in filterList)
+			// A null or empty list gives an empty data element rather than null.
+			foreach (var eFilter in filterList ?? new List<string>())
 			{
 				// For example, "GrantedAccess" becomes <object Value="GrantedAccess"/>, and all
 				// entries are wrapped in one data element.
