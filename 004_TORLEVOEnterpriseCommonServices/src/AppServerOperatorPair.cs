@@ -149,17 +149,23 @@ namespace TORLEVO.Enterprise.Common.Services
 
                         auditMessageBytes[24] = transType;         // Transaction Type
                         auditMessageBytes[13] = operatorName;      // Subject Name
-                        auditMessageBytes[11] = operatorKey.ClassType.FullName; // Subject Type
-                        auditMessageBytes[12] = operatorKey.Guid;               // Subject Guid 
-
-                        if (operatorKey.Tag.ContainsKey("PartitionID"))
+                        if (operatorKey != null)
                         {
-                            auditMessageBytes[19] = (int)operatorKey.Tag["PartitionID"]; // Subject Partition Id 
+                            auditMessageBytes[11] = operatorKey.ClassType.FullName; // Subject Type
+                            auditMessageBytes[12] = operatorKey.Guid;               // Subject Guid 
+
+                            if (operatorKey.Tag.ContainsKey("PartitionID"))
+                            {
+                                auditMessageBytes[19] = (int)operatorKey.Tag["PartitionID"]; // Subject Partition Id 
+                            }
                         }
 
                         auditMessageBytes[16] = appServerName;      // Secondary ObjectName
-                        auditMessageBytes[14] = appServerKey.ClassType.FullName;   // Secondary Type
-                        auditMessageBytes[15] = appServerKey.Guid;                 // Secondary Guid 
+                        if (appServerKey != null)
+                        {
+                            auditMessageBytes[14] = appServerKey.ClassType.FullName;   // Secondary Type
+                            auditMessageBytes[15] = appServerKey.Guid;                 // Secondary Guid 
+                        }
 
                         if (appServerPartitionID > 0)
                         {
