@@ -383,7 +383,7 @@ namespace TORLEVO.Enterprise.Common.Services
             {
                 // Double-checked creation: the second null test inside the lock stops two threads
                 // from both constructing the instance.
-                if (_singleton == null)
+                if (_singleton == null || !_singleton._initialized)
                     lock (_lockObject)
                     {
                         if (_singleton == null)
