@@ -1237,6 +1237,8 @@ namespace TORLEVO.Enterprise.Common.Services
           windowsPrincipal = windowsPrincipal.ToUpper(CultureInfo.InvariantCulture);
         }
 
+        string retrievingPrincipal = windowsPrincipal;
+
         try
         {          
           _rwLockSlim.EnterReadLock();
@@ -1360,7 +1362,7 @@ namespace TORLEVO.Enterprise.Common.Services
         {
           // Always runs, including on early returns and exceptions, so the principal is not left
           // marked as loading. While it is marked, isRetrieving short-circuits the checks.
-          doneRetrieving(windowsPrincipal);
+          doneRetrieving(retrievingPrincipal);
         }
 
         return operatorDso.ToDataServiceObject();
