@@ -90,13 +90,15 @@ namespace TORLEVO.Enterprise.Common.Services
 
                 // deserialize the layout xml
                 string layoutXml = row.Columns.First(c => c.ColumnName.Equals("LayoutXML", StringComparison.OrdinalIgnoreCase)).Value as string;
+                if (String.IsNullOrWhiteSpace(layoutXml))
+                    continue;
 
                 // rebuild a root element with the header and serialization for backwards compatibility
                 try
                 {
                     bool changed = false;
                     XDocument xdoc = XDocument.Parse(layoutXml);
-                    foreach (XElement contentPane in xdoc.Root.Element("contentPanes").Elements("contentPane"))
+                    foreach (XElement contentPane in xdoc.Root.Elements("contentPanes").Elements("contentPane"))
                     {
                         // every content pane will have some cf xml serialization describing its state
                         if (contentPane.Attribute("serializationId") != null && !String.IsNullOrWhiteSpace(contentPane.Attribute("serializationId").Value))
@@ -106,12 +108,12 @@ namespace TORLEVO.Enterprise.Common.Services
                             // the only one with sas ids at the moment is mapLite
                             if (cfstate.StartsWith(@"<Root><Type>TORLEVO.Enterprise.Client.Core.Objects.MapLite</Type>"))
                             {
-                                XElement cfXml = XElement.Parse(xdoc.Declaration.ToString() + cfstate);
+                                XElement cfXml = XElement.Parse(xdoc.Declaration + cfstate);
 
                                 // find out if we're in a collection or in a standalone object
                                 string dataObjectElement = cfXml.Descendants("DataObjects").Any() ? "DataObjects" : "DataObject";
                                 string valuesXml = cfXml.Descendants(dataObjectElement).First().Value.Substring(4);
-                                XElement dataObjectsXml = XElement.Parse(xdoc.Declaration.ToString() + valuesXml);
+                                XElement dataObjectsXml = XElement.Parse(xdoc.Declaration + valuesXml);
 
                                 // get SaS sooooo all the ids may need to be updated
                                 foreach (XElement value in dataObjectsXml.Descendants("{LanneDex.CrossFire.Common.Core}_values").Elements())
@@ -138,8 +140,9 @@ namespace TORLEVO.Enterprise.Common.Services
                         row.Columns.First(c => c.ColumnName.Equals("LayoutXML", StringComparison.OrdinalIgnoreCase)).Value = layoutXml;
 
                 }
-                catch
+                catch (Exception ex)
                 {
+                    throw new InvalidOperationException("Unable to convert the object ids in the layout xml.", ex);
                 }
 
                 #endregion
