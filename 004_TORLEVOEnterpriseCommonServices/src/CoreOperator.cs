@@ -152,7 +152,7 @@ namespace TORLEVO.Enterprise.Common.Services
             var signingProvider = EnterpriseAuthorizationService.CurrentDataSignatureProvider;
             // Returns false when there is no provider or no stored signature, so a missing
             // signature never counts as valid.
-            return signingProvider != null && Signature != null && signingProvider.Rehash(SignatureString, Signature);
+            return signingProvider != null && Signature != null && signingProvider.Rehash(this["Name"] as string + this["WindowsPrincipal"], Signature);
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace TORLEVO.Enterprise.Common.Services
             get
             {
                 // Booleans are joined as "True"/"False" text, and the order of the parts is fixed.
-                // Any change to the parts or their order changes the string that Rehash compares.
+                // Any change to the parts or their order changes this string.
                 return Name + WindowsPrincipal + Description + Protected + ClassType + Template;
             }
         }
