@@ -202,7 +202,7 @@ namespace TORLEVO.Enterprise.Common.Services
         {
             get
             {
-                return (bool)(this["TemplateID"] ?? false);
+                return Convert.ToBoolean(this["TemplateID"] ?? false);
             }
             set
             {
