@@ -83,7 +83,7 @@ namespace TORLEVO.Enterprise.Common.Services
         protected internal override void Validate()
         {
             if (!MarkForDeletion)
-                if (ClientServerConnection.Instance.FindCoreDSO(typeof(CoreWebFavoritesLayoutPair).FullName, "Url = ? AND LayoutGUID = ?", new object[] { Url, LayoutGUID }, false) is CoreDSO)
+                if (ClientServerConnection.Instance.FindCoreDSO(typeof(CoreWebFavoritesLayoutPair).FullName, "Url = ? AND LayoutGUID = ?", new object[] { Url, LayoutGUID }, false) is CoreDSO existing && !object.Equals(existing["ObjectID"], this["ObjectID"]))
                     throw new DataServiceException();
             base.Validate();
         }
