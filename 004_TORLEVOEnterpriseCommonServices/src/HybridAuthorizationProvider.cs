@@ -369,6 +369,8 @@ namespace TORLEVO.Enterprise.Common.Services
             for (int i = 0; i < _authorizationProviders.Count; i++)
             {
                 result = _authorizationProviders[i].RetrieveOperator(objectID);
+                if (result != null)
+                    break;
             }
 
             return result;
