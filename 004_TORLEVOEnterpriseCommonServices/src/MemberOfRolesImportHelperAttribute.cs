@@ -59,9 +59,9 @@ namespace TORLEVO.Enterprise.Common.Services
 						// holding "CN=" is used. First() throws when no part has it, which stops
 						// the remaining entries.
 						string all = roleName.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Where(roleNamePart => roleNamePart.Contains("CN=")).First();
-						// For "CN=Admins" (length 9) the start is 3 and the length is 6, giving
-						// "Admins". The length is only right when '=' sits at index 2.
-						roleName = all.Substring(all.IndexOf('=') + 1, all.Length - 3);
+						// For "CN=Admins" everything after the first '=' is taken, giving
+						// "Admins".
+						roleName = all.Substring(all.IndexOf('=') + 1);
 
 						ServerResult err = null;
 						CoreRole role = ClientServerConnection.Instance.FindObject(typeof(CoreRole), "Name = ? ", new object[] { roleName }) as CoreRole;
