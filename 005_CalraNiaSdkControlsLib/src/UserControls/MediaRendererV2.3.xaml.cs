@@ -299,7 +299,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 				// hosted control to be destroyed.
 				Task.Factory.StartNew(() =>
 				{
-					DestroyActiveXControl(_axControl);
+					Dispatcher.Invoke(new Action(() => DestroyActiveXControl(_axControl)));
 
 					// The instance is cleared only after the control is destroyed.
 					_videoControlInstance = null;
