@@ -289,10 +289,11 @@ namespace CalraNia.Sdk.ControlsLib.UserControls {
             if (!this.IsValidControl()) return MediaResultCode.NotInitialized;
 
             MediaResultCode rc = MediaResultCode.Generic_Failure;
+            GCHandle handle = default(GCHandle);
             try {
                 // The array is pinned so the garbage collector cannot move it while the native
                 // side reads from its address. The pin lasts until Free after the call returns.
-                GCHandle handle = GCHandle.Alloc(bitMask, GCHandleType.Pinned);
+                handle = GCHandle.Alloc(bitMask, GCHandleType.Pinned);
                 IntPtr bitmask = handle.AddrOfPinnedObject();
 
                 // The pinned address is passed on as a 32-bit integer, so IntPtr.ToInt32 throws
@@ -300,11 +301,13 @@ namespace CalraNia.Sdk.ControlsLib.UserControls {
                 // catch below and becomes the exception result code.
                 ResultCode code = _videoControlInstance.SetBitMask(paneId, bitmask.ToInt32(), width, height);
                 rc = GetMediaResultCode(code);
-                handle.Free();
             }
             catch (Exception ex) {
                 badl.WriteException(ex);
                 rc = badl.GetExceptionResultCode(ex);
+            }
+            finally {
+                if (handle.IsAllocated) handle.Free();
             }
 
             return rc;
