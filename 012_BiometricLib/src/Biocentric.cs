@@ -255,13 +255,19 @@ namespace BiometricLib {
          
          if (retVal != 0) {
             // Driver result -9 is stored as -754, which BioErrors shows as ESI_CARDNOTPRESENT. Any
-            // other nonzero result stores code 12 and points m_msg at the driver's own error text.
+            // other nonzero result stores code 12 and copies the driver's error text into m_msg.
             if (retVal == -9) {
                m_err = -754;
             }
             else {
                this.m_err = 12;//SmartCardError
-               m_msg = Biocentric.QC_GetSmartCardError(retVal);
+               byte[] errBytes = new byte[80];
+               string errText = Marshal.PtrToStringAnsi(Biocentric.QC_GetSmartCardError(retVal));
+               if (errText != null) {
+                  byte[] textBytes = Encoding.Default.GetBytes(errText);
+                  Array.Copy(textBytes, errBytes, Math.Min(textBytes.Length, 79));
+               }
+               Marshal.Copy(errBytes, 0, this.m_msg, 80);
             }
 
             // The name buffer is freed on both the failure and the success path.
