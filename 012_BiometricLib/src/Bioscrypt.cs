@@ -306,12 +306,12 @@ namespace BiometricLib
 					bii_Template.index = global::System.Convert.ToByte(finger);
 					bii_Template.employeeId = (uint)this.cardNum;
 					bii_Template.id = (uint)this.cardNum;
-					// The name is cut to the 16-byte name field. Each char goes through
-					// Convert.ToByte, which throws OverflowException for characters above 255.
+					// The name is cut to the 16-byte name field. Each char is cast to a byte,
+					// which keeps only its low 8 bits for characters above 255.
 					int num = global::System.Math.Min(this.cardName.Length, 16);
 					for (int i = 0; i < num; i++)
 					{
-						bii_Template.name[i] = global::System.Convert.ToByte(this.cardName[i]);
+						bii_Template.name[i] = (byte)this.cardName[i];
 						// Copying stops at an embedded NUL, so nothing after it reaches the
 						// template.
 						if (bii_Template.name[i] == 0)
@@ -748,14 +748,13 @@ namespace BiometricLib
 				return 0;
 			}
 			int num = this.m_err;
-			// The cap uses GetUpperBound rather than Length. With a 10-slot array, at most 9
-			// templates are listed and fingers[9] is never written.
-			if (num > fingers.GetUpperBound(0))
+			// The cap uses Length. With a 10-slot array, at most 10 templates are listed.
+			if (num > fingers.Length)
 			{
-				num = fingers.GetUpperBound(0);
+				num = fingers.Length;
 			}
 			// The buffer holds two ints per template: num * 4 * 2 bytes, so 3 templates take 24
-			// bytes. num has already been capped to the upper bound of the caller's fingers array.
+			// bytes. num has already been capped to the length of the caller's fingers array.
 			global::System.IntPtr intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<int>(num) * num * 2);
 			this.m_err = Bioscrypt.BII_ESI_Get_Template_Admin_List(intPtr);
 			if (this.m_err < 0)
@@ -914,7 +913,7 @@ namespace BiometricLib
 			wIEGAND.w0 = this.m_wiegand[0];
 			wIEGAND.w1 = this.m_wiegand[1];
 			// The buffer takes the two card-number words laid out as in the WIEGAND struct.
-			global::System.IntPtr intPtr2 = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<uint>(this.m_wiegand[0] * 2U));
+			global::System.IntPtr intPtr2 = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<Bioscrypt.WIEGAND>(wIEGAND));
 			global::System.Runtime.InteropServices.Marshal.StructureToPtr<Bioscrypt.WIEGAND>(wIEGAND, intPtr2, true);
 			this.m_err = Bioscrypt.BII_ESI_Set_Wiegand_String(index, intPtr, intPtr2, 0);
 			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
