@@ -539,7 +539,7 @@ namespace BiometricLib
 
             // copy the data to dotnet structures
             imageSize = Marshal.SizeOf(val) * (width * height);
-            Marshal.Copy(data, data2, 0, imageSize);
+            Marshal.Copy(data, data2, 0, Marshal.SizeOf(val) * (origWidth * height));
 
             // fill the array with the proper values
             i = 0;
