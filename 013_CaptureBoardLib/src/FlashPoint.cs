@@ -64,7 +64,7 @@ namespace CaptureBoardLib
                                                      300,
                                                      600,
                                                      1200,
-                                                     1050,
+                                                     1800,
                                                      2400,
                                                      4800,
                                                      7200,
