@@ -147,7 +147,7 @@ namespace CCUREIDBadge
                 if( TextSourceEnum.DynamicText == _objectData.TextSource)
 				{
 					// Blank or single-space text counts as empty.
-					if(("" == _objectData.Text) || (" " == _objectData.Text) )
+					if(("" == _objectData.Text) || (" " == _objectData.Text) || (new DateTime(1753,1,1,0,0,0, DateTimeKind.Unspecified).ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat) == _objectData.Text) )
 					{
 					   // Text equal to this date, formatted for the current culture, is also
 					   // treated as empty. The match depends on the culture's date format.
@@ -190,7 +190,7 @@ namespace CCUREIDBadge
 						{
 
                             _objectData.Text = _badgeHeader.FileData.GetDataValue(_objectData.TextDynamicTag);
-							if(("" == _objectData.Text) || (" " == _objectData.Text) )
+							if(("" == _objectData.Text) || (" " == _objectData.Text) || (new DateTime(1753,1,1,0,0,0, DateTimeKind.Unspecified).ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat) == _objectData.Text) )
 							{
 								DateTime myDate = new DateTime(1753,1,1,0,0,0, DateTimeKind.Unspecified);
 								if(myDate.ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat) == _objectData.Text)
