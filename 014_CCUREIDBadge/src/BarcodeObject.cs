@@ -254,7 +254,10 @@ namespace CCUREIDBadge
             // at the aligned offset.
             if (grMain == null)
             {
-                graphics2.DrawImage(image, (int) x, (int) y);
+                if (image != null)
+                {
+                    graphics2.DrawImage(image, (int) x, (int) y);
+                }
             }
             else
             {
@@ -271,7 +274,10 @@ namespace CCUREIDBadge
                 tf.Height = height2;
             }
             graphics2.Dispose();
-            image.Dispose();
+            if (image != null)
+            {
+                image.Dispose();
+            }
             if (grMain != null)
             {
                 g.Dispose();
@@ -454,7 +460,7 @@ namespace CCUREIDBadge
             ptrBarCode.crForeColor = ColorTranslator.ToOle(this.BCColorFG);
             ptrBarCode.crBackColor = ColorTranslator.ToOle(this.BCColorBG);
             // The device context must be released before dc is used again through GDI+. Every path
-            // below except the error path releases it.
+            // below releases it.
             IntPtr hdc = dc.GetHdc();
             if (ptrBarCode.nSymbology == 13)
             {
@@ -483,6 +489,7 @@ namespace CCUREIDBadge
                 // The error text is fetched into a fixed 1024-character buffer.
                 str = new string(' ', 0x400);
                 modWasp.BC_StrErr(num, str, 0x400);
+                dc.ReleaseHdc(hdc);
                 ptrBarCode = new modWasp.BARCODEINFO();
             }
             else
@@ -527,19 +534,19 @@ namespace CCUREIDBadge
                     fDrawnWidth += ((2f * (((sbWidth / 5f) * sbWidth) * sbWidth)) - (num2 * sbWidth));
                     fDrawnHeight += ((1f * (((sbWidth / 5f) * sbWidth) * sbWidth)) - (num3 * sbWidth));
                 }
-                dc.ReleaseHdc(hdc);
                 Bitmap bitmap2 = new Bitmap(Convert.ToInt32(ptrBarCode.fDrawnWidth), Convert.ToInt32(ptrBarCode.fDrawnHeight));
-                bitmap2.SetResolution(dc.DpiX, dc.DpiY);
                 Graphics graphics2 = Graphics.FromImage(bitmap2);
                 IntPtr ptr = graphics2.GetHdc();
                 // Pixels are copied from the drawing surface only in print and execute modes. In
                 // the other modes the returned bitmap stays blank.
                 if ((CCUREIDBadgeData.StartupMode.PRINTSTOCK == this._mode) || (CCUREIDBadgeData.StartupMode.BADGEEXECUTE == this._mode))
                 {
-                    BitBlt(ptr.ToInt32(), 0, 0, (int) ptrBarCode.fDrawnWidth, (int) ptrBarCode.fDrawnHeight, hdc.ToInt32(), 0, 0, 13369376);
+                    BitBlt(ptr.ToInt32(), 0, 0, (int) ptrBarCode.fDrawnWidth, (int) ptrBarCode.fDrawnHeight, hdc.ToInt32(), (int) ((rcCtrl.X * ptrBarCode.nMagPct) / 100f), (int) ((rcCtrl.Y * ptrBarCode.nMagPct) / 100f), 13369376);
                 }
                 graphics2.ReleaseHdc(ptr);
+                dc.ReleaseHdc(hdc);
                 graphics2.Dispose();
+                bitmap2.SetResolution(dc.DpiX, dc.DpiY);
                 ptrBarCode = new modWasp.BARCODEINFO();
                 return (Bitmap) bitmap2.Clone();
             }
