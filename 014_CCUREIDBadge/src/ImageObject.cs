@@ -556,6 +556,8 @@ namespace CCUREIDBadge
             if (BitmapData.Exists(this.BGImagePath))
             {
                 Bitmap bm = new BitmapData(this.BGImagePath).Load();
+                if (bm == null)
+                    return estBgd;
 
                 // Use color averaging to find an average background
                 int rTotal = 0, gTotal = 0, bTotal = 0;
@@ -714,7 +716,7 @@ namespace CCUREIDBadge
             };
             // Fits by width first: 200 wide at ratio 0.75 gives 200x150. The loops below then trim
             // until both sides fit the area.
-            if (OldHeight <= ctrlHeight)
+            if ((int)(ctrlWidth * ratioOld) <= ctrlHeight)
             {
                 maxWidth = ctrlWidth;  // Use background display height
                 maxHeight = (int)(maxWidth * ratioOld);
@@ -724,7 +726,7 @@ namespace CCUREIDBadge
                     maxWidth--;
                 }
             } 
-            else if (OldWidth <= ctrlWidth)
+            else
             {
                 maxHeight = ctrlHeight;  // Use background display width
                 maxWidth = (int)(maxHeight / ratioOld);
