@@ -253,6 +253,9 @@ namespace CCUREIDBadge
                 case kSymbologyDataMatrix:
                     fnb_kSymbologyStr = "Data Matrix";
                     break;
+                case kSymbologyLOGMARS:
+                    fnb_kSymbologyStr = "LOGMARS";
+                    break;
                 case kSymbologyNormalText:
                     fnb_kSymbologyStr = "Normal Text";
                     break;
