@@ -1515,10 +1515,14 @@ private System.Windows.Forms.ImageList imageList1;
 			// reset backlight
 			backlightHScroll.Value = 0;
 			backlightText.Text = "0";
+			m_camera.backLightValue = (short)0;
+			m_camera.SetBackLight((short)0);
 
 			// reset sharpness
 			detailHScroll.Value = 5;
 			detailText.Text = "5";
+			m_camera.detailValue = (short)5;
+			m_camera.SetSharpness((short)5);
 		}
 
 		// start the display after the form has opened
