@@ -1638,7 +1638,7 @@ namespace CCUREIDImportExportFile
                             ctrl._textSource = TextSourceEnum.StaticText; //this is the original text was supplied to databasefield
                             // The star is added only where it is missing, so "ABC" becomes "*ABC*"
                             // and "*ABC*" stays unchanged.
-                            if ("*" != ctrl._text.Substring(0, 1))
+                            if (ctrl._text.Length == 0 || "*" != ctrl._text.Substring(0, 1))
                             {
                                 ctrl._text = "*" + ctrl._text;
                             }
