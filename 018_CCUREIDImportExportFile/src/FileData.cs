@@ -78,9 +78,14 @@ namespace CCUREIDImportExportFile {
                         }
                         partialRecord = true;
                     }
+                    bool skipLF = startPos > iRead;
                     iRead = fs.Read(bufferBlock, 0, bufferBlock.Length);
                     endPos = 0;
                     startPos = 0;
+                    if (skipLF) {
+                        endPos = 1;
+                        startPos = 1;
+                    }
                 };
 
                 // A last line with no CR at the end of the file is still kept.
@@ -135,6 +140,10 @@ namespace CCUREIDImportExportFile {
                     // The key ends at the first '=', or at the first space if there is no '='.
                     // "Port=80" and "Port 80" both give "80". A line starting with the separator
                     // is ignored.
+                    if (workString[0] == '[') {
+                        keyValue = def;
+                        break;
+                    }
                     pos = workString.IndexOf('=');
                     if (pos < 0 )
                         pos = workString.IndexOf(' ');

@@ -288,7 +288,11 @@ namespace IniFileLib
 				_personBadgeData.UDFData = udfData;
 				try
 				{
-					ClientServerConnection.Instance.PersistObject(_personBadgeData);
+					ServerResult result = ClientServerConnection.Instance.PersistObject(_personBadgeData);
+					if (result.Fault != null)
+					{
+						throw new DataServiceException(result.Fault.Message);
+					}
 				}
 				catch
 				{
