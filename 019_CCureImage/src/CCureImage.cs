@@ -532,7 +532,7 @@ namespace CCureImage
 			try
 			{
 				// Static re-entrancy guard, shared with all instances. Any exception is swallowed
-				// by the empty catch.
+				// by the catch, which clears the guard.
 				if(RepaintBarcode_bAlreadyPainting == true) 
 				{
 					return;
@@ -593,6 +593,7 @@ namespace CCureImage
 		        
 			catch
 			{
+				RepaintBarcode_bAlreadyPainting = false;
 		    }		    
 		}
 
@@ -1463,15 +1464,21 @@ namespace CCureImage
 					break;
 
 				case Keys.Shift | Keys.Space | Keys.MButton | Keys.RButton:
+					if(m_badgeObject.Height > 1)
+					{
 						m_badgeObject.Height -= 1;
 						picCanvas.Height = m_badgeObject.Height;
 						this.Height = m_badgeObject.Height + 14;
+					}
 					break;
 
 				case Keys.Shift | Keys.Space | Keys.MButton | Keys.LButton:
+					if(m_badgeObject.Width > 1)
+					{
 						m_badgeObject.Width -=1;
 						picCanvas.Width = m_badgeObject.Width;
 						this.Width = m_badgeObject.Width + 14;
+					}
 					break;
 
 				case Keys.Shift | Keys.Space | Keys.MButton | Keys.RButton | Keys.LButton:
