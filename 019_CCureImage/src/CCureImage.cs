@@ -357,6 +357,8 @@ namespace CCureImage
 			}
 			//===================================================================
 			RenderImage_bAlreadyPainting = true;
+			try
+			{
 		
             // The badge object draws itself into the graphics. The canvas and the control are then
             // sized to it, with 7 pixels of margin on each side (hence +14). Example: a 100x40
@@ -370,8 +372,12 @@ namespace CCureImage
             this.Width = m_badgeObject.Width + 14;
             this.Height = m_badgeObject.Height + 14;
 						
-			//=============================================================
-			RenderImage_bAlreadyPainting = false;
+			}
+			finally
+			{
+				// Runs even if Render throws, so the flag is always cleared.
+				RenderImage_bAlreadyPainting = false;
+			}
 			// Always returns null. Callers use only the side effects.
 			return null;
 
@@ -451,15 +457,19 @@ namespace CCureImage
 			grMain = Graphics.FromImage(picCanvas.Image);
 			
 			//-------------------------------------------------------------
-			this.RenderImage(grMain, rcRect);
+			try
+			{
+				this.RenderImage(grMain, rcRect);
+			}
+			finally
+			{
+				// Runs even if the render throws, so the flag is always cleared.
+				RepaintControl_bAlreadyPainting = false;
+			}
 						
 			//=============================================================
             if (oBitMap != null)
                 oBitMap.Dispose();
-
-			
-			//=============================================================
-			RepaintControl_bAlreadyPainting = false;
 		}
 
 		//=============================================================================== 

@@ -62,6 +62,8 @@ namespace CCureImage
             // call returns at once and draws nothing.
             if (RenderImage_bAlreadyPainting) return null;
             RenderImage_bAlreadyPainting = true;
+            try
+            {
            
             m_badgeObject.Render(grMain, rcCtrl, 1.0f, 1.0f);
             // Copies back the size the object reports after rendering, which may differ from the
@@ -70,9 +72,12 @@ namespace CCureImage
             this.Height = m_badgeObject.Height;
 
             
-            // Not reached if Render throws, which would leave the flag set and block all later
-            // image renders.
-            RenderImage_bAlreadyPainting = false;
+            }
+            finally
+            {
+                // Runs even if Render throws, so the flag is always cleared.
+                RenderImage_bAlreadyPainting = false;
+            }
             return null;
         }
 
