@@ -214,9 +214,18 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                                 TimeSpan time_diff = new TimeSpan(0, 0, 0);
 
                                 // FindSystemTimeZoneById throws rather than returning null when
-                                // the standard name is not a known system zone, so that exception
-                                // leaves this method uncaught.
-                                TimeZoneInfo newTimeZone = TimeZoneInfo.FindSystemTimeZoneById(tz.StandardName);
+                                // the standard name is not a known system zone, so that case shows
+                                // a message and ends the method.
+                                TimeZoneInfo newTimeZone;
+                                try
+                                {
+                                    newTimeZone = TimeZoneInfo.FindSystemTimeZoneById(tz.StandardName);
+                                }
+                                catch (Exception ex) when (ex is TimeZoneNotFoundException || ex is InvalidTimeZoneException)
+                                {
+                                    MessageBox.Show(string.Format(Resources.UnableToRetrieveRequestedVideo, ex.Message));
+                                    return null;
+                                }
                                 if (newTimeZone != null)
                                 {
                                     // Offsets are taken at the current moment, not at the
