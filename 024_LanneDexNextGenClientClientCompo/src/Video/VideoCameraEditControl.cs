@@ -392,6 +392,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                     MessageBox.Show(String.Format("{0}-numberNUpDn_ValueChanged {1}", Properties.Resources.COMError, COMExcep.Message),
                         Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                 }
+                catch (OverflowException)
+                {
+                    // A number outside the preview's range is not previewed; Saving rejects it.
+                    XFTrace(TraceLevel.Verbose, "Camera number out of preview range");
+                }
             }
         }
         #endregion      
