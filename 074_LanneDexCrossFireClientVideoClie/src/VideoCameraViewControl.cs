@@ -937,11 +937,11 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
         private void videoCameraTimer_Tick(object sender, EventArgs e)
         {
             _progressCount++;
-            // The timer stops only when the count equals the post-alarm time returned by
-            // SetRecordCamera. With the 1000 ms interval, each tick is one second. For example, a
-            // value of 20 fills the bar at tick 15, holds it there, and ends the recording display
-            // at tick 20.
-            if (_progressCount == _postalarmtime)
+            // The timer stops once the count reaches the post-alarm time returned by
+            // SetRecordCamera, or on the first tick when it is below 1. With the 1000 ms interval,
+            // each tick is one second. For example, a value of 20 fills the bar at tick 15, holds it
+            // there, and ends the recording display at tick 20.
+            if (_progressCount >= _postalarmtime)
             {
                 videoCameraTimer.Stop();
                 videoCameraTimer.Enabled = false;

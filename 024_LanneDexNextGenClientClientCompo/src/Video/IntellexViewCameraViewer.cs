@@ -1039,17 +1039,17 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                         }
                     }
 
-                    // When the server has no TimeZoneKey, timeZoneObj stays null and the next line
-                    // throws.
+                    // When the server has no TimeZoneKey, timeZoneObj stays null and the client's
+                    // zone is used, so the times are passed through unchanged.
                     String tzSetName = "";
                     // Both names are mapped from "Malay Peninsula Standard Time" to "Singapore
                     // Standard Time" before being compared, so the two spellings of that zone
                     // count as the same.
-                    if (timeZoneObj.StandardName.ToString().CompareTo("Malay Peninsula Standard Time") == 0)
+                    if (timeZoneObj != null && timeZoneObj.StandardName.ToString().CompareTo("Malay Peninsula Standard Time") == 0)
                     {
                         tzSetName = "Singapore Standard Time";
                     }
-                    else
+                    else if (timeZoneObj != null)
                     {
                         tzSetName = timeZoneObj.StandardName;
                     }
@@ -1066,7 +1066,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
 
                     // With equal zones the times are passed through unchanged. Otherwise they are
                     // converted into the recorder's zone.
-                    if (String.Compare(tzSetName, myCurrentTimeZoneName) == 0)
+                    if (timeZoneObj == null || String.Compare(tzSetName, myCurrentTimeZoneName) == 0)
                     {
                         videoForm.StartDataTime = UICommand.StartDateTime;
                         videoForm.StopDataTime = UICommand.EndDateTime;
@@ -1075,8 +1075,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                     {
                         TimeSpan differenceTimeSpan = new TimeSpan(0, 0, 0);
                         // An unknown ID throws TimeZoneNotFoundException here rather than
-                        // returning null. That exception is not caught in this method.
-                        TimeZoneInfo theTimeZoneInfo = TimeZoneInfo.FindSystemTimeZoneById(tzSetName);
+                        // returning null; it leaves theTimeZoneInfo null, so no conversion runs.
+                        TimeZoneInfo theTimeZoneInfo = null;
+                        try { theTimeZoneInfo = TimeZoneInfo.FindSystemTimeZoneById(tzSetName); }
+                        catch (TimeZoneNotFoundException) { }
                         if (theTimeZoneInfo != null)
                         {
                             System.DateTime currentDateTime = System.DateTime.Now;

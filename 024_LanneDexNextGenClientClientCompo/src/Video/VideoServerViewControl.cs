@@ -614,6 +614,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
     {
       System.Diagnostics.Trace.WriteLine("Entering toolStripButtonRefresh_Click");
 
+      if (_dataObject == null) return;
+
       // -1 is the value before any probe. Only a result of 0 is treated as a failed connection.
       int bServerExists = -1;
 
@@ -731,9 +733,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
         //we will convert the malay peninsula to the singapore time. 
         //ref. http://msdn.microsoft.com/en-us/library/ms912391-winembedded-standard.aspx 
         string timezoneID = "";
-        if (timeZone.StandardName.ToString().CompareTo("Malay Peninsula Standard Time") == 0)
+        if (timeZone != null && timeZone.StandardName.ToString().CompareTo("Malay Peninsula Standard Time") == 0)
           timezoneID = "Singapore Standard Time";
-        else
+        else if (timeZone != null)
           timezoneID = timeZone.StandardName;
 
         string pctimezoneID = "";
@@ -741,6 +743,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
           pctimezoneID = "Singapore Standard Time";
         else
           pctimezoneID = TimeZone.CurrentTimeZone.StandardName;
+
+        if (timeZone == null)
+          timezoneID = pctimezoneID;
 
         if (string.Compare(timezoneID, pctimezoneID) == 0) //no adjustment on playback
         {
@@ -750,7 +755,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
         else //need to adjust playback time to PC time
         {
           System.TimeSpan adjustTS = new System.TimeSpan(0, 0, 0);
-          TimeZoneInfo VStimeZoneInfo = TimeZoneInfo.FindSystemTimeZoneById(timezoneID);
+          TimeZoneInfo VStimeZoneInfo = null;
+          try { VStimeZoneInfo = TimeZoneInfo.FindSystemTimeZoneById(timezoneID); }
+          catch (TimeZoneNotFoundException) { }
           if (VStimeZoneInfo != null)
           {
             DateTime now = DateTime.Now;
@@ -783,8 +790,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
             }
           }
         }
-        _vid.StartDataTime = UICommand.StartDateTime;
-        _vid.StopDataTime = UICommand.EndDateTime;
         _vid.VideoFileName = UICommand.Videofile;
         _vid.OperatorCanDO = _canDoPrivilege;
 
@@ -922,8 +927,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
     private void videoServerTimer_Tick(object sender, EventArgs e)
     {
       _progressCount++;
-      // An exact equality check. A _postalarmtime below 1 is never reached.
-      if (_progressCount == _postalarmtime) //re-set
+      // Stops once the count reaches _postalarmtime, or on the first tick when it is below 1.
+      if (_progressCount >= _postalarmtime) //re-set
       {
         videoServerTimer.Stop();
         videoServerTimer.Enabled = false;
@@ -934,7 +939,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
         toolStripButtonRetrieveVideo.Enabled = true;
       }
       else
-        toolStripProgressBar.Value = _progressCount;
+        toolStripProgressBar.Value = Math.Min(_progressCount, toolStripProgressBar.Maximum);
     }
 
     #endregion
@@ -958,7 +963,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
         if (key == null) return;
 
         // Notifications for every VideoServer arrive here. Other servers are ignored.
-        if ((int)key.Values[0] != _dataObject.ObjectID)
+        if (_dataObject == null || (int)key.Values[0] != _dataObject.ObjectID)
           return;
 
         try
@@ -1026,9 +1031,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
       {
         ObjectKey key = sender as ObjectKey;
         // The deletion must be compared before _dataObject is cleared. Afterwards, later events
-        // for any server would fail on the null reference.
+        // for any server are ignored.
         int currentId = (int)key.Values[0];
-        if (currentId != _dataObject.ObjectID)
+        if (_dataObject == null || currentId != _dataObject.ObjectID)
           return;
 
         _dataObject = null;
