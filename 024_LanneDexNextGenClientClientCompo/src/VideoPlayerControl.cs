@@ -215,14 +215,8 @@ namespace LanneDex.NextGen.Client.ClientComponents
         /// <param name="fileName">Name of the file.</param>
         public VideoPlayerControl(string fileName)
         {
-            // A null or empty file name returns before InitializeComponent, which leaves every
-            // designer field null; any later use of the toolbar, the player or the remote control
-            // on such an instance throws NullReferenceException.
-            if (string.IsNullOrEmpty(fileName))
-            {
-                return;
-            }
-
+            // A null or empty file name runs InitializeComponent too, so every designer field
+            // exists for later use of the toolbar, the player or the remote control.
             this.InitializeComponent();
         } 
 
@@ -483,9 +477,17 @@ namespace LanneDex.NextGen.Client.ClientComponents
                     string windowsTimezoneName = timeZoneObject.StandardName;
                     TimeSpan difference = new TimeSpan(0, 0, 0);
                     // FindSystemTimeZoneById throws TimeZoneNotFoundException for an unknown id
-                    // instead of returning null, and that exception is not caught here; the null
-                    // check below never sees a missing zone.
-                    System.TimeZoneInfo identified = System.TimeZoneInfo.FindSystemTimeZoneById(timeZoneObject.StandardName);
+                    // instead of returning null; that exception leaves identified null, so the
+                    // null check below sees a missing zone.
+                    System.TimeZoneInfo identified = null;
+                    try
+                    {
+                        identified = System.TimeZoneInfo.FindSystemTimeZoneById(timeZoneObject.StandardName);
+                    }
+                    catch (System.TimeZoneNotFoundException)
+                    {
+                    }
+
                     if (identified != null)
                     {
                         DateTime currentTime = System.DateTime.Now;
@@ -797,10 +799,9 @@ namespace LanneDex.NextGen.Client.ClientComponents
             }
             else if (INTELLEXAPILib.eVideoReason.eVideoProgress == e.eReason)
             {
-                // Value is set before Maximum, so a value above the old maximum throws
-                // ArgumentOutOfRangeException.
-                this.exportProgressBar.Value = e.lData1;
+                // Maximum is set before Value, so a value above the old maximum is accepted.
                 this.exportProgressBar.Maximum = e.lData2;
+                this.exportProgressBar.Value = e.lData1;
             }
             else if (INTELLEXAPILib.eVideoReason.eVideoError == e.eReason)
             {

@@ -150,15 +150,10 @@ namespace LanneDex.NextGen.Client.ClientComponents
 			InitializeComponent();
 		}
 		/// <summary>
-		/// An empty file name returns before InitializeComponent, which leaves every control null.
+		/// An empty file name runs InitializeComponent too, so every control exists.
 		/// </summary>
 		public VideoPlayerForm(string fileName)
 		{
-			if(String.IsNullOrEmpty(fileName))
-			{
-				return;
-			}
-			
 			InitializeComponent();
 			this.Resize += new EventHandler(VideoPlayerForm_Resize);
 		}
