@@ -680,13 +680,13 @@ namespace LanneDex.NextGen.Client.ClientComponents
 
                 if (1 == this._mode)
                 {
-                    // In mode 1 saving follows the operator right; in any other mode it is the
-                    // reverse of that right.
+                    // In mode 1 saving follows the operator right; in any other mode it follows
+                    // that right too.
                     this.saveVideoButton.Enabled = this._operatorCanDO;
                 }
                 else
                 {
-                    this.saveVideoButton.Enabled = !this._operatorCanDO; 
+                    this.saveVideoButton.Enabled = this._operatorCanDO; 
                 }
 
                 this.emailVideoButton.Enabled = this._operatorCanDO;
@@ -750,21 +750,33 @@ namespace LanneDex.NextGen.Client.ClientComponents
             catch (ObjectDisposedException)
             {
                 SetStatusCallback pButtonSave_Callback = new SetStatusCallback(this.SetSaveVideoButtonEnabled);
-                this.Invoke(pButtonSave_Callback, new object[] { true });
+                if (!this.IsDisposed && this.IsHandleCreated)
+                {
+                    this.Invoke(pButtonSave_Callback, new object[] { true });
+                }
             
                 lock (this.velnerioAVIExportLock)
                 {
-                    this.velnerioAVIExport.Cancel();
+                    if (this.velnerioAVIExport != null)
+                    {
+                        this.velnerioAVIExport.Cancel();
+                    }
                 }
             }
             catch (System.InvalidOperationException)
             {
                 SetStatusCallback pButtonSaveCallback = new SetStatusCallback(this.SetSaveVideoButtonEnabled);
-                this.Invoke(pButtonSaveCallback, new object[] { true });
+                if (!this.IsDisposed && this.IsHandleCreated)
+                {
+                    this.Invoke(pButtonSaveCallback, new object[] { true });
+                }
 
                 lock (this.velnerioAVIExportLock)
                 {
-                    this.velnerioAVIExport.Cancel();
+                    if (this.velnerioAVIExport != null)
+                    {
+                        this.velnerioAVIExport.Cancel();
+                    }
                 }
             }
         }

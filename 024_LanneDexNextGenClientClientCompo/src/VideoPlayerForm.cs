@@ -435,15 +435,15 @@ namespace LanneDex.NextGen.Client.ClientComponents
 					}
 				}
 
-				// In mode 1 the save button follows _operatorCanDO. In any other mode it takes the
-				// opposite value.
+				// In mode 1 the save button follows _operatorCanDO. In any other mode it also
+				// follows _operatorCanDO.
 				if(1 == _mode)
 				{
 					this.saveVideoButton.Enabled = _operatorCanDO;
 				}
 				else
 				{
-					this.saveVideoButton.Enabled = !_operatorCanDO;
+					this.saveVideoButton.Enabled = _operatorCanDO;
 				}
 				this.emailVideoButton.Enabled = _operatorCanDO;
 			}
@@ -476,20 +476,32 @@ namespace LanneDex.NextGen.Client.ClientComponents
 			catch (System.ObjectDisposedException)
 			{
 				SetStatusCallback d = new SetStatusCallback(SetSaveVideoButtonEnabled);
-				Invoke(d, new object[] {true});
+				if (!IsDisposed && IsHandleCreated)
+				{
+					Invoke(d, new object[] {true});
+				}
 				lock(axVelnerioPlayerUILock) //Thread safe locks for ActiveX
 				{
-					velnerioAVIExport.Cancel();
+					if (velnerioAVIExport != null)
+					{
+						velnerioAVIExport.Cancel();
+					}
 				}
 				return;
 			}
 			catch (System.InvalidOperationException)
 			{
 				SetStatusCallback d = new SetStatusCallback(SetSaveVideoButtonEnabled);
-				Invoke(d, new object[] {true});
+				if (!IsDisposed && IsHandleCreated)
+				{
+					Invoke(d, new object[] {true});
+				}
 				lock(axVelnerioPlayerUILock) //Thread safe locks for ActiveX
 				{
-					velnerioAVIExport.Cancel();
+					if (velnerioAVIExport != null)
+					{
+						velnerioAVIExport.Cancel();
+					}
 				}
 				return;
 			}
