@@ -34,7 +34,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
                     }
 
                     x509Name = x509Name.ToLower();
-                    if ((x509Name != string.Empty) && (x509Name.Contains(fqdnName)))
+                    if ((x509Name != string.Empty) && x509Name.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Any(l => l.Trim().EndsWith("=" + fqdnName.ToLower())))
                     {
                         if (Convert.ToDateTime(x509.GetExpirationDateString()) > DateTime.Now)
                         {
@@ -51,10 +51,10 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
 
                 X509Certificate2 webCert = null;
                 Uri uri = new Uri("https://" + fqdnName + ":" + port);
-                ServicePointManager.ServerCertificateValidationCallback += new RemoteCertificateValidationCallback(ValidateCertificateBypass);
                 ServicePointManager.FindServicePoint(uri);            
                 HttpWebRequest request = WebRequest.Create(uri) as HttpWebRequest;            
 
+                request.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(ValidateCertificateBypass);
                 using (var poke = request.GetResponse()) { }
                 {
                     try
@@ -81,11 +81,6 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
             {                
                 return ;
             }
-            finally
-            {
-                ServicePointManager.ServerCertificateValidationCallback -= new RemoteCertificateValidationCallback(ValidateCertificateBypass);
-                ServicePointManager.ServerCertificateValidationCallback = null;
-            }            
         }
 
         public static bool ValidateCertificateBypass(object sender, X509Certificate cert, X509Chain chain, SslPolicyErrors errors)
