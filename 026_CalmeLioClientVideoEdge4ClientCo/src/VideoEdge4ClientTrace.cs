@@ -25,9 +25,10 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
 
         static VideoEdge4ClientTrace()
         {
-            // Forces Error level whenever the class is first used, overriding whatever level the
-            // switch read from configuration.
-            _traceSwitch.Level = TraceLevel.Error;
+            // Raises the level to Error when the switch read from configuration is off, and keeps
+            // any higher configured level.
+            if (_traceSwitch.Level == TraceLevel.Off)
+                _traceSwitch.Level = TraceLevel.Error;
         }
 
         private static string Transform(object value)
@@ -38,8 +39,8 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
         public static void WriteLine(object value)
         {
             var message = Transform(value);
-            // Verbose-only output, so with the level set to Error above these messages are never
-            // written.
+            // Verbose-only output, so these messages are written only when the switch is set to
+            // Verbose.
             Trace.WriteLineIf(_traceSwitch.TraceVerbose, message);
         }
 
