@@ -43,11 +43,15 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
 
         public override Image StateImage(string stateCode)
         {
-            // Offline and Reconnecting codes also return the online image, so only codes outside
-            // these four fall through to the selection-based lookup.
-            if (((stateCode == "Online") || (stateCode == JournalLogDeviceStateCodes.Connected.ToString())) || ((stateCode == JournalLogDeviceStateCodes.Offline.ToString()) || (stateCode == JournalLogDeviceStateCodes.Reconnecting.ToString())))
+            // Online and Connected codes return the online image, Offline and Reconnecting codes
+            // the offline image; all other codes fall through to the selection-based lookup.
+            if ((stateCode == "Online") || (stateCode == JournalLogDeviceStateCodes.Connected.ToString()))
             {
                 return Resources.VideoServerOnline;
+            }
+            if ((stateCode == JournalLogDeviceStateCodes.Offline.ToString()) || (stateCode == JournalLogDeviceStateCodes.Reconnecting.ToString()))
+            {
+                return Resources.VideoServerOffline;
             }
             return this.StateImage(-1, false);
         }

@@ -130,7 +130,7 @@ namespace CalmeLio.Common.VideoEdge4.Common
 		[EnumMember]
 		ProtectionStatusMonitor,
 
-		// the connection states whose codes 026's server component shows with the online image
+		// the connection states whose codes 026's server component shows with the online or offline image
 		[EnumMember]
 		Connected,
 
