@@ -108,8 +108,8 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
             _videoEdge4VideoServer = base.DataObject as INVR4VideoServer;
 
             IList<SharedVideoCamera> cameraList = GetAllCameras();
-            // GetAllCameras returns null when the recorder rejects the camera list request, after
-            // it has already shown a message, so nothing is changed here.
+            // GetAllCameras returns null when the recorder cannot be created or rejects the camera
+            // list request, after it has already shown a message, so nothing is changed here.
             if (cameraList == null)
             {
                 return;
@@ -419,6 +419,11 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
                         cameraList.Add(camera);
                     }
                 }
+            }
+            else
+            {
+                MessageBox.Show(Resources.MessageGetCameraFailed, Resources.VideoEdge4, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return null;
             }
             return cameraList;
         }
