@@ -315,9 +315,9 @@ namespace CalmeLio.Common.VideoEdge4.ControlsLibCommon
                 FrameRewIcon.PauseMode();
 
                 // Disable jump rew/fwd
-                _jumpRewEnabled.Source.Boolean = false;
-                _jumpFwdEnabled.Source.Boolean = false;
-                _advEnabled.Source.Boolean = false;
+                if (_jumpRewEnabled != null) { _jumpRewEnabled.Source.Boolean = false; } else { btn_jump_rew.IsEnabled = false; }
+                if (_jumpFwdEnabled != null) { _jumpFwdEnabled.Source.Boolean = false; } else { btn_jump_fwd.IsEnabled = false; }
+                if (_advEnabled != null) { _advEnabled.Source.Boolean = false; } else { btn_advance.IsEnabled = false; }
             }
             else
             {
