@@ -347,9 +347,13 @@ namespace CrossfireClient
             ServerResult serverResult = DataServiceEngine.Instance.ExecuteStoredProcedure(storedProcedure);
             if (serverResult.Exception != null)
             {
-                // Only the exception is checked; a fault without an exception is not reported to
-                // the caller.
+                // The exception is checked first; a fault without an exception is rethrown below
+                // with its message.
                 throw serverResult.Exception;
+            }
+            if (serverResult.Fault != null)
+            {
+                throw new Exception(serverResult.Fault.Message);
             }
         }
 
