@@ -387,9 +387,9 @@ namespace CrossfireClient
 					Environment.NewLine, st.ToString());
 			}
 			else {
-				// A null result reaches this line and throws NullReferenceException. A non-key
+				// A null result counts as success and leaves objectKey null. A non-key
 				// OperationResult still returns true with objectKey null.
-				objectKey = result.OperationResult as ObjectKey;
+				objectKey = null != result ? result.OperationResult as ObjectKey : null;
 				return true;
 			}
 			return false;
