@@ -189,6 +189,7 @@ namespace CrossfireClient
 
         private void CreateIconMatrixes()
         {
+            _iconMatrixes = new List<IconMatrix>();
             foreach(var mic in _mapIcons)
             {
                 _iconMatrixes.Add(new IconMatrix(CoordinateSystem, mic));
@@ -329,11 +330,12 @@ namespace CrossfireClient
         /// </summary>
         private bool LeftRightIncreaseToTopBottomIncreaseOverlapp(MapsIcons icon1, MapsIcons icon2)
         {
-            // Each test asks whether one corner of icon2 lies strictly inside icon1. The
+            // The first test asks whether the ranges of both icons overlap on both axes; the
+            // others ask whether one corner of icon2 lies strictly inside icon1. The
             // comparisons are strict, so icons that only touch along an edge or a corner do not
             // count as overlapping.
-            if ((icon2.X0 > icon1.X0) && (icon2.X0 < icon1.X1) &&
-                (icon2.Y0 > icon1.Y0) && (icon2.Y0 < icon1.Y1))
+            if ((icon2.X0 < icon1.X1) && (icon2.X1 > icon1.X0) &&
+                (icon2.Y0 < icon1.Y1) && (icon2.Y1 > icon1.Y0))
             {
                 return true;
             }
@@ -355,13 +357,13 @@ namespace CrossfireClient
             return false;
         }
         /// <summary>
-        /// Same corner tests with y decreasing downward, so Y1 is the lower bound and Y0 the upper
+        /// Same tests with y decreasing downward, so Y1 is the lower bound and Y0 the upper
         /// bound.
         /// </summary>
         private bool LeftRightIncreaseToTopBottonDecreaseOverlapp(MapsIcons icon1, MapsIcons icon2)
         {
-            if ((icon2.X0 > icon1.X0) && (icon2.X0 < icon1.X1) &&
-                (icon2.Y0 < icon1.Y0) && (icon2.Y0 > icon1.Y1))
+            if ((icon2.X0 < icon1.X1) && (icon2.X1 > icon1.X0) &&
+                (icon2.Y0 > icon1.Y1) && (icon2.Y1 < icon1.Y0))
             {
                 return true;
             }
@@ -383,13 +385,13 @@ namespace CrossfireClient
             return false;
         }
         /// <summary>
-        /// Same corner tests with x decreasing to the right, so X1 is the lower bound and X0 the
+        /// Same tests with x decreasing to the right, so X1 is the lower bound and X0 the
         /// upper bound.
         /// </summary>
         private bool LeftToRightDecreaseToTopBottomIncrease(MapsIcons icon1, MapsIcons icon2)
         {
-            if ((icon2.X0 > icon1.X1) && (icon2.X0 < icon1.X0) &&
-                (icon2.Y0 > icon1.Y0) && (icon2.Y0 < icon1.Y1))
+            if ((icon2.X0 > icon1.X1) && (icon2.X1 < icon1.X0) &&
+                (icon2.Y0 < icon1.Y1) && (icon2.Y1 > icon1.Y0))
             {
                 return true;
             }
@@ -416,8 +418,8 @@ namespace CrossfireClient
         /// </summary>
         private bool LeftToRightDecreaseToTopToBottomDecrease(MapsIcons icon1, MapsIcons icon2)
         {
-            if ((icon2.X0 < icon1.X0) && (icon2.X0 > icon1.X1) &&
-                (icon2.Y0 > icon1.Y1) && (icon2.Y0 < icon1.Y0))
+            if ((icon2.X0 > icon1.X1) && (icon2.X1 < icon1.X0) &&
+                (icon2.Y0 > icon1.Y1) && (icon2.Y1 < icon1.Y0))
             {
                 return true;
             }
