@@ -117,12 +117,15 @@ namespace CrossfireClient
 
 		public static bool TraceIfIdsNotEqual(int id1, int id2, string context)
 		{
-			// The Trace check comes first, so unequal ids return false while no listener is set.
-			// Unlike the other methods, the result here depends on Trace.
-			if (Trace != null && id1 != id2)
+			// The ids are compared first, so unequal ids return true even while no listener is set.
+			// Like the other methods, the result here does not depend on Trace.
+			if (id1 != id2)
 			{
-				var st = new StackTrace();
-				Trace.WriteLine(string.Format("Id1={0} != id2={1} for {2}{3}{4}", id1, id2, context, Environment.NewLine, st.ToString()));
+				if (Trace != null)
+				{
+					var st = new StackTrace();
+					Trace.WriteLine(string.Format("Id1={0} != id2={1} for {2}{3}{4}", id1, id2, context, Environment.NewLine, st.ToString()));
+				}
 				return true;
 			}
 			return false;
