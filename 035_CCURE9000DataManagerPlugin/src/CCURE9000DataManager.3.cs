@@ -228,8 +228,8 @@ namespace CCURE9000DataManagerPlugin
 
     /// <summary>
     /// Syncs doors, optionally filtered by name, and then attaches their areas through
-    /// DoorAreaLink. Unlike the generic sync, removals and updates are raised even when the query
-    /// failed. In that case the list is empty, so every known door may be reported as removed.
+    /// DoorAreaLink. Unlike the generic sync, updates are raised even when the query failed.
+    /// Removals are raised only when the whole pass succeeded.
     /// </summary>
     private bool UpdateDoorData()
     {
@@ -343,11 +343,14 @@ namespace CCURE9000DataManagerPlugin
           dbConnection = (DbConnection) null;
         }
       }
-      // This runs outside the try block, so it still runs after an exception, using whatever doors
-      // were mapped before the failure.
-      baseDataList2 = this.GetDeletedRecords("doors", baseDataList1, true);
-      if (baseDataList2.Count > 0)
-        this.RaiseDoorsRemoved(baseDataList2);
+      // Removals are worked out only after a successful pass. Updates run outside the try block,
+      // so they still run after an exception, using whatever doors were mapped before the failure.
+      if (flag)
+      {
+        baseDataList2 = this.GetDeletedRecords("doors", baseDataList1, true);
+        if (baseDataList2.Count > 0)
+          this.RaiseDoorsRemoved(baseDataList2);
+      }
       if (baseDataList1.Count > 0)
         this.RaiseDoorsUpdated(baseDataList1);
       return flag;
