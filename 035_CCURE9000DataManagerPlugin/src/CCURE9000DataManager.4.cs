@@ -86,12 +86,12 @@ namespace CCURE9000DataManagerPlugin
                     sFilter = "Disabled = 0";
 
                 // Count all users (without paging) MAPID: 1-INITIAL_USER_COUNT
-                CollectionCriteria countPersonnelCriteria = new CollectionCriteria(typeof(Personnel), null, null, strArray1,
+                CollectionCriteria countPersonnelCriteria = new CollectionCriteria(typeof(Personnel), sFilter, null, strArray1,
                     CollectionOptions.GetCount);
 
-                // This count, taken with GetCount and no filter, is the upper bound for the paging
-                // loop. A ServerResult stops the loop before it starts, and any other result
-                // leaves the count at 0, so nothing is fetched.
+                // This count, taken with GetCount and the same filter as the pages, is the upper
+                // bound for the paging loop. A ServerResult stops the loop before it starts, and
+                // any other result clears the success flag, so nothing is fetched.
                 object personnel_counts = ClientServerConnection.Instance.FindCollection(countPersonnelCriteria);
 
                 int countOfPersonnel = 0;
@@ -106,6 +106,11 @@ namespace CCURE9000DataManagerPlugin
                     this.RaiseLoggedEvent(Conversions.ToString(NewLateBinding.LateGet(
                         NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(personnel_counts), null, "Fault", new object[0], null, null, null), null,
                         "Message", new object[0], null, null, null)), Logging.LOG_TYPE.ERROR);
+                }
+                else
+                {
+                    flag1 = false;
+                    this.RaiseLoggedEvent("Error Retrieving Personnel Count", Logging.LOG_TYPE.ERROR);
                 }
 
                 int FetchedRows = 0; // Stores number of rows processed so far. 
