@@ -88,12 +88,12 @@ namespace CCURE9000DataManagerPlugin
                     string extidcndition = "";
                     if (Operators.CompareString(GetExternalIDPrefix(), "", false) != 0)
                     {
-                        extidcndition = " external_id LIKE '" + GetExternalIDPrefix().Replace("'", "''") + "%'";
+                        extidcndition = " groups_users.external_id LIKE '" + GetExternalIDPrefix().Replace("'", "''") + "%' AND ";
                     }
 
                     RaiseLoggedEvent("Updating Default Clearances Roles", LOG_TYPE.DEBUG);
                     //Update User Roles
-                    var sqlCondition = " WHERE exists (select groups_users.id from groups_users left join groups on groups.name='" + m_sClearanceGroup.Replace("'", "''") + "' \r\n                        AND users.id = groups_users.user_id\r\n                        WHERE groups_users.deleted_at IS NULL and groups.deleted_at IS NULL AND " + extidcndition + "groups_users.external_id IS NOT NULL AND groups.external_id IS NOT NULL)AND users.external_id IS NOT NULL AND users.deleted_at IS NULL AND (users.role_id IS NULL OR users.role_id = " + Conversions.ToString(m_iDefaultRoleID) + "OR users.role_id = " + Conversions.ToString(m_iDefaultClearanceRoldID) + ")";
+                    var sqlCondition = " WHERE exists (select groups_users.id from groups_users left join groups on groups.name='" + m_sClearanceGroup.Replace("'", "''") + "' \r\n                        AND users.id = groups_users.user_id\r\n                        WHERE groups_users.deleted_at IS NULL and groups.deleted_at IS NULL AND " + extidcndition + "groups_users.external_id IS NOT NULL AND groups.external_id IS NOT NULL)AND users.external_id IS NOT NULL AND users.deleted_at IS NULL AND (users.role_id IS NULL OR users.role_id = " + Conversions.ToString(m_iDefaultRoleID) + " OR users.role_id = " + Conversions.ToString(m_iDefaultClearanceRoldID) + ")";
                     var sqlStr = "select id From users" + sqlCondition;
                     var errorText = "";
                     var usrIDs = g_dbConn.GetDataTableBySQL(sqlStr, null, null, ref errorText);
