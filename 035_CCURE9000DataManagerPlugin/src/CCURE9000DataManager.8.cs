@@ -327,7 +327,7 @@ namespace CCURE9000DataManagerPlugin
                     {
                         sMessage = "UnknownCard";
                     }
-                    else if (sReason.ToUpper().StartsWith("DENY") || sReason.ToUpper().StartsWith("ACCESS DENIED"))
+                    else if ((sReason.ToUpper().StartsWith("DENY") && !sReason.ToUpper().Contains("DENY ANTIPASSBACK")) || sReason.ToUpper().StartsWith("ACCESS DENIED"))
                     {
                         sMessage = "Clearance";
                     }
@@ -380,9 +380,13 @@ namespace CCURE9000DataManagerPlugin
 
                 ServerResult sr = journalMessage.Send();
 
-                // Send failures are only written to sErr; the method still returns eSendSucess
-                // once the message has been sent.
-                ProcessCCUREServerResult(sr, ref sErr);
+                // A failed send is written to sErr and its result is returned. A result without a
+                // fault or an exception gives INVALID_RESULT and counts as sent.
+                modXPEModelDataTypes.ACTIVITY_RESULT sendResult = ProcessCCUREServerResult(sr, ref sErr);
+                if (sendResult != modXPEModelDataTypes.ACTIVITY_RESULT.INVALID_RESULT)
+                {
+                    return sendResult;
+                }
             }
             catch (Exception ex)
             {
