@@ -340,7 +340,7 @@ namespace CCURE9000DataManagerPlugin
                         }
                         // If the extra UDF badge exists in the database but was not produced by
                         // this mapping, it is soft-deleted. When the mapping returned no badges,
-                        // lstBadgesMapped may be null when the loop below runs.
+                        // the loop below runs over an empty list.
                         if (!string.IsNullOrWhiteSpace(m_sAdditionalUDFForBadge))
                         {
                             string sExternalId = usr.external_id + "_" + m_sAdditionalUDFForBadge;
@@ -349,7 +349,7 @@ namespace CCURE9000DataManagerPlugin
                             if (cardId != -1)
                             {
                                 bool bFound = false;
-                                foreach (BadgeData card in lstBadgesMapped)
+                                foreach (BadgeData card in lstBadgesMapped ?? new List<BaseData>())
                                 {
                                     if (Operators.CompareString(card.external_id, sExternalId, false) == 0)
                                     {
