@@ -320,9 +320,34 @@ namespace CCURE9000DataManagerPlugin
             }
             else
             {
-                // With no saved options the controls start from the defaults. The role and import
-                // lists are filled only in the branch above.
+                // With no saved options the controls start from the defaults, and the role and
+                // import lists are filled with nothing selected.
                 btnDefaults_Click(null, null);
+                cboDefaultClearanceRole.Items.Clear();
+                cboPartialSyncImport.Items.Clear();
+                cboFullSyncImport.Items.Clear();
+                string sListError = "";
+                var dtRoleList = m_dbConn.GetDataTableBySQL("SELECT * FROM roles WHERE deleted_at IS NULL ORDER BY name ASC", null, null, ref sListError);
+                if (dtRoleList is object)
+                {
+                    foreach (DataRow row in dtRoleList.Rows)
+                    {
+                        cboDefaultClearanceRole.Items.Add(new ItemWithID(NullToString(row["name"]), Conversions.ToString(row["id"])));
+                    }
+                }
+                sListError = "";
+                var dtImpList = m_dbConn.GetDataTableBySQL("SELECT id, name FROM startup_import_databases WHERE deleted_at IS NULL ORDER BY name ASC", null, null, ref sListError);
+                if (dtImpList is object)
+                {
+                    foreach (DataRow row in dtImpList.Rows)
+                    {
+                        cboPartialSyncImport.Items.Add(new ItemWithID(NullToString(row["name"]), Conversions.ToString(row["id"])));
+                        cboFullSyncImport.Items.Add(new ItemWithID(NullToString(row["name"]), Conversions.ToString(row["id"])));
+                    }
+                }
+                cboDefaultClearanceRole.SelectedIndex = -1;
+                cboPartialSyncImport.SelectedIndex = -1;
+                cboFullSyncImport.SelectedIndex = -1;
             }
             m_bLoadingForm = false;
             // This rebuilds m_htOptions from the controls, so the loaded values must already be in
