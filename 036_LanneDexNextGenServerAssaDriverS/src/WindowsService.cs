@@ -130,7 +130,7 @@ namespace LanneDex.NextGen.Server.AssaDriverService
 				// Set the filter value again if it has changed
 				string valueInConfig = ConfigurationManager.AppSettings["WriteDiagnosticLogForDSRWithIPAddress"];
 
-				if (valueInConfig != oldFilter)
+				if (e == null || valueInConfig != oldFilter)
 				{
 					// Replaces the filters rather than adding to them, so at most the one
 					// configured filter is active.
