@@ -193,6 +193,10 @@ namespace SQLImportDataManagerPlugin
 				{
 					this.RaiseLoggedEvent(sender, "Error in RunImportByID: " + modGeneral.GetExceptionText(ex, 25), LOG_TYPE.ERROR);
 				}
+				finally
+				{
+					dbConn?.Dispose();
+				}
 
 
 				return false;
