@@ -551,6 +551,7 @@ namespace SQLImportDataManagerPlugin
 				// A failure here does not stop the form. The lists keep whatever was added before
 				// it, at least NONE.
 				string arrMsg = "Failed to Fill combo box: " + ex.Message;
+				ReportStatus(arrMsg);
 			}
 			finally
 			{
