@@ -83,12 +83,16 @@ public class AssaAbloyAccessMode : DataServiceObject, IHaveDriverIgnoreChangePro
     protected override void Validate(IDataServiceObject currentOperator)
     {
 
-        // A new object is only checked for a unique name. Door and schedule are checked only when
-        // a modified object changes them, so a new object with no door or schedule passes this
-        // method.
+        // A new object is checked for a unique name and, unless it is a template, a door and a
+        // schedule. A modified object has its door and schedule checked only when it changes them.
         if (this.State == ObjectState.New)
         {
             this.ValidateName();
+            if (!this.Template)
+            {
+                this.ValidateDoor();
+                this.ValidateSchedule();
+            }
         }
 
         if (this.State == ObjectState.Modified)
