@@ -1153,9 +1153,9 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
         {
             get
             {
-                // The getter always returns ID 0 with the board class type; the board ID is not
-                // part of the returned key.
-                return new ObjectKey(this.BoardClassType, 0);
+                // The key carries the board class type and the board ID, or ID 0 when no board
+                // is set.
+                return new ObjectKey(this.BoardClassType, this.BoardID < 1 ? 0 : this.BoardID);
             }
 
             set
@@ -1177,12 +1177,11 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
         {
             get
             {
-                // The result does not depend on the stored DeleteProvisioningDataWhenDisabled
-                // column.
-                object o = this["IsPowered"];
+                // The result is read from the stored DeleteProvisioningDataWhenDisabled column.
+                object o = this["DeleteProvisioningDataWhenDisabled"];
                 if (o != null)
                 {
-                    return IsPowered;
+                    return (bool)o;
                 }
 
                 return false;
