@@ -15,8 +15,8 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
     internal class AccessRightNotificationTimer
     {
         /// <summary>
-        /// A plain Dictionary with no locking. AddItem and the timer callback run on different
-        /// threads.
+        /// A plain Dictionary, locked on itself because AddItem and the timer callback run on
+        /// different threads.
         /// </summary>
         private readonly Dictionary<ObjectKey, Tuple<IAccessRightInformation, AccessRightEventArgs>> _notificationList;
         private readonly BadgeAndAccessRightInformationProvider _provider;
@@ -40,15 +40,18 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
         /// </summary>
         public void AddItem(Tuple<IAccessRightInformation,AccessRightEventArgs> handler)
         {
-            if (_notificationList.Keys.Contains(handler.Item1.AccessRightObjectKey))
+            lock (_notificationList)
             {
-                var currentItem = _notificationList[handler.Item1.AccessRightObjectKey];
-                handler.Item2.ImpactedControllers= currentItem.Item2.ImpactedControllers.Union(handler.Item2.ImpactedControllers);
-                _notificationList[handler.Item1.AccessRightObjectKey] = handler;
-            }
-            else
-            {
-                _notificationList.Add(handler.Item1.AccessRightObjectKey,handler);
+                if (_notificationList.Keys.Contains(handler.Item1.AccessRightObjectKey))
+                {
+                    var currentItem = _notificationList[handler.Item1.AccessRightObjectKey];
+                    handler.Item2.ImpactedControllers= currentItem.Item2.ImpactedControllers.Union(handler.Item2.ImpactedControllers);
+                    _notificationList[handler.Item1.AccessRightObjectKey] = handler;
+                }
+                else
+                {
+                    _notificationList.Add(handler.Item1.AccessRightObjectKey,handler);
+                }
             }
             var milliSecInTimer = _notificationThresholdTime * 1000;
             // Each call restarts the countdown. For example, with items at 0 s and 3 s and a 5 s
@@ -61,13 +64,18 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
         }
 
         /// <summary>
-        /// The batch is not cleared after raising, so every item already sent is raised again on
-        /// the next batch.
+        /// The batch is taken and cleared before raising, so each item is raised once.
         /// </summary>
         private void StartNotificationProcess(object source, ElapsedEventArgs e)
         {
             NotificationProcessStarted = true;
-            foreach (var notification in _notificationList.Values)
+            List<Tuple<IAccessRightInformation, AccessRightEventArgs>> notifications;
+            lock (_notificationList)
+            {
+                notifications = _notificationList.Values.ToList();
+                _notificationList.Clear();
+            }
+            foreach (var notification in notifications)
             {
                 _provider.RaiseAccessRightEvent(notification.Item1, notification.Item2);
             }
