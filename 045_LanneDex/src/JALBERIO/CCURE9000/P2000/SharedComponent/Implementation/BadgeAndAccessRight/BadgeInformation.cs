@@ -106,9 +106,9 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
             // same person object with this instance; the person is cloned separately to keep the
             // copy independent.
             var badgeInformationClone = (BadgeInformation)this.MemberwiseClone();
-            // This cast assumes Person is a PersonnelInformation; a null Person or a different
-            // IPersonnelInformation implementation makes Clone throw.
-            badgeInformationClone.Person = ((PersonnelInformation)badgeInformationClone.Person).Clone();
+            // This cast assumes Person is a PersonnelInformation; a null Person stays null, and a
+            // different IPersonnelInformation implementation makes Clone throw.
+            badgeInformationClone.Person = ((PersonnelInformation)badgeInformationClone.Person)?.Clone();
             return badgeInformationClone;
         }
 
@@ -142,8 +142,8 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
         }
 
         /// <summary>
-        /// Builds the snapshot from a live Credential; Person stays null here and must be set
-        /// through the public setter before Clone is called.
+        /// Builds the snapshot from a live Credential; Person stays null here and can be set
+        /// through the public setter.
         /// </summary>
         internal BadgeInformation(Credential credential)
         {
