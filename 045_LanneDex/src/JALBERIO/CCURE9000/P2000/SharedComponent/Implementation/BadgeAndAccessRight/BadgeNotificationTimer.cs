@@ -79,12 +79,13 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
             lock (_lockObject)
             {
                 NotificationProcessStarted = true;
-                // The list is not cleared after sending, so every later batch sends again every
-                // badge queued so far.
+                // The list is cleared after sending, so a later batch sends only the badges
+                // queued since.
                 foreach (var keyValue in _notificationList.Values)
                 {
                     _provider.RaiseBadgeEvent(keyValue.Item1, keyValue.Item2);
                 }
+                _notificationList.Clear();
             }
         }
     }
