@@ -516,6 +516,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                         "ClearanceFilter",
                         "PersonnelTypeID",
                         "APBEvent",
+                        "Disabled",
                         "PIN"
                     },
                     //Credential Props & Fields
@@ -1374,6 +1375,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                         "Logical1",
                         "ObjectID",
                         "PIN",
+                        "Disabled",
                         "Logical2",
                         "Noticed",
                         "Logical3"
@@ -1560,6 +1562,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                         "Logical1",
                         "ObjectID",
                         "PIN",
+                        "Disabled",
                         "Logical2",
                         "Noticed",
                         "Logical3"

@@ -166,7 +166,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                 },
                 Properties = new[]
                 {
-                    new[] { "Name","FirstName", "LastName", "AlternateShunt", "LastModifiedTime", "ObjectID", "GUID", "Logical2", "Logical3", "Int1", "Logical1", "Noticed", "ClearanceFilter", "PersonnelTypeID", "APBEvent", "PIN" },
+                    new[] { "Name","FirstName", "LastName", "AlternateShunt", "LastModifiedTime", "ObjectID", "GUID", "Logical2", "Logical3", "Int1", "Logical1", "Noticed", "ClearanceFilter", "PersonnelTypeID", "APBEvent", "PIN", "Disabled" },
                     new[] { "ObjectID", "AccessType", "ActivationDateTime", "ExpirationDateTime", "Disabled", "Lost", "Stolen", "FacilityCode", "IssueCode", "PersonnelID", "CHUID", "CHUIDFormatID", "BadgeLayoutId", "CardNumber", "GUID", "BadgeLayoutKey", "CHUIDFormatKey", "LastModifiedTime" }
                 },
                 PrimaryType = typeof(Credential).FullName,
