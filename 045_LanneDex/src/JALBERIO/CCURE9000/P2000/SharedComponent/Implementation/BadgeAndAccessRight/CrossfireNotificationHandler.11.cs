@@ -42,9 +42,9 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                 // This handler runs once for each change in a clearance transaction.
                 // clearanceItemChangedCounter counts those calls, and the real work happens only
                 // on the call where it equals NumberOfChangesThisTransaction. If the sender is not
-                // a ClearanceItem, or the counter has already reached or passed the total, all
+                // a ClearanceItem, or the counter has already reached or passed a nonzero total, all
                 // transaction state is reset so the next transaction starts from zero.
-                if (!(sender is ClearanceItem clearanceItem) || clearanceItemChangedCounter >= clearanceItem.NumberOfChangesThisTransaction)
+                if (!(sender is ClearanceItem clearanceItem) || clearanceItem.NumberOfChangesThisTransaction > 0 && clearanceItemChangedCounter >= clearanceItem.NumberOfChangesThisTransaction)
                 {
                     clearanceItemChangedCounter = 0;
                     itemRemovedAddedCounter = 0;
@@ -82,7 +82,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                         RelevantDoorAction = true;
                     }
                     // This is not the last change yet, so processing waits for the final call.
-                    if (clearanceItemChangedCounter != clearanceItem?.NumberOfChangesThisTransaction)
+                    if (clearanceItem.NumberOfChangesThisTransaction != 0 && clearanceItemChangedCounter != clearanceItem?.NumberOfChangesThisTransaction)
                     {
                         return;
                     }
@@ -96,7 +96,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                         return;
                     }
                 }
-                if (clearanceItemChangedCounter != clearanceItem?.NumberOfChangesThisTransaction)
+                if (clearanceItem.NumberOfChangesThisTransaction != 0 && clearanceItemChangedCounter != clearanceItem?.NumberOfChangesThisTransaction)
                 {
                     // A non-new item seen before the last call marks the transaction as containing
                     // a removal. Line 51 relies on this value.
