@@ -47,11 +47,13 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                 {
                     _badgeTimerForClearance = new BadgeNotificationTimer(_iBadgeAndAccessRightInformationProvider, 5d);
                 }
-                // If no cached badge holds this right, the method returns before the caches are
-                // touched, so the right stays in the access right and active/expire caches.
+                // If no cached badge holds this right, the right is removed from the access right
+                // and active/expire caches and the method returns.
                 IEnumerable<IBadgeInformation> badgeInformation = _cacheRepository.GetBadgeDetailsByAccessRightObjectKey(accessRight.AccessRightObjectKey);
                 if (!badgeInformation.Any())
                 {
+                    AccessRightCacheHelper.RemoveAccessRightsFromCache(accessRight.AccessRightObjectKey);
+                    FutureActiveExpireTimeCacheHelper.RemoveValueFromActiveExpireCacheByObjectKey(accessRight.AccessRightObjectKey);
                     return;
                 }
 
