@@ -214,9 +214,9 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                     var clearanceFromCache = (AccessRightInformation)AccessRightCacheHelper.GetAccessRightsFromCache(new ObjectKey(typeof(Clearance), clearanceObjKey)) ?? (AccessRightInformation)AccessRightCacheHelper.GetAccessRightsFromCache(new ObjectKey(typeof(CustomClearance), clearanceObjKey));
                     if (clearanceFromCache == null)
                     {
-                        // This returns from the whole method, not just this clearance, so any
-                        // batched badge notifications are never raised.
-                        return; // as we do not have a clearance we will not process it further.
+                        // This skips only this clearance; the remaining clearances and the batched
+                        // badge notifications are still processed.
+                        continue; // as we do not have a clearance we will not process it further.
                     }
 
                     bool isCurrActive = clearanceFromCache.IsActive;
@@ -237,11 +237,13 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                                 if (chunkBadgeAndAccessRightDict.ContainsKey(activeBadgedetails.BadgeObjectKey))
                                 {
                                     var changedAccessRights = chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey].Args.ChangedAccessRights.ToList();
+                                    var impactedControllers = chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey].Args.ImpactedControllers.ToList();
                                     changedAccessRights.Add(clearanceBase.ObjectKey);
-                                    // The existing change type is kept. The controller list is
-                                    // replaced rather than merged, and Single throws unless
+                                    impactedControllers.AddRange(DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()));
+                                    // The existing change type is kept. The controller lists are
+                                    // merged, and Single throws unless
                                     // exactly one access right matches the clearance key.
-                                    chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey] = new BadgeNotificationDataStructure(activeBadgedetails, new BadgeInformationEventArgs(chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey].Args.ChangeType, null, changedAccessRights, DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single())));
+                                    chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey] = new BadgeNotificationDataStructure(activeBadgedetails, new BadgeInformationEventArgs(chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey].Args.ChangeType, null, changedAccessRights, impactedControllers.Distinct().ToList()));
                                 }
                                 else
                                 {
@@ -258,9 +260,20 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                                 count++;
                             }
 
-                            // Add throws if this badge already has an entry from an earlier
-                            // clearance.
-                            chunkBadgeAndAccessRightDict.Add(activeBadgedetails.BadgeObjectKey, new BadgeNotificationDataStructure(activeBadgedetails, new BadgeInformationEventArgs(ChangeType.Created, null, new List<ObjectKey>() { badgeFromCache.Person.AccessRightsInformation.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Select(x => x.AccessRightObjectKey).FirstOrDefault() }, DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()))));
+                            // An entry from an earlier clearance is merged; otherwise a new entry
+                            // is added.
+                            if (chunkBadgeAndAccessRightDict.ContainsKey(activeBadgedetails.BadgeObjectKey))
+                            {
+                                var changedAccessRights = chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey].Args.ChangedAccessRights.ToList();
+                                var impactedControllers = chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey].Args.ImpactedControllers.ToList();
+                                changedAccessRights.Add(badgeFromCache.Person.AccessRightsInformation.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Select(x => x.AccessRightObjectKey).FirstOrDefault());
+                                impactedControllers.AddRange(DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()));
+                                chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey] = new BadgeNotificationDataStructure(activeBadgedetails, new BadgeInformationEventArgs(chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey].Args.ChangeType, null, changedAccessRights, impactedControllers.Distinct().ToList()));
+                            }
+                            else
+                            {
+                                chunkBadgeAndAccessRightDict.Add(activeBadgedetails.BadgeObjectKey, new BadgeNotificationDataStructure(activeBadgedetails, new BadgeInformationEventArgs(ChangeType.Created, null, new List<ObjectKey>() { badgeFromCache.Person.AccessRightsInformation.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Select(x => x.AccessRightObjectKey).FirstOrDefault() }, DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()))));
+                            }
                         }
 
                         // Every active clearance of this badge is marked processed, so later door
