@@ -79,10 +79,10 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                             CustomClearanceChangedFromActiveToExpire(accessRightInCache, chngCollection, accessRght,
                                 updatedTimeAndStatus);
                         }
-                        else if (cachedActiveExpireStatus == ActiveExpireFlag.FutureActive &&
+                        else if (cachedActiveExpireStatus != ActiveExpireFlag.Active &&
                                  updatedTimeAndStatus.ActiveExpireStatus == ActiveExpireFlag.Active)
                         {
-                            // Unreachable while the cached status comes from IsActive alone.
+                            // A cached inactive clearance that is now active is sent to controllers.
                             CustomClearanceChangedFromExpireToActive(accessRightInCache, chngCollection, accessRght,
                                 updatedTimeAndStatus);
                         }
