@@ -243,7 +243,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                 startEndResult.End = endPage;
                 queue.Enqueue(startEndResult);
 
-                startPage = endPage;
+                startPage = endPage + 1;
                 endPage += pagesize;
             }
             return queue;
