@@ -139,6 +139,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
             SpecialAccessC = person.SpecialAccessC;
             EventPrivilegeLevel = person.EventPrivilegeLevel;
             Override = person.Override;
+            ExecPrivilege = person.ExecPrivilege;
             Trace = person.Trace;
             SecurityLevel = person.SecurityLevel;
             AssignedClearances = assignedClerancesList;
@@ -171,6 +172,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
             SpecialAccessC = personnelObj.Logical3;
             EventPrivilegeLevel = personnelObj.Int1;
             Override = personnelObj.Logical1;
+            ExecPrivilege = personnelObj.APBEvent;
             Trace = personnelObj.Noticed;
             SecurityLevel = personnelObj.ClearanceFilter;
         }
