@@ -241,7 +241,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
 
                 if (holiday.February)
                 {
-                    if ((forecastStartMonth == 2 && dayofMonth >= forecastStart.Day) ||
+                    if ((forecastStartMonth == 2 && dayofMonth >= forecastStart.Day && dayofMonth <= DateTime.DaysInMonth(forecastStart.Year, 2)) ||
                    (forecastStartMonth == 1 && forecastStart.Day > OddMonthLastDayLimit && dayofMonth <= forecastStart.AddDays(6).Day))
                     {
                         DateTime suppliedMonthDayDateTime = new DateTime(forecastStart.Year, 2, dayofMonth);
@@ -277,7 +277,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
 
                 if (holiday.April)
                 {
-                    if ((forecastStartMonth == 4 && dayofMonth >= forecastStart.Day) ||
+                    if ((forecastStartMonth == 4 && dayofMonth >= forecastStart.Day && dayofMonth <= DateTime.DaysInMonth(forecastStart.Year, 4)) ||
                       (forecastStartMonth == 3 && forecastStart.Day > OddMonthLastDayLimit && dayofMonth <= forecastStart.AddDays(6).Day))
                     {
                         DateTime suppliedMonthDayDateTime = new DateTime(forecastStart.Year, 4, dayofMonth);
@@ -309,7 +309,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
 
                 if (holiday.June)
                 {
-                    if ((forecastStartMonth == 6 && dayofMonth >= forecastStart.Day) ||
+                    if ((forecastStartMonth == 6 && dayofMonth >= forecastStart.Day && dayofMonth <= DateTime.DaysInMonth(forecastStart.Year, 6)) ||
                     (forecastStartMonth == 5 && forecastStart.Day > OddMonthLastDayLimit && dayofMonth <= forecastStart.AddDays(6).Day))
                     {
                         DateTime suppliedMonthDayDateTime = new DateTime(forecastStart.Year, 6, dayofMonth);
@@ -357,7 +357,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
 
                 if (holiday.September)
                 {
-                    if ((forecastStartMonth == 9 && dayofMonth >= forecastStart.Day) ||
+                    if ((forecastStartMonth == 9 && dayofMonth >= forecastStart.Day && dayofMonth <= DateTime.DaysInMonth(forecastStart.Year, 9)) ||
                     (forecastStartMonth == 8 && forecastStart.Day > OddMonthLastDayLimit && dayofMonth <= forecastStart.AddDays(6).Day))
                     {
                         DateTime suppliedMonthDayDateTime = new DateTime(forecastStart.Year, 9, dayofMonth);
@@ -389,7 +389,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
 
                 if (holiday.November)
                 {
-                    if ((forecastStartMonth == 11 && dayofMonth >= forecastStart.Day) ||
+                    if ((forecastStartMonth == 11 && dayofMonth >= forecastStart.Day && dayofMonth <= DateTime.DaysInMonth(forecastStart.Year, 11)) ||
                        (forecastStartMonth == 10 && forecastStart.Day > OddMonthLastDayLimit && dayofMonth <= forecastStart.AddDays(6).Day))
                     {
                         DateTime suppliedMonthDayDateTime = new DateTime(forecastStart.Year, 11, dayofMonth);
