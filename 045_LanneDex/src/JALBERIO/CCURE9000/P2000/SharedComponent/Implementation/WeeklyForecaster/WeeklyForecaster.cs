@@ -256,9 +256,9 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
                     if (scheduleInfo == null)
                     {
                         _log.Warning("SCL-W3522: No Schedule Information found", true);
-                        // This leaves the whole loop, so forecasts later in the list are not
+                        // This skips only this forecast; forecasts later in the list are still
                         // refreshed on this pass.
-                        return;
+                        continue;
                     }
                     var holidayAndGroups = HolidayProvider.GetApplicableHolidayAndGroups(scheduleInfo.Item1, scheduleInfo.Item2);
                     var holidays = _scheduleDataProvider.GetAllHolidays();
