@@ -14,6 +14,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
     {
         //JIRA - 33815
         private ConcurrentDictionary<int, ForecastCacheItem> _cache = null;
+        private readonly object _holidayGroupsLock = new object();
         //JIRA 33669: Prevent cache creation from outside classes
         private WeeklyForecasterCache()
         {
@@ -31,19 +32,19 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
         {
             // A schedule is associated when any of its holiday-and-group entries carries this
             // group id.
-            return _cache.Values.Count(cacheItem => cacheItem.HolidayGroups.Exists(existingHolidayAndgroup => existingHolidayAndgroup.HolidayGroupId == groupId)) > 0;
+            return _cache.Values.Count(cacheItem => HolidayGroupsExist(cacheItem, existingHolidayAndgroup => existingHolidayAndgroup.HolidayGroupId == groupId)) > 0;
         }
 
         internal bool IsHolidayAssociatedWithAnyForecast(int holidayId)
         {
-            return _cache.Values.Count(cacheItem => cacheItem.HolidayGroups.Exists(existingHolidayAndgroup => existingHolidayAndgroup.HolidaysId.Any(existingHolidayId => existingHolidayId == holidayId))) > 0;
+            return _cache.Values.Count(cacheItem => HolidayGroupsExist(cacheItem, existingHolidayAndgroup => existingHolidayAndgroup.HolidaysId.Any(existingHolidayId => existingHolidayId == holidayId))) > 0;
         }
 
         internal IEnumerable<IForecast> GetForecastByGroupId(int groupId)
         {
             // The query is lazy, so it reads the dictionary when enumerated, not when returned.
             return _cache.Values
-                .Where(existingHolidayId => existingHolidayId.HolidayGroups.Exists(existingHolidayAndgroup => existingHolidayAndgroup.HolidayGroupId == groupId)).Select(cacheItem => cacheItem.Forecast);
+                .Where(existingHolidayId => HolidayGroupsExist(existingHolidayId, existingHolidayAndgroup => existingHolidayAndgroup.HolidayGroupId == groupId)).Select(cacheItem => cacheItem.Forecast);
         }
 
         internal void UpdateHolidayAndGroups(int forecastKey, List<HolidayAndGroups> updatedHolidayAndGroups)
@@ -55,15 +56,26 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
             }
             // The entry's list is replaced in place; readers holding the same entry see the new
             // associations.
-            cacheItem.HolidayGroups.Clear();
-            cacheItem.HolidayGroups.AddRange(updatedHolidayAndGroups);
+            lock (_holidayGroupsLock)
+            {
+                cacheItem.HolidayGroups.Clear();
+                cacheItem.HolidayGroups.AddRange(updatedHolidayAndGroups);
+            }
+        }
+
+        private bool HolidayGroupsExist(ForecastCacheItem cacheItem, Predicate<HolidayAndGroups> match)
+        {
+            lock (_holidayGroupsLock)
+            {
+                return cacheItem.HolidayGroups.Exists(match);
+            }
         }
 
         internal IEnumerable<IForecast> GetForecastByHolidayId(int holidayId)
         {
             return _cache.Values
-                .Where(cacheItem => cacheItem.HolidayGroups
-                    .Exists(existingHolidayAndgroup =>
+                .Where(cacheItem => HolidayGroupsExist(cacheItem,
+                    existingHolidayAndgroup =>
                         existingHolidayAndgroup.HolidaysId
                             .Any(existingHolidayId => existingHolidayId == holidayId)))
                 .Select(cacheItem => cacheItem.Forecast);
