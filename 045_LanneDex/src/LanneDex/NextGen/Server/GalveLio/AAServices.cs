@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ServiceModel;
 using LanneDex.NextGen.Server.GalveLio.AccessControlService;
 using LanneDex.NextGen.Server.GalveLio.ManagementService;
 
@@ -30,8 +31,8 @@ public static class AAServices
 
     /// <summary>
     /// Returns null when the GUID is empty or the name or IP address is null or empty. A cached
-    /// entry is reused only while its IP and port match the arguments, and any change rebuilds the
-    /// clients.
+    /// entry is reused only while its IP and port match the arguments and neither client is faulted,
+    /// and otherwise the clients are rebuilt.
     /// </summary>
     private static DsrService GetDsrService(Guid dsrGuid, string dsrName, string dsrIPAddress, int dsrPortNumber)
     {
@@ -62,7 +63,9 @@ public static class AAServices
 
                 DsrServices[dsrGuid] = dsrService;
             }
-            else if (dsrService.IPAddress != dsrIPAddress || dsrService.PortNumber != dsrPortNumber)
+            else if (dsrService.IPAddress != dsrIPAddress || dsrService.PortNumber != dsrPortNumber
+                     || dsrService.Management?.State == CommunicationState.Faulted
+                     || dsrService.AccessControl?.State == CommunicationState.Faulted)
             {
                 // The stale entry is removed before the recursive call, so that call finds nothing
                 // and builds fresh clients. The recursion runs one level deep, and re-entering the
@@ -72,8 +75,21 @@ public static class AAServices
                 // cannot be reached does not block the rebuild.
                 try
                 {
-                    dsrService.Management?.Close();
-                    dsrService.AccessControl?.Close();
+                    if (dsrService.Management?.State == CommunicationState.Faulted)
+                        dsrService.Management.Abort();
+                    else
+                        dsrService.Management?.Close();
+                }
+                catch
+                {
+                    //ignore
+                }
+                try
+                {
+                    if (dsrService.AccessControl?.State == CommunicationState.Faulted)
+                        dsrService.AccessControl.Abort();
+                    else
+                        dsrService.AccessControl?.Close();
                 }
                 catch
                 {

@@ -25,7 +25,6 @@ namespace LanneDex.NextGen.Server.GalveLio
 
         protected readonly Guid _dsrGuid;
 
-        private AccessControlInterfaceClient _accessControlClient;
         /// <summary>
         /// Shared per downloader instance and cleared in each finally block. It assumes items are
         /// downloaded one at a time.
@@ -40,10 +39,10 @@ namespace LanneDex.NextGen.Server.GalveLio
         }
 
         /// <summary>
-        /// Created lazily on first use and then reused. If the factory returns null, it is tried
-        /// again on the next access.
+        /// Read from the router's cached clients on each access, so a client rebuilt after a fault
+        /// is used. If none is cached, null is returned and it is tried again on the next access.
         /// </summary>
-        public AccessControlInterfaceClient AccessControlClient => _accessControlClient ?? (_accessControlClient = AAServices.GetAccessControlClient(_dsrGuid));
+        public AccessControlInterfaceClient AccessControlClient => AAServices.GetAccessControlClient(_dsrGuid);
 
         /// <summary>
         /// The method that will be used to add a new item to the aal server.

@@ -12,7 +12,6 @@ namespace LanneDex.NextGen.Server.GalveLio
         where TItem : Entity
     {
         protected readonly Guid _dsrGuid;
-        private ManagementInterfaceClient _managementClient;
 
         public DownloadErrorHelper<DoorServiceRouterException> ErrorHelper { get; } = new DownloadErrorHelper<DoorServiceRouterException>();
 
@@ -22,10 +21,10 @@ namespace LanneDex.NextGen.Server.GalveLio
         }
 
         /// <summary>
-        /// The client is created on first use and then reused. This is not thread-safe, so two
-        /// threads at once may each create a client.
+        /// Read from the router's cached clients on each access, so a client rebuilt after a fault
+        /// is used.
         /// </summary>
-        public ManagementInterfaceClient ManagementClient => _managementClient ?? (_managementClient = AAServices.GetManagementClient(_dsrGuid));
+        public ManagementInterfaceClient ManagementClient => AAServices.GetManagementClient(_dsrGuid);
 
         /// <summary>
         /// The default does nothing and reports None; subclasses override it when an item needs a
