@@ -70,12 +70,16 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             var itemsToAdd = accessModesNow.Where(n => !accessModesBefore.Any(b => b.AccessModeGuid == n.GUID)).ToList();
 
-            // An update is picked when the mode is newer or forced, or when any recorded row's
-            // access point differs from the one worked out now. The second test is not limited to
-            // the row with the same guid, so with several rows almost every current mode
-            // qualifies.
+            // An update is picked when the mode is newer or forced, or when its recorded row's
+            // access point differs from the one worked out now. Both tests look only at the row
+            // with the same guid.
             var itemsToUpdate = accessModesNow.Where(n => accessModesBefore.Any(b =>
             {
+                if (b.AccessModeGuid != n.GUID)
+                {
+                    return false;
+                }
+
                 if ((b.AccessModeGuid == n.GUID) && (action.ForceDownload || b.LastModifiedTime < n.LastModifiedTime))
                 {
                     return true;
