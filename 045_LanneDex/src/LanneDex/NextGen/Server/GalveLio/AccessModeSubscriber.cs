@@ -51,10 +51,10 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             // The cached copy is read before removal because the deleted object may no longer
             // carry the router key. If the mode was never cached, deletedAccessMode is null and
-            // the next line throws.
+            // the mode's own key is used instead.
             var deletedAccessMode = CacheManager.AccessMode.Get(accessMode.GUID);
             CacheManager.AccessMode.Remove(accessMode);
-            NotifyAccessModeChanged(accessMode, e, deletedAccessMode.DsrKey);
+            NotifyAccessModeChanged(accessMode, e, deletedAccessMode?.DsrKey);
         }
 
         private void NotifyAccessModeChanged(AssaAbloyAccessMode accessMode, EventArgs e, CrossFire.Common.Core.ObjectKey dsrKey = null)
