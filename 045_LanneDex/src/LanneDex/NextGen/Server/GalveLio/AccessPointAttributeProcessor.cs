@@ -37,6 +37,11 @@ internal static class AccessPointAttributeProcessor
                     ? JournalingFactory.ReaderOnline(reader)
                     : JournalingFactory.ReaderCommFail(reader));
             }
+
+            if (accessPoint.online)
+            {
+                QueueDoorTopCauses(reader, changeNotifier);
+            }
         }
     }
 
@@ -238,7 +243,7 @@ internal static class AccessPointAttributeProcessor
     {
         // Rounding both sides to three decimals stops tiny floating-point differences from
         // counting as a change. The percentage is recalculated only when the level changes.
-        var attrLevel = Math.Round(Convert.ToDouble(attribute.Value), 3);
+        var attrLevel = Math.Round(Convert.ToDouble(attribute.Value, CultureInfo.InvariantCulture), 3);
         if (Math.Round(reader.BatteryLevel, 3) != attrLevel)
         {
             CacheManager.Reader.UpdateProperty(reader.GUID, "BatteryLevel", attrLevel);
