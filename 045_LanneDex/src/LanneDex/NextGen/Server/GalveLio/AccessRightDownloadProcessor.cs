@@ -423,11 +423,12 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             // Doors
             var accessPointIds = new List<string>();
-            // Every door in the group gets a local record, but only confirmed access points go
-            // into the controller request.
+            // Every door in the group that the cache resolves gets a local record, but only
+            // confirmed access points go into the controller request.
             foreach (IAccessRightDetails ardItem in scheduleGroup)
             {
                 var door = CacheManager.Door.Get(ardItem.DoorObjectKey);
+                if (door == null) continue;
                 var reader = CacheManager.Reader.Get(door?.Reader);
                 // All doors are recorded, also those without a confirmed reader
                 var accessPointConfirmed = reader != null && reader.Enabled && reader.Confirmed;
