@@ -750,7 +750,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
                 string name;
                 // When the two names fit together they are joined unshortened, for example "A" + "
-                // ==> " + "B" gives "A ==> B". Otherwise each side is cut to its fixed
+                // ==> " + "B" gives "A ==> B". Otherwise each side is cut to at most its fixed
                 // half-budget.
                 if (chuidFormat.Name.Length + cardFormat.Name.Length <= MaxLengthConcatenatedName)
                 {
@@ -758,8 +758,8 @@ namespace LanneDex.NextGen.Server.GalveLio
                 }
                 else
                 {
-                    name = chuidFormat.Name.Substring(0, MaxLengthChuidFormatName) + ArrowString +
-                           cardFormat.Name.Substring(0, MaxLengthCardFormatName);
+                    name = chuidFormat.Name.Substring(0, Math.Min(chuidFormat.Name.Length, MaxLengthChuidFormatName)) + ArrowString +
+                           cardFormat.Name.Substring(0, Math.Min(cardFormat.Name.Length, MaxLengthCardFormatName));
                 }
 
                 string desc;
@@ -769,8 +769,8 @@ namespace LanneDex.NextGen.Server.GalveLio
                 }
                 else
                 {
-                    desc = chuidFormat.Description.Substring(0, MaxLengthChuidFormatDesc) + ArrowString +
-                           cardFormat.Description.Substring(0, MaxLengthCardFormatDesc);
+                    desc = chuidFormat.Description.Substring(0, Math.Min(chuidFormat.Description.Length, MaxLengthChuidFormatDesc)) + ArrowString +
+                           cardFormat.Description.Substring(0, Math.Min(cardFormat.Description.Length, MaxLengthCardFormatDesc));
                 }
                 string candidateName = string.Empty;
 
