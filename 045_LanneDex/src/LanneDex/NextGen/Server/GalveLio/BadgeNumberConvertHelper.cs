@@ -53,10 +53,11 @@ namespace LanneDex.NextGen.Server.GalveLio
                 // Horner step: value = value * 10 + digit. For "123" this gives 1, then 12, then
                 // 123.
                 MultiplyBitsBy10(ref localBadgeNumberBits41, ref localBadgeNumberBits31, ref localBadgeNumberBits21, ref localBadgeNumberBits11);
-                // There is no carry out of the low word here, because after multiplying by 10 the
-                // low word ends in a decimal-safe bit pattern. x*10 is even in its lowest bit, and
-                // adding 0-9 can still overflow only if the low word is near 2^32.
+                // A carry out of the low word is passed up into the higher words. x*10 is even in
+                // its lowest bit, and adding 0-9 can still overflow only if the low word is near
+                // 2^32.
                 localBadgeNumberBits11 += currentValue;
+                if (localBadgeNumberBits11 < currentValue && ++localBadgeNumberBits21 == 0 && ++localBadgeNumberBits31 == 0) localBadgeNumberBits41++;
             }
 
             badgeNumberBits4 = localBadgeNumberBits41;
