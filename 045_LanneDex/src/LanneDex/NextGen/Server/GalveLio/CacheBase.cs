@@ -209,7 +209,10 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             // Remove from the ObjectKeyCache
             Guid objectKey;
-            ObjectKeyToObjectGuid.TryRemove(obj.ObjectKey, out objectKey);
+            if (obj.ObjectKey != null)
+            {
+                ObjectKeyToObjectGuid.TryRemove(obj.ObjectKey, out objectKey);
+            }
 
             foreach (string key in Keys)
             {
