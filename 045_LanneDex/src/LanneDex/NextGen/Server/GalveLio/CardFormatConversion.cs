@@ -349,15 +349,15 @@ namespace LanneDex.NextGen.Server.GalveLio
                                     // The CardNumber field fills the agency-code part of the key.
                                     // Leading zeros are trimmed before the number is converted.
                                     agencyCode = chuid.Substring(chuid.Length - cff.StartPosition - cff.FieldLength + 1, cff.FieldLength)
-                                        .TrimStart('0');
+                                        .TrimStart('0').PadLeft(1, '0');
                                     break;
                                 case CredentialFieldId.PivISystemCode:
                                     SystemCode = chuid.Substring(chuid.Length - cff.StartPosition - cff.FieldLength + 1, cff.FieldLength)
-                                        .TrimStart('0');
+                                        .TrimStart('0').PadLeft(1, '0');
                                     break;
                                 case CredentialFieldId.PivICardNumber:
                                     CardNumber = chuid.Substring(chuid.Length - cff.StartPosition - cff.FieldLength + 1, cff.FieldLength)
-                                        .TrimStart('0');
+                                        .TrimStart('0').PadLeft(1, '0');
                                     break;
                             }
                         }
@@ -573,7 +573,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                                         {
                                             // For even parity the scan starts at the bit just
                                             // below the field's ParityStart. For example, Length
-                                            // 26 and ParityStart 1 give position 26, the top half.
+                                            // 26 and ParityStart 26 give position 1, the lower half.
                                             int position = cardFormat.Length - parityFields[y].ParityStart + 1;
 
                                             long parityBit = FindParityBit(rawBadge, LanneDex.NextGen.Common.SecurityObjectDefinitions.Parity.Even, position, (int)(nBitLen));
