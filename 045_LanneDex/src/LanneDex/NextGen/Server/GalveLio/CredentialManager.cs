@@ -242,6 +242,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         public void BundleCardFormatAndCardFormatFieldChanges(int cardFormatID)
         {
             // Delayed execution is needed after card format and card format field updates, because there is no bundling in the middle layer.
+            lock (_cardFormatChangeTimers)
             if (!_cardFormatChangeTimers.TryGetValue(cardFormatID, out var cardFormatChangeTimer))
             {
                 // The timer fires once, after the delay, because the period is Timeout.Infinite.
@@ -258,7 +259,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                             // The entry is removed even if handling throws. This lets the next
                             // change for this ID start a new timer instead of being ignored for
                             // good.
-                            _cardFormatChangeTimers.Remove(cardFormatID);
+                            lock (_cardFormatChangeTimers) { _cardFormatChangeTimers.Remove(cardFormatID); }
                         }
                     },
                     null,
@@ -549,7 +550,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 {
                     // The original key had other credentials on it before this change. If exactly
                     // one remains, it is no longer a duplicate and gets downloaded again.
-                    if (originalCredentialKey != null && IsDuplicate(originalCredentialKey))
+                    if (originalCredentialKey != null)
                     {
                         // Update the badge with the same Credential Key as the changed badge if is not duplicate anymore (or still duplicate).
                         var duplicateBadges = _credentialCacheRepository.GetCredentialInformations(originalCredentialKey);
