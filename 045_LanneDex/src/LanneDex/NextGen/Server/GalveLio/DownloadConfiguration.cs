@@ -18,6 +18,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 {
     internal class DownloadConfiguration
     {
+        private static readonly Dictionary<string, int> _statusVersions = new Dictionary<string, int>();
         /// <summary>
         /// Queues every configuration command for one reader. A null change set means a full
         /// download (create, enable, or a door rebound to this reader), so every section below
@@ -78,6 +79,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 }
 
                 package.Items.Add(accessPointItem);
+                var statusVersion = NextStatusVersion(reader.AccessPointID);
 
                 // The disable command is held back 6000 ms on a background task, so it reaches the
                 // queue after the per-parameter commands queued below in this call. The task is
@@ -87,7 +89,8 @@ namespace LanneDex.NextGen.Server.GalveLio
                     Task.Run(async () =>
                     {
                         await Task.Delay(6000);
-                        downloader.QueueDownloadItem(package,action.DownloadOption);
+                        if (IsCurrentStatusVersion(reader.AccessPointID, statusVersion))
+                            downloader.QueueDownloadItem(package,action.DownloadOption);
                     });
                 }
                 else
@@ -588,6 +591,27 @@ namespace LanneDex.NextGen.Server.GalveLio
         #endregion
 
         #region Util Methods
+
+        private static int NextStatusVersion(string accessPointId)
+        {
+            lock (_statusVersions)
+            {
+                int version;
+                _statusVersions.TryGetValue(accessPointId ?? string.Empty, out version);
+                version++;
+                _statusVersions[accessPointId ?? string.Empty] = version;
+                return version;
+            }
+        }
+
+        private static bool IsCurrentStatusVersion(string accessPointId, int version)
+        {
+            lock (_statusVersions)
+            {
+                int current;
+                return _statusVersions.TryGetValue(accessPointId ?? string.Empty, out current) && current == version;
+            }
+        }
 
         /// <summary>
         /// Queues one SETCONFIGPARAM command per parameter, each in its own package, so each
