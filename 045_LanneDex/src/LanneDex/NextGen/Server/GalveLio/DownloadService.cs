@@ -178,6 +178,19 @@ namespace LanneDex.NextGen.Server.GalveLio
         /// </summary>
         public virtual void Stop()
         {
+            _changeNotifier.DownloadRequiredChange -= DownloadRequiredChangeHandler;
+            _changeNotifier.ResyncRequired -= ResyncHandler;
+            _changeNotifier.ResyncStatusChangedToRequired -= ResyncStatusChangedToRequiredHandler;
+            _changeNotifier.DsrAvailabilityChanged -= DsrAvailabilityChanged;
+
+            lock (_locker)
+            {
+                foreach (var controller in _controllers.Values)
+                {
+                    controller?.ResetAllTasks();
+                }
+            }
+
             Loggers.Download.Info($"{_integrationName} download service base stopped.");
         }
         #endregion Public Methods

@@ -37,6 +37,9 @@ namespace LanneDex.NextGen.Server.GalveLio
 
         public void Stop()
         {
+            _changeNotifier.DsrAvailabilityChanged -= DsrAvailabilityChanged;
+            _changeNotifier.DownloadRequiredChange -= DsrChanged;
+
             // Dispose all
             foreach (DsrPoller poller in _dsrPollers.Values)
             {
