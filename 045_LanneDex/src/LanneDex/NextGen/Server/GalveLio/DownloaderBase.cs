@@ -99,14 +99,18 @@ namespace LanneDex.NextGen.Server.GalveLio
                            break;
                        }
 
-                       if (NormalQueue.IsEmpty && PriorityQueue.IsEmpty && ResyncQueue.IsEmpty)
+                       lock (_locker)
                        {
-                           if (Loggers.Download.IsDebug)
+                           if (NormalQueue.IsEmpty && PriorityQueue.IsEmpty && ResyncQueue.IsEmpty)
                            {
-                               Loggers.Download.Debug(_dsrGuid, $"No download items in queues, download task for DSR '{_dsrGuid}' finished.");
-                           }
+                               if (Loggers.Download.IsDebug)
+                               {
+                                   Loggers.Download.Debug(_dsrGuid, $"No download items in queues, download task for DSR '{_dsrGuid}' finished.");
+                               }
 
-                           break;
+                               _downloadTask = null;
+                               break;
+                           }
                        }
 
                        var dsrNeedsResync = false;
@@ -245,7 +249,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     if (!result.HasFlag(DownloadResult.Failed) && !result.HasFlag(DownloadResult.Rejected))
                     {
                         // If we get here, we managed to download the package
-                        queue.TryDequeue(out downloadPackage);
+                        RemoveHead(queue, downloadPackage);
 
                         if (Loggers.Download.IsDebug)
                         {
@@ -319,7 +323,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     if (_downloader.CanDownload(downloadPackage.DsrGuid))
                     {
                         Loggers.Download.Error($"Failed to download {downloadItemNames} in {queueName} queue to '{downloadPackage.DsrName}' for {downloadTryNumber} times while controller is online. The download items will be dropped.");
-                        queue.TryDequeue(out downloadPackage);
+                        RemoveHead(queue, downloadPackage);
                         _downloader.OnDownloadFinished(downloadPackage, downloadResults);
                     }
                     else
@@ -333,7 +337,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 else if (downloadResults.HasFlag(DownloadResult.Rejected))
                 {
                     Loggers.Download.Error($"Download {downloadItemNames} in {queueName} queue to '{downloadPackage.DsrName}' has been rejected by controller for {downloadTryNumber} times. The download items will be dropped.");
-                    queue.TryDequeue(out downloadPackage);
+                    RemoveHead(queue, downloadPackage);
                     _downloader.OnDownloadFinished(downloadPackage, downloadResults);
                 }
             }
@@ -351,9 +355,23 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             internal void ClearAllQueues()
             {
-                ClearQueue(NormalQueue);
-                ClearQueue(PriorityQueue);
-                ClearQueue(ResyncQueue);
+                lock (_locker)
+                {
+                    ClearQueue(NormalQueue);
+                    ClearQueue(PriorityQueue);
+                    ClearQueue(ResyncQueue);
+                }
+            }
+
+            private void RemoveHead(ConcurrentQueue<DownloadPackage> queue, DownloadPackage package)
+            {
+                lock (_locker)
+                {
+                    if (queue.TryPeek(out var head) && ReferenceEquals(head, package))
+                    {
+                        queue.TryDequeue(out _);
+                    }
+                }
             }
 
             private void ClearQueue(ConcurrentQueue<DownloadPackage> queue)
