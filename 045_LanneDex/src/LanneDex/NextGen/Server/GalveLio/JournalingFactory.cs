@@ -1167,7 +1167,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             Journaling4 journal = new Journaling4();
             // The message type is set by hand because this Journaling4 is created without a log
             // type, unlike the typed constructors above.
-            journal.MessageType = JournalLogMessageTypes.ObjectConfigurationChange.ToString();
+            journal.MessageType = JournalLogMessageTypes.ObjectChangedState.ToString();
             journal.MessageUTC = messageDateTime.UtcDateTime;
             journal.MessageDateTime = messageDateTime.DateTime;
             journal.MonitorState = monitorState;
