@@ -154,6 +154,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             private bool _firstPoll;
 
             private bool _disposed;
+            private bool _stopped;
 
             public DsrPoller(DoorServiceRouter dsr, IChangeNotifier changeNotifier)
             {
@@ -213,7 +214,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     }
                     // Restarting a disposed timer would throw, so the restart is skipped after
                     // Dispose.
-                    if (!_disposed)
+                    if (!_disposed && !_stopped)
                     {
                         _pollTimer.Interval = _currentlyOnline ? _dsrPollPeriod : PollPeriodWhenDsrCommFail;
                         _pollTimer.Start();
@@ -233,11 +234,13 @@ namespace LanneDex.NextGen.Server.GalveLio
                 // notification, a successful one sends came-online.
                 _firstPoll = true;
                 _pollTimer.Interval = PollTimerInitialDelayBeforeElapsed;
+                _stopped = false;
                 _pollTimer.Start();
             }
 
             public void StopPolling()
             {
+                _stopped = true;
                 _pollTimer.Stop();
                 // Marking offline means the next successful poll after re-enabling raises a
                 // came-online notification.
