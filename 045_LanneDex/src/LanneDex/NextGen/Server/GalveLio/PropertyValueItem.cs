@@ -7,6 +7,7 @@ namespace LanneDex.NextGen.Server.GalveLio
     /// Property name and value pair for data contract serialization; enum values are stored as
     /// their underlying integer.
     /// </summary>
+    [DataContract]
     class PropertyValueItem
     {
         [DataMember]
