@@ -149,6 +149,8 @@ namespace LanneDex.NextGen.Server.GalveLio
                 {
                     // An existing timer is left running, so repeated enable changes within the
                     // delay give one confirmation, not several.
+                    lock (_readerAutoConfirmTimers)
+                    {
                     if (!_readerAutoConfirmTimers.TryGetValue(reader.GUID, out var t))
                     {
                         t = new Timer(state =>
@@ -158,7 +160,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                                 // The reader is read again from the cache when the timer fires, so
                                 // a reader disabled during the 3000 ms is not confirmed.
                                 var reader2 = CacheManager.Reader.Get(reader.GUID);
-                                if (reader2.Enabled)
+                                if (reader2 != null && reader2.Enabled)
                                 {
                                     JournalingFactory.SendJournal(
                                         JournalingFactory.ConfirmReaderAutoConfirm(reader), true);
@@ -170,10 +172,11 @@ namespace LanneDex.NextGen.Server.GalveLio
                             {
                                 // Runs whether or not confirmation threw, so a later enable can
                                 // start a new timer.
-                                _readerAutoConfirmTimers.Remove(reader.GUID);
+                                lock (_readerAutoConfirmTimers) _readerAutoConfirmTimers.Remove(reader.GUID);
                             }
                         }, null, ReaderAutoConfirmTimerDelayInMilliseconds, -1);
                         _readerAutoConfirmTimers[reader.GUID] = t;
+                    }
                     }
                     return;
                 }
