@@ -190,7 +190,11 @@ namespace LanneDex.NextGen.Server.GalveLio
                 // Only nvarchar, uniqueidentifier, datetime and int are read; any other type
                 // leaves value null. Reader ordinals come from Index, so Index must match the
                 // table's column order.
-                if (columnAttribute.DataType.StartsWith("nvarchar"))
+                if (reader.IsDBNull(columnAttribute.Index))
+                {
+                    value = null;
+                }
+                else if (columnAttribute.DataType.StartsWith("nvarchar"))
                 {
                     value = reader.GetString(columnAttribute.Index);
                 }
