@@ -240,7 +240,10 @@ namespace LanneDex.NextGen.Server.GalveLio
                 // corruption is handled elsewhere. Tables are created only when the file is new.
                 if (!File.Exists(_dataStorageFilePath))
                 {
-                    File.Create(_dataStorageFilePath).Close();
+                    using (var sqlEngine = new SqlCeEngine(_connectionString))
+                    {
+                        sqlEngine.CreateDatabase();
+                    }
                     if (OpenConnectionAndVerify())
                     {                        
                         _dataManager.CreateTables();
@@ -250,6 +253,10 @@ namespace LanneDex.NextGen.Server.GalveLio
                         }                        
 
                         CloseConnection();
+                    }
+                    else
+                    {
+                        return false;
                     }
                 }
                 
