@@ -303,8 +303,12 @@ namespace LanneDex.NextGen.Server.GalveLio
                 object value = null;
                 // Values are read by ordinal, so this relies on SELECT * returning columns in
                 // Index order. Types other than these four leave the property null, and a DBNull
-                // in a nullable column makes these getters throw.
-                if (column.DataType.StartsWith("nvarchar"))
+                // in a nullable column leaves the property null.
+                if (reader.IsDBNull(column.Index))
+                {
+                    value = null;
+                }
+                else if (column.DataType.StartsWith("nvarchar"))
                 {
                     value = reader.GetString(column.Index);
                 }
@@ -346,7 +350,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                     sqlCmd.Parameters.Clear();
                     foreach (SqlCeColumnAttribute column in Columns)
                     {
-                        sqlCmd.Parameters.AddWithValue(column.ColumnParam, column.PropertyInfo.GetValue(record));
+                        sqlCmd.Parameters.AddWithValue(column.ColumnParam, column.PropertyInfo.GetValue(record) ?? DBNull.Value);
                     }
                 }
                 return sqlCmd.ExecuteNonQuery();
