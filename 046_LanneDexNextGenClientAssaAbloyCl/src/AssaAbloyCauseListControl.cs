@@ -175,9 +175,8 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
 
             try
             {
-                // This removal passes ObjectChangedEventArgs, while the cause-list handler was
-                // registered under CauseListChangedEventArgs.
-                ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectChangedEventArgs), new EventHandler(this.causeListChangedProxy_CauseListChanged));
+                // Each removal passes the same event type that its handler was registered under.
+                ClientServerConnection.Instance.UnregisterClientCallback(typeof(CauseListChangedEventArgs), new EventHandler(this.causeListChangedProxy_CauseListChanged));
                 ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectChangedEventArgs), new EventHandler(this.state_ObjectChanged));
             }
             catch (Exception)
@@ -351,12 +350,10 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                             }
 
                             ContextMenuStrip contextMenu = clientComponent.ComponentMenu;
-                            // The handler is attached before the null check, so a null
-                            // ComponentMenu throws NullReferenceException here.
-                            contextMenu.Closed += new ToolStripDropDownClosedEventHandler(this.contextMenu_Closed);
-
+                            // The handler is attached only when the component has a menu.
                             if (contextMenu != null)
                             {
+                                contextMenu.Closed += new ToolStripDropDownClosedEventHandler(this.contextMenu_Closed);
                                 contextMenu.Show(this.causeListView, e.Location);
                             }
                         }
