@@ -202,7 +202,8 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
             }
             catch (Exception ex)
             {
-                // Any failure is only shown to the user. The save is not cancelled here.
+                // Any failure is shown to the user and the save is cancelled.
+                if (args != null) args.CancelArgs.Cancel = true;
                 MessageBox.Show(ex.Message);
             }
         }
