@@ -22,8 +22,8 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                         if (!ShowReaderExecutorOnContextMenu(ClientServerConnection.Instance.FindObject(key, false) as AssaAbloyReader, executor))
                             return false;
                     }
-                    else
-                        return key.ClassType == typeof(Group) && ShowReaderGroupExecutorOnContextMenu(key, executor);
+                    else if (key.ClassType != typeof(Group) || !ShowReaderGroupExecutorOnContextMenu(key, executor))
+                        return false;
                 }
             }
             else
