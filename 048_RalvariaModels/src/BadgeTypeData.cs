@@ -29,7 +29,7 @@ namespace Ralvaria.Models
         [DataMember, FieldNotSynchronized(useInSDK = true)] public bool auto_exit_on_interval;
         [DataMember, FieldNotSynchronized(useInSDK = true)] public int auto_exit_interval;
         /// <summary>
-        /// Fill never reads badges_contain_battery, so it keeps its default of false after loading.
+        /// Fill reads badges_contain_battery from the row when loading.
         /// </summary>
         [DataMember, FieldNotSynchronized(useInSDK = true)] public bool badges_contain_battery;
         [DataMember, FieldNotSynchronized(useInSDK = true)] public string wiegand_format_name;
@@ -61,6 +61,7 @@ namespace Ralvaria.Models
             default_facility_code = modSafeCasts.NullToInteger(drBadgeType["default_facility_code"], -1);
             auto_exit_on_interval = modSafeCasts.NullToBoolean(drBadgeType["auto_exit_on_interval"]);
             auto_exit_interval = modSafeCasts.NullToInteger(drBadgeType["auto_exit_interval"], -1);
+            badges_contain_battery = modSafeCasts.NullToBoolean(drBadgeType["badges_contain_battery"]);
             wiegand_format_name = modSafeCasts.NullToString(drBadgeType["wiegand_format_name"], "");
             base.Fill(drBadgeType);
         }
