@@ -307,9 +307,9 @@ namespace Ralvaria.Models
                     {
                         byte[] val1 = (byte[])field.GetValue(item1);
                         byte[] val2 = (byte[])field.GetValue(item2);
-                        // A null byte array on either side throws here instead of counting as a
+                        // Two null byte arrays match; a null against a non-null array counts as a
                         // difference.
-                        if (!val1.SequenceEqual(val2))
+                        if ((val1 == null) != (val2 == null) || (val1 != null && !val1.SequenceEqual(val2)))
                         {
                             return true;
                         }
