@@ -33,16 +33,16 @@ namespace Ralvaria.Models
             Fill(dr);
         }
         /// <summary>
-        /// The four colour values are never read from the row and stay 0. Messages use
-        /// Conversions.ToString with no null default, unlike the other fields.
+        /// The four colour values are never read from the row and stay 0. Messages default
+        /// to an empty string when null, like the other string fields.
         /// </summary>
         public override void Fill(DataRow dr)
         {
             base.Fill(dr);
             company_name = modSafeCasts.NullToString(dr["company_name"], "");
             company_id = modSafeCasts.NullToInteger(dr["company_id"], -1);
-            granted_message = Conversions.ToString(dr["granted_message"]);
-            denied_message = Conversions.ToString(dr["denied_message"]);
+            granted_message = modSafeCasts.NullToString(dr["granted_message"], "");
+            denied_message = modSafeCasts.NullToString(dr["denied_message"], "");
         }
         public override string ToString()
         {
