@@ -374,8 +374,11 @@ namespace Ralvaria.Models
                 // Special handling for DateTime
                 else if (targetType == typeof(DateTime))
                 {
-                    // DateTime.Parse reads the "o" form written on export; an unparsable string
+                    // A token already read as a date is used as is; other strings go through
+                    // DateTime.Parse, and an unparsable string
                     // throws and ends as null through the catch.
+                    if (jValue.Type == JTokenType.Date)
+                        return jValue.ToObject<DateTime>();
                     return DateTime.Parse(jValue.ToString());
                 }
                 // Special handling for byte array
