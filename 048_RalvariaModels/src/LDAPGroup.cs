@@ -81,9 +81,16 @@ namespace Ralvaria.Models
                 Cn = result.Properties["cn"][0].ToString();
             }
 
-            // Path is the full ADsPath of the result, which includes the provider prefix, not the
-            // bare distinguished name.
-            DistinguishedName = result.Path;
+            // The distinguishedName attribute holds the bare DN; Path is the full ADsPath of the
+            // result, which includes the provider prefix, and is used only when the attribute is absent.
+            if (result.Properties.Contains("distinguishedName") && result.Properties["distinguishedName"].Count > 0)
+            {
+                DistinguishedName = result.Properties["distinguishedName"][0].ToString();
+            }
+            else
+            {
+                DistinguishedName = result.Path;
+            }
 
             if (result.Properties.Contains("member"))
             {                
