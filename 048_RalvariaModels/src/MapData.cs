@@ -54,15 +54,14 @@ namespace Ralvaria.Models
             base.Fill(dr);
             this.name = modSafeCasts.NullToString(dr["name"],"");
             this.description = modSafeCasts.NullToString(dr["description"],"");
-            // Read through NullToInteger, so decimal values are rounded to whole numbers.
-            this.height = modSafeCasts.NullToInteger(dr["height"],-1);
-            this.width = modSafeCasts.NullToInteger(dr["width"],-1);
+            // Read as decimals, so fractional values are kept.
+            this.height = (decimal)modSafeCasts.NullToDouble(dr["height"],-1);
+            this.width = (decimal)modSafeCasts.NullToDouble(dr["width"],-1);
             this.google_map_json = modSafeCasts.NullToString(dr["google_map_json"],"");
             this.reference_points = modSafeCasts.NullToString(dr["reference_points"],"");
             this.clockwise_rotation_to_north_alignment = modSafeCasts.NullToString(dr["clockwise_rotation_to_north_alignment"],"");
-            // The integer conversion rounds any fractional scale, for example 0.25 m per pixel to
-            // 0. A null column gives -1.
-            this.meters_per_pixel = modSafeCasts.NullToInteger(dr["meters_per_pixel"],-1);
+            // A fractional scale, for example 0.25 m per pixel, is kept as is. A null column gives -1.
+            this.meters_per_pixel = (decimal)modSafeCasts.NullToDouble(dr["meters_per_pixel"],-1);
 
 
             ba_image = null;
