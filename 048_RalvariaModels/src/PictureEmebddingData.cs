@@ -54,6 +54,9 @@ namespace Ralvaria.Models
             // A null column becomes "", and VB ToInteger on "" throws, so a row without picture_id
             // fails here. A numeric string such as "42" converts to 42.
             picture_id = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(modSafeCasts.NullToString(dr["picture_id"],""));
+            user_id = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(modSafeCasts.NullToString(dr["user_id"],"0"));
+            status = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(modSafeCasts.NullToString(dr["status"],"0"));
+            status_text = modSafeCasts.NullToString(dr["status_text"],"");
 
             embedding = null;
             // The null and DBNull checks plus the catch leave embedding null whenever the column
