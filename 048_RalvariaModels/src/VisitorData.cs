@@ -70,6 +70,7 @@ namespace Ralvaria.Models
             this.mi = modSafeCasts.NullToString(drAct["mi"], "");
             this.employee_no = modSafeCasts.NullToString(drAct["employee_no"], "");
             this.company_id = modSafeCasts.NullToInteger(drAct["company_id"], modSafeCasts.INVALID_ID);
+            this.telephone_cell = modSafeCasts.NullToString(drAct["telephone_cell"], "");
             this.address_zip = modSafeCasts.NullToString(drAct["address_zip"], "");
             this.state = modSafeCasts.NullToString(drAct["state"], "");
             this.address_city = modSafeCasts.NullToString(drAct["address_city"], "");
@@ -99,9 +100,9 @@ namespace Ralvaria.Models
                     {
                         this.picture.tiny = (byte[])drAct["tiny"];
                     }
-                    // The join yields two id columns: "id" is taken as picture_id and "id1" as the
-                    // picture row's own id.
-                    this.picture_id = Convert.ToInt32(drAct["id"]);
+                    // The join yields two id columns: "id" is the user's and "id1" is the picture
+                    // row's own id, used for both picture_id and picture.id.
+                    this.picture_id = Convert.ToInt32(drAct["id1"]);
                     this.picture.id = Convert.ToInt32(drAct["id1"]);
 
                     this.picture.external_id = modSafeCasts.NullToString(drAct["external_id1"], "");
