@@ -1770,6 +1770,12 @@ namespace FIPSCardLib
                     SetError(ERR_READ, "Container read failed (2)");
                     return (ERR_READ);
                 }
+
+                full = tlength;
+                index = 0;
+                tlength = ber_tlv_length(buffer, ref index);
+                bufflen = tlength + index;
+                DoLog("Container is: " + bufflen);
             }
             else
             {
