@@ -1400,7 +1400,7 @@ namespace IniFileLib
             // If the variable already exists, we should not create it
             if (col.Count > 0)
             {
-                return null;
+                return foo;
             }
             InternalCCureSystemVariables newVar = null;
             if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
