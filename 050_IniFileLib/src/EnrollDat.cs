@@ -282,10 +282,10 @@ namespace IniFileLib
                         bool deleteOldFile = false;
                         ServerResult deleteResults = null;
 
-                        string criteria = "Name = ?";
-                        object[] values = { badgeData.Name };
+                        string criteria = "ComputerName = ? and Name = ? ";
+                        object[] values = { badgeData.ComputerName, badgeData.Name };
 
-                        // Looks up any existing record by name only, not by computer name, so the
+                        // Looks up any existing record by computer name and name, so this computer's
                         // previous record of that name is deleted before the new one is written.
                         PersonnelBadgeData oldBadgeData = ClientServerConnection.Instance.FindObject(typeof(PersonnelBadgeData), criteria, values, false) as PersonnelBadgeData;
 
@@ -296,8 +296,8 @@ namespace IniFileLib
                         }
 
                         // The new record is written only when there was nothing to delete or the
-                        // delete reported neither fault nor exception; a failed delete skips the
-                        // write silently.
+                        // delete reported neither fault nor exception; a failed delete raises a
+                        // DataServiceException instead.
                         if (!deleteOldFile || (deleteOldFile && deleteResults.Fault == null && deleteResults.Exception == null))
                         {
                             ServerResult writeResults = ClientServerConnection.Instance.PersistObject(badgeData);
@@ -306,6 +306,10 @@ namespace IniFileLib
                             {
                                 throw new DataServiceException(writeResults.Fault.Message);
                             }
+                        }
+                        else
+                        {
+                            throw new DataServiceException(deleteResults.Fault != null ? deleteResults.Fault.Message : deleteResults.Exception.ToString());
                         }
                     }
 
