@@ -294,8 +294,10 @@ namespace IniFileLib
 						throw new DataServiceException(result.Fault.Message);
 					}
 				}
-				catch
+				catch (Exception ex)
 				{
+					Trace.WriteLine(ex.Message);
+					throw;
 				}
 			}
 		}
@@ -1356,8 +1358,8 @@ namespace IniFileLib
 					fieldName = _fieldNames[i];
 					// UDF captions come from the static _udfNames map, which is filled only by
 					// CreateUDFFieldValueString. When the map is empty or lacks a name,
-					// fieldNameTrans keeps the caption of the previous UDF, or an empty string for
-					// the first one.
+					// the field name itself is used as the caption.
+					fieldNameTrans = fieldName;
 					if (_udfNames.ContainsKey(fieldName))
 					{
 						fieldNameTrans = _udfNames[fieldName];
