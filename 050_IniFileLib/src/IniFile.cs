@@ -1109,6 +1109,7 @@ namespace IniFileLib
             _printer = m_infoFile.ReadString(_section[index], "Printer", "");
             _prompt = m_infoFile.ReadString(_section[index], "Prompt", "N");
             _count = m_infoFile.ReadInt(_section[index], "Count", 0);
+            _names.Clear();
             for (int i=0; i < _count; i++)
             {
                 name = "Name" + i.ToString();
@@ -1117,7 +1118,7 @@ namespace IniFileLib
                 // the number actually read, so a stored Count of 5 with Name2 empty gives 2.
                 if (value == "")
                     break;
-                // Names are appended to the existing list rather than replacing it.
+                // Names replace any held from an earlier read.
                 _names.Add(value);
                 count2++;
             }
