@@ -189,6 +189,10 @@ namespace WeldeLix.Common
 
       /* Reduce number of minutae recorded in header */
       newresult[29] = (byte)maxminutiae;
+
+      /* Set total record size in the header */
+      newresult[VIEW_SIZE] = (byte)(newresult.Length >> 8);
+      newresult[VIEW_SIZE + 1] = (byte)(newresult.Length);
       return newresult;
     }
 
