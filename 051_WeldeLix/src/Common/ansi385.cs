@@ -82,15 +82,15 @@ namespace WeldeLix.Common
 
             System.Array.Copy(input, offset, result.ImageData, 0, imageLength);
 
+            result.ImageDataType = ImageDataTypes.Jpeg;
             for(int i = 0; i < JpegHeader.Length && i < result.ImageData.Length; i++)
             {
                 if(JpegHeader[i] != result.ImageData[i])
                 {
-                    result.ImageDataType = ImageDataTypes.Jpeg;
+                    result.ImageDataType = ImageDataTypes.Jpeg2000;
                     break;
                 }
             }
-            result.ImageDataType = ImageDataTypes.Jpeg;
             
             return result;
         }
