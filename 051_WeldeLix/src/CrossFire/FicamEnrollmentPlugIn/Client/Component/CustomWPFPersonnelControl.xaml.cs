@@ -1200,6 +1200,7 @@ namespace WeldeLix.CrossFire.FicamEnrollmentPlugIn.Client.Component
                             // BitmapImage reads that stream. The original RasterImage is kept for
                             // the JPEG below.
                             codecs.Save(this.rasterImage, ms, RasterImageFormat.Bmp, 24, 1, 1, 1, CodecsSavePageMode.Replace);
+                            ms.Seek(0, SeekOrigin.Begin);
 
                             BitmapImage bitmap = new BitmapImage();
                             bitmap.BeginInit();
