@@ -129,9 +129,10 @@ namespace NORLAVEX.MobileEnroll
         /// <returns></returns>
         public byte[] getFingerTemplate()
         {
-            // Returns null whenever the PIV fingerprint data is empty, even for TWIC cards or when
-            // a live capture exists.
-            if (Card.fingerprintPIVData == null || Card.fingerprintPIVData.Length == 0)
+            // Returns null when the PIV fingerprint data is empty and neither a live capture nor a
+            // TWIC card supplies the template.
+            if (Card.fingerprintCapture1 == null && Card.cardType != 2 &&
+                (Card.fingerprintPIVData == null || Card.fingerprintPIVData.Length == 0))
             {
                 return null;
             }
@@ -141,7 +142,7 @@ namespace NORLAVEX.MobileEnroll
             {
                 return Card.fingerprintCapture1;
             }
-            else if (Card.cardType == 1)
+            else if (Card.cardType == 2)
             {
                 return getTWICFingers();
             }
