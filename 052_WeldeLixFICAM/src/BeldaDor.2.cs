@@ -449,6 +449,7 @@ namespace WeldeLix.FICAM
                 }
 
                 HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(uri);
+                ServicePointManager.ServerCertificateValidationCallback -= ValidateRemoteCertificate;
                 // ServicePointManager is process-wide, so this callback applies to every HTTPS
                 // request in the AppDomain. It accepts only certificates with no policy errors.
                 ServicePointManager.ServerCertificateValidationCallback += ValidateRemoteCertificate; 
