@@ -1685,7 +1685,7 @@ namespace WeldeLix.FICAM {
                 xSerializer.Serialize(sw, this);
                 sw.Flush();
                 xDoc.PreserveWhitespace = true;
-                xDoc.LoadXml(System.Text.ASCIIEncoding.ASCII.GetString(memStream.ToArray()));
+                xDoc.LoadXml(System.Text.Encoding.UTF8.GetString(memStream.ToArray()));
                 xDoc.Save(filename);
                 return;
             }
@@ -1712,7 +1712,7 @@ namespace WeldeLix.FICAM {
                 sw = new System.IO.StreamWriter(memStream);
                 xSerializer.Serialize(sw, this);
                 sw.Flush();
-                resultString = System.Text.ASCIIEncoding.ASCII.GetString(memStream.ToArray());
+                resultString = System.Text.Encoding.UTF8.GetString(memStream.ToArray());
             }
             catch (System.Exception e)
             {
