@@ -307,8 +307,8 @@ namespace WeldeLix.SqlConnector
                 xmlSerialize.Serialize( writeStream, dbNew );
                 xmlDocument.PreserveWhitespace = true;
                 // GetBuffer returns the whole internal buffer, which may extend past the written
-                // length; the text is decoded as ASCII before reparsing.
-                xmlDocument.LoadXml( Encoding.ASCII.GetString( memoryStream.GetBuffer() ) );
+                // length; only the written length is decoded as UTF-8 before reparsing.
+                xmlDocument.LoadXml( Encoding.UTF8.GetString( memoryStream.GetBuffer(), 0, (int) memoryStream.Length ) );
                 xmlDocument.Save( configFile );
             }
             catch( Exception exception )
@@ -344,7 +344,7 @@ namespace WeldeLix.SqlConnector
 
                 xmlSerialize.Serialize( writeStream, dbNew );
                 xmlDocument.PreserveWhitespace = true;
-                xmlDocument.LoadXml( Encoding.ASCII.GetString( memoryStream.GetBuffer() ) );
+                xmlDocument.LoadXml( Encoding.UTF8.GetString( memoryStream.GetBuffer(), 0, (int) memoryStream.Length ) );
                 xmlDocument.Save( filename );
             }
             catch( Exception exception )
