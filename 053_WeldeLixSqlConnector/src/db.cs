@@ -137,10 +137,9 @@ namespace WeldeLix.SqlConnector
             }
             catch 
             {
-                // The full connection string is written into the error text, and any password in
-                // it goes with it.
+                // The connection string is written into the error text with any password removed.
                 SetError(DB_CONNECT_ERROR, "Unable to connect to database using - " +
-                    connectionString);
+                    MaskConnectionString(connectionString));
                 return (false);
             }
         }
@@ -938,6 +937,23 @@ namespace WeldeLix.SqlConnector
             // The code is stored as hex text, so 1 becomes "0x1".
             _ErrCode = "0x" + errCode.ToString("X");
             _ErrStr = userStr;
+        }
+
+        ///<summary>
+        /// Return the connection string without its password.
+        ///</summary>
+        private static string MaskConnectionString(string connectionString)
+        {
+            try
+            {
+                SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connectionString);
+                builder.Remove("Password");
+                return (builder.ConnectionString);
+            }
+            catch
+            {
+                return (String.Empty);
+            }
         }
     }
 
