@@ -143,7 +143,7 @@ namespace CalraNia.Sdk
         ResultCode GetButtonChecked(
             [In] int paneId, 
             [In] int buttonId, 
-            [In] ref bool @checked);
+            ref bool @checked);
         [DispId(28), MethodImpl(MethodImplOptions.InternalCall)]
 
         ResultCode ShowPreviousCameraButton(
