@@ -858,11 +858,11 @@ namespace CalraNia.Sdk
 		public virtual extern ResultCode SetButtonChecked([In] int paneId, [In] int buttonId, [In] bool @checked);
 
 		/// <summary>
-		/// The flag is declared as an [In] ref parameter, and the call's result is in the
+		/// The flag is declared as an [In][Out] ref parameter, and the call's result is in the
 		/// ResultCode.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern ResultCode GetButtonChecked([In] int paneId, [In] int buttonId, [In] ref bool @checked);
+		public virtual extern ResultCode GetButtonChecked([In] int paneId, [In] int buttonId, [In][Out] ref bool @checked);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern ResultCode ShowPreviousCameraButton([In] int paneId, [In] bool show);
