@@ -643,6 +643,7 @@ namespace MagAPIShim
             // ref, so the native side may rewrite it, but the updated value is dropped when this
             // method returns.
             int dwBufferSize = 1000;
+            PrinterMsg.EnsureCapacity(dwBufferSize);
             // Overload resolution picks the private three-argument extern here, not this wrapper,
             // because of the ref int argument.
             return GetLastPrinterMessage(hSession, PrinterMsg, ref dwBufferSize);
@@ -656,6 +657,7 @@ namespace MagAPIShim
             // buffer is marshalled as LPWStr. The size written back by the native call is
             // discarded.
             int dwBufferSize = 1000;
+            EnduroMessage.EnsureCapacity(dwBufferSize);
             return GetLastEnduroMessage(hSession, EnduroMessage, ref dwBufferSize);
         }
     };
