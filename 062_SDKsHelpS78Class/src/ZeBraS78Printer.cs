@@ -46,6 +46,8 @@ namespace SDKsHelpS78Class
 
                     if (!String.IsNullOrEmpty(status)) { }
                 }
+                else
+                    throw new InvalidOperationException(status);
             }
         }
 
@@ -79,6 +81,8 @@ namespace SDKsHelpS78Class
                     // card ready to go
                     if (!String.IsNullOrEmpty(status)) { }
                 }
+                else
+                    throw new InvalidOperationException(status);
             }
         }
 
