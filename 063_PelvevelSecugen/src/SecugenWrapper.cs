@@ -19,7 +19,7 @@ namespace Pelvevel.Secugen
         private int m_ImageHeight = 300;
         private int m_Dpi = 500;
         private SGFPMSecurityLevel
-                 m_SecurityLevel;
+                 m_SecurityLevel = SGFPMSecurityLevel.NORMAL;
         private byte[] m_RegMin1;
         private byte[] m_RegMin2;
         private byte[] m_VrfMin;
@@ -208,10 +208,14 @@ namespace Pelvevel.Secugen
                 // defaults that is 260 * 300 = 78000 bytes.
                 byte[] buffer = new byte[m_ImageWidth * m_ImageHeight];
 
-                // The result of GetImageEx is overwritten before it is checked; a failed or
-                // timed-out capture only shows up through the quality call below failing on the
-                // buffer.
+                // A failed or timed-out capture is reported as -6 before the buffer is used.
                 error = (Int32)m_FPM.GetImageEx(buffer, timeout, picFinger.Handle.ToInt32(), quality);
+                if (error != (Int32)SGFPMError.ERROR_NONE)
+                {
+                    LastErrorString = "GetImage() Error : " + error;
+                    LastErrorNo = -6;
+                    return;
+                }
 
                 Int32 img_qlty = 0;
                 error = (Int32)m_FPM.GetImageQuality(m_ImageWidth, m_ImageHeight, buffer, ref img_qlty);
@@ -253,8 +257,8 @@ namespace Pelvevel.Secugen
                     }
                     else
                     {
-                        // Template creation failed, reported as -5; -6 means quality could not be
-                        // read from the captured image.
+                        // Template creation failed, reported as -5; -6 means the capture failed or
+                        // quality could not be read from the captured image.
                         LastErrorString = "GetMinutiae() Error : " + error;
                         LastErrorNo = -5;
                         
