@@ -261,9 +261,11 @@ namespace SmartCardLib
 		{
 			int				err;
 
-			// The open result is overwritten, so the value returned is only the close result.
+			// An error from opening (a negative code) is returned in preference to the close result.
 			err = OpenDevice(deviceName, port, baud);
-			err = ACR120_Close(_rHandle);
+			int closeErr = ACR120_Close(_rHandle);
+			if (err >= ACR120U_OK)
+				err = closeErr;
 			CloseStatus();
 			return err;
 		}

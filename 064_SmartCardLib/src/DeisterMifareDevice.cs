@@ -117,13 +117,17 @@ namespace SmartCardLib
 		}
 		
 		/// <summary>
-		/// Opening the device only to release it again checks that the port can be acquired. Only
-		/// the release result is returned, so an error from opening is lost.
+		/// Opening the device only to release it again checks that the port can be acquired. An
+		/// error from opening is returned in preference to the release result.
 		/// </summary>
 		public override int TestConnection(String deviceName, String port, String baud)
 		{
 			Int32 err = OpenDevice(deviceName, port, baud);
-			err = deReleaseDevice();
+			Int32 releaseErr = deReleaseDevice();
+			if (err == DEISTER_OK)
+			{
+				err = releaseErr;
+			}
 			return err;
 		}
 		
