@@ -242,8 +242,8 @@ namespace SmartCardLib
                     break;
                 default:
                     // Codes that are not this class's own go to the PCSC object. After CloseDevice
-                    // that object is null, and this call throws.
-                    s = _pcsc.GetErrorString(errNum);
+                    // that object is null, so a new one is made to supply the text.
+                    s = (_pcsc != null ? _pcsc : new PCSC(Resources)).GetErrorString(errNum);
                     break;
             }
             return s;

@@ -570,9 +570,8 @@ namespace SmartCardLib
 					errorMsg = Resources.GetString("SmartFrameDataToLong.Text");
 					break;
 				default:
-					// Codes not listed here are translated by the PC/SC class. This needs _pcsc to
-					// still be set, so it must be called before CloseDevice.
-					errorMsg = _pcsc.GetErrorString(errNum);
+					// Codes not listed here are translated by the PC/SC class.
+					errorMsg = (_pcsc ?? new PCSC(Resources)).GetErrorString(errNum);
 					break;
 			}
 			return errorMsg;

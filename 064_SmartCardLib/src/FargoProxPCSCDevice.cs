@@ -315,9 +315,8 @@ namespace SmartCardLib
 					break;
 
 				default:
-					// Codes not listed here are passed to the PCSC layer, so _pcsc must still be
-					// open.
-					msgStr = _pcsc.GetErrorString(errNum);
+					// Codes not listed here are passed to the PCSC layer.
+					msgStr = (_pcsc ?? new PCSC(Resources)).GetErrorString(errNum);
 					break;
 			}
 			return msgStr;

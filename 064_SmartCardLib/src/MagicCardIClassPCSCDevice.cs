@@ -371,8 +371,8 @@ namespace SmartCardLib
                     break;
 
                 default:
-                    // Any other code is taken to be a PCSC status, which needs an open _pcsc.
-                    msg = _pcsc.GetErrorString(errNum);
+                    // Any other code is taken to be a PCSC status.
+                    msg = (_pcsc ?? new PCSC(Resources)).GetErrorString(errNum);
                     break;
             }
             return msg;

@@ -559,7 +559,7 @@ namespace SmartCardLib
                     break;
                 default:
                     // All others are PC/SC errors
-                    message = _pcsc.GetErrorString(errNum);
+                    message = (_pcsc ?? new PCSC(Resources)).GetErrorString(errNum);
                     break;
             }
             return (message);

@@ -400,7 +400,7 @@ namespace SmartCardLib
 
                 default:
                     // All others are PC/SC errors
-                    message = _pcsc.GetErrorString(errNum);
+                    message = (_pcsc ?? new PCSC(Resources)).GetErrorString(errNum);
                     break;
             }
             return (message);

@@ -452,9 +452,8 @@ namespace SmartCardLib
 					error = Resources.GetString("SmartFrameDataToLong.Text");
 					break;
 				default:
-					// Codes not defined here are treated as PC/SC codes. This requires _pcsc to
-					// exist, so it is not reached after CloseDevice.
-					error = _pcsc.GetErrorString(errNum);
+					// Codes not defined here are treated as PC/SC codes.
+					error = (_pcsc ?? new PCSC(Resources)).GetErrorString(errNum);
 					break;
 			}
 

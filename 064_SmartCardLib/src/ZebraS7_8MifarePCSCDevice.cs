@@ -451,9 +451,8 @@ namespace SmartCardLib
 					error = Resources.GetString("SmartFrameDataToLong.Text");
 					break;
 				default:
-					// Unknown codes are handed to the PC/SC wrapper, which must not be null at
-					// this point.
-					error = _pcsc.GetErrorString(errNum);
+					// Unknown codes are handed to the PC/SC wrapper.
+					error = (_pcsc ?? new PCSC(Resources)).GetErrorString(errNum);
 					break;
 			}
 
