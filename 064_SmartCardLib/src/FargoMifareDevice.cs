@@ -508,7 +508,7 @@ namespace SmartCardLib
 						try
 						{
 							_card.WriteBlock(MIFARECardType.MifareProximity, MIFAREAuthenticateStateControl.KeyB,
-								blockNumber, data, out status);
+								blockNumber, processedData, out status);
 						}
 						catch (Exception exp)
 						{
