@@ -385,7 +385,7 @@ namespace SmartCardLib
 					{
 						// Write the data.  Only write out the first 16 bytes as instructed by Fargo
 						// in a TeamViewer session.
-						retVal = _pcsc.WriteBinary((byte)block1, 16, data, ref numbytes);
+						retVal = _pcsc.WriteBinary((byte)block1, 16, processedData, ref numbytes);
 					}
 					else
 					{
@@ -402,7 +402,7 @@ namespace SmartCardLib
 					if (retVal == 0)  // Only copy if valid data.
 					{
 						// Write the data.
-						retVal = _pcsc.WriteBinary((byte)block1, 16, data, ref numbytes);
+						retVal = _pcsc.WriteBinary((byte)block1, 16, processedData, ref numbytes);
 					}
 					else if (retVal == uint.MaxValue)
 					{
