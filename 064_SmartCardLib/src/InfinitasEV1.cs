@@ -595,6 +595,7 @@ namespace SmartCardLib
                 EV1Uid = Card.Connect();
                 divAppvk = DiversifyKey(Appvk, EV1Uid, useNXPStandard);
                 divOcpsk = DiversifyKey(Ocpsk, EV1Uid, useNXPStandard);
+                newDivOcpsk = divOcpsk;
 
                 Card.SelectApp(AID);
                 Card.AuthenticateAES(divAppvk, AppvkNo);
