@@ -436,9 +436,9 @@ namespace SmartCardLib
 			int res;
 			Byte[] iCData = new Byte[50];
 
-			// Only negative sector values get past this check; zero or any positive sector is
+			// Only zero or positive sector values get past this check; a negative sector is
 			// rejected with ERR_NISCA_INVALID_SECTOR before the reader is touched.
-			if (sector >= 0)
+			if (sector < 0)
 			{
 				return ERR_NISCA_INVALID_SECTOR;
 			}
@@ -478,14 +478,15 @@ namespace SmartCardLib
                         }
                         else
                         {
-                            // When numFmtBits is a multiple of 8, index is advanced before each
-                            // copy, so byte i comes from index + 2i + 1 rather than from
-                            // consecutive bytes.
+                            // When numFmtBits is a multiple of 8, index is advanced once, so the
+                            // last format reply bytes are copied in order and the final output
+                            // byte is cleared.
+                            index += 1;
                             for (int i = 0; i < format; i++)
                             {
-                                index += 1;
                                 iCData[i] = iCData[i + index];
                             }
+                            iCData[format] = 0;
                         }
 						// The nibble count covers only the whole bytes, while format + 1 bytes are
 						// copied into data below, so data must hold at least numFmtBits / 8 + 1
