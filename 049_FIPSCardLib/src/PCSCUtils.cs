@@ -289,7 +289,8 @@ namespace FIPSCardLib
 			if (readerList.Count == 0) {return -1;}
 			if (readers == null) {ErrCode="0x0"; ErrString="No readers available";}
 			// The first call, with a zero timeout, only refreshes dwEventState to the present
-			// state.
+			// state; reset to unaware, it reports that state at once.
+			for (int i = 0; i < readers.Length; i ++) {readers[i].dwCurrentState=(uint)SCARD_STATE.SCARD_STATE_UNAWARE;}
 			int ret=SCardGetStatusChange(Context, 0, readers, readers.Length);
 			if (ret!=0) {SetSCError(ret,"SCardGetStatusChange - 1"); return ret;}
 
@@ -311,6 +312,7 @@ namespace FIPSCardLib
 		public int IsCardPresent(int num)
 		{
 			if (num>=readers.Length) {ErrCode="0x0"; ErrString="No such reader"; return -1;}
+			for (int i = 0; i < readers.Length; i ++) {readers[i].dwCurrentState=(uint)SCARD_STATE.SCARD_STATE_UNAWARE;}
 			int ret = SCardGetStatusChange(Context, 0, readers, readers.Length);
 			if (ret!=0) {SetSCError(ret, "SCardGetStatusChange - 1"); return ret;}
 			if ((readers[num].dwEventState & (uint)SCARD_STATE.SCARD_STATE_PRESENT)>0)
@@ -323,6 +325,7 @@ namespace FIPSCardLib
 		/// </summary>
 		public int IsCardPresent()
 		{
+			for (int i = 0; i < readers.Length; i ++) {readers[i].dwCurrentState=(uint)SCARD_STATE.SCARD_STATE_UNAWARE;}
 			int ret = SCardGetStatusChange(Context, 0, readers, readers.Length);
 			if (ret!=0) {SetSCError(ret, "SCardGetStatusChange - 1"); return ret;}
 			for (int i=0; i<readers.Length;i++)

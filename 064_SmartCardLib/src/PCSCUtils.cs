@@ -297,6 +297,10 @@ namespace SmartCardLib
 				ErrCode = "0x0";
 				ErrString="No readers available";
 			}
+
+			// reset to unaware so the zero-timeout query reports the state at once
+			for (int i=0; i<readers.Length; i++)
+				readers[i].dwCurrentState = (uint)PCSCUtils.SCARD_STATE.SCARD_STATE_UNAWARE;
 			
 			// get the current state
 			lretVal = PCSCUtils.SCardGetStatusChange(Context,0,readers,readers.Length);
@@ -336,6 +340,10 @@ namespace SmartCardLib
 				ErrString = "No such reader";
 				return -1;
 			}
+
+			// reset to unaware so the zero-timeout query reports the state at once
+			for (int i=0; i<readers.Length; i++)
+				readers[i].dwCurrentState = (uint)PCSCUtils.SCARD_STATE.SCARD_STATE_UNAWARE;
 			
 			// get the current state
 			lretVal = PCSCUtils.SCardGetStatusChange(Context,0,readers,readers.Length);
@@ -363,6 +371,10 @@ namespace SmartCardLib
 		public int IsCardPresent()
 		{
 			int lretVal=0;
+
+			// reset to unaware so the zero-timeout query reports the state at once
+			for (int i=0; i<readers.Length; i++)
+				readers[i].dwCurrentState = (uint)PCSCUtils.SCARD_STATE.SCARD_STATE_UNAWARE;
 			
 			// get the current state
 			lretVal = PCSCUtils.SCardGetStatusChange(Context,0,readers,readers.Length);
