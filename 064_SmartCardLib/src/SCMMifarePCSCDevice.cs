@@ -586,7 +586,7 @@ namespace SmartCardLib
                     break;
                 default:
                     // Not a known device error, pass the error to the PCSC
-                    errorString = _pcsc.GetErrorString(errNum);
+                    errorString = (_pcsc ?? new PCSC(Resources)).GetErrorString(errNum);
                     break;
             }
 
