@@ -462,9 +462,12 @@ namespace SmartCardLib
 			numBytes = 64;
 
 			_lastError = SCardGetAttrib(_card, SCARD_ATTR_ATR_STRING, buffer, out numBytes);
-			for (int i = 0; i < 9; i++)
+			if (_lastError != 0)
+				numBytes = 0;
+			if (retData == null || retData.Length < numBytes)
+				retData = new byte[numBytes];
+			for (int i = 0; i < numBytes; i++)
 				retData[i] = buffer[i];
-			numBytes = 9;
 			return (_lastError);
 		}
 
