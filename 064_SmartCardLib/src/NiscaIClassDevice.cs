@@ -451,7 +451,7 @@ namespace SmartCardLib
 				if (errCode == 0)
 				{
 					// Only an 18-byte reply is decoded. Any other length with a zero errCode
-					// returns NISCA_OK, leaving data and numNibbles unchanged.
+					// returns ERR_NISCA_ICLASS_READ, leaving data and numNibbles unchanged.
 					if (datalen == 18)
                     {
                         // numFmtBits is split into whole bytes plus a remainder. For 26 bits,
@@ -497,6 +497,8 @@ namespace SmartCardLib
 							data[i] = iCData[i];
 						}
 					}
+					else
+						res = ERR_NISCA_ICLASS_READ;
 				}
 				else
 				{

@@ -313,9 +313,9 @@ namespace SmartCardLib
 
         public override int ReadBlock(int sector, int block, byte[] readKey, int numFmtBits, ref byte[] data, ref int numNibbles, bool smartFrame, bool smartPIN)
         {
-            // Only a negative sector gets past this check; zero or any positive sector returns
-            // ERR_TANGO2E_INVALID_SECTOR before the device is touched.
-            if (sector >= 0)
+            // A negative sector returns ERR_TANGO2E_INVALID_SECTOR before the device is touched;
+            // zero or any positive sector gets past this check.
+            if (sector < 0)
                 return ERR_TANGO2E_INVALID_SECTOR;
 
             DisplayStatus("ReadBlock.Text", sector);
@@ -333,7 +333,7 @@ namespace SmartCardLib
                 if (commError == 0)
                 {
                     // Any reply length other than 18 leaves data and numNibbles untouched and
-                    // still returns success.
+                    // returns ERR_TANGO2E_ICLASS_READ.
                     if (dataLength == 18)
                     {
 
@@ -365,13 +365,14 @@ namespace SmartCardLib
                         else
                         {
                             // For a byte-aligned format such as 32 bits, numBytes = 4 and posBytes
-                            // = 13. The increment comes before the copy, so reply bytes 14 to 17
-                            // land in buffer[0] to buffer[3].
+                            // = 13. posBytes is advanced once before the copy, so reply bytes 14
+                            // to 17 land in buffer[0] to buffer[3], and buffer[4] is cleared.
+                            posBytes++;
                             for (int cnt = 0; cnt < numBytes; cnt++)
                             {
-                                posBytes++;
                                 buffer[cnt] = (byte)(buffer[cnt + posBytes]);
                             }
+                            buffer[numBytes] = 0;
                         }
 
                         // numNibbles counts whole bytes only, but numBytes + 1 bytes are copied.
@@ -380,6 +381,8 @@ namespace SmartCardLib
                         for (int cnt = 0; cnt < (numBytes + 1); cnt++)
                             data[cnt] = buffer[cnt];
                     }
+                    else
+                        retVal = ERR_TANGO2E_ICLASS_READ;
                 }
                 else
                     retVal = commError;
