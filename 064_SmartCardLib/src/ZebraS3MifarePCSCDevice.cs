@@ -295,7 +295,7 @@ namespace SmartCardLib
 					responseCode = (UInt32)EncodePIN(data, numBits/8, ref tempData);
 					if (responseCode == 0)
 					{
-						responseCode = _pcsc.WriteBinary((byte)secBlock, 16, data,ref retLength);
+						responseCode = _pcsc.WriteBinary((byte)secBlock, 16, tempData,ref retLength);
 					}
 					else
 					{
@@ -309,7 +309,7 @@ namespace SmartCardLib
 					responseCode = (UInt32)deToSmartFrame((byte)numBits, data, tempData);
 					if(responseCode == 0)
 					{
-						responseCode = _pcsc.WriteBinary((byte)secBlock, 16, data,ref retLength);
+						responseCode = _pcsc.WriteBinary((byte)secBlock, 16, tempData,ref retLength);
 					}
 					else if (responseCode == 0xFFFFFFFF)
 					{
