@@ -297,7 +297,7 @@ namespace SmartCardLib
 					responseCode = (UInt32)EncodePIN(data, numBits/8, ref tempData);
 					if (responseCode == 0)
 					{
-						responseCode = _pcsc.WriteBinary((byte)secBlock, 16, data,ref retLength);
+						responseCode = _pcsc.WriteBinary((byte)secBlock, 16, tempData,ref retLength);
 					}
 					else
 					{
@@ -311,7 +311,7 @@ namespace SmartCardLib
 					responseCode = (UInt32)deToSmartFrame((byte)numBits, data, tempData);
 					if(responseCode == 0)
 					{
-						responseCode = _pcsc.WriteBinary((byte)secBlock, 16, data,ref retLength);
+						responseCode = _pcsc.WriteBinary((byte)secBlock, 16, tempData,ref retLength);
 					}
 					else if (responseCode == 0xFFFFFFFF)
 					{
