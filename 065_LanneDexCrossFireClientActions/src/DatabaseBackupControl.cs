@@ -53,16 +53,19 @@ namespace LanneDex.CrossFire.Client.Actions
 
         private void cmbDatabase_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cmbDatabase.SelectedItem.ToString() == Resources.AllDatabases)
+            if (_action != null)
             {
-                _action.BackupAllDatabases = true;
+                if (cmbDatabase.SelectedItem.ToString() == Resources.AllDatabases)
+                {
+                    _action.BackupAllDatabases = true;
+                }
+                else
+                {
+                    _action.BackupAllDatabases = false;
+                }
+                // When "all" is picked, the name stored is the resource text for "all".
+                _action.DatabaseName = cmbDatabase.SelectedItem.ToString();
             }
-            else
-            {
-                _action.BackupAllDatabases = false;
-            }
-            // When "all" is picked, the name stored is the resource text for "all".
-            _action.DatabaseName = cmbDatabase.SelectedItem.ToString();
             lblSelectVolume.Visible = cmbJournalVolumes.Visible = cmbDatabase.Text == ACVSU_JOURNAL || cmbDatabase.Text == Resources.AllDatabases;
         }
 
@@ -70,7 +73,10 @@ namespace LanneDex.CrossFire.Client.Actions
         {
             // The list position is cast straight to JournalBackupType, so the items added in
             // Initialize must keep the enum's order.
-            _action.JournalVolumeBackupType = (DatabaseBackupTask.JournalBackupType)cmbJournalVolumes.SelectedIndex;
+            if (_action != null)
+            {
+                _action.JournalVolumeBackupType = (DatabaseBackupTask.JournalBackupType)cmbJournalVolumes.SelectedIndex;
+            }
         }
 
         /// <summary>
@@ -111,7 +117,7 @@ namespace LanneDex.CrossFire.Client.Actions
                 // Added after the tools so their positions stay as counted above.
                 cmbDatabase.Items.Add(Resources.AllDatabases);
 
-                if (_action.BackupAllDatabases)
+                if (_action != null && _action.BackupAllDatabases)
                 {
                     // The "all" flag wins over any saved database name.
                     selectedIndex = cmbDatabase.FindString(Resources.AllDatabases);
@@ -137,7 +143,10 @@ namespace LanneDex.CrossFire.Client.Actions
                 // The stored value is used directly as the list index, so the three items above
                 // must stay in JournalBackupType's numeric order. Setting it fires the handler,
                 // which writes the same value back.
-                cmbJournalVolumes.SelectedIndex = (int)_action.JournalVolumeBackupType;
+                if (_action != null)
+                {
+                    cmbJournalVolumes.SelectedIndex = (int)_action.JournalVolumeBackupType;
+                }
             }
         }
     }
