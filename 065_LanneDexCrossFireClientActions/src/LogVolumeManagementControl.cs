@@ -81,6 +81,7 @@ namespace LanneDex.CrossFire.Client.Actions
         }
         private void Initialize()
         {
+            if (_action == null) return;
             Type logConfigType = TypeManager.Instance["LanneDex.CrossFire.Common.Objects.LogConfig"];
             IDataServiceCollection logConfigCollection = ClientServerConnection.Instance.FindCollection(logConfigType, null, null) as IDataServiceCollection;
             
@@ -124,8 +125,11 @@ namespace LanneDex.CrossFire.Client.Actions
 
                 // With no match the first entry is chosen. Setting SelectedIndex also raises
                 // comboBox1_SelectedIndexChanged.
-                comboBox1.SelectedIndex = selectedIndex;
-                _action.LogType = _logTypeRecords[selectedIndex].FullName;
+                if (index > 0)
+                {
+                    comboBox1.SelectedIndex = selectedIndex;
+                    _action.LogType = _logTypeRecords[selectedIndex].FullName;
+                }
                 if (_action is LogVolumeManagement)
                 {
                     // Each assignment can raise radioButton_CheckedChanged, which writes the
