@@ -26,7 +26,7 @@ namespace LanneDex.CrossFire.Client.Actions
           {
             Utilities.HandleRightToLeftLayout(this);
             _selectionControl.AcceptHandler += new EventHandler(this.selectionControl_AcceptHandler);
-            _selectionControl.Value = new ObjectKey(typeof(CorePartition), _controlUser.PartitionID ?? 0);
+            _selectionControl.Value = new ObjectKey(typeof(CorePartition), _controlUser != null ? (_controlUser.PartitionID ?? 0) : 0);
           }
         }
 
