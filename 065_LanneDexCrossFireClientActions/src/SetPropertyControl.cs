@@ -82,12 +82,19 @@ namespace LanneDex.CrossFire.Client.Actions
                 // drives both the label and the selector's object type.
                 Group group = DataUtilities.Downcast<Group>(ClientServerConnection.Instance.FindObject(key));
                 
-                //Set control label to the actual group type
-                label1.Text = CoreUtilities.GetTranslatedNameFromType(group.GroupType) + ":";
-                
-                //this is needed whenever user selects a new group. what it does is control the UserSelectControl that pops up to select another group.
-                //without this it THINKS its in edit mode and wants you to type in a unique name.
-                _selectionControl.ObjectType = group.GroupType;
+                if (group != null)
+                {
+                    //Set control label to the actual group type
+                    label1.Text = CoreUtilities.GetTranslatedNameFromType(group.GroupType) + ":";
+
+                    //this is needed whenever user selects a new group. what it does is control the UserSelectControl that pops up to select another group.
+                    //without this it THINKS its in edit mode and wants you to type in a unique name.
+                    _selectionControl.ObjectType = group.GroupType;
+                }
+                else
+                {
+                    label1.Text = CoreUtilities.GetTranslatedNameFromType(key.ClassType) + ":";
+                }
             }
             else
             {
