@@ -475,9 +475,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
             bool haveObject = true;
 
             // loads related object without locking messages
-            if (!_objects.TryGetValue(dataObj.ObjectIdentifier, out objectInfo))
-                lock (_objects)
-                    if (!_objects.TryGetValue(dataObj.ObjectIdentifier, out objectInfo))
+            lock (_objects)
+                if (!_objects.TryGetValue(dataObj.ObjectIdentifier, out objectInfo))
                     {
                         // The object is created and registered before the message lock is taken,
                         // so a new object is not refreshed twice from the same data.
@@ -567,6 +566,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
             ObjectInfo objectInfo = null;
 
             if (args != null)
+                lock (_objects)
                 if (_objects.TryGetValue(objectKey, out objectInfo))
                     lock (objectInfo)
                     {
@@ -579,6 +579,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
         {
             ObjectInfo objectInfo = null;
 
+            lock (_objects)
             if (_objects.TryGetValue(dataObj.ObjectKey, out objectInfo))
                 lock (objectInfo)
                 {
@@ -591,6 +592,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
         {
             ObjectInfo objectInfo = null;
 
+            lock (_objects)
             if (_objects.TryGetValue(objectKey, out objectInfo))
                 lock (objectInfo)
                 {
@@ -608,6 +610,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
         {
             ObjectInfo objectInfo = null;
 
+            lock (_objects)
             if (_objects.TryGetValue(objectKey, out objectInfo))
                 lock (objectInfo)
                 {

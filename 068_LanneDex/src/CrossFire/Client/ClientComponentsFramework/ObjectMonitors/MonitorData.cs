@@ -315,8 +315,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
 
 
 		/// <summary>
-		/// Objects are looked up without the lock first and checked again under it, so the common
-		/// case of a known object takes no lock on _objects.
+		/// Objects are looked up and added under the lock on _objects.
 		/// </summary>
 		[CLSCompliant(false)]
 		public void QueueMessage(CoreDSO dataObj, MessageInfo messageInfo, MessageProxyEventArgs args)
@@ -327,6 +326,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
 			bool existingObject = true;
 			CoreDSO secondaryDataObj = args.SecondaryObject as CoreDSO;
 
+			lock (_objects)
 			if(!_objects.TryGetValue(dataObj.ObjectIdentifier, out objectInfo))
 			{
 				// When filtering by the monitor list, a message for an unlisted object is dropped
@@ -337,19 +337,12 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
 					return;
 				}
 
-				lock (_objects)
+				objectInfo = new ObjectInfo(dataObj, _clientComponents);
+				if (!FilterByMonitorList)
 				{
-					//Double checked locking to optimise race conditions if the object is not in the list
-					if (objectInfo == null && !_objects.TryGetValue(dataObj.ObjectIdentifier, out objectInfo))
-					{
-						objectInfo = new ObjectInfo(dataObj, _clientComponents);
-						if (!FilterByMonitorList)
-						{
-							_objects.Add(dataObj.ObjectIdentifier, objectInfo);
-						}
-						existingObject = false;
-					}
+					_objects.Add(dataObj.ObjectIdentifier, objectInfo);
 				}
+				existingObject = false;
 			}
 			lock(_messages)
 			{
@@ -493,6 +486,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
 		public bool QueueObjectChanged(ObjectKey objectKey, ObjectChangedEventArgs args)
 		{
 			ObjectInfo objectInfo = null;
+			lock (_objects)
 			if (objectKey != null && args != null && _objects.TryGetValue(objectKey, out objectInfo))
 			{
 				lock (objectInfo)
@@ -507,6 +501,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
 		public bool QueueObjectChanged(IDataServiceObject dataObj)
 		{
 			ObjectInfo objectInfo = null;
+			lock (_objects)
 			if (dataObj != null && dataObj.ObjectKey != null && _objects.TryGetValue(dataObj.ObjectKey, out objectInfo))
 			{
 				lock (objectInfo)
@@ -527,6 +522,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
 		public bool QueueObjectChanged(CoreDSO dataObj)
 		{
 			ObjectInfo objectInfo = null;
+			lock (_objects)
 			if (dataObj != null && dataObj.ObjectIdentifier != null && _objects.TryGetValue(dataObj.ObjectIdentifier, out objectInfo))
 			{
 				lock (objectInfo)
@@ -545,6 +541,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
 		public bool QueueObjectDeleted(ObjectIdentifier objectKey)
 		{
 			ObjectInfo objectInfo = null;
+			lock (_objects)
 			if (objectKey != null && _objects.TryGetValue(objectKey, out objectInfo))
 			{
 				lock (objectInfo)
@@ -573,6 +570,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
 		public bool QueueStateImageChanged(ObjectIdentifier objectKey)
 		{
 			ObjectInfo objectInfo = null;
+			lock (_objects)
 			if (objectKey != null && _objects.TryGetValue(objectKey, out objectInfo))
 			{
 				lock (objectInfo)
