@@ -186,7 +186,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
                 {
                     return null;
                 }
-                return args[MonitorStateProperty];
+                return args[MonitorStateProperty].NewValue;
             }
 
             for (int i = 1; i < _monitorStateProperties.Length; i++)

@@ -225,7 +225,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
 
       if (IsMonitorStateNotPersistent)
       {
-        monitorState = args.Contains(this.MonitorStateProperty) ? args[this.MonitorStateProperty] : null;
+        monitorState = args.Contains(this.MonitorStateProperty) ? args[this.MonitorStateProperty].NewValue : null;
       }
       else if (IsValid)
       {
