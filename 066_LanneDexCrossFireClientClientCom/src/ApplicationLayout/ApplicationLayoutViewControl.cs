@@ -36,6 +36,17 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationLayout
         private IApplicationLayout _dataObject;
 
         /// <summary>
+        /// Runs a deferred refresh for a change that arrived inside the refresh window.
+        /// </summary>
+        private System.Threading.Timer _pendingRefreshTimer;
+
+        /// <summary>
+        /// Stores the latest change that is waiting for the deferred refresh.
+        /// </summary>
+        private object _pendingSender;
+        private EventArgs _pendingArgs;
+
+        /// <summary>
         /// Initializes a new instance of the ApplicationLayoutViewControl class.
         /// </summary>
         public ApplicationLayoutViewControl()
@@ -259,6 +270,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationLayout
             // The context is removed when the window handle goes away, which can happen before
             // Dispose.
             ContextManager.RemoveContext<ISelectedObjectContext>(_layoutContext);
+            if (_pendingRefreshTimer != null)
+            {
+                _pendingRefreshTimer.Dispose();
+                _pendingRefreshTimer = null;
+            }
             base.OnHandleDestroyed(e);
         }
 
@@ -276,7 +292,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationLayout
                 _objectChangedMutex.WaitOne();
                 // Refreshes are throttled to one per five seconds in UTC; for example, changes
                 // arriving at 0s, 2s and 6s after the last refresh cause a redraw only at 6s, and
-                // the change at 2s is dropped rather than queued.
+                // a change inside the window is held and redrawn later if no newer redraw occurs.
                 if ((DateTime.Now.ToUniversalTime() - _lastRefreshTime).TotalSeconds > 5)
                 {
                     // Invoke marshals to the UI thread and blocks until UpdateLayout finishes, so
@@ -285,6 +301,16 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationLayout
                     // The time is taken after the rebuild, so the five-second window starts when
                     // the redraw ends.
                     _lastRefreshTime = DateTime.Now.ToUniversalTime();
+                    if (_pendingRefreshTimer != null)
+                        _pendingRefreshTimer.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
+                }
+                else
+                {
+                    _pendingSender = sender;
+                    _pendingArgs = args;
+                    if (_pendingRefreshTimer == null)
+                        _pendingRefreshTimer = new System.Threading.Timer(state => ObjectChanged(_pendingSender, _pendingArgs));
+                    _pendingRefreshTimer.Change(5000, System.Threading.Timeout.Infinite);
                 }
             }
             finally
