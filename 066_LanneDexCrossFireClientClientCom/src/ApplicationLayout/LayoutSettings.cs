@@ -71,9 +71,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationLayout
 			var filterItems = filter.FilterList.ToArray();
 			foreach (var filterItem in filterItems)
 			{
-				// Only non-dedicated items that also appear in the saved list are removed.
+				// All non-dedicated items are removed.
 				// Dedicated items are never removed here.
-				if ((!filterItem.IsDedicated) && (FilterItems.Find(item => item.FilterItemClass == filterItem.FilterItemTypeName && item.FilterItemID == filterItem.FilterItemID) != null))
+				if (!filterItem.IsDedicated)
 				{
 					filter.RemoveFilter(filterItem);
 				}
