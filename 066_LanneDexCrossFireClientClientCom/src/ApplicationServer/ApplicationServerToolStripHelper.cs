@@ -72,8 +72,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationServer
         void _partitionList_ListRefreshed(object sender, EventArgs e)
         {
             // Shown when there is more than one partition or multi-server use is authorized; a
-            // single partition alone hides it. Assumes the partition label was supplied.
-            _partitionList.Enabled = _partitionList.Visible = _labelPartitionList.Visible = _partitionList.Items.Count > 1 || ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized;
+            // single partition alone hides it. The partition label is skipped when not supplied.
+            bool partitionVisibility = _partitionList.Items.Count > 1 || ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized;
+            _partitionList.Enabled = _partitionList.Visible = partitionVisibility;
+            if (_labelPartitionList != null)
+                _labelPartitionList.Visible = partitionVisibility;
         }
 
     }
