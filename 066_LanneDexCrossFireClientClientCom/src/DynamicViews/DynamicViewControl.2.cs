@@ -160,7 +160,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                         {
                             dataCollection = (_dataObject as DynamicView).GetCollection(_mainFilterHelper.Filter) as DataServiceCollection;
                         }
-                        else if (null != _dataCollection.ItemType)
+                        else if (null != _dataCollection && null != _dataCollection.ItemType)
                         {
                             QueryExpression thequery = new QueryExpression(_dataCollection.ItemType, _dataCollection.WhereClause, _dataCollection.Arguments);
                             dataCollection = queryService.FetchQueryData(_mainFilterHelper.ApplyFilter(thequery), viewColumns) as DataServiceCollection;
@@ -205,7 +205,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
 
                             // The old collection is disposed only after the grid has stopped
                             // pointing at its DataView.
-                            currentCollection.Dispose();
+                            if (null != currentCollection)
+                            {
+                                currentCollection.Dispose();
+                            }
                             currentCollection = null;
                             GC.Collect();
 
@@ -292,10 +295,12 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                 int lastIndex = 0;
                 foreach (int selectedIndex in rowsSelectedIndex)
                 {
-                    // This assumes every saved index is still in range after the reload. An index
-                    // past the new row count throws here.
-                    viewGrid.Selected.Rows.Add(viewGrid.Rows[selectedIndex]);
-                    lastIndex = selectedIndex;
+                    // Saved indexes past the new row count are skipped.
+                    if (selectedIndex < viewGrid.Rows.Count)
+                    {
+                        viewGrid.Selected.Rows.Add(viewGrid.Rows[selectedIndex]);
+                        lastIndex = selectedIndex;
+                    }
                 }
 
                 // A last index of 0 cannot be told apart from "nothing selected", so selecting
@@ -701,12 +706,14 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                 }
                 else
                 {
-                    // Without a primary key, the row is matched on the view's sort columns. A sort
-                    // string such as "Name DESC, Id" would give "Name DESC" as a column name here,
-                    // because only commas are split and the whole item is trimmed.
+                    // Without a primary key, the row is matched on the view's sort columns. A
+                    // trailing ASC or DESC is removed from each item, and empty items are dropped.
                     string[] sortColumns = ((System.Data.DataView)viewGrid.DataSource).Sort
                         .Split(new char[] { ',' })
                         .Select(c => c.Trim())
+                        .Select(c => c.EndsWith(" DESC", StringComparison.OrdinalIgnoreCase) ? c.Substring(0, c.Length - 5).TrimEnd()
+                            : c.EndsWith(" ASC", StringComparison.OrdinalIgnoreCase) ? c.Substring(0, c.Length - 4).TrimEnd() : c)
+                        .Where(c => c.Length > 0)
                         .ToArray();
 
                     List<UltraGridRow> candidates = new List<UltraGridRow>();
