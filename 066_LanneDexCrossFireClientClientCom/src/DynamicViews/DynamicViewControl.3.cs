@@ -340,8 +340,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                 {
                     if (_dataObject == null)
                     {
-                        DynamicView dv = DynamicView.GetDefaultDynamicView(typeof(DynamicView).FullName,
-                        typeof(DynamicView).ToString(), true);
+                        DynamicView dv = DynamicView.GetDefaultDynamicView(_dynamicViewType.FullName,
+                        _dynamicViewType.FullName, true);
 
                         if (dv != null)
                         {
