@@ -169,7 +169,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                     {
                         if (row.ListIndex >= 0)
                         {
-                            var databaseRow = _dataCollection.DataView.Table.Rows[row.ListIndex];
+                            var databaseRow = _dataCollection.DataView[row.ListIndex].Row;
                             var databaseColumn = _dataCollection.DataView.Table.Columns[sc.Tag];
                             var currentSort = _dataCollection.Sort;
                             bool isCollectionSortedById = false;
