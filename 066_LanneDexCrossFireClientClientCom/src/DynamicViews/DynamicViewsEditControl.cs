@@ -212,6 +212,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                 if (cols == null)
                 {
                     MessageBox.Show(Resources.DV_DVIsBad);
+                    return;
                 }
 
                 colCount = cols.Count;
