@@ -153,19 +153,9 @@ namespace CCURE9000DataManagerPlugin
                     txtDoorFilter.Text = "";
                 }
 
-                // The role list is filled before the saved id is applied, so the matching entry
-                // exists to be selected.
-                cboDefaultClearanceRole.Items.Clear();
-                string sqlRole = "SELECT * FROM roles WHERE deleted_at IS NULL ORDER BY name ASC";
-                string sError = "";
-                var dtRole = m_dbConn.GetDataTableBySQL(sqlRole, null, null, ref sError);
-                if (dtRole is object)
-                {
-                    foreach (DataRow row in dtRole.Rows)
-                    {
-                        cboDefaultClearanceRole.Items.Add(new ItemWithID(NullToString(row["name"]), Conversions.ToString(row["id"])));
-                    }
-                }
+                // The role and import lists are filled before the saved ids are applied, so the
+                // matching entries exist to be selected.
+                LoadRoleAndImportLists();
 
                 if (m_htOptions.ContainsKey("default_clearance_role"))
                 {
@@ -181,23 +171,6 @@ namespace CCURE9000DataManagerPlugin
                 else
                 {
                     cboDefaultClearanceRole.SelectedIndex = -1;
-                }
-
-                // Load Import Databases
-                cboPartialSyncImport.Items.Clear();
-                cboFullSyncImport.Items.Clear();
-                var sqlImp = "SELECT id, name FROM startup_import_databases WHERE deleted_at IS NULL ORDER BY name ASC";
-                sError = "";
-                var dtImp = m_dbConn.GetDataTableBySQL(sqlImp, null, null, ref sError);
-                if (dtImp is object)
-                {
-                    foreach (DataRow row in dtImp.Rows)
-                    {
-                        // Each combo gets its own ItemWithID instance, so the two selections stay
-                        // independent.
-                        cboPartialSyncImport.Items.Add(new ItemWithID(NullToString(row["name"]), Conversions.ToString(row["id"])));
-                        cboFullSyncImport.Items.Add(new ItemWithID(NullToString(row["name"]), Conversions.ToString(row["id"])));
-                    }
                 }
 
                 if (m_htOptions.ContainsKey("partial_sync_import"))
@@ -323,28 +296,7 @@ namespace CCURE9000DataManagerPlugin
                 // With no saved options the controls start from the defaults, and the role and
                 // import lists are filled with nothing selected.
                 btnDefaults_Click(null, null);
-                cboDefaultClearanceRole.Items.Clear();
-                cboPartialSyncImport.Items.Clear();
-                cboFullSyncImport.Items.Clear();
-                string sListError = "";
-                var dtRoleList = m_dbConn.GetDataTableBySQL("SELECT * FROM roles WHERE deleted_at IS NULL ORDER BY name ASC", null, null, ref sListError);
-                if (dtRoleList is object)
-                {
-                    foreach (DataRow row in dtRoleList.Rows)
-                    {
-                        cboDefaultClearanceRole.Items.Add(new ItemWithID(NullToString(row["name"]), Conversions.ToString(row["id"])));
-                    }
-                }
-                sListError = "";
-                var dtImpList = m_dbConn.GetDataTableBySQL("SELECT id, name FROM startup_import_databases WHERE deleted_at IS NULL ORDER BY name ASC", null, null, ref sListError);
-                if (dtImpList is object)
-                {
-                    foreach (DataRow row in dtImpList.Rows)
-                    {
-                        cboPartialSyncImport.Items.Add(new ItemWithID(NullToString(row["name"]), Conversions.ToString(row["id"])));
-                        cboFullSyncImport.Items.Add(new ItemWithID(NullToString(row["name"]), Conversions.ToString(row["id"])));
-                    }
-                }
+                LoadRoleAndImportLists();
                 cboDefaultClearanceRole.SelectedIndex = -1;
                 cboPartialSyncImport.SelectedIndex = -1;
                 cboFullSyncImport.SelectedIndex = -1;
@@ -369,6 +321,38 @@ namespace CCURE9000DataManagerPlugin
             // The cardholder field list comes from the data manager configured just above, so this
             // must run after CreateOrLoadTestConnect.
             CtlCustomFields1.LoadDictionaryOfCustomFields(pelvevelCustomFields, _testSampleDM.GetTableDataFields(LISTS.CARDHOLDERS), null, udfs);
+        }
+
+        private void LoadRoleAndImportLists()
+        {
+            cboDefaultClearanceRole.Items.Clear();
+            string sqlRole = "SELECT * FROM roles WHERE deleted_at IS NULL ORDER BY name ASC";
+            string sError = "";
+            var dtRole = m_dbConn.GetDataTableBySQL(sqlRole, null, null, ref sError);
+            if (dtRole is object)
+            {
+                foreach (DataRow row in dtRole.Rows)
+                {
+                    cboDefaultClearanceRole.Items.Add(new ItemWithID(NullToString(row["name"]), Conversions.ToString(row["id"])));
+                }
+            }
+
+            // Load Import Databases
+            cboPartialSyncImport.Items.Clear();
+            cboFullSyncImport.Items.Clear();
+            var sqlImp = "SELECT id, name FROM startup_import_databases WHERE deleted_at IS NULL ORDER BY name ASC";
+            sError = "";
+            var dtImp = m_dbConn.GetDataTableBySQL(sqlImp, null, null, ref sError);
+            if (dtImp is object)
+            {
+                foreach (DataRow row in dtImp.Rows)
+                {
+                    // Each combo gets its own ItemWithID instance, so the two selections stay
+                    // independent.
+                    cboPartialSyncImport.Items.Add(new ItemWithID(NullToString(row["name"]), Conversions.ToString(row["id"])));
+                    cboFullSyncImport.Items.Add(new ItemWithID(NullToString(row["name"]), Conversions.ToString(row["id"])));
+                }
+            }
         }
 
         /// <summary>
