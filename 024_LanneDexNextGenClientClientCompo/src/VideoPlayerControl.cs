@@ -678,16 +678,8 @@ namespace LanneDex.NextGen.Client.ClientComponents
                 {
                 }
 
-                if (1 == this._mode)
-                {
-                    // In mode 1 saving follows the operator right; in any other mode it follows
-                    // that right too.
-                    this.saveVideoButton.Enabled = this._operatorCanDO;
-                }
-                else
-                {
-                    this.saveVideoButton.Enabled = this._operatorCanDO; 
-                }
+                // Saving follows the operator right in every mode.
+                this.saveVideoButton.Enabled = this._operatorCanDO;
 
                 this.emailVideoButton.Enabled = this._operatorCanDO;
             }

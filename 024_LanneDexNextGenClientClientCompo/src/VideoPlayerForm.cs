@@ -435,16 +435,8 @@ namespace LanneDex.NextGen.Client.ClientComponents
 					}
 				}
 
-				// In mode 1 the save button follows _operatorCanDO. In any other mode it also
-				// follows _operatorCanDO.
-				if(1 == _mode)
-				{
-					this.saveVideoButton.Enabled = _operatorCanDO;
-				}
-				else
-				{
-					this.saveVideoButton.Enabled = _operatorCanDO;
-				}
+				// The save button follows _operatorCanDO in every mode.
+				this.saveVideoButton.Enabled = _operatorCanDO;
 				this.emailVideoButton.Enabled = _operatorCanDO;
 			}
 			finally
