@@ -203,6 +203,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event {
 					if (null != eml) {
 						// Loose items in the ChangeTracker, thus preventing associations from being dropped prematurely.
 						eventObj.Container.Clear();
+						Boolean linkBuilt = true;
 						switch (emlor.TypeFullName) {
 							case "LanneDex.CrossFire.Common.Objects.Group":
 								eml.GroupID = (int)((Object[])emlor.Values)[0];
@@ -226,12 +227,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event {
 								currSelectionsAccumMessageLoad += 1;
 								break;
 							default:
-								// errorFound stays set for the rest of the run, so every later
+								// errorFound stays set for the rest of the run; only this
 								// item is persisted without its link being added.
 								errorFound = true;
+								linkBuilt = false;
 								break;
 						}
-						if (!errorFound) {
+						if (linkBuilt) {
 							// Apply the chosen acknowledge/clear logging options to the link.
 							if (loggingForm.UseOnAck)
 								eml.UseWhenAcknowledging = true;
