@@ -152,7 +152,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                     if (toolStripButtonSaveInstructions.Enabled && MessageBox.Show(Properties.Resources.SaveInstructionsUserQuery, Properties.Resources.Save, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
                         var result = SaveInstructions();
-                        if (result != null && result.Exception != null)
+                        if (result != null && result.Fault != null)
                         {
                             var message = string.Format(Properties.Resources.SaveInstructionsProblem, result.Fault.Message);               
                             MessageBox.Show(message, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
