@@ -102,7 +102,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                                                 TabControl.SelectedTab = tabAction;
                                                 _actionCtrl.SetErrorInGrid(actionItem, ClientComponents.Properties.Resources.PanelEventTargetClassMismatch);
                                                 args.CancelArgs.Cancel = true;
-                                                dso.Dispose();
                                                 return;
                                             }
                                         }
@@ -173,7 +172,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                             TabControl.SelectedTab = tabAction;
                             _actionCtrl.SetErrorInGrid(actionItem, ClientComponents.Properties.Resources.IntrusionZoneActionsNotAlloweWithIZGroups);
                             args.CancelArgs.Cancel = true;
-                            dso.Dispose();
                             return;
                         }
                     }
