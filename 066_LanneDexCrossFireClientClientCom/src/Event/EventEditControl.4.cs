@@ -682,7 +682,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                                 TabControl.SelectedTab = tabAction;
                                 this._actionCtrl.SetErrorInGrid(actionItem, Properties.Resources.OppositeEvent);
                                 args.CancelArgs.Cancel = true;
-                                tmpAction.Dispose();
                                 return;
                             }
                         }
