@@ -181,8 +181,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                 }
 
                 // A positive MapID binds the selector to MapKey, and any other value binds it to
-                // UnifiedMapKey. Only the first binding is ever added, so after one assignment,
-                // later objects keep whichever key was chosen first.
+                // UnifiedMapKey. Earlier bindings are cleared, so each object gets its own key.
+                selectionControl3.DataBindings.Clear();
                 if(_dataObject.MapID > 0)
                 {
                     // The count check prevents a second Binding on "Value" when DataObject is set
