@@ -80,8 +80,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
         }
 
         /// <summary>
-        /// Either updates an existing entry in place or adds a new one. The lookup and the Add are
-        /// not atomic: if two threads insert the same key, the second Add throws ArgumentException.
+        /// Either updates an existing entry in place or adds a new one. A missing entry is looked up
+        /// again under the cache lock before the Add, so a key inserted meanwhile is updated instead.
         /// </summary>
         public void QueueModifiedEvent(XFEvent eventObj)
         {
@@ -97,9 +97,20 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
             {
                 lock (_activeEvents)
                 {
-                    // Add throws if the key is already present, so this relies on the earlier
-                    // lookup.
-                    _activeEvents.Add(eventObj.ObjectKey, new XFEventInfo(eventObj));
+                    // Add throws if the key is already present, so the lookup is repeated under
+                    // the lock.
+                    data = GetEventInfo(eventObj.ObjectKey);
+                    if (data != null)
+                    {
+                        lock (data)
+                        {
+                            data.CopyFromObject(eventObj);
+                        }
+                    }
+                    else
+                    {
+                        _activeEvents.Add(eventObj.ObjectKey, new XFEventInfo(eventObj));
+                    }
                 }
             }
         }
@@ -122,9 +133,22 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
             {
                 lock (_activeEvents)
                 {
-                    data = new XFEventInfo(eventKey);
-                    data.CopyFromNotification(args);
-                    _activeEvents.Add(eventKey, data);
+                    // Add throws if the key is already present, so the lookup is repeated under
+                    // the lock.
+                    data = GetEventInfo(eventKey);
+                    if (data != null)
+                    {
+                        lock (data)
+                        {
+                            data.CopyFromNotification(args);
+                        }
+                    }
+                    else
+                    {
+                        data = new XFEventInfo(eventKey);
+                        data.CopyFromNotification(args);
+                        _activeEvents.Add(eventKey, data);
+                    }
                 }
             }
         }
