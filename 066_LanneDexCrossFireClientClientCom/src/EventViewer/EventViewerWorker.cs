@@ -162,6 +162,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
                     {
                         _wakeupEvent.Reset();
 
+                        try
+                        {
                         foreach (EventViewerData viewerData in GetRegisteredViewers())
                         {
                             foreach (XFEventInfo eventInfo in viewerData.GetActiveEvents(eventInfoBuffer))
@@ -233,6 +235,18 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
 
                             if (IsInterrupted)
                                 break;
+                        }
+                        }
+                        catch (ThreadInterruptedException)
+                        {
+                            throw;
+                        }
+                        catch (Exception e)
+                        {
+                            if (Trace9000.Switch.TraceError)
+                            {
+                                Trace.WriteLine("Event Viewer exception: " + e.Message);
+                            }
                         }
 
                         // Clearing here keeps counts from one pass out of the next.
