@@ -277,10 +277,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
 
         public bool IsClearAllowed()
         {
-            // When AckOperatorCannotClear is set, the clear right is not checked at all. Any
-            // operator other than the acknowledger may clear.
-            bool ret = (ClientComponentsManager.TheCurrentOperator.CanDo(_eventComponent.GetType().FullName, "LanneDex.CrossFire.Client.ClientComponents.Event.ClearEvent", ObjectKey.Value) && !AckOperatorCannotClear.Value)
-                       || (AckOperatorCannotClear.Value && ((ICoreOperator)ClientComponentsManager.TheCurrentOperator.DataServiceObject).ObjectID != AcknowledgerID.Value);
+            // The clear right is always required. When AckOperatorCannotClear is set, the
+            // acknowledger may not clear.
+            bool ret = ClientComponentsManager.TheCurrentOperator.CanDo(_eventComponent.GetType().FullName, "LanneDex.CrossFire.Client.ClientComponents.Event.ClearEvent", ObjectKey.Value)
+                       && (!AckOperatorCannotClear.Value || ((ICoreOperator)ClientComponentsManager.TheCurrentOperator.DataServiceObject).ObjectID != AcknowledgerID.Value);
             return ret;
         }
 
