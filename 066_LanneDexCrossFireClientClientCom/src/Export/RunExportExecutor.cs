@@ -180,10 +180,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
             // exports never run at once on this executor.
             if (_processor != null)
             {
+                _processor.ProgressChanged -= new ProgressChangedEventHandler(_processor_ProgressChanged);
+                _processor.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(_processor_RunWorkerCompleted);
                 _processor.CancelAsync();
                 while (_processor.IsBusy)
                 {
                     Thread.Sleep(100);
+                    System.Windows.Forms.Application.DoEvents();
                 }
                 _processor.Dispose();
             }

@@ -140,10 +140,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                                 // run at the same time from this executor.
                                 if (_workerThread != null)
                                 {
+                                    _workerThread.ProgressChanged -= new ProgressChangedEventHandler(_workerThread_ProgressChanged);
+                                    _workerThread.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(_workerThread_RunWorkerCompleted);
                                     _workerThread.CancelAsync();
                                     while (_workerThread.IsBusy)
                                     {
                                         System.Threading.Thread.Sleep(100);
+                                        Application.DoEvents();
                                     }
                                     _workerThread.Dispose();
                                 }

@@ -173,13 +173,16 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
    // progress and completion handlers share the same dialog and component fields.
    if (_workerThread != null)
           {
+            _workerThread.ProgressChanged -= _workerThread_ProgressChanged;
+            _workerThread.RunWorkerCompleted -= _workerThread_RunWorkerCompleted;
             _workerThread.CancelAsync();
 
-            // This busy-wait runs on the UI thread. A worker that is still reporting progress
-            // through the UI thread may not finish while this loop sleeps.
+            // This wait runs on the UI thread, which must pump messages: the worker ends only once
+            // its completion has run there.
             while (_workerThread.IsBusy)
             {
               Thread.Sleep(100);
+              Application.DoEvents();
             }
 
             _workerThread.Dispose();
