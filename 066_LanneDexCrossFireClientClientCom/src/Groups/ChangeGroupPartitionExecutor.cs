@@ -222,12 +222,12 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
                             break;
                         }
 
-                        // The first global object ends the scan. Groups after it are never checked
-                        // for locality or app server.
+                        // The first global object marks the selection as global. Groups after it are
+                        // still checked for locality and app server.
                         if (!HasGlobalObjectSelected)
                         {
                             HasGlobalObjectSelected = true;
-                            break;
+                            continue;
                         }
                     }
                 }
