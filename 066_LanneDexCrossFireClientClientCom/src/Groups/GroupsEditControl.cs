@@ -278,8 +278,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
             {
                 var item = comboBoxGroupRule.SelectedItem as Common.ObjectDefinitions.IGroupRule;
 
-                // The handler assumes a selected rule; SelectedItem can be null while the
-                // DataSource is being replaced, and GetType on null would then throw.
+                // SelectedItem can be null while the DataSource is being replaced; the stored
+                // rule is then left as it is.
+                if (item == null)
+                {
+                    return;
+                }
+
                 if (item.GetType() == typeof(Common.Objects.GroupRuleNoRule))
                 {
                     _thisGroup.GroupRule = null;
@@ -659,7 +664,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
                     // First throws InvalidOperationException when no container member has this
                     // ObjectID, so every grid row must stay backed by a GroupMember in the
                     // container.
-                    Common.Objects.GroupMember groupMemberToDelete = _thisGroup.Container.Cast<Common.Objects.GroupMember>().First(c => c.TargetObjectID == key);
+                    Common.Objects.GroupMember groupMemberToDelete = _thisGroup.Container.Cast<Common.Objects.GroupMember>().First(c => c.TargetObjectID == key && !c.MarkForDeletion);
 
                     // A member that already exists in the database is only flagged for deletion so
                     // the save can remove it; a member added in this session is instead dropped
@@ -702,7 +707,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
         /// <returns>For the WHERE clause for existing users.</returns>
         private Common.Core.InStatementInfo CreateWhereNotInStatement()
         {
-            object[] keyArray = _thisGroup.Container.Cast<Common.Objects.GroupMember>().Select(c => c.TargetObjectID).Cast<object>().ToArray();
+            object[] keyArray = _thisGroup.Container.Cast<Common.Objects.GroupMember>().Where(c => !c.MarkForDeletion).Select(c => c.TargetObjectID).Cast<object>().ToArray();
             Common.Core.InStatementInfo info = new Common.Core.InStatementInfo(((Type)this.selectionControlGroupType.Value).FullName, "ObjectID", keyArray, Common.Core.InStatementInfo.InStatmentOperator.NotIn);
 
             return info;
@@ -719,7 +724,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
             {
                 LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ObjectSelectionControl selectionControl = new CrossFire.Client.ClientComponentsFramework.ControlLibrary.ObjectSelectionControl();
                 //Use a where not in clause to exclude existing objects whose object keys were already added
-                if (_thisGroup.Container.Any())
+                if (_thisGroup.Container.Cast<Common.Objects.GroupMember>().Any(c => !c.MarkForDeletion))
                 {
                     selectionControl.Info = CreateWhereNotInStatement();
                 }
@@ -870,6 +875,14 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
                         {
                             foreach (Common.Objects.GroupMember member in _thisGroup.Container)
                             {
+                                // Members of an earlier group type, left marked for deletion by a
+                                // type change, are not matched: an object of the new type with
+                                // the same ID becomes a new member.
+                                if (member.GroupType != null && !Value.IsAssignableFrom(member.GroupType))
+                                {
+                                    continue;
+                                }
+
                                 // Add throws ArgumentException on a duplicate TargetObjectID; that
                                 // exception is caught below, which shows the error and closes the
                                 // form.
