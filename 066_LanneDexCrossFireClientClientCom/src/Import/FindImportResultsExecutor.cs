@@ -47,9 +47,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
 			int index = 0;
 			foreach (ObjectKey importKey in _component.DataObjectKeys)
 			{
-				// One equality criterion per selected key, all chained with And on the same
+				// One equality criterion per selected key, all chained with Or on the same
 				// ImportID field; the first key value is taken as the import's ID.
-				criterias[index++] = new CriteriaExpression(CriteriaOperator.Equal, typeof(ImportResult), "ImportID", QueryOperator.And, importKey.Values[0]);
+				criterias[index] = new CriteriaExpression(index > 0 ? CriteriaOperator.Or : CriteriaOperator.None, typeof(ImportResult), "ImportID", QueryOperator.Equals, importKey.Values[0]);
+				index++;
 			}
 			LanneDex.CrossFire.Common.Shared.QueryExpression queryExpression = new LanneDex.CrossFire.Common.Shared.QueryExpression(typeof(ImportResult), criterias);
 			queryExpression.PrimaryObjectType = typeof(LanneDex.CrossFire.Common.Objects.ImportResult).FullName;
