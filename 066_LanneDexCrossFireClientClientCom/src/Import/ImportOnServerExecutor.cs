@@ -69,6 +69,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
             {
                 // Uses the selected object when it is already loaded as an import; otherwise it is
                 // looked up on the server by its key.
+                _import = null;
                 if (_component.DataObjects.Count > 0)
                     _import = _component.DataObjects[0] as IImport;
 
