@@ -88,8 +88,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
 			get 
 			{
                 // Only the first selected key is checked, so a selection starting with a Group
-                // hides the command; an empty non-null list throws here.
-                return _component.DataObjectKeys != null && (_component.DataObjectKeys[0] as ObjectKey).ClassType != typeof(LanneDex.CrossFire.Common.Objects.Group);
+                // hides the command; an empty selection hides it too.
+                return _component.DataObjectKeys != null && _component.DataObjectKeys.Count > 0 && _component.DataObjectKeys[0] is ObjectKey && (_component.DataObjectKeys[0] as ObjectKey).ClassType != typeof(LanneDex.CrossFire.Common.Objects.Group);
 			} 
 		} 
 

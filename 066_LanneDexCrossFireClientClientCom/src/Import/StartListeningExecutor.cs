@@ -109,7 +109,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
 			get 
 			{
                 // As with the results command, only the first selected key decides visibility.
-                return _component.DataObjectKeys != null && (_component.DataObjectKeys[0] as ObjectKey).ClassType != typeof(LanneDex.CrossFire.Common.Objects.Group);
+                return _component.DataObjectKeys != null && _component.DataObjectKeys.Count > 0 && _component.DataObjectKeys[0] is ObjectKey && (_component.DataObjectKeys[0] as ObjectKey).ClassType != typeof(LanneDex.CrossFire.Common.Objects.Group);
 			} 
 		} 
 

@@ -117,7 +117,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
         {
             // Looks only at the first key, so a selection starting with a group is hidden from the
             // context menu.
-            get { return _component.DataObjectKeys != null && (_component.DataObjectKeys[0] as ObjectKey).ClassType != typeof(Group); }
+            get { return _component.DataObjectKeys != null && _component.DataObjectKeys.Count > 0 && _component.DataObjectKeys[0] is ObjectKey && (_component.DataObjectKeys[0] as ObjectKey).ClassType != typeof(Group); }
         }
 
     }
