@@ -177,25 +177,25 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Logs
                             if (this._journalRole == "secondary")
                             {
                                 this._objectKey = message.SecondaryObjectKey;
-                                this._objectTypeName = message.SecondaryObjectKey.ClassType.Name;
+                                this._objectTypeName = message.SecondaryObjectKey?.ClassType?.Name;
                                 this._objectName = message.SecondaryObjectName;
                             }
                             else if (this._journalRole == "third")
                             {
                                 this._objectKey = message.ThirdObjectKey;
-                                this._objectTypeName = message.ThirdObjectKey.ClassType.Name;
+                                this._objectTypeName = message.ThirdObjectKey?.ClassType?.Name;
                                 this._objectName = message.ThirdObjectName;
                             }
                             else if (this._journalRole == "fourth")
                             {
                                 this._objectKey = message.FourthObjectKey;
-                                this._objectTypeName = message.FourthObjectKey.ClassType.Name;
+                                this._objectTypeName = message.FourthObjectKey?.ClassType?.Name;
                                 this._objectName = message.FourthObjectName;
                             }
                             else
                             {
                                 this._objectKey = message.PrimaryObjectKey;
-                                this._objectTypeName = message.PrimaryObjectKey.ClassType.Name;
+                                this._objectTypeName = message.PrimaryObjectKey?.ClassType?.Name;
                                 this._objectName = message.PrimaryObjectName;
                             }
 
@@ -495,25 +495,25 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Logs
                             if (this._journalRole == "secondary")
                             {
                                 this._objectKey = message.SecondaryObjectKey;
-                                this._objectTypeName = message.SecondaryObjectKey.ClassType.Name;
+                                this._objectTypeName = message.SecondaryObjectKey?.ClassType?.Name;
                                 this._objectName = message.SecondaryObjectName;
                             }
                             else if (this._journalRole == "third")
                             {
                                 this._objectKey = message.ThirdObjectKey;
-                                this._objectTypeName = message.ThirdObjectKey.ClassType.Name;
+                                this._objectTypeName = message.ThirdObjectKey?.ClassType?.Name;
                                 this._objectName = message.ThirdObjectName;
                             }
                             else if (this._journalRole == "fourth")
                             {
                                 this._objectKey = message.FourthObjectKey;
-                                this._objectTypeName = message.FourthObjectKey.ClassType.Name;
+                                this._objectTypeName = message.FourthObjectKey?.ClassType?.Name;
                                 this._objectName = message.FourthObjectName;
                             }
                             else
                             {
                                 this._objectKey = message.PrimaryObjectKey;
-                                this._objectTypeName = message.PrimaryObjectKey.ClassType.Name;
+                                this._objectTypeName = message.PrimaryObjectKey?.ClassType?.Name;
                                 this._objectName = message.PrimaryObjectName;
                             }
 
@@ -790,25 +790,25 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Logs
                             if (this._journalRole == "secondary")
                             {
                                 this._objectKey = message.SecondaryObjectKey;
-                                this._objectTypeName = message.SecondaryObjectKey.ClassType.Name;
+                                this._objectTypeName = message.SecondaryObjectKey?.ClassType?.Name;
                                 this._objectName = message.SecondaryObjectName;
                             }
                             else if (this._journalRole == "third")
                             {
                                 this._objectKey = message.ThirdObjectKey;
-                                this._objectTypeName = message.ThirdObjectKey.ClassType.Name;
+                                this._objectTypeName = message.ThirdObjectKey?.ClassType?.Name;
                                 this._objectName = message.ThirdObjectName;
                             }
                             else if (this._journalRole == "fourth")
                             {
                                 this._objectKey = message.FourthObjectKey;
-                                this._objectTypeName = message.FourthObjectKey.ClassType.Name;
+                                this._objectTypeName = message.FourthObjectKey?.ClassType?.Name;
                                 this._objectName = message.FourthObjectName;
                             }
                             else
                             {
                                 this._objectKey = message.PrimaryObjectKey;
-                                this._objectTypeName = message.PrimaryObjectKey.ClassType.Name;
+                                this._objectTypeName = message.PrimaryObjectKey?.ClassType?.Name;
                                 this._objectName = message.PrimaryObjectName;
                             }
 
