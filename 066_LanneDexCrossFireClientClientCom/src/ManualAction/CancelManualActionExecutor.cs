@@ -322,7 +322,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ManualAction
 
                         ObjectKey targetKey = new ObjectKey(item.TargetType, item.TargetID);
                         IDataServiceObject targetObject = DataUtilities.Downcast<IDataServiceObject>(ClientServerConnection.Instance.FindObject(targetKey));
-                        targetKey = targetObject.ObjectKey;
+                        if (targetObject != null)
+                            targetKey = targetObject.ObjectKey;
 
                         //Only if the manual action target is a group do we need to check all members.
                         if (item.TargetType == typeof(Group))
