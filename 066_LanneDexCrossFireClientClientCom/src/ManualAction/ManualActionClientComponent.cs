@@ -181,6 +181,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ManualAction
 
             }
 
+            if (objectType == null)
+            {
+              return null;
+            }
+
             // Only the first OwnerActionBehaviorAttribute found, including inherited ones, is
             // used.
             Attribute[] attrib = (objectType.GetCustomAttributes(typeof(
