@@ -380,6 +380,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ObjectViewer
             {
                 ClientComponentsManager.Broadcast["LanneDex.CrossFire.Client.ClientComponentsFramework.ViewExecutor"].Remove(viewExecutor_ViewClicked);
             }
+            if (_dataObject != null && _dataObject.ReferenceObjectType != null &&
+                ClientComponentsManager.BroadcastByType["LanneDex.CrossFire.Client.ClientComponentsFramework.ViewExecutor"].ContainsKey(_dataObject.ReferenceObjectType.FullName))
+            {
+                ClientComponentsManager.BroadcastByType["LanneDex.CrossFire.Client.ClientComponentsFramework.ViewExecutor"][_dataObject.ReferenceObjectType.FullName].Remove(new EventHandler<BroadcastExecutorEventArgs>(viewExecutor_ViewClicked));
+            }
             
             base.Dispose (disposing);
         }
