@@ -1419,6 +1419,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                     // operator. We're going to use this in a second
                                     bool existanceOfDSOToDelete = false;
                                     int numOppsFoundOnOperator = 0;
+                                    int numOppsMarkedForDeletion = 0;
 
                                     foreach (DataServiceObject dso in op.Container)
                                     {
@@ -1436,6 +1437,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                             // Marking only flags the pair; it is removed when the
                                             // operator is persisted.
                                             dso.MarkForDeletion = true;
+                                            numOppsMarkedForDeletion++;
                                             if (!existanceOfDSOToDelete)
                                             {
                                                 existanceOfDSOToDelete = true;
@@ -1452,6 +1454,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                         if (deletePrivilegeGroupNames.ContainsKey(opp.GroupID))
                                         {
                                             dso.MarkForDeletion = true;
+                                            numOppsMarkedForDeletion++;
                                             if (!existanceOfDSOToDelete)
                                             {
                                                 existanceOfDSOToDelete = true;
@@ -1471,7 +1474,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                          * Construct Error to inform the operator
                                         */
 
-                                        if (numOppsFoundOnOperator != privilegeGroupNamesRemovedForOperator.Count + privilegeNamesRemovedForOperator.Count)
+                                        if (numOppsFoundOnOperator != numOppsMarkedForDeletion)
                                         {
                                             ServerResult sr = ClientServerConnection.Instance.PersistObject(op, ClientComponentsManager.TheCurrentOperator);
                                             failedPersist = WriteEntriesForThePrivilegeRemovalToErrorDialog(failedPersist, errorDialog, op, privilegeNamesRemovedForOperator, privilegeGroupNamesRemovedForOperator, sr);
