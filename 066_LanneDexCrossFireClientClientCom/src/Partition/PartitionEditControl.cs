@@ -689,7 +689,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Partition
 
                 // Load the Groups into the grid
                 // Note that Groups need to add the Protected = 0 for filtering.
-                whereClause += " and Protected = 0";
+                whereClause = "PartitionID = ? and Template = ? and Protected = 0";
+                args = new object[] { partitionIDValue, 0 };
                 Type typeofGroup = typeof(Group);
                 count = RetrieveObjectCount(whereClause, args, typeofGroup);
                 if (count > 0)
