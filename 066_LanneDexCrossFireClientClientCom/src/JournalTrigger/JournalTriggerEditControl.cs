@@ -667,6 +667,18 @@ namespace LanneDex.CrossFire.Client.ClientComponents.JournalTrigger
         {
         }
 
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         #region Designer code
 
         /// <summary>

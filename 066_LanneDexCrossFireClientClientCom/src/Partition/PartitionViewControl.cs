@@ -34,6 +34,29 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Partition
 		}
 
 		/// <summary>
+		/// Releases the components and the owned data object.
+		/// </summary>
+		/// <param name="disposing">True when called from Dispose.</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				if (components != null)
+				{
+					components.Dispose();
+				}
+
+				if (_dataObject != null)
+				{
+					_dataObject.Dispose();
+					_dataObject = null;
+				}
+			}
+
+			base.Dispose(disposing);
+		}
+
+		/// <summary>
 		/// Helper function for writing well formatted conditional debug output.  Allows for different
 		/// trace levels.
 		/// </summary>

@@ -367,6 +367,18 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Sounds
             }
         }
 
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
