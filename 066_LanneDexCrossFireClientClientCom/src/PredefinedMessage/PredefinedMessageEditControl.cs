@@ -290,9 +290,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.PredefinedMessage
 
             this.UpdateLabel();
 
-            // This looks up the UI culture, not the selected language. A label that was empty at
+            // This looks up the selected language. A label that was empty at
             // load and is still empty is allowed only if the message text is empty too.
-            if (this._emptyLabels.ContainsKey(culture.ToString()) && string.IsNullOrEmpty(this.textBoxCustomLabel.Text))
+            if (this._emptyLabels.ContainsKey(this._languageID) && string.IsNullOrEmpty(this.textBoxCustomLabel.Text))
             {
                 if (string.IsNullOrEmpty(this.richTextBoxMessageText.Text))
                 {
