@@ -76,23 +76,23 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
         /// </summary>
         public void Dispose()
         {
-            // Dispose assumes both maps and the partition list were built; after the parameterless
-            // constructor they are null and these calls throw NullReferenceException.
-            _mapClassPermissionSpecifiers.Clear();
+            // Dispose tolerates maps and a partition list that were never built, as after the
+            // parameterless constructor.
+            _mapClassPermissionSpecifiers?.Clear();
             _mapClassPermissionSpecifiers = null;
 
             // Each per-class inner exception map is cleared before the outer map so nothing still
             // referenced elsewhere keeps its entries.
-            foreach (var v in _mapExceptionPermissionSpecifier.Values)
+            foreach (var v in _mapExceptionPermissionSpecifier?.Values ?? Enumerable.Empty<IDictionary<string, IPermissionSpecifier>>())
             {
                 v.Clear();
             }
-            _mapExceptionPermissionSpecifier.Clear();
+            _mapExceptionPermissionSpecifier?.Clear();
             _mapExceptionPermissionSpecifier = null;
 
             // The partition list is cleared but kept, so ApplicablePartitionIDs and
             // GetPartitionPairFromID return empty results rather than throwing after Dispose.
-            _listApplicablePartitions.Clear();
+            _listApplicablePartitions?.Clear();
 
             _thisPrivilege = null;
         }
