@@ -473,7 +473,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
                 // index of 64 or more wraps the shift count modulo 64 and touches a low bit
                 // instead.
                 if (newState) grant |= (1L << e.Index);
-                else grant ^= (1L << e.Index);
+                else grant &= ~(1L << e.Index);
 
                 if (grant != spec.Grant)
                 {
