@@ -609,7 +609,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
             TreeNode nodeFound;
             // The first search starts at the first root node; later searches start after the
             // selected node, then after its parent, then after its top-level parent.
-            if (_bSearchExceptionsFirstTime)
+            if (_bSearchExceptionsFirstTime || treeViewExceptions.SelectedNode == null)
             {
                 nodeFound = treeViewExceptions.Nodes[0];
                 _bSearchExceptionsFirstTime = false;

@@ -44,7 +44,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges {
 				t = TypeManager.Instance["LanneDex.NextGen.Common.SecurityObjects.CCureSystemVariables"];
 			}
 		//If its the first time were searching....
-		if (_bSearchFirstTime)
+		if (_bSearchFirstTime || tview.SelectedNode == null)
 		  {
 		  //Start with the first node.
 		  StartingNode = tview.Nodes[0];
@@ -172,6 +172,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges {
 					if (StartingNode.Text.Contains(item))
 					{
 						TagContainsString = true;
+						break;
 					}
 					else
 					{
