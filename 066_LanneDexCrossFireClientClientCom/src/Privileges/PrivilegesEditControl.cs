@@ -595,8 +595,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
             else
             {
                 // This branch runs only for active templates. Here 'template' may be null if the
-                // parent is not a FormTemplate, and MakeReadOnly is then called on null.
-                template.MakeReadOnly(tabPageExceptions);
+                // parent is not a FormTemplate, and the exceptions page is then left as it is.
+                if (template != null)
+                    template.MakeReadOnly(tabPageExceptions);
                 toolStripExceptions.Enabled = true;
             }
 
