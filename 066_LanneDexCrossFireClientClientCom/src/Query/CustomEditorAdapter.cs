@@ -722,9 +722,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
 
     public override object ConvertValueType(IQueryPropertyInfo queryPropertyInfo,object value)
     {
-      // The base conversion always runs, even when a wrapped adapter exists, so the wrapped
-      // adapter's own ConvertValueType is not used on this path.
-      object retValue = base.ConvertValueType(queryPropertyInfo,value);
+      // When a wrapped adapter exists, its own ConvertValueType is used; otherwise the base
+      // conversion runs.
+      object retValue = _wrappedAdapter != null ? _wrappedAdapter.ConvertValueType(queryPropertyInfo,value) : base.ConvertValueType(queryPropertyInfo,value);
 
       // Only primitive types whose name starts with "int" are range-checked here, which includes
       // Int16, Int32, Int64 and IntPtr but not UInt32, Byte or SByte. The value is parsed from its
