@@ -190,9 +190,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
                     }
                     if (edc != null && edc.Column.DateTimeMode == DataSetDateTime.Utc)
                     {
-                        // For UTC columns this converts cdr, the untrimmed range, so it replaces
-                        // any date-only or time-only result set above.
-                        value = cdr.ToUnversalTime();
+                        // For UTC columns this converts the range held in value, so any date-only
+                        // or time-only trimming set above is kept.
+                        value = ((CustomDateRange)value).ToUnversalTime();
                     }
                 }
             }
