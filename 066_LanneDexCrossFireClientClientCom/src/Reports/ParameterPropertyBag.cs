@@ -366,9 +366,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
             public override Type PropertyType
             {
                 // This casts the parameter to IValue and reads RawValue on every call. It throws
-                // InvalidCastException if the parameter does not implement IValue, and
-                // NullReferenceException while RawValue is null.
-                get { return ((IValue)_obj).RawValue.GetType(); }
+                // InvalidCastException if the parameter does not implement IValue. While RawValue
+                // is null, the type of the wrapped descriptor is returned.
+                get
+                {
+                    object rawValue = ((IValue)_obj).RawValue;
+                    return rawValue != null ? rawValue.GetType() : _descriptor.PropertyType;
+                }
             }
 
             /// <summary>
