@@ -1097,7 +1097,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                     {
                         // On cancel, the picker is restored to the previous type and nothing else
                         // changes.
-                        selectionObjectType.Value = _previousType;
+                        selectionObjectType.Value = new ObjectKey(_previousType, 0);
                         return;
                     }
 
