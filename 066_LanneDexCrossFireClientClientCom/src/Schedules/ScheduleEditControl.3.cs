@@ -281,7 +281,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
             }
             else
             {
-                _activateSchedOnlyGridSortedByColumn = DataGridViewColumns.HolidayGroups;
+                _doNotActivateGridSortedByColumn = DataGridViewColumns.HolidayGroups;
             }
         }
 
@@ -319,7 +319,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
         {
             foreach (DataGridViewColumn column in doNotActivateDataGridView.Columns)
             {
-                if (column.Index == (int)_activateSchedOnlyGridSortedByColumn)
+                if (column.Index == (int)_doNotActivateGridSortedByColumn)
                 {
                     if (_doNotActivateGridSortOrder == ListSortDirection.Ascending)
                     {
