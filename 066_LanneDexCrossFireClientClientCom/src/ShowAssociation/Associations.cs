@@ -42,12 +42,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ShowAssociation
         #region GetAllAssociatedTypes
 
         /// <summary>
-        /// Resolves the key to its object and runs the full association search on it. The lookup
-        /// result is not checked for null before use.
+        /// Resolves the key to its object and runs the full association search on it. When no
+        /// object is found, an empty list is returned.
         /// </summary>
         public List<AssociatedTypeData> GetAllAssociatedTypes(ObjectKey objectKey)
         {
             var dso = ClientServerConnection.Instance.FindObject(objectKey, false) as DataServiceObject;
+            if (dso == null) return new List<AssociatedTypeData>();
             return GetAllAssociatedTypes(dso);
         }
 
