@@ -330,7 +330,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Sounds
                     else
                     {
                         System.Security.AccessControl.FileSecurity fileSecurity = info.GetAccessControl();
-                        System.IO.FileStream fs = new System.IO.FileStream(LoadLogoDlg.FileName, System.IO.FileMode.Open);
+                        System.IO.FileStream fs = new System.IO.FileStream(LoadLogoDlg.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                         if (fs != null)
                         {
                             System.IO.BinaryReader bw = new System.IO.BinaryReader(fs);
