@@ -267,6 +267,37 @@ namespace LanneDex.CrossFire.Client.ClientComponents.TimeZones
 			// 
 			resources.ApplyResources(this.bottomToolStripPanel, "bottomToolStripPanel");
 			this.bottomToolStripPanel.Name = "bottomToolStripPanel";
+			// 
+			// TabControl
+			// 
+			this.TabControl.Controls.Add(this.GeneralPage);
+			resources.ApplyResources(this.TabControl, "TabControl");
+			this.TabControl.Name = "TabControl";
+			// 
+			// GeneralPage
+			// 
+			resources.ApplyResources(this.GeneralPage, "GeneralPage");
+			this.GeneralPage.Name = "GeneralPage";
+			// 
+			// TimeZoneClientComponentEditControl
+			// 
+			resources.ApplyResources(this, "$this");
+			this.Controls.Add(this.TabControl);
+			this.Controls.Add(this.leftToolStripPanel);
+			this.Controls.Add(this.rightToolStripPanel);
+			this.Controls.Add(this.topToolStripPanel);
+			this.Controls.Add(this.bottomToolStripPanel);
+			this.Name = "TimeZoneClientComponentEditControl";
+			this.leftToolStripPanel.EndInit();
+			this.rightToolStripPanel.EndInit();
+			this.topToolStripPanel.EndInit();
+			this.bottomToolStripPanel.EndInit();
+			this.TabControl.ResumeLayout(false);
+			this.GeneralPage.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.TimeZoneClientComponentBindingSource)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.TimeZoneClientComponentErrorProvider)).EndInit();
+			this.ResumeLayout(false);
+			this.PerformLayout();
 		}
 
 		#endregion
