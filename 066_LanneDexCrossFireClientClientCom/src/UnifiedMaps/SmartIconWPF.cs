@@ -549,14 +549,15 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
 
         public void StopTimerThread()
         {
-            // Only a running timer is disposed. The field is not cleared, so after a stop,
-            // BlinkMapsIcon reuses a disposed timer instead of creating a new one.
+            // Only a running timer is disposed. The field is then cleared, so after a stop,
+            // BlinkMapsIcon creates a new timer.
             if ((_timerBlink != null) && (_timerBlink.Enabled == true))
             {
                 _timerBlink.Stop();
                 _timerBlink.Elapsed -= new System.Timers.ElapsedEventHandler(timerBlink_Elapsed);
                 _timerBlink.Close();
                 _timerBlink.Dispose();
+                _timerBlink = null;
             }
         }
 
