@@ -194,6 +194,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
             // after the connection returns.
             this.MapReferenceKey.EnabledState = ObjectEnabledState.Read;
             SmartObjectChanging(this.MapReferenceKey, new EventArgs());
+            // The widget disabled when the connection was lost is enabled again.
+            try
+            {
+                dynamic widget = _uc;
+                widget.Enabled = true;
+            }
+            catch { }
         }
 
         void ClientServerConnection_LostServerCommunication(object sender, EventArgs e)
@@ -205,7 +212,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
                 try
                 {
                     dynamic widget = _uc;
-                    widget.Enabled = true;
+                    widget.Enabled = false;
                 }
                 catch { }
             }
@@ -230,7 +237,18 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
                     deletedImage.Width = 80;
                     _uc = null;
                     _uc = deletedImage;
-                    ShowWidget(_uc);
+                    _zoomAndPan.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Windows.Threading.DispatcherOperationCallback(delegate
+                    {
+                        try
+                        {
+                            _zoomAndPan.AddSmartWPFObject(deletedImage, this);
+                        }
+                        catch (Exception ex)
+                        {
+                            System.Windows.Forms.MessageBox.Show(ex.Message);
+                        }
+                        return null;
+                    }), null);
                 }
             }
             finally
@@ -518,8 +536,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
                 MessageBox.Show(ex.Message);
             }
 
-            // ShowDialog is reached even when constructing the form threw, so the exception
-            // message is followed by a null reference failure.
+            // When constructing the form threw, the exception message is shown and no
+            // properties are registered.
+            if (frmWidget == null)
+                return false;
             if (frmWidget.ShowDialog() == DialogResult.OK)
             {
                 MapUnifiedObject = frmWidget.MapObject;
