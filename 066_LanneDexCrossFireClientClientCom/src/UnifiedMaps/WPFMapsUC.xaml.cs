@@ -64,7 +64,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
         {
             // OnLoad_Click returns an empty string when the dialog is cancelled or no file is
             // chosen.
-            _zoomMap = new ZoomMap(OnLoad_Click(), null, new MapDisplayState(null), ObjectState.Unchanged);
+            string mapName = OnLoad_Click();
+            if (mapName.Length == 0) return;
+            _zoomMap = new ZoomMap(mapName, null, new MapDisplayState(null), ObjectState.Unchanged);
 
             if (_zoomMap != null)
             {
@@ -142,7 +144,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
 
                 if (fileName.Length > 0)
                 {
-                    WarnAboutFileSize(fileName);
+                    if (!WarnAboutFileSize(fileName)) return string.Empty;
                     return fileName;
                 }
             }
@@ -377,6 +379,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
                 double scale = Math.Min(capabilities.PageImageableArea.ExtentWidth / this.ActualWidth, capabilities.PageImageableArea.ExtentHeight / this.ActualHeight);
 
                 // apply the scaling.
+                Transform originalTransform = this.LayoutTransform;
                 this.LayoutTransform = new ScaleTransform(scale, scale);
 
                 // measure the content using the resolution of the printer
@@ -389,6 +392,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
                 {
                     dialog.PrintVisual(_zoomMap.zoomAndPanControl, _zoomMap.zoomAndPanControl.Name);
                 }
+                this.LayoutTransform = originalTransform;
+                this.InvalidateMeasure();
+                this.UpdateLayout();
             }
 
         }
