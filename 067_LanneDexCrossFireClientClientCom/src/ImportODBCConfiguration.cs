@@ -90,9 +90,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
 			}
 
 			// This reset to 0 comes before every service call on this form.
-			_configInfoClone.ODBCConfig.Connection.ConnectionId = 0;
+			if (_configInfoClone != null)
+			{
+				_configInfoClone.ODBCConfig.Connection.ConnectionId = 0;
+			}
 
-			foreach (string i in _configService.GetServerDSNs(CultureInfo.CurrentCulture, _configInfoClone).Keys)
+			// Without a configuration (the parameterless constructor) an empty one carries the request.
+			foreach (string i in _configService.GetServerDSNs(CultureInfo.CurrentCulture, _configInfoClone ?? new LanneDex.CrossFire.Common.Objects.ImportODBCSource.ConfigInfo()).Keys)
 			{
 				cmbDSN.Items.Add(i);				
 			}			
@@ -452,7 +456,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
                         cmbExtTables.SelectedIndex = cmbExtTables.Items.IndexOf(_configInfo.ODBCConfig.Connection.TableName);
                         return;
                     }
-                    _configInfoClone.ODBCConfig.Connection.TableName = cmbExtTables.SelectedItem.ToString();
                 }
 
                 CleanUpAfterTableChange();
@@ -1883,7 +1886,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
         {
             // The alias defaults to the trimmed table name. It is replaced only when the name
             // contains a space.
-            _configInfo.ODBCConfig.Connection.AliasTableName = cmbExtTables.SelectedItem.ToString().Trim();
+            _configInfoClone.ODBCConfig.Connection.AliasTableName = cmbExtTables.SelectedItem.ToString().Trim();
             //if table contains space, create a suggested name by replacing white space - accordingly
             if (cmbExtTables.SelectedItem.ToString().Trim().Contains(" "))
             {
@@ -1926,7 +1929,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
                         }
                     }
                 
-                    _configInfo.ODBCConfig.Connection.AliasTableName = tablename;
+                    _configInfoClone.ODBCConfig.Connection.AliasTableName = tablename;
                     
                 }
             }
@@ -2005,6 +2008,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
                     }
                     
                     columnAlias.DataType = pair.Value.DataType.ToString();
+                    columnAlias.AliasColumnDbType = pair.Value.AliasColumnDbType;
                     columnAlias.AliasColumnName = columnname;
                     lock (columnCollection)
                     {
