@@ -37,6 +37,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
         private DataTable _dtFields;
         private IImportSource _importSource;
         private ImportODBCSource.ConfigInfo _originalConfig;
+        private ImportODBCSource.ConfigInfo _loadedConfig;
 
         private IContainer components;
         private BindingSource ODBCBindingSource;
@@ -80,12 +81,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
                 if ((_originalConfig == null) && (_importSource.State != ObjectState.New))
                 {
                     _originalConfig = (_importSource.Configuration as ICloneable).Clone() as ImportODBCSource.ConfigInfo;
+                    _loadedConfig = (_importSource.Configuration as ICloneable).Clone() as ImportODBCSource.ConfigInfo;
                     SetValuesOnLoad();
 
                     // We need to populate these so existing importsource connection records pull up in preview list
                     ClassOdbc.DBName = ((ImportODBCSource.ConfigInfo)_importSource.Configuration).ODBCConfig.Connection.DSNName;
                     ClassOdbc.TableName = ((ImportODBCSource.ConfigInfo)_importSource.Configuration).ODBCConfig.Connection.TableName;
-                    ClassOdbc.ObjectState = ObjectState.New;
+                    ClassOdbc.ObjectState = ObjectState.Unchanged;
                     ClassOdbc.IsSampleRecords = false;
                 }
                 ODBCBindingSource.DataSource = ((ImportODBCSource.ConfigInfo)_importSource.Configuration).ODBCConfig.Connection;
@@ -131,7 +133,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
         /// <summary>
         /// Returns true without querying when ClassOdbc is new or _dtFields is already loaded. Once
         /// the live columns have been fetched, later calls (such as from the Test button) report
-        /// success without comparing again.
+        /// success without comparing again, until the wizard is run again.
         /// </summary>
         private bool CheckMetaDataConsistency()
         {
@@ -346,8 +348,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
             configuration.ShowDialog(this);
 
             (ImportSource.Configuration as ImportODBCSource.ConfigInfo).ODBCConfig.Connection.ConnectionId = 0;
-            // From here on, _originalConfig is the same object as the source's configuration, not
-            // a clone as in the ImportSource setter.
+            // The wizard may have chosen another source or table, so live fields are fetched again.
+            _dtFields = null;
+            // From here on, _originalConfig is the same object as the source's configuration, so
+            // the sample reads what the wizard chose; _loadedConfig keeps the snapshot.
             _originalConfig = ImportSource.Configuration as ImportODBCSource.ConfigInfo;
 
             ODBCBindingSource.DataSource = (ImportSource.Configuration as ImportODBCSource.ConfigInfo).ODBCConfig.Connection;
@@ -449,13 +453,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
                     // selection, or its rescan timestamp is newer than the snapshot's. A snapshot
                     // timestamp of null with any value on the configuration also counts as newer.
                     if (ClassOdbc.ObjectState != ObjectState.New)
-                        if (_originalConfig != null)
-                            if (_originalConfig.ODBCConfig.IsDataSelectionModified(configInfo.ODBCConfig) ||
+                        if (_loadedConfig != null)
+                            if (_loadedConfig.ODBCConfig.IsDataSelectionModified(configInfo.ODBCConfig) ||
                                 (configInfo.FullScanRequestTimestamp.HasValue &&
-                                 (_originalConfig.FullScanRequestTimestamp.HasValue
+                                 (_loadedConfig.FullScanRequestTimestamp.HasValue
                                   == false
                                   || configInfo.FullScanRequestTimestamp.Value >
-                                     _originalConfig.FullScanRequestTimestamp.Value)))
+                                     _loadedConfig.FullScanRequestTimestamp.Value)))
                             {
                                 // Cancel is the default button, so pressing Enter does not confirm
                                 // the rescan.
