@@ -296,10 +296,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 												    containsError.Text = String.Format( CultureInfo.CurrentCulture,Resources.ItemCannotBeAddedToGroup);
 											    }
 											    currentNode = containsError;
-											    // This break leaves the enclosing item loop as well
-											    // as the rule check, so one rule rejection stops
-											    // processing of every later item.
-											    break;
+											    // A rule rejection only marks this item; the
+											    // later items are still processed.
 										    }
 									    }
 								    }
@@ -442,9 +440,12 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 }
 			}
 
-            _errorDialog.EnableOKButton = true;
-            _errorDialog.EnablePrintButton = true;
-            _errorDialog.EnableEmailButton = true;
+            if ( _errorDialog != null )
+            {
+                _errorDialog.EnableOKButton = true;
+                _errorDialog.EnablePrintButton = true;
+                _errorDialog.EnableEmailButton = true;
+            }
 			return null;
 
 		}
@@ -594,11 +595,19 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 				if ( _errorDialog.DialogResult == DialogResult.None && groupMemberCount >0)
 				{
 					ServerResult saveResult = ClientServerConnection.Instance.PersistObject( newGroup, ClientComponentsManager.TheCurrentOperator.DataServiceObject );
-					// result stays null when the save is skipped or throws; the edit step below
+					// result stays null when the save is skipped, fails or throws; the edit step below
 					// then fails on the lookup and reports through its own catch.
-					result = saveResult.OperationResult as ObjectKey;
+					if ( saveResult.Fault != null )
+					{
+						messageError = _errorDialog.AddError( Resources.NewGroupSaving, saveResult.Fault.Message );
+						_errorDialog.Show(activeForm);
+					}
+					else
+					{
+						result = saveResult.OperationResult as ObjectKey;
 
-					messageError = _errorDialog.AddError( Resources.NewGroupSaved, null) ;
+						messageError = _errorDialog.AddError( Resources.NewGroupSaved, null) ;
+					}
 
 				}
 			}
