@@ -2317,9 +2317,12 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
           {
             // For enum combos, the cell shows the item name and the Tag keeps the numeric enum
             // value as a string. Saving stores that Tag as PropertyValue.
-            EnumerationItemAttribute item = box.Items[box.SelectedIndex] as EnumerationItemAttribute;
-            this.gridViewAction.Rows[index].Cells[this._valueColumnIndex].Value = item.Name;
-            this.gridViewAction.Rows[index].Cells[this._valueColumnIndex].Tag = item.EnumValue.ToString();
+            if (box.SelectedIndex >= 0)
+            {
+              EnumerationItemAttribute item = box.Items[box.SelectedIndex] as EnumerationItemAttribute;
+              this.gridViewAction.Rows[index].Cells[this._valueColumnIndex].Value = item.Name;
+              this.gridViewAction.Rows[index].Cells[this._valueColumnIndex].Tag = item.EnumValue.ToString();
+            }
           }
           else
           {
@@ -2397,11 +2400,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         if (_editControl is ICrossfireUserControl)
         {
           ICrossfireUserControl ctrl = _editControl as ICrossfireUserControl;
-          // This assumes DisplayEditControl gave the editor both providers. They are disposed
-          // together with the editor.
-          ctrl.FormErrorProvider.Dispose();
+          // The providers belong to the parent form. They are detached from the editor, not
+          // disposed.
           ctrl.FormErrorProvider = null;
-          ctrl.FormHelpProvider.Dispose();
           ctrl.FormHelpProvider = null;
         }
         _editControl.Leave -= new System.EventHandler(editor_Leave);
