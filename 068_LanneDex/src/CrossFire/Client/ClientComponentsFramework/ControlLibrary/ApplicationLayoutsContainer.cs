@@ -1049,7 +1049,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 RestoreGroupStructure();
 
                 // activate the tab if it is not closing assess layout
-                if (index != -1)
+                if (index != -1 && index < ultraDockManager.ControlPanes.Count)
                     ultraDockManager.ControlPanes[index].Activate();
             }
         }
@@ -1451,9 +1451,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         private void ControlInitializer(object sender, Control viewControl, IDataServiceObject targetObject)
         {
             IApplicationLayout layout = DataUtilities.Downcast<IApplicationLayout>(targetObject);
-            // The placeholder pane is found by the target object's GUID, which must match the pane
-            // key.
-            DockableControlPane pane = _layoutsGroupArea.Panes[targetObject.Property["GUID"].ToString()] as DockableControlPane;
+            // The placeholder pane is found by the same layout key and partition key that LoadLayout
+            // gave it.
+            DockableControlPane pane = _layoutsGroupArea.Panes[string.Format("{0}_{1}", layout.ObjectKey.ToString(), layout.PartitionID)] as DockableControlPane;
 
             ICrossfireContextActivator activator = viewControl as ICrossfireContextActivator;
             if (activator != null)
