@@ -21,9 +21,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             {
                 this.TabKeyPressed.Invoke(this, new EventArgs());
             }
-            // Returning true marks every key message as handled, so the base button never
-            // processes keys it receives here.
-            return true;
+            // Returning true marks the Tab key message as handled; other keys are passed
+            // on to the base button.
+            if (_preProcessKey == 9)
+            {
+                return true;
+            }
+            return base.ProcessKeyMessage(ref m);
         }
     }
 }
