@@ -654,9 +654,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 }
                 // The unlatch button is addressed by position, so this only works when the manual
                 // action executors put the unlatch action at index UNLATCHINDEX. Buttons is null
-                // until ManualActionExecutors has been set, so that setter must run before the
-                // cause list loads.
-                if (Buttons.Length > UNLATCHINDEX)
+                // until ManualActionExecutors has been set, and then no button is updated.
+                if (Buttons != null && Buttons.Length > UNLATCHINDEX)
                 {
                     if (!toggleexists)
                     {
@@ -666,13 +665,12 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     {
                         // When a toggle event is present, latchexists is not used. Instead the
                         // rendered rows are searched for a latch row. This compares against the
-                        // literal "Latch Event", so it only matches when the translated name is
-                        // exactly that text.
+                        // translated latch event name.
                         bool found = false;
                         foreach (ListViewItem lvi in causeListView.Items)
                         {
                             // This method should find all latch even items whether they have actions or not
-                            if (lvi.SubItems.Count == 4 && String.Compare(lvi.SubItems[1].Text, "Latch Event") == 0)
+                            if (lvi.SubItems.Count == 4 && String.Compare(lvi.SubItems[1].Text, CoreUtilities.GetTranslatedNameFromType(typeof(LatchEvent))) == 0)
                             {
                                 found = true;
                                 break;
