@@ -59,6 +59,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             if (_deferLoadOfEnumeratedTypes)
                 DeferFillEnumValues();
 
+            base.OnKeyDown(e);
+
             // Without progressive typing, an editable box keeps its keys unless AllowDelete is
             // set. A DropDownList box always handles Delete and Backspace here.
             if (!_progressiveTyping)
@@ -274,8 +276,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         public bool Saving()
         {
             // Nothing is written unless the control is enabled, has a DataObject and has a bound
-            // property name in _tag. In every case the changed flag is cleared and true is
-            // returned, so a skipped save still counts as a success.
+            // property name in _tag. Unless the write fails, the changed flag is cleared and true
+            // is returned, so a skipped save still counts as a success.
             if (this.Enabled && DataObject != null && _tag != null && _tag.Length > 0)
             {
                 if (_controlChanged)
@@ -309,11 +311,12 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     catch (Exception ex)
                     {
                         // A conversion or store error is shown on the error provider when one
-                        // exists; otherwise it is rethrown. The flag is still cleared afterwards,
-                        // so the next save will not retry the write.
+                        // exists and false is returned with the flag kept; otherwise it is
+                        // rethrown.
                         if (_formErrorProvider != null)
                         {
                             _formErrorProvider.SetError(this, ex.Message);
+                            return false;
                         }
                         else
                         {
