@@ -1089,9 +1089,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 // control.
                 foreach (SelectionColumn c in _columns)
                 {
-                    // Columns are looked up by ColumnTitle although they were added under c.Name.
-                    // Sorting therefore depends on the header text also being a column name.
-                    DataGridViewColumn column = Columns[c.ColumnTitle];
+                    // Columns are looked up by c.Name, the name they were added under.
+                    DataGridViewColumn column = Columns[c.Name];
                     if (c.SortOrder == SelectionColumnSortOrder.Ascending)
                     {
                         column.HeaderCell.SortGlyphDirection = SortOrder.Ascending;
@@ -1274,7 +1273,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                                 Rows[r].Cells[identifiedColumn].Value != null &&
                                 o.ToString().Trim() == Rows[r].Cells[identifiedColumn].Value.ToString().Trim()) ||
                                 (colOfIdentifyingRow.GridColumnType == SelectionColumnGridColType.RelativeDropDownColType &&
-                                colOfIdentifyingRow.GridValues.Count > 0 &&
+                                colOfIdentifyingRow.GridValues.Count > r &&
                                 o.ToString().Trim() == colOfIdentifyingRow.GridValues[r].Value.ToString().Trim()))
                             {
                                 rowWanted = r;
