@@ -94,7 +94,10 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 				ctl.ShowUpDown = true;
 
 			// Set the value of the edit control
-			ctl.Value = (System.DateTime)Value;
+			if (Value is System.DateTime)
+				ctl.Value = (System.DateTime)Value;
+			else
+				ctl.Value = (System.DateTime)DefaultNewRowValue;
 		}
 
 		public override System.Type EditType
@@ -115,7 +118,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 
 		/// <summary>
 		/// Copies the picker's text into the cell when it differs from the stored value, and
-		/// returns true only if SetValue succeeded. The Convert call throws on text that does not
+		/// returns true only if SetValue succeeded. The Parse call throws on text that does not
 		/// parse as a date.
 		/// </summary>
 		public virtual bool ForceCommitofEditControlsTextValue(int rowIndex)
@@ -123,9 +126,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 			bool valueset = false;
 			if (_editingControl != null)
 			{
-				System.DateTime vc = (System.DateTime)this.GetValue(rowIndex);
-				System.DateTime cc = System.Convert.ToDateTime(_editingControl.Text);
-				if (vc.CompareTo(cc) != 0)
+				object vc = this.GetValue(rowIndex);
+				System.DateTime cc = System.DateTime.Parse(_editingControl.Text, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.NoCurrentDateDefault);
+				if (cc.Date == System.DateTime.MinValue)
+					cc = (vc is System.DateTime ? ((System.DateTime)vc).Date : System.DateTime.Today).Add(cc.TimeOfDay);
+				if (!(vc is System.DateTime) || ((System.DateTime)vc).CompareTo(cc) != 0)
 				{
 					valueset = this.SetValue(rowIndex, cc);
 				}
