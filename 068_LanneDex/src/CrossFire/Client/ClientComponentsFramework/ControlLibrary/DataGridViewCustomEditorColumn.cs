@@ -39,6 +39,12 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 		protected override void OnDataGridViewChanged()
 		{
 			base.OnDataGridViewChanged();
+			if (subscribedView != null)
+			{
+				subscribedView.RowsAdded -= new DataGridViewRowsAddedEventHandler(DataGridView_RowsAdded);
+				subscribedView.RowsRemoved -= new DataGridViewRowsRemovedEventHandler(DataGridView_RowsRemoved);
+			}
+			subscribedView = DataGridView;
 			if (DataGridView != null)
 			{
 				DataGridView.RowsAdded += new DataGridViewRowsAddedEventHandler(DataGridView_RowsAdded);
@@ -88,6 +94,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 			}
 		}
 		private DataGridViewCustomEditCell[] cells;
+		private System.Windows.Forms.DataGridView subscribedView;
 	}
 
 	#endregion
@@ -103,6 +110,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 	{
 		private Control _editControl;
 		private PropertyInfo _valueProperty;
+		private System.Windows.Forms.DataGridView _subscribedView;
 
 		#region PublicProperties
 
@@ -207,7 +215,10 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 		{
 			// The hosted control is removed from the grid and disposed here, together with the
 			// cell.
-			SetEditControl(null);
+			if (disposing)
+			{
+				SetEditControl(null);
+			}
 
 			base.Dispose(disposing);
 		}
@@ -270,8 +281,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 							}
 							else if (RuntimeEnum.IsRuntimeEnum(EnumValue.GetType()))
 							{
-								value = Activator.CreateInstance(EnumValue.GetType(), true);
-								((RuntimeEnum)value).Name = value.ToString();
+								RuntimeEnum runtimeValue = (RuntimeEnum)Activator.CreateInstance(EnumValue.GetType(), true);
+								runtimeValue.Name = value.ToString();
+								value = runtimeValue;
 							}
 						}
 
@@ -488,6 +500,21 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 		protected override void OnDataGridViewChanged()
 		{
 			base.OnDataGridViewChanged();
+			if (_subscribedView != null)
+			{
+				_subscribedView.ColumnWidthChanged -= new DataGridViewColumnEventHandler(DataGridView_ColumnWidthChanged);
+				_subscribedView.RowHeightChanged -= new DataGridViewRowEventHandler(DataGridView_RowHeightChanged);
+				_subscribedView.Scroll -= new ScrollEventHandler(DataGridView_Scroll);
+				_subscribedView.RowsAdded -= new DataGridViewRowsAddedEventHandler(DataGridView_RowsAdded);
+				_subscribedView.RowsRemoved -= new DataGridViewRowsRemovedEventHandler(DataGridView_RowsRemoved);
+				_subscribedView.RowStateChanged -= new DataGridViewRowStateChangedEventHandler(DataGridView_RowStateChanged);
+				_subscribedView.ColumnStateChanged -= new DataGridViewColumnStateChangedEventHandler(DataGridView_ColumnStateChanged);
+				if (_subscribedView is LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView)
+				{
+					((LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView)_subscribedView).OnProcessDataGridViewKey -= new LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView.OnProcessDataGridViewKeyHandler(DataGridViewCustomEditorColumn_OnProcessDataGridViewKey);
+				}
+			}
+			_subscribedView = DataGridView;
 			if (DataGridView != null)
 			{
 				DataGridView.ColumnWidthChanged += new DataGridViewColumnEventHandler(DataGridView_ColumnWidthChanged);
