@@ -166,7 +166,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 case SelectionControlType.Browse:
                     if (Value != null)
                     {
-                        _ctl.Text = (string)Value;
+                        _ctl.Text = (string)_value;
                     }
 
                     break;
@@ -191,7 +191,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 case SelectionControlType.DriverSelection:
                     if (Value != null)
                     {
-                        _ctl.Text = (string)Value;
+                        _ctl.Text = (string)_value;
                     }
 
                     break;
@@ -224,7 +224,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 case SelectionControlType.Open:
                     if (Value != null)
                     {
-                        _ctl.Text = (string)Value;
+                        _ctl.Text = (string)_value;
                     }
 
                     break;
@@ -263,7 +263,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 case SelectionControlType.Save:
                     if (Value != null)
                     {
-                        _ctl.Text = (string)Value;
+                        _ctl.Text = (string)_value;
                     }
 
                     break;
@@ -274,19 +274,21 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         {
                             try
                             {
-                                if (Value is ObjectKey)
+                                if ((Value as ListViewItem).Tag is ObjectKey)
                                 {
                                     // The server lookup only runs for a key that has a class type
                                     // and at least one value; otherwise the label is cleared.
-                                    if ((Value as ObjectKey).ClassType != null && ((Value as ObjectKey).Values).GetLength(0) > 0)
+                                    if (((Value as ListViewItem).Tag as ObjectKey).ClassType != null && (((Value as ListViewItem).Tag as ObjectKey).Values).GetLength(0) > 0)
                                     {
                                         //search server
-                                        IDataServiceObject doTagValue = ClientServerConnection.Instance.FindObject(Value as ObjectKey) as IDataServiceObject;
+                                        IDataServiceObject doTagValue = ClientServerConnection.Instance.FindObject((Value as ListViewItem).Tag as ObjectKey) as IDataServiceObject;
                                         //updated label
                                         _ctl.Text = doTagValue != null ? doTagValue.ToString() : LanneDex.CrossFire.Client.ClientComponentsFramework.Properties.Resources.DeletedObject;
-                                        // This line runs even when the lookup returned null and
-                                        // the label fell back to the deleted-object text.
-                                        doTagValue.Dispose();
+                                        // The object is disposed only when the lookup found it.
+                                        if (doTagValue != null)
+                                        {
+                                            doTagValue.Dispose();
+                                        }
                                     }
                                     else
                                     {
@@ -656,7 +658,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         if (Value != null)
                         {
                             // Store the string in the cell
-                            this.SetValue(this.RowIndex, (string)Value);
+                            this.SetValue(this.RowIndex, (string)_value);
                         }
 
                         break;
@@ -691,7 +693,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     case SelectionControlType.DriverSelection:
                         if (Value != null)
                         {
-                            this.SetValue(this.RowIndex, (string)Value);
+                            this.SetValue(this.RowIndex, (string)_value);
                         }
 
                         break;
