@@ -291,6 +291,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 			col.ReadOnly = this.ReadOnly;
 			col.SortMode = this.SortMode;
 			col.Width = this.Width;
+			col.DataPropertyName = this.DataPropertyName;
+			col.Visible = this.Visible;
+			col.DefaultCellStyle = this.DefaultCellStyle.Clone();
+			col.ToolTipText = this.ToolTipText;
+			col.Tag = this.Tag;
 			col.DialogType = this._dialogType;
 			col.ObjectType = this._objectType;
 			col.SelectionColumns = this._selectionColumns;
