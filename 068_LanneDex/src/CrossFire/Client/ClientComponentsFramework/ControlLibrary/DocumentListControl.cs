@@ -175,7 +175,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         success = ImportContentFromFile(documentPair);
                         break;
                     case DocumentScope.DocumntShared:
-                        SelectSharedDocument(documentPair);
+                        success = documentPair != null;
+                        if (success)
+                        {
+                            SelectSharedDocument(documentPair);
+                        }
                         break;
                     default:
                         break;
