@@ -332,12 +332,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 }
                 catch ( Exception pEx )
                 {
-                    // A failed write is shown on the error provider, and Saving still returns true
-                    // with the changed flag cleared. Without an error provider the exception
+                    // A failed write is shown on the error provider, and Saving returns false
+                    // with the changed flag kept. Without an error provider the exception
                     // propagates.
                     if ( _formErrorProvider != null )
                     {
                         _formErrorProvider.SetError( this, pEx.Message );
+                        return false;
                     }
                     else // if no form error provider then force upper layers to handle it.
                     {
@@ -421,20 +422,19 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 if ( bs != null && bs.Count > 0 )
                 {
                     _tag = this.DataBindings[ 0 ].BindingMemberInfo.BindingField;
-                    // Null when the source's DataSource is not an IDataServiceObject. The enum
-                    // lookup and the SelectedIndex read below both use it.
+                    // Null when the source's DataSource is not an IDataServiceObject. The
+                    // SelectedIndex read below uses it.
                     DataObject = bs.DataSource as IDataServiceObject;
 
                     // Establish the property being used
                     MemberInfo[] member = bs.Current.GetType().GetMember( _tag, BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance | BindingFlags.IgnoreCase );
                     // The member is found ignoring case on the current item's type. The enum test
-                    // below uses the exact name on the DataSource type, so both must resolve to
-                    // the same property. The first match is taken.
+                    // below uses this same property. The first match is taken.
                     PropertyInfo propInfo = member[ 0 ] as PropertyInfo;
 
                     #region Lookup enumeration information for this property ***
                     // Check if the bound property is an enumeration
-                    if ( bs.DataSource.GetType().GetProperty( _tag ).PropertyType.IsEnum )
+                    if ( propInfo != null && propInfo.PropertyType.IsEnum )
                     {
                         _propertyType = propInfo.PropertyType;
                         string[] propertyNames = Enum.GetNames( _propertyType );
@@ -447,11 +447,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         foreach ( string s in propertyNames )
                         {
                             // add the enumeration, validate the crossfire value
-                            EnumerationItemAttribute prop = new EnumerationItemAttribute( _dataObject.GetType(), _propertyType.Name + "_" + s, Convert.ToInt32( Enum.GetValues( _propertyType ).GetValue( count++ ), CultureInfo.CurrentCulture ) );
-                            // SelectedIndex is later set from the stored value, so an item's
-                            // position equals the enum value only when the members are numbered 0,
-                            // 1, 2 without gaps.
-                            Items.Add( prop );
+                            EnumerationItemAttribute prop = new EnumerationItemAttribute( bs.DataSource.GetType(), _propertyType.Name + "_" + s, Convert.ToInt32( Enum.GetValues( _propertyType ).GetValue( count++ ), CultureInfo.CurrentCulture ) );
+                            // SelectedIndex is later set from the stored value's position in
+                            // Enum.GetValues.
+                            if ( !Items.Contains( prop ) )
+                            {
+                                Items.Add( prop );
+                            }
                         }
                     }
                     #endregion
@@ -467,7 +469,10 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                             {
                                 // Enumeration attributes on the property are appended after any
                                 // items built from the enum.
-                                Items.Add( attr );
+                                if ( !Items.Contains( attr ) )
+                                {
+                                    Items.Add( attr );
+                                }
                             }
                             else if ( attr.GetType() == typeof( ToolTipTextAttribute ) )
                             {
@@ -509,9 +514,32 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         }
 
                         // Get the value from database
-                        SelectedIndex = ( int )_dataObject.Property[ _tag ];
+                        if ( _dataObject != null )
+                        {
+                            ShowStoredValue();
+                        }
                     }
                 }
+            }
+        }
+        private void ShowStoredValue()
+        {
+            object value = _dataObject.Property[ _tag ];
+            if ( value == null )
+            {
+                return;
+            }
+            if ( _propertyType != null )
+            {
+                SelectedIndex = Array.IndexOf( Enum.GetValues( _propertyType ), Enum.ToObject( _propertyType, value ) );
+            }
+            else if ( value is int )
+            {
+                SelectedIndex = ( int )value;
+            }
+            else
+            {
+                Text = value.ToString();
             }
         }
         #endregion
