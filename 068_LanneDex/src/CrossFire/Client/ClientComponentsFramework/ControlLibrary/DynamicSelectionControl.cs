@@ -78,8 +78,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 }
 
                 // Index 0 with a class type means any object of that type. It is shown as a type
-                // name through the resource pattern, taken from the last opened dialog if there
-                // was one, else translated from TypeManager.
+                // name through the resource pattern, taken from the dialog while its selection is
+                // applied, else translated from TypeManager.
                 if ( _value != null && _value.Index == 0 && !string.IsNullOrEmpty( _value.ClassType ) )
                 {
                     string name = "";
@@ -391,6 +391,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             if ( ( e.KeyCode == Keys.Delete ) || ( e.KeyCode == Keys.Back ) )
             {
                 Value = null;
+                _controlChanged = true;
             }
             base.OnKeyUp( e );
         }
@@ -410,8 +411,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         #region Event Handlers
 
         /// <summary>
-        /// Kept after the dialog closes because the Value setter reads its type name for the
-        /// any-type label.
+        /// Kept while the dialog result is handled because the Value setter reads its type name
+        /// for the any-type label.
         /// </summary>
         private DynamicSelectionForm _form = null;
 
@@ -438,6 +439,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     Text = _form.SelectedObjectName;
                 }
                 Value = _form.SelectedObject;
+                _controlChanged = true;
                 // AcceptHandler runs after Value is updated. CancelHandler runs for any result
                 // other than OK.
                 if ( AcceptHandler != null )
@@ -452,6 +454,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     CancelHandler( this, EventArgs.Empty );
                 }
             }
+            _form = null;
         }
 
         /// <summary>
