@@ -830,11 +830,18 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs args = e.ChangedProperties.GetValue(index) as LanneDex.CrossFire.Common.Core.PropertyChangedEventArgs;
                 if (args.Property == _tag)
                 {
-                    // Enum and Int32 values are applied as a list index, which assumes the value
-                    // equals the item position. Any other value is shown as text.
+                    // An enum value selects the item at its position in the enum; an Int32 value
+                    // is applied as a list index. Any other value is shown as text.
                     if (DataObject.Property[_tag, true].IsEnum || DataObject.Property[_tag] is System.Int32)
                     {
-                        this.SelectedIndex = (int)DataObject.Property[_tag];
+                        if (_propertyType != null && _propertyType.IsEnum)
+                        {
+                            this.SelectedIndex = Array.IndexOf(Enum.GetValues(_propertyType), Enum.ToObject(_propertyType, DataObject.Property[_tag]));
+                        }
+                        else
+                        {
+                            this.SelectedIndex = (int)DataObject.Property[_tag];
+                        }
                     }
                     else
                     {

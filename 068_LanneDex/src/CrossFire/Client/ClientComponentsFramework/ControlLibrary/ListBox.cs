@@ -300,11 +300,12 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             }
             catch (Exception ex)
             {
-               // With an error provider the failure is shown on the control and Saving still
-               // returns true. Without one the exception reaches the caller.
+               // With an error provider the failure is shown on the control and Saving returns
+               // false with the change kept. Without one the exception reaches the caller.
                if (_formErrorProvider != null)
                {
                   _formErrorProvider.SetError(this, ex.Message);
+                  return false;
                }
                else
                {
@@ -312,8 +313,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                }
             }
          }
-         // The flag is cleared even when nothing was saved or the save failed, so IsChanged reads
-         // false after any Saving call.
+         // The flag is cleared even when nothing was saved, so IsChanged reads false after any
+         // Saving call that does not fail.
          _controlChanged = false;
 
          //we ignore the unbind result, contols are not editable in this way
@@ -464,6 +465,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                   MemberInfo aspect = source.Current.GetType().GetMember(_tag, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public)[0];
 
                   PropertyInfo info = aspect as PropertyInfo;
+                  for (int i = Items.Count - 1; i >= 0; i--)
+                  {
+                     if (Items[i] != null && Items[i].GetType() == typeof(EnumerationItemAttribute))
+                     {
+                        Items.RemoveAt(i);
+                     }
+                  }
                   if (info.PropertyType.IsEnum == true)
                   {
                      // Set a flag
@@ -657,11 +665,18 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                //Update the object and the display
                DataObject.Property[_tag] = args.NewValue;
 
-                // For enum or int values the value is used as the item index. A value of 2 selects
-                // the third item.
+                // For enum values the item with that value is selected. For int values the value is
+                // used as the item index. A value of 2 selects the third item.
                 if (DataObject.Property[_tag, true].IsEnum  || DataObject.Property[_tag] is int)
                 {
-                    SelectedIndex = (int)DataObject.Property[_tag];
+                    if (_propertyType != null)
+                    {
+                        SelectedIndex = Array.IndexOf(Enum.GetValues(_propertyType), Enum.ToObject(_propertyType, DataObject.Property[_tag]));
+                    }
+                    else
+                    {
+                        SelectedIndex = (int)DataObject.Property[_tag];
+                    }
                 }
                 else
                 {
