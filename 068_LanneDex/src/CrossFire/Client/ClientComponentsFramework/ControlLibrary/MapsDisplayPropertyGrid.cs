@@ -371,11 +371,15 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                                 int state = -1;
                                 string prefix = null;
 
-                                // Each display property is tried in turn. Enum.Parse fails for
-                                // names that are not in a property's enum type, and the catch then
+                                // Only the active display property is used. Enum.Parse fails for
+                                // names that are not in its enum type, and the catch then
                                 // shows the raw name as the label.
                                 foreach (PropertyInfo p in _displayProperties)
                                 {
+                                    if (p.Name != _currentDisplayProperty)
+                                    {
+                                        continue;
+                                    }
                                     try
                                     {
                                         state = (int)Enum.Parse(p.PropertyType, property);
@@ -609,8 +613,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     // false. The image is saved as JPEG bytes into the same StateImage, which
                     // stays as the row's Tag.
                     img = GetImageFromState(si.MonitorStatePropertyValue, true);
-                    img.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
-                    si2.Image = ms.ToArray();
+                    if (img != null)
+                    {
+                        img.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        si2.Image = ms.ToArray();
+                    }
                     dataGridViewStates.Rows[dataGridViewStates.SelectedCells[0].RowIndex].Tag = si2;
                     dataGridViewStates[2, dataGridViewStates.SelectedCells[0].RowIndex].Value = img;
                     ControlChanged = true;
@@ -672,6 +679,10 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                                     si.MonitorStatePropertyValue = state;
 
                                     DataObject.Container.Add((IDataServiceObject)si);
+                                }
+                                else
+                                {
+                                    ((IDataServiceObject)si).MarkForDeletion = false;
                                 }
 
                                 // ControlChanged is set only when the new bytes differ from the
