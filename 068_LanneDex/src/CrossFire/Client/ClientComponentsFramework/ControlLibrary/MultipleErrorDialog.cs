@@ -750,15 +750,18 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 
 				this._printHelper.DrawString(s);
 
-				if (this._printCurrentNode[this._printLevel].Count <= this._printCurrentNodeIndex[this._printLevel])
-				{
-					this._printLevel--;
-				}
-				else if (n.Nodes.Count > 0)
+				if (n.Nodes.Count > 0)
 				{
 					this._printLevel++;
 					this._printCurrentNode[this._printLevel] = n.Nodes;
 					this._printCurrentNodeIndex[this._printLevel] = 0;
+				}
+				else
+				{
+					while (this._printLevel >= 0 && this._printCurrentNode[this._printLevel].Count <= this._printCurrentNodeIndex[this._printLevel])
+					{
+						this._printLevel--;
+					}
 				}
 
 				// A level below zero means the top-level collection is exhausted, which ends the
