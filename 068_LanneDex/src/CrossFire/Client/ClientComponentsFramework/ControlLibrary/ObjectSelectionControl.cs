@@ -363,20 +363,22 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 
             set
             {
+                List<QueryObjectKey> keys = value != null ? new List<QueryObjectKey>(value) : null;
                 _valueList.Clear();
                 
                 // whenever the collection is set, add the items to our internal list.
-                if (value != null && value.Count > 0)
+                if (keys != null && keys.Count > 0)
                 {
                     // The list is filled before SetValue so that SelectedKeys.Count already
                     // reflects every key and the " ..." suffix is applied when there is more than
                     // one. A null or empty value only clears the list: _selectedObject,
                     // _queryObjectKey and the displayed name keep their previous values.
-                    _valueList.AddRange(value);
+                    _valueList.AddRange(keys);
 
                     // now set the selected key to the first in the list.
                     SetValue(_valueList[0].ToObjectKey());
-                    SetValue(_selectedObject);
+                    SetValue(_valueList[0]);
+                    _valueList.RemoveAt(_valueList.Count - 1);
                     OnTextChanged(EventArgs.Empty);
                 }
             }
