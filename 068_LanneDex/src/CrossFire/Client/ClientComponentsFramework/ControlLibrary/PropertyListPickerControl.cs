@@ -343,7 +343,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     ((DataGridViewSelectionCell)r.Cells[this.columnFieldName.Index]).Value = this.GetPropertyItem(fieldName);
                     // The mandatory box is locked for boolean fields and for fields that
                     // MandatoryFields always requires.
-                    r.Cells[this.columnMandatory.Index].ReadOnly = this.Value.GetFieldType(fieldName) == typeof(bool) || this.MandatoryFields.Contains(fieldName);
+                    r.Cells[this.columnMandatory.Index].ReadOnly = (this.Value != null && this.Value.GetFieldType(fieldName) == typeof(bool)) || this.MandatoryFields.Contains(fieldName);
                 }
             }
         }
