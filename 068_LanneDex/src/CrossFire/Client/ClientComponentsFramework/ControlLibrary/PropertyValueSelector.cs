@@ -239,6 +239,10 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 				// dispose it.
 				_valueObject.Dispose();
 			}
+			else
+			{
+				_displayableValue = ValueSelector.Text;
+			}
 
 			if (!valueIsBlank)
 			{
@@ -308,6 +312,14 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 				{
 					// Any earlier editor is disposed before one for the new property is built.
 					_valueObjectControl.Dispose();
+					_valueObjectControl = null;
+					if (null != _valueObject)
+					{
+						_valueObject.Dispose();
+						_valueObject = null;
+					}
+					ValueSelector.Visible = true;
+					RestoreFormToDefaultHeight();
 				}
 				ValueSelector.Enabled = true;
 				ValueSelector.Validated += ValueSelector_TextChanged;
