@@ -87,6 +87,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             EnabledChanged += new System.EventHandler(SelectionControl_EnabledChanged);
             this.ObjectTypeText = ObjectTypeText;
             SetupSelectionControl();
+            SetupContextMenu();
         }
 
         void SelectionControl_EnabledChanged(object sender, EventArgs e)
@@ -2326,7 +2327,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 }
                 _selectionControlForm.ClearGrid();
                 _selectionControlForm.StartPosition = FormStartPosition.CenterParent;
-                if (_selectionControlForm.ShowDialog(this) == DialogResult.OK)
+                DialogResult formResult = _selectionControlForm.ShowDialog(this);
+                if (formResult == DialogResult.OK)
                 {
                     if (SelectedCount > 0)
                     {
@@ -2370,7 +2372,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     OnCancel(this, new EventArgs());
                 }
 
-                _selectionControlFormResult = _selectionControlForm.DialogResult;
+                _selectionControlFormResult = formResult;
                 return _selectionControlFormResult;
             }
         }
