@@ -822,10 +822,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 
         private void GroupsButton_Click(object sender, EventArgs e)
         {
-            // This stores the check state in EnableGroupButton, while
-            // FillObjectsInSelectionControl reads GroupsShown, so the reload it triggers does not
-            // depend on this click.
-            _parentControl.EnableGroupButton = GroupsButton.CheckState == CheckState.Checked;
+            // This stores the check state in GroupsShown, which FillObjectsInSelectionControl
+            // reads for the reload it triggers.
+            _parentControl.GroupsShown = GroupsButton.CheckState == CheckState.Checked;
             FillObjectsInSelectionControl();
         }
 
@@ -854,9 +853,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             //
             bool isDigitKey = e.KeyCode == Keys.D6 || e.KeyCode == Keys.NumPad6 || e.KeyCode == Keys.D7 || e.KeyCode == Keys.NumPad7;
 
-            // Keys.Up and Keys.Down are tested by bit masking, so other key codes that contain
-            // those bits also match here; the digit check above keeps 6 and 7 out of this branch.
-            if (!isDigitKey && ((e.KeyCode & Keys.Up) == Keys.Up || (e.KeyCode & Keys.Down) == Keys.Down))
+            // Only the Up and Down keys themselves enter this branch.
+            if (!isDigitKey && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down))
             {
                 if (grid.ActiveRow == null)
                 {
@@ -877,15 +875,15 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 // arrows in single-select mode does not commit the dialog.
                 _skipSelect = true;
 
-                // The up key selects the row at ActiveRow.Index + 1 and the down key the row at
+                // The down key selects the row at ActiveRow.Index + 1 and the up key the row at
                 // Index - 1. The grid also moves the active row itself, and the bounds checks stop
-                // the index from leaving the row range (for example, down at index 0 adds
+                // the index from leaving the row range (for example, up at index 0 adds
                 // nothing).
-                if ((e.KeyCode & Keys.Up) == Keys.Up && grid.Rows.Count > grid.ActiveRow.Index + 1)
+                if ((e.KeyCode & Keys.Down) == Keys.Down && grid.Rows.Count > grid.ActiveRow.Index + 1)
                 {
                     grid.Selected.Rows.AddRange(new UltraGridRow[] { grid.Rows[grid.ActiveRow.Index + 1] });
                 }
-                else if ((e.KeyCode & Keys.Down) == Keys.Down && grid.ActiveRow.Index > 0)
+                else if ((e.KeyCode & Keys.Up) == Keys.Up && grid.ActiveRow.Index > 0)
                 {
                     grid.Selected.Rows.AddRange(new UltraGridRow[] { grid.Rows[grid.ActiveRow.Index - 1] });
 
@@ -906,9 +904,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 grid.Selected.Rows.Clear();
                 foreach (UltraGridRow row in grid.Rows)
                 {
-                    // Only rows with a VisibleIndex above 0 are selected, so the row at visible
-                    // index 0 is always left out of Ctrl+A.
-                    if (row.VisibleIndex > 0)
+                    // Only rows with a VisibleIndex of 0 or more, that is the visible rows, are
+                    // selected by Ctrl+A.
+                    if (row.VisibleIndex >= 0)
                     {
                         grid.Selected.Rows.Add(row);
                     }
