@@ -204,12 +204,17 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 
         public void Clear()
         {
-            foreach (Control control in Controls)
+            foreach (Control control in Controls.Cast<Control>().ToList())
             {
                 control.Dispose();
             }
 
             Controls.Clear();
+
+            while (RowStyles.Count > 1)
+            {
+                RowStyles.RemoveAt(RowStyles.Count - 1);
+            }
 
             RowCount = 1;
             _currentTabIndex = 0;
