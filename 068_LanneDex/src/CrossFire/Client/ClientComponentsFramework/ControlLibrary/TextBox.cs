@@ -291,8 +291,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     catch (OverflowException oex)
                     {
                         // After either failure the message goes to the error provider, or to a
-                        // message box for an overflow with no provider, and Saving still returns
-                        // true.
+                        // message box for an overflow with no provider, and Saving returns
+                        // false.
                         if (this._formErrorProvider != null)
                         {
                             this._formErrorProvider.SetError(this, oex.Message);
@@ -301,6 +301,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         {
                             MessageBox.Show(Properties.Resources.ControlInvalidRange);
                         }
+                        return false;
                     }
                     catch (Exception ex)
                     {
@@ -312,6 +313,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         {
                             throw ex;
                         }
+                        return false;
                     }
                 }
             }
