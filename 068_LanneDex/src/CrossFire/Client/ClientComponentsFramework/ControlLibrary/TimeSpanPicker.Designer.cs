@@ -68,7 +68,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             this.comboBoxRange.ProgressiveType = false;
             this.comboBoxRange.Size = new System.Drawing.Size(76, 21);
             this.comboBoxRange.TabIndex = 0;
-            this.comboBoxRange.VisibleChanged += new System.EventHandler(this.InternalValueChanged);
+            this.comboBoxRange.SelectedIndexChanged += new System.EventHandler(this.InternalValueChanged);
             this.comboBoxRange.KeyDown += new System.Windows.Forms.KeyEventHandler(this.InternalKeyDown);
             this.comboBoxRange.KeyUp += new System.Windows.Forms.KeyEventHandler(this.InternalKeyUp);
             // 
@@ -101,7 +101,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             this.comboBoxDirection.ProgressiveType = false;
             this.comboBoxDirection.Size = new System.Drawing.Size(92, 21);
             this.comboBoxDirection.TabIndex = 0;
-            this.comboBoxDirection.VisibleChanged += new System.EventHandler(this.InternalValueChanged);
+            this.comboBoxDirection.SelectedIndexChanged += new System.EventHandler(this.InternalValueChanged);
             this.comboBoxDirection.KeyDown += new System.Windows.Forms.KeyEventHandler(this.InternalKeyDown);
             this.comboBoxDirection.KeyUp += new System.Windows.Forms.KeyEventHandler(this.InternalKeyUp);
             // 
