@@ -72,8 +72,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         /// <summary>
         /// Writes Value only when the control is enabled, bound to an object and a named field, and
         /// changed. A failed write goes to the error provider if one is set and is rethrown
-        /// otherwise. Every path that does not rethrow clears the dirty flag and returns true,
-        /// including a caught failure.
+        /// otherwise. A caught failure keeps the dirty flag and returns false; every other path
+        /// that does not rethrow clears the dirty flag and returns true.
         /// </summary>
         public bool Saving()
         {
@@ -92,6 +92,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                             if (_formErrorProvider != null)
                             {
                                 _formErrorProvider.SetError(this, ex.Message);
+                                return false;
                             }
                             else
                             {
@@ -118,6 +119,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // Attributes and value load before the handler is attached, so on the first call the
             // loaded value does not dirty the control.
             LookupAttributes();
+            Text = Value.ToString();
             if (_formErrorProvider != null)
                 _formErrorProvider.SetError(this, String.Empty);
 
@@ -455,7 +457,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     var ca = _validityAttribute as ControlIntegerRangeValidationAttribute;
                     long number;
 
-                    // Text holds Value as written by TrackBar_ValueChanged. The bounds come from
+                    // Text holds Value as written by Initialized and TrackBar_ValueChanged. The bounds come from
                     // the attribute, not from Minimum and Maximum.
                     if (long.TryParse(Text, out number))
                     {
