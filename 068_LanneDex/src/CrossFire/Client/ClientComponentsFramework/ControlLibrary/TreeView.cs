@@ -167,10 +167,10 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         /// </summary>
         public bool Saving()
         {
-            if (Enabled && DataObject != null && _tag != null && _tag.Length > 0 && _controlChanged)
+            if (Enabled && DataObject != null && _tag != null && _tag.Length > 0 && _controlChanged && SelectedNode != null)
             {
                 // The selected node's text is stored as a string under the bound field name.
-                _dataObject.Property[_tag] = Text;
+                _dataObject.Property[_tag] = SelectedNode.Text;
             }
             _controlChanged = false;
             return true;
