@@ -238,6 +238,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // it is disposed.
             if (xfEvent == null ||
                 IsHandlingDisabled ||
+                Application.OpenForms.Count == 0 ||
                 Application.OpenForms[0] == null ||
                 Application.OpenForms[0].IsDisposed)
             {
