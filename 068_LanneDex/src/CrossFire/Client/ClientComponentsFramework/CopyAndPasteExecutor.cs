@@ -55,6 +55,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
         /// </summary>
         DateTime _startedAt = DateTime.UtcNow;
         string _fileName = string.Empty;
+        string _exportFileName = string.Empty;
 
         IClientComponent _component;
         ServerResult _result;
@@ -275,6 +276,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 // "CopyPaste-X.xml2024-01-31-09-15-00.xml".
                 _fileName = AppDomain.CurrentDomain.BaseDirectory +
                            "CopyPaste-" + saveFileDialog.FileName + DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".xml";
+                _exportFileName = _fileName;
 
                 // create export file
                 _exportWriter = new XmlExportWriter(_fileName);
@@ -309,9 +311,17 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
         {
             // Counts attempts, not successes, so a failed paste still increments the count used
             // for the ExportResult status.
+            ServerResult earlierFailure = _result;
+            _result = null;
             _exportCount++;
             try     // export
             {
+                if (_exportWriter == null)
+                {
+                    _fileName = _exportFileName;
+                    _exportWriter = new XmlExportWriter(_fileName);
+                    _exportWriter.OpenDocument();
+                }
                 try
                 {
                     _exportWriter.ExportObject(objectKey, true);
@@ -441,9 +451,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 }
             }
 
-            // _result is a field that is never reset, so after one failure, later objects in the
-            // same run also return that failure.
-            return _result;
+            // _result is reset at the start of each object, so this object's failure alone is
+            // returned; an earlier failure is kept in the field for the view-file button.
+            ServerResult result = _result;
+            _result = result ?? earlierFailure;
+            return result;
         }
 
         protected override void ExecutionCompleted(CompletionStatus status)
