@@ -485,9 +485,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             }
             internal override void ExportObject(ObjectKey objectKey)
             {
-                // Only strings are quoted, with embedded quotes doubled (a"b becomes "a""b").
-                // Numbers and dates are written unquoted, so a comma inside a formatted value
-                // would shift the columns.
+                // Strings are quoted, with embedded quotes doubled (a"b becomes "a""b").
+                // Numbers and dates are quoted only when their formatted text contains a comma,
+                // a quote or a line break.
                 CollectionOptions options = CollectionOptions.Distinct | CollectionOptions.GetDataTable;
                 if (_isImportCompatible)
                 {
@@ -555,6 +555,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                             value = dateTime.ToString(CultureInfo.CurrentCulture);
                                         }
                                     }
+                                    value = QuoteField((string)value);
+                                }
+                                else if (value is IFormattable)
+                                {
+                                    value = QuoteField(((IFormattable)value).ToString(null, CultureInfo.CurrentCulture));
                                 }
                                 _writer.Write(value);
                                 first = false;
@@ -571,6 +576,15 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 {
                     throw new Exception(Resources.ExportErrAccessObject);
                 }
+            }
+
+            private static string QuoteField(string text)
+            {
+                if (text.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+                {
+                    return text;
+                }
+                return "\"" + text.Replace("\"", "\"\"") + "\"";
             }
 
 			// Enum values are exported as strings.

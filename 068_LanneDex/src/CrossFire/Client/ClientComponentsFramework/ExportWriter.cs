@@ -375,6 +375,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                         value = dt.ToString(CultureInfo.CurrentCulture);
                                     }
                                 }
+                                value = QuoteField((string)value);
+                            }
+                            else if (value is IFormattable)
+                            {
+                                value = QuoteField(((IFormattable)value).ToString(null, CultureInfo.CurrentCulture));
                             }
 
                             _writer.Write(value);
@@ -395,6 +400,15 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             {
                 throw new Exception(Properties.Resources.ExportErrAccessObject);
             }
+        }
+
+        private static string QuoteField(string text)
+        {
+            if (text.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+            {
+                return text;
+            }
+            return "\"" + text.Replace("\"", "\"\"") + "\"";
         }
 
         /// <summary>
