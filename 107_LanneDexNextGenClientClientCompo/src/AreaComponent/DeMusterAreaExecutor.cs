@@ -238,7 +238,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                         else
                             return null;
                     case 1:
-                        if (CustomMultipleErrorDialog == null)
+                        if (CustomMultipleErrorDialog == null || CustomMultipleErrorDialog.IsDisposed)
                             CustomMultipleErrorDialog = new MultipleErrorDialog();
                         CustomMultipleErrorDialog.EnableOKButton = true;
                         CustomMultipleErrorDialog.Text = Resources.DemusterAreaExecutor;
@@ -272,7 +272,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                         }
                         else
                         {
-                            if (CustomMultipleErrorDialog == null)
+                            if (CustomMultipleErrorDialog == null || CustomMultipleErrorDialog.IsDisposed)
                                 CustomMultipleErrorDialog = new MultipleErrorDialog();
                             CustomMultipleErrorDialog.EnableOKButton = true;
                             CustomMultipleErrorDialog.Text = Resources.DemusterAreaExecutor;

@@ -25,8 +25,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         /// <returns>Returns the object.</returns>
         public override object Execute(EventArgs args)
         {
-            // The dialog is created only once and kept between runs, until Dispose clears it.
-            if (CustomMultipleErrorDialog == null)
+            // The dialog is kept between runs until Dispose clears it or closing it disposes it.
+            if (CustomMultipleErrorDialog == null || CustomMultipleErrorDialog.IsDisposed)
             {
                 CustomMultipleErrorDialog = new MultipleErrorDialog();
                 CustomMultipleErrorDialog.EnableOKButton = false;

@@ -324,7 +324,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                         }
 
                         #region ManualAction
-                        if (_multipleErrorDialog == null)
+                        if (_multipleErrorDialog == null || _multipleErrorDialog.IsDisposed)
                         {
                             _multipleErrorDialog = new MultipleErrorDialog();
                         }
@@ -509,7 +509,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                             // used only when the text is empty.
                                             if (String.IsNullOrEmpty(result1.Fault.ToString()) == false)
                                             {
-                                                var fault = String.Format(CultureInfo.CurrentCulture, result1.Fault.ToString());
+                                                var fault = result1.Fault.ToString();
                                                 _multipleErrorDialog.AddError(index, name, fault);
                                                 if (_trace.TraceError)
                                                 {
