@@ -214,25 +214,32 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             {
                 if (this.ShowParametersDialog(infoParent))
                 {
-                    _progressDialog = this.CreateProgressDialog();
-                    _progressDialog.Show(infoParent);
-
                     // A worker left over from an earlier run is cancelled and waited for before a
                     // new one starts, so two runs never share the dialog and counters.
                     if (_workerThread != null)
                     {
-                        _workerThread.CancelAsync();
+                        BackgroundWorker previousWorker = _workerThread;
+                        previousWorker.CancelAsync();
 
-                        // The wait blocks the UI thread. RunWorkerCompleted is raised on that
-                        // thread, so the old worker's completion handler does not run during this
-                        // loop.
-                        while (_workerThread.IsBusy)
+                        // The wait pumps messages on the UI thread, so the old worker's progress
+                        // and completion handlers can run during this loop.
+                        while (previousWorker.IsBusy)
                         {
                             Thread.Sleep(100);
+                            Application.DoEvents();
                         }
 
-                        _workerThread.Dispose();
+                        previousWorker.Dispose();
                     }
+
+                    _progressDialog = this.CreateProgressDialog();
+                    _progressDialog.Show(infoParent);
+
+                    _errorCount = 0;
+                    _isAborted = false;
+                    _runningSuccessCount = 0;
+                    _lastObjectIndex = -1;
+                    _cancelledByOperator = false;
                     // A new worker is made for each run because the completion handler disposes
                     // the worker and sets the field to null.
                     _workerThread = new ContextBackgroundWorker();
