@@ -35,7 +35,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
         //reference to owner dataComponent
         private IClientComponent _component = null;
         /// <summary>
-        /// Never incremented in this class, so the recorded count stays 0.
+        /// Counts the Execute calls that completed without failure.
         /// </summary>
         private int _exportCount = 0;
 
@@ -330,6 +330,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
         /// <param name="objectKey">Object key.</param>
         protected override ServerResult Execute(int objectIndex, ObjectKey objectKey)
         {
+            ServerResult result = null;
             try
             {
                 _commonMethod.CalledFrom = CalledFrom.Paste;
@@ -342,7 +343,12 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 {
                     Exception ex = new Exception("Error during pasting of object");
                     _result = new ServerResult(ex);
+                    result = _result;
                     _importResultGuid = importResultGuid;
+                }
+                else
+                {
+                    _exportCount++;
                 }
             }
             catch (Exception e)
@@ -353,10 +359,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 // An exception leaves _importResultGuid unchanged, so the view-log button may then
                 // find no log.
                 _result = new ServerResult(e);
+                result = _result;
             }
-            // The result field is never reset, so after one failure every later call also returns
-            // it.
-            return _result;
+            // The field keeps the first failure for the view-log button; each call returns its own
+            // result.
+            return result;
         }
 
         /// <summary>
@@ -395,8 +402,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                             case CompletionStatus.StatusCompleted:
                             case CompletionStatus.StatusCompletedWithErrors:
                             default:
-                                // With _exportCount at 0 this is Partial unless the selection
-                                // count is also 0.
+                                // Success only when every selected object was pasted without
+                                // failure.
                                 expResult.Status = _exportCount == base.ClientComponent.DataObjectKeys.Count ? ExportResultStatus.Completed : ExportResultStatus.CompletedWithExceptions;
                                 break;
                             case CompletionStatus.StatusAborted:
