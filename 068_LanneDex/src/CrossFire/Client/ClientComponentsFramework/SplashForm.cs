@@ -126,9 +126,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 
 		public static void UpdateStatus(string status)
 		{
-            // Until the form exists, or when status is null, the text is kept as the default that
-            // OnLoad shows.
-            if (StatusChanged != null && _splashForm != null && status != null)
+            // Until the form and its handle exist, or when status is null, the text is kept as the
+            // default that OnLoad shows.
+            if (StatusChanged != null && _splashForm != null && _splashForm.IsHandleCreated && status != null)
                 StatusChanged(status);
             else
 			    _defaultStatus = status;
