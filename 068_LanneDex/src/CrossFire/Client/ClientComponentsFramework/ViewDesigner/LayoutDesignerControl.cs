@@ -68,7 +68,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
 
 			// This has to be done in OnLoad because accessing the Design surface (via Service) throws an exception
 			// when initialized while designing using the Visual Studio Form Editor
-            if (!DesignMode)
+            if (!DesignMode && _surface == null)
                 InitializeDesigner(RootComponentType);
 		}
 
