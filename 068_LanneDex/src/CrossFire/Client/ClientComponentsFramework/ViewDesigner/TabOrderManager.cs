@@ -149,7 +149,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
                     // children continue the counter after it.
                     foreach (Control control in controls)
                     {
-                        control.TabIndex = 10 * _curTabIndex++;
+                        control.TabIndex = 10 * _curTabIndex++ + 1;
                         if (control.Controls.Count > 0)
                         {
                             TabScheme s = scheme;
