@@ -109,9 +109,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
         [DebuggerNonUserCode]
 		public static bool GetControlEnabled(IComponent component)
 		{
-			// Properties are read from the type, so instance-specific descriptors are not seen
-			// here, unlike SetControlEnabled.
-			PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(component.GetType());
+			// Properties are read from the instance, so instance-specific descriptors are seen
+			// here, as in SetControlEnabled.
+			PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(component);
 
 			try
 			{
