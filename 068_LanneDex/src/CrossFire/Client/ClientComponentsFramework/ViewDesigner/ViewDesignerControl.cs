@@ -156,7 +156,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
         protected override void OnHandleDestroyed(EventArgs e)
         {
             // A floating property pane is put back into the dock before the handle goes away.
-            if (_propertyForm.IsFloat == true)
+            if (_propertyForm != null && _propertyForm.IsFloat == true)
             {
                 _propertyForm.VisibleState = DockState.DockRight;
             }
@@ -177,8 +177,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
 
             // This must run before the surface is disposed below, because the change service is
             // resolved through the surface while it exists.
-            Service<IComponentChangeService>.Get(this).ComponentChanged -=
-                new ComponentChangedEventHandler(ViewDesignerControl_ComponentChanged);
+            if (_surface != null)
+            {
+                Service<IComponentChangeService>.Get(this).ComponentChanged -=
+                    new ComponentChangedEventHandler(ViewDesignerControl_ComponentChanged);
+            }
 
             if (_surface != null)
             {
