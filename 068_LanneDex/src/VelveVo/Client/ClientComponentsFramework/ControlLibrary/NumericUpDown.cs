@@ -298,11 +298,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 }
                 catch (Exception ex)
                 {
-                    // With an error provider the failure is shown on the control and Saving still
-                    // returns true; without one the exception is thrown again to the caller.
+                    // With an error provider the failure is shown on the control and Saving
+                    // returns false, keeping the changed flag; without one the exception is
+                    // thrown again to the caller.
                     if (FormErrorProvider != null)
                     {
                         FormErrorProvider.SetError(this, ex.Message);
+                        return false;
                     }
                     else
                     {
@@ -310,8 +312,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     }
                 }
             }
-            // Cleared even after a failed write shown in the error provider, so the same edit is
-            // not retried on the next save unless the value changes again.
+            // Cleared only after a successful write or when nothing needed writing, so a failed
+            // edit is retried on the next save.
             ControlChanged = false;
             return true;
         }
