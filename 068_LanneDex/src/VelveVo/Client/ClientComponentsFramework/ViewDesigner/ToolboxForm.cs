@@ -327,6 +327,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
                     {
                         tabControl = childAtPoint as TabControl;
                         childAtPoint = tabControl.SelectedTab;
+                        if (childAtPoint == null)
+                            break;
                     }
                     childAtPoint = childAtPoint.GetChildAtPoint(childAtPoint.PointToClient(mousePosition));
                 } while (childAtPoint != null);
@@ -395,6 +397,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
                     {
                         NameCreationService.PreferredName = null;
                     }
+
+                    if (components == null || components.Length == 0)
+                        continue;
 
                     info.ApplyComponentInfo(components[0]);
 
