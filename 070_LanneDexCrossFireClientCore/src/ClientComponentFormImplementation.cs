@@ -595,7 +595,7 @@ namespace LanneDex.CrossFire.Client.Core
                 if (_behavior.ShowSave && canAnyOperationAdd)
                 {
                     this._form.EditorToolBar.Items["saveToolStripButton"].Visible = true;
-                    this._form.EditorToolBar.Items["saveToolStripButton"].Enabled = true;
+                    this._form.EditorToolBar.Items["saveToolStripButton"].Enabled = !_isReadOnly;
                 }
                 // if SearchAndReplace is configured, show the SearchAndReplace toolstrip button
                 if (_behavior.ShowSearchAndReplace && canAnyOperationAdd)
@@ -1437,11 +1437,11 @@ namespace LanneDex.CrossFire.Client.Core
 
         private void SaveNotClose(object sender, EventArgs e)
         {
-            // The dialog result is OK before saving, so a later close does not treat the form as
-            // cancelled.
-            _form.DialogResult = DialogResult.OK;
+            // The dialog result is OK after a successful save, so a later close does not treat the
+            // form as cancelled.
             if (SaveObject(SaveOption.SaveWithoutClose))
             {
+                _form.DialogResult = DialogResult.OK;
                 // get the very first data object key sinc ethat is what the user opened the form with
                 int index = (this._clientComponent.DataObjectKeys.Count - 1);
                 ObjectKey editorObjectKey = this._clientComponent.DataObjectKeys[index] as ObjectKey;
@@ -1713,6 +1713,10 @@ namespace LanneDex.CrossFire.Client.Core
                             if (_form.EditorToolBar.Items["saveAndNewToolStripButton"].Visible)
                             {
                                 _form.EditorToolBar.Items["saveAndNewToolStripButton"].Enabled = true;
+                            }
+                            if (_form.EditorToolBar.Items["saveToolStripButton"].Visible)
+                            {
+                                _form.EditorToolBar.Items["saveToolStripButton"].Enabled = true;
                             }
                         }
 
