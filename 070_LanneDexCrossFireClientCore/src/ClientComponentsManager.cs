@@ -29,7 +29,11 @@ namespace LanneDex.CrossFire.Client.Core
         /// </summary>
         private static string GetHashCode(byte[] data)
         {
-            byte[] hash = sha1.ComputeHash(data);
+            byte[] hash;
+            lock (sha1)
+            {
+                hash = sha1.ComputeHash(data);
+            }
             return Convert.ToBase64String(hash);
         }
 
@@ -46,9 +50,9 @@ namespace LanneDex.CrossFire.Client.Core
             {
                 string hashcode = GetHashCode(imageData);
 
-                if (!_imageCache.TryGetValue(hashcode, out image))
+                lock (_imageCache)
                 {
-                    lock (_imageCache)
+                    if (!_imageCache.TryGetValue(hashcode, out image))
                     {
                         // The stream stays open with the Image because System.Drawing requires the
                         // source stream to live as long as the image decoded from it.
@@ -192,7 +196,10 @@ namespace LanneDex.CrossFire.Client.Core
             // Returns null when no images were cached for the key. The returned dictionary is the
             // live cached one, not a copy.
             IDictionary<Int32, IStateImage> result = null;
-            _stateImagesCache.TryGetValue(key, out result);
+            lock (_stateImagesCache)
+            {
+                _stateImagesCache.TryGetValue(key, out result);
+            }
             return result;
         }
 
@@ -208,7 +215,12 @@ namespace LanneDex.CrossFire.Client.Core
             if (images != null)
             {
                 IStateImage stateImage = null;
-                if (images.TryGetValue(stateEnumValue, out stateImage))
+                bool found;
+                lock (_stateImagesCache)
+                {
+                    found = images.TryGetValue(stateEnumValue, out stateImage);
+                }
+                if (found)
                 {
                     if (stateImage != null)
                     {
@@ -237,6 +249,10 @@ namespace LanneDex.CrossFire.Client.Core
             {
                 return false;
             }
+            _currentOperatorStack = _currentOperatorStack ?? new Stack<CurrentOperator>();
+            _clientComponentsEX = _clientComponentsEX ?? new Dictionary<string, Type>();
+            _clientComponentsEXType = _clientComponentsEXType ?? new Dictionary<Type, Type>();
+            _stateImagesCache = _stateImagesCache ?? new Dictionary<ObjectKey, IDictionary<int, IStateImage>>();
             _currentOperatorStack.Push(Op);
             Type[] componentTypes = TypeManager.Instance.FindTypesByInterface(typeof(IClientComponent));
             System.Security.Permissions.StrongNamePublicKeyBlob thisAssemblyBlob = new System.Security.Permissions.StrongNamePublicKeyBlob(Assembly.GetExecutingAssembly().GetName().GetPublicKey());
