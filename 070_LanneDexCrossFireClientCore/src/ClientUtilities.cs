@@ -233,7 +233,8 @@ namespace LanneDex.CrossFire.Client.Core
                         control = CreateMessageControl(
                             string.Format(Properties.Resources.ClientComponentNotFound, objectType));
                     }
-                    else if (!CanDoFunc(clientComponent.GetType().ToString(), dataObject.ObjectKey))
+                    else if (!CanDoFunc(clientComponent.GetType().ToString(),
+                                        dataObject != null ? dataObject.ObjectKey : default(ObjectKey)))
                     {
                         // The privilege check is given the component's full type name and the data
                         // object's key.
