@@ -342,7 +342,7 @@ namespace LanneDex.CrossFire.Client.Core
 					// The earlier window must be a view of the same object type and sit at a
 					// positive screen position. Any failure while reading either data object's key
 					// leaves the default location.
-					if (formTemplate._isView && form.OwnedForms.Length >= 2)
+					if (formTemplate._isView && form != null && form.OwnedForms.Length >= 2)
 					{
 						try
 						{
@@ -603,10 +603,11 @@ namespace LanneDex.CrossFire.Client.Core
 					{
 						component.DataObjectKeys.Add(this.DataObject.ObjectKey);
 						// The cast works because a modal DisplayEditForm returns a DialogResult.
-						// If the edit-window limit is reached it returns null, and this cast then
-						// throws. When the user cancels, the checkbox is reverted to match the
-						// stored value.
-						if ((DialogResult)FormTemplate.DisplayEditForm(component, executorEventArgs) == DialogResult.Cancel)
+						// If the edit-window limit is reached it returns null, and the checkbox is
+						// reverted as on cancel. When the user cancels, the checkbox is reverted to
+						// match the stored value.
+						object dialogResult = FormTemplate.DisplayEditForm(component, executorEventArgs);
+						if (dialogResult == null || (DialogResult)dialogResult == DialogResult.Cancel)
 						{
 							this.checkBoxMaintenanceMode.Checked = !this.checkBoxMaintenanceMode.Checked;
 						}
