@@ -110,7 +110,7 @@ namespace LanneDex.CrossFire.Client.Core
 			{
 				// Moves only the location; the -1 size values are ignored because only the
 				// location is specified.
-				SetBoundsCore(Screen.PrimaryScreen.Bounds.Left, Screen.PrimaryScreen.Bounds.Top, -1, -1, BoundsSpecified.Location);
+				SetBounds(Screen.PrimaryScreen.Bounds.Left, Screen.PrimaryScreen.Bounds.Top, -1, -1, BoundsSpecified.Location);
 			}
 		}
 	}
