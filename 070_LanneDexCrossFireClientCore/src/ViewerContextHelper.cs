@@ -66,13 +66,13 @@ namespace LanneDex.CrossFire.Client.Core
 
 		private void OnActivated(object sender, EventArgs args)
 		{
-			// Without a context nothing is activated, and the handler is not called either.
+			// Without a context nothing is activated, but the handler is still called.
 			if (this._viewerContext != null)
 			{
 				ContextManager.ActivateContext(this._viewerContext);
 			}
 
-			if (this._handler != null && this._viewerContext != null)
+			if (this._handler != null)
 			{
 				// Passes the context itself as the event args when it derives from EventArgs,
 				// otherwise the original args.
