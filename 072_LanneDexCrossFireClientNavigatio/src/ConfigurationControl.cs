@@ -326,7 +326,8 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
             }
             // When the switch fails, the list goes back to the server of the current navigation
             // context, which raises this handler again with that server.
-            toolServerList.SelectedItem = _navigationContext.ResponsibleApplicationServer;
+            if (_navigationContext != null)
+              toolServerList.SelectedItem = _navigationContext.ResponsibleApplicationServer;
           }
         }
       }
@@ -829,7 +830,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
             }
 
             dynView.ViewObjectType = activeType.FullName;
-            dynView.PartitionID = RouterUtilities.ProxyApplicationServer.DefaultPartitionId;
+            dynView.PartitionID = partitionID;
             UltraTab currentTab = null;
             // CurrentTab reuses the selected tab. ReuseSimilarTab reuses the first tab whose Tag is the
             // active type. Any other value, or no match, adds a new tab.
@@ -905,6 +906,9 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
               // after the last '?' is not appended.
               string[] subClauses = whereClause.Split('?');
               // interpret where clause to obtain field name and restriction
+              if (valuesList == null)
+                sb.Append(whereClause);
+              else
               for (int i = 0; i < valuesList.Count; i++)
                 sb.Append(subClauses[i] + valuesList[i]);
             }
