@@ -2187,6 +2187,12 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
         /// <remarks>You can trust that for instance, the name of an object that is updating will have correctly populated the name.</remarks>
         private void ObjectChanged(object sender, EventArgs e)
         {
+            // Tree nodes are only touched on the UI thread.
+            if (this.InvokeRequired) {
+                this.BeginInvoke(new EventHandler(this.ObjectChanged), sender, e);
+                return;
+            }
+
             // Object key sent as sender
             ObjectKey entity = sender as ObjectKey;
             if (entity == null) {
@@ -2432,8 +2438,8 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
                 if(components != null) {
                     // Unregistration here is skipped entirely when components is null.
                     ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectChangedEventArgs), new EventHandler(this.ObjectChanged));
-                    ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectDeletedEventArgs), new EventHandler(this.ObjectChanged));
-                    ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectCreatedEventArgs), new EventHandler(this.ObjectChanged));
+                    ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectDeletedEventArgs), new EventHandler(this.ObjectDeleted));
+                    ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectCreatedEventArgs), new EventHandler(this.ObjectCreated));
                     components.Dispose();
                 }
             }
