@@ -323,9 +323,9 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
 
             INavigationPane pane = genericPane as INavigationPane;
 
-            // Every pane passed in must implement INavigationPane, or this line fails. The null
-            // check further down comes too late to guard against that.
-            if (pane.SupportedTypes.Count == 0)
+            // A pane that does not implement INavigationPane skips this test. The null check
+            // further down then stops before a container is added.
+            if (pane != null && pane.SupportedTypes.Count == 0)
             {
                 return;
             }
@@ -443,7 +443,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
             // returned, and GetPreferredSize then applies no constraint.
             Control parent = this.Parent;
             
-            while (!(parent is Form))
+            while (parent != null && !(parent is Form))
             {
                 parent = parent.Parent;
 
