@@ -230,6 +230,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
                 if (details.IsDefaultDescriptor())
                     toMove = item;
             }
+            buttonInstantQuery.Enabled = buttonInstantQuery.DropDownItems.Count > 0;
             if (buttonInstantQuery.DropDownItems.Count > 0)
             {
                 //If any of the items is default - move it to the top
