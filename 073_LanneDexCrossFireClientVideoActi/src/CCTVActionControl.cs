@@ -155,6 +155,7 @@ namespace LanneDex.CrossFire.Client.VideoActions
 
             // Rows are rebuilt from scratch so that row indexes line up with the parsed fields.
             dataGridView.Rows.Clear();
+            _selectedCommandText = null;
             CCTVCommanComboItem commandItem = comboBox.SelectedItem as CCTVCommanComboItem;
             // Parse commands
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
