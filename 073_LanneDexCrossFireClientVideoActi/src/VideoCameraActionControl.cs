@@ -286,6 +286,16 @@ namespace LanneDex.CrossFire.Client.VideoActions
                     this.cameraSelectionControl.Value = key;
                     //Downcast object for different target types.
                     VideoCamera vc = DataUtilities.Downcast<VideoCamera>(ClientServerConnection.Instance.FindObject(key));
+                    if (vc == null)
+                    {
+                        // stored camera no longer exists, treat as none assigned
+                        this.serverSelectionControl.Value = new ObjectKey(typeof(VideoServer), 0);
+                        this.cameraSelectionControl.Value = new ObjectKey(typeof(VideoCamera), 0);
+                        this.actionTypeComboBox.SelectedIndex = -1;
+                        this.actionTypeComboBox.Enabled = false;
+                    }
+                    else
+                    {
                     // Kept for cameraSelectionControl_SelectionPressedHandler, which filters
                     // cameras by this address.
                     _currentIPAddress = vc.IPAddress;
@@ -341,6 +351,7 @@ namespace LanneDex.CrossFire.Client.VideoActions
                         {
                             this.actionTypeComboBox.SelectedIndex = (Int32)_videoCameraCommand.ActionType;
                         }
+                    }
                     }
                 }
 
