@@ -303,6 +303,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                     }
                     if (node == null)
                     {
+                        this._currentCommand = string.Empty;
                         return;
                     }
                     if (node.ChildNodes[1].InnerText.Length != 0)
@@ -586,6 +587,21 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                     // can be sent.
                     this._currentCommand = string.Empty;
                     this._protocol = null;
+                }
+                else
+                {
+                    // Drops the command state of any earlier object and takes the protocol of the
+                    // new one.
+                    this._currentCommand = string.Empty;
+                    this.dataGridViewCommandParameters.Rows.Clear();
+                    try
+                    {
+                        this._protocol = ClientServerConnection.Instance.FindObject(this._dataObject.Protocol) as ICCTVProtocol;
+                    }
+                    catch (DataServiceException)
+                    {
+                        this._protocol = null;
+                    }
                 }
             }
         }
