@@ -33,6 +33,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents.IPCamera
         /// </summary>
         public IPCameraViewControl()
         {
+            this.InitializeComponent();
         }
 
         /// <summary>
@@ -46,8 +47,8 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents.IPCamera
             // This is stored for derived pages; this class never reads it.
             this.editMode = editMode;
 
-            // Only this constructor creates the providers and wires re-centring. The parameterless
-            // constructor leaves both unset.
+            // Only this constructor wires re-centring. The parameterless constructor leaves it
+            // unset.
             this.SizeChanged += this.Cam_SizeChanged;
         }
 
