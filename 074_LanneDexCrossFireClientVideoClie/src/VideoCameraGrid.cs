@@ -81,7 +81,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 doc.LoadXml("<View></View>");
 
                 doc.DocumentElement.Attributes.Append(doc.CreateAttribute("Type"));
-                doc.DocumentElement.Attributes["Type"].Value = _dsoType.FullName;
+                doc.DocumentElement.Attributes["Type"].Value = (_dsoType != null ? _dsoType.FullName : string.Empty);
                 for (int i=0; i<16; i++) {
                     XmlNode node = doc.CreateNode(XmlNodeType.Element, "VideoItem", "");
 
@@ -117,7 +117,11 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                                 // shape.
                                 ObjectKey key = new ObjectKey(cameraDoc.DocumentElement.FirstChild.InnerText, Convert.ToInt32(cameraDoc.DocumentElement.LastChild.InnerText));
 
-                                SetCameraToQuadrant(DataUtilities.Downcast<IDataServiceObject>(ClientServerConnection.Instance.FindObject(key)), i);
+                                IDataServiceObject dso = DataUtilities.Downcast<IDataServiceObject>(ClientServerConnection.Instance.FindObject(key));
+                                if (dso != null) {
+                                    _dsoType = dso.GetType();
+                                }
+                                SetCameraToQuadrant(dso, i);
                             }
 
                         }
