@@ -594,6 +594,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
 
 
                     this.IPAddress.Focus();
+                    args.CancelArgs.Cancel = true;
                     return;
                 }
 
@@ -606,6 +607,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                             this.IPAddress.FormErrorProvider.SetError(this.IPAddress, Resources.InvalidIP);
                         }
                         this.IPAddress.Focus();
+                        args.CancelArgs.Cancel = true;
                         return;
                     }
                 }
