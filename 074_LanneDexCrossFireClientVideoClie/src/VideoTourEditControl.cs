@@ -236,8 +236,8 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                     {
                         duplicate = true;
                         // Right-to-left cultures get RtlReading; all others get
-                        // DefaultDesktopOnly.
-                        MessageBoxOptions options = (CultureInfo.CurrentCulture.TextInfo.IsRightToLeft) ? MessageBoxOptions.RtlReading : MessageBoxOptions.DefaultDesktopOnly;
+                        // no options.
+                        MessageBoxOptions options = (CultureInfo.CurrentCulture.TextInfo.IsRightToLeft) ? MessageBoxOptions.RtlReading : (MessageBoxOptions)0;
                         MessageBox.Show(ParentForm, Resources.ViewDuplicate, ResourceMgr.GetStringFromResourceId("Error"),
                               MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, options);
                         break;
@@ -249,7 +249,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                     // Container.
                     dataItem.TourID = _dataObject.ObjectID;
                     dataItem.FolderID = _dataObject.FolderID;
-                    _dataObject.Container.Add(dataItem as TourView);
+                    _dataObject.Container.Insert(videoTourDataGridView.RowCount, dataItem as TourView);
                     PopulateTourViewDataGridView(dataItem as TourView, -1);
                 }
             }
@@ -301,9 +301,12 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             //delete the row
             int rowFocus = videoTourDataGridView.SelectedRows[0].Index;
             TourView tourviewData = videoTourDataGridView.SelectedRows[0].Tag as TourView;
-            // Only the grid row is removed here. The view is detached from the tour by setting its
-            // TourID to -1.
+            // The view is detached from the tour by setting its TourID to -1. It stays in the
+            // Container, so the detach is saved with the tour, but moves behind the rows so row i
+            // still matches Container[i].
             videoTourDataGridView.Rows.RemoveAt(rowFocus);
+            _dataObject.Container.RemoveAt(rowFocus);
+            _dataObject.Container.Add(tourviewData);
             // TourView remembers the tour it was part of
             tourviewData.TourID = -1;
             CheckRowCount(videoTourDataGridView.RowCount);
