@@ -351,13 +351,16 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
         }
 
         /// <summary>
-        /// Adds one view name per stop; a stop whose camera info is empty adds nothing and shifts
-        /// later stop/view indexes apart.
+        /// Adds one view name per stop; a stop whose camera info is empty adds a null name so
+        /// later stop/view indexes stay paired.
         /// </summary>
         private void BuildTourStop( ITourView view )
         {
             if ( view.CameraInfo.Length == 0 )
+            {
+                _videoControls.Add( null );
                 return;
+            }
 
             if ( _presetsVideoViewNameByCameraId == null )
                 _presetsVideoViewNameByCameraId = new Dictionary< int, string >( );
@@ -476,8 +479,12 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                     if (!_dataObject.Loop)
                     {
                         videoTourTimer.Enabled = false;
+                        _tickCount = 0;
                     }
-                    _tickCount = _tourStops.Count - 1;
+                    else
+                    {
+                        _tickCount = _tourStops.Count - 1;
+                    }
                 }
                 UpdateTour();
             }
@@ -485,6 +492,11 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             {
                 // Restore Toolstrip
                 videoTourToolStrip.Enabled = true;
+                if (toolStripProgressBar.ProgressBar != null &&
+                    toolStripProgressBar.Enabled)
+                {
+                    videoTourDwellTimer.Enabled = true;
+                }
                 // The timer is re-enabled here even when the steps above turned it off for a
                 // non-looping end.
                 videoTourTimer.Enabled = true;
