@@ -194,6 +194,12 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
 
                 // Yes runs the same path as the save button, including its selection check.
                 this.saveAsCloseToolStripButton_Click(this, new EventArgs());
+
+                // A failed selection check keeps the form open so the edits are not lost.
+                if (videoViewErrorProvider.GetError(this.viewSelectionControl).Length > 0)
+                {
+                    e.Cancel = true;
+                }
             }
         
         }
