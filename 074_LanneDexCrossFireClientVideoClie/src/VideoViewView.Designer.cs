@@ -131,12 +131,17 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             this.tableLayoutPanel.ColumnStyles.Clear();
             this.tableLayoutPanel.RowStyles.Clear();
 
-            foreach (Control cc in this.tableLayoutPanel.Controls)
+            var panels = new Control[this.tableLayoutPanel.Controls.Count];
+            this.tableLayoutPanel.Controls.CopyTo(panels, 0);
+            foreach (Control cc in panels)
             {
-                foreach (Control con in cc.Controls)
+                var children = new Control[cc.Controls.Count];
+                cc.Controls.CopyTo(children, 0);
+                foreach (Control con in children)
                 {
                     con.Dispose();
                 }
+                cc.Dispose();
             }
             this.tableLayoutPanel.Controls.Clear();
 
@@ -280,7 +285,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             Control p = ((sender as ToolStripMenuItem).Owner.Parent as Panel);
             if (p != null)
             {
-                foreach (Control cc in p.Controls)
+                foreach (Control cc in new System.Collections.ArrayList(p.Controls))
                 {
                     cc.Dispose();
                 }
@@ -405,7 +410,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                                     }
                                     var cav = new CameraViewAndPanelCombo(view,
                                                                           this.tableLayoutPanel.Controls[0] as Panel );
-                                    var videoCamView = (VideoCameraViewControl)view;
+                                    var videoCamView = view as VideoCameraViewControl;
                                     if (asyncConnectCamera && videoCamView != null && videoCamView.NeedCallConnectCamera)
                                     {
                                         var thr = new System.Threading.Thread(PseudoInitializeQuadrant) {IsBackground = true};
@@ -477,7 +482,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                     AsynInitiatedFromVideoViewView = false;
                 }
                 var cav = new CameraViewAndPanelCombo(view, child);
-                var videoCamView = (VideoCameraViewControl)view;
+                var videoCamView = view as VideoCameraViewControl;
                 if (asyncConnectCamera && videoCamView != null && videoCamView.NeedCallConnectCamera)
                 {
                     var thr = new System.Threading.Thread(PseudoInitializeQuadrant) { IsBackground = true };
@@ -501,7 +506,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             view.Dock = DockStyle.Fill;
             if (child != null)
             {
-                foreach (Control cc in child.Controls)
+                foreach (Control cc in new System.Collections.ArrayList(child.Controls))
                 {
                     cc.Dispose();
                 }
