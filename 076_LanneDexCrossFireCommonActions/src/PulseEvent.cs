@@ -65,9 +65,9 @@ namespace LanneDex.CrossFire.Common.Actions
                 // Overwrites the event's message even when this action's message is null.
                 evt.EventMessage = _eventMessage;
                 evt.LastActiveCauseOn = DateTime.UtcNow;
-                // Copies the stored time as it is, so a default PlatformValues.MinDate is not
+                // Copies the stored time, but a default PlatformValues.MinDate is
                 // replaced with the current time as ActivateEvent does.
-                evt.ActivationDateTime = _activationDateTime;
+                evt.ActivationDateTime = _activationDateTime == PlatformValues.MinDate ? DateTime.UtcNow : _activationDateTime;
                 evt.Property[Property] = Value;
 
                 if (evt.EventContextParameters == null)
