@@ -43,10 +43,11 @@ namespace LanneDex.CrossFire.Common.Actions
                 // here.
                 if (!xfEvent.LatchEvent)
                 {
-                    // Only TargetId and Value are copied across. The new LatchEvent's TargetType
+                    // TargetId, TargetType and Value are copied across. The new LatchEvent's TargetType
                     // must also be set, or its guard reads Length on a null value.
                     LatchEvent latchEvent = new LatchEvent();
                     latchEvent.TargetId = this.TargetId;
+                    latchEvent.TargetType = this.TargetType;
 					int state = Convert.ToInt32(Enum.Parse(typeof(EventStateCode), EventStateCode.Active.ToString()), CultureInfo.InvariantCulture);
                     // This also overwrites this action's own Value with the Active code.
                     Value = state.ToString(CultureInfo.InvariantCulture);
