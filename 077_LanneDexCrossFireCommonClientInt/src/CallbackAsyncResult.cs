@@ -18,10 +18,12 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer {
 
 		public void Complete() {
 			// Set before signaling and the callback, so both see IsCompleted as true.
-			this.complete = true;
+			lock (this.guard) {
+				this.complete = true;
 
-			if (this.waithandle != null) {
-				this.waithandle.Set();
+				if (this.waithandle != null) {
+					this.waithandle.Set();
+				}
 			}
 
 			if (this.callback != null) {
