@@ -853,6 +853,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                 }
 
                 List<string> local = null;
+                List<string[]> localProperties = properties;
                 lock (handlers.SyncRoot)
                 {
                     if (types == null || types.Length == 0)
@@ -865,6 +866,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                     else
                     {
                         local = new List<string>();
+                        localProperties = properties != null && properties.Count > 0 ? new List<string[]>() : null;
                         for (int j = 0; j < types.Length; j++)
                         {
                             string type = types[j];
@@ -892,9 +894,9 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                                         for (int x = 0; x < arrayTemp.Length; x++)
                                         {
                                             local.Add(arrayTemp[x]);
-                                            if (properties != null)
+                                            if (localProperties != null)
                                             {
-                                                properties.Add(properties[j]);
+                                                localProperties.Add(properties[j]);
                                             }
                                         }
                                     }
@@ -922,9 +924,9 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                                     for (int i = 0; i < derivedTypes.Length; i++)
                                     {
                                         local.Add(derivedTypes[i].FullName);
-                                        if (properties != null)
+                                        if (localProperties != null)
                                         {
-                                            properties.Add(properties[j]);
+                                            localProperties.Add(properties[j]);
                                         }
                                     }
 
@@ -933,6 +935,10 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
 
                             // add the base type
                             local.Add(type);
+                            if (localProperties != null)
+                            {
+                                localProperties.Add(properties[j]);
+                            }
                         }
 
                         for (int k = 0; !newType && k < local.Count; k++)
@@ -942,10 +948,10 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                             {
                                 newType = NeedServerRegistration(handlers.ReturnOptionForType(ltype),
                                     notificationReturn);
-                                if (properties != null && properties.Count > 0)
+                                if (localProperties != null && localProperties.Count > 0)
                                 {
                                     
-                                    string[] filterprops = properties[k];
+                                    string[] filterprops = localProperties[k];
                                     List<string> current = handlers.FilteredPropertiesForType(ltype, true);
                                     if (current != null)
                                     {
@@ -980,7 +986,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                         }
                     }
 
-                    handlers[handler] = new TypeNotificationHandler(handler, local, notificationReturn, properties);
+                    handlers[handler] = new TypeNotificationHandler(handler, local, notificationReturn, localProperties);
                 }
             }
             return newType;
@@ -1649,7 +1655,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         {
             get
             {
-                return string.Format( "{0:0}/{1:0}", _concurrentQueueBalancer.maxQueueCount, _toBeQueued.Count );
+                return string.Format( "{0:0}/{1:0}", _concurrentQueueBalancer.maxQueueCount, _toBeQueued == null ? 0 : _toBeQueued.Count );
             }
         }
 
