@@ -207,6 +207,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                     if (existingConn.Disposed)
                     {
                         _connectionList.Remove(existingConn.ConnectionPoolID);
+                        existingConn = null;
                     }
                     else
                     {
@@ -559,6 +560,11 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
 
             lock (_accessLock)
             {
+                if (_connectionList == null)
+                {
+                    return null;
+                }
+
                 // Outside the server process, each lookup first closes pooled connections whose
                 // Windows principal the server no longer lists.
                 if (!CoreEnvironment.IsCrossFireServer)
@@ -638,7 +644,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             lock (_accessLock)
             {
                 CrossFireConnection conn = null;
-                if (_connectionList.TryGetValue(connectionPoolID, out conn))
+                if (_connectionList != null && _connectionList.TryGetValue(connectionPoolID, out conn))
                 {
                     // Logoff failures are ignored, so the entry is always removed from the pool.
                     try
@@ -664,6 +670,11 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         {
             lock (_accessLock)
             {
+                if (_connectionList == null)
+                {
+                    return;
+                }
+
                 // The keys are copied first, because CloseConnection removes entries while this
                 // loop is running.
                 List<string> connectionPoolIDList = new List<string>(_connectionList.Keys);
