@@ -55,7 +55,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                                 {
                                     results = null;
                                     serverResult = clientSession.Ping(GetClientInfo(cU));
-                                    fault = serverResult.Fault;
+                                    fault = serverResult != null ? serverResult.Fault : null;
                                     if (serverResult != null && serverResult.OperationResult != null)
                                     {
                                         results = serverResult.OperationResult as object[];
@@ -89,10 +89,10 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                             }
                         }
                     }
-                    connected = (serverResult.Fault == null);
+                    connected = (serverResult != null && serverResult.Fault == null);
                     if (!connected)
                     {
-                        if (!String.IsNullOrEmpty(fault.Message) && CommunicationError != null)
+                        if (fault != null && !String.IsNullOrEmpty(fault.Message) && CommunicationError != null)
                         {
                             // Close the channel if we are dealing with a remote client
                             if (cI.IsRemoteClient && !cI.IsPrimaryRemoteConnection)
@@ -218,6 +218,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                 {
                     if (IsChannelConnected(session, true))
                     {
+                        channelConnected = true;
                         return session;
                     }
                     else
@@ -1352,6 +1353,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                     {
                         CloseSession(channelUris[i]);
                     }
+                    channelUris = new ComparableUri[_appServerStreams.Count];
                     _appServerStreams.Keys.CopyTo(channelUris, 0);
                     for (int i = 0; i < channelUris.Length; ++i)
                     {
