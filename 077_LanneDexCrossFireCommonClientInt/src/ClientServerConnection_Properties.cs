@@ -468,7 +468,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                     // remove the registration from the persistenceservicehost.
                     if (IsChannelConnected(session) && !ClientConnectionManager.IsRegisteredForType(cU, callBackType, type))
                     {
-                        session.UnregisterTypeLevelNotification(callBackType.FullName, types);
+                        session.UnregisterTypeLevelNotification(callBackType.FullName, new string[] { type });
                     }
                 }
             }
