@@ -88,6 +88,11 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                     cF = _streamFactories[cU];
                 }
             }
+            if (cF == null)
+            {
+                _appServerStreams[cU] = stream;
+                return stream;
+            }
             try
             {
                 if (_appServerStreams.ContainsKey(cU))
@@ -593,7 +598,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                 Uri uri = CustomUriRouter();
                 if (uri != null)
                 {
-                    return ServiceRequest(uri, serviceName, request, args);
+                    return ServiceRequestInterop(uri, serviceName, request, args);
                 }
             }
             return ServiceRequestInterop(CurrentServerUri, serviceName, request, args);
@@ -781,7 +786,40 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
 
                     if (IsChannelConnected(session))
                     {
-                        if (interop)
+                        if (UseBasicAuthentication)
+                        {
+                            byte[] compact;
+                            if (interop)
+                            {
+                                compact = LanneDex.CrossFire.Common.Core.CoreCompressionUtility.Compress(new object[] { serviceName, request, args });
+                            }
+                            else
+                            {
+                                compact = LanneDex.CrossFire.Common.Core.CoreCompressionUtility.CompressNonInterop(new object[] { serviceName, request, args });
+                            }
+                            EncryptionProviders providers = GetEncryptionProvidersForUri(new ComparableUri(applicationServerUri));
+
+                            compact = providers.AESProvider.AESEncrypt(compact);
+
+                            result = session.ServiceRequestBasic(compact, interop);
+                            if (result.OperationResult != null)
+                            {
+                                object[] decompact;
+                                if (interop)
+                                {
+                                    decompact = LanneDex.CrossFire.Common.Core.CoreCompressionUtility.DeCompress(providers.AESProvider.AESDecrypt((byte[])result.OperationResult), typeof(object[])) as object[];
+                                }
+                                else
+                                {
+                                    decompact = LanneDex.CrossFire.Common.Core.CoreCompressionUtility.DeCompressNonInterop(providers.AESProvider.AESDecrypt((byte[])result.OperationResult)) as object[];
+                                }
+                                if (decompact.Length == 1)
+                                {
+                                    result = new ServerResult(decompact[0]);
+                                }
+                            }
+                        }
+                        else if (interop)
                         {
                             result = session.ServiceRequestInterop(serviceName, request, args);
                         }
