@@ -367,11 +367,13 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             uri = uriSplit[1];
             if (uri == null)
                 return uri;
-            var splitnicename = uri.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
-            if (splitnicename.Length != 0)
+            var hostEnd = uri.IndexOf('/', uri.StartsWith("//", StringComparison.Ordinal) ? 2 : 0);
+            var hostPart = hostEnd < 0 ? uri : uri.Substring(0, hostEnd);
+            var splitnicename = hostPart.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
+            if (splitnicename.Length != 0 && !System.Net.IPAddress.TryParse(hostPart.TrimStart('/'), out _))
             {
                 // Keeps only the first label of the host, so "//srv.dom" becomes "//srv".
-                uri = splitnicename[0];
+                uri = splitnicename[0] + uri.Substring(hostPart.Length);
             }
 
             // Without a port the path stays attached to the host part, e.g. "//srv/a".
@@ -564,6 +566,10 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                                     if (!_configuredAppServerIPs.TryGetValue(currentUri.ToString(), out string localip) || !System.Net.IPAddress.TryParse(localip, out ipaddress))
                                     {
                                         ipaddress = null;
+                                    }
+                                    else
+                                    {
+                                        entry = new System.Net.IPHostEntry { AddressList = new[] { ipaddress } };
                                     }
                                 }
                             }
