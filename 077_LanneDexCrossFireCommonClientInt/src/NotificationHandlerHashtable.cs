@@ -244,13 +244,14 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                                 _typesAndReturnOption.Remove(type);
                                 _typesPropertyFilters.Remove(type);
                             }
-                            else if (currentRetOption != _typesAndReturnOption[type][0] && !listOfMessageTypesWithChangedFilters.Contains(type))
-                            {
-                                // first element has changed, but there is other handlers left
-                                listOfMessageTypesWithChangedFilters.Add(type);
-                            }
                             else
                             {
+                                if (currentRetOption != _typesAndReturnOption[type][0] && !listOfMessageTypesWithChangedFilters.Contains(type))
+                                {
+                                    // first element has changed, but there is other handlers left
+                                    listOfMessageTypesWithChangedFilters.Add(type);
+                                }
+
                                 try
                                 {
                                     List<string> properties = handler.FilterProperties(type);
@@ -259,7 +260,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                                     // empty marker is removed. The type is reported if the front
                                     // entry is then a real property name. This indexes [0] and
                                     // would throw on an empty list.
-                                    if (properties == null)
+                                    if (properties == null || properties.Count == 0)
                                     {
                                         _typesPropertyFilters[type].Remove(string.Empty);
 
@@ -278,14 +279,15 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                                         // All filters included, to decide whether the subscription
                                         // changes.
                                         List<string> oldFilters = FilteredPropertiesForType(type, false);
+
+                                        for (int j = 0; j < properties.Count; j++)
+                                        {
+                                            _typesPropertyFilters[type].Remove(properties[j]);
+                                        }
+
                                         if (oldFilters != null)
                                         {
                                             int oldCount = oldFilters.Count;
-
-                                            for (int j = 0; j < properties.Count; j++)
-                                            {
-                                                _typesPropertyFilters[type].Remove(properties[j]);
-                                            }
 
                                             List<string> newFilters = FilteredPropertiesForType(type, true);
                                             // Equal counts mean that other handlers still hold the
