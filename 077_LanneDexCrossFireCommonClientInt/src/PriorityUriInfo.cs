@@ -91,7 +91,8 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                         return retVal;
                     }
 
-                    return ManuallyConnected;
+                    retVal = ManuallyConnected;
+                    return retVal;
                 }
                 finally
                 {
@@ -212,9 +213,8 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         /// <returns>The hash code value.</returns>
         public override int GetHashCode()
         {
-            // The hash is taken from the object reference, not the URI, so two entries that are
-            // equal here can still have different hash codes.
-            return base.GetHashCode();
+            // The hash is taken from the URI, matching Equals.
+            return this.Uri != null ? this.Uri.GetHashCode() : 0;
         }
     }
 }
