@@ -100,7 +100,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         {
             try
             {
-                var fault = ValidateServiceRequestAuthorization(serviceName, request, callerType, out Type interfaceType);
+                var fault = ValidateServiceRequestAuthorization(serviceName, request, args, callerType, out Type interfaceType);
                 if(fault != null)
                 {
                     return new ServerResult(fault);
@@ -195,7 +195,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         
         private static List<string> _overrideSRE = null;
         private static CrossFireServiceFault ValidateServiceRequestAuthorization(string serviceName, string request,
-            ClientType callerType, out Type interfaceType)
+            object[] args, ClientType callerType, out Type interfaceType)
         {
             var notAuthorized = new CrossFireServiceFault(typeof(ServiceRequestUtil), "NOT_AUTHORIZED");
             
@@ -247,13 +247,31 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                     return null;
                 }
                 var methodSRE = method.GetCustomAttribute(typeof(ServiceRequestEnabled), true) as ServiceRequestEnabled;
+                var typeSRE = serviceRequestEnabled;
                 if (methodSRE != null)
                 {
                     serviceRequestEnabled = methodSRE;
                 }
-                lock (_sRECache)
+                if (methods.Length > 1)
                 {
-                    _sRECache[serviceName + request] = serviceRequestEnabled;
+                    // Overloads share the name and the arguments decide which one runs, so each
+                    // overload the arguments fit must admit the caller. This is not cached.
+                    var fitting = methods.Where(m => FitsArguments(m, args)).ToArray();
+                    foreach (var overload in fitting.Length > 0 ? fitting : methods)
+                    {
+                        serviceRequestEnabled = (overload.GetCustomAttribute(typeof(ServiceRequestEnabled), true) as ServiceRequestEnabled) ?? typeSRE;
+                        if (!CompareAuthorizedCallersWithClientType(serviceRequestEnabled.AuthorizedCallers, callerType))
+                        {
+                            break;
+                        }
+                    }
+                }
+                else
+                {
+                    lock (_sRECache)
+                    {
+                        _sRECache[serviceName + request] = serviceRequestEnabled;
+                    }
                 }
             }
             if (!CompareAuthorizedCallersWithClientType(serviceRequestEnabled.AuthorizedCallers, callerType))
@@ -263,6 +281,24 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                 return notAuthorized;
             }
             return null;
+        }
+
+        private static bool FitsArguments(MethodInfo method, object[] args)
+        {
+            var parameters = method.GetParameters();
+            if (parameters.Length != (args == null ? 0 : args.Length))
+            {
+                return false;
+            }
+            for (int i = 0; i < parameters.Length; i++)
+            {
+                var parameterType = parameters[i].ParameterType;
+                if (args[i] == null ? parameterType.IsValueType && Nullable.GetUnderlyingType(parameterType) == null : !parameterType.IsInstanceOfType(args[i]))
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         private static bool CompareAuthorizedCallersWithClientType(CallerTypes authorizedCallers, ClientType caller)
