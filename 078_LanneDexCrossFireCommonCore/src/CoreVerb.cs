@@ -22,7 +22,7 @@ namespace LanneDex.CrossFire.Common.Core
                 return true;
             }
             
-            return AggregateVerbs.RecursiveSearch(c => c.AggregateVerbs.Cast<CoreVerb>()).Where(aggregateVerb => aggregateVerb.GetType().FullName.Equals(verbName)).Count() > 0;
+            return (AggregateVerbs ?? new List<CoreVerb>()).RecursiveSearch(c => (c.AggregateVerbs ?? new List<CoreVerb>()).Cast<CoreVerb>()).Where(aggregateVerb => aggregateVerb.GetType().FullName.Equals(verbName)).Count() > 0;
         }
 
         public List<CoreVerb> AggregateVerbs
