@@ -260,7 +260,7 @@ namespace LanneDex.CrossFire.Common.Core
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return StringComparer.CurrentCulture.GetHashCode(MappingName);
         }
 
         #endregion
