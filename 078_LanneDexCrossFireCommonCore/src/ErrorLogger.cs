@@ -329,12 +329,11 @@ namespace LanneDex.CrossFire.Common.Core
                 Source = cfVer;
             }
 
-            if (TraceThread == null)
+            if (TraceThread == null || TraceCollection == null || TraceCollection.IsAddingCompleted)
             {
-                // Created once per process and bound to the first instance that gets here.
-                // Messages queued by every instance are therefore forwarded through that
-                // instance's trace channel. Being a background thread, it never keeps the process
-                // alive.
+                // Created when none is running or the previous queue has been completed.
+                // Messages are forwarded through the trace channel of the instance that queued
+                // them. Being a background thread, it never keeps the process alive.
                 TraceThread = new Thread(MonitorTraceCollection);
                 TraceThread.IsBackground = true;
                 TraceCollection = new BlockingCollection<TraceMessage>();
@@ -396,6 +395,7 @@ namespace LanneDex.CrossFire.Common.Core
                     base.Dispose();
                     if (_listenerTimer != null)
                         _listenerTimer.Dispose();
+                    Trace.Listeners.Remove(this);
                     if (_systemTraceChannelTimer != null)
                         _systemTraceChannelTimer.Dispose();
                     // close system trace proxy and factory
@@ -948,7 +948,8 @@ namespace LanneDex.CrossFire.Common.Core
                     Message = message,
                     Category = category,
                     StackTrace = new StackTrace(),
-                    EnhancedLogging = ThreadData.GetValue("EnhancedLoggingStack") as string
+                    EnhancedLogging = ThreadData.GetValue("EnhancedLoggingStack") as string,
+                    Logger = this
                 };
 
                 try
@@ -983,11 +984,10 @@ namespace LanneDex.CrossFire.Common.Core
             {
                 foreach (TraceMessage message in TraceCollection.GetConsumingEnumerable())
                 {
-                    // This checks the instance that started the thread. The loop ends when that
-                    // instance is disposed, even while other instances are still alive and
-                    // queueing.
-                    if (_disposing) return;
-                    ThreadWriteLine(message);
+                    // Each message is forwarded through the instance that queued it. Messages
+                    // from an instance disposed since then are skipped.
+                    if (message.Logger == null || message.Logger._disposing) continue;
+                    message.Logger.ThreadWriteLine(message);
                 }
             }
         }
@@ -1006,11 +1006,11 @@ namespace LanneDex.CrossFire.Common.Core
                             // CALLER are read from ThreadData at this point. Only ThreadID was
                             // fixed when the message was queued. A trace level of Off is reported
                             // as "Unknown".
-                            SystemTraceChannel.SystemTraceLine(FormatTraceMessage(traceMessage.StackTrace, traceMessage.Message, traceMessage.ThreadInfo, traceLevel: TraceLevel.Off));
+                            SystemTraceChannel.SystemTraceLine(FormatTraceMessage(traceMessage.StackTrace, traceMessage.Message, traceMessage.ThreadInfo, traceMessage.EnhancedLogging, traceLevel: TraceLevel.Off));
                         }
                         else
                         {
-                            SystemTraceChannel.SystemTraceLine(FormatTraceMessage(traceMessage.StackTrace, traceMessage.Message, traceMessage.ThreadInfo, traceMessage.Category, traceLevel: TraceLevel.Off));
+                            SystemTraceChannel.SystemTraceLine(FormatTraceMessage(traceMessage.StackTrace, traceMessage.Message, traceMessage.ThreadInfo, traceMessage.EnhancedLogging, traceLevel: TraceLevel.Off));
                         }
 
                     }
@@ -1439,6 +1439,7 @@ namespace LanneDex.CrossFire.Common.Core
             public string Category { get; set; }
             public StackTrace StackTrace { get; set; }
             public string EnhancedLogging { get; set; }
+            public ErrorLogger Logger { get; set; }
             public Guid ThreadID { get; private set; }
 
             private void SetThreadGUID()
