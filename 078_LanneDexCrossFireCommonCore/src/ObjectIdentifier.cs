@@ -240,9 +240,10 @@ namespace LanneDex.CrossFire.Common.Core
                     }
                     else
                     {
-                        // Values is dereferenced on both sides, so an identifier whose Values is
-                        // null throws here instead of comparing.
-                        if (this.Values.Length != other.Values.Length)
+                        // An identifier whose Values is null matches only another whose Values
+                        // is null.
+                        if ((this.Values == null) != (other.Values == null) ||
+                            (this.Values != null && this.Values.Length != other.Values.Length))
                         {
                             result = false;
                         }
@@ -252,7 +253,7 @@ namespace LanneDex.CrossFire.Common.Core
                             if (string.CompareOrdinal(other.TypeFullName, this.TypeFullName) == 0)
                             {
                                 result = true;
-                                for (int i = 0; i < Values.Length; i++)
+                                for (int i = 0; Values != null && i < Values.Length; i++)
                                 {
                                     // The exclusive-or is true when exactly one side is null,
                                     // which makes the pair unequal.
@@ -291,9 +292,9 @@ namespace LanneDex.CrossFire.Common.Core
         /// </summary>
         public override int GetHashCode()
         {
-            // Throws when TypeFullName or Values is null.
-            int hashCode = TypeFullName.GetHashCode();
-            for (int i = 0; i < Values.Length; i++)
+            // A null TypeFullName or Values contributes nothing to the hash.
+            int hashCode = TypeFullName == null ? 0 : TypeFullName.GetHashCode();
+            for (int i = 0; Values != null && i < Values.Length; i++)
             {
                 // Null entries are skipped, so { null, 5 } and { 5 } hash alike for the same type.
                 if (Values[i] != null)
