@@ -508,6 +508,11 @@ namespace LanneDex.CrossFire.Common.Core
         {
             if (this.ContainsProperty<TValue>(propertyName))
             {
+                if (typeof(TValue).IsEnum && this.Tag[propertyName] is string enumName)
+                {
+                    return (TValue)Enum.Parse(typeof(TValue), enumName);
+                }
+
                 return (TValue)this.Tag[propertyName];
             }
             else
