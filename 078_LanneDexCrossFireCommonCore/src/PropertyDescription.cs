@@ -52,10 +52,10 @@ namespace LanneDex.CrossFire.Common.Core
                                 val = ((System.Type) val).FullName;
                             }
                         }
-                        // SortedList.Add throws ArgumentException on a duplicate key, so two
-                        // attributes exposing a property of the same name (for example TypeId,
-                        // which every Attribute has) make this constructor throw.
-                        parameters.Add(param_property.Name, val);
+                        // Two attributes exposing a property of the same name (for example TypeId,
+                        // which every Attribute has) share one key; the later attribute's value
+                        // is kept.
+                        parameters[param_property.Name] = val;
                        
                     }
                 }
