@@ -248,8 +248,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// </param>
         public void Remove(int value)
         {
-            // Index zero is rejected, so the first character can never be removed this way.
-            if (value > 0 && value < _dataContent.Length)
+            // Only an index inside the current data content is accepted.
+            if (value >= 0 && value < _dataContent.Length)
             {
                 _dataContent.Remove(value, 1);
 

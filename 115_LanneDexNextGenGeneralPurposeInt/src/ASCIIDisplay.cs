@@ -196,9 +196,8 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
         /// <param name="value">Location of the char to be removed</param>
         public void Remove(int value)
         {
-            // Index 0 is rejected, so the first character can never be removed through this
-            // method.
-            if ((value > 0) && (value < _dataContent.Length))
+            // Only an index inside the current data content is accepted.
+            if ((value >= 0) && (value < _dataContent.Length))
             {
                 _dataContent.Remove(value, 1);
                 string _dataValue = _dataContent.ToString();
