@@ -872,10 +872,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 							throw sde;
 						}
 					}
-					// The address checks run only when the IP address changes while PortType is
-					// Network. Changing PortType on its own runs ValidatePort, but not
-					// ValidateIPAddress.
-					if(ChangedPropertyDictionary.ContainsKey("IPAddress")== true 
+					// The address checks run only when the IP address or the port type changes
+					// while PortType is Network.
+					if((ChangedPropertyDictionary.ContainsKey("IPAddress")== true 
+						|| ChangedPropertyDictionary.ContainsKey("PortType")== true)
 						&& this.PortType==Common.DataServiceLayer.PortType.Network)
 					{
 						if(!this.Template)

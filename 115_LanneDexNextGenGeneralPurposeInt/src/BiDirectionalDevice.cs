@@ -376,9 +376,9 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
                             };
                         }
                     }
-                    // A changed IPAddress is checked only for non-template network devices, and
-                    // then duplicates are checked against the new address.
-                    if (ChangedPropertyDictionary.ContainsKey("IPAddress") && PortType == PortType.Network && !Template)
+                    // A changed IPAddress or PortType is checked only for non-template network
+                    // devices, and then duplicates are checked against the new address.
+                    if ((ChangedPropertyDictionary.ContainsKey("IPAddress") || ChangedPropertyDictionary.ContainsKey("PortType")) && PortType == PortType.Network && !Template)
                     {
                         ValidateIPAddress();
                         ValidatePort();
