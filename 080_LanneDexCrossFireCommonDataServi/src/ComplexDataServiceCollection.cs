@@ -357,12 +357,15 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             // Names are gathered first, since the dictionary cannot be changed while it is being
             // enumerated.
             List<String> mappingsToDelete = new List<String>();
-            foreach (DataServiceCollectionMapping mapping in this._mappings.Values)
+            if (this._mappings != null)
             {
-                if ((String.Compare(mapping.ParentTypeFullName, collectionTypeFullName) == 0) ||
-                    (String.Compare(mapping.ChildTypeFullName, collectionTypeFullName) == 0))
+                foreach (DataServiceCollectionMapping mapping in this._mappings.Values)
                 {
-                    mappingsToDelete.Add(mapping.MappingName);
+                    if ((String.Compare(mapping.ParentTypeFullName, collectionTypeFullName) == 0) ||
+                        (String.Compare(mapping.ChildTypeFullName, collectionTypeFullName) == 0))
+                    {
+                        mappingsToDelete.Add(mapping.MappingName);
+                    }
                 }
             }
             for (int i = 0; i < mappingsToDelete.Count; i++)
