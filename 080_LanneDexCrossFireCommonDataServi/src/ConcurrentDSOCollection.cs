@@ -150,7 +150,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 			// The lookup result is cast with "as", so anything that is not a DataServiceObject is
 			// stored as null.
 			DataServiceObject dso = ClientServerConnection.Instance.FindObject(objectToRefresh, false) as DataServiceObject;
-			_dsoDictionary[objectToRefresh] = dso;
+			if (dso != null)
+				_dsoDictionary[objectToRefresh] = dso;
+			else
+				Remove(objectToRefresh);
 		}
 
 		private void UpdateNotificationRegistration(DataServiceObject dso, bool containerChangeOnly)
@@ -440,6 +443,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 				//we only build a new intance of the container when we must
 				if (containerChanged && ManageContainers && dsos.Count() > 0)
 				{
+					dso = dsos[0];
 					dso.Container.Clear();
 					dso.Initialize(true);
 					newContainer = dso.Container;
@@ -601,11 +605,12 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 			if (dso != null)
 			{
 				ObjectKey newKey = new ObjectKey(key);
-				newKey.ContextId = contextID;
+				if (contextID != Guid.Empty)
+					newKey.ContextId = contextID;
 
 				// Success means the result has neither a fault nor an exception. This method does
 				// not modify the cached object.
-				ServerResult sr = ClientServerConnection.Instance.UpdateObject(key, properties, values);
+				ServerResult sr = ClientServerConnection.Instance.UpdateObject(newKey, properties, values);
 
 				return (sr.Fault == null && sr.Exception == null);
 			}
