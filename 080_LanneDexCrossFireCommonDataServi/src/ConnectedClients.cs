@@ -118,9 +118,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         }
         public override int GetHashCode()
         {
-            // The hash comes from object identity, not PatchName, so two patches that are Equals
-            // usually land in different hash buckets.
-            return base.GetHashCode();
+            // The hash comes from PatchName, so two patches that are Equals land in the same
+            // hash bucket.
+            return _patchName == null ? 0 : _patchName.GetHashCode();
         }
 
         public bool Equals(Patch other)
