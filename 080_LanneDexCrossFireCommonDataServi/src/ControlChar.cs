@@ -49,6 +49,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 
             for (int counter = caretIndex - 1; counter >= 0; counter--)
             {
+                if (displayText[counter] == _closeChar)
+                    break;
                 if (displayText[counter] == _openChar)
                 {
                     this._leftIndex = counter;
