@@ -63,6 +63,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         [DataMember]
         private Dictionary<string, object> _dataBacking;
         private static Dictionary<string, Type> _downCastList;
+        private static readonly object _downCastLock = new object();
         private CoreDSOSorter _customSort;
         private Dictionary<string, object> _originalValues;
 
@@ -176,6 +177,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             lock (existingDSO.DataBackingLock)
             {
                 DataBacking = Clone(existingDSO);
+                ResetOriginalValues();
                 
                 if (existingDSO[ContainerToken] != null)
                 {
@@ -513,9 +515,13 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 //No type assigned to the CoreDSO. So let's find one scanning the inheritance tree.
                 if (dsoType == null)
                 {
-                    if (_downCastList != null && _downCastList.ContainsKey(TypeFullName))
+                    Type cachedType = null;
+                    bool isCached;
+                    lock (_downCastLock)
+                        isCached = _downCastList != null && _downCastList.TryGetValue(TypeFullName, out cachedType);
+                    if (isCached)
                     {
-                        dsoType = _downCastList[TypeFullName];
+                        dsoType = cachedType;
                     }
                     else
                     {
@@ -552,8 +558,11 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                                 // The result is cached even when no type was found, so an
                                 // unresolvable name is never requested from the server again in
                                 // this process.
-                                if (_downCastList == null) _downCastList = new Dictionary<string, Type>();
-                                _downCastList[TypeFullName] = dsoType;
+                                lock (_downCastLock)
+                                {
+                                    if (_downCastList == null) _downCastList = new Dictionary<string, Type>();
+                                    _downCastList[TypeFullName] = dsoType;
+                                }
                             }
                         }
                     }
@@ -582,6 +591,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                     if (NeedsRefresh)
                     {
                         dso = ClientServerConnection.Instance.FindObject(new ObjectKey(ObjectIdentifier), false) as DataServiceObject;
+                        if (dso == null)
+                            return null;
 
                         foreach (var key in Keys)
                         {
@@ -1268,7 +1279,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                     if (pKeys != null && value.Values != null && value.Values.Length == pKeys.Length)
                     {
                         var pk = 0;
-                        foreach (var key in pKeys)
+                        foreach (var key in pKeys.OrderBy(k => k))
                         {
                             DataBacking[key] = value.Values[pk++];
                         }
