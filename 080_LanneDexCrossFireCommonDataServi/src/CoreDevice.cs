@@ -45,9 +45,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             }
             set
             {
-                // A null value throws here, since ToString is called on it; store an empty string
-                // instead.
-                this["Latitude"] = value.ToString();
+                // A null value is stored as an empty string.
+                this["Latitude"] = value ?? "";
             }
         }
 
@@ -69,7 +68,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             }
             set
             {
-                this["Longitude"] = value.ToString();
+                this["Longitude"] = value ?? "";
             }
         }
 
@@ -91,7 +90,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             }
             set
             {
-                this["Altitude"] = value.ToString();
+                this["Altitude"] = value ?? "";
             }
         }
 
@@ -113,7 +112,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             }
             set
             {
-                this["Zoom"] = value.ToString();
+                this["Zoom"] = value ?? "";
             }
         }
 

@@ -47,7 +47,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 
             set
             {
-                this["Latitude"] = value.ToString();
+                this["Latitude"] = value ?? "";
             }
         }
 
@@ -72,7 +72,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 
             set
             {
-                this["Longitude"] = value.ToString();
+                this["Longitude"] = value ?? "";
             }
         }
 
@@ -97,7 +97,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 
             set
             {
-                this["Altitude"] = value.ToString();
+                this["Altitude"] = value ?? "";
             }
         }
 
@@ -122,7 +122,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 
             set
             {
-                this["Zoom"] = value.ToString();
+                this["Zoom"] = value ?? "";
             }
         }
 

@@ -325,9 +325,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             }
             set
             {
-                // value.ToString() throws on a null assignment, so clear the field with an empty
-                // string rather than null. The same applies to Longitude, Altitude and Zoom.
-                this["Latitude"] = value.ToString();
+                // A null value is stored as an empty string. The same applies to Longitude,
+                // Altitude and Zoom.
+                this["Latitude"] = value ?? "";
             }
         }
         [PersistentProperty("Longitude", DbType.String, Size=255, Nullable = true, IsIndex = false)]
@@ -348,7 +348,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             }
             set
             {
-                this["Longitude"] = value.ToString();
+                this["Longitude"] = value ?? "";
             }
         }
         [PersistentProperty("Altitude", DbType.String, Size=255, Nullable = true, IsIndex = false)]
@@ -369,7 +369,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             }
             set
             {
-                this["Altitude"] = value.ToString();
+                this["Altitude"] = value ?? "";
             }
         }
         [PersistentProperty("Zoom", DbType.String, Size=255, Nullable = true, IsIndex = false)]
@@ -390,7 +390,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             }
             set
             {
-                this["Zoom"] = value.ToString();
+                this["Zoom"] = value ?? "";
             }
         }
         #endregion

@@ -232,9 +232,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 // empty string.
                 return ((o == null) ? String.Empty : o.ToString());
             }
-            // A null value throws here, because ToString is called on it. Pass an empty string to
-            // clear the field.
-            set { this["Latitude"] = value.ToString(); }
+            // A null value is stored as an empty string.
+            set { this["Latitude"] = value ?? ""; }
         }
 
         [PersistentProperty("Longitude", DbType.String, Size = 255, Nullable = true, IsIndex = false)]
@@ -245,7 +244,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["Longitude"];
                 return ((o == null) ? String.Empty : o.ToString());
             }
-            set { this["Longitude"] = value.ToString(); }
+            set { this["Longitude"] = value ?? ""; }
         }
 
         [PersistentProperty("Altitude", DbType.String, Size = 255, Nullable = true, IsIndex = false)]
@@ -256,7 +255,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["Altitude"];
                 return ((o == null) ? String.Empty : o.ToString());
             }
-            set { this["Altitude"] = value.ToString(); }
+            set { this["Altitude"] = value ?? ""; }
         }
 
         [PersistentProperty("Zoom", DbType.String, Size = 255, Nullable = true, IsIndex = false)]
@@ -267,7 +266,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["Zoom"];
                 return ((o == null) ? String.Empty : o.ToString());
             }
-            set { this["Zoom"] = value.ToString(); }
+            set { this["Zoom"] = value ?? ""; }
         }
 
         #endregion
