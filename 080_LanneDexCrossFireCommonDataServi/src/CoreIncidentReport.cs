@@ -253,8 +253,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             // base call to Initialize
             base.Initialize(loadAggregateCollection);
 
-            // Rows are loaded on every initialization, whatever loadAggregateCollection says and
-            // whatever the object's state, after base.Initialize runs.
+            // Rows are loaded only when loadAggregateCollection is set, after base.Initialize runs.
+            if (!loadAggregateCollection)
+                return;
             IDataServiceCollection collection = ClientServerConnection.Instance.FindCollection(typeof(CoreIncidentReportRows), "CoreIncidentReportGUID = ?", new object[] { this.GUID }) as IDataServiceCollection;
             // A null result from the lookup just leaves Container without rows.
             if (collection != null)
