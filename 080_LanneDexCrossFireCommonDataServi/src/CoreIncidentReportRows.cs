@@ -100,9 +100,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 			}
 			set
 			{ 
-				// Setting null throws InvalidOperationException from Value, so the device GUID
-				// cannot be cleared through this setter.
-				this["EdgeDeviceGUID"] = value.Value; 
+				// Setting null clears the device GUID.
+				this["EdgeDeviceGUID"] = value; 
 			}
 		}
 
