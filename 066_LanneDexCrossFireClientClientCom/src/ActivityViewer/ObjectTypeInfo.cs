@@ -114,7 +114,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
                 // A length of one means the state property has no required properties, so its
                 // value is stored and read directly; a longer array means index 0 is computed from
                 // the properties after it.
-                return _monitorStateProperties.Length == 1;
+                return _monitorStateProperties != null && _monitorStateProperties.Length == 1;
             }
 
         }
@@ -124,7 +124,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
         {
             object valueCopyBuffer = null;
 
-            if (!IsMonitorStateNotPersistent)
+            if (!IsMonitorStateNotPersistent && IsValid)
             {
                 // The buffer is an instance of the monitored type. Related values are copied into
                 // it so that the state property's getter can compute the state from them.
@@ -189,6 +189,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
                 return args[MonitorStateProperty].NewValue;
             }
 
+            if (!IsValid)
+                return null;
+
             for (int i = 1; i < _monitorStateProperties.Length; i++)
             {
                 PropertyInfo prop = _monitorStateProperties[i];
@@ -203,9 +206,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
 
                 }
             }
-           
-            if (!IsValid)
-                return null;
 
             return _monitorStateProperties[0].GetValue(valueBuffer, null);
         }
@@ -223,21 +223,18 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
         {
             ObjectTypeInfo typeInfo = null;
 
-            if (!_typeInfoCache.TryGetValue(typeName, out typeInfo))
+            // The lookup and the add both run inside the lock, so two callers missing at the same
+            // time do not both reach Add, and no read overlaps a write.
+            lock (_typeInfoCache)
             {
-                lock (_typeInfoCache)
+                if (!_typeInfoCache.TryGetValue(typeName, out typeInfo))
                 {
-                    // Checked again inside the lock so that two callers missing at the same time
-                    // do not both reach Add, which throws on a duplicate key.
-                    if (!_typeInfoCache.TryGetValue(typeName, out typeInfo))
-                    {
-                        // Invalid instances are cached as well, so a type name that cannot be
-                        // resolved is looked up only once.
-                        typeInfo = new ObjectTypeInfo(typeName);
-                        _typeInfoCache.Add(typeName, typeInfo);
-                    }
-
+                    // Invalid instances are cached as well, so a type name that cannot be
+                    // resolved is looked up only once.
+                    typeInfo = new ObjectTypeInfo(typeName);
+                    _typeInfoCache.Add(typeName, typeInfo);
                 }
+
             }
 
             return typeInfo;

@@ -83,7 +83,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
       {
         // A single property means there are no required properties, so the state is read directly
         // from the object instead of being computed in a buffer.
-        return (_monitorStateProperties.Length == 1);
+        return (_monitorStateProperties != null && _monitorStateProperties.Length == 1);
       }
     }
 
@@ -126,7 +126,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
 
       // With required properties, a real instance of the type is built so its monitor-state getter
       // can compute from the copied values.
-      if (!IsMonitorStateNotPersistent)
+      if (!IsMonitorStateNotPersistent && IsValid)
       {
         valueBuffer = new PropertyIndexer(Activator.CreateInstance(_objectType));
       }
@@ -275,17 +275,14 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
     public static ObjectTypeInfo GetTypeInfo(string typeName)
     {
       ObjectTypeInfo objectTypeInfo = null;
-      // Double-checked lookup: the first read is unlocked, and the second inside the lock stops
-      // two threads adding the same key.
-      if (!_typeInfoCache.TryGetValue(typeName, out objectTypeInfo))
+      // The lookup and the add both run inside the lock, which stops two threads adding the same
+      // key and keeps reads from overlapping a write.
+      lock (_typeInfoCache)
       {
-        lock (_typeInfoCache)
+        if (!_typeInfoCache.TryGetValue(typeName, out objectTypeInfo))
         {
-          if (!_typeInfoCache.TryGetValue(typeName, out objectTypeInfo))
-          {
-            objectTypeInfo = new ObjectTypeInfo(typeName);
-            _typeInfoCache.Add(typeName, objectTypeInfo);
-          }
+          objectTypeInfo = new ObjectTypeInfo(typeName);
+          _typeInfoCache.Add(typeName, objectTypeInfo);
         }
       }
 
