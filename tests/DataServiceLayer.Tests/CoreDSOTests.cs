@@ -30,5 +30,25 @@ namespace DataServiceLayer.Tests
             Assert.Equal(ObjectState.Unchanged, copy.State);
             Assert.Empty(copy.ChangedProperties);
         }
+
+        [Fact]
+        public void RenamingTheTypeKeepsEachKeyValueOnItsOwnKey()
+        {
+            // The server lists ObjectID first, then the other keys by name.
+            CoreDSO area = new CoreDSO(new Dictionary<string, object>
+            {
+                { "ClassType", "Site.Area" },
+                { "*PK", new[] { "ObjectID", "AreaCode" } },
+                { "ObjectID", 5 },
+                { "AreaCode", 70 },
+                { "*state", (int)ObjectState.Unchanged },
+            });
+
+            area.TypeFullName = "Site.SubArea";
+
+            Assert.Equal(5, area["ObjectID"]);
+            Assert.Equal(70, area["AreaCode"]);
+            Assert.Equal("Site.SubArea", area.ObjectIdentifier.TypeFullName);
+        }
     }
 }
