@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using LanneDex.CrossFire.Client.ClientComponents.Query;
 using LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
@@ -39,13 +40,14 @@ namespace ClientComponents.Tests
             private readonly PropertyDescriptor _property;
             private readonly DataColumn _column;
 
-            public Column(Type owner, string name, DbType? dbType = null)
+            public Column(Type owner, string name, DbType? dbType = null, DataSetDateTime dateTimeMode = DataSetDateTime.UnspecifiedLocal)
             {
                 _property = TypeDescriptor.GetProperties(owner)[name];
                 if (dbType != null)
                 {
                     _column = new DataTable(owner.Name).Columns.Add(name, _property.PropertyType);
                     new ExtendedDataColumn(_column).DbType = dbType;
+                    _column.DateTimeMode = dateTimeMode;
                 }
             }
 
@@ -108,6 +110,33 @@ namespace ClientComponents.Tests
             var backwards = new CriteriaExpression(CriteriaOperator.And, typeof(Holiday), "Start", QueryOperator.Equals, range);
             Exception refusal = Assert.ThrowsAny<Exception>(() => adapter.AdjustExpression(backwards, column));
             Assert.Equal("QryDateRangeError", refusal.Message);
+        }
+
+        [Fact]
+        public void DateRangeOnAUtcDateColumnMatchesWholeDays()
+        {
+            // a date-only column kept in UTC: the range is cut to whole days, then turned into UTC
+            var column = new Column(typeof(Holiday), "Start", DbType.Date, DataSetDateTime.Utc);
+            IQueryEditorAdapter adapter = DefaultAdapter(column);
+            var criterion = new CriteriaExpression(CriteriaOperator.And, typeof(Holiday), "Start", QueryOperator.Equals,
+                new CustomDateRange(new DateTime(2024, 5, 6, 13, 45, 10), new DateTime(2024, 5, 7, 10, 0, 0)));
+            adapter.AdjustExpression(criterion, column);
+
+            CustomDateRange range = Assert.IsType<CustomDateRange>(criterion.Operand);
+            Assert.Equal(new DateTime(2024, 5, 6).ToUniversalTime(), range.MinDate);
+            Assert.Equal(new DateTime(2024, 5, 7).ToUniversalTime(), range.MaxDate);
+        }
+
+        [Fact]
+        public void EnumCriterionTakesThePickedValueNotItsLabel()
+        {
+            // a sync conflict's type, picked from the combo the query editor shows for an enum property
+            var column = new Column(typeof(ApplicationServerSynchronizationConflict), "ConflictType");
+            IQueryEditorAdapter adapter = DefaultAdapter(column);
+            var combo = Assert.IsAssignableFrom<System.Windows.Forms.ComboBox>(CustomEditorAdapter.CreateControl(adapter, column));
+            combo.SelectedItem = combo.Items.Cast<LabeledItem>().Single(item => SynchronizationConflictType.LocalUpdateRemoteDelete.Equals(item.ItemData));
+
+            Assert.Equal(SynchronizationConflictType.LocalUpdateRemoteDelete, CustomEditorAdapter.GetControlValue(combo, adapter, column));
         }
 
         [Fact]
