@@ -4,6 +4,8 @@ using System.Resources;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Client.ClientComponents.OdbcImport;
 using LanneDex.CrossFire.Client.Core;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
 using LanneDex.CrossFire.Common.Objects;
 using LanneDex.CrossFire.Common.Shared;
@@ -78,6 +80,26 @@ namespace DataSync.Tests
                 var errors = ((IClientComponentControlBuilder)dialog).ComponentErrorProvider;
                 Assert.Equal(string.Empty, errors.GetError(Find<Control>(dialog, "cmbDSN")));
                 Assert.Equal(Texts.GetString("ExternalTableNull"), errors.GetError(Find<Control>(dialog, "cmbExtTables")));
+            }
+        }
+
+        [Fact]
+        public void ASampleStepWithNoKnownSourceListsTheServersDataSources()
+        {
+            // a client of another server: the data sources are the server's (the double in
+            // OdbcImportConfigurationTests)
+            ClientServerConnection.Instance.ClientInfo.ClientType = ClientType.RemoteClient;
+            var source = Source("HR", "People");
+            ClassOdbc.DBName = null;
+            ClassOdbc.TableName = null;
+            using (var dialog = new ODBCSampleRecords(source))
+            {
+                dialog.Show();
+
+                Assert.True(dialog.Visible);
+                var sources = Find<ComboBox>(dialog, "cmbDSN");
+                Assert.Equal(new[] { Texts.GetString("DefaultDSNName"), InProcessSession.DataSource }, sources.Items.Cast<object>().Select(item => item.ToString()));
+                Assert.False(Find<TextBox>(dialog, "txtUsername").ReadOnly);
             }
         }
 
