@@ -72,6 +72,22 @@ namespace ClientInterface.Tests
         public string Greet(string name) { return "second"; }
     }
 
+    [ServiceRequestEnabled(AuthorizedCallers = CallerTypes.AppServer)]
+    public interface ILookupService
+    {
+        string Lookup(int id);
+
+        [ServiceRequestEnabled(AuthorizedCallers = CallerTypes.Service)]
+        string Lookup(string name);
+    }
+
+    public class LookupService : ILookupService
+    {
+        public string Lookup(int id) { return "id " + id; }
+
+        public string Lookup(string name) { return "name " + name; }
+    }
+
     [Collection("Local server")]
     public class ServiceRequestTests
     {
@@ -123,6 +139,17 @@ namespace ClientInterface.Tests
             Assert.Equal("host x", Invoke(typeof(IGreetingService), "ServiceHostOnly", new object[] { "x" }, ClientType.LocalNamedPipeProcess));
             // the server's own in-process session runs every service
             Assert.Equal("host x", Invoke(typeof(IGreetingService), "ServiceHostOnly", new object[] { "x" }, ClientType.Local));
+        }
+
+        [Fact]
+        public void EachOverloadKeepsItsOwnAuthorizedCallers()
+        {
+            Assert.Equal("id 5", Invoke(typeof(ILookupService), "Lookup", new object[] { 5 }, ClientType.RemoteClient));
+
+            ServerResult refused = Assert.IsType<ServerResult>(Invoke(typeof(ILookupService), "Lookup", new object[] { "x" }, ClientType.RemoteClient));
+            Assert.Equal("NOT_AUTHORIZED", refused.Fault.ResourceId);
+
+            Assert.Equal("name x", Invoke(typeof(ILookupService), "Lookup", new object[] { "x" }, ClientType.LocalNamedPipeProcess));
         }
 
         [Fact]
