@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using LanneDex.CrossFire.Common.ClientInterfaceLayer;
 using LanneDex.CrossFire.Common.Core;
@@ -7,6 +8,12 @@ using Xunit;
 
 namespace ClientInterface.Tests
 {
+    public class Widget { }
+
+    public class SpecialWidget : Widget { }
+
+    public class Gadget { }
+
     [Collection("Local server")]
     public class NotificationTests
     {
@@ -31,6 +38,23 @@ namespace ClientInterface.Tests
             Assert.True(received.WaitOne(5000));
             ObjectKey key = Assert.IsType<ObjectKey>(sender);
             Assert.Equal(typeof(GreetingService).FullName, key.NotificationKey);
+        }
+
+        [Fact]
+        public void HandlerForSeveralTypesGetsTheChangesOfThePropertiesListedForEachType()
+        {
+            ManualResetEvent received = new ManualResetEvent(false);
+            // one property list per type, in the order of the types; Widget has a derived type
+            ClientServerConnection.Instance.RegisterTypeClientCallback(typeof(ObjectChangedEventArgs),
+                new[] { typeof(Widget).FullName, typeof(Gadget).FullName },
+                (s, e) => received.Set(), NotificationReturn.Actual,
+                new List<string[]> { new[] { "Colour" }, new[] { "Size" } });
+
+            ServerResult result = ClientInterfaceEngine.Instance.Notify(new ObjectKey(typeof(Gadget), new object[] { 3 }),
+                new ObjectChangedEventArgs(typeof(Gadget), Guid.Empty, "tx", new[] { new PropertyChangedEventArgs("Size", 1, 2) }), false);
+
+            Assert.Null(result.Fault);
+            Assert.True(received.WaitOne(5000));
         }
     }
 }
