@@ -555,11 +555,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                             value = dateTime.ToString(CultureInfo.CurrentCulture);
                                         }
                                     }
-                                    value = QuoteField((string)value);
+                                    value = ClientComponentsFramework.CsvExportWriter.QuoteField((string)value);
                                 }
                                 else if (value is IFormattable)
                                 {
-                                    value = QuoteField(((IFormattable)value).ToString(null, CultureInfo.CurrentCulture));
+                                    value = ClientComponentsFramework.CsvExportWriter.QuoteField(((IFormattable)value).ToString(null, CultureInfo.CurrentCulture));
                                 }
                                 _writer.Write(value);
                                 first = false;
@@ -576,15 +576,6 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 {
                     throw new Exception(Resources.ExportErrAccessObject);
                 }
-            }
-
-            private static string QuoteField(string text)
-            {
-                if (text.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
-                {
-                    return text;
-                }
-                return "\"" + text.Replace("\"", "\"\"") + "\"";
             }
 
 			// Enum values are exported as strings.

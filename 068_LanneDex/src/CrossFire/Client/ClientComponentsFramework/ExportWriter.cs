@@ -402,7 +402,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             }
         }
 
-        private static string QuoteField(string text)
+        internal static string QuoteField(string text)
         {
             if (text.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
             {
