@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using LanneDex.CrossFire.Client.Core;
 using Xunit;
 
-namespace ClientCore.Tests
+namespace ClientComponents.Tests
 {
     /// <summary>
     /// The client's main window (MainForm) as it opens.
