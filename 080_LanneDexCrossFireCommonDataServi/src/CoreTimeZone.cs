@@ -531,10 +531,18 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 // When standard time starts earlier in the calendar year than daylight time, the
                 // daylight window crosses the new year. Moving the end one year forward keeps the
                 // window contiguous. For example, a start in October and an end in April become
-                // October to the following April.
+                // October to the following April. Times up to this year's end use the previous
+                // year's start instead.
                 if (time2 < time3)
                 {
-                    time2 = time2.AddYears(1);
+                    if (time1 <= time2)
+                    {
+                        time3 = time3.AddYears(-1);
+                    }
+                    else
+                    {
+                        time2 = time2.AddYears(1);
+                    }
                 }
                 // The window is compared against the time already shifted by Bias, because both
                 // start dates are local wall-clock values. Both ends of the window are inclusive.
@@ -564,6 +572,17 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             {
                 DateTime time2 = this.StandardTimeStartDate(dateTime.Year);
                 DateTime time3 = this.DaylightSavingsStartDate(dateTime.Year);
+                if (time2 < time3)
+                {
+                    if (time1 <= time2)
+                    {
+                        time3 = time3.AddYears(-1);
+                    }
+                    else
+                    {
+                        time2 = time2.AddYears(1);
+                    }
+                }
                 if ((time1.CompareTo(time3) >= 0) && (time1.CompareTo(time2) <= 0))
                 {
                     // Inside the daylight window the daylight offset is removed first, and Bias is
@@ -651,9 +670,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 exception6.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
                 throw exception6;
             }
-            // An hour of 24 passes this check. new DateTime rejects it later when the start date
-            // is built.
-            if ((this.DaylightStartHour < 0) || (this.DaylightStartHour > 0x18))
+            // Hours run from 0 to 23, as new DateTime requires when the start date is built.
+            if ((this.DaylightStartHour < 0) || (this.DaylightStartHour > 0x17))
             {
                 DataServiceException exception7 = new DataServiceException();
                 exception7.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
@@ -713,7 +731,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 exception12.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
                 throw exception12;
             }
-            if ((this.StandardStartHour < 0) || (this.StandardStartHour > 0x18))
+            if ((this.StandardStartHour < 0) || (this.StandardStartHour > 0x17))
             {
                 DataServiceException exception13 = new DataServiceException();
                 exception13.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
