@@ -72,8 +72,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             {
                 // PageSize int.MaxValue with page 1 fetches every entry in one page, so no entry
                 // is left out by paging.
-                CollectionCriteria criteria = new CollectionCriteria(typeof(DBQueueData).FullName,
-                                                                             "QueueID=?",
+                CollectionCriteria criteria = new CollectionCriteria(typeof(DBQueueEntry).FullName,
+                                                                             "DBQueueID=?",
                                                                              this.ObjectID)
                 {
                     PageSize = int.MaxValue,
@@ -87,7 +87,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                     // nothing; in that case the queue loads with no entries and no error.
                     if (queueEntries != null)
                     {
-                        foreach (var queueEntry in queueEntries.OfType<DBQueueData>())
+                        foreach (var queueEntry in queueEntries.OfType<DBQueueEntry>())
                         {
                             Container.Add(queueEntry);
                         }
