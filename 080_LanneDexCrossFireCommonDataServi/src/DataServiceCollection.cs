@@ -1160,10 +1160,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
 	                                if (pi != null) {
 	                                    n = pi.ToString();
 	                                } else {
-	                                    n = this.SourceUriAsString;
+	                                    n = this.SourceUri.ToString();
 	                                }
 	                            } else {
-	                                n = this.SourceUriAsString;
+	                                n = this.SourceUri.ToString();
 	                            }
 	                        } else {
 	                            n = this.SourceUriAsString;
@@ -1311,10 +1311,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
 	                                if (pi != null) {
 	                                    n = pi.ToString();
 	                                } else {
-	                                    n = this.SourceUriAsString;
+	                                    n = this.SourceUri.ToString();
 	                                }
 	                            } else {
-	                                n = this.SourceUriAsString;
+	                                n = this.SourceUri.ToString();
 	                            }
 	                        } else {
 	                            n = this.SourceUriAsString;
@@ -1777,6 +1777,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
 			// When items carry a PartitionID, a live list of partitions is loaded, and created
 			// rows whose partition is not in it are dropped.
 			if (ItemType.GetProperties().Any(c => string.Compare(c.Name, "PartitionID", true) == 0)) {
+                if (_partitionCollection != null) { _partitionCollection.Dispose(); _partitionCollection = null; }
                 var cc = new CollectionCriteria(typeof(CorePartition).FullName, null, null);
                 var r = ClientServerConnection.ServiceRequest(this.SourceUri, "LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceEngine", "FindCollection", cc);
                 if (r != null) { _partitionCollection = r.OperationResult as DataServiceCollection; }
@@ -1848,6 +1849,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
 				}
 
 				CoreDSO cdso = ct.sender;
+				if (_primaryKeyView != null) { dataView = _primaryKeyView; }
 				try {
 					if (_disposed) { return; }
 					string currTypeName = ct.e == null ? "" : ct.e.GetType().Name;
@@ -2096,16 +2098,17 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
 		/// <param name="dso">Row to delete</param>
 		private void DeletedRow(CoreDSO dso) {
 			if (_disposed) { return; }
-			ObjectKey ok = this.GetObjectKey(dso, _dataView);
+			EDataView dataView = _primaryKeyView != null ? _primaryKeyView : _dataView;
+			ObjectKey ok = this.GetObjectKey(dso, dataView);
 			// A TableDeleteRow handler receives the key values and takes the place of the delete
 			// done here.
 			if (TableDeleteRow != null) { 
 				TableDeleteRow((object[])ok.Values, new EventArgs());
 			} else {
-				int ix = _dataView.DataView.Find((object[])ok.Values);
+				int ix = dataView.DataView.Find((object[])ok.Values);
 				if (_disposed) { return; }
 				if (ix != -1) {
-					DataView.Delete(ix);
+					dataView.DataView.Delete(ix);
 				}
 			}
 		}
@@ -2696,6 +2699,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
                         // result instead of plain EventArgs.
                         if (r.Exception != null || r.Fault != null) {
                             CheckPaused();
+                            lock (SyncRoot) { _dataTable.EndLoadData(); _pagingComplete = true; }
                             if (this.PagingComplete != null) {
                                 this.PagingComplete(_fullCollectionCount, new DataServiceCollectionEventArgs(r));
                             }
@@ -2710,6 +2714,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
                     if (r != null) {
                         if (r.Exception != null || r.Fault != null) {
                             CheckPaused();
+                            lock (SyncRoot) { _dataTable.EndLoadData(); _pagingComplete = true; }
                             if (this.PagingComplete != null) {
                                 this.PagingComplete(_fullCollectionCount, new DataServiceCollectionEventArgs(r));
                             }
@@ -2770,7 +2775,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
 					_fullCollectionCount = this.DataView.Count;
 					// PageNumber 0 marks the criteria as a first request again.
 					Criteria.PageNumber = 0;
-					this.LiveData = _liveData;
+					if (_liveData) { _liveData = false; this.LiveData = true; }
 					_pagingComplete = true;
 				}
 				// This last request is sent only for a complex query that was stopped, with
