@@ -14,7 +14,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             Id = Guid.NewGuid().ToString();
             Expression = expression;
             Values = values;
-            if (values.Length == 1)
+            if (values.Length == 1 && values[0] != null)
             {
                 if (values[0].GetType() == typeof(DateTime))
                 {
