@@ -156,8 +156,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// </summary>
         private static Folder GetFolderById(Guid id, List<Folder> folders)
         {
-            // Guards against SubFolders being null, which can happen on folders built with the
-            // type and GUID constructor.
+            // Guards against SubFolders being null, which can happen when a caller sets it so.
             if (folders == null) return null;
 
             foreach (Folder folder in folders)
@@ -256,6 +255,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             {
                 this.Type = type;
                 this.Guid = id;
+                this.SubFolders = new List<Folder>();
             }
 
             public Folder(XmlNode root) : this(root, false) { }
