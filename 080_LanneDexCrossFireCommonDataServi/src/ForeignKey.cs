@@ -30,10 +30,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             else
             {
                 // Two keys match when both ends match, by type when the other key has one, else by
-                // table and schema; a null table or schema on the other key throws here.
-                if((key.LocalType != null && key.LocalType.Equals(this.LocalType)) || (key.LocalTable.Equals(this.LocalTable) && key.LocalSchema.Equals(this.LocalSchema)))
+                // table and schema; a null table or schema only matches another null.
+                if((key.LocalType != null && key.LocalType.Equals(this.LocalType)) || (string.Equals(key.LocalTable, this.LocalTable) && string.Equals(key.LocalSchema, this.LocalSchema)))
                 {
-                    if((key.ForeignType != null && key.ForeignType.Equals(this.ForeignType)) || (key.ForeignTable.Equals(this.ForeignTable) && key.ForeignSchema.Equals(this.ForeignSchema)))
+                    if((key.ForeignType != null && key.ForeignType.Equals(this.ForeignType)) || (string.Equals(key.ForeignTable, this.ForeignTable) && string.Equals(key.ForeignSchema, this.ForeignSchema)))
                         return true;
                 }
             }
@@ -41,9 +41,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         }
        public override int GetHashCode()
         {
-            // Uses reference hashing, so keys that compare equal can still hash apart in
-            // dictionaries and sets.
-            return base.GetHashCode();
+            // Keys may match by type or by table, so no single field is shared by all equal
+            // keys; a constant hash keeps dictionaries and sets consistent with Equals.
+            return 0;
         }
         public override string ToString()
         {
