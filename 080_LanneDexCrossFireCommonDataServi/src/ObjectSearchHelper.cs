@@ -118,6 +118,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 return;
             }
 
+            items = items.Where(c => !string.IsNullOrEmpty(c)).ToList();
             XmlSearchHelper.ParenOption parenSettingResult = XmlSearchHelper.ParenOption.None;
             QueryConjunction conjTempResult = conjunctionBetweenNodes;
 
@@ -243,7 +244,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                         conj = part.Conjunction;
                     }
 
-                    xmlString.AppendFormat(XML_OBJECT_PARTS_FORMAT, NodeName, part.Item, conj, XmlSearchHelper.ConvertParenOptionToString(part.Paren));
+                    xmlString.AppendFormat(XML_OBJECT_PARTS_FORMAT, NodeName, System.Security.SecurityElement.Escape(part.Item), conj, XmlSearchHelper.ConvertParenOptionToString(part.Paren));
                 }
                 ret = string.Format(XML_QUERY_FORMAT, xmlString.ToString());
             }
