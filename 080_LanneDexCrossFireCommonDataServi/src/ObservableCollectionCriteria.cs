@@ -130,6 +130,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 copyCriteria.StoredProcedureName = (criteria as ObservableCollectionCriteria).StoredProcedureName;
                 copyCriteria.CustomDataManipulator = (criteria as ObservableCollectionCriteria).CustomDataManipulator;
                 copyCriteria.CustomDataManipulatorArgs = (criteria as ObservableCollectionCriteria).CustomDataManipulatorArgs;
+                copyCriteria.Location = (criteria as ObservableCollectionCriteria).Location;
+                copyCriteria.ApplyCultureToCriteria = (criteria as ObservableCollectionCriteria).ApplyCultureToCriteria;
+                copyCriteria.AppServerUris = (criteria as ObservableCollectionCriteria).AppServerUris;
+                copyCriteria.TranslatedWhereClause = (criteria as ObservableCollectionCriteria).TranslatedWhereClause;
             }
         }
 
