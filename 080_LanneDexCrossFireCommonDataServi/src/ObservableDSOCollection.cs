@@ -832,6 +832,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             
             // Only the first sort key decides. Every value is turned into a string and compared
             // using the current culture.
+            // With every page requested, or nothing loaded to compare against, the object belongs.
+            if (Criteria.PageNumber == 0 || this.Count() == 0)
+                return true;
             string newCoreDSOSortValue = Convert.ToString(dsos[_sortList[0].Key]);
             string firstObjectSortValue = Convert.ToString(this[0][_sortList[0].Key]);
             string lastObjectSortValue = Convert.ToString(this[Count - 1][_sortList[0].Key]);
@@ -1392,6 +1395,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                             // handle an application of a changed container
                             if (args.Property.Equals("*container"))
                             {
+                                if (removedContainer == null)
+                                    continue;
                                 // unhook events from existing children
                                 foreach (CoreDSO child in ocoreDSO.Container)
                                 {
@@ -1421,9 +1426,16 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             {
                 if (reindex)
                 {
-                    // Index buckets are keyed on the old and new values in the notification, so
-                    // this runs even when no local copy was found.
-                    ReIndexCoreDSO(changedObject, changeEventArgs);
+                    // Index buckets are keyed on the old and new values in the notification. Only
+                    // the held top-level copies are moved between them.
+                    if (ocollection != null)
+                    {
+                        foreach (CoreDSO held in ocollection)
+                        {
+                            if (Contains(held))
+                                ReIndexCoreDSO(held, changeEventArgs);
+                        }
+                    }
 
                     if (_customChangedCallback != null)
                         _customChangedCallback(sender, e);
@@ -1563,9 +1575,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             else
             {
                 // With no items nothing is compressed, and the receiver builds an empty collection
-                // in OnDeserialized. The instance being serialized is left without an inner
-                // collection.
-                _collection = null;
+                // in OnDeserialized. The instance being serialized keeps its inner collection.
+                _compressedCollection = null;
             }
         }
 
@@ -1698,7 +1709,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 
                     foreach (CoreDSO dso in source)
                     {
-                        Add(dso);
+                        Add(dso, ForceUIThreadCollectionAccess);
                     }
 
                     source.Dispose();
@@ -2197,7 +2208,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             { 
                 // The Remove event is raised only for objects of the criteria's type. Objects of
                 // other types are removed without it.
-                if ( removed && CollectionChanged != null && Criteria != null && Criteria.TypeFullName.Equals(item.TypeFullName))
+                if ( removed && CollectionChanged != null && Criteria != null && String.Equals(Criteria.TypeFullName, item.TypeFullName))
                 {
                     List<CoreDSO> removedList = new List<CoreDSO>();
                     removedList.Add(item);
@@ -2414,6 +2425,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             if (_indexDictionary == null)
                 _indexDictionary = new Dictionary<string, Dictionary<object, List<CoreDSO>>>();
 
+            CollectionLock.AcquireWriterLock(Timeout.Infinite);
+            try
+            {
             lock (_indexDictionary)
             {
                 Dictionary<object, List<CoreDSO>> _index = null;
@@ -2447,6 +2461,11 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                         CollectionLock.ReleaseWriterLock();
                     }
                 }
+            }
+            }
+            finally
+            {
+                CollectionLock.ReleaseWriterLock();
             }
         }
 
