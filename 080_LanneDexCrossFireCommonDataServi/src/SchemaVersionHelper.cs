@@ -27,6 +27,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             if (4 != versionElements.Length)
             {
                 Trace.WriteLine(string.Format("Found {0} parts in {1}'s AssemblyFileVersion, expecting 4", versionElements.Length, CallingAssembly.FullName));
+                Array.Resize(ref versionElements, 4);
             }
 
             {
