@@ -141,7 +141,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// </summary>
         private DateTime GetTransitionDateTime(TimeZoneInfo.TransitionTime transition, int year)
         {
-            Calendar cal = this.CultureInfo.Calendar;
+            Calendar cal = new GregorianCalendar();
             // The first day of the given week, for example week 2 starts on day 8.
             int lastweek = (transition.Week * 7) - 6;
             int firstValidWeekDay = (int)cal.GetDayOfWeek(new DateTime(year, transition.Month, 1));
