@@ -515,15 +515,16 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                         // The OR moves onto the new group, so the first member inside it gets NONE
                         // and does not repeat the operator.
                         prev.Operand = logicalOperator.NONE;
+                        wc._subgroup.Add(current);
                         int nextindex = curindex + 1;
                         while( nextindex < _subgroup.Count && _subgroup[nextindex].AndOperand)
                         {
                             wc._subgroup.Add(_subgroup[nextindex++]);
                         }
-                        _subgroup[curindex] = wc;
+                        _subgroup[curindex - 1] = wc;
                         // Items after the AND run stay in place; the scan restarts because the new
                         // group may create another OR-then-AND pair.
-                        _subgroup.RemoveRange(curindex+1, nextindex - curindex - 1);
+                        _subgroup.RemoveRange(curindex, nextindex - curindex);
                         redo = true;
 
                         break;
@@ -787,7 +788,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// <summary>
         /// Regex string for class reference
         /// </summary>
-        protected const string classRefRegExStr = @"(?<classRef>\s*(?<lval>((?<typename>[\w.])+\." +
+        protected const string classRefRegExStr = @"(?<classRef>\s*(?<lval>((?<typename>[\w.]+)\." +
                                                     @"(?<class>\w+[\*]*)\.(?<property>\w+)(?<subExp>\[[^\]]+\]))" +
                                                     @"|((?<class>\w+[\*]*)(?<subExp>\[[^\]]+\])))\s*)";
 
