@@ -712,12 +712,14 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             this._clause += clause.Groups[PredicateString].Value;
             _subgroup = null;
             count = 0;
-            // Each '?' takes the next argument in order from the shared args array, so args must
-            // hold at least as many values as the whole text has placeholders, or indexing throws.
+            // Each '?' outside a quoted literal takes the next argument in order from the shared
+            // args array, so args must hold at least as many values as the whole text has
+            // placeholders, or indexing throws.
             x = this._clause.IndexOf('?', 0);
             while (x >= 0)
             {
-                ++count;
+                if (this._clause.Take(x).Count((ch) => ch == '\'') % 2 == 0)
+                    ++count;
                 x = this._clause.IndexOf('?', x + 1);
             }
             if (count > 0)

@@ -28,6 +28,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         private List<WhereClauseEx> _subgroup;
         private string[]            _derivedTypes;
         WhereClause.logicalOperator _operand = WhereClause.logicalOperator.NONE;
+        private bool                _negate;
         
         private const string classRefRegExStr      = "(?<classRef>\\s*(?<lval>((?<class>\\w+)\\.(?<property>\\w+)(?<subExp>\\[[^\\]]+\\]))|((?<class>\\w+)(?<subExp>\\[[^\\]]+\\])))\\s*)";
         private const string expressionRegExStr    = "(?<expression>\\s*(?<lval>((?<class>\\w+)\\.)?(?<property>\\w+)(\\/\\/(?<xmlClause>[\\w\\/]+))?)(?<exprOp>\\s*(=|>|<|<\\s*>|!\\s*=|>\\s*=|<\\s*=|!\\s*>|!\\s*<)\\s*)(?<rval>(?<numeric>-?[\\d]+)|(?<literal>'[^'\\r\\n]*')|(?<parameter>\\?)|((?<class>\\w+)\\.(?<property>\\w+)(\\/\\/(?<xmlClause2>[\\w\\/]+))?))\\s*)";
@@ -188,6 +189,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             // operator, or the expression would begin with && or ||.
             StringBuilder sb = new StringBuilder( linQOperandString );
 
+            if ( _negate && !clauseEmpty )
+                sb.Append( "not (" );
+
             if ( _clause != null )
             {                
                 sb.Append( linQSingleClause(propertyTypes, arglist));
@@ -205,6 +209,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 
                 sb.Append(")");
             }
+            if ( _negate && !clauseEmpty )
+                sb.Append( ")" );
             clause = sb.ToString();
         }
 
@@ -374,7 +380,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                         // BETWEEN a AND b is rewritten as an inclusive pair of comparisons and
                         // parsed as a subgroup. For example, Qty BETWEEN 1 AND 5 becomes (Qty >= 1
                         // AND Qty <= 5).
-                        string fakeClause = string.Format("({0} >= {1} AND {0} <= {2})",m.Groups["lval"].Value, m.Groups["beginExp"].Value, m.Groups["endExp"].Value);
+                        string fakeClause = string.Format((m.Groups["betweenOp"].Value.ToUpperInvariant().Contains("NOT") ? "NOT " : "") + "({0} >= {1} AND {0} <= {2})",m.Groups["lval"].Value, m.Groups["beginExp"].Value, m.Groups["endExp"].Value);
                         // Between goes from A to B, inclusive.
                         node.PopulateGroup(fakeClause, ref idx, args, ref  argsIndex);
                     }
@@ -409,7 +415,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 
                     node.PropertyName = pname == null ? null : pname.Trim();
                     node.RVal = rval == null ? null : rval.Trim();
-                    node.ExprOp = op == null ? null : op.Trim();                    
+                    node.ExprOp = op == null ? null : op.Trim().ToUpperInvariant();
+                    node._negate = m.Groups["negate"].Success;
 
                     _subgroup.Add( node );
 
@@ -694,6 +701,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             switch ( ExprOp )
             {
             case "<>":
+            case "!=":
+            case "NOT LIKE":
             case "IS NOT NULL":
                 linqRhs = "false";
                 break; // just to be safe...
@@ -752,7 +761,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 
         /// <summary>
         /// Leaf constructor: stores the predicate text, prefixed with "NOT " when negated, and
-        /// takes one argument from args for every '?' in that text. argsIndex then moves past them.
+        /// takes one argument from args for every '?' outside a quoted literal in that text.
+        /// argsIndex then moves past them.
         /// Throws when args holds too few entries.
         /// </summary>
         protected WhereClauseEx ( Match clause, object[] args, ref int argsIndex) 
@@ -767,7 +777,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             int iPos = _clause.IndexOf('?', 0);
             while (iPos >= 0)
             {
-                count++;
+                if (_clause.Take(iPos).Count((ch) => ch == '\'') % 2 == 0)
+                    count++;
                 iPos = _clause.IndexOf('?', iPos + 1);
             }
             if (count > 0)
