@@ -24,9 +24,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
          if (_xmlQueryParts.Count == 0)
              conjunction = QueryConjunction.NONE;
 
-         // Node and value are inserted as given, with no XML escaping, so quotes or angle brackets
-         // in them change the markup.
-         _xmlQueryParts.Add(String.Format(XML_QUERY_PARTS_FORMAT, node, value, conjunction.ToString()));
+         // Node and value are XML escaped before insertion, so quotes or angle brackets
+         // in them stay part of the attribute text.
+         _xmlQueryParts.Add(String.Format(XML_QUERY_PARTS_FORMAT, System.Security.SecurityElement.Escape(node), System.Security.SecurityElement.Escape(value), conjunction.ToString()));
 		}
 
 		public string CreateQueryStatement()
