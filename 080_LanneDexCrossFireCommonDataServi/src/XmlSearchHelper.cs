@@ -15,6 +15,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         private const string XML_QUERY_PARTS_FORMAT = "<Nodes Node=\"{0}\" Value=\"{1}\" Conjunction=\"{2}\" Paren=\"{3}\"/>";
         private const string XML_QUERY_FORMAT = "<data>{0}</data>";
         private string formattedXml = string.Empty;
+        private readonly bool _useEncodedQuery = false;
 		private List<string> _xmlQueryParts = new List<string>();
 
         public enum ParenOption { None = 0, Open, Close }
@@ -30,6 +31,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         public XmlSearchHelper(string encodedXmlQuery)
         {
             formattedXml = encodedXmlQuery;
+            _useEncodedQuery = !string.IsNullOrEmpty(encodedXmlQuery);
         }
 
         public bool RemoveXmlNode(string node, string value)
@@ -45,19 +47,38 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             string valueToRemove = string.Empty;
             if (!string.IsNullOrEmpty(node) && !string.IsNullOrEmpty(value))
             {
-                valueToRemove = string.Format("Node=\"{0}\" Value=\"{1}\"", node, value);
+                valueToRemove = string.Format("Node=\"{0}\" Value=\"{1}\"", System.Security.SecurityElement.Escape(node), System.Security.SecurityElement.Escape(value));
             }
             else if (string.IsNullOrEmpty(value))
             {
-                valueToRemove = string.Format("Node=\"{0}\"", node);
+                valueToRemove = string.Format("Node=\"{0}\"", System.Security.SecurityElement.Escape(node));
             }
             else if (string.IsNullOrEmpty(node))
             {
-                valueToRemove = string.Format("Value=\"{0}\"", value);
+                valueToRemove = string.Format("Value=\"{0}\"", System.Security.SecurityElement.Escape(value));
             }
             // Matching is by substring, so a node "Id" also matches a node ending in "Id" such as
             // "UserId".
-            List<string> modXmlParts  = _xmlQueryParts.Where(c => !c.Contains(valueToRemove)).ToList();
+            // A removed part's bracket moves to its nearest kept neighbour in the same group,
+            // so a group that loses its first or last value stays bracketed.
+            List<string> modXmlParts = new List<string>();
+            bool pendingOpen = false;
+            foreach (string part in _xmlQueryParts)
+            {
+                string paren = ParenOf(part);
+                if (part.Contains(valueToRemove))
+                {
+                    if (paren == "(")
+                        pendingOpen = true;
+                    else if (paren == ")" && pendingOpen)
+                        pendingOpen = false;
+                    else if (paren == ")" && modXmlParts.Count > 0)
+                        modXmlParts[modXmlParts.Count - 1] = WithParen(modXmlParts.Last(), ParenOf(modXmlParts.Last()) == "(" ? "" : ")");
+                    continue;
+                }
+                modXmlParts.Add(pendingOpen ? WithParen(part, paren == ")" ? "" : "(") : part);
+                pendingOpen = false;
+            }
             retStatus =  (modXmlParts.Count != _xmlQueryParts.Count);
             // The surviving first part is rewritten with conjunction NONE so the filter never
             // starts with AND or OR.
@@ -68,17 +89,32 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             }
             else if (modXmlParts.Count > 1)
             {
-                // With several parts left, the whole list is wrapped in one bracket pair,
-                // replacing the first and last parts' brackets; for example three parts give "("
-                // on the first and ")" on the last.
+                // With several parts left, the whole list is wrapped in one bracket pair when
+                // the first and last parts carry no bracket; for example three parts give "("
+                // on the first and ")" on the last. Otherwise their brackets are kept.
+                bool wrap = modXmlParts[0].EndsWith("Paren=\"\"/>") && modXmlParts.Last().EndsWith("Paren=\"\"/>");
                 string xml = modXmlParts[0].Split(new string[] { "Conjunction" }, StringSplitOptions.None).First();
-                modXmlParts[0] = xml + "Conjunction=\"NONE\" Paren=\"(\"/>";
+                modXmlParts[0] = xml + "Conjunction=\"NONE\" " + (wrap ? "Paren=\"(\"/>" : modXmlParts[0].Substring(modXmlParts[0].LastIndexOf("Paren=\"")));
            
                 string xml1 = modXmlParts.Last().Split(new string[] { "Paren" }, StringSplitOptions.None).First();
-                modXmlParts[modXmlParts.Count - 1] = xml1 + "Paren=\")\"/>";
+                if (wrap)
+                {
+                    modXmlParts[modXmlParts.Count - 1] = xml1 + "Paren=\")\"/>";
+                }
             }
             _xmlQueryParts = modXmlParts;
             return retStatus;
+        }
+
+        private static string ParenOf(string part)
+        {
+            string paren = part.Substring(part.LastIndexOf("Paren=\"") + 7);
+            return paren.Substring(0, paren.IndexOf('"'));
+        }
+
+        private static string WithParen(string part, string paren)
+        {
+            return part.Substring(0, part.LastIndexOf("Paren=\"")) + "Paren=\"" + paren + "\"/>";
         }
 
 		#region Helpers Methods
@@ -145,6 +181,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             {
                 return;
             }
+            values = values.Where(v => !string.IsNullOrEmpty(v)).ToList();
 
 			XmlSearchHelper.ParenOption parenSettingResult = XmlSearchHelper.ParenOption.None;
             // This links the first new value to parts already added; if nothing exists yet it
@@ -178,11 +215,11 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                         parenSettingResult = XmlSearchHelper.ParenOption.None;
                     }
                 }
-                // An empty value is skipped but still counts for bracket placement, so an empty
-                // first or last value leaves the brackets unbalanced.
+                // Empty values were removed above, so brackets go on the first and last
+                // written values.
                 if (!string.IsNullOrEmpty(values[ii]))
                 {
-                    _xmlQueryParts.Add(string.Format(XML_QUERY_PARTS_FORMAT, node, values[ii], conjTempResult.ToString(), ConvertParenOptionToString(parenSettingResult)));
+                    _xmlQueryParts.Add(string.Format(XML_QUERY_PARTS_FORMAT, System.Security.SecurityElement.Escape(node), System.Security.SecurityElement.Escape(values[ii]), conjTempResult.ToString(), ConvertParenOptionToString(parenSettingResult)));
                 
                 }
             }
@@ -201,8 +238,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 
         public string CreateQueryStatement()
         {
-            // The result is cached after the first call; parts added later are not included.
-            if (string.IsNullOrEmpty(formattedXml))
+            // The result is rebuilt from the current parts on each call unless a filter was
+            // passed to the constructor.
+            if (!_useEncodedQuery)
             {
                 StringBuilder xmlQuery = new StringBuilder();
                 foreach (var item in _xmlQueryParts)
