@@ -350,7 +350,7 @@ namespace LanneDex.CrossFire.Common.EventServer
 		{
 			// The hash mixes the same fields that Equals checks: source key, then action item key
 			// or type name, then priority.
-			int hashCode = _key.GetHashCode();
+			int hashCode = _key != null ? _key.GetHashCode() : 0;
 			if (_actionItemKey != null)
 				hashCode ^= _actionItemKey.GetHashCode();
 			else if (string.IsNullOrEmpty(_actionTypeName) == false)
@@ -370,7 +370,7 @@ namespace LanneDex.CrossFire.Common.EventServer
 		public override string ToString()
 		{
 			StringBuilder sb = new StringBuilder("SourceObject=");
-			sb.Append(_key.ToString());
+			sb.Append(_key);
 			sb.Append(", actionItemID=");
 
 			if (_actionItemKey != null)
@@ -462,7 +462,7 @@ namespace LanneDex.CrossFire.Common.EventServer
 					}
 				}
 
-				actionTypeName = _sourceObjectName;
+				actionTypeName = _sourceObjectName ?? string.Empty;
 				// Names over 30 characters are cut to 28, which leaves at least two padding spaces
 				// in the 30-wide column. A 35-character name prints as its first 28 characters
 				// plus 2 spaces.
