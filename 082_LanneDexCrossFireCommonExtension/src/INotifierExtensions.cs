@@ -61,9 +61,9 @@ namespace LanneDex.CrossFire.Common.Extensions
             {
                 ObjectKey objKey = notificationObject as ObjectKey;
 
-                // Tag is dereferenced without a null check here, unlike in
+                // Tag is checked for null here, as in
                 // ObjectKeyExtensions.ExtractPartitionId.
-                if (objKey.Tag.ContainsKey("Name"))
+                if (objKey.Tag != null && objKey.Tag.ContainsKey("Name"))
                     toReturn = (string)objKey.Tag["Name"];
             }
             else if (notificationObject is DataServiceObject || notificationObject is CoreDSO)
