@@ -91,7 +91,7 @@ namespace  LanneDex.CrossFire.Common.JournalDbObjects
 					return Int64.MinValue;
 				}
 				else
-					return (Int64)value;
+					return Convert.ToInt64(value);
 			}
 		}
 
