@@ -671,6 +671,12 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 				log.tags[0].decorationResourceId = null;
 				log.primaryObjectIndex = -1;
 				log.secondaryObjectIndex = -1;
+				log.thirdObjectIndex = -1;
+				log.fourthObjectIndex = -1;
+				log.primaryObjectTypeIndex = -1;
+				log.secondaryObjectTypeIndex = -1;
+				log.thirdObjectTypeIndex = -1;
+				log.fourthObjectTypeIndex = -1;
 				lock (_formatObjectTypeMap.SyncRoot)
 				{
 					if (!_formatObjectTypeMap.ContainsKey(ebjectType))
@@ -1222,6 +1228,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 			bool result = true;
 			foreach (string item in optionTags)
 			{
+				result = true;
 				foreach (string tag in xmlTags)
 				{
 					if (item.Equals(tag))
