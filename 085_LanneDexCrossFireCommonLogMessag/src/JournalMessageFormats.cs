@@ -136,7 +136,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 				{
 					if ((messageType != null) && (messageType.Length > 0))
 					{
-						if (currentFormatId > 0 && currentFormatId < 200000000)
+						if (currentFormatId < 0)
 						{
 							short osFormatId = (short)(formatId);
 							currentFormatId = JournalFormatObjects.FormatId(messageType, osFormatId, messageXml);
@@ -365,9 +365,9 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 				{
 					object[] msgItems = messages;
 
-					LogMessageFormatInformation formatInfo = GetFormatInfo(messageType, formatId);
+					LogMessageFormatInformation formatInfo = GetFormatInfo(messageType, currentFormatId);
 
-					if (formatInfo.formatId != formatId)
+					if (formatInfo.formatId != currentFormatId)
 					{
 						// format is not found :: return what it is
 						StringBuilder returnedBuilder = new StringBuilder();
@@ -383,7 +383,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 					// A second lookup may switch to an option format, chosen by the first option
 					// whose tag slot holds a non-empty value. This runs only when the value count
 					// differs from the base tag count.
-					formatInfo = GetMessageFormat(messageType, formatId, messages);
+					formatInfo = GetMessageFormat(messageType, currentFormatId, messages);
 
 					if (formatInfo.tags != null)
 					{
@@ -1177,7 +1177,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
             int number = 0;
             LogMessageFormatInformation formatInfo = GetFormatInfo(messageType, formatId);
 
-            if (formatInfo.formatId != 0)
+            if (formatInfo.formatId != 0 && formatInfo.tags != null)
             {
                 number = formatInfo.tags.Length; 
             }
@@ -1439,6 +1439,9 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 		/// <param name="formatInfo"></param>
 		private static object[] ProcessMessageArray(object[] messages, LogMessageFormatInformation formatInfo, LocalizationInfo localInfo)
 		{
+			if (formatInfo.tags == null)
+				return messages;
+
 			// valid values only iterate the values of the formatInfo.tags.Length
 			int checkValueLength = formatInfo.tags.Length;
 			// Only the first min(values, tags) items are translated. msgItems has exactly that
@@ -1537,7 +1540,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 						// TypeManager and translated as a type. An unknown type name leaves
 						// translatedValue empty, so the raw value is kept.
 						if (formatInfo.tags[i].needTranslate != LogFormatTranslationOptions.EntryFound &&
-							(formatInfo.primaryObjectTypeIndex == i || formatInfo.secondaryObjectTypeIndex == i || formatInfo.thirdObjectIndex == i || formatInfo.fourthObjectIndex == i))
+							(formatInfo.primaryObjectTypeIndex == i || formatInfo.secondaryObjectTypeIndex == i || formatInfo.thirdObjectTypeIndex == i || formatInfo.fourthObjectTypeIndex == i))
 						{
 							string typeName = messages[i] as string;
 							if (!string.IsNullOrEmpty(typeName))
