@@ -28,8 +28,8 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
         {
             get
             {
-                // The text has four placeholders, {0} to {3}, where {3} is the fourth item.
-                return "{0} '{1}' {2} {3}.";
+                // The text has three placeholders, {0} to {2}, one for each tag.
+                return "{0} '{1}' {2}.";
             }
         }
 
