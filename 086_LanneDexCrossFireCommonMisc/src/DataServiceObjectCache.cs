@@ -254,7 +254,7 @@ namespace LanneDex.CrossFire.Common.Misc
             {
                 // Objects that no longer pass the filter are dropped entirely instead of being
                 // marked for reload.
-                _cacheDictionary.Remove((int)((object[])((ObjectIdentifier)dsobj.ObjectKey).Values)[0]);
+                Remove((int)((object[])((ObjectIdentifier)dsobj.ObjectKey).Values)[0]);
             }
 		}
 
