@@ -57,10 +57,10 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
                 foreach (string name in defaultParameters._parameters.Keys)
                 {
                     // A default also replaces an existing value whose runtime type differs. A
-                    // stored null makes GetType throw, and so does a null default for a key that
-                    // is already present.
+                    // null value counts as having no runtime type.
                     if (!parameters._parameters.ContainsKey(name) ||
-                        parameters[name].GetType() != defaultParameters[name].GetType())
+                        (parameters[name] == null ? null : parameters[name].GetType()) !=
+                        (defaultParameters[name] == null ? null : defaultParameters[name].GetType()))
                     {
                         // The default object is assigned directly, so reference-type defaults end
                         // up shared between both collections.
