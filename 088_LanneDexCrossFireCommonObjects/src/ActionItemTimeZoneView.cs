@@ -122,7 +122,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         [UserSelectable(UserSelectableParams.Visible),
                 UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl"),
-        PropertyCacheEnabled("TargetTimeZoneID"),
+        PropertyCacheEnabled("SourceTimeZoneID"),
         ToolTipText(typeof(ActionItemTimeZoneView), "ActionItemTimeZoneViewSourceTimeZoneNameToolTipText"),
         NoAuditDetail(NoAuditDetailAttributeOptions.NoAuditDetailIsSet)]
         public ObjectKey SourceTimeZoneKey 
