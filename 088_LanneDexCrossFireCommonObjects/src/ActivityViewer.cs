@@ -152,9 +152,9 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     foreach (var link in links)
                     {
-                        // Each loaded link is added to its own container so the viewer and its
+                        // Each loaded link is added to this viewer's container so the viewer and its
                         // links share one aggregate.
-                        link.Container.Add(link);
+                        Container.Add(link);
                     }
                 }
             }

@@ -389,11 +389,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 foreach (var item in containerCollection)
                 {
-                    item.Container.Add(item);
+                    Container.Add(item);
                 }
 
                 // The collection is disposed only after the loop, once every item has been moved
-                // into its container.
+                // into this viewer's container.
                 containerCollection.Dispose();
             }
         }

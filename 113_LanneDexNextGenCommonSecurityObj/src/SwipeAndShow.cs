@@ -391,7 +391,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
               if (viewerLinksEnumerator != null)
               {
                 foreach (IDataServiceObject obj in viewerLinksEnumerator)
-                  obj.Container.Add(obj);
+                  Container.Add(obj);
                 // The collection is disposed only after it has been fully enumerated, because the
                 // foreach reads from it.
                 viewerLinksEnumerator.Dispose();
