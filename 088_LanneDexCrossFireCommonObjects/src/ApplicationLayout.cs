@@ -261,7 +261,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         {
                             if (coreAppServerToFindRelationObjects != null && ID > 5000 && ID < coreAppServerToFindRelationObjects.RangeStart)
                                 continue;
-                            if (ID > coreAppServerToFindRelationObjects.RangeEnd)
+                            if (coreAppServerToFindRelationObjects != null && ID > coreAppServerToFindRelationObjects.RangeEnd)
                                 continue;
                         }
                         // ViewerType holds a type name that TypeManager resolves, so a link can
@@ -503,7 +503,8 @@ namespace LanneDex.CrossFire.Common.Objects
             DataServiceObject DSO = SyncConflictUtilities.returnConflictDso(enhancedArgs);
             if (DSO == null)
             {                
-                enhancedArgs.CustomSyncError = String.Format(Properties.Resources.SqlErrorWithNoDSO, error.Message);
+                if (error != null)
+                    enhancedArgs.CustomSyncError = String.Format(Properties.Resources.SqlErrorWithNoDSO, error.Message);
                 return;
             }
 
