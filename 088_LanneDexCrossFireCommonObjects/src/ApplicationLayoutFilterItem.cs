@@ -32,8 +32,8 @@ namespace LanneDex.CrossFire.Common.Objects
     public class ApplicationLayoutFilterItem : DataServiceObject, IApplicationLayoutFilterItem
     {
         /// <summary>
-        /// Cache of the derived key; it is built on first read and is not rebuilt when the
-        /// partition or group IDs change later.
+        /// Cache of the derived key; it is built on first read and cleared when the
+        /// partition or group IDs change.
         /// </summary>
         private ObjectKey _filterItemKey;
 
@@ -99,6 +99,7 @@ namespace LanneDex.CrossFire.Common.Objects
             { 
                 // Both 0 and int.MinValue are stored as null, so the column never holds either
                 // sentinel and reads back as int.MinValue.
+                _filterItemKey = null;
                 if(value == int.MinValue || value == 0)
                      this["FilteringPartitionID"] = null;
                 else
@@ -125,6 +126,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set 
             { 
+                _filterItemKey = null;
                 if(value == int.MinValue || value == 0)
                      this["FilteringPartitionGroupID"] = null;
                 else
