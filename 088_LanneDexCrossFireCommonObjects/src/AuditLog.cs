@@ -154,7 +154,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     // clear unused entries
                     if (actualInfoCount < messageCount)
                     {
-                        for (int p = actualInfoCount - 1; p < messageCount; p++)
+                        for (int p = actualInfoCount; p < messageCount; p++)
                         {
                             info[p] = "";
                         }
@@ -185,7 +185,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     // clear unused entries
                     if (actualInfoCount < messageCount)
                     {
-                        for (int p = actualInfoCount - 1; p < messageCount; p++)
+                        for (int p = actualInfoCount; p < messageCount; p++)
                         {
                             info[p] = "";
                         }
