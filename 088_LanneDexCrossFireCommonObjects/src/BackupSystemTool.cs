@@ -328,12 +328,12 @@ namespace LanneDex.CrossFire.Common.Objects
                             }
 
                             serverObject.DbBackup(Name, DatabaseToBackup, BackupName, BackupFileName, 0, GUID, ObjectID, (int)Method, FilePath);
-                            // Clears the shared stamp so the next backup gets a fresh one.
-                            _datetime = "";
-                            // FileName is read after the stamp has been cleared, so it follows the
-                            // stamp rules again.
+                            // FileName and BackupName are read before the stamp is cleared, so
+                            // they match the backup just written.
                             DestinationFolder = FileName;
                             CommandLine = BackupName;
+                            // Clears the shared stamp so the next backup gets a fresh one.
+                            _datetime = "";
                         }
 
                     }
@@ -505,7 +505,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 if (cnn.IndexOf("initial catalog=") == -1)
                 {
                     // probably an auth window connection string embedded in dll.config
-                    indexFrom = cnn.IndexOf("data source");
+                    indexFrom = Math.Max(cnn.IndexOf("data source"), 0);
                     indexTo = cnn.IndexOf("=", indexFrom);
                     indexFrom = indexTo + 1;
                     indexTo = cnn.Length - indexFrom;
