@@ -48,6 +48,11 @@ namespace LanneDex.CrossFire.Common.Objects
         /// </summary>
         private static Dictionary<EventHandler, EventHandler> _handlers = new Dictionary<EventHandler,EventHandler>();
 
+        /// <summary>
+        /// Number of outstanding attachments for each original handler.
+        /// </summary>
+        private static Dictionary<EventHandler, int> _counts = new Dictionary<EventHandler, int>();
+
         private ISelectedObjectContext _objectContext;
         private IRouterSwitchContext _routerContext;
         private EventHandler _handler;
@@ -88,17 +93,31 @@ namespace LanneDex.CrossFire.Common.Objects
 
                     _handlers.Add(handler, contextHandler);
                 }
+                int count;
+                _counts.TryGetValue(handler, out count);
+                _counts[handler] = count + 1;
             }
             return contextHandler;
         }
 
         public static EventHandler Detach(EventHandler handler)
         {
-            // Attach returns the registered wrapper, or makes a throwaway one if none exists, so
+            // Returns the registered wrapper, or makes a throwaway one if none exists, so
             // the caller always gets a delegate to unsubscribe with.
-            EventHandler contextHandler = Attach(handler);
+            EventHandler contextHandler;
             lock (_handlers)
-                _handlers.Remove(handler);
+            {
+                if (!_handlers.TryGetValue(handler, out contextHandler))
+                    return new EventHandler(new ContextEventHandler(handler).ContextHandler);
+                int count = _counts[handler] - 1;
+                if (count <= 0)
+                {
+                    _handlers.Remove(handler);
+                    _counts.Remove(handler);
+                }
+                else
+                    _counts[handler] = count;
+            }
             return contextHandler;
         }
     }
