@@ -178,17 +178,14 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			DataContractSerializer serializer = null;
 
-			// The first lookup runs without the lock so the common cached case does not take it;
-			// the second lookup inside the lock stops two threads from both building a serializer
-			// for the same type.
-			if (!_serializers.TryGetValue(listType.FullName, out serializer))
+			// The lookup and the insert both run inside the lock, so no thread reads the cache
+			// while another writes it, and two threads cannot both build a serializer for the
+			// same type.
+			lock (_serializers)
 			{
-				lock (_serializers)
+				if (!_serializers.TryGetValue(listType.FullName, out serializer))
 				{
-					if (!_serializers.TryGetValue(listType.FullName, out serializer))
-					{
-						_serializers[listType.FullName] = serializer = new DataContractSerializer(listType);
-					}
+					_serializers[listType.FullName] = serializer = new DataContractSerializer(listType);
 				}
 			}
 
@@ -366,8 +363,8 @@ namespace LanneDex.CrossFire.Common.Objects
 			}
 		    set
 			{
-				// A null value throws here, because FullName is read before any null check.
-				if (value.FullName != null)
+				// A null value, or a type with no full name, stores null.
+				if (value != null && value.FullName != null)
 					this["OwnerType"] = value.FullName;
 				else
 					this["OwnerType"] = null;
