@@ -52,9 +52,9 @@ namespace LanneDex.CrossFire.Common.Objects
                 if (_relatedClassName != null)
                     return _relatedClassName;
                 _relatedClassName = " ";
-                // OwnerClassType can be null, in which case FullName throws; the code does not
-                // guard against that here.
-                Type t = TypeManager.Instance[OwnerClassType.FullName];
+                // OwnerClassType can be null, in which case the single space is returned.
+                Type ownerType = OwnerClassType;
+                Type t = ownerType != null ? TypeManager.Instance[ownerType.FullName] : null;
                 if (t != null)
                 {
                     _relatedClassName = CoreUtilities.GetTranslatedStringFromResourceIdNoExtension(t, t.Name);
