@@ -448,7 +448,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 // fetchers again.
                 if (defaultDescriptor != null)
                 {
-                    lock (_defaultDescriptors)
+                    lock (_typeDescriptors)
                     {
                         // This is checked again under the lock because another caller may have
                         // stored a descriptor first. That descriptor is kept, but this call still
