@@ -77,11 +77,14 @@ namespace LanneDex.CrossFire.Common.Objects
 
 	    private void OnCommunicationRestored(object sender, EventArgs args)
 	    {
-	        // This clears the descriptor dictionary while holding only the _observedTypes lock,
-	        // not the lock GetTypeDescription takes.
+	        // This clears the descriptor dictionary under the lock GetTypeDescription takes,
+	        // while also holding the _observedTypes lock.
 	        lock (_observedTypes)
 	        {
-	            _typeDescriptorCacheDictionary.Clear();
+	            lock (_typeDescriptorCacheDictionary)
+	            {
+	                _typeDescriptorCacheDictionary.Clear();
+	            }
 
 	            foreach (Type type in _observedTypes)
 	            {
@@ -150,29 +153,29 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             else
             {
+                // Class names are gathered before Clear so that their types can still be
+                // refreshed after the cache is emptied.
+                HashSet<string> classSet = new HashSet<string>();
                 lock (_typeDescriptorCacheDictionary)
                 {
-                    // Class names are gathered before Clear so that their types can still be
-                    // refreshed after the cache is emptied.
-                    HashSet<string> classSet = new HashSet<string>();
                     foreach(Dictionary<String, IList<FieldDescriptor>> value in _typeDescriptorCacheDictionary.Values) 
                     {
                         classSet.UnionWith(value.Keys);
                     }
                     _typeDescriptorCacheDictionary.Clear();
-                    foreach (string className in classSet)
+                }
+                foreach (string className in classSet)
+                {
+                    try
                     {
-                        try
+                        Type typeToRefresh = DataUtilities.FindTypeByName(className);
+                        if (typeToRefresh != null)
                         {
-                            Type typeToRefresh = DataUtilities.FindTypeByName(className);
-                            if (typeToRefresh != null)
-                            {
-                                TypeDescriptor.Refresh(typeToRefresh);
-                            }
+                            TypeDescriptor.Refresh(typeToRefresh);
                         }
-                        catch
-                        {
-                        }
+                    }
+                    catch
+                    {
                     }
                 }
             }
