@@ -384,9 +384,8 @@ namespace LanneDex.CrossFire.Common.Objects
         /// </summary>
         protected bool DoesScheduleReferenceAtLeastOneHolidayGroup()
         {
-            // This counts every time interval, including regular and deleted ones, not only
-            // intervals that reference a holiday group.
-            return _schedule.TimeIntervalCount > 0;
+            // Only live intervals that reference a holiday group are counted.
+            return GetHolidayGroupsReferencedBySchedule().Count > 0;
         }
 
         /// <summary>
