@@ -476,11 +476,11 @@ namespace LanneDex.CrossFire.Common.Objects
 
             DataServiceObject dso = Shared.SyncConflictUtilities.returnConflictDso(sa);
 
-            // When no conflicting object can be found, the raw SQL message is reported. This path
-            // reads serr.Message before serr is checked for null.
+            // When no conflicting object can be found, the raw error message is reported. A
+            // non-SQL error supplies its own message.
             if (dso == null)
             {
-                sa.CustomSyncError = String.Format(Properties.Resources.SqlErrorWithNoDSO,serr.Message);
+                sa.CustomSyncError = String.Format(Properties.Resources.SqlErrorWithNoDSO, serr != null ? serr.Message : (sa.SyncEvent.Error != null ? sa.SyncEvent.Error.Message : ""));
                 return;
             }
 
