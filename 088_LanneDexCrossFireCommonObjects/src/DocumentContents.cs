@@ -115,10 +115,10 @@ namespace LanneDex.CrossFire.Common.Objects
 			}
 			set
 			{
-				// A null key, null Values or a null first value sets DocumentID to 1, not
-				// Int32.MinValue, so a cleared selection still points at a concrete document id.
+				// A null key, null Values or a null first value leaves DocumentID unset, so it
+				// reads back as Int32.MinValue.
 				if(value == null || value.Values == null || value.Values[0] == null)
-					DocumentID = 1;
+					this["DocumentID"] = null;
 				else
 					DocumentID = (int)value.Values[0];
 			}
@@ -176,7 +176,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				// next lines overwrite ObjectType, ObjectTypeKey and SpecificName with the parent
 				// document's values; reversing the order would copy the parent's values into both
 				// places.
-				objectInfo[JournalObjectIndex.ParentObjectID] = objectInfo[JournalObjectIndex.SpecificName];
+				objectInfo[JournalObjectIndex.ParentObjectID] = objectInfo[JournalObjectIndex.ObjectID];
 				objectInfo[JournalObjectIndex.ParentObjectTypeKey] = objectInfo[JournalObjectIndex.ObjectTypeKey];
 				objectInfo[JournalObjectIndex.ParentObjectType] = objectInfo[JournalObjectIndex.ObjectType];
 				objectInfo[JournalObjectIndex.ParentObjectPartitionId] = objectInfo[JournalObjectIndex.ObjectPartitionId];
