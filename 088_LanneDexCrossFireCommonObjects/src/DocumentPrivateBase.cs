@@ -147,7 +147,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			} else {
 				// In a new document's name, a "(0-" placeholder gets the owner's now-known ID,
 				// e.g. owner 42 turns "Photo (0-1)" into "Photo (42-1)".
-				if (Name.IndexOf("(0-", System.StringComparison.Ordinal) >= 0 && State == ObjectState.New) {
+				if (Name != null && Name.IndexOf("(0-", System.StringComparison.Ordinal) >= 0 && State == ObjectState.New) {
 				   string fixedName = string.Format("({0}-", own.ObjectID.ToString());
 				   Name = Name.Replace ("(0-", fixedName);
 				}
@@ -188,8 +188,12 @@ namespace LanneDex.CrossFire.Common.Objects
 			if (data == null)
 				return null;
 
-			// When no owner object is present, or its name or partition cannot be read, the cast
-			// and lookups here throw. A DataServiceException falls back to the document's own
+			// When no owner object is present, the document's own audit data is kept.
+			if (aggregateObject == null)
+				return data;
+
+			// When the owner's name or partition cannot be read, the cast and lookups here
+			// throw. A DataServiceException falls back to the document's own
 			// audit data; the other exceptions caught below suppress the entry.
 			try
 			{

@@ -276,10 +276,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 return null;
             }
 
+            // With no personnel owner, the document's own audit data is kept.
+            if (thePersonnel == null)
+            {
+                return auditInfo;
+            }
+
             try
             {
-                // A null aggregate or a non-Personnel aggregate makes thePersonnel null; the
-                // NullReferenceException is not caught here.
                 string personnelName = thePersonnel.Name;
                 int personnelPartitionID = thePersonnel.PartitionID;
                 // Document name
