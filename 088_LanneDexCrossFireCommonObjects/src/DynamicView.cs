@@ -749,6 +749,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			catch (Exception) //if object dont match and not deserializable
 			{
                 IFormatter deserializer = new BinaryFormatter();
+                deserializer.Binder = new SelectionColumnBinder();
 				MemoryStream inStream = new MemoryStream(this.Columns);
 				int size = (int)deserializer.Deserialize(inStream);
 
@@ -771,6 +772,34 @@ namespace LanneDex.CrossFire.Common.Objects
 			return listToDeserialize;
 		}
 
+
+		// Limits binary column data to the types a selection column holds: the column, its grid
+		// values, colour and font, lists and arrays of these, and simple values.
+		private sealed class SelectionColumnBinder : SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				if (typeName == typeof(SelectionColumn).FullName)
+					return typeof(SelectionColumn);
+				Type type = Type.GetType(typeName + ", " + assemblyName, false);
+				if (type != null && IsColumnType(type))
+					return type;
+				throw new SerializationException(typeName);
+			}
+
+			private static bool IsColumnType(Type type)
+			{
+				if (type.IsArray)
+					return IsColumnType(type.GetElementType());
+				if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+					return IsColumnType(type.GetGenericArguments()[0]);
+				return type.IsPrimitive || type.IsEnum || type == typeof(object) || type == typeof(string)
+					|| type == typeof(DateTime) || type == typeof(decimal) || type == typeof(Guid) || type == typeof(TimeSpan)
+					|| type == typeof(SelectionColumn) || type == typeof(GridValue)
+					|| type == typeof(System.Drawing.Color) || type == typeof(System.Drawing.Font)
+					|| type.FullName == "System.UnitySerializationHolder";
+			}
+		}
 
 		public SelectionColumn[] GetSelectonColumnsXml()
 		{
