@@ -238,11 +238,10 @@ namespace LanneDex.CrossFire.Common.Objects
                 EventID = ((XFEvent)Aggregate).ObjectID;
             }
             // A link must name a target; an unset ID (int.MinValue) or 0 is rejected.
-            // TargetType.Name is read for the message, so a null TargetType throws before the
-            // mandatory-property error can be raised.
+            // A null TargetType gives an empty type name in the message.
             if (TargetID <= 0)
             {
-                object[] messageParams = { TargetType.Name };
+                object[] messageParams = { TargetType != null ? TargetType.Name : string.Empty };
                 DataServiceException exep = new DataServiceException("ErrorAssigningEventAssessLink2", typeof(XFEvent), messageParams);
                 exep.ReasonCode = DataServiceLayerExceptionCode.ValidationMandatoryPropertyIsNull;
                 throw exep;
