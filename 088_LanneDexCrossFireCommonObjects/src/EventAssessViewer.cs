@@ -190,7 +190,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 foreach (IDataServiceObject obj in linkCollection)
                 {
-                    obj.Container.Add(obj);
+                    this.Container.Add(obj);
                 }
                 linkCollection.Dispose();
             }
