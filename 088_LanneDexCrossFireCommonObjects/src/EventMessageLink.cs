@@ -44,7 +44,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				// ensure that NULL is set rather than 0 which indicates unset.
 				if (value == null || value.Values == null || value.Values[0] == null)
 				{
-					EventID = 1;
+					this.SetNull("EventID");
 				}
 				else
 				{
@@ -97,8 +97,8 @@ namespace LanneDex.CrossFire.Common.Objects
 			IEventMessageLink link = newObject as IEventMessageLink;
 			link.EventID = this.EventID;
 			// The ID getters return int.MinValue for a stored NULL, so this test means "no message
-			// set". Only the side that is set gets copied, and the other side is written as NULL
-			// on the new link.
+			// set". When only one side is set, only that side gets copied and the other side is
+			// written as NULL on the new link; when both are set, both are copied.
 			if (MessageID == int.MinValue)
 			{
 				link.SetNull("MessageID");
@@ -108,6 +108,11 @@ namespace LanneDex.CrossFire.Common.Objects
 			{
 				link.MessageID = this.MessageID;
 				link.SetNull("GroupID");
+			}
+			else
+			{
+				link.MessageID = this.MessageID;
+				link.GroupID = this.GroupID;
 			}
 			// The acknowledge and clear flags are copied in every case, whatever the target type.
 			link.UseWhenAcknowledging = this.UseWhenAcknowledging;
