@@ -44,10 +44,18 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             /// <summary>
             /// These three flags default to true when the object is constructed. The
-            /// DataContractSerializer does not run constructors, so a flag that is missing from
-            /// stored XML comes back as false.
+            /// DataContractSerializer does not run constructors, so the same defaults are set
+            /// before deserialization and a flag that is missing from stored XML stays true.
             /// </summary>
             public ConfigInfo()
+            {
+                IncludePendingAck = true;
+                IncludePendingClear = true;
+                IncludeRequireNoAction = true;
+            }
+
+            [OnDeserializing]
+            private void OnDeserializing(StreamingContext context)
             {
                 IncludePendingAck = true;
                 IncludePendingClear = true;
@@ -392,8 +400,8 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     foreach (IDataServiceObject obj in viewerLinks)
                     {
-                        // Each link is added to its own Container.
-                        obj.Container.Add(obj);
+                        // Each link is added to this viewer's Container.
+                        Container.Add(obj);
                     }
                 }
             }
