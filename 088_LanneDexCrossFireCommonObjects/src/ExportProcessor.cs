@@ -75,10 +75,13 @@ namespace LanneDex.CrossFire.Common.Objects
                     }
 
                     // A descriptor whose main table is not selected yields a null source; the
-                    // using accepts null but the next line would then throw and fail the whole
-                    // export.
+                    // using accepts null and the descriptor is then skipped.
                     using (DataSource dataSource = FetchData(descriptor, exporter.ExporterCulture))
                     {
+                        if (dataSource == null)
+                        {
+                            continue;
+                        }
                         _currentPageSize = dataSource.DataEnumerator.MaxPageSize;
                         if (dataSource.RecordCount > 0)
                         {
@@ -100,8 +103,17 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     Status = ExportResultStatus.Completed;
                 }
-                // Results are saved while the document is still open; the closing elements are
-                // written in finally afterwards.
+                // The document is ended and closed before the results are saved.
+                DataExportWriter openExporter = exporter;
+                exporter = null;
+                try
+                {
+                    openExporter.WriteEndDocument();
+                }
+                finally
+                {
+                    openExporter.Dispose();
+                }
                 SaveResults();
             }
             catch (Exception exception)
