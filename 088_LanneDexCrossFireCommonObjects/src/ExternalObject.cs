@@ -108,9 +108,8 @@ namespace LanneDex.CrossFire.Common.Objects
                     // depth-first and returns the first match in child order.
                     if (childObject.TargetType == externalObjectType || externalObjectType.IsAssignableFrom(childObject.TargetType))
                     {
-                        // Assumes every property item has a non-null value; a null ItemValue would
-                        // throw from Equals.
-                        if (childObject.PropertyList.Where(p => p.ItemName == externalObjectPropertyName && p.ItemValue.Equals(externalObjectPropertyValue)).FirstOrDefault() != null)
+                        // A property item with a null ItemValue is treated as not matching.
+                        if (childObject.PropertyList.Where(p => p.ItemName == externalObjectPropertyName && p.ItemValue != null && p.ItemValue.Equals(externalObjectPropertyValue)).FirstOrDefault() != null)
                         {
                             return childObject;
                         }
