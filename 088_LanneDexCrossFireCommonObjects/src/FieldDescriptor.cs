@@ -420,7 +420,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// <returns>System.Type</returns>
         private Type GetDefaultFieldType()
         {
-            // For example, DbType.Int16 maps to int, Currency maps to int, and DateTimeOffset maps
+            // For example, DbType.Int16 maps to int, Currency maps to decimal, and DateTimeOffset maps
             // to long. Unlisted types fall back to object.
             Type t = typeof(string);
 
@@ -449,7 +449,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 case DbType.Currency:
                 {
-                    t = typeof( int );
+                    t = typeof( decimal );
                     break;
                 }
                 case DbType.Date:
