@@ -1305,11 +1305,12 @@ namespace LanneDex.CrossFire.Common.Objects
             eventArgs.CustomSyncError = ""; //Unwanted default error message so we clear it
             SqlException sqlEx = eventArgs.SyncEvent.Error as SqlException;
             var dataRelatedToConflict = LanneDex.CrossFire.Common.Shared.SyncConflictUtilities.returnConflictDso(eventArgs);
-            // When no object can be tied to the conflict, sqlEx.Message is formatted straight
+            // When no object can be tied to the conflict, the error message is formatted straight
             // away. If the sync error is not a SqlException, sqlEx is null at this point.
             if (dataRelatedToConflict == null)
             {
-                eventArgs.CustomSyncError = String.Format(LanneDex.CrossFire.Common.Objects.Properties.Resources.SqlErrorWithNoDSO, sqlEx.Message);
+                Exception syncError = eventArgs.SyncEvent.Error as Exception;
+                eventArgs.CustomSyncError = String.Format(LanneDex.CrossFire.Common.Objects.Properties.Resources.SqlErrorWithNoDSO, syncError != null ? syncError.Message : String.Empty);
             }
             else
             {

@@ -75,7 +75,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             DataServiceObject dso = SyncConflictUtilities.returnConflictDso(e);
             if (dso == null)
             {
-                e.CustomSyncError = string.Format(Properties.Resources.SqlErrorWithNoDSO, sqlArg.Message);
+                e.CustomSyncError = string.Format(Properties.Resources.SqlErrorWithNoDSO, e.SyncEvent.Error != null ? e.SyncEvent.Error.Message : string.Empty);
             }
             else if (sqlArg != null)
             {

@@ -414,9 +414,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			var errorDso = SyncConflictUtilities.returnConflictDso( syncArgs ) as AccessRequestSiteClearancePair;
 			if( errorDso == null )
 			{
-				// sqlEx may be null when the error is not a SqlException; Message is still read
-				// here.
-				syncArgs.CustomSyncError = String.Format( Resources.SqlErrorWithNoDSO, sqlEx.Message );
+				// The error need not be a SqlException, so its message is read from the error itself.
+				syncArgs.CustomSyncError = String.Format( Resources.SqlErrorWithNoDSO, syncArgs.SyncEvent.Error != null ? syncArgs.SyncEvent.Error.Message : String.Empty );
 				return;
 			}
 

@@ -347,11 +347,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 			//Extract the DSO that we were trying to apply when the conflict occured
 			AccessRequestSiteRequestorPair edit = SyncConflictUtilities.returnConflictDso(enhancedArgs) as AccessRequestSiteRequestorPair;
-			// sqlEx is null when the error is not a SqlException, and the Format call below then
-			// throws.
+			// sqlEx is null when the error is not a SqlException, so the message below is read
+			// from the error itself.
 			if (edit == null)
 			{
-				enhancedArgs.CustomSyncError = String.Format(Resources.SqlErrorWithNoDSO, sqlEx.Message);
+				enhancedArgs.CustomSyncError = String.Format(Resources.SqlErrorWithNoDSO, enhancedArgs.SyncEvent.Error != null ? enhancedArgs.SyncEvent.Error.Message : String.Empty);
 				return;
 			}
 

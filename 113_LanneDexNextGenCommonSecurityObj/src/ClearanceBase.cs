@@ -51,7 +51,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects{
             // message is wrapped.
             if (dso == null)
             {
-                enhancedArgs.CustomSyncError = string.Format(LanneDex.NextGen.Common.SecurityObjects.Properties.Resources.SqlErrorWithNoDSO, sqlException.Message);
+                enhancedArgs.CustomSyncError = string.Format(LanneDex.NextGen.Common.SecurityObjects.Properties.Resources.SqlErrorWithNoDSO, enhancedArgs.SyncEvent.Error != null ? enhancedArgs.SyncEvent.Error.Message : string.Empty);
                 return;
             }
 

@@ -672,7 +672,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // message is passed through.
             if (dso == null)                                                            // no DSO associated, need to return error
             {
-                apply.CustomSyncError = string.Format(LanneDex.NextGen.Common.SecurityObjects.Properties.Resources.SqlErrorWithNoDSO, sqle.Message);
+                apply.CustomSyncError = string.Format(LanneDex.NextGen.Common.SecurityObjects.Properties.Resources.SqlErrorWithNoDSO, apply.SyncEvent.Error != null ? apply.SyncEvent.Error.Message : string.Empty);
                 return;
             }
 

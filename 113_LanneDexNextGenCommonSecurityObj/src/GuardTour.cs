@@ -70,7 +70,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             var conflictDso = SyncConflictUtilities.returnConflictDso(eArgs);
             if(conflictDso == null)
             {
-                eArgs.CustomSyncError = string.Format(Properties.Resources.SqlErrorWithNoDSO, sqlEx.Message);
+                eArgs.CustomSyncError = string.Format(Properties.Resources.SqlErrorWithNoDSO, eArgs.SyncEvent.Error != null ? eArgs.SyncEvent.Error.Message : string.Empty);
                 return;
             }
 

@@ -49,9 +49,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             DataServiceObject serverDSO = SyncConflictUtilities.returnConflictDso(e);
             if (serverDSO == null)
             {
-                // This message reads sqlExp.Message, so it expects the failure to carry a
-                // SqlException even when no conflicting object could be found.
-                e.CustomSyncError = String.Format(Properties.Resources.SqlErrorWithNoDSO, sqlExp.Message);
+                e.CustomSyncError = String.Format(Properties.Resources.SqlErrorWithNoDSO, e.SyncEvent.Error != null ? e.SyncEvent.Error.Message : String.Empty);
                 return;
             }
             else if (sqlExp != null)

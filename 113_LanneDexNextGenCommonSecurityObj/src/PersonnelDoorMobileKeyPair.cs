@@ -196,7 +196,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // reported.
             if (conflictedDso == null)
             {
-                apEventArgs.CustomSyncError = String.Format(LanneDex.NextGen.Common.SecurityObjects.Properties.Resources.SqlErrorWithNoDSO, sqlE.Message);
+                apEventArgs.CustomSyncError = String.Format(LanneDex.NextGen.Common.SecurityObjects.Properties.Resources.SqlErrorWithNoDSO, apEventArgs.SyncEvent.Error != null ? apEventArgs.SyncEvent.Error.Message : String.Empty);
                 return;
             }
 

@@ -76,7 +76,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 enhancedEventArgs.CustomSyncError = String.Format(
                     CultureInfo.CurrentCulture,
                     Properties.Resources.SqlErrorWithNoDSO,
-                    sqlex.Message);
+                    enhancedEventArgs.SyncEvent.Error != null ? enhancedEventArgs.SyncEvent.Error.Message : String.Empty);
                 return;
             }
 
