@@ -148,9 +148,12 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     // Mapper from the Group to some member
                     System.Type memberType = TypeManager.Instance[fetcherReference.DataFetcherTag as string];
-                    // If the tag names an unknown type, memberType is null and is passed on
-                    // unchecked.
-                    returnValue = this.CreateGroupToObjectDescriptor(memberType);
+                    // If the tag names an unknown type, memberType is null and no descriptor
+                    // is created.
+                    if (memberType != null)
+                    {
+                        returnValue = this.CreateGroupToObjectDescriptor(memberType);
+                    }
                 }
                 else
                 {
