@@ -253,6 +253,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		                }
 		            goto case DriverOperations.None ; //back to normal operation
 		        case DriverOperations.None :
+		            _driverOperation = (int)DriverOperations.None ;
 		            break;
 		    }
 		}
@@ -398,10 +399,10 @@ namespace LanneDex.CrossFire.Common.Objects
 				if ( xmlData.Length == 0 )
 				{
 					// An empty input becomes a new one-element document. Result stays false on
-					// this path even though xmlData is replaced. fieldName and fieldValue are
-					// inserted without escaping, so markup characters make LoadXml throw, and the
+					// this path even though xmlData is replaced. fieldValue is escaped, but fieldName
+					// is inserted as is, so an invalid name makes LoadXml throw, and the
 					// catch leaves xmlData as this formatted string.
-					xmlData	= string.Format("<{0}><{1}>{2}</{3}></{4}>", XmlHardwareDriverRoot, fieldName, fieldValue, fieldName, XmlHardwareDriverRoot);
+					xmlData	= string.Format("<{0}><{1}>{2}</{3}></{4}>", XmlHardwareDriverRoot, fieldName, System.Security.SecurityElement.Escape(fieldValue), fieldName, XmlHardwareDriverRoot);
 					xmlDoc.LoadXml( xmlData );
 				}
 				else
