@@ -116,7 +116,7 @@ namespace LanneDex.CrossFire.Common.Objects
 							DataServiceObject lookupObj = ClientServerConnection.Instance.FindObject(targetType, whereClause, new Object[] { lookupIdTargetPropertyvalue }, false) as DataServiceObject;
 							// The search is retried one level up, on the base type, when the
 							// derived type finds nothing.
-							if (lookupObj == null && targetType.BaseType != typeof(DataServiceObject))
+							if (lookupObj == null && targetType != null && targetType.BaseType != typeof(DataServiceObject))
 							{
 								lookupObj = ClientServerConnection.Instance.FindObject(targetType.BaseType, whereClause, new Object[] { lookupIdTargetPropertyvalue }, false) as DataServiceObject;
 							}
@@ -161,6 +161,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			if (!_typeInfoCache.TryGetValue(objectType, out result))
 			{
 				bool typeExist = Import.IsImportableType(objectType, out isImportableEntity);
+				result = -1;
 				if (typeExist)
 				{
 					result = isImportableEntity ? 1 : 0;
