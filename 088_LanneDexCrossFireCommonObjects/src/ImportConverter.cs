@@ -119,9 +119,9 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                // The setter dereferences value, so assigning a null Type throws here. A type with
+                // Assigning a null Type clears the stored name. A type with
                 // no FullName, such as an open generic parameter, clears the stored name instead.
-                if (value.FullName != null)
+                if (value != null && value.FullName != null)
                 {
                     this["OwnerType"] = value.FullName;
                 }
