@@ -247,7 +247,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         while ((record = csvReader.ReadRecord()) != null)
                         {
                             string tag = DefaultTag;
-                            if (classtype >= 0)
+                            if (classtype >= 0 && classtype < record.Length)
                                 tag = record[classtype];
 
                             if (!IgnoreNullValues)
@@ -279,7 +279,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                         // Blank cells are skipped, so a merged value holds only
                                         // non-empty parts joined by VALUE_DELIMITER, and is empty
                                         // if all parts are blank.
-                                        if (!string.IsNullOrWhiteSpace(record[j]))
+                                        if (j < record.Length && !string.IsNullOrWhiteSpace(record[j]))
                                             sbValue.Append(sbValue.Length == 0 ? record[j] : ImportExportConstant.VALUE_DELIMITER + record[j]);
                                     }
                                     record[i] = sbValue.ToString();
