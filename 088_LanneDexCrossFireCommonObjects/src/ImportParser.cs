@@ -349,6 +349,10 @@ namespace LanneDex.CrossFire.Common.Objects
 								{
 									RaiseEvent(parentObject);
 									++importedObjectCount;
+									if (_eventArgs.Canceled)
+									{
+										break;
+									}
 								}
 
 								// Skips the next read only by continuing the loop; the finally
