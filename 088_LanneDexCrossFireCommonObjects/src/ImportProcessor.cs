@@ -411,9 +411,9 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             catch (Exception e)
             {
-                // When the caller asked to stop on completion, a non-XML failure is left for
-                // OnCompleted in the finally block without being recorded as a rejection. XML
-                // parse errors are always recorded as an aborted import with a rejection entry.
+                // When the caller asked to stop on completion, a non-XML failure is recorded as an
+                // aborted import with a rejection entry before OnCompleted runs in the finally block.
+                // XML parse errors are always recorded as an aborted import with a rejection entry.
                 if (!stopOnCompletion || e is XmlException)
                 {
                     if (_trace.TraceError)
@@ -424,6 +424,11 @@ namespace LanneDex.CrossFire.Common.Objects
                     Reject(null, e.Message);
                     RaiseProgressEvent();
                     stopOnCompletion = true;
+                }
+                else
+                {
+                    OnCancel(ImportResultStatus.Aborted, e);
+                    Reject(null, e.Message);
                 }
                 return;
             }
@@ -945,9 +950,8 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             else
             {
-                // The null check here is redundant. A child in Add mode with no match is neither
-                // created nor rejected.
-                if (childDSO == null && child.GetImportMode(_defaultMode) != ImportMode.Add)
+                // The null check here is redundant. A child in Add mode with no match is created.
+                if (childDSO == null)
                 {
                     if (child.IsAddAllowed(_defaultMode))
                     {
@@ -1032,17 +1036,22 @@ namespace LanneDex.CrossFire.Common.Objects
                         TargetPartitionID = (int) newRecord.Property[PartitionIDField];
                     }
 
-                    if (_defaultMode == ImportMode.Add)
+                    try
                     {
-                        AddChildren(newRecord, externalObject);
+                        if (_defaultMode == ImportMode.Add)
+                        {
+                            AddChildren(newRecord, externalObject);
+                        }
+                        else
+                        {
+                            UpdateChildren(externalObject, newRecord);
+                        }
                     }
-                    else
+                    finally
                     {
-                        UpdateChildren(externalObject, newRecord);
+                        // reset target partition id to the default value
+                        TargetPartitionID = previousTargetPartition;
                     }
-
-                    // reset target partition id to the default value
-                    TargetPartitionID = previousTargetPartition;
 
                     // PersistRecord returns false both for a failed save and for a record with
                     // nothing modified. Either case sets GotError.
@@ -1245,12 +1254,11 @@ namespace LanneDex.CrossFire.Common.Objects
                         else
                         {
                             // ObjectID from the input is never assigned. During copy-paste GUID is
-                            // skipped instead. Because this is an assignment and not an OR,
-                            // ObjectID is then assigned.
+                            // skipped as well.
                             propSkippedWithNoError = propertyItem.ItemName == "ObjectID";
                             if (IsCopyPaste)
                             {
-                                propSkippedWithNoError = propertyItem.ItemName == "GUID";
+                                propSkippedWithNoError = propSkippedWithNoError || propertyItem.ItemName == "GUID";
                             }
                         }
                         if (!propSkippedWithNoError)
