@@ -247,14 +247,20 @@ namespace LanneDex.CrossFire.Common.Objects
             if (importObject is IImport)
             {
                 IImport import = (IImport)importObject;
-                import.ImportSource.EnableListening = true;
                 try
                 {
+                    if (import.ImportSource != null)
+                    {
+                        import.ImportSource.EnableListening = true;
+                    }
                     import.PerformImport(null);
                 }
                 finally
                 {
-                    import.ImportSource.EnableListening = false;
+                    if (import.ImportSource != null)
+                    {
+                        import.ImportSource.EnableListening = false;
+                    }
                     // Removal runs in finally so that a failed import does not leave its key
                     // behind, which would block every later StartImport for that import with
                     // AlreadyRunning.
