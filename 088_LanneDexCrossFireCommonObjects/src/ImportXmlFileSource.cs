@@ -294,12 +294,16 @@ namespace LanneDex.CrossFire.Common.Objects
                         _fileWatcher = new FileSystemWatcher(ServerFolder());
                     }
 
-                    // A new event and thread are created on every successful start, so a restart
-                    // from DetectServerFolder replaces the previous watcher thread's references.
-                    _watcherEvent = new ManualResetEvent(false);
-                    _watcherThread = new Thread(new ThreadStart(ThreadImportProc));
-                    _watcherThread.Name = "ImportWatcher-" + _watcherThread.ManagedThreadId;
-                    _watcherThread.Priority = ThreadPriority.BelowNormal;
+                    // A new event and thread are created only when no watcher thread is alive, so a
+                    // restart from DetectServerFolder reuses the existing watcher thread.
+                    bool startThread = _watcherThread == null || !_watcherThread.IsAlive;
+                    if (startThread)
+                    {
+                        _watcherEvent = new ManualResetEvent(false);
+                        _watcherThread = new Thread(new ThreadStart(ThreadImportProc));
+                        _watcherThread.Name = "ImportWatcher-" + _watcherThread.ManagedThreadId;
+                        _watcherThread.Priority = ThreadPriority.BelowNormal;
+                    }
                     _fileWatcher.BeginInit();
 
                     string filterPattern = _configuration.FileNamePattern;
@@ -331,7 +335,15 @@ namespace LanneDex.CrossFire.Common.Objects
                     // reads Listening while the first import pass runs.
                     PersistStatus(ImportStatus.Listening);
                     _fileWatcher.EndInit();
-                    _watcherThread.Start();
+                    if (startThread)
+                    {
+                        _watcherThread.Start();
+                    }
+                    else
+                    {
+                        // The running watcher thread makes its import pass over the folder now.
+                        _watcherEvent.Set();
+                    }
                 }
                 else
                 {
@@ -532,7 +544,8 @@ namespace LanneDex.CrossFire.Common.Objects
                     while (reader.Read() && !reader.IsStartElement());
 
                     // Fetch data
-                    while (reader.Read())
+                    bool more = reader.Read();
+                    while (more)
                     {
                         // Each child element at the first level counts as one record, and
                         // ReadInnerXml skips its subtree so nested elements are not counted. An
@@ -541,6 +554,10 @@ namespace LanneDex.CrossFire.Common.Objects
                         {
                             recordCount++;
                             reader.ReadInnerXml();
+                        }
+                        else
+                        {
+                            more = reader.Read();
                         }
                     }
                 }
@@ -793,8 +810,13 @@ namespace LanneDex.CrossFire.Common.Objects
                 throw new ArgumentNullException("reference");
             }
 
-            // Unlike ImportCompleted, nothing creates a handler here, so _currentImport must
-            // already be set by a fetch or lock will throw on null.
+            // If no fetch happened in this instance, a handler is made just to resolve the file
+            // name. Its IsUsed is false, so the file is left in place.
+            if (_currentImport == null)
+            {
+                _currentImport = new ImportHandler(reference);
+            }
+
             lock (_currentImport)
             {
                 _currentImport.CheckReference(reference);
