@@ -225,7 +225,11 @@ namespace LanneDex.CrossFire.Common.Objects
       set
       {
         // A null stylesheet removes the whole configuration, including the conversion mode.
-        this.Configuration = (value == null) ? null : new ConfigInfo(value);
+        ConfigInfo previous = this.Configuration as ConfigInfo;
+        ConfigInfo info = (value == null) ? null : new ConfigInfo(value);
+        if (info != null && previous != null)
+          info.ConversionMode = previous.ConversionMode;
+        this.Configuration = info;
       }
     }
 
@@ -252,9 +256,10 @@ namespace LanneDex.CrossFire.Common.Objects
           // report a configuration.
           Configuration = new ConfigInfo("");
         }
-        // Only the cached object is changed here; XmlEncodedConfig is rewritten only when
-        // Configuration is assigned.
+        // The cached object is changed and then assigned back through Configuration, so
+        // XmlEncodedConfig is rewritten.
         _configuration.ConversionMode = value;
+        Configuration = _configuration;
       }
     }
 
