@@ -53,9 +53,9 @@ namespace LanneDex.CrossFire.Common.Objects {
                     using (IDataServiceCollection collGlobalPrivs = ClientServerConnection.Instance.FindCollection(collCriteria) as IDataServiceCollection) {
                         collGlobalPrivs.LoadContainerOnEnumeration = false;
                         object[] globalPrivIDs = collGlobalPrivs.Select<DataServiceObject, object>(t => t["ObjectID"]).ToArray();
-                        // Pairs whose privilege was not returned here, including ones already
-                        // collected for an earlier operator, are dropped from this operator.
-                        CoreDSO[] existingPrivs = privPairs.Where<CoreDSO>(t => !globalPrivIDs.Contains(t["PrivilegeID"])).ToArray();
+                        // Pairs whose privilege was neither returned here nor collected for an
+                        // earlier operator are dropped from this operator.
+                        CoreDSO[] existingPrivs = privPairs.Where<CoreDSO>(t => !globalPrivIDs.Contains(t["PrivilegeID"]) && !newPrivileges.Any<CoreDSO>(p => (Int32)p["ObjectID"] == (Int32)t["PrivilegeID"])).ToArray();
                         foreach (CoreDSO dr in existingPrivs) {
                             // remove the ones that won't work remotely as a child of a global Object.
                             privPairs.Remove(dr);
