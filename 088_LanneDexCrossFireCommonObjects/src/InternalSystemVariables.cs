@@ -1007,7 +1007,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     // CreateInternalSystemVariable takes the name first and the category second,
                     // which is the reverse of the lookup methods.
-                    CreateInternalSystemVariable(variableName, category, defVal,"");
+                    CreateInternalSystemVariable(variableName, category, defVal, "", Int64.MinValue, Int64.MaxValue, variableType);
                 }
             }
 
@@ -1366,6 +1366,11 @@ namespace LanneDex.CrossFire.Common.Objects
         // or decimal, fill no typed column.
         public static void CreateInternalSystemVariable (string name,string catagory,object value,string description,long minValue,long maxValue)
         {
+            CreateInternalSystemVariable(name, catagory, value, description, minValue, maxValue, "InternalSystemVariable");
+        }
+
+        private static void CreateInternalSystemVariable (string name,string catagory,object value,string description,long minValue,long maxValue,string variableType)
+        {
             InternalSystemVariables internalSystemVariables = null;
             if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
             {
@@ -1413,8 +1418,8 @@ namespace LanneDex.CrossFire.Common.Objects
                 internalSystemVariables.MaximumValue = maxValue;
             }
             // Validate requires a non-empty VariableType and Category. The range checks in
-            // Validate only run for this type value.
-            internalSystemVariables.VariableType = "InternalSystemVariable";
+            // Validate only run for the type value "InternalSystemVariable".
+            internalSystemVariables.VariableType = variableType;
             internalSystemVariables.Description=description;
             if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
             {
