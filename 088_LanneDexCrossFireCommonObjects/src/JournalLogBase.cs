@@ -676,10 +676,10 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             get
             {
-                // Lazy fetch through the setter, so the key and name columns are refreshed
-                // together with the cached object.
+                // Lazy fetch into the cached field only, so reading works on clients as well as
+                // on the server.
                 if (_thirdObject == null && _thirdObjectKey != null)
-                    ThirdObject = ClientServerConnection.Instance.FindObject(_thirdObjectKey, false) as DataServiceObject;
+                    _thirdObject = ClientServerConnection.Instance.FindObject(_thirdObjectKey, false) as DataServiceObject;
                 return _thirdObject;
             }
             set
@@ -716,7 +716,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // Same lazy fetch as ThirdObject.
                 if (_fourthObject == null && _fourthObjectKey != null)
-                    FourthObject = ClientServerConnection.Instance.FindObject(_fourthObjectKey, false) as DataServiceObject;
+                    _fourthObject = ClientServerConnection.Instance.FindObject(_fourthObjectKey, false) as DataServiceObject;
                 return _fourthObject;
             }
             set
@@ -1790,7 +1790,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 if (newElement.Name.Equals("StateCode"))
                 {
-                    _stateCode = xmlNode2.InnerText;
+                    _stateCode = newElement.InnerText;
                 }
 
                 xmlNode2.InnerXml = newElement.InnerXml;
