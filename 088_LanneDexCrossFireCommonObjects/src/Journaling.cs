@@ -1204,20 +1204,20 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                // Null is stored as an empty string. The document is rebuilt only when none
-                // exists, so later text does not replace an existing _xmlDoc. Bad XML leaves
-                // _xmlDoc null, and item additions are then ignored.
+                // Null is stored as an empty string. The document is rebuilt whenever the text
+                // differs from it. Bad XML leaves _xmlDoc as it was; when it is null, item
+                // additions are then ignored.
                 this._xmlMessage = (value == null ? "" : value);
-                if (!string.IsNullOrEmpty(this._xmlMessage) && this._xmlDoc == null)
+                if (!string.IsNullOrEmpty(this._xmlMessage) && (this._xmlDoc == null || this._xmlDoc.OuterXml != this._xmlMessage))
                 {
                     try
                     {
-                        this._xmlDoc = new XmlDocument();
-                        this._xmlDoc.LoadXml(value);
+                        XmlDocument doc = new XmlDocument();
+                        doc.LoadXml(value);
+                        this._xmlDoc = doc;
                     }
                     catch (Exception)
                     {
-                        this._xmlDoc = null;
                     }
                 }
             }
