@@ -307,9 +307,8 @@ namespace LanneDex.CrossFire.Common.Objects
         public string GetBackupFileName(DateTime startTime)
         {
             // An empty string is returned when the LogType type cannot be loaded; the
-            // TypeLoadException catch swallows it and nothing has been appended yet because
-            // LogFilepath is appended first only in the same branch, so callers must treat an
-            // empty result as failure.
+            // TypeLoadException catch swallows it and clears anything already appended, so
+            // callers must treat an empty result as failure.
             System.Text.StringBuilder temp = new System.Text.StringBuilder();
             try
             {
@@ -322,10 +321,11 @@ namespace LanneDex.CrossFire.Common.Objects
                     if (this.EndDateTime > startTime)
                     {
                         temp.Append(this.LogFilepath());
-                        // Type.GetType returns null for an unresolvable name without throwing, in
-                        // which case t.Name raises a NullReferenceException that is not caught
-                        // here.
+                        // Type.GetType returns null for an unresolvable name without throwing, so
+                        // a null result is raised as a TypeLoadException.
                         Type t = System.Type.GetType(this.LogType);
+                        if (t == null)
+                            throw new TypeLoadException(this.LogType);
                         // Parts are not zero padded, so a start of 2 March 09:05:07.004 gives
                         // "3_2_9_5_7_4" after the year, and different times can yield the same
                         // text only if all parts coincide.
@@ -344,6 +344,8 @@ namespace LanneDex.CrossFire.Common.Objects
                     {
                         temp.Append(this.LogFilepath());
                         Type t = System.Type.GetType(this.LogType);
+                        if (t == null)
+                            throw new TypeLoadException(this.LogType);
                         // With StartMessageId 1500 the name ends "Volume_1500.backup"; an unset ID
                         // reads as Int64.MinValue and appears as that negative number.
                         temp.Append(t.Name).Append("Volume_").Append(this.StartMessageId).Append(".backup");
@@ -353,6 +355,8 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     temp.Append(this.LogFilepath());
                     Type t = System.Type.GetType(this.LogType);
+                    if (t == null)
+                        throw new TypeLoadException(this.LogType);
                     temp.Append(t.Name).Append("Volume_").Append(this.StartMessageId).Append(".backup");
                 }
 
@@ -364,6 +368,7 @@ namespace LanneDex.CrossFire.Common.Objects
             catch (TypeLoadException)
             {
                 //just return empty string if object cannot be retrieved
+                temp.Length = 0;
             }
 
             return temp.ToString();
