@@ -193,7 +193,7 @@ namespace LanneDex.CrossFire.Common.Objects
                _filterList.Add(filter);
                // A partition item can be added to an already built set; any other item, such as a
                // group, invalidates it so members are re-read.
-               if (filter.FilterItemType == typeof(Partition) && _partitionFilter != null)
+               if (filter.FilterItemType == typeof(Partition) && filter.Enabled && _partitionFilter != null && !IsAllPartitionsGroupSelected())
                {
                   _partitionFilter.Add(filter.FilterItemID);
                }
@@ -226,9 +226,8 @@ namespace LanneDex.CrossFire.Common.Objects
             if (filterToRemove != null)
             {
                _filterList.Remove(filterToRemove);
-               // Removing a partition item leaves its ID in the cached set; only group removal
-               // forces a rebuild.
-               if (filterToRemove.FilterItemType == typeof(Group))
+               // Removing a partition or group item forces a rebuild of the cached set.
+               if (filterToRemove.FilterItemType == typeof(Group) || filterToRemove.FilterItemType == typeof(Partition))
                {
                   CleanPartitionFilter();
                }
@@ -482,7 +481,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                // Objects without a PartitionID tag are checked as partition 0.
                int partitionID = objectKey.Tag.ContainsKey("PartitionID") ? (int)objectKey.Tag["PartitionID"] : 0;
-               filterOut = !_partitionFilter.Contains(partitionID);
+               filterOut = !IsPartitionFilterEmpty && !_partitionFilter.Contains(partitionID);
             }
          }
          // Objects missing a MaintenanceMode tag are never hidden by the maintenance setting.
