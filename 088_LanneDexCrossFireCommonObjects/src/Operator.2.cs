@@ -596,9 +596,9 @@ namespace LanneDex.CrossFire.Common.Objects
                     }
                 }
             }
-            // types[0] is read only on the non-null branch; an empty non-null list throws when the
-            // trace is written.
-            if (types == null)
+            // types[0] is read only when the list is non-null and non-empty; otherwise the type is
+            // traced as NULL.
+            if (types == null || types.Count == 0)
                 Trace.WriteLineIf(_trace.TraceInfo, string.Format(CultureInfo.CurrentCulture, "Client GUID [{0}] for Operator [{1}] Type [NULL] returned {2}", clientGuid.ToString(), windowsPrincipal.ToString(),allowed.ToString() ));
             else
                 Trace.WriteLineIf(_trace.TraceInfo, string.Format(CultureInfo.CurrentCulture, "Client GUID [{0}] for Operator [{1}] Type [{2}] returned {3}", clientGuid.ToString(), windowsPrincipal.ToString(), types[0], allowed.ToString()));
