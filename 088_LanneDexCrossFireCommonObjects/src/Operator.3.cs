@@ -144,7 +144,7 @@ namespace LanneDex.CrossFire.Common.Objects
 					OperatorLoginFormat.JournalLogOperatorLoginCode.LoggedOut.ToString(),
 					(int)OperatorLoginFormat.JournalLogOperatorLoginCode.LoggedOut);
 				ServerResult errorInfo = logMessageFormat.Send();
-				if (errorInfo.Exception != null)
+				if (errorInfo != null && errorInfo.Exception != null)
 				{
 					Trace.WriteLineIf(Operator._trace.TraceError, errorInfo.Exception.Message);
 				}
