@@ -457,10 +457,9 @@ namespace LanneDex.CrossFire.Common.Objects
                 } // end if HashTable has data
                 else
                 {
-                    // If the component map is not loaded yet, the result depends only on
-                    // HoldsPartitionAllPrivilege. This differs from the other checks, which return
-                    // false.
-                    return HoldsPartitionAllPrivilege;
+                    // If the component map is not loaded yet, access is denied, as in the other
+                    // checks.
+                    return false;
                 }
             } // end lock
 
