@@ -471,9 +471,8 @@ namespace LanneDex.CrossFire.Common.Objects
                 // Validate for all partitions "ChangeOpsGroups" privilege is provided for all partitions
                 var opPrivPair = AddPartitionPrivileges(whereStmt, args, ObjectID);
 
-                // AddPartitionPrivileges returns the created pair even when no privilege or
-                // schedule matched, with its IDs left unset. Only the duplicate check stands
-                // between that result and the container.
+                // AddPartitionPrivileges returns null when no privilege or schedule matched,
+                // so only a filled pair that is not a duplicate reaches the container.
                 if(opPrivPair!=null && !listArPrivsAssigned.Contains(opPrivPair.PrivilegeID))
                 {
                     Container.Add(opPrivPair);
@@ -554,13 +553,15 @@ namespace LanneDex.CrossFire.Common.Objects
             }
 
             // The pair's schedule, privilege and operator are filled in only when both lookups
-            // succeed. Otherwise a bare new pair is returned.
+            // succeed. Otherwise null is returned.
             if (retPair != null && priv != null && sched != null)
             {
                 retPair.ScheduleID = sched.ObjectID;
                 retPair.PrivilegeID = priv.ObjectID;
                 retPair.OperatorID = operatorID;
             }
+            else
+                return null;
             return retPair;
         }
 	}
