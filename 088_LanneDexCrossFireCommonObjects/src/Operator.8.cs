@@ -159,12 +159,19 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 // objectKey is dereferenced here without a null check; a positive target partition
                 // can only be found from a non null key.
-                Trace.WriteLineIf(_trace.TraceInfo, String.Format(CultureInfo.CurrentCulture,
-                                                                     "Rule 3 & 4 Partitioned Object returning : {0} with {1}, {2}, {3} where PartitionID : {4}",
-                                                                     returnValue.ToString(), objectKey.ClassType.FullName,
-                                                                     objectKey.Values[0].ToString(),
-                                                                     verb,
-                                                                     targetPartitionID.ToString()));
+                try
+                {
+                    Trace.WriteLineIf(_trace.TraceInfo, String.Format(CultureInfo.CurrentCulture,
+                                                                         "Rule 3 & 4 Partitioned Object returning : {0} with {1}, {2}, {3} where PartitionID : {4}",
+                                                                         returnValue.ToString(), objectKey.ClassType.FullName,
+                                                                         objectKey.Values[0].ToString(),
+                                                                         verb,
+                                                                         targetPartitionID.ToString()));
+                }
+                catch (System.Exception err)
+                {
+                    Trace.WriteLine("CanDoAppServerSystemAll : Exception : {0}", err.Message);
+                }
             }
             else
             {
