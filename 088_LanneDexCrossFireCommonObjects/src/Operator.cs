@@ -217,11 +217,9 @@ namespace LanneDex.CrossFire.Common.Objects
                 ClientServerConnection.Instance.FindCollection(typeof(ApplicationLayout),
                     "Protected=?", true)));
 
-            // The privilege load runs only while nothing is cached and no type-to-component
-            // mapping exists yet. Mappings added earlier through CheckTypeToComponents also skip
-            // it.
-            if (_staticDictPrivilegeObjectsByID == null 
-                && _staticHashComponentTypesFromDSOTypes.Count == 0)
+            // The privilege load runs only while nothing is cached. Mappings added earlier
+            // through CheckTypeToComponents do not skip it.
+            if (_staticDictPrivilegeObjectsByID == null)
             {
                 IDataServiceCollection privCol = null;
                 // On the server with no pair list, every privilege is loaded. Otherwise only the
