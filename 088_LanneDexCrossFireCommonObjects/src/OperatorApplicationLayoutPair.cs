@@ -147,9 +147,11 @@ namespace LanneDex.CrossFire.Common.Objects {
             System.Data.SqlClient.SqlException sqlError = failedArg.SyncEvent.Error as System.Data.SqlClient.SqlException;
             DataServiceObject failedDso = SyncConflictUtilities.returnConflictDso(failedArg);
             if (failedDso == null) {
-                // With no conflicting object the SQL exception is formatted directly, so this
-                // branch needs the failure to carry a SqlException.
-                failedArg.CustomSyncError = string.Format(Resources.SqlErrorWithNoDSO, sqlError.Message);
+                // With no conflicting object the SQL exception is formatted directly; a failure
+                // without a SqlException leaves the message empty.
+                if (sqlError != null) {
+                    failedArg.CustomSyncError = string.Format(Resources.SqlErrorWithNoDSO, sqlError.Message);
+                }
             } else {
                 // ApplyChangeFailed with a SqlException should not be a conflict so we are assuming it is a sql error.
                 if (sqlError != null) {
@@ -311,6 +313,9 @@ namespace LanneDex.CrossFire.Common.Objects {
                     messageFormatType = AuditLogMessageTypes.DualObjectDeleted.ToString();
                 }
 
+                if (TargetKey == null) {
+                    return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
+                }
                 // Reassembling
                 auditLogInfo[14] = TargetKey.ClassType.FullName;
                 auditLogInfo[15] = TargetKey.Guid;
