@@ -32,7 +32,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [DataServiceLayer.LookUpID(typeof(Privilege), "PrivilegeKey", "PrivilegeID", "ObjectID", "Name")]
     [DataServiceLayer.LookUpID(typeof(Group), "GroupObjectKey", "GroupID", "ObjectID", "Name")]
     [DataServiceLayer.LookUpID(typeof(Operator), "OperatorKey", "OperatorID", "ObjectID", "Name")]
-    [DataServiceLayer.LookUpID(typeof(ScheduleBase), "ScehduleKey", "ScheduleID", "ObjectID", "Name")]
+    [DataServiceLayer.LookUpID(typeof(ScheduleBase), "ScheduleKey", "ScheduleID", "ObjectID", "Name")]
     [OperatorPrivilegePairFetcherOptions]
     [CanMonitor(false)]
     [Guid("54404C2E-6167-42F5-9963-2CF904AF9E49")]
@@ -591,7 +591,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 return (object[])null;
             try
             {
-                if (Aggregate != null || OperatorName.Length == 0)
+                if (Aggregate != null)
                 {
                     OperatorName = (string)Aggregate.Property["Name"];
                     SourceKey = Aggregate.ObjectKey;
@@ -699,8 +699,10 @@ namespace LanneDex.CrossFire.Common.Objects
                 if (messageType.Equals((AuditLogMessageTypes.DeleteInfo).ToString()))
                     tmpType = (AuditLogMessageTypes.EditFailure).ToString();
 
-                // _privilegeKey may still be null here if neither lookup found the target. The
-                // catch for InvalidOperationException does not cover that case.
+                // _privilegeKey may still be null here if neither lookup found the target. In
+                // that case the base default entry is returned instead.
+                if (_privilegeKey == null)
+                    return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
                 logObject[14] = _privilegeKey.ClassType.FullName;
                 logObject[15] = _privilegeKey.Guid;
                 if (partitionID > 0)
