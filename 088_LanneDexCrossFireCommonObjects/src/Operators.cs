@@ -300,6 +300,8 @@ namespace LanneDex.CrossFire.Common.Objects
                                             // increment lands on the row that moved into this
                                             // index.
                                             i--;
+
+                                            break;
                                         }
                                     }
                                 }
@@ -411,9 +413,9 @@ namespace LanneDex.CrossFire.Common.Objects
 			DataServiceObject dso = SyncConflictUtilities.returnConflictDso(fe);
 			if (dso == null)
 			{
-				// When no conflicting object is found, sqlEx may be null here. In that case this
-				// line throws NullReferenceException.
-				fe.CustomSyncError = string.Format(Resources.SqlErrorWithNoDSO, sqlEx.Message);
+				// When no conflicting object is found, sqlEx may be null here. In that case the
+				// message of the original error is used.
+				fe.CustomSyncError = string.Format(Resources.SqlErrorWithNoDSO, sqlEx != null ? sqlEx.Message : (fe.SyncEvent.Error != null ? fe.SyncEvent.Error.Message : string.Empty));
 				return;
 			}
 
