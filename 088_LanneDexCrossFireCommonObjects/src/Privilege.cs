@@ -1024,6 +1024,8 @@ namespace LanneDex.CrossFire.Common.Objects
                         criteria.InStatementInfo = new InStatementInfo(typeof(Operator).ToString(), "ObjectID", privilegeIDList);
                         criteria.Properties = new[] { "ObjectID", "Name", "Description", "WindowsPrincipal" };
                         DataServiceCollection CoordinateCollection = ClientServerConnection.Instance.FindCollection(criteria) as DataServiceCollection;
+                        if (CoordinateCollection == null)
+                            return privilegesFromTemplate.ToArray();
 
                         privilegesFromTemplate.Capacity = privilegeIDList.GetLength(0);
 
@@ -1185,11 +1187,11 @@ namespace LanneDex.CrossFire.Common.Objects
                             if (verbs.ContainsKey(verbHash) == false)
                             {
                                 // The grant list is read by position, so it is assumed to line up
-                                // one-to-one with VerbNames. A duplicate verb is skipped without
-                                // advancing the index, which shifts every later verb onto the
-                                // previous verb's grant.
-                                verbs.Add(verbHash, list[index++]);
+                                // one-to-one with VerbNames. A duplicate verb keeps its first
+                                // grant, and the index still advances past it.
+                                verbs.Add(verbHash, list[index]);
                             }
+                            index++;
                             if (verb.Contains("EditExecutor") == true)
                             {
                                 CanDoString code = new CanDoString("LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor");
@@ -1197,9 +1199,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                 {
                                     // Any verb containing "EditExecutor" also registers the
                                     // generic EditExecutor key with the grant just used (index -
-                                    // 1). This relies on the verb having been added in the step
-                                    // above; if it was a duplicate, the grant taken is the
-                                    // previous verb's.
+                                    // 1), which is the current verb's grant.
                                     verbs.Add(code, list[index - 1]);
                                 }
                             }
@@ -1505,9 +1505,8 @@ namespace LanneDex.CrossFire.Common.Objects
             DataServiceObject dso = SyncConflictUtilities.returnConflictDso(eArg);
             if (dso == null)
             {
-                // If sqlError is null here (the failure was not a SqlException), reading its
-                // Message throws.
-                eArg.CustomSyncError = string.Format(Resources.SqlErrorWithNoDSO, sqlError.Message);
+                // The underlying error's message is used whether or not it is a SqlException.
+                eArg.CustomSyncError = string.Format(Resources.SqlErrorWithNoDSO, eArg.SyncEvent.Error != null ? eArg.SyncEvent.Error.Message : string.Empty);
                 return;
             }
 
@@ -1567,18 +1566,19 @@ namespace LanneDex.CrossFire.Common.Objects
                         object[] parms = { this.ObjectID };
                         coll = ClientServerConnection.Instance.FindCollection(typeof(PermissionSpecifier),
                              "ParentPrivilegeobjectId=?", parms) as IDataServiceCollection;
-                        // Returning here also skips loading the partition pairs, so a privilege
-                        // with no permission specifiers gets no pair entry in its container.
-                        if ((coll == null) || (coll.Count == 0))
-                            return;
-                        foreach (PermissionSpecifier item in coll)
+                        // A privilege with no permission specifiers still goes on to load its
+                        // partition pairs below.
+                        if ((coll != null) && (coll.Count > 0))
                         {
-                            if (item == null)
+                            foreach (PermissionSpecifier item in coll)
                             {
-                                Trace.WriteLineIf(_trace.TraceError, string.Format(CultureInfo.CurrentCulture, "349-0131: Privilege with ID: {0} in method {1} contains null Permission Specifier", this.ObjectID, "Initialize"));
-                                continue;
+                                if (item == null)
+                                {
+                                    Trace.WriteLineIf(_trace.TraceError, string.Format(CultureInfo.CurrentCulture, "349-0131: Privilege with ID: {0} in method {1} contains null Permission Specifier", this.ObjectID, "Initialize"));
+                                    continue;
+                                }
+                                this.Container.Add(item);
                             }
-                            this.Container.Add(item);
                         }
                     }
                     catch (Exception ex)
