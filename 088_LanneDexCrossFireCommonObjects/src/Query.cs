@@ -583,8 +583,8 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             string old_type = this.QueryTargetType;
             // QueryTargetType is set before QueryExpression is read. A decode triggered by that
-            // read copies PrimaryQueryType back over it, which is why PrimaryQueryType is also set
-            // on the expression below.
+            // read copies PrimaryQueryType back over it, which is why it is set again, and
+            // PrimaryQueryType is also set on the expression, below.
             this.QueryTargetType = newType.FullName;
 
             LanneDex.CrossFire.Common.Shared.QueryExpression query = this.QueryExpression;
@@ -592,6 +592,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
             string name_space = newType.FullName;
             query.PrimaryQueryType = newType.FullName;
+            this.QueryTargetType = newType.FullName;
             foreach (LanneDex.CrossFire.Common.Shared.CriteriaExpression ce in criteria)
             {
                 if (!ce.GroupBegin && !ce.GroupEnd)
@@ -624,6 +625,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
             string name_space = newType.FullName;
             query.DataFetcherTag = newType.FullName;
+            this.DataFetcherTag = newType.FullName;
 
             foreach (LanneDex.CrossFire.Common.Shared.CriteriaExpression ce in criteria)
             {
