@@ -94,6 +94,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         public Stream GetRemoteStreamWriteOnly()
         {
+            _filemode = FileMode.OpenOrCreate;
             if (ClientServerConnection.Instance.ClientInfo.ClientType == ClientType.ClientType_Server)
             {
                 return OpenStream();
