@@ -224,7 +224,19 @@ namespace LanneDex.CrossFire.Common.Objects
 
 			var svsList = ClientServerConnection.Instance.FindCollection( typeof( Partition ), whereClause, properties ) as IDataServiceCollection;
 
-			return svsList as Partition;
+			Partition result = null;
+			if( svsList != null )
+			{
+				foreach( Partition partition in svsList )
+				{
+					result = partition;
+					break;
+				}
+
+				svsList.Dispose();
+			}
+
+			return result;
 		}
 
 		public IList<int> GetAllPartitions()
@@ -529,7 +541,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			collectionCriteria.TypeFullName = typeof( TimeInterval ).FullName;
 			collectionCriteria.WhereClause = String.Format( "(Protected = 0) AND (ScheduleID = {0}) AND (ParentClassType = '{1}') AND (NOT (HolidayGroupId IS NULL))",
 																											scheduleId, typeof( TimeSpec ).FullName );
-			collectionCriteria.Properties = new[] { "ObjectID" };
+			collectionCriteria.Properties = new[] { "HolidayGroupId" };
 
 			var collection =
 				ClientServerConnection.Instance.FindCollection( collectionCriteria ) as DataServiceCollection;
@@ -538,7 +550,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			{
 				if( dataRow != null )
 				{
-					groupIds.Add( (int)dataRow[ "ObjectID" ] );
+					groupIds.Add( (int)dataRow[ "HolidayGroupId" ] );
 				}
 			}
 
@@ -650,7 +662,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			collectionCriteria.TypeFullName = typeof( TimeInterval ).FullName;
 			collectionCriteria.WhereClause = String.Format( @"(Protected = 0) AND (ParentClassType = '{0}') AND (DurationTime > 0) AND (NOT (HolidayGroupId IS NULL)) AND ScheduleID = {1}",
 																											typeof( TimeSpec ).FullName, scheduleId );
-			collectionCriteria.Properties = new[] { "ObjectID" };
+			collectionCriteria.Properties = new[] { "HolidayGroupId" };
 
 			var collection =
 				ClientServerConnection.Instance.FindCollection( collectionCriteria ) as DataServiceCollection;
@@ -659,7 +671,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			{
 				if( dataRow != null )
 				{
-					ids.Add( (int)dataRow[ "ObjectID" ] );
+					ids.Add( (int)dataRow[ "HolidayGroupId" ] );
 				}
 			}
 
@@ -835,12 +847,14 @@ namespace LanneDex.CrossFire.Common.Objects
 						var existingIntervals = new TimeInterval[schedule.TimeIntervals.Count];
 						schedule.TimeIntervals.CopyTo( existingIntervals, 0 );
 
-						// Existing intervals are matched on GUID here, not on HolidayGroupId as in
-						// AssociateDoNotActivateHolidayGroupsToSchedule. The copy lets the query
-						// run over a snapshot while intervals are added to the schedule.
+						// Existing holiday intervals are matched on HolidayGroupId, as in
+						// AssociateDoNotActivateHolidayGroupsToSchedule; ordinary intervals (no
+						// group) never match, not even a new group that has no ID yet. The copy
+						// lets the query run over a snapshot while intervals are added to the
+						// schedule.
 						var filteredIntervals = from tia
 												in existingIntervals
-												where tia.GUID == holidayGroup.GUID
+												where tia.HolidayGroupId != int.MinValue && tia.HolidayGroupId == holidayGroup.ObjectID
 												select tia;
 
 						if( filteredIntervals.Count() == 0 )
