@@ -2296,10 +2296,10 @@ namespace LanneDex.CrossFire.Common.Objects
                 // time as often as its needed to reach or pass 'now'
                 TimeSpan secondsBetween = currentTime.Subtract(StartDateTime);
                 // Count whole intervals from StartDateTime to now, then step one further. Example:
-                // start 08:00, interval 1 h, now 10:20 gives 2.33, which rounds to 2, plus 1 makes
-                // 3, so the next activation is 11:00. Math.Round uses banker's rounding by
-                // default, so exact .5 values round to the even whole number.
-                double numberOFIntervals = Math.Round(secondsBetween.TotalSeconds / IntervalTime.TotalSeconds) + 1;
+                // start 08:00, interval 1 h, now 10:20 gives 2.33, which rounds down to 2, plus 1
+                // makes 3, so the next activation is 11:00. Math.Floor always rounds down, so any
+                // fraction of an interval is dropped.
+                double numberOFIntervals = Math.Floor(secondsBetween.TotalSeconds / IntervalTime.TotalSeconds) + 1;
                 nextActiveTime = StartDateTime.AddSeconds(numberOFIntervals * IntervalTime.TotalSeconds);
                 nextDeactiveTime = nextActiveTime.Add(DurationTime);
             }
