@@ -342,7 +342,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			get
 			{
-				object targetType = this["TargetType"];
+				object targetType = this["ScheduleClassType"];
 
 				if (targetType == null)
 					return null;
