@@ -25,12 +25,12 @@ namespace LanneDex.CrossFire.Common.Objects
             if (!fileName.EndsWith(this.FileExtension))
             {
                 if (FileExtension.StartsWith(".")){
-                    fileName = fileName.Substring(0, fileName.IndexOf("."));
+                    fileName = Path.GetFileNameWithoutExtension(fileName);
                 }
                 else{
                     // When the extension has no leading dot, the name keeps its own dot: "abc.txt"
                     // with "xml" becomes "abc.xml".
-                    fileName = fileName.Substring(0, fileName.IndexOf(".") + 1);
+                    fileName = Path.GetFileNameWithoutExtension(fileName) + ".";
                 }
 
                 fileName = string.Format(CultureInfo.CurrentCulture, "{0}{1}", fileName, FileExtension);
