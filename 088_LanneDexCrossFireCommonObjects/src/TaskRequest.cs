@@ -786,12 +786,12 @@ namespace LanneDex.CrossFire.Common.Objects
 
         public void SetConfigurationParam<TParamType>(string paramName, TParamType value)
         {
-            // The value is written only when the entry's IsNull is false; otherwise the call does
-            // nothing. The change lives in the decoded bag only, because nothing shown re-encodes
-            // it into XmlEncodedStateConfig.
-            if (!this.StateConfig[paramName].IsNull)
+            // The value is written only when the bag defines the parameter; otherwise the call does
+            // nothing. After a change the bag is re-encoded into XmlEncodedStateConfig.
+            if (this.StateConfig.AllProperties.Cast<string>().Contains(paramName))
             {
                 this.StateConfig[paramName].Value = value;
+                this.XmlEncodedStateConfig = XmlEncodeStateConfig(this.StateConfig);
             }
         }
 
