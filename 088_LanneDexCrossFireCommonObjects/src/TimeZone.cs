@@ -339,7 +339,10 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     // Runs under the lock so lookups never see the table between clearing and
                     // reloading.
-                    _TimeZoneCache.Clear();
+                    if (_TimeZoneCache != null)
+                    {
+                        _TimeZoneCache.Clear();
+                    }
 
                     // Get a collection of TimeZone objects.
                     _TimeZoneCache = ClientServerConnection.Instance.FindCollection(typeof(TimeZone), null, null) as IDataServiceCollection;
@@ -512,10 +515,14 @@ namespace LanneDex.CrossFire.Common.Objects
                         // falls back to the host zone here.
                         if (retval == 0)
                         {
-                            // Recurses with the host zone's ID. If the host zone is also not
-                            // cached and resolves to zero, this recursion does not end; the nested
-                            // call re-enters _lock, which is allowed on the same thread.
-                            retval = GetTimeZoneOffsetfromUTC(GetHostTimeZone());
+                            // Recurses with the host zone's ID unless that is the ID already being
+                            // looked up, so the recursion stops after one level; the nested call
+                            // re-enters _lock, which is allowed on the same thread.
+                            int hostTimeZoneID = GetHostTimeZone();
+                            if (hostTimeZoneID != TimeZoneID)
+                            {
+                                retval = GetTimeZoneOffsetfromUTC(hostTimeZoneID);
+                            }
                         }
                     }
                 }
