@@ -66,6 +66,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				if (!_typeMap.TryGetValue(type.FullName, out customResources))
 				{
 					customResources = new Dictionary<string, string>();
+					Thread.CurrentThread.CurrentUICulture = cultureInfo;
 					// No resources, so find any UDFs for this type and load all of the related resources.
 					foreach (FieldDescriptor fieldDescriptor in DataTypeService.Instance.GetTypeDescription(type.FullName).Where(field => field.IsUdf))
 					{
