@@ -375,9 +375,8 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             get
             {
-                // When unset this returns a new random GUID on every read, never Guid.Empty, so
-                // two reads of an unset value differ.
-                Guid returnValue = System.Guid.NewGuid();
+                // When unset this returns Guid.Empty.
+                Guid returnValue = Guid.Empty;
                 object propValue = this["UnifiedMapGUID"];
                 if (propValue != null)
                 {
