@@ -333,8 +333,8 @@ namespace LanneDex.CrossFire.Common.Objects
                 PartitionID = ((UnifiedMapLayer)base.Aggregate).PartitionID;
             }
 
-            // The unset getter returns a new GUID, never Guid.Empty. So this check fails only when
-            // Guid.Empty was assigned explicitly.
+            // The unset getter returns Guid.Empty, so this check fails when no layer GUID was
+            // set or Guid.Empty was assigned explicitly.
             if (UnifiedMapLayerGUID == Guid.Empty && Template == false )
                 throw new InvalidDataException();
         }
@@ -364,12 +364,12 @@ namespace LanneDex.CrossFire.Common.Objects
         [ToolTipText(typeof(UnifiedMapsIcons), "MapsIconsMapsIDToolTipText")]
         public virtual Guid UnifiedMapLayerGUID
         {
-            // With no stored value, each read returns a different new GUID. Compare or store the
+            // With no stored value, a read returns Guid.Empty. Compare or store the
             // value only after it has been set.
             get
             {
                 object thisValue = this["UnifiedMapLayerGUID"];
-                return thisValue == null ? Guid.NewGuid() : (Guid)thisValue;
+                return thisValue == null ? Guid.Empty : (Guid)thisValue;
             }
             set
             {
@@ -1413,16 +1413,15 @@ namespace LanneDex.CrossFire.Common.Objects
                 mapIcon.PartitionID = PartitionID;
 
                 mapIcon.RenderTargetType = RenderTargetType;
-                // Also resets the source's own Angle to 0, so the source loses its rotation as
-                // well as the copy.
-                mapIcon.Angle = this.Angle = 0;
+                // Copies the source's rotation to the copy.
+                mapIcon.Angle = Angle;
                 mapIcon.ScaleX = ScaleX;
                 mapIcon.ScaleY = ScaleY;
                 mapIcon.ScaleZ = ScaleZ;
                 mapIcon.X = X;
                 mapIcon.Y = Y;
-                // Also resets the source's own Z to 0.
-                mapIcon.Z = this.Z = 0;
+                // Copies the source's Z to the copy.
+                mapIcon.Z = Z;
                 mapIcon.Height = Height;
                 mapIcon.Width = Width;
                 mapIcon.TargetType = TargetType;
