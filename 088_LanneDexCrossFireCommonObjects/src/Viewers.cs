@@ -345,14 +345,14 @@ namespace LanneDex.CrossFire.Common.Objects
                         // Name property or, failing that, the translated name of its type. With no
                         // specific record, the referenced type's translated name is used, and the
                         // link stays unnamed if no type is set either.
-                        if (ReferenceId != 0)
+                        if (ReferenceId != 0 && ReferenceObjectType != null)
                         {
                             DataServiceObject referencedObject = ClientServerConnection.Instance.FindObject(ReferenceObjectType, ReferenceId, false) as DataServiceObject;
-                            if (referencedObject.Property.Contains("Name"))
+                            if (referencedObject != null && referencedObject.Property.Contains("Name"))
                             {
                                 viewerLink.Name = referencedObject.Property["Name"].ToString();
                             }
-                            else
+                            else if (referencedObject != null)
                             {
                                 viewerLink.Name = CoreUtilities.GetTranslatedNameFromType(referencedObject.GetType());
                             }
