@@ -1105,6 +1105,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 _changedFromHostToPanel = false;
                 _activeScheduleChanged = false;
                 _armScheduleChanged = false;
+                _timeZoneChanged = false;
 
                 if (_modifiedActionIDs != null)
                 {
@@ -1216,9 +1217,8 @@ namespace LanneDex.CrossFire.Common.Objects
                             _changedFromHostToPanel = true;                                               
                             break;
 
-                        // _timeZoneChanged is not cleared in the edit branch above, only in
-                        // Initialize. It stays set for later Validate calls on this instance, and
-                        // ValidateActions reads it to collect every action item ID.
+                        // _timeZoneChanged is cleared at the start of the edit branch above and in
+                        // Initialize. ValidateActions reads it to collect every action item ID.
                         case "TimeZoneID":
                             //if TimeZoneID is changed, no matter new or existing, the action items for time zone need to be reset
                             _timeZoneChanged = true;
@@ -1844,9 +1844,9 @@ namespace LanneDex.CrossFire.Common.Objects
                                 throw exception;
                             }
 
-                            if (item is IValidateAction) //SCR #500575
+                            if (actionItem.ActionObject is IValidateAction) //SCR #500575
                             {
-                                IValidateAction actionObject = item as IValidateAction;
+                                IValidateAction actionObject = actionItem.ActionObject as IValidateAction;
                                 if (actionObject != null)
                                 {
                                     actionObject.Validate(actionItem);
@@ -3494,7 +3494,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // The class type is stored by full name and resolved back through TypeManager. A
                 // stored value that is not a string reads as null.
-                if (value.FullName != null)
+                if (value != null && value.FullName != null)
                 {
                     this["ControllerClassType"] = value.FullName;
                     return;
