@@ -479,6 +479,11 @@ namespace LanneDex.CrossFire.Common.Objects
                         // Encryption needs only the public exponent and modulus. The private
                         // components are used only when decrypting.
                         byte[] bencrypt = RSAEncrypt(bpassword, new RSAParameters() { Exponent = ngParsExp1, Modulus = ngParsMod1 }, false);
+                        if (bencrypt == null)
+                        {
+                            _userPassword = uEncode.GetBytes(value);
+                            return;
+                        }
 
                         byte[] final = new byte[bencrypt.Length + 2];
                         final[0] = bMajorMinorVersion[0];
@@ -1150,7 +1155,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                 }
                                 // Removes the "or" of the last " or " and leaves the trailing
                                 // space, turning "... K=? or " into "... K=?  ".
-                                deleteQuery = deleteQuery.Remove(deleteQuery.Length - 3, 2);
+                                if (iterator == 1) deleteQuery = deleteQuery.Remove(deleteQuery.Length - 3, 2);
                                 deleteCommand.CommandText = deleteQuery;
                                 transaction = connection.BeginTransaction();
                                 deleteCommand.Transaction = transaction;
@@ -1176,7 +1181,14 @@ namespace LanneDex.CrossFire.Common.Objects
                                             transaction.Rollback();
                                         }
                                         connection = this.Connection;
+                                        OdbcCommand failedCommand = deleteCommand;
                                         deleteCommand = connection.CreateCommand();
+                                        while (failedCommand.Parameters.Count > 0)
+                                        {
+                                            OdbcParameter parameter = failedCommand.Parameters[0];
+                                            failedCommand.Parameters.Remove(parameter);
+                                            deleteCommand.Parameters.Add(parameter);
+                                        }
                                     }
                                 }
                             }
