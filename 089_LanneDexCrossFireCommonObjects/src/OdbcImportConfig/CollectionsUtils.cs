@@ -51,8 +51,8 @@ namespace LanneDex.CrossFire.Common.Objects.OdbcImportConfig
             //
             while (enum1.MoveNext() && enum2.MoveNext())
             {
-                // Throws if an element of the first collection is null.
-                if (enum1.Current.Equals(enum2.Current) == false)
+                // A null element is equal only to another null element.
+                if (Object.Equals(enum1.Current, enum2.Current) == false)
                 {
                     return false;
                 }
