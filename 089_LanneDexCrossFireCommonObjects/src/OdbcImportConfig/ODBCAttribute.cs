@@ -124,14 +124,14 @@ namespace LanneDex.CrossFire.Common.Objects.OdbcImportConfig
         }
 
         /// <summary>
-        /// Hashes the raw import field, not the fallback, so two attributes that are Equal through
-        /// the fallback can produce different hashes.
+        /// Hashes the import field after its fallback, so two attributes that are Equal through
+        /// the fallback produce the same hash.
         /// </summary>
         public override int GetHashCode()
         {
             int result = 17;
 
-            result = 37 * result + (_fieldToImport == null ? 0 : _fieldToImport.GetHashCode());
+            result = 37 * result + (FieldToImport == null ? 0 : FieldToImport.GetHashCode());
             result = 37 * result + (_ODBCAttributeName == null ? 0 : _ODBCAttributeName.GetHashCode());
             result = 37 * result + (_xmlSectionName == null ? 0 : _xmlSectionName.GetHashCode());
             result = 37 * result + (int)_odbcDatatype;
