@@ -286,14 +286,13 @@ namespace LanneDex.CrossFire.Common.Objects.OdbcImportConfig
         public OdbcConnection CreateConnection()
         {
             string dataSourceName = "DSN=" + DSNName;    
-            // A null user name is not equal to "", so it passes this test. DSNUserName.Trim()
-            // would then throw. The password is added only when a user name is also present, and
-            // it is not trimmed.
-            if (DSNUserName != "")
+            // A null or empty user name is skipped. The password is added only when a user name
+            // is also present, and it is not trimmed.
+            if (!string.IsNullOrEmpty(DSNUserName))
             {
                 dataSourceName = dataSourceName + ";UID=" + DSNUserName.Trim();
             }
-            if (DSNUserName != "" && DSNUserPassword != "")
+            if (!string.IsNullOrEmpty(DSNUserName) && DSNUserPassword != "")
             {
                 dataSourceName = dataSourceName + ";PWD=" + DSNUserPassword;              
             }
@@ -398,8 +397,11 @@ namespace LanneDex.CrossFire.Common.Objects.OdbcImportConfig
 
                     command.Parameters.Add(timeStampParam);
                 }
-                // The decorated name is used in "order by" even when no filter was added.
-                command.CommandText = command.CommandText + " order by " + tsName;
+                // For selects, the decorated name is used in "order by" even when no filter was added.
+                if (!deleteRecords)
+                {
+                    command.CommandText = command.CommandText + " order by " + tsName;
+                }
             }
             
             return command;

@@ -748,15 +748,14 @@ namespace LanneDex.CrossFire.Common.Objects.OdbcImportConfig
 
                 string connString = "DSN=" + connectConf.DSNName;
 
-                // A null user name is treated as set and Trim then throws, which is reported
-                // through OnException.
-                if (connectConf.DSNUserName != "")
+                // A null or empty user name is skipped.
+                if (!string.IsNullOrEmpty(connectConf.DSNUserName))
                 {
                     connString = connString + ";UID=" + connectConf.DSNUserName.Trim();
                 }
 
                 // The password is sent only together with a user name.
-                if (connectConf.DSNUserName != "" && connectConf.DSNUserPassword != "")
+                if (!string.IsNullOrEmpty(connectConf.DSNUserName) && connectConf.DSNUserPassword != "")
                 {
                     connString = connString + ";PWD=" + connectConf.DSNUserPassword;
                 }
