@@ -370,11 +370,11 @@ namespace LanneDex.CrossFire.Common.Objects.OdbcImportConfig
                 if (InternalSystemVariableHelper.IsTimestampNotNull(lastSeenTimeStamp))
                 {
                     timeStampParam = new OdbcParameter("@TimeStampField", ODBCParseSchema.GetOdbcTypes(tsType));
-                    if (ODBCParseSchema.GetOdbcTypes(tsType) == OdbcType.DateTime)
+                    if (ODBCParseSchema.GetOdbcTypes(tsType) == OdbcType.DateTime || ODBCParseSchema.GetOdbcTypes(tsType) == OdbcType.SmallDateTime)
                     {
                         // The stored timestamp is a tick count when the field type maps to
-                        // DateTime. For example, 630000000000000000 ticks becomes a DateTime
-                        // value. Otherwise the raw long is compared directly.
+                        // DateTime or SmallDateTime. For example, 630000000000000000 ticks
+                        // becomes a DateTime value. Otherwise the raw long is compared directly.
                         DateTime lastSeenDateTime = new DateTime(lastSeenTimeStamp);
                         timeStampParam.Value = lastSeenDateTime;
                         timeStampParam.Scale = 3;  // In milliseconds

@@ -543,9 +543,9 @@ namespace LanneDex.CrossFire.Common.Objects.OdbcImportConfig
         //get the odbcdatatypes
         public static OdbcType GetOdbcTypes(string dtype)
         {
-            // Matching is by substring in this order, so earlier checks win: "smallint" and
-            // "tinyint" hit "int" first, "nvarchar" hits "varchar", "varbinary" hits "binary",
-            // "smalldatetime" hits "datetime", and "ntext" hits "text".
+            // Matching is by substring in this order, so earlier checks win; the "int",
+            // "datetime", "varchar" and "binary" checks skip "smallint", "tinyint",
+            // "smalldatetime", "nvarchar" and "varbinary" so those reach their own checks.
             if (dtype.ToLower().Contains("Bigint".ToLower()) || dtype.ToLower().Contains("Int64".ToLower()))
             {
                 return OdbcType.BigInt;
@@ -556,7 +556,7 @@ namespace LanneDex.CrossFire.Common.Objects.OdbcImportConfig
                 return OdbcType.Bit;
             }
 
-            if (dtype.ToLower().Contains("datetime".ToLower()))
+            if (dtype.ToLower().Contains("datetime".ToLower()) && !dtype.ToLower().Contains("smalldatetime"))
             {
                 return OdbcType.DateTime;
             }
@@ -576,7 +576,7 @@ namespace LanneDex.CrossFire.Common.Objects.OdbcImportConfig
                 return OdbcType.Image;
             }
 
-            if (dtype.ToLower().Contains("int".ToLower()))
+            if (dtype.ToLower().Contains("int".ToLower()) && !dtype.ToLower().Contains("smallint") && !dtype.ToLower().Contains("tinyint"))
             {
                 return OdbcType.Int;
             }
@@ -611,7 +611,7 @@ namespace LanneDex.CrossFire.Common.Objects.OdbcImportConfig
                 return OdbcType.Timestamp;
             }
 
-            if (dtype.ToLower().Contains("binary".ToLower()))
+            if (dtype.ToLower().Contains("binary".ToLower()) && !dtype.ToLower().Contains("varbinary"))
             {
                 return OdbcType.Binary;
             }
@@ -626,7 +626,7 @@ namespace LanneDex.CrossFire.Common.Objects.OdbcImportConfig
                 return OdbcType.VarBinary;
             }
 
-            if (dtype.ToLower().Contains("varchar".ToLower()))
+            if (dtype.ToLower().Contains("varchar".ToLower()) && !dtype.ToLower().Contains("nvarchar"))
             {
                 return OdbcType.VarChar;
             }
