@@ -373,6 +373,7 @@ namespace LanneDex.CrossFire.Common.ReportServiceLayer
         {
             Section currentDetailSection = this.GetSection(SectionArea.Detail, null);
             _indexDetailSection = this.Sections.IndexOf(currentDetailSection);
+            currentDetailSection.Format -= OnDetailFormat;
             currentDetailSection.Format += OnDetailFormat;
 
             // For existing columns, when there is no access for column, change contents to *Field Deleted*,
@@ -574,11 +575,11 @@ namespace LanneDex.CrossFire.Common.ReportServiceLayer
         /// </summary>
         private void OnDetailFormat(object sender, EventArgs eArgs)
         {
-            // A negative position means no row was fetched, so the first section is hidden rather
+            // A negative position means no row was fetched, so the detail section is hidden rather
             // than printing empty content.
             if (_currentPosition < 0)
             {
-                Sections[0].Visible = false; // Hide whole detail section
+                Sections[_indexDetailSection].Visible = false; // Hide whole detail section
                 return;
             }
             foreach (ARControl control in Sections[_indexDetailSection].Controls)
@@ -1262,8 +1263,8 @@ namespace LanneDex.CrossFire.Common.ReportServiceLayer
                     int index = 0;
                     while (index < section.Controls.Count)
                     {
-                        // A control with a null DataField or Tag makes this throw.
-                        if (section.Controls[index].DataField.Equals(column.ColumnName) || section.Controls[index].Tag.Equals(column.ColumnName))
+                        // A control with a null DataField or Tag does not match on that value.
+                        if ((section.Controls[index].DataField != null && section.Controls[index].DataField.Equals(column.ColumnName)) || (section.Controls[index].Tag != null && section.Controls[index].Tag.Equals(column.ColumnName)))
                         {
                             section.Controls.RemoveAt(index);
                         }
