@@ -54,9 +54,15 @@ namespace LanneDex.CrossFire.Common.ReportServiceLayer
     public ICollection<IFileSender> CreateFileSenders(string encodedFileSenders)
     {
       StringReader sr = new StringReader(encodedFileSenders);
-      // The string must be XML produced by EncodeFileSenders; its root is a List of IFileSender,
-      // so the result casts to ICollection.
-      return Serializer.Deserialize(sr) as ICollection<IFileSender>;
+      // The string must be XML produced by EncodeFileSenders; its root is a list of sender
+      // objects, which are copied into a collection of IFileSender.
+      System.Collections.ArrayList items = Serializer.Deserialize(sr) as System.Collections.ArrayList;
+      if (items == null)
+        return null;
+      List<IFileSender> fileSenders = new List<IFileSender>();
+      foreach (object item in items)
+        fileSenders.Add(item as IFileSender);
+      return fileSenders;
     }
 
     /// <summary>
@@ -69,7 +75,7 @@ namespace LanneDex.CrossFire.Common.ReportServiceLayer
       StringWriter sw = new StringWriter();
       // The collection must hold only sender types known to the serializer, or serialization
       // fails.
-      Serializer.Serialize(sw, fileSenders);
+      Serializer.Serialize(sw, new System.Collections.ArrayList(fileSenders));
       return sw.ToString();
     }
 
@@ -86,7 +92,7 @@ namespace LanneDex.CrossFire.Common.ReportServiceLayer
           {
             //if we did not get mutex, just wait until other thread initialize property, and then we return estabilish object
             if (_serializer == null)
-              _serializer = new System.Xml.Serialization.XmlSerializer(typeof(List<IFileSender>), GetFileSenderTypes());
+              _serializer = new System.Xml.Serialization.XmlSerializer(typeof(System.Collections.ArrayList), GetFileSenderTypes());
           }
         }
         return _serializer;
