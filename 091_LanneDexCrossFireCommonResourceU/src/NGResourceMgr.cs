@@ -188,10 +188,10 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
         /// <param name="fullName">nativeFileName</param>
         public void OpenFile(string fullName)
         {
-            // Only the file name is kept as the current file, so target names are built relative
-            // to it. The current _isRuntime mode decides how it is opened.
+            // The full path is kept as the current file, so target names are built next to it.
+            // The current _isRuntime mode decides how it is opened.
             string fileName = fullName.Substring(fullName.LastIndexOf('\\') + 1);
-            _currentFile = fileName;
+            _currentFile = fullName;
             if (_isRuntime)
             {
                 OpenResourceFile(fullName);
@@ -212,7 +212,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
         /// <param name="moduleName">module name</param>
         public void OpenFile(string fileName, string moduleName)
         {
-            string fullName = fileName + "\\" + moduleName;
+            string fullName = String.IsNullOrEmpty(moduleName) ? fileName : fileName + "\\" + moduleName;
             _currentFile  = fullName;
             
             // A module name selects compiled-library mode; an empty one means a .resx.
@@ -437,6 +437,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
             }
 
             rootNode = tempDocument.SelectSingleNode("Root");
+            List<XmlNode> handledNodes = new List<XmlNode>();
             foreach (XmlNode node in rootNode.SelectNodes("data"))
             {
                 source      = node.Attributes["Source"].Value;
@@ -463,13 +464,18 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                     }
                     // An entry is dropped once handled, and also when its Temp file is already
                     // gone, because there is nothing left to apply.
-                    rootNode.RemoveChild(node);
+                    handledNodes.Add(node);
 
                 }
                 catch (IOException)
                 { }
                 catch (NotSupportedException)
                 { }
+            }
+
+            foreach (XmlNode handledNode in handledNodes)
+            {
+                rootNode.RemoveChild(handledNode);
             }
 
             // The file is deleted only when every entry was applied.
@@ -484,8 +490,24 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                 // remaining replacements are retried at the next logon. This needs write access to
                 // HKLM, and OpenSubKey returns null if the key cannot be opened.
                 String command = AppDomain.CurrentDomain.BaseDirectory + _ngResEditor + " restart";
-                RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\RunOnce", true);
-                registryKey.SetValue("MUI Editor", command);
+                try
+                {
+                    using (RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\RunOnce", true))
+                    {
+                        if (registryKey != null)
+                        {
+                            registryKey.SetValue("MUI Editor", command);
+                        }
+                    }
+                }
+                catch (System.Security.SecurityException securityException)
+                {
+                    Utilities.XFTrace(_traceSwitch, TraceLevel.Error, "InitializeResourceFiles: ", securityException.Message);
+                }
+                catch (UnauthorizedAccessException unauthorizedException)
+                {
+                    Utilities.XFTrace(_traceSwitch, TraceLevel.Error, "InitializeResourceFiles: ", unauthorizedException.Message);
+                }
                 string strMsg = Properties.Resources.RebootSystem;
                 ShowErrorMessage(strMsg, Properties.Resources.ResourceEditor);
 
@@ -810,6 +832,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
             string      assemblyName    = filePart.Substring(0, filePart.LastIndexOf('.'));
 
             AssemblyBuilder assemblyBuilder = null;
+            AssemblyBuilder tempAssemblyBuilder = null;
 
             try
             {
@@ -840,6 +863,11 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
 
                 ModuleBuilder   moduleBuilder   = assemblyBuilder.DefineDynamicModule(assemblyName, filePart);
 
+                tempAssemblyBuilder     = domain.DefineDynamicAssembly(assemName, AssemblyBuilderAccess.Save, path);
+                SetAssemblyCustomAttribute(tempAssemblyBuilder);
+                tempAssemblyBuilder.DefineVersionInfoResource();
+                ModuleBuilder   tempModuleBuilder   = tempAssemblyBuilder.DefineDynamicModule(assemblyName, tempFile);
+
                 // One timestamp is shared by all resources of this library. It uses the invariant
                 // culture so DateTime.Parse with the invariant culture can read it back.
                 string    modifiedTime    = System.DateTime.UtcNow.ToString(CultureInfo.InvariantCulture);
@@ -847,6 +875,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                 foreach (string name in tempAssembly.GetManifestResourceNames())
                 {
                     writer = moduleBuilder.DefineResource(name, _description, ResourceAttributes.Public);
+                    IResourceWriter tempWriter = tempModuleBuilder.DefineResource(name, _description, ResourceAttributes.Public);
 
                     ResourceReader reader = new ResourceReader(tempAssembly.GetManifestResourceStream(name));
                     IDictionaryEnumerator itemsEnum = reader.GetEnumerator();
@@ -861,11 +890,13 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                             continue;
                         }
                         writer.AddResource(key, itemsEnum.Value);
+                        tempWriter.AddResource(key, itemsEnum.Value);
                     }
 
                     // Every rewritten resource gets a stamp, so IsFileModified will treat it as
                     // edited during a later upgrade.
                     writer.AddResource(_lormezaModifiedTime, modifiedTime);
+                    tempWriter.AddResource(_lormezaModifiedTime, modifiedTime);
                     reader.Close();
                 }
 
@@ -897,11 +928,13 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                 // leaves no .tmp behind.
                 if (!nFlag)
                 {
-                    assemblyBuilder.Save(tempFile);
+                    tempAssemblyBuilder.Save(tempFile);
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception exception)
+            {
+                Utilities.XFTrace(_traceSwitch, TraceLevel.Error, "UpdateNewSnkAndVersion: ", exception.Message);
+            }
         }
 
 /*************************************************************************************/
@@ -1022,7 +1055,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                             {
                                 string      temp    = traget.Replace(_dllExtension, ".tmp");
 
-                                File.Copy(traget, temp, true);
+                                File.Copy(sourceFile, temp, true);
 
                                 SaveTempDllToNGResetXml(temp, traget, true);
 
