@@ -303,7 +303,15 @@ namespace LanneDex.CrossFire.Common.Shared
                     }
                     else
                     {
-                    args.SetValue(Convert.ChangeType(argValuesArray[i], parameterInfo[i].ParameterType), i);
+                    System.Type conversionType = Nullable.GetUnderlyingType(parameterInfo[i].ParameterType) ?? parameterInfo[i].ParameterType;
+                    if (conversionType.IsEnum)
+                    {
+                        args.SetValue(Enum.ToObject(conversionType, Convert.ChangeType(argValuesArray[i], Enum.GetUnderlyingType(conversionType))), i);
+                    }
+                    else
+                    {
+                    args.SetValue(Convert.ChangeType(argValuesArray[i], conversionType), i);
+                    }
                 }
             }
             }
