@@ -486,9 +486,9 @@ namespace LanneDex.CrossFire.Common.Shared
             if (table != null && columnName != null)
             {
                 var col = table.Columns[columnName];
-                // Each DataColumn gets a single wrapper that is created on first use. The second
+                // Each DataColumn gets a single wrapper that is created on first use. The
                 // lookup inside the lock stops two threads from both adding the same column.
-                if (col != null && !_columnCache.TryGetValue(col, out xcol))
+                if (col != null)
                 {
                     lock (_columnCache)
                     {
