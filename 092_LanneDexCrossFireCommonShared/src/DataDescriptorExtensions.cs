@@ -291,6 +291,16 @@ namespace LanneDex.CrossFire.Common.Shared
                         for (int index = 0; index < childColumns.Length; index++)
                         {
                             childColumns[index] = child.Columns[childColumns[index].ColumnName];
+                            // String sample values carry the column name, so a differently named
+                            // child key takes the parent key's values to keep the rows related.
+                            if (childColumns[index].DataType == typeof(string) && parentColumns[index].DataType == typeof(string)
+                                && childColumns[index].ColumnName != parentColumns[index].ColumnName)
+                            {
+                                for (int rowIndex = 0; rowIndex < child.Rows.Count && rowIndex < parent.Rows.Count; rowIndex++)
+                                {
+                                    child.Rows[rowIndex][childColumns[index]] = parent.Rows[rowIndex][parentColumns[index]];
+                                }
+                            }
                         }
                         DataRelation resultRelation = new DataRelation(relation.RelationName, parentColumns, childColumns);
                         dataResult.Relations.Add(resultRelation);
