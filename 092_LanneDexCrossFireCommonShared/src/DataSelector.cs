@@ -416,18 +416,16 @@ namespace LanneDex.CrossFire.Common.Shared
     public static class ImageUtilities
     {
         /// <summary>
-        /// Returns null for null data. The stream is disposed once the image is built, and GDI+ may
-        /// need its source stream for the image's lifetime, so later use of the image can fail.
+        /// Returns null for null data. The stream is left open once the image is built, since GDI+ may
+        /// need its source stream for the image's lifetime.
         /// </summary>
         public static System.Drawing.Image ConvertImageData(byte[] imageData)
         {
             System.Drawing.Image image = null;
             if (imageData != null)
             {
-                using (var stream = new MemoryStream(imageData))
-                {
-                    image = System.Drawing.Image.FromStream(stream);
-                } 
+                var stream = new MemoryStream(imageData);
+                image = System.Drawing.Image.FromStream(stream);
             }
             return image;
         }
