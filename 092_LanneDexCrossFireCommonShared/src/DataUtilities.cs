@@ -597,18 +597,14 @@ namespace LanneDex.CrossFire.Common.Shared
 		private static ClassInfo GetClassInfo(Type objectType)
 		{
 			ClassInfo info = null;
-			// this lookup is not probably thread safe
+			// The lookup and the add are made under the same lock as the refresh handler.
 			//Lookup the class info to see if it has been loaded.
-			if (!_classInfoLookup.TryGetValue(objectType.FullName, out info))
+			lock (_classInfoLookup)
 			{
-				lock (_classInfoLookup)
+				if (!_classInfoLookup.TryGetValue(objectType.FullName, out info))
 				{
-					//Recheck the cache to see if the class info has been added.
-					if (!_classInfoLookup.TryGetValue(objectType.FullName, out info))
-					{
-						info = new ClassInfo(objectType);
-						_classInfoLookup.Add(objectType.FullName, info);
-					}
+					info = new ClassInfo(objectType);
+					_classInfoLookup.Add(objectType.FullName, info);
 				}
 			}
 			return info;
@@ -1816,15 +1812,15 @@ namespace LanneDex.CrossFire.Common.Shared
                 ServerResult response = ClientServerConnection.Instance.ServiceRequest(interfaceType, interfaceMethod, args);
 
                 result = default (T);
-                if (response != null)
+                if (response != null && response.OperationResult != null)
                 {
                     // The direct cast throws when OperationResult is not a T, for example a boxed
                     // value of a different type. A value-type T never equals null here, so a
-                    // successful call always returns true even for the default value.
+                    // non-null result always returns true even for the default value.
                     result = (T)response.OperationResult;
                 }
 
-                if (result == null)
+                if (result == null || (response != null && response.OperationResult == null))
                 {
                     if (response != null)
                     {
