@@ -576,7 +576,7 @@ namespace LanneDex.CrossFire.Common.Shared
                 CollectionCriteria craft = new CollectionCriteria(coreDSO.TypeFullName, "ObjectID = ?", new object[] { (int)objID }, propertyNames.ToArray());
                 craft.CollectionOptions = CollectionOptions.NoRights;
 
-                DataServiceCollection dsoCollection = ClientServerConnection.Instance.FindCollection(craft) as DataServiceCollection;
+                DataServiceCollection dsoCollection = DataUtilities.Downcast<DataServiceCollection>(ClientServerConnection.Instance.FindCollection(craft));
 
                 foreach (LookUpIDAttribute theLookup in lookupPropertyAttributes)
                 {
@@ -1575,7 +1575,7 @@ namespace LanneDex.CrossFire.Common.Shared
                         isPartitioned = true;
                     }
 
-                    dsoCollection = ClientServerConnection.Instance.FindCollection(attrib.TargetType, null, null, propertyList.ToArray()) as DataServiceCollection;
+                    dsoCollection = DataUtilities.Downcast<DataServiceCollection>(ClientServerConnection.Instance.FindCollection(attrib.TargetType, null, null, propertyList.ToArray()));
                 }
 
                 foreach (DataRow theRow in dsoCollection.DataTable.Rows)
