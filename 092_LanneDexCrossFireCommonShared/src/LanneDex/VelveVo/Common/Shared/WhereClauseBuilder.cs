@@ -281,10 +281,10 @@ namespace LanneDex.CrossFire.Common.Shared
 				// The key is matched on both Field and ClassField only when both are set and the
 				// key is not a GUID.
 				var mixOK = ( !string.IsNullOrEmpty( qok.Field ) && !string.IsNullOrEmpty( qok.ClassField ) && ( qok.QueryType != QueryObjectType.GUID ) );
-				if ( qok.QueryType == QueryObjectType.QueryObjectType )
+				if ( qok.QueryType == QueryObjectType.QueryObjectType && expression.Operator == QueryOperator.Contains )
 				{
 					// in engine QueryObjectType.QueryObjectType is same  as QueryObjectTypeContains and so we do translation now
-					expression.Operator = QueryOperator.Contains;
+					expression.Operator = QueryOperator.Equals;
 				}
 
 				if ( expression.Operator == QueryOperator.Equals )
@@ -298,7 +298,8 @@ namespace LanneDex.CrossFire.Common.Shared
 						if ( ( qok.QueryType == QueryObjectType.QueryObjectType ) || !mixOK || qok.Index > 0 )
 						{
 							_whereClause.Append( tableName + qok.Field );
-							_whereClause.Append( " = ?" );
+							// A type-only key's value has "%" for the object ID (see GetFieldValue), so it is matched with LIKE.
+							_whereClause.Append( qok.QueryType == QueryObjectType.QueryObjectType ? " LIKE ?" : " = ?" );
 							_whereClauseArgs.Add( qok.GetFieldValue() );
 							operand = null;
 						}
@@ -363,7 +364,7 @@ namespace LanneDex.CrossFire.Common.Shared
 					{
 						if ( ( qok.QueryType == QueryObjectType.QueryObjectType ) || !mixOK || qok.Index > 0 )
 						{
-							_whereClause.Append( " " + tableName + qok.Field + " <> ?" );
+							_whereClause.Append( " " + tableName + qok.Field + ( qok.QueryType == QueryObjectType.QueryObjectType ? " NOT LIKE ?" : " <> ?" ) );
 							_whereClauseArgs.Add( qok.GetFieldValue() );
 							operand = null;
 						}
