@@ -485,7 +485,7 @@ namespace LanneDex.CrossFire.Common.Shared
         {
             // When only a reader has attached, any other thread counts as the writer; this is what
             // lets a thread that never wrote close the stream as the writer.
-            return (this.IsAttached() && this._writingThreadID == 0) || Thread.CurrentThread.ManagedThreadId == this._writingThreadID;
+            return (this.IsAttached() && this._writingThreadID == 0 && !this.IsReadingThread()) || Thread.CurrentThread.ManagedThreadId == this._writingThreadID;
         }
 
         /// <summary>
