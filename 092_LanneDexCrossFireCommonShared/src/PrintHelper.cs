@@ -46,6 +46,9 @@ namespace LanneDex.CrossFire.Common.Shared
     private Font _headerFont;
     private Font _footerFont;
     private Font _bodyFont;
+    private bool _ownsHeaderFont;
+    private bool _ownsFooterFont;
+    private bool _ownsBodyFont;
 
     //Print Title
     private String _title;
@@ -206,16 +209,19 @@ namespace LanneDex.CrossFire.Common.Shared
       if (_bodyFont == null)
       {
         _bodyFont = new Font("TimesNewRoman", 10);
+        _ownsBodyFont = true;
       }
 
       if (_footerFont == null)
       {
         _footerFont = new Font("TimesNewRoman", 10);
+        _ownsFooterFont = true;
       }
 
       if (_headerFont == null)
       {
         _headerFont = new Font("TimesNewRoman", 10);
+        _ownsHeaderFont = true;
       }
 
       if (OnBeginPrint != null)
@@ -226,8 +232,8 @@ namespace LanneDex.CrossFire.Common.Shared
 
 
     /// <summary>
-    /// Disposes all three fonts, including ones the caller assigned, so fonts set through the
-    /// properties must be set again before the next print.
+    /// Disposes only the default fonts created in BeginPrint; fonts set through the properties are
+    /// kept for the next print.
     /// </summary>
     public virtual void EndPrint(Object sender, PrintEventArgs e)
     {
@@ -236,12 +242,24 @@ namespace LanneDex.CrossFire.Common.Shared
         OnEndPrint(sender, e);
       }
 
-      _bodyFont.Dispose();
-      _bodyFont = null;
-      _headerFont.Dispose();
-      _headerFont = null;
-      _footerFont.Dispose();
-      _footerFont = null;
+      if (_ownsBodyFont)
+      {
+        _bodyFont.Dispose();
+        _bodyFont = null;
+        _ownsBodyFont = false;
+      }
+      if (_ownsHeaderFont)
+      {
+        _headerFont.Dispose();
+        _headerFont = null;
+        _ownsHeaderFont = false;
+      }
+      if (_ownsFooterFont)
+      {
+        _footerFont.Dispose();
+        _footerFont = null;
+        _ownsFooterFont = false;
+      }
 
       _currentPage = 0;
       _currentPosition = 0;
