@@ -34,7 +34,6 @@ namespace LanneDex.CrossFire.Common.Shared
     /// The Type is cached beside its name; setting PropertyTypeName clears it so a stale type is
     /// never returned.
     /// </summary>
-    [DataMember]
     private Type _propertyType;
 
     private IQueryEditorAdapter _queryEditorAdapter;
