@@ -929,7 +929,10 @@ namespace LanneDex.CrossFire.Common.Shared
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                return ((_columnTitle != null ? _columnTitle.GetHashCode() : 0) * 397) ^ (_tag != null ? _tag.GetHashCode() : 0);
+            }
         }
         /// <summary> The format of the string is <c>Column Title</c> &lt; <c>UnDelimited List</c> &gt; (<c>X</c> / <c>Y</c>).</summary>
         public override string ToString()
