@@ -25,9 +25,9 @@ namespace LanneDex.CrossFire.Common.Shared
         /// <returns>true if the method succeeded. Otherwise, false.</returns>
         public static bool GetGroups(ICollection _Icol)
         {
-            // If _Icol is not a List<string>, this gives null and the first Add throws
-            // NullReferenceException, so only List<string> really works.
-            List<string> strGrpNames = _Icol as List<string>;
+            // If _Icol does not implement IList, this gives null and the first Add throws
+            // NullReferenceException.
+            IList strGrpNames = _Icol as IList;
 
             uint dwLevel = 1;
             // MAX_PREFERRED_LENGTH asks NetAPI to return every entry in one buffer, so no resume
@@ -85,9 +85,8 @@ namespace LanneDex.CrossFire.Common.Shared
         /// <returns>true if the method succeeded. Otherwise, false.</returns>
         public static bool GetGroupsAndDescription(ICollection _Icol)
         {
-            // Only a List<GroupAndDescription> works here; anything else gives null and fails on
-            // Add.
-            List<GroupAndDescription> strGrpNames = _Icol as List<GroupAndDescription>;
+            // Any IList works; a collection without IList gives null and fails on Add.
+            IList strGrpNames = _Icol as IList;
 
             uint dwLevel = 1;
             uint dwPrefMaxLen = 0xFFFFFFFF;   // Maximum out up to 4 billions bytes - or the limit of available memory.
@@ -134,8 +133,8 @@ namespace LanneDex.CrossFire.Common.Shared
         /// <returns>true if the method succeeded. Otherwise, false.</returns>
         public static bool GetUsers(ICollection _Icol)
         {
-            // Only a List<string> works; any other collection gives null and fails on Contains.
-            List<string> strUsers = _Icol as List<string>;
+            // Any IList works; a collection without IList gives null and fails on Contains.
+            IList strUsers = _Icol as IList;
             List<string> strGroups = new List<string>();
             // The result of this call is ignored; if no groups are found, the loop does nothing
             // and the method returns false.
