@@ -162,15 +162,33 @@ namespace LanneDex.CrossFire.Common.Shared
                 XmlWriter writer = XmlWriter.Create(OutputStream, xmlSettings);
                 // The output is declared as standalone="yes".
                 writer.WriteStartDocument(true);
-                OutputElement(writer, _rootElement);
+                OutputElement(writer, _rootElement, new XmlNamespaceManager(new NameTable()));
                 writer.WriteEndDocument();
                 writer.Flush();
             }
         }
 
-        private void OutputElement(XmlWriter writer, XmlElement xmlElement)
+        private void OutputElement(XmlWriter writer, XmlElement xmlElement, XmlNamespaceManager namespaces)
         {
-            writer.WriteStartElement(xmlElement.Name);
+            namespaces.PushScope();
+            foreach (var attribute in xmlElement.Attributes.Values)
+            {
+                if (attribute.Name == "xmlns" || attribute.Name.StartsWith("xmlns:"))
+                {
+                    namespaces.AddNamespace(attribute.Name.Length == 5 ? string.Empty : attribute.Name.Substring(6), attribute.Value);
+                }
+            }
+
+            string elementPrefix = string.Empty;
+            string elementLocalName = xmlElement.Name;
+            int colonIndex = elementLocalName.IndexOf(':');
+            if (colonIndex >= 0)
+            {
+                elementPrefix = elementLocalName.Substring(0, colonIndex);
+                elementLocalName = elementLocalName.Substring(colonIndex + 1);
+            }
+
+            writer.WriteStartElement(elementPrefix, elementLocalName, namespaces.LookupNamespace(elementPrefix));
 
             // Write Attributes.
             foreach (var attribute in xmlElement.Attributes.Values)
@@ -178,9 +196,9 @@ namespace LanneDex.CrossFire.Common.Shared
                 if (attribute.Name.Contains(":"))
                 {
                     string[] attributeNames = attribute.Name.Split(':');
-                    // An attribute named "p:x" is written as local name x in namespace URI "p", so
-                    // the prefix itself is treated as the namespace URI.
-                    writer.WriteAttributeString(attributeNames[1], attributeNames[0], attribute.Value);
+                    // An attribute named "p:x" is written as local name x with prefix p, in the
+                    // namespace that p is bound to.
+                    writer.WriteAttributeString(attributeNames[0], attributeNames[1], namespaces.LookupNamespace(attributeNames[0]), attribute.Value);
                 }
                 else
                 {
@@ -198,10 +216,11 @@ namespace LanneDex.CrossFire.Common.Shared
             // Write Child Elements.
             foreach (var childElement in xmlElement.ChildElements.Values)
             {
-                OutputElement(writer, childElement);
+                OutputElement(writer, childElement, namespaces);
             }
 
             writer.WriteEndElement();
+            namespaces.PopScope();
         }
     }
 
