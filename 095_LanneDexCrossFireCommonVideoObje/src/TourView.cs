@@ -155,8 +155,8 @@ namespace LanneDex.CrossFire.Common.VideoObjects
             // Set the ObjectKey.
             set
             {
-                // The key object itself is stored under "Name", not a string taken from it.
-                this["Name"] = value;
+                // The key's first value is stored under "Name" as a string.
+                this["Name"] = (value == null || ((ObjectIdentifier)value).Values == null || ((ObjectIdentifier)value).Values[0] == null) ? null : ((ObjectIdentifier)value).Values[0].ToString();
             }
         }
 
