@@ -165,7 +165,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
 		/// <summary>
 		/// The operator needs edit rights on TourView in the old partition. If any TourView has
-		/// ServerID equal to this tour's ObjectID, they also need those rights in the new
+		/// TourID equal to this tour's ObjectID, they also need those rights in the new
 		/// partition. With no views, only the old partition is checked. With a null operator, no
 		/// rights are checked and no views are loaded.
 		/// </summary>
@@ -174,7 +174,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 			string text = "LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor";
 			bool flag = false;
 			DataServiceCollection dataServiceCollection = null;
-			string conditionString = "ServerID = ? ";
+			string conditionString = "TourID = ? ";
 			object[] arguments = new object[]
 			{
 				this.ObjectID
