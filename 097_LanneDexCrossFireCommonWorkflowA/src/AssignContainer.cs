@@ -127,7 +127,7 @@ namespace LanneDex.CrossFire.Common.WorkflowActivities
                         }
                     }
 
-                    if (OrderBy.Count > 1 && orderedContainer != null)
+                    if (orderedContainer != null)
                     {
                         results = orderedContainer.ToList();
                     }
