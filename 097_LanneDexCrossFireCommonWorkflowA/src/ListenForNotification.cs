@@ -343,25 +343,27 @@ namespace LanneDex.CrossFire.Common.WorkflowActivities
         }
 
         /// <summary>
-        /// There is nothing to unregister until Execute has set a bookmark name.
+        /// The bookmark name is derived from the activity instance id, as in Execute.
         /// </summary>
         private void UnregisterForNotification(NativeActivityContext context)
         {
-            if (!String.IsNullOrEmpty(_bookmarkName))
+            string bookmarkName = String.Format("Notify{0}", context.ActivityInstanceId);
+            if (!String.IsNullOrEmpty(bookmarkName))
             {
                 XFNotificationExtension xfNotificationExtension = GetXFNotificationExtension(context);
                 if (xfNotificationExtension != null)
                 {
-                    xfNotificationExtension.UnregisterForNotification(_bookmarkName);
+                    xfNotificationExtension.UnregisterForNotification(bookmarkName);
                 }
             }
         }
 
         private void RemoveBookmark(NativeActivityContext context)
         {
-            if (!String.IsNullOrEmpty(_bookmarkName))
+            string bookmarkName = String.Format("Notify{0}", context.ActivityInstanceId);
+            if (!String.IsNullOrEmpty(bookmarkName))
             {
-                context.RemoveBookmark(_bookmarkName);
+                context.RemoveBookmark(bookmarkName);
             }
         }
 
@@ -370,7 +372,7 @@ namespace LanneDex.CrossFire.Common.WorkflowActivities
             // Built from the activity instance id, so each running instance gets its own name; an
             // id of 7 gives Notify7. The same string is used both to register with the extension
             // and to name the bookmark.
-            _bookmarkName = String.Format("Notify{0}", context.ActivityInstanceId);
+            string bookmarkName = String.Format("Notify{0}", context.ActivityInstanceId);
 
             // Entries without a type are ignored. The two arrays below stay parallel:
             // filterProperties[i] holds the selected names for types[i].
@@ -383,7 +385,7 @@ namespace LanneDex.CrossFire.Common.WorkflowActivities
 
             if (xfNotificationExtension != null)
             {
-                xfNotificationExtension.RegisterForNotification<T>(_bookmarkName, types, filterProperties, NotificationReturn);
+                xfNotificationExtension.RegisterForNotification<T>(bookmarkName, types, filterProperties, NotificationReturn);
             }
 
             if (_notificationBookmarkCallback == null)
@@ -393,7 +395,7 @@ namespace LanneDex.CrossFire.Common.WorkflowActivities
 
             // MultipleResume keeps the bookmark after each resumption, so the activity stays
             // running and takes every notice until RemoveBookmark is called.
-            context.CreateBookmark(_bookmarkName, _notificationBookmarkCallback, BookmarkOptions.MultipleResume);
+            context.CreateBookmark(bookmarkName, _notificationBookmarkCallback, BookmarkOptions.MultipleResume);
 
         }
 
