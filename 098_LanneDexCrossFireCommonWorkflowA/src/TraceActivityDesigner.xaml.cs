@@ -65,9 +65,10 @@ namespace LanneDex.CrossFire.Common.WorkflowActivities.Design
                             // Only a two-part "Type.Member" text is parsed, e.g.
                             // "TraceLevel.Warning" gives Warning; other text is returned as the
                             // raw string.
-                            if (splits.Length == 2)
+                            TraceLevel parsedLevel;
+                            if (splits.Length == 2 && Enum.TryParse(splits[1], out parsedLevel))
                             {
-                                convertedValue = Enum.Parse(typeof(TraceLevel), splits[1]);
+                                convertedValue = parsedLevel;
                             }
                         }
                     }
