@@ -117,6 +117,7 @@ namespace LanneDex.CrossFire.Common.WorkflowActivities.Design
                 // Decoding with WPF first means an unreadable image throws here and is traced,
                 // leaving the result null.
                 System.Windows.Media.Imaging.BitmapFrame.Create(imageStream);
+                imageStream.Seek(0, SeekOrigin.Begin);
                 retVal = System.Drawing.Image.FromStream(imageStream);
             }
             catch (Exception ex)
