@@ -201,8 +201,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
             }
             finally
             {
-                IsDisposed = true; //prevent upstream attempted notify calls which will eat the Cache's thread until timeout
-                //dispose this session
+                //dispose this session - Dispose sets IsDisposed first to prevent upstream attempted notify calls which will eat the Cache's thread until timeout
                 Dispose();
             }
         }
@@ -1489,7 +1488,10 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                         {
 							if (clientInfo != null)
 							{ 
-								_applicationsCurrentlyRegistering.Remove(clientInfo.ApplicationID);
+								lock (_registrationLock)
+								{
+									_applicationsCurrentlyRegistering.Remove(clientInfo.ApplicationID);
+								}
 							}
                         }
                     }
@@ -3619,7 +3621,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                             }
                         }
 
-                        if (m_isDisposed)
+                        if (m_isDisposed || m_Count == 0)
                             return;
 
                         m_Count--;
