@@ -22,5 +22,16 @@ namespace Microsoft.ServiceBus.Messaging
         {
             return (T)_body;
         }
+
+        public BrokeredMessage Clone()
+        {
+            var copy = new BrokeredMessage(_body) { Label = Label };
+            foreach (var property in Properties)
+            {
+                copy.Properties[property.Key] = property.Value;
+            }
+
+            return copy;
+        }
     }
 }

@@ -218,15 +218,17 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer.LoadBalancer.MessageBro
         private void ExecuteRetry(MessageClientEntity entity, BrokeredMessage notificationMessage)
         {
             // Retry
+            if (notificationMessage == null)
+                return;
             int iTryCount = 0;
             while (iTryCount < 5)
             {
                 try
                 {
                     if (entity is TopicClient)
-                        (entity as TopicClient).Send(notificationMessage);
+                        (entity as TopicClient).Send(notificationMessage.Clone());
                     else if (entity is QueueClient)
-                        (entity as QueueClient).Send(notificationMessage);
+                        (entity as QueueClient).Send(notificationMessage.Clone());
                     break;
                 }
                 catch (Exception)
