@@ -429,8 +429,8 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
             var dso = CreateDSOFromWebObject(objectToSave);
             if (dso != null)
             {
-                //If the web object has contains the key for operator name use it if not then try and find the operator name from the security context
-                if (objectToSave.ContainsKey("OperatorName"))
+                //If the web object contains the key for operator name and it matches the security context use it, if not then use the operator name from the security context
+                if (objectToSave.ContainsKey("OperatorName") && string.Equals(Convert.ToString(objectToSave["OperatorName"]), OperationContext.Current.ServiceSecurityContext.WindowsIdentity.Name, StringComparison.OrdinalIgnoreCase))
                 {
                     operatorNameToPass = objectToSave["OperatorName"].ToString();
                 }
@@ -734,11 +734,12 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 
                 typesToRegister = typesToRegisters.ToArray();
                 int countAddedProperties = 0;
-                for (int i = 0; countAddedProperties < properties.Count; i++)
+                int maxGroupIndex = properties.Keys.Select(GetPropertyGroupIndex).DefaultIfEmpty(-1).Max();
+                for (int i = 0; countAddedProperties < properties.Count && i <= maxGroupIndex; i++)
                 {
                     foreach (var key in properties.Keys)
                     {
-                        if (key.StartsWith("PropertiesToRegister-" + i))
+                        if (GetPropertyGroupIndex(key) == i)
                         {
                             propertiesToRegister.Add(properties[key]);
                         }
@@ -749,6 +750,18 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                 }
             }
             RegisterTypeLevelNotification(typesToRegister, typeFullName, NotificationReturn.ObjectID | NotificationReturn.DataServiceObjectProxy, DataProperties, false);
+        }
+
+        private static int GetPropertyGroupIndex(string key)
+        {
+            const string prefix = "PropertiesToRegister-";
+            if (key == null || !key.StartsWith(prefix))
+                return -1;
+            int end = prefix.Length;
+            while (end < key.Length && char.IsDigit(key[end]))
+                end++;
+            int index;
+            return int.TryParse(key.Substring(prefix.Length, end - prefix.Length), out index) ? index : -1;
         }
 
         public void RegisterSession(Message message)
