@@ -158,17 +158,18 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             // By 'counting' I mean the the range of SIZE that encompasses the final range boundaries for a machine.
             int subBoundaryWidth = (allocations.Any()) ? allocations.Max(r => 1 + r.RangeEnd - r.RangeStart) : requestedAllocationSize;
             // The sub-map divides the slot into cells as wide as the widest range already in it.
-            // The offset makes slot-relative cell indexes start at 0.
-            var subLinearAllocMap = CreateAllocMap(allocations.OrderBy(r => r.RangeEnd).ToList(), maxAllocationRange, subBoundaryWidth, slotStart);
+            // The offset makes slot-relative cell indexes start at 0; in slot 0 the map covers
+            // only 5000 up to the slot end, so no cell runs into the next slot.
+            var subLinearAllocMap = CreateAllocMap(allocations.OrderBy(r => r.RangeEnd).ToList(), slotEnd + 1 - slotStart, subBoundaryWidth, slotStart);
 
             var allocSlotIndex = FindSlotWithSpace(subBoundaryWidth, requestedAllocationSize, subLinearAllocMap);
 
             if (allocSlotIndex < 0) return null;
 
             newAlloc = new AllocationRange();
-            // RangeStart uses slotIndex times the width and not slotStart, so in slot 0 the 5000
-            // shift is not applied here.
-            newAlloc.RangeStart = slotIndex * maxAllocationRange + allocSlotIndex * subBoundaryWidth;
+            // RangeStart is counted from slotStart, so in slot 0 the 5000 shift is applied here
+            // as it is in the sub-map.
+            newAlloc.RangeStart = slotStart + allocSlotIndex * subBoundaryWidth;
 
             // We need to make sure both our start and end are synchronized with the boundary in question.
             // We essentially walk the boundary ensuring every alloc is the next available slot
