@@ -223,7 +223,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             results = results.Concat(typeFullNameResults).OrderBy(c => c.order);
 
             //Remove matches that are the base types of any of the matches that are left.
-            var filteredByDerivation = results.Where((item) => results.Where((c) => item.order == c.order && item.typeResult.type.IsSubclassOf(c.typeResult.type)).Count() == 0);
+            var filteredByDerivation = results.Where((item) => results.Where((c) => item.order == c.order && c.typeResult.type.IsSubclassOf(item.typeResult.type)).Count() == 0);
 
             //Remove all ambiguous matches between actual type assemably qualified names and their assurance language names.
             //Where there are parts of the actual type assemably qualified name that are part of the assurance language names.
