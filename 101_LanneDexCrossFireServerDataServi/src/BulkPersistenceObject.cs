@@ -165,6 +165,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 // Passed by ref, so the grammar may replace the command object; the adapter's
                 // DeleteCommand is used afterwards.
                 this.ClassInfo.ProviderGrammar.CreateSpecificDeleteCriteria(deleteFilter, ref delete);
+                mAdapter.DeleteCommand = delete;
                    
 
                 if (returnObject.Connection == null)
