@@ -240,9 +240,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     _dataMappings = new List<DataServiceCollectionMapping>();
 
                     ChildCollectionAttribute[] childAttributes = Attribute.GetCustomAttributes(ObjectType, typeof(ChildCollectionAttribute), true) as ChildCollectionAttribute[];
-                    // Mappings are built only when DataRelations has not yet been read, since that
-                    // getter leaves an empty relation list behind and blocks this path.
-                    if (childAttributes.Length != 0 && _dataRelations == null)
+                    // Mappings are built whenever child collection attributes exist, replacing any
+                    // empty relation list left behind by the DataRelations getter.
+                    if (childAttributes.Length != 0)
                     {
                         _dataRelations = new List<ChildCollectionAttribute>(childAttributes);
                         BuildDataMappings();
@@ -754,7 +754,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     else if (!colAttr.isUDF)
                     {
                         ClassInfoHolder ownerCI = DataServiceEngine.Instance.GetClassInfo(colAttr.TypeOwner);
-                        if (ownerCI.TableInformation.ContainsKey(colAttr.SourceColumn.ToUpper(CultureInfo.InvariantCulture)))
+                        if (ownerCI.TableInformation != null && ownerCI.TableInformation.ContainsKey(colAttr.SourceColumn.ToUpper(CultureInfo.InvariantCulture)))
                         {
                             columnInfo = ownerCI.TableInformation[colAttr.SourceColumn.ToUpper(CultureInfo.InvariantCulture)];
                         }
@@ -967,7 +967,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     }
 
                     // Lists the distinct databases touched by the ordered derivation types.
-                    StorageLocations = ( from c in OrderedDerivationList select DataServiceEngine.Instance.GetClassInfo(c).ProviderGrammar.DatabaseName).Distinct().ToList();
+                    if (OrderedDerivationList != null)
+                    {
+                        StorageLocations = ( from c in OrderedDerivationList select DataServiceEngine.Instance.GetClassInfo(c).ProviderGrammar.DatabaseName).Distinct().ToList();
+                    }
                 }
             }
             catch (SqlException ex)
