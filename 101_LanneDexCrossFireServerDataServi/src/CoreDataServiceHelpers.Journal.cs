@@ -33,7 +33,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         {
             get
             {
-                return "CreateTORLEVOJournalStageSchema\u200F\u200F";
+                return "CreateTORLEVOJournalStageSchema";
             }
         } // Override StoredProceadureName
 
