@@ -382,8 +382,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     Value = 0
                 });
 
-                // A one-element array yields only the page size parameter.
-                if (parameters.Length == 1)
+                // An array of fewer than four elements yields only the page size parameter.
+                if (parameters.Length < 4)
                     return;
                 string tableName = DataServiceEngine.Instance.FindTableLocationForProperty((string) parameters[2], (string) parameters[3]);
                 parameterList.Add(new SqlParameter()
