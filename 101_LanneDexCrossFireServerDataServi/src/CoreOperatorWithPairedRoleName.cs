@@ -88,11 +88,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                 if (!partitionLookup.ContainsKey(partitionId))
                                 {
                                     var appServer = ApplicationServerClient.Instance.FindResponsibleApplicationServer(partitionId);
-                                    partitionLookup.Add(partitionId, appServer.Name);
+                                    partitionLookup.Add(partitionId, appServer != null ? appServer.Name : null);
                                 }
-                                // Add throws if the same role GUID comes back twice, and
-                                // appServer.Name throws if no server was found.
-                                roleNameByRoleGuid.Add(guid, String.Format("{0} ({1})",
+                                // Add throws if the same role GUID comes back twice; a role whose
+                                // partition has no responsible server is shown without a server name.
+                                roleNameByRoleGuid.Add(guid, partitionLookup[partitionId] == null
+                                                           ? (string)rolesColl[i]["Name"]
+                                                           : String.Format("{0} ({1})",
                                                            (string)rolesColl[i]["Name"], 
                                                            partitionLookup[partitionId]));
                             }
