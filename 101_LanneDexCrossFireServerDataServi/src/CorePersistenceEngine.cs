@@ -39,17 +39,20 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 {
                     lock (_instanceLock)
                     {
-                        if (_instance == null)
+                        if (!_initialized)
                         {
-                            _instance = new CorePersistenceEngine();                            
-                        }
-                        _initialized = true;
-                    }
+                            if (_instance == null)
+                            {
+                                _instance = new CorePersistenceEngine();                            
+                            }
 
-                    DataServiceEngine.Instance.Initialize();
-                    if (CorePersistenceEngine.CPETraceSwitch.TraceInfo)
-                    {
-                        System.Diagnostics.Trace.WriteLine("CorePersistenceEngine initialized.");
+                            DataServiceEngine.Instance.Initialize();
+                            if (CorePersistenceEngine.CPETraceSwitch.TraceInfo)
+                            {
+                                System.Diagnostics.Trace.WriteLine("CorePersistenceEngine initialized.");
+                            }
+                            _initialized = true;
+                        }
                     }
                 }
                 return CorePersistenceEngine._instance;
@@ -57,7 +60,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         }
 
         public static System.Diagnostics.TraceSwitch CPETraceSwitch = new System.Diagnostics.TraceSwitch("CorePersistenceEngine", "Engine for processing all CoreDSO/ObservableDSOCollection requests.");
-        private static bool _initialized = false;
+        private static volatile bool _initialized = false;
 
         #region Trace Methods        
         /// <summary>
