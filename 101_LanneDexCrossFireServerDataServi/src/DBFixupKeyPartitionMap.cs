@@ -146,10 +146,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         {
             get
             { 
-                // This is computed once and never refreshed, so Add or Remove made after the first
-                // read is not reflected. Keys stored under several partitions appear more than
-                // once.
-                return _keys ?? (_keys = _mapPartitionContainedObjects.SelectMany(t => t.Value).ToList());
+                // This is recomputed on every read, so Add or Remove is reflected. Keys stored
+                // under several partitions appear more than once.
+                return _keys = _mapPartitionContainedObjects.SelectMany(t => t.Value).ToList();
             }
         }
     }
