@@ -124,7 +124,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if (highpriority)
             {
                 _highPriorityQueue.Enqueue(compressedData);
-                _count++;
+                if (_count >= 0)
+                {
+                    _count++;
+                }
                 return true;
             }
             var spInsertSyncItem = new SPEnqueueItem(QueueID, compressedData, true);
@@ -133,7 +136,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if (ExecuteStoredProcedure(spInsertSyncItem, false))
             {
                 SynchronizationPerformanceCounters.SyncQueueCounterHelper[_queueName].Increment(SyncQueueCounters.NumberItemsQueued);
-                _count++;
+                if (_count >= 0)
+                {
+                    _count++;
+                }
                 return true;
             }
             return false;
@@ -202,7 +208,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if (IsHighPriority(sharedItem))
             {
                 _highPriorityQueue.Enqueue(sharedItem.SyncItemStub.GetCompressedStub());
-                _count++;
+                if (_count >= 0)
+                {
+                    _count++;
+                }
                 return true;
             }
             // An item already stored for another queue is linked by its existing data ID instead
@@ -223,7 +232,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             // The returned data ID is saved on the shared item so later queues can link to the
             // same stored data.
             sharedItem.DBQueueDataID = (int)((CFStoredProcedure)spInsertSyncItem).DataReturn[0]["DBQueueDataID"];
-            _count++;
+            if (_count >= 0)
+            {
+                _count++;
+            }
             SynchronizationPerformanceCounters.SyncQueueCounterHelper[_queueName].Increment(SyncQueueCounters.NumberItemsQueued);
             return true;
         }
