@@ -537,7 +537,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                         }
                         // The old table's relations are cleared before it is removed, because a
-                        // table that still takes part in relations cannot be removed.
+                        // table that still takes part in relations cannot be removed. They are
+                        // noted by name first, so that they can be made again on the copy.
+                        var droppedRelations = childTable.ChildRelations.Cast<DataRelation>().Union(childTable.ParentRelations.Cast<DataRelation>())
+                            .Select(r => new { r.RelationName, Parent = r.ParentTable.TableName, ParentColumns = r.ParentColumns.Select(c => c.ColumnName).ToArray(),
+                                               Child = r.ChildTable.TableName, ChildColumns = r.ChildColumns.Select(c => c.ColumnName).ToArray() }).ToList();
                         childTable.ChildRelations.Clear();
                         childTable.ParentRelations.Clear();
                         dataSet.Tables.Remove(childTable);
@@ -545,6 +549,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         childTable.Dispose();
 
                         childTableCopy.EndLoadData();
+
+                        foreach (var dropped in droppedRelations)
+                        {
+                            dataSet.Relations.Add(new DataRelation(dropped.RelationName,
+                                dropped.ParentColumns.Select(c => dataSet.Tables[dropped.Parent].Columns[c]).ToArray(),
+                                dropped.ChildColumns.Select(c => dataSet.Tables[dropped.Child].Columns[c]).ToArray(), false));
+                        }
 
                         // The collection keeps its own reference to the child table, so it must be
                         // pointed at the copy.
