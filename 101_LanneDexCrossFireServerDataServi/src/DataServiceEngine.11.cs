@@ -186,6 +186,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         {
             ComplexDataServiceCollection result = null;
             DataServiceCollectionMapping[] mappings = criteria.Mappings;
+            if (criteria.CollectionCriteria == null)
+            {
+                criteria.CollectionCriteria = new CollectionCriteria();
+            }
             if (mappings == null)
             {
                 // Without mappings from the caller, a single default mapping is used so the join
@@ -546,8 +550,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     { 
                         // Each secondary table is stored under its own GUID and linked to the
                         // primary GUID through parentGuid.
-                        cc.PagingGuid = ComplexCollectionPageManager.Add(jix);
-                        jix.parentGuid = guid;
+                        if (jix != null)
+                        {
+                            cc.PagingGuid = ComplexCollectionPageManager.Add(jix);
+                            jix.parentGuid = guid;
+                        }
                     }
                     else
                     {
@@ -557,14 +564,14 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     // When the rows already read reach the table's total row count, nothing is
                     // left to page, so the secondary entry is removed. For example, start 0
                     // (counted as 1) plus 40 rows is more than a 40-row total.
-                    if (type != criteria.PrimaryType && criteria.Cleanup == ComplexCollectionCleanup.None
+                    if (jix != null && type != criteria.PrimaryType && criteria.Cleanup == ComplexCollectionCleanup.None
                         && (startRow == 0 ? 1 : startRow) + table.DataTable.Rows.Count > jix.numRows)
                     {
                         ComplexCollectionPageManager.Delete(cc.PagingGuid, false);
                     }
                     else
                     {
-                        if (startRow == 0)
+                        if (startRow == 0 && jix != null)
                         {
                             if (criteria.CollectionCriteria.ReturnRowLimit != 0)
                             {
