@@ -439,6 +439,16 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 tracecomplexinfo(command.CommandText);
                 int rows = command.ExecuteNonQuery();
             }
+
+            if (pg.IntermediateNeedsCommit)
+            {
+                command.CommandText = "commit";
+                lock (ccm.Connection)  // #47263 HUGE
+                {
+                    tracecomplexinfo(command.CommandText);
+                    command.ExecuteNonQuery();
+                }
+            }
             return tempTable;
         }
 
