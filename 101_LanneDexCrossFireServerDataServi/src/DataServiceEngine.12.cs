@@ -681,7 +681,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 {
                     if (j > 0)
                         joinClause.Append(" AND");
-                    joinClause.Append(pg.CreateJoinStatement(table, columns[j], SortHelper.GetTableAlias(cih2, columns[j]), parentColumns[j], cih2));
+                    joinClause.Append(pg.CreateJoinStatement(table, columns[j], SortHelper.GetTableAlias(cih2, parentColumns[j]), parentColumns[j], cih2));
                 }
                 string isnull = "";
                 foreach (string pk in tableColumns)

@@ -270,7 +270,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         onClause.Append(" AND");
                     }
 
-                    onClause.Append(providerGrammar.CreateJoinStatement(priorTableName, first[index3], SortHelper.GetTableAlias(classInfoHolder, first[index3]), second1[index3], classInfoHolder));
+                    onClause.Append(providerGrammar.CreateJoinStatement(priorTableName, first[index3], SortHelper.GetTableAlias(classInfoHolder, second1[index3]), second1[index3], classInfoHolder));
                 }
                 onClause.Append(")");
                 JoinInfo joininfo = new JoinInfo(priorTableName, onClause.ToString(), ccm, timeout);
@@ -707,6 +707,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         private System.Type GetExtendedType(System.Type classType)
         {
             IPrincipal currentUser = Thread.CurrentPrincipal;
+            bool ignorePrivSet = false;
             try
             {
                 if (classType == typeof(CoreUdfFieldDef) ||
@@ -729,8 +730,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     // block restores the caller's principal even when an exception is thrown.
                     Thread.CurrentPrincipal = new GenericPrincipal(WindowsIdentity.GetCurrent(), null);
                     ThreadData.SetValue("IgnorePriv", true, true);
+                    ignorePrivSet = true;
                     var im = this.FindCollection(typeof(CoreUdfFieldDef).FullName, "UDFSupportedTypeID = ?",
                                                  udfType.ObjectID);
+                    ignorePrivSet = false;
                     ThreadData.Pop("IgnorePriv");
                     im.LoadContainerOnEnumeration = false;
                     for (int c = 0; c < im.Count; c++)
@@ -798,6 +801,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             }
             finally
             {
+                if (ignorePrivSet)
+                {
+                    ThreadData.Pop("IgnorePriv");
+                }
                 // Switch back to current principal
                 Thread.CurrentPrincipal = currentUser;
 
@@ -860,10 +867,14 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     SynchronizationServices.ClearSyncProperties(c);
                 }
 
-                // ci is the info from before removal, so this throws if t had no class info yet.
-                foreach (Type tr in ci.DerrivedTypes)
+                // ci is the info from before removal, so derived types are reloaded only when t
+                // already had class info with a derived-type list.
+                if (ci != null && ci.DerrivedTypes != null)
                 {
-                    ReloadUDFClassInfo(tr);
+                    foreach (Type tr in ci.DerrivedTypes)
+                    {
+                        ReloadUDFClassInfo(tr);
+                    }
                 }
 
                 c.addColumnsToDerivedTypes();
