@@ -226,11 +226,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     sb.Append("\nException Message: ")
                         .Append(ex.Message);
                     Trace.WriteLine(sb.ToString());
-                    // The rethrow sits inside the TraceError check. When error tracing is off, the
-                    // exception is swallowed and the create looks successful. "throw ex" also
-                    // resets the stack trace.
-                    throw ex;
                 }
+                // The exception is rethrown whether or not error tracing is on.
+                throw;
             }
         }
 
@@ -308,8 +306,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             }
             catch (Exception ex)
             {
-                // Unlike the create handler, delete failures other than DbException are never
-                // rethrown. They are only traced, and only when error tracing is on.
+                // Delete failures other than DbException are traced when error tracing is on,
+                // then rethrown.
                 if (DataServiceEngineTrace.TraceError)
                 {
                     StringBuilder sb = new StringBuilder("\n\nDataServiceEngine: UDF deleted Error:");
@@ -317,6 +315,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         .Append(ex.Message);
                     Trace.WriteLine(sb.ToString());
                 }
+                throw;
             }
         }
 
@@ -404,7 +403,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                             {
                                 // Both values are unboxed as int. A MaxLength change entry without
                                 // int old and new values throws InvalidCastException, and that
-                                // exception is swallowed by the handler below.
+                                // exception is traced and rethrown by the handler below.
                                 if ((int)ea["MaxLength"].NewValue > (int)ea["MaxLength"].OldValue)
                                 {
                                     // If changing the maxlength of a ntext field, update the DB.
@@ -443,6 +442,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         .Append(ex.Message);
                     Trace.WriteLine(sb.ToString());
                 }
+                throw;
             }
         }
 
