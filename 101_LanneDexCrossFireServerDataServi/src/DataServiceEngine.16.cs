@@ -149,7 +149,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 								// Rows in a global partition can be returned by more than one
 								// server. The newest GlobalStatusLastModifiedTime per key wins,
 								// and older or undated rows are skipped.
-								if (Enumerable.Contains<int>(CoreAppServerPartitions.GlobalPartitions, (int)existingRow["PartitionID"]))
+								if (existingRow != null && Enumerable.Contains<int>(CoreAppServerPartitions.GlobalPartitions, (int)existingRow["PartitionID"]))
 								{
 									lastUpdate = (this.globalUpdateTime.ContainsKey(dataRow[this.aah.zw.pkProperty]) ? this.globalUpdateTime[dataRow[this.aah.zw.pkProperty]] : DateTime.MinValue);
 									if (dataRow[this.aah.zw.aad.globalStatusLastModifiedTime] == System.DBNull.Value)
