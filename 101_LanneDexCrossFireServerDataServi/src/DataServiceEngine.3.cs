@@ -246,10 +246,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     }
                 }
                 
-                // The TimeSpan arguments are hours, minutes and seconds, so
-                // TransactionTimeoutInSeconds is used here as a number of minutes. For example, a
-                // value of 2 gives a 2-minute timeout.
-                var to = new TransactionOptions {Timeout = new TimeSpan(0, TransactionTimeoutInSeconds, 0), IsolationLevel = IsolationLevel.ReadCommitted};
+                // TransactionTimeoutInSeconds is used here as a number of seconds. For example, a
+                // value of 2 gives a 2-second timeout.
+                var to = new TransactionOptions {Timeout = TimeSpan.FromSeconds(TransactionTimeoutInSeconds), IsolationLevel = IsolationLevel.ReadCommitted};
                 using (var scope = new TransactionScope(TransactionScopeOption.Required, to))
                 {
                     //get next identity for this insert - SEQUENTIAL ID should be handled by PCF but just in case, perform check here
@@ -329,9 +328,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     bpr.Connection.Dispose();
                 }
             }
-            // The method returns an empty ServerResult even when an error was captured in retVal,
-            // so callers do not see the failure here.
-            return new ServerResult();
+            // The method returns the error captured in retVal, or an empty ServerResult on success.
+            return retVal ?? new ServerResult();
         }
 
         /// <summary>
@@ -388,7 +386,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     }
                 }
                 
-                var to = new TransactionOptions {Timeout = new TimeSpan(0, TransactionTimeoutInSeconds, 0), IsolationLevel = IsolationLevel.ReadCommitted};
+                var to = new TransactionOptions {Timeout = TimeSpan.FromSeconds(TransactionTimeoutInSeconds), IsolationLevel = IsolationLevel.ReadCommitted};
                 using (var scope = new TransactionScope(TransactionScopeOption.Required, to))
                 {
                     lock (_bulkPersistenceObjects.SyncRoot)
@@ -430,9 +428,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 }
             }
 
-            // As with BulkInsert, the returned ServerResult is empty whatever was captured in
-            // retVal.
-            return new ServerResult();
+            // As with BulkInsert, the error captured in retVal is returned, or an empty
+            // ServerResult on success.
+            return retVal ?? new ServerResult();
         }
 
         /// <summary>
@@ -702,6 +700,16 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                 appServer.ApplicationServerUri,
                                 new object[]
                                     {"UpdateObject", new object[] {objectKeyToUpdate, propertyNames, propertyValues}, principal});
+                    }
+                    else
+                    {
+                        // nothing found, reported as in the branch below
+                        var o = new DataServiceException("FIND_RETURNED_ZERO");
+                        if (pClassInfo.PersistentClassAttribute != null)
+                        {
+                            o.WriteExceptionToEventLog = (!pClassInfo.PersistentClassAttribute.NoTraceErrorIfNotFound);
+                        }
+                        serverResult = new ServerResult(o);
                     }
 
                 }
