@@ -141,6 +141,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                             // discarded. The -99 marker keeps the long cast on line 155 valid and
                             // is stored on the loaded object's cacheID.
                             cacheResult = -99L;
+                            dso = null;
                         }
                         else if (cacheResult is string && (string)cacheResult == _pcf)
                         {
@@ -166,6 +167,12 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                             // A GUID lookup that finds nothing moves on to the next candidate type
                             // instead of falling through to the key-based load.
+                            if (pso != null)
+                            {
+                                pso.Dispose();
+                                pso = null;
+                            }
+
                             continue;
                         }
                         else if (ok.ObjectIdentifier.Values != null && ok.ObjectIdentifier.Values.Length == 1 && ok.ObjectIdentifier.Values[0].Equals(Guid.Empty))
