@@ -115,6 +115,18 @@ namespace Core.Tests
             Assert.Null(QueryExpression.Decode(System.Text.Encoding.ASCII.GetBytes("not a query")));
         }
 
+        [Fact]
+        public void WhereClause_ForAllObjectsOfAType_MatchesTheKeyPatternWithLike()
+        {
+            var allBadges = new QueryObjectKey { ClassType = typeof(Badge).FullName, Field = "Name", QueryType = QueryObjectType.QueryObjectType };
+            var query = new QueryExpression(typeof(Badge),
+                new CriteriaExpression(CriteriaOperator.None, typeof(Badge), "Name", QueryOperator.Equals, allBadges));
+
+            Assert.Equal("Badge.Name LIKE ?", Normalize(query.WhereClause).Trim());
+            Assert.Equal(new object[] { allBadges.GetFieldValue() }, query.WhereArgs.Cast<object>().ToArray());
+            Assert.EndsWith("<ObjectID>%</ObjectID></ObjectKey>", (string)allBadges.GetFieldValue());
+        }
+
         private static string Normalize(string whereClause)
         {
             return System.Text.RegularExpressions.Regex.Replace(whereClause, " +", " ").TrimStart();
