@@ -85,5 +85,16 @@ namespace LogFormats.Tests
 
             Assert.NotNull(code.GetTranslatedName(CultureInfo.InvariantCulture));
         }
+
+        [Fact]
+        public void StateChangeWithoutAMessageReadsAsASentence()
+        {
+            // format 404 (type, name and state), which format 400 falls back on when the entry
+            // has no Message tag
+            string text = JournalMessageFormats.Format("ObjectChangedState", 404,
+                new object[] { "Door", "Lobby", "Locked" }, CultureInfo.InvariantCulture);
+
+            Assert.Equal("Door 'Lobby' Locked.", text);
+        }
     }
 }
