@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -85,6 +86,20 @@ namespace Reports.Tests
             Assert.Equal("doors", read.FileName);
             Assert.IsType<ActiveReportPdfExporter>(read.Exporters[0]);
             Assert.IsType<ActiveReportTxtExporter>(read.Exporters[1]);
+        }
+
+        [Fact]
+        public void SenderListComesBackFromItsXml()
+        {
+            var factory = new FileSenderFactory();
+            var saver = new FileSaver { FolderName = "reports", AllowOverwrite = false };
+
+            var read = new List<IFileSender>(factory.CreateFileSenders(factory.EncodeFileSenders(new[] { saver })));
+
+            Assert.Single(read);
+            var readSaver = Assert.IsType<FileSaver>(read[0]);
+            Assert.Equal("reports", readSaver.FolderName);
+            Assert.False(readSaver.AllowOverwrite);
         }
 
         [Fact]
