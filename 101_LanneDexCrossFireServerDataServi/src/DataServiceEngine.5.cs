@@ -629,94 +629,113 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     }
                 }
 
-                DbConnection currentActiveConnection = null;
-                // The database query uses the class info of the last type tried in the loop; if
-                // there were no candidate types, classInfoHolder is null here and the access
-                // fails.
-                ProviderGrammar providerGrammar = classInfoHolder.ProviderGrammar;
-                string connectionString = classInfoHolder.ConnectionString;
-
-                // Inside an ambient transaction, the connection already opened for that
-                // transaction is reused so the count sees uncommitted changes and the connection
-                // is not promoted.
-                if (Transaction.Current != null)
+                // The database is queried with the class info of each candidate type in turn,
+                // until one of them reports the record.
+                for (int t = 0; t < typesToQuery.Count; t++)
                 {
-                    var transactionManager = PersistenceServiceObject.GetTransactionManager(Transaction.Current.TransactionInformation.LocalIdentifier);
-                    if (transactionManager != null)
+                    DbConnection currentActiveConnection = null;
+                    isNewConnection = false;
+                    classInfoHolder = Instance.GetClassInfo(typesToQuery[t]);
+                    if (classInfoHolder == null)
                     {
-                        currentActiveConnection = (DbConnection)transactionManager.Connection;
+                        continue;
                     }
-                }
+                    ProviderGrammar providerGrammar = classInfoHolder.ProviderGrammar;
+                    string connectionString = classInfoHolder.ConnectionString;
 
-                if (currentActiveConnection == null)
-                {
-                    var dbProviderFactory = DbProviderFactories.GetFactory(classInfoHolder.ProviderName);
-                    currentActiveConnection = dbProviderFactory.CreateConnection();
-                    currentActiveConnection.ConnectionString = connectionString;
-                    currentActiveConnection.Open();
-                    isNewConnection = true;
-                }
-
-                using (DbCommand itemCommand = currentActiveConnection.CreateCommand())
-                {
-                    itemCommand.CommandText = providerGrammar.SelectCountByPrimaryKeyCommandText;
-                    // Parameters are filled by position, so the key values must be in the same
-                    // order as the grammar's primary key parameters.
-                    itemCommand.Parameters.AddRange(providerGrammar.SelectByPrimaryKeyParameters);
-                    itemCommand.CommandType = CommandType.Text;
-
-                    if (ok != null && ok.Values != null)
+                    // Inside an ambient transaction, the connection already opened for that
+                    // transaction is reused so the count sees uncommitted changes and the connection
+                    // is not promoted.
+                    if (Transaction.Current != null)
                     {
-                        for (int i = 0; i < ok.Values.Length; i++)
+                        var transactionManager = PersistenceServiceObject.GetTransactionManager(Transaction.Current.TransactionInformation.LocalIdentifier);
+                        if (transactionManager != null)
                         {
-                            // A null key component is rejected before execution, because a null
-                            // would never match a row.
-                            if (ok.Values[i] == null)
+                            currentActiveConnection = (DbConnection)transactionManager.Connection;
+                        }
+                    }
+
+                    if (currentActiveConnection == null)
+                    {
+                        var dbProviderFactory = DbProviderFactories.GetFactory(classInfoHolder.ProviderName);
+                        currentActiveConnection = dbProviderFactory.CreateConnection();
+                        currentActiveConnection.ConnectionString = connectionString;
+                        currentActiveConnection.Open();
+                        isNewConnection = true;
+                    }
+
+                    using (DbCommand itemCommand = currentActiveConnection.CreateCommand())
+                    {
+                        itemCommand.CommandText = providerGrammar.SelectCountByPrimaryKeyCommandText;
+                        // Parameters are filled by position, so the key values must be in the same
+                        // order as the grammar's primary key parameters.
+                        itemCommand.Parameters.AddRange(providerGrammar.SelectByPrimaryKeyParameters);
+                        itemCommand.CommandType = CommandType.Text;
+
+                        if (ok != null && ok.Values != null)
+                        {
+                            for (int i = 0; i < ok.Values.Length; i++)
+                            {
+                                // A null key component is rejected before execution, because a null
+                                // would never match a row.
+                                if (ok.Values[i] == null)
+                                {
+                                    if (DataServiceEngineTrace.TraceError)
+                                    {
+                                        Trace.WriteLine(string.Format(CultureInfo.CurrentCulture, "ArgumentNullException({0}, {0})", "ok", Resources.NULL_PRIMARY_KEY));
+                                    }
+
+                                    if (isNewConnection)
+                                    {
+                                        currentActiveConnection.Close();
+                                        currentActiveConnection.Dispose();
+                                    }
+
+                                    throw new DataServiceException(Resources.NULL_PRIMARY_KEY);
+                                }
+
+                                itemCommand.Parameters[i].Value = ok.Values[i];
+                            }
+                        }
+
+                        try
+                        {
+                            Object commandResult = itemCommand.ExecuteScalar();
+
+                            // Only a boxed int is accepted; a provider that returns the count as a
+                            // long or a decimal makes this throw UNEXPECTED_COUNT_RESULT.
+                            if (commandResult is int)
+                            {
+                                //There should only be 1 or 0 and its an integer, since this was a select count
+                                if (1 == (int)commandResult)
+                                {
+                                    return true;
+                                }
+                            }
+                            else
                             {
                                 if (DataServiceEngineTrace.TraceError)
                                 {
-                                    Trace.WriteLine(string.Format(CultureInfo.CurrentCulture, "ArgumentNullException({0}, {0})", "ok", Resources.NULL_PRIMARY_KEY));
+                                    Trace.WriteLine(string.Format(CultureInfo.CurrentCulture, Resources.UNEXPECTED_COUNT_RESULT));
                                 }
 
-                                throw new DataServiceException(Resources.NULL_PRIMARY_KEY);
+                                throw new DataServiceException(Resources.UNEXPECTED_COUNT_RESULT);
                             }
-
-                            itemCommand.Parameters[i].Value = ok.Values[i];
                         }
-                    }
-
-                    try
-                    {
-                        Object commandResult = itemCommand.ExecuteScalar();
-
-                        // Only a boxed int is accepted; a provider that returns the count as a
-                        // long or a decimal makes this throw UNEXPECTED_COUNT_RESULT.
-                        if (commandResult is int)
+                        finally
                         {
-                            //There should only be 1 or 0 and its an integer, since this was a select count
-                            return 1 == (int)commandResult;
-                        }
-                        else
-                        {
-                            if (DataServiceEngineTrace.TraceError)
+                            // Only a connection opened here is closed; a connection borrowed from the
+                            // transaction stays open for its owner.
+                            if (isNewConnection)
                             {
-                                Trace.WriteLine(string.Format(CultureInfo.CurrentCulture, Resources.UNEXPECTED_COUNT_RESULT));
+                                currentActiveConnection.Close();
+                                currentActiveConnection.Dispose();
                             }
-
-                            throw new DataServiceException(Resources.UNEXPECTED_COUNT_RESULT);
-                        }
-                    }
-                    finally
-                    {
-                        // Only a connection opened here is closed; a connection borrowed from the
-                        // transaction stays open for its owner.
-                        if (isNewConnection)
-                        {
-                            currentActiveConnection.Close();
-                            currentActiveConnection.Dispose();
                         }
                     }
                 }
+
+                return false;
             }
             catch (ArgumentNullException)
             {
