@@ -137,7 +137,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
             MemoryStream memoryStream = new MemoryStream();
             XmlWriteMode xmlMode;
-            if ((criteria.CollectionCriteria.CollectionOptions & CollectionOptions.MinimalData) == CollectionOptions.MinimalData)
+            if ((criteria.CollectionCriteria.CollectionOptions & CollectionOptions.MinimalData) != CollectionOptions.MinimalData)
             {
                 xmlMode = XmlWriteMode.WriteSchema;
             }
@@ -255,6 +255,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         public ServerResult ProxyRequest(string method, object[] args, object[] authorizationArgs)
         {
             string authorization = null;
+            ClientInfo originalClientInfo = null;
+            bool restoreClientInfo = false;
             if (authorizationArgs != null && authorizationArgs.Length > 0)
             {
                 authorization = authorizationArgs[0] as string;
@@ -273,6 +275,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         // normally it does this by checking the current active client. The value will default to true if it can't determine this isn't a proxy
                         // call.
                         CallerContext.FirstActiveClientInfo = CallerContext.ActiveClientInfo;
+                        originalClientInfo = CallerContext.ActiveClientInfo;
+                        restoreClientInfo = true;
                         CallerContext.ActiveClientInfo = ci;
                         CallerContext.ProxiedRequest = true;
                         // Needed for the Audit to know where the request came from.
@@ -292,6 +296,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             {
                 CallerContext.ProxiedRequest = false;
                 CallerContext.FirstActiveClientInfo = null;
+                if (restoreClientInfo)
+                {
+                    CallerContext.ActiveClientInfo = originalClientInfo;
+                }
             }
         }
 
