@@ -330,7 +330,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     // decide whether it is retryable, for example a deadlock.
                     var dsEx = DatabaseExceptionOccured(cih.ObjectType, ex, null);
 
-                    if (cih.ProviderGrammar.ShouldRetryOnException(dsEx))
+                    if (cih.ProviderGrammar.ShouldRetryOnException(dsEx) && j < 15)
                     {
                         if (DataServiceEngineTrace.TraceWarning)
                         {
@@ -670,9 +670,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     }
                     catch (InvalidCastException)
                     {
-                        // If we can't cast this column, just remove it!
+                        // If we can't cast this column, remove it and put the original column back in its place.
                         convertedColumns.RemoveAt(convertedColumnsIndex);
+                        int convertedOrdinal = dataTable.Columns[convertedColName].Ordinal;
                         dataTable.Columns.Remove(convertedColName);
+                        dataTable.Columns[originalColName].ColumnName = convertedColName;
+                        dataTable.Columns[convertedColName].SetOrdinal(convertedOrdinal);
+                        convertedColumnsNames.Remove(convertedColName);
                         convertedColumnsIndex--;
                     }
                     catch (ArgumentNullException)
