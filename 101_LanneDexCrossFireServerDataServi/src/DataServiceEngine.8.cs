@@ -340,8 +340,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 // adapter it is still null at this point.
                 if (closeConnection)
                 {
-                    connTemp.Close();
-                    connTemp.Dispose();
+                    DbConnection connClose = connTemp ?? dataAdapter.SelectCommand.Connection;
+                    PersistenceServiceObject.TransactionManager transMgrClose = Transaction.Current != null ? PersistenceServiceObject.GetTransactionManager(Transaction.Current.TransactionInformation.LocalIdentifier) : null;
+                    if (connClose != null && (transMgrClose == null || transMgrClose.Connection != connClose))
+                    {
+                        connClose.Close();
+                        connClose.Dispose();
+                    }
                 }
             }
         }
