@@ -520,11 +520,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                     }
                                     else
                                     {
-                                        lookValue = dataTable.Rows[lookUp][kvp.Value.TargetName];
+                                        lookValue = lookUpView[kvp.Value.TargetObjectID][lookUp].Row[kvp.Value.TargetName];
                                         if (partitionTable != null && dataTable.Columns.Contains("PartitionID")
                                             && (lookValue.GetType() == typeof(string)))
                                         {
-                                            partitionIndex = partitionTable.DefaultView.Find(dataTable.Rows[lookUp]["PartitionID"]);
+                                            partitionIndex = partitionTable.DefaultView.Find(lookUpView[kvp.Value.TargetObjectID][lookUp].Row["PartitionID"]);
                                         }
                                     }
 
@@ -533,7 +533,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                         string partname = null;
                                         if (partitionIndex >= 0)
                                         {
-                                            partname = ((string)partitionTable.Rows[partitionIndex]["Name"]);
+                                            partname = ((string)partitionTable.DefaultView[partitionIndex]["Name"]);
                                         }
                                         else if (partitionIndex != -2 && partitionTable != null && !invariantFormatting)
                                         {
@@ -648,12 +648,16 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
             finally // make sure we dispose of the data adapter properly
             {
-                // The adapter is only disposed here when its connection is not open, so an adapter
-                // whose connection is still open is left as it is.
-                if ( da != null && da.SelectCommand.Connection.State != ConnectionState.Open )
+                // Any adapter still held here is closed and disposed, whatever its connection state,
+                // except a connection borrowed from the ambient transaction, which stays open for its owner.
+                if ( da != null )
                 {
-                    da.SelectCommand.Connection.Close();
-                    da.SelectCommand.Connection.Dispose();
+                    PersistenceServiceObject.TransactionManager transMgr = Transaction.Current != null ? PersistenceServiceObject.GetTransactionManager(Transaction.Current.TransactionInformation.LocalIdentifier) : null;
+                    if ( transMgr == null || transMgr.Connection != da.SelectCommand.Connection )
+                    {
+                        da.SelectCommand.Connection.Close();
+                        da.SelectCommand.Connection.Dispose();
+                    }
                     da.Dispose();
                 }
             }
@@ -812,7 +816,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 // A partition the user cannot see falls back to noAccessString. When that is null
                 // the row is left without a suffix.
                 if (partTableI >= 0)
-                    partName = ((string)partitionTable.Rows[partTableI]["Name"]);
+                    partName = ((string)partitionTable.DefaultView[partTableI]["Name"]);
                 if (String.IsNullOrEmpty(partName))
                     return;
 
