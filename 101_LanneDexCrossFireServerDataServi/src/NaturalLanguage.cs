@@ -1408,14 +1408,14 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if(extension != null)extensions.Add(extension);
 
             //Add Seach Time Type Specific Extensions
-            extensions.Concat (types.Select(possibleType => new { possibleType, extension = NaturalLanguageFactory.GetExtensionForType(CultureInfo, possibleType) })
-                .Where(a => a.extension != null && !extensions.Contains(a.extension)).Select(b => b.extension).ToList());
+            extensions = extensions.Concat (types.Select(possibleType => new { possibleType, extension = NaturalLanguageFactory.GetExtensionForType(CultureInfo, possibleType) })
+                .Where(a => a.extension != null && !extensions.Contains(a.extension)).Select(b => b.extension).ToList()).ToList();
 
             
             foreach (INaturalLanguageParserExtension ext in extensions)
             {
                 Type typeFound = ext.BuildRelationships(types, collectionCriteria);
-                if (typeFound.Equals(types[0]))
+                if (typeFound != null)
                 {
                     if (!types.Contains(typeFound))
                     {
@@ -2105,7 +2105,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                 {
                                     string expression = typeToFind.Name + "." + kVPair.Key;
 
-                                    if (WCIndex > 1 && IsNegative(tokenWhereClause[WCIndex - 1]))
+                                    if (WCIndex > 0 && IsNegative(tokenWhereClause[WCIndex - 1]))
                                     {
                                         expression += " != ?";
                                     }
@@ -2239,6 +2239,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                             typeToFind = argTypeToFind;
                             tokenWhereClause.Insert(WCIndex, Token_ChangeType_Start + typeToFind.FullName + Token_ChangeType_End);
                             WCIndex++;
+                            endTokenIndex++;
                         }
                         KeyValuePair<string, object> returnVal = FindPropertyValueFromToken(argTypeToFind, propertyName, ExtractValueFromArgumentExpression(tokenWhereClause[endTokenIndex]));
                         if (!string.IsNullOrEmpty(returnVal.Key))
@@ -2247,7 +2248,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                             {
                                 string expression = typeToFind.Name + "." + returnVal.Key;
 
-                                if (WCIndex > 1 && IsNegative(tokenWhereClause[WCIndex - 1]))
+                                if (WCIndex > 0 && IsNegative(tokenWhereClause[WCIndex - 1]))
                                 {
                                     expression += " != ?";
                                 }
