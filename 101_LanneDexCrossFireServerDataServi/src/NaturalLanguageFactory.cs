@@ -41,8 +41,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
         static Dictionary<String, NLs> _naturalLanguageParsers = new Dictionary<String, NLs>(StringComparer.InvariantCultureIgnoreCase);
         /// <summary>
-        /// Only GetNaturalLanguage takes this lock; the extension lookups read the registry without
-        /// it.
+        /// GetNaturalLanguage, GetExtensionForType and GetExtensionForSearchType take this lock.
         /// </summary>
         private static object _lock = new object();
 
@@ -205,12 +204,15 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 ISOlang = "iv";
             }
 
-            if (_naturalLanguageParsers.ContainsKey(ISOlang))
+            lock (_lock)
             {
-                exts = _naturalLanguageParsers[ISOlang].Extensions;
-                if (exts.ContainsKey(extensionType))
+                if (_naturalLanguageParsers.ContainsKey(ISOlang))
                 {
-                    return exts[extensionType];
+                    exts = _naturalLanguageParsers[ISOlang].Extensions;
+                    if (exts.ContainsKey(extensionType))
+                    {
+                        return exts[extensionType];
+                    }
                 }
             }
             return null;
@@ -227,17 +229,20 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 ISOlang = "iv";
             }
 
-            if (_naturalLanguageParsers.ContainsKey(ISOlang))
+            lock (_lock)
             {
-                exts = _naturalLanguageParsers[ISOlang].Extensions;
-                List<INaturalLanguageParserExtension> extensions = (from ext in exts.Values
-                                                                    where ext.SearchTypeSupported == searchType
-                                                                    select ext).ToList();
-                // When several extensions match the search type, the first one in dictionary order
-                // is returned.
-                if (extensions.Count() > 0)
+                if (_naturalLanguageParsers.ContainsKey(ISOlang))
                 {
-                    return extensions[0];
+                    exts = _naturalLanguageParsers[ISOlang].Extensions;
+                    List<INaturalLanguageParserExtension> extensions = (from ext in exts.Values
+                                                                        where ext.SearchTypeSupported == searchType
+                                                                        select ext).ToList();
+                    // When several extensions match the search type, the first one in dictionary order
+                    // is returned.
+                    if (extensions.Count() > 0)
+                    {
+                        return extensions[0];
+                    }
                 }
             }
             return null;
