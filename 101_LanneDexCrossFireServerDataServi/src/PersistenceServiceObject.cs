@@ -555,6 +555,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
                         if (actualTypeType != null) {
                             _dataObject = actualTypeType.InvokeMember(null,
                                                                       BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.CreateInstance, null, null, null, System.Globalization.CultureInfo.InvariantCulture) as DataServiceObject;
+                            _classInfo = null;
 
 							if(_objectKey != null) {
 								Initialize(
@@ -1646,7 +1647,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 									}
 								}
 
-								if(derivationType.Equals(previousTypeName)) {
+								if(derivationType.FullName.Equals(previousTypeName)) {
 									insertDerived = true;
 								}
 							}
