@@ -110,8 +110,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 {
                     return -1;
                 }
-                // Locking the connection serializes use of the shared Adapter and commands, since
-                // a transaction's connection may be shared with other callers.
+                // Locking this parser serializes use of the shared Adapter and commands, and locking
+                // the connection serializes its use, since a transaction's connection may be shared
+                // with other callers.
+                lock (this)
                 lock (conn)
                 {
                     command.Connection = conn;
@@ -855,10 +857,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                 if (authorized)
                 {
-                    // if the inclusion/exclusion lists are larger than we can support, return.   Partition-level security already been included
-                    if (exclusionList.Count > MaxNumberOfInStatementItems ||
-                        objectsUserCanAccess.Count > MaxNumberOfInStatementItems)
-                        return;
+                    // if the inclusion/exclusion lists are larger than we can support, return once partition-level security has been included
+                    bool listsTooLarge = exclusionList.Count > MaxNumberOfInStatementItems ||
+                        objectsUserCanAccess.Count > MaxNumberOfInStatementItems;
 
 
                     if (partitionList != null &&
@@ -923,6 +924,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         this.ApplyInStatement(ref selectStatement.PreProcessPrivWhere, in1);
 
                     }
+
+                    if (listsTooLarge)
+                        return;
 
                     if (objectsUserCanAccess.Count() > 0)
                     {
