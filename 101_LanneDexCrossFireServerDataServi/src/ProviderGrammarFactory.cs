@@ -32,8 +32,16 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             for (int i = 0; i < grammars.Length; i++)
             {
                 // For each one, we need to find a parameterless constructor that gets us an instance of the right type.
-                ProviderGrammar grammar = grammars[i].InvokeMember(null, BindingFlags.CreateInstance | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, null, null) as ProviderGrammar;
-                // A null here means the created object could not be used as a ProviderGrammar. The
+                ProviderGrammar grammar = null;
+                try
+                {
+                    grammar = grammars[i].InvokeMember(null, BindingFlags.CreateInstance | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, null, null) as ProviderGrammar;
+                }
+                catch (MemberAccessException)
+                {
+                    // No usable parameterless constructor (or the type is abstract); handled below as null.
+                }
+                // A null here means the type could not be created or used as a ProviderGrammar. The
                 // type is skipped and the loop goes on, so one bad grammar does not stop the
                 // others from registering.
                 if (grammar == null)
