@@ -49,6 +49,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
         internal override BulkPersistenceReturn BulkInsert(CoreDSO auditDSO, DbConnection dbConnection)
         {
+            bool openedHere = false;
             try
             {
                 // The template is built once per instance and reused for every insert.
@@ -102,9 +103,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                 }
 
-                // Without a partition column the placeholder stays a parameter reference and is
-                // given partition 1.
-                if (primaryClassInfo.ProperyMap.ContainsKey("PartitionID"))
+                // Without a partition column, or without the joined table, the placeholder stays a
+                // parameter reference and is given partition 1.
+                if (primaryTableName.Length > 0 && primaryClassInfo.ProperyMap.ContainsKey("PartitionID"))
                 {
                     primaryPartitionID = string.Format("{0}.{1}", primaryClassInfo.ProviderGrammar.TableAlias, primaryClassInfo.ProperyMap["PartitionID"].SourceColumn);
                 }
@@ -133,13 +134,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         }
 
                         secondaryObjectName = tblName + ".Name";
-                        // The secondary table is added to the FROM list with a comma, and its
-                        // condition is appended to the WHERE with AND.
-                        secondaryTableName = ", " + secondaryClassInfo.ProviderGrammar.FullTablePath + " " + tblName;
-                        secondaryWhereClause = " AND " + tblName + "." + secondaryClassInfo.ProperyMap["GUID"].SourceColumn + " = @C_SecondaryObjectIdentity";
+                        // The secondary table is added to the FROM list with a comma (or starts it),
+                        // and its condition is appended to the WHERE with AND (or starts it).
+                        secondaryTableName = (primaryTableName.Length == 0 ? " FROM " : ", ") + secondaryClassInfo.ProviderGrammar.FullTablePath + " " + tblName;
+                        secondaryWhereClause = (primaryWhereClause.Length == 0 ? " WHERE " : " AND ") + tblName + "." + secondaryClassInfo.ProperyMap["GUID"].SourceColumn + " = @C_SecondaryObjectIdentity";
                     }
 
-                    if (secondaryClassInfo.ProperyMap.ContainsKey("PartitionID"))
+                    if (secondaryTableName.Length > 0 && secondaryClassInfo.ProperyMap.ContainsKey("PartitionID"))
                     {
                         secondaryPartitionID = tblName + "." + secondaryClassInfo.ProperyMap["PartitionID"].SourceColumn;
                     }
@@ -156,7 +157,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     if (key.Equals("ClassType")) continue;
 
                     // Keys that have no matching parameter are ignored.
-                    DbParameter param = dataAdapter.InsertCommand.Parameters["@C_" + key];
+                    DbParameter param = dataAdapter.InsertCommand.Parameters.Contains("@C_" + key) ? dataAdapter.InsertCommand.Parameters["@C_" + key] : null;
                     if (param != null)
                     {
                         Object obj = auditDSO[key];
@@ -180,6 +181,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 {
                     // Just setup a new connection
                     dbConnection = DbProviderFactories.GetFactory(ClassInfo.ProviderGrammar.ProviderName).CreateConnection();
+                    openedHere = true;
                     dbConnection.ConnectionString = ClassInfo.ConnectionString;
                     dbConnection.Open();
                 }
@@ -188,6 +190,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                 dataAdapter.InsertCommand.ExecuteNonQuery();
                 DataServiceEngine.Instance.DatabaseSuccess();
+                openedHere = false;
             }
             catch (DBConcurrencyException concExp)
             {
@@ -201,6 +204,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             catch (TransactionAbortedException abortExp)
             {
                 throw new DataServiceException("DATABASE_ERROR", abortExp);
+            }
+            finally
+            {
+                if (openedHere)
+                {
+                    dbConnection.Dispose();
+                }
             }
 
             return new BulkPersistenceReturn(dbConnection);
