@@ -299,8 +299,26 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 return;
 
             _scopeDictionary.Remove(scopeName);
-            // Removal from the dictionary is not itself persisted here; only scopes still present
-            // and changed are saved.
+
+            // While database updates are enabled, the stored records of the removed scope are
+            // deleted, each table before its owning scope; scopes still present are saved only
+            // if changed.
+            if (EnableUpdateDatabase)
+            {
+                using (var sqlscopeList = DataServiceEngine.Instance.FindCollection(typeof(SynchronizationScope).FullName, null, null))
+                {
+                    foreach (var scope in sqlscopeList.OfType<SynchronizationScope>().Where(s => String.Equals(s.ScopeName, scopeName, StringComparison.OrdinalIgnoreCase)))
+                    {
+                        foreach (var syncTable in scope.ScopeTables)
+                        {
+                            SynchronizationServices.CheckServerResult(DataServiceEngine.Instance.DeleteObject(syncTable.ObjectKey), "Failed to delete SynchronizationTable", false);
+                        }
+
+                        SynchronizationServices.CheckServerResult(DataServiceEngine.Instance.DeleteObject(scope.ObjectKey), "Failed to delete SynchronizationScope", false);
+                    }
+                }
+            }
+
             UpdateDatabase();
         }
 
