@@ -64,12 +64,18 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         }
 
         /// <summary>
-        /// The hash comes from the cached text, which ToString sets. Calling this before ToString
-        /// throws, because CurrentJoin is still null.
+        /// The hash comes from the same fields that Equals compares, so it can be taken at any time.
         /// </summary>
         public override int GetHashCode()
         {
-            return CurrentJoin.GetHashCode();
+            unchecked
+            {
+                var hash = JoinType.GetHashCode();
+                hash = hash * 31 + (TableName == null ? 0 : TableName.GetHashCode());
+                hash = hash * 31 + (RightJoinColumnName == null ? 0 : RightJoinColumnName.GetHashCode());
+                hash = hash * 31 + (LeftJoinColumnName == null ? 0 : LeftJoinColumnName.GetHashCode());
+                return hash;
+            }
         }
 
         public override string ToString()
