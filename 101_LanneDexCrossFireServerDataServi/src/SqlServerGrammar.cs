@@ -1626,7 +1626,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
             if (_classInfo.ProperyMap.ContainsKey("ClassType"))
             {
-                if (!string.IsNullOrEmpty(selectStatement.Where))
+                if (!string.IsNullOrEmpty(selectStatement.Where) && !string.IsNullOrEmpty(_selectManyStatement.Where))
                 {
                     selectStatement.Where += " AND ";
                 }
@@ -1999,6 +1999,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                             wherebuilder.Append(",");
                     }
                     wherebuilder.Append(")");
+                }
+                else
+                {
+                    wherebuilder.Append("-1)");
                 }
 
                 whereClause = wherebuilder.ToString();
@@ -3336,7 +3340,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                         // Each relationship becomes an EXISTS subquery on the foreign table,
                         // correlated by key and restricted by that type's where clause.
-                        subselect += string.Format("EXISTS (select {0} FROM [{1}].{7}.[{2}] {5} {6} where {5}.{0} = {3}.{4}", fk.LocalColumn, fkClassInfo.ProviderGrammar.DatabaseName, fkClassInfo.Table, localClassInfo.ProviderGrammar.TableAlias, fk.ForeignColumn, fkClassInfo.ProviderGrammar.TableAlias, multitablejoin, fkClassInfo.ProviderGrammar.SchemaName);
+                        subselect = string.Format("EXISTS (select {0} FROM [{1}].{7}.[{2}] {5} {6} where {5}.{0} = {3}.{4}", fk.LocalColumn, fkClassInfo.ProviderGrammar.DatabaseName, fkClassInfo.Table, localClassInfo.ProviderGrammar.TableAlias, fk.ForeignColumn, fkClassInfo.ProviderGrammar.TableAlias, multitablejoin, fkClassInfo.ProviderGrammar.SchemaName);
                         if (!string.IsNullOrEmpty(nestedWhere))
                             subselect = subselect + " AND " + nestedWhere;
 
@@ -3344,7 +3348,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         {
                             nestedSQLStmt += string.Format("({0})", subselect);
                             if (j != fkrelationships.Count - 1)
-                                nestedSQLStmt += " AND ";
+                                nestedSQLStmt += ") AND ";
                         }
                     }
                 }
