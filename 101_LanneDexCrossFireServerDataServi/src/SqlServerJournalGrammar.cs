@@ -464,6 +464,10 @@ _POSTSELECT_HERE_",
                 viewname = selectStatement.Join.journalViewName;
             }
 
+            // Without a view name the table path is kept, so the statement still names its table.
+            if (string.IsNullOrEmpty(viewname))
+                viewname = FullTablePath;
+
             // A statement without the _SELECT_HERE_ placeholder is a plain select that the base
             // class finalizes; the time clause is appended to its where clause.
             if (!selectStatement.Where.Contains("_SELECT_HERE_"))

@@ -175,7 +175,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             }
             // The table path is replaced after the base class builds the text, so every reference
             // points at the chosen view.
-            return base.FinalizeStatement(selectStatement, SelString, null, mx).Replace(FullTablePath, viewname);
+            string statementText = base.FinalizeStatement(selectStatement, SelString, null, mx);
+            return string.IsNullOrEmpty(viewname) ? statementText : statementText.Replace(FullTablePath, viewname);
        
         }
         #endregion
