@@ -318,7 +318,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         catch (SqlException sqlEx)
                         {
                             // A bare SqlException is either rethrown for retry (connection-type
-                            // number) or recorded as a conflict and allowed to fall through.
+                            // number) or recorded as a conflict and returned as an error status.
                             AddScopeToList(_currentTasks.CurrentDirection == SyncDirectionOrder.Download);
 
                             var shouldRetry = false;
@@ -337,6 +337,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                 else
                                     // capture the conflict 
                                     CreateErrorSyncConflict(tableName, sqlEx.ToString());
+
+                                return _currentTasks.CurrentDirection == SyncDirectionOrder.Download ? SyncStatus.DownloadError : SyncStatus.UploadError;
                             }
                             finally
                             {
