@@ -412,6 +412,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     {
                         Trace.WriteLine(e);
                     }
+
+                    throw;
                 }
 
                 // Make sure all the tables have the 'double hop' fix

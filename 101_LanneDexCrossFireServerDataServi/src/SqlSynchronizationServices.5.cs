@@ -270,6 +270,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 {
                     Trace.WriteLine(string.Format("Synchronization could not provision the custom scope {0}.  {1}", scope.ScopeName, ex));
                 }
+
+                throw;
             }
         }
 
