@@ -112,10 +112,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                             else if (globalOnly)
                                             {
                                                 // Without globalOnly, every remaining row is marked
-                                                // as belonging. Here, however, the key value itself
+                                                // as belonging. Here, however, the row's partition column
                                                 // is tested against the global partition IDs.
                                                 object dko = dr[key];
-                                                this[referedToCI.SchemaTableName, dko] = (dko != null && dko != DBNull.Value && dko is int && partitions.Contains((int)dko));
+                                                object rowPartition = dr[partitionColumnName];
+                                                this[referedToCI.SchemaTableName, dko] = (rowPartition != null && rowPartition != DBNull.Value && rowPartition is int && partitions.Contains((int)rowPartition));
                                             }
                                             else
                                             { //exclude everything in the partition with the key (link id) but not refered to by the object id
