@@ -49,6 +49,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                               d.table.Columns.Contains("Name") &&
                               d.table.Columns.Contains("ObjectID") &&       //Need both a "Name" and an "ObjectID" column.
                               d.row["Name"] != DBNull.Value &&
+                              d.row["ObjectID"] != DBNull.Value &&
                               d.typesFromTable != null &&
                               d.typesFromTable.Count() != 0)
                        select new { d.typesFromTable, name = (string)d.row["Name"], id = (int)d.row["ObjectID"] };
