@@ -138,9 +138,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     row["ClassType"] = cihBasetype.ObjectType.FullName;
 
                     // Shim the Name Property if we have an object id present.
-                    if (!row.Table.Columns.Contains("Name") && row.Table.Columns.Contains("ObjectID"))
+                    if (row.Table.Columns.Contains("ObjectID") && (!row.Table.Columns.Contains("Name") || (row.IsNull("Name") && !cih.ProperyMap.ContainsKey("Name"))))
                     {
-                        row.Table.Columns.Add("Name", typeof(string));
+                        if (!row.Table.Columns.Contains("Name"))
+                            row.Table.Columns.Add("Name", typeof(string));
                         // Placeholder stays if the lookup below fails or returns no row, so
                         // callers always see a Name for UDF rows that carry an ObjectID.
                         row["Name"] = "Name (UDF) unavailable";
