@@ -216,7 +216,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                     var readTableName = rdr.GetString(1).ToUpperInvariant();
                                     // A foreign key from the table to itself is left out, so a
                                     // table never counts as its own dependency.
-                                    if (!(readSchemaName == schemaName && readTableName == tableName))
+                                    if (!(string.Equals(readSchemaName, schemaName, StringComparison.OrdinalIgnoreCase) && readTableName == tableName))
                                     {
                                         // Each entry has the form "SCHEMA.TABLE", upper-cased.
                                         cihDependentTables.Add(string.Format("{0}.{1}", readSchemaName, readTableName));
