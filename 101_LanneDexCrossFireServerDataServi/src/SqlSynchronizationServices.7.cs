@@ -24,7 +24,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
     {
         /// <summary>
         /// Maps a null column to a sentinel for each type: int.MinValue, DateTime.MinValue or
-        /// Guid.Empty. Other types return null.
+        /// Guid.Empty. Other types return the column value, or null when the column is null.
         /// </summary>
         private static object getRdrVal(SqlDataReader rdr, int ordinal, Type t)
         {
@@ -41,7 +41,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     }
                     break;
             }
-            return null;
+            return rdr.IsDBNull(ordinal) ? null : rdr.GetValue(ordinal);
         }
 
 
