@@ -84,7 +84,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                 //account for schema differences between restored database and sibling servers
                 if (!AdjustForSchemaDifferences(cih, restoredCmd, partnerCmd))
-                    return false;
+                    return true;
                 foreach (DBFixupKey missingKey in missingKeys)
                 {
                     //fill resotored cmd's parameters with primary key values
@@ -118,6 +118,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                 }
                                 else
                                 {
+                                    colOrds[i] = -1;
                                     if (SynchronizationServices.TraceSwitch.TraceError)
                                         Trace.WriteLine($"Could not find the column name for the property '{propName}' in {cih.SchemaTableName}");
                                 }
@@ -129,7 +130,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                 //for each parameter in the partner cmd..
                                 for (int i = 0; i < partnerCmd.Parameters.Count; i++)
                                 {
-                                    partnerCmd.Parameters[i].Value = rdr[colOrds[i]]; //..copy in the values from the restored db
+                                    partnerCmd.Parameters[i].Value = colOrds[i] >= 0 ? rdr[colOrds[i]] : DBNull.Value; //..copy in the values from the restored db
                                 }
 
                                 //write new row to partner
@@ -168,12 +169,15 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             //handle extra fields 
             foreach (var d in diffs.Where(d => d.DifferenceType == SyncSchemaDifferenceType.ExtraColumn))
             {
-                // Parameters are named "@" plus the property name. If no property maps to the
+                // Parameters are named "@C_" plus the property name. If no property maps to the
                 // column, the column name itself is used.
-                string propertyName = "@" + GetPropertyName(cih, d.ColumnName);
+                string propertyName = GetPropertyName(cih, d.ColumnName);
+                string parameterName = "@C_" + propertyName;
                 //handle query parameters
-                local.Parameters.RemoveAt(propertyName);
-                partner.Parameters.RemoveAt(propertyName);
+                if (local.Parameters.Contains(parameterName))
+                    local.Parameters.RemoveAt(parameterName);
+                if (partner.Parameters.Contains(parameterName))
+                    partner.Parameters.RemoveAt(parameterName);
                 // If the column is still referenced after removal, false aborts the adjustment.
                 // The command text is not assigned in that case.
                 if (!RemoveColumnFromQuery(ref restoredCommableInsert, propertyName, cih.Table, d.ColumnName))
@@ -310,7 +314,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 if (da != null) da.Dispose();
             }
 
-            return true;
+            return false;
         }
 
         static DataTable GetTableRows(SqlConnection connection, ClassInfoHolder cih, DBFixupKey[] primaryKeysToGet, int startPos, int length)
