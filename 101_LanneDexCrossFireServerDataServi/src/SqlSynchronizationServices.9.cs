@@ -111,6 +111,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			// Locking keeps concurrent resumes from writing the scope contents at the same time.
 			lock (ScopeContents)
 			{
+				ScopeContents.EnableUpdateDatabase = true;
 				ScopeContents.UpdateDatabase();
 			}
 		}
