@@ -171,11 +171,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                 Trace.WriteLine("Connection to Master lost!");
                             }
 
-                            // This throw stops the sync on purpose when the master is gone. It
-                            // escapes the catch below because that catch rethrows nothing, and
-                            // this throw sits outside it in effect: the catch handles Exception,
-                            // but OperationCanceledException raised here is still caught by it. It
-                            // is therefore traced, not propagated.
+                            // This throw stops the sync on purpose when the master is gone. The
+                            // catch below rethrows OperationCanceledException, so it propagates
+                            // instead of being traced.
                             throw new OperationCanceledException("Connection to Master lost", e.Error);
                         }
 
@@ -320,6 +318,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 // This is reached only by ErrorsOccurred, by cases whose automatic resolution
                 // failed, and by conflict types without a case.
                 NotifyAndLogConflict(e);
+            }
+            catch (OperationCanceledException)
+            {
+                throw;
             }
             catch (Exception ex)
             {
@@ -480,7 +482,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     // The owner's row is copied over the other row. For example, local ownership
                     // copies local into remote. A failed copy marks the whole result false but
                     // still goes on to the next row.
-                    if (localResponsibleServer == ResponsibleServer.Local || remoteResponsibleServer == ResponsibleServer.Remote)
+                    if (localResponsibleServer == ResponsibleServer.Local || remoteResponsibleServer == ResponsibleServer.Local)
                     {
                         try
                         {
@@ -493,7 +495,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                             continue;
                         }
                     }
-                    else if (localResponsibleServer == ResponsibleServer.Remote || remoteResponsibleServer == ResponsibleServer.Local)
+                    else if (localResponsibleServer == ResponsibleServer.Remote || remoteResponsibleServer == ResponsibleServer.Remote)
                     {
                         try
                         {
