@@ -31,8 +31,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         };
 
         /// <summary>
-        /// Shared across all instances and keyed by the raw default text, so two columns with the
-        /// same default text share one factory whatever their types.
+        /// Shared across all instances and keyed by the CLR type and the raw default text, so two
+        /// columns share one factory only when both their types and default text match.
         /// </summary>
         private static readonly Dictionary<string, Func<object>> _expressionFunctions = new Dictionary<string, Func<object>>();
 
@@ -101,25 +101,27 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     return () => null;
                 }
 
-                if (_expressionFunctions.ContainsKey(DefaultValue))
+                var key = ClrType.FullName + "|" + DefaultValue;
+
+                if (_expressionFunctions.ContainsKey(key))
                 {
-                    return _expressionFunctions[DefaultValue];
+                    return _expressionFunctions[key];
                 }
 
                 // "(newid())" must produce a fresh Guid on every call, so it is the one default
                 // that is not evaluated once and frozen.
                 if (string.Compare(DefaultValue, "(newid())", StringComparison.OrdinalIgnoreCase) == 0)
                 {
-                    _expressionFunctions[DefaultValue] = () => Guid.NewGuid();
+                    _expressionFunctions[key] = () => Guid.NewGuid();
                 }
                 else
                 {
                     // Evaluated once here; later calls of the factory return this same value.
                     var constVal = GetDefaultValueFromString();
-                    _expressionFunctions[DefaultValue] = () => constVal;
+                    _expressionFunctions[key] = () => constVal;
                 }
 
-                return _expressionFunctions[DefaultValue];
+                return _expressionFunctions[key];
             }
         }
 
