@@ -283,9 +283,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     }
 
 
-                    // Every task uses the connection string of the item's own class info, not the
-                    // one for the scope's type.
-                    synchronizationList.AddTask(cih.ConnectionString, scope);
+                    // Every task uses the connection string of the class info selected for the
+                    // scope.
+                    synchronizationList.AddTask(SelectedclassInfoHolder.ConnectionString, scope);
                 }
             }
             catch (Exception ex)
