@@ -42,8 +42,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 {
                     try
                     {
-                        if (!QueuedSynchronizationItems.ContainsKey(oldUri))
-                            // If the old key is not present then there is nothing to migrate
+                        if (!QueuedSynchronizationItems.ContainsKey(oldUri) || (!newUri.Equals(oldUri) && QueuedSynchronizationItems.ContainsKey(newUri)))
+                            // If the old key is not present, or the new key already has a queue of
+                            // its own, then there is nothing to migrate
                             return;
 
                         //Get the write lock to remove the old entry and add the new
@@ -54,8 +55,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                             // keep their order and are not copied.
                             ThreadSafeSynchronizationQueue queue = QueuedSynchronizationItems[oldUri];
                             QueuedSynchronizationItems.Remove(oldUri);
-                            // Add throws if newUri is already a key, and by then the old entry has
-                            // already been removed.
+                            // newUri was checked above to not be another key, so Add does not throw here.
                             QueuedSynchronizationItems.Add(newUri, queue);
                         }
                         finally
@@ -211,9 +211,25 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
         public IEnumerator GetEnumerator()
         {
-            // The enumerator walks the dictionary without taking the lock, so entries are
-            // KeyValuePair values and a concurrent add or remove can make enumeration throw.
-            return QueuedSynchronizationItems.GetEnumerator();
+            // The enumerator walks a copy taken under the read lock; entries are KeyValuePair
+            // values.
+            for (int retry = 0; retry < 20; retry++)
+            {
+                if (QueuedSynchronizationItemsLock.TryEnterReadLock(500))
+                {
+                    try
+                    {
+                        return new List<KeyValuePair<ComparableUri, ThreadSafeSynchronizationQueue>>(QueuedSynchronizationItems).GetEnumerator();
+                    }
+                    finally
+                    {
+                        QueuedSynchronizationItemsLock.ExitReadLock();
+                    }
+                }
+            }
+
+            if (SynchronizationQueueSupport.TraceSwitch.TraceError) Trace.WriteLine("Could not get a read lock in SynchronizationQueueCollection.GetEnumerator!");
+            throw new TimeoutException("in SynchronizationQueueCollection.GetEnumerator");
         }
     }
 }
