@@ -29,6 +29,7 @@ namespace LanneDex.CrossFire.Tools.ResEditor
         {
             PropertyValue p = new PropertyValue(propObj, value);
             undoStack.Push(p);
+            redoStack.Clear();
         }
 
         public object Undo()
