@@ -113,9 +113,9 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                 }
             }
 
-            // If no existing instances of the type are found in the container,
+            // If no existing instances of the type with a numeric suffix are found in the container,
             // simply return the type name followed by 1. 
-            if (counter==0)
+            if (counter==0 || minNumber == int.MaxValue)
             {
                 // For example, the first Button gets "Button1".
                 return dataType.Name + "1";
