@@ -391,6 +391,10 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                             {
                                 _overWriteAll = CheckForOverwrite(destFile);
                             }
+                            else if (_overWriteAll == DialogResult.No)
+                            {
+                                _overWriteAll = DialogResult.Yes;
+                            }
 
                             // After No, nothing is copied, but the project file is still checked
                             // for the culture file.
@@ -606,8 +610,9 @@ namespace LanneDex.CrossFire.Tools.ResEditor
 
                 if (!resxExisted && embededResource != null && cultureResourcepair != null)
                 {
-                    if (project.Items.Contains(item))
+                    if (project.GetItemsByEvaluatedInclude(resX).Count > 0)
                     {
+                        resxExisted = true;
                         break;
                     }
 
@@ -4708,6 +4713,7 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                     control.Size = new Size(newSize[0], newSize[1]);
                     this.UpdateSelection(control);
                     ResetUndoRedoButtons();
+                    _dirty = true;
                     this.SetSaveButton(true);
                 }
             }
@@ -4736,6 +4742,7 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                     control.Location = new Point(newPos[0], newPos[1]);
                     this.UpdateSelection(control);
                     ResetUndoRedoButtons();
+                    _dirty = true;
                     this.SetSaveButton(true);
                 }
             }
@@ -5640,7 +5647,7 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                 _isRuntime = true;
                 string destPath = AppDomain.CurrentDomain.BaseDirectory;
 
-                int count = 1;
+                int count = 0;
                 string compareString = string.Empty;
                 compareString = @"\CCURE Client\";
                 if (destPath.ToLower().EndsWith(compareString, StringComparison.InvariantCultureIgnoreCase))
@@ -6098,7 +6105,7 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                             if (File.Exists(destFile))
                             {
                                 string saveFile = destFile.Replace(_dllExtension, ".sav");
-                                RemoveReadOnly(fileName);
+                                RemoveReadOnly(destFile);
 
                                 File.Copy(destFile, saveFile, true);
                             }
