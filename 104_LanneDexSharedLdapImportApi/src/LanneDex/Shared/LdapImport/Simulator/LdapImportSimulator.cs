@@ -71,6 +71,10 @@ namespace LanneDex.Shared.LdapImport.Simulator
                 // Status is set to Running before the thread starts, so a CheckStatus right after
                 // StartScan never sees Connected from before the scan.
                 _status = ImportScanStatus.Running;
+                if (_config == null)
+                {
+                    _config = _newConfig;
+                }
                 _scanningThread = new Thread(Scanning);
                 _scanningThread.Start();
                 Thread.Sleep(100); // just to be on the safe side the thread, if running, will have time to modify the
@@ -322,7 +326,7 @@ namespace LanneDex.Shared.LdapImport.Simulator
                 {
                     // Card numbers start at 1001, so the single-record scan gives card 1001, which
                     // is a Set record. This throws NullReferenceException if no configuration has
-                    // been applied yet.
+                    // been set yet.
                     RecordToTransfer record = GenerateFakeRecord(_config.TheLdapSchema, j + 1001);
 
                     if (_recordChanged != null)
