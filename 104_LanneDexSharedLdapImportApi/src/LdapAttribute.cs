@@ -267,9 +267,9 @@ namespace LanneDex.Shared.LdapImport.Api
             // because arithmetic is unchecked by default.
             int hash = 17;
             int hash1 = 0;
-            if (_fieldToImport != null)
+            if (FieldToImport != null)
             {
-                hash1 = _fieldToImport.GetHashCode();
+                hash1 = FieldToImport.GetHashCode();
             }
 
             hash = 37 * hash + hash1;
@@ -288,7 +288,7 @@ namespace LanneDex.Shared.LdapImport.Api
 
             hash = 37 * hash + hash1;
 
-            hash = 37 * hash + (int)_ldapDatatype;
+            hash = 37 * hash + (int)(_ldapDatatype == LdapDatatype.UnknownAsString ? LdapDatatype.String : _ldapDatatype);
 
             // Matching adds 1 after the final multiply, so the hashes of matching and non-matching
             // attributes otherwise alike differ by exactly 1.
