@@ -186,12 +186,17 @@ namespace LanneDex.Shared.LdapImport.Api
 		}
 
 		/// <summary>
-		/// Reference-based hash while Equals compares content, so equal schemas can hash
-		/// differently.
+		/// Content-based hash over the attribute names, so schemas that compare equal hash
+		/// the same.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			int hash = _attributeList.Count;
+			foreach (string key in _attributeList.Keys)
+			{
+				hash = unchecked(hash * 31 + StringComparer.InvariantCultureIgnoreCase.GetHashCode(key));
+			}
+			return hash;
 		}
 
 		public static string SerializeToXml(LdapSchema schema)
