@@ -103,7 +103,7 @@ namespace LanneDex.Shared.LdapImport.Api
             //now do the conversion
             if (format.Length > 0)
             {
-                parse = fromLdap.Substring(0, from);
+                parse = fromLdap.Substring(0, Math.Min(from, fromLdap.Length));
                 if (fromLdap.EndsWith("Z", StringComparison.OrdinalIgnoreCase))
                 {
                     try
@@ -125,11 +125,11 @@ namespace LanneDex.Shared.LdapImport.Api
                     int minushours = fromLdap.IndexOfAny(new Char[] { '-' });
                     try
                     {
-                        // With a + or - anywhere in the string, the whole input, not the truncated
-                        // part, is parsed with a trailing zzz offset. Without one, the digits are
-                        // read as local time and converted to UTC.
+                        // With a + or - anywhere in the string, the truncated part followed by the
+                        // text from the first sign onward is parsed with a trailing zzz offset. Without
+                        // one, the digits are read as local time and converted to UTC.
                         if (plushours >= 0 || minushours >= 0)
-                            result = DateTime.ParseExact(fromLdap, format + "zzz",
+                            result = DateTime.ParseExact(parse + fromLdap.Substring(fromLdap.IndexOfAny(new Char[] { '+', '-' })), format + "zzz",
                                 CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
                         else
                             result = DateTime.ParseExact(parse, format,
