@@ -62,8 +62,8 @@ namespace LanneDex.NextGen.Client.Actions
             {
                 IGroup group = dso as IGroup;
 
-                // A group can be added twice, once here and once by the member scan below.
-                // Deleting the same row twice would throw.
+                // A group matched here is not added again by the member scan below, so each row
+                // index is deleted once.
                 if (group.ObjectID == 1665)
                 {
                     itemIndices.Add(i);
@@ -87,7 +87,10 @@ namespace LanneDex.NextGen.Client.Actions
                         if (output.OwnerClassType == typeof(ApcDoor) || output.OwnerClassType == typeof(iStarDoor)
                             || output.OwnerClassType == typeof(ISCDoor) || output.OwnerClassType == typeof(LanneDex.NextGen.Common.SecurityObjects.Button))
                         {
-                            itemIndices.Add(i);
+                            if (!itemIndices.Contains(i))
+                            {
+                                itemIndices.Add(i);
+                            }
                             // One door-owned output is enough to hide the group, so the rest of
                             // its members are not checked.
                             break;
