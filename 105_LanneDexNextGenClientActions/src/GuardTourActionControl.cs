@@ -352,7 +352,7 @@ namespace LanneDex.NextGen.Client.Actions
             cc.TypeFullName = typeof(GuardTourGuards).FullName;
             cc.WhereClause = "GuardTourID = ? ";
             cc.Arguments = new object[] { tourID };
-            cc.Properties = new string[] { "ObjectID" };
+            cc.Properties = new string[] { "ObjectID", "PersonnelID" };
 
             // A null or empty result leaves the empty-list clause in place.
             IDataServiceCollection dsCollection = ClientServerConnection.Instance.FindCollection(cc) as IDataServiceCollection;
