@@ -51,8 +51,8 @@ namespace LanneDex.NextGen.Client.Actions
             {
                 IGroup group = dso as IGroup;
 
-                // Group 1665 may also be added again by the member scan. Deleting the same row
-                // index twice would throw.
+                // Group 1665 is always excluded; the member scan does not add its index a second
+                // time.
                 if (group.ObjectID == 1665)
                 {
                     itemIndices.Add(i);
@@ -76,7 +76,10 @@ namespace LanneDex.NextGen.Client.Actions
                         if (output.OwnerClassType == typeof(ApcDoor) || output.OwnerClassType == typeof(iStarDoor)
                             || output.OwnerClassType == typeof(ISCDoor) || output.OwnerClassType == typeof(LanneDex.NextGen.Common.SecurityObjects.Button))
                         {
-                            itemIndices.Add(i);
+                            if (!itemIndices.Contains(i))
+                            {
+                                itemIndices.Add(i);
+                            }
                             break;
                         }
                     }
