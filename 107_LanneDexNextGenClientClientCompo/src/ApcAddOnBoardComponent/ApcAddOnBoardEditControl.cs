@@ -36,6 +36,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
             /// </summary>
             private static TraceSwitch _traceSwitch = new TraceSwitch("ApcAddOnBoardComponent", "ApcAddOnBoardEdit Trace Switch");
 
+            /// <summary>
+            /// True when the maintenance checkbox was loaded from the board.
+            /// </summary>
+            private bool _maintenanceModeLoaded;
+
             #endregion
 
             /// <summary>   
@@ -196,7 +201,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
                     throw new ArgumentNullException("args");
                 }
 
-                ((ApcBoard)_board).MaintenanceMode = this.maintenanceModeCheckBox.Checked;
+                if (this._maintenanceModeLoaded)
+                {
+                    ((ApcBoard)_board).MaintenanceMode = this.maintenanceModeCheckBox.Checked;
+                }
             }
 
             /// <summary> 
@@ -274,7 +282,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
                 ApcUtilities.InitDataGridView(this.dataGridViewInputI8LBoards, 4, false, _board as ApcBoard);
 
                 // Disable the button based on roles true->Enable or False->Disable or Hide 
-                this.toolStripBtnI8CreateAll.Enabled = CommonObjectUtilities.InitializeAddAllButton(typeof(ApcI8InputBoard), this._controller.PartitionID);
+                this.toolStripBtnI8LCreateAll.Enabled = CommonObjectUtilities.InitializeAddAllButton(typeof(ApcI8InputBoard), this._controller.PartitionID);
             }
 
             /// <summary>
@@ -309,7 +317,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
                 ApcUtilities.InitDataGridView(this.dataGridViewOutputR8LBoards, 4, false, _board as ApcBoard);
 
                 // Disable the button based on roles true->Enable or False->Disable or Hide 
-                this.toolStripBtnR8CreateAll.Enabled = CommonObjectUtilities.InitializeAddAllButton(typeof(ApcR8OutputBoard), this._controller.PartitionID);
+                this.toolStripBtnR8LCreateAll.Enabled = CommonObjectUtilities.InitializeAddAllButton(typeof(ApcR8OutputBoard), this._controller.PartitionID);
             }
             
             /// <summary>
@@ -379,6 +387,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
                 ApcAddOnBoardEditControl.ResetNameColumn(this.dataGridViewStarCouplerStar, name);
                 ApcAddOnBoardEditControl.ResetNameColumn(this.dataGridViewStarCouplerMiniStar, name);
                 ApcAddOnBoardEditControl.ResetNameColumn(this.dataGridViewStarCouplerWPSC, name);
+                ApcAddOnBoardEditControl.ResetNameColumn(this.dataGridViewInputI8LBoards, name);
+                ApcAddOnBoardEditControl.ResetNameColumn(this.dataGridViewOutputR8LBoards, name);
 
                 // Disable the button based on roles true->Enable or False->Disable or Hide 
                 CommonObjectUtilities.InitializeConfigureColumn(this.dataGridViewInputI32Board.Rows, typeof(ApcI32InputBoard), this._controller.PartitionID, 2);
@@ -555,8 +565,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
 
                         this.ApcAddOnBoardToolTip.SetToolTip(this.maintenanceModeCheckBox, Resources.ApcAddOnBoardMaintenanceModeToolTipText);
                         // The checkbox is loaded from the board only in this branch. Saving writes
-                        // Checked back to the board in every case.
+                        // Checked back to the board only when it was loaded here.
                         this.maintenanceModeCheckBox.Checked = ((ApcBoard)_board).MaintenanceMode;
+                        this._maintenanceModeLoaded = true;
                     }
                 }
                 else
