@@ -161,9 +161,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                 dataGridView.DisplayColumns.Add(selectionColumn);
             }
 
-            // Every grid set up here ends up bound to the main board, including the add-on grid
-            // that was bound to the controller before this call.
-            if (dataGridView.DataObject != _mainBoard)
+            // Every grid set up here ends up bound to the main board, except the add-on grid,
+            // which keeps the controller binding it was given before this call.
+            if (dataGridView != dataGridViewAddOnBoard && dataGridView.DataObject != _mainBoard)
             {
                 dataGridView.DataObject = _mainBoard;
             }
