@@ -440,6 +440,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
 
                                 if (_totalHolidays > MaximumHolidays)
                                 {
+                                    if (holidayListMemberCollection != null)
+                                        _totalHolidays -= holidayListMemberCollection.Count;
                                     ApcErrorProvider.SetError(groupBoxHolidayLists,
                                         LanneDex.NextGen.Client.ClientComponents.Properties.Resources.apCMaxHolidays);
                                     break;
