@@ -147,9 +147,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI32InputBoardComponent
                     // created keep the name they were given when the grid was built.
                     string partialname = row.Cells[3].Value.ToString();
                     // The name is cut at the first '-', so the first segment is kept and the board
-                    // name after it is replaced. A name with no '-' makes IndexOf return -1 and
-                    // Substring throw.
-                    partialname = partialname.Substring(0, partialname.IndexOf('-'));
+                    // name after it is replaced. A name with no '-' is kept whole.
+                    int dashIndex = partialname.IndexOf('-');
+                    if (dashIndex >= 0)
+                    {
+                        partialname = partialname.Substring(0, dashIndex);
+                    }
 
                     // For example, "Input1-OldBoard" becomes "Input1-NewBoard" when the board is
                     // renamed to "NewBoard".
@@ -212,9 +215,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI32InputBoardComponent
             }
 
             textBoxBoardIndex.Text = _boardObj.SlotIndex.ToString(CultureInfo.InvariantCulture);
-            // apcController is used here without a null check, unlike the block above, so a board
-            // with no controller parent fails at this line.
-            enabledCheckBox.Checked = apcController.Enabled;
+            // A board with no controller parent is shown as not enabled.
+            enabledCheckBox.Checked = apcController != null && apcController.Enabled;
             enabledCheckBox.Enabled = false;
 
             IClientComponent clientComponent = ClientComponentsManager.GetComponent( _boardObj.ClassType );
@@ -238,7 +240,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI32InputBoardComponent
                     ApcI32InputBoardToolTip.SetToolTip( maintenanceModeCheckBox, Properties.Resources.ApcI32InputBoardMaintenanceModeToolTipText );
                     // The check box shows the controller's maintenance mode, not a value stored on
                     // the board.
-                    maintenanceModeCheckBox.Checked = apcController.MaintenanceMode;
+                    maintenanceModeCheckBox.Checked = apcController != null && apcController.MaintenanceMode;
                 }
             }
             else

@@ -159,10 +159,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI8InputBoardComponent
 				{
 					// Each name cell has the form "prefix-boardname". Only the text before the
 					// first '-' is kept, and the new board name is put after it. For example,
-					// "Input3-OldBoard" becomes "Input3-NewBoard". A cell value with no '-' makes
-					// IndexOf return -1, and Substring throws.
+					// "Input3-OldBoard" becomes "Input3-NewBoard". A cell value with no '-' is kept
+					// whole.
 					string parentName = row.Cells[3].Value.ToString();
-					parentName = parentName.Substring(0, parentName.IndexOf('-'));
+					int dashIndex = parentName.IndexOf('-');
+					if (dashIndex >= 0)
+					{
+						parentName = parentName.Substring(0, dashIndex);
+					}
 					string inputName = string.Format(CultureInfo.InvariantCulture, "{0}-{1}", parentName, strName);
 					if (inputName.Length <= DefaultLengthNameColumn)
 					{

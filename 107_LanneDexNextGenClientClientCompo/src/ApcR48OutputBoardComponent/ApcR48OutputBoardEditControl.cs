@@ -164,10 +164,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcR48OutputBoardComponent
                 if (objDataGridViewRow.Tag == null)
                 {
                     // Only rows with no Tag are renamed. Each name is cut at its first '-' and
-                    // rebuilt as "<prefix>-<board name>"; a name with no '-' makes IndexOf return
-                    // -1 and Substring throw.
+                    // rebuilt as "<prefix>-<board name>"; a name with no '-' is kept whole.
                     string name = objDataGridViewRow.Cells[3].Value.ToString();
-                    name = name.Substring(0, name.IndexOf('-'));
+                    int dashIndex = name.IndexOf('-');
+                    if (dashIndex >= 0)
+                    {
+                        name = name.Substring(0, dashIndex);
+                    }
                     string newName = string.Format(CultureInfo.InvariantCulture, "{0}-{1}", name, strName);
 
                     // A rebuilt name longer than DefaultLengthNameColumn is cut to its first 149

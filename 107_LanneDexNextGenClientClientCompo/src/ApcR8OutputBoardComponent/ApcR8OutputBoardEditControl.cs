@@ -136,7 +136,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcR8OutputBoardComponent
 				if (row.Tag == null)
 				{
 					string strBoardName = row.Cells[3].Value.ToString();
-					strBoardName = strBoardName.Substring(0, strBoardName.IndexOf('-'));
+					int dashIndex = strBoardName.IndexOf('-');
+					if (dashIndex >= 0)
+					{
+						strBoardName = strBoardName.Substring(0, dashIndex);
+					}
 					string newName = string.Format(CultureInfo.InvariantCulture, "{0}-{1}", strBoardName, strName);
 
                     if (newName.Length <= DefaultLengthNameColumn)

@@ -177,10 +177,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcStarCouplerStarComponent
                     // 3 is "<prefix>-<board name>"; everything before the first '-' is kept and
                     // the board name after it is replaced. For example, "Rdr1-OldBoard" becomes
                     // "Rdr1-NewBoard" when the board is renamed to "NewBoard". A value with no '-'
-                    // makes IndexOf return -1 and Substring throw, and a null cell value throws on
-                    // ToString.
+                    // is kept whole; a null cell value throws on ToString.
                     string strDv = dataGridViewRow.Cells[3].Value.ToString();
-                    strDv = strDv.Substring(0, strDv.IndexOf('-'));
+                    int dashIndex = strDv.IndexOf('-');
+                    if (dashIndex >= 0)
+                    {
+                        strDv = strDv.Substring(0, dashIndex);
+                    }
 
                     string strNewName = string.Format(CultureInfo.InvariantCulture, "{0}-{1}", strDv, strName);
                     // Names longer than DefaultLengthNameColumn are cut to their first 149
