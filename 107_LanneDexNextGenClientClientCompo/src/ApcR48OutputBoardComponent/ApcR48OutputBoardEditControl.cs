@@ -230,9 +230,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcR48OutputBoardComponent
                 _boardObj.PartitionID = apcController.PartitionID;
             }            
             this.textBoxBoardIndex.Text = _boardObj.SlotIndex.ToString(CultureInfo.InvariantCulture);
-            // Unlike the block above, this reads apcController without a null check, so it throws
-            // when the controller could not be resolved.
-            this.enabledCheckBox.Checked = apcController.Enabled;
+            // When the controller could not be resolved, the box is shown unchecked.
+            this.enabledCheckBox.Checked = apcController != null && apcController.Enabled;
             // The enabled state is shown from the controller and the operator cannot change it
             // here.
             this.enabledCheckBox.Enabled = false;
