@@ -211,7 +211,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcR8OutputBoardComponent
 			textBoxBoardIndex.Text = _boardObj.SlotIndex.ToString(CultureInfo.InvariantCulture);
 			// The board's Enabled box shows the controller's state and is locked, so the board
 			// cannot be enabled on its own here.
-			enabledCheckBox.Checked = controller.Enabled;
+			enabledCheckBox.Checked = controller != null && controller.Enabled;
 			enabledCheckBox.Enabled = false;
 
 			IClientComponent clientComp = ClientComponentsManager.GetComponent(_boardObj.ClassType);
