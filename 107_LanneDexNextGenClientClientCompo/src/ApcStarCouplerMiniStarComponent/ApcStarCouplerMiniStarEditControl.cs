@@ -144,10 +144,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcStarCouplerMiniStarCompone
                 if(row.Tag == null)
                 {
                     // Reader names are held as "<prefix>-<board name>"; the text up to the first
-                    // '-' is kept and the new board name is put after it. A name with no '-' makes
-                    // IndexOf return -1, and Substring then throws.
-                    string oldName = row.Cells[3].Value.ToString();
-                    oldName = oldName.Substring(0, oldName.IndexOf('-'));
+                    // '-' is kept and the new board name is put after it. A name with no '-', or
+                    // an empty name, is left as it is.
+                    string oldName = Convert.ToString(row.Cells[3].Value, CultureInfo.InvariantCulture);
+                    int dashIndex = oldName.IndexOf('-');
+                    if (dashIndex < 0)
+                    {
+                        continue;
+                    }
+                    oldName = oldName.Substring(0, dashIndex);
                     string name = string.Format(CultureInfo.InvariantCulture, "{0}-{1}", oldName, strName);
                     if(name.Length <= DefaultLengthNameColumn)
                     {
