@@ -262,9 +262,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                                 ClientServerConnection.Instance.RegisterObjectKeyClientCallback(typeof(ObjectChangedEventArgs), InternalCCureSystemVariablesId, ContextEventHandler.Attach(new EventHandler(SysVarDemusterAreaChanging)));
 
                                 base.CloseAutomatically = false;
-                                // Unlike case 0, this path does not keep the returned IDs, so the
-                                // callback filters against the previous list, or against null.
+                                // As in case 0, the returned IDs are kept so the callback can
+                                // filter progress against them.
                                 var ret = base.Execute(args);
+                                if (ret != null)
+                                    _listOfManualActionIDs = (List<Int32>)ret;
                                 return ret;
                             }
                             else
