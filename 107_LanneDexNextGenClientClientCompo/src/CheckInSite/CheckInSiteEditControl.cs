@@ -495,8 +495,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.CheckInSite
 
             //in case it is new object set default values for checkboxes
             //IdentifyByName default selection
-            checkBoxIdentifyByName.Checked = true;
-            checkBoxIdentifyByName.CheckState = CheckState.Checked;
+            if (_checkInSite.State == LanneDex.CrossFire.Common.DataServiceLayer.ObjectState.New)
+            {
+                checkBoxIdentifyByName.Checked = true;
+                checkBoxIdentifyByName.CheckState = CheckState.Checked;
+            }
 
             // The document is preselected only for saved objects with a positive DocumentID; new
             // objects start with nothing selected.
