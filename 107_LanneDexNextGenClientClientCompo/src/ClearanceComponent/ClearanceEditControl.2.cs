@@ -179,7 +179,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 
             // Runs after every branch and overrides any HasApprovalRule value set above. A new
             // clearance set to None gets null back from ProcessNewApprovalRule and ends up false.
-            if (newApprovalRule != null || existingApprovalRule != null)
+            if (newApprovalRule != null || (existingApprovalRule != null && existingApprovalRule.ApprovalMethod == selectedRule.ApprovalRuleMethod))
             {
                 clearance.HasApprovalRule = true;
             }
