@@ -325,8 +325,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 
             DataGridViewRowCollection rows = dataGridViewDoors.Rows;
 
-            foreach (DataGridViewRow row in rows)
+            for (int i = rows.Count - 1; i >= 0; i--)
             {
+                DataGridViewRow row = rows[i];
                 var clearanceItem = (row.Tag as ClearanceItem);
                 if (row.Cells[1].Value == null && row.Cells[2].Value == null)
                 {
@@ -353,8 +354,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 
             DataGridViewRowCollection rows = dataGridViewElevators.Rows;
 
-            foreach (DataGridViewRow row in rows)
+            for (int i = rows.Count - 1; i >= 0; i--)
             {
+                DataGridViewRow row = rows[i];
                 var clearanceItem = (row.Tag as ClearanceItem);
                 if (row.Cells[1].Value == null && row.Cells[3].Value == null && row.Cells[4].Value == null)
                 {
@@ -462,11 +464,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                         foreach (DataGridViewRow doorRow in this.dataGridViewDoors.Rows)
                         {
                             ObjectKey ObjectKey = doorRow.Cells[1].Tag as ObjectKey;
+                            if (ObjectKey.ClassType == typeof(Group))
+                                continue;
                             int id = (int)((object[])ObjectKey.Values)[0];
 
                             IDoor door = null;
-                            // Every door row's key is looked up as a Door, using only its first
-                            // value.
+                            // Each door row's key, other than a door group, is looked up as a
+                            // Door, using only its first value.
                             door = DataUtilities.Downcast<IDoor>(ClientServerConnection.Instance.FindObject(typeof(Door), id));
 
                             if (door.ControllerClassType == typeof(ISCController))
