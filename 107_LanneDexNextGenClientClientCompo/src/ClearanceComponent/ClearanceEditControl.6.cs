@@ -371,8 +371,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                                                                                                       select o).Cast<ApprovalRule>().FirstOrDefault();
 
                             // Order and Required are copied onto the grid rows by position. This
-                            // assumes the members are in the same order as the rows and that there
-                            // are at least as many members as rows; otherwise indexing throws.
+                            // assumes the members are in the same order as the rows; rows beyond
+                            // the last member keep their defaults.
                             if (approvalRule != null)
                             {
                                 IList<ApprovalRuleMember> existingArms = (from o in approvalRule.Container
@@ -385,6 +385,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 
                                     foreach (DataGridViewRow row in dataGridViewSimpleApprovals.Rows)
                                     {
+                                        if (i >= existingArms.Count)
+                                        {
+                                            break;
+                                        }
                                         row.Cells[APPROVALS_REQUIRED_COLUMN].Value = existingArms[i].Required;
                                         // Required can only be edited for Group targets, since a
                                         // single person cannot be required more than once.
