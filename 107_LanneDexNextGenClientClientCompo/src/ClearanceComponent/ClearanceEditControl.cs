@@ -376,7 +376,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                     _ourClearanceObject.ActivationDate = dateTimePickerActiveOn.Value.AddMilliseconds(-1 * dateTimePickerActiveOn.Value.Millisecond);
                 }
 
-                if (_ourClearanceObject.ExpirationDate == PlatformValues.MinDate)
+                if (dateTimePickerExpireOn.Value == PlatformValues.MinDate)
                 {
                     _ourClearanceObject.SetNull("ExpirationDate");
                 }
