@@ -209,7 +209,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClientUtilities
                     return false;
                 }
             }
-            else if (controllerObjectKey.ClassType.IsAssignableFrom(typeof(BaseController)))
+            else if (typeof(BaseController).IsAssignableFrom(controllerObjectKey.ClassType))
             {
                 BaseController baseController = ClientServerConnection.Instance.FindObject(controllerObjectKey, false) as BaseController;
                 if (null != baseController)
@@ -307,7 +307,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClientUtilities
                     return false;
                 }
             }
-            else if (controllerClassType.IsAssignableFrom(typeof(BaseController)))
+            else if (typeof(BaseController).IsAssignableFrom(controllerClassType))
             {
                 BaseController controller = ClientServerConnection.Instance.FindObject(controllerClassType, filter, new object[] { controllerObjectID }, false) as BaseController;
                 if (null != controller)
