@@ -126,11 +126,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                 }
                 else
                 {
-                    // This path does not set _commMethod2.ControllerID, so it keeps whatever value
-                    // it held before.
+                    // This path sets _commMethod2.ControllerID only when a real controller is
+                    // selected as secondary.
                     _secondaryController = comboSecondary.SelectedItem as iStarController;
                     if (_secondaryController != null && (!_secondaryController.Equals(_dummyController)))
                     {
+                        _commMethod2.ControllerID = _secondaryController.ObjectID;
                         if (_secondaryController == _primaryController)
                         {
                             // An existing Dialup setting on a ProReader is kept. The Contains
@@ -252,7 +253,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
         private void ResetSecondaryCommMethodForPrimaryEdge()
         {
             // This is the variant for an Edge primary. Unlike the Pro variant, it dereferences
-            // _secondaryController and FormErrorProvider without null checks.
+            // _secondaryController without a null check.
             _commMethod2.ControllerID = _secondaryController.ObjectID;
 
             switch (_secondaryController.ControllerType)
@@ -264,7 +265,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                         // OnboardEthernet item is added, so the SelectedItem assignment below can
                         // only match an item that is already in the list. ConnectionType is still
                         // set to OnboardEthernet.
-                        this.comboSecondary.FormErrorProvider.SetError(comboSecondary, Resources.InvalidSecondaryControllerEdge);
+                        if (this.comboSecondary.FormErrorProvider != null)
+                        {
+                            this.comboSecondary.FormErrorProvider.SetError(comboSecondary, Resources.InvalidSecondaryControllerEdge);
+                        }
                         comboMethod2nd.Enabled = false;
                     }
                     else
