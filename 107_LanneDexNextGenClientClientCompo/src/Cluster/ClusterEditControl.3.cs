@@ -87,9 +87,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 				}
 
                 // Both the second-address and the PCMCIA branch can leave this cell empty, so fall
-                // back to the reported second-address status. ToString() throws if the chosen
-                // property returned null.
-                if (string.IsNullOrEmpty(dataRow.Cells[3].Value.ToString()))
+                // back to the reported second-address status. A null from the chosen property
+                // counts as empty.
+                if (dataRow.Cells[3].Value == null || string.IsNullOrEmpty(dataRow.Cells[3].Value.ToString()))
                 {
                     dataRow.Cells[3].Value = istarController.IPAddress2Status;
                 }
