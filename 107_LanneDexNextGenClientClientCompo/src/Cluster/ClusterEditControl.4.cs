@@ -105,9 +105,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                             // we are dealing with a single event
                             ObjectKey deviceEventkey = new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.XFEvent), eventId);
                             IXFEvent deviceEvent = DataUtilities.Downcast<IXFEvent>(ClientServerConnection.Instance.FindObject(deviceEventkey, false));
-                            // The single-event branch passes the lookup result straight to
-                            // CheckEvent. The event must exist, because CheckEvent reads
+                            // The single-event branch passes the lookup result to CheckEvent.
+                            // A missing event is reported here, because CheckEvent reads
                             // ControllerID without a null check.
+                            if (deviceEvent == null)
+                            {
+                                _triggers.SetErrorInGrid(action, Resources.PanelEventNotInController);
+                                return false;
+                            }
                             if (!CheckEvent(deviceEvent, action, ref primaryConfigured, ref secondaryConfigured))
                                 return false;
 
