@@ -198,7 +198,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 			string newName = _nameTextBox.Text;
 
 			//Update the communication method names
-			if (_commMethod0 != null && !string.IsNullOrEmpty(_clusterPreviousName))
+			if (_commMethod0 != null && !string.IsNullOrEmpty(_clusterPreviousName) && !string.IsNullOrEmpty(newName))
 			{
 				_commMethod0.Name = _commMethod0.Name.Replace(_clusterPreviousName, newName);
 				_commMethod1.Name = _commMethod1.Name.Replace(_clusterPreviousName, newName);
@@ -208,7 +208,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 			_cluster.Name = newName;
 			// The new name is kept so that the next edit replaces this text rather than the
 			// original name.
-			_clusterPreviousName = newName;
+			if (!string.IsNullOrEmpty(newName))
+			{
+				_clusterPreviousName = newName;
+			}
 		}
 
 		private void addToolStripButton_Click(object sender, EventArgs e)
