@@ -601,10 +601,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                             toolStripButtonDialInUp.Enabled = false;
                             toolStripButtonDialInDown.Enabled = true;
                         }
-                        else if (selectedRowIndex == 0 && dataGridViewDialIn.Rows.Count == 0)
+                        else if (selectedRowIndex == 0 && dataGridViewDialIn.Rows.Count == 1)
                         {
-                            // if empty, then there's nothing to select to move up or down
+                            // if only one row, then there's nowhere to move it up or down
                             toolStripButtonDialInUp.Enabled = false;
+                            toolStripButtonDialInDown.Enabled = false;
+                        }
+                        else if (selectedRowIndex == dataGridViewDialIn.Rows.Count - 1)
+                        {
+                            toolStripButtonDialInUp.Enabled = true;
                             toolStripButtonDialInDown.Enabled = false;
                         }
                         else
