@@ -363,6 +363,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 
                     foreach (ObjectKey hostPhoneKey in hostPhoneKeys ?? new List<ObjectKey>())
                     {
+                        if (dataGridViewDialIn.Rows.Count >= 8)
+                        {
+                            break;
+                        }
                         // The existing HostPhone is loaded and reused, not created, and its
                         // HostModemID and Name are overwritten from the selection.
                         HostPhone tmpHostPhone = ClientServerConnection.Instance.FindObject(hostPhoneKey, true) as HostPhone;
@@ -422,7 +426,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                 }
 
                 // The dial-in grid is capped at 8 rows, and adding is disabled when it is full.
-                if (dataGridViewDialIn.Rows.Count == 8)
+                if (dataGridViewDialIn.Rows.Count >= 8)
                 {
                     toolStripButtonAddDialIn.Enabled = false;
                 }
