@@ -374,7 +374,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                         }
                     }
                 }
-                else if (this._commMethod1.ConnectionType == ConnectionTypes.Dialup)
+                else if (this._commMethod2.ConnectionType == ConnectionTypes.Dialup)
                 {
                     this._commMethod2.ConnectFailAttempts = (long)this.numericUpDownDialupConnectFailAttempts.Value;
                 }
