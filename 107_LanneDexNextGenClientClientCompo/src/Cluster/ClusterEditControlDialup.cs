@@ -438,12 +438,18 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 			{
 				Cursor.Current = Cursors.WaitCursor;
 				List<Dialup> dialupsNotSaved = new List<Dialup>();
+				Dictionary<DataGridViewRow, int> originalRowIndexes = new Dictionary<DataGridViewRow, int>();
+
+				foreach (DataGridViewRow row in dataGridViewDialIn.SelectedRows)
+				{
+					originalRowIndexes[row] = row.Index;
+				}
 
 				foreach (DataGridViewRow selectedRow in dataGridViewDialIn.SelectedRows)
 				{
 					HostPhone dialupHostPhone = (HostPhone)selectedRow.Tag;
 					string phoneName = dialupHostPhone.Name;
-					int phoneOrderQualifier = selectedRow.Index;
+					int phoneOrderQualifier = originalRowIndexes[selectedRow];
 
 					foreach (IDataServiceObject dataServiceClusterItem in (this._cluster.Container))
 					{
