@@ -30,6 +30,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             this.Unloaded += (s, e) =>
             {
                 ViewModelLocator.Cleanup();
+                Messenger.Default.Unregister<ManageDialogWindowMessage>(this);
 
                 if (_searchAndReplaceWnd != null)
                 {
