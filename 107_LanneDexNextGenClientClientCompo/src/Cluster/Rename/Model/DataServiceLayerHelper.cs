@@ -154,11 +154,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Model
                     StringBuilder argsText = new StringBuilder();
                     StackTrace stackTrace = new StackTrace();
                     int argsIndex = 0;
-                    // The foreach variable is typed string, so every element of args is cast to
-                    // string. Any non-string element throws an InvalidCastException, and a null
-                    // args array throws before any message is set. The index is written directly
+                    // Each element of args is appended as an object, so any element type is
+                    // accepted, and a null args array lists no arguments. The index is written directly
                     // against the value with no separator: {"a","b"} becomes "Args#0a : Args#1b".
-                    foreach (string argsValue in args)
+                    foreach (object argsValue in args ?? new object[0])
                     {
                         // An empty builder marks the first argument, which gets no leading " : "
                         // separator. A null or empty first value appends nothing after its index,
@@ -187,7 +186,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Model
                         StringBuilder argsText = new StringBuilder();
                         StackTrace stackTrace = new StackTrace();
                         int argsIndex = 0;
-                        foreach (string argsValue in args)
+                        foreach (object argsValue in args)
                         {
                             if (argsText.Length == 0)
                             {
@@ -205,7 +204,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Model
                         StringBuilder argsText = new StringBuilder();
                         StackTrace stackTrace = new StackTrace();
                         int argsIndex = 0;
-                        foreach (string argsValue in args)
+                        foreach (object argsValue in args)
                         {
                             if (argsText.Length == 0)
                             {
@@ -578,7 +577,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Model
             {
                 // The new key comes from OperationResult. If that is not an ObjectKey, objectKey
                 // stays null while the method still returns true.
-                objectKey = persistObjectResult.OperationResult as ObjectKey;
+                objectKey = persistObjectResult != null ? persistObjectResult.OperationResult as ObjectKey : null;
                 return true;
             }
             return false;
