@@ -202,12 +202,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.ViewModel
         }
 
         /// <summary>
-        /// Each call replaces _timer with a new DispatcherTimer, and the old one is neither stopped
-        /// nor unhooked here, so a second call leaves the earlier timer ticking as well. A null f
+        /// Each call stops any earlier timer and then replaces _timer with a new DispatcherTimer. A null f
         /// means the default flashing handler is used.
         /// </summary>
         public void StartTimer(Func<object, EventArgs, object> f)
         {
+            _timer?.Stop();
             _timer = new DispatcherTimer();
             // One-second interval, so the error toggles between Visible and Hidden once a second,
             // making a full flash cycle two seconds long.
