@@ -130,7 +130,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster.ViewModel
                                 // Written straight to the model, which bypasses the Name setter;
                                 // the model's own PropertyChanged then reaches this view model
                                 // through the handler above.
-                                this.ClusterObject.Name = tbName.Text;
+                                if (this.ClusterObject != null)
+                                {
+                                    this.ClusterObject.Name = tbName.Text;
+                                }
+
                                 this.StopTimer();
                             }
                         }));
