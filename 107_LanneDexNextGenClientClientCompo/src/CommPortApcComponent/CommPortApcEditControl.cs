@@ -105,6 +105,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             LayoutControl();
 
             // wire up the event handlers for event.
+            Load -= new EventHandler(CommPortApcEditControl_Load);
             Load += new EventHandler(CommPortApcEditControl_Load);
         }
 

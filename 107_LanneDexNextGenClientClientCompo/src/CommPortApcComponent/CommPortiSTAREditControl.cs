@@ -36,6 +36,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             if (!DesignMode)
             {
                 // The Load handler is hooked only outside the designer.
+                this.Load -= new System.EventHandler(this.CommPortApcEditControl_Load);
                 this.Load += new System.EventHandler(this.CommPortApcEditControl_Load);
             }
         }
