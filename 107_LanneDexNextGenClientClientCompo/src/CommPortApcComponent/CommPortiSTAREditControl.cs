@@ -196,10 +196,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             // later check cancels the save.
             _commPort.MaintenanceMode = maintenanceModeCheckBox.Checked;
 
-            // If UseRAS is off, every save is cancelled before any network validation runs.
+            // If UseRAS is off, the save goes ahead without the network validation.
             if (_commPort.UseRAS == false)
             {
-                args.CancelArgs.Cancel = true;
                 return;
             }
 
@@ -269,10 +268,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
                         if (cmbSerialPort.Items.Count > 0)
                         {
                             cmbSerialPort.SelectedIndex = 0;
-                            // The name is only copied when the combo box reports selected text.
-                            if (!string.IsNullOrEmpty(cmbSerialPort.SelectedText))
+                            // The name is only copied when the combo box reports a selected item.
+                            if (!string.IsNullOrEmpty((string)cmbSerialPort.SelectedItem))
                             {
-                                _commPortName = cmbSerialPort.SelectedText;
+                                _commPortName = (string)cmbSerialPort.SelectedItem;
                                 _nameTextBox.Text = _commPortName;
                             }
                         }
