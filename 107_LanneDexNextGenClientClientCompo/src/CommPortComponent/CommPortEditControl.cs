@@ -350,8 +350,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortComponent
                 
                 if (_commPort.State == ObjectState.New)
                 {
-                    // For a new port the free addresses are listed here first, then the merge
-                    // below runs for every non-template port.
+                    // For a new port the free addresses are listed here first, then the list is
+                    // rebuilt by the merge below, which runs for every non-template port.
                     for (int i = 0; i < availableAddresses.Length; ++i)
                     {
                         comboBoxNodeId.Items.Add(availableAddresses[i]);
@@ -372,6 +372,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortComponent
                     }
                 }
 
+                comboBoxNodeId.Items.Clear();
                 bool node = false;
             
                  // The current node address is merged into the ascending list of free addresses so
