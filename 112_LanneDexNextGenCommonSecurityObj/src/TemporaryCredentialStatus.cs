@@ -21,7 +21,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         NotCheckedIn = 5,
         [EnumMember]
-        NotRequired = 6,
+        NotRequired = NotTemporary,
         [EnumMember]
         Preauthorized = 7,
         [EnumMember]

@@ -44,8 +44,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Credentials
             List<ICredential> matchingCredentials = new List<ICredential>();
             IPersonnel personnel = null;
 
-            // A selected person activates every credential of theirs that is not deleted, lost,
-            // stolen or disabled; a selected credential must itself be temporary and assigned.
+            // A selected person activates every temporary credential of theirs that is not deleted,
+            // lost, stolen or disabled; a selected credential must itself be temporary and assigned.
             if (objectKey.ClassType == typeof(Personnel))
             {
                 personnel = myCache.GetObject(objectKey) as IPersonnel;
