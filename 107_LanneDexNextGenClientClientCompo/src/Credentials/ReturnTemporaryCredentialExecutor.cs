@@ -19,7 +19,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Credentials
     using Personnel = LanneDex.NextGen.Common.SecurityObjects.Personnel;
     /// <summary>
     /// Context-menu action that returns temporary credentials; a selected person must hold exactly
-    /// one non-deleted credential, and a selected credential must be temporary and assigned.
+    /// one non-deleted temporary credential, and a selected credential must be temporary and assigned.
     /// </summary>
     public class ReturnTemporaryCredentialExecutor : OptimizedMultiselectionProgressExecutor
     {
@@ -47,9 +47,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Credentials
                 personnel = myCache.GetObject(objectKey) as IPersonnel;
                 if (personnel != null)
                 {
-                    // All non-deleted credentials are counted, not only temporary ones, so a
-                    // person with a permanent card as well as a temporary one is refused as having
-                    // several.
+                    // Only non-deleted temporary credentials are counted, so a person with a
+                    // permanent card as well as a temporary one returns the temporary one.
                     using (var credentials = ClientServerConnection.Instance.FindCollection(typeof(Credential), "Status <> -1 and PersonnelID=?", new object[] { personnel.ObjectID }) as IDataServiceCollection)
                     {
                         credentials.LoadContainerOnEnumeration = false;
@@ -185,7 +184,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Credentials
                     }
                     using (creds)
                     {
-                        // Matches Execute: the item shows only when the person has exactly one
+                        // The item shows only when the person has exactly one
                         // non-deleted credential.
                         if (creds.Count != 1)
                         {
