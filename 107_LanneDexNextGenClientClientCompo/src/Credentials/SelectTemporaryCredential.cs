@@ -75,6 +75,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Credentials
             }
             // The disable prompt appears only when the person has at least one credential that is
             // not already disabled.
+            if (person == null)
+            {
+                return credential;
+            }
             var hasCredentials = person.Container.OfType<Credential>().Any(c => !c.Disabled);
             if (hasCredentials)
             {
