@@ -166,10 +166,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                 return;
             }
 
-            // An expiry earlier than creation only sets an error icon on the picker. The save is
-            // not cancelled, and GenerateCertificateFlag is still copied from the check box.
+            // An expiry earlier than creation sets an error icon on the picker and cancels the
+            // save.
             if (this._digitalCertificate.CreationTime > this._digitalCertificate.ExpirationTime)
+            {
                 this.dateTimePickerExpire.FormErrorProvider.SetError(this.dateTimePickerExpire, Resources.BadCertificateExpirationTime);
+                args.CancelArgs.Cancel = true;
+                return;
+            }
             this._digitalCertificate.GenerateCertificateFlag = this.checkBoxGenerate.Checked;
         }
 
@@ -255,9 +259,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             this.textBoxCreation.Text = this._digitalCertificate.CreationTimeDisplay;
             this.textBoxExpires.Text = this._digitalCertificate.ExpirationTimeDisplay;
             this.dateTimePickerExpire.Value = this._digitalCertificate.ExpirationTime;
-            // The check box is always reset to checked. Saving copies it into
-            // GenerateCertificateFlag, so the default is to generate.
-            this.checkBoxGenerate.Checked = true;
+            // The check box is reset to checked only when generating is offered. Saving copies it
+            // into GenerateCertificateFlag, so the default is to generate in that case.
+            this.checkBoxGenerate.Checked = (this._digitalCertificate.State == ObjectState.New) || (this._digitalCertificate.Certificate.Length == 0);
         }
 
         private void SetDefaultName()
