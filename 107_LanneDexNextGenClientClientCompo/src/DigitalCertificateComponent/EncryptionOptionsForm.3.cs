@@ -170,6 +170,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                     // key is used for both the certificate's controller ID and the controller
                     // lookup.
                     IDigitalCertificate cert = CreateCertificate(CertificateTypes.HostController, (int)((ObjectIdentifier)(ObjectKey)row.Tag).Values[0]);
+                    if (cert == null)
+                    {
+                        MessageBox.Show(Properties.Resources.ControllerCertificateCreateFailed, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, _messageBoxOptions);
+                        return false;
+                    }
                     IiStarController controller = LanneDex.CrossFire.Common.Shared.DataUtilities.Downcast<IiStarController>(ClientServerConnection.Instance.FindObject((ObjectKey)(row.Tag), false));
                     cert.Name = DefaultControllerCertificateName(controller);
 
