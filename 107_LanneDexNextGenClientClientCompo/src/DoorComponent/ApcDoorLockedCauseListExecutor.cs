@@ -70,11 +70,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             {
                 try
                 {
-                    // The list is initialized at most once per executor instance; a later
-                    // selection of another door keeps the first door's keys.
-                    if (_causeNames == null)
+                    // The list is rebuilt on every execution so it always reflects the current
+                    // selection.
+                    InitializeCauseListAttributes();
+
+                    if (_door == null)
                     {
-                        InitializeCauseListAttributes();
+                        return null;
                     }
 
 	                // Any CommunicationException raised while loading objects or showing the
@@ -153,6 +155,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // Only the first selected key is used; with several doors selected, only that one is
             // shown.
             _door = DataUtilities.Downcast<IApcDoor>(ClientServerConnection.Instance.FindObject(ClientComponent.DataObjectKeys[0] as ObjectKey));
+
+            if (_door == null)
+            {
+                _propertyNames = new string[0];
+                _objectKeys = new ObjectKey[0];
+                _causeNames = new string[0];
+                return;
+            }
 
             _propertyNames = new[]
             {                                                   

@@ -311,12 +311,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
         {
             try
             {
-                // Execute may run without CauseDescriptors having been read first, so the cause
-                // attributes are initialised here too.
-                if (_causeNames == null)
-                {
-                    this.InitializeCauseListAttributes();
-                }
+                // The cause attributes are rebuilt on every execution so that they describe the
+                // door selected now.
+                this.InitializeCauseListAttributes();
 
                 // first object belongs to door object
                 if (_objectKey == null)

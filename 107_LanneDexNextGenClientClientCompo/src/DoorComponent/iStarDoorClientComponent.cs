@@ -129,9 +129,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 			{
 				try
 				{
-					if(_causeNames == null)
+					// The list is rebuilt on every execution so it always reflects the current
+					// selection.
+					InitializeCauseListAttributes();
+					if(_door == null)
 					{
-						InitializeCauseListAttributes();
+						return null;
 					}
 					InitializeCauseListForm(form);
 					MultipleCauseListControl MultipleCauseListControl = new MultipleCauseListControl();
@@ -331,7 +334,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 					if(objKey.ClassType == typeof(iStarDoor))
 					{
 						IDoor doorObj = ClientServerConnection.Instance.FindObject(objKey, false) as IDoor;
-						if(doorObj.DoorLockID > 0 && doorObj.DoorLockObjectKey != null)
+						if(doorObj != null && doorObj.DoorLockID > 0 && doorObj.DoorLockObjectKey != null)
 						{
 							IOutput output = ClientServerConnection.Instance.FindObject(doorObj.DoorLockObjectKey, false) as IOutput;
 							if(output != null && output.ParentClassType == typeof(iStarPIM485Reader))
@@ -346,9 +349,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 		}
 
 		/// <summary>
-		/// Builds all cause-list arrays once and caches them; both CauseDescriptors and Execute
-		/// call this only while _causeNames is still null, so _causeNames is assigned last and a
-		/// failure midway leaves it null for the next attempt.
+		/// Builds all cause-list arrays; CauseDescriptors calls this only while _causeNames is
+		/// still null and Execute on every run, so _causeNames is assigned last and a failure
+		/// midway leaves it null for the next attempt.
 		/// </summary>
 		private void InitializeCauseListAttributes()
 		{
@@ -409,6 +412,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 			// Only the first selected key is used, so the list always describes a single door even
 			// when several are selected.
 			_door = ClientServerConnection.Instance.FindObject(ClientComponent.DataObjectKeys[0] as ObjectKey).Downcast<IiStarDoor>();
+			if(_door == null)
+			{
+				_propertyNames = new string[0];
+				_objectKeys = new ObjectKey[0];
+				_causeNames = new string[0];
+				return;
+			}
 			_propertyNames = new[] {"ModeStatus", "PinRequiredStatus", "PinRequiredStatus"};
 			var outR = ClientServerConnection.Instance.FindObject(_door.OutReaderObjectKey).Downcast<IiStarReader>();
 			var inR = ClientServerConnection.Instance.FindObject(_door.InReaderObjectKey).Downcast<IiStarReader>();
