@@ -458,7 +458,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                 {
                                     if (this._rteInputId == 0)
                                     {
-                                        this.SetWhereClauseDSMForOfflineModeDoor();
+                                        this.SetWhereClauseRTEForOfflineModeDoor();
                                     }
                                     else
                                     {
@@ -636,7 +636,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                             else
                             {
                                 _hasOfflineRTE = true;
-                                this.selectionControlDSM.WhereClause = string.Format(_OfflineModeCurrentSelection, _rteInputId);
+                                this.selectionControlRTE.WhereClause = string.Format(_OfflineModeCurrentSelection, _rteInputId);
                             }
                         }
                         else
