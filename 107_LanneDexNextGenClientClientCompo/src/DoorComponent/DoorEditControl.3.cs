@@ -556,6 +556,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
         /// </summary>
         protected void AddSelectedReadersToWhereClause()
         {
+            if (!string.IsNullOrEmpty(_readerWhereClause))
+                _readerWhereClause = _readerWhereClause.Replace(" OR ObjectID = ?", string.Empty);
             if ((_inReaderId == 0) && (_outReaderId == 0))
             {
                 //Return an empty list when no readers are selected
