@@ -438,7 +438,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         ((DataGridViewSelectionCell)dgvDoorActions.Rows
                                 [e.RowIndex]
                             .Cells[3]).Value = null;
-                        dgvDoorActions.Rows[e.RowIndex].Cells[3].Value = string.Empty;
+                        dgvDoorActions.Rows[e.RowIndex].Cells[3].Value = null;
 
                         dgvDoorActions.Rows[e.RowIndex].Cells[3].ReadOnly = true;
                     }
