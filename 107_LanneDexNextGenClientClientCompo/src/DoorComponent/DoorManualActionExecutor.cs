@@ -38,15 +38,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
                             IiStarDoor door = null;
 
-                            // The door is reused from Tag[0] when another executor has already
-                            // stored it there. Only an iStarDoor instance is accepted, so an IDoor
-                            // of another kind is fetched again.
-                            if (ClientComponent.Tag != null && ((object[])ClientComponent.Tag)[0] is iStarDoor)
+                            // The door is reused from Tag[0] when it was stored there together
+                            // with this same key in Tag[1]. Only an iStarDoor instance is accepted,
+                            // so an IDoor of another kind is fetched again.
+                            if (ClientComponent.Tag != null && ((object[])ClientComponent.Tag).Length > 1 && ((object[])ClientComponent.Tag)[0] is iStarDoor && key.Equals(((object[])ClientComponent.Tag)[1]))
                                 door = ((object[])ClientComponent.Tag)[0] as iStarDoor;
                             else
                             { 
                                 door = ClientServerConnection.Instance.FindObject(key, false) as IiStarDoor;
-                                if (door != null) ClientComponent.Tag = new object[] { door };
+                                if (door != null) ClientComponent.Tag = new object[] { door, key };
                             }
 
                             // The controller class name is cached on the key's Tag so later calls

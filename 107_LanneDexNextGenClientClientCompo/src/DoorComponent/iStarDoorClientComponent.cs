@@ -171,11 +171,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 					{
 						if(objKey.ClassType == typeof(iStarDoor))
 						{
-							// The door is cached in ClientComponent.Tag as a one-element array so
-							// repeated menu builds avoid another server lookup.
+							// The door is cached in ClientComponent.Tag together with its key so
+							// repeated menu builds for the same key avoid another server lookup.
 							string controllerClassType = string.Empty;
 							IiStarDoor doorObj = null;
-							if(ClientComponent.Tag is object[] && (ClientComponent.Tag as object[])[0] is iStarDoor)
+							if(ClientComponent.Tag is object[] && (ClientComponent.Tag as object[])[0] is iStarDoor
+								&& (ClientComponent.Tag as object[]).Length > 1 && objKey.Equals((ClientComponent.Tag as object[])[1]))
 							{
 								doorObj = (ClientComponent.Tag as object[])[0] as iStarDoor;
 							}
@@ -184,7 +185,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 								doorObj = ClientServerConnection.Instance.FindObject(objKey, false) as IiStarDoor;
 								if(doorObj != null)
 								{
-									ClientComponent.Tag = new object[] {doorObj};
+									ClientComponent.Tag = new object[] {doorObj, objKey};
 								}
 							}
 
@@ -278,7 +279,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 						if(string.Compare(objKey.ClassType.Name, typeof(iStarAperioDoor).Name) == 0)
 						{
 							IDoor doorObj = null;
-							if(ClientComponent.Tag is object[] && (ClientComponent.Tag as object[])[0] is IDoor)
+							if(ClientComponent.Tag is object[] && (ClientComponent.Tag as object[])[0] is IDoor
+								&& (ClientComponent.Tag as object[]).Length > 1 && objKey.Equals((ClientComponent.Tag as object[])[1]))
 							{
 								doorObj = (ClientComponent.Tag as object[])[0] as IDoor;
 							}
@@ -292,7 +294,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 							}
 							// The Tag is rewritten here even when the door came from it, keeping
 							// the cached door current.
-							ClientComponent.Tag = new object[] {doorObj};
+							ClientComponent.Tag = new object[] {doorObj, objKey};
 							if(doorObj.InReaderID > 0 && doorObj.InReaderObjectKey != null)
 							{
 								using(var inReader = ClientServerConnection.Instance.FindObject(doorObj.InReaderObjectKey, false) as iStarReader)
