@@ -67,7 +67,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
                             // The door cached in Tag by an earlier check is reused to avoid
                             // another server lookup.
-                            if (ClientComponent.Tag != null && (ClientComponent.Tag as object[])[0] is LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor)
+                            if (ClientComponent.Tag != null && (ClientComponent.Tag as object[])[0] is LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor
+                                && (ClientComponent.Tag as object[]).Length > 1 && objectKey.Equals((ClientComponent.Tag as object[])[1]))
                             {
                                 door = (ClientComponent.Tag as object[])[0] as LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor;
                             }
@@ -84,7 +85,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                             }
 
                             // The door is cached for the next visibility check of this component.
-                            ClientComponent.Tag = new object[] { door };
+                            ClientComponent.Tag = new object[] { door, objectKey };
                             // CASE 144858: Moment Unlock Button is visible even for Enable from the Client:
                             // we must control the enability of the controller
                             if (objectKey.ClassType.IsSubclassOf(typeof(CC8xDoor)) && (door as CC8xDoor).UnlockTime == 0)

@@ -49,7 +49,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         {
                             LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor door = null;
 
-                            if (this.ClientComponent.Tag != null && (this.ClientComponent.Tag as object[])[0] is LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor)
+                            if (this.ClientComponent.Tag != null && (this.ClientComponent.Tag as object[])[0] is LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor
+                                && (this.ClientComponent.Tag as object[]).Length > 1 && objectKey.Equals((this.ClientComponent.Tag as object[])[1]))
                             {
                                 door = (this.ClientComponent.Tag as object[])[0] as LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor;
                             }
@@ -65,7 +66,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
                             // Only the latest door is cached, so with several keys the Tag holds
                             // the last one checked.
-                            ClientComponent.Tag = new object[] { door };
+                            ClientComponent.Tag = new object[] { door, objectKey };
 
                             if (this.ClientComponent.DataObjectKeys.Count == 1 && objectKey.ClassType.IsSubclassOf(typeof(CC8xDoor)))
                             {
