@@ -216,7 +216,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             }
 
             // Template doors cannot get new input links.
-            if (_door.Template)
+            if (_door != null && _door.Template)
             {
                 toolStripButtonAddDoorInputLink.Enabled = false;
             }
