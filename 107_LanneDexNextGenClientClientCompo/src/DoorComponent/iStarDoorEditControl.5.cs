@@ -280,7 +280,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                     // ReaderDirection 1 and the Bluetooth type value are formatted in as numbers.
                     // The count of ? marks must equal the length of _args.
                     _secondaryreaderWhereClause = string.Format(CultureInfo.CurrentCulture,
-                        "(ControllerID = {0} AND ControllerClassType='{1}') AND (ReaderDirection = {2}  OR ObjectID <> ? OR ObjectID <> ?) AND ReaderType = {3}",//ObjectID <> ? to exclude both Readers assigned to the door.
+                        "(ControllerID = {0} AND ControllerClassType='{1}') AND (ReaderDirection = {2}  OR (ObjectID <> ? AND ObjectID <> ?)) AND ReaderType = {3}",//ObjectID <> ? to exclude both Readers assigned to the door.
                         _iStarDoor.ControllerID, _iStarDoor.ControllerClassType, 1, (int)ReaderTypes.BLE);
 
                     this.selectionControlSecondaryInboundReader.WhereClause = _secondaryreaderWhereClause;
@@ -471,11 +471,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                             }
                         }
                     }
-                    else if (_IsValidOfflineIPACMDoor)
-                    {
-                        // This branch sets the entrance flag, not _hasOfflineEXT, so the exit flag
-                        // stays set and keeps the condition below true.
-                        _hasOfflineETR = false;                   
+                }
+                else if (_IsValidOfflineIPACMDoor)
+                {
+                        // Clearing the exit reader of a valid offline door drops its offline
+                        // exit flag.
+                        _hasOfflineEXT = false;
                         // The current exit reader's direction is reset in the container so it
                         // leaves the reader tree.
                         foreach (iStarReader tempReader in ((IDataServiceObject)_door).Container.OfType<iStarReader>())// to make sure Virtual Reader disappear from the reader tree
@@ -487,7 +488,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         }
                         // Without shunt relays the exit choices stay limited to the offline board.
                         // Otherwise the list is opened up without iPACM boards.
-                        if (_hasOfflineDLR || _hasOfflineDSM || _hasOfflineEXT || _hasOfflineRTE)
+                        if (_hasOfflineDLR || _hasOfflineDSM || _hasOfflineETR || _hasOfflineRTE)
                         {
 
                             //no shunt relay
@@ -500,7 +501,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                 this.SetupEXTSelectionControlWithoutIPACMBoards();
                             }
                         }
-                    }
                 }
             }
                 #endregion
@@ -562,7 +562,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 if (_inReaderId > 0)
                 {
                     _secondaryreaderWhereClause = string.Format(CultureInfo.CurrentCulture,
-                        "(ControllerID = {0} AND ControllerClassType='{1}') AND (ReaderDirection = {2}  OR ObjectID <> ? OR ObjectID <> ?) AND ReaderType = {3}",//ObjectID <> ? to exclude both Readers assigned to the door.
+                        "(ControllerID = {0} AND ControllerClassType='{1}') AND (ReaderDirection = {2}  OR (ObjectID <> ? AND ObjectID <> ?)) AND ReaderType = {3}",//ObjectID <> ? to exclude both Readers assigned to the door.
                         _iStarDoor.ControllerID, _iStarDoor.ControllerClassType, 1, (int)ReaderTypes.BLE);
 
                     this.selectionControlSecondaryOutboundReader.WhereClause = _secondaryreaderWhereClause;
