@@ -34,7 +34,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
                             // The Tag holds the door from an earlier call so the object is not
                             // fetched again. Only element 0 is read, and it must be an IDoor.
-                            if (ClientComponent.Tag != null && ((object[])ClientComponent.Tag)[0] is IDoor)
+                            if (ClientComponent.Tag != null && ((object[])ClientComponent.Tag)[0] is IDoor && key.Equals(((IDoor)((object[])ClientComponent.Tag)[0]).ObjectKey))
                                 door = ((object[])ClientComponent.Tag)[0] as IDoor;
                             else
                                 door = ClientServerConnection.Instance.FindObject(key, false) as IDoor;
@@ -71,9 +71,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                         }
                                     }
 
-                                    // The reader type decides the result directly. Returning from
-                                    // here ends the loop, so later keys in the selection are never
-                                    // checked.
+                                    // The reader type decides the result for this door. An allowed
+                                    // reader moves on to the next key in the selection.
                                     if (door != null && door.InReaderObjectKey != null && door.InReaderID > 0)
                                     {
                                         using (iStarReader reader = ClientServerConnection.Instance.FindObject(door.InReaderObjectKey, false) as iStarReader)
@@ -91,13 +90,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                                     {
                                                         return false;
                                                     }
-                                                    return true;
+                                                    continue;
                                                 }
                                                 else if (reader.ClassType.FullName.Equals(typeof(iStarPIM485Reader).FullName))
                                                 {
-                                                    // A PIM485 reader always shows the item and skips
-                                                    // the remaining keys.
-                                                    return true;
+                                                    // A PIM485 reader allows this door; the remaining
+                                                    // keys are still checked.
+                                                    continue;
                                                 }
                                             }
                                             else
