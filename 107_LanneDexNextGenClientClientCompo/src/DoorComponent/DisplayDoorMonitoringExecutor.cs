@@ -234,7 +234,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                     IiStarDoor dataObject = null;
                     // A door already cached in Tag by an earlier menu check is reused to avoid
                     // another server lookup.
-                    if (ClientComponent.Tag != null && ((object[])ClientComponent.Tag)[0] is iStarDoor)
+                    if (ClientComponent.Tag != null && ((object[])ClientComponent.Tag)[0] is iStarDoor
+                        && ((object[])ClientComponent.Tag).Length > 1 && object.Equals(((object[])ClientComponent.Tag)[1], _objectKey))
                     {
                         dataObject = ((object[])ClientComponent.Tag)[0] as IiStarDoor;
                     }
@@ -247,7 +248,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                     {
                         // The door is cached in Tag for the other menu executors, which read
                         // element 0 of the same array.
-                        ClientComponent.Tag = new object[] { dataObject };
+                        ClientComponent.Tag = new object[] { dataObject, _objectKey };
                         // A door on a disabled controller cannot report live states, so the entry
                         // is hidden.
                         if (!CommonObjectUtilities.IsControllerEnabled(((IDoor)dataObject).ControllerObjectKey))

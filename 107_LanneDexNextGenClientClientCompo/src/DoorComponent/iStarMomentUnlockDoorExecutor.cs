@@ -37,7 +37,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         IiStarDoor dataObject = null;
                         // Reuses the door cached in Tag by a previous menu check before asking the
                         // server.
-                        if (ClientComponent.Tag != null && ((object[])ClientComponent.Tag)[0] is iStarDoor)
+                        if (ClientComponent.Tag != null && ((object[])ClientComponent.Tag)[0] is iStarDoor
+                            && ((object[])ClientComponent.Tag).Length > 1 && object.Equals(((object[])ClientComponent.Tag)[1], key))
                         {
                             dataObject = ((object[])ClientComponent.Tag)[0] as IiStarDoor;
                         }
@@ -52,7 +53,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         }
                         else
                         {
-                            ClientComponent.Tag = new object[] { dataObject };
+                            ClientComponent.Tag = new object[] { dataObject, key };
                             // The hardware checks run only when the system-wide flag is known and
                             // true; a null flag skips them.
                             if (iStarDoor.DoesSystemHaveAperioOrSchlageDevices != null)
