@@ -43,7 +43,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         if (key.ClassType.IsSubclassOf(typeof(Door)))
                         {
                             IDoor dataObject = null;
-                            if (ClientComponent.Tag != null && ((object[])ClientComponent.Tag)[0] is IDoor)
+                            if (ClientComponent.Tag != null && ((object[])ClientComponent.Tag)[0] is IDoor && ((object[])ClientComponent.Tag).Length > 1 && key.Equals(((object[])ClientComponent.Tag)[1]))
                             {
                                 dataObject = ((object[])ClientComponent.Tag)[0] as IDoor;
                             }
@@ -60,7 +60,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                             }
                             else
                             {
-                                ClientComponent.Tag = new object[] { dataObject };
+                                ClientComponent.Tag = new object[] { dataObject, key };
                                 if (iStarDoor.DoesSystemHaveAperioOrSchlageDevices != null)
                                 {
                                     if ((bool)iStarDoor.DoesSystemHaveAperioOrSchlageDevices)
