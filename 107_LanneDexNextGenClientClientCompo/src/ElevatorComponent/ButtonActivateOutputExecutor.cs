@@ -71,6 +71,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                                         break;
                                     }
                                 }
+                                if (!show)
+                                {
+                                    break;
+                                }
                             }
                         }
                         else if ((key.Tag != null) && (key.Tag.Count != 0))

@@ -86,6 +86,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                                         break;
                                     }
                                 }
+                                if (!showMenu)
+                                {
+                                    break;
+                                }
                             }
                         }    
                         else

@@ -329,6 +329,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
                                     if (!status)
                                         break;
                                 }
+                                if (!status)
+                                    break;
                             }
                         }
                         else
