@@ -111,7 +111,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                                 {
                                     button = DataUtilities.Downcast<IButton>(ClientServerConnection.Instance.FindObject(v, false));
 
-                                    if (button.Parent != null)
+                                    if (button != null && button.Parent != null)
                                     {
                                         v.Tag["ControllerClassType"] = ((IControllerReference)button.Parent).ControllerClassType.FullName;
                                         controllerClass = ((IControllerReference)button.Parent).ControllerClassType.FullName;
