@@ -286,7 +286,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
             {
                 if (_elevator.ParentClassType == typeof(iStarController) ||
                     _elevator.ParentClassType == typeof(ApcController) ||
-                    _elevator.ParentClassType.IsAssignableFrom(typeof(BaseController)))
+                    typeof(BaseController).IsAssignableFrom(_elevator.ParentClassType))
                 {
                     SaveInputMode();
 
@@ -1078,6 +1078,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
         {
             DataGridViewRowCollection gridRows = this.dataGridViewButtons.Rows;
 
+            // Clear duplicate marks left from a previous check before evaluating again
+            foreach (DataGridViewRow resetRow in gridRows)
+            {
+                if (resetRow.ErrorText == Resources.DuplicatedOutputs)
+                    resetRow.ErrorText = String.Empty;
+            }
+
             // Check for duplicates in the button matrix
             foreach (DataGridViewRow cRow in gridRows)
             {
@@ -1122,11 +1129,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                                 }
                                 else
                                 {
-                                    // Setting a row's error text to empty here can clear a
-                                    // duplicate error set earlier in the loop by a different row
-                                    // pairing. The error that remains on a row depends on the
-                                    // order rows are visited.
-                                    compareRow.ErrorText = String.Empty;
+                                    // A duplicate error set earlier in the loop by a different
+                                    // row pairing is kept.
+                                    if (compareRow.ErrorText != Resources.DuplicatedOutputs)
+                                        compareRow.ErrorText = String.Empty;
 
                                 }
 
@@ -1475,7 +1481,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
             DataGridViewRowCollection gridRows = this.dataGridViewButtons.Rows;
 
             // Remove empty rows and flag unfinished ones
-            foreach (DataGridViewRow cRow in gridRows)
+            DataGridViewRow[] rowsCopy = new DataGridViewRow[gridRows.Count];
+            gridRows.CopyTo(rowsCopy, 0);
+            foreach (DataGridViewRow cRow in rowsCopy)
             {
 
                 // A row with all three cells empty is dropped from both the grid and the elevator
