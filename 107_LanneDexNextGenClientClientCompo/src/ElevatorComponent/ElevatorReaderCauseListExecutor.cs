@@ -63,7 +63,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                                 string clazz = key.Tag["ControllerClassType"] as string;
                                 // A controller type that resolves to a BaseController returns at
                                 // once, so any later keys are not examined.
-                                if (TypeManager.Instance[clazz]?.IsAssignableFrom(typeof(BaseController)) == true)
+                                if (TypeManager.Instance[clazz] != null && typeof(BaseController).IsAssignableFrom(TypeManager.Instance[clazz]))
                                 {
                                     IElevator elevator = ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(key, false) as IElevator;
                                     BaseController controller = (elevator?.Controller as BaseController);
