@@ -76,12 +76,16 @@ namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
         #region internal/embedded application view and event handlers
 
         /// <summary>
-        /// Row indices are used directly against the table, so the grid must show rows in table
-        /// order. InitializeExternalApplications wires this to CellDoubleClick.
+        /// The grid row is mapped to its table row through the bound item, so a sorted grid edits
+        /// the row it shows. InitializeExternalApplications wires this to CellDoubleClick.
         /// </summary>
         private void externalApplicationsGridView_CellContentClick(object sender,
             DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0)
+            {
+                return;
+            }
             if (externalApplicationsGridView.Columns[e.ColumnIndex].CellType == typeof(DataGridViewTextBoxCell))
             {
                 if (externalApplicationsGridView.Columns[e.ColumnIndex].Name == "FullPath")
@@ -93,15 +97,16 @@ namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
 
                     if (result == DialogResult.OK)
                     {
-                        _externalApplicationsSet.Tables["ExternalApplications"].Rows[e.RowIndex][(int)ThirdPartyApplicationConfiguration.ApplicationPath]
+                        ((DataRowView)externalApplicationsGridView.Rows[e.RowIndex].DataBoundItem).Row[(int)ThirdPartyApplicationConfiguration.ApplicationPath]
                             = openFileDlg.FileName;
                     }
 
                 }
                 else if (externalApplicationsGridView.Columns[e.ColumnIndex].Name == "TestButton")
                 {
-                    string applicationName = _externalApplicationsSet.Tables["ExternalApplications"].Rows[e.RowIndex][(int)ThirdPartyApplicationConfiguration.ApplicationPath] as string;
-                    string argText = _externalApplicationsSet.Tables["ExternalApplications"].Rows[e.RowIndex][(int)ThirdPartyApplicationConfiguration.Arguments] as string;
+                    DataRow selectedRow = ((DataRowView)externalApplicationsGridView.Rows[e.RowIndex].DataBoundItem).Row;
+                    string applicationName = selectedRow[(int)ThirdPartyApplicationConfiguration.ApplicationPath] as string;
+                    string argText = selectedRow[(int)ThirdPartyApplicationConfiguration.Arguments] as string;
                     if (applicationName.Length > 0)
                     {
                         try
@@ -218,8 +223,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
 
             foreach (DataGridViewRow row in selectedRows)
             {
-                // The grid row index is mapped straight to the table row.
-                DataRow selectedRow = _externalApplicationsSet.Tables["ExternalApplications"].Rows[row.Index];
+                // The grid row is mapped to its table row through the bound item.
+                DataRow selectedRow = ((DataRowView)row.DataBoundItem).Row;
 
                 _externalApplicationsSet.Tables["ExternalApplications"].Rows.Remove(selectedRow);
             }
