@@ -145,6 +145,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.FloorComponent
             // Rows are cleared first so that assigning a new DataObject replaces the elevator list
             // rather than adding to it. An empty ElevatorList leaves the grid empty.
             dataGridViewFloor.Rows.Clear();
+            if (_floor == null)
+            {
+                return;
+            }
             try
             {
                 foreach (Elevator elevator in _floor.ElevatorList)
