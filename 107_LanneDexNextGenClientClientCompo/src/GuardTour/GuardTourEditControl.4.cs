@@ -363,7 +363,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
         {
             // Only clicks on the selection column open the import or select dialog, and clicks on
             // other cells are ignored.
-            if (this.dgvDocuments.Columns[e.ColumnIndex].Name.Equals(DOCUMENT_COLUMN_SELECTION))
+            if (e.RowIndex >= 0 && this.dgvDocuments.Columns[e.ColumnIndex].Name.Equals(DOCUMENT_COLUMN_SELECTION))
             {
                 IGuardTourDocumentPair documentLink = this.dgvDocuments.Rows[e.RowIndex].Tag as IGuardTourDocumentPair;
                 bool dataChanged = true;
