@@ -71,14 +71,16 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
         #region IExecutor Members
 
         /// <summary>
-        /// A null tour from GetGuardTour is passed on unchecked, and SendToJournal dereferences it
-        /// at once.
+        /// When GetGuardTour returns no tour, nothing is sent to the journal.
         /// </summary>
         public object Execute(EventArgs args)
         {
             // Get the guard tour object, log the LogMessage and send the message to the journal
             LanneDex.NextGen.Common.SecurityObjects.GuardTour tour = GetGuardTour();
-            SendToJournal(tour, Properties.Resources.NoLogMessageContext);
+            if (tour != null)
+            {
+                SendToJournal(tour, Properties.Resources.NoLogMessageContext);
+            }
 
             return null;
         }
