@@ -359,7 +359,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                 }
                 // The route filter is appended to the base guard filter, so only guards that can
                 // perform guard tours are offered.
-                selControlGuard.WhereClause = _whereClauseforGuards + " and " + tourGuardWhereClause;
+                selControlGuard.WhereClause = _whereClauseforGuards + " and (" + tourGuardWhereClause + ")";
             }
             else
             {
