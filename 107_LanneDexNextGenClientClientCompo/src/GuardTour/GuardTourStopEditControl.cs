@@ -72,13 +72,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 		}
 
 		/// <summary>
-		/// Called from both OnLoad and the DataObject setter; the flag makes it run only once,
-		/// whichever comes first.
+		/// Called from both OnLoad and the DataObject setter; the flag makes the setup run only
+		/// once, whichever comes first, and later calls only rebind the current stop.
 		/// </summary>
 		private void InitializeStopNotifications()
 		{
 			if (_notificationsInitialized)
 			{
+				_stopNotifications.DataObject = _guardStopObject as IDataServiceObject;
 				return;
 			}
 
