@@ -70,14 +70,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
         #region IExecutor Members
 
         /// <summary>
-        /// GetGuardTour may return null and SendToJournal dereferences the tour without a check.
+        /// When GetGuardTour returns no tour, nothing is sent to the journal.
         /// </summary>
         public object Execute(EventArgs args)
         {
             // Get the guard tour object, log the view documents and send the message to the journal
             LanneDex.NextGen.Common.SecurityObjects.GuardTour tour = GetGuardTour();
             // The message text is a fixed resource, not operator input.
-            SendToJournal(tour, Properties.Resources.NoViewDocumentsContext);
+            if (tour != null)
+                SendToJournal(tour, Properties.Resources.NoViewDocumentsContext);
 
             return null;
         }
