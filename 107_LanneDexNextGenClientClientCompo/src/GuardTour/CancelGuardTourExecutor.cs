@@ -144,7 +144,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                 try
                 {
                     // Remove our binding that fills in an empty message box the way we want
-                    message = logMessageForm.Message.Remove(logMessageForm.Message.LastIndexOf('\n'));
+                    message = logMessageForm.Message.EndsWith("\n") ? logMessageForm.Message.Remove(logMessageForm.Message.Length - 1) : logMessageForm.Message;
                 }
                 catch
                 {

@@ -473,9 +473,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                 string strMessage = string.Empty;
                 try
                 {
-                    // If the message contains no '\n', LastIndexOf returns -1 and Remove throws.
-                    // The catch then keeps the whole message unchanged.
-                    strMessage = formLogMessage.Message.Remove(formLogMessage.Message.LastIndexOf('\n'));
+                    // Cuts a trailing newline only. Without one, the full text is kept.
+                    strMessage = formLogMessage.Message.EndsWith("\n") ? formLogMessage.Message.Remove(formLogMessage.Message.Length - 1) : formLogMessage.Message;
                 }
                 catch
                 {

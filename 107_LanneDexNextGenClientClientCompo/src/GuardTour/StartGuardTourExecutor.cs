@@ -377,9 +377,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 
                 try
                 {
-                    // Cuts the text from the last newline onward. Without a newline, LastIndexOf
-                    // gives -1, Remove throws, and the full text is kept.
-                    message = logMessageForm.Message.Remove(logMessageForm.Message.LastIndexOf('\n'));
+                    // Cuts a trailing newline only. Without one, the full text is kept.
+                    message = logMessageForm.Message.EndsWith("\n") ? logMessageForm.Message.Remove(logMessageForm.Message.Length - 1) : logMessageForm.Message;
                 }
                 catch
                 {

@@ -134,9 +134,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 
                 try
                 {
-                    // Cuts the text from the last newline onward. Without a newline, Remove throws
-                    // on -1 and the full text is kept.
-                    message = logMessageForm.Message.Remove(logMessageForm.Message.LastIndexOf('\n'));
+                    // Cuts a trailing newline only. Without one, the full text is kept.
+                    message = logMessageForm.Message.EndsWith("\n") ? logMessageForm.Message.Remove(logMessageForm.Message.Length - 1) : logMessageForm.Message;
                 }
                 catch
                 {
