@@ -338,6 +338,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
                 this.groupBoxGAPBCommFail.Location = new System.Drawing.Point(this.groupBoxKeypadCommands.Location.X, this.groupBoxKeypadCommands.Location.Y);
                
                 this._sysSysVariSTARGlobalAntipassbackcomm = SystemVariables.GetSystemVariable("IStarDriver", "iSTARGlobalAntipassbackCommFailureMode") as SystemVariables;
+                if (this._sysSysVariSTARGlobalAntipassbackcomm == null)
+                {
+                    return false;
+                }
 
                 this.comboBoxGAPBCommFail.Items.Add(CrossFire.Common.Shared.Utilities.GetEnumTranslatedValue(GlobalAPBCommFailureMode.OffLine));
                 this.comboBoxGAPBCommFail.Items.Add(CrossFire.Common.Shared.Utilities.GetEnumTranslatedValue(GlobalAPBCommFailureMode.OnLine));
@@ -504,6 +508,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
                 {
                     this._sysSysVariSTARGlobalAntipassbackcomm.IntValue = commobo;
                     ServerResult result = ClientServerConnection.Instance.PersistObject(this._sysSysVariSTARGlobalAntipassbackcomm, null);
+                    if (result.Fault != null)
+                    {
+                        retVal = result.Fault.ToString();
+                    }
                 }
             }
             else
@@ -541,6 +549,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
                     {
                         _sysVarcommandCodeLength.IntValue = newValue;
                         ServerResult result = ClientServerConnection.Instance.PersistObject(_sysVarcommandCodeLength, null);
+                        if (result.Fault != null)
+                        {
+                            return result.Fault.ToString();
+                        }
                     }
                     sysVarValue = _sysVarPromp1Length.IntValue;
                     newValue = newValueForPrompt1Len;
@@ -548,6 +560,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
                     {
                         _sysVarPromp1Length.IntValue = newValue;
                         ServerResult result = ClientServerConnection.Instance.PersistObject(_sysVarPromp1Length, null);
+                        if (result.Fault != null)
+                        {
+                            return result.Fault.ToString();
+                        }
                     }
                     sysVarValue = _sysVarPromp2Length.IntValue;
                     newValue = newValueForPrompt2Len;
@@ -555,6 +571,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
                     {
                         _sysVarPromp2Length.IntValue = newValue;
                         ServerResult result = ClientServerConnection.Instance.PersistObject(_sysVarPromp2Length, null);
+                        if (result.Fault != null)
+                        {
+                            return result.Fault.ToString();
+                        }
                     }
                 }
                 catch
@@ -660,6 +680,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
                     this._sysPersonnelCleanupSchedule.ApplicationName = "System Variables";
                     this._sysPersonnelCleanupSchedule.MinimumValue = 0;
                     ServerResult result = ClientServerConnection.Instance.PersistObject(this._sysPersonnelCleanupSchedule, null);
+                    if (result.Fault != null)
+                    {
+                        return false;
+                    }
                 }
                 int mCPN = Convert.ToInt32(this.maxPersonnelTextBox.Text);
                 if (mCPN != newVarValue)
@@ -670,14 +694,18 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
                     _sysMaximumCleanupPersonnelNumber.ApplicationName = "System Variables";
                     _sysMaximumCleanupPersonnelNumber.MinimumValue = 0;
                     ServerResult result = ClientServerConnection.Instance.PersistObject(this._sysMaximumCleanupPersonnelNumber, null);
+                    if (result.Fault != null)
+                    {
+                        return false;
+                    }
                 }
                 // True only when both values were written or left unchanged; any exception leaves
                 // the result false.
                 retVal = true;
             }
-            catch
+            catch (Exception e1)
             {
-
+                LogException(e1);
             }
             return retVal;
         }
@@ -719,9 +747,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
         {
             TabControl tabCtrl = sender as TabControl;
 
-            // The page being left is identified by its index, which must match the tabPage enum.
+            // The page being left is identified by the page itself, so removed pages do not matter.
             // Cancelling keeps the user on that page until the error is fixed.
-            if (tabCtrl.SelectedIndex == (int)tabPage.iStarTab) // we were on the istar tab...
+            if (tabCtrl.SelectedTab == this.iStarOptionPage) // we were on the istar tab...
             {
                 string error = this.ValidateIStarInfo();
 
@@ -735,7 +763,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
                     }
                 }
             }
-            else if (tabCtrl.SelectedIndex == (int)(tabPage.apCTab))
+            else if (tabCtrl.SelectedTab == this.HardwareOptionTabPage)
             {
                 string Error = this.ValidatePersonnelCleanupInfo();
                 if (Error != null)
@@ -790,7 +818,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
                         DialogResult result = MessageBox.Show(Error, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         return false;
                     }
-                    this.SavePersonnelCleanupInfo();
+                    if (!this.SavePersonnelCleanupInfo())
+                    {
+                        MessageBox.Show(Resources.SaveFailed, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        return false;
+                    }
                 }
                 if(this._showIStarTab == true)
                 {
@@ -811,7 +843,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
                             return false;
                         }
                     }
-                    this.SaveIStarInfo();
+                    Error = this.SaveIStarInfo();
+                    if (Error != null)
+                    {
+                        MessageBox.Show(Error, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        return false;
+                    }
                 }
                 if(this._showApcTab == true)
                 {
@@ -1008,6 +1045,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
         private void maxPersonnelTextBox_TextChanged(object sender, EventArgs e)
         {
             errorProvider1.Clear();
+            _changed = true;
         }
 
         private void comboBoxGAPBCommFail_SelectedIndexChanged(object sender, System.EventArgs e)
