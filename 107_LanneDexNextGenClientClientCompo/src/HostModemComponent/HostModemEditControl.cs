@@ -539,8 +539,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
             if (e.ColumnIndex == 0)
             {
                 // The container phone is found by its old number, so this loop must run before the
-                // Tag phone's number is overwritten below. Every container phone with that same
-                // number is changed.
+                // Tag phone's number is overwritten below. The container phone with that same
+                // number and OrderQualifier is changed.
                 DataGridViewRow row = this.dataGridViewPhoneNumbers.Rows[e.RowIndex];
                 if (row.Tag is HostPhone)
                 {
@@ -551,7 +551,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
                     foreach (IDataServiceObject item in this._hostModem.Container)
                     {
                         HostPhone editPhone = item as HostPhone;
-                        if (editPhone != null && editPhone.HostModemPhoneNumber == phone.HostModemPhoneNumber)
+                        if (editPhone != null && editPhone.HostModemPhoneNumber == phone.HostModemPhoneNumber && editPhone.OrderQualifier == phone.OrderQualifier)
                         {
                             editPhone.HostModemPhoneNumber = newPhoneNumber;
                             editPhone.Name = newPhoneNumber;
@@ -687,11 +687,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
                             if (item is HostPhone)
                             {
                                 HostPhone phone = item as HostPhone;
-                                if (phone != null && phone.HostModemPhoneNumber == phoneNumber)
+                                if (phone != null && phone.HostModemPhoneNumber == phoneNumber && phone.OrderQualifier == data.OrderQualifier)
                                 {
                                     // The phone is flagged for deletion rather than taken out of
                                     // the container, so the save can delete it on the server. Only
-                                    // the first phone with a matching number is flagged.
+                                    // the first phone with a matching number and OrderQualifier is
+                                    // flagged.
                                     phone.MarkForDeletion = true;
                                     break;
                                 }
@@ -800,11 +801,21 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
                             phone.Name = phone.Name.Substring(0, 99);
                         }
 
+                        int order = 0;
+                        foreach (DataGridViewRow existingRow in this.dataGridViewPhoneNumbers.Rows)
+                        {
+                            HostPhone existingPhone = existingRow.Tag as HostPhone;
+                            if (existingPhone != null && existingPhone.OrderQualifier >= order)
+                            {
+                                order = existingPhone.OrderQualifier + 1;
+                            }
+                        }
+
                         index = this.dataGridViewPhoneNumbers.Rows.Add();
 
                         // insert the current number to the bottom of new position
                         // Order of phone numbers have to be in Sequential order.
-                        phone.OrderQualifier = index;
+                        phone.OrderQualifier = order;
 
                         row = this.dataGridViewPhoneNumbers.Rows[index];
                         row.Tag = phone;
@@ -1137,7 +1148,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
             {
                 // With no port chosen there is nothing to compare. ValidateCommPort has already
                 // reported the missing port.
-                args.CancelArgs.Cancel = false;
                 return;
             }
 
