@@ -809,7 +809,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCBoardComponent
 		{
             if (groupBoxGroups != null && _board.State != ObjectState.New)
             {
-                GroupsPage.InitializeGroups(_board.ObjectID, groupBoxGroups, typeof(ISCController).FullName);
+                GroupsPage.InitializeGroups(_board.ObjectID, groupBoxGroups, typeof(ISCBoard).FullName);
             }
 		}
 		
