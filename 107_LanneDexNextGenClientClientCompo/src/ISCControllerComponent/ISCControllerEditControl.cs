@@ -1044,13 +1044,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
             // checkBoxAutoDownload
             // 
             resources.ApplyResources(this.checkBoxAutoDownload, "checkBoxAutoDownload");
-            this.checkBoxAutoDownload.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.ISCControllerBindingSource, "AutomaticDownloadFlag", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.checkBoxAutoDownload.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.ISCControllerBindingSource, "AutomaticDownloadFlag", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.checkBoxAutoDownload.Name = "checkBoxAutoDownload";
             // 
             // textBoxIPAddress
             // 
             this.textBoxIPAddress.ControlChanged = true;
-            this.textBoxIPAddress.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.ISCControllerBindingSource, "IPAddress", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBoxIPAddress.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.ISCControllerBindingSource, "IPAddress", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation));
             resources.ApplyResources(this.textBoxIPAddress, "textBoxIPAddress");
             this.textBoxIPAddress.Name = "textBoxIPAddress";
             this.ISCControllerToolTip.SetToolTip(this.textBoxIPAddress, resources.GetString("textBoxIPAddress.ToolTip"));
