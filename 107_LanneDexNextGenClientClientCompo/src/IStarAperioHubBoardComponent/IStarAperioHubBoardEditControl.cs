@@ -81,6 +81,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarAperioHubBoardComponent
 				// null check.
 				this.maintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
 				MaintenanceModeUtilities.DisableCheckBox(this.maintenanceModeCheckBox);
+				this.maintenanceModeCheckBox.Checked = ((iStarBoard)this._boardObj).MaintenanceMode;
 			}
 
 			nameTextBox = this.ParentForm.Controls["nameTextBox"] as TextBox;
