@@ -826,6 +826,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             {
                 maintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                 MaintenanceModeUtilities.DisableCheckBox(maintenanceModeCheckBox);
+                maintenanceModeCheckBox.Checked = ((IMaintenanceMode)_area).MaintenanceMode;
             }
 			dataGridViewAccessIn.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(dataGridViewAccessIn_EditingControlShowing);
 			this.tabPageGroups.Enter += new System.EventHandler(this.tabPageGroups_Enter);

@@ -155,6 +155,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 // This branch passes the lookup result without a null check, unlike the branch
                 // above.
                 MaintenanceModeUtilities.DisableCheckBox(maintenanceModeCheckBox);
+                maintenanceModeCheckBox.Checked = _door.MaintenanceMode;
             }
 
             // Once a door has been saved, its DSM, entrance reader and RTE bindings are fixed.

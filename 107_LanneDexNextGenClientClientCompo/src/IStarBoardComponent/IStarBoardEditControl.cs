@@ -359,8 +359,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
             for (int i = dataObject.Container.Count - 1; i >= 0; i--)
             {
                 // The loop walks backwards so that RemoveAt does not shift entries that have not
-                // been visited yet. Every New object in the container is removed, not only
-                // dataObject.
+                // been visited yet. The container holds dataObject's own children, not its sibling
+                // devices, and every New child is removed.
                 if (dataObject.Container[i].State == ObjectState.New)
                 {
                     dataObject.Container.RemoveAt(i);
@@ -557,6 +557,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
                 // If the user doesn't have rights to change maintenance mode -  disable maintenance mode.
                 maintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                 MaintenanceModeUtilities.DisableCheckBox(maintenanceModeCheckBox);
+                if (maintenanceModeCheckBox != null)
+                {
+                    maintenanceModeCheckBox.Checked = _boardObj.MaintenanceMode;
+                }
             }
 
             // The board takes its partition from its parent controller. This must happen before

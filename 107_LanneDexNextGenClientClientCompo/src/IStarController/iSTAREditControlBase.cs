@@ -1087,6 +1087,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             {
                 maintenanceModeCheckBox = ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                 MaintenanceModeUtilities.DisableCheckBox(maintenanceModeCheckBox);
+                maintenanceModeCheckBox.Checked = _controller.MaintenanceMode;
             }
 
             // The IDs must be loaded before InitClusterInformation and the Enabled handler,

@@ -519,6 +519,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarOutputBoardComponent
                 // Here the control found on the form is passed on without a null check, unlike the
                 // branch above.
                 MaintenanceModeUtilities.DisableCheckBox(maintenanceModeCheckBox);
+                maintenanceModeCheckBox.Checked = _boardObj.MaintenanceMode;
             }
 
             iStarController controller = _boardObj.Controller as iStarController;
