@@ -537,6 +537,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
             {
                 this.maintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                 MaintenanceModeUtilities.DisableCheckBox(this.maintenanceModeCheckBox);
+                if (this.maintenanceModeCheckBox != null)
+                {
+                    this.maintenanceModeCheckBox.Checked = ((IMaintenanceMode)_board).MaintenanceMode;
+                }
             }
         }
 
