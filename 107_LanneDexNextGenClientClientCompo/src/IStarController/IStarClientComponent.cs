@@ -245,20 +245,20 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             {
                 try
                 {
-                    // With loaded objects, any IiStarController opens the Pro edit screen whatever
-                    // its model; the model switch below is used only when just object keys are
-                    // present.
+                    // With loaded objects, the model is read from the IiStarController itself;
+                    // otherwise it comes from the object key. The model switch below picks the
+                    // edit screen.
+                    var controllerType = ControllerTypes.NotSpecified;
                     if (DataObjects.Count > 0)
                     {
                         IiStarController controller = DataObjects[0] as IiStarController;
                         if (controller == null)
                             return null;
                         else
-                            return new iSTARProEditControl();
+                            controllerType = controller.ControllerType;
                     }
                     else
                     {
-                        var controllerType = ControllerTypes.NotSpecified;
                         // Reached only when DataObjects is empty, so the model comes from the
                         // key's Tag if it carries ControllerType, else from the server. If
                         // DataObjectKeys is also empty or the lookup throws, the catch below
@@ -282,27 +282,31 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                                 return null;
                             }
                         }
-                        // NotSpecified and any model not listed fall through to the null return,
-                        // so no edit screen is shown.
-                        switch (controllerType)
-                        {
-                            case ControllerTypes.Rex:
-                            case ControllerTypes.EdgeControllerType:
-                                return new iSTAReXEdgeEditControl();
-                            case ControllerTypes.StandardControllerType:
-                            case ControllerTypes.StandardSASType:
-                                return new iSTARProEditControl();
-                            case ControllerTypes.UltraControllerType:
-                            case ControllerTypes.UltraControllerSASType:
-                                return new iSTARUltraEditControl();
-                            case ControllerTypes.VideoType:
-                            case ControllerTypes.VideoSASType:
-                                return new iSTARVideoEditControl();
-                            case ControllerTypes.LiteController:
-                            case ControllerTypes.LiteControllerSAS:
-                                return new iSTARLiteEditControl();
-                        }
                     }
+                    // With only a key, NotSpecified and any model not listed fall through to the
+                    // null return, so no edit screen is shown.
+                    switch (controllerType)
+                    {
+                        case ControllerTypes.Rex:
+                        case ControllerTypes.EdgeControllerType:
+                            return new iSTAReXEdgeEditControl();
+                        case ControllerTypes.StandardControllerType:
+                        case ControllerTypes.StandardSASType:
+                            return new iSTARProEditControl();
+                        case ControllerTypes.UltraControllerType:
+                        case ControllerTypes.UltraControllerSASType:
+                            return new iSTARUltraEditControl();
+                        case ControllerTypes.VideoType:
+                        case ControllerTypes.VideoSASType:
+                            return new iSTARVideoEditControl();
+                        case ControllerTypes.LiteController:
+                        case ControllerTypes.LiteControllerSAS:
+                            return new iSTARLiteEditControl();
+                    }
+                    // A loaded controller of a model not listed, such as a Classic one, keeps the
+                    // Pro edit screen.
+                    if (DataObjects.Count > 0)
+                        return new iSTARProEditControl();
                 }
                 catch
                 {
