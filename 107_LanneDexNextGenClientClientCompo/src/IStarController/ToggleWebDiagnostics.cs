@@ -83,8 +83,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 		{
 			get
 			{
-				// This reads the first key before the null and count checks at the end, so the
-				// selection must hold at least one key.
+				// The key list is checked for null and emptiness before the first key is read.
+				if (base.ClientComponent.DataObjectKeys == null || base.ClientComponent.DataObjectKeys.Count == 0) return false;
 				iStarController tempController = ClientServerConnection.Instance.FindObject(base.ClientComponent.DataObjectKeys[0] as ObjectKey, false) as iStarController;
 				if (tempController == null) return false;
 				// Offered only for online Ultra family panels that are not video controllers.
