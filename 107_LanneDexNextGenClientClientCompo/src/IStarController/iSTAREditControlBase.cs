@@ -1369,6 +1369,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 				}
 
                 _controller.Name = newName;
+                _oldControllerName = newName;
                 IList<DataGridView> updateNameDataGrids = new List<DataGridView>();
                 IList<DataGridView> updateHubNameDataGrids = new List<DataGridView>();
                 // Update controller installation display name fields.
