@@ -207,7 +207,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 
                 // Both lookups happen only when the controller is in a cluster. Otherwise both
                 // comm methods stay null.
-                if (_controller.ClusterID != 0)
+                if (_controller.ClusterID != 0 && _iParentCluster != null)
                 {
                     commMethodPrimary = DataUtilities.Downcast<CommMethod>(ClientServerConnection.Instance.FindObject(
                         typeof(CommMethod),
@@ -221,7 +221,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 
                 if (!_enabledCheckBox.Checked)
                 {
-                    if (_controller.ClusterID != 0)
+                    if (_controller.ClusterID != 0 && _iParentCluster != null)
                     {
                         // An enabled cluster can't have its primary or secondary controller taken
                         // offline. ObjectID > 0 limits this to controllers that already exist.
