@@ -242,7 +242,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarPIM485BoardComponent
 			args.CancelArgs.Cancel = false;
 
 			// Save the maintenance mode field
-			_boardObj.MaintenanceMode = maintenanceModeCheckBox.Checked;
+			if (maintenanceModeCheckBox != null)
+			{
+				_boardObj.MaintenanceMode = maintenanceModeCheckBox.Checked;
+			}
 
 			// need to save the PIMType as it is determined by the controller object
 			_boardObj.BoardType = ((PIMBoardTypeComboBoxItem)_comboBoxPIMType.SelectedItem).BoardType;
@@ -401,6 +404,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarPIM485BoardComponent
 			else
 			{
 				maintenanceModeCheckBox = ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
+				if (maintenanceModeCheckBox != null)
+				{
+					maintenanceModeCheckBox.Checked = _boardObj.MaintenanceMode;
+				}
 				MaintenanceModeUtilities.DisableCheckBox(maintenanceModeCheckBox);
 			}
 
@@ -1044,10 +1051,19 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarPIM485BoardComponent
 				{
 					continue;
 				}
+				if (row.Cells[3].Value == null)
+				{
+					continue;
+				}
 				string strText = row.Cells[3].Value.ToString();
+				int iSeparator = strText.Length >= iDashIndex ? strText.IndexOf('-', iDashIndex) : -1;
+				if (iSeparator < 0)
+				{
+					continue;
+				}
 				// Keeps the prefix before the separator dash, such as "Reader3", and swaps in the
 				// new board name after it.
-				string iLevel = strText.Substring(0, strText.IndexOf('-', iDashIndex));
+				string iLevel = strText.Substring(0, iSeparator);
 				string strNewName = string.Format(CultureInfo.InvariantCulture, "{0}-{1}", iLevel, strName);
 				if (strNewName.Length <= DefaultLengthNameColumn)
 				{
