@@ -257,6 +257,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoard
                     // Retrieve list of invocations and get an event and event arguments for each invocation.
 
                     StringBuilder failureMessage = new StringBuilder();
+                    bool validationFailed = false;
 
                     // The handlers are called one by one rather than by raising the event once, so
                     // that every failing handler adds its own message. With shared arguments, only
@@ -273,6 +274,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoard
 
                         if (e1.Cancel)
                         {
+                            validationFailed = true;
+
                             // Separators go only between messages. For example, "Too long" and
                             // "Bad character" combine into "Too long, Bad character".
                             if (failureMessage.Length > 0)
@@ -286,7 +289,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoard
 
                     // If any validation failed show the error messages and keep the dialog open.
 
-                    if (failureMessage.Length > 0)
+                    if (validationFailed)
                     {
                         textBox.FormErrorProvider.SetError(textBox, failureMessage.ToString());
 
