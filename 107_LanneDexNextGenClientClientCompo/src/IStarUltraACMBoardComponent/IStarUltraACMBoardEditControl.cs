@@ -128,6 +128,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
             else
             {
                 this.maintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as System.Windows.Forms.CheckBox;
+                if (this.maintenanceModeCheckBox != null)
+                {
+                    this.maintenanceModeCheckBox.Checked = this._board.MaintenanceMode;
+                }
+
                 MaintenanceModeUtilities.DisableCheckBox(this.maintenanceModeCheckBox);
             }
         }
