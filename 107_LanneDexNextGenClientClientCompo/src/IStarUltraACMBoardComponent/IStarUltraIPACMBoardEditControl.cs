@@ -205,6 +205,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
                                 whereClause = "ControllerID = ? and (SecondaryInReaderID = ? or SecondaryOutReaderID = ? or SecondaryInReaderID = ? or SecondaryOutReaderID = ?)";
                                 whereClauseConstraints = new object[] { _board.ControllerID, readerIdsToCheck[0], readerIdsToCheck[0], readerIdsToCheck[1], readerIdsToCheck[1] };
                                 break;
+                            default:
+                                whereClause = "ControllerID = ? and (" + string.Join(" or ", readerIdsToCheck.Select(id => "SecondaryInReaderID = ? or SecondaryOutReaderID = ?")) + ")";
+                                whereClauseConstraints = new object[] { _board.ControllerID }.Concat(readerIdsToCheck.SelectMany(id => new object[] { id, id })).ToArray();
+                                break;
                         }
 
                         using (var theDoors = ClientServerConnection.Instance.FindCollection(typeof(Door), whereClause, whereClauseConstraints, null) as IDataServiceCollection)
@@ -629,9 +633,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
         {
             var result = _board.Parent.Container
                 .OfType<iStarUltraIPACMBoard>()
-                .Where(b => !b.MarkForDeletion)
-                .GroupBy(b => b.MACAddress)
-                .Any(g => g.Count() > 1);
+                .Where(b => !b.MarkForDeletion && !ReferenceEquals(b, _board))
+                .Any(b => b.MACAddress == macAddress);
 
             // if not found locally, search the database
             if (!result)
@@ -664,7 +667,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
             foreach (DataServiceObject serverItem in _board.Parent.Container)
             {
                 iStarUltraIPACMBoard serverBoard = serverItem as iStarUltraIPACMBoard;
-                if (null != serverBoard && !serverBoard.MarkForDeletion)
+                if (null != serverBoard && !serverBoard.MarkForDeletion && !ReferenceEquals(serverBoard, _board))
                 {
                     if (String.Compare(serverBoard.IPAddress, IPAddressString) == 0)
                     {
