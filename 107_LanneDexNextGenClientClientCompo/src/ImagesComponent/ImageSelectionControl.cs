@@ -359,6 +359,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ImagesComponent
             if (result == DialogResult.OK)
             {
                 SetPrivateImage(image);
+                UpdateState();
             }
         }
 
