@@ -46,6 +46,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
 
         private IiStarInput _iStarInput;
         private CheckBox maintenanceModeCheckBox;
+        private bool _maintenanceModeEditable;
 
         /// <summary>
         /// CC8xInput Constructor
@@ -72,7 +73,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
 
             // The maintenance flag is copied onto the object before any validation, so it is
             // already set even when one of the checks below cancels the save.
-            _cc8xInput.MaintenanceMode = maintenanceModeCheckBox.Checked;
+            if (_maintenanceModeEditable && maintenanceModeCheckBox != null)
+                _cc8xInput.MaintenanceMode = maintenanceModeCheckBox.Checked;
 
             // When this returns false the handler leaves without setting Cancel itself and none of
             // the later checks run.
@@ -262,6 +264,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
 
                 if (maintenanceModeCheckBox != null)
                 {
+                    _maintenanceModeEditable = true;
                     MaintenanceModeUtilities.EnableCheckBox(maintenanceModeCheckBox);
                     InputToolTip.SetToolTip(maintenanceModeCheckBox, Resources.InputMaintenanceModeToolTipText);
                     maintenanceModeCheckBox.Checked = _input.MaintenanceMode;
