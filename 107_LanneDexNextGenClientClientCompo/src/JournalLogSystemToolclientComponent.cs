@@ -13,7 +13,8 @@ namespace LanneDex.NextGen.Client.ClientComponents
         {
         }
         /// <summary>
-        /// Left empty, so only executors supplied by the base class are available to this tool.
+        /// Left empty, so this tool registers no executors, as the other system tools do; Options and
+        /// Tools opens the journal through its dynamic view.
         /// </summary>
         public override void RegisterExecutors()
         {
