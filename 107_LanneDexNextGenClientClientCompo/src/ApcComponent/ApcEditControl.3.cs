@@ -214,8 +214,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                 if (this.maintenanceModeCheckBox != null)
                 {
                     MaintenanceModeUtilities.EnableCheckBox(this.maintenanceModeCheckBox);
-                    // The box shows the stored maintenance state only in this branch. In the other
-                    // branch it is disabled without being set.
+                    // The box shows the stored maintenance state in both branches, so saving
+                    // writes back the value that was loaded.
                     this.maintenanceModeCheckBox.Checked = _controller.MaintenanceMode;
                 }
             }
@@ -223,6 +223,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
             {
                 this.maintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                 MaintenanceModeUtilities.DisableCheckBox(this.maintenanceModeCheckBox);
+                if (this.maintenanceModeCheckBox != null)
+                {
+                    this.maintenanceModeCheckBox.Checked = _controller.MaintenanceMode;
+                }
             }
  
             // If the container holds more than one ApcMainBoard, the last one found is kept. If it

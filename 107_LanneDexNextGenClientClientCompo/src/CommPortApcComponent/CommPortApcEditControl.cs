@@ -967,6 +967,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
                 // To disable the checkbox.
                 maintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as System.Windows.Forms.CheckBox;
                 MaintenanceModeUtilities.DisableCheckBox(maintenanceModeCheckBox);
+                if (maintenanceModeCheckBox != null)
+                {
+                    maintenanceModeCheckBox.Checked = this._commPort.MaintenanceMode;
+                }
             }
             // The status fields on the Status tab receive live updates.
             txtCommState.LiveData = true;

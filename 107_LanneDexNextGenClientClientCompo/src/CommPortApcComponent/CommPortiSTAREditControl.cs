@@ -177,6 +177,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             {
                 maintenanceModeCheckBox = ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                 MaintenanceModeUtilities.DisableCheckBox(maintenanceModeCheckBox);
+                if (maintenanceModeCheckBox != null)
+                {
+                    maintenanceModeCheckBox.Checked = _commPort.MaintenanceMode;
+                }
             }
 
             txtCommState.LiveData = true;

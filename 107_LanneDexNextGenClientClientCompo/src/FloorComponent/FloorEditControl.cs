@@ -206,6 +206,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.FloorComponent
             {
                 maintenanceModeCheckBox = ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                 MaintenanceModeUtilities.DisableCheckBox(maintenanceModeCheckBox);
+                if (maintenanceModeCheckBox != null)
+                {
+                    maintenanceModeCheckBox.Checked = _floor.MaintenanceMode;
+                }
             }
 
 #endregion

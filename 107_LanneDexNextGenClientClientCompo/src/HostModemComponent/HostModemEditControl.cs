@@ -299,6 +299,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
                 // maintenance mode checkbox when we open the new host modem to view it.
                 this.maintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                 MaintenanceModeUtilities.DisableCheckBox(this.maintenanceModeCheckBox);
+                if (this.maintenanceModeCheckBox != null)
+                {
+                    this.maintenanceModeCheckBox.Checked = this._hostModem.MaintenanceMode;
+                }
             }
 
             // Setup direction

@@ -224,6 +224,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
             {
                 this.maintenanceModeCheckBox = (this.ParentForm.Controls["checkBoxMaintenanceMode"]) as System.Windows.Forms.CheckBox;
                 LanneDex.CrossFire.Client.Core.MaintenanceModeUtilities.DisableCheckBox(this.maintenanceModeCheckBox);
+                if (this.maintenanceModeCheckBox != null)
+                {
+                    this.maintenanceModeCheckBox.Checked = _input.MaintenanceMode;
+                }
             }
 
 

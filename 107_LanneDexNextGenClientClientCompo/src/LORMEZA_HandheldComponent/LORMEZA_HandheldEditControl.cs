@@ -296,6 +296,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.LORMEZA_HandheldComponent
 
                 // Disable the checkbox as menu not available.
                 MaintenanceModeUtilities.DisableCheckBox(maintenanceModeCheckBox);
+                if (maintenanceModeCheckBox != null)
+                {
+                    maintenanceModeCheckBox.Checked = this._LORMEZA_Handheld.MaintenanceMode;
+                }
             }
         }
 

@@ -396,6 +396,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
 				{
 					maintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
 					MaintenanceModeUtilities.DisableCheckBox(maintenanceModeCheckBox);
+					if (maintenanceModeCheckBox != null)
+					{
+						maintenanceModeCheckBox.Checked = ((IMaintenanceMode)_output).MaintenanceMode;
+					}
 				}
 
 				// The triggers tab is always removed, so it never shows in this editor.

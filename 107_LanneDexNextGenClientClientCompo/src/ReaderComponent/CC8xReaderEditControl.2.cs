@@ -313,6 +313,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                 // The lookup result is passed on without a null check here, unlike the branch
                 // above.
                 MaintenanceModeUtilities.DisableCheckBox(maintenanceModeCheckBox);
+                if (maintenanceModeCheckBox != null)
+                {
+                    maintenanceModeCheckBox.Checked = _thisCC8xReader.MaintenanceMode;
+                }
 
             }
         }

@@ -51,6 +51,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                 // the disable helper can receive null when the parent form lacks the check box.
                 this.maintenanceModeCheckBox = ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                 MaintenanceModeUtilities.DisableCheckBox(this.maintenanceModeCheckBox);
+                if (this.maintenanceModeCheckBox != null)
+                {
+                    this.maintenanceModeCheckBox.Checked = this._intrusionZone.MaintenanceMode;
+                }
             }
             // Both branches compare the state with ObjectState.Unchanged. The first branch covers a
             // zone in the Saved state, and the second covers every other state.
