@@ -622,7 +622,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
                     {
                         // An output owned by a door, or by any subclass of Door, cannot be added
                         // to a group.
-                        if (output.OwnerClassType != null && output.OwnerClassType.IsSubclassOf(typeof(SSPObjects.Door)))
+                        if (output.OwnerClassType != null && typeof(SSPObjects.Door).IsAssignableFrom(output.OwnerClassType))
                         {
                             return false;
                         }
