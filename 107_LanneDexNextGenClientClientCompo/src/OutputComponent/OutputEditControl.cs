@@ -269,7 +269,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
 				int outputDurationMilliseconds = int.Parse(textBoxPulseDuration.Text, CultureInfo.CurrentCulture);
 
 				// convert millisecond to ticks
-				long timeInTicks = outputDurationMilliseconds * 1000000L;
+				long timeInTicks = outputDurationMilliseconds * ((_output.ControllerClassType == typeof(ISCController) || (!_output.Template && _output.Controller is ISCController)) ? 10000000L : 1000000L);
 
 				// The same error text is shown for null, empty, unparsable and out-of-range
 				// entries, so every path quotes the family's maximum computed above.
@@ -451,7 +451,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
 				}
 				else if (_output.ControllerClassType == typeof(iStarController)
 					|| _output.ControllerClassType == typeof(ApcController)
-					|| _output.ControllerClassType.IsAssignableFrom(typeof(BaseController)))
+					|| typeof(BaseController).IsAssignableFrom(_output.ControllerClassType))
 				{
 					long ticks = _output.MomentaryTime.Ticks;
 					// For the other families, stored ticks are shown divided by 1,000,000. For
