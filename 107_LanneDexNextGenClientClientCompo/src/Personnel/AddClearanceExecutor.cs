@@ -296,10 +296,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                             if (cl != null)
                             {
                                 int clID = cl.ObjectID;
-                                // Matching uses ExpiringClearance equality. No equality override
-                                // is shown, so this compares references, and newly built items may
-                                // never match the existing list.
-                                if (!mExistingClearances.Contains(item))
+                                // Matching compares the clearance ObjectID of each existing timed
+                                // pair with the picked clearance.
+                                if (!mExistingClearances.Any(e => e.Clearance != null && e.Clearance.ObjectID == clID))
                                 {
                                     if (cl.ExpiringClearancePerPerson)
                                     {
