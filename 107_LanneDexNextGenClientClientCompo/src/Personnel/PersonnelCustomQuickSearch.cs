@@ -1055,7 +1055,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 }
                 byte[] imgBytes = test;
                 var stream = new MemoryStream(imgBytes);
-                var image = System.Drawing.Image.FromStream(stream);
+                Image image;
+                using (var streamImage = System.Drawing.Image.FromStream(stream))
+                {
+                    image = new Bitmap(streamImage);
+                }
                 stream.Close();
                 return image;
             }
