@@ -325,7 +325,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // and that empty string is what gets stored as the Version.
             try
             {
-                loadedAssembly = System.Reflection.Assembly.LoadFile(completeFileName);
+                loadedAssembly = System.Reflection.Assembly.Load(File.ReadAllBytes(completeFileName));
             }
             catch
             {
@@ -365,6 +365,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // Set before OnLoad attaches SelectedIndexChanged, so this initial pick runs no
             // language handler.
             tsComboBoxLanguage.SelectedItem = currentContextInfo;
+            _oldLanguageIndex = tsComboBoxLanguage.SelectedIndex;
         }
 
         /// <summary>
@@ -462,7 +463,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             IContainer components = _designerSurface.ComponentContainer;
 
             // Remove the tabpages...
-            foreach (Control c in components.Components)
+            foreach (IComponent c in components.Components)
             {
                 if (c is TabControl)
                 {
@@ -582,7 +583,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
         private void tsComboBoxLanguage_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // _oldLanguageIndex starts at 0, and re-picking the current index does nothing.
+            // _oldLanguageIndex starts at the initial selection, and re-picking the current index does nothing.
             if (tsComboBoxLanguage.SelectedIndex == _oldLanguageIndex)
             {
                 return;
@@ -738,7 +739,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 }
                 else
                 {
-                    tsButtonPublish.Enabled = true;
+                    tsButtonPublish.Enabled = false;
                     tsButtonSave.Enabled = false;
 
                     TranslatedResourceRecord newTrr = ClientServerConnection.Instance.CreateObject(typeof(TranslatedResourceRecord)) as TranslatedResourceRecord;
