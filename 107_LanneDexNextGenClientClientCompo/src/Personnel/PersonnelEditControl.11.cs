@@ -210,7 +210,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // find the object through the row's Tag.
             _ourPersonnelObject.Container.Add(customClearance);
 
-            if ((dataGridViewCustomDoors.Rows.Count > 0 || dataGridViewCustomElevators.Rows.Count > 0) && _hasPrivRemoveCustomClearance)
+            if ((dataGridViewCustomDoors.Rows.Count > 0 || dataGridViewCustomElevators.Rows.Count > 0) && _hasPrivRemoveCustomClearance && _hasPrivDeleteCustomClearance)
             {
                 btnRemoveCustomClearance.Enabled = true;
             }
