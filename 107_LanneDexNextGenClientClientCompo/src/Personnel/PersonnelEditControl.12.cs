@@ -569,7 +569,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         private bool ValidateBlankCustomDoorRows()
         {
             DataGridViewRowCollection dataGridViewRows = this.dataGridViewCustomDoors.Rows;
-            foreach (DataGridViewRow gridViewRow in (IEnumerable)dataGridViewRows)
+            foreach (DataGridViewRow gridViewRow in dataGridViewRows.Cast<DataGridViewRow>().ToList())
             {
                 // A row with neither target nor schedule counts as abandoned: its clearance is
                 // dropped from the container and the row removed.
@@ -598,7 +598,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         private bool ValidateBlankCustomElevatorRows()
         {
             DataGridViewRowCollection dataGridViewRows = this.dataGridViewCustomElevators.Rows;
-            foreach (DataGridViewRow gridViewRow in (IEnumerable)dataGridViewRows)
+            foreach (DataGridViewRow gridViewRow in dataGridViewRows.Cast<DataGridViewRow>().ToList())
             {
                 // Same rule as for doors, but a row needs elevator, floor and schedule all empty
                 // to be dropped.
