@@ -275,6 +275,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             if (this.dgvDocuments.Columns[e.ColumnIndex].Name.Equals(DOCUMENT_COLUMN_SELECTION))
             {
                 IPersonnelDocumentPair document = this.dgvDocuments.Rows[e.RowIndex].Tag as IPersonnelDocumentPair;
+                if (document == null)
+                {
+                    return;
+                }
                 bool success = true;
                 
                 DocumentScope documentScope = GetDocumentScope(this.dgvDocuments.Rows[e.RowIndex]);
