@@ -48,6 +48,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         private void InitializeCredentials()
         {
             _countCredentials = 0;
+            _countHiddenCredentials = 0;
             _countTotalCredentials = 0;
             _countPINOnlyCredentials = 0;
             _hasPINOnlyCredential = false;
@@ -159,7 +160,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             }
 
             //set lost and stolen counter label
-            lblLostStolen.Text = string.Format(CultureInfo.CurrentCulture, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.LostStolenCards, _ourPersonnelObject.LostCredentials, _ourPersonnelObject.StolenCredentials);
+            if (null != _ourPersonnelObject)
+                lblLostStolen.Text = string.Format(CultureInfo.CurrentCulture, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.LostStolenCards, _ourPersonnelObject.LostCredentials, _ourPersonnelObject.StolenCredentials);
 
             // This is set last, so the flag is true only once the grid, the buttons and the label
             // have all been filled.
