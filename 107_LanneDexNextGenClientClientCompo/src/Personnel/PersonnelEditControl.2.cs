@@ -519,6 +519,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                             _ourPersonnelObject.Text18 = val;
                             textBoxText18.Text = val;
                         }
+                        else if (string.IsNullOrEmpty(val))
+                        {
+                            _ourPersonnelObject.Text18 = string.Empty;
+                            textBoxText18.Text = string.Empty;
+                        }
                         else
                         {
                             string msg = string.Format(Properties.Resources.TextValueTooLong, _Text18UntranslatedKeyString, val, 150);
@@ -664,6 +669,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                         {
                             _ourPersonnelObject.Text25 = val;
                             textBoxText25.Text = val;
+                        }
+                        else if (string.IsNullOrEmpty(val))
+                        {
+                            _ourPersonnelObject.Text25 = string.Empty;
+                            textBoxText25.Text = string.Empty;
                         }
                         else
                         {
