@@ -20,9 +20,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             _mapOldResourcesToNew.Add(mapItem);
 
             _mapOldResourcesToNew.Add(new MapOldResourceToNewResource("label4", labelPartition));
-            // checkBoxDisabled is the target of both "disabledCheckBox" here and "Disabled" below;
-            // both sets of resources are applied to it in list order, so the later entry wins for
-            // any property both define.
+            // checkBoxDisabled takes the "disabledCheckBox" resources here; the credential
+            // checkbox checkboxDisabledCredential takes the "Disabled" resources below.
             _mapOldResourcesToNew.Add(new MapOldResourceToNewResource("disabledCheckBox", checkBoxDisabled));
             _mapOldResourcesToNew.Add(new MapOldResourceToNewResource("adaCheckBox", checkBoxADA));
             _mapOldResourcesToNew.Add(new MapOldResourceToNewResource("noticedCheckBox", checkBoxNoticed));
@@ -58,7 +57,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             _mapOldResourcesToNew.Add(new MapOldResourceToNewResource(_ExpirationDateTimeUntranslatedKeyString, dateTimePickerExpirationDateTime));
             _mapOldResourcesToNew.Add(new MapOldResourceToNewResource("Lost", checkBoxLost));
             _mapOldResourcesToNew.Add(new MapOldResourceToNewResource("Stolen", checkBoxStolen));
-            _mapOldResourcesToNew.Add(new MapOldResourceToNewResource("Disabled", checkBoxDisabled));
+            _mapOldResourcesToNew.Add(new MapOldResourceToNewResource("Disabled", checkboxDisabledCredential));
             _mapOldResourcesToNew.Add(new MapOldResourceToNewResource("Expired", checkBoxExpired));
             _mapOldResourcesToNew.Add(new MapOldResourceToNewResource("labAgencyCode", labelAgencyCode));
             _mapOldResourcesToNew.Add(new MapOldResourceToNewResource("labSystemCode", labelSystemCode));
