@@ -417,8 +417,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         {
             foreach (DataGridViewRow row in this.dgvClearances.Rows)
             {
-                if ((row.Cells[ClearStartDate.Index].Value.ToString() != string.Empty && row.Cells[ClearEndDate.Index].Value.ToString() == string.Empty)
-                    || (row.Cells[ClearStartDate.Index].Value.ToString() == string.Empty && row.Cells[ClearEndDate.Index].Value.ToString() != string.Empty))
+                if ((Convert.ToString(row.Cells[ClearStartDate.Index].Value) != string.Empty && Convert.ToString(row.Cells[ClearEndDate.Index].Value) == string.Empty)
+                    || (Convert.ToString(row.Cells[ClearStartDate.Index].Value) == string.Empty && Convert.ToString(row.Cells[ClearEndDate.Index].Value) != string.Empty))
                 {
                     this.personnelTabControl.SelectedTab = this.tabPageClearance;
                     this.dgvClearances.Focus();
@@ -426,7 +426,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     return false;
                 }
 
-                if (row.Cells[ClearStartDate.Index].Value.ToString() != string.Empty && row.Cells[ClearEndDate.Index].Value.ToString() != string.Empty)
+                if (Convert.ToString(row.Cells[ClearStartDate.Index].Value) != string.Empty && Convert.ToString(row.Cells[ClearEndDate.Index].Value) != string.Empty)
                 {
                     try
                     {
