@@ -144,9 +144,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 }
                 btImg = b;
                 System.IO.MemoryStream ms = new System.IO.MemoryStream(btImg);
-                System.Drawing.Image rtnImg = System.Drawing.Image.FromStream(ms);
-                // Image.FromStream normally needs its stream kept open for the image's lifetime.
-                // Closing it here can make later use of the returned image fail.
+                System.Drawing.Image rtnImg;
+                using (System.Drawing.Image srcImg = System.Drawing.Image.FromStream(ms))
+                {
+                    rtnImg = new System.Drawing.Bitmap(srcImg);
+                }
+                // The returned image is a copy that no longer depends on the stream, so the stream
+                // can be closed here.
                 ms.Close();
 
                 return rtnImg;
