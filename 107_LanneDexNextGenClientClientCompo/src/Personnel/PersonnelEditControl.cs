@@ -193,7 +193,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 }
             }
 
-            return returnImageObject;
+            return null;
         }
 
 
@@ -829,7 +829,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                             {
                                 dataGridCardStart = ((DataGridView)dgvBadgingCards).SelectedRows[0].Index;
                             }
-                            int dataGridRoleStart = ((DataGridView)dgvCards).SelectedRows[0].Index;
+                            int dataGridRoleStart = 0;
+                            if (((DataGridView)dgvCards).SelectedRows.Count > 0)
+                            {
+                                dataGridRoleStart = ((DataGridView)dgvCards).SelectedRows[0].Index;
+                            }
 
                             // A failed save, or a Cancel in the prompt, stops enrollment, so it
                             // never runs on unsaved changes.
@@ -839,9 +843,18 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                                 return;
                             }
 
-                            ((DataGridView)dgvBadgingCards).CurrentCell = ((DataGridView)dgvBadgingCards).Rows[dataGridCardStart].Cells[0];
-                            ((DataGridView)dgvCards).CurrentCell = ((DataGridView)dgvCards).Rows[dataGridRoleStart].Cells[0];
-                            ((DataGridView)dgvBadgingCards).Rows[dataGridCardStart].Selected = true;
+                            if (((DataGridView)dgvBadgingCards).Rows.Count > dataGridCardStart)
+                            {
+                                ((DataGridView)dgvBadgingCards).CurrentCell = ((DataGridView)dgvBadgingCards).Rows[dataGridCardStart].Cells[0];
+                            }
+                            if (((DataGridView)dgvCards).Rows.Count > dataGridRoleStart)
+                            {
+                                ((DataGridView)dgvCards).CurrentCell = ((DataGridView)dgvCards).Rows[dataGridRoleStart].Cells[0];
+                            }
+                            if (((DataGridView)dgvBadgingCards).Rows.Count > dataGridCardStart)
+                            {
+                                ((DataGridView)dgvBadgingCards).Rows[dataGridCardStart].Selected = true;
+                            }
 
                             ((ListControl)comboBoxSelectPortrait).SelectedIndex = comboIndex;
                             // The badge portrait is reloaded for the restored selection, and the
