@@ -201,8 +201,29 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     {
       get
       {
-				return ((this.IsUltraFamily) && (string.Compare(this.FirmwareVersionStatus, "6.6") >= 0));
+				return ((this.IsUltraFamily) && !string.IsNullOrEmpty(this.FirmwareVersionStatus) && (CompareFirmwareVersion(this.FirmwareVersionStatus, "6.6") >= 0));
       }
+    }
+
+    /// <summary>
+    /// Compares dotted firmware versions part by part, numerically where both parts are numbers,
+    /// so "6.10" ranks above "6.6".
+    /// </summary>
+    public static int CompareFirmwareVersion(string version, string threshold)
+    {
+      string[] left = version.Split('.');
+      string[] right = threshold.Split('.');
+      for (int i = 0; i < Math.Min(left.Length, right.Length); i++)
+      {
+        int l, r;
+        int result = int.TryParse(left[i], out l) && int.TryParse(right[i], out r) ? l.CompareTo(r) : left[i].CompareTo(right[i]);
+        if (result != 0)
+        {
+          return result;
+        }
+      }
+
+      return left.Length.CompareTo(right.Length);
     }
 
 		/// <summary>
@@ -346,7 +367,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 				// Firmware below 6.0.0 and the listed ACM types report No regardless of the other
 				// condition.
-				if (this.FirmwareVersionStatus.CompareTo("6.0.0") < 0
+				if (CompareFirmwareVersion(this.FirmwareVersionStatus, "6.0.0") < 0
 				|| this.ControllerType == ControllerTypes.ACM4N
 				|| this.ControllerType == ControllerTypes.ACM8
 				|| this.ControllerType == ControllerTypes.ACM8Pro

@@ -469,7 +469,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                 else if (iStarController.IsUltraFamily)
                 {
                     // Ultra-family controllers show the filter from firmware "6.5.2" onward.
-                    if (iStarController.FirmwareVersionStatus.CompareTo("6.5.2") >= 0)
+                    if (iStarController.CompareFirmwareVersion(iStarController.FirmwareVersionStatus, "6.5.2") >= 0)
                     {
                         this.groupBoxClearanceFilter.Visible = true;
                     }
@@ -478,11 +478,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                 {
                     // Other controllers show it on the 5.2 line from "5.2.D" onward, or from
                     // "6.2.6" onward.
-                    if (iStarController.FirmwareVersionStatus.StartsWith("5.2") && iStarController.FirmwareVersionStatus.CompareTo("5.2.D") >= 0)
+                    if (iStarController.FirmwareVersionStatus.StartsWith("5.2") && iStarController.CompareFirmwareVersion(iStarController.FirmwareVersionStatus, "5.2.D") >= 0)
                     {
                         this.groupBoxClearanceFilter.Visible = true;
                     }
-                    if (iStarController.FirmwareVersionStatus.CompareTo("6.2.6") >= 0)
+                    if (iStarController.CompareFirmwareVersion(iStarController.FirmwareVersionStatus, "6.2.6") >= 0)
                     {
                         this.groupBoxClearanceFilter.Visible = true;
                     }
@@ -595,9 +595,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 
         private void UpdateTouchscreenButtonState()
         {
-            // The move buttons are only evaluated when the grid holds exactly MAXCARDTYPEROWS - 1
-            // (4) rows; any other count leaves both buttons disabled.
-            if (this.dataGridViewCardTypes.Rows.Count == MAXCARDTYPEROWS - 1)
+            // The move buttons are only evaluated when the grid holds MAXCARDTYPEROWS - 1 (4) or
+            // MAXCARDTYPEROWS rows; any other count leaves both buttons disabled.
+            if (this.dataGridViewCardTypes.Rows.Count == MAXCARDTYPEROWS - 1 || this.dataGridViewCardTypes.Rows.Count == MAXCARDTYPEROWS)
             {
                 if (this.dataGridViewCardTypes.CurrentRow != null)
                 {
@@ -616,7 +616,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                             this.toolStripButtonCardTypeUp.Enabled = false;
                         }
                     }
-                    else if (this.dataGridViewCardTypes.CurrentRow.Index == MAXCARDTYPEROWS - 1)
+                    else if (this.dataGridViewCardTypes.CurrentRow.Index == this.dataGridViewCardTypes.Rows.Count - 1)
                     {
                         // In the last row, a configured entry can only move up.
                         if ((int)this.dataGridViewCardTypes.CurrentRow.Cells[CONFIGUREDCOLUMN].Value == 1)
