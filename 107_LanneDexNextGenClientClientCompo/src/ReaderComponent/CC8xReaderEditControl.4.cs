@@ -180,6 +180,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                             this.comboBoxReaderType.SelectedIndex = 2;
                             break;
                         case ReaderTypes.PIMReader:
+                            this.comboBoxReaderType.Items.Add(new ReaderTypeComboBoxItem(ReaderTypes.PIMReader.GetEnumTranslatedValue(), ReaderTypes.PIMReader));
                             this.comboBoxReaderType.SelectedIndex = 3;
                             break;
                         default:
@@ -357,7 +358,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
         {
             // Validation failures arrive as DataServiceException. Each one is shown on the
             // enabling-reader checkbox, the After Hours tab is selected, and the save is blocked.
-            if (this._thisiStarReader.IsEnablingReader)
+            if (this._thisiStarReader != null && this._thisiStarReader.IsEnablingReader)
             {
                 try
                 {
