@@ -395,8 +395,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                     timespecPair.Container.Add(enableDeviceAction);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
