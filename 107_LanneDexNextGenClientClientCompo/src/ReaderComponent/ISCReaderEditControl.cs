@@ -632,6 +632,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             {
                 if (!SecurityObjects.ISCReader.ValidateISCDuressCode(this.textBoxDuressCode.Text))
                 {
+                    tabControlReader.SelectedTab = tabPageKeypadISC;
+                    this.textBoxDuressCode.FormErrorProvider.SetError(this.textBoxDuressCode, Resources.InvalidDuressCode);
                     return false;
                 }
             }
