@@ -394,7 +394,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.SmartMelvaNorComponent
         // The key tool saves the key itself, so the object is re-read by name after the dialog
         // closes; a KeyData value only counts once it is stored, and the Edit button then replaces
         // New.
-        _smartMelvaNor = DataUtilities.Downcast<SmartMelvaNor>(ClientServerConnection.Instance.FindObject(typeof(SmartMelvaNor), whereClause, whereValues));
+        var storedObject = ClientServerConnection.Instance.FindObject(typeof(SmartMelvaNor), whereClause, whereValues);
+        if (storedObject == null)
+          return;
+        _smartMelvaNor = DataUtilities.Downcast<SmartMelvaNor>(storedObject);
         if (!string.IsNullOrEmpty(_smartMelvaNor.KeyData))
         {
           buttonNew.Visible = false;
