@@ -729,7 +729,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             {
                 // String argument values are converted to the property's type. A value is applied
                 // only when it differs from the null default.
-                var value = GetArgValue(optionalArgs, propertyName, defaultValue);
+                object value = GetArgValue(optionalArgs, propertyName, (string)null);
                 if (value is string)
                 {
                     value = Convert.ChangeType(value, control.GetType().GetProperty(propertyName).PropertyType);
@@ -1662,12 +1662,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
         {
             lock (_controlList)
             {
-                // Uses the same tile-to-entry mapping as UpdateImageControls and restarts the
-                // image timeout.
+                // Tiles use the same tile-to-entry mapping as UpdateImageControls, carousel items
+                // keep their oldest-first order, and the image timeout restarts.
                 for (int index = 0; index < _controlList.Count; index++)
                 {
-                    if (_activeImages.Count > (index + _currentHomePane))
-                        _controlList[index].Activity = _activeImages[index + _currentHomePane];
+                    int entry = UseCarrousel ? _controlListPaused.Count + _controlList.Count - 1 - index : index + _currentHomePane;
+                    if (entry >= 0 && _activeImages.Count > entry)
+                        _controlList[index].Activity = _activeImages[entry];
                     else
                         _controlList[index].Activity = null;
                 }
@@ -1802,10 +1803,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             int reasonCode = 0;
             List<SwipeNShowElement> insertedSwipes = new List<SwipeNShowElement>();
             // Walks back from the newest swipe toward the one handled on the previous pass, taking
-            // at most one swipe per tile. If more swipes arrived than there are tiles, the older
-            // extras are never shown. For example, with 4 tiles and 6 new swipes only the newest 4
-            // are processed.
-            for (int x = 0; x < _controlList.Count; x++)
+            // at most one swipe per tile, or up to ImageQueueSize in the carousel. If more swipes
+            // arrived than there are tiles, the older extras are never shown. For example, with
+            // 4 tiles and 6 new swipes only the newest 4 are processed.
+            for (int x = 0; x < (UseCarrousel ? (int)_systemValues["ImageQueueSize"] : _controlList.Count); x++)
             {
                 if (narrowSwipe == null || narrowSwipe == lastCurrentSwipe)
                     break;
@@ -1821,6 +1822,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             for (int x = 0; x < insertedSwipes.Count; x++)
             {
                 SwipeData = insertedSwipes[x];
+                area = "";
+                reason = "";
+                reasonCode = 0;
                 int stateValue = Convert.ToInt32(Enum.Parse(typeof(JournalLogStateCode), SwipeData.args.StateCode), CultureInfo.InvariantCulture);
                 JournalLogStateCode code = (JournalLogStateCode)stateValue;
                 switch (code)
@@ -2007,7 +2011,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
 
         void SwipeAndShow_Loaded(object sender, RoutedEventArgs e)
         {
-            if (DataObject != null)
+            if (DataObject != null && _initThread == null)
                 Initialize(null, _uniqueInstance, _optionalArgs);
             // A carousel from an earlier load is discarded. Rows and Columns are reset so the view
             // is rebuilt from the combo box selection.
