@@ -515,7 +515,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                     return;
                 }
 
-                UpdateGroup(member.TargetObjectID);
+                UpdateGroup(member.GroupID);
             }
             catch (Exception ex)
             {
@@ -1386,6 +1386,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectChangedEventArgs), this.PersonObjectChanged);
             ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectCreatedEventArgs), this.SwipeDoorCreated);
             ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectDeletedEventArgs), this.SwipeDoorDeleted);
+            ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectCreatedEventArgs), this.GroupMemberCreated);
+            ClientServerConnection.Instance.UnregisterClientCallback(typeof(ObjectDeletedEventArgs), this.GroupMemberDeleted);
 
             ClientServerConnection.LostServerCommunication -= new EventHandler(ClientServerConnection_LostServerCommunication);
             ClientServerConnection.ServerCommunicationRestored -= new EventHandler(ClientServerConnection_ServerCommunicationRestored);
@@ -1845,7 +1847,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                                 // A new Image is built from the cached bytes on every call, so
                                 // each caller owns its copy. UpdatePerson disposes the previous
                                 // picture box image and relies on this.
-                                image = Image.FromStream(ms);
+                                using (Image streamImage = Image.FromStream(ms))
+                                {
+                                    image = new Bitmap(streamImage);
+                                }
                             }
                             catch
                             {
