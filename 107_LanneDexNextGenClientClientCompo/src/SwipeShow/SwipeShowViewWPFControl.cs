@@ -57,7 +57,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                 verticalOffset = 0;
             verticalOffset = verticalOffset / 2;
 
-            swipeAndShowControl.RenderSize = new System.Windows.Size(horizontalOffset, verticalOffset);
+            swipeAndShowControl.Margin = new System.Windows.Thickness(horizontalOffset, verticalOffset, 0, 0);
         }
 
         #region Public Properties
