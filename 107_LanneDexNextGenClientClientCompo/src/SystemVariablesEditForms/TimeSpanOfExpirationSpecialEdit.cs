@@ -118,7 +118,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
             // a value was stored before.
             if (this.timespanOfExpiration.ExpirationTime.HasValue)
             {
-                if (this.TimespanOfExpirationTime.DateTimeValue != this.timespanOfExpiration.ExpirationTime.Value)
+                if (this.TimespanOfExpirationTime.DateTimeValue != this.timespanOfExpiration.ExpirationTime.Value.ToUniversalTime())
                 {
                     this.TimespanOfExpirationTime.DateTimeValue = this.timespanOfExpiration.ExpirationTime.Value;
                     ClientServerConnection.Instance.PersistObject(this.TimespanOfExpirationTime, null);
