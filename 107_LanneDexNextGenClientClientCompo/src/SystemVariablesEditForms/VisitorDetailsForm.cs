@@ -121,6 +121,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
                     }
                 }
             }
+            this.DialogResult = DialogResult.OK;
             this.Close();
         }
 
@@ -132,8 +133,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
                 {
                     if (fieldName1 == string.Empty)
                     {
-                        // Cancel reads the selection the same way OK does, so closing with a row
-                        // selected also returns that row.
+                        // Cancel reads the selection the same way OK does; the callers drop it,
+                        // because only OK closes the picker with DialogResult.OK.
                         fieldName1 = (dgvPersonnelFields.Rows[i].Cells[1].Value).ToString();
                     }
                 }
@@ -324,7 +325,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
             {
                 persistFieldName2 = displaylableName2;
             }
-            SaveVariables();
+            if (!SaveVariables())
+            {
+                return;
+            }
             Close();
         }
 
@@ -388,7 +392,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
                 }
                 // Only the result of the last persist call, which is the marker variable, decides
                 // the return value. An exception is shown in a message box and returns false.
-                if (serverResult.Fault != null) { performedWithoutFaults = false; }
+                if (serverResult.Fault != null) { performedWithoutFaults = false; MessageBox.Show(serverResult.Fault.ToString()); }
                 else { performedWithoutFaults = true; }
             }
             catch(Exception ex) { MessageBox.Show(ex.ToString()); }
@@ -520,7 +524,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
         {
             PersonnelFieldsPicker picker = new PersonnelFieldsPicker(displaylableName1, persistFieldName1);
             picker.fillGrid();
-            picker.ShowDialog();
+            if (picker.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             // An empty result means the picker closed with no row selected. The box then shows
             // empty text, and saving keeps the stored value.
             displaylableName1 = picker.fieldName1;
@@ -541,7 +548,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
         {
             PersonnelFieldsPicker picker = new PersonnelFieldsPicker(displaylableName2, persistFieldName2);
             picker.fillGrid();
-            picker.ShowDialog();
+            if (picker.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             persistFieldName2 = picker.systemvariableStringValue2;
             displaylableName2 = picker.fieldName1;
             txtField2.Text = displaylableName2;
