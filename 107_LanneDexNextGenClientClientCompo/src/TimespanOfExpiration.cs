@@ -328,6 +328,11 @@ namespace LanneDex.NextGen.Client.ClientComponents
         {
             // Expiration based on property
             ExpirationPropertyComboBoxItem item = this.comboBoxExpirationProperty.SelectedItem as ExpirationPropertyComboBoxItem;
+            if (item == null)
+            {
+                EnableDisableDaysHours();
+                return;
+            }
             // Selecting an item writes its name and class type back to the public properties. A
             // default item picked at Load therefore replaces whatever was passed in.
             this.ExpirationBasedOnProperty = item.PropertyName;
