@@ -34,5 +34,33 @@ namespace ResEditor.Tests
             Assert.True(undo.CanUndo);
             Assert.False(undo.CanRedo);
         }
+
+        /// <summary>
+        /// A new translation typed after an undo is what the grid keeps: there is nothing left to
+        /// redo over it.
+        /// </summary>
+        [Fact]
+        public void NewEditAfterUndoIsNotOverwrittenByRedo()
+        {
+            DataGridView grid = new DataGridView();
+            grid.Columns.Add("Name", "Name");
+            grid.Columns.Add("Translation", "Translation");
+            grid.Rows.Add("Greeting", "Bonjour");
+            DataGridViewCell cell = grid.Rows[0].Cells[1];
+
+            UndoObject undo = new UndoObject();
+            undo.OldValue = cell.Value.ToString();
+            cell.Value = "Salut";
+            undo.AddHistory(cell, undo.OldValue);
+            undo.Undo();
+
+            undo.OldValue = cell.Value.ToString();
+            cell.Value = "Coucou";
+            undo.AddHistory(cell, undo.OldValue);
+
+            Assert.False(undo.CanRedo);
+            undo.Redo();
+            Assert.Equal("Coucou", cell.Value);
+        }
     }
 }
