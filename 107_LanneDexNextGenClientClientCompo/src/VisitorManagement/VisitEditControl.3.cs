@@ -45,9 +45,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
                     // value is null or of another type.
                     int personnelID = (int)coreObject["ObjectID"];
 
-                    // An empty visitor grid skips all updates, so host changes are also ignored
-                    // while no visitors are listed.
-                    if (dgvVisitors.Rows.Count != 0)
+                    // Updates are skipped only while neither grid lists anyone.
+                    if (dgvVisitors.Rows.Count != 0 || dgvHosts.Rows.Count != 0)
                     {
                         // A personnel record is treated as a visitor first; if an ID is in both
                         // sets, only the visitor branch runs and host-only properties such as
@@ -150,9 +149,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
 
                                 if (propChange.Property == "FirstName")
                                 {
-                                    foreach (DataGridViewRow row in dgvVisitors.Rows)
+                                    foreach (DataGridViewRow row in dgvHosts.Rows)
                                     {
-                                        VisitVisitorPair v = (VisitVisitorPair)row.Tag;
+                                        VisitHostPair v = (VisitHostPair)row.Tag;
                                         if (v != null && v.PersonnelID == personnelID)
                                         {
                                             row.Cells[0].Value = propChange.NewValue;
@@ -162,9 +161,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
                                 }
                                 else if (propChange.Property == "LastName")
                                 {
-                                    foreach (DataGridViewRow row in dgvVisitors.Rows)
+                                    foreach (DataGridViewRow row in dgvHosts.Rows)
                                     {
-                                        VisitVisitorPair v = (VisitVisitorPair)row.Tag;
+                                        VisitHostPair v = (VisitHostPair)row.Tag;
                                         if (v != null && v.PersonnelID == personnelID)
                                         {
                                             row.Cells[1].Value = propChange.NewValue;
@@ -175,9 +174,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
                                 }
                                 else if (propChange.Property == "Notify")
                                 {
-                                    foreach (DataGridViewRow row in dgvVisitors.Rows)
+                                    foreach (DataGridViewRow row in dgvHosts.Rows)
                                     {
-                                        VisitVisitorPair v = (VisitVisitorPair)row.Tag;
+                                        VisitHostPair v = (VisitHostPair)row.Tag;
                                         if (v != null && v.PersonnelID == personnelID)
                                         {
                                             // For hosts the Notify value is written to column 2
