@@ -645,8 +645,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
 				// The handler is attached only after the host grid is filled, so the fill does not
 				// trigger it.
 				this.dgvHosts.CellValueChanged += new DataGridViewCellEventHandler(dgvHosts_CellValueChanged);
-				// A width of -1 leaves this column's width to the grid.
-				dgvVisitors.Columns[4].Width = -1;
+				// NotSet leaves this column's width to the grid's own auto-size mode.
+				dgvVisitors.Columns[4].AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
 			}
 			UpdateGeneralVisitorGridButtons();
 		}
