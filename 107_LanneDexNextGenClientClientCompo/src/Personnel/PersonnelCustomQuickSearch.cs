@@ -711,7 +711,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // another scan. Every path that returns re-enables it.
             btnIDScan.Enabled = false;
             string idscanmessage = string.Empty;
-            idscanmessage = cbIDType.SelectedItem.ToString();
+            idscanmessage = Convert.ToString(cbIDType.SelectedItem);
             DialogResult result;
             MessageBoxOptions options = 0;
             int idscantypeID = cbIDType.SelectedIndex;

@@ -196,9 +196,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             // first, a Thursday gives (4 - 1 + 7) % 7 = 3 and a Sunday gives (0 - 1 + 7) % 7 = 6.
             DateTime start = dayInWeek.AddDays(-daysIntoWeek);
 
-            // end is the first day of the next week. AddDateCriteria then moves it to 23:59:59 of
+            // end is the last day of the week. AddDateCriteria then moves it to 23:59:59 of
             // that day.
-            end = start.AddDays(7);
+            end = start.AddDays(6);
 
             return start;
         }
@@ -305,7 +305,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             // any failure, so the statement after it always re-enables the button.
             btnIDScan.Enabled = false;
             string Qname = string.Empty;
-            Qname = cbIDType.SelectedItem.ToString();
+            Qname = Convert.ToString(cbIDType.SelectedItem);
             DialogResult dialogTitle;
            
             int idscantype = cbIDType.SelectedIndex;
