@@ -28,8 +28,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
         }
 
         /// <summary>
-        /// Each iStarIntrusionZone key overwrites the result, so the last such key alone decides
-        /// whether the item shows.
+        /// Every selected iStarIntrusionZone key is checked, and all of them must pass for the
+        /// item to show.
         /// </summary>
         public override bool ShowOnContextMenu
         {
@@ -42,7 +42,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                     {
                         if (objkey.ClassType == typeof(LanneDex.NextGen.Common.SecurityObjects.iStarIntrusionZone))
                         {
-                             show = CommonObjectUtilities.CheckIfShownOnIZContextMenu(objkey);
+                             show = show && CommonObjectUtilities.CheckIfShownOnIZContextMenu(objkey);
                         }
                     }
                 }

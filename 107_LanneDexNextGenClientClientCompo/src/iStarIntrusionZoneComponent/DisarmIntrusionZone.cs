@@ -27,8 +27,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
         }
 
         /// <summary>
-        /// Only the last iStarIntrusionZone key in the selection decides visibility, since each
-        /// check overwrites the previous one; keys of other types leave the base result unchanged.
+        /// Every selected iStarIntrusionZone key is checked, and all of them must pass; keys of
+        /// other types leave the base result unchanged.
         /// </summary>
         public override bool ShowOnContextMenu
         {
@@ -41,7 +41,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                     {
                         if (objkey.ClassType == typeof(LanneDex.NextGen.Common.SecurityObjects.iStarIntrusionZone))
                         {
-                                show = CommonObjectUtilities.CheckIfShownOnIZContextMenu(objkey);
+                                show = show && CommonObjectUtilities.CheckIfShownOnIZContextMenu(objkey);
                         }
                     }
                 }

@@ -26,8 +26,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
         }
 
         /// <summary>
-        /// Every selected iStarIntrusionZone key is checked, but each check overwrites the result,
-        /// so only the last such key decides; other key types keep the base result.
+        /// Every selected iStarIntrusionZone key is checked, and all of them must pass;
+        /// other key types keep the base result.
         /// </summary>
         public override bool ShowOnContextMenu
         {
@@ -40,7 +40,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                     {
                         if (objkey.ClassType == typeof(LanneDex.NextGen.Common.SecurityObjects.iStarIntrusionZone))
                         {
-                                show = CommonObjectUtilities.CheckIfShownOnIZContextMenu(objkey);
+                                show = show && CommonObjectUtilities.CheckIfShownOnIZContextMenu(objkey);
                         }
                     }
                 }
