@@ -922,7 +922,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         if (inp != null)
                         {
                             // add it to the remove list if it's available
-                            if (unavailableInputs.ContainsKey((Int32)((Object[])_currentArmInputKey.Values)[0]))
+                            if (_currentArmInputKey != null && unavailableInputs.ContainsKey((Int32)((Object[])_currentArmInputKey.Values)[0]))
                             {
                                 iStarInput ensSource = (iStarInput)unavailableInputs[(Int32)((Object[])_currentArmInputKey.Values)[0]];
                                 unavailableInputs.Remove((Int32)((Object[])_currentArmInputKey.Values)[0]);
