@@ -269,7 +269,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 
                             // When the arming key's first value is 0, the arming selector gets the
                             // arm/disarm-specific clause instead of the plain unassigned clause.
-                            if ((int)((ObjectIdentifier)this._currentArmInputKey).Values[0] == 0)
+                            if (this._currentArmInputKey != null && (int)((ObjectIdentifier)this._currentArmInputKey).Values[0] == 0)
                             {
                                 selectionControlArmingInput.WhereClause = oldSelectedArmWhereClause;
                             }
