@@ -55,11 +55,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             }
 
             // load disarm monitored inputs (if they are different than arm inputs)
-            if ((_currentDisarmInputKey != null) && (_currentArmInputKey != null) && (_currentArmInputKey != _currentDisarmInputKey) && (((int)(((ObjectIdentifier)(_currentDisarmInputKey)).Values[0])) != 0))
+            if ((_currentDisarmInputKey != null) && (_currentArmInputKey != _currentDisarmInputKey) && (((int)(((ObjectIdentifier)(_currentDisarmInputKey)).Values[0])) != 0))
             {
                 // The disarm input is skipped when its key is the same reference as the arm key,
-                // so that board chain is not walked twice. The arm key must also be non-null, so a
-                // disarm input is only loaded when an arm input is set.
+                // so that board chain is not walked twice. A disarm input is loaded whether or not
+                // an arm input is set.
                 iStarInput input = ClientServerConnection.Instance.FindObject(_currentDisarmInputKey, false) as iStarInput;
                 if (input != null)
                 {
