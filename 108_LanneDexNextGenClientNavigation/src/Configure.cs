@@ -307,10 +307,17 @@ namespace LanneDex.NextGen.Client.Navigation
 
             int index2 = strTemp.IndexOf('/');
             // The host and port are taken from the text between "//" and the next '/'.
-            string strTemp1 = strTemp.Substring(0, index2);
+            string strTemp1 = index2 < 0 ? strTemp : strTemp.Substring(0, index2);
 
-            _sServer = strTemp1.Substring(0, strTemp1.LastIndexOf(':'));
-            _sPort = strTemp1.Substring(strTemp1.LastIndexOf(':') + 1);
+            int colon = strTemp1.LastIndexOf(':');
+            // A colon inside an IPv6 host's brackets is no port separator.
+            if (colon < 0 || colon < strTemp1.LastIndexOf(']'))
+            {
+                _sServer = strTemp1;
+                return;
+            }
+            _sServer = strTemp1.Substring(0, colon);
+            _sPort = strTemp1.Substring(colon + 1);
         }
         
         private void UpdateClientNode()
@@ -368,7 +375,11 @@ namespace LanneDex.NextGen.Client.Navigation
                     _isPortChanged = true;
                     try
                     {
-                        this._clientEndPointAddress[i] = this._clientEndPointAddress[i].Replace(oldPort, newPort);
+                        // Only the host:port after "//" is rewritten; an address without a port
+                        // gets one after its host.
+                        string authority = oldPort.Length > 0 ? newServer + ":" + oldPort : newServer;
+                        int pos = this._clientEndPointAddress[i].IndexOf(authority, this._clientEndPointAddress[i].IndexOf("//") + 2, StringComparison.Ordinal);
+                        this._clientEndPointAddress[i] = this._clientEndPointAddress[i].Substring(0, pos) + newServer + ":" + newPort + this._clientEndPointAddress[i].Substring(pos + authority.Length);
                         this._nodeClient[i].Attributes["address"].Value = this._clientEndPointAddress[i];
                         errorProviderConfig.SetError(btnSave, null);
                     }
