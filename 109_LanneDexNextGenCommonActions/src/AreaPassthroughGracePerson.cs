@@ -19,7 +19,7 @@ namespace LanneDex.NextGen.Common.Actions
         {
             // Writes LockInGrace on the area as a momentary action.
             this.Property = "LockInGrace";
-            this.Value = Convert.ToInt32(object.Equals(typeof(AreaViolationStatus), AreaViolationStatus.LockIn.ToString())).ToString(CultureInfo.InvariantCulture);
+            this.Value = Convert.ToInt32(Enum.Parse(typeof(AreaViolationStatus), AreaViolationStatus.LockIn.ToString())).ToString(CultureInfo.InvariantCulture);
             // Must match the full name of the client-side configuration type.
             this.ConfigurationType = "LanneDex.NextGen.Client.Actions.AreaPassthroughGracePerson";
         }
