@@ -6,10 +6,11 @@ using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 namespace LanneDex.NextGen.Common.Actions
 {
     /// <summary>
-    /// Sets the door's DoorLinkModes property to the Lock mode. This class has no ActionFilter
-    /// attribute, unlike the other door link mode actions in this file.
+    /// Sets the door's DoorLinkModes property to the Lock mode. Like the other door link mode
+    /// actions in this file, it is offered only where the ActionFilter allows door targets.
     /// </summary>
     [Serializable]
+    [ActionFilter(ActionFilterTypes.Door)]
     public class DoorLockTrack : SetProperty
     {
         public DoorLockTrack()
