@@ -532,13 +532,15 @@ namespace LanneDex.NextGen.Common.Actions
                 using (Stream stream = new MemoryStream(personnel.PrimaryPortraitFullImage))
                 {
                     fileName = this.GetFileName(personnel);
-                    System.Drawing.Image image = System.Drawing.Image.FromStream(stream);
-                    // The existing file is moved or deleted first so the save never writes over
-                    // it.
-                    this.BackupExistingFile(fileName);
-                    // Always saved as JPEG, whatever format the stored bytes use and whatever
-                    // extension the pattern gives.
-                    image.Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    using (System.Drawing.Image image = System.Drawing.Image.FromStream(stream))
+                    {
+                        // The existing file is moved or deleted first so the save never writes over
+                        // it.
+                        this.BackupExistingFile(fileName);
+                        // Always saved as JPEG, whatever format the stored bytes use and whatever
+                        // extension the pattern gives.
+                        image.Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    }
                 }
             }
             return fileName;
