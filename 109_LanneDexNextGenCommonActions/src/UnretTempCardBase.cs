@@ -76,8 +76,8 @@ namespace LanneDex.NextGen.Common.Actions
 
         public void Execute()
         {
-            // Local DateTime.Now is formatted into the query with the current culture.
-            CollectionCriteria criteria = new CollectionCriteria(typeof(Credential).FullName, string.Format("Template = 0 and (Status = 1 or Status = 2) and issueDate < '{0}'", DateTime.Now.Subtract(new TimeSpan(UnreturnedDays, 0, 0, 0))), null, new string[] { "ObjectID" }); //status = 1 is Issued; 2 is Returned
+            // Local DateTime.Now is passed to the query as a parameter, not as culture-formatted text.
+            CollectionCriteria criteria = new CollectionCriteria(typeof(Credential).FullName, "Template = 0 and (Status = 1 or Status = 2) and issueDate < ?", new object[] { DateTime.Now.Subtract(new TimeSpan(UnreturnedDays, 0, 0, 0)) }, new string[] { "ObjectID" }); //status = 1 is Issued; 2 is Returned
             criteria.PageSize = 5000;
             // Starts at 1 so the first page runs; the real page count is read from that page.
             int totalPages = 1;
