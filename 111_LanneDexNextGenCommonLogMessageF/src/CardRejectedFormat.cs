@@ -406,10 +406,9 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         public override int MessageId { get { return 3; } }
 
         /// <summary>
-        /// This reuses format 0's translation key while having a different placeholder layout, so a
-        /// translated string may not match the tags below.
+        /// Its placeholder layout differs from format 0's, so it has a translation key of its own.
         /// </summary>
-        public override string FormatKey { get { return "CardRejectedFormatString_0"; } }
+        public override string FormatKey { get { return "CardRejectedFormatString_3"; } }
         public override string DefaultFormatString
         {
             // The tag list has no RejectCode entry, so {2} is Direction and {3} is Options.
@@ -577,14 +576,13 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         public override int MessageId { get { return 8; } }
 
         /// <summary>
-        /// This shares format 1's key and template text, but its tag list has Options at index 3
-        /// and CHUID at index 4, with no RejectCode. The same placeholder positions therefore show
-        /// different values.
+        /// Unlike format 1, its tag list has Options at index 3 and CHUID at index 4, with no
+        /// RejectCode, so it has a key and template of its own.
         /// </summary>
-        public override string FormatKey { get { return "CardRejectedFormatString_1"; } }
+        public override string FormatKey { get { return "CardRejectedFormatString_8"; } }
         public override string DefaultFormatString
         {
-            get { return "Rejected ({3}) '{0}' ({4}) {7} at '{1}' {2} ({5}){6}."; }
+            get { return "Rejected '{0}' ({4}) {6} at '{1}' {2} ({3}){5}."; }
         }
 
         public override FormatTagData[] MessageItemTags
@@ -618,13 +616,13 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         public override int MessageId { get { return 9; } }
 
         /// <summary>
-        /// This shares format 0's key and template text, but its tag list has no RejectCode. That
-        /// shifts {3} to Options, and {6} has no matching tag in the six-entry list.
+        /// Unlike format 0, its tag list has no RejectCode. That shifts {3} to Options, so it has
+        /// a key and template of its own, using indexes 0–5 of the six-entry list.
         /// </summary>
-        public override string FormatKey { get { return "CardRejectedFormatString_0"; } }
+        public override string FormatKey { get { return "CardRejectedFormatString_9"; } }
         public override string DefaultFormatString
         {
-            get { return "Rejected ({3}) '{0}' {6} at '{1}' {2} ({4}){5}."; }
+            get { return "Rejected '{0}' {5} at '{1}' {2} ({3}){4}."; }
         }
 
         public override FormatTagData[] MessageItemTags
