@@ -29,14 +29,14 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
         }
 
         /// <summary>
-        /// This type looks up resources at assembly name plus ".Resources", while its format
-        /// FirmwareFlashFormat1 uses ".Properties.Resources".
+        /// This type looks up resources at assembly name plus ".Properties.Resources", as does its format
+        /// FirmwareFlashFormat1.
         /// </summary>
         public override string ResourceName
         {
             get
             {
-                return this.GetType().Assembly.GetName().Name + ".Resources";
+                return this.GetType().Assembly.GetName().Name + ".Properties.Resources";
             }
         }
     }
