@@ -6,7 +6,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 {
     /// <summary>
     /// Guard tour format whose placeholders are the tour, the guard, the state and a bracketed
-    /// reason; MessageItemTags lists five tags against placeholders {0}..{2}.
+    /// reason; MessageItemTags lists five tags against placeholders {0}..{3}.
     /// </summary>
     public class GuardTourFormat4 : GuardTourFormat
     {
@@ -27,7 +27,7 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 
         public override string DefaultFormatString
         {
-            get { return "Guard Tour '{0}' for Guard '{1}' State changed to '{2}'. [3]"; }
+            get { return "Guard Tour '{0}' for Guard '{1}' State changed to '{2}'. [{3}]"; }
         }
 
         /// <summary>
