@@ -48,10 +48,11 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         [EnumMember]
         Duress,
         /// <summary>
-        /// PreAdmit has no [EnumMember], so the data contract serializer rejects it on the wire
-        /// even though the IStarDoor filter on this enum lists it; it shifts every later implicit
+        /// PreAdmit carries [EnumMember] like its neighbours, and the IStarDoor filter on this
+        /// enum lists it; it shifts every later implicit
         /// value by one, so RandomScreenSelection is 18.
         /// </summary>
+        [EnumMember]
         PreAdmit,
         [EnumMember]
         RandomScreenSelection,
