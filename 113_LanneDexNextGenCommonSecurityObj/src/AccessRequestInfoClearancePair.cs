@@ -132,9 +132,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             if (Aggregate != null && Aggregate is AccessRequestInfo)
             {
-                // An existing request link is never overwritten. Only an empty GUID is filled from
-                // the aggregate.
-                if (this.RequestInfoGUID == default(Guid))
+                // Any request link that differs from the aggregate's GUID is replaced with it.
+                if (this.RequestInfoGUID != (Aggregate as AccessRequestInfo).GUID)
                 {
                     this.RequestInfoGUID = ((Aggregate as AccessRequestInfo).GUID);
                 }

@@ -29,11 +29,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         protected override void Validate()
         {
-            // An owner set on an access-request document is kept as is; only an empty owner GUID
-            // is filled in from the aggregate request.
+            // An owner GUID on an access-request document that differs from the aggregate
+            // request's GUID is replaced with it.
             if (this.Aggregate != null && this.Aggregate is AccessRequestInfo)
             {
-                if (this.OwnerGUID == Guid.Empty)
+                if (this.OwnerGUID != (this.Aggregate as AccessRequestInfo).GUID)
                 {
                     this.OwnerGUID = (this.Aggregate as AccessRequestInfo).GUID;
                 }

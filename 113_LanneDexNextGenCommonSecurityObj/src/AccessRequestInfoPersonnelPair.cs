@@ -318,9 +318,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			//If the Aggregate type is an access request, have the two match otherwise other objec types will use this as a cached prop
 			if( Aggregate != null && Aggregate is AccessRequestInfo )
 			{
-				// An explicitly set GUID is kept; only an unset one is taken from the owning
-				// request, and this must run before base validation checks the key.
-				if( RequestInfoGUID == default( Guid ) )
+				// Any GUID that differs from the owning request's is replaced with it, and this
+				// must run before base validation checks the key.
+				if( RequestInfoGUID != ( Aggregate as AccessRequestInfo ).GUID )
 				{
 					RequestInfoGUID = ( Aggregate as AccessRequestInfo ).GUID;
 				}
