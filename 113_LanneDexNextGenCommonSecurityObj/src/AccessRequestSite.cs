@@ -738,7 +738,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
       // The list is read from the in-memory Container, so on a saved site it only holds pairs
       // after LoadContainer has run. ToList takes a snapshot, so it does not change while the
       // apply methods modify the container.
-      return Container.OfType<AccessRequestSiteRequestorPair>().Where(dataObj => dataObj.IsExclusion == isExlusion).Select(dataObj => dataObj.ItemKey).ToList();
+      return Container.OfType<AccessRequestSiteRequestorPair>().Where(dataObj => dataObj.IsExclusion == isExlusion && !dataObj.MarkForDeletion).Select(dataObj => dataObj.ItemKey).ToList();
     }
 
     /// <summary>
@@ -747,7 +747,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     /// <param name="isExlusion"> A value to filter by</param>
     private IEnumerable<ObjectKey> GetClearanceList(bool isExlusion)
     {
-      return Container.OfType<AccessRequestSiteClearancePair>().Where(dataObj => dataObj.IsExclusion == isExlusion).Select(dataObj => dataObj.ItemKey).ToList();
+      return Container.OfType<AccessRequestSiteClearancePair>().Where(dataObj => dataObj.IsExclusion == isExlusion && !dataObj.MarkForDeletion).Select(dataObj => dataObj.ItemKey).ToList();
     }
 
     /// <summary>
@@ -756,7 +756,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     /// <param name="isExlusion"> A value to filter by</param>
     private IEnumerable<ObjectKey> GetPersonnelList(bool isExlusion)
     {
-      return Container.OfType<AccessRequestSitePersonnelPair>().Where(dataObj => dataObj.IsExclusion == isExlusion).Select(dataObj => dataObj.ItemKey).ToList();
+      return Container.OfType<AccessRequestSitePersonnelPair>().Where(dataObj => dataObj.IsExclusion == isExlusion && !dataObj.MarkForDeletion).Select(dataObj => dataObj.ItemKey).ToList();
     }
 
     /// <summary>
@@ -1095,16 +1095,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
       if (ClearanceMode == AccessRequestSiteClearanceMode.Unknown)
         throw new DataServiceException("InvalidClearanceModeValue", typeof(AccessRequestSite)) { ReasonCode = DataServiceLayerExceptionCode.InvalidRelationship };
 
-      // GetRequestUDFFieldList is not reloaded here, so for a saved site whose field lists were
-      // never loaded and that has no restrictive lists, this relies on the list having been added
-      // to Container earlier. A site can have at most 10 custom request fields; 11 or more rejects
-      // the save.
-      if (GetRequestUDFFieldList().GetFieldList<PropertyGroup>().Properties.Count > 10 )
+      // The field-list properties load the lists first, so a saved site whose field lists were
+      // never loaded still finds them. A site can have at most 10 custom request fields; 11 or
+      // more rejects the save.
+      if (RequestUDFFieldList.Properties.Count > 10 )
           throw new DataServiceException("OverLimitUDFFields", typeof(AccessRequestSite)) { ReasonCode = DataServiceLayerExceptionCode.InvalidRelationship };
 
-      // A site can have at most 20 visitor fields; 21 or more rejects the save. Like the check
-      // above, this runs before LoadContainer is called further down.
-      if (GetPersonnelFieldList().GetFieldList<PropertyGroup>().Properties.Count > 20)
+      // A site can have at most 20 visitor fields; 21 or more rejects the save.
+      if (PersonnelFieldList.Properties.Count > 20)
           throw new DataServiceException("OverLimitPersonnelFields", typeof(AccessRequestSite)) { ReasonCode = DataServiceLayerExceptionCode.InvalidRelationship };
 
       //The partition of a site cannot be changed
@@ -1132,7 +1130,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
           // Verify requester isn't from another partition/personnel trying to be added to the site (since it's a restrictive list).
           if (hasRequesterList && !localApplicationServer.IsMasterApplicationServer)
-            foreach (var requesterPair in this.Container.OfType<AccessRequestSiteRequestorPair>())
+            foreach (var requesterPair in this.Container.OfType<AccessRequestSiteRequestorPair>().Where(p => !p.MarkForDeletion))
               if (requesterPair.RequestorID > int.MinValue)
               {
                 var key = new ObjectKey { TypeFullName = typeof(Personnel).FullName, Values = new object[] { requesterPair.RequestorID } };
@@ -1150,7 +1148,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
           // Verify that the clearance is global for MAS application servers
           if (hasClearanceList)
-            foreach (var clearancePair in this.Container.OfType<AccessRequestSiteClearancePair>())
+            foreach (var clearancePair in this.Container.OfType<AccessRequestSiteClearancePair>().Where(p => !p.MarkForDeletion))
               if (clearancePair.ClearanceID > int.MinValue)
               {
                 var key = new ObjectKey { TypeFullName = typeof(Clearance).FullName, Values = new object[] { clearancePair.ClearanceID } };
@@ -1188,7 +1186,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
           // Verify that the personnel are global or in the service's partition itself (if global server).
           if (hasPersonnelList)
-            foreach (var personnelPair in this.Container.OfType<AccessRequestSitePersonnelPair>())
+            foreach (var personnelPair in this.Container.OfType<AccessRequestSitePersonnelPair>().Where(p => !p.MarkForDeletion))
             {
                 // On the master server, listed personnel must be in global partitions. Other
                 // servers also accept their own partitions. Unlike requesters and clearances, the
