@@ -242,9 +242,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     IApcBoard board = Container[n] as IApcBoard;
 
-                    // The controller is reassigned only when the new board already has one, so a
-                    // new board with a null Controller keeps null.
-                    if (board.State == ObjectState.New && board.Controller != null)
+                    // Every new board takes this add-on board's controller.
+                    if (board.State == ObjectState.New)
                     {
                         board.Controller = Controller;
                     }
