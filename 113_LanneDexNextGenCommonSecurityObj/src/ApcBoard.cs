@@ -367,7 +367,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                     catch (DataServiceException)
                     {
-                        return;
+                        throw;
                     }
                 }
 
