@@ -171,7 +171,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             DataSource source = fetcher.FetchData(descriptor, culture, adjustedQuery, options);
 
             bool useControllerActionView = false;
-            if (query != originalQuery)
+            if (adjustedQuery != originalQuery)
                 useControllerActionView = true;
 
             // Convert the enumerator into our controller action mapping.
