@@ -632,6 +632,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         ForcedDoor = 287,
         [EnumMember]
         LockStatus = 288,
+        // the outbound input an apC door claims (113 ApcDoor)
+        [EnumMember]
+        OutboundInput = 289,
 
     }
 }

@@ -416,7 +416,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						}
 
 						input.Owner = this;
-						input.InputType = InputTypes.InboundInput;
+						input.InputType = InputTypes.OutboundInput;
 					}
 					else
 					{
@@ -449,11 +449,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					var actionObj = trigger.ActionObject as ActivateEvent;
 					if (actionObj == null) continue;
 
-					if (!actionObj.TargetType.Equals(typeof(XFEvent).FullName) &&
+					if (!actionObj.TargetType.Equals(typeof(XFEvent).FullName) ||
 						trigger.SourceType != typeof(ApcDoor))
 					{
 						// We must have a Door for which our action targets an event using an ActivateEvent.
-						return;
+						continue;
 					}
 
 					// Obtain the actual Door object.
@@ -476,6 +476,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 					ValidateDoorTrigger(triggerSourceKey, eventKey, ClassType, Name, oSourceObject, oTargetObject);
 				}
+			}
+			catch (DataServiceException)
+			{
+				throw;
 			}
 			catch (Exception)
 			{
@@ -713,10 +717,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			this.OpenGraceTime = ( DBNull.Value ==  row["OpenGraceTime"] ) ? int.MinValue : (int) row["OpenGraceTime"];
 			this.CloseDebounceTime = ( DBNull.Value ==  row["CloseDebounceTime"] ) ? int.MinValue : (int) row["CloseDebounceTime"];
 			this.ModeStatus = ( DBNull.Value ==  row["ModeStatus"] ) ? (DoorModeStatus) 0 : (DoorModeStatus) row["ModeStatus"];
-			this.AlarmStateStatus = ( DBNull.Value ==  row["UnlockTime"] ) ? (DoorAlarmStateStatus) 0 : (DoorAlarmStateStatus) row["UnlockTime"];
-			this.OpenStatus = ( DBNull.Value ==  row["UnlockTime"] ) ? (DoorOpenStatus) 0 : (DoorOpenStatus) row["UnlockTime"];
-			this.MomentaryUnlockStatus = ( DBNull.Value ==  row["UnlockTime"] ) ? (DoorMomentaryUnlockStatus) 0 : (DoorMomentaryUnlockStatus) row["UnlockTime"];
-			this.AdmitStatus = ( DBNull.Value ==  row["UnlockTime"] ) ? (DoorAdmitStatus) 0 : (DoorAdmitStatus) row["UnlockTime"];
+			this.AlarmStateStatus = ( DBNull.Value ==  row["AlarmStateStatus"] ) ? (DoorAlarmStateStatus) 0 : (DoorAlarmStateStatus) row["AlarmStateStatus"];
+			this.OpenStatus = ( DBNull.Value ==  row["OpenStatus"] ) ? (DoorOpenStatus) 0 : (DoorOpenStatus) row["OpenStatus"];
+			this.MomentaryUnlockStatus = ( DBNull.Value ==  row["MomentaryUnlockStatus"] ) ? (DoorMomentaryUnlockStatus) 0 : (DoorMomentaryUnlockStatus) row["MomentaryUnlockStatus"];
+			this.AdmitStatus = ( DBNull.Value ==  row["AdmitStatus"] ) ? (DoorAdmitStatus) 0 : (DoorAdmitStatus) row["AdmitStatus"];
 			string tempParentClassType = ( DBNull.Value ==  row["ParentClassType"] ) ? "" : (string) row["ParentClassType"];
 			this.ParentClassType = TypeManager.Instance[tempParentClassType];
 			this.AlwaysUseShuntExpire = ( DBNull.Value ==  row["AlwaysUseShuntExpire"] )?false:(bool)row["AlwaysUseShuntExpire"];
