@@ -756,6 +756,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     lock (auditProperties)
                     {
+                        try
+                        {
                         if (messageType.Equals("ObjectChanged") && args != null)
                         {
                             // A value stored under AudittedUserCountStatusByUser means the
@@ -792,8 +794,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // audited with this shared table starts from the default again. The lock
                         // keeps other audit calls from seeing the table while the flag is 0.
                         object[] members = base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
-                        auditProperties["AudittedUserCountStatus"] = 1;
                         return members;
+                        }
+                        finally
+                        {
+                            auditProperties["AudittedUserCountStatus"] = 1;
+                        }
                     }
                 }
                 else

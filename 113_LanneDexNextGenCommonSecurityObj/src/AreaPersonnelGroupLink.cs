@@ -758,6 +758,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // 0.
                     lock (auditProperties)
                     {
+                        try
+                        {
                         if (messageType.Equals("ObjectChanged") && args != null)
                         {
                             // A non-null value under AudittedUserCountStatusByUser is the marker
@@ -810,8 +812,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             auditInfo = base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties,
                                 false, enableNoDetailAudit, reserved);
 						}
-                        //re-enable flag to update audited user count
-                        auditProperties["AudittedUserCountStatus"] = 1;
+                        }
+                        finally
+                        {
+                            //re-enable flag to update audited user count
+                            auditProperties["AudittedUserCountStatus"] = 1;
+                        }
                     }//lock
                 }
                 else
