@@ -778,10 +778,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                 this.SetNull(_audittedUserCountPropName);
                             }
 
-                            // The loop stops at args.Length - 1, so the last entry in args is
-                            // never converted to display text here and is passed to the base audit
-                            // with its raw value.
-                            for (int i = 0; i < args.Length-1; i++)
+                            // Every passthrough entry in args is converted to display text here
+                            // before it is passed to the base audit.
+                            for (int i = 0; i < args.Length; i++)
 							{
                                 if (args[i].Property.Equals("PassthroughInterval"))
                                 {
