@@ -320,7 +320,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // when it is deleted.
                 if (doors != null)
                     doors.LoadContainerOnEnumeration = true;
-                foreach (Door door in doors.OfType<Door>() ?? Enumerable.Empty<Door>())
+                foreach (Door door in doors?.OfType<Door>() ?? Enumerable.Empty<Door>())
                 {
                     door.MarkForDeletion = true;
                     Container.Add(door);
@@ -330,7 +330,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (elevators != null)
                     elevators.LoadContainerOnEnumeration = true;
-                foreach (Elevator elevator in elevators.OfType<Elevator>() ?? Enumerable.Empty<Elevator>())
+                foreach (Elevator elevator in elevators?.OfType<Elevator>() ?? Enumerable.Empty<Elevator>())
                 {
                     elevator.MarkForDeletion = true;
                     Container.Add(elevator);
@@ -340,7 +340,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Events are added to the container so that their cleared ControllerID is saved,
                 // and no event is left pointing at a removed controller.
-                foreach (XFEvent xfEvent in eventList.OfType<XFEvent>() ?? Enumerable.Empty<XFEvent>())
+                foreach (XFEvent xfEvent in eventList?.OfType<XFEvent>() ?? Enumerable.Empty<XFEvent>())
                 {
                     xfEvent.ControllerID = 0;
                     Container.Add(xfEvent);
