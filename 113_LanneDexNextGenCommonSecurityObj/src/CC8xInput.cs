@@ -490,9 +490,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     break;
 
                 case InputTypes.RexInput:
-                    // Parent is not checked for null here; a RexInput or DoorContact input with no
-                    // parent throws NullReferenceException.
-                    if (Parent.GetType() == typeof(iSTARAperioReader))
+                    // A RexInput or DoorContact input with no parent keeps its armed default.
+                    if ((Parent != null) && (Parent.GetType() == typeof(iSTARAperioReader)))
                     {
                         ArmedByDefault = true;
                     }
@@ -500,7 +499,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     break;
 
                 case InputTypes.DoorContact:
-                    if (Parent.GetType() == typeof(iSTARAperioReader))
+                    if ((Parent != null) && (Parent.GetType() == typeof(iSTARAperioReader)))
                     {
                         ArmedByDefault = true;
                     }
@@ -531,9 +530,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     break;
             }
 
-            // PanicAlarm is forced to normal sense only on an iStarUltraACMBoard parent; Parent is
-            // not null-checked on this path.
-            if (InputType == InputTypes.PanicAlarm && Parent.GetType() == typeof(iStarUltraACMBoard))
+            // PanicAlarm is forced to normal sense only on an iStarUltraACMBoard parent.
+            if (InputType == InputTypes.PanicAlarm && Parent != null && Parent.GetType() == typeof(iStarUltraACMBoard))
             {
                 ReverseSenseOfInput = false;
             }
@@ -748,11 +746,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                     if (ChangedPropertyDictionary.ContainsKey("SlotIndex"))
                     {
-                        // A taken slot index returns here, which skips the reverse sense, armed
-                        // and supervision-error defaults below.
+                        // A taken slot index rejects the save.
                         if (!ValidateSlotIndex())
                         {
-                            return;
+                            DataServiceException ex = new DataServiceException("InvalidSlotIndex", typeof(iStarInput));
+                            ex.ReasonCode = DataServiceLayerExceptionCode.NotValidProperty;
+                            throw ex;
                         }
                     }
 

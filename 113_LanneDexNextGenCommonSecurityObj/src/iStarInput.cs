@@ -173,7 +173,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					// Only a GC-board input on a negative slot other than -9 or -7 is rejected,
 					// and only when ActivateOnSupervision is among the changed properties.
 					// Non-negative slots and the two listed negative slots pass.
-					if (eventArgs.Property == "ActivateOnSupervision" && Parent.GetType() == typeof(iStarGCBoard) && (SlotIndex != -9 && SlotIndex != -7) && SlotIndex < 0)
+					if (eventArgs.Property == "ActivateOnSupervision" && Parent != null && Parent.GetType() == typeof(iStarGCBoard) && (SlotIndex != -9 && SlotIndex != -7) && SlotIndex < 0)
 					{
 						DataServiceException DSOE = new DataServiceException("iStarInputActivateonSupervision", typeof(iStarInput));
 						DSOE.ReasonCode = DataServiceLayerExceptionCode.InvalidPropertyValueOrCombinationWarning;
