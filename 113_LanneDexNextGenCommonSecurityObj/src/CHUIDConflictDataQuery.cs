@@ -167,8 +167,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             string fetcherTag = ((DataFetcherReference)descriptor).DataFetcherTag as string;
             IDataFetcher adaptiveFetcher = base.GetDefaultFetcher();
             // The query is adjusted before it reaches the default fetcher, so the conflict filter
-            // applies on this path as well as in FetchQueryData.
-            return adaptiveFetcher.FetchData(descriptor, culture, AdjustQueryExpression(query), options);
+            // applies on this path as well as in FetchQueryData. A copy of the caller's descriptor,
+            // with its selected columns and sorting, gets the conflict view that the adjusted
+            // criteria name.
+            return adaptiveFetcher.FetchData(AddConflictView(new DataDescriptor(descriptor)), culture, AdjustQueryExpression(query), options);
         }
 
         /// <summary>
@@ -233,9 +235,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         private DataDescriptor CreateDescriptorInternal()
         {
             Type type = typeof(Credential);
-            DataDescriptor descriptor = base.CreateDescriptor(type);
+            return AddConflictView(base.CreateDescriptor(type));
+        }
 
-            // The conflict view table is added only to the descriptor used for fetching, not to
+        private DataDescriptor AddConflictView(DataDescriptor descriptor)
+        {
+            // The conflict view table is added only to the descriptors used for fetching, not to
             // the one handed out by CreateDescriptor.
             DataTable view = (DataTable)CreateTable(typeof(CHUIDConflictView), (ChildCollectionAttribute)null);
             descriptor.DataSchema.Tables.Add(view);
