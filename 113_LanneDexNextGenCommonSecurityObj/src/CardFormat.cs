@@ -562,6 +562,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             newItem.ReversibleRead = this.ReversibleRead;
             newItem.Description = this.Description;
             newItem.CardDataFormat = this.CardDataFormat;
+            newItem.CardUsage = this.CardUsage;
+            newItem.UserDigits = this.UserDigits;
 
             // add the cardformatfield objects.
             foreach (IDataServiceObject item in this.Container)
