@@ -984,10 +984,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     if (!Container.Contains(c))
                     {
-                        // Comm methods and keypad commands take this cluster's current
-                        // PartitionID. When called from the folder branch, that is still the old
-                        // value until the caller assigns the new one.
-                        c.PartitionID = PartitionID;
+                        // Comm methods and keypad commands take the new partition.
+                        c.PartitionID = newPartitionID;
                         Container.Add(c);
                     }
                 }
@@ -1000,7 +998,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     if (!Container.Contains(c))
                     {
-                        c.PartitionID = PartitionID;
+                        c.PartitionID = newPartitionID;
                         Container.Add(c);
                     }
                 }
