@@ -1073,6 +1073,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
 
                 ClusterArea adjacentArea = ClientServerConnection.Instance.FindObject(doorAreaLink.AdjacentAreaKey) as ClusterArea;
+                if (adjacentArea == null)
+                {
+                    continue;
+                }
                 if (!adjacentArea.CarpoolArea && adjacentArea.ApEnforcementType != ApEnforcementLevel.None)
                 {
                     var ex = new DataServiceException("CarpoolAdjacentNoApb", typeof(ClusterArea), adjacentArea.Name);
