@@ -904,12 +904,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 			    if (PeriodicDialScheduleID == Int32.MinValue)
 			    {
-			        // The key is typed as CommMethod even though the lookup declares TimeSpec. An
+			        // The key is typed as TimeSpec, matching the lookup. An
 			        // unset schedule ID maps to 0.
-			        return new ObjectKey(typeof (CommMethod), 0);
+			        return new ObjectKey(typeof (TimeSpec), 0);
 			    }
 
-                ObjectKey value = new ObjectKey(typeof(CommMethod), PeriodicDialScheduleID);
+                ObjectKey value = new ObjectKey(typeof(TimeSpec), PeriodicDialScheduleID);
 			    return value;
 			}
 			set
