@@ -476,7 +476,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // This reads the same stored TimeZone column.
             get { return TimeZone; }
-            set { this["TimeZoneID"] = TimeZone; }
+            set { TimeZone = value; }
         }
         #endregion
         #endregion
