@@ -2723,9 +2723,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             // The date is written as yyMMdd, for example 2025-12-31 gives
                             // "251231".
                             fieldValue = ExpirationDateTime.ToString("yyMMdd");
-                            if (fieldValue.Length < field.FieldLength)
+                            if (fieldValue.Length > field.FieldLength)
                             {
-                                fieldValue = fieldValue.Remove(5, 2);
+                                fieldValue = fieldValue.Remove(4, 2);
                             }
                             break;
                         case CardFormatFieldType.EvenParity:
