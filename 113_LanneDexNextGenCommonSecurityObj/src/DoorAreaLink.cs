@@ -277,6 +277,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// The key is cached exactly as given, even when its value is negative or missing
 				// and DoorID is stored as 0.
 				_doorObjectKey = value;
+				_door = null;
 
 				if(((ObjectIdentifier)value).Values == null)
 				{
