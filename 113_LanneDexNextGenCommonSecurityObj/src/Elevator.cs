@@ -568,7 +568,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 //Changing from Disable to Enable
                 if (Enabled)
                 {
-                    bool isbuttonseted = true;
+                    bool isbuttonseted = ValidateButtons();
                     int count = 0;
                     if (State == ObjectState.Modified)
                     {
