@@ -71,7 +71,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // The value must be a string or null; any other type makes this cast throw.
             string s = (string)fieldValue;
             //urldecode the string if it is url encoded
-            string unescapedUrlString = System.Uri.UnescapeDataString(s);
+            string unescapedUrlString = System.Uri.UnescapeDataString(s ?? string.Empty);
             unescapedUrlString.Replace('+', ' ');
             s = unescapedUrlString;
             //Check if the field is mandatory
