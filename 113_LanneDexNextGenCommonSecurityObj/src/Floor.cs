@@ -457,15 +457,15 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[CLSCompliant(false)]
 		public List<Elevator> ElevatorList
 		{
-			// Each read runs the button query again and appends to the cached list without
-			// clearing it first. Repeated reads therefore add the same elevators again. An
-			// elevator with two buttons on this floor appears twice even in one read.
+			// Each read runs the button query again and rebuilds the cached list. An elevator
+			// with two buttons on this floor appears only once.
 			get
 			{
 				if (_elevatorList == null)
 				{
 					_elevatorList = new List<Elevator>();
 				}
+				_elevatorList.Clear();
 				const string filter = "FloorID = ? ";
 				var args = new object[] { ObjectID };
 				// Elevators are found through the buttons whose FloorID is this floor. Each
@@ -476,8 +476,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					// Returns null, not an empty list, when the search gives no collection.
 					return null;
 				}
+				var seenElevatorIds = new HashSet<int>();
 				foreach (var dso in ButtonCollection)
 				{
+					if (!seenElevatorIds.Add((dso as Button).ElevatorID))
+					{
+						continue;
+					}
 					// When a button's parent is not an Elevator, the cast yields null and that
 					// null is added to the list.
 					var elevator = (dso as Button).Parent as Elevator;
