@@ -203,7 +203,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (value == null || ((object[])value.Values) == null || ((object[])value.Values)[0] == null)
                 {
-                    this.PersonnelID = 1;
+                    this.PersonnelID = 0;
                 }
                 else
                 {
@@ -378,6 +378,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 return null;
             }
 
+            // Without a parent tour there are no aggregate fields to add, so the base record stands.
+            if (guardTourAggregate == null)
+            {
+                return newInfo;
+            }
+
             try
             {
                 string guardTourName = guardTourAggregate.Name;
@@ -491,12 +497,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                      */
                     if (sqlError.Message.IndexOf("FK_GuardTourGuards_PersonnelID", StringComparison.OrdinalIgnoreCase) >= 0) 
                     {
-                        guardTourName = applyChangeFailedArgs.GetName(typeof(GuardTour), ((GuardTourDocumentPair)conflictDso).TourID);
-						guardName = applyChangeFailedArgs.GetName(typeof(LanneDex.CrossFire.Common.Objects.Documents), ((GuardTourDocumentPair)conflictDso).DocumentID);
+                        guardTourName = applyChangeFailedArgs.GetName(typeof(GuardTour), ((GuardTourGuards)conflictDso).GuardTourID);
+						guardName = applyChangeFailedArgs.GetName(typeof(Personnel), ((GuardTourGuards)conflictDso).PersonnelID);
                         applyChangeFailedArgs.CustomSyncError = String.Format(Properties.Resources.GuardTourGuardNotReplicated, guardTourName);
                         // The proxy points at the tour, so the conflict is reported against the
                         // GuardTour rather than the link row.
-                        applyChangeFailedArgs.ProxyObject = new ProxyConflictObject(((GuardTourDocumentPair)conflictDso).TourID, typeof(GuardTour).FullName);
+                        applyChangeFailedArgs.ProxyObject = new ProxyConflictObject(((GuardTourGuards)conflictDso).GuardTourID, typeof(GuardTour).FullName);
                         applyChangeFailedArgs.ProxyConflictName = guardTourName;
                        
                     }

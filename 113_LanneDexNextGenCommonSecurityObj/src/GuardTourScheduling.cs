@@ -394,8 +394,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				if ((value == null) || (value.Values == null) || (value.Values[0] == null))
 				{
-					// A missing key sets ScheduleID to 1, not 0. The PersonnelKey setter does the
-					// same, while the GuardTourKey setter uses 0.
+					// A missing key sets ScheduleID to 1, not 0, while the PersonnelKey and
+					// GuardTourKey setters use 0.
 					ScheduleID = 1;
 				}
 				else
@@ -428,7 +428,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				if ((value == null) || (value.Values == null) || (value.Values[0] == null))
 				{
-					PersonnelID = 1;
+					PersonnelID = 0;
 				}
 				else
 				{
