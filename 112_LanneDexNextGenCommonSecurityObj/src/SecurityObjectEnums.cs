@@ -1125,8 +1125,9 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
         Input2 = 26,
         [EnumMember]
         IntrusionDetectionUnit = 27,
+        // the bound just below the door stop types (113 GuardTourStop.CheckDevice)
         [EnumMember]
-        RandomType = 28,
+        RandomType = Unknown,
         [EnumMember]
         Reader = 29,
         [EnumMember]

@@ -1003,6 +1003,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         private void ValidateStopDevice()
         {
 			CheckDevice();
+			CheckDoors();
+			CheckElevators();
 			CheckInputs();
         }
 
