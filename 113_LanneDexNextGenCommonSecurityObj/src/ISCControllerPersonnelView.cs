@@ -688,7 +688,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{	
 			get 
 			{
-				// The getter unboxes the stored value as Int32. A missing value reads back as
+				// The getter converts the stored value to Int32. A missing value reads back as
 				// Int32.MinValue.
 				object objValue = this["AccessType"];
 				
@@ -698,7 +698,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				}
 				else
 				{					
-					return (System.Int32) objValue;
+					return Convert.ToInt32(objValue);
 				}
 			}
 			
