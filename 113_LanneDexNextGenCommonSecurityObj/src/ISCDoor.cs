@@ -736,6 +736,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         args = ChangedPropertyDictionary[ISCDoor._bondSensorIdProperty];
                         ValidateBondSensor(args.OldValue);
                     }
+                    if (ChangedPropertyDictionary.ContainsKey(Door._rteIdProperty))
+                    {
+                        args = ChangedPropertyDictionary[Door._rteIdProperty];
+                        ValidateRTE(args.OldValue);
+                    }
                 }
                 catch (DataServiceException)
                 {
