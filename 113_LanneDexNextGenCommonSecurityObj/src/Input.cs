@@ -1113,7 +1113,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						// An input qualifies as an owner only if we can get an Io object for it
 						if(this.OwnerID > 0 && this.OwnerClassType != null)
 						{
-							_owner = XFClient.ClientServerConnection.Instance.FindObject(OwnerObjectKey, false) as XFCommon.DataServiceLayer.IDataServiceObject;
+							_owner = XFClient.ClientServerConnection.Instance.FindObject(new XFCommon.Core.ObjectKey(OwnerClassType, OwnerID), false) as XFCommon.DataServiceLayer.IDataServiceObject;
 						}
 					}
 					catch(XFCommon.DataServiceLayer.DataServiceException)
@@ -1455,8 +1455,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 			// The controller is always taken from the board's "Controller" property rather than
 			// looked up on its own, so the controller can only be found when a board was resolved.
-			// If the board lookup returned null, this line throws.
-			_controller = (XFCommon.DataServiceLayer.IDataServiceObject)_board.Property["Controller"];
+			// If the board lookup returned null, the controller is left null.
+			_controller = _board == null ? null : (XFCommon.DataServiceLayer.IDataServiceObject)_board.Property["Controller"];
 		}	
 		#endregion
 

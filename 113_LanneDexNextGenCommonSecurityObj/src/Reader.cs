@@ -712,8 +712,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 try
                 {
-                    // A lookup that finds nothing leaves _board null, and the controller read
-                    // below then throws NullReferenceException rather than DataServiceException.
+                    // A lookup that finds nothing leaves _board null, and the controller with it.
                     this._board = ClientServerConnection.Instance.FindObject(this.BoardClassType, new object[] { this.BoardID }, false) as IDataServiceObject;
                 }
                 catch (DataServiceException dse)
@@ -725,7 +724,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // The controller is always taken from the board's own Controller property, never from
             // this reader's ControllerID. When the two disagree, the board wins.
-            this._controller = (IDataServiceObject)this._board.Property[nameof(Controller)];
+            this._controller = this._board == null ? null : (IDataServiceObject)this._board.Property[nameof(Controller)];
         }
 
         /// <summary>
