@@ -604,10 +604,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (IntrusionZoneArmMethod == ArmMethod.ActiveInputAndClearance ||
                    IntrusionZoneArmMethod == ArmMethod.ActiveInputClearanceAndPersonnelGroup)
                 {
-                    // The input-driven arm methods need an arm input. Zero means none is chosen,
-                    // and the save is refused. Arm methods not listed here are neither cleared nor
-                    // checked.
-                    if (ArmInputID == 0)
+                    // The input-driven arm methods need an arm input. Zero or a missing value means
+                    // none is chosen, and the save is refused. Arm methods not listed here are
+                    // neither cleared nor checked.
+                    if (ArmInputID == 0 || ArmInputID == int.MinValue)
                     {
                         DataServiceException exception = new DataServiceException("NoArmingInputSelected", typeof(IntrusionZone));
                         exception.ReasonCode = DataServiceLayerExceptionCode.DataContainsInvalidParameters;
@@ -634,9 +634,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (IntrusionZoneDisarmMethod == DisarmMethod.ClearanceAndActiveInput ||
                     IntrusionZoneDisarmMethod == DisarmMethod.ClearanceActiveInputAndPersonnelGroup)
                 {
-                    // The input-driven disarm methods need a disarm input. Zero means none is
-                    // chosen, and the save is refused.
-                    if (DisarmInputID == 0)
+                    // The input-driven disarm methods need a disarm input. Zero or a missing value
+                    // means none is chosen, and the save is refused.
+                    if (DisarmInputID == 0 || DisarmInputID == int.MinValue)
                     {
                         DataServiceException exception = new DataServiceException("NoDisarmingInputSelected", typeof(IntrusionZone));
                         exception.ReasonCode = DataServiceLayerExceptionCode.DataContainsInvalidParameters;
