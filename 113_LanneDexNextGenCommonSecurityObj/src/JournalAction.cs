@@ -189,6 +189,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 										// sequence; entries already cleared by GetSequence or
 										// ObjectDeletion are skipped.
 										SetSequence(action.ObjectID, action.ActionUID);
+										actionDict.Remove(action.ActionUID);
 									}
 								}
 							}
@@ -224,7 +225,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				lock(_mapLock)
 				{
-					_itemLock.Add(id, new object());
+					if(!_itemLock.ContainsKey(id))
+						_itemLock.Add(id, new object());
 				}
 			}
 
@@ -308,7 +310,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				lock(_mapLock)
 				{
-					_itemLock.Add(id, new object());
+					if(!_itemLock.ContainsKey(id))
+						_itemLock.Add(id, new object());
 				}
 			}
 
@@ -408,6 +411,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				else
 				{
 					// object id doesn't exist yet, so we add the action into action map
+					bool retry = false;
 					lock(_mapLock)
 					{
 						// Checked again under _mapLock because another thread may have created the
@@ -449,6 +453,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 								Trace.WriteLine(err);
 							}
 						}
+						else
+						{
+							retry = true;
+						}
+					}
+					if(retry)
+					{
+						AddJournalAction(ref action);
 					}
 				}
 			}
