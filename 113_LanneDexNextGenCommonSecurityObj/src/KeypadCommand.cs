@@ -458,7 +458,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 // An unset or zero event ID becomes a key with value 0. The getter therefore never
-                // returns null, so the NoEvent check in Validate cannot fire from here.
+                // returns null, so the NoEvent check in Validate looks at the event ID as well.
                 if (this["PanelEventID"] == null || PanelEventID == 0)
                     return new ObjectKey(typeof(XFEvent), 0);
                 return new ObjectKey(typeof(XFEvent), PanelEventID);
@@ -754,7 +754,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // when other fields are also missing.
                 ValidateCommandUniqueness();
 
-                if (PanelEventObjectKey == null)
+                // A command saved with no event chosen keeps the default event ID 0 and is
+                // refused. A null event ID is left for commands detached from their cluster.
+                if (PanelEventObjectKey == null || PanelEventID == 0)
                 {
                     DataServiceException ex = new DataServiceException("NoEvent", typeof(KeypadCommand));
                     ex.ReasonCode = DataServiceLayerExceptionCode.InvalidDataEntered;
