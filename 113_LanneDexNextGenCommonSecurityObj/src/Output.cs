@@ -1847,11 +1847,20 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                 }
             }
+            else if (this.State == ObjectState.Modified)
+            {
+                // A changed output is Modified: its pulse length is rechecked when the persisted
+                // MomentaryTime property changes.
+                if (this.ChangedPropertyDictionary.ContainsKey("MomentaryTime") && !ValidatePulseDuration(this.MomentaryTime.Ticks))
+                {
+                    throw new DataServiceException("IStarPulseDurationInvalid", typeof(Output)) { ReasonCode = DataServiceLayerExceptionCode.DataFormatErrorError };
+                }
+            }
             else if (this.State == ObjectState.Unchanged)
             {
-                // This looks for a changed property named "PulseDuration", while the persisted
-                // pulse property is MomentaryTime.
-                if (this.ChangedPropertyDictionary.ContainsKey("PulseDuration"))
+                // The pulse length is rechecked only when the persisted MomentaryTime
+                // property changes.
+                if (this.ChangedPropertyDictionary.ContainsKey("MomentaryTime"))
                 {
                     if (!ValidatePulseDuration(this.MomentaryTime.Ticks))
                     {
@@ -1992,8 +2001,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             Controller controller = this.Controller as Controller;
 
             // if the board is expected to have some outputs the owner may not be initialized
-            if (BoardClassType.IsSubclassOf(typeof(iStarBoard)) ||
-                BoardClassType.IsSubclassOf(typeof(ApcBoard)) ||
+            if (typeof(iStarBoard).IsAssignableFrom(BoardClassType) ||
+                typeof(ApcBoard).IsAssignableFrom(BoardClassType) ||
                 (controller != null && controller.BoardType != null && BoardClassType.IsSubclassOf(controller.BoardType)) ||
                 BoardClassType.IsSubclassOf(typeof(Reader)))
             {
