@@ -352,7 +352,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // false.
             int dsCount = 0;
             isDeleted = false;
-            using (IDataServiceCollection dsc = ClientServerConnection.Instance.FindCollection(theType, "ObjectID = ?", new object[] { this.LastModifiedByID }, null, CollectionOptions.ReadWithoutRights) as DataServiceCollection)
+            using (IDataServiceCollection dsc = ClientServerConnection.Instance.FindCollection(theType, "ObjectID = ?", new object[] { objectID }, null, CollectionOptions.ReadWithoutRights) as DataServiceCollection)
             {
                 if (dsc != null)
                     dsCount = dsc.Count;
@@ -366,7 +366,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             else
             {
                 // read failed find the operator read without rights to find if its deleted
-                using (IDataServiceCollection dsc = ClientServerConnection.Instance.FindCollection(theType, "ObjectID = ?", new object[] { this.LastModifiedByID }, null, CollectionOptions.ReadWithoutRights | CollectionOptions.ReadWithMultiplePartition) as DataServiceCollection)
+                using (IDataServiceCollection dsc = ClientServerConnection.Instance.FindCollection(theType, "ObjectID = ?", new object[] { objectID }, null, CollectionOptions.ReadWithoutRights | CollectionOptions.ReadWithMultiplePartition) as DataServiceCollection)
                 {
                     isDeleted = false;
                     if (dsc != null)
