@@ -68,8 +68,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 numberPerAppServer[appServer.ObjectID] = 0;
 
             // The loop adds 1 to working for every clearance pair not marked for deletion and
-            // subtracts 1 for each deletion. So the limit check sees the net count the person will
-            // hold after saving. For example, 4 kept or new pairs and 1 deletion give working = 3.
+            // does not count deletions. So the limit check sees the net count the person will
+            // hold after saving. For example, 4 kept or new pairs and 1 deletion give working = 4.
             foreach (object o in Container)
             {
                 // The personnel is masked off for the current lockout by type, so pending Deletes are not in the container
@@ -161,7 +161,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             // Only deletions are collected in allNew here. New pairs are not added
                             // to it.
                             allNew.Add(p);
-                            working--;
                         }
                         else
                         {
@@ -294,7 +293,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         if (p != null && p.MarkForDeletion)
                         {
                             CoreApplicationServer appServer = ApplicationServerClient.Instance.FindResponsibleApplicationServer(p.Clearance.PartitionID);
-                            p.ProcessingOrder = ++numberPerAppServer[appServer.ObjectID];
+                            if (appServer != null)
+                                p.ProcessingOrder = ++numberPerAppServer[appServer.ObjectID];
                         }
                     }
 
@@ -305,7 +305,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         if (p != null && p.State == ObjectState.New)
                         {
                             CoreApplicationServer appServer = ApplicationServerClient.Instance.FindResponsibleApplicationServer(p.Clearance.PartitionID);
-                            p.ProcessingOrder = ++numberPerAppServer[appServer.ObjectID];
+                            if (appServer != null)
+                                p.ProcessingOrder = ++numberPerAppServer[appServer.ObjectID];
                         }
                     }
 
@@ -319,6 +320,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             if (p.State == ObjectState.New || p.MarkForDeletion)
                             {
                                 CoreApplicationServer appServer = ApplicationServerClient.Instance.FindResponsibleApplicationServer(p.Clearance.PartitionID);
+                                if (appServer == null)
+                                    continue;
                                 // After both numbering passes, the counter for each server equals
                                 // that server's total changes. Every pair routed to that server
                                 // gets the same count.
