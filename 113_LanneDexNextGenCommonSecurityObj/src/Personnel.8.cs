@@ -182,8 +182,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         }
                     }
                     int appServerId = 0;
-                    // Deletions are checked before additions, so a new pair already marked for
-                    // deletion lowers the count instead of raising it.
+                    // A new pair already marked for deletion is NewMarkedForDeletion: it read no
+                    // partition above, so it changes no count.
                     if (clearance.MarkForDeletion == true)
                     {
                         if (_traceSwitch.TraceVerbose)
