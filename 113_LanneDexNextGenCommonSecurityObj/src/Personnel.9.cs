@@ -194,9 +194,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 throw new DataServiceException(@"MobileDoorsPersonnelDoorExist", typeof(Personnel))
                     { ReasonCode = DataServiceLayerExceptionCode.ValidationFailure };
 
-            // A person may hold at most two door pairs. This counts only existing pairs, so one
-            // existing pair plus two requested doors still passes and leaves three.
-            if(currentdoors.Count >= 2)
+            // A person may hold at most two door pairs. This counts existing pairs together with
+            // the requested doors.
+            if(currentdoors.Count >= 2 || currentdoors.Count + doorArray.Count(d => d > 0) > 2)
                 throw new DataServiceException(@"MobileDoorsPersonnelFullyPopulated", typeof(Personnel))
                     { ReasonCode = DataServiceLayerExceptionCode.ValidationFailure };
 
