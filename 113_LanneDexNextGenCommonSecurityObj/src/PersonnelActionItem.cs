@@ -91,6 +91,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// Keep this locally worked out instead of via mangement code 
         /// </summary>
         private DataServiceObject _itemDso;
+        private int _itemDsoDoorID;
+        private int _itemDsoElevatorID;
 
         #endregion
 
@@ -337,9 +339,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 // The target is resolved once and cached, with the door taking precedence over the
-                // elevator. The cache is not cleared when DoorID or ElevatorID later changes.
-                if (_itemDso == null)
+                // elevator. The cache is resolved again when DoorID or ElevatorID later changes.
+                if (_itemDso == null || _itemDsoDoorID != DoorID || _itemDsoElevatorID != ElevatorID)
                 {
+                    _itemDso = null;
+                    _itemDsoDoorID = DoorID;
+                    _itemDsoElevatorID = ElevatorID;
                     if (DoorID > 0)
                         _itemDso =
                             ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(Door), DoorID), false) as DataServiceObject;
@@ -731,11 +736,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             IPersonnelActionItem personnelAction = newObject as IPersonnelActionItem;
             if (personnelAction == null)
                 throw new ArgumentException("CopyTo of Personnel Trigger did not get an IPersonnelActionItem Object passed in.");
-            // EventID is copied only when no door is set, so copying a door trigger leaves the
-            // target's event unchanged.
+            // EventID is copied whenever it is set, whether or not a door is set.
             if (DoorID > 0)
                 personnelAction.DoorID = DoorID;
-            else if (EventID > 0)
+            if (EventID > 0)
                 personnelAction.EventID = EventID;
             if (ElevatorID > 0)
                 personnelAction.ElevatorID = ElevatorID;
