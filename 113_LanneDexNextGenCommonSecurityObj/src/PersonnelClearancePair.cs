@@ -181,6 +181,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A key with no values clears the ID to 0. Otherwise the first value must be an
                 // int.
+                _clearance = null;
                 if (value.Values == null)
                     ClearanceID = 0;
                 else
