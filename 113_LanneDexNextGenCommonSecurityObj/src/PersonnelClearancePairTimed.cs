@@ -163,6 +163,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             set
             {
+                this._clearance = null;
                 // A key with no values clears the assignment to 0 rather than to Int32.MinValue.
                 if (value.Values == null)
                 {
@@ -247,12 +248,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             //KNEUS00057991 : Making Date Effective changes to Security and Comments attributes of a Cardholder
             if (this.State != ObjectState.New)
             {
-                // Either date appearing in the change set means an edit of an existing assignment.
+                // A StartDateTime change in the change set means an edit of an existing assignment.
                 // The only change allowed is StartDateTime going from MinDate to null, which is
-                // put back to MinDate. Any other change throws. A row that only has EndDateTime
-                // changed raises KeyNotFoundException here, because the lookup indexes
-                // "StartDateTime".
-                if (this.ChangedPropertyDictionary.ContainsKey("StartDateTime") || this.ChangedPropertyDictionary.ContainsKey("EndDateTime"))
+                // put back to MinDate. Any other change throws.
+                if (this.ChangedPropertyDictionary.ContainsKey("StartDateTime"))
                 {
                     // Start Date & End Date should not be modified, as TimeSpan object is not available to us.
                     if (ChangedPropertyDictionary["StartDateTime"].OldValue.Equals(PlatformValues.MinDate) && ChangedPropertyDictionary["StartDateTime"].NewValue == null)
