@@ -187,7 +187,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     {
         /// <summary>
         /// A true value matches any CheckedInVisitID greater than 0. Null or false matches rows
-        /// where the ID is null.
+        /// where the ID is null. NotEquals inverts a true or false value.
         /// </summary>
         public override System.Collections.Generic.ICollection<LanneDex.CrossFire.Common.Shared.CriteriaExpression> SubstituteExpression(LanneDex.CrossFire.Common.Shared.CriteriaExpression expression)
         {
@@ -197,7 +197,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 newExpression.Operator = QueryOperator.IsNULL;
             }
-            else if ((bool)expression.Operand)
+            else if ((bool)expression.Operand != (expression.Operator == QueryOperator.NotEquals))
             {
                 newExpression.Operator = QueryOperator.GreaterThan;
                 newExpression.Operand = 0;
