@@ -367,10 +367,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // for the log. For example, 300000000 ticks is written as "30".
                     if (arg.Property == nameof(DisableTimeOut) || arg.Property == nameof(TimeOut))
                     {
-                        // This cast assumes both the old and the new value are boxed longs. A null
-                        // OldValue, such as a timeout that was never set, would throw here.
-                        arg.NewValue = new TimeSpan((long)arg.NewValue).TotalSeconds.ToString();
-                        arg.OldValue = new TimeSpan((long)arg.OldValue).TotalSeconds.ToString();
+                        // Both values are boxed longs or null. A null value, such as a timeout
+                        // that was never set, is written as zero, matching the property getters.
+                        arg.NewValue = new TimeSpan(arg.NewValue is null ? 0L : (long)arg.NewValue).TotalSeconds.ToString();
+                        arg.OldValue = new TimeSpan(arg.OldValue is null ? 0L : (long)arg.OldValue).TotalSeconds.ToString();
                     }
                 }
             }
