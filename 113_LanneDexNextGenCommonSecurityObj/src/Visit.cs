@@ -1375,7 +1375,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (!string.IsNullOrEmpty(HostInstructions))
                 {
                     var hostinstruction = Environment.NewLine + Properties.Resources.VistHostInstructions + Environment.NewLine;
-                    hostinstruction += HostInstructions;
+                    hostinstruction += HostInstructions.Replace("{", "{{").Replace("}", "}}");
 
                     body += hostinstruction;
                 }
