@@ -58,8 +58,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
 
                 if (ClearanceID != int.MinValue) {
                     ObjectKey key = new ObjectKey(typeof(Clearance), ClearanceID);
-                    // The fetched object is cached, so later reads reuse it even if ClearanceID
-                    // changes afterwards, unless the setter replaces it.
+                    // The fetched object is cached, so later reads reuse it until ClearanceID
+                    // changes or the setter replaces it.
                     _clearance = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(key, false) as Clearance;
                     return _clearance;
                 }
@@ -501,6 +501,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
             }
 
             set {
+                if (ClearanceID != value) {
+                    _clearance = null;
+                }
+
                 this["ClearanceID"] = value;
             }
         }
