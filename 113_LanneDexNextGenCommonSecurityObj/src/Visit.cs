@@ -1158,8 +1158,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
 
             // _maxNumDocs is 5, while the message key says ten. The limit enforced is five, so six
-            // documents fail.
-            if (GetDocuments().Count() > _maxNumDocs)
+            // documents not marked for deletion fail.
+            if (GetDocuments().Count(doc => !doc.MarkForDeletion) > _maxNumDocs)
             {
                 var e = new DataServiceException("OnlySupportTenDocs", typeof(Visit));
 

@@ -622,9 +622,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 throw ex;
             }
-            // Counts every IDocumentOwnerPair in Container, pairs and documents together. Six
-            // entries throw.
-            if (Documents.Count() > 5)
+            // Counts every IDocumentOwnerPair in Container not marked for deletion, pairs and
+            // documents together. Six entries throw.
+            if (Documents.Count(doc => !doc.MarkForDeletion) > 5)
             {
                 var ex = new DataServiceException("OnlySupportTenDocs", typeof(Visit)) { ReasonCode = DataServiceLayerExceptionCode.InvalidParameter };
 
