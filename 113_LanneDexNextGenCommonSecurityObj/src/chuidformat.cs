@@ -219,10 +219,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     UpdateCache();
                 }
 
-                // The first match by ObjectID is returned whatever its Enabled state, so
-                // enabledOnly has no effect for formats present in the cache.
+                // The first match by ObjectID is returned when enabledOnly is false or the
+                // match is enabled; otherwise the search below continues.
                 var cacheFirstOrDefault = _CHUIDcache.OfType<CHUIDFormat>().FirstOrDefault(item => item.ObjectID == formatId);
-                if (cacheFirstOrDefault != null && cacheFirstOrDefault.ObjectID == formatId)
+                if (cacheFirstOrDefault != null && cacheFirstOrDefault.ObjectID == formatId && (!enabledOnly || cacheFirstOrDefault.Enabled))
                 {
                     return cacheFirstOrDefault;
                 }
@@ -335,7 +335,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             set
             {
-                // The setter assumes the getter has run; before that _fields is null.
+                // The list is created here if the getter has not run yet.
+                _fields = _fields ?? new List<ICHUIDField>();
                 _fields.Clear();
                 _fields.AddRange(value);
             }
