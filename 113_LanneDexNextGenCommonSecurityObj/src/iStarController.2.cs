@@ -388,6 +388,18 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				if(_PIMReaders == null)
 				{
 					_PIMReaders = new int[16];
+				}
+				else
+				{
+					// A second read clears the cached array before it is rebuilt from the database
+					// and the in-memory Container.
+					for(int i = 0; i < 16; i++)
+					{
+						this._PIMReaders[i] = 0;
+					}
+				}
+
+				{
 					string filter = "ControllerID = ?";
 					object[] parms = new object[] {this.ObjectID};
 					IDataServiceCollection boardCollecton = ClientServerConnection.Instance.FindCollection(typeof(iStarPIM485Board), filter, parms) as IDataServiceCollection;
@@ -435,17 +447,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 					}
 				}
-				else
-				{
-					// A second read clears the cached array and rebuilds it from the in-memory
-					// Container only. The database query runs only on the first read or after the
-					// setter assigns null.
-					for(int i = 0; i < 16; i++)
-					{
-						this._PIMReaders[i] = 0;
-					}
-				}
-
 				// Walks unsaved board and reader objects held in the Container, so ranges being
 				// edited override the database values for the same board slot.
 				foreach (IDataServiceObject item in this.Container)
