@@ -572,15 +572,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // attribute allows, so it cannot be confused with a stored value.
                     return int.MinValue;
                 }
-                return ((int)data);
+                return Convert.ToInt32(data);
             }
 
             set
             {
                 // The cast to Int16 narrows the value before storing it, so the stored type
-                // matches the Int16 column. The getter then unboxes the stored value as int. A
-                // boxed short does not unbox to int, so a value set through this setter is read
-                // back with a cast that expects a different boxed type.
+                // matches the Int16 column. The getter converts the stored value to int, so a
+                // boxed short set through this setter is read back correctly.
                 this["AccessType"] = (System.Int16)value;
             }
         }
