@@ -541,6 +541,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						{
 							doorGUID = Parent.ObjectKey.Guid;
 						}
+						else
+						{
+							doorGUID = DoorKey.Guid;
+						}
 					}
 				}
 
@@ -583,6 +587,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					//Get PartitionID from InputKey.Tag if it exists.
 					if (InputKey != null && InputKey.Tag.ContainsKey("PartitionID"))
 						inputPartitionId = (int)InputKey.Tag["PartitionID"];
+
+					inputGUID = InputKey.Guid;
 				}
 
 				svoAudit[14] = InputKey.ClassType.FullName;
