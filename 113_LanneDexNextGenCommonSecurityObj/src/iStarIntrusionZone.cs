@@ -86,9 +86,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // group ID is not saved with a method that does not use it.
             if (IntrusionZoneArmMethod == (ArmMethod.KeyPressClearanceAndPersonnelGroup) || IntrusionZoneArmMethod == (ArmMethod.ActiveInputClearanceAndPersonnelGroup))
             {
-                // A null column reads back as int.MinValue, not 0, so a group that was cleared
-                // earlier passes this check. Only an explicit 0 is rejected here.
-                if (this.ArmPersonnelGroupID == 0)
+                // A null column reads back as int.MinValue, not 0, so any value below 1 is
+                // treated as no group and rejected here.
+                if (this.ArmPersonnelGroupID < 1)
                 {
                     DataServiceException de = new DataServiceException(@"NoArmingPersonnelGroupSelected", typeof(iStarIntrusionZone));
                     de.ReasonCode = DataServiceLayerExceptionCode.InvalidData;
@@ -105,7 +105,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // to null.
             if (IntrusionZoneDisarmMethod == (DisarmMethod.ClearanceAndPersonnelGroup) || IntrusionZoneDisarmMethod == (DisarmMethod.ClearanceActiveInputAndPersonnelGroup))
             {
-                if (this.DisarmPersonnelGroupID == 0)
+                if (this.DisarmPersonnelGroupID < 1)
                 {
                     DataServiceException de = new DataServiceException(@"NoDisarmingPersonnelGroupSelected", typeof(iStarIntrusionZone));
                     de.ReasonCode = DataServiceLayerExceptionCode.InvalidData;
