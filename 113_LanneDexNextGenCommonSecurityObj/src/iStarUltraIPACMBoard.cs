@@ -382,14 +382,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                         if (reader.MarkForDeletion == false && reader.ReaderType == ReaderTypes.BLE)
                                         {
                                             count++;
-                                            reader.Dispose();
                                         }
                                     }
                                     
                                 }
                             }
                         }
-                        comboard.Dispose();
                     }
                 }
                 return count;
