@@ -54,7 +54,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
             get
             {
                 // Zero means no action was chosen, so the description stays empty.
-                return _action.ActionId != 0 ? new BiDirectionalActionComboItem(_action.ActionId).ToString() : string.Empty;
+                return _action != null && _action.ActionId != 0 ? new BiDirectionalActionComboItem(_action.ActionId).ToString() : string.Empty;
             }
         }
 

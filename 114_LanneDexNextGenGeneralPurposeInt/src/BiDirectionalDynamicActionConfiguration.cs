@@ -68,7 +68,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
             {
                 // An ActionId of zero means no action has been chosen yet, so the details stay
                 // empty.
-                if (this._action.ActionId != 0)
+                if (this._action != null && this._action.ActionId != 0)
                 {
                     return new BiDirectionalActionComboItem(this._action.ActionId).ToString();
                 }
