@@ -83,6 +83,8 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
                         {
                             // have already decided that this action needs updating so ok to go with this one
                             string newOutgoingMessageXml = action.OutgoingMessage;
+                            int valuesIndex = newOutgoingMessageXml.IndexOf("<VALUES>", StringComparison.Ordinal);
+                            if (valuesIndex >= 0) { newOutgoingMessageXml = newOutgoingMessageXml.Substring(0, valuesIndex); }
                             // Allow for the caused event, eg ACU4: "Access Denied (Not Activated)| ||1|694|<EVENT_NAME>|<VARIABLE_1>%ALARMSOURCENAME% - %ACTIVATIONSTATE%|<VARIABLE_2>%ALARMSOURCENAME% - %ACTIVATIONSTATE%|"
                             if (newOutgoingMessageXml.Contains("<EVENT_NAME>") && !String.IsNullOrEmpty(_causerName))
                             {
@@ -123,11 +125,12 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
                                 }
 
                                 // If every entry was "Default State" or the list was empty,
-                                // causeEvent stays null. The next line then throws, and the outer
-                                // catch only traces it, so neither the message nor CurrentActionID
-                                // is updated.
-                                if (!newOutgoingMessageXml.Contains("<VALUES>")) { newOutgoingMessageXml += String.Format("<VALUES>"); }
-                                newOutgoingMessageXml += String.Format("<EVENT_TRIGGER_NAME_VALUE>{0}</EVENT_TRIGGER_NAME_VALUE>", causeEvent.SourceObjectName);
+                                // causeEvent stays null and no trigger name value is added.
+                                if (causeEvent != null)
+                                {
+                                    if (!newOutgoingMessageXml.Contains("<VALUES>")) { newOutgoingMessageXml += String.Format("<VALUES>"); }
+                                    newOutgoingMessageXml += String.Format("<EVENT_TRIGGER_NAME_VALUE>{0}</EVENT_TRIGGER_NAME_VALUE>", causeEvent.SourceObjectName);
+                                }
                             }
                             if (newOutgoingMessageXml.Contains("<VARIABLE_1>") && !String.IsNullOrEmpty(this.Variable1))
                             {
@@ -194,7 +197,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             }
             catch (Exception ex)
             {
-                // Every failure, including missing types, null results and a null cause, is only
+                // Every failure, including missing types and null results, is only
                 // traced and never reaches the caller.
                 Trace.WriteLine("BiDirectionalCommand.Execute got exception " + ex.Message);
             }
