@@ -231,7 +231,7 @@ namespace LanneDex.SqlTools.SqlSyncProvisionHelper {
         {
             var retList = new System.Collections.Generic.List<string>();
 
-            // Sorting by Name through the ordinal IComparable fixes the @P_n numbering: parameter
+            // Sorting by Name through the culture-aware IComparable fixes the @P_n numbering: parameter
             // n is the nth column in this order, so every generated procedure and the adapter's
             // param attributes must use the same sorted list.
             columnList.Sort();
