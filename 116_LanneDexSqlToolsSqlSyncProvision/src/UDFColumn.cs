@@ -97,6 +97,7 @@ namespace LanneDex.SqlTools.SqlSyncProvisionHelper
                 // A size attribute that is not a number makes int.Parse throw; name, type and
                 // param must be present or Value throws.
                 if (el.Attribute("size") != null) { column.Maximum = int.Parse(el.Attribute("size").Value); }
+                if (string.Compare(column.PTypeString, "nvarchar", StringComparison.OrdinalIgnoreCase) == 0 && column.Size < 1) { column.Size = 50; }
                 retList.Add(column);
             }
 
