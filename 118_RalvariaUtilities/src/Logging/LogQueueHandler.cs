@@ -312,7 +312,14 @@ namespace Ralvaria.Utilities.Logging
             string sFile = "", sDir = "", sErr = "";
             bool boolDebugPrint = true, bAddDirDepth = true;
             string sDateFormat = "yyyy_MM_dd";
-            AddToFileLog(msg.ToString(), ref sFile, ref sDir, ref sErr, ref boolDebugPrint, ref bAddDirDepth, ref sDateFormat);
+            try
+            {
+                AddToFileLog(msg.ToString(), ref sFile, ref sDir, ref sErr, ref boolDebugPrint, ref bAddDirDepth, ref sDateFormat);
+            }
+            catch (Exception)
+            {
+                // The file log is unavailable; the callback below still receives the message
+            }
             
             // Notify about file logging errors/issues
             if (FileLogErrorHandler != null)
@@ -402,6 +409,7 @@ namespace Ralvaria.Utilities.Logging
                         cmd.Parameters["updated_at"].Value = e.updated_at;
                         cmd.Parameters["created_at"].Value = e.created_at;
                         cmd.ExecuteNonQuery();
+                        cmd.Parameters.Clear();
                         // The identity query runs on the same connection and transaction so that
                         // it returns the id of this row.
                         int lastId = m_db.ExecuteScalarQuery(m_db.SQL_LAST_INSERTED_IDENTITY(), "", conn, trans, "");
