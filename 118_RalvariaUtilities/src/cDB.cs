@@ -2775,7 +2775,7 @@ namespace Ralvaria.Utilities
                 // For sql server insert has an additional requirement
                 if (conn is SqlConnection)
                 {
-                    sRenameTable = "SELECT * INTO " + sTableName + " FROM " + newTableNBame;
+                    sRenameTable = "EXEC sp_rename '" + newTableNBame + "', '" + sTableName + "'";
                     string sIdentityInsert = "SET IDENTITY_INSERT " + newTableNBame + " ON";
                     ExecuteNonQuery(ref sIdentityInsert, ref sErr, conn, trans);
                 }
@@ -2876,7 +2876,7 @@ namespace Ralvaria.Utilities
 
                 case DB_TYPES.SQLSERVER:
                     {
-                        sDate = "GETUTCDATE(" + Conversions.ToString(dtNow) + ")";
+                        sDate = "GETUTCDATE()";
                         break;
                     }
 
