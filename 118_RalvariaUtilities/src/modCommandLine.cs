@@ -31,6 +31,7 @@ namespace Ralvaria.Utilities {
                     processStartInfo.Arguments = "/c " + cCmdResults;
                     process.StartInfo = processStartInfo;
                     process.Start();
+                    process.BeginErrorReadLine();
                     var standardOutput = process.StandardOutput;
                     var standardOutput1 = process.StandardOutput;
                     while (!standardOutput.EndOfStream)
