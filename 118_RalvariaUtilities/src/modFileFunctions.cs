@@ -133,19 +133,19 @@ namespace Ralvaria.Utilities {
                 if (dt.Rows.Count > 0) {
                     foreach (DataColumn col in dt.Columns)
                         if (col.Ordinal == checked(dt.Columns.Count - 1))
-                            sw.WriteLine(col.ColumnName);
+                            sw.WriteLine(CsvField(col.ColumnName));
                         else
-                            sw.Write(col.ColumnName + ",");
+                            sw.Write(CsvField(col.ColumnName) + ",");
 
                     foreach (DataRow row in dt.Rows)
                         foreach (DataColumn col in dt.Columns)
                             if (col.Ordinal == checked(dt.Columns.Count - 1)) {
                                 if (row[col] != null)
-                                    sw.WriteLine(row[col].ToString());
+                                    sw.WriteLine(CsvField(row[col]));
                                 else
                                     sw.WriteLine("");
                             } else if (row[col] != null) {
-                                sw.Write("\"" + row[col] + "\"" + ",");
+                                sw.Write(CsvField(row[col]) + ",");
                             } else {
                                 sw.Write("" + ",");
                             }
@@ -162,6 +162,10 @@ namespace Ralvaria.Utilities {
                 sw.Close();
                 sw.Dispose();
             }
+        }
+
+        private static string CsvField(object value) {
+            return "\"" + Convert.ToString(value).Replace("\"", "\"\"") + "\"";
         }
 
         public static bool SaveFileUTF8(string strData, string FullPath, string ErrInfo = "", bool bAppend = false) {
