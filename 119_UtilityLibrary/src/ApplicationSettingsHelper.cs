@@ -157,12 +157,12 @@ namespace UtilityLibrary
 
         #region Create Section Method
         /// <summary>
-        /// Each call builds a new configuration root that holds only this section, so any earlier
-        /// in-memory XML is replaced. Sections.Add throws if the name is already registered.
+        /// A configuration root is created when none exists yet, and the section is appended to
+        /// it. Sections.Add throws if the name is already registered.
         /// </summary>
         public void CreateSection(string sectionName)
         {
-            ConfigElement = new XElement("configuration");
+            ConfigElement = ConfigElement ?? new XElement("configuration");
 
             // Append Section Element
             var sectionElement = new XElement(sectionName);
@@ -197,6 +197,10 @@ namespace UtilityLibrary
 
                     // Select Section Element
                     var appSettingsElement = ConfigElement.Elements(section).FirstOrDefault();
+                    if (appSettingsElement == null)
+                    {
+                        return;
+                    }
 
                     var item = new SectionSettings { Name = section };
 
@@ -244,6 +248,7 @@ namespace UtilityLibrary
                 try
                 {
                     ConfigElement = XElement.Load(FileName);
+                    Sections.Clear();
 
                     foreach (var sectionNameElement in ConfigElement.Elements())
                     {
