@@ -172,11 +172,14 @@ namespace UtilityLibrary
             if (bo == null) return;
             // A buffer that is not Full is left as it is, so a repeated release does not clear it
             // twice.
-            if (bo .State == BufferStates.Full)
+            lock (_buffers)
             {
-                var b = bo as BufferObject<T>;
-                b.State = BufferStates.Free;
-                b.Clear();
+                if (bo .State == BufferStates.Full)
+                {
+                    var b = bo as BufferObject<T>;
+                    b.Clear();
+                    b.State = BufferStates.Free;
+                }
             }
 
         }
