@@ -139,9 +139,9 @@ namespace UtilityLibrary
                     }
                     else
                     {
-                        // A name with no underscore at all lands here and aborts resolution for
-                        // the whole table.
-                        throw new Exception("Unhandled case during index resolution.");
+                        // A name with no underscore at all lands here and does not mark this
+                        // column as indexed.
+                        continue;
                     }
                 }
             }
