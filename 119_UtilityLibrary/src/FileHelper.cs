@@ -147,11 +147,11 @@ namespace UtilityLibrary
                 
                 try
                 {
-                    // A raw file counts as already cleaned when any cleaned path contains its full
-                    // path, e.g. "C:\log.txt" matches "C:\log.txt.cleaned.xml".
+                    // A raw file counts as already cleaned when any cleaned path ends with its full
+                    // cleaned path, e.g. "C:\log.txt" matches "C:\log.txt.cleaned.xml".
                     var existingCleanedFileName = 
                         from acf in alreadyCleanedFiles
-                        where acf.IndexOf(fileName.FullName) != -1
+                        where acf.EndsWith(GetCleanedFileName(fileName.FullName), StringComparison.Ordinal)
                         select acf;
                     if (existingCleanedFileName != null
                         && existingCleanedFileName.Count() > 0)
