@@ -29,7 +29,7 @@ namespace UtilityLibrary
             Stack<StringBuilder> elementStack = new Stack<StringBuilder>();
             StringBuilder elementName = null;
             StringBuilder elementText = null;
-            StringBuilder attributeText = null;
+            StringBuilder attributeText = new StringBuilder();
 
             for (int idx = startIdx; idx < endIdx; idx++)
             {
@@ -80,8 +80,8 @@ namespace UtilityLibrary
                 else if (Char.IsLetter(c) && state == SystemTraceLogStates.EndOpeningElement)
                 {
                     state = SystemTraceLogStates.ElementContent;
-                    // attributeText is never assigned here, so this branch and the '!' branch need
-                    // it set before use.
+                    // attributeText is created before the loop, so this branch and the '!' branch
+                    // can append to it.
                     attributeText.Append(c);
                 }
                 else if (c == '>' && state == SystemTraceLogStates.OpeningElementName)
