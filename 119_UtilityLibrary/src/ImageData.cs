@@ -374,11 +374,11 @@ namespace UtilityLibrary
             {
                 return;
             }
-            if (x < 0 || x > this.ActualWidth)
+            if (x < this.RelativeWidth - this.ActualWidth || x >= this.RelativeWidth)
             {
                 return;
             }
-            if (y < 0 || y > this.ActualHeight)
+            if (y < this.RelativeHeight - this.ActualHeight || y >= this.RelativeHeight)
             {
                 return;
             }
@@ -393,6 +393,10 @@ namespace UtilityLibrary
                 var newPixel = new Pixel(x, y, newColor);
                 this.AddPixel(newPixel);
                 this.AddPixelByXY(newPixel);
+                if (this.PixelsByColor != null && this.PixelsByColor.Count > 0)
+                {
+                    this.AddPixelByColor(newPixel);
+                }
             }
 
         }
@@ -407,11 +411,11 @@ namespace UtilityLibrary
             {
                 return;
             }
-            if (x < 0 || x > this.ActualWidth)
+            if (x < this.RelativeWidth - this.ActualWidth || x >= this.RelativeWidth)
             {
                 return;
             }
-            if (y < 0 || y > this.ActualHeight)
+            if (y < this.RelativeHeight - this.ActualHeight || y >= this.RelativeHeight)
             {
                 return;
             }
@@ -429,19 +433,23 @@ namespace UtilityLibrary
                             hc = Pixel.GetHashKey(xIdx, yIdx);
                             if (!this.GetPixelsByXYMap.ContainsKey(hc))
                             {
-                                if (xIdx < 0 || xIdx > this.ActualWidth)
+                                if (xIdx < this.RelativeWidth - this.ActualWidth || xIdx >= this.RelativeWidth)
                                 {
                                     // A column outside the image ends only the inner row loop, so
                                     // the outer loop simply moves on to the next column.
                                     break;
                                 }
-                                if (yIdx < 0 || yIdx > this.ActualHeight)
+                                if (yIdx < this.RelativeHeight - this.ActualHeight || yIdx >= this.RelativeHeight)
                                 {
                                     continue;
                                 }
                                 var newPixel = new Pixel(xIdx, yIdx, newColor);
                                 this.AddPixel(newPixel);
                                 this.AddPixelByXY(newPixel);
+                                if (this.PixelsByColor != null && this.PixelsByColor.Count > 0)
+                                {
+                                    this.AddPixelByColor(newPixel);
+                                }
                             }
                             else
                             {
@@ -461,15 +469,33 @@ namespace UtilityLibrary
             {
                 if (interpolate)
                 {
-                    // When the target position holds no pixel, the block is added without any
-                    // bounds check, so negative or out-of-range coordinates can be created.
+                    // When the target position holds no pixel, existing pixels in the block are
+                    // recoloured and new ones are added only inside the image.
                     for (Int16 xIdx = (Int16)(x - multiplier); xIdx < (Int16)(x + (multiplier * 2)); xIdx++)
                     {
                         for (Int16 yIdx = (Int16)(y - multiplier); yIdx < (Int16)(y + (multiplier * 2)); yIdx++)
                         {
+                            hc = Pixel.GetHashKey(xIdx, yIdx);
+                            if (this.GetPixelsByXYMap.ContainsKey(hc))
+                            {
+                                this.UpdatePixelByColor(this.GetPixelsByXYMap[hc], newColor);
+                                continue;
+                            }
+                            if (xIdx < this.RelativeWidth - this.ActualWidth || xIdx >= this.RelativeWidth)
+                            {
+                                break;
+                            }
+                            if (yIdx < this.RelativeHeight - this.ActualHeight || yIdx >= this.RelativeHeight)
+                            {
+                                continue;
+                            }
                             var newPixel = new Pixel(xIdx, yIdx, newColor);
                             this.AddPixel(newPixel);
                             this.AddPixelByXY(newPixel);
+                            if (this.PixelsByColor != null && this.PixelsByColor.Count > 0)
+                            {
+                                this.AddPixelByColor(newPixel);
+                            }
                         }
                     }
                 }
@@ -478,6 +504,10 @@ namespace UtilityLibrary
                     var newPixel = new Pixel(x, y, newColor);
                     this.AddPixel(newPixel);
                     this.AddPixelByXY(newPixel);
+                    if (this.PixelsByColor != null && this.PixelsByColor.Count > 0)
+                    {
+                        this.AddPixelByColor(newPixel);
+                    }
                 }
             }
 
