@@ -54,8 +54,8 @@ namespace UtilityLibrary
 
         public IList<PixelColor> GetRedSpectrumColorsNotInPalette(int numberOfColors)
         {
-            // A start of 254 leaves only one value, 254, for that channel before the loop limit of
-            // 255.
+            // A start of 254 runs the red loop once, before the loop limit of 255, and that pass
+            // hands out red 255.
             return GetColorsNotInPalette(254, 0, 0, numberOfColors);
         }
         public IList<PixelColor> GetGreenSpectrumColorsNotInPalette(int numberOfColors)
@@ -77,10 +77,10 @@ namespace UtilityLibrary
                 {
                     for (var blue = blueStart; blue < 255; blue++)
                     {
-                        // This overload is Color.FromArgb(red, green, blue) with alpha 255, so the
-                        // loop variable red is not used and 255 becomes the red channel; for
-                        // example, green 0 and blue 254 give ARGB (255, 255, 0, 254).
-                        var fuschia = new PixelColor(Color.FromArgb(255, green, blue));
+                        // This overload is Color.FromArgb(red, green, blue) with alpha 255. A red
+                        // start below 254 uses the loop value; the red spectrum's start of 254 gives
+                        // red 255, for example green 0 and blue 2 give ARGB (255, 255, 0, 2).
+                        var fuschia = new PixelColor(Color.FromArgb(redStart < 254 ? red : 255, green, blue));
 
                         if (!IsColorInPalette(fuschia))
                         {
