@@ -58,7 +58,7 @@ namespace UtilityLibrary
 		public static Pixel FindAreaInAreaByTransparency(ImageArea parentArea, ImageArea childArea,
                                                          PixelColor[] ignoreColors)
         {
-            Pixel pixelFound = parentArea.FindAreaInAreaByTransparency(parentArea.ImagePath, ignoreColors);
+            Pixel pixelFound = parentArea.FindAreaInAreaByTransparency(childArea.ImagePath, ignoreColors);
             if (pixelFound != null)
             {
                 return pixelFound;
@@ -257,9 +257,9 @@ namespace UtilityLibrary
                             }
                         }
 
-                        // Exclusive filters run after the inclusive ones and assign colorIncluded
-                        // from their own match result.
-                        if (exclusivePixelColorFilters != null)
+                        // Exclusive filters run after the inclusive ones, only for pixels that
+                        // passed them, and assign colorIncluded from their own match result.
+                        if (colorIncluded && exclusivePixelColorFilters != null)
                         {
                             foreach (PixelColor filterColor in exclusivePixelColorFilters)
                             {
