@@ -66,9 +66,12 @@ namespace UtilityLibrary.Patterns
             {
                 context.EndTime = DateTime.Now;
                 OnTaskComplete(context);
-                // _thread is the worker, which has already returned by this point. This line runs
-                // on the UI thread.
-                _thread.Abort();
+                // _thread is the most recently started worker, which may belong to a later Start
+                // call. This line runs on the UI thread and only touches a worker that has ended.
+                if (_thread != null && !_thread.IsAlive)
+                {
+                    _thread.Abort();
+                }
             }
         }
     }
