@@ -16,8 +16,8 @@ namespace UtilityLibrary
         {
             this.X = p.X;
             this.Y = p.Y;
-            // This copies the colour, so it throws if p.Color is null.
-            this.Color = new PixelColor(p.Color);
+            // This copies the colour; a null colour stays null.
+            this.Color = p.Color == null ? null : new PixelColor(p.Color);
         }
 
         public Pixel(Int16 x, Int16 y)
@@ -54,12 +54,12 @@ namespace UtilityLibrary
         public override bool Equals(object obj)
         {
             var p2 = obj as Pixel;
-            // Pixels with null colours are never equal, not even to themselves, while their hash
-            // codes still match.
+            // Pixels whose colours are both null are equal when their coordinates match.
             return p2 != null
                 &&  p2.X == X
                 && p2.Y == Y
-                && PixelColor.DoColorsMatch(p2.Color, Color);
+                && ((p2.Color == null && Color == null)
+                    || PixelColor.DoColorsMatch(p2.Color, Color));
         
         }
 
