@@ -177,7 +177,8 @@ namespace UtilityLibrary
 
             if (pi != null)
             {
-                retValue = pi.GetValue(persistentClassAttribute, null).ToString();
+                object value = pi.GetValue(persistentClassAttribute, null);
+                retValue = value != null ? value.ToString() : null;
             }
 
             return retValue;
