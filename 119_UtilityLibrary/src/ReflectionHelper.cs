@@ -65,9 +65,13 @@ namespace UtilityLibrary
             Assembly retAssm = null;
             try
             {                
-                // The finally block below still runs when this throws, but an exception from here
-                // is not caught, so it still leaves the handler once the fallbacks are done.
+                // When this throws, the exception is caught and the fallbacks in the finally block
+                // below are tried.
                 retAssm = Assembly.LoadFrom(args.Name);
+            }
+            catch (Exception)
+            {
+                retAssm = null;
             }
             finally
             {
@@ -209,9 +213,8 @@ namespace UtilityLibrary
             {
                 IList<Type> typesToFilter = null;
 
-                // When no type derives from derivedFrom, the exclusion filters run over all types
-                // instead of an empty set.
-                if (typesDerivedFromFiltered.Count() > 0)
+                // When derivedFrom is not given, the exclusion filters run over all types.
+                if (derivedFrom != null && derivedFrom.Length > 0)
                 {
                     typesToFilter = typesDerivedFromFiltered.ToList<Type>();
                 }
