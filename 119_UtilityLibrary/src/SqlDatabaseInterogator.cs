@@ -30,8 +30,17 @@ namespace UtilityLibrary
                 return false;
             if (_dbConnection == null)
             {
-                _dbConnection = new SqlConnection(_connectionString);
-                _dbConnection.Open();
+                SqlConnection connection = new SqlConnection(_connectionString);
+                try
+                {
+                    connection.Open();
+                }
+                catch
+                {
+                    connection.Dispose();
+                    throw;
+                }
+                _dbConnection = connection;
             }
             return _dbConnection == null ? false : true;
         }
