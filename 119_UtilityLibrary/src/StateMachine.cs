@@ -167,8 +167,7 @@ namespace UtilityLibrary
                         {
                             this.Outputs.Add(key, output);
                         }
-                        // BeginInvoke on a multicast delegate throws ArgumentException when more
-                        // than one handler is subscribed.
+                        // Each subscribed handler receives the output on a pool thread.
                         Processor__sendAsyncMessageToOutputWindow(output.DumpOutput());
                     }
                 }
@@ -220,9 +219,12 @@ namespace UtilityLibrary
         /// </summary>
         private void StopTimeOutTimer()
         {
-            // Callers must first check IsTimerStarted, because a null timer throws here.
-            _dispatcherTimer.Dispose();
-            _dispatcherTimer = null;
+            // A timer that is already stopped is left as it is.
+            Timer timer = Interlocked.Exchange(ref _dispatcherTimer, null);
+            if (timer != null)
+            {
+                timer.Dispose();
+            }
         }
 
         /// <summary>
@@ -293,9 +295,12 @@ namespace UtilityLibrary
         {
             if (this.SendAsyncMessageToOutputWindow != null)
             {
-                // BeginInvoke runs handlers on a pool thread, so WPF handlers must marshal to the
+                // Handlers run on a pool thread, so WPF handlers must marshal to the
                 // dispatcher.
-                this.SendAsyncMessageToOutputWindow.BeginInvoke(message, null, null);
+                foreach (WriteToOutputWindow handler in this.SendAsyncMessageToOutputWindow.GetInvocationList())
+                {
+                    ThreadPool.QueueUserWorkItem(state => handler(message));
+                }
             }
         }
 
@@ -307,7 +312,10 @@ namespace UtilityLibrary
         {
             if (this.DisplayMessageToUser != null)
             {
-                this.DisplayMessageToUser.BeginInvoke(message, null, null);
+                foreach (DisplayMessageToUser handler in this.DisplayMessageToUser.GetInvocationList())
+                {
+                    ThreadPool.QueueUserWorkItem(state => handler(message));
+                }
             }
         }
 
