@@ -113,9 +113,9 @@ namespace UtilityLibrary
             StreamWriter streamWriter = null;
             try
             {
-                // CreateNew applies here too: saving back to the file that was loaded fails while
-                // that file still exists on disk.
-                streamWriter = new StreamWriter(new FileStream(this.FullName.FullName, FileMode.CreateNew));
+                // Create is used here: saving back to the file that was loaded replaces its
+                // contents on disk.
+                streamWriter = new StreamWriter(new FileStream(this.FullName.FullName, FileMode.Create));
                 foreach (string content in this.FileContents)
                 {
                     streamWriter.WriteLine(content);
