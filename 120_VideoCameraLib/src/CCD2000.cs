@@ -13,7 +13,7 @@ namespace VideoCameraLib
     {
         private const string cmdWhiteAuto = "*00B20000BE";
         private const string cmdAutoFocus = "*004E0000C3";
-        private const string cmdManualFocus = "*004F0000C4S";
+        private const string cmdManualFocus = "*004F0000C4";
         private const string cmdFocusFar = "*00750500BB";
         private const string cmdFocusNear = "*00750600BC";
         private const string cmdZoomIn = "*00750100B7";
