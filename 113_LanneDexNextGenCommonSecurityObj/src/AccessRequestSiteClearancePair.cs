@@ -137,10 +137,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set
 			{
-				// The condition compares ItemType with its own name, so it only holds while
-				// ItemType is null; once a type is set, assigning a different type name changes
-				// nothing.
-				if( ( this.ItemType == null ) || ( this.ItemType.FullName != this.ItemTypeName ) )
+				// The references are reset when no type is set yet or when the new type name
+				// differs from the current one.
+				if( ( this.ItemType == null ) || ( this.ItemType.FullName != value ) )
 				{
 					this.ClearReferences();
 

@@ -68,10 +68,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set
 			{
-				// ItemType is compared with the current ItemTypeName, which is always its own
-				// FullName or "", so the references are cleared only while ItemType is null. An
-				// existing partition ID is kept as it is.
-				if (ItemType == null || ItemType.FullName != ItemTypeName)
+				// The references are cleared when no type is set yet or the new type name differs
+				// from the current one; an existing partition ID is kept for the same type.
+				if (ItemType == null || ItemType.FullName != value)
 				{
 					ClearReferences();
 
