@@ -90,9 +90,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set
 			{
-				// The check compares ItemType with itself through ItemTypeName, so it passes only
-				// when ItemType is null.
-				if ((this.ItemType == null) || (this.ItemType.FullName != this.ItemTypeName))
+				// The columns are reset only when no type is set or the new name differs from the
+				// current type.
+				if ((this.ItemType == null) || (this.ItemType.FullName != value))
 				{
 					// Both requestor columns are nulled before one is set to 0, so a pair never
 					// holds a Personnel and a Partition at once.
