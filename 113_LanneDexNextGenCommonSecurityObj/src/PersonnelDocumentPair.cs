@@ -247,8 +247,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // if the personnel is marked for deletion then the pair will also be deleted.  No need to add an event.
             Personnel personnel = null;
 
-            // With no Aggregate, personnel stays null and personnel.Name below throws before any
-            // journal fields are set.
+            // With no Aggregate, personnel stays null and the plain base journal entry is
+            // returned.
             if (Aggregate != null)
             {
                 // Deleting the personnel also deletes the pair, so no separate journal entry is
@@ -268,6 +268,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
                 }
+            }
+
+            if (personnel == null)
+            {
+                return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
             }
 
             bool bEnablePersonnelFieldAuditing = CCureSystemVariables.GetSystemVariableBool("Audit", "EnablePersonnelFieldAuditing", false);
@@ -377,9 +382,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 if ( State == ObjectState.Modified )
                 {
-                    // When an existing pair is edited, a separate pair carrying the current
-                    // PersonnelID and DocumentID is added to the parent's container. If DocumentID
-                    // changed, this object is rolled back to its old DocumentID and marked for
+                    // When an existing pair's DocumentID is edited, a separate pair carrying the
+                    // current PersonnelID and DocumentID is added to the parent's container, and
+                    // this object is rolled back to its old DocumentID and marked for
                     // deletion, so the save becomes a delete of the old link plus an insert of the
                     // new one.
                     PersonnelDocumentPair oldPair = ClientServerConnection.Instance.CreateObject(typeof(PersonnelDocumentPair)) as PersonnelDocumentPair;
@@ -392,8 +397,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // must be a boxed int.
                         DocumentID = (int)args.OldValue;
                         MarkForDeletion = true;  //mark the ole pair for deletion.  This will ensure triggers get kicked off wherever and whenever they exist
+                        (Aggregate as IPersonnel).Container.Add(oldPair);
                     }
-                    (Aggregate as IPersonnel).Container.Add(oldPair);
                 }
             }
         }
