@@ -225,7 +225,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         return;
                     }
 
-                    if (sqlE.Message.IndexOf("FK_PersonnelDocumentPair_PersonnelID", StringComparison.OrdinalIgnoreCase) >= 0)
+                    if (sqlE.Message.IndexOf("FK_PersonnelDoorMobileKeyPair_PersonnelID", StringComparison.OrdinalIgnoreCase) >= 0)
                     {
                         personName = apEventArgs.GetName(typeof(Personnel), (conflictedDso as IPersonnelDoorMobileKeyPair).PersonnelID);
                         // If the name lookup yields nothing, the numeric ID is shown so the
@@ -310,6 +310,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					// reserved value instead of false.
 					return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
 				}
+			}
+			if (personnelAggregate == null)
+			{
+				return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
 			}
 
 			try
