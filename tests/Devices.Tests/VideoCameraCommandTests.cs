@@ -64,6 +64,17 @@ namespace Devices.Tests
         }
 
         [Fact]
+        public void Ccd2000ManualFocusSendsTheElevenCharacterFrame()
+        {
+            CCD2000 camera = new CCD2000();
+            List<string> sent = Record(camera);
+
+            camera.SetFocusMode(false);
+
+            Assert.Equal(new[] { "*004F0000C4" }, sent);
+        }
+
+        [Fact]
         public void VideoAssociatesBrightnessScalesTheSettingRangeOntoSevenSteps()
         {
             VideoAssociates camera = new VideoAssociates();
