@@ -47,7 +47,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects{
 
             DataServiceObject dso = LanneDex.CrossFire.Common.Shared.SyncConflictUtilities.returnConflictDso(enhancedArgs);
 
-            // If there is no conflicting object there is no name to report, so only the raw SQL
+            // If there is no conflicting object there is no name to report, so only the raw error
             // message is wrapped.
             if (dso == null)
             {

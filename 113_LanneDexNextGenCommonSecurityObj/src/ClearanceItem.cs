@@ -668,7 +668,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             SqlException sqle = apply.SyncEvent.Error as SqlException;                  // identify sql error
             DataServiceObject dso = SyncConflictUtilities.returnConflictDso(apply);     // what caused violation?
 
-            // With no conflicting object there is no clearance name to report, so only the raw SQL
+            // With no conflicting object there is no clearance name to report, so only the raw error
             // message is passed through.
             if (dso == null)                                                            // no DSO associated, need to return error
             {

@@ -61,7 +61,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         internal static void SyncApplyChangeFailed(object sender, EventArgs args)
         {
             // Any failure with no matching conflict object gets a generic message that includes
-            // the SQL error text.
+            // the error text.
             var eArgs = args as ApplyChangeFailedEnhancedEventArgs;
             eArgs.CustomSyncError = "";
 
