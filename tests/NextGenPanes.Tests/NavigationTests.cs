@@ -36,13 +36,14 @@ namespace NextGenPanes.Tests
 
         private const string AdminConfig = "LanneDex.NextGen.Client.AdminWorkstation.exe.config";
 
-        private static Configure OpenConfigure(string folder)
+        private static Configure OpenConfigure(string folder, string endpoints = null)
         {
             Directory.CreateDirectory(Path.Combine(folder, "AutoUpdate"));
             File.WriteAllText(Path.Combine(folder, AdminConfig),
                 "<configuration><system.serviceModel><client>" +
+                (endpoints ??
                 "<endpoint name=\"ClientSession\" address=\"net.tcp://oldhost:8999/ClientSession\" />" +
-                "<endpoint name=\"ClientStream\" address=\"net.tcp://oldhost:8997/ClientStream\" />" +
+                "<endpoint name=\"ClientStream\" address=\"net.tcp://oldhost:8997/ClientStream\" />") +
                 "</client></system.serviceModel></configuration>");
             var form = new Configure();
             // the program's own folder, where the dialog finds the admin workstation's config
@@ -93,6 +94,32 @@ namespace NextGenPanes.Tests
                 Assert.Contains("net.tcp://[fe80::5]:8999/ClientSession", written);
                 Assert.Contains("net.tcp://oldhost:9000/ClientStream", written);
                 Assert.Equal(written, File.ReadAllText(Path.Combine(folder, "LanneDex.NextGen.Client.MonitoringStation.exe.config")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        // an address with no path after host:port is shown, and a new port replaces only the port,
+        // not the same digits in the server's address (43)
+        [Fact]
+        public void ConfigureChangesOnlyThePortOfAnAddressWithoutPath()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "configure-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                using (Configure form = OpenConfigure(folder, "<endpoint name=\"ClientSession\" address=\"net.tcp://10.0.89.1:89\" />"))
+                {
+                    var grid = Field<DataGridView>(form, "dataGridViewAppSet");
+                    Assert.Equal("10.0.89.1", grid.Rows[0].Cells[1].Value);
+                    Assert.Equal("89", grid.Rows[0].Cells[2].Value);
+
+                    grid.Rows[0].Cells[2].Value = "9000";
+                    Field<Button>(form, "btnSave").PerformClick();
+                }
+
+                Assert.Contains("address=\"net.tcp://10.0.89.1:9000\"", File.ReadAllText(Path.Combine(folder, AdminConfig)));
             }
             finally
             {
