@@ -1,7 +1,7 @@
 namespace LanneDex.CrossFire.Common.Core
 {
     /// <summary>
-    /// Marker interface with no members, used to tag the CrossFire exception family.
+    /// Tags the CrossFire exception family; its members are in ICrossFireException.Members.cs.
     /// </summary>
     public partial interface ICrossFireException
     {
