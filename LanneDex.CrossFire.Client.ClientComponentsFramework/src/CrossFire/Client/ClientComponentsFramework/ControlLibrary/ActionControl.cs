@@ -180,7 +180,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         // ActionItemIndex is numbered from 1 in grid order. A row left by the continue below has
         // already taken its number, so the numbering has no gaps. A row left by an exception ends
         // the save.
-        int num = 1;
+        int nextItemIndex = 1;
         // The table's pending row changes are accepted first. Any open overlay editor is then
         // committed through DeActivateEditingCell, so its value reaches the row before the row is
         // read.
@@ -188,8 +188,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         this.DeActivateEditingCell();
         // Set once the operator agrees to take over ownership. Later privileged actions in the
         // same save are then reassigned without asking again.
-        bool flag = false;
-        string str;
+        bool ownershipChangeAccepted = false;
+        string duplicateMessage;
 
         foreach (UltraGridRow row in this.gridViewAction.Rows)
         {
@@ -198,13 +198,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
           {
             object[] tag = row.Tag as object[];
             IActionItem item = tag[0] as IActionItem;
-            IActionConfiguration item2 = tag[1] as IActionConfiguration;
-            IActionValidation item3 = ((item2 != null) ? item2.ActionObject : null) as IActionValidation;
-            if (item3 != null)
+            IActionConfiguration actionConfiguration = tag[1] as IActionConfiguration;
+            IActionValidation actionValidation = ((actionConfiguration != null) ? actionConfiguration.ActionObject : null) as IActionValidation;
+            if (actionValidation != null)
             {
               try
               {
-                item3.ValidateAction();
+                actionValidation.ValidateAction();
               }
               catch (CrossFireException exception)
               {
@@ -219,27 +219,27 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
               }
             }
             // A row whose action was never chosen has a null configuration. With property and
-            // value columns that row is rejected here, before item2 is used below.
-            if ((item2 == null) && this._enablePropertyValueColumns)
+            // value columns that row is rejected here, before actionConfiguration is used below.
+            if ((actionConfiguration == null) && this._enablePropertyValueColumns)
             {
               this.SetErrorInGrid(row.Index, Resources.ActionControlBadAction);
-              DataServiceException exception2 = new DataServiceException("ActionControlBadAction", typeof(ClientComponentAttribute));
-              exception2.ReasonCode = DataServiceLayerExceptionCode.GeneralDataAccessError;
-              throw exception2;
+              DataServiceException badActionException = new DataServiceException("ActionControlBadAction", typeof(ClientComponentAttribute));
+              badActionException.ReasonCode = DataServiceLayerExceptionCode.GeneralDataAccessError;
+              throw badActionException;
             }
             try
             {
-              item2.Saving();
+              actionConfiguration.Saving();
             }
-            catch (Exception exception3)
+            catch (Exception saveException)
             {
-              this.SetErrorInGrid(row.Index, exception3.Message);
-              throw exception3;
+              this.SetErrorInGrid(row.Index, saveException.Message);
+              throw saveException;
             }
             // The index is assigned before the target, schedule and property fields, so a row left
             // by the schedule continue below still has an index.
-            item.ActionItemIndex = num++;
-            item.ActionObject = item2.ActionObject;
+            item.ActionItemIndex = nextItemIndex++;
+            item.ActionObject = actionConfiguration.ActionObject;
             ICauseListAction actionObject = item.ActionObject as ICauseListAction;
             if (actionObject != null)
             {
@@ -253,13 +253,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 }
               }
             }
-            ITargetAction action3 = item.ActionObject as ITargetAction;
-            if (action3 != null)
+            ITargetAction targetAction = item.ActionObject as ITargetAction;
+            if (targetAction != null)
             {
-              item.TargetID = action3.TargetId;
-              if (!string.IsNullOrEmpty(action3.TargetType))
+              item.TargetID = targetAction.TargetId;
+              if (!string.IsNullOrEmpty(targetAction.TargetType))
               {
-                Type type = TypeManager.Instance[action3.TargetType];
+                Type type = TypeManager.Instance[targetAction.TargetType];
                 if (type != null)
                 {
                   item.TargetType = type;
@@ -268,33 +268,33 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             }
             // PlaySound keeps its sound as a Sound target. The action object is disposed once its
             // ID has been copied to the item.
-            if (item2.ActionObject.ConfigurationType == "LanneDex.CrossFire.Client.Actions.PlaySound")
+            if (actionConfiguration.ActionObject.ConfigurationType == "LanneDex.CrossFire.Client.Actions.PlaySound")
             {
               item.TargetType = typeof(Sound);
-              PlaySound sound = item2.ActionObject as PlaySound;
+              PlaySound sound = actionConfiguration.ActionObject as PlaySound;
               if (sound != null)
               {
                 item.TargetID = sound.SoundID;
                 sound.Dispose();
               }
             }
-            IPrivilegedAction action4 = item.ActionObject as IPrivilegedAction;
-            if (action4 != null)
+            IPrivilegedAction privilegedAction = item.ActionObject as IPrivilegedAction;
+            if (privilegedAction != null)
             {
               // The operator is asked only when the action already belongs to someone else:
               // OperatorId above 0 and not the current operator. A "No" throws a message-less
               // exception, which ends the save through the outer catch. Every privileged action is
               // then stamped with the current operator.
-              if (!(flag || (action4.OperatorId <= 0L) || action4.OperatorId == ClientComponentsManager.TheCurrentOperator.DataServiceObject.ObjectID))
+              if (!(ownershipChangeAccepted || (privilegedAction.OperatorId <= 0L) || privilegedAction.OperatorId == ClientComponentsManager.TheCurrentOperator.DataServiceObject.ObjectID))
               {
-                flag = DialogResult.Yes == MessageBox.Show(this, Resources.ActionControlOwnerChanging, Resources.Warning, MessageBoxButtons.YesNo);
-                if (!flag)
+                ownershipChangeAccepted = DialogResult.Yes == MessageBox.Show(this, Resources.ActionControlOwnerChanging, Resources.Warning, MessageBoxButtons.YesNo);
+                if (!ownershipChangeAccepted)
                 {
                   throw new Exception();
                 }
               }
-              action4.OperatorId = ClientComponentsManager.TheCurrentOperator.DataServiceObject.ObjectID;
-              item.OperatorID = action4.OperatorId;
+              privilegedAction.OperatorId = ClientComponentsManager.TheCurrentOperator.DataServiceObject.ObjectID;
+              item.OperatorID = privilegedAction.OperatorId;
             }
             if (this._resettable)
             {
@@ -322,8 +322,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
               if ((item.ScheduleID != ALWAYS_SCHEDULE_ID) &&
                   ((string.Compare(item.ActionTypeString, Resources.SendEmail) == 0) || (string.Compare(item.ActionTypeString, Resources.CCTVAction) == 0) || (string.Compare(item.ActionTypeString, Resources.VideoCameraAction) == 0)))
               {
-                DialogResult result2 = MessageBox.Show(Resources.ScheduleShouldBeAlways, Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (result2 == DialogResult.OK)
+                DialogResult scheduleWarningResult = MessageBox.Show(Resources.ScheduleShouldBeAlways, Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (scheduleWarningResult == DialogResult.OK)
                 {
                   continue;
                 }
@@ -358,35 +358,35 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
               if ((propertyName == null) || (propertyName.Length == 0))
               {
                 this.SetErrorInGrid(row.Index, Resources.ActionControlInvalidPropertyName);
-                DataServiceException exception4 = new DataServiceException("ActionControlInvalidPropertyName", typeof(ClientComponentAttribute));
-                exception4.ReasonCode = DataServiceLayerExceptionCode.GeneralDataAccessError;
-                throw exception4;
+                DataServiceException propertyNameException = new DataServiceException("ActionControlInvalidPropertyName", typeof(ClientComponentAttribute));
+                propertyNameException.ReasonCode = DataServiceLayerExceptionCode.GeneralDataAccessError;
+                throw propertyNameException;
               }
-              Type type2 = this._dataObject.Property[propertyName].GetType();
+              Type propertyValueType = this._dataObject.Property[propertyName].GetType();
               item.PropertyName = propertyName;
               // A null value Tag means no value was chosen. DeActivateEditingCell sets it to null
               // whenever the property changes.
               if (row.Cells[this._valueColumnIndex].Tag == null)
               {
                 this.SetErrorInGrid(row.Index, string.Format(Resources.ActionControlMissingValue, row.Cells[this._propertyColumnIndex].Value));
-                DataServiceException exception5 = new DataServiceException(string.Format(Resources.ActionControlMissingValue, row.Cells[this._propertyColumnIndex].Value));
-                exception5.ReasonCode = DataServiceLayerExceptionCode.GeneralDataAccessError;
-                throw exception5;
+                DataServiceException missingValueException = new DataServiceException(string.Format(Resources.ActionControlMissingValue, row.Cells[this._propertyColumnIndex].Value));
+                missingValueException.ReasonCode = DataServiceLayerExceptionCode.GeneralDataAccessError;
+                throw missingValueException;
               }
               item.PropertyValue = row.Cells[this._valueColumnIndex].Tag.ToString();
             }
           }
         }
-        str = null;
+        duplicateMessage = null;
         // Duplicates are checked only after all rows have their final property, schedule and
         // target values, because the comparison uses those fields.
-        if (this.FindDuplicateAction(out str))
+        if (this.FindDuplicateAction(out duplicateMessage))
         {
-          throw new DataServiceException(str);
+          throw new DataServiceException(duplicateMessage);
         }
         return true;
       }
-      catch (Exception exception6)
+      catch (Exception saveFailure)
       {
         // Walks up to the nearest TabPage ancestor and selects it in its TabControl, so the row
         // carrying the error is visible when the exception reaches the caller.
@@ -397,13 +397,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         }
         if (parent != null)
         {
-          TabControl control2 = parent.Parent as TabControl;
-          if (control2 != null)
+          TabControl tabControl = parent.Parent as TabControl;
+          if (tabControl != null)
           {
-            control2.SelectedTab = (TabPage) parent;
+            tabControl.SelectedTab = (TabPage) parent;
           }
         }
-        throw exception6;
+        throw saveFailure;
       }
     }
 
@@ -671,9 +671,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
       {
         if (row.Tag != null)
         {
-          object[] obj2 = row.Tag as object[];
-          IActionItem on = obj2[0] as IActionItem;
-          if (((DataServiceObject)actionItem).ExactEquals(on))
+          object[] rowTag = row.Tag as object[];
+          IActionItem rowItem = rowTag[0] as IActionItem;
+          if (((DataServiceObject)actionItem).ExactEquals(rowItem))
           {
             this.SetErrorInGrid(row.Index, message);
             return;
@@ -1071,8 +1071,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         else if (col == this._resettableColumnIndex)
         {
           // A change in the resettable cell inverts the stored bool.
-          bool flag2 = (bool)e.Cell.Row.Cells[this._resettableColumnName].Value;
-          e.Cell.Row.Cells[this._resettableColumnName].Value = !flag2;
+          bool wasResettable = (bool)e.Cell.Row.Cells[this._resettableColumnName].Value;
+          e.Cell.Row.Cells[this._resettableColumnName].Value = !wasResettable;
         }
       }
       catch
@@ -1753,10 +1753,10 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
     /// </summary>
     private bool RemoveBadEventActions(IActionItem actionItem)
     {
-      Type type2 = actionItem.ActionObject.GetType();
-      if (type2 != null)
+      Type actionObjectType = actionItem.ActionObject.GetType();
+      if (actionObjectType != null)
       {
-        ActionFilterAttribute customAttribute = (ActionFilterAttribute)Attribute.GetCustomAttribute(type2, typeof(ActionFilterAttribute));
+        ActionFilterAttribute customAttribute = (ActionFilterAttribute)Attribute.GetCustomAttribute(actionObjectType, typeof(ActionFilterAttribute));
         if ((customAttribute != null) && (customAttribute.Filter == ActionFilterTypes.TriggerAction))
         {
           actionItem.MarkForDeletion = true;
@@ -1795,19 +1795,19 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             {
               if (actionItem.TargetID > 0 && actionItem.TargetType != null)
               {
-                DataServiceObject obj2 = (DataServiceObject)ClientServerConnection.Instance.FindObject(actionItem.TargetType, actionItem.TargetID, false);
-                if (obj2 != null && obj2.Property.Contains("Name"))
+                DataServiceObject targetObject = (DataServiceObject)ClientServerConnection.Instance.FindObject(actionItem.TargetType, actionItem.TargetID, false);
+                if (targetObject != null && targetObject.Property.Contains("Name"))
                 {
-                  actionTargetName = (string)obj2.Property["Name"];
+                  actionTargetName = (string)targetObject.Property["Name"];
                 }
               }
 
               if (actionItem.ScheduleID > 0)
               {
-                DataServiceObject obj3 = (DataServiceObject)ClientServerConnection.Instance.FindObject(actionItem.ScheduleObjectKey, false);
-                if (obj3 != null && obj3.Property.Contains("Name"))
+                DataServiceObject scheduleObject = (DataServiceObject)ClientServerConnection.Instance.FindObject(actionItem.ScheduleObjectKey, false);
+                if (scheduleObject != null && scheduleObject.Property.Contains("Name"))
                 {
-                  scheduleName = (string)obj3.Property["Name"];
+                  scheduleName = (string)scheduleObject.Property["Name"];
                 }
               }
 
@@ -2193,16 +2193,16 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         this._editControl.SetBounds(x, y, width, height);
         // This cast assumes every overlay editor implements ICrossfireUserControl. Its data object
         // is the row's action item, not the bound object.
-        ICrossfireUserControl control2 = this._editControl as ICrossfireUserControl;
-        control2.DataObject = ((object[])this.gridViewAction.ActiveRow.Tag)[0] as IDataServiceObject;
-        control2.FormHelpProvider = this.FormHelpProvider;
-        control2.FormErrorProvider = this.FormErrorProvider;
+        ICrossfireUserControl overlayUserControl = this._editControl as ICrossfireUserControl;
+        overlayUserControl.DataObject = ((object[])this.gridViewAction.ActiveRow.Tag)[0] as IDataServiceObject;
+        overlayUserControl.FormHelpProvider = this.FormHelpProvider;
+        overlayUserControl.FormErrorProvider = this.FormErrorProvider;
         if (this._editControl is CheckBox)
         {
-          CheckBox control3 = this._editControl as CheckBox;
-          if (control3 != null)
+          CheckBox overlayCheckBox = this._editControl as CheckBox;
+          if (overlayCheckBox != null)
           {
-            control3.CheckAlign = ContentAlignment.MiddleCenter;
+            overlayCheckBox.CheckAlign = ContentAlignment.MiddleCenter;
           }
         }
         this._editControl.Show();
@@ -2231,25 +2231,25 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         }
         else
         {
-          UltraGridCell cell2 = this.gridViewAction.Rows[this.gridViewAction.Rows.Count - 1].Cells[this.gridViewAction.Rows[0].Cells.Count - 1];
-          if (this.gridViewAction.ActiveCell == cell2)
+          UltraGridCell lastCell = this.gridViewAction.Rows[this.gridViewAction.Rows.Count - 1].Cells[this.gridViewAction.Rows[0].Cells.Count - 1];
+          if (this.gridViewAction.ActiveCell == lastCell)
           {
             this.gridViewAction.ActiveCell = null;
             this.gridViewAction.Selected.Cells.Clear();
           }
           else
           {
-            int num = activeCell.Column.Index + 1;
+            int nextColumnIndex = activeCell.Column.Index + 1;
             int index = this.gridViewAction.ActiveCell.Row.Index;
-            if (num == this.gridViewAction.Rows[0].Cells.Count)
+            if (nextColumnIndex == this.gridViewAction.Rows[0].Cells.Count)
             {
-              num = 0;
+              nextColumnIndex = 0;
               index++;
             }
-            UltraGridCell cell3 = this.gridViewAction.Rows[index].Cells[num];
+            UltraGridCell nextCell = this.gridViewAction.Rows[index].Cells[nextColumnIndex];
             this.gridViewAction.Selected.Cells.Clear();
-            this.gridViewAction.Selected.Cells.Add(cell3);
-            this.gridViewAction.ActiveCell = cell3;
+            this.gridViewAction.Selected.Cells.Add(nextCell);
+            this.gridViewAction.ActiveCell = nextCell;
           }
         }
       }
@@ -2326,8 +2326,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
           }
           else
           {
-            CheckBox box2 = this._editControl as CheckBox;
-            if (box2 != null)
+            CheckBox checkBox = this._editControl as CheckBox;
+            if (checkBox != null)
             {
               this.gridViewAction.Rows[index].Cells[this._valueColumnIndex].Value = (this._bindingSource.Current as IDataServiceObject).Property["PropertyValue"];
               this.gridViewAction.Rows[index].Cells[this._valueColumnIndex].Tag = (this._bindingSource.Current as IDataServiceObject).Property["PropertyValue"];
