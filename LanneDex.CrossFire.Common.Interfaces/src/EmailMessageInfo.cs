@@ -58,9 +58,9 @@ namespace LanneDex.CrossFire.Common.Interfaces
 
         public virtual void Load()
         {
-            Guid empty = Guid.Empty;
-            Type type = null;
-            string strA = string.Empty;
+            Guid senderGuid = Guid.Empty;
+            Type senderType = null;
+            string senderName = string.Empty;
             // All fields are cleared first so anything absent from the stream ends up null rather
             // than keeping an earlier value.
             this.From = null;
@@ -74,101 +74,101 @@ namespace LanneDex.CrossFire.Common.Interfaces
             this.DocumentKeys = null;
             // Each optional block is preceded by a flag that is true when the value is null,
             // matching Save.
-            bool flag = this.Reader.ReadBoolean();
-            if (!flag)
+            bool isNull = this.Reader.ReadBoolean();
+            if (!isNull)
             {
                 // The sender block exists only when the flag is false, and it must be read to keep
                 // the stream aligned with the timestamps that follow.
-                string g = this.Reader.ReadString();
-                Guid.TryParse(g, out empty);
+                string senderGuidText = this.Reader.ReadString();
+                Guid.TryParse(senderGuidText, out senderGuid);
                 string typeName = this.Reader.ReadString();
-                type = TypeManager.Instance[typeName];
-                strA = this.Reader.ReadString();
+                senderType = TypeManager.Instance[typeName];
+                senderName = this.Reader.ReadString();
             }
             // ToBinary and FromBinary keep the DateTime Kind, so the UTC request time comes back
             // as UTC.
             this.RequestedTime = DateTime.FromBinary(this.Reader.ReadInt64());
             this.LastTriedTime = DateTime.FromBinary(this.Reader.ReadInt64());
-            flag = this.Reader.ReadBoolean();
-            if (!flag)
+            isNull = this.Reader.ReadBoolean();
+            if (!isNull)
             {
                 this.From = this.Reader.ReadString();
             }
-            flag = this.Reader.ReadBoolean();
-            if (!flag)
+            isNull = this.Reader.ReadBoolean();
+            if (!isNull)
             {
                 this.To = this.Reader.ReadString();
             }
-            flag = this.Reader.ReadBoolean();
-            if (!flag)
+            isNull = this.Reader.ReadBoolean();
+            if (!isNull)
             {
                 this.Subject = this.Reader.ReadString();
             }
-            flag = this.Reader.ReadBoolean();
-            if (!flag)
+            isNull = this.Reader.ReadBoolean();
+            if (!isNull)
             {
                 this.Body = this.Reader.ReadString();
             }
             // A count of zero leaves the array null, so an empty array that was saved comes back
             // as null.
-            int num = this.Reader.ReadInt32();
-            if (num > 0)
+            int count = this.Reader.ReadInt32();
+            if (count > 0)
             {
-                this.ToGroupKeys = new ObjectKey[num];
-                for (int i = 0; i < num; i++)
+                this.ToGroupKeys = new ObjectKey[count];
+                for (int i = 0; i < count; i++)
                 {
                     // Type names are looked up by the Type.ToString() text that Save wrote, so
                     // TypeManager must resolve those names.
                     string typeName = this.Reader.ReadString();
-                    int num3 = this.Reader.ReadInt32();
+                    int keyId = this.Reader.ReadInt32();
                     Type objType = TypeManager.Instance[typeName];
-                    this.ToGroupKeys[i] = new ObjectKey(objType, num3);
+                    this.ToGroupKeys[i] = new ObjectKey(objType, keyId);
                 }
             }
-            num = this.Reader.ReadInt32();
-            if (num > 0)
+            count = this.Reader.ReadInt32();
+            if (count > 0)
             {
-                this.CCGroupKeys = new ObjectKey[num];
-                for (int j = 0; j < num; j++)
+                this.CCGroupKeys = new ObjectKey[count];
+                for (int j = 0; j < count; j++)
                 {
                     string typeName = this.Reader.ReadString();
-                    int num3 = this.Reader.ReadInt32();
+                    int keyId = this.Reader.ReadInt32();
                     Type objType = TypeManager.Instance[typeName];
-                    this.CCGroupKeys[j] = new ObjectKey(objType, num3);
+                    this.CCGroupKeys[j] = new ObjectKey(objType, keyId);
                 }
             }
-            num = this.Reader.ReadInt32();
-            if (num > 0)
+            count = this.Reader.ReadInt32();
+            if (count > 0)
             {
-                this.BCCGroupKeys = new ObjectKey[num];
-                for (int k = 0; k < num; k++)
+                this.BCCGroupKeys = new ObjectKey[count];
+                for (int k = 0; k < count; k++)
                 {
                     string typeName = this.Reader.ReadString();
-                    int num3 = this.Reader.ReadInt32();
+                    int keyId = this.Reader.ReadInt32();
                     Type objType = TypeManager.Instance[typeName];
-                    this.BCCGroupKeys[k] = new ObjectKey(objType, num3);
+                    this.BCCGroupKeys[k] = new ObjectKey(objType, keyId);
                 }
             }
-            num = this.Reader.ReadInt32();
-            if (num > 0)
+            count = this.Reader.ReadInt32();
+            if (count > 0)
             {
-                this.Attachments = new string[num];
-                for (int m = 0; m < num; m++)
+                this.Attachments = new string[count];
+                for (int m = 0; m < count; m++)
                 {
-                    string str2 = this.Reader.ReadString();
-                    this.Attachments[m] = str2;
+                    string attachment = this.Reader.ReadString();
+                    this.Attachments[m] = attachment;
                 }
             }
-            num = this.Reader.ReadInt32();
-            if (num > 0)
+            count = this.Reader.ReadInt32();
+            if (count > 0)
             {
-                this.DocumentKeys = new ObjectKey[num];
-                for (int n = 0; n < num; n++)
+                this.DocumentKeys = new ObjectKey[count];
+                for (int n = 0; n < count; n++)
                 {
                     string typeName = this.Reader.ReadString();
-                    int num3 = this.Reader.ReadInt32();
+                    int keyId = this.Reader.ReadInt32();
                     Type objType = TypeManager.Instance[typeName];
-                    this.DocumentKeys[n] = new ObjectKey(objType, num3);
+                    this.DocumentKeys[n] = new ObjectKey(objType, keyId);
                 }
             }
         }
@@ -178,20 +178,20 @@ namespace LanneDex.CrossFire.Common.Interfaces
             // Layout: the sender flag and block, the requested and last-tried times, four flagged
             // strings, then five count-prefixed lists. For example, two ToGroupKeys write 2
             // followed by two pairs of type name and int.
-            Guid empty = Guid.Empty;
-            bool value = false;
-            value = false;
+            Guid senderGuid = Guid.Empty;
+            bool isNull = false;
+            isNull = false;
             if (sender == null)
             {
-                value = true;
-                writer.Write(value);
+                isNull = true;
+                writer.Write(isNull);
             }
             else
             {
-                writer.Write(value);
-                empty = sender.Guid;
+                writer.Write(isNull);
+                senderGuid = sender.Guid;
                 Type classType = sender.ClassType;
-                writer.Write(empty.ToString());
+                writer.Write(senderGuid.ToString());
                 writer.Write(classType.ToString());
                 // senderName must not be null when a sender is given, since BinaryWriter rejects
                 // null strings.
@@ -200,60 +200,60 @@ namespace LanneDex.CrossFire.Common.Interfaces
             // A new file always gets the current UTC time as the requested time and MinValue as
             // the last-tried time. The RequestedTime and LastTriedTime properties are not written.
             DateTime now = DateTime.Now.ToUniversalTime();
-            long num = now.ToBinary();
-            writer.Write(num);
+            long binaryTime = now.ToBinary();
+            writer.Write(binaryTime);
             now = DateTime.MinValue;
-            num = now.ToBinary();
-            writer.Write(num);
-            value = false;
+            binaryTime = now.ToBinary();
+            writer.Write(binaryTime);
+            isNull = false;
             if (this.From == null)
             {
-                value = true;
-                writer.Write(value);
+                isNull = true;
+                writer.Write(isNull);
             }
             else
             {
-                writer.Write(value);
+                writer.Write(isNull);
                 writer.Write(this.From);
             }
-            value = false;
+            isNull = false;
             if (this.To == null)
             {
-                value = true;
-                writer.Write(value);
+                isNull = true;
+                writer.Write(isNull);
             }
             else
             {
-                writer.Write(value);
+                writer.Write(isNull);
                 writer.Write(this.To);
             }
-            value = false;
+            isNull = false;
             if (this.Subject == null)
             {
-                value = true;
-                writer.Write(value);
+                isNull = true;
+                writer.Write(isNull);
             }
             else
             {
-                writer.Write(value);
+                writer.Write(isNull);
                 writer.Write(this.Subject);
             }
-            value = false;
+            isNull = false;
             if (this.Body == null)
             {
-                value = true;
-                writer.Write(value);
+                isNull = true;
+                writer.Write(isNull);
             }
             else
             {
-                writer.Write(value);
+                writer.Write(isNull);
                 writer.Write(this.Body);
             }
-            int num2 = 0;
+            int count = 0;
             if (this.ToGroupKeys != null)
             {
-                num2 = this.ToGroupKeys.Length;
-                writer.Write(num2);
+                count = this.ToGroupKeys.Length;
+                writer.Write(count);
                 // Only the class type and the first key value, as an int, are stored. Load
                 // rebuilds each key from just those two.
                 foreach (ObjectKey key in this.ToGroupKeys)
@@ -264,68 +264,68 @@ namespace LanneDex.CrossFire.Common.Interfaces
             }
             else
             {
-                num2 = 0;
-                writer.Write(num2);
+                count = 0;
+                writer.Write(count);
             }
             if (this.CCGroupKeys != null)
             {
-                num2 = this.CCGroupKeys.Length;
-                writer.Write(num2);
-                foreach (ObjectKey key2 in this.CCGroupKeys)
+                count = this.CCGroupKeys.Length;
+                writer.Write(count);
+                foreach (ObjectKey ccKey in this.CCGroupKeys)
                 {
-                    writer.Write(key2.ClassType.ToString());
-                    writer.Write((int) key2.Values[0]);
+                    writer.Write(ccKey.ClassType.ToString());
+                    writer.Write((int) ccKey.Values[0]);
                 }
             }
             else
             {
-                num2 = 0;
-                writer.Write(num2);
+                count = 0;
+                writer.Write(count);
             }
             if (this.BCCGroupKeys != null)
             {
-                num2 = this.BCCGroupKeys.Length;
-                writer.Write(num2);
-                foreach (ObjectKey key3 in this.BCCGroupKeys)
+                count = this.BCCGroupKeys.Length;
+                writer.Write(count);
+                foreach (ObjectKey bccKey in this.BCCGroupKeys)
                 {
-                    writer.Write(key3.ClassType.ToString());
-                    writer.Write((int) key3.Values[0]);
+                    writer.Write(bccKey.ClassType.ToString());
+                    writer.Write((int) bccKey.Values[0]);
                 }
             }
             else
             {
-                num2 = 0;
-                writer.Write(num2);
+                count = 0;
+                writer.Write(count);
             }
             if (this.Attachments != null)
             {
-                num2 = this.Attachments.Length;
-                writer.Write(num2);
+                count = this.Attachments.Length;
+                writer.Write(count);
                 // Attachment entries must not be null; each is written as a plain string.
-                foreach (string str in this.Attachments)
+                foreach (string attachment in this.Attachments)
                 {
-                    writer.Write(str.ToString());
+                    writer.Write(attachment.ToString());
                 }
             }
             else
             {
-                num2 = 0;
-                writer.Write(num2);
+                count = 0;
+                writer.Write(count);
             }
             if (this.DocumentKeys != null)
             {
-                num2 = this.DocumentKeys.Length;
-                writer.Write(num2);
-                foreach (ObjectKey key4 in this.DocumentKeys)
+                count = this.DocumentKeys.Length;
+                writer.Write(count);
+                foreach (ObjectKey documentKey in this.DocumentKeys)
                 {
-                    writer.Write(key4.ClassType.ToString());
-                    writer.Write((int) key4.Values[0]);
+                    writer.Write(documentKey.ClassType.ToString());
+                    writer.Write((int) documentKey.Values[0]);
                 }
             }
             else
             {
-                num2 = 0;
-                writer.Write(num2);
+                count = 0;
+                writer.Write(count);
             }
         }
 
