@@ -511,8 +511,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
 
                     // schedules selection control
                     SelectionControl scheduleSelectionControl;
-                    string where1;
-                    SetupScheduleSelectionControl(out scheduleSelectionControl, out where1);
+                    string scheduleWhere;
+                    SetupScheduleSelectionControl(out scheduleSelectionControl, out scheduleWhere);
 
                     // determine if master has a connection to object's Owner ID.
                     // disable ok and cancel buttons if not connected.
@@ -579,9 +579,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                 // deleted
                                 if (op == null)
                                 {
-                                    string s1 = string.Format(Properties.Resources.OperatorDeletedNoPrivAdded, name);
-                                    string s2 = string.Format(s1);
-                                    errorDialog.AddError(s2);
+                                    string message = string.Format(Properties.Resources.OperatorDeletedNoPrivAdded, name);
+                                    string errorText = string.Format(message);
+                                    errorDialog.AddError(errorText);
                                     errorDialog.Increment();
 
                                     // this should never happen
@@ -627,18 +627,18 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                         {
                                             deletedPrivilegeNames.Add(privilegeId, privtext);
                                         }
-                                        string s1 = string.Format(Properties.Resources.PrivDeletedNoPrivAdded, privtext, name);
-                                        string s2 = string.Format(s1);
-                                        deletedObjectErrorList.Add(s2);
+                                        string message = string.Format(Properties.Resources.PrivDeletedNoPrivAdded, privtext, name);
+                                        string errorText = string.Format(message);
+                                        deletedObjectErrorList.Add(errorText);
                                         continue;
                                     }
                                     // schedules to assign to operators
                                     for (int j = 0; j < scheduleSelectionControl.SelectedCount; ++j)
                                     {
-                                        ListViewItem item1 = scheduleSelectionControl[j];
+                                        ListViewItem scheduleItem = scheduleSelectionControl[j];
 
-                                        ObjectKey schedOk = item1.Tag as ObjectKey;
-                                        string schedtext = item1.Text;
+                                        ObjectKey schedOk = scheduleItem.Tag as ObjectKey;
+                                        string schedtext = scheduleItem.Text;
                                         int scheduleID = (int)schedOk.Values[0];
 
                                         // Existence is checked again for every privilege, so a
@@ -649,9 +649,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                             {
                                                 deletedScheduleNames.Add(scheduleID, schedtext);
                                             }
-                                            string s1 = string.Format(Properties.Resources.SchedDeletedNoPrivAdded, schedtext, privtext, name);
-                                            string s2 = string.Format(s1);
-                                            deletedObjectErrorList.Add(s2);
+                                            string message = string.Format(Properties.Resources.SchedDeletedNoPrivAdded, schedtext, privtext, name);
+                                            string errorText = string.Format(message);
+                                            deletedObjectErrorList.Add(errorText);
                                             continue;
                                         }
 
@@ -693,9 +693,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
 
                                     if (deletedObjectErrorList.Count > 0)
                                     {
-                                        foreach (string str in deletedObjectErrorList)
+                                        foreach (string errorMessage in deletedObjectErrorList)
                                         {
-                                            operatorNode.Nodes.Add(str);
+                                            operatorNode.Nodes.Add(errorMessage);
                                         }
                                     }
                                 }
@@ -740,8 +740,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
             {
                 foreach (OperatorPrivilegePair opp in newPrivileges)
                 {
-                    string s1 = string.Format(Properties.Resources.AddPrivilegeForOperator, opp.PrivilegeName, opp.ScheduleName);
-                    sibling.Nodes.Add(s1);
+                    string nodeText = string.Format(Properties.Resources.AddPrivilegeForOperator, opp.PrivilegeName, opp.ScheduleName);
+                    sibling.Nodes.Add(nodeText);
                 }
                 // Duplicates are reported only after a successful persist, using names gathered
                 // during selection; an unknown ID gives an empty name.
@@ -757,8 +757,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                         if (scheduleNames.ContainsKey(scID))
                             SchedName = (string)scheduleNames[scID];
 
-                        string s1 = string.Format(Properties.Resources.AlreadyHasPrivilege, PrivName, SchedName);
-                        sibling.Nodes.Add(s1);
+                        string nodeText = string.Format(Properties.Resources.AlreadyHasPrivilege, PrivName, SchedName);
+                        sibling.Nodes.Add(nodeText);
                     }
                 }
                 foreach (int prGID in operatorPGSLDups.Keys)
@@ -773,8 +773,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                         if (scheduleNames.ContainsKey(scID))
                             SchedName = (string)scheduleNames[scID];
 
-                        string s1 = string.Format(Properties.Resources.AlreadyHasPrivilegeGroup, PrivName, SchedName);
-                        sibling.Nodes.Add(s1);
+                        string nodeText = string.Format(Properties.Resources.AlreadyHasPrivilegeGroup, PrivName, SchedName);
+                        sibling.Nodes.Add(nodeText);
                     }
                 }
             }
@@ -1236,13 +1236,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
             {
                 foreach (KeyValuePair<System.Guid, string> role in rolesAdded)
                 {
-                    string s1 = string.Format(Properties.Resources.AddRoleForOperator, role.Value);
-                    sibling.Nodes.Add(s1);
+                    string nodeText = string.Format(Properties.Resources.AddRoleForOperator, role.Value);
+                    sibling.Nodes.Add(nodeText);
                 }
                 foreach (KeyValuePair<System.Guid, string> existingRole in rolesRejected)
                 {
-                    string s1 = string.Format(Properties.Resources.OperatorAlreadyHasRole, existingRole.Value);
-                    sibling.Nodes.Add(s1);
+                    string nodeText = string.Format(Properties.Resources.OperatorAlreadyHasRole, existingRole.Value);
+                    sibling.Nodes.Add(nodeText);
                 }
             }
 
@@ -1589,13 +1589,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                     TreeNode privilegesRemovedNode = errorDialog.AddError(passedRemovalLabel);
                     foreach (string privName in privilegesToDeleteFromThisPerson.Values)
                     {
-                        string s1 = string.Format(Properties.Resources.RemovedPrivilege, privName);
-                        privilegesRemovedNode.Nodes.Add(s1);
+                        string nodeText = string.Format(Properties.Resources.RemovedPrivilege, privName);
+                        privilegesRemovedNode.Nodes.Add(nodeText);
                     }
                     foreach (string rightName in privilegeGroupsToDeleteFromThisPerson.Values)
                     {
-                        string s1 = string.Format(Properties.Resources.RemovedPrivilege, rightName);
-                        privilegesRemovedNode.Nodes.Add(s1);
+                        string nodeText = string.Format(Properties.Resources.RemovedPrivilege, rightName);
+                        privilegesRemovedNode.Nodes.Add(nodeText);
                     }
                 }
                 return errorFound;
@@ -1715,9 +1715,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                             // deleted
                             if (op == null)
                             {
-                                string s1 = string.Format(Properties.Resources.OperatorDeletedNoRoleRemoved, name);
-                                string s2 = string.Format(s1);
-                                errorDialog.AddError(s2);
+                                string message = string.Format(Properties.Resources.OperatorDeletedNoRoleRemoved, name);
+                                string errorText = string.Format(message);
+                                errorDialog.AddError(errorText);
                                 errorDialog.Increment();
 
                                 // never should happen
@@ -1797,8 +1797,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
             {
                 foreach (KeyValuePair<System.Guid, string> role in rolesRemoved)
                 {
-                    string s1 = string.Format(Properties.Resources.RemoveRoleFromOperator, role.Value);
-                    sibling.Nodes.Add(s1);
+                    string nodeText = string.Format(Properties.Resources.RemoveRoleFromOperator, role.Value);
+                    sibling.Nodes.Add(nodeText);
                 }
             }
             #endregion
@@ -2125,13 +2125,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                         List<int> existingAppLayoutList = new List<int>();
 
                                         /*Get the products ApplicationLayoutOperatorPair*/
-                                        String where2 = "OperatorID = ? and ApplicationLayoutID > 0";
-                                        object[] args2 = new object[] { op.ObjectID, };
+                                        String layoutPairWhere = "OperatorID = ? and ApplicationLayoutID > 0";
+                                        object[] layoutPairArgs = new object[] { op.ObjectID, };
 
                                         IDataServiceCollection opAppLayoutPairCol =
                                             ClientServerConnection.Instance.FindCollection(
                                             typeof(OperatorApplicationLayoutPair),
-                                            where2, args2) as IDataServiceCollection;
+                                            layoutPairWhere, layoutPairArgs) as IDataServiceCollection;
 
                                         if (opAppLayoutPairCol != null)
                                         {
@@ -2159,12 +2159,12 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                             int appLayoutId = (int)key.Values[0];
                                             if (existingAppLayoutList.Contains(appLayoutId))
                                             {
-                                                string Report1Label1 = string.Format(Properties.Resources.DuplicateApplicationLayout, op.Name);
-                                                TreeNode Report1Node1 = errorDialog.AddError(Report1Label1);
+                                                string duplicateLabel = string.Format(Properties.Resources.DuplicateApplicationLayout, op.Name);
+                                                TreeNode duplicateNode = errorDialog.AddError(duplicateLabel);
 
                                                 string reportName = string.Format(Properties.Resources.DuplicateApplicationLayoutForOperator,
                                                     key.Tag["Name"]);
-                                                Report1Node1.Nodes.Add(reportName);
+                                                duplicateNode.Nodes.Add(reportName);
                                             }
                                             else
                                             {
@@ -2207,10 +2207,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                                     {
                                                         if ((sr.Exception != null) || (sr.Fault != null))
                                                         {
-                                                            string Report1Label1 = string.Format(Properties.Resources.ErrorAssigningAppLayout, op.Name);
-                                                            TreeNode Report1Node1 = errorDialog.AddError(Report1Label1);
+                                                            string errorLabel = string.Format(Properties.Resources.ErrorAssigningAppLayout, op.Name);
+                                                            TreeNode errorNode = errorDialog.AddError(errorLabel);
                                                             string subString = sr.Fault != null ? sr.Fault.ToString() : sr.Exception.ToString();
-                                                            Report1Node1.Nodes.Add(subString);
+                                                            errorNode.Nodes.Add(subString);
                                                             failedPersist = true;
                                                             // On a failed persist the next selected layout is
                                                             // tried for the same operator, and the success entry
@@ -2219,10 +2219,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                                         }
                                                     }
 
-                                                    string Report1Label = string.Format(Properties.Resources.AddedAppLayoutToOperator, op.Name);
-                                                    TreeNode Report1Node = errorDialog.AddError(Report1Label);
-                                                    string reportName1 = string.Format(Properties.Resources.AddedAppLayout, key.Tag["Name"]);
-                                                    Report1Node.Nodes.Add(reportName1);
+                                                    string addedLabel = string.Format(Properties.Resources.AddedAppLayoutToOperator, op.Name);
+                                                    TreeNode addedNode = errorDialog.AddError(addedLabel);
+                                                    string addedLayoutText = string.Format(Properties.Resources.AddedAppLayout, key.Tag["Name"]);
+                                                    addedNode.Nodes.Add(addedLayoutText);
                                                 }
                                             }
                                         }
@@ -2395,22 +2395,22 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                             {
                                                 if ((sr.Exception != null) || (sr.Fault != null))
                                                 {
-                                                    string Report1Label1 = string.Format(Properties.Resources.ErrorRemovingAppLayout, op.Name);
-                                                    TreeNode Report1Node1 = errorDialog.AddError(Report1Label1);
+                                                    string errorLabel = string.Format(Properties.Resources.ErrorRemovingAppLayout, op.Name);
+                                                    TreeNode errorNode = errorDialog.AddError(errorLabel);
                                                     string subString = sr.Fault != null ? sr.Fault.ToString() : sr.Exception.ToString();
-                                                    Report1Node1.Nodes.Add(subString);
+                                                    errorNode.Nodes.Add(subString);
                                                     failedPersist = true;
                                                     continue;
                                                 }
                                             }
 
-                                            string Report1Label = string.Format(Properties.Resources.RemovedAppLayoutFromOperator, op.Name);
-                                            TreeNode Report1Node = errorDialog.AddError(Report1Label);
+                                            string removedLabel = string.Format(Properties.Resources.RemovedAppLayoutFromOperator, op.Name);
+                                            TreeNode removedNode = errorDialog.AddError(removedLabel);
 
                                             foreach (string shName in removedShellsForOperator)
                                             {
                                                 string reportName = string.Format(Properties.Resources.RemovedAppLayout, shName);
-                                                Report1Node.Nodes.Add(reportName);
+                                                removedNode.Nodes.Add(reportName);
                                             }
                                         }
                                         else
@@ -2607,13 +2607,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                             {
                                                 if ((sr.Exception != null) || (sr.Fault != null))
                                                 {
-                                                    string Report1Label1 = string.Format(
+                                                    string errorLabel = string.Format(
                                                         Properties.Resources.ErrorAssociatingActiveTemplate,
                                                         templateOperator.Name, op.Name);
-                                                    TreeNode Report1Node1 = errorDialog.AddError(
-                                                        Report1Label1);
+                                                    TreeNode errorNode = errorDialog.AddError(
+                                                        errorLabel);
                                                     string subString = sr.Fault != null ? sr.Fault.ToString() : sr.Exception.ToString();
-                                                    Report1Node1.Nodes.Add(subString);
+                                                    errorNode.Nodes.Add(subString);
                                                     failedPersist = true;
                                                     // The continue moves on to the next operator, so no
                                                     // success entry is written for this one.
@@ -2621,10 +2621,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                                 }
                                             }
 
-                                            string Report1Label = string.Format(
+                                            string associatedLabel = string.Format(
                                                         Properties.Resources.AssociatingActiveTemplate,
                                                         templateOperator.Name, op.Name);
-                                            TreeNode Report1Node = errorDialog.AddError(Report1Label);
+                                            TreeNode associatedNode = errorDialog.AddError(associatedLabel);
                                         }
                                     }
                                 }
