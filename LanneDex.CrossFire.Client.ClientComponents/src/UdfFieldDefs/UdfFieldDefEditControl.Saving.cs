@@ -124,11 +124,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                         //make sure that the mask is within the bounds of the number of characters allowed
                         if (!string.IsNullOrEmpty(_fieldDef.DisplayMask))
                         {
-                            string s1 = "<";
-                            string s2 = ">";
+                            string lowerCaseMarker = "<";
+                            string upperCaseMarker = ">";
 
                             //If the mask starts with <,>,\< or \>, the length of the mask string will be+4 with the backslashes/< /> characters
-                            if (_fieldDef.DisplayMask.StartsWith(SecurityElement.Escape(s1)) || _fieldDef.DisplayMask.StartsWith(SecurityElement.Escape(s2)) || _fieldDef.DisplayMask.StartsWith(s1) || _fieldDef.DisplayMask.StartsWith(s2))
+                            if (_fieldDef.DisplayMask.StartsWith(SecurityElement.Escape(lowerCaseMarker)) || _fieldDef.DisplayMask.StartsWith(SecurityElement.Escape(upperCaseMarker)) || _fieldDef.DisplayMask.StartsWith(lowerCaseMarker) || _fieldDef.DisplayMask.StartsWith(upperCaseMarker))
                             {
                                 // The allowance of 4 matches the existing note: a mask starting
                                 // with a case marker is stored escaped, so "<" becomes "&lt;" and
@@ -328,7 +328,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
         private void SaveTimes()
         {
             // Times store no range; min and max are always cleared below.
-            DateTime d1;
+            DateTime pickedTime;
 
             CultureInfo usCulture = new CultureInfo("en-US");
             string sqlFormat = UdfFieldDef.UDF_DATE_FORMAT;
@@ -345,16 +345,16 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
             }
             else
             {
-                d1 = dateTimePickerDefaultTime.Value;
+                pickedTime = dateTimePickerDefaultTime.Value;
                 // The picker's minimum date stands for "no value" and is stored as an empty
                 // string.
-                if (d1 == PlatformValues.MicrosoftMinDate)
+                if (pickedTime == PlatformValues.MicrosoftMinDate)
                 {
                     _fieldDef.DefaultValue = "";
                 }
                 else
                 {
-                    _fieldDef.DefaultValue = d1.ToString(UdfFieldDef.UDF_TIME_FORMAT, usCulture);
+                    _fieldDef.DefaultValue = pickedTime.ToString(UdfFieldDef.UDF_TIME_FORMAT, usCulture);
                 }
             }
 
@@ -370,7 +370,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
         {
             // Dates use the same marker for now and the same empty-string rule for the minimum
             // picker date as times.
-            DateTime d1;
+            DateTime pickedDate;
 
             CultureInfo usCulture = new CultureInfo("en-US");
             string sqlFormat = UdfFieldDef.UDF_DATE_FORMAT;
@@ -385,8 +385,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
             }
             else
             {
-                d1 = dateTimePickerDefaultDate.Value;
-                if (d1 == PlatformValues.MicrosoftMinDate)
+                pickedDate = dateTimePickerDefaultDate.Value;
+                if (pickedDate == PlatformValues.MicrosoftMinDate)
                 {
                     _fieldDef.DefaultValue = "";
                 }
@@ -394,28 +394,28 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                 {
                     // The invariant-style US culture keeps the stored format independent of the
                     // user's locale.
-                    _fieldDef.DefaultValue = d1.ToString(sqlFormat, usCulture);
+                    _fieldDef.DefaultValue = pickedDate.ToString(sqlFormat, usCulture);
                 }
             }
 
-            d1 = dateTimePickerMinDate.Value;
-            if (d1 == PlatformValues.MicrosoftMinDate)
+            pickedDate = dateTimePickerMinDate.Value;
+            if (pickedDate == PlatformValues.MicrosoftMinDate)
             {
                 _fieldDef.MinValue = "";
             }
             else
             {
-                _fieldDef.MinValue = d1.ToString(sqlFormat, usCulture);
+                _fieldDef.MinValue = pickedDate.ToString(sqlFormat, usCulture);
             }
 
-            d1 = dateTimePickerMaxDate.Value;
-            if (d1 == PlatformValues.MicrosoftMinDate)
+            pickedDate = dateTimePickerMaxDate.Value;
+            if (pickedDate == PlatformValues.MicrosoftMinDate)
             {
                 _fieldDef.MaxValue = "";
             }
             else
             {
-                _fieldDef.MaxValue = d1.ToString(sqlFormat, usCulture);
+                _fieldDef.MaxValue = pickedDate.ToString(sqlFormat, usCulture);
             }
         }
 
@@ -428,7 +428,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
         {
             // Unlike dates, date-time values are converted to UTC before formatting, so the stored
             // strings are UTC while the pickers show local time.
-            DateTime d1;
+            DateTime pickedDateTime;
 
             CultureInfo usCulture = new CultureInfo("en-US");
             string sqlFormat = UdfFieldDef.UDF_DATE_TIME_FORMAT;
@@ -443,8 +443,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
             }
             else
             {
-                d1 = dateTimePickerDefaultDateTime.Value;
-                if (d1 == PlatformValues.MicrosoftMinDate)
+                pickedDateTime = dateTimePickerDefaultDateTime.Value;
+                if (pickedDateTime == PlatformValues.MicrosoftMinDate)
                 {
                     _fieldDef.DefaultValue = "";
                 }
@@ -452,28 +452,28 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                 {
                     // ToUniversalTime treats the picker value as local time; a value near the
                     // calendar edges can shift across a day boundary.
-                    _fieldDef.DefaultValue = d1.ToUniversalTime().ToString(sqlFormat, usCulture);
+                    _fieldDef.DefaultValue = pickedDateTime.ToUniversalTime().ToString(sqlFormat, usCulture);
                 }
             }
 
-            d1 = dateTimePickerMinDateTime.Value;
-            if (d1 == PlatformValues.MicrosoftMinDate)
+            pickedDateTime = dateTimePickerMinDateTime.Value;
+            if (pickedDateTime == PlatformValues.MicrosoftMinDate)
             {
                 _fieldDef.MinValue = "";
             }
             else
             {
-                _fieldDef.MinValue = d1.ToUniversalTime().ToString(sqlFormat, usCulture);
+                _fieldDef.MinValue = pickedDateTime.ToUniversalTime().ToString(sqlFormat, usCulture);
             }
 
-            d1 = dateTimePickerMaxDateTime.Value;
-            if (d1 == PlatformValues.MicrosoftMinDate)
+            pickedDateTime = dateTimePickerMaxDateTime.Value;
+            if (pickedDateTime == PlatformValues.MicrosoftMinDate)
             {
                 _fieldDef.MaxValue = "";
             }
             else
             {
-                _fieldDef.MaxValue = d1.ToUniversalTime().ToString(sqlFormat, usCulture);
+                _fieldDef.MaxValue = pickedDateTime.ToUniversalTime().ToString(sqlFormat, usCulture);
             }
         }
 
