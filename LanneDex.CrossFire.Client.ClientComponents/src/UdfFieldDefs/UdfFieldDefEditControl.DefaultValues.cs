@@ -181,7 +181,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 
 		private void InitializeDates()
 		{
-			// task 1179
 			dateTimePickerDefaultDate.Enter += DateTimePickerDefaultDate_Enter;
 
 			string dateFormat = Application.CurrentCulture.DateTimeFormat.ShortDatePattern;
@@ -193,7 +192,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 				// always in Gregorian calendar
 				dateTime = new DateTime(9998, 12, 31);
 				dateTimePickerMaxDate.Value = dateTime;
-				// task 1179
 				dateTime = PlatformValues.MicrosoftMinDate;
 				dateTimePickerDefaultDate.Value = dateTime;
 				dateTime = new DateTime(1753, 1, 2);
@@ -205,7 +203,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 				if (string.Equals(_fieldDef.DefaultValue, UdfFieldDef.UDF_NOW))
 				{
 					checkBoxNowDate.Checked = true;
-					// task 1179
 					dateTime = PlatformValues.MicrosoftMinDate;
 					// A single-space CustomFormat shows a blank picker.
 					// DateTimePickerDefaultDate_Enter tests for exactly " " to tell that no date
@@ -226,7 +223,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 					}
 					catch
 					{
-						// task 1179 in case of errors on parsing last result is shown - change to clear result
+						// In case of errors on parsing last result is shown - change to clear result
 						// so user can see that something went wrong
 						dateTimePickerDefaultDate.Format = DateTimePickerFormat.Custom;
 						dateTimePickerDefaultDate.CustomFormat = " ";
@@ -243,7 +240,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 				if (string.Equals(_fieldDef.DefaultValue, UdfFieldDef.UDF_NOW))
 				{
 					checkBoxNowDate.Checked = true;
-					// task 1179
 					dateTime = PlatformValues.MicrosoftMinDate;
 				}
 				else
@@ -301,7 +297,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 
 		private void DateTimePickerDefaultDate_Enter(object sender, EventArgs e)
 		{
-			// task 1179 - set current date on focus only for creating new udf,
+			// Set current date on focus only for creating new udf,
 			// if there was no date value set in MC before, otherwise leave everything unchanged
 			if (_fieldDef.State == ObjectState.New
 				&& !_isCreatedFromTemplate
@@ -338,7 +334,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 				// always in Gregorian calendar
 				dateTime = new DateTime(9998, 12, 31, 0, 0, 0);
 				dateTimePickerMaxDateTime.Value = dateTime;
-				// task 1179
 				dateTime = PlatformValues.MicrosoftMinDate;
 				dateTimePickerDefaultDateTime.Format = DateTimePickerFormat.Custom;
 				dateTimePickerDefaultDateTime.CustomFormat = " ";
@@ -354,7 +349,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 				if (string.Equals(_fieldDef.DefaultValue, UdfFieldDef.UDF_NOW))
 				{
 					checkBoxNowDateTime.Checked = true;
-					// task 1179
 					dateTime = PlatformValues.MicrosoftMinDate;
 				}
 				else
@@ -410,7 +404,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 
 		private void InitializeTimes()
 		{
-			// task 1179
 			dateTimePickerDefaultTime.Enter += DateTimePickerDefaultTime_Enter;
 
 			dateTimePickerDefaultTime.Format = DateTimePickerFormat.Custom;
@@ -422,7 +415,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 			if (_fieldDef.State == ObjectState.New && !_isCreatedFromTemplate)
 			{
 				dateTimePickerDefaultTime.Enabled = true;
-				// task 1179
 				date = new DateTime(1753, 1, 1, 0, 0, 0, DateTimeKind.Unspecified);
 				dateTimePickerDefaultTime.CustomFormat = " ";
 				dateTimePickerDefaultTime.Format = DateTimePickerFormat.Custom;
@@ -435,7 +427,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 				if (string.Equals(_fieldDef.DefaultValue, UdfFieldDef.UDF_NOW))
 				{
 					checkBoxNowTime.Checked = true;
-					// task 1179
 					date = new DateTime(1753, 1, 1, 0, 0, 0, DateTimeKind.Unspecified);
 					dateTimePickerDefaultTime.CustomFormat = " ";
 					dateTimePickerDefaultTime.Format = DateTimePickerFormat.Custom;
@@ -450,7 +441,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 					}
 					catch
 					{
-						// task 1179 in case of errors on parsing last result is shown - change to clear result
+						// In case of errors on parsing last result is shown - change to clear result
 						// so user can see that something went wrong
 						date = PlatformValues.MicrosoftMinDate;
 					}
@@ -462,7 +453,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 
 		private void DateTimePickerDefaultTime_Enter(object sender, EventArgs e)
 		{
-			// task 1179 - set current date on focus only for creating new udf,
+			// Set current date on focus only for creating new udf,
 			// if there was no date value set in MC before, otherwise leave everything unchanged
 			if (_fieldDef.State == ObjectState.New
 				&& !_isCreatedFromTemplate
