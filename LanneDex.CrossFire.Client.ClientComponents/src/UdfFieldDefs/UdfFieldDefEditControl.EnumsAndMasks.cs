@@ -398,7 +398,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 				// default must come from the test box.
 				maskedTextBoxTestMask.Mask = textBoxMask.Text;
 
-				// Enable default button even if there is no change in value to show that unique values can be used as per US 11935
+				// Enable default button even if there is no change in value to show that unique values can be used
 				if(_fieldDef.Uniqueness == UdfUniqueness.NotUnique)
 				{
 					buttonUseTestAsDefault.Enabled = true;
@@ -427,7 +427,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 			ComponentErrorProvider.SetError(maskedTextBoxTestMask, null);
 			if(!String.IsNullOrEmpty(textBoxMask.Text))
 			{
-				// US 11935
 				if(_fieldDef.Uniqueness == UdfUniqueness.NotUnique)
 				{
 					buttonUseTestAsDefault.Enabled = true;

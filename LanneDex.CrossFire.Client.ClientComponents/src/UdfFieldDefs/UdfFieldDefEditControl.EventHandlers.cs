@@ -96,7 +96,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
             {
                 comboFieldType.Enabled = false;
                 cboRelatedTable.Enabled = false;
-                //RPS371551 Fix part1
                 if(_fieldDef.Mandatory == UdfMandatory.MandatoryInSystem)
                 {
                     radioButtonMandatorySystem.Enabled = false;
@@ -115,12 +114,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                 }
             }
 
-            //Start RPS306144 Fix part 1
             if (!Utility.IsPartitionedSystem())
             {
                 SetMandatoryAndUnqiueRadButtons();
             }
-            //End RPS306144 Fix part 1
 
             textBoxCustomLabel.Text = _fieldDef.TransLateableLabels.GetLabel(_languageID);
 
@@ -321,7 +318,6 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
             {
                 return;
             }
-            // RPS130603 merged 
             if ((_fieldDef.State == ObjectState.Unchanged || _fieldDef.State == ObjectState.Modified) && tabControlUDF.SelectedIndex > 0)
             {
                 return;
@@ -616,7 +612,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                     // per-table limits on the unique choices.
                     this.EnableUniqueRadioButtons(true);
                     this.radNotUnique.Checked = true;
-                    //HA252163-Disable Unique and Mandatory for custom udfs of cardholder and visit group
+                    // Disable Unique and Mandatory for custom udfs of cardholder and visit group
                     const string ConstantAccessRequestCustomUDF = "AccessRequestCustomUDF";
                     // For these two tables, unique and mandatory are forced off and locked, and
                     // the mask tab is removed. For any other table the mask tab is put back, but

@@ -68,9 +68,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
         private bool _isCreatedFromTemplate;
         private Control _nameControl = null;
         private List<CultureInfo> _languageList = null;
-        private bool _maskError = false;   //  bug 40901
-        private bool _makeReadOnly = false; //  bug 47089: disable  editing of these UDFs for some time until all issues are addressed if there are any problems with earlier changes.
-        private bool _saving = false;       //bug 92875
+        private bool _maskError = false;
+        private bool _makeReadOnly = false; // Disable editing of these UDFs for some time until all issues are addressed if there are any problems with earlier changes.
+        private bool _saving = false;
         /// <summary>
         /// Index of the alphabetic entry in lists this control uses.
         /// </summary>
