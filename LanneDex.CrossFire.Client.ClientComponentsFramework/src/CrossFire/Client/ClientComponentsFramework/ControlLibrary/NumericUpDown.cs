@@ -650,7 +650,6 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             }
         }
 
-        //Bug 25098
         // Lowers the minimum to -1 so that properties with a range of -1..# can be edited,
         // and allows zero for user defined fields
         public void AdjustControl(PropertyDescriptor property)
@@ -661,7 +660,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                  (ControlIntegerRangeValidationAttribute)property.Attributes[typeof(ControlIntegerRangeValidationAttribute)];
             Minimum = -1;
                 
-            EnableCancel = true; // Bug 25098
+            EnableCancel = true;
 
             PersistentPropertyAttribute persistentProperty = (PersistentPropertyAttribute)
                 property.Attributes[typeof(PersistentPropertyAttribute)];
