@@ -25,10 +25,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["ObjectID"];
+                object value = this["ObjectID"];
                 // An unset or null key comes back as int.MinValue, not 0, so callers can tell
                 // "never stored" apart from a real zero.
-                return ((obj1 != null) ? ((int) obj1) : int.MinValue);
+                return ((value != null) ? ((int) value) : int.MinValue);
             }
         }
 
@@ -37,8 +37,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["Name"];
-                return ((obj1 != null) ? ((string) obj1) : "");
+                object value = this["Name"];
+                return ((value != null) ? ((string) value) : "");
             }
             set
             {
@@ -51,8 +51,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["Enabled"];
-                return ((obj1 != null) && ((bool) obj1));
+                object value = this["Enabled"];
+                return ((value != null) && ((bool) value));
             }
             set
             {
@@ -65,8 +65,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["LastModifiedByID"];
-                return ((obj1 != null) ? ((int) obj1) : int.MinValue);
+                object value = this["LastModifiedByID"];
+                return ((value != null) ? ((int) value) : int.MinValue);
             }
             set
             {
@@ -79,10 +79,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["LastModifiedTime"];
+                object value = this["LastModifiedTime"];
                 // When no time is stored, the getter returns DataServiceObject.MinDate rather than
                 // default(DateTime).
-                return ((obj1 != null) ? ((DateTime) obj1) : DataServiceObject.MinDate);
+                return ((value != null) ? ((DateTime) value) : DataServiceObject.MinDate);
             }
             set
             {
@@ -99,8 +99,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["PartitionID"];
-                return ((obj1 != null) ? ((int) obj1) : int.MinValue);
+                object value = this["PartitionID"];
+                return ((value != null) ? ((int) value) : int.MinValue);
             }
             set
             {
@@ -113,8 +113,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["GUID"];
-                return ((obj1 != null) ? ((Guid) obj1) : new Guid());
+                object value = this["GUID"];
+                return ((value != null) ? ((Guid) value) : new Guid());
             }
             set
             {
@@ -127,8 +127,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["Protected"];
-                return ((obj1 != null) && ((bool) obj1));
+                object value = this["Protected"];
+                return ((value != null) && ((bool) value));
             }
             set
             {
@@ -141,8 +141,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["StandardName"];
-                return ((obj1 != null) ? ((string) obj1) : "");
+                object value = this["StandardName"];
+                return ((value != null) ? ((string) value) : "");
             }
             set
             {
@@ -155,8 +155,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["DaylightName"];
-                return ((obj1 != null) ? ((string) obj1) : "");
+                object value = this["DaylightName"];
+                return ((value != null) ? ((string) value) : "");
             }
             set
             {
@@ -169,10 +169,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["Bias"];
+                object value = this["Bias"];
                 // Minutes to subtract from UTC to get local standard time. For example, 300 turns
                 // 12:00 UTC into 07:00 local.
-                return ((obj1 != null) ? ((int) obj1) : int.MinValue);
+                return ((value != null) ? ((int) value) : int.MinValue);
             }
             set
             {
@@ -185,10 +185,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["DaylightBias"];
+                object value = this["DaylightBias"];
                 // Extra minutes applied inside the daylight window on top of Bias. A typical value
                 // is -60, which moves local time one hour later.
-                return ((obj1 != null) ? ((int) obj1) : int.MinValue);
+                return ((value != null) ? ((int) value) : int.MinValue);
             }
             set
             {
@@ -201,8 +201,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["StandardBias"];
-                return ((obj1 != null) ? ((int) obj1) : int.MinValue);
+                object value = this["StandardBias"];
+                return ((value != null) ? ((int) value) : int.MinValue);
             }
             set
             {
@@ -215,8 +215,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["DaylightStartMonth"];
-                return ((obj1 != null) ? ((short) obj1) : short.MinValue);
+                object value = this["DaylightStartMonth"];
+                return ((value != null) ? ((short) value) : short.MinValue);
             }
             set
             {
@@ -229,8 +229,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["DaylightStartDayOfWeek"];
-                return ((obj1 != null) ? ((short) obj1) : short.MinValue);
+                object value = this["DaylightStartDayOfWeek"];
+                return ((value != null) ? ((short) value) : short.MinValue);
             }
             set
             {
@@ -247,8 +247,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["DaylightStartDay"];
-                return ((obj1 != null) ? ((short) obj1) : short.MinValue);
+                object value = this["DaylightStartDay"];
+                return ((value != null) ? ((short) value) : short.MinValue);
             }
             set
             {
@@ -261,8 +261,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["DaylightStartHour"];
-                return ((obj1 != null) ? ((short) obj1) : short.MinValue);
+                object value = this["DaylightStartHour"];
+                return ((value != null) ? ((short) value) : short.MinValue);
             }
             set
             {
@@ -275,8 +275,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["DaylightStartMinute"];
-                return ((obj1 != null) ? ((short) obj1) : short.MinValue);
+                object value = this["DaylightStartMinute"];
+                return ((value != null) ? ((short) value) : short.MinValue);
             }
             set
             {
@@ -289,8 +289,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["DaylightStartSecond"];
-                return ((obj1 != null) ? ((short) obj1) : short.MinValue);
+                object value = this["DaylightStartSecond"];
+                return ((value != null) ? ((short) value) : short.MinValue);
             }
             set
             {
@@ -303,8 +303,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["StandardStartMonth"];
-                return ((obj1 != null) ? ((short) obj1) : short.MinValue);
+                object value = this["StandardStartMonth"];
+                return ((value != null) ? ((short) value) : short.MinValue);
             }
             set
             {
@@ -317,8 +317,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["StandardStartDayOfWeek"];
-                return ((obj1 != null) ? ((short) obj1) : short.MinValue);
+                object value = this["StandardStartDayOfWeek"];
+                return ((value != null) ? ((short) value) : short.MinValue);
             }
             set
             {
@@ -335,8 +335,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["StandardStartDay"];
-                return ((obj1 != null) ? ((short) obj1) : short.MinValue);
+                object value = this["StandardStartDay"];
+                return ((value != null) ? ((short) value) : short.MinValue);
             }
             set
             {
@@ -349,8 +349,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["StandardStartHour"];
-                return ((obj1 != null) ? ((short) obj1) : short.MinValue);
+                object value = this["StandardStartHour"];
+                return ((value != null) ? ((short) value) : short.MinValue);
             }
             set
             {
@@ -363,8 +363,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["StandardStartMinute"];
-                return ((obj1 != null) ? ((short) obj1) : short.MinValue);
+                object value = this["StandardStartMinute"];
+                return ((value != null) ? ((short) value) : short.MinValue);
             }
             set
             {
@@ -377,8 +377,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["StandardStartSecond"];
-                return ((obj1 != null) ? ((short) obj1) : short.MinValue);
+                object value = this["StandardStartSecond"];
+                return ((value != null) ? ((short) value) : short.MinValue);
             }
             set
             {
@@ -391,8 +391,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["RegistryIndex"];
-                return ((obj1 != null) ? ((long) obj1) : long.MinValue);
+                object value = this["RegistryIndex"];
+                return ((value != null) ? ((long) value) : long.MinValue);
             }
             set
             {
@@ -405,8 +405,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["DefaultRecord"];
-                return ((obj1 != null) && ((bool) obj1));
+                object value = this["DefaultRecord"];
+                return ((value != null) && ((bool) value));
             }
             set
             {
@@ -419,8 +419,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["Template"];
-                return ((obj1 != null) && ((bool) obj1));
+                object value = this["Template"];
+                return ((value != null) && ((bool) value));
             }
             set
             {
@@ -433,9 +433,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             get
             {
-                object obj1 = this["Description"];
+                object value = this["Description"];
                 // There is no setter, so this value only ever comes from the store.
-                return ((obj1 != null) ? ((string) obj1) : "");
+                return ((value != null) ? ((string) value) : "");
             }
         }
 
@@ -465,25 +465,25 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             }
             // Start from the 1st of the rule's month at the rule's time of day, then move to the
             // first matching weekday.
-            DateTime time1 = new DateTime(year, this.DaylightStartMonth, 1, this.DaylightStartHour, this.DaylightStartMinute, this.DaylightStartSecond);
+            DateTime startDate = new DateTime(year, this.DaylightStartMonth, 1, this.DaylightStartHour, this.DaylightStartMinute, this.DaylightStartSecond);
             // This offset can be negative and land in the previous month. For example, March 1,
             // 2021 is a Monday, so the rule Sunday (0) gives -1 and lands on February 28.
-            time1 = time1.AddDays((double) ((int) (this.DaylightStartDayOfWeek - ((short) time1.DayOfWeek))));
-            if (time1.Month != this.DaylightStartMonth)
+            startDate = startDate.AddDays((double) ((int) (this.DaylightStartDayOfWeek - ((short) startDate.DayOfWeek))));
+            if (startDate.Month != this.DaylightStartMonth)
             {
                 // Step forward one week to get back into the month. In the March 2021 example,
                 // February 28 becomes March 7, the first Sunday.
-                time1 = time1.AddDays(7.0);
+                startDate = startDate.AddDays(7.0);
             }
             // Add the remaining whole weeks. With week 2, March 7 becomes March 14.
-            time1 = time1.AddDays((double) ((this.DaylightStartDay - 1) * 7));
-            if (time1.Month != this.DaylightStartMonth)
+            startDate = startDate.AddDays((double) ((this.DaylightStartDay - 1) * 7));
+            if (startDate.Month != this.DaylightStartMonth)
             {
                 // The week count ran past the month's end, so step back to the last matching
                 // weekday. For example, October 2021 with Sunday and week 5 ends on October 31.
-                time1 = time1.AddDays(-7.0);
+                startDate = startDate.AddDays(-7.0);
             }
-            return time1;
+            return startDate;
         }
 
         /// <summary>
@@ -500,18 +500,18 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             {
                 return DataServiceObject.MinDate;
             }
-            DateTime time1 = new DateTime(year, this.StandardStartMonth, 1, this.StandardStartHour, this.StandardStartMinute, this.StandardStartSecond);
-            time1 = time1.AddDays((double) ((int) (this.StandardStartDayOfWeek - ((short) time1.DayOfWeek))));
-            if (time1.Month != this.StandardStartMonth)
+            DateTime startDate = new DateTime(year, this.StandardStartMonth, 1, this.StandardStartHour, this.StandardStartMinute, this.StandardStartSecond);
+            startDate = startDate.AddDays((double) ((int) (this.StandardStartDayOfWeek - ((short) startDate.DayOfWeek))));
+            if (startDate.Month != this.StandardStartMonth)
             {
-                time1 = time1.AddDays(7.0);
+                startDate = startDate.AddDays(7.0);
             }
-            time1 = time1.AddDays((double) ((this.StandardStartDay - 1) * 7));
-            if (time1.Month != this.StandardStartMonth)
+            startDate = startDate.AddDays((double) ((this.StandardStartDay - 1) * 7));
+            if (startDate.Month != this.StandardStartMonth)
             {
-                time1 = time1.AddDays(-7.0);
+                startDate = startDate.AddDays(-7.0);
             }
-            return time1;
+            return startDate;
         }
 
         /// <summary>
@@ -522,37 +522,37 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         public DateTime Localize(DateTime dateTime)
         {
             // Bias is subtracted: a Bias of 300 gives -300 minutes, so 12:00 becomes 07:00.
-            int num1 = this.Bias * -1;
-            DateTime time1 = dateTime.AddMinutes((double) num1);
+            int offsetMinutes = this.Bias * -1;
+            DateTime localTime = dateTime.AddMinutes((double) offsetMinutes);
             if (this.ObservesDaylightSavings)
             {
-                DateTime time2 = this.StandardTimeStartDate(dateTime.Year);
-                DateTime time3 = this.DaylightSavingsStartDate(dateTime.Year);
+                DateTime standardStart = this.StandardTimeStartDate(dateTime.Year);
+                DateTime daylightStart = this.DaylightSavingsStartDate(dateTime.Year);
                 // When standard time starts earlier in the calendar year than daylight time, the
                 // daylight window crosses the new year. Moving the end one year forward keeps the
                 // window contiguous. For example, a start in October and an end in April become
                 // October to the following April. Times up to this year's end use the previous
                 // year's start instead.
-                if (time2 < time3)
+                if (standardStart < daylightStart)
                 {
-                    if (time1 <= time2)
+                    if (localTime <= standardStart)
                     {
-                        time3 = time3.AddYears(-1);
+                        daylightStart = daylightStart.AddYears(-1);
                     }
                     else
                     {
-                        time2 = time2.AddYears(1);
+                        standardStart = standardStart.AddYears(1);
                     }
                 }
                 // The window is compared against the time already shifted by Bias, because both
                 // start dates are local wall-clock values. Both ends of the window are inclusive.
-                if ((time1.CompareTo(time3) >= 0) && (time1.CompareTo(time2) <= 0))
+                if ((localTime.CompareTo(daylightStart) >= 0) && (localTime.CompareTo(standardStart) <= 0))
                 {
-                    num1 = this.DaylightBias * -1;
-                    time1 = time1.AddMinutes((double) num1);
+                    offsetMinutes = this.DaylightBias * -1;
+                    localTime = localTime.AddMinutes((double) offsetMinutes);
                 }
             }
-            return time1;
+            return localTime;
         }
 
         /// <summary>
@@ -567,31 +567,31 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             }
             // Rebuilds the value with Kind Utc. This keeps the wall-clock fields to the
             // millisecond and drops any finer ticks.
-            DateTime time1 = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, dateTime.Minute, dateTime.Second, dateTime.Millisecond, DateTimeKind.Utc);
+            DateTime utcTime = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, dateTime.Minute, dateTime.Second, dateTime.Millisecond, DateTimeKind.Utc);
             if (this.ObservesDaylightSavings)
             {
-                DateTime time2 = this.StandardTimeStartDate(dateTime.Year);
-                DateTime time3 = this.DaylightSavingsStartDate(dateTime.Year);
-                if (time2 < time3)
+                DateTime standardStart = this.StandardTimeStartDate(dateTime.Year);
+                DateTime daylightStart = this.DaylightSavingsStartDate(dateTime.Year);
+                if (standardStart < daylightStart)
                 {
-                    if (time1 <= time2)
+                    if (utcTime <= standardStart)
                     {
-                        time3 = time3.AddYears(-1);
+                        daylightStart = daylightStart.AddYears(-1);
                     }
                     else
                     {
-                        time2 = time2.AddYears(1);
+                        standardStart = standardStart.AddYears(1);
                     }
                 }
-                if ((time1.CompareTo(time3) >= 0) && (time1.CompareTo(time2) <= 0))
+                if ((utcTime.CompareTo(daylightStart) >= 0) && (utcTime.CompareTo(standardStart) <= 0))
                 {
                     // Inside the daylight window the daylight offset is removed first, and Bias is
                     // added afterwards. For example, with Bias 300 and DaylightBias -60, 08:00
                     // local becomes 08:00 - 60 + 300 minutes = 12:00 UTC.
-                    time1 = time1.AddMinutes((double) this.DaylightBias);
+                    utcTime = utcTime.AddMinutes((double) this.DaylightBias);
                 }
             }
-            return time1.AddMinutes((double) this.Bias);
+            return utcTime.AddMinutes((double) this.Bias);
         }
 
         public override string ToString()
@@ -609,157 +609,157 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             // Offsets are limited to plus or minus 86400.
             if ((this.Bias < -86400) || (this.Bias > 0x15180))
             {
-                DataServiceException exception1 = new DataServiceException();
-                exception1.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
-                exception1.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, -86400);
-                exception1.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x15180);
-                exception1.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.Bias);
-                exception1.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
-                throw exception1;
+                DataServiceException rangeError = new DataServiceException();
+                rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, -86400);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x15180);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.Bias);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
+                throw rangeError;
             }
             if ((this.DaylightBias < -86400) || (this.DaylightBias > 0x15180))
             {
-                DataServiceException exception2 = new DataServiceException();
-                exception2.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
-                exception2.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, -86400);
-                exception2.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x15180);
-                exception2.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.DaylightBias);
-                exception2.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
-                throw exception2;
+                DataServiceException rangeError = new DataServiceException();
+                rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, -86400);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x15180);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.DaylightBias);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
+                throw rangeError;
             }
             if ((this.StandardBias < -86400) || (this.StandardBias > 0x15180))
             {
-                DataServiceException exception3 = new DataServiceException();
-                exception3.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
-                exception3.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, -86400);
-                exception3.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x15180);
-                exception3.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.StandardBias);
-                exception3.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
-                throw exception3;
+                DataServiceException rangeError = new DataServiceException();
+                rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, -86400);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x15180);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.StandardBias);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
+                throw rangeError;
             }
             // Zero is accepted here because it means the zone has no daylight rule.
             if ((this.DaylightStartMonth < 0) || (this.DaylightStartMonth > 12))
             {
-                DataServiceException exception4 = new DataServiceException();
-                exception4.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
-                exception4.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
-                exception4.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 11);
-                exception4.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.DaylightStartMonth);
-                exception4.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
-                throw exception4;
+                DataServiceException rangeError = new DataServiceException();
+                rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 11);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.DaylightStartMonth);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
+                throw rangeError;
             }
             if ((this.DaylightStartDayOfWeek < ((short) 0)) || (this.DaylightStartDayOfWeek > 6))
             {
-                DataServiceException exception5 = new DataServiceException();
-                exception5.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
-                exception5.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
-                exception5.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 6);
-                exception5.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.DaylightStartDayOfWeek);
-                exception5.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
-                throw exception5;
+                DataServiceException rangeError = new DataServiceException();
+                rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 6);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.DaylightStartDayOfWeek);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
+                throw rangeError;
             }
             // Week numbers up to 31 pass this check. The start-date methods treat any value past
             // the month's end as the last occurrence.
             if ((this.DaylightStartDay < ((short) 0)) || (this.DaylightStartDay > 0x1f))
             {
-                DataServiceException exception6 = new DataServiceException();
-                exception6.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
-                exception6.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
-                exception6.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 30);
-                exception6.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.DaylightStartDay);
-                exception6.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
-                throw exception6;
+                DataServiceException rangeError = new DataServiceException();
+                rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 30);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.DaylightStartDay);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
+                throw rangeError;
             }
             // Hours run from 0 to 23, as new DateTime requires when the start date is built.
             if ((this.DaylightStartHour < 0) || (this.DaylightStartHour > 0x17))
             {
-                DataServiceException exception7 = new DataServiceException();
-                exception7.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
-                exception7.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
-                exception7.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x17);
-                exception7.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.DaylightStartHour);
-                exception7.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
-                throw exception7;
+                DataServiceException rangeError = new DataServiceException();
+                rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x17);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.DaylightStartHour);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
+                throw rangeError;
             }
             if ((this.DaylightStartMinute < 0) || (this.DaylightStartMinute > 0x3b))
             {
-                DataServiceException exception8 = new DataServiceException();
-                exception8.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
-                exception8.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
-                exception8.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x3b);
-                exception8.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.DaylightStartMinute);
-                exception8.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
-                throw exception8;
+                DataServiceException rangeError = new DataServiceException();
+                rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x3b);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.DaylightStartMinute);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
+                throw rangeError;
             }
             if ((this.DaylightStartSecond < 0) || (this.DaylightStartSecond > 0x3b))
             {
-                DataServiceException exception9 = new DataServiceException();
-                exception9.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
-                exception9.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
-                exception9.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x3b);
-                exception9.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.DaylightStartSecond);
-                exception9.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
-                throw exception9;
+                DataServiceException rangeError = new DataServiceException();
+                rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x3b);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.DaylightStartSecond);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
+                throw rangeError;
             }
             if ((this.StandardStartMonth < 0) || (this.StandardStartMonth > 12))
             {
-                DataServiceException exception10 = new DataServiceException();
-                exception10.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
-                exception10.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
-                exception10.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 11);
-                exception10.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.StandardStartMonth);
-                exception10.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
-                throw exception10;
+                DataServiceException rangeError = new DataServiceException();
+                rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 11);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.StandardStartMonth);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
+                throw rangeError;
             }
             if ((this.StandardStartDayOfWeek < ((short) 0)) || (this.StandardStartDayOfWeek > 6))
             {
-                DataServiceException exception11 = new DataServiceException();
-                exception11.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
-                exception11.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
-                exception11.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 6);
-                exception11.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.StandardStartDayOfWeek);
-                exception11.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
-                throw exception11;
+                DataServiceException rangeError = new DataServiceException();
+                rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 6);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.StandardStartDayOfWeek);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
+                throw rangeError;
             }
             if ((this.StandardStartDay < ((short) 0)) || (this.StandardStartDay > 0x1f))
             {
-                DataServiceException exception12 = new DataServiceException();
-                exception12.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
-                exception12.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
-                exception12.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 30);
-                exception12.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.StandardStartDay);
-                exception12.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
-                throw exception12;
+                DataServiceException rangeError = new DataServiceException();
+                rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 30);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.StandardStartDay);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
+                throw rangeError;
             }
             if ((this.StandardStartHour < 0) || (this.StandardStartHour > 0x17))
             {
-                DataServiceException exception13 = new DataServiceException();
-                exception13.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
-                exception13.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
-                exception13.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x17);
-                exception13.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.StandardStartHour);
-                exception13.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
-                throw exception13;
+                DataServiceException rangeError = new DataServiceException();
+                rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x17);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.StandardStartHour);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
+                throw rangeError;
             }
             if ((this.StandardStartMinute < 0) || (this.StandardStartMinute > 0x3b))
             {
-                DataServiceException exception14 = new DataServiceException();
-                exception14.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
-                exception14.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
-                exception14.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x3b);
-                exception14.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.StandardStartMinute);
-                exception14.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
-                throw exception14;
+                DataServiceException rangeError = new DataServiceException();
+                rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x3b);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.StandardStartMinute);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
+                throw rangeError;
             }
             if ((this.StandardStartSecond < 0) || (this.StandardStartSecond > 0x3b))
             {
-                DataServiceException exception15 = new DataServiceException();
-                exception15.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
-                exception15.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
-                exception15.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x3b);
-                exception15.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.StandardStartSecond);
-                exception15.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
-                throw exception15;
+                DataServiceException rangeError = new DataServiceException();
+                rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MinValue, 0);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.MaxValue, 0x3b);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.NewValue, this.StandardStartSecond);
+                rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
+                throw rangeError;
             }
             // The base class validation runs only after all of this record's fields have passed.
             base.Validate();
