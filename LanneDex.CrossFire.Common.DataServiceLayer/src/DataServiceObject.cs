@@ -75,7 +75,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             {
                 if (!(remoteValue.HasValue && remoteValue.Value == true))
                 {
-                    // #C18026 - strip out fields marked as InternalOnly.  This has to be done at
+                    // Strip out fields marked as InternalOnly.  This has to be done at
                     // persist time because it is possible to modify InternalOnly properties without restarting SA.
                     string[] internalProps = DataServiceObject.InternalOnlyProperties(TypeFullName);
                     // The list is read on every send, so calling AddInternalOnly takes effect on
@@ -102,10 +102,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             {
                 ChangedPropertyDictionary = null;
             }
-            // Part of cwwg1#7465 - the file report suppression.
-            // Partially reverted fix for cwwg1#8843. This code occasionally caused exceptions by attempting to remove Keys that did not exist.
+            // Part of the file report suppression.
+            // Partially reverted fix. This code occasionally caused exceptions by attempting to remove Keys that did not exist.
             // The code is kept since without it there are some performance issues in the client, however this code may need to be removed 
-            // to fix later issues for those affected by cwwg1#7465.
+            // to fix later issues for those affected by the file report suppression.
             else if (ChangedPropertyDictionary != null)
             {
                 // Keys are only collected during the foreach and removed in the loop after it.
@@ -115,13 +115,13 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 {
                     foreach (string key in ChangedPropertyDictionary.Keys)
                     {
-                        PropertyChangedEventArgs c1 = ChangedPropertyDictionary[key];
+                        PropertyChangedEventArgs changeArgs = ChangedPropertyDictionary[key];
                         // Null entries are queued for removal. The Contains check avoids queuing a
                         // name already added by the InternalOnly step.
-                        if (c1 == null && !removeKeys.Contains(key))
+                        if (changeArgs == null && !removeKeys.Contains(key))
                         {
                             //#TRICKYTRICK - The removeKeys for loop below removes from collection.  So we need 
-                            // to fix up the data first and make the keys and c1 object consistent once the 
+                            // to fix up the data first and make the keys and changeArgs object consistent once the 
                             // for loop is done.
                             removeKeys.Add(key);
                         }
@@ -1146,10 +1146,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             if (_cachePropertyNamesToUpdate != null)
             {
                 // Only do this if we have filled _cachePropertyNamesToUpdate object for this object instance.
-                ArrayList list = _cachePropertyNamesToUpdate[propertyName] as ArrayList;
-                if (list != null)
+                ArrayList dependentNames = _cachePropertyNamesToUpdate[propertyName] as ArrayList;
+                if (dependentNames != null)
                 {
-                    foreach (string prop in list)
+                    foreach (string prop in dependentNames)
                     {
                         if (this._objectData.ContainsKey(prop))
                         {
