@@ -190,22 +190,22 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
     /// </summary>
     private static string GetConflictObjectName(DbSyncConflict syncConflict, ApplyChangeFailedEnhancedEventArgs eventArgs, IDbConnection connection)
     {
-      string str = string.Empty;
+      string objectName = string.Empty;
       if (eventArgs != null)
       {
         if (!string.IsNullOrEmpty(eventArgs.ProxyConflictName))
-          str = eventArgs.ProxyConflictName;
-        if (string.IsNullOrEmpty(str) && eventArgs.ProxyObject != null)
-          str = SqlSynchronizationServices.GetNameFromProxyObject(eventArgs.ProxyObject, connection);
+          objectName = eventArgs.ProxyConflictName;
+        if (string.IsNullOrEmpty(objectName) && eventArgs.ProxyObject != null)
+          objectName = SqlSynchronizationServices.GetNameFromProxyObject(eventArgs.ProxyObject, connection);
       }
-      if (string.IsNullOrEmpty(str))
-        str = (string) (SqlSynchronizationServices.GetValueFromConflictRow("Name", syncConflict) ?? "Not Available");
-      return str;
+      if (string.IsNullOrEmpty(objectName))
+        objectName = (string) (SqlSynchronizationServices.GetValueFromConflictRow("Name", syncConflict) ?? "Not Available");
+      return objectName;
     }
 
     private static string GetNameFromProxyObject(ProxyConflictObject proxyConflictObject, IDbConnection connection)
     {
-      string str = string.Empty;
+      string name = string.Empty;
       Type type = TypeManager.Instance[proxyConflictObject.TypeName];
       if ((Type) null != type)
       {
@@ -227,12 +227,12 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
               sqlCommand.CommandType = CommandType.Text;
               sqlCommand.Parameters.AddWithValue("@objectID", (object) proxyConflictObject.ObjectID ?? DBNull.Value);
               string objectName = sqlCommand.ExecuteScalar() as string;
-              str = objectName;
+              name = objectName;
             }
           }
         }
       }
-      return str;
+      return name;
     }
 
     private static int GetConflictObjectID(DbSyncConflict syncConflict, ApplyChangeFailedEnhancedEventArgs eventArgs)
@@ -251,19 +251,19 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
     private static string GetConflictClassType(DbSyncConflict conflict, ApplyChangeFailedEnhancedEventArgs eventArgs)
     {
-      string str = string.Empty;
+      string classType = string.Empty;
       if (eventArgs != null && eventArgs.ProxyObject != null)
-        str = eventArgs.ProxyObject.TypeName;
-      if (string.IsNullOrEmpty(str))
+        classType = eventArgs.ProxyObject.TypeName;
+      if (string.IsNullOrEmpty(classType))
       {
         string output = string.Empty;
         string tableSchema = string.Empty;
-        str = (string) SqlSynchronizationServices.GetValueFromConflictRow("ClassType", conflict);
-        if (string.IsNullOrEmpty(str))
+        classType = (string) SqlSynchronizationServices.GetValueFromConflictRow("ClassType", conflict);
+        if (string.IsNullOrEmpty(classType))
         {
           // "Type Unknown" remains unless the schema and table name of a change table map to a
           // known type.
-          str = "Type Unknown";
+          classType = "Type Unknown";
           if (conflict.LocalChange != null)
             SqlSynchronizationServices.GetSchemaTableName(conflict.LocalChange, out tableSchema, out output);
           else if (conflict.RemoteChange != null)
@@ -272,11 +272,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
           {
             Type type = DataServiceEngine.Instance.FindTypeWithUDFTableName(output, tableSchema);
             if ((Type) null != type)
-              str = type.FullName;
+              classType = type.FullName;
           }
         }
       }
-      return str;
+      return classType;
     }
 
     private static void AutoDeleteConflicts()
@@ -290,11 +290,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         SynchronizationItem synchronizationItem = new SynchronizationItem(SqlScopeUtilities.GetFirstClassInfoHolder(contentScope));
         conflictSynchronizationItems.Add(synchronizationItem);
       }
-      foreach (string str in SqlSynchronizationServices.DownloadScopesWithProblems)
+      foreach (string scopeName in SqlSynchronizationServices.DownloadScopesWithProblems)
       {
-        if (!SqlSynchronizationServices.UpLoadScopesWithProblems.Contains(str))
+        if (!SqlSynchronizationServices.UpLoadScopesWithProblems.Contains(scopeName))
         {
-          SynchronizationScope contentScope = SqlSynchronizationServices.ScopeContents[str];
+          SynchronizationScope contentScope = SqlSynchronizationServices.ScopeContents[scopeName];
           SynchronizationItem synchronizationItem = new SynchronizationItem(SqlScopeUtilities.GetFirstClassInfoHolder(contentScope));
           conflictSynchronizationItems.Add(synchronizationItem);
         }
@@ -331,40 +331,40 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         {
           SynchronizationConflict synchronizationConflict = (object) dso as SynchronizationConflict;
           objectID = synchronizationConflict.ObjectID;
-          DateTime dateTime1 = DateTime.MinValue;
-          DateTime dateTime2;
-          if (SqlSynchronizationServices.SynchronizationDownTimesByScope.TryGetValue(synchronizationConflict.ConflictScopeName, out dateTime2))
-            dateTime1 = dateTime2;
+          DateTime cutoff = DateTime.MinValue;
+          DateTime recordedTime;
+          if (SqlSynchronizationServices.SynchronizationDownTimesByScope.TryGetValue(synchronizationConflict.ConflictScopeName, out recordedTime))
+            cutoff = recordedTime;
           SyncDirectionOrder result;
           if (Enum.TryParse<SyncDirectionOrder>(synchronizationConflict.CurrentDirection, out result))
           {
             if (result != SyncDirectionOrder.DownloadAndUpload)
             {
-              DateTime dateTime3 = DateTime.UtcNow;
-              if (SqlSynchronizationServices.SynchronizationUpTimesByScope.TryGetValue(synchronizationConflict.ConflictScopeName, out dateTime2))
-                dateTime3 = dateTime2;
+              DateTime upTime = DateTime.UtcNow;
+              if (SqlSynchronizationServices.SynchronizationUpTimesByScope.TryGetValue(synchronizationConflict.ConflictScopeName, out recordedTime))
+                upTime = recordedTime;
               // For UploadAndDownload the cutoff is the scope's up time even when it is later than
               // the down time; for other directions the earlier of the two wins. A scope with no
               // recorded up time uses the current time, so every conflict older than now is
               // removed.
               if (result == SyncDirectionOrder.UploadAndDownload)
-                dateTime1 = dateTime3;
-              else if (dateTime3 < dateTime1)
-                dateTime1 = dateTime3;
+                cutoff = upTime;
+              else if (upTime < cutoff)
+                cutoff = upTime;
             }
           }
           else
           {
             // Unlike the branch above, this indexer throws if the scope has no recorded up time,
             // which ends the whole cleanup pass.
-            DateTime dateTime3 = SqlSynchronizationServices.SynchronizationUpTimesByScope[synchronizationConflict.ConflictScopeName];
-            if (dateTime3 < dateTime1)
-              dateTime1 = dateTime3;
+            DateTime upTime = SqlSynchronizationServices.SynchronizationUpTimesByScope[synchronizationConflict.ConflictScopeName];
+            if (upTime < cutoff)
+              cutoff = upTime;
           }
           // A conflict is expired only when it was recorded strictly before the cutoff; with no
           // down time and a DownloadAndUpload direction the cutoff stays at DateTime.MinValue and
           // nothing is deleted.
-          if (synchronizationConflict.ConflictDateTime < dateTime1)
+          if (synchronizationConflict.ConflictDateTime < cutoff)
           {
             dso.MarkForDeletion = true;
             // The first marked row becomes the head of one persisted batch and every later row
@@ -391,15 +391,15 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
     public void SetAppServerConflictStatus()
     {
-      CoreApplicationServer as1 = ApplicationServerClient.Instance.ApplicationServer;
+      CoreApplicationServer appServer = ApplicationServerClient.Instance.ApplicationServer;
       // Stall state is reported only for a synchronizing server that is not in its restored state;
       // the state is saved only when it changes, so repeated calls do not write again.
-      if (!as1.IsSynchronizing || as1.IsSynchronizingRestored)
+      if (!appServer.IsSynchronizing || appServer.IsSynchronizingRestored)
         return;
       ApplicationServerSynchronizationState serverSynchronizationState = SqlSynchronizationServices.DownloadScopesWithProblems.Count > 0 || SqlSynchronizationServices.UpLoadScopesWithProblems.Count > 0 ? ApplicationServerSynchronizationState.InSyncupStallingPlease : ApplicationServerSynchronizationState.FullyStartedUp;
-      if (serverSynchronizationState == as1.SynchronizationState)
+      if (serverSynchronizationState == appServer.SynchronizationState)
         return;
-      CoreApplicationServer.SaveSynchronizationState(as1, serverSynchronizationState);
+      CoreApplicationServer.SaveSynchronizationState(appServer, serverSynchronizationState);
     }
 
     private static void InsertConflictIfUnique(SynchronizationConflict conflict)
@@ -440,15 +440,15 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
       // A loop is assumed when the rows now in conflict match, by primary key, the rows kept from
       // the previous conflict; Continue then stops the retry and the stored rows are cleared so
       // the next conflict starts fresh.
-      bool flag = SqlSynchronizationServices.ConflictRowsAreIdentical(SqlSynchronizationServices._rowsLastInConflict, conflictRows, e.Transaction);
-      if (flag)
+      bool isLoop = SqlSynchronizationServices.ConflictRowsAreIdentical(SqlSynchronizationServices._rowsLastInConflict, conflictRows, e.Transaction);
+      if (isLoop)
       {
         e.Action = ApplyAction.Continue;
         SqlSynchronizationServices._rowsLastInConflict = null;
         if (SqlSynchronizationServices.SyncOperationTraceSwitch.TraceInfo)
           Trace.WriteLine("Detected and aborted Conflict Resolution Infinite Loop");
       }
-      return flag;
+      return isLoop;
     }
 
     private static bool ConflictRowsAreIdentical(DataRowCollection sourceRows, DataRowCollection checkRows, IDbTransaction transaction)
@@ -557,10 +557,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
       }
       else
       {
-        string output1;
-        string output2;
-        SqlSynchronizationServices.GetSchemaTableName(row.Table, out output1, out output2);
-        type = DataServiceEngine.Instance.FindTypeWithUDFTableName(output2, output1);
+        string schemaName;
+        string tableName;
+        SqlSynchronizationServices.GetSchemaTableName(row.Table, out schemaName, out tableName);
+        type = DataServiceEngine.Instance.FindTypeWithUDFTableName(tableName, schemaName);
       }
       // If no type was found from ClassType or the table name, the full row is read from the table
       // by ObjectID inside the sync transaction, copied into the matching columns, and ClassType
@@ -575,14 +575,14 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
           return (ClassInfoHolder) null;
         StringBuilder sqlCommand = new StringBuilder("select *");
         sqlCommand.AppendFormat(" from {0} with (readuncommitted) where ObjectID=@objectID", (object)row.Table.TableName);
-        using (SqlCommand sqlCommand1 = new SqlCommand())
+        using (SqlCommand selectCommand = new SqlCommand())
         {
-          sqlCommand1.Connection = transaction.Connection as SqlConnection;
-          sqlCommand1.Transaction = transaction as SqlTransaction;
-          sqlCommand1.CommandText = sqlCommand.ToString();
-          sqlCommand1.CommandType = CommandType.Text;
-          sqlCommand1.Parameters.AddWithValue("@objectID", (int) intObjectId);
-          using (SqlDataReader sqlDataReader = sqlCommand1.ExecuteReader())
+          selectCommand.Connection = transaction.Connection as SqlConnection;
+          selectCommand.Transaction = transaction as SqlTransaction;
+          selectCommand.CommandText = sqlCommand.ToString();
+          selectCommand.CommandType = CommandType.Text;
+          selectCommand.Parameters.AddWithValue("@objectID", (int) intObjectId);
+          using (SqlDataReader sqlDataReader = selectCommand.ExecuteReader())
           {
             if (!sqlDataReader.Read())
               return (ClassInfoHolder) null;
