@@ -45,8 +45,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
         {
             // Enum.Parse throws on a code that is not a JournalLogStateCode name or number, so
             // callers must pass valid codes.
-            int num = Convert.ToInt32(Enum.Parse(typeof(JournalLogStateCode), stateCode), System.Globalization.CultureInfo.InvariantCulture);
-            JournalLogStateCode journalLogStateCode = (JournalLogStateCode)num;
+            int stateValue = Convert.ToInt32(Enum.Parse(typeof(JournalLogStateCode), stateCode), System.Globalization.CultureInfo.InvariantCulture);
+            JournalLogStateCode journalLogStateCode = (JournalLogStateCode)stateValue;
             System.Drawing.IconConverter iconConverter = new System.Drawing.IconConverter();
             if (journalLogStateCode == CrossFire.Common.Shared.JournalLogStateCode.Reject)
             {

@@ -698,39 +698,39 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
 
             // Readers attached through star coupler boards, which sit on add-on boards, have their
             // rows in the reader grid disabled.
-            foreach (var cItem1 in _controller.Container)
+            foreach (var controllerChild in _controller.Container)
             {
-                if (cItem1 is ApcAddOnBoard)
+                if (controllerChild is ApcAddOnBoard)
                 {
-                    ApcAddOnBoard board = cItem1 as ApcAddOnBoard;
+                    ApcAddOnBoard board = controllerChild as ApcAddOnBoard;
 
-                    foreach (var cItem2 in board.Container)
+                    foreach (var boardChild in board.Container)
                     {
-                        if (cItem2 is ApcStarCouplerStar)
+                        if (boardChild is ApcStarCouplerStar)
                         {
-                            ApcStarCouplerStar starboard = cItem2 as ApcStarCouplerStar;
+                            ApcStarCouplerStar starboard = boardChild as ApcStarCouplerStar;
 
-                            foreach (var cItem3 in starboard.Container)
+                            foreach (var couplerChild in starboard.Container)
                             {
-                                ApcUtilities.CheckReaderAndDisableDataGridViewRow(cItem3, dataGridViewReaders);
+                                ApcUtilities.CheckReaderAndDisableDataGridViewRow(couplerChild, dataGridViewReaders);
                             }
                         }
-                        else if (cItem2 is ApcStarCouplerMiniStar)
+                        else if (boardChild is ApcStarCouplerMiniStar)
                         {
-                            ApcStarCouplerMiniStar miniboard = cItem2 as ApcStarCouplerMiniStar;
+                            ApcStarCouplerMiniStar miniboard = boardChild as ApcStarCouplerMiniStar;
 
-                            foreach (var cItem3 in miniboard.Container)
+                            foreach (var couplerChild in miniboard.Container)
                             {
-                                ApcUtilities.CheckReaderAndDisableDataGridViewRow(cItem3, dataGridViewReaders);
+                                ApcUtilities.CheckReaderAndDisableDataGridViewRow(couplerChild, dataGridViewReaders);
                             }
                         }
-                        else if (cItem2 is ApcStarCouplerWPSC)
+                        else if (boardChild is ApcStarCouplerWPSC)
                         {
-                            ApcStarCouplerWPSC wpscboard = cItem2 as ApcStarCouplerWPSC;
+                            ApcStarCouplerWPSC wpscboard = boardChild as ApcStarCouplerWPSC;
 
-                            foreach (var cItem3 in wpscboard.Container)
+                            foreach (var couplerChild in wpscboard.Container)
                             {
-                                ApcUtilities.CheckReaderAndDisableDataGridViewRow(cItem3, dataGridViewReaders);
+                                ApcUtilities.CheckReaderAndDisableDataGridViewRow(couplerChild, dataGridViewReaders);
                             }
                         }
                     }

@@ -460,7 +460,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
         {
             tabPageInputs.Enter += DataGridViewPage_Enter;
             dataGridViewPanelStatusInputs.GridType = typeof(ApcInput);
-            //SCR #537527 - For AddOnBoards with special numbered inputs
+            // For AddOnBoards with special numbered inputs
             InitBoardDataGridView(dataGridViewPanelStatusInputs, 2, true, true, 1);
             // The status input grids number their inputs in a special way, so they use a different
             // row-added handler from the regular grids.
@@ -477,7 +477,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
         {
             tabPageInputsL.Enter += DataGridViewPage_Enter;
             dataGridViewPanelStatusInputsL.GridType = typeof(ApcInput);
-            //SCR #537527 - For AddOnBoards with special numbered inputs
+            // For AddOnBoards with special numbered inputs
             InitBoardDataGridView(dataGridViewPanelStatusInputsL, 2, true, true, 1);
             dataGridViewPanelStatusInputsL.RowsAdded += dataGridViewSpecialInputs_RowsAdded;
             dataGridViewPanelStatusInputsL.CellContentClick += ApcUtilities.dataGridView_CellContentClick;

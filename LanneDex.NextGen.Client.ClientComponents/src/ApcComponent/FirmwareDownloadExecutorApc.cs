@@ -307,15 +307,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                 // but the current object is still processed after this loop.
                 if (_workerThread.CancellationPending)
                 {
-                    foreach (ObjectKey objectKey1 in _component.DataObjectKeys)
+                    foreach (ObjectKey selectedKey in _component.DataObjectKeys)
                     {
                         Application.DoEvents();
 
-                        ApcController apc1 = ClientServerConnection.Instance.FindObject(objectKey1) as ApcController;
-                        if (apc1 != null)
+                        ApcController selectedApc = ClientServerConnection.Instance.FindObject(selectedKey) as ApcController;
+                        if (selectedApc != null)
                         {
-                            apc1.DownloadFirmware = DownloadFirmwareRequest.Unknown;
-                            ServerResult res = ClientServerConnection.Instance.PersistObject(apc1, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
+                            selectedApc.DownloadFirmware = DownloadFirmwareRequest.Unknown;
+                            ServerResult res = ClientServerConnection.Instance.PersistObject(selectedApc, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
                             HandleServerResult(res, i);
                             if ((i & 0xF) == 0)
                             {
@@ -341,8 +341,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                         _workerThread.ReportProgress(i, string.Format(CultureInfo.CurrentCulture, Properties.Resources.UpdatingFirmware, apc.Name));
                         apc.DownloadFirmware = DownloadFirmwareRequest.E_ApcDF_OLDDownload;
                         apc.NewFirmwareVersion = _fileName;
-                        ServerResult res1 = ClientServerConnection.Instance.PersistObject(apc, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
-                        HandleServerResult(res1, i);
+                        ServerResult downloadResult = ClientServerConnection.Instance.PersistObject(apc, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
+                        HandleServerResult(downloadResult, i);
                         if ((i & 0xF) == 0)
                         {
                             System.Threading.Thread.Sleep(50); // check if application does not look hung
