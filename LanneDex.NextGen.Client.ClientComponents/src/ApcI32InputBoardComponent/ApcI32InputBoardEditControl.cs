@@ -136,7 +136,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI32InputBoardComponent
         /// </summary>
         private static void ResetNameColumn( DataGridView dataGridView, string strName )
         {
-            // Re-initialize (IN-26229)
+            // Re-initialize
             for (int i = 0; i < dataGridView.Rows.Count; i++)
             {
                 DataGridViewRow row = dataGridView.Rows[i];
@@ -181,7 +181,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI32InputBoardComponent
             }
         }
 
-        // Fix for IN-18852 Started
         private void ApcI32InputBoardEditControl_Load( object sender, EventArgs e )
         {
             // The name and enabled controls belong to the hosting form, not to this control, so
@@ -290,9 +289,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI32InputBoardComponent
                 this.tabControl1.TabPages.Remove( Group );
             }
         }
-        // Fix for IN-18852 Ended
 
-        // IN-26229 Started
         private void ApcBoardNameChanged( object sender, EventArgs e )
         {
             string strBoardName = nameTextBox.Text;
@@ -302,9 +299,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI32InputBoardComponent
             ResetNameColumn( this.dataGridViewInputs2, strBoardName );
 
         }
-        // IN-26229 Ended
 
-        // IN_19749 Started
         private void DataGridViewPage_Enter( object sender, EventArgs e )
         {
             TabPage tabPage = sender as TabPage;
@@ -345,7 +340,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI32InputBoardComponent
                 }
             }
         }
-        // IN_19749 Ended
 
         private const string TRACESWITCH = "ApcI32InputBoardComponent";
         private static TraceSwitch _traceSwitch =

@@ -95,7 +95,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 // through to the common image check.
                 try
                 {
-                    // CASE 138918 Add the check for image state different from -1 using try - catch
+                    // Add the check for image state different from -1 using try - catch
                     DoorMonitorState doorMonitorState = (DoorMonitorState)stateEnumValue;
 
                     if (doorMonitorState == DoorMonitorState.Forced)
@@ -144,7 +144,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 {
                 }
 
-                // CASE 138918 add this condition
                 try
                 {
                     // The same integer is read again as a common image state, so the invalid and

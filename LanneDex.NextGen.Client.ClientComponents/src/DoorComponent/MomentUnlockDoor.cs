@@ -86,7 +86,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
                             // The door is cached for the next visibility check of this component.
                             ClientComponent.Tag = new object[] { door, objectKey };
-                            // CASE 144858: Moment Unlock Button is visible even for Enable from the Client:
+                            // Moment Unlock Button is visible even for Enable from the Client:
                             // we must control the enability of the controller
                             if (objectKey.ClassType.IsSubclassOf(typeof(CC8xDoor)) && (door as CC8xDoor).UnlockTime == 0)
                             {
