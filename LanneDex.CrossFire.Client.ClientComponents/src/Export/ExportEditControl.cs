@@ -410,10 +410,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
           string invalidExportProperty = _dataObject.GetInvalidProperties(ref noAccessProperties);
           if (invalidExportProperty != null)
           {
-              string t2 = Resources.InvalidFieldsInExport;
-              string msg2 = string.Format(t2, invalidExportProperty);
+              string invalidFieldsFormat = Resources.InvalidFieldsInExport;
+              string invalidFieldsMessage = string.Format(invalidFieldsFormat, invalidExportProperty);
 
-              MessageBox.Show(msg2, Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+              MessageBox.Show(invalidFieldsMessage, Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
           }
 
           // noAccessProperties is only safe to read here if GetInvalidProperties always assigns it
@@ -421,9 +421,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
           if (noAccessProperties.Length>0)
           {
 
-              string t3 = Resources.NoAccessFieldsInExport;
-              string msg3 = string.Format(t3, noAccessProperties);
-              MessageBox.Show(msg3, Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+              string noAccessFormat = Resources.NoAccessFieldsInExport;
+              string noAccessMessage = string.Format(noAccessFormat, noAccessProperties);
+              MessageBox.Show(noAccessMessage, Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
               // Setting this flag makes the Load handler close the hosting form with
               // DialogResult.Ignore.
               _dontDisplay = true;
