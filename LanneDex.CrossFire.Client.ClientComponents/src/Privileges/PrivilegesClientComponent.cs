@@ -323,14 +323,14 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 								// persist it
 								if (clientsRemoved.Count > 0)
 								{
-									ServerResult result1 = ClientServerConnection.Instance.PersistObject(currentPrivItem, ClientComponentsManager.TheCurrentOperator);
-									if (result1.Fault != null)
+									ServerResult persistResult = ClientServerConnection.Instance.PersistObject(currentPrivItem, ClientComponentsManager.TheCurrentOperator);
+									if (persistResult.Fault != null)
 									{
 										string errorMsg = string.Format(
 										Resources.ErrorRemovingClients,
 										currentPrivItem.Name);
 										TreeNode badSibling = errorDialog.AddError(errorMsg, null);
-										string reason = result1.Fault.ToString();
+										string reason = persistResult.Fault.ToString();
 										badSibling.Nodes.Add(reason);
 										errorsFound = true;
 									}
@@ -567,14 +567,14 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 								// "nothing to do" message.
 								if (clientsAdded.Count > 0)
 								{
-									ServerResult result1 = ClientServerConnection.Instance.PersistObject(currentPrivItem, ClientComponentsManager.TheCurrentOperator);
-									if (result1.Fault != null)
+									ServerResult persistResult = ClientServerConnection.Instance.PersistObject(currentPrivItem, ClientComponentsManager.TheCurrentOperator);
+									if (persistResult.Fault != null)
 									{
 										string errorMsg = string.Format(
 										Resources.ErrorAddingClients,
 										currentPrivItem.Name);
 										TreeNode badSibling = errorDialog.AddError(errorMsg, null);
-										string reason = result1.Fault.ToString();
+										string reason = persistResult.Fault.ToString();
 										badSibling.Nodes.Add(reason);
 										errorsFound = true;
 									}

@@ -490,7 +490,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 
                                     try
                                     {
-                                        ServerResult result1 = ClientServerConnection.Instance.PersistObject(newManualAction, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
+                                        ServerResult persistResult = ClientServerConnection.Instance.PersistObject(newManualAction, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
 
                                         // Valid scenarios:
                                         // 1) result.Fault IS NOT null and result.OperationResult is null
@@ -500,25 +500,25 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                         // If there is some fault, then it is considered error
                                         // independently of the result.OperationResult is null or not.
 
-                                        if (result1 != null && result1.Fault != null)
+                                        if (persistResult != null && persistResult.Fault != null)
                                         {
                                             _multipleErrorDialog.Text = Resources.ManualActionError;
                                             error = true;
 
                                             // The fault's full text is preferred, with its Message
                                             // used only when the text is empty.
-                                            if (String.IsNullOrEmpty(result1.Fault.ToString()) == false)
+                                            if (String.IsNullOrEmpty(persistResult.Fault.ToString()) == false)
                                             {
-                                                var fault = result1.Fault.ToString();
+                                                var fault = persistResult.Fault.ToString();
                                                 _multipleErrorDialog.AddError(index, name, fault);
                                                 if (_trace.TraceError)
                                                 {
                                                     Trace.WriteLine(fault);
                                                 }
                                             }
-                                            else if (result1.Fault.Message != null)
+                                            else if (persistResult.Fault.Message != null)
                                             {
-                                                var fault = String.Format(CultureInfo.CurrentCulture, result1.Fault.Message);
+                                                var fault = String.Format(CultureInfo.CurrentCulture, persistResult.Fault.Message);
                                                 _multipleErrorDialog.AddError(index, name, fault);
                                                 if (_trace.TraceError)
                                                 {
@@ -532,12 +532,12 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                         // Collect the object keys of the newly created manual actions in case
                                         // the operator wants to open them from the Manual Action Queries that are created
                                         // when the object keys are sent along to the Events Timeline.
-                                        if (result1 != null && result1.OperationResult != null)
+                                        if (persistResult != null && persistResult.OperationResult != null)
                                         {
                                             // OperationResult is expected to be an ObjectKey; the
                                             // first key value is collected as the new record's
                                             // integer ID.
-                                            ObjectKey okey = (ObjectKey)result1.OperationResult;
+                                            ObjectKey okey = (ObjectKey)persistResult.OperationResult;
                                             if (okey != null)
                                             {
                                                 objectKeys.Add((int)((Object[])okey.Values)[0]);
