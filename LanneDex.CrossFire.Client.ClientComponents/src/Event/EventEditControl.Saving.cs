@@ -305,10 +305,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                     }
                 }
 
-                var index3 = _dataObject.Container.Count - 1;
+                var lastIndex = _dataObject.Container.Count - 1;
                 // Links are removed from the last index down so that each removal does not shift
                 // the positions of indexes not yet visited.
-                for (int index = index3; index >= 0; index--)
+                for (int index = lastIndex; index >= 0; index--)
                 {
                     if (indexes.Contains(index))
                     {
@@ -374,9 +374,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
 
                             var collection = DataUtilities.Downcast<IDataServiceCollection>(ClientServerConnection.Instance.FindCollection(typeof(GroupMember), criteria, parameters));
 
-                            foreach (IDataServiceObject dso2 in collection)
+                            foreach (IDataServiceObject memberObject in collection)
                             {
-                                var groupMember = dso2 as GroupMember;
+                                var groupMember = memberObject as GroupMember;
 
                                 // If this event is a member of the target event group, the action
                                 // would trigger itself again.
