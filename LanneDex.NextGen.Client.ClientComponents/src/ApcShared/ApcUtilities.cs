@@ -592,9 +592,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcShared
                     LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox gB = c as LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.GroupBox;
                     if (gB != null)
                     {
-                        foreach (Control c1 in gB.Controls)
+                        foreach (Control groupBoxChild in gB.Controls)
                         {
-                            DataGridView grid = c1 as DataGridView;
+                            DataGridView grid = groupBoxChild as DataGridView;
                             if (grid != null)
                             {
                                 if (grid.Rows.Count > 0)

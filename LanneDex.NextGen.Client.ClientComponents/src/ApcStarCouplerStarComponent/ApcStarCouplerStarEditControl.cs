@@ -372,10 +372,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcStarCouplerStarComponent
                     System.Windows.Forms.GroupBox groupBox = control as System.Windows.Forms.GroupBox;
                     if (null != groupBox)
                     {
-                        foreach (Control control1 in groupBox.Controls)
+                        foreach (Control groupBoxChild in groupBox.Controls)
                         {
                             LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView dataGridView =
-                                control1 as LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView;
+                                groupBoxChild as LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView;
                             if (null != dataGridView)
                             {
                                 // Empty grids are skipped, because Rows[0] would throw on them.

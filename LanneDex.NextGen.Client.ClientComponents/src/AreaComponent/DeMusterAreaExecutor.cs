@@ -255,8 +255,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                         // run after 10:01.
                         if ((Now.Subtract(cutoffDuration) > LastModifiedTime))
                         {
-                            DialogResult result2 = MessageBox.Show(Resources.DemusterAreaQuestion, Resources.DemusterAreaConfirmation, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, CultureInfo.CurrentCulture.TextInfo.IsRightToLeft ? MessageBoxOptions.RtlReading : 0 );
-                            if (result2 == DialogResult.OK)
+                            DialogResult confirmation = MessageBox.Show(Resources.DemusterAreaQuestion, Resources.DemusterAreaConfirmation, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, CultureInfo.CurrentCulture.TextInfo.IsRightToLeft ? MessageBoxOptions.RtlReading : 0 );
+                            if (confirmation == DialogResult.OK)
                             {
                                 ObjectKey InternalCCureSystemVariablesId = new ObjectKey(typeof(InternalCCureSystemVariables), 10);
                                 ClientServerConnection.Instance.RegisterObjectKeyClientCallback(typeof(ObjectChangedEventArgs), InternalCCureSystemVariablesId, ContextEventHandler.Attach(new EventHandler(SysVarDemusterAreaChanging)));

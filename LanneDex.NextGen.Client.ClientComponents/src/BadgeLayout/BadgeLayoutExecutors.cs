@@ -304,7 +304,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.BadgeLayout
                         // the cost grows with the image count times the number of badges.
                         DataServiceCollection dsImageCollection = (DataServiceCollection)ClientServerConnection.Instance.FindCollection(
                             typeof(BadgeObjectData), null);
-                        BadgeObjectData image1 = null;
+                        BadgeObjectData badgeData = null;
 
                         if (dsImageCollection != null)
                         {
@@ -312,13 +312,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.BadgeLayout
 
                             foreach (IDataServiceObject objImages in dsImageCollection)
                             {
-                                image1 = (BadgeObjectData)objImages;
+                                badgeData = (BadgeObjectData)objImages;
 
-                                if (image1 != null)
+                                if (badgeData != null)
                                 {
                                     // Matching ignores case: "Bg.JPG" and "BG.jpg" count as the
                                     // same image.
-                                    string sBGImgPath = image1.BGImagePath.ToUpper();
+                                    string sBGImgPath = badgeData.BGImagePath.ToUpper();
 
                                     if (string.Compare(sBGImgPath, sDeletedImageName.ToUpper()) == 0)
                                     {

@@ -2537,9 +2537,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
                     {
                         // Create new objcts for every row
                         newRow.Cells[FieldLengthColumnIndex].Value = "6";
-                        int ext2 = int.Parse((string)newRow.Cells[FieldStartColumnIndex].Value, CultureInfo.CurrentCulture);
-                        ext2 = ext2 + 6;
-                        newRow.Cells[FieldEndColumnIndex].Value = string.Format(CultureInfo.CurrentCulture, @"{0}", ext2);
+                        int fieldEnd = int.Parse((string)newRow.Cells[FieldStartColumnIndex].Value, CultureInfo.CurrentCulture);
+                        fieldEnd = fieldEnd + 6;
+                        newRow.Cells[FieldEndColumnIndex].Value = string.Format(CultureInfo.CurrentCulture, @"{0}", fieldEnd);
                         field.FieldLength = 6;
                         this.ValidateFieldEnd();
                     }
