@@ -1120,12 +1120,12 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
             ServerResult serverresult = ClientServerConnection.Instance.ServiceRequest(typeof(IEventServer).FullName, "GetCauseList", new object[] { ((IDataServiceObject)eventObject).ObjectKey, "ActiveStatus" });
             int _causelistcount = 0;
 
-            ICollection<CauseListItem> array = serverresult.OperationResult as ICollection<CauseListItem>;
-            if (array != null)
+            ICollection<CauseListItem> causeList = serverresult.OperationResult as ICollection<CauseListItem>;
+            if (causeList != null)
             {
                 // The cause count excludes one entry when the event is enabled and is zero when it
                 // is disabled. For example, an enabled event with 3 active causes counts as 2.
-                _causelistcount = eventObject.Enabled ? array.Count - 1 : 0;
+                _causelistcount = eventObject.Enabled ? causeList.Count - 1 : 0;
             }
 
             // Acknowledgement is offered only for an active event that requires one and is not
@@ -1241,11 +1241,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
                         }
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception iconException)
                 {
                     if (_traceSwitch.TraceError)
                     {
-                        Trace.WriteLine(string.Format(System.Globalization.CultureInfo.CurrentCulture, "Could not retrieve an icon for this state or the details executor threw an exception. {0}", ex2.Message));
+                        Trace.WriteLine(string.Format(System.Globalization.CultureInfo.CurrentCulture, "Could not retrieve an icon for this state or the details executor threw an exception. {0}", iconException.Message));
                     }
                 }
                 finally
