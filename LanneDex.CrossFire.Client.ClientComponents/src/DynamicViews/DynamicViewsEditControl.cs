@@ -257,14 +257,14 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                     {
                         Type tableType = TypeManager.Instance[dd.MainTable];
                         ResourceManager resourceManager = new ResourceManager(tableType.Namespace + ".Properties.Resources", tableType.Assembly);
-                        string str = CoreUtilities.GetTranslatedStringFromResourceId(resourceManager, sc.Tag);
+                        string translatedColumnName = CoreUtilities.GetTranslatedStringFromResourceId(resourceManager, sc.Tag);
                         if (numOfInvalidCols++ == 0)
                         {
-                            invalidColumns = str;
+                            invalidColumns = translatedColumnName;
                         }
                         else
                         {
-                            invalidColumns = string.Format("{0},  {1}", invalidColumns, str);
+                            invalidColumns = string.Format("{0},  {1}", invalidColumns, translatedColumnName);
                         }
                     }
                 }
