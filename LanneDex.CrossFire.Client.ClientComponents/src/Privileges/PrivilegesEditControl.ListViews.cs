@@ -331,12 +331,12 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 
         private void UpdatePartitionCount()
         {
-            var str = listViewPartitions.Items.Count.ToString(CultureInfo.CurrentCulture.NumberFormat);
+            var countText = listViewPartitions.Items.Count.ToString(CultureInfo.CurrentCulture.NumberFormat);
             var label = toolStripLabelPartitionCount.Text;
             // The label keeps its text up to and including the last colon and the count is
             // appended, so "Partitions: 3" becomes "Partitions:  5".
             label = label.Substring(0, label.LastIndexOf(':') + 1);
-            label = string.Format("{0}  {1}", label, str);
+            label = string.Format("{0}  {1}", label, countText);
             toolStripLabelPartitionCount.Text = label;
         }
 
@@ -344,11 +344,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
         {
             try
             {
-                var str = listViewExceptionObjects.Items.Count.ToString(CultureInfo.CurrentCulture.NumberFormat);
+                var countText = listViewExceptionObjects.Items.Count.ToString(CultureInfo.CurrentCulture.NumberFormat);
 
                 var label = toolStripLabelCount.Text;
                 label = label.Substring(0, label.LastIndexOf(':') + 1);
-                label = string.Format("{0}  {1}", label, str);
+                label = string.Format("{0}  {1}", label, countText);
                 toolStripLabelCount.Text = label;
 
                 var selectedNode = treeViewExceptions.SelectedNode;
