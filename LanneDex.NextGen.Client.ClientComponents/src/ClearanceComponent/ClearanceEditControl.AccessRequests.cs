@@ -238,16 +238,16 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                   ++x;
                }
 
-               ServerResult sr2 = ClientServerConnection.Instance.PersistObject(accessRequestInfo, Operator.GetCurrentOperator());
-               if (sr2.Exception != null || sr2.Fault != null)
+               ServerResult requestResult = ClientServerConnection.Instance.PersistObject(accessRequestInfo, Operator.GetCurrentOperator());
+               if (requestResult.Exception != null || requestResult.Fault != null)
                {
-                  exceptions.Add(sr2);
+                  exceptions.Add(requestResult);
                }
                else
                {
                   // Reloads the saved request and its clearance pair from the server by the
                   // returned key. The loaded objects are not used afterwards.
-                  AccessRequestInfo efind = ClientServerConnection.Instance.FindObject((ObjectKey)sr2.OperationResult) as AccessRequestInfo;
+                  AccessRequestInfo efind = ClientServerConnection.Instance.FindObject((ObjectKey)requestResult.OperationResult) as AccessRequestInfo;
                   if(efind is AccessRequestInfo)
                   {
                     var p1cInfo = efind as AccessRequestInfo;

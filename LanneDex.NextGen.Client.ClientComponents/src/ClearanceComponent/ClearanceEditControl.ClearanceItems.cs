@@ -231,31 +231,31 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
         {
             DataGridViewRowCollection rows = dataGridViewDoors.Rows;
 
-            foreach (DataGridViewRow row1 in rows)
+            foreach (DataGridViewRow row in rows)
             {
-                ObjectKey doorOrDoorGroup = row1.Cells[1].Tag as ObjectKey;
-                ObjectKey schedule = row1.Cells[2].Tag as ObjectKey;
+                ObjectKey doorOrDoorGroup = row.Cells[1].Tag as ObjectKey;
+                ObjectKey schedule = row.Cells[2].Tag as ObjectKey;
 
                 // Do not check against itself if no Door or Schedule specified.
                 if (doorOrDoorGroup == null || schedule == null)
                 {
                     tabControlClearance.SelectedTab = tabPageDoors;
-                    row1.ErrorText = Resources.ClearanceUnfinishedItems;
+                    row.ErrorText = Resources.ClearanceUnfinishedItems;
                     args.CancelArgs.Cancel = true;
                     return;
                 }
 
-                foreach (DataGridViewRow row2 in rows)
+                foreach (DataGridViewRow checkedRow in rows)
                 {
-                    if (!row2.Equals(row1))
+                    if (!checkedRow.Equals(row))
                     {
-                        ObjectKey doorOrDoorGroupChecked = row2.Cells[1].Tag as ObjectKey;
-                        ObjectKey scheduleChecked = row2.Cells[2].Tag as ObjectKey;
+                        ObjectKey doorOrDoorGroupChecked = checkedRow.Cells[1].Tag as ObjectKey;
+                        ObjectKey scheduleChecked = checkedRow.Cells[2].Tag as ObjectKey;
 
                         // No need to check against itself, if no Door or Schedule is specified. 
                         if (doorOrDoorGroupChecked == null || scheduleChecked == null)
                         {
-                            row2.ErrorText = Resources.ClearanceUnfinishedItems;
+                            checkedRow.ErrorText = Resources.ClearanceUnfinishedItems;
                             args.CancelArgs.Cancel = true;
                             return;
                         }
@@ -266,13 +266,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                             tabControlClearance.SelectedTab = tabPageDoors;
                             dataGridViewDoors.Focus();
                             dataGridViewDoors.CurrentRow.Selected = true;
-                            row2.ErrorText = Resources.ClearanceItemDuplicated;
+                            checkedRow.ErrorText = Resources.ClearanceItemDuplicated;
 
                             args.CancelArgs.Cancel = true;
                         }
                     }
-                } // foreach row2
-            } // foreach row1
+                } // foreach checkedRow
+            } // foreach row
         }
 
         /// <summary>
@@ -284,19 +284,19 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
         {
             DataGridViewRowCollection rows = dataGridViewElevators.Rows;
 
-            foreach (DataGridViewRow row1 in rows)
+            foreach (DataGridViewRow row in rows)
             {
-                ObjectKey elevatorOrGroup = row1.Cells[1].Tag as ObjectKey;
-                ObjectKey floorOrGroup = row1.Cells[3].Tag as ObjectKey;
-                ObjectKey schedule = row1.Cells[4].Tag as ObjectKey;
+                ObjectKey elevatorOrGroup = row.Cells[1].Tag as ObjectKey;
+                ObjectKey floorOrGroup = row.Cells[3].Tag as ObjectKey;
+                ObjectKey schedule = row.Cells[4].Tag as ObjectKey;
 
-                foreach (DataGridViewRow row2 in rows)
+                foreach (DataGridViewRow checkedRow in rows)
                 {
-                    if (!row2.Equals(row1))
+                    if (!checkedRow.Equals(row))
                     {
-                        ObjectKey elevatorOrGroupChecked = row2.Cells[1].Tag as ObjectKey;
-                        ObjectKey floorOrGroupChecked = row2.Cells[3].Tag as ObjectKey;
-                        ObjectKey scheduleChecked = row2.Cells[4].Tag as ObjectKey;
+                        ObjectKey elevatorOrGroupChecked = checkedRow.Cells[1].Tag as ObjectKey;
+                        ObjectKey floorOrGroupChecked = checkedRow.Cells[3].Tag as ObjectKey;
+                        ObjectKey scheduleChecked = checkedRow.Cells[4].Tag as ObjectKey;
 
                         if (elevatorOrGroup.Equals(elevatorOrGroupChecked) &&
                             floorOrGroup.Equals(floorOrGroupChecked) &&
@@ -304,7 +304,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                         {
                             tabControlClearance.SelectedTab = tabPageElevators;
                             dataGridViewElevators.Focus();
-                            row2.ErrorText = Resources.ClearanceItemDuplicated;
+                            checkedRow.ErrorText = Resources.ClearanceItemDuplicated;
 
                             args.CancelArgs.Cancel = true;
                         }
