@@ -960,9 +960,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                         _viewer.ViewResult(clone);
                     }
                 }
-                catch (Exception exc1)
+                catch (Exception runException)
                 {
-                    UserReportSettings.ShowError(Client.ClientComponents.Reports.Properties.Resources.ReportErrRunning, exc1);
+                    UserReportSettings.ShowError(Client.ClientComponents.Reports.Properties.Resources.ReportErrRunning, runException);
                 }
                 finally
                 {
