@@ -633,10 +633,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
         {
             // Only the part of the stack trace after its last backslash goes into the message; if
             // there is no backslash the whole trace is used.
-            string str = string.Format(CultureInfo.CurrentCulture, Properties.Resources.ExceptionFormatString, ex.Message, ex.StackTrace.Substring(ex.StackTrace.LastIndexOf("\\") + 1, ex.StackTrace.Length - ex.StackTrace.LastIndexOf("\\") - 1));
-            System.Diagnostics.Trace.WriteLine(str);
+            string errorText = string.Format(CultureInfo.CurrentCulture, Properties.Resources.ExceptionFormatString, ex.Message, ex.StackTrace.Substring(ex.StackTrace.LastIndexOf("\\") + 1, ex.StackTrace.Length - ex.StackTrace.LastIndexOf("\\") - 1));
+            System.Diagnostics.Trace.WriteLine(errorText);
 
-            System.Windows.Forms.MessageBox.Show(str, ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, _rightToLeftReading);
+            System.Windows.Forms.MessageBox.Show(errorText, ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, _rightToLeftReading);
         }
 
         /// <summary>
