@@ -468,17 +468,17 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                         }
                         else if (child is Dialup)
                         {
-                            Dialup child2 = child as Dialup;
+                            Dialup childDialup = child as Dialup;
 
-                            if ((child2 != null) && (child2.Direction == DialupDirectionValue.Out) && (child2.RemotePhoneID == assocDialAddress.ObjectID))
+                            if ((childDialup != null) && (childDialup.Direction == DialupDirectionValue.Out) && (childDialup.RemotePhoneID == assocDialAddress.ObjectID))
                             {
-                                if (child2.State == ObjectState.New)
+                                if (childDialup.State == ObjectState.New)
                                 {
-                                    newDialups.Add(child2);
+                                    newDialups.Add(childDialup);
                                 }
                                 else
                                 {
-                                    child2.MarkForDeletion = true;
+                                    childDialup.MarkForDeletion = true;
                                 }
                             }
                         }

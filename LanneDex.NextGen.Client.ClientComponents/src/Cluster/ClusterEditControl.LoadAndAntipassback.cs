@@ -686,9 +686,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             }
             else
             {
-                // -1 is not a defined EncryptionLevel, so the enum is cast to int to detect it
-                // before mapping it to NoneMode.
-                if ((int)_cluster.FipsMode == -1)
+                // An Unknown level is mapped to NoneMode.
+                if (_cluster.FipsMode == EncryptionLevel.Unknown)
                 {
                     //Can not be -1, because the record will be checked against   that will not be correct due to fipsMode not exist.
                     _cluster.FipsMode = EncryptionLevel.NoneMode;
