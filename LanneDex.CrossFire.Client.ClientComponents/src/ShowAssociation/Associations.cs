@@ -290,9 +290,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ShowAssociation
                 // which stops the whole association search.
                 if (result is ServerResult)
                 {
-                    var result2 = result as ServerResult;
-                    if (result2.Fault != null) throw new Exception(result2.Fault.Message);
-                    if (result2.Exception != null) throw result2.Exception;
+                    var serverResult = result as ServerResult;
+                    if (serverResult.Fault != null) throw new Exception(serverResult.Fault.Message);
+                    if (serverResult.Exception != null) throw serverResult.Exception;
                 }
                 else
                 {
@@ -351,8 +351,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ShowAssociation
             // ?) OR (ObjectID = ?)" with {5, 9}.
             atd.WhereClause = atd.WhereClause + " OR " + data.WhereClause;
             var args = atd.WhereArgs.ToList();
-            var args2 = data.WhereArgs.ToList();
-            args.AddRange(args2);
+            var dataArgs = data.WhereArgs.ToList();
+            args.AddRange(dataArgs);
             atd.WhereArgs = args.ToArray();
         }
 
