@@ -148,9 +148,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
 			FilterByMonitorList = filterByObjectList;
 			lock(_objects)
 			{
-				foreach(var object1 in monitorList)
+				foreach(var monitoredObject in monitorList)
 				{
-					_objects.Add(object1.ObjectKey, new ObjectInfo(object1, _clientComponents, ExtendedProperties));
+					_objects.Add(monitoredObject.ObjectKey, new ObjectInfo(monitoredObject, _clientComponents, ExtendedProperties));
 				}
 			}
 		}
@@ -160,9 +160,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
 			FilterByMonitorList = filterByObjectList;
 			lock (_objects)
 			{
-				foreach (var object1 in monitorList)
+				foreach (var monitoredObject in monitorList)
 				{
-					_objects.Add(object1.ObjectIdentifier, new ObjectInfo(object1, _clientComponents, ExtendedProperties));
+					_objects.Add(monitoredObject.ObjectIdentifier, new ObjectInfo(monitoredObject, _clientComponents, ExtendedProperties));
 				}
 			}
 		}
