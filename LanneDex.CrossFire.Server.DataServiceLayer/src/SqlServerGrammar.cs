@@ -1090,7 +1090,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             {
                 ClassInfoHolder cih = null;
                 ClassInfoHolder cih_remote = null;
-                var list = DataServiceEngine.Instance.ClassInfoMap;
+                var classInfos = DataServiceEngine.Instance.ClassInfoMap;
                 for (int i = 0; i < joinTypes.Count; i++)
                 {
                     Type t = joinTypes[i];
@@ -1108,7 +1108,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     }
                     else
                     {
-                        fk_result = NaturalLanguage.FKSearch(t, _classInfo.ObjectType, path, list);
+                        fk_result = NaturalLanguage.FKSearch(t, _classInfo.ObjectType, path, classInfos);
                     }
                     if ((fk_result != null) && (fk_result.Count > 0))
                     {
@@ -3105,7 +3105,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         {
             string outPut;
             StringBuilder sqlJoins = new StringBuilder();
-            string str = @"";
+            string joinCondition = @"";
             string leftjoins = string.Empty;
             if (selectStatement.Join != null)
             {
@@ -3114,7 +3114,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     // A join clause turns the from list into comma joins with the clause ANDed
                     // into the WHERE. "1=1" is used when there is no WHERE so that "AND" stays
                     // valid.
-                    str = @" AND " + selectStatement.Join.joinClause;
+                    joinCondition = @" AND " + selectStatement.Join.joinClause;
 
                     foreach (var tblname in selectStatement.Join.joinTables)
                     {
@@ -3136,7 +3136,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             }
 
             // The "SELECT" clauses must be related to *one* CTE expression.
-            outPut = string.Format("{8} {0} {1} {2} {9} {5} {7} {3} {6} {4}", selectStatement.Predicate, selectStatement.Fields, selectStatement.From, selectStatement.Where, selectStatement.Orderby, sqlJoins, str, string.IsNullOrEmpty(selectStatement.Where) ? "" : "WHERE", SelString, leftjoins);
+            outPut = string.Format("{8} {0} {1} {2} {9} {5} {7} {3} {6} {4}", selectStatement.Predicate, selectStatement.Fields, selectStatement.From, selectStatement.Where, selectStatement.Orderby, sqlJoins, joinCondition, string.IsNullOrEmpty(selectStatement.Where) ? "" : "WHERE", SelString, leftjoins);
 
             // A pre- or post-select wraps the whole statement in parentheses, for example "(SELECT
             // ...) AS _FILTEREDROWS_".
@@ -3195,11 +3195,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         /// Groups the foreign key relationships into levels so that the dynamically generated
         /// join statements can be resolved for nested foreign key criteria.
         /// </summary>
-        /// <param name="list"></param>
+        /// <param name="levels"></param>
         /// <param name="keys"></param>
         /// <param name="rootType"></param>
         /// <returns></returns>
-        private Dictionary<int, List<ForeignKey>> BuildNestedFKRelationships(Dictionary<int, List<ForeignKey>> list, List<ForeignKey> keys, Type rootType)
+        private Dictionary<int, List<ForeignKey>> BuildNestedFKRelationships(Dictionary<int, List<ForeignKey>> levels, List<ForeignKey> keys, Type rootType)
         {
             List<ForeignKey> relationships = new List<ForeignKey>();
             for (int i = 0; i < keys.Count; i++)
@@ -3229,14 +3229,14 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
             if (relationships.Count > 0)
             {
-                list.Add(list.Count, relationships);
+                levels.Add(levels.Count, relationships);
                 // Recursion stops when a level takes no keys, so keys that can never be placed are
                 // left out instead of looping.
                 if (keys.Count != 0)
-                    return BuildNestedFKRelationships(list, keys, rootType);
+                    return BuildNestedFKRelationships(levels, keys, rootType);
             }
 
-            return list;
+            return levels;
         }
 
 
