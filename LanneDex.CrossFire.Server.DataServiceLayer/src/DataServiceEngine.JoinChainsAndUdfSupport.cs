@@ -161,9 +161,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 {
                     if (string.Compare(ccm.Criteria.CollectionCriteria.InStatementInfo.InStatementType, classType.FullName, true) == 0)
                     {
-                        string str = temptableCommand.CommandText;
-                        providerGrammar.ApplyInStatement(ref str, ccm.Criteria.CollectionCriteria.InStatementInfo);
-                        temptableCommand.CommandText = str;
+                        string commandText = temptableCommand.CommandText;
+                        providerGrammar.ApplyInStatement(ref commandText, ccm.Criteria.CollectionCriteria.InStatementInfo);
+                        temptableCommand.CommandText = commandText;
                     }
                 }
 

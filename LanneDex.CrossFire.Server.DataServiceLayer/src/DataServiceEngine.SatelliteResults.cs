@@ -37,7 +37,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			/// </summary>
 			internal void aai(TORLEVO.Enterprise.Common.Services.CoreApplicationServer appServer)
 			{
-				List<DataRow> list = this.aah.zw.aad.groups[appServer];
+				List<DataRow> serverRows = this.aah.zw.aad.groups[appServer];
 				object[] pkValues = null;
 				Func<DataRow, object> pkSelector = this.aah.zw.aae;
 				if (pkSelector == null)
@@ -46,7 +46,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 					// servers reuse the same delegate.
 					pkSelector = (this.aah.zw.aae = ((DataRow t) => t[this.aah.zw.pkProperty]));
 				}
-				pkValues = list.Select(pkSelector).ToArray<object>();
+				pkValues = serverRows.Select(pkSelector).ToArray<object>();
 				CollectionCriteria collectionCriteria = new CollectionCriteria(this.aah.zw.originalCriteria);
 				collectionCriteria.TypeFullName = this.aah.zw.aad.cI.ObjectType.FullName;
 				collectionCriteria.PageNumber = 1;
@@ -140,11 +140,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 								DateTime lastUpdate = DateTime.MinValue;
 								if (this.aah.zw.useGUID)
 								{
-									existingRow = list.FirstOrDefault((DataRow t) => CoreDSO.CompareGuids(t[this.aah.zw.pkProperty], dataRow[this.aah.zw.pkProperty]));
+									existingRow = serverRows.FirstOrDefault((DataRow t) => CoreDSO.CompareGuids(t[this.aah.zw.pkProperty], dataRow[this.aah.zw.pkProperty]));
 								}
 								else
 								{
-									existingRow = list.FirstOrDefault((DataRow t) => (int)t[this.aah.zw.pkProperty] == (int)dataRow[this.aah.zw.pkProperty]);
+									existingRow = serverRows.FirstOrDefault((DataRow t) => (int)t[this.aah.zw.pkProperty] == (int)dataRow[this.aah.zw.pkProperty]);
 								}
 								// Rows in a global partition can be returned by more than one
 								// server. The newest GlobalStatusLastModifiedTime per key wins,

@@ -583,15 +583,15 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         /// </summary>
         private static void RemoveScopeFromList(bool down)
         {
-            List<string> list = down ? DownloadScopesWithProblems : UpLoadScopesWithProblems;
-            list.Remove(ScopeCurrentlySynching);
+            List<string> problemScopes = down ? DownloadScopesWithProblems : UpLoadScopesWithProblems;
+            problemScopes.Remove(ScopeCurrentlySynching);
         }
         private static void AddScopeToList(bool down)
         {
-            List<string> list = down ? DownloadScopesWithProblems : UpLoadScopesWithProblems;
-            if (!list.Contains(ScopeCurrentlySynching))
+            List<string> problemScopes = down ? DownloadScopesWithProblems : UpLoadScopesWithProblems;
+            if (!problemScopes.Contains(ScopeCurrentlySynching))
             {
-                list.Add(ScopeCurrentlySynching);
+                problemScopes.Add(ScopeCurrentlySynching);
             }
         }
         /// <summary>
@@ -622,8 +622,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 return false;
             }
 
-            List<string> list = down ? DownloadScopesWithProblems : UpLoadScopesWithProblems;
-            return !list.Contains(scopeName);
+            List<string> problemScopes = down ? DownloadScopesWithProblems : UpLoadScopesWithProblems;
+            return !problemScopes.Contains(scopeName);
         }
         #endregion
 
