@@ -491,9 +491,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             }
 
             importFormat = "DERprivate";
-            byte[] fileBytes2 = this.FileToBlob(keyPath);
+            byte[] keyFileBytes = this.FileToBlob(keyPath);
 
-            if (fileBytes2 == null)
+            if (keyFileBytes == null)
             {
                 return false;
             }
@@ -501,7 +501,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             // The key is imported only after the certificate has already been stored on
             // newCertificate, so a key failure returns false with the certificate bytes already
             // set.
-            response = ClientServerConnection.Instance.ServiceRequest(typeof(ICertGen).FullName, "ImportCert", importFormat, new byte[0], fileBytes2).OperationResult as List<byte[]>;
+            response = ClientServerConnection.Instance.ServiceRequest(typeof(ICertGen).FullName, "ImportCert", importFormat, new byte[0], keyFileBytes).OperationResult as List<byte[]>;
 
             if (response == null || response[0].Length == 0)
             {

@@ -510,10 +510,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                     // last in a second, even longer copy of the arguments. Here the entrance
                     // reader's id is used as the board filter.
                     selectionControlRTE.WhereClause += " AND BoardID = ?";
-                    object[] newArgs2 = new object[newArgs.Length + 1];
-                    newArgs.CopyTo(newArgs2, 0);
-                    newArgs2[newArgs.Length] = _inReaderId;
-                    selectionControlRTE.SetCollectionArgs(newArgs2);
+                    object[] boardArgs = new object[newArgs.Length + 1];
+                    newArgs.CopyTo(boardArgs, 0);
+                    boardArgs[newArgs.Length] = _inReaderId;
+                    selectionControlRTE.SetCollectionArgs(boardArgs);
                 }
             }
             else if (ContainsAperio485() == true)
@@ -528,10 +528,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 if (_inReaderId > 0)
                 {
                     selectionControlRTE.WhereClause += " AND BoardID = ?";
-                    object[] newArgs2 = new object[newArgs.Length + 1];
-                    newArgs.CopyTo(newArgs2, 0);
-                    newArgs2[newArgs.Length] = _inReaderId;
-                    selectionControlRTE.SetCollectionArgs(newArgs2);
+                    object[] boardArgs = new object[newArgs.Length + 1];
+                    newArgs.CopyTo(boardArgs, 0);
+                    boardArgs[newArgs.Length] = _inReaderId;
+                    selectionControlRTE.SetCollectionArgs(boardArgs);
                 }
             }
         }

@@ -116,20 +116,20 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // Partitioned systems get a sixth PartitionKey column. Otherwise the result has five
             // columns.
             bool usePartition = Utility.IsPartitionedSystem();
-            SelectionColumn selectionColumn1 = new SelectionColumn(typeof(JournalLogBase), "PrimaryObjectName") { ColumnTitle = CoreUtilities.GetTranslatedStringFromResourceId(typeof(JournalLogBase), "PrimaryObjectName") };
-            SelectionColumn selectionColumn2 = new SelectionColumn("MessageType", "JournalLogMessageType", typeof(JournalLogBase)) { ColumnTitle = CoreUtilities.GetTranslatedStringFromResourceId(typeof(JournalLogBase), "MessageType") };
+            SelectionColumn primaryObjectColumn = new SelectionColumn(typeof(JournalLogBase), "PrimaryObjectName") { ColumnTitle = CoreUtilities.GetTranslatedStringFromResourceId(typeof(JournalLogBase), "PrimaryObjectName") };
+            SelectionColumn messageTypeColumn = new SelectionColumn("MessageType", "JournalLogMessageType", typeof(JournalLogBase)) { ColumnTitle = CoreUtilities.GetTranslatedStringFromResourceId(typeof(JournalLogBase), "MessageType") };
             // Sorting newest first by message time puts the most recent access at the top.
-            SelectionColumn selectionColumn3 = new SelectionColumn(typeof(JournalLogBase), "MessageUTC") { ColumnTitle = CoreUtilities.GetTranslatedStringFromResourceId(typeof(JournalLogBase), "MessageUTC"), SortOrder = SelectionColumnSortOrder.Descending, UTCDateTime = true };
-            SelectionColumn selectionColumn4 = new SelectionColumn(typeof(JournalLogBase), "ServerUTC") { ColumnTitle =CoreUtilities.GetTranslatedStringFromResourceId(typeof(JournalLogBase), "ServerUTC"), UTCDateTime=true };
-            SelectionColumn selectionColumn5 = new SelectionColumn(typeof(JournalLogBase), "MessageText"){ ColumnTitle = CoreUtilities.GetTranslatedStringFromResourceId(typeof(JournalLogBase), "MessageText")};
+            SelectionColumn messageTimeColumn = new SelectionColumn(typeof(JournalLogBase), "MessageUTC") { ColumnTitle = CoreUtilities.GetTranslatedStringFromResourceId(typeof(JournalLogBase), "MessageUTC"), SortOrder = SelectionColumnSortOrder.Descending, UTCDateTime = true };
+            SelectionColumn serverTimeColumn = new SelectionColumn(typeof(JournalLogBase), "ServerUTC") { ColumnTitle =CoreUtilities.GetTranslatedStringFromResourceId(typeof(JournalLogBase), "ServerUTC"), UTCDateTime=true };
+            SelectionColumn messageTextColumn = new SelectionColumn(typeof(JournalLogBase), "MessageText"){ ColumnTitle = CoreUtilities.GetTranslatedStringFromResourceId(typeof(JournalLogBase), "MessageText")};
             if (usePartition)
             {
-                SelectionColumn selectionColumn6 = new SelectionColumn(typeof(JournalLogBase), "PartitionKey") { ColumnTitle = CoreUtilities.GetTranslatedStringFromResourceId(typeof(JournalLogBase), "PartitionKey") };
-                return new SelectionColumn[] { selectionColumn1, selectionColumn2, selectionColumn3, selectionColumn4, selectionColumn5, selectionColumn6 };
+                SelectionColumn partitionColumn = new SelectionColumn(typeof(JournalLogBase), "PartitionKey") { ColumnTitle = CoreUtilities.GetTranslatedStringFromResourceId(typeof(JournalLogBase), "PartitionKey") };
+                return new SelectionColumn[] { primaryObjectColumn, messageTypeColumn, messageTimeColumn, serverTimeColumn, messageTextColumn, partitionColumn };
             }
             else
             {
-                return new SelectionColumn[] { selectionColumn1, selectionColumn2, selectionColumn3, selectionColumn4, selectionColumn5 };
+                return new SelectionColumn[] { primaryObjectColumn, messageTypeColumn, messageTimeColumn, serverTimeColumn, messageTextColumn };
             }
         }
 

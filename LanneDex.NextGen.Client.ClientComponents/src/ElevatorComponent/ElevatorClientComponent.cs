@@ -102,11 +102,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 
                     if (elevator != null)
                     {
-                        IElevator e1 = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(elevator.ObjectKey, false) as IElevator;
+                        IElevator serverElevator = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(elevator.ObjectKey, false) as IElevator;
 
-                        if (e1 != null)
+                        if (serverElevator != null)
                         {
-                            stateEnumValue = (int)e1.MonitorState;
+                            stateEnumValue = (int)serverElevator.MonitorState;
                         }
                     }
                 }
