@@ -432,9 +432,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 				this.textBoxConditionalAccessStatus.Visible = false;
 				this.textBoxConditionalAccessStatus.LiveData = false;
 			}
-			// A value of -1 for double swipe permission counts as unset, like Default; any other
+			// An Unknown double swipe permission counts as unset, like Default; any other
 			// permission, or a wireless lock board, turns conditional access off.
-			if (this.ContainsAperio485() || this.ContainsPIM485() || (this._iStarDoor.DoubleSwipePermission != DoubleSwipePermission.Default && (int)this._iStarDoor.DoubleSwipePermission != -1))
+			if (this.ContainsAperio485() || this.ContainsPIM485() || (this._iStarDoor.DoubleSwipePermission != DoubleSwipePermission.Default && this._iStarDoor.DoubleSwipePermission != DoubleSwipePermission.Unknown))
 			{
 				this.EnableConditionalAccessControls(false);
 			}
