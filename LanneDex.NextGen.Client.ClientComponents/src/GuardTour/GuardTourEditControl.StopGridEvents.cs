@@ -679,12 +679,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                 gtsTemp = row.Tag as GuardTourStop;
                 if (gtsTemp != null && gtsTemp.DeviceType == GuardTourStopDeviceType.Input)
                 {
-                    DataGridViewSelectionCell sc1 = null;
-                    sc1 = row.Cells[4] as DataGridViewSelectionCell;
+                    DataGridViewSelectionCell inputCell = null;
+                    inputCell = row.Cells[4] as DataGridViewSelectionCell;
                     // The where clause is built once, from the first input stop, and the same
                     // clause is given to every input row.
                     if (string.IsNullOrEmpty(buildWhereClause)) buildWhereClause = this.BuildInputSelection(gtsTemp, nowAvailableID, noLongerAvailableID);
-                    sc1.WhereClause = buildWhereClause;
+                    inputCell.WhereClause = buildWhereClause;
                 }
             }
         }

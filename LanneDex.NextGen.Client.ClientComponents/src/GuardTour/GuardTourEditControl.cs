@@ -445,7 +445,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
             // order, so index n in the combo matches _deviceTypes[n].
             foreach(GuardTourStopDeviceType deviceType in Enum.GetValues(typeof(GuardTourStopDeviceType)))
             {
-                if((int)deviceType != -1 && (int)deviceType != 7)
+                if(deviceType != GuardTourStopDeviceType.Unknown && deviceType != GuardTourStopDeviceType.InputDuress)
                 {
                     resourceId = "GuardTourStopDeviceType_" + deviceType.ToString();
                     deviceTypeString = CoreUtilities.GetTranslatedStringFromResourceId(guardTourStopType, resourceId);

@@ -266,8 +266,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
             actionItem.PropertyName = "Status";
             // Round-trips the enum through its name to get the numeric value of Active, which is
             // stored as a string because PropertyValue is text.
-            int convert2 = Convert.ToInt32(Enum.Parse(typeof(ManualActionStatus), ManualActionStatus.Active.ToString()));
-            actionItem.PropertyValue = convert2.ToString();
+            int activeStatusValue = Convert.ToInt32(Enum.Parse(typeof(ManualActionStatus), ManualActionStatus.Active.ToString()));
+            actionItem.PropertyValue = activeStatusValue.ToString();
             actionItem.ActionObject = startAction;
             actionItem.SourceType = typeof(ManualAction);
             actionItem.TargetID = tour.ObjectID;
