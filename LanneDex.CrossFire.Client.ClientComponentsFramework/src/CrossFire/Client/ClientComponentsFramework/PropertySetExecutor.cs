@@ -385,14 +385,14 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 
                 if (this.LocalToGlobalPartitionIds != null && this.LocalToGlobalPartitionIds.Count() > 0)
                 {
-                    var value1 = value as ObjectKey;
-                    if (value1 == null)
+                    var partitionKey = value as ObjectKey;
+                    if (partitionKey == null)
                     {
                         return false;
                     }
 
-                    int parition = (int)value1.Values.Cast<Object>().ToArray()[0];
-                    if (this.LocalToGlobalPartitionIds.Contains(parition))
+                    int partitionId = (int)partitionKey.Values.Cast<Object>().ToArray()[0];
+                    if (this.LocalToGlobalPartitionIds.Contains(partitionId))
                     {
                         var message = string.Format(CultureInfo.CurrentCulture, Resources.ChangePartitionFromLocalToGlobalWarning);
                         var caption = string.Format(CultureInfo.CurrentCulture, Resources.ChangePartitionFromLocalToGlobalWarningTitle);
