@@ -284,9 +284,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
                     {
                         // GetProperty with no binding flags finds only public instance properties.
                         // Required names that do not resolve are skipped without error.
-                        var prop2 = type.GetProperty(requiredProperty);
-                        if (prop2 != null)
-                            properties.Add(prop2);
+                        var requiredPropertyInfo = type.GetProperty(requiredProperty);
+                        if (requiredPropertyInfo != null)
+                            properties.Add(requiredPropertyInfo);
                     }
 
                     break;
