@@ -557,11 +557,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents
 
         // Only the first Record action sets camId. The loop breaks as soon as a camera ID is
         // parsed.
-        foreach (DataServiceObject dataObject2 in dataObject.Container)
+        foreach (DataServiceObject containerObject in dataObject.Container)
         {
-            if (dataObject2 is ActionItem)
+            if (containerObject is ActionItem)
             {
-                ActionItem actionItem = (ActionItem)dataObject2;
+                ActionItem actionItem = (ActionItem)containerObject;
                 if (actionItem != null && string.Compare(actionItem.ActionType, _recordVideoAction) == 0)
                 {
                     XmlDocument document = new XmlDocument();
