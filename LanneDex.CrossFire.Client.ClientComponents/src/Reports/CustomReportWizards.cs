@@ -319,10 +319,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
             PointF nextLocation = new PointF(0, 0);
 
             // use the single parent table if there is one, otherwise the table itself
-            ExtendedDataTable table2 = table.Table.ParentRelations.Count == 1 ? descriptor.GetTable(
+            ExtendedDataTable groupTable = table.Table.ParentRelations.Count == 1 ? descriptor.GetTable(
                 table.Table.ParentRelations[0].ParentTable.TableName) : table;
             // group header placement
-            IReportGenerator target = (table2.IsBridge) ? parentReport : report;
+            IReportGenerator target = (groupTable.IsBridge) ? parentReport : report;
 
             // make a group section with the class type name
             string groupName = GetTypeName(table.ClassTypeName);
@@ -346,8 +346,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                     OfType<DataColumn>();
 
                 // for a twin-table bridge, print all from the join's parent table in the empty space
-                if (table2.IsBridge)
-                    columns = columns.Concat(descriptor.GetSelectedColumns(table2.Table.TableName));
+                if (groupTable.IsBridge)
+                    columns = columns.Concat(descriptor.GetSelectedColumns(groupTable.Table.TableName));
 
                 foreach (DataColumn column in columns)
                 {
