@@ -248,8 +248,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event {
 						if (result == null || result.Exception == null && result.Fault == null) {
 							String childErrString = String.Format(Resources.AssignedPLM, plmName);
 							errorNode = errorDialog.AddError(childErrString, null);
-							String errString2 = String.Format(Resources.AssignedPLMtoEvent, eventObj.Name);
-							errorNode.Nodes.Add(errString2);
+							String assignedToEventText = String.Format(Resources.AssignedPLMtoEvent, eventObj.Name);
+							errorNode.Nodes.Add(assignedToEventText);
 						}
 						else {
 							errString = String.Format(Resources.ErrorAssigningPLM, eventObj.Name);
