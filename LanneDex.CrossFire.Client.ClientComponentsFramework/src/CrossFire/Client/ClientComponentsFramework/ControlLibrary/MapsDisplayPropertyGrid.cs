@@ -604,7 +604,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 
                 // The menu is removed because the row now shows the default image.
                 dataGridViewStates[2, dataGridViewStates.SelectedCells[0].RowIndex].ContextMenuStrip = null;
-                IStateImage si2 = dataGridViewStates.Rows[dataGridViewStates.SelectedCells[0].RowIndex].Tag as IStateImage;
+                IStateImage rowStateImage = dataGridViewStates.Rows[dataGridViewStates.SelectedCells[0].RowIndex].Tag as IStateImage;
                 var ms = new MemoryStream();
                 Image img = null;
                 try
@@ -616,9 +616,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     if (img != null)
                     {
                         img.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
-                        si2.Image = ms.ToArray();
+                        rowStateImage.Image = ms.ToArray();
                     }
-                    dataGridViewStates.Rows[dataGridViewStates.SelectedCells[0].RowIndex].Tag = si2;
+                    dataGridViewStates.Rows[dataGridViewStates.SelectedCells[0].RowIndex].Tag = rowStateImage;
                     dataGridViewStates[2, dataGridViewStates.SelectedCells[0].RowIndex].Value = img;
                     ControlChanged = true;
                 }
