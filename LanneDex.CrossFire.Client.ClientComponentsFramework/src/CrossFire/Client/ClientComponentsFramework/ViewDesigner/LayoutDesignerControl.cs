@@ -198,11 +198,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
 			SelectionService.SetSelectedComponents(new object[] { DesignerRootControl }.ToList());
 
 			// Every TabControl is set to show its first page after loading.
-			foreach (IComponent component2 in DesignerHost.Container.Components)
+			foreach (IComponent designerComponent in DesignerHost.Container.Components)
 			{
-				if (component2 is TabControl)
+				if (designerComponent is TabControl)
 				{
-					(component2 as TabControl).SelectedIndex = 0;
+					(designerComponent as TabControl).SelectedIndex = 0;
 				}
 			}
 		}
@@ -212,7 +212,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
 		/// </summary>
 		private Control AddControl(Control parentControl, Control control)
 		{
-			Control control2 = control;
+			Control addedControl = control;
 
 			try
 			{
@@ -244,10 +244,10 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
 			catch (Exception exception)
 			{
 				MessageBox.Show(exception.Message, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				control2 = null;
+				addedControl = null;
 			}
 
-			return control2;
+			return addedControl;
 		}
 		private string MakeControlName(Control control)
 		{
