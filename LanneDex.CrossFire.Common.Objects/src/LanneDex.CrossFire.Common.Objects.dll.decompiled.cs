@@ -40,8 +40,8 @@ namespace LanneDex.CrossFire.Common.Objects
 			get
 			{
 				ObjectKey objectKey = ((TemplateType == null) ? null : new ObjectKey(TemplateType, (ApplyOnAdd || ApplyOnUpdate) ? TemplateID : 0));
-				string tempalteName = GetTempalteName(objectKey);
-				return tempalteName;
+				string templateName = GetTempalteName(objectKey);
+				return templateName;
 			}
 		}
 
@@ -99,12 +99,12 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			get
 			{
-				object obj = this["ObjectID"];
-				if (obj == null)
+				object value = this["ObjectID"];
+				if (value == null)
 				{
 					return int.MinValue;
 				}
-				return (int)obj;
+				return (int)value;
 			}
 		}
 
@@ -116,12 +116,12 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			get
 			{
-				object obj = this["OwnerID"];
-				if (obj == null)
+				object value = this["OwnerID"];
+				if (value == null)
 				{
 					return int.MinValue;
 				}
-				return (int)obj;
+				return (int)value;
 			}
 			set
 			{
@@ -136,16 +136,16 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			get
 			{
-				object obj = this["OwnerType"];
-				if (obj == null)
+				object value = this["OwnerType"];
+				if (value == null)
 				{
 					return null;
 				}
-				if (obj.GetType() != typeof(string))
+				if (value.GetType() != typeof(string))
 				{
 					return null;
 				}
-				return TypeManager.Instance[(string)obj];
+				return TypeManager.Instance[(string)value];
 			}
 			set
 			{
@@ -166,16 +166,16 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			get
 			{
-				object obj = this["TemplateType"];
-				if (obj == null)
+				object value = this["TemplateType"];
+				if (value == null)
 				{
 					return null;
 				}
-				if (obj.GetType() != typeof(string))
+				if (value.GetType() != typeof(string))
 				{
 					return null;
 				}
-				return TypeManager.Instance[(string)obj];
+				return TypeManager.Instance[(string)value];
 			}
 			set
 			{
@@ -198,12 +198,12 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			get
 			{
-				object obj = this["TemplateID"];
-				if (obj == null)
+				object value = this["TemplateID"];
+				if (value == null)
 				{
 					return int.MinValue;
 				}
-				return (int)obj;
+				return (int)value;
 			}
 			set
 			{
@@ -221,12 +221,12 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			get
 			{
-				object obj = this["TemplateOrder"];
-				if (obj == null)
+				object value = this["TemplateOrder"];
+				if (value == null)
 				{
 					return int.MinValue;
 				}
-				return (int)obj;
+				return (int)value;
 			}
 			set
 			{
@@ -241,12 +241,12 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			get
 			{
-				object obj = this["XmlEncodedCriteria"];
-				if (obj == null)
+				object value = this["XmlEncodedCriteria"];
+				if (value == null)
 				{
 					return "";
 				}
-				return (string)obj;
+				return (string)value;
 			}
 			set
 			{
@@ -262,12 +262,12 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			get
 			{
-				object obj = this["ApplyOnAdd"];
-				if (obj == null)
+				object value = this["ApplyOnAdd"];
+				if (value == null)
 				{
 					return false;
 				}
-				return (bool)obj;
+				return (bool)value;
 			}
 			set
 			{
@@ -282,12 +282,12 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			get
 			{
-				object obj = this["ApplyOnUpdate"];
-				if (obj == null)
+				object value = this["ApplyOnUpdate"];
+				if (value == null)
 				{
 					return false;
 				}
-				return (bool)obj;
+				return (bool)value;
 			}
 			set
 			{
@@ -313,12 +313,12 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			get
 			{
-				object obj = this["GUID"];
-				if (obj == null)
+				object value = this["GUID"];
+				if (value == null)
 				{
 					return new Guid("00000000000000000000000000000000");
 				}
-				return (Guid)obj;
+				return (Guid)value;
 			}
 			set
 			{
