@@ -95,10 +95,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             IDataServiceCollection por = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), filter, queryParameters) as IDataServiceCollection;
             if (por != null)
             {
-                foreach (IDataServiceObject obj2 in ((IEnumerable<DataServiceObject>)por))
+                foreach (IDataServiceObject actionItem in ((IEnumerable<DataServiceObject>)por))
                 {
-                    obj2.MarkForDeletion = true;
-                    base.Container.Add(obj2);
+                    actionItem.MarkForDeletion = true;
+                    base.Container.Add(actionItem);
                 }
                 por.Dispose();
             }
@@ -109,10 +109,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 IDataServiceCollection por2 = ClientServerConnection.Instance.FindCollection(typeof(ReaderCardTypePair), "ReaderID = ?", new object[] { base.ObjectID }) as IDataServiceCollection;
                 if (por2 != null)
                 {
-                    foreach (IDataServiceObject obj3 in ((IEnumerable<DataServiceObject>)por2))
+                    foreach (IDataServiceObject cardTypePair in ((IEnumerable<DataServiceObject>)por2))
                     {
-                        obj3.MarkForDeletion = true;
-                        base.Container.Add(obj3);
+                        cardTypePair.MarkForDeletion = true;
+                        base.Container.Add(cardTypePair);
                     }
                     por2.Dispose();
                 }
@@ -443,8 +443,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             else
             {
-                Elevator obj2 = ClientServerConnection.Instance.FindObject(typeof(Elevator), "ReaderID = ?", new object[] { base.ObjectID }, false) as Elevator;
-                if (obj2 != null)
+                Elevator elevator = ClientServerConnection.Instance.FindObject(typeof(Elevator), "ReaderID = ?", new object[] { base.ObjectID }, false) as Elevator;
+                if (elevator != null)
                 {
                     DataServiceException exception = new DataServiceException("AHReaderNotElevator", base.ClassType);
                     exception.ReasonCode = DataServiceLayerExceptionCode.Validate;
@@ -565,7 +565,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         private bool IsReaderAttachedToElevator()
         {
-            bool flag = false;
+            bool isAttached = false;
             int objectID = base.ObjectID;
             // A new reader with no positive ObjectID cannot be referenced by an elevator, so no
             // query is made.
@@ -576,11 +576,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 IDataServiceCollection por = ClientServerConnection.Instance.FindCollection(typeof(Elevator), filter, queryParameters, null, CollectionOptions.NoLinks | CollectionOptions.NoChildren) as IDataServiceCollection;
                 if ((por != null) && (por.Count > 0))
                 {
-                    flag = true;
+                    isAttached = true;
                     por.Dispose();
                 }
             }
-            return flag;
+            return isAttached;
         }
 
         private void ValidateTwoFactorReader()
@@ -600,7 +600,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         private bool IsApartOfDoor(int nID)
         {
-            bool flag = false;
+            bool isPartOfDoor = false;
             string filter = "InReaderID = ? or OutReaderID = ?";
             // Only the primary in and out reader slots are searched here. Secondary reader slots
             // do not count toward this check.
@@ -608,9 +608,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if ((por != null) && (por.Count > 0))
             {
                 por.Dispose();
-                flag = true;
+                isPartOfDoor = true;
             }
-            return flag;
+            return isPartOfDoor;
         }
 
         private void RemoveUltraWiegandOnlyProperties()
@@ -774,11 +774,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // This matches against DisplayName in the current UI culture. A value that matches
                 // no supported language leaves Language unchanged.
-                foreach (string str in SupportedLanguages)
+                foreach (string cultureName in SupportedLanguages)
                 {
-                    if (CultureInfo.GetCultureInfo(str).DisplayName.Equals(value))
+                    if (CultureInfo.GetCultureInfo(cultureName).DisplayName.Equals(value))
                     {
-                        this.Language = str;
+                        this.Language = cultureName;
                         break;
                     }
                 }
@@ -805,22 +805,22 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         public string GetDefaultCauseListValue(string listId)
         {
-            string str = "";
+            string defaultValue = "";
             if (listId == "PinRequiredStatus")
             {
                 // Cause list defaults are the enum's integer value as text. An unknown listId
                 // gives an empty string.
-                str = ((int) this.PinRequirement).ToString();
+                defaultValue = ((int) this.PinRequirement).ToString();
             }
             else if (listId == "KeypadCommandAllowStatus")
             {
-                str = ((int) this.KeypadCommandSelection).ToString();
+                defaultValue = ((int) this.KeypadCommandSelection).ToString();
             }
             else if (listId == "ClearanceFilterStatus")
             {
-                str = ((int) this.DefaultClearanceFilterLevel).ToString();
+                defaultValue = ((int) this.DefaultClearanceFilterLevel).ToString();
             }
-            return str;
+            return defaultValue;
         }
 
         public void CleanContainerforMaintenanceModeView()
@@ -832,10 +832,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["ClearanceFilterStatus"];
-                if (obj2 != null)
+                object value = this["ClearanceFilterStatus"];
+                if (value != null)
                 {
-                    return (ClearanceFilterTypes) obj2;
+                    return (ClearanceFilterTypes) value;
                 }
                 return ClearanceFilterTypes.Facility;
             }
@@ -850,10 +850,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["LEDControl"];
-                if (obj2 != null)
+                object value = this["LEDControl"];
+                if (value != null)
                 {
-                    return (iStarEdgeControllerOnboardReaderLEDControl) obj2;
+                    return (iStarEdgeControllerOnboardReaderLEDControl) value;
                 }
                 return iStarEdgeControllerOnboardReaderLEDControl.Default;
             }
@@ -868,10 +868,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["BeepOnCardRead"];
-                if (obj2 != null)
+                object value = this["BeepOnCardRead"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -886,10 +886,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["BeepOnKeyPress"];
-                if (obj2 != null)
+                object value = this["BeepOnKeyPress"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -904,10 +904,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["Address"];
-                if (obj2 != null)
+                object value = this["Address"];
+                if (value != null)
                 {
-                    return (int) obj2;
+                    return (int) value;
                 }
                 return 0;
             }
@@ -922,10 +922,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["AllowPINExemptADA"];
-                if (obj2 != null)
+                object value = this["AllowPINExemptADA"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -941,10 +941,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["AuthenticationRequired"];
-                if (obj2 != null)
+                object value = this["AuthenticationRequired"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -959,10 +959,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["IsEnablingReader"];
-                if (obj2 != null)
+                object value = this["IsEnablingReader"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -977,10 +977,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["AfterHoursScheduleID"];
-                if (obj2 != null)
+                object value = this["AfterHoursScheduleID"];
+                if (value != null)
                 {
-                    return (int) obj2;
+                    return (int) value;
                 }
                 // An unset schedule reads as int.MinValue, not 0, so the checks elsewhere test ">
                 // 0" rather than "!= 0".
@@ -997,10 +997,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["AfterHoursGroupID"];
-                if (obj2 != null)
+                object value = this["AfterHoursGroupID"];
+                if (value != null)
                 {
-                    return (int) obj2;
+                    return (int) value;
                 }
                 return 0;
             }
@@ -1015,10 +1015,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["ScrambleKeypad"];
-                if (obj2 != null)
+                object value = this["ScrambleKeypad"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -1033,10 +1033,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["Language"];
-                if (obj2 != null)
+                object value = this["Language"];
+                if (value != null)
                 {
-                    return (string) obj2;
+                    return (string) value;
                 }
                 return "";
             }
@@ -1051,10 +1051,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["DefaultClearanceFilterLevel"];
-                if (obj2 != null)
+                object value = this["DefaultClearanceFilterLevel"];
+                if (value != null)
                 {
-                    return (ClearanceFilterTypes) obj2;
+                    return (ClearanceFilterTypes) value;
                 }
                 return ClearanceFilterTypes.Facility;
             }
@@ -1069,10 +1069,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["DualAuthenticationEnabled"];
-                if (obj2 != null)
+                object value = this["DualAuthenticationEnabled"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -1087,10 +1087,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["TimeFormat"];
-                if (obj2 != null)
+                object value = this["TimeFormat"];
+                if (value != null)
                 {
-                    return (eTimeFormat) obj2;
+                    return (eTimeFormat) value;
                 }
                 return eTimeFormat.uTime;
             }
@@ -1105,10 +1105,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["DateFormat"];
-                if (obj2 != null)
+                object value = this["DateFormat"];
+                if (value != null)
                 {
-                    return (eDateFormat) obj2;
+                    return (eDateFormat) value;
                 }
                 return eDateFormat.DDmmmYY;
             }
@@ -1123,10 +1123,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["BadPinRetryStatus"];
-                if (obj2 != null)
+                object value = this["BadPinRetryStatus"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -1141,10 +1141,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["SupportHA"];
-                if (obj2 != null)
+                object value = this["SupportHA"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -1159,10 +1159,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["OSDPSecureChannel"];
-                if (obj2 != null)
+                object value = this["OSDPSecureChannel"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -1178,10 +1178,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["HighAssuranceOperationMode"];
-                if (obj2 != null)
+                object value = this["HighAssuranceOperationMode"];
+                if (value != null)
                 {
-                    return (HighAssuranceOperationModeType) obj2;
+                    return (HighAssuranceOperationModeType) value;
                 }
                 return HighAssuranceOperationModeType.MaintenanceMode;
             }
@@ -1196,10 +1196,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["NormalModeCHUID"];
-                if (obj2 != null)
+                object value = this["NormalModeCHUID"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -1214,10 +1214,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["NormalModeCAK"];
-                if (obj2 != null)
+                object value = this["NormalModeCAK"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -1232,10 +1232,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["NormalModePAK"];
-                if (obj2 != null)
+                object value = this["NormalModePAK"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -1252,10 +1252,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["NormalModeCardPIN"];
-                if (obj2 != null)
+                object value = this["NormalModeCardPIN"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -1270,10 +1270,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["NormalModeBiometrics"];
-                if (obj2 != null)
+                object value = this["NormalModeBiometrics"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -1288,10 +1288,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["SecureModeCHUID"];
-                if (obj2 != null)
+                object value = this["SecureModeCHUID"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -1306,10 +1306,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["SecureModeCAK"];
-                if (obj2 != null)
+                object value = this["SecureModeCAK"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -1324,10 +1324,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["SecureModePAK"];
-                if (obj2 != null)
+                object value = this["SecureModePAK"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -1343,10 +1343,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["SecureModeCardPIN"];
-                if (obj2 != null)
+                object value = this["SecureModeCardPIN"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -1361,10 +1361,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["SecureModeBiometrics"];
-                if (obj2 != null)
+                object value = this["SecureModeBiometrics"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
@@ -1379,10 +1379,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["HighAssuranceOperationModeStatus"];
-                if (obj2 != null)
+                object value = this["HighAssuranceOperationModeStatus"];
+                if (value != null)
                 {
-                    return (HighAssuranceOperationModeType) obj2;
+                    return (HighAssuranceOperationModeType) value;
                 }
                 return HighAssuranceOperationModeType.MaintenanceMode;
             }
@@ -1397,10 +1397,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["DimmerPercent"];
-                if (obj2 != null)
+                object value = this["DimmerPercent"];
+                if (value != null)
                 {
-                    return (int) obj2;
+                    return (int) value;
                 }
                 return 0;
             }
@@ -1416,10 +1416,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["ShutdownTimeout"];
-                if (obj2 != null)
+                object value = this["ShutdownTimeout"];
+                if (value != null)
                 {
-                    return (int) obj2;
+                    return (int) value;
                 }
                 return 0;
             }
@@ -1434,10 +1434,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["SerialNumberStatus"];
-                if (obj2 != null)
+                object value = this["SerialNumberStatus"];
+                if (value != null)
                 {
-                    return (string) obj2;
+                    return (string) value;
                 }
                 return "";
             }
@@ -1453,10 +1453,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["InstallerModeControl"];
-                if (obj2 != null)
+                object value = this["InstallerModeControl"];
+                if (value != null)
                 {
-                    return (bool) obj2;
+                    return (bool) value;
                 }
                 return false;
             }
