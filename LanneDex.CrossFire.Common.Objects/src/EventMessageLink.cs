@@ -599,9 +599,9 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			get
 			{
-				object flag = this["UseWhenAcknowledging"];
-				// A NULL flag reads as false, matching the column default.
-				return flag == null ? false : (bool)flag;
+				object value = this["UseWhenAcknowledging"];
+				// A NULL value reads as false, matching the column default.
+				return value == null ? false : (bool)value;
 			}
 			set
 			{
@@ -620,8 +620,8 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			get
 			{
-				object flag = this["UseWhenClearing"];
-				return flag == null ? false : (bool)flag;
+				object value = this["UseWhenClearing"];
+				return value == null ? false : (bool)value;
 			}
 			set
 			{
