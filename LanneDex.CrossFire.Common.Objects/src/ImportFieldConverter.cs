@@ -233,9 +233,9 @@ namespace LanneDex.CrossFire.Common.Objects
                     if (dataMapInfo == null) continue;
 
                     KeyValuePair<string, string>[] mapArray = new List<KeyValuePair<string, string>>(dataMapInfo.FieldMapping).ToArray();
-                    for (int num = 0; num < mapArray.Length; ++num)
+                    for (int mapIndex = 0; mapIndex < mapArray.Length; ++mapIndex)
                     {
-                        KeyValuePair<string, string> mappingInformation = mapArray[num];
+                        KeyValuePair<string, string> mappingInformation = mapArray[mapIndex];
                         // Keys are decoded and then re-encoded for the match, while the value-of
                         // below uses the raw key.
                         string sourceField = XmlConvert.DecodeName(mappingInformation.Key);
@@ -271,7 +271,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         // template and then marked "<NoMapping>", so it is not emitted twice. For
                         // example, First->Name and Last->Name give one Name element holding First,
                         // delimiter, Last.
-                        for (int j = num; j < mapArray.Length;j++)
+                        for (int j = mapIndex; j < mapArray.Length;j++)
                         {
                             // The destination is compared across the whole list, and this entry is
                             // always among the matches.
