@@ -111,19 +111,19 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             get
             {
-                bool s = false;
-                IImport _tmpOb = this.Aggregate as IImport;
+                bool stayConnected = false;
+                IImport owningImport = this.Aggregate as IImport;
                 // Keeping the connection open applies only when no owning import is found or the
                 // import runs in AddListen mode. In every other mode the connection is closed
                 // after each use.
-                if (_tmpOb == null || _tmpOb.AutomationMode == ImportAutomationMode.ListeningOnData)
+                if (owningImport == null || owningImport.AutomationMode == ImportAutomationMode.ListeningOnData)
                 {
                     if (Config != null && Config.ODBCConfig != null && Config.ODBCConfig.Connection != null)
                     {
-                        s = Config.ODBCConfig.Connection.StayConnected;
+                        stayConnected = Config.ODBCConfig.Connection.StayConnected;
                     }
                 }
-                return s;
+                return stayConnected;
             }
         }
 
@@ -1586,43 +1586,43 @@ namespace LanneDex.CrossFire.Common.Objects
                     clause = clause.Replace("BETWEEN", " >= ").Replace("AND ?", "AND " + fieldName + " <= ?");
                 }
                 // Ensure parameters are transplanted correctly
-                int i2 = 0;
+                int markerIndex = 0;
 
                 // Arguments are inlined into the text as quoted literals, with single quotes
                 // doubled. Example: O'Brien becomes 'O''Brien'. The search index moves past each
                 // inserted literal, so a ? inside a value is never taken for the next marker.
-                foreach (object o in builder.WhereClauseArgs)
+                foreach (object argument in builder.WhereClauseArgs)
                 {
-                    object o2 = o;
-                    if (o is DateTime)
+                    object argumentLiteral = argument;
+                    if (argument is DateTime)
                     {
-                        o2 = ((DateTime)o).ToLocalTime();
+                        argumentLiteral = ((DateTime)argument).ToLocalTime();
                     }
 
-                    if (o.ToString() == string.Empty)
+                    if (argument.ToString() == string.Empty)
                     {
-                        o2 = "''";
+                        argumentLiteral = "''";
                     }
                     else
                     {
-                        o2 = (o != null) ? o.ToString() : "";
-                        o2 = "'" + o.ToString().Replace("'", "''") + "'";
+                        argumentLiteral = (argument != null) ? argument.ToString() : "";
+                        argumentLiteral = "'" + argument.ToString().Replace("'", "''") + "'";
                     }
                     // If there are more arguments than ? markers, the extra arguments are ignored.
-                    i2 = (i2 < clause.Length) ? clause.IndexOf('?', i2) : -1;
-                    if (i2 < 0)
+                    markerIndex = (markerIndex < clause.Length) ? clause.IndexOf('?', markerIndex) : -1;
+                    if (markerIndex < 0)
                     {
                         break;
                     }
 
 
-                    String Temp_Parameter;
+                    String parameterText;
 
-                    Temp_Parameter = o2.ToString();
+                    parameterText = argumentLiteral.ToString();
 
-                    clause = clause.Remove(i2, 1).Insert(i2, Temp_Parameter);
+                    clause = clause.Remove(markerIndex, 1).Insert(markerIndex, parameterText);
 
-                    i2 += Temp_Parameter.Length;
+                    markerIndex += parameterText.Length;
                 }
 
 
