@@ -94,7 +94,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 Object obj = this["ObjectType"];
                 if (obj == null)
-                    return (EventSchedulePairType)0;
+                    return EventSchedulePairType.Unknown;
                 return (EventSchedulePairType)obj;
             }
             set

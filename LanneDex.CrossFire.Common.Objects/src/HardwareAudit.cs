@@ -48,7 +48,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 Object obj = this["EditOperation"];
                 if (obj == null)
-                    return (ObjectEditOperation)0;
+                    return ObjectEditOperation.Unknown;
                 return (ObjectEditOperation)obj;
             }
             set
@@ -69,7 +69,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 Object obj = this["EditType"];
                 if (obj == null)
-                    return (HardwareAuditClassTypes)0;
+                    return HardwareAuditClassTypes.Unknown;
                 return (HardwareAuditClassTypes)obj;
             }
             set
@@ -131,10 +131,10 @@ namespace LanneDex.CrossFire.Common.Objects
             get
             {
                 Object obj = this["ReferenceObjectType"];
-                // ReferenceObjectType uses the same enum as EditType and reads back as 0 when
-                // unset.
+                // ReferenceObjectType uses the same enum as EditType and reads back as
+                // Unknown when unset.
                 if (obj == null)
-                    return (HardwareAuditClassTypes)0;
+                    return HardwareAuditClassTypes.Unknown;
                 return (HardwareAuditClassTypes)obj;
             }
             set
