@@ -70,8 +70,8 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                object value1 = this.ServerUTC;
-                if (value1 == null)
+                object storedServerUtc = this.ServerUTC;
+                if (storedServerUtc == null)
                 {
                     // With no server time there is nothing to compare against, so the offset is
                     // stored as 0.
@@ -79,7 +79,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 else
                 {
-                    DateTime serverUTC = (DateTime)value1;
+                    DateTime serverUTC = (DateTime)storedServerUtc;
                     // The offset is ServerUTC minus the given local time, rounded away from zero
                     // to whole minutes. For example, ServerUTC 12:00 with a local time of 14:00
                     // stores -120.
@@ -1429,7 +1429,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     throw new ArgumentException("Null type or empty string tag");
                 }
-                XmlDocument xml1 = new XmlDocument();
+                XmlDocument messageDocument = new XmlDocument();
                 // An empty message starts as an empty LogMessage root, so new tags always have a
                 // document element to go under.
                 if (this.XmlMessage.Length == 0)
@@ -1437,63 +1437,63 @@ namespace LanneDex.CrossFire.Common.Objects
                     this.XmlMessage = @"<LogMessage></LogMessage>";
 
                 }
-                xml1.LoadXml(this.XmlMessage);
+                messageDocument.LoadXml(this.XmlMessage);
                 // The first element with this tag name anywhere in the document is updated, so
                 // each tag keeps a single value.
-                XmlNodeList list1 = xml1.GetElementsByTagName(tag);
-                if (list1.Count > 0)
+                XmlNodeList tagNodes = messageDocument.GetElementsByTagName(tag);
+                if (tagNodes.Count > 0)
                 {
 
-                    XmlNode item1 = list1.Item(0);
+                    XmlNode tagNode = tagNodes.Item(0);
                     // An empty item removes an existing tag, and for a tag that is absent it does
                     // nothing.
                     if (messageItem.Length > 0)
                     {
-                        item1.InnerText = messageItem;
+                        tagNode.InnerText = messageItem;
                     }
                     else
                     {
-                        XmlNode node1 = xml1.DocumentElement;
-                        node1.RemoveChild(item1);
+                        XmlNode rootElement = messageDocument.DocumentElement;
+                        rootElement.RemoveChild(tagNode);
                     }
                 }
                 else
                 {
                     if (messageItem.Length > 0)
                     {
-                        XmlNode node1 = xml1.CreateElement(tag);
+                        XmlNode tagElement = messageDocument.CreateElement(tag);
                         if (xmlNode)
                         {
-                            node1.InnerXml = messageItem;
+                            tagElement.InnerXml = messageItem;
                         }
                         else
                         {
-                            node1.InnerText = messageItem;
+                            tagElement.InnerText = messageItem;
                         }
-                        XmlNode node2 = xml1.DocumentElement;
-                        node2.AppendChild(node1);
+                        XmlNode rootElement = messageDocument.DocumentElement;
+                        rootElement.AppendChild(tagElement);
                     }
                 }
                 // The whole document is written back to the message after each call.
-                this.XmlMessage = xml1.OuterXml;
+                this.XmlMessage = messageDocument.OuterXml;
             }
-            catch (XmlException exception1)
+            catch (XmlException xmlException)
             {
                 if (trace.TraceError)
                 {
-                    Trace.WriteLine(string.Format(CultureInfo.CurrentCulture, "Exception on processing Audit Xml Message - " + exception1, new object[0]), "AuditLog Persistent Object");
+                    Trace.WriteLine(string.Format(CultureInfo.CurrentCulture, "Exception on processing Audit Xml Message - " + xmlException, new object[0]), "AuditLog Persistent Object");
                 }
                 // XML and invalid-operation failures are reported as MessageLoggingException with
                 // the original exception as the inner exception.
-                throw new Shared.MessageLoggingException(string.Format(Properties.Resources.AuditMessageException, "AuditLog.AddMessageItem"), exception1);
+                throw new Shared.MessageLoggingException(string.Format(Properties.Resources.AuditMessageException, "AuditLog.AddMessageItem"), xmlException);
             }
-            catch (InvalidOperationException exception2)
+            catch (InvalidOperationException operationException)
             {
                 if (trace.TraceError)
                 {
-                    Trace.WriteLine(string.Format(CultureInfo.CurrentCulture, "Exception on processing Audit Xml Message - " + exception2, new object[0]), "AuditLog Persistent Object");
+                    Trace.WriteLine(string.Format(CultureInfo.CurrentCulture, "Exception on processing Audit Xml Message - " + operationException, new object[0]), "AuditLog Persistent Object");
                 }
-                throw new Shared.MessageLoggingException(string.Format(Properties.Resources.AuditMessageException, "AuditLog.AddMessageItem"), exception2);
+                throw new Shared.MessageLoggingException(string.Format(Properties.Resources.AuditMessageException, "AuditLog.AddMessageItem"), operationException);
             }
         }
 
