@@ -439,16 +439,16 @@ namespace LanneDex.CrossFire.Common.Objects
         // has its Guid overwritten in place, so callers holding that key see the change.
         private ObjectKey GetKey(ObjectKey k, Guid identity, string type, string name)
         {
-            ObjectKey key2 = null;
+            ObjectKey relatedKey = null;
             if (k != null)
             {
-                key2 = k;
-                key2.Guid = identity;
-                return key2;
+                relatedKey = k;
+                relatedKey.Guid = identity;
+                return relatedKey;
             }
             Type classType = null;
-            string type2 = type;
-            if (string.IsNullOrEmpty(type2))
+            string typeName = type;
+            if (string.IsNullOrEmpty(typeName))
             {
                 // An empty type name, or one that TypeManager cannot resolve, falls back to this
                 // journal class. The result is then a key to a journal entry, not to the related
@@ -457,7 +457,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             else
             {
-                classType = TypeManager.Instance[type2];
+                classType = TypeManager.Instance[typeName];
             }
             if (classType == null)
             {
@@ -467,16 +467,16 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // Only a key of this journal class can carry the identity as its ID. Other classes
                 // get ID 0 and are identified solely by the Guid assigned next.
-                key2 = (classType == this.ClassType) ? new ObjectKey(classType, identity) : new ObjectKey(classType, 0);
-                key2.Guid = identity;
+                relatedKey = (classType == this.ClassType) ? new ObjectKey(classType, identity) : new ObjectKey(classType, 0);
+                relatedKey.Guid = identity;
                 if (!string.IsNullOrEmpty(name))
                 {
                     // The name is attached as a tag so that consumers can display the object
                     // without fetching it.
-                    key2.Tag.Add("Name", name);
+                    relatedKey.Tag.Add("Name", name);
                 }
             }
-            return key2;
+            return relatedKey;
         }
 
         public virtual ObjectKey ThirdObjectKey
@@ -1432,8 +1432,8 @@ namespace LanneDex.CrossFire.Common.Objects
             int index = 0;
             object item = null;
 
-            ObjectKey key = null;
-            ObjectKey key2 = null;
+            ObjectKey primaryKey = null;
+            ObjectKey secondaryKey = null;
 
             if ( row == null )
                 return new ObjectKey[ 0 ];
@@ -1446,30 +1446,30 @@ namespace LanneDex.CrossFire.Common.Objects
                 // throws here.
                 if ( ( item != null ) && (!( item is DBNull )) && (((string) item).Length > 0) )
                 {
-                    Type objectType = TypeManager.Instance[(string) item];
+                    Type primaryType = TypeManager.Instance[(string) item];
                     item = null;
                     if ( row.Table.Columns.Contains( "PrimaryObjectIdentity" ) )
                         item = row[ "PrimaryObjectIdentity" ];
-                    if ( ( objectType != null ) && ( item != null ) && (!( item is DBNull )) )
+                    if ( ( primaryType != null ) && ( item != null ) && (!( item is DBNull )) )
                     {
-                        key = new ObjectKey( objectType, 0 );
+                        primaryKey = new ObjectKey( primaryType, 0 );
                         // Identity may arrive as raw bytes from the database or as a Guid. A byte
                         // array must be exactly 16 bytes, and any other type yields Guid.Empty.
                         if ( item is byte[] )
-                            key.Guid = new Guid( (byte[]) item );
+                            primaryKey.Guid = new Guid( (byte[]) item );
                         else if ( item is Guid )
-                            key.Guid = (Guid) item;
+                            primaryKey.Guid = (Guid) item;
                         else
-                            key.Guid = Guid.Empty;
+                            primaryKey.Guid = Guid.Empty;
                         item = null;
                         if ( row.Table.Columns.Contains( "PrimaryPartitionID" ) )
                             item = row[ "PrimaryPartitionID" ];
                         // A null partition defaults to partition 1, and a non-null value must be a
                         // boxed int.
                         if ( ( item != null ) && ( !( item is DBNull ) ) )
-                            key.Tag.Add( "PartitionID" , (int)item);
+                            primaryKey.Tag.Add( "PartitionID" , (int)item);
                         else
-                            key.Tag.Add( "PartitionID" , 1);
+                            primaryKey.Tag.Add( "PartitionID" , 1);
                         count++;
                     }
                 }
@@ -1479,26 +1479,26 @@ namespace LanneDex.CrossFire.Common.Objects
                 item = row[ "SecondaryObjectType" ];
                 if ( ( item != null ) && ( !( item is DBNull ) ) && ( ( (string) item ).Length > 0 ) )
                 {
-                    Type type2 = TypeManager.Instance[(string) item];
+                    Type secondaryType = TypeManager.Instance[(string) item];
                     item = null;
                     if ( row.Table.Columns.Contains( "SecondaryObjectIdentity" ) )
                         item = row[ "SecondaryObjectIdentity" ];
-                    if ( ( type2 != null ) && ( item != null ) && ( !( item is DBNull ) ) )
+                    if ( ( secondaryType != null ) && ( item != null ) && ( !( item is DBNull ) ) )
                     {
-                        key2 = new ObjectKey( type2 , 0 );
+                        secondaryKey = new ObjectKey( secondaryType , 0 );
                         if ( item is byte[] )
-                            key2.Guid = new Guid( (byte[]) item );
+                            secondaryKey.Guid = new Guid( (byte[]) item );
                         else if ( item is Guid )
-                            key2.Guid = (Guid) item;
+                            secondaryKey.Guid = (Guid) item;
                         else
-                            key2.Guid = Guid.Empty;
+                            secondaryKey.Guid = Guid.Empty;
                         item = null;
                         if ( row.Table.Columns.Contains( "SecondaryPartitionID" ) )
                             item = row[ "SecondaryPartitionID" ];
                         if ( ( item != null ) && ( !( item is DBNull ) ) )
-                            key2.Tag.Add( "PartitionID" , (int)item);
+                            secondaryKey.Tag.Add( "PartitionID" , (int)item);
                         else
-                            key2.Tag.Add( "PartitionID" , 1);
+                            secondaryKey.Tag.Add( "PartitionID" , 1);
                         count++;
                     }
                 }
@@ -1509,10 +1509,10 @@ namespace LanneDex.CrossFire.Common.Objects
             ObjectKey[] keyArray = new ObjectKey[ count ];
             index = 0;
             // Primary goes first. If only the secondary key exists, it takes slot 0.
-            if ( key != null )
-                keyArray[ index++ ] = key;
-            if ( key2 != null )
-                keyArray[ index ] = key2;
+            if ( primaryKey != null )
+                keyArray[ index++ ] = primaryKey;
+            if ( secondaryKey != null )
+                keyArray[ index ] = secondaryKey;
             return keyArray;
         }
 
@@ -1524,32 +1524,32 @@ namespace LanneDex.CrossFire.Common.Objects
             int index = 0;
             object item = null;
 
-            ObjectKey key = null;
-            ObjectKey key2 = null;
+            ObjectKey primaryKey = null;
+            ObjectKey secondaryKey = null;
 
             if (cdso == null)
                 return null;
             item = cdso["PrimaryObjectType"];
             if ((item != null) && (!(item is DBNull)) && (((string)item).Length > 0))
             {
-                Type objectType = TypeManager.Instance[(string)item];
+                Type primaryType = TypeManager.Instance[(string)item];
                 item = cdso["PrimaryObjectIdentity"];
-                if ((objectType != null) && (item != null) && (!(item is DBNull)))
+                if ((primaryType != null) && (item != null) && (!(item is DBNull)))
                 {
-                    key = new ObjectKey(objectType, 0);
+                    primaryKey = new ObjectKey(primaryType, 0);
                     if (item is byte[])
-                        key.Guid = new Guid((byte[])item);
+                        primaryKey.Guid = new Guid((byte[])item);
                     else if (item is Guid)
-                        key.Guid = (Guid)item;
+                        primaryKey.Guid = (Guid)item;
                     else
-                        key.Guid = Guid.Empty;
+                        primaryKey.Guid = Guid.Empty;
                     item = cdso["PrimaryPartitionID"];
                     if ((item == null) || (item is DBNull))
                         item = cdso["PartitionID1"];
                     if ((item != null) && (!(item is DBNull)))
-                        key.Tag.Add("PartitionID", (int)item);
+                        primaryKey.Tag.Add("PartitionID", (int)item);
                     else
-                        key.Tag.Add("PartitionID", 1);
+                        primaryKey.Tag.Add("PartitionID", 1);
                     count++;
                 }
             }
@@ -1557,24 +1557,24 @@ namespace LanneDex.CrossFire.Common.Objects
             item = cdso["SecondaryObjectType"];
             if ((item != null) && (!(item is DBNull)) && (((string)item).Length > 0))
             {
-                Type type2 = TypeManager.Instance[(string)item];
+                Type secondaryType = TypeManager.Instance[(string)item];
                 item = cdso["SecondaryObjectIdentity"];
-                if ((type2 != null) && (item != null) && (!(item is DBNull)))
+                if ((secondaryType != null) && (item != null) && (!(item is DBNull)))
                 {
-                    key2 = new ObjectKey(type2, 0);
+                    secondaryKey = new ObjectKey(secondaryType, 0);
                     if (item is byte[])
-                        key2.Guid = new Guid((byte[])item);
+                        secondaryKey.Guid = new Guid((byte[])item);
                     else if (item is Guid)
-                        key2.Guid = (Guid)item;
+                        secondaryKey.Guid = (Guid)item;
                     else
-                        key2.Guid = Guid.Empty;
+                        secondaryKey.Guid = Guid.Empty;
                     item = cdso["SecondaryPartitionID"];
                     if ((item == null) || (item is DBNull))
                         item = cdso["PartitionID2"];
                     if ((item != null) && (!(item is DBNull)))
-                        key2.Tag.Add("PartitionID", (int)item);
+                        secondaryKey.Tag.Add("PartitionID", (int)item);
                     else
-                        key2.Tag.Add("PartitionID", 1);
+                        secondaryKey.Tag.Add("PartitionID", 1);
                     count++;
                 }
             }
@@ -1584,10 +1584,10 @@ namespace LanneDex.CrossFire.Common.Objects
             
             ObjectKey[] keyArray = new ObjectKey[ count ];
             index = 0;
-            if ( key != null )
-                keyArray[ index++ ] = key;
-            if ( key2 != null )
-                keyArray[ index ] = key2;
+            if ( primaryKey != null )
+                keyArray[ index++ ] = primaryKey;
+            if ( secondaryKey != null )
+                keyArray[ index ] = secondaryKey;
 
             return keyArray;
         }
