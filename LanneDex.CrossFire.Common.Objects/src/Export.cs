@@ -95,18 +95,18 @@ namespace LanneDex.CrossFire.Common.Objects
                 // writing it leaves each result with no owning export rather than deleting it.
                 object[] values = new object[] { int.MinValue };
                 ServerResult result = null;
-                foreach (ExportResult result2 in ExportResults)
+                foreach (ExportResult exportResult in ExportResults)
                 {
-                    result = ClientServerConnection.Instance.UpdateObject(result2.ObjectKey, names, values);
+                    result = ClientServerConnection.Instance.UpdateObject(exportResult.ObjectKey, names, values);
                     // The first failed detach stops the loop and throws before base.Delete(), so
                     // the export is never deleted while results still point at it; results already
                     // detached stay detached.
                     if (result.Exception != null)
                     {
                         string messages = result.Exception.Message + " : " + Resources.UpdateExportResults;
-                        DataServiceException exception2 = new DataServiceException(messages, this.ClassType);
-                        exception2.ReasonCode = DataServiceLayerExceptionCode.ValidationFailed;
-                        throw exception2;
+                        DataServiceException detachException = new DataServiceException(messages, this.ClassType);
+                        detachException.ReasonCode = DataServiceLayerExceptionCode.ValidationFailed;
+                        throw detachException;
                     }
                 }
             }
