@@ -2365,10 +2365,10 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             get
             {
-                bool result1 = February && April && June && August && October && December;
-                bool result2 = January && March && May && July && September && November;
+                bool allEvenMonths = February && April && June && August && October && December;
+                bool allOddMonths = January && March && May && July && September && November;
 
-                return result1 && !result2;
+                return allEvenMonths && !allOddMonths;
             }
         }
 
@@ -2376,10 +2376,10 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             get
             {
-                bool result1 = February && April && June && August && October && December;
-                bool result2 = January && March && May && July && September && November;
+                bool allEvenMonths = February && April && June && August && October && December;
+                bool allOddMonths = January && March && May && July && September && November;
 
-                return result2 && !result1;
+                return allOddMonths && !allEvenMonths;
             }
         }
 
