@@ -2425,13 +2425,13 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			if (Mandatory == UdfMandatory.MandatoryInSystem)
 			{
-				string s1 = "UdfValidationMandatoryInSystem";
+				string messageKey = "UdfValidationMandatoryInSystem";
 				if ((FieldType == UdfFieldType.Integer) || (FieldType == UdfFieldType.Decimal))
 				{
-					s1 = "UdfValidationMandatoryInSystemInt";
+					messageKey = "UdfValidationMandatoryInSystemInt";
 				}
 				string strMessage = String.Format(Objects.Properties.Resources.UdfValidationMandatoryInSystem, strInvalid);
-				DataServiceException cfe = new DataServiceException(s1, typeof(UdfFieldDef), null, new Type[] { TypeManager.Instance[this.RelatedObjectClassType] }, new object[] { strInvalid });
+				DataServiceException cfe = new DataServiceException(messageKey, typeof(UdfFieldDef), null, new Type[] { TypeManager.Instance[this.RelatedObjectClassType] }, new object[] { strInvalid });
 				cfe.ReasonCode = DataServiceLayerExceptionCode.PropertyInvalidArgument;
 				throw cfe;
 			}
@@ -2444,13 +2444,13 @@ namespace LanneDex.CrossFire.Common.Objects
 				}
 				if (this.PartitionID == partitionID)
 				{
-					string s1 = "UdfValidationMandatoryInPartition";
+					string messageKey = "UdfValidationMandatoryInPartition";
 					if ((FieldType == UdfFieldType.Integer) || (FieldType == UdfFieldType.Decimal))
 					{
-						s1 = "UdfValidationMandatoryInPartitionInt";
+						messageKey = "UdfValidationMandatoryInPartitionInt";
 					}
 					string strMessage = String.Format(Objects.Properties.Resources.UdfMandatory_MandatoryInPartition, strInvalid);
-					DataServiceException cfe = new DataServiceException(s1, typeof(UdfFieldDef), null, new Type[] { TypeManager.Instance[this.RelatedObjectClassType] }, new object[] { strInvalid });
+					DataServiceException cfe = new DataServiceException(messageKey, typeof(UdfFieldDef), null, new Type[] { TypeManager.Instance[this.RelatedObjectClassType] }, new object[] { strInvalid });
 					cfe.ReasonCode = DataServiceLayerExceptionCode.PropertyInvalidArgument;
 					throw cfe;
 				}
