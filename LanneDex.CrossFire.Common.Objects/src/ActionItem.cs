@@ -1893,26 +1893,26 @@ namespace LanneDex.CrossFire.Common.Objects
                     // convert the actiontype string representation to actual type to use it in dataContracts serializer
                     Type serializedType = TypeManager.Instance[this.ActionType];
 
-                    using (XmlReader XMLReader = XmlReader.Create(new StringReader(this.ActionConfig)))
+                    using (XmlReader configReader = XmlReader.Create(new StringReader(this.ActionConfig)))
                     {
                         // seems like xml reader doesn't want to read numeric enum values
                         // so fix is here to replace it with enum representation.
-                        String s = this.ActionConfig;
+                        String videoCommandConfig = this.ActionConfig;
                 
                         // These are plain text replacements, so a value such as "<_actionType>12"
                         // would also be rewritten, because it starts with "<_actionType>1".
-                        s = s.Replace("<_actionType>1", "<_actionType>Record");
-                        s = s.Replace("<_actionType>2", "<_actionType>Preset" );
-                        s = s.Replace("<_actionType>3", "<_actionType>Pattern");
-                        s = s.Replace("<_actionType>4", "<_actionType>SoftTrigger");
-                        MemoryStream xmlStream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(s));
+                        videoCommandConfig = videoCommandConfig.Replace("<_actionType>1", "<_actionType>Record");
+                        videoCommandConfig = videoCommandConfig.Replace("<_actionType>2", "<_actionType>Preset" );
+                        videoCommandConfig = videoCommandConfig.Replace("<_actionType>3", "<_actionType>Pattern");
+                        videoCommandConfig = videoCommandConfig.Replace("<_actionType>4", "<_actionType>SoftTrigger");
+                        MemoryStream xmlStream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(videoCommandConfig));
 
                         XmlReader vCamReader = XmlReader.Create(xmlStream);
-                        DataContractSerializer ser2 = new DataContractSerializer(serializedType);
+                        DataContractSerializer serializer = new DataContractSerializer(serializedType);
 
-                        this._actionObject = ser2.ReadObject(vCamReader);
+                        this._actionObject = serializer.ReadObject(vCamReader);
                         vCamReader.Close();
-                        XMLReader.Close();
+                        configReader.Close();
                     }
                 }
                 else
@@ -1920,8 +1920,8 @@ namespace LanneDex.CrossFire.Common.Objects
                     Type serializedType = TypeManager.Instance[this.ActionType];
                     using (XmlReader reader = XmlReader.Create(new StringReader(this.ActionConfig)))
                     {
-                        DataContractSerializer Ser = new DataContractSerializer(serializedType);
-                        this._actionObject = Ser.ReadObject(reader);
+                        DataContractSerializer serializer = new DataContractSerializer(serializedType);
+                        this._actionObject = serializer.ReadObject(reader);
                         reader.Close();
                     }
 
