@@ -361,7 +361,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
                     // The count is put between LEFT_EXCEPT_DELIM and RIGHT_EXCEPT_DELIM; the
                     // search for nodes with exceptions splits node text on these same delimiters.
                     if (listViewExceptionObjects.Items.Count > 0 && treeViewExceptions.Visible)
-                        newSelectedNodeText = pBase.ObjectClassName + " - " + LEFT_EXCEPT_DELIM + str + RIGHT_EXCEPT_DELIM; 
+                        newSelectedNodeText = pBase.ObjectClassName + " - " + LEFT_EXCEPT_DELIM + countText + RIGHT_EXCEPT_DELIM; 
                     else
                         newSelectedNodeText = pBase.ObjectClassName;
 
