@@ -209,13 +209,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 		/// </summary>
 		public static void CrossFireStartupComplete()
 		{
-			CoreApplicationServer as1 = ApplicationServerClient.Instance.ApplicationServer;
+			CoreApplicationServer localServer = ApplicationServerClient.Instance.ApplicationServer;
 			CoreApplicationServer asFresh =
-				DataServiceEngine.Instance.FindByPrimaryKey(as1.ObjectKey,false) as CoreApplicationServer;
+				DataServiceEngine.Instance.FindByPrimaryKey(localServer.ObjectKey,false) as CoreApplicationServer;
 
-			ApplicationServerSynchronizationState as1Saved = asFresh.SynchronizationState;
+			ApplicationServerSynchronizationState savedState = asFresh.SynchronizationState;
 
-			if (as1Saved == ApplicationServerSynchronizationState.Disabled) //if its disabled do NOT let it get fixup process started!!!
+			if (savedState == ApplicationServerSynchronizationState.Disabled) //if its disabled do NOT let it get fixup process started!!!
 				return;
 
 			// The state is set to Ready for a moment so the counter check runs against a neutral
@@ -226,7 +226,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			if (!CheckUpdateSyncCounter()) //will have value of TRUE returned if not doing the fixup
 				return;
 
-			SyncAppServer.SaveLocalSynchronizationState(as1Saved);
+			SyncAppServer.SaveLocalSynchronizationState(savedState);
 			
 			if ((!_synchronizationEnabled) || (ApplicationServerClient.Instance.ApplicationServer.IsMasterApplicationServer))
 				return;
@@ -295,8 +295,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			// Initialize the DB Specific SyncProvider
 			SyncProvider.InitializeSynchronizationEngine();
 
-			CoreApplicationServer as1 = ApplicationServerClient.Instance.ApplicationServer;
-			if (!as1.IsMasterApplicationServer)
+			CoreApplicationServer localServer = ApplicationServerClient.Instance.ApplicationServer;
+			if (!localServer.IsMasterApplicationServer)
 			{
 				// A satellite whose master is offline stops here without setting Initialized, so
 				// sync stays in the Initializing state until the service is restarted.
@@ -323,7 +323,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			// fixup, and both results are passed to RestoreDBIntegrity.
 			bool restorePerformed = DBRestorePerformed(dbFixupToBePerformed);
 			bool masRestorePerformed = false;
-			if (!as1.IsMasterApplicationServer)
+			if (!localServer.IsMasterApplicationServer)
 			{
 				ServerResult srDBF = ClientServerConnection.Instance.ServiceRequest(
 					ApplicationServerClient.Instance.MasterApplicationServer.ApplicationServerUri,
@@ -336,7 +336,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			}
 
 			SyncInfo otherInfo = GetMASSyncInfo();
-			if (!as1.IsMasterApplicationServer)
+			if (!localServer.IsMasterApplicationServer)
 			{
 				// Initialize SchemaManagement for Version compatibility check
 				SyncSchemaManagement.InitializeSchemaDifferences();
@@ -356,7 +356,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			Timeout = _syncInitialTimeout;
 			try
 			{
-				if (!as1.IsMasterApplicationServer)
+				if (!localServer.IsMasterApplicationServer)
 				{
 					PerformStartupSync();
 				}
@@ -365,7 +365,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 				// already have their current definitions.
 				RestoreDBIntegrity(restorePerformed, masRestorePerformed);
 
-				if (!as1.IsMasterApplicationServer)
+				if (!localServer.IsMasterApplicationServer)
 				{
 					if (otherInfo != null && otherInfo.SyncCompatibility == SyncCompatibility.SchemaVersionMinorUpgrade)
 						SyncSchemaManagement.CompleteUpgrade();
@@ -435,23 +435,23 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			get
 			{
 				bool restoreFixupNeeded = PerformRestoreFixup.Enabled;
-				CoreApplicationServer as1 = ApplicationServerClient.Instance.ApplicationServer;
+				CoreApplicationServer localServer = ApplicationServerClient.Instance.ApplicationServer;
 				if (restoreFixupNeeded)
 				{
 					// The switch is a one-shot trigger. The request is carried on as
 					// DBRestoreFixupNeeded, which RestoreDBIntegrity clears after a successful
 					// fixup.
 					PerformRestoreFixup.Enabled = false;
-					ServerResult srRFN = ClientServerConnection.Instance.UpdateObject(as1.ObjectKey, new string[] { "DBRestoreFixupNeeded" }, new object[] { true });
+					ServerResult srRFN = ClientServerConnection.Instance.UpdateObject(localServer.ObjectKey, new string[] { "DBRestoreFixupNeeded" }, new object[] { true });
 					if (srRFN.Exception == null && srRFN.Fault == null)
 						return restoreFixupNeeded;
 
 					// If storing the flag fails, false is returned even though the switch was on
 					// and has now been cleared.
-					if (TraceSwitch.TraceError) Trace.WriteLine(String.Format("Unable to persist AppServer.DBRestoreFixupNeeded for {0} because {1}", as1.Name, (srRFN.Exception != null ? srRFN.Exception.ToString() : srRFN.Fault.ToString())));
+					if (TraceSwitch.TraceError) Trace.WriteLine(String.Format("Unable to persist AppServer.DBRestoreFixupNeeded for {0} because {1}", localServer.Name, (srRFN.Exception != null ? srRFN.Exception.ToString() : srRFN.Fault.ToString())));
 				}
 				else
-					restoreFixupNeeded = as1.DBRestoreFixupNeeded;
+					restoreFixupNeeded = localServer.DBRestoreFixupNeeded;
 				return restoreFixupNeeded;
 			}
 		}
@@ -479,15 +479,15 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
 		private static void RestoreDBIntegrity(bool restorePerformed, bool masRestorePerformed)
 		{
-			CoreApplicationServer as1 = ApplicationServerClient.Instance.ApplicationServer;
+			CoreApplicationServer localServer = ApplicationServerClient.Instance.ApplicationServer;
 			if (restorePerformed)
 			{
 				SyncProvider.FixDBsAfterRestore();
 				UpdateLocalSyncCounter();
-				ServerResult srRestore = ClientServerConnection.Instance.UpdateObject(as1.ObjectKey, new string[] { "DBRestoreFixupNeeded" }, new object[] { false });
+				ServerResult srRestore = ClientServerConnection.Instance.UpdateObject(localServer.ObjectKey, new string[] { "DBRestoreFixupNeeded" }, new object[] { false });
 				if (srRestore.Exception != null || srRestore.Fault != null)
 				{
-					if (TraceSwitch.TraceError) Trace.WriteLine(String.Format("Unable to persist AppServer.DBRestoreFixupNeeded for {0} because {1}", as1.Name, (srRestore.Exception != null ? srRestore.Exception.ToString() : srRestore.Fault.ToString())));
+					if (TraceSwitch.TraceError) Trace.WriteLine(String.Format("Unable to persist AppServer.DBRestoreFixupNeeded for {0} because {1}", localServer.Name, (srRestore.Exception != null ? srRestore.Exception.ToString() : srRestore.Fault.ToString())));
 				}
 			}
 
@@ -583,10 +583,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 					return (_startupSyncClasses);
 
 				// sortOrderOverride syntax must be chema.table
-				string override1 = GetConfigValue("OrderSyncTables").ToUpper(CultureInfo.InvariantCulture);
+				string tableOrderOverride = GetConfigValue("OrderSyncTables").ToUpper(CultureInfo.InvariantCulture);
 				List<string> orderSchemaTable = new List<string>();
-				if (!String.IsNullOrEmpty(override1))
-					orderSchemaTable.AddRange(override1.Split(','));
+				if (!String.IsNullOrEmpty(tableOrderOverride))
+					orderSchemaTable.AddRange(tableOrderOverride.Split(','));
 				orderSchemaTable.Remove("DBO.PARTITION");
 				orderSchemaTable.Remove("ACCESS.PARTITION");
 				orderSchemaTable.Remove("DBO.UDFFIELDDEF");
@@ -834,12 +834,12 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 				return;
 
 			CoreApplicationServer[] sats = ApplicationServerClient.Instance.ApplicationServerObjectArray.Where(c => !c.IsMasterApplicationServer).ToArray();
-			foreach (CoreApplicationServer as1 in sats)
+			foreach (CoreApplicationServer satellite in sats)
 			{
 				// If a satellite cannot be reached, it is taken off the master's wait list, so
 				// WaitForSatellites does not stall on a dead partner.
-				if (SendSyncState(as1.ApplicationServerUri) == false)
-					SatelliteSentStatus(SyncState.Idle, as1.MachineName);
+				if (SendSyncState(satellite.ApplicationServerUri) == false)
+					SatelliteSentStatus(SyncState.Idle, satellite.MachineName);
 			}
 		}
 
@@ -1592,10 +1592,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			if (clientInfo == null)
 				return;
 			ComparableUri ncCurl = new ComparableUri(clientInfo.NotificationCallback);
-			CoreApplicationServer as1 = ApplicationServerClient.Instance.ApplicationServerObjectArray.Select(
+			CoreApplicationServer callerServer = ApplicationServerClient.Instance.ApplicationServerObjectArray.Select(
 				t => t).Where(t => ncCurl == new ComparableUri(t.ApplicationServerUri)).FirstOrDefault();
-			if (as1 != null)
-				SyncAppServer.GetSyncAppServer(as1.ApplicationServerUri).SaveSynchronizationState(ApplicationServerSynchronizationState.FatalError);
+			if (callerServer != null)
+				SyncAppServer.GetSyncAppServer(callerServer.ApplicationServerUri).SaveSynchronizationState(ApplicationServerSynchronizationState.FatalError);
 		}
 
 		/// <summary>
@@ -1856,10 +1856,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
 		private static void UpdateSyncCounters()
 		{
-			CoreApplicationServer as1 = ApplicationServerClient.Instance.ApplicationServer;
+			CoreApplicationServer localServer = ApplicationServerClient.Instance.ApplicationServer;
 			// A server already in a restored-sync state keeps its counters, so the MAS and SAS
 			// values stay apart and CheckUpdateSyncCounter keeps seeing the difference.
-			if (as1.IsSynchronizingRestored)
+			if (localServer.IsSynchronizingRestored)
 				return;
 
 			UpdateLocalSyncCounter();
@@ -2248,13 +2248,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 		public void SASCompletedFixupSyncAfterRestore(string sasURI)
 		{
 			ComparableUri sasComparableUri = new ComparableUri(sasURI);
-			CoreApplicationServer as1 = ApplicationServerClient.Instance.ApplicationServerObjectArray.Select(
+			CoreApplicationServer satellite = ApplicationServerClient.Instance.ApplicationServerObjectArray.Select(
 				t => t).Where(t => sasComparableUri == new ComparableUri(t.ApplicationServerUri)).FirstOrDefault();
-			if (as1 == null)
+			if (satellite == null)
 				return;
 
-			as1.DBRestoreFixupNeeded = false;
-			DataServiceEngine.Instance.PersistObject(as1);
+			satellite.DBRestoreFixupNeeded = false;
+			DataServiceEngine.Instance.PersistObject(satellite);
 		}
 
 		/// <summary>
