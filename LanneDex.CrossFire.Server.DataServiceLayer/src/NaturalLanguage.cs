@@ -716,8 +716,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 currentCriteria.Arguments = args;
 
                 List<string> translatedWhereClauses = v.translatedWhereClause.ToString().Trim().Split(' ').ToList();
-                string lastElement2 = translatedWhereClauses[translatedWhereClauses.Count() -1];
-                if ((string.Compare(lastElement2, "AND", true) == 0) || (string.Compare(lastElement2, "OR", true) == 0))
+                string lastTranslatedElement = translatedWhereClauses[translatedWhereClauses.Count() -1];
+                if ((string.Compare(lastTranslatedElement, "AND", true) == 0) || (string.Compare(lastTranslatedElement, "OR", true) == 0))
                 {
                     translatedWhereClauses.RemoveAt(translatedWhereClauses.Count - 1);
                 }
@@ -1059,16 +1059,16 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
              criteria.WhereClause = StripQuotes(criteria.WhereClause);
             
 
-            int p1 = Regex.Matches(criteria.WhereClause, @"\(").Count;
-            int p2 = Regex.Matches(criteria.WhereClause, @"\)").Count;
+            int openCount = Regex.Matches(criteria.WhereClause, @"\(").Count;
+            int closeCount = Regex.Matches(criteria.WhereClause, @"\)").Count;
 
-            if (p1 != p2)
+            if (openCount != closeCount)
             {
                 if (NLTrace.TraceError) System.Diagnostics.Trace.WriteLine("Unmatched Parentheses...");
                 throw new ArgumentException("Unmatched Parentheses...");
             }
 
-            if (p1 > 0)
+            if (openCount > 0)
             {
                 bool found;
                 criteria.WhereClause = Replace(criteria.WhereClause, "(", " ( ", out found);
@@ -1103,7 +1103,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             // clause, ignoring case, longest part first. The part is half the name rounded up for
             // names under 12 characters, and 6 characters otherwise. "Door" gives "Do" and
             // "Controller" gives "Contr", so "show doors" matches Door.
-            var res1 = _typeTranslationList.Select(trans => new { trans, cutoff = trans.name.Length < 12 ? Convert.ToInt32(Math.Ceiling((float)(trans.name.Length / 2.0F))) : 6 })
+            var typeMatches = _typeTranslationList.Select(trans => new { trans, cutoff = trans.name.Length < 12 ? Convert.ToInt32(Math.Ceiling((float)(trans.name.Length / 2.0F))) : 6 })
                                 .Select(a => new { a, subTran = a.trans.name.Substring(0, a.cutoff) })
                                 .Where(a => criteria.WhereClause.IndexOf(a.subTran, StringComparison.OrdinalIgnoreCase) >= 0)
                                 .OrderByDescending(a => a.subTran.Length)
@@ -1112,26 +1112,26 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
 
 
-            if (res1.Count() == 0)
+            if (typeMatches.Count() == 0)
             {
                 // Second pass: any word within three edits of a whole type name, longest name
                 // first. WordMatch compares case-sensitively.
-                res1 = _typeTranslationList.SelectMany(trans => tokens, (trans, token) => new { trans, token }).
+                typeMatches = _typeTranslationList.SelectMany(trans => tokens, (trans, token) => new { trans, token }).
                                         Where(a => WordMatch(a.trans.name, a.token) < 4 ).
                                         OrderByDescending(a => a.trans.name.Length).
                                         Select(a => new { match = a.token, actual = a.trans }).ToList();
 
             
-                if (res1.Count() > 0)
+                if (typeMatches.Count() > 0)
                 {
-                    var result = res1.First();
+                    var result = typeMatches.First();
                     matchRes = result.actual;
                     matchStr = result.match;
                 }
             }
             else
             {
-                var result = res1.First();
+                var result = typeMatches.First();
                 matchRes = result.actual;
                 matchStr = result.match;
             }
