@@ -59,36 +59,36 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         /// </summary>
         internal static DateTime? GetDate(List<string> dateOrParam, DbParameterCollection parameters, bool min)
         {
-            DateTime? val = null;
+            DateTime? best = null;
             try
             {
                 foreach (var xdt in dateOrParam)
                 {
-                    DateTime? val2 = null;
+                    DateTime? candidate = null;
                     if (!string.IsNullOrWhiteSpace(xdt))
                     {
                         // is it a parameter...
                         if (parameters != null && parameters.Contains(xdt))
-                            val2 = ((DateTime)parameters[xdt].Value);
+                            candidate = ((DateTime)parameters[xdt].Value);
                         else
                         {
                             DateTime tmpdt;
                             if (DateTime.TryParse(xdt, out tmpdt))
-                                val2 = tmpdt;
+                                candidate = tmpdt;
                         }
                     }
 
-                    if (val2.HasValue)
+                    if (candidate.HasValue)
                     {
-                        if (!val.HasValue)
-                            val = val2;
-                        else if (min && val2.Value < val.Value)
-                            val = val2;
-                        else if (!min && val2.Value > val.Value)
-                            val = val2;
+                        if (!best.HasValue)
+                            best = candidate;
+                        else if (min && candidate.Value < best.Value)
+                            best = candidate;
+                        else if (!min && candidate.Value > best.Value)
+                            best = candidate;
                     }
                 }
-                return val;
+                return best;
             }
             catch
             {
@@ -139,9 +139,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             }
 
             GetUACVSJournalView sproc = new GetUACVSJournalView(minServer, maxServer, minMessage, maxMessage, typeof(TORLEVO.Enterprise.Common.Services.CoreOperator));
-            var sproc1 = DataServiceEngine.Instance.ExecuteStoredProcedure(sproc);
+            var viewResult = DataServiceEngine.Instance.ExecuteStoredProcedure(sproc);
             // Returns null when the operation result is not a GetUACVSJournalView.
-            return (sproc1.OperationResult as GetUACVSJournalView)?.ViewName;
+            return (viewResult.OperationResult as GetUACVSJournalView)?.ViewName;
         }
 
      
