@@ -402,8 +402,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if (!classInfoPerms.TypeIsPermissioned)
                 return;
 
-            Type[] pTypes0 = { typeof(CoreDSO) };
-            MethodInfo method = t.GetMethod("BuildPermissionKeys", BindingFlags.Static | BindingFlags.Public | BindingFlags.FlattenHierarchy | BindingFlags.InvokeMethod, null, pTypes0, null);
+            Type[] parameterTypes = { typeof(CoreDSO) };
+            MethodInfo method = t.GetMethod("BuildPermissionKeys", BindingFlags.Static | BindingFlags.Public | BindingFlags.FlattenHierarchy | BindingFlags.InvokeMethod, null, parameterTypes, null);
             if (method == null)
                 return;
 

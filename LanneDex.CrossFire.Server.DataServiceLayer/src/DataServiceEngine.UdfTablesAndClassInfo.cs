@@ -388,13 +388,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     }
                     catch { continue; }
                 }
-                foreach (UDFSupport support2 in support.derivedSupports.Values)
+                foreach (UDFSupport derivedSupport in support.derivedSupports.Values)
                 {
-                    if (support2._extendedTableCIH != null && support2._extendedTableCIH.ObjectType.FullName == udfClassName)
+                    if (derivedSupport._extendedTableCIH != null && derivedSupport._extendedTableCIH.ObjectType.FullName == udfClassName)
                     {
                         try
                         {
-                            return GetClassInfo(support2.SupportedType);
+                            return GetClassInfo(derivedSupport.SupportedType);
                         }
                         catch { }
                     }
@@ -455,15 +455,15 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     }
                 }
                 else
-                    foreach (UDFSupport support2 in support.derivedSupports.Values)
+                    foreach (UDFSupport derivedSupport in support.derivedSupports.Values)
                     {
-                        if (support2.SupportedType.FullName == cih.ObjectType.FullName)
+                        if (derivedSupport.SupportedType.FullName == cih.ObjectType.FullName)
                         {
                             foreach (Type t in cih.OrderedDerivationList)
                             {
                                 if (typeof(UDFExtendedType).IsInstanceOfType(t))
                                 {
-                                    support2._extendedTableCIH = GetClassInfo(((UDFExtendedType)t).UdfExtension);
+                                    derivedSupport._extendedTableCIH = GetClassInfo(((UDFExtendedType)t).UdfExtension);
                                 }
                             }
                         }
@@ -498,11 +498,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     return support._extendedTableCIH.ObjectType;
                 }
                 else
-                    foreach (UDFSupport support2 in support.derivedSupports.Values)
+                    foreach (UDFSupport derivedSupport in support.derivedSupports.Values)
                     {
-                        if (support2._extendedTableCIH != null && typeName == support2._extendedTableCIH.ObjectType.FullName)
+                        if (derivedSupport._extendedTableCIH != null && typeName == derivedSupport._extendedTableCIH.ObjectType.FullName)
                         {
-                            return support2._extendedTableCIH.ObjectType;
+                            return derivedSupport._extendedTableCIH.ObjectType;
                         }
                     }
             }

@@ -182,12 +182,12 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                 // A key length mismatch only logs and returns, unlike DeleteItem and DeleteItems,
                 // which throw.
-                DBFixupKey key1 = udfKeys.FirstOrDefault(k => k.KeyPartCount != cih.PrimaryKeys.Length);
+                DBFixupKey mismatchedKey = udfKeys.FirstOrDefault(k => k.KeyPartCount != cih.PrimaryKeys.Length);
 
-                if (key1 != null)
+                if (mismatchedKey != null)
                 {
                     string msg = string.Format("HandleSASDeletedUDFs expects a {0}-object primary key row, but was passed {1} objects.",
-                                              cih.PrimaryKeys.Length, key1.KeyPartCount);
+                                              cih.PrimaryKeys.Length, mismatchedKey.KeyPartCount);
                     if (DBFixupTrace.TraceError)
                     {
                         Trace.WriteLine(msg);
@@ -399,16 +399,16 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         strBld.AppendFormat("Update {0}.{1} set {2} = null where {2} = ", fCih.SchemaName, fCih.SyncTable,
                                             fk.LocalColumn);
 
-                        object formattedKey1 = itemKey[0];
+                        object parentKeyValue = itemKey[0];
                         // For a GUID foreign key the parent's FKguid is matched rather than its
                         // first key part.
                         if (foreignProp != null && foreignProp.DataType == typeof(string) || gridChecked)
                         {
-                            formattedKey1 = gridChecked ? (object)itemKey.FKguid : itemKey[0];
+                            parentKeyValue = gridChecked ? (object)itemKey.FKguid : itemKey[0];
                         }
 
                         strBld.Append("@key");
-                        query.Parameters.AddWithValue("@key", formattedKey1 ?? DBNull.Value);
+                        query.Parameters.AddWithValue("@key", parentKeyValue ?? DBNull.Value);
 
                         query.CommandText = strBld.ToString();
                         try
