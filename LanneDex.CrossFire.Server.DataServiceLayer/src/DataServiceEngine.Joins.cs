@@ -507,10 +507,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 joinClause.Append(pg.CreateJoinStatement(tempTable, props[i], SortHelper.GetTableAlias(cih, props[i]), props[i], cih));
             }
 
-            JoinInfo ji1 = new JoinInfo(tempTable, joinClause.ToString(), ccm, timeout);
+            JoinInfo tempTableJoin = new JoinInfo(tempTable, joinClause.ToString(), ccm, timeout);
             // The negation flag carries over, so outer levels still know a NOT was applied below.
-            if (ji.was_negate) ji1.was_negate = true;
-            return ji1;
+            if (ji.was_negate) tempTableJoin.was_negate = true;
+            return tempTableJoin;
         }
 
         private JoinInfo BuildJoin(WhereClause whereClause, string primaryTableName, DataServiceCollectionMapping[] mappings, ComplexCollectionManager ccm, int timeout, ProviderGrammar.minmaxdatetimes mx, bool saveIntermediates)
@@ -629,12 +629,12 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             // primary keys is used.
             if (emap.Length == 0)
             {
-                Type type1 = TypeManager.Instance[WhereClause.GetTypeFromTableName(fromTableName)];
-                ClassInfoHolder cih1 = DataServiceEngine.Instance.GetClassInfo(type1);
+                Type identityType = TypeManager.Instance[WhereClause.GetTypeFromTableName(fromTableName)];
+                ClassInfoHolder identityInfo = DataServiceEngine.Instance.GetClassInfo(identityType);
 
-                DataServiceCollectionMapping dscm1 = new DataServiceCollectionMapping(type1, type1, cih1.PrimaryKeys, cih1.PrimaryKeys);
+                DataServiceCollectionMapping identityMapping = new DataServiceCollectionMapping(identityType, identityType, identityInfo.PrimaryKeys, identityInfo.PrimaryKeys);
                 emap = new DataServiceCollectionMapping[1];
-                emap[0] = dscm1;
+                emap[0] = identityMapping;
             }
 
             string fromTable = toTableName;
@@ -657,16 +657,16 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 columns = dscm.ChildLinkProperties;
                 string[] parentColumns = dscm.ParentLinkProperties;
 
-                Type type2 = TypeManager.Instance[WhereClause.GetTypeFromTableName(fromType)];
-                ClassInfoHolder cih2 = DataServiceEngine.Instance.GetClassInfo(type2);
-                ProviderGrammar pg = cih2.ProviderGrammar;
+                Type parentType = TypeManager.Instance[WhereClause.GetTypeFromTableName(fromType)];
+                ClassInfoHolder parentInfo = DataServiceEngine.Instance.GetClassInfo(parentType);
+                ProviderGrammar pg = parentInfo.ProviderGrammar;
 
                 if (i == 0)
-                    tableColumns = cih2.PrimaryKeys;
+                    tableColumns = parentInfo.PrimaryKeys;
                 else
                     tableColumns = emap[i - 1].ChildLinkProperties;
 
-                string newTable = CreateTempTable(tableColumns, cih2, ccm, false);
+                string newTable = CreateTempTable(tableColumns, parentInfo, ccm, false);
 
                 DbCommand command = ccm.Connection.CreateCommand();
 
@@ -681,14 +681,14 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 {
                     if (j > 0)
                         joinClause.Append(" AND");
-                    joinClause.Append(pg.CreateJoinStatement(table, columns[j], SortHelper.GetTableAlias(cih2, parentColumns[j]), parentColumns[j], cih2));
+                    joinClause.Append(pg.CreateJoinStatement(table, columns[j], SortHelper.GetTableAlias(parentInfo, parentColumns[j]), parentColumns[j], parentInfo));
                 }
                 string isnull = "";
                 foreach (string pk in tableColumns)
                 {
                     if (isnull.Length > 0)
                         isnull += " AND ";
-                    isnull += String.Format("{0}.{1} is not null", SortHelper.GetTableAlias(cih2, pk), pk);
+                    isnull += String.Format("{0}.{1} is not null", SortHelper.GetTableAlias(parentInfo, pk), pk);
                 }
                 joinClause.Append(")");
                 JoinInfo ini = new JoinInfo(table, joinClause.ToString(), ccm, timeout);
@@ -699,7 +699,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                 pg.ParseComplexOPathSqlEX(WhereClause.FixClause(whereClause), command, whereArgs,  tableColumns, false, ini, false, mx);
 
-                if (ccm.Criteria.CollectionCriteria.InStatementInfo != null && string.Compare(ccm.Criteria.CollectionCriteria.InStatementInfo.InStatementType, type2.FullName, true) == 0)
+                if (ccm.Criteria.CollectionCriteria.InStatementInfo != null && string.Compare(ccm.Criteria.CollectionCriteria.InStatementInfo.InStatementType, parentType.FullName, true) == 0)
                 {
                     string statement = command.CommandText;
                     pg.ApplyInStatement(ref statement, ccm.Criteria.CollectionCriteria.InStatementInfo);
@@ -737,13 +737,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             jc.Append("(");
 
             string nfpType = fromTableName;
-            Type type3 = TypeManager.Instance[WhereClause.GetTypeFromTableName(nfpType)];
-            ClassInfoHolder cih3 = DataServiceEngine.Instance.GetClassInfo(type3);
+            Type fromTableType = TypeManager.Instance[WhereClause.GetTypeFromTableName(nfpType)];
+            ClassInfoHolder fromTableInfo = DataServiceEngine.Instance.GetClassInfo(fromTableType);
             for (int i = 0; i < tableColumns.Length; i++)
             {
                 if (i > 0)
                     jc.Append(" AND");
-                jc.Append(cih3.ProviderGrammar.CreateJoinStatement(table, tableColumns[i], SortHelper.GetTableAlias(cih3, tableColumns[i]), tableColumns[i], cih3));
+                jc.Append(fromTableInfo.ProviderGrammar.CreateJoinStatement(table, tableColumns[i], SortHelper.GetTableAlias(fromTableInfo, tableColumns[i]), tableColumns[i], fromTableInfo));
             }
             jc.Append(")");
 

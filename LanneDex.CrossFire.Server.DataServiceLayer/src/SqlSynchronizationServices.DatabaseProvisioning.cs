@@ -332,12 +332,12 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         /// </summary>
         private static string FindNextTrigger(string s, int start)
         {
-            var start2 = s.IndexOf("-- BEGIN Update Trigger", start, StringComparison.OrdinalIgnoreCase);
-            if (start2 >= 0)
+            var markerStart = s.IndexOf("-- BEGIN Update Trigger", start, StringComparison.OrdinalIgnoreCase);
+            if (markerStart >= 0)
             {
-                var end = s.IndexOf("END Update Trigger", start2, StringComparison.OrdinalIgnoreCase);
+                var end = s.IndexOf("END Update Trigger", markerStart, StringComparison.OrdinalIgnoreCase);
                 end = s.IndexOf('\n', end);
-                return s.Substring(start2, end - start2);
+                return s.Substring(markerStart, end - markerStart);
             }
 
             return null;
@@ -367,9 +367,9 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         private static string FixOneUpdateTrigger(string s)
         {
             // Add a check for sync running and turn off "(n row(s) affected)" messages on updates from trigger
-            var s2 = s.Replace("FOR UPDATE AS", "FOR UPDATE AS\nBEGIN\n  set nocount on;\n  if (acvscore.dbo.fn_GetSyncTriggerRunValue() = 0) return;\n ");
-            s2 = s2.Replace("\nGO\n", "\nEND\nGO\n");
-            return s2;
+            var fixedTrigger = s.Replace("FOR UPDATE AS", "FOR UPDATE AS\nBEGIN\n  set nocount on;\n  if (acvscore.dbo.fn_GetSyncTriggerRunValue() = 0) return;\n ");
+            fixedTrigger = fixedTrigger.Replace("\nGO\n", "\nEND\nGO\n");
+            return fixedTrigger;
         }
 
         private void ApplyProvisioning(SqlConnection connection, SynchronizationScope scope)

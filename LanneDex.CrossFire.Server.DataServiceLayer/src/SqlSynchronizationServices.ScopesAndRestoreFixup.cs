@@ -355,21 +355,21 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
             var cih = DataServiceEngine.Instance.GetClassInfo(typeof(LanneDex.CrossFire.Common.DataServiceLayer.CorePartition));
 
-            using(var c1 = new SqlConnection(cih.ConnectionString))
-            using(var c2 = new SqlConnection(CreateMasterConnectionString(cih.ConnectionString)))
+            using(var partitionConnection = new SqlConnection(cih.ConnectionString))
+            using(var masterConnection = new SqlConnection(CreateMasterConnectionString(cih.ConnectionString)))
             {
-                c1.Open();
-                c2.Open();
+                partitionConnection.Open();
+                masterConnection.Open();
                 using (var command = new SqlCommand())
                 {
                     command.CommandTimeout = DBFixupTimeout;
-                    command.Connection = c1;
+                    command.Connection = partitionConnection;
                     command.CommandType = CommandType.Text;
                     command.CommandText = spScript;
                     // One command object runs the same script first on the partition database and
                     // then on the master; if the first run fails, the master is never updated.
                     command.ExecuteNonQuery();
-                    command.Connection = c2;
+                    command.Connection = masterConnection;
                     command.ExecuteNonQuery();
                 }
             }
