@@ -230,47 +230,47 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         // The six cache counters use literal names that are repeated in
                         // CreateCounters instead of constants. Any rename has to be made in both
                         // places.
-                        CounterCreationData counter1 = new CounterCreationData();
-                        counter1.CounterName = "Cache: # of objects in the cache";
-                        counter1.CounterHelp = "Total number of objects currently in the cache";
+                        CounterCreationData cachedObjectsCounter = new CounterCreationData();
+                        cachedObjectsCounter.CounterName = "Cache: # of objects in the cache";
+                        cachedObjectsCounter.CounterHelp = "Total number of objects currently in the cache";
                         // NumberOfItems32 is a plain value that the system does not average or
                         // rate. Whatever is written is what is displayed.
-                        counter1.CounterType = PerformanceCounterType.NumberOfItems32;
-                        counters.Add(counter1);
+                        cachedObjectsCounter.CounterType = PerformanceCounterType.NumberOfItems32;
+                        counters.Add(cachedObjectsCounter);
 
-                        CounterCreationData counter2 = new CounterCreationData();
+                        CounterCreationData foundSeekTimeCounter = new CounterCreationData();
                         // Despite the "avg" in its name, this is a raw 32-bit value, so the writer
                         // must compute and set the average itself.
-                        counter2.CounterName = "Cache: avg seek time (MS) found object";
-                        counter2.CounterHelp = "Avg seek time in cache (MS) found object";
-                        counter2.CounterType = PerformanceCounterType.NumberOfItems32;
-                        counters.Add(counter2);
+                        foundSeekTimeCounter.CounterName = "Cache: avg seek time (MS) found object";
+                        foundSeekTimeCounter.CounterHelp = "Avg seek time in cache (MS) found object";
+                        foundSeekTimeCounter.CounterType = PerformanceCounterType.NumberOfItems32;
+                        counters.Add(foundSeekTimeCounter);
 
-                        CounterCreationData counter3 = new CounterCreationData();
-                        counter3.CounterName = "Cache: avg seek time (MS) not found object";
-                        counter3.CounterHelp = "Avg seek time in cache (MS) not found object";
-                        counter3.CounterType = PerformanceCounterType.NumberOfItems32;
-                        counters.Add(counter3);
+                        CounterCreationData notFoundSeekTimeCounter = new CounterCreationData();
+                        notFoundSeekTimeCounter.CounterName = "Cache: avg seek time (MS) not found object";
+                        notFoundSeekTimeCounter.CounterHelp = "Avg seek time in cache (MS) not found object";
+                        notFoundSeekTimeCounter.CounterType = PerformanceCounterType.NumberOfItems32;
+                        counters.Add(notFoundSeekTimeCounter);
 
-                        CounterCreationData counter4 = new CounterCreationData();
+                        CounterCreationData cacheSizeCounter = new CounterCreationData();
                         // As a 32-bit counter this holds at most 2,147,483,647 bytes, roughly 2
                         // GB. A larger cache size cannot be represented.
-                        counter4.CounterName = "Cache: size in Bytes of cache";
-                        counter4.CounterHelp = "Total size in Bytes of cache";
-                        counter4.CounterType = PerformanceCounterType.NumberOfItems32;
-                        counters.Add(counter4);
+                        cacheSizeCounter.CounterName = "Cache: size in Bytes of cache";
+                        cacheSizeCounter.CounterHelp = "Total size in Bytes of cache";
+                        cacheSizeCounter.CounterType = PerformanceCounterType.NumberOfItems32;
+                        counters.Add(cacheSizeCounter);
 
-                        CounterCreationData counter5 = new CounterCreationData();
-                        counter5.CounterName = "Cache: # get operations executed found";
-                        counter5.CounterHelp = "Total number of get operations executed when found";
-                        counter5.CounterType = PerformanceCounterType.NumberOfItems32;
-                        counters.Add(counter5);
+                        CounterCreationData foundGetsCounter = new CounterCreationData();
+                        foundGetsCounter.CounterName = "Cache: # get operations executed found";
+                        foundGetsCounter.CounterHelp = "Total number of get operations executed when found";
+                        foundGetsCounter.CounterType = PerformanceCounterType.NumberOfItems32;
+                        counters.Add(foundGetsCounter);
 
-                        CounterCreationData counter6 = new CounterCreationData();
-                        counter6.CounterName = "Cache: # get operations executed not found";
-                        counter6.CounterHelp = "Total number of get operations executed when not found";
-                        counter6.CounterType = PerformanceCounterType.NumberOfItems32;
-                        counters.Add(counter6);
+                        CounterCreationData notFoundGetsCounter = new CounterCreationData();
+                        notFoundGetsCounter.CounterName = "Cache: # get operations executed not found";
+                        notFoundGetsCounter.CounterHelp = "Total number of get operations executed when not found";
+                        notFoundGetsCounter.CounterType = PerformanceCounterType.NumberOfItems32;
+                        counters.Add(notFoundGetsCounter);
 
 
                         // Now create the category and all the counters.

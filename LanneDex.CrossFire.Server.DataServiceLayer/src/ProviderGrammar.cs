@@ -874,12 +874,12 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         if (partitionWithNoTypes.Length != 0)
                         {
                             selectStatement.PreProcessPrivWhere += "(";
-                            var in1 = new InStatementInfo();
-                            in1.InStatementType = types[0].FullName;
-                            in1.InStatementPropertyName = "PartitionID";
-                            in1.InStatementValues = partitionWithNoTypes;
-                            in1.Operator = InStatementInfo.InStatmentOperator.any;
-                            this.ApplyInStatement(ref selectStatement.PreProcessPrivWhere, in1);
+                            var inStatement = new InStatementInfo();
+                            inStatement.InStatementType = types[0].FullName;
+                            inStatement.InStatementPropertyName = "PartitionID";
+                            inStatement.InStatementValues = partitionWithNoTypes;
+                            inStatement.Operator = InStatementInfo.InStatmentOperator.any;
+                            this.ApplyInStatement(ref selectStatement.PreProcessPrivWhere, inStatement);
                             firstFilter = false;
                             selectStatement.PreProcessPrivWhere += ")";
                         }
@@ -893,21 +893,21 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                 selectStatement.PreProcessPrivWhere += " OR ";
                             firstFilter = false;
                             selectStatement.PreProcessPrivWhere += "(";
-                            var in1 = new InStatementInfo();
-                            in1.InStatementType = types[0].FullName;
-                            in1.InStatementPropertyName = "PartitionID";
-                            in1.InStatementValues = new object[] { partition };
-                            in1.Operator = InStatementInfo.InStatmentOperator.any;
-                            this.ApplyInStatement(ref selectStatement.PreProcessPrivWhere, in1);
+                            var inStatement = new InStatementInfo();
+                            inStatement.InStatementType = types[0].FullName;
+                            inStatement.InStatementPropertyName = "PartitionID";
+                            inStatement.InStatementValues = new object[] { partition };
+                            inStatement.Operator = InStatementInfo.InStatmentOperator.any;
+                            this.ApplyInStatement(ref selectStatement.PreProcessPrivWhere, inStatement);
                             if (partitionList[partition].Count > 0)
                             {
                                 selectStatement.PreProcessPrivWhere += " AND NOT ";
-                                in1 = new InStatementInfo();
-                                in1.InStatementType = types[0].FullName;
-                                in1.InStatementPropertyName = "ClassType";
-                                in1.InStatementValues = partitionList[partition].ToArray();
-                                in1.Operator = InStatementInfo.InStatmentOperator.any;
-                                this.ApplyInStatement(ref selectStatement.PreProcessPrivWhere, in1);
+                                inStatement = new InStatementInfo();
+                                inStatement.InStatementType = types[0].FullName;
+                                inStatement.InStatementPropertyName = "ClassType";
+                                inStatement.InStatementValues = partitionList[partition].ToArray();
+                                inStatement.Operator = InStatementInfo.InStatmentOperator.any;
+                                this.ApplyInStatement(ref selectStatement.PreProcessPrivWhere, inStatement);
                             }
                             selectStatement.PreProcessPrivWhere += ")";
                         }
@@ -916,12 +916,12 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     else if (partitionList != null)
                     {
                         // we have no access.
-                        var in1 = new InStatementInfo();
-                        in1.InStatementType = types[0].FullName;
-                        in1.InStatementPropertyName = "PartitionID";
-                        in1.InStatementValues = new object[] { -1 };
-                        in1.Operator = InStatementInfo.InStatmentOperator.any;
-                        this.ApplyInStatement(ref selectStatement.PreProcessPrivWhere, in1);
+                        var inStatement = new InStatementInfo();
+                        inStatement.InStatementType = types[0].FullName;
+                        inStatement.InStatementPropertyName = "PartitionID";
+                        inStatement.InStatementValues = new object[] { -1 };
+                        inStatement.Operator = InStatementInfo.InStatmentOperator.any;
+                        this.ApplyInStatement(ref selectStatement.PreProcessPrivWhere, inStatement);
 
                     }
 
@@ -930,23 +930,23 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                     if (objectsUserCanAccess.Count() > 0)
                     {
-                        var in1 = new InStatementInfo();
+                        var inStatement = new InStatementInfo();
                         // Items excluded explicitly are removed from the allowed list, and the
                         // exclusion list is then applied again as a NOT IN filter.
-                        in1.InStatementValues = objectsUserCanAccess.Except(exclusionList).ToArray();
-                        in1.InStatementType = types[0].FullName;
-                        in1.InStatementPropertyName = guid;
-                        in1.Operator = InStatementInfo.InStatmentOperator.all;
-                        this.ApplyInStatement(ref selectStatement.PreProcessPrivWhere, in1);
+                        inStatement.InStatementValues = objectsUserCanAccess.Except(exclusionList).ToArray();
+                        inStatement.InStatementType = types[0].FullName;
+                        inStatement.InStatementPropertyName = guid;
+                        inStatement.Operator = InStatementInfo.InStatmentOperator.all;
+                        this.ApplyInStatement(ref selectStatement.PreProcessPrivWhere, inStatement);
                     }
                     if (exclusionList.Count > 0)
                     {
-                        var in1 = new InStatementInfo();
-                        in1.InStatementValues = exclusionList.ToArray();
-                        in1.InStatementType = types[0].FullName;
-                        in1.InStatementPropertyName = guid;
-                        in1.Operator = InStatementInfo.InStatmentOperator.NONE;
-                        this.ApplyInStatement(ref selectStatement.PreProcessPrivWhere, in1);
+                        var inStatement = new InStatementInfo();
+                        inStatement.InStatementValues = exclusionList.ToArray();
+                        inStatement.InStatementType = types[0].FullName;
+                        inStatement.InStatementPropertyName = guid;
+                        inStatement.Operator = InStatementInfo.InStatmentOperator.NONE;
+                        this.ApplyInStatement(ref selectStatement.PreProcessPrivWhere, inStatement);
                     }
 
                     criteria = new DataServiceEngine.PrivilegesAppliedCriteria(criteria);
