@@ -270,7 +270,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             _writer = new StreamWriter(_fileName, false, Encoding.UTF8);
 
             bool firstTime = true;
-            foreach (string str in _properties)
+            foreach (string propertyName in _properties)
             {
                 // The separator goes before every header after the first, so there is no trailing
                 // comma.
@@ -281,12 +281,12 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 
                 if (_isImportCompatible)
                 {
-                    _writer.Write(str);
+                    _writer.Write(propertyName);
                 }
                 else
                 {
                     // use "translated" native field names
-                    _writer.Write(CoreUtilities.GetTranslatedStringFromResourceId(_exportedType, str));
+                    _writer.Write(CoreUtilities.GetTranslatedStringFromResourceId(_exportedType, propertyName));
                 }
 
                 firstTime = false;
@@ -322,9 +322,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                     foreach (DataRow object_row in collection.DataTable.Rows)
                     {
                         bool firstTime = true;
-                        foreach (string str in _properties)
+                        foreach (string propertyName in _properties)
                         {
-                            object value = object_row[str];
+                            object value = object_row[propertyName];
                             if (!firstTime)
                             {
                                 _writer.Write(",");
@@ -345,7 +345,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                 DateTime dt = (DateTime)value;
                                 // Columns stored as UTC are shifted to local time so exported
                                 // times match what the client shows.
-                                if (object_row.Table.Columns[str].DateTimeMode == System.Data.DataSetDateTime.Utc)
+                                if (object_row.Table.Columns[propertyName].DateTimeMode == System.Data.DataSetDateTime.Utc)
                                 {
                                     dt = dt.ToLocalTime();
                                 }
@@ -359,7 +359,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                     // for readable export get the right format to use
                                     string colFormat = null;
                                     SelectionColumn selectColumn = null;
-                                    if (_selectionColumns.TryGetValue(str, out selectColumn))
+                                    if (_selectionColumns.TryGetValue(propertyName, out selectColumn))
                                     {
                                         colFormat = selectColumn.GetColumnFormat();
                                     }
