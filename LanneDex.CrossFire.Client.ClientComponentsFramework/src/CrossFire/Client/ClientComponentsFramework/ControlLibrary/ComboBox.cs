@@ -673,22 +673,22 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     {
                         foreach (object item in Items)
                         {
-                            string str = item.ToString();
+                            string itemText = item.ToString();
                             var ctlItem = item as EnumerationItemAttribute;
                             if (ctlItem != null)
                             {
-                                str = ctlItem.Name;
+                                itemText = ctlItem.Name;
                             }
                             else if (item is LabeledItem)
                             {
-                                str = ((LabeledItem)item).ItemLabel;
+                                itemText = ((LabeledItem)item).ItemLabel;
                             }
 
                             // The width is the text width rounded up (adding 0.9 before
                             // converting), plus the scrollbar width and a 35-pixel margin. For
                             // example, 120.3 px of text becomes 121, plus a 17 px scrollbar and
                             // 35, giving 173. The drop-down only grows, never shrinks.
-                            int iTmpWidth = System.Convert.ToInt32(graphics.MeasureString(str, Font).Width + 0.9) + System.Windows.Forms.SystemInformation.VerticalScrollBarWidth + 35;
+                            int iTmpWidth = System.Convert.ToInt32(graphics.MeasureString(itemText, Font).Width + 0.9) + System.Windows.Forms.SystemInformation.VerticalScrollBarWidth + 35;
                             if (iTmpWidth > DropDownWidth)
                             {
                                 DropDownWidth = iTmpWidth;
