@@ -1287,9 +1287,9 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 		private static bool SwitchToLoadFromDatabase(string messageType, int optionID, int objectID)
 		{
 			bool ret = false;
-			string str = string.Format(",{0},", messageType);
+			string delimitedType = string.Format(",{0},", messageType);
 			string old = ",LogMessage,ObjectChangedState,SystemActivity,SystemError,DeviceActivity,DeviceError,NetVideoActivity,";
-			if (messageType.Length < 21 && old.Contains(str))
+			if (messageType.Length < 21 && old.Contains(delimitedType))
 			{
 				ret = true;
 				if (optionID >= ChangeStateNormalId ||
