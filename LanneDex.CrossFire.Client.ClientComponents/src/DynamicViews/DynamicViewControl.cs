@@ -308,12 +308,12 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
 
                     string propertyName = selectionColumn.Tag;
 
-                    ExtendedDataColumn column2 = dd.GetColumn(dd.MainTable, propertyName);
+                    ExtendedDataColumn descriptorColumn = dd.GetColumn(dd.MainTable, propertyName);
 
                     // Columns with no counterpart in the default descriptor are logged and left
                     // out, so a renamed property drops from the saved layout instead of failing
                     // the save.
-                    if (column2 != null)
+                    if (descriptorColumn != null)
                     {
                         // The view type's own property type is preferred; the data table's column
                         // type is the fallback when the property is absent.
@@ -324,7 +324,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                         }
                         else
                         {
-                            selectionColumn.ObjectType = column2.Column.DataType;
+                            selectionColumn.ObjectType = descriptorColumn.Column.DataType;
                         }
 
                         // DynamicViewColumns was set to null above for an existing entry; this
@@ -339,7 +339,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                     }
                     else
                     {
-                        sb.AppendFormat("SaveSelectedColumnInfo() : propertyName='{0}' and (column != null)={1} and (dynamicView != null && dynamicView.DynamicViewColumns!=null)={2}\r\n", propertyName, column2 != null, dynamicView != null && dynamicView.DynamicViewColumns != null);
+                        sb.AppendFormat("SaveSelectedColumnInfo() : propertyName='{0}' and (column != null)={1} and (dynamicView != null && dynamicView.DynamicViewColumns!=null)={2}\r\n", propertyName, descriptorColumn != null, dynamicView != null && dynamicView.DynamicViewColumns != null);
                     }
                 }
             }
