@@ -1015,8 +1015,8 @@ namespace LanneDex.CrossFire.Common.Objects
         /// </summary>
         private void ThreadImportProc()
         {
-            ImportSource s = this;
-            string message = string.Format("Importing proc started on import source (ID: {0}).", s.ObjectID);
+            ImportSource watchedSource = this;
+            string message = string.Format("Importing proc started on import source (ID: {0}).", watchedSource.ObjectID);
 
             if (_trace.TraceInfo)
                 SC.Trace.WriteLine(message, "Import Xml Watcher");
@@ -1025,7 +1025,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
             try
             {
-                watchImport = ClientServerConnection.Instance.FindObject(typeof(Import), s.OwnerID, true) as IImport;
+                watchImport = ClientServerConnection.Instance.FindObject(typeof(Import), watchedSource.OwnerID, true) as IImport;
                 if (watchImport != null)
                 {
                     watchImport.PersistStatus(ImportStatus.Listening);
@@ -1034,7 +1034,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     // event or StopListening sets _watcherEvent.
                     while (EnableListening && Thread.CurrentThread.ThreadState != ThreadState.StopRequested)
                     {
-                        ((ImportXmlFileSource)s).OwnerObject = watchImport;
+                        ((ImportXmlFileSource)watchedSource).OwnerObject = watchImport;
                         // The event is reset before the import rather than after, so a file that
                         // arrives during the import still triggers another pass.
                         _watcherEvent.Reset();
@@ -1048,7 +1048,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 else
                 {
-                    message = string.Format("Importing proc was not able to start (Import object not found, ID: {0}).", s.ObjectID);
+                    message = string.Format("Importing proc was not able to start (Import object not found, ID: {0}).", watchedSource.ObjectID);
 
                     if (_trace.TraceError)
                         SC.Trace.WriteLine(message, "Import Xml Watcher");
@@ -1059,7 +1059,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             catch (Exception ex)
             {
-                message = string.Format("Importing proc error on import source (ID: {0}) with message: {1}", s.ObjectID, ex.Message.ToString());
+                message = string.Format("Importing proc error on import source (ID: {0}) with message: {1}", watchedSource.ObjectID, ex.Message.ToString());
 
                 if (_trace.TraceInfo)
                     SC.Trace.WriteLine(message, "Import Xml Watcher");
