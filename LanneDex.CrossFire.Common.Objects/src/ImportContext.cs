@@ -203,26 +203,26 @@ namespace LanneDex.CrossFire.Common.Objects
 
 		public Attribute FindClassAttribute(Type attributeType, Type objectType)
 		{
-			Attribute s = null;
+			Attribute attribute = null;
 
-			Dictionary<Type, Attribute> oc = null;
-			if (!_attributeCache.TryGetValue(attributeType, out oc))
+			Dictionary<Type, Attribute> attributesByObjectType = null;
+			if (!_attributeCache.TryGetValue(attributeType, out attributesByObjectType))
 			{
-				oc = new Dictionary<Type, Attribute>();
-				_attributeCache.Add(attributeType, oc);
+				attributesByObjectType = new Dictionary<Type, Attribute>();
+				_attributeCache.Add(attributeType, attributesByObjectType);
 			}
 			// A missing attribute is stored as null, so types without the attribute are not
 			// reflected on again.
-			if (!oc.TryGetValue(objectType, out s))
+			if (!attributesByObjectType.TryGetValue(objectType, out attribute))
 			{
-				object[] o = objectType.GetCustomAttributes(attributeType, true);
-				if (o != null && o.Length > 0)
+				object[] attributes = objectType.GetCustomAttributes(attributeType, true);
+				if (attributes != null && attributes.Length > 0)
 				{
-					s = (o[0] as Attribute);
+					attribute = (attributes[0] as Attribute);
 				}
-				oc.Add(objectType, s);
+				attributesByObjectType.Add(objectType, attribute);
 			}
-			return s;
+			return attribute;
 		}
 
 		#endregion
