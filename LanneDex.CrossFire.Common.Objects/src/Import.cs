@@ -745,18 +745,18 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             get
             {
-                Import obj = null;
+                Import notifyCopy = null;
                 try
                 {
-					obj = ClientServerConnection.Instance.CreateObject(typeof(Import)) as Import;
-                    this.CopyTo(obj);
-                    obj.XmlEncodedDataSchema = null; // No need to send it!
-                    obj.Name = this.Name;
-                    obj["ObjectID"] = this.ObjectID;
-                    obj.GUID = this.GUID;
-                    obj.PartitionID = this.PartitionID;
-					obj.State = ObjectState.Unchanged;
-                    return obj; // return only those that client needs
+					notifyCopy = ClientServerConnection.Instance.CreateObject(typeof(Import)) as Import;
+                    this.CopyTo(notifyCopy);
+                    notifyCopy.XmlEncodedDataSchema = null; // No need to send it!
+                    notifyCopy.Name = this.Name;
+                    notifyCopy["ObjectID"] = this.ObjectID;
+                    notifyCopy.GUID = this.GUID;
+                    notifyCopy.PartitionID = this.PartitionID;
+					notifyCopy.State = ObjectState.Unchanged;
+                    return notifyCopy; // return only those that client needs
                 }
                 catch 
                 {
