@@ -45,7 +45,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// </summary>
         public void AddObject(Guid guid, String name)
         {
-            JournalLogObject obj = new JournalLogObject(name, guid);
+            JournalLogObject journalObject = new JournalLogObject(name, guid);
             //append the array of objects...
             JournalLogObject[] objects = new JournalLogObject [(JournalObjects!=null ? JournalObjects.Length : 0) + 1];
             for (int i=0; i<objects.Length-1; i++)
@@ -54,7 +54,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
 
             JournalObjects = objects;
-            JournalObjects[JournalObjects.Length-1] = obj;
+            JournalObjects[JournalObjects.Length-1] = journalObject;
         }
 
         /// <summary>
