@@ -224,7 +224,7 @@ namespace TORLEVO.Enterprise.Common.Journal
         {
             var doc = new XmlDocument();
             doc.LoadXml(xmlMessage);
-            var list = new List<MessageFormatInsertionItem>();
+            var insertionItems = new List<MessageFormatInsertionItem>();
             XmlElement docElement = doc.DocumentElement;
             var format = BuildFormatObject(docElement.Attributes[FORMAT_TYPE_ATTRIBUTE].Value);
             string formatString = string.Empty;
@@ -246,7 +246,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                     // second one.
                     for (var i = 0; i < Convert.ToInt32(translationOptions.InnerText); i++)
                     {
-                        list.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.Default,
+                        insertionItems.Add(new MessageFormatInsertionItem(MessageFormatInsertionOption.Default,
                                                                 string.Empty, LogFormatTranslationOptions.None));
                     }
                     foreach (XmlNode node in docElement.ChildNodes)
@@ -304,7 +304,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                                 option = LogFormatTranslationOptions.None;
                             }
                             // An order outside 0 to count-1 throws ArgumentOutOfRangeException.
-                            MessageFormatInsertionItem mlmi = list[order];
+                            MessageFormatInsertionItem mlmi = insertionItems[order];
                             mlmi.Option = displayOption;
                             mlmi.TranslationOption = option;
                             mlmi.Insert = insert;
@@ -339,11 +339,11 @@ namespace TORLEVO.Enterprise.Common.Journal
                                          ? format.MessageItemTags[i].Tag
                                          : format.MessageItemTags[i].DecorationResourceId;
                     XmlNode objectNode = docElement.GetElementsByTagName(tagName)[0];
-                    list.Add(new MessageFormatInsertionItem(displayOption, objectNode.InnerText,
+                    insertionItems.Add(new MessageFormatInsertionItem(displayOption, objectNode.InnerText,
                                                             format.MessageItemTags[i].DisplayOption));
                 }
             }
-            return new KeyValuePair<string, List<MessageFormatInsertionItem>>(formatString, list);
+            return new KeyValuePair<string, List<MessageFormatInsertionItem>>(formatString, insertionItems);
         }
 
         /// <summary>

@@ -185,11 +185,11 @@ namespace TORLEVO.Enterprise.Common.Journal
         #region Method
         public GetJournalRecordByIncidentSP(Guid incidentGUID)
         {
-            List<DbParameter> list = new List<DbParameter>();
+            List<DbParameter> procParameters = new List<DbParameter>();
 
             try
             {
-                list.Add(
+                procParameters.Add(
                      new System.Data.SqlClient.SqlParameter()
                      {
                          ParameterName = "@IncidentGUID",
@@ -205,7 +205,7 @@ namespace TORLEVO.Enterprise.Common.Journal
             {
                 // This is assigned in finally, so the parameter array is set even if building the
                 // SqlParameter throws.
-                this.StoredProcParameters = list.ToArray();
+                this.StoredProcParameters = procParameters.ToArray();
             }
         }
         #endregion
@@ -323,13 +323,13 @@ namespace TORLEVO.Enterprise.Common.Journal
         /// </summary>
         public CCureJournalQuerySP(object[] parameters)
         {
-            List<DbParameter> list = new List<DbParameter>();
+            List<DbParameter> procParameters = new List<DbParameter>();
 
             try
             {
                 // PageNumber and PageSize are read from this instance while it is still being
                 // constructed, so they hold whatever values they have at that moment.
-                list.Add(
+                procParameters.Add(
                      new System.Data.SqlClient.SqlParameter()
                      {
                          ParameterName = "@PageNumber",
@@ -338,7 +338,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                          Value = this.PageNumber
                      }
                      );
-                list.Add(
+                procParameters.Add(
                     new System.Data.SqlClient.SqlParameter()
                     {
                         ParameterName = "@PageSize",
@@ -410,7 +410,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                         messageTypeString = ConvertMessageTypesToXml(hybridMessageTypeNames.ToArray());
                 }
 
-                list.Add(
+                procParameters.Add(
                     new System.Data.SqlClient.SqlParameter()
                     {
                         ParameterName = "@MessageType",
@@ -428,7 +428,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                 if (parameters.Length == 1)
                     return;
 
-                list.Add(
+                procParameters.Add(
                     new System.Data.SqlClient.SqlParameter()
                     {
                         ParameterName = "@MessageUTCFrom",
@@ -440,7 +440,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                 if (parameters.Length == 2)
                     return;
 
-                list.Add(
+                procParameters.Add(
                     new System.Data.SqlClient.SqlParameter()
                     {
                         ParameterName = "@MessageUTCTo",
@@ -454,7 +454,7 @@ namespace TORLEVO.Enterprise.Common.Journal
 
                 // The cast needs parameters[3] to be a string or null. An empty string is sent as
                 // null.
-                list.Add(
+                procParameters.Add(
                     new System.Data.SqlClient.SqlParameter()
                     {
                         ParameterName = "@ObjectName",
@@ -467,7 +467,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                     return;
 
                 // Only an object[] is converted. Any other value, or an empty array, sends null.
-                list.Add(
+                procParameters.Add(
                     new System.Data.SqlClient.SqlParameter()
                     {
                         ParameterName = "@PrimaryObjectGUID",
@@ -481,7 +481,7 @@ namespace TORLEVO.Enterprise.Common.Journal
 
                 // The types are expanded to their whole derivation tree before they are sent. See
                 // ConvertTypesToXml.
-                list.Add(
+                procParameters.Add(
                     new System.Data.SqlClient.SqlParameter()
                     {
                         ParameterName = "@PrimaryObjectType",
@@ -493,7 +493,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                 if (parameters.Length == 6)
                     return;
 
-                list.Add(
+                procParameters.Add(
                     new System.Data.SqlClient.SqlParameter()
                     {
                         ParameterName = "@XMLSearch",
@@ -505,7 +505,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                 if (parameters.Length == 7)
                     return;
 
-                list.Add(
+                procParameters.Add(
                     new System.Data.SqlClient.SqlParameter()
                     {
                         ParameterName = "@SortDirection",
@@ -517,7 +517,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                 if (parameters.Length == 8)
                     return;
 
-                list.Add(
+                procParameters.Add(
                      new System.Data.SqlClient.SqlParameter()
                      {
                          ParameterName = "@CompareObjectNameAsLike",
@@ -532,7 +532,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                 // This runs in finally, so StoredProcParameters is set on every path: after each
                 // early return below and when building a parameter throws. The SP then gets only
                 // the parameters added up to that point.
-                this.StoredProcParameters = list.ToArray();
+                this.StoredProcParameters = procParameters.ToArray();
             }
         }
         #endregion
@@ -693,16 +693,16 @@ namespace TORLEVO.Enterprise.Common.Journal
         #region Method
         public CheckForStandaloneCCure()
         {
-            List<DbParameter> list = new List<DbParameter>();
+            List<DbParameter> procParameters = new List<DbParameter>();
             // This is an output parameter and has no Value. The status is read back from it after
             // the SP runs.
-            list.Add(new System.Data.SqlClient.SqlParameter()
+            procParameters.Add(new System.Data.SqlClient.SqlParameter()
             {
                 ParameterName = "@Status",
                 Direction = System.Data.ParameterDirection.Output,
                 SqlDbType = System.Data.SqlDbType.TinyInt
             });
-            this.StoredProcParameters = list.ToArray();
+            this.StoredProcParameters = procParameters.ToArray();
         }
         #endregion
         #region Static

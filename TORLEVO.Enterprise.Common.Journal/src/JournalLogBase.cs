@@ -393,32 +393,32 @@ namespace TORLEVO.Enterprise.Common.Journal
                     }
                     else
                     {
-                        var obj = insertionList.Value[i];
+                        var insertion = insertionList.Value[i];
 
-                        if (!string.IsNullOrEmpty(obj.CustomStringKey))
+                        if (!string.IsNullOrEmpty(insertion.CustomStringKey))
                         {
-                            var str = TypeManager.GetTranslationFromMasterList(obj.CustomStringKey, ci);
-                            outputInsertion[i] = string.Format(str, obj.Insert);
+                            var customFormat = TypeManager.GetTranslationFromMasterList(insertion.CustomStringKey, ci);
+                            outputInsertion[i] = string.Format(customFormat, insertion.Insert);
                         }
-                        else if (obj.Option == MessageFormatInsertionOption.Translate)
+                        else if (insertion.Option == MessageFormatInsertionOption.Translate)
                         {
-                            if (obj.TranslationOption == LogFormatTranslationOptions.Journal)
+                            if (insertion.TranslationOption == LogFormatTranslationOptions.Journal)
                             {
-                                outputInsertion[i] = TypeManager.GetTranslationFromMasterList(obj.Insert, ci);
+                                outputInsertion[i] = TypeManager.GetTranslationFromMasterList(insertion.Insert, ci);
                             }
-                            else if (obj.CompoundString != null)
+                            else if (insertion.CompoundString != null)
                             {
-                                var x = obj.CompoundString.Select(c => TypeManager.Instance.GetTranslationsForKeys(new[] { c }, formatType, ci)[0]).ToArray();
-                                outputInsertion[i] = string.Format(obj.Insert, x);
+                                var x = insertion.CompoundString.Select(c => TypeManager.Instance.GetTranslationsForKeys(new[] { c }, formatType, ci)[0]).ToArray();
+                                outputInsertion[i] = string.Format(insertion.Insert, x);
                             }
                             else
-                                outputInsertion[i] = TypeManager.Instance.GetTranslationsForKeys(new[] { obj.Insert }, formatType, ci)[0];
+                                outputInsertion[i] = TypeManager.Instance.GetTranslationsForKeys(new[] { insertion.Insert }, formatType, ci)[0];
                         }
-                        else if (obj.TranslationOption == LogFormatTranslationOptions.Enum)
+                        else if (insertion.TranslationOption == LogFormatTranslationOptions.Enum)
                         {
-                            if (!string.IsNullOrEmpty(obj.Insert))
+                            if (!string.IsNullOrEmpty(insertion.Insert))
                             {
-                                var activeStateEnum = obj.Insert.Split(new[] { "." }, StringSplitOptions.None);
+                                var activeStateEnum = insertion.Insert.Split(new[] { "." }, StringSplitOptions.None);
                                 if (activeStateEnum.Length > 0)
                                 {
                                     //Translate ActiveStatus by taking the final "." item over and translating it
@@ -430,22 +430,22 @@ namespace TORLEVO.Enterprise.Common.Journal
                                 }
                             }
                         }
-                        else if (obj.TranslationOption == LogFormatTranslationOptions.Datetime)
+                        else if (insertion.TranslationOption == LogFormatTranslationOptions.Datetime)
                         {
                             //Attempt to localize the time
-                            var tVal = DateTime.Parse(obj.Insert, ci);
+                            var tVal = DateTime.Parse(insertion.Insert, ci);
                             tVal = tVal.ToLocalTime();
                             outputInsertion[i] = tVal.ToString();
                         }
-                        else if (obj.TranslationOption == LogFormatTranslationOptions.AppendToEnd)
+                        else if (insertion.TranslationOption == LogFormatTranslationOptions.AppendToEnd)
                         {
                             // These insertions are appended after the formatted text, and their
                             // own slot stays empty.
-                            extraInsertions = extraInsertions + " " + obj.Insert;
+                            extraInsertions = extraInsertions + " " + insertion.Insert;
                         }
                         else
                         {
-                            outputInsertion[i] = obj.Insert;
+                            outputInsertion[i] = insertion.Insert;
                         }
 
                         //Correct output string casing as appropriate
@@ -453,7 +453,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                         {
                             outputInsertion[i] = string.Empty;
                         }
-                        switch (obj.CasingChange)
+                        switch (insertion.CasingChange)
                         {
                             case JournalCasingChangeEnum.AllLowerCase:
                                 outputInsertion[i] = outputInsertion[i].ToLower();
