@@ -829,7 +829,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 messageArray[12] = this.SecondaryObjectType; // SecondaryObjectType
                 messageArray[13] = this.SecondaryObjectIdentity; // SecondaryObjectId
 
-                DataServiceObject obj = null;
+                DataServiceObject primaryObj = null;
                 DataServiceObject secondaryObj = null;
 
                 // The maintenance check runs only for a primary key whose class implements
@@ -845,13 +845,13 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     if (this.PrimaryObject != null)
                     {
-                        obj = this.PrimaryObject;
+                        primaryObj = this.PrimaryObject;
                     }
                     else
                     {
                         // No primary object is attached, so it is fetched from the server by key
                         // only to read its maintenance flag.
-                        obj = ClientServerConnection.Instance.FindObject(this.PrimaryObjectKey, false) as DataServiceObject;
+                        primaryObj = ClientServerConnection.Instance.FindObject(this.PrimaryObjectKey, false) as DataServiceObject;
                     }
                 }
 
@@ -879,7 +879,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 // root tag. For example, "<LogMessage><A>x</A></LogMessage>" becomes
                 // "<LogMessage><A>x</A><PrimaryObjectMaintenanceMode>On</PrimaryObjectMaintenanceMode></LogMessage>".
                 // The Contains test stops a second marker when the row is built again.
-                if (obj != null && obj is IMaintenanceMode && (obj as IMaintenanceMode).MaintenanceMode && !this.XmlMessage.Contains("PrimaryObjectMaintenanceMode"))
+                if (primaryObj != null && primaryObj is IMaintenanceMode && (primaryObj as IMaintenanceMode).MaintenanceMode && !this.XmlMessage.Contains("PrimaryObjectMaintenanceMode"))
                 {
                     //this._xmlMessage already holds XmlMessage.LogItems, therefore we need to add PrimaryObjectMaintenanceMode item 
                     //inside <LogMessage> tags, at the end:
