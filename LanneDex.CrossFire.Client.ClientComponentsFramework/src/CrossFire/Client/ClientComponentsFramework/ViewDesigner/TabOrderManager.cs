@@ -59,18 +59,18 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
             // Stops one short of the end because the inner loop starts at i + 1.
             for (int i = 0; i < container.Controls.Count - 1; i++)
             {
-                Control c1 = container.Controls[i];
-                if (c1.GetType() != typeof(Control))
+                Control outerControl = container.Controls[i];
+                if (outerControl.GetType() != typeof(Control))
                 {
                     for (int j = i + 1; j < container.Controls.Count; j++)
                     {
-                        Control c2 = container.Controls[i];
-                        Control c3 = container.Controls[j];
-                        if (c3.GetType() != typeof(Control))
+                        Control firstControl = container.Controls[i];
+                        Control secondControl = container.Controls[j];
+                        if (secondControl.GetType() != typeof(Control))
                         {
-                            Point p1 = c2.Location + (new Size(c2.Size.Width / 2, c2.Size.Height / 2));
-                            Point p2 = c3.Location + (new Size(c3.Size.Width / 2, c3.Size.Height / 2));
-                            int dist = (p2.X - p1.X) * (p2.X - p1.X) + (p2.Y - p1.Y) * (p2.Y - p1.Y);
+                            Point firstCenter = firstControl.Location + (new Size(firstControl.Size.Width / 2, firstControl.Size.Height / 2));
+                            Point secondCenter = secondControl.Location + (new Size(secondControl.Size.Width / 2, secondControl.Size.Height / 2));
+                            int dist = (secondCenter.X - firstCenter.X) * (secondCenter.X - firstCenter.X) + (secondCenter.Y - firstCenter.Y) * (secondCenter.Y - firstCenter.Y);
                             if (dist < minDist)
                             {
                                 firstIdx = i;
