@@ -700,15 +700,15 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // cannot move down.
             if ((listBoxColumns.SelectedIndex >= 0) && (listBoxColumns.SelectedIndex < (listBoxColumns.Items.Count - 1)))
             {
-                DataColumn column1 = (listBoxColumns.Items[listBoxColumns.SelectedIndex] as LabeledItem).
+                DataColumn selectedColumn = (listBoxColumns.Items[listBoxColumns.SelectedIndex] as LabeledItem).
                     ItemData as ExtendedDataColumn;
-                DataColumn column2 = (listBoxColumns.Items[listBoxColumns.SelectedIndex + 1] as LabeledItem).
+                DataColumn neighbourColumn = (listBoxColumns.Items[listBoxColumns.SelectedIndex + 1] as LabeledItem).
                     ItemData as ExtendedDataColumn;
 
                 // DataColumnCollection.CanRemove is false for columns tied to constraints,
                 // relations or expressions. Those columns and their neighbours keep their place in
                 // the list.
-                result = column1.Table.Columns.CanRemove(column1) &&
+                result = selectedColumn.Table.Columns.CanRemove(selectedColumn) &&
                          column2.Table.Columns.CanRemove(column2);
             }
 
@@ -722,13 +722,13 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // Up is allowed only when there is an item above, so index 0 cannot move up.
             if (listBoxColumns.SelectedIndex >= 1)
             {
-                DataColumn column1 = (listBoxColumns.Items[listBoxColumns.SelectedIndex] as LabeledItem).
+                DataColumn selectedColumn = (listBoxColumns.Items[listBoxColumns.SelectedIndex] as LabeledItem).
                     ItemData as ExtendedDataColumn;
-                DataColumn column2 = (listBoxColumns.Items[listBoxColumns.SelectedIndex - 1] as LabeledItem).
+                DataColumn neighbourColumn = (listBoxColumns.Items[listBoxColumns.SelectedIndex - 1] as LabeledItem).
                     ItemData as ExtendedDataColumn;
 
-                result = column1.Table.Columns.CanRemove(column1) &&
-                         column2.Table.Columns.CanRemove(column2);
+                result = selectedColumn.Table.Columns.CanRemove(selectedColumn) &&
+                         neighbourColumn.Table.Columns.CanRemove(neighbourColumn);
             }
 
             return result;
@@ -1246,17 +1246,17 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         private void OnMoveColumn(int step)
         {
             int index = listBoxColumns.SelectedIndex;
-            ExtendedDataColumn column1 = GetDataColumn(index);
-            ExtendedDataColumn column2 = GetDataColumn(index + step);
-            object obj = listBoxColumns.Items[index + step];
+            ExtendedDataColumn selectedColumn = GetDataColumn(index);
+            ExtendedDataColumn targetColumn = GetDataColumn(index + step);
+            object targetItem = listBoxColumns.Items[index + step];
             listBoxColumns.Items.RemoveAt(index + step);
-            listBoxColumns.Items.Insert(index, obj);
+            listBoxColumns.Items.Insert(index, targetItem);
             // The remove and insert do not keep check marks, so both are set again from the
             // columns. This raises ItemCheck, but OnColumnChecked sees an unchanged value and
             // raises no event.
-            listBoxColumns.SetItemChecked(index, column2.IsSelected);
-            listBoxColumns.SetItemChecked(index + step, column1.IsSelected);
-            ExchangeColumns(column1, column2);
+            listBoxColumns.SetItemChecked(index, targetColumn.IsSelected);
+            listBoxColumns.SetItemChecked(index + step, selectedColumn.IsSelected);
+            ExchangeColumns(selectedColumn, targetColumn);
             // Clearing the selection first makes the next assignment fire SelectedIndexChanged.
             // That refreshes the description and the last selected index.
             listBoxColumns.SelectedIndex = -1;
