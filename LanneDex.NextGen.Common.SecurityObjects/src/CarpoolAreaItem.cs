@@ -30,14 +30,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["PersonnelID"];
-                if (obj2 == null)
+                object value = this["PersonnelID"];
+                if (value == null)
                 {
                     // int.MinValue marks "not loaded"; the key properties below pass it through
                     // unchanged.
                     return -2147483648;
                 }
-                return (int) obj2;
+                return (int) value;
             }
             set
             {
@@ -81,12 +81,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["CarpoolAreaID"];
-                if (obj2 == null)
+                object value = this["CarpoolAreaID"];
+                if (value == null)
                 {
                     return -2147483648;
                 }
-                return (int) obj2;
+                return (int) value;
             }
             set
             {
@@ -104,12 +104,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["CarpoolGroupID"];
-                if (obj2 == null)
+                object value = this["CarpoolGroupID"];
+                if (value == null)
                 {
                     return -2147483648;
                 }
-                return (int) obj2;
+                return (int) value;
             }
             set
             {
@@ -136,14 +136,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["CarpoolDriverStatus"];
-                if (obj2 == null)
+                object value = this["CarpoolDriverStatus"];
+                if (value == null)
                 {
                     // The column is nullable, and both null and an absent value read as "not a
                     // driver".
                     return false;
                 }
-                return (bool) obj2;
+                return (bool) value;
             }
             set
             {

@@ -66,14 +66,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["ObjectID"];
-                if (obj2 == null)
+                object value = this["ObjectID"];
+                if (value == null)
                 {
                     // int.MinValue means "no value stored", which sits outside any real id that
                     // the key getter accepts.
                     return -2147483648;
                 }
-                return (int) obj2;
+                return (int) value;
             }
             set
             {
@@ -89,14 +89,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["Name"];
-                if (obj2 == null)
+                object value = this["Name"];
+                if (value == null)
                 {
                     // A missing name reads as an empty string, so ToString never returns null for
                     // an unloaded area.
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) value;
             }
             set
             {
@@ -112,12 +112,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["Description"];
-                if (obj2 == null)
+                object value = this["Description"];
+                if (value == null)
                 {
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) value;
             }
             set
             {
@@ -131,12 +131,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["GUID"];
-                if (obj2 == null)
+                object value = this["GUID"];
+                if (value == null)
                 {
                     return new Guid("00000000000000000000000000000000");
                 }
-                return (Guid) obj2;
+                return (Guid) value;
             }
             set
             {
@@ -156,14 +156,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                object obj2 = this["PartitionID"];
-                if (obj2 == null)
+                object value = this["PartitionID"];
+                if (value == null)
                 {
                     // An unset partition reads as int.MinValue, which falls below the validated
                     // range of 1 and above, so it never passes for a real partition.
                     return -2147483648;
                 }
-                return (int) obj2;
+                return (int) value;
             }
             set
             {
