@@ -736,11 +736,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // The group containers are not loaded, because only each group's ObjectID and Name are
             // used.
             collection.LoadContainerOnEnumeration = false;
-            foreach (AfterHoursReaderGroup group2 in (IEnumerable<DataServiceObject>)collection)
+            foreach (AfterHoursReaderGroup candidateGroup in (IEnumerable<DataServiceObject>)collection)
             {
-                if ((ClientServerConnection.Instance.FindCollection(typeof(GroupMember), "TargetObjectID = ? AND GroupID = ?", new object[] { this.ObjectID, group2.ObjectID }, new string[] { "ObjectID" }, CollectionOptions.NoChildren) as DataServiceCollection).Count > 0)
+                if ((ClientServerConnection.Instance.FindCollection(typeof(GroupMember), "TargetObjectID = ? AND GroupID = ?", new object[] { this.ObjectID, candidateGroup.ObjectID }, new string[] { "ObjectID" }, CollectionOptions.NoChildren) as DataServiceCollection).Count > 0)
                 {
-                    group = group2;
+                    group = candidateGroup;
                     return true;
                 }
             }
