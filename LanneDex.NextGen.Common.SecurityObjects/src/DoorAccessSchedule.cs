@@ -234,28 +234,28 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				LookupNameWithID.ConvertIdsToNames(this, ref args, enableFieldAudit, auditProperties);
 			}
-			object[] array = base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, false);
+			object[] auditInfo = base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, false);
 			// A null from the base class means nothing is to be journalled, so the entry is not
 			// built further.
-			if (array == null)
+			if (auditInfo == null)
 			{
 				return null;
 			}
 			try
 			{
-				string text = "";
-				int num = 0;
-				// text is always empty here, so this branch always runs and a non-null _sourceKey
+				string parentName = "";
+				int parentPartitionID = 0;
+				// parentName is always empty here, so this branch always runs and a non-null _sourceKey
 				// is always replaced by the aggregate's or the looked-up parent's key.
-				if (this._sourceKey == null || text.Length == 0)
+				if (this._sourceKey == null || parentName.Length == 0)
 				{
 					if (base.Aggregate != null)
 					{
 						this._sourceKey = base.Aggregate.ObjectKey;
-						text = (string)base.Aggregate.Property["Name"];
+						parentName = (string)base.Aggregate.Property["Name"];
 						if (base.Aggregate.Property.Contains("PartitionID"))
 						{
-							num = (int)base.Aggregate.Property["PartitionID"];
+							parentPartitionID = (int)base.Aggregate.Property["PartitionID"];
 						}
 					}
 					else
@@ -269,37 +269,37 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						{
 							// If the parent cannot be found, the entry goes out as the base class
 							// built it, without naming the parent.
-							return array;
+							return auditInfo;
 						}
-						text = (string)dataServiceObject.Property["Name"];
+						parentName = (string)dataServiceObject.Property["Name"];
 						this._sourceKey = dataServiceObject.ObjectKey;
 						if (dataServiceObject.Property.Contains("PartitionID"))
 						{
-							num = (int)dataServiceObject.Property["PartitionID"];
+							parentPartitionID = (int)dataServiceObject.Property["PartitionID"];
 						}
 					}
 				}
 				else if (this._sourceKey != null && this._sourceKey.Tag.ContainsKey("PartitionID"))
 				{
-					num = (int)this._sourceKey.Tag["PartitionID"];
+					parentPartitionID = (int)this._sourceKey.Tag["PartitionID"];
 				}
 				// The side and access method are put in one field, e.g. "1, 2".
-				array[16] = string.Format("{0}, {1}", this.Side, this.AccessMethod);
+				auditInfo[16] = string.Format("{0}, {1}", this.Side, this.AccessMethod);
 				// Keep the audit entry's original slots 11, 12 and 19 in slots 14, 15 and 20
 				// before they are overwritten with the parent's type, Guid, name and partition.
-				array[14] = array[11];
-				array[15] = array[12];
-				array[20] = array[19];
-				array[11] = this._sourceKey.ClassType.FullName;
-				array[12] = ((ObjectIdentifier)this._sourceKey).Guid;
-				array[13] = text;
-				if (num > 0)
+				auditInfo[14] = auditInfo[11];
+				auditInfo[15] = auditInfo[12];
+				auditInfo[20] = auditInfo[19];
+				auditInfo[11] = this._sourceKey.ClassType.FullName;
+				auditInfo[12] = ((ObjectIdentifier)this._sourceKey).Guid;
+				auditInfo[13] = parentName;
+				if (parentPartitionID > 0)
 				{
-					array[19] = num;
+					auditInfo[19] = parentPartitionID;
 				}
 				// The message id is taken from messageType with 1000101.
-				array[5] = JournalFormatObjects.FormatId(messageType, 1000101);
-				array[9] = Guid.Empty;
+				auditInfo[5] = JournalFormatObjects.FormatId(messageType, 1000101);
+				auditInfo[9] = Guid.Empty;
 			}
 			catch (DataServiceException)
 			{
@@ -319,7 +319,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				return null;
 			}
-			return array;
+			return auditInfo;
 		}
 
 		/// <summary>

@@ -114,10 +114,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			// Lookup IDs in args are swapped for readable values before the base class builds the
 			// entry.
 			this.SubstituteLookupAuditInfo(messageType, ref args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
-			object[] array = base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
+			object[] auditInfo = base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
 			// The entry names the template by its Name instead of by VisitTemplateKey.
-			this.AdjustReferenceInfo(array, this.VisitTemplateKey, "Name", "Name");
-			return array;
+			this.AdjustReferenceInfo(auditInfo, this.VisitTemplateKey, "Name", "Name");
+			return auditInfo;
 		}
 
 		protected override void Validate()
