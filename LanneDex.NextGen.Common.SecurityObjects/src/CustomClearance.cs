@@ -363,8 +363,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         private void GetNumCustomClearances(IDictionary<string, int> numCustomClearances)
         {
-            int num = 0;
-            int num1 = 0;
+            int clearanceCount = 0;
+            int globalClearanceCount = 0;
             numCustomClearances.Clear();
 
             if (!ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized
@@ -374,10 +374,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 IDataServiceCollection dataServiceCollection = ClientServerConnection.Instance.FindCollection(typeof(CustomClearance), null, null, null, CollectionOptions.Reserved) as IDataServiceCollection;
                 if (dataServiceCollection != null)
                 {
-                    num = dataServiceCollection.Count;
+                    clearanceCount = dataServiceCollection.Count;
                 }
 
-                numCustomClearances.Add("local", num);
+                numCustomClearances.Add("local", clearanceCount);
             }
             else
             {
@@ -390,13 +390,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             null, CollectionOptions.Reserved) as IDataServiceCollection;
                 if (globalKeypadCol != null)
                 {
-                    num1 = globalKeypadCol.Count;
+                    globalClearanceCount = globalKeypadCol.Count;
                 }
 
                 CoreApplicationServer[] appServerObjectArray = ApplicationServerClient.Instance.ApplicationServerObjectArray;
                 foreach (CoreApplicationServer item in appServerObjectArray)
                 {
-                    num = 0;
+                    clearanceCount = 0;
                     foreach (int local in item.PartitionResponsibilities)
                     {
                         //ignor global partitions
@@ -406,7 +406,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             null, CollectionOptions.Reserved) as IDataServiceCollection;
                             if (col != null)
                             {
-                                num += col.Count;
+                                clearanceCount += col.Count;
                             }
 
                         }
@@ -414,10 +414,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                     // Global clearances count against every server. For example, with 10 global
                     // clearances and 5 in a server's own partitions, that server's entry is 15.
-                    num += num1;
+                    clearanceCount += globalClearanceCount;
 
                     // Add throws if two servers share a MachineName.
-                    numCustomClearances.Add(item.MachineName, num);
+                    numCustomClearances.Add(item.MachineName, clearanceCount);
                 }
             }
         }
@@ -434,15 +434,15 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 || (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized
                 && !ApplicationServerClient.Instance.ApplicationServer.IsMasterApplicationServer))
             {
-                int num = 0;
+                int clearanceCount = 0;
 
                 persCustomClears = ClientServerConnection.Instance.FindCollection(typeof(CustomClearance), filter, filterValues, null, CollectionOptions.Reserved) as IDataServiceCollection;
                 if (persCustomClears != null && persCustomClears.Count > 0)
                 {
-                    num = persCustomClears.Count;
+                    clearanceCount = persCustomClears.Count;
                 }
 
-                numPersonCustomClearances.Add("local", num);
+                numPersonCustomClearances.Add("local", clearanceCount);
             }
             else
             {
