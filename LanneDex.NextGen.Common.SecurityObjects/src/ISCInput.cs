@@ -504,31 +504,31 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		// "60" passes, while "61", "-1", "abc" and empty input fail.
 		public static bool ValidateISCDebounce(string currentValue)
 		{
-			bool flag = true;
+			bool isValid = true;
 			try
 			{
-				long num = long.Parse(currentValue, CultureInfo.CurrentCulture);
-				if (num >= 0L && num <= 60L)
+				long debounce = long.Parse(currentValue, CultureInfo.CurrentCulture);
+				if (debounce >= 0L && debounce <= 60L)
 				{
 					return true;
 				}
-				flag = false;
+				isValid = false;
 			}
 			catch (ArgumentException)
 			{
-				flag = false;
+				isValid = false;
 			}
 			catch (FormatException)
 			{
-				flag = false;
+				isValid = false;
 			}
 			catch (OverflowException)
 			{
-				flag = false;
+				isValid = false;
 			}
 			// An invalid value throws instead of returning false. The message argument 60 is the
 			// upper limit shown to the user, so it has to match the range check.
-			if (!flag)
+			if (!isValid)
 			{
 				throw new DataServiceException("InvalidDebounceValue", typeof(ISCInput), new object[]
 				{
@@ -538,7 +538,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					ReasonCode = DataServiceLayerExceptionCode.ObjectValidationError
 				};
 			}
-			return flag;
+			return isValid;
 		}
 
 		private void ValidateController()
@@ -568,12 +568,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		// matches the Armed default that the ArmedStatus property declares.
 		public string GetDefaultCauseListValue(string listId)
 		{
-			string text = 2.ToString();
+			string defaultValue = 2.ToString();
 			if (listId == ISCInput._armedStatusProperty)
 			{
-				text = 1.ToString();
+				defaultValue = 1.ToString();
 			}
-			return text;
+			return defaultValue;
 		}
 
 		public void CleanContainerforMaintenanceModeView()
