@@ -408,8 +408,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             if (swipeAndShowDoorsEnumerator != null)
             {
-              foreach (IDataServiceObject obj2 in swipeAndShowDoorsEnumerator)
-                Container.Add(obj2);
+              foreach (IDataServiceObject swipeAndShowDoor in swipeAndShowDoorsEnumerator)
+                Container.Add(swipeAndShowDoor);
               swipeAndShowDoorsEnumerator.Dispose();
             }
           

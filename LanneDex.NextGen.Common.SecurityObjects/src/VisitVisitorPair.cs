@@ -1105,18 +1105,18 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             set
             {
-                ObjectKey str = value;
-                if (str != null)
+                ObjectKey personnelKey = value;
+                if (personnelKey != null)
                 {
                     // A key with no values sets PersonnelID to 0. A null key leaves the id
                     // unchanged.
-                    if (((object[])str.Values) == null)
+                    if (((object[])personnelKey.Values) == null)
                     {
                         this.PersonnelID = 0;
                     }
                     else
                     {
-                        this.PersonnelID = (int)((object[])str.Values)[0];
+                        this.PersonnelID = (int)((object[])personnelKey.Values)[0];
                     }
                 }
             }

@@ -400,7 +400,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 		    private void ValidateDoorMonitoringInputs()
 		    {
-			    int num = 0;
+			    int monitoringInputCount = 0;
 			    foreach (var obj in Container)
 			    {
 				    var iStarDoorInputLink = obj as iStarDoorInputLink;
@@ -419,11 +419,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						    throw dataServiceException;
 					    }
 
-					    num++;
+					    monitoringInputCount++;
 				    }
 			    }
 			    // Monitoring inputs are rejected when the in-reader is a PIM485 or Aperio device.
-			    if (num > 0 && InReaderID > 0)
+			    if (monitoringInputCount > 0 && InReaderID > 0)
 			    {
 				    if (IsPIM485Device(InReaderObjectKey) || IsAperioDevice(InReaderObjectKey))
 				    {
@@ -436,7 +436,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 			    // At most 14 monitoring inputs. The 15th is rejected, and "14" is passed to the
 			    // message.
-			    if (num > 14)
+			    if (monitoringInputCount > 14)
 			    {
 				    object[] parameters = { "14" };
 				    DataServiceException dataServiceException = new DataServiceException("DoorMonitoringInputsLimit",
@@ -446,7 +446,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			    }
 
 			    // With no monitoring inputs left, all sensor change times are reset to 0.
-			    if (num == 0)
+			    if (monitoringInputCount == 0)
 			    {
 				    CrashBarChangeTime = 0;
 				    BondSensorChangeTime = 0;
