@@ -899,18 +899,18 @@ namespace TORLEVO.Enterprise.Common.Services
                 if (appServer.ObjectKey.Equals(ApplicationServerObjectKey))
                     continue;
 
-                bool v2 = true;
+                bool versionMatches = true;
                 // In mixed-version sites only servers whose major.minor matches our SDK are wired.
                 // A server with no known version is still wired.
                 if (appServerOperatorPairs != null && IsMultiVersionedEnvironment)
                 {
-                    Version v1 = GetAppServerVersion(appServer.ApplicationServerUri.ToString());
-                    if (v1 != null)
-                        v2 = MajorMinorVersionComparer.Instance.Equals(v1, ClientServerConnection.Instance.ClientInfo.SDKVersion);
+                    Version serverVersion = GetAppServerVersion(appServer.ApplicationServerUri.ToString());
+                    if (serverVersion != null)
+                        versionMatches = MajorMinorVersionComparer.Instance.Equals(serverVersion, ClientServerConnection.Instance.ClientInfo.SDKVersion);
                 }
                 // Only servers paired with the current operator are wired. Local clients have no
                 // pairs, so they wire nothing here.
-                if (v2 && appServerOperatorPairs != null && appServerOperatorPairs.Any(c => c[AppServerOperatorPairDefinition.AppServerID].Equals(appServer[CoreObjectDefinition.ObjectID]))) 
+                if (versionMatches && appServerOperatorPairs != null && appServerOperatorPairs.Any(c => c[AppServerOperatorPairDefinition.AppServerID].Equals(appServer[CoreObjectDefinition.ObjectID]))) 
                     ClientServerConnection.Instance.WireApplicationServer(appServer.ApplicationServerUri,
                         appServer.Priority, appServer.RegionID, appServer.Isolated, true);
             }

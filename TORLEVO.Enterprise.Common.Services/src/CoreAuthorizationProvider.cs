@@ -1753,10 +1753,10 @@ namespace TORLEVO.Enterprise.Common.Services
         ObservableDSOCollection retVal = null;
         try
         {
-          List<CoreDSO> list;
-          if (PropertyExceptions.TryGetValue(type, out list))
+          List<CoreDSO> typeExceptions;
+          if (PropertyExceptions.TryGetValue(type, out typeExceptions))
           {
-            retVal = new ObservableDSOCollection(list.ToArray());
+            retVal = new ObservableDSOCollection(typeExceptions.ToArray());
           }
           else
           {
