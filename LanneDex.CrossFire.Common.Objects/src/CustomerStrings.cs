@@ -411,26 +411,26 @@ namespace LanneDex.CrossFire.Common.Objects
         /// <returns>translated string</returns>
         public virtual string GetTranslatedString(System.Globalization.CultureInfo culture, string resourceID, string defaultValue = null)
         {
-            string str = defaultValue;
-            var cstring = GetCustomization(culture, resourceID);
-            if (cstring != null)
+            string translatedString = defaultValue;
+            var customization = GetCustomization(culture, resourceID);
+            if (customization != null)
             {
-                str = cstring.TranslatedString;
+                translatedString = customization.TranslatedString;
             }
 
             // An empty customized string counts as not set and falls back to defaultValue.
-            if (string.IsNullOrEmpty(str))
-                str = defaultValue;
+            if (string.IsNullOrEmpty(translatedString))
+                translatedString = defaultValue;
 
             // Built-in resources are consulted only when no default was given; an empty-string
             // default suppresses that lookup.
-            if (string.IsNullOrEmpty(str) && defaultValue == null)
+            if (string.IsNullOrEmpty(translatedString) && defaultValue == null)
             {
                 culture = culture ?? System.Threading.Thread.CurrentThread.CurrentUICulture;
-                str = CoreUtilities.GetTranslatedStringFromResourceId(this.GetType(), resourceID, culture);
+                translatedString = CoreUtilities.GetTranslatedStringFromResourceId(this.GetType(), resourceID, culture);
             }
 
-            return str;
+            return translatedString;
         }
 
         /// <summary>
