@@ -987,7 +987,7 @@ namespace LanneDex.CrossFire.Common.Objects
             string xmlEncodedStateConfig = null;
             if (!stateConfig.IsNull)
             {
-                StringBuilder str = new StringBuilder();
+                StringBuilder xmlBuilder = new StringBuilder();
                 var dictProperties = new Dictionary<string, object>();
                 
                 foreach (string key in stateConfig.AllProperties)
@@ -999,12 +999,12 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 // The writer is disposed before ToString so that all buffered output is flushed
                 // into the builder.
-                using (XmlWriter xmlWriter = XmlWriter.Create(str))
+                using (XmlWriter xmlWriter = XmlWriter.Create(xmlBuilder))
                 {
                     _serializer.WriteObject(xmlWriter, dictProperties);
                 }
 
-                xmlEncodedStateConfig = str.ToString();
+                xmlEncodedStateConfig = xmlBuilder.ToString();
             }
 
             return xmlEncodedStateConfig;
