@@ -309,7 +309,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // An empty string is returned when the LogType type cannot be loaded; the
             // TypeLoadException catch swallows it and clears anything already appended, so
             // callers must treat an empty result as failure.
-            System.Text.StringBuilder temp = new System.Text.StringBuilder();
+            System.Text.StringBuilder fileName = new System.Text.StringBuilder();
             try
             {
                 // A start time of DateTime.MinValue means no start time was extracted, so the name
@@ -320,16 +320,16 @@ namespace LanneDex.CrossFire.Common.Objects
                     // start time; otherwise the name is built from StartMessageId.
                     if (this.EndDateTime > startTime)
                     {
-                        temp.Append(this.LogFilepath());
+                        fileName.Append(this.LogFilepath());
                         // Type.GetType returns null for an unresolvable name without throwing, so
                         // a null result is raised as a TypeLoadException.
-                        Type t = System.Type.GetType(this.LogType);
-                        if (t == null)
+                        Type logType = System.Type.GetType(this.LogType);
+                        if (logType == null)
                             throw new TypeLoadException(this.LogType);
                         // Parts are not zero padded, so a start of 2 March 09:05:07.004 gives
                         // "3_2_9_5_7_4" after the year, and different times can yield the same
                         // text only if all parts coincide.
-                        string s = this.StartDateTime.Year + "_" +
+                        string timeStamp = this.StartDateTime.Year + "_" +
                             this.StartDateTime.Month + "_" +
                             this.StartDateTime.Day + "_" +
                             this.StartDateTime.Hour + "_" +
@@ -338,26 +338,26 @@ namespace LanneDex.CrossFire.Common.Objects
                             this.StartDateTime.Millisecond;
                         // For a LogType that resolves to a type named JournalLog this yields
                         // "<path>JournalLogVolume_<stamp>.backup".
-                        temp.Append(t.Name).Append("Volume_").Append(s).Append(".backup");
+                        fileName.Append(logType.Name).Append("Volume_").Append(timeStamp).Append(".backup");
                     }
                     else
                     {
-                        temp.Append(this.LogFilepath());
-                        Type t = System.Type.GetType(this.LogType);
-                        if (t == null)
+                        fileName.Append(this.LogFilepath());
+                        Type logType = System.Type.GetType(this.LogType);
+                        if (logType == null)
                             throw new TypeLoadException(this.LogType);
                         // With StartMessageId 1500 the name ends "Volume_1500.backup"; an unset ID
                         // reads as Int64.MinValue and appears as that negative number.
-                        temp.Append(t.Name).Append("Volume_").Append(this.StartMessageId).Append(".backup");
+                        fileName.Append(logType.Name).Append("Volume_").Append(this.StartMessageId).Append(".backup");
                     }
                 }
                 else
                 {
-                    temp.Append(this.LogFilepath());
-                    Type t = System.Type.GetType(this.LogType);
-                    if (t == null)
+                    fileName.Append(this.LogFilepath());
+                    Type logType = System.Type.GetType(this.LogType);
+                    if (logType == null)
                         throw new TypeLoadException(this.LogType);
-                    temp.Append(t.Name).Append("Volume_").Append(this.StartMessageId).Append(".backup");
+                    fileName.Append(logType.Name).Append("Volume_").Append(this.StartMessageId).Append(".backup");
                 }
 
             }
@@ -368,10 +368,10 @@ namespace LanneDex.CrossFire.Common.Objects
             catch (TypeLoadException)
             {
                 //just return empty string if object cannot be retrieved
-                temp.Length = 0;
+                fileName.Length = 0;
             }
 
-            return temp.ToString();
+            return fileName.ToString();
         }
 
         /// <summary>
@@ -684,10 +684,10 @@ namespace LanneDex.CrossFire.Common.Objects
                 if (!getVar.Equals(string.Empty))
                 {
                     path.Append(getVar);
-                    string temp = path.ToString();
+                    string pathText = path.ToString();
                     // A trailing separator is added so file names can be appended directly, e.g.
                     // "D:\Logs" becomes "D:\Logs\".
-                    if (!temp.EndsWith(@"\"))
+                    if (!pathText.EndsWith(@"\"))
                     {
                         path.Append(@"\");
                     }
