@@ -185,23 +185,23 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         [DebuggerStepThrough]
         public static string UriHostName(Uri uri)
         {
-            string str = uri.Host;
+            string hostName = uri.Host;
             try
             {
-                str = Dns.GetHostEntry(str).HostName;
+                hostName = Dns.GetHostEntry(hostName).HostName;
             }
             catch
             {
             }
-            if (!String.IsNullOrEmpty(str))
+            if (!String.IsNullOrEmpty(hostName))
             {
-                string[] split = str.Split('.');
+                string[] split = hostName.Split('.');
                 if (split.Length > 0)
                 {
-                    str = split[0].ToUpper(CultureInfo.InvariantCulture);
+                    hostName = split[0].ToUpper(CultureInfo.InvariantCulture);
                 }
             }
-            return str;
+            return hostName;
         }
 
         public static ClientServerConnection Instance

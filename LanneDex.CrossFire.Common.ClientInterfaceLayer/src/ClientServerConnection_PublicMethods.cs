@@ -149,10 +149,10 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
                 {
                     MessageHeader streamHeader =
                         MessageHeader.CreateHeader("Service-Bound-StreamRequestHeader", "LanneDex.CrossFire.Common.ClientInterfaceLayer", streamHolder);
-                    MessageHeader streamHeader2 =
+                    MessageHeader sessionIdHeader =
                         MessageHeader.CreateHeader("Service-Bound-StreamRequestHeaderId", "LanneDex.CrossFire.Common.ClientInterfaceLayer", GetClientInfo(CurrentServerUri).SessionId);
                     OperationContext.Current.OutgoingMessageHeaders.Add(streamHeader);
-                    OperationContext.Current.OutgoingMessageHeaders.Add(streamHeader2);
+                    OperationContext.Current.OutgoingMessageHeaders.Add(sessionIdHeader);
 
                     localStream.ServiceSendStream(stream);
                 }

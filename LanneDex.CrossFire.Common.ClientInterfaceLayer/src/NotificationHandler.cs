@@ -83,13 +83,13 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         {
             // NotificationTypes can be null for an unfiltered handler, which gives an empty
             // string. Types A and B give "A, B, " with a trailing separator.
-            String[] array = NotificationTypes?.ToArray();
+            String[] typeNames = NotificationTypes?.ToArray();
             StringBuilder output = new StringBuilder();
-            if (array != null)
+            if (typeNames != null)
             { 
-                for (int i = 0; i < array.Length; i++)
+                for (int i = 0; i < typeNames.Length; i++)
                 {
-                    output.Append(array[i]).Append(", ");
+                    output.Append(typeNames[i]).Append(", ");
                 }
             }
             return output.ToString();
