@@ -102,9 +102,9 @@ namespace LanneDex.CrossFire.Common.Core
         /// </summary>
         public static string GetTranslatedStringFromResourceId(Type type, string resourceId, CultureInfo culture, out bool found)
         {
-            string text = FromExtensions(type, resourceId, culture) ?? FromResources(type, resourceId, culture);
-            found = text != null;
-            return text ?? resourceId;
+            string translation = FromExtensions(type, resourceId, culture) ?? FromResources(type, resourceId, culture);
+            found = translation != null;
+            return translation ?? resourceId;
         }
 
         /// <summary>
@@ -147,10 +147,10 @@ namespace LanneDex.CrossFire.Common.Core
             for (Type current = type; current != null && current != typeof(object); current = current.BaseType)
             {
                 bool found;
-                string text = GetTranslatedStringFromResourceId(current, propertyName, CultureInfo.CurrentUICulture, out found);
+                string translation = GetTranslatedStringFromResourceId(current, propertyName, CultureInfo.CurrentUICulture, out found);
                 if (found)
                 {
-                    return text;
+                    return translation;
                 }
             }
             return propertyName;
@@ -171,8 +171,8 @@ namespace LanneDex.CrossFire.Common.Core
                 return null;
             }
             bool found;
-            string text = GetTranslatedStringFromResourceId(enumType, enumType.Name + "_" + memberName, culture, out found);
-            return found ? text : null;
+            string translation = GetTranslatedStringFromResourceId(enumType, enumType.Name + "_" + memberName, culture, out found);
+            return found ? translation : null;
         }
 
         /// <summary>
@@ -293,10 +293,10 @@ namespace LanneDex.CrossFire.Common.Core
                     }
                     if (supports)
                     {
-                        string text = extension.GetTranslatedStringFromResourceId(type, resourceId, culture ?? CultureInfo.CurrentUICulture);
-                        if (text != null)
+                        string translation = extension.GetTranslatedStringFromResourceId(type, resourceId, culture ?? CultureInfo.CurrentUICulture);
+                        if (translation != null)
                         {
-                            return text;
+                            return translation;
                         }
                     }
                 }

@@ -575,8 +575,8 @@ namespace LanneDex.CrossFire.Common.Core
                     if (!values.ContainsKey(value))
                     {
                         string name = Enum.GetName(property.PropertyType, value);
-                        string text = CoreUtilities.GetTranslatedEnumValue(property.PropertyType, name, culture);
-                        values.Add(value, string.IsNullOrEmpty(text) ? name : text);
+                        string translation = CoreUtilities.GetTranslatedEnumValue(property.PropertyType, name, culture);
+                        values.Add(value, string.IsNullOrEmpty(translation) ? name : translation);
                     }
                 }
                 result.Add(property.Name, values);
