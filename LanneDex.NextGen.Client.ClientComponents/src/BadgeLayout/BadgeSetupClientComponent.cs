@@ -107,9 +107,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.BadgeLayout
             // switched off costs nothing to build.
             if (trace == true)
             {
-                string temp = string.Format(CultureInfo.CurrentCulture, format, args);
+                string message = string.Format(CultureInfo.CurrentCulture, format, args);
 
-                System.Diagnostics.Trace.WriteLine(temp);
+                System.Diagnostics.Trace.WriteLine(message);
             }
         }
 

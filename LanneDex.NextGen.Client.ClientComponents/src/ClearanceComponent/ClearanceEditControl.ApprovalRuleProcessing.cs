@@ -253,17 +253,17 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                         if (approvalRule.ApprovalMethod == ApprovalRuleMethod.MemberPool)
                         {
                             // Store pool members approvals required and order
-                            int temp = 0;
+                            int parsedValue = 0;
                             // A cell that does not parse leaves the default of 1 required or order
                             // 0. A null cell value throws at ToString before the parse.
-                            if (int.TryParse(row.Cells[APPROVALS_REQUIRED_COLUMN].Value.ToString(), out temp))
+                            if (int.TryParse(row.Cells[APPROVALS_REQUIRED_COLUMN].Value.ToString(), out parsedValue))
                             {
-                                memberObject.Required = temp;
+                                memberObject.Required = parsedValue;
                             }
 
-                            if (int.TryParse(row.Cells[APPROVALS_ORDER_COLUMN].Value.ToString(), out temp))
+                            if (int.TryParse(row.Cells[APPROVALS_ORDER_COLUMN].Value.ToString(), out parsedValue))
                             {
-                                memberObject.Order = temp;
+                                memberObject.Order = parsedValue;
                             }
                         }
 
