@@ -596,15 +596,15 @@ namespace LanneDex.CrossFire.Common.Objects
                     OperatorName = (string)Aggregate.Property["Name"];
                     SourceKey = Aggregate.ObjectKey;
                 }
-                string OpName = OperatorName;
-                string PName = PrivilegeName;
-                string ScheduleNameTemp = ScheduleName;
+                string operatorName = OperatorName;
+                string privilegeName = PrivilegeName;
+                string scheduleName = ScheduleName;
 
                 int partitionID = 0;
-                string tmpType;
+                string auditMessageType;
                 // Without an operator key and name, the detailed entry cannot be filled, so the
                 // base default entry is returned instead.
-                if (_operatorKey == null || OpName.Length == 0)
+                if (_operatorKey == null || operatorName.Length == 0)
                     return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
 
                 // The numbered slots are positions in the array laid out by the base
@@ -612,7 +612,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 logObject[3] = DateTime.UtcNow;
                 AuditLogMessageHelp.SetServerDateTime(logObject, DateTime.Now);
                 logObject[2] = System.Environment.MachineName;
-                logObject[13] = OpName;
+                logObject[13] = operatorName;
                 logObject[11] = _operatorKey.ClassType.FullName;
                 logObject[12] = _operatorKey.Guid;
                 if (_operatorKey.Tag.ContainsKey("PartitionID"))
@@ -623,7 +623,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 // Names and keys are resolved from the server only when they were not already set.
                 // A lookup error returns the partly filled entry.
-                if (_privilegeKey == null || PName.Length == 0)
+                if (_privilegeKey == null || privilegeName.Length == 0)
                 {
                     try
                     {
@@ -632,7 +632,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             IPrivilege Priv = (ClientServerConnection.Instance.FindObject(typeof(Privilege), PrivilegeID, false) as IPrivilege);
                             if (Priv != null)
                             {
-                                PName = Priv.Name;
+                                privilegeName = Priv.Name;
                                 _privilegeKey = Priv.ObjectKey;
                                 if (Priv.Property.Contains("PartitionID"))
                                 {
@@ -647,7 +647,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             IGroup Grp = (ClientServerConnection.Instance.FindObject(typeof(Group), GroupID, false) as IGroup);
                             if (Grp != null)
                             {
-                                PName = Grp.Name;
+                                privilegeName = Grp.Name;
                                 _privilegeKey = Grp.ObjectKey;
                                 if (Grp.Property.Contains("PartitionID"))
                                 {
@@ -675,14 +675,14 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 // A missing schedule name is resolved from the server. If the lookup returns
                 // nothing, the name stays empty.
-                if (ScheduleNameTemp.Length == 0)
+                if (scheduleName.Length == 0)
                 {
                     try
                     {
                         IScheduleItem scheduleitem = (ClientServerConnection.Instance.FindObject(typeof(ScheduleItem), ScheduleID, false) as IScheduleItem);
                         if (scheduleitem != null)
                         {
-                            ScheduleNameTemp = scheduleitem.Name;
+                            scheduleName = scheduleitem.Name;
                         }
                     }
                     catch (DataServiceException)
@@ -693,11 +693,11 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 // Removal of a pair is logged as EditFailure and everything else as EditInfo. The
                 // journal format then depends on whether a target name is known.
-                tmpType = (AuditLogMessageTypes.EditInfo).ToString();
+                auditMessageType = (AuditLogMessageTypes.EditInfo).ToString();
                 if (messageType.Equals((AuditLogMessageTypes.DeleteAudit).ToString()))
-                    tmpType = (AuditLogMessageTypes.EditFailure).ToString();
+                    auditMessageType = (AuditLogMessageTypes.EditFailure).ToString();
                 if (messageType.Equals((AuditLogMessageTypes.DeleteInfo).ToString()))
-                    tmpType = (AuditLogMessageTypes.EditFailure).ToString();
+                    auditMessageType = (AuditLogMessageTypes.EditFailure).ToString();
 
                 // _privilegeKey may still be null here if neither lookup found the target. In
                 // that case the base default entry is returned instead.
@@ -709,21 +709,21 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     logObject[20] = partitionID;
                 }
-                logObject[24] = tmpType;
-                if (PName.Length > 0)
+                logObject[24] = auditMessageType;
+                if (privilegeName.Length > 0)
                 {
-                    logObject[16] = PName;
-                    logObject[5] = JournalFormatObjects.FormatId(tmpType, (int)PrivilegeEntryType.GroupPrivilegeName);
+                    logObject[16] = privilegeName;
+                    logObject[5] = JournalFormatObjects.FormatId(auditMessageType, (int)PrivilegeEntryType.GroupPrivilegeName);
                 }
                 else
                 {
                     logObject[16] = "";
-                    logObject[5] = JournalFormatObjects.FormatId(tmpType, (int)PrivilegeEntryType.PrivilegeGuid);
+                    logObject[5] = JournalFormatObjects.FormatId(auditMessageType, (int)PrivilegeEntryType.PrivilegeGuid);
                 }
                 logObject[8] = null;
 
                 // The schedule is logged by name under the ScheduleID field.
-                AuditLogMessageHelp.AddFieldItems(logObject, new string[] { "ScheduleID" }, new object[] { ScheduleNameTemp });
+                AuditLogMessageHelp.AddFieldItems(logObject, new string[] { "ScheduleID" }, new object[] { scheduleName });
                 logObject[9] = Guid.Empty;
             }
 
