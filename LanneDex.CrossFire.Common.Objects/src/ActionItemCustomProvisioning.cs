@@ -34,10 +34,10 @@ namespace LanneDex.CrossFire.Common.Objects
         /// <inheritdoc />
         public string[] CustomFilterProperties(string currentType, string[] defaultFilterProperties)
         {
-            List<string> temp = new List<string>(defaultFilterProperties);
+            List<string> filterProperties = new List<string>(defaultFilterProperties);
             // SourceType is added because the filter clause reads it.
-            temp.Add("SourceType");
-            return temp.ToArray();
+            filterProperties.Add("SourceType");
+            return filterProperties.ToArray();
         }
 
         /// <inheritdoc />

@@ -220,9 +220,9 @@ namespace LanneDex.CrossFire.Common.Objects
 
             // Version and product version receive the same "major.minor.revision" string, for
             // example 3, 1 and 20 give "3.1.20".
-            string tmpVer = String.Format(@"{0}.{1}.{2}", bravebexV.MajorVersion, bravebexV.MinorVersion, bravebexV.Revision);
-            _version = tmpVer;
-            _productVersion = tmpVer;
+            string versionText = String.Format(@"{0}.{1}.{2}", bravebexV.MajorVersion, bravebexV.MinorVersion, bravebexV.Revision);
+            _version = versionText;
+            _productVersion = versionText;
         }
 
         private static TraceSwitch _trace = new TraceSwitch("DatabaseVersionCheck", "DatabaseVersionCheck Trace Switch");

@@ -465,10 +465,10 @@ namespace LanneDex.CrossFire.Common.Objects
 			HardwareDriver hardwareDriver = ClientServerConnection.Instance.FindObject(typeof(HardwareDriver), filter, filterValue, false) as HardwareDriver;
 			if (hardwareDriver != null)
 			{
-				string tmpHardwareOption = hardwareDriver.ParseHardwareDriverField(hardwareDriver.DriverXmlData, fieldName);
-				if(tmpHardwareOption.Length >0)
+				string hardwareOption = hardwareDriver.ParseHardwareDriverField(hardwareDriver.DriverXmlData, fieldName);
+				if(hardwareOption.Length >0)
 				{
-					defaultValue = tmpHardwareOption;
+					defaultValue = hardwareOption;
 				}
 			}
 

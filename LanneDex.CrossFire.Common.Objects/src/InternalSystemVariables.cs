@@ -686,11 +686,11 @@ namespace LanneDex.CrossFire.Common.Objects
                 else if (this["IntValue"] != null)
                 {
                     // Add the range check. This is done only if we are on the client
-                    int tmpInt = Convert.ToInt32(value);
+                    int intValue = Convert.ToInt32(value);
                     // For example, with MinimumValue 0 and MaximumValue 100, "150" is rejected on
                     // the client. Convert.ToInt32 of null gives 0, and that 0 is range-checked
                     // like any other value.
-                    if (tmpInt < MinimumValue || tmpInt > MaximumValue)
+                    if (intValue < MinimumValue || intValue > MaximumValue)
                     {
                         if (ClientServerConnection.Instance.ClientInfo.ClientType != ClientType.Server)
                         {
