@@ -1127,7 +1127,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         // decides the armed state, so a direct update is skipped. A missing count
                         // is treated as 0.
                         case "ArmedDefault":
-                            //Ticket 114986: Only allow update of ArmedStatus for direct update if there is not more than one cause list item.
+                            //Only allow update of ArmedStatus for direct update if there is not more than one cause list item.
                             int? count = new int?(0);
                             int countValue = 0;
                             object[] parameters = new object[] { this.ObjectKey, "ArmedStatus" };
@@ -1211,7 +1211,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         // _changedFromHostToPanel. ValidateActions then records the schedule and
                         // deleted action IDs that have to be rebuilt.
                         case "ControllerID":
-                            //Ticket 160753, The action items for Time Zone need to be re-created 
+                            //The action items for Time Zone need to be re-created 
                             //since the Default Time Zone (Host) == null is not sent to the device.
                             //Plus the old Action Item need to be deleted accross desktop and Services
                             _changedFromHostToPanel = true;                                               
@@ -1356,7 +1356,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
         }
 
-        // Ticket 194857 Validate the Overdue setting combinations which don't work on Panel Event
+        // Validate the Overdue setting combinations which don't work on Panel Event
         private void ValidateOverdue()
         {
             // A panel event that requires clearing or acknowledgement cannot have a clear-overdue
@@ -1689,11 +1689,11 @@ namespace LanneDex.CrossFire.Common.Objects
         // ensure we have all collaborative actions
         private void ValidateActions()
         {
-            // SCR 614097 - Keypad actions are not allowed on non controller events. 
-            // SCR 615404 - ISC trackLink mode are not allowed on non controller events. 
+            // Keypad actions are not allowed on non controller events. 
+            // ISC trackLink mode are not allowed on non controller events. 
             bool isNotControllerEvent = (ControllerID <= 0);
 
-            //Ticket 158574: Initialize the modified Action IDs if not a new event and the time zone has changed.
+            //Initialize the modified Action IDs if not a new event and the time zone has changed.
             if (_timeZoneChanged)
             {                            
                 foreach (object item in this.Container)
@@ -1737,7 +1737,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                 throw exception;
                             }
 
-                            // SCR 615404 - ISC trackLink mode are not allowed on non controller events. 
+                            // ISC trackLink mode are not allowed on non controller events. 
                             if (attr != null && attr.Filter == ActionFilterTypes.ISCTrackLink)
                             {
                                 var exception = new DataServiceException(nameof(LanneDex.CrossFire.Common.Shared.ValidationMessages.ISCTrackLinkModeActionsNotAllowed), typeof(XFEvent));
@@ -1745,7 +1745,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                 throw exception;
                             }
 
-                            if (actionItem.ActionObject != null && actionItem.ActionObject is IValidateAction) //SCR #500575
+                            if (actionItem.ActionObject != null && actionItem.ActionObject is IValidateAction)
                             {
                                 IValidateAction actionObject = actionItem.ActionObject as IValidateAction;
 
@@ -1760,7 +1760,6 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             else
             {
-                // SCR# 541033
                 //When event is converted from a Host Event for Time Zone adjustment,
                 //the container is emptied for rebuild to avoid conflaction of two time zones for the same time spec.
                 if (_changedFromHostToPanel)
@@ -1769,7 +1768,6 @@ namespace LanneDex.CrossFire.Common.Objects
                     {
                         if (_activeScheduleChanged || _armScheduleChanged)
                         {
-                            //SCR 532020
                             if (item is TimeSpec)
                             {
                                 TimeSpec timeSpec = item as TimeSpec;
@@ -1811,7 +1809,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                     }
                                     this._deletedActionIDs.Add(actionItem.ObjectID);
                                 }
-                                else if (actionItem.ActionObject != null && actionItem.ActionObject is IValidateAction) //SCR #500575
+                                else if (actionItem.ActionObject != null && actionItem.ActionObject is IValidateAction)
                                 {
                                     IValidateAction actionObject = actionItem.ActionObject as IValidateAction;
 
@@ -1836,7 +1834,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             Type actionType = actionItem.ActionObject.GetType();
                             ActionFilterAttribute attr = (ActionFilterAttribute)Attribute.GetCustomAttribute(actionType, typeof(ActionFilterAttribute));
                             
-                            // SCR 615404 - ISC trackLink mode are not allowed on non controller events. 
+                            // ISC trackLink mode are not allowed on non controller events. 
                             if (attr != null && attr.Filter == ActionFilterTypes.ISCTrackLink)
                             {
                                 DataServiceException exception = new DataServiceException(nameof(LanneDex.CrossFire.Common.Shared.ValidationMessages.ISCTrackLinkModeActionsNotAllowed), typeof(XFEvent));
@@ -1844,7 +1842,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                 throw exception;
                             }
 
-                            if (actionItem.ActionObject is IValidateAction) //SCR #500575
+                            if (actionItem.ActionObject is IValidateAction)
                             {
                                 IValidateAction actionObject = actionItem.ActionObject as IValidateAction;
                                 if (actionObject != null)
