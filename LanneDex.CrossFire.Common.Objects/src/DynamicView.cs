@@ -961,7 +961,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
 
             //
-            //IT-25000 - make sure that a query object is where it is needed, or throw
+            //make sure that a query object is where it is needed, or throw
             //
             if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized && DataQualifier > 0)
                 AppServerReferenceValidationHelper.Instance.ValidateSingleLinkObjectPartition(this.PartitionID, typeof(Query).Name, this.DataQualifierObject);

@@ -823,7 +823,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     this.PerformScheduleHolidayGroupManagerOperations(scheduleHolidayGroupManager);
                 }
-                // US21420 -MAS(in multi-server environment) 
+                // MAS(in multi-server environment) 
                 // Add holiday via MAS for a new partition which located in other server to MAS, the operation should not be allowed.
                 else if (isMasInMultiServerEnvironment && this.IsValidMASGroupHolidays(selectedPartition.AppServerID))
                 {

@@ -1537,15 +1537,12 @@ namespace LanneDex.CrossFire.Common.Objects
                 return null;
             if (Category.Equals("Params") == true)
                 return null;
-            // FFT 1970500
             if (Category == "Audit" && (Name == "AuditLogUpdateStatus" || Name == "TotalAuditLogCount") || Category == "Journal" && (Name == "JournalLogUpdateStatus" || Name == "TotalJournalLogCount"))
                 return null;
-            // FFT 1976305
             if (Category == "Audit" && (Name == "AuditStartingTime" || Name == "AuditEndingTime") || Category == "Journal" && (Name == "JournalStartingTime" || Name == "JournalEndingTime"))
                 return null;
             if (Category.Equals("DemusterArea") == true)
                 return null;
-            // FFT 1973245
             if (Category.Equals("Import") && Name.StartsWith("LastSeenTimeStamp"))
                 return null;
 

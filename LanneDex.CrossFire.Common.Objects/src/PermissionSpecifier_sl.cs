@@ -570,7 +570,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 const string criteria = "ObjectID = ?";
                 // Exception groups are looked up as Group objects, whatever PersistentObjectType
                 // says.
-                Type objectType = IsExceptionGroup ? Core.TypeManager.Instance["LanneDex.CrossFire.Common.Objects.Group"] : Core.TypeManager.Instance[PersistentObjectType];  //Defect 40874, Exception Group does exist
+                Type objectType = IsExceptionGroup ? Core.TypeManager.Instance["LanneDex.CrossFire.Common.Objects.Group"] : Core.TypeManager.Instance[PersistentObjectType];  //Exception Group does exist
                 DataServiceCollection collection = ClientServerConnection.Instance.FindCollection(objectType, criteria, new object[] { ExceptionObjectID }, null, CollectionOptions.RetrieveValidationGuids | CollectionOptions.RetrieveExistenceOnly) as DataServiceCollection;
                 // Only an empty result marks for deletion; a null collection fails at Dispose and
                 // is marked by the catch instead.

@@ -891,7 +891,7 @@ namespace LanneDex.CrossFire.Common.Objects
       if (RecurrenceType == ScheduleRecurrenceTypes.Unknown)
         RecurrenceType = ScheduleRecurrenceTypes.Daily;
 
-      // set End date to max if it is no longer enum object - BUG #5496 Incorect Recurrence Types with Days
+      // set End date to max if it is no longer enum object
       if (State == ObjectState.New
           || ChangedPropertyDictionary.ContainsKey("RecurrenceType"))
       {

@@ -1991,7 +1991,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 */
                 ValidateTimeIntervalsAreEitherNoActivateOrActivateSchedOnly(timeIntervalsWithHolidayGroup);
 
-                // Not a valid use case! Intended for purposes of bug 433737 (Duplicate No Activate Time Intervals)
+                // Not a valid use case! Intended to catch duplicate No Activate time intervals
                 ValidateTimeIntervalsNotDuplicatatedOnNoActivateList(timeIntervalsWithHolidayGroup);
 
                 // need to enforce some values
