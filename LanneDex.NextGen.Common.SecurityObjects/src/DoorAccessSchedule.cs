@@ -212,7 +212,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			// The side check runs for every parent type, and an unset Side reads as 0, which
 			// fails.
-			if ((int)this.Side != 1 && (int)this.Side != 2)
+			if (this.Side != DoorSideValue.Entrance && this.Side != DoorSideValue.Exit)
 			{
 				Utilities.XFTrace(DoorAccessSchedule._traceSwitch, TraceLevel.Error, new object[]
 				{
