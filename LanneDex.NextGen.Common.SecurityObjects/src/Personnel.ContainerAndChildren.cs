@@ -177,7 +177,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// Used to load images that belong to the personnel owner that contains it
         /// Useful for when the parent contains something that has an image which an object without the image doesn't had access to either way
-        /// (i.e. a visitor with no current visits has a host and loading an image from the host is required for the visitor to have an image: QNKAA-1303).
+        /// (i.e. a visitor with no current visits has a host and loading an image from the host is required for the visitor to have an image).
         /// </summary>
         public void LoadContainerImagesFromOwner()
         {

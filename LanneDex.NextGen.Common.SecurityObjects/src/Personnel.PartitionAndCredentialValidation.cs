@@ -254,7 +254,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                     else
                     {
-                        // NExT-6974
                         var dex = new DataServiceException("NoPrivilegeForAddCredential", typeof(Personnel));
                         dex.ReasonCode = DataServiceLayerExceptionCode.PermissionDenied;
                         throw dex;

@@ -75,7 +75,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#endregion
 		#region Helper Property methods
 		/// <summary> 
-        /// This method is used to negate the Tamper Added negative LastModifiedByID value.  This was added to fix the Bug (WINTAC-5340)   
+        /// This method is used to negate the Tamper Added negative LastModifiedByID value.
         /// </summary>
         /// <returns>positive LastModifiedByID </returns>
         [PropertyCacheEnabled("LastModifiedByID"), UserSelectable(UserSelectableParams.Selectable), Configurable(ConfigurableParams.ConfigClientReadWrite)]		
@@ -260,7 +260,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		}
         protected override void PostSave()
         {
-            // Send a Notify on "Carpool" status change - CARPOOL-PH3-3403
+            // Send a Notify on "Carpool" status change
             base.PostSave();
 
             // A notification is raised only when the carpool driver status or the carpool area was
