@@ -231,7 +231,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// Get firmware files available.
         /// </summary>
         /// <returns></returns>
-        ///<Version>7.01.1.0	Issue#207615 </Version>
+        ///<Version>7.01.1.0</Version>
         private static FileInfo[] GetFirmwareFileList()
         {
             // The file list is cached in a static field for the life of the process. Files added
@@ -913,7 +913,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         /// <summary>
         /// SupportedCardFormatExtraFeatures.Get
-        /// ACS-43047 Feature to support extra functionality to the Format setup for APC card format controller.
+        /// Feature to support extra functionality to the Format setup for APC card format controller.
         /// </summary>
         public override ControllerCardFormatSupport SupportedCardFormatExtraFeatures
         {

@@ -278,7 +278,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         /// <summary>
         /// <para>This attribute is used to configure the name of the computer which will serve the network share.</para>
-        /// <para>BUG 24067 Replaces ID: 22 - Server name</para>
+        /// <para>Replaces ID: 22 - Server name</para>
         /// <para>Its Max Size is F100 per the Global Specification</para>
         /// </summary>
         [PersistentProperty("ComputerName", DbType.String, Size = 100, Nullable = true, IsIndex = false)]
@@ -370,7 +370,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// <para>This attribute is used to configure the network share password. This is only valid when the communication type</para>
         /// <para>is set to SERVER.</para>
-        /// <para>BUG 24067 Replaces ID: 24 - Password</para>
+        /// <para>Replaces ID: 24 - Password</para>
         /// <para>Its Max Size is F100 per the Global Specification.</para>
         /// </summary>
         [PersistentProperty("Password", DbType.String, Size = 100, Nullable = true, IsIndex = false)]
@@ -392,7 +392,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// <para>This attribute is used to configure the network share name. This is only valid when the communication type</para>
         /// <para>is set to SERVER.</para>
-        /// <para>BUG 24067 Replaces ID: 23 - Share Name</para>
+        /// <para>Replaces ID: 23 - Share Name</para>
         /// <para>Its Max Size is F100 per the Global Specification.</para>
         /// </summary>
         [PersistentProperty("ShareName", DbType.String, Size = 100, Nullable = true, IsIndex = false)]
@@ -436,7 +436,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         /// <summary>
         /// <para>This attribute determines if Maxim will be used for the cellular modem.</para>
-        /// <para>BUG 24067 Replaces ID: 14 - Use RAS</para>
+        /// <para>Replaces ID: 14 - Use RAS</para>
         /// <para>Also known as maxim - see ID 15 below.</para>
         /// <para>Default value = 1</para>
         /// </summary>

@@ -3075,7 +3075,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                     catch (Exception )
                     {
-                        //Validation of User Defined Fields occurs in replication server. Fields that fail validation will be omitted. Defect 15041.
+                        //Validation of User Defined Fields occurs in replication server. Fields that fail validation will be omitted.
                     }
                 }
             }
@@ -3238,7 +3238,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 retValue[(int)AuditLogMessageItems.PrimaryObjectType] = _personnelKey.ClassType.FullName;
                 // The personnel GUID, not its int ID, identifies the audited object.
-                retValue[(int)AuditLogMessageItems.PrimaryObjectIdentity] = ((ObjectIdentifier)_personnelKey).Guid; // DEFECT 18621, 19590
+                retValue[(int)AuditLogMessageItems.PrimaryObjectIdentity] = ((ObjectIdentifier)_personnelKey).Guid;
                 retValue[(int)AuditLogMessageItems.PrimaryObjectName] = credentialName;
 
                 if (sourceObjPartitionID > 0)

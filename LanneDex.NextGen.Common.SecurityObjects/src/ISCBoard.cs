@@ -643,7 +643,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if (Aggregate != null)
             {
               PartitionID = ((ISCController)Aggregate).PartitionID;
-              // [RTi-99612 : Partition]
               Utility.SetTimeZoneToAggregateTimeZone(this as ITimeZoneAware);
             }
 

@@ -52,7 +52,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 dictMirgNameType.Add("MaximumVisitorCount", 1);
                 dictMirgNameType.Add("NextCardTime", 1);
                
-                //CCOWNEXT-1562-Migration from 2.7.3 to 3.0.0 failed
+                //Migration from 2.7.3 to 3.0.0 failed
                 dictMirgNameType.Add("iSTARGlobalAntipassbackCommFailureMode", 1);
                 dictMirgNameType.Add("HostGlobalAntipassbackResponseTimeout", 1);
                 dictMirgNameType.Add("IStarGlobalAntipassbackResponseTimeout", 1);

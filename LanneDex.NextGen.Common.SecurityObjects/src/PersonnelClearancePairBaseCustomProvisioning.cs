@@ -7,7 +7,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 	/// <summary>
 	/// Clearance pair data are not visible via panel&lt;-&gt; Host
 	/// UIDataFeed in order to not sync pairs for SAS panels
-	/// see RC-33118 and RC-33601
 	/// </summary>
 	public class PersonnelClearancePairBaseCustomProvisioning : ISyncCustomProvisioningDefiner
 	{

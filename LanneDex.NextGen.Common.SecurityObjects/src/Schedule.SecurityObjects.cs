@@ -671,7 +671,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         this._targetName = (string)targetObject.Property["Name"];
                     }
 
-                    // CCUR-44068 : In case of partitioned system append the partition.
+                    // In case of partitioned system append the partition.
                     if (Partition.IsPartitionedSystem() && (targetObject != null) && (targetObject.Property.Contains("PartitionID")))
                     {
                         int partitionID = (int)targetObject.Property["PartitionID"];

@@ -1460,7 +1460,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 
         /// <summary>
-        /// This method was written to resolve bug Bug 13532: Changing CHUID format length not effective until restart.
+        /// This method was written to resolve the bug: Changing CHUID format length not effective until restart.
         /// 
         /// It checks each non-template, non-SmartID chuid format object against a list of chuid objects
         /// that are being deleted. If the chuid object is NOT in this list, its length is taken into
