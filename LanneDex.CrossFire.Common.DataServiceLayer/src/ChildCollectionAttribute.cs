@@ -20,24 +20,24 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
     {
       _childObjectType = childObjectType;
 
-      int count = 0;
-      int count2 = 0;
+      int parentIndex = 0;
+      int childIndex = 0;
       
       // This is a plain comma split with no trimming: "A, B" gives "A" and " B". An empty string
       // gives one empty entry, and null throws ArgumentNullException.
-      string[] s1 = Regex.Split(parentID, ",");
-      string[] s2 = Regex.Split(childID, ",");
+      string[] parentIDs = Regex.Split(parentID, ",");
+      string[] childIDs = Regex.Split(childID, ",");
 
-      _parentObjectID = new string[s1.GetLength(0)];
-      _childObjectID = new string[s2.GetLength(0)];
+      _parentObjectID = new string[parentIDs.GetLength(0)];
+      _childObjectID = new string[childIDs.GetLength(0)];
 
-      foreach (string s in s1)
+      foreach (string s in parentIDs)
       {
-        _parentObjectID[count++] = s;
+        _parentObjectID[parentIndex++] = s;
       }
-      foreach (string s in s2)
+      foreach (string s in childIDs)
       {
-        _childObjectID[count2++] = s;
+        _childObjectID[childIndex++] = s;
       }
       
       _access = ChildCollectionAccess.All;

@@ -70,12 +70,12 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 filterText = "IPAddress = ? and Template= ?";
             }
                 
-            DataServiceCollection list = ClientServerConnection.Instance.FindCollection(typeof(BiDirectionalDevice), filterText, filterParamValues, null, CollectionOptions.PreserveSmartUpdateIdentity) as DataServiceCollection;
-            if (list != null && list.Count > 0)
+            DataServiceCollection duplicates = ClientServerConnection.Instance.FindCollection(typeof(BiDirectionalDevice), filterText, filterParamValues, null, CollectionOptions.PreserveSmartUpdateIdentity) as DataServiceCollection;
+            if (duplicates != null && duplicates.Count > 0)
             {
                 // The collection is disposed only when a match is found; an empty result is left
                 // as is.
-                list.Dispose();
+                duplicates.Dispose();
                 return false;
             }
 

@@ -15,23 +15,23 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// </summary>
         public static string GetName(Type messageType, CultureInfo cI)
         {
-            ConcurrentDictionary<string, string> dictionary = null;
-            if (!_namesDictionary.TryGetValue(cI, out dictionary))
+            ConcurrentDictionary<string, string> cultureNames = null;
+            if (!_namesDictionary.TryGetValue(cI, out cultureNames))
             {
                 // TryAdd followed by the indexer read means that threads racing on a new culture
                 // all end up with the one inner dictionary that won the add.
                 _namesDictionary.TryAdd(cI, new ConcurrentDictionary<string, string>());
             }
-            dictionary = _namesDictionary[cI];
-            string input = string.Empty;
-            if (!dictionary.TryGetValue(messageType.FullName, out input))
+            cultureNames = _namesDictionary[cI];
+            string name = string.Empty;
+            if (!cultureNames.TryGetValue(messageType.FullName, out name))
             {
                 // Two threads missing the cache at the same time may both translate. The later
                 // write wins, and both return a name.
-                input = CoreUtilities.GetTranslatedNameFromType(messageType, cI);
-                dictionary[messageType.FullName] = input;
+                name = CoreUtilities.GetTranslatedNameFromType(messageType, cI);
+                cultureNames[messageType.FullName] = name;
             }
-            return input;
+            return name;
         }
     }
 }

@@ -414,17 +414,17 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             else // we have child groupings (group rooted by parenthesis)
             {
                 object[] vargs = null;
-                string str = null;
+                string childClause = null;
                 foreach (WhereClause v in _subgroup)
                 {
-                    v.ChildTableCriteria(ref str, ref vargs, typeName);
+                    v.ChildTableCriteria(ref childClause, ref vargs, typeName);
                 }
 
-                if (str != null)
+                if (childClause != null)
                 {
                     // A subgroup is kept only when some child matched, and its text is wrapped in
                     // parentheses to keep the children's grouping.
-                    resultClause.AppendFormat(CultureInfo.InvariantCulture, " {0} ( {1} ) ", operand, str);
+                    resultClause.AppendFormat(CultureInfo.InvariantCulture, " {0} ( {1} ) ", operand, childClause);
                 }
 
                 if (vargs != null)
@@ -546,7 +546,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// <returns>The clause text</returns>
         public override string ToString()
         {
-            StringBuilder str = new StringBuilder(GetOperandString(_operand, true));
+            StringBuilder clauseText = new StringBuilder(GetOperandString(_operand, true));
             if (_clause != null)
             {
 
@@ -561,21 +561,21 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                         tmpClause.Replace("?", obj.ToString());
                     }
                 }
-                str.Append( tmpClause.ToString() + " ");
+                clauseText.Append( tmpClause.ToString() + " ");
             }
             else if (_subgroup != null)
             {
                
-                str.Append("(");
+                clauseText.Append("(");
                
                 foreach (WhereClause sg in _subgroup)
                 {
-                    str.Append(sg.ToString() + " ");
+                    clauseText.Append(sg.ToString() + " ");
                 }
 
-                str.Append(")");
+                clauseText.Append(")");
             }
-            return str.ToString();
+            return clauseText.ToString();
         }
 
         /// <summary>

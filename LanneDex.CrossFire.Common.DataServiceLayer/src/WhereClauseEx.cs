@@ -201,10 +201,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 sb.Append( "(" );
                 foreach ( WhereClauseEx where in _subgroup )
                 {
-                    string clause2;
+                    string subClause;
 
-                    where.LinQClause(out clause2, arglist, propertyTypes);
-                    sb.Append(clause2 + " ");
+                    where.LinQClause(out subClause, arglist, propertyTypes);
+                    sb.Append(subClause + " ");
                 }
 
                 sb.Append(")");
@@ -280,13 +280,13 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             StringBuilder sb = new StringBuilder(WhereClause.GetOperandString(_operand, true));
             if ( _clause != null )
             {
-                StringBuilder sb2 = new StringBuilder( _clause );
+                StringBuilder filledClause = new StringBuilder( _clause );
                 if ( _args != null )
                 {
                     foreach ( object arg in _args )
-                        sb2.Replace("?", arg.ToString());
+                        filledClause.Replace("?", arg.ToString());
                 }
-                sb.Append( sb2 + " " );
+                sb.Append( filledClause + " " );
             }
             else if ( _subgroup != null && _subgroup.Count > 0 )
             {

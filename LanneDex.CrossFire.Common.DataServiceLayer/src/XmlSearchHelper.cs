@@ -96,10 +96,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 string xml = modXmlParts[0].Split(new string[] { "Conjunction" }, StringSplitOptions.None).First();
                 modXmlParts[0] = xml + "Conjunction=\"NONE\" " + (wrap ? "Paren=\"(\"/>" : modXmlParts[0].Substring(modXmlParts[0].LastIndexOf("Paren=\"")));
            
-                string xml1 = modXmlParts.Last().Split(new string[] { "Paren" }, StringSplitOptions.None).First();
+                string lastXml = modXmlParts.Last().Split(new string[] { "Paren" }, StringSplitOptions.None).First();
                 if (wrap)
                 {
-                    modXmlParts[modXmlParts.Count - 1] = xml1 + "Paren=\")\"/>";
+                    modXmlParts[modXmlParts.Count - 1] = lastXml + "Paren=\")\"/>";
                 }
             }
             _xmlQueryParts = modXmlParts;
