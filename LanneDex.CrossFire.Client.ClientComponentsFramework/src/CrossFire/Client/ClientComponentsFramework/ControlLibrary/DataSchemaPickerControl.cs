@@ -709,7 +709,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 // relations or expressions. Those columns and their neighbours keep their place in
                 // the list.
                 result = selectedColumn.Table.Columns.CanRemove(selectedColumn) &&
-                         column2.Table.Columns.CanRemove(column2);
+                         neighbourColumn.Table.Columns.CanRemove(neighbourColumn);
             }
 
             return result;
