@@ -46,7 +46,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
             StateCode.Value = "";
             // Going through SetMonitorState with a CommonImageState of -1 stores -1 in the tag,
             // which the int branch would have rejected as negative.
-            SetMonitorState((CommonImageState)(-1));
+            SetMonitorState(CommonImageState.Offline);
             ObjectState.Value = -1;
         }
 
