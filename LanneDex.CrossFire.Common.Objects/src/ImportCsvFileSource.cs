@@ -235,11 +235,11 @@ namespace LanneDex.CrossFire.Common.Objects
                             headerKeys = new string[headerValues.Count];
                             for (int i = 0; i < headerRecord.Length; ++i)
                             {
-                                string s = headerRecord[i];
+                                string headerName = headerRecord[i];
                                 // Keeps a name only at its first occurrence, so headerKeys keeps
                                 // first-seen order. For example, A,B,A,C gives A,B,C.
-                                if (headerValues[s][0] == i)
-                                    headerKeys[j++] = s;
+                                if (headerValues[headerName][0] == i)
+                                    headerKeys[j++] = headerName;
                             }
                         }
 
