@@ -2029,10 +2029,10 @@ namespace LanneDex.CrossFire.Common.Objects
                 IOrderedEnumerable<TimeInterval> validatedTransactionTimeIntervals = timeIntervals.Where(x => x.DurationTime.Ticks > 0 && !x.MarkForDeletion).OrderBy(x => x.HolidayGroupId).OrderBy(x => x.DurationTime);
                 if (validatedTransactionTimeIntervals.Count() > 0)
                 {
-                    var s = (from a in validatedNoTransactionTimeIntervals
+                    var sharedHolidayGroups = (from a in validatedNoTransactionTimeIntervals
                              select new { a.HolidayGroupId }).Intersect(from b in validatedTransactionTimeIntervals
                                                                               select new { b.HolidayGroupId });
-                    if (s.Count() > 0)
+                    if (sharedHolidayGroups.Count() > 0)
                     {
                         // invalid use case.. Admin only has the option of setting no transaction in the NoActivate region
                         DataServiceException dsx = new DataServiceException(Resources.ScheduleItemNoActivateActivateSchedOnlyValidationText, typeof(ScheduleItem));
