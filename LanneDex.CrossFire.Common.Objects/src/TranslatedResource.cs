@@ -363,12 +363,12 @@ namespace LanneDex.CrossFire.Common.Objects
 
         private static string GetVersion(string filePath)
         {
-            Assembly a = null;
+            Assembly assembly = null;
             try
             {
                 // Assembly.LoadFile keeps the file loaded in the current AppDomain, so the file
                 // stays locked until the process ends.
-                a = Assembly.LoadFile(filePath);
+                assembly = Assembly.LoadFile(filePath);
             }
             catch
             {
@@ -376,8 +376,8 @@ namespace LanneDex.CrossFire.Common.Objects
                 return string.Empty;
             }
 
-            var n = a.GetName();
-            var version = n.Version.ToString();
+            var assemblyName = assembly.GetName();
+            var version = assemblyName.Version.ToString();
 
             return version;
         }
