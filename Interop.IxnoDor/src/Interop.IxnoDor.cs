@@ -31,13 +31,13 @@ namespace IxnoDor
         /// </summary>
         private void Init()
         {
-            IConnectionPoint ptr1;
+            IConnectionPoint connectionPoint;
             // Guid(byte[]) needs exactly 16 bytes; any other length throws ArgumentException.
-            Guid guid1 = new Guid(new byte[] { 
+            Guid eventGuid = new Guid(new byte[] { 
                 0xc0, 0x16, 0xc2, 0xb6, 0x63, 0x76, 0xd4, 0x11, 0xbf, 0x39, 0, 1, 2, 0x73, 0xb8, 0x1d
              });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref guid1, out ptr1);
-            this.m_ConnectionPoint = (IConnectionPoint)ptr1;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref eventGuid, out connectionPoint);
+            this.m_ConnectionPoint = (IConnectionPoint)connectionPoint;
             // A fresh list is made for each connection point obtained, so cookies from a released
             // connection point never mix with new ones.
             this.m_aEventSinkHelpers = new ArrayList();
