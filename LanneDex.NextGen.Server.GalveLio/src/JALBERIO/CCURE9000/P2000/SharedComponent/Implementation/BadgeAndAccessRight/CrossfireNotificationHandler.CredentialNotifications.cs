@@ -23,11 +23,11 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 			try
 			{
 				IBadgeInformation badgeInformation = badgeRepoTuple.Item1;
-				Dictionary<ObjectKey, AccessRightsNotificationAction> item = badgeRepoTuple.Item2;
+				Dictionary<ObjectKey, AccessRightsNotificationAction> accessRightActions = badgeRepoTuple.Item2;
 				// GetActiveBadge returning null means the badge is not active now. Controllers are
 				// then not told anything, and only its activation and expiry times are recorded.
-				bool flag = BadgeAndAccessRightHelper.GetActiveBadge(badgeInformation) != null;
-				if (flag)
+				bool isBadgeActive = BadgeAndAccessRightHelper.GetActiveBadge(badgeInformation) != null;
+				if (isBadgeActive)
 				{
 					BadgeAndAccessRightSortingHelper.SortPersonbyPersonObjectKey(badgeInformation.Person.PersonKey);
 					IBadgeInformation activeBadge = BadgeAndAccessRightHelper.GetActiveBadge(badgeInformation);
@@ -42,7 +42,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 					// times are added. This keeps one scheduled entry per badge.
 					FutureActiveExpireTimeCacheHelper.RemoveValueFromActiveExpireCacheByObjectKey(badgeInformation.BadgeObjectKey);
 					BadgeAndAccessRightHelper.FillBadgeActiveExpireTimeList(badgeInformation.ActivationTime, badgeInformation.ExpirationTime, badgeInformation.BadgeObjectKey);
-					using (IEnumerator<ObjectKey> enumerator = (from x in item
+					using (IEnumerator<ObjectKey> enumerator = (from x in accessRightActions
 					where x.Value == AccessRightsNotificationAction.Create
 					select x.Key).GetEnumerator())
 					{
@@ -81,24 +81,24 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 		{
 			try
 			{
-				// flag and num describe the badge before the update. Controllers only hold a badge
-				// that was active and had at least one active clearance, so only then is a Deleted
-				// sent.
-				bool flag = BadgeAndAccessRightHelper.IsCredentialActive(oldCredentialObject.ActivationTime, oldCredentialObject.ExpirationTime);
-				int num = BadgeAndAccessRightHelper.CountActiveClearanceInBadge(oldCredentialObject);
+				// wasBadgeActive and activeClearanceCount describe the badge before the update.
+				// Controllers only hold a badge that was active and had at least one active
+				// clearance, so only then is a Deleted sent.
+				bool wasBadgeActive = BadgeAndAccessRightHelper.IsCredentialActive(oldCredentialObject.ActivationTime, oldCredentialObject.ExpirationTime);
+				int activeClearanceCount = BadgeAndAccessRightHelper.CountActiveClearanceInBadge(oldCredentialObject);
 				// Event arguments and controller lists are built from this filtered copy of the
 				// old badge, before Updatebadge changes anything.
 				IBadgeInformation badgeInformation = BadgeAndAccessRightHelper.RemoveInactiveAccessRights(oldCredentialObject);
 				List<ObjectKey> assocaitedControllers = DataProcessing.GetAssocaitedControllers(badgeInformation);
 				if (updatedCredentialTimeAndStatus.ActiveExpireStatus == ActiveExpireFlag.InValid)
 				{
-					BadgeInformationEventArgs e = new BadgeInformationEventArgs(ChangeType.Deleted, null, (from x in badgeInformation.Person.AccessRightsInformation
+					BadgeInformationEventArgs badgeDeletedArgs = new BadgeInformationEventArgs(ChangeType.Deleted, null, (from x in badgeInformation.Person.AccessRightsInformation
 					select x.AccessRightObjectKey).ToList<ObjectKey>(), assocaitedControllers);
-					if (flag && num > 0)
+					if (wasBadgeActive && activeClearanceCount > 0)
 					{
-						BadgeInformation badgeInformation2 = ((BadgeInformation)oldCredentialObject).Clone();
-						badgeInformation2.Person.AccessRightsInformation = badgeInformation2.Person.AccessRightsInformation.ToList<IAccessRightInformation>();
-						this._iBadgeAndAccessRightInformationProvider.RaiseBadgeEvent(oldCredentialObject, e);
+						BadgeInformation clonedBadge = ((BadgeInformation)oldCredentialObject).Clone();
+						clonedBadge.Person.AccessRightsInformation = clonedBadge.Person.AccessRightsInformation.ToList<IAccessRightInformation>();
+						this._iBadgeAndAccessRightInformationProvider.RaiseBadgeEvent(oldCredentialObject, badgeDeletedArgs);
 					}
 					// The list is copied first because RemovePersonClearances changes the person's
 					// clearances while the loop runs.
@@ -110,16 +110,16 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 							IEnumerable<IBadgeInformation> badgeDetailsByAccessRightObjectKey = this._cacheRepository.GetBadgeDetailsByAccessRightObjectKey(accessRight.AccessRightObjectKey);
 							// An access right is withdrawn and dropped from the caches only when
 							// this badge is its only holder. Rights shared with other badges stay.
-							bool flag2 = badgeDetailsByAccessRightObjectKey.Count<IBadgeInformation>() == 1;
-							if (flag2)
+							bool isOnlyHolder = badgeDetailsByAccessRightObjectKey.Count<IBadgeInformation>() == 1;
+							if (isOnlyHolder)
 							{
 								PersonnelInformation personnelInformation = (PersonnelInformation)badgeDetailsByAccessRightObjectKey.FirstOrDefault<IBadgeInformation>().Person;
 								AccessRightInformation accessRightInformation = (AccessRightInformation)accessRight;
 								// Only a clearance that is active now gets a Deleted event.
 								// Inactive ones were never sent to controllers, but they are still
 								// removed from the caches.
-								bool flag3 = BadgeAndAccessRightHelper.IsClearanceActive(accessRightInformation.ActivateOn, accessRightInformation.ExpireOn, accessRightInformation.UseActivationDate, accessRightInformation.UseExpirationDate);
-								if (flag3)
+								bool isClearanceActive = BadgeAndAccessRightHelper.IsClearanceActive(accessRightInformation.ActivateOn, accessRightInformation.ExpireOn, accessRightInformation.UseActivationDate, accessRightInformation.UseExpirationDate);
+								if (isClearanceActive)
 								{
 									this._iBadgeAndAccessRightInformationProvider.RaiseAccessRightEvent(accessRight, new AccessRightEventArgs(ChangeType.Deleted, null, DataProcessing.GetAssocaitedControllers(accessRight)));
 								}
@@ -138,13 +138,13 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 				// active.
 				if (updatedCredentialTimeAndStatus.ActiveExpireStatus == ActiveExpireFlag.FutureActive)
 				{
-					BadgeInformationEventArgs e2 = new BadgeInformationEventArgs(ChangeType.Deleted, null, (from x in badgeInformation.Person.AccessRightsInformation
+					BadgeInformationEventArgs badgeDeletedArgs = new BadgeInformationEventArgs(ChangeType.Deleted, null, (from x in badgeInformation.Person.AccessRightsInformation
 					select x.AccessRightObjectKey).ToList<ObjectKey>(), assocaitedControllers);
-					if (flag && num > 0)
+					if (wasBadgeActive && activeClearanceCount > 0)
 					{
-						BadgeInformation badgeInformation3 = ((BadgeInformation)oldCredentialObject).Clone();
-						badgeInformation3.Person.AccessRightsInformation = badgeInformation3.Person.AccessRightsInformation.ToList<IAccessRightInformation>();
-						this._iBadgeAndAccessRightInformationProvider.RaiseBadgeEvent(oldCredentialObject, e2);
+						BadgeInformation clonedBadge = ((BadgeInformation)oldCredentialObject).Clone();
+						clonedBadge.Person.AccessRightsInformation = clonedBadge.Person.AccessRightsInformation.ToList<IAccessRightInformation>();
+						this._iBadgeAndAccessRightInformationProvider.RaiseBadgeEvent(oldCredentialObject, badgeDeletedArgs);
 					}
 					((BadgeInformation)oldCredentialObject).Updatebadge(updatedCredentialObject);
 					FutureActiveExpireTimeCacheHelper.RemoveValueFromActiveExpireCacheByObjectKey(oldCredentialObject.BadgeObjectKey);
@@ -155,61 +155,61 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 					{
 						while (enumerator2.MoveNext())
 						{
-							IAccessRightInformation accessRightInformation2 = enumerator2.Current;
-							bool flag4 = this._cacheRepository.GetBadgeDetailsByAccessRightObjectKey(accessRightInformation2.AccessRightObjectKey).Count<IBadgeInformation>() == 1;
-							if (flag4)
+							IAccessRightInformation activeRight = enumerator2.Current;
+							bool isOnlyHolder = this._cacheRepository.GetBadgeDetailsByAccessRightObjectKey(activeRight.AccessRightObjectKey).Count<IBadgeInformation>() == 1;
+							if (isOnlyHolder)
 							{
-								AccessRightInformation accessRightInformation3 = (AccessRightInformation)accessRightInformation2;
+								AccessRightInformation activeRightInformation = (AccessRightInformation)activeRight;
 								// A right is withdrawn only if it belongs only to this badge and
 								// both the badge and the right were active before.
-								bool flag5 = flag && accessRightInformation3.IsActive;
-								if (flag5)
+								bool raiseRightDeleted = wasBadgeActive && activeRightInformation.IsActive;
+								if (raiseRightDeleted)
 								{
-									this._iBadgeAndAccessRightInformationProvider.RaiseAccessRightEvent(accessRightInformation2, new AccessRightEventArgs(ChangeType.Deleted, null, DataProcessing.GetAssocaitedControllers(accessRightInformation2)));
+									this._iBadgeAndAccessRightInformationProvider.RaiseAccessRightEvent(activeRight, new AccessRightEventArgs(ChangeType.Deleted, null, DataProcessing.GetAssocaitedControllers(activeRight)));
 								}
 							}
 						}
 					}
 				}
-				bool flag6 = updatedCredentialTimeAndStatus.ActiveExpireStatus == ActiveExpireFlag.Active;
-				if (flag6)
+				bool isNowActive = updatedCredentialTimeAndStatus.ActiveExpireStatus == ActiveExpireFlag.Active;
+				if (isNowActive)
 				{
 					// Active rights are read before Updatebadge changes the badge.
-					List<IAccessRightInformation> list = (from x in oldCredentialObject.Person.AccessRightsInformation.Cast<AccessRightInformation>().Select(new Func<AccessRightInformation, IAccessRightInformation>(BadgeAndAccessRightHelper.GetActiveAccessRightsInformation))
+					List<IAccessRightInformation> activeAccessRights = (from x in oldCredentialObject.Person.AccessRightsInformation.Cast<AccessRightInformation>().Select(new Func<AccessRightInformation, IAccessRightInformation>(BadgeAndAccessRightHelper.GetActiveAccessRightsInformation))
 					where x != null
 					select x).ToList<IAccessRightInformation>();
 					((BadgeInformation)oldCredentialObject).Updatebadge(updatedCredentialObject);
 					FutureActiveExpireTimeCacheHelper.RemoveValueFromActiveExpireCacheByObjectKey(oldCredentialObject.BadgeObjectKey);
 					BadgeAndAccessRightHelper.FillBadgeActiveExpireTimeList(oldCredentialObject.ActivationTime, oldCredentialObject.ExpirationTime, oldCredentialObject.BadgeObjectKey);
-					BadgeInformationEventArgs e3 = new BadgeInformationEventArgs(ChangeType.Created, null, (from x in badgeInformation.Person.AccessRightsInformation
+					BadgeInformationEventArgs badgeCreatedArgs = new BadgeInformationEventArgs(ChangeType.Created, null, (from x in badgeInformation.Person.AccessRightsInformation
 					select x.AccessRightObjectKey).ToList<ObjectKey>(), assocaitedControllers);
-					BadgeInformationEventArgs e4 = new BadgeInformationEventArgs(ChangeType.Modified, null, (from x in badgeInformation.Person.AccessRightsInformation
+					BadgeInformationEventArgs badgeModifiedArgs = new BadgeInformationEventArgs(ChangeType.Modified, null, (from x in badgeInformation.Person.AccessRightsInformation
 					select x.AccessRightObjectKey).ToList<ObjectKey>(), assocaitedControllers);
 					IBadgeInformation activeBadge = BadgeAndAccessRightHelper.GetActiveBadge(oldCredentialObject);
 					// A badge that was inactive before is Created on controllers. One that was
 					// active before is Modified. Both need at least one active right.
-					bool flag7 = !flag && list.Count > 0;
-					if (flag7)
+					bool raiseBadgeCreated = !wasBadgeActive && activeAccessRights.Count > 0;
+					if (raiseBadgeCreated)
 					{
-						this._iBadgeAndAccessRightInformationProvider.RaiseBadgeEvent(activeBadge, e3);
+						this._iBadgeAndAccessRightInformationProvider.RaiseBadgeEvent(activeBadge, badgeCreatedArgs);
 					}
-					bool flag8 = flag && list.Count > 0;
-					if (flag8)
+					bool raiseBadgeModified = wasBadgeActive && activeAccessRights.Count > 0;
+					if (raiseBadgeModified)
 					{
-						this._iBadgeAndAccessRightInformationProvider.RaiseBadgeEvent(activeBadge, e4);
+						this._iBadgeAndAccessRightInformationProvider.RaiseBadgeEvent(activeBadge, badgeModifiedArgs);
 					}
-					foreach (IAccessRightInformation accessRightInformation4 in list)
+					foreach (IAccessRightInformation activeRight in activeAccessRights)
 					{
-						bool flag9 = this._cacheRepository.GetBadgeDetailsByAccessRightObjectKey(accessRightInformation4.AccessRightObjectKey).Count<IBadgeInformation>() == 1;
-						if (flag9)
+						bool isOnlyHolder = this._cacheRepository.GetBadgeDetailsByAccessRightObjectKey(activeRight.AccessRightObjectKey).Count<IBadgeInformation>() == 1;
+						if (isOnlyHolder)
 						{
-							AccessRightInformation accessRightInformation5 = (AccessRightInformation)accessRightInformation4;
+							AccessRightInformation activeRightInformation = (AccessRightInformation)activeRight;
 							// A right is Created only when the badge was inactive before. If the
 							// badge was already active, controllers already hold the right.
-							bool flag10 = !flag && accessRightInformation5.IsActive;
-							if (flag10)
+							bool raiseRightCreated = !wasBadgeActive && activeRightInformation.IsActive;
+							if (raiseRightCreated)
 							{
-								this._iBadgeAndAccessRightInformationProvider.RaiseAccessRightEvent(accessRightInformation4, new AccessRightEventArgs(ChangeType.Created, null, DataProcessing.GetAssocaitedControllers(accessRightInformation4)));
+								this._iBadgeAndAccessRightInformationProvider.RaiseAccessRightEvent(activeRight, new AccessRightEventArgs(ChangeType.Created, null, DataProcessing.GetAssocaitedControllers(activeRight)));
 							}
 						}
 					}
@@ -228,32 +228,32 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 		/// </summary>
 		private HashSet<ObjectKey> GetAllImpactedControllers(List<IAccessRightDetails> oldAccessRightsDetails, List<AccessRightDetails> newAccessRightsDetails)
 		{
-			HashSet<ObjectKey> hashSet = new HashSet<ObjectKey>();
+			HashSet<ObjectKey> impactedControllers = new HashSet<ObjectKey>();
 			try
 			{
 				foreach (IAccessRightDetails accessRightDetail in oldAccessRightsDetails)
 				{
-					bool flag = !newAccessRightsDetails.Any((AccessRightDetails k) => k.ScheduleObjectKey == accessRightDetail.ScheduleObjectKey && k.DoorObjectKey == accessRightDetail.DoorObjectKey);
-					if (flag)
+					bool isRemoved = !newAccessRightsDetails.Any((AccessRightDetails k) => k.ScheduleObjectKey == accessRightDetail.ScheduleObjectKey && k.DoorObjectKey == accessRightDetail.DoorObjectKey);
+					if (isRemoved)
 					{
-						hashSet.Add(accessRightDetail.ControllerObjectKey);
+						impactedControllers.Add(accessRightDetail.ControllerObjectKey);
 					}
 				}
-				foreach (AccessRightDetails accessRightDetail2 in newAccessRightsDetails)
+				foreach (AccessRightDetails newAccessRightDetail in newAccessRightsDetails)
 				{
-					bool flag2 = !oldAccessRightsDetails.Any((IAccessRightDetails k) => k.ScheduleObjectKey == accessRightDetail2.ScheduleObjectKey && k.DoorObjectKey == accessRightDetail2.DoorObjectKey);
-					if (flag2)
+					bool isAdded = !oldAccessRightsDetails.Any((IAccessRightDetails k) => k.ScheduleObjectKey == newAccessRightDetail.ScheduleObjectKey && k.DoorObjectKey == newAccessRightDetail.DoorObjectKey);
+					if (isAdded)
 					{
-						hashSet.Add(accessRightDetail2.ControllerObjectKey);
+						impactedControllers.Add(newAccessRightDetail.ControllerObjectKey);
 					}
 				}
-				return hashSet;
+				return impactedControllers;
 			}
 			catch (Exception ex)
 			{
 				CrossfireNotificationHandler._log.Error("SCL-E5359: " + ex.Message);
 			}
-			return hashSet;
+			return impactedControllers;
 		}
 
 		private void DoorGroupChanged(object sender, EventArgs e)
@@ -263,8 +263,8 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 				ObjectChangedEventArgs objectChangedEventArgs = e as ObjectChangedEventArgs;
 				// Events that are not ObjectChangedEventArgs, or that have no changed properties,
 				// are ignored.
-				bool flag = objectChangedEventArgs == null || objectChangedEventArgs.ChangedProperties.Length == 0;
-				if (!flag)
+				bool hasNoChanges = objectChangedEventArgs == null || objectChangedEventArgs.ChangedProperties.Length == 0;
+				if (!hasNoChanges)
 				{
 					List<string> changedProperties = objectChangedEventArgs.ChangedProperties.Select((PropertyChangedEventArgs x) => x.Property).ToList<string>();
 					LanneDex.CrossFire.Common.Objects.Group group = sender as LanneDex.CrossFire.Common.Objects.Group;
@@ -272,13 +272,13 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 					Type doorType = typeof(LanneDex.NextGen.Common.SecurityObjects.Door);
 					// Only groups of Door type or of _doorType are handled. If the sender is not a
 					// Group, groupType is null and the event is skipped.
-					bool flag3 = groupType != doorType && groupType != this._doorType;
-					if (!flag3)
+					bool isOtherGroupType = groupType != doorType && groupType != this._doorType;
+					if (!isOtherGroupType)
 					{
 						// Only a change to "*container" triggers DoorGroupChange. Other property
 						// changes are ignored.
-						bool flag4 = changedProperties.Contains("*container");
-						if (flag4)
+						bool containerChanged = changedProperties.Contains("*container");
+						if (containerChanged)
 						{
 							this.DoorGroupChange(group.ObjectID);
 						}
@@ -297,9 +297,9 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 		/// </summary>
 		private bool isValidForNotification(List<AccessRightDetails> accessRightsFromcache, List<AccessRightDetails> accessRightsFromRepo)
 		{
-			bool flag = accessRightsFromRepo.Count != accessRightsFromcache.Count;
+			bool countsDiffer = accessRightsFromRepo.Count != accessRightsFromcache.Count;
 			bool result;
-			if (flag)
+			if (countsDiffer)
 			{
 				result = true;
 			}
@@ -307,8 +307,8 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 			{
 				foreach (AccessRightDetails accessRightsDetail in accessRightsFromRepo)
 				{
-					bool flag2 = !accessRightsFromcache.Any((AccessRightDetails k) => k.ScheduleObjectKey == accessRightsDetail.ScheduleObjectKey && k.DoorObjectKey == accessRightsDetail.DoorObjectKey);
-					if (flag2)
+					bool isMissingFromCache = !accessRightsFromcache.Any((AccessRightDetails k) => k.ScheduleObjectKey == accessRightsDetail.ScheduleObjectKey && k.DoorObjectKey == accessRightsDetail.DoorObjectKey);
+					if (isMissingFromCache)
 					{
 						return true;
 					}
@@ -326,54 +326,54 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 		{
 			try
 			{
-				// text gathers elapsed-time markers. They are written only when debug logging is
-				// on.
-				string text = " ";
+				// timingDetails gathers elapsed-time markers. They are written only when debug
+				// logging is on.
+				string timingDetails = " ";
 				Stopwatch stopwatch = new Stopwatch();
 				stopwatch.Start();
 				object credentialLockObject = CrossfireNotificationHandler.CredentialLockObject;
 				lock (credentialLockObject)
 				{
-					text += string.Format("locked ja={0} ", stopwatch.ElapsedMilliseconds);
+					timingDetails += string.Format("locked ja={0} ", stopwatch.ElapsedMilliseconds);
 					Credential credential = (Credential)sender;
 					IBadgeInformation badgeDetailByBadgeObjectKey = this._cacheRepository.GetBadgeDetailByBadgeObjectKey(credential.ObjectKey);
-					text += string.Format("jb={0} ", stopwatch.ElapsedMilliseconds);
+					timingDetails += string.Format("jb={0} ", stopwatch.ElapsedMilliseconds);
 					// If the badge is already cached, nothing is done.
 					if (badgeDetailByBadgeObjectKey != null)
 					{
-						text += string.Format("jc={0} ", stopwatch.ElapsedMilliseconds);
+						timingDetails += string.Format("jc={0} ", stopwatch.ElapsedMilliseconds);
 					}
 					else
 					{
-						bool flag = credential.PersonnelID == 1000;
-						if (flag)
+						bool isUnassigned = credential.PersonnelID == 1000;
+						if (isUnassigned)
 						{
-							text += string.Format("jd={0} ", stopwatch.ElapsedMilliseconds);
+							timingDetails += string.Format("jd={0} ", stopwatch.ElapsedMilliseconds);
 						}
 						else
 						{
 							// If the person is already cached, the badge is built from the
 							// credential itself. Otherwise the badge, person and clearances are
 							// loaded from the repository.
-							bool flag2 = PersonCacheHelper.Instance.PersonExist(credential.PersonnelID);
-							if (flag2)
+							bool isPersonCached = PersonCacheHelper.Instance.PersonExist(credential.PersonnelID);
+							if (isPersonCached)
 							{
 								this.AddBadgeToExistingPerson(credential);
-								text += string.Format("je={0} ", stopwatch.ElapsedMilliseconds);
+								timingDetails += string.Format("je={0} ", stopwatch.ElapsedMilliseconds);
 							}
 							else
 							{
 								Tuple<IBadgeInformation, Dictionary<ObjectKey, AccessRightsNotificationAction>> badgeByBadgeObjectKey = this._badgeDetailsAndAccessRightRepository.GetBadgeByBadgeObjectKey(credential.ObjectKey);
-								text += string.Format("jf={0} ", stopwatch.ElapsedMilliseconds);
-								bool flag3 = badgeByBadgeObjectKey == null;
-								if (flag3)
+								timingDetails += string.Format("jf={0} ", stopwatch.ElapsedMilliseconds);
+								bool isBadgeMissing = badgeByBadgeObjectKey == null;
+								if (isBadgeMissing)
 								{
-									text += string.Format("jg={0} ", stopwatch.ElapsedMilliseconds);
+									timingDetails += string.Format("jg={0} ", stopwatch.ElapsedMilliseconds);
 								}
 								else
 								{
 									this.CreateCredential(badgeByBadgeObjectKey);
-									text += string.Format("jh={0} ", stopwatch.ElapsedMilliseconds);
+									timingDetails += string.Format("jh={0} ", stopwatch.ElapsedMilliseconds);
 								}
 							}
 						}
@@ -383,7 +383,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 				bool isDebug = CrossfireNotificationHandler._log.IsDebug;
 				if (isDebug)
 				{
-					CrossfireNotificationHandler._log.Debug(string.Format("HCDT 90 total ms={0} CredentialCreated, details={1} ", stopwatch.ElapsedMilliseconds, text));
+					CrossfireNotificationHandler._log.Debug(string.Format("HCDT 90 total ms={0} CredentialCreated, details={1} ", stopwatch.ElapsedMilliseconds, timingDetails));
 				}
 			}
 			catch (Exception ex)
@@ -398,15 +398,15 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 			{
 				// A credential that is invalid, lost, disabled or stolen is neither announced nor
 				// cached.
-				bool flag = !BadgeAndAccessRightHelper.CredentialIsValid(credential.ActivationDateTime, credential.ExpirationDateTime) || credential.Lost || credential.Disabled || credential.Stolen;
-				if (!flag)
+				bool isUnusable = !BadgeAndAccessRightHelper.CredentialIsValid(credential.ActivationDateTime, credential.ExpirationDateTime) || credential.Lost || credential.Disabled || credential.Stolen;
+				if (!isUnusable)
 				{
 					BadgeInformation badgeDetails = new BadgeInformation(DataProcessing.BadgeInformationDataProcess(credential.ToDataTable().Rows[0]));
 					IBadgeInformation badgeInformation = BadgeAndAccessRightHelper.RemoveInactiveAccessRights(badgeDetails);
 					// The event uses only active access rights. The cache receives badgeDetails,
 					// which is built separately from the filtered copy.
-					bool flag2 = !credential.IsExp && badgeInformation.Person.AccessRightsInformation.Any<IAccessRightInformation>();
-					if (flag2)
+					bool hasActiveRights = !credential.IsExp && badgeInformation.Person.AccessRightsInformation.Any<IAccessRightInformation>();
+					if (hasActiveRights)
 					{
 						BadgeInformationEventArgs e = new BadgeInformationEventArgs(ChangeType.Created, null, (from x in badgeInformation.Person.AccessRightsInformation
 						select x.AccessRightObjectKey).ToList<ObjectKey>(), DataProcessing.GetAssocaitedControllers(badgeInformation));
@@ -431,9 +431,9 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 		{
 			try
 			{
-				IBadgeInformation item = badgeRepoInfo.Item1;
-				bool flag = BadgeAndAccessRightHelper.CredentialIsValid(item.ActivationTime, item.ExpirationTime);
-				if (flag)
+				IBadgeInformation badgeInformation = badgeRepoInfo.Item1;
+				bool isValid = BadgeAndAccessRightHelper.CredentialIsValid(badgeInformation.ActivationTime, badgeInformation.ExpirationTime);
+				if (isValid)
 				{
 					this.NotificationForCredentialAndAccessRight(badgeRepoInfo);
 				}
