@@ -77,11 +77,11 @@ namespace LanneDex.CrossFire.Common.Shared
         {
             public int Compare(DataColumn x, DataColumn y)
             {
-                int s1 = GetPropertyInt(x.ExtendedProperties, PROP_TAB_ORDER);
-                int s2 = GetPropertyInt(y.ExtendedProperties, PROP_TAB_ORDER);
+                int xTabOrder = GetPropertyInt(x.ExtendedProperties, PROP_TAB_ORDER);
+                int yTabOrder = GetPropertyInt(y.ExtendedProperties, PROP_TAB_ORDER);
 
                 // Orders columns by ascending TabOrder.
-                return s1 - s2;
+                return xTabOrder - yTabOrder;
             }
         }
         #endregion
@@ -630,11 +630,11 @@ namespace LanneDex.CrossFire.Common.Shared
             foreach (DataColumn xcol in columns)
             {
                 bool pmerge = GetPropertyBool(xcol.ExtendedProperties, PROP_MERGE);
-                string str = (string)xcol.ExtendedProperties[PROP_SORT_ORDER];
+                string sortOrder = (string)xcol.ExtendedProperties[PROP_SORT_ORDER];
                 // SortOrder holds "<number> <direction>" separated by a space. A value without a
                 // second field throws on fields[1], and a non-numeric first field throws in
                 // Convert.ToInt32.
-                string[] fields = str.Split(separators);
+                string[] fields = sortOrder.Split(separators);
                 int nor = System.Convert.ToInt32(fields[0]);
 
                 // The sorted dictionary sorts all elements with lesser key before elements with greater key.
@@ -651,9 +651,9 @@ namespace LanneDex.CrossFire.Common.Shared
         {
             char[] separators = new char[] { ',' };
             string orderClause = "";
-            foreach (string str in GetSortedColumns(tableName))
+            foreach (string sortedColumn in GetSortedColumns(tableName))
             {
-                var field = str.Split(separators);
+                var field = sortedColumn.Split(separators);
                 // Direction "0" gives ASC and anything else gives DESC. For example, ["Name,0",
                 // "Date,1"] becomes "Name ASC, Date DESC". If no column qualifies, the result is
                 // an empty string.
@@ -849,7 +849,7 @@ namespace LanneDex.CrossFire.Common.Shared
 
         public static ICollection<DataDescriptor> DecodeCollection(byte[] encodedDescriptors)
         {
-            ICollection<DataDescriptor> list = null;
+            ICollection<DataDescriptor> descriptors = null;
             // Input of 7 bytes or fewer returns null. A failure triggers one upgrade and one
             // retry, as in Decode.
             if (encodedDescriptors != null && encodedDescriptors.Length > 7)
@@ -861,7 +861,7 @@ namespace LanneDex.CrossFire.Common.Shared
                         using (MemoryStream ms = new MemoryStream(encodedDescriptors))
                         {
                             XmlSerializer s = new XmlSerializer(typeof(List<DataDescriptor>));
-                            list = s.Deserialize(ms) as ICollection<DataDescriptor>;
+                            descriptors = s.Deserialize(ms) as ICollection<DataDescriptor>;
                         }
                         break;
                     }
@@ -878,7 +878,7 @@ namespace LanneDex.CrossFire.Common.Shared
                     }
                 }
             }
-            return list;
+            return descriptors;
         }
 
         public static string XmlEncode(DataDescriptor descriptor)
@@ -945,7 +945,7 @@ namespace LanneDex.CrossFire.Common.Shared
 
         public static ICollection<DataDescriptor> XmlDecodeCollection(string encodedDescriptors)
         {
-            ICollection<DataDescriptor> list = null;
+            ICollection<DataDescriptor> descriptors = null;
             // Strings of 7 characters or fewer return null. A failure triggers one upgrade and one
             // retry.
             if (encodedDescriptors != null && encodedDescriptors.Length > 7)
@@ -957,7 +957,7 @@ namespace LanneDex.CrossFire.Common.Shared
                         using (TextReader xml = new StringReader(encodedDescriptors))
                         {
                             XmlSerializer s = new XmlSerializer(typeof(List<DataDescriptor>));
-                            list = s.Deserialize(xml) as ICollection<DataDescriptor>;
+                            descriptors = s.Deserialize(xml) as ICollection<DataDescriptor>;
                         }
                         break;
                     }
@@ -974,7 +974,7 @@ namespace LanneDex.CrossFire.Common.Shared
                     }
                 }
             }
-            return list;
+            return descriptors;
         }
         #endregion
 
@@ -1183,7 +1183,7 @@ namespace LanneDex.CrossFire.Common.Shared
 
         private static byte[] UpgradeEncodedStream(byte[] obsoleteEncodedValue)
         {
-            string text = null;
+            string encodedText = null;
             byte[] upgradedBytes = obsoleteEncodedValue;
 
             using (MemoryStream oldStream = new MemoryStream(obsoleteEncodedValue))
@@ -1192,23 +1192,23 @@ namespace LanneDex.CrossFire.Common.Shared
                 // StreamWriter's default UTF-8 encoding.
                 using (TextReader reader = new StreamReader(oldStream))
                 {
-                    text = reader.ReadToEnd();
+                    encodedText = reader.ReadToEnd();
                     foreach (string movedType in movedTypes)
                     {
                         string oldType = movedType + ", LanneDex.CrossFire.Common.Shared, Version=1.0.0.0";
                         string newType = movedType + ", LanneDex.CrossFire.Common.Core, Version=1.0.0.0";
-                        text = text.Replace(oldType, newType);
+                        encodedText = encodedText.Replace(oldType, newType);
                     }
                 }
             }
 
-            if (text != null)
+            if (encodedText != null)
             {
                 using (MemoryStream newStream = new MemoryStream())
                 {
                     using (StreamWriter writer = new StreamWriter(newStream))
                     {
-                        writer.Write(text);
+                        writer.Write(encodedText);
                     }
                     // MemoryStream.ToArray still works after the writer has closed the stream, and
                     // the close flushes all text first.
@@ -1221,20 +1221,20 @@ namespace LanneDex.CrossFire.Common.Shared
 
         private static string UpgradeEncodedXml(string obsoleteEncodedValue)
         {
-            string text = obsoleteEncodedValue;
+            string upgradedXml = obsoleteEncodedValue;
             foreach (string movedType in movedTypes)
             {
                 string oldType = movedType + ", LanneDex.CrossFire.Common.Shared, Version=1.0.0.0";
                 string newType = movedType + ", LanneDex.CrossFire.Common.Core, Version=1.0.0.0";
-                text = text.Replace(oldType, newType);
+                upgradedXml = upgradedXml.Replace(oldType, newType);
 
                 // XML text can also contain namespace-qualified type names, so those are rewritten
                 // as well.
                 oldType = "LanneDex.CrossFire.Common.Shared." + movedType;
                 newType = "LanneDex.CrossFire.Common.Core."+ movedType;
-                text = text.Replace(oldType, newType);
+                upgradedXml = upgradedXml.Replace(oldType, newType);
             }
-            return text;
+            return upgradedXml;
         }
         #endregion
         #region IDisposable Members
