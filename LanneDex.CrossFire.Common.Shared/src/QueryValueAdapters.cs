@@ -403,11 +403,11 @@ namespace LanneDex.CrossFire.Common.Shared
         }
         else
         {
-          var array = exp.Operand as System.Collections.ICollection;
+          var operandItems = exp.Operand as System.Collections.ICollection;
 
-          if (array != null)
+          if (operandItems != null)
           {
-            foreach (var idKey in array)
+            foreach (var idKey in operandItems)
             {
               // Items that are not keys become null and are skipped.
               SubstituteKey(idKey as QueryObjectKey);

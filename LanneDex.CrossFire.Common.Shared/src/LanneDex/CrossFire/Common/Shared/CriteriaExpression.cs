@@ -170,14 +170,14 @@ namespace LanneDex.CrossFire.Common.Shared
             else if (this.Operand is IEnumerable)
             {
                 IEnumerable operands = (IEnumerable)this.Operand;
-                List<object> list;
+                List<object> operandCopies;
                 if (operands is ICollection)
-                    list = new List<object>(((ICollection)operands).Count);
+                    operandCopies = new List<object>(((ICollection)operands).Count);
                 else
-                    list = new List<object>();
+                    operandCopies = new List<object>();
                 foreach (object o in operands)
-                    list.Add(o is ICloneable ? ((ICloneable)o).Clone() : o);
-                clone.Operand = list;
+                    operandCopies.Add(o is ICloneable ? ((ICloneable)o).Clone() : o);
+                clone.Operand = operandCopies;
             }
             return clone;
         }
@@ -645,11 +645,11 @@ namespace LanneDex.CrossFire.Common.Shared
                     case QueryObjectType.Index:
                         if (value is ObjectKey)
                         {
-                            var item2 = value as ObjectKey;
+                            var key = value as ObjectKey;
                             // The cast assumes the ObjectKey's first ID is an int. A Guid ID would
                             // throw here.
-                            returnValue = operand.Index == (int)item2.Values[0];
-                            returnValue = returnValue && operand.ClassType == item2.TypeFullName;
+                            returnValue = operand.Index == (int)key.Values[0];
+                            returnValue = returnValue && operand.ClassType == key.TypeFullName;
                         }
                         else
                         {

@@ -512,10 +512,10 @@ namespace LanneDex.CrossFire.Common.Shared
                                 .Append(" IS NOT NULL ");
                             // date comparison by minutes
                             DateTime tmpDate = (DateTime)expression.Operand;
-							DateTime date1 = new DateTime( tmpDate.Year, tmpDate.Month, tmpDate.Day, tmpDate.Hour, tmpDate.Minute, 0, tmpDate.Kind );
-							DateTime date2 = new DateTime( tmpDate.Year, tmpDate.Month, tmpDate.Day, tmpDate.Hour, tmpDate.Minute, 59, 999, tmpDate.Kind );
-							_whereClauseArgs.Add( date1 );
-							_whereClauseArgs.Add( date2 );
+							DateTime minuteStart = new DateTime( tmpDate.Year, tmpDate.Month, tmpDate.Day, tmpDate.Hour, tmpDate.Minute, 0, tmpDate.Kind );
+							DateTime minuteEnd = new DateTime( tmpDate.Year, tmpDate.Month, tmpDate.Day, tmpDate.Hour, tmpDate.Minute, 59, 999, tmpDate.Kind );
+							_whereClauseArgs.Add( minuteStart );
+							_whereClauseArgs.Add( minuteEnd );
 							operand = null;
 						}
 						else if ( operand != null )
@@ -604,10 +604,10 @@ namespace LanneDex.CrossFire.Common.Shared
 							// NotEquals on a DateTime uses the same one-minute window. Rows before
 							// it, after it, or NULL match, and the two bounds are added in the
 							// order of the two placeholders.
-							DateTime date1 = new DateTime(tmpDate.Year, tmpDate.Month, tmpDate.Day, tmpDate.Hour, tmpDate.Minute, 0, tmpDate.Kind);
-							DateTime date2 = new DateTime(tmpDate.Year, tmpDate.Month, tmpDate.Day, tmpDate.Hour, tmpDate.Minute, 59, 999, tmpDate.Kind);
-							_whereClauseArgs.Add(date1);
-							_whereClauseArgs.Add(date2);
+							DateTime minuteStart = new DateTime(tmpDate.Year, tmpDate.Month, tmpDate.Day, tmpDate.Hour, tmpDate.Minute, 0, tmpDate.Kind);
+							DateTime minuteEnd = new DateTime(tmpDate.Year, tmpDate.Month, tmpDate.Day, tmpDate.Hour, tmpDate.Minute, 59, 999, tmpDate.Kind);
+							_whereClauseArgs.Add(minuteStart);
+							_whereClauseArgs.Add(minuteEnd);
 							operand = null;
 						}
 						else if ( operand != null )
@@ -712,7 +712,7 @@ namespace LanneDex.CrossFire.Common.Shared
 									// Unlike a single object key, a key in a list counts as mixed
 									// even when it is a GUID.
 									var mixOK = ( !string.IsNullOrEmpty( qok.Field ) && !string.IsNullOrEmpty( qok.ClassField ) );
-									var hasMore2 = false;
+									var openedParen = false;
 
 									if ( !string.IsNullOrEmpty( qok.Field ) )
 									{
@@ -721,7 +721,7 @@ namespace LanneDex.CrossFire.Common.Shared
 											if ( mixOK && isNegation )
 											{
 												clause.Append( " ( " );
-												hasMore2 = true;
+												openedParen = true;
 											}
 											clause.Append( tableName + qok.Field );
 											clause.Append( ( isNegation ) ? " <> ?" : " = ?" );
@@ -780,7 +780,7 @@ namespace LanneDex.CrossFire.Common.Shared
 										_whereClauseArgs.Add( qok.ClassType );
 									}
 
-									if ( hasMore2 )
+									if ( openedParen )
 									{
 										clause.Append( " ) " );
 									}
