@@ -73,11 +73,11 @@ namespace LanneDex.CrossFire.Common.Shared
 
                         // Control character is in the middle of the string, return 2 non-control char strings concatenated
                         int ccLocation = command.IndexOf(stringControlCharacter);
-                        string part1 = command.Substring(0, ccLocation);
+                        string beforeControl = command.Substring(0, ccLocation);
                         // Joins the text before and after the first middle occurrence; for
                         // example, "A<003>B" gives "AB".
-                        string part2 = command.Substring(ccLocation + stringControlCharacter.Length, oldLength - (ccLocation + stringControlCharacter.Length));
-                        command = String.Format("{0}{1}", part1, part2);
+                        string afterControl = command.Substring(ccLocation + stringControlCharacter.Length, oldLength - (ccLocation + stringControlCharacter.Length));
+                        command = String.Format("{0}{1}", beforeControl, afterControl);
                     }
                     while (command.Contains(stringControlCharacter));
                 }

@@ -259,21 +259,21 @@ namespace LanneDex.CrossFire.Common.Shared
             // "_x0020_" is the XML escape for a space and is folded back to a space before
             // matching.
             srouceField = srouceField.Replace("_x0020_", " ");
-            char[] s1 = srouceField.ToLower().ToCharArray(), s2;
+            char[] sourceChars = srouceField.ToLower().ToCharArray(), targetChars;
             distance = targetProperty.Length;
-            foreach (char c2 in s2 = targetProperty.ToLower().ToCharArray())
+            foreach (char targetChar in targetChars = targetProperty.ToLower().ToCharArray())
             {
                 // Skips separator and punctuation characters in the source, so "order_id" can
                 // match "orderid".
-                for (; i < s1.Length; ++i)
+                for (; i < sourceChars.Length; ++i)
                 {
-                    if (" ._-~`'".IndexOf(s1[i]) < 0)
+                    if (" ._-~`'".IndexOf(sourceChars[i]) < 0)
                         break;
                 }
 
                 // Every target character must match the next non-punctuation source character in
                 // order; any mismatch or running out of source characters fails the match.
-                match = i < s1.Length && s1[i++] == c2;
+                match = i < sourceChars.Length && sourceChars[i++] == targetChar;
                 --distance;
                 if (!match)
                     break;

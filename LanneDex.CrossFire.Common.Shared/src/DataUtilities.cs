@@ -1769,23 +1769,23 @@ namespace LanneDex.CrossFire.Common.Shared
                 dso = result as T;
                 if (dso == null)
                 {
-                    var result2 = result as ServerResult;
-                    if (result2 != null)
+                    var serverResult = result as ServerResult;
+                    if (serverResult != null)
                     {
-                        if (result2.Fault != null)
+                        if (serverResult.Fault != null)
                         {
                             var st = new StackTrace();
                             errorMessage =
                                 string.Format("DataServiceLayerHelper: CreateObject: The following fault '{0}' occurred while attempting to create a {1} object{2}{3}",
-                                                result2.Fault, typeof (T).FullName,
+                                                serverResult.Fault, typeof (T).FullName,
                                                 Environment.NewLine, st.ToString());
                         }
-                        else if (result2.Exception != null)
+                        else if (serverResult.Exception != null)
                         {
                             var st = new StackTrace();
                             errorMessage =
                                 string.Format("DataServiceLayerHelper: CreateObject: The following fault '{0}' occurred while attempting to create a {1} object{2}{3}",
-                                                result2.Exception, typeof (T).FullName,
+                                                serverResult.Exception, typeof (T).FullName,
                                                 Environment.NewLine, st.ToString());
                         }
                     }

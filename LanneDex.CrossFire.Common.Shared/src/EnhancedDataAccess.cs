@@ -218,10 +218,10 @@ namespace LanneDex.CrossFire.Common.Shared
                 foreach (DataRow theRow in collection.DataTable.Rows)
                 {
                     CoreDSO returnDSO = new CoreDSO(type.FullName);
-                    object[] array = theRow.ItemArray;
+                    object[] rowValues = theRow.ItemArray;
 
                     // For each column in the row
-                    for (int j = 0; j < array.Length; j++)
+                    for (int j = 0; j < rowValues.Length; j++)
                     {
                         DataColumn dataColumn = collection.DataTable.Columns[j];
 
@@ -232,7 +232,7 @@ namespace LanneDex.CrossFire.Common.Shared
                             {
                                 string fieldName = MappedColumnNames[dataColumn.ColumnName];
                                 bool isEnumerated = false;
-                                string basename = array[j] as string;
+                                string basename = rowValues[j] as string;
                                 string annotatedTargetType = EnumTypes[dataColumn.ColumnName];
 
                                 // if this is a side value
@@ -248,7 +248,7 @@ namespace LanneDex.CrossFire.Common.Shared
                                 }
 
                                 // Create the display value for the field
-                                Dictionary<string, object> objectDescriptor = CreateObjectDescriptor(annotatedTargetType, array[collection.DataTable.Columns[fieldName].Ordinal], basename, isEnumerated);
+                                Dictionary<string, object> objectDescriptor = CreateObjectDescriptor(annotatedTargetType, rowValues[collection.DataTable.Columns[fieldName].Ordinal], basename, isEnumerated);
 
                                 // Add the display value to the returned CoreDSO
                                 returnDSO[dataColumn.ColumnName] = objectDescriptor;
@@ -257,7 +257,7 @@ namespace LanneDex.CrossFire.Common.Shared
                             // Unless this is the side column for an enhanced value, add the raw value to the returned CoreDSO
                             else if (!ReverseMappedColumnNames.ContainsKey(dataColumn.ColumnName))
                             {
-                                returnDSO[dataColumn.ColumnName] = array[j];
+                                returnDSO[dataColumn.ColumnName] = rowValues[j];
                             }
                         }
                         catch (Exception e)
@@ -1284,8 +1284,8 @@ namespace LanneDex.CrossFire.Common.Shared
             dynamic tempVal = value;
             if (tempVal is DynamicObject)
             {
-                IEnumerable<string> myVals1 = ((DynamicObject)tempVal).GetDynamicMemberNames();
-                foreach (string name in myVals1)
+                IEnumerable<string> memberNames = ((DynamicObject)tempVal).GetDynamicMemberNames();
+                foreach (string name in memberNames)
                 {
                     sb.AppendFormat(" {0} = {1} ", name, tempVal[name]);
                     sb.AppendLine();
@@ -1608,9 +1608,9 @@ namespace LanneDex.CrossFire.Common.Shared
             HashSet<string> orig = new HashSet<string>(propertyArray);
 
             // Remove all native properties that shouldn't be copied over
-            foreach (string str in propertiesToExclude)
+            foreach (string excludedProperty in propertiesToExclude)
             {
-                orig.Remove(str);
+                orig.Remove(excludedProperty);
             }
 
             return orig.ToList(); // Actual use only needs list.

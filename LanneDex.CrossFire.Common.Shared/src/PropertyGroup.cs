@@ -162,12 +162,12 @@ namespace LanneDex.CrossFire.Common.Shared
             {
                 minVal = long.MinValue;
                 maxVal = long.MaxValue;
-                ControlDecimalRangeValidationAttribute da2 = DataUtilities.FindPropertyAttribute<ControlDecimalRangeValidationAttribute>(DataUtilities.FindTypeByName(this.OwnerType), fieldName);
-                result = da2 != null;
+                ControlDecimalRangeValidationAttribute decimalAttr = DataUtilities.FindPropertyAttribute<ControlDecimalRangeValidationAttribute>(DataUtilities.FindTypeByName(this.OwnerType), fieldName);
+                result = decimalAttr != null;
                 if (result)
                 {
-                    minVal = da2.Minimum;
-                    maxVal = da2.Maximum;
+                    minVal = decimalAttr.Minimum;
+                    maxVal = decimalAttr.Maximum;
                 }
             }
             return result;

@@ -117,10 +117,10 @@ namespace LanneDex.CrossFire.Common.Shared
         {
             // NewGuid will use UuidCreateSequential method to generate a new GUID value, in which
             //  MAC address is included.
-            Guid guid1 = NewGuid(ignoreLocalOnlyStandaloneError);
+            Guid guid = NewGuid(ignoreLocalOnlyStandaloneError);
 
             // Reverse the byte order of the first three GUID fields.
-            byte[] guidBytes = guid1.ToByteArray();
+            byte[] guidBytes = guid.ToByteArray();
             // ToByteArray stores the first three fields little-endian; reversing them puts the
             // time-ordered bytes in the order SQL Server compares. For example, bytes 0 to 3 in
             // the order 04 03 02 01 become 01 02 03 04.

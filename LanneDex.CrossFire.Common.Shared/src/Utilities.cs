@@ -496,7 +496,7 @@ namespace LanneDex.CrossFire.Common.Shared
         /// <returns>a localized string value</returns>
         public static string TimeSpanLocalStirng(TimeSpan timeSpan)
         {
-            string str = timeSpan.ToString();
+            string localized = timeSpan.ToString();
             // Zero and negative spans keep the default TimeSpan.ToString form.
             if (timeSpan.TotalMinutes > 0)
             {
@@ -504,23 +504,23 @@ namespace LanneDex.CrossFire.Common.Shared
                 // for positive spans.
                 if (timeSpan.TotalHours <= 0)
                 {
-                    str = string.Format(Resources.FormatTimeSpanMM, timeSpan.TotalMinutes);
+                    localized = string.Format(Resources.FormatTimeSpanMM, timeSpan.TotalMinutes);
                 }
                 else if (timeSpan.TotalHours <= 24)
                 {
                     // TotalHours is fractional, so 90 minutes passes 1.5 with Minutes = 30; the
                     // resource format decides how that renders.
-                    str = string.Format(timeSpan.Minutes <= 0 ? Resources.FormatTimeSpanHH : Resources.FormatTimeSpanHHMM, timeSpan.TotalHours, timeSpan.Minutes);
+                    localized = string.Format(timeSpan.Minutes <= 0 ? Resources.FormatTimeSpanHH : Resources.FormatTimeSpanHHMM, timeSpan.TotalHours, timeSpan.Minutes);
                 }
                 else
                 {
                     // Days is rounded up past a full day, e.g. 25 hours has Days = 1 and shows 2
                     // days; exactly 48 hours shows 3.
-                    str = string.Format(Resources.FormatTimeSpanDD, timeSpan.Days + 1);
+                    localized = string.Format(Resources.FormatTimeSpanDD, timeSpan.Days + 1);
                 }
             }
 
-            return str;
+            return localized;
         }
 
         /// <summary>
