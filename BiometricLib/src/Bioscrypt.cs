@@ -184,9 +184,9 @@ namespace BiometricLib
 			}
 			catch
 			{
-				string text = this.m_resources.GetString("MissingBioScryptDLL.Text");
-				string text2 = this.m_resources.GetString("CCUREIDCapture.Text");
-				global::System.Windows.Forms.MessageBox.Show(text, text2, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Hand);
+				string message = this.m_resources.GetString("MissingBioScryptDLL.Text");
+				string caption = this.m_resources.GetString("CCUREIDCapture.Text");
+				global::System.Windows.Forms.MessageBox.Show(message, caption, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Hand);
 				result = false;
 			}
 			return result;
@@ -201,9 +201,9 @@ namespace BiometricLib
 				// A baud of 0 means auto-detect. Any other value is forced onto the device.
 				if (this.baud == 0)
 				{
-					int num = 0;
-					int num2 = 0;
-					retStatus = this.AutoBaud(ref num2, ref num);
+					int stopBits = 0;
+					int detectedBaud = 0;
+					retStatus = this.AutoBaud(ref detectedBaud, ref stopBits);
 				}
 				else
 				{
@@ -276,20 +276,20 @@ namespace BiometricLib
 				this.m_err = 7;
 				return RetStatus.Failure;
 			}
-			frmMessageBox frmMessageBox = new frmMessageBox();
-			frmMessageBox.StartPosition = global::System.Windows.Forms.FormStartPosition.Manual;
-			frmMessageBox.msgText.Text = this.m_resources.GetString("placeFinger.Text");
-			frmMessageBox.Location = this.m_form.Location;
-			frmMessageBox.Location = new global::System.Drawing.Point(this.m_form.Location.X - 36, this.m_form.Location.Y + this.m_form.Size.Height / 2 - 36);
-			frmMessageBox.Show();
-			frmMessageBox.Refresh();
+			frmMessageBox messageBox = new frmMessageBox();
+			messageBox.StartPosition = global::System.Windows.Forms.FormStartPosition.Manual;
+			messageBox.msgText.Text = this.m_resources.GetString("placeFinger.Text");
+			messageBox.Location = this.m_form.Location;
+			messageBox.Location = new global::System.Drawing.Point(this.m_form.Location.X - 36, this.m_form.Location.Y + this.m_form.Size.Height / 2 - 36);
+			messageBox.Show();
+			messageBox.Refresh();
 			// Enrollment counts as started only on a strictly positive result. A return of 0 takes
 			// the failure path, and the error text is built from that 0.
 			this.m_err = Bioscrypt.BII_Start_FPREnroll_Transfer((uint)this.cardNum);
 			if (this.m_err > 0)
 			{
-				frmMessageBox.msgText.Text = this.m_resources.GetString("removeFinger.Text");
-				frmMessageBox.Refresh();
+				messageBox.msgText.Text = this.m_resources.GetString("removeFinger.Text");
+				messageBox.Refresh();
 				Bioscrypt.BII_Template bii_Template = default(Bioscrypt.BII_Template);
 				// The same call fills in the template and the quality and content scores.
 				// GetCaptureQuality later reads these scores from the fields.
@@ -308,8 +308,8 @@ namespace BiometricLib
 					bii_Template.id = (uint)this.cardNum;
 					// The name is cut to the 16-byte name field. Each char is cast to a byte,
 					// which keeps only its low 8 bits for characters above 255.
-					int num = global::System.Math.Min(this.cardName.Length, 16);
-					for (int i = 0; i < num; i++)
+					int nameLength = global::System.Math.Min(this.cardName.Length, 16);
+					for (int i = 0; i < nameLength; i++)
 					{
 						bii_Template.name[i] = (byte)this.cardName[i];
 						// Copying stops at an embedded NUL, so nothing after it reaches the
@@ -321,9 +321,9 @@ namespace BiometricLib
 					}
 					// A terminating zero is written only when the name is shorter than 16 bytes. A
 					// 16-character name fills the field with no terminator.
-					if (num < 16)
+					if (nameLength < 16)
 					{
-						bii_Template.name[num] = 0;
+						bii_Template.name[nameLength] = 0;
 					}
 					this.m_err = Bioscrypt.BII_Send_Index_Template(ref bii_Template, 0, 0);
 					if (this.m_err >= 0)
@@ -333,18 +333,18 @@ namespace BiometricLib
 						global::System.Threading.Thread.Sleep(1000);
 						string pstrQuality = new string(' ', 20);
 						string pstrContent = new string(' ', 20);
-						frmMessageBox.msgText.Text = this.GetCaptureQuality(ref pstrQuality, ref pstrContent);
-						frmMessageBox.Refresh();
+						messageBox.msgText.Text = this.GetCaptureQuality(ref pstrQuality, ref pstrContent);
+						messageBox.Refresh();
 						global::System.Threading.Thread.Sleep(1700);
-						frmMessageBox.Dispose();
+						messageBox.Dispose();
 						return RetStatus.Successfull;
 					}
 				}
 			}
-			frmMessageBox.msgText.Text = this.GetLastError();
-			frmMessageBox.Refresh();
+			messageBox.msgText.Text = this.GetLastError();
+			messageBox.Refresh();
 			global::System.Threading.Thread.Sleep(1700);
-			frmMessageBox.Dispose();
+			messageBox.Dispose();
 			return RetStatus.Failure;
 		}
 
@@ -354,28 +354,28 @@ namespace BiometricLib
 			// the two band labels with a comma.
 			quality = this.m_quality.ToString() + "%";
 			content = this.m_content.ToString() + "%";
-			string result = this.Quality2String(this.m_quality);
-			string b = this.Content2String(this.m_content);
-			return result + ",  " + b;
+			string qualityLabel = this.Quality2String(this.m_quality);
+			string contentLabel = this.Content2String(this.m_content);
+			return qualityLabel + ",  " + contentLabel;
 		}
 
 		public override RetStatus Accept(global::System.Collections.ArrayList fingers)
 		{
-			frmFingerCard frmFingerCard = new frmFingerCard(this);
+			frmFingerCard fingerCardForm = new frmFingerCard(this);
 			// Unused finger slots are marked -1. Entries from fingers fill the slots in order, and
 			// there must not be more of them than the form's array holds.
-			for (int i = 0; i < frmFingerCard.m_fingerIndexes.Length; i++)
+			for (int i = 0; i < fingerCardForm.m_fingerIndexes.Length; i++)
 			{
-				frmFingerCard.m_fingerIndexes[i] = -1;
+				fingerCardForm.m_fingerIndexes[i] = -1;
 			}
 			for (int j = 0; j < fingers.Count; j++)
 			{
-				frmFingerCard.m_fingerIndexes[j] = (int)fingers[j];
+				fingerCardForm.m_fingerIndexes[j] = (int)fingers[j];
 			}
 			// The owner form is hidden while the modal dialog runs and is shown again however the
 			// dialog closes.
 			this.m_form.Hide();
-			global::System.Windows.Forms.DialogResult dialogResult = frmFingerCard.ShowDialog();
+			global::System.Windows.Forms.DialogResult dialogResult = fingerCardForm.ShowDialog();
 			this.m_form.Show();
 			if (dialogResult == global::System.Windows.Forms.DialogResult.OK)
 			{
@@ -404,26 +404,26 @@ namespace BiometricLib
 			}
 			Bioscrypt.BII_Template bii_Template = default(Bioscrypt.BII_Template);
 			this.m_err = Bioscrypt.BII_Get_Template((uint)cardNum, (uint)finger, ref bii_Template);
-			int num = 0;
-			int num2 = 0;
+			int width = 0;
+			int height = 0;
 			// Template reads are checked with > 0 here and in GetName, but with >= 0 in Verify and
 			// ProgramFinger.
 			if (this.m_err > 0)
 			{
-				this.m_err = Bioscrypt.BII_Get_Template_Nx_Ny(ref bii_Template, ref num, ref num2);
+				this.m_err = Bioscrypt.BII_Get_Template_Nx_Ny(ref bii_Template, ref width, ref height);
 				// One byte per pixel, nx * ny bytes. A 256 x 300 image needs 76800 bytes. The
 				// buffer is freed on both the success and failure paths once it is allocated.
-				global::System.IntPtr intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(0) * num * num2);
-				this.m_err = Bioscrypt.BII_Uncompress(ref bii_Template, intPtr);
+				global::System.IntPtr pixels = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(0) * width * height);
+				this.m_err = Bioscrypt.BII_Uncompress(ref bii_Template, pixels);
 				if (this.m_err > 0)
 				{
 					// The DIB buffer is freed after ToBitmap, so the Bitmap must not depend on
 					// that memory.
-					global::System.IntPtr intPtr2 = this.CreateDib(intPtr, num, num2);
-					result = this.ToBitmap(intPtr2);
-					global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr2);
+					global::System.IntPtr dib = this.CreateDib(pixels, width, height);
+					result = this.ToBitmap(dib);
+					global::System.Runtime.InteropServices.Marshal.FreeHGlobal(dib);
 				}
-				global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
+				global::System.Runtime.InteropServices.Marshal.FreeHGlobal(pixels);
 			}
 			return result;
 		}
@@ -566,32 +566,32 @@ namespace BiometricLib
 			int cb = 0;
 			// Each buffer holds a single int, so each erase call passes exactly one id/index pair,
 			// and the count is 1.
-			global::System.IntPtr intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<int>(cb));
-			global::System.IntPtr intPtr2 = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<int>(cb));
+			global::System.IntPtr idBuffer = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<int>(cb));
+			global::System.IntPtr indexBuffer = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<int>(cb));
 			// A non-negative index erases one entry. A negative index erases every listed pair one
 			// at a time and stops at the first failure.
 			if (index >= 0)
 			{
-				global::System.Runtime.InteropServices.Marshal.WriteInt32(intPtr, (int)idList[index]);
-				global::System.Runtime.InteropServices.Marshal.WriteInt32(intPtr2, (int)indexList[index]);
-				this.m_err = Bioscrypt.BII_Erase_Templates(intPtr, intPtr2, 1, 0);
+				global::System.Runtime.InteropServices.Marshal.WriteInt32(idBuffer, (int)idList[index]);
+				global::System.Runtime.InteropServices.Marshal.WriteInt32(indexBuffer, (int)indexList[index]);
+				this.m_err = Bioscrypt.BII_Erase_Templates(idBuffer, indexBuffer, 1, 0);
 			}
 			else
 			{
-				int num = idList.Count;
-				for (int i = 0; i < num; i++)
+				int idCount = idList.Count;
+				for (int i = 0; i < idCount; i++)
 				{
-					global::System.Runtime.InteropServices.Marshal.WriteInt32(intPtr, (int)idList[i]);
-					global::System.Runtime.InteropServices.Marshal.WriteInt32(intPtr2, (int)indexList[i]);
-					this.m_err = Bioscrypt.BII_Erase_Templates(intPtr, intPtr2, 1, 0);
+					global::System.Runtime.InteropServices.Marshal.WriteInt32(idBuffer, (int)idList[i]);
+					global::System.Runtime.InteropServices.Marshal.WriteInt32(indexBuffer, (int)indexList[i]);
+					this.m_err = Bioscrypt.BII_Erase_Templates(idBuffer, indexBuffer, 1, 0);
 					if (this.m_err < 0)
 					{
 						break;
 					}
 				}
 			}
-			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
-			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr2);
+			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(idBuffer);
+			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(indexBuffer);
 			if (this.m_err >= 0)
 			{
 				return RetStatus.Successfull;
@@ -622,13 +622,13 @@ namespace BiometricLib
 				this.m_err = 5;
 				return RetStatus.Failure;
 			}
-			frmMessageBox frmMessageBox = new frmMessageBox();
-			frmMessageBox.StartPosition = global::System.Windows.Forms.FormStartPosition.Manual;
-			frmMessageBox.msgText.Text = this.m_resources.GetString("placeFinger.Text");
-			frmMessageBox.Location = this.m_form.Location;
-			frmMessageBox.Location = new global::System.Drawing.Point(this.m_form.Location.X - 36, this.m_form.Location.Y + this.m_form.Size.Height / 2 - 36);
-			frmMessageBox.Show();
-			frmMessageBox.Refresh();
+			frmMessageBox messageBox = new frmMessageBox();
+			messageBox.StartPosition = global::System.Windows.Forms.FormStartPosition.Manual;
+			messageBox.msgText.Text = this.m_resources.GetString("placeFinger.Text");
+			messageBox.Location = this.m_form.Location;
+			messageBox.Location = new global::System.Drawing.Point(this.m_form.Location.X - 36, this.m_form.Location.Y + this.m_form.Size.Height / 2 - 36);
+			messageBox.Show();
+			messageBox.Refresh();
 			Bioscrypt.BII_Template bii_Template = default(Bioscrypt.BII_Template);
 			this.m_err = Bioscrypt.BII_Get_Template((uint)cardNum, (uint)finger, ref bii_Template);
 			if (this.m_err >= 0)
@@ -636,10 +636,10 @@ namespace BiometricLib
 				this.m_err = Bioscrypt.BII_Start_FPRVerify_Template(ref bii_Template, 0);
 				if (this.m_err >= 0)
 				{
-					frmMessageBox.msgText.Text = this.m_resources.GetString("removeFinger.Text");
-					frmMessageBox.Refresh();
-					int num = 0;
-					this.m_err = Bioscrypt.BII_Finish_FPRVerify_Template(ref num, 0);
+					messageBox.msgText.Text = this.m_resources.GetString("removeFinger.Text");
+					messageBox.Refresh();
+					int score = 0;
+					this.m_err = Bioscrypt.BII_Finish_FPRVerify_Template(ref score, 0);
 					if (this.m_err >= 0)
 					{
 						global::System.Threading.Thread.Sleep(1000);
@@ -647,25 +647,25 @@ namespace BiometricLib
 						// a positive value counts as a pass.
 						if (this.m_err == 0)
 						{
-							frmMessageBox.msgText.Text = this.m_resources.GetString("Failed.Text");
-							frmMessageBox.Refresh();
+							messageBox.msgText.Text = this.m_resources.GetString("Failed.Text");
+							messageBox.Refresh();
 							global::System.Threading.Thread.Sleep(1500);
-							frmMessageBox.Dispose();
+							messageBox.Dispose();
 							return RetStatus.Failure;
 						}
-						frmMessageBox.msgText.Text = this.m_resources.GetString("Passed.Text");
-						frmMessageBox.Refresh();
+						messageBox.msgText.Text = this.m_resources.GetString("Passed.Text");
+						messageBox.Refresh();
 						global::System.Threading.Thread.Sleep(1500);
-						frmMessageBox.Dispose();
+						messageBox.Dispose();
 						return RetStatus.Successfull;
 					}
 				}
 			}
-			string text = this.GetLastError();
-			frmMessageBox.msgText.Text = text;
-			frmMessageBox.Refresh();
+			string errorText = this.GetLastError();
+			messageBox.msgText.Text = errorText;
+			messageBox.Refresh();
 			global::System.Threading.Thread.Sleep(1700);
-			frmMessageBox.Dispose();
+			messageBox.Dispose();
 			return RetStatus.Failure;
 		}
 
@@ -681,43 +681,43 @@ namespace BiometricLib
 
 		public override string GetCardInfo(ref int type)
 		{
-			byte[] array = new byte[8];
+			byte[] manufacturerInfo = new byte[8];
 			byte b = 0;
-			global::System.IntPtr intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 8);
-			this.m_err = Bioscrypt.BII_ESI_Get_Smartcard_Manufacturer_Info(intPtr);
+			global::System.IntPtr infoBuffer = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 8);
+			this.m_err = Bioscrypt.BII_ESI_Get_Smartcard_Manufacturer_Info(infoBuffer);
 			if (this.m_err < 0)
 			{
 				type = 0;
-				global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
+				global::System.Runtime.InteropServices.Marshal.FreeHGlobal(infoBuffer);
 				return "";
 			}
-			global::System.Runtime.InteropServices.Marshal.Copy(intPtr, array, 0, global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 8);
+			global::System.Runtime.InteropServices.Marshal.Copy(infoBuffer, manufacturerInfo, 0, global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 8);
 			// Each byte becomes two uppercase hex digits. Padding spaces are then replaced with
 			// '0', so 0x0A becomes "0A" and the result is always 16 characters.
-			string text = string.Format("{0,2:X}{1,2:X}{2,2:X}{3,2:X}{4,2:X}{5,2:X0}{6,2:X}{7,2:X}", new object[]
+			string manufacturerInfoHex = string.Format("{0,2:X}{1,2:X}{2,2:X}{3,2:X}{4,2:X}{5,2:X0}{6,2:X}{7,2:X}", new object[]
 			{
-				array[0],
-				array[1],
-				array[2],
-				array[3],
-				array[4],
-				array[5],
-				array[6],
-				array[7]
+				manufacturerInfo[0],
+				manufacturerInfo[1],
+				manufacturerInfo[2],
+				manufacturerInfo[3],
+				manufacturerInfo[4],
+				manufacturerInfo[5],
+				manufacturerInfo[6],
+				manufacturerInfo[7]
 			}).Replace(" ", "0");
-			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
+			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(infoBuffer);
 			this.m_err = Bioscrypt.BII_ESI_Get_Unit_Type(ref this.m_unitType);
 			if (this.m_err < 0)
 			{
 				type = 0;
-				return text;
+				return manufacturerInfoHex;
 			}
 			// Unit type 1 returns without querying the card. For other units, the application-area
 			// count from the card becomes both m_unitType and the reported type.
 			if (this.m_unitType == 1)
 			{
 				type = 1;
-				return text;
+				return manufacturerInfoHex;
 			}
 			Bioscrypt.BII_IClass_Smartcard_Info bii_IClass_Smartcard_Info = default(Bioscrypt.BII_IClass_Smartcard_Info);
 			this.m_err = Bioscrypt.BII_ESI_IClass_Get_Smartcard_InfoEx(0U, ref bii_IClass_Smartcard_Info);
@@ -727,11 +727,11 @@ namespace BiometricLib
 				// take none of its unit-specific branches.
 				this.m_unitType = 0;
 				type = 0;
-				return text;
+				return manufacturerInfoHex;
 			}
 			this.m_unitType = global::System.Convert.ToInt32(bii_IClass_Smartcard_Info.numApplicationAreas);
 			type = this.m_unitType;
-			return text;
+			return manufacturerInfoHex;
 		}
 
 		public override int GetCardTemplateInfo(ref string name, ref string cardNumber, ref string[] fingers)
@@ -747,19 +747,20 @@ namespace BiometricLib
 			{
 				return 0;
 			}
-			int num = this.m_err;
+			int templateCount = this.m_err;
 			// The cap uses Length. With a 10-slot array, at most 10 templates are listed.
-			if (num > fingers.Length)
+			if (templateCount > fingers.Length)
 			{
-				num = fingers.Length;
+				templateCount = fingers.Length;
 			}
-			// The buffer holds two ints per template: num * 4 * 2 bytes, so 3 templates take 24
-			// bytes. num has already been capped to the length of the caller's fingers array.
-			global::System.IntPtr intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<int>(num) * num * 2);
-			this.m_err = Bioscrypt.BII_ESI_Get_Template_Admin_List(intPtr);
+			// The buffer holds two ints per template: templateCount * 4 * 2 bytes, so 3 templates
+			// take 24 bytes. templateCount has already been capped to the length of the caller's
+			// fingers array.
+			global::System.IntPtr buffer = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<int>(templateCount) * templateCount * 2);
+			this.m_err = Bioscrypt.BII_ESI_Get_Template_Admin_List(buffer);
 			if (this.m_err < 0)
 			{
-				global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
+				global::System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
 				return -1;
 			}
 			Bioscrypt.BII_Template bii_Template = default(Bioscrypt.BII_Template);
@@ -771,52 +772,52 @@ namespace BiometricLib
 				return -1;
 			}
 			byte b = 0;
-			global::System.IntPtr intPtr2 = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
+			global::System.IntPtr cardKey = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
 			// Only the first 32 bytes of the 64-byte password buffer go to the device as the card
 			// key.
-			global::System.Runtime.InteropServices.Marshal.Copy(this.m_password, 0, intPtr2, global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
-			int num2 = (int)intPtr;
-			for (int i = 0; i < num; i++)
+			global::System.Runtime.InteropServices.Marshal.Copy(this.m_password, 0, cardKey, global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
+			int address = (int)buffer;
+			for (int i = 0; i < templateCount; i++)
 			{
-				int num3 = global::System.Runtime.InteropServices.Marshal.ReadInt32((global::System.IntPtr)num2);
-				num2 += global::System.Runtime.InteropServices.Marshal.SizeOf<int>(num2);
+				int templateNumber = global::System.Runtime.InteropServices.Marshal.ReadInt32((global::System.IntPtr)address);
+				address += global::System.Runtime.InteropServices.Marshal.SizeOf<int>(address);
 				// Each admin-list entry is read as two 32-bit words. The first word is the
 				// template number. The finger index is the byte at offset 3 of the second word,
 				// not the whole word.
-				int num4 = (int)global::System.Runtime.InteropServices.Marshal.ReadByte((global::System.IntPtr)(num2 + 3));
-				num2 += global::System.Runtime.InteropServices.Marshal.SizeOf<int>(num2);
-				this.m_err = Bioscrypt.BII_ESI_Get_Template(intPtr2, num3, num4, ref bii_Template);
+				int fingerIndex = (int)global::System.Runtime.InteropServices.Marshal.ReadByte((global::System.IntPtr)(address + 3));
+				address += global::System.Runtime.InteropServices.Marshal.SizeOf<int>(address);
+				this.m_err = Bioscrypt.BII_ESI_Get_Template(cardKey, templateNumber, fingerIndex, ref bii_Template);
 				if (this.m_err < 0)
 				{
-					global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
-					global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr2);
+					global::System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
+					global::System.Runtime.InteropServices.Marshal.FreeHGlobal(cardKey);
 					return -1;
 				}
 				cardNumber = bii_Template.id.ToString();
 				name = this.MsgToString(bii_Template.name);
-				string text = cardNumber + "  " + bii_Template.finger.ToString();
+				string fingerText = cardNumber + "  " + bii_Template.finger.ToString();
 				// Bit 16 in the finger byte marks a duress finger. Capture sets it, and this check
 				// reports it. The finger value printed before it still includes the flag, so
 				// duress finger 2 shows as 18.
 				if ((bii_Template.finger & 16) != 0)
 				{
-					text = text + "  " + this.m_resources.GetString("duress.Text");
+					fingerText = fingerText + "  " + this.m_resources.GetString("duress.Text");
 				}
-				fingers[i] = text;
+				fingers[i] = fingerText;
 			}
-			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
-			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr2);
-			intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<uint>(0U) * 2);
-			num2 = (int)intPtr;
-			this.m_err = Bioscrypt.BII_ESI_Get_Wiegand_String(0, intPtr);
+			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
+			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(cardKey);
+			buffer = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<uint>(0U) * 2);
+			address = (int)buffer;
+			this.m_err = Bioscrypt.BII_ESI_Get_Wiegand_String(0, buffer);
 			if (this.m_err >= 0)
 			{
-				global::System.Runtime.InteropServices.Marshal.ReadInt32((global::System.IntPtr)num2);
-				num2 += global::System.Runtime.InteropServices.Marshal.SizeOf<int>(num2);
-				global::System.Runtime.InteropServices.Marshal.ReadInt32((global::System.IntPtr)num2);
+				global::System.Runtime.InteropServices.Marshal.ReadInt32((global::System.IntPtr)address);
+				address += global::System.Runtime.InteropServices.Marshal.SizeOf<int>(address);
+				global::System.Runtime.InteropServices.Marshal.ReadInt32((global::System.IntPtr)address);
 			}
-			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
-			return num;
+			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
+			return templateCount;
 		}
 
 		public override RetStatus EraseCard()
@@ -832,9 +833,9 @@ namespace BiometricLib
 				return RetStatus.Failure;
 			}
 			byte b = 0;
-			global::System.IntPtr intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
-			global::System.Runtime.InteropServices.Marshal.Copy(this.m_password, 0, intPtr, global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
-			this.m_err = Bioscrypt.BII_ESI_Unsecure_Smartcard(intPtr, 3, 0);
+			global::System.IntPtr cardKey = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
+			global::System.Runtime.InteropServices.Marshal.Copy(this.m_password, 0, cardKey, global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
+			this.m_err = Bioscrypt.BII_ESI_Unsecure_Smartcard(cardKey, 3, 0);
 			// -750 from the unsecure step is not treated as an error, and the erase goes on.
 			if (this.m_err < 0 & this.m_err != -750)
 			{
@@ -850,21 +851,21 @@ namespace BiometricLib
 				{
 					if (unitType == 16)
 					{
-						this.m_err = Bioscrypt.BII_ESI_IClass_Reset_Page_Layout(intPtr, 0);
+						this.m_err = Bioscrypt.BII_ESI_IClass_Reset_Page_Layout(cardKey, 0);
 					}
 				}
 				else
 				{
-					this.m_err = Bioscrypt.BII_ESI_IClass_Reset_Page_Offset(intPtr, 0);
+					this.m_err = Bioscrypt.BII_ESI_IClass_Reset_Page_Offset(cardKey, 0);
 				}
 			}
 			else
 			{
-				this.m_err = Bioscrypt.BII_ESI_Erase_Templates(intPtr, 3, 0);
+				this.m_err = Bioscrypt.BII_ESI_Erase_Templates(cardKey, 3, 0);
 				// Only the last of the three results is checked, so an earlier erase failure is
 				// hidden by a later success.
-				this.m_err = Bioscrypt.BII_ESI_Erase_Wiegand_String(0, intPtr, 0);
-				this.m_err = Bioscrypt.BII_ESI_Erase_Wiegand_String(1, intPtr, 0);
+				this.m_err = Bioscrypt.BII_ESI_Erase_Wiegand_String(0, cardKey, 0);
+				this.m_err = Bioscrypt.BII_ESI_Erase_Wiegand_String(1, cardKey, 0);
 			}
 			if (this.m_err < 0)
 			{
@@ -887,11 +888,11 @@ namespace BiometricLib
 				return RetStatus.Failure;
 			}
 			byte b = 0;
-			global::System.IntPtr intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
-			global::System.Runtime.InteropServices.Marshal.Copy(this.m_password, 0, intPtr, global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
+			global::System.IntPtr cardKey = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
+			global::System.Runtime.InteropServices.Marshal.Copy(this.m_password, 0, cardKey, global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
 			// Option -1 is passed when the template read from the reader is copied onto the card.
-			this.m_err = Bioscrypt.BII_ESI_Send_Index_Template(intPtr, ref bii_Template, -1, 0);
-			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
+			this.m_err = Bioscrypt.BII_ESI_Send_Index_Template(cardKey, ref bii_Template, -1, 0);
+			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(cardKey);
 			if (this.m_err < 0)
 			{
 				return RetStatus.Failure;
@@ -907,17 +908,17 @@ namespace BiometricLib
 				return RetStatus.Failure;
 			}
 			byte b = 0;
-			global::System.IntPtr intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
-			global::System.Runtime.InteropServices.Marshal.Copy(this.m_password, 0, intPtr, global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
-			Bioscrypt.WIEGAND wIEGAND = default(Bioscrypt.WIEGAND);
-			wIEGAND.w0 = this.m_wiegand[0];
-			wIEGAND.w1 = this.m_wiegand[1];
+			global::System.IntPtr cardKey = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
+			global::System.Runtime.InteropServices.Marshal.Copy(this.m_password, 0, cardKey, global::System.Runtime.InteropServices.Marshal.SizeOf<byte>(b) * 32);
+			Bioscrypt.WIEGAND wiegand = default(Bioscrypt.WIEGAND);
+			wiegand.w0 = this.m_wiegand[0];
+			wiegand.w1 = this.m_wiegand[1];
 			// The buffer takes the two card-number words laid out as in the WIEGAND struct.
-			global::System.IntPtr intPtr2 = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<Bioscrypt.WIEGAND>(wIEGAND));
-			global::System.Runtime.InteropServices.Marshal.StructureToPtr<Bioscrypt.WIEGAND>(wIEGAND, intPtr2, true);
-			this.m_err = Bioscrypt.BII_ESI_Set_Wiegand_String(index, intPtr, intPtr2, 0);
-			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
-			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr2);
+			global::System.IntPtr wiegandBuffer = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<Bioscrypt.WIEGAND>(wiegand));
+			global::System.Runtime.InteropServices.Marshal.StructureToPtr<Bioscrypt.WIEGAND>(wiegand, wiegandBuffer, true);
+			this.m_err = Bioscrypt.BII_ESI_Set_Wiegand_String(index, cardKey, wiegandBuffer, 0);
+			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(cardKey);
+			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(wiegandBuffer);
 			if (this.m_err < 0)
 			{
 				return RetStatus.Failure;
@@ -995,12 +996,12 @@ namespace BiometricLib
 			{
 				return RetStatus.Successfull;
 			}
-			frmLogin frmLogin = new frmLogin();
-			if (frmLogin.ShowDialog() == global::System.Windows.Forms.DialogResult.Cancel)
+			frmLogin loginForm = new frmLogin();
+			if (loginForm.ShowDialog() == global::System.Windows.Forms.DialogResult.Cancel)
 			{
 				return RetStatus.Failure;
 			}
-            this.StringToMsg(frmLogin.password, ref this.m_password);
+            this.StringToMsg(loginForm.password, ref this.m_password);
 			this.m_passInitialized = true;
 			return RetStatus.Successfull;
 		}
@@ -1025,12 +1026,12 @@ namespace BiometricLib
 
 		private RetStatus SetBaud(int baudRate)
 		{
-			int num = 0;
-			int num2 = 0;
-			num2 = -1;
+			int stopBits = 0;
+			int baud = 0;
+			baud = -1;
 			Bioscrypt.BII_Set_PC_Baud_Rate(baudRate);
-			this.m_err = Bioscrypt.BII_Get_Port_Comm_Params(-1, ref num2, ref num);
-			if (num2 == -1)
+			this.m_err = Bioscrypt.BII_Get_Port_Comm_Params(-1, ref baud, ref stopBits);
+			if (baud == -1)
 			{
 				return RetStatus.Failure;
 			}
@@ -1040,11 +1041,11 @@ namespace BiometricLib
 		private RetStatus ForceBaud(int baudRate)
 		{
 			int stopBits = 0;
-			int num = 0;
+			int detectedBaud = 0;
 			// The device is reprogrammed only if auto-detect found it at a different rate. If
 			// detection fails, this still returns Successfull, and the caller's status poll
 			// decides.
-			if (this.AutoBaud(ref num, ref stopBits) == RetStatus.Successfull && num != baudRate)
+			if (this.AutoBaud(ref detectedBaud, ref stopBits) == RetStatus.Successfull && detectedBaud != baudRate)
 			{
 				this.m_err = Bioscrypt.BII_Set_Port_Comm_Params(this.port, baudRate, stopBits, 0);
 				if (this.m_err < 0)
@@ -1062,33 +1063,33 @@ namespace BiometricLib
 		{
 			// The stored network id and the current session id are compared separately. Each is
 			// written only when it differs from device.
-			int num = Bioscrypt.BII_Get_Current_NetID();
-			int num2 = Bioscrypt.BII_Get_Net_ID();
-			if (this.device != num2)
+			int currentNetId = Bioscrypt.BII_Get_Current_NetID();
+			int storedNetId = Bioscrypt.BII_Get_Net_ID();
+			if (this.device != storedNetId)
 			{
 				Bioscrypt.BII_Set_Net_ID(this.device, 0);
 			}
-			if (this.device != num)
+			if (this.device != currentNetId)
 			{
 				Bioscrypt.BII_Set_Current_NetID(this.device);
 			}
 			return RetStatus.Successfull;
 		}
 
-		private int GetIds(global::System.Collections.ArrayList idList, global::System.Collections.ArrayList indexList, int id, ref int num)
+		private int GetIds(global::System.Collections.ArrayList idList, global::System.Collections.ArrayList indexList, int id, ref int templateCount)
 		{
-			num = Bioscrypt.BII_Get_Num_Templates();
-			if (num < 0)
+			templateCount = Bioscrypt.BII_Get_Num_Templates();
+			if (templateCount < 0)
 			{
-				this.m_err = num;
-				num = 0;
+				this.m_err = templateCount;
+				templateCount = 0;
 				return 0;
 			}
-			int num2 = Bioscrypt.BII_Get_Max_NTemplates();
-			if (num2 < 0)
+			int maxTemplates = Bioscrypt.BII_Get_Max_NTemplates();
+			if (maxTemplates < 0)
 			{
-				this.m_err = num2;
-				num = 0;
+				this.m_err = maxTemplates;
+				templateCount = 0;
 				return 0;
 			}
 			Bioscrypt.BII_Template_Admin bii_Template_Admin = default(Bioscrypt.BII_Template_Admin);
@@ -1098,17 +1099,17 @@ namespace BiometricLib
 			// One spare record is allocated beyond the template count that was just read. If the
 			// count grows before the list call, the extra slot gives the native writer room for
 			// one more entry.
-			global::System.IntPtr intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<Bioscrypt.BII_Template_Admin>(bii_Template_Admin) * (num + 1));
-			this.m_err = Bioscrypt.BII_Get_Template_Admin_List(intPtr, -1);
+			global::System.IntPtr adminList = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf<Bioscrypt.BII_Template_Admin>(bii_Template_Admin) * (templateCount + 1));
+			this.m_err = Bioscrypt.BII_Get_Template_Admin_List(adminList, -1);
 			if (this.m_err >= 0)
 			{
 				// The walk advances by the marshalled size of one admin record (12 bytes for three
-				// 4-byte fields). Only the first num records are read, even if the device returned
+				// 4-byte fields). Only the first templateCount records are read, even if the device returned
 				// more.
-				int num3 = (int)intPtr;
-				for (int i = 0; i < num; i++)
+				int recordAddress = (int)adminList;
+				for (int i = 0; i < templateCount; i++)
 				{
-					bii_Template_Admin = (Bioscrypt.BII_Template_Admin)global::System.Runtime.InteropServices.Marshal.PtrToStructure((global::System.IntPtr)num3, typeof(Bioscrypt.BII_Template_Admin));
+					bii_Template_Admin = (Bioscrypt.BII_Template_Admin)global::System.Runtime.InteropServices.Marshal.PtrToStructure((global::System.IntPtr)recordAddress, typeof(Bioscrypt.BII_Template_Admin));
 					// The id is compared as an unsigned 32-bit value, so a negative id other than
 					// -1 matches the template whose id has the same bit pattern. An id of -1 acts
 					// as a wildcard and collects every template.
@@ -1117,14 +1118,14 @@ namespace BiometricLib
 						idList.Add((int)bii_Template_Admin.id);
 						indexList.Add((int)bii_Template_Admin.index);
 					}
-					num3 += global::System.Runtime.InteropServices.Marshal.SizeOf<Bioscrypt.BII_Template_Admin>(bii_Template_Admin);
+					recordAddress += global::System.Runtime.InteropServices.Marshal.SizeOf<Bioscrypt.BII_Template_Admin>(bii_Template_Admin);
 				}
 			}
-			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
+			global::System.Runtime.InteropServices.Marshal.FreeHGlobal(adminList);
 			// Returns the device's template capacity. The number of stored templates comes back
-			// through num instead. On an error both the return value and num are 0, and m_err
+			// through templateCount instead. On an error both the return value and templateCount are 0, and m_err
 			// holds the native code.
-			return num2;
+			return maxTemplates;
 		}
 
 		private string Content2String(int content)
@@ -1168,29 +1169,29 @@ namespace BiometricLib
 			{
 				contentLevel = 5;
 			}
-			string text = "";
+			string label = "";
             switch (contentLevel)
             {
                 case 1:
-                    text = this.m_resources.GetString("veryLowContent.Text");
+                    label = this.m_resources.GetString("veryLowContent.Text");
                     break;
                 case 2:
-					text = this.m_resources.GetString("lowContent.Text");
+					label = this.m_resources.GetString("lowContent.Text");
 					break;
 				case 3:
-					text = this.m_resources.GetString("fairContent.Text");
+					label = this.m_resources.GetString("fairContent.Text");
 					break;
 				case 4:
-					text = this.m_resources.GetString("highContent.Text");
+					label = this.m_resources.GetString("highContent.Text");
 					break;
 				case 5:
-					text = this.m_resources.GetString("veryHighContent.Text");
+					label = this.m_resources.GetString("veryHighContent.Text");
 					break;
 				default:
-					text = "";
+					label = "";
 					break;
 			}
-			return text;
+			return label;
 		}
 
 		private string Quality2String(int quality)
@@ -1234,29 +1235,29 @@ namespace BiometricLib
 			{
 				qualityLevel = 5;
 			}
-			string text = "";
+			string label = "";
             switch (qualityLevel)
             {
                 case 1:
-                    text = this.m_resources.GetString("veryLowQuality.Text");
+                    label = this.m_resources.GetString("veryLowQuality.Text");
                     break;
                 case 2:
-					text = this.m_resources.GetString("lowQuality.Text");
+					label = this.m_resources.GetString("lowQuality.Text");
 					break;
 				case 3:
-					text = this.m_resources.GetString("fairQuality.Text");
+					label = this.m_resources.GetString("fairQuality.Text");
 					break;
 				case 4:
-					text = this.m_resources.GetString("highQuality.Text");
+					label = this.m_resources.GetString("highQuality.Text");
 					break;
 				case 5:
-					text = this.m_resources.GetString("veryHighQuality.Text");
+					label = this.m_resources.GetString("veryHighQuality.Text");
 					break;
 				default:
-					text = "";
+					label = "";
 					break;
 			}
-			return text;
+			return label;
 		}
 
 		private int m_quality;
