@@ -62,12 +62,12 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                 record += $"personnelClearanceProcessingModeDynamicUpdateInEffect={personnelClearanceProcessingModeDynamicUpdate} personnelClearanceProcessingModeInEffect={personnelClearanceProcessingModeInEffect} ha={sw.ElapsedMilliseconds} ";
 
 
-                IEnumerable<CoreDSO> coreDSO1 = null;
-                IEnumerable<CoreDSO> coreDSO2 = null;
+                IEnumerable<CoreDSO> clearanceRows = null;
+                IEnumerable<CoreDSO> clearanceItemRows = null;
                               
                 IEnumerable<CoreDSO> foundClearances = null;
 
-                AccessRightInformation accessRightInfoNew2 = null;
+                AccessRightInformation repositoryAccessRightInfo = null;
 
                 // Modes 1 and 2 run the stored procedure once for the whole person, before the
                 // loop. Each clearance is then looked up in that result instead of making a
@@ -104,12 +104,12 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                     {
                         // A null first result set is replaced by an empty array, so the
                         // per-clearance lookup below simply finds nothing.
-                        coreDSO1 = (IEnumerable<CoreDSO>)storedResult.DataReturnMultipleResults[0] ?? new CoreDSO[] { };
+                        clearanceRows = (IEnumerable<CoreDSO>)storedResult.DataReturnMultipleResults[0] ?? new CoreDSO[] { };
                         record += $"ha4={sw.ElapsedMilliseconds} ";
 
-                        if (coreDSO1.Any())
+                        if (clearanceRows.Any())
                         {
-                            record += $"c.Count={coreDSO1.Count()} ";
+                            record += $"c.Count={clearanceRows.Count()} ";
                         }
                         else
                         {
@@ -119,12 +119,12 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 
                     if (storedResult?.DataReturnMultipleResults?.Count() >= 2)
                     {
-                        coreDSO2 = (IEnumerable<CoreDSO>)storedResult.DataReturnMultipleResults[1] ?? new CoreDSO[1];
+                        clearanceItemRows = (IEnumerable<CoreDSO>)storedResult.DataReturnMultipleResults[1] ?? new CoreDSO[1];
                         record += $"ha5={sw.ElapsedMilliseconds} ";
 
-                        if (coreDSO2.Any())
+                        if (clearanceItemRows.Any())
                         {
-                            record += $"ci.Count={coreDSO2.Count()} ";
+                            record += $"ci.Count={clearanceItemRows.Count()} ";
                         }
                         else
                         {
@@ -196,7 +196,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 
                         if (personnelClearanceProcessingModeInEffect == 1 || personnelClearanceProcessingModeInEffect == 2)
                         {
-                            foundClearances = coreDSO1.Where(x => (int)x["ObjectId"] == itemClearancePair.ClearanceID);
+                            foundClearances = clearanceRows.Where(x => (int)x["ObjectId"] == itemClearancePair.ClearanceID);
                             record += $"hl={sw.ElapsedMilliseconds} ";
                             // In modes 1 and 2, a clearance missing from the stored procedure
                             // result is skipped entirely. It is not notified, cached, or added to
@@ -252,7 +252,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                                 {
                                     if (personnelClearanceProcessingModeInEffect == 2)
                                     {
-                                        accessRightInfoNew2 = (AccessRightInformation)_badgeDetailsAndAccessRightRepository.GetAccessRightDetailByAccessRightObjectKey(itemClearancePair.Clearance.ObjectKey);
+                                        repositoryAccessRightInfo = (AccessRightInformation)_badgeDetailsAndAccessRightRepository.GetAccessRightDetailByAccessRightObjectKey(itemClearancePair.Clearance.ObjectKey);
                                         record += $"hm2={sw.ElapsedMilliseconds} ";
                                     }
 
@@ -261,13 +261,13 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                                     // must match the column order of the stored procedure's first
                                     // result set, and each cast must match that column's type, or
                                     // an InvalidCastException ends the method through the catch.
-                                    var cc = coreDSO.Values.ToArray();
-                                    int objectID = (int)cc[1];
-                                    string type = (string)cc[2];
+                                    var clearanceValues = coreDSO.Values.ToArray();
+                                    int objectID = (int)clearanceValues[1];
+                                    string type = (string)clearanceValues[2];
 
-                                    accessRightInformationDataStructure.AccessRightGUID = (Guid)cc[4];
+                                    accessRightInformationDataStructure.AccessRightGUID = (Guid)clearanceValues[4];
                                     accessRightInformationDataStructure.AccessRightObjectKey = new ObjectKey(type, objectID);
-                                    if (cc[5] == null)
+                                    if (clearanceValues[5] == null)
                                     {
                                         // A null activation column falls back to a fixed UTC date
                                         // at the very start of the epoch range. With
@@ -277,9 +277,9 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                                     }
                                     else
                                     {
-                                        accessRightInformationDataStructure.ActivateOn = (DateTime)cc[5];
+                                        accessRightInformationDataStructure.ActivateOn = (DateTime)clearanceValues[5];
                                     }
-                                    if (cc[6] == null)
+                                    if (clearanceValues[6] == null)
                                     {
                                         // A null expiry column falls back to a fixed far-future
                                         // UTC date. This keeps ExpireOn non-null so
@@ -288,20 +288,20 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                                     }
                                     else
                                     {
-                                        accessRightInformationDataStructure.ExpireOn = (DateTime)cc[6];
+                                        accessRightInformationDataStructure.ExpireOn = (DateTime)clearanceValues[6];
                                     }
-                                    if (cc[9] == null)
+                                    if (clearanceValues[9] == null)
                                     {
                                         accessRightInformationDataStructure.LastUpdatedUTCTime = new DateTime(1970, 1, 1, 0, 0, 1, 0, DateTimeKind.Utc);
                                     }
                                     else
                                     {
-                                        accessRightInformationDataStructure.LastUpdatedUTCTime = (DateTime)cc[9];
+                                        accessRightInformationDataStructure.LastUpdatedUTCTime = (DateTime)clearanceValues[9];
                                     }
-                                    accessRightInformationDataStructure.Name = (string)cc[3];
+                                    accessRightInformationDataStructure.Name = (string)clearanceValues[3];
                                     accessRightInformationDataStructure.ObjectID = objectID;
-                                    accessRightInformationDataStructure.UseActivationDate = (bool)cc[7];
-                                    accessRightInformationDataStructure.UseExpirationDate = (bool)cc[8];
+                                    accessRightInformationDataStructure.UseActivationDate = (bool)clearanceValues[7];
+                                    accessRightInformationDataStructure.UseExpirationDate = (bool)clearanceValues[8];
                                     // IsActive is worked out from the dates and flags as they are
                                     // at build time. It is not refreshed later.
                                     accessRightInformationDataStructure.IsActive = BadgeAndAccessRightHelper.IsClearanceActive(accessRightInformationDataStructure.ActivateOn, accessRightInformationDataStructure.ExpireOn, accessRightInformationDataStructure.UseActivationDate, accessRightInformationDataStructure.UseExpirationDate);
@@ -314,22 +314,22 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                                     // are matched on the clearance's ID. A clearance with no
                                     // matching rows is still built, with an empty detail list, so
                                     // it adds no controllers below.
-                                    var foundClearances3 = coreDSO2.Where(x => (int)x["ClearanceId"] == itemClearancePair.ClearanceID);
+                                    var foundClearanceItems = clearanceItemRows.Where(x => (int)x["ClearanceId"] == itemClearancePair.ClearanceID);
 
-                                    record += $"hm4={sw.ElapsedMilliseconds} fci.count={foundClearances3.Count()} ";
+                                    record += $"hm4={sw.ElapsedMilliseconds} fci.count={foundClearanceItems.Count()} ";
 
-                                    if (foundClearances3.Any())
+                                    if (foundClearanceItems.Any())
                                     {
-                                        foreach (var item in foundClearances3)
+                                        foreach (var item in foundClearanceItems)
                                         {
                                             ClearanceItemDataStructure clearanceItemDataStructure = new ClearanceItemDataStructure();
                                             // These columns are also read by position: index 3 is
                                             // the clearance, 4 the door and 5 the schedule,
                                             // matching the second result set's column order.
-                                            var cc2 = item.Values.ToArray();
-                                            clearanceItemDataStructure.ClearanceId = (int)cc2[3];
-                                            clearanceItemDataStructure.DoorId = (int)cc2[4];
-                                            clearanceItemDataStructure.ScheduleId = (int)cc2[5];
+                                            var clearanceItemValues = item.Values.ToArray();
+                                            clearanceItemDataStructure.ClearanceId = (int)clearanceItemValues[3];
+                                            clearanceItemDataStructure.DoorId = (int)clearanceItemValues[4];
+                                            clearanceItemDataStructure.ScheduleId = (int)clearanceItemValues[5];
                                             clearanceItemDataStructures.Add(clearanceItemDataStructure);
                                         }
                                     }
@@ -346,49 +346,49 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                                         // that differs is only written to the record, and the
                                         // stored procedure version is still the one that gets
                                         // cached and notified.
-                                        if (accessRightInfoNew.AccessRightGUID != accessRightInfoNew2.AccessRightGUID)
+                                        if (accessRightInfoNew.AccessRightGUID != repositoryAccessRightInfo.AccessRightGUID)
                                         {
-                                            record += $"!bug30:AccessRightGUID={accessRightInfoNew.AccessRightGUID} vs {accessRightInfoNew2.AccessRightGUID} ";
+                                            record += $"!bug30:AccessRightGUID={accessRightInfoNew.AccessRightGUID} vs {repositoryAccessRightInfo.AccessRightGUID} ";
                                         }
-                                        if (accessRightInfoNew.AccessRightObjectKey != accessRightInfoNew2.AccessRightObjectKey)
+                                        if (accessRightInfoNew.AccessRightObjectKey != repositoryAccessRightInfo.AccessRightObjectKey)
                                         {
-                                            record += $"!bug31:AccessRightObjectKey={accessRightInfoNew.AccessRightObjectKey} vs {accessRightInfoNew2.AccessRightObjectKey} ";
+                                            record += $"!bug31:AccessRightObjectKey={accessRightInfoNew.AccessRightObjectKey} vs {repositoryAccessRightInfo.AccessRightObjectKey} ";
                                         }
-                                        if (accessRightInfoNew.ActivateOn != accessRightInfoNew2.ActivateOn)
+                                        if (accessRightInfoNew.ActivateOn != repositoryAccessRightInfo.ActivateOn)
                                         {
-                                            record += $"!bug32:ActivateOn={accessRightInfoNew.ActivateOn} vs {accessRightInfoNew2.ActivateOn} ";
+                                            record += $"!bug32:ActivateOn={accessRightInfoNew.ActivateOn} vs {repositoryAccessRightInfo.ActivateOn} ";
                                         }
-                                        if (accessRightInfoNew.ExpireOn != accessRightInfoNew2.ExpireOn)
+                                        if (accessRightInfoNew.ExpireOn != repositoryAccessRightInfo.ExpireOn)
                                         {
-                                            record += $"!bug33:ExpireOn={accessRightInfoNew.ExpireOn} vs {accessRightInfoNew2.ExpireOn} ";
+                                            record += $"!bug33:ExpireOn={accessRightInfoNew.ExpireOn} vs {repositoryAccessRightInfo.ExpireOn} ";
                                         }
-                                        if (accessRightInfoNew.IsActive != accessRightInfoNew2.IsActive)
+                                        if (accessRightInfoNew.IsActive != repositoryAccessRightInfo.IsActive)
                                         {
-                                            record += $"!bug34:IsActive={accessRightInfoNew.IsActive} vs {accessRightInfoNew2.IsActive} ";
+                                            record += $"!bug34:IsActive={accessRightInfoNew.IsActive} vs {repositoryAccessRightInfo.IsActive} ";
                                         }
-                                        if (accessRightInfoNew.LastUpdatedUTCTime != accessRightInfoNew2.LastUpdatedUTCTime)
+                                        if (accessRightInfoNew.LastUpdatedUTCTime != repositoryAccessRightInfo.LastUpdatedUTCTime)
                                         {
-                                            record += $"!bug35:LastUpdatedUTCTime={accessRightInfoNew.LastUpdatedUTCTime} vs {accessRightInfoNew2.LastUpdatedUTCTime} ";
+                                            record += $"!bug35:LastUpdatedUTCTime={accessRightInfoNew.LastUpdatedUTCTime} vs {repositoryAccessRightInfo.LastUpdatedUTCTime} ";
                                         }
-                                        if (accessRightInfoNew.Name != accessRightInfoNew2.Name)
+                                        if (accessRightInfoNew.Name != repositoryAccessRightInfo.Name)
                                         {
-                                            record += $"!bug36:Name={accessRightInfoNew.Name} vs {accessRightInfoNew2.Name} ";
+                                            record += $"!bug36:Name={accessRightInfoNew.Name} vs {repositoryAccessRightInfo.Name} ";
                                         }
-                                        if (accessRightInfoNew.UseActivationDate != accessRightInfoNew2.UseActivationDate)
+                                        if (accessRightInfoNew.UseActivationDate != repositoryAccessRightInfo.UseActivationDate)
                                         {
-                                            record += $"!bug37:UseActivationDate={accessRightInfoNew.UseActivationDate} vs {accessRightInfoNew2.UseActivationDate} ";
+                                            record += $"!bug37:UseActivationDate={accessRightInfoNew.UseActivationDate} vs {repositoryAccessRightInfo.UseActivationDate} ";
                                         }
-                                        if (accessRightInfoNew.UseExpirationDate != accessRightInfoNew2.UseExpirationDate)
+                                        if (accessRightInfoNew.UseExpirationDate != repositoryAccessRightInfo.UseExpirationDate)
                                         {
-                                            record += $"!bug38:UseExpirationDate={accessRightInfoNew.UseExpirationDate} v {accessRightInfoNew2.UseExpirationDate} ";
+                                            record += $"!bug38:UseExpirationDate={accessRightInfoNew.UseExpirationDate} v {repositoryAccessRightInfo.UseExpirationDate} ";
                                         }
-                                        if (accessRightInfoNew.Details.Count() != accessRightInfoNew2.Details.Count())
+                                        if (accessRightInfoNew.Details.Count() != repositoryAccessRightInfo.Details.Count())
                                         {
-                                            record += $"!bug39:Details.Count={accessRightInfoNew.Details.Count()} vs {accessRightInfoNew2.Details.Count()} ";
+                                            record += $"!bug39:Details.Count={accessRightInfoNew.Details.Count()} vs {repositoryAccessRightInfo.Details.Count()} ";
                                         }
-                                        if (accessRightInfoNew.DetailsBackingFiled.Count != accessRightInfoNew2.DetailsBackingFiled.Count)
+                                        if (accessRightInfoNew.DetailsBackingFiled.Count != repositoryAccessRightInfo.DetailsBackingFiled.Count)
                                         {
-                                            record += $"!bug40:DetailsBackingFiled.Count={accessRightInfoNew.DetailsBackingFiled.Count} vs {accessRightInfoNew2.DetailsBackingFiled.Count} ";
+                                            record += $"!bug40:DetailsBackingFiled.Count={accessRightInfoNew.DetailsBackingFiled.Count} vs {repositoryAccessRightInfo.DetailsBackingFiled.Count} ";
                                         }
                                     }
                                     record += $"hm7={sw.ElapsedMilliseconds} ";
@@ -430,26 +430,26 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                         }
                         record += $"hu={sw.ElapsedMilliseconds} ";
 
-                        PersonnelInformation person2 = (PersonnelInformation)badgesAssociatedWithPerson.FirstOrDefault().Person;
+                        PersonnelInformation personInformation = (PersonnelInformation)badgesAssociatedWithPerson.FirstOrDefault().Person;
                         record += $"hv={sw.ElapsedMilliseconds} ";
 
-                        person2.AddPersonnelClearance(accessRightInfoNew.AccessRightObjectKey);
+                        personInformation.AddPersonnelClearance(accessRightInfoNew.AccessRightObjectKey);
                         record += $"hw={sw.ElapsedMilliseconds} ";
 
                         // The keys are read only after the new clearance has been added, so the
                         // sorted list includes it. The list is then written back after the clear
                         // below.
-                        var afterAddAccessRights = BadgeAndAccessRightSortingHelper.SortAccessRightInformations(person2.AccessRightsInformation).Select(x => x.AccessRightObjectKey).ToList();
+                        var afterAddAccessRights = BadgeAndAccessRightSortingHelper.SortAccessRightInformations(personInformation.AccessRightsInformation).Select(x => x.AccessRightObjectKey).ToList();
                         record += $"hx={sw.ElapsedMilliseconds} ";
 
                         // Clearing before re-adding keeps AssignedClearances holding each
                         // clearance only once, and in the order returned by the sort. Without the
                         // clear, the rebuilt list would be appended to the old entries and
                         // duplicate every clearance.
-                        person2.AssignedClearances.Clear(); //without this line CrossFireNotificationHandler.NotifyAccessRightModification() will put duplicate entries of same clearances in the AccessRightsInformation method
+                        personInformation.AssignedClearances.Clear(); //without this line CrossFireNotificationHandler.NotifyAccessRightModification() will put duplicate entries of same clearances in the AccessRightsInformation method
                         record += $"hy={sw.ElapsedMilliseconds} ";
 
-                        person2.AddPersonnelClearance(afterAddAccessRights);
+                        personInformation.AddPersonnelClearance(afterAddAccessRights);
                         record += $"hz={sw.ElapsedMilliseconds} ";
 
                         // Same rule for added clearances: only active ones contribute their
