@@ -317,7 +317,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
         /// </returns>
         public IAccessRightInformation GetAccessRightInformationByAccessRightObjectKey(ObjectKey accessRightObjectKey)
         {
-            string traceMsg1 = $"GARIbAROK (cached) accessRightObjectKey={accessRightObjectKey} ";
+            string traceDetails = $"GARIbAROK (cached) accessRightObjectKey={accessRightObjectKey} ";
             var stopWatch = new Stopwatch();
             stopWatch.Start();
             //Getting the cached accesss right information details by its object key
@@ -325,19 +325,19 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                 as AccessRightInformation;
             // ka is the elapsed time of the cache lookup and kb the total after the active check;
             // both go into the debug trace.
-            traceMsg1 += $"ka={stopWatch.ElapsedMilliseconds} ";
+            traceDetails += $"ka={stopWatch.ElapsedMilliseconds} ";
             IAccessRightInformation accessRightInformation = null;
             if (accessRightDetail != null)
             {
                 //Active all the active access right details
                 accessRightInformation = GetActiveAccessRightsInformation(accessRightDetail);
-                traceMsg1 += $"kb={stopWatch.ElapsedMilliseconds} ";
+                traceDetails += $"kb={stopWatch.ElapsedMilliseconds} ";
             }
             stopWatch.Stop();
 
             if (Log.IsDebug)
             {
-                Log.Debug($"HCDT 160 total ms={stopWatch.ElapsedMilliseconds}, details={traceMsg1} ");
+                Log.Debug($"HCDT 160 total ms={stopWatch.ElapsedMilliseconds}, details={traceDetails} ");
             }
             return accessRightInformation;
         }

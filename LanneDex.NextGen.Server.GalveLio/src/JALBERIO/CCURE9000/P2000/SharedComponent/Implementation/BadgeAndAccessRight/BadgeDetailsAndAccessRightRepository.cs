@@ -143,17 +143,17 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                         $"StoredProcedure usp_GetCredentialClearancesForAssaAbloycall fault: {serverResult.Fault}");
                 }
 
-                var result1 = (USP_getCredentialClearancesForAssaAbloy) serverResult?.OperationResult;
+                var clearancesResult = (USP_getCredentialClearancesForAssaAbloy) serverResult?.OperationResult;
 
                 // Anything other than exactly one returned row, including a null result, leaves
                 // result null and is recorded only in the diagnostics string.
-                if (result1?.DataReturn?.Count() != 1) // should have exactly one
+                if (clearancesResult?.DataReturn?.Count() != 1) // should have exactly one
                 {
                     diagDetails += $"!fail12 ";
                 }
                 else
                 {
-                    var assaAbloyDoorsAffected = (int) result1.DataReturn[0]["AssaAbloyDoorsAffected"];
+                    var assaAbloyDoorsAffected = (int) clearancesResult.DataReturn[0]["AssaAbloyDoorsAffected"];
 
                     diagDetails += $"aa3={stopWatch.ElapsedMilliseconds} assaAbloyDoors={assaAbloyDoorsAffected} ";
 
@@ -564,9 +564,9 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
             diagDetails += $"ce={stopWatch.ElapsedMilliseconds} ";
             var personList = new List<PersonnelInformationDataStructure>();
             // If the query returned no person table, persons is null and this line throws.
-            var persons1 = persons.AsEnumerable().ToList();
+            var personRows = persons.AsEnumerable().ToList();
             {
-                var cnt = persons1.Count();
+                var cnt = personRows.Count();
                 diagDetails += $"pers={cnt} ";
             }
 
@@ -593,9 +593,9 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
             });
             diagDetails += $"cf={stopWatch.ElapsedMilliseconds} ";
             var credentialList = new List<BadgeInformationDataStructure>();
-            var credentials1 = credentials.AsEnumerable().ToList();
+            var credentialRows = credentials.AsEnumerable().ToList();
             {
-                var cnt = credentials1.Count();
+                var cnt = credentialRows.Count();
                 diagDetails += $"cred={cnt} ";
             }
 
@@ -1203,7 +1203,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                         ".ObjectID = ? AND " +
                         typeof(Door).FullName +
                         ".ClassType=?";
-            object[] array =
+            object[] whereArgs =
             {
                 ((object[]) accessRightObjectKey.Values).FirstOrDefault(),
                 DoorType
@@ -1384,7 +1384,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                 CollectionCriteria = new CollectionCriteria
                 {
                     WhereClause = where,
-                    Arguments = array
+                    Arguments = whereArgs
                 },
 
                 PrimaryType = typeof(PersonnelClearancePairBase).FullName
@@ -1406,7 +1406,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
             Type classType)
         {
             var where = classType.FullName + "." + propertyName + "= ? AND " + typeof(Door).FullName + ".ClassType=?";
-            object[] array = { badgePropertyValue, DoorType };
+            object[] whereArgs = { badgePropertyValue, DoorType };
 
             var dataServiceCollectionMappings = new List<DataServiceCollectionMapping>();
             var clearanceDoorToDoorMapping = new DataServiceCollectionMapping(typeof(ClearanceDoors),
@@ -1571,7 +1571,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                 CollectionCriteria = new CollectionCriteria
                 {
                     WhereClause = where,
-                    Arguments = array
+                    Arguments = whereArgs
                 },
 
                 PrimaryType = typeof(PersonnelClearancePairBase).FullName
@@ -1740,7 +1740,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                         ".ClassType=?";
             // The id is passed twice: once for the clearance object and once for the ClearanceItem
             // clearance id.
-            object[] array =
+            object[] whereArgs =
             {
                 ((object[]) accessRightObjectKey.Values).FirstOrDefault(),
                 ((object[]) accessRightObjectKey.Values).FirstOrDefault(),
@@ -1887,7 +1887,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                 CollectionCriteria = new CollectionCriteria
                 {
                     WhereClause = where,
-                    Arguments = array
+                    Arguments = whereArgs
                 },
 
                 PrimaryType = typeof(PersonnelClearancePairBase).FullName

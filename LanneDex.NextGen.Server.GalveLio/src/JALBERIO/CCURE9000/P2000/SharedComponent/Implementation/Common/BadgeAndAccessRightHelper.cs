@@ -241,10 +241,10 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Common
             if (!activeAccessRights.Any()) return null;
 
             //Return cloned person with its active access rights with it's active details
-            var person1 = ((PersonnelInformation) person).Clone();
+            var clonedPerson = ((PersonnelInformation) person).Clone();
             // Replaces the list only on the clone; the passed-in person keeps all its rights.
-            person1.AccessRightsInformation = activeAccessRights;
-            return person1;
+            clonedPerson.AccessRightsInformation = activeAccessRights;
+            return clonedPerson;
         }
 
         /// <summary>
