@@ -90,21 +90,21 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             log.Debug("Initializing CauseList actions for Driver");
             Dictionary<Core.ObjectKey, DateTime> initializationActionList = new Dictionary<Core.ObjectKey, DateTime>();
-            CollectionCriteria caCriteria2 = new CollectionCriteria(typeof(ActionItem), null)
+            CollectionCriteria actionItemCriteria = new CollectionCriteria(typeof(ActionItem), null)
             {
                 PageSize = 2500
             };
-            for (int pageCount2 = 1, j = 1; j <= pageCount2; ++j)
+            for (int pageCount = 1, j = 1; j <= pageCount; ++j)
             {
-                caCriteria2.PageNumber = j;
-                caCriteria2.WhereClause = "Template != ?";
-                caCriteria2.Arguments = new object[] { true };
-                IDataServiceCollection objects = ClientServerConnection.Instance.FindCollection(caCriteria2) as IDataServiceCollection;
+                actionItemCriteria.PageNumber = j;
+                actionItemCriteria.WhereClause = "Template != ?";
+                actionItemCriteria.Arguments = new object[] { true };
+                IDataServiceCollection objects = ClientServerConnection.Instance.FindCollection(actionItemCriteria) as IDataServiceCollection;
                 if (objects != null)
                 {
                     objects.LoadContainerOnEnumeration = false;
                     if (j == 1)
-                        pageCount2 = objects.TotalPages;
+                        pageCount = objects.TotalPages;
                     foreach (DataServiceObject item in objects)
                     {
                         ActionItem actionItem;

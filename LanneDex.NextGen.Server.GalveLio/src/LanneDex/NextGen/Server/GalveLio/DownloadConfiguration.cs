@@ -342,26 +342,26 @@ namespace LanneDex.NextGen.Server.GalveLio
                 ConfigHW("141", value, "BOOL", reader.AccessPointID, action, downloader);
 
                 // magnetic card -fields selection
-                var b = 0;
+                var magFieldsMask = 0;
                 // IncludeAllMagFields overrides the individual flags. Otherwise Field1 is bit 0,
                 // so fields 1 and 3 give 5, and all eight flags give 255, the same as
                 // IncludeAllMagFields.
                 if (magRecord.IncludeAllMagFields)
                 {
-                    b = 255;
+                    magFieldsMask = 255;
                 }
                 else
                 {
-                    b += (magRecord.MagField1) ? 1 : 0;
-                    b += (magRecord.MagField2) ? 2 : 0;
-                    b += (magRecord.MagField3) ? 4 : 0;
-                    b += (magRecord.MagField4) ? 8 : 0;
-                    b += (magRecord.MagField5) ? 16 : 0;
-                    b += (magRecord.MagField6) ? 32 : 0;
-                    b += (magRecord.MagField7) ? 64 : 0;
-                    b += (magRecord.MagField8) ? 128 : 0;
+                    magFieldsMask += (magRecord.MagField1) ? 1 : 0;
+                    magFieldsMask += (magRecord.MagField2) ? 2 : 0;
+                    magFieldsMask += (magRecord.MagField3) ? 4 : 0;
+                    magFieldsMask += (magRecord.MagField4) ? 8 : 0;
+                    magFieldsMask += (magRecord.MagField5) ? 16 : 0;
+                    magFieldsMask += (magRecord.MagField6) ? 32 : 0;
+                    magFieldsMask += (magRecord.MagField7) ? 64 : 0;
+                    magFieldsMask += (magRecord.MagField8) ? 128 : 0;
                 }
-                ConfigHW("142", b.ToString(), "U8", reader.AccessPointID, action, downloader);
+                ConfigHW("142", magFieldsMask.ToString(), "U8", reader.AccessPointID, action, downloader);
 
                 // magnetic card - character offset
                 ConfigHW("143", magRecord.Offset.ToString(), "U8", reader.AccessPointID, action, downloader);

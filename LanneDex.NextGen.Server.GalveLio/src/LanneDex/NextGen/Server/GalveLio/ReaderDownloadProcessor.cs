@@ -159,8 +159,8 @@ namespace LanneDex.NextGen.Server.GalveLio
                             {
                                 // The reader is read again from the cache when the timer fires, so
                                 // a reader disabled during the 3000 ms is not confirmed.
-                                var reader2 = CacheManager.Reader.Get(reader.GUID);
-                                if (reader2 != null && reader2.Enabled)
+                                var currentReader = CacheManager.Reader.Get(reader.GUID);
+                                if (currentReader != null && currentReader.Enabled)
                                 {
                                     JournalingFactory.SendJournal(
                                         JournalingFactory.ConfirmReaderAutoConfirm(reader), true);

@@ -102,9 +102,9 @@ namespace LanneDex.NextGen.Server.GalveLio
 
                 return true;
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                Loggers.SqlCE.Error(e1);
+                Loggers.SqlCE.Error(ex);
                 return false;
             }
         }

@@ -364,9 +364,9 @@ namespace LanneDex.NextGen.Server.GalveLio
                 ConnectionManager.HandleSqlCeException(ex);
                 return -1;
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                Loggers.SqlCE.Error(ex2);
+                Loggers.SqlCE.Error(ex);
                 return -1;
             }
         }

@@ -160,8 +160,8 @@ namespace LanneDex.NextGen.Server.GalveLio
             // The same clearance and schedule pair always yields the same identifier, so it can be
             // recomputed rather than stored; order matters, as swapping the GUIDs gives a
             // different one.
-            string text = string.Format("{0}+{1}", clearanceGuid, scheduleGuid);
-            byte[] rawText = System.Text.Encoding.ASCII.GetBytes(text);
+            string pairText = string.Format("{0}+{1}", clearanceGuid, scheduleGuid);
+            byte[] rawText = System.Text.Encoding.ASCII.GetBytes(pairText);
             // Uses the thread's shared hasher.
             byte[] rawHash = Sha256.ComputeHash(rawText);
 
