@@ -301,8 +301,8 @@ namespace BiometricLib
 				if (numFingers > 0)
 				{
 					SetLockPicture(imageList1.Images[0]);
-					string str = m_resources.GetString("hasPrints.Text");
-					SetStatusText(str, new Font("Arial", 10), Color.Red);
+					string status = m_resources.GetString("hasPrints.Text");
+					SetStatusText(status, new Font("Arial", 10), Color.Red);
 					SetEraseButtons(true);
 				}
 				else if (numFingers == 0)
@@ -372,8 +372,8 @@ namespace BiometricLib
 		{
 			int cardType = 0;
 			Cursor.Current = Cursors.WaitCursor;
-			string str = m_resources.GetString("presentCard.Text");
-			SetStatusText(str, new Font("Arial", 16), Color.Blue);
+			string status = m_resources.GetString("presentCard.Text");
+			SetStatusText(status, new Font("Arial", 16), Color.Blue);
 
 			// Polls 40 times at 250 ms, which is about 10 seconds, and blocks the calling thread
 			// meanwhile.
@@ -432,9 +432,9 @@ namespace BiometricLib
 			string[] templates = new string[3];
 
 			Cursor.Current = Cursors.WaitCursor;
-			string str = m_resources.GetString("readingCard.Text");
+			string status = m_resources.GetString("readingCard.Text");
 			SetStatusText(
-				str,
+				status,
 				new Font("Arial", 16),
 				Color.Blue
 				);
@@ -506,9 +506,9 @@ namespace BiometricLib
 		private bool ProgramCard()
 		{
 			Cursor.Current = Cursors.WaitCursor;
-			string str = m_resources.GetString("programming.Text");
+			string status = m_resources.GetString("programming.Text");
 			SetStatusText(
-				str,
+				status,
 				new Font("Arial", 16), 
 				Color.Blue
 				);
@@ -582,9 +582,9 @@ namespace BiometricLib
 				return false;
 			}
 
-			str = m_resources.GetString("programmed.Text");
+			status = m_resources.GetString("programmed.Text");
 			SetStatusText(
-				str,
+				status,
 				new Font("Arial", 16), 
 				Color.Blue
 				);
@@ -601,9 +601,9 @@ namespace BiometricLib
 		private bool FinalizeCard()
 		{
 			Cursor.Current = Cursors.WaitCursor;
-			string str = m_resources.GetString("finalizing.Text");
+			string status = m_resources.GetString("finalizing.Text");
 			SetStatusText(
-				str,
+				status,
 				new Font("Arial", 16), 
 				Color.Blue
 				);
@@ -647,9 +647,9 @@ namespace BiometricLib
 
 			SetLockPicture(imageList1.Images[0]);
 
-			str = m_resources.GetString("removeCard.Text");
+			status = m_resources.GetString("removeCard.Text");
 			SetStatusText(
-				str,
+				status,
 				new Font("Arial", 16), 
 				Color.Blue
 				);
@@ -660,25 +660,25 @@ namespace BiometricLib
 		////////////////////////////////////////////////////////////////////////
 		//  SetStatusText()
 		////////////////////////////////////////////////////////////////////////
-		private delegate void SetStatusTextCallback(string str, Font fnt, Color culer);
-		private void SetStatusText(string str, Font fnt, Color culer)
+		private delegate void SetStatusTextCallback(string status, Font font, Color color);
+		private void SetStatusText(string status, Font font, Color color)
 		{ 
 			// These helpers are called from the timer thread. Invoke runs the update on the UI
 			// thread and waits for it to finish.
 			if (statusText.InvokeRequired)
 			{
 				SetStatusTextCallback d = new SetStatusTextCallback(SetStatusText);
-				this.Invoke(d, new object[] { str, fnt, culer });
+				this.Invoke(d, new object[] { status, font, color });
 			}
 			else
 			{
 				// A null font keeps the current one.
-				if (fnt != null)
+				if (font != null)
 				{
-					statusText.Font = fnt;
+					statusText.Font = font;
 				}
-				statusText.ForeColor = culer;
-				statusText.Text = str;
+				statusText.ForeColor = color;
+				statusText.Text = status;
 				// Refresh repaints at once, because the caller may keep blocking the UI thread,
 				// for example during the polling in PresentCard when it is started from a button.
 				statusText.Refresh();
