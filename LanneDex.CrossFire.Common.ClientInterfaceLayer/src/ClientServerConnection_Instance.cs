@@ -56,7 +56,7 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
         {
             _ix = new InstanceContext(this.ClientConnectionManager);
             _primaryUri = primaryUri;
-            _currentUri = primaryUri; // DCR 72021 - initialse this to primary until we know for sure what we are connected to
+            _currentUri = primaryUri; // initialise this to primary until we know for sure what we are connected to
 
             IClientSession localClient = null;
             ServiceHost localSession = null;

@@ -6,7 +6,6 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
 	/// <summary>
 	/// Simple implementation of <see cref="IConnectionDetails"/>
 	/// </summary>
-	/// <remarks>FS 10.00.00.00 CR 2437</remarks>
 	public class ConnectionDetails : IConnectionDetails
 	{
 		#region IConnectionDetails members
@@ -104,7 +103,6 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
 		/// Optional tag to associate with the connection.  
 		/// This typically is used for Mobile connections.
 		/// </summary>
-		/// <remarks>FS 10.00.00.00 CR 2437</remarks>
 		public string MobileMachineName { get; set; }
 
 		/// <summary>

@@ -663,7 +663,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             protected internal set
             {
                 _changedProps = value;
-                // #C15896 Device Detail Page Staying in client when pressing Save after the record has been deleted
+                // Device Detail Page Staying in client when pressing Save after the record has been deleted
                 // If the value is unset fix the state - remove related test since this wasn't the root cause.
                 // the root cause is server side - AggregateCollection attempting to remove item twice.  Check for changed state occurs below.
                 if (value == null)
@@ -1656,7 +1656,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                                         }
                                         // #TRICKYTRICK - Set string to compensate for present case
                                         // where oldValue is not null or empty string.  Allows display 
-                                        // of changed empty string from null value. For example port//#C18068
+                                        // of changed empty string from null value. For example port
                                         else
                                         {
                                             oldValue = string.Empty;
@@ -1700,7 +1700,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                                         }
                                         // #TRICKYTRICK - Set string to compensate for present case
                                         // where oldValue is not null or empty string.  Allows display 
-                                        // of changed empty string from null value. For example port//#C18068
+                                        // of changed empty string from null value. For example port
                                         else
                                         {
                                             newValue = string.Empty;
@@ -1817,10 +1817,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 
                                     // int.MinValue counts as unset, while -1 through 65535 are
                                     // logged, so a port of -1 still appears.
-                                    if (((object)Property[key]).GetType() == typeof(string) && string.IsNullOrEmpty((string)objValue)) //self describing object case 10593 
+                                    if (((object)Property[key]).GetType() == typeof(string) && string.IsNullOrEmpty((string)objValue)) //self describing object 
                                         continue;
 
-                                    // #C18044 valid port numbers exist from -1 to 65535.  port number must exist in audit log.
+                                    // valid port numbers exist from -1 to 65535.  port number must exist in audit log.
                                     if (((object)Property[key]).GetType() == typeof(int) && (int)objValue == int.MinValue)
                                     {
                                         continue;
@@ -1915,10 +1915,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                                         continue;
                                 }
 
-                                if (((object)Property[key]).GetType() == typeof(string) && string.IsNullOrEmpty((string)objValue)) //self describing object case 10593 
+                                if (((object)Property[key]).GetType() == typeof(string) && string.IsNullOrEmpty((string)objValue)) //self describing object 
                                     continue;
 
-                                // #C18044 valid port numbers exist from -1 to 65535.  port number must exist in audit log.
+                                // valid port numbers exist from -1 to 65535.  port number must exist in audit log.
                                 if (((object)Property[key]).GetType() == typeof(int) && (int)objValue == int.MinValue)
                                 {
                                     continue;
@@ -2021,7 +2021,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                                     }
                                     // #TRICKYTRICK - Set string to compensate for present case
                                     // where oldValue is not null or empty string.  Allows display 
-                                    // of changed empty string from null value. For example port//#C18068
+                                    // of changed empty string from null value. For example port
                                     else
                                     {
                                         oldValue = string.Empty;
@@ -2062,7 +2062,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                                     }
                                     // #TRICKYTRICK - Set string to compensate for present case
                                     // where oldValue is not null or empty string.  Allows display 
-                                    // of changed empty string from null value. For example port//#C18068
+                                    // of changed empty string from null value. For example port
                                     else
                                     {
                                         newValue = string.Empty;
