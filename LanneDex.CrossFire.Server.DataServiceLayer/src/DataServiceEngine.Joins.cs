@@ -113,7 +113,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
             // Commands on one connection are serialized by locking the connection object, since
             // parallel parts of a query share it.
-            lock (ccm.Connection)  // #47263 HUGE
+            lock (ccm.Connection)
             {
                 tracecomplexinfo(command.CommandText);
                 command.ExecuteNonQuery();
@@ -234,7 +234,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             // and the insert would fail on the primary key.
             foreach (string pk in classinfo.PrimaryKeys)
             {
-                //#47260 must add all primary keys to the sort
+                // must add all primary keys to the sort
                 SortHelper.AddSort(sortColumns, pk, SortHelper.GetTableAlias(classinfo, pk), "");
             }
 
@@ -318,7 +318,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             command.CommandTimeout = timeout;
 
             int numRows = 0;
-            lock (ccm.Connection)  // #47263 HUGE
+            lock (ccm.Connection)
             {
                 tracecomplexinfo(command.CommandText);
                 numRows = command.ExecuteNonQuery();
@@ -329,7 +329,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if (pg.IntermediateNeedsCommit)
             {
                 command.CommandText = "commit";
-                lock (ccm.Connection)  // #47263 HUGE
+                lock (ccm.Connection)
                 {
                     tracecomplexinfo(command.CommandText);
                     command.ExecuteNonQuery();
@@ -374,7 +374,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
             command.CommandText = "Insert into " + tempTable + " " + command.CommandText;
             command.CommandTimeout = timeout;
-            lock (ccm.Connection)  // #47263 HUGE
+            lock (ccm.Connection)
             {
                 tracecomplexinfo(command.CommandText);
                 int rows = command.ExecuteNonQuery();
@@ -383,7 +383,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if (pg.IntermediateNeedsCommit)
             {
                 command.CommandText = "commit";
-                lock (ccm.Connection)  // #47263 HUGE
+                lock (ccm.Connection)
                 {
                     tracecomplexinfo(command.CommandText);
                     command.ExecuteNonQuery();
@@ -434,7 +434,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             }
             command.CommandText += string.Format("on {0} {1} ) as NegateJoin where NegateJoin.MightBeNull is null", string.Join(" AND ", joinClauses), jw);
             command.CommandTimeout = timeout;
-            lock (ccm.Connection)  // #47263 HUGE
+            lock (ccm.Connection)
             {
                 tracecomplexinfo(command.CommandText);
                 int rows = command.ExecuteNonQuery();
@@ -443,7 +443,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if (pg.IntermediateNeedsCommit)
             {
                 command.CommandText = "commit";
-                lock (ccm.Connection)  // #47263 HUGE
+                lock (ccm.Connection)
                 {
                     tracecomplexinfo(command.CommandText);
                     command.ExecuteNonQuery();
@@ -484,7 +484,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             }
 
             command.CommandTimeout = timeout;
-            lock (ccm.Connection)  // #47263 HUGE
+            lock (ccm.Connection)
             {
                 tracecomplexinfo(command.CommandText);
                 int rows = command.ExecuteNonQuery();
@@ -493,7 +493,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if (pg.IntermediateNeedsCommit)
             {
                 command.CommandText = "commit";
-                lock (ccm.Connection)  // #47263 HUGE
+                lock (ccm.Connection)
                 {
                     tracecomplexinfo(command.CommandText);
                     command.ExecuteNonQuery();
@@ -711,7 +711,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 command.CommandText = "Insert into " + newTable + " " + command.CommandText + " And ( " + isnull + " )";
 
                 command.CommandTimeout = timeout;
-                lock (ccm.Connection)  // #47263 HUGE
+                lock (ccm.Connection)
                 {
                     tracecomplexinfo(command.CommandText);
                     int rows = command.ExecuteNonQuery();
@@ -720,7 +720,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 if (pg.IntermediateNeedsCommit)
                 {
                     command.CommandText = "commit";
-                    lock (ccm.Connection)  // #47263 HUGE
+                    lock (ccm.Connection)
                     {
                         tracecomplexinfo(command.CommandText);
                         command.ExecuteNonQuery();

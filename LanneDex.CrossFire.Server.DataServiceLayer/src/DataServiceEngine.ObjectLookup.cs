@@ -319,7 +319,6 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     {
                         // Save off the cacheModifiedPropertyNames as this won't be set through the cast of the CoreDSO
                         // to the DataServiceObject and as a result the property is lost
-                        // Redmine#3014
                         SortedList cacheModifiedPropertyNames = dso.CachePropertyNamesToUpdate;
                         dso = objects[0].ToDataServiceObject();
                         // CachePropertyNamesToUpdate is carried over because it does not survive

@@ -146,7 +146,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 			"Server class for handling all persistence operations interacting with the database."
 		);
 		
-		//Issue 3483, easily turn on/off query tracing
+		//easily turn on/off query tracing
 		public static TraceSwitch PersistOperationTraceSwtich = new TraceSwitch(
 			"PersistentOperation",
 			"Switch for detailing persistent operations to the database.\n\nVerbose is the only valid setting for this switch."
@@ -861,9 +861,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 
 						// Attach the row to the table
 						try {
-							//$FIX (Fix #1006)
 							_dataTable.Rows.Add(DataRow);
-							//$End FIX (Fix #1006)
 						} catch(ArgumentException aE) {
 							ArgumentExceptionOccurred(aE);
 						}
