@@ -395,7 +395,7 @@ namespace BiometricLib
             ParamsDat paramclass = new ParamsDat();
             FingerprintInfo fpclass = new FingerprintInfo();
             CardFmtDat fmtclass;
-            string str;
+            string settingText;
             MiscRoutines misc = new MiscRoutines();
             string libName = "BiometricLib.Strings";
             System.Resources.ResourceManager res = misc.GetLanguageResource(libName);
@@ -411,16 +411,16 @@ namespace BiometricLib
             m_displayPrint = fpclass.displayPrint;
             m_centralStorage = fpclass.centralStorage;
             m_saveInReader = fpclass.saveInReader;
-            str = fpclass.baud;
+            settingText = fpclass.baud;
             // Only the exact localized bauto.Text string maps to 0. Any other text goes to
             // Convert.ToInt32 without a catch, so non-numeric text throws out of LoadValues.
-            if (str == res.GetString("bauto.Text"))
+            if (settingText == res.GetString("bauto.Text"))
             {
                 m_baud = 0;
             }
             else
             {
-                m_baud = Convert.ToInt32(str);
+                m_baud = Convert.ToInt32(settingText);
             }
             if (m_centralStorage)
             {
@@ -445,11 +445,11 @@ namespace BiometricLib
             // load up param class
             m_sitePassword = paramclass.siteCode;
             m_cardName = paramclass.user;
-            str = paramclass.cardNum;
+            settingText = paramclass.cardNum;
             // An empty or non-numeric card number falls back to 0 instead of failing.
             try
             {
-                m_cardNum = Convert.ToInt32(str);
+                m_cardNum = Convert.ToInt32(settingText);
             }
             catch
             {
