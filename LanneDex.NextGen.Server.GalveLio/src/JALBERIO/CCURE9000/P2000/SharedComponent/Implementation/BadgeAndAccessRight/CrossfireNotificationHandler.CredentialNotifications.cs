@@ -149,13 +149,13 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 					((BadgeInformation)oldCredentialObject).Updatebadge(updatedCredentialObject);
 					FutureActiveExpireTimeCacheHelper.RemoveValueFromActiveExpireCacheByObjectKey(oldCredentialObject.BadgeObjectKey);
 					BadgeAndAccessRightHelper.FillBadgeActiveExpireTimeList(oldCredentialObject.ActivationTime, oldCredentialObject.ExpirationTime, oldCredentialObject.BadgeObjectKey);
-					using (IEnumerator<IAccessRightInformation> enumerator2 = (from x in oldCredentialObject.Person.AccessRightsInformation.Cast<AccessRightInformation>().Select(new Func<AccessRightInformation, IAccessRightInformation>(BadgeAndAccessRightHelper.GetActiveAccessRightsInformation))
+					using (IEnumerator<IAccessRightInformation> activeRightEnumerator = (from x in oldCredentialObject.Person.AccessRightsInformation.Cast<AccessRightInformation>().Select(new Func<AccessRightInformation, IAccessRightInformation>(BadgeAndAccessRightHelper.GetActiveAccessRightsInformation))
 					where x != null
 					select x).ToList<IAccessRightInformation>().GetEnumerator())
 					{
-						while (enumerator2.MoveNext())
+						while (activeRightEnumerator.MoveNext())
 						{
-							IAccessRightInformation activeRight = enumerator2.Current;
+							IAccessRightInformation activeRight = activeRightEnumerator.Current;
 							bool isOnlyHolder = this._cacheRepository.GetBadgeDetailsByAccessRightObjectKey(activeRight.AccessRightObjectKey).Count<IBadgeInformation>() == 1;
 							if (isOnlyHolder)
 							{
