@@ -95,7 +95,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 action.DataObject = clearance;
                 AccessRightCreated(action, downloader);
             }
-            // FD-2545 For existing Authorizations, modify/update the access rights to ensure it's valid in TORLEVO panel. Since it's a download 
+            // For existing Authorizations, modify/update the access rights to ensure it's valid in TORLEVO panel. Since it's a download 
             // from host asking panel to replace existing authorization/access right, we can replace devices, schedule, user in one single command
             foreach (var clearance in remainClearanceGuids)
             {

@@ -12,7 +12,7 @@ namespace LanneDex.NextGen.Server.GalveLio
     /// </summary>
     class RemoteUnlockProcessor : LogCodeProcessor
     {
-        private const JournalLogStateCode RemoteUnlockJournalCode = (JournalLogStateCode)3342338;
+        private const JournalLogStateCode RemoteUnlockJournalCode = JournalLogStateCode.MomentaryUnlock;
 
         public RemoteUnlockProcessor(Guid dsrGuid)
             : base(dsrGuid)
