@@ -23,7 +23,6 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 		Imported,
 		/// <summary>
 		/// Edit made using the Operator screen for a generic Person with PersonType OPR
-		/// See RMF Issue 75276
 		/// </summary>
 		[EnumMember]
 		GenericPersonAsOperator,
