@@ -730,8 +730,7 @@ namespace TORLEVO.Enterprise.Common.Services
             ClientServerConnectedStatus connectedStatus;
             if (status == ApplicationServerStatus.Offline)
             {
-                // the connection manager's disconnected state is not exposed to the SDK
-                connectedStatus = (ClientServerConnectedStatus)(2);
+                connectedStatus = ClientServerConnectedStatus.Disconnected;
                 status = ApplicationServerStatus.Offline;
             }
             else
