@@ -88,17 +88,17 @@ namespace CCURE9000DataManagerPlugin
             /// </summary>
             private bool UpdateGenericCCURETable(Type tCCURE9000Type, string sXPETableName, BaseDataDelegateMapData mapDataFunction, BaseDataLookupTableDelegateMapData mapRelatedDataFunction, BaseDataLookupTableTwoResultsDelegateMapData mapDualDataFunction, DelegateRecordsUpdated updatedFunction, DelegateRecordDeleted deletedFunction, string sWhere, string[] aArgs, List<BaseData> lstUDFBadges, List<BaseData> lstUDFBadgesRemoved, ref List<BaseData> lstAllRecords)
     {
-      bool flag = true;
+      bool bSuccess = true;
       // Callers may pass a list that already holds records. New rows are appended to it, so
       // everything in it counts as still present when deletions are worked out.
       if (lstAllRecords == null)
         lstAllRecords = new List<BaseData>();
-      List<BaseData> baseDataList = new List<BaseData>();
+      List<BaseData> lstDeleted = new List<BaseData>();
       DbConnection dbConnection = null;
       DbTransaction dbTransaction = null;
       // Holds whether the server returned the full collection. Deletions are worked out only when
       // it is true, because a partial page would make missing rows look deleted.
-      bool flag1 = false;
+      bool bCompleteCollection = false;
       try
       {
         this.RaiseLoggedEvent("Starting " + sXPETableName + " Sync", LOG_TYPE.SYSTEM);
@@ -107,21 +107,21 @@ namespace CCURE9000DataManagerPlugin
         // on success, or a ServerResult carrying a fault.
         object objectValue = RuntimeHelpers.GetObjectValue(ClientServerConnection.Instance.FindCollection(tCCURE9000Type, sWhere, (object[]) aArgs));
         if (objectValue == null)
-          flag = false;
+          bSuccess = false;
         else if (objectValue is DataServiceCollection)
           dataServiceCollection = (IDataServiceCollection) objectValue;
         else if (objectValue is ServerResult)
         {
-          flag = false;
+          bSuccess = false;
           // The fault message is read through late binding, so a change to the member names shows
           // up only at runtime.
           this.RaiseLoggedEvent(Conversions.ToString(NewLateBinding.LateGet(NewLateBinding.LateGet(objectValue, (Type) null, "Fault", new object[0], (string[]) null, (Type[]) null, (bool[]) null), (Type) null, "Message", new object[0], (string[]) null, (Type[]) null, (bool[]) null)), LOG_TYPE.ERROR);
         }
-        if (flag)
+        if (bSuccess)
         {
           if ((object) dataServiceCollection != null)
           {
-            flag1 = dataServiceCollection.CompleteCollection;
+            bCompleteCollection = dataServiceCollection.CompleteCollection;
             // Only the lookup mappers need a local database connection. A transaction is opened
             // only when there are rows, so an empty result never opens a connection.
             if (mapRelatedDataFunction != null || mapDualDataFunction != null)
@@ -143,12 +143,12 @@ namespace CCURE9000DataManagerPlugin
               }
               else if (mapDualDataFunction != null)
               {
-                BaseData mapData1 = (BaseData) null;
+                BaseData secondMapData = (BaseData) null;
                 // The dual mapper can yield two records from one row. Each non-null result is kept
                 // separately.
-                mapDualDataFunction(row, dbConnection, dbTransaction, ref mapData, ref mapData1);
-                if (mapData1 != null)
-                  lstAllRecords.Add(mapData1);
+                mapDualDataFunction(row, dbConnection, dbTransaction, ref mapData, ref secondMapData);
+                if (secondMapData != null)
+                  lstAllRecords.Add(secondMapData);
               }
               else
                 mapData = mapDataFunction(row);
@@ -157,14 +157,14 @@ namespace CCURE9000DataManagerPlugin
             }
           }
           else
-            flag = false;
+            bSuccess = false;
         }
         // The transaction is committed only if the whole pass succeeded. When an exception is
         // thrown, the catch runs first; the finally block then closes the connection and drops any
         // pending transaction with it.
         if (dbTransaction != null)
         {
-          if (flag)
+          if (bSuccess)
             dbTransaction.Commit();
           else
             dbTransaction.Rollback();
@@ -175,7 +175,7 @@ namespace CCURE9000DataManagerPlugin
       {
         ProjectData.SetProjectError(ex);
         Exception exception = ex;
-        flag = false;
+        bSuccess = false;
         this.RaiseLoggedEvent("Error in UpdateGenericTable: \r\n" + modGeneral.GetExceptionText(exception), LOG_TYPE.ERROR);
         ProjectData.ClearProjectError();
       }
@@ -189,7 +189,7 @@ namespace CCURE9000DataManagerPlugin
           dbConnection = (DbConnection) null;
         }
       }
-      if (flag)
+      if (bSuccess)
       {
         // UDF badge records are merged into the badges set before deletions are worked out, so
         // they are not reported as removed.
@@ -201,29 +201,29 @@ namespace CCURE9000DataManagerPlugin
         // Deletions are worked out only for an unfiltered query or a "name LIKE" filter. A
         // narrower where clause, such as the per-clearance filters, would make every row outside
         // it look deleted.
-        if (flag1 && deletedFunction != null && (string.IsNullOrEmpty(sWhere) || sWhere.Contains("name LIKE")))
+        if (bCompleteCollection && deletedFunction != null && (string.IsNullOrEmpty(sWhere) || sWhere.Contains("name LIKE")))
         {
-          baseDataList = this.GetDeletedRecords(sXPETableName, lstAllRecords, true);
+          lstDeleted = this.GetDeletedRecords(sXPETableName, lstAllRecords, true);
           if (Operators.CompareString(sXPETableName, "badges", false) == 0)
           {
-            if (baseDataList == null)
-              baseDataList = new List<BaseData>();
+            if (lstDeleted == null)
+              lstDeleted = new List<BaseData>();
             // UDF badges that were removed are always reported as deletions, even when
             // GetDeletedRecords found none.
             if (lstUDFBadgesRemoved != null)
             {
               foreach (BaseData baseData in lstUDFBadgesRemoved)
-                baseDataList.Add(baseData);
+                lstDeleted.Add(baseData);
             }
           }
-          if (baseDataList.Count > 0)
-            deletedFunction(baseDataList);
+          if (lstDeleted.Count > 0)
+            deletedFunction(lstDeleted);
         }
         if (updatedFunction != null && lstAllRecords.Count > 0)
           updatedFunction(lstAllRecords);
       }
-      this.RaiseLoggedEvent("Finishing " + sXPETableName + " Sync. Success:" + Conversions.ToString(flag), LOG_TYPE.SYSTEM);
-      return flag;
+      this.RaiseLoggedEvent("Finishing " + sXPETableName + " Sync. Success:" + Conversions.ToString(bSuccess), LOG_TYPE.SYSTEM);
+      return bSuccess;
     }
 
     /// <summary>
@@ -233,9 +233,9 @@ namespace CCURE9000DataManagerPlugin
     /// </summary>
     private bool UpdateDoorData()
     {
-      bool flag = true;
-      List<BaseData> baseDataList1 = new List<BaseData>();
-      List<BaseData> baseDataList2 = new List<BaseData>();
+      bool bSuccess = true;
+      List<BaseData> lstDoors = new List<BaseData>();
+      List<BaseData> lstRemovedDoors = new List<BaseData>();
       DbConnection dbConnection = (DbConnection) null;
       try
       {
@@ -252,36 +252,36 @@ namespace CCURE9000DataManagerPlugin
           objectValue = RuntimeHelpers.GetObjectValue(ClientServerConnection.Instance.FindCollection(typeof (Door), (string) null, (object[]) null));
         if (objectValue is ServerResult)
         {
-          string str1 = "";
-          string str2 = "";
-          string str3 = "";
+          string sOperationResult = "";
+          string sException = "";
+          string sFault = "";
           ServerResult serverResult = (ServerResult) objectValue;
           if (serverResult.OperationResult != null)
-            str1 = serverResult.OperationResult.ToString();
+            sOperationResult = serverResult.OperationResult.ToString();
           if (serverResult.Exception != null)
           {
-            str2 = serverResult.Exception.Message;
+            sException = serverResult.Exception.Message;
             if (serverResult.Exception.InnerException != null)
-              str2 = str2 + "\r\nInner Exception: " + serverResult.Exception.InnerException.Message;
+              sException = sException + "\r\nInner Exception: " + serverResult.Exception.InnerException.Message;
           }
           if (serverResult.Fault != null)
           {
-            str3 = "Fault Message: " + serverResult.Fault.Message + "\r\n";
-            string str4 = str3 + "Fault Code" + Conversions.ToString(serverResult.Fault.FaultCode) + "\r\n";
-            string str5 = str4 + "Resource id" + serverResult.Fault.ResourceId + "\r\n";
+            sFault = "Fault Message: " + serverResult.Fault.Message + "\r\n";
+            string sFaultWithCode = sFault + "Fault Code" + Conversions.ToString(serverResult.Fault.FaultCode) + "\r\n";
+            string sFaultWithResource = sFaultWithCode + "Resource id" + serverResult.Fault.ResourceId + "\r\n";
             // All fault details are gathered into one log entry. A trailing ", " is left after the
             // last resource name.
             if (serverResult.Fault.ResourceFullNameForArgs != null && ((IEnumerable<string>) serverResult.Fault.ResourceFullNameForArgs).Count<string>() > 0)
             {
-              string str6 = str5 + "Resource Full Name for Args: ";
-              foreach (string str7 in serverResult.Fault.ResourceFullNameForArgs)
-                str6 = str6 + str7 + ", ";
-              str5 = str6 + "\r\n";
+              string sFaultWithNames = sFaultWithResource + "Resource Full Name for Args: ";
+              foreach (string sResourceName in serverResult.Fault.ResourceFullNameForArgs)
+                sFaultWithNames = sFaultWithNames + sResourceName + ", ";
+              sFaultWithResource = sFaultWithNames + "\r\n";
             }
-            str3 = str5;
+            sFault = sFaultWithResource;
           }
-          this.RaiseLoggedEvent("Door data returned Server Result. \r\n" + str1 + "\r\n" + str2 + "\r\n" + str3, LOG_TYPE.ERROR);
-          flag = false;
+          this.RaiseLoggedEvent("Door data returned Server Result. \r\n" + sOperationResult + "\r\n" + sException + "\r\n" + sFault, LOG_TYPE.ERROR);
+          bSuccess = false;
         }
         else
           dataServiceCollection = (IDataServiceCollection) objectValue;
@@ -299,37 +299,37 @@ namespace CCURE9000DataManagerPlugin
           {
             BaseData baseData = MapDoorData(row, dbConnection);
             if (baseData != null)
-              baseDataList1.Add(baseData);
+              lstDoors.Add(baseData);
           }
-          IDataServiceCollection dataServiceCollection1 = (IDataServiceCollection) null;
+          IDataServiceCollection doorAreaLinks = (IDataServiceCollection) null;
           // A failure to read area links is logged but does not fail the door sync. The doors are
           // still published, just without area data.
           try
           {
-            dataServiceCollection1 = (IDataServiceCollection) ClientServerConnection.Instance.FindCollection(typeof (DoorAreaLink), (string) null, (object[]) null);
+            doorAreaLinks = (IDataServiceCollection) ClientServerConnection.Instance.FindCollection(typeof (DoorAreaLink), (string) null, (object[]) null);
           }
           catch (Exception ex)
           {
             ProjectData.SetProjectError(ex);
             Exception exception = ex;
             this.RaiseLoggedEvent("Failed to get Door Area Link Data: " + exception.Message, LOG_TYPE.DATABASE);
-            dataServiceCollection1 = (IDataServiceCollection) null;
+            doorAreaLinks = (IDataServiceCollection) null;
             ProjectData.ClearProjectError();
           }
-          if (dataServiceCollection1 != null && dataServiceCollection1.DataTable.Rows.Count > 0)
+          if (doorAreaLinks != null && doorAreaLinks.DataTable.Rows.Count > 0)
           {
-            foreach (DataRow row in (InternalDataCollectionBase) dataServiceCollection1.DataTable.Rows)
-              MapDoorAreaData(row, dbConnection, ref baseDataList1);
+            foreach (DataRow row in (InternalDataCollectionBase) doorAreaLinks.DataTable.Rows)
+              MapDoorAreaData(row, dbConnection, ref lstDoors);
           }
         }
         else
-          flag = false;
+          bSuccess = false;
       }
       catch (Exception ex)
       {
         ProjectData.SetProjectError(ex);
         Exception exception = ex;
-        flag = false;
+        bSuccess = false;
         this.RaiseLoggedEvent("Error in UpdateDoorData: " + modGeneral.GetExceptionText(exception), LOG_TYPE.ERROR);
         ProjectData.ClearProjectError();
       }
@@ -345,15 +345,15 @@ namespace CCURE9000DataManagerPlugin
       }
       // Removals are worked out only after a successful pass. Updates run outside the try block,
       // so they still run after an exception, using whatever doors were mapped before the failure.
-      if (flag)
+      if (bSuccess)
       {
-        baseDataList2 = this.GetDeletedRecords("doors", baseDataList1, true);
-        if (baseDataList2.Count > 0)
-          this.RaiseDoorsRemoved(baseDataList2);
+        lstRemovedDoors = this.GetDeletedRecords("doors", lstDoors, true);
+        if (lstRemovedDoors.Count > 0)
+          this.RaiseDoorsRemoved(lstRemovedDoors);
       }
-      if (baseDataList1.Count > 0)
-        this.RaiseDoorsUpdated(baseDataList1);
-      return flag;
+      if (lstDoors.Count > 0)
+        this.RaiseDoorsUpdated(lstDoors);
+      return bSuccess;
     }
 
         // Do specific readers to anticipated node/clearance lookup since this doesn't have a direct join.
