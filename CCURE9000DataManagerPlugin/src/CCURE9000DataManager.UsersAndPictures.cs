@@ -32,8 +32,8 @@ namespace CCURE9000DataManagerPlugin
           ref List<BaseData> lstUDFBadges,
           ref List<BaseData> lstUDFBadgesRemoved)
         {
-            bool flag;
-            bool flag1 = true;
+            bool bResult;
+            bool bSuccess = true;
             // lstUDFBadges is replaced only when a UDF name is set. Without one, the caller's list
             // must not be null, because its Count is read after the paging loop.
             if (this.m_sAdditionalUDFForBadge != null)
@@ -48,7 +48,7 @@ namespace CCURE9000DataManagerPlugin
             // reported for removal.
             if (personnel_types_result == null)
             {
-                flag1 = false;
+                bSuccess = false;
             }
             else if (personnel_types_result is DataServiceCollection)
             {
@@ -56,12 +56,12 @@ namespace CCURE9000DataManagerPlugin
             }
             else if (personnel_types_result is ServerResult)
             {
-                flag1 = false;
+                bSuccess = false;
                 this.RaiseLoggedEvent(Conversions.ToString(NewLateBinding.LateGet(NewLateBinding.LateGet(personnel_types_result, (Type) null, "Fault", new object[0], (string[]) null, (Type[]) null, (bool[]) null), (Type) null, "Message", new object[0], (string[]) null, (Type[]) null, (bool[]) null)), Logging.LOG_TYPE.ERROR);
             }
             // Only personnel types flagged CanBeVisitor are kept, by ObjectID, so MapUserData can
             // tell visitor rows apart. A missing ObjectID adds -1.
-            if (flag1 && all_personnel_types != null)
+            if (bSuccess && all_personnel_types != null)
             {
                 foreach (DataRow row in (IEnumerable) all_personnel_types.DataTable.Rows)
                 {
@@ -77,16 +77,16 @@ namespace CCURE9000DataManagerPlugin
             List<BaseData> deletedUsers = new List<BaseData>();      // Users
             // Set to false when paging stops early. Removal of users then stays off, so people on
             // unread pages are not reported as gone.
-            bool flag2 = true;
+            bool bAllPagesRead = true;
             try
             {
-                string[] strArray1 = new[] { "ObjectID" };
+                string[] countColumns = new[] { "ObjectID" };
                 string sFilter = null;
                 if (this.m_bIgnoreDisabledPersonnel)
                     sFilter = "Disabled = 0";
 
                 // Count all users (without paging) MAPID: 1-INITIAL_USER_COUNT
-                CollectionCriteria countPersonnelCriteria = new CollectionCriteria(typeof(Personnel), sFilter, null, strArray1,
+                CollectionCriteria countPersonnelCriteria = new CollectionCriteria(typeof(Personnel), sFilter, null, countColumns,
                     CollectionOptions.GetCount);
 
                 // This count, taken with GetCount and the same filter as the pages, is the upper
@@ -102,14 +102,14 @@ namespace CCURE9000DataManagerPlugin
                 }
                 else if (personnel_counts is ServerResult)
                 {
-                    flag1 = false;
+                    bSuccess = false;
                     this.RaiseLoggedEvent(Conversions.ToString(NewLateBinding.LateGet(
                         NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(personnel_counts), null, "Fault", new object[0], null, null, null), null,
                         "Message", new object[0], null, null, null)), Logging.LOG_TYPE.ERROR);
                 }
                 else
                 {
-                    flag1 = false;
+                    bSuccess = false;
                     this.RaiseLoggedEvent("Error Retrieving Personnel Count", Logging.LOG_TYPE.ERROR);
                 }
 
@@ -126,7 +126,7 @@ namespace CCURE9000DataManagerPlugin
 
                 // The loop ends once FetchedRows reaches the count, a page comes back empty, or a
                 // fetch fails.
-                while (flag1 && FetchedRows < countOfPersonnel) {
+                while (bSuccess && FetchedRows < countOfPersonnel) {
                     if (this.m_bIgnoreDisabledPersonnel)
                         sFilter = "Disabled = 0";
                     else
@@ -139,10 +139,10 @@ namespace CCURE9000DataManagerPlugin
                     // This number is only the upper end shown in the progress message, capped at
                     // the total. For example, page size 50, 100 already fetched and a total of 120
                     // show "(120/120)".
-                    var num = checked(FetchedRows + Size);
-                    if (num > countOfPersonnel)
-                        num = countOfPersonnel;
-                    this.RaiseLoggedEvent("Retrieving Personnel by Page. (" + Conversions.ToString(num) + "/" + Conversions.ToString(countOfPersonnel) + ")", Logging.LOG_TYPE.MEDIUM_PRIORITY);
+                    var shownUpTo = checked(FetchedRows + Size);
+                    if (shownUpTo > countOfPersonnel)
+                        shownUpTo = countOfPersonnel;
+                    this.RaiseLoggedEvent("Retrieving Personnel by Page. (" + Conversions.ToString(shownUpTo) + "/" + Conversions.ToString(countOfPersonnel) + ")", Logging.LOG_TYPE.MEDIUM_PRIORITY);
 
                     // MAPID: 2-RETRIEVAL_HEARTBEAT
                     bool heartBeat = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.HeartBeat;
@@ -154,7 +154,7 @@ namespace CCURE9000DataManagerPlugin
                     {
                         ServerResult serverResult = (ServerResult)pagedPerson;
                         this.RaiseLoggedEvent(serverResult.Fault.Message, Logging.LOG_TYPE.ERROR);
-                        flag1 = false;
+                        bSuccess = false;
                     }
                     else
                     {
@@ -163,7 +163,7 @@ namespace CCURE9000DataManagerPlugin
                         if (((ICollection<DataServiceObject>)(IDataServiceCollection)pagedPerson).Count == 0)
                             break;
                     }
-                    if (flag1)
+                    if (bSuccess)
                     {
                         IDataServiceCollection dataServiceCollection = (IDataServiceCollection)pagedPerson;
                         // complete and total are read from the personnel types collection but not
@@ -304,16 +304,16 @@ namespace CCURE9000DataManagerPlugin
                                 }
                             }
                         }
-                        catch (Exception ex1)
+                        catch (Exception ex)
                         {
                             // A mapping failure stops the whole import and returns false. Batches
                             // already raised stay applied, and no removals are reported.
-                            ProjectData.SetProjectError(ex1);
-                            Exception ex2 = ex1;
-                            this.RaiseLoggedEvent(modGeneral.GetExceptionText(ex2, 25), Logging.LOG_TYPE.ERROR);
-                            flag = false;
+                            ProjectData.SetProjectError(ex);
+                            Exception exception = ex;
+                            this.RaiseLoggedEvent(modGeneral.GetExceptionText(exception, 25), Logging.LOG_TYPE.ERROR);
+                            bResult = false;
                             ProjectData.ClearProjectError();
-                            return flag;
+                            return bResult;
                         }
                     }
                     else
@@ -323,7 +323,7 @@ namespace CCURE9000DataManagerPlugin
                     {
                         if (FetchedRows < countOfPersonnel)
                         {
-                            flag2 = false;
+                            bAllPagesRead = false;
                             this.RaiseLoggedEvent("Error Updating All Users. Deleting Users Disabled", Logging.LOG_TYPE.ERROR);
                         }
                         break;
@@ -335,13 +335,13 @@ namespace CCURE9000DataManagerPlugin
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.RaiseLoggedEvent(modGeneral.GetExceptionText(ex2, 25), Logging.LOG_TYPE.ERROR);
-                flag = false;
+                Exception exception = ex;
+                this.RaiseLoggedEvent(modGeneral.GetExceptionText(exception, 25), Logging.LOG_TYPE.ERROR);
+                bResult = false;
                 ProjectData.ClearProjectError();
-                return flag;
+                return bResult;
             }
-            if (flag1)
+            if (bSuccess)
             {
                 try
                 {
@@ -367,14 +367,14 @@ namespace CCURE9000DataManagerPlugin
                 catch(Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    Exception ex2 = ex;
-                    this.RaiseLoggedEvent("Error Updating Company Mapping: " + modGeneral.GetExceptionText(ex2, 25), Logging.LOG_TYPE.ERROR);
+                    Exception exception = ex;
+                    this.RaiseLoggedEvent("Error Updating Company Mapping: " + modGeneral.GetExceptionText(exception, 25), Logging.LOG_TYPE.ERROR);
                     ProjectData.ClearProjectError();
                 }
             }
-            if (flag1)
+            if (bSuccess)
             {
-                if (flag2)
+                if (bAllPagesRead)
                 {
                     // Users whose ids were not seen in this run are reported as removed. This runs
                     // only when every fetch succeeded and paging finished.
@@ -383,8 +383,8 @@ namespace CCURE9000DataManagerPlugin
                         this.RaiseUsersRemoved(deletedUsers);
                 }
             }
-            flag = flag1;
-            return flag;
+            bResult = bSuccess;
+            return bResult;
         }
 
         /// <summary>
@@ -393,17 +393,17 @@ namespace CCURE9000DataManagerPlugin
         /// </summary>
         private bool UDFListContainsRecord(List<BaseData> lstUDFBadges, string sUserBadgeUDFID, ref BadgeData UDFBadge)
         {
-            bool flag = false;
+            bool bFound = false;
             foreach (BaseData udfBadge in lstUDFBadges)
             {
                 if (Operators.CompareString(udfBadge.external_id, sUserBadgeUDFID, false) == 0)
                 {
-                    flag = true;
+                    bFound = true;
                     UDFBadge = (BadgeData) udfBadge;
                     break;
                 }
             }
-            return flag;
+            return bFound;
         }
 
     }
