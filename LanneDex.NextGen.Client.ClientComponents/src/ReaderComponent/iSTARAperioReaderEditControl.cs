@@ -97,9 +97,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 			// The existing ActivateOutput constraint is removed first so the next line replaces it
 			// rather than adding a second one.
 			this._triggers.RemoveActionConstraint(typeof(ActivateOutput));
-			string arg = "GroupType = '" + typeof(Output).FullName + "' or ObjectID = 1665";
-			this._triggers.AddActionConstraint(typeof(ActivateOutput), true, string.Format("ControllerClassType = '{0}' AND OutputType = {1} AND Template = 0", this._thisCC8xReader.ControllerClassType.FullName, 5), new object[0], true, arg, new object[0], false, typeof(Output).FullName);
-			string arg2 = string.Concat(new string[]
+			string outputGroupFilter = "GroupType = '" + typeof(Output).FullName + "' or ObjectID = 1665";
+			this._triggers.AddActionConstraint(typeof(ActivateOutput), true, string.Format("ControllerClassType = '{0}' AND OutputType = {1} AND Template = 0", this._thisCC8xReader.ControllerClassType.FullName, 5), new object[0], true, outputGroupFilter, new object[0], false, typeof(Output).FullName);
+			string doorGroupFilter = string.Concat(new string[]
 			{
 				"GroupType = '",
 				typeof(iStarDoor).FullName,
@@ -108,7 +108,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 				"' or ObjectID = 1663"
 			});
 			// Door actions are limited to non-template iStarDoor or ApcDoor doors on the same
-			// controller class. arg2 sets the group filter for those doors.
+			// controller class. doorGroupFilter sets the group filter for those doors.
 			this._triggers.AddActionConstraint(typeof(LockDoor), true, string.Concat(new string[]
 			{
 				"ControllerClassType = '",
@@ -118,7 +118,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 				"' or ClassType = '",
 				typeof(ApcDoor).FullName,
 				"')"
-			}), new object[0], arg2, new object[0], true, typeof(Door).FullName);
+			}), new object[0], doorGroupFilter, new object[0], true, typeof(Door).FullName);
 			this._triggers.AddActionConstraint(typeof(UnLockDoor), true, string.Concat(new string[]
 			{
 				"ControllerClassType = '",
@@ -128,7 +128,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 				"' or ClassType = '",
 				typeof(ApcDoor).FullName,
 				"')"
-			}), new object[0], arg2, new object[0], true, typeof(Door).FullName);
+			}), new object[0], doorGroupFilter, new object[0], true, typeof(Door).FullName);
 			this._triggers.AddActionConstraint(typeof(SecureDoor), true, string.Concat(new string[]
 			{
 				"ControllerClassType = '",
@@ -138,7 +138,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 				"' or ClassType = '",
 				typeof(ApcDoor).FullName,
 				"')"
-			}), new object[0], arg2, new object[0], true, typeof(Door).FullName);
+			}), new object[0], doorGroupFilter, new object[0], true, typeof(Door).FullName);
 			this._triggers.AddActionConstraint(typeof(MomentaryUnLockDoor), true, string.Concat(new string[]
 			{
 				"ControllerClassType = '",
@@ -148,7 +148,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 				"' or ClassType = '",
 				typeof(ApcDoor).FullName,
 				"')"
-			}), new object[0], arg2, new object[0], true, typeof(Door).FullName);
+			}), new object[0], doorGroupFilter, new object[0], true, typeof(Door).FullName);
 			this._triggers.AddActionConstraint(typeof(ControlAccess), true, "ControllerClassType = '" + this._thisCC8xReader.ControllerClassType + "' AND Template = 0", new object[0], true);
 			this._triggers.AddActionConstraint(typeof(UncontrolAccess), true, "ControllerClassType = '" + this._thisCC8xReader.ControllerClassType + "' AND Template = 0", new object[0], true);
 			this._triggers.AddActionConstraint(typeof(EnablePin), true, string.Concat(new string[]
@@ -191,12 +191,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 		private void InitializeGeneralTab()
 		{
 			// Swaps the Device ID pair with the reader type pair on the General tab.
-			Point location = this.labelDeviceID.Location;
-			Point location2 = this.textBoxDeviceID.Location;
+			Point deviceIdLabelLocation = this.labelDeviceID.Location;
+			Point deviceIdBoxLocation = this.textBoxDeviceID.Location;
 			this.labelDeviceID.Location = this.labelReaderType.Location;
 			this.textBoxDeviceID.Location = this.comboBoxReaderType.Location;
-			this.labelReaderType.Location = location;
-			this.comboBoxReaderType.Location = location2;
+			this.labelReaderType.Location = deviceIdLabelLocation;
+			this.comboBoxReaderType.Location = deviceIdBoxLocation;
 			if (this._thisAperioReader.Enabled)
 			{
 				this.comboBoxReaderType.Enabled = false;
@@ -213,14 +213,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 			this.textBoxFWVersion.Visible = false;
 			// All four locations are read before any control moves. Tamper takes the hidden PIN
 			// slot, and low battery takes tamper's old slot.
-			Point location = this.labelPinRequired.Location;
-			Point location2 = this.textBoxPinRequiredStatus.Location;
-			Point location3 = this.labelTamper.Location;
-			Point location4 = this.textBoxTamperStatus.Location;
-			this.labelTamper.Location = location;
-			this.textBoxTamperStatus.Location = location2;
-			this.labelLowBattery.Location = location3;
-			this.textBoxLowBatteryStatus.Location = location4;
+			Point pinLabelLocation = this.labelPinRequired.Location;
+			Point pinBoxLocation = this.textBoxPinRequiredStatus.Location;
+			Point tamperLabelLocation = this.labelTamper.Location;
+			Point tamperBoxLocation = this.textBoxTamperStatus.Location;
+			this.labelTamper.Location = pinLabelLocation;
+			this.textBoxTamperStatus.Location = pinBoxLocation;
+			this.labelLowBattery.Location = tamperLabelLocation;
+			this.textBoxLowBatteryStatus.Location = tamperBoxLocation;
 		}
 
 		public override IDataServiceObject DataObject
