@@ -706,13 +706,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
                         clientComponent.DataObjects.Add(dataObject);
 
                         // Edit the object in the clientComponent
-                        ExecutorEventArgs e1 = new ExecutorEventArgs();
+                        ExecutorEventArgs editArgs = new ExecutorEventArgs();
                         // The edit form is modal and does not save on close, so the object stays
                         // with this board's save.
-                        e1.ModelessForm = false;
-                        e1.SaveObjectOnClose = false;
+                        editArgs.ModelessForm = false;
+                        editArgs.SaveObjectOnClose = false;
 
-                        object result = clientComponent.ExecuteVerb("LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor", e1);
+                        object result = clientComponent.ExecuteVerb("LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor", editArgs);
 
                         // On OK, the edited name is copied back to the row. Any other result,
                         // including null, removes New objects from the container.

@@ -357,8 +357,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
             if (controller != null)
             {
               controller.DownloadFirmware = DownloadFirmwareRequest.Cancel;
-              ServerResult res1 = ClientServerConnection.Instance.PersistObject(controller, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
-              HandleServerResult(res1, index);
+              ServerResult cancelResult = ClientServerConnection.Instance.PersistObject(controller, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
+              HandleServerResult(cancelResult, index);
 
               // Pause for a bit for the server action
               if ((index & 0x0f) == 0)
@@ -383,8 +383,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
           if (controller.DownloadFirmware == DownloadFirmwareRequest.Start)
           {
             controller.DownloadFirmware = DownloadFirmwareRequest.Cancel;
-            ServerResult res2 = ClientServerConnection.Instance.PersistObject(controller, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
-            HandleServerResult(res2, index);
+            ServerResult cancelPreviousResult = ClientServerConnection.Instance.PersistObject(controller, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
+            HandleServerResult(cancelPreviousResult, index);
           }
 
           // Update files
@@ -474,9 +474,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
       {
         if (result.Exception != null)
         {
-          Exception ex1 = new Exception(Properties.Resources.OperationFailure, result.Exception);
+          Exception failure = new Exception(Properties.Resources.OperationFailure, result.Exception);
 
-          _workerThread.ReportProgress(index, ex1);
+          _workerThread.ReportProgress(index, failure);
 
           if (_trace.TraceError)
           {

@@ -939,13 +939,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                                         }
                                     }
                                     component.DataObjects.Add(dobj);
-                                    ExecutorEventArgs e2 = new ExecutorEventArgs();
-                                    e2.ModelessForm = false;
-                                    e2.SaveObjectOnClose = false;
+                                    ExecutorEventArgs editArgs = new ExecutorEventArgs();
+                                    editArgs.ModelessForm = false;
+                                    editArgs.SaveObjectOnClose = false;
                                     // The result is cast directly, so a null return from
                                     // ExecuteVerb throws here. The board handler checks for null
                                     // first.
-                                    var result = (DialogResult)component.ExecuteVerb("LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor", e2);
+                                    var result = (DialogResult)component.ExecuteVerb("LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor", editArgs);
 
                                     if (result == DialogResult.OK)
                                     {
@@ -1274,10 +1274,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                                         }
                                     }
                                     component.DataObjects.Add(dobj);
-                                    ExecutorEventArgs e2 = new ExecutorEventArgs();
-                                    e2.ModelessForm = false;
-                                    e2.SaveObjectOnClose = false;
-                                    object result = component.ExecuteVerb("LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor", e2);
+                                    ExecutorEventArgs editArgs = new ExecutorEventArgs();
+                                    editArgs.ModelessForm = false;
+                                    editArgs.SaveObjectOnClose = false;
+                                    object result = component.ExecuteVerb("LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor", editArgs);
                                     if (result != null && (DialogResult)result == DialogResult.OK)
                                     {
                                         row.Cells[(int)SelectionColumnGridColType.Text].Value = dobj.Property["Name"].ToString();

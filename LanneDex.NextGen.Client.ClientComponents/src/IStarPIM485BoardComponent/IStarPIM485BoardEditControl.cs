@@ -371,17 +371,17 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarPIM485BoardComponent
 			// Maintenance Mode
 			#region Authorisation(OPERATE MODE)
 
-			IClientComponent componentClient1 = ClientComponentsManager.GetComponent(_boardObj.ClassType);
-			string componentType = componentClient1.GetType().ToString();
+			IClientComponent boardComponent = ClientComponentsManager.GetComponent(_boardObj.ClassType);
+			string componentType = boardComponent.GetType().ToString();
 
 			// authorized to do the maintenance mode
 			if (
-				ClientComponentsManager.TheCurrentOperator.CanDo(componentClient1.GetType().ToString(),
+				ClientComponentsManager.TheCurrentOperator.CanDo(boardComponent.GetType().ToString(),
 																 LanneDex.CrossFire.Client.ClientComponentsFramework.
 																 	 MaintenanceModeOnExecutor.MenuID,
 																 _boardObj.ObjectKey)
 				&&
-				ClientComponentsManager.TheCurrentOperator.CanDo(componentClient1.GetType().ToString(),
+				ClientComponentsManager.TheCurrentOperator.CanDo(boardComponent.GetType().ToString(),
 																 LanneDex.CrossFire.Client.ClientComponentsFramework.
 																 	 MaintenanceModeOffExecutor.MenuID,
 																 _boardObj.ObjectKey))

@@ -266,13 +266,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoard
                     {
                         // Each handler gets fresh arguments, so one handler's Cancel flag or error
                         // message cannot carry into the next handler's result.
-                        ValidateEventArgs e1 = new ValidateEventArgs(textBox.Text);
+                        ValidateEventArgs validateArgs = new ValidateEventArgs(textBox.Text);
 
                         // DynamicInvoke wraps any exception thrown by a handler in a
                         // TargetInvocationException.
-                        invocation.DynamicInvoke(this, e1);
+                        invocation.DynamicInvoke(this, validateArgs);
 
-                        if (e1.Cancel)
+                        if (validateArgs.Cancel)
                         {
                             validationFailed = true;
 
@@ -283,7 +283,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoard
                                 failureMessage.Append(", ");
                             }
 
-                            failureMessage.Append(e1.ErrorMessage);
+                            failureMessage.Append(validateArgs.ErrorMessage);
                         }
                     }
 
