@@ -89,7 +89,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
                 this.IStarComBoardBindingSource.DataSource = value;
                 _board = value as IiStarBoard;
 
-                // (355691) look at the parent (console) to set the limits on Readers, IN, and OUT
+                // Look at the parent (console) to set the limits on Readers, IN, and OUT
                 if (((IDataServiceObject)_board).Aggregate != null &&
                     ((IDataServiceObject)_board).Aggregate is IiStarUltraACMBoard)
                 {
@@ -315,9 +315,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
             {
                 selectionColumn = new SelectionColumn(SelectionColumnGridColType.ColumnTypeComboBox, Resources.Template, "", defaultLengths[(int)iStarComBoardEditControlGridColumnType.Template], DefaultImageColumnWidth);
                 selectionColumn.WhereClause = "ControllerClassType = ?";
-                object[] whereArgs2 = { typeof(iStarController).ToString() };
+                object[] templateWhereArgs = { typeof(iStarController).ToString() };
 
-                selectionColumn.WhereArgs = whereArgs2;
+                selectionColumn.WhereArgs = templateWhereArgs;
                 dataGridView.DisplayColumns.Add(selectionColumn);
             }
 
