@@ -703,9 +703,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
                 // the result false.
                 retVal = true;
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                LogException(e1);
+                LogException(ex);
             }
             return retVal;
         }
@@ -858,10 +858,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
                 // skipped only after a full save.
                 _saved = true;
             }
-            catch(Exception e1)
+            catch(Exception ex)
             {
                 // Any exception from validation or persistence is logged, and the form stays open.
-                LogException(e1);
+                LogException(ex);
                 return false;
             }
             return true;

@@ -1183,11 +1183,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
             {
                 this.formTabControl.SelectedTab = this.tabPageGeneral;
 
-                string s = String.Format(
+                string duplicateMessage = String.Format(
                     CultureInfo.CurrentCulture, 
                     Resources.DuplicateCommPortiSTAR);
 
-                this.ComponentErrorProvider.SetError(this.selectionControlCommPort, s);
+                this.ComponentErrorProvider.SetError(this.selectionControlCommPort, duplicateMessage);
                 args.CancelArgs.Cancel = true;
             }
             else

@@ -819,14 +819,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCBoardComponent
 
 		private void toolStripButtonSelectAll_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton b = (ToolStripButton)sender;
+			ToolStripButton clickedButton = (ToolStripButton)sender;
 
 			DataGridViewRowCollection rows;
-			if (b == toolStripButtonInputsSelectAll)
+			if (clickedButton == toolStripButtonInputsSelectAll)
 			{
 				rows = dataGridViewInputs.Rows;
 			}
-			else if (b == toolStripButtonOutputsSelectAll)
+			else if (clickedButton == toolStripButtonOutputsSelectAll)
 			{
 				rows = dataGridViewOutputs.Rows;
 			}
@@ -856,14 +856,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCBoardComponent
 
 		private void toolStripButtonDeselect_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton b = (ToolStripButton)sender;
+			ToolStripButton clickedButton = (ToolStripButton)sender;
 
 			DataGridViewRowCollection rows;
-			if (b == toolStripButtonInputsDeselect)
+			if (clickedButton == toolStripButtonInputsDeselect)
 			{
 				rows = dataGridViewInputs.Rows;
 			}
-			else if (b == toolStripButtonOutputsDeselect)
+			else if (clickedButton == toolStripButtonOutputsDeselect)
 			{
 				rows = dataGridViewOutputs.Rows;
 			}

@@ -85,40 +85,40 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
                 {
                     // Casting an int to an enum never throws, so an undefined value simply matches
                     // none of the branches.
-                    iStarInputMonitorState val = (iStarInputMonitorState)stateEnumValue;
+                    iStarInputMonitorState monitorState = (iStarInputMonitorState)stateEnumValue;
 
-                        if (val == iStarInputMonitorState.Active)
+                        if (monitorState == iStarInputMonitorState.Active)
                         {
                             return _imageInputActive;
                         }
 
-                        if (val == iStarInputMonitorState.ArmedEnabled)
+                        if (monitorState == iStarInputMonitorState.ArmedEnabled)
                         {
                             return _imageInputArmed1;
                         }
 
                     // AlarmArmedSysOut and Secure share the disarmed icon.
-                    if (val == iStarInputMonitorState.AlarmArmedSysOut)
+                    if (monitorState == iStarInputMonitorState.AlarmArmedSysOut)
                         {
                             return _imageInputDisarmed1;
                         }
 
-                        if (val == iStarInputMonitorState.DisarmedEnabled)
+                        if (monitorState == iStarInputMonitorState.DisarmedEnabled)
                         {
                             return _imageInputDisarmed1;
                         }
 
-                        if (val == iStarInputMonitorState.SupervisionError)
+                        if (monitorState == iStarInputMonitorState.SupervisionError)
                         {
                             return _imageInputSupervisionError1;
                         }
 
-                        if (val == iStarInputMonitorState.Unknown)
+                        if (monitorState == iStarInputMonitorState.Unknown)
                         {
                             return _imageInputOffline1;
                         }
 
-                        if (val == iStarInputMonitorState.UpdateDisabled)
+                        if (monitorState == iStarInputMonitorState.UpdateDisabled)
                         {
                             return _imageUpdateDisabled1;
                         }
@@ -131,8 +131,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
                 {
                     // The same number is tried again as a CommonImageState, but only if no iStar
                     // state matched. Other values fall through to null.
-                    CommonImageState val2 = (CommonImageState)stateEnumValue;
-                    switch (val2)
+                    CommonImageState commonState = (CommonImageState)stateEnumValue;
+                    switch (commonState)
                     {
                         case CommonImageState.Offline:
                             return _imageInputOffline1;

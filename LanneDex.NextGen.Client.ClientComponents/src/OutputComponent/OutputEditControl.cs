@@ -493,19 +493,19 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
 
 					if (_output.Owner != null)
 					{
-						string text = (string)_output.Owner.Property["Name"];
-						this.textBoxName.Text = text;
-						if (text.Length > 0)
+						string ownerName = (string)_output.Owner.Property["Name"];
+						this.textBoxName.Text = ownerName;
+						if (ownerName.Length > 0)
 						{
-							this.OutputToolTip.SetToolTip(textBoxName, text);
+							this.OutputToolTip.SetToolTip(textBoxName, ownerName);
 						}
 
 						// output may be an elevator feedback in the APC, set the
 						// parent elevator's enabled value
 						if (_output.Owner is LanneDex.NextGen.Common.SecurityObjects.Button)
 						{
-							LanneDex.NextGen.Common.SecurityObjects.Button b = _output.Owner as LanneDex.NextGen.Common.SecurityObjects.Button;
-							if (ClientServerConnection.Instance.FindObject(b.ElevatorKey, false) is IElevator elevator)
+							LanneDex.NextGen.Common.SecurityObjects.Button elevatorButton = _output.Owner as LanneDex.NextGen.Common.SecurityObjects.Button;
+							if (ClientServerConnection.Instance.FindObject(elevatorButton.ElevatorKey, false) is IElevator elevator)
 							{
 								_ownerIsEnabled = elevator.Enabled;
 							}
