@@ -263,8 +263,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                                     {
                                         string errorString = String.Format(Properties.Resources.BatchPrintFailed, personHolder.Name, credentialPrint.CardNumber);
                                         errorMessage = _errorDialog.AddError(errorString, null);
-                                        string errorMessage2 = serverResult.Fault.ToString();
-                                        errorMessage.Nodes.Add(errorMessage2);
+                                        string faultText = serverResult.Fault.ToString();
+                                        errorMessage.Nodes.Add(faultText);
                                     }
                                 }
                                 else

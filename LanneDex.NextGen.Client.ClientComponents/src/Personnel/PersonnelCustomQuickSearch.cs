@@ -470,14 +470,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             if (!string.IsNullOrWhiteSpace(txtText1.Text))
             {
                 Tuple<Type, string> tupleObject;
-                Type val;
+                Type fieldType;
                 tupleObject = validateFieldlabel(customFieldlabel1);
-                val = tupleObject.Item1;
+                fieldType = tupleObject.Item1;
                 // customFieldlabel1 is overwritten with the resolved name and kept for later
                 // searches, until a system-variable change resets it.
                 customFieldlabel1 = tupleObject.Item2;
 
-                if (val == (typeof(DateTime)))
+                if (fieldType == (typeof(DateTime)))
                 {
                     bool IsDateFormatCorrect = validateDateFormat(txtText1.Text);
                     if (!IsDateFormatCorrect)
@@ -502,7 +502,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     else
                     qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel1, QueryOperator.Equals, DateTime.Parse((txtText1.Text).ToString(), Thread.CurrentThread.CurrentCulture.DateTimeFormat)));
                 }
-                else if (val == (typeof(long)))
+                else if (fieldType == (typeof(long)))
                 {
                     // Non-numeric text such as "12a" throws FormatException out of this method. A
                     // value above long.MaxValue throws OverflowException.
@@ -523,12 +523,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             if (!string.IsNullOrWhiteSpace(txtInt1.Text))
             {
                 Tuple<Type, string> tupleObject;
-                Type val;
+                Type fieldType;
                 tupleObject = validateFieldlabel(customFieldlabel2);
-                val = tupleObject.Item1;
+                fieldType = tupleObject.Item1;
                 customFieldlabel2 = tupleObject.Item2;
 
-                if (val == (typeof(DateTime)))
+                if (fieldType == (typeof(DateTime)))
                 {
                     bool IsDateFormatCorrect = validateDateFormat(txtInt1.Text);
                     if (!IsDateFormatCorrect)
@@ -553,7 +553,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     else
                     qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel2, QueryOperator.Equals, DateTime.Parse((txtInt1.Text).ToString(), Thread.CurrentThread.CurrentCulture.DateTimeFormat)));
                 }
-                else if (val == (typeof(long)))
+                else if (fieldType == (typeof(long)))
                 {
                     qe.AppendCriteria(new CriteriaExpression(criteriaOp, typeof(Personnel), customFieldlabel2, QueryOperator.Equals, Convert.ToInt64(txtInt1.Text)));
                 }
@@ -622,13 +622,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         /// </summary>
         private Tuple<Type, string> validateFieldlabel(string customFieldlabel)
         {
-            Type val;
-            val = typeof(string);
+            Type fieldType;
+            fieldType = typeof(string);
             string testCustomFiledValue = customFieldlabel;
             if (testCustomFiledValue == Resources.Date1 || testCustomFiledValue == Resources.Date2
                 || testCustomFiledValue == Resources.Date3 || testCustomFiledValue == Resources.Date4)
             {
-                val = typeof(DateTime);
+                fieldType = typeof(DateTime);
             }
             // The Date check above is not chained to this one, so a Date name also reaches the
             // descriptor scan in the else branch. It keeps DateTime unless a UDF descriptor has
@@ -643,7 +643,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                || testCustomFiledValue == Resources.Int8
                || testCustomFiledValue == Resources.Int9)
             {
-                val = typeof(long);
+                fieldType = typeof(long);
             }
             else
             {
@@ -656,19 +656,19 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                         {
                             if (fieldDecription.FieldTypeName == "System.DateTime")
                             {
-                                val = typeof(DateTime);
+                                fieldType = typeof(DateTime);
                             }
                             else if ((fieldDecription.FieldTypeName == "System.Int") || (fieldDecription.FieldTypeName == "System.Int64") || (fieldDecription.FieldTypeName == "System.Int32"))
                             {
-                                val = typeof(long);
+                                fieldType = typeof(long);
                             }
                             else if (fieldDecription.FieldTypeName == "System.Decimal")
                             {
-                                val = typeof(decimal);
+                                fieldType = typeof(decimal);
                             }
                             else
                             {
-                                val = typeof(string);
+                                fieldType = typeof(string);
                             }
                             // The field name returned is the descriptor's own spelling, so a
                             // configured value that differs only in case is queried under the
@@ -683,7 +683,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     }
                 }
             }
-            return new Tuple<Type,string>(val,testCustomFiledValue);
+            return new Tuple<Type,string>(fieldType,testCustomFiledValue);
         }
         #endregion
 
@@ -1285,8 +1285,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     }
                     catch (Exception exp)
                     {
-                        string x = exp.Message;
-                        MessageBox.Show(x);
+                        string message = exp.Message;
+                        MessageBox.Show(message);
                     }
                 }
             }
@@ -1712,8 +1712,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     }
                     catch (Exception exp)
                     {
-                        string x = exp.Message;
-                        MessageBox.Show(x + Resources.IDScan_Error_UDFFieldMapping);
+                        string message = exp.Message;
+                        MessageBox.Show(message + Resources.IDScan_Error_UDFFieldMapping);
                     }
                 }
             }

@@ -244,7 +244,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                                 // DateTime.UtcNow stamp used on the update path.
                                 versionStamp = File.GetLastWriteTime(completeFileName).ToUniversalTime();
                                 newObject.LastModifiedTime = versionStamp;
-                                ServerResult result1 = ClientServerConnection.Instance.PersistObject(newObject, null);
+                                ServerResult resourcePersistResult = ClientServerConnection.Instance.PersistObject(newObject, null);
                             }
                         }
                         else
@@ -276,7 +276,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                             // Only HasPublished and HasSaved go to the server. Setting them to
                             // true and false makes OnLoad and the language handler show Save
                             // enabled and Publish disabled for this machine and language.
-                            ServerResult boolResult2 = ClientServerConnection.Instance.UpdateObject(
+                            ServerResult recordUpdateResult = ClientServerConnection.Instance.UpdateObject(
                                 trr.ObjectKey,
                                 new string[] { "HasPublished", "HasSaved" },
                                 new object[] { true, false });
@@ -290,7 +290,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                             newTrr.HasSaved = false;
                             newTrr.HasPublished = true;
                             newTrr.LastPullTime = v_LastPullTime;
-                            ServerResult boolResult3 = ClientServerConnection.Instance.PersistObject(newTrr, ClientComponentsManager.TheCurrentOperator);
+                            ServerResult recordPersistResult = ClientServerConnection.Instance.PersistObject(newTrr, ClientComponentsManager.TheCurrentOperator);
 
                             tsButtonPublish.Enabled = false;
                             tsButtonSave.Enabled = false;
@@ -332,8 +332,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 return string.Empty;
             }
 
-            System.Reflection.AssemblyName value1 = loadedAssembly.GetName();
-            string version = value1.Version.ToString();
+            System.Reflection.AssemblyName assemblyName = loadedAssembly.GetName();
+            string version = assemblyName.Version.ToString();
             return version;
         }
         /// <summary>
@@ -690,7 +690,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 {
                     trr.HasSaved = true;
                     // Only HasSaved is sent; HasPublished keeps its stored value.
-                    ServerResult boolResult1 = ClientServerConnection.Instance.UpdateObject(trr.ObjectKey, new string[] { "HasSaved" }, new object[] { true });
+                    ServerResult recordUpdateResult = ClientServerConnection.Instance.UpdateObject(trr.ObjectKey, new string[] { "HasSaved" }, new object[] { true });
                 }
                 else
                 {
@@ -703,7 +703,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     newTrr.FileName = _filename1;
                     newTrr.HasSaved = true;
                     // fine, kick it off...
-                    ServerResult boolResult2 = ClientServerConnection.Instance.PersistObject(newTrr, ClientComponentsManager.TheCurrentOperator);
+                    ServerResult recordPersistResult = ClientServerConnection.Instance.PersistObject(newTrr, ClientComponentsManager.TheCurrentOperator);
 
                     // Show that the operator did call a save....
                     _performedSave = true;
@@ -735,7 +735,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 if (trr != null)
                 {
                     trr.HasSaved = true;
-                    ServerResult boolResult1 = ClientServerConnection.Instance.UpdateObject(trr.ObjectKey, new string[] { "HasSaved" }, new object[] { true });
+                    ServerResult recordUpdateResult = ClientServerConnection.Instance.UpdateObject(trr.ObjectKey, new string[] { "HasSaved" }, new object[] { true });
                 }
                 else
                 {
@@ -748,7 +748,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     newTrr.FileName = _filename1;
                     newTrr.HasSaved = true;
                     // fine, kick it off...
-                    ServerResult boolResult2 = ClientServerConnection.Instance.PersistObject(newTrr, ClientComponentsManager.TheCurrentOperator);
+                    ServerResult recordPersistResult = ClientServerConnection.Instance.PersistObject(newTrr, ClientComponentsManager.TheCurrentOperator);
 
                     // Show that the operator did call a save....
                     _performedSave = true;

@@ -91,30 +91,30 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // whose field is not a property of the object is skipped.
             ProcessUnboundControls (dso, _bSaving);
 
-            foreach (Control control1 in groupBoxExtendedCard.Controls)
+            foreach (Control cardControl in groupBoxExtendedCard.Controls)
             {
-                var iCrossfireControl = control1 as ICrossfireUserControl;
+                var iCrossfireControl = cardControl as ICrossfireUserControl;
                 if (iCrossfireControl == null 
                     || iCrossfireControl.DataObject == _ourPersonnelObject) continue;
                 iCrossfireControl.DataObject = cardInList;
             }
-            foreach (Control control1 in groupBoxStandardCard.Controls)
+            foreach (Control cardControl in groupBoxStandardCard.Controls)
             {
-                var iCrossfireControl = control1 as ICrossfireUserControl;
+                var iCrossfireControl = cardControl as ICrossfireUserControl;
                 if (iCrossfireControl == null
                     || iCrossfireControl.DataObject == _ourPersonnelObject) continue;
                 iCrossfireControl.DataObject = cardInList;
             }
-            foreach (Control control1 in groupBoxCredentialStatus.Controls)
+            foreach (Control cardControl in groupBoxCredentialStatus.Controls)
             {
-                var iCrossfireControl = control1 as ICrossfireUserControl;
+                var iCrossfireControl = cardControl as ICrossfireUserControl;
                 if (iCrossfireControl == null
                     || iCrossfireControl.DataObject == _ourPersonnelObject) continue;
                 iCrossfireControl.DataObject = cardInList;
             }
-            foreach (Control control1 in groupBoxPINOnly.Controls)
+            foreach (Control cardControl in groupBoxPINOnly.Controls)
             {
-                var iCrossfireControl = control1 as ICrossfireUserControl;
+                var iCrossfireControl = cardControl as ICrossfireUserControl;
                 if (iCrossfireControl == null
                     || iCrossfireControl.DataObject == _ourPersonnelObject) continue;
                 iCrossfireControl.DataObject = cardInList;

@@ -380,8 +380,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 						chuidCount++;
 						if (chuidCount > 1)
 						{
-							string str1 = string.Format(System.Globalization.CultureInfo.CurrentCulture, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.DuplicateCHUID, objectId, chuid);
-							MessageBox.Show(str1, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+							string error = string.Format(System.Globalization.CultureInfo.CurrentCulture, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.DuplicateCHUID, objectId, chuid);
+							MessageBox.Show(error, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 							return false;
 						}
 					}
@@ -448,9 +448,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 				if (accessType == LanneDex.NextGen.Common.SecurityObjectDefinitions.PersonnelAccessTypes.PINOnly)
 				{
 					// Show error message informing that PIN-Only is already being used.
-					string str1 = string.Format(System.Globalization.CultureInfo.CurrentCulture, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.DuplicatePINOnly);
-					MessageBox.Show(str1, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-					PersonnelErrorProvider.SetError(textBoxCHUID, str1);
+					string error = string.Format(System.Globalization.CultureInfo.CurrentCulture, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.DuplicatePINOnly);
+					MessageBox.Show(error, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+					PersonnelErrorProvider.SetError(textBoxCHUID, error);
 				}
 				else
 				{

@@ -80,9 +80,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                         // limit, so a count equal to the limit still allows the pick.
                         if (numClearances > MAX_NUM_CUSTOM_CLEARANCE_PER_SERVER)
                         {
-                            string str = string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.MaxCustomClearPerServerReached, app.Name);
+                            string warning = string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.MaxCustomClearPerServerReached, app.Name);
 
-                            MessageBox.Show(str, Properties.Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show(warning, Properties.Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                             // Clearing both text and value undoes the pick; the early return also
                             // leaves the cell tag and the clearance unchanged.

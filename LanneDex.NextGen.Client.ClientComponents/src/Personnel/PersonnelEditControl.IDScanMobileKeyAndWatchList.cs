@@ -328,8 +328,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                 // Only this branch refreshes the portrait box. When the grid was empty, the
                 // picture shown is left as it was.
-                System.Drawing.Image image1 = GetImageFromObject(Images);
-                pBoxImageTabPortrait.Image = image1;
+                System.Drawing.Image portraitImage = GetImageFromObject(Images);
+                pBoxImageTabPortrait.Image = portraitImage;
                 _countImages++;
                 UpdateImageTabButtons();
                 UpdateSelectImageComboBox();

@@ -460,41 +460,41 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         {
             _traceSwitch.Level = TraceLevel.Info;
 
-            string tstr = string.Format(" Saving begin for person : {0}", _ourPersonnelObject.Name);
-            XFTrace(TraceLevel.Info, tstr);
+            string personLine = string.Format(" Saving begin for person : {0}", _ourPersonnelObject.Name);
+            XFTrace(TraceLevel.Info, personLine);
 
-            foreach (object obj in _ourPersonnelObject.Container)
+            foreach (object item in _ourPersonnelObject.Container)
             {
                 // This placeholder is kept for items that are neither a clearance pair, a
                 // credential nor an image.
-                string str = "UFO";
+                string itemLine = "UFO";
 
-                if (obj is PersonnelClearancePairTimed)
+                if (item is PersonnelClearancePairTimed)
                 {
-                    PersonnelClearancePairTimed pctobj = (PersonnelClearancePairTimed)obj;
-                    str = string.Format("  ---saving :: clearPair   ({0})",
-                                        pctobj.ClearanceID.ToString());
+                    PersonnelClearancePairTimed clearancePair = (PersonnelClearancePairTimed)item;
+                    itemLine = string.Format("  ---saving :: clearPair   ({0})",
+                                        clearancePair.ClearanceID.ToString());
                 }
 
-                if (obj is Credential)
+                if (item is Credential)
                 {
-                    Credential ctob = (Credential)obj;
-                    str = string.Format("  ---saving :: card   ({0})",
-                                        ctob.CardNumber.ToString());
+                    Credential card = (Credential)item;
+                    itemLine = string.Format("  ---saving :: card   ({0})",
+                                        card.CardNumber.ToString());
                 }
 
-                if (obj is Images)
+                if (item is Images)
                 {
-                    Images ionj = (Images)obj;
-                    str = string.Format("  ---saving :: image   ({0})",
-                                        ionj.Name);
+                    Images image = (Images)item;
+                    itemLine = string.Format("  ---saving :: image   ({0})",
+                                        image.Name);
                 }
 
-                XFTrace(TraceLevel.Info, str);
+                XFTrace(TraceLevel.Info, itemLine);
             }
 
-            tstr = string.Format(" Saving END for person : {0}", _ourPersonnelObject.Name);
-            XFTrace(TraceLevel.Info, tstr);
+            personLine = string.Format(" Saving END for person : {0}", _ourPersonnelObject.Name);
+            XFTrace(TraceLevel.Info, personLine);
         }
 
         /// <summary>

@@ -818,8 +818,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 {
                     if (LanneDex.CrossFire.Client.Core.ClientUtilities.IsFormChanged(this))
                     {
-                        DialogResult result1 = MessageBox.Show(Properties.Resources.DoYouWantToSaveChanges, Properties.Resources.Warning, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-                        if (result1 == DialogResult.OK)
+                        DialogResult saveAnswer = MessageBox.Show(Properties.Resources.DoYouWantToSaveChanges, Properties.Resources.Warning, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                        if (saveAnswer == DialogResult.OK)
                         {
                             // The selections are recorded before saving, because persisting the
                             // form rebuilds the grids. They are restored once the save succeeds.
