@@ -162,7 +162,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
          DateTime start = DateTime.Now;       // for counting elapsed time
          try
          {
-            int temp =  0;
+            int cardFieldValue =  0;
 
             System.Diagnostics.Trace.WriteLine(string.Format("Start: {0}", start));
             // Runs Int1 times, numbering people from Int2 upward: Int1 = 5 and Int2 = 1000 give
@@ -189,9 +189,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                   // distinct address.
                   ourPersonnelObject.EmailAddress     = string.Format ( "{0}_{1}@testemail.com", ourPersonnelObject.FirstName, ourPersonnelObject.LastName );
                   ourPersonnelObject.RegisterWithCloud = _ourPersonnelObject.RegisterWithCloud;
-                  // MR-2339: Copying this property to the new personnel
+                  // Copying this property to the new personnel
                   ourPersonnelObject.EnableForBLE     = _ourPersonnelObject.EnableForBLE;
-                  // MR-2339: Copying this property to the new personnel
+                  // Copying this property to the new personnel
                   ourPersonnelObject.EnableMobileAlert  = _ourPersonnelObject.EnableMobileAlert;
 
                   // Spreads the copies over personnel types by person number: remainder 0 gives
@@ -201,7 +201,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                   {
                      case 0:
                      {
-                        temp = personNumber;
+                        cardFieldValue = personNumber;
                         ourPersonnelObject.PersonnelTypeID    = 1;
                         break;
                      }
@@ -230,15 +230,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                         // Keeps the derived card fields under 999: person 1500 gives 501, and
                         // CardInt1 then holds 250.
-                        temp                                   = (personNumber % 999);
+                        cardFieldValue                                   = (personNumber % 999);
 
                         credential.FacilityCode                = 0;
                         credential.IssueCode                   = 0;
-                        credential.CardInt1                    = temp;
-                        credential.CardInt1                    = (temp / 2);
-                        credential.SystemCode                  = temp;
+                        credential.CardInt1                    = cardFieldValue;
+                        credential.CardInt1                    = (cardFieldValue / 2);
+                        credential.SystemCode                  = cardFieldValue;
                         credential.AccessType                  = default(PersonnelAccessTypes);
-                        credential.AgencyCode                  = temp;
+                        credential.AgencyCode                  = cardFieldValue;
                         // Issue and series cycle 0 to 8, so person 1000 gets 1 for both.
                         credential.CredentialIssue             = (personNumber % 9);
                         credential.CredentialSeries            = (personNumber % 9);
@@ -645,7 +645,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                                                sNoteText, 
                                                true);
 
-               //  Keep track of the loaded clearances - MR-1586
+               //  Keep track of the loaded clearances
                _countClearances++;
             }
          }

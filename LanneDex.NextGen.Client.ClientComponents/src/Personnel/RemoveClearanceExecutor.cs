@@ -215,7 +215,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                                     }
                                 }
-                                //64816
                                 //Do Persist Only if changes
                                 if (changes)
                                 {
@@ -763,10 +762,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     // person without a server call for each one.
                     CollectionCriteria co = new CollectionCriteria(typeof(Area).FullName, null, null);
                     co.Properties = new string[] { "ObjectID", "Name" };
-                    DataServiceCollection dc2 = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(co) as DataServiceCollection;
-                    if (dc2 != null)
+                    DataServiceCollection areaCollection = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(co) as DataServiceCollection;
+                    if (areaCollection != null)
                     {
-                        foreach (DataRow row in dc2.DataTable.Rows)
+                        foreach (DataRow row in areaCollection.DataTable.Rows)
                         {
                             if (row != null)
                             {
@@ -778,7 +777,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                                 }
                             }
                         }
-                        dc2.Dispose();
+                        areaCollection.Dispose();
                     }
 
                     // Reads each person's current AreaID before the bulk update clears it. After
@@ -790,10 +789,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     CollectionCriteria cc = new CollectionCriteria(typeof(LanneDex.NextGen.Common.SecurityObjects.Personnel).FullName, null, null);
                     cc.InStatementInfo = isi;
                     cc.Properties = new string[] { "ObjectID", "AreaID" };
-                    DataServiceCollection dc1 = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(cc) as DataServiceCollection;
-                    if (dc1 != null)
+                    DataServiceCollection personAreaCollection = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(cc) as DataServiceCollection;
+                    if (personAreaCollection != null)
                     {
-                        foreach (DataRow row in dc1.DataTable.Rows)
+                        foreach (DataRow row in personAreaCollection.DataTable.Rows)
                         {
                             // A person with no area has DBNull and is skipped. Only the first row
                             // for each person ID is kept.
@@ -808,7 +807,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                                 }
                             }
                         }
-                        dc1.Dispose();
+                        personAreaCollection.Dispose();
                     }
 
                     // At most 1000 people are sent in a single bulk update. More than that is
@@ -921,7 +920,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 // The local time and its UTC form are both taken from the same instant, so the two
                 // stay consistent.
                 journaling.MessageUTC = removalTime.ToUniversalTime();
-                //64781
                 journaling.PrimaryObjectKey = personKey;
                 journaling.PrimaryObjectName = personName;
                 journaling.SecondaryObjectKey = currentOperator.ObjectKey;
