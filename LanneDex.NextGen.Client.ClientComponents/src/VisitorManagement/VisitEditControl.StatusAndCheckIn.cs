@@ -405,7 +405,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
         /// </summary>
         private int HowManyCheckedInVisitorsNotCheckedOut()
         {
-            int num = 0;
+            int stillInCount = 0;
             foreach (DataGridViewRow row in dgvStatusVisitors.Rows)
             {
                 // The cast requires column 4 to hold a bool in every row.
@@ -416,26 +416,26 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
                 {
                     if (row.Cells[2].Value != null && (LanneDex.CrossFire.Common.Core.TypeHandler.ParsePrimitiveType<DateTime>(row.Cells[2].Value)) == VisitorUtilities.nullVisitDate)
                     {
-                        num++;
+                        stillInCount++;
                     }
                 }
             }
              
-            return num;
+            return stillInCount;
         }
         private int HowManyVisitorsNotCheckedIn()
         {
-            int num = 0;
+            int notCheckedInCount = 0;
             foreach (DataGridViewRow row in dgvStatusVisitors.Rows)
             {    
                 // A row counts as not checked in solely by its checkbox in column 4.
                 bool isChecked = (bool)row.Cells[4].Value;
                 if (!isChecked) // if not checked, is not checked in yet
                 {
-                    num++;
+                    notCheckedInCount++;
                 }
             }
-            return num;
+            return notCheckedInCount;
         }
 
         /// <summary>

@@ -780,12 +780,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
         {
             // The property value is compared as an int against the enum values. A value that
             // cannot be converted throws here, before the property name is checked.
-            int val = Convert.ToInt32(e.PropertyValue);
+            int propertyValue = Convert.ToInt32(e.PropertyValue);
             if (e.PropertyName.Equals("ViolationStateStatus"))
             {
                 // Only the Violation and Ready values change the constraint. Any other violation
                 // value keeps the one already set.
-                if (val == (int)ViolationStateStatus.Violated)
+                if (propertyValue == (int)ViolationStateStatus.Violated)
                 {
                     // All event types are allowed because host to panel may be wanted.
                     MakeHostOrPanelEventConstraint();
@@ -793,7 +793,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                 }
 
                 // Some violation state changes (From => To) work at the panel yet do not result in an alarm which one might want as global input, but not local output.
-                if (val == (int)ViolationStateStatus.NotViolated)
+                if (propertyValue == (int)ViolationStateStatus.NotViolated)
                 {
                     MakeHostEventConstraint();
                     return;
@@ -803,7 +803,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             {
                 if (e.PropertyName.Equals("ReadyToArmStatus"))
                 {
-                    switch (val)
+                    switch (propertyValue)
                     {
                         case (int)ReadyToArmStateStatus.NotReadyToArm:
                             {
@@ -830,7 +830,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                     {
                         // Only the Arm and Disarm values widen the constraint. Other mode values
                         // leave it as it is.
-                        if ((val == (int)ModeStatus.Armed) || (val == (int)ModeStatus.Disarmed))
+                        if ((propertyValue == (int)ModeStatus.Armed) || (propertyValue == (int)ModeStatus.Disarmed))
                         {
                             // All event types are allowed because host to panel may be wanted.
                             MakeHostOrPanelEventConstraint();
@@ -842,7 +842,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         if (e.PropertyName.Equals("ArmCheckStatus"))
                         {
                             // Only a Failed arm check re-applies the controller constraint.
-                            if (val == (int)ArmCheckStatusValues.Failed)
+                            if (propertyValue == (int)ArmCheckStatusValues.Failed)
                             {
                                 MakeArmCheckStatusConstraint();
                                 return;
