@@ -388,7 +388,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
             dataGridViewBoards.DisplayColumns.Add(sc);
             sc = new SelectionColumn(SelectionColumnGridColType.Configured, Properties.Resources.Configured, String.Empty, 4, 20);
             dataGridViewBoards.DisplayColumns.Add(sc);
-            sc = new SelectionColumn((SelectionColumnGridColType)3, Properties.Resources.Name, "Name", 12, 20);
+            sc = new SelectionColumn(SelectionColumnGridColType.Object, Properties.Resources.Name, "Name", 12, 20);
             dataGridViewBoards.DisplayColumns.Add(sc);
 
             // Make grid big enough for the rows and resize the group box.

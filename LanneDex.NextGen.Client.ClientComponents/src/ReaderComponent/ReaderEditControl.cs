@@ -749,56 +749,56 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                                 switch (input.SlotIndex)
                                 {
                                     case -1:
-                                        input.InputType = (InputTypes)4;
+                                        input.InputType = InputTypes.Tamper;
                                         break;
                                     case -4:
-                                        input.InputType = (InputTypes)5;
+                                        input.InputType = InputTypes.CommFail;
                                         break;
                                     case -10:
-                                        input.InputType = (InputTypes)6;
+                                        input.InputType = InputTypes.General;
                                         break;
                                     case -11:
-                                        input.InputType = (InputTypes)6;
+                                        input.InputType = InputTypes.General;
                                         break;
                                     case -12:
-                                        input.InputType = (InputTypes)18;
+                                        input.InputType = InputTypes.SchlageWirelessTamper;
                                         break;
                                     case -13:
-                                        input.InputType = (InputTypes)19;
+                                        input.InputType = InputTypes.SchlageWirelessCommFail;
                                         break;
                                     case -14:
-                                        input.InputType = (InputTypes)20;
+                                        input.InputType = InputTypes.SchlageWirelessMotorStall;
                                         break;
                                     case -15:
-                                        input.InputType = (InputTypes)21;
+                                        input.InputType = InputTypes.SchlageWirelessLowBattery;
                                         break;
                                     case -16:
                                     case -17:
-                                        input.InputType = (InputTypes)6;
+                                        input.InputType = InputTypes.General;
                                         break;
                                     case -28:
-                                        input.InputType = (InputTypes)4;
+                                        input.InputType = InputTypes.Tamper;
                                         break;
                                     case -29:
-                                        input.InputType = (InputTypes)1;
+                                        input.InputType = InputTypes.DoorSwitch;
                                         break;
                                     case -30:
-                                        input.InputType = (InputTypes)9;
+                                        input.InputType = InputTypes.RequestToExit;
                                         break;
                                     case -32:
-                                        input.InputType = (InputTypes)34;
+                                        input.InputType = InputTypes.AperioLockStateLocked;
                                         break;
                                     case -34:
-                                        input.InputType = (InputTypes)7;
+                                        input.InputType = InputTypes.BatteryLow;
                                         break;
                                     case -35:
-                                        input.InputType = (InputTypes)5;
+                                        input.InputType = InputTypes.CommFail;
                                         break;
                                     case -36:
-                                        input.InputType = (InputTypes)35;
+                                        input.InputType = InputTypes.AperioLockStateJammed;
                                         break;
                                     default:
-                                        input.InputType = (InputTypes)6;
+                                        input.InputType = InputTypes.General;
                                         break;
                                 }
                             }
