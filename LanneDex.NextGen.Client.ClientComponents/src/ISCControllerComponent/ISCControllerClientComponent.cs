@@ -65,7 +65,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
             // If the images are not default images, the the following line returns the correct image based on the input state 
             if (!defaults)
             {
-                // Code added in DCOFFX-1361
                 // DataObjects.Count is greater than 1 when the Controller node is highlighted (layout tab is shown) while
                 // taking action on one or more nodes.
                 if (DataObjects.Count == 1)
@@ -150,7 +149,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
                     // CommonImageState.Offline (-1) and the undefined value (-2) both show the
                     // offline image, so a node with no known state appears offline and not blank.
                     CommonImageState commonImageState = (CommonImageState)stateEnumValue;
-                    // NGP-DCOFFX-1774
                     if( commonImageState == CommonImageState.Offline)
                     {
                         return _imagePanelOffline1;
@@ -216,7 +214,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
         /// Context-menu action that runs the controller configuration download. Its constructor
         /// passes true to the base, while the two personnel and full downloads pass false.
         /// </summary>
-        public class ControllerConfigurationDownload : ManualActionExecutor // NODEOFFX-667
+        public class ControllerConfigurationDownload : ManualActionExecutor
         {
             public ControllerConfigurationDownload()
                 : base(Properties.Resources.ControllerConfigurationDownload, null, new LanneDex.NextGen.Common.Actions.ControllerConfigurationDownload(), true) { }
@@ -271,7 +269,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
         /// Context-menu action that runs a full personnel download. It uses the same visibility
         /// rule as the configuration download.
         /// </summary>
-        public class FullPersonnelDownload : ManualActionExecutor // NODEOFFX-713
+        public class FullPersonnelDownload : ManualActionExecutor
         {
             public FullPersonnelDownload()
                 : base(Properties.Resources.FullPersonnelDownload, null, new LanneDex.NextGen.Common.Actions.FullPersonnelDownload(), false)
@@ -324,7 +322,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
         /// Context-menu action that runs a full download. The visibility check is the same as in
         /// the other two actions.
         /// </summary>
-        public class FullDownload : ManualActionExecutor // NODEOFFX-730
+        public class FullDownload : ManualActionExecutor
         {
             public FullDownload()
                 : base(Properties.Resources.FullDownload, null, new LanneDex.NextGen.Common.Actions.FullDownload(), false)

@@ -139,7 +139,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 							{
 								var browser = new WebBrowser();
 								browser.Dock = DockStyle.Fill;
-								if (addr.AddressFamily == AddressFamily.InterNetworkV6  && !ipString.Contains('[')) //PA-2919 IpAddress doesnt contain "[]" that leads to Hyperlink to launch iStarController diagnostics browsing != working.
+								if (addr.AddressFamily == AddressFamily.InterNetworkV6  && !ipString.Contains('[')) // IpAddress doesnt contain "[]" that leads to Hyperlink to launch iStarController diagnostics browsing != working.
 								{
 									browser.Url = new Uri(string.Format(CultureInfo.InvariantCulture, "http://[{0}]{1}", ipString, httpsport));
 								}
@@ -167,7 +167,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 							else
 							{
 								string url = "";
-								if (addr.AddressFamily == AddressFamily.InterNetworkV6  && !ipString.Contains('[')) //PA-2919 IpAddress doesnt contain "[]" that leads to Hyperlink to launch iStarController diagnostics browsing != working.
+								if (addr.AddressFamily == AddressFamily.InterNetworkV6  && !ipString.Contains('[')) // IpAddress doesnt contain "[]" that leads to Hyperlink to launch iStarController diagnostics browsing != working.
 								{
 									url = string.Format(CultureInfo.InvariantCulture, "https://[{0}]{1}", ipString, httpsport);
 								}

@@ -149,7 +149,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 
 				// The handler fires while the items are still being cleared and refilled. With no
 				// items, SelectedIndex would not index into Items, so it returns early.
-				if (cbox.Items.Count <= 0) //BUHG19048
+				if (cbox.Items.Count <= 0)
 				{
 					return;
 				}

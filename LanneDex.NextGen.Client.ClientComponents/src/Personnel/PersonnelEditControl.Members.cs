@@ -370,7 +370,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         // Only one door or elevator is picked per add, and the search is not limited by partition.
         objSelectCtrl.GlobalOnlyOverride = true;
 
-        // Case 811072 - display Doors by default.
+        // Display Doors by default.
         objSelectCtrl.SelectedType = typeof(SecurityObjects.Door);
 
         // Only allow doors and elevators.

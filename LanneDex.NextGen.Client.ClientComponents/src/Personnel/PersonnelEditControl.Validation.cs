@@ -128,7 +128,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
                     PersonnelAccessTypes oldAccessType = returnedCredential.AccessType;
                     returnedCredential.AccessType = selAccessType;
 
-                    // ES-2830, Show grace/expiration period widgets when credential is PIN Only
+                    // Show grace/expiration period widgets when credential is PIN Only
                     if (selAccessType == PersonnelAccessTypes.PINOnly) {
                         // The PIN-only flag is only ever set in this handler and never cleared
                         // here. Once a PIN-only choice happens, it stays set for the rest of the
@@ -386,7 +386,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
             // Right after a save, the validation that is fired again must not change the
             // credential fields.
             if (this._bSaved) {
-                // FB 352063 - After save event is called, the Control.Validation is still getting called through the call
+                // After save event is called, the Control.Validation is still getting called through the call
                 // to fetchAndShowData. this cause to reset. So we ignore this event here.
                 return;
             }
@@ -577,7 +577,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
                 CheckBox cbLostStatus = sender as CheckBox;
                 Credential returnedCredential = this.dgvCards.SelectedRows[0].Tag as Credential;
 
-                // CCURE - 401626: Extra Card Count should be increased/decreased when toggling disable/lost/stolen setting
+                // Extra Card Count should be increased/decreased when toggling disable/lost/stolen setting
                 // But, total card should be kept
                 if (this._extendMaxCardsPerPerson && returnedCredential.Lost != cbLostStatus.Checked) {
                     if (cbLostStatus.Checked && !returnedCredential.Disabled && !returnedCredential.Stolen) {
@@ -599,7 +599,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
                 CheckBox cbLostStatus = sender as CheckBox;
                 Credential returnedCredential = this.dgvCards.SelectedRows[0].Tag as Credential;
 
-                // CCURE ES-424, CCURE - 401626: Extra Card Count should be increased/decreased when toggling disable/lost/stolen setting
+                // Extra Card Count should be increased/decreased when toggling disable/lost/stolen setting
                 // But, total card should be kept
                 if (this._extendMaxCardsPerPerson && returnedCredential.Stolen != cbLostStatus.Checked) {
                     if (cbLostStatus.Checked && !returnedCredential.Disabled && !returnedCredential.Lost) {
@@ -620,7 +620,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
                 CheckBox cbDisabledStatus = sender as CheckBox;
                 Credential returnedCredential = this.dgvCards.SelectedRows[0].Tag as Credential;
 
-                // CCURE ES-424, CCURE - 401626: Extra Card Count should be increased/decreased when toggling disable/lost/stolen setting
+                // Extra Card Count should be increased/decreased when toggling disable/lost/stolen setting
                 // But, total card should be kept
                 if ( this._extendMaxCardsPerPerson && returnedCredential.Disabled != cbDisabledStatus.Checked ) {
                     if ( cbDisabledStatus.Checked && !returnedCredential.Lost && !returnedCredential.Stolen ) {
