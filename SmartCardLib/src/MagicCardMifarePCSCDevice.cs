@@ -325,14 +325,14 @@ namespace SmartCardLib
 
             // Absolute block number, with 4 blocks per sector. Sector 2, block 1 gives 9. This
             // holds only for sectors that have 4 blocks.
-            uint s1 = (uint)sector * 4 + (uint)block;
+            uint absoluteBlock = (uint)sector * 4 + (uint)block;
             // 0x60 authenticates with key A, using readKey. The key length is always 6 bytes.
-            uint pcscStatus = SCardCLMifareStdAuthent(_pcsc.hCard, blockNumber: s1, authenticationMode: 0x60, accessType: 0x00, keyNumber: 0x00, key: readKey, keyLength: 0x06);
+            uint pcscStatus = SCardCLMifareStdAuthent(_pcsc.hCard, blockNumber: absoluteBlock, authenticationMode: 0x60, accessType: 0x00, keyNumber: 0x00, key: readKey, keyLength: 0x06);
 
             UpdateStatus();
             if (pcscStatus == 0)
             {
-                pcscStatus = _pcsc.ReadBinary((byte)(s1), 0x10, ref data, ref fargoStatus);
+                pcscStatus = _pcsc.ReadBinary((byte)(absoluteBlock), 0x10, ref data, ref fargoStatus);
 
                 if (pcscStatus == 0x9000)
                 {
@@ -413,9 +413,9 @@ namespace SmartCardLib
             }
 
             // Uses the same sector*4+block mapping as ReadBlock.
-            uint s1 = (uint)sector * 4 + (uint)block;
+            uint absoluteBlock = (uint)sector * 4 + (uint)block;
             // 0x61 authenticates with key B, using writeKey.
-            pcscStatus = SCardCLMifareStdAuthent(_pcsc.hCard, blockNumber: s1, authenticationMode: 0x61, accessType: 0x00, keyNumber: 0x00, key: writeKey, keyLength: 0x06);
+            pcscStatus = SCardCLMifareStdAuthent(_pcsc.hCard, blockNumber: absoluteBlock, authenticationMode: 0x61, accessType: 0x00, keyNumber: 0x00, key: writeKey, keyLength: 0x06);
             if (pcscStatus == 0)
             {
                 int fargoStatus = FARGO_OK;
@@ -430,7 +430,7 @@ namespace SmartCardLib
                     pcscStatus = (uint)EncodePIN(data, numBits / 8, ref pin);
                     if (pcscStatus == FARGO_OK)
                     {
-                        pcscStatus = _pcsc.WriteBinary((byte)(s1), 0x10, pin, ref fargoStatus);
+                        pcscStatus = _pcsc.WriteBinary((byte)(absoluteBlock), 0x10, pin, ref fargoStatus);
                     }
                     else
                     {
@@ -444,7 +444,7 @@ namespace SmartCardLib
                     if (pcscStatus == FARGO_OK)
                     {
                         // The write uses the encoded 16-byte frame, not the caller's data.
-                        pcscStatus = _pcsc.WriteBinary((byte)(s1), 0x10, data1, ref fargoStatus)
+                        pcscStatus = _pcsc.WriteBinary((byte)(absoluteBlock), 0x10, data1, ref fargoStatus)
                         ;
                     }
                     else if (pcscStatus == uint.MaxValue)
@@ -457,7 +457,7 @@ namespace SmartCardLib
                 }
                 else
                 {
-                    pcscStatus = _pcsc.WriteBinary((byte)(s1), 0x10, data, ref fargoStatus);
+                    pcscStatus = _pcsc.WriteBinary((byte)(absoluteBlock), 0x10, data, ref fargoStatus);
                 }
             }
             else
@@ -572,14 +572,14 @@ namespace SmartCardLib
         /// </summary>
         uint CheckTransportState(int sector, byte[] readKey, byte[] writeKey)
         {
-            uint s1 = ((uint)sector * 4) + 3;
+            uint trailerBlock = ((uint)sector * 4) + 3;
 
-            uint pcscStatus = SCardCLMifareStdAuthent(_pcsc.hCard, blockNumber: s1, authenticationMode: 0x60, accessType: 0x00, keyNumber: 0x00, key: readKey, keyLength: 0x06);
+            uint pcscStatus = SCardCLMifareStdAuthent(_pcsc.hCard, blockNumber: trailerBlock, authenticationMode: 0x60, accessType: 0x00, keyNumber: 0x00, key: readKey, keyLength: 0x06);
             if (pcscStatus == 0)
             {
                 int fargoStatus = FARGO_OK;
                 byte[] data = null;
-                pcscStatus = _pcsc.ReadBinary((byte)(s1), 0x10, ref data, ref fargoStatus);
+                pcscStatus = _pcsc.ReadBinary((byte)(trailerBlock), 0x10, ref data, ref fargoStatus);
                 if (pcscStatus == 0x9000)
                 {
                     // Bytes 6-8 of the trailer hold the access bits. This exact triple is the one
@@ -602,7 +602,7 @@ namespace SmartCardLib
             int fargoStatus = FARGO_OK;
             byte[] data = new byte[17];
             // The block number is cast to byte, so it wraps above 255. Sector 3 gives block 15.
-            byte s1 = (byte)((sector * 4) + 3);
+            byte trailerBlock = (byte)((sector * 4) + 3);
 
             data[0] = readKey[0];
             data[1] = readKey[1];
@@ -622,7 +622,7 @@ namespace SmartCardLib
             data[14] = writeKey[4];
             data[15] = writeKey[5];
 
-            uint pcscStatus = _pcsc.WriteBinary((byte)(s1), 0x10, data, ref fargoStatus);
+            uint pcscStatus = _pcsc.WriteBinary((byte)(trailerBlock), 0x10, data, ref fargoStatus);
             return pcscStatus;
         }
 
