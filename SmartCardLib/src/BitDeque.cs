@@ -32,8 +32,8 @@ namespace SmartCardLib
                 // true,false,true,false,false,false,false,false.
                 for (int i = 7; i >= 0; i--)
                 {
-                    int num = 1 << i;
-                    AddLast((b & num) > 0);
+                    int bitMask = 1 << i;
+                    AddLast((b & bitMask) > 0);
                 }
             }
 

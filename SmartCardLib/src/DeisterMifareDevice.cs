@@ -91,19 +91,19 @@ namespace SmartCardLib
             int len = comText.Length;
             // Throws if port is shorter than the prefix, because Substring gets a negative length.
             String token = port.Substring(len, port.Length - len);
-            int num;
+            int portIndex;
             try
             {
-                num = Convert.ToInt16(token) - 1;
+                portIndex = Convert.ToInt16(token) - 1;
             }
             catch (Exception ex)
             {
                 ex.Message.ToString();
-                num = 0;
+                portIndex = 0;
             }
             char[] version = new char[128];
             char[] sn = new char[128];
-            Int32 err = deAcquireDevice(num, version, sn);
+            Int32 err = deAcquireDevice(portIndex, version, sn);
             // A newly opened device has not yet written the info sector into the MAD, so
             // ProgramAIDToMAD may record it again.
             _infoPgmed = false;

@@ -477,152 +477,152 @@ namespace SmartCardLib
 
         public override string GetErrorString(int errNum)
         {
-            string str = "";
+            string message = "";
             switch (errNum)
             {
                 case ERR_TANGO2E_NO_CARD:
-                    str = Resources.GetString("NoCardError.Text");
+                    message = Resources.GetString("NoCardError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_RESET_MIFARE:
-                    str = Resources.GetString("ResetError.Text");
+                    message = Resources.GetString("ResetError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_SELECT_CARD:
-                    str = Resources.GetString("NoCardError.Text");
+                    message = Resources.GetString("NoCardError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_LOGIN:
-                    str = Resources.GetString("InvalidSectorKeysError.Text");
+                    message = Resources.GetString("InvalidSectorKeysError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_READ:
-                    str = Resources.GetString("TransmissionError.Text");
+                    message = Resources.GetString("TransmissionError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_WRITE:
-                    str = Resources.GetString("TransmissionError.Text");
+                    message = Resources.GetString("TransmissionError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_READ_AFTER_WRITE:
-                    str = Resources.GetString("TransmissionError.Text");
+                    message = Resources.GetString("TransmissionError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_INCREMENT:
-                    str = Resources.GetString("IncrementError.Text");
+                    message = Resources.GetString("IncrementError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_READ_AFTER_INCREMENT:
-                    str = Resources.GetString("ReadIncrementError.Text");
+                    message = Resources.GetString("ReadIncrementError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_DECREMENT:
-                    str = Resources.GetString("DecrementError.Text");
+                    message = Resources.GetString("DecrementError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_READ_AFTER_DECREMENT:
-                    str = Resources.GetString("ReadDecrementError.Text");
+                    message = Resources.GetString("ReadDecrementError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_DECREMENT_EMPTY:
-                    str = Resources.GetString("DecrementEmptyError.Text");
+                    message = Resources.GetString("DecrementEmptyError.Text");
                     break;
                 case ERR_TANGO2E_NO_VALUE_BLOCK:
-                    str = Resources.GetString("ValueBlockError.Text");
+                    message = Resources.GetString("ValueBlockError.Text");
                     break;
                 case ERR_TANGO2E_UNKNOWN_COMMAND:
-                    str = Resources.GetString("UnknownCommandError.Text");
+                    message = Resources.GetString("UnknownCommandError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_AUTHENTICATE:
-                    str = Resources.GetString("FailAuthenticationError.Text");
+                    message = Resources.GetString("FailAuthenticationError.Text");
                     break;
                 case ERR_TANGO2E_AUTHENTICATION_KEY:
-                    str = Resources.GetString("AuthenticationError.Text");
+                    message = Resources.GetString("AuthenticationError.Text");
                     break;
                 case ERR_TANGO2E_CRC:
-                    str = Resources.GetString("BadCRCError.Text");
+                    message = Resources.GetString("BadCRCError.Text");
                     break;
                 case ERR_TANGO2E_MIFARE_READ:
-                    str = Resources.GetString("TransmissionError.Text");
+                    message = Resources.GetString("TransmissionError.Text");
                     break;
                 case ERR_TANGO2E_ICLASS_READ:
-                    str = Resources.GetString("TransmissionError.Text");
+                    message = Resources.GetString("TransmissionError.Text");
                     break;
                 case ERR_TANGO2E_ICLASS_WRITE:
-                    str = Resources.GetString("TransmissionError.Text");
+                    message = Resources.GetString("TransmissionError.Text");
                     break;
                 case ERR_TANGO2E_ACK_NOT_RECEIVED:
-                    str = Resources.GetString("NoAckError.Text");
+                    message = Resources.GetString("NoAckError.Text");
                     break;
                 case ERR_TANGO2E_ICLASS_TIMEOUT:
-                    str = Resources.GetString("IClassTimeoutError.Text");
+                    message = Resources.GetString("IClassTimeoutError.Text");
                     break;
                 case ERR_TANGO2E_NO_ICLASS_READER:
-                    str = Resources.GetString("NoIClassError.Text");
+                    message = Resources.GetString("NoIClassError.Text");
                     break;
                 case ERR_TANGO2E_ICLASS_READER_PRESENT:
-                    str = Resources.GetString("IClassPresentError.Text");
+                    message = Resources.GetString("IClassPresentError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_INITIALIZE_COM:
-                    str = Resources.GetString("OpenPortError.Text");
+                    message = Resources.GetString("OpenPortError.Text");
                     break;
                 case ERR_TANGO2E_COM_NOT_INITIALIZED:
-                    str = Resources.GetString("OpenPortError.Text");
+                    message = Resources.GetString("OpenPortError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_PURGE_COM:
-                    str = Resources.GetString("PurgeFailError.Text");
+                    message = Resources.GetString("PurgeFailError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_SEND_COMMAND:
-                    str = Resources.GetString("SendCommandError.Text");
+                    message = Resources.GetString("SendCommandError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_RECEIVE_DATA:
-                    str = Resources.GetString("ReceiveDataError.Text");
+                    message = Resources.GetString("ReceiveDataError.Text");
                     break;
                 case ERR_TANGO2E_INVALID_REPLY:
-                    str = Resources.GetString("ReplyError.Text");
+                    message = Resources.GetString("ReplyError.Text");
                     break;
                 case ERR_TANGO2E_RECEIVED_WRONG_FOOTER:
-                    str = Resources.GetString("WrongFooterError.Text");
+                    message = Resources.GetString("WrongFooterError.Text");
                     break;
                 case ERR_TANGO2E_RECEIVED_WRONG_HEADER:
-                    str = Resources.GetString("WrongHeaderError.Text");
+                    message = Resources.GetString("WrongHeaderError.Text");
                     break;
                 case ERR_TANGO2E_CRC_MISMATCH:
-                    str = Resources.GetString("BadCRCError.Text");
+                    message = Resources.GetString("BadCRCError.Text");
                     break;
                 case ERR_TANGO2E_NO_DATA_RETURN:
-                    str = Resources.GetString("NoDataReturnError.Text");
+                    message = Resources.GetString("NoDataReturnError.Text");
                     break;
                 case ERR_TANGO2E_INVALID_PARAMETER:
-                    str = Resources.GetString("InvalidParamError.Text");
+                    message = Resources.GetString("InvalidParamError.Text");
                     break;
                 case ERR_TANGO2E_INVALID_COM_PORT:
-                    str = Resources.GetString("UnknownPortError.Text");
+                    message = Resources.GetString("UnknownPortError.Text");
                     break;
                 case ERR_TANGO2E_INVALID_BAUD_RATE:
-                    str = Resources.GetString("InvalidBaudError.Text");
+                    message = Resources.GetString("InvalidBaudError.Text");
                     break;
                 case ERR_TANGO2E_INVALID_PARITY:
-                    str = Resources.GetString("BadParityError.Text");
+                    message = Resources.GetString("BadParityError.Text");
                     break;
                 case ERR_TANGO2E_INVALID_DATA_BIT:
-                    str = Resources.GetString("BadDataBitError.Text");
+                    message = Resources.GetString("BadDataBitError.Text");
                     break;
                 case ERR_TANGO2E_INVALID_STOP_BIT:
-                    str = Resources.GetString("BadStopBitError.Text");
+                    message = Resources.GetString("BadStopBitError.Text");
                     break;
                 case ERR_TANGO2E_INVALID_BAUD:
-                    str = Resources.GetString("InvalidBaudError.Text");
+                    message = Resources.GetString("InvalidBaudError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_WRITE_EEPROM:
-                    str = Resources.GetString("EEPROMError.Text");
+                    message = Resources.GetString("EEPROMError.Text");
                     break;
                 case ERR_TANGO2E_INVALID_COMMAND:
-                    str = Resources.GetString("UnknownCommandError.Text");
+                    message = Resources.GetString("UnknownCommandError.Text");
                     break;
                 case ERR_TANGO2E_FAIL_COMMUNICATE_READER:
-                    str = Resources.GetString("TransmissionError.Text");
+                    message = Resources.GetString("TransmissionError.Text");
                     break;
                 case ERR_TANGO2E_INVALID_WIEGAND_FORMAT:
-                    str = Resources.GetString("WiegandFormatError.Text");
+                    message = Resources.GetString("WiegandFormatError.Text");
                     break;
                 case ERR_TANGO2E_WIEGAND_PARITY_ERROR:
-                    str = Resources.GetString("WiegandParityError.Text");
+                    message = Resources.GetString("WiegandParityError.Text");
                     break;
                 case ERR_TANGO2E_NO_WIEGAND_DATA:
-                    str = Resources.GetString("NoWiegandError.Text");
+                    message = Resources.GetString("NoWiegandError.Text");
                     break;
                 case ERR_TANGO2E_ICLASS_CARD_NOT_FOUND:
-                    str = Resources.GetString("NoIClassCardError.Text");
+                    message = Resources.GetString("NoIClassCardError.Text");
                     break;
                 // The SmartFrame and sector codes are negative and are handled in this nested
                 // switch. Any code not listed shows the generic text followed by the number.
@@ -630,22 +630,22 @@ namespace SmartCardLib
                     switch (errNum)
                     {
                         case ERR_TANGO2E_INVALID_SECTOR:
-                            str = Resources.GetString("InvalidSecBlockError.Text");
+                            message = Resources.GetString("InvalidSecBlockError.Text");
                             break;
                         case ERR_TANGO2E_INVALID_SECTOR_KEYS:
-                            str = Resources.GetString("InvalidSectorKeysError.Text");
+                            message = Resources.GetString("InvalidSectorKeysError.Text");
                             break;
                         case ERR_TANGO2E_NO_SMARTFRAME:
-                            str = Resources.GetString("NoSmartFrameError.Text");
+                            message = Resources.GetString("NoSmartFrameError.Text");
                             break;
                         default:
-                            str = Resources.GetString("UnknownError.Text");
-                            str += errNum.ToString();
+                            message = Resources.GetString("UnknownError.Text");
+                            message += errNum.ToString();
                             break;
                     }
                     break;
             }
-            return (str);
+            return (message);
         }
 
         private int SelectKey(byte location)
