@@ -195,7 +195,7 @@ namespace CCURE9000DataManagerPlugin
                         catch (Exception ex)
                         {
                             ProjectData.SetProjectError(ex);
-                            Exception exception2 = ex;
+                            Exception exception = ex;
                             hasactivationDate = false;
                             ProjectData.ClearProjectError();
                         }
@@ -212,7 +212,7 @@ namespace CCURE9000DataManagerPlugin
                         catch (Exception ex)
                         {
                             ProjectData.SetProjectError(ex);
-                            Exception exception2 = ex;
+                            Exception exception = ex;
                             hasexpirationDate = false;
                             ProjectData.ClearProjectError();
                         }

@@ -149,9 +149,9 @@ namespace CCURE9000DataManagerPlugin
         /// exit reader. A ref argument is left untouched when that reader id is empty or -1, so
         /// callers must check for null or for a previous value.
         /// </summary>
-        private void MapGroupsReadersData(DataRow ccureClearanceDoor, System.Data.Common.DbConnection conn, System.Data.Common.DbTransaction trans, ref BaseData d1, ref BaseData d2)
+        private void MapGroupsReadersData(DataRow ccureClearanceDoor, System.Data.Common.DbConnection conn, System.Data.Common.DbTransaction trans, ref BaseData entryReaderData, ref BaseData exitReaderData)
         {
-            GroupReaderData gr1 = null, gr2 = null;
+            GroupReaderData entryGroupReader = null, exitGroupReader = null;
             string externalClearanceDoorID = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(this.GetExternalIDPrefix(), ccureClearanceDoor["ClearanceID"]), ":"), ccureClearanceDoor["DoorID"]));
             string externalDoorID = Conversions.ToString(Operators.ConcatenateObject(this.GetExternalIDPrefix(), ccureClearanceDoor["DoorID"]));
             string external_entry_reader_id = this.g_dbConn.GetFieldFromField(externalDoorID, "doors", "external_entry_reader_id", Conversions.ToString( -1), conn, trans, "external_id", "");
@@ -169,27 +169,27 @@ namespace CCURE9000DataManagerPlugin
 
             if (!string.IsNullOrEmpty(external_entry_reader_id) && Operators.CompareString(external_entry_reader_id, "-1", false) != 0)
             {
-                gr1 = new Ralvaria.Models.GroupReaderData();
+                entryGroupReader = new Ralvaria.Models.GroupReaderData();
                 // The external id is formed as prefix + prefix +
                 // ClearanceID:DoorID:readerId:scheduleId. externalClearanceDoorID already begins
                 // with the prefix, so the prefix appears twice. Changing this format breaks
                 // matching against records already stored.
-                gr1.external_id = this.GetExternalIDPrefix() + externalClearanceDoorID + ":" + external_entry_reader_id + ":" + Conversions.ToString(scheduleID);
-                gr1.timezone_id = scheduleID;
-                gr1.group_id = group_id;
-                gr1.reader_id = Conversions.ToInteger(external_entry_reader_id);
+                entryGroupReader.external_id = this.GetExternalIDPrefix() + externalClearanceDoorID + ":" + external_entry_reader_id + ":" + Conversions.ToString(scheduleID);
+                entryGroupReader.timezone_id = scheduleID;
+                entryGroupReader.group_id = group_id;
+                entryGroupReader.reader_id = Conversions.ToInteger(external_entry_reader_id);
             }
 
             if (!string.IsNullOrEmpty(external_exit_reader_id) && Operators.CompareString(external_exit_reader_id, "-1", false) != 0)
             {
-                gr2 = new Ralvaria.Models.GroupReaderData();
-                gr2.external_id = this.GetExternalIDPrefix() + externalClearanceDoorID + ":" + external_exit_reader_id + ":" + Conversions.ToString(scheduleID);
-                gr2.timezone_id = scheduleID;
-                gr2.group_id = group_id;
-                gr2.reader_id = Conversions.ToInteger(external_exit_reader_id);
+                exitGroupReader = new Ralvaria.Models.GroupReaderData();
+                exitGroupReader.external_id = this.GetExternalIDPrefix() + externalClearanceDoorID + ":" + external_exit_reader_id + ":" + Conversions.ToString(scheduleID);
+                exitGroupReader.timezone_id = scheduleID;
+                exitGroupReader.group_id = group_id;
+                exitGroupReader.reader_id = Conversions.ToInteger(external_exit_reader_id);
             }
-            if (gr1 != null) d1 = gr1;
-            if (gr2 != null) d2 = gr2;
+            if (entryGroupReader != null) entryReaderData = entryGroupReader;
+            if (exitGroupReader != null) exitReaderData = exitGroupReader;
         }
 
         /// <summary>

@@ -137,7 +137,7 @@ namespace CCURE9000DataManagerPlugin
                 // A failure here is logged and the user is still returned, with only the custom
                 // fields set before the failure.
                 ProjectData.SetProjectError(ex);
-                var exception2 = ex;
+                var exception = ex;
                 this.RaiseLoggedEvent("Failed to set Custom field for user: " + udUser.first_name + " " + udUser.last_name, Ralvaria.Utilities.Logging.LOG_TYPE.LOG_ERRORS);
                 ProjectData.ClearProjectError();
             }
@@ -254,10 +254,10 @@ namespace CCURE9000DataManagerPlugin
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    var exception2 = ex;
+                    var exception = ex;
                     // Photo errors are logged and the user is still returned, with pic possibly
                     // partly filled.
-                    this.RaiseLoggedEvent("Error Mapping User Data: " + modGeneral.GetExceptionText(exception2, 25), Ralvaria.Utilities.Logging.LOG_TYPE.LOG_ERRORS);
+                    this.RaiseLoggedEvent("Error Mapping User Data: " + modGeneral.GetExceptionText(exception, 25), Ralvaria.Utilities.Logging.LOG_TYPE.LOG_ERRORS);
                     ProjectData.ClearProjectError();
                 }
             }
@@ -359,8 +359,8 @@ namespace CCURE9000DataManagerPlugin
             {
                 ProjectData.SetProjectError(ex);
                 ulzTemp = null;
-                var exception2 = ex;
-                this.RaiseLoggedEvent("Error in mapping user last zone from journal event: " + modGeneral.GetExceptionText(exception2, 25), Ralvaria.Utilities.Logging.LOG_TYPE.LOG_ERRORS);
+                var exception = ex;
+                this.RaiseLoggedEvent("Error in mapping user last zone from journal event: " + modGeneral.GetExceptionText(exception, 25), Ralvaria.Utilities.Logging.LOG_TYPE.LOG_ERRORS);
                 ProjectData.ClearProjectError();
             }
             return ulzTemp;
@@ -477,8 +477,8 @@ namespace CCURE9000DataManagerPlugin
             {
                 ProjectData.SetProjectError(ex);
                 ActTemp = null;
-                var exception2 = ex;
-                this.RaiseLoggedEvent("Error in mapping activity from journal event: " + modGeneral.GetExceptionText(exception2, 25), Ralvaria.Utilities.Logging.LOG_TYPE.LOG_ERRORS);
+                var exception = ex;
+                this.RaiseLoggedEvent("Error in mapping activity from journal event: " + modGeneral.GetExceptionText(exception, 25), Ralvaria.Utilities.Logging.LOG_TYPE.LOG_ERRORS);
                 ProjectData.ClearProjectError();
             }
 
