@@ -485,15 +485,15 @@ namespace CCURE9000DataManagerPlugin
                         if (modGeneral.NullToString(row["table_name"], "").ToLower() == "fingerprints")
                         {
                             // get latest
-                            string sSQL2 = "SELECT TOP 1 MAX(external_id) external_id, MAX(created_at) as created_at FROM fingerprints WHERE external_id IS NOT NULL GROUP BY created_at";
-                            string sError2 = "";
-                            var dt2 = g_dbConn.GetDataTableBySQL(sSQL2, null, null, ref sError2);
+                            string sLatestSQL = "SELECT TOP 1 MAX(external_id) external_id, MAX(created_at) as created_at FROM fingerprints WHERE external_id IS NOT NULL GROUP BY created_at";
+                            string sLatestError = "";
+                            var dtLatest = g_dbConn.GetDataTableBySQL(sLatestSQL, null, null, ref sLatestError);
                             // With no stored fingerprints the import SQL is left as it is, so all
                             // fingerprints are imported.
-                            if (dt2 != null && dt2.Rows.Count > 0)
+                            if (dtLatest != null && dtLatest.Rows.Count > 0)
                             {
-                                DateTime lookupTime = modGeneral.NullToDate(dt2.Rows[0]["created_at"]).ToLocalTime();
-                                int lookupFP = modGeneral.NullToInteger(dt2.Rows[0]["external_id"], -1);
+                                DateTime lookupTime = modGeneral.NullToDate(dtLatest.Rows[0]["created_at"]).ToLocalTime();
+                                int lookupFP = modGeneral.NullToInteger(dtLatest.Rows[0]["external_id"], -1);
                                 string sSQL = Conversions.ToString(row["import_sql"]);
                                 // The time is written with the local short date and time formats,
                                 // so the cast depends on the source database reading that format;

@@ -575,10 +575,10 @@ namespace CCURE9000DataManagerPlugin
 
 
 
-                PropertyInfo[] array = props;
-                for (int i = 0; i < array.Length; i = checked(i + 1))
+                PropertyInfo[] properties = props;
+                for (int i = 0; i < properties.Length; i = checked(i + 1))
                 {
-                    PropertyInfo prop = array[i];
+                    PropertyInfo prop = properties[i];
                     try
                     {
                         object propertyValue = RuntimeHelpers.GetObjectValue(prop.GetValue(RuntimeHelpers.GetObjectValue(obj), null));
