@@ -79,14 +79,14 @@ namespace XPressEntry
             // one element, so only the empty-string test decides the branch.
             if (values.Length > 0 & !string.IsNullOrEmpty(sEnabledPages))
             {
-                string[] array = values;
-                foreach (string n in array)
+                string[] pageEntries = values;
+                foreach (string pageEntry in pageEntries)
                 {
                     foreach (var p in Enum.GetValues(typeof(GUARD_PAGES)))
                     {
                         int i = (int)p;
                         // Matching is by exact text, so " 2" or "02" does not match page 2.
-                        if (Microsoft.VisualBasic.CompilerServices.Operators.CompareString(i.ToString(), n, false) == 0)
+                        if (Microsoft.VisualBasic.CompilerServices.Operators.CompareString(i.ToString(), pageEntry, false) == 0)
                         {
                             result.Add((GUARD_PAGES)i);
                         }
