@@ -136,13 +136,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             if (imagebuffer != null)
             {
                 byte[] btImg;
-                char[] c = imagebuffer.ToCharArray();
-                byte[] b = new byte[c.Length];
-                for (int i = 0; i < c.Length; i++)
+                char[] bufferChars = imagebuffer.ToCharArray();
+                byte[] imageBytes = new byte[bufferChars.Length];
+                for (int i = 0; i < bufferChars.Length; i++)
                 {
-                    b[i] = (byte)c[i];
+                    imageBytes[i] = (byte)bufferChars[i];
                 }
-                btImg = b;
+                btImg = imageBytes;
                 System.IO.MemoryStream ms = new System.IO.MemoryStream(btImg);
                 System.Drawing.Image rtnImg;
                 using (System.Drawing.Image srcImg = System.Drawing.Image.FromStream(ms))

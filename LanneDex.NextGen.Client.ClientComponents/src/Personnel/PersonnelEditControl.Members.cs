@@ -480,25 +480,25 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
       {
         // Only the name is shown, so the object is only looked up here, with false passed to
         // FindObject.
-        var obj = ClientServerConnection.Instance.FindObject(key, false) as IDataServiceObject;
+        var deviceObject = ClientServerConnection.Instance.FindObject(key, false) as IDataServiceObject;
 
-        if (obj != null)
+        if (deviceObject != null)
         {
           string strDisplayName = "";
 
           //*** START FT 10.9+ PUBEVENT ADD***//
           SecurityObjectDefinitions.IElevator elev = null;
           SecurityObjectDefinitions.IDoor door = null;
-          if (obj is SecurityObjectDefinitions.IDoor)
+          if (deviceObject is SecurityObjectDefinitions.IDoor)
           {
-            door = obj as SecurityObjectDefinitions.IDoor;
+            door = deviceObject as SecurityObjectDefinitions.IDoor;
             // Both checks run; an object that is both a door and an elevator ends with the
             // elevator name.
             strDisplayName = door.Name;
           }
-          if (obj is SecurityObjectDefinitions.IElevator)
+          if (deviceObject is SecurityObjectDefinitions.IElevator)
           {
-            elev = obj as SecurityObjectDefinitions.IElevator;
+            elev = deviceObject as SecurityObjectDefinitions.IElevator;
             strDisplayName = elev.Name;
           }
           //*** END FT 10.9+ PUBEVENT ADD***//

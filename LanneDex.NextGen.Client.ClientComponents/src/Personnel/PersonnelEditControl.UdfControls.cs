@@ -294,9 +294,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 			return;
 		}
 
-		// obj is null when person is not a DataServiceObject; it is still passed to ResetBinding
+		// personObject is null when person is not a DataServiceObject; it is still passed to ResetBinding
 		// for every control.
-		LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject obj = person as LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject;
+		LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject personObject = person as LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject;
 		
 		// The data source is swapped before any control is rebound, so each ResetBinding sees the
 		// new person.
@@ -326,7 +326,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                 // Rebinds through the shared PersonnelBindingSource, not the bindingSource
                 // argument; the two only line up when callers pass PersonnelBindingSource.
-                ResetBinding(obj, udfMap.UdfControl, udfMap.Fd.FieldName, PersonnelBindingSource);
+                ResetBinding(personObject, udfMap.UdfControl, udfMap.Fd.FieldName, PersonnelBindingSource);
                 // Exact type comparison: a subclass of ProgressiveTypingComboBox does not match
                 // and will not get its enumerated types deferred.
                 if (cfControl.GetType().Equals(typeof(LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ProgressiveTypingComboBox)))
@@ -353,7 +353,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                 cfControl.Saving();
 
-                ResetBinding(obj, nonUdfMap.TheControl, nonUdfMap.Fn, PersonnelBindingSource);
+                ResetBinding(personObject, nonUdfMap.TheControl, nonUdfMap.Fn, PersonnelBindingSource);
                 cfControl.Initialized();
             }
         }

@@ -237,8 +237,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.PersonnelType
             }
             if (display)
             {
-                string temp = string.Format(System.Globalization.CultureInfo.CurrentCulture, format, args);
-                Trace.WriteLine(temp);
+                string traceLine = string.Format(System.Globalization.CultureInfo.CurrentCulture, format, args);
+                Trace.WriteLine(traceLine);
             }
         }
         // <SUMMARY>

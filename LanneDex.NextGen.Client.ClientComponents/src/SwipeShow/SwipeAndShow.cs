@@ -1110,9 +1110,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                 if (JournalMessageFormats.HasTag(Args.MessageType, Args.FormatId, "Options"))
                 {
                     object[] suboptions = ((object[])Args.messages)[JournalMessageFormats.TagIndex(Args.MessageType, Args.FormatId, "Options")] as object[];
-                    foreach (var temp in suboptions)
+                    foreach (var option in suboptions)
                     {
-                        Options.Add(temp.ToString());
+                        Options.Add(option.ToString());
                     }
                 }
 
