@@ -27,9 +27,9 @@ namespace CCUREIDBadge
         /// </summary>
         public override void Render(Graphics grMain, Rectangle rcCtrl, float xRez, float yRez)
         {
-            float num = 0;
-            float num2 = 0;
-            this.DrawBarcode(grMain, rcCtrl, ref num, ref num2, xRez, yRez);
+            float drawnWidth = 0;
+            float drawnHeight = 0;
+            this.DrawBarcode(grMain, rcCtrl, ref drawnWidth, ref drawnHeight, xRez, yRez);
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace CCUREIDBadge
         {
             // Control rectangle converted into device units using the horizontal and vertical
             // resolutions.
-            RectangleF tf = new RectangleF((float) (rcCtrl.X * xRez), (float) (rcCtrl.Y * yRez), (float) (rcCtrl.Width * xRez), (float) (rcCtrl.Height * yRez));
+            RectangleF deviceRect = new RectangleF((float) (rcCtrl.X * xRez), (float) (rcCtrl.Y * yRez), (float) (rcCtrl.Width * xRez), (float) (rcCtrl.Height * yRez));
             Bitmap bitmap = null;
             Graphics g = null;
             Bitmap image = null;
@@ -78,25 +78,25 @@ namespace CCUREIDBadge
                 // Dividing the origin by the magnification lets the barcode drawer scale it back,
                 // so the barcode lands at the control position. For example, with BCMagPct 200 and
                 // X 400, 200 is passed.
-                float num = Convert.ToSingle(this.BCMagPct) / 100f;
-                tf.Y /= num;
-                tf.X /= num;
+                float magnificationFactor = Convert.ToSingle(this.BCMagPct) / 100f;
+                deviceRect.Y /= magnificationFactor;
+                deviceRect.X /= magnificationFactor;
             }
-            // The control height is kept aside because CreateBarcode reads tf.Height as the bar
-            // height. It is put back once the barcode has been created.
-            float height2 = tf.Height;
-            tf.Height = this.BCHeight * yRez;
-            image = this.CreateBarcode(ref width, ref height, g, tf, xRez);
+            // The control height is kept aside because CreateBarcode reads deviceRect.Height as the
+            // bar height. It is put back once the barcode has been created.
+            float controlHeight = deviceRect.Height;
+            deviceRect.Height = this.BCHeight * yRez;
+            image = this.CreateBarcode(ref width, ref height, g, deviceRect, xRez);
             // Only on surfaces that are not 96 DPI, such as printers, is the caption height added
             // to the reported height.
             if (this.BCHasCaption & (g.DpiX != 96f))
             {
                 Font font = new Font(this.BCCaptionFontName, (float) this.BCCaptionFontSize, FontStyle.Bold, GraphicsUnit.Pixel);
-                SizeF ef = new SizeF();
-                ef = g.MeasureString(this.BCCaptionText, font);
-                height += ef.Height * yRez;
+                SizeF captionSize = new SizeF();
+                captionSize = g.MeasureString(this.BCCaptionText, font);
+                height += captionSize.Height * yRez;
             }
-            tf.Height = height2;
+            deviceRect.Height = controlHeight;
             // When rendering to an image the scratch surface is released here. On the grMain path
             // it is released at the end.
             if (grMain == null)
@@ -108,18 +108,18 @@ namespace CCUREIDBadge
             {
                 return image;
             }
-            Bitmap bitmap2 = null;
-            Graphics graphics2 = null;
+            Bitmap positionedBitmap = null;
+            Graphics positionedGraphics = null;
             float x = 0f;
             float y = 0f;
-            bitmap2 = new Bitmap(this.Width, this.Height);
-            graphics2 = Graphics.FromImage(bitmap2);
-            graphics2.Clear(this.BCColorBG);
+            positionedBitmap = new Bitmap(this.Width, this.Height);
+            positionedGraphics = Graphics.FromImage(positionedBitmap);
+            positionedGraphics.Clear(this.BCColorBG);
             // The reported size is scaled by the magnification before alignment, so that centring
             // uses the magnified extent.
-            float num6 = Convert.ToSingle(this.BCMagPct) / 100f;
-            width *= num6;
-            height *= num6;
+            float magnification = Convert.ToSingle(this.BCMagPct) / 100f;
+            width *= magnification;
+            height *= magnification;
             // With the barcode rotated, the horizontal and vertical alignment settings swap axes
             // and may invert. At 90 degrees, for example, TOP puts the barcode at the right edge.
             // Angles other than 0, 90, 180 and 270 leave it at 0,0.
@@ -133,11 +133,11 @@ namespace CCUREIDBadge
                             break;
 
                         case CCUREIDBadgeData.AspectHorizontal.Center:
-                            x = (tf.Width - width) / 2f;
+                            x = (deviceRect.Width - width) / 2f;
                             break;
 
                         case CCUREIDBadgeData.AspectHorizontal.Right:
-                            x = tf.Width - width;
+                            x = deviceRect.Width - width;
                             break;
                     }
                     switch (this.AspectV)
@@ -147,11 +147,11 @@ namespace CCUREIDBadge
                             break;
 
                         case CCUREIDBadgeData.AspectVertical.Middle:
-                            y = (tf.Height - height) / 2f;
+                            y = (deviceRect.Height - height) / 2f;
                             break;
 
                         case CCUREIDBadgeData.AspectVertical.Bottom:
-                            y = tf.Height - height;
+                            y = deviceRect.Height - height;
                             break;
                     }
                     break;
@@ -164,21 +164,21 @@ namespace CCUREIDBadge
                             break;
 
                         case CCUREIDBadgeData.AspectHorizontal.Center:
-                            y = (tf.Height - height) / 2f;
+                            y = (deviceRect.Height - height) / 2f;
                             break;
 
                         case CCUREIDBadgeData.AspectHorizontal.Right:
-                            y = tf.Height - height;
+                            y = deviceRect.Height - height;
                             break;
                     }
                     switch (this.AspectV)
                     {
                         case CCUREIDBadgeData.AspectVertical.Top:
-                            x = tf.Width - width;
+                            x = deviceRect.Width - width;
                             break;
 
                         case CCUREIDBadgeData.AspectVertical.Middle:
-                            x = (tf.Width - width) / 2f;
+                            x = (deviceRect.Width - width) / 2f;
                             break;
 
                         case CCUREIDBadgeData.AspectVertical.Bottom:
@@ -191,11 +191,11 @@ namespace CCUREIDBadge
                     switch (this.AspectH)
                     {
                         case CCUREIDBadgeData.AspectHorizontal.Left:
-                            x = tf.Width - width;
+                            x = deviceRect.Width - width;
                             break;
 
                         case CCUREIDBadgeData.AspectHorizontal.Center:
-                            x = (tf.Width - width) / 2f;
+                            x = (deviceRect.Width - width) / 2f;
                             break;
 
                         case CCUREIDBadgeData.AspectHorizontal.Right:
@@ -205,11 +205,11 @@ namespace CCUREIDBadge
                     switch (this.AspectV)
                     {
                         case CCUREIDBadgeData.AspectVertical.Top:
-                            y = tf.Height - height;
+                            y = deviceRect.Height - height;
                             break;
 
                         case CCUREIDBadgeData.AspectVertical.Middle:
-                            y = (tf.Height - height) / 2f;
+                            y = (deviceRect.Height - height) / 2f;
                             break;
 
                         case CCUREIDBadgeData.AspectVertical.Bottom:
@@ -222,11 +222,11 @@ namespace CCUREIDBadge
                     switch (this.AspectH)
                     {
                         case CCUREIDBadgeData.AspectHorizontal.Left:
-                            y = tf.Height - height;
+                            y = deviceRect.Height - height;
                             break;
 
                         case CCUREIDBadgeData.AspectHorizontal.Center:
-                            y = (tf.Height - height) / 2f;
+                            y = (deviceRect.Height - height) / 2f;
                             break;
 
                         case CCUREIDBadgeData.AspectHorizontal.Right:
@@ -240,11 +240,11 @@ namespace CCUREIDBadge
                             break;
 
                         case CCUREIDBadgeData.AspectVertical.Middle:
-                            x = (tf.Width - width) / 2f;
+                            x = (deviceRect.Width - width) / 2f;
                             break;
 
                         case CCUREIDBadgeData.AspectVertical.Bottom:
-                            x = tf.Width - width;
+                            x = deviceRect.Width - width;
                             break;
                     }
                     break;
@@ -256,24 +256,24 @@ namespace CCUREIDBadge
             {
                 if (image != null)
                 {
-                    graphics2.DrawImage(image, (int) x, (int) y);
+                    positionedGraphics.DrawImage(image, (int) x, (int) y);
                 }
             }
             else
             {
-                grMain.DrawImage(bitmap2, this.Left, this.Top, this.Width, this.Height);
-                tf.X += x;
-                tf.Y += y;
+                grMain.DrawImage(positionedBitmap, this.Left, this.Top, this.Width, this.Height);
+                deviceRect.X += x;
+                deviceRect.Y += y;
                 // As before, the origin is divided by the magnification because the drawer
                 // multiplies coordinates by it.
-                tf.Y /= num6;
-                tf.X /= num6;
-                height2 = tf.Height;
-                tf.Height = this.BCHeight * yRez;
-                this.CreateBarcode(ref width, ref height, grMain, tf, xRez);
-                tf.Height = height2;
+                deviceRect.Y /= magnification;
+                deviceRect.X /= magnification;
+                controlHeight = deviceRect.Height;
+                deviceRect.Height = this.BCHeight * yRez;
+                this.CreateBarcode(ref width, ref height, grMain, deviceRect, xRez);
+                deviceRect.Height = controlHeight;
             }
-            graphics2.Dispose();
+            positionedGraphics.Dispose();
             if (image != null)
             {
                 image.Dispose();
@@ -283,7 +283,7 @@ namespace CCUREIDBadge
                 g.Dispose();
                 bitmap.Dispose();
             }
-            return bitmap2;
+            return positionedBitmap;
         }
 
         /// <summary>
@@ -293,8 +293,8 @@ namespace CCUREIDBadge
         /// </summary>
         public Bitmap CreateBarcode(ref float fDrawnWidth, ref float fDrawnHeight, Graphics dc, RectangleF rcCtrl, float sbWidth)
         {
-            int num;
-            string str;
+            int errorCode;
+            string errorText;
             modWasp.BARCODEINFO ptrBarCode = new modWasp.BARCODEINFO();
             modWasp.PDF417INFO ptrPDF417 = new modWasp.PDF417INFO();
             // Each badge symbology index maps to a library symbology code plus a check-digit flag.
@@ -478,17 +478,17 @@ namespace CCUREIDBadge
                     ptrBarCode = new modWasp.BARCODEINFO();
                     return (Bitmap) bitmap.Clone();
                 }
-                num = modWasp.BC_DrawPDF417(hdc.ToInt32(), ref ptrBarCode, ref ptrPDF417);
+                errorCode = modWasp.BC_DrawPDF417(hdc.ToInt32(), ref ptrBarCode, ref ptrPDF417);
             }
             else
             {
-                num = modWasp.BC_DrawBarCode(hdc.ToInt32(), ref ptrBarCode);
+                errorCode = modWasp.BC_DrawBarCode(hdc.ToInt32(), ref ptrBarCode);
             }
-            if (num != 0)
+            if (errorCode != 0)
             {
                 // The error text is fetched into a fixed 1024-character buffer.
-                str = new string(' ', 0x400);
-                modWasp.BC_StrErr(num, str, 0x400);
+                errorText = new string(' ', 0x400);
+                modWasp.BC_StrErr(errorCode, errorText, 0x400);
                 dc.ReleaseHdc(hdc);
                 ptrBarCode = new modWasp.BARCODEINFO();
             }
@@ -525,30 +525,30 @@ namespace CCUREIDBadge
                 // The bitmap below still uses the uncorrected size.
                 if ((CCUREIDBadgeData.StartupMode.BADGESETTINGS == this._mode) || ((CCUREIDBadgeData.StartupMode.BADGEPREVIEW == this._mode) || (CCUREIDBadgeData.StartupMode.BADGESTOCK == this._mode)))
                 {
-                    int num2 = 3;
-                    int num3 = 3;
+                    int widthOffsetFactor = 3;
+                    int heightOffsetFactor = 3;
                     if ((this.ImageDisplayAngle == 90) || (this.ImageDisplayAngle == 270))
                     {
-                        num3 = 1;
+                        heightOffsetFactor = 1;
                     }
-                    fDrawnWidth += ((2f * (((sbWidth / 5f) * sbWidth) * sbWidth)) - (num2 * sbWidth));
-                    fDrawnHeight += ((1f * (((sbWidth / 5f) * sbWidth) * sbWidth)) - (num3 * sbWidth));
+                    fDrawnWidth += ((2f * (((sbWidth / 5f) * sbWidth) * sbWidth)) - (widthOffsetFactor * sbWidth));
+                    fDrawnHeight += ((1f * (((sbWidth / 5f) * sbWidth) * sbWidth)) - (heightOffsetFactor * sbWidth));
                 }
-                Bitmap bitmap2 = new Bitmap(Convert.ToInt32(ptrBarCode.fDrawnWidth), Convert.ToInt32(ptrBarCode.fDrawnHeight));
-                Graphics graphics2 = Graphics.FromImage(bitmap2);
-                IntPtr ptr = graphics2.GetHdc();
+                Bitmap drawnBitmap = new Bitmap(Convert.ToInt32(ptrBarCode.fDrawnWidth), Convert.ToInt32(ptrBarCode.fDrawnHeight));
+                Graphics drawnGraphics = Graphics.FromImage(drawnBitmap);
+                IntPtr drawnHdc = drawnGraphics.GetHdc();
                 // Pixels are copied from the drawing surface only in print and execute modes. In
                 // the other modes the returned bitmap stays blank.
                 if ((CCUREIDBadgeData.StartupMode.PRINTSTOCK == this._mode) || (CCUREIDBadgeData.StartupMode.BADGEEXECUTE == this._mode))
                 {
-                    BitBlt(ptr.ToInt32(), 0, 0, (int) ptrBarCode.fDrawnWidth, (int) ptrBarCode.fDrawnHeight, hdc.ToInt32(), (int) ((rcCtrl.X * ptrBarCode.nMagPct) / 100f), (int) ((rcCtrl.Y * ptrBarCode.nMagPct) / 100f), 13369376);
+                    BitBlt(drawnHdc.ToInt32(), 0, 0, (int) ptrBarCode.fDrawnWidth, (int) ptrBarCode.fDrawnHeight, hdc.ToInt32(), (int) ((rcCtrl.X * ptrBarCode.nMagPct) / 100f), (int) ((rcCtrl.Y * ptrBarCode.nMagPct) / 100f), 13369376);
                 }
-                graphics2.ReleaseHdc(ptr);
+                drawnGraphics.ReleaseHdc(drawnHdc);
                 dc.ReleaseHdc(hdc);
-                graphics2.Dispose();
-                bitmap2.SetResolution(dc.DpiX, dc.DpiY);
+                drawnGraphics.Dispose();
+                drawnBitmap.SetResolution(dc.DpiX, dc.DpiY);
                 ptrBarCode = new modWasp.BARCODEINFO();
-                return (Bitmap) bitmap2.Clone();
+                return (Bitmap) drawnBitmap.Clone();
             }
             return null;
         }
