@@ -1417,26 +1417,26 @@ namespace CCUREIDBadge
             {
                 len = len % 3;
 
-                string fileName3 = fileName;
+                string paddedFileName = fileName;
                 if (len != 0)
                 {
                     for (i = 0; i < 3 - len; i++)
                     {
-                        fileName3 = "_" + fileName3;
+                        paddedFileName = "_" + paddedFileName;
                     }
                 }
 
-                len = fileName3.Length;
+                len = paddedFileName.Length;
 
-                int totLen3 = System.Convert.ToInt32(len / 3 - 1);
+                int folderLevels = System.Convert.ToInt32(len / 3 - 1);
                 if (!newPath.EndsWith(@"\"))
                 {
                     newPath = newPath + @"\";
                 }
-                newPath = newPath + Convert.ToChar(64 + totLen3).ToString();
-                for (i = 0; i <= totLen3 - 1; i++)
+                newPath = newPath + Convert.ToChar(64 + folderLevels).ToString();
+                for (i = 0; i <= folderLevels - 1; i++)
                 {
-                    retFileName = fileName3.Substring((i * 3), 3);
+                    retFileName = paddedFileName.Substring((i * 3), 3);
                     newPath = newPath + @"\" + retFileName;
                 }
                 retFileName = newPath + @"\";

@@ -654,7 +654,7 @@ namespace CCUREIDBadge
 
             if (ratioOld != ratioCtrl)
             {
-                float boP1 = ratioOld;
+                float aspectRatio = ratioOld;
                 // Adjust the width/height based on ratio difference
                 while (OldHeight > ctrlWidth & OldWidth > ctrlHeight) 
                 {
@@ -664,7 +664,7 @@ namespace CCUREIDBadge
                 if (OldHeight == ctrlWidth)  // The two are equal
                 {
                     maxWidth = ctrlHeight;  // Use background ctrl height
-                    maxHeight = (int)(maxWidth * boP1);
+                    maxHeight = (int)(maxWidth * aspectRatio);
                     while (maxHeight > ctrlWidth | maxWidth > ctrlHeight) 
                     {
                         maxHeight--; 
@@ -674,7 +674,7 @@ namespace CCUREIDBadge
                 else if (OldWidth == ctrlHeight)  // The two are equal
                 {
                     maxHeight = ctrlWidth;  // Use background ctrl height
-                    maxWidth = (int)(maxHeight / boP1);
+                    maxWidth = (int)(maxHeight / aspectRatio);
                 }
                 while (maxHeight > ctrlWidth | maxWidth > ctrlHeight) 
                 {

@@ -340,11 +340,11 @@ namespace CCUREIDBadge
                 fn = new Font(FontName, ix, fs, GraphicsUnit.Point);
                 // Measurement uses a 3000 x 3000 layout area so the measured size is that of the
                 // text, not of rec.
-                SizeF sf1 = new SizeF(3000F, 3000F);
+                SizeF layoutArea = new SizeF(3000F, 3000F);
                 int chars, lines;
 
-                SizeF sf2 = grMain.MeasureString(Text, fn, sf1, sf, out chars, out lines);
-                if (rec.Width > sf2.Width & rec.Height > sf2.Height & chars >= Text.Length)
+                SizeF textSize = grMain.MeasureString(Text, fn, layoutArea, sf, out chars, out lines);
+                if (rec.Width > textSize.Width & rec.Height > textSize.Height & chars >= Text.Length)
                 {
                     if (_rightToLeft)
                         sf.FormatFlags = StringFormatFlags.DirectionRightToLeft;
@@ -352,8 +352,8 @@ namespace CCUREIDBadge
                     return;
                 }
                 fn.Dispose();
-                sf1.Height = 0;
-                sf1.Width = 0;
+                layoutArea.Height = 0;
+                layoutArea.Width = 0;
             }
         }
 
@@ -361,15 +361,15 @@ namespace CCUREIDBadge
         private void FitControlToText(Graphics grMain, Font fn, StringFormat sf, ref RectangleF rec, SolidBrush br)
         {
             int chars, lines;
-            SizeF sf1 = new SizeF(3000F, 3000F);
-            SizeF sf2;
+            SizeF layoutArea = new SizeF(3000F, 3000F);
+            SizeF textSize;
 
-            sf2 = grMain.MeasureString(this.Text, fn, sf1, sf, out chars, out lines);
+            textSize = grMain.MeasureString(this.Text, fn, layoutArea, sf, out chars, out lines);
 
             // One pixel is added because the cast to int truncates the measured size; 57.8 x 14.2
             // becomes 58 x 15.
-            this.Width = ((int)sf2.Width) + 1;
-            this.Height = ((int)sf2.Height) + 1;
+            this.Width = ((int)textSize.Width) + 1;
+            this.Height = ((int)textSize.Height) + 1;
 
             rec.Height = (int)this.Height;
             rec.Width = (int)this.Width;
