@@ -486,8 +486,8 @@ namespace BiometricLib
             int pixelInfoSize;
             int w;
             int h;
-            byte[] data1;
-            byte[] data2;
+            byte[] paddedPixels;
+            byte[] sourcePixels;
             byte val;
             int infoSize;
             IntPtr bmi;
@@ -506,8 +506,8 @@ namespace BiometricLib
             bi = new BITMAPINFOHEADER();
             // Holds 256 palette entries of 4 bytes each, which matches pixelInfoSize.
             rgb = new byte[1024];
-            data1 = new byte[width * height];
-            data2 = new byte[width * height];
+            paddedPixels = new byte[width * height];
+            sourcePixels = new byte[width * height];
             val = 0;
 
             infoSize = Marshal.SizeOf(bi);
@@ -539,7 +539,7 @@ namespace BiometricLib
 
             // copy the data to dotnet structures
             imageSize = Marshal.SizeOf(val) * (width * height);
-            Marshal.Copy(data, data2, 0, Marshal.SizeOf(val) * (origWidth * height));
+            Marshal.Copy(data, sourcePixels, 0, Marshal.SizeOf(val) * (origWidth * height));
 
             // fill the array with the proper values
             i = 0;
@@ -549,12 +549,12 @@ namespace BiometricLib
                 {
                     if (w < origWidth)
                     {
-                        data1[(h * width) + w] = data2[i++];
+                        paddedPixels[(h * width) + w] = sourcePixels[i++];
                     }
                     else
                     {
                         // fill rest of row with zero
-                        data1[(h * width) + w] = 0;
+                        paddedPixels[(h * width) + w] = 0;
                     }
                 }
             }
@@ -575,7 +575,7 @@ namespace BiometricLib
 
             // copy the data making sure to preserve stride requirements
             palette = (int)(bmiOffset + biSize + pixelInfoSize);
-            Marshal.Copy(data1, 0, new IntPtr(palette), imageSize);
+            Marshal.Copy(paddedPixels, 0, new IntPtr(palette), imageSize);
 
             return bmi;
         }   // CreateDib
