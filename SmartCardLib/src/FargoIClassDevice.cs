@@ -99,7 +99,7 @@ namespace SmartCardLib
                     {
                         // Station 0 ejects the card. Eject errors are only recorded, and close
                         // still reports success.
-                        _movement.MoveTo((Fargo.PrinterSDK.Station)0);
+                        _movement.MoveTo(Fargo.PrinterSDK.Station.PrintExit);
                     }
                     catch (Exception ex)
                     {

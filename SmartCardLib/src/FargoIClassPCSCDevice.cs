@@ -85,7 +85,7 @@ namespace SmartCardLib
                     UpdateStatus();
                     try
                     {
-                        _movement.MoveTo((Fargo.PrinterSDK.Station)0);
+                        _movement.MoveTo(Fargo.PrinterSDK.Station.PrintExit);
                     }
                     catch (Exception ex)
                     {
