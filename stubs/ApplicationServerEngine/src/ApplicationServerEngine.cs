@@ -1,4 +1,4 @@
-// Stand-in for the application server's engine, CoreApplicationServerEngine (004 CoreApplicationServer.2.cs), which
+// Stand-in for the application server's engine, CoreApplicationServerEngine (004 CoreApplicationServer.EnumsAndEngine.cs), which
 // the server behind this build implements and nothing here does. 004's ApplicationServerClient asks it through
 // ServiceRequest when the start wires the application servers (WireApplicationServers): the servers there are
 // (the first one being the server asked), whether a multi-server environment may be used, and a server's SDK
