@@ -7,8 +7,7 @@ namespace CCUREIDBadge
     public class BarcodeObject : BadgeObject
     {
         /// <summary>
-        /// Raster-operation code for a plain source copy; the BitBlt call below passes the same
-        /// number as a literal.
+        /// Raster-operation code for a plain source copy, which the BitBlt call below passes.
         /// </summary>
         public const int SRCCOPY = 13369376;
 
@@ -541,7 +540,7 @@ namespace CCUREIDBadge
                 // the other modes the returned bitmap stays blank.
                 if ((CCUREIDBadgeData.StartupMode.PRINTSTOCK == this._mode) || (CCUREIDBadgeData.StartupMode.BADGEEXECUTE == this._mode))
                 {
-                    BitBlt(drawnHdc.ToInt32(), 0, 0, (int) ptrBarCode.fDrawnWidth, (int) ptrBarCode.fDrawnHeight, hdc.ToInt32(), (int) ((rcCtrl.X * ptrBarCode.nMagPct) / 100f), (int) ((rcCtrl.Y * ptrBarCode.nMagPct) / 100f), 13369376);
+                    BitBlt(drawnHdc.ToInt32(), 0, 0, (int) ptrBarCode.fDrawnWidth, (int) ptrBarCode.fDrawnHeight, hdc.ToInt32(), (int) ((rcCtrl.X * ptrBarCode.nMagPct) / 100f), (int) ((rcCtrl.Y * ptrBarCode.nMagPct) / 100f), SRCCOPY);
                 }
                 drawnGraphics.ReleaseHdc(drawnHdc);
                 dc.ReleaseHdc(hdc);
