@@ -104,7 +104,7 @@ namespace AxLEADLib
                 // GetOleColorFromColor returns an int. The cast reinterprets its bits as uint for
                 // the COM property and changes no bits. Keep it unchecked, because a checked
                 // conversion of an int with the high bit set would overflow.
-                this.ocx.ShapeBorderColor = ((uint)(GetOleColorFromColor(value)));
+                this.ocx.ShapeBorderColor = GetOleColorFromColor(value);
             }
         }
         
@@ -182,7 +182,7 @@ namespace AxLEADLib
                 {
                     throw new InvalidActiveXStateException("ShapeInnerBandHiliteColor", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.ShapeInnerBandHiliteColor = ((uint)(GetOleColorFromColor(value)));
+                this.ocx.ShapeInnerBandHiliteColor = GetOleColorFromColor(value);
             }
         }
         
@@ -205,7 +205,7 @@ namespace AxLEADLib
                 {
                     throw new InvalidActiveXStateException("ShapeInnerBandShadowColor", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.ShapeInnerBandShadowColor = ((uint)(GetOleColorFromColor(value)));
+                this.ocx.ShapeInnerBandShadowColor = GetOleColorFromColor(value);
             }
         }
         
@@ -277,7 +277,7 @@ namespace AxLEADLib
                 {
                     throw new InvalidActiveXStateException("ShapeOuterBandHiliteColor", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.ShapeOuterBandHiliteColor = ((uint)(GetOleColorFromColor(value)));
+                this.ocx.ShapeOuterBandHiliteColor = GetOleColorFromColor(value);
             }
         }
         
@@ -300,7 +300,7 @@ namespace AxLEADLib
                 {
                     throw new InvalidActiveXStateException("ShapeOuterBandShadowColor", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.ShapeOuterBandShadowColor = ((uint)(GetOleColorFromColor(value)));
+                this.ocx.ShapeOuterBandShadowColor = GetOleColorFromColor(value);
             }
         }
         
@@ -501,7 +501,7 @@ namespace AxLEADLib
                 {
                     throw new InvalidActiveXStateException("ShadowColor", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.ShadowColor = ((uint)(GetOleColorFromColor(value)));
+                this.ocx.ShadowColor = GetOleColorFromColor(value);
             }
         }
         
@@ -524,7 +524,7 @@ namespace AxLEADLib
                 {
                     throw new InvalidActiveXStateException("TextHiliteColor", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.TextHiliteColor = ((uint)(GetOleColorFromColor(value)));
+                this.ocx.TextHiliteColor = GetOleColorFromColor(value);
             }
         }
         
@@ -746,7 +746,7 @@ namespace AxLEADLib
                 {
                     throw new InvalidActiveXStateException("FrameColor", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.FrameColor = ((uint)(GetOleColorFromColor(value)));
+                this.ocx.FrameColor = GetOleColorFromColor(value);
             }
         }
         
@@ -816,7 +816,7 @@ namespace AxLEADLib
                 {
                     throw new InvalidActiveXStateException("FrameInnerHiliteColor", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.FrameInnerHiliteColor = ((uint)(GetOleColorFromColor(value)));
+                this.ocx.FrameInnerHiliteColor = GetOleColorFromColor(value);
             }
         }
         
@@ -839,7 +839,7 @@ namespace AxLEADLib
                 {
                     throw new InvalidActiveXStateException("FrameInnerShadowColor", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.FrameInnerShadowColor = ((uint)(GetOleColorFromColor(value)));
+                this.ocx.FrameInnerShadowColor = GetOleColorFromColor(value);
             }
         }
         

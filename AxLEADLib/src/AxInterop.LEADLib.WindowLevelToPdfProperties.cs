@@ -405,7 +405,7 @@ namespace AxLEADLib {
                 // The OLE color is converted back to a Color. OLE colors keep red in the low byte,
                 // so 0x000000FF comes back as red. An OLE value that refers to a system color maps
                 // to the matching system Color, not a fixed RGB value.
-                return ((System.Drawing.Color)(System.Windows.Forms.AxHost.GetColorFromOleColor(this.ocx.RgnFrameColor)));
+                return (System.Windows.Forms.AxHost.GetColorFromOleColor(this.ocx.RgnFrameColor));
             }
             set {
                 if ((this.ocx == null)) {

@@ -38,7 +38,7 @@ namespace AxLEADLib
                 // The cast to short does nothing, since value is already short. Values outside
                 // -32768 to 32767 cannot reach here; the caller's own conversion fails or wraps
                 // first.
-                ocx.RasterizeViewportWidth = (short)value;
+                ocx.RasterizeViewportWidth = value;
             }
         }
 
@@ -62,7 +62,7 @@ namespace AxLEADLib
                 }
                 // The setter shares the null-check rule and the no-op cast of the width property
                 // above.
-                ocx.RasterizeViewportHeight = (short)value;
+                ocx.RasterizeViewportHeight = value;
             }
         }
 
@@ -86,7 +86,7 @@ namespace AxLEADLib
                 }
                 // The short is passed through unchanged. The wrapper does not check it against any
                 // set of valid modes.
-                ocx.RasterizeViewMode = (short)value;
+                ocx.RasterizeViewMode = value;
             }
         }
 
