@@ -238,7 +238,7 @@ namespace AxTorsaTro
                 }
 				// The COM IPictureDisp is converted to a managed Image. A null picture from the
 				// control passes through the conversion.
-				return (Image)GetPictureFromIPicture(ocx.MouseIcon);
+				return GetPictureFromIPicture(ocx.MouseIcon);
 			}
 			set
 			{
@@ -1520,7 +1520,7 @@ namespace AxTorsaTro
                     throw new AxHost.InvalidActiveXStateException("DlgFont", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
 				// The OLE font is converted to a managed Font.
-				return (Font)GetFontFromIFont(ocx.DlgFont);
+				return GetFontFromIFont(ocx.DlgFont);
             }
             set
             {
@@ -3414,7 +3414,7 @@ namespace AxTorsaTro
                 {
                     throw new AxHost.InvalidActiveXStateException("SubstitutedFont", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-				return (Font)GetFontFromIFont(ocx.SubstitutedFont);
+				return GetFontFromIFont(ocx.SubstitutedFont);
             }
             set
             {
@@ -4262,7 +4262,7 @@ namespace AxTorsaTro
             }
 			// The returned device context handle is 0 on failure. The same value must later be
 			// passed to PrintEnd.
-			int temp =  (int)ocx.PrintStart();
+			int temp =  ocx.PrintStart();
 			return temp;
 
         }
@@ -5847,7 +5847,7 @@ namespace AxTorsaTro
                 throw new AxHost.InvalidActiveXStateException("ArraySize", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
 			// The cast to int adds no conversion.
-			int temp =  (int)ocx.ArraySize(ref pvMem);
+			int temp =  ocx.ArraySize(ref pvMem);
 			return temp;
 
         }
@@ -5888,7 +5888,7 @@ namespace AxTorsaTro
                 throw new AxHost.InvalidActiveXStateException("IsSupportLocked", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
 			// The int result is nonzero when the support type is enabled.
-			int temp =  (int)ocx.IsSupportLocked(iType);
+			int temp =  ocx.IsSupportLocked(iType);
 			return temp;
 
         }
@@ -6016,7 +6016,7 @@ namespace AxTorsaTro
             }
 			// A DPI of 0 makes the control use the screen resolution. The returned metafile handle
 			// is raw, and freeing it is up to the caller.
-			int temp =  (int)ocx.ConvertToEMFHandle(lLeft, lTop, lRight, lBottom, nDPI);
+			int temp =  ocx.ConvertToEMFHandle(lLeft, lTop, lRight, lBottom, nDPI);
 			return temp;
 
         }
@@ -6051,7 +6051,7 @@ namespace AxTorsaTro
 			// The COM picture is converted to a managed Image before it is returned.
 			stdole.IPictureDisp temp =  ocx.ConvertToEMFPicture(lLeft, lTop, lRight, lBottom, nDPI);
             // The conversion of the returned picture to Image is done here.
-            return (Image)GetPictureFromIPicture(temp);
+            return GetPictureFromIPicture(temp);
 
         }
 
@@ -6116,7 +6116,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ConvertToWMFHandle", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			int temp =  (int)ocx.ConvertToWMFHandle(lLeft, lTop, lRight, lBottom, nDPI);
+			int temp =  ocx.ConvertToWMFHandle(lLeft, lTop, lRight, lBottom, nDPI);
 			return temp;
 
         }
@@ -6155,7 +6155,7 @@ namespace AxTorsaTro
                 throw new AxHost.InvalidActiveXStateException("ConvertToWMFPicture", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
 			stdole.IPictureDisp temp =  ocx.ConvertToWMFPicture(lLeft, lTop, lRight, lBottom, nDPI);
-            return (Image)GetPictureFromIPicture(temp);
+            return GetPictureFromIPicture(temp);
 
         }
 
