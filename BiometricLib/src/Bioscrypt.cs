@@ -784,7 +784,7 @@ namespace BiometricLib
 				// Each admin-list entry is read as two 32-bit words. The first word is the
 				// template number. The finger index is the byte at offset 3 of the second word,
 				// not the whole word.
-				int fingerIndex = (int)global::System.Runtime.InteropServices.Marshal.ReadByte((global::System.IntPtr)(address + 3));
+				int fingerIndex = global::System.Runtime.InteropServices.Marshal.ReadByte((global::System.IntPtr)(address + 3));
 				address += global::System.Runtime.InteropServices.Marshal.SizeOf<int>(address);
 				this.m_err = Bioscrypt.BII_ESI_Get_Template(cardKey, templateNumber, fingerIndex, ref bii_Template);
 				if (this.m_err < 0)
@@ -1113,7 +1113,7 @@ namespace BiometricLib
 					// The id is compared as an unsigned 32-bit value, so a negative id other than
 					// -1 matches the template whose id has the same bit pattern. An id of -1 acts
 					// as a wildcard and collects every template.
-					if ((long)bii_Template_Admin.id == (long)((ulong)((uint)id)) | id == -1)
+					if (bii_Template_Admin.id == (long)((ulong)((uint)id)) | id == -1)
 					{
 						idList.Add((int)bii_Template_Admin.id);
 						indexList.Add((int)bii_Template_Admin.index);

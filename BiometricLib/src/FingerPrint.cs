@@ -574,7 +574,7 @@ namespace BiometricLib
             Marshal.Copy(rgb, 0, new IntPtr(bmiOffset + biSize), pixelInfoSize);
 
             // copy the data making sure to preserve stride requirements
-            palette = (int)(bmiOffset + biSize + pixelInfoSize);
+            palette = (bmiOffset + biSize + pixelInfoSize);
             Marshal.Copy(paddedPixels, 0, new IntPtr(palette), imageSize);
 
             return bmi;
