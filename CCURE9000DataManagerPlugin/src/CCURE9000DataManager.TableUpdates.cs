@@ -105,7 +105,7 @@ namespace CCURE9000DataManagerPlugin
         IDataServiceCollection dataServiceCollection = null;
         // FindCollection returns an object whose type decides the outcome: a DataServiceCollection
         // on success, or a ServerResult carrying a fault.
-        object objectValue = RuntimeHelpers.GetObjectValue(ClientServerConnection.Instance.FindCollection(tCCURE9000Type, sWhere, (object[]) aArgs));
+        object objectValue = RuntimeHelpers.GetObjectValue(ClientServerConnection.Instance.FindCollection(tCCURE9000Type, sWhere, aArgs));
         if (objectValue == null)
           bSuccess = false;
         else if (objectValue is DataServiceCollection)
@@ -115,11 +115,11 @@ namespace CCURE9000DataManagerPlugin
           bSuccess = false;
           // The fault message is read through late binding, so a change to the member names shows
           // up only at runtime.
-          this.RaiseLoggedEvent(Conversions.ToString(NewLateBinding.LateGet(NewLateBinding.LateGet(objectValue, (Type) null, "Fault", new object[0], (string[]) null, (Type[]) null, (bool[]) null), (Type) null, "Message", new object[0], (string[]) null, (Type[]) null, (bool[]) null)), LOG_TYPE.ERROR);
+          this.RaiseLoggedEvent(Conversions.ToString(NewLateBinding.LateGet(NewLateBinding.LateGet(objectValue, null, "Fault", new object[0], (string[]) null, (Type[]) null, (bool[]) null), (Type) null, "Message", new object[0], (string[]) null, (Type[]) null, (bool[]) null)), LOG_TYPE.ERROR);
         }
         if (bSuccess)
         {
-          if ((object) dataServiceCollection != null)
+          if (dataServiceCollection != null)
           {
             bCompleteCollection = dataServiceCollection.CompleteCollection;
             // Only the lookup mappers need a local database connection. A transaction is opened
@@ -136,14 +136,14 @@ namespace CCURE9000DataManagerPlugin
             }
             foreach (DataRow row in (InternalDataCollectionBase) dataServiceCollection.DataTable.Rows)
             {
-              BaseData mapData = (BaseData) null;
+              BaseData mapData = null;
               if (mapRelatedDataFunction != null)
               {
                 mapData = mapRelatedDataFunction(row, dbConnection, dbTransaction);
               }
               else if (mapDualDataFunction != null)
               {
-                BaseData secondMapData = (BaseData) null;
+                BaseData secondMapData = null;
                 // The dual mapper can yield two records from one row. Each non-null result is kept
                 // separately.
                 mapDualDataFunction(row, dbConnection, dbTransaction, ref mapData, ref secondMapData);
@@ -168,7 +168,7 @@ namespace CCURE9000DataManagerPlugin
             dbTransaction.Commit();
           else
             dbTransaction.Rollback();
-          dbTransaction = (DbTransaction) null;
+          dbTransaction = null;
         }
       }
       catch (Exception ex)
@@ -186,7 +186,7 @@ namespace CCURE9000DataManagerPlugin
           if (dbConnection.State == System.Data.ConnectionState.Open)
             dbConnection.Close();
           dbConnection.Dispose();
-          dbConnection = (DbConnection) null;
+          dbConnection = null;
         }
       }
       if (bSuccess)
@@ -236,20 +236,20 @@ namespace CCURE9000DataManagerPlugin
       bool bSuccess = true;
       List<BaseData> lstDoors = new List<BaseData>();
       List<BaseData> lstRemovedDoors = new List<BaseData>();
-      DbConnection dbConnection = (DbConnection) null;
+      DbConnection dbConnection = null;
       try
       {
-        IDataServiceCollection dataServiceCollection = (IDataServiceCollection) null;
+        IDataServiceCollection dataServiceCollection = null;
         object objectValue;
         if (!string.IsNullOrEmpty(this.m_sDoorFilter))
         {
           // Single quotes are doubled so that a door filter containing an apostrophe does not
           // break the LIKE expression. For example, O'Hare becomes name Like '%O''Hare%'.
           string sFilter = "name Like '%" + this.m_sDoorFilter.Replace("'", "''") + "%'";
-          objectValue = RuntimeHelpers.GetObjectValue(ClientServerConnection.Instance.FindCollection(typeof (Door), sFilter, (object[]) null));
+          objectValue = RuntimeHelpers.GetObjectValue(ClientServerConnection.Instance.FindCollection(typeof (Door), sFilter, null));
         }
         else
-          objectValue = RuntimeHelpers.GetObjectValue(ClientServerConnection.Instance.FindCollection(typeof (Door), (string) null, (object[]) null));
+          objectValue = RuntimeHelpers.GetObjectValue(ClientServerConnection.Instance.FindCollection(typeof (Door), null, (object[]) null));
         if (objectValue is ServerResult)
         {
           string sOperationResult = "";
@@ -271,7 +271,7 @@ namespace CCURE9000DataManagerPlugin
             string sFaultWithResource = sFaultWithCode + "Resource id" + serverResult.Fault.ResourceId + "\r\n";
             // All fault details are gathered into one log entry. A trailing ", " is left after the
             // last resource name.
-            if (serverResult.Fault.ResourceFullNameForArgs != null && ((IEnumerable<string>) serverResult.Fault.ResourceFullNameForArgs).Count<string>() > 0)
+            if (serverResult.Fault.ResourceFullNameForArgs != null && serverResult.Fault.ResourceFullNameForArgs.Count<string>() > 0)
             {
               string sFaultWithNames = sFaultWithResource + "Resource Full Name for Args: ";
               foreach (string sResourceName in serverResult.Fault.ResourceFullNameForArgs)
@@ -301,19 +301,19 @@ namespace CCURE9000DataManagerPlugin
             if (baseData != null)
               lstDoors.Add(baseData);
           }
-          IDataServiceCollection doorAreaLinks = (IDataServiceCollection) null;
+          IDataServiceCollection doorAreaLinks = null;
           // A failure to read area links is logged but does not fail the door sync. The doors are
           // still published, just without area data.
           try
           {
-            doorAreaLinks = (IDataServiceCollection) ClientServerConnection.Instance.FindCollection(typeof (DoorAreaLink), (string) null, (object[]) null);
+            doorAreaLinks = (IDataServiceCollection) ClientServerConnection.Instance.FindCollection(typeof (DoorAreaLink), null, (object[]) null);
           }
           catch (Exception ex)
           {
             ProjectData.SetProjectError(ex);
             Exception exception = ex;
             this.RaiseLoggedEvent("Failed to get Door Area Link Data: " + exception.Message, LOG_TYPE.DATABASE);
-            doorAreaLinks = (IDataServiceCollection) null;
+            doorAreaLinks = null;
             ProjectData.ClearProjectError();
           }
           if (doorAreaLinks != null && doorAreaLinks.DataTable.Rows.Count > 0)
@@ -340,7 +340,7 @@ namespace CCURE9000DataManagerPlugin
           if (dbConnection.State == System.Data.ConnectionState.Open)
             dbConnection.Close();
           dbConnection.Dispose();
-          dbConnection = (DbConnection) null;
+          dbConnection = null;
         }
       }
       // Removals are worked out only after a successful pass. Updates run outside the try block,

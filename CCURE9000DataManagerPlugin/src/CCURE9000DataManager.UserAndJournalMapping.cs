@@ -69,7 +69,7 @@ namespace CCURE9000DataManagerPlugin
                 {
                     // Without a cached list, the personnel type is fetched from the server for
                     // each user. When nothing is found, is_visitor keeps its default.
-                    var Temp = RuntimeHelpers.GetObjectValue(ClientServerConnection.Instance.FindObject(typeof(PersonnelType), "ObjectID=?", new object[] { (object)Conversions.ToInteger(NewLateBinding.LateIndexGet(p, new object[] { "PersonnelTypeID" }, null)) }));
+                    var Temp = RuntimeHelpers.GetObjectValue(ClientServerConnection.Instance.FindObject(typeof(PersonnelType), "ObjectID=?", new object[] { Conversions.ToInteger(NewLateBinding.LateIndexGet(p, new object[] { "PersonnelTypeID" }, null)) }));
 					if (Temp != null)
 					{
 						var pt = (PersonnelType)Temp;
@@ -219,7 +219,7 @@ namespace CCURE9000DataManagerPlugin
                             pic.external_data = modGeneral.NullToString(RuntimeHelpers.GetObjectValue(NewLateBinding.LateIndexGet(p, new object[] { "LastModifiedTime" }, null)), "");
                             pic.picture = (byte[])NewLateBinding.LateIndexGet(p, new object[] { "PrimaryPortrait" }, null);
 
-                            if (srRes is object && srRes.Exception == null && (object)srRes.Fault is object)
+                            if (srRes is object && srRes.Exception == null && srRes.Fault is object)
                             {
                                 this.RaiseLoggedEvent("Invalid Picture Result. Using Thumbnail for user id:" + pic.external_id + "\r\n" + srRes.Fault.Message, Ralvaria.Utilities.Logging.LOG_TYPE.LOG_WARNINGS);
                             }
@@ -276,7 +276,7 @@ namespace CCURE9000DataManagerPlugin
             try
             {
                 DateTime dtTemp = mpeArgs.MessageTime;
-                string sPersonGUID = ((object)ccureUserObject["GUID"]).ToString();
+                string sPersonGUID = ccureUserObject["GUID"].ToString();
                 string sDoorGUID = Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateIndexGet(ccureDoorObject, new object[] { "GUID" }, null).ToString();
 
                 int iZoneId = -1;
@@ -394,10 +394,10 @@ namespace CCURE9000DataManagerPlugin
                 ActTemp.entry_granted = Conversions.ToBoolean(Interaction.IIf(Operators.CompareString(mpeArgs.MessageType, "CardAdmitted", false) == 0, true, false));
                 ActTemp.notes = modGeneral.NullToString(mpeArgs.MessageType, "");
                 ActTemp.user_name = modGeneral.NullToString(RuntimeHelpers.GetObjectValue(ccureUserObject["Name"]), "");
-                string temp = string.Concat(new string[] { GetExternalIDPrefix(), ((object)ccureUserObject["GUID"]).ToString() });
+                string temp = string.Concat(new string[] { GetExternalIDPrefix(), ccureUserObject["GUID"].ToString() });
                 // The user is found by prefix plus GUID in external_data. -1 means no match.
                 ActTemp.user_id = g_dbConn.GetIDFromField(temp, "users", "external_data", -1, true, conn, trans, false);
-                ActTemp.external_data = GetExternalIDPrefix() + ((object)ccureUserObject["GUID"]).ToString();
+                ActTemp.external_data = GetExternalIDPrefix() + ccureUserObject["GUID"].ToString();
                 // Nested lists add each inner item first and then the list's own text. Each piece
                 // ends with " - ". full_text starts null, which Concat treats as empty.
                 foreach (object message in mpeArgs.messages)

@@ -43,7 +43,7 @@ namespace CCURE9000DataManagerPlugin
 
             List<int> visitor_personnel_types = new List<int>();
             IDataServiceCollection all_personnel_types = null;
-            object personnel_types_result = RuntimeHelpers.GetObjectValue((object) ClientServerConnection.Instance.FindCollection(typeof (PersonnelType), "", (object[]) null));
+            object personnel_types_result = RuntimeHelpers.GetObjectValue(ClientServerConnection.Instance.FindCollection(typeof (PersonnelType), "", (object[]) null));
             // A null result clears the success flag, so no pages are fetched and no users are
             // reported for removal.
             if (personnel_types_result == null)
@@ -57,7 +57,7 @@ namespace CCURE9000DataManagerPlugin
             else if (personnel_types_result is ServerResult)
             {
                 bSuccess = false;
-                this.RaiseLoggedEvent(Conversions.ToString(NewLateBinding.LateGet(NewLateBinding.LateGet(personnel_types_result, (Type) null, "Fault", new object[0], (string[]) null, (Type[]) null, (bool[]) null), (Type) null, "Message", new object[0], (string[]) null, (Type[]) null, (bool[]) null)), Logging.LOG_TYPE.ERROR);
+                this.RaiseLoggedEvent(Conversions.ToString(NewLateBinding.LateGet(NewLateBinding.LateGet(personnel_types_result, null, "Fault", new object[0], (string[]) null, (Type[]) null, (bool[]) null), (Type) null, "Message", new object[0], (string[]) null, (Type[]) null, (bool[]) null)), Logging.LOG_TYPE.ERROR);
             }
             // Only personnel types flagged CanBeVisitor are kept, by ObjectID, so MapUserData can
             // tell visitor rows apart. A missing ObjectID adds -1.
@@ -132,7 +132,7 @@ namespace CCURE9000DataManagerPlugin
                     else
                         sFilter = null;
 
-                    CollectionCriteria personnelCriteria = new CollectionCriteria(typeof(Personnel), sFilter, (object[]) null);
+                    CollectionCriteria personnelCriteria = new CollectionCriteria(typeof(Personnel), sFilter, null);
                     personnelCriteria.PageSize = Size;
                     personnelCriteria.PageNumber = PageNumber;
 
@@ -160,7 +160,7 @@ namespace CCURE9000DataManagerPlugin
                     {
                         // An empty page ends the loop, because paging past the end returns no
                         // rows.
-                        if (((ICollection<DataServiceObject>)(IDataServiceCollection)pagedPerson).Count == 0)
+                        if (((IDataServiceCollection)pagedPerson).Count == 0)
                             break;
                     }
                     if (bSuccess)
@@ -170,8 +170,8 @@ namespace CCURE9000DataManagerPlugin
                         // used below.
                         var complete = all_personnel_types.CompleteCollection;
                         var total = all_personnel_types.TotalRowsInAllPages;
-                        FetchedRows = FetchedRows + ((ICollection<DataServiceObject>)dataServiceCollection).Count;
-                        this.RaiseLoggedEvent("Personnel Count=" + Conversions.ToString(((ICollection<DataServiceObject>)dataServiceCollection).Count) + ", Total Count= " + Conversions.ToString(FetchedRows), Logging.LOG_TYPE.FULL_DEBUG);
+                        FetchedRows = FetchedRows + dataServiceCollection.Count;
+                        this.RaiseLoggedEvent("Personnel Count=" + Conversions.ToString(dataServiceCollection.Count) + ", Total Count= " + Conversions.ToString(FetchedRows), Logging.LOG_TYPE.FULL_DEBUG);
 
                         // MAPID: 4-UPDATE_ROW_CYCLE
                         int UpdateRows = 0;
@@ -180,7 +180,7 @@ namespace CCURE9000DataManagerPlugin
 
                             foreach (DataRow dataRow in (InternalDataCollectionBase)dataServiceCollection.DataTable.Rows)
                             {
-                                PictureData pictureData = (PictureData)null;
+                                PictureData pictureData = null;
                                 UserData userData = this.MapUserData(dataRow, ref lstUDFBadges, ref lstUDFBadgesRemoved, ref pictureData, visitor_personnel_types);
 
                                 if (userData != null)
@@ -188,14 +188,14 @@ namespace CCURE9000DataManagerPlugin
                                     if (this.m_iDefaultRoleID != -1)
                                         userData.role_id = this.m_iDefaultRoleID;
 
-                                    updatedUserIDs.Add((BaseData)new BaseData()
+                                    updatedUserIDs.Add(new BaseData()
                                     {
-                                        external_id = ((BaseData)userData).external_id
+                                        external_id = userData.external_id
                                     });
-                                    updatedUsers.Add((BaseData)userData);
-                                    lstAllUsers.Add((BaseData)userData);
+                                    updatedUsers.Add(userData);
+                                    lstAllUsers.Add(userData);
                                     if (pictureData != null)
-                                        updatedUserPictures.Add((BaseData)pictureData);
+                                        updatedUserPictures.Add(pictureData);
                                 }
 
                                 // Counts rows read on this page, including rows MapUserData
@@ -244,7 +244,7 @@ namespace CCURE9000DataManagerPlugin
                                             if(this.m_iDefaultRoleID != -1)
                                                 uDFIDResult.role_id = this.m_iDefaultRoleID;
                                             if (this.m_bUsePersonnelTypeForCompany)
-                                                uDFIDResult.company_id = Conversions.ToInteger(RuntimeHelpers.GetObjectValue(companyIDs[(object)uDFIDResult.external_data_2]));
+                                                uDFIDResult.company_id = Conversions.ToInteger(RuntimeHelpers.GetObjectValue(companyIDs[uDFIDResult.external_data_2]));
                                             if (!String.IsNullOrWhiteSpace(this.m_sAdditionalUDFForBadge))
                                             {
                                                 // The UDF badge's external id is the UDF name joined
@@ -277,7 +277,7 @@ namespace CCURE9000DataManagerPlugin
                                                             id = badge_id,
                                                             external_id = UDFValue
                                                         };
-                                                        lstUDFBadgesRemoved.Add((BaseData)badgeData);
+                                                        lstUDFBadgesRemoved.Add(badgeData);
                                                     }
 
                                                 }
@@ -378,7 +378,7 @@ namespace CCURE9000DataManagerPlugin
                 {
                     // Users whose ids were not seen in this run are reported as removed. This runs
                     // only when every fetch succeeded and paging finished.
-                    deletedUsers = this.GetDeletedRecords("users", updatedUserIDs, true, (DbConnection)null);
+                    deletedUsers = this.GetDeletedRecords("users", updatedUserIDs, true, null);
                     if (deletedUsers.Count > 0)
                         this.RaiseUsersRemoved(deletedUsers);
                 }
