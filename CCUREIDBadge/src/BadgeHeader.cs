@@ -964,7 +964,7 @@ namespace CCUREIDBadge
 						// result over white, so the image fades toward white. Example: a ghost
 						// value of 30 gives alpha 0.7, so 30% white shows through. 100 gives a
 						// plain white image.
-						float percentageOfWhite = (((float )imgGhostValue)/100.0f);
+						float percentageOfWhite = (imgGhostValue/100.0f);
 						float percentageOfColor = 1.0f - percentageOfWhite;
 						float[][] ptsArray ={ 
 												 new float[] {1, 0, 0, 0, 0},

@@ -90,7 +90,7 @@ namespace CCUREIDBadge
             // to the reported height.
             if (this.BCHasCaption & (g.DpiX != 96f))
             {
-                Font font = new Font(this.BCCaptionFontName, (float) this.BCCaptionFontSize, FontStyle.Bold, GraphicsUnit.Pixel);
+                Font font = new Font(this.BCCaptionFontName, this.BCCaptionFontSize, FontStyle.Bold, GraphicsUnit.Pixel);
                 SizeF captionSize = new SizeF();
                 captionSize = g.MeasureString(this.BCCaptionText, font);
                 height += captionSize.Height * yRez;

@@ -582,7 +582,7 @@ namespace CCUREIDBadge
 
                 // Assign the old color used as an indicator of the background 
                 // to be replaced
-                estBgd = Color.FromArgb((int)estBgd.A, rTotal, gTotal, bTotal);
+                estBgd = Color.FromArgb(estBgd.A, rTotal, gTotal, bTotal);
 
                 // Release the memory used to determine the new color.
                 bm.Dispose();
@@ -644,11 +644,11 @@ namespace CCUREIDBadge
 
             // Both ratios are truncated to two decimals before comparing. For example, 480/640
             // gives 0.75.
-            float ratioOld = (float)((float)bMap.Height/(float)bMap.Width);
+            float ratioOld = (float)(bMap.Height/(float)bMap.Width);
             ratioOld = ratioOld * 100.0F;
             ratioOld = (int)ratioOld / 100.0F;
 
-            float ratioCtrl = (float)((float)ctrlWidth / (float)ctrlHeight);
+            float ratioCtrl = (float)(ctrlWidth / (float)ctrlHeight);
             ratioCtrl = ratioCtrl * 100.0F;
             ratioCtrl = (int)ratioCtrl / 100.0F;
 
@@ -706,7 +706,7 @@ namespace CCUREIDBadge
             int ctrlWidth = rcCtrl.Width;
 
             // Ratio is height over width. For example, a 400x300 picture gives 0.75.
-            float ratioOld = (float)((float)bMap.Height/(float)bMap.Width);
+            float ratioOld = (float)(bMap.Height/(float)bMap.Width);
 
             // Adjust the width/height based on ratio difference
             while (OldHeight > ctrlHeight & OldWidth > ctrlWidth) 

@@ -265,7 +265,7 @@ namespace CCUREIDBadge
                         // This is a one-point blend at position 0, applied to the single brush.
                         Blend vblend = new Blend(1);
                         vblend.Positions[0] = 0.0f;
-                        vblend.Factors[0] = (float)blendValue / 10.0f;
+                        vblend.Factors[0] = blendValue / 10.0f;
 
                         ((PathGradientBrush)gradientBrush).Blend = vblend;
                     }
@@ -276,7 +276,7 @@ namespace CCUREIDBadge
                     {
                         Blend vblend = new Blend(1);
                         vblend.Positions[0] = 0.0f;
-                        vblend.Factors[0] = (float)blendValue / 10.0f;
+                        vblend.Factors[0] = blendValue / 10.0f;
 
                         ((LinearGradientBrush)gradientBrush).Blend = vblend;
                     }
@@ -303,7 +303,7 @@ namespace CCUREIDBadge
                             blendValue = 10;
                         }
 
-                        ((LinearGradientBrush)gradientBrush).SetBlendTriangularShape((float)0.5, (float)blendValue / 10.0f);
+                        ((LinearGradientBrush)gradientBrush).SetBlendTriangularShape((float)0.5, blendValue / 10.0f);
                         grBmp.FillRectangle(gradientBrush, gradientRectangle);
 
                         break;
@@ -315,7 +315,7 @@ namespace CCUREIDBadge
                             blendValue = 10;
                         }
 
-                        ((LinearGradientBrush)gradientBrush).SetSigmaBellShape((float)0.5, (float)blendValue / 10.0f);
+                        ((LinearGradientBrush)gradientBrush).SetSigmaBellShape((float)0.5, blendValue / 10.0f);
                         grBmp.FillRectangle(gradientBrush, gradientRectangle);
                         break;
 
@@ -331,13 +331,13 @@ namespace CCUREIDBadge
                         // The third and fourth RectangleF arguments are a width and a height.
                         // Because Left and Top are 0, these are y and x, so each quadrant is half
                         // the bitmap in each direction.
-                        RectangleF localRectF1 = new RectangleF((float)gradientRectangle.Left, (float)gradientRectangle.Top,
+                        RectangleF localRectF1 = new RectangleF(gradientRectangle.Left, (float)gradientRectangle.Top,
                             gradientRectangle.Left + y, gradientRectangle.Top + x);
-                        RectangleF localRectF2 = new RectangleF(gradientRectangle.Left + y, (float)gradientRectangle.Top,
+                        RectangleF localRectF2 = new RectangleF(gradientRectangle.Left + y, gradientRectangle.Top,
                             gradientRectangle.Left + y, gradientRectangle.Top + x);
                         RectangleF localRectF3 = new RectangleF(gradientRectangle.Left + y, gradientRectangle.Top + x,
                             gradientRectangle.Left + y, gradientRectangle.Top + x);
-                        RectangleF localRectF4 = new RectangleF((float)gradientRectangle.Left, gradientRectangle.Top + x,
+                        RectangleF localRectF4 = new RectangleF(gradientRectangle.Left, gradientRectangle.Top + x,
                             gradientRectangle.Left + y, gradientRectangle.Top + x);
 
                         // The four brushes run at 45, 135, 225 and 315 degrees, one per quadrant,
@@ -355,7 +355,7 @@ namespace CCUREIDBadge
                         {
                             Blend vblend = new Blend(1);
                             vblend.Positions[0] = 0.0f;
-                            vblend.Factors[0] = (float)blendValue / 10.0f;
+                            vblend.Factors[0] = blendValue / 10.0f;
 
                             ((LinearGradientBrush)rectangleBrush1).Blend = vblend;
                             ((LinearGradientBrush)rectangleBrush2).Blend = vblend;

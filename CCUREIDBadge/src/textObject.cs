@@ -168,7 +168,7 @@ namespace CCUREIDBadge
 
                 Point pt = new Point((int)(rec.X + (rec.Width / 2)), (int)(rec.Y + (rec.Height / 2)));
                 grMain.TranslateTransform(pt.X, pt.Y);
-                grMain.RotateTransform((float)TextAngle);
+                grMain.RotateTransform(TextAngle);
 
                 if (TextAngle != 90 & TextAngle != 270)
                 {
@@ -371,8 +371,8 @@ namespace CCUREIDBadge
             this.Width = ((int)textSize.Width) + 1;
             this.Height = ((int)textSize.Height) + 1;
 
-            rec.Height = (int)this.Height;
-            rec.Width = (int)this.Width;
+            rec.Height = this.Height;
+            rec.Width = this.Width;
 
             // For text turned 90 or 270 degrees, a wide measured box is stored tall so it matches
             // the rotated text.
@@ -381,8 +381,8 @@ namespace CCUREIDBadge
                 int iTemp = this.Width;
                 this.Width = Height;
                 this.Height = iTemp;
-                rec.Width = (int)this.Width;
-                rec.Height = (int)this.Height;
+                rec.Width = this.Width;
+                rec.Height = this.Height;
             }
         }
     }

@@ -55,7 +55,7 @@ namespace StringParserLib
                 {
                     object right = ParseProduct();
                     left = left is double && right is double
-                        ? (object)((double)left + (double)right) : ToText(left) + ToText(right);
+                        ? ((double)left + (double)right) : ToText(left) + ToText(right);
                 }
                 else if (Next('-'))
                     left = Number(left) - Number(ParseProduct());
