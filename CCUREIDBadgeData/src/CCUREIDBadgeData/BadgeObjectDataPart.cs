@@ -1405,7 +1405,7 @@ namespace CCUREIDBadgeData
             set
             {
                 // The cast is redundant for a float value but documents the stored type.
-                this["Brightness"] = (float)value;
+                this["Brightness"] = value;
             }
         }
         
@@ -1432,7 +1432,7 @@ namespace CCUREIDBadgeData
             }
             set
             {
-                this["Contrast"] = (float)value;
+                this["Contrast"] = value;
             }
         }
         
@@ -1747,7 +1747,7 @@ namespace CCUREIDBadgeData
             }
             set
             {
-                this["FontSize"] = (float)value;
+                this["FontSize"] = value;
             }
         }
         
@@ -2288,7 +2288,7 @@ namespace CCUREIDBadgeData
             }
             set
             {
-                this["TransparencyValue"] = (float)value;
+                this["TransparencyValue"] = value;
             }
         }
         
@@ -2457,7 +2457,7 @@ namespace CCUREIDBadgeData
             }
             set
             {
-                this["RedValue"] = (float)value;
+                this["RedValue"] = value;
             }
         }
         
@@ -2483,7 +2483,7 @@ namespace CCUREIDBadgeData
             }
             set
             {
-                this["GreenValue"] = (float)value;
+                this["GreenValue"] = value;
             }
         }
         
@@ -2509,7 +2509,7 @@ namespace CCUREIDBadgeData
             }
             set
             {
-                this["BlueValue"] = (float)value;
+                this["BlueValue"] = value;
             }
         }
         
@@ -2536,7 +2536,7 @@ namespace CCUREIDBadgeData
             }
             set
             {
-                this["HueValue"] = (float)value;
+                this["HueValue"] = value;
             }
         }
         
@@ -2564,7 +2564,7 @@ namespace CCUREIDBadgeData
             }
             set
             {
-                this["SaturationValue"] = (float)value;
+                this["SaturationValue"] = value;
             }
         }
 
@@ -2646,7 +2646,7 @@ namespace CCUREIDBadgeData
             }
             set
             {
-                this["SharpenRadius"] = (float)value;
+                this["SharpenRadius"] = value;
             }
         }
         
@@ -2672,7 +2672,7 @@ namespace CCUREIDBadgeData
             }
             set
             {
-                this["SharpenDepth"] = (float)value;
+                this["SharpenDepth"] = value;
             }
         }
         
@@ -2754,7 +2754,7 @@ namespace CCUREIDBadgeData
             set
             {
                 // The int cast here is redundant for an int value.
-                this["GradientBlendValue"] = (int)value;
+                this["GradientBlendValue"] = value;
             }
         }
         
@@ -2781,7 +2781,7 @@ namespace CCUREIDBadgeData
             }
             set
             {
-                this["EdgeDetectValue"] = (int)value;
+                this["EdgeDetectValue"] = value;
             }
         }
         #endregion
