@@ -700,7 +700,7 @@ namespace CCureImage
                 CCureImageMouseMoveEventEvent(Convert.ToInt16(this.Tag), e.X + 7, e.Y + 7);
 
 			// A button value of 0 is MouseButtons.None: with no button held, any drag is over.
-			if((int)(e.Button) == 0)
+			if(e.Button == 0)
 			{
 				m_mouseDown = false;
 				m_beingMoved = false;
@@ -772,7 +772,7 @@ namespace CCureImage
 			if(CCureImageMouseMoveEventEvent!=null)
                 CCureImageMouseMoveEventEvent(Convert.ToInt16(this.Tag), GrabNW.Left + e.X, GrabNW.Top + e.Y);
 
-			if((int)(e.Button) == 0)
+			if(e.Button == 0)
 			{
 				m_mouseDown = false;
 			}
@@ -842,7 +842,7 @@ namespace CCureImage
 			if(CCureImageMouseMoveEventEvent!=null)
                 CCureImageMouseMoveEventEvent(Convert.ToInt16(this.Tag), GrabW.Left + e.X, GrabW.Top + e.Y);
 
-			if((int)(e.Button) == 0)
+			if(e.Button == 0)
 			{
 				m_mouseDown = false;
 			}
@@ -893,7 +893,7 @@ namespace CCureImage
 			if(CCureImageMouseMoveEventEvent!=null)
                 CCureImageMouseMoveEventEvent(Convert.ToInt16(this.Tag), GrabSW.Left + e.X, GrabSW.Top + e.Y);
 
-			if((int)(e.Button) == 0)
+			if(e.Button == 0)
 			{
 				m_mouseDown = false;
 			}
@@ -957,7 +957,7 @@ namespace CCureImage
 			if(CCureImageMouseMoveEventEvent!=null)
                 CCureImageMouseMoveEventEvent(Convert.ToInt16(this.Tag), GrabS.Left + e.X, GrabS.Top + e.Y);
 
-			if((int)(e.Button) == 0)
+			if(e.Button == 0)
 			{
 				m_mouseDown = false;
 			}
@@ -1007,7 +1007,7 @@ namespace CCureImage
 			if(CCureImageMouseMoveEventEvent!=null)
                 CCureImageMouseMoveEventEvent(Convert.ToInt16(this.Tag), GrabSE.Left + e.X, GrabSE.Top + e.Y);
 
-			if((int)(e.Button) == 0)
+			if(e.Button == 0)
 			{
 				m_mouseDown = false;
 			}
@@ -1069,7 +1069,7 @@ namespace CCureImage
 			if(CCureImageMouseMoveEventEvent!=null)
                 CCureImageMouseMoveEventEvent(Convert.ToInt16(this.Tag), GrabE.Left + e.X, GrabE.Top + e.Y);
 
-			if((int)(e.Button) == 0)
+			if(e.Button == 0)
 			{
 				m_mouseDown = false;
 			}
@@ -1118,7 +1118,7 @@ namespace CCureImage
 			if(CCureImageMouseMoveEventEvent!=null)
                 CCureImageMouseMoveEventEvent(Convert.ToInt16(this.Tag), GrabNE.Left + e.X, GrabNE.Top + e.Y);
 
-			if((int)(e.Button) == 0)
+			if(e.Button == 0)
 			{
 				m_mouseDown = false;
 			}
@@ -1183,7 +1183,7 @@ namespace CCureImage
 			if(CCureImageMouseMoveEventEvent!=null)
                 CCureImageMouseMoveEventEvent(Convert.ToInt16(this.Tag), GrabN.Left + e.X, GrabN.Top + e.Y);
 
-			if((int)(e.Button) == 0)
+			if(e.Button == 0)
 			{
 				m_mouseDown = false;
 			}
@@ -1578,7 +1578,7 @@ namespace CCureImage
 			if(CCureImageMouseMoveEventEvent!=null)
                 CCureImageMouseMoveEventEvent(Convert.ToInt16(this.Tag), e.X + 7, e.Y + 7);
 
-			if((int)(e.Button) == 0)
+			if(e.Button == 0)
 			{
 				m_mouseDown = false;
 				m_beingMoved = false;
