@@ -150,7 +150,7 @@ namespace CIDScanDriverLicenseLib
         {
             // The default scanner is set before InitLibrary so the library is initialised against
             // this scanner type.
-            _sLibEx.DefaultScanner = (short)13;
+            _sLibEx.DefaultScanner = 13;
             int nCode = _sLib.InitLibrary(CIDScanLib.CSSNCore.license);
             // InitLibrary returns a negative code on failure, but -13 is accepted here as a usable
             // outcome, so library setup continues with that code.
