@@ -417,7 +417,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                                         // Bit camera.Number is set. For example, camera 4 adds 16.
                                         // Adding rather than OR-ing means a camera listed twice
                                         // changes other bits.
-                                        number = (int)Math.Pow((double)2, camera.Number);
+                                        number = (int)Math.Pow(2, camera.Number);
                                     }
                                     else
                                     {
@@ -523,7 +523,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
 
                 // Casts the bound DataObject directly. In a tour without a camera DataObject, this
                 // throws and the outer catch swallows it.
-                if (mode == 1 && ((VideoCamera)(DataObject as VideoCamera)).FullScreen)
+                if (mode == 1 && ((DataObject as VideoCamera)).FullScreen)
                 {
                     if (ParentForm.Text.Contains("Video View") || ParentForm.Text.Contains("Video Tour"))
                         ParentForm.WindowState = FormWindowState.Normal;
@@ -618,7 +618,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                     this.OnResize();
                 }
 
-                if (mode == 1 && ((VideoCamera)(DataObject as VideoCamera)).FullScreen)
+                if (mode == 1 && ((DataObject as VideoCamera)).FullScreen)
                 {
                     if (ParentForm.Text.Contains("Video View") || ParentForm.Text.Contains("Video Tour"))
                         ParentForm.WindowState = FormWindowState.Normal;
@@ -655,7 +655,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
             
             // Panes are filled column by column: pane = y * rows + x. For mode 4, slots 0,1,2,3 go
             // to panes 0,2,1,3.
-            int rows = (int)Math.Sqrt((double)videoVelnerioCtrl.Mode);
+            int rows = (int)Math.Sqrt(videoVelnerioCtrl.Mode);
             int item = 0;
             for (int x = 0; x < rows; x++)
             {

@@ -156,7 +156,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
 
                     // Tag must be an object array whose first element is a boxed Guid; any other
                     // shape throws an InvalidCastException that is not caught here.
-                    Guid videoRecordID = (Guid)((object[])_component.Tag)[0];
+                    Guid videoRecordID = (Guid)_component.Tag[0];
 
                     string filterRecordVideo = "GUID = ?";
                     RecordVideo recordVideo;

@@ -71,7 +71,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video {
                         // TimeOut is in seconds and the control takes milliseconds, so 5 becomes
                         // 5000. The multiplication is unchecked, so a value above 2,147,483 wraps
                         // around.
-                        unitPresent = this.VELNERIORemoteAx.IsUnitPresent(this._ipAddress, (short)3, this._commPort, this._timeOut * 1000);
+                        unitPresent = this.VELNERIORemoteAx.IsUnitPresent(this._ipAddress, 3, this._commPort, this._timeOut * 1000);
                     }
                 } catch (System.Runtime.InteropServices.COMException) {
                     unitPresent = -1;

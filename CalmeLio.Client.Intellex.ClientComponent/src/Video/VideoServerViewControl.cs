@@ -567,7 +567,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
         {
           if (videoVelnerioCtrl != null)
           {
-            videoVelnerioCtrl.VideoOverlay((object)videoOverlay, 1);
+            videoVelnerioCtrl.VideoOverlay(videoOverlay, 1);
             videoVelnerioCtrl.ShowOverlay = 1;
           }
         }
