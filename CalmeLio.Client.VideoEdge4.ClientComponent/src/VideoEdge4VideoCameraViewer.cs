@@ -989,7 +989,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
             {
                 if (e.PaneState == MediaPaneState.MediaRetrievalComplete)
                 {
-                    mediaRenderControl.Dispatcher.BeginInvoke((Action)(() =>
+                    mediaRenderControl.Dispatcher.BeginInvoke((() =>
                     {
                         PlaybackRecordInJournalButtons();
 
@@ -1139,7 +1139,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
             {
                 return;
             }
-            mediaRenderControl.Dispatcher.BeginInvoke((Action)(() =>
+            mediaRenderControl.Dispatcher.BeginInvoke((() =>
                 {
                     if (elementHost2 != null)
                     {

@@ -442,7 +442,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
             }
 
             RecorderFactory factory = new RecorderFactoryClass();
-            _recorder = ((IRecorderFactory5)factory).CreateVideoEdgeNvr(videoServerIP, userName, password, adminPort, isWANMode, isSecureConnection) as RecorderClass;
+            _recorder = factory.CreateVideoEdgeNvr(videoServerIP, userName, password, adminPort, isWANMode, isSecureConnection) as RecorderClass;
         }
 
         private void ValidateServerData(object sender, SaveObjectEventArgs args)
