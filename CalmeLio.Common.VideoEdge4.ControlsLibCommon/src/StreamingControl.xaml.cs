@@ -387,13 +387,13 @@ namespace CalmeLio.Common.VideoEdge4.ControlsLibCommon
                     // therefore an empty label.
                     currentStatus = String.Format(CultureInfo.InvariantCulture, 
                         TryFindResourceString("PTZ_PLAYSPEED_REVERSE_FORMAT"),
-                        (int)(_currentSpeed * -1));
+                        (_currentSpeed * -1));
                 }
                 else if (_currentSpeed > 0)
                 {
                     currentStatus = String.Format(CultureInfo.InvariantCulture, 
                         TryFindResourceString("PTZ_PLAYSPEED_FORWARD_FORMAT"), 
-                        (int)_currentSpeed);
+                        _currentSpeed);
                 }
             }
 
