@@ -19,7 +19,7 @@ namespace CalraNia.Sdk.ControlsLib.Common
 		/// <summary>
 		/// Standard constructor
 		/// </summary>
-		public PlaybackPlaylist() : this( (IList<IMediaPlaybackPlaylistItem>) null ) { }
+		public PlaybackPlaylist() : this( null ) { }
 
 		/// <summary>
 		/// Constructs a past array based on the provided generic lsit .
