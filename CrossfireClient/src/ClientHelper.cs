@@ -204,7 +204,7 @@ namespace CrossfireClient
             string name = null;
             if (LanneDex.CrossFire.Common.Objects.Operator.GetCurrentOperator() != null)
             {
-                name = ((ICoreOperator)LanneDex.CrossFire.Common.Objects.Operator.GetCurrentOperator()).Name;
+                name = LanneDex.CrossFire.Common.Objects.Operator.GetCurrentOperator().Name;
             }
             return name;
         }
@@ -306,13 +306,13 @@ namespace CrossfireClient
                 var o = LanneDex.CrossFire.Common.Objects.Operator.GetCurrentOperator() as LanneDex.CrossFire.Common.Objects.Operator;
                 if (o != null)
                 {
-                    o = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(((DataServiceObject)o).ObjectKey,true) as LanneDex.CrossFire.Common.Objects.Operator;
+                    o = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(o.ObjectKey,true) as LanneDex.CrossFire.Common.Objects.Operator;
                     if (o != null)
                     {
                         var id = LanneDex.CrossFire.Common.ClientInterfaceLayer.CallerContext.ActiveApplicationID;
                         o.CurrentClientApplicationGuid = id;
                         o.CacheActivePrivileges();
-                        return ((CoreOperator)o).IsAdministrator;
+                        return o.IsAdministrator;
                     }
                 }
                 return false;

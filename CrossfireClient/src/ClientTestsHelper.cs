@@ -162,7 +162,7 @@ namespace CrossfireClient
                     if (cam.Property["Name"].ToString().StartsWith("KimsTestPartition"))
                     {
                         // The first value of the object key is taken as the partition's object ID.
-                        cleanUpPartition((int)((object[])cam.ObjectKey.Values)[0]);
+                        cleanUpPartition((int)cam.ObjectKey.Values[0]);
                     }
                 }
             }
@@ -421,7 +421,7 @@ namespace CrossfireClient
             // int.Parse would throw "Input string was not in a correct format" on bad values,
             // so parse with TryParse and leave objectID at 0 if that fails
             int objectID = 0;
-            object[] values = (object[])objectKey.Values;
+            object[] values = objectKey.Values;
             if (values != null && values.Length > 0 && values[0] != null)
                 int.TryParse(values[0].ToString(), out objectID);
             return objectID;
