@@ -430,8 +430,8 @@ namespace FIPSCardLib
 
             while (index < Tbuffer.Length)
             {
-                clength = (int) Tbuffer[index++];
-                tlength = (int) Tbuffer[index++];
+                clength = Tbuffer[index++];
+                tlength = Tbuffer[index++];
                 if (tlength == 0xff)
                 {
                     tlength = Tbuffer[index++] & 0xff;
@@ -582,8 +582,8 @@ namespace FIPSCardLib
             
             while (index < Tbuffer.Length)
             {
-                clength = (int) Tbuffer[index++];
-                tlength = (int) Tbuffer[index++];
+                clength = Tbuffer[index++];
+                tlength = Tbuffer[index++];
                 if (tlength == 0xff)
                 {
                     tlength = Tbuffer[index++] & 0xff;
@@ -2694,7 +2694,7 @@ namespace FIPSCardLib
             {
                 len = tlv_buffer[x + 2];
                 len = len << 8;
-                len |= (int)tlv_buffer[x + 3];
+                len |= tlv_buffer[x + 3];
                 pIndex = pIndex + 4;
             }
             return (len);
@@ -2844,7 +2844,7 @@ namespace FIPSCardLib
 
                 if ((fascnBytes[index] & m) != 0)
                 {
-                    tmp = (byte)((int)tmp | (1 << indx));
+                    tmp = (byte)(tmp | (1 << indx));
                     counter++;
                 }
 
@@ -3211,7 +3211,7 @@ namespace FIPSCardLib
             byte[] der = mycert.Export(X509ContentType.Cert);
 
             long keyLength = mycert.PublicKey.Key.KeySize / 8;
-            long keySize = (long)(keyLength * 8);
+            long keySize = (keyLength * 8);
 
             if (keySize < 11)
             {
@@ -3245,28 +3245,28 @@ namespace FIPSCardLib
             }
 
             /* Formulate the Dynamic_Auth_Template request (ISO 7816-8 section 5.6) */
-            sendBytes[0] = (byte)0x00; //CLA
-            sendBytes[1] = (byte)0x87; //INS - GENERAL_AUTH
+            sendBytes[0] = 0x00; //CLA
+            sendBytes[1] = 0x87; //INS - GENERAL_AUTH
             sendBytes[2] = (byte)rsaAlg; //P1 - RSA algorithm
             sendBytes[3] = (byte)keyRef; //P2 - Card Authentication key-ref from SP800-78
 
-            sendBytes[5] = (byte)0x7c; //Tag Dynamic_Auth_Template
+            sendBytes[5] = 0x7c; //Tag Dynamic_Auth_Template
             sendBytesOffset = 6;
             if ((challenge_len + 1) > 127)
             {
-                sendBytes[sendBytesOffset++] = (byte)0x81;
+                sendBytes[sendBytesOffset++] = 0x81;
                 sendBytes[sendBytesOffset++] = (byte)(challenge_len + 5);
             }
             else
             {
                 sendBytes[sendBytesOffset++] = (byte)(challenge_len + 4);
             }
-            sendBytes[sendBytesOffset++] = (byte)0x82;
-            sendBytes[sendBytesOffset++] = (byte)0x00;
-            sendBytes[sendBytesOffset++] = (byte)0x81;
+            sendBytes[sendBytesOffset++] = 0x82;
+            sendBytes[sendBytesOffset++] = 0x00;
+            sendBytes[sendBytesOffset++] = 0x81;
             if (challenge_len > 127)
             {
-                sendBytes[sendBytesOffset++] = (byte)0x81;
+                sendBytes[sendBytesOffset++] = 0x81;
                 sendBytes[sendBytesOffset++] = (byte)challenge_len;
             }
             else
@@ -3461,28 +3461,28 @@ namespace FIPSCardLib
             }
 
             /* Formulate the Dynamic_Auth_Template request (ISO 7816-8 section 5.6) */
-            sendBytes[0] = (byte)0x00; //CLA
-            sendBytes[1] = (byte)0x87; //INS - GENERAL_AUTH
+            sendBytes[0] = 0x00; //CLA
+            sendBytes[1] = 0x87; //INS - GENERAL_AUTH
             sendBytes[2] = (byte)rsaAlg; //P1 - RSA algorithm
             sendBytes[3] = (byte)keyRef; //P2 - PIV Authentication key-ref from SP800-78
 
-            sendBytes[5] = (byte)0x7c; //Tag Dynamic_Auth_Template
+            sendBytes[5] = 0x7c; //Tag Dynamic_Auth_Template
             sendBytesOffset = 6;
             if ((challenge_len + 1) > 127)
             {
-                sendBytes[sendBytesOffset++] = (byte)0x81;
+                sendBytes[sendBytesOffset++] = 0x81;
                 sendBytes[sendBytesOffset++] = (byte)(challenge_len + 5);
             }
             else
             {
                 sendBytes[sendBytesOffset++] = (byte)(challenge_len + 4);
             }
-            sendBytes[sendBytesOffset++] = (byte)0x82;
-            sendBytes[sendBytesOffset++] = (byte)0x00;
-            sendBytes[sendBytesOffset++] = (byte)0x81;
+            sendBytes[sendBytesOffset++] = 0x82;
+            sendBytes[sendBytesOffset++] = 0x00;
+            sendBytes[sendBytesOffset++] = 0x81;
             if (challenge_len > 127)
             {
-                sendBytes[sendBytesOffset++] = (byte)0x81;
+                sendBytes[sendBytesOffset++] = 0x81;
                 sendBytes[sendBytesOffset++] = (byte)challenge_len;
             }
             else
