@@ -88,7 +88,7 @@ namespace IniFileLib
             int dataIndex = 0;
             for (int i = 0; i < index; i += 2)
             {
-                ch = (char)str[i];
+                ch = str[i];
                 // Masking with 0x4F turns '0'..'9' (0x30..0x39) into 0..9. Any other character
                 // leaves a value above 9 and goes to the letter check. For example, '7' is 0x37,
                 // which becomes 7, and 'B' is 0x42, which stays 66.
@@ -121,7 +121,7 @@ namespace IniFileLib
                     data[dataIndex] = val2;
                     break;
                 }
-                ch = (char)str[i + 1];
+                ch = str[i + 1];
                 val = (byte)(Convert.ToByte(ch) & 0x4F);
                 if (val > 9)
                 {

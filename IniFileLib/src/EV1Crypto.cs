@@ -74,7 +74,7 @@ namespace IniFileLib
       for (int i = 0; i < length; i++)
       {
         byte index = (byte)(((crc) & 0xff) ^ bytes[i]);
-        crc = (UInt32)((crc >> 8) ^ table32[index]);
+        crc = ((crc >> 8) ^ table32[index]);
       }
       return crc;
     }

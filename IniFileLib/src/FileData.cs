@@ -1518,7 +1518,7 @@ namespace IniFileLib
 						fileList.Add(dataFile.Name);
 					}
 				}
-				((IDisposable)results).Dispose();
+				results.Dispose();
 			}
 			return fileList;
 		}
@@ -1533,10 +1533,10 @@ namespace IniFileLib
 			{
 				foreach (PersonnelBadgeData dataFile in results)
 				{
-					((DataServiceObject)dataFile).MarkForDeletion = true;
+					dataFile.MarkForDeletion = true;
                     ClientServerConnection.Instance.PersistObject(dataFile);
 				}
-				((IDisposable)results).Dispose();
+				results.Dispose();
 			}
 		}
 
