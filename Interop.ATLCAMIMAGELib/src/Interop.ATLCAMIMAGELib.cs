@@ -126,7 +126,7 @@ public sealed class _DCamImageEvents_SinkHelper : _DCamImageEvents
 /// </summary>
 [System.Runtime.InteropServices.ComImportAttribute()]
 [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
-[System.Runtime.InteropServices.TypeLibType(((short)(2)))]
+[System.Runtime.InteropServices.TypeLibType(2)]
 [System.Runtime.InteropServices.ComSourceInterfacesAttribute("ATLCAMIMAGELib._DCamImageEvents\0\0")]
 [System.Runtime.InteropServices.GuidAttribute("C79D3167-6133-4E7C-821C-5C114611022D")]
 public class CamImageClass : IAxisCameraControl, CamImage, _DCamImageEvents_Event
@@ -142,7 +142,7 @@ public class CamImageClass : IAxisCameraControl, CamImage, _DCamImageEvents_Even
     /// Takes the argument as a BSTR marked In only, so the control does not hand back a changed
     /// string.
     /// </summary>
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(4)))]
+    [System.Runtime.InteropServices.DispIdAttribute(4)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void MoveCamera([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] [System.Runtime.InteropServices.In()] string newVal);
 
@@ -150,27 +150,27 @@ public class CamImageClass : IAxisCameraControl, CamImage, _DCamImageEvents_Even
     /// Sends the command and the degrees both as strings, so the number is written as text, not as
     /// a numeric type.
     /// </summary>
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(5)))]
+    [System.Runtime.InteropServices.DispIdAttribute(5)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void PanTiltZoom([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] [System.Runtime.InteropServices.In()] string aCommand, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] [System.Runtime.InteropServices.In()] string aDegrees);
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(6)))]
+    [System.Runtime.InteropServices.DispIdAttribute(6)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void SaveCameraPosition();
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(7)))]
+    [System.Runtime.InteropServices.DispIdAttribute(7)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void StopDownload();
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(8)))]
+    [System.Runtime.InteropServices.DispIdAttribute(8)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void Download();
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(12)))]
+    [System.Runtime.InteropServices.DispIdAttribute(12)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void SendPTZRequest([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string newVal);
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(13)))]
+    [System.Runtime.InteropServices.DispIdAttribute(13)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void StartDownload();
 
@@ -179,27 +179,27 @@ public class CamImageClass : IAxisCameraControl, CamImage, _DCamImageEvents_Even
     /// size in vSize. The caller passes in any object and reads the results after the call. GetBMP,
     /// GetJPEG and SetImage use the same two-argument shape.
     /// </summary>
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(14)))]
+    [System.Runtime.InteropServices.DispIdAttribute(14)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void GetCurrentImage([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vImage, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vSize);
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(15)))]
+    [System.Runtime.InteropServices.DispIdAttribute(15)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void SaveImage([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string FileName);
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(16)))]
+    [System.Runtime.InteropServices.DispIdAttribute(16)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void SetImage([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vImage, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vSize);
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(17)))]
+    [System.Runtime.InteropServices.DispIdAttribute(17)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void LoadImage([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string FileName);
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(18)))]
+    [System.Runtime.InteropServices.DispIdAttribute(18)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void SaveBMP([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string FileName);
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(19)))]
+    [System.Runtime.InteropServices.DispIdAttribute(19)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void GetBMP([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vImage, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vSize);
 
@@ -207,27 +207,27 @@ public class CamImageClass : IAxisCameraControl, CamImage, _DCamImageEvents_Even
     /// Uses the same pair of ref VARIANTs as the image calls, carrying sound data and its size.
     /// SoundSampleComplete is a separate call with no arguments.
     /// </summary>
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(24)))]
+    [System.Runtime.InteropServices.DispIdAttribute(24)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void TransmitSoundSample([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vSound, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vSize);
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(25)))]
+    [System.Runtime.InteropServices.DispIdAttribute(25)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void SoundSampleComplete();
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(26)))]
+    [System.Runtime.InteropServices.DispIdAttribute(26)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void StartReceiveAudio();
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(27)))]
+    [System.Runtime.InteropServices.DispIdAttribute(27)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void StopReceiveAudio();
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(28)))]
+    [System.Runtime.InteropServices.DispIdAttribute(28)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void StartTransmitAudio();
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(29)))]
+    [System.Runtime.InteropServices.DispIdAttribute(29)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void StopTransmitAudio();
 
@@ -235,31 +235,31 @@ public class CamImageClass : IAxisCameraControl, CamImage, _DCamImageEvents_Even
     /// Takes a 16-bit short, so the largest value that can be passed is 32767 ms. Larger intervals
     /// cannot be expressed through this signature.
     /// </summary>
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(34)))]
+    [System.Runtime.InteropServices.DispIdAttribute(34)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void SetReconnectTime(short mSec);
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(36)))]
+    [System.Runtime.InteropServices.DispIdAttribute(36)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void Play();
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(43)))]
+    [System.Runtime.InteropServices.DispIdAttribute(43)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void Stop();
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(50)))]
+    [System.Runtime.InteropServices.DispIdAttribute(50)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void Next();
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(51)))]
+    [System.Runtime.InteropServices.DispIdAttribute(51)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void Previous();
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(52)))]
+    [System.Runtime.InteropServices.DispIdAttribute(52)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void GetJPEG([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vImage, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vSize);
 
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(53)))]
+    [System.Runtime.InteropServices.DispIdAttribute(53)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public virtual extern void SaveJPEG([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string FileName);
     public virtual extern string URL { [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] get; [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] set; }
@@ -271,115 +271,115 @@ public class CamImageClass : IAxisCameraControl, CamImage, _DCamImageEvents_Even
 /// CamImageClass, because calls through either one resolve by number.
 /// </summary>
 [System.Runtime.InteropServices.ComImportAttribute()]
-[System.Runtime.InteropServices.TypeLibType(((short)(4160)))]
+[System.Runtime.InteropServices.TypeLibType(4160)]
 [System.Runtime.InteropServices.GuidAttribute("936D8542-B8D4-48EC-A995-4EEBA95C0977")]
 public interface IAxisCameraControl
 {
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(4)))]
+    [System.Runtime.InteropServices.DispIdAttribute(4)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void MoveCamera([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] [System.Runtime.InteropServices.In()] string newVal);
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(5)))]
+    [System.Runtime.InteropServices.DispIdAttribute(5)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void PanTiltZoom([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] [System.Runtime.InteropServices.In()] string aCommand, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] [System.Runtime.InteropServices.In()] string aDegrees);
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(6)))]
+    [System.Runtime.InteropServices.DispIdAttribute(6)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void SaveCameraPosition();
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(7)))]
+    [System.Runtime.InteropServices.DispIdAttribute(7)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void StopDownload();
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(8)))]
+    [System.Runtime.InteropServices.DispIdAttribute(8)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void Download();
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(12)))]
+    [System.Runtime.InteropServices.DispIdAttribute(12)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void SendPTZRequest([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string newVal);
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(13)))]
+    [System.Runtime.InteropServices.DispIdAttribute(13)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void StartDownload();
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(14)))]
+    [System.Runtime.InteropServices.DispIdAttribute(14)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void GetCurrentImage([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vImage, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vSize);
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(15)))]
+    [System.Runtime.InteropServices.DispIdAttribute(15)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void SaveImage([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string FileName);
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(16)))]
+    [System.Runtime.InteropServices.DispIdAttribute(16)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void SetImage([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vImage, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vSize);
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(17)))]
+    [System.Runtime.InteropServices.DispIdAttribute(17)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void LoadImage([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string FileName);
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(18)))]
+    [System.Runtime.InteropServices.DispIdAttribute(18)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void SaveBMP([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string FileName);
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(19)))]
+    [System.Runtime.InteropServices.DispIdAttribute(19)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void GetBMP([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vImage, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vSize);
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(24)))]
+    [System.Runtime.InteropServices.DispIdAttribute(24)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void TransmitSoundSample([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vSound, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vSize);
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(25)))]
+    [System.Runtime.InteropServices.DispIdAttribute(25)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void SoundSampleComplete();
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(26)))]
+    [System.Runtime.InteropServices.DispIdAttribute(26)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void StartReceiveAudio();
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(27)))]
+    [System.Runtime.InteropServices.DispIdAttribute(27)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void StopReceiveAudio();
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(28)))]
+    [System.Runtime.InteropServices.DispIdAttribute(28)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void StartTransmitAudio();
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(29)))]
+    [System.Runtime.InteropServices.DispIdAttribute(29)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void StopTransmitAudio();
     
     /// <summary>
     /// Same 16-bit limit as on the class: at most 32767 ms.
     /// </summary>
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(34)))]
+    [System.Runtime.InteropServices.DispIdAttribute(34)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void SetReconnectTime(short mSec);
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(36)))]
+    [System.Runtime.InteropServices.DispIdAttribute(36)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void Play();
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(43)))]
+    [System.Runtime.InteropServices.DispIdAttribute(43)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void Stop();
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(50)))]
+    [System.Runtime.InteropServices.DispIdAttribute(50)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void Next();
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(51)))]
+    [System.Runtime.InteropServices.DispIdAttribute(51)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void Previous();
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(52)))]
+    [System.Runtime.InteropServices.DispIdAttribute(52)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void GetJPEG([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vImage, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vSize);
     
-    [System.Runtime.InteropServices.DispIdAttribute(((int)(53)))]
+    [System.Runtime.InteropServices.DispIdAttribute(53)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void SaveJPEG([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string FileName);
     // The camera address the control wrapper sets; its DispId is in none of the files.
