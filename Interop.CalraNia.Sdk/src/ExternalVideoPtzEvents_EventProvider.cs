@@ -32,7 +32,7 @@ namespace CalraNia.Sdk
             Guid tmpGuid = new Guid(0x90aa0894, 0x5d10, 0x4772, 0xa6, 0x62, 0xbc, 0x46, 0x1b, 0x91, 0x5c, 0x11);
 
             ((IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tmpGuid, out aConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)aConnectionPoint;
+            m_ConnectionPoint = aConnectionPoint;
 
             m_aEventSinkHelpers = new ArrayList();
         }

@@ -13,7 +13,7 @@ namespace CalraNia.Sdk
     /// </summary>
     [ComImportAttribute()]
     [GuidAttribute("729A91FA-2B21-4147-8276-B82AC1FE7DBC")]
-    [TypeLibTypeAttribute(((short)(4288)))]
+    [TypeLibTypeAttribute(4288)]
     public interface IRecorder3 : IRecorder2
     {
         /// <summary>

@@ -99,7 +99,7 @@ namespace CalraNia.Sdk
             // point for it.
             System.Guid InterfaceGuid = new System.Guid(new byte[] { 0xA1, 0xCC, 0x8B, 0xC8, 0xC1, 0x04, 0x50, 0x44, 0x8F, 0x6C, 0xDB, 0x8A, 0xEF, 0x6C, 0x10, 0xA1 });
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref InterfaceGuid, out tmp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -270,7 +270,7 @@ namespace CalraNia.Sdk
             // OverlayEvents_EventProvider.Init.
             System.Guid InterfaceGuid = new System.Guid(new byte[] { 0x57, 0xC2, 0x26, 0x6D, 0xB1, 0xBD, 0x39, 0x4E, 0xA9, 0x80, 0x4B, 0x7A, 0x51, 0x49, 0x30, 0x0B });
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref InterfaceGuid, out tmp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -363,7 +363,7 @@ namespace CalraNia.Sdk
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
             System.Guid InterfaceGuid = new System.Guid(new byte[] { 0x39, 0xAF, 0x96, 0x9C, 0x7A, 0xD5, 0x02, 0x4D, 0xB7, 0x58, 0x67, 0x49, 0xF0, 0x70, 0x1E, 0x82 });
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref InterfaceGuid, out tmp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -456,7 +456,7 @@ namespace CalraNia.Sdk
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
             System.Guid InterfaceGuid = new System.Guid(new byte[] { 0x77, 0x01, 0x1D, 0x5C, 0xE4, 0xBD, 0xD9, 0x4A, 0xA8, 0xA4, 0x57, 0xD0, 0xBA, 0xA3, 0x39, 0x90 });
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref InterfaceGuid, out tmp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -549,7 +549,7 @@ namespace CalraNia.Sdk
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
             System.Guid InterfaceGuid = new System.Guid(new byte[] { 0x46, 0xF5, 0x55, 0xD0, 0xBA, 0x53, 0x68, 0x40, 0x92, 0x22, 0xB3, 0x3E, 0xF6, 0xC4, 0xF3, 0x05 });
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref InterfaceGuid, out tmp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -585,7 +585,7 @@ namespace CalraNia.Sdk
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
             System.Guid InterfaceGuid = new System.Guid(new byte[] { 0x36, 0xD8, 0x7B, 0xA5, 0x53, 0x72, 0x96, 0x45, 0x9C, 0x1B, 0x6B, 0xAF, 0xA0, 0xDB, 0x74, 0x05 });
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref InterfaceGuid, out tmp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

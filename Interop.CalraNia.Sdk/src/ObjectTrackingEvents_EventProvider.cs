@@ -32,7 +32,7 @@ namespace CalraNia.Sdk
             Guid tmpGuid = new Guid(0x0eea11f3, 0xbf28, 0x4a0f, 0x88, 0x8b, 0x21, 0x84, 0x3f, 0x65, 0xee, 0xd3);
 
             ((IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tmpGuid, out aConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)aConnectionPoint;
+            m_ConnectionPoint = aConnectionPoint;
 
             m_aEventSinkHelpers = new ArrayList();
         }

@@ -28,7 +28,7 @@ namespace CalraNia.Sdk
             Guid tmpGuid = new Guid(0xfad075c9, 0x7186, 0x44aa, 0x94, 0x6e, 0x81, 0x35, 0x16, 0x8f, 0x34, 0x45);
 
             ((IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tmpGuid, out aConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)aConnectionPoint;
+            m_ConnectionPoint = aConnectionPoint;
 
             m_aEventSinkHelpers = new ArrayList();
         }
