@@ -9,7 +9,7 @@ namespace INTELLEXAPILib
     /// dispatchable and dual. Member order and DispIds must match the server's layout, or calls
     /// land on the wrong slots.
     /// </summary>
-    [Guid("C05D1227-C110-49B9-A9A0-8C3107A87209"), TypeLibType((short) 0x1040), ComImport]
+    [Guid("C05D1227-C110-49B9-A9A0-8C3107A87209"), TypeLibType(0x1040), ComImport]
     public interface INTLXUnitStatus2 : INTLXUnitStatus
     {
         /// <summary>
@@ -70,7 +70,7 @@ namespace INTELLEXAPILib
         /// flag and passes the string as a BSTR.
         /// </summary>
         [DispId(100)]
-        string XmlString { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(100)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(100), TypeLibFunc((short) 0x40)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string XmlString { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(100)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(100), TypeLibFunc(0x40)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
         [DispId(0x65)]
         string RecordRateString { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x65)] [return: MarshalAs(UnmanagedType.BStr)] get; }
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x66), SpecialName]

@@ -8,7 +8,7 @@ namespace INTELLEXAPILib
     /// Redeclares the per-camera getters with the same DispIds as the base. Keep the signatures and
     /// DispIds identical, or dispatch and vtable lookups disagree.
     /// </summary>
-    [Guid("ACBC310A-ACFC-4002-BEA1-34AE15B925C4"), TypeLibType((short) 0x1040), ComImport]
+    [Guid("ACBC310A-ACFC-4002-BEA1-34AE15B925C4"), TypeLibType(0x1040), ComImport]
     public interface INTLXUnitStatus3 : INTLXUnitStatus2, INTLXUnitStatus
     {
         [DispId(12), SpecialName, MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

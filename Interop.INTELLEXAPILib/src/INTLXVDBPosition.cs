@@ -8,7 +8,7 @@ namespace INTELLEXAPILib
     /// Playback position handed to and returned from the recorder; this interface does not derive
     /// from any other.
     /// </summary>
-    [Guid("E50A9FA1-B346-49DD-8815-70BCCD0421A4"), TypeLibType((short) 0x1040), ComImport]
+    [Guid("E50A9FA1-B346-49DD-8815-70BCCD0421A4"), TypeLibType(0x1040), ComImport]
     public interface INTLXVDBPosition
     {
         /// <summary>

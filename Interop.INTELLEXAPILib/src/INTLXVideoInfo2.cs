@@ -8,7 +8,7 @@ namespace INTELLEXAPILib
     /// Adds per-stream queries to the base video info; each stream is addressed by stream type plus
     /// a zero-or-one-based index as the server defines.
     /// </summary>
-    [Guid("3A794114-7582-4D4B-B81D-136BC5F04AF1"), TypeLibType((short) 0x1040), ComImport]
+    [Guid("3A794114-7582-4D4B-B81D-136BC5F04AF1"), TypeLibType(0x1040), ComImport]
     public interface INTLXVideoInfo2 : INTLXVideoInfo
     {
         /// <summary>

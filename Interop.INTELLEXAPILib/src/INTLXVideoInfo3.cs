@@ -8,7 +8,7 @@ namespace INTELLEXAPILib
     /// Repeats the inherited stream getters with unchanged DispIds so the vtable order carries
     /// through, then appends the alarm tag getter.
     /// </summary>
-    [Guid("BF67C309-2D3A-49C5-83D5-ADAC9FC8B785"), TypeLibType((short) 0x1040), ComImport]
+    [Guid("BF67C309-2D3A-49C5-83D5-ADAC9FC8B785"), TypeLibType(0x1040), ComImport]
     public interface INTLXVideoInfo3 : INTLXVideoInfo2
     {
         [DispId(0x18), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

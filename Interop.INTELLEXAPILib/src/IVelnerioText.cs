@@ -7,7 +7,7 @@ namespace INTELLEXAPILib
     /// <summary>
     /// Text overlay control; Create supplies position and size before the other calls are made.
     /// </summary>
-    [Guid("427E31D8-FF81-4213-AB15-3E4C828954B9"), TypeLibType((short) 0x1040), ComImport]
+    [Guid("427E31D8-FF81-4213-AB15-3E4C828954B9"), TypeLibType(0x1040), ComImport]
     public interface IVelnerioText
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

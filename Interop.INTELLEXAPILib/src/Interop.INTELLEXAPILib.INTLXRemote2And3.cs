@@ -6,7 +6,7 @@ namespace INTELLEXAPILib {
     /// (0x40). The interface can therefore be called both through its vtable and through IDispatch
     /// by DispId.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("A0D267EA-A0D6-4E19-867F-0818EB938CC3")]
     public interface INTLXRemote2 : INTLXRemote {
@@ -123,7 +123,7 @@ namespace INTELLEXAPILib {
     /// interface would reach the wrong native methods. The GUID must match the type library entry,
     /// or a QueryInterface for it fails.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("02C2C735-2C62-4899-9FEC-E3B65D894C4F")]
     public interface INTLXRemote3 : INTLXRemote2 {

@@ -41,7 +41,7 @@ internal sealed partial class _INTLXRemoteEvents_EventProvider : _INTLXRemoteEve
 			0, 160, 204, 81, 31, 186
 		});
 		m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-		m_ConnectionPoint = (IConnectionPoint)ppCP;
+		m_ConnectionPoint = ppCP;
 		m_aEventSinkHelpers = new ArrayList();
 	}
 

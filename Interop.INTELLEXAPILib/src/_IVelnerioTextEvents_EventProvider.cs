@@ -29,7 +29,7 @@ internal sealed partial class _IVelnerioTextEvents_EventProvider : _IVelnerioTex
 			103, 226, 90, 207, 26, 125
 		});
 		m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-		m_ConnectionPoint = (IConnectionPoint)ppCP;
+		m_ConnectionPoint = ppCP;
 		m_aEventSinkHelpers = new ArrayList();
 	}
 
