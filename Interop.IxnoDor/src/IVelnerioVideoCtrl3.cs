@@ -9,7 +9,7 @@ namespace IxnoDor
     /// both through its vtable slot and through its DispId. Declaration order fixes the vtable
     /// slots, so don't reorder, insert or remove members, and keep every DispId unchanged.
     /// </summary>
-    [ComImport, Guid("BE135E01-3D5C-45E5-A02D-BCFF88C964B0"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("BE135E01-3D5C-45E5-A02D-BCFF88C964B0"), TypeLibType(0x1040)]
     public interface IVelnerioVideoCtrl3 : IVelnerioVideoCtrl2
     {
         /// <summary>

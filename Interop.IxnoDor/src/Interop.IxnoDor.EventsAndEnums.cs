@@ -100,67 +100,67 @@ namespace IxnoDor
     {
         
         // Defines dispatchable method OnPaneSelect. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(1)))]
+        [System.Runtime.InteropServices.DispIdAttribute(1)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnPaneSelect([System.Runtime.InteropServices.InAttribute()] short sPane, [System.Runtime.InteropServices.InAttribute()] short sCamera);
         
         // Defines dispatchable method OnCameraDrop. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(2)))]
+        [System.Runtime.InteropServices.DispIdAttribute(2)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnCameraDrop([System.Runtime.InteropServices.InAttribute()] short sPane, [System.Runtime.InteropServices.InAttribute()] short sCamera);
         
         // Defines dispatchable method OnRBClick. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(3)))]
+        [System.Runtime.InteropServices.DispIdAttribute(3)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnRBClick([System.Runtime.InteropServices.InAttribute()] short sPane, [System.Runtime.InteropServices.InAttribute()] short sPointX, [System.Runtime.InteropServices.InAttribute()] short sPointY);
         
         // Defines dispatchable method OnCreated. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(4)))]
+        [System.Runtime.InteropServices.DispIdAttribute(4)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnCreated();
         
         // Defines dispatchable method OnDestroyed. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(5)))]
+        [System.Runtime.InteropServices.DispIdAttribute(5)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnDestroyed();
         
         // Defines dispatchable method OnUnexpectedDroppedConnection. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(6)))]
+        [System.Runtime.InteropServices.DispIdAttribute(6)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnUnexpectedDroppedConnection([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrURL);
         
         // Defines dispatchable method OnCameraControlSession. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(7)))]
+        [System.Runtime.InteropServices.DispIdAttribute(7)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnCameraControlSession([System.Runtime.InteropServices.InAttribute()] short sReason, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrSite, [System.Runtime.InteropServices.InAttribute()] short sCamera, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrCamera, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrReason);
         
         // Defines dispatchable method OnQueryFeatureList. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(8)))]
+        [System.Runtime.InteropServices.DispIdAttribute(8)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnQueryFeatureList([System.Runtime.InteropServices.InAttribute()] short sPane, [System.Runtime.InteropServices.InAttribute()] short sCamera, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] VelnerioCCFeatureList pCamCtrlFeatureList);
         
         // Defines dispatchable method OnQueryQuickViewList. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(9)))]
+        [System.Runtime.InteropServices.DispIdAttribute(9)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnQueryQuickViewList([System.Runtime.InteropServices.InAttribute()] short sPane, [System.Runtime.InteropServices.InAttribute()] short sCamera, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] VelnerioCCQuickViewList pCamCtrlQuickViewList);
         
         // Defines dispatchable method OnQueryPatternList. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(10)))]
+        [System.Runtime.InteropServices.DispIdAttribute(10)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnQueryPatternList([System.Runtime.InteropServices.InAttribute()] short sPane, [System.Runtime.InteropServices.InAttribute()] short sCamera, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] VelnerioCCPatternList pCamCtrlPatternList);
         
         // Defines dispatchable method OnFullScreen. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(11)))]
+        [System.Runtime.InteropServices.DispIdAttribute(11)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnFullScreen([System.Runtime.InteropServices.InAttribute()] short nValue);
         
         // Defines dispatchable method OnIncidentDrop. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(12)))]
+        [System.Runtime.InteropServices.DispIdAttribute(12)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnIncidentDrop([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrDrop, [System.Runtime.InteropServices.InAttribute()] short sPane, [System.Runtime.InteropServices.InAttribute()] short sCamera);
         
         // Defines dispatchable method OnZoom. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(13)))]
+        [System.Runtime.InteropServices.DispIdAttribute(13)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnZoom([System.Runtime.InteropServices.InAttribute()] short nValue);
     }
@@ -174,22 +174,22 @@ namespace IxnoDor
     {
         
         // Defines dispatchable method OnCameraInfo. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(1)))]
+        [System.Runtime.InteropServices.DispIdAttribute(1)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnCameraInfo([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrXml, [System.Runtime.InteropServices.InAttribute()] short sPane, [System.Runtime.InteropServices.InAttribute()] short sCamera);
         
         // Defines dispatchable method OnCameraRetry. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(2)))]
+        [System.Runtime.InteropServices.DispIdAttribute(2)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnCameraRetry([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrURL, [System.Runtime.InteropServices.InAttribute()] int lPort, [System.Runtime.InteropServices.InAttribute()] short sCamera, [System.Runtime.InteropServices.InAttribute()] short sPane);
         
         // Defines dispatchable method OnModeChange. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(3)))]
+        [System.Runtime.InteropServices.DispIdAttribute(3)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnModeChange([System.Runtime.InteropServices.InAttribute()] short sOldMode, [System.Runtime.InteropServices.InAttribute()] short sNewMode);
         
         // Defines dispatchable method OnCameraControlSession2. 
-        [System.Runtime.InteropServices.DispIdAttribute(((int)(4)))]
+        [System.Runtime.InteropServices.DispIdAttribute(4)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnCameraControlSession2([System.Runtime.InteropServices.InAttribute()] short sReason, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrSite, [System.Runtime.InteropServices.InAttribute()] short sCamera, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrCamera, [System.Runtime.InteropServices.InAttribute()] short sPane, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrReason);
     }

@@ -12,7 +12,7 @@ namespace IxnoDor {
   /// </summary>
   [System.Runtime.InteropServices.ComImportAttribute()]
   [System.Runtime.InteropServices.GuidAttribute("9F9F9846-5098-45AB-AC66-74AAA07B9E25")]
-  [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4288)))]
+  [System.Runtime.InteropServices.TypeLibTypeAttribute(4288)]
   public interface IRemCamControl {
     /// <summary>
     /// Returns an int used as the SessionID for every other call on this interface. Server and
@@ -162,7 +162,7 @@ namespace IxnoDor {
   /// </summary>
   [System.Runtime.InteropServices.ComImportAttribute()]
   [System.Runtime.InteropServices.GuidAttribute("F30CF1DA-A92A-4129-97F0-3A3E1341D3E7")]
-  [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+  [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
   public interface IVelnerioVideoCtrl5 : IVelnerioVideoCtrl4 {
     /// <summary>
     /// Adds a camera to pane sPane with explicit size, quality and threshold values, all 16-bit.
@@ -214,7 +214,7 @@ namespace IxnoDor {
     /// call.
     /// </summary>
     [System.Runtime.InteropServices.DispIdAttribute(24)]
-    [System.Runtime.InteropServices.TypeLibFuncAttribute(((short)(64)))]
+    [System.Runtime.InteropServices.TypeLibFuncAttribute(64)]
     void ProcessDataBuffer([System.Runtime.InteropServices.InAttribute()] int lSessionID, [System.Runtime.InteropServices.InAttribute()] int lpBuff, [System.Runtime.InteropServices.InAttribute()] int lNumBytes);
     
     /// <summary>
@@ -222,7 +222,7 @@ namespace IxnoDor {
     /// valid and unmoved during the call.
     /// </summary>
     [System.Runtime.InteropServices.DispIdAttribute(25)]
-    [System.Runtime.InteropServices.TypeLibFuncAttribute(((short)(64)))]
+    [System.Runtime.InteropServices.TypeLibFuncAttribute(64)]
     void ProcessCameraInfoBuffer([System.Runtime.InteropServices.InAttribute()] int lSessionID, [System.Runtime.InteropServices.InAttribute()] int lpBuff, [System.Runtime.InteropServices.InAttribute()] int lNumBytes);
     
     /// <summary>
@@ -368,7 +368,7 @@ namespace IxnoDor {
   /// them to the COM object. They must keep no managed body.
   /// </summary>
   [System.Runtime.InteropServices.GuidAttribute("BE5866A4-27E7-44C6-ABAE-AC8D171DBDFE")]
-  [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+  [System.Runtime.InteropServices.TypeLibTypeAttribute(2)]
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComImportAttribute()]
   public class VelnerioCCFeatureListClass : IVelnerioCCFeatureList, VelnerioCCFeatureList {
@@ -403,7 +403,7 @@ namespace IxnoDor {
   /// forwarding rules as the feature list.
   /// </summary>
   [System.Runtime.InteropServices.GuidAttribute("BDAE7652-680D-42CA-A000-E803D6A83E63")]
-  [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+  [System.Runtime.InteropServices.TypeLibTypeAttribute(2)]
   [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
   [System.Runtime.InteropServices.ComImportAttribute()]
   public class VelnerioCCPatternListClass : IVelnerioCCPatternList, VelnerioCCPatternList {

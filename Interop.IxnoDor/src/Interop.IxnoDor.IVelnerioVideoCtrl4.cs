@@ -5,7 +5,7 @@ namespace IxnoDor {
     /// IVelnerioVideoCtrl4 Interface
     /// </summary>
     [System.Runtime.InteropServices.GuidAttribute("C1C8F1A1-0AA0-4131-9F91-576F66D97FA6")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public interface IVelnerioVideoCtrl4 : IVelnerioVideoCtrl3 {
         
@@ -290,7 +290,7 @@ namespace IxnoDor {
         /// ProcessDataBuffer Method
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(24)]
-        [System.Runtime.InteropServices.TypeLibFuncAttribute(((short)(64)))]
+        [System.Runtime.InteropServices.TypeLibFuncAttribute(64)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void ProcessDataBuffer(
                         [System.Runtime.InteropServices.In()]
@@ -302,7 +302,7 @@ namespace IxnoDor {
         /// ProcessCameraInfoBuffer Method
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(25)]
-        [System.Runtime.InteropServices.TypeLibFuncAttribute(((short)(64)))]
+        [System.Runtime.InteropServices.TypeLibFuncAttribute(64)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void ProcessCameraInfoBuffer(
                         [System.Runtime.InteropServices.In()]

@@ -37,7 +37,7 @@ namespace IxnoDor
                 0xc0, 0x16, 0xc2, 0xb6, 0x63, 0x76, 0xd4, 0x11, 0xbf, 0x39, 0, 1, 2, 0x73, 0xb8, 0x1d
              });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref eventGuid, out connectionPoint);
-            this.m_ConnectionPoint = (IConnectionPoint)connectionPoint;
+            this.m_ConnectionPoint = connectionPoint;
             // A fresh list is made for each connection point obtained, so cookies from a released
             // connection point never mix with new ones.
             this.m_aEventSinkHelpers = new ArrayList();

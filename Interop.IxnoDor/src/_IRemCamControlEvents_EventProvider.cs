@@ -28,7 +28,7 @@ namespace IxnoDor
             IConnectionPoint tmp = null;
             Guid tmpGuid = new System.Guid(new byte[] { 93,25,110,255,18,228,20,70,133,31,26,192,170,100,165,140 });
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tmp);
-            m_ConnectionPoint = (IConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

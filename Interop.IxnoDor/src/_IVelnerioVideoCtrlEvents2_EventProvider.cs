@@ -28,7 +28,7 @@ namespace IxnoDor
             IConnectionPoint tmp = null;
             Guid tmpGuid = new System.Guid(new byte[] { 35,19,130,80,7,182,222,75,135,252,205,163,157,204,32,166 });
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tmp);
-            m_ConnectionPoint = (IConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -23,7 +23,7 @@ namespace IxnoDor
             IConnectionPoint tmp = null;
             Guid tmpGuid = new System.Guid(new byte[] { 140,78,142,62,146,39,111,70,139,43,167,74,65,194,250,138 });
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tmp);
-            m_ConnectionPoint = (IConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
