@@ -6,35 +6,35 @@ namespace MSWinsockLib {
     /// same DispIds; its interface ID is in none of the files, so none is given here.
     /// </summary>
     [global::System.Runtime.InteropServices.InterfaceTypeAttribute(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
     public interface IMSWinsockControl {
         
-        [global::System.Runtime.InteropServices.TypeLibFuncAttribute(((short)(64)))]
+        [global::System.Runtime.InteropServices.TypeLibFuncAttribute(64)]
         [global::System.Runtime.InteropServices.DispIdAttribute(((int)(-552)))]
         void AboutBox();
         
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(64)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(64)]
         void Connect([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object RemoteHost, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object RemotePort);
         
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(65)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(65)]
         void Listen();
         
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(66)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(66)]
         void Accept([global::System.Runtime.InteropServices.InAttribute()] int requestID);
         
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(67)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(67)]
         void SendData([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object data);
         
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(68)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(68)]
         void GetData([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OutAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] ref object data, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object type, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object maxLen);
         
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(69)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(69)]
         void PeekData([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OutAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] ref object data, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object type, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object maxLen);
         
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(70)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(70)]
         void Close();
         
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(71)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(71)]
         void Bind([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object LocalPort, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object LocalIP);
     
     }

@@ -10,7 +10,7 @@ namespace MSWinsockLib {
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("248DD896-BB45-11CF-9ABC-0080C7E7B78D")]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(34)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(34)]
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     [global::System.Reflection.DefaultMemberAttribute("_RemoteHost")]
     [global::System.Runtime.InteropServices.ComSourceInterfacesAttribute("MSWinsockLib.DMSWinsockControlEvents\0\0")]
@@ -20,7 +20,7 @@ namespace MSWinsockLib {
         /// DispId -552 is the standard OLE dispatch ID for AboutBox.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.InteropServices.TypeLibFuncAttribute(((short)(64)))]
+        [global::System.Runtime.InteropServices.TypeLibFuncAttribute(64)]
         [global::System.Runtime.InteropServices.DispIdAttribute(((int)(-552)))]
         public virtual extern void AboutBox();
         
@@ -30,11 +30,11 @@ namespace MSWinsockLib {
         /// OptionalAttribute.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(64)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(64)]
         public virtual extern void Connect([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object RemoteHost, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object RemotePort);
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(65)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(65)]
         public virtual extern void Listen();
         
         /// <summary>
@@ -42,7 +42,7 @@ namespace MSWinsockLib {
         /// for a pending connection request.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(66)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(66)]
         public virtual extern void Accept([global::System.Runtime.InteropServices.InAttribute()] int requestID);
         
         /// <summary>
@@ -50,7 +50,7 @@ namespace MSWinsockLib {
         /// decides how each type is written to the wire.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(67)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(67)]
         public virtual extern void SendData([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object data);
         
         /// <summary>
@@ -59,7 +59,7 @@ namespace MSWinsockLib {
         /// the native control pick its defaults.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(68)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(68)]
         public virtual extern void GetData([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OutAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] ref object data, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object type, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object maxLen);
         
         /// <summary>
@@ -67,11 +67,11 @@ namespace MSWinsockLib {
         /// callers that inspect incoming data before reading it.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(69)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(69)]
         public virtual extern void PeekData([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OutAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] ref object data, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object type, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object maxLen);
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(70)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(70)]
         public virtual extern void Close();
         
         /// <summary>
@@ -79,7 +79,7 @@ namespace MSWinsockLib {
         /// must stay matched to the type library or late-bound calls hit the wrong method.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(71)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(71)]
         public virtual extern void Bind([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object LocalPort, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.OptionalAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object LocalIP);
     }
 }
