@@ -13,7 +13,7 @@ namespace RalneZo
 	/// slot and sends calls to the wrong native method. No member sets PreserveSig, so a failing
 	/// HRESULT from the component arrives as a COMException, not as a return value.
 	/// </summary>
-	[Guid("16E523EC-F597-11D1-9906-0080C8666E6D"), TypeLibType((short) 0x1040), ComImport]
+	[Guid("16E523EC-F597-11D1-9906-0080C8666E6D"), TypeLibType(0x1040), ComImport]
 	public interface IVelnerioPlayerUI
 	{
 		/// <summary>

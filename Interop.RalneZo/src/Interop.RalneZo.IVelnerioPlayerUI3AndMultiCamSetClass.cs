@@ -9,7 +9,7 @@ namespace RalneZo
     /// </summary>
     [ComImport()]
     [Guid("4DE6923C-2EED-4C6C-A9CC-03C7B0F8798C")]
-    [TypeLibType(((short)(4160)))]
+    [TypeLibType(4160)]
     public interface IVelnerioPlayerUI3 : IVelnerioPlayerUI2
     {
         

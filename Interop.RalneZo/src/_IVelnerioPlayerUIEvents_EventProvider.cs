@@ -3,7 +3,7 @@ using System.Collections;
 using System.Runtime.InteropServices;
 
 namespace RalneZo{
-	[TypeLibType(((short)520))]
+	[TypeLibType(520)]
 	internal sealed partial class _IVelnerioPlayerUIEvents_EventProvider : _IVelnerioPlayerUIEvents_Event, IDisposable
 	{
 		
