@@ -9,7 +9,7 @@ namespace RalvoVik;
 [global::System.Runtime.InteropServices.ComSourceInterfaces(
     "RalvoVik._DVelnerioImageEvents\0\0")]
 [global::System.Runtime.InteropServices.TypeLibType(
-    (short)34)]
+    34)]
 [global::System.Runtime.InteropServices.Guid(
     "3FB2BD5A-8AA2-4E11-B4D8-790D43588E28")]
 [global::System.Runtime.InteropServices.ComImport]

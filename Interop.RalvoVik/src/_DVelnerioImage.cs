@@ -5,7 +5,7 @@ namespace RalvoVik;
 /// type library.
 /// </summary>
 [global::System.Runtime.InteropServices.InterfaceType(
-    (short)2)]
+    2)]
 [global::System.Runtime.InteropServices.TypeLibType(
     (short)4112)]
 [global::System.Runtime.InteropServices.Guid(

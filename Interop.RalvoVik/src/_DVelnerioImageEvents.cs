@@ -5,7 +5,7 @@ namespace RalvoVik;
 /// does not matter but changing an id breaks delivery.
 /// </summary>
 [global::System.Runtime.InteropServices.InterfaceType(
-    (short)2)]
+    2)]
 [global::System.Runtime.InteropServices.TypeLibType(
     (short)4096)]
 [global::System.Runtime.InteropServices.Guid(
