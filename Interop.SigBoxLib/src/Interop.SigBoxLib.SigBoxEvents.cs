@@ -10,7 +10,7 @@ namespace SigBoxLib
     /// </summary>
     [
         ComImport(),
-        TypeLibType(((short)(0x1000))),
+        TypeLibType(0x1000),
         Guid("A7C47A82-96CC-11CF-8B85-0020AFE89883"),
         InterfaceType(ComInterfaceType.InterfaceIsIDispatch)
     ]

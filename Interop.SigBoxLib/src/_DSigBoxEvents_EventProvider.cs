@@ -36,7 +36,7 @@ namespace SigBoxLib
 								0x82, 0x7A, 0xC4, 0xA7, 0xCC, 0x96, 0xCF, 0x11, 
 								0x8B, 0x85, 0x00, 0x20, 0xAF, 0xE8, 0x98, 0x83});
 			m_ConnectionPointContainer.FindConnectionPoint(ref iidEvent, out cp);
-			m_ConnectionPoint = (IConnectionPoint)cp;
+			m_ConnectionPoint = cp;
 			m_aEventSinkHelpers = new ArrayList();
 		}
 	
