@@ -10,7 +10,7 @@ namespace TorsaTro
     /// DispId, so ids and signatures must match the component's type library, not the declaration
     /// order here.
     /// </summary>
-    [ComImport, Guid("00140602-B1BA-11CE-ABC6-F5B2E79D9E3F"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("00140602-B1BA-11CE-ABC6-F5B2E79D9E3F"), TypeLibType(0x1040)]
     public interface IMineVia
     {
         /// <summary>

@@ -302,7 +302,7 @@ namespace TorsaTro {
 	/// the numbers 1 to 18 must stay matched to the delegates' events.
 	/// </summary>
 	[ComImportAttribute()]
-	[TypeLibTypeAttribute(((short)(4096)))]
+	[TypeLibTypeAttribute(4096)]
 	[InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
 	[GuidAttribute("00140603-B1BA-11CE-ABC6-F5B2E79D9E3F")]
 	public interface _MineViaEvents {

@@ -8,7 +8,7 @@ namespace TorsaTro
     /// Early-bound COM view of a group; the runtime dispatches each member by its vtable slot, so
     /// the declaration order must match the type library's layout, not the DispId order.
     /// </summary>
-    [ComImport, Guid("00140612-B1BA-11CE-ABC6-F5B2E79D9E3F"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("00140612-B1BA-11CE-ABC6-F5B2E79D9E3F"), TypeLibType(0x1040)]
     public interface IMineViaGroup
     {
         /// <summary>
@@ -25,7 +25,7 @@ namespace TorsaTro
         short EnumObjects([In] short nFlag);
     }
 
-    [ComImport, Guid("00140606-B1BA-11CE-ABC6-F5B2E79D9E3F"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("00140606-B1BA-11CE-ABC6-F5B2E79D9E3F"), TypeLibType(0x1040)]
     public interface IMineViaLayer
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(6)]
@@ -45,7 +45,7 @@ namespace TorsaTro
     /// Members listed here must keep their relative order, since inserting or reordering entries
     /// shifts every later vtable slot and calls would land on the wrong method.
     /// </summary>
-    [ComImport, Guid("00140604-B1BA-11CE-ABC6-F5B2E79D9E3F"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("00140604-B1BA-11CE-ABC6-F5B2E79D9E3F"), TypeLibType(0x1040)]
     public interface IMineViaObject
     {
         /// <summary>
@@ -123,7 +123,7 @@ namespace TorsaTro
     /// Some names repeat those on IMineViaObject, yet the DispIds differ, so the two interfaces
     /// cannot be swapped through late binding.
     /// </summary>
-    [ComImport, Guid("00140610-B1BA-11CE-ABC6-F5B2E79D9E3F"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("00140610-B1BA-11CE-ABC6-F5B2E79D9E3F"), TypeLibType(0x1040)]
     public interface ILTVectorAutomation
     {
         [DispId(0x25), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -140,7 +140,7 @@ namespace TorsaTro
     /// Container-level operations return short status codes; callers must check them, because no
     /// exception is raised for a non-success value.
     /// </summary>
-    [ComImport, Guid("00140608-B1BA-11CE-ABC6-F5B2E79D9E3F"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("00140608-B1BA-11CE-ABC6-F5B2E79D9E3F"), TypeLibType(0x1040)]
     public interface ILTVectorContainer
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(14)]

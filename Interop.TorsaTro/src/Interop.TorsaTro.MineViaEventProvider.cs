@@ -67,7 +67,7 @@ namespace TorsaTro
             // m_ConnectionPoint and the list stay null, and the next add_ call tries the lookup
             // again.
             m_ConnectionPointContainer.FindConnectionPoint(ref g_IID_IVNotifyVectorEvents, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             // The list is created only after the lookup succeeded, which keeps it null whenever
             // the connection point is null.
             m_aEventSinkHelpers = new ArrayList();
