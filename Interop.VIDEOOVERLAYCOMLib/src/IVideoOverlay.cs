@@ -8,7 +8,7 @@ namespace VIDEOOVERLAYCOMLib {
     /// keep its DispId even if renamed or reordered.
     /// </summary>
     [System.Runtime.InteropServices.GuidAttribute("6C8F62ED-75DC-4658-8D7F-102675BA9C10")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
     [System.Runtime.InteropServices.ComImport()]
     public interface IVideoOverlay {
         

@@ -8,7 +8,7 @@ namespace VIDEOOVERLAYCOMLib {
     /// _IVideoOverlayEvents source interface named here.
     /// </summary>
     [System.Runtime.InteropServices.GuidAttribute("91F4C5A5-A5D1-45A6-8F73-DF87B2624AE2")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(2)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(2)]
     [System.Runtime.InteropServices.ComSourceInterfaces("VIDEOOVERLAYCOMLib._IVideoOverlayEvents\0\0")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComImport()]
