@@ -53,7 +53,7 @@ namespace LanneDex.CrossFire.Client.Actions
     /// </summary>
     private void objectKey_AcceptHandler(object sender, EventArgs e)
     {
-      _action.ObjectID = (int)((ObjectKey)(objectKey.Value as ObjectKey)).Values[0];
+      _action.ObjectID = (int)((objectKey.Value as ObjectKey)).Values[0];
     }
 
     private void checkBoxFeedback_CheckedChanged(object sender, EventArgs e)

@@ -23,7 +23,7 @@ namespace LanneDex.CrossFire.Client.Actions
 					// The editor edits the action through its ILogVolumeManagement view, so a null
 					// action here would pass null to the control; the type name tells the control
 					// which configuration owns it.
-					_control = new LogVolumeManagementControl((ILogVolumeManagement)_action, typeof(LogVolumeManagementBackupAction).FullName);
+					_control = new LogVolumeManagementControl(_action, typeof(LogVolumeManagementBackupAction).FullName);
 				}
 				return _control;
 			}

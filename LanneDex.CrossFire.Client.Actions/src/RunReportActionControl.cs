@@ -188,7 +188,7 @@ namespace LanneDex.CrossFire.Client.Actions
             // The flag is posted, so it turns true only after the queued startup messages run.
             // Binding-driven changes during load then neither open the dialog nor reset export
             // settings.
-            this.BeginInvoke((Action)(() =>
+            this.BeginInvoke((() =>
             {
                 IsInitialized = true;
             }));

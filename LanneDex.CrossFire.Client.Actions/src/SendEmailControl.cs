@@ -274,7 +274,7 @@ namespace LanneDex.CrossFire.Client.Actions
                             // The first value of the event's key is taken as its integer id. An id
                             // of 0 or less means the event has not been saved yet, so no filter is
                             // applied.
-                            int nEventId = (int)((object[])ac.DataObject.ObjectKey.Values)[0];
+                            int nEventId = (int)ac.DataObject.ObjectKey.Values[0];
                             if (nEventId > 0)
                             {
                                 // Stops the edited event from being chosen as its own failure

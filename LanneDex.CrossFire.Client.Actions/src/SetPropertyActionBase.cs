@@ -201,7 +201,7 @@ namespace LanneDex.CrossFire.Client.Actions
                 ObjectKey target = _setPropertyControl.Target;
                 // A missing target, or one whose first key value is 0, stops the save; the key's
                 // first value must be an int.
-                if(target == null || (int)((object[])target.Values)[0] == 0)
+                if(target == null || (int)target.Values[0] == 0)
                     throw new Exception(Resources.DetailsRequired);
 
             }

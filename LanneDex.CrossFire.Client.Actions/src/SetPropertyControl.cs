@@ -289,9 +289,9 @@ namespace LanneDex.CrossFire.Client.Actions
             {
                 // A key with no values stores TargetId 0. Otherwise the first value is taken as
                 // the integer id.
-                if (((object[])key.Values).GetLength(0) > 0)
+                if (key.Values.GetLength(0) > 0)
                 {
-                    _setPropertyAction.TargetId = (int)((object[])key.Values)[0];
+                    _setPropertyAction.TargetId = (int)key.Values[0];
                 }
                 else
                 {
@@ -316,7 +316,7 @@ namespace LanneDex.CrossFire.Client.Actions
                 {
                     if (ac.DataObject.ObjectKey != null)
                     {
-                        int nEventId = (int)((object[])ac.DataObject.ObjectKey.Values)[0];
+                        int nEventId = (int)ac.DataObject.ObjectKey.Values[0];
                         if (nEventId > 0)
                         {
                             // Only event targets exclude the edited event and templates. Help is
