@@ -258,7 +258,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents
                 IJournalLog iJournalLog = null;
                 if (!string.IsNullOrWhiteSpace(logMessage))
                 {
-                    iJournalLog = PersistLogMessage(((IDataServiceObject)eventObj).ObjectKey, eventObj.Name, logMessage);
+                    iJournalLog = PersistLogMessage(eventObj.ObjectKey, eventObj.Name, logMessage);
                 }
 
                 // A null message means no message was required, so the event is acknowledged
@@ -269,7 +269,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents
                 {
                     // The key is added before the verb runs, because the verb acts on the
                     // component's DataObjectKeys.
-                    component.DataObjectKeys.Add(((IDataServiceObject)eventObj).ObjectKey);
+                    component.DataObjectKeys.Add(eventObj.ObjectKey);
                     component.ExecuteVerb(typeof(AckEvent).FullName, new EventArgs());
                     EventAssessExecutorArgs args = new EventAssessExecutorArgs(EventAssessAction.AckEvent, eventObj);
 
@@ -327,13 +327,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents
 
                 if (!string.IsNullOrWhiteSpace(logMessage))
                 {
-                    iJournalLog = PersistLogMessage(((IDataServiceObject)eventObj).ObjectKey, eventObj.Name, logMessage);
+                    iJournalLog = PersistLogMessage(eventObj.ObjectKey, eventObj.Name, logMessage);
                 }
                 // A null message means none was required. A non-null message must have been
                 // journaled before the event is cleared. A whitespace-only message leads to false.
                 if (iJournalLog != null || logMessage == null)
                 {
-                    component.DataObjectKeys.Add(((IDataServiceObject)eventObj).ObjectKey);
+                    component.DataObjectKeys.Add(eventObj.ObjectKey);
                     component.ExecuteVerb(typeof(ClearEvent).FullName, new EventArgs());
                     EventAssessExecutorArgs args = new EventAssessExecutorArgs(EventAssessAction.ClearEvent, eventObj);
 
@@ -401,8 +401,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents
                 // Both messages are persisted before anything else is checked. If the clear
                 // message then fails, the ack message stays journaled even though the event is
                 // neither acknowledged nor cleared.
-                IJournalLog journalLogForAck = string.IsNullOrWhiteSpace(ackLogMessage) ? null : PersistLogMessage(((IDataServiceObject)dataObject).ObjectKey, dataObject.Name, ackLogMessage);
-                IJournalLog journalLogForClear = string.IsNullOrWhiteSpace(clearLogMessage) ? null : PersistLogMessage(((IDataServiceObject)dataObject).ObjectKey, dataObject.Name, clearLogMessage);
+                IJournalLog journalLogForAck = string.IsNullOrWhiteSpace(ackLogMessage) ? null : PersistLogMessage(dataObject.ObjectKey, dataObject.Name, ackLogMessage);
+                IJournalLog journalLogForClear = string.IsNullOrWhiteSpace(clearLogMessage) ? null : PersistLogMessage(dataObject.ObjectKey, dataObject.Name, clearLogMessage);
 
                 // Each message must be null (not required) or successfully journaled before the
                 // combined verb runs.
@@ -410,7 +410,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents
                 {
                     if (journalLogForClear != null || clearLogMessage == null)
                     {
-                        component.DataObjectKeys.Add(((IDataServiceObject)dataObject).ObjectKey);
+                        component.DataObjectKeys.Add(dataObject.ObjectKey);
                         component.ExecuteVerb(typeof(AckAndClearEvent).FullName, new EventArgs());
 
                         // The assess view gets two notices, acknowledge then clear, to mirror the

@@ -558,7 +558,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
                 lock(_objects)
                     lock(removeObject)
                         if (removeObject.MessageCount == 0) // remove the removed object if just its messages are removed
-                            _objects.Remove((ObjectIdentifier)removeObject.ObjectKey.Value);
+                            _objects.Remove(removeObject.ObjectKey.Value);
         }
 
         public void QueueObjectChanged(ObjectKey objectKey, ObjectChangedEventArgs args)

@@ -123,7 +123,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationServer
                 foreach (ObjectKey objKey in _component.DataObjectKeys)
                 {
                     // if master appServer is part of selection then we should NOT give this option
-                    if (ApplicationServerClient.Instance.MasterApplicationServer.ObjectID == (int)((object[])objKey.Values)[0])
+                    if (ApplicationServerClient.Instance.MasterApplicationServer.ObjectID == (int)objKey.Values[0])
                     {
                         retVal = false;
                         break;

@@ -78,7 +78,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationServer
                 return null;
             }
             ObjectKey key = ClientComponent.DataObjectKeys[0] as ObjectKey;
-            return key == null ? null : ApplicationServerClient.Instance.GetApplicationServer((int)((object[])key.Values)[0]);
+            return key == null ? null : ApplicationServerClient.Instance.GetApplicationServer((int)key.Values[0]);
         }
     }
 }

@@ -131,7 +131,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationServer
                 // The fixed negative key ID stands in for a dynamic view; only its PartitionID tag
                 // is used for the operator's menu check.
                 ObjectKey parameterKey = new ObjectKey(typeof(DynamicView), -2147483647);
-                ((IDictionary<string, object>)parameterKey.Tag).Add("PartitionID", appServerHelper.CurrentApplicationServerDefaultParitionId);
+                (parameterKey.Tag).Add("PartitionID", appServerHelper.CurrentApplicationServerDefaultParitionId);
                 // Server validity is checked before the operator permission lookup, so an invalid
                 // server skips that lookup.
                 bool show = appServerHelper.IsValidApplicationServer && ClientComponentsManager.TheCurrentOperator.CanShowOnMenu(ClientComponent.ToString(), ClientComponent.ComponentType, parameterKey);
@@ -255,7 +255,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationServer
             {
                 // A missing master server counts as "not master" rather than throwing.
                 return ApplicationServerClient.Instance.MasterApplicationServer != null &&
-                       (ApplicationServerClient.Instance.MasterApplicationServer.ObjectID == (int)((object[])_appServerObjectKey.Values)[0]);
+                       (ApplicationServerClient.Instance.MasterApplicationServer.ObjectID == (int)_appServerObjectKey.Values[0]);
             }
         }
 
@@ -271,7 +271,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationServer
             {
                 // Unlike IsMasterServer, this dereferences the primary server without a null
                 // check.
-                return (LanneDex.CrossFire.Common.Objects.RouterUtilities.PrimaryApplicationServer.ObjectID == (int)((object[])_appServerObjectKey.Values)[0]);
+                return (LanneDex.CrossFire.Common.Objects.RouterUtilities.PrimaryApplicationServer.ObjectID == (int)_appServerObjectKey.Values[0]);
             }
         }
     }

@@ -631,7 +631,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                     // object; a missing qualifier or a first key value of zero or less leaves
                     // objKey null and falls through to the query-expression path. The first
                     // element of Values is cast straight to int, so that element must hold an int.
-                    if (newView.DataQualifierObject != null && (int)((Object[])newView.DataQualifierObject.Values)[0] > 0)
+                    if (newView.DataQualifierObject != null && (int)newView.DataQualifierObject.Values[0] > 0)
                     {
                         objKey = newView.DataQualifierObject;
                     }
@@ -743,7 +743,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                                      == System.Windows.Forms.DialogResult.Yes)
                                     {
                                         IClientComponent emc = ClientComponentsManager.GetComponent(typeof(DynamicView));
-                                        emc.DataObjectKeys.Add(((DataServiceObject)newView).ObjectKey);
+                                        emc.DataObjectKeys.Add(newView.ObjectKey);
                                         EditExecutor editExec = emc.Executors[
                                                 typeof(EditExecutor).FullName]
                                                 as EditExecutor;
@@ -789,7 +789,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                         }
                         // For this type, an empty result while map objects do exist triggers a
                         // warning that links to the map conversion help topic.
-                        if ((_dynamicViewType.FullName == "LanneDex.CrossFire.Common.Objects.UnifiedMap") && (((IEnumerable<DataServiceObject>)DataCollection).Count() == 0))
+                        if ((_dynamicViewType.FullName == "LanneDex.CrossFire.Common.Objects.UnifiedMap") && (DataCollection.Count() == 0))
                         {
                             
                             CollectionCriteria map = new CollectionCriteria();
@@ -797,7 +797,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                             map.TypeFullName = typeof(LanneDex.CrossFire.Common.Objects.Maps).FullName;
                             
                             DataServiceCollection collection = ClientServerConnection.Instance.FindCollection(map) as DataServiceCollection;
-                            if (collection != null && ((IEnumerable<DataServiceObject>)collection).Count() > 0)
+                            if (collection != null && collection.Count() > 0)
                             {
                                 MessageBox.Show(global::LanneDex.CrossFire.Client.ClientComponents.Properties.Resources.NoMapsWarningOnViewMaps, global::LanneDex.CrossFire.Client.ClientComponents.Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, 0, "Help\\MainHelp.chm", HelpNavigator.Topic, "DataViews.chm::/MapConversion.htm");
                             }

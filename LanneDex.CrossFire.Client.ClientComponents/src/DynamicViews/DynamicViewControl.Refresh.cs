@@ -172,7 +172,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                             stopBtn.Visible = false;
                             cancelBtn.Visible = false;
                             _userStopped = false;
-                            MessageBox.Show((string)RouterUtilities.RoutingErrorMessage, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(RouterUtilities.RoutingErrorMessage, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                             return false;
                         }
@@ -650,7 +650,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
             }
 
             e.Row.BeginEdit();
-            foreach (KeyValuePair<string, object> change in (Dictionary<string, object>)e.Changes)
+            foreach (KeyValuePair<string, object> change in e.Changes)
             {
                 try
                 {
@@ -801,7 +801,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
                 bool rowNeedsResizing = false;
                 DataServiceCollection.RowUpdateEventArgs args = e as DataServiceCollection.RowUpdateEventArgs;
 
-                foreach (KeyValuePair<string, object> change in (Dictionary<string, object>)args.Changes)
+                foreach (KeyValuePair<string, object> change in args.Changes)
                 {
                     string newText = change.Value as string;
                     if (newText != null)

@@ -681,7 +681,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
             {
                 // RowExported runs on the worker thread, so the progress update is posted to the
                 // UI thread.
-                BeginInvoke(new UpdateErrorDialog(UpdateErrorDialogwithIndex), new object[] { (int)e.CurrentRowIndex });
+                BeginInvoke(new UpdateErrorDialog(UpdateErrorDialogwithIndex), new object[] { e.CurrentRowIndex });
             }
             catch (InvalidOperationException)
             {

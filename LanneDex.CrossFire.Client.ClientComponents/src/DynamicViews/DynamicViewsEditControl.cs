@@ -692,7 +692,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
             //Changing the View Object Type means that the properties are no longer valid
             if (dataGridView1.RowCount > 0)
             {
-                MessageBoxOptions options = (MessageBoxOptions)0;
+                MessageBoxOptions options = 0;
                 // Right to left layouts need both flags so the message text reads and aligns
                 // correctly.
                 if (Parent.RightToLeft == RightToLeft.Yes)
@@ -1074,7 +1074,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
         {
              if (dataGridView1.SelectedRows.Count == 0)
              {
-                MessageBoxOptions options = (MessageBoxOptions)0;
+                MessageBoxOptions options = 0;
                 if (Parent.RightToLeft == RightToLeft.Yes)
                 {
                     options |= MessageBoxOptions.RtlReading;

@@ -76,7 +76,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
         public object Execute(System.EventArgs args)
         {
             // The arguments are returned unchanged, so no layout is persisted by this call.
-            EventArgs preArgs = (EventArgs)args;
+            EventArgs preArgs = args;
             return preArgs;
         }
 

@@ -176,7 +176,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event {
 											XFEvent eventObj, List<int> existingMessages, Dictionary<int, int> existingGroups) {
 			foreach (ObjectKey emlor in selectedObjects) {
 				// The first key value is taken as the predefined message or group ID.
-				int plmID = (int)((Object[])emlor.Values)[0];
+				int plmID = (int)emlor.Values[0];
 				String plmName = (String)emlor.Tag["Name"];
 				String errString = String.Empty;
 				TreeNode errorNode;
@@ -206,21 +206,21 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event {
 						Boolean linkBuilt = true;
 						switch (emlor.TypeFullName) {
 							case "LanneDex.CrossFire.Common.Objects.Group":
-								eml.GroupID = (int)((Object[])emlor.Values)[0];
+								eml.GroupID = (int)emlor.Values[0];
 								eml.GroupObjectKey = emlor;
-								eml.EventID = (int)((Object[])objKey.Values)[0];
+								eml.EventID = (int)objKey.Values[0];
 								eml.EventKey = objKey;
 								eml.SetNull("MessageID");
 
-								using (IDataServiceCollection gmCol = getGroupMembers((int)((Object[])emlor.Values)[0])) {
+								using (IDataServiceCollection gmCol = getGroupMembers((int)emlor.Values[0])) {
 									if (null != gmCol)
 										currSelectionsAccumMessageLoad += gmCol.Count;
 								}
 								break;
 							case "LanneDex.CrossFire.Common.Objects.PredefinedMessage":
-								eml.MessageID = (int)((Object[])emlor.Values)[0];
+								eml.MessageID = (int)emlor.Values[0];
 								eml.MessageObjectKey = emlor;
-								eml.EventID = (int)((Object[])objKey.Values)[0];
+								eml.EventID = (int)objKey.Values[0];
 								eml.EventKey = objKey;
 								eml.SetNull("GroupID");
 
@@ -308,7 +308,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event {
 		private Boolean NewMessageWillFit(int existingMessagesCount, int existingGroupsMessageCount, ObjectKey plmObjKey, int accumMessageLoad) {
 			int msgCountOnNewOrModdedItem = 1;
 			if (plmObjKey.TypeFullName == typeof (Group).FullName) {
-				using (IDataServiceCollection msgPopCount = getGroupMembers((int)((Object[])plmObjKey.Values)[0])) {
+				using (IDataServiceCollection msgPopCount = getGroupMembers((int)plmObjKey.Values[0])) {
 					if (null != msgPopCount)
 						msgCountOnNewOrModdedItem = msgPopCount.Count;
 				}

@@ -88,7 +88,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                     {
                         // The cast assumes Tag is the property dictionary the key was checked
                         // against; a boxed value of another type throws InvalidCastException here.
-                        stateEnumValue = (int)((IDictionary<string, object>)dataKey.Tag)["MonitorState"];
+                        stateEnumValue = (int)dataKey.Tag["MonitorState"];
                     }
                 }
                 // Common states handled by the base class take priority over the event-specific
@@ -241,7 +241,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                     // Only an event whose ActiveStatus is currently active gets viewer entries; an
                     // inactive event keeps the plain menu.
                     if (key.ContainsProperty<EventStateCode>("ActiveStatus") &&
-                        ((EventStateCode)(((IDictionary<string, object>)key.Tag)["ActiveStatus"])) == EventStateCode.Active)
+                        ((EventStateCode)(key.Tag["ActiveStatus"])) == EventStateCode.Active)
                     {
                         // Makes sure the separator is added once, before the first viewer entry,
                         // and not at all when there are none.

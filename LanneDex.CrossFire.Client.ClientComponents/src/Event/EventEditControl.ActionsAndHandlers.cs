@@ -40,13 +40,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
         {
             if (TabControl.SelectedIndex == 1)//Alarm Behavior
             {
-                cbAllowAck.Checked = (bool)((IDataServiceObject)_dataObject).Property["AllowAckWhileActive"];
-                cbClearEvent.Checked = (bool)((IDataServiceObject)_dataObject).Property["AckAlwaysClears"];
-                cbReqLogMsg.Checked = (bool)((IDataServiceObject)_dataObject).Property["NeedMsgLog"];
-                cbRequireAck.Checked = (bool)((IDataServiceObject)_dataObject).Property["RequireAck"];
-                cbAnnunciate.Checked = (bool)((IDataServiceObject)_dataObject).Property["Annunciate"];
-                cbSendToJournal.Checked = (bool)((IDataServiceObject)_dataObject).Property["SendToJournal"];
-                checkBoxLogCausesToJournal.Checked = (bool)((IDataServiceObject)_dataObject).Property["LogAllCausesToJournal"];
+                cbAllowAck.Checked = (bool)_dataObject.Property["AllowAckWhileActive"];
+                cbClearEvent.Checked = (bool)_dataObject.Property["AckAlwaysClears"];
+                cbReqLogMsg.Checked = (bool)_dataObject.Property["NeedMsgLog"];
+                cbRequireAck.Checked = (bool)_dataObject.Property["RequireAck"];
+                cbAnnunciate.Checked = (bool)_dataObject.Property["Annunciate"];
+                cbSendToJournal.Checked = (bool)_dataObject.Property["SendToJournal"];
+                checkBoxLogCausesToJournal.Checked = (bool)_dataObject.Property["LogAllCausesToJournal"];
                 checkBoxRequireClear.Checked = _dataObject.RequireClear;
                 checkBoxClearRequiresMessage.Checked = _dataObject.MessageRequiredWhenCleared;
                 checkBoxRequireAckAgain.Checked = _dataObject.RequireAckOnReactivation;
@@ -88,7 +88,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                 if (dataGridMessages.RowCount == 0 || !_initializedPredefinedMessageTab)
                 {
                     string whereClause = "EventID = ?";
-                    object[] values = new object[] { ((IObject)_dataObject).ObjectID };
+                    object[] values = new object[] { _dataObject.ObjectID };
                     IDataServiceCollection eventMessageLinks = ClientServerConnection.Instance.FindCollection(typeof(EventMessageLink), whereClause, values) as IDataServiceCollection;
                     if(eventMessageLinks != null)
                     {      
@@ -151,10 +151,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                     this.numericUpDownUnClearedSecs.Text = nSeconds.ToString(nFormatDecimal);
                 }
             }
-            if (((IDataServiceObject)_dataObject).ObjectKey == null)
+            if (_dataObject.ObjectKey == null)
                 this.selectionCtrlEvent.WhereClause = "Template = 0 ";
             else
-                this.selectionCtrlEvent.WhereClause = String.Format("Template = 0 AND ObjectID != {0}", (Int32)((Object[])((ObjectIdentifier)((IDataServiceObject)_dataObject).ObjectKey).Values)[0]);
+                this.selectionCtrlEvent.WhereClause = String.Format("Template = 0 AND ObjectID != {0}", (Int32)(((ObjectIdentifier)((IDataServiceObject)_dataObject).ObjectKey).Values)[0]);
 
             // The clearing-event list uses the same filter plus ControllerID = 0, so only events
             // that are not tied to a controller can clear this one.
@@ -656,7 +656,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
             // a pair flags conflicts in one direction only.
             for (int i = 0; i < itemspairs; i++)
             {
-                string actionType = ((object)actionItem.ActionObject).ToString();
+                string actionType = actionItem.ActionObject.ToString();
                 
                 if (!actionItem.MarkForDeletion && actionType.Equals(oppositeItems[i, 0]))
                 {
@@ -672,7 +672,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                             // items marked for deletion on either side are skipped, so removing
                             // one half of a pair lets the other be saved.
                             ActionItem tmpAction = dataObj as ActionItem;
-                            if (((object)tmpAction.ActionObject).ToString().Equals(oppositeItems[i, 1])
+                            if (tmpAction.ActionObject.ToString().Equals(oppositeItems[i, 1])
                                 && tmpAction.TargetType == actionItem.TargetType
                                 && tmpAction.TargetID == actionItem.TargetID)
                             {

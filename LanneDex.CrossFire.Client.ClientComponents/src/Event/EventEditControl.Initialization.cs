@@ -349,7 +349,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                     // This event itself is skipped, as is any event with no schedule (an ID of 0
                     // or less). For example, IDs 5 and 8 used by other events produce " AND
                     // ObjectID != 5 AND ObjectID != 8".
-                    if (((XFEvent)ae).ObjectID != ((XFEvent)_dataObject).ObjectID && nScheduleID > 0)
+                    if (ae.ObjectID != ((XFEvent)_dataObject).ObjectID && nScheduleID > 0)
                     {
                         clause += " AND " + clauseFormat + nScheduleID;
                     }

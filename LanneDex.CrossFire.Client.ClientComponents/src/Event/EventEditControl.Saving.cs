@@ -464,17 +464,17 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
 
         private void SaveOptions()
         {
-            _dataObject.Annunciate = (bool)cbAnnunciate.Checked;
-            _dataObject.AckAlwaysClears = (bool)cbClearEvent.Checked;
-            _dataObject.SendToJournal = (bool)cbSendToJournal.Checked;
-            _dataObject.RequireAck = (bool)cbRequireAck.Checked;
-            _dataObject.AllowAckWhileActive = (bool)cbAllowAck.Checked;
-            _dataObject.MessageRequiredWhenCleared = (bool)checkBoxClearRequiresMessage.Checked;
-            _dataObject.AllowClearWhileActive = (bool)checkBoxAllowClearWhileActive.Checked;
-            _dataObject.RequireAckOnReactivation = (bool)checkBoxRequireAckAgain.Checked;
-            _dataObject.AckOperatorCannotClear = (bool)checkBoxAckOperatorCantClear.Checked;
-            _dataObject.LogAllCausesToJournal = (bool)checkBoxLogCausesToJournal.Checked;
-            _dataObject.EventBreakthrough = (bool)breakthrough.Checked;
+            _dataObject.Annunciate = cbAnnunciate.Checked;
+            _dataObject.AckAlwaysClears = cbClearEvent.Checked;
+            _dataObject.SendToJournal = cbSendToJournal.Checked;
+            _dataObject.RequireAck = cbRequireAck.Checked;
+            _dataObject.AllowAckWhileActive = cbAllowAck.Checked;
+            _dataObject.MessageRequiredWhenCleared = checkBoxClearRequiresMessage.Checked;
+            _dataObject.AllowClearWhileActive = checkBoxAllowClearWhileActive.Checked;
+            _dataObject.RequireAckOnReactivation = checkBoxRequireAckAgain.Checked;
+            _dataObject.AckOperatorCannotClear = checkBoxAckOperatorCantClear.Checked;
+            _dataObject.LogAllCausesToJournal = checkBoxLogCausesToJournal.Checked;
+            _dataObject.EventBreakthrough = breakthrough.Checked;
 
             // If no dialup radio button is checked, Dialup keeps its earlier value.
             if (radioButtonActivationAndDeactivation.Checked)

@@ -72,7 +72,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
             {
                 where += " AND UseWhenClearing = ?";
             }
-            object eventId = ((object[])_eventKey.Values)[0];
+            object eventId = _eventKey.Values[0];
             object[] args = _reason == EventUtilities.EventLogMessageReason.Normal ? new object[] { eventId } : new object[] { eventId, true };
 
             IClientComponent component = ClientComponentsManager.GetComponent(_eventKey.ClassType);

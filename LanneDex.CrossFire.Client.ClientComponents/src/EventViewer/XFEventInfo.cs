@@ -68,7 +68,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
                 if (!ObjectKey.IsNull)
                 {
                     // The first identifier value is taken as the numeric ID. A null key gives 0.
-                    ret = (int)((object[])((ObjectIdentifier)ObjectKey.Value).Values)[0];
+                    ret = (int)(((ObjectIdentifier)ObjectKey.Value).Values)[0];
                 }
                 return ret;
             }
@@ -280,7 +280,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
             // The clear right is always required. When AckOperatorCannotClear is set, the
             // acknowledger may not clear.
             bool ret = ClientComponentsManager.TheCurrentOperator.CanDo(_eventComponent.GetType().FullName, "LanneDex.CrossFire.Client.ClientComponents.Event.ClearEvent", ObjectKey.Value)
-                       && (!AckOperatorCannotClear.Value || ((ICoreOperator)ClientComponentsManager.TheCurrentOperator.DataServiceObject).ObjectID != AcknowledgerID.Value);
+                       && (!AckOperatorCannotClear.Value || ClientComponentsManager.TheCurrentOperator.DataServiceObject.ObjectID != AcknowledgerID.Value);
             return ret;
         }
 

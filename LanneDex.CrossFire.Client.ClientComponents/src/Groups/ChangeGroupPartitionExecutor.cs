@@ -46,7 +46,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
             string whereClause = string.Empty;
 
             // An operator with no partitions for this class gets no filter at all.
-            if (partitions == null || ((ICollection<DataServiceObject>)partitions).Count == 0)
+            if (partitions == null || partitions.Count == 0)
             {
 				//Setting the where clause would prevent the opperator from selecting any parition, therefore
 				//parition selection changes are not allowed and since the partition selector is not hooked

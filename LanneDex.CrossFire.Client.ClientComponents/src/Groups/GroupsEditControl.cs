@@ -558,7 +558,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
                 }
                 else
                 {
-                    ((LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject)gm).MarkForDeletion = true;
+                    gm.MarkForDeletion = true;
                 }
             }
 
@@ -659,7 +659,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
                     // The first element of the key's Values array is taken as the member's
                     // ObjectID; this cast throws if Values is not an object array or its first
                     // value is not an int.
-                    int key = (int)((object[])targetKey.Values)[0];
+                    int key = (int)targetKey.Values[0];
 
                     // First throws InvalidOperationException when no container member has this
                     // ObjectID, so every grid row must stay backed by a GroupMember in the
@@ -896,7 +896,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
                         {
                             Common.Core.ObjectKey myKey = returnList[i];
                             
-                            if (((object[])(myKey.Values)).Length == 0)
+                            if (myKey.Values.Length == 0)
                             {
                                 continue;
                             }
@@ -904,7 +904,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
                             // The duplicate check uses the ObjectIdentifier values, while the new
                             // member's TargetObjectID further down is read from Values; both are
                             // taken as the same ObjectID here.
-                            int key = (int)((object[])myKey.ObjectIdentifier.Values)[0];
+                            int key = (int)myKey.ObjectIdentifier.Values[0];
 
                             // If the object already exists in this Group, 
                             // then check to see if its MarkForDeletion is true.
@@ -950,7 +950,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
                                         // The ObjectID must be set before the member goes into the
                                         // container, because CreateWhereNotInStatement and the
                                         // removal lookup both match on TargetObjectID.
-                                        gm.TargetObjectID = (int)((object[])myKey.Values)[0];
+                                        gm.TargetObjectID = (int)myKey.Values[0];
 
                                         _thisGroup.Container.Add(gm);
 
@@ -1127,7 +1127,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
 
                     foreach (Common.Objects.GroupMember gm in _thisGroup.Container)
                     {
-                        ((LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject)gm).MarkForDeletion = true;
+                        gm.MarkForDeletion = true;
                     }
                 }
                 else

@@ -740,7 +740,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.JournalTrigger
             this.groupBoxAdvanced.Controls.Add(this.controlJournalQuery);
             this.groupBoxAdvanced.Controls.Add(this.controlQueryCriteria);
             resources.ApplyResources(this.groupBoxAdvanced, "groupBoxAdvanced");
-            this.groupBoxAdvanced.ExtValue = ((long)(0));
+            this.groupBoxAdvanced.ExtValue = 0;
             this.groupBoxAdvanced.Name = "groupBoxAdvanced";
             this.formHelpProvider.SetShowHelp(this.groupBoxAdvanced, ((bool)(resources.GetObject("groupBoxAdvanced.ShowHelp"))));
             this.groupBoxAdvanced.TabStop = false;
@@ -778,7 +778,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.JournalTrigger
             this.panelType.DataObject = null;
             resources.ApplyResources(this.panelType, "panelType");
             this.panelType.EnableCancel = false;
-            this.panelType.ExtValue = ((long)(0));
+            this.panelType.ExtValue = 0;
             this.panelType.FormErrorProvider = null;
             this.panelType.FormHelpProvider = null;
             this.panelType.FormToolTip = null;

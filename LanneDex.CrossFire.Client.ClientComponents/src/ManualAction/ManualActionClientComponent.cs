@@ -155,14 +155,14 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ManualAction
               {
                 // For a group, the member type named by its GroupType property decides the
                 // behavior, not the Group class itself.
-                objectType = TypeManager.Instance[(String)((IDictionary<string, object>)((ObjectKey)DataObjectKeys[index]).Tag)["GroupType"]];
+                objectType = TypeManager.Instance[(String)(((ObjectKey)DataObjectKeys[index]).Tag)["GroupType"]];
               }
             }
             else
             {
               if(((ObjectKey)DataObjectKeys[index]).ContainsProperty<String>("ControllerClassType") )
               {
-                 objectType = TypeManager.Instance[(String)((IDictionary<string , object>)((ObjectKey)DataObjectKeys[index]).Tag)["ControllerClassType"]];
+                 objectType = TypeManager.Instance[(String)(((ObjectKey)DataObjectKeys[index]).Tag)["ControllerClassType"]];
               }
               else
               {
@@ -213,7 +213,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ManualAction
             {
               object iobj;
 
-              ((IDictionary<string, object>)((ObjectKey)DataObjectKeys[index]).Tag).TryGetValue("RequireManualActionInstructions", out iobj);
+              (((ObjectKey)DataObjectKeys[index]).Tag).TryGetValue("RequireManualActionInstructions", out iobj);
 
               instructions = Convert.ToBoolean(iobj);
             }
@@ -229,9 +229,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ManualAction
         
           // Tag is expected to be an object array whose first element is the ICauseListAction
           // being performed; an empty or missing array leaves the default title.
-          if (builder != null && (object[])Tag != null && ((object[])Tag).Length > 0)
+          if (builder != null && Tag != null && ((object[])Tag).Length > 0)
           {
-            Type actionType = TypeManager.Instance[(((object[])Tag)[0] as ICauseListAction).ConfigurationType];
+            Type actionType = TypeManager.Instance[(Tag[0] as ICauseListAction).ConfigurationType];
 
             if (actionType != null)
             {
@@ -241,7 +241,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ManualAction
 
               // Toggle, unlatch and dial-up connect actions show a fixed resource title instead of
               // the translated action type name.
-              ICauseListAction cla = (((object[])Tag)[0] as ICauseListAction);
+              ICauseListAction cla = (Tag[0] as ICauseListAction);
 
               if (cla != null)
               {
@@ -271,7 +271,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ManualAction
               {
                 ObjectKey objectKey = DataObjectKeys[0] as ObjectKey;
 
-                string nameStr = objectKey.ContainsProperty<String>("Name") ? (String)((IDictionary<string, object>)objectKey.Tag)["Name"] : 
+                string nameStr = objectKey.ContainsProperty<String>("Name") ? (String)objectKey.Tag["Name"] : 
                   string.Empty;
 
                 if (nameStr != String.Empty)

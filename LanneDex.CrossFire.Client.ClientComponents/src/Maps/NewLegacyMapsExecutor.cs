@@ -64,7 +64,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Maps
                 // topic in Help\MainHelp.chm.
                 MessageBox.Show(Resources.NoNewLegacyMapsWarningOnNewLegacyMaps,
                             Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Warning,
-                            MessageBoxDefaultButton.Button1, (MessageBoxOptions)0, "Help\\MainHelp.chm", HelpNavigator.Topic,
+                            MessageBoxDefaultButton.Button1, 0, "Help\\MainHelp.chm", HelpNavigator.Topic,
                             "DataViews.chm::/MapConversion.htm");
             }
 

@@ -1740,12 +1740,12 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Operators
                                         CoreOperatorRolePair ctItem = dso as CoreOperatorRolePair;
                                         // Only pairs whose role GUID was selected are removed;
                                         // roles the operator lacks are simply not reported.
-                                        if (ctItem != null && rolesSelected.ContainsKey((System.Guid)ctItem.RoleGuid))
+                                        if (ctItem != null && rolesSelected.ContainsKey(ctItem.RoleGuid))
                                         {
                                             ctItem.MarkForDeletion = true;
 
                                             string roleStringTemp = "";
-                                            rolesSelected.TryGetValue((System.Guid)ctItem.RoleGuid, out roleStringTemp);
+                                            rolesSelected.TryGetValue(ctItem.RoleGuid, out roleStringTemp);
                                             rolesToDelete.Add(ctItem.RoleGuid, roleStringTemp);
                                         }
                                     }

@@ -422,7 +422,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Partition
                 {
                     // Only unprotected groups are listed; protected groups are left out of the
                     // view whether or not templates are requested.
-                    int protectedVar = (int)0;
+                    int protectedVar = 0;
                     if (template)
                     {
                         whereClause = "PartitionID = ? and Template = ? and Protected = ?";

@@ -443,12 +443,12 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
                 {
                     // The key is assumed to be an ObjectIdentifier whose Values is an object array
                     // with an int id first; any other shape throws InvalidCastException.
-                    var objKey = ((int)((object[])((ObjectIdentifier)key).Values)[0]).ToString(CultureInfo.CurrentCulture.NumberFormat);
+                    var objKey = ((int)(((ObjectIdentifier)key).Values)[0]).ToString(CultureInfo.CurrentCulture.NumberFormat);
 
                     // The "Group" suffix is added for group objects except under the groups
                     // component itself, whose exceptions on groups are stored without the suffix;
                     // this must match the keys built in ExceptionLookupString.
-                    if ((((ObjectIdentifier)key).TypeFullName.Equals((typeof(Group)).ToString())) && (!keyLookUp.Equals(typeof(GroupsClientComponent).FullName)))
+                    if ((key.TypeFullName.Equals((typeof(Group)).ToString())) && (!keyLookUp.Equals(typeof(GroupsClientComponent).FullName)))
                     {
                         objKey += GROUP_NAME_LOOKUP;
                     }
@@ -540,9 +540,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
             {
                 // Builds the same key as GetExceptionPermissionSpecifier; the two must stay in
                 // step or existence checks and lookups disagree.
-                var objKey = ((int)((object[])((ObjectIdentifier)key).Values)[0]).ToString(CultureInfo.CurrentCulture.NumberFormat);
+                var objKey = ((int)(((ObjectIdentifier)key).Values)[0]).ToString(CultureInfo.CurrentCulture.NumberFormat);
 
-                if ((((ObjectIdentifier)key).TypeFullName.Equals((typeof(Group)).ToString())) && (!p.Equals(typeof(GroupsClientComponent).FullName)))
+                if ((key.TypeFullName.Equals((typeof(Group)).ToString())) && (!p.Equals(typeof(GroupsClientComponent).FullName)))
                 {
                     objKey += GROUP_NAME_LOOKUP;
                 }
@@ -754,7 +754,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
                             if (obj != null)
                             {
                                 // Fill in Guid if it's missing for backwards compatability.
-                                ps.ExceptionObjectGuid = ((ObjectIdentifier)obj.ObjectKey).Guid;
+                                ps.ExceptionObjectGuid = obj.ObjectKey.Guid;
                             }
                             else
                             {

@@ -254,7 +254,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 
 							// Assumes the first key value is the boxed int ObjectID. A long or any
 							// other boxed type makes this unboxing cast throw.
-							int privID = (int)((object[])key.Values)[0];
+							int privID = (int)key.Values[0];
 
 							// Loads the privilege fresh by ObjectID instead of using a cached
 							// copy, so a privilege deleted since it was selected comes back null.
@@ -516,7 +516,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 								displayedName = (string)key.Tag["Name"];
 							}
 
-							int privID = (int)((object[])key.Values)[0];
+							int privID = (int)key.Values[0];
 
 							Privilege currentPrivItem = ClientServerConnection.Instance.FindObject(typeof(Privilege),
 									 "ObjectID = ?"

@@ -251,7 +251,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
                                 IPermissionSpecifier existingExceptionPermissionSpecifier = _privilegeManager.GetExceptionPermissionSpecifier(_thisComponent.GetType().ToString(), objectKey);
                                 if (existingExceptionPermissionSpecifier != null)
                                 {
-                                    ((IDataServiceObject)existingExceptionPermissionSpecifier).MarkForDeletion = true;
+                                    existingExceptionPermissionSpecifier.MarkForDeletion = true;
                                 }
 
                                 _privilegeManager.RemoveExceptionPermissionSpecifier(existingExceptionPermissionSpecifier);
@@ -451,7 +451,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
                             _visitedTab[(int)PRIVILEGE_CONTROL_TABS.MANUAL_ACTIONS_TAB] = true;
 
                             // Only load the template values if this privilege has an active template.
-                            if (((IDataServiceObject)_thisPrivilege).State != ObjectState.New &&
+                            if (_thisPrivilege.State != ObjectState.New &&
                                 _thisPrivilege.ActiveTemplateID > int.MinValue)
                             {
                                 textBoxDefaultPriority.Text = _templateDefaultPriority.ToString();

@@ -105,7 +105,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
             // class.
             var isGroupExceptionObjectIDs = permSpecDictionary.Values.Where(p => p.IsExceptionGroup).Select(p => (object)p.ExceptionObjectID).ToArray();
             // ToDictionary throws if two specifiers of the same kind share an ExceptionObjectID.
-            Dictionary<int, IPermissionSpecifier> isGroupNotFoundObjects = permSpecDictionary.Values.Where(p => p.IsExceptionGroup).ToDictionary(p => p.ExceptionObjectID, p => (IPermissionSpecifier)p);
+            Dictionary<int, IPermissionSpecifier> isGroupNotFoundObjects = permSpecDictionary.Values.Where(p => p.IsExceptionGroup).ToDictionary(p => p.ExceptionObjectID, p => p);
             if (isGroupExceptionObjectIDs != null && isGroupExceptionObjectIDs.Count() > 0 && isGroupNotFoundObjects != null && isGroupNotFoundObjects.Count() > 0)
             {
                 // FillExceptionListView removes every ID it finds from this dictionary, so what
@@ -114,7 +114,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
             }
 
             var notIsGroupExceptionObjectIDs = permSpecDictionary.Values.Where(p => !p.IsExceptionGroup).Select(p => (object)p.ExceptionObjectID).ToArray();
-            Dictionary<int, IPermissionSpecifier> notIsGroupNotFoundObjects = permSpecDictionary.Values.Where(p => !p.IsExceptionGroup).ToDictionary(p => p.ExceptionObjectID, p => (IPermissionSpecifier)p);
+            Dictionary<int, IPermissionSpecifier> notIsGroupNotFoundObjects = permSpecDictionary.Values.Where(p => !p.IsExceptionGroup).ToDictionary(p => p.ExceptionObjectID, p => p);
             if (notIsGroupExceptionObjectIDs != null && notIsGroupExceptionObjectIDs.Count() > 0 && notIsGroupNotFoundObjects != null && notIsGroupNotFoundObjects.Count() > 0)
             {
                 FillExceptionListView(ccBase, notIsGroupExceptionObjectIDs, notIsGroupNotFoundObjects);
@@ -519,7 +519,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
                         //Using the current sshared resources assembly as the base for all clients and GUIs
                         Type resourceType = typeof(Resources);
                         PropertyInfo pi = resourceType.GetProperty(itemValues[0], BindingFlags.Static | BindingFlags.Public);
-                        if (pi != (PropertyInfo)null)
+                        if (pi != null)
                         {
                             if (pi.GetValue(null) is string)
                             {

@@ -170,7 +170,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 							// grant.
 							if (verbTable.Count > 2)
 							{
-								pSpec.Grant |= (long)1 << (int)2;
+								pSpec.Grant |= (long)1 << 2;
 								dgView.Rows[2].Cells[1].Value = true;
 							}
 							else
@@ -626,7 +626,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 				{
 					// Only the specs whose exception object id equals the first key value of this
 					// list item are changed.
-					if (pSpec.ExceptionObjectID == (int)((object[])selectedObjectKey.Values)[0])
+					if (pSpec.ExceptionObjectID == (int)selectedObjectKey.Values[0])
 					{
 						long longVal = 0;
 						pSpec.Grant = 0;

@@ -738,7 +738,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
         {
             _rightToLeftReading = CultureInfo.CurrentUICulture.TextInfo.IsRightToLeft
                 ? MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading
-                : (MessageBoxOptions)0;
+                : 0;
         }
 
         /// <summary>
@@ -1031,7 +1031,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
             }
 
             string className = component.GetType().ToString();
-            bool classDefaults = key == null || (int)((object[])key.Values)[0] == int.MinValue;
+            bool classDefaults = key == null || (int)key.Values[0] == int.MinValue;
             IPermissionSpecifier pSpec = classDefaults
                 ? _privilegeManager.GetClassPermissionSpecHashItem(className)
                 : _privilegeManager.GetExceptionPermissionSpecifier(className, key);

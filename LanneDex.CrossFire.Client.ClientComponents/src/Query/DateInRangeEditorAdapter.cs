@@ -15,7 +15,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
         /// Initializes a new instance of the DateInRangeEditorAdapter class
         /// </summary>
         internal DateInRangeEditorAdapter() 
-            : base(typeof(DateRange), null, (UserInterfaceProperty)null)
+            : base(typeof(DateRange), null, null)
         {
 
         }

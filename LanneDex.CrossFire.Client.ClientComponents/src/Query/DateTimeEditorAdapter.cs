@@ -163,7 +163,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Query
                     // the local offset and can land on the previous or next day.
                     if (edc != null && edc.Column.DateTimeMode == DataSetDateTime.Utc)
                     {
-                        dt = (DateTime)dt.ToUniversalTime();
+                        dt = dt.ToUniversalTime();
                     }
                     value = dt;
                 }

@@ -63,7 +63,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                 {
                     // Uses only the first value of each key's identifier.
                     criteria[criteriaCounter++] = new CriteriaExpression(CriteriaOperator.Or, typeof(ReportResult), "ReportID",
-                          QueryOperator.Equals, ((ObjectIdentifier)reportId).Values[0]);
+                          QueryOperator.Equals, reportId.Values[0]);
                 }
                 
                 QueryExpression queryExpression = new QueryExpression(typeof(ReportResult), criteria);

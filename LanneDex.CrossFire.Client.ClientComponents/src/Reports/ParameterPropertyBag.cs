@@ -370,7 +370,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                 // is null, the type of the wrapped descriptor is returned.
                 get
                 {
-                    object rawValue = ((IValue)_obj).RawValue;
+                    object rawValue = _obj.RawValue;
                     return rawValue != null ? rawValue.GetType() : _descriptor.PropertyType;
                 }
             }

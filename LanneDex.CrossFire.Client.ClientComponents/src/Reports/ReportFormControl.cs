@@ -153,7 +153,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
             _reportFormDataObject.XmlEncodedLayout = report.GetXmlEncodedLayout();
             IOperator theOperator = ClientComponentsManager.TheCurrentOperator.DataServiceObject as IOperator;
             // The cast assumes the current operator's data object implements ICoreOperator.
-            _reportFormDataObject.LastModifiedByID = ((ICoreOperator)theOperator).ObjectID;
+            _reportFormDataObject.LastModifiedByID = theOperator.ObjectID;
         }
 
         public void Canceled(object sender, EventArgs args)
@@ -219,8 +219,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                     // no data source does not touch the report in the designer.
                     IReportGenerator runReport = GetSelectedFactory().CreateReportGenerator();
                     runReport.SetXmlEncodedLayout(originalReport.GetXmlEncodedLayout());
-                    runReport.SetDataSource((DataSource)null);
-                    runReport.Run(ReportForm.GetDynamicParameters((string)null));
+                    runReport.SetDataSource(null);
+                    runReport.Run(ReportForm.GetDynamicParameters(null));
 
                     _viewer.ViewResult(runReport);
                 }
@@ -250,7 +250,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
             // control is disposed.
             if (disposing && (_reportFormDataObject != null))
             {
-                ((IDataServiceObject)_reportFormDataObject).Dispose();
+                _reportFormDataObject.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -41,7 +41,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
       // DesignMode is still false inside the constructor, so this check passes at design time too.
       // The mirrored layout has to be turned on explicitly for a right-to-left control.
       if (this.DesignMode == false && this.RightToLeft == RightToLeft.Yes)
-        ((System.Windows.Forms.DateTimePicker)this.dateTimeDeleteAt).RightToLeftLayout = true;
+        this.dateTimeDeleteAt.RightToLeftLayout = true;
     }
 
     /// <summary>

@@ -86,8 +86,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
             }
             IReportGenerator report = factory.CreateReportGenerator();
             report.SetXmlEncodedLayout(form.XmlEncodedLayout);
-            report.SetDataSource((DataSource)null);
-            report.Run(ReportForm.GetDynamicParameters((string)null));
+            report.SetDataSource(null);
+            report.Run(ReportForm.GetDynamicParameters(null));
             _viewer.ViewResult(report);
         }
     }

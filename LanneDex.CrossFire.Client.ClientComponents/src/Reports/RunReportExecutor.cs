@@ -149,14 +149,14 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                             // The result is re-read so the journal entry records it as stored.
                             IReportResult newReportResult = ClientServerConnection.Instance.FindObject(reportResultId) as IReportResult;
                             
-                            JournalLogger.LogOperatorActivity(JournalLogOperatorActivityCode.OperatorStartedObject, ClientComponentsManager.TheCurrentOperator.DataServiceObject, (IDataServiceObject)report.ObjectForNotify, (IDataServiceObject)newReportResult);
+                            JournalLogger.LogOperatorActivity(JournalLogOperatorActivityCode.OperatorStartedObject, ClientComponentsManager.TheCurrentOperator.DataServiceObject, report.ObjectForNotify, (IDataServiceObject)newReportResult);
                             //spawn report result execution
                             string reportResultName = string.Format(Reports.Properties.Resources.ReportStartedOnServer, report.Name);
                             // Filters on the first key value only, for example a key whose first
                             // value is 42 gives ObjectID = 42.
                             QueryExpression queryExpression = new QueryExpression(typeof(ReportResult), null);
                             queryExpression.AppendCriteria(new CriteriaExpression(CriteriaOperator.None, typeof(ReportResult),
-                                                            "ObjectID", QueryOperator.Equals, ((ObjectIdentifier)reportResultId).Values[0]), false);                            
+                                                            "ObjectID", QueryOperator.Equals, reportResultId.Values[0]), false);                            
 
                             IQuery dataQuert = ClientServerConnection.Instance.CreateObject(typeof(LanneDex.CrossFire.Common.Objects.Query)) as IQuery;
                             dataQuert.QueryExpression = queryExpression;                            

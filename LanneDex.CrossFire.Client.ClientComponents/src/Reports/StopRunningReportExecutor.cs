@@ -88,7 +88,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                             // The status is set before persisting, so the saved state is what
                             // tells the server to cancel.
                             reportResult.Status = ReportResultStatus.Canceling;
-                            JournalLogger.LogOperatorActivity(JournalLogOperatorActivityCode.OperatorStoppedObject, ClientComponentsManager.TheCurrentOperator.DataServiceObject, reportResult.ObjectForNotify, (IDataServiceObject)report.ObjectForNotify);
+                            JournalLogger.LogOperatorActivity(JournalLogOperatorActivityCode.OperatorStoppedObject, ClientComponentsManager.TheCurrentOperator.DataServiceObject, reportResult.ObjectForNotify, report.ObjectForNotify);
                             // The journal entry is written before the save, so it is logged even
                             // if the save then fails.
                             ClientServerConnection.Instance.PersistObject(reportResult, ClientComponentsManager.TheCurrentOperator.DataServiceObject);

@@ -405,7 +405,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
             /// </summary>
             public LocalTimeInterval(TimeInterval theTimeInterval, LocalTimeIntervalTypes localTimeIntervalTypes)
             {
-                bool NullObject = ((object)theTimeInterval == null);
+                bool NullObject = (theTimeInterval == null);
                 if (NullObject)
                 {
                     Trace.WriteLineIf(NullObject, "Schedule.EditControl:LocalTimeInterval:  Null value.");

@@ -388,7 +388,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
 			else
 			{
 				// Zero means no MessageBoxOptions flags, so message boxes read left to right.
-				_rightToLeftReading = (MessageBoxOptions)0;
+				_rightToLeftReading = 0;
 			}
 		}
 
@@ -433,27 +433,27 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Schedules
 		private void LayoutAllGridToolStrips()
 		{
 			// days main
-			addDaysToolStripButton.Image = (Image)Resources.Add;
+			addDaysToolStripButton.Image = Resources.Add;
 			addDaysToolStripButton.TextImageRelation = TextImageRelation.ImageBeforeText;
 
 			// active schedule only holidays
-			aoAddHolidaysToolStripButton.Image = (Image)Resources.Add;
+			aoAddHolidaysToolStripButton.Image = Resources.Add;
 			aoAddHolidaysToolStripButton.TextImageRelation = TextImageRelation.ImageBeforeText;
 
 			// do not activate 
-			doNotActivateAddHolidayToolStripButton.Image = (Image)Resources.Add;
+			doNotActivateAddHolidayToolStripButton.Image = Resources.Add;
 			doNotActivateAddHolidayToolStripButton.TextImageRelation = TextImageRelation.ImageBeforeText;
 
 			// remove days
-			removeDaysToolStripButton.Image = (Image)Resources.Remove;
+			removeDaysToolStripButton.Image = Resources.Remove;
 			removeDaysToolStripButton.TextImageRelation = TextImageRelation.ImageBeforeText;
 			
 			// active schedule only holidays
-			activateSchedOnlyRemoveHolidayToolStripButton.Image = (Image)Resources.Remove;
+			activateSchedOnlyRemoveHolidayToolStripButton.Image = Resources.Remove;
 			activateSchedOnlyRemoveHolidayToolStripButton.TextImageRelation = TextImageRelation.ImageBeforeText;
 			
 			// do not activate
-			doNotActivateRemoveHolidayToolStripButton.Image = (Image)Resources.Remove;
+			doNotActivateRemoveHolidayToolStripButton.Image = Resources.Remove;
 			doNotActivateRemoveHolidayToolStripButton.TextImageRelation = TextImageRelation.ImageBeforeText;
 		}
 

@@ -136,7 +136,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                     // One notification per selected key, each tagged with the current operator's
                     // object ID; an empty selection sends nothing after the user confirms.
                     var cacheUpdate = new ObjectRemoveCacheEventArgs(obj,
-                            ((ICoreOperator)ClientComponentsManager.TheCurrentOperator.DataServiceObject).ObjectID);
+                            (ClientComponentsManager.TheCurrentOperator.DataServiceObject).ObjectID);
 
                     // The notification is sent right after confirmation with no further check, so
                     // cancelling the dialog is the only way to stop it.

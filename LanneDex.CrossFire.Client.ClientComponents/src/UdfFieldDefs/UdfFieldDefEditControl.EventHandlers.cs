@@ -325,7 +325,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 
             // get the field type
             UdfFieldType fieldtype = (UdfFieldType)((EnumerationItemAttribute)comboFieldType.SelectedItem).EnumValue;
-            ((CoreUdfFieldDef)_fieldDef).FieldType = fieldtype;
+            _fieldDef.FieldType = fieldtype;
        
             // The tab pages are cleared and rebuilt for each type. Only types other than
             // Picture and Custom get the General tab back. ShowRestrictionsTab may
@@ -506,11 +506,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
         {
             // New or template fields get all uniqueness choices, limited by what the selected
             // table allows. A null _supportedType puts no limit on them.
-            if (_fieldDef.State == ObjectState.New || ((CoreUdfFieldDef)_fieldDef).Template)
+            if (_fieldDef.State == ObjectState.New || _fieldDef.Template)
             {
                 radNotUnique.Enabled = enable;
-                radUniquePartition.Enabled = enable && (_supportedType == null || ((CoreUdfSupportedType)_supportedType).uniqueAllowed(UdfUniqueness.UniqueInPartition));
-                radUniqueSystem.Enabled = enable && (_supportedType == null || ((CoreUdfSupportedType)_supportedType).uniqueAllowed(UdfUniqueness.UniqueInSystem));
+                radUniquePartition.Enabled = enable && (_supportedType == null || _supportedType.uniqueAllowed(UdfUniqueness.UniqueInPartition));
+                radUniqueSystem.Enabled = enable && (_supportedType == null || _supportedType.uniqueAllowed(UdfUniqueness.UniqueInSystem));
             }
             else
             {
@@ -589,7 +589,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                 _supportedType = selectedItem.ItemData as UdfSupportedType;
                 if (_supportedType != null)
                 {
-                    ((CoreUdfFieldDef)_fieldDef).UdfSupportedTypeID = ((CoreUdfSupportedType)_supportedType).ObjectID;
+                    _fieldDef.UdfSupportedTypeID = ((CoreUdfSupportedType)_supportedType).ObjectID;
 
                     // The bindings are cleared and re-added around the list reset, so that
                     // FieldType stays bound to the rebuilt item list.
@@ -602,7 +602,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                     // removed.
                     for (int ix = comboFieldType.Items.Count - 1; ix >= 0; ix--)
                     {
-                        if (!((CoreUdfSupportedType)_supportedType).typeAllowed((UdfFieldType)((EnumerationItemAttribute)this.comboFieldType.Items[ix]).EnumValue))
+                        if (!_supportedType.typeAllowed((UdfFieldType)((EnumerationItemAttribute)this.comboFieldType.Items[ix]).EnumValue))
                         {
                             this.comboFieldType.Items.RemoveAt(ix);
                         }
@@ -617,10 +617,10 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                     // For these two tables, unique and mandatory are forced off and locked, and
                     // the mask tab is removed. For any other table the mask tab is put back, but
                     // only once.
-                    bool isAccessRequestCustomUDF = String.Compare(ConstantAccessRequestCustomUDF, ((CoreUdfSupportedType) _supportedType).TableName) == 0;
+                    bool isAccessRequestCustomUDF = String.Compare(ConstantAccessRequestCustomUDF, _supportedType.TableName) == 0;
 
                     const string ConstantVisitUDF = "VisitUDF";
-                    bool isVisitUDF = String.Compare(ConstantVisitUDF, ((CoreUdfSupportedType)_supportedType).TableName) == 0;
+                    bool isVisitUDF = String.Compare(ConstantVisitUDF, _supportedType.TableName) == 0;
 
                     this.gbUnique.Enabled = !isAccessRequestCustomUDF && !isVisitUDF;
                     this.groupBoxMandatory.Enabled = !isAccessRequestCustomUDF && !isVisitUDF;
@@ -730,7 +730,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
 
         private void radNotUnique_CheckedChanged(object sender, System.EventArgs e)
         {
-            UpdateDefaultValueControl(((CoreUdfFieldDef)_fieldDef).FieldType);
+            UpdateDefaultValueControl(_fieldDef.FieldType);
         }
 
         #endregion Not Unique Check Box event handler
@@ -750,7 +750,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                 enumValue.TransLateableLabels.SetLabel(_languageID, enumValue.Name);
                 if (!_myEnumList2.Contains(enumValue.Name))
                 {
-                    ((DataServiceObject)_fieldDef).Container.Add(enumValue);
+                    _fieldDef.Container.Add(enumValue);
                     AddRow(enumValue, _languageID);
                     _myEnumList2.Add(enumValue.Name, enumValue);
                     this.textBoxEnumValueToAdd.Text = "";

@@ -55,7 +55,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
         /// </summary>
         private void MessageBoxInitialization()
         {
-            Control tempcontrol = (Control)_mapsControl;
+            Control tempcontrol = _mapsControl;
             while ((RightToLeft.Inherit == tempcontrol.RightToLeft))
             {
                 tempcontrol = tempcontrol.Parent;

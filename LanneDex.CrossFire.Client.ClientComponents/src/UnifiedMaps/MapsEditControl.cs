@@ -158,7 +158,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
                     {
                         int tag = _mapsCommon.SmartObjectUserTagIncrement();
                         SmartObject smartObject = string.IsNullOrEmpty(icon.WidgetClassType)
-                            ? (SmartObject)new SmartIconWPF(_mapInstanceId, tag, SmartIconType.Selected, icon, _wpfMaps, _elementHost)
+                            ? new SmartIconWPF(_mapInstanceId, tag, SmartIconType.Selected, icon, _wpfMaps, _elementHost)
                             : new SmartWidgetWPF(tag, SmartIconType.Selected, icon, _wpfMaps, _elementHost);
                         smartObject.LayerGuid = layer.GUID;
                         smartObject.DisableRegistration = true;

@@ -185,7 +185,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
                     {
                         int tag = _mapsCommon.SmartObjectUserTagIncrement();
                         SmartObject smartObject = string.IsNullOrEmpty(icon.WidgetClassType)
-                            ? (SmartObject)new SmartIconWPF(_mapInstanceId, tag, SmartIconType.Put, icon, _wpfMaps, _elementHost)
+                            ? new SmartIconWPF(_mapInstanceId, tag, SmartIconType.Put, icon, _wpfMaps, _elementHost)
                             : new SmartWidgetWPF(tag, SmartIconType.Put, icon, _wpfMaps, _elementHost);
                         smartObject.LayerGuid = layer.GUID;
                         smartObject.IsLayerDisplayed = true;

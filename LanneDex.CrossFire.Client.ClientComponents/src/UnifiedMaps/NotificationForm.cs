@@ -46,7 +46,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
             tblbl.BorderStyle = BorderStyle.None;
             tblbl.ForeColor = Color.Black;
             tblbl.BackColor = this.BackColor;
-            tblbl.Font = new Font("Microsoft Sans Serif", 10.0F, FontStyle.Regular, GraphicsUnit.Point, ((byte) (0)));
+            tblbl.Font = new Font("Microsoft Sans Serif", 10.0F, FontStyle.Regular, GraphicsUnit.Point, 0);
             tblbl.TextAlign = HorizontalAlignment.Center;
             tblbl.Size = new Size(this.Width, 30);
 
@@ -69,7 +69,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
             notificationMapIconName.ForeColor = Color.Black;
             notificationMapIconName.BackColor = this.BackColor;
             notificationMapIconName.Font = new Font("Microsoft Sans Serif", 10.0F, FontStyle.Regular,
-                GraphicsUnit.Point, ((byte) (0)));
+                GraphicsUnit.Point, 0);
             notificationMapIconName.TextAlign = HorizontalAlignment.Left;
             notificationMapIconName.Size = new Size(this.Width, notificationMapIconName.Font.Height + 2);
             notificationMapIconName.ReadOnly = true;

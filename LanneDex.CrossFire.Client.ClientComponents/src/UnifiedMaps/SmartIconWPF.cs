@@ -1117,7 +1117,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
         {
 
             bool _state = false;
-            ServerResult serverresult = ClientServerConnection.Instance.ServiceRequest(typeof(IEventServer).FullName, "GetCauseList", new object[] { ((IDataServiceObject)eventObject).ObjectKey, "ActiveStatus" });
+            ServerResult serverresult = ClientServerConnection.Instance.ServiceRequest(typeof(IEventServer).FullName, "GetCauseList", new object[] { eventObject.ObjectKey, "ActiveStatus" });
             int _causelistcount = 0;
 
             ICollection<CauseListItem> causeList = serverresult.OperationResult as ICollection<CauseListItem>;
@@ -1159,7 +1159,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
                 // is found only when the caller's state name already matches the key stored below.
                 if (stateImageCache.ContainsKey(imageStateName))
                 {
-                    return (Image)stateImageCache[imageStateName];
+                    return stateImageCache[imageStateName];
                 }
             }
             else
@@ -1458,7 +1458,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
                     // then to the class type alone, so icons without an id share one entry per
                     // state. A null key gives an empty string, which StateImageChange treats as
                     // "nothing to evict".
-                    returnValue = key.ClassType + ((object[])key.Values)[0].ToString() + (string.IsNullOrEmpty(state) ? string.Empty : state);
+                    returnValue = key.ClassType + key.Values[0].ToString() + (string.IsNullOrEmpty(state) ? string.Empty : state);
                 }
                 catch
                 {

@@ -169,7 +169,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
             this._mapsControl = mapsControl;
             this._zoomAndPan = (object)zoomAndPan as WPFMapsUC;
             this._elementHost = elementHost;
-            GetDisplayWidget((IDataServiceObject)this.DataServiceObject);
+            GetDisplayWidget(this.DataServiceObject);
             this.Visible = true;
             this._mutexObjectDeleting = new Mutex(false);
             this._mutexObjectChanging = new Mutex(false);

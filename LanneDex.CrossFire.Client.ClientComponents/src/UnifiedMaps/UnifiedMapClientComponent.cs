@@ -122,7 +122,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
                                         {
                                             if (map.ConvertedHeight > map.ConvertedWidth) // portrait orientation = move X
                                             {
-                                                shift = ((double)map.ConvertedHeight - (double)map.ConvertedWidth) / 2.0;
+                                                shift = (map.ConvertedHeight - (double)map.ConvertedWidth) / 2.0;
 
                                                 // Example: a 600 x 1000 portrait map gives a shift
                                                 // of 200 pixels, or 400 units in the 2000-unit icon
@@ -145,7 +145,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
                                             }
                                             else if (map.ConvertedWidth > map.ConvertedHeight) // landscape = move Y
                                             {
-                                                shift = ((double)map.ConvertedWidth - (double)map.ConvertedHeight) / 2.0;
+                                                shift = (map.ConvertedWidth - (double)map.ConvertedHeight) / 2.0;
 
                                                 // Example: a 1000 x 600 landscape map shifts Y by
                                                 // 200 pixels, i.e. 400 units, and scales everything
