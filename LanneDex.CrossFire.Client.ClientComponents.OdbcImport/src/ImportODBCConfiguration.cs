@@ -342,8 +342,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
                         cmbExtTables_Leave(sender, e);
                         SetQueryControl();
                         numericUpDownMaximumRecords.Value = _configInfoClone.ODBCConfig.Connection.NoOfRecordsToImport;
-                        numericUpDownPollingIntervalMinutes.Value = (decimal)_configInfoClone.PollingIntervalMinutes;
-                        numericUpDownPollingIntervalSeconds.Value = (decimal)_configInfoClone.PollingIntervalSecondes;
+                        numericUpDownPollingIntervalMinutes.Value = _configInfoClone.PollingIntervalMinutes;
+                        numericUpDownPollingIntervalSeconds.Value = _configInfoClone.PollingIntervalSecondes;
                     }
                     else
                     {

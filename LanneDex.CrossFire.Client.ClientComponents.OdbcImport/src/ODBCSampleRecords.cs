@@ -300,7 +300,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
 		{
 			// For a CrossFireException, its Fault fills the message instead of the exception text.
 			// The result is written to the event log and shown to the user.
-			object exceptionFault = except is CrossFireException ? ((CrossFireException)except).Fault : (object)except.Message;
+			object exceptionFault = except is CrossFireException ? ((CrossFireException)except).Fault : except.Message;
 			string errmsg = string.Format(Properties.Resources.ODBCConnectionException, exceptionFault);
 			EventLog.WriteEntry("OdbcSampleRecords", errmsg, EventLogEntryType.Error);
 			MessageBox.Show(this, errmsg, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);

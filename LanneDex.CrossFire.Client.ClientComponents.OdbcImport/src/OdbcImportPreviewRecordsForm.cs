@@ -218,7 +218,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.OdbcImport
             // For a CrossFireException the Fault is shown. For any other exception the inner
             // exception's message is used when present, otherwise its own. For example, a wrapper
             // with an inner "timeout" shows "timeout".
-            object comError = exception == null ? (object)(except.InnerException ?? except).Message : exception.Fault;
+            object comError = exception == null ? (except.InnerException ?? except).Message : exception.Fault;
 
             // The chosen value fills the placeholder in the ODBCConnectionException resource text.
             var strExceptionMessage = string.Format(Properties.Resources.ODBCConnectionException, comError);
