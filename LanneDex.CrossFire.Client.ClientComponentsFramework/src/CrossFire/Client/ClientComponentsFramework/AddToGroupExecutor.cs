@@ -219,7 +219,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                             string objectName = null;
                             if (item.ContainsProperty<string>("Name"))
                             {
-                                objectName = ((IDictionary<string, object>)item.Tag)["Name"] as string;
+                                objectName = item.Tag["Name"] as string;
                             }
                             //Get name
                             if (objectName == null)
@@ -235,7 +235,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 						
                             // The first value of the key's identifier is taken as the object ID to
                             // match against TargetObjectID.
-                            if ( memberIDs.Count > 0 && memberIDs.Contains( ( int )( ( object[] )item.ObjectIdentifier.Values )[0] ) )
+                            if ( memberIDs.Count > 0 && memberIDs.Contains( ( int )( item.ObjectIdentifier.Values )[0] ) )
                             {
                                 canBe = false;
                             }
@@ -538,7 +538,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 									//Get name
 									if ( key.ContainsProperty<string>("Name") )
 									{
-										objectName = ( ( IDictionary<string, object> )key.Tag )["Name"] as string;
+										objectName = ( key.Tag )["Name"] as string;
 									}
 
 									if ( objectName == null )
@@ -646,7 +646,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                     newGroup = DataUtilities.Downcast<IGroup>( ClientServerConnection.Instance.FindObject( result ) );
 
                     IClientComponent component = ClientComponentsManager.GetComponent( typeof( Group ) );
-                    component.DataObjectKeys.Add( ( ( IDataServiceObject )newGroup ).ObjectKey );
+                    component.DataObjectKeys.Add( ( newGroup ).ObjectKey );
 
                     ExecutorEventArgs eeargs = new ExecutorEventArgs();
                     eeargs.ModelessForm = true;

@@ -493,7 +493,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                         exportResult.ExportID = 0;
                         exportResult.Name = Resources.ExportObjects;
                         exportResult.NoOfRecordsExported = _exportCount;
-                        exportResult.CreatedByID = ((ICoreOperator)ClientComponentsManager.TheCurrentOperator.DataServiceObject).ObjectID;
+                        exportResult.CreatedByID = ClientComponentsManager.TheCurrentOperator.DataServiceObject.ObjectID;
                         switch (status)
                         {
                             case MultiselectionProgressExecutor.CompletionStatus.StatusAborted:

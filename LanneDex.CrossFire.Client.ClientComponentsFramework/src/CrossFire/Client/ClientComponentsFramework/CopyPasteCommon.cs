@@ -227,7 +227,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                             if (t_elem != null && !t_elem.HasElements && !string.IsNullOrEmpty(t_elem.Value))
                             {
                                 // replace the $$Default$$ words with the right name of the partition.
-                                t_elem.Value = t_elem.Value.Replace(DefaultPartition, string.Format("{0}", ((ICorePartition)t_defaultPartitionObject).Name));
+                                t_elem.Value = t_elem.Value.Replace(DefaultPartition, string.Format("{0}", t_defaultPartitionObject.Name));
                             }
                         }
                     }
@@ -1401,7 +1401,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 t_importObject.ImportSource = importSource;
                 t_importObject.DefaultImportMode = ImportMode.Add;
 
-                ImportProcessor t_importProcessor = new ImportProcessor((ObjectKey)null, t_importObject);
+                ImportProcessor t_importProcessor = new ImportProcessor(null, t_importObject);
                 t_importProcessor.IsCopyPaste = true;
                 // This timestamp is taken at import time. It can differ by seconds from the suffix
                 // already written into the names.

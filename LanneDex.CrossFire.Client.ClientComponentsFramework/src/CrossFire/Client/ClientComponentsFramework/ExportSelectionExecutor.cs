@@ -194,7 +194,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 // (case-insensitive); every other choice writes XML. For example, filter 3 with
                 // "out.CSV" gives CSV, and filter 3 with "out.txt" gives XML.
                 _exportWriter = (saveDialog.FilterIndex != 2 && (saveDialog.FilterIndex != 3 || !Path.GetExtension(_fileName).ToLower().Equals(".csv")))
-                     ? (ExportWriter)new XmlExportWriter(_fileName)
+                     ? new XmlExportWriter(_fileName)
                      : new CsvExportWriter(_fileName, commonType, ColumnContainer);
                 try
                 {
@@ -322,7 +322,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             {
                 // Identity column is chosen from the key's first value: a Guid maps to "GUID",
                 // anything else to "ObjectID".
-                string secondKey = ((ObjectIdentifier)objectKey).Values[0] is Guid ? "GUID" : "ObjectID";
+                string secondKey = objectKey.Values[0] is Guid ? "GUID" : "ObjectID";
                 return secondKey;
             }
             internal abstract void OpenDocument();
@@ -342,7 +342,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 // Fetch just the top object's attributes
                 if (_descriptor == null || _descriptor.PrimaryObjectType != objectType.FullName)
                 {
-                    _descriptor = new DataDescriptor((DataDescriptor)_fetcherService.CreateDefaultDescriptor(objectType));
+                    _descriptor = new DataDescriptor(_fetcherService.CreateDefaultDescriptor(objectType));
                 }
                 return _descriptor;
             }
@@ -388,7 +388,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 DataDescriptor descriptor = CreateDescriptor(objectKey.ClassType);
                 QueryExpression queryExpression = new QueryExpression(descriptor, null);
                 CriteriaExpression criteria = new CriteriaExpression(CriteriaOperator.None, objectKey.ClassType,
-                    GetIdentityFieldName(objectKey), QueryOperator.Equals, ((ObjectIdentifier)objectKey).Values[0]);
+                    GetIdentityFieldName(objectKey), QueryOperator.Equals, objectKey.Values[0]);
                 queryExpression.AppendCriteria(criteria, false);
                 descriptor.SelectColumns(ChildCollectionAccess.All, new DataDescriptor.ColumnFilter(Export.ColumnFilter));
 
@@ -499,7 +499,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 }
 
                 object content = ClientServerConnection.Instance.FindCollection(objectKey.ClassType, GetIdentityFieldName(objectKey) + "=?",
-                    new object[] { ((ObjectIdentifier)objectKey).Values[0] }, _properties, options, _dataConversions);
+                    new object[] { objectKey.Values[0] }, _properties, options, _dataConversions);
                 // A ServerResult carries the server fault. Any other unexpected result is reported
                 // as an access error.
                 if (content is IDataServiceCollection)

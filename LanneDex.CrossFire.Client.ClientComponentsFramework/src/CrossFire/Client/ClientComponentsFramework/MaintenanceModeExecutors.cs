@@ -322,12 +322,12 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                     // the lookup throws.
                     if (string.Compare(key.ClassType.ToString(), "LanneDex.NextGen.Common.SecurityObjects.Elevator") == 0)
                     {
-                        string classNname = ((IDictionary<string, object>)key.Tag)["ControllerClassType"] as string;
+                        string classNname = key.Tag["ControllerClassType"] as string;
                         if (string.Compare(classNname, "LanneDex.NextGen.Common.SecurityObjects.ISCController") == 0)
                             return false;
                     }
 
-                    if (((IDictionary<string, object>)key.Tag).ContainsKey("MaintenanceMode"))
+                    if (key.Tag.ContainsKey("MaintenanceMode"))
                     {
                         // Shown only while the object exists with MaintenanceMode false, meaning
                         // one server round trip each time the menu is built.

@@ -138,7 +138,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                         // Counts rows of the same class that are in maintenance mode and share the
                         // first key value; one or more means the object is in maintenance and
                         // "off" makes sense.
-                        int numTrue = DataUtilities.CountObjects(objKey.ClassType, "MaintenanceMode = ? and ObjectId = ?", new object[] { true, ((ObjectIdentifier)objKey).Values[0] });
+                        int numTrue = DataUtilities.CountObjects(objKey.ClassType, "MaintenanceMode = ? and ObjectId = ?", new object[] { true, objKey.Values[0] });
                         bool res = (numTrue >= 1);
                         // Returns on the first tagged key, which with the count check above is the
                         // only key.

@@ -453,7 +453,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                     //The cause list action should not be persisted since it will disappear as soon
                                     //as the manual action is picked up.
 
-                                    ((ITargetAction)_action).TargetId = (int)((Object[])objectKey.Values)[0];
+                                    ((ITargetAction)_action).TargetId = (int)objectKey.Values[0];
                                     ((ITargetAction)_action).TargetType = objectKey.ClassType.ToString();
 
                                     AckEvent ackEvent = _action as AckEvent;
@@ -483,7 +483,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                     actionItem.ActionObject = _action;
 
                                     actionItem.SourceType = typeof(ManualAction);
-                                    actionItem.TargetID = (int)((Object[])objectKey.Values)[0];
+                                    actionItem.TargetID = (int)objectKey.Values[0];
                                     actionItem.TargetType = objectKey.ClassType;
                                     newManualAction.Container.Add(actionItem);
 
@@ -540,7 +540,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                             ObjectKey okey = (ObjectKey)persistResult.OperationResult;
                                             if (okey != null)
                                             {
-                                                objectKeys.Add((int)((Object[])okey.Values)[0]);
+                                                objectKeys.Add((int)okey.Values[0]);
                                             }
                                         }
                                     }

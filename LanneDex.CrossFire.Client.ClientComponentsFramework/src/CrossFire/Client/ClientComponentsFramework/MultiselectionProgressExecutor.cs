@@ -512,7 +512,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
         {
             // Any dialog result other than None counts as cancelled, even when the worker also
             // aborted; otherwise abort comes before errors and errors before success.
-            CompletionStatus status = (CompletionStatus)(_progressDialog.DialogResult == DialogResult.None ? (_isAborted ? CompletionStatus.StatusAborted : (_errorCount > 0 ? CompletionStatus.StatusCompletedWithErrors : CompletionStatus.StatusCompleted)) : CompletionStatus.StatusCanceled);
+            CompletionStatus status = (_progressDialog.DialogResult == DialogResult.None ? (_isAborted ? CompletionStatus.StatusAborted : (_errorCount > 0 ? CompletionStatus.StatusCompletedWithErrors : CompletionStatus.StatusCompleted)) : CompletionStatus.StatusCanceled);
             try
             {
                 this.ExecutionCompleted(status);

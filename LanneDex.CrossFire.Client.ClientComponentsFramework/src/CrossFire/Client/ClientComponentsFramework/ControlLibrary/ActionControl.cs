@@ -307,7 +307,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
               // The schedule cell's Tag is an ObjectKey whose first value is the TimeSpec ID. An
               // ID of 0, or an empty cell text, means no schedule has been chosen, and that ends
               // the save.
-              int scheduleId = Convert.ToInt32(((object[])(row.Cells[this._scheduleColumnIndex].Tag as ObjectKey).Values)[0], CultureInfo.CurrentCulture);
+              int scheduleId = Convert.ToInt32(((row.Cells[this._scheduleColumnIndex].Tag as ObjectKey).Values)[0], CultureInfo.CurrentCulture);
               if ((scheduleId == 0) || ((string)row.Cells[this._scheduleColumnIndex].Value == string.Empty))
               {
                 this.SetErrorInGrid(row.Index, Resources.ActionControlScheduleRequired);
@@ -315,7 +315,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 scheduleException.ReasonCode = DataServiceLayerExceptionCode.GeneralDataAccessError;
                 throw scheduleException;
               }
-              item.ScheduleID = Convert.ToInt32(((object[])(row.Cells[this._scheduleColumnIndex].Tag as ObjectKey).Values)[0], CultureInfo.CurrentCulture);
+              item.ScheduleID = Convert.ToInt32(((row.Cells[this._scheduleColumnIndex].Tag as ObjectKey).Values)[0], CultureInfo.CurrentCulture);
               // These three action kinds are expected to run on the Always schedule. The warning
               // keeps the chosen schedule. Its only button is OK, so this row always continues,
               // and its time zone and property fields are left as they were.
@@ -335,7 +335,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             }
             if ((this._showTimeZoneColumn && (row.Cells[this._timezoneColumnIndex].Tag != null)))
             {
-              item.TimeZoneID = Convert.ToInt32(((object[])(row.Cells[this._timezoneColumnIndex].Tag as ObjectKey).Values)[0], CultureInfo.CurrentCulture);
+              item.TimeZoneID = Convert.ToInt32(((row.Cells[this._timezoneColumnIndex].Tag as ObjectKey).Values)[0], CultureInfo.CurrentCulture);
             }
             else
             {
@@ -2436,7 +2436,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
               return;
             }
             this.gridViewAction.Selected.Rows.Clear();
-            this.gridViewAction.Selected.Rows.AddRange((UltraGridRow[])this.gridViewAction.Rows.All);
+            this.gridViewAction.Selected.Rows.AddRange(this.gridViewAction.Rows.All);
             return;
           }
       }

@@ -130,7 +130,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         {
             IList<IDataServiceObject> assignedLayouts = null;
             int appServerID = RouterUtilities.PrimaryApplicationServer.ObjectID;
-            int partitionID = ((ICoreOperator)ClientComponentsManager.TheCurrentOperator.DataServiceObject).PartitionID;
+            int partitionID = ClientComponentsManager.TheCurrentOperator.DataServiceObject.PartitionID;
             bool isGlobal = CoreAppServerPartitions.GlobalPartitions.Contains(partitionID);
 
             if (!isGlobal)
@@ -145,7 +145,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             IOperator currentOperator = ClientComponentsManager.TheCurrentOperator.DataServiceObject;
             // An operator with an active template uses the template's layouts; int.MinValue marks
             // no template.
-            int operatorID = currentOperator.ActiveTemplateID > int.MinValue ? currentOperator.ActiveTemplateID : ((ICoreOperator)currentOperator).ObjectID;
+            int operatorID = currentOperator.ActiveTemplateID > int.MinValue ? currentOperator.ActiveTemplateID : currentOperator.ObjectID;
 
             CollectionCriteria criteria = new CollectionCriteria();
             criteria.WhereClause = string.Format("OperatorID = '{0}' AND AppServerID = '{1}'", operatorID, appServerID);
@@ -796,7 +796,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // Only sound actions tied to the event's ActiveStatus are replayed; without any, the
             // event is added to the set by LoadEventsFromServer but no immediate beep happens
             // here.
-            if (actionItems != null && ((ICollection<DataServiceObject>)actionItems).Count > 0)
+            if (actionItems != null && actionItems.Count > 0)
             {
                 bool hasBeep = true;
                 foreach (ActionItem actionItem in actionItems)
@@ -915,7 +915,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 BeginInvoke(new EventHandler(ClientServerConnection_UriChannelWiringChange), sender, e);
                 return;
             }
-            CoreApplicationServer server = ApplicationServerClient.Instance.GetApplicationServer((Uri)(sender as ComparableUri));
+            CoreApplicationServer server = ApplicationServerClient.Instance.GetApplicationServer((sender as ComparableUri));
             if (server.ClientServerConnectedStatus == ClientServerConnectedStatus.Connected ||
                 server.ClientServerConnectedStatus == ClientServerConnectedStatus.Primary)
             {
@@ -1130,7 +1130,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 dockAreaPane.Panes.Add(_layoutsGroupArea);
                 this.ultraDockManager.DockAreas.Add(dockAreaPane);
 
-                int partitionID = ((ICoreOperator)ClientComponentsManager.TheCurrentOperator.DataServiceObject).PartitionID;
+                int partitionID = ClientComponentsManager.TheCurrentOperator.DataServiceObject.PartitionID;
                 bool isGlobal = CoreAppServerPartitions.GlobalPartitions.Contains(partitionID);
                 IList<IDataServiceObject> assignedLayouts = FindAssignedLayouts(this.MonitorInstance);
 
@@ -1535,7 +1535,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     area.Pane.Panes != null &&
                     area.Pane.Panes.Exists(key))
                 {
-                    DockableControlPane pane = ((DockableGroupPane)area.Pane).Panes[key] as DockableControlPane;
+                    DockableControlPane pane = area.Pane.Panes[key] as DockableControlPane;
                     IClientComponentDynamicTabSupport support = pane.Control.Controls[0] as IClientComponentDynamicTabSupport;
                     if (support != null && !_dynTabSupportPanes.ContainsKey(viewer.ObjectKey.ClassType))
                     {
@@ -1570,7 +1570,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 WindowDockingArea area = c as WindowDockingArea;
                 if (area != null && area.Pane.Panes.Exists(key))
                 {
-                    _eventBreakthroughPanes.Add(controlPane, ((DockableGroupPane)area.Pane).Panes[key] as DockableControlPane);
+                    _eventBreakthroughPanes.Add(controlPane, area.Pane.Panes[key] as DockableControlPane);
                 }
                 SetupEventViewer(c, key, controlPane); // recursive
             }
@@ -2119,7 +2119,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // _ApplicationLayoutsContainerUnpinnedTabAreaLeft
             // 
             this._ApplicationLayoutsContainerUnpinnedTabAreaLeft.Dock = System.Windows.Forms.DockStyle.Left;
-            this._ApplicationLayoutsContainerUnpinnedTabAreaLeft.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this._ApplicationLayoutsContainerUnpinnedTabAreaLeft.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this._ApplicationLayoutsContainerUnpinnedTabAreaLeft.Location = new System.Drawing.Point(0, 0);
             this._ApplicationLayoutsContainerUnpinnedTabAreaLeft.Name = "_ApplicationLayoutsContainerUnpinnedTabAreaLeft";
             this._ApplicationLayoutsContainerUnpinnedTabAreaLeft.Owner = this.ultraDockManager;
@@ -2129,7 +2129,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // _ApplicationLayoutsContainerUnpinnedTabAreaRight
             // 
             this._ApplicationLayoutsContainerUnpinnedTabAreaRight.Dock = System.Windows.Forms.DockStyle.Right;
-            this._ApplicationLayoutsContainerUnpinnedTabAreaRight.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this._ApplicationLayoutsContainerUnpinnedTabAreaRight.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this._ApplicationLayoutsContainerUnpinnedTabAreaRight.Location = new System.Drawing.Point(634, 0);
             this._ApplicationLayoutsContainerUnpinnedTabAreaRight.Name = "_ApplicationLayoutsContainerUnpinnedTabAreaRight";
             this._ApplicationLayoutsContainerUnpinnedTabAreaRight.Owner = this.ultraDockManager;
@@ -2139,7 +2139,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // _ApplicationLayoutsContainerUnpinnedTabAreaTop
             // 
             this._ApplicationLayoutsContainerUnpinnedTabAreaTop.Dock = System.Windows.Forms.DockStyle.Top;
-            this._ApplicationLayoutsContainerUnpinnedTabAreaTop.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this._ApplicationLayoutsContainerUnpinnedTabAreaTop.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this._ApplicationLayoutsContainerUnpinnedTabAreaTop.Location = new System.Drawing.Point(0, 0);
             this._ApplicationLayoutsContainerUnpinnedTabAreaTop.Name = "_ApplicationLayoutsContainerUnpinnedTabAreaTop";
             this._ApplicationLayoutsContainerUnpinnedTabAreaTop.Owner = this.ultraDockManager;
@@ -2149,7 +2149,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // _ApplicationLayoutsContainerUnpinnedTabAreaBottom
             // 
             this._ApplicationLayoutsContainerUnpinnedTabAreaBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this._ApplicationLayoutsContainerUnpinnedTabAreaBottom.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this._ApplicationLayoutsContainerUnpinnedTabAreaBottom.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this._ApplicationLayoutsContainerUnpinnedTabAreaBottom.Location = new System.Drawing.Point(0, 434);
             this._ApplicationLayoutsContainerUnpinnedTabAreaBottom.Name = "_ApplicationLayoutsContainerUnpinnedTabAreaBottom";
             this._ApplicationLayoutsContainerUnpinnedTabAreaBottom.Owner = this.ultraDockManager;
@@ -2158,7 +2158,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // 
             // _ApplicationLayoutsContainerAutoHideControl
             // 
-            this._ApplicationLayoutsContainerAutoHideControl.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this._ApplicationLayoutsContainerAutoHideControl.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this._ApplicationLayoutsContainerAutoHideControl.Location = new System.Drawing.Point(0, 0);
             this._ApplicationLayoutsContainerAutoHideControl.Name = "_ApplicationLayoutsContainerAutoHideControl";
             this._ApplicationLayoutsContainerAutoHideControl.Owner = this.ultraDockManager;

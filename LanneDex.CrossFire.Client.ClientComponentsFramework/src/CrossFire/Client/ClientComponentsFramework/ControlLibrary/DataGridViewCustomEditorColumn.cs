@@ -276,7 +276,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 								}
 								else
 								{
-									value = Enum.ToObject(EnumValue.GetType(), (object)value);
+									value = Enum.ToObject(EnumValue.GetType(), value);
 								}
 							}
 							else if (RuntimeEnum.IsRuntimeEnum(EnumValue.GetType()))

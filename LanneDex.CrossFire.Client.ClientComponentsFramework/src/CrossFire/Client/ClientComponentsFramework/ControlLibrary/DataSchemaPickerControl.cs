@@ -634,7 +634,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 if ((!table.ExtendedProperties.ContainsKey("CultureInfo")) ||
                     ((table.ExtendedProperties["CultureInfo"] as string) != CultureInfo.CurrentUICulture.Name))
                 {
-                    ExtendedDataColumn column = new ExtendedDataColumn((System.Data.DataColumn)null);
+                    ExtendedDataColumn column = new ExtendedDataColumn(null);
 
                     foreach (DataColumn col in table.Columns)
                     {
@@ -661,7 +661,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                         // up on the data fetcher type instead.
                         if ((col.Caption == null) || col.Caption.StartsWith("***"))
                         {
-                            Type fetcherType = LanneDex.CrossFire.Common.Core.TypeManager.Instance[((DataFetcherReference)descriptor).DataFetcherType];
+                            Type fetcherType = LanneDex.CrossFire.Common.Core.TypeManager.Instance[descriptor.DataFetcherType];
                             col.Caption = CoreUtilities.GetTranslatedStringFromResourceId(fetcherType, col.ColumnName);
                             column.Description = CoreUtilities.GetTranslatedStringFromResourceId(fetcherType, Utilities.GetToolTipResourceId(col.ColumnName));
                         }
@@ -775,7 +775,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         {
             int result = 0;
 
-            ExtendedDataColumn column = new ExtendedDataColumn((System.Data.DataColumn)null);
+            ExtendedDataColumn column = new ExtendedDataColumn(null);
 
             foreach (DataColumn col in table.Columns)
             {
@@ -862,7 +862,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     DataDescriptor descriptor = FindDescriptor(dataTable);
                     // One wrapper is reused for every column of the loop and re-pointed each time.
                     // Nothing may keep a reference to it.
-                    ExtendedDataColumn column = new ExtendedDataColumn((System.Data.DataColumn)null);
+                    ExtendedDataColumn column = new ExtendedDataColumn(null);
 
                     foreach (DataColumn col in dataTable.Columns)
                     {
@@ -1196,7 +1196,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 {
                     // Select/Deselect all the columns in the table
                     DataDescriptor descriptor = FindDescriptor(table.Table);
-                    ExtendedDataColumn decorator = new ExtendedDataColumn((System.Data.DataColumn)null);
+                    ExtendedDataColumn decorator = new ExtendedDataColumn(null);
 
                     foreach (DataColumn col in table.Table.Columns)
                     {

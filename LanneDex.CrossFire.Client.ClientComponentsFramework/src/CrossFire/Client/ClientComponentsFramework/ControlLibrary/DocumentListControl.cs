@@ -810,7 +810,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             resources.ApplyResources(this.gridDocuments, "gridDocuments");
             columnHeadersCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             columnHeadersCellStyle.BackColor = SystemColors.Control;
-            columnHeadersCellStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            columnHeadersCellStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             columnHeadersCellStyle.ForeColor = SystemColors.WindowText;
             columnHeadersCellStyle.SelectionBackColor = SystemColors.Highlight;
             columnHeadersCellStyle.SelectionForeColor = SystemColors.HighlightText;
@@ -825,7 +825,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             this.gridDocuments.ControlChanged = true;
             defaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             defaultCellStyle.BackColor = SystemColors.Window;
-            defaultCellStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            defaultCellStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             defaultCellStyle.ForeColor = SystemColors.ControlText;
             defaultCellStyle.SelectionBackColor = SystemColors.Highlight;
             defaultCellStyle.SelectionForeColor = SystemColors.HighlightText;
@@ -835,7 +835,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             this.gridDocuments.Name = "gridDocuments";
             rowHeadersCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             rowHeadersCellStyle.BackColor = SystemColors.Control;
-            rowHeadersCellStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            rowHeadersCellStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             rowHeadersCellStyle.ForeColor = SystemColors.WindowText;
             rowHeadersCellStyle.SelectionBackColor = SystemColors.Highlight;
             rowHeadersCellStyle.SelectionForeColor = SystemColors.HighlightText;

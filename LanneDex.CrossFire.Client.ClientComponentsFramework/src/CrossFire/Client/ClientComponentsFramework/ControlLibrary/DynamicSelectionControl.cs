@@ -430,7 +430,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             }
             _form.SetSelectableTypes( _validTypes );
 
-            if ( DialogResult.OK == _form.ShowDialog( ( IWin32Window )this ) )
+            if ( DialogResult.OK == _form.ShowDialog( this ) )
             {
                 if ( !string.IsNullOrEmpty( _form.SelectedObjectName ) )
                 {

@@ -600,7 +600,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 
             if (si != null)
             {
-                ((IDataServiceObject)si).MarkForDeletion = true;
+                si.MarkForDeletion = true;
 
                 // The menu is removed because the row now shows the default image.
                 dataGridViewStates[2, dataGridViewStates.SelectedCells[0].RowIndex].ContextMenuStrip = null;
@@ -678,11 +678,11 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                                     si.MonitorStatePropertyName = _currentDisplayProperty;
                                     si.MonitorStatePropertyValue = state;
 
-                                    DataObject.Container.Add((IDataServiceObject)si);
+                                    DataObject.Container.Add(si);
                                 }
                                 else
                                 {
-                                    ((IDataServiceObject)si).MarkForDeletion = false;
+                                    si.MarkForDeletion = false;
                                 }
 
                                 // ControlChanged is set only when the new bytes differ from the
@@ -783,14 +783,14 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     {
                             // StateImages are found by the first key value as the referenced
                             // object's ID and by the class's full type name.
-                            IDataServiceCollection diiList = ClientServerConnection.Instance.FindCollection(typeof(StateImage), "ReferenceObjectID = ? AND ReferenceObjectType = ?", new object[] { (int)((object[])((ObjectIdentifier)objkey).Values)[0], objkey.ClassType.FullName }) as IDataServiceCollection;
+                            IDataServiceCollection diiList = ClientServerConnection.Instance.FindCollection(typeof(StateImage), "ReferenceObjectID = ? AND ReferenceObjectType = ?", new object[] { (int)(((ObjectIdentifier)objkey).Values)[0], objkey.ClassType.FullName }) as IDataServiceCollection;
                             if (diiList != null)
                             {
                                 foreach (IDataServiceObject obj in diiList)
                                 {
                                     DataObject.Container.Add(obj);
                                 }
-                                ((IDisposable)diiList).Dispose();
+                                diiList.Dispose();
                             }
                     }
 
@@ -907,7 +907,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             this.dataGridViewStates.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.DisplayedCellsExceptHeaders;
             dataGridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = SystemColors.Control;
-            dataGridViewCellStyle1.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle1.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             dataGridViewCellStyle1.ForeColor = SystemColors.WindowText;
             dataGridViewCellStyle1.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = SystemColors.HighlightText;
@@ -920,7 +920,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 this.iconimage});
             dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = SystemColors.Window;
-            dataGridViewCellStyle2.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle2.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             dataGridViewCellStyle2.ForeColor = SystemColors.ControlText;
             dataGridViewCellStyle2.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = SystemColors.HighlightText;
@@ -931,7 +931,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             this.dataGridViewStates.Name = "dataGridViewStates";
             dataGridViewCellStyle3.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = SystemColors.Control;
-            dataGridViewCellStyle3.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle3.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             dataGridViewCellStyle3.ForeColor = SystemColors.WindowText;
             dataGridViewCellStyle3.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle3.SelectionForeColor = SystemColors.HighlightText;

@@ -471,7 +471,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 // THIS IS GOING TO USE CURRENT CULTURE
                 if (_dataObject.Property[_tag] == null)
                 {
-                    Value = (decimal)0;
+                    Value = 0;
                 }
                 else
                 {
@@ -909,7 +909,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 // The results are copied into an array before the using block disposes the
                 // collection, so callers never enumerate a disposed collection. A null result
                 // gives an empty list.
-                return collection == null ? new IDataServiceObject[0] : ((IEnumerable<DataServiceObject>)collection).Select(obj => obj).ToArray();
+                return collection == null ? new IDataServiceObject[0] : collection.Select(obj => obj).ToArray();
             }
         }
         #endregion SelectedObjects

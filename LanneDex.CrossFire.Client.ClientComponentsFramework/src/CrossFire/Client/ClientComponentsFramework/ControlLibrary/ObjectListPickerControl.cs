@@ -318,7 +318,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         /// </summary>
         [Browsable(true)]
         [Category("SelectionStyle")]
-        [DefaultValue((string)null)]
+        [DefaultValue(null)]
         public bool? ShowTemplates
         {
             get;
@@ -500,7 +500,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                 return;
 
             ObjectKey objKey = gridObjectList.Rows[rowIndexToEdit].Tag as ObjectKey;
-            if (objKey != (ObjectKey)null)
+            if (objKey != null)
             {
                 // The editor is opened through the client component registered for the object's
                 // class type. Nothing happens if no component is registered.

@@ -58,7 +58,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             get
             {
                 LabeledItem item = (LabeledItem)this.comboBoxRange.SelectedItem;
-                return (item == null ? (TimeSpanRange?)null : (TimeSpanRange)item.ItemData);
+                return (item == null ? null : (TimeSpanRange)item.ItemData);
             }
             set { this.comboBoxRange.SelectedItem = new LabeledItem(null, value); }
         }

@@ -572,9 +572,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
         /// </summary>
         private void InitializeComponent()
         {
-            ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
+            this.BeginInit();
             this.Validating += new System.ComponentModel.CancelEventHandler(this.TrackBar_Validating);
-            ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
+            this.EndInit();
 
         }
         #endregion

@@ -70,10 +70,10 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ObjectMonitors
     {
       // Sentinel defaults: -1 for partition, priority and object state means not set; the state is
       // filled in later by UpdateState.
-      ObjectKey.Value = (ObjectKey)null;
+      ObjectKey.Value = null;
       Name.Value = "";
       Description.Value = "";
-      ApplicationServer.Value = (string)null;
+      ApplicationServer.Value = null;
       RoutingPartitionID.Value = -1;
       Enabled.Value = true;
       Priority.Value = -1;

@@ -118,7 +118,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
 			layoutDesigner.AddControl(controlType, "rootComponent", null);
 
 			if (rootComponent != null)
-				Utils.ApplyComponentInfo(Service<IDesignerHost>.Get(Site).RootComponent, rootComponent, (IEnumerable<Control>)null);
+				Utils.ApplyComponentInfo(Service<IDesignerHost>.Get(Site).RootComponent, rootComponent, null);
 
 			Utils.LoadCultureInfo(toolLanguage);
 
@@ -250,7 +250,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
 			this.CloseButtonVisible = false;
 			this.Controls.Add(this.panelMain);
 			this.Controls.Add(this.toolStrip);
-			this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.Document)));
+			this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.Document));
 			this.Name = "LayoutDesignerForm";
 			this.panelMain.ResumeLayout(false);
 			this.toolStrip.ResumeLayout(false);

@@ -71,7 +71,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
             this.CloseButton = false;
             this.CloseButtonVisible = false;
             this.Controls.Add(this.tableOptions);
-            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(WeifenLuo.WinFormsUI.Docking.DockAreas.Document));
+            this.DockAreas = WeifenLuo.WinFormsUI.Docking.DockAreas.Document;
             this.Name = "OptionsForm";
             this.ShowHint = WeifenLuo.WinFormsUI.Docking.DockState.Document;
             this.ResumeLayout(false);

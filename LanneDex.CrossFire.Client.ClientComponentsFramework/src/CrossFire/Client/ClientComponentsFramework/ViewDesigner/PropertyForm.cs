@@ -250,7 +250,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
             this.CloseButtonVisible = false;
             this.Controls.Add(this.propertyEditor);
             this.Controls.Add(this.comboBoxControlList);
-            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft)
+            this.DockAreas = ((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft)
                         | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)));
             this.Name = "PropertyForm";
             this.ShowHint = WeifenLuo.WinFormsUI.Docking.DockState.DockRight;
