@@ -1454,7 +1454,7 @@ namespace LanneDex.CrossFire.Client.Core
                         ObjectKey key = builder.DataObject.ObjectKey;
                         // A first key value above 0 is taken as a stored object's ID, so the
                         // object's own key is used. Otherwise the key the server returned is used.
-                        if ((null != key) && ((int)((ObjectIdentifier)key).Values[0] > 0))
+                        if ((null != key) && ((int)key.Values[0] > 0))
                         {
                             // this was the object we edited new or not
                             editorObjectKey = key;
@@ -1588,7 +1588,7 @@ namespace LanneDex.CrossFire.Client.Core
             // without asking.
             if ((_isReadOnly == false) && IsFormChanged(_form))
             {
-                MessageBoxOptions rtlOptionsIfAny = ((MessageBoxOptions)0);
+                MessageBoxOptions rtlOptionsIfAny = 0;
                 if (_form.RightToLeft == System.Windows.Forms.RightToLeft.Yes)
                 {
                     rtlOptionsIfAny = MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading;
@@ -1802,7 +1802,7 @@ namespace LanneDex.CrossFire.Client.Core
                 }
                 else
                 {
-                    MessageBoxOptions rtlOptionsIfAny = ((MessageBoxOptions)0);
+                    MessageBoxOptions rtlOptionsIfAny = 0;
                     if (_form.RightToLeft == System.Windows.Forms.RightToLeft.Yes)
                     {
                         rtlOptionsIfAny = MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading;

@@ -289,8 +289,8 @@ namespace LanneDex.CrossFire.Client.Core
             float nPercentW = 0;
             float nPercentH = 0;
 
-            nPercentW = ((float)Width / (float)sourceWidth);
-            nPercentH = ((float)Height / (float)sourceHeight);
+            nPercentW = (Width / (float)sourceWidth);
+            nPercentH = (Height / (float)sourceHeight);
             // The larger scale factor is used so both sides cover the target. Example: 200x100
             // into 100x100 gives W 0.5, H 1.0, so 1.0 is used; the drawn width is 200 and destX =
             // (100-200)/2 = -50, which crops 50 pixels from each side.

@@ -412,9 +412,9 @@ namespace LanneDex.CrossFire.Client.Core
 
             // On this path _currentOperator stays assigned while false is returned. The other
             // failure paths null it.
-            if (!((ICoreOperator)_currentOperator).Enabled)
+            if (!_currentOperator.Enabled)
             {
-                string message = string.Format(CultureInfo.CurrentCulture, Resources.OPERATOR_NOT_ENABLED_FORMATTED, ((ICoreOperator)_currentOperator).Name);
+                string message = string.Format(CultureInfo.CurrentCulture, Resources.OPERATOR_NOT_ENABLED_FORMATTED, _currentOperator.Name);
                 Trace.WriteLineIf(_trace.TraceError, message);
                 message = string.Format(CultureInfo.CurrentCulture, "{0}\n\n{1}", message, Resources.OPERATOR_NOT_ENABLED_COMPLETE_MESSAGE);
                 ShowMessageBox(message, Resources.OPERATOR_NOT_ENABLED);
@@ -424,7 +424,7 @@ namespace LanneDex.CrossFire.Client.Core
             bool hasPrivilege = false;
             // At least one OperatorPrivilegePair among the operator's container items counts as
             // holding privileges.
-            foreach (IDataServiceObject container in ((IDataServiceObject)_currentOperator).Container)
+            foreach (IDataServiceObject container in _currentOperator.Container)
             {
                 if (container is OperatorPrivilegePair)
                 {
@@ -434,14 +434,14 @@ namespace LanneDex.CrossFire.Client.Core
             }
             if (!hasPrivilege)
             {
-                string message = string.Format(CultureInfo.CurrentCulture, Resources.OPERATOR_NO_PRIVILEGE_FORMATTED, ((ICoreOperator)_currentOperator).Name);
+                string message = string.Format(CultureInfo.CurrentCulture, Resources.OPERATOR_NO_PRIVILEGE_FORMATTED, _currentOperator.Name);
                 ShowMessageBox(message, Resources.OPERATOR_NO_PRIVILEGE);
                 Trace.WriteLineIf(_trace.TraceError, message);
                 _currentOperator = null;
                 return false;
             }
 
-            Trace.WriteLineIf(_trace.TraceInfo, string.Format(CultureInfo.CurrentCulture, "Operator : {0}, Win Account User : {1}", ((ICoreOperator)_currentOperator).Name, ((ICoreOperator)_currentOperator).WindowsPrincipal));
+            Trace.WriteLineIf(_trace.TraceInfo, string.Format(CultureInfo.CurrentCulture, "Operator : {0}, Win Account User : {1}", _currentOperator.Name, ((ICoreOperator)_currentOperator).WindowsPrincipal));
             return true;
         }
 
@@ -467,11 +467,11 @@ namespace LanneDex.CrossFire.Client.Core
                         ObjectKey temp = new ObjectKey(cdso.ObjectIdentifier);
                         if (cdso.ContainsKey("PartitionID"))
                         {
-                            ((IDictionary<string, object>)temp.Tag).Add("PartitionID", cdso["PartitionID"]);
+                            (temp.Tag).Add("PartitionID", cdso["PartitionID"]);
                         }
                         if (cdso.ContainsKey("GUID"))
                         {
-                            ((IDictionary<string, object>)temp.Tag).Add("GUID", cdso["GUID"]);
+                            (temp.Tag).Add("GUID", cdso["GUID"]);
                         }
                         key = temp;
                     }
@@ -515,7 +515,7 @@ namespace LanneDex.CrossFire.Client.Core
             // The logged-in operator's own principal short-circuits without locking, using a
             // case-insensitive match. This dereferences _currentOperator, so it needs a successful
             // login.
-            if (String.Compare(principal, ((ICoreOperator)_currentOperator).WindowsPrincipal, StringComparison.InvariantCultureIgnoreCase) == 0)
+            if (String.Compare(principal, _currentOperator.WindowsPrincipal, StringComparison.InvariantCultureIgnoreCase) == 0)
             {
                 return _currentOperator;
             }

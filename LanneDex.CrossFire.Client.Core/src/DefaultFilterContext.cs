@@ -42,7 +42,7 @@ namespace LanneDex.CrossFire.Client.Core
             {
                 // Each viewer gets its own deep clone, so changes made in a viewer do not affect
                 // the stored filter or other viewers.
-                viewer.ObjectFilter = (IObjectFilter)_filter.Clone(true);
+                viewer.ObjectFilter = _filter.Clone(true);
             }
         }
 
