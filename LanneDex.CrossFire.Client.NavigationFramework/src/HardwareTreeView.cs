@@ -739,7 +739,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
             treeNode.Text = nodeText;
             // The node key is the ObjectKey text. GetNodeByKey lookups for parents, changes and
             // deletes all depend on this format.
-            treeNode.Key = ((ObjectKey)key).ToString();
+            treeNode.Key = key.ToString();
             treeNode.Tag = key;
             treeNode.Override.NodeDoubleClickAction = NodeDoubleClickAction.ToggleExpansion;
 
@@ -1124,14 +1124,14 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
 
                             // If there's no direct subfolder for this class, then create one
                             if(imageList.Images.ContainsKey(newHardwareObj.GetType().Name + "_Folder")){
-                                String nodeKey = ((IHardwareObject)newHardwareObj).GetType().FullName + selectedNode.Key;
+                                String nodeKey = newHardwareObj.GetType().FullName + selectedNode.Key;
                                 UltraTreeNode thisClassNode = this.GetNodeByKey(nodeKey);
                                 if(thisClassNode == null){
-                                    nodeKey = ((IHardwareObject)newHardwareObj).GetType().FullName + selectedNode.Parent.Key;
+                                    nodeKey = newHardwareObj.GetType().FullName + selectedNode.Parent.Key;
                                     thisClassNode = this.GetNodeByKey(nodeKey);
                                     if(thisClassNode == null){
                                         // Create the class folder.
-                                        thisClassNode = CreateClassFolder(((IHardwareObject)newHardwareObj).GetType(), originalParentKey, null);
+                                        thisClassNode = CreateClassFolder(newHardwareObj.GetType(), originalParentKey, null);
                                         selectedNode.Nodes.Insert(0, thisClassNode);
                                     }
                                 }

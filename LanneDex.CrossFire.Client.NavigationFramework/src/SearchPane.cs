@@ -102,12 +102,12 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
       // Each group's container holds its search control as its first child.
       if (ultraExplorerBar.SelectedGroup.Key == AdvancedGroupName)
       {
-        QuerySearch querySearch = ((Control)ultraExplorerBar.SelectedGroup.Container).Controls[0] as QuerySearch;
+        QuerySearch querySearch = ultraExplorerBar.SelectedGroup.Container.Controls[0] as QuerySearch;
         querySearch.Find(tabInfo);
       }
       else
       {
-        QuickFind quickFind = ((Control)ultraExplorerBar.SelectedGroup.Container).Controls[0] as QuickFind;
+        QuickFind quickFind = ultraExplorerBar.SelectedGroup.Container.Controls[0] as QuickFind;
         quickFind.Find(tabInfo);
       }
     }
@@ -120,11 +120,11 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
     {
       try
       {
-        QuickFind quickFind = ((Control)ultraExplorerBar.Groups[QuickGroupName].Container).Controls[0] as QuickFind;
+        QuickFind quickFind = ultraExplorerBar.Groups[QuickGroupName].Container.Controls[0] as QuickFind;
         // QuickFind skips the rebuild when the type is unchanged. A null type throws here, before
         // the advanced search is touched.
         quickFind.RefreshControls(newActiveType);
-        QuerySearch querySearch = ((Control)ultraExplorerBar.Groups[AdvancedGroupName].Container).Controls[0] as QuerySearch;
+        QuerySearch querySearch = ultraExplorerBar.Groups[AdvancedGroupName].Container.Controls[0] as QuerySearch;
         querySearch.RefreshControls(newActiveType);
       }
       catch (ArgumentNullException)
@@ -146,9 +146,9 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
       {
         if (_delayedControlUpdate)
         {
-          QuickFind quickFind = ((Control)ultraExplorerBar.Groups[QuickGroupName].Container).Controls[0] as QuickFind;
+          QuickFind quickFind = ultraExplorerBar.Groups[QuickGroupName].Container.Controls[0] as QuickFind;
           quickFind.RefreshControls();
-          QuerySearch querySearch = ((Control)ultraExplorerBar.Groups[AdvancedGroupName].Container).Controls[0] as QuerySearch;
+          QuerySearch querySearch = ultraExplorerBar.Groups[AdvancedGroupName].Container.Controls[0] as QuerySearch;
           querySearch.RefreshControls();
           // Cleared only after both panes refresh, so a caught exception leaves the update pending
           // for the next call.
