@@ -54,7 +54,7 @@ namespace LanneDex.CrossFire.Client.VideoActions
                 {
                     ObjectKey switchKey = switchSelectionControl.Value as ObjectKey;
                     // The first key value is the switch id.
-                    _action.SwitchId = (int)(((ObjectIdentifier)switchKey).Values)[0];
+                    _action.SwitchId = (int)switchKey.Values[0];
                     _action.SwitchType = switchKey.ClassType.FullName;
                 }
 
@@ -210,7 +210,7 @@ namespace LanneDex.CrossFire.Client.VideoActions
         {
             // A key whose first value is 0 means no switch is chosen, as with the default key
             // built in Load.
-            if (switchKey == null || (int)(((ObjectIdentifier)switchKey).Values)[0] == 0)
+            if (switchKey == null || (int)switchKey.Values[0] == 0)
             {
                 _cctvProtocol = null;
             }

@@ -91,7 +91,7 @@ namespace LanneDex.CrossFire.Client.VideoActions
         public bool Saving()
         {   
             // Message boxes follow the control's right-to-left setting.
-            MessageBoxOptions rightToLeft = (RightToLeft == RightToLeft.Yes) ? (MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading) : (MessageBoxOptions)0;
+            MessageBoxOptions rightToLeft = (RightToLeft == RightToLeft.Yes) ? (MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading) : 0;
             
             if (string.IsNullOrEmpty(this.serverSelectionControl.Text))
             {
@@ -216,12 +216,12 @@ namespace LanneDex.CrossFire.Client.VideoActions
                     // The first element of the selected key's Values is cast to Int32 as the
                     // object ID. This needs both selection controls to hold a key, so Saving must
                     // pass first.
-                    videoCameraCommand.CameraObjectID = (Int32)((object[])((ObjectIdentifier)(ObjectKey)cameraSelectionControl.Value).Values)[0];
-                    videoCameraCommand.ServerObjectID = (Int32)((object[])((ObjectIdentifier)(ObjectKey)serverSelectionControl.Value).Values)[0];
+                    videoCameraCommand.CameraObjectID = (Int32)(((ObjectIdentifier)(ObjectKey)cameraSelectionControl.Value).Values)[0];
+                    videoCameraCommand.ServerObjectID = (Int32)(((ObjectIdentifier)(ObjectKey)serverSelectionControl.Value).Values)[0];
                     // Full type name is stored so Load can turn it back into a type through
                     // TypeManager.
                     videoCameraCommand.TargetType = ((ObjectKey)cameraSelectionControl.Value).ClassType.FullName;
-                    videoCameraCommand.TargetId = (Int32)((object[])((ObjectIdentifier)(ObjectKey)cameraSelectionControl.Value).Values)[0];
+                    videoCameraCommand.TargetId = (Int32)(((ObjectIdentifier)(ObjectKey)cameraSelectionControl.Value).Values)[0];
                     videoCameraCommand.SoftTriggerDetail = string.Empty;
 
                     // Soft trigger detail is filled only for the soft-trigger camera type with the
@@ -366,10 +366,10 @@ namespace LanneDex.CrossFire.Client.VideoActions
                 {
                     // Total seconds are split back into minutes and seconds. For example, 150
                     // gives 150 / 60 = 2 and 150 % 60 = 30.
-                    this.preAlarmMMNUpDown.Value = (int)_videoCameraCommand.PreAlarmTime / 60;
-                    this.preAlarmSSNUpDown.Value = (int)_videoCameraCommand.PreAlarmTime % 60; ;
-                    this.postAlarmMMNUpDown.Value = (int)_videoCameraCommand.PostAlarmTime / 60;
-                    this.postAlarmSSNUpDown.Value = (int)_videoCameraCommand.PostAlarmTime % 60;
+                    this.preAlarmMMNUpDown.Value = _videoCameraCommand.PreAlarmTime / 60;
+                    this.preAlarmSSNUpDown.Value = _videoCameraCommand.PreAlarmTime % 60; ;
+                    this.postAlarmMMNUpDown.Value = _videoCameraCommand.PostAlarmTime / 60;
+                    this.postAlarmSSNUpDown.Value = _videoCameraCommand.PostAlarmTime % 60;
                     this.presetNUpDown.Value = _videoCameraCommand.Preset;
                     this.patternNUpDown.Value = _videoCameraCommand.Pattern;
                 }

@@ -67,7 +67,7 @@ namespace LanneDex.CrossFire.Client.VideoActions
 				if (server != null)
 				{
 					command.ServerObjectKey = server;
-					command.ServerObjectID = (int)((object[])server.Values)[0];
+					command.ServerObjectID = (int)server.Values[0];
 				}
 				command.ActinType = (int)_actionTypeNUpDown.Value;
 				command.TimeSync = (int)_timeSyncNUpDown.Value;
@@ -83,7 +83,7 @@ namespace LanneDex.CrossFire.Client.VideoActions
 		{
 			if (string.IsNullOrEmpty(_serverSelectionControl.Text))
 			{
-				MessageBoxOptions rightToLeft = (RightToLeft == RightToLeft.Yes) ? (MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading) : (MessageBoxOptions)0;
+				MessageBoxOptions rightToLeft = (RightToLeft == RightToLeft.Yes) ? (MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading) : 0;
 				Exception exception = new Exception(Resources.NoServerSelectedInCameraAction);
 				MessageBox.Show(exception.Message, Resources.CameraActionErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, rightToLeft);
 				throw exception;
