@@ -249,7 +249,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             this.panel1.Controls.Add(this.tableUdfEditors);
             this.panel1.DataObject = null;
             this.panel1.EnableCancel = false;
-            this.panel1.ExtValue = ((long)(0));
+            this.panel1.ExtValue = 0;
             this.panel1.FormErrorProvider = null;
             this.panel1.FormHelpProvider = null;
             this.panel1.FormToolTip = null;

@@ -108,7 +108,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             {
                 _dataObject.Protocol = selectionControlProtocol.Value as ObjectKey;
                 // ProtocolID is taken from the first value of the protocol's identifier.
-                _dataObject.ProtocolID = (int)((ObjectIdentifier)_dataObject.Protocol).Values[0];
+                _dataObject.ProtocolID = (int)(_dataObject.Protocol).Values[0];
 
                 try
                 {
@@ -765,7 +765,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             this.panel1.Controls.Add(this.tableUdfEditors);
             this.panel1.DataObject = null;
             this.panel1.EnableCancel = false;
-            this.panel1.ExtValue = ((long)(0));
+            this.panel1.ExtValue = 0;
             this.panel1.FormErrorProvider = null;
             this.panel1.FormHelpProvider = null;
             this.panel1.FormToolTip = null;
@@ -1015,7 +1015,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             // 
             // groupBoxGroups
             // 
-            this.groupBoxGroups.ExtValue = ((long)(0));
+            this.groupBoxGroups.ExtValue = 0;
             resources.ApplyResources(this.groupBoxGroups, "groupBoxGroups");
             this.groupBoxGroups.Name = "groupBoxGroups";
             this.groupBoxGroups.TabStop = false;

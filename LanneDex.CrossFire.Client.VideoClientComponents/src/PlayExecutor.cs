@@ -53,9 +53,9 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                     // The wait cursor is set back in the finally block, even if the lookup throws.
                     Cursor.Current = Cursors.WaitCursor;
 
-                    if (_component.Tag != null && ((object[])_component.Tag).Length >= 1)
+                    if (_component.Tag != null && _component.Tag.Length >= 1)
                     {
-                        Guid videoGuid = (Guid)((object[])_component.Tag)[0];
+                        Guid videoGuid = (Guid)_component.Tag[0];
                         // Looks up one RecordVideo by GUID; if none is found, nothing opens.
                         RecordVideo recordVideo = ClientServerConnection.Instance.FindObject(typeof(RecordVideo), "GUID = ?", new object[] { videoGuid }, false) as RecordVideo;
                         if (recordVideo != null)

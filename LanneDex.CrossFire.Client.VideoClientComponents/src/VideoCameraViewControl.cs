@@ -880,7 +880,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                                             IVideoCamera vc =
                                                 ClientServerConnection.Instance.FindObject(typeof(VideoCamera),
                                                                                            "ServerID = ? AND Number = ?",
-                                                                                           new object[]{((IObject)vs).ObjectID, camID},
+                                                                                           new object[]{vs.ObjectID, camID},
                                                                                            false) as IVideoCamera;
                                             if (vc != null)
                                                 _postalarmtime = VideoUIFunctions.SetRecordCamera(vc.ObjectKey);
@@ -1181,7 +1181,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
         {
             if (_videoCamera != null)
             {
-                IClientComponent cameraInLiveView = ClientComponentsManager.GetComponent(((IObject)_videoCamera).ClassType);
+                IClientComponent cameraInLiveView = ClientComponentsManager.GetComponent(_videoCamera.ClassType);
                 if (cameraInLiveView != null)
                 {
                     // The camera is added to the component's selection before running the popup

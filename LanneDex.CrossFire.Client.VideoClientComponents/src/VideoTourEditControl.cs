@@ -237,7 +237,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                         duplicate = true;
                         // Right-to-left cultures get RtlReading; all others get
                         // no options.
-                        MessageBoxOptions options = (CultureInfo.CurrentCulture.TextInfo.IsRightToLeft) ? MessageBoxOptions.RtlReading : (MessageBoxOptions)0;
+                        MessageBoxOptions options = (CultureInfo.CurrentCulture.TextInfo.IsRightToLeft) ? MessageBoxOptions.RtlReading : 0;
                         MessageBox.Show(ParentForm, Resources.ViewDuplicate, ResourceMgr.GetStringFromResourceId("Error"),
                               MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, options);
                         break;

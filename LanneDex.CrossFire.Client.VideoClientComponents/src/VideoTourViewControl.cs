@@ -413,7 +413,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 element.LoadXml( cameraInfo );
                 var cameraKey = new ObjectKey( element.InnerText );
                 if ( cameraKey != null )
-                    cameraId = ( int )( ( object[] )( ( ObjectIdentifier )cameraKey ).Values )[ 0 ];
+                    cameraId = ( int )( ( ( ObjectIdentifier )cameraKey ).Values )[ 0 ];
             }
             catch ( Exception e )
             {
@@ -546,7 +546,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
 
                 if ( _tickCount >= 0 && _tickCount <= ( _videoControls.Count - 1 ) )
                 {
-                    Control nextControl = ( Control )panel.Controls[ ( string )_videoControls[_tickCount] ];
+                    Control nextControl = panel.Controls[ ( string )_videoControls[_tickCount] ];
 
                     videoTourViewToolTip.SetToolTip(videoTourTrackBar, view.Name);
                     // Tag marks a view already bound, so a shared view is bound once and later
@@ -632,7 +632,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             ObjectChangedEventArgs objectChangedEventArgs = eventArgs as ObjectChangedEventArgs;
             // The sender is the changed stop's key, as registered with
             // NotificationReturn.NotificationObject.
-            int objId = (int)((object[])((ObjectIdentifier)(sender as ObjectKey)).Values)[0];
+            int objId = (int)(((ObjectIdentifier)(sender as ObjectKey)).Values)[0];
             int tourId = -1;
             foreach (PropertyChangedEventArgs propChangedEventArgs in objectChangedEventArgs.ChangedProperties)
             {

@@ -87,7 +87,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 // the next line throws.
                 _tourView = value as TourView;
 
-                this.dwellNumUpDn.Value = (decimal)_tourView.DwellTime;
+                this.dwellNumUpDn.Value = _tourView.DwellTime;
 
                 // A stored preset below 1 means none; the field shows 0.
                 if (_tourView.Preset < 1)
@@ -150,14 +150,14 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             object[] obj = { -1 , false};
             // These arguments fill the placeholders in the WhereClause above.
             this.viewSelectionControl.SetCollectionArgs(obj);
-            if (((IDataServiceObject)_tourView).ObjectKey == null)
+            if (_tourView.ObjectKey == null)
             {
                 //Set the selection control 
                 this.viewSelectionControl.Value = new ObjectKey(typeof(TourView), 0);
             }
             else
             {
-                this.viewSelectionControl.Value = ((IDataServiceObject)_tourView).ObjectKey;
+                this.viewSelectionControl.Value = _tourView.ObjectKey;
             }
         }
 
@@ -173,7 +173,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 // Right-to-left cultures get right-to-left reading and alignment; 0 adds no
                 // options.
                 MessageBoxOptions msgBoxOptions = CultureInfo.CurrentCulture.TextInfo.IsRightToLeft ?
-                                                            (MessageBoxOptions.RtlReading | MessageBoxOptions.RightAlign) : (MessageBoxOptions)0;
+                                                            (MessageBoxOptions.RtlReading | MessageBoxOptions.RightAlign) : 0;
 
                 DialogResult dialogResult = MessageBox.Show
                 (this,
@@ -458,7 +458,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             this.viewSelectionControl.GlobalOnlyOverride = false;
             this.viewSelectionControl.GroupsShown = false;
             this.viewSelectionControl.Name = "viewSelectionControl";
-            this.viewSelectionControl.ObjectCountThreshold = ((short) (2500));
+            this.viewSelectionControl.ObjectCountThreshold = 2500;
             this.viewSelectionControl.ReadOnly = false;
             this.viewSelectionControl.SelectionColumns = null;
             this.videoViewHelpProvider.SetShowHelp(this.viewSelectionControl, ((bool) (resources.GetObject("viewSelectionControl.ShowHelp"))));
