@@ -174,7 +174,7 @@ namespace LanneDex.CrossFire.Client.VideoNavigation
 
                         // Only the count matters: one or more matching dry contacts add the
                         // collection's item type once.
-                        if (((ICollection<DataServiceObject>)query).Count > 0)
+                        if (query.Count > 0)
                         {
                             result.Add(query.ItemType);
                         }
