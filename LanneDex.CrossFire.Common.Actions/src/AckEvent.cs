@@ -30,7 +30,7 @@ namespace LanneDex.CrossFire.Common.Actions
                 // The operator id is taken as the first key value and must be an int, or the cast
                 // throws; no operator key records 0.
                 if (OperatorKey != null)
-                    evt.AcknowledgerID = (int) ((object[]) OperatorKey.Values)[0];
+                    evt.AcknowledgerID = (int) OperatorKey.Values[0];
                 else
                     evt.AcknowledgerID = 0;
 

@@ -27,7 +27,7 @@ namespace LanneDex.CrossFire.Common.Actions
             if (evt != null)
             {
                 if (OperatorKey != null)
-                    evt.ClearerID = (int) ((object[]) OperatorKey.Values)[0];
+                    evt.ClearerID = (int) OperatorKey.Values[0];
                 else
                     evt.ClearerID = 0;
 

@@ -440,7 +440,7 @@ namespace LanneDex.CrossFire.Common.Actions
             else
             {
                 // A null sound with these flags stops any sound that is playing.
-                PlaySound((Byte[])null, UIntPtr.Zero, (UInt32)flags);
+                PlaySound(null, UIntPtr.Zero, (UInt32)flags);
             }
         }
         /// <summary>
@@ -475,7 +475,7 @@ namespace LanneDex.CrossFire.Common.Actions
                 if (gcHandle.HasValue)
                 {
                     //inform the sound buffer the we want to release its handle on our sound
-                    PlaySound((Byte[])null, UIntPtr.Zero, 0);
+                    PlaySound(null, UIntPtr.Zero, 0);
                     gcHandle.Value.Free();
                     gcHandle = null;
                 }

@@ -146,7 +146,7 @@ namespace LanneDex.CrossFire.Common.Actions
                 _failedEvent = value;
                 // Assumes the key's Values is an object array whose first element is a boxed int;
                 // any other shape throws here, after _failedEvent has already been assigned.
-                _failedEventID = (int)((object[])(_failedEvent).Values)[0];
+                _failedEventID = (int)_failedEvent.Values[0];
             }
         }
 
@@ -213,11 +213,11 @@ namespace LanneDex.CrossFire.Common.Actions
                         {
                             // Builds the ID string from each key's first value, for example keys
                             // 3, 17, 42 give "3,17,42".
-                            _personnelGroupIds = ((int)((object[])_key.Values)[0]).ToString();
+                            _personnelGroupIds = ((int)_key.Values[0]).ToString();
                         }
                         else
                         {
-                            _personnelGroupIds = _personnelGroupIds + ',' + ((int)((object[])_key.Values)[0]).ToString();
+                            _personnelGroupIds = _personnelGroupIds + ',' + ((int)_key.Values[0]).ToString();
                         }
                         _i++;
                     }
@@ -276,11 +276,11 @@ namespace LanneDex.CrossFire.Common.Actions
                     {
                         if (_i == 0)
                         {
-                            _documentIds = ((int)((object[])_key.Values)[0]).ToString();
+                            _documentIds = ((int)_key.Values[0]).ToString();
                         }
                         else
                         {
-                            _documentIds = _documentIds + ',' + ((int)((object[])_key.Values)[0]).ToString();
+                            _documentIds = _documentIds + ',' + ((int)_key.Values[0]).ToString();
                         }
                         _i++;
                     }
