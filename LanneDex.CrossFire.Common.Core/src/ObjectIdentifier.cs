@@ -127,7 +127,7 @@ namespace LanneDex.CrossFire.Common.Core
         /// </summary>
         public object[] Values
         {
-            get { return (object[])_values; }
+            get { return _values; }
             set
             {
                 _values = value;

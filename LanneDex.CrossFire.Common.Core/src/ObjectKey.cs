@@ -436,7 +436,7 @@ namespace LanneDex.CrossFire.Common.Core
             // A null lhs is handled here because calling Equals on it would throw.
             if ((object)lhs != null)
             {
-                return lhs.Equals((object)rhs);
+                return lhs.Equals(rhs);
             }
             else
             {
