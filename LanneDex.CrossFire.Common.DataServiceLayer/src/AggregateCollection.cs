@@ -228,7 +228,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 			}
 			else
 			{
-				return IndexOf((ObjectIdentifier)key);
+				return IndexOf(key);
 			}
 
 			return -1;
@@ -242,7 +242,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 		/// <returns>The zero-based index of the first occurrence of item within the entire List&lt;DataServiceObject&gt;, if found; otherwise, -1.</returns>
 		public int IndexOf(ObjectIdentifier oi)
 		{
-			if ((object)oi == null)
+			if (oi == null)
 			{
 				throw new ArgumentNullException("item");
 			}
@@ -253,7 +253,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 				ObjectKey objKey = _list[i].ObjectKey;
 				if (objKey == null)
 				{
-					if ((object)oi == null)
+					if (oi == null)
 						return i;
 				}
 				else if (_list[i].ObjectKey.Equals(oi))

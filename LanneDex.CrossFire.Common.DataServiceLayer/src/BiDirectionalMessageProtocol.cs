@@ -90,7 +90,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// The store defaults this column to 1, but a record whose value was never loaded reads
         /// back as int.MinValue.
         /// </summary>
-        [PersistentProperty("PartitionID", DbType.Int32, IsIndex = true, DefaultValue = (int)1)]
+        [PersistentProperty("PartitionID", DbType.Int32, IsIndex = true, DefaultValue = 1)]
         public virtual int PartitionID
         {
             get

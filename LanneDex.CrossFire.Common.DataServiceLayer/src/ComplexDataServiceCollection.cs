@@ -198,7 +198,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 {
                     for (int i = 0; i < this._collections.Count; i++)
                     {
-                        ((DataServiceCollection)this._collections[i]).Dispose();
+                        (this._collections[i]).Dispose();
                     }
 
                     if (this._dataSet != null)

@@ -327,9 +327,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                     return;
                 }
 
-                foreach (var key in ((Dictionary<string, object>)coreObject.Indexer).Keys)
+                foreach (var key in (coreObject.Indexer).Keys)
                 {
-                    DataBacking[key] = ((Dictionary<string, object>)coreObject.Indexer)[key];
+                    DataBacking[key] = coreObject.Indexer[key];
                 }
             }
 

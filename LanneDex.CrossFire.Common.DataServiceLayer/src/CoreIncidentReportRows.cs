@@ -96,7 +96,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 			{
 				object obj = this["EdgeDeviceGUID"];
 				// A missing device GUID comes back as null, not Guid.Empty.
-				return (obj == null) ? (System.Guid?)null : (System.Guid)obj;
+				return (obj == null) ? null : (System.Guid)obj;
 			}
 			set
 			{ 

@@ -445,7 +445,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             {
                 // A DaylightStartMonth of 0 marks a zone without daylight saving. The start-date
                 // methods and both conversions then skip all daylight handling.
-                return ((short) 0 != this.DaylightStartMonth);
+                return (0 != this.DaylightStartMonth);
             }
         }
 
@@ -468,7 +468,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             DateTime startDate = new DateTime(year, this.DaylightStartMonth, 1, this.DaylightStartHour, this.DaylightStartMinute, this.DaylightStartSecond);
             // This offset can be negative and land in the previous month. For example, March 1,
             // 2021 is a Monday, so the rule Sunday (0) gives -1 and lands on February 28.
-            startDate = startDate.AddDays((double) ((int) (this.DaylightStartDayOfWeek - ((short) startDate.DayOfWeek))));
+            startDate = startDate.AddDays(((int) (this.DaylightStartDayOfWeek - ((short) startDate.DayOfWeek))));
             if (startDate.Month != this.DaylightStartMonth)
             {
                 // Step forward one week to get back into the month. In the March 2021 example,
@@ -476,7 +476,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 startDate = startDate.AddDays(7.0);
             }
             // Add the remaining whole weeks. With week 2, March 7 becomes March 14.
-            startDate = startDate.AddDays((double) ((this.DaylightStartDay - 1) * 7));
+            startDate = startDate.AddDays(((this.DaylightStartDay - 1) * 7));
             if (startDate.Month != this.DaylightStartMonth)
             {
                 // The week count ran past the month's end, so step back to the last matching
@@ -501,12 +501,12 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 return DataServiceObject.MinDate;
             }
             DateTime startDate = new DateTime(year, this.StandardStartMonth, 1, this.StandardStartHour, this.StandardStartMinute, this.StandardStartSecond);
-            startDate = startDate.AddDays((double) ((int) (this.StandardStartDayOfWeek - ((short) startDate.DayOfWeek))));
+            startDate = startDate.AddDays(((int) (this.StandardStartDayOfWeek - ((short) startDate.DayOfWeek))));
             if (startDate.Month != this.StandardStartMonth)
             {
                 startDate = startDate.AddDays(7.0);
             }
-            startDate = startDate.AddDays((double) ((this.StandardStartDay - 1) * 7));
+            startDate = startDate.AddDays(((this.StandardStartDay - 1) * 7));
             if (startDate.Month != this.StandardStartMonth)
             {
                 startDate = startDate.AddDays(-7.0);
@@ -523,7 +523,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         {
             // Bias is subtracted: a Bias of 300 gives -300 minutes, so 12:00 becomes 07:00.
             int offsetMinutes = this.Bias * -1;
-            DateTime localTime = dateTime.AddMinutes((double) offsetMinutes);
+            DateTime localTime = dateTime.AddMinutes(offsetMinutes);
             if (this.ObservesDaylightSavings)
             {
                 DateTime standardStart = this.StandardTimeStartDate(dateTime.Year);
@@ -549,7 +549,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 if ((localTime.CompareTo(daylightStart) >= 0) && (localTime.CompareTo(standardStart) <= 0))
                 {
                     offsetMinutes = this.DaylightBias * -1;
-                    localTime = localTime.AddMinutes((double) offsetMinutes);
+                    localTime = localTime.AddMinutes(offsetMinutes);
                 }
             }
             return localTime;
@@ -588,10 +588,10 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                     // Inside the daylight window the daylight offset is removed first, and Bias is
                     // added afterwards. For example, with Bias 300 and DaylightBias -60, 08:00
                     // local becomes 08:00 - 60 + 300 minutes = 12:00 UTC.
-                    utcTime = utcTime.AddMinutes((double) this.DaylightBias);
+                    utcTime = utcTime.AddMinutes(this.DaylightBias);
                 }
             }
-            return utcTime.AddMinutes((double) this.Bias);
+            return utcTime.AddMinutes(this.Bias);
         }
 
         public override string ToString()
@@ -648,7 +648,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
                 throw rangeError;
             }
-            if ((this.DaylightStartDayOfWeek < ((short) 0)) || (this.DaylightStartDayOfWeek > 6))
+            if ((this.DaylightStartDayOfWeek < 0) || (this.DaylightStartDayOfWeek > 6))
             {
                 DataServiceException rangeError = new DataServiceException();
                 rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
@@ -660,7 +660,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             }
             // Week numbers up to 31 pass this check. The start-date methods treat any value past
             // the month's end as the last occurrence.
-            if ((this.DaylightStartDay < ((short) 0)) || (this.DaylightStartDay > 0x1f))
+            if ((this.DaylightStartDay < 0) || (this.DaylightStartDay > 0x1f))
             {
                 DataServiceException rangeError = new DataServiceException();
                 rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
@@ -711,7 +711,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
                 throw rangeError;
             }
-            if ((this.StandardStartDayOfWeek < ((short) 0)) || (this.StandardStartDayOfWeek > 6))
+            if ((this.StandardStartDayOfWeek < 0) || (this.StandardStartDayOfWeek > 6))
             {
                 DataServiceException rangeError = new DataServiceException();
                 rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;
@@ -721,7 +721,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 rangeError.SetExtendedErrorInfo(DataServiceExceptionExtensionCodes.Object, this.ObjectKey);
                 throw rangeError;
             }
-            if ((this.StandardStartDay < ((short) 0)) || (this.StandardStartDay > 0x1f))
+            if ((this.StandardStartDay < 0) || (this.StandardStartDay > 0x1f))
             {
                 DataServiceException rangeError = new DataServiceException();
                 rangeError.ReasonCode = DataServiceLayerExceptionCode.NumericRangeError;

@@ -96,7 +96,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer{
 				{
 					// Null falls back to Character, which is also the type behind the column
 					// default of 1.
-					return (UdfFieldType)UdfFieldType.Character;
+					return UdfFieldType.Character;
 				}
 				// The stored int is cast to the enum without range checking, so an unknown number
 				// yields an undefined enum value.
@@ -386,7 +386,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer{
 				if (value == null)
 				{
 					// Null falls back to NotUnique, matching the column default of 1.
-					return (UdfUniqueness)UdfUniqueness.NotUnique;
+					return UdfUniqueness.NotUnique;
 				}
 				return (UdfUniqueness)(System.Int32)value;
 			}
@@ -447,7 +447,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer{
 				if (value == null)
 				{
 					// Null falls back to NotMandatory.
-					return (UdfMandatory)UdfMandatory.NotMandatory;
+					return UdfMandatory.NotMandatory;
 				}
 				return (UdfMandatory)(System.Int32)value;
 			}

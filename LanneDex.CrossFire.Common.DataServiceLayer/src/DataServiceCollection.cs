@@ -855,7 +855,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
             } else {
                 dataView = ExDataView;
             }
-			return dataView.DataView.Find((object[])ok.Values);
+			return dataView.DataView.Find(ok.Values);
 		}
 
 		/// <summary>
@@ -1482,12 +1482,12 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
 			// identifier {42} give {42, item type full name}. When the view has more keys than the
 			// identifier has values, all values are read from the object by column name.
 			ObjectKey tok = new ObjectKey(dso.ObjectIdentifier);
-			if (dv.Keys.Contains("ClassType") && ((object[])tok.Values).Length == 1) {
-				List<object> nVal = new List<object>((object[])tok.Values);
+			if (dv.Keys.Contains("ClassType") && tok.Values.Length == 1) {
+				List<object> nVal = new List<object>(tok.Values);
 				nVal.Add(tok.ClassType.FullName);
 				tok.Values = nVal.ToArray();
 			}
-			if (dv.Keys.Length > ((object[])tok.Values).Length) {
+			if (dv.Keys.Length > (tok.Values).Length) {
 				List<object> nVal = new List<object>();
 				foreach (var s in dv.Keys) {
 					nVal.Add(dso[s]);
@@ -1948,7 +1948,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
 				    ObjectKey lo = this.GetObjectKey(cdso, dataView);
                     ObjectChangedEventArgs oc = ct.e as ObjectChangedEventArgs;
 					if (_disposed) { return; }
-					int ix = dataView.DataView.Find((object[])lo.Values);
+					int ix = dataView.DataView.Find(lo.Values);
 					if (ix != -1) {
 						try {
 							if (_disposed) { return; }
@@ -2103,9 +2103,9 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
 			// A TableDeleteRow handler receives the key values and takes the place of the delete
 			// done here.
 			if (TableDeleteRow != null) { 
-				TableDeleteRow((object[])ok.Values, new EventArgs());
+				TableDeleteRow(ok.Values, new EventArgs());
 			} else {
-				int ix = dataView.DataView.Find((object[])ok.Values);
+				int ix = dataView.DataView.Find(ok.Values);
 				if (_disposed) { return; }
 				if (ix != -1) {
 					dataView.DataView.Delete(ix);
@@ -2128,7 +2128,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
 				throw new ArgumentException(Properties.Resources.INVALID_PARAMETERS);
 			}
 			ObjectKey ok = item.ObjectKey;
-			if ((ObjectKey)null == ok) {
+			if (null == ok) {
 				throw new ArgumentException(Properties.Resources.INVALID_OBJECTKEY);
 			}
 			return IndexOf(ok);
@@ -2229,7 +2229,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
 				throw new ArgumentException(Properties.Resources.INVALID_PARAMETERS);
 			}
 			if (_disposed) { return false; }
-			return Contains((ObjectIdentifier)dso.ObjectKey);
+			return Contains(dso.ObjectKey);
 		}
 
 		private bool Contains(CoreDSO item) {
@@ -2242,7 +2242,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
 			} else {
 				dataView = ExDataView;
 			}
-			return Contains((ObjectIdentifier)GetObjectKey(item, dataView));
+			return Contains(GetObjectKey(item, dataView));
 		}
 
 		private bool Contains(ObjectIdentifier oID) {
@@ -2258,7 +2258,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer {
             // Extra identifier values are dropped to fit the sort keys: values {42, X} against a
             // one-column sort search for {42}.
             int cnt = dataView.Keys.Count();
-			var vals = ((object[])oID.Values).Take(cnt).ToArray();
+			var vals = oID.Values.Take(cnt).ToArray();
 			if (_disposed) { return false; }
             return dataView.DataView.Find(vals) >= 0;
 		}

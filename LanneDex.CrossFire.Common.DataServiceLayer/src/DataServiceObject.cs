@@ -1817,11 +1817,11 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 
                                     // int.MinValue counts as unset, while -1 through 65535 are
                                     // logged, so a port of -1 still appears.
-                                    if (((object)Property[key]).GetType() == typeof(string) && string.IsNullOrEmpty((string)objValue)) //self describing object 
+                                    if (Property[key].GetType() == typeof(string) && string.IsNullOrEmpty((string)objValue)) //self describing object 
                                         continue;
 
                                     // valid port numbers exist from -1 to 65535.  port number must exist in audit log.
-                                    if (((object)Property[key]).GetType() == typeof(int) && (int)objValue == int.MinValue)
+                                    if (Property[key].GetType() == typeof(int) && (int)objValue == int.MinValue)
                                     {
                                         continue;
                                     }
@@ -1915,11 +1915,11 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                                         continue;
                                 }
 
-                                if (((object)Property[key]).GetType() == typeof(string) && string.IsNullOrEmpty((string)objValue)) //self describing object 
+                                if (Property[key].GetType() == typeof(string) && string.IsNullOrEmpty((string)objValue)) //self describing object 
                                     continue;
 
                                 // valid port numbers exist from -1 to 65535.  port number must exist in audit log.
-                                if (((object)Property[key]).GetType() == typeof(int) && (int)objValue == int.MinValue)
+                                if (Property[key].GetType() == typeof(int) && (int)objValue == int.MinValue)
                                 {
                                     continue;
                                 }

@@ -391,7 +391,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             {
                 FieldInfo requiredConstant = auditType.GetField(currentKeyName);
                 
-                if (requiredConstant == (FieldInfo)null)
+                if (requiredConstant == null)
                 {
                     return; // Unable to find class property "TORLEVO.Enterprise.Common.Audit.CoreAudit."
                 }

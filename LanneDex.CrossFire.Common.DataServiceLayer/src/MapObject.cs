@@ -224,7 +224,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             }
             // Storing NaN keeps the value as NaN in the record; the setter makes no range check
             // against the 0 to 1 range given in the summary.
-            set { this["ZoomFactor"] = (Double)value; }
+            set { this["ZoomFactor"] = value; }
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 // Opacity has no range check here. A missing value reads as NaN, not as 0 or 1.
                 return ((o == null) ? Double.NaN : (Double)o);
             }
-            set { this["Opacity"] = (Double)value; }
+            set { this["Opacity"] = value; }
         }
 
         /// <summary>
@@ -257,7 +257,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 // different values.
                 return ((o == null) ? Double.NaN : (Double)o);
             }
-            set { this["Angle"] = (Double)value; }
+            set { this["Angle"] = value; }
         }
 
         /// <summary>
@@ -271,7 +271,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["ScaleX"];
                 return ((o == null) ? Double.NaN : (Double)o);
             }
-            set { this["ScaleX"] = (Double)value; }
+            set { this["ScaleX"] = value; }
         }
 
         /// <summary>
@@ -285,7 +285,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["ScaleY"];
                 return ((o == null) ? Double.NaN : (Double)o);
             }
-            set { this["ScaleY"] = (Double)value; }
+            set { this["ScaleY"] = value; }
         }
 
         /// <summary>
@@ -299,7 +299,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["ScaleZ"];
                 return ((o == null) ? Double.NaN : (Double)o);
             }
-            set { this["ScaleZ"] = (Double)value; }
+            set { this["ScaleZ"] = value; }
         }
 
         /// <summary>
@@ -313,7 +313,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["TranslateX"];
                 return ((o == null) ? Double.NaN : (Double)o);
             }
-            set { this["TranslateX"] = (Double)value; }
+            set { this["TranslateX"] = value; }
         }
 
         /// <summary>
@@ -327,7 +327,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["TranslateY"];
                 return ((o == null) ? Double.NaN : (Double)o);
             }
-            set { this["TranslateY"] = (Double)value; }
+            set { this["TranslateY"] = value; }
         }
 
         /// <summary>
@@ -341,7 +341,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["TranslateZ"];
                 return ((o == null) ? Double.NaN : (Double)o);
             }
-            set { this["TranslateZ"] = (Double)value; }
+            set { this["TranslateZ"] = value; }
         }
 
         /// <summary>
@@ -357,7 +357,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 // different from the origin at 0.
                 return ((o == null) ? Double.NaN : (Double)o);
             }
-            set { this["X"] = (Double)value; }
+            set { this["X"] = value; }
         }
 
         /// <summary>
@@ -371,7 +371,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["Y"];
                 return ((o == null) ? Double.NaN : (Double)o);
             }
-            set { this["Y"] = (Double)value; }
+            set { this["Y"] = value; }
         }
 
         /// <summary>
@@ -385,7 +385,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["Z"];
                 return ((o == null) ? Double.NaN : (Double)o);
             }
-            set { this["Z"] = (Double)value; }
+            set { this["Z"] = value; }
         }
 
         /// <summary>
@@ -399,7 +399,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["Height"];
                 return ((o == null) ? Double.NaN : (Double)o);
             }
-            set { this["Height"] = (Double)value; }
+            set { this["Height"] = value; }
         }
 
         /// <summary>
@@ -413,7 +413,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["Width"];
                 return ((o == null) ? Double.NaN : (Double)o);
             }
-            set { this["Width"] = (Double)value; }
+            set { this["Width"] = value; }
         }
 
         /// <summary>
@@ -703,7 +703,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 // Latitude as a string.
                 return ((o == null) ? Double.NaN : (Double)o);
             }
-            set { this["Latitude"] = (Double)value; }
+            set { this["Latitude"] = value; }
         }
 
         /// <summary>
@@ -717,7 +717,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["Longitude"];
                 return ((o == null) ? Double.NaN : (Double)o);
             }
-            set { this["Longitude"] = (Double)value; }
+            set { this["Longitude"] = value; }
         }
 
         /// <summary>
@@ -734,7 +734,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 // An unset value reads as false.
                 return ((o == null) ? false : (bool)o);
             }
-            set { this["IsEdit"] = (bool)value; }
+            set { this["IsEdit"] = value; }
         }
 
         #endregion

@@ -123,7 +123,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             {
                 return ((ICoreActivityMessageType)_messageTypesAll[typeName]).GetType();
             }
-            return (Type)null;
+            return null;
         }
 
         /// <summary>
@@ -138,8 +138,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 return (ITypeCollectionItem)_messageTypesAll[typeName];
             }
             if(typeName == this.GetType().FullName)
-                return (ITypeCollectionItem)this;
-            return (ITypeCollectionItem)null;
+                return this;
+            return null;
         }
 
         /// <summary>
@@ -153,8 +153,8 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 return (ITypeCollectionItem)_messageTypesFromType[type.FullName];
             }
             if (type == this.GetType())
-                return (ITypeCollectionItem)this;
-            return (ITypeCollectionItem)null;
+                return this;
+            return null;
         }
 
         /// <summary>

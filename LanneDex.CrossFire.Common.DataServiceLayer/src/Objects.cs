@@ -183,7 +183,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 // NaN never equals itself.
                 return o != null ? (double)o : double.NaN;
             }
-            set { this["ContentOffsetX"] = (double)(value); }
+            set { this["ContentOffsetX"] = value; }
         }
 
         [PersistentProperty("ContentOffsetY", DbType.Double, Nullable = true)]
@@ -194,7 +194,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["ContentOffsetY"];
                 return o != null ? (double)o : double.NaN;
             }
-            set { this["ContentOffsetY"] = (double)(value); }
+            set { this["ContentOffsetY"] = value; }
         }
 
         [PersistentProperty("ContentScale", DbType.Double, Nullable = true)]
@@ -205,7 +205,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["ContentScale"];
                 return o != null ? (double)o : double.NaN;
             }
-            set { this["ContentScale"] = (double)(value); }
+            set { this["ContentScale"] = value; }
         }
 
         [PersistentProperty("CADStartX", DbType.Double, Nullable = true)]
@@ -216,7 +216,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["CADStartX"];
                 return o != null ? (double)o : double.NaN;
             }
-            set { this["CADStartX"] = (double)(value); }
+            set { this["CADStartX"] = value; }
         }
 
         [PersistentProperty("CADStartY", DbType.Double, Nullable = true)]
@@ -227,7 +227,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["CADStartY"];
                 return o != null ? (double)o : double.NaN;
             }
-            set { this["CADStartY"] = (double)(value); }
+            set { this["CADStartY"] = value; }
         }
 
         [PersistentProperty("CADHeight", DbType.Double, Nullable = true)]
@@ -238,7 +238,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["CADHeight"];
                 return o != null ? (double)o : double.NaN;
             }
-            set { this["CADHeight"] = (double)(value); }
+            set { this["CADHeight"] = value; }
         }
 
         [PersistentProperty("CADWidth", DbType.Double, Nullable = true)]
@@ -249,7 +249,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 object o = this["CADWidth"];
                 return o != null ? (double)o : double.NaN;
             }
-            set { this["CADWidth"] = (double)(value); }
+            set { this["CADWidth"] = value; }
         }
 
         [PersistentProperty("ConvertedHeight", DbType.Int32, Nullable = true)]

@@ -139,7 +139,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             // an error.
             Parallel.ForEach(uris, (uri) =>
             {
-                ServerResult result = ClientServerConnection.Instance.ServiceRequestInterop((Uri)uri, "LanneDex.CrossFire.Common.DataServiceLayer.ICorePersistenceEngine", 
+                ServerResult result = ClientServerConnection.Instance.ServiceRequestInterop(uri, "LanneDex.CrossFire.Common.DataServiceLayer.ICorePersistenceEngine", 
                     "FindObservableCollection", new object[] { criteria, loadAggregateCollection, culture.Name});
 
                 if (result.Fault == null)
@@ -286,7 +286,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// <param name="enableLiveData">true if live, false otherwise.</param>
         public void LiveData(bool enableLiveData)
         {
-            LiveData(enableLiveData, (List<string>)null, false);
+            LiveData(enableLiveData, null, false);
         }
 
         /// <summary>
@@ -300,7 +300,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         /// <param name="restrictDispatcherInvoke">true to disable invoking the UI dispatcher thread, false otherwise</param>
         public void LiveData(bool enableLiveData, bool restrictDispatcherInvoke)
         {
-            LiveData(enableLiveData, (List<string>)null, restrictDispatcherInvoke);
+            LiveData(enableLiveData, null, restrictDispatcherInvoke);
         }
 
         /// <summary>
@@ -553,7 +553,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             _customChangedCallback = customChangedCallback;
             _customDeletedCallback = customDeletedCallback;
 
-            LiveData(enableLiveData, (List<string>)null, restrictDispatcherInvoke);
+            LiveData(enableLiveData, null, restrictDispatcherInvoke);
         }
 
         /// <summary>

@@ -89,7 +89,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 // them.
                 foreach (var dso in _parent.Container.OfType<SynchronizationTable>())
                 {
-                    found = item == (SynchronizationTable)dso;
+                    found = item == dso;
                     if (found)
                     {
                         break;

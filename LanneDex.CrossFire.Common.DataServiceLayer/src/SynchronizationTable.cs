@@ -190,7 +190,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 
             // The cast sends this through the overloaded operator below. That operator checks
             // references and null before it calls Equals, so the comparison does not recurse.
-            if (o == (SynchronizationTable)null)
+            if (o == null)
             {
                 return false;
             }

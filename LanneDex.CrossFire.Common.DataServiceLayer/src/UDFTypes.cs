@@ -213,7 +213,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
 
         public override bool Equals(Type t)
         {
-            if (t == (Type) null)
+            if (t == null)
             {
                 return(false);
             }
