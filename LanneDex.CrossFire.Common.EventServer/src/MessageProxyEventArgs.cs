@@ -119,7 +119,7 @@ namespace LanneDex.CrossFire.Common.EventServer
                     properties.Add("SecondaryObject");
                     // The cast assumes the object key is an ObjectIdentifier. A different key type
                     // throws InvalidCastException here.
-                    CoreTypes.ObjectIdentifier objectIdentifier = new CoreTypes.ObjectIdentifier(secondaryObject.ObjectKey.ClassType.FullName, ((CoreTypes.ObjectIdentifier)secondaryObject.ObjectKey).Values);
+                    CoreTypes.ObjectIdentifier objectIdentifier = new CoreTypes.ObjectIdentifier(secondaryObject.ObjectKey.ClassType.FullName, secondaryObject.ObjectKey.Values);
                     values.Add(objectIdentifier);
                 }
             }
