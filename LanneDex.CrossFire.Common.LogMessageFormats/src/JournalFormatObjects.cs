@@ -634,7 +634,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 				log.formatId = opsId;
 				log.messageType = @"SystemError";
 				System.Text.StringBuilder opsMs = new System.Text.StringBuilder("SystemErrorFormatString_");
-				opsMs.Append((int)opsErrId);
+				opsMs.Append(opsErrId);
 				log.formatString = opsMs.ToString();
 				log.replaceFormatString = "Critical System Error.";
 				log.tags = new LogMessageFormatTag[0];
@@ -660,7 +660,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 				log.formatId = opsId;
 				log.messageType = @"SystemError";
 				System.Text.StringBuilder opsMs = new System.Text.StringBuilder("SystemErrorFormatString_");
-				opsMs.Append((int)opsErrId);
+				opsMs.Append(opsErrId);
 				log.formatString = opsMs.ToString();
 				log.replaceFormatString = "Critical System Error.";
 				log.assemblyName = ResourceHolder.KeyString(null, null);
@@ -906,7 +906,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 						{
 							// The cast assumes every registered activity message type also
 							// implements ICoreActivityMessageType.
-							format = ((DataServiceLayer.ICoreActivityMessageType)logType).FormatDataFromID(objectId);
+							format = logType.FormatDataFromID(objectId);
 						}
 						if (format == null)
 						{
@@ -932,7 +932,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 					{
 						if (logType != null)
 						{
-							format = ((DataServiceLayer.ICoreActivityMessageType)logType).FormatDataFromMessageID(optionID);
+							format = logType.FormatDataFromMessageID(optionID);
 						}
 						if (format == null)
 						{
@@ -1196,7 +1196,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 								}
 							}
 							formatInfo.confOptions[pos].optionId = System.Convert.ToInt32((string)param[1], System.Globalization.CultureInfo.CurrentCulture);
-							DataServiceLayer.IActivityMessageFormat format = ((DataServiceLayer.ICoreActivityMessageType)logType).FormatDataFromMessageID(formatInfo.confOptions[pos].optionId);
+							DataServiceLayer.IActivityMessageFormat format = logType.FormatDataFromMessageID(formatInfo.confOptions[pos].optionId);
 							if (format != null)
 							{
 								formatInfo.confOptions[pos].formatId = format.ObjectID;

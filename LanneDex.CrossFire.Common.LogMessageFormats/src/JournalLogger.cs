@@ -86,7 +86,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                 // The 'as' cast leaves ThirdObject null when the operator is not a
                 // DataServiceObject. The workstation cast on the next line throws instead.
                 journalLogEntry.ThirdObject = currentOperator as DataServiceObject;
-                journalLogEntry.FourthObject = (DataServiceObject)Workstation.Current;
+                journalLogEntry.FourthObject = Workstation.Current;
 
                 if (infoType != JournalLogInfoTypeCode.JournalInfoTypeEmpty)
                 {
@@ -143,7 +143,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
             if (journalLogEntry != null)
             {
                 journalLogEntry.ThirdObject = currentOperator as DataServiceObject;
-                journalLogEntry.FourthObject = (DataServiceObject)Workstation.Current;
+                journalLogEntry.FourthObject = Workstation.Current;
 
                 if (actionName != null)
                 {

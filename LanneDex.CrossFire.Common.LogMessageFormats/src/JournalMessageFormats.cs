@@ -1062,7 +1062,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 					// that are filled below.
 					formatInfo = XmlNodesToMessages(objReturn, 0, formatInfo, msgDoc, out nodes, out nodeXml, out primaryMaintenanceMode, out secondaryMaintenanceMode, true);
 
-					if (formatInfo.primaryObjectIndex > -1 && (int)formatInfo.primaryObjectIndex < objReturn.Length)
+					if (formatInfo.primaryObjectIndex > -1 && formatInfo.primaryObjectIndex < objReturn.Length)
 					{
 						objReturn[formatInfo.primaryObjectIndex] = "";
 						// The partition is appended only when more than one partition exists, for
@@ -1097,7 +1097,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 						}
 					}
 
-					if (formatInfo.secondaryObjectIndex > -1 && (int)formatInfo.secondaryObjectIndex < objReturn.Length)
+					if (formatInfo.secondaryObjectIndex > -1 && formatInfo.secondaryObjectIndex < objReturn.Length)
 					{
 						objReturn[formatInfo.secondaryObjectIndex] = "";
 						if (secondaryPartitionName.Length > 0 &&
@@ -1111,7 +1111,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 						}
 					}
 
-					if (formatInfo.thirdObjectIndex > -1 && (int)formatInfo.thirdObjectIndex < objReturn.Length)
+					if (formatInfo.thirdObjectIndex > -1 && formatInfo.thirdObjectIndex < objReturn.Length)
 					{
 						objReturn[formatInfo.thirdObjectIndex] = "";
 						if (!string.IsNullOrEmpty(thirdPartitionName) &&
@@ -1125,7 +1125,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 						}
 					}
 
-					if (formatInfo.fourthObjectIndex > -1 && (int)formatInfo.fourthObjectIndex < objReturn.Length)
+					if (formatInfo.fourthObjectIndex > -1 && formatInfo.fourthObjectIndex < objReturn.Length)
 					{
 						objReturn[formatInfo.fourthObjectIndex] = "";
 						if (!string.IsNullOrEmpty(fourthPartitionName) &&
@@ -1141,16 +1141,16 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 
 					// Type slots take the caller's type strings as given. An index of -1 or one
 					// past the end is ignored.
-					if (formatInfo.primaryObjectTypeIndex > -1 && (int)formatInfo.primaryObjectTypeIndex < objReturn.Length)
+					if (formatInfo.primaryObjectTypeIndex > -1 && formatInfo.primaryObjectTypeIndex < objReturn.Length)
 						objReturn[formatInfo.primaryObjectTypeIndex] = primaryObjectType;
 
-					if (formatInfo.secondaryObjectTypeIndex > -1 && (int)formatInfo.secondaryObjectTypeIndex < objReturn.Length)
+					if (formatInfo.secondaryObjectTypeIndex > -1 && formatInfo.secondaryObjectTypeIndex < objReturn.Length)
 						objReturn[formatInfo.secondaryObjectTypeIndex] = secondaryObjectType;
 
-					if (formatInfo.thirdObjectTypeIndex > -1 && (int)formatInfo.thirdObjectTypeIndex < objReturn.Length)
+					if (formatInfo.thirdObjectTypeIndex > -1 && formatInfo.thirdObjectTypeIndex < objReturn.Length)
 						objReturn[formatInfo.thirdObjectTypeIndex] = thirdObjectType;
 
-					if (formatInfo.fourthObjectTypeIndex > -1 && (int)formatInfo.fourthObjectTypeIndex < objReturn.Length)
+					if (formatInfo.fourthObjectTypeIndex > -1 && formatInfo.fourthObjectTypeIndex < objReturn.Length)
 						objReturn[formatInfo.fourthObjectTypeIndex] = fourthObjectType;
 				}
 				catch (System.Xml.XmlException ex)
@@ -1572,7 +1572,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 						else
 						{
 							// case change
-							if ((int)formatInfo.tags[i].caseChange != 0)
+							if (formatInfo.tags[i].caseChange != 0)
 							{
 								if (formatInfo.tags[i].caseChange == LogFormatTranslationCases.AllLowerCase)
 								{
@@ -1737,7 +1737,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 							else
 							{
 								// case change
-								if ((int)formatInfo.tags[i].caseChange != 0)
+								if (formatInfo.tags[i].caseChange != 0)
 								{
 									if (formatInfo.tags[i].caseChange == LogFormatTranslationCases.AllLowerCase)
 									{

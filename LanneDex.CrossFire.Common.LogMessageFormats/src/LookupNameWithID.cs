@@ -581,10 +581,10 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 		/// </summary>
 		public static string LookupName( LanneDex.CrossFire.Common.Core.ObjectKey key )
 		{
-			if( ((object[])key.Values).Length > 1 )
+			if( key.Values.Length > 1 )
 				return LookupName( key.ClassType.FullName, (object)((object[])key.Values) );
 			
-			return LookupName( key.ClassType.FullName, ((object[])key.Values)[0] );
+			return LookupName( key.ClassType.FullName, key.Values[0] );
 		}
 
 		public static string LookupName(string classTypeName, object key )
@@ -651,10 +651,10 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 
 						// The cache key is built the same way as in LookupName(ObjectKey), so
 						// eviction matches what was stored.
-						if(((object[])objKey.Values).Length > 1)
+						if(objKey.Values.Length > 1)
 							objID = (object[])objKey.Values;
 						else
-							objID = ((object[])objKey.Values)[0];
+							objID = objKey.Values[0];
 
 						lock (idHashtable.SyncRoot)
 						{

@@ -134,7 +134,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                 // Sorts by the enum name, not by translated text, so the order stays the same in
                 // every language.
                 return _supportedValues.OrderBy(item => item.ToString())
-                                       .Select(item => (RuntimeEnum)CreateConstant(this.GetType(), item.ToString()));
+                                       .Select(item => CreateConstant(this.GetType(), item.ToString()));
             }
         }
     }
