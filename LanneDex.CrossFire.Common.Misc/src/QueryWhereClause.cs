@@ -129,7 +129,7 @@ namespace LanneDex.CrossFire.Common.Misc
 				Args = new object[count];
 				for (int i = 0; i < count; i++)
 				{
-					((object[])Args)[i] = args[argsIndex + i];
+					Args[i] = args[argsIndex + i];
 				}
 			}
 			argsIndex += count;
