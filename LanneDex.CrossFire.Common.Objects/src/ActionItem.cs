@@ -35,7 +35,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [CascadeDelete("TargetID", "TargetType", false, RemovableProperties = new string[] { "ActionConfig", "ActionType", "ActionTypeString", "DefaultRecord", "Description", "Enabled", "LastModifiedByID", "LastModifiedTime", "PropertyName", "PropertyValue", "Resettable", "ScheduleID", "SourceID", "SourceType", "SourceGUID", "TargetGUID", "Template" })]
     [PersistentClass("ActionItem", false), ObjectKeyTagProperties("TargetID", "TargetType"), DefaultSelectionColumns("ActionSourceType, SourceObjectKey, ActionTargetType, TargetObjectKey, ScheduleObjectKey")]
     [LookUpID("ActionSourceType", "SourceType", false, IsImportable = false, IsExportable = false)]
-    [LookUpID("SourceObjectKey", "SourceID", "SourceType", "ObjectID", "Name", false, (string[])null)]
+    [LookUpID("SourceObjectKey", "SourceID", "SourceType", "ObjectID", "Name", false, null)]
     [LookUpID("ActionTargetType", "TargetType", false, IsImportable = false, IsExportable = false)]
     [LookUpID("TargetObjectKey", "TargetID", "TargetType", "ObjectID", "Name", false, (string[])null)]
     [LookUpID(typeof(Operator), "OperatorKey", "OperatorID", "ObjectID", "Name", IsImportable = false)]
@@ -128,7 +128,7 @@ namespace LanneDex.CrossFire.Common.Objects
             get
             {
                 if (_trace != null)
-                    Utilities.XFFormattedTrace(_trace, TraceLevel.Verbose, "In ActionItem.Parent_get. {0}", this.ObjectKey == null ? (object)0 : ((object[])this.ObjectKey.Values)[0]);
+                    Utilities.XFFormattedTrace(_trace, TraceLevel.Verbose, "In ActionItem.Parent_get. {0}", this.ObjectKey == null ? 0 : ((object[])this.ObjectKey.Values)[0]);
                 // The parent is resolved once and cached. Without a source, the aggregate is the
                 // parent, and if there is no aggregate this throws. If a source is set, the
                 // aggregate is reused when its key matches; otherwise the source is looked up.
@@ -145,9 +145,9 @@ namespace LanneDex.CrossFire.Common.Objects
                         else
                         {
                             if (_trace != null)
-                                Utilities.XFFormattedTrace(_trace, TraceLevel.Error, "ActionItem Parent is null. {0}", this.ObjectKey == null ? (object)0 : ((object[])this.ObjectKey.Values)[0]);
-                            System.Diagnostics.Trace.WriteLine(string.Format("ActionItem Parent is null. {0}", this.ObjectKey == null ? (object)0 : ((object[])this.ObjectKey.Values)[0]));
-                            throw new DataServiceException(string.Format("ActionItem Parent is null. {0}", this.ObjectKey == null ? (object)0 : ((object[])this.ObjectKey.Values)[0]));
+                                Utilities.XFFormattedTrace(_trace, TraceLevel.Error, "ActionItem Parent is null. {0}", this.ObjectKey == null ? 0 : ((object[])this.ObjectKey.Values)[0]);
+                            System.Diagnostics.Trace.WriteLine(string.Format("ActionItem Parent is null. {0}", this.ObjectKey == null ? 0 : ((object[])this.ObjectKey.Values)[0]));
+                            throw new DataServiceException(string.Format("ActionItem Parent is null. {0}", this.ObjectKey == null ? 0 : ((object[])this.ObjectKey.Values)[0]));
                         }
                     }
                     else
@@ -166,7 +166,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             catch (DataServiceException dsEx)
                             {
                                 if (_trace != null)
-                                    Utilities.XFFormattedTrace(_trace, TraceLevel.Error, "ActionItem Parent get failed. {0}", this.ObjectKey == null ? (object)0 : ((object[])this.ObjectKey.Values)[0]);
+                                    Utilities.XFFormattedTrace(_trace, TraceLevel.Error, "ActionItem Parent get failed. {0}", this.ObjectKey == null ? 0 : ((object[])this.ObjectKey.Values)[0]);
                                 throw new DataServiceException("ActionItem Parent get failed.", dsEx);
                             }
                         }
@@ -727,7 +727,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 if (value != null && value.Values != null)
                 {
-                    this.TimeZoneID = Convert.ToInt32(((object[])value.Values)[0], NumberFormatInfo.InvariantInfo);
+                    this.TimeZoneID = Convert.ToInt32(value.Values[0], NumberFormatInfo.InvariantInfo);
                 }
             }
         }
@@ -757,7 +757,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     // This cast assumes the key's first value is a boxed int. Another numeric type
                     // would throw.
-                    this.ScheduleID = (int)((object[])value.Values)[0];
+                    this.ScheduleID = (int)value.Values[0];
                 }
             }
         }
@@ -818,7 +818,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 // The aggregate always overrides SourceType and SourceID. Any values set directly
                 // are replaced when the item is saved under an aggregate.
                 this.SourceType = this.Aggregate.GetType();
-                this.SourceID = (int)((object[])base.Aggregate.ObjectKey.Values)[0];
+                this.SourceID = (int)base.Aggregate.ObjectKey.Values[0];
                 sourceObjectKey = this.Aggregate.ObjectKey;
                 // A negative TargetID on an item under a schedule pair means no target has been
                 // set yet. The target is then taken from the owning event, or, for an APC reader
@@ -1324,14 +1324,14 @@ namespace LanneDex.CrossFire.Common.Objects
                     // aggregate's partition below.
                     audit[20] = audit[19];	//XFIncidentPartitionID
 					audit[11] = this.Aggregate.ObjectKey.ClassType.FullName;
-                    audit[12] = ((ObjectIdentifier)this.Aggregate.ObjectKey).Guid;
+                    audit[12] = this.Aggregate.ObjectKey.Guid;
 					audit[13] = auditComponentName;
                     // The partition is only overwritten when the aggregate has a positive
                     // PartitionID. With no partition, or 0, the values from the base remain.
                     if (auditPartitionID > 0)
                     {
-                        audit[19] = (int) auditPartitionID;	//XFIncidentPartitionID
-                        audit[18] = (int) auditPartitionID; //XFEventPartitionID
+                        audit[19] = auditPartitionID;	//XFIncidentPartitionID
+                        audit[18] = auditPartitionID; //XFEventPartitionID
                     }
 
 					if (audit[16] != null && ((string)audit[16]).Length > 0)
@@ -1648,7 +1648,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         if (this.TargetType.GetProperty("PartitionID") != null)
                         {
                             DataServiceObject targetObj = DataUtilities.Downcast<DataServiceObject>(ClientServerConnection.Instance.FindObject(targetKey, false));
-                            ((IDictionary<string, object>)targetKey.Tag).Add("PartitionID", targetObj.Property["PartitionID"]);
+                            (targetKey.Tag).Add("PartitionID", targetObj.Property["PartitionID"]);
                         }
                         return new ObjectKey[] { base.ObjectKey, targetKey };
                     }
@@ -1692,7 +1692,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         if (tempTargetType.GetProperty("PartitionID") != null)
                         {
                             DataServiceObject targetObj = DataUtilities.Downcast<DataServiceObject>(ClientServerConnection.Instance.FindObject(targetKey, false));
-                            ((IDictionary<string, object>)targetKey.Tag).Add("PartitionID", targetObj.Property["PartitionID"]);
+                            (targetKey.Tag).Add("PartitionID", targetObj.Property["PartitionID"]);
                         }
 
                         allKeys = new ObjectKey[] 
@@ -2037,7 +2037,7 @@ namespace LanneDex.CrossFire.Common.Objects
             try
             {
                 string filter = "SourceID=? and SourceType=? and PropertyName=? ";
-                object[] values = new object[] { ((object[])((ObjectIdentifier)causerObjectKey).Values)[0], 
+                object[] values = new object[] { (((ObjectIdentifier)causerObjectKey).Values)[0], 
                                                  causerObjectKey.ClassType.FullName, 
                                                  propertyName };
 

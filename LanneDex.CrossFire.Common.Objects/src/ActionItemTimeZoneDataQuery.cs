@@ -90,7 +90,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // The tag is read with "as", so a non-string tag gives null instead of throwing; the
             // cast to DataFetcherReference does throw for other descriptor types.
-            string subtype = ((DataFetcherReference)descriptor).DataFetcherTag as string;
+            string subtype = descriptor.DataFetcherTag as string;
 
             IDataFetcher defaultFetcher = this.GetDefaultFetcher();
             // The query is copied before it reaches the default fetcher, so the caller's

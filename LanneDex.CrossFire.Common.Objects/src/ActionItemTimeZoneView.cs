@@ -87,7 +87,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 else
                 {
-                    ScheduleID = (int)((System.Object[])((ObjectIdentifier)value).Values)[0];
+                    ScheduleID = (int)(((ObjectIdentifier)value).Values)[0];
                 }
              }
         }
@@ -115,7 +115,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 else
                 {
-                    TargetTimeZoneID = (int)((System.Object[])((ObjectIdentifier)value).Values)[0];
+                    TargetTimeZoneID = (int)(((ObjectIdentifier)value).Values)[0];
                 }
              }
         }
@@ -143,7 +143,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 else
                 {
-                    SourceTimeZoneID = (int)((System.Object[])((ObjectIdentifier)value).Values)[0];
+                    SourceTimeZoneID = (int)(((ObjectIdentifier)value).Values)[0];
                 }
              }
         }
@@ -295,11 +295,11 @@ namespace LanneDex.CrossFire.Common.Objects
             // unlike the schedule and time zone keys above, which reset their ID to 0.
             set
             {
-                if (value != null && ((System.Object[])((ObjectIdentifier)value).Values) != null)
+                if (value != null && (((ObjectIdentifier)value).Values) != null)
                 {
                     // Converts with the invariant culture so a key value held as a string or other
                     // numeric type still becomes an int the same way on every machine.
-                    TimeZoneID = Convert.ToInt32(((System.Object[])((ObjectIdentifier)value).Values)[0], NumberFormatInfo.InvariantInfo);
+                    TimeZoneID = Convert.ToInt32((((ObjectIdentifier)value).Values)[0], NumberFormatInfo.InvariantInfo);
                 }
             }
         }
@@ -741,7 +741,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     return null;
                 }
 
-                return (System.Type)LanneDex.CrossFire.Common.Core.TypeManager.Instance[((string)(tmp))];
+                return LanneDex.CrossFire.Common.Core.TypeManager.Instance[((string)(tmp))];
             }
             // A null value throws here, because FullName is read before any check.
             set
@@ -801,7 +801,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     return null;
                 }
 
-                return (System.Type)LanneDex.CrossFire.Common.Core.TypeManager.Instance[((string)(tmp))];
+                return LanneDex.CrossFire.Common.Core.TypeManager.Instance[((string)(tmp))];
             }
             // A null value throws here, because FullName is read before any check.
             set

@@ -111,7 +111,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // The layout ID is always taken from the aggregate's key before the other checks, so
             // an ID set by hand is overwritten on save.
-            ApplicationLayoutID = (int)((object[])Aggregate.ObjectKey.Values)[0];
+            ApplicationLayoutID = (int)Aggregate.ObjectKey.Values[0];
 
             AppServerValidationHelper.ValidateLocalOnlyObject(this);
 
@@ -148,7 +148,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 if (ObjectKey == null)
                     return;
 
-                using (IDataServiceCollection links = ClientServerConnection.Instance.FindCollection(typeof(ViewerLink), "ViewerID=?", new object[] { ((object[])ObjectKey.Values)[0] }) as IDataServiceCollection)
+                using (IDataServiceCollection links = ClientServerConnection.Instance.FindCollection(typeof(ViewerLink), "ViewerID=?", new object[] { ObjectKey.Values[0] }) as IDataServiceCollection)
                 {
                     foreach (var link in links)
                     {

@@ -236,7 +236,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 IDataServiceCollection viewerCol =
                     ClientServerConnection.Instance.FindCollection(typeof (ViewerLink), "ApplicationLayoutID=?",
-                        new[] {((object[]) ObjectKey.Values)[0]}) as IDataServiceCollection;
+                        new[] {ObjectKey.Values[0]}) as IDataServiceCollection;
                 if (viewerCol != null)
                 {
                     int ID = 0;
@@ -287,7 +287,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 using (
                     IDataServiceCollection filterItemCol =
                         ClientServerConnection.Instance.FindCollection(typeof (ApplicationLayoutFilterItem),
-                            "ApplicationLayoutID=?", new[] {((object[]) ObjectKey.Values)[0]}) as IDataServiceCollection
+                            "ApplicationLayoutID=?", new[] {ObjectKey.Values[0]}) as IDataServiceCollection
                     )
                 {
                     if (filterItemCol != null)

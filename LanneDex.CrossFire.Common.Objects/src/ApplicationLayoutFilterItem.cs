@@ -233,7 +233,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // A null key, null values or a null first value clears the filter target instead
                 // of throwing.
-                if (value == null || ((object[])value.Values) == null || ((object[])value.Values)[0]== null)
+                if (value == null || value.Values == null || ((object[])value.Values)[0]== null)
                 {
                     FilterItemID = 0;
                     _filterItemKey = null;
@@ -243,7 +243,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     // The type is set before the ID because the FilterItemID setter uses
                     // FilterItemType to choose the column.
                     FilterItemType = value.ClassType;
-                    FilterItemID = (int)((object[])value.Values)[0];
+                    FilterItemID = (int)value.Values[0];
                     _filterItemKey = value; 
                 }
             }
@@ -324,7 +324,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // The owning layout's ID is always taken from the aggregate key, replacing any
                 // value set by hand.
-                ApplicationLayoutID = (int) ((object[]) Aggregate.ObjectKey.Values)[0];
+                ApplicationLayoutID = (int) Aggregate.ObjectKey.Values[0];
 
                 if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
                 {

@@ -415,7 +415,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			get { return new ObjectKey( typeof( ApplicationServerRegion ), RegionID ); }
 			// Assumes the key's values are an object array whose first element is a boxed int. Any
 			// other shape throws.
-			set { RegionID = (int) ((object[]) value.Values)[0]; }
+			set { RegionID = (int) value.Values[0]; }
 		}
 
         [ToolTipText(typeof(ApplicationServer), "AuditScheduleToolTipText")]
@@ -437,12 +437,12 @@ namespace LanneDex.CrossFire.Common.Objects
 				// A key with no values, or with a first value below 1, clears the column to null
 				// instead of storing the number. Only IDs of 1 and up are written. A null key
 				// itself is not checked and will throw a NullReferenceException at value.Values.
-				if(value.Values == null || (int) ((object[]) value.Values)[0] < 1)
+				if(value.Values == null || (int) value.Values[0] < 1)
 				{
 					SetNull("AuditScheduleID");
 				}
 				else
-					AuditScheduleID = (int) ((object[]) value.Values)[0]; 
+					AuditScheduleID = (int) value.Values[0]; 
 			}
 		}
 
@@ -463,12 +463,12 @@ namespace LanneDex.CrossFire.Common.Objects
 			{ 
 				// A key with no values or an ID below 1 clears JournalScheduleID to null. Only IDs
 				// of 1 and up are stored.
-				if(value.Values == null || (int) ((object[]) value.Values)[0] < 1)
+				if(value.Values == null || (int) value.Values[0] < 1)
 				{
 					SetNull("JournalScheduleID");
 				}
 				else
-					JournalScheduleID = (int) ((object[]) value.Values)[0]; 
+					JournalScheduleID = (int) value.Values[0]; 
 			}
 		}
 
@@ -495,7 +495,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				{
 					// The first key value is converted with the invariant culture, so a numeric
 					// string key such as "5" is also accepted.
-					TimeZoneID = System.Convert.ToInt32(((object[]) value.Values)[0], NumberFormatInfo.InvariantInfo);
+					TimeZoneID = System.Convert.ToInt32(value.Values[0], NumberFormatInfo.InvariantInfo);
 				}
 				else
 					throw new ArgumentNullException();
@@ -585,12 +585,12 @@ namespace LanneDex.CrossFire.Common.Objects
 			{
 				// A key with no values or an ID below 1 clears UnifiedJournalSyncScheduleID to
 				// null. Only IDs of 1 and up are stored.
-				if (value.Values == null || (int) ((object[]) value.Values)[0] < 1)
+				if (value.Values == null || (int) value.Values[0] < 1)
 				{
 					SetNull("UnifiedJournalSyncScheduleID");
 				}
                 else
-                    UnifiedJournalSyncScheduleID = (int) ((object[]) value.Values)[0]; 
+                    UnifiedJournalSyncScheduleID = (int) value.Values[0]; 
 			}
 		}
 
@@ -652,9 +652,9 @@ namespace LanneDex.CrossFire.Common.Objects
             // The collection is read as DataServiceObject items and each one is cast to
             // IActionItem. Any item that is not both will throw an InvalidCastException here.
             foreach ( IActionItem item in (IEnumerable<DataServiceObject>) actions )
-                Container.Add( (IDataServiceObject) item );
+                Container.Add( item );
 
-            ((IDisposable) actions).Dispose();
+            actions.Dispose();
         }
 
 		public override string ToString()

@@ -614,7 +614,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         {
                             // An empty field element is formatted with a null value against the
                             // primary type, whatever type matched above.
-                            line = JournalMessageFormats.FormatPropertyChanged(primaryType, EditOperation.ToString(), this.FormatterID, prop.Name, (string)null, _culture, false);
+                            line = JournalMessageFormats.FormatPropertyChanged(primaryType, EditOperation.ToString(), this.FormatterID, prop.Name, null, _culture, false);
                             if (line.Length > 0)
                             {
                                 if (!firstLine)
@@ -727,7 +727,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 if (this._primaryObject != null)
                 {
                     // An object without a key is stored under a key with ID 0 of its own type.
-                    this.PrimaryObjectKey = this._primaryObject.ObjectKey != null ? this._primaryObject.ObjectKey : new ObjectKey(this._primaryObject.GetType(), (Int32)0);
+                    this.PrimaryObjectKey = this._primaryObject.ObjectKey != null ? this._primaryObject.ObjectKey : new ObjectKey(this._primaryObject.GetType(), 0);
                 }
                 else
                 {                    
@@ -795,7 +795,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 this._secondaryObject = value;
                 if (this._secondaryObject != null)
                 {
-                    this.SecondaryObjectKey = this._secondaryObject.ObjectKey != null ? this._secondaryObject.ObjectKey : new ObjectKey(this._secondaryObject.GetType(), (int)0);
+                    this.SecondaryObjectKey = this._secondaryObject.ObjectKey != null ? this._secondaryObject.ObjectKey : new ObjectKey(this._secondaryObject.GetType(), 0);
                 }
                 else
                 {

@@ -684,7 +684,7 @@ namespace LanneDex.CrossFire.Common.Objects
             newEvent.EventID = EventID;
             newEvent.EvaluationOrder = EvaluationOrder;
             newEvent.ScheduleID = ScheduleID;
-            ((ITimeZoneAware)newEvent).TimeZoneID = TimeZoneID;
+            newEvent.TimeZoneID = TimeZoneID;
             newEvent.MinActivationsInterval = MinActivationsInterval;
             newEvent.Enabled = Enabled;
             newEvent.QueryExpression = QueryExpression;

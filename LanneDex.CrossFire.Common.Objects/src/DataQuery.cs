@@ -122,7 +122,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // The descriptor is rebuilt from scratch for its primary type, then user-editable
             // settings are copied from the old descriptor onto matching tables and columns; tables
             // that no longer exist in the old schema keep their fresh defaults.
-            DataDescriptor newdesc = base.CreateDescriptor(((DataFetcherReference)descriptor).PrimaryObjectType);
+            DataDescriptor newdesc = base.CreateDescriptor(descriptor.PrimaryObjectType);
             // The cast to DataFetcherReference requires the descriptor to be one; another
             // descriptor type throws InvalidCastException.
             foreach (DataTable newdataTable in newdesc.DataSchema.Tables)
@@ -165,7 +165,7 @@ namespace LanneDex.CrossFire.Common.Objects
             List<DataSource> sources = new List<DataSource>();
             foreach (DataDescriptor descriptor in descriptors)
             {
-                if (GetType().FullName.Equals(((DataFetcherReference)descriptor).DataFetcherType))
+                if (GetType().FullName.Equals(descriptor.DataFetcherType))
                 {
                     sources.Add(FetchSampleData(descriptor, culture, fetchLimit));
                 }
@@ -239,7 +239,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 if (index < qcol.Count)
                     query = qcol[index++];
 
-                if (GetType().FullName.Equals(((DataFetcherReference)descriptor).DataFetcherType))
+                if (GetType().FullName.Equals(descriptor.DataFetcherType))
                 {
                     sources.Add(FetchData(descriptor, culture, query, options));
                 }

@@ -1076,7 +1076,7 @@ namespace LanneDex.CrossFire.Common.Objects
 					if (!IsImportable)
 					{
 						DataPropertyDescriptor descriptor = property as DataPropertyDescriptor;
-						if ((descriptor != null) && (bool)descriptor.isUdf)
+						if ((descriptor != null) && descriptor.isUdf)
 						{
 							IsImportable = true;
 						}

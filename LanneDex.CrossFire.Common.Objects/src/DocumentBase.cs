@@ -618,7 +618,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			if (enableFieldAudit && messageType.Equals("ObjectChanged") && (args != null) && (auditProperties != null))
 			{
-				LogMessageFormats.LookupNameWithID.ConvertIdsToNames( (IDataServiceObject) this, ref args,  enableFieldAudit, auditProperties);
+				LogMessageFormats.LookupNameWithID.ConvertIdsToNames( this, ref args,  enableFieldAudit, auditProperties);
 			}
 
 			// DocumentFile and DocumentURL are always added to the no-detail list, whether the

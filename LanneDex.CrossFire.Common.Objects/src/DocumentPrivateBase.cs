@@ -198,8 +198,8 @@ namespace LanneDex.CrossFire.Common.Objects
 			try
 			{
 				// Modify audit info to reflect the parent object rather than the document.
-				string aggrName = ((IDataServiceObject) aggregateObject).Property ["Name"] as string;
-				var aggrPartition = (int) ((IDataServiceObject) aggregateObject).Property ["PartitionID"];
+				string aggrName = aggregateObject.Property ["Name"] as string;
+				var aggrPartition = (int) aggregateObject.Property ["PartitionID"];
 
 				// Insert original Cardholder information on to the Card portion of the audit record
 				data[16] = data[13]; //	-- Original Cardholder Name
@@ -211,7 +211,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				// Copy the Cardholder guid and name and insert them into the audit record.
 				data[20] = data[19];  //	-- must do before setting 19 LocalPartition for reset after Journal::CCheckCopy::Run
 				data[11] = aggregateObject.ClassType.FullName; //	-- Class of cardholder
-				data[12] = ((IDataServiceObject) aggregateObject).Property ["GUID"]; //	-- GUID of cardholder
+				data[12] = aggregateObject.Property ["GUID"]; //	-- GUID of cardholder
 				data[13] = aggrName; //	-- Name of cardholder
 				// Partition slot 19 is only replaced when the owner has a real partition;
 				// otherwise it keeps the document's value, which slot 20 has already saved.
@@ -220,7 +220,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
 
 				// Modify subtype to be object event type of 1000100.
-				data[5] = (int) LogMessageFormats.JournalFormatObjects.FormatId (messageType, 1000100);
+				data[5] = LogMessageFormats.JournalFormatObjects.FormatId (messageType, 1000100);
 
 				// Clear out primary class
 				data[9] = Guid.Empty;

@@ -37,7 +37,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["GUID"];
         return obj == null ? Guid.Empty : (Guid) obj;
       }
-      set { this["GUID"] = (object) value; }
+      set { this["GUID"] = value; }
     }
 
     [PersistentProperty("LastModifiedTime", DbType.DateTime, Nullable = true, IsIndex = false, DateTimeKind = DateTimeKind.Utc)]
@@ -48,7 +48,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["LastModifiedTime"];
         return obj == null ? PlatformValues.MinDate : (DateTime) obj;
       }
-      set { this["LastModifiedTime"] = (object) value.ToUniversalTime(); }
+      set { this["LastModifiedTime"] = value.ToUniversalTime(); }
     }
 
     [PersistentProperty("LastModifiedByID", DbType.Int32, Nullable = true, IsIndex = false)]
@@ -59,7 +59,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["LastModifiedByID"];
         return obj == null ? int.MinValue : (int) obj;
       }
-      set { this["LastModifiedByID"] = (object) value; }
+      set { this["LastModifiedByID"] = value; }
     }
 
     [PersistentProperty("SMTPServer", DbType.String, Nullable = true, IsIndex = false, Size = 255)]
@@ -70,7 +70,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["SMTPServer"];
         return obj == null ? "" : (string) obj;
       }
-      set { this["SMTPServer"] = (object) value; }
+      set { this["SMTPServer"] = value; }
     }
 
     [PersistentProperty("Sender", DbType.String, Nullable = true, IsIndex = false, Size = 255)]
@@ -81,7 +81,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Sender"];
         return obj == null ? "" : (string) obj;
       }
-      set { this["Sender"] = (object) value; }
+      set { this["Sender"] = value; }
     }
 
     [PersistentProperty("Recipient", DbType.String, Nullable = true, IsIndex = false, Size = 255)]
@@ -92,14 +92,14 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Recipient"];
         return obj == null ? "" : (string) obj;
       }
-      set { this["Recipient"] = (object) value; }
+      set { this["Recipient"] = value; }
     }
 
     [PersistentProperty("Password", DbType.Binary, Nullable = true, IsIndex = false)]
     public virtual byte[] Password
     {
       get { return (byte[]) this["Password"]; }
-      set { this["Password"] = (object) value; }
+      set { this["Password"] = value; }
     }
 
     [PersistentProperty("Port", DbType.Int32, Nullable = true, IsIndex = false)]
@@ -110,7 +110,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Port"];
         return obj == null ? int.MinValue : (int) obj;
       }
-      set { this["Port"] = (object) value; }
+      set { this["Port"] = value; }
     }
 
     [PersistentProperty("UseSSL", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
@@ -121,7 +121,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["UseSSL"];
         return obj != null && (bool) obj;
       }
-      set { this["UseSSL"] = (object) value; }
+      set { this["UseSSL"] = value; }
     }
   }
 }

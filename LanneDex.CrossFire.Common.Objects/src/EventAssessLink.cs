@@ -30,7 +30,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [LanneDex.CrossFire.Common.DataServiceLayer.ForceDirtyOnAggregate]
     [LanneDex.CrossFire.Common.DataServiceLayer.LookUpIDAttribute(typeof(LanneDex.CrossFire.Common.Objects.XFEvent), "EventKey", "EventID", "ObjectID", "Name", IsImportable = false)]
     [LanneDex.CrossFire.Common.DataServiceLayer.LookUpIDAttribute("AssessTargetType", "TargetType", false, IsImportable = false, IsExportable = false)]
-    [LanneDex.CrossFire.Common.DataServiceLayer.LookUpIDAttribute("TargetObjectKey", "TargetID", "TargetType", "ObjectID", "Name", false, (string[])null)]
+    [LanneDex.CrossFire.Common.DataServiceLayer.LookUpIDAttribute("TargetObjectKey", "TargetID", "TargetType", "ObjectID", "Name", false, null)]
     [LanneDex.CrossFire.Common.DataServiceLayer.PersistentClassAttribute("EventAssessLink", false)]
     [Guid("D3F6D13C-B39D-4863-9DE7-B3E3E95B3DF3")]
     [DataContract(Namespace = "LanneDex.CrossFire.Common.Objects")]
@@ -120,9 +120,9 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                if (value != null && ((ObjectIdentifier)value).Values != null && ((ObjectIdentifier)value).Values[0] != null)
+                if (value != null && value.Values != null && ((ObjectIdentifier)value).Values[0] != null)
                 {
-                    EventID = (Int32)((ObjectIdentifier)value).Values[0];
+                    EventID = (Int32)value.Values[0];
                 }
                 else
                 {
@@ -214,9 +214,9 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                if (value != null && ((ObjectIdentifier)value).Values != null && ((ObjectIdentifier)value).Values[0] != null)
+                if (value != null && value.Values != null && ((ObjectIdentifier)value).Values[0] != null)
                 {
-                    TargetID = (Int32)((ObjectIdentifier)value).Values[0];
+                    TargetID = (Int32)value.Values[0];
                 }
                 else
                 {
@@ -488,7 +488,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // The key's first value is the target ID; IDs of 0 or less skip the lookup and
                 // give an empty name.
-                Int32 objectID = (Int32)((ObjectIdentifier)curKey).Values[0];
+                Int32 objectID = (Int32)curKey.Values[0];
                 if (objectID > 0)
                 {
                     IDataServiceObject archObj = ClientServerConnection.Instance.FindObject(
@@ -528,7 +528,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
             if (curType != null)
             {
-                Int32 objectID = (Int32)((ObjectIdentifier)objectKey).Values[0];
+                Int32 objectID = (Int32)objectKey.Values[0];
                 if (objectID > 0)
                 {
                     IDataServiceObject archObj = ClientServerConnection.Instance.FindObject(

@@ -145,7 +145,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // The layout ID is taken from the owning aggregate's key, so Aggregate must be set
             // before validation.
-            ApplicationLayoutID = (Int32)((ObjectIdentifier)Aggregate.ObjectKey).Values[0];
+            ApplicationLayoutID = (Int32)(Aggregate.ObjectKey).Values[0];
 
             AppServerValidationHelper.ValidateLocalOnlyObject(this);
 
@@ -186,7 +186,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 IDataServiceCollection linkCollection =
                     ClientServerConnection.Instance.FindCollection(typeof(ViewerLink),
                     "ViewerID=?",
-                    new object[] { ((ObjectIdentifier)this.ObjectKey).Values[0] }) as IDataServiceCollection;
+                    new object[] { this.ObjectKey.Values[0] }) as IDataServiceCollection;
 
                 foreach (IDataServiceObject obj in linkCollection)
                 {

@@ -119,7 +119,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                this["Duration"] = (Double)value;
+                this["Duration"] = value;
             }
         }
 
@@ -140,7 +140,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // The flags are stored as a plain Int32; StatusChangeFlags reinterprets the same
                 // bits.
-                this["StatusFlag"] = (Int32)value;
+                this["StatusFlag"] = value;
             }
         }
 
@@ -160,7 +160,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                this["ScheduleID"] = (Int32)value;
+                this["ScheduleID"] = value;
             }
         }
 
@@ -179,7 +179,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 // (Int32.MinValue) keeps the earlier key.
                 if (_scheduleObjectKey == null)
                     _scheduleObjectKey = new ObjectKey(typeof(ScheduleItem), ScheduleID);
-                else if (ScheduleID > 0 && ScheduleID != (Int32)((Object[])_scheduleObjectKey.Values)[0])
+                else if (ScheduleID > 0 && ScheduleID != (Int32)_scheduleObjectKey.Values[0])
                     _scheduleObjectKey = new ObjectKey(typeof(ScheduleItem), ScheduleID);
                 return _scheduleObjectKey;
             }
@@ -193,7 +193,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 _scheduleObjectKey = value;
                 // The key is expected to hold a single Int32 as its first value; any other shape
                 // makes this cast throw.
-                ScheduleID = (Int32)((Object[])_scheduleObjectKey.Values)[0];
+                ScheduleID = (Int32)_scheduleObjectKey.Values[0];
                 // Aggregate becomes the object found for the key, or null if the lookup returns
                 // nothing of type DataServiceObject. Validate later copies ScheduleID back from
                 // it.
@@ -217,7 +217,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 // SourceEventId that differs from the cached one.
                 if (_sourceEventObjectKey == null)
                     _sourceEventObjectKey = new ObjectKey(type, SourceEventId);
-                else if (SourceEventId > 0 && SourceEventId != (Int32)((Object[])_sourceEventObjectKey.Values)[0])
+                else if (SourceEventId > 0 && SourceEventId != (Int32)_sourceEventObjectKey.Values[0])
                     _sourceEventObjectKey = new ObjectKey(type, SourceEventId);
                 return _sourceEventObjectKey;
             }
@@ -229,7 +229,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 _sourceEventObjectKey = value;
                 // Unlike the schedule key, setting the source key updates only the ID and does not
                 // change Aggregate.
-                SourceEventId = (Int32)((Object[])_sourceEventObjectKey.Values)[0];
+                SourceEventId = (Int32)_sourceEventObjectKey.Values[0];
             }
         }
 
@@ -272,7 +272,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // When Aggregate is set, its key overrides any ScheduleID assigned directly, and this
             // happens before base validation runs.
             if (Aggregate != null)
-                ScheduleID = (Int32)((Object[])Aggregate.ObjectKey.Values)[0];
+                ScheduleID = (Int32)Aggregate.ObjectKey.Values[0];
             base.Validate();
         }
 

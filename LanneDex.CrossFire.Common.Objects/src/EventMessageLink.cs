@@ -36,7 +36,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			get
 			{
-				return EventID < 1 ? new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.XFEvent), (int)0) : new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.XFEvent), EventID);
+				return EventID < 1 ? new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.XFEvent), 0) : new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.XFEvent), EventID);
 			}
 			set
 			{
@@ -461,7 +461,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			{
 				// Any ID below 1, including the int.MinValue that stands for a stored NULL, is
 				// shown as a key with ID 0.
-				return MessageID < 1 ? new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.PredefinedMessage), (int)0) : new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.PredefinedMessage), MessageID);
+				return MessageID < 1 ? new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.PredefinedMessage), 0) : new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.PredefinedMessage), MessageID);
 			}
 			set
 			{
@@ -489,7 +489,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			get
 			{
-				return GroupID < 1 ? new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), (int)0) : new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), GroupID);
+				return GroupID < 1 ? new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), 0) : new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), GroupID);
 			}
 			set
 			{

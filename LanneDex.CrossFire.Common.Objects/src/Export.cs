@@ -158,7 +158,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 else
                 {
-                    PartitionID = (int)((object[])value.Values)[0];
+                    PartitionID = (int)value.Values[0];
                 }
             }
         }

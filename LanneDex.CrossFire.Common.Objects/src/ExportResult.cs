@@ -363,7 +363,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				if (CreatedByID < 1)
 				{
 					// The cast keeps the int overload for the key value.
-					return new ObjectKey(typeof(Operator), (int) 0);
+					return new ObjectKey(typeof(Operator), 0);
 				}
 
 				return new ObjectKey(typeof(Operator), CreatedByID);;
@@ -384,7 +384,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				// real partition lookup.
 				if (PartitionID < 1)
 				{
-					return new ObjectKey(typeof(Partition), (int) 0);
+					return new ObjectKey(typeof(Partition), 0);
 				}
 				return new ObjectKey(typeof(Partition), PartitionID);
 			}

@@ -325,7 +325,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 // An unset partition reads as Int32.MinValue and is shown as partition 0.
                 if (PartitionID < 1)
                 {
-                    return new ObjectKey(typeof(Partition),(int)0);
+                    return new ObjectKey(typeof(Partition),0);
                 }
                 return new ObjectKey(typeof(Partition),PartitionID);
             }
@@ -511,9 +511,9 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     // With no type set, a key typed as Group with ID 0 stands in for the missing
                     // value.
-                    return new ObjectKey(typeof(Group), (int)0);
+                    return new ObjectKey(typeof(Group), 0);
                 }
-                return new ObjectKey(this.GroupType, (int)0);
+                return new ObjectKey(this.GroupType, 0);
             }
 
             set
@@ -1095,7 +1095,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     // OK, group type is a doorgroup and we're going to make sure there are no links to this group in any personnel.
                     customClearanceCollection =
-                        ClientServerConnection.Instance.FindCollection(customClearanceType, "DoorGroupID=?", new object[] { this.ObjectID }, (string[])null,
+                        ClientServerConnection.Instance.FindCollection(customClearanceType, "DoorGroupID=?", new object[] { this.ObjectID }, null,
                             CollectionOptions.NoLoadAggregate | CollectionOptions.NoLoadReferences) as
                         IDataServiceCollection;
                     // The collection is used without a null check, so FindCollection is expected
@@ -1114,7 +1114,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     if (this.GroupType == elevatorType)
                     {
                         customClearanceCollection =
-                            ClientServerConnection.Instance.FindCollection(customClearanceType, "ElevatorGroupID=?", new object[] { this.ObjectID }, (string[])null, 
+                            ClientServerConnection.Instance.FindCollection(customClearanceType, "ElevatorGroupID=?", new object[] { this.ObjectID }, null, 
                                 CollectionOptions.NoLoadAggregate | CollectionOptions.NoLoadReferences)
                             as IDataServiceCollection;
                         // OK, group type is a elevatorgroup and we're going to make sure there are no links to this group in any personnel.
@@ -1132,7 +1132,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         if (this.GroupType == floorType)
                         {
                             customClearanceCollection =
-                                ClientServerConnection.Instance.FindCollection(customClearanceType, "FloorGroupID=?", new object[] { this.ObjectID }, (string[])null,
+                                ClientServerConnection.Instance.FindCollection(customClearanceType, "FloorGroupID=?", new object[] { this.ObjectID }, null,
                                     CollectionOptions.NoLoadAggregate | CollectionOptions.NoLoadReferences) as
                             IDataServiceCollection;
                             if (customClearanceCollection.Count > 0)

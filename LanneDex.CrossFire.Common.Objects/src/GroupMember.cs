@@ -301,7 +301,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     // Parent object information
                     objectAuditInfo[13] = GroupName;
                     objectAuditInfo[11] = typeof(Group).FullName;
-                    objectAuditInfo[12] = ((ObjectIdentifier)SourceKey).Guid;
+                    objectAuditInfo[12] = SourceKey.Guid;
 
                     // Partition fields are written only for positive IDs, so zero (no PartitionID
                     // found) leaves whatever the base entry put there.
@@ -313,7 +313,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                     //  Target object information
                     objectAuditInfo[14] = _targetObjectKey.ClassType.FullName;
-                    objectAuditInfo[15] = ((ObjectIdentifier)_targetObjectKey).Guid;
+                    objectAuditInfo[15] = _targetObjectKey.Guid;
 
                     if (targetObjectPartitionId > 0)
                     {

@@ -98,7 +98,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                this["EditID"] = (Int32)value;
+                this["EditID"] = value;
             }
         }
 
@@ -118,7 +118,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                this["ReferenceObjectID"] = (Int32)value;
+                this["ReferenceObjectID"] = value;
             }
         }
 
@@ -162,7 +162,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // The column is declared with Size 1000; longer text depends on how the data layer
                 // handles the limit.
-                this["StringData"] = (String)value;
+                this["StringData"] = value;
             }
         }
 
@@ -183,7 +183,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                this["IntData"] = (Int32)value;
+                this["IntData"] = value;
             }
         }
 
@@ -207,7 +207,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 // Local and Unspecified values are converted from machine local time. For example,
                 // 10:00 Local at UTC+2 is stored as 08:00.
                 value = value.ToUniversalTime();
-                this["ServerUTC"] = (DateTime)value;
+                this["ServerUTC"] = value;
             }
         }
 

@@ -334,13 +334,13 @@ namespace LanneDex.CrossFire.Common.Objects
 			{
 				// An empty key falls back to the server's default partition, because PartitionID
 				// cannot be null.
-				if (value == null || value.Values == null || ((object[])value.Values)[0] == null)
+				if (value == null || value.Values == null || value.Values[0] == null)
 				{
 					PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
 					return;
 				}
 
-				PartitionID = (int)((object[])value.Values)[0];
+				PartitionID = (int)value.Values[0];
 			}
 		}
 
@@ -364,13 +364,13 @@ namespace LanneDex.CrossFire.Common.Objects
 			{
 				// An empty key stores 0, which means no default import partition;
 				// IsDefaultImportPartitionAvailable treats that as available.
-				if (value == null || value.Values == null || ((object[])value.Values)[0] == null)
+				if (value == null || value.Values == null || value.Values[0] == null)
 				{
 					DefaultImportPartitionID = 0;
 					return;
 				}
 
-				DefaultImportPartitionID = (int)((object[])value.Values)[0];
+				DefaultImportPartitionID = (int)value.Values[0];
 			}
 		}
     
@@ -851,7 +851,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 if (_importTag == null)
                 {
                     _importTag = new ObjectKey(typeof(ImportProcessor), new object[] { Guid.NewGuid(), GUID });
-                    _importTag.Guid = (Guid)((object[])_importTag.Values)[0];
+                    _importTag.Guid = (Guid)_importTag.Values[0];
                 }
 
                 return _importTag;
@@ -1512,7 +1512,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 else
                 {
                     // The operator key is expected to hold an integer ID as its first value.
-                    importResult.CreatedByID = importResult.LastModifiedByID = (int)((object[])_operatorKey.Values)[0];
+                    importResult.CreatedByID = importResult.LastModifiedByID = (int)_operatorKey.Values[0];
                 }
             }
 
@@ -1673,7 +1673,7 @@ namespace LanneDex.CrossFire.Common.Objects
             try
             {
                 string filter = "SourceID = ? and SourceType = ?";
-                object[] missingValues = new object[] { ((object[])this.ObjectKey.Values)[0], this.ObjectKey.ClassType.FullName };
+                object[] missingValues = new object[] { this.ObjectKey.Values[0], this.ObjectKey.ClassType.FullName };
                 IDataServiceCollection actionItems = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), filter, missingValues) as IDataServiceCollection;
                 if (actionItems != null)
                 {

@@ -323,7 +323,7 @@ namespace LanneDex.CrossFire.Common.Objects
 					IPartition infoObject = ClientServerConnection.Instance.FindObject(typeof(Partition), constraint, new Object[] { partitionName }, false) as IPartition;
 					if (infoObject != null)
 					{
-						result = ((ICorePartition)infoObject).ObjectID;
+						result = infoObject.ObjectID;
 					}
 				}
 

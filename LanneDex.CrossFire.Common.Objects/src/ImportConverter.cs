@@ -398,7 +398,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 retVal[15] = retVal[12];
                 retVal[20] = retVal[19];
                 retVal[11] = this.Aggregate.ObjectKey.ClassType.FullName;
-                retVal[12] = ((ObjectIdentifier)this.Aggregate.ObjectKey).Guid;
+                retVal[12] = this.Aggregate.ObjectKey.Guid;
                 retVal[13] = aggType;
                 // A partition is reported only when the aggregate has a positive PartitionID.
                 // Otherwise the converter's own value stays at slot 19.

@@ -200,7 +200,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 int pageSize = 0;
                 int recordOffset = 0;
                 int recordNumber = config.SampleRecordLimit;
-                return ldapService.GetTestRecords(recordNumber, pageSize, recordOffset, config.LdapConfig.Connection.BaseDN, config.LdapConfig.Connection.SearchFilter, (LdapSchema)null, config.LdapConfig.MessageResponseTimeout, config.LdapConfig.Connection.SearchSubtree, out lastRecord);
+                return ldapService.GetTestRecords(recordNumber, pageSize, recordOffset, config.LdapConfig.Connection.BaseDN, config.LdapConfig.Connection.SearchFilter, null, config.LdapConfig.MessageResponseTimeout, config.LdapConfig.Connection.SearchSubtree, out lastRecord);
             };
 
             return LdapConfigMethod.Execute("GetTestRecords", call, cultureInfo, config);

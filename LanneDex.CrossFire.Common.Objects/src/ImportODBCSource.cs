@@ -630,7 +630,7 @@ namespace LanneDex.CrossFire.Common.Objects
             if ((_tmpOb != null) && (_tmpOb.IsImportAllowed()))
             {
                 // The connection id is taken from the first value of the owning object's key.
-                Config.ODBCConfig.Connection.ConnectionId = (int)((object[])((ObjectIdentifier)Aggregate.ObjectKey).Values)[0];
+                Config.ODBCConfig.Connection.ConnectionId = (int)(((ObjectIdentifier)Aggregate.ObjectKey).Values)[0];
                 Config.ODBCConfig.Connection.ConnectionName = Aggregate.Property["Name"] as string;
 
                 // Only the Update import mode is accepted for this source while imports are
@@ -943,7 +943,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             try
                             {
 
-                                IImportResult _tmpResult = ClientServerConnection.Instance.FindObject(resultKey.ClassType, "GUID=?", new object[] { ((ObjectIdentifier)resultKey).Guid }) as IImportResult;
+                                IImportResult _tmpResult = ClientServerConnection.Instance.FindObject(resultKey.ClassType, "GUID=?", new object[] { resultKey.Guid }) as IImportResult;
                                 if (_tmpResult != null && _tmpResult.Status == ImportResultStatus.Aborted)
                                 {
                                     if (Config.ODBCConfig.Connection.TimeStampField != "" && Config.ODBCConfig.Connection.TimeStampField != null)
@@ -986,7 +986,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             //Full result is logged only if LogAll option is on in Configuration Wizard.
                             if (resultKey != null)
                             {
-                                IImportResult fullResult = ClientServerConnection.Instance.FindObject(resultKey.ClassType, "GUID=?", new object[] { ((ObjectIdentifier)resultKey).Guid }, false) as IImportResult;
+                                IImportResult fullResult = ClientServerConnection.Instance.FindObject(resultKey.ClassType, "GUID=?", new object[] { resultKey.Guid }, false) as IImportResult;
                                 if (this.Configuration != null && this.Config.ODBCConfig.Connection.LogAll && fullResult != null)
                                 {
                                     using (FileStream fileStream = new FileStream("Results", FileMode.Create))
@@ -1008,7 +1008,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                             descriptor.SelectColumn(descriptor.MainTable, "NoOfRecordsDeleted");
 
                                             dataWriter.WriteStartDocument(false);
-                                            dataWriter.WriteObject(descriptor, (IDataServiceObject)fullResult);
+                                            dataWriter.WriteObject(descriptor, fullResult);
                                             dataWriter.WriteEndDocument();
                                         }
 

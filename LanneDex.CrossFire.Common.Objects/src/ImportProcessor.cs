@@ -166,7 +166,7 @@ namespace LanneDex.CrossFire.Common.Objects
             _processorKey = importObject.ImportTag;
             if (_currentOperator != null)
             {
-                _importResult.CreatedByID = ((ICoreOperator)_currentOperator).ObjectID;
+                _importResult.CreatedByID = _currentOperator.ObjectID;
             }
             _matchingCriteriaCache = new Dictionary<string, ExternalObject>();
             // One matching-criteria template is built per main-table class type name. Two

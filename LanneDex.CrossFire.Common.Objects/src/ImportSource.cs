@@ -242,7 +242,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 baseInfo[20] = baseInfo[19];
 
                 baseInfo[11] = Aggregate.ObjectKey.ClassType.FullName;
-                baseInfo[12] = ((ObjectIdentifier)Aggregate.ObjectKey).Guid;
+                baseInfo[12] = Aggregate.ObjectKey.Guid;
                 baseInfo[13] = aggregateName;
 
                 // The partition is replaced only when the aggregate reports a positive one;

@@ -724,7 +724,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             try
                             {
                                 IImportResult res = ClientServerConnection.Instance.FindObject(resultKey.ClassType,
-                                    "GUID=?", ((ObjectIdentifier)resultKey).Guid) as IImportResult;
+                                    "GUID=?", resultKey.Guid) as IImportResult;
                                 // Any lookup failure counts as not Ok, which leaves the file where
                                 // it is.
                                 result = (res != null && res.Status == ImportResultStatus.Completed);
@@ -757,7 +757,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         if (resultKey != null)
                         {
                             IImportResult importResult = ClientServerConnection.Instance.FindObject(resultKey.ClassType,
-                                "GUID=?", ((ObjectIdentifier)resultKey).Guid, false) as IImportResult;
+                                "GUID=?", resultKey.Guid, false) as IImportResult;
 
                             // save result log file
                             if ((Configuration != null) && (_configuration.CreateResultLogFile) && (importResult != null))

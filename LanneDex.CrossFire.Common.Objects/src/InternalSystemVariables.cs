@@ -565,7 +565,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // Used as an object key tag through the ObjectKeyTagProperties attribute on this
                 // class.
-                this["SpecialEditingRequired"] = (bool)value;
+                this["SpecialEditingRequired"] = value;
             }
         }
         #endregion

@@ -247,9 +247,9 @@ namespace LanneDex.CrossFire.Common.Objects
         // During an import (the Tag carries "ImportAction") a non-positive id is ignored so an
         // unresolved lookup cannot overwrite an EventID that is already set; outside import the
         // first key value is assigned as is.
-        if (((IDictionary<string, Object>)Tag).ContainsKey("ImportAction"))
+        if (Tag.ContainsKey("ImportAction"))
         {
-          int id = (int)((object[])value.Values)[0];
+          int id = (int)value.Values[0];
           if (id > 0)
           {
             this.EventID = id;
@@ -257,7 +257,7 @@ namespace LanneDex.CrossFire.Common.Objects
         }
         else
         {
-          this.EventID = (int)((Object[])value.Values)[0];
+          this.EventID = (int)value.Values[0];
         }
       }
     }
@@ -444,9 +444,9 @@ namespace LanneDex.CrossFire.Common.Objects
         // During an import only 0 and Int32.MinValue are skipped, unlike EventKey which skips
         // every id below 1, so a negative id other than Int32.MinValue is still written here and
         // then fails the ScheduleID check in Validate.
-        if (((IDictionary<string, Object>)Tag).ContainsKey("ImportAction"))
+        if (Tag.ContainsKey("ImportAction"))
         {
-          int id = (int)((object[])value.Values)[0];
+          int id = (int)value.Values[0];
           if (id != 0 && id != Int32.MinValue)
           {
             this.ScheduleID = id;
@@ -454,7 +454,7 @@ namespace LanneDex.CrossFire.Common.Objects
         }
         else
         {
-          this.ScheduleID = (int)((Object[])value.Values)[0];
+          this.ScheduleID = (int)value.Values[0];
         }
       }
     }
@@ -502,7 +502,7 @@ namespace LanneDex.CrossFire.Common.Objects
       {
         // Any id of 0 or less is stored as 0, keeping TimeZoneID consistent with the normalisation
         // in its getter and in Validate.
-        int id = (int)((object[])value.Values)[0];
+        int id = (int)value.Values[0];
         if (id > 0)
         {
           this.TimeZoneID = id;
@@ -831,7 +831,7 @@ namespace LanneDex.CrossFire.Common.Objects
       journalTriggerNewObject.EventID = this.EventID;
       journalTriggerNewObject.EvaluationOrder = this.EvaluationOrder;
       journalTriggerNewObject.ScheduleID = this.ScheduleID;
-      ((ITimeZoneAware)journalTriggerNewObject).TimeZoneID = this.TimeZoneID;
+      journalTriggerNewObject.TimeZoneID = this.TimeZoneID;
       journalTriggerNewObject.MinActivationsInterval = this.MinActivationsInterval;
       journalTriggerNewObject.Enabled = this.Enabled;
       // QueryExpression is copied last; its setter re-encodes the criteria, so it overwrites the

@@ -373,7 +373,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     // The cast to Guid throws if the key's Guid is null or holds another type. The
                     // type name and identity are copied before the key is stored, so the getter
                     // can rebuild from them.
-                    PrimaryObjectIdentity = (Guid)objectKey.Guid;
+                    PrimaryObjectIdentity = objectKey.Guid;
                 }
                 _primaryObjectKey = objectKey;
             }
@@ -425,7 +425,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 if (objectKey != null)
                 {
                     SecondaryObjectType = objectKey.ClassType.FullName;
-                    SecondaryObjectIdentity = (Guid)objectKey.Guid;
+                    SecondaryObjectIdentity = objectKey.Guid;
                 }
                 _secondaryObjectKey = objectKey;
             }
@@ -457,13 +457,13 @@ namespace LanneDex.CrossFire.Common.Objects
                 // leaves the type name and identity as they were.
                 if (_primaryObject != null)
                 {
-                    if (((DataServiceObject)_primaryObject).ObjectKey == null)
+                    if (_primaryObject.ObjectKey == null)
                     {
-                        PrimaryObjectKey = new ObjectKey(((DataServiceObject)_primaryObject).GetType());
+                        PrimaryObjectKey = new ObjectKey(_primaryObject.GetType());
                     }
                     else
                     {
-                        PrimaryObjectKey = (ObjectKey)((DataServiceObject)_primaryObject).ObjectKey;
+                        PrimaryObjectKey = ((DataServiceObject)_primaryObject).ObjectKey;
                     }
                 }
                 else
@@ -487,13 +487,13 @@ namespace LanneDex.CrossFire.Common.Objects
                 // its type, and null clears only the stored key.
                 if (_secondaryObject != null)
                 {
-                    if (((DataServiceObject)_secondaryObject).ObjectKey == null)
+                    if (_secondaryObject.ObjectKey == null)
                     {
-                        SecondaryObjectKey = new ObjectKey(((DataServiceObject)_secondaryObject).GetType());
+                        SecondaryObjectKey = new ObjectKey(_secondaryObject.GetType());
                     }
                     else
                     {
-                        SecondaryObjectKey = (ObjectKey)((DataServiceObject)_secondaryObject).ObjectKey;
+                        SecondaryObjectKey = ((DataServiceObject)_secondaryObject).ObjectKey;
                     }
                 }
                 else
@@ -586,7 +586,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 // default partition id. This needs a live application server connection.
                 if (value == null || value.Values == null || value.Values[0] == null)
                 {
-                    PartitionID = (int)ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
+                    PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                 }
                 else
                 {

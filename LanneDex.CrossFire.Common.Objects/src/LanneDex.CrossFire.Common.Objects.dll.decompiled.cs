@@ -332,7 +332,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			Type templateType = ((objectKey == null) ? null : objectKey.ClassType);
 			if (templateType != null)
 			{
-				int templateId = (int)((ObjectIdentifier)objectKey).Values[0];
+				int templateId = (int)objectKey.Values[0];
 				if (templateId <= 0)
 				{
 					templateName = string.Format(Resources.ImportTemplateIgnore, CoreUtilities.GetTranslatedNameFromType(templateType));
@@ -405,7 +405,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				auditInfo[15] = auditInfo[12];
 				auditInfo[20] = auditInfo[19];
 				auditInfo[11] = owner.ObjectKey.ClassType.FullName;
-				auditInfo[12] = ((ObjectIdentifier)owner.ObjectKey).Guid;
+				auditInfo[12] = owner.ObjectKey.Guid;
 				auditInfo[13] = ownerName;
 				if (partitionId > 0)
 				{

@@ -286,7 +286,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // The key's values must be an object[] whose first element is a boxed int, or the
                 // casts throw.
-                TimeZoneID = (int)((object[])value.Values)[0];
+                TimeZoneID = (int)value.Values[0];
             }
         }
 
@@ -578,7 +578,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 if (this.PartitionID < 1)
                 {
-                    return new ObjectKey(typeof(Partition), (int)0);
+                    return new ObjectKey(typeof(Partition), 0);
                 }
 
                 return new ObjectKey(typeof(Partition), PartitionID);
@@ -587,13 +587,13 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // A null key, null values or a null first value selects the application server's
                 // default partition instead of clearing the field.
-                if (value == null || value.Values == null || ((object[])value.Values)[0] == null)
+                if (value == null || value.Values == null || value.Values[0] == null)
                 {
                     this.PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                 }
                 else
                 {
-                    this.PartitionID = (int)((object[])value.Values)[0];
+                    this.PartitionID = (int)value.Values[0];
                 }
             }
         }
@@ -651,7 +651,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 return;
             }
 
-            object[] vals = (object[])this.ObjectKey.Values;
+            object[] vals = this.ObjectKey.Values;
             object sourceID = vals[0];
             this.actionItem = ClientServerConnection.Instance.FindObject(
                 typeof(ActionItem),
@@ -753,7 +753,7 @@ namespace LanneDex.CrossFire.Common.Objects
       if (_trace.TraceVerbose)
       {
         System.Diagnostics.Trace.WriteLine(string.Format(CultureInfo.InvariantCulture,
-          "ManualAction Deletion: Target: {0}, Id: {1}", key.ClassType.FullName, ((object[])key.Values)[0]));
+          "ManualAction Deletion: Target: {0}, Id: {1}", key.ClassType.FullName, key.Values[0]));
       }
       // The target is matched on both id and full type name, because the same id can exist for
       // different target classes.
@@ -761,7 +761,7 @@ namespace LanneDex.CrossFire.Common.Objects
       object[] values = new object[]
             {
                 typeof(ManualAction).FullName,
-                ((object[])key.Values)[0],
+                (key.Values)[0],
                 key.ClassType.FullName
             };
       IDataServiceCollection items = null;
@@ -773,7 +773,7 @@ namespace LanneDex.CrossFire.Common.Objects
           if (_trace.TraceVerbose)
           {
             System.Diagnostics.Trace.WriteLine(string.Format(CultureInfo.InvariantCulture,
-              "ManualAction Deletion: Target Id: {0}, Source Count: {1}", ((object[])key.Values)[0], items.Count));
+              "ManualAction Deletion: Target Id: {0}, Source Count: {1}", key.Values[0], items.Count));
           }
           foreach (ActionItem item in items)
           {

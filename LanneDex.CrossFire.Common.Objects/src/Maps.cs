@@ -240,7 +240,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			}
 			set
 			{
-				base["ScalingX"] = (double)value;
+				base["ScalingX"] = value;
 			}
 		}
 
@@ -259,7 +259,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			}
 			set
 			{
-				base["ScalingY"] = (double)value;
+				base["ScalingY"] = value;
 			}
 		}
 
@@ -278,7 +278,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			}
 			set
 			{
-				base["ScalingZ"] = (double)value;
+				base["ScalingZ"] = value;
 			}
 		}
 
@@ -339,7 +339,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			}
 			set
 			{
-				base["TranslationX"] = (double)value;
+				base["TranslationX"] = value;
 			}
 		}
 
@@ -358,7 +358,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			}
 			set
 			{
-				base["TranslationY"] = (double)value;
+				base["TranslationY"] = value;
 			}
 		}
 
@@ -377,7 +377,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			}
 			set
 			{
-				base["TranslationZ"] = (double)value;
+				base["TranslationZ"] = value;
 			}
 		}
 
@@ -396,7 +396,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			}
 			set
 			{
-				base["CameraTheta"] = (double)value;
+				base["CameraTheta"] = value;
 			}
 		}
 
@@ -415,7 +415,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			}
 			set
 			{
-				base["CameraPhi"] = (double)value;
+				base["CameraPhi"] = value;
 			}
 		}
 
@@ -434,7 +434,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			}
 			set
 			{
-				base["CameraDistance"] = (double)value;
+				base["CameraDistance"] = value;
 			}
 		}
 
@@ -577,9 +577,9 @@ namespace LanneDex.CrossFire.Common.Objects
 			{
 				// A null key, null Values or null first value all fall back to the server's
 				// default partition, so assigning null never leaves the partition unset.
-				if (value != null && (value.Values != null) && ((object[])value.Values)[0] != null)
+				if (value != null && (value.Values != null) && value.Values[0] != null)
 				{
-					this.PartitionID = (int)((object[])value.Values)[0];
+					this.PartitionID = (int)value.Values[0];
 				}
 				else
 				{
@@ -626,7 +626,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     return;
 		        // Icons are linked through their MapsID column to this map's first key value.
 		        IDataServiceCollection collection =  ClientServerConnection.Instance.FindCollection(typeof(MapsIcons), "MapsID=?",
-    	                new Object[] {((object[])ObjectKey.Values)[0]}) as IDataServiceCollection;
+    	                new Object[] {ObjectKey.Values[0]}) as IDataServiceCollection;
 		        if (collection != null)
 		        {
                     foreach (IDataServiceObject dataServiceObject in collection)
@@ -743,7 +743,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						{
 							thisChild.CopyTo(copiedChild);
 						}
-						((IDataServiceObject)newMap).Container.Add(copiedChild);
+						newMap.Container.Add(copiedChild);
 					}
 				}
 				

@@ -32,7 +32,7 @@ namespace LanneDex.CrossFire.Common.Objects
       get { return this.ReferenceObjectType != null ? new ObjectKey(this.ReferenceObjectType, this.ReferenceObjectID) : new ObjectKey(typeof (Viewers), 0); }
       // The setter writes only the ID taken from the first key value; the reference type is left
       // unchanged and must be set on its own.
-      set { this.ReferenceObjectID = (int) ((object[]) value.Values)[0]; }
+      set { this.ReferenceObjectID = (int) value.Values[0]; }
     }
 
     // Runs before the record is saved; throws InvalidDataException when a rule fails.
@@ -111,7 +111,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Name"];
         return obj == null ? "" : (string) obj;
       }
-      set { this["Name"] = (object) value; }
+      set { this["Name"] = value; }
     }
 
     [ToolTipText(typeof (MapsIcons), "MapsIconsDescriptionToolTipText")]
@@ -123,7 +123,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Description"];
         return obj == null ? "" : (string) obj;
       }
-      set { this["Description"] = (object) value; }
+      set { this["Description"] = value; }
     }
 
     [ToolTipText(typeof (MapsIcons), "MapsIconsGUIDToolTipText")]
@@ -136,7 +136,7 @@ namespace LanneDex.CrossFire.Common.Objects
         // The all-zero Guid stands for no value until the store assigns one.
         return obj == null ? new Guid("00000000000000000000000000000000") : (Guid) obj;
       }
-      set { this["GUID"] = (object) value; }
+      set { this["GUID"] = value; }
     }
 
     [UserSelectable(UserSelectableParams.SupportsFiltering)]
@@ -159,7 +159,7 @@ namespace LanneDex.CrossFire.Common.Objects
         // Converted to UTC before storing. A value of Unspecified kind is treated as local time
         // and shifted.
         value = value.ToUniversalTime();
-        this["LastModifiedTime"] = (object) value;
+        this["LastModifiedTime"] = value;
       }
     }
 
@@ -175,7 +175,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["LastModifiedByID"];
         return obj == null ? int.MinValue : (int) obj;
       }
-      set { this["LastModifiedByID"] = (object) value; }
+      set { this["LastModifiedByID"] = value; }
     }
 
     [NoAuditDetail(NoAuditDetailAttributeOptions.Edit)]
@@ -186,7 +186,7 @@ namespace LanneDex.CrossFire.Common.Objects
       // Unlike the other properties this one has no sentinel and returns null when no data is
       // stored.
       get { return (byte[]) this["VectorData"]; }
-      set { this["VectorData"] = (object) value; }
+      set { this["VectorData"] = value; }
     }
 
     [ToolTipText(typeof (MapsIcons), "MapsIconsDisplayPropertyIDToolTipText")]
@@ -200,7 +200,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["DisplayPropertyID"];
         return obj == null ? int.MinValue : (int) obj;
       }
-      set { this["DisplayPropertyID"] = (object) value; }
+      set { this["DisplayPropertyID"] = value; }
     }
 
     [ToolTipText(typeof (MapsIcons), "MapsIconsExecutePropertyIDToolTipText")]
@@ -214,7 +214,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["ExecutePropertyID"];
         return obj == null ? int.MinValue : (int) obj;
       }
-      set { this["ExecutePropertyID"] = (object) value; }
+      set { this["ExecutePropertyID"] = value; }
     }
 
     [PersistentProperty("MapsID", DbType.Int32, Nullable = true, IsIndex = false)]
@@ -229,7 +229,7 @@ namespace LanneDex.CrossFire.Common.Objects
         // int.MinValue here means no map; Validate relies on this value.
         return obj == null ? int.MinValue : (int) obj;
       }
-      set { this["MapsID"] = (object) value; }
+      set { this["MapsID"] = value; }
     }
 
     [ToolTipText(typeof (MapsIcons), "MapsIconsLayerToolTipText")]
@@ -241,7 +241,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Layer"];
         return obj == null ? "" : (string) obj;
       }
-      set { this["Layer"] = (object) value; }
+      set { this["Layer"] = value; }
     }
 
     [PersistentProperty("HideWhenInactive", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = 0)]
@@ -254,7 +254,7 @@ namespace LanneDex.CrossFire.Common.Objects
         // A null column reads as false. The column default of 0 gives the same result.
         return obj != null && (bool) obj;
       }
-      set { this["HideWhenInactive"] = (object) value; }
+      set { this["HideWhenInactive"] = value; }
     }
 
     [PersistentProperty("UseFadeBlink", DbType.Boolean, Nullable = true, IsIndex = false)]
@@ -266,7 +266,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["UseFadeBlink"];
         return obj != null && (bool) obj;
       }
-      set { this["UseFadeBlink"] = (object) value; }
+      set { this["UseFadeBlink"] = value; }
     }
 
     [PersistentProperty("BlinkMilliseconds", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
@@ -281,7 +281,7 @@ namespace LanneDex.CrossFire.Common.Objects
         // sentinel before using this as a duration.
         return obj == null ? int.MinValue : (int) obj;
       }
-      set { this["BlinkMilliseconds"] = (object) value; }
+      set { this["BlinkMilliseconds"] = value; }
     }
 
     [PersistentProperty("ToolTip", DbType.String, IsIndex = false, Size = 256, Nullable = true)]
@@ -293,7 +293,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["ToolTip"];
         return obj == null ? "" : (string) obj;
       }
-      set { this["ToolTip"] = (object) value; }
+      set { this["ToolTip"] = value; }
     }
 
     [ToolTipText(typeof (MapsIcons), "MapsIconsX0ToolTipText")]
@@ -307,7 +307,7 @@ namespace LanneDex.CrossFire.Common.Objects
         // itself.
         return obj == null ? double.NaN : (double) obj;
       }
-      set { this["X0"] = (object) (double) value; }
+      set { this["X0"] = (double) value; }
     }
 
     [ToolTipText(typeof (MapsIcons), "MapsIconsY0ToolTipText")]
@@ -319,7 +319,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Y0"];
         return obj == null ? double.NaN : (double) obj;
       }
-      set { this["Y0"] = (object) (double) value; }
+      set { this["Y0"] = (double) value; }
     }
 
     [ToolTipText(typeof (MapsIcons), "MapsIconsZ0ToolTipText")]
@@ -331,7 +331,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Z0"];
         return obj == null ? double.NaN : (double) obj;
       }
-      set { this["Z0"] = (object) (double) value; }
+      set { this["Z0"] = (double) value; }
     }
 
     [PersistentProperty("X1", DbType.Double, Nullable = true, IsIndex = false)]
@@ -343,7 +343,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["X1"];
         return obj == null ? double.NaN : (double) obj;
       }
-      set { this["X1"] = (object) (double) value; }
+      set { this["X1"] = (double) value; }
     }
 
     [ToolTipText(typeof (MapsIcons), "MapsIconsY1ToolTipText")]
@@ -355,7 +355,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Y1"];
         return obj == null ? double.NaN : (double) obj;
       }
-      set { this["Y1"] = (object) (double) value; }
+      set { this["Y1"] = (double) value; }
     }
 
     [PersistentProperty("Z1", DbType.Double, Nullable = true, IsIndex = false)]
@@ -367,7 +367,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Z1"];
         return obj == null ? double.NaN : (double) obj;
       }
-      set { this["Z1"] = (object) (double) value; }
+      set { this["Z1"] = (double) value; }
     }
 
     [PersistentProperty("ReferenceObjectID", DbType.Int32, Nullable = true, IsIndex = false)]
@@ -381,7 +381,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["ReferenceObjectID"];
         return obj == null ? int.MinValue : (int) obj;
       }
-      set { this["ReferenceObjectID"] = (object) value; }
+      set { this["ReferenceObjectID"] = value; }
     }
 
     [PersistentProperty("ReferenceObjectType", DbType.String, Nullable = true, IsIndex = false, Size = 300)]
@@ -399,7 +399,7 @@ namespace LanneDex.CrossFire.Common.Objects
       {
         // A type with a null FullName, such as an open generic parameter, is stored as null.
         if (value != null && value.FullName != null)
-          this["ReferenceObjectType"] = (object) value.FullName;
+          this["ReferenceObjectType"] = value.FullName;
         else
           this["ReferenceObjectType"] = null;
       }
@@ -416,7 +416,7 @@ namespace LanneDex.CrossFire.Common.Objects
         // null value therefore hides its context menu.
         return obj != null && (bool) obj;
       }
-      set { this["ShowContextMenu"] = (object) value; }
+      set { this["ShowContextMenu"] = value; }
     }
 
     [ToolTipText(typeof (MapsIcons), "MapsIconsRequestConfirmationToolTipText")]
@@ -428,7 +428,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["RequestConfirmation"];
         return obj != null && (bool) obj;
       }
-      set { this["RequestConfirmation"] = (object) value; }
+      set { this["RequestConfirmation"] = value; }
     }
 
     [ToolTipText(typeof (MapsIcons), "MapsIconsDisplayPropertyToolTipText")]
@@ -440,7 +440,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["DisplayProperty"];
         return obj == null ? "" : (string) obj;
       }
-      set { this["DisplayProperty"] = (object) value; }
+      set { this["DisplayProperty"] = value; }
     }
 
     [ToolTipText(typeof (MapsIcons), "MapsIconsExecutePropertyToolTipText")]
@@ -452,7 +452,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["ExecuteProperty"];
         return obj == null ? "" : (string) obj;
       }
-      set { this["ExecuteProperty"] = (object) value; }
+      set { this["ExecuteProperty"] = value; }
     }
 
     [PersistentProperty("Template", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
@@ -466,7 +466,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Template"];
         return obj != null && (bool) obj;
       }
-      set { this["Template"] = (object) value; }
+      set { this["Template"] = value; }
     }
   }
 }

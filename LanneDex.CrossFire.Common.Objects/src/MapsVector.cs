@@ -44,7 +44,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Name"];
         return obj == null ? "" : (string) obj;
       }
-      set { this["Name"] = (object) value; }
+      set { this["Name"] = value; }
     }
 
     [ToolTipText(typeof (MapsVector), "MapsVectorDescriptionToolTipText")]
@@ -56,7 +56,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Description"];
         return obj == null ? "" : (string) obj;
       }
-      set { this["Description"] = (object) value; }
+      set { this["Description"] = value; }
     }
 
     [ToolTipText(typeof (MapsVector), "MapsVectorGUIDToolTipText")]
@@ -69,7 +69,7 @@ namespace LanneDex.CrossFire.Common.Objects
         // The all-zero Guid stands for no value until the store assigns one.
         return obj == null ? new Guid("00000000000000000000000000000000") : (Guid) obj;
       }
-      set { this["GUID"] = (object) value; }
+      set { this["GUID"] = value; }
     }
 
     [NoAuditDetail(NoAuditDetailAttributeOptions.Add|NoAuditDetailAttributeOptions.Edit)]
@@ -90,7 +90,7 @@ namespace LanneDex.CrossFire.Common.Objects
       {
         // Stored as UTC. A value of Unspecified kind is treated as local time and shifted.
         value = value.ToUniversalTime();
-        this["LastModifiedTime"] = (object) value;
+        this["LastModifiedTime"] = value;
       }
     }
 
@@ -106,7 +106,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["LastModifiedByID"];
         return obj == null ? int.MinValue : (int) obj;
       }
-      set { this["LastModifiedByID"] = (object) value; }
+      set { this["LastModifiedByID"] = value; }
     }
 
     [NoAuditDetail(NoAuditDetailAttributeOptions.Edit)]
@@ -117,7 +117,7 @@ namespace LanneDex.CrossFire.Common.Objects
       // Returns null when unset, even though the column is non-nullable, so a new drawing must be
       // given data before it is saved.
       get { return (byte[]) this["VectorData"]; }
-      set { this["VectorData"] = (object) value; }
+      set { this["VectorData"] = value; }
     }
   }
 }

@@ -326,11 +326,11 @@ namespace LanneDex.CrossFire.Common.Objects
          {
             if (filter != null && 
                 filter.ClassType == typeof(Partition) &&
-                ((ObjectIdentifier)filter).Values != null &&
+                filter.Values != null &&
                 ((ObjectIdentifier)filter).Values.Length > 0)
             {
                // The first identifier value of a partition key is its integer ID.
-               _partitionFilter.Add((int)((ObjectIdentifier)filter).Values[0]);
+               _partitionFilter.Add((int)filter.Values[0]);
             }
          }
       }
@@ -360,7 +360,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                              {
                                                 return item.Enabled &&
                                                        item.FilterItemType == typeof(Group) &&
-                                                       Utilities.IsAllObjectsGroup((int)((ObjectIdentifier)item.FilterItemKey).Values[0]);
+                                                       Utilities.IsAllObjectsGroup((int)(item.FilterItemKey).Values[0]);
                                              }) != null;
          }
       }

@@ -25,7 +25,7 @@ namespace LanneDex.CrossFire.Common.Objects
                   "ReferenceObjectID = ? AND ReferenceObjectType = ?", 
                   new object[]
                   {
-                     (int)((ObjectIdentifier)originalObject.ObjectKey).Values[0],
+                     (int)(originalObject.ObjectKey).Values[0],
                      originalObject.ObjectKey.ClassType.FullName
                   }) as IDataServiceCollection;
 

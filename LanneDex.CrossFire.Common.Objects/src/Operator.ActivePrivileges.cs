@@ -52,7 +52,7 @@ namespace LanneDex.CrossFire.Common.Objects {
 
         public bool DoesTypeHaveExceptionObjects(ObjectKey key) {
             // A key that carries no values is rejected the same way as a null key.
-            if (key == null || ((object[])key.Values).Length.Equals(0)) {
+            if (key == null || key.Values.Length.Equals(0)) {
                 throw new ArgumentNullException(Objects.Properties.Resources.PRIVILEGES_DOES_HAVE_EXCEPTION_OBJECTS);
             }
             return DoesTypeHaveExceptions(key.TypeFullName);
@@ -168,7 +168,7 @@ namespace LanneDex.CrossFire.Common.Objects {
                 _listSystemVariablePartitions.Clear();
                 _dictTypeExceptionsExistence.Clear();
                 foreach (IOperatorPrivilegePair opp in _operatorPrivPairObjects) {
-                    _operatorPrivPairKeys.Add(((IDataServiceObject)opp).ObjectKey);
+                    _operatorPrivPairKeys.Add(opp.ObjectKey);
                     ITimeSpec spec = null;
                     // Schedules are shared across operators. A miss is fetched from the server and
                     // stored, but a schedule that is not found is not stored, so it is requested

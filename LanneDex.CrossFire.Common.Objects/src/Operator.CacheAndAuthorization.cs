@@ -44,7 +44,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     // The first identifier value is taken as the integer privilege ID; a different
                     // key shape throws and is only traced.
-                    int privID = (int)((ObjectIdentifier)key).Values[0];
+                    int privID = (int)key.Values[0];
 
                     lock (_staticCacheTableSynchronizer)
                     {
@@ -94,7 +94,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 if (bActiveTemplate == true)
                 {
                     string cOperTempQry = "ActiveTemplateID = ?";
-                    object[] cOperTempParams = new object[] { ((ObjectIdentifier)objKey).Values[0] };
+                    object[] cOperTempParams = new object[] { objKey.Values[0] };
                     // Privileges are skipped in this query so that any operator referring to the
                     // template is counted, whatever the caller may see.
                     IDataServiceCollection coll = ClientServerConnection.Instance.FindCollection(
@@ -137,7 +137,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     lock (_staticCacheTableSynchronizer)
                     {
-                        int privID = (int)((ObjectIdentifier)key).Values[0];
+                        int privID = (int)key.Values[0];
                         if (_staticDictPrivilegeObjectsByID.ContainsKey(privID))
                         {
                             _staticDictPrivilegeObjectsByID.Remove(privID);
@@ -202,7 +202,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     {
                         lock (_staticCacheTableSynchronizer)
                         {
-                            int objId = (int)((ObjectIdentifier)key).Values[0];
+                            int objId = (int)key.Values[0];
                             if (_staticDictScheduleObjectsByID.ContainsKey(objId))
                             {
                                 _staticDictScheduleObjectsByID.Remove(objId);
@@ -662,7 +662,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     journal.MessageDateTime = DateTime.Now;
                     ((Journaling)journal).PrimaryObjectName = userName;
                     journal.NoForward = true;
-                    journal.ThirdObject = (DataServiceObject)AccessWorkstation.Current;
+                    journal.ThirdObject = AccessWorkstation.Current;
                     // The machine name lookup can throw; a placeholder keeps the journal entry
                     // complete.
                     try
@@ -757,7 +757,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         // grant here; the schedule must be found in the shared schedule cache, so
                         // a schedule missing from the cache never qualifies even when the pair
                         // exists.
-                        if (timeSpec != null && privPair.PrivilegeID == 1 && ((IObject)timeSpec).ObjectID == 2)
+                        if (timeSpec != null && privPair.PrivilegeID == 1 && timeSpec.ObjectID == 2)
                         {
                             isSystemAllPriv = true;
                             break;

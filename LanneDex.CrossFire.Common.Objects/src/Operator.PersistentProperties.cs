@@ -571,7 +571,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// <summary>
         /// Operator TemplateID
         /// </summary>
-		[PersistentProperty("TemplateID", DbType.Int32, IsIndex = false, Nullable = false, DefaultValue = (int)0)]
+		[PersistentProperty("TemplateID", DbType.Int32, IsIndex = false, Nullable = false, DefaultValue = 0)]
         [ToolTipText(typeof(Operator), "OperatorTemplateIDToolTipText")]
         [Configurable(ConfigurableParams.NotForInheritableExpression)]
         [ControlIntegerRangeValidation(0, int.MaxValue)]

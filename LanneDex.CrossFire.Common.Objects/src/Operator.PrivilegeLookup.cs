@@ -98,9 +98,9 @@ namespace LanneDex.CrossFire.Common.Objects
             // carries PartitionID, and 0 routes the key to the non partitioned rules below.
             if (((objectKey != null) && (objectKey.ClassType != null) &&
                 (objectKey.Tag != null) && (DataUtilities.IsPartitioned(objectKey.ClassType))) &&
-                 (((IDictionary<string, object>)objectKey.Tag).ContainsKey("PartitionID")))
+                 (objectKey.Tag.ContainsKey("PartitionID")))
                 //PartitionID tag will not be found if object is not bound by partition
-                targetPartitionID = (int)(((IDictionary<string, object>)objectKey.Tag)["PartitionID"]);
+                targetPartitionID = (int)(objectKey.Tag["PartitionID"]);
 
             ///
             ///Partitioned objects will be treated only based on the partition they belong to.

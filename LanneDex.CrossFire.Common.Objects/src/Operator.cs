@@ -226,7 +226,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 // privileges referenced by the given pairs are fetched.
                 if (GetClientConnectionType == ClientType.Server && operatorPrivPairObjects == null)
                 {
-                    privCol = (ClientServerConnection.Instance.FindCollection(typeof(Privilege), null, (object[]) null) as IDataServiceCollection);
+                    privCol = (ClientServerConnection.Instance.FindCollection(typeof(Privilege), null, null) as IDataServiceCollection);
                 }
                 else
                 {
@@ -333,7 +333,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                     if (GetClientConnectionType == ClientType.Server && operatorPrivPairObjects == null)
                     {
-                        timeSchedCol = ClientServerConnection.Instance.FindCollection(typeof(TimeSpec), null, (object[])null) as IDataServiceCollection;
+                        timeSchedCol = ClientServerConnection.Instance.FindCollection(typeof(TimeSpec), null, null) as IDataServiceCollection;
                     }
                     else
                     { 

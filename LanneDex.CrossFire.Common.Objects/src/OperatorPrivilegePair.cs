@@ -143,10 +143,10 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // A key with null Values clears the ID to 0. Otherwise the first value must be an
                 // int.
-                if (((ObjectIdentifier)value).Values == null)
+                if (value.Values == null)
                     OperatorID = 0;
                 else
-                    OperatorID = (int)((ObjectIdentifier)value).Values[0];
+                    OperatorID = (int)value.Values[0];
             }
 
         }
@@ -188,10 +188,10 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                if (((ObjectIdentifier)value).Values == null)
+                if (value.Values == null)
                     PrivilegeID = 0;
                 else
-                    PrivilegeID = (int)((ObjectIdentifier)value).Values[0];
+                    PrivilegeID = (int)value.Values[0];
             }
 
         }
@@ -233,10 +233,10 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                if (((ObjectIdentifier)value).Values == null)
+                if (value.Values == null)
                     GroupID = 0;
                 else
-                    GroupID = (int)((ObjectIdentifier)value).Values[0];
+                    GroupID = (int)value.Values[0];
             }
 
         }
@@ -283,10 +283,10 @@ namespace LanneDex.CrossFire.Common.Objects
                 // ScheduleID unchanged.
                 if (value != null )
                 {
-                    if (((ObjectIdentifier)value).Values == null)
+                    if (value.Values == null)
                         ScheduleID = 0;
                     else
-                        ScheduleID = (int)((ObjectIdentifier)value).Values[0];
+                        ScheduleID = (int)value.Values[0];
                 }
             }
         }
@@ -588,7 +588,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // fallback returned if a privilege or schedule lookup fails.
             object[] logObject = base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, false);
             if (logObject == null)
-                return (object[])null;
+                return null;
             try
             {
                 if (Aggregate != null)

@@ -152,7 +152,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             currentPrivilegeKey,
                             currentPrivilege = _staticDictPrivilegeObjectsByID[(int)((ObjectIdentifier)currentPrivilegeKey).Values[0]]
                         })
-                        .SelectMany(a => ((IEnumerable)((IDataServiceObject)a.currentPrivilege).Container).Cast<IDataServiceObject>(),
+                        .SelectMany(a => (((IDataServiceObject)a.currentPrivilege).Container).Cast<IDataServiceObject>(),
                             (a, permSpec) => new { a, permSpec })
                         .Where(a => a.permSpec.GetType() == typeof(PermissionSpecifier) &&
                             ((PermissionSpecifier)a.permSpec).IsExceptionObject &&
@@ -265,7 +265,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             {
                                 lock (_staticCacheTableSynchronizer)
                                 {
-                                    IPrivilege privilege = _staticDictPrivilegeObjectsByID[(int)((ObjectIdentifier)(_activePrivilegeKeys[j])).Values[0]];
+                                    IPrivilege privilege = _staticDictPrivilegeObjectsByID[(int)(_activePrivilegeKeys[j]).Values[0]];
 
                                     // Only privileges limited to specific partitions that include
                                     // this one are considered. A PartitionAll privilege neither

@@ -356,10 +356,10 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             // Everything below needs the owning privilege's key; without it Validate leaves the
             // object unchanged.
-            if (Aggregate != null && Aggregate.ObjectKey != null && ((ObjectIdentifier)Aggregate.ObjectKey).Values.Length > 0)
+            if (Aggregate != null && Aggregate.ObjectKey != null && Aggregate.ObjectKey.Values.Length > 0)
             {
                 // The first key value is taken as the parent privilege's ObjectID.
-                ParentPrivilegeObjectID = (int)((ObjectIdentifier)Aggregate.ObjectKey).Values[0];
+                ParentPrivilegeObjectID = (int)(Aggregate.ObjectKey).Values[0];
 
                 // An exception entry that points at its own parent privilege is raised from no
                 // access to read-only.
@@ -468,7 +468,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     //overide original tag info
                     arr[11] = Aggregate.ObjectKey.ClassType.FullName;
-                    arr[12] = ((ObjectIdentifier)Aggregate.ObjectKey).Guid;
+                    arr[12] = Aggregate.ObjectKey.Guid;
                 }
 
                 arr[13] = name; //tag name

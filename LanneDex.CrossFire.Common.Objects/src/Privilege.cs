@@ -1641,7 +1641,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 IOperator iOpCop = currentOperator as IOperator;
                 // Built-in privileges may only be changed by operator 1 or by code running on the
                 // thread named StartupAction; every other operator gets a FailedValue exception.
-                if ((this.ObjectID < MIN_NON_SYSTEM_ID) && (iOpCop != null) && (((ICoreOperator)iOpCop).ObjectID != 1) && Thread.CurrentThread.Name != StartupActionThreadName)
+                if ((this.ObjectID < MIN_NON_SYSTEM_ID) && (iOpCop != null) && (iOpCop.ObjectID != 1) && Thread.CurrentThread.Name != StartupActionThreadName)
                 {
                     DataServiceException dsex = new DataServiceException("InvalidChangeToSystemObject", this.ClassType);
                     if (dsex != null)

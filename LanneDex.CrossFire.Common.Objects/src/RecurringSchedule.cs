@@ -356,7 +356,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
     [UserSelectable(UserSelectableParams.Display)]
     [NoAuditDetail(NoAuditDetailAttributeOptions.All)]
-    [PropertyCacheEnabled((string) null)]
+    [PropertyCacheEnabled(null)]
     public DaysOfWeekTypes DayOfWeek
     {
       get

@@ -453,7 +453,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 else
                 {
-                    PredefinedQueryID = (int)( (object[])value.Values )[0];
+                    PredefinedQueryID = (int)( value.Values )[0];
                 }
             }
         }
@@ -482,7 +482,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 else
                 {
-                    ReportFormID = (int)( (object[])value.Values )[0];
+                    ReportFormID = (int)( value.Values )[0];
                 }
             }
         }
@@ -549,13 +549,13 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // A missing key, missing values or a null first value falls back to the
                 // application server's default partition, not to 0.
-                if (value == null || value.Values == null || ((object[])value.Values)[0] == null)
+                if (value == null || value.Values == null || value.Values[0] == null)
                 {
                     PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                 }
                 else
                 {
-                    PartitionID = (int)((object[])value.Values)[0];
+                    PartitionID = (int)value.Values[0];
                 }
             }
         }

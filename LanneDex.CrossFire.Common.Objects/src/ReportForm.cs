@@ -424,7 +424,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		{
 			// The cast throws if the current operator is not null and does not implement
 			// ICoreOperator; a null operator is shown as "?".
-			ICoreOperator currentOperator = (ICoreOperator)Operator.GetCurrentOperator();
+			ICoreOperator currentOperator = Operator.GetCurrentOperator();
 
 			List<IParameter> parms = new List<IParameter>();
 			// Local time is read once, so the date and date-time parameters always describe the

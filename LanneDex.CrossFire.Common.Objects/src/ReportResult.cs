@@ -126,7 +126,7 @@ namespace LanneDex.CrossFire.Common.Objects
 				// totals from dividing and leaves the progress at 0.
 				if ((TotalPageCount > 0)&& (CompletedPageCount >= 0))
 				{
-					percent =  (100.0F * CompletedPageCount) / (float)TotalPageCount;
+					percent =  (100.0F * CompletedPageCount) / TotalPageCount;
 				}
 				// The int cast truncates toward zero, so adding 0.5 rounds half up for the
 				// non-negative values produced above, for example 3333.8 becomes 3334 and then

@@ -134,9 +134,9 @@ namespace LanneDex.CrossFire.Common.Objects
 
             // A task with no aggregate adds its target object to its own container, so changes
             // made to the reviewable here are kept with the task.
-            if (((IDataServiceObject)taskRequest).Aggregate == null)
+            if (taskRequest.Aggregate == null)
             {
-                ((IDataServiceObject)taskRequest).Container.Add(taskRequest.TargetObject);
+                taskRequest.Container.Add(taskRequest.TargetObject);
             }
 
             if (_traceSwitch.TraceVerbose)

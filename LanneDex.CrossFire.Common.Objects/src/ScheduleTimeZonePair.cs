@@ -262,7 +262,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		#endregion LastModifiedTime
 
 		#region Protected
-		[PersistentProperty("Protected", System.Data.DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = (int)0)]
+		[PersistentProperty("Protected", System.Data.DbType.Boolean, Nullable = false, IsIndex = false, DefaultValue = 0)]
 		[ToolTipText(typeof(ScheduleTimeZonePair), "ScheduleItemProtectedToolTipText")]
 		public virtual bool Protected
 		{
@@ -780,7 +780,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			{
 				// The first key value must be an int; ids of 0 or less give an empty name without
 				// a lookup.
-				int targetId = (int)((ObjectIdentifier)objectKey).Values[0];
+				int targetId = (int)objectKey.Values[0];
 				if (targetId > 0)
 				{
 					IDataServiceObject target = ClientServerConnection.Instance.FindObject(targetClassType, "ObjectId = ?", new object[] { targetId }) as IDataServiceObject;

@@ -104,7 +104,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// The base copy runs first. The partition, the new operation and the name are then set
         /// over it.
         /// </summary>
-        public SelectedObjectContext(SelectedObjectContext originalContext, ObjectSelectionOperation operation) : this((ISelectedObjectContext)originalContext)
+        public SelectedObjectContext(SelectedObjectContext originalContext, ObjectSelectionOperation operation) : this(originalContext)
         {
             _partitionID = originalContext._partitionID;
             _operation = operation;

@@ -32,7 +32,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             if (this.Aggregate != null)
             {
-                this.ReferenceObjectID = (int)((object[])this.Aggregate.ObjectKey.Values)[0];
+                this.ReferenceObjectID = (int)this.Aggregate.ObjectKey.Values[0];
                 this.ReferenceObjectType = this.Aggregate.ObjectKey.ClassType;                
             }
         }

@@ -236,7 +236,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						}
 						set 
 						{
-							this["ScalingX"] = (double)value;
+							this["ScalingX"] = value;
 						}
 					}
 
@@ -254,7 +254,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						}
 						set 
 						{
-							this["ScalingY"] = (double)value;
+							this["ScalingY"] = value;
 						}
 					}
 
@@ -272,7 +272,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						}
 						set 
 						{
-							this["ScalingZ"] = (double)value;
+							this["ScalingZ"] = value;
 						}
 					}
 
@@ -328,7 +328,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						}
 						set 
 						{
-							this["TranslationX"] = (double)value;
+							this["TranslationX"] = value;
 						}
 					}
 
@@ -346,7 +346,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						}
 						set 
 						{
-							this["TranslationY"] = (double)value;
+							this["TranslationY"] = value;
 						}
 					}
 
@@ -364,7 +364,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						}
 						set 
 						{
-							this["TranslationZ"] = (double)value;
+							this["TranslationZ"] = value;
 						}
 					}
 
@@ -382,7 +382,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						}
 						set 
 						{
-							this["CameraTheta"] = (double)value;
+							this["CameraTheta"] = value;
 						}
 					}
 
@@ -400,7 +400,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						}
 						set 
 						{
-							this["CameraPhi"] = (double)value;
+							this["CameraPhi"] = value;
 						}
 					}
 
@@ -418,7 +418,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						}
 						set 
 						{
-							this["CameraDistance"] = (double)value;
+							this["CameraDistance"] = value;
 						}
 					}
 
@@ -673,7 +673,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						}
 						set 
 						{
-							this["ContentScale"] = (double)value;
+							this["ContentScale"] = value;
 						}
 					}
 
@@ -692,7 +692,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						}
 						set 
 						{
-							this["CADStartX"] = (double)value;
+							this["CADStartX"] = value;
 						}
 					}
 
@@ -711,7 +711,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						}
 						set 
 						{
-							this["CADStartY"] = (double)value;
+							this["CADStartY"] = value;
 						}
 					}
 
@@ -730,7 +730,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						}
 						set 
 						{
-							this["CADHeight"] = (double)value;
+							this["CADHeight"] = value;
 						}
 					}
 
@@ -749,7 +749,7 @@ namespace LanneDex.CrossFire.Common.Objects
 						}
 						set 
 						{
-							this["CADWidth"] = (double)value;
+							this["CADWidth"] = value;
 						}
 					}
 

@@ -132,7 +132,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 // Icons are matched by the layer GUID taken from the object key, the same column
                 // named in the ChildCollection attribute.
                 using (IDataServiceCollection container = ClientServerConnection.Instance.FindCollection(typeof(UnifiedMapsIcons),
-                    "UnifiedMapLayerGUID=?", new object[] { ((ObjectIdentifier)ObjectKey).Guid }) as IDataServiceCollection)
+                    "UnifiedMapLayerGUID=?", new object[] { ObjectKey.Guid }) as IDataServiceCollection)
                 {
                     if (container != null)
                     {

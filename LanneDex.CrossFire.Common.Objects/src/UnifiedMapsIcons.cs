@@ -93,7 +93,7 @@ namespace LanneDex.CrossFire.Common.Objects
             set
             {
                 // This throws if the value is not an ObjectIdentifier or has no values.
-                ReferenceObjectID = (int)((ObjectIdentifier)value).Values[0];
+                ReferenceObjectID = (int)value.Values[0];
             }
         }
 
@@ -112,7 +112,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     // Matches on the target type's GUID column, so TargetType must name a type
                     // that the data service can query.
                     InStatementInfo inStatementInfo = new InStatementInfo(TargetType, "GUID", new object[] { TargetGUID });
-                    CollectionCriteria criteria = new CollectionCriteria(TargetType, (string)null, (object[])null);
+                    CollectionCriteria criteria = new CollectionCriteria(TargetType, null, (object[])null);
                     if (inStatementInfo != null && criteria != null)
                     {
                         criteria.InStatementInfo = inStatementInfo;
@@ -1151,7 +1151,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                this["X0"] = (Double)value;
+                this["X0"] = value;
             }
         }
 
@@ -1169,7 +1169,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                this["Y0"] = (Double)value;
+                this["Y0"] = value;
             }
         }
 
@@ -1186,7 +1186,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                this["Z0"] = (Double)value;
+                this["Z0"] = value;
             }
         }
 
@@ -1203,7 +1203,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                this["X1"] = (Double)value;
+                this["X1"] = value;
             }
         }
 
@@ -1221,7 +1221,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                this["Y1"] = (Double)value;
+                this["Y1"] = value;
             }
         }
 
@@ -1238,7 +1238,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                this["Z1"] = (Double)value;
+                this["Z1"] = value;
             }
         }
 

@@ -144,7 +144,7 @@ namespace LanneDex.CrossFire.Common.Objects
             TargetType = target.ClassType;
             // Only the first key value is used, and it is cast to int. This assumes a single
             // integer key.
-            TargetID = (int)((ObjectIdentifier)target).Values[0];
+            TargetID = (int)target.Values[0];
         }
 
         [CLSCompliant(false)]

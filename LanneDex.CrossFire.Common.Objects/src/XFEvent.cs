@@ -186,7 +186,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                this.TimeZoneID = (int)(((ObjectIdentifier)value).Values[0]);
+                this.TimeZoneID = (int)(value.Values[0]);
             }
         }
 
@@ -268,7 +268,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         {
                             // A negative member TimeZoneID is clamped to 0 before comparing. For
                             // example -1 compares as 0 against the host zone.
-                            if (controller != null && (System.Math.Max((int)((IDataServiceObject)controller).Property["TimeZoneID"], 0) != TimeZoneID))
+                            if (controller != null && (System.Math.Max((int)controller.Property["TimeZoneID"], 0) != TimeZoneID))
                             {
                                 isDifferent = true;
                                 break;
@@ -405,7 +405,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     }
                     else
                     {
-                        this.MapID = (int)(((ObjectIdentifier)value).Values[0]);
+                        this.MapID = (int)(value.Values[0]);
                     }
                 }
             }
@@ -438,7 +438,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     }
                     else
                     {
-                        this.UnifiedMapID = (int)(((ObjectIdentifier)value).Values[0]);
+                        this.UnifiedMapID = (int)(value.Values[0]);
                     }
                 }
             }
@@ -470,7 +470,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     }
                     else
                     {
-                        this.ArmScheduleID = (int)(((ObjectIdentifier)value).Values[0]);
+                        this.ArmScheduleID = (int)(value.Values[0]);
                     }
                 }
             }
@@ -504,7 +504,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     }
                     else
                     {
-                        this.EventIfNotAckedID = (int)(((ObjectIdentifier)value).Values[0]);
+                        this.EventIfNotAckedID = (int)(value.Values[0]);
                     }
                 }
             }
@@ -538,7 +538,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     }
                     else
                     {
-                        this.EventIfNotClearedID = (int)(((ObjectIdentifier)value).Values[0]);
+                        this.EventIfNotClearedID = (int)(value.Values[0]);
                     }
                 }
             }
@@ -570,7 +570,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     }
                     else
                     {
-                        this.ActiveScheduleID = (int)(((ObjectIdentifier)value).Values[0]);
+                        this.ActiveScheduleID = (int)(value.Values[0]);
                     }
                 }
             }
@@ -654,7 +654,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     }
                     else
                     {
-                        this.AcknowledgerID = (int)(((ObjectIdentifier)value).Values[0]);
+                        this.AcknowledgerID = (int)(value.Values[0]);
                     }
                 }
             }
@@ -691,7 +691,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     }
                     else
                     {
-                        this.ClearerID = (int)(((ObjectIdentifier)value).Values[0]);
+                        this.ClearerID = (int)(value.Values[0]);
                     }
                 }
             }
@@ -727,7 +727,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     }
                     else
                     {
-                        this.ResetterID = (int)(((ObjectIdentifier)value).Values[0]);
+                        this.ResetterID = (int)(value.Values[0]);
                     }
                 }
             }
@@ -1660,7 +1660,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 EventAssessLink eventAssessLink = item as EventAssessLink;
                 if (eventAssessLink != null && !eventAssessLink.MarkForDeletion)
                 {
-                    string linkType = ((object)eventAssessLink.Property["TargetType"]).ToString();
+                    string linkType = eventAssessLink.Property["TargetType"].ToString();
                     bool typeExists = false;
 
                     foreach (string existingType in assessTypes)
@@ -1880,7 +1880,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             referencingEvent.EventIfNotClearedID = 0;
                         }
 
-                        this.Container.Add((IDataServiceObject)referencingEvent);
+                        this.Container.Add(referencingEvent);
                     }
                 }
             }
@@ -2045,10 +2045,10 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 newEvent.EventIfNotClearedID = this.EventIfNotClearedID;
             }
-            ((IMaintenanceMode)newEvent).MaintenanceMode = this.MaintenanceMode;
+            newEvent.MaintenanceMode = this.MaintenanceMode;
             newEvent.Dialup = this.Dialup;
 
-            IDataServiceObject newEventObject = (IDataServiceObject)newEvent;
+            IDataServiceObject newEventObject = newEvent;
 
             foreach (object item in this.Container)
             {
@@ -2056,8 +2056,8 @@ namespace LanneDex.CrossFire.Common.Objects
                 if (actionItem != null)
                 {
                     IActionItem newActionItem = ClientServerConnection.Instance.CreateObject(typeof(ActionItem)) as IActionItem;
-                    actionItem.CopyTo((IDataServiceObject)newActionItem);
-                    newEventObject.Container.Add((IDataServiceObject)newActionItem);
+                    actionItem.CopyTo(newActionItem);
+                    newEventObject.Container.Add(newActionItem);
                 }
                 else
                 {
@@ -2065,8 +2065,8 @@ namespace LanneDex.CrossFire.Common.Objects
                     if (assessLink != null)
                     {
                         IEventAssessLink newAssessLink = ClientServerConnection.Instance.CreateObject(typeof(EventAssessLink)) as IEventAssessLink;
-                        assessLink.CopyTo((IDataServiceObject)newAssessLink);
-                        newEventObject.Container.Add((IDataServiceObject)newAssessLink);
+                        assessLink.CopyTo(newAssessLink);
+                        newEventObject.Container.Add(newAssessLink);
                     }
                 }
             }
@@ -2084,8 +2084,8 @@ namespace LanneDex.CrossFire.Common.Objects
                     foreach (IDataServiceObject messageLink in messageLinks)
                     {
                         IEventMessageLink newMessageLink = ClientServerConnection.Instance.CreateObject(typeof(EventMessageLink)) as IEventMessageLink;
-                        messageLink.CopyTo((IDataServiceObject)newMessageLink);
-                        newEventObject.Container.Add((IDataServiceObject)newMessageLink);
+                        messageLink.CopyTo(newMessageLink);
+                        newEventObject.Container.Add(newMessageLink);
                     }
                     messageLinks.Dispose();
                 }
@@ -2359,8 +2359,8 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     this.MaxNoAckTime = 0;
                 }
-                ((IDataServiceObject)overdueAction).MarkForDeletion = true;
-                this.Container.Add((IDataServiceObject)overdueAction);
+                overdueAction.MarkForDeletion = true;
+                this.Container.Add(overdueAction);
             }
 
             if (this.EventIfNotAckedID > 0)
@@ -2382,7 +2382,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     overdueAction.TargetID = this.EventIfNotAckedID;
                     overdueAction.TargetType = this.GetType();
                 }
-                this.Container.Add((IDataServiceObject)overdueAction);
+                this.Container.Add(overdueAction);
             }
 
             // Panel events also get the clear-overdue handling from
@@ -2408,8 +2408,8 @@ namespace LanneDex.CrossFire.Common.Objects
 
             if (overdueAction != null && this.EventIfNotClearedID <= 0)
             {
-                ((IDataServiceObject)overdueAction).MarkForDeletion = true;
-                this.Container.Add((IDataServiceObject)overdueAction);
+                overdueAction.MarkForDeletion = true;
+                this.Container.Add(overdueAction);
             }
 
             if (this.EventIfNotClearedID > 0)
@@ -2431,7 +2431,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     overdueAction.TargetID = this.EventIfNotClearedID;
                     overdueAction.TargetType = this.GetType();
                 }
-                this.Container.Add((IDataServiceObject)overdueAction);
+                this.Container.Add(overdueAction);
             }
         }
 
@@ -2451,8 +2451,8 @@ namespace LanneDex.CrossFire.Common.Objects
             // below only when every panel condition still holds.
             if (overdueAction != null)
             {
-                ((IDataServiceObject)overdueAction).MarkForDeletion = true;
-                this.Container.Add((IDataServiceObject)overdueAction);
+                overdueAction.MarkForDeletion = true;
+                this.Container.Add(overdueAction);
             }
 
             // Rebuilt only for a panel event that requires clearing and has an ack-overdue event.
@@ -2488,7 +2488,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     overdueAction.TargetID = this.EventIfNotAckedID;
                     overdueAction.TargetType = this.GetType();
                 }
-                this.Container.Add((IDataServiceObject)overdueAction);
+                this.Container.Add(overdueAction);
             }
         }
 
@@ -2538,8 +2538,8 @@ namespace LanneDex.CrossFire.Common.Objects
             ScheduleTimeZonePair schedulePair = ScheduleTimeZonePair.GetOrCreateLink(this.ActiveScheduleID, this.TimeZoneID);
             if (existingAction != null && existingAction.SourceID != schedulePair.ObjectID)
             {
-                ((IDataServiceObject)existingAction).MarkForDeletion = true;
-                this.Container.Add((IDataServiceObject)existingAction);
+                existingAction.MarkForDeletion = true;
+                this.Container.Add(existingAction);
             }
 
             if (this.ActiveScheduleID > 0)
@@ -2551,7 +2551,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     // one is created only when the pair changed or no action existed.
                     if (existingAction != null && existingAction.SourceID == schedulePair.ObjectID)
                     {
-                        schedule.Container.Add((IDataServiceObject)existingAction);
+                        schedule.Container.Add(existingAction);
                     }
                     else
                     {
@@ -2567,7 +2567,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         newAction.TimeZoneID = this.TimeZoneID;
                         newAction.SourceID = schedulePair.ObjectID;
                         newAction.SourceType = schedulePair.ClassType;
-                        schedulePair.Container.Add((IDataServiceObject)newAction);
+                        schedulePair.Container.Add(newAction);
                     }
 
                     if (!this.UpdateSchedTZPair(schedulePair))
@@ -2595,8 +2595,8 @@ namespace LanneDex.CrossFire.Common.Objects
             ScheduleTimeZonePair schedulePair = ScheduleTimeZonePair.GetOrCreateLink(this.ArmScheduleID, this.TimeZoneID);
             if (existingAction != null && existingAction.SourceID != schedulePair.ObjectID)
             {
-                ((IDataServiceObject)existingAction).MarkForDeletion = true;
-                this.Container.Add((IDataServiceObject)existingAction);
+                existingAction.MarkForDeletion = true;
+                this.Container.Add(existingAction);
             }
 
             if (this.ArmScheduleID > 0)
@@ -2606,7 +2606,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     if (existingAction != null && existingAction.SourceID == schedulePair.ObjectID)
                     {
-                        schedule.Container.Add((IDataServiceObject)existingAction);
+                        schedule.Container.Add(existingAction);
                     }
                     else
                     {
@@ -2620,7 +2620,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         newAction.TargetID = this.ObjectID;
                         newAction.TargetType = this.ClassType;
                         newAction.TimeZoneID = this.TimeZoneID;
-                        schedulePair.Container.Add((IDataServiceObject)newAction);
+                        schedulePair.Container.Add(newAction);
                     }
 
                     if (!this.UpdateSchedTZPair(schedulePair))
@@ -2797,7 +2797,7 @@ namespace LanneDex.CrossFire.Common.Objects
         [ToolTipText(typeof(XFEvent), "XFEventActivationDelayToolTipText")]
 		[UserSelectable(UserSelectableParams.UserSelectable | UserSelectableParams.InitialValue)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
-        [ControlIntegerRangeValidation((long)0, (long)3600000)]
+        [ControlIntegerRangeValidation(0, (long)3600000)]
         public virtual long ActivationDelay
         {
             get
@@ -3038,7 +3038,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// Gets or sets the last running operator ID.
         /// </summary>
         /// <value>The last running operator ID.</value>
-        [PersistentProperty("LastModifiedByID", DbType.Int32, true, DefaultValue = (int)1)]
+        [PersistentProperty("LastModifiedByID", DbType.Int32, true, DefaultValue = 1)]
         [ToolTipText(typeof(XFEvent), "XFEventLastModifiedByIDToolTipText")]
         [NoAuditDetail(NoAuditDetailAttributeOptions.Create | NoAuditDetailAttributeOptions.Update)]
         [Configurable(ConfigurableParams.NotExported | ConfigurableParams.ExportToConfigured)]
@@ -3097,7 +3097,7 @@ namespace LanneDex.CrossFire.Common.Objects
         [ToolTipText(typeof(XFEvent), "XFEventMaxNoAckTimeToolTipText")]
 		[UserSelectable(UserSelectableParams.UserSelectable | UserSelectableParams.InitialValue)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
-        [ControlIntegerRangeValidation((long)0, (long)359999)]
+        [ControlIntegerRangeValidation(0, (long)359999)]
         public virtual long MaxNoAckTime
         {
             get
@@ -3105,7 +3105,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 object result = this["MaxNoAckTime"];
                 if (result == null)
                 {
-                    return (long)0;
+                    return 0;
                 }
                 return (long)result;
             }
@@ -3123,7 +3123,7 @@ namespace LanneDex.CrossFire.Common.Objects
         [ToolTipText(typeof(XFEvent), "XFEventMinActiveTimeToolTipText")]
 		[UserSelectable(UserSelectableParams.UserSelectable | UserSelectableParams.InitialValue)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
-        [ControlIntegerRangeValidation((long)0, (long)3600000)]
+        [ControlIntegerRangeValidation(0, (long)3600000)]
         public virtual long MinActiveTime
         {
             get
@@ -3221,7 +3221,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// Gets or sets the protected flag.
         /// </summary>
         /// <value>The protected flag.</value>
-        [PersistentProperty("Protected", DbType.Boolean, false, DefaultValue = (int)0)]
+        [PersistentProperty("Protected", DbType.Boolean, false, DefaultValue = 0)]
         [ToolTipText(typeof(XFEvent), "XFEventProtectedToolTipText")]
         public virtual bool Protected
         {
@@ -3560,7 +3560,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// Gets or sets the primary key of the schedule which time spec the active action.
         /// </summary>
         /// <value>The primary key of the schedule.</value>
-        [PersistentProperty("ActiveScheduleID", DbType.Int32, true, DefaultValue = (int)0)]
+        [PersistentProperty("ActiveScheduleID", DbType.Int32, true, DefaultValue = 0)]
         [ToolTipText(typeof(XFEvent), "XFEventActiveScheduleIDToolTipText")]
         [Configurable(ConfigurableParams.NotExported | ConfigurableParams.ExportToConfigured)]
         [ControlIntegerRangeValidation(int.MinValue, int.MaxValue)]
@@ -3585,7 +3585,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// Gets or sets the primary key of the schedule which time spec the arm action.
         /// </summary>
         /// <value>The primary key of the schedule.</value>
-        [PersistentProperty("ArmScheduleID", DbType.Int32, true, DefaultValue = (int)0)]
+        [PersistentProperty("ArmScheduleID", DbType.Int32, true, DefaultValue = 0)]
         [ToolTipText(typeof(XFEvent), "XFEventArmScheduleIDToolTipText")]
         [Configurable(ConfigurableParams.NotExported | ConfigurableParams.ExportToConfigured)]
         [ControlIntegerRangeValidation(1, int.MaxValue)]
@@ -4034,7 +4034,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// Gets or sets the max clear time.
         /// </summary>
         /// <value>The max clear time.</value>
-		[PersistentProperty("MaxNoClearTime", DbType.Int64, true, DefaultValue = (int)0)]
+		[PersistentProperty("MaxNoClearTime", DbType.Int64, true, DefaultValue = 0)]
 		[ToolTipText(typeof(XFEvent), "XFEventMaxNoClearTimeToolTipText")]
 		[UserSelectable(UserSelectableParams.UserSelectable | UserSelectableParams.InitialValue)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
@@ -4046,7 +4046,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 object result = this["MaxNoClearTime"];
                 if (result == null)
                 {
-                    return (long)0;
+                    return 0;
                 }
                 return (long)result;
             }

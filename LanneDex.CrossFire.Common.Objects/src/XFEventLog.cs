@@ -127,7 +127,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 else
                 {
                     var utc = (DateTime)utcTime;
-                    var local = (DateTime)value;
+                    var local = value;
                     // The offset is UTC minus local, in minutes, rounded away from zero. For
                     // example, UTC 12:00 with local 13:30 gives -90. A difference of 29.5 minutes
                     // is stored as 30.

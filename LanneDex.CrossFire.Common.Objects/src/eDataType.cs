@@ -9,7 +9,7 @@ namespace LanneDex.CrossFire.Common.Objects
     /// </summary>
     public enum eDataType
     {
-        Int32 = (int)ConfigurableParams.Ordinary,
+        Int32 = ConfigurableParams.Ordinary,
         Long = (int)ConfigurableParams.Ordinary,
         StrLong = (int)ConfigurableParams.Ordinary
     }

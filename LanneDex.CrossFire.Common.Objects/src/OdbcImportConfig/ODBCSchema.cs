@@ -203,7 +203,7 @@ namespace LanneDex.CrossFire.Common.Objects.OdbcImportConfig
         /// </summary>
         public override int GetHashCode()
         {
-            return (int)base.GetHashCode();
+            return base.GetHashCode();
         }
 
         #endregion
