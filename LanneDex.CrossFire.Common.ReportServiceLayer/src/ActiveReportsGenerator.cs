@@ -535,7 +535,7 @@ namespace LanneDex.CrossFire.Common.ReportServiceLayer
                         {
                             // The value is converted every fetch, so it must come fresh from the
                             // row each time, which the copy loop above ensures.
-                            this.Fields[column].Value = ((DateTime)(object)this.Fields[column].Value).ToLocalTime();
+                            this.Fields[column].Value = ((DateTime)this.Fields[column].Value).ToLocalTime();
                         }
                     }
                 }
@@ -1987,7 +1987,7 @@ namespace LanneDex.CrossFire.Common.ReportServiceLayer
         {
             get
             {
-                return (int)this.MaxPages;
+                return this.MaxPages;
             }
             set
             {

@@ -79,7 +79,7 @@ namespace LanneDex.CrossFire.Common.ReportServiceLayer
             var enumReportExporterTypes = enumKnownReportExporterTypes.GetEnumerator();
             while (enumReportExporterTypes.MoveNext())
             {
-                IReportExporter reportExporter = (IReportExporter)enumReportExporterTypes.Current;
+                IReportExporter reportExporter = enumReportExporterTypes.Current;
 
                 reportExporterTypes[i * 2] = reportExporter.GetType();
                 reportExporterTypes[i * 2 + 1] = reportExporter.Properties.GetType();
