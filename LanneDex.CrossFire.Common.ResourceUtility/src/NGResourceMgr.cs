@@ -1110,7 +1110,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
         /// </summary>
         private void ShowErrorMessage(string strErrorMessage, string strTitle)
         {
-            MessageBoxOptions    whichWay  = (MessageBoxOptions)0;
+            MessageBoxOptions    whichWay  = 0;
             if (_isRightToLeft)
             {
                 whichWay = MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading;
