@@ -17,7 +17,7 @@ namespace LanneDex.CrossFire.Common.Shared
         }
 
         public ControlIntegerRangeValidationAttribute(int minimum, int maximum = int.MaxValue)
-            : this((long)minimum, (long)maximum)
+            : this(minimum, (long)maximum)
         {
         }
 

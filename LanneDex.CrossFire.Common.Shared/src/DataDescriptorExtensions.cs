@@ -360,11 +360,11 @@ namespace LanneDex.CrossFire.Common.Shared
                     else if (column.DataType == typeof(short) || column.DataType == typeof(int) || column.DataType == typeof(long) || column.DataType == typeof(decimal))
                     {
                         // Boxed as Int32; the DataRow converts it to the column's type.
-                        row[column] = (System.Int32)index;
+                        row[column] = index;
                     }
                     else if (column.DataType == typeof(decimal))
                     {
-                        row[column] = (System.Decimal)new System.Decimal(index);
+                        row[column] = new System.Decimal(index);
                     }
                     else if (column.DataType == typeof(bool))
                     {

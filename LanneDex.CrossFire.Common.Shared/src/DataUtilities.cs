@@ -1196,7 +1196,7 @@ namespace LanneDex.CrossFire.Common.Shared
                         var st = new StackTrace();
                         traceMessage = string.Format ("DataServiceLayerHelper: FindObject: Unable to find a '{0}' object with ObjectID={1}, Guid={2}{3}{4}",
                                                         objectKey.ClassType.FullName,
-                                                        (objectKey.Values != null && objectKey.Values.Count() > 0) ? objectKey.Values [0] : (object)0,
+                                                        (objectKey.Values != null && objectKey.Values.Count() > 0) ? objectKey.Values [0] : 0,
                                                         objectKey.Guid, Environment.NewLine, st.ToString());
                     }
                 }
@@ -1212,7 +1212,7 @@ namespace LanneDex.CrossFire.Common.Shared
                                 string.Format("DataServiceLayerHelper: FindObject: The following fault '{0}' occurred while attempting to find a '{1}' object with ObjectID={2}, Guid={3}{4}{5}",
                                                 serverResult.Fault,
                                                 objectKey.ClassType,
-                                                (objectKey.Values != null && objectKey.Values.Count() > 0) ? objectKey.Values [0] : (object)0,
+                                                (objectKey.Values != null && objectKey.Values.Count() > 0) ? objectKey.Values [0] : 0,
                                                 objectKey.Guid, Environment.NewLine, st.ToString());
                         }
                         else if (serverResult.Exception != null)
@@ -1222,7 +1222,7 @@ namespace LanneDex.CrossFire.Common.Shared
                                 string.Format("DataServiceLayerHelper: FindObject: The following exception '{0}' occurred while attempting to find a '{1}' object with ObjectID={2}, Guid={3}{4}{5}",
                                                 serverResult.Exception,
                                                 objectKey.ClassType,
-                                                (objectKey.Values != null && objectKey.Values.Count() > 0) ? objectKey.Values [0] : (object)0,
+                                                (objectKey.Values != null && objectKey.Values.Count() > 0) ? objectKey.Values [0] : 0,
                                                 objectKey.Guid, Environment.NewLine, st.ToString());
                         }
                     }
@@ -1293,7 +1293,7 @@ namespace LanneDex.CrossFire.Common.Shared
             {
                 ObjectKey objectKey = new ObjectKey();
                 objectKey.TypeFullName = objectType.FullName;
-                objectKey.Values = new object[] { (object)objectID };
+                objectKey.Values = new object[] { objectID };
     
                 return FindObject(objectKey, loadContainer, ref traceMessage, ref errorMessage);
             }
@@ -1312,7 +1312,7 @@ namespace LanneDex.CrossFire.Common.Shared
             {
                 // The query is on the GUID column, so this overload's result does not depend on
                 // ObjectID.
-                object result = ClientServerConnection.Instance.FindObject(objectType, "GUID = ?", new object[] { (object)guid});
+                object result = ClientServerConnection.Instance.FindObject(objectType, "GUID = ?", new object[] { guid});
 
                 if (result is ServerResult)
                 {

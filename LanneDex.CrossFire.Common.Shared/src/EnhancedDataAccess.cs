@@ -753,7 +753,7 @@ namespace LanneDex.CrossFire.Common.Shared
             }
 
             ObjectIdentifier objectIdentifier = new ObjectIdentifier(objectKey);
-            return (Dictionary<string, object>)objectIdentifier.Indexer;
+            return objectIdentifier.Indexer;
         }
 
         /// <summary>
@@ -892,13 +892,13 @@ namespace LanneDex.CrossFire.Common.Shared
 
                 if (theObject == null)
                 {
-                    return CreateObjectDescriptor( objKey.ClassType.FullName, (int)((ObjectIdentifier)objKey).Values[0], string.Empty, false);
+                    return CreateObjectDescriptor( objKey.ClassType.FullName, (int)objKey.Values[0], string.Empty, false);
                 }
                 return CreateObjectDescriptor(theObject, targetProperty);
             }
             catch (Exception) //This will happen beacuse of unpermited access to aggregated objects
             {
-                return CreateObjectDescriptor( objKey.ClassType.FullName, (int)((ObjectIdentifier)objKey).Values[0], CoreUtilities.GetTranslatedStringFromResourceId(typeof(DataServiceException), "NoPrivilege", CultureInfo.CurrentUICulture), false);
+                return CreateObjectDescriptor( objKey.ClassType.FullName, (int)objKey.Values[0], CoreUtilities.GetTranslatedStringFromResourceId(typeof(DataServiceException), "NoPrivilege", CultureInfo.CurrentUICulture), false);
             }
         }
 
@@ -1064,7 +1064,7 @@ namespace LanneDex.CrossFire.Common.Shared
             if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
             {
                 object partitionID = null;
-                if (((IDictionary<string, object>)thisObjectKey.Tag).TryGetValue("PartitionID", out partitionID))
+                if (thisObjectKey.Tag.TryGetValue("PartitionID", out partitionID))
                 {
                     responsibleServerUri = ApplicationServerClient.Instance.FindResponsibleApplicationServer((int)partitionID).ApplicationServerUri;
                     if (responsibleServerUri != null && responsibleServerUri != ApplicationServerClient.Instance.ApplicationServer.ApplicationServerUri)
@@ -1229,7 +1229,7 @@ namespace LanneDex.CrossFire.Common.Shared
 
                                 returnDSO.Property[propertyName] = value == null ? null : new ObjectKey(typeName, new object[] { value });
                             }
-                            else if (existingType.Equals(typeof(byte[])) && ((object)enhancedCoreDSO[propertyName]).GetType().Equals(typeof(string)))
+                            else if (existingType.Equals(typeof(byte[])) && enhancedCoreDSO[propertyName].GetType().Equals(typeof(string)))
                             {
                                 returnDSO.Property[propertyName] = Convert.FromBase64String((string)enhancedCoreDSO[propertyName]);
                             }
@@ -1391,14 +1391,14 @@ namespace LanneDex.CrossFire.Common.Shared
             IDataServiceObject newOrExistingObject = null;
             var objectKey = GetObjectKey(enhancedCoreDSO);
 
-            var values = ((ObjectIdentifier)(objectKey)).Values;
+            var values = objectKey.Values;
             if (values != null)
             {
                 newOrExistingObject = DataUtilities.Downcast<IDataServiceObject>(ClientServerConnection.Instance.FindObject(objectKey, false));
             }
             else
             {
-                newOrExistingObject = DataUtilities.Downcast<IDataServiceObject>(ClientServerConnection.Instance.CreateObject(TypeManager.Instance[((ObjectIdentifier)(objectKey)).TypeFullName]));
+                newOrExistingObject = DataUtilities.Downcast<IDataServiceObject>(ClientServerConnection.Instance.CreateObject(TypeManager.Instance[objectKey.TypeFullName]));
             }
 
             if (newOrExistingObject != null)

@@ -102,7 +102,7 @@ namespace LanneDex.CrossFire.Common.Shared
         {
             // The cast to object makes this a reference null check, so any overloaded equality
             // operator on CoreDSO is not used.
-            if ((object)relatedObject != null)
+            if (relatedObject != null)
             {
                 AttachInfo(infoKey, EnhancedDataAccess.CreateObjectDescriptor(relatedObject, "Name"));
             }

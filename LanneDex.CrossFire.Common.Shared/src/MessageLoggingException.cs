@@ -6,7 +6,7 @@ namespace LanneDex.CrossFire.Common.Shared
     [Serializable()]
     public class MessageLoggingException : System.ApplicationException
     {
-        public MessageLoggingException(string message) : this(message, (Exception)null)
+        public MessageLoggingException(string message) : this(message, null)
         { }
 
         public MessageLoggingException(string message, Exception innerException) : base(message, innerException)

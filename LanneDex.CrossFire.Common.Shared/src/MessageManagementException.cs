@@ -6,7 +6,7 @@ namespace LanneDex.CrossFire.Common.Shared
     [Serializable()]
     public class MessageManagementException : System.ApplicationException
     {
-        public MessageManagementException(string message) : this(message, (Exception)null)
+        public MessageManagementException(string message) : this(message, null)
         { }
 
         public MessageManagementException(string message, Exception innerException) : base(message, innerException)

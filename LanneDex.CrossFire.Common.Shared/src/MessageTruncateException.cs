@@ -6,7 +6,7 @@ namespace LanneDex.CrossFire.Common.Shared
     [Serializable()]
     public class MessageTruncateException : System.ApplicationException
     {
-        public MessageTruncateException(string message) : this(message, (Exception)null)
+        public MessageTruncateException(string message) : this(message, null)
         { }
 
         public MessageTruncateException(string message, Exception innerException) : base(message, innerException)

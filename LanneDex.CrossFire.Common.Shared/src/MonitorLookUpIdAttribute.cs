@@ -115,7 +115,7 @@ namespace LanneDex.CrossFire.Common.Shared
             {
                 // The type name comes from the passed object's key. A key that is not an
                 // ObjectIdentifier throws InvalidCastException.
-                whereClause += " AND " + TypeColumnInChild + "='" + EscapeSqlValue(((ObjectIdentifier)dso.ObjectKey).TypeFullName) + "'";
+                whereClause += " AND " + TypeColumnInChild + "='" + EscapeSqlValue(dso.ObjectKey.TypeFullName) + "'";
             }
             return whereClause;
         }

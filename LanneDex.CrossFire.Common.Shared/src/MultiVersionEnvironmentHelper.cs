@@ -397,7 +397,7 @@ namespace LanneDex.CrossFire.Common.Shared
             // Partition instances are global candidates even though they are not partitioned
             // objects themselves. Their id comes from the key values instead of from
             // ExtractPartitionId.
-            var isPartitionObject = ((ObjectIdentifier)dataServiceObject).TypeFullName == "LanneDex.CrossFire.Common.Objects.Partition";
+            var isPartitionObject = dataServiceObject.TypeFullName == "LanneDex.CrossFire.Common.Objects.Partition";
             if (!dataServiceObject.IsPartitioned() && !isPartitionObject)
             {
                 // not a global object or an instance of the partition class
@@ -408,7 +408,7 @@ namespace LanneDex.CrossFire.Common.Shared
             if (isPartitionObject)
             {
                 // we are dealing with the partition class instance
-                partitionId = (int)((object[])((ObjectIdentifier)dataServiceObject).Values)[0];
+                partitionId = (int)(((ObjectIdentifier)dataServiceObject).Values)[0];
             }
             else
             {
@@ -603,7 +603,7 @@ namespace LanneDex.CrossFire.Common.Shared
                 {
                     // A compatible server is included if it is interactive or if it is the primary
                     // server, so the primary server is always kept once it is compatible.
-                    if (ClientServerConnection.Instance.IsInteractive(appServer.Name) || (Uri)ClientServerConnection.Instance.PrimaryServerUri == appServer.ApplicationServerUri)
+                    if (ClientServerConnection.Instance.IsInteractive(appServer.Name) || ClientServerConnection.Instance.PrimaryServerUri == appServer.ApplicationServerUri)
                     {
                         compatibleAppServers.Add(appServer);
                     }

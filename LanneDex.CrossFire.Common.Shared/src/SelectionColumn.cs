@@ -853,7 +853,7 @@ namespace LanneDex.CrossFire.Common.Shared
             }
             else
             {
-                SelectionColumn index = (SelectionColumn)obj;
+                SelectionColumn index = obj;
 
                 if (_columnTitle != index._columnTitle)
                 {

@@ -730,8 +730,8 @@ namespace LanneDex.CrossFire.Common.Shared
 
             // The larger of the two scale factors is used, so the image covers the whole target
             // and the overflow is cropped by the anchor.
-            nPercentW = ((float)Width / (float)sourceWidth);
-            nPercentH = ((float)Height / (float)sourceHeight);
+            nPercentW = (Width / (float)sourceWidth);
+            nPercentH = (Height / (float)sourceHeight);
             // e.g. a 400x200 source into 100x100: W scale 0.25, H scale 0.5, so scale 0.5 gives
             // 200x100 and destX defaults to (100-200)/2 = -50, centring the crop.
             if (nPercentH < nPercentW)

@@ -196,7 +196,7 @@ namespace LanneDex.CrossFire.Common.Shared
                     Name = (objectKey.Tag as System.Collections.Generic.IDictionary<string, object>)["Name"] as string;
                 }
 
-                Guid = objectKey.Guid == System.Guid.Empty ? (Guid?)null : objectKey.Guid;
+                Guid = objectKey.Guid == System.Guid.Empty ? null : objectKey.Guid;
 
                 // A Guid ID overrides the Index type set above.
                 if (objectKey.Values[0] is System.Guid)
