@@ -73,7 +73,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
                 // Any ID below 1, including the Int32.MinValue sentinel, becomes a key with value
                 // 0 rather than a negative ID.
                 if (this.PartitionID < 1)
-                    return new ObjectKey(typeof(Partition), (int)0);
+                    return new ObjectKey(typeof(Partition), 0);
                 return new ObjectKey(typeof(Partition), PartitionID);
             }
             set

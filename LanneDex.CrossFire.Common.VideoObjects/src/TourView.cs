@@ -60,13 +60,13 @@ namespace LanneDex.CrossFire.Common.VideoObjects
             {
                 // A null key, null Values or a null first value resets TourID to -1, the detached
                 // value that Validate keeps.
-                if (value == null || ((ObjectIdentifier)value).Values == null || ((ObjectIdentifier)value).Values[0] == null)
+                if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
                 {
                     TourID = -1;
                 }
                 else
                 {
-                    TourID = (int)((ObjectIdentifier)value).Values[0];
+                    TourID = (int)value.Values[0];
                 }
             }
         }
@@ -92,7 +92,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
             set
             {
-                if (value == null || ((ObjectIdentifier)value).Values == null || ((ObjectIdentifier)value).Values[0] == null)
+                if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
                 {
                     // A cleared folder key falls back to folder 2, which matches the FolderID
                     // column default.
@@ -100,7 +100,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
                 }
                 else
                 {
-                    FolderID = (int)((ObjectIdentifier)value).Values[0];
+                    FolderID = (int)value.Values[0];
                 }
             }
         }
@@ -126,7 +126,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
             set
             {
-                if (value == null || ((ObjectIdentifier)value).Values == null || ((ObjectIdentifier)value).Values[0] == null)
+                if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
                 {
                     // A cleared partition key uses the application server's default partition, not
                     // the column default of 1.
@@ -134,7 +134,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
                 }
                 else
                 {
-                    PartitionID = (int)((ObjectIdentifier)value).Values[0];
+                    PartitionID = (int)value.Values[0];
                 }
             }
         }
@@ -156,7 +156,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
             set
             {
                 // The key's first value is stored under "Name" as a string.
-                this["Name"] = (value == null || ((ObjectIdentifier)value).Values == null || ((ObjectIdentifier)value).Values[0] == null) ? null : ((ObjectIdentifier)value).Values[0].ToString();
+                this["Name"] = (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null) ? null : ((ObjectIdentifier)value).Values[0].ToString();
             }
         }
 
