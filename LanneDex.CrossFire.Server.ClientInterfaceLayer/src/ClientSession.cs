@@ -464,7 +464,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
             }
             else
             {
-                ServerResult retServerResult = new ServerResult(new CrossFireException(new CrossFireServiceFault(typeof (IClientSession), "INVALID_OPERATOR", new object [] { (object)_serverEncryption.RSADecryptString(encryptedUserName) })));
+                ServerResult retServerResult = new ServerResult(new CrossFireException(new CrossFireServiceFault(typeof (IClientSession), "INVALID_OPERATOR", new object [] { _serverEncryption.RSADecryptString(encryptedUserName) })));
 
                 return retServerResult;
             }
@@ -1090,7 +1090,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                         // The global entry is keyed by this session's _allTypes Guid, which cannot
                         // equal any type-name string key. It is checked before type-specific
                         // entries when notifications are matched.
-                        registeredTypes[_allTypes] = new KeyValuePair<NotificationReturn, string[]>(notificationReturnOptions, (string[])null);
+                        registeredTypes[_allTypes] = new KeyValuePair<NotificationReturn, string[]>(notificationReturnOptions, null);
                     }
                 }
                 //register specific types

@@ -506,7 +506,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                             var reader = new StreamReader(ms);
                             dso.Property["ActionConfig"] = reader.ReadToEnd();
                         }
-                        aggregateCollection.Add((IDataServiceObject)dso);
+                        aggregateCollection.Add(dso);
                     }
                 }
             }
