@@ -66,7 +66,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 var storedProc = new SPInitQueue(_queueName);
                 if (ExecuteStoredProcedure(storedProc))
                 {
-                    _queueID = (int)((CFStoredProcedure)storedProc).DataReturn[0]["ObjectID"];
+                    _queueID = (int)storedProc.DataReturn[0]["ObjectID"];
                 }
                 return _queueID;
             }
@@ -98,7 +98,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 };
                 if (ExecuteStoredProcedure(storedProc))
                 {
-                    return (int)((CFStoredProcedure)storedProc).DataReturn[0]["Count"];
+                    return (int)storedProc.DataReturn[0]["Count"];
                 }
                 // On failure -1 is returned and cached, so the next Count read queries the
                 // database again.
@@ -231,7 +231,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             }
             // The returned data ID is saved on the shared item so later queues can link to the
             // same stored data.
-            sharedItem.DBQueueDataID = (int)((CFStoredProcedure)spInsertSyncItem).DataReturn[0]["DBQueueDataID"];
+            sharedItem.DBQueueDataID = (int)spInsertSyncItem.DataReturn[0]["DBQueueDataID"];
             if (_count >= 0)
             {
                 _count++;
@@ -273,11 +273,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 {
                     return null;
                 }
-                if (((CFStoredProcedure)storedProc).DataReturn == null)
+                if (storedProc.DataReturn == null)
                 {
                     return null;
                 }
-                CoreDSO dso = ((CFStoredProcedure)storedProc).DataReturn[0];
+                CoreDSO dso = storedProc.DataReturn[0];
 
                 var message = (byte[])dso["Message"];
                 stub = SynchronizationItemsStub.GetUncompressedStub(message);
@@ -339,14 +339,14 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         ts = DateTime.Now - startTime;
                         startTime = DateTime.Now;
                         //Parse the return data and return it in proper format
-                        if (((CFStoredProcedure)storedProcedure).DataReturn == null)
+                        if (storedProcedure.DataReturn == null)
                         {
                             return null;
                         }
                         int i = 0;
                         do
                         {
-                            CoreDSO dso = ((CFStoredProcedure)storedProcedure).DataReturn[i];
+                            CoreDSO dso = storedProcedure.DataReturn[i];
                             var message = (byte[])dso["Message"];
                             // The first row is always taken even if it exceeds the budget, so an
                             // oversized message cannot stall the queue. Example: maxBlocks 2, rows
@@ -362,7 +362,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                             }
 
                         }
-                        while (++i < ((CFStoredProcedure)storedProcedure).DataReturn.Count);
+                        while (++i < storedProcedure.DataReturn.Count);
                     }
                 }
                 else

@@ -651,7 +651,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         var transactionManager = PersistenceServiceObject.GetTransactionManager(Transaction.Current.TransactionInformation.LocalIdentifier);
                         if (transactionManager != null)
                         {
-                            currentActiveConnection = (DbConnection)transactionManager.Connection;
+                            currentActiveConnection = transactionManager.Connection;
                         }
                     }
 
@@ -746,7 +746,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 if (DataServiceEngineTrace.TraceError)
                 {
                     // Failures about OperatorOne's own key are not traced.
-                    if (DataServiceEngine.Instance.OperatorOne != null && ok != null && !((DataServiceObject)DataServiceEngine.Instance.OperatorOne).ObjectKey.Equals(ok))
+                    if (DataServiceEngine.Instance.OperatorOne != null && ok != null && !DataServiceEngine.Instance.OperatorOne.ObjectKey.Equals(ok))
                     {
                         StringBuilder message = new StringBuilder("\n\nDataServiceEngine.DBOjectExists Error:");
                         message.Append('\n').Append(ok.ToString()).Append("\nException Message: ").Append(de.Message);

@@ -129,7 +129,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             {
                 try
                 {
-                    wc = new WhereClause(c.WhereClause, (object[])c.Arguments);
+                    wc = new WhereClause(c.WhereClause, c.Arguments);
                     wc.PrimaryObjectType = criteria.PrimaryType;   // set so group detection knows which cols to not have to precede with a table name.
                     FixWhereClause(wc);
                 }

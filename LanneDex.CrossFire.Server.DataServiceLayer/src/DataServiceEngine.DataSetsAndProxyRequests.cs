@@ -46,7 +46,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         /// </exception>
         public byte[] FindDataTable(CollectionCriteria criteria)
         {
-            return FindDataTable(criteria, (LocalizationInfo)null);
+            return FindDataTable(criteria, null);
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         /// </exception>
         public byte[] FindDataSet(ComplexCollectionCriteria criteria)
         {
-            return FindDataSet(criteria, (LocalizationInfo)null);
+            return FindDataSet(criteria, null);
         }
 
         public byte[] FindDataSet(ComplexCollectionCriteria criteria, LocalizationInfo localizationInfo)

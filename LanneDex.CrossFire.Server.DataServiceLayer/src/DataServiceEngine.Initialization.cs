@@ -690,7 +690,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     {
                         criteria.TypeFullName,
                         criteria.WhereClause,
-                        TraceArguments((object[])criteria.Arguments),
+                        TraceArguments(criteria.Arguments),
                         criteria.PageNumber,
                         criteria.PageSize == int.MaxValue ? string.Empty : Convert.ToString(criteria.PageSize),
                         properties,

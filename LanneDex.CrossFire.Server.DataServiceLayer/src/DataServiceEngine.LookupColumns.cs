@@ -62,7 +62,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             // A partition suffix is only added when the user sees more than one partition, or
             // always when invariant formatting is asked for. Otherwise partitionTable stays null
             // and every later partition step is skipped.
-            if ( ( ( ICollection<DataServiceObject> ) opPartitions ).Count > 1 || invariantFormatting )
+            if ( ( opPartitions ).Count > 1 || invariantFormatting )
             {
                 partitionTable = opPartitions.DataTable;
                 // UpdateLookupRow and the self-lookup branch call DefaultView.Find with a
@@ -361,7 +361,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                                             // here, unlike the "?" form used in the setup loop.
                                             criteria = "ObjectID >= 0";
                                         }
-                                        CollectionCriteria cc = new CollectionCriteria( objType.FullName, criteria, ( object[] ) null, new string[] { kvp.Value.TargetName } );
+                                        CollectionCriteria cc = new CollectionCriteria( objType.FullName, criteria, null, new string[] { kvp.Value.TargetName } );
                                         cc.PageSize = 10000;
                                         cc.PageNumber = 1;
                                         if ( classInfo.PrimaryKeys != null && classInfo.PrimaryKeys.Length > 0 )

@@ -678,7 +678,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             WhereClause whereClause = (WhereClause)clauseTypes[0].InvokeMember(null, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.CreateInstance, null, null, new object[] { queryExpression });
             if (!string.IsNullOrWhiteSpace(cc.WhereClause))
             {
-                WhereClause updatedClause = new WhereClause(cc.WhereClause, (object[])cc.Arguments);
+                WhereClause updatedClause = new WhereClause(cc.WhereClause, cc.Arguments);
                 //and join with first clause if either the first clause is a sub-group or when the first clause has an expression
                 if (!string.IsNullOrEmpty(whereClause.Clause) || (whereClause.SubGroup != null && whereClause.SubGroup.Count > 0))
                 {

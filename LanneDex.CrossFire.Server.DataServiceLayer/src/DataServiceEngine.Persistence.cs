@@ -258,7 +258,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         {
                             ObjectData od = objectDataArray[x];
                             if (od.SequentialIDIndex != -1)
-                                ((object[])od.Values)[od.SequentialIDIndex] = bpr.SequentialID;
+                                (od.Values)[od.SequentialIDIndex] = bpr.SequentialID;
 
                             System.Type classTypeToSave = TypeManager.Instance[od.TypeFullName];
                             if (classTypeToSave == null)

@@ -463,7 +463,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             // A null provider result is treated as no properties carrying the verb.
             if (retVal != null)
                 return (from t in retVal
-                        where ((object) t["VerbType"]).Equals(verb)
+                        where (t["VerbType"]).Equals(verb)
                         select (string) (object) (t["PropertyName"])).ToList();
             
             return new List<string>();

@@ -22,10 +22,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             cih = ci;
             // A null bound is sent as DBNull, leaving that side of the range open to the
             // procedure.
-            parameters.Add(new SqlParameter { ParameterName = "@FromServerUTC", Direction = ParameterDirection.Input, SqlDbType = System.Data.SqlDbType.DateTime, Value = minServer.HasValue ? (object)minServer.Value : DBNull.Value });
-            parameters.Add(new SqlParameter { ParameterName = "@ToServerUTC", Direction = ParameterDirection.Input, SqlDbType = System.Data.SqlDbType.DateTime, Value = maxServer.HasValue ? (object)maxServer.Value : DBNull.Value });
-            parameters.Add(new SqlParameter { ParameterName = "@FromMessageUTC", Direction = ParameterDirection.Input, SqlDbType = System.Data.SqlDbType.DateTime, Value = minMessage.HasValue ? (object)minMessage.Value : DBNull.Value });
-            parameters.Add(new SqlParameter { ParameterName = "@ToMessageUTC", Direction = ParameterDirection.Input, SqlDbType = System.Data.SqlDbType.DateTime, Value = maxMessage.HasValue ? (object)maxMessage.Value : DBNull.Value });
+            parameters.Add(new SqlParameter { ParameterName = "@FromServerUTC", Direction = ParameterDirection.Input, SqlDbType = System.Data.SqlDbType.DateTime, Value = minServer.HasValue ? minServer.Value : DBNull.Value });
+            parameters.Add(new SqlParameter { ParameterName = "@ToServerUTC", Direction = ParameterDirection.Input, SqlDbType = System.Data.SqlDbType.DateTime, Value = maxServer.HasValue ? maxServer.Value : DBNull.Value });
+            parameters.Add(new SqlParameter { ParameterName = "@FromMessageUTC", Direction = ParameterDirection.Input, SqlDbType = System.Data.SqlDbType.DateTime, Value = minMessage.HasValue ? minMessage.Value : DBNull.Value });
+            parameters.Add(new SqlParameter { ParameterName = "@ToMessageUTC", Direction = ParameterDirection.Input, SqlDbType = System.Data.SqlDbType.DateTime, Value = maxMessage.HasValue ? maxMessage.Value : DBNull.Value });
 
             // Parameter order matches the procedure signature: server range, then message range.
             StoredProcParameters = parameters.ToArray();

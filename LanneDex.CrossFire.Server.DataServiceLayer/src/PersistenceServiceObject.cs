@@ -195,7 +195,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
                 if (_dataRow == null) {
                     _dataRow = _dataTable.NewRow();
 
-                    Dictionary<string, object> dataBacking = ((Dictionary<string, object>)_dataObject.ObjectData).ToDictionary(c => c.Key, c => c.Value, StringComparer.OrdinalIgnoreCase);
+                    Dictionary<string, object> dataBacking = _dataObject.ObjectData.ToDictionary(c => c.Key, c => c.Value, StringComparer.OrdinalIgnoreCase);
 
                     if (_dataTable.Columns.Contains("ClassType") && !dataBacking.ContainsKey("ClassType")) {
                         dataBacking["ClassType"] = _classInfo.ObjectType;
@@ -289,8 +289,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
                                 columnValue = null;
                             }
                             else {
-                                if (_classInfo.CachedPropertyNames.ContainsKey(_dataTable.Columns[i].ColumnName) && _dataObject != null && ((Dictionary<string, object>)_dataObject.ObjectData).ContainsKey(_dataTable.Columns[i].ColumnName)) {
-                                    columnValue = ((Dictionary<string, object>)_dataObject.ObjectData)[_dataTable.Columns[i].ColumnName];
+                                if (_classInfo.CachedPropertyNames.ContainsKey(_dataTable.Columns[i].ColumnName) && _dataObject != null && _dataObject.ObjectData.ContainsKey(_dataTable.Columns[i].ColumnName)) {
+                                    columnValue = _dataObject.ObjectData[_dataTable.Columns[i].ColumnName];
                                 }
                                 else {
                                     columnValue = _dataRow[_dataTable.Columns[i].ColumnName];
@@ -559,7 +559,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 
 							if(_objectKey != null) {
 								Initialize(
-                                    new ObjectKey(actualTypeType, ((ObjectIdentifier) _objectKey).Values)
+                                    new ObjectKey(actualTypeType, _objectKey.Values)
 								);
 							}
 							else {
@@ -1214,7 +1214,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
                                             if (item.Key.DSOShouldSync) {
                                                 ClassInfoHolder ciHolder = item.Key._classInfo;
                                                 //$FIX CSBI-1157
-                                                change.Add(new SynchronizationItem(dObj, dObj.ChangedProperties, (PropertyDeletedEventArgs[])null, action, transactionId) { });
+                                                change.Add(new SynchronizationItem(dObj, dObj.ChangedProperties, null, action, transactionId) { });
                                                 //$End  CSBI-1157
                                             }
                                         }
@@ -1431,11 +1431,11 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
                 _adapter.SelectCommand.CommandTimeout = 90;
                 _adapter.SelectCommand.Parameters.AddRange(_providerGrammar.SelectByPrimaryKeyParameters);
 
-                if (_objectKey != null && ((ObjectIdentifier)_objectKey).Values != null) {
+                if (_objectKey != null && _objectKey.Values != null) {
                     // This section is in place because mapping OQL to SQL we need to make
                     // a call to the indexer to get the AllParameters
-                    for (int i = 0; i < ((ObjectIdentifier)_objectKey).Values.Length; i++) {
-                        if (((ObjectIdentifier)_objectKey).Values[i] == null) {
+                    for (int i = 0; i < _objectKey.Values.Length; i++) {
+                        if (_objectKey.Values[i] == null) {
                             if (PersistenceTraceSwitch.TraceError) {
                                 Trace.WriteLine(
                                     string.Format(
@@ -1449,7 +1449,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
                             throw new DataServiceException(LanneDex.CrossFire.Common.DataServiceLayer.Properties.Resources.NULL_PRIMARY_KEY);
                         }
                         else {
-                            _adapter.SelectCommand.Parameters[i].Value = ((object[])(((ObjectIdentifier)_objectKey).Values))[i];
+                            _adapter.SelectCommand.Parameters[i].Value = ((((ObjectIdentifier)_objectKey).Values))[i];
                         }
                     }
                 }
@@ -1488,8 +1488,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 				if(ObjectKey != null) {
 					// This section is in place because mapping OQL to SQL we need to make
 					// a call to the indexer to get the AllParameters
-					for(int i=0; i < ((ObjectIdentifier)(ObjectKey)).Values.Length; i++) {
-						if(((ObjectIdentifier)(ObjectKey)).Values[i] == null) {
+					for(int i=0; i < ObjectKey.Values.Length; i++) {
+						if(ObjectKey.Values[i] == null) {
 							if(PersistenceTraceSwitch.TraceError) {
 								Trace.WriteLine(
 									String.Format(
@@ -1503,7 +1503,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 							throw new DataServiceException(LanneDex.CrossFire.Common.DataServiceLayer.Properties.Resources.NULL_PRIMARY_KEY);
 						}
 						else {
-							_adapter.DeleteCommand.Parameters[i].Value = ((object[])(((ObjectIdentifier)(ObjectKey)).Values))[i];
+							_adapter.DeleteCommand.Parameters[i].Value = ((((ObjectIdentifier)(ObjectKey)).Values))[i];
 						}
 					}
 				}
@@ -1810,7 +1810,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 					ObjectChangingEventArgs changingArgs = new ObjectChangingEventArgs(
 						_dataObject.GetType(), _dataObject.ContextId, notifiedProperties
 					);
-					IDictionary<string, object> keyTag = (IDictionary<string, object>)_dataObject.ObjectKey.Tag;
+					IDictionary<string, object> keyTag = _dataObject.ObjectKey.Tag;
 					if(keyTag != null && keyTag.Count != 0) {
 						_dataObject.ObjectKey = null;
 					}

@@ -489,7 +489,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         {
             if (_dbTypeConversionDictionary.ContainsKey(typeToConvert))
             {
-                return (DbType)_dbTypeConversionDictionary[typeToConvert];
+                return _dbTypeConversionDictionary[typeToConvert];
             }
             else
             {
@@ -500,7 +500,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         public string DbTypeName(Type type)
         {
             if (_dbTypeNameConversionDictionary.ContainsKey(type))
-                return (string)_dbTypeNameConversionDictionary[type];
+                return _dbTypeNameConversionDictionary[type];
             else
                 return null;
         }

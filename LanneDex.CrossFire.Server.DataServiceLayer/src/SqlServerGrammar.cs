@@ -3284,7 +3284,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                         if (argumentList != null)
                         {
-                            argumentList.AddRange((object[])fkCriteria.Arguments);
+                            argumentList.AddRange(fkCriteria.Arguments);
                         }
 
                         criteria.ForeignKeyCriteria.RemoveAt(j--);
@@ -3397,7 +3397,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 argumentList = new List<object>();
                 if (criteria.Arguments != null)
                 {
-                    argumentList.AddRange((object[])criteria.Arguments);
+                    argumentList.AddRange(criteria.Arguments);
                 }
                 
                 string prefix = String.Empty;
@@ -3456,7 +3456,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         where += whereString;
 
                         if (fkCriteria.Arguments != null)
-                            argumentList.AddRange((object[])fkCriteria.Arguments);
+                            argumentList.AddRange(fkCriteria.Arguments);
                     }
                 }
 

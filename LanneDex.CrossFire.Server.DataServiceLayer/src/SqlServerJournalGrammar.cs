@@ -198,7 +198,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             // FinalizeStatement later replaces the _..._HERE_ placeholders in that text.
             selectStatement.Where = string.Format("{0} {1} {2}", gettotalselect, firstselect, finalpart);
 
-            this.ProcessArguments(ref command, (object[])criteria.Arguments, joinInfo != null ? joinInfo.parameters : null);
+            this.ProcessArguments(ref command, criteria.Arguments, joinInfo != null ? joinInfo.parameters : null);
 
             return selectStatement;
         }

@@ -147,7 +147,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
       conflict.ConflictDateTime = DateTime.Now.ToUniversalTime();
       conflict.ConflictType = (SynchronizationConflictType)syncConflict.Type;
       conflict.ConflictObjectName = SqlSynchronizationServices.GetConflictObjectName(syncConflict, eventArgs, connection);
-      conflict.CurrentDirection = Enum.GetName(typeof(SyncDirectionOrder), (object) SqlSynchronizationServices._currentTasks.CurrentDirection);
+      conflict.CurrentDirection = Enum.GetName(typeof(SyncDirectionOrder), SqlSynchronizationServices._currentTasks.CurrentDirection);
       switch (syncConflict.Type)
       {
         case DbConflictType.ErrorsOccurred:
@@ -181,7 +181,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
       SqlSynchronizationServices.InsertConflictIfUnique(conflict);
       if (!SqlSynchronizationServices.SyncOperationTraceSwitch.TraceWarning)
         return;
-      Trace.WriteLine(string.Format("Synchronization of {0} encountered a conflict:  {1}{2}", (object) (string.IsNullOrEmpty(conflict.ConflictObjectType) ? "type unknown" : conflict.ConflictObjectType), (object) Enum.GetName(typeof(DbConflictType), (object) syncConflict.Type), syncConflict.Type == DbConflictType.ErrorsOccurred ? (object) string.Format(" - Error Message: {0}", (object) syncConflict.ErrorMessage) : (object) string.Empty));
+      Trace.WriteLine(string.Format("Synchronization of {0} encountered a conflict:  {1}{2}", (string.IsNullOrEmpty(conflict.ConflictObjectType) ? "type unknown" : conflict.ConflictObjectType), (object) Enum.GetName(typeof(DbConflictType), (object) syncConflict.Type), syncConflict.Type == DbConflictType.ErrorsOccurred ? (object) string.Format(" - Error Message: {0}", (object) syncConflict.ErrorMessage) : (object) string.Empty));
     }
 
     /// <summary>
@@ -207,14 +207,14 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
     {
       string name = string.Empty;
       Type type = TypeManager.Instance[proxyConflictObject.TypeName];
-      if ((Type) null != type)
+      if (null != type)
       {
         ClassInfoHolder classInfoHolder = DataServiceEngine.Instance.GetClassInfo(type);
-        if (classInfoHolder != null && classInfoHolder.Properties.Any<string>((Func<string, bool>) (c => c.Equals("Name", StringComparison.OrdinalIgnoreCase))))
+        if (classInfoHolder != null && classInfoHolder.Properties.Any<string>((c => c.Equals("Name", StringComparison.OrdinalIgnoreCase))))
         {
           // Reads with readuncommitted so the lookup does not block on rows that the running sync
           // holds locked.
-          string commandText = string.Format("select Name from {0}.{1} with (readuncommitted) where ObjectID=@objectID", (object) classInfoHolder.SchemaName, (object) classInfoHolder.SyncTable);
+          string commandText = string.Format("select Name from {0}.{1} with (readuncommitted) where ObjectID=@objectID", classInfoHolder.SchemaName, (object) classInfoHolder.SyncTable);
           // A separate connection is opened from the connection string, so this query runs outside
           // the sync transaction.
           using (SqlConnection sqlConnection = new SqlConnection(connection.ConnectionString))
@@ -246,7 +246,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         }
       }
       // Falls back to 0 when neither the proxy nor the conflict rows carry an ObjectID.
-      return (int) (SqlSynchronizationServices.GetValueFromConflictRow("ObjectID", syncConflict) ?? (object) 0);
+      return (int) (SqlSynchronizationServices.GetValueFromConflictRow("ObjectID", syncConflict) ?? 0);
     }
 
     private static string GetConflictClassType(DbSyncConflict conflict, ApplyChangeFailedEnhancedEventArgs eventArgs)
@@ -271,7 +271,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
           if (!string.IsNullOrEmpty(output))
           {
             Type type = DataServiceEngine.Instance.FindTypeWithUDFTableName(output, tableSchema);
-            if ((Type) null != type)
+            if (null != type)
               classType = type.FullName;
           }
         }
@@ -309,7 +309,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
       // Runs only while this server takes part in synchronization.
       if (!ApplicationServerClient.Instance.ApplicationServer.IsSynchronizing)
         return;
-      CollectionCriteria collectionCriteria = new CollectionCriteria(typeof(SynchronizationConflict).FullName, (string) null, (object[]) null)
+      CollectionCriteria collectionCriteria = new CollectionCriteria(typeof(SynchronizationConflict).FullName, null, (object[]) null)
       {
         PageNumber = 1,
         PageSize = 200,
@@ -323,10 +323,10 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
       {
         collectionCriteria.Arguments = new object[1]
         {
-          (object) objectID
+          objectID
         };
-        DataServiceCollection dataServiceCollection = DataServiceEngine.Instance.FindCollection((CollectionCriteria) collectionCriteria);
-        DataServiceObject dataServiceObject = (DataServiceObject) null;
+        DataServiceCollection dataServiceCollection = DataServiceEngine.Instance.FindCollection(collectionCriteria);
+        DataServiceObject dataServiceObject = null;
         foreach (DataServiceObject dso in dataServiceCollection)
         {
           SynchronizationConflict synchronizationConflict = (object) dso as SynchronizationConflict;
@@ -371,14 +371,14 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             // joins its Container, so one PersistObject call deletes them all; the count traced
             // below is 1 plus the container size.
             if (dataServiceObject == null)
-              dataServiceObject = (DataServiceObject) synchronizationConflict;
+              dataServiceObject = synchronizationConflict;
             else
-              dataServiceObject.Container.Add((IDataServiceObject) synchronizationConflict);
+              dataServiceObject.Container.Add(synchronizationConflict);
           }
         }
         if (dataServiceObject != null)
         {
-          DataServiceEngine.Instance.PersistObject((IDataServiceObject) dataServiceObject);
+          DataServiceEngine.Instance.PersistObject(dataServiceObject);
           if (SqlSynchronizationServices.SyncOperationTraceSwitch.TraceInfo)
             Trace.WriteLine((1 + dataServiceObject.Container.Count).ToString() + " SynchronizationConflicts Deleted automatically.");
         }
@@ -473,14 +473,14 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
           DataRow checkRow = checkRows[index];
           // Only primary key columns are compared here, so rows with the same key but other
           // changed values still count as identical.
-          if (classInfo.PrimaryKeys.Any<string>((Func<string, bool>) (columnName => !SqlSynchronizationServices.ObjectValuesAreIdentical(sourceRow[columnName], checkRow[columnName]))))
+          if (classInfo.PrimaryKeys.Any<string>((columnName => !SqlSynchronizationServices.ObjectValuesAreIdentical(sourceRow[columnName], checkRow[columnName]))))
             return false;
         }
       }
       catch (Exception ex)
       {
         if (SqlSynchronizationServices.SyncOperationTraceSwitch.TraceError)
-          Trace.WriteLine(string.Format("ConflictRowsAreIdentical encountered an exception which it will treat as the rows not being identical.  {0}", (object) ex));
+          Trace.WriteLine(string.Format("ConflictRowsAreIdentical encountered an exception which it will treat as the rows not being identical.  {0}", ex));
         return false;
       }
       return true;
@@ -519,7 +519,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
       {
         DataRow sourceRow = sourceRows[index];
         DataRow checkRow = checkRows[index];
-        if (columnsOrProperties.Any<string>((Func<string, bool>) (columnName => !SqlSynchronizationServices.ObjectValuesAreIdentical(sourceRow[columnName], checkRow[columnName]))))
+        if (columnsOrProperties.Any<string>((columnName => !SqlSynchronizationServices.ObjectValuesAreIdentical(sourceRow[columnName], checkRow[columnName]))))
           return false;
       }
       return true;
@@ -541,7 +541,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         Array itemB = (Array) objectB;
         if (itemA.Length != itemB.Length)
           return false;
-        return !itemA.Cast<object>().Where<object>((Func<object, int, bool>) ((t, index) => !SqlSynchronizationServices.ObjectValuesAreIdentical(itemA.GetValue(index), itemB.GetValue(index)))).Any<object>();
+        return !itemA.Cast<object>().Where<object>(((t, index) => !SqlSynchronizationServices.ObjectValuesAreIdentical(itemA.GetValue(index), itemB.GetValue(index)))).Any<object>();
       }
       else
         return objectA == objectB;
@@ -549,7 +549,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
     private static ClassInfoHolder GetClassInfoHolderFromDataRow(DataRow row, IDbTransaction transaction)
     {
-      Type type = (Type) null;
+      Type type = null;
       if (row.Table.Columns.Contains("ClassType"))
       {
         if (row["ClassType"] != null)
@@ -565,16 +565,16 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
       // If no type was found from ClassType or the table name, the full row is read from the table
       // by ObjectID inside the sync transaction, copied into the matching columns, and ClassType
       // is tried again.
-      if ((Type) null == type)
+      if (null == type)
       {
         if (!row.Table.Columns.Contains("ObjectID"))
-          return (ClassInfoHolder) null;
+          return null;
         object intObjectId = row["ObjectID"];
         // Without an int ObjectID the row cannot be looked up, so no class info is returned.
         if (!(intObjectId is int))
-          return (ClassInfoHolder) null;
+          return null;
         StringBuilder sqlCommand = new StringBuilder("select *");
-        sqlCommand.AppendFormat(" from {0} with (readuncommitted) where ObjectID=@objectID", (object)row.Table.TableName);
+        sqlCommand.AppendFormat(" from {0} with (readuncommitted) where ObjectID=@objectID", row.Table.TableName);
         using (SqlCommand selectCommand = new SqlCommand())
         {
           selectCommand.Connection = transaction.Connection as SqlConnection;
@@ -585,7 +585,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
           using (SqlDataReader sqlDataReader = selectCommand.ExecuteReader())
           {
             if (!sqlDataReader.Read())
-              return (ClassInfoHolder) null;
+              return null;
             for (int ordinal = 0; ordinal < sqlDataReader.FieldCount; ++ordinal)
             {
               if (row.Table.Columns.Contains(sqlDataReader.GetName(ordinal)))
@@ -595,7 +595,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         }
         if (row.Table.Columns.Contains("ClassType") && row["ClassType"] != null)
           type = DataServiceEngine.Instance.FindTypeWithUDF(row["ClassType"].ToString());
-        if ((Type) null == type)
+        if (null == type)
           return (ClassInfoHolder) null;
       }
       return DataServiceEngine.Instance.GetClassInfo(type);

@@ -124,7 +124,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if (cih.isUDF)
             {
                 // Mark the new DSO as a UDF type
-                ((IDictionary<string, object>)dso.Tag).Add(DSOUDFMARKER, true);
+                (dso.Tag).Add(DSOUDFMARKER, true);
 
                 // Get the ClassInfo for the base object.
                 var cihBasetype = DataServiceEngine.Instance.GetUDFObjectInfo(cih.ObjectType.FullName);

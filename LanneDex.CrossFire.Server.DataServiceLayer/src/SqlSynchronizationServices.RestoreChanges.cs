@@ -70,7 +70,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     {
                         // The event carries Guid.Empty and a null string, so no originating client
                         // is named for the save notification.
-                        var arg = new ObjectCreatedEventArgs(af.GetType(), Guid.Empty, (string)null);
+                        var arg = new ObjectCreatedEventArgs(af.GetType(), Guid.Empty, null);
                         var result = ClientServerConnection.Instance.Notify(af, arg, false, NotificationType.Save);
                         // The final false is passed to CheckServerResult with the failure message.
                         // The loop then goes on to the appserverpartitions row of the same
@@ -80,7 +80,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         af = DataServiceEngine.Instance.Find(typeof(CoreAppServerPartitions).FullName, "PartitionOwnedID = ?", new object[] { p }, false);
                         if(null != af)
                         {
-                            arg = new ObjectCreatedEventArgs(af.GetType(), Guid.Empty, (string)null);
+                            arg = new ObjectCreatedEventArgs(af.GetType(), Guid.Empty, null);
                             result = ClientServerConnection.Instance.Notify(af, arg, false, NotificationType.Save);
                             SynchronizationServices.CheckServerResult(result, "Attempt to notify new global appserverpartition failed", false);
                         }
@@ -704,7 +704,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     case TypeCode.Object:
                         // Guid reports TypeCode.Object, so it is singled out here. Any other
                         // object type stays null.
-                        retVal = t != typeof(Guid) ? null : (object)Guid.Empty;
+                        retVal = t != typeof(Guid) ? null : Guid.Empty;
                         break;
                     default:
                         retVal = null;

@@ -404,7 +404,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                         // first key part.
                         if (foreignProp != null && foreignProp.DataType == typeof(string) || gridChecked)
                         {
-                            parentKeyValue = gridChecked ? (object)itemKey.FKguid : itemKey[0];
+                            parentKeyValue = gridChecked ? itemKey.FKguid : itemKey[0];
                         }
 
                         strBld.Append("@key");
@@ -463,7 +463,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     strBld.Remove(strBld.Length - 1, 1);
                     strBld.AppendFormat(" from {0}.{1} where {2}= @key", fCih.SchemaName, fCih.SyncTable, fk.LocalColumn);
                     query.Parameters.Clear();
-                    query.Parameters.AddWithValue("@key", (gridChecked ? (object)itemKey.FKguid : itemKey[0]) ?? DBNull.Value);
+                    query.Parameters.AddWithValue("@key", (gridChecked ? itemKey.FKguid : itemKey[0]) ?? DBNull.Value);
 
                     query.CommandText = strBld.ToString();
                     try

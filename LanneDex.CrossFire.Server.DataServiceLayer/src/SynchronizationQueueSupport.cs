@@ -174,14 +174,14 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         {
             get
             {
-                var ssQueue = (ThreadSafeSynchronizationQueue)SynchronizationQueues[MasterUri];
+                var ssQueue = SynchronizationQueues[MasterUri];
                 return ssQueue.HasItems;
             }
         }
 
         internal static int GetCountForQueue(ComparableUri uri)
         {
-            return ((ThreadSafeSynchronizationQueue)SynchronizationQueues[uri]).Count;
+            return (SynchronizationQueues[uri]).Count;
         }
 
         /// <summary>
@@ -190,7 +190,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         /// </summary>
         internal static int SatelliteReadyForItems(ComparableUri uri)
         {
-            var ssQueue = (ThreadSafeSynchronizationQueue)SynchronizationQueues[uri];
+            var ssQueue = SynchronizationQueues[uri];
             if (!ssQueue.HasItems)
             {
                 return -1;
@@ -210,7 +210,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 throw result.Exception;
 
             var counterHelper = SynchronizationPerformanceCounters.SyncQueueCounterHelper[appServerName];
-            counterHelper.IncrementBy(SyncQueueCounters.AverageXferBufferSize, (long)((int)result.OperationResult));
+            counterHelper.IncrementBy(SyncQueueCounters.AverageXferBufferSize, ((int)result.OperationResult));
             counterHelper.IncrementBase(SyncQueueCounters.AverageXferBufferSize);
 
             return (int)result.OperationResult;
@@ -232,7 +232,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if (TraceSwitch.TraceVerbose)
                 Trace.WriteLine("Queuing synchronization item for master");
 
-            var masterQueue = (ThreadSafeSynchronizationQueue)SynchronizationQueues[MasterUri];
+            var masterQueue = SynchronizationQueues[MasterUri];
             var queueOverflow = false;
 
             var maxBufferSize = ApplicationServerClient.Instance.ApplicationServer.SynchronizationQueueSize;
@@ -283,7 +283,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if (TraceSwitch.TraceInfo)
                 Trace.WriteLine("Resetting SAS queue {0}".FormatString(uri));
 
-            var queue = (ThreadSafeSynchronizationQueue)SynchronizationQueues[uri];
+            var queue = SynchronizationQueues[uri];
             if (queue == null)
                 return;
 
@@ -318,7 +318,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 
                 var appServerComparableUri = ComparableUri.BuildComparableUri(synchronizationItemsAppServer.AppServer.ApplicationServerUri);
 
-                var queue = (ThreadSafeSynchronizationQueue)SynchronizationQueues[appServerComparableUri];
+                var queue = SynchronizationQueues[appServerComparableUri];
 
                 var queueOverflow = false;
 
@@ -456,14 +456,14 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         {
             get
             {
-                var ssQueue = (ThreadSafeSynchronizationQueue)SynchronizationQueues[MasterUri];
+                var ssQueue = SynchronizationQueues[MasterUri];
                 return ssQueue != null && ssQueue.HasHighPriority;
             }
         }
 
         internal static SynchronizationItemsStub PeekAtMaster()
         {
-            var ssQueue = (ThreadSafeSynchronizationQueue)SynchronizationQueues[MasterUri];
+            var ssQueue = SynchronizationQueues[MasterUri];
             if (TraceSwitch.TraceInfo)
                 Trace.WriteLine("Master Queue Count: {0}".FormatString(ssQueue.Count));
 
@@ -481,7 +481,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         /// </summary>
         internal static void LookForDuplicateSyncScopes(ComparableUri queueOwner, DateTime syncStartTime, SynchronizationItem item)
         {
-            var queue = (ThreadSafeSynchronizationQueue)SynchronizationQueues[queueOwner];
+            var queue = SynchronizationQueues[queueOwner];
             var itemsWithin = queue.SkipDuplicateSyncScopes(syncStartTime, item.PrimaryScopeName, item.ChangesApplied);
 
             if (SqlSynchronizationServices.SyncOperationTraceSwitch.TraceInfo &&
@@ -502,7 +502,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         /// </summary>
         internal static void RemoveTopFromMasterQueue(bool HPstub)
         {
-            var masterQueue = (ThreadSafeSynchronizationQueue)SynchronizationQueues[MasterUri];
+            var masterQueue = SynchronizationQueues[MasterUri];
 
             using (var sq = masterQueue.LockHelper)
             {
@@ -532,7 +532,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         /// </summary>
         internal static void RemoveBulkFromSatelliteQueue(ComparableUri uri, int numberToDequeue, bool highPriority)
         {
-            var queue = (ThreadSafeSynchronizationQueue)SynchronizationQueues[uri];
+            var queue = SynchronizationQueues[uri];
 
             using (var sq = queue.LockHelper)
             {
@@ -684,7 +684,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         internal static int SendBlockToSatellite(ComparableUri satellite, int maxSize)
         {
             var totalSent = 0;
-            var queue = (ThreadSafeSynchronizationQueue)SynchronizationQueues[satellite];
+            var queue = SynchronizationQueues[satellite];
 
             var totalSentToAppServer = 0;
 
@@ -762,7 +762,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         /// </summary>
         public static bool QueueNewlyInException(ComparableUri satellite)
         {
-            var queue = (ThreadSafeSynchronizationQueue) SynchronizationQueues[satellite];
+            var queue = SynchronizationQueues[satellite];
             if (queue == null || queue.HasException)
                 return false;
 
@@ -794,7 +794,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             double enqueueTimeSum = 0;
             try
             {
-                masterQueue = (ThreadSafeSynchronizationQueue)SynchronizationQueues[MasterUri];
+                masterQueue = SynchronizationQueues[MasterUri];
                 // Enqueueing waits until local memory demand is below CriticalDemand.
                 WaitForMemoryState(ServerMemoryDemand.Strong);
 
@@ -844,7 +844,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if (!cleanMetadata)
                 return false;
 
-            var queue = (ThreadSafeSynchronizationQueue)SynchronizationQueues[partnerUri];
+            var queue = SynchronizationQueues[partnerUri];
             cleanMetadata = queue != null && queue.AppServerMetadataCanBeCleaned;
 
             return cleanMetadata;
