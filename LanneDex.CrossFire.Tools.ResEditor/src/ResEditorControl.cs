@@ -197,7 +197,7 @@ namespace LanneDex.CrossFire.Tools.ResEditor
             _hostControl = _hostSurfaceManager.GetNewHost(typeof(System.Windows.Forms.UserControl), false);
 
             // The root component of the new host is the surface that loaded controls are added to.
-            _displayForm = ((IComponent)_hostControl.DesignerHost.RootComponent) as System.Windows.Forms.UserControl;
+            _displayForm = _hostControl.DesignerHost.RootComponent as System.Windows.Forms.UserControl;
             _hostControl.Parent = splitContainer2.Panel1;
 
             // Get the designer
