@@ -15,7 +15,7 @@ namespace LanneDex.NextGen.Client.Actions
 
     public UnreturnedTempCredsActionBase()
     {
-      ActionObject = (IActionExecutor)Activator.CreateInstance<T>();
+      ActionObject = Activator.CreateInstance<T>();
     }
 
     /// <summary>
