@@ -291,7 +291,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
 
                 // Assumes Enabled holds a bool; any other type throws InvalidCastException, which
                 // is not caught here.
-                string enabledText = (bool)(object)dataServiceObject.Property["Enabled"] ?
+                string enabledText = (bool)dataServiceObject.Property["Enabled"] ?
                     ResourceMgr.GetStringFromResourceId("Enabled") :
                     ResourceMgr.GetStringFromResourceId("Disabled");
                 // The result looks like "Locked, Alarm (Enabled)".

@@ -201,7 +201,7 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                 {
                     if (this.numSleepPeriod.FormErrorProvider != null)
                     {
-                        this.numSleepPeriod.FormErrorProvider.SetError((Control)this.numSleepPeriod, Properties.Resources.SleepPeriodInvalid);
+                        this.numSleepPeriod.FormErrorProvider.SetError(this.numSleepPeriod, Properties.Resources.SleepPeriodInvalid);
                     }
                     args.CancelArgs.Cancel = true;
                 }

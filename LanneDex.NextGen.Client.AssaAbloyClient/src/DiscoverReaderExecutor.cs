@@ -40,7 +40,7 @@ public class DiscoverReaderExecutor : ManualActionExecutor
 	}
 
 	public DiscoverReaderExecutor()
-		: base(Resources.DiscoverReaderDisplayName, (ICauseListAction)new DiscoverReaderAction(), DateTime.Now, DateTime.Now, true)
+		: base(Resources.DiscoverReaderDisplayName, new DiscoverReaderAction(), DateTime.Now, DateTime.Now, true)
 	{
 	}
 
