@@ -135,7 +135,7 @@ namespace LanneDex.NextGen.Client.ClientComponents
       set
       {
         // Any int is accepted here; values above 100 are then cut to 100 by percent_ValueChanged.
-        this.percent.Value = (decimal) value;
+        this.percent.Value = value;
       }
     }
 
@@ -259,7 +259,7 @@ namespace LanneDex.NextGen.Client.ClientComponents
       this.groupBoxRandomScreening.Controls.Add(this.selectionScreeningEvent);
       this.groupBoxRandomScreening.Controls.Add(this.labelActivateEvent);
       this.groupBoxRandomScreening.Controls.Add(this.enableRandomScreening);
-      this.groupBoxRandomScreening.ExtValue = ((long)(0));
+      this.groupBoxRandomScreening.ExtValue = 0;
       resources.ApplyResources(this.groupBoxRandomScreening, "groupBoxRandomScreening");
       this.groupBoxRandomScreening.Name = "groupBoxRandomScreening";
       this.groupBoxRandomScreening.TabStop = false;

@@ -532,7 +532,7 @@ namespace LanneDex.NextGen.Client.ClientComponents
             this.expirationPatternGroupBox.Controls.Add(this.hoursRadioButton);
             this.expirationPatternGroupBox.Controls.Add(this.daysRadioButton);
             this.expirationPatternGroupBox.Controls.Add(this.yearsRadioButton);
-            this.expirationPatternGroupBox.ExtValue = ((long)(0));
+            this.expirationPatternGroupBox.ExtValue = 0;
             resources.ApplyResources(this.expirationPatternGroupBox, "expirationPatternGroupBox");
             this.expirationPatternGroupBox.Name = "expirationPatternGroupBox";
             this.expirationPatternGroupBox.TabStop = false;
@@ -588,7 +588,7 @@ namespace LanneDex.NextGen.Client.ClientComponents
             this.timeSpanExpirationGroupBox.Controls.Add(this.instructionLabel);
             this.timeSpanExpirationGroupBox.Controls.Add(this.expiresAtGroupBox);
             this.timeSpanExpirationGroupBox.Controls.Add(this.expirationPatternGroupBox);
-            this.timeSpanExpirationGroupBox.ExtValue = ((long)(0));
+            this.timeSpanExpirationGroupBox.ExtValue = 0;
             resources.ApplyResources(this.timeSpanExpirationGroupBox, "timeSpanExpirationGroupBox");
             this.timeSpanExpirationGroupBox.Name = "timeSpanExpirationGroupBox";
             this.timeSpanExpirationGroupBox.TabStop = false;
@@ -596,7 +596,7 @@ namespace LanneDex.NextGen.Client.ClientComponents
             // expiresAtGroupBox
             // 
             this.expiresAtGroupBox.Controls.Add(this.dateTimePicker);
-            this.expiresAtGroupBox.ExtValue = ((long)(0));
+            this.expiresAtGroupBox.ExtValue = 0;
             resources.ApplyResources(this.expiresAtGroupBox, "expiresAtGroupBox");
             this.expiresAtGroupBox.Name = "expiresAtGroupBox";
             this.expiresAtGroupBox.TabStop = false;

@@ -544,7 +544,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AccessRequestSite
 
             // Collects the distinct UDF type names of the custom request type. The Contains check
             // keeps each name once, even when several fields share a type.
-            foreach (var field in DataTypeService.Instance.GetTypeDescription(typeof(AccessRequestCustom).FullName).Where(field => ((CoreFieldDescriptor)field).IsUdf))
+            foreach (var field in DataTypeService.Instance.GetTypeDescription(typeof(AccessRequestCustom).FullName).Where(field => field.IsUdf))
             {
                 if (!_UDFFieldNames.Contains(field.FieldTypeName))
                 {

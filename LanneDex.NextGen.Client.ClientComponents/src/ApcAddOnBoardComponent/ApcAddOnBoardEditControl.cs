@@ -203,7 +203,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
 
                 if (this._maintenanceModeLoaded)
                 {
-                    ((ApcBoard)_board).MaintenanceMode = this.maintenanceModeCheckBox.Checked;
+                    _board.MaintenanceMode = this.maintenanceModeCheckBox.Checked;
                 }
             }
 
@@ -377,7 +377,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
                 // star coupler grids pass typeof(ApcAddOnBoard) when their configure columns are
                 // reinitialized; the other grids pass their own board type.
                 string name = this.nameTextBox.Text;
-                ((ApcBoard)_board).Name = name;
+                _board.Name = name;
 
                 // reset the name column in all datagrid
                 ApcAddOnBoardEditControl.ResetNameColumn(this.dataGridViewInputI32Board, name);
@@ -566,7 +566,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
                         this.ApcAddOnBoardToolTip.SetToolTip(this.maintenanceModeCheckBox, Resources.ApcAddOnBoardMaintenanceModeToolTipText);
                         // The checkbox is loaded from the board only in this branch. Saving writes
                         // Checked back to the board only when it was loaded here.
-                        this.maintenanceModeCheckBox.Checked = ((ApcBoard)_board).MaintenanceMode;
+                        this.maintenanceModeCheckBox.Checked = _board.MaintenanceMode;
                         this._maintenanceModeLoaded = true;
                     }
                 }

@@ -182,7 +182,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
 
             // The selected key's first identifier value is taken as the message set ID. The casts
             // throw if Value is null or not an ObjectKey.
-            this._controller.RMLCDMessageSetID = (int)((ObjectIdentifier)(ObjectKey)this.selectionControlReaderMessages.Value).Values[0];
+            this._controller.RMLCDMessageSetID = (int)((ObjectKey)this.selectionControlReaderMessages.Value).Values[0];
         }
 
         /// <summary>
@@ -299,8 +299,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
             {
                 // The name and time zone as loaded are kept for comparison with later edits. New
                 // objects have nothing to compare against.
-                _oldName = ((IController)this._controller).Name;
-                _oldTimeZone = ((IController)this._controller).TimeZone;
+                _oldName = this._controller.Name;
+                _oldTimeZone = this._controller.TimeZone;
 
                 // The model type is fixed once the controller exists. Only new controllers can
                 // change it.
@@ -638,7 +638,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
             // on every visit.
             if (this.gbxGroups != null)
             {
-                GroupsPage.InitializeGroups(((IObject)_controller).ObjectID, this.gbxGroups, typeof(LanneDex.NextGen.Common.SecurityObjects.Controller).FullName, typeof(LanneDex.NextGen.Common.SecurityObjects.ApcController).FullName);
+                GroupsPage.InitializeGroups(_controller.ObjectID, this.gbxGroups, typeof(LanneDex.NextGen.Common.SecurityObjects.Controller).FullName, typeof(LanneDex.NextGen.Common.SecurityObjects.ApcController).FullName);
             }
         }
 
@@ -669,7 +669,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                 int addrBegin = this.dataGridViewAddOnBoard.DisplayColumns[1].IndexStartingValue + e.RowIndex;
 
                 // Set the name
-                this.dataGridViewAddOnBoard[3, e.RowIndex].Value = string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}-{3}", parentStr, objectType, addrBegin.ToString(), ((IController)this._controller).Name);
+                this.dataGridViewAddOnBoard[3, e.RowIndex].Value = string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}-{3}", parentStr, objectType, addrBegin.ToString(), this._controller.Name);
             }
         }
 
@@ -702,7 +702,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
 
                 grid[1, e.RowIndex].Value = inputType;
 
-                grid[3, e.RowIndex].Value = string.Format(CultureInfo.InvariantCulture, "{0}{1}-{2}", parentStr, inputType, ((IController)this._controller).Name);
+                grid[3, e.RowIndex].Value = string.Format(CultureInfo.InvariantCulture, "{0}{1}-{2}", parentStr, inputType, this._controller.Name);
             }
 
             // Each added row rebinds the grid to the main board if it points elsewhere, so new
@@ -749,7 +749,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcComponent
                 int addrBegin = grid.DisplayColumns[1].IndexStartingValue + e.RowIndex;
 
                 // Set the name
-                grid[3, e.RowIndex].Value = string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}-{3}", parentStr, objectType, addrBegin.ToString(), ((IController)this._controller).Name);
+                grid[3, e.RowIndex].Value = string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}-{3}", parentStr, objectType, addrBegin.ToString(), this._controller.Name);
             }
 
             if (grid.DataObject != this._mainBoard)

@@ -697,7 +697,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcR8OutputBoardComponent
             // 
             // groupBoxGroups
             // 
-            this.groupBoxGroups.ExtValue = ((long)(0));
+            this.groupBoxGroups.ExtValue = 0;
             resources.ApplyResources(this.groupBoxGroups, "groupBoxGroups");
             this.groupBoxGroups.Name = "groupBoxGroups";
             this.ApcR8OutputBoardHelpProvider.SetShowHelp(this.groupBoxGroups, ((bool)(resources.GetObject("groupBoxGroups.ShowHelp"))));

@@ -647,7 +647,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcStarCouplerStarComponent
             // 
             // groupBoxGroups
             // 
-            this.groupBoxGroups.ExtValue = ((long)(0));
+            this.groupBoxGroups.ExtValue = 0;
             resources.ApplyResources(this.groupBoxGroups, "groupBoxGroups");
             this.groupBoxGroups.Name = "groupBoxGroups";
             this.ApcStarCouplerStarHelpProvider.SetShowHelp(this.groupBoxGroups, ((bool)(resources.GetObject("groupBoxGroups.ShowHelp"))));

@@ -248,7 +248,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 			// Don't save changing maint for templates.
 			if (!_area.Template)
 			{
-				((IMaintenanceMode)_area).MaintenanceMode = maintenanceModeCheckBox.Checked;
+				_area.MaintenanceMode = maintenanceModeCheckBox.Checked;
 			}
 			// Grid checks apply only to real areas. The anti-passback interval is checked for
 			// templates too.
@@ -381,7 +381,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             columnAdjacentInGrid.WhereClause = string.Format(
                 CultureInfo.CurrentCulture,
                 "Template = 0 AND ObjectID <> {0} AND ClassType = '{1}'",
-                _area.ObjectID, ((IObject)_area).ClassType.ToString());
+                _area.ObjectID, _area.ClassType.ToString());
         }
 
 		protected virtual void SetRootDoorWhereClause()
@@ -392,7 +392,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 			// Finds doors already linked OutIn to other areas so they can be excluded. A new area
 			// uses 0 as its area ID in the filter.
 			string filter = string.Format("AreaID <> {0} AND LinkType = {1}",
-				(((IDataServiceObject)_area).State == ObjectState.New ? 0 : _area.ObjectID), 
+				(_area.State == ObjectState.New ? 0 : _area.ObjectID), 
 				Convert.ToInt32(DoorLinkType.OutIn));
 			IDataServiceCollection doorAreaLinkCollection = DataUtilities.Downcast<IDataServiceCollection>(
 				ClientServerConnection.Instance.FindCollection(typeof(DoorAreaLink), filter, null));
@@ -805,11 +805,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                 DoTemplateSetup();
                 return;
             }
-            IClientComponent component = ClientComponentsManager.GetComponent(((IObject)_area).ClassType);
+            IClientComponent component = ClientComponentsManager.GetComponent(_area.ClassType);
             string componentTypeName = component.GetType().ToString();
             // The maintenance checkbox is enabled only when the operator may turn maintenance mode
             // both on and off.
-            if (ClientComponentsManager.TheCurrentOperator.CanDo(componentTypeName, MaintenanceModeOnExecutor.MenuID, ((IDataServiceObject)_area).ObjectKey)
+            if (ClientComponentsManager.TheCurrentOperator.CanDo(componentTypeName, MaintenanceModeOnExecutor.MenuID, _area.ObjectKey)
                 && ClientComponentsManager.TheCurrentOperator.CanDo(componentTypeName, MaintenanceModeOffExecutor.MenuID, ((IDataServiceObject)_area).ObjectKey))
             {
                 // The checkbox belongs to the hosting form and is found by name. If it is not
@@ -819,14 +819,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                 {
                     MaintenanceModeUtilities.EnableCheckBox(maintenanceModeCheckBox);
                     AreaToolTip.SetToolTip(maintenanceModeCheckBox, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.AreaMaintenanceModeToolTipText);
-                    maintenanceModeCheckBox.Checked = ((IMaintenanceMode)_area).MaintenanceMode;
+                    maintenanceModeCheckBox.Checked = _area.MaintenanceMode;
                 }
             }
             else
             {
                 maintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                 MaintenanceModeUtilities.DisableCheckBox(maintenanceModeCheckBox);
-                maintenanceModeCheckBox.Checked = ((IMaintenanceMode)_area).MaintenanceMode;
+                maintenanceModeCheckBox.Checked = _area.MaintenanceMode;
             }
 			dataGridViewAccessIn.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(dataGridViewAccessIn_EditingControlShowing);
 			this.tabPageGroups.Enter += new System.EventHandler(this.tabPageGroups_Enter);
@@ -1315,7 +1315,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // 
             resources.ApplyResources(this.groupBoxAccessOut, "groupBoxAccessOut");
             this.groupBoxAccessOut.Controls.Add(this.dataGridViewAccessOut);
-            this.groupBoxAccessOut.ExtValue = ((long)(0));
+            this.groupBoxAccessOut.ExtValue = 0;
             this.groupBoxAccessOut.Name = "groupBoxAccessOut";
             this.groupBoxAccessOut.TabStop = false;
             // 
@@ -1327,7 +1327,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             this.dataGridViewAccessOut.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -1340,7 +1340,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             this.columnAdjacentOutGrid});
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -1350,7 +1350,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             this.dataGridViewAccessOut.ReadOnly = true;
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -1419,7 +1419,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             resources.ApplyResources(this.groupBoxAccessIn, "groupBoxAccessIn");
             this.groupBoxAccessIn.Controls.Add(this.toolStripAccess);
             this.groupBoxAccessIn.Controls.Add(this.dataGridViewAccessIn);
-            this.groupBoxAccessIn.ExtValue = ((long)(0));
+            this.groupBoxAccessIn.ExtValue = 0;
             this.groupBoxAccessIn.Name = "groupBoxAccessIn";
             this.groupBoxAccessIn.TabStop = false;
             // 
@@ -1450,7 +1450,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             this.dataGridViewAccessIn.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle4.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle4.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle4.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle4.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle4.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle4.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -1463,7 +1463,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             this.columnAdjacentInGrid});
             dataGridViewCellStyle5.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle5.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle5.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle5.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle5.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle5.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle5.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -1473,7 +1473,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             this.dataGridViewAccessIn.Name = "dataGridViewAccessIn";
             dataGridViewCellStyle6.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle6.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle6.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle6.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle6.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle6.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle6.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -1546,7 +1546,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             this.groupBoxAntipassback.Controls.Add(this.comboBoxAPBType);
             this.groupBoxAntipassback.Controls.Add(this.labelAPBType);
             this.groupBoxAntipassback.Controls.Add(this.labelTriggerTime);
-            this.groupBoxAntipassback.ExtValue = ((long)(0));
+            this.groupBoxAntipassback.ExtValue = 0;
             this.groupBoxAntipassback.Name = "groupBoxAntipassback";
             this.groupBoxAntipassback.TabStop = false;
             // 
@@ -1589,7 +1589,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // groupBoxTriggers
             // 
             resources.ApplyResources(this.groupBoxTriggers, "groupBoxTriggers");
-            this.groupBoxTriggers.ExtValue = ((long)(0));
+            this.groupBoxTriggers.ExtValue = 0;
             this.groupBoxTriggers.Name = "groupBoxTriggers";
             this.groupBoxTriggers.TabStop = false;
             // 
@@ -1603,7 +1603,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // groupBoxGroups
             // 
             resources.ApplyResources(this.groupBoxGroups, "groupBoxGroups");
-            this.groupBoxGroups.ExtValue = ((long)(0));
+            this.groupBoxGroups.ExtValue = 0;
             this.groupBoxGroups.Name = "groupBoxGroups";
             this.groupBoxGroups.TabStop = false;
             // 
@@ -1617,7 +1617,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // groupBoxStatus
             // 
             resources.ApplyResources(this.groupBoxStatus, "groupBoxStatus");
-            this.groupBoxStatus.ExtValue = ((long)(0));
+            this.groupBoxStatus.ExtValue = 0;
             this.groupBoxStatus.Name = "groupBoxStatus";
             this.groupBoxStatus.TabStop = false;
             // 

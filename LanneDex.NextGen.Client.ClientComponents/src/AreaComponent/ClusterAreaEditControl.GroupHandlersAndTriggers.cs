@@ -288,9 +288,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 
             // An identifier of 0 means no area was chosen, so DemusterAreaID is nulled and not
             // stored as 0.
-            if ( ( int )( ( ObjectIdentifier )( ObjectKey )selectionControlDemusterArea.Value ).Values[0] != 0 )
+            if ( ( int )( ( ObjectKey )selectionControlDemusterArea.Value ).Values[0] != 0 )
             {
-                _clusterArea.DemusterAreaID = ( int )( ( ObjectIdentifier )( ObjectKey )selectionControlDemusterArea.Value ).Values[0] ;
+                _clusterArea.DemusterAreaID = ( int )( ( ObjectKey )selectionControlDemusterArea.Value ).Values[0] ;
             }
             else
             {
@@ -317,7 +317,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // A non-cross-cluster area with no cluster, or with a cluster identifier of 0, cannot
             // take access assignments. A cross-cluster area can add but not remove. A normal area
             // with a cluster keeps whatever state the base class set.
-            if ( ( !_clusterArea.IsCrossClusterArea ) && ( selectionControlCluster.Value == null || ( int )( ( ObjectIdentifier )( ObjectKey )selectionControlCluster.Value ).Values[0] == 0 ) )
+            if ( ( !_clusterArea.IsCrossClusterArea ) && ( selectionControlCluster.Value == null || ( int )( ( ObjectKey )selectionControlCluster.Value ).Values[0] == 0 ) )
             {
                 toolStripButtonInAccessAdd.Enabled = false;
                 toolStripButtonAccessRemove.Enabled = false;
@@ -426,7 +426,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                 selectionControlCluster.WhereClause = "PartitionID=? AND Template = 0";
                 selectionControlCluster.SetCollectionArgs( new object[]
                                                             {
-                                                                ( ( IArea )_clusterArea ).PartitionID
+                                                                ( _clusterArea ).PartitionID
                                                             } ) ;
             }
         }

@@ -279,7 +279,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 			// A demuster area ID of 0 is written as null instead of as a reference to object 0.
 			if (_clusterArea.DemusterAreaID == 0)
 			{
-				((IDataServiceObject)_clusterArea).SetNull("DemusterAreaID");
+				_clusterArea.SetNull("DemusterAreaID");
 			}
 			// Without a lockout target, the reject option and the lockout time are cleared so no
 			// stale lockout settings are saved.
@@ -443,7 +443,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 					inboundLinks.Dispose();
 					// Links still held in the object's container are not yet in the database, so
 					// they are added here as well.
-					foreach (object item in ((IDataServiceObject)_clusterArea).Container)
+					foreach (object item in _clusterArea.Container)
 					{
 						if (item is DoorAreaLink)
 						{
@@ -486,7 +486,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 					}
 					else
 					{
-						_rootDoorWhereClause = string.Format(CultureInfo.CurrentCulture, "Template = 0  AND ClassType <> '{0}' AND ClusterID = {1} AND (InReaderID <> 0 OR OutReaderID <> 0) {2}", typeof(iStarAperioDoor).FullName, ((IArea)_clusterArea).UnitID, stringBuilder.ToString());
+						_rootDoorWhereClause = string.Format(CultureInfo.CurrentCulture, "Template = 0  AND ClassType <> '{0}' AND ClusterID = {1} AND (InReaderID <> 0 OR OutReaderID <> 0) {2}", typeof(iStarAperioDoor).FullName, _clusterArea.UnitID, stringBuilder.ToString());
 					}
 					doors.Dispose();
 				}
@@ -495,7 +495,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 			{
 				// On any failure the clause falls back to the single-cluster form, using whatever
 				// exclusions were built before the failure.
-				_rootDoorWhereClause = string.Format(CultureInfo.CurrentCulture, "Template = 0 AND ClassType <> '{0}' AND ClusterID = {1} AND (InReaderID <> 0 OR OutReaderID <> 0) {2}", typeof(iStarAperioDoor).FullName, ((IArea)_clusterArea).UnitID, stringBuilder.ToString());
+				_rootDoorWhereClause = string.Format(CultureInfo.CurrentCulture, "Template = 0 AND ClassType <> '{0}' AND ClusterID = {1} AND (InReaderID <> 0 OR OutReaderID <> 0) {2}", typeof(iStarAperioDoor).FullName, _clusterArea.UnitID, stringBuilder.ToString());
 			}
 		}
 
@@ -512,17 +512,17 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 			if (cluster != null && !cluster.EnforceGlobalAntipassback && !_clusterArea.IsCrossClusterArea)
 			{
 				columnAdjacentInGrid.ObjectType = typeof(ClusterArea);
-				columnAdjacentInGrid.WhereClause = string.Format(CultureInfo.CurrentCulture, "ObjectID <> {0} AND ClassType = '{1}' AND UnitID = {2} AND Template = 0 ", ((IObject)_clusterArea).ObjectID, ((IObject)_clusterArea).ClassType.ToString(), ((IArea)_clusterArea).UnitID);
+				columnAdjacentInGrid.WhereClause = string.Format(CultureInfo.CurrentCulture, "ObjectID <> {0} AND ClassType = '{1}' AND UnitID = {2} AND Template = 0 ", _clusterArea.ObjectID, ((IObject)_clusterArea).ClassType.ToString(), ((IArea)_clusterArea).UnitID);
 			}
 			else if (cluster != null && cluster.EnforceGlobalAntipassback && !_clusterArea.IsCrossClusterArea)
 			{
 				columnAdjacentInGrid.ObjectType = typeof(ClusterArea);
-				columnAdjacentInGrid.WhereClause = string.Format(CultureInfo.CurrentCulture, "(ObjectID <> {0} AND ClassType = '{1}' AND UnitID = {2} AND Template = 0) OR IsCrossClusterArea = 1", ((IObject)_clusterArea).ObjectID, ((IObject)_clusterArea).ClassType.ToString(), ((IArea)_clusterArea).UnitID);
+				columnAdjacentInGrid.WhereClause = string.Format(CultureInfo.CurrentCulture, "(ObjectID <> {0} AND ClassType = '{1}' AND UnitID = {2} AND Template = 0) OR IsCrossClusterArea = 1", _clusterArea.ObjectID, ((IObject)_clusterArea).ClassType.ToString(), ((IArea)_clusterArea).UnitID);
 			}
 			else
 			{
 				columnAdjacentInGrid.ObjectType = typeof(CrossClusterArea);
-				columnAdjacentInGrid.WhereClause = string.Format(CultureInfo.CurrentCulture, "ObjectID <> {0}", ((IObject)_clusterArea).ObjectID);
+				columnAdjacentInGrid.WhereClause = string.Format(CultureInfo.CurrentCulture, "ObjectID <> {0}", _clusterArea.ObjectID);
 				return;
 			}
 			// For a carpool area the clause is replaced, not narrowed. Carpool areas are offered,
@@ -530,13 +530,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 			// UnitID filter is dropped in this case.
 			if (_clusterArea.CarpoolArea)
 			{
-				columnAdjacentInGrid.WhereClause = string.Format(CultureInfo.CurrentCulture, "ObjectID <> {0} AND Template = 0 AND (CarpoolArea = 1 OR (IsMusteringArea = 0 AND IsCrossClusterArea = 0 AND ApEnforcementType = {1}))", ((IObject)_clusterArea).ObjectID, 3);
+				columnAdjacentInGrid.WhereClause = string.Format(CultureInfo.CurrentCulture, "ObjectID <> {0} AND Template = 0 AND (CarpoolArea = 1 OR (IsMusteringArea = 0 AND IsCrossClusterArea = 0 AND ApEnforcementType = {1}))", _clusterArea.ObjectID, 3);
 				return;
 			}
 			// A mustering area, or one with anti-passback or a lockout target, must not be
 			// adjacent to a carpool area. The earlier clause is wrapped in parentheses so its OR
 			// still applies before this condition is added.
-			if (_clusterArea.IsMusteringArea || ((IArea)_clusterArea).ApEnforcementType != ApEnforcementLevel.None || _clusterArea.LockoutTargetAreaID > 0)
+			if (_clusterArea.IsMusteringArea || _clusterArea.ApEnforcementType != ApEnforcementLevel.None || _clusterArea.LockoutTargetAreaID > 0)
 			{
 				columnAdjacentInGrid.WhereClause = "(" + columnAdjacentInGrid.WhereClause + ") AND CarpoolArea = 0";
 			}

@@ -906,7 +906,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.BadgeLayout
             ////
             this.groupBox1.Controls.Add(this.textBoxLayoutChangedFlag);
             this.groupBox1.Controls.Add(this.EditBadgeLayoutBtn);
-            this.groupBox1.ExtValue = ((long)(0));
+            this.groupBox1.ExtValue = 0;
             resources.ApplyResources(this.groupBox1, "groupBox1");
             this.groupBox1.Name = "groupBox1";
             this.BadgeLayoutHelpProvider.SetShowHelp(this.groupBox1, ((bool)(resources.GetObject("groupBox1.ShowHelp"))));

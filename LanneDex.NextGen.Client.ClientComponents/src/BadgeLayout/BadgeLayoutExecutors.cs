@@ -232,11 +232,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.BadgeLayout
                 // used further down.
                 if (objectKey.ContainsProperty<string>("Name"))
                 {
-                    deletedObjectName = (string)((IDictionary<string, object>)objectKey.Tag)["Name"];
+                    deletedObjectName = (string)objectKey.Tag["Name"];
                 }
-                else if (((ObjectIdentifier)objectKey).Values != null)
+                else if (objectKey.Values != null)
                 {
-                    deletedObjectName = string.Format(Properties.Resources.NameNotThere, objectKey.ClassType.Name, ((ObjectIdentifier)objectKey).Values[0]);
+                    deletedObjectName = string.Format(Properties.Resources.NameNotThere, objectKey.ClassType.Name, objectKey.Values[0]);
                 }
                 else
                 {
@@ -253,7 +253,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.BadgeLayout
                     // Values[0] is taken to be the numeric layout ID, which Int32.Parse in
                     // CheckForImages depends on; a value that is not numeric throws
                     // FormatException.
-                    sDeletedLayoutID = ((ObjectIdentifier)objectKey).Values[0].ToString(); //Deleted BadgeLayout ID
+                    sDeletedLayoutID = objectKey.Values[0].ToString(); //Deleted BadgeLayout ID
 
                     if (CheckForImages(sDeletedLayoutID) == true)
                     {

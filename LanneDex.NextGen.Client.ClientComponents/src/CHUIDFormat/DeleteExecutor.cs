@@ -21,7 +21,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CHUIDFormat
 		{
 			// The current maximum length is read before the ids are gathered, so it can be
 			// compared with the recomputed value.
-			int maxChuidLength = (int)NGC.CHUIDFormat.GetMaxChuidLength();
+			int maxChuidLength = NGC.CHUIDFormat.GetMaxChuidLength();
 
 			List<int> ids = new List<int>();
 			try
@@ -30,7 +30,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CHUIDFormat
 				{
 					// This assumes each selected key is an ObjectIdentifier whose first value is
 					// the integer id, and a key of any other shape throws.
-					int id = (int)((object[])((ObjectIdentifier)aKey).Values)[0];
+					int id = (int)(((ObjectIdentifier)aKey).Values)[0];
 					ids.Add(id);
 				}
 

@@ -752,7 +752,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
             if (_cardFormat.CHUIDFormatID == 0)
             {
                 // Get the id for the CHUID that was selected via the widget
-                int chuidFormatId = (int)((object[])((ObjectKey)this.selectionControlChuid.Value).Values)[0];
+                int chuidFormatId = (int)(((ObjectKey)this.selectionControlChuid.Value).Values)[0];
                 return ChuidFormatIsCardOnly(chuidFormatId);
             }
             return ChuidFormatIsCardOnly(_cardFormat.CHUIDFormatID);
@@ -2326,10 +2326,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
                 selectionControlChuid.FormErrorProvider.SetError(selectionControlChuid, String.Empty);
 
                 // If the user selected a new Chuid then update the card format and reload the rows.
-                if (_cardFormat.CHUIDFormatID != (int)((object[])((ObjectKey)this.selectionControlChuid.Value).Values)[0])
+                if (_cardFormat.CHUIDFormatID != (int)(((ObjectKey)this.selectionControlChuid.Value).Values)[0])
                 {
                     // Update for new card format fields
-                    _cardFormat.CHUIDFormatID = (int)((object[])((ObjectKey)this.selectionControlChuid.Value).Values)[0];                    
+                    _cardFormat.CHUIDFormatID = (int)(((ObjectKey)this.selectionControlChuid.Value).Values)[0];                    
 
                     // Required for displaying the data fields.
                     this.ResetValidDataFieldsList();

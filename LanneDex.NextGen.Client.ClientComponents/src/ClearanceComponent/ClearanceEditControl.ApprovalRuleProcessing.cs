@@ -237,7 +237,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                     foreach (DataGridViewRow row in dataGridViewSimpleApprovals.Rows)
                     {
                         bool selectedIsGroup = ((ObjectKey)row.Tag).ClassType == typeof(Group);
-                        Guid selectedObjectGuid = ((ObjectIdentifier)((ObjectKey)row.Tag)).Guid;
+                        Guid selectedObjectGuid = (((ObjectKey)row.Tag)).Guid;
                         ApprovalRuleMember memberObject = ClientServerConnection.Instance.CreateObject(typeof(ApprovalRuleMember)) as ApprovalRuleMember;
 
                         memberObject.TargetType = selectedIsGroup ? typeof(Group) : typeof(Personnel);

@@ -431,12 +431,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                 // The schedule and door rules apply only when the column 0 checkbox is clear, the
                 // key's first value is not 0, and the elevator was found with an ISCController.
                 if (!rowFloorIsGroup
-                    && (int)((object[])ElevOrGroup.Values)[0] != 0
+                    && (int)ElevOrGroup.Values[0] != 0
                     && rowElevator != null
                     && rowElevator.ControllerClassType == typeof(ISCController))
                 {
                     ObjectKey schdeleItem = row.Cells[4].Tag as ObjectKey;
-                    int scheduleid = (int)((object[])schdeleItem.Values)[0];
+                    int scheduleid = (int)schdeleItem.Values[0];
 
                     // Rule 01
                     if (scheduleid != 1)
@@ -466,7 +466,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                             ObjectKey ObjectKey = doorRow.Cells[1].Tag as ObjectKey;
                             if (ObjectKey.ClassType == typeof(Group))
                                 continue;
-                            int id = (int)((object[])ObjectKey.Values)[0];
+                            int id = (int)ObjectKey.Values[0];
 
                             IDoor door = null;
                             // Each door row's key, other than a door group, is looked up as a
@@ -602,7 +602,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                 ClearanceItem clrItem = (ClearanceItem)row.Tag;
                 bool isDoorGroup = (bool)row.Cells[0].Value;
                 ObjectKey ObjectKey = row.Cells[1].Tag as ObjectKey;
-                int id = (int)((object[]) ObjectKey.Values)[0];
+                int id = (int)ObjectKey.Values[0];
 
                 if (!isDoorGroup)
                 {
@@ -618,16 +618,16 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                 // The name comes from the "Name" entry of the key's Tag dictionary when present,
                 // otherwise from the cell's display value. The Tag must be such a dictionary, or
                 // the cast throws.
-                if (((IDictionary<string, object>)ObjectKey.Tag).ContainsKey("Name"))
+                if (ObjectKey.Tag.ContainsKey("Name"))
                     doorName = (string)((IDictionary<string, object>)ObjectKey.Tag)["Name"];
                 else
                     doorName = (string)row.Cells[1].Value;
 
                 // For Schedule
                 ObjectKey = row.Cells[2].Tag as ObjectKey;
-                clrItem.ScheduleID = (int)((object[]) ObjectKey.Values)[0];
+                clrItem.ScheduleID = (int)ObjectKey.Values[0];
 
-                if (((IDictionary<string, object>)ObjectKey.Tag).ContainsKey("Name"))
+                if (ObjectKey.Tag.ContainsKey("Name"))
                     scheduleName = (string)((IDictionary<string, object>)ObjectKey.Tag)["Name"];
                 else
                     scheduleName = (string)row.Cells[2].Value;
@@ -660,10 +660,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                 bool isElevatorGroup = (bool)row.Cells[0].Value;
 
                 ObjectKey ObjectKey = row.Cells[1].Tag as ObjectKey;
-                int id = (int)((object[])ObjectKey.Values)[0];
+                int id = (int)ObjectKey.Values[0];
 
                 // For Elevator or Group
-                if (((IDictionary<string, object>)ObjectKey.Tag).ContainsKey("Name"))
+                if (ObjectKey.Tag.ContainsKey("Name"))
                     elevatorName = (string)((IDictionary<string, object>)ObjectKey.Tag)["Name"];
                 else
                     elevatorName = (string)row.Cells[1].Value;
@@ -682,7 +682,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                 bool isFloorGroup = (bool)row.Cells[2].Value;
                 // For Floor or Group
                 ObjectKey = row.Cells[3].Tag as ObjectKey;
-                id = (int)((object[]) ObjectKey.Values)[0];
+                id = (int)ObjectKey.Values[0];
 
                 if (!isFloorGroup)
                 {
@@ -695,16 +695,16 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                     clrItem.SetNull("FloorID");
                 }
 
-                if (((IDictionary<string, object>)ObjectKey.Tag).ContainsKey("Name"))
+                if (ObjectKey.Tag.ContainsKey("Name"))
                     floorName = (string)((IDictionary<string, object>)ObjectKey.Tag)["Name"];
                 else
                     floorName = (string)row.Cells[3].Value;
 
                 // For Schedule
                 ObjectKey = row.Cells[4].Tag as ObjectKey;
-                clrItem.ScheduleID = (int)((object[])ObjectKey.Values)[0];
+                clrItem.ScheduleID = (int)ObjectKey.Values[0];
 
-                if (((IDictionary<string, object>)ObjectKey.Tag).ContainsKey("Name"))
+                if (ObjectKey.Tag.ContainsKey("Name"))
                     scheduleName = (string)((IDictionary<string, object>)ObjectKey.Tag)["Name"];
                 else
                     scheduleName = (string)row.Cells[4].Value;

@@ -90,7 +90,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                                 // column 4.
                                 for (int i = 0; i < result.Count; i++)
                                 {
-                                    ObjectKey key = (ObjectKey)result[i];
+                                    ObjectKey key = result[i];
                                     IClearanceItem clearanceItem = _ourClearanceObject.NewClearanceItem(false);
 
                                     int row = dataGridViewElevators.Rows.Add();
@@ -124,7 +124,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                             {
                                 for (int i = 0; i < result.Count; i++)
                                 {
-                                    ObjectKey key = (ObjectKey)result[i];
+                                    ObjectKey key = result[i];
                                     IClearanceItem clearanceItem = _ourClearanceObject.NewClearanceItem(false);
 
                                     int row = dataGridViewElevators.Rows.Add();
@@ -153,7 +153,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                         {
                             for (int i = 0; i < result.Count; i++)
                             {
-                                ObjectKey key = (ObjectKey)result[i];
+                                ObjectKey key = result[i];
                                 IClearanceItem clearanceItem = _ourClearanceObject.NewClearanceItem(false);
 
                                 int row = dataGridViewElevators.Rows.Add();

@@ -102,7 +102,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                     // ClearanceOwner keeps a single member that targets the clearance's own GUID,
                     // typed as Clearance.
                     ApprovalRuleMember approvalRuleMember = approvalRule.Container.OfType<ApprovalRuleMember>()
-                        .FirstOrDefault(o => o.TargetGUID == (((ClearanceBase) clearance).GUID) &&
+                        .FirstOrDefault(o => o.TargetGUID == (clearance.GUID) &&
                                              o.TargetType == typeof (Clearance) &&
                                              o.Required == 1 &&
                                              o.Order == 0 &&
@@ -117,7 +117,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 
                         newMembers.Add(approvalRuleMember);
                         approvalRuleMember.MaximumExpirationInterval = (int)numericUpDownMaxExpirationInterval.Value;
-                        approvalRuleMember.TargetGUID = ((ClearanceBase) clearance).GUID;
+                        approvalRuleMember.TargetGUID = clearance.GUID;
                         approvalRuleMember.TargetType = typeof(Clearance);
                         approvalRuleMember.SuperListID = 1;           // Always 1 for assignless approval
                         approvalRuleMember.Required = 1;              // Always 1 for assignless approval
@@ -141,7 +141,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                     foreach (DataGridViewRow row in dataGridViewSimpleApprovals.Rows)
                     {
                         bool isGroup = ((ObjectKey) row.Tag).ClassType == typeof (Group);
-                        Guid existingGuid = ((ObjectIdentifier) ((ObjectKey) row.Tag)).Guid;
+                        Guid existingGuid = (((ObjectKey) row.Tag)).Guid;
 
                         ApprovalRuleMember approvalRuleMember = approvalRule.Container.OfType<ApprovalRuleMember>()
                             .FirstOrDefault(o => o.TargetGUID == existingGuid &&
@@ -180,7 +180,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                     foreach (DataGridViewRow row in dataGridViewSimpleApprovals.Rows)
                     {
                         bool isGroup = ((ObjectKey) row.Tag).ClassType == typeof (Group);
-                        Guid existingGuid = ((ObjectIdentifier) ((ObjectKey) row.Tag)).Guid;
+                        Guid existingGuid = (((ObjectKey) row.Tag)).Guid;
 
                         int requireMembers = 0;
                         // If the cell text does not parse, TryParse leaves the value at 0. A row

@@ -43,11 +43,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
         private static void CreateDefaultReviewMember(ObjectKey member, ApprovalRuleMember approvalRuleMember)
         {
             // This cast throws InvalidCastException if the key is not an ObjectIdentifier.
-            approvalRuleMember.TargetGUID = ((ObjectIdentifier)member).Guid;
+            approvalRuleMember.TargetGUID = member.Guid;
             approvalRuleMember.TargetType = member.ClassType;
             // This assumes Values is an object[] whose first element is the boxed int ID. A key of
             // any other shape throws here.
-            approvalRuleMember.TargetID = (int)((object[])((ObjectIdentifier)member).Values)[0];
+            approvalRuleMember.TargetID = (int)(((ObjectIdentifier)member).Values)[0];
             approvalRuleMember.ListID = 1;
             approvalRuleMember.SuperListID = 1;
             approvalRuleMember.Order = 0;
@@ -101,7 +101,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                         objectSelectionControl.Info = inStatement;
                     }
                 }
-                objectKeyList = objectSelectionControl.ShowObjectSelectionForm((ObjectKey)null);
+                objectKeyList = objectSelectionControl.ShowObjectSelectionForm(null);
                 if (objectKeyList.Count > 0)
                 {
                     for (int i = 0; i < objectKeyList.Count; i++)
@@ -170,7 +170,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                 .FirstOrDefault();
             if (approvalRule != null)
             {
-                var approvalRuleMembers = ((DataServiceObject)approvalRule).Container
+                var approvalRuleMembers = approvalRule.Container
                     .Where(o => o.GetType() == typeof(ApprovalRuleMember) && !o.MarkForDeletion)
                     .Cast<ApprovalRuleMember>()
                     .ToList();
@@ -191,7 +191,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
         private void ToolStripButtonRemoveSelectedReviewer_Click(object sender, EventArgs e)
         {
             var removedMembers = this.RemoveMembersFromGrid(this.dataGridViewSelectedReviewers, REVIEWER_NAME_COLUMN);
-            var reviewerRuleMembers = ((DataServiceObject)_currentReviewRule).Container
+            var reviewerRuleMembers = _currentReviewRule.Container
                 .Where(o => o.GetType().Equals(typeof(ReviewRuleMember)) && !o.MarkForDeletion)
                 .Cast<ReviewRuleMember>()
                 .ToList();

@@ -777,7 +777,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 
                         // The group's member count is read from the data service. If that fetch
                         // fails, the required value is not checked for that row.
-                        if (DataServiceLayerHelper.FetchCountOnly<GroupMember>("GroupID = ?", new object[] { ((object[])((ObjectKey)row.Cells[APPROVALS_NAME_COLUMN].Tag).Values)[0] }, ref nonAccessableReason, out totalCount))
+                        if (DataServiceLayerHelper.FetchCountOnly<GroupMember>("GroupID = ?", new object[] { (((ObjectKey)row.Cells[APPROVALS_NAME_COLUMN].Tag).Values)[0] }, ref nonAccessableReason, out totalCount))
                         {
                             if (isIntParsable = Int32.TryParse(row.Cells[APPROVALS_REQUIRED_COLUMN].Value.ToString(), out parsedValue))
                             {

@@ -135,17 +135,17 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClientUtilities
             {
                 // Templates, zones whose controller is disabled, and disabled zones are all
                 // excluded; only a zone passing all three checks returns true.
-                if (((LanneDex.NextGen.Common.SecurityObjects.IntrusionZone)intrusionZone).Template)
+                if (intrusionZone.Template)
                 {
                     return shownOnIZ;
                 }
 
-                if (!IsControllerEnabled(((LanneDex.NextGen.Common.SecurityObjects.IntrusionZone)intrusionZone).ControllerObjectKey))
+                if (!IsControllerEnabled(intrusionZone.ControllerObjectKey))
                 {
                     return shownOnIZ;
                 }
 
-                if (!((LanneDex.NextGen.Common.SecurityObjects.IntrusionZone)intrusionZone).Enabled)
+                if (!intrusionZone.Enabled)
                 {
                     return shownOnIZ;
                 }

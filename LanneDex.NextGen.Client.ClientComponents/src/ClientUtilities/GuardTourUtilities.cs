@@ -65,7 +65,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClientUtilities
                     string guardTourStopName = lvi.Text;
 
                     // This is a little on a hack until we get an addendum to get rid of the Objkey table
-                    int objId = (int)((object[])objKey.Values)[0];
+                    int objId = (int)objKey.Values[0];
                     guardTour = ClientServerConnection.Instance.FindObject(typeof(GuardTour), "ObjectID = ?", new object[] { objId }, true) as GuardTour;
 
                     if (guardTour != null && clientComponent.DataObjectKeys != null)

@@ -291,11 +291,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                             // example, doors 4 and 9 give "DoorID = 4 OR DoorID = 9".
                             if (searchDoorAreaLink.Equals(string.Empty))
                             {
-                                searchDoorAreaLink = string.Format("DoorID = {0}", ((Door)door).ObjectID);
+                                searchDoorAreaLink = string.Format("DoorID = {0}", door.ObjectID);
                             }
                             else
                             {
-                                searchDoorAreaLink += string.Format(" OR DoorID = {0}", ((Door)door).ObjectID);
+                                searchDoorAreaLink += string.Format(" OR DoorID = {0}", door.ObjectID);
                             }
                         }
                         // The finally block covers the exits that skip this call, namely the early
@@ -390,7 +390,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 
                     // IsDialup is only changed here for a new cluster. Saved clusters keep their
                     // stored value when the method is switched.
-                    if (((IDataServiceObject)_cluster).State == ObjectState.New)
+                    if (_cluster.State == ObjectState.New)
                     {
                         _cluster.IsDialup = true;
                     }
@@ -511,7 +511,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             // Once the cluster is enabled and saved, the anti-passback options and the secondary
             // selector are locked.
             if (_cluster.Enabled && 
-                ((IDataServiceObject)_cluster).State != ObjectState.New)
+                _cluster.State != ObjectState.New)
             {
                 //NFR_APB_Change
                 radioNoAccess.Enabled = false;
@@ -595,7 +595,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             }
             CacheFrameworkControls();
 
-            if (((IDataServiceObject)_cluster).State != ObjectState.New)
+            if (_cluster.State != ObjectState.New)
             {
                 _clusterPreviousName = _cluster.Name;
             }
@@ -661,7 +661,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             }
             else
             {
-                if (((IDataServiceObject)_cluster).State != ObjectState.New)
+                if (_cluster.State != ObjectState.New)
                 {
                     InitializeClusterStatus();
                 }
@@ -701,7 +701,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             // The controller type is fixed once any controller is listed or the cluster is enabled
             // and saved.
             if (listViewControllers.Items.Count > 0 ||
-                (_cluster.Enabled && ((IDataServiceObject)_cluster).State != ObjectState.New))
+                (_cluster.Enabled && _cluster.State != ObjectState.New))
             {
                 comboBoxControllerType.Enabled = false;
             }
@@ -714,7 +714,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
         private void EnableDisableCommunicationSetting()
         {
             // Communication timing for both paths is read-only on an enabled, saved cluster.
-            if (_cluster.Enabled && ((IDataServiceObject)_cluster).State != ObjectState.New)
+            if (_cluster.Enabled && _cluster.State != ObjectState.New)
             {
                 numericReconnect1st.Enabled = false;
                 numericFailAttempt1st.Enabled = false;
@@ -742,7 +742,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 
         private void EnableDisableClusterCommunicationSetting()
         {
-            if (_cluster.Enabled && ((IDataServiceObject)_cluster).State != ObjectState.New)
+            if (_cluster.Enabled && _cluster.State != ObjectState.New)
             {
                 numericDeclareFail0.Enabled = false;
                 numericReconnect0.Enabled = false;

@@ -82,7 +82,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 						// The minutes come from what is left after the whole hours already placed
 						// in the hour control, so the hour must be set first. For 5400 seconds the
 						// hour is 1 and the minutes are (5400 - 3600) / 60 = 30.
-						this.numericUpDownPeriodicRedialIntervalMinutes.Value = ((decimal)this._commMethod1.CommFailDialInterval - this.numericUpDownPeriodicRedialIntervalHour.Value * 3600) / 60;
+						this.numericUpDownPeriodicRedialIntervalMinutes.Value = (this._commMethod1.CommFailDialInterval - this.numericUpDownPeriodicRedialIntervalHour.Value * 3600) / 60;
 					}
 
 				// The default for new or unset values is one hour during the schedule.
@@ -102,7 +102,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 						this.numericUpDownPeriodicIntervalDuringScheduleHour.Value = (int)(this._commMethod1.ScheduleDialInterval / 3600);
 						// This uses the same seconds split as the redial interval. For 3900
 						// seconds it gives 1 hour and 5 minutes.
-						this.numericUpDownPeriodicIntervalDuringScheduleMinutes.Value = ((decimal)this._commMethod1.ScheduleDialInterval - this.numericUpDownPeriodicIntervalDuringScheduleHour.Value * 3600) / 60;
+						this.numericUpDownPeriodicIntervalDuringScheduleMinutes.Value = (this._commMethod1.ScheduleDialInterval - this.numericUpDownPeriodicIntervalDuringScheduleHour.Value * 3600) / 60;
 					}
 
 				// The default for new or unset values is four hours outside the schedule.
@@ -120,7 +120,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 					else
 					{
 						this.numericUpDownPeriodicIntervalOutsideScheduleHour.Value = (int)(this._commMethod1.NonScheduleDialInterval / 3600);
-						this.numericUpDownPeriodicIntervalOutsideScheduleMinutes.Value = ((decimal)this._commMethod1.NonScheduleDialInterval - this.numericUpDownPeriodicIntervalOutsideScheduleHour.Value * 3600) / 60;
+						this.numericUpDownPeriodicIntervalOutsideScheduleMinutes.Value = (this._commMethod1.NonScheduleDialInterval - this.numericUpDownPeriodicIntervalOutsideScheduleHour.Value * 3600) / 60;
 					}
 				
 				this.numericUpDownDialupConnectFailAttempts.Value = this._commMethod1.ConnectFailAttempts;
@@ -137,7 +137,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 					this.numericUpDownDownloadWaitHour.Value = (int)(this._commMethod1.DownloadWait / 3600);
 					// DownloadWait has no unset-value check here, so an existing cluster always
 					// converts it directly.
-					this.numericUpDownDownloadWaitMinutes.Value = ((decimal)this._commMethod1.DownloadWait - this.numericUpDownDownloadWaitHour.Value * 3600) / 60;
+					this.numericUpDownDownloadWaitMinutes.Value = (this._commMethod1.DownloadWait - this.numericUpDownDownloadWaitHour.Value * 3600) / 60;
 				}
 			} 
 			else 
@@ -169,7 +169,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 						else
 						{
 							this.numericUpDownPeriodicRedialIntervalHour.Value = (int)(this._commMethod2.CommFailDialInterval / 3600);
-							this.numericUpDownPeriodicRedialIntervalMinutes.Value = ((decimal)this._commMethod2.CommFailDialInterval - this.numericUpDownPeriodicRedialIntervalHour.Value * 3600) / 60;
+							this.numericUpDownPeriodicRedialIntervalMinutes.Value = (this._commMethod2.CommFailDialInterval - this.numericUpDownPeriodicRedialIntervalHour.Value * 3600) / 60;
 						}
 
 					if (this._cluster.State == ObjectState.New)
@@ -186,7 +186,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 						else
 						{
 							this.numericUpDownPeriodicIntervalDuringScheduleHour.Value = (int)(this._commMethod2.ScheduleDialInterval / 3600);
-							this.numericUpDownPeriodicIntervalDuringScheduleMinutes.Value = ((decimal)this._commMethod2.ScheduleDialInterval - this.numericUpDownPeriodicIntervalDuringScheduleHour.Value * 3600) / 60;
+							this.numericUpDownPeriodicIntervalDuringScheduleMinutes.Value = (this._commMethod2.ScheduleDialInterval - this.numericUpDownPeriodicIntervalDuringScheduleHour.Value * 3600) / 60;
 						}
 
 					if (this._cluster.State == ObjectState.New)
@@ -203,7 +203,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 						else
 						{
 							this.numericUpDownPeriodicIntervalOutsideScheduleHour.Value = (int)(this._commMethod2.NonScheduleDialInterval / 3600);
-							this.numericUpDownPeriodicIntervalOutsideScheduleMinutes.Value = ((decimal)this._commMethod2.NonScheduleDialInterval - this.numericUpDownPeriodicIntervalOutsideScheduleHour.Value * 3600) / 60;
+							this.numericUpDownPeriodicIntervalOutsideScheduleMinutes.Value = (this._commMethod2.NonScheduleDialInterval - this.numericUpDownPeriodicIntervalOutsideScheduleHour.Value * 3600) / 60;
 						}
 				
 					this.numericUpDownDialupConnectFailAttempts.Value = this._commMethod2.ConnectFailAttempts;
@@ -218,7 +218,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 					{
 						this.checkBoxAutomaticConnection.Checked = this._commMethod2.AutoDownloadPanel;
 						this.numericUpDownDownloadWaitHour.Value = (int)(this._commMethod2.DownloadWait / 3600);
-						this.numericUpDownDownloadWaitMinutes.Value = ((decimal)this._commMethod2.DownloadWait - this.numericUpDownDownloadWaitHour.Value * 3600) / 60;
+						this.numericUpDownDownloadWaitMinutes.Value = (this._commMethod2.DownloadWait - this.numericUpDownDownloadWaitHour.Value * 3600) / 60;
 					}
 				}
 

@@ -50,7 +50,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
         /// </summary>
         private void initialClustersStatus()
         {
-            ((DataGridView)this.dataGridViewControllersStatus).Rows.Clear();
+            this.dataGridViewControllersStatus.Rows.Clear();
             this.PopulateClusterStatus();
 
             // The "?" placeholder takes its value from wReplace by position, so the clause and the
@@ -120,15 +120,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
                 wRow.Cells[FirmwareVersionColumn.Index].Value = wcontroller.FirmwareVersionStatus.ToString();
                 wRow.Cells[BoardTypeColumn.Index].Value = wcontroller.ActualBoardTypeStatus.ToString();
 
-                ((DataGridView)this.dataGridViewControllersStatus).Rows.Add(wRow);
+                this.dataGridViewControllersStatus.Rows.Add(wRow);
             }
 
             // Only the first controller gets a detail view, and only when at least one row was
             // added.
-            if (((DataGridView)this.dataGridViewControllersStatus).Rows.Count > 0)
+            if (this.dataGridViewControllersStatus.Rows.Count > 0)
             {
-                ((DataGridView)this.dataGridViewControllersStatus).Rows[0].Selected = true;
-                this.PopulateControllerDetail((((DataGridView)this.dataGridViewControllersStatus).Rows[0].Tag as iStarController));
+                this.dataGridViewControllersStatus.Rows[0].Selected = true;
+                this.PopulateControllerDetail((this.dataGridViewControllersStatus.Rows[0].Tag as iStarController));
             }
         }
 
@@ -470,10 +470,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             // 
             // dataGridViewControllersStatus
             // 
-            ((DataGridView)this.dataGridViewControllersStatus).AllowUserToAddRows = false;
-            ((DataGridView)this.dataGridViewControllersStatus).AllowUserToDeleteRows = false;
-            ((DataGridView)this.dataGridViewControllersStatus).ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            ((DataGridView)this.dataGridViewControllersStatus).Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.dataGridViewControllersStatus.AllowUserToAddRows = false;
+            this.dataGridViewControllersStatus.AllowUserToDeleteRows = false;
+            this.dataGridViewControllersStatus.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            this.dataGridViewControllersStatus.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.ClusterNameColumn,
             this.ControllerNameColumn,
             this.IPAddress,
@@ -490,10 +490,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
             this.dataGridViewControllersStatus.GridRows = 2;
             this.dataGridViewControllersStatus.InvalidValueText = null;
             resources.ApplyResources(this.dataGridViewControllersStatus, "dataGridViewControllersStatus");
-            ((System.Windows.Forms.Control)this.dataGridViewControllersStatus).Name = "dataGridViewControllersStatus";
+            this.dataGridViewControllersStatus.Name = "dataGridViewControllersStatus";
             this.dataGridViewControllersStatus.OutOfRangeErrorText = null;
-            ((DataGridView)this.dataGridViewControllersStatus).ReadOnly = true;
-            ((DataGridView)this.dataGridViewControllersStatus).RowHeadersVisible = false;
+            this.dataGridViewControllersStatus.ReadOnly = true;
+            this.dataGridViewControllersStatus.RowHeadersVisible = false;
             // 
             // ClusterNameColumn
             // 

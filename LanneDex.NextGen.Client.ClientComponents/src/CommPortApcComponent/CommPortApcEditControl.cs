@@ -1284,7 +1284,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             this.gbxAPCCommPortType.Controls.Add(this.rdbRedirectPort);
             this.gbxAPCCommPortType.Controls.Add(this.rdbSerialPort);
             this.gbxAPCCommPortType.Controls.Add(this.rdbNetworkPort);
-            this.gbxAPCCommPortType.ExtValue = ((long)(0));
+            this.gbxAPCCommPortType.ExtValue = 0;
             resources.ApplyResources(this.gbxAPCCommPortType, "gbxAPCCommPortType");
             this.gbxAPCCommPortType.Name = "gbxAPCCommPortType";
             this.CommPortApcHelpProvider.SetShowHelp(this.gbxAPCCommPortType, ((bool)(resources.GetObject("gbxAPCCommPortType.ShowHelp"))));
@@ -1331,7 +1331,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             this.gbxApcNetworkPort.Controls.Add(this.label4);
             this.gbxApcNetworkPort.Controls.Add(this.labelReconnectRetry);
             this.gbxApcNetworkPort.Controls.Add(this.labelTcpPort);
-            this.gbxApcNetworkPort.ExtValue = ((long)(0));
+            this.gbxApcNetworkPort.ExtValue = 0;
             resources.ApplyResources(this.gbxApcNetworkPort, "gbxApcNetworkPort");
             this.gbxApcNetworkPort.Name = "gbxApcNetworkPort";
             this.CommPortApcHelpProvider.SetShowHelp(this.gbxApcNetworkPort, ((bool)(resources.GetObject("gbxApcNetworkPort.ShowHelp"))));
@@ -1480,7 +1480,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             // groupBoxGroups
             // 
             resources.ApplyResources(this.groupBoxGroups, "groupBoxGroups");
-            this.groupBoxGroups.ExtValue = ((long)(0));
+            this.groupBoxGroups.ExtValue = 0;
             this.groupBoxGroups.Name = "groupBoxGroups";
             this.CommPortApcHelpProvider.SetShowHelp(this.groupBoxGroups, ((bool)(resources.GetObject("groupBoxGroups.ShowHelp"))));
             this.groupBoxGroups.TabStop = false;
@@ -1499,7 +1499,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortApcComponent
             this.gbxBoxStatus.Controls.Add(this.txtCommState);
             this.gbxBoxStatus.Controls.Add(this.lblOnlineStatus);
             this.gbxBoxStatus.Controls.Add(this.lblCommStatus);
-            this.gbxBoxStatus.ExtValue = ((long)(0));
+            this.gbxBoxStatus.ExtValue = 0;
             resources.ApplyResources(this.gbxBoxStatus, "gbxBoxStatus");
             this.gbxBoxStatus.Name = "gbxBoxStatus";
             this.CommPortApcHelpProvider.SetShowHelp(this.gbxBoxStatus, ((bool)(resources.GetObject("gbxBoxStatus.ShowHelp"))));

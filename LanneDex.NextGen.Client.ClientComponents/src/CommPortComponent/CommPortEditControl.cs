@@ -548,7 +548,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CommPortComponent
             // 
             this.gbxIPAddress.Controls.Add(this.textBoxIPAddr);
             this.gbxIPAddress.Controls.Add(this.label3);
-            this.gbxIPAddress.ExtValue = ((long)(0));
+            this.gbxIPAddress.ExtValue = 0;
             resources.ApplyResources(this.gbxIPAddress, "gbxIPAddress");
             this.gbxIPAddress.Name = "gbxIPAddress";
             this.CommPortHelpProvider.SetShowHelp(this.gbxIPAddress, ((bool)(resources.GetObject("gbxIPAddress.ShowHelp"))));

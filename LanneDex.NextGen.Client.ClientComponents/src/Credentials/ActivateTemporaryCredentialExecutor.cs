@@ -198,7 +198,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Credentials
                     // whose credentials are all disabled sees the item and then gets an error.
                     IDataServiceCollection creds = ClientServerConnection.Instance.FindCollection(typeof(Credential),
                         "Status<>-1 and Lost=0 and Stolen=0 and PersonnelID=?",
-                        new object[] { ((ObjectIdentifier) key).Values[0] }, null, CollectionOptions.Caching | CollectionOptions.AcceptConflicts) as IDataServiceCollection;
+                        new object[] { key.Values[0] }, null, CollectionOptions.Caching | CollectionOptions.AcceptConflicts) as IDataServiceCollection;
                     if( creds == null )
                     {
                         return false;

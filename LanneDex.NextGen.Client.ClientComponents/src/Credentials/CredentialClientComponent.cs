@@ -232,13 +232,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Credentials
                 {
                     // The display name comes from the key's tag when present; otherwise the class
                     // name and the first identifier value are used.
-                    myObjectName = (string)((IDictionary<string, object>)objectKey.Tag)["Name"];
+                    myObjectName = (string)objectKey.Tag["Name"];
                 }
                 else
                 {
-                    if (((ObjectIdentifier)objectKey).Values != null)
+                    if (objectKey.Values != null)
                     {
-                        myObjectName = string.Format(Resources.NameNotThere, objectKey.ClassType.Name, ((object[])((ObjectIdentifier)objectKey).Values)[0]);
+                        myObjectName = string.Format(Resources.NameNotThere, objectKey.ClassType.Name, (((ObjectIdentifier)objectKey).Values)[0]);
                     }
                     else
                     {

@@ -177,7 +177,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Credentials
                 if( key.ClassType == typeof(Personnel) )
                 {
                     IDataServiceCollection creds = ClientServerConnection.Instance.FindCollection(typeof(Credential),
-                        "Status<>-1 and PersonnelID=?", new object[] { ((ObjectIdentifier) key).Values[0] }, null,  CollectionOptions.Caching | CollectionOptions.AcceptConflicts) as IDataServiceCollection;
+                        "Status<>-1 and PersonnelID=?", new object[] { key.Values[0] }, null,  CollectionOptions.Caching | CollectionOptions.AcceptConflicts) as IDataServiceCollection;
                     if( creds == null )
                     {
                         return false;

@@ -92,7 +92,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Credentials
                 // DisableCredentialsByTempCard.
                 foreach (var key in disabledCredentialObjectKeys.Where(k => k.ClassType != typeof(Credential)).ToArray())
                 {
-                    var cred = person.Container[(int)((ObjectIdentifier)key).Values[0]] as Credential;
+                    var cred = person.Container[(int)key.Values[0]] as Credential;
                     if (cred != null)
                     {
                         // DisabledByID records which temporary credential caused the disable.

@@ -412,11 +412,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             this.selectionControlController.FormErrorProvider.Clear();
             if (this.selectionControlController.Value != null)
             {
-                LanneDex.CrossFire.Common.Core.ObjectKey k = (ObjectKey)(object)this.selectionControlController.Value;
+                LanneDex.CrossFire.Common.Core.ObjectKey k = (ObjectKey)this.selectionControlController.Value;
                 // The controller key's first identifier value is taken as the integer
                 // ControllerID. The double cast throws if the key has no values or if the first
                 // value is not a boxed int.
-                this._digitalCertificate.ControllerID = (int)((object[])((CrossFire.Common.Core.ObjectIdentifier)k).Values)[0];
+                this._digitalCertificate.ControllerID = (int)(((CrossFire.Common.Core.ObjectIdentifier)k).Values)[0];
             }
 
             // An empty selector text overrides any value read above. This way, clearing the

@@ -156,7 +156,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
 
                 // The default name is looked up only when a key is selected whose first value is a
                 // non-zero integer. A zero id means no controller is chosen.
-                if (this.selectionControlControllers.Value != null && this.selectionControlControllers.Value is ObjectKey && (int)((object[])((ObjectKey)this.selectionControlControllers.Value).Values)[0] != 0)
+                if (this.selectionControlControllers.Value != null && this.selectionControlControllers.Value is ObjectKey && (int)(((ObjectKey)this.selectionControlControllers.Value).Values)[0] != 0)
                 {
                     try
                     {

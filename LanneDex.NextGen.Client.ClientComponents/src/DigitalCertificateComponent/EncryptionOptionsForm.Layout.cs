@@ -253,7 +253,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             // 
             resources.ApplyResources(this.groupBoxThirdParty, "groupBoxThirdParty");
             this.groupBoxThirdParty.Controls.Add(this.checkBoxThirdParty);
-            this.groupBoxThirdParty.ExtValue = ((long)(0));
+            this.groupBoxThirdParty.ExtValue = 0;
             this.groupBoxThirdParty.Name = "groupBoxThirdParty";
             this.groupBoxThirdParty.TabStop = false;
             // 
@@ -269,7 +269,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             this.groupBoxOptions.Controls.Add(this.radioButtonHost);
             this.groupBoxOptions.Controls.Add(this.radioButtonController);
             this.groupBoxOptions.Controls.Add(this.radioButtonDefault);
-            this.groupBoxOptions.ExtValue = ((long)(0));
+            this.groupBoxOptions.ExtValue = 0;
             this.groupBoxOptions.Name = "groupBoxOptions";
             this.groupBoxOptions.TabStop = false;
             // 
@@ -300,7 +300,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             this.groupBoxCAGenerate.Controls.Add(this.labelCAFile);
             this.groupBoxCAGenerate.Controls.Add(this.selectionControlCAFile);
             this.groupBoxCAGenerate.Controls.Add(this.checkBoxCACreate);
-            this.groupBoxCAGenerate.ExtValue = ((long)(0));
+            this.groupBoxCAGenerate.ExtValue = 0;
             this.groupBoxCAGenerate.Name = "groupBoxCAGenerate";
             this.groupBoxCAGenerate.TabStop = false;
             // 
@@ -332,7 +332,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             this.groupBox2.Controls.Add(this.textBoxCACreated);
             this.groupBox2.Controls.Add(this.label5);
             this.groupBox2.Controls.Add(this.label6);
-            this.groupBox2.ExtValue = ((long)(0));
+            this.groupBox2.ExtValue = 0;
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.TabStop = false;
             // 
@@ -377,7 +377,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             this.groupBox3.Controls.Add(this.label11);
             this.groupBox3.Controls.Add(this.label12);
             this.groupBox3.Controls.Add(this.label13);
-            this.groupBox3.ExtValue = ((long)(0));
+            this.groupBox3.ExtValue = 0;
             this.groupBox3.Name = "groupBox3";
             this.groupBox3.TabStop = false;
             // 
@@ -476,7 +476,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             this.groupBoxHostGenerate.Controls.Add(this.selectionControlHostFile);
             this.groupBoxHostGenerate.Controls.Add(this.labelHostFile);
             this.groupBoxHostGenerate.Controls.Add(this.checkBoxHostCreate);
-            this.groupBoxHostGenerate.ExtValue = ((long)(0));
+            this.groupBoxHostGenerate.ExtValue = 0;
             this.groupBoxHostGenerate.Name = "groupBoxHostGenerate";
             this.groupBoxHostGenerate.TabStop = false;
             // 
@@ -523,7 +523,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             this.groupBox5.Controls.Add(this.textBoxHostCreated);
             this.groupBox5.Controls.Add(this.label18);
             this.groupBox5.Controls.Add(this.label19);
-            this.groupBox5.ExtValue = ((long)(0));
+            this.groupBox5.ExtValue = 0;
             this.groupBox5.Name = "groupBox5";
             this.groupBox5.TabStop = false;
             // 
@@ -568,7 +568,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             this.groupBox6.Controls.Add(this.label24);
             this.groupBox6.Controls.Add(this.label25);
             this.groupBox6.Controls.Add(this.label26);
-            this.groupBox6.ExtValue = ((long)(0));
+            this.groupBox6.ExtValue = 0;
             this.groupBox6.Name = "groupBox6";
             this.groupBox6.TabStop = false;
             // 
@@ -666,7 +666,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             this.groupBoxControllerGenerate.Controls.Add(this.selectionControlControllers);
             this.groupBoxControllerGenerate.Controls.Add(this.labelApplyToSingle);
             this.groupBoxControllerGenerate.Controls.Add(this.checkBoxControllerCreate);
-            this.groupBoxControllerGenerate.ExtValue = ((long)(0));
+            this.groupBoxControllerGenerate.ExtValue = 0;
             this.groupBoxControllerGenerate.Name = "groupBoxControllerGenerate";
             this.groupBoxControllerGenerate.TabStop = false;
             // 
@@ -716,7 +716,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             this.groupBoxControllerDetails.Controls.Add(this.label37);
             this.groupBoxControllerDetails.Controls.Add(this.label38);
             this.groupBoxControllerDetails.Controls.Add(this.label39);
-            this.groupBoxControllerDetails.ExtValue = ((long)(0));
+            this.groupBoxControllerDetails.ExtValue = 0;
             this.groupBoxControllerDetails.Name = "groupBoxControllerDetails";
             this.groupBoxControllerDetails.TabStop = false;
             // 
@@ -814,7 +814,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             this.groupBoxControllerLifetime.Controls.Add(this.textBoxControllerCreated);
             this.groupBoxControllerLifetime.Controls.Add(this.label31);
             this.groupBoxControllerLifetime.Controls.Add(this.label32);
-            this.groupBoxControllerLifetime.ExtValue = ((long)(0));
+            this.groupBoxControllerLifetime.ExtValue = 0;
             this.groupBoxControllerLifetime.Name = "groupBoxControllerLifetime";
             this.groupBoxControllerLifetime.TabStop = false;
             // 
@@ -844,7 +844,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             // 
             resources.ApplyResources(this.groupBoxControllerThirdParty, "groupBoxControllerThirdParty");
             this.groupBoxControllerThirdParty.Controls.Add(this.dataGridViewThirdParty);
-            this.groupBoxControllerThirdParty.ExtValue = ((long)(0));
+            this.groupBoxControllerThirdParty.ExtValue = 0;
             this.groupBoxControllerThirdParty.Name = "groupBoxControllerThirdParty";
             this.groupBoxControllerThirdParty.TabStop = false;
             // 
@@ -902,7 +902,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             // groupBoxCompatibility
             // 
             resources.ApplyResources(this.groupBoxCompatibility, "groupBoxCompatibility");
-            this.groupBoxCompatibility.ExtValue = ((long)(0));
+            this.groupBoxCompatibility.ExtValue = 0;
             this.groupBoxCompatibility.Name = "groupBoxCompatibility";
             this.helpProvider1.SetShowHelp(this.groupBoxCompatibility, ((bool)(resources.GetObject("groupBoxCompatibility.ShowHelp"))));
             this.helpProviderEncryption.SetShowHelp(this.groupBoxCompatibility, ((bool)(resources.GetObject("groupBoxCompatibility.ShowHelp1"))));
@@ -913,7 +913,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             resources.ApplyResources(this.groupBoxStrength, "groupBoxStrength");
             this.groupBoxStrength.Controls.Add(this.comboBoxMethod);
             this.groupBoxStrength.Controls.Add(this.labelMethod);
-            this.groupBoxStrength.ExtValue = ((long)(0));
+            this.groupBoxStrength.ExtValue = 0;
             this.groupBoxStrength.Name = "groupBoxStrength";
             this.groupBoxStrength.TabStop = false;
             // 
@@ -936,7 +936,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             resources.ApplyResources(this.groupBoxExportDetails, "groupBoxExportDetails");
             this.groupBoxExportDetails.Controls.Add(this.comboBoxExportDrive);
             this.groupBoxExportDetails.Controls.Add(this.label3);
-            this.groupBoxExportDetails.ExtValue = ((long)(0));
+            this.groupBoxExportDetails.ExtValue = 0;
             this.groupBoxExportDetails.Name = "groupBoxExportDetails";
             this.groupBoxExportDetails.TabStop = false;
             // 
@@ -957,7 +957,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             resources.ApplyResources(this.groupBoxExportList, "groupBoxExportList");
             this.groupBoxExportList.Controls.Add(this.dataGridViewExport);
             this.groupBoxExportList.Controls.Add(this.toolStripExport);
-            this.groupBoxExportList.ExtValue = ((long)(0));
+            this.groupBoxExportList.ExtValue = 0;
             this.groupBoxExportList.Name = "groupBoxExportList";
             this.groupBoxExportList.TabStop = false;
             // 

@@ -64,7 +64,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                     else
                     {
                         whereClause = "ObjectID = ?";
-                        whereParameters = new object[] { ((ObjectIdentifier)(ObjectKey)selectionControlControllers.Value).Values[0] };
+                        whereParameters = new object[] { ((ObjectKey)selectionControlControllers.Value).Values[0] };
                     }
 
 
@@ -78,7 +78,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                     {
                         // Each controller in the collection gets its own certificate of type
                         // HostController, keyed by the first value of that controller's ObjectKey.
-                        IDigitalCertificate cert = CreateCertificate(CertificateTypes.HostController, (int)((ObjectIdentifier)(controller.ObjectKey)).Values[0]);
+                        IDigitalCertificate cert = CreateCertificate(CertificateTypes.HostController, (int)(controller.ObjectKey).Values[0]);
                         if (cert == null)
                         {
                             MessageBox.Show(Properties.Resources.ControllerCertificateCreateFailed, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, _messageBoxOptions);
@@ -169,7 +169,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                     // row.Tag holds the ObjectKey of the controller shown in that row. The same
                     // key is used for both the certificate's controller ID and the controller
                     // lookup.
-                    IDigitalCertificate cert = CreateCertificate(CertificateTypes.HostController, (int)((ObjectIdentifier)(ObjectKey)row.Tag).Values[0]);
+                    IDigitalCertificate cert = CreateCertificate(CertificateTypes.HostController, (int)((ObjectKey)row.Tag).Values[0]);
                     if (cert == null)
                     {
                         MessageBox.Show(Properties.Resources.ControllerCertificateCreateFailed, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, _messageBoxOptions);
@@ -258,7 +258,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             }
 
             //  If default CA is in use already, leave it
-            if (((IObject)_previousCACertificate).ObjectID == 1)
+            if (_previousCACertificate.ObjectID == 1)
             {
                 _previousCACertificate.Enabled = true;
             }

@@ -344,7 +344,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                 ObjectKey key = (ObjectKey)selectionControlControllers.Value;
 
                 int errorMessage = -1;
-                IDigitalCertificate certificate = FindEnabledCertificate(CertificateTypes.Controller, (int)(((object[])key.Values)[0]), ref errorMessage);
+                IDigitalCertificate certificate = FindEnabledCertificate(CertificateTypes.Controller, (int)(key.Values[0]), ref errorMessage);
 
                 if (certificate != null)
                 {

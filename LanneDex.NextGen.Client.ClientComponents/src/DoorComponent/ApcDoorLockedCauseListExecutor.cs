@@ -35,7 +35,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
         private ObjectKey[] _objectKeys;
 
         public ApcDoorLockedCauseListExecutor()
-            : base(RP.LockedCauses, (Icon)null, true)
+            : base(RP.LockedCauses, null, true)
         {
         }
 

@@ -760,7 +760,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
                     // Walks the reader's child objects and fills in the DSM and RTE from the
                     // Aperio door switch and reader-to-exit inputs. Any other inputs are ignored.
-                    foreach (object obj in ((DataServiceObject)aperio).Container)
+                    foreach (object obj in aperio.Container)
                     {
                         if (obj is iStarInput)
                         {

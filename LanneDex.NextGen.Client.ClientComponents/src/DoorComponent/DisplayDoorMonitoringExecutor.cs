@@ -234,10 +234,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                     IiStarDoor dataObject = null;
                     // A door already cached in Tag by an earlier menu check is reused to avoid
                     // another server lookup.
-                    if (ClientComponent.Tag != null && ((object[])ClientComponent.Tag)[0] is iStarDoor
+                    if (ClientComponent.Tag != null && ClientComponent.Tag[0] is iStarDoor
                         && ((object[])ClientComponent.Tag).Length > 1 && object.Equals(((object[])ClientComponent.Tag)[1], _objectKey))
                     {
-                        dataObject = ((object[])ClientComponent.Tag)[0] as IiStarDoor;
+                        dataObject = ClientComponent.Tag[0] as IiStarDoor;
                     }
                     else
                     {
@@ -251,7 +251,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         ClientComponent.Tag = new object[] { dataObject, _objectKey };
                         // A door on a disabled controller cannot report live states, so the entry
                         // is hidden.
-                        if (!CommonObjectUtilities.IsControllerEnabled(((IDoor)dataObject).ControllerObjectKey))
+                        if (!CommonObjectUtilities.IsControllerEnabled(dataObject.ControllerObjectKey))
                         {
                             return false;
                         }

@@ -30,7 +30,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             {
                 // The id is the first element of the picked object's key, cast to int; a key whose
                 // first value is not an int throws InvalidCastException here.
-                _rteInputId = (int)((object[])(((ObjectKey)this.selectionControlRTE.Value).Values))[0];
+                _rteInputId = (int)((((ObjectKey)this.selectionControlRTE.Value).Values))[0];
                 checkBoxUnlockOnRTE.Enabled = true;
                 checkBoxShuntWhileActive.Enabled = true;
             }
@@ -58,7 +58,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             {
                 // The lock id comes from the first element of the key, the same way as the other
                 // pickers. A cleared text below resets it to 0, which stands for no lock.
-                _doorLockId = (int)((object[])(((ObjectKey)this.selectionControlDoorLock.Value).Values))[0];
+                _doorLockId = (int)((((ObjectKey)this.selectionControlDoorLock.Value).Values))[0];
             }
             if (string.IsNullOrEmpty(selectionControlDoorLock.Text))
             {
@@ -74,7 +74,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             if (this.selectionControlEntranceReader.Value != null)
             {
                 // Choosing either reader enables the shared continuous-reader option.
-                _inReaderId = (int)((object[])(((ObjectKey)this.selectionControlEntranceReader.Value).Values))[0];
+                _inReaderId = (int)((((ObjectKey)this.selectionControlEntranceReader.Value).Values))[0];
                 checkBoxReadersContinous.Enabled = true;
             }
             if (string.IsNullOrEmpty(selectionControlEntranceReader.Text))
@@ -97,7 +97,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
         {
             if (this.selectionControlExitReader.Value != null)
             {
-                _outReaderId = (int)((object[])(((ObjectKey)this.selectionControlExitReader.Value).Values))[0];
+                _outReaderId = (int)((((ObjectKey)this.selectionControlExitReader.Value).Values))[0];
                 checkBoxReadersContinous.Enabled = true;
             }
             if (string.IsNullOrEmpty(selectionControlExitReader.Text))

@@ -371,7 +371,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.groupBoxStatus.Controls.Add(this.labelAlarmState);
             this.groupBoxStatus.Controls.Add(this.labelModeStatus);
             this.groupBoxStatus.Controls.Add(this.labelOpenStatus);
-            this.groupBoxStatus.ExtValue = ((long)(0));
+            this.groupBoxStatus.ExtValue = 0;
             resources.ApplyResources(this.groupBoxStatus, "groupBoxStatus");
             this.groupBoxStatus.Name = "groupBoxStatus";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxStatus, ((bool)(resources.GetObject("groupBoxStatus.ShowHelp"))));
@@ -567,7 +567,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // 
             // groupBoxGroups
             // 
-            this.groupBoxGroups.ExtValue = ((long)(0));
+            this.groupBoxGroups.ExtValue = 0;
             resources.ApplyResources(this.groupBoxGroups, "groupBoxGroups");
             this.groupBoxGroups.Name = "groupBoxGroups";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxGroups, ((bool)(resources.GetObject("groupBoxGroups.ShowHelp"))));
@@ -583,7 +583,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // 
             // groupBoxTriggers
             // 
-            this.groupBoxTriggers.ExtValue = ((long)(0));
+            this.groupBoxTriggers.ExtValue = 0;
             resources.ApplyResources(this.groupBoxTriggers, "groupBoxTriggers");
             this.groupBoxTriggers.Name = "groupBoxTriggers";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxTriggers, ((bool)(resources.GetObject("groupBoxTriggers.ShowHelp"))));
@@ -798,7 +798,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // 
             this.groupBoxExitAccess.Controls.Add(this.dataGridViewExitAccess);
             this.groupBoxExitAccess.Controls.Add(this.toolStripExitAccess);
-            this.groupBoxExitAccess.ExtValue = ((long)(0));
+            this.groupBoxExitAccess.ExtValue = 0;
             resources.ApplyResources(this.groupBoxExitAccess, "groupBoxExitAccess");
             this.groupBoxExitAccess.Name = "groupBoxExitAccess";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxExitAccess, ((bool)(resources.GetObject("groupBoxExitAccess.ShowHelp"))));
@@ -891,7 +891,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // 
             this.groupBoxEntryAccess.Controls.Add(this.dataGridViewEntryAccess);
             this.groupBoxEntryAccess.Controls.Add(this.toolStripEntryAccess);
-            this.groupBoxEntryAccess.ExtValue = ((long)(0));
+            this.groupBoxEntryAccess.ExtValue = 0;
             resources.ApplyResources(this.groupBoxEntryAccess, "groupBoxEntryAccess");
             this.groupBoxEntryAccess.Name = "groupBoxEntryAccess";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxEntryAccess, ((bool)(resources.GetObject("groupBoxEntryAccess.ShowHelp"))));
@@ -997,7 +997,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.groupBoxIntrusionZone.Controls.Add(this.textBoxDisplayName);
             this.groupBoxIntrusionZone.Controls.Add(this.textBoxZoneDirection);
             this.groupBoxIntrusionZone.Controls.Add(this.textBoxIntrusionZoneName);
-            this.groupBoxIntrusionZone.ExtValue = ((long)(0));
+            this.groupBoxIntrusionZone.ExtValue = 0;
             resources.ApplyResources(this.groupBoxIntrusionZone, "groupBoxIntrusionZone");
             this.groupBoxIntrusionZone.Name = "groupBoxIntrusionZone";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxIntrusionZone, ((bool)(resources.GetObject("groupBoxIntrusionZone.ShowHelp"))));
@@ -1048,7 +1048,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.groupBoxAreas.Controls.Add(this.labelEntryAreaName);
             this.groupBoxAreas.Controls.Add(this.textBoxExitAreaName);
             this.groupBoxAreas.Controls.Add(this.textBoxEntryAreaName);
-            this.groupBoxAreas.ExtValue = ((long)(0));
+            this.groupBoxAreas.ExtValue = 0;
             resources.ApplyResources(this.groupBoxAreas, "groupBoxAreas");
             this.groupBoxAreas.Name = "groupBoxAreas";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxAreas, ((bool)(resources.GetObject("groupBoxAreas.ShowHelp"))));
@@ -1092,7 +1092,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // groupBoxExitTimers
             // 
             this.groupBoxExitTimers.Controls.Add(this.dataGridViewExitTimers);
-            this.groupBoxExitTimers.ExtValue = ((long)(0));
+            this.groupBoxExitTimers.ExtValue = 0;
             resources.ApplyResources(this.groupBoxExitTimers, "groupBoxExitTimers");
             this.groupBoxExitTimers.Name = "groupBoxExitTimers";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxExitTimers, ((bool)(resources.GetObject("groupBoxExitTimers.ShowHelp"))));
@@ -1145,7 +1145,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // groupBoxEntryTimers
             // 
             this.groupBoxEntryTimers.Controls.Add(this.dataGridViewEntryTimers);
-            this.groupBoxEntryTimers.ExtValue = ((long)(0));
+            this.groupBoxEntryTimers.ExtValue = 0;
             resources.ApplyResources(this.groupBoxEntryTimers, "groupBoxEntryTimers");
             this.groupBoxEntryTimers.Name = "groupBoxEntryTimers";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxEntryTimers, ((bool)(resources.GetObject("groupBoxEntryTimers.ShowHelp"))));
@@ -1209,7 +1209,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.groupBoxOptions.Controls.Add(this.checkBoxShuntFullTime);
             this.groupBoxOptions.Controls.Add(this.checkBoxDelayRelockValid);
             this.groupBoxOptions.Controls.Add(this.checkBoxAlwaysShuntExpire);
-            this.groupBoxOptions.ExtValue = ((long)(0));
+            this.groupBoxOptions.ExtValue = 0;
             resources.ApplyResources(this.groupBoxOptions, "groupBoxOptions");
             this.groupBoxOptions.Name = "groupBoxOptions";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxOptions, ((bool)(resources.GetObject("groupBoxOptions.ShowHelp"))));
@@ -1254,7 +1254,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.groupBoxTimers.Controls.Add(this.labelAltShuntTime);
             this.groupBoxTimers.Controls.Add(this.labelUnlockTime);
             this.groupBoxTimers.Controls.Add(this.labelShuntTime);
-            this.groupBoxTimers.ExtValue = ((long)(0));
+            this.groupBoxTimers.ExtValue = 0;
             resources.ApplyResources(this.groupBoxTimers, "groupBoxTimers");
             this.groupBoxTimers.Name = "groupBoxTimers";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxTimers, ((bool)(resources.GetObject("groupBoxTimers.ShowHelp"))));
@@ -1400,7 +1400,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.groupBoxBidirectionalReaders.Controls.Add(this.selectionControlApcOutboundInput);
             this.groupBoxBidirectionalReaders.Controls.Add(this.selectionControlApcInboundInput);
             this.groupBoxBidirectionalReaders.Controls.Add(this.lblActivatonDeterminesMovement);
-            this.groupBoxBidirectionalReaders.ExtValue = ((long)(0));
+            this.groupBoxBidirectionalReaders.ExtValue = 0;
             resources.ApplyResources(this.groupBoxBidirectionalReaders, "groupBoxBidirectionalReaders");
             this.groupBoxBidirectionalReaders.Name = "groupBoxBidirectionalReaders";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxBidirectionalReaders, ((bool)(resources.GetObject("groupBoxBidirectionalReaders.ShowHelp"))));
@@ -1523,7 +1523,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.groupBoxAccessReaders.Controls.Add(this.selectionControlApcOutboundAccessReader);
             this.groupBoxAccessReaders.Controls.Add(this.selectionControlApcInboundAccessReader);
             this.groupBoxAccessReaders.Controls.Add(this.label5);
-            this.groupBoxAccessReaders.ExtValue = ((long)(0));
+            this.groupBoxAccessReaders.ExtValue = 0;
             resources.ApplyResources(this.groupBoxAccessReaders, "groupBoxAccessReaders");
             this.groupBoxAccessReaders.Name = "groupBoxAccessReaders";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxAccessReaders, ((bool)(resources.GetObject("groupBoxAccessReaders.ShowHelp"))));
@@ -1612,7 +1612,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // 
             this.groupBoxSettings.Controls.Add(this.checkBoxRequireManualActionInstructions);
             this.groupBoxSettings.Controls.Add(this.checkBoxReportNonAlarms);
-            this.groupBoxSettings.ExtValue = ((long)(0));
+            this.groupBoxSettings.ExtValue = 0;
             resources.ApplyResources(this.groupBoxSettings, "groupBoxSettings");
             this.groupBoxSettings.Name = "groupBoxSettings";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxSettings, ((bool)(resources.GetObject("groupBoxSettings.ShowHelp"))));
@@ -1640,7 +1640,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.groupBoxLocation.Controls.Add(this.labelBoard);
             this.groupBoxLocation.Controls.Add(this.labelController);
             this.groupBoxLocation.Controls.Add(this.textBoxControllerName);
-            this.groupBoxLocation.ExtValue = ((long)(0));
+            this.groupBoxLocation.ExtValue = 0;
             resources.ApplyResources(this.groupBoxLocation, "groupBoxLocation");
             this.groupBoxLocation.Name = "groupBoxLocation";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxLocation, ((bool)(resources.GetObject("groupBoxLocation.ShowHelp"))));
@@ -1680,7 +1680,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.groupBoxRTE.Controls.Add(this.checkBoxUnlockOnRTE);
             this.groupBoxRTE.Controls.Add(this.selectionControlRTE);
             this.groupBoxRTE.Controls.Add(this.labelRTEInput);
-            this.groupBoxRTE.ExtValue = ((long)(0));
+            this.groupBoxRTE.ExtValue = 0;
             resources.ApplyResources(this.groupBoxRTE, "groupBoxRTE");
             this.groupBoxRTE.Name = "groupBoxRTE";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxRTE, ((bool)(resources.GetObject("groupBoxRTE.ShowHelp"))));
@@ -1736,7 +1736,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.groupBoxReaders.Controls.Add(this.selectionControlExitReader);
             this.groupBoxReaders.Controls.Add(this.selectionControlEntranceReader);
             this.groupBoxReaders.Controls.Add(this.labelEntranceReader);
-            this.groupBoxReaders.ExtValue = ((long)(0));
+            this.groupBoxReaders.ExtValue = 0;
             resources.ApplyResources(this.groupBoxReaders, "groupBoxReaders");
             this.groupBoxReaders.Name = "groupBoxReaders";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxReaders, ((bool)(resources.GetObject("groupBoxReaders.ShowHelp"))));
@@ -1859,7 +1859,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.groupBoxHardware.Controls.Add(this.labelDoorLock);
             this.groupBoxHardware.Controls.Add(this.labelDSM);
             this.groupBoxHardware.Controls.Add(this.selectionControlDSM);
-            this.groupBoxHardware.ExtValue = ((long)(0));
+            this.groupBoxHardware.ExtValue = 0;
             resources.ApplyResources(this.groupBoxHardware, "groupBoxHardware");
             this.groupBoxHardware.Name = "groupBoxHardware";
             this.DoorHelpProvider.SetShowHelp(this.groupBoxHardware, ((bool)(resources.GetObject("groupBoxHardware.ShowHelp"))));
@@ -2143,7 +2143,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             resources.ApplyResources(this.dgvDoorInputLink, "dgvDoorInputLink");
             dataGridViewCellStyle20.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle20.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle20.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle20.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle20.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle20.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle20.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -2156,7 +2156,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.dgvDoorInputLink.ControlChanged = true;
             dataGridViewCellStyle21.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle21.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle21.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle21.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle21.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle21.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle21.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -2167,7 +2167,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.dgvDoorInputLink.Name = "dgvDoorInputLink";
             dataGridViewCellStyle22.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle22.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle22.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle22.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle22.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle22.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle22.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -2358,7 +2358,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             resources.ApplyResources(this.dgvDoorActions, "dgvDoorActions");
             dataGridViewCellStyle23.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle23.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle23.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle23.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle23.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle23.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle23.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -2373,7 +2373,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.dgvDoorActions.ControlChanged = true;
             dataGridViewCellStyle24.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle24.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle24.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle24.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle24.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle24.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle24.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -2383,7 +2383,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             this.dgvDoorActions.Name = "dgvDoorActions";
             dataGridViewCellStyle27.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle27.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle27.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle27.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle27.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle27.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle27.SelectionForeColor = System.Drawing.SystemColors.HighlightText;

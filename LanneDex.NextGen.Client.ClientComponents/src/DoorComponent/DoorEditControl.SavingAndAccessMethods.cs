@@ -217,11 +217,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
             // With no container there are no actions to check or merge. The method returns here
             // without cancelling the save and without calling SaveDoorActionFromGrid.
-            if (((IDataServiceObject)_door).Container == null)
+            if (_door.Container == null)
             {
                 return;
             }
-            foreach (IDataServiceObject item in ((IDataServiceObject)_door).Container)
+            foreach (IDataServiceObject item in _door.Container)
             {
                 if (item is ActionItem)
                 {
@@ -272,7 +272,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             List<ActionItem> actionItemToRemove = new List<ActionItem>();
 
             // Get the exsting action items
-            IEnumerable<ActionItem> existingActionItems = ((IDataServiceObject)_door).Container.Where(x => x is ActionItem).Cast<ActionItem>();
+            IEnumerable<ActionItem> existingActionItems = _door.Container.Where(x => x is ActionItem).Cast<ActionItem>();
             // Get the updated and removed action items with target type of XFEvent
             var updatedAndRemovedActionItems = existingActionItems.Where(x =>(x.MarkForDeletion || x.State == ObjectState.Modified) && x.TargetType == typeof(XFEvent)).ToArray();
             // Loop through the panel event action items list
@@ -316,13 +316,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             {
                 // Both lists can name the same item, or name one twice, so each removal checks
                 // Contains first.
-                if (((IDataServiceObject)_door).Container.Contains(x))
+                if (_door.Container.Contains(x))
                     ((IDataServiceObject)_door).Container.Remove(x);
             });
             // Loop through the remove action items, remove the action items from the door containter
             actionItemToRemove.ForEach(x =>
             {
-                if (((IDataServiceObject)_door).Container.Contains(x))
+                if (_door.Container.Contains(x))
                     ((IDataServiceObject)_door).Container.Remove(x);
             });
 
@@ -500,7 +500,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             }
 
             // Add it to the container
-            ((IDataServiceObject)_door).Container.Add(newSchedule);
+            _door.Container.Add(newSchedule);
 
             // The row is added last, after Side is set, so the row is built from the finished
             // object.
@@ -578,7 +578,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             row.Tag = das;
 
             // Set the combo box to the current value
-            if (!(((IDataServiceObject)das).State == ObjectState.New && das.DoorMethod == DoorAccessMethod.Unknown))
+            if (!(das.State == ObjectState.New && das.DoorMethod == DoorAccessMethod.Unknown))
             {
                 // Cell 0 holds the access method and cell 1 holds the schedule.
                 row.Cells[0].Value = das.DoorMethod;

@@ -547,7 +547,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 // that the cell is not null.
                 ListViewItem lviTempCurrent = ((DataGridViewSelectionCell)row.Cells[2]).Value as ListViewItem;
                 doorActionItem.ScheduleID =
-                        (int)((object[])((ObjectIdentifier)(lviTempCurrent.Tag as ObjectKey)).Values)[0];
+                        (int)(((ObjectIdentifier)(lviTempCurrent.Tag as ObjectKey)).Values)[0];
 
                 doorActionItem.ActionType = row.Cells[0].Value.ToString();
                 doorActionItem.DoorDirection =
@@ -565,10 +565,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 else
                 {
                     doorActionItem.TargetID =
-                        (int)((object[])((ObjectIdentifier)(lviTempCurrent.Tag as ObjectKey)).Values)[0];
+                        (int)(((ObjectIdentifier)(lviTempCurrent.Tag as ObjectKey)).Values)[0];
                     // A positive clearance ID gets the Clearance target type. Zero or a negative
                     // ID keeps TargetID but clears TargetType.
-                    if ((int)((object[])((ObjectIdentifier)(lviTempCurrent.Tag as ObjectKey)).Values)[0] > 0)
+                    if ((int)(((ObjectIdentifier)(lviTempCurrent.Tag as ObjectKey)).Values)[0] > 0)
                     {
                         doorActionItem.TargetType = typeof(Clearance);
                     }
@@ -713,7 +713,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
             if (data != null)
             {
-                var rows = ((ICollection<DataServiceObject>)data).Count;
+                var rows = data.Count;
                 // Trimming runs only in last-used mode and only when the server returned more rows
                 // than the replay limit. Otherwise the collection is returned as found.
                 if (lastUsed && rows > _prevPersonnelReplayNum)

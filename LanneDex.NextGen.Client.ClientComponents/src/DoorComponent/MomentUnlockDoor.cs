@@ -94,7 +94,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                             }
 
                             // iSTAR Aperio Reader
-                            if (string.Compare(objectKey.ClassType.Name, typeof(iStarAperioDoor).Name) == 0 && door.InReaderID > 0 && door.InReaderObjectKey != (ObjectKey)null)
+                            if (string.Compare(objectKey.ClassType.Name, typeof(iStarAperioDoor).Name) == 0 && door.InReaderID > 0 && door.InReaderObjectKey != null)
                             {
                                 // An iSTAR Aperio door whose reader is an iSTAR Aperio reader
                                 // shows the command only when that reader is Enumerated; the
@@ -141,7 +141,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 if (key.ContainsProperty<bool>("RequireManualActionInstructions"))
                 {
                     object result;
-                    ((IDictionary<string, object>)key.Tag).TryGetValue("RequireManualActionInstructions", out result);
+                    (key.Tag).TryGetValue("RequireManualActionInstructions", out result);
                     ShowInstructionsDialog = System.Convert.ToBoolean(result);
                 }
             }

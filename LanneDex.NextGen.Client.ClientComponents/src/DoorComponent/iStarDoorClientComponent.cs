@@ -81,7 +81,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
 	public class iStarDoorLockedCauseListExecutor : CauseListExecutor
 	{
-		public iStarDoorLockedCauseListExecutor() : base(Properties.Resources.LockedCauses, (Icon)null, true)
+		public iStarDoorLockedCauseListExecutor() : base(Properties.Resources.LockedCauses, null, true)
 		{
 		}
 

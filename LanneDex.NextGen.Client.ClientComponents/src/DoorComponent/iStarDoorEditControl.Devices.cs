@@ -91,7 +91,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             }
             _inReaderId = reader.ObjectID;
             selectionControlEntranceReader.Text = reader.Name;
-            foreach (object obj in ((DataServiceObject)reader).Container)
+            foreach (object obj in reader.Container)
             {
                 iStarInput input = obj as iStarInput;
                 Output output = obj as Output;

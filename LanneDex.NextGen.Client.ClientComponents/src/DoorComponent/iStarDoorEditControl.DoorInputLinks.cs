@@ -36,7 +36,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             {
                 // The selection value is an ObjectKey whose first key value is the reader's object
                 // ID; it is then mapped to the board that reader sits on.
-                _secondaryInReaderID = (int)((ObjectIdentifier)(ObjectKey)selectionControlSecondaryInboundReader.Value).Values[0];
+                _secondaryInReaderID = (int)((ObjectKey)selectionControlSecondaryInboundReader.Value).Values[0];
                 int iStarDoorControllerID = _iStarDoor.ConvertReaderIDToBoardID(_secondaryInReaderID);
 
                 selectionControlSecondaryOutboundReader.WhereClause = string.Format(CultureInfo.CurrentCulture, "(ControllerID = {0} AND ControllerClassType='{1}') AND "

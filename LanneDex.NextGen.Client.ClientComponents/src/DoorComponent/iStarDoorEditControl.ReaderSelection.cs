@@ -212,7 +212,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // in the reader tree.
             if (_inReaderId == 0 && _door.InReaderID != _inReaderId)
             {
-                foreach (iStarReader tempReader in ((IDataServiceObject)_door).Container.OfType<iStarReader>())// to make sure Virtual Reader disappear from the reader tree
+                foreach (iStarReader tempReader in _door.Container.OfType<iStarReader>())// to make sure Virtual Reader disappear from the reader tree
                 {
                     if (tempReader.ObjectID == _door.InReaderID)
                     {
@@ -479,7 +479,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         _hasOfflineEXT = false;
                         // The current exit reader's direction is reset in the container so it
                         // leaves the reader tree.
-                        foreach (iStarReader tempReader in ((IDataServiceObject)_door).Container.OfType<iStarReader>())// to make sure Virtual Reader disappear from the reader tree
+                        foreach (iStarReader tempReader in _door.Container.OfType<iStarReader>())// to make sure Virtual Reader disappear from the reader tree
                         {
                             if (tempReader.ObjectID == _door.OutReaderID)
                             {
@@ -526,7 +526,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
             // reader has been removed.
             if (_outReaderId == 0 && _door.OutReaderID != _outReaderId)
             {
-                foreach (iStarReader tempReader in ((IDataServiceObject)_door).Container.OfType<iStarReader>())// to make sure Virtual Reader disappear from the reader tree
+                foreach (iStarReader tempReader in _door.Container.OfType<iStarReader>())// to make sure Virtual Reader disappear from the reader tree
                 {
                     if (tempReader.ObjectID == _door.OutReaderID)
                     {

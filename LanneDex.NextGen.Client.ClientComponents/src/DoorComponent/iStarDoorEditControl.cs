@@ -42,7 +42,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 			// onto real doors.
 			if (!this._door.Template)
 			{
-				((IMaintenanceMode)this._door).MaintenanceMode = this.maintenanceModeCheckBox.Checked;
+				this._door.MaintenanceMode = this.maintenanceModeCheckBox.Checked;
 			}
 			// Old error marks are cleared before validating again, so only the errors found by
 			// this save remain.

@@ -37,17 +37,17 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         IiStarDoor dataObject = null;
                         // Reuses the door cached in Tag by a previous menu check before asking the
                         // server.
-                        if (ClientComponent.Tag != null && ((object[])ClientComponent.Tag)[0] is iStarDoor
+                        if (ClientComponent.Tag != null && ClientComponent.Tag[0] is iStarDoor
                             && ((object[])ClientComponent.Tag).Length > 1 && object.Equals(((object[])ClientComponent.Tag)[1], key))
                         {
-                            dataObject = ((object[])ClientComponent.Tag)[0] as IiStarDoor;
+                            dataObject = ClientComponent.Tag[0] as IiStarDoor;
                         }
                         else
                         {
                             dataObject = ClientServerConnection.Instance.FindObject(key, false) as IiStarDoor;
                         }
 
-                        if ((dataObject == null) || dataObject.Template || !CommonObjectUtilities.IsControllerEnabled(((IDoor)dataObject).ControllerObjectKey))
+                        if ((dataObject == null) || dataObject.Template || !CommonObjectUtilities.IsControllerEnabled(dataObject.ControllerObjectKey))
                         {
                             return false;
                         }
@@ -62,9 +62,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                 {
                                     // A lock relay hosted on an Aperio reader hides momentary
                                     // unlock.
-                                    if (((IDoor)dataObject).DoorLockID > 0 && ((IDoor)dataObject).DoorLockObjectKey != null)
+                                    if (dataObject.DoorLockID > 0 && ((IDoor)dataObject).DoorLockObjectKey != null)
                                     {
-                                        IOutput relay = ClientServerConnection.Instance.FindObject(((IDoor)dataObject).DoorLockObjectKey, false) as IOutput;
+                                        IOutput relay = ClientServerConnection.Instance.FindObject(dataObject.DoorLockObjectKey, false) as IOutput;
                                         if (relay != null && relay.ParentClassType == typeof(iSTARAperioReader))
                                         {
                                             relay.Dispose();
@@ -73,20 +73,20 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                     }
 
                                     // A door switch hosted on an Aperio reader also hides it.
-                                    if (((IDoor)dataObject).DoorSwitchID > 0 && ((IDoor)dataObject).DoorSwitchObjectKey != null)
+                                    if (dataObject.DoorSwitchID > 0 && ((IDoor)dataObject).DoorSwitchObjectKey != null)
                                     {
-                                        iStarInput doorSwitch = ClientServerConnection.Instance.FindObject(((IDoor)dataObject).DoorSwitchObjectKey, false) as iStarInput;
+                                        iStarInput doorSwitch = ClientServerConnection.Instance.FindObject(dataObject.DoorSwitchObjectKey, false) as iStarInput;
                                         if (doorSwitch != null && doorSwitch.ParentClassType == typeof(iSTARAperioReader))
                                         {
                                             doorSwitch.Dispose();
                                             return false;
                                         }
                                     }
-                                    if (((IDoor)dataObject).InReaderID > 0 && ((IDoor)dataObject).InReaderObjectKey != null)
+                                    if (dataObject.InReaderID > 0 && ((IDoor)dataObject).InReaderObjectKey != null)
                                     {
                                         // The using block disposes the in reader on every path,
                                         // including the early returns inside it.
-                                        using (iStarReader inReader = ClientServerConnection.Instance.FindObject(((IDoor)dataObject).InReaderObjectKey, false) as iStarReader)
+                                        using (iStarReader inReader = ClientServerConnection.Instance.FindObject(dataObject.InReaderObjectKey, false) as iStarReader)
                                         {
                                             if (inReader != null)
                                             {

@@ -43,9 +43,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         if (key.ClassType.IsSubclassOf(typeof(Door)))
                         {
                             IDoor dataObject = null;
-                            if (ClientComponent.Tag != null && ((object[])ClientComponent.Tag)[0] is IDoor && ((object[])ClientComponent.Tag).Length > 1 && key.Equals(((object[])ClientComponent.Tag)[1]))
+                            if (ClientComponent.Tag != null && ClientComponent.Tag[0] is IDoor && ((object[])ClientComponent.Tag).Length > 1 && key.Equals(((object[])ClientComponent.Tag)[1]))
                             {
-                                dataObject = ((object[])ClientComponent.Tag)[0] as IDoor;
+                                dataObject = ClientComponent.Tag[0] as IDoor;
                             }
                             else
                             {

@@ -44,7 +44,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                     {
                         // A group key whose first identifier value is 1665 always hides the menu,
                         // before any server lookup.
-                        if (v.ClassType == typeof(Group) && (int)((object[])((ObjectIdentifier)v).Values)[0] == 1665)
+                        if (v.ClassType == typeof(Group) && (int)(((ObjectIdentifier)v).Values)[0] == 1665)
                         {
                             showMenu = false;
                             break;
@@ -113,8 +113,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 
                                     if (button != null && button.Parent != null)
                                     {
-                                        v.Tag["ControllerClassType"] = ((IControllerReference)button.Parent).ControllerClassType.FullName;
-                                        controllerClass = ((IControllerReference)button.Parent).ControllerClassType.FullName;
+                                        v.Tag["ControllerClassType"] = button.Parent.ControllerClassType.FullName;
+                                        controllerClass = button.Parent.ControllerClassType.FullName;
                                     }
                                 }
                             }

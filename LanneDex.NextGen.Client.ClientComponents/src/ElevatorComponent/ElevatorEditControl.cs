@@ -192,11 +192,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                 {
                     // If this is a template elevator, disable the reader and single input comboboxes
                     // since we can't be sure that we are in the right controller
-                    ((IControllerReference)_elevator).ControllerClassType = _elevator.ParentClassType;
+                    _elevator.ControllerClassType = _elevator.ParentClassType;
                     if (!_elevator.Template)
                     {
-                        ((IControllerReference)_elevator).ControllerID = _elevator.ParentID;
-                        this._elevator.Controller = (IDataServiceObject)(ClientServerConnection.Instance.FindObject(_elevator.ParentClassType, ((IControllerReference)_elevator).ControllerID) as IController);
+                        _elevator.ControllerID = _elevator.ParentID;
+                        this._elevator.Controller = (ClientServerConnection.Instance.FindObject(_elevator.ParentClassType, ((IControllerReference)_elevator).ControllerID) as IController);
                     }
                 }
                 // ResetDataObject reads _elevator and its Controller, so it has to run after the
@@ -559,18 +559,18 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
             // for example 1:02:03 shows as 2:03. The date part is just filler for the picker.
             System.TimeSpan ts = _elevator.ButtonActivationTime;
             System.DateTime val = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, ts.Minutes, ts.Seconds, DateTimeKind.Local);
-            ((DateTimePicker)this.dateTimePickerButtonActTime).Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dateTimePickerButtonActTime.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
 
             // display the correct time separator for the current culture
             string timeSeparator = System.Windows.Forms.Application.CurrentCulture.DateTimeFormat.TimeSeparator;
             // mm:ss
-            ((DateTimePicker)this.dateTimePickerButtonActTime).CustomFormat = ("m" + timeSeparator + "ss");
+            this.dateTimePickerButtonActTime.CustomFormat = ("m" + timeSeparator + "ss");
 
-            ((DateTimePicker)this.dateTimePickerButtonActTime).Value = val;
+            this.dateTimePickerButtonActTime.Value = val;
 
             // Access schedules are loaded into the grid only for ISC controllers. For any other
             // controller type the access grid stays empty.
-            if (((IControllerReference)this._elevator).ControllerClassType == typeof(ISCController))
+            if (this._elevator.ControllerClassType == typeof(ISCController))
             {
                 foreach (IDataServiceObject obj in _elevator.Container)
                 {
@@ -794,7 +794,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                 "ControllerClassType=? AND " +
                 "(ReaderDirection=? OR ObjectID=?) AND Template=0");
 
-            if (((IControllerReference)_elevator).ControllerClassType == typeof(iStarController))
+            if (_elevator.ControllerClassType == typeof(iStarController))
             {
                 this._readerWhereClause += " AND IsEnablingReader = 0";
 
@@ -988,7 +988,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
             // The Inputs column's where-arguments are cleared first, so a failure while building
             // the clauses does not leave the previous row's argument in place.
             this.ColumnInputs.WhereArgs = new object[] { };
-            if (((IControllerReference)_elevator).ControllerClassType == typeof(iStarController))
+            if (_elevator.ControllerClassType == typeof(iStarController))
             {
                 // We don't want to include visitor inputs because they don't really perform an operation.
                 // We also don't want to include inputs that are owned by a Global I.O.
@@ -996,7 +996,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                     CultureInfo.CurrentCulture,
                     "ControllerID={0} AND " + "ControllerClassType='{1}' " + "AND (OwnerID=0 OR ObjectID=?) AND Template=0 " +
                                                             findEventOutputs(),
-                                                            ((IControllerReference)(_elevator)).ControllerID,
+                                                            _elevator.ControllerID,
                                                             typeof(iStarController).ToString());
                 this._outputWhereClause += AddOutputWhereClauseExclusions();
 
@@ -1004,7 +1004,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                     CultureInfo.CurrentCulture,
                     "ControllerID={0} AND " + "ControllerClassType='{1}' " + "AND (OwnerID=0 OR ObjectID=?) AND SlotIndex>0 AND Template=0 " +
                                                            FindActiveStatusInputs(),
-                                                           ((IControllerReference)(_elevator)).ControllerID,
+                                                           _elevator.ControllerID,
                                                            typeof(iStarController).ToString());
                 this._inputWhereClause += this.AddInputWhereClauseExclusions();
             }
@@ -1012,11 +1012,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
             {
                 this._outputWhereClause = String.Format(
                     "ControllerID={0} AND ControllerClassType='{1}' " + "AND (OwnerID=0 OR ObjectID=?) AND Template=0 ",
-                    ((IControllerReference)(_elevator)).ControllerID, ((IControllerReference)(_elevator)).ControllerClassType);
+                    _elevator.ControllerID, ((IControllerReference)(_elevator)).ControllerClassType);
 
                 this._inputWhereClause = String.Format(
                     "ControllerID={0} AND ControllerClassType='{1}' " + "AND (OwnerID=0 OR ObjectID=?) AND SlotIndex>0 AND Template=0 ",
-                    ((IControllerReference)(_elevator)).ControllerID, ((IControllerReference)(_elevator)).ControllerClassType);
+                    _elevator.ControllerID, ((IControllerReference)(_elevator)).ControllerClassType);
             }
 
             ColumnOutputs.WhereClause = _outputWhereClause;
@@ -1194,7 +1194,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                 foreach (object obj in this._elevator.Container)
                 {
                     ActionItem actionItem = obj as ActionItem;
-                    if (actionItem != null && !((DataServiceObject) actionItem).MarkForDeletion)
+                    if (actionItem != null && !actionItem.MarkForDeletion)
                     {
                         #region "Panel Event with no Activate"
 
@@ -1995,14 +1995,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
             // The date is filler, and only minutes and seconds matter. This overwrites the value
             // InitializeGeneral set earlier.
             System.DateTime val = new DateTime(2006, 1, 1, 0, ts.Minutes, ts.Seconds);
-            ((DateTimePicker)this.dateTimePickerButtonActTime).Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dateTimePickerButtonActTime.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
 
             // display the correct time separator for the current culture
             string timeSeparator = Application.CurrentCulture.DateTimeFormat.TimeSeparator;
             // mm:ss
-            ((DateTimePicker)this.dateTimePickerButtonActTime).CustomFormat = ("m" + timeSeparator + "ss");
+            this.dateTimePickerButtonActTime.CustomFormat = ("m" + timeSeparator + "ss");
 
-            ((DateTimePicker)this.dateTimePickerButtonActTime).Value = val;
+            this.dateTimePickerButtonActTime.Value = val;
 
             this._triggerPropertyList = new List<string>();
             BaseController baseController = _elevator.Controller as BaseController;
@@ -2015,7 +2015,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 
 
 
-            if (((IControllerReference)(_elevator)).ControllerClassType == typeof (iStarController) ||
+            if (_elevator.ControllerClassType == typeof (iStarController) ||
                 commAndTamperTriggers)
             {
                 this._triggerPropertyList.Add("CommStatus");
@@ -2024,7 +2024,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 
             this._triggerPropertyList.Add("AdmitStatus");
             this.triggers.ValidProperties = this._triggerPropertyList;
-            string sClassType = ((IControllerReference)(_elevator)).ControllerClassType.FullName;
+            string sClassType = _elevator.ControllerClassType.FullName;
             this.selectionControlInputSingle.SelectionPressedHandler += new ClientComponentsFramework.ControlLibrary.SelectionControl.SelectionControlPressed(this.selectionControlInputSingle_SelectionPressedHandler);
 
             // Tooltip definitions              
@@ -2062,7 +2062,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 
             InitializeMaintenaceMode();
 
-            if (((IControllerReference)(_elevator)).ControllerClassType == typeof (iStarController))
+            if (_elevator.ControllerClassType == typeof (iStarController))
             {
                 // The enum filter for AdmitStatus and CommStatus values is applied only for iStar
                 // controllers.
@@ -2089,7 +2089,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 
         private void InitializeMaintenaceMode()
         {
-            IClientComponent component = ClientComponentsManager.GetComponent(((IObject)_elevator).ClassType);
+            IClientComponent component = ClientComponentsManager.GetComponent(_elevator.ClassType);
 
             // The maintenance checkbox belongs to the parent form and is looked up by name. If it
             // is missing, maintenance mode stays unchanged on save.
@@ -2100,7 +2100,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 
                 // The checkbox is enabled only when the operator may turn maintenance mode both on
                 // and off for this elevator.
-                if ( ClientComponentsManager.TheCurrentOperator.CanDo(((IClientComponent)component).GetType().ToString(), MaintenanceModeOnExecutor.MenuID, ((IDataServiceObject)_elevator).ObjectKey) &&
+                if ( ClientComponentsManager.TheCurrentOperator.CanDo(component.GetType().ToString(), MaintenanceModeOnExecutor.MenuID, ((IDataServiceObject)_elevator).ObjectKey) &&
                      ClientComponentsManager.TheCurrentOperator.CanDo(((IClientComponent)component).GetType().ToString(), MaintenanceModeOffExecutor.MenuID, ((IDataServiceObject)_elevator).ObjectKey))
                 {
                     // Enable the checkbox
@@ -2194,7 +2194,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
         private bool selectionControlReader_SelectionPressedHandler()
         {
             this.selectionControlReader.WhereClause = this._readerWhereClause;
-            this._args = new object[] { ((IControllerReference)this._elevator).ControllerID, ((IControllerReference)this._elevator).ControllerClassType.ToString(), 1, this._readerId, };
+            this._args = new object[] { this._elevator.ControllerID, ((IControllerReference)this._elevator).ControllerClassType.ToString(), 1, this._readerId, };
             this.selectionControlReader.SetCollectionArgs(this._args);
 
             return true;
@@ -2203,7 +2203,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
         private bool selectionControlInputSingle_SelectionPressedHandler()
         {
             this.selectionControlInputSingle.WhereClause = this._inputSingleWhereClause;
-            this._args = new object[] { ((IControllerReference)this._elevator).ControllerID, ((IControllerReference)this._elevator).ControllerClassType.ToString(), this._inputIdSingle };
+            this._args = new object[] { this._elevator.ControllerID, ((IControllerReference)this._elevator).ControllerClassType.ToString(), this._inputIdSingle };
             this.selectionControlInputSingle.SetCollectionArgs(this._args);
 
             return true;
@@ -2627,7 +2627,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 			// 
 			// groupBoxGroups
 			// 
-			this.groupBoxGroups.ExtValue = ((long)(0));
+			this.groupBoxGroups.ExtValue = 0;
 			resources.ApplyResources(this.groupBoxGroups, "groupBoxGroups");
 			this.groupBoxGroups.Name = "groupBoxGroups";
 			this.ElevatorHelpProvider.SetShowHelp(this.groupBoxGroups, ((bool)(resources.GetObject("groupBoxGroups.ShowHelp"))));
@@ -2643,7 +2643,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 			// 
 			// groupBoxTriggers
 			// 
-			this.groupBoxTriggers.ExtValue = ((long)(0));
+			this.groupBoxTriggers.ExtValue = 0;
 			resources.ApplyResources(this.groupBoxTriggers, "groupBoxTriggers");
 			this.groupBoxTriggers.Name = "groupBoxTriggers";
 			this.ElevatorHelpProvider.SetShowHelp(this.groupBoxTriggers, ((bool)(resources.GetObject("groupBoxTriggers.ShowHelp"))));
@@ -2665,7 +2665,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 			this.groupBoxStatus.Controls.Add(this.lblTamperStatus);
 			this.groupBoxStatus.Controls.Add(this.lblCommStatus);
 			this.groupBoxStatus.Controls.Add(this.lblAdmitStatus);
-			this.groupBoxStatus.ExtValue = ((long)(0));
+			this.groupBoxStatus.ExtValue = 0;
 			resources.ApplyResources(this.groupBoxStatus, "groupBoxStatus");
 			this.groupBoxStatus.Name = "groupBoxStatus";
 			this.ElevatorHelpProvider.SetShowHelp(this.groupBoxStatus, ((bool)(resources.GetObject("groupBoxStatus.ShowHelp"))));
@@ -2726,7 +2726,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 			// 
 			this.gbxButtons.Controls.Add(this.dataGridViewButtons);
 			this.gbxButtons.Controls.Add(this.toolStripElevatorButton);
-			this.gbxButtons.ExtValue = ((long)(0));
+			this.gbxButtons.ExtValue = 0;
 			resources.ApplyResources(this.gbxButtons, "gbxButtons");
 			this.gbxButtons.Name = "gbxButtons";
 			this.ElevatorHelpProvider.SetShowHelp(this.gbxButtons, ((bool)(resources.GetObject("gbxButtons.ShowHelp"))));
@@ -2849,7 +2849,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 			// 
 			this.gbxButtonActTime.Controls.Add(this.dateTimePickerButtonActTime);
 			this.gbxButtonActTime.Controls.Add(this.lblButtonActiveTime);
-			this.gbxButtonActTime.ExtValue = ((long)(0));
+			this.gbxButtonActTime.ExtValue = 0;
 			resources.ApplyResources(this.gbxButtonActTime, "gbxButtonActTime");
 			this.gbxButtonActTime.Name = "gbxButtonActTime";
 			this.ElevatorHelpProvider.SetShowHelp(this.gbxButtonActTime, ((bool)(resources.GetObject("gbxButtonActTime.ShowHelp"))));
@@ -2883,7 +2883,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 			this.gbxInputsUsedMode.Controls.Add(this.rdbMultipleInputs);
 			this.gbxInputsUsedMode.Controls.Add(this.rdbSingleInput);
 			this.gbxInputsUsedMode.Controls.Add(this.rdbNoInput);
-			this.gbxInputsUsedMode.ExtValue = ((long)(0));
+			this.gbxInputsUsedMode.ExtValue = 0;
 			resources.ApplyResources(this.gbxInputsUsedMode, "gbxInputsUsedMode");
 			this.gbxInputsUsedMode.Name = "gbxInputsUsedMode";
 			this.ElevatorHelpProvider.SetShowHelp(this.gbxInputsUsedMode, ((bool)(resources.GetObject("gbxInputsUsedMode.ShowHelp"))));
@@ -2936,7 +2936,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 			this.gbxLocation.Controls.Add(this.selectionControlReader);
 			this.gbxLocation.Controls.Add(this.lblReader);
 			this.gbxLocation.Controls.Add(this.lblController);
-			this.gbxLocation.ExtValue = ((long)(0));
+			this.gbxLocation.ExtValue = 0;
 			resources.ApplyResources(this.gbxLocation, "gbxLocation");
 			this.gbxLocation.Name = "gbxLocation";
 			this.ElevatorHelpProvider.SetShowHelp(this.gbxLocation, ((bool)(resources.GetObject("gbxLocation.ShowHelp"))));
@@ -2984,7 +2984,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 			// 
 			this.groupBoxAccess.Controls.Add(this.dataGridViewAccess);
 			this.groupBoxAccess.Controls.Add(this.toolStripAccess);
-			this.groupBoxAccess.ExtValue = ((long)(0));
+			this.groupBoxAccess.ExtValue = 0;
 			resources.ApplyResources(this.groupBoxAccess, "groupBoxAccess");
 			this.groupBoxAccess.Name = "groupBoxAccess";
 			this.groupBoxAccess.TabStop = false;

@@ -169,7 +169,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                     logMessage.SecondaryObjectName = ClientComponentsManager.TheCurrentOperator.DataServiceObject.Name;
                     logMessage.SecondaryObjectKey = ClientComponentsManager.TheCurrentOperator.DataServiceObject.ObjectKey;
                     logMessage.AddMessageItem(((int)JournalXmlTagLogMessage.General).ToString(), message);
-                    logMessage.FormatType = (int)JournalLogMessageFormats.LogMessage;
+                    logMessage.FormatType = JournalLogMessageFormats.LogMessage;
                 }
             }
 

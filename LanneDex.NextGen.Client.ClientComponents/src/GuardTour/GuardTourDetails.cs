@@ -496,7 +496,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                     message.SecondaryObjectName = ClientComponentsManager.TheCurrentOperator.DataServiceObject.Name;
                     message.SecondaryObjectKey = ClientComponentsManager.TheCurrentOperator.DataServiceObject.ObjectKey;
                     message.AddMessageItem(JournalXmlTagLogMessage.Original.ToString(), strMessage);
-                    message.FormatType = (int)FormatTypes.Html;
+                    message.FormatType = FormatTypes.Html;
                 }
             }
             return message;

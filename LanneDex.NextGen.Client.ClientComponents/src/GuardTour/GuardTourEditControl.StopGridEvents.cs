@@ -119,7 +119,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                                 guardTourStop.DeviceClassType = objKey.ClassType;
                                 // The first key value is taken to be the device's integer
                                 // ObjectID.
-                                guardTourStop.DeviceID = (int)((ObjectIdentifier)objKey).Values[0];
+                                guardTourStop.DeviceID = (int)objKey.Values[0];
                                 guardTourStop.MinStopTime = 0;
                                 // 86340 seconds is 23 * 3600 + 59 * 60, the latest time the
                                 // hour:minute stop-time cells can hold.
@@ -436,7 +436,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                 if (gts != null && this.dataGridViewTourStops.CurrentCell.ColumnIndex == 4)
                 {
                     gts.DeviceClassType = selectedKey.ClassType;
-                    gts.DeviceID = (int)((ObjectIdentifier)selectedKey).Values[0];
+                    gts.DeviceID = (int)selectedKey.Values[0];
                     // The duress pairing is taken from the chosen input, so an input that is
                     // already paired brings that pairing with it.
                     gts.DuressDeviceID = GetInputDuressPairValue(gts.DeviceID); // get setting of Response input - if set for this input already as either device or response
@@ -613,7 +613,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                 {
 
                     oldForbiddenIndex = Gts.DuressDeviceID;
-                    dgvCell.Value = (Object)value;
+                    dgvCell.Value = value;
                     Gts.DuressDeviceID = (int)value.Value;
                     newForbiddenIndex = Gts.DuressDeviceID;
                     row.Tag = Gts;

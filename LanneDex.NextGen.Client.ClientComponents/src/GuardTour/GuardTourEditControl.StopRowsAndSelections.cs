@@ -701,7 +701,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 
                 if (gtsSP.DataReturn != null)
                 {
-                    objs = gtsSP.DataReturn.Select(t => (object)t["ObjectID"]).ToArray();
+                    objs = gtsSP.DataReturn.Select(t => t["ObjectID"]).ToArray();
                 }
 
             }

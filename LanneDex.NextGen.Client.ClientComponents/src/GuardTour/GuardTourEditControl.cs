@@ -273,7 +273,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                                 row.Cells[GUARD_TOUR_GUARD_GUARD_NAME].Value = personnel.Name;
 
                                 // The person's ID is the first value of the selected object key.
-                                gtGuard.PersonnelID = (int)((ObjectIdentifier)personnelKey).Values[0];
+                                gtGuard.PersonnelID = (int)personnelKey.Values[0];
                                 // The row and the container hold the same GuardTourGuards
                                 // instance. This is why later checkbox edits on the row reach the
                                 // saved object.
@@ -354,9 +354,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
         {
             // Takes the group ID from the first key value. It is written back only when it differs
             // from the stored ID.
-            if (_guardTourObject.DefaultNotifyGroupID != (int) ((ObjectIdentifier) (ObjectKey) selectionControlAdditionalNotifications.Value).Values[0])
+            if (_guardTourObject.DefaultNotifyGroupID != (int) ((ObjectKey) selectionControlAdditionalNotifications.Value).Values[0])
             {
-                _guardTourObject.DefaultNotifyGroupID = (int) ((ObjectIdentifier) (ObjectKey) selectionControlAdditionalNotifications.Value).Values[0];
+                _guardTourObject.DefaultNotifyGroupID = (int) ((ObjectKey) selectionControlAdditionalNotifications.Value).Values[0];
             }
         }
 

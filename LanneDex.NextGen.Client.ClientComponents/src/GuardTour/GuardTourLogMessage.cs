@@ -179,7 +179,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                 }
 
                 // GuardTour related items
-                clientJournal.SetMessageCode(LanneDex.NextGen.Common.LogMessageFormats.JournalXmlTagTourStatus.SucceededStateCode.ToString(), tour.TourStatus.ToString(), (int)JournalLogMessageFormats.SecurityAssessStatus);
+                clientJournal.SetMessageCode(LanneDex.NextGen.Common.LogMessageFormats.JournalXmlTagTourStatus.SucceededStateCode.ToString(), tour.TourStatus.ToString(), JournalLogMessageFormats.SecurityAssessStatus);
                 // Any value other than the NoLogMessageContext resource text comes only from
                 // callers of this method.
                 clientJournal.AddMessageItem("GeneralMessage", message);  // Our user message

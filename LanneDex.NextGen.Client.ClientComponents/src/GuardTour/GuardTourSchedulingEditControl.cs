@@ -339,7 +339,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
             // filter on the guard selector.
             var tourGuardCollection = ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.Common.SecurityObjects.GuardTourGuards), tourGuardWhereClause, args) as IDataServiceCollection;
             if (tourGuardCollection != null &&
-                ((ICollection<DataServiceObject>)tourGuardCollection).Count > 0)
+                tourGuardCollection.Count > 0)
             {
                 tourGuardWhereClause = "";
                 int index = 0;

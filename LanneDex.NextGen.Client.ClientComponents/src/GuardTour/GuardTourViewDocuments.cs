@@ -174,7 +174,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                 }
 
                 // GuardTour related items
-                clientJournal.SetMessageCode(LanneDex.NextGen.Common.LogMessageFormats.JournalXmlTagTourStatus.SucceededStateCode.ToString(), tour.TourStatus.ToString(), (int)JournalLogMessageFormats.SecurityAssessStatus);
+                clientJournal.SetMessageCode(LanneDex.NextGen.Common.LogMessageFormats.JournalXmlTagTourStatus.SucceededStateCode.ToString(), tour.TourStatus.ToString(), JournalLogMessageFormats.SecurityAssessStatus);
                 clientJournal.AddMessageItem("GeneralMessage", message);  // Our user message
 
                 // Create a server response.

@@ -182,7 +182,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 
                 // The first value of the personnel object key is taken as the integer person ID
                 // for the command.
-                int personId = (int)((object[])personnelKey.Values)[0];
+                int personId = (int)personnelKey.Values[0];
 
 
                 // Create journal log entry if required
@@ -406,7 +406,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 
                     journalLog.AddMessageItem(JournalXmlTagLogMessage.NormalMessage.ToString(), message);
 
-                    journalLog.FormatType = (byte)FormatType.TransactionalEvents;
+                    journalLog.FormatType = FormatType.TransactionalEvents;
                 }
             }
 

@@ -162,7 +162,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 
                     journalLog.AddMessageItem(JournalXmlTagLogMessage.NormalMessage.ToString(), message);
 
-                    journalLog.FormatType = (byte)FormatType.TransactionalEvents;
+                    journalLog.FormatType = FormatType.TransactionalEvents;
                 }
             }
 

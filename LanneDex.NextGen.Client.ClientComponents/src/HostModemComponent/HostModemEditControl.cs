@@ -647,7 +647,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.HostModemComponent
             {
                 // The selection value is an ObjectIdentifier whose first key value is the comm
                 // port's integer id.
-                this._portid = (int)((object[])((ObjectIdentifier)this.selectionControlCommPort.Value).Values)[0];
+                this._portid = (int)(((ObjectIdentifier)this.selectionControlCommPort.Value).Values)[0];
                 this._hostModem.PortID = this._portid;
             }
 

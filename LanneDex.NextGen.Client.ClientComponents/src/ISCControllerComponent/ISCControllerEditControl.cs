@@ -228,7 +228,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
             }
 
             // check Port
-            if (selectionPort.Value == null || (int)((object[])((ObjectKey) selectionPort.Value).Values)[0] == 0 && selectionPort.SelectedCount == 0)
+            if (selectionPort.Value == null || (int)(((ObjectKey) selectionPort.Value).Values)[0] == 0 && selectionPort.SelectedCount == 0)
             {
                 TabControl.SelectedTab = tabPageGeneral;
                 selectionPort.FormErrorProvider.SetError(selectionPort, Properties.Resources.MissingPort);
@@ -285,7 +285,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
             }
 
             // check Time Zone
-            if (selectionTimeZone.Value == null || (int)((object[])((ObjectKey) selectionTimeZone.Value).Values)[0] == 0)
+            if (selectionTimeZone.Value == null || (int)(((ObjectKey) selectionTimeZone.Value).Values)[0] == 0)
             {
                 TabControl.SelectedTab = tabPageGeneral;
                 selectionTimeZone.FormErrorProvider.SetError(selectionTimeZone, Properties.Resources.TimeZoneRequired);
@@ -830,7 +830,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
             // 
             // groupBoxTriggers
             // 
-            this.groupBoxTriggers.ExtValue = ((long)(0));
+            this.groupBoxTriggers.ExtValue = 0;
             resources.ApplyResources(this.groupBoxTriggers, "groupBoxTriggers");
             this.groupBoxTriggers.Name = "groupBoxTriggers";
             this.groupBoxTriggers.TabStop = false;
@@ -864,7 +864,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
             this.groupBoxStatus.Controls.Add(this.textBoxDC);
             this.groupBoxStatus.Controls.Add(this.textBoxEventQueue);
             this.groupBoxStatus.Controls.Add(this.textBoxBattery);
-            this.groupBoxStatus.ExtValue = ((long)(0));
+            this.groupBoxStatus.ExtValue = 0;
             resources.ApplyResources(this.groupBoxStatus, "groupBoxStatus");
             this.groupBoxStatus.Name = "groupBoxStatus";
             this.groupBoxStatus.TabStop = false;
@@ -1135,7 +1135,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
             // 
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -1144,7 +1144,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
             this.dataGridViewBoards.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -1156,7 +1156,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
             this.dataGridViewBoards.OutOfRangeErrorText = null;
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -1174,7 +1174,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
             // 
             // groupBoxGroups
             // 
-            this.groupBoxGroups.ExtValue = ((long)(0));
+            this.groupBoxGroups.ExtValue = 0;
             resources.ApplyResources(this.groupBoxGroups, "groupBoxGroups");
             this.groupBoxGroups.Name = "groupBoxGroups";
             this.groupBoxGroups.TabStop = false;

@@ -31,12 +31,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarAperioHubBoardComponent
 		{
 			// The board's controller is read before the tabs are built because the partition
 			// copied from it here is what ShouldGridBeReadOnly later receives for both grids.
-			this._switch = ((iStarBoard)this._boardObj).Controller as iStarController;
+			this._switch = this._boardObj.Controller as iStarController;
 
 			if (this._switch != null)
 			{
 				this.textBoxController.Text = this._switch.Name;
-				((iStarBoard)this._boardObj).PartitionID = this._switch.PartitionID;
+				this._boardObj.PartitionID = this._switch.PartitionID;
 			}
 
 			this.textBoxCommunicationStatus.LiveData = true;
@@ -72,7 +72,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarAperioHubBoardComponent
 				{
 					MaintenanceModeUtilities.EnableCheckBox(this.maintenanceModeCheckBox);
 					this.toolTip1.SetToolTip(this.maintenanceModeCheckBox, Properties.Resources.AperioHubMaintenanceModeToolTipText);
-					this.maintenanceModeCheckBox.Checked = ((iStarBoard)this._boardObj).MaintenanceMode;
+					this.maintenanceModeCheckBox.Checked = this._boardObj.MaintenanceMode;
 				}
 			}
 			else
@@ -81,7 +81,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarAperioHubBoardComponent
 				// null check.
 				this.maintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
 				MaintenanceModeUtilities.DisableCheckBox(this.maintenanceModeCheckBox);
-				this.maintenanceModeCheckBox.Checked = ((iStarBoard)this._boardObj).MaintenanceMode;
+				this.maintenanceModeCheckBox.Checked = this._boardObj.MaintenanceMode;
 			}
 
 			nameTextBox = this.ParentForm.Controls["nameTextBox"] as TextBox;
@@ -112,7 +112,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarAperioHubBoardComponent
 			this.comboBoxHUBType.Items.Add(Utilities.GetEnumTranslatedValue(HubTypeValues.External));
 			this.comboBoxHUBType.Items.Add(Utilities.GetEnumTranslatedValue(HubTypeValues.Aperio));
 
-			if (((DataServiceObject)this._boardObj).State == ObjectState.New)
+			if (this._boardObj.State == ObjectState.New)
 			{
 				// The combo items are added in the order External, Aperio, so the enum value
 				// doubles as the item index. Adding, removing or reordering the items above breaks
@@ -128,7 +128,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarAperioHubBoardComponent
 			}
 
 			// set slot index as hub address
-			this.textBoxHubAddress.Text = ((iStarBoard)this._boardObj).SlotIndex.ToString();
+			this.textBoxHubAddress.Text = this._boardObj.SlotIndex.ToString();
 
 			this.textBoxProductVersion.LiveData = true;
 			this.textBoxFirmwareVersion.LiveData = true;
@@ -151,7 +151,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarAperioHubBoardComponent
 
 			HardwareGridUtilities.InitializeHardwareGridColumns(this.dataGridViewReaders, 1, false);
 			HardwareGridUtilities.InitializeToolbarButtons(this.toolStripButtonCreateReaders, this.toolStripButtonDeleteReaders, this.dataGridViewReaders);
-			HardwareGridUtilities.ShouldGridBeReadOnly(ref this.dataGridViewReaders, typeof(iSTARAperioReader), ((iStarBoard)this._boardObj).PartitionID);
+			HardwareGridUtilities.ShouldGridBeReadOnly(ref this.dataGridViewReaders, typeof(iSTARAperioReader), this._boardObj.PartitionID);
 		}
 
 		private void DataGridViewHubBoardSpecialInputs_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
@@ -174,7 +174,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarAperioHubBoardComponent
 			}
 
 			gridView[1, e.RowIndex].Value = currentValue;
-			gridView[3, e.RowIndex].Value = string.Format(CultureInfo.InvariantCulture, Properties.Resources.IStarNamedChildNameFormat, currentValue, ((iStarBoard)this._boardObj).Name);
+			gridView[3, e.RowIndex].Value = string.Format(CultureInfo.InvariantCulture, Properties.Resources.IStarNamedChildNameFormat, currentValue, this._boardObj.Name);
 		}
 
 		/// <summary>
@@ -253,10 +253,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarAperioHubBoardComponent
 			HardwareGridUtilities.InitializeHardwareGrid(this.dataGridViewInputs, typeof(iStarInput), 1, true, this.DataGridViewHubBoardSpecialInputs_RowsAdded, HardwareGridUtilities.DataGridView_CellContentClick);
 			this.InitializeHardwareGridColumns(this.dataGridViewInputs, 1, false);
 			HardwareGridUtilities.InitializeToolbarButtons(this.toolStripButtonCreateAllInputs, this.toolStripButtonDeleteAllInputs, this.dataGridViewInputs);
-			HardwareGridUtilities.ShouldGridBeReadOnly(ref this.dataGridViewInputs, typeof(iStarInput), ((iStarBoard)this._boardObj).PartitionID);
+			HardwareGridUtilities.ShouldGridBeReadOnly(ref this.dataGridViewInputs, typeof(iStarInput), this._boardObj.PartitionID);
 
 			// For a new hub, mark the first (special) input as configured.
-			if (((DataServiceObject)this._boardObj).State == ObjectState.New)
+			if (this._boardObj.State == ObjectState.New)
 			{
 				// Cells[2] is the Configured column. Row 0 is the special input, which a new hub
 				// starts with already configured; this assumes the grid already holds at least one
@@ -315,7 +315,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarAperioHubBoardComponent
 				// the next line then fails. The board type is forced to AperioHubBoard on every
 				// assignment.
 				this._boardObj = value as iStarAperioHubBoard;
-				((iStarBoard)this._boardObj).BoardType = iSTARBoardTypes.AperioHubBoard;
+				this._boardObj.BoardType = iSTARBoardTypes.AperioHubBoard;
 			}
 		}
 
@@ -405,7 +405,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarAperioHubBoardComponent
 		public void Saving(object sender, SaveObjectEventArgs args)
 		{
 			args.CancelArgs.Cancel = false;
-			((iStarBoard)this._boardObj).MaintenanceMode = this.maintenanceModeCheckBox.Checked;
+			this._boardObj.MaintenanceMode = this.maintenanceModeCheckBox.Checked;
 			// This is the reverse of the index-to-enum mapping set up in InitializeGeneralTab.
 			this._boardObj.HubType = (HubTypeValues)this.comboBoxHUBType.SelectedIndex;
 

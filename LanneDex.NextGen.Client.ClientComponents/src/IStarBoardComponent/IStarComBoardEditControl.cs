@@ -90,10 +90,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
                 _board = value as IiStarBoard;
 
                 // Look at the parent (console) to set the limits on Readers, IN, and OUT
-                if (((IDataServiceObject)_board).Aggregate != null &&
+                if (_board.Aggregate != null &&
                     ((IDataServiceObject)_board).Aggregate is IiStarUltraACMBoard)
                 {
-                    _ultraAcmParent = ((IDataServiceObject)_board).Aggregate as IiStarUltraACMBoard;
+                    _ultraAcmParent = _board.Aggregate as IiStarUltraACMBoard;
                 }
                 else if (_board.Parent != null &&
                         _board.Parent is IiStarUltraACMBoard)
@@ -192,7 +192,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
         {
             args.CancelArgs.Cancel = false;
 
-            ((IMaintenanceMode)_board).MaintenanceMode = this.maintenanceModeCheckBox.Checked;
+            _board.MaintenanceMode = this.maintenanceModeCheckBox.Checked;
 
             if (this.dataGridViewReaders != null)
             {
@@ -396,7 +396,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
 
                         // On an IP ACM parent, BLE readers can be added only when the parent has
                         // offline mode disabled. Otherwise the grid is locked whatever the count.
-                        if (this._board.Protocol == iStarComBoardProtocol.BLE && !((IiStarBoard)_ultraAcmParent).DisableOfflineMode)
+                        if (this._board.Protocol == iStarComBoardProtocol.BLE && !_ultraAcmParent.DisableOfflineMode)
                         {
                             disableUnconfiguredReaders = true;
                         }
@@ -530,7 +530,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
                 {
                     MaintenanceModeUtilities.EnableCheckBox(this.maintenanceModeCheckBox);
                     this.IStarComBoardToolTip.SetToolTip(this.maintenanceModeCheckBox, Resources.iStarBoardMaintenanceModeToolTipText);
-                    this.maintenanceModeCheckBox.Checked = ((IMaintenanceMode)_board).MaintenanceMode;
+                    this.maintenanceModeCheckBox.Checked = _board.MaintenanceMode;
                 }
             }
             else
@@ -539,7 +539,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
                 MaintenanceModeUtilities.DisableCheckBox(this.maintenanceModeCheckBox);
                 if (this.maintenanceModeCheckBox != null)
                 {
-                    this.maintenanceModeCheckBox.Checked = ((IMaintenanceMode)_board).MaintenanceMode;
+                    this.maintenanceModeCheckBox.Checked = _board.MaintenanceMode;
                 }
             }
         }

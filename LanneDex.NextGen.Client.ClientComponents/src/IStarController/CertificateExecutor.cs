@@ -169,7 +169,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
           var objKey = (this._component.DataObjectKeys[0] as ObjectKey);
           // The status is read from the key's cached property bag, not from the server, so the
           // item appears only while a signing request is in progress according to that cache.
-          showOnContext &= objKey.ContainsProperty<CertificateSigningRequest>("CertificateSigningStatus") && ((CertificateSigningRequest)((IDictionary<string, object>)objKey.Tag)["CertificateSigningStatus"] == CertificateSigningRequest.IN_PROGRESS);
+          showOnContext &= objKey.ContainsProperty<CertificateSigningRequest>("CertificateSigningStatus") && ((CertificateSigningRequest)objKey.Tag["CertificateSigningStatus"] == CertificateSigningRequest.IN_PROGRESS);
         }
 
         return showOnContext;

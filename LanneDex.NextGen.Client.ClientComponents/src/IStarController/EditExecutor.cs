@@ -31,7 +31,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                 LanneDex.NextGen.Common.SecurityObjectDefinitions.IiStarController controller = ClientServerConnection.Instance.FindObject(objectKey, false) as LanneDex.NextGen.Common.SecurityObjectDefinitions.IiStarController;
                 if (controller != null)
                 {
-                  CoreApplicationServer coreApplicationServer = ApplicationServerClient.Instance.FindResponsibleApplicationServer(((LanneDex.NextGen.Common.SecurityObjectDefinitions.IController)controller).PartitionID);
+                  CoreApplicationServer coreApplicationServer = ApplicationServerClient.Instance.FindResponsibleApplicationServer(controller.PartitionID);
                   // Editing is hidden when the server responsible for the operator's active
                   // partition differs from the one responsible for the controller's partition.
                   if (responsibleAppServer.ObjectID != coreApplicationServer.ObjectID)

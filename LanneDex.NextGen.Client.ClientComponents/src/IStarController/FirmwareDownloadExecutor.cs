@@ -109,7 +109,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
           // passed, since zero is the empty flag set.
           MessageBoxOptions options = CultureInfo.CurrentCulture.TextInfo.IsRightToLeft
             ? MessageBoxOptions.RtlReading | MessageBoxOptions.RightAlign
-            : (MessageBoxOptions)0;
+            : 0;
 
           MessageBox.Show(Properties.Resources.ErrorUpdateFirmware, Properties.Resources.Error, MessageBoxButtons.OK,
           MessageBoxIcon.Error,
@@ -534,7 +534,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                     return false;
                 }
 
-                if (((LanneDex.NextGen.Common.SecurityObjects.Controller)controller).OnlineStatus != OnlineStatus.Online)
+                if (controller.OnlineStatus != OnlineStatus.Online)
                 {
                     return false;
                 }

@@ -269,7 +269,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
                         {
                             // ContainsProperty confirms the key is present, so this dictionary
                             // read does not throw for a missing key.
-                            controllerType = (ControllerTypes)((IDictionary<string, object>)controllerId.Tag)["ControllerType"];
+                            controllerType = (ControllerTypes)controllerId.Tag["ControllerType"];
                         }
                         else
                         {

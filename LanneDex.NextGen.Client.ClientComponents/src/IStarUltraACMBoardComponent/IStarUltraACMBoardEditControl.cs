@@ -835,7 +835,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
             // 
             this.groupBoxOfflineMode.Controls.Add(this.labelDoorNeedFixing);
             this.groupBoxOfflineMode.Controls.Add(this.checkBoxDisableOfflineMode);
-            this.groupBoxOfflineMode.ExtValue = ((long)(0));
+            this.groupBoxOfflineMode.ExtValue = 0;
             resources.ApplyResources(this.groupBoxOfflineMode, "groupBoxOfflineMode");
             this.groupBoxOfflineMode.Name = "groupBoxOfflineMode";
             this.groupBoxOfflineMode.TabStop = false;
@@ -867,7 +867,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
             this.groupBoxBoardLocation.Controls.Add(this.labelBoardType);
             this.groupBoxBoardLocation.Controls.Add(this.labelMACAddress);
             this.groupBoxBoardLocation.Controls.Add(this.labelIPACMNumber);
-            this.groupBoxBoardLocation.ExtValue = ((long)(0));
+            this.groupBoxBoardLocation.ExtValue = 0;
             resources.ApplyResources(this.groupBoxBoardLocation, "groupBoxBoardLocation");
             this.groupBoxBoardLocation.Name = "groupBoxBoardLocation";
             this.groupBoxBoardLocation.TabStop = false;
@@ -958,7 +958,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
             // 
             this.groupBoxInputs.Controls.Add(this.toolStripInputs);
             this.groupBoxInputs.Controls.Add(this.dataGridViewInputs);
-            this.groupBoxInputs.ExtValue = ((long)(0));
+            this.groupBoxInputs.ExtValue = 0;
             resources.ApplyResources(this.groupBoxInputs, "groupBoxInputs");
             this.groupBoxInputs.Name = "groupBoxInputs";
             this.groupBoxInputs.TabStop = false;
@@ -993,7 +993,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
             // 
             this.groupBoxSpecialInputs.Controls.Add(this.toolStripSpecialInputs);
             this.groupBoxSpecialInputs.Controls.Add(this.dataGridViewSpecialInputs);
-            this.groupBoxSpecialInputs.ExtValue = ((long)(0));
+            this.groupBoxSpecialInputs.ExtValue = 0;
             resources.ApplyResources(this.groupBoxSpecialInputs, "groupBoxSpecialInputs");
             this.groupBoxSpecialInputs.Name = "groupBoxSpecialInputs";
             this.groupBoxSpecialInputs.TabStop = false;
@@ -1036,7 +1036,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
             // 
             this.groupBoxSecondaryOutputs.Controls.Add(this.toolStripSecondaryOutputs);
             this.groupBoxSecondaryOutputs.Controls.Add(this.dataGridViewSecondaryOutputs);
-            this.groupBoxSecondaryOutputs.ExtValue = ((long)(0));
+            this.groupBoxSecondaryOutputs.ExtValue = 0;
             resources.ApplyResources(this.groupBoxSecondaryOutputs, "groupBoxSecondaryOutputs");
             this.groupBoxSecondaryOutputs.Name = "groupBoxSecondaryOutputs";
             this.groupBoxSecondaryOutputs.TabStop = false;
@@ -1071,7 +1071,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
             // 
             this.groupBoxPrimaryOutputs.Controls.Add(this.toolStripPrimaryOutputs);
             this.groupBoxPrimaryOutputs.Controls.Add(this.dataGridViewPrimaryOutputs);
-            this.groupBoxPrimaryOutputs.ExtValue = ((long)(0));
+            this.groupBoxPrimaryOutputs.ExtValue = 0;
             resources.ApplyResources(this.groupBoxPrimaryOutputs, "groupBoxPrimaryOutputs");
             this.groupBoxPrimaryOutputs.Name = "groupBoxPrimaryOutputs";
             this.groupBoxPrimaryOutputs.TabStop = false;
@@ -1193,7 +1193,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
             // 
             // groupBoxTrigger
             // 
-            this.groupBoxTrigger.ExtValue = ((long)(0));
+            this.groupBoxTrigger.ExtValue = 0;
             resources.ApplyResources(this.groupBoxTrigger, "groupBoxTrigger");
             this.groupBoxTrigger.Name = "groupBoxTrigger";
             this.groupBoxTrigger.TabStop = false;

@@ -421,7 +421,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
 
             // Each name is paired with its own negative ID. The order matches the rows in
             // DataGridViewUltraACMSpecialInputs_RowsAdded.
-            var columnNameValueColumn = (SelectionColumn)dataGridViewSpecialInputs.DisplayColumns[1];
+            var columnNameValueColumn = dataGridViewSpecialInputs.DisplayColumns[1];
             columnNameValueColumn.GridValues.Add(new GridValue(GridResources.Tamper, -1));
             columnNameValueColumn.GridValues.Add(new GridValue(GridResources.CommFail, -4));
             columnNameValueColumn.GridValues.Add(new GridValue(GridResources.PortPowerStatusIPACM1, -40));
@@ -481,7 +481,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarUltraACMBoardComponent
             textBoxIPAddress.FormErrorProvider.SetError(textBoxIPAddress, null);
             checkBoxDisableOfflineMode.FormErrorProvider.SetError(checkBoxDisableOfflineMode, null);
 
-            ((IMaintenanceMode)_board).MaintenanceMode = maintenanceModeCheckBox.Checked;
+            _board.MaintenanceMode = maintenanceModeCheckBox.Checked;
 
             _board.UseDHCP = checkBoxUseDHCP.Checked;
             _board.DisableOfflineMode = checkBoxDisableOfflineMode.Checked;

@@ -217,7 +217,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ImagesComponent
             if (IsSharedImageSelectionAllowed())
             {
                 // The first value of the selected object's key is stored as the shared image ID.
-                DataObject.Property[SharedImagePropertyName] = ((object[])sharedImageKey.Values)[0];
+                DataObject.Property[SharedImagePropertyName] = sharedImageKey.Values[0];
             }
 
             ShowImage(GetImage());
@@ -367,7 +367,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ImagesComponent
         {
             // Only images of type Shared are offered.
             using (ObjectSelectionControlForm form = new ObjectSelectionControlForm(new[] { typeof(Images) }.ToList(), false, false, false, false,
-                "ImageType = ?", new object[] { ImageType.SharedImage }, (InStatementInfo)null))
+                "ImageType = ?", new object[] { ImageType.SharedImage }, null))
             {
                 form.EnableNewButton = true;
                 form.OnNewObject += OnNewSharedImage;

@@ -141,7 +141,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ImagesComponent
 
                 _ourImageObject.ImageCaptureDate = LanneDex.NextGen.Common.SecurityObjects.Personnel.UTCNowNoMilliseconds(true);
 
-                enableName((Control)this.Parent, true);
+                enableName(this.Parent, true);
 
                 OwnerNameText.Text = "";
             }
@@ -333,11 +333,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ImagesComponent
             if (_ourImageObject.ImageType == ImageType.Portrait || _ourImageObject.ImageType == ImageType.Badge
                 || _ourImageObject.ImageType == ImageType.WalkThru || _ourImageObject.ImageType == ImageType.StaticBadgeImage)
             {
-                enableName((Control)this.Parent, false);
+                enableName(this.Parent, false);
             }
             else
             {
-                enableName((Control)this.Parent, true);
+                enableName(this.Parent, true);
             }
             OwnerNameText.Text = _ourImageObject.OwnerName;
         }

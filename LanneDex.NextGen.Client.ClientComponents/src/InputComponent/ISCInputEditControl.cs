@@ -440,7 +440,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
             {
                 // PropertyValue is compared with the decimal text of Abnormal. Only Abnormal
                 // offers no-target triggers; every other value hides them.
-                if (((object)e.PropertyValue).Equals(((int)ISCInputHWStatusValue.Abnormal).ToString()))
+                if (e.PropertyValue.Equals(((int)ISCInputHWStatusValue.Abnormal).ToString()))
                 {
                     LanneDex.NextGen.Client.Actions.TriggerUtilities.RemoveBaseISCInputTriggerActions(this._triggers);
                     LanneDex.NextGen.Client.Actions.TriggerUtilities.GetBaseISCInputTriggerActions(this._triggers, this._ISCInput.ControllerClassType.ToString(), true);

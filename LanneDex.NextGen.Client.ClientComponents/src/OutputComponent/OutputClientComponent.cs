@@ -337,7 +337,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
                         {
                             // A key that is not a group is read as a single output whose first
                             // identifier value is its object ID.
-                            int id = (int)((ObjectIdentifier)o).Values[0];
+                            int id = (int)o.Values[0];
                             status = OutputClientComponent.HelperClass.AllowCauseListForOutput(id);
                             if (!status)
                                 break;
@@ -380,7 +380,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
                     {
                         // The group with identifier 1665 never offers this action, whatever its
                         // members are.
-                        if (o.ClassType == typeof(LanneDex.CrossFire.Common.Objects.Group) && (int)((ObjectIdentifier)o).Values[0] == 1665)
+                        if (o.ClassType == typeof(LanneDex.CrossFire.Common.Objects.Group) && (int)o.Values[0] == 1665)
                         {
                             return false;
                         }
@@ -437,7 +437,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
                 {
                     foreach (ObjectKey o in ClientComponent.DataObjectKeys)
                     {
-                        if (o.ClassType == typeof(LanneDex.CrossFire.Common.Objects.Group) && (int)((ObjectIdentifier)o).Values[0] == 1665)
+                        if (o.ClassType == typeof(LanneDex.CrossFire.Common.Objects.Group) && (int)o.Values[0] == 1665)
                         {
                             return false;
                         }
@@ -491,7 +491,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
                 {
                     foreach (ObjectKey o in ClientComponent.DataObjectKeys)
                     {
-                        if (o.ClassType == typeof(LanneDex.CrossFire.Common.Objects.Group) && (int)((ObjectIdentifier)o).Values[0] == 1665)
+                        if (o.ClassType == typeof(LanneDex.CrossFire.Common.Objects.Group) && (int)o.Values[0] == 1665)
                         {
                             return false;
                         }

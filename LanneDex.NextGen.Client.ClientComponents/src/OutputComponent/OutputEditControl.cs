@@ -389,7 +389,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
 
 						this.OutputToolTip.SetToolTip(maintenanceModeCheckBox, Resources.OutputMaintenanceModeToolTipText);
 
-						maintenanceModeCheckBox.Checked = ((IMaintenanceMode)_output).MaintenanceMode;
+						maintenanceModeCheckBox.Checked = _output.MaintenanceMode;
 					}
 				}
 				else
@@ -398,7 +398,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
 					MaintenanceModeUtilities.DisableCheckBox(maintenanceModeCheckBox);
 					if (maintenanceModeCheckBox != null)
 					{
-						maintenanceModeCheckBox.Checked = ((IMaintenanceMode)_output).MaintenanceMode;
+						maintenanceModeCheckBox.Checked = _output.MaintenanceMode;
 					}
 				}
 
@@ -917,7 +917,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
 			this.groupBox2.Controls.Add(this.labelPulseDurationIStar);
 			this.groupBox2.Controls.Add(this.checkBoxSendToMonitorStation);
 			this.groupBox2.Controls.Add(this.checkBoxNormallyEnergized);
-			this.groupBox2.ExtValue = ((long)(0));
+			this.groupBox2.ExtValue = 0;
 			resources.ApplyResources(this.groupBox2, "groupBox2");
 			this.groupBox2.Name = "groupBox2";
 			this.OutputHelpProvider.SetShowHelp(this.groupBox2, ((bool)(resources.GetObject("groupBox2.ShowHelp"))));
@@ -984,7 +984,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
 			this.groupBox1.Controls.Add(this.labelController);
 			this.groupBox1.Controls.Add(this.textBoxBoard);
 			this.groupBox1.Controls.Add(this.textBoxController);
-			this.groupBox1.ExtValue = ((long)(0));
+			this.groupBox1.ExtValue = 0;
 			resources.ApplyResources(this.groupBox1, "groupBox1");
 			this.groupBox1.Name = "groupBox1";
 			this.OutputHelpProvider.SetShowHelp(this.groupBox1, ((bool)(resources.GetObject("groupBox1.ShowHelp"))));
@@ -1059,7 +1059,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
 			// 
 			// groupBoxTriggers
 			// 
-			this.groupBoxTriggers.ExtValue = ((long)(0));
+			this.groupBoxTriggers.ExtValue = 0;
 			resources.ApplyResources(this.groupBoxTriggers, "groupBoxTriggers");
 			this.groupBoxTriggers.Name = "groupBoxTriggers";
 			this.OutputHelpProvider.SetShowHelp(this.groupBoxTriggers, ((bool)(resources.GetObject("groupBoxTriggers.ShowHelp"))));
@@ -1076,7 +1076,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
 			// 
 			// groupBoxGroups
 			// 
-			this.groupBoxGroups.ExtValue = ((long)(0));
+			this.groupBoxGroups.ExtValue = 0;
 			resources.ApplyResources(this.groupBoxGroups, "groupBoxGroups");
 			this.groupBoxGroups.Name = "groupBoxGroups";
 			this.OutputHelpProvider.SetShowHelp(this.groupBoxGroups, ((bool)(resources.GetObject("groupBoxGroups.ShowHelp"))));
@@ -1102,7 +1102,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
 			this.groupBoxStatus.Controls.Add(this.labelMode);
 			this.groupBoxStatus.Controls.Add(this.labelActiveState);
 			this.groupBoxStatus.Controls.Add(this.labelActive);
-			this.groupBoxStatus.ExtValue = ((long)(0));
+			this.groupBoxStatus.ExtValue = 0;
 			resources.ApplyResources(this.groupBoxStatus, "groupBoxStatus");
 			this.groupBoxStatus.Name = "groupBoxStatus";
 			this.OutputHelpProvider.SetShowHelp(this.groupBoxStatus, ((bool)(resources.GetObject("groupBoxStatus.ShowHelp"))));

@@ -244,7 +244,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     // DoEvents keeps the dialog painting and the Stop button working while the
                     // loop runs on the UI thread.
                     Application.DoEvents();
-                    int ObjectID = Convert.ToInt32(((ObjectIdentifier)okey).Values[0]);
+                    int ObjectID = Convert.ToInt32(okey.Values[0]);
                     var currentPerson = ClientServerConnection.Instance.FindObject(typeof(Common.SecurityObjects.Personnel), "ObjectID = ?", new object[] { ObjectID }, true) as Common.SecurityObjects.Personnel;
                     if (null != currentPerson)
                     {

@@ -167,7 +167,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                     // The first key value is cast to int. Only DataServiceException is caught
                     // below, so a key of another type escapes this handler.
-                    ID = (int)((ObjectIdentifier)id).Values[0];
+                    ID = (int)id.Values[0];
                     object[] values = { ID };
                     Clearance clear = null;
 

@@ -71,7 +71,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     ClusterAreaClientComponent areaComponent = new ClusterAreaClientComponent();
                     // The true argument and the int cast follow the area component's overload. The
                     // enum's numeric value is what selects the image.
-                    Image areaMonitorStateImage = ((ClientComponentBase)areaComponent).StateImage((int)monitorStateCode, true);
+                    Image areaMonitorStateImage = areaComponent.StateImage((int)monitorStateCode, true);
                     // A null image means the area component has no picture for this state, so the
                     // base lookup is used instead.
                     if (areaMonitorStateImage != null)

@@ -94,8 +94,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // The controls must exist before the label and combo box assignments below.
             InitializeComponent();
 
-            personnelQuickSearchField1 = (SystemVariables)SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField1");
-            personnelQuickSearchField2 = (SystemVariables)SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField2");
+            personnelQuickSearchField1 = SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField1");
+            personnelQuickSearchField2 = SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField2");
 
             ClientServerConnection.Instance.RegisterTypeClientCallback(typeof(ObjectChangedEventArgs), new string[] { typeof(SystemVariables).FullName }, systemVariable_ObjectChanged, NotificationReturn.Immediate);
             ClientServerConnection.Instance.RegisterTypeClientCallback(typeof(ObjectDeletedEventArgs), new string[] { typeof(UdfFieldDef).FullName }, UDF_ObjectDeleted, NotificationReturn.Immediate);
@@ -237,8 +237,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             if (string.Compare(systemVariables.Name, "PersonnelQuickSearchField1", true) == 0 ||
                 string.Compare(systemVariables.Name, "PersonnelQuickSearchField2", true) == 0)
             {
-                personnelQuickSearchField1 = (SystemVariables)SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField1");
-                personnelQuickSearchField2 = (SystemVariables)SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField2");
+                personnelQuickSearchField1 = SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField1");
+                personnelQuickSearchField2 = SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField2");
 
                 string osClassName = "OwnerClassType = ? and Name = ?";
                 object[] osClassNameArgs1 = { "LanneDex.NextGen.Common.SecurityObjects.Personnel", personnelQuickSearchField1.StringValue };

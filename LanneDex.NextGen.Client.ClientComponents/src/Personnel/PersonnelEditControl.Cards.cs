@@ -27,7 +27,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 return;
             }
             _CardSelected = true;
-            DataServiceObject dso = (DataServiceObject)cardInList;
+            DataServiceObject dso = cardInList;
             CredentialBindingSource.DataSource = cardInList;
 
             InitializeBadgeLayoutField (cardInList);
@@ -462,7 +462,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 }
                 // The format ID is the first value of the ObjectIdentifier held in the selected
                 // list item's Tag.
-                int chuidFormatID = (int)(((ObjectIdentifier)(item.Tag as ObjectKey)).Values as object[])[0];
+                int chuidFormatID = (int)(((item.Tag as ObjectKey)).Values as object[])[0];
                 LanneDex.NextGen.Common.SecurityObjects.CHUIDFormat cardFormat = GetCHUIDFormat (chuidFormatID);
                 // If the format is not found by GetCHUIDFormat, the server is queried by ObjectID.
                 // The error is shown only when both lookups fail.

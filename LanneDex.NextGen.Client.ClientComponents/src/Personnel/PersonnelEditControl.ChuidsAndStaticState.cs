@@ -244,7 +244,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             {
                 foreach (CHUIDFormat dataObject in _collectionCHUIDFormats)
                 {
-                    int rowId = (int)dataObject.ObjectID;
+                    int rowId = dataObject.ObjectID;
                     if (rowId == id)
                         return dataObject;
                 }
@@ -299,8 +299,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 return;
 
             // Access type is implicit in the chuid format.
-            int objectId = (int)((Credential)dgvCards.SelectedRows[0].Tag).ObjectID;
-            int chuidFormatId = (int)((Credential)dgvCards.SelectedRows[0].Tag).CHUIDFormatID;
+            int objectId = ((Credential)dgvCards.SelectedRows[0].Tag).ObjectID;
+            int chuidFormatId = ((Credential)dgvCards.SelectedRows[0].Tag).CHUIDFormatID;
 
             // Get the id specific CHUID format from the cache
             CHUIDFormat chf = GetCHUIDFormat(chuidFormatId);
@@ -351,7 +351,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 				}
 
 				MessageBox.Show(chuidRefForMsg, LanneDex.NextGen.Client.ClientComponents.Properties.Resources.CHUIDValidationCompletedWithoutErrors, MessageBoxButtons.OK, MessageBoxIcon.Information);
-				PersonnelErrorProvider.SetError(textBoxCHUID, (string)null);
+				PersonnelErrorProvider.SetError(textBoxCHUID, null);
 			}
 		}
 
@@ -776,7 +776,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             foreach (DataGridViewRow row in dgvCards.SelectedRows)
             {
                 Credential card = (Credential)row.Tag;
-                objectId = (int)card.ObjectID;
+                objectId = card.ObjectID;
             }
             Cursor = System.Windows.Forms.Cursors.WaitCursor;
 

@@ -117,7 +117,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 IDataServiceCollection cards = (ClientServerConnection.Instance.FindCollection(typeof(Credential), 
                                                                                                freeSql, 
                                                                                                freeParams,
-                                                                                               (string[])null, 
+                                                                                               null, 
                                                                                                CollectionOptions.ConfigureHasRelation | CollectionOptions.DontComplete) as IDataServiceCollection);
                 // Only the surplus over the listed total is kept as the hidden count. For example,
                 // 5 found on the server and 3 listed gives 2 hidden. Hidden ones still use up the
@@ -611,8 +611,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                     foreach (CHUIDField chuidField in ((DataServiceObject)chuidFormat).Container)
                     {
-                        CredentialFieldId myCredentialFieldId = ((CHUIDField)chuidField).FieldNumber;
-                        MyChuidFormat.AddField(myCredentialFieldId, ((CHUIDField)chuidField).FieldLength);
+                        CredentialFieldId myCredentialFieldId = chuidField.FieldNumber;
+                        MyChuidFormat.AddField(myCredentialFieldId, chuidField.FieldLength);
                     }
                     _ourChuidFormats.Add(MyChuidFormat);
                 }
@@ -623,7 +623,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         private void FillGridFromCard(int iRow, ICredential card)
         {
             int lCHUIDFormatID = card.CHUIDFormatID;
-            dgvCards.Rows[iRow].Cells[0].Value = ((IObject)card).ObjectID.ToString(CultureInfo.CurrentCulture);
+            dgvCards.Rows[iRow].Cells[0].Value = card.ObjectID.ToString(CultureInfo.CurrentCulture);
             // A PIN-only credential shows the PIN label instead of a card number.
             if (card.AccessType == PersonnelAccessTypes.PINOnly)
             {

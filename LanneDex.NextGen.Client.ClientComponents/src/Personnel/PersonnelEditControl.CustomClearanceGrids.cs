@@ -38,13 +38,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             {
                 System.Windows.Forms.DataGridView grid = selcontrol.EditingControlDataGridView as LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DataGridView;
 
-                PersonnelCustomClearance personCustomClear = (PersonnelCustomClearance)((DataGridViewRow)grid.CurrentRow).Tag;
+                PersonnelCustomClearance personCustomClear = (PersonnelCustomClearance)(grid.CurrentRow).Tag;
 
                 grid.CurrentCell.Tag = value;
 
                 // The first key value is taken as the schedule ID, so the key must carry an
                 // integer ID in position 0.
-                personCustomClear.ScheduleID = (int)((ObjectIdentifier)(value)).Values[0];
+                personCustomClear.ScheduleID = (int)value.Values[0];
             }
         }
 
@@ -112,13 +112,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     // treated as the floor column.
                     if (currentColumn == 1)
                     {
-                        personCustomClear.ElevatorGroupID = (int)((ObjectIdentifier)(value)).Values[0];
+                        personCustomClear.ElevatorGroupID = (int)value.Values[0];
 
                         personCustomClear.SetNull("ElevatorID");
                     }
                     else
                     {
-                        personCustomClear.FloorGroupID = (int)((ObjectIdentifier)(value)).Values[0];
+                        personCustomClear.FloorGroupID = (int)value.Values[0];
 
                         personCustomClear.SetNull("FloorID");
                     }
@@ -129,13 +129,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                     if (currentColumn == 1)
                     {
-                        personCustomClear.ElevatorID = (int)((ObjectIdentifier)(value)).Values[0];
+                        personCustomClear.ElevatorID = (int)value.Values[0];
 
                         personCustomClear.SetNull("ElevatorGroupID");
                     }
                     else
                     {
-                        personCustomClear.FloorID = (int)((ObjectIdentifier)(value)).Values[0];
+                        personCustomClear.FloorID = (int)value.Values[0];
 
                         personCustomClear.SetNull("FloorGroupID");
                     }
@@ -294,7 +294,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             {
                 rowIndex = FillCustomDoorGrid(personCustomClear);
 
-                ((DataGridViewRow)this.dataGridViewCustomDoors.Rows[rowIndex]).Tag = personCustomClear;
+                (this.dataGridViewCustomDoors.Rows[rowIndex]).Tag = personCustomClear;
 
                 ((DataGridViewSelectionCell)this.dataGridViewCustomDoors.Rows[rowIndex].Cells[2]).Value = scheduleKey;
                 ((DataGridViewSelectionCell)this.dataGridViewCustomDoors.Rows[rowIndex].Cells[2]).Tag = scheduleKey;
@@ -322,7 +322,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             {
                 rowIndex = FillCustomElevatorGrid(personCustomClear);
 
-                ((DataGridViewRow)this.dataGridViewCustomElevators.Rows[rowIndex]).Tag = personCustomClear;
+                (this.dataGridViewCustomElevators.Rows[rowIndex]).Tag = personCustomClear;
 
                 this.dataGridViewCustomElevators.ReadOnly = !_hasPrivEditCustomClearance;
 
@@ -535,7 +535,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 IDataServiceCollection col = ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.Common.SecurityObjects.CustomClearance), null, null, null, CollectionOptions.DiagnosticQuery | CollectionOptions.Coherent) as IDataServiceCollection;
 
                 if (col != null)
-                    custClearNum = ((ICollection<DataServiceObject>)col).Count;
+                    custClearNum = col.Count;
 
                 _numCustomClearances.Add("local", custClearNum);
 
@@ -575,7 +575,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 // dropped from the container and the row removed.
                 if (gridViewRow.Cells[1].Value == null && gridViewRow.Cells[2].Value == null)
                 {
-                    this._ourPersonnelObject.Container.Remove((IDataServiceObject)(gridViewRow.Tag as PersonnelCustomClearance));
+                    this._ourPersonnelObject.Container.Remove((gridViewRow.Tag as PersonnelCustomClearance));
                     this.dataGridViewCustomDoors.Rows.Remove(gridViewRow);
                 }
                 else
@@ -604,7 +604,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 // to be dropped.
                 if (gridViewRow.Cells[1].Value == null && gridViewRow.Cells[3].Value == null && gridViewRow.Cells[4].Value == null)
                 {
-                    this._ourPersonnelObject.Container.Remove((IDataServiceObject)(gridViewRow.Tag as PersonnelCustomClearance));
+                    this._ourPersonnelObject.Container.Remove((gridViewRow.Tag as PersonnelCustomClearance));
                     this.dataGridViewCustomElevators.Rows.Remove(gridViewRow);
                 }
                 else
@@ -628,13 +628,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
             string errorMessage = "";
 
-            foreach (DataGridViewRow gridViewRow in (IEnumerable)dataGridViewRows)
+            foreach (DataGridViewRow gridViewRow in dataGridViewRows)
             {
                 // Comparison uses the cell tags, which the accept handlers set, not the displayed
                 // values.
                 ObjectKey door = gridViewRow.Cells[1].Tag as ObjectKey;
                 ObjectKey schedule = gridViewRow.Cells[2].Tag as ObjectKey;
-                foreach (DataGridViewRow subRow in (IEnumerable)dataGridViewRows)
+                foreach (DataGridViewRow subRow in dataGridViewRows)
                 {
                     // Every row is compared with every other, so each duplicate pair is found
                     // twice and the check costs rows squared comparisons.
@@ -643,7 +643,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                         ObjectKey subDoor = subRow.Cells[1].Tag as ObjectKey;
                         ObjectKey subSchedule = subRow.Cells[2].Tag as ObjectKey;
 
-                        if (!(subDoor == (ObjectKey)null) && !(subSchedule == (ObjectKey)null) && (!(subDoor == (ObjectKey)null) && !(subSchedule == (ObjectKey)null)) && (subDoor.Equals((object)door) && subSchedule.Equals((object)schedule)))
+                        if (!(subDoor == null) && !(subSchedule == (ObjectKey)null) && (!(subDoor == (ObjectKey)null) && !(subSchedule == (ObjectKey)null)) && (subDoor.Equals((object)door) && subSchedule.Equals((object)schedule)))
                         {
                             // Same door and schedule are allowed only if both rows use both an
                             // activation and an expiration date.

@@ -498,7 +498,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     else
                     {
                         //Add the file
-                        ((IPersonnelDocumentPair)documentPair).Document.ImportDocumentContent(importDocumentFile.FileName);
+                        documentPair.Document.ImportDocumentContent(importDocumentFile.FileName);
 
                         webBrowser.NavigateToUri(null);
                     }

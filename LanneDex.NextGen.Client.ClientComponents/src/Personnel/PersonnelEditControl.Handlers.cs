@@ -155,7 +155,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
         private void comboBoxSelectPortrait_SelectedValueChanged(object sender, EventArgs e)
         {
-            string imageName = ((ListControl)comboBoxSelectPortrait).SelectedValue as string;
+            string imageName = comboBoxSelectPortrait.SelectedValue as string;
             if (imageName != null)
             {
                 UpdateBadgingPortraitDisplay(imageName);
@@ -284,7 +284,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         // The credential picked in the badging grid, or null (with a message) when none is.
         private Credential GetBadgingCredential()
         {
-            Credential credential = ((System.Windows.Forms.DataGridView)dgvBadgingCards).SelectedRows.Count == 1 ? ((System.Windows.Forms.DataGridView)dgvBadgingCards).SelectedRows[0].Tag as Credential : null;
+            Credential credential = dgvBadgingCards.SelectedRows.Count == 1 ? ((System.Windows.Forms.DataGridView)dgvBadgingCards).SelectedRows[0].Tag as Credential : null;
             if (credential == null)
             {
                 MessageBox.Show(Properties.Resources.NoBadgeAssCredential, Properties.Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -299,7 +299,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         {
             Credential credential = GetBadgingCredential();
             if (credential == null) return;
-            IniFileLib.FileData.writePersonDat(credential, credential.BadgeName, (string)((ListControl)comboBoxSelectPortrait).SelectedValue,
+            IniFileLib.FileData.writePersonDat(credential, credential.BadgeName, (string)comboBoxSelectPortrait.SelectedValue,
                 _ourPersonnelObject.GetPrimaryImageName(ImageType.Signature), _ourPersonnelObject);
             using (CCUREIDDesign.frmMain preview = new CCUREIDDesign.frmMain())
             {
@@ -320,7 +320,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             ClientUtilities.ProcessManager.ActivatePrintQueueManager();
             credential.BadgePrintDate = LanneDex.NextGen.Common.SecurityObjects.Personnel.UTCNowNoMilliseconds(true);
             IniFileLib.FileData.writeENQDat(_ourPersonnelObject.GenerateENQName() + "_" + credential.CardNumber + ".ENQ", credential, credential.BadgeName,
-                (string)((ListControl)comboBoxSelectPortrait).SelectedValue, _ourPersonnelObject.GetPrimaryImageName(ImageType.Signature), _ourPersonnelObject);
+                (string)comboBoxSelectPortrait.SelectedValue, _ourPersonnelObject.GetPrimaryImageName(ImageType.Signature), _ourPersonnelObject);
             _changedFromBadgePrint = true;
             try
             {
@@ -339,7 +339,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         {
             Credential credential = GetBadgingCredential();
             if (credential == null) return;
-            IniFileLib.FileData.writePersonDat(credential, credential.BadgeName, (string)((ListControl)comboBoxSelectPortrait).SelectedValue,
+            IniFileLib.FileData.writePersonDat(credential, credential.BadgeName, (string)comboBoxSelectPortrait.SelectedValue,
                 _ourPersonnelObject.GetPrimaryImageName(ImageType.Signature), _ourPersonnelObject);
             using (CCUREIDDesign.frmMain enroll = new CCUREIDDesign.frmMain())
             {

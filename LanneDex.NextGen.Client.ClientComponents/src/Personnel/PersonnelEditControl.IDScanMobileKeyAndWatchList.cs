@@ -528,7 +528,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                 if (_signatureImage != null)
                 {
-                    ((LanneDex.CrossFire.Common.DataServiceLayer.DataServiceObject)_signatureImage).Dispose();
+                    _signatureImage.Dispose();
                     _signatureImage = null;
                 }
 

@@ -368,10 +368,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
 			// two callers never both replace the cache at once.
 			lock (_lockObject) {
 				if (_customLabelCache != null) {
-					((System.IDisposable)_customLabelCache).Dispose();
+					_customLabelCache.Dispose();
 					_customLabelCache = null;
 				}
-				_customLabelCache = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(LanneDex.CrossFire.Common.Objects.CustomerLabels), (string)null, (object[])null) as LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceCollection;
+				_customLabelCache = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(LanneDex.CrossFire.Common.Objects.CustomerLabels), null, (object[])null) as LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceCollection;
 				// LiveData is turned on so the cached label collection follows later changes.
 				_customLabelCache.LiveData = true;
 			}
@@ -381,7 +381,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
 			// The cache is cleared only in an authorised multi-server environment. In all other
 			// cases the cache is kept.
 			if (TORLEVO.Enterprise.Common.Services.ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized && _customLabelCache != null) {
-				((System.IDisposable)_customLabelCache).Dispose();
+				_customLabelCache.Dispose();
 				_customLabelCache = null;
 			}
 		}

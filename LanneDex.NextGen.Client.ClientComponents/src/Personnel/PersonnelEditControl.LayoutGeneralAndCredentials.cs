@@ -43,7 +43,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.groupBoxOptions.Controls.Add(this.checkBoxNoticed);
             this.groupBoxOptions.Controls.Add(this.checkBoxADA);
             this.groupBoxOptions.Controls.Add(this.checkBoxDisabled);
-            this.groupBoxOptions.ExtValue = ((long)(0));
+            this.groupBoxOptions.ExtValue = 0;
             resources.ApplyResources(this.groupBoxOptions, "groupBoxOptions");
             this.groupBoxOptions.Name = "groupBoxOptions";
             this.PersonnelHelpProvider.SetShowHelp(this.groupBoxOptions, ((bool)(resources.GetObject("groupBoxOptions.ShowHelp"))));
@@ -270,7 +270,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.groupBoxExtendedCard.Controls.Add(this.labelCredSeries);
             this.groupBoxExtendedCard.Controls.Add(this.labelSystemCode);
             this.groupBoxExtendedCard.Controls.Add(this.labelAgencyCode);
-            this.groupBoxExtendedCard.ExtValue = ((long)(0));
+            this.groupBoxExtendedCard.ExtValue = 0;
             resources.ApplyResources(this.groupBoxExtendedCard, "groupBoxExtendedCard");
             this.groupBoxExtendedCard.Name = "groupBoxExtendedCard";
             this.PersonnelHelpProvider.SetShowHelp(this.groupBoxExtendedCard, ((bool)(resources.GetObject("groupBoxExtendedCard.ShowHelp"))));
@@ -437,7 +437,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.groupBoxPINOnly.Controls.Add(this.btnAutoGenPINOnly);
             this.groupBoxPINOnly.Controls.Add(this.labelPINOnly);
             this.groupBoxPINOnly.Controls.Add(this.textBoxPINCredentialTab);
-            this.groupBoxPINOnly.ExtValue = ((long)(0));
+            this.groupBoxPINOnly.ExtValue = 0;
             resources.ApplyResources(this.groupBoxPINOnly, "groupBoxPINOnly");
             this.groupBoxPINOnly.Name = "groupBoxPINOnly";
             this.PersonnelHelpProvider.SetShowHelp(this.groupBoxPINOnly, ((bool)(resources.GetObject("groupBoxPINOnly.ShowHelp"))));
@@ -476,7 +476,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.groupBoxMiscellaneous.Controls.Add(this.labelAssocCategory);
             this.groupBoxMiscellaneous.Controls.Add(this.textBoxPersonnelIdentifier);
             this.groupBoxMiscellaneous.Controls.Add(this.labelPersonnelIdentifier);
-            this.groupBoxMiscellaneous.ExtValue = ((long)(0));
+            this.groupBoxMiscellaneous.ExtValue = 0;
             resources.ApplyResources(this.groupBoxMiscellaneous, "groupBoxMiscellaneous");
             this.groupBoxMiscellaneous.Name = "groupBoxMiscellaneous";
             this.PersonnelHelpProvider.SetShowHelp(this.groupBoxMiscellaneous, ((bool)(resources.GetObject("groupBoxMiscellaneous.ShowHelp"))));
@@ -551,7 +551,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.groupBoxCredentialStatus.Controls.Add(this.checkBoxExpired);
             this.groupBoxCredentialStatus.Controls.Add(this.checkBoxStolen);
             this.groupBoxCredentialStatus.Controls.Add(this.checkBoxLost);
-            this.groupBoxCredentialStatus.ExtValue = ((long)(0));
+            this.groupBoxCredentialStatus.ExtValue = 0;
             resources.ApplyResources(this.groupBoxCredentialStatus, "groupBoxCredentialStatus");
             this.groupBoxCredentialStatus.Name = "groupBoxCredentialStatus";
             this.PersonnelHelpProvider.SetShowHelp(this.groupBoxCredentialStatus, ((bool)(resources.GetObject("groupBoxCredentialStatus.ShowHelp"))));
@@ -629,7 +629,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.groupBoxStandardCard.Controls.Add(this.dateTimePickerExpirationDateTime);
             this.groupBoxStandardCard.Controls.Add(this.labelActivationDate);
             this.groupBoxStandardCard.Controls.Add(this.labelDeactivationDate);
-            this.groupBoxStandardCard.ExtValue = ((long)(0));
+            this.groupBoxStandardCard.ExtValue = 0;
             resources.ApplyResources(this.groupBoxStandardCard, "groupBoxStandardCard");
             this.groupBoxStandardCard.Name = "groupBoxStandardCard";
             this.PersonnelHelpProvider.SetShowHelp(this.groupBoxStandardCard, ((bool)(resources.GetObject("groupBoxStandardCard.ShowHelp"))));
@@ -791,7 +791,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.dgvCards.BackgroundColor = System.Drawing.SystemColors.Control;
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -808,7 +808,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.dgvCards.ControlChanged = true;
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -818,7 +818,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             this.dgvCards.Name = "dgvCards";
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;

@@ -572,7 +572,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
         if (pt != null)
         {
-          ((IDataServiceObject)pt).MarkForDeletion = true;
+          pt.MarkForDeletion = true;
           dgvTriggers.Rows.Remove(dgvr);
         }
       }

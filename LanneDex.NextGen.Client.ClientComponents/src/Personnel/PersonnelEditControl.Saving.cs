@@ -594,7 +594,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     }
 
                     // pinonly card number cant be zero cause then chuid is null and verify card does not work
-                    if (Int64.Parse(cred.CHUID) == (int)0)
+                    if (Int64.Parse(cred.CHUID) == 0)
                     {
                         string message = string.Format(CultureInfo.CurrentCulture, Properties.Resources.PINOnlyMustAutoGenerate);
                         MessageBox.Show(message, Properties.Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -369,8 +369,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
             
                 foreach (DataGridViewRow selRow in this.dgvCards.SelectedRows) {
                     Credential thisCredential = selRow.Tag as Credential;
-                    if (objectkey != null && thisCredential.BadgeLayoutId != (int)((ObjectIdentifier)objectkey).Values[0]) {
-                        thisCredential.BadgeLayoutId = (int)((ObjectIdentifier)objectkey).Values[0];
+                    if (objectkey != null && thisCredential.BadgeLayoutId != (int)objectkey.Values[0]) {
+                        thisCredential.BadgeLayoutId = (int)objectkey.Values[0];
                     }
                 }
             }

@@ -547,7 +547,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
         private void InitializeBadgeGrid()
         {
-            ((DataGridView)dgvBadgingCards).Rows.Clear();
+            dgvBadgingCards.Rows.Clear();
 
             // Populate badge tab's credential list
 
@@ -563,12 +563,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     {
                         Credential credential = (Credential)child;
 
-                        int rowIndex = ((DataGridView)dgvBadgingCards).Rows.Add();
-                        ((DataGridView)dgvBadgingCards).Rows[rowIndex].Tag = credential;
+                        int rowIndex = dgvBadgingCards.Rows.Add();
+                        dgvBadgingCards.Rows[rowIndex].Tag = credential;
 
-                        ((DataGridView)dgvBadgingCards).Rows[rowIndex].Cells[_colBadgesCredentialId].Value = credential.ObjectID.ToString();
+                        dgvBadgingCards.Rows[rowIndex].Cells[_colBadgesCredentialId].Value = credential.ObjectID.ToString();
 
-                        ((DataGridView)dgvBadgingCards).Rows[rowIndex].Cells[_colBadgesCardNumber].Value = credential.CardNumber.ToString();
+                        dgvBadgingCards.Rows[rowIndex].Cells[_colBadgesCardNumber].Value = credential.CardNumber.ToString();
 
                         // A layout id of 0 or less means no layout, and the cell is left empty.
                         if (credential.BadgeLayoutId > 0)
@@ -595,19 +595,19 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                                 }
                                 badgeIdToName[credential.BadgeLayoutId] = badgeLayoutName;
                             }
-                            ((DataGridView)dgvBadgingCards).Rows[rowIndex].Cells[_colBadgesBadgeName].Value = badgeLayoutName;
+                            dgvBadgingCards.Rows[rowIndex].Cells[_colBadgesBadgeName].Value = badgeLayoutName;
                         }
 
                         // MinDate marks a badge that has never been printed, and it is shown as
                         // blank.
                         if (credential.BadgePrintDate == PlatformValues.MinDate)
                         {
-                            ((DataGridView)dgvBadgingCards).Rows[rowIndex].Cells[_colBadgePrintDate].Value = "";
+                            dgvBadgingCards.Rows[rowIndex].Cells[_colBadgePrintDate].Value = "";
                         }
                         else
                         {
                             DateTime printDate = credential.BadgePrintDate;
-                            ((DataGridView)dgvBadgingCards).Rows[rowIndex].Cells[_colBadgePrintDate].Value = printDate.ToLocalTime().ToString();
+                            dgvBadgingCards.Rows[rowIndex].Cells[_colBadgePrintDate].Value = printDate.ToLocalTime().ToString();
                         }
 
                         // The enrollment date text is taken only from the first credential row.
@@ -635,7 +635,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // With no credentials, preview, print and fingerprint are disabled. Signature capture
             // and smart card still follow privileges. Otherwise the first row is treated as
             // entered.
-            if (((DataGridView)dgvBadgingCards).Rows.Count == 0)
+            if (dgvBadgingCards.Rows.Count == 0)
             {
                 EnableControl(btnPreviewBadge, false);
                 EnableControl(btnPrintBadge, false);
@@ -671,10 +671,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // The index stays at -1 when no primary portrait has image data.
             _primaryPortraitIndexInComboBox = -1;
 
-            if (((DataGridView)dgvPortraits).Rows.Count > 0)
+            if (dgvPortraits.Rows.Count > 0)
             {
                 int j = -1;
-                foreach (DataGridViewRow currentRow in ((DataGridView)dgvPortraits).Rows)
+                foreach (DataGridViewRow currentRow in dgvPortraits.Rows)
                 {
                     Images image = (Images)currentRow.Tag;
 
@@ -691,15 +691,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 }
             }
 
-            ((ListControl)comboBoxSelectPortrait).DisplayMember = "Name";
-            ((ListControl)comboBoxSelectPortrait).ValueMember = "Value";
+            comboBoxSelectPortrait.DisplayMember = "Name";
+            comboBoxSelectPortrait.ValueMember = "Value";
 
-            ((ComboBox)comboBoxSelectPortrait).DataSource = imageList;
+            comboBoxSelectPortrait.DataSource = imageList;
 
-            if (((ComboBox)comboBoxSelectPortrait).Items.Count > 0)
+            if (comboBoxSelectPortrait.Items.Count > 0)
             {
                 // The combo box value is the image name, which is why it is matched by name.
-                UpdateBadgingPortraitDisplay((String)((ListControl)comboBoxSelectPortrait).SelectedValue);
+                UpdateBadgingPortraitDisplay((String)comboBoxSelectPortrait.SelectedValue);
             }
             else
             {
@@ -710,7 +710,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 pBoxBadgeTabPortrait.Image = null;
             }
 
-            Trace.WriteLineIf(_traceSwitch.TraceWarning, String.Format(" UpdateSelectImage setting comboIndex: {0} - SelectedValue: {1}", ((ListControl)comboBoxSelectPortrait).SelectedIndex, ((ListControl)comboBoxSelectPortrait).SelectedValue));
+            Trace.WriteLineIf(_traceSwitch.TraceWarning, String.Format(" UpdateSelectImage setting comboIndex: {0} - SelectedValue: {1}", comboBoxSelectPortrait.SelectedIndex, ((ListControl)comboBoxSelectPortrait).SelectedValue));
             // Rebinding the combo box is not a user edit, so its changed flag is cleared.
             comboBoxSelectPortrait.ControlChanged = false;
         }
@@ -798,9 +798,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // This selects the primary portrait when one is listed. Otherwise the combo box keeps
             // its default selection.
             if (_primaryPortraitIndexInComboBox >= 0 &&
-                ((ComboBox)comboBoxSelectPortrait).Items.Count > 0)
+                comboBoxSelectPortrait.Items.Count > 0)
             {
-                ((ListControl)comboBoxSelectPortrait).SelectedIndex = _primaryPortraitIndexInComboBox;
+                comboBoxSelectPortrait.SelectedIndex = _primaryPortraitIndexInComboBox;
             }
         }
 
@@ -825,14 +825,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                             // form rebuilds the grids. They are restored once the save succeeds.
                             int comboIndex = comboBoxSelectPortrait.SelectedIndex;
                             int dataGridCardStart = 0;
-                            if (((DataGridView)dgvBadgingCards).SelectedRows.Count > 0)
+                            if (dgvBadgingCards.SelectedRows.Count > 0)
                             {
-                                dataGridCardStart = ((DataGridView)dgvBadgingCards).SelectedRows[0].Index;
+                                dataGridCardStart = dgvBadgingCards.SelectedRows[0].Index;
                             }
                             int dataGridRoleStart = 0;
-                            if (((DataGridView)dgvCards).SelectedRows.Count > 0)
+                            if (dgvCards.SelectedRows.Count > 0)
                             {
-                                dataGridRoleStart = ((DataGridView)dgvCards).SelectedRows[0].Index;
+                                dataGridRoleStart = dgvCards.SelectedRows[0].Index;
                             }
 
                             // A failed save, or a Cancel in the prompt, stops enrollment, so it
@@ -843,23 +843,23 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                                 return;
                             }
 
-                            if (((DataGridView)dgvBadgingCards).Rows.Count > dataGridCardStart)
+                            if (dgvBadgingCards.Rows.Count > dataGridCardStart)
                             {
-                                ((DataGridView)dgvBadgingCards).CurrentCell = ((DataGridView)dgvBadgingCards).Rows[dataGridCardStart].Cells[0];
+                                dgvBadgingCards.CurrentCell = ((DataGridView)dgvBadgingCards).Rows[dataGridCardStart].Cells[0];
                             }
-                            if (((DataGridView)dgvCards).Rows.Count > dataGridRoleStart)
+                            if (dgvCards.Rows.Count > dataGridRoleStart)
                             {
-                                ((DataGridView)dgvCards).CurrentCell = ((DataGridView)dgvCards).Rows[dataGridRoleStart].Cells[0];
+                                dgvCards.CurrentCell = ((DataGridView)dgvCards).Rows[dataGridRoleStart].Cells[0];
                             }
-                            if (((DataGridView)dgvBadgingCards).Rows.Count > dataGridCardStart)
+                            if (dgvBadgingCards.Rows.Count > dataGridCardStart)
                             {
-                                ((DataGridView)dgvBadgingCards).Rows[dataGridCardStart].Selected = true;
+                                dgvBadgingCards.Rows[dataGridCardStart].Selected = true;
                             }
 
-                            ((ListControl)comboBoxSelectPortrait).SelectedIndex = comboIndex;
+                            comboBoxSelectPortrait.SelectedIndex = comboIndex;
                             // The badge portrait is reloaded for the restored selection, and the
                             // resulting change flag is cleared.
-                            this.UpdateBadgingPortraitDisplay((String)((ListControl)comboBoxSelectPortrait).SelectedValue);
+                            this.UpdateBadgingPortraitDisplay((String)comboBoxSelectPortrait.SelectedValue);
                             comboBoxSelectPortrait.ControlChanged = false;
                         }
                         else
@@ -894,7 +894,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                     // The portrait is passed by the name selected in the combo box. The signature
                     // is passed by the name of the person's primary signature.
-                    String imageName = (String)((ListControl)comboBoxSelectPortrait).SelectedValue;
+                    String imageName = (String)comboBoxSelectPortrait.SelectedValue;
 
                     String signName = _ourPersonnelObject.GetPrimaryImageName(ImageType.Signature);
 
@@ -903,7 +903,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     Credential credential = null;
                     // When no credential row is selected, the user confirms, and a new Credential
                     // object is used.
-                    if (((DataGridView)dgvBadgingCards).SelectedRows.Count == 0)
+                    if (dgvBadgingCards.SelectedRows.Count == 0)
                     {
                         DialogResult result = MessageBox.Show(Properties.Resources.NoSmartcardCredentialSelected, "", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                         if (result == DialogResult.Cancel)
@@ -913,9 +913,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                         credential = (Credential)ClientServerConnection.Instance.CreateObject(typeof(Credential));
                     }
-                    else if (((DataGridView)dgvBadgingCards).SelectedRows.Count == 1)
+                    else if (dgvBadgingCards.SelectedRows.Count == 1)
                     {
-                        credential = (Credential)((DataGridView)dgvBadgingCards).SelectedRows[0].Tag;
+                        credential = (Credential)dgvBadgingCards.SelectedRows[0].Tag;
                     }
 
                     if (credential != null)

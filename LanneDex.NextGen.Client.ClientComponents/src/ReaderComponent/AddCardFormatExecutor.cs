@@ -174,7 +174,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 
                         // The first key value is taken as the reader's ObjectID. A reader that
                         // cannot be found is skipped without any error line.
-                        int nReaderID = (int)((object[])key.Values)[0];
+                        int nReaderID = (int)key.Values[0];
                         Reader reader = ClientServerConnection.Instance.FindObject(typeof(Reader), "ObjectID = ?", new object[] { nReaderID }, true) as Reader;
                         if (reader != null)
                         {
@@ -269,7 +269,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                                     ObjectKey cfKey = li.Tag as ObjectKey;
 
                                     string cfName = li.Text;
-                                    int nCardFormatID = (int)((object[])cfKey.Values)[0];
+                                    int nCardFormatID = (int)cfKey.Values[0];
                                     // Formats already on the reader are not added again. They are
                                     // kept in ht only so they can be listed as already present.
                                     if (!lstAssignedFormatIDs.Contains(nCardFormatID))

@@ -159,14 +159,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 
                 // A new reader gets its default controller class type before its binding sources
                 // are set, so bound controls see the right type from the start.
-                if (((IDataServiceObject)_thisCC8xReader).State == ObjectState.New)
+                if (_thisCC8xReader.State == ObjectState.New)
                 {
                     // Use the default ControllerClassType to set the type ahead of binding
-                    ((IControllerReference)_thisCC8xReader).ControllerClassType = _thisCC8xReader.ControllerClassTypeDefault;
+                    _thisCC8xReader.ControllerClassType = _thisCC8xReader.ControllerClassTypeDefault;
                 }
 
                 // APC readers have no reader options group.
-                if (((IObject)_thisCC8xReader).ClassType == typeof(ApcReader))
+                if (_thisCC8xReader.ClassType == typeof(ApcReader))
                 {
                     this.groupBoxReaderOptions.Hide();
                 }
@@ -277,7 +277,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             }
 
             // The APC total-format check is skipped for templates.
-            if (((IObject)_thisCC8xReader).ClassType == typeof(ApcReader)
+            if (_thisCC8xReader.ClassType == typeof(ApcReader)
                 && !VerifyTotalCardFormatsForApc()
                 && !_thisCC8xReader.Template)
             {
@@ -346,11 +346,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                 // other boards use the base behaviour.
                 if (this._thisReader.BoardClassType == typeof(iStarPIM485Board))
                 {
-                    GroupsPage.InitializeGroups(((IObject)this._thisReader).ObjectID, this.groupBoxGroups, typeof(Reader).FullName, typeof(iStarPIM485Reader).FullName);
+                    GroupsPage.InitializeGroups(this._thisReader.ObjectID, this.groupBoxGroups, typeof(Reader).FullName, typeof(iStarPIM485Reader).FullName);
                 }
                 else if (this._thisReader.BoardClassType == typeof(iStarAperioHubBoard))
                 {   
-                    GroupsPage.InitializeGroups(((IObject)this._thisReader).ObjectID, this.groupBoxGroups, typeof(Reader).FullName, typeof(iSTARAperioReader).FullName);
+                    GroupsPage.InitializeGroups(this._thisReader.ObjectID, this.groupBoxGroups, typeof(Reader).FullName, typeof(iSTARAperioReader).FullName);
                 }
                 else
                 {
@@ -372,7 +372,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             this.tabControlReader.TabPages.Remove(tabPageReaderControl);
 
             //reader touchscreen settings apply only to iSTAR pro CC8x and iSTAR Ultra FB8x
-            if ((this._thisCC8xReader != null && ((IObject)_thisCC8xReader).ClassType == typeof(ApcReader))
+            if ((this._thisCC8xReader != null && _thisCC8xReader.ClassType == typeof(ApcReader))
                 || (this._thisiStarReader != null && _thisiStarReader.ReaderType != ReaderTypes.UltraFASTParkingIStarTouchscreen))
             {
                 this.tabControlReader.TabPages.Remove(this.tabPageTouchscreen);
@@ -389,7 +389,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             {
                 // New OSDP readers default to secure channel and installer mode on. This is set
                 // before the bindings are added, so the checkboxes show it.
-                if (((IDataServiceObject)_thisiStarReader).State == ObjectState.New)
+                if (_thisiStarReader.State == ObjectState.New)
                 {
                     _thisiStarReader.OSDPSecureChannel = true;
                     _thisiStarReader.InstallerModeControl = true;
@@ -508,7 +508,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             this.SetUpStatusInfo();
 
             // APC readers hide the keypad, PIN-only and installer options.
-            if (((IObject)_thisCC8xReader).ClassType == typeof(ApcReader))
+            if (_thisCC8xReader.ClassType == typeof(ApcReader))
             {
                 this.radioButtonPINOnly.Enabled = false;
                 this.groupBoxKPOptions.Visible = false;
@@ -538,20 +538,20 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             this.InitializeReaderOptions();
             this.InitializeEventHandlers();
 
-            if (((IDataServiceObject)_thisCC8xReader).State == ObjectState.New)
+            if (_thisCC8xReader.State == ObjectState.New)
             {
                 // A new reader has no saved ObjectID for the groups page, so the tab is removed.
                 this.tabControlReader.TabPages.Remove(tabPageGroups);
             }
 
-            if (((IObject)_thisCC8xReader).ClassType == typeof(iStarReader) || ((IObject)_thisCC8xReader).ClassType == typeof(iStarPIM485Reader))
+            if (_thisCC8xReader.ClassType == typeof(iStarReader) || ((IObject)_thisCC8xReader).ClassType == typeof(iStarPIM485Reader))
             {
                 // The input type for the configure column and the Add All button follows the
                 // reader class. Other classes get neither.
                 CommonObjectUtilities.InitializeConfigureColumn(dataGridViewInputs.Rows, typeof(iStarInput), _thisCC8xReader.PartitionID, 2);
                 toolStripButtonAllInputs.Enabled = CommonObjectUtilities.InitializeAddAllButton(typeof(iStarInput), _thisCC8xReader.PartitionID);
             }
-            else if (((IObject)_thisCC8xReader).ClassType == typeof(ApcReader))
+            else if (_thisCC8xReader.ClassType == typeof(ApcReader))
             {
                 this.toolStripButtonAllInputs.Enabled = CommonObjectUtilities.InitializeAddAllButton(typeof(ApcInput), _thisCC8xReader.PartitionID);
                 CommonObjectUtilities.InitializeConfigureColumn(dataGridViewInputs.Rows, typeof(ApcInput), _thisCC8xReader.PartitionID, 2);

@@ -27,8 +27,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                  (readerType == ReaderTypes.SELO_Reader))
             {
                 // Wiegand Readers
-                sc.GridValues.Add(new GridValue(Resources.SupervisedInput1, (short)1));
-                sc.GridValues.Add(new GridValue(Resources.SupervisedInput2, (short)2));
+                sc.GridValues.Add(new GridValue(Resources.SupervisedInput1, 1));
+                sc.GridValues.Add(new GridValue(Resources.SupervisedInput2, 2));
             }
             else if (readerType == ReaderTypes.PIMReader)
             {
@@ -169,14 +169,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                      (readerType == ReaderTypes.desfireReader))
                 {
                     // Wiegand Readers
-                    sc.GridValues.Add(new GridValue(Resources.Tamper, (short)-1));
-                    sc.GridValues.Add(new GridValue(Resources.CommunicationFail, (short)-4));
+                    sc.GridValues.Add(new GridValue(Resources.Tamper, -1));
+                    sc.GridValues.Add(new GridValue(Resources.CommunicationFail, -4));
                 }
                 else if (readerType == ReaderTypes.StarStandardPIMReader)
                 {
                     // The standard PIM reader gets the communication-failure entry only, with no
                     // tamper.
-                    sc.GridValues.Add(new GridValue(Resources.CommunicationFail, (short)-4));
+                    sc.GridValues.Add(new GridValue(Resources.CommunicationFail, -4));
                 }
             }
         }
@@ -283,7 +283,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             {
                 // The schedule controls are enabled only when schedule-select mode is chosen. In
                 // other modes their Enabled state is left untouched here.
-                if (((CC8xReader)(iStarReader)_thisCC8xReader).KeypadCommandSelection == ReaderKeypadCommandSelection.AllowedInSchedule)
+                if (((iStarReader)_thisCC8xReader).KeypadCommandSelection == ReaderKeypadCommandSelection.AllowedInSchedule)
                 {
                     selectionControlKeypadCommandSchedule.Enabled = true;
                     labelScheduleForKeypadCommands.Enabled = true;

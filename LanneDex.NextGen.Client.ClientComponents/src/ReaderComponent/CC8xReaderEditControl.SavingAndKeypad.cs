@@ -222,12 +222,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 
             // Falls back to the default class type so that the FullName read on the next line has
             // a value.
-            if (((IControllerReference)this._thisCC8xReader).ControllerClassType == null)
+            if (this._thisCC8xReader.ControllerClassType == null)
             {
-                ((IControllerReference)this._thisCC8xReader).ControllerClassType = this._thisCC8xReader.ControllerClassTypeDefault;
+                this._thisCC8xReader.ControllerClassType = this._thisCC8xReader.ControllerClassTypeDefault;
             }
 
-            string controllerClassTypeString = ((IControllerReference)this._thisCC8xReader).ControllerClassType.FullName;
+            string controllerClassTypeString = this._thisCC8xReader.ControllerClassType.FullName;
             TriggerUtilities.GetBaseTriggerActions(this._triggers, controllerClassTypeString, false);
             if (this._thisCC8xReader.ClassType == typeof(iStarReader))
             {

@@ -686,7 +686,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                 else
                 {
                     // The first value of the key is taken as the card format id.
-                    _thisISCReader.KeyPadCardFormatID = (int)((ObjectIdentifier)key).Values[0];
+                    _thisISCReader.KeyPadCardFormatID = (int)key.Values[0];
                 }
             }
         }

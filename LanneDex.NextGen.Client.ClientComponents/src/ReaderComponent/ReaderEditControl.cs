@@ -572,7 +572,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                     // lookup below returns null, the pair is kept but no grid row shows it.
                     ReaderFormatPair newReaderFormatPair = (ReaderFormatPair)ClientServerConnection.Instance.CreateObject(typeof(ReaderFormatPair));
                     // The first key value is the card format's ObjectID.
-                    newReaderFormatPair.CardFormatID = (int)((ObjectIdentifier) key).Values[0];
+                    newReaderFormatPair.CardFormatID = (int)key.Values[0];
                     _thisReader.Container.Add(newReaderFormatPair);
                     IDataServiceObject theCF = DataUtilities.Downcast<IDataServiceObject>(ClientServerConnection.Instance.FindObject(key));
                     if (theCF != null)
@@ -625,9 +625,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             {
                 ObjectKey ok = (ObjectKey) row.Tag;
                 
-                if (ok != null && ((ObjectIdentifier)ok).Values.GetLength(0) > 0)
+                if (ok != null && ok.Values.GetLength(0) > 0)
                 {   
-                    int cardFormatID = (int)((ObjectIdentifier)ok).Values[0];                 
+                    int cardFormatID = (int)ok.Values[0];                 
                     // Finds the first pair for this card format that is not yet flagged. The grid
                     // row is removed, and the pair is flagged but left in the container. The break
                     // means only one pair is flagged for each selected row.
@@ -1323,7 +1323,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             }
             else
             {
-                _rightToLeftReading = (MessageBoxOptions)0;
+                _rightToLeftReading = 0;
             }
         }
 
@@ -2579,7 +2579,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             dgvCardFormat.BackgroundColor = SystemColors.Control;
             dataGridViewCellStyle7.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle7.BackColor = SystemColors.Control;
-            dataGridViewCellStyle7.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle7.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             dataGridViewCellStyle7.ForeColor = SystemColors.WindowText;
             dataGridViewCellStyle7.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle7.SelectionForeColor = SystemColors.HighlightText;
@@ -2590,7 +2590,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             dgvCardFormat.ControlChanged = true;
             dataGridViewCellStyle8.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle8.BackColor = SystemColors.Window;
-            dataGridViewCellStyle8.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle8.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             dataGridViewCellStyle8.ForeColor = SystemColors.ControlText;
             dataGridViewCellStyle8.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle8.SelectionForeColor = SystemColors.HighlightText;
@@ -2599,7 +2599,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
             dgvCardFormat.Name = "dgvCardFormat";
             dataGridViewCellStyle9.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle9.BackColor = SystemColors.Control;
-            dataGridViewCellStyle9.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle9.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             dataGridViewCellStyle9.ForeColor = SystemColors.WindowText;
             dataGridViewCellStyle9.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle9.SelectionForeColor = SystemColors.HighlightText;

@@ -263,7 +263,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 
             if (_component != null)
             {
-                ((LanneDex.CrossFire.Client.Core.IClientComponent)_component).Dispose();
+                _component.Dispose();
             }
 
             _component = null;

@@ -143,7 +143,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                             // Template objects and keys that do not resolve to an object are
                             // excluded. Passing false to FindObject is expected to avoid fetching
                             // an object that is not already loaded.
-                            if ((reader == null) || ((Reader)reader).Template == true)
+                            if ((reader == null) || reader.Template == true)
                             {
                                 return false;
                             }
@@ -152,7 +152,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         else if (keys.ClassType == typeof(iSTARAperioReader))
                         {
                             iSTARAperioReader reader = ClientServerConnection.Instance.FindObject(keys, false) as iSTARAperioReader;
-                            if ((reader == null) || ((Reader)reader).Template == true)
+                            if ((reader == null) || reader.Template == true)
                             {
                                 return false;
                             }
@@ -161,7 +161,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         else if (keys.ClassType == typeof(iStarPIM485Reader))
                         {
                             iStarPIM485Reader pimReader = ClientServerConnection.Instance.FindObject(keys, false) as iStarPIM485Reader;
-                            if ((pimReader == null) || ((Reader)pimReader).Template == true)
+                            if ((pimReader == null) || pimReader.Template == true)
                             {
                                 return false;
                             }
@@ -172,7 +172,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                             // The all-readers group is accepted by its id alone, before any
                             // lookup, so it shows the verb even when the group object is not
                             // loaded.
-                            if ((int)((ObjectIdentifier)keys).Values[0] == (int)ObjectId.AllReadersGroup)
+                            if ((int)keys.Values[0] == (int)ObjectId.AllReadersGroup)
                             {
                                 return true;
                             }
@@ -223,7 +223,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                             iStarReader reader = ClientServerConnection.Instance.FindObject(keys, false) as iStarReader;
                             // Virtual readers are excluded for iStarReader. PIM readers are
                             // checked only for null and Template.
-                            if ((reader == null) || ((Reader)reader).Template == true || reader.ReaderType == ReaderTypes.VirtualReader)
+                            if ((reader == null) || reader.Template == true || reader.ReaderType == ReaderTypes.VirtualReader)
                             {
                                 return false;
                             }
@@ -232,7 +232,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         else if (keys.ClassType == typeof(iStarPIM485Reader))
                         {
                             iStarPIM485Reader pimReader = ClientServerConnection.Instance.FindObject(keys, false) as iStarPIM485Reader;
-                            if ((pimReader == null) || ((Reader)pimReader).Template == true)
+                            if ((pimReader == null) || pimReader.Template == true)
                             {
                                 return false;
                             }
@@ -240,7 +240,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         }
                         else if (keys.ClassType == typeof(Group))
                         {
-                            if ((int)((ObjectIdentifier)keys).Values[0] == (int)ObjectId.AllReadersGroup)
+                            if ((int)keys.Values[0] == (int)ObjectId.AllReadersGroup)
                             {
                                 return true;
                             }
@@ -291,7 +291,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                             // Disable also rejects a reader whose ObjectID is 0. Enable does not
                             // check this, so the two verbs can differ in visibility for the same
                             // selection.
-                            if ((reader == null) || ((Reader)reader).Template == true || (((Reader)reader).ObjectID == 0) || reader.ReaderType == ReaderTypes.VirtualReader)
+                            if ((reader == null) || reader.Template == true || (((Reader)reader).ObjectID == 0) || reader.ReaderType == ReaderTypes.VirtualReader)
                             {
                                 return false;
                             }
@@ -300,7 +300,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         else if (keys.ClassType == typeof(iStarPIM485Reader))
                         {
                             iStarPIM485Reader pimReader = ClientServerConnection.Instance.FindObject(keys, false) as iStarPIM485Reader;
-                            if ((pimReader == null) || ((Reader)pimReader).Template == true)
+                            if ((pimReader == null) || pimReader.Template == true)
                             {
                                 return false;
                             }
@@ -308,7 +308,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         }
                         else if (keys.ClassType == typeof(Group))
                         {
-                            if ((int)((ObjectIdentifier)keys).Values[0] == (int)ObjectId.AllReadersGroup)
+                            if ((int)keys.Values[0] == (int)ObjectId.AllReadersGroup)
                             {
                                 return true;
                             }
@@ -357,7 +357,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         if (keys.ClassType == typeof(iStarReader))
                         {
                             iStarReader reader = ClientServerConnection.Instance.FindObject(keys, false) as iStarReader;
-                            if ((reader == null) || ((Reader)reader).Template == true || (((Reader)reader).ObjectID == 0) || reader.ReaderType == ReaderTypes.VirtualReader)
+                            if ((reader == null) || reader.Template == true || (((Reader)reader).ObjectID == 0) || reader.ReaderType == ReaderTypes.VirtualReader)
                             {
                                 return false;
                             }
@@ -366,7 +366,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         else if (keys.ClassType == typeof(iStarPIM485Reader))
                         {
                             iStarPIM485Reader pimReader = ClientServerConnection.Instance.FindObject(keys, false) as iStarPIM485Reader;
-                            if ((pimReader == null) || ((Reader)pimReader).Template == true)
+                            if ((pimReader == null) || pimReader.Template == true)
                             {
                                 return false;
                             }
@@ -409,7 +409,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                             // High-assurance verbs apply only to iStarReader objects with
                             // SupportHA set. PIM and aperio readers and any groups always give
                             // false.
-                            if ((reader == null) || ((Reader)reader).Template == true || (((Reader)reader).ObjectID == 0) || reader.SupportHA == false)
+                            if ((reader == null) || reader.Template == true || (((Reader)reader).ObjectID == 0) || reader.SupportHA == false)
                             {
                                 return false;
                             }
@@ -449,7 +449,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         if (keys.ClassType == typeof(iStarReader))
                         {
                             iStarReader reader = ClientServerConnection.Instance.FindObject(keys, false) as iStarReader;
-                            if ((reader == null) || ((Reader)reader).Template == true || (((Reader)reader).ObjectID == 0) || reader.SupportHA == false)
+                            if ((reader == null) || reader.Template == true || (((Reader)reader).ObjectID == 0) || reader.SupportHA == false)
                             {
                                 return false;
                             }
@@ -492,7 +492,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                             iStarReader reader = ClientServerConnection.Instance.FindObject(keys, false) as iStarReader;
                             // This uses the same conditions as the two mode setters, so the cause
                             // list is shown exactly when its member verbs would be.
-                            if ((reader == null) || ((Reader)reader).Template == true || (((Reader)reader).ObjectID == 0) || reader.SupportHA == false)
+                            if ((reader == null) || reader.Template == true || (((Reader)reader).ObjectID == 0) || reader.SupportHA == false)
                             {
                                 return false;
                             }

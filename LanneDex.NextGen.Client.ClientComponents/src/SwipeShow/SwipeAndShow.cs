@@ -845,13 +845,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             // view at run time, and bits 7 and up give the images per control. For example, 1042
             // gives view 2 with thumbnails on, flashing off, runtime view off and 8 images per
             // control.
-            _systemValues.Add("UseThumbNailImages", ((int)_dataObject.DefaultView >> 4) & 0x01);
-            _systemValues.Add("DefaultView", (int)_dataObject.DefaultView & 0x0F);
-            _systemValues.Add("UseFlasingColors", ((int)_dataObject.DefaultView >> 5) & 0x01);
-            _systemValues.Add("AllowRuntimeView", ((int)_dataObject.DefaultView >> 6) & 0x01);
+            _systemValues.Add("UseThumbNailImages", (_dataObject.DefaultView >> 4) & 0x01);
+            _systemValues.Add("DefaultView", _dataObject.DefaultView & 0x0F);
+            _systemValues.Add("UseFlasingColors", (_dataObject.DefaultView >> 5) & 0x01);
+            _systemValues.Add("AllowRuntimeView", (_dataObject.DefaultView >> 6) & 0x01);
             // Horizontal and Vertical views use this as their tile count. When bits 7 and up are
             // all zero, those views build no tiles.
-            _systemValues.Add("NumberOfImagesPerControl", ((int)_dataObject.DefaultView >> 7));
+            _systemValues.Add("NumberOfImagesPerControl", (_dataObject.DefaultView >> 7));
             _systemValues.Add("PictureCacheSize", CCureSystemVariables.GetSystemVariableInt("Personnel", "PictureCacheSize", 100));
             _systemValues.Add("ImageQueueSize", CCureSystemVariables.GetSystemVariableInt("Personnel", "ImageQueueSize", 100));
             _systemValues.Add("EnablePersonnelCache", CCureSystemVariables.GetSystemVariableInt("Personnel", "EnablePersonnelCache", 0));
@@ -1109,7 +1109,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                 // Save the information in case we need it.
                 if (JournalMessageFormats.HasTag(Args.MessageType, Args.FormatId, "Options"))
                 {
-                    object[] suboptions = ((object[])Args.messages)[JournalMessageFormats.TagIndex(Args.MessageType, Args.FormatId, "Options")] as object[];
+                    object[] suboptions = Args.messages[JournalMessageFormats.TagIndex(Args.MessageType, Args.FormatId, "Options")] as object[];
                     foreach (var option in suboptions)
                     {
                         Options.Add(option.ToString());
@@ -1837,12 +1837,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                         {
                             // The message time is shown in local time using the current culture.
                             string timeStamp = SwipeData.args.MessageTime.ToLocalTime().ToString(CultureInfo.CurrentCulture.DateTimeFormat);
-                            string message = JournalMessageFormats.Format(SwipeData.args.MessageType, SwipeData.args.FormatId, (object[])SwipeData.args.messages, CultureInfo.InvariantCulture);
+                            string message = JournalMessageFormats.Format(SwipeData.args.MessageType, SwipeData.args.FormatId, SwipeData.args.messages, CultureInfo.InvariantCulture);
                             if (code == JournalLogStateCode.Reject)
                             {
-                                string option = JournalMessageFormats.FetchMessageByTag(SwipeData.args.MessageType, SwipeData.args.FormatId, (object[])SwipeData.args.messages, "Options");
+                                string option = JournalMessageFormats.FetchMessageByTag(SwipeData.args.MessageType, SwipeData.args.FormatId, SwipeData.args.messages, "Options");
                                 // The RejectCode tag is parsed into the reject code enum.
-                                reason = JournalMessageFormats.FetchMessageByTag(SwipeData.args.MessageType, SwipeData.args.FormatId, (object[])SwipeData.args.messages, "RejectCode");
+                                reason = JournalMessageFormats.FetchMessageByTag(SwipeData.args.MessageType, SwipeData.args.FormatId, SwipeData.args.messages, "RejectCode");
                                 reasonCode = (int)Enum.Parse(typeof(NextGen.Common.LogMessageFormats.CardRejectedFormat.JournalLogCardRejectCode), reason);
                             }
                             else if (code == JournalLogStateCode.Admit)
@@ -1896,7 +1896,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                                 // after that the state name itself.
                                 if (reason == null || reason.Length == 0)
                                 {
-                                    reason = JournalMessageFormats.FetchMessageByTag(SwipeData.args.MessageType, SwipeData.args.FormatId, (object[])SwipeData.args.messages, "AdmitCode");
+                                    reason = JournalMessageFormats.FetchMessageByTag(SwipeData.args.MessageType, SwipeData.args.FormatId, SwipeData.args.messages, "AdmitCode");
                                     if (reason == null || reason.Length == 0)
                                         reason = code.ToString();
                                     reasonCode = (int)Enum.Parse(typeof(NextGen.Common.LogMessageFormats.CardAdmittedFormat.JournalLogCardAdmitCode), reason);
@@ -1904,7 +1904,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                                 }
 
                             }
-                            area = JournalMessageFormats.FetchMessageByTag(SwipeData.args.MessageType, SwipeData.args.FormatId, (object[])SwipeData.args.messages, "Area");
+                            area = JournalMessageFormats.FetchMessageByTag(SwipeData.args.MessageType, SwipeData.args.FormatId, SwipeData.args.messages, "Area");
                             ProcessDataObject(SwipeData.personObject, SwipeData.dataObjectShell, code, timeStamp, area, reason, reasonCode, null);
                         }
                         break;

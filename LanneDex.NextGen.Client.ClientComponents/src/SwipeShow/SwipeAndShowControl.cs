@@ -254,9 +254,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                             IGroup doorGroup = null;
                             // The group object is loaded into the entry's container by LoadGroups
                             // or UpdateGroup; until then a group entry cannot match.
-                            if (((IDataServiceObject)group).Container != null && ((IDataServiceObject)group).Container.Count > 0)
+                            if (group.Container != null && ((IDataServiceObject)group).Container.Count > 0)
                             {
-                                doorGroup = ((IDataServiceObject)group).Container[0] as IGroup;
+                                doorGroup = group.Container[0] as IGroup;
                             }
 
                             if (doorGroup != null)
@@ -480,7 +480,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                 {
                     // The first key value of the deleted member's parent is passed as the group
                     // ID.
-                    UpdateGroup((int)((object[])args.Parent.Values)[0]);
+                    UpdateGroup((int)args.Parent.Values[0]);
                 }
             }
             catch (Exception ex)

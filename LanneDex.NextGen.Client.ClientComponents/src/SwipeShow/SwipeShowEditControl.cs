@@ -100,7 +100,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
 
                 // Entries removed during this edit stay in the container flagged for deletion, so
                 // they are skipped here.
-                if (((IDataServiceObject)obj).MarkForDeletion) continue;
+                if (obj.MarkForDeletion) continue;
 
                 // Doors / Groups
                 if (obj.DoorID > 0)
@@ -722,7 +722,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                 {
                     ISwipeAndShowDoors obj = row.Tag as ISwipeAndShowDoors;
 
-                    if (((IDataServiceObject)obj).MarkForDeletion) continue;
+                    if (obj.MarkForDeletion) continue;
 
                     DataGridViewSelectionCell cell = row.Cells["Doors"] as DataGridViewSelectionCell;
                     // After the user picks in the selection cell, Value is a ListViewItem whose
@@ -755,7 +755,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                     obj.IsGroup = objKey.ClassType == typeof(Group);
                                         
                     // The key's Values is an object array whose first element is the integer id.
-                    obj.DoorID = (int)((object[])objKey.Values)[0];
+                    obj.DoorID = (int)objKey.Values[0];
 
                     DataGridViewCheckBoxCell cellAdmitted = row.Cells["Admitted"] as DataGridViewCheckBoxCell;
                     DataGridViewCheckBoxCell cellRejected = row.Cells["Rejected"] as DataGridViewCheckBoxCell;
@@ -781,7 +781,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                 {
                     ISwipeAndShowDoors obj = row.Tag as ISwipeAndShowDoors;
 
-                    if (((IDataServiceObject)obj).MarkForDeletion) continue;
+                    if (obj.MarkForDeletion) continue;
 
                     DataGridViewSelectionCell cell = row.Cells["Elevators"] as DataGridViewSelectionCell;
                     ListViewItem item = cell.Value as ListViewItem;
@@ -798,14 +798,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                     // Ensure elevator has been selected.
                     if (objKey == null)
                     {
-                        ((IDataServiceObject)obj).MarkForDeletion = true;
+                        obj.MarkForDeletion = true;
                         // Unlike a door row, an unselected elevator row is dropped by flagging it
                         // for deletion, and the save goes on.
                         continue;
                     }
 
                     obj.IsGroup = objKey.ClassType == typeof(Group);
-                    obj.ElevatorID = (int)((object[])objKey.Values)[0];
+                    obj.ElevatorID = (int)objKey.Values[0];
 
                     DataGridViewCheckBoxCell cellAdmitted = row.Cells["AdmittedElevator"] as DataGridViewCheckBoxCell;
                     DataGridViewCheckBoxCell cellRejected = row.Cells["RejectedElevator"] as DataGridViewCheckBoxCell;

@@ -107,7 +107,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
         {
             get
             {
-                return ((System.Windows.Forms.HelpProvider)(SwipeShowHelpProvider));
+                return (SwipeShowHelpProvider);
             }
         }
 

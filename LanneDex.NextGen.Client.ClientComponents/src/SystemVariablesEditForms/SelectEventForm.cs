@@ -33,7 +33,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
             // If nothing is selected or the key is not an event, the stored value is left
             // untouched.
             if(result == null || result.ClassType != typeof(XFEvent)) return;
-            SysVar.IntValue = (int)((object[])result.Values)[0];
+            SysVar.IntValue = (int)result.Values[0];
             var serverResult = ClientServerConnection.Instance.PersistObject(SysVar, null);
             // On a server fault the form stays open so the operator can retry.
             if (serverResult.Fault == null)

@@ -184,7 +184,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
             this.dgvPersonnelFields.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.DisplayedCellsExceptHeaders;
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -195,7 +195,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
             this.PersonnelCustomField});
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -208,7 +208,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
             this.dgvPersonnelFields.ReadOnly = true;
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle3.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle3.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -341,9 +341,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
             bool performedWithoutFaults = false;
             // All three variables are fetched again before saving, so values held since the form
             // loaded are replaced by the current server copies.
-            _PersonnelQuickSearchField1 = (SystemVariables)SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField1");
-            _PersonnelQuickSearchField2 = (SystemVariables)SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField2");
-            _SysVarPersonnelQuickSearchFields = (SystemVariables)SystemVariables.GetSystemVariable("Personnel", "SysVarPersonnelQuickSearchFields"); ;
+            _PersonnelQuickSearchField1 = SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField1");
+            _PersonnelQuickSearchField2 = SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField2");
+            _SysVarPersonnelQuickSearchFields = SystemVariables.GetSystemVariable("Personnel", "SysVarPersonnelQuickSearchFields"); ;
 
             // An empty persisted name means nothing was picked in this session, so the value just
             // read from the server is kept unchanged.
@@ -413,18 +413,18 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
                 case "SysVarPersonnelQuickSearchFields":
                     {
                         _SysVarPersonnelQuickSearchFields = _variable;
-                        variable = (SystemVariables)SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField1");
+                        variable = SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField1");
                         _PersonnelQuickSearchField1 = variable;
-                        variable = (SystemVariables)SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField2");
+                        variable = SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField2");
                         _PersonnelQuickSearchField2 = variable;
                         break;
                     }
                 case "PersonnelQuickSearchField1":
                     {
                         _SysVarPersonnelQuickSearchFields = _variable;
-                        variable = (SystemVariables)SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField1");
+                        variable = SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField1");
                         _PersonnelQuickSearchField1 = variable;
-                        variable = (SystemVariables)SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField2");
+                        variable = SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField2");
                         _PersonnelQuickSearchField2 = variable;
                         break;
                     }
@@ -432,9 +432,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesEditForms
                     {
 
                         _SysVarPersonnelQuickSearchFields = _variable;
-                        variable = (SystemVariables)SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField1");
+                        variable = SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField1");
                         _PersonnelQuickSearchField1 = variable;
-                        variable = (SystemVariables)SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField2");
+                        variable = SystemVariables.GetSystemVariable("Personnel", "PersonnelQuickSearchField2");
                         _PersonnelQuickSearchField2 = variable;
                         break;
                     }

@@ -169,7 +169,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             this.dateTimePickerVisitStart.EditingControlValueChanged = false;
             this.dateTimePickerVisitStart.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTimePickerVisitStart.Name = "dateTimePickerVisitStart";
-            this.dateTimePickerVisitStart.NullDate = new System.DateTime(((long)(0)));
+            this.dateTimePickerVisitStart.NullDate = new System.DateTime(0);
             this.dateTimePickerVisitStart.ReturnFormat = "dddd, MMMM dd, yyyy HH:mm";
             this._visitHelpProvider.SetShowHelp(this.dateTimePickerVisitStart, ((bool)(resources.GetObject("dateTimePickerVisitStart.ShowHelp"))));
             this._visitToolTip.SetToolTip(this.dateTimePickerVisitStart, resources.GetString("dateTimePickerVisitStart.ToolTip"));
@@ -191,7 +191,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             this.dateTimePickerVisitEnd.EditingControlValueChanged = false;
             this.dateTimePickerVisitEnd.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTimePickerVisitEnd.Name = "dateTimePickerVisitEnd";
-            this.dateTimePickerVisitEnd.NullDate = new System.DateTime(((long)(0)));
+            this.dateTimePickerVisitEnd.NullDate = new System.DateTime(0);
             this.dateTimePickerVisitEnd.ReturnFormat = "dddd, MMMM dd, yyyy HH:mm";
             this._visitHelpProvider.SetShowHelp(this.dateTimePickerVisitEnd, ((bool)(resources.GetObject("dateTimePickerVisitEnd.ShowHelp"))));
             this._visitToolTip.SetToolTip(this.dateTimePickerVisitEnd, resources.GetString("dateTimePickerVisitEnd.ToolTip"));
@@ -263,7 +263,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             resources.ApplyResources(this.groupBoxHosts, "groupBoxHosts");
             this.groupBoxHosts.Controls.Add(this.dgvHosts);
             this.groupBoxHosts.Controls.Add(this.toolStripHosts);
-            this.groupBoxHosts.ExtValue = ((long)(0));
+            this.groupBoxHosts.ExtValue = 0;
             this.groupBoxHosts.Name = "groupBoxHosts";
             this._visitHelpProvider.SetShowHelp(this.groupBoxHosts, ((bool)(resources.GetObject("groupBoxHosts.ShowHelp"))));
             this.groupBoxHosts.TabStop = false;
@@ -276,7 +276,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             this.dgvHosts.BackgroundColor = System.Drawing.SystemColors.Control;
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -291,7 +291,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             this.dgvHosts.ControlChanged = true;
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -301,7 +301,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             this.dgvHosts.Name = "dgvHosts";
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -372,7 +372,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             resources.ApplyResources(this.groupBoxVisitors, "groupBoxVisitors");
             this.groupBoxVisitors.Controls.Add(this.dgvVisitors);
             this.groupBoxVisitors.Controls.Add(this.toolStripVisitors);
-            this.groupBoxVisitors.ExtValue = ((long)(0));
+            this.groupBoxVisitors.ExtValue = 0;
             this.groupBoxVisitors.Name = "groupBoxVisitors";
             this._visitHelpProvider.SetShowHelp(this.groupBoxVisitors, ((bool)(resources.GetObject("groupBoxVisitors.ShowHelp"))));
             this.groupBoxVisitors.TabStop = false;
@@ -385,7 +385,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             this.dgvVisitors.BackgroundColor = System.Drawing.SystemColors.Control;
             dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle4.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle4.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle4.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle4.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle4.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle4.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -403,7 +403,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             this.dgvVisitors.ControlChanged = true;
             dataGridViewCellStyle5.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle5.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle5.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle5.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle5.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle5.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle5.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -413,7 +413,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             this.dgvVisitors.Name = "dgvVisitors";
             dataGridViewCellStyle6.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle6.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle6.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle6.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle6.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle6.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle6.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -527,7 +527,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             this.groupBoxVisit.Controls.Add(this.dateTimePickerVisitStart);
             this.groupBoxVisit.Controls.Add(this.checkBoxAutoGenerateName);
             this.groupBoxVisit.Controls.Add(this.labelVisitSite);
-            this.groupBoxVisit.ExtValue = ((long)(0));
+            this.groupBoxVisit.ExtValue = 0;
             this.groupBoxVisit.Name = "groupBoxVisit";
             this._visitHelpProvider.SetShowHelp(this.groupBoxVisit, ((bool)(resources.GetObject("groupBoxVisit.ShowHelp"))));
             this.groupBoxVisit.TabStop = false;
@@ -567,7 +567,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             resources.ApplyResources(this.groupBoxVisitorStatus, "groupBoxVisitorStatus");
             this.groupBoxVisitorStatus.Controls.Add(this.dgvStatusVisitors);
             this.groupBoxVisitorStatus.Controls.Add(this.toolStripVisitorsStatus);
-            this.groupBoxVisitorStatus.ExtValue = ((long)(0));
+            this.groupBoxVisitorStatus.ExtValue = 0;
             this.groupBoxVisitorStatus.Name = "groupBoxVisitorStatus";
             this._visitHelpProvider.SetShowHelp(this.groupBoxVisitorStatus, ((bool)(resources.GetObject("groupBoxVisitorStatus.ShowHelp"))));
             this.groupBoxVisitorStatus.TabStop = false;
@@ -580,7 +580,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             this.dgvStatusVisitors.BackgroundColor = System.Drawing.SystemColors.Control;
             dataGridViewCellStyle7.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle7.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle7.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle7.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle7.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle7.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle7.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -597,7 +597,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             this.dgvStatusVisitors.ControlChanged = true;
             dataGridViewCellStyle8.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle8.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle8.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle8.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle8.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle8.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle8.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -608,7 +608,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             this.dgvStatusVisitors.ReadOnly = true;
             dataGridViewCellStyle9.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle9.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle9.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle9.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle9.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle9.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle9.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -731,7 +731,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             this.groupBox1.Controls.Add(this.labelVisitorInstructions);
             this.groupBox1.Controls.Add(this.richTextBoxHostInstructions);
             this.groupBox1.Controls.Add(this.richTextBoxInstructions);
-            this.groupBox1.ExtValue = ((long)(0));
+            this.groupBox1.ExtValue = 0;
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.TabStop = false;
             // 
@@ -770,7 +770,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             resources.ApplyResources(this.dgvClearances, "dgvClearances");
             dataGridViewCellStyle10.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle10.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle10.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle10.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle10.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle10.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle10.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -785,7 +785,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             this.dgvClearances.ControlChanged = true;
             dataGridViewCellStyle11.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle11.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle11.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle11.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle11.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle11.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle11.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -795,7 +795,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             this.dgvClearances.Name = "dgvClearances";
             dataGridViewCellStyle12.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle12.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle12.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle12.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle12.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle12.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle12.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -878,7 +878,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             // 
             resources.ApplyResources(this.groupBoxDocuments, "groupBoxDocuments");
             this.groupBoxDocuments.Controls.Add(this.documentListControl);
-            this.groupBoxDocuments.ExtValue = ((long)(0));
+            this.groupBoxDocuments.ExtValue = 0;
             this.groupBoxDocuments.Name = "groupBoxDocuments";
             this._visitHelpProvider.SetShowHelp(this.groupBoxDocuments, ((bool)(resources.GetObject("groupBoxDocuments.ShowHelp"))));
             this.groupBoxDocuments.TabStop = false;

@@ -51,7 +51,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
 
             // Add throws if two Personnel UDFs share a field name.
             foreach (FieldDescriptor field in DataTypeService.Instance.GetTypeDescription(typeof(Personnel).FullName)
-                .Where(field => ((CoreFieldDescriptor)field).IsUdf))
+                .Where(field => field.IsUdf))
                 _personnelUdfFieldDescriptors.Add(((CoreFieldDescriptor)field).FieldName, field);
 
             // Every default visitor property is protected in the picker, and those flagged
@@ -81,12 +81,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             if (udf == null)
                 return true;
 
-            if (((CoreFieldDescriptor)udf).UdfPartition == 0)
+            if (udf.UdfPartition == 0)
                 return false;
 
             // A UDF is offered if its partition is global, or if both its partition and the site's
             // partition resolve to the same application server.
-            return CoreAppServerPartitions.GlobalPartitions.Contains(((CoreFieldDescriptor)udf).UdfPartition) ||
+            return CoreAppServerPartitions.GlobalPartitions.Contains(udf.UdfPartition) ||
               Equals(ApplicationServerClient.Instance.FindResponsibleApplicationServer(visitSite.PartitionID),
               ApplicationServerClient.Instance.FindResponsibleApplicationServer(((CoreFieldDescriptor)udf).UdfPartition));
         }
@@ -268,7 +268,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             propertyListVisitUDF.RowLimit = 15;
 
             foreach (FieldDescriptor field in DataTypeService.Instance.GetTypeDescription(typeof(Visit).FullName)
-                .Where(field => ((CoreFieldDescriptor)field).IsUdf))
+                .Where(field => field.IsUdf))
                 _visitUdfFieldDescriptors.Add(((CoreFieldDescriptor)field).FieldName, field);
         }
 
@@ -288,10 +288,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
 
             // A UDF with partition 0 is never offered, and neither is a column without a UDF
             // descriptor.
-            if (udf == null || ((CoreFieldDescriptor)udf).UdfPartition == 0)
+            if (udf == null || udf.UdfPartition == 0)
                 return false;
 
-            return CoreAppServerPartitions.GlobalPartitions.Contains(((CoreFieldDescriptor)udf).UdfPartition) ||
+            return CoreAppServerPartitions.GlobalPartitions.Contains(udf.UdfPartition) ||
               Equals(ApplicationServerClient.Instance.FindResponsibleApplicationServer(visitSite.PartitionID),
               ApplicationServerClient.Instance.FindResponsibleApplicationServer(((CoreFieldDescriptor)udf).UdfPartition));
         }

@@ -44,18 +44,18 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         // The first identifier value is the same integer as ObjectID, so it keys
                         // both dictionaries. Only an input this screen has already recorded as
                         // taken is moved back to the available set.
-                        if( unavailableInputs.ContainsKey( (int)((ObjectIdentifier)this._currentArmInputKey).Values[0] ) )
+                        if( unavailableInputs.ContainsKey( (int)this._currentArmInputKey.Values[0] ) )
                         {
                             // update the storage of available and unavailable inputs
-                            var input = unavailableInputs[(int)((ObjectIdentifier)this._currentArmInputKey).Values[0]];
+                            var input = unavailableInputs[(int)this._currentArmInputKey.Values[0]];
                             // Removing the old input and then adding the same ObjectID again
                             // leaves it in unavailableInputs. The where clause rebuilt just below
                             // therefore decides whether it is offered.
-                            unavailableInputs.Remove((int)((ObjectIdentifier)this._currentArmInputKey).Values[0]);
+                            unavailableInputs.Remove((int)this._currentArmInputKey.Values[0]);
 
-                            if (!availableInputs.ContainsKey((int)((ObjectIdentifier)this._currentArmInputKey).Values[0]))
+                            if (!availableInputs.ContainsKey((int)this._currentArmInputKey.Values[0]))
                             {
-                                availableInputs.Add((int)((ObjectIdentifier)this._currentArmInputKey).Values[0], input);
+                                availableInputs.Add((int)this._currentArmInputKey.Values[0], input);
                             }
 
                             if (!unavailableInputs.ContainsKey(oldSelectedInput.ObjectID))
@@ -76,7 +76,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 
                 // This accounts for the case when the user sets the input to new and back to the original input
                 // The available / unavailable lists must be reset and where clauses updated.
-                if( (int)((ObjectIdentifier)this._currentArmInputKey).Values[0] == 0 )
+                if( (int)this._currentArmInputKey.Values[0] == 0 )
                 {
                     // Retrieve input.
                     var match = ClientServerConnection.Instance.FindObject( newSelectedKey, false ) as iStarInput;
@@ -99,9 +99,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             }
             // The new pick leaves the available set so it is not offered again in the input
             // column. This also runs when the old key was null.
-            if (newSelectedKey != null && availableInputs.ContainsKey((int)((ObjectIdentifier)newSelectedKey).Values[0]))
+            if (newSelectedKey != null && availableInputs.ContainsKey((int)newSelectedKey.Values[0]))
             {
-                availableInputs.Remove((int)((ObjectIdentifier)newSelectedKey).Values[0]);
+                availableInputs.Remove((int)newSelectedKey.Values[0]);
                 _inputWhereClause = SetUnassignedInputWhereClause();
                 // The grid column takes the controlled-input clause, not _inputWhereClause.
                 columnInput.WhereClause = SetUnassignedControlledInputWhereClause();
@@ -210,7 +210,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                 // arming input is un-set. So disable the code that checks for when the arming input is set.
                 if (this._currentArmInputKey == null && this._currentDisarmInputKey == null)
                 {
-                    if (!unavailableInputs.ContainsKey((int)((ObjectIdentifier)newSelectedKey).Values[0]))
+                    if (!unavailableInputs.ContainsKey((int)newSelectedKey.Values[0]))
                     {
                         // Retrieve input.
                         var newSelectedInput = ClientServerConnection.Instance.FindObject(newSelectedKey, false) as iStarInput;
@@ -218,12 +218,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         {
                             // The first branch is entered only when _currentDisarmInputKey is
                             // null, so this release step does nothing there.
-                            if (this._currentDisarmInputKey != null && unavailableInputs.ContainsKey((int)((ObjectIdentifier)this._currentDisarmInputKey).Values[0]))
+                            if (this._currentDisarmInputKey != null && unavailableInputs.ContainsKey((int)this._currentDisarmInputKey.Values[0]))
                             {
-                                var input = unavailableInputs[(int)((ObjectIdentifier)this._currentDisarmInputKey).Values[0]];
+                                var input = unavailableInputs[(int)this._currentDisarmInputKey.Values[0]];
 
-                                unavailableInputs.Remove((int)((ObjectIdentifier)this._currentDisarmInputKey).Values[0]);
-                                availableInputs.Add((int)((ObjectIdentifier)this._currentDisarmInputKey).Values[0], input);
+                                unavailableInputs.Remove((int)this._currentDisarmInputKey.Values[0]);
+                                availableInputs.Add((int)this._currentDisarmInputKey.Values[0], input);
                             }
 
                             // Safe from a duplicate-key exception because of the ContainsKey check
@@ -240,7 +240,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                 }
                 else
                 {
-                    if (!unavailableInputs.ContainsKey((int)((ObjectIdentifier)newSelectedKey).Values[0]))
+                    if (!unavailableInputs.ContainsKey((int)newSelectedKey.Values[0]))
                     {
                         // Retrieve input.
                         var newSelectedInput = ClientServerConnection.Instance.FindObject(newSelectedKey, false) as iStarInput;
@@ -248,12 +248,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         {
                             // The previous disarm input, if it was marked taken, is returned to
                             // the available set before the new one is marked taken.
-                            if (this._currentDisarmInputKey != null && unavailableInputs.ContainsKey((int)((ObjectIdentifier)this._currentDisarmInputKey).Values[0]))
+                            if (this._currentDisarmInputKey != null && unavailableInputs.ContainsKey((int)this._currentDisarmInputKey.Values[0]))
                             {
-                                var input = unavailableInputs[(int)((ObjectIdentifier)this._currentDisarmInputKey).Values[0]];
+                                var input = unavailableInputs[(int)this._currentDisarmInputKey.Values[0]];
 
-                                unavailableInputs.Remove((int)((ObjectIdentifier)this._currentDisarmInputKey).Values[0]);
-                                availableInputs.Add((int)((ObjectIdentifier)this._currentDisarmInputKey).Values[0], input);
+                                unavailableInputs.Remove((int)this._currentDisarmInputKey.Values[0]);
+                                availableInputs.Add((int)this._currentDisarmInputKey.Values[0], input);
                             }
 
                             unavailableInputs.Add(newSelectedInput.ObjectID, newSelectedInput);
@@ -269,7 +269,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 
                             // When the arming key's first value is 0, the arming selector gets the
                             // arm/disarm-specific clause instead of the plain unassigned clause.
-                            if (this._currentArmInputKey != null && (int)((ObjectIdentifier)this._currentArmInputKey).Values[0] == 0)
+                            if (this._currentArmInputKey != null && (int)this._currentArmInputKey.Values[0] == 0)
                             {
                                 selectionControlArmingInput.WhereClause = oldSelectedArmWhereClause;
                             }
@@ -314,13 +314,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         // Add to container. Linked container will be marked as modified.
                         _intrusionZone.Container.Add( oldSelectedInput );
 
-                        if (unavailableInputs.ContainsKey((int)((ObjectIdentifier)this._currentDisarmInputKey).Values[0]))
+                        if (unavailableInputs.ContainsKey((int)this._currentDisarmInputKey.Values[0]))
                         {
                             // update the storage of available and unavailable inputs
-                            var input = unavailableInputs[(int)((ObjectIdentifier)this._currentDisarmInputKey).Values[0]];
-                            unavailableInputs.Remove((int)((ObjectIdentifier)this._currentDisarmInputKey).Values[0]);
+                            var input = unavailableInputs[(int)this._currentDisarmInputKey.Values[0]];
+                            unavailableInputs.Remove((int)this._currentDisarmInputKey.Values[0]);
                             // Unlike the arming path, this Add is not guarded by ContainsKey.
-                            availableInputs.Add((int)((ObjectIdentifier)this._currentDisarmInputKey).Values[0], input);
+                            availableInputs.Add((int)this._currentDisarmInputKey.Values[0], input);
 
                             // The same ObjectID that was just removed is added again, so the old
                             // input stays marked unavailable.
@@ -333,7 +333,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 
                 // This accounts for the case when the user sets the input to new and back to the original input
                 // The available / unavailable lists must be reset and where clauses updated.
-                if ((int)((ObjectIdentifier)this._currentDisarmInputKey).Values[0] == 0)
+                if ((int)this._currentDisarmInputKey.Values[0] == 0)
                 {
                     // Retrieve input.
                     var match = ClientServerConnection.Instance.FindObject( newSelectedKey, false ) as iStarInput;
@@ -361,9 +361,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                 }
 
                 // The chosen input leaves the available set so it cannot be picked a second time.
-                if (availableInputs.ContainsKey((int)((ObjectIdentifier)newSelectedKey).Values[0]))
+                if (availableInputs.ContainsKey((int)newSelectedKey.Values[0]))
                 {
-                    availableInputs.Remove((int)((ObjectIdentifier)newSelectedKey).Values[0]);
+                    availableInputs.Remove((int)newSelectedKey.Values[0]);
                     _inputWhereClause = SetUnassignedInputWhereClause();
                     columnInput.WhereClause = SetUnassignedControlledInputWhereClause();
                 }
@@ -571,7 +571,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                             Partition p = ClientServerConnection.Instance.FindObject(typeof(Partition), (int)returnedDoor.Property["PartitionID"]) as Partition;
                             if(p != null)
                             {
-                                string msg = string.Format(LanneDex.NextGen.Client.ClientComponents.Properties.Resources.NameAndPartition, (string)returnedDoor.Property["Name"], ((CorePartition)p).Name);
+                                string msg = string.Format(LanneDex.NextGen.Client.ClientComponents.Properties.Resources.NameAndPartition, (string)returnedDoor.Property["Name"], p.Name);
                                 dataGridViewRow.Cells[0].Value = msg;
                             }
                         }
@@ -653,7 +653,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                             Partition p = ClientServerConnection.Instance.FindObject(typeof(Partition), (int)returnedInput.Property["PartitionID"]) as Partition;
                             if (p != null)
                             {
-                                string msg = string.Format(LanneDex.NextGen.Client.ClientComponents.Properties.Resources.NameAndPartition, (string)returnedInput.Property["Name"], ((CorePartition)p).Name);
+                                string msg = string.Format(LanneDex.NextGen.Client.ClientComponents.Properties.Resources.NameAndPartition, (string)returnedInput.Property["Name"], p.Name);
                                 dataGridViewRow.Cells[0].Value = msg;
                             }
                         }

@@ -74,11 +74,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                                 this.SetInputToGeneralInContainer(disKey);
 
                                 // put this back into the tables used for available inputs
-                                if (unavailableInputs.ContainsKey((Int32)((Object[])disKey.Values)[0]))
+                                if (unavailableInputs.ContainsKey((Int32)disKey.Values[0]))
                                 {
                                     // Element 0 of the key's Values array is the input's object
                                     // id. That id is the key used in unavailableInputs.
-                                    unavailableInputs.Remove((Int32)((Object[])disKey.Values)[0]);
+                                    unavailableInputs.Remove((Int32)disKey.Values[0]);
 
                                     // rebuild the input where clause so that it includes the item removed
                                     _inputWhereClause = this.SetUnassignedInputWhereClause();
@@ -127,9 +127,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                             this.SetInputToGeneralInContainer(disKey);
 
                             // put this back into the tables used for available inputs
-                            if (unavailableInputs.ContainsKey((Int32)((Object[])disKey.Values)[0]))
+                            if (unavailableInputs.ContainsKey((Int32)disKey.Values[0]))
                             {
-                                unavailableInputs.Remove((Int32)((Object[])disKey.Values)[0]);
+                                unavailableInputs.Remove((Int32)disKey.Values[0]);
 
                                 // rebuild the input where clause so that it includes the item removed
                                 _inputWhereClause = this.SetUnassignedInputWhereClause();
@@ -161,11 +161,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         // When no disarm input has been chosen yet, the disarm selector is limited
                         // to the clause meant for arm/disarm inputs. Otherwise it gets the general
                         // unassigned clause.
-                        if ((Int32)((Object[])_currentDisarmInputKey.Values)[0] == 0)
+                        if ((Int32)_currentDisarmInputKey.Values[0] == 0)
                         {
                             this.selectionControlDisarmInput.WhereClause = servicesClause;
 
-                            if ((Int32)((Object[])_currentArmInputKey.Values)[0] == 0)
+                            if ((Int32)_currentArmInputKey.Values[0] == 0)
                             {
                                 // only installed inputs are to included
                                 this.selectionControlArmingInput.WhereClause = servicesClause;
@@ -182,7 +182,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                             // unassigned clause.
                             this.selectionControlDisarmInput.WhereClause = _inputWhereClause;
 
-                            if ((Int32)((Object[])_currentArmInputKey.Values)[0] == 0)
+                            if ((Int32)_currentArmInputKey.Values[0] == 0)
                             {
                                 // This branch assigns the disarm selector again. The arming
                                 // selector's clause is left as it was.
@@ -219,11 +219,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         _inputWhereClause = this.SetUnassignedInputWhereClause();
                         servicesClause = this.SetUnassignedInputWhereClauseForArmDisarmInput();
 
-                        if ((Int32)((Object[])_currentDisarmInputKey.Values)[0] == 0)
+                        if ((Int32)_currentDisarmInputKey.Values[0] == 0)
                         {
                             this.selectionControlDisarmInput.WhereClause = servicesClause;
 
-                            if ((Int32)((Object[])_currentArmInputKey.Values)[0] == 0)
+                            if ((Int32)_currentArmInputKey.Values[0] == 0)
                             {
                                 // only installed inputs are to included
                                 this.selectionControlArmingInput.WhereClause = servicesClause;
@@ -238,7 +238,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         {
                             this.selectionControlDisarmInput.WhereClause = _inputWhereClause;
 
-                            if ((Int32)((Object[])_currentArmInputKey.Values)[0] == 0)
+                            if ((Int32)_currentArmInputKey.Values[0] == 0)
                             {
                                 this.selectionControlDisarmInput.WhereClause = servicesClause;
                             }
@@ -266,7 +266,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 
                 // The selected key's first value is the controller's object id. The id is copied
                 // to the zone together with the key itself.
-                Int32 key = (Int32)((Object[])((ObjectKey)selectionControliStarController.Value).Values)[0];  // the objectid of the selected iStar Controller
+                Int32 key = (Int32)(((ObjectKey)selectionControliStarController.Value).Values)[0];  // the objectid of the selected iStar Controller
                 _intrusionZone.ControllerID = key;
                 _intrusionZone.ControllerObjectKey = (ObjectKey)selectionControliStarController.Value;
 
@@ -890,7 +890,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                 if (_currentArmInputKey == null && _currentDisarmInputKey == null)
                 {
                     // add this input to the unavailable inputs
-                    if (!unavailableInputs.ContainsKey((Int32)((Object[])inpKey.Values)[0]))
+                    if (!unavailableInputs.ContainsKey((Int32)inpKey.Values[0]))
                     {
                         // construct the input and add it to the unavailable dictionary
                         iStarInput inp = ClientServerConnection.Instance.FindObject(inpKey, false) as iStarInput;
@@ -914,7 +914,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                 {
                     // An input that is already reserved is not processed again. The current arm
                     // key stays as it was.
-                    if (!unavailableInputs.ContainsKey((Int32)((Object[])inpKey.Values)[0]))
+                    if (!unavailableInputs.ContainsKey((Int32)inpKey.Values[0]))
                     {
 
                         // construct the input and add it to the unavailable dictionary
@@ -922,13 +922,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         if (inp != null)
                         {
                             // add it to the remove list if it's available
-                            if (_currentArmInputKey != null && unavailableInputs.ContainsKey((Int32)((Object[])_currentArmInputKey.Values)[0]))
+                            if (_currentArmInputKey != null && unavailableInputs.ContainsKey((Int32)_currentArmInputKey.Values[0]))
                             {
-                                iStarInput ensSource = (iStarInput)unavailableInputs[(Int32)((Object[])_currentArmInputKey.Values)[0]];
-                                unavailableInputs.Remove((Int32)((Object[])_currentArmInputKey.Values)[0]);
-                                if (availableInputs.ContainsKey((Int32)((Object[])_currentArmInputKey.Values)[0]) == false)
+                                iStarInput ensSource = unavailableInputs[(Int32)((Object[])_currentArmInputKey.Values)[0]];
+                                unavailableInputs.Remove((Int32)_currentArmInputKey.Values[0]);
+                                if (availableInputs.ContainsKey((Int32)_currentArmInputKey.Values[0]) == false)
                                 {
-                                    availableInputs.Add((Int32)((Object[])_currentArmInputKey.Values)[0], ensSource);
+                                    availableInputs.Add((Int32)_currentArmInputKey.Values[0], ensSource);
                                 }
                             }
 
@@ -949,7 +949,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                             // An id of 0 on the disarm key means no disarm input has been chosen,
                             // so the disarm selector uses the arm/disarm clause instead of the
                             // general one.
-                            if ((Int32)((Object[])_currentDisarmInputKey.Values)[0] == 0)
+                            if ((Int32)_currentDisarmInputKey.Values[0] == 0)
                             {
                                 this.selectionControlDisarmInput.WhereClause = saveServiceClause;
                             }

@@ -421,13 +421,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                                 // The first element of the key's Values array is taken as the
                                 // input ID; this cast assumes Values is an object[] whose first
                                 // entry is an int.
-                                if(unavailableInputs.ContainsKey((int)((object[])selectionControlArmingInputValue.Values)[0]))
+                                if(unavailableInputs.ContainsKey((int)selectionControlArmingInputValue.Values[0]))
                                 {
                                     // Removing the input from unavailableInputs makes it
                                     // selectable again, so both where clauses are rebuilt and
                                     // reapplied in this order: the input clause must be recomputed
                                     // before it is assigned to the arming selector.
-                                    unavailableInputs.Remove((int)((object[])selectionControlArmingInputValue.Values)[0]);
+                                    unavailableInputs.Remove((int)selectionControlArmingInputValue.Values[0]);
                                     _inputWhereClause = SetUnassignedInputWhereClause();
                                     columnInput.WhereClause = SetUnassignedControlledInputWhereClause();
                                     selectionControlArmingInput.WhereClause = _inputWhereClause;
@@ -458,10 +458,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         // for arm/disarm; otherwise the arming selector keeps the general
                         // unassigned clause. _currentDisarmInputKey is dereferenced without a null
                         // test in the first branch, so it must be set before this runs.
-                        if (_currentArmInputKey != null && (int)((object[])_currentArmInputKey.Values)[0] == 0)
+                        if (_currentArmInputKey != null && (int)_currentArmInputKey.Values[0] == 0)
                         {
                             selectionControlArmingInput.WhereClause = unassignedWhereClauseForArmDisarmInput;
-                            if ((int)((object[])_currentDisarmInputKey.Values)[0] == 0)
+                            if ((int)_currentDisarmInputKey.Values[0] == 0)
                             {
                                 selectionControlDisarmInput.WhereClause = unassignedWhereClauseForArmDisarmInput;
                             }
@@ -473,7 +473,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         else
                         {
                             selectionControlArmingInput.WhereClause = _inputWhereClause;
-                            if (_currentDisarmInputKey != null && (int)((object[])_currentDisarmInputKey.Values)[0] == 0)
+                            if (_currentDisarmInputKey != null && (int)_currentDisarmInputKey.Values[0] == 0)
                             {
                                 selectionControlDisarmInput.WhereClause = unassignedWhereClauseForArmDisarmInput;
                             }
@@ -486,14 +486,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                         // Unlike the input-only branch, both _currentArmInputKey and
                         // _currentDisarmInputKey are dereferenced here with no null test, so both
                         // must be set before this item is chosen.
-                        if ((int)((object[])_currentArmInputKey.Values)[0] == 0)
+                        if ((int)_currentArmInputKey.Values[0] == 0)
                         {
                             selectionControlArmingInput.WhereClause = unassignedWhereClauseForArmDisarmInput;
                         }
                         else
                         {
                             selectionControlArmingInput.WhereClause = _inputWhereClause;
-                            if ((int)((object[])_currentDisarmInputKey.Values)[0] == 0)
+                            if ((int)_currentDisarmInputKey.Values[0] == 0)
                             {
                                 selectionControlDisarmInput.WhereClause = unassignedWhereClauseForArmDisarmInput;
                             }
@@ -539,9 +539,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                                 // set the input to general and set any error to null when changing arm method, this allows field to be blank recollision is setup correctly.
                                 SetInputToGeneralInContainer(selectionControlArmingInputValue);
 
-                                if (unavailableInputs.ContainsKey((int)((object[])selectionControlArmingInputValue.Values)[0]))
+                                if (unavailableInputs.ContainsKey((int)selectionControlArmingInputValue.Values[0]))
                                 {
-                                    unavailableInputs.Remove((int)((object[])selectionControlArmingInputValue.Values)[0]);
+                                    unavailableInputs.Remove((int)selectionControlArmingInputValue.Values[0]);
                                     _inputWhereClause = SetUnassignedInputWhereClause();
                                     columnInput.WhereClause = SetUnassignedControlledInputWhereClause();
                                     selectionControlArmingInput.WhereClause = _inputWhereClause;

@@ -186,7 +186,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       // 
       this.groupBoxOut.Controls.Add(this.toolStripOut);
       this.groupBoxOut.Controls.Add(this.dataGridViewExitDoors);
-      this.groupBoxOut.ExtValue = ((long)(0));
+      this.groupBoxOut.ExtValue = 0;
       resources.ApplyResources(this.groupBoxOut, "groupBoxOut");
       this.groupBoxOut.Name = "groupBoxOut";
       this.IntrusionZoneHelpProvider.SetShowHelp(this.groupBoxOut, ((bool)(resources.GetObject("groupBoxOut.ShowHelp"))));
@@ -221,7 +221,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       this.dataGridViewExitDoors.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
       dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
       dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
-      dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
       dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
       dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -237,7 +237,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             this.ColumnExitDoorDisplayName});
       dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
       dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
-      dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.ControlText;
       dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
       dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -247,7 +247,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       this.dataGridViewExitDoors.Name = "dataGridViewExitDoors";
       dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
       dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
-      dataGridViewCellStyle3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      dataGridViewCellStyle3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       dataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
       dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
       dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -308,7 +308,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       // 
       this.groupBoxIn.Controls.Add(this.toolStripIn);
       this.groupBoxIn.Controls.Add(this.dataGridViewEntranceDoors);
-      this.groupBoxIn.ExtValue = ((long)(0));
+      this.groupBoxIn.ExtValue = 0;
       resources.ApplyResources(this.groupBoxIn, "groupBoxIn");
       this.groupBoxIn.Name = "groupBoxIn";
       this.IntrusionZoneHelpProvider.SetShowHelp(this.groupBoxIn, ((bool)(resources.GetObject("groupBoxIn.ShowHelp"))));
@@ -342,7 +342,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       this.dataGridViewEntranceDoors.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
       dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
       dataGridViewCellStyle4.BackColor = System.Drawing.SystemColors.Control;
-      dataGridViewCellStyle4.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      dataGridViewCellStyle4.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       dataGridViewCellStyle4.ForeColor = System.Drawing.SystemColors.WindowText;
       dataGridViewCellStyle4.SelectionBackColor = System.Drawing.SystemColors.Highlight;
       dataGridViewCellStyle4.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -358,7 +358,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             this.ColumnEntranceDoorDisplayName});
       dataGridViewCellStyle5.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
       dataGridViewCellStyle5.BackColor = System.Drawing.SystemColors.Window;
-      dataGridViewCellStyle5.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      dataGridViewCellStyle5.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       dataGridViewCellStyle5.ForeColor = System.Drawing.SystemColors.ControlText;
       dataGridViewCellStyle5.SelectionBackColor = System.Drawing.SystemColors.Highlight;
       dataGridViewCellStyle5.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -368,7 +368,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       this.dataGridViewEntranceDoors.Name = "dataGridViewEntranceDoors";
       dataGridViewCellStyle6.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
       dataGridViewCellStyle6.BackColor = System.Drawing.SystemColors.Control;
-      dataGridViewCellStyle6.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      dataGridViewCellStyle6.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       dataGridViewCellStyle6.ForeColor = System.Drawing.SystemColors.WindowText;
       dataGridViewCellStyle6.SelectionBackColor = System.Drawing.SystemColors.Highlight;
       dataGridViewCellStyle6.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -426,7 +426,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       // 
       this.groupBoxIZType.Controls.Add(this.labelController);
       this.groupBoxIZType.Controls.Add(this.selectionControliStarController);
-      this.groupBoxIZType.ExtValue = ((long)(0));
+      this.groupBoxIZType.ExtValue = 0;
       resources.ApplyResources(this.groupBoxIZType, "groupBoxIZType");
       this.groupBoxIZType.Name = "groupBoxIZType";
       this.IntrusionZoneHelpProvider.SetShowHelp(this.groupBoxIZType, ((bool)(resources.GetObject("groupBoxIZType.ShowHelp"))));
@@ -468,7 +468,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       // groupBoxMonitoredInputs
       // 
       this.groupBoxMonitoredInputs.Controls.Add(this.dataGridViewMonitoredInputs);
-      this.groupBoxMonitoredInputs.ExtValue = ((long)(0));
+      this.groupBoxMonitoredInputs.ExtValue = 0;
       resources.ApplyResources(this.groupBoxMonitoredInputs, "groupBoxMonitoredInputs");
       this.groupBoxMonitoredInputs.Name = "groupBoxMonitoredInputs";
       this.IntrusionZoneHelpProvider.SetShowHelp(this.groupBoxMonitoredInputs, ((bool)(resources.GetObject("groupBoxMonitoredInputs.ShowHelp"))));
@@ -480,7 +480,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       this.dataGridViewMonitoredInputs.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
       dataGridViewCellStyle7.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
       dataGridViewCellStyle7.BackColor = System.Drawing.SystemColors.Control;
-      dataGridViewCellStyle7.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      dataGridViewCellStyle7.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       dataGridViewCellStyle7.ForeColor = System.Drawing.SystemColors.WindowText;
       dataGridViewCellStyle7.SelectionBackColor = System.Drawing.SystemColors.Highlight;
       dataGridViewCellStyle7.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -492,7 +492,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             this.dataGridViewTextBoxColumn1});
       dataGridViewCellStyle8.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
       dataGridViewCellStyle8.BackColor = System.Drawing.SystemColors.Window;
-      dataGridViewCellStyle8.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      dataGridViewCellStyle8.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       dataGridViewCellStyle8.ForeColor = System.Drawing.SystemColors.ControlText;
       dataGridViewCellStyle8.SelectionBackColor = System.Drawing.SystemColors.Highlight;
       dataGridViewCellStyle8.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -503,7 +503,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       this.dataGridViewMonitoredInputs.Name = "dataGridViewMonitoredInputs";
       dataGridViewCellStyle9.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
       dataGridViewCellStyle9.BackColor = System.Drawing.SystemColors.Control;
-      dataGridViewCellStyle9.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      dataGridViewCellStyle9.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       dataGridViewCellStyle9.ForeColor = System.Drawing.SystemColors.WindowText;
       dataGridViewCellStyle9.SelectionBackColor = System.Drawing.SystemColors.Highlight;
       dataGridViewCellStyle9.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -538,7 +538,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       // 
       this.groupBoxControlledInputs.Controls.Add(this.toolStripInputs);
       this.groupBoxControlledInputs.Controls.Add(this.dataGridViewInputs);
-      this.groupBoxControlledInputs.ExtValue = ((long)(0));
+      this.groupBoxControlledInputs.ExtValue = 0;
       resources.ApplyResources(this.groupBoxControlledInputs, "groupBoxControlledInputs");
       this.groupBoxControlledInputs.Name = "groupBoxControlledInputs";
       this.IntrusionZoneHelpProvider.SetShowHelp(this.groupBoxControlledInputs, ((bool)(resources.GetObject("groupBoxControlledInputs.ShowHelp"))));
@@ -572,7 +572,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       this.dataGridViewInputs.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
       dataGridViewCellStyle10.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
       dataGridViewCellStyle10.BackColor = System.Drawing.SystemColors.Control;
-      dataGridViewCellStyle10.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      dataGridViewCellStyle10.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       dataGridViewCellStyle10.ForeColor = System.Drawing.SystemColors.WindowText;
       dataGridViewCellStyle10.SelectionBackColor = System.Drawing.SystemColors.Highlight;
       dataGridViewCellStyle10.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -587,7 +587,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             this.dataGridViewSelectionColumnDisplayName});
       dataGridViewCellStyle11.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
       dataGridViewCellStyle11.BackColor = System.Drawing.SystemColors.Window;
-      dataGridViewCellStyle11.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      dataGridViewCellStyle11.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       dataGridViewCellStyle11.ForeColor = System.Drawing.SystemColors.ControlText;
       dataGridViewCellStyle11.SelectionBackColor = System.Drawing.SystemColors.Highlight;
       dataGridViewCellStyle11.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -598,7 +598,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       this.dataGridViewInputs.Name = "dataGridViewInputs";
       dataGridViewCellStyle12.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
       dataGridViewCellStyle12.BackColor = System.Drawing.SystemColors.Control;
-      dataGridViewCellStyle12.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      dataGridViewCellStyle12.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       dataGridViewCellStyle12.ForeColor = System.Drawing.SystemColors.WindowText;
       dataGridViewCellStyle12.SelectionBackColor = System.Drawing.SystemColors.Highlight;
       dataGridViewCellStyle12.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -664,7 +664,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       this.groupBoxArming.Controls.Add(this.labelArmInput);
       this.groupBoxArming.Controls.Add(this.labelArmMethod);
       this.groupBoxArming.Controls.Add(this.comboBoxArmMethod);
-      this.groupBoxArming.ExtValue = ((long)(0));
+      this.groupBoxArming.ExtValue = 0;
       resources.ApplyResources(this.groupBoxArming, "groupBoxArming");
       this.groupBoxArming.Name = "groupBoxArming";
       this.IntrusionZoneHelpProvider.SetShowHelp(this.groupBoxArming, ((bool)(resources.GetObject("groupBoxArming.ShowHelp"))));
@@ -766,7 +766,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       this.groupBoxDisarmMode.Controls.Add(this.labelDisarmInput);
       this.groupBoxDisarmMode.Controls.Add(this.labelDisarmMethod);
       this.groupBoxDisarmMode.Controls.Add(this.comboBoxDisarmMethod);
-      this.groupBoxDisarmMode.ExtValue = ((long)(0));
+      this.groupBoxDisarmMode.ExtValue = 0;
       resources.ApplyResources(this.groupBoxDisarmMode, "groupBoxDisarmMode");
       this.groupBoxDisarmMode.Name = "groupBoxDisarmMode";
       this.IntrusionZoneHelpProvider.SetShowHelp(this.groupBoxDisarmMode, ((bool)(resources.GetObject("groupBoxDisarmMode.ShowHelp"))));
@@ -874,7 +874,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       // 
       // groupBoxTriggers
       // 
-      this.groupBoxTriggers.ExtValue = ((long)(0));
+      this.groupBoxTriggers.ExtValue = 0;
       resources.ApplyResources(this.groupBoxTriggers, "groupBoxTriggers");
       this.groupBoxTriggers.Name = "groupBoxTriggers";
       this.IntrusionZoneHelpProvider.SetShowHelp(this.groupBoxTriggers, ((bool)(resources.GetObject("groupBoxTriggers.ShowHelp"))));
@@ -890,7 +890,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       // 
       // groupBoxGroups
       // 
-      this.groupBoxGroups.ExtValue = ((long)(0));
+      this.groupBoxGroups.ExtValue = 0;
       resources.ApplyResources(this.groupBoxGroups, "groupBoxGroups");
       this.groupBoxGroups.Name = "groupBoxGroups";
       this.groupBoxGroups.TabStop = false;
@@ -917,7 +917,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
       this.groupBoxStatus.Controls.Add(this.labelReadyState);
       this.groupBoxStatus.Controls.Add(this.labelModeStatus);
       this.groupBoxStatus.Controls.Add(this.labelViolatedState);
-      this.groupBoxStatus.ExtValue = ((long)(0));
+      this.groupBoxStatus.ExtValue = 0;
       resources.ApplyResources(this.groupBoxStatus, "groupBoxStatus");
       this.groupBoxStatus.Name = "groupBoxStatus";
       this.IntrusionZoneHelpProvider.SetShowHelp(this.groupBoxStatus, ((bool)(resources.GetObject("groupBoxStatus.ShowHelp"))));

@@ -42,7 +42,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             LoadMainTamper(controllerID, firstTime);
 
             // load arm and input related monitored inputs
-            if ((_currentArmInputKey != null) && (((int)(((ObjectIdentifier)(_currentArmInputKey)).Values[0])) != 0))
+            if ((_currentArmInputKey != null) && (((int)(_currentArmInputKey.Values[0])) != 0))
             {
                 // An arm key whose first identifier value is zero is treated as no arm input and
                 // is not looked up.
@@ -55,7 +55,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             }
 
             // load disarm monitored inputs (if they are different than arm inputs)
-            if ((_currentDisarmInputKey != null) && (_currentArmInputKey != _currentDisarmInputKey) && (((int)(((ObjectIdentifier)(_currentDisarmInputKey)).Values[0])) != 0))
+            if ((_currentDisarmInputKey != null) && (_currentArmInputKey != _currentDisarmInputKey) && (((int)(_currentDisarmInputKey.Values[0])) != 0))
             {
                 // The disarm input is skipped when its key is the same reference as the arm key,
                 // so that board chain is not walked twice. A disarm input is loaded whether or not
@@ -252,7 +252,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             {
                 // An unrecognised board type is reported in a message box rather than thrown, so
                 // loading carries on with the remaining items.
-                MessageBox.Show(string.Format("Got an unknown boardtype {0}", new object[] { ((Type)outputBoardType).ToString() }));
+                MessageBox.Show(string.Format("Got an unknown boardtype {0}", new object[] { outputBoardType.ToString() }));
             }
         }
         private void ProcessInputForTamperCommFail(LanneDex.NextGen.Common.SecurityObjects.iStarInput input, bool firstTime)

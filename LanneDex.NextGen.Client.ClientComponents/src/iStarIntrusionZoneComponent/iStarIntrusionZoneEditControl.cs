@@ -52,7 +52,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                     // the properties in the datagridview.  To reproduce this, simply do
                     // a save as new in the intrusion zone editor.
                     IiStarIntrusionZone newIiStarIntrusionZone = value as IiStarIntrusionZone;
-                    ((IDataServiceObject)newIiStarIntrusionZone).Container.Clear();
+                    newIiStarIntrusionZone.Container.Clear();
                     SetSaveAndNewProperties(newIiStarIntrusionZone);
                     _intrusionZone = newIiStarIntrusionZone;
                 }
@@ -570,7 +570,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
             // it.
             _triggers.Resettable = false;
 
-            this.groupBoxTriggers.Controls.Add((Control)_triggers);
+            this.groupBoxTriggers.Controls.Add(_triggers);
 
             // Date-time pickers do not mirror by themselves, so right-to-left layout has to be set
             // on them explicitly.

@@ -185,7 +185,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesComponent.Syst
 								{
 									// The value is read fresh from the server rather than from the
 									// selected object, so the check below sees the stored state.
-									var mapsPreserveAspectRatio = (SystemVariables)SystemVariables.GetSystemVariable("SystemOperations", "MapsPreserveAspectRatio");
+									var mapsPreserveAspectRatio = SystemVariables.GetSystemVariable("SystemOperations", "MapsPreserveAspectRatio");
 
 									// This setting only ever goes from false to true. Once it is
 									// on, the operator sees a message and nothing changes.
@@ -448,7 +448,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesComponent.Syst
 			else
 			{
 				SystemVariables schedulesRespectAllHolidayGroupsInPartition =
-					(SystemVariables)SystemVariables.GetSystemVariable(
+					SystemVariables.GetSystemVariable(
 					"SystemOperations",
 					"SchedulesRespectAllHolidayGroupsInPartition");
 
@@ -479,7 +479,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesComponent.Syst
 		private static void EditAllowActivation()
 		{
 			var allowActivationAfterExpiration =
-				(SystemVariables)SystemVariables.GetSystemVariable("Personnel", "AllowActivationAfterExpiration");
+				SystemVariables.GetSystemVariable("Personnel", "AllowActivationAfterExpiration");
 
 			// bool.Parse throws if the stored text is not "True" or "False". Execute's catch then
 			// drops the edit silently.
@@ -540,7 +540,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesComponent.Syst
 			if (result == DialogResult.OK)
 			{
 				// Update SystemVariable
-				var sysVar = (SystemVariables)SystemVariables.GetSystemVariable("CCureMobile", objectName);
+				var sysVar = SystemVariables.GetSystemVariable("CCureMobile", objectName);
 
 				// The stored value is the selected key's display text, not its object key.
 				sysVar.Value = sel.SelectedText.Text;
@@ -623,7 +623,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesComponent.Syst
 				AnyColor = true,
 				SolidColorOnly = false,
 				ShowHelp = true,
-				Color = System.Drawing.Color.FromArgb(((SystemVariables)cardStatusColor).IntValue)
+				Color = System.Drawing.Color.FromArgb(cardStatusColor.IntValue)
 			};
 
 			DialogResult dlgResult = nativeDialog.ShowDialog();
@@ -631,7 +631,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SystemVariablesComponent.Syst
 			{
 				// Only IntValue is updated on the server, and the colour is stored as its 32-bit
 				// ARGB integer. The cached object is not persisted as a whole.
-				ClientServerConnection.Instance.UpdateObject(((DataServiceObject)cardStatusColor).ObjectKey, new[] {"IntValue"}, new object[] { nativeDialog.Color.ToArgb() });
+				ClientServerConnection.Instance.UpdateObject(cardStatusColor.ObjectKey, new[] {"IntValue"}, new object[] { nativeDialog.Color.ToArgb() });
 			}
 		}
 
