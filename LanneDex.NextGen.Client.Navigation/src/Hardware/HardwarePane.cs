@@ -255,7 +255,7 @@ namespace LanneDex.NextGen.Client.Navigation.Hardware
                     // cannot apply.
                     if (key.ContainsProperty<SecurityObjectDefinitions.EncryptionSettingValue>("EncryptionSetting"))
                     {
-                        encryptionSetting = (SecurityObjectDefinitions.EncryptionSettingValue) ((IDictionary<string, object>) key.Tag)["EncryptionSetting"];
+                        encryptionSetting = (SecurityObjectDefinitions.EncryptionSettingValue) key.Tag["EncryptionSetting"];
                     }
                     else
                     {
