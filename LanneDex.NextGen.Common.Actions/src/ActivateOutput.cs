@@ -27,7 +27,7 @@ namespace LanneDex.NextGen.Common.Actions
             int iOutputSTatusValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(OutputStateStatus),
-                    ((OutputStateStatus)SecurityObjectDefinitions.OutputStateStatus.Active).ToString(),
+                    (SecurityObjectDefinitions.OutputStateStatus.Active).ToString(),
                     false),
                 CultureInfo.InvariantCulture);
 

@@ -26,7 +26,7 @@
             int iISCReaderValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(ISCReaderStatus),
-                    ((ISCReaderStatus)SecurityObjectDefinitions.ISCReaderStatus.Disabled).ToString(),
+                    (SecurityObjectDefinitions.ISCReaderStatus.Disabled).ToString(),
                     false),
                 CultureInfo.InvariantCulture);
 

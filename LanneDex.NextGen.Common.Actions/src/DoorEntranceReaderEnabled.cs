@@ -26,7 +26,7 @@ namespace LanneDex.NextGen.Common.Actions
             int iISCReaderValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(ISCReaderStatus),
-                    ((ISCReaderStatus)SecurityObjectDefinitions.ISCReaderStatus.Enabled).ToString(),
+                    (SecurityObjectDefinitions.ISCReaderStatus.Enabled).ToString(),
                     false),
                 CultureInfo.InvariantCulture);
 

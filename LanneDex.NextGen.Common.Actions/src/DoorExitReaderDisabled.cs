@@ -27,7 +27,7 @@ namespace LanneDex.NextGen.Common.Actions
             int iISCReaderValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(ISCReaderStatus),
-                    ((ISCReaderStatus)SecurityObjectDefinitions.ISCReaderStatus.ExitDisabled).ToString(),
+                    (SecurityObjectDefinitions.ISCReaderStatus.ExitDisabled).ToString(),
                     false),
                 CultureInfo.InvariantCulture);
 

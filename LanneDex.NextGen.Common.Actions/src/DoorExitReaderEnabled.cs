@@ -26,7 +26,7 @@ namespace LanneDex.NextGen.Common.Actions
             int iISCReaderValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(ISCReaderStatus),
-                    ((ISCReaderStatus)SecurityObjectDefinitions.ISCReaderStatus.ExitEnabled).ToString(),
+                    (SecurityObjectDefinitions.ISCReaderStatus.ExitEnabled).ToString(),
                     false),
                 CultureInfo.InvariantCulture);
 

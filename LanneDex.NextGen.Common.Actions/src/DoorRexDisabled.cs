@@ -25,7 +25,7 @@ namespace LanneDex.NextGen.Common.Actions
             int iISCREXValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(ISCREXStatus),
-                    ((ISCREXStatus)SecurityObjectDefinitions.ISCREXStatus.Disabled).ToString(),
+                    (SecurityObjectDefinitions.ISCREXStatus.Disabled).ToString(),
                     false),
                 CultureInfo.InvariantCulture);
 

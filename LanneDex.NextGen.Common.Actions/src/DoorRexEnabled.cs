@@ -25,7 +25,7 @@ namespace LanneDex.NextGen.Common.Actions
             int iISCREXValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(ISCREXStatus),
-                    ((ISCREXStatus)SecurityObjectDefinitions.ISCREXStatus.Enabled).ToString(),
+                    (SecurityObjectDefinitions.ISCREXStatus.Enabled).ToString(),
                     false),
                 CultureInfo.InvariantCulture);
 

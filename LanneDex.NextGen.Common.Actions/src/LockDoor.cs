@@ -28,7 +28,7 @@ namespace LanneDex.NextGen.Common.Actions
             int iDoorModeValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(DoorModeStatus),
-                    ((DoorModeStatus)SecurityObjectDefinitions.DoorModeStatus.Locked).ToString(),
+                    (SecurityObjectDefinitions.DoorModeStatus.Locked).ToString(),
                     false),
                 CultureInfo.InvariantCulture);
 

@@ -26,7 +26,7 @@ namespace LanneDex.NextGen.Common.Actions
             int iOutputSTatusValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(OutputStateStatus),
-                    ((OutputStateStatus)SecurityObjectDefinitions.OutputStateStatus.MomentaryFastFlash).ToString(),
+                    (SecurityObjectDefinitions.OutputStateStatus.MomentaryFastFlash).ToString(),
                     false),
                 CultureInfo.InvariantCulture);
 

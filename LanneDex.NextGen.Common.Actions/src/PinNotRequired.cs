@@ -27,7 +27,7 @@ namespace LanneDex.NextGen.Common.Actions
             int iPinRequiredValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(ReaderPinRequirement),
-                    ((ReaderPinRequirement)SecurityObjectDefinitions.ReaderPinRequirement.NotRequired).ToString(),
+                    (SecurityObjectDefinitions.ReaderPinRequirement.NotRequired).ToString(),
                     false),
                 CultureInfo.InvariantCulture);
 

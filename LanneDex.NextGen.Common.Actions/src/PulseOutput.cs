@@ -27,7 +27,7 @@ namespace LanneDex.NextGen.Common.Actions
             int iOutputSTatusValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(OutputStateStatus),
-                    ((OutputStateStatus)SecurityObjectDefinitions.OutputStateStatus.Pulsed).ToString(),
+                    (SecurityObjectDefinitions.OutputStateStatus.Pulsed).ToString(),
                     false),
                     CultureInfo.InvariantCulture);
 

@@ -26,7 +26,7 @@ namespace LanneDex.NextGen.Common.Actions
             int iLinkModeValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(OutputLinkModes),
-                    ((OutputLinkModes)SecurityObjectDefinitions.OutputLinkModes.RevTrack).ToString(),
+                    (SecurityObjectDefinitions.OutputLinkModes.RevTrack).ToString(),
                     false),
                 CultureInfo.InvariantCulture);
 

@@ -27,7 +27,7 @@ namespace LanneDex.NextGen.Common.Actions
             int iLinkModeValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(OutputLinkModes),
-                    ((OutputLinkModes)SecurityObjectDefinitions.OutputLinkModes.RevTrackSlow).ToString(),
+                    (SecurityObjectDefinitions.OutputLinkModes.RevTrackSlow).ToString(),
                     false),
                 CultureInfo.InvariantCulture);
 

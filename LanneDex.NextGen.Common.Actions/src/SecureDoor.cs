@@ -35,7 +35,7 @@ namespace LanneDex.NextGen.Common.Actions
             int iDoorModeValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(DoorModeStatus),
-                    ((DoorModeStatus)SecurityObjectDefinitions.DoorModeStatus.Secure).ToString(),
+                    (SecurityObjectDefinitions.DoorModeStatus.Secure).ToString(),
                     false),
                 CultureInfo.InvariantCulture);
 

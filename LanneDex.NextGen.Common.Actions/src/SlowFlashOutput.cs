@@ -25,7 +25,7 @@ namespace LanneDex.NextGen.Common.Actions
             int iOutputSTatusValue = Convert.ToInt32(
             Enum.Parse(
                 typeof(OutputStateStatus),
-                ((OutputStateStatus)SecurityObjectDefinitions.OutputStateStatus.SlowFlash).ToString(),
+                (SecurityObjectDefinitions.OutputStateStatus.SlowFlash).ToString(),
                 false),
                 CultureInfo.InvariantCulture);
 

@@ -36,7 +36,7 @@ namespace LanneDex.NextGen.Common.Actions
             int iLinkModeValue = Convert.ToInt32(
                 Enum.Parse(
                     typeof(OutputLinkModes),
-                    ((OutputLinkModes)SecurityObjectDefinitions.OutputLinkModes.Track).ToString(),
+                    (SecurityObjectDefinitions.OutputLinkModes.Track).ToString(),
                     false),
                 CultureInfo.InvariantCulture);
 
