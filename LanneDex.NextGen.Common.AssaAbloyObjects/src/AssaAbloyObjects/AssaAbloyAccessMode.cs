@@ -248,7 +248,7 @@ public class AssaAbloyAccessMode : DataServiceObject, IHaveDriverIgnoreChangePro
     public AccessModeType AccessModeEnum
     {
         // A negative stored type falls back to AutoUnlock. Other values are returned as stored.
-        get { return (AccessModeType)this.AccessModeType >= 0 ? this.AccessModeType : AccessModeType.AutoUnlock; }
+        get { return this.AccessModeType >= 0 ? this.AccessModeType : AccessModeType.AutoUnlock; }
         set
         {
             // Both names are written, so code that reads either key sees the same value.
@@ -314,7 +314,7 @@ public class AssaAbloyAccessMode : DataServiceObject, IHaveDriverIgnoreChangePro
 
         set
         {
-            this["Name"] = (string)value;
+            this["Name"] = value;
         }
     }
 
@@ -340,7 +340,7 @@ public class AssaAbloyAccessMode : DataServiceObject, IHaveDriverIgnoreChangePro
 
         set
         {
-            this["Description"] = (string)value;
+            this["Description"] = value;
         }
     }
 
@@ -365,7 +365,7 @@ public class AssaAbloyAccessMode : DataServiceObject, IHaveDriverIgnoreChangePro
 
         set
         {
-            this["GUID"] = (Guid)value;
+            this["GUID"] = value;
         }
     }
 
@@ -391,7 +391,7 @@ public class AssaAbloyAccessMode : DataServiceObject, IHaveDriverIgnoreChangePro
 
         set
         {
-            this["FolderID"] = (int)value;
+            this["FolderID"] = value;
         }
     }
 
@@ -449,7 +449,7 @@ public class AssaAbloyAccessMode : DataServiceObject, IHaveDriverIgnoreChangePro
 
         set
         {
-            this["LastModifiedByID"] = (int)value;
+            this["LastModifiedByID"] = value;
         }
     }
 
@@ -476,7 +476,7 @@ public class AssaAbloyAccessMode : DataServiceObject, IHaveDriverIgnoreChangePro
 
         set
         {
-            this["PartitionID"] = (int)value;
+            this["PartitionID"] = value;
         }
     }
 
@@ -529,7 +529,7 @@ public class AssaAbloyAccessMode : DataServiceObject, IHaveDriverIgnoreChangePro
 
         set
         {
-            this["AssaAbloyDoorID"] = (int)value;
+            this["AssaAbloyDoorID"] = value;
         }
     }
 
@@ -556,7 +556,7 @@ public class AssaAbloyAccessMode : DataServiceObject, IHaveDriverIgnoreChangePro
 
         set
         {
-            this["AssaAbloyDoorGroupID"] = (int)value;
+            this["AssaAbloyDoorGroupID"] = value;
         }
     }
 
@@ -583,7 +583,7 @@ public class AssaAbloyAccessMode : DataServiceObject, IHaveDriverIgnoreChangePro
 
         set
         {
-            this["ScheduleID"] = (int)value;
+            this["ScheduleID"] = value;
         }
     }
 
@@ -609,7 +609,7 @@ public class AssaAbloyAccessMode : DataServiceObject, IHaveDriverIgnoreChangePro
 
         set
         {
-            this["Enabled"] = (bool)value;
+            this["Enabled"] = value;
         }
     }
 
@@ -635,7 +635,7 @@ public class AssaAbloyAccessMode : DataServiceObject, IHaveDriverIgnoreChangePro
 
         set
         {
-            this["Template"] = (bool)value;
+            this["Template"] = value;
         }
     }
 }

@@ -247,7 +247,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
                 // A null key, or a key whose first value is null, falls back to the application
                 // server's default partition. Setting the key to null therefore never clears the
                 // partition. The null-conditional on Values also covers a key with no value array.
-                if (value == null || ((ObjectIdentifier)value).Values?[0] == null)
+                if (value == null || value.Values?[0] == null)
                 {
                     PartitionID = TORLEVO.Enterprise.Common.Services.ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                     return;
@@ -255,7 +255,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 
                 // The first key value is cast straight to Int32, so the key must carry an integer
                 // ID in position 0.
-                PartitionID = (Int32)((ObjectIdentifier)value).Values[0];
+                PartitionID = (Int32)value.Values[0];
             }
         }
 
@@ -304,7 +304,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
             {
                 // The key's first value is used as the CHUID format ID with no null check, so the
                 // assigned key must carry an integer in position 0.
-                CHUIDFormatID = (int)((ObjectIdentifier)value).Values[0];
+                CHUIDFormatID = (int)value.Values[0];
             }
         }
 
@@ -349,7 +349,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
             {
                 // The key's first value is cast to int, so the assigned key must hold an integer
                 // ID in position 0.
-                CardFormatID = (int)((ObjectIdentifier)value).Values[0];
+                CardFormatID = (int)value.Values[0];
             }
         }
 

@@ -113,7 +113,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
             {
                 // Assumes value is an ObjectIdentifier whose first value is an int. A null or
                 // other shape throws.
-                SchedulerID = (int)((object[])((ObjectIdentifier)value).Values)[0];
+                SchedulerID = (int)(((ObjectIdentifier)value).Values)[0];
             }
         }
 
@@ -132,7 +132,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
             }
             set
             {
-                MagCardFieldsID = (int)((object[])((ObjectIdentifier)value).Values)[0];
+                MagCardFieldsID = (int)(((ObjectIdentifier)value).Values)[0];
             }
         }
 
@@ -154,7 +154,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
             {
                 // Null clears the schedule by storing 0, which the ID setter turns into a null
                 // column.
-                PinExemptScheduleID = (value != null) ? (int)((object[])value.Values)[0] : 0;
+                PinExemptScheduleID = (value != null) ? (int)value.Values[0] : 0;
             }
         }
 
@@ -1163,7 +1163,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
                 // A null key is ignored and leaves the board unchanged.
                 if (value != null)
                 {
-                    this.BoardID = (int)((object[])value.Values)[0];
+                    this.BoardID = (int)value.Values[0];
                     this.BoardClassType = value.ClassType;
                 }
             }
@@ -1244,7 +1244,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
 
                 // Invariant culture keeps the conversion independent of the server locale when the
                 // value is a string.
-                TimeZoneID = Convert.ToInt32(((object[])value.Values)[0], NumberFormatInfo.InvariantInfo);
+                TimeZoneID = Convert.ToInt32(value.Values[0], NumberFormatInfo.InvariantInfo);
             }
         }
         #endregion

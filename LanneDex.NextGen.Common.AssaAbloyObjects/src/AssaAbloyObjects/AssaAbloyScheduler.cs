@@ -154,7 +154,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
             {
                 // A null key, or a key whose first value is null, falls back to the application
                 // server's default partition instead of leaving PartitionID unset.
-                if (value == null || ((ObjectIdentifier)value).Values?[0] == null)
+                if (value == null || value.Values?[0] == null)
                 {
                     PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                 }
@@ -162,7 +162,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
                 {
                     // The first identifier value must be a boxed Int32, or the cast throws
                     // InvalidCastException.
-                    PartitionID = (Int32)((ObjectIdentifier)value).Values[0];
+                    PartitionID = (Int32)value.Values[0];
                 }
             }
         }
