@@ -143,7 +143,7 @@ namespace LanneDex.NextGen.Common.CustomDataFetcher
             // The lambda calls the per-descriptor overload, so derived classes that override it
             // change the output of this method too; the result array keeps the order of the input
             // descriptors.
-            return descriptors.Select<DataDescriptor, DataSource>((Func<DataDescriptor, DataSource>)((DataDescriptor descriptor) => FetchSampleData(descriptor, culture, fetchingLimit))).ToArray();
+            return descriptors.Select<DataDescriptor, DataSource>(((DataDescriptor descriptor) => FetchSampleData(descriptor, culture, fetchingLimit))).ToArray();
         }
 
         /// <summary>
