@@ -156,7 +156,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
             {
                 int value = this.Next();
                 int retVal;
-                int valuedDigits = ((int)Math.Log10((double)value)) + 1;
+                int valuedDigits = ((int)Math.Log10(value)) + 1;
                 if (digits > valuedDigits)
                 {
                     retVal = (int)(value * Math.Pow(10, digits - valuedDigits)) + (this.Next() % ((int)(Math.Pow(10, digits - valuedDigits)) - 1));
