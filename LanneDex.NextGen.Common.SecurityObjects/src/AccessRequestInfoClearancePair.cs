@@ -154,7 +154,7 @@ protected override Object[] ObjectAuditInfo(string messageType, PropertyChangedE
             this.SubstituteLookupAuditInfo(messageType, ref args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
 
             // Let the base handle the default stuff
-            object[] auditInfo = (object[])base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
+            object[] auditInfo = base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
 
             AccessRequestInfo request = null;
             //Let's try getting the request from the Aggregate

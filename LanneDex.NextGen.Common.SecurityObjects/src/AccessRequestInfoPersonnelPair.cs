@@ -53,7 +53,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// key of 0 so callers never see a negative id.
 				if( PersonnelID < 1 )
 				{
-					return new ObjectKey( typeof( Personnel ), (int) 0 );
+					return new ObjectKey( typeof( Personnel ), 0 );
 				}
 				return new ObjectKey( typeof( Personnel ), PersonnelID );
 			}

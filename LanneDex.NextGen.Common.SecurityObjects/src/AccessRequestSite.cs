@@ -879,7 +879,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
       var accessReqObj = newObject as IAccessRequestSite;
       // Settings are copied only into a target whose state is New, so copying never overwrites an
       // existing site. The target's Name and PartitionID are left to base.CopyTo or to the caller.
-      if (((IDataServiceObject)accessReqObj).State == ObjectState.New)
+      if (accessReqObj.State == ObjectState.New)
       {
         accessReqObj.Description = Description;
         

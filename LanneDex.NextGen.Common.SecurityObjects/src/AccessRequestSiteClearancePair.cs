@@ -210,7 +210,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// Order matters: ItemTypeName must run first so ItemType is known when ItemID
 				// picks the column to write.
 				this.ItemTypeName = value.ClassType.FullName;
-				this.ItemID = ( int )( ( object[] )value.Values )[ 0 ];
+				this.ItemID = ( int )( value.Values )[ 0 ];
 			}
 		}
 
@@ -238,7 +238,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set
 			{
-				if( value == null || value.Values == null || ( ( object[] )value.Values )[ 0 ] == null )
+				if( value == null || value.Values == null || ( value.Values )[ 0 ] == null )
 				{
 					// A null key, or one without a first value, falls back to the server's default
 					// partition instead of leaving the field empty.
@@ -246,7 +246,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				}
 				else
 				{
-					this.ClearancePartitionID = ( int )( ( object[] )value.Values )[ 0 ];
+					this.ClearancePartitionID = ( int )( value.Values )[ 0 ];
 				}
 			}
 		}

@@ -136,7 +136,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				ItemTypeName = value.ClassType.FullName;
 				// The first value of the identifier is cast straight to int, so a key whose first
 				// value is null or not an int throws here.
-				ItemID = (int)(((ObjectIdentifier)value).Values)[0];
+				ItemID = (int)value.Values[0];
 			}
 		}
 
@@ -226,7 +226,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set 
 			{
-				if (value == null || ((ObjectIdentifier)value).Values == null || (((ObjectIdentifier)value).Values)[0] == null)
+				if (value == null || value.Values == null || (((ObjectIdentifier)value).Values)[0] == null)
 				{
 					// A null key, null value array or null first value falls back to the
 					// application server's default partition, so the stored ID is never left unset
@@ -235,7 +235,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				}
 				else
 				{
-					this.PersonnelPartitionID = (int)(((ObjectIdentifier)value).Values)[0];
+					this.PersonnelPartitionID = (int)value.Values[0];
 				}
 			}
 		}

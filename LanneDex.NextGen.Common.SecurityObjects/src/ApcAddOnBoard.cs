@@ -61,7 +61,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                Utilities.XFFormattedTrace(_traceSwitch, System.Diagnostics.TraceLevel.Verbose, "In ApcAddOnBoard HwParentObjectKey get. {0}", ObjectKey == null ? (object)0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+                Utilities.XFFormattedTrace(_traceSwitch, System.Diagnostics.TraceLevel.Verbose, "In ApcAddOnBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
 
                 // If there is no parent
                 if (ParentClassType == null || ParentID <= 0)
@@ -83,7 +83,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
 
                 // This assumes the first key value is the integer ObjectID.
-                ParentID = (int)((ObjectIdentifier)value).Values[0];
+                ParentID = (int)value.Values[0];
                 ParentClassType = value.ClassType;
             }
         }
@@ -98,7 +98,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <param name="loadContainer">flag indicating whether the board's container should be populated</param>
         protected override void Initialize(bool loadContainer)
         {
-            Utilities.XFFormattedTrace(_traceSwitch, System.Diagnostics.TraceLevel.Verbose, "In ApcAddOnBoard.Initialize Id: {0} ; State: {1}", ObjectKey == null ? (object)0 : ((ObjectIdentifier)ObjectKey).Values[0], State.ToString());
+            Utilities.XFFormattedTrace(_traceSwitch, System.Diagnostics.TraceLevel.Verbose, "In ApcAddOnBoard.Initialize Id: {0} ; State: {1}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0], State.ToString());
 
             // If this is a new AddOn Board.
             if (State == ObjectState.New)
@@ -184,7 +184,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 // Readers are keyed by this board's ID and its class type name, so a reader on a
                 // different board class that shares the same ID is not loaded.
-                object[] readerParameters = new object[] { ((ObjectIdentifier)ObjectKey).Values[0], ObjectKey.ClassType.ToString() };
+                object[] readerParameters = new object[] { ObjectKey.Values[0], ObjectKey.ClassType.ToString() };
 
                 string readerFilter = "BoardID = ? and BoardClassType = ?";
                 IDataServiceCollection readerCollection = ClientServerConnection.Instance.FindCollection(typeof(ApcReader), readerFilter, readerParameters) as IDataServiceCollection;
@@ -205,14 +205,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <exception>DataService exception - thrown if the aggregate is not set or there is more than one star coupler.</exception>
         protected override void Validate()
         {
-            Utilities.XFFormattedTrace(_traceSwitch, System.Diagnostics.TraceLevel.Verbose, "In ApcAddOnBoard.Validate. Key {0}", ObjectKey == null ? (object)0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+            Utilities.XFFormattedTrace(_traceSwitch, System.Diagnostics.TraceLevel.Verbose, "In ApcAddOnBoard.Validate. Key {0}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
 
             // Maintain the controller ID from the board's parent at all times. 
             if (State == ObjectState.New)
             {
                 if (Aggregate != null)
                 {
-                    this.ControllerID = (int)((ObjectIdentifier)Aggregate.ObjectKey).Values[0];
+                    this.ControllerID = (int)(Aggregate.ObjectKey).Values[0];
                     this.ParentID = this.ControllerID;
                     this.ParentClassType = typeof(ApcController);
                     this.PartitionID = (Aggregate as ApcController).PartitionID;

@@ -138,7 +138,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // The trace reports ID 0 while the object has no key yet, so the first key value is
             // read only once a key exists.
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In apCController.Initialize; Id: {0}", ObjectKey == null ? (int)0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In apCController.Initialize; Id: {0}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
 
             // New objects get default status values and an empty main board. Existing objects load
             // their boards, actions and holiday list links from the database instead.
@@ -199,7 +199,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // Actions are keyed by the raw first key value plus the full class name, so
                     // actions that belong to another controller type with the same ID are not
                     // picked up.
-                    keys = new object[] { (int)((ObjectIdentifier)ObjectKey).Values[0], ObjectKey.ClassType.FullName };
+                    keys = new object[] { (int)ObjectKey.Values[0], ObjectKey.ClassType.FullName };
 
                     // The result is cast with "as" and enumerated at once, so this step expects
                     // FindCollection to return a collection and not null.
@@ -306,7 +306,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // Templates skip every check below, including the port, address and partition
             // permission checks.
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcController.Validate; ID: {0}", ObjectKey == null ? (int)0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcController.Validate; ID: {0}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
 
             if (Template) //no validation for templates
                 return;
@@ -484,7 +484,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Port 0 means no port. PortKey also maps an unset PortID (int.MinValue) to 0, so
                 // an unset port fails here too.
-                if ((int)((ObjectIdentifier)this.PortKey).Values[0] == 0)
+                if ((int)this.PortKey.Values[0] == 0)
                 {
                     var ex = new DataServiceException("InvalidEnabledApcNoPort", typeof(ApcController));
                     ex.ReasonCode = DataServiceLayerExceptionCode.InvalidPersistentObjectPropertyValue;
@@ -531,7 +531,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         private void ValidateSameEnabledPortAddress()
         {
             // Controllers without a port are never compared, so many of them may share an address.
-            if ((int)((ObjectIdentifier)this.PortKey).Values[0] == 0)
+            if ((int)this.PortKey.Values[0] == 0)
                 return;
 
             string criteria = "";
@@ -1154,7 +1154,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (value != null)
                 {
                     if (value.Values != null)
-                        this.FolderID = (int)((ObjectIdentifier)value).Values[0];
+                        this.FolderID = (int)value.Values[0];
                     else
                         this.FolderID = 0;
                 }

@@ -185,13 +185,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				if (InReaderID < 1)
 					return new ObjectKey(typeof(ApcReader), 0);
 				
-				return new ObjectKey(typeof(ApcReader), (int) InReaderID);
+				return new ObjectKey(typeof(ApcReader), InReaderID);
 			}
 			set
 			{
 				// Only the first key value is used as the id. A null key clears the link to 0.
 				if (value != null)
-					InReaderID = (int) ((ObjectIdentifier) value).Values[0];
+					InReaderID = (int) value.Values[0];
 				else
 					InReaderID = 0;
 			}
@@ -212,12 +212,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				if (OutReaderID < 1)
 					return new ObjectKey(typeof(ApcReader), 0);
 				
-				return new ObjectKey(typeof(ApcReader), (int) OutReaderID);
+				return new ObjectKey(typeof(ApcReader), OutReaderID);
 			}
 			set
 			{
 				if (value != null)
-					OutReaderID = (int) ((ObjectIdentifier) value).Values[0];
+					OutReaderID = (int) value.Values[0];
 				else
 					OutReaderID = 0;
 			}
@@ -239,14 +239,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				if (InboundInput < 1)
 					return new ObjectKey(typeof(Input), 0);
 
-				return new ObjectKey(typeof(Input), (int)InboundInput);
+				return new ObjectKey(typeof(Input), InboundInput);
 			}
 			set
 			{
 				// The first identifier value becomes the input id. Null stores 0, which
 				// ValidateInboundInput treats as "release only".
 				if (value != null)
-					InboundInput = (int)((ObjectIdentifier)value).Values[0];
+					InboundInput = (int)value.Values[0];
 				else
 					InboundInput = 0;
 			}
@@ -266,14 +266,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				if (OutboundInput < 1)
 					return new ObjectKey(typeof(Input), 0);
 
-				return new ObjectKey(typeof(Input), (int)OutboundInput);
+				return new ObjectKey(typeof(Input), OutboundInput);
 			}
 			set
 			{
 				// Null stores 0, which releases the previous outbound input on validation without
 				// claiming another.
 				if (value != null)
-					OutboundInput = (int)((ObjectIdentifier)value).Values[0];
+					OutboundInput = (int)value.Values[0];
 				else
 					OutboundInput = 0;
 			}
@@ -536,7 +536,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				object[] filterParams =
 				{
 						typeof (XFEvent).FullName,
-						((ObjectIdentifier) eventKey).Values[0],
+						eventKey.Values[0],
 						"LanneDex.NextGen.Common.Actions.SecureDoor",
 						typeof (ApcDoor).FullName,
 						((ObjectIdentifier) doorKey).Values[0]
@@ -682,8 +682,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			this.LastModifiedTime = ( DBNull.Value ==  row["LastModifiedTime"] ) ? LanneDex.CrossFire.Common.ObjectDefinitions.PlatformValues.MinDate : (System.DateTime) row["LastModifiedTime"];
 			this.LastModifiedByID = ( DBNull.Value ==  row["LastModifiedByID"] ) ? int.MinValue : (int) row["LastModifiedByID"];
 
-			((ObjectIdentifier)base.ObjectKey).Guid  = this.GUID;
-			((ObjectIdentifier)base.ObjectKey).Values = new object[1] {tempObjectId};
+			base.ObjectKey.Guid  = this.GUID;
+			base.ObjectKey.Values = new object[1] {tempObjectId};
 			this.ControllerID = ( DBNull.Value ==  row["ControllerID"] ) ? int.MinValue : (int) row["ControllerID"];
 			this.ParentID = ( DBNull.Value ==  row["ParentID"] ) ? int.MinValue : (int) row["ParentID"];
 			this.InReaderID = ( DBNull.Value ==  row["InReaderID"] ) ? int.MinValue : (int) row["InReaderID"];
@@ -716,11 +716,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			this.UnlockGraceTime = ( DBNull.Value ==  row["UnlockGraceTime"] ) ? int.MinValue : (int) row["UnlockGraceTime"];
 			this.OpenGraceTime = ( DBNull.Value ==  row["OpenGraceTime"] ) ? int.MinValue : (int) row["OpenGraceTime"];
 			this.CloseDebounceTime = ( DBNull.Value ==  row["CloseDebounceTime"] ) ? int.MinValue : (int) row["CloseDebounceTime"];
-			this.ModeStatus = ( DBNull.Value ==  row["ModeStatus"] ) ? (DoorModeStatus) 0 : (DoorModeStatus) row["ModeStatus"];
-			this.AlarmStateStatus = ( DBNull.Value ==  row["AlarmStateStatus"] ) ? (DoorAlarmStateStatus) 0 : (DoorAlarmStateStatus) row["AlarmStateStatus"];
-			this.OpenStatus = ( DBNull.Value ==  row["OpenStatus"] ) ? (DoorOpenStatus) 0 : (DoorOpenStatus) row["OpenStatus"];
-			this.MomentaryUnlockStatus = ( DBNull.Value ==  row["MomentaryUnlockStatus"] ) ? (DoorMomentaryUnlockStatus) 0 : (DoorMomentaryUnlockStatus) row["MomentaryUnlockStatus"];
-			this.AdmitStatus = ( DBNull.Value ==  row["AdmitStatus"] ) ? (DoorAdmitStatus) 0 : (DoorAdmitStatus) row["AdmitStatus"];
+			this.ModeStatus = ( DBNull.Value ==  row["ModeStatus"] ) ? 0 : (DoorModeStatus) row["ModeStatus"];
+			this.AlarmStateStatus = ( DBNull.Value ==  row["AlarmStateStatus"] ) ? 0 : (DoorAlarmStateStatus) row["AlarmStateStatus"];
+			this.OpenStatus = ( DBNull.Value ==  row["OpenStatus"] ) ? 0 : (DoorOpenStatus) row["OpenStatus"];
+			this.MomentaryUnlockStatus = ( DBNull.Value ==  row["MomentaryUnlockStatus"] ) ? 0 : (DoorMomentaryUnlockStatus) row["MomentaryUnlockStatus"];
+			this.AdmitStatus = ( DBNull.Value ==  row["AdmitStatus"] ) ? 0 : (DoorAdmitStatus) row["AdmitStatus"];
 			string tempParentClassType = ( DBNull.Value ==  row["ParentClassType"] ) ? "" : (string) row["ParentClassType"];
 			this.ParentClassType = TypeManager.Instance[tempParentClassType];
 			this.AlwaysUseShuntExpire = ( DBNull.Value ==  row["AlwaysUseShuntExpire"] )?false:(bool)row["AlwaysUseShuntExpire"];

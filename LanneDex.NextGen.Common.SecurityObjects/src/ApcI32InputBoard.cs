@@ -44,7 +44,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			get
 			{
-				Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcI32InputBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ((object[])ObjectKey.Values)[0]);
+				Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcI32InputBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
 
 				// A board with no parent type or a non-positive parent ID reports an empty key of
 				// ApcI8InputBoard type with ID 0, so callers always get a key object rather than
@@ -67,7 +67,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		protected override void Initialize(bool loadContainer)
 		{
 			Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcI32InputBoard.Initialize Id: {0} ; State: {1}",
-				(ObjectKey == null ? 0 : ((object[])ObjectKey.Values)[0]),
+				(ObjectKey == null ? 0 : ObjectKey.Values[0]),
 				State.ToString());
 
 			if (State == ObjectState.New)
@@ -79,7 +79,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				// UI will try to update container, hence in order to protect container we only load it
 				// in case when server needs it
-				object[] parameters = new object[] { ((object[])ObjectKey.Values)[0], ObjectKey.ClassType.ToString() };
+				object[] parameters = new object[] { ObjectKey.Values[0], ObjectKey.ClassType.ToString() };
 				// Inputs point back to their board by ID and class type, so both must match; an ID
 				// alone could pick up inputs of a board of another class with the same ID.
 				string	filterClause = "BoardID = ? and BoardClassType = ?";
@@ -108,7 +108,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </summary>
 		protected override void Validate()
 		{
-			Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcI32InputBoard.Validate. Key {0}", ObjectKey == null ? 0 : ((object[])ObjectKey.Values)[0]);
+			Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcI32InputBoard.Validate. Key {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
 
 			if (State == ObjectState.New)
 			{
@@ -129,7 +129,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				if (this.Aggregate is ApcAddOnBoard)
 				{
 					ParentClassType = typeof(ApcAddOnBoard);
-					ParentID = ((int)((object[])((ApcAddOnBoard)this.Aggregate).ObjectKey.Values)[0]);
+					ParentID = ((int)(((ApcAddOnBoard)this.Aggregate).ObjectKey.Values)[0]);
 					ControllerID = ((ApcAddOnBoard)Aggregate).ControllerID;
 				}
 			}

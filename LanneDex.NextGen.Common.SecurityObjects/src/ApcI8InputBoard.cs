@@ -46,7 +46,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			get
 			{
-				Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcI8InputBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ((object[])ObjectKey.Values)[0]);
+				Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcI8InputBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
 
 				if (ParentClassType == null || ParentID <= 0)
 				{
@@ -68,7 +68,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		protected override void Initialize(bool loadContainer)
 		{
 			Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcI8InputBoard.Initialize Id: {0} ; State: {1}",
-				(ObjectKey == null ? 0 : ((object[])ObjectKey.Values)[0]),
+				(ObjectKey == null ? 0 : ObjectKey.Values[0]),
 				State.ToString());
 
 			if (State == ObjectState.New)
@@ -97,7 +97,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				// UI will try to update container, hence in order to protect container we only load it
 				// in case when server needs it
-				object[] parameters = new object[] { ((object[])ObjectKey.Values)[0], ObjectKey.ClassType.ToString() };
+				object[] parameters = new object[] { ObjectKey.Values[0], ObjectKey.ClassType.ToString() };
 				// Inputs point back to their board by ID and class type, so both are needed to
 				// avoid picking up inputs of another board class with the same ID.
 				string	filterClause = "BoardID = ? and BoardClassType = ?";
@@ -124,7 +124,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </summary>
 		protected override void Validate()
 		{
-			Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcI8InputBoard.Validate. Key {0}", ObjectKey == null ? 0 : ((object[])ObjectKey.Values)[0]);
+			Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcI8InputBoard.Validate. Key {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
 
 			if (State == ObjectState.New)
 			{
@@ -145,7 +145,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				if (this.Aggregate is ApcAddOnBoard)
 				{
 					ParentClassType = typeof(ApcAddOnBoard);
-					ParentID = ((int)((object[])((ApcAddOnBoard)this.Aggregate).ObjectKey.Values)[0]);
+					ParentID = ((int)(((ApcAddOnBoard)this.Aggregate).ObjectKey.Values)[0]);
 					ControllerID = ((ApcAddOnBoard)Aggregate).ControllerID;
 				}
 			}

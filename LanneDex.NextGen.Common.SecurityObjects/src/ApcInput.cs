@@ -81,7 +81,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		protected override void Validate()
 		{
 			Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Input Validate. ID: {0}",
-				ObjectKey == null ? 0 : ((object[])ObjectKey.Values)[0]);
+				ObjectKey == null ? 0 : ObjectKey.Values[0]);
 
 			// Input can be without a board if it's a template
 			if (this.Aggregate == null && State == ObjectState.New && !this.Template)

@@ -81,7 +81,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                Utilities.XFFormattedTrace(LanneDex.NextGen.Common.SecurityObjects.ApcBoard._traceSwitch, TraceLevel.Verbose, "In ApcMainBoard HwParentObjectKey get. {0}", this.ObjectKey == null ? 0 : ((ObjectIdentifier)this.ObjectKey).Values[0]);
+                Utilities.XFFormattedTrace(LanneDex.NextGen.Common.SecurityObjects.ApcBoard._traceSwitch, TraceLevel.Verbose, "In ApcMainBoard HwParentObjectKey get. {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 
                 // An unset parent type or a non-positive ParentID yields an ApcController key with
                 // ID 0 rather than null, so callers always get a key to compare against.
@@ -96,7 +96,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // Only the first key value is used as the parent ID; the key is assumed to be
                     // a single integer identifier.
-                    this.ParentID = (int)((ObjectIdentifier)value).Values[0];
+                    this.ParentID = (int)value.Values[0];
                     this.ParentClassType = value.ClassType;
                 }
                 else
@@ -185,7 +185,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     this.Name = "Main-" + this.ControllerName;
 
                 //set the controller and parent related properties here
-                this.ControllerID = (int)((ObjectIdentifier)(this.Aggregate.ObjectKey)).Values[0];
+                this.ControllerID = (int)(this.Aggregate.ObjectKey).Values[0];
                 this.ParentID = this.ControllerID;
                 this.ParentClassType = typeof(ApcController);
 
@@ -330,7 +330,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				auditInfo[(int)AuditLogMessageItems.SecondaryPartitionID] = auditInfo[(int)AuditLogMessageItems.PrimaryPartitionID];
 
 				auditInfo[(int)AuditLogMessageItems.PrimaryObjectType] = this.Aggregate.ObjectKey.ClassType.FullName;
-				auditInfo[(int)AuditLogMessageItems.PrimaryObjectIdentity] = ((ObjectIdentifier)this.Aggregate.ObjectKey).Guid;
+				auditInfo[(int)AuditLogMessageItems.PrimaryObjectIdentity] = this.Aggregate.ObjectKey.Guid;
 				auditInfo[(int)AuditLogMessageItems.PrimaryObjectName] = aggregateName;
 
 				// ParentBoardID holds the partition here, not a board ID; it and the partition

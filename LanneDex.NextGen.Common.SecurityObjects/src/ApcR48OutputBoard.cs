@@ -49,7 +49,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                Utilities.XFFormattedTrace(LanneDex.NextGen.Common.SecurityObjects.ApcBoard._traceSwitch, TraceLevel.Verbose, "In ApcR48OutputBoard HwParentObjectKey get. {0}", this.ObjectKey == null ? 0 : ((ObjectIdentifier)this.ObjectKey).Values[0]);
+                Utilities.XFFormattedTrace(LanneDex.NextGen.Common.SecurityObjects.ApcBoard._traceSwitch, TraceLevel.Verbose, "In ApcR48OutputBoard HwParentObjectKey get. {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 
                 // With no parent set, the fallback key uses this board's own type with ID 0,
                 // unlike the main board's controller-typed key. There is no setter, so the parent
@@ -68,7 +68,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         #region DataServiceObject Overrides
         protected override void Initialize(bool loadContainer)
         {
-            Utilities.XFFormattedTrace(LanneDex.NextGen.Common.SecurityObjects.ApcBoard._traceSwitch, TraceLevel.Verbose, "In ApcR48OutputBoard.Initialize Id: {0} ; State: {1}", this.ObjectKey == null ? 0 : ((ObjectIdentifier)this.ObjectKey).Values[0], this.State.ToString());
+            Utilities.XFFormattedTrace(LanneDex.NextGen.Common.SecurityObjects.ApcBoard._traceSwitch, TraceLevel.Verbose, "In ApcR48OutputBoard.Initialize Id: {0} ; State: {1}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0], this.State.ToString());
 
             // A new board only gets its board type; stored outputs are loaded only for an existing
             // board.
@@ -82,7 +82,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Unlike the main board, the filter has no controller ID and uses the runtime
                 // class type of the key.
-                object[] filterValues = new object[] {((ObjectIdentifier)(this.ObjectKey)).Values[0], this.ObjectKey.ClassType.ToString() };
+                object[] filterValues = new object[] {this.ObjectKey.Values[0], this.ObjectKey.ClassType.ToString() };
 
                 string filter = "BoardID = ? and BoardClassType = ?";
 
@@ -100,7 +100,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         protected override void Validate()
         {
-            Utilities.XFFormattedTrace(LanneDex.NextGen.Common.SecurityObjects.ApcBoard._traceSwitch, TraceLevel.Verbose, "In ApcR48OutputBoard.Validate. Key {0}", this.ObjectKey == null ? 0 : ((ObjectIdentifier)this.ObjectKey).Values[0]);
+            Utilities.XFFormattedTrace(LanneDex.NextGen.Common.SecurityObjects.ApcBoard._traceSwitch, TraceLevel.Verbose, "In ApcR48OutputBoard.Validate. Key {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 
             if (this.State == ObjectState.New)
             {
@@ -119,7 +119,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (this.Aggregate is ApcAddOnBoard)
                 {
                     this.ParentClassType = typeof(ApcAddOnBoard);
-                    this.ParentID = (int)((ObjectIdentifier)((ApcAddOnBoard)this.Aggregate).ObjectKey).Values[0];
+                    this.ParentID = (int)(((ApcAddOnBoard)this.Aggregate).ObjectKey).Values[0];
                     this.ControllerID = ((ApcAddOnBoard)this.Aggregate).ControllerID;
                 }
             }

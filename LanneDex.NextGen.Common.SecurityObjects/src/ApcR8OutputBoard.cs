@@ -29,7 +29,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
         /// <param name="loadContainer"></param>
         protected override void Initialize(bool loadContainer) {
             // An object that has not been saved has no key yet, so 0 is traced in place of the id.
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcR8OutputBoard.Initialize Id: {0} ; State: {1}",  ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0], State.ToString());
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcR8OutputBoard.Initialize Id: {0} ; State: {1}",  ObjectKey == null ? 0 : ObjectKey.Values[0], State.ToString());
 
             // if a new object (ignoring container )
             if (State == ObjectState.New) {
@@ -56,7 +56,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
                 if (loadContainer) {
                     // The key value and the class type name match the BoardID and BoardClassType
                     // columns, the same link the ChildCollection attribute declares for outputs.
-                    object[] identityValues = new object[] { ((ObjectIdentifier)ObjectKey).Values[0], ObjectKey.ClassType.ToString() };
+                    object[] identityValues = new object[] { ObjectKey.Values[0], ObjectKey.ClassType.ToString() };
                     string whereClause = "BoardID = ? and BoardClassType = ?";
                     using (IDataServiceCollection dc = ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.Common.SecurityObjects.Output), whereClause, identityValues) as IDataServiceCollection) {
                         foreach (IDataServiceObject dso in dc) {
@@ -86,7 +86,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
         /// The function gets called after on a save and prior to the object being saved
         /// </summary>
         protected override void Validate() {
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcR8OutputBoard.Validate. Key {0}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcR8OutputBoard.Validate. Key {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
 
             // if this is a new object, the containing aggregate has dealt with this
             if (State == ObjectState.New) {
@@ -103,7 +103,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
                 // were.
                 if(Aggregate is ApcAddOnBoard) {
                     ParentClassType = typeof(ApcAddOnBoard);
-                    ParentID = (int)((ObjectIdentifier)((ApcAddOnBoard)Aggregate).ObjectKey).Values[0];
+                    ParentID = (int)(((ApcAddOnBoard)Aggregate).ObjectKey).Values[0];
                     ControllerID = ((ApcAddOnBoard)Aggregate).ControllerID;
                 }
             }
@@ -208,7 +208,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
         [PropertyCacheEnabled("ParentID,ParentClassType"), UserSelectable(UserSelectableParams.Editor), ConfigurableAttribute(ConfigurableParams.Common | ConfigurableParams.System), NoAuditDetail(NoAuditDetailAttributeOptions.noAuditAdded | NoAuditDetailAttributeOptions.noAuditChange), UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DynamicSelectionControl")]
         public override ObjectKey HwParentObjectKey {
             get {
-                Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcOutputBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+                Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcOutputBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
                 // With no parent set, the key falls back to this board's own class with id 0, so
                 // callers always get a key and never get null.
                 if (ParentClassType == null || ParentID <= 0) {

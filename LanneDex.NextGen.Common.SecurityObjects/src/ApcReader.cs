@@ -59,7 +59,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // A null GUID becomes Guid.Empty and is copied into the object key so that the key and
             // the property agree.
             GUID = row.IsNull("GUID") ? Guid.Empty : (Guid)row["GUID"];
-            ((ObjectIdentifier)ObjectKey).Guid = GUID;
+            ObjectKey.Guid = GUID;
             // Name has no null check, so a row with a null Name throws an InvalidCastException
             // here.
             Name = (string)row["Name"];
@@ -89,7 +89,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             AuxCommFailureID = row.IsNull("AuxCommFailureID") ? int.MinValue : (int)row["AuxCommFailureID"];
             // A reader built from a stored row is always a real object and never a template.
             Template = false;
-            ((ObjectIdentifier)ObjectKey).Values = new object[] { objectId };
+            ObjectKey.Values = new object[] { objectId };
             // The timeout columns hold whole seconds as a long value, so a stored 30 becomes a 30
             // second TimeSpan, and null becomes TimeSpan.Zero.
             DisableTimeOut = row.IsNull("DisableTimeOut") ? TimeSpan.Zero : TimeSpan.FromSeconds((long)row["DisableTimeOut"]);
@@ -218,7 +218,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // A null value is ignored, so the stored board id and type stay as they are.
                 if (value != null)
                 {
-                    BoardID = (int)((ObjectIdentifier)value).Values[0];
+                    BoardID = (int)value.Values[0];
                     BoardClassType = value.ClassType;
                 }
             }
@@ -232,7 +232,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get { return new ObjectKey(typeof(TimeSpec), KPCommandScheduleID); }
             // This setter has no null check, so assigning null throws.
-            set { KPCommandScheduleID = (int)((ObjectIdentifier)value).Values[0]; }
+            set { KPCommandScheduleID = (int)value.Values[0]; }
         }
         
         [Configurable(ConfigurableParams.Default)]
@@ -261,7 +261,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (value != null)
                 {
-                    ControllerID = (int)((ObjectIdentifier)value).Values[0];
+                    ControllerID = (int)value.Values[0];
                     ControllerClassType = value.ClassType;
                 }
             }
@@ -496,7 +496,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                             // This reader is excluded by name here, because an unsaved reader may
                             // have no usable id; its own pairs are added later from its container.
-                            if (!(readerObject is IApcReader) || string.Compare(((IReader)(readerObject as IApcReader)).Name, this.Name) == 0)
+                            if (!(readerObject is IApcReader) || string.Compare(((readerObject as IApcReader)).Name, this.Name) == 0)
                             {
                                 continue;
                             }

@@ -379,7 +379,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
            {
                object value = this["ApEnforcementType"];
                // A null value falls back to Hard, which matches the column default.
-               return value == null ? (ApEnforcementLevel)ApEnforcementLevel.Hard : (ApEnforcementLevel)value;
+               return value == null ? ApEnforcementLevel.Hard : (ApEnforcementLevel)value;
            }
            set
            {

@@ -113,7 +113,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         protected override void Validate()
         {
-            LanneDex.CrossFire.Common.Shared.Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In AreaPersonnelGroupLink Validate. ID: {0}", this.ObjectKey == null ? 0 : ((LanneDex.CrossFire.Common.Core.ObjectIdentifier)this.ObjectKey).Values[0]);
+            LanneDex.CrossFire.Common.Shared.Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In AreaPersonnelGroupLink Validate. ID: {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
             
             if (State == ObjectState.New)
             {
@@ -304,13 +304,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A key whose Values is null clears the area id to 0; in any other case, the first
                 // value must be an int.
-                if (((ObjectIdentifier)value).Values == null)
+                if (value.Values == null)
                 {
                     this.AreaID = 0;
                 }
                 else
                 {
-                    this.AreaID = (int)((ObjectIdentifier)value).Values[0];
+                    this.AreaID = (int)value.Values[0];
                 }
             }
 
@@ -372,10 +372,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 this._personnelGroupObjectKey = value;
                 // A null or negative id is stored as 0, but the key is still cached as it was
                 // given.
-                if (((ObjectIdentifier)value).Values == null || (int)((ObjectIdentifier)value).Values[0] < 0)
+                if (value.Values == null || (int)((ObjectIdentifier)value).Values[0] < 0)
                     this.PersonnelGroupID = 0;
                 else
-                    this.PersonnelGroupID = (int)((ObjectIdentifier)this._personnelGroupObjectKey).Values[0];
+                    this.PersonnelGroupID = (int)this._personnelGroupObjectKey.Values[0];
             }
         }
 
@@ -841,7 +841,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (personnelGroup != null)
                 {
                     auditInfo[16] = personnelGroup.Name;
-                    auditInfo[14] = ((DataServiceObject)personnelGroup).ObjectKey.ClassType.FullName;
+                    auditInfo[14] = personnelGroup.ObjectKey.ClassType.FullName;
                     auditInfo[15] = personnelGroup.GUID;
                     // A partition is written only when the group's PartitionID is positive, so
                     // slot 20 is otherwise left as the base call set it.

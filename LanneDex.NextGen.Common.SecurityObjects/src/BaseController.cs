@@ -87,7 +87,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (value == null)
                     return;
                 if ((value.Values) != null)
-                    TimeZone = Convert.ToInt32(((object[])value.Values)[0], (IFormatProvider)NumberFormatInfo.InvariantInfo);
+                    TimeZone = Convert.ToInt32(value.Values[0], (IFormatProvider)NumberFormatInfo.InvariantInfo);
             }
         }
 
@@ -197,7 +197,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         // new-object status defaults are set.
         protected override void Initialize(bool loadContainer)
         {
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In BaseController.Initialize; Id: {0}", ObjectKey == null ? (object)0 : ((object[])ObjectKey.Values)[0]);
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In BaseController.Initialize; Id: {0}", ObjectKey == null ? 0 : ((object[])ObjectKey.Values)[0]);
             if (base.State == ObjectState.New)
             {
                 // -1 is used as the initial status for a controller that has never reported.
@@ -213,14 +213,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     return;
                 // The main board is looked up by ControllerId alone, not by class type. If no
                 // match is found, the container simply has no main board.
-                IDataServiceObject dataServiceObject = (IDataServiceObject)ClientServerConnection.Instance.FindObject(this.MainBoardType, "ControllerId = ?", (object)this.ObjectID);
+                IDataServiceObject dataServiceObject = (IDataServiceObject)ClientServerConnection.Instance.FindObject(this.MainBoardType, "ControllerId = ?", this.ObjectID);
                 if (dataServiceObject != null)
                     Container.Add(dataServiceObject);
                 // Action items are matched on both source ID and source class name, so controllers
                 // of different types that share an ObjectID do not pick up each other's items.
                 // Items already in the container are skipped, so calling this again adds no
                 // duplicates.
-                using (IDataServiceCollection actionItems = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), "SourceID = ? and SourceType = ?", ((object[])ObjectKey.Values)[0], ObjectKey.ClassType.FullName) as IDataServiceCollection)
+                using (IDataServiceCollection actionItems = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), "SourceID = ? and SourceType = ?", ObjectKey.Values[0], ObjectKey.ClassType.FullName) as IDataServiceCollection)
                 {
                     if (actionItems != null)
                     {
@@ -230,7 +230,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             Container.Add(actionItem);
                     }
                 }
-                using (IDataServiceCollection holidayLists = ClientServerConnection.Instance.FindCollection(typeof(ControllerHolidayList), "ControllerID = ? and ControllerClassType = ?", (object)this.ObjectID, (object)this.GetType().FullName) as IDataServiceCollection)
+                using (IDataServiceCollection holidayLists = ClientServerConnection.Instance.FindCollection(typeof(ControllerHolidayList), "ControllerID = ? and ControllerClassType = ?", this.ObjectID, (object)this.GetType().FullName) as IDataServiceCollection)
                 {
                     // This returns from the whole method. It sits last, so nothing else is
                     // skipped; any step added after this block would be skipped whenever the
@@ -250,7 +250,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         // moves, then hands over to the base validation only when TimeZone changed.
         protected override void Validate(IDataServiceObject currentOperator)
         {
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In BaseController.Validate; ID: {0}", ObjectKey == null ? (object)0 : ((object[])ObjectKey.Values)[0]);
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In BaseController.Validate; ID: {0}", ObjectKey == null ? 0 : ((object[])ObjectKey.Values)[0]);
             if (this.Template == true)
                 return;
             if (base.State != ObjectState.New && base.State != ObjectState.Modified)
@@ -261,7 +261,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             foreach (IBaseControllerBoard controllerBoard in Container.OfType<IBaseControllerBoard>())
             {
                 controllerBoard.PartitionID = PartitionID;
-                controllerBoard.Controller = (IDataServiceObject)this;
+                controllerBoard.Controller = this;
             }
             // A folder move makes the controller take on the folder's partition. The partition
             // read before the lookup is passed as the old value so the subclass can vet the move,
@@ -314,7 +314,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         protected override void Delete()
         {
             string fullName = this.GetType().FullName;
-            using (IDataServiceCollection doors = ClientServerConnection.Instance.FindCollection(typeof(Door), "ControllerID = ? AND ControllerClassType = ?", (object)this.ObjectID, (object)fullName) as IDataServiceCollection)
+            using (IDataServiceCollection doors = ClientServerConnection.Instance.FindCollection(typeof(Door), "ControllerID = ? AND ControllerClassType = ?", this.ObjectID, (object)fullName) as IDataServiceCollection)
             {
                 // Children are loaded during enumeration so each door's own dependents are present
                 // when it is deleted.
@@ -326,7 +326,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     Container.Add(door);
                 }
             }
-            using (IDataServiceCollection elevators = ClientServerConnection.Instance.FindCollection(typeof(Elevator), "ControllerID = ? AND ControllerClassType = ?", (object)this.ObjectID, (object)fullName) as IDataServiceCollection)
+            using (IDataServiceCollection elevators = ClientServerConnection.Instance.FindCollection(typeof(Elevator), "ControllerID = ? AND ControllerClassType = ?", this.ObjectID, (object)fullName) as IDataServiceCollection)
             {
                 if (elevators != null)
                     elevators.LoadContainerOnEnumeration = true;
@@ -406,7 +406,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ToolTipText(typeof(BaseController), "BaseControllerGUIDToolTipText")]
         public virtual Guid GUID
         {
-            get { return (Guid)((object)this["GUID"] ?? Guid.Empty); }
+            get { return (Guid)(this["GUID"] ?? Guid.Empty); }
             set { this["GUID"] = value; }
         }
 
@@ -421,7 +421,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // Unset reads as int.MinValue. The partition checks above can receive this value as
             // oldPartitionID.
-            get { return (int)((object)this["PartitionID"] ?? int.MinValue); }
+            get { return (int)(this["PartitionID"] ?? int.MinValue); }
             set { this["PartitionID"] = value; }
         }
         [PersistentProperty("MaintenanceMode", System.Data.DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
@@ -430,7 +430,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
         public virtual bool MaintenanceMode  
         {
-            get { return (bool)((object)this["MaintenanceMode"] ?? false); }
+            get { return (bool)(this["MaintenanceMode"] ?? false); }
             set { this["MaintenanceMode"] = value; }
         }
 
@@ -443,8 +443,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = true)]
         public virtual string Name
         {
-            get { return (string)(object)this["Name"] ?? ""; }
-            set { this["Name"] = (object)value; }
+            get { return (string)this["Name"] ?? ""; }
+            set { this["Name"] = value; }
         }
 
         /// <summary>
@@ -456,8 +456,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
         public virtual string Description
         {
-            get { return (string)(object)this["Description"] ?? ""; }
-            set { this["Description"] = (object)value; }
+            get { return (string)this["Description"] ?? ""; }
+            set { this["Description"] = value; }
         }
 
         /// <summary>
@@ -468,7 +468,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [UserSelectable(UserSelectableParams.All)]
         public virtual bool Enabled
         {
-            get { return (bool)((object)this["Enabled"] ?? false); }
+            get { return (bool)(this["Enabled"] ?? false); }
             set { this["Enabled"] = value; }
         }
 
@@ -479,7 +479,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
         public virtual CertificateSigningRequest CertificateSigningStatus
         {
-            get { return (CertificateSigningRequest)((object)this["CertificateSigningStatus"] ?? (CertificateSigningRequest)0); }
+            get { return (CertificateSigningRequest)(this["CertificateSigningStatus"] ?? (CertificateSigningRequest)0); }
             set { this["CertificateSigningStatus"] = value; }
         }
 
@@ -491,7 +491,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [UserSelectable(UserSelectableParams.All)]
         public virtual bool Template
         {
-            get { return (bool)((object)this["Template"] ?? false); }
+            get { return (bool)(this["Template"] ?? false); }
             set { this["Template"] = value; }
         }
 
@@ -503,7 +503,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ControlIntegerRangeValidation(Int32.MinValue, Int32.MaxValue)]
         public virtual int TimeZone
         {
-            get { return (int)((object)this["TimeZone"] ?? int.MinValue); }
+            get { return (int)(this["TimeZone"] ?? int.MinValue); }
             set { this["TimeZone"] = value; }
         }
 
@@ -515,7 +515,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [NoAuditDetail(NoAuditDetailAttributeOptions.CreateAudit | NoAuditDetailAttributeOptions.UpdateAudit)]
         public virtual DateTime LastModifiedTime
         {
-            get { return (DateTime)((object)this["LastModifiedTime"] ?? PlatformValues.MinDate); }
+            get { return (DateTime)(this["LastModifiedTime"] ?? PlatformValues.MinDate); }
             // The value is stored as UTC. A value with Unspecified kind is treated as local time
             // when it is converted.
             set { this["LastModifiedTime"] = value.ToUniversalTime(); }
@@ -531,7 +531,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ControlIntegerRangeValidation(Int32.MinValue, Int32.MaxValue)]
         public virtual int LastModifiedByID
         {
-            get { return (int)((object)this["LastModifiedByID"] ?? int.MinValue); }
+            get { return (int)(this["LastModifiedByID"] ?? int.MinValue); }
             set { this["LastModifiedByID"] = value; }
         }
 
@@ -542,7 +542,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ToolTipText(typeof(BaseController), "BaseControllerProtectedToolTipText")]
         public virtual bool Protected
         {
-            get { return (bool)((object)this["Protected"] ?? false); }
+            get { return (bool)(this["Protected"] ?? false); }
             set { this["Protected"] = value; }
         }
 
@@ -557,7 +557,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // Unset reads as int.MinValue, which fails the 1..MaxValue range check and is handled
             // as 0 by HardwareFolderObjectKey.
-            get { return (int)((object)this["FolderID"] ?? int.MinValue); }
+            get { return (int)(this["FolderID"] ?? int.MinValue); }
             set { this["FolderID"] = value; }
         }
 

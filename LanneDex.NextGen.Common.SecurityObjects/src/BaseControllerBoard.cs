@@ -160,7 +160,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // The first identifier value is converted with invariant culture, so a string
                     // or boxed numeric ID is accepted regardless of the thread's culture.
-                    this.TimeZoneID = Convert.ToInt32(((ObjectIdentifier)value).Values[0], System.Globalization.NumberFormatInfo.InvariantInfo);
+                    this.TimeZoneID = Convert.ToInt32(value.Values[0], System.Globalization.NumberFormatInfo.InvariantInfo);
                 }
                 else
                 {
@@ -271,7 +271,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // Only the first identifier value is used and cast straight to int, so a key
                     // whose first value is not an Int32 throws InvalidCastException here.
-                    ParentID = (int)((ObjectIdentifier)value).Values[0];
+                    ParentID = (int)value.Values[0];
                     ParentClassType = value.ClassType;
                 }
                 else
@@ -362,7 +362,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Action items are matched on this board's ID and full class type name, so a
                 // derived board class type only picks up actions saved under its own type name.
-                using (var actionItemCollection = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), "SourceID = ? and SourceType = ?", ((ObjectIdentifier)this.ObjectKey).Values[0], this.ObjectKey.ClassType.FullName) as IDataServiceCollection)
+                using (var actionItemCollection = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), "SourceID = ? and SourceType = ?", this.ObjectKey.Values[0], this.ObjectKey.ClassType.FullName) as IDataServiceCollection)
                 {
                     if (actionItemCollection != null)
                     {

@@ -118,7 +118,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 // The first key value of the controller is taken as its Int32 ID and also used as
                 // ParentID.
-                ControllerID = (Int32)((object[])((ObjectIdentifier)(Aggregate.ObjectKey)).Values)[0];
+                ControllerID = (Int32)(((ObjectIdentifier)(Aggregate.ObjectKey)).Values)[0];
                 ParentID = ControllerID;
                 ParentClassType = Aggregate.ObjectKey.ClassType;
                 // Throws NullReferenceException if the aggregate is not a BaseController; the
@@ -176,7 +176,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // replaced.
                 journalParams[20] = journalParams[19];			//Set the CrossFire Partition ID
                 journalParams[11] = Aggregate.ObjectKey.ClassType.FullName;
-                journalParams[12] = ((ObjectIdentifier)(Aggregate.ObjectKey)).Guid;
+                journalParams[12] = Aggregate.ObjectKey.Guid;
                 journalParams[13] = strControllerName;
 
                 //Override the Partition ID with the relevant one

@@ -72,7 +72,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // The key's first value must be a boxed int; any other type throws
                 // InvalidCastException, and a null key throws NullReferenceException.
-                this.ElevatorID = (int)((object[])value.Values)[0];
+                this.ElevatorID = (int)value.Values[0];
             }
         }
 
@@ -93,7 +93,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             set
             {
-                this.FloorID = (int)((object[])value.Values)[0];
+                this.FloorID = (int)value.Values[0];
             }
         }
 
@@ -119,7 +119,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // convertible to int.
                 if (value != null)
                 {
-                    this.TimeZoneID = Convert.ToInt32(((object[])value.Values)[0], NumberFormatInfo.InvariantInfo);
+                    this.TimeZoneID = Convert.ToInt32(value.Values[0], NumberFormatInfo.InvariantInfo);
                 }
                 else
                 {
@@ -145,7 +145,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             set
             {
-                this.OutputID = (int)((object[])value.Values)[0];
+                this.OutputID = (int)value.Values[0];
             }
         }
 
@@ -166,7 +166,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             set
             {
-                this.InputID = (int)((object[])value.Values)[0];
+                this.InputID = (int)value.Values[0];
             }
         }
 

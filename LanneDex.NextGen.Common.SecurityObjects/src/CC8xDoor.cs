@@ -410,7 +410,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // A non-null key is assumed to be an ObjectIdentifier whose first value is the
                     // output ID. A null key clears the relay to 0.
-                    SecondaryRelayID = (int)((ObjectIdentifier)value).Values[0];
+                    SecondaryRelayID = (int)value.Values[0];
                 }
                 else
                 {
@@ -439,7 +439,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (value != null)
                 {
-                    ShuntExpirationRelayID = (int)((ObjectIdentifier)value).Values[0];
+                    ShuntExpirationRelayID = (int)value.Values[0];
                 }
                 else
                 {

@@ -1058,7 +1058,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // An index missing from the table, such as -16, -17 or -33, makes the
                         // lookup throw KeyNotFoundException; the catch turns that into an Alarm
                         // input instead of failing the save.
-                        this.InputType = input[(int)SlotIndex];
+                        this.InputType = input[SlotIndex];
                     }
                     catch
                     {

@@ -277,7 +277,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			set
 			{
 				// Only the first key value is used. It must be a boxed Int32, or the cast throws.
-				this.PINTimeSpecID = (Int32)((object[])value.Values)[0];
+				this.PINTimeSpecID = (Int32)value.Values[0];
 			}
 		}
 
@@ -370,7 +370,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             set
             {
-                KPCommandScheduleID = (Int32)((object[])value.Values)[0];
+                KPCommandScheduleID = (Int32)value.Values[0];
             }
         }
 
@@ -407,7 +407,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// A null key is ignored, leaving the ID and class type as they were.
 				if(value != null)
 				{
-					ControllerID = (Int32)((object[])value.Values)[0];
+					ControllerID = (Int32)value.Values[0];
 					ControllerClassType = value.ClassType;
 				}
 			}
@@ -449,7 +449,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// A null key is ignored, leaving the board ID and class type as they were.
 				if(value != null)
 				{
-					BoardID = (Int32)((object[])value.Values)[0];
+					BoardID = (Int32)value.Values[0];
 					BoardClassType = value.ClassType;
 				}
 			}
@@ -462,7 +462,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		protected override void Validate()
 		{
 			// The trace logs ID 0 when the object has no key yet.
-			Utilities.XFTrace(_traceSwitch, TraceLevel.Verbose, "In Reader.Validate. ID: {0}", this.ObjectKey == null ? 0 : ((object[])this.ObjectKey.Values)[0]);
+			Utilities.XFTrace(_traceSwitch, TraceLevel.Verbose, "In Reader.Validate. ID: {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 
 			// A new non-template reader must have an aggregate. Without one, the reader is
 			// rejected before any defaults or parent links are written.

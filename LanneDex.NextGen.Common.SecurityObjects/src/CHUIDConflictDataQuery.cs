@@ -164,7 +164,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <returns></returns>
         public new LanneDex.CrossFire.Common.Shared.DataSource FetchData(DataDescriptor descriptor, CultureInfo culture, QueryExpression query, DataFetchingOptions options)
         {
-            string fetcherTag = ((DataFetcherReference)descriptor).DataFetcherTag as string;
+            string fetcherTag = descriptor.DataFetcherTag as string;
             IDataFetcher adaptiveFetcher = base.GetDefaultFetcher();
             // The query is adjusted before it reaches the default fetcher, so the conflict filter
             // applies on this path as well as in FetchQueryData. A copy of the caller's descriptor,
@@ -242,7 +242,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // The conflict view table is added only to the descriptors used for fetching, not to
             // the one handed out by CreateDescriptor.
-            DataTable view = (DataTable)CreateTable(typeof(CHUIDConflictView), (ChildCollectionAttribute)null);
+            DataTable view = (DataTable)CreateTable(typeof(CHUIDConflictView), null);
             descriptor.DataSchema.Tables.Add(view);
 
             // The relation joins Credential to the conflict view on CHUID; both tables must expose

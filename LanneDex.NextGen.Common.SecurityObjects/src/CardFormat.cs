@@ -198,7 +198,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get 
             { 
                 object value = this["Protected"];
-                return value == null ? (bool)false : (bool)value;
+                return value == null ? false : (bool)value;
             }
             set 
             { 
@@ -283,7 +283,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object value = this["Template"];
-                return value == null ? (bool)false : (bool)value;
+                return value == null ? false : (bool)value;
             }
             set 
             {
@@ -396,7 +396,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object value = this["Proprietary"];
-                return value == null ? (bool)false : (bool)value;
+                return value == null ? false : (bool)value;
             }
             set 
             {
@@ -414,7 +414,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object value = this["UserDigits"];
-                return value == null ? (bool)false : (bool)value;
+                return value == null ? false : (bool)value;
             }
             set 
             {
@@ -574,8 +574,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (containerField != null)
                 {
                     CardFormatField newField = (CardFormatField)ClientServerConnection.Instance.CreateObject(typeof(CardFormatField));
-                    ((IDataServiceObject)containerField).CopyTo((IDataServiceObject)newField);
-                    ((IDataServiceObject)newItem).Container.Add((IDataServiceObject)newField);
+                    containerField.CopyTo((IDataServiceObject)newField);
+                    newItem.Container.Add((IDataServiceObject)newField);
                 }
             }
         }
@@ -756,7 +756,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // Fields already marked for deletion are skipped, so a parity or inverted field
             // removed in this edit no longer demands controller support. The fields come from the
             // Container, not _fields, so fields added or removed in this session are counted.
-            foreach (ICardFormatField nextField in this.Container.OfType<ICardFormatField>().Where(nextField => !((IDataServiceObject)nextField).MarkForDeletion))
+            foreach (ICardFormatField nextField in this.Container.OfType<ICardFormatField>().Where(nextField => !nextField.MarkForDeletion))
             {
                 if (nextField.FieldType == CardFormatFieldType.Parity)
                 {

@@ -155,7 +155,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// Licensed:No <br/>
         /// </summary> 
         [ToolTipText(typeof(CardFormatField), "CardFormatFieldLastModifiedByIDToolTipText")]
-        [ControlIntegerRangeValidationAttribute((Int32)1, Int32.MaxValue)]
+        [ControlIntegerRangeValidationAttribute(1, Int32.MaxValue)]
         [PersistentProperty("LastModifiedByID", DbType.Int32, Nullable = true, DefaultValue = 1, IsIndex = false)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.Create | NoAuditDetailAttributeOptions.Delete | NoAuditDetailAttributeOptions.Update)]
         [Configurable(ConfigurableParams.SystemProperty)]
@@ -189,7 +189,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// Licensed:No <br/>
         /// </summary> 
         [ToolTipText(typeof(CardFormatField), "CardFormatFieldPartitionIDToolTipText")]
-        [ControlIntegerRangeValidationAttribute((Int32)1, Int32.MaxValue)]
+        [ControlIntegerRangeValidationAttribute(1, Int32.MaxValue)]
         [PersistentProperty("PartitionID", DbType.Int32, Nullable = true, DefaultValue = 1, IsIndex = false)]
         [Configurable(ConfigurableParams.SystemProperty)]
         public virtual int PartitionID
@@ -433,7 +433,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary> 
         [PersistentProperty("CardFormatID", DbType.Int32, IsIndex = false)]
         [ToolTipText(typeof(CardFormatField), "CardFormatFieldCardFormatIDToolTipText")]
-        [ControlIntegerRangeValidationAttribute((Int32)1, Int32.MaxValue)]
+        [ControlIntegerRangeValidationAttribute(1, Int32.MaxValue)]
         [Configurable(ConfigurableParams.SystemProperty)]
         public virtual int CardFormatID
         {
@@ -675,8 +675,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (Aggregate != null)
                 {
-                    ObjectIdentifier objID = (ObjectIdentifier)Aggregate.ObjectKey;
-                    CardFormatID = (int)((object[])objID.Values)[0];
+                    ObjectIdentifier objID = Aggregate.ObjectKey;
+                    CardFormatID = (int)objID.Values[0];
                 }
                 else
                 {
@@ -868,9 +868,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // When the key is already known, the partition comes from the key's Tag, which
                     // must be a string-to-object dictionary or the cast throws.
-                    if (SourceKey != null && ((IDictionary<string, object>)SourceKey.Tag).ContainsKey("PartitionID"))
+                    if (SourceKey != null && SourceKey.Tag.ContainsKey("PartitionID"))
                     {
-                        partitionId = (int)((IDictionary<string, object>)SourceKey.Tag)["PartitionID"];
+                        partitionId = (int)SourceKey.Tag["PartitionID"];
                     }
                 }
                 
@@ -883,7 +883,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 info[20] = info[19];
                 
                 info[11] = _cardFormatKey.ClassType.FullName;
-                info[12] = ((ObjectIdentifier)_cardFormatKey).Guid;
+                info[12] = _cardFormatKey.Guid;
                 info[13] = cardFormatName;
 
                 // Partition slots are overwritten only with a positive id; 0 means none was found

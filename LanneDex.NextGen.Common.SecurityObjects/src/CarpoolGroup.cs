@@ -123,7 +123,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // IDs of all existing carpool groups, taking the first key value of each as an
                 // int.
-                List<int> objectsInExistingCpGrp = (CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(CarpoolGroup), null) as IDataServiceCollection).Select(o => ((object[])((ObjectIdentifier)o.ObjectKey).Values)[0]).Cast<int>().ToList();
+                List<int> objectsInExistingCpGrp = (CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(CarpoolGroup), null) as IDataServiceCollection).Select(o => (((ObjectIdentifier)o.ObjectKey).Values)[0]).Cast<int>().ToList();
                 CollectionCriteria cc = new CollectionCriteria(typeof(GroupMember), "GroupType = ? AND TargetObjectID = ?");
                 List<string> membersInCarpool = new List<string>();
                 foreach (GroupMember g in uncommittedMembers)
@@ -133,7 +133,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // already in a carpool do not stop the save.
                     if ((CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(cc) as IDataServiceCollection).Cast<GroupMember>().Select(o => o.GroupID).Intersect(objectsInExistingCpGrp).Count() > 0
                            && !string.IsNullOrEmpty(g.TargetObjectName))
-                        membersInCarpool.Add("\r\n" +((!string.IsNullOrEmpty(g.TargetObjectName))? g.TargetObjectName : ((g.TargetKey.ContainsProperty<string>("Name")) ? ((IDictionary<string, object>)g.TargetKey.Tag)["Name"]: Properties.Resources.NoNameValue)) + "; ");
+                        membersInCarpool.Add("\r\n" +((!string.IsNullOrEmpty(g.TargetObjectName))? g.TargetObjectName : ((g.TargetKey.ContainsProperty<string>("Name")) ? g.TargetKey.Tag["Name"]: Properties.Resources.NoNameValue)) + "; ");
                 }
                 if (membersInCarpool.Count > 0)
                 {

@@ -187,7 +187,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
       ICheckInSite c = newObject as ICheckInSite;
       // A target that does not implement ICheckInSite makes c null, and this cast then throws
       // NullReferenceException.
-      if (((IDataServiceObject)c).State == ObjectState.New)
+      if (c.State == ObjectState.New)
       {
         //because our copyto doesn't handle container objects
         c.Description = this.Description;
@@ -216,7 +216,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if (container != null)
             {
               referenceObject.CopyTo(container);
-              ((IDataServiceObject)c).Container.Add(container);
+              c.Container.Add(container);
             }
           }
 
@@ -227,7 +227,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if (container != null)
             {
               referenceObject.CopyTo(container);
-              ((IDataServiceObject)c).Container.Add(container);
+              c.Container.Add(container);
             }
           }
         }

@@ -219,7 +219,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			// aggregate, overriding any value set by hand.
 			if (base.Aggregate != null && base.Aggregate is CheckInSite)
 			{
-				CheckInSiteID = ((IObject)(base.Aggregate as ICheckInSite)).ObjectID;
+				CheckInSiteID = ((base.Aggregate as ICheckInSite)).ObjectID;
 			}
 		}
 		

@@ -54,7 +54,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // Only a rule whose runtime type is exactly ApprovalRule counts; a ReviewRule in
                 // the same container is skipped even if it derives from ApprovalRule. The first
                 // entry not marked for deletion is returned, or null when none is left.
-                return (ApprovalRule)Container.Where(o => o.GetType().Equals(typeof(ApprovalRule)) && o.MarkForDeletion == false).Cast<ApprovalRule>().FirstOrDefault();
+                return Container.Where(o => o.GetType().Equals(typeof(ApprovalRule)) && o.MarkForDeletion == false).Cast<ApprovalRule>().FirstOrDefault();
             }
         }
 
@@ -66,7 +66,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     LoadReviewRule(); 
 
                 // Same exact-type filter as ApprovalRule, applied to ReviewRule.
-                return (ReviewRule)Container.Where(o => o.GetType().Equals(typeof(ReviewRule)) && o.MarkForDeletion == false).Cast<ReviewRule>().FirstOrDefault();
+                return Container.Where(o => o.GetType().Equals(typeof(ReviewRule)) && o.MarkForDeletion == false).Cast<ReviewRule>().FirstOrDefault();
             }
         }
 
@@ -156,7 +156,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A null key clears the schedule to 0. Otherwise the first key value is cast to
                 // int, so a key of another shape throws.
-                ReviewScheduleID = value == null ? 0 : (int)((ObjectIdentifier)value).Values[0];
+                ReviewScheduleID = value == null ? 0 : (int)value.Values[0];
             }
         }
 
@@ -182,7 +182,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             set
             {
                 // No null check here, unlike ReviewScheduleKey, so a null key throws.
-                LastReviewedByID = (int)((ObjectIdentifier)value).Values[0];
+                LastReviewedByID = (int)value.Values[0];
             }
         }
 
@@ -588,7 +588,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             IClearanceItem item = NewClearanceItem();
             if (!bDoNOTAddToContainer)
             {
-                Container.Add((IDataServiceObject)item);
+                Container.Add(item);
             }
             return item;
         }
@@ -616,8 +616,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 throw new ArgumentException("CopyTo of Clearance Object did not get an IClearance Object passed in.");
             }
-            ((IClearanceBase)clearance).Description = Description;
-            ((IClearanceBase)clearance).Protected = Protected;
+            clearance.Description = Description;
+            clearance.Protected = Protected;
             clearance.ActivationDate = ActivationDate;
             clearance.ExpirationDate = ExpirationDate;
             clearance.UseActivationDate = UseActivationDate;
@@ -642,8 +642,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 var item = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.CreateObject(typeof(ClearanceItem)) as IClearanceItem;
                 if (item != null)
                 {
-                    clearanceItem.CopyTo((IDataServiceObject)item);
-                    ((IDataServiceObject)clearance).Container.Add((IDataServiceObject)item);
+                    clearanceItem.CopyTo(item);
+                    clearance.Container.Add((IDataServiceObject)item);
                 }
             }
         }
@@ -1426,7 +1426,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             string whereClause = "ClearanceID = ? ";
             object[] args = new object[] { ObjectID };
-            IDataServiceCollection pcpPersonnelWithClearances = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(PersonnelClearancePairTimed), whereClause, args, null, (CollectionOptions)(CollectionOptions.ClassTypeMatchOnly | CollectionOptions.Cacheable)) as IDataServiceCollection;
+            IDataServiceCollection pcpPersonnelWithClearances = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(PersonnelClearancePairTimed), whereClause, args, null, (CollectionOptions.ClassTypeMatchOnly | CollectionOptions.Cacheable)) as IDataServiceCollection;
             // Above 5000 timed personnel assignments the delete is refused, since every assignment
             // is added to this transaction. Exactly 5000 is still allowed.
             const int MAX_ALLOWED_JOINS_FOR_TIMED_CLEARANCES_FOR_DELETE = 5000;
@@ -1658,7 +1658,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // Local time with seconds kept. Validate clears the seconds on the next save.
             LastReviewDate = System.DateTime.Now;
-            LastReviewedByID = (int)((ObjectIdentifier)actionByKey).Values[0];
+            LastReviewedByID = (int)actionByKey.Values[0];
             ReviewerComment = comment;
             return true;
         }
@@ -1691,7 +1691,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     reviewTask = taskRequestProcessor.InitializeTask(reviewTask).Downcast<ReviewerApproverTask>();
 
                     if (reviewTask.IsTaskDismissed())
-                        ((DataServiceObject)reviewTask).MarkForDeletion = true;
+                        reviewTask.MarkForDeletion = true;
 
                     // Send taks request to approver..
                     errorMessage = string.Empty;

@@ -303,7 +303,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects{
 				// If partition got changed check that it is allowed
 				if(ChangedPropertyDictionary.ContainsKey("PartitionID") == true)
 				{
-					PropertyChangedEventArgs pce = (PropertyChangedEventArgs)ChangedPropertyDictionary["PartitionID"];
+					PropertyChangedEventArgs pce = ChangedPropertyDictionary["PartitionID"];
 
 					// OldValue and NewValue must be boxed ints. The check applies only when both
 					// partitions resolve to servers and those servers differ. A move between

@@ -50,7 +50,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get { return new ObjectKey(typeof(Clearance), new object[] { (this["ClearanceID"] == null ? 0 : this["ClearanceID"]) }); }
 			// Assumes the key holds a boxed int in its first value; a null key or values array
 			// throws here, unlike the door and elevator setters.
-			set { this.ClearanceID = (int)((object[])value.Values)[0]; }
+			set { this.ClearanceID = (int)value.Values[0]; }
 		}
         [LanneDex.CrossFire.Common.Shared.UserSelectable(UserSelectableParams.IsNullable)]
         [LanneDex.CrossFire.Common.Shared.UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl")]
@@ -68,14 +68,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// A null key, a null value array, a null first value or a non-positive ID all
 				// clear the column instead of storing it. That keeps 0 and negative IDs out of the
 				// nullable foreign key columns.
-				if(value == null || value.Values == null || ((object[])value.Values)[0] == null || (int)((object[])value.Values)[0] <= 0)
+				if(value == null || value.Values == null || value.Values[0] == null || (int)((object[])value.Values)[0] <= 0)
 				{
 					this.SetNull("DoorID");
 					return;
 				}
 				else
 				{
-				this.DoorID = (int)((object[])value.Values)[0];
+				this.DoorID = (int)value.Values[0];
 				}
 			}
 		}
@@ -88,7 +88,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get { return new ObjectKey(typeof(TimeSpec), new object[] { (this["ScheduleID"] == null ? 0 : this["ScheduleID"]) }); }
 			// Same assumption as ClearanceKey: unlike the nullable target keys, there is no null
 			// handling here.
-			set { this.ScheduleID = (int)((object[])value.Values)[0]; }
+			set { this.ScheduleID = (int)value.Values[0]; }
 		}
         [LanneDex.CrossFire.Common.Shared.UserSelectable(UserSelectableParams.IsNullable)]
         [LanneDex.CrossFire.Common.Shared.UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.SelectionControl")]
@@ -103,14 +103,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set 
 			{
-				if(value == null || value.Values == null || ((object[])value.Values)[0] == null || (int)((object[])value.Values)[0] <= 0)
+				if(value == null || value.Values == null || value.Values[0] == null || (int)((object[])value.Values)[0] <= 0)
 				{
 					this.SetNull("ElevatorID");
 					return;
 				}
 				else
 				{
-				this.ElevatorID = (int)((object[])value.Values)[0];
+				this.ElevatorID = (int)value.Values[0];
 				}
 			}
 		}
@@ -127,14 +127,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set 
 			{
-				if(value == null || value.Values == null || ((object[])value.Values)[0] == null || (int)((object[])value.Values)[0] <= 0)
+				if(value == null || value.Values == null || value.Values[0] == null || (int)((object[])value.Values)[0] <= 0)
 				{
 					this.SetNull("FloorID");
 					return;
 				}
 				else
 				{
-				this.FloorID = (int)((object[])value.Values)[0];
+				this.FloorID = (int)value.Values[0];
 				}
 			}
 		}
@@ -151,14 +151,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set 
 			{
-				if(value == null || value.Values == null || ((object[])value.Values)[0] == null || (int)((object[])value.Values)[0] <= 0)
+				if(value == null || value.Values == null || value.Values[0] == null || (int)((object[])value.Values)[0] <= 0)
 				{
 					this.SetNull("DoorGroupID");
 					return;
 				}
 				else
 				{
-				this.DoorGroupID = (int)((object[])value.Values)[0];
+				this.DoorGroupID = (int)value.Values[0];
 				}
 			}
 		}
@@ -175,14 +175,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set 
 			{
-				if(value == null || value.Values == null || ((object[])value.Values)[0] == null || (int)((object[])value.Values)[0] <= 0)
+				if(value == null || value.Values == null || value.Values[0] == null || (int)((object[])value.Values)[0] <= 0)
 				{
 					this.SetNull("ElevatorGroupID");
 					return;
 				}
 				else
 				{
-				this.ElevatorGroupID = (int)((object[])value.Values)[0];
+				this.ElevatorGroupID = (int)value.Values[0];
 				}
 			}
 		}
@@ -199,14 +199,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set 
 			{
-				if(value == null || value.Values == null || ((object[])value.Values)[0] == null || (int)((object[])value.Values)[0] <= 0)
+				if(value == null || value.Values == null || value.Values[0] == null || (int)((object[])value.Values)[0] <= 0)
 				{
 					this.SetNull("FloorGroupID");
 					return;
 				}
 				else
 				{
-				this.FloorGroupID = (int)((object[])value.Values)[0];
+				this.FloorGroupID = (int)value.Values[0];
 				}
 			}
 		}

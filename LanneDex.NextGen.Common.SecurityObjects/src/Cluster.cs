@@ -131,7 +131,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (value != null)
                 {
-                    if (((ObjectIdentifier)value).Values != null)
+                    if (value.Values != null)
                         FolderID = (int)((ObjectIdentifier)value).Values[0];
                     else
                         FolderID = 0;
@@ -194,10 +194,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A null key, a key with null values, or a null first value falls back to the
                 // application server's default partition rather than 0.
-                if (value == null || ((ObjectIdentifier)value).Values == null || ((ObjectIdentifier)value).Values[0] == null)
+                if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
                     PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                 else
-                    PartitionID = (int)((ObjectIdentifier)value).Values[0];
+                    PartitionID = (int)value.Values[0];
             }
         }
 
@@ -215,7 +215,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             set
             {
-				PrimaryControllerID = (int)((ObjectIdentifier)value).Values[0];
+				PrimaryControllerID = (int)value.Values[0];
             }
         }
 
@@ -392,7 +392,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // OrderQualifier 1 and 2 are compared here, whereas the comm-method creation code
                 // labels the primary as 0. A missing comm method leaves cm1 or cm2 null, which
                 // throws.
-                object[] filterParms = { (int)((ObjectIdentifier)clusterObjectKey).Values[0] };
+                object[] filterParms = { (int)clusterObjectKey.Values[0] };
                 CommMethod cm1 = ClientServerConnection.Instance.FindObject(typeof(CommMethod), filter, filterParms, false) as CommMethod;
                 filter = "ClusterID = ? AND OrderQualifier = 2";
                 CommMethod cm2 = ClientServerConnection.Instance.FindObject(typeof(CommMethod), filter, filterParms, false) as CommMethod;
@@ -489,7 +489,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         protected override void Initialize(bool loadContainer)
         {
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Cluster.Initialize; Id: {0}", (ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]));
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Cluster.Initialize; Id: {0}", (ObjectKey == null ? 0 : ObjectKey.Values[0]));
             if (State == ObjectState.New)
             {
                 // A new cluster starts encrypted, which Validate maps to the
@@ -624,7 +624,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     filter = "SourceID = ? and SourceType = ?";
                     // Actions are matched by this cluster's key value and by the full type name of
                     // its class, so renaming the class stops existing actions from matching.
-                    filterParms = new object[] { (int)((ObjectIdentifier)this.ObjectKey).Values[0], this.ObjectKey.ClassType.FullName };
+                    filterParms = new object[] { (int)this.ObjectKey.Values[0], this.ObjectKey.ClassType.FullName };
                     DataServiceCollection col = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), filter, filterParms) as DataServiceCollection;
                     if (col != null)
                     {
@@ -690,7 +690,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             ConnectionTypes primaryConnectionType = ConnectionTypes.Unknown;
             ConnectionTypes secondaryConnectionType = ConnectionTypes.Unknown;
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Cluster.Validate; ID: {0}", (ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]));
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Cluster.Validate; ID: {0}", (ObjectKey == null ? 0 : ObjectKey.Values[0]));
 
             bool? SecondCommExists = null;
             foreach (IDataServiceObject ido in this.Container)
@@ -1185,7 +1185,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// blocks the save.
 				var changedCommMethods = Container.OfType<ICommMethod>().Where(
 									commMethod =>
-										(((IDataServiceObject)commMethod).State != ObjectState.Unchanged));
+										(commMethod.State != ObjectState.Unchanged));
 
 				if (changedCommMethods.Any())
 				{
@@ -1208,7 +1208,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         private void CheckForUseByArea()
         {
-            DataServiceCollection dsColl = ClientServerConnection.Instance.FindCollection(typeof(ClusterArea), "UnitID=?", new object[] { this.ObjectID }, (string[])null, CollectionOptions.CheckCache | CollectionOptions.FirstLevelContainerOnly) as DataServiceCollection;
+            DataServiceCollection dsColl = ClientServerConnection.Instance.FindCollection(typeof(ClusterArea), "UnitID=?", new object[] { this.ObjectID }, null, CollectionOptions.CheckCache | CollectionOptions.FirstLevelContainerOnly) as DataServiceCollection;
 
             // No null check is made here. A null collection throws before the area check.
             if (dsColl.Count > 0)
@@ -1396,7 +1396,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 if (this["APBFailureMode"] == null)
-                    return (APBFailureModes)0;
+                    return 0;
 
                 return (APBFailureModes)this["APBFailureMode"];
             }
@@ -1787,7 +1787,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 if (this["ControllerType"] == null)
-                    return (ControllerTypes)0;
+                    return 0;
 
                 return (ControllerTypes)this["ControllerType"];
             }
@@ -1881,7 +1881,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 if (this["EncryptionSetting"] == null)
-                    return (EncryptionSettingValue)0;
+                    return 0;
 
                 return (EncryptionSettingValue)this["EncryptionSetting"];
             }

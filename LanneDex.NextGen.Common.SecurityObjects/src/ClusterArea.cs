@@ -85,7 +85,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         base.Container.Add(iAreaPersonnelGroupLink);
                     }
                 }
-                ((IDisposable)collectionAreaPerGroupLink).Dispose();
+                collectionAreaPerGroupLink.Dispose();
             }
         }
 
@@ -231,7 +231,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 IDoorAreaLink middle = Container[i] as IDoorAreaLink;
 
-                if (middle != null && ((IDataServiceObject)middle).State != ObjectState.MarkedForDeletion && middle.LinkType == DoorLinkType.EntranceArea)
+                if (middle != null && middle.State != ObjectState.MarkedForDeletion && middle.LinkType == DoorLinkType.EntranceArea)
                 {
                     DoorAreaLink doorAreaLink = ClientServerConnection.Instance.FindObject(typeof(LanneDex.NextGen.Common.SecurityObjects.DoorAreaLink), "AreaID <> ? AND DoorID = ? AND LinkType = ?", new object[] { this.ObjectID, middle.DoorID, (int)DoorLinkType.EntranceArea}, false) as DoorAreaLink;
                     if (doorAreaLink != null)
@@ -577,7 +577,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 return false;
             }
-            IDataServiceCollection musteringAreas = ClientServerConnection.Instance.FindCollection(typeof(ClusterArea), "DemusterAreaID=?", new object[] { this.ObjectID }, (string[])null, CollectionOptions.NoContainer | CollectionOptions.CountOnly) as IDataServiceCollection;
+            IDataServiceCollection musteringAreas = ClientServerConnection.Instance.FindCollection(typeof(ClusterArea), "DemusterAreaID=?", new object[] { this.ObjectID }, null, CollectionOptions.NoContainer | CollectionOptions.CountOnly) as IDataServiceCollection;
             return musteringAreas.Count > 0;
         }
 
@@ -976,10 +976,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (this.ObjectID > 0)
                 {
                     string criteria = "DemusterAreaID = ?";
-                    IDataServiceCollection musteringAreas = ClientServerConnection.Instance.FindCollection(typeof(ClusterArea), criteria, new object[] { this.ObjectID }, (string[])null, CollectionOptions.NoContainer) as IDataServiceCollection;
+                    IDataServiceCollection musteringAreas = ClientServerConnection.Instance.FindCollection(typeof(ClusterArea), criteria, new object[] { this.ObjectID }, null, CollectionOptions.NoContainer) as IDataServiceCollection;
                     if (musteringAreas != null && musteringAreas.Count > 0)
                     {
-                        ((IDisposable)musteringAreas).Dispose();
+                        musteringAreas.Dispose();
                         var ex = new DataServiceException("DemusteringAreaCannotBeMusteringArea", typeof(Area));
                         ex.ReasonCode = DataServiceLayerExceptionCode.ReasonIsInvalidValue;
                         throw ex;
@@ -1129,7 +1129,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // the validation later turns into null.
                 if (value != null)
                 {
-                    this.DemusterAreaID = (int)((ObjectIdentifier)value).Values[0];
+                    this.DemusterAreaID = (int)value.Values[0];
 
                 }
                 else
@@ -1161,7 +1161,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (value != null)
                 {
-                    this.UnitID = (int)((ObjectIdentifier)value).Values[0];
+                    this.UnitID = (int)value.Values[0];
 
                 }
                 else
@@ -1525,7 +1525,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (value != null)
                 {
-                    this.LockoutTargetAreaID = (int)((ObjectIdentifier)value).Values[0];
+                    this.LockoutTargetAreaID = (int)value.Values[0];
                     this.LockoutTargetAreaClassType = value.ClassType;
                 }
                 else

@@ -792,7 +792,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				// The setter assumes the key's first value is a boxed int. Any other type makes
 				// the cast throw.
-				this.ParentID = (int)((ObjectIdentifier)value).Values[0];
+				this.ParentID = (int)value.Values[0];
 			}
 		}
 
@@ -861,13 +861,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 			    // A null key, or a key whose values are null, falls back to the application
 			    // server's default partition instead of throwing.
-			    if (value == null || ((ObjectIdentifier)value).Values == null || ((ObjectIdentifier)value).Values[0] == null)
+			    if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
 			    {
 			        this.PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
 			    }
 			    else
 			    {
-				    this.PartitionID = (int)((ObjectIdentifier)value).Values[0];
+				    this.PartitionID = (int)value.Values[0];
                 }
 			}
 		}
@@ -916,9 +916,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 			    // If Values is null, the assignment is skipped and the previous schedule ID is
 			    // kept. Convert.ToInt32 accepts any convertible first value.
-			    if (((ObjectIdentifier) value).Values != null)
+			    if (value.Values != null)
 			    {
-			        this.PeriodicDialScheduleID = Convert.ToInt32((((ObjectIdentifier) value).Values [0]), NumberFormatInfo.InvariantInfo);
+			        this.PeriodicDialScheduleID = Convert.ToInt32((value.Values [0]), NumberFormatInfo.InvariantInfo);
 			    }
             }
         } 
@@ -954,7 +954,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </summary>
 		protected override void Validate()
 		{
-			Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In CommMethod Validate. Id: {0}", this.ObjectKey == null ? 0 : ((ObjectIdentifier)this.ObjectKey).Values[0]);
+			Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In CommMethod Validate. Id: {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 
 			Cluster theCluster;
 			// For an object that already exists, this refresh is the only sync with the cluster.
@@ -999,7 +999,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				catch (DataServiceException)
 				{
 					Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Error, "Unable to get cluster in CommMethod Validate Id: {0}",
-											ObjectKey == null ? 0 : ((ObjectIdentifier) this.ObjectKey).Values[0]);
+											ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 					DataServiceException ex = new DataServiceException("InvalidCluster", ClassType);
 					ex.ReasonCode = DataServiceLayerExceptionCode.InvalidPropertyValue;
 					throw ex;
@@ -1115,7 +1115,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
 				Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose,
-										"In CommMethod.Parent get. {0}", this.ObjectKey == null ? 0 : ((ObjectIdentifier)this.ObjectKey).Values[0]);
+										"In CommMethod.Parent get. {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 				// The parent is resolved once and cached until PostSave clears it. A new object
 				// must use its aggregate, and an existing one prefers the aggregate when its key
 				// matches ParentID, otherwise it looks the cluster up by ParentID.
@@ -1146,7 +1146,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 							catch (DataServiceException e)
 							{
 								Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Error,
-														"CommMethod Parent get failed. {0}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+														"CommMethod Parent get failed. {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
 								throw new DataServiceException("CommMethod Parent get failed.", e);
 							}
 						}
@@ -1166,7 +1166,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
 				Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose,
-                                        "In CommMethod.HwParentObjectKey get. {0}", this.ObjectKey == null ? 0 : ((ObjectIdentifier)this.ObjectKey).Values[0]);
+                                        "In CommMethod.HwParentObjectKey get. {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 				// The aggregate takes priority over the stored ParentID. A ParentID of 0 or less,
 				// including an unset value (int.MinValue), gives null.
 				if (Aggregate != null)
@@ -1179,7 +1179,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				}
 				
                 Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Error,
-                                        "CommMethod.HwParentObjectKey get failed. Id: {0}", this.ObjectKey == null ? 0 : ((ObjectIdentifier)this.ObjectKey).Values[0]);
+                                        "CommMethod.HwParentObjectKey get failed. Id: {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 				return null;
 			}
 		}
@@ -1251,7 +1251,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					auditData[20] = auditData[19]; // PartitionId
 
 					auditData[11] = this.Aggregate.ObjectKey.ClassType.FullName;
-					auditData[12] = ((ObjectIdentifier) this.Aggregate.ObjectKey).Guid;
+					auditData[12] = this.Aggregate.ObjectKey.Guid;
 					auditData[13] = parentName;
 					// The parent partition only replaces the entry's partition when the parent has
 					// a positive PartitionID. When the aggregate lacks the property,

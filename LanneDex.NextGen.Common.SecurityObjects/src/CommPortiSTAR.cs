@@ -414,7 +414,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// This attribute is used to configure the TCP port number (2000 - 9999).
         /// </summary>
-        [PersistentProperty("TCPPort", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)3001)]
+        [PersistentProperty("TCPPort", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 3001)]
         [ToolTipText(typeof(CommPortApc), "CommPortApcTCPPortToolTipText")]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.NumericUpDown", QuickSearch = false)]
         [UserSelectable(UserSelectableParams.CanAdd | UserSelectableParams.CanEdit)]
@@ -529,7 +529,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <para>This is the seconds of inactivity from host (iSTAR controllers may report data that is not solicited).</para>
         /// <para>Valid values from 0 - 99, default = OO.</para>
         /// </summary>
-        [PersistentProperty("PortTimeoutDelay", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)0)]
+        [PersistentProperty("PortTimeoutDelay", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]
         [ToolTipText(typeof(CommPortApc), "CommPortApcPortTimeoutDelayToolTipText")]
         [UserSelectable(UserSelectableParams.CanAdd)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.NumericUpDown", QuickSearch = false)]
@@ -552,7 +552,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <para>This is the number of seconds to wait to try and reconnect after disconnected.</para>
         /// <para>Valid values from O -99, default = 30.</para>
         /// </summary>
-        [PersistentProperty("ReconnectRetryPeriod", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = (int)30)]
+        [PersistentProperty("ReconnectRetryPeriod", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 30)]
         [ToolTipText(typeof(CommPortApc), "CommPortApcReconnectRetryPeriodToolTipText")]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.NumericUpDown", QuickSearch = false)]
         [UserSelectable(UserSelectableParams.CanAdd | UserSelectableParams.CanEdit)]
@@ -672,7 +672,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // partition.
                 if ((value == null) || (value.Values == null) || (value.Values[0] == null))
                 {
-                    this.PartitionID = (int)ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
+                    this.PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                 }
                 else
                 {

@@ -920,7 +920,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // the getter then returns (iStarController, 0).
                     if (value.Values == null)
                     {
-                        this.ControllerObjectID = (int)0;
+                        this.ControllerObjectID = 0;
                     }
                     else
                     {

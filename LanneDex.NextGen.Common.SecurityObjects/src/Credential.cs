@@ -291,7 +291,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     PersonnelID = 0;
                     return;
                 }
-                PersonnelID = (int)((object[])(value.Values))[0];
+                PersonnelID = (int)value.Values[0];
             }
         }
 
@@ -1679,7 +1679,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                         case "Lost":
                             {
-                                if ((Personnel != null) && ((((IObject)Personnel).ObjectID) != (HiddenPersonnel.HIDDEN_PERSONNEL_ID)))
+                                if ((Personnel != null) && ((Personnel.ObjectID) != (HiddenPersonnel.HIDDEN_PERSONNEL_ID)))
                                 {
                                     // The person's lost count moves with the flag and never drops
                                     // below 0. The stolen count below works the same way.
@@ -1702,7 +1702,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                         case "Stolen":
                             {
-                                if ((Personnel != null) && ((((IObject)Personnel).ObjectID) != (HiddenPersonnel.HIDDEN_PERSONNEL_ID)))
+                                if ((Personnel != null) && ((Personnel.ObjectID) != (HiddenPersonnel.HIDDEN_PERSONNEL_ID)))
                                 {
                                     Personnel.StolenCredentials = Math.Max(0, Personnel.StolenCredentials + ((Stolen) ? 1 : -1));
                                 }
@@ -2054,7 +2054,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 ObjectKey ptKey = personnel.PersonnelType;
                 // A person type ID of 0 or a non-int ID counts as no type.
-                if (null != ptKey && ((object[])(ptKey.Values))[0] is int && (int)((object[])(ptKey.Values))[0] != 0)
+                if (null != ptKey && ptKey.Values[0] is int && (int)((object[])(ptKey.Values))[0] != 0)
                 {
                     IPersonnelType personnelType = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(ptKey) as IPersonnelType;
                     if (personnelType != null)
@@ -2171,7 +2171,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // query is not partition-limited.
                         inStatementInfo = new InStatementInfo(null, "PartitionID",
                             Array.ConvertAll(allowedPartitionIDs.ToArray(),
-                                            new Converter<int, object>(delegate(int i) { return (object)i; })),
+                                            new Converter<int, object>(delegate(int i) { return i; })),
                             InStatementInfo.InStatmentOperator.InStatement);
                         cc.InStatementInfo = inStatementInfo;
                         cc.CollectionOptions = cOptions;
@@ -2268,7 +2268,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (autoVariable != null)
                 {
                     assignableCardNumber = (autoVariable.IntValue > 0) ?
-                        (int)((autoVariable.IntValue)) :
+                        (autoVariable.IntValue) :
                         1;
 
                     autoVariable.Value = (autoVariable.IntValue + 1).ToString();
@@ -2557,7 +2557,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // Subtracting 1 from 0 wraps to UInt64.MaxValue, because the arithmetic is
                     // unchecked.
                     value = BitConverter.ToUInt64(randomBytes, 0) - 1ul;
-                    int valueDigits = (int)Math.Log10((double)value) + 1;
+                    int valueDigits = (int)Math.Log10(value) + 1;
                     if (valueDigits > digits)
                     {
                         value = (ulong)(value / Math.Pow(10, valueDigits - digits));
@@ -3238,7 +3238,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 retValue[(int)AuditLogMessageItems.PrimaryObjectType] = _personnelKey.ClassType.FullName;
                 // The personnel GUID, not its int ID, identifies the audited object.
-                retValue[(int)AuditLogMessageItems.PrimaryObjectIdentity] = ((ObjectIdentifier)_personnelKey).Guid;
+                retValue[(int)AuditLogMessageItems.PrimaryObjectIdentity] = _personnelKey.Guid;
                 retValue[(int)AuditLogMessageItems.PrimaryObjectName] = credentialName;
 
                 if (sourceObjPartitionID > 0)
@@ -3329,7 +3329,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 IPersonnel personnel = Personnel as IPersonnel;
                 personnel.LastModifiedTime = DateTime.Now;
                 personnel.LastModifiedByID = ((Operator)Operator.GetCurrentOperator()).ObjectID;
-                Container.Add((IDataServiceObject)Personnel);
+                Container.Add(Personnel);
                 ObjectKey.Tag["NumberOfChangesThisTransaction"] = 1;
             }
 

@@ -40,7 +40,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (value.Values == null)
                     CredentialID = 0;
                 else
-                    CredentialID = (int)((object[])value.Values)[0];
+                    CredentialID = (int)value.Values[0];
             }
         }
 

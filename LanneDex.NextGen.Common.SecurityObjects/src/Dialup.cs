@@ -359,7 +359,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// The cast assumes the aggregate's key is an ObjectIdentifier. If that cast or any
 				// other step in this block throws a DataServiceException, the handler below
 				// rebuilds the array through the base class and drops all the reshaping.
-				infoArray[12] = ((ObjectIdentifier)Aggregate.ObjectKey).Guid;
+				infoArray[12] = Aggregate.ObjectKey.Guid;
 				infoArray[13] = tmpName;
 				// A partition of zero or less, including the default of zero when the aggregate
 				// had no readable PartitionID, leaves slot 19 as the base class set it.
@@ -443,7 +443,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				// A missing key, missing values or a null first value falls back to the
 				// application server's default partition. It is not left unset.
-				if ((value == null) || (value.Values == null) || (((object[])value.Values)[0] == null))
+				if ((value == null) || (value.Values == null) || (value.Values[0] == null))
 				{
 					PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
 				}
@@ -451,7 +451,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				{
 					// This is a direct cast, so a first value that is not a boxed Int32 throws
 					// InvalidCastException. The other key setters use Convert.ToInt32 instead.
-					PartitionID = (Int32)((object[])value.Values)[0];
+					PartitionID = (Int32)value.Values[0];
 				}
 			}
 		}
@@ -492,7 +492,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// value is converted with invariant culture, so a string such as "12" becomes 12.
 				if (value != null && value.Values != null)
 				{
-					RemotePhoneID = Convert.ToInt32(((object[])value.Values)[0], NumberFormatInfo.InvariantInfo);
+					RemotePhoneID = Convert.ToInt32(value.Values[0], NumberFormatInfo.InvariantInfo);
 				}
 			}
 		}
@@ -529,7 +529,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				if (value != null && value.Values != null)
 				{
-					HostPhoneID = Convert.ToInt32(((object[])value.Values)[0], NumberFormatInfo.InvariantInfo);
+					HostPhoneID = Convert.ToInt32(value.Values[0], NumberFormatInfo.InvariantInfo);
 				}
 			}
 		}
@@ -565,7 +565,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				if (value != null && value.Values != null)
 				{
-					ControllerID = Convert.ToInt32(((object[])value.Values)[0], NumberFormatInfo.InvariantInfo);
+					ControllerID = Convert.ToInt32(value.Values[0], NumberFormatInfo.InvariantInfo);
 				}
 			}
 		}
@@ -601,7 +601,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				if (value != null && value.Values != null)
 				{
-					ClusterID = Convert.ToInt32(((object[])value.Values)[0], NumberFormatInfo.InvariantInfo);
+					ClusterID = Convert.ToInt32(value.Values[0], NumberFormatInfo.InvariantInfo);
 				}
 			}
 		}
@@ -636,7 +636,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				if (value != null && value.Values != null)
 				{
-					HostModemID = Convert.ToInt32(((object[])value.Values)[0], NumberFormatInfo.InvariantInfo);
+					HostModemID = Convert.ToInt32(value.Values[0], NumberFormatInfo.InvariantInfo);
 				}
 			}
 		}

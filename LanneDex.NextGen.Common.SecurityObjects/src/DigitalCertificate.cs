@@ -652,7 +652,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             hostCertificates = DataUtilities.Downcast<IDataServiceCollection>(ClientServerConnection.Instance.FindCollection(typeof(DigitalCertificate),
                                                                                                       filter,
                                                                                                       parameters,
-                                                                                                      (string[])null,
+                                                                                                      null,
                                                                                                       CollectionOptions.PropertyNameBasedLoad));
             count += hostCertificates.Count;
             hostCertificates.Dispose();
@@ -664,13 +664,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if ((hostCertificate != null) && (hostCertificate.CertificateType == CertificateTypes.Host))
                 {
                     // New objects don't matter, CounterType == Host and it's enabled wise we have to count it
-                    if ((((IDataServiceObject)hostCertificate).State == ObjectState.New) && (hostCertificate.Enabled))
+                    if ((hostCertificate.State == ObjectState.New) && (hostCertificate.Enabled))
                     {
                         count++ ;
                     }
 
                     // Explicilitly check instance of the modified/saved/deleted bool flag, since just using .Enabled uses the original value
-                    if ((((IDataServiceObject)hostCertificate).State != ObjectState.New) && (((DataServiceObject)hostCertificate).ChangedPropertyDictionary.ContainsKey("Enabled")))
+                    if ((hostCertificate.State != ObjectState.New) && (((DataServiceObject)hostCertificate).ChangedPropertyDictionary.ContainsKey("Enabled")))
                     {
                         // When the DB object if being disabled, decrement the count by 1..this only happens once
                         // because the DB has original value (i.e only listcontrol dblclick)

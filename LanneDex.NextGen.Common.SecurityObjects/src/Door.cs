@@ -538,12 +538,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
             }
 
-            if (hasAction && this.VisitorManagement != (DoorVisitorManagementStatus)DoorVisitorManagementStatus.Enabled)
+            if (hasAction && this.VisitorManagement != DoorVisitorManagementStatus.Enabled)
             {
                 this.VisitorManagement = DoorVisitorManagementStatus.Enabled;
             }
 
-            if (!hasAction && this.VisitorManagement != (DoorVisitorManagementStatus)DoorVisitorManagementStatus.Disabled)
+            if (!hasAction && this.VisitorManagement != DoorVisitorManagementStatus.Disabled)
             {
                 this.VisitorManagement = DoorVisitorManagementStatus.Disabled;
             }
@@ -620,8 +620,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             if (actionType.IsArray)
                             {
                                 int[] sequences = (int[])actionData[0];
-                                currentSequenceId = (int)sequences[0];
-                                int panelSequenceId = (int)sequences[1];
+                                currentSequenceId = sequences[0];
+                                int panelSequenceId = sequences[1];
                                 actionData[0] = currentSequenceId;
                                 previousSequenceId = _postJournalAction.GetSequence(this.ObjectID, panelSequenceId, currentSequenceId);
 
@@ -739,7 +739,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // same rule applies to the restore below.
                         if (door.EventServerObjectChangedDelegate != null)
                         {
-                            ObjectChangedEventArgs objectChangedArgs = new ObjectChangedEventArgs(door.ClassType, ((ObjectIdentifier)door.ObjectKey).Guid, "", door.ChangedProperties);
+                            ObjectChangedEventArgs objectChangedArgs = new ObjectChangedEventArgs(door.ClassType, door.ObjectKey.Guid, "", door.ChangedProperties);
                             door.EventServerObjectChangedDelegate(door, objectChangedArgs);
                         }
                         else
@@ -755,7 +755,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 door.AdmitStatus = originalStatus;
                 if (door.EventServerObjectChangedDelegate != null)
                 {
-                    ObjectChangedEventArgs objectChangedArgs = new ObjectChangedEventArgs(door.ClassType, ((ObjectIdentifier)door.ObjectKey).Guid, "", door.ChangedProperties);
+                    ObjectChangedEventArgs objectChangedArgs = new ObjectChangedEventArgs(door.ClassType, door.ObjectKey.Guid, "", door.ChangedProperties);
                     door.EventServerObjectChangedDelegate(door, objectChangedArgs);
                 }
                 else
@@ -1639,7 +1639,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             reader = this.Container[this.Container.IndexOf(reader)] as IReader;
                         }
 
-                        if (((IObject)reader).ObjectID != this.OutReaderID)
+                        if (reader.ObjectID != this.OutReaderID)
                         {
                             reader.ReaderDirection = ReaderDirectionValue.NotExist;
                         }
@@ -1779,7 +1779,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						}
 
 						// A released out-reader that is still the in-reader goes back to In.
-						if (((IObject)reader).ObjectID != this.InReaderID)
+						if (reader.ObjectID != this.InReaderID)
 						{
 							reader.ReaderDirection = ReaderDirectionValue.NotExist;
 						}

@@ -291,7 +291,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				auditInfo[15] = auditInfo[12];
 				auditInfo[20] = auditInfo[19];
 				auditInfo[11] = this._sourceKey.ClassType.FullName;
-				auditInfo[12] = ((ObjectIdentifier)this._sourceKey).Guid;
+				auditInfo[12] = this._sourceKey.Guid;
 				auditInfo[13] = parentName;
 				if (parentPartitionID > 0)
 				{

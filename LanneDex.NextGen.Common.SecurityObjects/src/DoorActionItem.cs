@@ -28,7 +28,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     [LookUpID(typeof(Door), "DoorKey", "DoorID", "ObjectID", "Name")]
     [LookUpID(typeof(LanneDex.CrossFire.Common.Objects.TimeSpec), "ScheduleKey", "ScheduleID", "ObjectID", "Name")]
     [LookUpID("ActionTargetType", "TargetType", false, IsImportable = false, IsExportable = false)]
-    [LookUpID("TargetObjectKey", "TargetID", "TargetType", "ObjectID", "Name", false, (string[])null)]
+    [LookUpID("TargetObjectKey", "TargetID", "TargetType", "ObjectID", "Name", false, null)]
     [ObjectKeyTagProperties(new string[] { "DoorID", "ScheduleID", "ActionType" })]
     [CanMonitor(false)]
     public class DoorActionItem : DataServiceObject, ITimeZoneAware, IDoorActionItem
@@ -40,7 +40,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [NoAuditDetail(NoAuditDetailAttributeOptions.AllAction | NoAuditDetailAttributeOptions.CrossfireConfigAction), Configurable(ConfigurableParams.Configurable)]
         public virtual int ObjectID
         {
-            get { return ((this["ObjectID"] == null) ? (int)0 : (int)this["ObjectID"]); }
+            get { return ((this["ObjectID"] == null) ? 0 : (int)this["ObjectID"]); }
         }
 
         [PersistentProperty("DoorID", System.Data.DbType.Int32, IsIndex = true)]
@@ -79,7 +79,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ToolTipText(typeof(DoorActionItem), "DoorActionItemScheduleToolTipText")]
         public virtual ObjectKey ScheduleKey
         {
-            get { return new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeSpec), new object[] { (this["ScheduleID"] == null) ? (object)0 : this["ScheduleID"] }); }
+            get { return new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeSpec), new object[] { (this["ScheduleID"] == null) ? 0 : this["ScheduleID"] }); }
             set
             {
                 if (Tag.ContainsKey("ImportAction"))
@@ -106,7 +106,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     int timeZoneID = 0;
                     if (TimeZoneKey != null)
                         timeZoneID = (int)TimeZoneKey.Values[0];
-                    ScheduleTimeZonePair scheduleTZLink = (ScheduleTimeZonePair)ScheduleTimeZonePair.GetScheduleTimeZonePair(this.ScheduleID, timeZoneID);
+                    ScheduleTimeZonePair scheduleTZLink = ScheduleTimeZonePair.GetScheduleTimeZonePair(this.ScheduleID, timeZoneID);
                     if (scheduleTZLink != null)
                     {
                         _scheduleTZLink = scheduleTZLink.ObjectKey;
@@ -200,7 +200,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [UserSelectable(userSelectableParams: UserSelectableParams.Reporting)]
         public virtual DoorActionDoorDirectionValue DoorDirection
         {
-            get { return ((this["DoorDirection"] == null) ? (DoorActionDoorDirectionValue)0 : (DoorActionDoorDirectionValue)this["DoorDirection"]); }
+            get { return ((this["DoorDirection"] == null) ? 0 : (DoorActionDoorDirectionValue)this["DoorDirection"]); }
             set { this["DoorDirection"] = value; }
         }
 		[PersistentProperty("TargetID", DbType.Int32, Nullable = true, IsIndex = false, DefaultValue = 0)]

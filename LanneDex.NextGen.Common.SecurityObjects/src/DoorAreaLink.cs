@@ -239,14 +239,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 			set
 			{
-				if(((ObjectIdentifier)value).Values == null)
+				if(value.Values == null)
 				{
 					AreaID = 0;
 				}
 				else
 				{
 					// Only the first identifier value is used as the area ID.
-					AreaID = (int) ((ObjectIdentifier)value).Values[0];}
+					AreaID = (int) value.Values[0];}
 			}
 		}
 	
@@ -279,17 +279,17 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				_doorObjectKey = value;
 				_door = null;
 
-				if(((ObjectIdentifier)value).Values == null)
+				if(value.Values == null)
 				{
 					DoorID = 0;
 				}
-				else if( ((int)((ObjectIdentifier)value).Values[0]) < 0)
+				else if( ((int)value.Values[0]) < 0)
 				{
 					DoorID = 0;
 				}
 				else
 				{
-					DoorID = (int)((ObjectIdentifier)_doorObjectKey).Values[0];
+					DoorID = (int)_doorObjectKey.Values[0];
 				}
 			}
 		}
@@ -321,17 +321,17 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				_adjacentAreaObjectKey = value;
 
-				if(((ObjectIdentifier)value).Values == null)
+				if(value.Values == null)
 				{
 					AdjacentAreaID = 0;
 				}
-				else if( ((int)((ObjectIdentifier)value).Values[0]) < 0)
+				else if( ((int)value.Values[0]) < 0)
 				{
 					AdjacentAreaID = 0;
 				}
 				else
 				{
-					AdjacentAreaID = (int)((ObjectIdentifier)value).Values[0];
+					AdjacentAreaID = (int)value.Values[0];
 				}
 			}
 		}
@@ -476,7 +476,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			if(LinkType == DoorLinkType.Unknown)
 			{
-				if(_readerObjectKey == null || ((int)((ObjectIdentifier)_readerObjectKey).Values[0]) == 0)
+				if(_readerObjectKey == null || ((int)_readerObjectKey.Values[0]) == 0)
 				{
 					DataServiceException dataServiceException = new DataServiceException("InvalidReaderArea", typeof(Area), new object[] {this.OurDoor.Name});
 					dataServiceException.ReasonCode = DataServiceLayerExceptionCode.InvalidParameter;
@@ -485,13 +485,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				}
 
 				// If the same reader is set as both In and Out, the check for In wins.
-				if(this.OurDoor.InReaderID == ((int)((ObjectIdentifier)_readerObjectKey).Values[0]))
+				if(this.OurDoor.InReaderID == ((int)_readerObjectKey.Values[0]))
 				{
 					LinkType = DoorLinkType.EntranceArea;
 					return;
 				}
 				
-				if(this.OurDoor.OutReaderID == ((int)((ObjectIdentifier)_readerObjectKey).Values[0]))
+				if(this.OurDoor.OutReaderID == ((int)_readerObjectKey.Values[0]))
 				{
 					LinkType = DoorLinkType.ExitArea;
 					return;
@@ -533,7 +533,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					{
 						oppositeDoorAreaLink = ClientServerConnection.Instance.CreateObject(typeof(DoorAreaLink)) as DoorAreaLink;
 					}
-					this.Container.Add((IDataServiceObject)oppositeDoorAreaLink);
+					this.Container.Add(oppositeDoorAreaLink);
 				}
 				
 				// These values are copied again on every call, so changes to this link's door or

@@ -94,7 +94,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (PartitionID < 1)
                 {
-                    return new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Partition), (int)0);
+                    return new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Partition), 0);
                 }
 
                 return new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Partition), PartitionID);
@@ -131,7 +131,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // key 0.
                 if (ReaderID < 1 || ControllerClassType == null)
                 {
-                    return new ObjectKey(typeof(Reader), (int)0);
+                    return new ObjectKey(typeof(Reader), 0);
                 }
 
                 return new ObjectKey(((LanneDex.NextGen.Common.SecurityObjects.Controller)Controller).ReaderType, ReaderID);
@@ -141,7 +141,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (value != null)
                 {
-                    ReaderID = (int)((object[])value.Values)[0];
+                    ReaderID = (int)value.Values[0];
                 }
                 else
                 {
@@ -174,7 +174,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (value != null)
                 {
-                    InputID = (int)((object[])value.Values)[0];
+                    InputID = (int)value.Values[0];
                 }
                 else
                 {
@@ -1357,7 +1357,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (value != null)
                 {
-                    TimeZoneID = Convert.ToInt32(((object[])value.Values)[0], NumberFormatInfo.InvariantInfo);
+                    TimeZoneID = Convert.ToInt32(value.Values[0], NumberFormatInfo.InvariantInfo);
                 }
                 else
                 {

@@ -81,7 +81,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			tobuddy_newObject.Description = Description;			
 			tobuddy_newObject.Protected = Protected;
 			tobuddy_newObject.Enabled = Enabled;
-			((IMaintenanceMode)tobuddy_newObject).MaintenanceMode = MaintenanceMode;		
+			tobuddy_newObject.MaintenanceMode = MaintenanceMode;		
 		}
         protected override void Validate()
         {

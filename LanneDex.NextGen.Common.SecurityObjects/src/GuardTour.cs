@@ -154,12 +154,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             set
             {
                 // A null or empty key falls back to the server's default partition rather than 0.
-                if(value == null || ((ObjectIdentifier)value).Values == null || ((ObjectIdentifier)value).Values[0] == null)
+                if(value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
                 {
                     this.PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                     return;
                 }
-                this.PartitionID = (int)(((ObjectIdentifier)value).Values[0]);
+                this.PartitionID = (int)(value.Values[0]);
             }
         }
 
@@ -186,10 +186,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // A null key leaves the schedule unchanged. A key with no values clears it.
                 if (value != null)
                 {
-                    if (((ObjectIdentifier)value).Values == null)
+                    if (value.Values == null)
                         this.Reader1ScheduleID = 0;
                     else
-                        this.Reader1ScheduleID = (int)(((ObjectIdentifier)value).Values[0]);
+                        this.Reader1ScheduleID = (int)(value.Values[0]);
                 }
             }
         }
@@ -479,10 +479,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get { return new ObjectKey(typeof(Group), this.DefaultNotifyGroupID); }
             set
             {
-                if (((ObjectIdentifier)value).Values == null)
+                if (value.Values == null)
                     this.DefaultNotifyGroupID = 0;
                 else
-                    this.DefaultNotifyGroupID = (int)(((ObjectIdentifier)value).Values[0]);
+                    this.DefaultNotifyGroupID = (int)(value.Values[0]);
             }
         }
 
@@ -507,10 +507,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             set
             {
-                if (((ObjectIdentifier)value).Values == null)
+                if (value.Values == null)
                     this.PersonnelID = 0;
                 else
-                    this.PersonnelID = (int)(((ObjectIdentifier)value).Values[0]);
+                    this.PersonnelID = (int)(value.Values[0]);
             }
         }
 
@@ -536,10 +536,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             set
             {
-                if (((ObjectIdentifier)value).Values == null)
+                if (value.Values == null)
                     this.LastStopID = 0;
                 else
-                    this.LastStopID = (int)(((ObjectIdentifier)value).Values[0]);
+                    this.LastStopID = (int)(value.Values[0]);
             }
         }
 
@@ -757,7 +757,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         protected override void Initialize(bool loadContainer)
         {
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In GuardTour.Initialize; Id: {0}", this.ObjectKey == null ? 0 : ((ObjectIdentifier)this.ObjectKey).Values[0]);
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In GuardTour.Initialize; Id: {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 
             // New tours have no stored ID, so there are no children to load.
             if (this.State == ObjectState.New)
@@ -996,7 +996,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 else if (container is IGuardTourDocumentPair)
                 {
                     var pair = container as IGuardTourDocumentPair;
-                    if (pair != null && ((IDataServiceObject)pair).MarkForDeletion == false)
+                    if (pair != null && pair.MarkForDeletion == false)
                     {
                         documentCount++;
                         // At most 10 document pairs that are not marked for deletion are allowed.
@@ -1204,7 +1204,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                     if (ids.Count > 0)
                     {
-                        inInfo = new InStatementInfo(null, "ObjectID", Array.ConvertAll<int, object>(ids.ToArray(), c => (object)c), InStatementInfo.InStatmentOperator.SimpleInStatment);
+                        inInfo = new InStatementInfo(null, "ObjectID", Array.ConvertAll<int, object>(ids.ToArray(), c => c), InStatementInfo.InStatmentOperator.SimpleInStatment);
                         tourCriteria.InStatementInfo = inInfo;
 
                         lwcTour2 = ClientServerConnection.Instance.FindCollection(tourCriteria) as IDataServiceCollection;
@@ -1257,7 +1257,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // Scheduling rows and action items that target this tour are marked for deletion and
             // added to Container. This way they are removed with the tour.
             string whereClause = "GuardTourID = ?";
-            Object[] arguments = new Object[] { (int)((ObjectIdentifier)this.ObjectKey).Values[0] };
+            Object[] arguments = new Object[] { (int)this.ObjectKey.Values[0] };
             IDataServiceCollection tourSchedulingCollection = ClientServerConnection.Instance.FindCollection(typeof(GuardTourScheduling), whereClause, arguments) as IDataServiceCollection;
 
             if (tourSchedulingCollection != null)
@@ -1273,7 +1273,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // Action items are matched by the target type name and ID.
             whereClause = "TargetType = ? AND TargetID = ?";
-            Object[] actionargs = new Object[] { TypeFullName, (int)((ObjectIdentifier)this.ObjectKey).Values[0] };
+            Object[] actionargs = new Object[] { TypeFullName, (int)this.ObjectKey.Values[0] };
             IDataServiceCollection doActionsCollection = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), whereClause, actionargs) as IDataServiceCollection;
 
             if (doActionsCollection != null)
@@ -1312,7 +1312,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             try
             {
                 string whereClause = "TourID = ?";
-                Object[] arguments = new Object[] { (int)((ObjectIdentifier)this.ObjectKey).Values[0] };
+                Object[] arguments = new Object[] { (int)this.ObjectKey.Values[0] };
                 IDataServiceCollection lwc = ClientServerConnection.Instance.FindCollection(typeof(GuardTourStop), whereClause, arguments) as IDataServiceCollection;
 
                 if (lwc != null)
@@ -1339,7 +1339,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Action items link to the tour by source type and ID, not by a TourID column.
                 string whereClause2 = "SourceID = ? and SourceType = ?";
-                Object[] arguments2 = new Object[] { (int)((ObjectIdentifier)this.ObjectKey).Values[0], this.ObjectKey.ClassType.FullName };
+                Object[] arguments2 = new Object[] { (int)this.ObjectKey.Values[0], this.ObjectKey.ClassType.FullName };
                 IDataServiceCollection lwc = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), whereClause2, arguments2) as IDataServiceCollection;
 
                 if (lwc != null)
@@ -1364,7 +1364,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             try
             {
                 string whereClause3 = "TourID = ?";
-                Object[] arguments3 = new Object[] { (int)((ObjectIdentifier)this.ObjectKey).Values[0] };
+                Object[] arguments3 = new Object[] { (int)this.ObjectKey.Values[0] };
                 IDataServiceCollection lwc = ClientServerConnection.Instance.FindCollection(typeof(GuardTourMessageLink), whereClause3, arguments3) as IDataServiceCollection;
 
                 if (lwc != null)
@@ -1389,7 +1389,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             try
             {
                 string whereClause4 = "TourID = ?";
-                Object[] arguments4 = new Object[] { (int)((ObjectIdentifier)this.ObjectKey).Values[0] };
+                Object[] arguments4 = new Object[] { (int)this.ObjectKey.Values[0] };
                 IDataServiceCollection lwc = ClientServerConnection.Instance.FindCollection(typeof(GuardTourDocumentPair), whereClause4, arguments4) as IDataServiceCollection;
 
                 if (lwc != null)
@@ -1414,7 +1414,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             try
             {
                 string whereClause5 = "GuardTourID = ?";
-                Object[] arguments5 = new Object[] { (int)((ObjectIdentifier)this.ObjectKey).Values[0] };
+                Object[] arguments5 = new Object[] { (int)this.ObjectKey.Values[0] };
                 IDataServiceCollection lwc = ClientServerConnection.Instance.FindCollection(typeof(GuardTourGuards), whereClause5, arguments5) as IDataServiceCollection;
 
                 if (lwc != null)
@@ -1441,7 +1441,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             try
             {
                 var newStop = (GuardTourStop)(ClientServerConnection.Instance.CreateObject(typeof(GuardTourStop)));
-                return (IGuardTourStop)newStop;
+                return newStop;
             }
             catch (DataServiceException ex)
             {
@@ -1454,7 +1454,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             try
             {
                 var newActionItem = (ActionItem)(ClientServerConnection.Instance.CreateObject(typeof(ActionItem)));
-                return (IActionItem)newActionItem;
+                return newActionItem;
             }
             catch (DataServiceException ex)
             {
@@ -1467,7 +1467,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             try
             {
                 var newGuardTourGuards = (GuardTourGuards)(ClientServerConnection.Instance.CreateObject(typeof(GuardTourGuards)));
-                return (IGuardTourGuards)newGuardTourGuards;
+                return newGuardTourGuards;
             }
             catch (DataServiceException ex)
             {
@@ -1480,7 +1480,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             try
             {
                 var newGuardTourMessageLink = (GuardTourMessageLink)(ClientServerConnection.Instance.CreateObject(typeof(GuardTourMessageLink)));
-                return (IGuardTourMessageLink)newGuardTourMessageLink;
+                return newGuardTourMessageLink;
             }
             catch (DataServiceException ex)
             {
@@ -1493,7 +1493,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             try
             {
                 var newGuardTourDocumentPair = (GuardTourDocumentPair)(ClientServerConnection.Instance.CreateObject(typeof(GuardTourDocumentPair)));
-                return (IGuardTourDocumentPair)newGuardTourDocumentPair;
+                return newGuardTourDocumentPair;
             }
             catch (DataServiceException ex)
             {

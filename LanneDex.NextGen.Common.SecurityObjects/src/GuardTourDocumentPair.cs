@@ -146,7 +146,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 else
                 {
                     // Assumes the key's first value is an int; any other type throws here.
-                    this.DocumentID = (int)((object[])value.Values)[0];
+                    this.DocumentID = (int)value.Values[0];
                 }
 
                 // Drops the cached document so the next Document read reloads it for the new ID.
@@ -385,7 +385,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // Handle the DocumentID
                     if (ChangedPropertyDictionary.ContainsKey("DocumentID"))
                     {
-                        PropertyChangedEventArgs obj = (PropertyChangedEventArgs)ChangedPropertyDictionary["DocumentID"];
+                        PropertyChangedEventArgs obj = ChangedPropertyDictionary["DocumentID"];
                         // Only done when DocumentID changed; otherwise this pair keeps the new IDs
                         // and is not deleted.
                         DocumentID = (int)obj.OldValue;
@@ -393,7 +393,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
 
 
-                    ((IDataServiceObject)(this.Aggregate as IGuardTour)).Container.Add(childPair);
+                    ((this.Aggregate as IGuardTour)).Container.Add(childPair);
                 }
             }
         }

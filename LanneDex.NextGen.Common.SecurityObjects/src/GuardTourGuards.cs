@@ -169,13 +169,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A null key, a null value array or a null first value all clear the tour to 0.
                 // Otherwise the first value must be an int or the cast throws.
-                if ((value == null) || ((object[])value.Values == null) || ((object[])value.Values)[0] == null)
+                if ((value == null) || (value.Values == null) || ((object[])value.Values)[0] == null)
                 {
                     this.GuardTourID = 0;
                 }
                 else
                 {
-                    this.GuardTourID = (int)((object[])value.Values)[0];
+                    this.GuardTourID = (int)value.Values[0];
                 }
             }
         }
@@ -201,13 +201,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             set
             {
-                if (value == null || ((object[])value.Values) == null || ((object[])value.Values)[0] == null)
+                if (value == null || value.Values == null || ((object[])value.Values)[0] == null)
                 {
                     this.PersonnelID = 0;
                 }
                 else
                 {
-                    this.PersonnelID = (int) ((object[])value.Values)[0];
+                    this.PersonnelID = (int) value.Values[0];
                 }
             }
         }

@@ -122,7 +122,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			// Any existing row with the same tour, guard and schedule rejects the save. For an
 			// existing object its own ObjectID is excluded by the filter above, so re-saving an
 			// unchanged row does not match itself.
-			if ( ((ICollection<DataServiceObject>)collection).Count > 0 )
+			if ( collection.Count > 0 )
 			{
 				// Cant schedule the same tour/guard/schedule combination more than once
 				var ex = new DataServiceException( "NoDuplicateGuardTourSchedules", typeof( GuardTour ) );
@@ -139,7 +139,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				parameters = new object[] { NotifyGroupID, typeof(Personnel).FullName };
 
 				collection = (LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(Group), filter, parameters, null, CollectionOptions.SkipCache | CollectionOptions.NoMoreLocalPersistentChanges)) as IDataServiceCollection;
-				if (collection == null || ((ICollection<DataServiceObject>)collection).Count == 0)
+				if (collection == null || collection.Count == 0)
 				{
 					// Invalid NotifyGroup
 					var ex = new DataServiceException("InvalidNotificationGroup", typeof(GuardTour));
@@ -181,7 +181,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			filter = "PersonnelID = ? and GuardTourId = ?";
 			parameters = new object[] { PersonnelID, GuardTourID };
 			var tourGuards = (LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection( typeof( GuardTourGuards ), filter, parameters, null, CollectionOptions.SkipCache | CollectionOptions.NoMoreLocalPersistentChanges ) ) as IDataServiceCollection;
-			if ( tourGuards == null || ((ICollection<DataServiceObject>)tourGuards).Count == 0 )
+			if ( tourGuards == null || tourGuards.Count == 0 )
 			{
 				// Invalid personnel not assigned to tour
 				var ex = new DataServiceException( "InvalidGuardNotAssignedToTour", typeof( GuardTour ) );

@@ -225,7 +225,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             set 
             { 
                 // If the cast fails, -1 is stored.
-                int tmp = (int)(-1);
+                int tmp = (-1);
                 try
                 {
                     tmp = (int)value; 
@@ -339,7 +339,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             set 
             { 
-                this["DeviceClassType"] = (value != null && value.FullName != null) ? (object)value.FullName : (string)null; 
+                this["DeviceClassType"] = (value != null && value.FullName != null) ? value.FullName : (string)null; 
             }
         }
         /// <summary>
@@ -773,7 +773,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					{
 						IActionItem itm = (IActionItem)obj;
 						IActionItem nw = this.NewActionItem();
-						((IDataServiceObject)itm).CopyTo((IDataServiceObject)nw);
+						itm.CopyTo((IDataServiceObject)nw);
 						nw.SourceType = itm.SourceType;
 						nw.SourceID = itm.SourceID;
 						typedNewObject.Container.Add(nw);
@@ -794,7 +794,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         protected override void Initialize(bool loadContainer)
         {
             Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In GuardTourStop.Initialize; Id: {0}",
-											this.ObjectKey == null ? (object)0 : this.ObjectKey.Values[0]);
+											this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
             // New objects have no stored ID, so there are no action items to load.
             if (State == ObjectState.New)
             {

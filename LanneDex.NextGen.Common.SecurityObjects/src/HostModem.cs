@@ -495,9 +495,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // A key whose Values array is null clears FolderID to 0 just as a null key
                     // does. Values[0] must be a boxed int for the cast to succeed.
-                    if (((ObjectIdentifier)value).Values != null)
+                    if (value.Values != null)
                     {
-                        this["FolderID"] = (int)((ObjectIdentifier)value).Values[0];
+                        this["FolderID"] = (int)value.Values[0];
                         return;
                     }
 
@@ -872,13 +872,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A null key, null Values or a null first value falls back to the application
                 // server's default partition, which needs a live server connection.
-                if (value == null || ((ObjectIdentifier)value).Values == null || ((ObjectIdentifier)value).Values[0] == null)
+                if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
                 {
                     PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                     return;
                 }
 
-                PartitionID = (int)((ObjectIdentifier)value).Values[0];
+                PartitionID = (int)value.Values[0];
             }
         }
 
@@ -909,9 +909,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A null key or null Values leaves PortID unchanged, so this setter cannot clear
                 // the port. Convert.ToInt32 accepts a boxed number or a numeric string.
-                if (value != null && ((ObjectIdentifier)value).Values != null)
+                if (value != null && value.Values != null)
                 {
-                    PortID = Convert.ToInt32(((ObjectIdentifier)value).Values[0], NumberFormatInfo.InvariantInfo);
+                    PortID = Convert.ToInt32(value.Values[0], NumberFormatInfo.InvariantInfo);
                 }
             }
         }

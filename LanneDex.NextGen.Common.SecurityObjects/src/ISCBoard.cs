@@ -62,7 +62,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // other Int32 getters here also return int.MinValue when the stored value is null.
                 object property = this["ObjectID"];
                 if (property == null)
-                    return (Int32)int.MinValue;
+                    return int.MinValue;
                 return (Int32)property;
             }
         }
@@ -130,7 +130,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             set
             {
-                this["GUID"] = (Guid)value;
+                this["GUID"] = value;
             }
         }
 
@@ -146,7 +146,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 object property = this["Protected"];
                 if (property == null)
-                    return (Boolean)false;
+                    return false;
                 return (Boolean)property;
             }
             set
@@ -536,7 +536,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 //Load all inputs
                 using (IDataServiceCollection iscInputCol = ClientServerConnection.Instance.FindCollection(typeof(ISCInput),
-                    "BoardID=? and BoardClassType = ?", ((ObjectKey)ObjectKey).Values[0], ObjectKey.ClassType.ToString()) as IDataServiceCollection)
+                    "BoardID=? and BoardClassType = ?", ObjectKey.Values[0], ObjectKey.ClassType.ToString()) as IDataServiceCollection)
                 {
                     if (iscInputCol != null)
                     {
@@ -549,7 +549,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 //Load all outputs
                 using (IDataServiceCollection outputCol = ClientServerConnection.Instance.FindCollection(typeof(Output),
-                    "BoardID=? and BoardClassType = ?", ((ObjectKey)ObjectKey).Values[0], ObjectKey.ClassType.ToString()) as IDataServiceCollection)
+                    "BoardID=? and BoardClassType = ?", ObjectKey.Values[0], ObjectKey.ClassType.ToString()) as IDataServiceCollection)
                 {
                     if (outputCol != null)
                     {
@@ -562,7 +562,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 //Load all ISC readers
                 using (IDataServiceCollection iscReaderCol = ClientServerConnection.Instance.FindCollection(typeof(ISCReader),
-                    "BoardID=? and BoardClassType = ?", ((ObjectKey)ObjectKey).Values[0], ObjectKey.ClassType.ToString()) as IDataServiceCollection)
+                    "BoardID=? and BoardClassType = ?", ObjectKey.Values[0], ObjectKey.ClassType.ToString()) as IDataServiceCollection)
                 {
                     if (iscReaderCol != null)
                     {
@@ -626,7 +626,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (Aggregate != null)
                 {
-                    ControllerID = (Int32)((ObjectKey)Aggregate.ObjectKey).Values[0];
+                    ControllerID = (Int32)(Aggregate.ObjectKey).Values[0];
                     ParentID = ControllerID;
                     ParentClassType = typeof(ISCController);
                 }

@@ -132,7 +132,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // The key's first value must be a boxed int; any other type throws
                     // InvalidCastException.
-                    CommPortID = (int)((ObjectIdentifier)value).Values[0];
+                    CommPortID = (int)value.Values[0];
                 }
             }
         }
@@ -285,7 +285,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // Triggers are action items whose source is this controller. They are
                         // matched by the numeric id in the object key and by the full class name,
                         // so action items of other source types that share the id are left out.
-                        values = new object[] { (int)((ObjectIdentifier)this.ObjectKey).Values[0], this.ObjectKey.ClassType.FullName };
+                        values = new object[] { (int)this.ObjectKey.Values[0], this.ObjectKey.ClassType.FullName };
 
 						IDataServiceCollection triggers = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), strCriteria, values) as IDataServiceCollection;
 						if ( triggers != null && triggers.Count > 0 )
@@ -373,7 +373,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			// The CommPortKey getter never returns null. When no comm port is set it builds a key
 			// with id 0, and 0 < 1 makes the check fail. So a missing comm port is rejected by
 			// this test, not by the null test.
-			if (null == this.CommPortKey || (int)((ObjectIdentifier)this.CommPortKey).Values[0] < 1)
+			if (null == this.CommPortKey || (int)this.CommPortKey.Values[0] < 1)
 			{
 				throw new DataServiceException( "Must assign a CommPort." );
 			}
@@ -645,13 +645,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			// all status fields are not copied.
 			IISCController isc = newObject as IISCController;
 
-			((IController)isc).Description = this.Description;
+			isc.Description = this.Description;
 			isc.IPAddress = this.IPAddress;
 			// Only the comm port key is copied, not a new lookup. The target points to the same
 			// comm port.
 			isc.CommPortKey = this.CommPortKey;
-			((IController)isc).TimeZoneKey = this.TimeZoneKey;
-			((IController)isc).Enabled = this.Enabled;
+			isc.TimeZoneKey = this.TimeZoneKey;
+			isc.Enabled = this.Enabled;
 			isc.AutomaticDownloadFlag = this.AutomaticDownloadFlag;
 			isc.BufferLimit = this.BufferLimit;
 			isc.ConnectionType = this.ConnectionType;
@@ -1025,7 +1025,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 			// The TimeZoneKey's first value must be a positive id. An id of 0 or less counts as no
 			// time zone.
-			if (TimeZoneKey == null || (int)((ObjectIdentifier)TimeZoneKey).Values[0] < 1)
+			if (TimeZoneKey == null || (int)TimeZoneKey.Values[0] < 1)
 			{
 				DataServiceException ex = new DataServiceException("ISCControllerTimeZoneKeyToolTipText", typeof(ISCController));
 				ex.ReasonCode = DataServiceLayerExceptionCode.UserInputValidationError;

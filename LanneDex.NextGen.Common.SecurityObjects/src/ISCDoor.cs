@@ -79,7 +79,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // The first identifier value is taken as the numeric board ID. The class type
                     // is kept so the board can be found again.
-                    BoardID = (int)((ObjectIdentifier)value).Values[0];
+                    BoardID = (int)value.Values[0];
                     BoardClassType = value.ClassType;
                 }
                 else
@@ -160,7 +160,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (value != null)
                 {
-                    InReaderID = (int)((ObjectIdentifier)value).Values[0];
+                    InReaderID = (int)value.Values[0];
                 }
                 else
                 {
@@ -192,7 +192,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (value != null)
                 {
-                    OutReaderID = (int)((ObjectIdentifier)value).Values[0];
+                    OutReaderID = (int)value.Values[0];
                 }
                 else
                 {
@@ -239,9 +239,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A null key or a key whose ID is 0 or less clears the bond sensor. Such a key
                 // never stores a non-positive ID.
-                if (value != null && (int)((ObjectIdentifier)value).Values[0] > 0)
+                if (value != null && (int)value.Values[0] > 0)
                 {
-                    BondSensorID = (int)((ObjectIdentifier)value).Values[0];
+                    BondSensorID = (int)value.Values[0];
                 }
                 else
                 {
@@ -274,7 +274,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (value != null)
                 {
-                    RTEID = (int)((ObjectIdentifier)value).Values[0];
+                    RTEID = (int)value.Values[0];
                 }
                 else
                 {
@@ -307,7 +307,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (value != null)
                 {
-                    DoorSwitchID = (int)((ObjectIdentifier)value).Values[0];
+                    DoorSwitchID = (int)value.Values[0];
                 }
                 else
                 {
@@ -339,7 +339,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (value != null)
                 {
-                    DoorLockID = (int)((ObjectIdentifier)value).Values[0];
+                    DoorLockID = (int)value.Values[0];
                 }
                 else
                 {
@@ -428,7 +428,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     string filterString = "SourceID = ? and SourceType = ?";
                     // Actions are matched by this door's numeric ID and the full name of its
                     // class. A change of class name would leave existing actions unmatched.
-                    object[] values = new object[] { (int)((ObjectIdentifier)ObjectKey).Values[0], ObjectKey.ClassType.FullName };
+                    object[] values = new object[] { (int)ObjectKey.Values[0], ObjectKey.ClassType.FullName };
 
                     IDataServiceCollection actionsCollection = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), filterString, values) as IDataServiceCollection;
                     foreach (IDataServiceObject seq in actionsCollection)

@@ -117,7 +117,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // field reads as enum value 0, even though storage declares its default as 0 too.
                 object o = this["InputIntrusionZoneStatus"];
                 if (o == null)
-                    return (IntrusionZoneStatusValues)0;
+                    return 0;
                 return (IntrusionZoneStatusValues)o;
 
             }
@@ -146,7 +146,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // for a new object.
                 object o = this["ActiveStatus"];
                 if (o == null)
-                    return (InputStateStatus)0;
+                    return 0;
                 return (InputStateStatus)o;
 
             }
@@ -173,7 +173,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // An unset field reads as 0, while the stored default is 5.
                 object o = this["SupervisionStatus"];
                 if (o == null)
-                    return (InputSupervisionStatus)0;
+                    return 0;
                 return (InputSupervisionStatus)o;
 
             }

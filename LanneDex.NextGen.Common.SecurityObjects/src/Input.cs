@@ -155,14 +155,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region Protected Property
 
 		/// <summary>If true, the object cannot be modified or deleted without first changing the value of this property </summary>
-		[PersistentProperty("Protected", DbType.Boolean, Nullable=false, IsIndex=false, DefaultValue=(bool)false)]
+		[PersistentProperty("Protected", DbType.Boolean, Nullable=false, IsIndex=false, DefaultValue=false)]
 		[ToolTipText(typeof(Input), "InputProtectedToolTipText")]
 		virtual public bool Protected
 		{
 			get
 			{
 				object objValue = this["Protected"];
-				return objValue == null ? (bool)false : (bool)objValue;
+				return objValue == null ? false : (bool)objValue;
 			}
 			set
 			{
@@ -204,7 +204,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region TimeZoneID Property
 
 		/// <summary>"Get/Set the TimeZoneID. Contains the id of the hardware based TimeZoneID (1 - 32)."</summary>
-		[PersistentProperty("TimeZoneID", DbType.Int32, Nullable=true, IsIndex=false, DefaultValue=(int)0)]
+		[PersistentProperty("TimeZoneID", DbType.Int32, Nullable=true, IsIndex=false, DefaultValue=0)]
 		[ToolTipText(typeof(Input), "InputTimeZoneToolTipText")]
 		[ControlIntegerRangeValidation(int.MinValue, int.MaxValue)]
 		[Configurable(ConfigurableParams.ViewAsColumn)]
@@ -218,7 +218,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set
 			{
-				this["TimeZoneID"] = (int)value;
+				this["TimeZoneID"] = value;
 			}
 		}
 
@@ -227,7 +227,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region LastModifiedByID Property
 
 		/// <summary>ObjectID of the principal that last modified this object.  Set by the data services when the object is saved.</summary>
-		[PersistentProperty("LastModifiedByID", DbType.Int32, Nullable=true, IsIndex=false, DefaultValue=(int)1)]
+		[PersistentProperty("LastModifiedByID", DbType.Int32, Nullable=true, IsIndex=false, DefaultValue=1)]
 		[ToolTipText(typeof(Input), "InputLastModifiedByIDToolTipText")]
 		[Configurable(ConfigurableParams.ViewAsColumn)]
 		[NoAuditDetail(NoAuditDetailAttributeOptions.DetailAuditWhenDeleted|NoAuditDetailAttributeOptions.DetailAuditWhenModified)]
@@ -241,7 +241,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
          }
          set
          {
-            this["LastModifiedByID"] = (int)value;
+            this["LastModifiedByID"] = value;
          }
       }
 
@@ -250,7 +250,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region PartitionID Property
 
 		/// <summary>"Get/Set the ID. "</summary>
-		[PersistentProperty("PartitionID", DbType.Int32, Nullable=false, IsIndex=true, DefaultValue=(int)1)]
+		[PersistentProperty("PartitionID", DbType.Int32, Nullable=false, IsIndex=true, DefaultValue=1)]
 		[ToolTipText(typeof(Input), "InputPartitionIDToolTipText")]
 		[Configurable(ConfigurableParams.ViewAsColumn)]
 		[ControlIntegerRangeValidation(1, int.MaxValue)]
@@ -264,7 +264,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set
 			{
-				this["PartitionID"] = (int)value;
+				this["PartitionID"] = value;
 			}
 		}
 
@@ -273,7 +273,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region Template Property
 
 		/// <summary>"If true, the object represents a template of settings which can be used to create new objects. "</summary>
-		[PersistentProperty("Template", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=(bool)false)]
+		[PersistentProperty("Template", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false)]
 		[ToolTipText(typeof(Input), "InputTemplateToolTipText")]
 		[UserSelectable(UserSelectableParams.ViewAsColumn)]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=true)]
@@ -282,11 +282,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
 				object objValue = this["Template"];
-				return objValue == null ? (bool)false : (bool)objValue;
+				return objValue == null ? false : (bool)objValue;
 			}
 			set
 			{
-				this["Template"] = (bool)value;
+				this["Template"] = value;
 			}
 		}
 
@@ -295,7 +295,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region Enabled Property
 
 		/// <summary>If true, the object's status is enabled. Devices of Template class DI can be enabled individually.</summary>
-		[PersistentProperty("Enabled", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=(bool)false)]
+		[PersistentProperty("Enabled", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false)]
 		[ToolTipText(typeof(Input), "InputEnabledToolTipText")]
 		[UserSelectable(UserSelectableParams.ViewAsMainColumn)]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=true)]
@@ -304,11 +304,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
 				object objValue = this["Enabled"];
-				return objValue == null ? (bool)false : (bool)objValue;
+				return objValue == null ? false : (bool)objValue;
 			}
 			set
 			{
-				this["Enabled"] = (bool)value;
+				this["Enabled"] = value;
 			}
 		}
 
@@ -317,7 +317,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region ControllerID Property
 
 		/// <summary>"Get/Set the ControllerID. Contains the id of the related BaseController object "</summary>
-		[PersistentProperty("ControllerID", DbType.Int32, Nullable=false, IsIndex=false, DefaultValue=(int)0)]
+		[PersistentProperty("ControllerID", DbType.Int32, Nullable=false, IsIndex=false, DefaultValue=0)]
 		[ToolTipText(typeof(Input), "InputControllerIDToolTipText")]
 		[Configurable(ConfigurableParams.ViewAsColumn)]
 		[ControlIntegerRangeValidation(1, int.MaxValue)]
@@ -331,7 +331,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set
 			{
-				this["ControllerID"] = (int)value;
+				this["ControllerID"] = value;
 			}
 		}
 
@@ -354,7 +354,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set
 			{
-				this["BoardID"] = (int)value;
+				this["BoardID"] = value;
 			}
 		}
 
@@ -366,7 +366,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[PersistentProperty("OwnerID", DbType.Int32, Nullable=true, IsIndex=false)]
 		[ToolTipText(typeof(Input), "InputOwnerIDToolTipText")]
 		[Configurable(ConfigurableParams.ViewAsColumn)]
-		[ControlIntegerRangeValidation((int)1, int.MaxValue)]
+		[ControlIntegerRangeValidation(1, int.MaxValue)]
 		virtual public int OwnerID
 				{
 			get
@@ -378,7 +378,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set
 			{
-				this["OwnerID"] = (int)value;
+				this["OwnerID"] = value;
 			}
 		}
 
@@ -426,7 +426,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set
 			{
-				this["SlotIndex"] = (short)value;
+				this["SlotIndex"] = value;
 			}
 		}
 
@@ -435,7 +435,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region Supervised Property
 
 		/// <summary>Indicates supervised mode. Field is used on inputs only, and is FALSE by default. If true, input will transition states as expected for supervised mode.</summary>
-		[PersistentProperty("Supervised", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=(bool)false)]
+		[PersistentProperty("Supervised", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false)]
 		[ToolTipText(typeof(Input), "InputSupervisedToolTipText")]
 		[UserSelectable(UserSelectableParams.ViewAsColumn)]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=false)]
@@ -444,11 +444,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
 				object objValue = this["Supervised"];
-				return objValue == null ? (bool)false : (bool)objValue;
+				return objValue == null ? false : (bool)objValue;
 			}
 			set
 			{
-				this["Supervised"] = (bool)value;
+				this["Supervised"] = value;
 			}
 		}
 
@@ -461,7 +461,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[ToolTipText(typeof(Input), "InputDebounceToolTipText")]
 		[UserSelectable(UserSelectableParams.ViewAsMainColumn)]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch=false)]
-		[ControlIntegerRangeValidation((long)0, (long)1000)]
+		[ControlIntegerRangeValidation(0, (long)1000)]
 		virtual public long Debounce
 		{
 			get
@@ -482,7 +482,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region Annunciate Property
 
 		/// <summary>Determines if input is announciated in humanistically on monitor station as well as other mechanisms  </summary>
-		[PersistentProperty("Annunciate", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = (bool)false)]
+		[PersistentProperty("Annunciate", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
 		[ToolTipText(typeof(Input), "InputAnnunciateToolTipText")]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
 		virtual public bool Annunciate
@@ -490,11 +490,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
 				object objValue = this["Annunciate"];
-				return objValue == null ? (bool)false : (bool)objValue;
+				return objValue == null ? false : (bool)objValue;
 			}
 			set
 			{
-				this["Annunciate"] = (bool)value;
+				this["Annunciate"] = value;
 			}
 		}
 
@@ -503,7 +503,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region ActivateOnSupervision Property
 
 		/// <summary>Determines if input is Activated (Open, Active or Dissement) due to supervised loss.  </summary>
-		[PersistentProperty("ActivateOnSupervision", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = (bool)false)]
+		[PersistentProperty("ActivateOnSupervision", DbType.Boolean, Nullable = true, IsIndex = false, DefaultValue = false)]
 		[ToolTipText(typeof(Input), "InputActivateOnSupervisionToolTipText")]
       [UserSelectable(UserSelectableParams.ViewAsMainColumn)]
 		[UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch = false)]
@@ -512,11 +512,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
 				object objValue = this["ActivateOnSupervision"];
-				return objValue == null ? (bool)false : (bool)objValue;
+				return objValue == null ? false : (bool)objValue;
 			}
 			set
 			{
-				this["ActivateOnSupervision"] = (bool)value;
+				this["ActivateOnSupervision"] = value;
 			}
 		}
 
@@ -611,7 +611,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		[PersistentProperty("ParentID", DbType.Int32, Nullable=true, IsIndex=false)]
 		[ToolTipText(typeof(Input), "InputParentIDToolTipText")]
 		[Configurable(ConfigurableParams.ViewAsColumn)]
-		[ControlIntegerRangeValidation((int)1, int.MaxValue)]
+		[ControlIntegerRangeValidation(1, int.MaxValue)]
 		virtual public int ParentID
 		{
 			get
@@ -621,7 +621,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set
 			{
-				this["ParentID"] = (int)value;
+				this["ParentID"] = value;
 			}
 		}
 
@@ -678,7 +678,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region ActiveStatus Property
 
 		/// <summary>Indicates the current reported state of the device from the hardware.  If this property is changed it commands the given hardware to be in the specified state.  To command hardware it must not be armed (meaning that the Armed state == Disarmed).  If the state is changed in the InputState database then the value it returned does not represent the actual hardware state but instead represents what the hardware should be commanded to after a commit and after the hardware is disarmed.</summary>
-		[PersistentProperty("ActiveStatus", DbType.Int32, Nullable=true, IsIndex=false, DefaultValue=(int)2)]
+		[PersistentProperty("ActiveStatus", DbType.Int32, Nullable=true, IsIndex=false, DefaultValue=2)]
 		[ToolTipText(typeof(Input), "InputActiveStatusToolTipText")]
 		[UserSelectable(UserSelectableParams.ViewAsColumn)]
 		[Configurable(ConfigurableParams.ViewAsColumn)]
@@ -704,7 +704,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region SendToJournal Property
 
 		/// <summary>Determines if this inputs actions are sent to the system journal</summary>
-		[PersistentProperty("SendToJournal", DbType.Boolean, Nullable=false, IsIndex=false, DefaultValue=(bool)true)]
+		[PersistentProperty("SendToJournal", DbType.Boolean, Nullable=false, IsIndex=false, DefaultValue=true)]
 		[ToolTipText(typeof(Input), "InputSendToJournalToolTipText")]
 		[UserSelectable(UserSelectableParams.ViewAsMainColumn)]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=false)]
@@ -714,11 +714,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				object objValue = this["SendToJournal"];
 				// A null reads as false, although the database default is true.
-				return objValue == null ? (bool)false : (bool)objValue;
+				return objValue == null ? false : (bool)objValue;
 			}
 			set
 			{
-				this["SendToJournal"] = (bool)value;
+				this["SendToJournal"] = value;
 			}
 		}
 
@@ -727,7 +727,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region SendToMonitorStation Property
 
 		/// <summary>Determines if this inputs actions are sent to the MonitorStation journal</summary>
-		[PersistentProperty("SendToMonitorStation", DbType.Boolean, Nullable=false, IsIndex=false, DefaultValue=(bool)true)]
+		[PersistentProperty("SendToMonitorStation", DbType.Boolean, Nullable=false, IsIndex=false, DefaultValue=true)]
 		[ToolTipText(typeof(Input), "InputSendToMonitorStationToolTipText")]
 		[UserSelectable(UserSelectableParams.ViewAsMainColumn)]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=false)]
@@ -737,11 +737,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				object objValue = this["SendToMonitorStation"];
 				// A null reads as false, although the database default is true.
-				return objValue == null ? (bool)false : (bool)objValue;
+				return objValue == null ? false : (bool)objValue;
 			}
 			set
 			{
-				this["SendToMonitorStation"] = (bool)value;
+				this["SendToMonitorStation"] = value;
 			}
 		}
 
@@ -750,7 +750,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region ArmedStatus Property
 
 		/// <summary>This commands the arming and disarming of devices on hardware. if changed this property can command a device to either Disarm or Arm on the LNL hardware device.  The value reported by the hardware represents the true state of the device. A device should be armed since this is the preferred state and ensures proper operation of the device.</summary>
-		[PersistentProperty("ArmedStatus", DbType.Int32, Nullable=true, IsIndex=false, DefaultValue=(int)0)]
+		[PersistentProperty("ArmedStatus", DbType.Int32, Nullable=true, IsIndex=false, DefaultValue=0)]
 		[ToolTipText(typeof(Input), "InputArmedStatusToolTipText")]
 		[UserSelectable(UserSelectableParams.ViewAsColumn)]
 		[Configurable(ConfigurableParams.ViewAsColumn)]
@@ -776,7 +776,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#region MaintenanceMode Property
 
 		/// <summary>Determines if this device is in Maintenance mode.</summary>
-		[PersistentProperty("MaintenanceMode", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=(bool)false)]
+		[PersistentProperty("MaintenanceMode", DbType.Boolean, Nullable=true, IsIndex=false, DefaultValue=false)]
 		[ToolTipText(typeof(Input), "InputMaintenanceModeToolTipText")]
 		[UserSelectable(UserSelectableParams.ViewAsColumn)]
 		[UserInterfaceProperty(ControlType="LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.CheckBox", QuickSearch=false)]
@@ -785,11 +785,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
 				object objValue = this["MaintenanceMode"];
-				return objValue == null ? (bool)false : (bool)objValue;
+				return objValue == null ? false : (bool)objValue;
 			}
 			set
 			{
-				this["MaintenanceMode"] = (bool)value;
+				this["MaintenanceMode"] = value;
 			}
 		}
 
@@ -855,14 +855,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				// A null key, or a key with no first value, falls back to the application server's
 				// default partition instead of clearing PartitionID.
-				if (value == null || ((ObjectIdentifier)value).Values == null || ((ObjectIdentifier)value).Values[0] == null)
+				if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
         {
           // CCURE20 partition changes
           PartitionID = CC.ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
         }
 				else
         {
-          PartitionID = (int)((ObjectIdentifier)value).Values[0];
+          PartitionID = (int)value.Values[0];
         }
 			}
 			get
@@ -902,7 +902,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// way on every locale.
 				if (value != null)
 				{
-					TimeZoneID = Convert.ToInt32(((ObjectIdentifier)value).Values[0], System.Globalization.NumberFormatInfo.InvariantInfo);
+					TimeZoneID = Convert.ToInt32(value.Values[0], System.Globalization.NumberFormatInfo.InvariantInfo);
 					return;
 				}
 
@@ -940,7 +940,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// through this setter.
 				if(value != null)
 				{
-					this.BoardID = (int)((ObjectIdentifier)value).Values[0];
+					this.BoardID = (int)value.Values[0];
 					this.BoardClassType = value.ClassType;
 				}
 			}
@@ -1068,7 +1068,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				}
 				else
 				{
-					OwnerID = (int)((ObjectIdentifier)value).Values[0];
+					OwnerID = (int)value.Values[0];
 					OwnerClassType = value.ClassType;
 				}
 			}
@@ -1158,7 +1158,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				if(value != null)
 				{
-					this.ControllerID = (int)((ObjectIdentifier)value).Values[0];
+					this.ControllerID = (int)value.Values[0];
 					this.ControllerClassType = value.ClassType;
 				}
 				else
@@ -1310,7 +1310,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				Container.Add(objActionItem);
 			}
-			((IDisposable)ActionItemsCollection).Dispose();
+			ActionItemsCollection.Dispose();
 		}
 		#endregion LoadContainer
 		#region SetPartitionKeyToAggregatePartition
@@ -1392,14 +1392,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			// Deletion is blocked only when this input's controller has at least one intrusion
 			// zone and some IntrusionZoneInputLink names this input. With no zones on the
 			// controller, no link query is made and the delete goes ahead.
-			if (lstStarIZones != null && ((System.Collections.Generic.ICollection<DataServiceObject>)lstStarIZones).Count > 0)
+			if (lstStarIZones != null && lstStarIZones.Count > 0)
 			{
 				foreach(iStarIntrusionZone objStarIz in (System.Collections.Generic.IEnumerable<DataServiceObject>)lstStarIZones)
 				{
 					// The link query filters on this input only, not on the zone of the loop, so
 					// the first zone to be visited decides the outcome.
 					XFCommon.DataServiceLayer.IDataServiceCollection lstIzInpLinks = XFClient.ClientServerConnection.Instance.FindCollection(typeof(IntrusionZoneInputLink),"InputID = ?", new object[1] {this.ObjectID}, null) as XFCommon.DataServiceLayer.IDataServiceCollection;
-					if (lstIzInpLinks != null && ((System.Collections.Generic.ICollection<DataServiceObject>)lstIzInpLinks).Count > 0)
+					if (lstIzInpLinks != null && lstIzInpLinks.Count > 0)
 					{
 						// The exception is raised with the iStarController type and the
 						// InvalidObject reason code. Throwing it from Delete stops the deletion.

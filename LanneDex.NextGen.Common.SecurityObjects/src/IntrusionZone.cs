@@ -138,7 +138,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             set
             {
-                if (value == null || ((ObjectIdentifier)value).Values == null || ((object[])((ObjectIdentifier)value).Values)[0] == null)
+                if (value == null || value.Values == null || ((object[])((ObjectIdentifier)value).Values)[0] == null)
                 {
                     // A null key, or a key with no first value, falls back to the application
                     // server's default partition.
@@ -147,7 +147,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 else
                 {
                     // The first key value must be a boxed int; any other type throws on this cast.
-                    PartitionID = (int)((object[])((ObjectIdentifier)value).Values)[0];
+                    PartitionID = (int)(((ObjectIdentifier)value).Values)[0];
                 }
             }
         }
@@ -176,7 +176,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // The key's first value must be a boxed int. A null key clears only the ID and
                     // leaves the class type as it was.
-                    ControllerID = (int)((object[])value.Values)[0];
+                    ControllerID = (int)value.Values[0];
                     ControllerClassType = value.ClassType;
                 }
                 else
@@ -209,7 +209,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (value != null)
                 {
                     // A null key clears the disarm input ID but leaves its class type in place.
-                    DisarmInputID = (int)((object[])value.Values)[0];
+                    DisarmInputID = (int)value.Values[0];
                     DisarmInputClassType = value.ClassType;
                 }
                 else
@@ -242,7 +242,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (value != null)
                 {
                     // A null key clears the arm input ID but leaves its class type in place.
-                    ArmInputID = (int)((object[])value.Values)[0];
+                    ArmInputID = (int)value.Values[0];
                     ArmInputClassType = value.ClassType;
                 }
                 else
@@ -996,7 +996,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // Any numeric first key value is accepted through an invariant-culture
                     // conversion. A null key is refused, not cleared.
-                    TimeZoneID = System.Convert.ToInt32(((object[])value.Values)[0],
+                    TimeZoneID = System.Convert.ToInt32(value.Values[0],
                         NumberFormatInfo.InvariantInfo);
                 }
                 else

@@ -240,7 +240,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 object value = this["ValidationType"];
                 if (value == null)
                 {
-                    return (KeypadCommandValidation)0;
+                    return 0;
                 }
                 return (KeypadCommandValidation)value;
             }

@@ -310,7 +310,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects {
 				ItemTypeName = value.ClassType.FullName;
 				// Only the first key value is used, and it must be an int; any other boxed type
 				// makes this cast throw.
-				ItemID = (int)((LanneDex.CrossFire.Common.Core.ObjectIdentifier)value).Values[0];
+				ItemID = (int)value.Values[0];
 			}
 		}
 

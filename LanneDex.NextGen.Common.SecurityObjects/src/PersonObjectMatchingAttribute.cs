@@ -37,7 +37,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     {
                         // Every CardNumberForMatching property is collected, so a person matches
                         // on any one of several card numbers.
-                        IEnumerable<object> cardNumberList = externalObject.PropertyList.Cast<PropertyItem>().Where(cardNumber => cardNumber.ItemName == FIELD_CARD_NUMBER_FOR_MATCHING).Select(cardNumber => (object)cardNumber.ItemValue);
+                        IEnumerable<object> cardNumberList = externalObject.PropertyList.Cast<PropertyItem>().Where(cardNumber => cardNumber.ItemName == FIELD_CARD_NUMBER_FOR_MATCHING).Select(cardNumber => cardNumber.ItemValue);
                         query.AppendCriteria(new CriteriaExpression(CriteriaOperator.And, typeof(Credential), FIELD_CARD_NUMBER, QueryOperator.ValueInList, cardNumberList), false);
                     }
                 }

@@ -251,7 +251,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// PartitionID
         /// </summary>
-        [PersistentProperty("PartitionID", System.Data.DbType.Int32, Nullable = true, Size = 0, IsIndex = false, DateTimeKind = DateTimeKind.Unspecified, DefaultValue = (int)1)]
+        [PersistentProperty("PartitionID", System.Data.DbType.Int32, Nullable = true, Size = 0, IsIndex = false, DateTimeKind = DateTimeKind.Unspecified, DefaultValue = 1)]
         [ToolTipText(typeof(Personnel), "PersonnelPartitionIDToolTipText")]
         [Configurable()]
         [ControlIntegerRangeValidation(1, int.MaxValue)]

@@ -251,7 +251,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             PersonnelDoorMobileKeyPair copykeyPair = ClientServerConnection.Instance.CreateObject(typeof(PersonnelDoorMobileKeyPair)) as PersonnelDoorMobileKeyPair;
                             if (copykeyPair != null)
                             {
-                                ((IDataServiceObject)objkeyPair).CopyTo(copykeyPair);
+                                objkeyPair.CopyTo(copykeyPair);
                                 newPersonnel.Container.Add(copykeyPair);
                             }
                         }

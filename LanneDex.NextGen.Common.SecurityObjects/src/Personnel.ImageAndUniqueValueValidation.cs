@@ -178,7 +178,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                         if (clearance.Clearance != null)
                         {
-                            partitionId = ((IClearanceBase)clearance.Clearance).PartitionID;
+                            partitionId = clearance.Clearance.PartitionID;
                         }
                     }
                     int appServerId = 0;
@@ -355,7 +355,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                     // underscore from the original name.
                                     var startIndex = image.Name.IndexOf("_(") + 1;
                                     var endIndex = (image.Name.IndexOf("-") - startIndex);
-                                    var partialName = image.Name.Substring(startIndex, (int)endIndex);
+                                    var partialName = image.Name.Substring(startIndex, endIndex);
                                     var newPersonID = "_(" + ObjectID.ToString();
                                     // Replace changes every occurrence of partialName in the name,
                                     // not only the one after the underscore.

@@ -189,7 +189,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get
 			{
                 Object thePIN = this["PIN"];
-                if (thePIN == null) return (int)0;
+                if (thePIN == null) return 0;
                 // A stored PIN of 0 means no PIN and is returned as is, without decoding.
                 if ((int)thePIN == 0) return 0;
                 // PINLength is read on every get, with 4 as the default, so a change to the system
@@ -237,7 +237,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 				// These checks run only after the DisplayPIN check, so a hidden PIN always reads
 				// as -1, even when none is set.
-				if (thePIN == null) return (int) 0;
+				if (thePIN == null) return 0;
 				if ((int)thePIN == 0) return 0;
 
                 _pinLength = CCureSystemVariables.GetSystemVariableInt("Personnel", "PINLength", 4);

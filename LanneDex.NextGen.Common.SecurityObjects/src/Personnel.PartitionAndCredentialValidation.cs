@@ -268,8 +268,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // new badge gets 3. The value is mirrored into ObjectKey.Tag only when the
                         // Tag already has that key.
                         credential.ProcessingOrder = numberOfChangedCredentials;//Set ProcessingOrder property
-                        if(credential.ObjectKey != null && credential.ObjectKey.Tag != null && ((IDictionary<string,object>)credential.ObjectKey.Tag).ContainsKey("ProcessingOrder")) {
-                            ((IDictionary<string,object>)credential.ObjectKey.Tag)["ProcessingOrder"] =numberOfChangedCredentials;//Set ProcessingOrder property
+                        if(credential.ObjectKey != null && credential.ObjectKey.Tag != null && credential.ObjectKey.Tag.ContainsKey("ProcessingOrder")) {
+                            (credential.ObjectKey.Tag)["ProcessingOrder"] =numberOfChangedCredentials;//Set ProcessingOrder property
                         }
                         
                     }
@@ -356,9 +356,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // Every credential marked for deletion receives the total, not just the
                         // ones counted above.
                         credential.NumberOfChangesThisTransaction = numberOfChanges;
-                        if (credential.ObjectKey != null && credential.ObjectKey.Tag != null && ((IDictionary<string, object>)credential.ObjectKey.Tag).ContainsKey("NumberOfChangesThisTransaction"))
+                        if (credential.ObjectKey != null && credential.ObjectKey.Tag != null && credential.ObjectKey.Tag.ContainsKey("NumberOfChangesThisTransaction"))
                         {
-                            ((IDictionary<string, object>)credential.ObjectKey.Tag)["NumberOfChangesThisTransaction"] = numberOfChanges;//Set NumberOfChangesThisTransaction property
+                            (credential.ObjectKey.Tag)["NumberOfChangesThisTransaction"] = numberOfChanges;//Set NumberOfChangesThisTransaction property
                         }
                     }
                 }

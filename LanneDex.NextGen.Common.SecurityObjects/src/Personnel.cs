@@ -121,7 +121,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 // On the first lookup this registers itself as the change callback, so later edits
                 // to the system variable refresh the cached field without another lookup.
-                SystemVariables MobileBridgeCategory = (SystemVariables)SystemVariables.GetSystemVariable("SVarMobileBridgeCat", "TwoFactorIdentityField");
+                SystemVariables MobileBridgeCategory = SystemVariables.GetSystemVariable("SVarMobileBridgeCat", "TwoFactorIdentityField");
                 if (MobileBridgeCategory  is not null)
                     ClientServerConnection.Instance.RegisterObjectKeyClientCallback(typeof(CrossFire.Common.Core.ObjectChangedEventArgs), MobileBridgeCategory.ObjectKey, OnSysVarChanged, NotificationReturn.DataServiceObject);
                 _twoFactorIdentityField = (MobileBridgeCategory?["StringValue"]) as string ?? "EmailAddress";

@@ -130,7 +130,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     return;
                 }
 
-                this.PersonnelID = (int)((Object[])value.Values)[0];
+                this.PersonnelID = (int)value.Values[0];
             }
         }
 

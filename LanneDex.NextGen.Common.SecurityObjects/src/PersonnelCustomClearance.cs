@@ -361,7 +361,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 							pair.MarkForDeletion = true;
 							Container.Add(pair);
 						}
-						((IDisposable)pairs).Dispose();
+						pairs.Dispose();
 					}
 					return;
 				} 
@@ -393,7 +393,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			// An unset ClearanceID gives a key with value 0 rather than a null key.
 			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(Clearance), new object[] { this["ClearanceID"] == null ? 0 : this["ClearanceID"] });}
-			set{ClearanceID = (int)(((object[])(value.Values))[0]);} // Set by user
+			set{ClearanceID = (int)(value.Values[0]);} // Set by user
 		}
 
 		/// <summary>
@@ -412,9 +412,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// A null key, a null value or a non-positive ID clears the column to null. This
 				// keeps 0 out of the ID and leaves it reading as unset (Int32.MinValue). The same
 				// rule applies to the other target keys below.
-				if (value == null || value.Values == null  || ((object[]) value.Values)[0] == null || (int)((object[]) value.Values)[0] <= 0)
+				if (value == null || value.Values == null  || value.Values[0] == null || (int)((object[]) value.Values)[0] <= 0)
 					SetNull("DoorID");
-				else DoorID = (int)(((object[])(value.Values))[0]);
+				else DoorID = (int)(value.Values[0]);
 			} // Set by user
 		}
 
@@ -431,9 +431,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(Elevator), new object[] { this["ElevatorID"] == null ? 0 : this["ElevatorID"] });}
 			set	
 			{
-				if (value == null || value.Values == null  || ((object[]) value.Values)[0] == null || (int)((object[]) value.Values)[0] <= 0)
+				if (value == null || value.Values == null  || value.Values[0] == null || (int)((object[]) value.Values)[0] <= 0)
 					SetNull("ElevatorID");
-				else ElevatorID = (int)(((object[])(value.Values))[0]);
+				else ElevatorID = (int)(value.Values[0]);
 			} // Set by user
 		}
 
@@ -450,9 +450,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(Floor), new object[] { this["FloorID"] == null ? 0 : this["FloorID"] });}
 			set	
 			{
-				if (value == null || value.Values == null  || ((object[]) value.Values)[0] == null || (int)((object[]) value.Values)[0] <= 0)
+				if (value == null || value.Values == null  || value.Values[0] == null || (int)((object[]) value.Values)[0] <= 0)
 					SetNull("FloorID");
-				else FloorID = (int)(((object[])(value.Values))[0]);
+				else FloorID = (int)(value.Values[0]);
 			} // Set by user
 		}
 
@@ -469,9 +469,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), new object[] { this["DoorGroupID"] == null ? 0 : this["DoorGroupID"] });}
 			set	
 			{
-				if (value == null || value.Values == null  || ((object[]) value.Values)[0] == null || (int)((object[]) value.Values)[0] <= 0)
+				if (value == null || value.Values == null  || value.Values[0] == null || (int)((object[]) value.Values)[0] <= 0)
 					SetNull("DoorGroupID");
-				else DoorGroupID = (int)(((object[])(value.Values))[0]);
+				else DoorGroupID = (int)(value.Values[0]);
 			} // Set by user
 		}
 
@@ -488,9 +488,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), new object[] { this["ElevatorGroupID"] == null ? 0 : this["ElevatorGroupID"] });}
 			set	
 			{
-				if (value == null || value.Values == null  || ((object[]) value.Values)[0] == null || (int)((object[]) value.Values)[0] <= 0)
+				if (value == null || value.Values == null  || value.Values[0] == null || (int)((object[]) value.Values)[0] <= 0)
 					SetNull("ElevatorGroupID");
-				else ElevatorGroupID = (int)(((object[])(value.Values))[0]);
+				else ElevatorGroupID = (int)(value.Values[0]);
 			} // Set by user
 		}
 
@@ -507,9 +507,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), new object[] { this["FloorGroupID"] == null ? 0 : this["FloorGroupID"] });}
 			set	
 			{
-				if (value == null || value.Values == null  || ((object[]) value.Values)[0] == null || (int)((object[]) value.Values)[0] <= 0)
+				if (value == null || value.Values == null  || value.Values[0] == null || (int)((object[]) value.Values)[0] <= 0)
 					SetNull("FloorGroupID");
-				else FloorGroupID = (int)(((object[])(value.Values))[0]);
+				else FloorGroupID = (int)(value.Values[0]);
 			} // Set by user
 		}
 
@@ -526,7 +526,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeSpec), new object[] { this["ScheduleID"] == null ? 0 : this["ScheduleID"] });}
 			// Unlike the target keys, this setter has no null or zero handling and takes the first
 			// key value as given.
-			set{ScheduleID = (int)(((object[])(value.Values))[0]);} // Set by user
+			set{ScheduleID = (int)(value.Values[0]);} // Set by user
 		}
 
 		/// <summary>
@@ -554,10 +554,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				// Clearing the key falls back to the server's default partition instead of leaving
 				// the value unset.
-				if (value == null || value.Values == null  || ((object[]) value.Values)[0] == null)
+				if (value == null || value.Values == null  || value.Values[0] == null)
 					PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
 				else
-					PartitionID = (int)(((object[])(value.Values))[0]);
+					PartitionID = (int)(value.Values[0]);
 			}
 		}
 

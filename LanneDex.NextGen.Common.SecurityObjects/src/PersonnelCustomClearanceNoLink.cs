@@ -60,7 +60,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// The partition ID of the clearance.
         /// </summary>
-        [PersistentProperty("PartitionID", System.Data.DbType.Int32, Nullable = true, IsIndex = true, DefaultValue = (int)1)]
+        [PersistentProperty("PartitionID", System.Data.DbType.Int32, Nullable = true, IsIndex = true, DefaultValue = 1)]
         public virtual int PartitionID
         {
             get

@@ -227,7 +227,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 ClearanceBase clearance = (ClearanceBase)Clearance;
                 if (clearance != null)
                 {
-                    auditInfo[15] = ((ObjectIdentifier)(((IObject)clearance).ObjectKey)).Guid;
+                    auditInfo[15] = ((((IObject)clearance).ObjectKey)).Guid;
                     auditInfo[16] = clearance.Name;
                     // The clearance partition is recorded only when it is positive; otherwise the
                     // base value in slot 20 stays.

@@ -35,7 +35,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         if (_typesSupported == null)
         {
           this._typesSupported = 
-            ((IEnumerable<string>)_routerProcessors.Keys).Cast<string>()
+            (_routerProcessors.Keys).Cast<string>()
             .Select(key => TypeManager.Instance[key]).ToList();
         }
 

@@ -107,10 +107,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A key without values clears the link by storing 0; otherwise only its first
                 // value is used as the set ID.
-                if (((ObjectIdentifier)value).Values == null)
+                if (value.Values == null)
                     MessageSetObjectID = 0;
                 else
-                    MessageSetObjectID = (int)((ObjectIdentifier)value).Values[0];
+                    MessageSetObjectID = (int)value.Values[0];
             }
         }
 
@@ -178,7 +178,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // validation, so a set value is replaced by the owner's ID.
             if (Aggregate != null)
             {
-                MessageSetObjectID = (int)((ObjectIdentifier)Aggregate.ObjectKey).Values[0];
+                MessageSetObjectID = (int)(Aggregate.ObjectKey).Values[0];
             }
         }
 
@@ -217,7 +217,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (Aggregate.ObjectKey != null)
                 {
                     fields[11] = Aggregate.ObjectKey.ClassType.FullName;
-                    fields[12] = ((ObjectIdentifier)Aggregate.ObjectKey).Guid;
+                    fields[12] = Aggregate.ObjectKey.Guid;
                 }
                 fields[13] = MessageSetName;
 
@@ -436,7 +436,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 object obj = this["LEDColor1"];
                 // Colours are stored as integers and cast back; a missing value reads as colour 0.
-                return obj == null ? (LEDColor)0 : (LEDColor)obj;
+                return obj == null ? 0 : (LEDColor)obj;
             }
             set
             {
@@ -454,7 +454,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object obj = this["LEDColor2"];
-                return obj == null ? (LEDColor)0 : (LEDColor)obj;
+                return obj == null ? 0 : (LEDColor)obj;
             }
             set
             {
@@ -469,7 +469,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object obj = this["LEDColor3"];
-                return obj == null ? (LEDColor)0 : (LEDColor)obj;
+                return obj == null ? 0 : (LEDColor)obj;
             }
             set
             {
@@ -487,7 +487,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object obj = this["LEDPattern"];
-                return obj == null ? (TimingPattern)0 : (TimingPattern)obj;
+                return obj == null ? 0 : (TimingPattern)obj;
             }
             set
             {
@@ -507,7 +507,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 object obj = this["BeepPattern"];
-                return obj == null ? (TimingPattern)0 : (TimingPattern)obj;
+                return obj == null ? 0 : (TimingPattern)obj;
             }
             set
             {

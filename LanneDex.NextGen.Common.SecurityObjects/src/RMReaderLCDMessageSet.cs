@@ -51,9 +51,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 if (PartitionID < 1)
-                    return new ObjectKey(typeof(Partition), (int)0);
+                    return new ObjectKey(typeof(Partition), 0);
 
-                return new ObjectKey(typeof(Partition), (int)PartitionID);
+                return new ObjectKey(typeof(Partition), PartitionID);
             }
             set
             {

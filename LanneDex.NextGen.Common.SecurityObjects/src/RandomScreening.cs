@@ -42,7 +42,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // Only new objects take their owner from the aggregate, so saving an existing
                 // record never moves it to another parent. The cast assumes the aggregate key is
                 // an ObjectIdentifier whose first value is an int.
-                this.ParentID = (int)((ObjectIdentifier)Aggregate.ObjectKey).Values[0];
+                this.ParentID = (int)(Aggregate.ObjectKey).Values[0];
             }
         }
 

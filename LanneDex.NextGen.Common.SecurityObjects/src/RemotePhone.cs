@@ -300,13 +300,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A null key, or a key with null Values, is ignored, so ControllerID keeps its
                 // previous value. Unlike PartitionKey, there is no default here.
-                if (value != null  &&  ((ObjectIdentifier)value).Values != null)
+                if (value != null  &&  value.Values != null)
                 {
                     // Convert.ToInt32 accepts boxed numbers and numeric strings, so "42" gives 42.
                     // Because the invariant culture is used, parsing does not depend on the server
                     // locale. Text that is not a number throws FormatException. A value outside
                     // the int range throws OverflowException.
-                    ControllerID = Convert.ToInt32( ((ObjectIdentifier)value).Values[0], NumberFormatInfo.InvariantInfo );
+                    ControllerID = Convert.ToInt32( value.Values[0], NumberFormatInfo.InvariantInfo );
                 }
             }
         }

@@ -97,7 +97,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // A failed save is only traced, not raised; the Fault message is preferred
                     // over the Exception text when both are set.
-                    System.Diagnostics.Trace.WriteLine(string.Format("Unabled to save Access Request- for Request Clearance Door Action (door: {0}  personnelID: {1}) {2}", doorAction.DoorName, ((object[])cardHolder.ObjectKey.Values)[0].ToString(), result.Fault != null ? result.Fault.Message : result.Exception.ToString()));
+                    System.Diagnostics.Trace.WriteLine(string.Format("Unabled to save Access Request- for Request Clearance Door Action (door: {0}  personnelID: {1}) {2}", doorAction.DoorName, cardHolder.ObjectKey.Values[0].ToString(), result.Fault != null ? result.Fault.Message : result.Exception.ToString()));
                 }
             }
         }

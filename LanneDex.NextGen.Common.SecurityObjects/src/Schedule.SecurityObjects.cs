@@ -168,13 +168,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // An empty or missing key does not clear the link; it points TourID at tour 1,
                 // which the code treats as the system-reserved tour.
-                if (value == null || ((ObjectIdentifier)value).Values == null || ((ObjectIdentifier)value).Values[0] == null)
+                if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
                 {
                     this.TourID = 1; // Set tour to System Reserved tour.
                 }
                 else
                 {
-                    this.TourID = (int)((ObjectIdentifier)value).Values[0];
+                    this.TourID = (int)value.Values[0];
                 }
             }
         }
@@ -206,13 +206,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Any ID below 1, zero included, is stored as 0, meaning no message. Values[0] is
                 // cast to int, so a key whose first value is not an int throws here.
-                if (value == null || ((ObjectIdentifier)value).Values == null || (int)((ObjectIdentifier)value).Values[0] < 1)
+                if (value == null || value.Values == null || (int)((ObjectIdentifier)value).Values[0] < 1)
                 {
                     this.MessageID = 0;
                 }
                 else
                 {
-                    this.MessageID = (int)((ObjectIdentifier)value).Values[0];
+                    this.MessageID = (int)value.Values[0];
                 }
             }
         }
@@ -244,13 +244,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Unlike the message key, only negative IDs are turned into 0 here; an ID of 0 is
                 // kept as it is.
-                if (value == null || ((ObjectIdentifier)value).Values == null || (int)((ObjectIdentifier)value).Values[0] < 0)
+                if (value == null || value.Values == null || (int)((ObjectIdentifier)value).Values[0] < 0)
                 {
                     this.GroupID = 0;
                 }
                 else
                 {
-                    this.GroupID = (int)((ObjectIdentifier)value).Values[0];
+                    this.GroupID = (int)value.Values[0];
                 }
             }
         }
@@ -657,7 +657,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             Type targetType = (targetKey != null) ? targetKey.ClassType : null;
             if (targetType != null)
             {
-                int id = (int)((ObjectIdentifier)targetKey).Values[0];
+                int id = (int)targetKey.Values[0];
                 if (id > 0)
                 {
                     IDataServiceObject targetObject =

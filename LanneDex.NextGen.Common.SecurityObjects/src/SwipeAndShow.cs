@@ -336,11 +336,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         protected override void Validate()
         {
-            ObjectIdentifier identifier = (ObjectIdentifier)Aggregate.ObjectKey;
+            ObjectIdentifier identifier = Aggregate.ObjectKey;
             // The aggregate's key holds the layout ID as its first value, so the layout ID is
             // always overwritten from the key before validation, whatever a caller set on
             // ApplicationLayoutID.
-            ApplicationLayoutID = (Int32)((Object[])identifier.Values)[0];
+            ApplicationLayoutID = (Int32)identifier.Values[0];
             AppServerValidationHelper.ValidateLocalOnlyObject(this);
 
             
@@ -385,7 +385,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
               // picked up here.
               IDataServiceCollection viewerLinksEnumerator = ClientServerConnection.Instance.FindCollection(typeof(ViewerLink), "ViewerID=?", new object[1]
               {
-                  ((object[])((ObjectIdentifier) this.ObjectKey).Values)[0]
+                  (((ObjectIdentifier) this.ObjectKey).Values)[0]
               }) as IDataServiceCollection;
 
               if (viewerLinksEnumerator != null)
@@ -403,7 +403,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // null guard used above. A keyless object reaching this point will throw.
             IDataServiceCollection swipeAndShowDoorsEnumerator = ClientServerConnection.Instance.FindCollection(typeof(Common.SecurityObjects.SwipeAndShowDoors), "SwipeShowId=?", new object[1]
             {
-              ((object[])((ObjectIdentifier) this.ObjectKey).Values)[0]
+              (((ObjectIdentifier) this.ObjectKey).Values)[0]
             }) as IDataServiceCollection;
 
             if (swipeAndShowDoorsEnumerator != null)

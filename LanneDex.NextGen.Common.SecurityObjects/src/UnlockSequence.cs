@@ -37,7 +37,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         protected override void Initialize(bool loadContainer)
         {
             // A missing key is traced as 0.
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In UnlockSequence Initialize. ID: {0}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In UnlockSequence Initialize. ID: {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
             // Defaults are applied only to new objects so loaded records keep their stored times.
             if (State == ObjectState.New)
             {
@@ -51,7 +51,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         protected override void Validate()
         {
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In UnlockSequence Validate. ID: {0}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In UnlockSequence Validate. ID: {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
             // Accepted range is 0 to 23:59:59 inclusive, checked against all three timers below.
             _maxTimerValue = new TimeSpan(23, 59, 59);  //1 day
             _minTimerValue = new TimeSpan(0);
@@ -65,7 +65,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // The first key value of the owning record is cast to int. A new sequence with
                     // no owning record cannot be saved.
-                    this.DoorID = (int)((ObjectIdentifier)this.Aggregate.ObjectKey).Values[0];
+                    this.DoorID = (int)(this.Aggregate.ObjectKey).Values[0];
                 }
                 else
                 {
@@ -146,7 +146,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 auditInfo[15] = auditInfo[12];
                 auditInfo[20] = auditInfo[19];
                 auditInfo[11] = auditObjectKey.ClassType.FullName;
-                auditInfo[12] = ((ObjectIdentifier)auditObjectKey).Guid;
+                auditInfo[12] = auditObjectKey.Guid;
                 auditInfo[13] = auditName;
                 // The door's partition replaces slot 19 only when it is positive. Otherwise slot
                 // 19 keeps this sequence's partition, which was also copied to slot 20.
@@ -388,7 +388,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 object val = this["Side"];
                 // Stored as an int column. A null value reads as enum value 0.
-                return ((val == null) ? (NextGen.Common.SecurityObjectDefinitions.DoorSideValue)0 : (NextGen.Common.SecurityObjectDefinitions.DoorSideValue)val);
+                return ((val == null) ? 0 : (NextGen.Common.SecurityObjectDefinitions.DoorSideValue)val);
             }
             set
             {

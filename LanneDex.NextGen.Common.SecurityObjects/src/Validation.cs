@@ -383,22 +383,22 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             IDataServiceCollection collection = ClientServerConnection.Instance.FindCollection(typeof(CommPort), "NodeAddress = ? and ObjectID != ?", o) as IDataServiceCollection;
             if (collection != null && collection.Count > 0)
             {
-                ((IDisposable)collection).Dispose();
+                collection.Dispose();
                 collection = null;
                 return false;
             }
 
-            ((IDisposable)collection).Dispose();
+            collection.Dispose();
             // Node addresses must be unique across both comm ports and ISC controllers. Either
             // match returns false.
             collection = ClientServerConnection.Instance.FindCollection(typeof(ISCController), "NodeAddress = ? and ObjectID != ?", o) as IDataServiceCollection;
             if (collection.Count > 0)
             {
-                ((IDisposable)collection).Dispose();
+                collection.Dispose();
                 collection = null;
                 return false;
             }
-            ((IDisposable)collection).Dispose();
+            collection.Dispose();
             return true;
         }
 

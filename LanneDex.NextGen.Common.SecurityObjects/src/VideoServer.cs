@@ -78,7 +78,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [ToolTipText(typeof(VideoServer), "VideoServerStorageStatusToolTipText")]
         [UserSelectable(UserSelectableParams.AddablePropOfProdOnly)]
         [NoAuditDetail(NoAuditDetailAttributeOptions.AllowRetrieving | NoAuditDetailAttributeOptions.AllowSubscribeEvents)]
-        [ControlIntegerRangeValidation(1L, (long)int.MaxValue)]
+        [ControlIntegerRangeValidation(1L, int.MaxValue)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ComboBox", QuickSearch = false)]
         public IntellexVideoRecorderStorageStatus StorageStatus
         {

@@ -747,9 +747,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     foreach (VisitHostPair host in hostIDs)
                     {
-                        if (!hostList.Contains((int)host.ObjectID))
+                        if (!hostList.Contains(host.ObjectID))
                         {
-                            hostList.Add((int)host.ObjectID);
+                            hostList.Add(host.ObjectID);
                         }
                     }
                 }
@@ -763,9 +763,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     foreach (VisitVisitorPair visitor in visitorIDs)
                     {
-                        if (!visitorList.Contains((int)visitor.ObjectID))
+                        if (!visitorList.Contains(visitor.ObjectID))
                         {
-                            visitorList.Add((int)visitor.ObjectID);
+                            visitorList.Add(visitor.ObjectID);
                         }
                     }
                 }
@@ -781,9 +781,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     foreach (VisitClearancePair clearance in clearanceIDs)
                     {
-                        if (!clearanceList.Contains((int)clearance.ObjectID))
+                        if (!clearanceList.Contains(clearance.ObjectID))
                         {
-                            clearanceList.Add((int)clearance.ObjectID);
+                            clearanceList.Add(clearance.ObjectID);
                         }
                     }
                 }
@@ -1833,7 +1833,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             DateTime nowTime = DateTime.Now.ToLocalTime();
             // This reads the operator's Name before the try block. A current operator that is not
             // an ICoreOperator therefore throws here and does not fall back to an empty name.
-            bool containsCustomNamePortion = Name.IndexOf(((ICoreOperator)currentOperator).Name) != -1;
+            bool containsCustomNamePortion = Name.IndexOf(currentOperator.Name) != -1;
 
             try
             {
@@ -1844,7 +1844,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // If the current name already holds the operator name and a visitor pair is being
                 // removed, that visitor's name is used as the prefix in place of the operator's.
                 string clientOperator = containsCustomNamePortion && visitorPairForDeletion != null ?
-                            visitorPairForDeletion.VisitorPersonnelName : ((ICoreOperator)currentOperator).Name;
+                            visitorPairForDeletion.VisitorPersonnelName : currentOperator.Name;
 
                 DateTime visitDate = !VisitStart.Equals(PlatformValues.MinDate) ? VisitStart : DateTime.Now;
                 // The name holds the visit start in the format yyyy-MM-dd-HH:mm, followed by

@@ -510,7 +510,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // Int32.MinValue means the PersonnelID column has no value; only then is the
                     // lookup skipped, so an ID of 0 is still looked up.
-                    if (PersonnelID != (int)Int32.MinValue)
+                    if (PersonnelID != Int32.MinValue)
                     {
                         ObjectKey key = new ObjectKey(typeof(Personnel), PersonnelID);
                         // The fetched host is cached in _hostPersonnel, so later reads reuse the

@@ -47,7 +47,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				{
 					// Only the first key value is read and it must be a boxed int, or the cast
 					// throws; a null key sets the ID to 0.
-					this.VisitTemplateID = (int)((object[])value.Values)[0];
+					this.VisitTemplateID = (int)value.Values[0];
 					return;
 				}
 				this.VisitTemplateID = 0;

@@ -1110,13 +1110,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // A key with no values sets PersonnelID to 0. A null key leaves the id
                     // unchanged.
-                    if (((object[])personnelKey.Values) == null)
+                    if (personnelKey.Values == null)
                     {
                         this.PersonnelID = 0;
                     }
                     else
                     {
-                        this.PersonnelID = (int)((object[])personnelKey.Values)[0];
+                        this.PersonnelID = (int)personnelKey.Values[0];
                     }
                 }
             }
@@ -1151,13 +1151,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 var eaVO = value;
                 if (eaVO != null)
                 {
-                    if (((object[])eaVO.Values) == null)
+                    if (eaVO.Values == null)
                     {
                         PersonnelID = 0;
                     }
                     else
                     {
-                        PersonnelID = (int)((object[])eaVO.Values)[0];
+                        PersonnelID = (int)eaVO.Values[0];
                     }
                 }
             }
@@ -1186,13 +1186,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 var visitVo = value;
                 // Unlike the personnel keys, a null value here throws on Values.
-                if (((object[])visitVo.Values) == null)
+                if (visitVo.Values == null)
                 {
                     VisitID = 0;
                 }
                 else
                 {
-                    VisitID = (int)((object[])visitVo.Values)[0];
+                    VisitID = (int)visitVo.Values[0];
                 }
             }
         }

@@ -121,7 +121,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 string message = String.Format(
                     CultureInfo.InvariantCulture,
                     "Operator used for the CHUIDFormat cache : {0}",
-                    ((ICoreOperator)Operator.GetCurrentOperator()).Name);
+                    (Operator.GetCurrentOperator()).Name);
                 Trace.WriteLine(message);
             }
         }
@@ -195,7 +195,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             if (_CHUIDcache != null)
             {
-                ((IDisposable)_CHUIDcache).Dispose();
+                _CHUIDcache.Dispose();
                 _CHUIDcache = null;
             }
         }

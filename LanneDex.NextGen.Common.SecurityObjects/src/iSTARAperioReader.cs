@@ -687,7 +687,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     {
                         // The lookup is done by Door type and then cast, so a matching door of
                         // another door type yields null and nothing is linked.
-                        door = ClientServerConnection.Instance.FindObject(typeof(Door), "InReaderID=?", new object[] { ((object[])this.ObjectKey.Values)[0] }, false) as iStarAperioDoor;
+                        door = ClientServerConnection.Instance.FindObject(typeof(Door), "InReaderID=?", new object[] { this.ObjectKey.Values[0] }, false) as iStarAperioDoor;
                     }
 
                     if (door != null)
@@ -747,7 +747,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                                         i.OwnerObjectKey = (ObjectKey)result.OperationResult;
                                         // The owner ID is the first value of the door key, the
                                         // same layout that the InReaderID lookup relies on.
-                                        i.OwnerID = (int)((object[])((ObjectKey)result.OperationResult).Values)[0];
+                                        i.OwnerID = (int)(((ObjectKey)result.OperationResult).Values)[0];
                                         // The owner class is set to iStarDoor, not
                                         // iStarAperioDoor.
                                         i.OwnerClassType = typeof(iStarDoor);

@@ -64,7 +64,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A board with no key yet is logged with ID 0 instead of failing on the key
                 // lookup.
-                Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarACMBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ((object[])ObjectKey.Values)[0]);
+                Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarACMBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
                 // A missing parent class or a ParentID of zero or less gives a placeholder key of
                 // iStarController with ID 0, so callers never receive null.
                 if (this.ParentClassType == null || this.ParentID <= 0)
@@ -81,7 +81,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // Only the first key value is used, and it is cast to int, so the parent key
                     // must be a single integer ID.
-                    this.ParentID = (int)((object[])value.Values)[0];
+                    this.ParentID = (int)value.Values[0];
                     this.ParentClassType = value.ClassType;
                 }
                 else
@@ -152,7 +152,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <param name="loadContainer">True if loading container</param>
         protected override void Initialize(bool loadContainer)
         {
-            Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarACMBoard.Initialize Id: {0} ; State: {1}", this.ObjectKey == null ? 0 : ((object[])ObjectKey.Values)[0], State.ToString());
+            Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarACMBoard.Initialize Id: {0} ; State: {1}", this.ObjectKey == null ? 0 : ObjectKey.Values[0], State.ToString());
             // New boards only get their board type stamped as ACM. They have no stored children
             // yet, so no container load is attempted.
             if (this.State == ObjectState.New)
@@ -191,7 +191,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 // The board class type is passed as a string so it can be compared with the stored
                 // BoardClassType column.
-                keys = new object[] { ((object[])this.ObjectKey.Values)[0], this.ObjectKey.ClassType.ToString() };
+                keys = new object[] { this.ObjectKey.Values[0], this.ObjectKey.ClassType.ToString() };
                 filter = "BoardID = ? and BoardClassType = ?";
 
                 // Inputs are queried as the Input type, not iStarInput. The Validate loop below
@@ -228,7 +228,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         protected override void Validate()
         {
-            Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarACMBoard.Validate. Key {0}", this.ObjectKey == null ? 0 : ((object[])ObjectKey.Values)[0]);
+            Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarACMBoard.Validate. Key {0}", this.ObjectKey == null ? 0 : ObjectKey.Values[0]);
             // A blank name is rejected before any other rule runs, so nothing is changed on a
             // board that fails this check.
             if (this.Name.Length == 0)
@@ -246,7 +246,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // The aggregate key's first value is cast to int, so the aggregate must have a
                     // single integer key.
-                    this.ControllerID = (int)((object[])this.Aggregate.ObjectKey.Values)[0];
+                    this.ControllerID = (int)this.Aggregate.ObjectKey.Values[0];
                     this.ParentID = this.ControllerID;
                     this.ParentClassType = typeof(iStarController);
                 }

@@ -131,7 +131,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // The lookup uses the first key value as ObjectID and asks only for
                     // ParentClassType to keep the query narrow. A null objectKey reaches this
                     // branch and throws; the catch below turns that into false.
-                    CollectionCriteria cc = new CollectionCriteria(objectKey.ClassType.ToString(),"ObjectID = ?", new object[] { ((ObjectIdentifier)objectKey).Values[0] });
+                    CollectionCriteria cc = new CollectionCriteria(objectKey.ClassType.ToString(),"ObjectID = ?", new object[] { objectKey.Values[0] });
                     cc.Properties = new string[]{"ParentClassType"};
                     DataServiceCollection dsc = ClientServerConnection.Instance.FindCollection(cc) as DataServiceCollection;
                     if (dsc.DataTable.Rows.Count > 0)
@@ -184,7 +184,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // A null objectKey reaches this line and throws inside the try, so it yields
                     // false rather than an exception to the caller.
-                    CollectionCriteria cc = new CollectionCriteria(objectKey.ClassType.ToString(), "ObjectID = ?", new object[] { ((ObjectIdentifier)objectKey).Values[0] });
+                    CollectionCriteria cc = new CollectionCriteria(objectKey.ClassType.ToString(), "ObjectID = ?", new object[] { objectKey.Values[0] });
                     cc.Properties = new string[] { "ParentClassType" };
                     DataServiceCollection dsc = ClientServerConnection.Instance.FindCollection(cc) as DataServiceCollection;
                     if (dsc.DataTable.Rows.Count > 0)
@@ -260,7 +260,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // The first key value must be a boxed int. Any other type throws an
                     // InvalidCastException from this setter.
-                    if (((ObjectIdentifier)value).Values == null || (int)((ObjectIdentifier)value).Values[0] == 0)
+                    if (value.Values == null || (int)((ObjectIdentifier)value).Values[0] == 0)
                     {
                         // Clearing goes through SetNull rather than writing 0, so the column
                         // becomes null and the getter reports int.MinValue. The key getter then
@@ -269,7 +269,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                     else
                     {
-                        this.DoubleSwipePersonnelGroupID = (int)((ObjectIdentifier)value).Values[0];
+                        this.DoubleSwipePersonnelGroupID = (int)value.Values[0];
                     }
                 }
             }
@@ -297,13 +297,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // the second group.
                 if (value != null)
                 {
-                    if (((ObjectIdentifier)value).Values == null || (int)((ObjectIdentifier)value).Values[0] == 0)
+                    if (value.Values == null || (int)((ObjectIdentifier)value).Values[0] == 0)
                     {
                         this.SetNull("DoubleSwipePersonnelGroup2ID");
                     }
                     else
                     {
-                        this.DoubleSwipePersonnelGroup2ID = (int)((ObjectIdentifier)value).Values[0];
+                        this.DoubleSwipePersonnelGroup2ID = (int)value.Values[0];
                     }
                 }
             }
@@ -331,13 +331,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // whose first value is 0.
                 if (value != null)
                 {
-                    if (((ObjectIdentifier)value).Values == null || (int)((ObjectIdentifier)value).Values[0] == 0)
+                    if (value.Values == null || (int)((ObjectIdentifier)value).Values[0] == 0)
                     {
                         this.SetNull("DoubleSwipeRelockScheduleID");
                     }
                     else
                     {
-                        this.DoubleSwipeRelockScheduleID = (int)((ObjectIdentifier)value).Values[0];
+                        this.DoubleSwipeRelockScheduleID = (int)value.Values[0];
                     }
                 }
             }

@@ -125,7 +125,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {   
             get
             {
-                Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarBoard.Parent_get. {0}", this.ObjectKey==null?0:((object[])this.ObjectKey.Values)[0]);
+                Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarBoard.Parent_get. {0}", this.ObjectKey==null?0:this.ObjectKey.Values[0]);
 
                 // The parent is resolved once and cached until PostSave clears it, so later reads
                 // do not go back to the server.
@@ -158,7 +158,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             }
                             catch(DataServiceException e)
                             {
-                                Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Error, "IStarBoard Parent get failed. {0}", this.ObjectKey==null?0:((object[])this.ObjectKey.Values)[0]);
+                                Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Error, "IStarBoard Parent get failed. {0}", this.ObjectKey==null?0:this.ObjectKey.Values[0]);
                                 // The original DataServiceException is kept as the inner
                                 // exception, so callers see both this message and the underlying
                                 // cause.
@@ -234,7 +234,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 //This function is suppose to return null if controller is 
                 //not found. Throwing exception on error can cause large
                 //number of source code impact.
-                Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Error, "In iStarBoard FindController. Failed. {0}", this.ObjectKey==null?0:((object[])this.ObjectKey.Values)[0]);
+                Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Error, "In iStarBoard FindController. Failed. {0}", this.ObjectKey==null?0:this.ObjectKey.Values[0]);
             }
 
             return null;
@@ -252,7 +252,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarBoard HwParentObjectKey get. {0}", this.ObjectKey==null?0:((object[])this.ObjectKey.Values)[0]);
+                Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarBoard HwParentObjectKey get. {0}", this.ObjectKey==null?0:this.ObjectKey.Values[0]);
                
                 // Zero or negative IDs, and a null ParentClassType, count as having no parent. A
                 // key to iStarController with ID 0 is returned instead of null.
@@ -290,7 +290,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarBoard.Controller_get. {0}", this.ObjectKey==null?0:((object[])this.ObjectKey.Values)[0]);
+                Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarBoard.Controller_get. {0}", this.ObjectKey==null?0:this.ObjectKey.Values[0]);
 
                 //Avoid storing of duplicate data
                 //Therefore for obtaining parent in a chain we'll 

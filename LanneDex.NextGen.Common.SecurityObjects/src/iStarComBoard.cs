@@ -89,7 +89,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                Utilities.XFFormattedTrace(iStarBoard.traceSwitch, TraceLevel.Verbose, "In iStarComBoard HwParentObjectKey get. {0}", this.ObjectKey == null ? 0 : ((ObjectIdentifier)this.ObjectKey).Values[0]);
+                Utilities.XFFormattedTrace(iStarBoard.traceSwitch, TraceLevel.Verbose, "In iStarComBoard HwParentObjectKey get. {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
                 // A missing class type or a ParentID of zero or less means the board has no
                 // parent, and the key is returned as null.
                 if (this.ParentClassType == null || this.ParentID <= 0)
@@ -111,7 +111,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
 
                 // The first key value is taken as the integer parent id.
-                this.ParentID = (int)((ObjectIdentifier)value).Values[0];
+                this.ParentID = (int)value.Values[0];
                 this.ParentClassType = value.ClassType;
             }
         }
@@ -150,7 +150,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <param name="loadContainer">Optional: For Child collection object joined in  </param>
         protected override void Initialize(bool loadContainer)
         {
-            Utilities.XFFormattedTrace(iStarBoard.traceSwitch, TraceLevel.Verbose, "In iStarComBoard.Initialize Id: {0} ; State: {1}", this.ObjectKey == null ? 0 : ((ObjectIdentifier)this.ObjectKey).Values[0], this.State.ToString());
+            Utilities.XFFormattedTrace(iStarBoard.traceSwitch, TraceLevel.Verbose, "In iStarComBoard.Initialize Id: {0} ; State: {1}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0], this.State.ToString());
             // New boards start as RS-485 reader boards on the plain RS-485 protocol. They have no
             // children in the store yet, so nothing is loaded.
             if (this.State == ObjectState.New)
@@ -210,7 +210,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     AperioCollection.Dispose();
 
                     //// Load iStarReader - iStarReader has special parent ID'S to join with
-                    parameters = new object[] { ((ObjectIdentifier)this.ObjectKey).Values[0], this.ObjectKey.ClassType.ToString() };
+                    parameters = new object[] { this.ObjectKey.Values[0], this.ObjectKey.ClassType.ToString() };
                     predicate = "BoardID = ? and BoardClassType = ?";
                     IDataServiceCollection iStarReaderCollection = ClientServerConnection.Instance.FindCollection(typeof(iStarReader), predicate, parameters) as IDataServiceCollection;
 
@@ -230,7 +230,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <exception cref="DataServiceException">Thrown when validation fails</exception>
         protected override void Validate()
         {
-            Utilities.XFFormattedTrace(iStarBoard.traceSwitch, TraceLevel.Verbose, "In iStarComBoard.Validate. Key {0}", this.ObjectKey == null ? 0 : ((ObjectIdentifier)this.ObjectKey).Values[0]);
+            Utilities.XFFormattedTrace(iStarBoard.traceSwitch, TraceLevel.Verbose, "In iStarComBoard.Validate. Key {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 
             bool disableOfflineMode = false;
             bool supportOfflineMode = false;
@@ -513,7 +513,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 baseArray[20] = baseArray[19];      /// Copy partition
 
                 baseArray[11] = iStarControllerKey.ClassType.FullName;                  /// ClassType
-                baseArray[12] = ((ObjectIdentifier)iStarControllerKey).Guid;            /// Guid
+                baseArray[12] = iStarControllerKey.Guid;            /// Guid
                 baseArray[13] = objectName;
 
                 if (partitionId > 0)

@@ -343,7 +343,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// first key value is used.
 				if (value != null && value.Values != null)
 				{
-					this.RMLCDMessageSetID = Convert.ToInt32(((object[])value.Values)[0], NumberFormatInfo.InvariantInfo);
+					this.RMLCDMessageSetID = Convert.ToInt32(value.Values[0], NumberFormatInfo.InvariantInfo);
 				}
 			}
 		}

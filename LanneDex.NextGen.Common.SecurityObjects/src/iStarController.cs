@@ -104,14 +104,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // A null key, null values or a null first value falls back to the server's default
                 // partition rather than zero. Assigning null therefore needs a live application
                 // server connection.
-                if ((value == null) || (value.Values == null) || (((object[])value.Values)[0] == null))
+                if ((value == null) || (value.Values == null) || (value.Values[0] == null))
                 {
                     this.PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                 }
                 else
                 {
                     // The first key value must be a boxed int, or the cast throws.
-                    this.PartitionID = (int)((object[])value.Values)[0];
+                    this.PartitionID = (int)value.Values[0];
                 }
             }
         }
@@ -132,7 +132,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if ((value != null) && (value.Values != null))
                 {
-                    this.OfflineModePersonnelGroupID = (int)((object[])value.Values)[0];
+                    this.OfflineModePersonnelGroupID = (int)value.Values[0];
                 }
                 else
                 {
@@ -157,7 +157,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if ((value != null) && (value.Values != null))
                 {
-                    this.CardFormatID = (int)((object[])value.Values)[0];
+                    this.CardFormatID = (int)value.Values[0];
                 }
                 else
                 {
@@ -173,14 +173,14 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // The raw indexer value is used, with null mapped to 0, so the key always has one
                 // value.
-                return new ObjectKey(typeof(Cluster), new object[] { (this["ClusterID"] == null) ? ((object)0) : this["ClusterID"] });
+                return new ObjectKey(typeof(Cluster), new object[] { (this["ClusterID"] == null) ? 0 : this["ClusterID"] });
             }
             set
             {
                 if (value != null)
                 {
                     // The first key value must be a boxed int, or the cast throws.
-                    if (value.Values != null) this.ClusterID = (int)((object[])value.Values)[0];
+                    if (value.Values != null) this.ClusterID = (int)value.Values[0];
                     else
                         this.ClusterID = 0;
                 }
@@ -365,7 +365,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // The value is converted with invariant culture, so a numeric string such as
                     // "5" is accepted as well as an int.
-                    this.TimeZone = Convert.ToInt32(((object[])value.Values)[0], NumberFormatInfo.InvariantInfo);
+                    this.TimeZone = Convert.ToInt32(value.Values[0], NumberFormatInfo.InvariantInfo);
                 }
             }
         }
@@ -492,7 +492,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         if (dds != null)
                         {
                             // The first key value is taken as the certificate's integer object ID.
-                            this._certificateID = (int)((object[])dds.ObjectKey.Values)[0];
+                            this._certificateID = (int)dds.ObjectKey.Values[0];
                         }
                     }
                     catch (DataServiceException)

@@ -393,7 +393,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         #region CardNumber
         [UserSelectable(UserSelectableParams.DisplayAndSelect)]
         [PersistentProperty("CardNumber", DbType.Decimal, Nullable = true, IsIndex = false)]
-        [ControlIntegerRangeValidation((Int32)(0), (Int64)long.MaxValue)]
+        [ControlIntegerRangeValidation(0, (Int64)long.MaxValue)]
         [ToolTipText(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarControllerPersonnelView), "iStarControllerPersonnelViewCardNumberToolTipText")]
         public virtual decimal CardNumber
         {
@@ -489,7 +489,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             set
             {
-                DateTime tempValue = (DateTime)value;
+                DateTime tempValue = value;
                 // Local and Unspecified values are converted to UTC before they are stored,
                 // because the column is declared with DateTimeKind.Utc. A value whose Kind is
                 // already Utc is left unchanged. For example, a Local time of 09:00 at UTC+2 is
@@ -521,7 +521,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             set
             {
-                DateTime tempValue = (DateTime)value;
+                DateTime tempValue = value;
                 // Values are converted to UTC the same way as ActivationDateTime, so the two dates
                 // can be compared directly. The getter returns the stored UTC value and does not
                 // convert it back to local time.

@@ -75,7 +75,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // Derived settings are copied first and the base copy runs last, so base properties
             // overwrite nothing set here.
-            base.CopyTo((IDataServiceObject)door);
+            base.CopyTo(door);
         }
 
         #region AddedByCrossFire

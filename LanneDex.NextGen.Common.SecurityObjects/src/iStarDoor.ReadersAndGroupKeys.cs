@@ -55,7 +55,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // Create the collection criteria
                     CollectionCriteria colcri = new CollectionCriteria(objectKey.ClassType.ToString(),
                                                                  "ObjectID = ?",
-                                                                 ((ObjectIdentifier)objectKey).Values[0]);
+                                                                 objectKey.Values[0]);
                     // Get specific properties
                     colcri.Properties = new string[] { "ParentClassType" };
                     DataServiceCollection serverresult = ClientServerConnection.Instance.FindCollection(colcri) as DataServiceCollection;
@@ -84,7 +84,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // Create the collection criteria
                     CollectionCriteria colcri = new CollectionCriteria(objectKey.ClassType.ToString(),
-                                                                       "ObjectID = ?", ((ObjectIdentifier)objectKey).Values[0]);
+                                                                       "ObjectID = ?", objectKey.Values[0]);
                     // Get specific properties
                     colcri.Properties = new string[] { "ParentClassType", "ReaderType" };
                     DataServiceCollection serverresult = ClientServerConnection.Instance.FindCollection(colcri) as DataServiceCollection;
@@ -119,7 +119,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 else
                 {
-                    CollectionCriteria colcri = new CollectionCriteria(objectKey.ClassType.ToString(),"ObjectID = ?", ((ObjectIdentifier)objectKey).Values[0]);
+                    CollectionCriteria colcri = new CollectionCriteria(objectKey.ClassType.ToString(),"ObjectID = ?", objectKey.Values[0]);
                     // Get specific properties
                     colcri.Properties = new string[] { "ParentClassType", "ParentID" };
                     DataServiceCollection serverresult = ClientServerConnection.Instance.FindCollection(colcri) as DataServiceCollection;

@@ -143,7 +143,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				if (Tag.ContainsKey("ImportAction"))
 				{
-					int inputId = (int)((object[])value.Values)[0];
+					int inputId = (int)value.Values[0];
 
 					if (inputId != 0 && inputId != int.MinValue)
 					{
@@ -152,7 +152,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				}
 				else
 				{
-					InputID = (int)((object[])value.Values)[0];
+					InputID = (int)value.Values[0];
 				}
 			}
 		}
@@ -178,7 +178,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				if (Tag.ContainsKey("ImportAction"))
 				{
-					int doorId = (int)((object[])value.Values)[0];
+					int doorId = (int)value.Values[0];
 
 					if (doorId != 0 && doorId != int.MinValue)
 					{
@@ -187,7 +187,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				}
 				else
 				{
-					DoorID = (int)((object[])value.Values)[0];
+					DoorID = (int)value.Values[0];
 				}
 			}
 		}

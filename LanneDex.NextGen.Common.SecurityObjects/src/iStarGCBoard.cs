@@ -70,15 +70,15 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			get
 			{
-				Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarGCBoard HwParentObjectKey get. {0}", ObjectKey == null ? (Object)0 : ((Object[])(((ObjectIdentifier)ObjectKey).Values))[0]);
+				Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarGCBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ((Object[])(((ObjectIdentifier)ObjectKey).Values))[0]);
 				// A missing class type or a non-positive ParentID gives a key of type
 				// iStarController with ID 0, never null. Callers can always read ClassType and ID
 				// from the result.
-				if (ParentClassType == null || (int)ParentID <= 0)
+				if (ParentClassType == null || ParentID <= 0)
 				{
 					return new ObjectKey(typeof(iStarController), 0);
 				}
-				return new ObjectKey(ParentClassType, (int)ParentID);
+				return new ObjectKey(ParentClassType, ParentID);
 
 			}
 			set
@@ -87,7 +87,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				{
 					// The first element of the identifier values is taken as the integer ID. A
 					// null value clears ParentID but leaves ParentClassType as it was.
-					ParentID = (int)((Object[])(((ObjectIdentifier)value).Values))[0];
+					ParentID = (int)((((ObjectIdentifier)value).Values))[0];
 					ParentClassType = value.ClassType;
 				}
 				else
@@ -127,7 +127,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						Container.Add(dso);
 					}
 				}
-				((IDisposable)inputCollection).Dispose();
+				inputCollection.Dispose();
 
 				//Find and load the outputs on this board.
 				var outputCollection = ClientServerConnection.Instance.FindCollection(typeof(Output), "ControllerID = ? and BoardID = ? and BoardClassType = ?", boardFilter) as IDataServiceCollection;
@@ -138,7 +138,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						Container.Add(dso);
 					}
 				}
-				((IDisposable)outputCollection).Dispose();
+				outputCollection.Dispose();
 
 				//Find and load the readers on this board.
 				var readerCollection = ClientServerConnection.Instance.FindCollection(typeof (iStarReader), "ControllerID = ? and BoardID = ? and BoardClassType = ?", boardFilter) as IDataServiceCollection;
@@ -149,7 +149,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						Container.Add(dso);
 					}
 				}
-				((IDisposable)readerCollection).Dispose();
+				readerCollection.Dispose();
 
 
 				// Interface boards are matched on ParentID alone, without controller or class-type
@@ -166,7 +166,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						Container.Add(dso);
 					}
 				}
-				((IDisposable)pimBoardCollection).Dispose();
+				pimBoardCollection.Dispose();
 			}
 		}
 
@@ -278,7 +278,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					}
 
 					// default reader type to wiegand
-					if ((int)reader.ReaderType == 0)
+					if (reader.ReaderType == 0)
 					{
 						reader.ReaderType = ReaderTypes.Wiegand;
 					}
@@ -369,7 +369,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				rc[20] = rc[19];
 
 				rc[11] = controllerKey.ClassType.FullName;
-				rc[12] = ((ObjectIdentifier) controllerKey).Guid;
+				rc[12] = controllerKey.Guid;
 				rc[13] = controllerName;
 
 				// The partition slots are replaced only when the controller has a positive

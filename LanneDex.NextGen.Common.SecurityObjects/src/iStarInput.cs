@@ -112,7 +112,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				{
 					// Assumes the key is an ObjectIdentifier whose first value is an int. Anything
 					// else fails the cast.
-					ControllerID = (int)((object[])((ObjectIdentifier) value).Values)[0];
+					ControllerID = (int)(((ObjectIdentifier) value).Values)[0];
 					this.ControllerClassType = value.ClassType;
 				}
 			}
@@ -187,7 +187,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					// resets these flags. The blocks below run in order and later ones overwrite
 					// earlier ones, e.g. ExitRequest ends with SendToJournal false,
 					// SendToMonitorStation true and ArmedByDefault true.
-					if (InputType == InputTypes.Ignore || (InputTypes)InputType == InputTypes.ReaderTamperInput || InputType == InputTypes.HoldupDuress || InputType == InputTypes.NonAlarmPulsedLowThuramont || InputType == InputTypes.NonAlarmPulsedHighThuramont || InputType == InputTypes.MechanicalTamperThuramont || InputType == InputTypes.ReaderTamperThuramont)
+					if (InputType == InputTypes.Ignore || InputType == InputTypes.ReaderTamperInput || InputType == InputTypes.HoldupDuress || InputType == InputTypes.NonAlarmPulsedLowThuramont || InputType == InputTypes.NonAlarmPulsedHighThuramont || InputType == InputTypes.MechanicalTamperThuramont || InputType == InputTypes.ReaderTamperThuramont)
 					{
 						SendToJournal = false;
 						SendToMonitorStation = false;
@@ -322,7 +322,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// SupervisingResistor and MaintenanceMode are copied here in addition to what the
 				// base copies. The target must implement IiStarInput, or the null cast fails here.
 				input.SupervisingResistor = SupervisingResistor;
-			    ((IMaintenanceMode) input).MaintenanceMode = (MaintenanceMode);
+			    input.MaintenanceMode = (MaintenanceMode);
 			}
 			catch (Exception)
 			{

@@ -56,7 +56,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarInputBoard HwParentObjectKey get. {0}",
 				this.ObjectKey == null ? 0 :
-				((ObjectIdentifier)this.ObjectKey).Values[0]);
+				this.ObjectKey.Values[0]);
 
 				// With no parent class or a parent ID of zero or less, a key of this class with ID
 				// 0 is returned instead of null, so callers always get a key.
@@ -76,7 +76,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose,
 				"In iStarInputBoard.Initialize Id: {0} ; State: {1}",
-				ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0],
+				ObjectKey == null ? 0 : ObjectKey.Values[0],
 				State.ToString());
 
 			// New boards only get their type fixed here; the container load is skipped for them,
@@ -91,7 +91,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// Inputs are matched on the board's own ID and class name, so a board of another
 				// class with the same ID never picks up these inputs.
 				object[] conditionValues = new object[] { 
-					((ObjectIdentifier)ObjectKey).Values[0], 
+					ObjectKey.Values[0], 
 					ObjectKey.ClassType.ToString()
 				};
 				string condition = "BoardID = ? and BoardClassType = ?";
@@ -123,7 +123,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose,
                 "In iStarInputBoard.Validate. Key {0}",
                 ObjectKey == null ? 0 :
-                ((ObjectIdentifier)this.ObjectKey).Values[0]);
+                this.ObjectKey.Values[0]);
 
 			// A new board must be attached to an owner before it is saved; without one, the
 			// partition step below has nothing to copy from.

@@ -629,7 +629,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 							Container.Add(current);
 						}
 					}
-					((IDisposable)collection).Dispose();
+					collection.Dispose();
 				}
 			}
 			catch (Exception ex)

@@ -71,7 +71,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // The trace logs 0 when ObjectKey is not set, so this getter also works on an
                 // object without a key.
                 Utilities.XFFormattedTrace(traceSwitch, System.Diagnostics.TraceLevel.Verbose, "In iStarPIM485Board HwParentObjectKey get. {0}",
-                    ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+                    ObjectKey == null ? 0 : ObjectKey.Values[0]);
 
                 // A missing parent class or a non-positive parent ID yields a key of this class
                 // with ID 0, so callers always get a key object back and never null.
@@ -190,7 +190,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             Utilities.XFFormattedTrace(traceSwitch, System.Diagnostics.TraceLevel.Verbose,
                 "In iStarPIM485Board.Initialize Id: {0} ; State: {1}",
-                ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0],
+                ObjectKey == null ? 0 : ObjectKey.Values[0],
                 State.ToString());
 
             // A new board has nothing stored to load yet, so it only gets defaults and returns:
@@ -207,7 +207,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // The object ID and class type pair is the same key the ChildCollection attributes
                 // join on, and it fills BoardID and BoardClassType in order.
-                object[] parameters = { ((ObjectIdentifier)ObjectKey).Values[0], ObjectKey.ClassType.ToString() };
+                object[] parameters = { ObjectKey.Values[0], ObjectKey.ClassType.ToString() };
                 string filter = "BoardID = ? and BoardClassType = ?";
 
                 //Populate the container with iStarInput
@@ -247,7 +247,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             Utilities.XFFormattedTrace(traceSwitch, System.Diagnostics.TraceLevel.Verbose,
                 "In iStarPIM485Board.Validate. Key {0}",
-                ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+                ObjectKey == null ? 0 : ObjectKey.Values[0]);
             
             if (State == ObjectState.New)
             {

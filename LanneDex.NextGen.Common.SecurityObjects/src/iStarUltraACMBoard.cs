@@ -72,7 +72,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         protected override void Initialize(bool loadContainer)
         {
             Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarUltraACMBoard.Initialize Id: {0} ; State: {1}",
-                base.ObjectKey == null ? 0 : ((ObjectIdentifier)base.ObjectKey).Values[0],
+                base.ObjectKey == null ? 0 : base.ObjectKey.Values[0],
                 base.State.ToString());
                         
             // A new board has nothing stored yet, so only its board type is set. Child loading is
@@ -101,7 +101,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 // One argument array is shared by the input, output and reader queries, because
                 // all three use the same board key.
-                args = new object[] { ((ObjectIdentifier)base.ObjectKey).Values[0], base.ObjectKey.ClassType.ToString() };
+                args = new object[] { base.ObjectKey.Values[0], base.ObjectKey.ClassType.ToString() };
                 filter = "BoardID = ? and BoardClassType = ?";
                 
                 IDataServiceCollection iStarInputs = ClientServerConnection.Instance.FindCollection(typeof(Input), filter, args) as IDataServiceCollection;
@@ -137,7 +137,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         protected override void Validate()
         {
             Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarUltraACMBoard.Validate. Key {0}", 
-                base.ObjectKey == null ? 0 : ((ObjectIdentifier)base.ObjectKey).Values[0]);
+                base.ObjectKey == null ? 0 : base.ObjectKey.Values[0]);
 
             // Name is used without a null check, so a null Name would throw here before the
             // blank-name error is raised.
@@ -152,7 +152,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if (State == ObjectState.New)
             {
                 if (Aggregate != null)
-                    ControllerID = (int)((ObjectIdentifier)Aggregate.ObjectKey).Values[0];
+                    ControllerID = (int)(Aggregate.ObjectKey).Values[0];
                 else
                 {
                     Utilities.XFTrace(traceSwitch, TraceLevel.Error, "Aggregate not set for ACM board.");

@@ -57,7 +57,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </summary>
 		protected override void Validate()
 		{
-			Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarUltraIPACMBoard.Validate. Key {0}", this.ObjectKey == null ? 0 : ((object[])this.ObjectKey.Values)[0]);
+			Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarUltraIPACMBoard.Validate. Key {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 
             // An empty name is rejected before any state-specific checks, so this rule applies to
             // both new and existing boards.
@@ -78,7 +78,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					// The first key value of the aggregate is used as the controller ID. ParentID
 					// and ParentClassType are then set to match it, which is the pair the
 					// child-collection and lookup attributes join on.
-					ControllerID = (int)((object[])Aggregate.ObjectKey.Values)[0];
+					ControllerID = (int)Aggregate.ObjectKey.Values[0];
 					ParentID = ControllerID;
 					ParentClassType = typeof(iStarController);
 				}
@@ -119,7 +119,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </summary>
 		protected override void Initialize(bool loadContainer)
 		{
-			Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarUltraACMBoard.Initialize Id: {0} ; State: {1}", this.ObjectKey == null ? 0 : ((object[])this.ObjectKey.Values)[0], this.State.ToString());
+			Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarUltraACMBoard.Initialize Id: {0} ; State: {1}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0], this.State.ToString());
 
 			if (State == ObjectState.New)
 			{
@@ -151,7 +151,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 					// Inputs, outputs and readers all share this board-keyed filter and parameter
 					// set, so it must not change between the three queries.
-					parameters = new object[] { ((object[])ObjectKey.Values)[0], ObjectKey.ClassType.ToString() };
+					parameters = new object[] { ObjectKey.Values[0], ObjectKey.ClassType.ToString() };
 					where = "BoardID = ? and BoardClassType = ?";
 					IDataServiceCollection inputList = ClientServerConnection.Instance.FindCollection(typeof(Input), where, parameters) as IDataServiceCollection;
 					inputList.LoadContainerOnEnumeration = true;
