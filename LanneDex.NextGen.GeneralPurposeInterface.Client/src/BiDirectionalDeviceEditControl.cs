@@ -1329,7 +1329,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
             // 
             // groupBoxTriggers
             // 
-            this.groupBoxTriggers.ExtValue = ((long)(0));
+            this.groupBoxTriggers.ExtValue = 0;
             resources.ApplyResources(this.groupBoxTriggers, "groupBoxTriggers");
             this.groupBoxTriggers.Name = "groupBoxTriggers";
             this.BiDirectionalDeviceHelpProvider.SetShowHelp(this.groupBoxTriggers, ((bool)(resources.GetObject("groupBoxTriggers.ShowHelp"))));
