@@ -38,40 +38,40 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             // Each key is a byte value and each value is the name shown between the brackets.
             // Space (0x20) and DEL (0x7F) are named too, so a space is displayed as a bracketed
             // name rather than a blank.
-            _controlCharMap[(byte)0x00] = "NULL";
-            _controlCharMap[(byte)0x01] = "SOH";
-            _controlCharMap[(byte)0x02] = "STX";
-            _controlCharMap[(byte)0x03] = "ETX";
-            _controlCharMap[(byte)0x04] = "EOT";
-            _controlCharMap[(byte)0x05] = "ENQ";
-            _controlCharMap[(byte)0x06] = "ACK";
-            _controlCharMap[(byte)0x07] = "BEL";
-            _controlCharMap[(byte)0x08] = "BS";
-            _controlCharMap[(byte)0x09] = "TAB";
-            _controlCharMap[(byte)0x0A] = "LF";
-            _controlCharMap[(byte)0x0B] = "VT";
-            _controlCharMap[(byte)0x0C] = "FF";
-            _controlCharMap[(byte)0x0D] = "CR";
-            _controlCharMap[(byte)0x0E] = "SO";
-            _controlCharMap[(byte)0x0F] = "SI";
-            _controlCharMap[(byte)0x10] = "DLE";
-            _controlCharMap[(byte)0x11] = "DC1";
-            _controlCharMap[(byte)0x12] = "DC2";
-            _controlCharMap[(byte)0x13] = "DC3";
-            _controlCharMap[(byte)0x14] = "DC4";
-            _controlCharMap[(byte)0x15] = "NAK";
-            _controlCharMap[(byte)0x16] = "SYN";
-            _controlCharMap[(byte)0x17] = "ETB";
-            _controlCharMap[(byte)0x18] = "CAN";
-            _controlCharMap[(byte)0x19] = "EM";
-            _controlCharMap[(byte)0x1A] = "SUB";
-            _controlCharMap[(byte)0x1B] = "ESC";
-            _controlCharMap[(byte)0x1C] = "FS";
-            _controlCharMap[(byte)0x1D] = "GS";
-            _controlCharMap[(byte)0x1E] = "RS";
-            _controlCharMap[(byte)0x1F] = "US";
-            _controlCharMap[(byte)0x20] = "SPACE";
-            _controlCharMap[(byte)0x7f] = "DEL";
+            _controlCharMap[0x00] = "NULL";
+            _controlCharMap[0x01] = "SOH";
+            _controlCharMap[0x02] = "STX";
+            _controlCharMap[0x03] = "ETX";
+            _controlCharMap[0x04] = "EOT";
+            _controlCharMap[0x05] = "ENQ";
+            _controlCharMap[0x06] = "ACK";
+            _controlCharMap[0x07] = "BEL";
+            _controlCharMap[0x08] = "BS";
+            _controlCharMap[0x09] = "TAB";
+            _controlCharMap[0x0A] = "LF";
+            _controlCharMap[0x0B] = "VT";
+            _controlCharMap[0x0C] = "FF";
+            _controlCharMap[0x0D] = "CR";
+            _controlCharMap[0x0E] = "SO";
+            _controlCharMap[0x0F] = "SI";
+            _controlCharMap[0x10] = "DLE";
+            _controlCharMap[0x11] = "DC1";
+            _controlCharMap[0x12] = "DC2";
+            _controlCharMap[0x13] = "DC3";
+            _controlCharMap[0x14] = "DC4";
+            _controlCharMap[0x15] = "NAK";
+            _controlCharMap[0x16] = "SYN";
+            _controlCharMap[0x17] = "ETB";
+            _controlCharMap[0x18] = "CAN";
+            _controlCharMap[0x19] = "EM";
+            _controlCharMap[0x1A] = "SUB";
+            _controlCharMap[0x1B] = "ESC";
+            _controlCharMap[0x1C] = "FS";
+            _controlCharMap[0x1D] = "GS";
+            _controlCharMap[0x1E] = "RS";
+            _controlCharMap[0x1F] = "US";
+            _controlCharMap[0x20] = "SPACE";
+            _controlCharMap[0x7f] = "DEL";
 
             // Command keyboards use angle brackets and Action keyboards use square brackets. For
             // any other keyboard type both chars stay '\0'.

@@ -88,7 +88,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
                         // The key's first value is cast to int, so this assumes a single integer
                         // key; a different key shape throws InvalidCastException, which the
                         // ArgumentException handler below does not catch.
-                        object[] parameters = new object[] { (int)((object[])((ObjectIdentifier)ObjectKey).Values)[0], ObjectKey.ClassType.FullName };
+                        object[] parameters = new object[] { (int)(((ObjectIdentifier)ObjectKey).Values)[0], ObjectKey.ClassType.FullName };
 
                         // Actions are matched on both the numeric ID and the full class name,
                         // because SourceID alone is shared by objects of other classes with the
@@ -115,7 +115,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
                         expression = "BiDirectionalDeviceID = ?";
                         // The same single-integer key cast as above; ObjectKey and ObjectID must
                         // agree for monitoring points to be found.
-                        parameters = new object[] { (int)((object[])((ObjectIdentifier)ObjectKey).Values)[0] };
+                        parameters = new object[] { (int)(((ObjectIdentifier)ObjectKey).Values)[0] };
 
                         IDataServiceCollection collcMP = ClientServerConnection.Instance.FindCollection(typeof(BiDirectionalMonitoringPoint), expression, parameters) as IDataServiceCollection;
                         if (collcMP != null)
@@ -787,7 +787,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             }
             set
             {
-                if ((value == null) || (value.Values == null) || (((object[])value.Values)[0] == null))
+                if ((value == null) || (value.Values == null) || (value.Values[0] == null))
                 {
                     // A null key, or a key with no values, sets partition 1, which matches the
                     // persisted default.
@@ -797,7 +797,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
                 {
                     // The cast assumes the key's first value is a boxed int; a different type
                     // throws InvalidCastException.
-                    this.PartitionID = (int)((object[])value.Values)[0];
+                    this.PartitionID = (int)value.Values[0];
                 }
             }
         }
@@ -828,9 +828,9 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
                 {
                     // A key with null Values clears FolderID to 0, which ValidateFolder later
                     // treats as unset.
-                    if (((object[])value.Values) != null)
+                    if (value.Values != null)
                     {
-                        this.FolderID = (int)((object[])value.Values)[0];
+                        this.FolderID = (int)value.Values[0];
                     }
                     else
                     {
@@ -1070,7 +1070,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             {
                 // The value is stored in UTC, matching the DateTimeKind on the attribute; an
                 // Unspecified value is treated as local time when converted.
-                value = (DateTime)value.ToUniversalTime();
+                value = value.ToUniversalTime();
                 this["LastModifiedTime"] = value;
             }
         }

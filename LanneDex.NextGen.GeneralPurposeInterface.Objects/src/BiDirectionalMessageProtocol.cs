@@ -222,61 +222,61 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 				if (monitoringPoint.ActivationMessageID1 == this.ObjectID)
 				{
 					// 0 is the value written for "no message linked".
-					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "ActivationMessageID1" }, new object[] { (int)0 });
+					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "ActivationMessageID1" }, new object[] { 0 });
 				}
 
 				// remove deactivation link
 				if (monitoringPoint.DeactivationMessageID1 == this.ObjectID)
 				{
-					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "DeactivationMessageID1" }, new object[] { (int)0 });
+					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "DeactivationMessageID1" }, new object[] { 0 });
 				}
 
 				// remove activation link
 				if (monitoringPoint.ActivationMessageID2 == this.ObjectID)
 				{
-					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "ActivationMessageID2" }, new object[] { (int)0 });
+					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "ActivationMessageID2" }, new object[] { 0 });
 				}
 
 				// remove deactivation link
 				if (monitoringPoint.DeactivationMessageID2 == this.ObjectID)
 				{
-					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "DeactivationMessageID2" }, new object[] { (int)0 });
+					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "DeactivationMessageID2" }, new object[] { 0 });
 				}
 
 				// remove activation link
 				if (monitoringPoint.ActivationMessageID3 == this.ObjectID)
 				{
-					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "ActivationMessageID3" }, new object[] { (int)0 });
+					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "ActivationMessageID3" }, new object[] { 0 });
 				}
 
 				// remove deactivation link
 				if (monitoringPoint.DeactivationMessageID3 == this.ObjectID)
 				{
-					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "DeactivationMessageID3" }, new object[] { (int)0 });
+					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "DeactivationMessageID3" }, new object[] { 0 });
 				}
 
 				// remove activation link
 				if (monitoringPoint.ActivationMessageID4 == this.ObjectID)
 				{
-					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "ActivationMessageID4" }, new object[] { (int)0 });
+					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "ActivationMessageID4" }, new object[] { 0 });
 				}
 
 				// remove deactivation link
 				if (monitoringPoint.DeactivationMessageID4 == this.ObjectID)
 				{
-					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "DeactivationMessageID4" }, new object[] { (int)0 });
+					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "DeactivationMessageID4" }, new object[] { 0 });
 				}
 
 				// remove activation link
 				if (monitoringPoint.ActivationMessageID5 == this.ObjectID)
 				{
-					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "ActivationMessageID5" }, new object[] { (int)0 });
+					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "ActivationMessageID5" }, new object[] { 0 });
 				}
 
 				// remove deactivation link
 				if (monitoringPoint.DeactivationMessageID5 == this.ObjectID)
 				{
-					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "DeactivationMessageID5" }, new object[] { (int)0 });
+					ClientServerConnection.Instance.UpdateObject(monitoringPoint.ObjectKey, new string[] { "DeactivationMessageID5" }, new object[] { 0 });
 				}
 			}
 

@@ -110,7 +110,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 						// The first key value is taken as the int object id; a key whose first
 						// value is not an int throws InvalidCastException here, which neither
 						// catch block handles.
-						object[] parameters = new object[] { (int)((LanneDex.CrossFire.Common.Core.ObjectIdentifier)(this.ObjectKey)).Values[0], this.ObjectKey.ClassType.FullName };
+						object[] parameters = new object[] { (int)this.ObjectKey.Values[0], this.ObjectKey.ClassType.FullName };
 						System.Collections.IEnumerable collection = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), filter, parameters) as System.Collections.IEnumerable;
 						IDataServiceCollection objectCollection = collection as IDataServiceCollection;
 						if (objectCollection != null)
@@ -130,7 +130,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 						// This lookup returns monitoring points whose BiDirectionalDeviceID equals
 						// this point's own ObjectID, not the points that share its parent device.
 						filter = "BiDirectionalDeviceID = ?";
-						parameters = new object[] { (int)((LanneDex.CrossFire.Common.Core.ObjectIdentifier)(this.ObjectKey)).Values[0] };
+						parameters = new object[] { (int)this.ObjectKey.Values[0] };
 						System.Collections.IEnumerable secondCollection = ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.GeneralPurposeInterface.Objects.BiDirectionalMonitoringPoint), filter, parameters) as System.Collections.IEnumerable;
 						IDataServiceCollection secondObjectCollection = secondCollection as IDataServiceCollection;
 						if (secondObjectCollection != null)
@@ -387,7 +387,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 			set {
 					// A null key, null Values or null first value falls back to partition 1, which
 					// is also the column's DefaultValue.
-					if (value == null  || ((CrossFire.Common.Core.ObjectIdentifier)value).Values == null || ((CrossFire.Common.Core.ObjectIdentifier)value).Values[0] == null)
+					if (value == null  || value.Values == null || ((CrossFire.Common.Core.ObjectIdentifier)value).Values[0] == null)
 					{
 						this.PartitionID = 1;
 						return;
@@ -395,7 +395,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 					else
 					{
 						// A non-null first value must be an int, or the cast throws.
-						this.PartitionID = (int)((CrossFire.Common.Core.ObjectIdentifier)value).Values[0];
+						this.PartitionID = (int)value.Values[0];
 					}
 				}
         }						
@@ -422,7 +422,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             {
                 // The setter does no null check: a null key or a null first value throws, and a
                 // non-int first value fails the cast.
-                this.ActivationMessageID1 = (int)((CrossFire.Common.Core.ObjectIdentifier)value).Values[0];
+                this.ActivationMessageID1 = (int)value.Values[0];
             }
         }
 		
@@ -446,7 +446,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             set
             {
                 // Same as ActivationMessage1: a null key or null first value throws.
-                this.ActivationMessageID2 = (int)((CrossFire.Common.Core.ObjectIdentifier)value).Values[0];
+                this.ActivationMessageID2 = (int)value.Values[0];
             }
         }
 		
@@ -469,7 +469,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             }
             set
             {
-                this.ActivationMessageID3 = (int)((CrossFire.Common.Core.ObjectIdentifier)value).Values[0];
+                this.ActivationMessageID3 = (int)value.Values[0];
             }
         }
 		
@@ -492,7 +492,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             }
             set
             {
-                this.ActivationMessageID4 = (int)((CrossFire.Common.Core.ObjectIdentifier)value).Values[0];
+                this.ActivationMessageID4 = (int)value.Values[0];
             }
         }
 		
@@ -515,7 +515,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             }
             set
             {
-                this.ActivationMessageID5 = (int)((CrossFire.Common.Core.ObjectIdentifier)value).Values[0];
+                this.ActivationMessageID5 = (int)value.Values[0];
             }
         }
 		
@@ -538,7 +538,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             }
             set
             {
-                this.DeactivationMessageID1 = (int)((CrossFire.Common.Core.ObjectIdentifier)value).Values[0];
+                this.DeactivationMessageID1 = (int)value.Values[0];
             }
         }
 		
@@ -561,7 +561,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             }
             set
             {
-                this.DeactivationMessageID2 = (int)((CrossFire.Common.Core.ObjectIdentifier)value).Values[0];
+                this.DeactivationMessageID2 = (int)value.Values[0];
             }
         }
 		
@@ -584,7 +584,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             }
             set
             {
-                this.DeactivationMessageID3 = (int)((CrossFire.Common.Core.ObjectIdentifier)value).Values[0];
+                this.DeactivationMessageID3 = (int)value.Values[0];
             }
         }
 		
@@ -607,7 +607,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             }
             set
             {
-                this.DeactivationMessageID4 = (int)((CrossFire.Common.Core.ObjectIdentifier)value).Values[0];
+                this.DeactivationMessageID4 = (int)value.Values[0];
             }
         }
 		
@@ -630,7 +630,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             }
             set
             {
-                this.DeactivationMessageID5 = (int)((CrossFire.Common.Core.ObjectIdentifier)value).Values[0];
+                this.DeactivationMessageID5 = (int)value.Values[0];
             }
         }
 
