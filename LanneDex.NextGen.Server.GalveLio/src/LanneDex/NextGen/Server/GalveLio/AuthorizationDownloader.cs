@@ -24,7 +24,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             {
                 // Each delegate falls back to its Null variant while no client is available, so
                 // callers never get a null delegate.
-                return AccessControlClient == null ? NullAddItemFunc : (Func<Authorization, DsrUUID, string>)AccessControlClient.addAuthorization;
+                return AccessControlClient == null ? NullAddItemFunc : AccessControlClient.addAuthorization;
             }
         }
 
@@ -32,7 +32,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         {
             get
             {
-                return AccessControlClient == null ? NullModifyItemAction : (Action<Authorization, DsrUUID>)AccessControlClient.modifyAuthorization;
+                return AccessControlClient == null ? NullModifyItemAction : AccessControlClient.modifyAuthorization;
             }
         }
 
@@ -40,7 +40,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         {
             get
             {
-                return AccessControlClient == null ? NullRemoveItemAction : (Action<string, DsrUUID>)AccessControlClient.removeAuthorization;
+                return AccessControlClient == null ? NullRemoveItemAction : AccessControlClient.removeAuthorization;
             }
         }
 

@@ -653,7 +653,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
                 // The first value of the CHUID object key is taken as the CHUID format's database
                 // id. It is used both for lookups and as the journal throttle key.
-                int chuidFormatId = (int)((ObjectIdentifier)badge.CHUIDObjectKey).Values[0];
+                int chuidFormatId = (int)(badge.CHUIDObjectKey).Values[0];
 
                 var cardFormatCollection =
                     ClientServerConnection.Instance.FindCollection(typeof(CardFormat),

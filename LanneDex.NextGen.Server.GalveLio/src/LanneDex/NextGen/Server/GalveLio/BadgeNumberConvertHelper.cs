@@ -142,7 +142,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             for (int iter = 0; iter < MaxBadgeNumberBits; iter++)
             {
                 halfRemainder <<= 1;
-                halfRemainder |= (UInt32)((badgeNumberBits4 & LongHiBit) >> 31);
+                halfRemainder |= ((badgeNumberBits4 & LongHiBit) >> 31);
                 ShiftLeft(ref badgeNumberBits4, ref badgeNumberBits3, ref badgeNumberBits2, ref badgeNumberBits1);
 
                 // Leading zero bits produce no quotient bits yet. Skipping them is harmless,
@@ -157,7 +157,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 ShiftLeft(ref resultHalfRemainderHigh, ref resultHalfRemainderLow, ref qresultHighHalf, ref qresultLowHalf);
                 // halfRemainder stays below 20 before this test, so one subtraction is enough to
                 // bring it back into 0-9.
-                if (halfRemainder >= (UInt32)10)
+                if (halfRemainder >= 10)
                 {
                     qresultLowHalf |= 1;
                     halfRemainder -= 10;

@@ -576,7 +576,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                                             // 26 and ParityStart 26 give position 1, the lower half.
                                             int position = cardFormat.Length - parityFields[y].ParityStart + 1;
 
-                                            long parityBit = FindParityBit(rawBadge, LanneDex.NextGen.Common.SecurityObjectDefinitions.Parity.Even, position, (int)(nBitLen));
+                                            long parityBit = FindParityBit(rawBadge, LanneDex.NextGen.Common.SecurityObjectDefinitions.Parity.Even, position, nBitLen);
 
                                             rawBadge |= (parityBit << (cardFormat.Length - parityFields[y].ParityStart - 1 + 1));
                                         }
@@ -588,7 +588,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                                             // that is 13.
                                             int position = cardFormat.Length - (nBitLen + 1);
 
-                                            long parityBit = FindParityBit(rawBadge, LanneDex.NextGen.Common.SecurityObjectDefinitions.Parity.Odd, position, (int)(nBitLen));
+                                            long parityBit = FindParityBit(rawBadge, LanneDex.NextGen.Common.SecurityObjectDefinitions.Parity.Odd, position, nBitLen);
 
                                             rawBadge |= (parityBit << (cardFormat.Length - parityFields[y].ParityStart - 1 + 1));
                                         }
@@ -602,9 +602,9 @@ namespace LanneDex.NextGen.Server.GalveLio
                             int shiftMask = 5;
                             // The masks are shifted right by 5 to match the 35-bit layout, and the
                             // scan length is 40 - 5 = 35 bits.
-                            long EvenParityFacilityCodeMask = (long)(549755813856 >> shiftMask);
-                            long OddParityCredentialMask = (long)(235609634496 >> shiftMask);
-                            long EvenParityCredentialMask = (long)(471219268992 >> shiftMask);
+                            long EvenParityFacilityCodeMask = (549755813856 >> shiftMask);
+                            long OddParityCredentialMask = (235609634496 >> shiftMask);
+                            long EvenParityCredentialMask = (471219268992 >> shiftMask);
 
                             nBitLen = 40 - shiftMask;
                             long parityBit = FindParityBit(rawBadge & OddParityCredentialMask, Parity.Odd, 0, nBitLen);

@@ -450,9 +450,9 @@ namespace LanneDex.NextGen.Server.GalveLio
                 if (credential.CredentialKey != credentialKey)
                 {
                     // Update credential.
-                   var oldChuidFormatID = Convert.ToInt32(((CrossFire.Common.Core.ObjectIdentifier)credential.CHUIDFormatObjectKey).Values[0]);
-                   var credentialID = Convert.ToInt32(((CrossFire.Common.Core.ObjectIdentifier)credential.CredentialObjectKey).Values[0]);
-                   var personnelID = Convert.ToInt32(((CrossFire.Common.Core.ObjectIdentifier)credential.PersonKey).Values[0]);
+                   var oldChuidFormatID = Convert.ToInt32(credential.CHUIDFormatObjectKey.Values[0]);
+                   var credentialID = Convert.ToInt32(credential.CredentialObjectKey.Values[0]);
+                   var personnelID = Convert.ToInt32(credential.PersonKey.Values[0]);
                     var updatedCredentialInformation = new CredentialInformation(credential.BadgeNumber, credential.CHUID, oldChuidFormatID, credential.CredentialGuid, credentialID, personnelID, credential.FacilityCode, credentialKey, credential.IssueCode, credential.CredentialExpirationDate);
                     // The cache entry is replaced under the same credential object key, so later
                     // duplicate queries see the new key.
@@ -737,8 +737,8 @@ namespace LanneDex.NextGen.Server.GalveLio
             {
                 // These direct casts expect boxed int values in the object identifiers. Other
                 // shapes throw, unlike the Convert.ToInt32 calls used elsewhere.
-                var chuidFormatID = (int)((CrossFire.Common.Core.ObjectIdentifier)badgeInformation.CHUIDObjectKey).Values[0];
-                var credentialID = (int)((CrossFire.Common.Core.ObjectIdentifier)badgeInformation.BadgeObjectKey).Values[0];
+                var chuidFormatID = (int)(badgeInformation.CHUIDObjectKey).Values[0];
+                var credentialID = (int)(badgeInformation.BadgeObjectKey).Values[0];
                 var credentialKey = GenerateCredentialKey(badgeInformation);
                 var credentialInformation = new CredentialInformation(badgeInformation.BadgeNumber, badgeInformation.CHUID, chuidFormatID, badgeInformation.BadgeGuid, credentialID, personnelId, badgeInformation.FacilityCode, credentialKey, badgeInformation.IssueCode, badgeInformation.ExpirationTimeAsEntered);
                 _credentialCacheRepository.AddOrUpdateCredential(credentialInformation.CredentialObjectKey, credentialInformation);

@@ -18,17 +18,17 @@ namespace LanneDex.NextGen.Server.GalveLio
         {
             // Falls back to the Null delegate while no client is available, so callers never get a
             // null delegate.
-            get { return AccessControlClient == null ? NullAddItemFunc : (Func<DayPeriod, DsrUUID, string>)AccessControlClient.addDayPeriod; }
+            get { return AccessControlClient == null ? NullAddItemFunc : AccessControlClient.addDayPeriod; }
         }
 
         public override Action<DayPeriod, DsrUUID> ModifyItemAction
         {
-            get { return AccessControlClient == null ? NullModifyItemAction : (Action<DayPeriod, DsrUUID>)AccessControlClient.modifyDayPeriod; }
+            get { return AccessControlClient == null ? NullModifyItemAction : AccessControlClient.modifyDayPeriod; }
         }
 
         public override Action<string, DsrUUID> RemoveItemAction
         {
-            get { return AccessControlClient == null ? NullRemoveItemAction : (Action<string, DsrUUID>)AccessControlClient.removeDayPeriod; }
+            get { return AccessControlClient == null ? NullRemoveItemAction : AccessControlClient.removeDayPeriod; }
         }
 
         public override Func<string[]> GetIdsFunc

@@ -993,7 +993,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 // future start, Inactivated for a momentary non-pulse action. Otherwise the cast
                 // action code is used.
                 int? messageCode = GetMessageCode(manualAction, journalInfo);
-                var journalLogCode = (int)(messageCode ?? (int)journalLogActionCode);
+                var journalLogCode = (messageCode ?? (int)journalLogActionCode);
                 // This Expired change runs after journalLogCode is fixed, so it only alters the
                 // text code, and only when ActionDisplayName is null. EndTime is compared as UTC.
                 if (manualAction.EndTime < DateTime.Now.ToUniversalTime() && !journalInfo.IsMomentaryAction)

@@ -319,7 +319,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 return default(T);
             // The stored value must be exactly T or T boxed; a value of another numeric type
             // throws on the cast.
-            return (T)(object)dso.Property[propertyName];
+            return (T)dso.Property[propertyName];
         }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             if (scheduleItemKey.ClassType == typeof(ScheduleItem))
             {
                 // Assumes the first key value is an int, which becomes the time spec's key.
-                return new ObjectKey(typeof(TimeSpec), (int)((object[])((ObjectIdentifier)scheduleItemKey).Values)[0]);
+                return new ObjectKey(typeof(TimeSpec), (int)(((ObjectIdentifier)scheduleItemKey).Values)[0]);
             }
             return scheduleItemKey;
         }

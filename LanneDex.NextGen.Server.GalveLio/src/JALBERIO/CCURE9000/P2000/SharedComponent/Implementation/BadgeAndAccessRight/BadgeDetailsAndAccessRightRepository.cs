@@ -45,10 +45,10 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                     .GetCustomSystemVariables("AssaAbloyCredentialClearanceProcessingMode", "AssaAbloy");
 
         private static readonly int credentialClearanceProcessingModeDynamicUpdate =
-            (Int32) (credentialClearanceProcessingModeDynamicUpdateSystemVariable?.IntValue ?? 0);
+            (credentialClearanceProcessingModeDynamicUpdateSystemVariable?.IntValue ?? 0);
 
         private static readonly int credentialClearanceProcessingMode =
-            (Int32) (credentialClearanceProcessingModeSystemVariable?.IntValue ?? 0);
+            (credentialClearanceProcessingModeSystemVariable?.IntValue ?? 0);
 
         private readonly IClientServerConnection _clientServerConnection;
         public static string DoorType;
@@ -84,7 +84,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
         {
             // The first element of the key's Values array must be a boxed int; any other shape
             // throws an invalid cast before any query runs.
-            var credentialObjectKey = (int) ((object[]) badgeObjectKey.Values)[0];
+            var credentialObjectKey = (int) badgeObjectKey.Values[0];
             var diagDetails = $"GBbBOK Cred={credentialObjectKey} ";
             var stopWatch = new Stopwatch();
             stopWatch.Start();
@@ -196,7 +196,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
             GetBadgeByBadgeObjectKey(ObjectKey badgeObjectKey, ref string diagDetails, Stopwatch stopWatch)
         {
             var complexCollectionCriteria = FindCredentialByBadgeInfo(
-                ((object[]) badgeObjectKey.Values).FirstOrDefault(), "ObjectID", typeof(Credential));
+                (badgeObjectKey.Values).FirstOrDefault(), "ObjectID", typeof(Credential));
 
             diagDetails += $"aa3={stopWatch.ElapsedMilliseconds} ";
 
@@ -319,7 +319,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                 // finally block still clears the provider.
                 if (ClearanceItemDataProvider
                     .Instance
-                    .GetClearanceItem((int) ((object[]) accessRightObjectKey.Values)[0]) == null ||
+                    .GetClearanceItem((int) accessRightObjectKey.Values[0]) == null ||
                     ClearanceItemDataProvider
                         .Instance
                         .GetClearanceItem((int) ((object[]) accessRightObjectKey.Values)[0]).Count == 0)
@@ -661,7 +661,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                 TypeFullName = clearanceType.FullName,
                 CollectionOptions = CollectionOptions.CountOnly,
                 WhereClause = "ClearanceID=?",
-                Arguments = new object[] { (int) ((object[]) clearanceObjectKey.Values)[0] }
+                Arguments = new object[] { (int) clearanceObjectKey.Values[0] }
             };
 
             if (!(ClientServerConnection
@@ -693,7 +693,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                         Properties = new[] { "PersonnelID", "ClearanceID" },
                         PageNumber = (int) Math.Ceiling(startEndItem.End / (decimal) pageSize),
                         WhereClause = "ClearanceID=?",
-                        Arguments = new object[] { (int) ((object[]) clearanceObjectKey.Values)[0] }
+                        Arguments = new object[] { (int) clearanceObjectKey.Values[0] }
                     };
 
                     var perClearanceMapping =
@@ -764,7 +764,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                 TypeFullName = typeof(ClearanceDoors).FullName,
                 InStatementInfo = new InStatementInfo(typeof(ClearanceDoors).FullName, "DoorID", doorIds.ToArray()),
                 WhereClause = "ClearanceID = ? ",
-                Arguments = new object[] { (int) ((object[]) accessRightObjectKey.Values)[0] }
+                Arguments = new object[] { (int) accessRightObjectKey.Values[0] }
             };
             // Fetch all the clearance-door info with respect to the clearance object key as well as door ids under cache
             var clearanceDoorCollection =
@@ -833,7 +833,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
             GetBadgeAndPersonnelInfoByComplexCollection(ComplexDataServiceCollection dsc, ObjectKey badgeObject)
         {
             var credentialRow = dsc.GetCollection(typeof(Credential)).DataTable
-                .Select("ObjectID=" + ((object[]) badgeObject.Values)[0]).FirstOrDefault();
+                .Select("ObjectID=" + badgeObject.Values[0]).FirstOrDefault();
             if (credentialRow != null)
             {
                 var personnelRow = dsc.GetCollection(typeof(Personnel)).DataTable
@@ -1205,7 +1205,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                         ".ClassType=?";
             object[] whereArgs =
             {
-                ((object[]) accessRightObjectKey.Values).FirstOrDefault(),
+                (accessRightObjectKey.Values).FirstOrDefault(),
                 DoorType
             };
 
@@ -1742,7 +1742,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
             // clearance id.
             object[] whereArgs =
             {
-                ((object[]) accessRightObjectKey.Values).FirstOrDefault(),
+                (accessRightObjectKey.Values).FirstOrDefault(),
                 ((object[]) accessRightObjectKey.Values).FirstOrDefault(),
                 DoorType
             };

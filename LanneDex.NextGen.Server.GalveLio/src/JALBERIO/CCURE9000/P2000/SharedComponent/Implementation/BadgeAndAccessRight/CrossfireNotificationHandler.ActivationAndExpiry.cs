@@ -264,7 +264,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                         // right never reached the controllers.
                         if (accessRight.IsActive)
                             _iBadgeAndAccessRightInformationProvider.RaiseAccessRightEvent(accessRight,
-                            new AccessRightEventArgs(ChangeType.Deleted, null, DataProcessing.GetAssocaitedControllers((IAccessRightInformation)accessRight)));
+                            new AccessRightEventArgs(ChangeType.Deleted, null, DataProcessing.GetAssocaitedControllers(accessRight)));
 
                         if (!isLastExpiration)
                         {
@@ -296,7 +296,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                 // everything computed below sees it as active.
                 accessRightInformation.IsActive = true;
                 var badges = _cacheRepository.GetBadgeDetailsByAccessRightObjectKey(accessRightInformation.AccessRightObjectKey);
-                var impactedControllers = DataProcessing.GetAssocaitedControllers((IAccessRightInformation)accessRightInformation);
+                var impactedControllers = DataProcessing.GetAssocaitedControllers(accessRightInformation);
                 var impactedAccessRight = new List<ObjectKey>() { accessRightInformation.AccessRightObjectKey };
 
                 foreach (var changedBadge in badges)

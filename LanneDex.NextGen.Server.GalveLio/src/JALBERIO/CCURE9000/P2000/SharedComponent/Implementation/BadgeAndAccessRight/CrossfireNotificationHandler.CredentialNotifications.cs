@@ -53,7 +53,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 							bool isActive = accessRightInformation.IsActive;
 							if (isActive)
 							{
-								this._iBadgeAndAccessRightInformationProvider.RaiseAccessRightEvent(accessRightInformation, new AccessRightEventArgs(ChangeType.Created, null, DataProcessing.GetAssocaitedControllers((IAccessRightInformation)accessRightInformation)));
+								this._iBadgeAndAccessRightInformationProvider.RaiseAccessRightEvent(accessRightInformation, new AccessRightEventArgs(ChangeType.Created, null, DataProcessing.GetAssocaitedControllers(accessRightInformation)));
 							}
 						}
 						// This return skips the cache refresh below. That is why the active path

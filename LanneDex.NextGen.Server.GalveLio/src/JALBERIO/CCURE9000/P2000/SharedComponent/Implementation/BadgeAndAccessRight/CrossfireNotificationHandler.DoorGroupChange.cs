@@ -185,7 +185,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                         // cache is skipped through the null-conditional.
                         foreach (ObjectKey personKey in personKeys)
                         {
-                            ((PersonnelInformation)PersonCacheHelper.Instance.GetPersonnelInformation((int)((ObjectIdentifier)personKey).Values[0]))?.RemovePersonClearances(clearanceFromCache.AccessRightObjectKey);
+                            ((PersonnelInformation)PersonCacheHelper.Instance.GetPersonnelInformation((int)personKey.Values[0]))?.RemovePersonClearances(clearanceFromCache.AccessRightObjectKey);
                         }
                         if (isCurrActive && badgesWithActivePersonExist)
                         {
@@ -239,7 +239,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                                     var changedAccessRights = chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey].Args.ChangedAccessRights.ToList();
                                     var impactedControllers = chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey].Args.ImpactedControllers.ToList();
                                     changedAccessRights.Add(clearanceBase.ObjectKey);
-                                    impactedControllers.AddRange(DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()));
+                                    impactedControllers.AddRange(DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)(x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()));
                                     // The existing change type is kept. The controller lists are
                                     // merged, and Single throws unless
                                     // exactly one access right matches the clearance key.
@@ -247,7 +247,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                                 }
                                 else
                                 {
-                                    chunkBadgeAndAccessRightDict.Add(activeBadgedetails.BadgeObjectKey, new BadgeNotificationDataStructure(activeBadgedetails, new BadgeInformationEventArgs(ChangeType.Modified, null, new List<ObjectKey>() { activeBadgedetails.Person.AccessRightsInformation.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Select(x => x.AccessRightObjectKey).FirstOrDefault() }, DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()))));
+                                    chunkBadgeAndAccessRightDict.Add(activeBadgedetails.BadgeObjectKey, new BadgeNotificationDataStructure(activeBadgedetails, new BadgeInformationEventArgs(ChangeType.Modified, null, new List<ObjectKey>() { activeBadgedetails.Person.AccessRightsInformation.Where(x => (int)(x.AccessRightObjectKey).Values[0] == clearanceObjKey).Select(x => x.AccessRightObjectKey).FirstOrDefault() }, DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()))));
                                 }
                             }
                         }
@@ -266,20 +266,20 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                             {
                                 var changedAccessRights = chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey].Args.ChangedAccessRights.ToList();
                                 var impactedControllers = chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey].Args.ImpactedControllers.ToList();
-                                changedAccessRights.Add(badgeFromCache.Person.AccessRightsInformation.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Select(x => x.AccessRightObjectKey).FirstOrDefault());
-                                impactedControllers.AddRange(DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()));
+                                changedAccessRights.Add(badgeFromCache.Person.AccessRightsInformation.Where(x => (int)(x.AccessRightObjectKey).Values[0] == clearanceObjKey).Select(x => x.AccessRightObjectKey).FirstOrDefault());
+                                impactedControllers.AddRange(DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)(x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()));
                                 chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey] = new BadgeNotificationDataStructure(activeBadgedetails, new BadgeInformationEventArgs(chunkBadgeAndAccessRightDict[activeBadgedetails.BadgeObjectKey].Args.ChangeType, null, changedAccessRights, impactedControllers.Distinct().ToList()));
                             }
                             else
                             {
-                                chunkBadgeAndAccessRightDict.Add(activeBadgedetails.BadgeObjectKey, new BadgeNotificationDataStructure(activeBadgedetails, new BadgeInformationEventArgs(ChangeType.Created, null, new List<ObjectKey>() { badgeFromCache.Person.AccessRightsInformation.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Select(x => x.AccessRightObjectKey).FirstOrDefault() }, DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()))));
+                                chunkBadgeAndAccessRightDict.Add(activeBadgedetails.BadgeObjectKey, new BadgeNotificationDataStructure(activeBadgedetails, new BadgeInformationEventArgs(ChangeType.Created, null, new List<ObjectKey>() { badgeFromCache.Person.AccessRightsInformation.Where(x => (int)(x.AccessRightObjectKey).Values[0] == clearanceObjKey).Select(x => x.AccessRightObjectKey).FirstOrDefault() }, DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()))));
                             }
                         }
 
                         // Every active clearance of this badge is marked processed, so later door
                         // keys that match one of them are skipped by the check at the top of the
                         // loop.
-                        processedClearanceKeys.AddRange(badgeFromCache.Person.AccessRightsInformation.Where(x => ((AccessRightInformation)x).IsActive).Select(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0]));
+                        processedClearanceKeys.AddRange(badgeFromCache.Person.AccessRightsInformation.Where(x => ((AccessRightInformation)x).IsActive).Select(x => (int)(x.AccessRightObjectKey).Values[0]));
                         processedClearanceKeys = processedClearanceKeys.Distinct().ToList();
 
                         if (!isCurrActive)

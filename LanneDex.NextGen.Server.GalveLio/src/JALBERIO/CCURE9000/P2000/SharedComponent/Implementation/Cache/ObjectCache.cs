@@ -75,7 +75,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.Cache
         /// </summary>
         internal ObjectKey ObjectExistsInCache(int objectId)
         {
-            return _cache.Keys.FirstOrDefault(x => (int) ((ObjectIdentifier) x).Values[0] == objectId);
+            return _cache.Keys.FirstOrDefault(x => (int) x.Values[0] == objectId);
         }
 
         /// <summary>

@@ -82,7 +82,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
 
                 // Maps DayOfWeek (Sunday = 0) to the Monday-first index: Sunday becomes 6, Monday
                 // 0.
-                int index = ((int)holidayStartTime.DayOfWeek == 0) ? 6 : (int)holidayStartTime.DayOfWeek - 1; //starting from 0 and Monday is 0. In .net dayofweek is starting witn Sunday with 0.
+                int index = (holidayStartTime.DayOfWeek == 0) ? 6 : (int)holidayStartTime.DayOfWeek - 1; //starting from 0 and Monday is 0. In .net dayofweek is starting witn Sunday with 0.
                 DoHolidayAdjustment((int)holidayStartSec, (int)holidayEndSec, timeZone[index]);
             }
         }
@@ -98,7 +98,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
 
                 // The holiday slice is applied to the day on which it starts, using the same
                 // Monday-first index.
-                int index = ((int)holidayStartTime.DayOfWeek == 0) ? 6 : (int)holidayStartTime.DayOfWeek - 1; //starting from 0 and Monday is 0. In .net dayofweek is starting witn Sunday with 0.
+                int index = (holidayStartTime.DayOfWeek == 0) ? 6 : (int)holidayStartTime.DayOfWeek - 1; //starting from 0 and Monday is 0. In .net dayofweek is starting witn Sunday with 0.
 
                 DoHolidayOverrideAdjustment(overrideStart, overrideEnd,holidayStartTime, holidayEndTime, timeZone[index]);
             }
