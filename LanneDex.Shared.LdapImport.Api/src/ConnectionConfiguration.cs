@@ -449,7 +449,7 @@ namespace LanneDex.Shared.LdapImport.Api
                 return false;
             }
 
-            if ((Object)this == (Object)other)
+            if (this == (Object)other)
             {
                 return true;
             }

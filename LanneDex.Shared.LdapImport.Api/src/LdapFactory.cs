@@ -41,7 +41,7 @@ namespace LanneDex.Shared.LdapImport.Api
                     throw new System.ArgumentException(string.Format("Invalid assembly name - {0}", assemblyName), "assemblyName");
                 }
                 System.Reflection.Assembly secondaryAssembly = System.Reflection.Assembly.Load(newAssemblyName);
-                if ((System.Reflection.Assembly)null == secondaryAssembly)
+                if (null == secondaryAssembly)
                 {
                     // Throw an exception.
                     throw new System.DllNotFoundException(string.Format("Assembly not loaded - {0}", newAssemblyName.FullName));
@@ -78,7 +78,7 @@ namespace LanneDex.Shared.LdapImport.Api
                     throw new System.ArgumentException(string.Format("Invalid assembly name - {0}", assemblyName), "assemblyName");
                 }
                 System.Reflection.Assembly secondaryAssembly = System.Reflection.Assembly.Load(newAssemblyName);
-                if ((System.Reflection.Assembly)null == secondaryAssembly)
+                if (null == secondaryAssembly)
                 {
                     // Throw an exception.
                     throw new System.DllNotFoundException(string.Format("Assembly not loaded - {0}", newAssemblyName.FullName));
