@@ -432,7 +432,7 @@ namespace MapConversion
         /// </summary>
         public IDataServiceObject DataServiceObject
         {
-            get { return (IDataServiceObject)_dataObject; }
+            get { return _dataObject; }
             set { _dataObject = value; }
         }
 
@@ -514,7 +514,7 @@ namespace MapConversion
                 {
                     // _mapsicon must be a DataServiceObject whose Tag holds an int under
                     // "ObjectID"; the cast throws otherwise.
-                    byte[] icon = this.ConversionHelper.MarkIconForConversion(iconfile, (int)((DataServiceObject)_mapsicon).Tag["ObjectID"]);
+                    byte[] icon = this.ConversionHelper.MarkIconForConversion(iconfile, (int)_mapsicon.Tag["ObjectID"]);
                     // The icon bytes are copied into a new buffer, so _iconfilebuffer does not
                     // alias the array returned by the helper.
                     _iconfilebuffer = new byte[icon.Length];
@@ -536,7 +536,7 @@ namespace MapConversion
                 try
                 {
                     stateKey = key.ClassType
-                        + ((object[])((ObjectIdentifier)key).Values)[0].ToString()
+                        + (((ObjectIdentifier)key).Values)[0].ToString()
                         + (String.IsNullOrEmpty(state) ? String.Empty : state);
                 }
                 catch
