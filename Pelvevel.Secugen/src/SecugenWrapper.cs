@@ -74,21 +74,21 @@ namespace Pelvevel.Secugen
             device_name = (SGFPMDeviceName)System.Convert.ToInt32(255);
             if (device_name == SGFPMDeviceName.DEV_UNKNOWN)
             {
-                iError = (Int32)m_FPM.InitEx(
+                iError = m_FPM.InitEx(
                     m_ImageWidth,
                     m_ImageHeight,
                     m_Dpi);
             }
             else
             {
-                iError = (Int32)m_FPM.Init(
+                iError = m_FPM.Init(
                     device_name);
                 if (iError == (Int32)SGFPMError.ERROR_NONE)
                 {
                     // The device is closed before being reopened so the open starts from a known
                     // state after Init.
                     m_FPM.CloseDevice();
-                    iError = (Int32)m_FPM.OpenDevice(
+                    iError = m_FPM.OpenDevice(
                         device_id);
 
                     if (iError == (Int32)SGFPMError.ERROR_NONE)
@@ -114,26 +114,26 @@ namespace Pelvevel.Secugen
             LastErrorNo = 0;
             if (m_useAnsiTemplate)
             {
-                error = (Int32)m_FPM.SetTemplateFormat(
+                error = m_FPM.SetTemplateFormat(
                     SGFPMTemplateFormat.ANSI378);
             }
             else
             {
-                error = (Int32)m_FPM.SetTemplateFormat(
+                error = m_FPM.SetTemplateFormat(
                     SGFPMTemplateFormat.SG400);
             }
 
             Int32 temp = 0;
             // The three template buffers are sized from the format just set, so they must be
             // allocated after SetTemplateFormat.
-            error = (Int32)m_FPM.GetMaxTemplateSize(ref temp);
+            error = m_FPM.GetMaxTemplateSize(ref temp);
             m_RegMin1 = new byte[temp];
             m_RegMin2 = new byte[temp];
             m_VrfMin = new byte[temp];
 
             if (device_name != SGFPMDeviceName.DEV_UNKNOWN)
             {
-                error = (Int32)m_FPM.OpenDevice(
+                error = m_FPM.OpenDevice(
                     (Int32)SGFPMPortAddr.USB_AUTO_DETECT);
                 if (error == (Int32)SGFPMError.ERROR_NONE)
                 {
@@ -180,7 +180,7 @@ namespace Pelvevel.Secugen
         public Bitmap ResizeBitmap(Bitmap image, int nWidth, int nHeight)
         {
             Bitmap result = new Bitmap(nWidth, nHeight);
-            using (Graphics g = Graphics.FromImage((Image)result))
+            using (Graphics g = Graphics.FromImage(result))
             {
                 g.DrawImage(image, 0, 0, nWidth, nHeight);
             }
@@ -209,7 +209,7 @@ namespace Pelvevel.Secugen
                 byte[] buffer = new byte[m_ImageWidth * m_ImageHeight];
 
                 // A failed or timed-out capture is reported as -6 before the buffer is used.
-                error = (Int32)m_FPM.GetImageEx(buffer, timeout, picFinger.Handle.ToInt32(), quality);
+                error = m_FPM.GetImageEx(buffer, timeout, picFinger.Handle.ToInt32(), quality);
                 if (error != (Int32)SGFPMError.ERROR_NONE)
                 {
                     LastErrorString = "GetImage() Error : " + error;
@@ -218,10 +218,10 @@ namespace Pelvevel.Secugen
                 }
 
                 Int32 img_qlty = 0;
-                error = (Int32)m_FPM.GetImageQuality(m_ImageWidth, m_ImageHeight, buffer, ref img_qlty);
+                error = m_FPM.GetImageQuality(m_ImageWidth, m_ImageHeight, buffer, ref img_qlty);
                 if (error == (Int32)SGFPMError.ERROR_NONE)
                 {
-                    error = (Int32)m_FPM.CreateTemplate(
+                    error = m_FPM.CreateTemplate(
                         buffer, m_VrfMin);
                     if (error == (Int32)SGFPMError.ERROR_NONE)
                     {
@@ -229,7 +229,7 @@ namespace Pelvevel.Secugen
                         LastErrorNo = 0;
 
                         Boolean matched = false;
-                        error = (Int32)m_FPM.MatchAnsiTemplate(
+                        error = m_FPM.MatchAnsiTemplate(
                                         finger1, 0,
                                         m_VrfMin, 0,
                                         m_SecurityLevel, ref matched);
@@ -243,7 +243,7 @@ namespace Pelvevel.Secugen
                         }
                         else
                         {
-                            error = (Int32)m_FPM.MatchAnsiTemplate(
+                            error = m_FPM.MatchAnsiTemplate(
                                     finger2, 0,
                                     m_VrfMin, 0,
                                     m_SecurityLevel, ref matched);
