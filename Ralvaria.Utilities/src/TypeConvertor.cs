@@ -90,7 +90,7 @@ namespace Ralvaria.Utilities
 
 			for (int i = 0; i < _SQLServerDbTypeList.Count; i++)
 			{
-				SQLToDbTypeMapEntry entry = (SQLToDbTypeMapEntry) _SQLServerDbTypeList[i];
+				SQLToDbTypeMapEntry entry = _SQLServerDbTypeList[i];
 				// The comparison uses exact type identity, so subclasses and nullable types such
 				// as int? are not matched and throw.
 				if (entry.type == type)
@@ -117,7 +117,7 @@ namespace Ralvaria.Utilities
 
 			for (int i = 0; i < _DbTypeList.Count; i++)
 			{
-				DbTypeMapEntry entry = (DbTypeMapEntry) _DbTypeList[i];
+				DbTypeMapEntry entry = _DbTypeList[i];
 				if (entry.Type == type)
 				{
 					temp = entry;
@@ -141,7 +141,7 @@ namespace Ralvaria.Utilities
 
 			for (int i = 0; i < _DbTypeList.Count; i++)
 			{
-				DbTypeMapEntry entry = (DbTypeMapEntry) _DbTypeList[i];
+				DbTypeMapEntry entry = _DbTypeList[i];
 				if (entry.DbType == dbType)
 				{
 					temp = entry;

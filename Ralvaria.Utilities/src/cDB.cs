@@ -1244,7 +1244,7 @@ namespace Ralvaria.Utilities
                 sErr = ""; // Clear the error string
                 try
                 {
-                    int itemts_changed = (int)cmd.ExecuteNonQuery();
+                    int itemts_changed = cmd.ExecuteNonQuery();
                     if (itemts_changed == -1)  // Some providers report -1 some report 0
                     {
                         itemts_changed = 0;
@@ -1314,7 +1314,7 @@ namespace Ralvaria.Utilities
                 sErr = ""; // Clear the error string
                 try
                 {
-                    int itemts_changed = (int)cmd.ExecuteNonQuery();
+                    int itemts_changed = cmd.ExecuteNonQuery();
                     if (itemts_changed == -1)  // Some providers report -1 some report 0
                     {
                         itemts_changed = 0;
@@ -1385,7 +1385,7 @@ namespace Ralvaria.Utilities
                 sErr = ""; // Clear the error string
                 try
                 {
-                    int itemts_changed = (int)cmd.ExecuteNonQuery();
+                    int itemts_changed = cmd.ExecuteNonQuery();
                     if (itemts_changed == -1)  // Some providers report -1 some report 0
                     {
                         itemts_changed = 0;
@@ -1459,7 +1459,7 @@ namespace Ralvaria.Utilities
                     sVars = "";
                     for (int ii = 0, loopTo = lsFields.Count - 1; ii <= loopTo; ii++)
                     {
-                        string sFieldName = (string)lsFields[ii];
+                        string sFieldName = lsFields[ii];
                         object oData = RuntimeHelpers.GetObjectValue(loData[ii] is null ? DBNull.Value : loData[ii]);
                         if (loData[ii] is null)       // special case for DB null/empty
                         {
@@ -1475,7 +1475,7 @@ namespace Ralvaria.Utilities
                     sVars = sVars.Substring(0, sVars.Length - 1);
                     cmd.CommandText = "UPDATE " + sTable + " SET " + sVars + " " + sWhere;
                     TraceCommand(cmd.CommandText);
-                    iRowsAffected = (int)cmd.ExecuteNonQuery();
+                    iRowsAffected = cmd.ExecuteNonQuery();
                 }
                 catch (Exception ex)
                 {
@@ -1542,9 +1542,9 @@ namespace Ralvaria.Utilities
                     string sField = "";
                     for (int ii = 0, loopTo = lsFields.Count - 1; ii <= loopTo; ii++)
                     {
-                        string sFieldName = (string)lsFields[ii];
+                        string sFieldName = lsFields[ii];
                         object oData = RuntimeHelpers.GetObjectValue(loData[ii] is null ? DBNull.Value : loData[ii]);
-                        if ((string)lsFields[ii] == "id")
+                        if (lsFields[ii] == "id")
                         {
                             iProvidedIdentity = Conversions.ToInteger(loData[ii]);
                         }
@@ -1558,7 +1558,7 @@ namespace Ralvaria.Utilities
                     sVars = sVars.Substring(0, sVars.Length - 1);
                     cmd.CommandText = "INSERT INTO " + sTable + " (" + sField + ") VALUES (" + sVars + ")";
                     TraceCommand(cmd.CommandText);
-                    iRowsAffected = (int)cmd.ExecuteNonQuery();
+                    iRowsAffected = cmd.ExecuteNonQuery();
                     if (iProvidedIdentity == -1)
                     {
                         iLastInsertedID = ExecuteScalarQuery(SQL_LAST_INSERTED_IDENTITY(), m_sConnString, conn, trans);
