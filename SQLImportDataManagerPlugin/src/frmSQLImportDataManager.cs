@@ -79,7 +79,7 @@ namespace SQLImportDataManagerPlugin
             // 
             // btnDefaults
             // 
-            this.btnDefaults.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnDefaults.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
             this.btnDefaults.Location = new System.Drawing.Point(102, 185);
             this.btnDefaults.Name = "btnDefaults";
             this.btnDefaults.Size = new System.Drawing.Size(63, 33);
@@ -89,7 +89,7 @@ namespace SQLImportDataManagerPlugin
             // 
             // btnOK
             // 
-            this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
             this.btnOK.Location = new System.Drawing.Point(173, 185);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(103, 33);
@@ -99,7 +99,7 @@ namespace SQLImportDataManagerPlugin
             // 
             // btnTestConnect
             // 
-            this.btnTestConnect.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnTestConnect.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
             this.btnTestConnect.Location = new System.Drawing.Point(9, 185);
             this.btnTestConnect.Name = "btnTestConnect";
             this.btnTestConnect.Size = new System.Drawing.Size(87, 33);
@@ -171,7 +171,7 @@ namespace SQLImportDataManagerPlugin
             // 
             // btnSetAllConnectionStrings
             // 
-            this.btnSetAllConnectionStrings.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnSetAllConnectionStrings.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
             this.btnSetAllConnectionStrings.Location = new System.Drawing.Point(384, 129);
             this.btnSetAllConnectionStrings.Name = "btnSetAllConnectionStrings";
             this.btnSetAllConnectionStrings.Size = new System.Drawing.Size(100, 50);
