@@ -158,7 +158,7 @@ namespace SmartCardLib
 			if (waitFlag)
 			{
 				// Delay to allow time for the card to hit the tray completely.
-				if ((SmartCardInfo.DeviceTypes)Type == SmartCardInfo.DeviceTypes.FargoDTC500)
+				if (Type == SmartCardInfo.DeviceTypes.FargoDTC500)
 				{
 					// Only the DTC500 gets the 45 second wait, and only when waitFlag is set.
 					Thread.Sleep(45000);

@@ -534,28 +534,28 @@ namespace SmartCardLib
             switch ((errNum))
             {
                 case ERR_FARGO_EXCEPTION:
-                    message = (string)(_exceptionMessage);
+                    message = _exceptionMessage;
                     break;
                 case ERR_FARGO_INVALID_KEY:
-                    message = (string)(Resources.GetString("InvalidSectorKeysError.Text"));
+                    message = Resources.GetString("InvalidSectorKeysError.Text");
                     break;
                 case ERR_NO_PCSC_CLASS:
-                    message = (string)(Resources.GetString("NoPCSCClassError.Text"));
+                    message = Resources.GetString("NoPCSCClassError.Text");
                     break;
                 case ERR_FARGO_INVALID_CSN_LENGTH:
-                    message = (string)(Resources.GetString("CSNLengthError.Text"));
+                    message = Resources.GetString("CSNLengthError.Text");
                     break;
                 case ERR_FARGO_INVALID_SECTOR:
-                    message = (string)(Resources.GetString("InvalidSecBlockError.Text"));
+                    message = Resources.GetString("InvalidSecBlockError.Text");
                     break;
                 case ERR_FARGO_INVALID_SMARTPIN:
-                    message = (string)(Resources.GetString("SmartPinInvalid.Text"));
+                    message = Resources.GetString("SmartPinInvalid.Text");
                     break;
                 case ERR_FARGO_SMARTPIN_TOOLONG:
-                    message = (string)(Resources.GetString("SmartPinToLong.Text"));
+                    message = Resources.GetString("SmartPinToLong.Text");
                     break;
                 case ERR_FARGO_SMARTFRAME_TOOLONG:
-                    message = (string)(Resources.GetString("SmartFrameDataToLong.Text"));
+                    message = Resources.GetString("SmartFrameDataToLong.Text");
                     break;
                 default:
                     // All others are PC/SC errors
@@ -622,7 +622,7 @@ namespace SmartCardLib
             data[14] = writeKey[4];
             data[15] = writeKey[5];
 
-            uint pcscStatus = _pcsc.WriteBinary((byte)(trailerBlock), 0x10, data, ref fargoStatus);
+            uint pcscStatus = _pcsc.WriteBinary(trailerBlock, 0x10, data, ref fargoStatus);
             return pcscStatus;
         }
 

@@ -282,7 +282,7 @@ namespace SmartCardLib
             {
                 
                 // Remove leading header and checksum.
-                int dataLength = (int)data[1] - 1;
+                int dataLength = data[1] - 1;
                 ulong saData = 0;
 
                 int last = dataLength + 2;
@@ -386,16 +386,16 @@ namespace SmartCardLib
             switch ((errNum))
             {
                 case ERR_FARGO_EXCEPTION:
-                    message = (string)(_exceptionMessage);
+                    message = _exceptionMessage;
                     break;
                 case ERR_NO_PCSC_CLASS:
-                    message = (string)(Resources.GetString("NoPCSCClassError.Text"));
+                    message = Resources.GetString("NoPCSCClassError.Text");
                     break;
                 case ERR_FARGO_INVALID_CSN_LENGTH:
-                    message = (string)(Resources.GetString("CSNLengthError.Text"));
+                    message = Resources.GetString("CSNLengthError.Text");
                     break;
                 case ERR_FARGO_INVALID_OPERATION:
-                    message = (string)(Resources.GetString("OperationError.Text"));
+                    message = Resources.GetString("OperationError.Text");
                     break;
 
                 default:

@@ -194,7 +194,7 @@ namespace SmartCardLib
 
         private Int32 _baudRate = 9600;
 
-        private uint _handle = (uint)0;
+        private uint _handle = 0;
 
         #endregion
 
@@ -249,7 +249,7 @@ namespace SmartCardLib
             // A zero handle means the printer could not be opened; every later SDK call passes
             // _handle without checking it again.
             _handle = NiscaSDK_Open(NISCA_DEFAULT_DEVICE, _deviceName);
-            if (_handle != (uint)0)
+            if (_handle != 0)
             {
                 res = NiscaSDK_PrinterSetMode(_handle, NISCA_PRINTER_DIRECT_CONTROL);
             }

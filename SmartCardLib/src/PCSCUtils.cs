@@ -251,7 +251,7 @@ namespace SmartCardLib
 				readers[i]=new SCARD_READERSTATE();
 				// dwCurrentState 0 (UNAWARE) makes the first status call return the current state
 				// at once.
-				readers[i].dwCurrentState = (uint)0;
+				readers[i].dwCurrentState = 0;
 				readers[i].pvUserData = IntPtr.Zero;
 				readers[i].szReader = readerList[i].ToString();
 			}

@@ -266,7 +266,7 @@ namespace SmartCardLib
                         if (returnCode == 0)
                         {
                             // Copy over to the data array.
-                            numNibbles = (int)(length / 4);
+                            numNibbles = (length / 4);
                             // length is in bits and is rounded up to whole bytes. For example, 20
                             // bits gives 5 nibbles and 3 bytes.
                             int numBytes = (length % 8 == 0) ? length / 8 : (length / 8) + 1;

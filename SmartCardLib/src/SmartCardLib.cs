@@ -177,8 +177,8 @@ namespace SmartCardLib
 			uint dwAttribId,
             [Out] Byte[] pbAttr,
              out uint pcbAttrLen);
-		private uint _context = (uint)0;
-		private uint _card = (uint)0;
+		private uint _context = 0;
+		private uint _card = 0;
 		private uint _protocol = SCARD_PROTOCOL_T0;
 		private uint _lastError = 0;
 		private ResourceManager _resources = null;
@@ -488,17 +488,17 @@ namespace SmartCardLib
 			}
 
 			//APDU Send: Command Class [CLA]: 0xFF
-			cmd.Cla = (byte)0xFF;
+			cmd.Cla = 0xFF;
 			//APDU Send: Instruction Code [INS]: 0x82
-			cmd.Ins = (byte)0x82;
+			cmd.Ins = 0x82;
 			//APDU Send: Instruction Parameter 1 [P1]: 0x00
-			cmd.P1 = (byte)0x00;
+			cmd.P1 = 0x00;
 			//APDU Send: Instruction Parameter 2 [P2]: Key location 0x00-0x0F relative to the key setting
 			cmd.P2 = keyNum;
 			//APDU Send: Instruction Parameter 3 [P3]: 0x00 (6bytes) 0x2A (10bytes)
-			cmd.P3 = (byte)0x00;
+			cmd.P3 = 0x00;
 			//APDU Send: Expected length of the response or the bytes that follow as a response to the command. [Le]: 
-			cmd.Le = (byte)0x00;
+			cmd.Le = 0x00;
 
 			retData = Transmit(cmd, ref nbytes);
 			if (retData == null)
@@ -528,17 +528,17 @@ namespace SmartCardLib
 			cmd.Data[0] = 0x00;
 
 			//APDU Send: Class [CLA]: 0xFF
-			cmd.Cla = (byte)0xFF;   
+			cmd.Cla = 0xFF;   
 			//APDU Send: Instruction code [INS]: 0x88
-			cmd.Ins = (byte)0x88;
+			cmd.Ins = 0x88;
 			//APDU Send: P1: 0x00
-			cmd.P1 = (byte)0x00;
+			cmd.P1 = 0x00;
 			//APDU Send: P2: Block number - Last Block of Sector N
 			cmd.P2 = loc;
 			//APDU Send: P3: Key to use for authentication (A=0x60, B=0x61)
 			cmd.P3 = keyType;
 			//APDU Send: Expected length of the response or the bytes that follow as a response to the command. [Le]:
-			cmd.Le = (byte)0x00;
+			cmd.Le = 0x00;
 
 			retData = Transmit(cmd, ref nBytes);
 			if (retData == null)
@@ -565,17 +565,17 @@ namespace SmartCardLib
 
 			APDU_Command cmd;
 			//APDU Send: Command Class [CLA]: 0xFF
-			cmd.Cla = (byte)0xFF;
+			cmd.Cla = 0xFF;
 			//APDU Send: Instruction Code [INS]: 0xB0
-			cmd.Ins = (byte)0xB0;
+			cmd.Ins = 0xB0;
 			//APDU Send: Instruction Parameter 1 (offset 15 to 8) [P1]: 0x00
-			cmd.P1 = (byte)0x00;
+			cmd.P1 = 0x00;
 			//APDU Send: Instruction Parameter 2 (offset 7 to 0) [P2]: Number of the block to read
 			cmd.P2 = loc;
 			//APDU Send: Instruction Parameter 3 [P3]: 0x00
-			cmd.P3 = (byte)0x00;
+			cmd.P3 = 0x00;
 			//APDU Send: Expected length of the response or the bytes that follow as a response to the command. [Le]: full length of answer (e.g. 4, 8, or 16)
-			cmd.Le = (byte)num;
+			cmd.Le = num;
 			cmd.Data = null;
 
 			retData = Transmit(cmd, ref numBytes);
@@ -608,17 +608,17 @@ namespace SmartCardLib
 				cmd.Data[i] = data[i];
 			}
 			//APDU Send: Class [CLA]: 0xFF
-			cmd.Cla = (byte)0xFF;
+			cmd.Cla = 0xFF;
 			//APDU Send: Instruction Code [INS]: 0xD6
-			cmd.Ins = (byte)0xD6;
+			cmd.Ins = 0xD6;
 			//APDU Send: Instruction Parameter 1 (offset 15 to 8) [P1]: 0x00
-			cmd.P1 = (byte)0x00;
+			cmd.P1 = 0x00;
 			//APDU Send: Instruction Parameter 2 (offset 7 to 0) [P2]: Starting block number
 			cmd.P2 = loc;
 			//APDU Send: Instruction Parameter 3 [P3]: Number of bytes to write (16 or multiples of)
 			cmd.P3 = num;
 			//APDU Send: Expected length of the response or the bytes that follow as a response to the command.[Le]: 0x00
-			cmd.Le = (byte)0x00;
+			cmd.Le = 0x00;
 
 			retData = Transmit(cmd, ref numBytes);
 			if (retData == null)

@@ -249,11 +249,11 @@ namespace SmartCardLib
             byte dataLength = 0;
             byte[] commandBuffer = new byte[50];
             byte[] dataBuffer = new byte[50];
-            commandBuffer[0] = (byte)0x80;
-            commandBuffer[1] = (byte)0xF2;
-            commandBuffer[2] = (byte)0x00;
-            commandBuffer[3] = (byte)0x00;
-            commandBuffer[4] = (byte)0x01;
+            commandBuffer[0] = 0x80;
+            commandBuffer[1] = 0xF2;
+            commandBuffer[2] = 0x00;
+            commandBuffer[3] = 0x00;
+            commandBuffer[4] = 0x01;
 
             retVal = SendIClassCommand(_portNumber, _baudRate, ref commError, commandBuffer, ref dataLength, dataBuffer);
             if (retVal == 0)
@@ -264,7 +264,7 @@ namespace SmartCardLib
                     // other length is turned into an error code from the first two data bytes.
                     if (dataLength == 3)
                     {
-                        if ((dataBuffer[1] == (byte)0x90) && (dataBuffer[2] == (byte)0x00))
+                        if ((dataBuffer[1] == 0x90) && (dataBuffer[2] == (byte)0x00))
                             retVal = 0;
                         else
                             retVal = ERR_TANGO2E_FAIL_AUTHENTICATE;
@@ -273,7 +273,7 @@ namespace SmartCardLib
                         retVal = dataBuffer[0] << 8 | dataBuffer[1];
                 }
                 else
-                    retVal = (int)commError;
+                    retVal = commError;
             }
             else
                 retVal += ERR_TANGO2E_ICLASS_READ;
@@ -370,7 +370,7 @@ namespace SmartCardLib
                             posBytes++;
                             for (int cnt = 0; cnt < numBytes; cnt++)
                             {
-                                buffer[cnt] = (byte)(buffer[cnt + posBytes]);
+                                buffer[cnt] = (buffer[cnt + posBytes]);
                             }
                             buffer[numBytes] = 0;
                         }
@@ -430,7 +430,7 @@ namespace SmartCardLib
         public override void PrintPage(object sender, PrintPageEventArgs e)
         {
             // The device context handle is narrowed to an int for EnableStatusReporting.
-            int hDC = (int)e.Graphics.GetHdc().ToInt32();
+            int hDC = e.Graphics.GetHdc().ToInt32();
 
             uint flags = 0;
             uint printMode = 2;
@@ -655,11 +655,11 @@ namespace SmartCardLib
             byte[] commandBuffer = new byte[50];
             byte[] dataBuffer = new byte[50];
 
-            commandBuffer[0] = (byte)0x80;
-            commandBuffer[1] = (byte)0x52;
-            commandBuffer[2] = (byte)0x00;
-            commandBuffer[3] = (byte)location;
-            commandBuffer[4] = (byte)0x08;
+            commandBuffer[0] = 0x80;
+            commandBuffer[1] = 0x52;
+            commandBuffer[2] = 0x00;
+            commandBuffer[3] = location;
+            commandBuffer[4] = 0x08;
 
             int retVal = SendIClassCommand(_portNumber, _baudRate, ref commError, commandBuffer, ref dataLength, dataBuffer);
             if (retVal == 0)
@@ -670,16 +670,16 @@ namespace SmartCardLib
                     {
                         // Status word 0x90 0x00 means success. Any other status word is returned
                         // as a big-endian int, the same way TestConnection builds its codes.
-                        if ((dataBuffer[0] == (byte)0x90) && (dataBuffer[1] == (byte)0x00))
+                        if ((dataBuffer[0] == 0x90) && (dataBuffer[1] == (byte)0x00))
                             retVal = 0;
                         else
-                            retVal = (int)dataBuffer[0] << 8 | (int)dataBuffer[1];
+                            retVal = dataBuffer[0] << 8 | (int)dataBuffer[1];
                     }
                     else
                         retVal = ERR_TANGO2E_FAIL_AUTHENTICATE;
                 }
                 else
-                    retVal = (int)commError;
+                    retVal = commError;
             }
             else
                 retVal += ERR_TANGO2E_ICLASS_READ;
@@ -693,11 +693,11 @@ namespace SmartCardLib
             byte dataLength = 0;
             byte[] commandBuffer = new byte[50];
 
-            commandBuffer[0] = (byte)0x80;
-            commandBuffer[1] = (byte)0xA4;
-            commandBuffer[2] = (byte)0x00;
-            commandBuffer[3] = (byte)0x0A;
-            commandBuffer[4] = (byte)0x09;
+            commandBuffer[0] = 0x80;
+            commandBuffer[1] = 0xA4;
+            commandBuffer[2] = 0x00;
+            commandBuffer[3] = 0x0A;
+            commandBuffer[4] = 0x09;
 
             // The reply is written straight into the caller's array, which must hold at least 11
             // bytes.
@@ -710,7 +710,7 @@ namespace SmartCardLib
                     // in bytes 9 and 10.
                     if (dataLength == 11)
                     {
-                        if ((data[9] == (byte)0x90) && (data[10] == (byte)0x00))
+                        if ((data[9] == 0x90) && (data[10] == (byte)0x00))
                             retVal = 0;
                         else
                             retVal = ERR_TANGO2E_FAIL_AUTHENTICATE;
@@ -719,7 +719,7 @@ namespace SmartCardLib
                         retVal = data[0] << 8 | data[1];
                 }
                 else
-                    retVal = (int)commError;
+                    retVal = commError;
             }
             else
                 retVal += ERR_TANGO2E_ICLASS_READ;
@@ -736,11 +736,11 @@ namespace SmartCardLib
             byte[] commandBuffer = new byte[50];
             byte[] dataBuffer = new byte[50];
 
-            commandBuffer[0] = (byte)0x80;
-            commandBuffer[1] = (byte)0x84;
-            commandBuffer[2] = (byte)0x00;
-            commandBuffer[3] = (byte)0x00;
-            commandBuffer[4] = (byte)0x08;
+            commandBuffer[0] = 0x80;
+            commandBuffer[1] = 0x84;
+            commandBuffer[2] = 0x00;
+            commandBuffer[3] = 0x00;
+            commandBuffer[4] = 0x08;
 
             int retVal = SendIClassCommand(_portNumber, _baudRate, ref commError, commandBuffer, ref dataLength, dataBuffer);
             // The first 8 bytes of the first reply are used as KEY_B even when that send failed,
@@ -754,7 +754,7 @@ namespace SmartCardLib
       };
             byte[] KEY_A = 
       {
-        (byte)0x00, (byte)0x00, (byte)0x00, (byte)0x00, 
+        0x00, (byte)0x00, (byte)0x00, (byte)0x00, 
         (byte)0x00, (byte)0x00, (byte)0x00, (byte)0x00
       };
             byte[] PackedPT = new byte[8];
@@ -773,13 +773,13 @@ namespace SmartCardLib
             {
                 msg2[i] = (byte)(permutKey[i] ^ PackedPT[i]);
             }
-            commandBuffer[0] = (byte)0x80;
-            commandBuffer[1] = (byte)0xD8;
-            commandBuffer[2] = (byte)0x00;
-            commandBuffer[3] = (byte)location;
+            commandBuffer[0] = 0x80;
+            commandBuffer[1] = 0xD8;
+            commandBuffer[2] = 0x00;
+            commandBuffer[3] = location;
             // Byte 4 gives a payload length of 12 (0x0C): the 8 msg2 bytes followed by the 4
             // checksum bytes.
-            commandBuffer[4] = (byte)0x0C;
+            commandBuffer[4] = 0x0C;
             commandBuffer[5] = msg2[0];
             commandBuffer[6] = msg2[1];
             commandBuffer[7] = msg2[2];
@@ -800,7 +800,7 @@ namespace SmartCardLib
                     if (dataLength == 2)
                     {
                         // Comparing with TANGO2E_OK checks the second status byte for zero.
-                        if ((buf8[0] == (byte)0x90) && (buf8[1] == TANGO2E_OK))
+                        if ((buf8[0] == 0x90) && (buf8[1] == TANGO2E_OK))
                             return TANGO2E_OK;
                         else
                             retVal = ERR_TANGO2E_AUTHENTICATION_KEY;
@@ -809,7 +809,7 @@ namespace SmartCardLib
                         retVal = ERR_TANGO2E_AUTHENTICATION_KEY;
                 }
                 else
-                    retVal = (int)commError;
+                    retVal = commError;
             }
             else
                 return retVal = retVal + ERR_TANGO2E_ICLASS_READ;
@@ -826,14 +826,14 @@ namespace SmartCardLib
             byte[] chkMessage = new byte[4];
 
             // Since we are transmitting key only we will set KS_SEL to 00000000B
-            buffer1[0] = (byte)0x80;
-            buffer1[1] = (byte)0xD8;
-            buffer1[2] = (byte)0x00;
+            buffer1[0] = 0x80;
+            buffer1[1] = 0xD8;
+            buffer1[2] = 0x00;
             buffer1[3] = location;
-            buffer1[4] = (byte)0x0C;
-            buffer1[5] = (byte)0x00;
-            buffer1[6] = (byte)0x00;
-            buffer1[7] = (byte)0x00;
+            buffer1[4] = 0x0C;
+            buffer1[5] = 0x00;
+            buffer1[6] = 0x00;
+            buffer1[7] = 0x00;
 
             for (int i = 0; i < 8; i++)
             {
