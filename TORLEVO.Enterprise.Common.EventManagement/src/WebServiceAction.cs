@@ -41,7 +41,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
                         // with this action.
                         Container.Add(property);
                     }
-                    ((IDisposable)collection).Dispose();
+                    collection.Dispose();
                 }
             }
             base.Initialize(loadAggregateCollection);
@@ -95,7 +95,7 @@ namespace TORLEVO.Enterprise.Common.EventManagement
                         Container.Add(pair);
                     }
                 }
-                ((IDisposable)collection).Dispose();
+                collection.Dispose();
             }
             // The properties are queued before the base delete so they are handled in the same
             // operation.
