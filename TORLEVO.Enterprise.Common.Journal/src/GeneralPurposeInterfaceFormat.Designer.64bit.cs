@@ -49,7 +49,7 @@ namespace TORLEVO.Enterprise.Common.Journal
         {
             // No object list is passed, only values. The values fill the tags in MessageItemTags
             // by position: message fills PrimaryObjectName and infoCode fills InfoCode.
-            this.BuildJournalMessage(null, new List<object>(new object[] { message, (object)infoCode }));
+            this.BuildJournalMessage(null, new List<object>(new object[] { message, infoCode }));
         }
         #endregion
         #region ### Begin Public Properties ###
@@ -156,7 +156,7 @@ namespace TORLEVO.Enterprise.Common.Journal
             this.BuildJournalMessage(new List<CoreDSO>(new CoreDSO[] { 
 		 primaryDSO
  }), new List<object>(new object[] { 
-             (object)changedObjectString,
+             changedObjectString,
 					(object)primaryDSO[TAG_GeneralPurposeInterface_Name],
  (object)infoCode
  }));
@@ -261,7 +261,7 @@ namespace TORLEVO.Enterprise.Common.Journal
             this.BuildJournalMessage(new List<CoreDSO>(new CoreDSO[] { 
 		 primaryDSO
  }), new List<object>(new object[] { 
-             (object)journalMessage,
+             journalMessage,
 					(object)primaryDSO[TAG_GeneralPurposeInterface_Name],
  (object)infoCode
  }));
@@ -362,7 +362,7 @@ namespace TORLEVO.Enterprise.Common.Journal
             this.BuildJournalMessage(new List<CoreDSO>(new CoreDSO[] { 
 		 primaryDSO
  }), new List<object>(new object[] { 
-						(object)primaryDSO.TypeFullName,
+						primaryDSO.TypeFullName,
 					(object)primaryDSO[TAG_GeneralPurposeInterface_Name],
  (object)infoCode
  }));

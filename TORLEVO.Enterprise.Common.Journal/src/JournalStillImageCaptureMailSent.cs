@@ -31,7 +31,7 @@ namespace TORLEVO.Enterprise.Common.Journal
             // Camera comes before recorder here, while the printed entry passes recorder first.
             // The default text labels {2} as the camera and {3} as the place it was captured on.
             List<object> rawObjects = new List<object>() {
-                ((object)operatorName["Name"]).ToString(),
+                (operatorName["Name"]).ToString(),
                 ((object)workstationName["Name"]).ToString(),     
                 cameraName,
                 recorderName,

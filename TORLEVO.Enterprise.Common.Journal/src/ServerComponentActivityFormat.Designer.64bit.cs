@@ -49,7 +49,7 @@ namespace TORLEVO.Enterprise.Common.Journal
  new CoreDSO(appServerObject, false, true, false)
  }),
                         new List<object>(new object[] { 
- (object)serverComponentName,
+ serverComponentName,
  (object)serverComponentStatusChange, 
  (object)serverName
  })
