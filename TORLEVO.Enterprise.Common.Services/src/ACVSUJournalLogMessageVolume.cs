@@ -415,7 +415,7 @@ namespace TORLEVO.Enterprise.Common.Services
             {
                 object o = this["SyncStatus"];
                 if (o == null)
-                    return (int)0;
+                    return 0;
 
                 return (int)o;
             }
@@ -432,7 +432,7 @@ namespace TORLEVO.Enterprise.Common.Services
             {
                 object o = this["ConstraintsStatus"];
                 if (o == null)
-                    return (int)0;
+                    return 0;
 
                 return (int)o;
             }
@@ -448,7 +448,7 @@ namespace TORLEVO.Enterprise.Common.Services
             {
                 object o = this["MaintenanceStatus"];
                 if (o == null)
-                    return (int)0;
+                    return 0;
 
                 return (int)o;
             }

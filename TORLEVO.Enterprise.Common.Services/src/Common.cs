@@ -52,7 +52,7 @@ namespace TORLEVO.Enterprise.Common.Services
         public SyncInfo this[ComparableUri item]
         {
             get { return base.ContainsKey(item) == false ? null : base[item]; }
-            set { base[ComparableUri.BuildComparableUri((Uri)item)] = value; }
+            set { base[ComparableUri.BuildComparableUri(item)] = value; }
         }
 
         public new SyncInfo this[Uri item]

@@ -744,7 +744,7 @@ namespace TORLEVO.Enterprise.Common.Services
             }
             set
             {
-                RegionID = (int)((object[])value.Values)[0];
+                RegionID = (int)value.Values[0];
             }
         }
         /// <summary>
@@ -1042,10 +1042,10 @@ namespace TORLEVO.Enterprise.Common.Services
             {
                 // The Versions field contain a list of Schema names and their versions. The items in the list is seperated by ";" and the schema versions are seperated by ",". First the Schema-Name, then the Major, Minor and Revision.
                 // Example: Step3IIS,04.60.11.000;Step3Companion,04.60.02.000;Step3Kernel,04.60.39.000
-                string[] workingCopy = schemaString.Split(new Char[] { (Char)';' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] workingCopy = schemaString.Split(new Char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string schemaVersion in workingCopy)
                 {
-                    string[] schemaElements = schemaVersion.Split(new Char[] { (Char)',' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] schemaElements = schemaVersion.Split(new Char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                     if ((schemaElements.Length >= 4) && schemaElements[0].Equals(schema, StringComparison.OrdinalIgnoreCase))
                     {
                         int.TryParse(schemaElements[1], out Major);

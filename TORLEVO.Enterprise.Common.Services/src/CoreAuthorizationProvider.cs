@@ -1883,7 +1883,7 @@ namespace TORLEVO.Enterprise.Common.Services
                          .ToDictionary(c => c, c => new VerbsForType()
                          {
                            Verbs = role.Container.Cast<CoreDSO>()
-                             .Where(coreDso => coreDso.TypeFullName.Equals(typeof (CoreRoleVerbs).FullName) && ((object)coreDso["TargetType"]).Equals(c))
+                             .Where(coreDso => coreDso.TypeFullName.Equals(typeof (CoreRoleVerbs).FullName) && coreDso["TargetType"].Equals(c))
                              .Select(coreDso => (string)coreDso["VerbType"]).ToList(),
                            ExclusionClientList = role["ClientExclusionList"] != null ? ((List<Guid>)role["ClientExclusionList"]) : new List<Guid>()
                          });

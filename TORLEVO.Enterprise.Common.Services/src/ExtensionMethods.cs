@@ -86,9 +86,9 @@ namespace TORLEVO.Enterprise.Common.Services
             {
                 // A key made of a single int value is taken as the partition id itself, which
                 // avoids a server lookup.
-                if (((ObjectIdentifier)objectKey).Values.Length == 1 && ((ObjectIdentifier)objectKey).Values[0] is int)
+                if (objectKey.Values.Length == 1 && ((ObjectIdentifier)objectKey).Values[0] is int)
                 {
-                    return (int)((ObjectIdentifier)objectKey).Values[0];
+                    return (int)objectKey.Values[0];
                 }
                 CorePartition partition = ClientServerConnection.Instance.FindObject(objectKey) as CorePartition;
                 if (partition != null)
@@ -143,11 +143,11 @@ namespace TORLEVO.Enterprise.Common.Services
         {
             // Only keys whose first value is an int can be matched against an id range; any other
             // key gives null.
-            if (key == null || ((ObjectIdentifier)key).Values.Length == 0 || !(((ObjectIdentifier)key).Values[0] is int))
+            if (key == null || key.Values.Length == 0 || !(((ObjectIdentifier)key).Values[0] is int))
             {
                 return null;
             }
-            int objectID = (int)((ObjectIdentifier)key).Values[0];
+            int objectID = (int)key.Values[0];
             // The ranges are inclusive at both ends, so with RangeStart 1000 and RangeEnd 1999,
             // ids 1000 and 1999 both match; if ranges overlap, the first server in the array wins.
             return ApplicationServerClient.Instance.ApplicationServerObjectArray.Where(c =>

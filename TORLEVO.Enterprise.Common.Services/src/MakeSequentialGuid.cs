@@ -13,7 +13,7 @@ namespace TORLEVO.Enterprise.Common.Services
         private enum RpcUuidCodes
         {
             RPC_S_OK = 0,
-            RPC_S_UUID_LOCAL_ONLY = unchecked((int)0x00000720),
+            RPC_S_UUID_LOCAL_ONLY = unchecked(0x00000720),
             RPC_S_UUID_NO_ADDRESS = unchecked((int)0x000006C3),
         };
         /// <summary>
