@@ -91,7 +91,7 @@ namespace UtilityLibrary
             get
             {
                 var y = (Int16)(TopLeft.Y + ActualHeight - 1);
-                var x = (Int16)(TopLeft.X);
+                var x = TopLeft.X;
                 var hc = Pixel.GetHashKey(x, y);
                 if (this.GetPixelsByXYMap.ContainsKey(hc))
                 {
@@ -109,7 +109,7 @@ namespace UtilityLibrary
             get
             {
                 var x = (Int16)(TopLeft.X + ActualWidth - 1);
-                var y = (Int16)(TopLeft.Y);
+                var y = TopLeft.Y;
                 var hc = Pixel.GetHashKey(x, y);
                 if (this.GetPixelsByXYMap.ContainsKey(hc))
                 {

@@ -688,8 +688,8 @@ namespace UtilityLibrary
                 float nPercentW = 0;
                 float nPercentH = 0;
 
-                nPercentW = ((float)size.Width / (float)sourceWidth);
-                nPercentH = ((float)size.Height / (float)sourceHeight);
+                nPercentW = (size.Width / (float)sourceWidth);
+                nPercentH = (size.Height / (float)sourceHeight);
                 if (nPercentH < nPercentW)
                 {
                     nPercent = nPercentH;

@@ -21,7 +21,7 @@ namespace UtilityLibrary
         }
 
         public Pixel(Int16 x, Int16 y)
-            : this(x, y, (PixelColor)null)
+            : this(x, y, null)
         {
         }
 
