@@ -463,7 +463,7 @@ namespace WeldeLix.CrossFire.FicamEnrollmentPlugIn.Client.Component
     
             // CACNG cards are identified by the hex of their GUID. All other types use the hex of
             // the FASCN.
-            if (enroll.cardType == (int)4)   //CACNG saved as 4
+            if (enroll.cardType == 4)   //CACNG saved as 4
             {
                 enroll.cardIdentifier = HexEncoding.ToString(card.Guid);
             }
@@ -471,7 +471,7 @@ namespace WeldeLix.CrossFire.FicamEnrollmentPlugIn.Client.Component
                 enroll.cardIdentifier = HexEncoding.ToString(card.Fascn);
             }
 
-            if (enroll.cardType == (int)2)   // TWIC)
+            if (enroll.cardType == 2)   // TWIC)
             {
                 enroll.fingerprintTWICData = card.RawTWICFingers;
             }
