@@ -319,7 +319,7 @@ namespace WeldeLix.SqlConnector
                 // The lookup key is the hex of the high-assurance GUID for HIGH_ASSURANCE cards
                 // and of the FASCN for all others. findCard and deleteCredentialByIdentifier must
                 // be given the same form of key.
-                comm.Parameters["@cardIdentifier"].Value = HexEncoding.ToString(credential.CardType == CardTypeEnum.HIGH_ASSURANCE ? (byte[])credential.HighAssuranceGUID : credential.FASCN);
+                comm.Parameters["@cardIdentifier"].Value = HexEncoding.ToString(credential.CardType == CardTypeEnum.HIGH_ASSURANCE ? credential.HighAssuranceGUID : credential.FASCN);
 
                 comm.Parameters.Add(new SqlParameter("@fingerprint", SqlDbType.VarBinary)).Value = credential.FingerprintImage;
                 // The procedure returns the new card's id through this output parameter.
