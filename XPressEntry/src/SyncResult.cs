@@ -17,7 +17,7 @@ public class SyncResult
     {
         bRet = true;
         iStatus = 0;
-        innerException = (Exception?)null;
+        innerException = null;
         sErr = "";
     }
 
@@ -27,7 +27,7 @@ public class SyncResult
         // innerException stays null in this overload.
         bRet = true;
         iStatus = 0;
-        innerException = (Exception?)null;
+        innerException = null;
         sErr = "";
         bRet = ret;
         sErr = err;
@@ -38,7 +38,7 @@ public class SyncResult
         // All four fields end up taken from the parameters; the preceding defaults have no effect.
         bRet = true;
         iStatus = 0;
-        innerException = (Exception?)null;
+        innerException = null;
         sErr = "";
         bRet = ret;
         sErr = err;
