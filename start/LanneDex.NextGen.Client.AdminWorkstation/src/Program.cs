@@ -59,7 +59,7 @@ namespace LanneDex.NextGen.Client.AdminWorkstation
                 }
 
                 int monitorNumber;
-                using (WorkstationForm mainForm = new WorkstationForm(int.TryParse(arguments.MonitorNumber, out monitorNumber) ? (int?)monitorNumber : null))
+                using (WorkstationForm mainForm = new WorkstationForm(int.TryParse(arguments.MonitorNumber, out monitorNumber) ? monitorNumber : null))
                 {
                     if (!ClientFormHelper.CheckClientServerVersions(mainForm) || !ClientFormHelper.CheckClientLicense(mainForm) || !ClientLicenseCheck.Query())
                     {
