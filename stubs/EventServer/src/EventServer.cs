@@ -52,7 +52,7 @@ namespace LanneDex.CrossFire.Server.EventServer
         public int? GetCauseListCount(ObjectKey targetKey, string property)
         {
             XFCauseList causeList = FindCauseLists(targetKey, property).FirstOrDefault();
-            return causeList == null ? (int?)null : causeList.CasueListCount;
+            return causeList == null ? null : causeList.CasueListCount;
         }
 
         /// <summary>
