@@ -339,7 +339,7 @@ namespace Infragistics.Win.UltraWinGrid
                 foreach (UltraGridColumn column in layout.Bands[0].Columns)
                 {
                     DataGridViewColumn viewColumn = column.ValueList != null
-                        ? (DataGridViewColumn)new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing }
+                        ? new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing }
                         : new DataGridViewTextBoxColumn();
                     viewColumn.Name = column.Key;
                     viewColumn.SortMode = DataGridViewColumnSortMode.NotSortable;

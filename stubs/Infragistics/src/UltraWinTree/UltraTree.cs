@@ -482,7 +482,7 @@ namespace Infragistics.Win.UltraWinTree
             List<UltraTreeNode> items = new List<UltraTreeNode>(nodes);
             IComparer comparer = Override.SortComparer;
             Comparison<UltraTreeNode> comparison = comparer != null
-                ? (Comparison<UltraTreeNode>)((x, y) => comparer.Compare(x, y))
+                ? ((x, y) => comparer.Compare(x, y))
                 : (x, y) => string.Compare(x.Text, y.Text, StringComparison.CurrentCulture);
             MergeSort(items, sort == SortType.Descending ? (x, y) => comparison(y, x) : comparison);
             TreeNode selected = SelectedNode;
