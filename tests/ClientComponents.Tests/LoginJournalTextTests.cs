@@ -28,7 +28,7 @@ namespace ClientComponents.Tests
             journal.AddMessageItem("StateCode", OperatorLoginFormat.JournalLogOperatorLoginCode.LoginAttemptRejected.ToString());
             journal.SetMessageCode("FailureCode", OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorPasswordInvalid.ToString(),
                 (int)OperatorLoginFormat.JournalOperatorLoginFailureCode.OperatorPasswordInvalid);
-            ((Journaling)journal).FormatType = 6;
+            journal.FormatType = 6;
 
             // as it is stored (with its option, its format still to be found) and read by the journal view
             var entry = new JournalLog { MessageType = journal.MessageType, PrimaryObjectName = "bob", XmlMessage = journal.XmlMessage };
