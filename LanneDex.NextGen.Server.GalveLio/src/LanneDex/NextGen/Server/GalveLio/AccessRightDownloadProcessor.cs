@@ -131,7 +131,7 @@ namespace LanneDex.NextGen.Server.GalveLio
         /// it but the local record lacks it, and a badge delete in the reverse case. The requests
         /// go through the change notifier, not the downloader given to the caller.
         /// </summary>
-        private void FixBug71867(DownloadRequiredAction action, IAccessRightInformation accessRight)
+        private void ReconcileAccessRightBadges(DownloadRequiredAction action, IAccessRightInformation accessRight)
         {
             // There is a bug, that if you remove a cleareance out of a user's badge while deleting the clearance associated to it at the same time 
             // as in the summary of the badge, the system will delete the badge completely without informing you. If you then add access rights again,
@@ -248,7 +248,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             // types or doors changed.
             if (authorizationIdsToAdd.Any() || authorizationIdsToDelete.Any())
             {
-                FixBug71867(action, accessRight);
+                ReconcileAccessRightBadges(action, accessRight);
             }
             foreach (var id in authorizationIdsToModify)
             {
