@@ -23,7 +23,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 {
 	/// <summary>
 	/// The AccessRequestSitePersonnelPair is the is the Personnel level part of the paired requestor to 
-	/// Access Request Site based access control scheme.  Task: 5937  
+	/// Access Request Site based access control scheme.
 	/// </summary>
 	[Guid("8FA2F311-2F37-4572-9753-BCD05A894171"), 
 	PersistentClass("AccessRequestSitePersonnelPair"),
@@ -37,7 +37,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 		/// <summary>
 		/// Gets or sets the type of the Requestor object which is the personnel level part
-		/// of the AccessRequestSitePersonnelPair.  Task: 5937
+		/// of the AccessRequestSitePersonnelPair.
 		/// </summary>
 		[ConfigurableAttribute(ConfigurableParams.NoImportCheck), UserSelectableAttribute(UserSelectableParams.NotInGroupMembership),
 		PropertyCacheEnabled("PersonnelPartitionID"), ItemTypeQueryAdapter()]
@@ -45,7 +45,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			get
 			{
-				//we only support search for partition.  Task: 5937
+				//we only support search for partition.
 				if (PersonnelPartitionID < 0)
 				{
 					return null;
@@ -56,7 +56,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		}
 
 		/// <summary>
-		/// Gets or sets a string representation of the Requestor type of the AccessRequestSitePersonnelPair.  Task: 5937 
+		/// Gets or sets a string representation of the Requestor type of the AccessRequestSitePersonnelPair.
 		/// </summary>
 		[ConfigurableAttribute(ConfigurableParams.NotInQueryEditor),
 		PropertyCacheEnabled("RequestorPartitionID")]
@@ -86,7 +86,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 		/// <summary>
 		/// Gets or sets the ID of the Requestor object which is the personnel level part of the AccessRequestSitePersonnelPair.
-		/// Task: 5937
 		/// </summary>
 		[ConfigurableAttribute(ConfigurableParams.NoImportCheck), PropertyCacheEnabled("PersonnelPartitionID")]
 		public int ItemID
@@ -119,7 +118,6 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 		/// <summary>
 		/// Gets or sets the key to the Requestor object which is the Personnel level part of the AccessRequestSitePersonnelPair.
-		/// Task: 5937
 		/// </summary>
 		[ConfigurableAttribute(ConfigurableParams.ExcludeFromExport), PropertyCacheEnabled("PersonnelPartitionID"),
 		UserSelectableAttribute(UserSelectableParams.NotInGroupMembership), ItemKeyQueryAdapter()]
@@ -141,7 +139,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		}
 
 		/// <summary>
-		/// Clear all foreign key references.  Task: 5937
+		/// Clear all foreign key references.
 		/// </summary>
 		private void ClearReferences()
 		{
@@ -149,7 +147,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		}
 
 		/// <summary>
-		/// Validate that the AccessRequestSitePersonnelPair has been associated with a Personnel.  Task: 5937
+		/// Validate that the AccessRequestSitePersonnelPair has been associated with a Personnel.
 		/// </summary>
 		protected override void Validate()
 		{
@@ -167,7 +165,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 		/// <summary>
 		/// Overrides the object's audit info.  Uses the Requestor's name in the audit string rather than 
-		/// the Requestor's ID.  Task: 5937 
+		/// the Requestor's ID.
 		/// </summary>
 		/// <param name="messageType">See: DataServiceObject.ObjectAuditInfo</param>
 		/// <param name="args">See: DataServiceObject.ObjectAuditInfo</param>
@@ -178,7 +176,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// <param name="reserved">See: DataServiceObject.ObjectAuditInfo</param>
 		protected override object[] ObjectAuditInfo(string messageType, PropertyChangedEventArgs[] args, Hashtable noAuditDetailList, Hashtable auditProperties, bool enableFieldAudit, bool enableNoDetailAudit, object reserved)
 		{
-			// Do not audit if the parent is being deleted. Task: 6103 2009-07-31
+			// Do not audit if the parent is being deleted.
 			if (this.IsParentDeleted())
 			{
 				// Returning null skips the audit entry for this pair while its parent is being
@@ -203,7 +201,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		
 		/// <summary>
 		/// Gets or sets the personnel level part of paired requestor to Access Request Site based 
-		/// access control scheme.  Task: 5937
+		/// access control scheme.
 		/// </summary>
 		[PropertyCacheEnabled("PersonnelPartitionID"), ToolTipText(typeof(AccessRequestSite), "PartitionToolTipText"),
 		NoAuditDetail(NoAuditDetailAttributeOptions.Import | NoAuditDetailAttributeOptions.Transfer), UserSelectableAttribute(UserSelectableParams.NotInGroupMembership),
@@ -334,7 +332,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		}
 
 		/// <summary>
-		/// Gets or sets the Personnel Level part of this Access Request Site based access scheme. Task: 5937
+		/// Gets or sets the Personnel Level part of this Access Request Site based access scheme.
 		/// </summary>
 		[PersistentProperty("PersonnelPartitionID", DbType.Int32, IsIndex = false, Nullable = false),
 		ToolTipText(typeof(AccessRequestSitePersonnelPair), "AccessRequestSitePersonnelPairRequestorPartitionIDToolTipText"),
@@ -376,13 +374,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 		#region Private class ItemTypeQueryAdapter
 		/// <summary>
-		/// ItemTypeQueryAdapter extends the QueryValueAdapterAttribute class.  All adapter classes in this assembly must extend the QueryValueAdapterAttribute class.  Task: 5937 
+		/// ItemTypeQueryAdapter extends the QueryValueAdapterAttribute class.  All adapter classes in this assembly must extend the QueryValueAdapterAttribute class.
 		/// </summary>
 		[DataContract(Namespace = "QueryValueAdapters")]
 		private class ItemTypeQueryAdapter : QueryValueAdapterAttribute
 		{
 			/// <summary>
-			///  This method translates an "ItemType" queryvalue adapter in an expression to filter on by upper level type (as we do not support searching venues by RequestorType.)  Task: 5937 
+			///  This method translates an "ItemType" queryvalue adapter in an expression to filter on by upper level type (as we do not support searching venues by RequestorType.)
 			/// </summary>
 			/// <param name="expression">See: QueryValueAdapterAttribute.SubstituteExpression()</param>
 			/// <returns>See: QueryValueAdapterAttribute.SubstituteExpression()</returns>
@@ -422,7 +420,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 
 			/// <summary>
-			///  AdjustOperatorList leaves only the Unknown operator for the query, as we do not support searching venues by RequestorType.  Task: 5937
+			///  AdjustOperatorList leaves only the Unknown operator for the query, as we do not support searching venues by RequestorType.
 			/// </summary>
 			/// <param name="operators">See: QueryValueAdapterAttribute.AdjustOperatorList()</param>
 			/// <returns>See: QueryValueAdapterAttribute.AdjustOperatorList()</returns>
@@ -436,13 +434,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		#endregion		
 		#region Private class ItemKeyQueryAdapter
 		/// <summary>
-		/// ItemKeyQueryAdapter extends the QueryValueAdapterAttribute class.  All adapter classes in this assembly must extend the QueryValueAdapterAttribute class.  Task: 5937 
+		/// ItemKeyQueryAdapter extends the QueryValueAdapterAttribute class.  All adapter classes in this assembly must extend the QueryValueAdapterAttribute class.
 		/// </summary>
 		[DataContract(Namespace = "QueryValueAdapters")]
 		private class ItemKeyQueryAdapter : QueryValueAdapterAttribute
 		{
 			/// <summary>
-			/// AdjustQueryKey will change a QueryObjectKey to the proper, queryable property.  Task: 5937
+			/// AdjustQueryKey will change a QueryObjectKey to the proper, queryable property.
 			/// </summary>
 			/// <param name="objRef">The objRef to adjust.</param>
 			/// <returns>The adjusted objRef.</returns>
@@ -462,7 +460,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 
 			/// <summary>
-			///  This method translates an "ItemKey" queryvalue adapter in an expression to filter on the correct foreign key.  For instance, if a user filters on a Partition by "ItemKey", the filter will actually be on "PersonnelPartitionID".  Task: 5937
+			///  This method translates an "ItemKey" queryvalue adapter in an expression to filter on the correct foreign key.  For instance, if a user filters on a Partition by "ItemKey", the filter will actually be on "PersonnelPartitionID".
 			/// </summary>
 			/// <param name="expression">See: QueryValueAdapterAttribute.SubstituteExpression()</param>
 			/// <returns>See: QueryValueAdapterAttribute.SubstituteExpression()</returns>
