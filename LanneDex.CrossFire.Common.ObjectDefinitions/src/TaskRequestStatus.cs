@@ -2,7 +2,7 @@ using System.Runtime.Serialization;
 
 namespace LanneDex.CrossFire.Common.ObjectDefinitions
 {
-	// SPARQ issue #: 2928 - Journalling Outgoing Hardware Tasks
+	// Journalling Outgoing Hardware Tasks
     [DataContract(Namespace="LanneDex.CrossFire.Common.ObjectDefinitions")]
     public enum TaskRequestStatus
     {

@@ -105,7 +105,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
         {
             try
             {
-                //JIRA 33669: Should not dispose cache when initializing task is restarted from reset button on interface management page
+                //Should not dispose cache when initializing task is restarted from reset button on interface management page
                 _cache = WeeklyForecasterCache.GetNewInstance();
 
                 //register event handler to MASC client

@@ -12,10 +12,9 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
     /// </summary>
     internal class WeeklyForecasterCache : IDisposable
     {
-        //JIRA - 33815
         private ConcurrentDictionary<int, ForecastCacheItem> _cache = null;
         private readonly object _holidayGroupsLock = new object();
-        //JIRA 33669: Prevent cache creation from outside classes
+        //Prevent cache creation from outside classes
         private WeeklyForecasterCache()
         {
             _cache = new ConcurrentDictionary<int, ForecastCacheItem>();
@@ -105,7 +104,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.WeeklyForecast
             _cache.TryRemove(key, out _);
         }
 
-        //JIRA 33669: Cache can only be created from inside this class
+        //Cache can only be created from inside this class
         internal static WeeklyForecasterCache GetNewInstance()
         {
             return new WeeklyForecasterCache();
