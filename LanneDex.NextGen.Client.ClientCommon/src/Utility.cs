@@ -151,12 +151,12 @@ namespace LanneDex.NextGen.Client.ClientCommon
 				{
 					return;
 				}
-				XElement xelement = new XElement("SiteManagers");
+				XElement siteManagersElement = new XElement("SiteManagers");
 				foreach (SiteManagerConfigurationInfo siteManagerConfigurationInfo in siteManagers)
 				{
-					xelement.Add(new XElement("SiteManager", Utility.GetChildNodes(siteManagerConfigurationInfo)));
+					siteManagersElement.Add(new XElement("SiteManager", Utility.GetChildNodes(siteManagerConfigurationInfo)));
 				}
-				xelement.Save(siteManagerConfigPath);
+				siteManagersElement.Save(siteManagerConfigPath);
 				// The cache is updated only after a successful save, so it always mirrors what was
 				// last written.
 				Utility.UpdateSiteManagerList(siteManagers);
@@ -233,32 +233,32 @@ namespace LanneDex.NextGen.Client.ClientCommon
 				}
 				// An empty file makes Load throw, and the catch below then writes a new document
 				// holding only CurrentSiteManager.
-				XElement xelement = XElement.Load(currentSiteManagerConfigPath);
-				if (!xelement.IsEmpty)
+				XElement rootElement = XElement.Load(currentSiteManagerConfigPath);
+				if (!rootElement.IsEmpty)
 				{
 					// If the document has content but no CurrentSiteManager element, it is saved
 					// back unchanged and the value is not stored.
-					if (xelement.Descendants("CurrentSiteManager") != null && xelement.Descendants("CurrentSiteManager").Count<XElement>() != 0)
+					if (rootElement.Descendants("CurrentSiteManager") != null && rootElement.Descendants("CurrentSiteManager").Count<XElement>() != 0)
 					{
-						xelement.Descendants("CurrentSiteManager").ElementAt(0).Value = applicationServer;
+						rootElement.Descendants("CurrentSiteManager").ElementAt(0).Value = applicationServer;
 					}
 				}
 				else
 				{
 					// IsEmpty is true for a self-closing root such as <SiteManagers/>, so the
 					// document is rebuilt with the single entry.
-					xelement = new XElement("SiteManagers");
-					xelement.Add(new XElement("CurrentSiteManager", applicationServer));
+					rootElement = new XElement("SiteManagers");
+					rootElement.Add(new XElement("CurrentSiteManager", applicationServer));
 				}
-				xelement.Save(currentSiteManagerConfigPath);
+				rootElement.Save(currentSiteManagerConfigPath);
 			}
 			catch
 			{
 				try
 				{
-					XElement xelement2 = new XElement("SiteManagers");
-					xelement2.Add(new XElement("CurrentSiteManager", applicationServer));
-					xelement2.Save(Utility.CurrentSiteManagerConfigPath);
+					XElement newRootElement = new XElement("SiteManagers");
+					newRootElement.Add(new XElement("CurrentSiteManager", applicationServer));
+					newRootElement.Save(Utility.CurrentSiteManagerConfigPath);
 				}
 				catch (Exception ex)
 				{
@@ -281,17 +281,17 @@ namespace LanneDex.NextGen.Client.ClientCommon
 					}
 					StringBuilder stringBuilder = new StringBuilder(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments));
 					stringBuilder.Append("\\Renvenor\\SiteManagerConfiguration");
-					string text = stringBuilder.ToString();
-					if (Directory.Exists(text).Equals(false))
+					string folderPath = stringBuilder.ToString();
+					if (Directory.Exists(folderPath).Equals(false))
 					{
-						Directory.CreateDirectory(text);
+						Directory.CreateDirectory(folderPath);
 					}
 					// The file is created empty if absent, so readers must handle a zero-length
 					// file.
-					string text2 = stringBuilder.Append("\\SiteManagerConfigurationInfo.xml").ToString();
-					if (File.Exists(text2).Equals(false))
+					string filePath = stringBuilder.Append("\\SiteManagerConfigurationInfo.xml").ToString();
+					if (File.Exists(filePath).Equals(false))
 					{
-						File.Create(text2).Close();
+						File.Create(filePath).Close();
 					}
 					Utility._SiteManagerConfigPath = stringBuilder.ToString();
 				}
@@ -315,15 +315,15 @@ namespace LanneDex.NextGen.Client.ClientCommon
 					}
 					StringBuilder stringBuilder = new StringBuilder(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments));
 					stringBuilder.Append("\\Renvenor\\SingleSignOnConfiguration");
-					string text = stringBuilder.ToString();
-					if (Directory.Exists(text).Equals(false))
+					string folderPath = stringBuilder.ToString();
+					if (Directory.Exists(folderPath).Equals(false))
 					{
-						Directory.CreateDirectory(text);
+						Directory.CreateDirectory(folderPath);
 					}
-					string text2 = stringBuilder.Append("\\SingleSignOn.cfg").ToString();
-					if (File.Exists(text2).Equals(false))
+					string filePath = stringBuilder.Append("\\SingleSignOn.cfg").ToString();
+					if (File.Exists(filePath).Equals(false))
 					{
-						File.Create(text2).Close();
+						File.Create(filePath).Close();
 					}
 					Utility._SingleSignOnConfigPath = stringBuilder.ToString();
 				}
@@ -349,15 +349,15 @@ namespace LanneDex.NextGen.Client.ClientCommon
 					// CommonDocuments files above.
 					StringBuilder stringBuilder = new StringBuilder(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
 					stringBuilder.Append("\\Renvenor\\UpdateConfiguration");
-					string text = stringBuilder.ToString();
-					if (Directory.Exists(text).Equals(false))
+					string folderPath = stringBuilder.ToString();
+					if (Directory.Exists(folderPath).Equals(false))
 					{
-						Directory.CreateDirectory(text);
+						Directory.CreateDirectory(folderPath);
 					}
-					string text2 = stringBuilder.Append("\\CurrentSiteManagerInfo.xml").ToString();
-					if (File.Exists(text2).Equals(false))
+					string filePath = stringBuilder.Append("\\CurrentSiteManagerInfo.xml").ToString();
+					if (File.Exists(filePath).Equals(false))
 					{
-						File.Create(text2).Close();
+						File.Create(filePath).Close();
 					}
 					Utility._CurrentSiteManagerConfigPath = stringBuilder.ToString();
 				}
@@ -385,15 +385,15 @@ namespace LanneDex.NextGen.Client.ClientCommon
 				{
 					return null;
 				}
-				IEnumerable<XElement> enumerable = XElement.Load(settingsFilePath).Descendants("SiteManager");
-				if (enumerable == null || enumerable.Count<XElement>() == 0)
+				IEnumerable<XElement> siteManagerElements = XElement.Load(settingsFilePath).Descendants("SiteManager");
+				if (siteManagerElements == null || siteManagerElements.Count<XElement>() == 0)
 				{
 					return null;
 				}
 				List<SiteManagerConfigurationInfo> list = new List<SiteManagerConfigurationInfo>();
-				foreach (XElement xelement in enumerable)
+				foreach (XElement siteManagerElement in siteManagerElements)
 				{
-					SiteManagerConfigurationInfo siteManagerInfo = Utility.GetSiteManagerInfo(xelement);
+					SiteManagerConfigurationInfo siteManagerInfo = Utility.GetSiteManagerInfo(siteManagerElement);
 					// Entries are deduplicated case-insensitively on either DisplayName or FQDN.
 					// The first occurrence wins and later matches are dropped.
 					if (siteManagerInfo != null && list.FirstOrDefault((SiteManagerConfigurationInfo x) => string.Compare(x.DisplayName, siteManagerInfo.DisplayName, StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(x.FQDN, siteManagerInfo.FQDN, StringComparison.OrdinalIgnoreCase) == 0) == null)
@@ -407,9 +407,9 @@ namespace LanneDex.NextGen.Client.ClientCommon
 			{
 				MessageBox.Show(ex.Message);
 			}
-			catch (InvalidCastException ex2)
+			catch (InvalidCastException ex)
 			{
-				MessageBox.Show(ex2.Message);
+				MessageBox.Show(ex.Message);
 			}
 			return null;
 		}
@@ -426,10 +426,10 @@ namespace LanneDex.NextGen.Client.ClientCommon
 			for (int i = 0; i < siteManagerChildNodeNames.Length; i++)
 			{
 				string element = siteManagerChildNodeNames[i];
-				IEnumerable<XElement> enumerable = siteMgrNode.Descendants(element);
+				IEnumerable<XElement> childElements = siteMgrNode.Descendants(element);
 				// Every name in SiteManagerChildNodeNames must be present. One missing node
 				// rejects the whole entry with a message.
-				if (enumerable == null || enumerable.Count<XElement>() == 0)
+				if (childElements == null || childElements.Count<XElement>() == 0)
 				{
 					MessageBox.Show(string.Format("Node {0} not found in setting file", element));
 					return null;
@@ -437,23 +437,23 @@ namespace LanneDex.NextGen.Client.ClientCommon
 				PropertyInfo propertyInfo = properties.FirstOrDefault((PropertyInfo x) => string.Compare(x.Name, element, StringComparison.OrdinalIgnoreCase) == 0);
 				if (propertyInfo != null)
 				{
-					string value = enumerable.First<XElement>().Value;
+					string value = childElements.First<XElement>().Value;
 					if (propertyInfo.PropertyType == typeof(int))
 					{
-						int num = 0;
+						int intValue = 0;
 						// A value that does not parse leaves the default, 0 or false, and does not
 						// reject the entry.
-						if (int.TryParse(value, out num))
+						if (int.TryParse(value, out intValue))
 						{
-							propertyInfo.SetValue(result, num, null);
+							propertyInfo.SetValue(result, intValue, null);
 						}
 					}
 					else if (propertyInfo.PropertyType == typeof(bool))
 					{
-						bool flag = false;
-						if (bool.TryParse(value, out flag))
+						bool boolValue = false;
+						if (bool.TryParse(value, out boolValue))
 						{
-							propertyInfo.SetValue(result, flag, null);
+							propertyInfo.SetValue(result, boolValue, null);
 						}
 					}
 					else
