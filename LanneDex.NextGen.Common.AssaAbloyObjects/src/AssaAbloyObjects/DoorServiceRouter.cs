@@ -131,7 +131,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
                     ValidatePollPeriod();
                     //The status is not part of the journal, so it does not get auto filled
                     //when the route is dropped on the controller supervisor. Need to fill
-                    //it here by ourselves. AXEL-3325.
+                    //it here by ourselves.
                     DiscoveryStatus = DiscoverReaderStates.Unknown;
                     // The timestamp is stored in UTC. The setter also calls ToUniversalTime, which
                     // leaves a UTC value unchanged.
