@@ -293,31 +293,31 @@ namespace LanneDex.NextGen.Client.Navigation
             }
         }
 
-        private void ParseAppString(string strVal)
+        private void ParseAppString(string address)
         {
             _sServer = "";
             _sPort = "";
-            int index = strVal.IndexOf("//");
+            int index = address.IndexOf("//");
             if (index < 0)
             {
                 return;
             }
 
-            string strTemp = strVal.Substring(index + 2);
+            string afterSlashes = address.Substring(index + 2);
 
-            int index2 = strTemp.IndexOf('/');
+            int pathIndex = afterSlashes.IndexOf('/');
             // The host and port are taken from the text between "//" and the next '/'.
-            string strTemp1 = index2 < 0 ? strTemp : strTemp.Substring(0, index2);
+            string authority = pathIndex < 0 ? afterSlashes : afterSlashes.Substring(0, pathIndex);
 
-            int colon = strTemp1.LastIndexOf(':');
+            int colon = authority.LastIndexOf(':');
             // A colon inside an IPv6 host's brackets is no port separator.
-            if (colon < 0 || colon < strTemp1.LastIndexOf(']'))
+            if (colon < 0 || colon < authority.LastIndexOf(']'))
             {
-                _sServer = strTemp1;
+                _sServer = authority;
                 return;
             }
-            _sServer = strTemp1.Substring(0, colon);
-            _sPort = strTemp1.Substring(colon + 1);
+            _sServer = authority.Substring(0, colon);
+            _sPort = authority.Substring(colon + 1);
         }
         
         private void UpdateClientNode()
@@ -333,7 +333,7 @@ namespace LanneDex.NextGen.Client.Navigation
                 oldServer = _sServer;
                 oldPort = _sPort;
                 newServer = dataGridViewAppSet.Rows[i].Cells[SERVER].Value.ToString().Trim();
-                newPort = dataGridViewAppSet.Rows[i].Cells[2].Value.ToString().Trim();
+                newPort = dataGridViewAppSet.Rows[i].Cells[PORT].Value.ToString().Trim();
 
                 //Handle IPV6 addresses
                 IPAddress ip;
@@ -405,13 +405,13 @@ namespace LanneDex.NextGen.Client.Navigation
             {
                 // The document is rewritten in place, UTF-8 encoded and indented, and it
                 // overwrites the loaded file.
-                XmlTextWriter BackDoc = new XmlTextWriter(_fileURLAdmin, new UTF8Encoding());
-                BackDoc.Formatting = Formatting.Indented;
+                XmlTextWriter configWriter = new XmlTextWriter(_fileURLAdmin, new UTF8Encoding());
+                configWriter.Formatting = Formatting.Indented;
 
-                _doc.WriteContentTo(BackDoc);
-                BackDoc.Flush();
-                BackDoc.Close();
-                BackDoc = null;
+                _doc.WriteContentTo(configWriter);
+                configWriter.Flush();
+                configWriter.Close();
+                configWriter = null;
                 errorProviderConfig.SetError(btnSave, null);
 
                 this._fileURLMonitor = _filePath + "\\" + _fileNameMonitor;
@@ -518,7 +518,7 @@ namespace LanneDex.NextGen.Client.Navigation
                     uint parsed = System.Convert.ToUInt32(testValue, System.Globalization.CultureInfo.CurrentCulture);
                     // The previous error for the row is cleared before it is checked again.
                     dataGridViewAppSet.Rows[r.Index].ErrorText = null;
-                    if (parsed < 0 || parsed > 65535)
+                    if (parsed < 0 || parsed > MAXPORTNUMBER)
                     {
                         string msg = string.Format(CultureInfo.CurrentCulture, LanneDex.NextGen.Client.Navigation.Properties.Resources.PortNumberOutRange);
                         dataGridViewAppSet.Rows[r.Index].ErrorText = msg;
@@ -598,12 +598,12 @@ namespace LanneDex.NextGen.Client.Navigation
                 // Only the first grid row's server and port are recorded, under HKLM, which needs
                 // write access to the machine hive. Both are stored as strings.
                 RegistryKey lormezaSetupKey = Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("Ralsavio Electronics Corporation").OpenSubKey("LORMEZASystem").OpenSubKey("Setup", true);
-                string newSer1 = dataGridViewAppSet.Rows[0].Cells[SERVER].Value.ToString().Trim();
-                lormezaSetupKey.SetValue("ServerName", newSer1);
+                string newServer = dataGridViewAppSet.Rows[0].Cells[SERVER].Value.ToString().Trim();
+                lormezaSetupKey.SetValue("ServerName", newServer);
 
                 lormezaSetupKey = Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("Ralsavio Electronics Corporation").OpenSubKey("LORMEZASystem").OpenSubKey("Setup", true);
-                string newPort1 = dataGridViewAppSet.Rows[0].Cells[PORT].Value.ToString().Trim();
-                lormezaSetupKey.SetValue("Port", newPort1);
+                string newPort = dataGridViewAppSet.Rows[0].Cells[PORT].Value.ToString().Trim();
+                lormezaSetupKey.SetValue("Port", newPort);
 
                 return true;
             }
