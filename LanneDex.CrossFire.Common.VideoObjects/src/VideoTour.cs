@@ -171,8 +171,8 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 		/// </summary>
 		public void ValidateChangePartition(IDataServiceObject currentOperator, int oldPartitionID, int newPartitionID)
 		{
-			string text = "LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor";
-			bool flag = false;
+			string editExecutorName = "LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor";
+			bool canEdit = false;
 			DataServiceCollection dataServiceCollection = null;
 			string conditionString = "TourID = ? ";
 			object[] arguments = new object[]
@@ -181,8 +181,8 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 			};
 			if (currentOperator != null)
 			{
-				flag = ((Operator)currentOperator).CanDoType(text, typeof(TourView).ToString(), oldPartitionID);
-				if (!flag)
+				canEdit = ((Operator)currentOperator).CanDoType(editExecutorName, typeof(TourView).ToString(), oldPartitionID);
+				if (!canEdit)
 				{
 					throw new DataServiceException("NoPrivToChangeFromPartition", this.ClassType, arguments)
 					{
@@ -194,11 +194,11 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 				dataServiceCollection = (ClientServerConnection.Instance.FindCollection(typeof(TourView), conditionString, arguments) as DataServiceCollection);
 				if (dataServiceCollection != null && dataServiceCollection.Count > 0)
 				{
-					// If the collection is null or empty, flag keeps its true value from the
+					// If the collection is null or empty, canEdit keeps its true value from the
 					// old-partition check, so the move is allowed.
-					flag = ((Operator)currentOperator).CanDoType(text, typeof(TourView).ToString(), newPartitionID);
+					canEdit = ((Operator)currentOperator).CanDoType(editExecutorName, typeof(TourView).ToString(), newPartitionID);
 				}
-				if (!flag)
+				if (!canEdit)
 				{
 					arguments = new object[]
 					{
