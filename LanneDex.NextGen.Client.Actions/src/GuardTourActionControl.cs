@@ -270,7 +270,7 @@ namespace LanneDex.NextGen.Client.Actions
         #region private methods
         private void TourSelectedText_TextChanged(object sender, EventArgs e)
         {
-            //we are loading so don't process these events (CPIT1604005: CC GTC null reference exception)
+            //we are loading so don't process these events (they would throw a null reference exception)
             if (this.bindingSource.DataSource == null)
                 return;
 
@@ -311,7 +311,7 @@ namespace LanneDex.NextGen.Client.Actions
 
         private void GuardSelectedText_TextChanged(object sender, EventArgs e)
         {
-            //we are loading so don't process these events (CPIT1604005: CC GTC null reference exception)
+            //we are loading so don't process these events (they would throw a null reference exception)
             if (this.bindingSource.DataSource == null)
                 return;
 

@@ -28,7 +28,7 @@ namespace LanneDex.NextGen.Client.Actions
 		{
 			ActionObject = new NextGenAction.TrackLinkMode() { TargetType = typeof(Output).FullName, ConfigurationType = typeof(TrackLinkMode).FullName };
 			
-            //FB 303663 - update the TRACK LINK MODE and REVERSE TRACK LINK MODE actions to 
+            //the TRACK LINK MODE and REVERSE TRACK LINK MODE actions 
             //exclude door outputs and the Local Door Switch Monitor Point (switchmp)
             //default where clauses for output actions prevents output action selection on lab templates 
             //also iStar and APC doors do not download this function to hardware
