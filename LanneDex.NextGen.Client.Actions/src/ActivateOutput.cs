@@ -75,9 +75,9 @@ namespace LanneDex.NextGen.Client.Actions
                     "GroupMember.GroupId = ?",
                     new object[] { group.ObjectID }));
 
-                foreach (DataServiceObject dso2 in groupMembers)
+                foreach (DataServiceObject memberObject in groupMembers)
                 {
-                    IGroupMember member = (IGroupMember)dso2;
+                    IGroupMember member = (IGroupMember)memberObject;
 
                     // Members that are not outputs come back null and are skipped.
                     IOutput output = ClientServerConnection.Instance.FindObject(typeof(IOutput), member.TargetObjectID, false) as IOutput;
