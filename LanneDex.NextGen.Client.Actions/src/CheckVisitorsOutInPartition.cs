@@ -52,16 +52,16 @@ namespace LanneDex.NextGen.Client.Actions
       {
         string details = string.Empty;
 
-        IUsePartitionControl page2 = ActionObject as IUsePartitionControl;
+        IUsePartitionControl partitionCommand = ActionObject as IUsePartitionControl;
         // PartitionID is nullable, so both null and values of zero or below mean no partition is
         // chosen and Details stays empty.
-        if (page2 != null && page2.PartitionID != null && page2.PartitionID > 0)
+        if (partitionCommand != null && partitionCommand.PartitionID != null && partitionCommand.PartitionID > 0)
         {
           ClientServerConnection connection = ClientServerConnection.Instance;
           
           // The lookup result is cast with "as", so a missing partition or one not implementing
           // IDataServiceObject also leaves Details empty.
-          IDataServiceObject partition = connection.FindObject(typeof(Partition), (int)page2.PartitionID, false) as IDataServiceObject;
+          IDataServiceObject partition = connection.FindObject(typeof(Partition), (int)partitionCommand.PartitionID, false) as IDataServiceObject;
           if (partition != null)
           {
             details = partition.ToString();
@@ -78,12 +78,12 @@ namespace LanneDex.NextGen.Client.Actions
     /// </summary>
     public bool Saving()
     {
-      IUsePartitionControl page2 = ActionObject as IUsePartitionControl;
+      IUsePartitionControl partitionCommand = ActionObject as IUsePartitionControl;
       // Matches the condition in Details: a null command, a null ID or an ID of zero or below
       // counts as unselected.
-      if (page2 == null
-        || page2.PartitionID == null
-        || page2.PartitionID <= 0)
+      if (partitionCommand == null
+        || partitionCommand.PartitionID == null
+        || partitionCommand.PartitionID <= 0)
       {
         // Validation failure is reported by throwing with the resource message rather than by
         // returning false, so callers must catch it.
