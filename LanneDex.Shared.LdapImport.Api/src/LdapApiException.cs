@@ -103,16 +103,16 @@ namespace LanneDex.Shared.LdapImport.Api
         }
         public override string ToString()
         {
-            string s;
+            string description;
             {
-                string m = Message;
-                string c = GetType().Name;
-                s = m.Length <= 0 ? c : c + ": " + m;
+                string message = Message;
+                string typeName = GetType().Name;
+                description = message.Length <= 0 ? typeName : typeName + ": " + message;
             }
-            if (_imbeddedMessage != null) s += "\n\r---> " + _imbeddedMessage + Environment.NewLine ;
+            if (_imbeddedMessage != null) description += "\n\r---> " + _imbeddedMessage + Environment.NewLine ;
             // StackTrace is the override, so the inner stack trace is included here as well.
-            if (StackTrace != null) s += Environment.NewLine + StackTrace;
-            return (s);
+            if (StackTrace != null) description += Environment.NewLine + StackTrace;
+            return (description);
         }
     }
 }

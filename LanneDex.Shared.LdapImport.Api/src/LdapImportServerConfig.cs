@@ -209,8 +209,8 @@ namespace LanneDex.Shared.LdapImport.Api
                 {
                     return true;
                 }
-                Boolean s1 = this._connection.SearchSubtree;
-                if (!s1.Equals(config._connection.SearchSubtree))
+                Boolean searchSubtree = this._connection.SearchSubtree;
+                if (!searchSubtree.Equals(config._connection.SearchSubtree))
                 {
                     return true;
                 }

@@ -56,7 +56,7 @@ namespace LanneDex.Shared.LdapImport.Api
         /// </returns>
         public static String ConvertDateTimeFromLdap(String fromLdap, CultureInfo cultureInfo)
         {
-            String strtmp = null;
+            String resultText = null;
             String parse;
             String format = "";
             int from = 0;
@@ -68,8 +68,8 @@ namespace LanneDex.Shared.LdapImport.Api
             // as text containing "Invalid", not thrown.
             if (!(fromLdap.Length > 0))
             {
-                strtmp = "";
-                return strtmp;
+                resultText = "";
+                return resultText;
             }
 
             //Minimum size is 14 at the beginning {yyyy mm dd hh mm ss}
@@ -96,9 +96,9 @@ namespace LanneDex.Shared.LdapImport.Api
             { //leeway given to allow atleast a two digit number be considered the date/time - this is for backwards compatibility
                 // With fewer than 10 leading characters nothing is parsed. A one-character input
                 // returns just "Invalid Date/time" without echoing itself.
-                strtmp = "Invalid Date/time";
+                resultText = "Invalid Date/time";
                 if (fromLdap.Length > 1)
-                    strtmp += ": " + fromLdap;
+                    resultText += ": " + fromLdap;
             }
             //now do the conversion
             if (format.Length > 0)
@@ -112,11 +112,11 @@ namespace LanneDex.Shared.LdapImport.Api
                         // "20050630143341.0Z" becomes 30 June 2005 14:33:41 UTC.
                         result = DateTime.ParseExact(parse, format,
                             CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
-                        strtmp = result.ToString("F", cultureInfo);  //F = LongDateString + LongTimeString
+                        resultText = result.ToString("F", cultureInfo);  //F = LongDateString + LongTimeString
                     }
                     catch (FormatException)
                     {   //Missmatch between entered format, and static format specified. Invalid time given.
-                        strtmp = "InvalidLdapDate: " + fromLdap;
+                        resultText = "InvalidLdapDate: " + fromLdap;
                     }
                 }
                 else
@@ -135,11 +135,11 @@ namespace LanneDex.Shared.LdapImport.Api
                             result = DateTime.ParseExact(parse, format,
                                 CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeLocal);
 
-                        strtmp = result.ToString("F", cultureInfo);  //F = LongDateString + LongTimeString
+                        resultText = result.ToString("F", cultureInfo);  //F = LongDateString + LongTimeString
                     }
                     catch (FormatException)
                     {   //Missmatch between entered format, and static format specified. Invalid time given.
-                        strtmp = "InvalidLdapDate: " + fromLdap;
+                        resultText = "InvalidLdapDate: " + fromLdap;
                     }
                 }
             }
@@ -147,7 +147,7 @@ namespace LanneDex.Shared.LdapImport.Api
             // Two-digit years are moved into a window from 1950 to 2049, independent of the
             // calendar's own two-digit year rule. For example, a year parsed as 1935 becomes 2035,
             // and one parsed as 2060 becomes 1960.
-            if ((format == "yyMMddHHmmss") && (!strtmp.Contains("Invalid")) && (result.Ticks != 0))
+            if ((format == "yyMMddHHmmss") && (!resultText.Contains("Invalid")) && (result.Ticks != 0))
             {
                 //
                 // trap for rolling years without a century
@@ -167,21 +167,21 @@ namespace LanneDex.Shared.LdapImport.Api
                 else
                 {
                     // A year already in the window keeps the string produced above.
-                    return strtmp;
+                    return resultText;
                 }
 
                 try
                 {
-                    strtmp = result.ToString("F", cultureInfo);  //F = LongDateString + LongTimeString
+                    resultText = result.ToString("F", cultureInfo);  //F = LongDateString + LongTimeString
                 }
                 catch (FormatException)
                 {   //Missmatch between entered format, and static format specified. Invalid time given.
-                    strtmp = "InvalidLdapDate: " + fromLdap;
+                    resultText = "InvalidLdapDate: " + fromLdap;
                 }
-                return strtmp;
+                return resultText;
             }
 
-            return strtmp;
+            return resultText;
         }
 
         /// <param name="start">

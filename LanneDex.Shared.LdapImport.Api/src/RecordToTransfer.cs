@@ -339,38 +339,38 @@ namespace LanneDex.Shared.LdapImport.Api
         /// </returns>
         public String ToString(int firstIndent, int indentIncrement)
         {
-            String s = "";
-            String f = "";
+            String line = "";
+            String indent = "";
             // PadLeft on an empty string gives exactly firstIndent spaces, for example 4 gives "
             // ". A negative count throws.
-            f = f.PadLeft(firstIndent, ' ');
+            indent = indent.PadLeft(firstIndent, ' ');
 
-            String inS = "";
-            inS = inS.PadLeft(indentIncrement, ' ');
+            String indentStep = "";
+            indentStep = indentStep.PadLeft(indentIncrement, ' ');
 
             StringBuilder sb = new StringBuilder();
             sb.Append(Environment.NewLine);
-            s = f + "DN:    " + DistinguishedName + Environment.NewLine;
-            sb.Append(s);
+            line = indent + "DN:    " + DistinguishedName + Environment.NewLine;
+            sb.Append(line);
             foreach (String key in Keys)
             {
-                s = f + inS + key;
+                line = indent + indentStep + key;
                 String[] values = FindField(key);
                 // A single value is printed on the name's line. More values print a count line
                 // followed by one value per line, indented one more level.
                 if (values.Length == 1)
                 {
-                    s = s + " = " + values[0] + Environment.NewLine;
-                    sb.Append(s);
+                    line = line + " = " + values[0] + Environment.NewLine;
+                    sb.Append(line);
                 }
                 else if (values.Length > 1)
                 {
-                    s = s + ":  (n= " + values.Length + ")" + Environment.NewLine;
-                    sb.Append(s);
+                    line = line + ":  (n= " + values.Length + ")" + Environment.NewLine;
+                    sb.Append(line);
                     foreach (String v in values)
                     {
-                        s = f + inS + inS + v + Environment.NewLine;
-                        sb.Append(s);
+                        line = indent + indentStep + indentStep + v + Environment.NewLine;
+                        sb.Append(line);
                     }
                 }
             }

@@ -250,8 +250,8 @@ namespace LanneDex.Shared.LdapImport.Simulator
             {
                 outCollection[i] = new RecordToTransfer();
                 outCollection[i].DistinguishedName = baseDNlexington;
-                int num = (i + 1) * 1000;
-                outCollection[i].AddField("lastLogon", num.ToString(CultureInfo.InvariantCulture));
+                int lastLogon = (i + 1) * 1000;
+                outCollection[i].AddField("lastLogon", lastLogon.ToString(CultureInfo.InvariantCulture));
                 string dnstring = "RecordNumber" + (i + 1).ToString(CultureInfo.InvariantCulture);
                 outCollection[i].AddField("name", dnstring);
                 outCollection[i].AddField("objectClass", "top");
@@ -261,8 +261,8 @@ namespace LanneDex.Shared.LdapImport.Simulator
             {
                 outCollection[i] = new RecordToTransfer();
                 outCollection[i].DistinguishedName = baseDNboston;
-                int num = i + 10001;
-                outCollection[i].AddField("lastLogon", num.ToString(CultureInfo.InvariantCulture));
+                int lastLogon = i + 10001;
+                outCollection[i].AddField("lastLogon", lastLogon.ToString(CultureInfo.InvariantCulture));
                 string dnstring = "RecordNumber" + (i + 6).ToString(CultureInfo.InvariantCulture);
                 outCollection[i].AddField("name", dnstring);
                 outCollection[i].AddField("objectClass", "top");
