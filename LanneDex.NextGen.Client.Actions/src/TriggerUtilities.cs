@@ -24,10 +24,10 @@ namespace LanneDex.NextGen.Client.Actions
         {
             // The filter allows only non-template objects, "Template = 0". The first assignment is
             // overwritten at once.
-            var text = string.Empty;
-            text = string.Format("Template = {0}", "0");
-            triggers.AddActionConstraint(typeof(CrossFire.Client.Actions.ActivateEvent), true, text, new object[0], true);
-            triggers.AddActionConstraint(typeof(CrossFire.Client.Actions.ActivateEventOutsideTimeSpec), true, text, new object[0], true);
+            var templateFilter = string.Empty;
+            templateFilter = string.Format("Template = {0}", "0");
+            triggers.AddActionConstraint(typeof(CrossFire.Client.Actions.ActivateEvent), true, templateFilter, new object[0], true);
+            triggers.AddActionConstraint(typeof(CrossFire.Client.Actions.ActivateEventOutsideTimeSpec), true, templateFilter, new object[0], true);
             // The output filter limits outputs to this controller class, OutputType 5, and
             // non-template objects. controllerClassType is placed inside quotes without escaping,
             // so it must not contain a single quote.
@@ -43,10 +43,10 @@ namespace LanneDex.NextGen.Client.Actions
         public static void GetBaseISCInputTriggerActions(ActionControl triggers, string controllerClassType,
             bool bAllowSchedule)
         {
-            var text = string.Empty;
-            text = string.Format("Template = {0}", "0");
-            triggers.AddActionConstraint(typeof(CrossFire.Client.Actions.ActivateEvent), true, text, new object[0], bAllowSchedule);
-            triggers.AddActionConstraint(typeof(CrossFire.Client.Actions.ActivateEventOutsideTimeSpec), true, text, new object[0],
+            var templateFilter = string.Empty;
+            templateFilter = string.Format("Template = {0}", "0");
+            triggers.AddActionConstraint(typeof(CrossFire.Client.Actions.ActivateEvent), true, templateFilter, new object[0], bAllowSchedule);
+            triggers.AddActionConstraint(typeof(CrossFire.Client.Actions.ActivateEventOutsideTimeSpec), true, templateFilter, new object[0],
                 bAllowSchedule);
             triggers.AddActionConstraint(typeof(ActivateOutput), true,
                 string.Format("ControllerClassType = '{0}' AND OutputType = {1} AND Template = {2}",
@@ -576,7 +576,7 @@ namespace LanneDex.NextGen.Client.Actions
         public static string ValidateAdmitActions(ActionItem trigger)
         {
             // Empty means valid. Each branch below replaces it with at most one message.
-            var text = string.Empty;
+            var message = string.Empty;
             var type = trigger.ActionObject.GetType();
             // Only ActivateEvent, ActivateOutput and ActivateEventOutsideTimespec may pass this
             // first gate. Any other action type gets a message here, and the later branches are
@@ -587,26 +587,26 @@ namespace LanneDex.NextGen.Client.Actions
                 // on whether the trigger is on AdmitStatus.
                 if (trigger.PropertyName == "AdmitStatus")
                 {
-                    text = Resources.InvalidAction1;
+                    message = Resources.InvalidAction1;
                 }
                 else
                 {
-                    text = Resources.InvalidAction3;
+                    message = Resources.InvalidAction3;
                 }
             }
             else if (type == typeof(ActivateOutput) && trigger.ScheduleID != 2)
             {
-                text = Resources.InvalidAction2;
+                message = Resources.InvalidAction2;
             }
             else if (type == typeof(ActivateOutput) && trigger.PropertyName == "DoubleSwipeStatus")
             {
-                text = Resources.InvalidAction3;
+                message = Resources.InvalidAction3;
             }
             else if (type == typeof(ActivateEvent) && trigger.PropertyName == "AdmitStatus" &&
                      (trigger.PropertyValue == "1" || trigger.PropertyValue == "2" ||
                       trigger.PropertyValue == "16") && IsTargetPanelEvent(trigger) && trigger.ScheduleID != 2)
             {
-                text = Resources.InvalidAction4;
+                message = Resources.InvalidAction4;
             }
 
             // This check runs after the if/else chain and can overwrite any message the chain set.
@@ -615,10 +615,10 @@ namespace LanneDex.NextGen.Client.Actions
             if (trigger.PropertyName.Equals("AdmitStatus") && trigger.PropertyValue.Equals("16") &&
                 (type != typeof(ActivateEvent) || !IsTargetPanelEvent(trigger)))
             {
-                text = Resources.InvalidAction5;
+                message = Resources.InvalidAction5;
             }
 
-            return text;
+            return message;
         }
 
         /// <summary>
@@ -656,10 +656,10 @@ namespace LanneDex.NextGen.Client.Actions
                 }
 
                 var sourceId = action.SourceID;
-                var objectKey = new ObjectKey(typeof(Door), sourceId);
+                var doorKey = new ObjectKey(typeof(Door), sourceId);
                 // The door is looked up with the source ID. If no Door object with that key is
                 // found, the check returns false.
-                if (!(ClientServerConnection.Instance.FindObject(objectKey, false) is Door door))
+                if (!(ClientServerConnection.Instance.FindObject(doorKey, false) is Door door))
                 {
                     return false;
                 }
@@ -667,8 +667,8 @@ namespace LanneDex.NextGen.Client.Actions
                 // controllerId is read here but is not used in the query below.
                 var controllerId = door.ControllerID;
                 targetId = activateEvent.TargetId;
-                var objectKey2 = new ObjectKey(typeof(XFEvent), targetId);
-                var xfevent = ClientServerConnection.Instance.FindObject(objectKey2, false) as XFEvent;
+                var eventKey = new ObjectKey(typeof(XFEvent), targetId);
+                var xfevent = ClientServerConnection.Instance.FindObject(eventKey, false) as XFEvent;
                 // A missing event (null) and an event with MinActiveTime of 4 or more both fall
                 // through to false. Only 0 to 3 count as too short.
                 if (xfevent != null && xfevent.MinActiveTime < 4L)
