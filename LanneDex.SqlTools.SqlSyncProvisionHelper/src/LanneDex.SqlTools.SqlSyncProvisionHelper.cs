@@ -40,9 +40,7 @@ namespace LanneDex.SqlTools.SqlSyncProvisionHelper {
         private const string AllFieldsTypeNullableTag = "ALL_FIELDS_WITH_TYPE_WITH_NULLABLE";
 
         private static System.Xml.Linq.XDocument ModifyScopeTable(System.Xml.Linq.XDocument xDoc, System.Xml.Linq.XElement replaceTableAdapterElement) {
-            var retDoc = new System.Xml.Linq.XDocument(xDoc);
-
-            return retDoc;
+            return new System.Xml.Linq.XDocument(xDoc);
         }
 
         private static string ReplaceParams(System.Collections.Generic.List<string> columns) {
