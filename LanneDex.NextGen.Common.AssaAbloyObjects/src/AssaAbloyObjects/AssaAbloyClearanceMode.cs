@@ -154,12 +154,12 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
         void ValidateName()
         {
             var result = ClientServerConnection.Instance.FindCollection(typeof (AssaAbloyClearanceMode), "Name= ?", Name) as IDataServiceCollection;
-            var it = result?.FirstOrDefault() as AssaAbloyClearanceMode;
-            if (it != null)
+            var existingMode = result?.FirstOrDefault() as AssaAbloyClearanceMode;
+            if (existingMode != null)
             {
                 // The found instance is only used as evidence of a clash, so it is released before
                 // the throw.
-                it.Dispose(); // free up resources
+                existingMode.Dispose(); // free up resources
 
                 throw new DataServiceException("DuplicateNameUsed", ClassType)
                 {

@@ -326,11 +326,11 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
                 {
                     // TryParse will fail if old values and new values are something other than numeric and default to 0
                     // So therefore this is the confirmation in order to decipher on putting into the audit with the external objects
-                    int temp;
+                    int oldId;
                     // The swap only happens while the old value still parses as an integer, i.e.
                     // it is a raw ID that ConvertIdsToNames did not turn into a name. A
                     // non-numeric old value is left as it is.
-                    if (e.OldValue != null && int.TryParse(e.OldValue.ToString(), out temp))
+                    if (e.OldValue != null && int.TryParse(e.OldValue.ToString(), out oldId))
                     {
                         // SchedulerName, MagCardFieldsName and PinExemptScheduleName must be set
                         // by the caller before auditing. While one is null, the raw ID stays in
@@ -1565,9 +1565,9 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
             // and "0x1F" fails. Length is not checked here; the column holds 50 characters.
             if (AESEncryptionKey.Length > 0)
             {
-                Regex r = new Regex("^[0-9A-Fa-f]+$");
+                Regex hexDigits = new Regex("^[0-9A-Fa-f]+$");
 
-                if (r.Match(AESEncryptionKey).Success == false)
+                if (hexDigits.Match(AESEncryptionKey).Success == false)
                 {
                     // DataServiceException has a different construstor if no type is given. this is incorrect to pass on the localization we need to pass in the classtype :(
                     throw new DataServiceException("AssaAbloyReaderAESEncryptionInvalid", this.ClassType) { ReasonCode = DataServiceLayerExceptionCode.InvalidProperty };

@@ -201,9 +201,9 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
             // A null collection is treated as no match, so the address counts as unique.
             if (collection != null)
             {
-                int num = collection.Count;
+                int matchCount = collection.Count;
                 collection.Dispose();
-                if (num > 0)
+                if (matchCount > 0)
                 {
                     return false;
                 }
