@@ -52,15 +52,15 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 				// Card data is added first, so it is {0}. The remaining tags keep the same
 				// relative order as in format 3: {2} direction, {3} area, {4} who escorted, {5}
 				// escort options.
-				List<FormatTagData> res = new List<FormatTagData>();
+				List<FormatTagData> tags = new List<FormatTagData>();
 				// The card data is not translated, because it is a value and not a word.
-				res.Add(new FormatTagData(TAG_Access_CardData, LogFormatTranslationOptions.None)); // Access_CardData
-				res.Add(new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None)); // PrimaryObjectName
-				res.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource)); // Access_Direction
-				res.Add(new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea)); // Access_Area
-				res.Add(new FormatTagData(TAG_Escort, LogFormatTranslationOptions.None, EscortedBy)); // EscortedBy
-				res.Add(new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource, EscortOptionDec)); // EscortOptionDec
-				return res.ToArray();
+				tags.Add(new FormatTagData(TAG_Access_CardData, LogFormatTranslationOptions.None)); // Access_CardData
+				tags.Add(new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None)); // PrimaryObjectName
+				tags.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource)); // Access_Direction
+				tags.Add(new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea)); // Access_Area
+				tags.Add(new FormatTagData(TAG_Escort, LogFormatTranslationOptions.None, EscortedBy)); // EscortedBy
+				tags.Add(new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource, EscortOptionDec)); // EscortOptionDec
+				return tags.ToArray();
 			}
 		}
 

@@ -49,16 +49,16 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 			{
 				// The CHUID sits fourth, between the direction and the area. That places it at
 				// {3}, and the later placeholders depend on this position.
-				List<FormatTagData> res = new List<FormatTagData>();
-				res.Add(new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None)); // PrimaryObjectName
-				res.Add(new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None)); // SecondaryObjectName
-				res.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource)); // Access_Direction
+				List<FormatTagData> tags = new List<FormatTagData>();
+				tags.Add(new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None)); // PrimaryObjectName
+				tags.Add(new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None)); // SecondaryObjectName
+				tags.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource)); // Access_Direction
 				// The CHUID is inserted as stored, without translation.
-				res.Add(new FormatTagData(TAG_Access_Chuid, LogFormatTranslationOptions.None)); // Access_Chuid
-				res.Add(new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea)); // Access_Area
-				res.Add(new FormatTagData(TAG_Escort, LogFormatTranslationOptions.None, EscortedBy)); // EscortedBy
-				res.Add(new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource, EscortOptionDec)); // EscortOptionDec
-				return res.ToArray();
+				tags.Add(new FormatTagData(TAG_Access_Chuid, LogFormatTranslationOptions.None)); // Access_Chuid
+				tags.Add(new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea)); // Access_Area
+				tags.Add(new FormatTagData(TAG_Escort, LogFormatTranslationOptions.None, EscortedBy)); // EscortedBy
+				tags.Add(new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource, EscortOptionDec)); // EscortOptionDec
+				return tags.ToArray();
 			}
 		}
 

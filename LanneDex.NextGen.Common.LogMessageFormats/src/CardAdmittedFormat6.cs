@@ -50,15 +50,15 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 			{
 				// The CHUID follows the options, which makes it {3}. The escort tags are {5} and
 				// {6}.
-				List<FormatTagData> res = new List<FormatTagData>();
-				res.Add(new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None)); // SecondaryObjectName
-				res.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource)); // Access_Direction
-				res.Add(new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Resource)); // Access_Options
-				res.Add(new FormatTagData(TAG_Access_Chuid, LogFormatTranslationOptions.None)); // Access_Chuid
-				res.Add(new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea)); // Access_Area
-				res.Add(new FormatTagData(TAG_Escort, LogFormatTranslationOptions.None, EscortedBy)); // EscortedBy
-				res.Add(new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource, EscortOptionDec)); // EscortOptionDec
-				return res.ToArray();
+				List<FormatTagData> tags = new List<FormatTagData>();
+				tags.Add(new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None)); // SecondaryObjectName
+				tags.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource)); // Access_Direction
+				tags.Add(new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Resource)); // Access_Options
+				tags.Add(new FormatTagData(TAG_Access_Chuid, LogFormatTranslationOptions.None)); // Access_Chuid
+				tags.Add(new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea)); // Access_Area
+				tags.Add(new FormatTagData(TAG_Escort, LogFormatTranslationOptions.None, EscortedBy)); // EscortedBy
+				tags.Add(new FormatTagData(TAG_EscortOptions, LogFormatTranslationOptions.Resource, EscortOptionDec)); // EscortOptionDec
+				return tags.ToArray();
 			}
 		}
 

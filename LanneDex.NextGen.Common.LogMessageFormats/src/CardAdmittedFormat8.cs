@@ -47,11 +47,11 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 			get
 			{
 				// There are only three tags, so the placeholders run from {0} to {2}.
-				List<FormatTagData> res = new List<FormatTagData>();
-				res.Add(new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None)); // SecondaryObjectName
-				res.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource)); // Access_Direction
-				res.Add(new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea)); // Access_Area
-				return res.ToArray();
+				List<FormatTagData> tags = new List<FormatTagData>();
+				tags.Add(new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None)); // SecondaryObjectName
+				tags.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource)); // Access_Direction
+				tags.Add(new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea)); // Access_Area
+				return tags.ToArray();
 			}
 		}
 
