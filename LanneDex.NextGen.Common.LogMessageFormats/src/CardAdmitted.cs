@@ -177,18 +177,18 @@ public class CardAdmittedFormat0 : CardAdmittedFormat
         get
         {
             // Quote character used to build the attribute values in the XML text.
-            string m = "\"";
+            string doubleQuote = "\"";
             string Options = "<Options>" +
-                    "<Option NotExist=" + m + "True" + m + ">" +
+                    "<Option NotExist=" + doubleQuote + "True" + doubleQuote + ">" +
                         " <FormatID>3</FormatID>" +
                         " <Tag>" + TAG_Access_Chuid + "</Tag>" +
                         " <Tag>" + TAG_Access_Options + "</Tag>" +
                     "</Option>" +
-                    " <Option NotExist=" + m + "True" + m + ">" +
+                    " <Option NotExist=" + doubleQuote + "True" + doubleQuote + ">" +
                         " <FormatID>2</FormatID>" +
                         " <Tag>" + TAG_Access_Chuid + "</Tag>" +
                     " </Option>" +
-                    " <Option NotExist=" + m + "True" + m + ">" +
+                    " <Option NotExist=" + doubleQuote + "True" + doubleQuote + ">" +
                         " <FormatID>3</FormatID>" +
                         " <Tag>" + TAG_Access_Options + "</Tag>" +
                     " </Option>" +

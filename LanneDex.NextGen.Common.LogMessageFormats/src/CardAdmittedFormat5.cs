@@ -49,12 +49,12 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 			{
 				// There are only four tags, so no placeholder above {3} may appear in this text or
 				// in a localized one.
-				List<FormatTagData> res = new List<FormatTagData>();
-				res.Add(new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None)); // SecondaryObjectName
-				res.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource)); // Access_Direction
-				res.Add(new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Resource)); // Access_Options
-				res.Add(new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea)); // Access_Area
-				return res.ToArray();
+				List<FormatTagData> tags = new List<FormatTagData>();
+				tags.Add(new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None)); // SecondaryObjectName
+				tags.Add(new FormatTagData(TAG_Access_Direction, LogFormatTranslationOptions.Resource)); // Access_Direction
+				tags.Add(new FormatTagData(TAG_Access_Options, LogFormatTranslationOptions.Resource)); // Access_Options
+				tags.Add(new FormatTagData(TAG_Access_Area, LogFormatTranslationOptions.None, EnteringArea)); // Access_Area
+				return tags.ToArray();
 			}
 		}
 
@@ -66,30 +66,30 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 		{
 			get
 			{
-				// q is a double quote, used to write the attribute value NotExist="True" inside
+				// The double quote is used to write the attribute value NotExist="True" inside
 				// the XML.
-				string q = "\"";
+				string doubleQuote = "\"";
 				// There are three Option elements in all. Each names a format ID and the tags that
 				// must be absent for the option to hold. This one asks for format 8 with neither
 				// CHUID nor Options.
-				string resV = "<Options>" + "<Option NotExist=" + q + "True" + q + ">" +
+				string options = "<Options>" + "<Option NotExist=" + doubleQuote + "True" + doubleQuote + ">" +
 								" <FormatID>8</FormatID>" +
 								" <Tag>CHUID</Tag>" +
 								" <Tag>Options</Tag>" +
 								"</Option>";
 				// The second Option asks for format 7 with no CHUID.
-				resV += " <Option NotExist=" + q + "True" + q + ">" +
+				options += " <Option NotExist=" + doubleQuote + "True" + doubleQuote + ">" +
 								" <FormatID>7</FormatID>" +
 								" <Tag>CHUID</Tag>" +
 								" </Option>";
 				// The third Option asks for format 8 with no Options. It also closes the root
 				// element, so any new Option has to be added before this part.
-				resV += " <Option NotExist=" + q + "True" + q + ">" +
+				options += " <Option NotExist=" + doubleQuote + "True" + doubleQuote + ">" +
 								" <FormatID>8</FormatID>" +
 								" <Tag>Options</Tag>" +
 								" </Option>" +
 								" </Options>";
-				return resV;
+				return options;
 			}
 
 		}
