@@ -20,13 +20,13 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 		{
 			get
 			{
-				FormatTagData[] array = new FormatTagData[4];
-				array[0] = new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None);
+				FormatTagData[] tags = new FormatTagData[4];
+				tags[0] = new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None);
 				// The action code fills {1} as an id shown untranslated, not a resource lookup.
-				array[1] = new FormatTagData(TAG_ActionCode, LogFormatTranslationOptions.None);
-				array[2] = new FormatTagData("ThirdObjectName", LogFormatTranslationOptions.None, "ActedAt");
-				array[3] = new FormatTagData("FourthObjectName", LogFormatTranslationOptions.None, "ActedBy");
-				return array;
+				tags[1] = new FormatTagData(TAG_ActionCode, LogFormatTranslationOptions.None);
+				tags[2] = new FormatTagData("ThirdObjectName", LogFormatTranslationOptions.None, "ActedAt");
+				tags[3] = new FormatTagData("FourthObjectName", LogFormatTranslationOptions.None, "ActedBy");
+				return tags;
 			}
 		}
 	}

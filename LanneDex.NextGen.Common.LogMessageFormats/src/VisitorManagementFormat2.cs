@@ -16,13 +16,13 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 		{
 			get
 			{
-				FormatTagData[] array = new FormatTagData[3];
-				array[0] = new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None);
-				array[1] = new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None);
+				FormatTagData[] tags = new FormatTagData[3];
+				tags[0] = new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None);
+				tags[1] = new FormatTagData("SecondaryObjectName", LogFormatTranslationOptions.None);
 				// The door name fills {2}; the tag count must stay at three to cover every
 				// placeholder.
-				array[2] = new FormatTagData(TAG_LogThirdJournalObject, LogFormatTranslationOptions.None);
-				return array;
+				tags[2] = new FormatTagData(TAG_LogThirdJournalObject, LogFormatTranslationOptions.None);
+				return tags;
 			}
 		}
 

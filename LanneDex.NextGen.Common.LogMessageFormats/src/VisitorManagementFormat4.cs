@@ -16,15 +16,15 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
 		{
 			get
 			{
-				FormatTagData[] array = new FormatTagData[3];
-				array[0] = new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None);
+				FormatTagData[] tags = new FormatTagData[3];
+				tags[0] = new FormatTagData("PrimaryObjectName", LogFormatTranslationOptions.None);
 				// Door is {1} here, unlike the check-in and check-out messages where the visit
 				// takes {1}.
-				array[1] = new FormatTagData(TAG_LogThirdJournalObject, LogFormatTranslationOptions.None);
+				tags[1] = new FormatTagData(TAG_LogThirdJournalObject, LogFormatTranslationOptions.None);
 				// Reject code fills the bracketed {2} as an untranslated id, so the raw code
 				// appears in the text.
-				array[2] = new FormatTagData(TAG_LogCheckInRejectCode, LogFormatTranslationOptions.None);
-				return array;
+				tags[2] = new FormatTagData(TAG_LogCheckInRejectCode, LogFormatTranslationOptions.None);
+				return tags;
 			}
 		}
 
