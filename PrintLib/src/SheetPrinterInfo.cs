@@ -177,7 +177,7 @@ namespace PrintLib
             }
             catch(Exception e)
             {
-                string s = e.Message;
+                string message = e.Message;
             }
 
             return result;
@@ -210,7 +210,7 @@ namespace PrintLib
             }
             catch(Exception e)
             {
-                string s = e.Message;
+                string message = e.Message;
             }
 
             return result;
@@ -232,9 +232,9 @@ namespace PrintLib
             string device = "";
             string root = "PrintLib.Strings";
             string resource = "defaultPrinter.Text";
-            System.Resources.ResourceManager rc = GetLanguageResource(root);
+            System.Resources.ResourceManager resourceManager = GetLanguageResource(root);
             // GetLanguageResource can return null, in which case this call throws.
-            string defName = rc.GetString(resource);
+            string defName = resourceManager.GetString(resource);
 
             
             // The localized "default printer" text in the settings means the system default is
@@ -332,8 +332,8 @@ namespace PrintLib
 
                         int OffsetX = GetDeviceCaps(HDC, PHYSICALOFFSETX);
                         int OffsetY = GetDeviceCaps(HDC, PHYSICALOFFSETY);
-                        int pw = GetDeviceCaps(HDC, HORZRES);
-                        int ph = GetDeviceCaps(HDC, VERTRES);
+                        int printableWidth = GetDeviceCaps(HDC, HORZRES);
+                        int printableHeight = GetDeviceCaps(HDC, VERTRES);
 
                         // Device pixels are converted to hundredths of an inch, the unit Margins
                         // uses. Example: offset 50 at 600 dpi gives 50*100/600 = 8.
@@ -342,8 +342,8 @@ namespace PrintLib
                         // Right and Bottom hold the far edge of the printable area measured from
                         // the paper edge, not a margin width, so width and height below come out
                         // as Right-Left and Bottom-Top.
-                        m_margins.Right = System.Convert.ToInt32(((OffsetX + pw) * 100) / m_printerDpiX);
-                        m_margins.Bottom = System.Convert.ToInt32(((OffsetY + ph) * 100) / m_printerDpiY);
+                        m_margins.Right = System.Convert.ToInt32(((OffsetX + printableWidth) * 100) / m_printerDpiX);
+                        m_margins.Bottom = System.Convert.ToInt32(((OffsetY + printableHeight) * 100) / m_printerDpiY);
 
                         m_printerWidth = m_margins.Right - m_margins.Left;
                         m_printerHeight = m_margins.Bottom - m_margins.Top;
@@ -408,7 +408,7 @@ namespace PrintLib
             }
             catch (Exception ex)
             {
-                string s = ex.Message;
+                string message = ex.Message;
             }
 
             return Strings;
