@@ -123,13 +123,13 @@ namespace Pelvevel.Secugen
                     SGFPMTemplateFormat.SG400);
             }
 
-            Int32 temp = 0;
+            Int32 maxTemplateSize = 0;
             // The three template buffers are sized from the format just set, so they must be
             // allocated after SetTemplateFormat.
-            error = m_FPM.GetMaxTemplateSize(ref temp);
-            m_RegMin1 = new byte[temp];
-            m_RegMin2 = new byte[temp];
-            m_VrfMin = new byte[temp];
+            error = m_FPM.GetMaxTemplateSize(ref maxTemplateSize);
+            m_RegMin1 = new byte[maxTemplateSize];
+            m_RegMin2 = new byte[maxTemplateSize];
+            m_VrfMin = new byte[maxTemplateSize];
 
             if (device_name != SGFPMDeviceName.DEV_UNKNOWN)
             {
