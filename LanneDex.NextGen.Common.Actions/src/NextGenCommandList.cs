@@ -621,8 +621,8 @@ namespace LanneDex.NextGen.Common.Actions
             // stops at the first closing brace, so "{Name} ({ObjectID})" yields two tokens.
             string stringToFillRegExp = @"({.*?})";
 
-            string[] sArray = Regex.Split(fileName, stringToFillRegExp);
-            foreach (string piece in sArray)
+            string[] patternPieces = Regex.Split(fileName, stringToFillRegExp);
+            foreach (string piece in patternPieces)
             {
                 if (piece.StartsWith(@"{") && piece.EndsWith(@"}"))
                 {
