@@ -814,7 +814,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
 
 
 
-            bool        nFlag           = true;
+            bool        saveSucceeded = true;
 
             string      filePart        = fileName.Substring(fileName.LastIndexOf('\\') + 1);
             string      shortName       = filePart.Replace(_dotResources, string.Empty);
@@ -919,14 +919,14 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
 
                 }
                 Utilities.XFTrace(_traceSwitch, TraceLevel.Error, "WriteFormDllFile: ", exception.Message);
-                nFlag = false;
+                saveSucceeded = false;
             }
 
             try
             {
                 // The twin is written only after a failed save of the real file; a successful run
                 // leaves no .tmp behind.
-                if (!nFlag)
+                if (!saveSucceeded)
                 {
                     tempAssemblyBuilder.Save(tempFile);
                 }
@@ -1133,7 +1133,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
         {
             bool        bModified   = false;
 
-            bool        bFlag       = false;
+            bool        anyResourceEdited = false;
             string      version     = null;
 
             // Loads a shadow copy, so the installed file can still be overwritten after this
@@ -1159,7 +1159,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
             if (string.IsNullOrEmpty(version))
             {
                 bModified = true;
-                bFlag = true;
+                anyResourceEdited = true;
             }
 
             // Entries are only ever added here and not removed in this method. A resource name
@@ -1179,7 +1179,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                     if (String.Compare(_lormezaModifiedTime, itemsEnum.Key.ToString(), false, CultureInfo.InvariantCulture) == 0)
                     {
                         _modifiedResourcesList.Add(name);
-                        bFlag                   = true;
+                        anyResourceEdited       = true;
                         break;
                     }
 
@@ -1189,7 +1189,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
 
             // True when at least one resource carries the stamp, or when the file version is
             // missing.
-            return bFlag;
+            return anyResourceEdited;
         }
 
 
@@ -1203,7 +1203,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
         /// </summary>
         private bool MergeTranslatedStringsIntoResourceDll(string sourceFile, string targetFile)
         {
-            bool        nFlag   = true;
+            bool        saveSucceeded = true;
 
             string      version = _cultureInfo.ToString();
 
@@ -1379,12 +1379,12 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                 }
                 ShowErrorMessage(message, Properties.Resources.ResourceEditor);
                 Utilities.XFTrace(_traceSwitch, TraceLevel.Error, "MergeTranslatedStringsIntoResourceDll: ", exception.Message);
-                nFlag = false;
+                saveSucceeded = false;
             }
 
             // The twin is removed only after both saves succeeded. After a failure it must stay,
             // because the reset list refers to it.
-            if (nFlag)
+            if (saveSucceeded)
             {
                 File.Delete(path + "\\" + tempFile);
             }
@@ -2290,7 +2290,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
             tempPath    = tempPath.Replace(dll, "0" + dll);
 
             int         i       = 0;
-            bool        bFlag   = true;
+            bool        nameInUse = true;
 
             // A copy left by an earlier load may still be in use, so deleting it is refused. In
             // that case the counter moves on, Foo0.dll then Foo1.dll then Foo2.dll, until a name
@@ -2304,7 +2304,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                     {
                         File.Delete(tempPath);
                     }
-                    bFlag = false;
+                    nameInUse = false;
                 }
                 catch (System.UnauthorizedAccessException)
                 {
@@ -2314,7 +2314,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                     i++;
                     tempPath    = tempPath.Replace(strShortPath, i.ToString(CultureInfo.InvariantCulture) + dll);
                 }
-            } while (bFlag);
+            } while (nameInUse);
  
             // Overwrites whatever is at the chosen name; the loop above has already made sure that
             // name is free.
