@@ -349,35 +349,35 @@ namespace LanneDex.CrossFire.Common.Misc
         newFileName = newFileName.Insert(index, rSpec);
 
       String workingDir = AppDomain.CurrentDomain.BaseDirectory;
-      FileInfo info = null;
+      FileInfo specificInfo = null;
       try
       {
         // Malformed or too long paths throw from the FileInfo constructor; in that case the
         // caller's name is returned unchanged.
-        info = new FileInfo(workingDir + newFileName);
+        specificInfo = new FileInfo(workingDir + newFileName);
       }
       catch
       {
         return result;
       }
-      if(info != null && info.Exists)
-        result = info.FullName;
+      if(specificInfo != null && specificInfo.Exists)
+        result = specificInfo.FullName;
       else if(index > 0)
       { // ok, couldn't find the specific version, so try to find the generic version first
         // Replace swaps every occurrence of the specific folder, which assumes it appears only
         // where it was inserted.
         newFileName = newFileName.Replace(rSpec, rGen);
-        FileInfo info2 = null;
+        FileInfo neutralInfo = null;
         try
         {
-          info2 = new FileInfo(workingDir + newFileName);
+          neutralInfo = new FileInfo(workingDir + newFileName);
         }
         catch
         {
           return result;
         }
-        if(info2 != null && info2.Exists)
-          result = info2.FullName;
+        if(neutralInfo != null && neutralInfo.Exists)
+          result = neutralInfo.FullName;
       }
       
       return result;
