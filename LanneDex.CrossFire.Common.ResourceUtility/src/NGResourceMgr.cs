@@ -2712,8 +2712,8 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
 
                 string[]    resNames    = null;
 
-                IResourceWriter writer1            = null;
-                IResourceWriter writer2            = null;
+                IResourceWriter writerDll          = null;
+                IResourceWriter writerTemp         = null;
                 IResourceWriter writerRes          = null;
                 IResourceWriter writerResTemp      = null;
                 ResourceReader  reader             = null;
@@ -2765,24 +2765,24 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
 
                 if (!String.IsNullOrEmpty(_objectResource))
                 {
-                    AssemblyName        assemName1  = new AssemblyName();
+                    AssemblyName        resAssemName = new AssemblyName();
                     tempName = objectDllFile.Substring(0, objectDllFile.LastIndexOf('.'));
-                    assemName1.Name = tempName;
-                    assemName1.CodeBase = folderPath;
-                    assemName1.CultureInfo = new CultureInfo(targetCulture);
-                    assemName1.Version = _version;
+                    resAssemName.Name = tempName;
+                    resAssemName.CodeBase = folderPath;
+                    resAssemName.CultureInfo = new CultureInfo(targetCulture);
+                    resAssemName.Version = _version;
 
                     nameKeyPair    = ReadStrongNameKeyPair(AppDomain.CurrentDomain.BaseDirectory, _objectResource);
 
                     if (nameKeyPair != null)
                     {
-                        assemName1.KeyPair  = nameKeyPair;
+                        resAssemName.KeyPair  = nameKeyPair;
                     }
 
-                    resDllBuilder = domain.DefineDynamicAssembly(assemName1, AssemblyBuilderAccess.Save, folderPath);
+                    resDllBuilder = domain.DefineDynamicAssembly(resAssemName, AssemblyBuilderAccess.Save, folderPath);
 
                     ModuleBuilder resDllModuleBuilder = resDllBuilder.DefineDynamicModule(tempName, objectDllFile);
-                    resTempBuilder = domain.DefineDynamicAssembly(assemName1, AssemblyBuilderAccess.Save, folderPath);
+                    resTempBuilder = domain.DefineDynamicAssembly(resAssemName, AssemblyBuilderAccess.Save, folderPath);
 
                     ModuleBuilder resTempModuleBuilder = resTempBuilder.DefineDynamicModule(tempName, objectTempFile);
 
@@ -2807,38 +2807,38 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                             continue;
                         }
 
-                        writer1     = dllModuleBuilder.DefineResource(resName, _description, ResourceAttributes.Public);
-                        writer2     = tempModuleBuilder.DefineResource(resName, _description, ResourceAttributes.Public);
+                        writerDll     = dllModuleBuilder.DefineResource(resName, _description, ResourceAttributes.Public);
+                        writerTemp     = tempModuleBuilder.DefineResource(resName, _description, ResourceAttributes.Public);
 
                         reader = new ResourceReader(tempAssembly.GetManifestResourceStream(resName));
                         IDictionaryEnumerator itemsEnum = reader.GetEnumerator();
                         while (itemsEnum.MoveNext())
                         {
-                            writer1.AddResource(itemsEnum.Key.ToString(), itemsEnum.Value);
-                            writer2.AddResource(itemsEnum.Key.ToString(), itemsEnum.Value);
+                            writerDll.AddResource(itemsEnum.Key.ToString(), itemsEnum.Value);
+                            writerTemp.AddResource(itemsEnum.Key.ToString(), itemsEnum.Value);
                             
                         }
                         reader.Close();
                     }
                 }
 
-                writer1     = dllModuleBuilder.DefineResource(targetName, _description, ResourceAttributes.Public);
-                writer2     = tempModuleBuilder.DefineResource(targetName, _description, ResourceAttributes.Public);
+                writerDll     = dllModuleBuilder.DefineResource(targetName, _description, ResourceAttributes.Public);
+                writerTemp     = tempModuleBuilder.DefineResource(targetName, _description, ResourceAttributes.Public);
 
                 string  modifiedTime    = System.DateTime.UtcNow.ToString(CultureInfo.InvariantCulture);
 
-                writer1.AddResource(_lormezaModifiedTime, modifiedTime);
-                writer2.AddResource(_lormezaModifiedTime, modifiedTime);
+                writerDll.AddResource(_lormezaModifiedTime, modifiedTime);
+                writerTemp.AddResource(_lormezaModifiedTime, modifiedTime);
 
                 if (_isForm)
                 {
                     if (_isRightToLeft)
                     {
-                        writer1.AddResource("$this.RightToLeft", RightToLeft.Yes);
-                        writer1.AddResource("$this.RightToLeftLayout", true);
+                        writerDll.AddResource("$this.RightToLeft", RightToLeft.Yes);
+                        writerDll.AddResource("$this.RightToLeftLayout", true);
 
-                        writer2.AddResource("$this.RightToLeft", RightToLeft.Yes);
-                        writer2.AddResource("$this.RightToLeftLayout", true);
+                        writerTemp.AddResource("$this.RightToLeft", RightToLeft.Yes);
+                        writerTemp.AddResource("$this.RightToLeftLayout", true);
                     }
 
                     foreach (FormItem formItem in _formItemList)
@@ -2856,32 +2856,32 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                             {
                                 keyName = formItem.Name + ".HeaderText";
                                 keyText = formItem.HeaderText;
-                                writer1.AddResource(keyName, keyText);
-                                writer2.AddResource(keyName, keyText);
+                                writerDll.AddResource(keyName, keyText);
+                                writerTemp.AddResource(keyName, keyText);
                             }
                             else if (!String.IsNullOrEmpty(formItem.ToolTipText) &&
                                 formItem.ToolTipText != formItem.OldToolTipText)
                             {
                                 keyName = formItem.Name + ".ToolTipText";
                                 keyText = formItem.ToolTipText;
-                                writer1.AddResource(keyName, keyText);
-                                writer2.AddResource(keyName, keyText);
+                                writerDll.AddResource(keyName, keyText);
+                                writerTemp.AddResource(keyName, keyText);
                             }
                             else if (!String.IsNullOrEmpty(formItem.InvalidValueText) &&
                                 formItem.InvalidValueText != formItem.OldInvalidValueText)
                             {
                                 keyName = formItem.Name + ".InvalidValueText";
                                 keyText = formItem.InvalidValueText;
-                                writer1.AddResource(keyName, keyText);
-                                writer2.AddResource(keyName, keyText);
+                                writerDll.AddResource(keyName, keyText);
+                                writerTemp.AddResource(keyName, keyText);
                             }
                             else if (!String.IsNullOrEmpty(formItem.OutOfRangeErrorText) &&
                                 formItem.OutOfRangeErrorText != formItem.OldOutOfRangeErrorText)
                             {
                                 keyName = formItem.Name + ".OutOfRangeErrorText";
                                 keyText = formItem.OutOfRangeErrorText;
-                                writer1.AddResource(keyName, keyText);
-                                writer2.AddResource(keyName, keyText);
+                                writerDll.AddResource(keyName, keyText);
+                                writerTemp.AddResource(keyName, keyText);
                             }
                             else if (!String.IsNullOrEmpty(formItem.OldText) &&
                                 formItem.Text != formItem.OldText)
@@ -2896,13 +2896,13 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                                 }
 
                                 keyText = formItem.Text;
-                                writer1.AddResource(keyName, keyText);
-                                writer2.AddResource(keyName, keyText);
+                                writerDll.AddResource(keyName, keyText);
+                                writerTemp.AddResource(keyName, keyText);
                             }
                         
                             if (formItem.Items.Count > 0)
                             {
-                                WriteItems(formItem, writer1, writer2);
+                                WriteItems(formItem, writerDll, writerTemp);
                             }
                         }
                         else
@@ -2919,22 +2919,22 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                                             point.X = control.Parent.Width - (control.Location.X + control.Width);
                                             if (formItem.OldLocation != point)
                                             {
-                                                writer1.AddResource(formItem.Name + ".Location", point);
-                                                writer2.AddResource(formItem.Name + ".Location", point);
+                                                writerDll.AddResource(formItem.Name + ".Location", point);
+                                                writerTemp.AddResource(formItem.Name + ".Location", point);
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        writer1.AddResource(formItem.Name + ".Location", control.Location);
-                                        writer2.AddResource(formItem.Name + ".Location", control.Location);
+                                        writerDll.AddResource(formItem.Name + ".Location", control.Location);
+                                        writerTemp.AddResource(formItem.Name + ".Location", control.Location);
                                     }
                                 }
                             if (formItem.OldSize != control.Size &&
                                 control.Name != "$this")
                             {
-                                writer1.AddResource(formItem.Name + ".Size", control.Size);
-                                writer2.AddResource(formItem.Name + ".Size", control.Size);
+                                writerDll.AddResource(formItem.Name + ".Size", control.Size);
+                                writerTemp.AddResource(formItem.Name + ".Size", control.Size);
                             }
                             if (!String.IsNullOrEmpty(formItem.OldText))
                             {
@@ -2943,8 +2943,8 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                                 {
                                     keyName = formItem.Name + ".Text";
                                     keyText = control.Text;
-                                    writer1.AddResource(keyName, keyText);
-                                    writer2.AddResource(keyName, keyText);
+                                    writerDll.AddResource(keyName, keyText);
+                                    writerTemp.AddResource(keyName, keyText);
 
                                     if (!String.IsNullOrEmpty(_objectResource))
                                     {
@@ -2968,34 +2968,34 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                             }
                             if (formItem.RightToLeftLayout)
                             {
-                                writer1.AddResource(formItem.Name + ".RightToLeftLayout", true);
-                                writer2.AddResource(formItem.Name + ".RightToLeftLayout", true);
+                                writerDll.AddResource(formItem.Name + ".RightToLeftLayout", true);
+                                writerTemp.AddResource(formItem.Name + ".RightToLeftLayout", true);
                             }
 
                             if (!formItem.Visible)
                             {
-                                writer1.AddResource(formItem.Name + ".Visible", false);
-                                writer2.AddResource(formItem.Name + ".Visible", false);
+                                writerDll.AddResource(formItem.Name + ".Visible", false);
+                                writerTemp.AddResource(formItem.Name + ".Visible", false);
                             }
                             if (!String.IsNullOrEmpty(formItem.ToolTip) &&
                                     formItem.ToolTip != formItem.OldToolTip)
                             {
                                 keyName = formItem.Name + ".ToolTip";
                                 keyText = formItem.ToolTip;
-                                writer1.AddResource(keyName, keyText);
-                                writer2.AddResource(keyName, keyText);
+                                writerDll.AddResource(keyName, keyText);
+                                writerTemp.AddResource(keyName, keyText);
                             }
                             if (!String.IsNullOrEmpty(formItem.ToolTipText) &&
                                 formItem.ToolTipText != formItem.OldToolTipText)
                             {
                                 keyName = formItem.Name + ".ToolTipText";
                                 keyText = formItem.ToolTipText;
-                                writer1.AddResource(keyName, keyText);
-                                writer2.AddResource(keyName, keyText);
+                                writerDll.AddResource(keyName, keyText);
+                                writerTemp.AddResource(keyName, keyText);
                             }
                             if (formItem.Items.Count > 0)
                             {
-                                WriteItems(formItem, writer1, writer2);
+                                WriteItems(formItem, writerDll, writerTemp);
                             }
                         }
                     }
@@ -3033,8 +3033,8 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
 
                         if (!String.IsNullOrEmpty(val))
                         {  
-                            writer1.AddResource(keyName, val);
-                            writer2.AddResource(keyName, val);
+                            writerDll.AddResource(keyName, val);
+                            writerTemp.AddResource(keyName, val);
                         }                        
                     }
                 }
@@ -3151,8 +3151,8 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
 
                 string[]    resNames    = null;
 
-                IResourceWriter writer1            = null;
-                IResourceWriter writer2            = null;
+                IResourceWriter writerDll          = null;
+                IResourceWriter writerTemp         = null;
                 IResourceWriter writerRes          = null;
                 IResourceWriter writerResTemp      = null;
                 ResourceReader  reader             = null;
@@ -3210,24 +3210,24 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
 
                 if (!String.IsNullOrEmpty(_objectResource))
                 {
-                    AssemblyName        assemName1  = new AssemblyName();
+                    AssemblyName        resAssemName = new AssemblyName();
                     tempName = objectDllFile.Substring(0, objectDllFile.LastIndexOf('.'));
-                    assemName1.Name = tempName;
-                    assemName1.CodeBase = folderPath;
-                    assemName1.CultureInfo = new CultureInfo(targetCulture);
-                    assemName1.Version = _version;
+                    resAssemName.Name = tempName;
+                    resAssemName.CodeBase = folderPath;
+                    resAssemName.CultureInfo = new CultureInfo(targetCulture);
+                    resAssemName.Version = _version;
 
                     nameKeyPair    = ReadStrongNameKeyPair(AppDomain.CurrentDomain.BaseDirectory, _objectResource);
 
                     if (nameKeyPair != null)
                     {
-                        assemName1.KeyPair  = nameKeyPair;
+                        resAssemName.KeyPair  = nameKeyPair;
                     }
 
-                    resDllBuilder = domain.DefineDynamicAssembly(assemName1, AssemblyBuilderAccess.Save, folderPath);
+                    resDllBuilder = domain.DefineDynamicAssembly(resAssemName, AssemblyBuilderAccess.Save, folderPath);
 
                     ModuleBuilder resDllModuleBuilder = resDllBuilder.DefineDynamicModule(tempName, objectDllFile);
-                    resTempBuilder = domain.DefineDynamicAssembly(assemName1, AssemblyBuilderAccess.Save, folderPath);
+                    resTempBuilder = domain.DefineDynamicAssembly(resAssemName, AssemblyBuilderAccess.Save, folderPath);
 
                     ModuleBuilder resTempModuleBuilder = resTempBuilder.DefineDynamicModule(tempName, objectTempFile);
 
@@ -3255,15 +3255,15 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                             continue;
                         }
 
-                        writer1     = dllModuleBuilder.DefineResource(resName, _description, ResourceAttributes.Public);
-                        writer2     = tempModuleBuilder.DefineResource(resName, _description, ResourceAttributes.Public);
+                        writerDll     = dllModuleBuilder.DefineResource(resName, _description, ResourceAttributes.Public);
+                        writerTemp     = tempModuleBuilder.DefineResource(resName, _description, ResourceAttributes.Public);
 
                         reader = new ResourceReader(tempAssembly.GetManifestResourceStream(resName));
                         IDictionaryEnumerator itemsEnum = reader.GetEnumerator();
                         while (itemsEnum.MoveNext())
                         {
-                            writer1.AddResource(itemsEnum.Key.ToString(), itemsEnum.Value);
-                            writer2.AddResource(itemsEnum.Key.ToString(), itemsEnum.Value);
+                            writerDll.AddResource(itemsEnum.Key.ToString(), itemsEnum.Value);
+                            writerTemp.AddResource(itemsEnum.Key.ToString(), itemsEnum.Value);
                             
                         }
                         reader.Close();
@@ -3272,15 +3272,15 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
 
                 // The edited resource is written from scratch. Only values that differ from the
                 // native form, plus the stamp, go into it.
-                writer1     = dllModuleBuilder.DefineResource(targetName, _description, ResourceAttributes.Public);
-                writer2     = tempModuleBuilder.DefineResource(targetName, _description, ResourceAttributes.Public);
+                writerDll     = dllModuleBuilder.DefineResource(targetName, _description, ResourceAttributes.Public);
+                writerTemp     = tempModuleBuilder.DefineResource(targetName, _description, ResourceAttributes.Public);
 
                 string  modifiedTime    = System.DateTime.UtcNow.ToString(CultureInfo.InvariantCulture);
 
                 // The stamp marks this resource as edited in this editor. IsFileModified looks for
                 // it, so an upgrade keeps these translations instead of overwriting them.
-                writer1.AddResource(_lormezaModifiedTime, modifiedTime);
-                writer2.AddResource(_lormezaModifiedTime, modifiedTime);
+                writerDll.AddResource(_lormezaModifiedTime, modifiedTime);
+                writerTemp.AddResource(_lormezaModifiedTime, modifiedTime);
 
                 if (_isForm)
                 {
@@ -3288,11 +3288,11 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                     // at run time.
                     if (_isRightToLeft)
                     {
-                        writer1.AddResource("$this.RightToLeft", RightToLeft.Yes);
-                        writer1.AddResource("$this.RightToLeftLayout", true);
+                        writerDll.AddResource("$this.RightToLeft", RightToLeft.Yes);
+                        writerDll.AddResource("$this.RightToLeftLayout", true);
 
-                        writer2.AddResource("$this.RightToLeft", RightToLeft.Yes);
-                        writer2.AddResource("$this.RightToLeftLayout", true);
+                        writerTemp.AddResource("$this.RightToLeft", RightToLeft.Yes);
+                        writerTemp.AddResource("$this.RightToLeftLayout", true);
                     }
 
                     foreach (FormItem formItem in _formItemList)
@@ -3314,32 +3314,32 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                             {
                                 keyName = formItem.Name + ".HeaderText";
                                 keyText = formItem.HeaderText;
-                                writer1.AddResource(keyName, keyText);
-                                writer2.AddResource(keyName, keyText);
+                                writerDll.AddResource(keyName, keyText);
+                                writerTemp.AddResource(keyName, keyText);
                             }
                             else if (!String.IsNullOrEmpty(formItem.ToolTipText) &&
                                 formItem.ToolTipText != formItem.OldToolTipText)
                             {
                                 keyName = formItem.Name + ".ToolTipText";
                                 keyText = formItem.ToolTipText;
-                                writer1.AddResource(keyName, keyText);
-                                writer2.AddResource(keyName, keyText);
+                                writerDll.AddResource(keyName, keyText);
+                                writerTemp.AddResource(keyName, keyText);
                             }
                             else if (!String.IsNullOrEmpty(formItem.InvalidValueText) &&
                                 formItem.InvalidValueText != formItem.OldInvalidValueText)
                             {
                                 keyName = formItem.Name + ".InvalidValueText";
                                 keyText = formItem.InvalidValueText;
-                                writer1.AddResource(keyName, keyText);
-                                writer2.AddResource(keyName, keyText);
+                                writerDll.AddResource(keyName, keyText);
+                                writerTemp.AddResource(keyName, keyText);
                             }
                             else if (!String.IsNullOrEmpty(formItem.OutOfRangeErrorText) &&
                                 formItem.OutOfRangeErrorText != formItem.OldOutOfRangeErrorText)
                             {
                                 keyName = formItem.Name + ".OutOfRangeErrorText";
                                 keyText = formItem.OutOfRangeErrorText;
-                                writer1.AddResource(keyName, keyText);
-                                writer2.AddResource(keyName, keyText);
+                                writerDll.AddResource(keyName, keyText);
+                                writerTemp.AddResource(keyName, keyText);
                             }
                             else if (!String.IsNullOrEmpty(formItem.OldText) &&
                                 formItem.Text != formItem.OldText)
@@ -3356,13 +3356,13 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                                 }
 
                                 keyText = formItem.Text;
-                                writer1.AddResource(keyName, keyText);
-                                writer2.AddResource(keyName, keyText);
+                                writerDll.AddResource(keyName, keyText);
+                                writerTemp.AddResource(keyName, keyText);
                             }
                         
                             if (formItem.Items.Count > 0)
                             {
-                                WriteItems(formItem, writer1, writer2);
+                                WriteItems(formItem, writerDll, writerTemp);
                             }
                         }
                         else
@@ -3386,23 +3386,23 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                                             point.X = control.Parent.Width - (control.Location.X + control.Width);
                                             if (formItem.OldLocation != point)
                                             {
-                                                writer1.AddResource(formItem.Name + ".Location", point);
-                                                writer2.AddResource(formItem.Name + ".Location", point);
+                                                writerDll.AddResource(formItem.Name + ".Location", point);
+                                                writerTemp.AddResource(formItem.Name + ".Location", point);
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        writer1.AddResource(formItem.Name + ".Location", control.Location);
-                                        writer2.AddResource(formItem.Name + ".Location", control.Location);
+                                        writerDll.AddResource(formItem.Name + ".Location", control.Location);
+                                        writerTemp.AddResource(formItem.Name + ".Location", control.Location);
                                     }
                                 }
                             // The root's own size is never written.
                             if (formItem.OldSize != control.Size &&
                                 control.Name != "$this")
                             {
-                                writer1.AddResource(formItem.Name + ".Size", control.Size);
-                                writer2.AddResource(formItem.Name + ".Size", control.Size);
+                                writerDll.AddResource(formItem.Name + ".Size", control.Size);
+                                writerTemp.AddResource(formItem.Name + ".Size", control.Size);
                             }
                             // Text is written when the control's text or the item's text differs
                             // from the native text. Items whose native text was empty never get
@@ -3414,8 +3414,8 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                                 {
                                     keyName = formItem.Name + ".Text";
                                     keyText = control.Text;
-                                    writer1.AddResource(keyName, keyText);
-                                    writer2.AddResource(keyName, keyText);
+                                    writerDll.AddResource(keyName, keyText);
+                                    writerTemp.AddResource(keyName, keyText);
 
                                     if (!String.IsNullOrEmpty(_objectResource))
                                     {
@@ -3444,36 +3444,36 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                             }
                             if (formItem.RightToLeftLayout)
                             {
-                                writer1.AddResource(formItem.Name + ".RightToLeftLayout", true);
-                                writer2.AddResource(formItem.Name + ".RightToLeftLayout", true);
+                                writerDll.AddResource(formItem.Name + ".RightToLeftLayout", true);
+                                writerTemp.AddResource(formItem.Name + ".RightToLeftLayout", true);
                             }
 
                             // Hidden items are always written as not visible, whether or not that
                             // changed.
                             if (!formItem.Visible)
                             {
-                                writer1.AddResource(formItem.Name + ".Visible", false);
-                                writer2.AddResource(formItem.Name + ".Visible", false);
+                                writerDll.AddResource(formItem.Name + ".Visible", false);
+                                writerTemp.AddResource(formItem.Name + ".Visible", false);
                             }
                             if (!String.IsNullOrEmpty(formItem.ToolTip) &&
                                     formItem.ToolTip != formItem.OldToolTip)
                             {
                                 keyName = formItem.Name + ".ToolTip";
                                 keyText = formItem.ToolTip;
-                                writer1.AddResource(keyName, keyText);
-                                writer2.AddResource(keyName, keyText);
+                                writerDll.AddResource(keyName, keyText);
+                                writerTemp.AddResource(keyName, keyText);
                             }
                             if (!String.IsNullOrEmpty(formItem.ToolTipText) &&
                                 formItem.ToolTipText != formItem.OldToolTipText)
                             {
                                 keyName = formItem.Name + ".ToolTipText";
                                 keyText = formItem.ToolTipText;
-                                writer1.AddResource(keyName, keyText);
-                                writer2.AddResource(keyName, keyText);
+                                writerDll.AddResource(keyName, keyText);
+                                writerTemp.AddResource(keyName, keyText);
                             }
                             if (formItem.Items.Count > 0)
                             {
-                                WriteItems(formItem, writer1, writer2);
+                                WriteItems(formItem, writerDll, writerTemp);
                             }
                         }
                     }
@@ -3517,8 +3517,8 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
 
                         if (!String.IsNullOrEmpty(val))
                         {  
-                            writer1.AddResource(keyName, val);
-                            writer2.AddResource(keyName, val);
+                            writerDll.AddResource(keyName, val);
+                            writerTemp.AddResource(keyName, val);
                         }                        
                     }
                 }
