@@ -36,8 +36,8 @@ namespace LanneDex.NextGen.Common.Actions
         public DisableRandomScreeningOnDoor()
         {
             Property = "RandomScreeningStatus";
-            int enabled = Convert.ToInt32(Enum.Parse(typeof(RandomScreeningStatus), RandomScreeningStatus.Disabled.ToString()), CultureInfo.InvariantCulture);
-            Value = enabled.ToString(CultureInfo.InvariantCulture);
+            int disabled = Convert.ToInt32(Enum.Parse(typeof(RandomScreeningStatus), RandomScreeningStatus.Disabled.ToString()), CultureInfo.InvariantCulture);
+            Value = disabled.ToString(CultureInfo.InvariantCulture);
             ConfigurationType = "LanneDex.NextGen.Client.Actions.DisableRandomScreening";
         }
     }

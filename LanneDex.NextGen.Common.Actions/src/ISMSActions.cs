@@ -82,8 +82,8 @@ namespace LanneDex.NextGen.Common.Actions
         public DisableLockTamperAlarmsCommand()
         {
             Property = "LockTamperAlarmsEnableStatus";
-            int enabled = Convert.ToInt32(Enum.Parse(typeof(AdvancedDoorAlarmStatus), AdvancedDoorAlarmStatus.Disable.ToString()), CultureInfo.InvariantCulture);
-            Value = enabled.ToString(CultureInfo.InvariantCulture);
+            int disabled = Convert.ToInt32(Enum.Parse(typeof(AdvancedDoorAlarmStatus), AdvancedDoorAlarmStatus.Disable.ToString()), CultureInfo.InvariantCulture);
+            Value = disabled.ToString(CultureInfo.InvariantCulture);
             ConfigurationType = "LanneDex.NextGen.Client.Actions.DisableLockTamperAlarms";
         }
     }
@@ -114,8 +114,8 @@ namespace LanneDex.NextGen.Common.Actions
         public DisableLockUnsecuredAlarmsCommand()
         {
             Property = "LockUnsecuredAlarmsEnableStatus";
-            int enabled = Convert.ToInt32(Enum.Parse(typeof(AdvancedDoorAlarmStatus), AdvancedDoorAlarmStatus.Disable.ToString()), CultureInfo.InvariantCulture);
-            Value = enabled.ToString(CultureInfo.InvariantCulture);
+            int disabled = Convert.ToInt32(Enum.Parse(typeof(AdvancedDoorAlarmStatus), AdvancedDoorAlarmStatus.Disable.ToString()), CultureInfo.InvariantCulture);
+            Value = disabled.ToString(CultureInfo.InvariantCulture);
             ConfigurationType = "LanneDex.NextGen.Client.Actions.DisableLockUnsecuredAlarms";
         }
     }
