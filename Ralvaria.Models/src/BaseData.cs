@@ -217,15 +217,15 @@ namespace Ralvaria.Models
         // "&id=5\r\n&name=Front\r\n".
         public object PrintFieldValues()
         {
-            string s = "";
+            string fieldValues = "";
             System.Reflection.FieldInfo[] fields = this.GetType().GetFields();
             for (int i = 0, loopTo = fields.Length - 1; i <= loopTo; i++)
             {
                 System.Reflection.FieldInfo field = fields[i];
-                s += "&" + field.Name + "=" + modSafeCasts.NullToString(field.GetValue(this), "") + "\r\n";
+                fieldValues += "&" + field.Name + "=" + modSafeCasts.NullToString(field.GetValue(this), "") + "\r\n";
             }
 
-            return s;
+            return fieldValues;
         }
 
         #region Compare

@@ -148,14 +148,14 @@ namespace Ralvaria.Models
         /// </summary>
         public override string ToString()
         {
-            string ret = username;
+            string label = username;
             if (ProviderNameLookup != null
                 && oauth_provider_id > 0
                 && ProviderNameLookup.TryGetValue(oauth_provider_id, out string sProviderName))
             {
-                ret = $"{ret} ({sProviderName})";
+                label = $"{label} ({sProviderName})";
             }
-            return ret;
+            return label;
         }
 
         /// <summary>

@@ -123,7 +123,7 @@ namespace Ralvaria.Models
         /// </summary>
         public override string ToString()
         {
-            string s;
+            string label;
             String recDescription = "";
             if (RecordData != null)
                 recDescription = " - " + RecordData.ToString();
@@ -135,14 +135,14 @@ namespace Ralvaria.Models
             // When fixed_location is false, the label shows "GPS" instead of map_loc_x and
             // map_loc_y.
             if (record_type == (int)MapViewObjectData.RecordType.ReaderRecord)
-                s = namePrefix + "Reader:" + record_id.ToString() + (fixed_location ? " (" + map_loc_x + "," + map_loc_y + ")" : " GPS") + recDescription;
+                label = namePrefix + "Reader:" + record_id.ToString() + (fixed_location ? " (" + map_loc_x + "," + map_loc_y + ")" : " GPS") + recDescription;
             else if (record_type == (int)MapViewObjectData.RecordType.ZoneRecord)
-                s = namePrefix + "Zone:" + record_id.ToString() + (fixed_location ? " (" + map_loc_x + "," + map_loc_y + ")" : " GPS") + recDescription;
+                label = namePrefix + "Zone:" + record_id.ToString() + (fixed_location ? " (" + map_loc_x + "," + map_loc_y + ")" : " GPS") + recDescription;
             else if (record_type == (int)MapViewObjectData.RecordType.MusterReaderRecord)
-                s = namePrefix + "Muster Reader:" + record_id.ToString()+ (fixed_location ? " (" + map_loc_x + "," + map_loc_y + ")" : " GPS") + recDescription;
+                label = namePrefix + "Muster Reader:" + record_id.ToString()+ (fixed_location ? " (" + map_loc_x + "," + map_loc_y + ")" : " GPS") + recDescription;
             else
-                s = namePrefix + "Unknown Record Type: " + record_id.ToString();
-            return s;
+                label = namePrefix + "Unknown Record Type: " + record_id.ToString();
+            return label;
         }
     }
 }

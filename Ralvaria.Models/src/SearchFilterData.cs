@@ -74,27 +74,27 @@ namespace Ralvaria.Models
         /// <returns></returns>
         public override string ToString()
         {
-            string s = "";
+            string description = "";
 
             if (!String.IsNullOrEmpty(sFilterText))
-                s += "Filter:'" + sFilterText + "' ";
+                description += "Filter:'" + sFilterText + "' ";
 
             // DateTime.ToString uses the current culture, so this text is for display only and not
             // for parsing.
             if (dtStart != null)
-                s += "Start:" + dtStart.ToString() + " ";
+                description += "Start:" + dtStart.ToString() + " ";
 
             if (dtEnd != null)
-                s += "End:" + dtEnd.ToString() + " ";
+                description += "End:" + dtEnd.ToString() + " ";
 
             // Page 0 is a valid zero-based page, but it is left out of the text the same way as
             // the unset default.
             if (iCurrentPage > 0)
-                s += "Page:" + iCurrentPage.ToString() + " ";
+                description += "Page:" + iCurrentPage.ToString() + " ";
 
             if (iPageSize > 0)
-                s += "Size:" + iPageSize.ToString() + " ";
-            return s.TrimEnd(' ');
+                description += "Size:" + iPageSize.ToString() + " ";
+            return description.TrimEnd(' ');
         }
     }
 }
