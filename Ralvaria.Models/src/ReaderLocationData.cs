@@ -25,14 +25,12 @@ namespace Ralvaria.Models
         /// </summary>
         public double GetLatitude()
         {
-            double dLat = double.Parse(location_lat_lng.Split(',')[0], CultureInfo.InvariantCulture);
-            return dLat;
+            return double.Parse(location_lat_lng.Split(',')[0], CultureInfo.InvariantCulture);
         }
         public double GetLongitude()
         {
             // An input without a comma throws IndexOutOfRangeException here.
-            double dLon = double.Parse(location_lat_lng.Split(',')[1], CultureInfo.InvariantCulture);
-            return dLon;
+            return double.Parse(location_lat_lng.Split(',')[1], CultureInfo.InvariantCulture);
         }
 
 
