@@ -187,19 +187,19 @@ namespace LanneDex.NextGen.Common.CustomDataFetcher
         /// <param name="childColumnName">Name of the column in the child table.</param>
         protected void AppendChildTable(DataDescriptor descriptor, string parentTableName, DataTable childTable, string parentColumnName, string childColumnName)
         {
-            DataTable dataTable = descriptor.DataSchema.Tables[parentTableName];
+            DataTable parentTable = descriptor.DataSchema.Tables[parentTableName];
             // A name clash with an existing table gets the child a name qualified by the parent,
             // so the same type can be joined more than once.
             if (descriptor.DataSchema.Tables.Contains(childTable.TableName))
             {
                 // The child table is renamed in place, so callers must read the final name from
                 // childTable after this call.
-                childTable.TableName = DataDescriptor.MakeTableQName(dataTable, childTable.TableName);
+                childTable.TableName = DataDescriptor.MakeTableQName(parentTable, childTable.TableName);
             }
             descriptor.DataSchema.Tables.Add(childTable);
             // The relation needs both columns to exist; a missing column name yields null here and
             // the DataRelation constructor rejects it.
-            DataRelation relation = new DataRelation(MakeRelationName(parentTableName, childTable.TableName), dataTable.Columns[parentColumnName], childTable.Columns[childColumnName]);
+            DataRelation relation = new DataRelation(MakeRelationName(parentTableName, childTable.TableName), parentTable.Columns[parentColumnName], childTable.Columns[childColumnName]);
             descriptor.DataSchema.Relations.Add(relation);
         }
     }
