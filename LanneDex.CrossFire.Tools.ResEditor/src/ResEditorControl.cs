@@ -2159,36 +2159,36 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                     }
 
                     // Set properties
-                    object obj = null;
+                    object instance = null;
 
                     // Only TargetInvocationException is absorbed. Such items keep a null Object
                     // and are left out of the designer.
                     try
                     {
-                        obj = Activator.CreateInstance(type);
+                        instance = Activator.CreateInstance(type);
                     }
                     catch (TargetInvocationException)
                     {
                     }
 
-                    if (obj != null)
+                    if (instance != null)
                     {
                         // check if it's layout valid ("SplitContainer" cannot set Panel2.Location)
                         PropertyInfo propInfo = type.GetProperty("Location");
-                        SetProperties(type, propInfo, obj, formItem);
+                        SetProperties(type, propInfo, instance, formItem);
 
                         // The "$this" root sets the size of the display form and becomes
                         // _topMostControl. IsTopLevel uses it.
                         if (formItem.Name == "$this")
                         {
-                            _topMostControl = obj as System.Windows.Forms.Control;
+                            _topMostControl = instance as System.Windows.Forms.Control;
                             _displayForm.Size = _topMostControl.Size;
                         }
 
                         propInfo = type.GetProperty("TopLevel");
                         if (propInfo != null)
                         {
-                            if ((bool)propInfo.GetValue(obj, null))
+                            if ((bool)propInfo.GetValue(instance, null))
                             {
                                 formItem.TopLevel = true;
                             }
@@ -2203,30 +2203,30 @@ namespace LanneDex.CrossFire.Tools.ResEditor
         /// Text and Dock are set inside the try, so a failure there is ignored and the rest still
         /// run.
         /// </summary>
-        void SetProperties(Type type, PropertyInfo propInfo, object obj, FormItem item)
+        void SetProperties(Type type, PropertyInfo propInfo, object instance, FormItem item)
         {
             // Set properties
             if (propInfo != null)
             {
-                 propInfo.SetValue(obj, item.Location, null);
+                 propInfo.SetValue(instance, item.Location, null);
  
                 propInfo = type.GetProperty("Size");
-                propInfo.SetValue(obj, item.Size, null);
+                propInfo.SetValue(instance, item.Size, null);
 
                 propInfo = type.GetProperty("Name");
-                propInfo.SetValue(obj, item.Name, null);
+                propInfo.SetValue(instance, item.Name, null);
 
                 try
                 {
                     propInfo = type.GetProperty("Text");
-                    propInfo.SetValue(obj, item.Text, null);
+                    propInfo.SetValue(instance, item.Text, null);
 
                     propInfo = type.GetProperty("Dock");
                     if (propInfo != null)
                     {
                         if (propInfo.CanWrite)
                         {
-                            propInfo.SetValue(obj, item.Dock, null);
+                            propInfo.SetValue(instance, item.Dock, null);
                         }
                     }
                 }
@@ -2237,31 +2237,31 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                 propInfo = type.GetProperty("HeaderText");
                 if (propInfo != null)
                 {
-                    propInfo.SetValue(obj, item.HeaderText, null);
+                    propInfo.SetValue(instance, item.HeaderText, null);
                 }
  
                 propInfo = type.GetProperty("ToolTip");
                 if (propInfo != null)
                 {
-                    propInfo.SetValue(obj, item.ToolTip, null);
+                    propInfo.SetValue(instance, item.ToolTip, null);
                 }
  
                 propInfo = type.GetProperty("ToolTipText");
                 if (propInfo != null)
                 {
-                    propInfo.SetValue(obj, item.ToolTipText, null);
+                    propInfo.SetValue(instance, item.ToolTipText, null);
                 }
  
                 propInfo = type.GetProperty("InvalidValueText");
                 if (propInfo != null)
                 {
-                    propInfo.SetValue(obj, item.InvalidValueText, null);
+                    propInfo.SetValue(instance, item.InvalidValueText, null);
                 }
  
                 propInfo = type.GetProperty("OutOfRangeErrorText");
                 if (propInfo != null)
                 {
-                    propInfo.SetValue(obj, item.OutOfRangeErrorText, null);
+                    propInfo.SetValue(instance, item.OutOfRangeErrorText, null);
                 }
  
                 propInfo = type.GetProperty("Visible");
@@ -2271,7 +2271,7 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                     // (hidden, or read-only).
                     if (!item.Visible)
                     {
-                        propInfo.SetValue(obj, item.Visible, null);
+                        propInfo.SetValue(instance, item.Visible, null);
                     }
                 }
 
@@ -2281,26 +2281,26 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                     // A true ReadOnly is applied only when the control type has the property.
                     if (item.ReadOnly)
                     {
-                        propInfo.SetValue(obj, item.ReadOnly, null);
+                        propInfo.SetValue(instance, item.ReadOnly, null);
                     }
                 }
 
                 propInfo = type.GetProperty("ZOrder");
                 if (propInfo != null)
                 {
-                    propInfo.SetValue(obj, item.ZOrder, null);
+                    propInfo.SetValue(instance, item.ZOrder, null);
                 }
  
                 propInfo = type.GetProperty("AutoSize");
                 if (propInfo != null)
                 {
-                    propInfo.SetValue(obj, item.AutoSize, null);
+                    propInfo.SetValue(instance, item.AutoSize, null);
                 }
  
                 propInfo = type.GetProperty("TabIndex");
                 if (propInfo != null)
                 {
-                    propInfo.SetValue(obj, item.TabIndex, null);
+                    propInfo.SetValue(instance, item.TabIndex, null);
                 }
 
                 propInfo = type.GetProperty("Orientation");
@@ -2308,14 +2308,14 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                 {
                     if (propInfo.CanWrite)
                     {
-                        propInfo.SetValue(obj, item.Orientation, null);
+                        propInfo.SetValue(instance, item.Orientation, null);
                     }
                 }
  
                 propInfo = type.GetProperty("Alignment");
                 if (propInfo != null)
                 {
-                    propInfo.SetValue(obj, item.Alignment, null);
+                    propInfo.SetValue(instance, item.Alignment, null);
                 }
  
                 propInfo = type.GetProperty("TextAlign");
@@ -2323,22 +2323,22 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                 // TopLeft is 1.
                 if (propInfo != null && item.TextAlign != 0)
                 {
-                    propInfo.SetValue(obj, item.TextAlign, null);
+                    propInfo.SetValue(instance, item.TextAlign, null);
                 }
 
                 propInfo = type.GetProperty("Windows.Forms.RightToLeft");
                 if (propInfo != null)
                 {
-                    propInfo.SetValue(obj, (_isRightToLeft) ? RightToLeft.Yes : item.RightToLeft, null);
+                    propInfo.SetValue(instance, (_isRightToLeft) ? RightToLeft.Yes : item.RightToLeft, null);
                 }
 
                 propInfo = type.GetProperty("RightToLeftLayout");
                 if (propInfo != null)
                 {
-                    propInfo.SetValue(obj, (_isRightToLeft || item.RightToLeftLayout), null);
+                    propInfo.SetValue(instance, (_isRightToLeft || item.RightToLeftLayout), null);
                 }
  
-                item.Object = obj;
+                item.Object = instance;
             }
         }
 
@@ -5324,8 +5324,8 @@ namespace LanneDex.CrossFire.Tools.ResEditor
             // "Foo.resources0.dll".
             DirectoryPath = DirectoryPath.Replace(p_Current, "0" + fileName);
 
-            int iTemp = 0;
-            bool bError = true;
+            int copyNumber = 0;
+            bool nameInUse = true;
 
             do
             {
@@ -5335,20 +5335,20 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                     {
                         File.Delete(DirectoryPath);
                     }
-                    bError = false;
+                    nameInUse = false;
                 }
                 catch (UnauthorizedAccessException)
                 {
                     // If an earlier copy cannot be deleted, for example because this process still
                     // has it loaded, the digit is bumped: "…0.dll" becomes "…1.dll", then
                     // "…2.dll", until a name is free or deletable.
-                    string p_Name = iTemp.ToString(CultureInfo.InvariantCulture) + fileName;
+                    string p_Name = copyNumber.ToString(CultureInfo.InvariantCulture) + fileName;
 
-                    ++iTemp;
-                    DirectoryPath = DirectoryPath.Replace(p_Name, iTemp.ToString(CultureInfo.InvariantCulture) + fileName);
+                    ++copyNumber;
+                    DirectoryPath = DirectoryPath.Replace(p_Name, copyNumber.ToString(CultureInfo.InvariantCulture) + fileName);
                 }
             }
-            while (bError);
+            while (nameInUse);
 
             File.Copy(strAssemblyFile, DirectoryPath);
 
