@@ -1292,7 +1292,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                     }
                     else
                     {
-                        //71240 determine if Dose service should be publishing log messages out.
+                        //determine if Dose service should be publishing log messages out.
                         if (ClientInfoObject.ClientType != ClientType.Local && ClientInfoObject.EnableEnhancedLogging != CoreEnvironment.EnableEnhancedLogging)
                         {
                             // Keepalive pings get session data back only when the enhanced-logging
@@ -1348,7 +1348,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 									//ensure proper session id
 									ClientInfoObject.SessionId = OperationContext.Current.SessionId;
 
-                                    //71240 Dose could be down so we are forcing to have it running.
+                                    //Dose could be down so we are forcing to have it running.
                                     ClientInfoObject.EnableEnhancedLogging = CoreEnvironment.EnableEnhancedLogging;
 
                                     //notify the client that the session has changed so that it can serialize onto this new session properly.
