@@ -242,7 +242,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
 
               if (comboBox != null)
               {
-                //bug 11436 changed checkbox to combobox with tri-state
+                //changed checkbox to combobox with tri-state
 
                 comboBox.SelectedIndex = comboBox.Items.Add(String.Empty);
                 // Selecting the blank item must not count as a user change. Find treats the last
@@ -334,7 +334,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
 			QueryExpression queryExpression = new QueryExpression(_navigationBar.ActiveType, null);
       ICustomQuickSearch customQuickFind = null;
 
-      //For Bug 15397:this block is added for Quick find, checks the existence of 'Quick find Query' for the selected type,if found prompts the user to edit the query parameters.
+      //this block is added for Quick find, checks the existence of 'Quick find Query' for the selected type,if found prompts the user to edit the query parameters.
       ObjectKey queryKey = null;
       // When the type's default view exists, its DataQualifier names a stored query whose
       // parameters the user is asked to fill in.
@@ -379,11 +379,11 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
       foreach (Control control in tableLayoutPanel.Controls)
       {
         //empty row occupies space so handle this
-        //for Bug 11454,updated the condition below with 'control.Tag != null' 
+        //updated the condition below with 'control.Tag != null' 
         //because in case of TrackBar 'Text' member is not implemented
         if (control.GetType() != typeof(Label) &&  control.Tag != null)  
         {
-          //For Bug 15330:Added the following condition for textbox,because for bools always Textbox.Text.Length returns 0.
+          //Added the following condition for textbox,because for bools always Textbox.Text.Length returns 0.
           if (!(control is TextBox) || !String.IsNullOrEmpty(control.Text))
           {
             CheckBox checkBox = control as CheckBox;
@@ -395,7 +395,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
 
             if (checkBox == null || checkBox.CheckState != CheckState.Indeterminate) 
             {
-              //bug 11436 changed to combobox from checkbox with tri-state
+              //changed to combobox from checkbox with tri-state
               //for combobox we need to reset the last item with empty string (for date searching)
               if (comboBox == null || comboBox.SelectedIndex != comboBox.Items.Count - 1)
               {
@@ -516,7 +516,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
     /// custom quick search object</returns>
     private static Type GetCustomQSTypeFor(Type dsoType)
     { 
-      //Bug 7358: MachinePane taking too much memory, used dictionary to cache
+      //MachinePane taking too much memory, used dictionary to cache
       //custom quick search types, DSO type is key and custom 
       //quick search type is the value
       if (_customQSTypes.ContainsKey(dsoType))
