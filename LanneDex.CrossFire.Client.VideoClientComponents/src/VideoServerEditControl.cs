@@ -554,7 +554,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             // check for invalid password reentry if component is not a template
             if (!_dataObject.Template)
             {
-                // #35535, #53482, #58236 Only check the server connectivity if things have changed
+                // Only check the server connectivity if things have changed
                 if (_dataObject.Online)
                 {
                     if (_dataObject.Enabled)

@@ -198,13 +198,13 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             // in the move handlers stop moves past either end.
             if (rowCount > 1)
             {
-                //DWA-5933 enable both the up & down buttons for multiple view tour
+                //enable both the up & down buttons for multiple view tour
                 moveDownToolStripButton.Enabled = true;
                 moveUpToolStripButton.Enabled = true;
             }
             else
             {
-                //DWA-5933 disable up & down arrows for tour with only on one view
+                //disable up & down arrows for tour with only on one view
                 moveDownToolStripButton.Enabled = false;
                 moveUpToolStripButton.Enabled = false;
             }
@@ -290,7 +290,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             // is from the most recently populated one.
             if (viewObject.State == ObjectState.Template)
             {
-                (DataObject as VideoTour).IPAddress = viewObject.IPAddress;//DWA-4162 associating the IP of the Tour to be the ip of first pop-up player window
+                (DataObject as VideoTour).IPAddress = viewObject.IPAddress;//associating the IP of the Tour to be the ip of first pop-up player window
 
             }
         }

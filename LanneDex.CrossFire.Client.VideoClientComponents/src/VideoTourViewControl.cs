@@ -224,7 +224,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                         parentForm.Left = left + xOffset;                        
                     }
 
-                    // ACS-37648. verify that the computed location will have the form display in the screen
+                    // verify that the computed location will have the form display in the screen
                     var screen = System.Windows.Forms.Screen.FromControl( this );
                     // Pulls the form back 60 pixels below the screen top when any part falls off
                     // vertically.
