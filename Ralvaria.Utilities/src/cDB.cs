@@ -182,8 +182,8 @@ namespace Ralvaria.Utilities
                 }
                 catch (Exception ex)
                 {
-                    string s = "Error openning db connection: \r\n" + ex.Message;
-                    sErr = s;
+                    string message = "Error openning db connection: \r\n" + ex.Message;
+                    sErr = message;
                     TestConnectionRet = false;
                 }
                 finally
@@ -2447,11 +2447,11 @@ namespace Ralvaria.Utilities
                 }
 
                 cmd.CommandText = string.Format("SELECT value FROM fn_listextendedproperty('DBVersion', N'Schema','dbo',N'Table', '{0}', default, default)", sTable);
-                string val = "";
-                val = Conversions.ToString(cmd.ExecuteScalar());
-                if (!string.IsNullOrEmpty(val))
+                string dbVersionText = "";
+                dbVersionText = Conversions.ToString(cmd.ExecuteScalar());
+                if (!string.IsNullOrEmpty(dbVersionText))
                 {
-                    iDBVersion = int.Parse(val);
+                    iDBVersion = int.Parse(dbVersionText);
                 }
             }
             catch (Exception ex)
@@ -2708,15 +2708,15 @@ namespace Ralvaria.Utilities
                     return false;
                 // Get the columns in the current table
                 var dtOldFields = new DataTable();
-                var da2 = NewDbDataAdapter("SELECT * FROM " + backupName + " LIMIT 1", conn);
+                var oldFieldsAdapter = NewDbDataAdapter("SELECT * FROM " + backupName + " LIMIT 1", conn);
                 if (trans is object)
-                    da2.SelectCommand.Transaction = trans;
-                da2.Fill(dtOldFields);
+                    oldFieldsAdapter.SelectCommand.Transaction = trans;
+                oldFieldsAdapter.Fill(dtOldFields);
                 var dtNewFields = new DataTable();
-                var da = NewDbDataAdapter("SELECT * FROM " + newTableNBame + " LIMIT 1", conn);
+                var newFieldsAdapter = NewDbDataAdapter("SELECT * FROM " + newTableNBame + " LIMIT 1", conn);
                 if (trans is object)
-                    da.SelectCommand.Transaction = trans;
-                da.Fill(dtNewFields);
+                    newFieldsAdapter.SelectCommand.Transaction = trans;
+                newFieldsAdapter.Fill(dtNewFields);
 
                 // Compare the columns in the original backup table to the new table and assign default valuesfor the new columns in the old (backup table)
                 var lsCommonColumns = new List<string>();
