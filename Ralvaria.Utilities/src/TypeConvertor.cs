@@ -86,7 +86,7 @@ namespace Ralvaria.Utilities
 
 		private static SQLToDbTypeMapEntry FindSQLServer(Type type)
 		{
-			object temp = null;
+			object match = null;
 
 			for (int i = 0; i < _SQLServerDbTypeList.Count; i++)
 			{
@@ -95,67 +95,67 @@ namespace Ralvaria.Utilities
 				// as int? are not matched and throw.
 				if (entry.type == type)
 				{
-					temp = entry;
+					match = entry;
 					break;
 				}
 			}
 
-			if (temp == null)
+			if (match == null)
 			{
 				throw new ApplicationException("Referenced an unsupported Type");
 			}
 			else
 			{
-				return (SQLToDbTypeMapEntry) temp;
+				return (SQLToDbTypeMapEntry) match;
 			}
 
 		}
 
 		private static DbTypeMapEntry Find(Type type)
 		{
-			object temp = null;
+			object match = null;
 
 			for (int i = 0; i < _DbTypeList.Count; i++)
 			{
 				DbTypeMapEntry entry = _DbTypeList[i];
 				if (entry.Type == type)
 				{
-					temp = entry;
+					match = entry;
 					break;
 				}
 			}
 
-			if (temp == null)
+			if (match == null)
 			{
 				throw new ApplicationException("Referenced an unsupported Type");
 			}
 			else
 			{
-				return (DbTypeMapEntry) temp;
+				return (DbTypeMapEntry) match;
 			}
 		}
 
 		private static DbTypeMapEntry Find(DbType dbType)
 		{
-			object temp = null;
+			object match = null;
 
 			for (int i = 0; i < _DbTypeList.Count; i++)
 			{
 				DbTypeMapEntry entry = _DbTypeList[i];
 				if (entry.DbType == dbType)
 				{
-					temp = entry;
+					match = entry;
 					break;
 				}
 			}
 
-			if (temp == null)
+			if (match == null)
 			{
 				throw new ApplicationException("Referenced an unsupported DbType");
 			}
 			else
 			{
-				return (DbTypeMapEntry) temp;
+				return (DbTypeMapEntry) match;
 			}
 		}
 
