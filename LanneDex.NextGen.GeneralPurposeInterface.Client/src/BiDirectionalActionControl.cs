@@ -160,10 +160,10 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
         {
             // Zero means no extra options. The right-to-left flags are added so the message box
             // matches the control's reading order.
-            MessageBoxOptions mbo = 0;
+            MessageBoxOptions messageBoxOptions = 0;
             if (this.RightToLeft == RightToLeft.Yes)
             {
-                mbo = MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading;
+                messageBoxOptions = MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading;
             }
 
             if (string.IsNullOrEmpty(this.DeviceSelectionControl.Text))
@@ -176,7 +176,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Hand,
                                 MessageBoxDefaultButton.Button1,
-                                mbo);
+                                messageBoxOptions);
                 throw ex;
             }
 
@@ -188,7 +188,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Hand,
                                 MessageBoxDefaultButton.Button1,
-                                mbo);
+                                messageBoxOptions);
                 throw ex;
             }
 
@@ -215,9 +215,9 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
             
             if(_illegalChars != null)
             {
-                foreach (char c in _illegalChars)
+                foreach (char illegalChar in _illegalChars)
 	            {
-                    if (variable1 != null && variable1.Contains(c))
+                    if (variable1 != null && variable1.Contains(illegalChar))
 	                {
                         Exception ex = new Exception(Resources.BiDiActionVariableIllegalCharsError);
                         // The error icon goes on the offending box, so the user sees which
@@ -226,7 +226,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
 		                throw ex;
 	                }
 
-                    if (variable2 != null && variable2.Contains(c))
+                    if (variable2 != null && variable2.Contains(illegalChar))
 	                {
                         Exception ex = new Exception(Resources.BiDiActionVariableIllegalCharsError);
                         this.actionerrorProvider.SetError(this.textVariable2, ex.Message);
