@@ -197,7 +197,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
         /// <returns>True if port is valid else false</returns>
         private bool ValidatePort()
         {
-            var returnvalue = true;
+            var isNumeric = true;
             // An empty port passes here because Saving reports it on its own, so only one message
             // shows for it.
             if (this.CommPorttextBox.Text == "")
@@ -205,19 +205,19 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                 return true;
             }
 
-            var stringvalue = this.CommPorttextBox.Text;
-            for (var i = 0; i < stringvalue.Length; i++)
+            var portText = this.CommPorttextBox.Text;
+            for (var i = 0; i < portText.Length; i++)
             {
                 // char.IsNumber accepts any Unicode number character, such as '²', as well as '0'
                 // to '9'. No range is checked, so "99999" passes.
-                returnvalue = char.IsNumber(stringvalue[i]);
-                if (!returnvalue)
+                isNumeric = char.IsNumber(portText[i]);
+                if (!isNumeric)
                 {
-                    return returnvalue;
+                    return isNumeric;
                 }
             }
 
-            return returnvalue;
+            return isNumeric;
         }
 
         /// <summary>
@@ -384,9 +384,9 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
 
                 // From here on the saved poll command is built from these characters, not from the
                 // text box text.
-                foreach (var str in this._kbView.CharCollection)
+                foreach (var character in this._kbView.CharCollection)
                 {
-                    this._collection.Add(str);
+                    this._collection.Add(character);
                 }
             }
             else
@@ -437,9 +437,9 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                 }
 
 
-                foreach (var str in this._kbView.CharCollection)
+                foreach (var character in this._kbView.CharCollection)
                 {
-                    this._collection1.Add(str);
+                    this._collection1.Add(character);
                 }
             }
             else

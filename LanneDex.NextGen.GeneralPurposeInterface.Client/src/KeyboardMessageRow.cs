@@ -70,9 +70,9 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
             }
 
             _collection.Clear();
-            foreach (var str in keyboard.CharCollection)
+            foreach (var character in keyboard.CharCollection)
             {
-                _collection.Add(str);
+                _collection.Add(character);
             }
 
             _text.Text = keyboard.Message;
