@@ -40,9 +40,9 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                     // With exactly one selected object that is a device, its live MonitorState
                     // replaces the passed value, so both the base lookup and the fallback below
                     // use the device's own state.
-                    IBiDirectionalDevice bidrectionalDevice = DataObjects[0] as IBiDirectionalDevice;
-                    if (bidrectionalDevice != null)
-                        stateEnumValue = (int)bidrectionalDevice.MonitorState;
+                    IBiDirectionalDevice device = DataObjects[0] as IBiDirectionalDevice;
+                    if (device != null)
+                        stateEnumValue = (int)device.MonitorState;
                 }
                 // The base component gets the first chance at a live image; the device's own icons
                 // are used only when it returns null.

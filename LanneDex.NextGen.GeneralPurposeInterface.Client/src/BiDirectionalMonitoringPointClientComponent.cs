@@ -23,28 +23,28 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
 
         public override Image StateImage(int stateEnumValue, bool defaults)
         {
-            Image img = null;
+            Image image = null;
             if (!defaults)
             {
                 if (DataObjects.Count == 1)
                 {
-                    IBiDirectionalMonitoringPoint dataBo = (DataObjects[0] as IBiDirectionalMonitoringPoint);
-                    if (dataBo != null)
+                    IBiDirectionalMonitoringPoint monitoringPoint = (DataObjects[0] as IBiDirectionalMonitoringPoint);
+                    if (monitoringPoint != null)
                     {
-                        stateEnumValue = (int) dataBo.MonitorState;
+                        stateEnumValue = (int) monitoringPoint.MonitorState;
                     }
                 }
                 // When exactly one object is shown, its live MonitorState replaces the caller's
                 // value; with zero or several objects the passed value is used unchanged.
-                img = base.StateImage(stateEnumValue, defaults);
-                if (img != null)
+                image = base.StateImage(stateEnumValue, defaults);
+                if (image != null)
                 {
-                    return img;
+                    return image;
                 }
             }
             // Non-short-circuit '|' evaluates both sides; reached when defaults is true, or when
             // the base class returned no image for the state.
-            if (img == null | defaults)
+            if (image == null | defaults)
             {
                 try
                 {
