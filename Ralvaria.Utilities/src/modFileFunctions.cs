@@ -60,9 +60,9 @@ namespace Ralvaria.Utilities {
             var sFileName = "";
             var sSearch = sFile;
             var sPath = "";
-            var sFile1 = "";
+            var sFileWithExt = "";
             var sExtension = "";
-            SplitFile(sSearch, ref sPath, ref sFile1, ref sExtension, ref sFileName);
+            SplitFile(sSearch, ref sPath, ref sFileWithExt, ref sExtension, ref sFileName);
             return GetLatestFileMatchingName(sFileName, sPath);
         }
 
