@@ -98,7 +98,7 @@ namespace WeldeLix.SqlConnector
         /// <returns></returns>
         public static bool checkAccess(USER_TYPE accessNeeded)
         {
-            bool ret = false;
+            bool hasAccess = false;
             // Each role needs a minimum level, and a higher level covers all lower roles. With
             // level 3, for example, ENROLLMENT_USER, UPDATE_USER and READER_USER pass, while
             // SYSTEM_ADMIN and SUPER_ADMIN fail.
@@ -106,27 +106,27 @@ namespace WeldeLix.SqlConnector
             {
                 case USER_TYPE.ENROLLMENT_USER:
                     if (_accessLevel >= 1)
-                        ret = true;
+                        hasAccess = true;
                     break;
                 case USER_TYPE.UPDATE_USER:
                     if (_accessLevel >= 2)
-                        ret = true;
+                        hasAccess = true;
                     break;
                 case USER_TYPE.READER_USER:
                     if (_accessLevel >= 3)
-                        ret = true;
+                        hasAccess = true;
                     break;
                 case USER_TYPE.SYSTEM_ADMIN:
                     if (_accessLevel >= 4)
-                        ret = true;
+                        hasAccess = true;
                     break;
                 case USER_TYPE.SUPER_ADMIN:
                     if (_accessLevel >= 5)
-                        ret = true;
+                        hasAccess = true;
                     break;
             }
-            // A role that no case lists falls through with ret still false, so access is denied.
-            if (ret)
+            // A role that no case lists falls through with hasAccess still false, so access is denied.
+            if (hasAccess)
                 return true;
             else
                 return false;
@@ -141,31 +141,31 @@ namespace WeldeLix.SqlConnector
         {
             // The level table here must stay the same as in the single-argument overload.
             // showMessage does not change the result.
-            bool ret = false;
+            bool hasAccess = false;
             switch (accessNeeded)
             {
                 case USER_TYPE.ENROLLMENT_USER:
                     if (_accessLevel >= 1)
-                        ret = true;
+                        hasAccess = true;
                     break;
                 case USER_TYPE.UPDATE_USER:
                     if (_accessLevel >= 2)
-                        ret = true;
+                        hasAccess = true;
                     break;
                 case USER_TYPE.READER_USER:
                     if (_accessLevel >= 3)
-                        ret = true;
+                        hasAccess = true;
                     break;
                 case USER_TYPE.SYSTEM_ADMIN:
                     if (_accessLevel >= 4)
-                        ret = true;
+                        hasAccess = true;
                     break;
                 case USER_TYPE.SUPER_ADMIN:
                     if (_accessLevel >= 5)
-                        ret = true;
+                        hasAccess = true;
                     break;
             }
-            if (ret)
+            if (hasAccess)
                 return true;
             else
                 return false;

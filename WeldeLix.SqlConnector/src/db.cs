@@ -903,9 +903,9 @@ namespace WeldeLix.SqlConnector
                 comm.Parameters["@userName"].Value = username;
                 comm.Parameters["@password"].Value = password;
                 comm.ExecuteNonQuery();
-                Int32 ret = (Convert.ToInt32(comm.Parameters["@accessLevel"].Value));
+                Int32 accessLevel = (Convert.ToInt32(comm.Parameters["@accessLevel"].Value));
                 userId = Convert.ToInt32(comm.Parameters["@userId"].Value);
-                return (ret);
+                return (accessLevel);
             }
             catch (Exception err)
             {
