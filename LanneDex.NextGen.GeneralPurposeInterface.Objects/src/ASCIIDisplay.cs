@@ -177,7 +177,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
         public void Add(byte value)
         {
             // A byte above 0x7F decodes to "?" in both the display and the data.
-            string strValue = _encoding.GetString(new byte[] { value }, 0, 1);
+            string character = _encoding.GetString(new byte[] { value }, 0, 1);
 
             if (_controlCharMap.Keys.Contains(value))
             {
@@ -185,9 +185,9 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
             }
             else
             {
-                _displayContent.Append(strValue);
+                _displayContent.Append(character);
             }
-            _dataContent.Append(strValue);
+            _dataContent.Append(character);
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
         /// <returns></returns>
         public byte GetByte(string m)
         {
-            byte retVal = 0;
+            byte matchedByte = 0;
             // m must include the open and close chars; for "<CR>" the name looked up is "CR".
             string bracketText = m.Substring(1, m.Length - 2);
             foreach (byte curByte in _controlCharMap.Keys)
@@ -254,13 +254,13 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
                 {
                     if (m == bracketText)
                     {
-                        retVal = curByte;
+                        matchedByte = curByte;
                         break;
                     }
                 }
             }
             // If no name matches, 0 is returned, which is the same byte as NULL.
-            return retVal;
+            return matchedByte;
         }
 
         /// <summary>
@@ -270,7 +270,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
         /// <returns>Returns converted string</returns>
         public string GetASCII(Collection<string> keys)
         {
-            string strASCII = "";
+            string hexText = "";
             int ascii;
             foreach (string key in keys)
             {
@@ -286,13 +286,13 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
                     {
                         // This takes the two characters after the "<HEX:" prefix; for example,
                         // "<HEX:1B>" gives "1B". Keys shorter than 7 chars throw.
-                        strASCII += string.Format(System.Globalization.CultureInfo.CurrentCulture, " {0} ", key.Substring(5, 2));
+                        hexText += string.Format(System.Globalization.CultureInfo.CurrentCulture, " {0} ", key.Substring(5, 2));
                         continue;
                     }
                     else
                     {
                         // Placeholder keys are passed through unchanged, with their brackets.
-                        strASCII += string.Format(System.Globalization.CultureInfo.CurrentCulture, " {0} ", key);
+                        hexText += string.Format(System.Globalization.CultureInfo.CurrentCulture, " {0} ", key);
                         continue;
                     }
                 }
@@ -303,9 +303,9 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
                 }
                 // Every value is written as uppercase hex between spaces; for example, CR (13)
                 // gives " D ", so the padding separates the values rather than zero-padding them.
-                strASCII += string.Format(System.Globalization.CultureInfo.CurrentCulture, " {0:X} ", System.Convert.ToUInt32(ascii.ToString()));
+                hexText += string.Format(System.Globalization.CultureInfo.CurrentCulture, " {0:X} ", System.Convert.ToUInt32(ascii.ToString()));
             }
-            return strASCII;
+            return hexText;
         }
 
         /// <summary>
