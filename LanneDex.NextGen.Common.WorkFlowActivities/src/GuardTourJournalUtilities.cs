@@ -23,7 +23,7 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
             string reason = null,
             string tourInfo = null,
             IDataServiceObject dsoStop = null,
-            GuardTourStopStatus stopStatus = (GuardTourStopStatus)(-1),
+            GuardTourStopStatus stopStatus = GuardTourStopStatus.Unknown,
             params object[] additionalArgs)
         {
             var tour = dsoTour as GuardTour;
@@ -160,9 +160,9 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
             if (additionalArgs != null && additionalArgs.Length > 0)
             {
                 if (additionalArgs.Length == 4)
-                    JournalGuardTour(dsoTour, guard, 5, tour.TourStatus, null, guardTourJournalInfo.ToString(), null, (GuardTourStopStatus)(-1), additionalArgs);
+                    JournalGuardTour(dsoTour, guard, 5, tour.TourStatus, null, guardTourJournalInfo.ToString(), null, GuardTourStopStatus.Unknown, additionalArgs);
                 else
-                    JournalGuardTour(dsoTour, guard, 6, tour.TourStatus, null, guardTourJournalInfo.ToString(), null, (GuardTourStopStatus)(-1), additionalArgs);
+                    JournalGuardTour(dsoTour, guard, 6, tour.TourStatus, null, guardTourJournalInfo.ToString(), null, GuardTourStopStatus.Unknown, additionalArgs);
             }
             else
                 JournalGuardTour(dsoTour, guard, 2, tour.TourStatus, null, guardTourJournalInfo.ToString());

@@ -161,9 +161,9 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
 
         private void UpdateTourStatus(bool isFirstStop, GuardTour tour, Personnel guard, GuardTourStopStatus stopStatus, bool errorOccurred)
         {
-            // -1 is not a defined status. SetTourStatus reads it as "keep the tour's current
+            // Unknown (-1) is no real status. SetTourStatus reads it as "keep the tour's current
             // status".
-            GuardTourStatus newStatus = (GuardTourStatus)(-1);  //hack to set nothing
+            GuardTourStatus newStatus = GuardTourStatus.Unknown;  //hack to set nothing
 
             // Only the first stop can change the tour status. Later stops, and OutOfSequence or
             // Duress on any stop, only pass on the duress and error flags.

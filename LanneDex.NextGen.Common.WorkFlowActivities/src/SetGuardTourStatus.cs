@@ -132,7 +132,7 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
         }
 
         /// <summary>
-        /// A newStatus of -1 keeps the current status, and a null flag leaves that flag unchanged.
+        /// A newStatus of Unknown (-1) keeps the current status, and a null flag leaves that flag unchanged.
         /// Every exception is caught and traced, so nothing propagates to the caller.
         /// </summary>
         internal static void SetTourStatus(int tourID, GuardTourStatus newStatus, Personnel guard, bool? inDuress = false, bool? errorOccurred = false, GuardTourFailureReason failureReason = GuardTourFailureReason.None)
@@ -147,7 +147,7 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
                 }
 
                 // nothing to do if the status is unchanged and the duress and error states are already set or unchanged
-                if (tour.TourStatus == newStatus || (int)newStatus == -1)   // -1 is a hack to keep prior state
+                if (tour.TourStatus == newStatus || newStatus == GuardTourStatus.Unknown)   // Unknown is a hack to keep prior state
                 {
                     // With the status unchanged, a flag that is already true stops processing
                     // here. So passing false cannot clear duress or error unless the status
@@ -161,7 +161,7 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
                 // the new monitor state.
                 GuardTourMonitorState oldMonitorState = tour.MonitorState;
 
-                if ((int)newStatus != (-1))
+                if (newStatus != GuardTourStatus.Unknown)
                     tour.TourStatus = newStatus;
 
                 if (inDuress != null) tour.InDuress = inDuress.Value;
@@ -179,11 +179,11 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
                 }
 
                 // Exactly one follow-up runs. A failure reason takes priority and is journaled
-                // with the current status when -1 was passed. Otherwise a real status change is
+                // with the current status when Unknown was passed. Otherwise a real status change is
                 // journaled. Otherwise only the flags changed, and monitoring is notified instead.
                 if (failureReason != GuardTourFailureReason.None)
-                    GuardTourJournalUtilities.JournalGuardTourWithReason((GuardTour)tour, guard, (int)newStatus == (-1) ? tour.TourStatus : newStatus, failureReason);
-                else if ((int)newStatus != (-1))
+                    GuardTourJournalUtilities.JournalGuardTourWithReason((GuardTour)tour, guard, newStatus == GuardTourStatus.Unknown ? tour.TourStatus : newStatus, failureReason);
+                else if (newStatus != GuardTourStatus.Unknown)
                 {
                     GuardTourJournalUtilities.JournalGuardTourStatusChange((GuardTour)tour, guard, newStatus);
                 }
