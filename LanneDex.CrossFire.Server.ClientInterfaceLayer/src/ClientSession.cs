@@ -443,30 +443,22 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
                 _serverEncryption.RSADecryptString(encryptedUserName).Equals(LoadBalancerFactory.RemoteProxyAccess) && 
                 _serverEncryption.RSADecryptString(encryptedPassword).Equals(LoadBalancerFactory.RemoteProxyAccess))
             {
-                ServerResult retServerResult = new ServerResult(coreOperator.ObjectKey);
-
-                return retServerResult;
+                return new ServerResult(coreOperator.ObjectKey);
             }
 
             if (coreOperator != null && SHA384PasswordHash.ComparePasswordToHash(_serverEncryption.RSADecryptString(encryptedPassword), coreOperator.EncodedPassword, coreOperator.Salt))                 
             {
-                ServerResult retServerResult = new ServerResult(coreOperator.ObjectKey);
-
-                return retServerResult;
+                return new ServerResult(coreOperator.ObjectKey);
             }
             else if (coreOperator != null)
             {
                 // A known operator with a wrong password gets BAD_CREDENTIALS. An unknown name
                 // gets INVALID_OPERATOR carrying the decrypted name.
-                ServerResult retServerResult = new ServerResult(new CrossFireException(new CrossFireServiceFault(typeof(IClientSession), "BAD_CREDENTIALS")));
-
-                return retServerResult;
+                return new ServerResult(new CrossFireException(new CrossFireServiceFault(typeof(IClientSession), "BAD_CREDENTIALS")));
             }
             else
             {
-                ServerResult retServerResult = new ServerResult(new CrossFireException(new CrossFireServiceFault(typeof (IClientSession), "INVALID_OPERATOR", new object [] { _serverEncryption.RSADecryptString(encryptedUserName) })));
-
-                return retServerResult;
+                return new ServerResult(new CrossFireException(new CrossFireServiceFault(typeof (IClientSession), "INVALID_OPERATOR", new object [] { _serverEncryption.RSADecryptString(encryptedUserName) })));
             }
         }
 
@@ -477,9 +469,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 
             if ( coreOperator != null )
             {
-                ServerResult retServerResult = new ServerResult(coreOperator.ObjectKey);
-
-                return retServerResult;
+                return new ServerResult(coreOperator.ObjectKey);
             }
             else
             {
@@ -935,14 +925,12 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 
                 if (crossFireServiceFault != null)
                 {
-                    ServerResult serverResult = new ServerResult(crossFireServiceFault);
-                    return serverResult;
+                    return new ServerResult(crossFireServiceFault);
                 }
             }
             catch (Exception e)
             {
-                ServerResult serverResult = new ServerResult(e);
-                return serverResult;
+                return new ServerResult(e);
             }
             return null;
         }
