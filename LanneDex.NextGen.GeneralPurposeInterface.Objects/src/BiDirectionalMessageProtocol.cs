@@ -174,8 +174,8 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 		{
 			// The target only has to implement the interface, not be this concrete class. Any
 			// other object, or null, is rejected before anything is written.
-			IBiDirectionalMessageProtocol newTereminal = newObject as IBiDirectionalMessageProtocol;
-			if (newTereminal == null)
+			IBiDirectionalMessageProtocol newProtocol = newObject as IBiDirectionalMessageProtocol;
+			if (newProtocol == null)
 			{
 				throw new ArgumentException("CopyTo of MessageProtocol Object did not get an IMessageProtocol Object passed in.");
 			}
@@ -183,22 +183,22 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 			// The raw MatchCriteria values are copied, not the Enum views. A negative stored value
 			// therefore arrives as-is and is not turned into Include. Name, GUID, PartitionID and
 			// Template are not set here.
-			newTereminal.Description = this.Description;
-			newTereminal.MatchCriteria1 = this.MatchCriteria1;
-			newTereminal.MatchCriteria2 = this.MatchCriteria2;
-			newTereminal.MatchCriteria3 = this.MatchCriteria3;
-			newTereminal.MatchCriteria4 = this.MatchCriteria4;
-			newTereminal.MatchCriteria5 = this.MatchCriteria5;
-			newTereminal.KeyWord1 = this.KeyWord1;
-			newTereminal.KeyWord2 = this.KeyWord2;
-			newTereminal.KeyWord3 = this.KeyWord3;
-			newTereminal.KeyWord4 = this.KeyWord4;
-			newTereminal.KeyWord5 = this.KeyWord5;
-			newTereminal.Position1 = this.Position1;
-			newTereminal.Position2 = this.Position2;
-			newTereminal.Position3 = this.Position3;
-			newTereminal.Position4 = this.Position4;
-			newTereminal.Position5 = this.Position5;
+			newProtocol.Description = this.Description;
+			newProtocol.MatchCriteria1 = this.MatchCriteria1;
+			newProtocol.MatchCriteria2 = this.MatchCriteria2;
+			newProtocol.MatchCriteria3 = this.MatchCriteria3;
+			newProtocol.MatchCriteria4 = this.MatchCriteria4;
+			newProtocol.MatchCriteria5 = this.MatchCriteria5;
+			newProtocol.KeyWord1 = this.KeyWord1;
+			newProtocol.KeyWord2 = this.KeyWord2;
+			newProtocol.KeyWord3 = this.KeyWord3;
+			newProtocol.KeyWord4 = this.KeyWord4;
+			newProtocol.KeyWord5 = this.KeyWord5;
+			newProtocol.Position1 = this.Position1;
+			newProtocol.Position2 = this.Position2;
+			newProtocol.Position3 = this.Position3;
+			newProtocol.Position4 = this.Position4;
+			newProtocol.Position5 = this.Position5;
 			// The base copy runs last, after the protocol-specific fields are already on the
 			// target.
 			base.CopyTo(newObject);

@@ -54,31 +54,31 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
         {
             // The target only has to implement IBiDirectionalMonitoringPoint; it need not be this
             // class.
-            LanneDex.NextGen.GeneralPurposeInterface.Objects.IBiDirectionalMonitoringPoint castObject = newObject as LanneDex.NextGen.GeneralPurposeInterface.Objects.IBiDirectionalMonitoringPoint;
+            LanneDex.NextGen.GeneralPurposeInterface.Objects.IBiDirectionalMonitoringPoint newPoint = newObject as LanneDex.NextGen.GeneralPurposeInterface.Objects.IBiDirectionalMonitoringPoint;
 
-            if (castObject == null)
+            if (newPoint == null)
             {
                 throw new ArgumentException(string.Concat("CopyTo of BiDirectionalMonitoringPoint Object did not get an ", "IBiDirectionalMonitoringPoint", " Object passed in."));
             }
 
 			// Copies the acknowledgement text, the ten message ids and the five journal texts
 			// before base.CopyTo runs.
-			castObject.AcknowledgementMessage = this.AcknowledgementMessage;
-			castObject.ActivationMessageID1 = this.ActivationMessageID1;
-			castObject.ActivationMessageID2 = this.ActivationMessageID2;
-			castObject.ActivationMessageID3 = this.ActivationMessageID3;
-			castObject.ActivationMessageID4 = this.ActivationMessageID4;
-			castObject.ActivationMessageID5 = this.ActivationMessageID5;
-			castObject.DeactivationMessageID1 = this.DeactivationMessageID1;
-			castObject.DeactivationMessageID2 = this.DeactivationMessageID2;
-			castObject.DeactivationMessageID3 = this.DeactivationMessageID3;
-			castObject.DeactivationMessageID4 = this.DeactivationMessageID4;
-			castObject.DeactivationMessageID5 = this.DeactivationMessageID5;
-			castObject.JournalMessage1 = this.JournalMessage1;
-			castObject.JournalMessage2 = this.JournalMessage2;
-			castObject.JournalMessage3 = this.JournalMessage3;
-			castObject.JournalMessage4 = this.JournalMessage4;
-			castObject.JournalMessage5 = this.JournalMessage5;
+			newPoint.AcknowledgementMessage = this.AcknowledgementMessage;
+			newPoint.ActivationMessageID1 = this.ActivationMessageID1;
+			newPoint.ActivationMessageID2 = this.ActivationMessageID2;
+			newPoint.ActivationMessageID3 = this.ActivationMessageID3;
+			newPoint.ActivationMessageID4 = this.ActivationMessageID4;
+			newPoint.ActivationMessageID5 = this.ActivationMessageID5;
+			newPoint.DeactivationMessageID1 = this.DeactivationMessageID1;
+			newPoint.DeactivationMessageID2 = this.DeactivationMessageID2;
+			newPoint.DeactivationMessageID3 = this.DeactivationMessageID3;
+			newPoint.DeactivationMessageID4 = this.DeactivationMessageID4;
+			newPoint.DeactivationMessageID5 = this.DeactivationMessageID5;
+			newPoint.JournalMessage1 = this.JournalMessage1;
+			newPoint.JournalMessage2 = this.JournalMessage2;
+			newPoint.JournalMessage3 = this.JournalMessage3;
+			newPoint.JournalMessage4 = this.JournalMessage4;
+			newPoint.JournalMessage5 = this.JournalMessage5;
 			
             base.CopyTo(newObject);
         }
