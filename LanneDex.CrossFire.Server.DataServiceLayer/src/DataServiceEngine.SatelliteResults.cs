@@ -28,27 +28,27 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			ComplexCollection
 		}
 
-		private sealed partial class ef
+		private sealed partial class ServerStatusMerge
 		{
 			/// <summary>
 			/// Queries one peer application server for the status columns of the rows it owns and
 			/// merges the answers into the shared data table. Only columns present in both tables
 			/// and not listed in syncProps are overwritten.
 			/// </summary>
-			internal void aai(TORLEVO.Enterprise.Common.Services.CoreApplicationServer appServer)
+			internal void MergeFromServer(TORLEVO.Enterprise.Common.Services.CoreApplicationServer appServer)
 			{
-				List<DataRow> serverRows = this.aah.zw.aad.groups[appServer];
+				List<DataRow> serverRows = this.properties.query.rows.groups[appServer];
 				object[] pkValues = null;
-				Func<DataRow, object> pkSelector = this.aah.zw.aae;
+				Func<DataRow, object> pkSelector = this.properties.query.pkSelector;
 				if (pkSelector == null)
 				{
 					// The primary-key selector is built once and cached, so later calls for other
 					// servers reuse the same delegate.
-					pkSelector = (this.aah.zw.aae = ((DataRow t) => t[this.aah.zw.pkProperty]));
+					pkSelector = (this.properties.query.pkSelector = ((DataRow t) => t[this.properties.query.pkProperty]));
 				}
 				pkValues = serverRows.Select(pkSelector).ToArray<object>();
-				CollectionCriteria collectionCriteria = new CollectionCriteria(this.aah.zw.originalCriteria);
-				collectionCriteria.TypeFullName = this.aah.zw.aad.cI.ObjectType.FullName;
+				CollectionCriteria collectionCriteria = new CollectionCriteria(this.properties.query.originalCriteria);
+				collectionCriteria.TypeFullName = this.properties.query.rows.cI.ObjectType.FullName;
 				collectionCriteria.PageNumber = 1;
 				// All matching rows must come back in one page, because the IN list below already
 				// limits the result to this server's rows.
@@ -58,15 +58,15 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 					List<string> aggregateProps = new List<string>(collectionCriteria.Properties);
 					// The status properties are appended only when a property list was given. An
 					// empty or null list already means every column is returned.
-					aggregateProps.AddRange(from c in this.aah.sasProps
+					aggregateProps.AddRange(from c in this.properties.sasProps
 					where !aggregateProps.Contains(c)
 					select c);
 					collectionCriteria.Properties = aggregateProps.ToArray();
 				}
 				collectionCriteria.InStatementInfo = new InStatementInfo
 				{
-					InStatementPropertyName = this.aah.zw.pkProperty,
-					InStatementType = this.aah.zw.pkOwner.FullName,
+					InStatementPropertyName = this.properties.query.pkProperty,
+					InStatementType = this.properties.query.pkOwner.FullName,
 					InStatementValues = pkValues
 				};
 				// These flags are cleared so the peer runs a plain local find and does not
@@ -90,7 +90,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 						},
 						new object[]
 						{
-							this.aah.zw.caller,
+							this.properties.query.caller,
 							this.callerCi
 						}
 					};
@@ -112,8 +112,8 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 						{
 							Trace.WriteLine(string.Format("SASProxy:\nType: {0}\nStatus Props: {1}\nProperties: {2}\n#Rows: {3}\nDestination: {4}\nElapsed Time: {5}ms", new object[]
 							{
-								this.aah.zw.aad.aab.criteria.TypeFullName,
-								string.Join(", ", this.aah.sasProps),
+								this.properties.query.rows.target.criteria.TypeFullName,
+								string.Join(", ", this.properties.sasProps),
 								(collectionCriteria.Properties != null) ? string.Join(", ", collectionCriteria.Properties) : "ALL",
 								pkValues.Length,
 								appServer.Name,
@@ -132,53 +132,53 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 					{
 						// The shared data table is locked because several peer servers can merge
 						// their results into it at once.
-						lock (this.aah.zw.aad.aab.dataTable)
+						lock (this.properties.query.rows.target.dataTable)
 						{
 							foreach (DataRow dataRow in dataServiceCollection.DataTable.Rows)
 							{
 								DataRow existingRow = null;
 								DateTime lastUpdate = DateTime.MinValue;
-								if (this.aah.zw.useGUID)
+								if (this.properties.query.useGUID)
 								{
-									existingRow = serverRows.FirstOrDefault((DataRow t) => CoreDSO.CompareGuids(t[this.aah.zw.pkProperty], dataRow[this.aah.zw.pkProperty]));
+									existingRow = serverRows.FirstOrDefault((DataRow t) => CoreDSO.CompareGuids(t[this.properties.query.pkProperty], dataRow[this.properties.query.pkProperty]));
 								}
 								else
 								{
-									existingRow = serverRows.FirstOrDefault((DataRow t) => (int)t[this.aah.zw.pkProperty] == (int)dataRow[this.aah.zw.pkProperty]);
+									existingRow = serverRows.FirstOrDefault((DataRow t) => (int)t[this.properties.query.pkProperty] == (int)dataRow[this.properties.query.pkProperty]);
 								}
 								// Rows in a global partition can be returned by more than one
 								// server. The newest GlobalStatusLastModifiedTime per key wins,
 								// and older or undated rows are skipped.
 								if (existingRow != null && Enumerable.Contains<int>(CoreAppServerPartitions.GlobalPartitions, (int)existingRow["PartitionID"]))
 								{
-									lastUpdate = (this.globalUpdateTime.ContainsKey(dataRow[this.aah.zw.pkProperty]) ? this.globalUpdateTime[dataRow[this.aah.zw.pkProperty]] : DateTime.MinValue);
-									if (dataRow[this.aah.zw.aad.globalStatusLastModifiedTime] == System.DBNull.Value)
+									lastUpdate = (this.globalUpdateTime.ContainsKey(dataRow[this.properties.query.pkProperty]) ? this.globalUpdateTime[dataRow[this.properties.query.pkProperty]] : DateTime.MinValue);
+									if (dataRow[this.properties.query.rows.globalStatusLastModifiedTime] == System.DBNull.Value)
 									{
 										continue;
 									}
 									if (lastUpdate == DateTime.MinValue)
 									{
-										this.globalUpdateTime[dataRow[this.aah.zw.pkProperty]] = (DateTime)dataRow[this.aah.zw.aad.globalStatusLastModifiedTime];
+										this.globalUpdateTime[dataRow[this.properties.query.pkProperty]] = (DateTime)dataRow[this.properties.query.rows.globalStatusLastModifiedTime];
 									}
 									else
 									{
 										// A reply with the same timestamp is not skipped, so it
 										// overwrites the row with equal data.
-										if (this.globalUpdateTime[dataRow[this.aah.zw.pkProperty]] > (DateTime)dataRow[this.aah.zw.aad.globalStatusLastModifiedTime])
+										if (this.globalUpdateTime[dataRow[this.properties.query.pkProperty]] > (DateTime)dataRow[this.properties.query.rows.globalStatusLastModifiedTime])
 										{
 											continue;
 										}
-										if (this.globalUpdateTime[dataRow[this.aah.zw.pkProperty]] < (DateTime)dataRow[this.aah.zw.aad.globalStatusLastModifiedTime])
+										if (this.globalUpdateTime[dataRow[this.properties.query.pkProperty]] < (DateTime)dataRow[this.properties.query.rows.globalStatusLastModifiedTime])
 										{
-											this.globalUpdateTime[dataRow[this.aah.zw.pkProperty]] = (DateTime)dataRow[this.aah.zw.aad.globalStatusLastModifiedTime];
+											this.globalUpdateTime[dataRow[this.properties.query.pkProperty]] = (DateTime)dataRow[this.properties.query.rows.globalStatusLastModifiedTime];
 										}
 									}
 								}
 								if (existingRow != null)
 								{
-									foreach (DataColumn dataColumn in this.aah.zw.aad.aab.dataTable.Columns)
+									foreach (DataColumn dataColumn in this.properties.query.rows.target.dataTable.Columns)
 									{
-										if (!this.aah.syncProps.Contains(dataColumn.ColumnName) && dataServiceCollection.DataTable.Columns.Contains(dataColumn.ColumnName))
+										if (!this.properties.syncProps.Contains(dataColumn.ColumnName) && dataServiceCollection.DataTable.Columns.Contains(dataColumn.ColumnName))
 										{
 											bool readOnly = dataColumn.ReadOnly;
 											// ReadOnly is cleared only for the assignment and then
@@ -198,24 +198,24 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			/// <summary>
 		/// State shared by the per-server merges of one CompileSASResults call.
 		/// </summary>
-		private sealed partial class ef
+		private sealed partial class ServerStatusMerge
 		{
-			internal aag aah;
+			internal MergeProperties properties;
 			internal ClientInfo callerCi;
 			internal Dictionary<object, DateTime> globalUpdateTime = new Dictionary<object, DateTime>();
 		}
 
-		private sealed class aag
+		private sealed class MergeProperties
 		{
-			internal aaf zw;
+			internal MergeQuery query;
 			internal List<string> sasProps;
 			internal List<string> syncProps;
 		}
 
-		private sealed class aaf
+		private sealed class MergeQuery
 		{
-			internal aac aad;
-			internal Func<DataRow, object> aae;
+			internal RowGroups rows;
+			internal Func<DataRow, object> pkSelector;
 			internal string pkProperty;
 			internal Type pkOwner;
 			internal bool useGUID;
@@ -223,15 +223,15 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			internal string caller;
 		}
 
-		private sealed class aac
+		private sealed class RowGroups
 		{
-			internal aaa aab;
+			internal MergeTarget target;
 			internal ClassInfoHolder cI;
 			internal Dictionary<CoreApplicationServer, List<DataRow>> groups;
 			internal string globalStatusLastModifiedTime;
 		}
 
-		private sealed class aaa
+		private sealed class MergeTarget
 		{
 			internal CollectionCriteria criteria;
 			internal DataTable dataTable;
@@ -280,28 +280,28 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
 			}
 			string pkProperty = cI.PrimaryKeys[0];
 			PersistentPropertyAttribute pk = cI.ProperyMap[pkProperty];
-			var state = new aag
+			var state = new MergeProperties
 			{
 				sasProps = sasProps,
 				syncProps = syncProps,
-				zw = new aaf
+				query = new MergeQuery
 				{
 					pkProperty = pkProperty,
 					pkOwner = pk.TypeOwner ?? cI.ObjectType,
 					useGUID = dataTable.Columns[pkProperty].DataType == typeof(Guid),
 					originalCriteria = criteria,
 					caller = CurrentPrincipal,
-					aad = new aac
+					rows = new RowGroups
 					{
 						cI = cI,
 						groups = groups,
 						globalStatusLastModifiedTime = "LastModifiedTime",
-						aab = new aaa { criteria = criteria, dataTable = dataTable }
+						target = new MergeTarget { criteria = criteria, dataTable = dataTable }
 					}
 				}
 			};
-			var merge = new ef { aah = state, callerCi = CallerContext.ActiveClientInfo };
-			System.Threading.Tasks.Parallel.ForEach(groups.Keys, merge.aai);
+			var merge = new ServerStatusMerge { properties = state, callerCi = CallerContext.ActiveClientInfo };
+			System.Threading.Tasks.Parallel.ForEach(groups.Keys, merge.MergeFromServer);
 		}
 }
 }
