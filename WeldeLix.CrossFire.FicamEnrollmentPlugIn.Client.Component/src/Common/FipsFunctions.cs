@@ -201,9 +201,9 @@ namespace WeldeLix.Common
             int len = hex.Length;
             for (int i = 1; i <= len; i++)
             {
-                BigInteger t = bcfunc(16, (len - i), 0, 3);
-                BigInteger t2 = bcfunc(new BigInteger(ulong.Parse(Convert.ToString(hex[i - 1]), System.Globalization.NumberStyles.HexNumber)), t, 0, 2);
-                dec = bcfunc(dec, t2, 0, 1);
+                BigInteger placeValue = bcfunc(16, (len - i), 0, 3);
+                BigInteger digitValue = bcfunc(new BigInteger(ulong.Parse(Convert.ToString(hex[i - 1]), System.Globalization.NumberStyles.HexNumber)), placeValue, 0, 2);
+                dec = bcfunc(dec, digitValue, 0, 1);
             }
             return dec.ToString();
         }  //convert hex to decimal     

@@ -145,11 +145,11 @@ namespace WeldeLix.CrossFire.FicamEnrollmentPlugIn.Client.Component
 
                 ArrayList readers = SCReader.GetReaders();
 
-                foreach (string s in readers)
+                foreach (string readerName in readers)
                 {
                     // Each reader name loses its final character. The label below applies the same
                     // trim, so both match. Every name must be at least one character long.
-                    string rName = s.Substring(0, s.Length - 1);
+                    string rName = readerName.Substring(0, readerName.Length - 1);
                     cmbReaders.Items.Add(rName);
                 }
 
@@ -342,9 +342,9 @@ namespace WeldeLix.CrossFire.FicamEnrollmentPlugIn.Client.Component
 
                 try
                 {
-                    string resource2 = "Pelvevel.CrossFire.FicamEnrollmentPlugIn.Client.Component.Resources." + resource;
+                    string resourceName = "Pelvevel.CrossFire.FicamEnrollmentPlugIn.Client.Component.Resources." + resource;
                     _assembly = System.Reflection.Assembly.GetExecutingAssembly();
-                    _imageStream = _assembly.GetManifestResourceStream(resource2);
+                    _imageStream = _assembly.GetManifestResourceStream(resourceName);
                     System.Drawing.Bitmap osLogo = new System.Drawing.Bitmap(_imageStream);
                     this.imgSuccess.Source = this.ConvertBMP(osLogo); ;
 
@@ -581,8 +581,8 @@ namespace WeldeLix.CrossFire.FicamEnrollmentPlugIn.Client.Component
                         // canSave stays false, so hasCard() returns false for them.
                         if (card.CardType == Card.CARD_TYPE.CAC || card.CardType == Card.CARD_TYPE.CACNG)
                         {
-                            int s = this.sc.ReadCAC(ref card, pin);
-                            if (s != 0)
+                            int cacReadResult = this.sc.ReadCAC(ref card, pin);
+                            if (cacReadResult != 0)
                             {
                                 MessageBox.Show(this.sc.ErrStr, "Card Read Error", System.Windows.MessageBoxButton.OK);
                                 return;
@@ -602,23 +602,23 @@ namespace WeldeLix.CrossFire.FicamEnrollmentPlugIn.Client.Component
                                 card.CardType = Card.CARD_TYPE.PIVI;
                             }
 
-                            int cc = -1;
+                            int pivReadResult = -1;
                             // At most four attempts (i = 0 to 3). The loop stops at the first
                             // result of 0, and 32776 ends it at once without another try.
-                            for (int i = 0; cc != 0 && i <= 3; i++)
+                            for (int i = 0; pivReadResult != 0 && i <= 3; i++)
                             {
                                 if (i > 0)
                                 {
                                     this.writeStatus("Retry reading card.....");
                                 }
-                                cc = this.sc.ReadPIV(ref card, pin);
-                                if (cc == 32776) {
+                                pivReadResult = this.sc.ReadPIV(ref card, pin);
+                                if (pivReadResult == 32776) {
                                     // Blew my pin retries
                                     break;
                                 }
                             }
 
-                            if (cc != 0)
+                            if (pivReadResult != 0)
                             {
                                 MessageBox.Show("Card Read Error. Please try again." + Environment.NewLine +
                                     "(" + this.sc.ErrStr + ")", "Card Read Error", System.Windows.MessageBoxButton.OK);

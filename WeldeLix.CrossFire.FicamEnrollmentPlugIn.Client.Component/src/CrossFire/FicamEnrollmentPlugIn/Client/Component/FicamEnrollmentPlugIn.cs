@@ -419,13 +419,13 @@ namespace WeldeLix.CrossFire.FicamEnrollmentPlugIn.Client.Component
                     sresult.Exception == null)
                 {
                     Console.WriteLine("Result: " + sresult.OperationResult.ToString());
-                    string s = (sresult.OperationResult).ToString();
+                    string operationResult = (sresult.OperationResult).ToString();
                     // For example, "...<ObjectID>42</ObjectID>..." yields 42. If the tag is
-                    // absent, IndexOf returns -1 and st becomes 9, so Substring or Parse throws
+                    // absent, IndexOf returns -1 and idStart becomes 9, so Substring or Parse throws
                     // and the catch records 600.
-                    int st = s.IndexOf("<ObjectID>") + "<ObjectID>".Length;
-                    int en = s.LastIndexOf("</ObjectID>");
-                    objectId = int.Parse(s.Substring(st, en - st));
+                    int idStart = operationResult.IndexOf("<ObjectID>") + "<ObjectID>".Length;
+                    int idEnd = operationResult.LastIndexOf("</ObjectID>");
+                    objectId = int.Parse(operationResult.Substring(idStart, idEnd - idStart));
                     returnObj.Result = 0;
                     returnObj.ResultString = "OK";
                 }
