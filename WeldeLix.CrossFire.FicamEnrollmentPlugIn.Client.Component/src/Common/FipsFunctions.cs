@@ -35,9 +35,7 @@ namespace WeldeLix.Common
             cryptoStream.Write(cryptbytes, 0, cryptlen);
             cryptoStream.Close();
 
-            byte[] plaintext = memoryStream.ToArray();
-
-            return plaintext;
+            return memoryStream.ToArray();
         }
 
         public static int parseCBEFF(byte[] finger, int len, ref byte[] fingers, ref byte[] fingersign, ref byte[] fingerfascn, ref byte[] fingerverify)
