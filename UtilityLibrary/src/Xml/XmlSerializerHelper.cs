@@ -102,8 +102,7 @@ namespace UtilityLibrary.Xml
                 var readCount = stream.Read(streambytes, 0, streambytes.Length);
 
                 // create the string from the byte array
-                var str = Encoding.UTF8.GetString(streambytes);
-                return str;
+                return Encoding.UTF8.GetString(streambytes);
             }
         }
 
