@@ -58,11 +58,11 @@ namespace LanneDex.CrossFire.Common.Misc
 				}
 				doc.LoadXml(audit);
 				XmlNode docNode = doc.DocumentElement;
-				string tempV, oldV;
-				int tempID, oldID;
+				string newText, oldText;
+				int newID, oldID;
 
-				string newV;
-				string oldN;
+				string newValue;
+				string oldValue;
 				// Only the first element named after each task's property is rewritten; tasks with
 				// an empty property are skipped.
 				foreach (ObjectReferencePropertyAuditConvert task in tasks)
@@ -83,13 +83,13 @@ namespace LanneDex.CrossFire.Common.Misc
 							// throws outside the XmlException handler.
 							if (valueNodes[0].Name.Equals("OldValue"))
 							{
-								oldV = valueNodes[0].InnerText;
-								tempV = valueNodes[1].InnerText;
+								oldText = valueNodes[0].InnerText;
+								newText = valueNodes[1].InnerText;
 							}
 							else
 							{
-								oldV = valueNodes[1].InnerText;
-								tempV = valueNodes[0].InnerText;
+								oldText = valueNodes[1].InnerText;
+								newText = valueNodes[0].InnerText;
 							}
 							// An explicit name on the task wins, then an explicit id, and last the
 							// id parsed from the XML text. An id of zero means no usable id, so
@@ -98,30 +98,30 @@ namespace LanneDex.CrossFire.Common.Misc
 							{
 								if (task.newId == 0)
 								{
-									tempID = ConvertIdString(tempV);
+									newID = ConvertIdString(newText);
 								}
 								else
 								{
-									tempID = task.newId;
+									newID = task.newId;
 								}
-								if (tempID != 0)
+								if (newID != 0)
 								{
-									newV = GetNameFromObjectID(tempID, task.classType, true);
+									newValue = GetNameFromObjectID(newID, task.classType, true);
 								}
 								else
 								{
-									newV = tempV;
+									newValue = newText;
 								}
 							}
 							else
 							{
-								newV = task.newName;
+								newValue = task.newName;
 							}
 							if (task.oldName.Length == 0)
 							{
 								if (task.oldId == 0)
 								{
-									oldID = ConvertIdString(oldV);
+									oldID = ConvertIdString(oldText);
 								}
 								else
 								{
@@ -129,21 +129,21 @@ namespace LanneDex.CrossFire.Common.Misc
 								}
 								if (oldID != 0)
 								{
-									oldN = GetNameFromObjectID(oldID, task.classType, true);
+									oldValue = GetNameFromObjectID(oldID, task.classType, true);
 								}
 								else
 								{
-									oldN = oldV;
+									oldValue = oldText;
 								}
 							}
 							else
 							{
-								oldN = task.oldName;
+								oldValue = task.oldName;
 							}
 							// Values are inserted without XML escaping, so a name holding markup
 							// characters makes this assignment throw an XmlException, which is
 							// swallowed and leaves slot 8 unchanged.
-							node.InnerXml = String.Format("<OldValue>{0}</OldValue><NewValue>{1}</NewValue>", oldN,newV);
+							node.InnerXml = String.Format("<OldValue>{0}</OldValue><NewValue>{1}</NewValue>", oldValue,newValue);
 						}
 						else if (messageType.Equals("ObjectCreated"))
 						{
@@ -153,16 +153,16 @@ namespace LanneDex.CrossFire.Common.Misc
 							{
 								if (task.newId == 0)
 								{
-									tempID = ConvertIdString(node.InnerText);
+									newID = ConvertIdString(node.InnerText);
 								}
 								else
 								{
-									tempID = task.newId;
+									newID = task.newId;
 								}
-								if (tempID != 0)
+								if (newID != 0)
 								{
-									newV = GetNameFromObjectID(tempID, task.classType, true);
-									node.InnerText = newV;
+									newValue = GetNameFromObjectID(newID, task.classType, true);
+									node.InnerText = newValue;
 								}
 							}
 							else
