@@ -81,12 +81,12 @@ namespace LanneDex.NextGen.Server.AssaDriverService
 					bool crossfireServerComponentFrameworkIsRunning = false;
 					// The framework counts as up only if it is installed and in the Running state.
 					// Any other status, or no such service, stops this service below.
-					ServiceController[] scServices = ServiceController.GetServices();
-					foreach (ServiceController scTemp in scServices)
+					ServiceController[] services = ServiceController.GetServices();
+					foreach (ServiceController service in services)
 					{
-						if (scTemp.ServiceName == "CrossFireServerComponentFramework")
+						if (service.ServiceName == "CrossFireServerComponentFramework")
 						{
-							if (scTemp.Status == ServiceControllerStatus.Running)
+							if (service.Status == ServiceControllerStatus.Running)
 							{
 								crossfireServerComponentFrameworkIsRunning = true;
 								break;
@@ -228,21 +228,21 @@ namespace LanneDex.NextGen.Server.AssaDriverService
 							if (fieldInfo.FieldType == typeof(TraceSwitch))
 							{
 								// Try to get the object, may not be initialized but will have filled in the member
-								TraceSwitch trace_switch = null;
+								TraceSwitch traceSwitch = null;
 								try
 								{
-									trace_switch = (TraceSwitch)type.InvokeMember(fieldInfo.Name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.GetField, null, null, null, CultureInfo.InvariantCulture);
+									traceSwitch = (TraceSwitch)type.InvokeMember(fieldInfo.Name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.GetField, null, null, null, CultureInfo.InvariantCulture);
 								}
 								catch
 								{
 									throw;
 								}
 
-								if ((trace_switch != null) && (trace_switch.DisplayName == switchName))
+								if ((traceSwitch != null) && (traceSwitch.DisplayName == switchName))
 								{
 									// TraceSwitch.Level rejects values outside Off..Verbose with
 									// ArgumentException, which the outer catch logs.
-									trace_switch.Level = (TraceLevel)level;
+									traceSwitch.Level = (TraceLevel)level;
 								}
 							}
 						}
@@ -335,12 +335,12 @@ namespace LanneDex.NextGen.Server.AssaDriverService
 					bool isRunning = false;
 					// Sets isRunning when the framework service exists but is not Running. If the
 					// framework is absent, it stays false and this service keeps running.
-					ServiceController[] scServices = ServiceController.GetServices();
-					foreach (ServiceController scTemp in scServices)
+					ServiceController[] services = ServiceController.GetServices();
+					foreach (ServiceController service in services)
 					{
-						if (scTemp.ServiceName == "CrossFireServerComponentFramework")
+						if (service.ServiceName == "CrossFireServerComponentFramework")
 						{
-							if (scTemp.Status == ServiceControllerStatus.Running)
+							if (service.Status == ServiceControllerStatus.Running)
 							{
 								break;
 							}
@@ -395,7 +395,7 @@ namespace LanneDex.NextGen.Server.AssaDriverService
 			string source = string.Format(CultureInfo.InvariantCulture, "AssaAbloyServerComponent");
 			// Retrieve appId
 			string appId = null;
-			StringBuilder sb = new StringBuilder("\r\n\r\n" +
+			StringBuilder entryText = new StringBuilder("\r\n\r\n" +
 			"UnhandledException logged by UnhandledExceptionModule.dll:" +
 			"\r\n\r\n" +
 			"appId=");
@@ -406,7 +406,7 @@ namespace LanneDex.NextGen.Server.AssaDriverService
 			appId = (string)objAppId;
 
 			if (appId != null)
-				sb.Append(appId);
+				entryText.Append(appId);
 
 			Exception exception = null;
 			exception = (Exception)e.ExceptionObject;
@@ -414,7 +414,7 @@ namespace LanneDex.NextGen.Server.AssaDriverService
 			while (exception != null)
 			{
 				string exceptionType = exception.GetType().FullName;
-				sb.AppendFormat("\r\n\r\n" +
+				entryText.AppendFormat("\r\n\r\n" +
 						"type={0}" +
 
 						"\r\n\r\n" +
@@ -433,14 +433,14 @@ namespace LanneDex.NextGen.Server.AssaDriverService
 				exception = exception.InnerException;
 			}
 
-			EventLog EvntLog = new EventLog();
+			EventLog eventLog = new EventLog();
 			// Creating an event source needs administrative rights. The installer runs this
 			// service as LocalSystem.
 			if (!EventLog.SourceExists(source))
 				EventLog.CreateEventSource(source, "Application");
 
-			EvntLog.Source = source;
-			EvntLog.WriteEntry(sb.ToString(), EventLogEntryType.Error);
+			eventLog.Source = source;
+			eventLog.WriteEntry(entryText.ToString(), EventLogEntryType.Error);
 			// Stops after logging, so a crash leaves a stopped service and one Error entry.
 			base.Stop();
 		}

@@ -16,11 +16,11 @@ namespace LanneDex.NextGen.Server.AssaDriverService
 			// Overrides the designer's dependency only when the framework service is found on this
 			// machine. Otherwise the designer's value stays, which names the same service.
 			string[] servicesDependedOn = new string[1];
-			ServiceController[] scServices = ServiceController.GetServices();
-			foreach (ServiceController scTemp in scServices) {
-				if (scTemp.ServiceName == "CrossFireServerComponentFramework")
+			ServiceController[] services = ServiceController.GetServices();
+			foreach (ServiceController service in services) {
+				if (service.ServiceName == "CrossFireServerComponentFramework")
 				{
-					servicesDependedOn[0] = scTemp.ServiceName;
+					servicesDependedOn[0] = service.ServiceName;
 					break;
 				}
 			}
