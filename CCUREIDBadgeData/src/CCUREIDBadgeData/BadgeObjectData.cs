@@ -71,7 +71,7 @@ namespace CCUREIDBadgeData
                 ParentID = (int)Aggregate.ObjectKey.Values[0];
 
                 // make sure we have a name - this is not populated by Badge Designer 3.0 - 
-                // only by 3.1 and above - 724549
+                // only by 3.1 and above
                 if ((Name == "") || (Name == null))
                 {
                     Name = string.Format("{0}: {1}", (Aggregate as BadgeLayout).Name, ObjectID);
