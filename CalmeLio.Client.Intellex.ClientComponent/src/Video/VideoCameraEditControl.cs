@@ -260,7 +260,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
         {
             // This lowers the designer's int.MinValue minimum to 0. The upper range is still only
             // enforced when saving.
-            numberNUpDn.Minimum = 0;
+            numberNUpDn.Minimum = _minimumCameraNumber;
         }
 
         #endregion //Event Handling Methods
