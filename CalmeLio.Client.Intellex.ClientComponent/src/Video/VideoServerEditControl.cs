@@ -705,9 +705,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
             // Validation is skipped when the control is being closed, so closing the window does
             // not start a connectivity check with its blocking dialogs. Frames 0 and 1 are this
             // method and its direct caller, so the search starts at frame 2.
-            for (int num = 2; num < task.FrameCount; num++)
+            for (int frameIndex = 2; frameIndex < task.FrameCount; frameIndex++)
             {
-                if (task.GetFrame(num).GetMethod().Name == "WmClose")
+                if (task.GetFrame(frameIndex).GetMethod().Name == "WmClose")
                 {
                     return;
                 }
