@@ -387,8 +387,8 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
             CreateRecorderObject();
             if (_recorder != null)
             {
-                Array array;
-                ResultCode capi_result = _recorder.GetCameraList(out array);
+                Array cameraIndexes;
+                ResultCode capi_result = _recorder.GetCameraList(out cameraIndexes);
 
                 if (capi_result != ResultCode.ResultCode_Success)
                 {
@@ -405,7 +405,7 @@ namespace CalmeLio.Client.VideoEdge4.ClientComponent
 
                 // Each entry of the returned array is a camera index passed back to GetCamera;
                 // entries for which no camera info comes back are skipped.
-                foreach (int cameraIndex in array)
+                foreach (int cameraIndex in cameraIndexes)
                 {
                     ICameraInfo camInfo;
                     capi_result = _recorder.GetCamera(cameraIndex, out camInfo);
