@@ -75,11 +75,11 @@ namespace CalmeLio.Common.VideoEdge4.Objects
             // A null stored value reads as false. The other flag properties below follow the same
             // pattern.
             get {
-                object obj2 = this["HardDriveFailure"];
-                if (obj2 == null) {
+                object val = this["HardDriveFailure"];
+                if (val == null) {
                     return false;
                 }
-                return (bool) obj2;
+                return (bool) val;
             }
             set {
                 this["HardDriveFailure"] = value;
