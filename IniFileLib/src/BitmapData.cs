@@ -105,14 +105,14 @@ namespace IniFileLib
         }
         else
         {
-          String qualifier1 = "ObjectID = ?";
-          object[] param1 = new object[] { badgeId };
-          CCUREIDBadgeData.BadgeLayout bl1 = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(CCUREIDBadgeData.BadgeLayout), qualifier1, param1, false) as CCUREIDBadgeData.BadgeLayout;
+          String qualifier = "ObjectID = ?";
+          object[] parameters = new object[] { badgeId };
+          CCUREIDBadgeData.BadgeLayout badgeLayout = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(CCUREIDBadgeData.BadgeLayout), qualifier, parameters, false) as CCUREIDBadgeData.BadgeLayout;
 
 
-          if (bl1 != null)
+          if (badgeLayout != null)
           {
-            io.PartitionID = bl1.PartitionID;
+            io.PartitionID = badgeLayout.PartitionID;
           }
         }
         io.ImageCaptureDate = DateTime.Now;
