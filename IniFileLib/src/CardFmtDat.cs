@@ -58,16 +58,16 @@ namespace IniFileLib
         /// <summary>
         /// Convert an hex string to bit array
         /// </summary>
-        /// <param name="str">String to be converted to hex</param>
+        /// <param name="hexText">String to be converted to hex</param>
         /// <param name="data"> The output of the hex array</param>
         /// <returns>Returns an n integer, where n is:
         ///          -1: The Card Format is ascii, but contains non-hex characters.
         ///           0: No characters in the String. 
         ///          >0: n characters have been converted int hex
         /// </returns>
-        private int AsciiToHex(string str, ref byte[] data)
+        private int AsciiToHex(string hexText, ref byte[] data)
         {
-            int strLength = str.Length;
+            int strLength = hexText.Length;
             int index = strLength;
             int counter = 0;
             // At most 32 characters are read, which is 16 bytes or 128 bits. Anything longer is
@@ -84,11 +84,11 @@ namespace IniFileLib
             }
             char ch;
             byte val;
-            byte val2;
+            byte byteValue;
             int dataIndex = 0;
             for (int i = 0; i < index; i += 2)
             {
-                ch = str[i];
+                ch = hexText[i];
                 // Masking with 0x4F turns '0'..'9' (0x30..0x39) into 0..9. Any other character
                 // leaves a value above 9 and goes to the letter check. For example, '7' is 0x37,
                 // which becomes 7, and 'B' is 0x42, which stays 66.
@@ -113,15 +113,15 @@ namespace IniFileLib
                         return -1;
                     }
                 }
-                val2 = (byte)(val << 4);
+                byteValue = (byte)(val << 4);
                 ++counter;
                 // if this is the end of the string, break out of the loop
                 if (i + 1 >= strLength)
                 {
-                    data[dataIndex] = val2;
+                    data[dataIndex] = byteValue;
                     break;
                 }
-                ch = str[i + 1];
+                ch = hexText[i + 1];
                 val = (byte)(Convert.ToByte(ch) & 0x4F);
                 if (val > 9)
                 {
@@ -137,8 +137,8 @@ namespace IniFileLib
                         return -1;
                     }
                 }
-                val2 += val;
-                data[dataIndex] = val2;
+                byteValue += val;
+                data[dataIndex] = byteValue;
                 ++counter;
                 ++dataIndex;
             }
@@ -664,22 +664,22 @@ namespace IniFileLib
         public void ReadFormats(ref ArrayList names, ref ArrayList ids)
         {
             string sect = m_section;
-            string j, t;
-            int tt;
+            string key, formatName;
+            int formatId;
             int count = m_fmtFile.ReadInt(sect, "count", 0);
 
             for (int i = 0; i < count; i++)
             {
-                j = "name" + i.ToString();
-                t = m_fmtFile.ReadString(sect, j, "");
-                j = "id" + i.ToString();
-                tt = m_fmtFile.ReadInt(sect, j, 0);
+                key = "name" + i.ToString();
+                formatName = m_fmtFile.ReadString(sect, key, "");
+                key = "id" + i.ToString();
+                formatId = m_fmtFile.ReadInt(sect, key, 0);
                 // Empty names and names containing "Template" are skipped. names and ids are added
                 // together, so equal indexes stay paired.
-                if ((t != "") && (t.Contains("Template") == false))
+                if ((formatName != "") && (formatName.Contains("Template") == false))
                 {
-                    names.Add(t);
-                    ids.Add(tt);
+                    names.Add(formatName);
+                    ids.Add(formatId);
                 }
             }
         }
@@ -687,36 +687,36 @@ namespace IniFileLib
         public int ReadData(int cardID, int code)
         {
             string sect = "Fields";
-            string j, t;
+            string key, datumText;
             int count = m_fmtFile.ReadInt(sect, "count", 0);
 
             for (int i = 0; i < count; i++)
             {
-                j = "id" + i.ToString();
+                key = "id" + i.ToString();
                 // The first field of this card with a matching type wins. A datum that is not an
                 // int gives 0, and so does no match.
-                if (m_fmtFile.ReadInt(sect, j, 0) == cardID)
+                if (m_fmtFile.ReadInt(sect, key, 0) == cardID)
                 {
-                    j = "type" + i.ToString();
-                    if (m_fmtFile.ReadInt(sect, j, 0) == code)
+                    key = "type" + i.ToString();
+                    if (m_fmtFile.ReadInt(sect, key, 0) == code)
                     {
-                        j = "fid" + i.ToString();
-                        int fid = m_fmtFile.ReadInt(sect, j, 0);
+                        key = "fid" + i.ToString();
+                        int fid = m_fmtFile.ReadInt(sect, key, 0);
 
                         sect = "Data";
-                        int num = m_fmtFile.ReadInt(sect, "count", 0);
+                        int dataCount = m_fmtFile.ReadInt(sect, "count", 0);
 
-                        for (int k = 0; k < num; k++)
+                        for (int k = 0; k < dataCount; k++)
                         {
-                            j = "fid" + k.ToString();
-                            if (m_fmtFile.ReadInt(sect, j, 0) == fid)
+                            key = "fid" + k.ToString();
+                            if (m_fmtFile.ReadInt(sect, key, 0) == fid)
                             {
                                 int res;
-                                j = "datum" + k.ToString();
-                                t = m_fmtFile.ReadString(sect, j, "0");
+                                key = "datum" + k.ToString();
+                                datumText = m_fmtFile.ReadString(sect, key, "0");
                                 try
                                 {
-                                    res = Convert.ToInt32(t);
+                                    res = Convert.ToInt32(datumText);
                                 }
                                 catch
                                 {
@@ -738,31 +738,31 @@ namespace IniFileLib
         public int ReadData(int code)
         {
             string sect = "Fields";
-            string j, t;
+            string key, datumText;
             int count = m_fmtFile.ReadInt(sect, "count", 0);
 
             for (int i = 0; i < count; i++)
             {
-                j = "type" + i.ToString();
-                if (m_fmtFile.ReadInt(sect, j, 0) == code)
+                key = "type" + i.ToString();
+                if (m_fmtFile.ReadInt(sect, key, 0) == code)
                 {
-                    j = "fid" + i.ToString();
-                    int fid = m_fmtFile.ReadInt(sect, j, 0);
+                    key = "fid" + i.ToString();
+                    int fid = m_fmtFile.ReadInt(sect, key, 0);
 
                     sect = "Data";
-                    int num = m_fmtFile.ReadInt(sect, "count", 0);
+                    int dataCount = m_fmtFile.ReadInt(sect, "count", 0);
 
-                    for (int k = 0; k < num; k++)
+                    for (int k = 0; k < dataCount; k++)
                     {
-                        j = "fid" + k.ToString();
-                        if (m_fmtFile.ReadInt(sect, j, 0) == fid)
+                        key = "fid" + k.ToString();
+                        if (m_fmtFile.ReadInt(sect, key, 0) == fid)
                         {
                             int res;
-                            j = "datum" + k.ToString();
-                            t = m_fmtFile.ReadString(sect, j, "0");
+                            key = "datum" + k.ToString();
+                            datumText = m_fmtFile.ReadString(sect, key, "0");
                             try
                             {
-                                res = Convert.ToInt32(t);
+                                res = Convert.ToInt32(datumText);
                             }
                             catch
                             {
@@ -825,8 +825,8 @@ namespace IniFileLib
         {
             LanneDex.NextGen.Common.SecurityObjectDefinitions.CardFormatFieldType parityType = LanneDex.NextGen.Common.SecurityObjectDefinitions.CardFormatFieldType.EvenParity;
 
-            // 7 is ODD_PARITY_TYPE. Every other type code is looked up as even parity.
-            if (fieldType == 7)
+            // Every type code other than ODD_PARITY_TYPE is looked up as even parity.
+            if (fieldType == ODD_PARITY_TYPE)
             {
                 parityType = LanneDex.NextGen.Common.SecurityObjectDefinitions.CardFormatFieldType.OddParity;
             }
@@ -909,11 +909,11 @@ namespace IniFileLib
             // Templates are excluded. A format qualifies by smart card technology or by
             // CardDataFormat equal to 2. This must stay the same query that CheckCardFmts uses for
             // its count comparison.
-            string queryExpression2 = "(Template = 0) and((CardTechnology = ? ) OR (CardDataFormat = ?))";
-            object[] parameters2 = new object[]{
+            string cardFormatQuery = "(Template = 0) and((CardTechnology = ? ) OR (CardDataFormat = ?))";
+            object[] cardFormatQueryParameters = new object[]{
                                     CardTechnologyType.SmartCard,
                                     2};
-            collectionCardFormats = ClientServerConnection.Instance.FindCollection(typeof(CardFormat), queryExpression2, parameters2) as IDataServiceCollection;
+            collectionCardFormats = ClientServerConnection.Instance.FindCollection(typeof(CardFormat), cardFormatQuery, cardFormatQueryParameters) as IDataServiceCollection;
             int sectionCount = 0;
             int totalNumData = 0;
 
@@ -925,17 +925,17 @@ namespace IniFileLib
                 int cardType = 0;
                 string varName;
                 string fullCategory;
-                InternalSystemVariables foo = null;
+                InternalSystemVariables batch = null;
                 int totalNumRecords = 0;
                 int numRecords = 0;
 
                 Form sendMsg = new Form();
                 Label waitStatus = new Label();
-                Label waitStatus2 = new Label();
-                waitStatus2.AutoSize = true;
-                waitStatus2.Location = new System.Drawing.Point(42, 13);
-                waitStatus2.Text = string.Format(Resources.ProcessingRecords, 0);
-                sendMsg.Controls.Add(waitStatus2);
+                Label processedStatus = new Label();
+                processedStatus.AutoSize = true;
+                processedStatus.Location = new System.Drawing.Point(42, 13);
+                processedStatus.Text = string.Format(Resources.ProcessingRecords, 0);
+                sendMsg.Controls.Add(processedStatus);
                 waitStatus.AutoSize = true;
                 waitStatus.Location = new System.Drawing.Point(42, 35);
                 waitStatus.Text = string.Format(Resources.CreatedRecords, 0);
@@ -952,9 +952,9 @@ namespace IniFileLib
                 {
                     CardFormat cardFormat = (CardFormat)ob;
                     varName = String.Format("id{0}", cardType);
-                    // foo collects the new variables into one container so they can be saved in a
+                    // batch collects the new variables into one container so they can be saved in a
                     // single PersistObject call.
-                    foo = CreateInternalSystemVariable("CardFormat", varName, cardFormat.ObjectID, foo);
+                    batch = CreateInternalSystemVariable("CardFormat", varName, cardFormat.ObjectID, batch);
                     varName = String.Format("type{0}", cardType);
                     int cardFormatType = 0;
                     if (cardFormat.CardDataFormat == CardFormatType.Template)
@@ -965,7 +965,7 @@ namespace IniFileLib
                     {
                         cardFormatType = (int)cardFormat.CardDataFormat;
                     }
-                    foo = CreateInternalSystemVariable("CardFormat", varName, cardFormatType, foo);
+                    batch = CreateInternalSystemVariable("CardFormat", varName, cardFormatType, batch);
                     varName = String.Format("name{0}", cardType);
                     fullCategory = cardFormat.Name;
                     if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
@@ -974,66 +974,66 @@ namespace IniFileLib
                         // format name. Lookups by name must use this combined form.
                         fullCategory += " : " + Utility.GetPartitionName(cardFormat.PartitionID);
                     }
-                    foo = CreateInternalSystemVariable("CardFormat", varName, fullCategory, foo);
+                    batch = CreateInternalSystemVariable("CardFormat", varName, fullCategory, batch);
                     varName = String.Format("length{0}", cardType);
-                    foo = CreateInternalSystemVariable("CardFormat", varName, cardFormat.Length, foo);
+                    batch = CreateInternalSystemVariable("CardFormat", varName, cardFormat.Length, batch);
                     // The post-increment comes on the last key of this format, so all five keys
                     // share one index. The next format then starts at the following index.
                     varName = String.Format("dataformat{0}", cardType++);
-                    foo = CreateInternalSystemVariable("CardFormat", varName, (int)cardFormat.CardDataFormat, foo);
+                    batch = CreateInternalSystemVariable("CardFormat", varName, (int)cardFormat.CardDataFormat, batch);
                     // card format fields
-                    sectionCount += CreateCardFmtFields(cardFormat.ObjectID, sectionCount, foo, ref totalNumData);
+                    sectionCount += CreateCardFmtFields(cardFormat.ObjectID, sectionCount, batch, ref totalNumData);
 
                     ++numInSet;
                     ++numRecords;
                     if (numRecords % 10 == 0)
                     {
-                        waitStatus2.Text = string.Format(Resources.ProcessingRecords, numRecords);
-                        waitStatus2.Refresh();
+                        processedStatus.Text = string.Format(Resources.ProcessingRecords, numRecords);
+                        processedStatus.Refresh();
                     }
                     // Once more than 140 formats have collected, the batch is saved and a new one
-                    // is started by clearing foo.
+                    // is started by clearing batch.
                     if (numInSet > 140)
                     {
                         if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
                         {
                             using (new ContextActivator<IRouterSwitchContext>(null))
                             {
-                                ClientServerConnection.Instance.PersistObject(foo);
+                                ClientServerConnection.Instance.PersistObject(batch);
                             }
                         }
                         else
                         {
-                            ClientServerConnection.Instance.PersistObject(foo);
+                            ClientServerConnection.Instance.PersistObject(batch);
                         }
                         totalNumRecords += 140;
                         waitStatus.Text = string.Format(Resources.CreatedRecords, totalNumRecords);
                         waitStatus.Refresh();
                         numInSet = 0;
-                        foo = null;
+                        batch = null;
                     }
                 }
                 // The count keys are written after the loop so they hold the final totals. Readers
                 // loop from 0 to count-1 over these keys.
-                foo = CreateInternalSystemVariable("CardFormat", "count", cardType, foo);
-                foo = CreateInternalSystemVariable("Fields", "count", sectionCount, foo);
-                foo = CreateInternalSystemVariable("Data", "count", totalNumData, foo);
+                batch = CreateInternalSystemVariable("CardFormat", "count", cardType, batch);
+                batch = CreateInternalSystemVariable("Fields", "count", sectionCount, batch);
+                batch = CreateInternalSystemVariable("Data", "count", totalNumData, batch);
                 // The final batch, including the count keys, is always saved, even if it is small.
                 if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
                 {
-                    waitStatus2.Text = string.Format(Resources.ProcessingRecords, numRecords);
-                    waitStatus2.Refresh();
+                    processedStatus.Text = string.Format(Resources.ProcessingRecords, numRecords);
+                    processedStatus.Refresh();
                     totalNumRecords += numInSet;
                     waitStatus.Text = string.Format(Resources.CreatedRecords, totalNumRecords);
                     waitStatus.Refresh();
                     using (new ContextActivator<IRouterSwitchContext>(null))
                     {
-                        ClientServerConnection.Instance.PersistObject(foo);
+                        ClientServerConnection.Instance.PersistObject(batch);
                     }
                 }
                 else
                 {
-                    ClientServerConnection.Instance.PersistObject(foo);
+                    ClientServerConnection.Instance.PersistObject(batch);
                 }
                 ts = DateTime.Now - startTime;
                 createTime = ts.TotalSeconds.ToString();
@@ -1065,7 +1065,7 @@ namespace IniFileLib
             DateTime startTime1 = DateTime.Now;
             bool changed = false;
 
-            IDataServiceCollection foos;
+            IDataServiceCollection storedVariables;
             // The application name comes from the default settings file, so stored variables are
             // matched against that file's name.
             string applicationName = (new CardFmtDat()).m_fmtFile._applicationName;
@@ -1076,16 +1076,16 @@ namespace IniFileLib
             {
                 using (new ContextActivator<IRouterSwitchContext>(null))
                 {
-                    foos = ClientServerConnection.Instance.FindCollection(typeof(InternalCCureSystemVariables), queryExpression, parameters) as IDataServiceCollection;
+                    storedVariables = ClientServerConnection.Instance.FindCollection(typeof(InternalCCureSystemVariables), queryExpression, parameters) as IDataServiceCollection;
                 }
             }
             else
             {
-                foos = ClientServerConnection.Instance.FindCollection(typeof(InternalCCureSystemVariables), queryExpression, parameters) as IDataServiceCollection;
+                storedVariables = ClientServerConnection.Instance.FindCollection(typeof(InternalCCureSystemVariables), queryExpression, parameters) as IDataServiceCollection;
             }
             // With no stored variables at all, a rebuild is needed and there is nothing to delete.
             // A null result does not take this path.
-            if ((foos != null) && (foos.Count == 0))
+            if ((storedVariables != null) && (storedVariables.Count == 0))
             {
                 // nothing there
                 TimeSpan ts1 = (DateTime.Now - startTime1);
@@ -1103,7 +1103,7 @@ namespace IniFileLib
             {
                 CreateCardFormatDataWarning();
                 initial = DateTime.Now;
-                DeleteOldSysVarsFast(foos);
+                DeleteOldSysVarsFast(storedVariables);
                 TimeSpan xts1 = (DateTime.Now - initial);
                 zts1 = startTime2 - startTime1;
                 zts2 = xts1 + zts1;
@@ -1113,29 +1113,29 @@ namespace IniFileLib
             
             queryExpression = "ApplicationName = ? and VariableType = ? and Category = ? and Name = ?";
             parameters = new object[] { applicationName, "BadgeLayoutInformation", "CardFormat", "count" };
-            InternalCCureSystemVariables foo = null;
+            InternalCCureSystemVariables countVariable = null;
             if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
             {
                 using (new ContextActivator<IRouterSwitchContext>(null))
                 {
-                    foo = ClientServerConnection.Instance.FindObject(typeof(InternalCCureSystemVariables), queryExpression, parameters) as InternalCCureSystemVariables;
+                    countVariable = ClientServerConnection.Instance.FindObject(typeof(InternalCCureSystemVariables), queryExpression, parameters) as InternalCCureSystemVariables;
                 }
             }
             else
             {
-                foo = ClientServerConnection.Instance.FindObject(typeof(InternalCCureSystemVariables), queryExpression, parameters) as InternalCCureSystemVariables;
+                countVariable = ClientServerConnection.Instance.FindObject(typeof(InternalCCureSystemVariables), queryExpression, parameters) as InternalCCureSystemVariables;
             }
             int numRows = 0;
             // A missing "count" variable means the earlier copy was incomplete, so everything is
             // rebuilt.
-            if (foo == null)
+            if (countVariable == null)
             {
                 changed = true;
             }
             else
             {
                 // check to see if the number of card formats has changed
-                numRows = foo.IntValue;
+                numRows = countVariable.IntValue;
                 // Only consider smart card formats that are not templates
                 queryExpression = "(Template = 0) and ((CardTechnology = ? ) OR (CardDataFormat = ?))";
                 parameters = new object[]{
@@ -1167,7 +1167,7 @@ namespace IniFileLib
             {
                 CreateCardFormatDataWarning();
                 initial = DateTime.Now;
-                DeleteOldSysVarsFast(foos);
+                DeleteOldSysVarsFast(storedVariables);
             }
             TimeSpan zts3 = (DateTime.Now - initial);
             zts1 = startTime2 - startTime1;
@@ -1184,17 +1184,17 @@ namespace IniFileLib
         {
             int count     = 0; // counter used in each set
             int totalRecs = 0; // overall count of delete records
-            InternalCCureSystemVariables foo = null;
+            InternalCCureSystemVariables batch = null;
             int numRecs = 0;
             
             Form sendMsg = new Form();
             Label waitStatus = new Label();
-            Label waitStatus2 = new Label();
+            Label processedStatus = new Label();
 
-            waitStatus2.AutoSize = true;
-            waitStatus2.Location = new System.Drawing.Point(42, 13);
-            waitStatus2.Text = string.Format(Resources.ProcessingRecords, 0);
-            sendMsg.Controls.Add(waitStatus2);
+            processedStatus.AutoSize = true;
+            processedStatus.Location = new System.Drawing.Point(42, 13);
+            processedStatus.Text = string.Format(Resources.ProcessingRecords, 0);
+            sendMsg.Controls.Add(processedStatus);
 
             waitStatus.AutoSize = true;
             waitStatus.Location = new System.Drawing.Point(42, 35);
@@ -1219,20 +1219,20 @@ namespace IniFileLib
                 f.MarkForDeletion = true;
                 ++count;
                 ++numRecs;
-                if (foo == null)
+                if (batch == null)
                 {
-                    foo = f;
+                    batch = f;
                 }
                 else
                 {
-                    foo.Container.Add(f);
+                    batch.Container.Add(f);
                 }
                 if ((numRecs % 10) == 0)
                 {
-                    waitStatus2.Text = string.Format(Resources.ProcessingRecords, numRecs);
-                    waitStatus2.Refresh();
+                    processedStatus.Text = string.Format(Resources.ProcessingRecords, numRecs);
+                    processedStatus.Refresh();
                 }
-                // A batch is saved once more than 1000 records have collected. Clearing foo then
+                // A batch is saved once more than 1000 records have collected. Clearing batch then
                 // starts a new container.
                 if (count > 1000)
                 {
@@ -1241,25 +1241,25 @@ namespace IniFileLib
                     {
                         using (new ContextActivator<IRouterSwitchContext>(null))
                         {
-                            ClientServerConnection.Instance.PersistObject(foo);
+                            ClientServerConnection.Instance.PersistObject(batch);
                         }
                     }
                     else
                     {
-                        ClientServerConnection.Instance.PersistObject(foo);
+                        ClientServerConnection.Instance.PersistObject(batch);
                     }
                     totalRecs += 1000;
                     waitStatus.Text = string.Format(Resources.DeletedRecords, totalRecs);
                     waitStatus.Refresh();
-                    foo = null;
+                    batch = null;
                     count = 0;
                 }
             }
             // Saves whatever is left after the last full batch. An empty collection saves nothing.
             if (count > 0)
             {
-                waitStatus2.Text = string.Format(Resources.ProcessingRecords, numRecs);
-                waitStatus2.Refresh();
+                processedStatus.Text = string.Format(Resources.ProcessingRecords, numRecs);
+                processedStatus.Refresh();
                 totalRecs += count;
                 waitStatus.Text = string.Format(Resources.DeletedRecords, totalRecs);
                 waitStatus.Refresh();
@@ -1267,12 +1267,12 @@ namespace IniFileLib
                 {
                     using (new ContextActivator<IRouterSwitchContext>(null))
                     {
-                        ClientServerConnection.Instance.PersistObject(foo);
+                        ClientServerConnection.Instance.PersistObject(batch);
                     }
                 }
                 else
                 {
-                    ClientServerConnection.Instance.PersistObject(foo);
+                    ClientServerConnection.Instance.PersistObject(batch);
                 }
             }
 
@@ -1284,7 +1284,7 @@ namespace IniFileLib
         /// numFields. Fixed-value fields also get a Data entry, and numData is advanced for each
         /// one. Returns how many fields were written, which the caller adds to its running index.
         /// </summary>
-        private static int CreateCardFmtFields(int fmtId, int numFields, InternalSystemVariables foo, ref int numData)
+        private static int CreateCardFmtFields(int fmtId, int numFields, InternalSystemVariables batch, ref int numData)
         {
             IDataServiceCollection fields;
             string queryExpression = "(CardFormatId = ?)";
@@ -1300,32 +1300,32 @@ namespace IniFileLib
                 {
                     CardFormatField field = (CardFormatField)dso;
                     varName = String.Format("id{0}", fieldId);
-                    foo = CreateInternalSystemVariable ("Fields", varName, fmtId, foo);
+                    batch = CreateInternalSystemVariable ("Fields", varName, fmtId, batch);
             
                     varName = String.Format("type{0}", fieldId);
-                    foo = CreateInternalSystemVariable("Fields", varName, (int)field.FieldType, foo);
+                    batch = CreateInternalSystemVariable("Fields", varName, (int)field.FieldType, batch);
             
                     varName = String.Format("start{0}", fieldId);
-                    foo = CreateInternalSystemVariable ("Fields", varName, field.StartPosition, foo);
+                    batch = CreateInternalSystemVariable ("Fields", varName, field.StartPosition, batch);
             
                     varName = String.Format("length{0}", fieldId);
-                    foo = CreateInternalSystemVariable ("Fields", varName, field.FieldLength, foo);
+                    batch = CreateInternalSystemVariable ("Fields", varName, field.FieldLength, batch);
             
                     varName = String.Format("compl{0}", fieldId);
                     if (field.Complement == false)
                     {
-                        foo = CreateInternalSystemVariable ("Fields", varName, "no", foo);
+                        batch = CreateInternalSystemVariable ("Fields", varName, "no", batch);
                     }
                     else
                     {
-                        foo = CreateInternalSystemVariable ("Fields", varName, "yes", foo);
+                        batch = CreateInternalSystemVariable ("Fields", varName, "yes", batch);
                     }
 
                     varName = String.Format("parity{0}", fieldId);
-                    foo = CreateInternalSystemVariable ("Fields", varName, field.ParityStart, foo);
+                    batch = CreateInternalSystemVariable ("Fields", varName, field.ParityStart, batch);
             
                     varName = String.Format("plen{0}", fieldId);
-                    foo = CreateInternalSystemVariable ("Fields", varName, field.ParityLength, foo);
+                    batch = CreateInternalSystemVariable ("Fields", varName, field.ParityLength, batch);
             
                     // Only these four types carry a stored value. The list must match the types
                     // GetFieldInfo reads through fid.
@@ -1337,9 +1337,9 @@ namespace IniFileLib
                         varName = String.Format ("fid{0}", fieldId);
                         // The field's fid points at Data entry numData, and that entry's own fid
                         // repeats the same number. GetDataValue and ReadData search by this value.
-                        foo = CreateInternalSystemVariable ("Fields", varName, numData, foo);
+                        batch = CreateInternalSystemVariable ("Fields", varName, numData, batch);
                         varName = String.Format ("fid{0}", numData);
-                        foo = CreateInternalSystemVariable ("Data", varName, numData, foo);
+                        batch = CreateInternalSystemVariable ("Data", varName, numData, batch);
                         int dataLength = field.FieldData.Length;
                         comb = 0;
                         if (dataLength > 0)
@@ -1365,7 +1365,7 @@ namespace IniFileLib
                         varName = String.Format ("datum{0}", numData);
                         // The value is stored as a decimal string. GetDataValue returns it as-is
                         // and ReadData parses it with Convert.ToInt32.
-                        foo = CreateInternalSystemVariable ("Data", varName, comb.ToString(), foo);
+                        batch = CreateInternalSystemVariable ("Data", varName, comb.ToString(), batch);
                         ++numData;
                     }
                     ++fieldId;
@@ -1376,10 +1376,10 @@ namespace IniFileLib
         }
 
         /// <summary>
-        /// Creates one system variable and adds it to the container headed by foo. If foo is null,
+        /// Creates one system variable and adds it to the container headed by batch. If batch is null,
         /// the new variable becomes the head. The head is what callers persist.
         /// </summary>
-        private static InternalSystemVariables CreateInternalSystemVariable (string category, string name, object value, InternalSystemVariables foo)
+        private static InternalSystemVariables CreateInternalSystemVariable (string category, string name, object value, InternalSystemVariables batch)
         {
             string appName = "Badging_cardfmt.dat";
             string type = "BadgeLayoutInformation";
@@ -1400,7 +1400,7 @@ namespace IniFileLib
             // If the variable already exists, we should not create it
             if (col.Count > 0)
             {
-                return foo;
+                return batch;
             }
             InternalCCureSystemVariables newVar = null;
             if (ApplicationServerClient.Instance.IsMultiServerEnvironmentAuthorized)
@@ -1459,16 +1459,16 @@ namespace IniFileLib
                 newVar.Description = String.Empty;
                 newVar.Protected = false;
 
-                if (foo == null)
+                if (batch == null)
                 {
-                    foo = newVar;
+                    batch = newVar;
                 }
                 else
                 {
-                    foo.Container.Add(newVar);
+                    batch.Container.Add(newVar);
                 }
             }
-            return foo;
+            return batch;
         }
 
         private string m_section = "cardFormat";
