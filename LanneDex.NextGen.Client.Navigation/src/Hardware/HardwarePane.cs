@@ -1068,8 +1068,7 @@ namespace LanneDex.NextGen.Client.Navigation.Hardware
                 // The resource is converted to an Image on each read, so every caller gets a new
                 // image.
                 IconConverter icon = new IconConverter();
-                var image = icon.ConvertTo(Properties.Resources.Hardware, typeof(Image)) as Image;
-                return image; 
+                return icon.ConvertTo(Properties.Resources.Hardware, typeof(Image)) as Image;
             }
         }
 
