@@ -192,9 +192,9 @@ namespace UtilityLibrary
                 // Only buffers still Full are cleared and freed; others in the list are skipped.
                 if (b.State == BufferStates.Full)
                 {
-                    var v = b as BufferObject<T>;
-                    v.Clear();
-                    v.State = BufferStates.Free;
+                    var buffer = b as BufferObject<T>;
+                    buffer.Clear();
+                    buffer.State = BufferStates.Free;
                 }
             }
         }

@@ -86,11 +86,11 @@ namespace UtilityLibrary
                 // Cleared first so a second resolution leaves no stale flag behind.
                 col.IsColumnIndexed = false;
 
-                foreach (var ss in Indexes)
+                foreach (var indexName in Indexes)
                 {
                     // Example: "IX_Name_Customer" splits to IX, Name, Customer, so column Name of
                     // table Customer is indexed.
-                    string[] tokens = ss.Split(new char[] { '_' });
+                    string[] tokens = indexName.Split(new char[] { '_' });
 
                     if (tokens.Length == 3)
                     {

@@ -35,17 +35,17 @@ namespace UtilityLibrary
         /// </summary>
         public PixelColor Add(PixelColor colorToAdd)
         {
-            PixelColor c = colorToAdd;
+            PixelColor paletteColor = colorToAdd;
             var argb = colorToAdd.ToArgb();
             if (Palette.ContainsKey(argb))
             {
-                c = Palette[argb];
+                paletteColor = Palette[argb];
             }
             else
             {
                 Palette.Add(argb, colorToAdd);
             }
-            return c;
+            return paletteColor;
         }
         public bool IsColorInPalette(PixelColor color)
         {

@@ -317,9 +317,9 @@ namespace UtilityLibrary
 
             if (pi != null)
             {
-                var ob = pi.GetValue(auditableAttribute, null);
+                var auditOption = pi.GetValue(auditableAttribute, null);
 
-                if (ob != null && ob.ToString() == "NotAuditable")
+                if (auditOption != null && auditOption.ToString() == "NotAuditable")
                     retValue = false;
             }
 

@@ -196,9 +196,9 @@ namespace UtilityLibrary
                         int i = 0;
                         foreach (DataColumn column in dt.Columns)
                         {
-                            object obj = row.ItemArray[i++];
+                            object cellValue = row.ItemArray[i++];
                             if (column.ColumnName == "index_name")
-                                dbTable.AddIndex(obj.ToString());
+                                dbTable.AddIndex(cellValue.ToString());
                         }
                     }
                 }
