@@ -130,10 +130,10 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
         {
             get
             {
-                ClientComponentFormBehavior bh = new ClientComponentFormBehavior();
-                bh.PartitionEnabled = true;
+                ClientComponentFormBehavior behavior = new ClientComponentFormBehavior();
+                behavior.PartitionEnabled = true;
 
-                return bh;
+                return behavior;
             }
         }
 

@@ -97,9 +97,9 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
 
                     // The base image is tried first and wins whenever it is not null; the door
                     // switch below is only a fallback.
-                    var res = base.StateImage(stateEnumValue, false);
-                    if (res != null)
-                        return res;
+                    var image = base.StateImage(stateEnumValue, false);
+                    if (image != null)
+                        return image;
                 }
 
                 // The enum cast never throws, so any value without a case, negative ones included,
@@ -132,8 +132,8 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
                 // unknown image, anything else returns null.
                 try
                 {
-                    CommonImageState ciState = (CommonImageState)stateEnumValue;
-                    if (ciState == CommonImageState.Offline)
+                    CommonImageState commonState = (CommonImageState)stateEnumValue;
+                    if (commonState == CommonImageState.Offline)
                     {
                         return Resources.doorUnknown;
                     }
@@ -154,15 +154,15 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
         {
             // The base image wins whenever it is not null, so the two door cases below apply only
             // to codes the base leaves unhandled.
-            Image resImage = base.StateImage(stateCode);
-            if (resImage != null)
-                return resImage;
+            Image baseImage = base.StateImage(stateCode);
+            if (baseImage != null)
+                return baseImage;
 
-            CultureInfo ci = System.Globalization.CultureInfo.InvariantCulture;
+            CultureInfo invariantCulture = System.Globalization.CultureInfo.InvariantCulture;
             // Enum.Parse accepts the member name or a numeric string and throws on anything else,
             // including null or empty, so an unmatched code throws here rather than returning
             // null.
-            JournalLogStateCode code = (JournalLogStateCode)(System.Convert.ToInt32(Enum.Parse(typeof(JournalLogStateCode), stateCode), ci));
+            JournalLogStateCode code = (JournalLogStateCode)(System.Convert.ToInt32(Enum.Parse(typeof(JournalLogStateCode), stateCode), invariantCulture));
 
             switch (code)
             {
