@@ -148,18 +148,18 @@ namespace CCureImage
 
             Graphics grBackFaceOffscreen = Graphics.FromImage(bmBackFaceBitmap);
             RectangleF rec = new RectangleF();
-            RectangleF rec2 = new RectangleF();
+            RectangleF rectBeforeRender = new RectangleF();
             rec.X = 0;
             rec.Y = 0;
             rec.Width = m_badgeObject.Width;
             rec.Height = m_badgeObject.Height;
            
-            rec2 = rec;
+            rectBeforeRender = rec;
   
             RenderText(grBackFaceOffscreen, ref rec,0,0);
             // Render can change the rectangle passed by ref; a changed rectangle is the signal
             // that the text did not fit the box as given.
-            if (rec2 != rec)
+            if (rectBeforeRender != rec)
             {
                 if (m_badgeObject.TextAutoFitStyle == TextAutoFitStyles.cintAutoShrink)
                 {
@@ -171,12 +171,12 @@ namespace CCureImage
                     grBackFaceOffscreen = Graphics.FromImage(bmBackFaceBitmap);
 
                     
-                    rec2.X = 0;
-                    rec2.Y = 0;
+                    rectBeforeRender.X = 0;
+                    rectBeforeRender.Y = 0;
 
-                    rec2.Width = m_badgeObject.Width;
-                    rec2.Height = m_badgeObject.Height;
-                    RenderText(grBackFaceOffscreen, ref rec2,0,0);
+                    rectBeforeRender.Width = m_badgeObject.Width;
+                    rectBeforeRender.Height = m_badgeObject.Height;
+                    RenderText(grBackFaceOffscreen, ref rectBeforeRender,0,0);
 
                 }
             }
