@@ -51,12 +51,12 @@ namespace CCUREIDImportExportFile {
       output.NewLine = "\r\n";
 
       // The file name goes on the first line, ahead of the first section header, which is the
-      // layout CheckSWBFile produces for older files. For "C:\x\card.swb", i1 is 4 and i2 is 14,
-      // so the substring is "card.swb".
-      int i1 = badgePath.LastIndexOf("\\");
-      int i2 = badgePath.Length;
+      // layout CheckSWBFile produces for older files. For "C:\x\card.swb", lastBackslash is 4 and
+      // pathLength is 14, so the substring is "card.swb".
+      int lastBackslash = badgePath.LastIndexOf("\\");
+      int pathLength = badgePath.Length;
 
-      output.WriteLine(badgePath.Substring(i1 + 1, i2 - i1 - 1));
+      output.WriteLine(badgePath.Substring(lastBackslash + 1, pathLength - lastBackslash - 1));
       output.WriteLine("[" + strSection + "]");
 
       // The scale and orientation enums are written as their integer values. Border and gradient
