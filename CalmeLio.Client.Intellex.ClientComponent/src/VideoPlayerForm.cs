@@ -456,11 +456,11 @@ namespace LanneDex.NextGen.Client.ClientComponents
 				if(1 == Msg)
 				{					
 
-					SetStatusCallback d1 = new SetStatusCallback(SetProgressBarVisible);
-					Invoke(d1, new object[] {false});
+					SetStatusCallback hideProgressBar = new SetStatusCallback(SetProgressBarVisible);
+					Invoke(hideProgressBar, new object[] {false});
 
-					SetStatusCallback d2 = new SetStatusCallback(SetSaveVideoButtonEnabled);
-					Invoke(d2, new object[] {true});
+					SetStatusCallback enableSaveButton = new SetStatusCallback(SetSaveVideoButtonEnabled);
+					Invoke(enableSaveButton, new object[] {true});
 				}
 				SetValueCallback d = new SetValueCallback(SetProgressBarValue);
 				Invoke(d, new object[] {Data1});
