@@ -961,16 +961,16 @@ namespace IniFileLib
         /// </summary>
         public void Write(string type)
         {
-            string section1 = m_section;
+            string sectionName = m_section;
 
             if (type != "")
-                section1 = m_section + "_" + type;
+                sectionName = m_section + "_" + type;
 
-            m_infoFile.WriteInt(section1, "Thickness", m_weight);
-            m_infoFile.WriteInt(section1, "Width", width);
-            m_infoFile.WriteInt(section1, "Height", height);
-            m_infoFile.WriteString(section1, "TabletType", m_tabletType);
-            m_infoFile.WriteInt(section1, "ComPort", m_port);
+            m_infoFile.WriteInt(sectionName, "Thickness", m_weight);
+            m_infoFile.WriteInt(sectionName, "Width", width);
+            m_infoFile.WriteInt(sectionName, "Height", height);
+            m_infoFile.WriteString(sectionName, "TabletType", m_tabletType);
+            m_infoFile.WriteInt(sectionName, "ComPort", m_port);
         }
 
         /// <summary>
@@ -979,15 +979,15 @@ namespace IniFileLib
         /// </summary>
         public void Read(string type)
         {
-            string section1 = m_section;
+            string sectionName = m_section;
             if (type != "")
-                section1 = m_section + "_" + type;
+                sectionName = m_section + "_" + type;
 
-            m_weight = m_infoFile.ReadInt(section1, "Thickness", 3);
-            width = m_infoFile.ReadInt(section1, "Width", 375);
-            height = m_infoFile.ReadInt(section1, "Height", 300);
-            m_tabletType = m_infoFile.ReadString(section1, "TabletType", "");
-            m_port = m_infoFile.ReadInt(section1, "ComPort", 1);
+            m_weight = m_infoFile.ReadInt(sectionName, "Thickness", 3);
+            width = m_infoFile.ReadInt(sectionName, "Width", 375);
+            height = m_infoFile.ReadInt(sectionName, "Height", 300);
+            m_tabletType = m_infoFile.ReadString(sectionName, "TabletType", "");
+            m_port = m_infoFile.ReadInt(sectionName, "ComPort", 1);
         }
 
         #region Properties
