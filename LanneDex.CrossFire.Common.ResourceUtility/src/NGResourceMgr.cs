@@ -1524,17 +1524,17 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                     keyName.IndexOf(">>") < 0)
                 {
                     dataRow = dataTable.NewRow();
-                    dataRow[0] = keyName;
-                    dataRow[3] = comments;
-                    dataRow[4] = property;
+                    dataRow[_columnName] = keyName;
+                    dataRow[_columnComment] = comments;
+                    dataRow[_columnType] = property;
 
                     if (valueNode != null)
                     {
-                        dataRow[1] = valueNode.InnerText;
+                        dataRow[_columnNative] = valueNode.InnerText;
                     }
                     else
                     {
-                        dataRow[1] = "";
+                        dataRow[_columnNative] = "";
                     }
 
                     dataTable.Rows.Add(dataRow);
@@ -1654,7 +1654,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                         dataRow = FindDataRow(keyName);
                         if (dataRow != null)
                         {
-                            dataRow[2] = valueNode.InnerText;
+                            dataRow[_columnSelectedLanguage] = valueNode.InnerText;
                         }
                     }
                 }
@@ -1724,8 +1724,8 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                 }
 
                 dataRow = dataTable.NewRow();
-                dataRow[0] = keyName;
-                dataRow[1] = keyValue;
+                dataRow[_columnName] = keyName;
+                dataRow[_columnNative] = keyValue;
 
                 dataTable.Rows.Add(dataRow);
             }
@@ -1887,7 +1887,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                         dataRow = FindDataRow(itemsEnumSelectedCulture.Key.ToString());
                         if (dataRow != null)
                         {
-                            dataRow[2] = itemsEnumSelectedCulture.Value.ToString();
+                            dataRow[_columnSelectedLanguage] = itemsEnumSelectedCulture.Value.ToString();
                         }
                     }
                     String[]    splitNames  = fullName.Split(new char[] {'.'});
@@ -2010,7 +2010,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
 
                     if (dataRow != null)
                     {
-                        dataRow[2] = entry.Value.ToString();               
+                        dataRow[_columnSelectedLanguage] = entry.Value.ToString();               
                     }
                 }
             }
@@ -2121,7 +2121,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                         dataRow = FindDataRow(enumData.Key.ToString());
                         if (dataRow != null)
                         {
-                            dataRow[2] = enumData.Value.ToString();
+                            dataRow[_columnSelectedLanguage] = enumData.Value.ToString();
                         }
                     }
                     String[]    splitNames  = fullName.Split(new char[] {'.'});
@@ -2242,7 +2242,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
 
             for (int i = 0; i < nRow; i++)
             {
-                dataTable.Rows[i][2] = "";
+                dataTable.Rows[i][_columnSelectedLanguage] = "";
             }
         }
 
@@ -2627,8 +2627,8 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                 for (int i = 0; i < dataTable.Rows.Count; i++)
                 {
                     DataRow dataRow = dataTable.Rows[i];
-                    String  val     = dataRow[2].ToString();
-                    String  keyName = dataRow[0].ToString();
+                    String  val     = dataRow[_columnSelectedLanguage].ToString();
+                    String  keyName = dataRow[_columnName].ToString();
 
                     if (!String.IsNullOrEmpty(val))
                     {                       
@@ -3028,8 +3028,8 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                     for (int i = 0; i < dataTable.Rows.Count; i++)
                     {
                         DataRow dataRow = dataTable.Rows[i];
-                        String  val     = dataRow[2].ToString();
-                        String  keyName = dataRow[0].ToString();
+                        String  val     = dataRow[_columnSelectedLanguage].ToString();
+                        String  keyName = dataRow[_columnName].ToString();
 
                         if (!String.IsNullOrEmpty(val))
                         {  
@@ -3512,8 +3512,8 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                     for (int i = 0; i < dataTable.Rows.Count; i++)
                     {
                         DataRow dataRow = dataTable.Rows[i];
-                        String  val     = dataRow[2].ToString();
-                        String  keyName = dataRow[0].ToString();
+                        String  val     = dataRow[_columnSelectedLanguage].ToString();
+                        String  keyName = dataRow[_columnName].ToString();
 
                         if (!String.IsNullOrEmpty(val))
                         {  
@@ -3825,8 +3825,8 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                             if (!string.IsNullOrEmpty(val))
                             {
                                 dataRow = dataTable.NewRow();
-                                dataRow[0] = enumData.Key.ToString();
-                                dataRow[1] = val; 
+                                dataRow[_columnName] = enumData.Key.ToString();
+                                dataRow[_columnNative] = val; 
                                 dataTable.Rows.Add(dataRow);
                             }
                         }
