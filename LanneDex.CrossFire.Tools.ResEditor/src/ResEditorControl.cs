@@ -272,9 +272,9 @@ namespace LanneDex.CrossFire.Tools.ResEditor
 
             // Only the translation column (index 2) can be edited. The column order here must
             // match the _column constants.
-            dataTable.Columns[0].ReadOnly = true;
-            dataTable.Columns[1].ReadOnly = true;
-            dataTable.Columns[3].ReadOnly = true;
+            dataTable.Columns[_columnName].ReadOnly = true;
+            dataTable.Columns[_columnNative].ReadOnly = true;
+            dataTable.Columns[_columnComment].ReadOnly = true;
 
             _resXDataSet.Tables.Add(dataTable);
         }
@@ -1247,16 +1247,16 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                         name.IndexOf(">>") < 0)
                     {
                         dataRow = dataTable.NewRow();
-                        dataRow[0] = name;
-                        dataRow[3] = comment;
-                        dataRow[4] = type;
+                        dataRow[_columnName] = name;
+                        dataRow[_columnComment] = comment;
+                        dataRow[_columnType] = type;
                         if (valueNode != null)
                         {
-                            dataRow[1] = valueNode.InnerText;
+                            dataRow[_columnNative] = valueNode.InnerText;
                         }
                         else
                         {
-                            dataRow[1] = "";
+                            dataRow[_columnNative] = "";
                         }
                         dataTable.Rows.Add(dataRow);
                     }
@@ -1478,8 +1478,8 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                     // Only non-empty translations are written, as plain strings, and comments are
                     // not written. An empty cell therefore drops the key from the culture file,
                     // and the neutral value applies at runtime.
-                    string data = dataRow[2].ToString();
-                    string name = dataRow[0].ToString();
+                    string data = dataRow[_columnSelectedLanguage].ToString();
+                    string name = dataRow[_columnName].ToString();
                     if (!string.IsNullOrEmpty(data))
                     {
                         writer.AddResource(name, data);
@@ -1788,8 +1788,8 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                             if (!string.IsNullOrEmpty(data) && !string.IsNullOrEmpty(data.Replace(" ", string.Empty)))
                             {
                                 dataRow = dataTable.NewRow();
-                                dataRow[0] = name;
-                                dataRow[1] = data;
+                                dataRow[_columnName] = name;
+                                dataRow[_columnNative] = data;
                                 dataTable.Rows.Add(dataRow);
                             }
                         }
