@@ -200,8 +200,8 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer.LoadBalancer.MessageBro
         public void OnMessageArrived(object sender, BasicDeliverEventArgs eventArgs)
         {
             NotificationPackage nPackage = null;
-            byte[] b = eventArgs.Body.ToArray();
-            if (b != null)
+            byte[] body = eventArgs.Body.ToArray();
+            if (body != null)
             {
                 try
                 {
@@ -222,16 +222,16 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer.LoadBalancer.MessageBro
                                 if (!string.IsNullOrEmpty(notificationType))
                                 {
                                     if (notificationType == typeof(CoreDSO).FullName)
-                                        nPackage = CoreCompressionUtility.DeCompress(b, typeof(NotificationPackage)) as NotificationPackage;
+                                        nPackage = CoreCompressionUtility.DeCompress(body, typeof(NotificationPackage)) as NotificationPackage;
                                     else if (notificationType == typeof(DataServiceObject).FullName)
-                                        nPackage = CoreCompressionUtility.DeCompressNonInterop(b) as NotificationPackage;
+                                        nPackage = CoreCompressionUtility.DeCompressNonInterop(body) as NotificationPackage;
                                     else if (notificationType == typeof(ObjectKey).FullName)
-                                        nPackage = CoreCompressionUtility.DeCompressNonInterop(b) as NotificationPackage;
+                                        nPackage = CoreCompressionUtility.DeCompressNonInterop(body) as NotificationPackage;
                                 }
                             }
                             else if (messageType == typeof(VirtualMachineMessage).FullName)
                             {
-                                VirtualMachineMessage vmMessage = CoreCompressionUtility.DeCompress(b, typeof(VirtualMachineMessage)) as VirtualMachineMessage;
+                                VirtualMachineMessage vmMessage = CoreCompressionUtility.DeCompress(body, typeof(VirtualMachineMessage)) as VirtualMachineMessage;
                                 nPackage = new NotificationPackage(SCHost.GetSCHost(vmMessage.VirtualMachineName), vmMessage, true);
                             }
                         }
