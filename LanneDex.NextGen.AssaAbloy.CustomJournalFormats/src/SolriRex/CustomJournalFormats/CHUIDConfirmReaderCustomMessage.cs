@@ -162,11 +162,11 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 		protected override void CreateDefaultExpression(MessageTypeQueryExpression expression)
 		{
 			base.CreateDefaultExpression(expression);
-			var rs = new ResourceManager(ResourceInfoType.FullName, ResourceInfoType.Assembly);
+			var resourceManager = new ResourceManager(ResourceInfoType.FullName, ResourceInfoType.Assembly);
 
 			// The reader filter caption comes from the subclass's resource type, so every
 			// subclass's resources need "MessageTypeQuery_Readers".
-			var confirmReaderResult = rs.GetString("MessageTypeQuery_Readers", CultureInfo.CurrentCulture);
+			var confirmReaderResult = resourceManager.GetString("MessageTypeQuery_Readers", CultureInfo.CurrentCulture);
 			expression.AddCriteria(new MessageTypeQueryCriteria("ObjectIdentity",
 				confirmReaderResult,
 				typeof(Guid).FullName,
@@ -176,7 +176,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 					new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, ReaderObjectEditorAdapter)
 				}));
 
-			var xmlMessage = rs.GetString("MessageTypeQuery_ConfirmReaderOptionResult", CultureInfo.CurrentCulture);
+			var xmlMessage = resourceManager.GetString("MessageTypeQuery_ConfirmReaderOptionResult", CultureInfo.CurrentCulture);
 			// A null option info type skips the result filter and leaves only the reader filter.
 			if (ConfirmReaderOptionInfoType != null)
 			{

@@ -39,14 +39,14 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 		{
 			base.CreateDefaultExpression(expression);
 
-			ResourceManager rs = new ResourceManager(_resourceType.FullName, _resourceType.Assembly);
+			ResourceManager resourceManager = new ResourceManager(_resourceType.FullName, _resourceType.Assembly);
 
 			// Same DSR editor adapters as the card format error log, referenced only by type-name
 			// strings.
-			expression.AddCriteria(new MessageTypeQueryCriteria("ObjectIdentity", rs.GetString("MessageTypeQuery_DSR", CultureInfo.CurrentCulture), typeof(System.Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition[] { new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, DsrCustomGuidEditorAdapter), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, DsrCustomObjectEditorAdapter) }));
+			expression.AddCriteria(new MessageTypeQueryCriteria("ObjectIdentity", resourceManager.GetString("MessageTypeQuery_DSR", CultureInfo.CurrentCulture), typeof(System.Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition[] { new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, DsrCustomGuidEditorAdapter), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, DsrCustomObjectEditorAdapter) }));
 			// Needs a resource named "MessageTypeQuery_" plus the DbCheckCode tag; a missing key
 			// yields a null caption.
-			expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", TAG_DbCheckCode, rs.GetString("MessageTypeQuery_" + TAG_DbCheckCode, CultureInfo.CurrentCulture), _dbCheckResultInfoType.FullName, QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
+			expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", TAG_DbCheckCode, resourceManager.GetString("MessageTypeQuery_" + TAG_DbCheckCode, CultureInfo.CurrentCulture), _dbCheckResultInfoType.FullName, QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
 		}
 	}
 

@@ -137,11 +137,11 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 		protected override void CreateDefaultExpression(MessageTypeQueryExpression expression)
 		{
 			base.CreateDefaultExpression(expression);
-			var rs = new ResourceManager(ResourceInfoType.FullName, ResourceInfoType.Assembly);
+			var resourceManager = new ResourceManager(ResourceInfoType.FullName, ResourceInfoType.Assembly);
 
 			// Object filter caption from the subclass's resources, with door GUID and object
 			// editor adapters.
-			var deadboltConditionResult = rs.GetString("MessageTypeQuery_DeadboltStatusCondition", CultureInfo.CurrentCulture);
+			var deadboltConditionResult = resourceManager.GetString("MessageTypeQuery_DeadboltStatusCondition", CultureInfo.CurrentCulture);
 			expression.AddCriteria(new MessageTypeQueryCriteria("ObjectIdentity",
 				deadboltConditionResult,
 				typeof(Guid).FullName,
@@ -151,7 +151,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 					new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, DoorObjectEditorAdapter)
 				}));
 
-			var xmlMessage = rs.GetString("MessageTypeQuery_DeadboltStatusConditionJournalMessage", CultureInfo.CurrentCulture);
+			var xmlMessage = resourceManager.GetString("MessageTypeQuery_DeadboltStatusConditionJournalMessage", CultureInfo.CurrentCulture);
 			if (CustomMessageOptionInfoType != null)
 			{
 				// Filters on the CustomMessage XML element with an enum editor built from the
