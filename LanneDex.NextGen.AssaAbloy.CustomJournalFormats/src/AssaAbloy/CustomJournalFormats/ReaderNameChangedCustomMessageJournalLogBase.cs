@@ -47,10 +47,10 @@ namespace LanneDex.NextGen.AssaAbloy.CustomJournalFormats
             // The resource base name must match the embedded resources of the resource type's
             // assembly, or the lookups throw.
             ResourceManager resourceManager = new ResourceManager(this.ResourceInfoType.FullName, this.ResourceInfoType.Assembly);
-            string readerCondtion = resourceManager.GetString("MessageTypeQuery_ReaderNameChangedCondition", CultureInfo.CurrentCulture);
+            string readerCondition = resourceManager.GetString("MessageTypeQuery_ReaderNameChangedCondition", CultureInfo.CurrentCulture);
 
             // Readers can be chosen as one Guid or as several objects, through the two adapters.
-            expression.AddCriteria(new MessageTypeQueryCriteria("ObjectIdentity", readerCondtion, typeof(Guid).FullName,
+            expression.AddCriteria(new MessageTypeQueryCriteria("ObjectIdentity", readerCondition, typeof(Guid).FullName,
                                                                 new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Is, this.ReaderGuidEditorAdapter),
                                                                 new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.ValueInList, this.ReaderObjectEditorAdapter)));
 
