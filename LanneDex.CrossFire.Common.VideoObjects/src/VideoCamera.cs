@@ -1487,15 +1487,15 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 					// our own. This situation can happen if we haven't set the Aggregate on the object
 					ObjectKey serverKey = new ObjectKey(typeof(VideoServer), ServerID);
 
-					IVideoServer s = ClientServerConnection.Instance.FindObject(serverKey) as IVideoServer;
+					IVideoServer videoServer = ClientServerConnection.Instance.FindObject(serverKey) as IVideoServer;
 					// With no server found the unmodified base info is returned, so the action is
 					// still audited, just under the camera rather than the server.
-					if (s == null)
+					if (videoServer == null)
 						return info;
 
-					name = s.Name;
-					topAggregateObjectKey = s.ObjectKey;
-					partitionID = s.PartitionID;
+					name = videoServer.Name;
+					topAggregateObjectKey = videoServer.ObjectKey;
+					partitionID = videoServer.PartitionID;
 				}
 
 				// Shifts the base audit fields for the camera itself into the secondary slots
@@ -1622,8 +1622,8 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 							// CameraInfo is XML whose root holds VideoItem elements, each
 							// containing an ObjectKey string. A tour view whose XML cannot be
 							// parsed is skipped rather than failing the whole listing.
-							XDocument d = XDocument.Parse(tourView.CameraInfo);
-							XElement root = d.Root;
+							XDocument cameraInfoXml = XDocument.Parse(tourView.CameraInfo);
+							XElement root = cameraInfoXml.Root;
 							foreach (XElement xe in root.Elements("VideoItem"))
 							{
 								if (!string.IsNullOrWhiteSpace(xe.Value))
