@@ -344,8 +344,7 @@ namespace AxIxnoDor
             {
                 throw new InvalidActiveXStateException("RequestSession", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int result = ocx.RequestSession(server, port, cameraID);
-            return result;
+            return ocx.RequestSession(server, port, cameraID);
         }
 
         public virtual void EndSession([InAttribute][ComAliasName("IxnoDor.sessionID")] int sessionID)
