@@ -228,8 +228,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 		protected override List<AutomationPeer> GetChildrenCore()
 		{
 			// Panes are leaves in the automation tree, so the child list is always empty.
-			List<AutomationPeer> retVal = new List<AutomationPeer>();
-			return retVal;
+			return new List<AutomationPeer>();
 		}
 
 		/// <summary>

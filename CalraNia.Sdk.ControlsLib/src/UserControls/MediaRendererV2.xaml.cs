@@ -161,8 +161,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
             // Subtracts the host's offset inside this control, so a point in control coordinates
             // becomes a point relative to the video host.
             Point topLeft = this.TranslatePoint(new Point(0,  0), this._hwndHost);
-            Point result = new Point(point.X - topLeft.X, point.Y - topLeft.Y);
-            return result;
+            return new Point(point.X - topLeft.X, point.Y - topLeft.Y);
         }
 
         #endregion IExternalInteraction
@@ -219,8 +218,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
         {
             if (resultCode == ResultCode.ResultCode_Success) return MediaResultCode.Success;
 
-            MediaResultCode mediaResultCode = GetEnumCode(resultCode.ToString(), MediaResultCode.MediaResultCode_MaterialsExceptionError);
-            return mediaResultCode;
+            return GetEnumCode(resultCode.ToString(), MediaResultCode.MediaResultCode_MaterialsExceptionError);
         }
 
         /// <summary>

@@ -27,8 +27,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
             // unscaled screen pixels.
             var posRelativeTo = System.Windows.Application.Current.MainWindow.PointToScreen(new Point(0, 0));
             absolutePos = new Point(absolutePos.X - posRelativeTo.X, absolutePos.Y - posRelativeTo.Y);
-            var rect = new Rect(absolutePos.X, absolutePos.Y, element.ActualWidth, element.ActualHeight);
-            return rect;
+            return new Rect(absolutePos.X, absolutePos.Y, element.ActualWidth, element.ActualHeight);
         }
     }
 
