@@ -186,8 +186,7 @@ namespace IniFileLib
 
         public int ReadCameraControl(string section)
         {
-            int val = m_infoFile.ReadInt(section, "SerialCamCtrl", 0);
-            return val;
+            return m_infoFile.ReadInt(section, "SerialCamCtrl", 0);
         }
 
         public int width
