@@ -197,18 +197,18 @@ namespace IniFileLib
         private string GetDataValue(int fieldId)
         {
             string sect = "Data";
-            string rVal;
+            string key;
             string cardValue = "0";
 
             int count = m_fmtFile.ReadInt(sect, "count", 0);
 
             for (int i = 0; i < count; i++)
             {
-                rVal = "fid" + i.ToString();
-                if (m_fmtFile.ReadInt(sect, rVal, -1) == fieldId)
+                key = "fid" + i.ToString();
+                if (m_fmtFile.ReadInt(sect, key, -1) == fieldId)
                 {
-                    rVal = "datum" + i.ToString();
-                    cardValue = m_fmtFile.ReadString(sect, rVal, "0");
+                    key = "datum" + i.ToString();
+                    cardValue = m_fmtFile.ReadString(sect, key, "0");
                     return cardValue;
                 }
             }
