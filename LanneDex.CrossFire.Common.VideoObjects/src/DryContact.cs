@@ -383,10 +383,10 @@ namespace LanneDex.CrossFire.Common.VideoObjects
                                 // Stops each action from loading its own container while the loop
                                 // enumerates them.
                                 childActions.LoadContainerOnEnumeration = false;
-                                foreach (DataServiceObject o in childActions)
+                                foreach (DataServiceObject childAction in childActions)
                                 {
-                                    ActionItem a = (ActionItem)o;
-                                    Container.Add(a);
+                                    ActionItem actionItem = (ActionItem)childAction;
+                                    Container.Add(actionItem);
                                 }
                             }
                         }
