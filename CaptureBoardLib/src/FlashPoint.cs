@@ -808,36 +808,36 @@ namespace CaptureBoardLib
         /// </summary>
         public override short CaptureVideo(bool useFlash)
         {
-            short fd;
+            short lastDelay;
             short ld;
-            short ty;
+            short flashType;
             if (useFlash)
             {
-                fd = m_camera.flashIrisDelay.val;
-                ty = m_camera.flashType.val;
+                lastDelay = m_camera.flashIrisDelay.val;
+                flashType = m_camera.flashType.val;
             }
             else
             {
-                fd = m_camera.lDelay.val;
-                ty = 0;
+                lastDelay = m_camera.lDelay.val;
+                flashType = 0;
             }
             // The grab status is not checked. The copy below runs whatever it returns.
-            m_FPVideoGrab(m_camera.align.val, ty, m_camera.fDelay.val, fd);
-            float zl;
-            short ax = 0;
-            short ay = 0;
+            m_FPVideoGrab(m_camera.align.val, flashType, m_camera.fDelay.val, lastDelay);
+            float zoomFactor;
+            short rectX = 0;
+            short rectY = 0;
             short w = 0;
             short h = 0;
-            // zoomLevel is a percentage. For example, 200 gives zl = 2.0, so a 640x480 destination
-            // rectangle becomes a 320x240 copy, the card area behind the zoomed view.
-            zl = m_camera.zoomLevel.val / 100f;
+            // zoomLevel is a percentage. For example, 200 gives zoomFactor = 2.0, so a 640x480
+            // destination rectangle becomes a 320x240 copy, the card area behind the zoomed view.
+            zoomFactor = m_camera.zoomLevel.val / 100f;
             // Rect type 2 is RectTypes.Dest.
-            m_FPGetVideoRect(2, ref ax, ref ay, ref w, ref h);
-            short dw = (short)(w / zl);
-            short dh = (short)(h / zl);
+            m_FPGetVideoRect(2, ref rectX, ref rectY, ref w, ref h);
+            short copyWidth = (short)(w / zoomFactor);
+            short copyHeight = (short)(h / zoomFactor);
             // Target 1 is STD.ClipBoard. No buffer address is needed for it, so IntPtr.Zero is
             // passed.
-            m_FPScreenToDIB(ax, ay, dw, dh, 1, IntPtr.Zero);
+            m_FPScreenToDIB(rectX, rectY, copyWidth, copyHeight, 1, IntPtr.Zero);
             // Releases the window again after the grab. This call's status is the method's result.
             return m_FPAutoWindow(IntPtr.Zero, 0);
         }
@@ -931,23 +931,23 @@ namespace CaptureBoardLib
         {
             short ret;
             // Unknown address text falls back to 0x200 (512) instead of failing.
-            short ad = ConvertHexStrToShort(m_serialSettings.BaseAddress);
+            short baseAddress = ConvertHexStrToShort(m_serialSettings.BaseAddress);
             // Baud.val outside 0..12 throws IndexOutOfRangeException, and that happens before any
             // try block.
-            int ba = BaudRateArray[m_serialSettings.Baud.val];
+            int baudRate = BaudRateArray[m_serialSettings.Baud.val];
             // The card takes the rate as a signed short, so rates above 32767 are passed with the
             // same 16-bit pattern. For example, 38400 - 65536 = -27136.
-            if (ba > 32767)
+            if (baudRate > 32767)
             {
-                ba -= 65536;
+                baudRate -= 65536;
             }
-            short db = DataBitsArray[m_serialSettings.DataBits.val];
+            short dataBits = DataBitsArray[m_serialSettings.DataBits.val];
             short irq = IRQArray[m_serialSettings.IRQ.val];
             // A StopBits index of 0 means 1 stop bit. Any other value means 2.
-            int sb = m_serialSettings.StopBits.val == 0 ? 1 : 2;
+            int stopBits = m_serialSettings.StopBits.val == 0 ? 1 : 2;
             try
             {
-                ret = m_FPSetupSerial(ad, irq, (short)ba, db, m_serialSettings.Parity.val, (short)sb);
+                ret = m_FPSetupSerial(baseAddress, irq, (short)baudRate, dataBits, m_serialSettings.Parity.val, (short)stopBits);
             }
             catch
             {
@@ -955,7 +955,7 @@ namespace CaptureBoardLib
             }
             try
             {
-                ret = m_FPCheckSwitch(ad);
+                ret = m_FPCheckSwitch(baseAddress);
             }
             catch
             {
