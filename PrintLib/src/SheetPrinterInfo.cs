@@ -142,7 +142,7 @@ namespace PrintLib
 
             // Upper bound for the search. A name must sort below it, so the loop keeps the
             // smallest name that is still greater than the start.
-            string dummy = "99999999.ENQ";
+            string upperBound = "99999999.ENQ";
             string result = "";
 
 
@@ -167,9 +167,9 @@ namespace PrintLib
                     {
                         // string.Compare is culture-sensitive. The ordering matches numeric order
                         // only while names share the fixed eight-digit form.
-                        if((string.Compare(filename, path) > 0) && (string.Compare(filename, dummy) < 0) )
+                        if((string.Compare(filename, path) > 0) && (string.Compare(filename, upperBound) < 0) )
                         {
-                            dummy = filename;
+                            upperBound = filename;
                             result = NextFile.Name;
                         }
                     }
