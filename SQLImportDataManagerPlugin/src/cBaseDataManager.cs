@@ -297,9 +297,9 @@ namespace DataManagerBase
                 if (string.IsNullOrEmpty(udf.external_id) || htExisting.ContainsKey(udf.external_id))
                     continue;
                 int iRows = 0, iID = -1;
-                DbConnection c = conn;
+                DbConnection insertConn = conn;
                 DbTransaction trans = null;
-                if (!g_dbConn.InsertRecord(new List<string> { "external_id", "name" }, new List<object> { udf.external_id, udf.name }, "udfs", ref iRows, ref c, ref trans, ref sErr, conn == null, ref iID))
+                if (!g_dbConn.InsertRecord(new List<string> { "external_id", "name" }, new List<object> { udf.external_id, udf.name }, "udfs", ref iRows, ref insertConn, ref trans, ref sErr, conn == null, ref iID))
                     return false;
                 htExisting[udf.external_id] = iID;
             }
@@ -311,11 +311,11 @@ namespace DataManagerBase
         /// <summary>The user-defined field id in a mapping target written "name (UDFid)"; "" for other targets.</summary>
         public static string ParseUDFText(string sText)
         {
-            int i = sText == null ? -1 : sText.LastIndexOf("(UDF", StringComparison.Ordinal);
-            if (i < 0)
+            int udfStart = sText == null ? -1 : sText.LastIndexOf("(UDF", StringComparison.Ordinal);
+            if (udfStart < 0)
                 return "";
-            int j = sText.IndexOf(')', i);
-            return (j < 0 ? sText.Substring(i + 4) : sText.Substring(i + 4, j - i - 4)).Trim();
+            int udfEnd = sText.IndexOf(')', udfStart);
+            return (udfEnd < 0 ? sText.Substring(udfStart + 4) : sText.Substring(udfStart + 4, udfEnd - udfStart - 4)).Trim();
         }
 
         /// <summary>Sets the public field sField of udUser (of type tData) to sValue, converted to the field's type.</summary>
