@@ -33,9 +33,9 @@ namespace LanneDex.CrossFire.Common.Actions
 
                 // Each delimiter-separated name selects one backup tool by Name; names with no
                 // matching tool are skipped.
-                foreach (var tste in new List<string>(_dbName.Split(_delimiter)))
+                foreach (var toolName in new List<string>(_dbName.Split(_delimiter)))
                 {
-                    IBackupSystemTool theTool = ClientServerConnection.Instance.FindObject(tool, "Name=?", new object[] { tste }) as IBackupSystemTool;
+                    IBackupSystemTool theTool = ClientServerConnection.Instance.FindObject(tool, "Name=?", new object[] { toolName }) as IBackupSystemTool;
                     if (theTool != null)
                     {
                         // The tool receives the database list, the Wizard method, the local start
