@@ -241,11 +241,11 @@ namespace LanneDex.CrossFire.Common.Misc
                         // to DriverType for the search and then restored.
                         String saveSort = _cache.Sort;
                         _cache.Sort = "DriverType";
-                        int fnd = _cache.DataView.Find(driverName);
+                        int driverIndex = _cache.DataView.Find(driverName);
                         _cache.Sort = saveSort;
-                        if (fnd != -1)
+                        if (driverIndex != -1)
                         {
-                            drv = (HardwareDriver)_cache[fnd];
+                            drv = (HardwareDriver)_cache[driverIndex];
                         }
                     }
                     // Falls back to a direct server query when the driver is not in the cached
