@@ -1792,7 +1792,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
             // The neutral parent culture is applied first and the specific culture second, so
             // specific values override. Example: "fr" first, then "fr-CA".
             ReadSelectedResourceFile(parentAssemmblyFile, assemblyName, GetParentCulture(culture));
-            bool    bRtv    = ReadSelectedResourceFile(path, assemblyName, culture);
+            bool    cultureApplied = ReadSelectedResourceFile(path, assemblyName, culture);
 
             if (_isForm && _isRightToLeft)
             {
@@ -1803,7 +1803,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
             // afterwards.
             _dirty = false;
 
-            return bRtv;
+            return cultureApplied;
 
         }
 
@@ -2656,7 +2656,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
         /// </summary>
         private bool WriteResDllFileDesign()
         {
-            bool       nRtv      = false;
+            bool       saved     = false;
             string     version   = string.Empty;
 
             string      targetCulture   = _cultureInfo.ToString();
@@ -2677,7 +2677,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
 
             string      tempFile        = filePath.Replace(_dllExtension, ".tmp");
 
-            bool        bRestart        = true;
+            bool        saveSucceeded   = true;
 
             string      objectDllPath   = null;
             string      objectTempPath  = null;
@@ -3061,21 +3061,21 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                     }
                 }
                 Utilities.XFTrace(_traceSwitch, TraceLevel.Error, "WriteFormDllFile: ", exception.Message);
-                bRestart = false;
-                nRtv    = false;
+                saveSucceeded = false;
+                saved   = false;
             }
 
-            if (bRestart)
+            if (saveSucceeded)
             {
                 File.Delete(folderPath + "\\" + tempFile);
                 if (!String.IsNullOrEmpty(_objectResource))
                 {
                     File.Delete(folderPath + "\\" + objectTempFile);
                 }
-                nRtv    = true;
+                saved   = true;
             }
 
-            return nRtv;
+            return saved;
         }
 
         /// <summary>
@@ -3088,7 +3088,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
         /// </summary>
         private bool WriteResDllFile()
         {
-            bool       nRtv      = false;
+            bool       saved     = false;
             string     version   = string.Empty;
 
             string      targetCulture   = _cultureInfo.ToString();
@@ -3112,7 +3112,7 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
 
             string      tempFile        = filePath.Replace(_dllExtension, ".tmp");
 
-            bool        bRestart        = true;
+            bool        saveSucceeded   = true;
 
             string      objectDllPath   = null;
             string      objectTempPath  = null;
@@ -3551,23 +3551,23 @@ namespace LanneDex.CrossFire.Common.ResourceUtility
                 }
                 ShowErrorMessage(errorMessage, Properties.Resources.SaveChange);
                 Utilities.XFTrace(_traceSwitch, TraceLevel.Error, "WriteFormDllFile: ", exception.Message);
-                bRestart = false;
-                nRtv    = false;
+                saveSucceeded = false;
+                saved   = false;
             }
 
             // Twins are deleted only after every save succeeded; after a failure they stay for the
             // reset list.
-            if (bRestart)
+            if (saveSucceeded)
             {
                 File.Delete(folderPath + "\\" + tempFile);
                 if (!String.IsNullOrEmpty(_objectResource))
                 {
                     File.Delete(folderPath + "\\" + objectTempFile);
                 }
-                nRtv    = true;
+                saved   = true;
             }
 
-            return nRtv;
+            return saved;
         }
 
         /// <summary>
