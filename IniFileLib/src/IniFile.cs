@@ -506,18 +506,18 @@ namespace IniFileLib
 
             if (myCollection != null)
             {
-                int ii;
-                ii = 1;
+                int labelNumber;
+                labelNumber = 1;
                 foreach (InternalSystemVariables myInternalSystemVariables in myCollection)
                 {
 
-                    strCount = ii.ToString();
+                    strCount = labelNumber.ToString();
                     if (strCount.Length == 1)
-                        strCount = "00" + ii.ToString();
+                        strCount = "00" + labelNumber.ToString();
                     else if (strCount.Length == 2)
-                        strCount = "0" + ii.ToString();
+                        strCount = "0" + labelNumber.ToString();
                     else
-                        strCount = ii.ToString();
+                        strCount = labelNumber.ToString();
 
                     strTemp = myInternalSystemVariables.StringValue;
 
@@ -549,7 +549,7 @@ namespace IniFileLib
                             // inch.
                             oneLabel.ConvertToHundredTimesInch();
                             m_AllLabels.Add(oneLabel);
-                            ii++;
+                            labelNumber++;
                         }
                     }
 
@@ -640,18 +640,18 @@ namespace IniFileLib
             string strTemp = "";
             string strLabelName = "";
             bool FOUND_ONE = true;
-            int ii;
+            int labelNumber;
 
-            ii = m_AllLabels.Count;
+            labelNumber = m_AllLabels.Count;
             while (FOUND_ONE)
             {
-                strTemp = ii.ToString();
+                strTemp = labelNumber.ToString();
                 if (strTemp.Length == 1)
-                    strTemp = "00" + ii.ToString();
+                    strTemp = "00" + labelNumber.ToString();
                 else if (strTemp.Length == 2)
-                    strTemp = "0" + ii.ToString();
+                    strTemp = "0" + labelNumber.ToString();
                 else
-                    strTemp = ii.ToString();
+                    strTemp = labelNumber.ToString();
                 
                 strLabelName = SECTION_LABEL + strTemp;
 
@@ -660,7 +660,7 @@ namespace IniFileLib
                 // an "N" value, so their keys stay taken.
                 if (strTemp == "")
                     return strLabelName;
-                ++ii;
+                ++labelNumber;
            }
             return "";
             
