@@ -49,10 +49,10 @@ namespace LanneDex.CrossFire.Client.Actions
 						}
 						else
 						{
-							int num = (int)dataServiceObject.Property["PartitionID"];
+							int partitionId = (int)dataServiceObject.Property["PartitionID"];
 							// If the partition cannot be found, the plain sound name is shown
 							// instead.
-							LanneDex.CrossFire.Common.Objects.Partition partition = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(LanneDex.CrossFire.Common.Objects.Partition), num, false) as LanneDex.CrossFire.Common.Objects.Partition;
+							LanneDex.CrossFire.Common.Objects.Partition partition = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(LanneDex.CrossFire.Common.Objects.Partition), partitionId, false) as LanneDex.CrossFire.Common.Objects.Partition;
 							if (partition != null)
 							{
 								result = string.Format(Resources.NameAndPartition, dataServiceObject.ToString(), partition.Name);

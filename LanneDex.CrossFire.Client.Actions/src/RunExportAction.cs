@@ -50,8 +50,8 @@ namespace LanneDex.CrossFire.Client.Actions
 					{
 						// Unlike PlaySound, PartitionID is read without first checking that the
 						// property exists.
-						int num = (int)dataServiceObject.Property["PartitionID"];
-						LanneDex.CrossFire.Common.Objects.Partition partition = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(LanneDex.CrossFire.Common.Objects.Partition), num, false) as LanneDex.CrossFire.Common.Objects.Partition;
+						int partitionId = (int)dataServiceObject.Property["PartitionID"];
+						LanneDex.CrossFire.Common.Objects.Partition partition = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(LanneDex.CrossFire.Common.Objects.Partition), partitionId, false) as LanneDex.CrossFire.Common.Objects.Partition;
 						if (partition != null)
 						{
 							_details = string.Format(Properties.Resources.NameAndPartition, dataServiceObject.ToString(), partition.Name);
