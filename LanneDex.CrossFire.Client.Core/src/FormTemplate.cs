@@ -567,9 +567,9 @@ namespace LanneDex.CrossFire.Client.Core
 						Control control = (Control)obj;
 						if (control is TabControl)
 						{
-							foreach (object obj2 in ((TabControl)control).TabPages)
+							foreach (object tabPageObject in ((TabControl)control).TabPages)
 							{
-								TabPage tabPage = (TabPage)obj2;
+								TabPage tabPage = (TabPage)tabPageObject;
 								tabPage.Invalidate();
 							}
 						}
@@ -627,9 +627,9 @@ namespace LanneDex.CrossFire.Client.Core
 			{
 				return;
 			}
-			bool flag = false;
-			int num = 0;
-			this.DisableControls(container, extraTypes, ref flag, ref num);
+			bool isSpecial = false;
+			int level = 0;
+			this.DisableControls(container, extraTypes, ref isSpecial, ref level);
 		}
 
 		public void ShowImageControl(bool show)
@@ -640,13 +640,13 @@ namespace LanneDex.CrossFire.Client.Core
 				// narrows the name and description boxes by that amount, and hiding it widens them
 				// by the same amount. The Visible check keeps repeated calls from shifting the
 				// widths twice.
-				int num = this.MainImageBox.Width + this.MainImageBox.Padding.Left;
+				int widthShift = this.MainImageBox.Width + this.MainImageBox.Padding.Left;
 				if (!show)
 				{
-					num = -num;
+					widthShift = -widthShift;
 				}
-				this.NameTextBox.Width -= num;
-				this.DescriptionTextBox.Width -= num;
+				this.NameTextBox.Width -= widthShift;
+				this.DescriptionTextBox.Width -= widthShift;
 				this.MainImageBox.Visible = show;
 			}
 		}
