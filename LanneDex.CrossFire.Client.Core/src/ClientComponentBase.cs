@@ -1447,14 +1447,14 @@ namespace LanneDex.CrossFire.Client.Core
         /// <returns></returns>
         protected ToolStripMenuItem BuildMenuItem(ToolStripMenuItem item, IExecutor executor)
         {
-            string text = executor.DisplayName;
+            string menuText = executor.DisplayName;
             if (executor is IPromptExecutor &&
                 (executor as IPromptExecutor).ShowElipsis)
             {
-                text += "...";
+                menuText += "...";
             }
 
-            item.Text = text;
+            item.Text = menuText;
 
             if (_imageList != null)
             {

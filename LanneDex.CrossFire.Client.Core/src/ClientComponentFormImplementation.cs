@@ -451,17 +451,17 @@ namespace LanneDex.CrossFire.Client.Core
             // in a hard-coded fashion.
             if ((!_form.EnabledCheckBox.Visible) && (_form.PartitionNameTextBox.Visible))
             {
-                Point p1 = _form.PartitionNameTextBox.Location;
-                Point p2 = _form.PartitionTextBoxLabel.Location;
-                Point p3 = _form.NameTextBox.Location;
-                Point p4 = _form.NameTextBoxLabel.Location;
+                Point partitionBoxLocation = _form.PartitionNameTextBox.Location;
+                Point partitionLabelLocation = _form.PartitionTextBoxLabel.Location;
+                Point nameBoxLocation = _form.NameTextBox.Location;
+                Point nameLabelLocation = _form.NameTextBoxLabel.Location;
 
-                p1.X = p3.X;
-                p2.X = p4.X;
+                partitionBoxLocation.X = nameBoxLocation.X;
+                partitionLabelLocation.X = nameLabelLocation.X;
 
                 _form.PartitionTextBoxLabel.Width = _form.NameTextBoxLabel.Width;
-                _form.PartitionTextBoxLabel.Location = p2;
-                _form.PartitionNameTextBox.Location = p1;
+                _form.PartitionTextBoxLabel.Location = partitionLabelLocation;
+                _form.PartitionNameTextBox.Location = partitionBoxLocation;
                 _form.PartitionNameTextBox.Width = _form.NameTextBox.Width;
             }
 

@@ -129,16 +129,16 @@ namespace LanneDex.CrossFire.Client.Core
             // Every call creates a fresh instance of each registered component and registers its
             // executors. Components whose load or init fails are left out.
             get {
-                List<IClientComponent> temp = new List<IClientComponent>();
+                List<IClientComponent> components = new List<IClientComponent>();
                 foreach (string key in _clientComponentsEX.Keys)
                 {
                     IClientComponent cc = GetComponentForType(key, true);
                     if (cc != null)
                     {
-                        temp.Add(cc);
+                        components.Add(cc);
                     }
                 }
-                return temp;
+                return components;
             }
         }
 
