@@ -551,7 +551,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
 	            }
 			}
             else if (dataObject.ObjectKey.ClassType.BaseType == typeof(HardwareFolder)) {
-                String text = (String)dataObject.Property["Name"];
+                String folderText = (String)dataObject.Property["Name"];
 
                 // Don't show the folder when its partition name is a blank string
                 bool showPartitionName = true;
@@ -571,12 +571,12 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
                         showPartitionName = false;
                     }
 
-                    text = string.Format(Properties.Resources.NameAndPartitionName, text, partitionName);
+                    folderText = string.Format(Properties.Resources.NameAndPartitionName, folderText, partitionName);
                 }
 
                 if (showPartitionName)
                 {
-                    UltraTreeNode newRoot = new UltraTreeNode(dataObject.ObjectKey.ToString(), text);
+                    UltraTreeNode newRoot = new UltraTreeNode(dataObject.ObjectKey.ToString(), folderText);
                     newRoot.Override.ShowExpansionIndicator = ShowExpansionIndicator.Always;
                     newRoot.Override.NodeAppearance.Image = imageList.Images["folder"];
                     newRoot.Tag = dataObject.ObjectKey;
@@ -717,8 +717,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
         /// <returns></returns>
         private UltraTreeNode CreateClassFolder(IDataServiceObject dataObject, ObjectKey parentKey, string nodeKey) {
             // Forward.
-            UltraTreeNode treeNode = this.CreateClassFolder(dataObject.ObjectKey.ClassType, parentKey, nodeKey);
-            return treeNode;
+            return this.CreateClassFolder(dataObject.ObjectKey.ClassType, parentKey, nodeKey);
         }
 
         /// <summary>
