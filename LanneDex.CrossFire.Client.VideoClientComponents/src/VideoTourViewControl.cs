@@ -82,9 +82,9 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 // tab-aware view is hosted.
                 if (control.Controls.Count > 0)
                 {
-                    var _tabSupportEditor = control.Controls[0] as IClientComponentTabSupport;
-                    if(_tabSupportEditor != null)
-                        _tabSupportEditor.OnControlActivatedChanged(activated);
+                    var tabSupportEditor = control.Controls[0] as IClientComponentTabSupport;
+                    if(tabSupportEditor != null)
+                        tabSupportEditor.OnControlActivatedChanged(activated);
                 }
             }
         }
@@ -562,9 +562,9 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                     foreach ( Control control in panel.Controls )
                     {
                         bool visible = control == nextControl;
-                        var _tabSupportEditor = control as IClientComponentTabSupport;
-                        if ( _tabSupportEditor != null )
-                            _tabSupportEditor.OnControlActivatedChanged(visible);
+                        var tabSupportEditor = control as IClientComponentTabSupport;
+                        if ( tabSupportEditor != null )
+                            tabSupportEditor.OnControlActivatedChanged(visible);
                         control.Visible = visible;
                     }
 
@@ -573,15 +573,15 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                         nextControl.BringToFront();
                     }
 
-                    ITourViewSupport control1 = nextControl as ITourViewSupport;
-                    if ( control1 != null )
+                    ITourViewSupport tourViewSupport = nextControl as ITourViewSupport;
+                    if ( tourViewSupport != null )
                     {
                         // A preset takes priority over a pattern; zero or less means none.
                         if ( view.Preset > 0 )
-                            control1.GotoPreset( new SharedPreset( "", view.Preset ) );
+                            tourViewSupport.GotoPreset( new SharedPreset( "", view.Preset ) );
                         else if ( view.Pattern > 0 )
-                            control1.GotoPattern( view.Pattern );
-                        control1.ShowOverlay( _dataObject.ShowText );
+                            tourViewSupport.GotoPattern( view.Pattern );
+                        tourViewSupport.ShowOverlay( _dataObject.ShowText );
                     }
                     
                     // Next interval and progress range both come from this stop's dwell in
