@@ -714,21 +714,21 @@ namespace LanneDex.NextGen.Client.ClientComponents
 				return;
 			}
 			String qualifierParams = "IPAddress = ? AND Number = ?";
-			LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject obj;
+			LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject camera;
 			try
 			{
-				obj = ClientServerConnection.Instance.FindObject(typeof(LanneDex.NextGen.Common.SecurityObjects.VideoCamera),qualifierParams,new object[] {_ipAddress,_cameraNo},false) as LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject;
+				camera = ClientServerConnection.Instance.FindObject(typeof(LanneDex.NextGen.Common.SecurityObjects.VideoCamera),qualifierParams,new object[] {_ipAddress,_cameraNo},false) as LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject;
 			}
 			catch(DataServiceException)
 			{
 				return;
 			}
-			if (null != obj)
+			if (null != camera)
 			{
 				EventArgs evtArgs = new EventArgs();
 				try
 				{
-					videoCameraComponent.DataObjects.Add(obj);
+					videoCameraComponent.DataObjects.Add(camera);
 					videoCameraComponent.ExecuteVerb("LanneDex.CrossFire.Client.ClientComponentsFramework.PopupViewExecutor", evtArgs);
 				}
 				catch(ArgumentException)
