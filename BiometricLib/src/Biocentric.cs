@@ -300,7 +300,7 @@ namespace BiometricLib {
          
          // Uses the image pointer and dimensions from the last capture. The DIB is freed once the
          // Bitmap has been built from it.
-         IntPtr dib = this.CreateDib(this.m_image, this.m_width, (int)this.m_height);
+         IntPtr dib = this.CreateDib(this.m_image, this.m_width, this.m_height);
          Bitmap img = this.ToBitmap(dib);
          Marshal.FreeHGlobal(dib);
          
