@@ -115,7 +115,7 @@ namespace CCURE9000DataManagerPlugin
           bSuccess = false;
           // The fault message is read through late binding, so a change to the member names shows
           // up only at runtime.
-          this.RaiseLoggedEvent(Conversions.ToString(NewLateBinding.LateGet(NewLateBinding.LateGet(objectValue, null, "Fault", new object[0], (string[]) null, (Type[]) null, (bool[]) null), (Type) null, "Message", new object[0], (string[]) null, (Type[]) null, (bool[]) null)), LOG_TYPE.ERROR);
+          this.RaiseLoggedEvent(Conversions.ToString(NewLateBinding.LateGet(NewLateBinding.LateGet(objectValue, null, "Fault", new object[0], null, (Type[]) null, (bool[]) null), (Type) null, "Message", new object[0], (string[]) null, (Type[]) null, (bool[]) null)), LOG_TYPE.ERROR);
         }
         if (bSuccess)
         {
@@ -249,7 +249,7 @@ namespace CCURE9000DataManagerPlugin
           objectValue = RuntimeHelpers.GetObjectValue(ClientServerConnection.Instance.FindCollection(typeof (Door), sFilter, null));
         }
         else
-          objectValue = RuntimeHelpers.GetObjectValue(ClientServerConnection.Instance.FindCollection(typeof (Door), null, (object[]) null));
+          objectValue = RuntimeHelpers.GetObjectValue(ClientServerConnection.Instance.FindCollection(typeof (Door), null, null));
         if (objectValue is ServerResult)
         {
           string sOperationResult = "";
@@ -306,7 +306,7 @@ namespace CCURE9000DataManagerPlugin
           // still published, just without area data.
           try
           {
-            doorAreaLinks = (IDataServiceCollection) ClientServerConnection.Instance.FindCollection(typeof (DoorAreaLink), null, (object[]) null);
+            doorAreaLinks = (IDataServiceCollection) ClientServerConnection.Instance.FindCollection(typeof (DoorAreaLink), null, null);
           }
           catch (Exception ex)
           {

@@ -266,7 +266,7 @@ namespace CCURE9000DataManagerPlugin
 
             // The same lookup can return a collection or a ServerResult. Only the ServerResult is
             // logged, and every other outcome returns null.
-            object dacsobject = ClientServerConnection.Instance.FindCollection(typeof(Personnel), null, (object[])null);
+            object dacsobject = ClientServerConnection.Instance.FindCollection(typeof(Personnel), null, null);
             if (dacsobject is IDataServiceCollection)
             {
                 if (dacsobject != null)
@@ -292,7 +292,7 @@ namespace CCURE9000DataManagerPlugin
 
             // The direct cast throws InvalidCastException when the server answers with a
             // ServerResult instead of a collection.
-            IDataServiceCollection tmpCollection = (IDataServiceCollection)ClientServerConnection.Instance.FindCollection(typeof(Credential), null, (object[])null);
+            IDataServiceCollection tmpCollection = (IDataServiceCollection)ClientServerConnection.Instance.FindCollection(typeof(Credential), null, null);
             if (tmpCollection != null)
                 return tmpCollection.DataTable;
             else
