@@ -331,7 +331,7 @@ namespace CCUREIDBadge
                         // The third and fourth RectangleF arguments are a width and a height.
                         // Because Left and Top are 0, these are y and x, so each quadrant is half
                         // the bitmap in each direction.
-                        RectangleF localRectF1 = new RectangleF(gradientRectangle.Left, (float)gradientRectangle.Top,
+                        RectangleF localRectF1 = new RectangleF(gradientRectangle.Left, gradientRectangle.Top,
                             gradientRectangle.Left + y, gradientRectangle.Top + x);
                         RectangleF localRectF2 = new RectangleF(gradientRectangle.Left + y, gradientRectangle.Top,
                             gradientRectangle.Left + y, gradientRectangle.Top + x);
