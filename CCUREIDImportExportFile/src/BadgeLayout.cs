@@ -660,7 +660,7 @@ namespace CCUREIDImportExportFile {
           // "OBJECT3". This assumes the line ends with ']' and has no trailing spaces.
           if (textString.StartsWith("[OBJECT")) {
             list.Add(
-                textString.Substring(1, textString.Length - 2) as object);
+                textString.Substring(1, textString.Length - 2));
           }
           textString = objInput.ReadLine();
         }
