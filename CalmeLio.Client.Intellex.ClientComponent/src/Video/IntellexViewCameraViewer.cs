@@ -481,7 +481,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                     for (int count = 0; count < _cameras.Count; count++)
                     {
                         // Instantiate the object with the impersonated user
-                        IVideoCamera camera = _cameras[count] as IVideoCamera;
+                        IVideoCamera camera = _cameras[count];
                         // Each listed camera is registered for change events (filtered to Enabled,
                         // alarm and video-loss fields) and for deletion events.
                         if (camera != null && _servers[count] != null)
@@ -587,7 +587,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                     for (int count = 0; count < _cameras.Count; count++)
                     {
                         // Instantiate the object with the impersonated user
-                        IVideoCamera camera = _cameras[count] as IVideoCamera;
+                        IVideoCamera camera = _cameras[count];
                         if (camera != null && _servers[count] != null)
                         {
                             // Register for Camera Updates
@@ -664,7 +664,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                     int currentpane = (y * rows) + x;
                     // Expects at least Mode slots in _cameras. Fewer slots, for example 3 slots in
                     // a 4-pane grid, throw here, and the caller's catch then stops the layout.
-                    IVideoCamera camera = _cameras[item] as IVideoCamera;
+                    IVideoCamera camera = _cameras[item];
                     if (camera != null && this._servers[item] != null)
                     {
                         if (camera.Enabled && (camera.Videoloss == false))
@@ -783,7 +783,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                 _changedMutex.WaitOne();
 				// IndexOf gives -1 for a camera that is not in the list, and the indexer then
 				// throws. The catch shows that failure as an error box.
-				videoServer = _servers[_cameras.IndexOf(camera)] as IVideoServer;
+				videoServer = _servers[_cameras.IndexOf(camera)];
                 if (videoServer != null)
                 {
                     // The camera is removed when it is disabled or loses video, and added back to
@@ -837,7 +837,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                 _deletedMutex.WaitOne();
                 if (camera != null)
                 {
-                    IVideoServer videoServer = _servers[_cameras.IndexOf(camera)] as IVideoServer;
+                    IVideoServer videoServer = _servers[_cameras.IndexOf(camera)];
                     if (videoServer != null)
                     {
                         lock(videoCtrlLock)

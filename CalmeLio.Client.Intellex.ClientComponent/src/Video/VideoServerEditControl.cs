@@ -449,7 +449,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                                 {
                                     foreach (DataServiceObject var in _dataObject.Container)
                                     {
-                                        DataServiceObject dso = var as DataServiceObject;
+                                        DataServiceObject dso = var;
                                         if (dso is VideoCamera)
                                         {
                                             VideoCamera temVideoCamera = dso as VideoCamera;
@@ -501,7 +501,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                             _containCamera[i] = 0;
                             foreach (DataServiceObject var in _dataObject.Container)
                             {
-                                DataServiceObject dso = var as DataServiceObject;
+                                DataServiceObject dso = var;
                                 if (dso is VideoCamera)
                                 {
                                     VideoCamera removeVideocam = dso as VideoCamera;
