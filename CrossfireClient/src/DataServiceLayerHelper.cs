@@ -45,7 +45,7 @@ namespace CrossfireClient
 			}
 
 			//This is a single part key
-			return FindObject((int)(((ObjectIdentifier)objectKey).Values)[0],
+			return FindObject((int)objectKey.Values[0],
 				((ObjectKey)objectKey).ClassType, loadContainer, traceIfNotFound);
 		}
 
@@ -351,14 +351,14 @@ namespace CrossfireClient
 				// ObjectID.
 				ErrorMessage = string.Format("DataServiceLayerHelper: PersistObject: The following fault '{0}' occurred while attempting to {1} an {2} with ObjectID={3}{4}{5}",
 					result.Fault, dso.MarkForDeletion ? "Delete" : "Persist", dso.GetType().FullName,
-					(null != dso.ObjectKey ? (((ObjectIdentifier)dso.ObjectKey).Values)[0] : Int32.MinValue), 
+					(null != dso.ObjectKey ? (dso.ObjectKey.Values)[0] : Int32.MinValue), 
 					Environment.NewLine, st.ToString());
 			}
 			else if (null != result && null != result.Exception) {
 				StackTrace st = new StackTrace();
 				ErrorMessage = string.Format("DataServiceLayerHelper: PersistObject: The following exception '{0}' occurred while attempting to {1} an {2} with ObjectID={3}{4}{5}",
 					result.Exception, dso.MarkForDeletion ? "Delete" : "Persist", dso.GetType().FullName,
-					(null != dso.ObjectKey ? (((ObjectIdentifier)dso.ObjectKey).Values)[0] : Int32.MinValue),
+					(null != dso.ObjectKey ? (dso.ObjectKey.Values)[0] : Int32.MinValue),
 					Environment.NewLine, st.ToString());
 			}
 			else {
@@ -376,14 +376,14 @@ namespace CrossfireClient
 				StackTrace st = new StackTrace();
 				ErrorMessage = string.Format("DataServiceLayerHelper: PersistObject: The following fault '{0}' occurred while attempting to {1} an {2} with ObjectID={3}{4}{5}",
 					result.Fault, dso.MarkForDeletion ? "Delete" : "Persist", dso.GetType().FullName,
-					(null != dso.ObjectKey ? (((ObjectIdentifier)dso.ObjectKey).Values)[0] : Int32.MinValue),
+					(null != dso.ObjectKey ? (dso.ObjectKey.Values)[0] : Int32.MinValue),
 					Environment.NewLine, st.ToString());
 			}
 			else if (null != result && null != result.Exception) {
 				StackTrace st = new StackTrace();
 				ErrorMessage = string.Format("DataServiceLayerHelper: PersistObject: The following exception '{0}' occurred while attempting to {1} an {2} with ObjectID={3}{4}{5}",
 					result.Exception, dso.MarkForDeletion ? "Delete" : "Persist", dso.GetType().FullName,
-					(null != dso.ObjectKey ? (((ObjectIdentifier)dso.ObjectKey).Values)[0] : Int32.MinValue),
+					(null != dso.ObjectKey ? (dso.ObjectKey.Values)[0] : Int32.MinValue),
 					Environment.NewLine, st.ToString());
 			}
 			else {

@@ -62,7 +62,7 @@ namespace CrossfireClient
                     // Fixup the dataset meta data based on the DataContract names.                       
                     dataSetMaps = new Dictionary<int, DataSet>();
                     // order the Maps by ObjectID                    
-                    foreach (Maps map in dsc.OrderBy(dso => (((ObjectIdentifier)dso.ObjectKey).Values)[0]))
+                    foreach (Maps map in dsc.OrderBy(dso => (dso.ObjectKey.Values)[0]))
                     {
                         // now add it as a data table to the dataset 
                         DataSet dataSetMap = new DataSet();
@@ -536,7 +536,7 @@ namespace CrossfireClient
                 {
                     if (ope.IsGlobal() == false)
                     {
-                        unifiedMap.PartitionID = (int)(((ObjectIdentifier)ope.ObjectKey).Values)[0];
+                        unifiedMap.PartitionID = (int)ope.ObjectKey.Values[0];
                         break;
                     }
                 }
