@@ -332,7 +332,7 @@ namespace IniFileLib
             string GUID = "";
             string CG = "";
             string cardNum = "";
-            byte[] CRLF = new Byte[2];FileStream fs = null;CRLF[0] = 13;CRLF[1] = (byte)10;
+            byte[] CRLF = new Byte[2];FileStream fs = null;CRLF[0] = 13;CRLF[1] = 10;
             if (templateData.sectors != null)// load file data into card data
             {
                 sectorData = templateData.sectors[0];
