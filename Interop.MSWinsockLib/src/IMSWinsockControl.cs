@@ -10,7 +10,7 @@ namespace MSWinsockLib {
     public interface IMSWinsockControl {
         
         [global::System.Runtime.InteropServices.TypeLibFuncAttribute(64)]
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(-552)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(((-552)))]
         void AboutBox();
         
         [global::System.Runtime.InteropServices.DispIdAttribute(64)]

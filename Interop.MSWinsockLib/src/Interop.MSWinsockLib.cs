@@ -21,7 +21,7 @@ namespace MSWinsockLib {
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [global::System.Runtime.InteropServices.TypeLibFuncAttribute(64)]
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(-552)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(((-552)))]
         public virtual extern void AboutBox();
         
         /// <summary>
