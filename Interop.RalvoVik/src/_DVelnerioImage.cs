@@ -7,7 +7,7 @@ namespace RalvoVik;
 [global::System.Runtime.InteropServices.InterfaceType(
     2)]
 [global::System.Runtime.InteropServices.TypeLibType(
-    (short)4112)]
+    4112)]
 [global::System.Runtime.InteropServices.Guid(
     "CD0E7245-F3D0-4059-892E-390F9A295CEA")]
 [global::System.Runtime.InteropServices.ComImport]

@@ -7,7 +7,7 @@ namespace RalvoVik;
 [global::System.Runtime.InteropServices.InterfaceType(
     2)]
 [global::System.Runtime.InteropServices.TypeLibType(
-    (short)4096)]
+    4096)]
 [global::System.Runtime.InteropServices.Guid(
     "ECFCE78F-D935-4D45-A0C5-381C5E2E1439")]
 [global::System.Runtime.InteropServices.ComImport]
