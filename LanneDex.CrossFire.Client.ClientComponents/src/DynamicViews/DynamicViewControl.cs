@@ -226,7 +226,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
             // The layout key is the first value of the view's object identifier; when no view
             // object is loaded the dynamic type's full name stands in, so unsaved views of one
             // type share one layout.
-            string dynamicViewKey = dynamicViewObjectAvailable ? (((ObjectIdentifier)this.DataObject.ObjectKey).Values)[0].ToString() : _dynamicViewType.FullName;
+            string dynamicViewKey = dynamicViewObjectAvailable ? (this.DataObject.ObjectKey.Values)[0].ToString() : _dynamicViewType.FullName;
 
             DynamicViewCollection dynamicViews = _configData.userData.DynamicViews;
 
@@ -594,7 +594,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
             // the key SaveSelectedColumnInfo stores the layout under
             bool dynamicViewObjectAvailable = this.DataObject != null && this.DataObject.ObjectKey != null;
             string dynamicViewKey = dynamicViewObjectAvailable
-                ? (((ObjectIdentifier)this.DataObject.ObjectKey).Values)[0].ToString()
+                ? (this.DataObject.ObjectKey.Values)[0].ToString()
                 : (_dynamicViewType != null ? _dynamicViewType.FullName : null);
             DynamicViewConfig config = null;
             if (SubstituteDefaultView && dynamicViewKey != null && _configData.userData != null && _configData.userData.DynamicViews != null)

@@ -402,7 +402,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                 // _logMessageCount.
                 for (int i = sortedLogs.Count - 1; i >= 0; i--)
                 {
-                    IDataServiceObject log = sortedLogs[i] as IDataServiceObject;
+                    IDataServiceObject log = sortedLogs[i];
 
                     IXFEventLog xfLog = log as IXFEventLog;
                     if (xfLog.SecondaryObjectKey != null)
@@ -827,7 +827,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
             var key = default(ObjectKey);
             // The first value of UnifiedMapKey is zero when no unified map is linked. In that case
             // the classic map is opened; otherwise the unified map takes precedence.
-            if ((int)((_eventObject.UnifiedMapKey.Values as object[])[0]) == 0)
+            if ((int)((_eventObject.UnifiedMapKey.Values)[0]) == 0)
             {
                 component = ClientComponentsManager.GetComponent(typeof(LanneDex.CrossFire.Common.Objects.Maps));
                 key = _eventObject.MapKey;

@@ -42,7 +42,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                             {
                                 // A group key whose first identifier value is 1668 hides the menu
                                 // item; the cast assumes that value is a boxed int.
-                                if ((int)(((ObjectIdentifier)objKey).Values)[0] == 1668)
+                                if ((int)objKey.Values[0] == 1668)
                                 {
                                     shouldShow = false;
                                     break;

@@ -68,7 +68,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
                 if (!ObjectKey.IsNull)
                 {
                     // The first identifier value is taken as the numeric ID. A null key gives 0.
-                    ret = (int)(((ObjectIdentifier)ObjectKey.Value).Values)[0];
+                    ret = (int)ObjectKey.Value.Values[0];
                 }
                 return ret;
             }

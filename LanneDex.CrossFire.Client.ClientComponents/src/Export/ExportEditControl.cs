@@ -248,7 +248,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
       SaveDataDescriptor();
       // Throws if the current operator's data object is not an IOperator, because op is used
       // without a null check.
-      IOperator op = ClientComponentsManager.TheCurrentOperator.DataServiceObject as IOperator;
+      IOperator op = ClientComponentsManager.TheCurrentOperator.DataServiceObject;
       _dataObject.LastModifiedByID = op.ObjectID;
       
       // A predefined query is kept only when exactly one main table is exported, which matches

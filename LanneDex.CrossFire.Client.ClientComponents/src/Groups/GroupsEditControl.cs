@@ -1230,7 +1230,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Groups
                 if ((DataObject != null && DataObject.State == Common.DataServiceLayer.ObjectState.New) ||
                     (DataObject.State == Common.DataServiceLayer.ObjectState.Modified && _originalGroupType != _thisGroup.GroupType))
                 {
-                    LanneDex.CrossFire.Common.Objects.Partition partition = manager.GetCurrentPartition(DataObject) as LanneDex.CrossFire.Common.Objects.Partition;
+                    LanneDex.CrossFire.Common.Objects.Partition partition = manager.GetCurrentPartition(DataObject);
 
                     // The restriction covers only the default partition and the global partitions.
                     if (partition != null &&

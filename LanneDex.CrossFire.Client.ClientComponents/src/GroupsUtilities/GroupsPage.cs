@@ -108,7 +108,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.GroupsUtilities
                        totalRetrieved = dService.TotalPrimaryRows;
                 }
                 
-                IComplexDataServiceCollection primaryCollection = dService as IComplexDataServiceCollection;
+                IComplexDataServiceCollection primaryCollection = dService;
                 if (primaryCollection != null)
                 {
                     // Index 0 holds the rows of the first entry in Types, here Group.
@@ -229,7 +229,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.GroupsUtilities
                     totalRetrieved = dService.TotalPrimaryRows;
                 }
 
-                IComplexDataServiceCollection primaryCollection = dService as IComplexDataServiceCollection;
+                IComplexDataServiceCollection primaryCollection = dService;
                     // Unlike the single-type overload, this one never changes the box caption, so
                     // whatever text it already has stays and no hidden count is shown.
                     if (primaryCollection != null)

@@ -143,7 +143,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
         /// </summary>
         public IDataServiceObject DataObject
         {
-            get { return _import as IDataServiceObject; }
+            get { return _import; }
             set
             {
                 _loading = true;

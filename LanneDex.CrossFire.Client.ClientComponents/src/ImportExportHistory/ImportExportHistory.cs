@@ -53,7 +53,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ImportExportHistory
 
         private static IEnumerable Find(Type resultType)
         {
-            return ClientServerConnection.Instance.FindCollection(resultType, null, (object[])null) as IEnumerable ?? new object[0];
+            return ClientServerConnection.Instance.FindCollection(resultType, null, null) as IEnumerable ?? new object[0];
         }
 
         private void AddRow(string kind, string name, string file, object status, DateTime started, DateTime ended)

@@ -57,7 +57,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.LogMessageBackup
         private void LoadVolumes()
         {
             _volumeGrid.Rows.Clear();
-            IEnumerable volumes = ClientServerConnection.Instance.FindCollection(typeof(LogMessageVolume), null, (object[])null) as IEnumerable;
+            IEnumerable volumes = ClientServerConnection.Instance.FindCollection(typeof(LogMessageVolume), null, null) as IEnumerable;
             if (volumes == null)
             {
                 return;

@@ -225,11 +225,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ManualAction
         
         if (editor != null)
         {
-          IClientComponentControlBuilder builder = editor as IClientComponentControlBuilder;
+          IClientComponentControlBuilder builder = editor;
         
           // Tag is expected to be an object array whose first element is the ICauseListAction
           // being performed; an empty or missing array leaves the default title.
-          if (builder != null && Tag != null && ((object[])Tag).Length > 0)
+          if (builder != null && Tag != null && Tag.Length > 0)
           {
             Type actionType = TypeManager.Instance[(Tag[0] as ICauseListAction).ConfigurationType];
 

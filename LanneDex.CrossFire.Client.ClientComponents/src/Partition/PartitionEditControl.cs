@@ -229,7 +229,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Partition
                     defaultResponsibleAppServer =
                         TORLEVO.Enterprise.Common.Services.ApplicationServerClient.Instance.FindResponsibleApplicationServer(
                             defaultApplicationServerContext.DefaultPartitionID
-                        ) as TORLEVO.Enterprise.Common.Services.CoreApplicationServer;
+                        );
                 }
                 else
                 {
@@ -265,7 +265,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Partition
                     else
                     {
                         int objectID = (int)DataObject.ObjectKey.Values[0];
-                        appServerObject = ApplicationServerClient.Instance.FindResponsibleApplicationServer(objectID) as TORLEVO.Enterprise.Common.Services.CoreApplicationServer;
+                        appServerObject = ApplicationServerClient.Instance.FindResponsibleApplicationServer(objectID);
                     }
 
                     if (appServerObject != null)

@@ -443,7 +443,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
                 {
                     // The key is assumed to be an ObjectIdentifier whose Values is an object array
                     // with an int id first; any other shape throws InvalidCastException.
-                    var objKey = ((int)(((ObjectIdentifier)key).Values)[0]).ToString(CultureInfo.CurrentCulture.NumberFormat);
+                    var objKey = ((int)key.Values[0]).ToString(CultureInfo.CurrentCulture.NumberFormat);
 
                     // The "Group" suffix is added for group objects except under the groups
                     // component itself, whose exceptions on groups are stored without the suffix;
@@ -540,7 +540,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
             {
                 // Builds the same key as GetExceptionPermissionSpecifier; the two must stay in
                 // step or existence checks and lookups disagree.
-                var objKey = ((int)(((ObjectIdentifier)key).Values)[0]).ToString(CultureInfo.CurrentCulture.NumberFormat);
+                var objKey = ((int)key.Values[0]).ToString(CultureInfo.CurrentCulture.NumberFormat);
 
                 if ((key.TypeFullName.Equals((typeof(Group)).ToString())) && (!p.Equals(typeof(GroupsClientComponent).FullName)))
                 {

@@ -586,7 +586,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
 
                 // The primary type must resolve through TypeManager, because its FullName is used
                 // for the query filter right away.
-                _previousType = TypeManager.Instance[descriptor.PrimaryObjectType] as System.Type;
+                _previousType = TypeManager.Instance[descriptor.PrimaryObjectType];
                 SelectQueryObject(_previousType.FullName, descriptor.DataFetcherTag, descriptor.DataFetcherType, 0);
             }
             controlDesigner.Clear();

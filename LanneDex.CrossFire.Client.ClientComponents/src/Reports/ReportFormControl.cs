@@ -151,7 +151,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
             // layout back is the same kind that wrote it.
             _reportFormDataObject.ReportFactoryType = GetSelectedFactory().FactoryTypeName;
             _reportFormDataObject.XmlEncodedLayout = report.GetXmlEncodedLayout();
-            IOperator theOperator = ClientComponentsManager.TheCurrentOperator.DataServiceObject as IOperator;
+            IOperator theOperator = ClientComponentsManager.TheCurrentOperator.DataServiceObject;
             // The cast assumes the current operator's data object implements ICoreOperator.
             _reportFormDataObject.LastModifiedByID = theOperator.ObjectID;
         }

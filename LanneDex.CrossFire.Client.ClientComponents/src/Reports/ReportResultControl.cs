@@ -374,7 +374,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
 
       // The control owns the bound result object and disposes it together with itself.
       if (disposing && _reportResultDataObject != null)
-        (_reportResultDataObject as IDataServiceObject).Dispose();
+        _reportResultDataObject.Dispose();
 
       base.Dispose(disposing);
     }

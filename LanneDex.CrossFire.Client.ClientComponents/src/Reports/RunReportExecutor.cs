@@ -149,7 +149,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                             // The result is re-read so the journal entry records it as stored.
                             IReportResult newReportResult = ClientServerConnection.Instance.FindObject(reportResultId) as IReportResult;
                             
-                            JournalLogger.LogOperatorActivity(JournalLogOperatorActivityCode.OperatorStartedObject, ClientComponentsManager.TheCurrentOperator.DataServiceObject, report.ObjectForNotify, (IDataServiceObject)newReportResult);
+                            JournalLogger.LogOperatorActivity(JournalLogOperatorActivityCode.OperatorStartedObject, ClientComponentsManager.TheCurrentOperator.DataServiceObject, report.ObjectForNotify, newReportResult);
                             //spawn report result execution
                             string reportResultName = string.Format(Reports.Properties.Resources.ReportStartedOnServer, report.Name);
                             // Filters on the first key value only, for example a key whose first

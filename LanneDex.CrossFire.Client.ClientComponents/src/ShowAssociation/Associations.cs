@@ -29,13 +29,13 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ShowAssociation
         /// The key's first value is read as an int id. This only works for objects whose key is a
         /// single integer.
         /// </summary>
-        private int ObjectId => (int)(((LanneDex.CrossFire.Common.Core.ObjectIdentifier) _dso.ObjectKey).Values)[0];
+        private int ObjectId => (int)_dso.ObjectKey.Values[0];
 
         /// <summary>
         /// The key's first value is read as a Guid. This is used only for the request lookups,
         /// whose objects are keyed by GUID.
         /// </summary>
-        private Guid ObjectGuid => (Guid)(((LanneDex.CrossFire.Common.Core.ObjectIdentifier) _dso.ObjectKey).Values)[0];
+        private Guid ObjectGuid => (Guid)_dso.ObjectKey.Values[0];
 
         #endregion
 

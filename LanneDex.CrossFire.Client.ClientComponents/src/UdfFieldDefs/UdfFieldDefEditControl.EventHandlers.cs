@@ -589,7 +589,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
                 _supportedType = selectedItem.ItemData as UdfSupportedType;
                 if (_supportedType != null)
                 {
-                    _fieldDef.UdfSupportedTypeID = ((CoreUdfSupportedType)_supportedType).ObjectID;
+                    _fieldDef.UdfSupportedTypeID = _supportedType.ObjectID;
 
                     // The bindings are cleared and re-added around the list reset, so that
                     // FieldType stays bound to the rebuilt item list.

@@ -47,7 +47,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
             // to the current operator.
             if (this.MapUnifiedObject.LastModifiedByID == int.MinValue)
             {
-                IOperator op = ClientComponentsManager.TheCurrentOperator.DataServiceObject as IOperator;
+                IOperator op = ClientComponentsManager.TheCurrentOperator.DataServiceObject;
                 this.MapUnifiedObject.LastModifiedByID = op.ObjectID;
             }
             SetDisplayProperty();
