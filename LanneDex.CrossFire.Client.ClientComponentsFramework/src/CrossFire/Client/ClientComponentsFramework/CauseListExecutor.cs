@@ -277,7 +277,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
           // the current culture.
           causeListForm.Text += string.Format(CultureInfo.InvariantCulture, " - {0}", objectName);
         }
-        causeListForm.Text += string.Format(CultureInfo.CurrentCulture, " ({0}: {1})", Properties.Resources.CurrentOperator, (ClientComponentsManager.TheCurrentOperator.DataServiceObject as ICoreOperator).Name);
+        causeListForm.Text += string.Format(CultureInfo.CurrentCulture, " ({0}: {1})", Properties.Resources.CurrentOperator, (ClientComponentsManager.TheCurrentOperator.DataServiceObject).Name);
 
         // Right To Left
         CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;

@@ -221,7 +221,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                     {
                         if (t_node is XElement)
                         {
-                            XElement t_elem = t_node as XElement;
+                            XElement t_elem = t_node;
 
                             // All fields we are interested in do not have child elements, and also have a value
                             if (t_elem != null && !t_elem.HasElements && !string.IsNullOrEmpty(t_elem.Value))
@@ -621,7 +621,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             // made.
             if (partitionObjectIdRightClickedOn == defaultPartitionId)
             {
-                t_partitionName = (defaultPartitionObject as ICorePartition).Name;
+                t_partitionName = defaultPartitionObject.Name;
             }
             else
             {
@@ -655,7 +655,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 }
                 else
                 {
-                    t_partitionName = (t_partitionObject as ICorePartition).Name;
+                    t_partitionName = t_partitionObject.Name;
                 }
             }
 

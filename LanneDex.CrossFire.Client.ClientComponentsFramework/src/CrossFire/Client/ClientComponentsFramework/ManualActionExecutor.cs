@@ -368,7 +368,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                 // error flag.
                                 if (objectKey.ContainsProperty<String>("Name"))
                                 {
-                                    name = (string)(objectKey.Tag as IDictionary<String, Object>)["Name"];
+                                    name = (string)objectKey.Tag["Name"];
                                 }
                                 else
                                 {
@@ -385,7 +385,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                 }
                                 if (objectKey.ContainsProperty<int>("PartitionID"))
                                 {
-                                    partitionID = (int)(objectKey.Tag as IDictionary<String, Object>)["PartitionID"];
+                                    partitionID = (int)objectKey.Tag["PartitionID"];
                                 }
                                 // An empty name falls back to a placeholder so the progress and
                                 // error rows always show some label.
@@ -653,7 +653,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 
                         if (key.ContainsProperty<bool>("Template"))
                         {
-                            bool b = (bool)(key.Tag as IDictionary<String, Object>)["Template"];
+                            bool b = (bool)key.Tag["Template"];
                             if (b)
                             {
                                 enable = false;

@@ -297,7 +297,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                                 // The journal entry is written only when the handlers left
                                 // AssessAction as EventAssessed and set Response to boolean true;
                                 // any other response, including null, writes nothing.
-                                JournalEventAssess(eaea.EventObject.Name, (eaea.EventObject as IDataServiceObject).ObjectKey, DateTime.Now, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
+                                JournalEventAssess(eaea.EventObject.Name, (eaea.EventObject).ObjectKey, DateTime.Now, ClientComponentsManager.TheCurrentOperator.DataServiceObject);
                             }
                         }
                     }

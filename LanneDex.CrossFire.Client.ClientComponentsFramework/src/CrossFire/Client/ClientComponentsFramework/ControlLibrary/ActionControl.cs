@@ -1341,7 +1341,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
       }
 
       Infragistics.Win.ValueList myValList =
-        this.gridViewAction.Rows.Band.Columns[this._actionColumnIndex].ValueList as Infragistics.Win.ValueList;
+        this.gridViewAction.Rows.Band.Columns[this._actionColumnIndex].ValueList;
 
       myValList.ValueListItems.Clear();
 
@@ -2291,7 +2291,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             {
               this.gridViewAction.Rows[index].Cells[this._propertyColumnIndex].Value = scell.Text;
               this.gridViewAction.Rows[index].Cells[this._propertyColumnIndex].Tag = scell.Value;
-              ((ActionItem)(((object[])this.gridViewAction.ActiveRow.Tag))[0] as ActionItem).PropertyName = scell.Value as string;
+              ((ActionItem)(((object[])this.gridViewAction.ActiveRow.Tag))[0]).PropertyName = scell.Value as string;
               SelectedPropertyChangedHandler handler = SelectedPropertyChanged;
               if (handler != null)
               {

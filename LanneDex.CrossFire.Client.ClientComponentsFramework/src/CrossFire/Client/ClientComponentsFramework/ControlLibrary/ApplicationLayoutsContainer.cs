@@ -1101,7 +1101,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
             // add the assessment group pane last
             _layoutsGroupArea.Panes.Add(_assessGroupArea);
             if (_layoutsGroupArea.Parent == null)
-                (ultraDockManager.DockAreas[0] as DockableGroupPane).Panes.Add(_layoutsGroupArea);
+                (ultraDockManager.DockAreas[0]).Panes.Add(_layoutsGroupArea);
         }
 
         /// <summary>

@@ -783,7 +783,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
                     {
                             // StateImages are found by the first key value as the referenced
                             // object's ID and by the class's full type name.
-                            IDataServiceCollection diiList = ClientServerConnection.Instance.FindCollection(typeof(StateImage), "ReferenceObjectID = ? AND ReferenceObjectType = ?", new object[] { (int)(((ObjectIdentifier)objkey).Values)[0], objkey.ClassType.FullName }) as IDataServiceCollection;
+                            IDataServiceCollection diiList = ClientServerConnection.Instance.FindCollection(typeof(StateImage), "ReferenceObjectID = ? AND ReferenceObjectType = ?", new object[] { (int)objkey.Values[0], objkey.ClassType.FullName }) as IDataServiceCollection;
                             if (diiList != null)
                             {
                                 foreach (IDataServiceObject obj in diiList)
