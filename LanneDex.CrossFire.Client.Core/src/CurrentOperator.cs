@@ -441,7 +441,7 @@ namespace LanneDex.CrossFire.Client.Core
                 return false;
             }
 
-            Trace.WriteLineIf(_trace.TraceInfo, string.Format(CultureInfo.CurrentCulture, "Operator : {0}, Win Account User : {1}", _currentOperator.Name, ((ICoreOperator)_currentOperator).WindowsPrincipal));
+            Trace.WriteLineIf(_trace.TraceInfo, string.Format(CultureInfo.CurrentCulture, "Operator : {0}, Win Account User : {1}", _currentOperator.Name, _currentOperator.WindowsPrincipal));
             return true;
         }
 

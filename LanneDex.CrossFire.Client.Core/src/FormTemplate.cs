@@ -347,7 +347,7 @@ namespace LanneDex.CrossFire.Client.Core
 						try
 						{
 							FormTemplate formTemplate2 = form.OwnedForms[form.OwnedForms.Length - 2] as FormTemplate;
-							if (formTemplate2 != null && formTemplate2.DataObject.ObjectKey.TypeFullName.Equals(((ObjectIdentifier)formTemplate.DataObject.ObjectKey).TypeFullName) && formTemplate2._isView && formTemplate2.Location.X > 0 && formTemplate2.Location.Y > 0)
+							if (formTemplate2 != null && formTemplate2.DataObject.ObjectKey.TypeFullName.Equals(formTemplate.DataObject.ObjectKey.TypeFullName) && formTemplate2._isView && formTemplate2.Location.X > 0 && formTemplate2.Location.Y > 0)
 							{
 								formTemplate.Location = new Point(formTemplate2.Location.X + SystemInformation.CaptionHeight, formTemplate2.Location.Y + SystemInformation.CaptionHeight);
 							}
