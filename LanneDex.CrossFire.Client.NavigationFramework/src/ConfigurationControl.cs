@@ -926,7 +926,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
             currentTab.TabPage.Controls.Add(dynamicViewsControl);
             ultraTabControl.SelectedTab = currentTab;
 
-            ICrossfireContextActivator contextActivator = dynamicViewsControl as ICrossfireContextActivator;
+            ICrossfireContextActivator contextActivator = dynamicViewsControl;
             contextActivator.ContextActivated += OnContextActivated;
           }
           else

@@ -630,7 +630,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
             {
                 // Every lost entry came from the IHardwareObject branch of BuildTreeObject, so the
                 // cast holds for the values stored there.
-                IHardwareObject hwDataObject = (IHardwareObject)dataObject as IHardwareObject;
+                IHardwareObject hwDataObject = (IHardwareObject)dataObject;
 
                 ObjectKey objParentKey = new ObjectKey(hwDataObject.ParentObjectType, hwDataObject.ParentObjectID);
 

@@ -282,7 +282,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
 
                 ToolStripItem[] items =
                     LanneDex.CrossFire.Client.Core.ComponentsHelper.TemplateMenuItems(_parentPane.ActiveType, Resources.Template,
-                        true, null, (EventHandler)null, (string)null, (object[])null, ClientComponentsManager.TheCurrentOperator.ActivePartition);
+                        true, null, null, (string)null, (object[])null, ClientComponentsManager.TheCurrentOperator.ActivePartition);
 
                 if (items != null)
                 {
@@ -341,7 +341,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
                 IClientComponent component = ClientComponentsManager.GetComponent(_parentPane.ActiveType);
                 if (component != null)
                 {
-                    System.Drawing.Image componentImage = component.ImageList.Images[component.ObjectClass.FullName as string];
+                    System.Drawing.Image componentImage = component.ImageList.Images[component.ObjectClass.FullName];
                     NewDropDownBtn.Image = componentImage;
                 }
                 else
