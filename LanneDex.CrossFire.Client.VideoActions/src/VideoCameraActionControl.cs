@@ -216,12 +216,12 @@ namespace LanneDex.CrossFire.Client.VideoActions
                     // The first element of the selected key's Values is cast to Int32 as the
                     // object ID. This needs both selection controls to hold a key, so Saving must
                     // pass first.
-                    videoCameraCommand.CameraObjectID = (Int32)(((ObjectIdentifier)(ObjectKey)cameraSelectionControl.Value).Values)[0];
-                    videoCameraCommand.ServerObjectID = (Int32)(((ObjectIdentifier)(ObjectKey)serverSelectionControl.Value).Values)[0];
+                    videoCameraCommand.CameraObjectID = (Int32)(((ObjectKey)cameraSelectionControl.Value).Values)[0];
+                    videoCameraCommand.ServerObjectID = (Int32)(((ObjectKey)serverSelectionControl.Value).Values)[0];
                     // Full type name is stored so Load can turn it back into a type through
                     // TypeManager.
                     videoCameraCommand.TargetType = ((ObjectKey)cameraSelectionControl.Value).ClassType.FullName;
-                    videoCameraCommand.TargetId = (Int32)(((ObjectIdentifier)(ObjectKey)cameraSelectionControl.Value).Values)[0];
+                    videoCameraCommand.TargetId = (Int32)(((ObjectKey)cameraSelectionControl.Value).Values)[0];
                     videoCameraCommand.SoftTriggerDetail = string.Empty;
 
                     // Soft trigger detail is filled only for the soft-trigger camera type with the
