@@ -329,7 +329,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             videoTourDataGridView.Rows.RemoveAt(rowFocus);
             _dataObject.Container.RemoveAt(rowFocus);
             videoTourDataGridView.Rows.Insert(rowFocus - 1, row);
-            _dataObject.Container.Insert(rowFocus - 1, td as IDataServiceObject);
+            _dataObject.Container.Insert(rowFocus - 1, td);
 
             //Deslected All of the cells in the grid first
             foreach (DataGridViewCell selectedItem in videoTourDataGridView.SelectedCells)
@@ -353,7 +353,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             videoTourDataGridView.Rows.RemoveAt(rowFocus);
             _dataObject.Container.RemoveAt(rowFocus);
             videoTourDataGridView.Rows.Insert(rowFocus + 1, row);
-            _dataObject.Container.Insert(rowFocus + 1, td as IDataServiceObject);
+            _dataObject.Container.Insert(rowFocus + 1, td);
 
             //Deslected All of the cells in the grid first
             foreach (DataGridViewCell selectedItem in videoTourDataGridView.SelectedCells)
@@ -400,7 +400,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             for (int i = 0; i < rowCount; i++)
             {
                 TourView td = videoTourDataGridView.Rows[i].Tag as TourView;
-                _dataObject.Container.Insert(i, td as IDataServiceObject);
+                _dataObject.Container.Insert(i, td);
             }
         }
         #endregion
@@ -415,7 +415,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             if (dummy != null)
             {
                 // The in-memory tour is previewed, including unsaved view order and settings.
-                dummy.DataObjects.Add(_dataObject as IDataServiceObject);
+                dummy.DataObjects.Add(_dataObject);
                 dummy.ExecuteVerb("LanneDex.CrossFire.Client.ClientComponentsFramework.PopupViewExecutor", null);
             }
         }

@@ -413,7 +413,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
                 element.LoadXml( cameraInfo );
                 var cameraKey = new ObjectKey( element.InnerText );
                 if ( cameraKey != null )
-                    cameraId = ( int )( ( ( ObjectIdentifier )cameraKey ).Values )[ 0 ];
+                    cameraId = ( int )( ( cameraKey ).Values )[ 0 ];
             }
             catch ( Exception e )
             {
@@ -632,7 +632,7 @@ namespace LanneDex.CrossFire.Client.VideoClientComponents
             ObjectChangedEventArgs objectChangedEventArgs = eventArgs as ObjectChangedEventArgs;
             // The sender is the changed stop's key, as registered with
             // NotificationReturn.NotificationObject.
-            int objId = (int)(((ObjectIdentifier)(sender as ObjectKey)).Values)[0];
+            int objId = (int)(((sender as ObjectKey)).Values)[0];
             int tourId = -1;
             foreach (PropertyChangedEventArgs propChangedEventArgs in objectChangedEventArgs.ChangedProperties)
             {
