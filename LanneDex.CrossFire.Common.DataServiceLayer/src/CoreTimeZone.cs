@@ -468,7 +468,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             DateTime startDate = new DateTime(year, this.DaylightStartMonth, 1, this.DaylightStartHour, this.DaylightStartMinute, this.DaylightStartSecond);
             // This offset can be negative and land in the previous month. For example, March 1,
             // 2021 is a Monday, so the rule Sunday (0) gives -1 and lands on February 28.
-            startDate = startDate.AddDays(((int) (this.DaylightStartDayOfWeek - ((short) startDate.DayOfWeek))));
+            startDate = startDate.AddDays(((this.DaylightStartDayOfWeek - ((short) startDate.DayOfWeek))));
             if (startDate.Month != this.DaylightStartMonth)
             {
                 // Step forward one week to get back into the month. In the March 2021 example,
@@ -501,7 +501,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
                 return DataServiceObject.MinDate;
             }
             DateTime startDate = new DateTime(year, this.StandardStartMonth, 1, this.StandardStartHour, this.StandardStartMinute, this.StandardStartSecond);
-            startDate = startDate.AddDays(((int) (this.StandardStartDayOfWeek - ((short) startDate.DayOfWeek))));
+            startDate = startDate.AddDays(((this.StandardStartDayOfWeek - ((short) startDate.DayOfWeek))));
             if (startDate.Month != this.StandardStartMonth)
             {
                 startDate = startDate.AddDays(7.0);
