@@ -44,7 +44,7 @@ namespace LanneDex.CrossFire.Common.Extensions
         public static int ExtractPartitionId(this DataServiceObject dsoToExtractFrom)
         {
             // Check if the notification object is of a type that by definition should be available for alla partitions.
-            int idToReturn = CheckGlobalPartitionID(dsoToExtractFrom as IDataServiceObject);
+            int idToReturn = CheckGlobalPartitionID(dsoToExtractFrom);
             // Global types take precedence even when they also carry their own PartitionID value.
             if (idToReturn >= 0)
                 return idToReturn;
@@ -58,7 +58,7 @@ namespace LanneDex.CrossFire.Common.Extensions
         public static int ExtractPartitionId(IDataServiceObject dsoToExtractFrom)
         {
             // Check if the notification object is of a type that by definition should be available for alla partitions.
-            int idToReturn = CheckGlobalPartitionID(dsoToExtractFrom as IDataServiceObject);
+            int idToReturn = CheckGlobalPartitionID(dsoToExtractFrom);
             if (idToReturn >= 0)
                 return idToReturn;
 
