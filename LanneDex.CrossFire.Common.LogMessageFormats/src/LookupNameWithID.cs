@@ -582,7 +582,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 		public static string LookupName( LanneDex.CrossFire.Common.Core.ObjectKey key )
 		{
 			if( key.Values.Length > 1 )
-				return LookupName( key.ClassType.FullName, (object)((object[])key.Values) );
+				return LookupName( key.ClassType.FullName, ((object[])key.Values) );
 			
 			return LookupName( key.ClassType.FullName, key.Values[0] );
 		}
@@ -652,7 +652,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 						// The cache key is built the same way as in LookupName(ObjectKey), so
 						// eviction matches what was stored.
 						if(objKey.Values.Length > 1)
-							objID = (object[])objKey.Values;
+							objID = objKey.Values;
 						else
 							objID = objKey.Values[0];
 

@@ -837,7 +837,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                     {
                         Assembly resourceAssembly = typeof(ResourceHolder).Assembly;
                         // Null names give the built-in resource name as the key; see KeyString.
-                        string rmKey = KeyString(null, (String)null);
+                        string rmKey = KeyString(null, null);
                         if (!_resourceManagersMap.ContainsKey(rmKey))
                         {
                             ResourceManager rm = new ResourceManager("LanneDex.CrossFire.Common.LogMessageFormats.Resources", resourceAssembly);
@@ -900,7 +900,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
                 if (formatId < 300 || formatId >= 200000000)
                 {
                     Assembly resourceAssembly = typeof(ResourceHolder).Assembly;
-                    string rmKey = KeyString(null, (String)null);
+                    string rmKey = KeyString(null, null);
                     lock (_resourceManagersMap.SyncRoot)
                     {
                         // The manager is built even when the key exists and is then dropped; the
