@@ -244,17 +244,17 @@ namespace LanneDex.CrossFire.Common.Misc
             {
                 // The first value of the object key is taken as the integer object id used as the
                 // dictionary key.
-                Invalidate((int)(((ObjectIdentifier)dsobj.ObjectKey).Values)[0]);
+                Invalidate((int)dsobj.ObjectKey.Values[0]);
             }
             else if (_filterDelegate(dsobj))
             {
-                Invalidate((int)(((ObjectIdentifier)dsobj.ObjectKey).Values)[0]);
+                Invalidate((int)dsobj.ObjectKey.Values[0]);
             }
             else
             {
                 // Objects that no longer pass the filter are dropped entirely instead of being
                 // marked for reload.
-                Remove((int)(((ObjectIdentifier)dsobj.ObjectKey).Values)[0]);
+                Remove((int)dsobj.ObjectKey.Values[0]);
             }
 		}
 
@@ -289,14 +289,14 @@ namespace LanneDex.CrossFire.Common.Misc
                                         // successful loads are counted.
                                         if (Utility.HasPartitionResponsibilityOrIsGlobal(key))
                                         {
-                                            if (Get((int)(((ObjectIdentifier)key).Values)[0]) != null)
+                                            if (Get((int)key.Values[0]) != null)
                                             {
                                                 retCount++;
                                             }
                                         }
                                         else
                                         {
-                                            Remove((int)(((ObjectIdentifier)key).Values)[0]);
+                                            Remove((int)key.Values[0]);
                                         }
                                     }
                                 }
@@ -312,7 +312,7 @@ namespace LanneDex.CrossFire.Common.Misc
         {
             lock (_cacheDictionary)
             {
-                _cacheDictionary[(int)(((ObjectIdentifier)dsobj.ObjectKey).Values)[0]] = dsobj;
+                _cacheDictionary[(int)dsobj.ObjectKey.Values[0]] = dsobj;
             }
         }
         private void ObjectChanged(object sender, EventArgs eventArgs)
@@ -360,7 +360,7 @@ namespace LanneDex.CrossFire.Common.Misc
                 return;
             }
             DataServiceObject dsobj = sender as DataServiceObject;
-            ObjectKey key = (dsobj != null) ? dsobj.ObjectKey as ObjectKey : sender as ObjectKey;
+            ObjectKey key = (dsobj != null) ? dsobj.ObjectKey : sender as ObjectKey;
             if (key == null)
             {
                 return;
