@@ -37,7 +37,7 @@ namespace LanneDex.CrossFire.Common.Objects
     [LookUpID("ActionSourceType", "SourceType", false, IsImportable = false, IsExportable = false)]
     [LookUpID("SourceObjectKey", "SourceID", "SourceType", "ObjectID", "Name", false, null)]
     [LookUpID("ActionTargetType", "TargetType", false, IsImportable = false, IsExportable = false)]
-    [LookUpID("TargetObjectKey", "TargetID", "TargetType", "ObjectID", "Name", false, (string[])null)]
+    [LookUpID("TargetObjectKey", "TargetID", "TargetType", "ObjectID", "Name", false, null)]
     [LookUpID(typeof(Operator), "OperatorKey", "OperatorID", "ObjectID", "Name", IsImportable = false)]
     [LookUpID(typeof(TimeZone), "TimeZoneKey", "TimeZoneID", "ObjectID", "Name")]
     [LookUpID(typeof(TimeSpec), "ScheduleObjectKey", "ScheduleID", "ObjectID", "Name")]
@@ -128,7 +128,7 @@ namespace LanneDex.CrossFire.Common.Objects
             get
             {
                 if (_trace != null)
-                    Utilities.XFFormattedTrace(_trace, TraceLevel.Verbose, "In ActionItem.Parent_get. {0}", this.ObjectKey == null ? 0 : ((object[])this.ObjectKey.Values)[0]);
+                    Utilities.XFFormattedTrace(_trace, TraceLevel.Verbose, "In ActionItem.Parent_get. {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
                 // The parent is resolved once and cached. Without a source, the aggregate is the
                 // parent, and if there is no aggregate this throws. If a source is set, the
                 // aggregate is reused when its key matches; otherwise the source is looked up.
@@ -145,9 +145,9 @@ namespace LanneDex.CrossFire.Common.Objects
                         else
                         {
                             if (_trace != null)
-                                Utilities.XFFormattedTrace(_trace, TraceLevel.Error, "ActionItem Parent is null. {0}", this.ObjectKey == null ? 0 : ((object[])this.ObjectKey.Values)[0]);
-                            System.Diagnostics.Trace.WriteLine(string.Format("ActionItem Parent is null. {0}", this.ObjectKey == null ? 0 : ((object[])this.ObjectKey.Values)[0]));
-                            throw new DataServiceException(string.Format("ActionItem Parent is null. {0}", this.ObjectKey == null ? 0 : ((object[])this.ObjectKey.Values)[0]));
+                                Utilities.XFFormattedTrace(_trace, TraceLevel.Error, "ActionItem Parent is null. {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
+                            System.Diagnostics.Trace.WriteLine(string.Format("ActionItem Parent is null. {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]));
+                            throw new DataServiceException(string.Format("ActionItem Parent is null. {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]));
                         }
                     }
                     else
@@ -166,7 +166,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             catch (DataServiceException dsEx)
                             {
                                 if (_trace != null)
-                                    Utilities.XFFormattedTrace(_trace, TraceLevel.Error, "ActionItem Parent get failed. {0}", this.ObjectKey == null ? 0 : ((object[])this.ObjectKey.Values)[0]);
+                                    Utilities.XFFormattedTrace(_trace, TraceLevel.Error, "ActionItem Parent get failed. {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
                                 throw new DataServiceException("ActionItem Parent get failed.", dsEx);
                             }
                         }
@@ -2037,7 +2037,7 @@ namespace LanneDex.CrossFire.Common.Objects
             try
             {
                 string filter = "SourceID=? and SourceType=? and PropertyName=? ";
-                object[] values = new object[] { (((ObjectIdentifier)causerObjectKey).Values)[0], 
+                object[] values = new object[] { (causerObjectKey.Values)[0], 
                                                  causerObjectKey.ClassType.FullName, 
                                                  propertyName };
 

@@ -87,7 +87,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 else
                 {
-                    ScheduleID = (int)(((ObjectIdentifier)value).Values)[0];
+                    ScheduleID = (int)value.Values[0];
                 }
              }
         }
@@ -115,7 +115,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 else
                 {
-                    TargetTimeZoneID = (int)(((ObjectIdentifier)value).Values)[0];
+                    TargetTimeZoneID = (int)value.Values[0];
                 }
              }
         }
@@ -143,7 +143,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 }
                 else
                 {
-                    SourceTimeZoneID = (int)(((ObjectIdentifier)value).Values)[0];
+                    SourceTimeZoneID = (int)value.Values[0];
                 }
              }
         }
@@ -295,11 +295,11 @@ namespace LanneDex.CrossFire.Common.Objects
             // unlike the schedule and time zone keys above, which reset their ID to 0.
             set
             {
-                if (value != null && (((ObjectIdentifier)value).Values) != null)
+                if (value != null && (value.Values) != null)
                 {
                     // Converts with the invariant culture so a key value held as a string or other
                     // numeric type still becomes an int the same way on every machine.
-                    TimeZoneID = Convert.ToInt32((((ObjectIdentifier)value).Values)[0], NumberFormatInfo.InvariantInfo);
+                    TimeZoneID = Convert.ToInt32((value.Values)[0], NumberFormatInfo.InvariantInfo);
                 }
             }
         }

@@ -233,7 +233,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // A null key, null values or a null first value clears the filter target instead
                 // of throwing.
-                if (value == null || value.Values == null || ((object[])value.Values)[0]== null)
+                if (value == null || value.Values == null || value.Values[0]== null)
                 {
                     FilterItemID = 0;
                     _filterItemKey = null;

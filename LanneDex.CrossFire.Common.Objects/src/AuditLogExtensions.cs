@@ -218,7 +218,7 @@ namespace LanneDex.CrossFire.Common.Objects
             
             if (dataObject != null)
             {
-                SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryObjectIdentity, (dataObject.ObjectKey as ObjectIdentifier).Guid);
+                SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryObjectIdentity, (dataObject.ObjectKey).Guid);
                 SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryObjectName, dataObject.Property.Contains(nameProperty) ? dataObject.Property[nameProperty] : String.Empty);
                 SetLogInfoValue(logInfo, AuditLogMessageItems.PrimaryObjectType, dataObject.GetType());
 
@@ -248,7 +248,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
             if (dataObject != null)
             {
-                SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryObjectIdentity, (dataObject.ObjectKey as ObjectIdentifier).Guid);
+                SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryObjectIdentity, (dataObject.ObjectKey).Guid);
                 SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryObjectName, dataObject.Property.Contains(nameProperty) ? dataObject.Property[nameProperty] : String.Empty);
                 SetLogInfoValue(logInfo, AuditLogMessageItems.SecondaryObjectType, dataObject.GetType());
 

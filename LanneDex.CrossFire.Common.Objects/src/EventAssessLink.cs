@@ -120,7 +120,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                if (value != null && value.Values != null && ((ObjectIdentifier)value).Values[0] != null)
+                if (value != null && value.Values != null && value.Values[0] != null)
                 {
                     EventID = (Int32)value.Values[0];
                 }
@@ -214,7 +214,7 @@ namespace LanneDex.CrossFire.Common.Objects
             }
             set
             {
-                if (value != null && value.Values != null && ((ObjectIdentifier)value).Values[0] != null)
+                if (value != null && value.Values != null && value.Values[0] != null)
                 {
                     TargetID = (Int32)value.Values[0];
                 }

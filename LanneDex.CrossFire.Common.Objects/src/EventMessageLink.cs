@@ -63,7 +63,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			// a saved link follows its parent aggregate whatever EventID held before.
 			if (this.Aggregate != null && (this.Aggregate as XFEvent) != null)
 			{
-				this.EventID = ((IXFEvent)this.Aggregate as IObject).ObjectID;
+				this.EventID = ((IXFEvent)this.Aggregate).ObjectID;
 			}
 
 			// A link must point at a message, a group or both; with neither positive the save is

@@ -341,7 +341,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // The layout ID is taken from the first key value of the aggregate, so the
                 // aggregate key is expected to be an ObjectIdentifier whose first value is an int.
-                ApplicationLayoutID = (int)(((ObjectIdentifier)Aggregate.ObjectKey).Values)[0];
+                ApplicationLayoutID = (int)Aggregate.ObjectKey.Values[0];
             }
             
             AppServerValidationHelper.ValidateLocalOnlyObject(this);
@@ -396,7 +396,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 using (IDataServiceCollection viewerLinks = ClientServerConnection.Instance.FindCollection(typeof(ViewerLink),
                                                        "ViewerID=?",
-                                                       new object[] { (((ObjectIdentifier)ObjectKey).Values)[0] }) as IDataServiceCollection)
+                                                       new object[] { (ObjectKey.Values)[0] }) as IDataServiceCollection)
                 {
                     foreach (IDataServiceObject obj in viewerLinks)
                     {

@@ -120,7 +120,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			// existing object; other audit types receive the IDs unchanged.
 			if (enableFieldAudit && messageType.Equals("ObjectChanged") && args != null && auditProperties != null)
 			{
-				LookupNameWithID.ConvertIdsToNames(this as IDataServiceObject, ref args, enableFieldAudit, auditProperties);
+				LookupNameWithID.ConvertIdsToNames(this, ref args, enableFieldAudit, auditProperties);
 			}
 			return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
 		}
@@ -152,7 +152,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // A null key, a key with no value array, or a null first value falls back to the
                 // server's default partition instead of failing.
-                if (value == null || value.Values as object[] == null || (value.Values as object[])[0] == null)
+                if (value == null || value.Values == null || (value.Values as object[])[0] == null)
                 {
                     PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                 }

@@ -1309,7 +1309,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // away. If the sync error is not a SqlException, sqlEx is null at this point.
             if (dataRelatedToConflict == null)
             {
-                Exception syncError = eventArgs.SyncEvent.Error as Exception;
+                Exception syncError = eventArgs.SyncEvent.Error;
                 eventArgs.CustomSyncError = String.Format(LanneDex.CrossFire.Common.Objects.Properties.Resources.SqlErrorWithNoDSO, syncError != null ? syncError.Message : String.Empty);
             }
             else

@@ -630,7 +630,7 @@ namespace LanneDex.CrossFire.Common.Objects
             if ((_tmpOb != null) && (_tmpOb.IsImportAllowed()))
             {
                 // The connection id is taken from the first value of the owning object's key.
-                Config.ODBCConfig.Connection.ConnectionId = (int)(((ObjectIdentifier)Aggregate.ObjectKey).Values)[0];
+                Config.ODBCConfig.Connection.ConnectionId = (int)Aggregate.ObjectKey.Values[0];
                 Config.ODBCConfig.Connection.ConnectionName = Aggregate.Property["Name"] as string;
 
                 // Only the Update import mode is accepted for this source while imports are

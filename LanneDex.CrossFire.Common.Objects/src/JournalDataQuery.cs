@@ -28,8 +28,8 @@ namespace LanneDex.CrossFire.Common.Objects
         public IDataServiceCollection FetchQueryData(QueryExpression queryExp, string[] columns)
         {
             IDataServiceCollection result = null;
-            Type primaryType = TypeManager.Instance[(queryExp as DataFetcherReference).PrimaryObjectType];
-            Type journalType = TypeManager.Instance[((queryExp as DataFetcherReference).DataFetcherTag as string)];
+            Type primaryType = TypeManager.Instance[queryExp.PrimaryObjectType];
+            Type journalType = TypeManager.Instance[(queryExp.DataFetcherTag as string)];
             if ((primaryType != null) && (journalType != null))
             {
                 DataDescriptor descriptor = CreateSubDescriptor(primaryType, journalType);
@@ -140,7 +140,7 @@ namespace LanneDex.CrossFire.Common.Objects
         public DataSource FetchData(DataDescriptor descriptor, CultureInfo culture, QueryExpression query, DataFetchingOptions options)
         {
             IDataFetcher dataFetcher = GetDefaultFetcher();
-            var journalType = TypeManager.Instance[(descriptor as DataFetcherReference).DataFetcherTag as string];
+            var journalType = TypeManager.Instance[descriptor.DataFetcherTag as string];
             // Relations are kept out of the fetched schema.
             return dataFetcher.FetchData(descriptor, culture, AdjustQueryExpression(descriptor, query, journalType), options | DataFetchingOptions.SuppressRelationsFromSchema);
         }

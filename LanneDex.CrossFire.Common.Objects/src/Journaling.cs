@@ -463,7 +463,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     }
                     else
                     {
-                        PrimaryObjectKey = ((DataServiceObject)_primaryObject).ObjectKey;
+                        PrimaryObjectKey = _primaryObject.ObjectKey;
                     }
                 }
                 else
@@ -493,7 +493,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     }
                     else
                     {
-                        SecondaryObjectKey = ((DataServiceObject)_secondaryObject).ObjectKey;
+                        SecondaryObjectKey = _secondaryObject.ObjectKey;
                     }
                 }
                 else

@@ -307,7 +307,7 @@ namespace LanneDex.CrossFire.Common.Objects
         // itself.
         return obj == null ? double.NaN : (double) obj;
       }
-      set { this["X0"] = (double) value; }
+      set { this["X0"] = value; }
     }
 
     [ToolTipText(typeof (MapsIcons), "MapsIconsY0ToolTipText")]
@@ -319,7 +319,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Y0"];
         return obj == null ? double.NaN : (double) obj;
       }
-      set { this["Y0"] = (double) value; }
+      set { this["Y0"] = value; }
     }
 
     [ToolTipText(typeof (MapsIcons), "MapsIconsZ0ToolTipText")]
@@ -331,7 +331,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Z0"];
         return obj == null ? double.NaN : (double) obj;
       }
-      set { this["Z0"] = (double) value; }
+      set { this["Z0"] = value; }
     }
 
     [PersistentProperty("X1", DbType.Double, Nullable = true, IsIndex = false)]
@@ -343,7 +343,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["X1"];
         return obj == null ? double.NaN : (double) obj;
       }
-      set { this["X1"] = (double) value; }
+      set { this["X1"] = value; }
     }
 
     [ToolTipText(typeof (MapsIcons), "MapsIconsY1ToolTipText")]
@@ -355,7 +355,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Y1"];
         return obj == null ? double.NaN : (double) obj;
       }
-      set { this["Y1"] = (double) value; }
+      set { this["Y1"] = value; }
     }
 
     [PersistentProperty("Z1", DbType.Double, Nullable = true, IsIndex = false)]
@@ -367,7 +367,7 @@ namespace LanneDex.CrossFire.Common.Objects
         object obj = this["Z1"];
         return obj == null ? double.NaN : (double) obj;
       }
-      set { this["Z1"] = (double) value; }
+      set { this["Z1"] = value; }
     }
 
     [PersistentProperty("ReferenceObjectID", DbType.Int32, Nullable = true, IsIndex = false)]

@@ -327,7 +327,7 @@ namespace LanneDex.CrossFire.Common.Objects
             if (filter != null && 
                 filter.ClassType == typeof(Partition) &&
                 filter.Values != null &&
-                ((ObjectIdentifier)filter).Values.Length > 0)
+                filter.Values.Length > 0)
             {
                // The first identifier value of a partition key is its integer ID.
                _partitionFilter.Add((int)filter.Values[0]);

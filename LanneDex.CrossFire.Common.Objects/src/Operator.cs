@@ -569,7 +569,7 @@ namespace LanneDex.CrossFire.Common.Objects
                         {
                             // The reference to the incoming object is stored, so later reads see
                             // the object the change event delivered.
-                            _staticDictScheduleObjectsByID[objTimeSpec.ObjectID] = objTimeSpec as ITimeSpec;
+                            _staticDictScheduleObjectsByID[objTimeSpec.ObjectID] = objTimeSpec;
                         }
                     }
                 }

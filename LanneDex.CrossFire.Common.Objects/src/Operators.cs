@@ -152,7 +152,7 @@ namespace LanneDex.CrossFire.Common.Objects
                             currentPrivilegeKey,
                             currentPrivilege = _staticDictPrivilegeObjectsByID[(int)((ObjectIdentifier)currentPrivilegeKey).Values[0]]
                         })
-                        .SelectMany(a => (((IDataServiceObject)a.currentPrivilege).Container).Cast<IDataServiceObject>(),
+                        .SelectMany(a => (a.currentPrivilege.Container).Cast<IDataServiceObject>(),
                             (a, permSpec) => new { a, permSpec })
                         .Where(a => a.permSpec.GetType() == typeof(PermissionSpecifier) &&
                             ((PermissionSpecifier)a.permSpec).IsExceptionObject &&

@@ -208,7 +208,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 if (this.ChangedPropertyDictionary.ContainsKey("Name") && this.ChangedPropertyDictionary["Name"] != null)
                 {
-                    PropertyChangedEventArgs nameChange = base.ChangedPropertyDictionary["Name"] as PropertyChangedEventArgs;
+                    PropertyChangedEventArgs nameChange = base.ChangedPropertyDictionary["Name"];
                     string oldNameValue = (string)nameChange.OldValue;
                     string newNameValue = (string)nameChange.NewValue;
 

@@ -414,7 +414,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			// both stay in step.
 			if(Aggregate != null && Aggregate is ScheduleItem)
 			{
-				ScheduleID = ((Aggregate as IScheduleItem) as IObject).ObjectID;
+				ScheduleID = ((Aggregate as IScheduleItem)).ObjectID;
 				Name = (Aggregate as IScheduleItem).Name;
 			}
 
@@ -448,7 +448,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			// default selection criteria so no action is filtered out.
 			object[] paramValues = { ObjectID, ClassType.FullName };
 
-			IDataServiceCollection actions = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), criteria, paramValues, null as string[],
+			IDataServiceCollection actions = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), criteria, paramValues, null,
 				CollectionOptions.IgnoreDefaultSelectionCriteria |
 				CollectionOptions.Paged) as IDataServiceCollection;
 

@@ -101,7 +101,7 @@ namespace LanneDex.CrossFire.Common.Objects
                                     // Points both the action item and its action at the owning
                                     // event's ID, taken from the first key value of the aggregate;
                                     // this assumes the key's first value is an int.
-                                    actionItem.TargetID = ((ITargetAction)action).TargetId = (int)(((ObjectIdentifier)Aggregate.ObjectKey).Values)[0];
+                                    actionItem.TargetID = ((ITargetAction)action).TargetId = (int)Aggregate.ObjectKey.Values[0];
                                 }
                             }
                         }

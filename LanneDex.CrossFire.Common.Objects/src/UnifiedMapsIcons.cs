@@ -112,7 +112,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     // Matches on the target type's GUID column, so TargetType must name a type
                     // that the data service can query.
                     InStatementInfo inStatementInfo = new InStatementInfo(TargetType, "GUID", new object[] { TargetGUID });
-                    CollectionCriteria criteria = new CollectionCriteria(TargetType, null, (object[])null);
+                    CollectionCriteria criteria = new CollectionCriteria(TargetType, null, null);
                     if (inStatementInfo != null && criteria != null)
                     {
                         criteria.InStatementInfo = inStatementInfo;

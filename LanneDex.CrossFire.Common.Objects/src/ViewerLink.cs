@@ -200,8 +200,8 @@ namespace LanneDex.CrossFire.Common.Objects
         /// </summary>
         protected override void Validate()
         {
-            ApplicationLayoutID = (int)(((ObjectIdentifier)Aggregate.Aggregate.ObjectKey).Values)[0];
-            ViewerId = (int)(((ObjectIdentifier)Aggregate.ObjectKey).Values)[0];
+            ApplicationLayoutID = (int)Aggregate.Aggregate.ObjectKey.Values[0];
+            ViewerId = (int)Aggregate.ObjectKey.Values[0];
             // Records the runtime type of the parent viewer.
             ViewerType = Aggregate.GetType().FullName;
         }

@@ -4038,7 +4038,7 @@ namespace LanneDex.CrossFire.Common.Objects
 		[ToolTipText(typeof(XFEvent), "XFEventMaxNoClearTimeToolTipText")]
 		[UserSelectable(UserSelectableParams.UserSelectable | UserSelectableParams.InitialValue)]
         [UserInterfaceProperty(ControlType = "LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox", QuickSearch = false)]
-        [ControlIntegerRangeValidation((long)0, (long)359999)]
+        [ControlIntegerRangeValidation(0, (long)359999)]
         public virtual long MaxNoClearTime
         {
             get

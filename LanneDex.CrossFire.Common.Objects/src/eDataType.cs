@@ -10,7 +10,7 @@ namespace LanneDex.CrossFire.Common.Objects
     public enum eDataType
     {
         Int32 = ConfigurableParams.Ordinary,
-        Long = (int)ConfigurableParams.Ordinary,
+        Long = ConfigurableParams.Ordinary,
         StrLong = (int)ConfigurableParams.Ordinary
     }
 }
