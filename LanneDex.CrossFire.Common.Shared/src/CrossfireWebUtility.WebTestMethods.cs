@@ -38,7 +38,7 @@ namespace LanneDex.CrossFire.Common.Shared
         /// <returns>Will return service result with container of the object and the container of the object.</returns>
         public ServerResult WebUtilityFindObject(LanneDex.CrossFire.Common.Core.ObjectIdentifier id, bool loadAggregateCollection)
         {
-            ServerResult returnResult = (EnhancedDataAccess.Instance as IEnhancedDataAccessService).FindObject(id, loadAggregateCollection);
+            ServerResult returnResult = (EnhancedDataAccess.Instance).FindObject(id, loadAggregateCollection);
 
             return returnResult;
         }
@@ -61,7 +61,7 @@ namespace LanneDex.CrossFire.Common.Shared
         /// <returns>Will return object persisted if succeeded.</returns>
         public ServerResult WebUtilityTestPersistObject(CoreDSO dsoToPersist)
         {
-            ServerResult returnResult = (EnhancedDataAccess.Instance as IEnhancedDataAccessService).PersistObject(dsoToPersist);
+            ServerResult returnResult = (EnhancedDataAccess.Instance).PersistObject(dsoToPersist);
             return returnResult;
         }
     }

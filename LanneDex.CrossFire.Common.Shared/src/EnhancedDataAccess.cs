@@ -127,7 +127,7 @@ namespace LanneDex.CrossFire.Common.Shared
             // Assert
             try
             {
-                using (DataServiceCollection returnCollection = dsoCollection as DataServiceCollection)
+                using (DataServiceCollection returnCollection = dsoCollection)
                 {
                     theCollection = CreateEnhancedCoreDSOs(returnCollection);
                 }

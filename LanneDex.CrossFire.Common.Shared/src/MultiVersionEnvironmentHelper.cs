@@ -408,7 +408,7 @@ namespace LanneDex.CrossFire.Common.Shared
             if (isPartitionObject)
             {
                 // we are dealing with the partition class instance
-                partitionId = (int)(((ObjectIdentifier)dataServiceObject).Values)[0];
+                partitionId = (int)dataServiceObject.Values[0];
             }
             else
             {

@@ -193,7 +193,7 @@ namespace LanneDex.CrossFire.Common.Shared
             
                 if (objectKey.Tag.ContainsKey("Name"))
                 {
-                    Name = (objectKey.Tag as System.Collections.Generic.IDictionary<string, object>)["Name"] as string;
+                    Name = (objectKey.Tag)["Name"] as string;
                 }
 
                 Guid = objectKey.Guid == System.Guid.Empty ? null : objectKey.Guid;
