@@ -60,7 +60,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
             {
                 // A null key, null Values or a null first value resets TourID to -1, the detached
                 // value that Validate keeps.
-                if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
+                if (value == null || value.Values == null || value.Values[0] == null)
                 {
                     TourID = -1;
                 }
@@ -92,7 +92,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
             set
             {
-                if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
+                if (value == null || value.Values == null || value.Values[0] == null)
                 {
                     // A cleared folder key falls back to folder 2, which matches the FolderID
                     // column default.
@@ -126,7 +126,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
 
             set
             {
-                if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
+                if (value == null || value.Values == null || value.Values[0] == null)
                 {
                     // A cleared partition key uses the application server's default partition, not
                     // the column default of 1.
@@ -156,7 +156,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
             set
             {
                 // The key's first value is stored under "Name" as a string.
-                this["Name"] = (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null) ? null : ((ObjectIdentifier)value).Values[0].ToString();
+                this["Name"] = (value == null || value.Values == null || value.Values[0] == null) ? null : ((ObjectIdentifier)value).Values[0].ToString();
             }
         }
 
