@@ -391,7 +391,7 @@ namespace LanneDex.CrossFire.Server.ClientInterfaceLayer
 
                 if ((dsc != null) && (dsc.Count > 0))
                 {
-                    var dso = dsc[0] as DataServiceObject;
+                    var dso = dsc[0];
 
                     if (dso != null)
                     {
