@@ -464,7 +464,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if (retVal != null)
                 return (from t in retVal
                         where (t["VerbType"]).Equals(verb)
-                        select (string) (object) (t["PropertyName"])).ToList();
+                        select (string) t["PropertyName"]).ToList();
             
             return new List<string>();
         }

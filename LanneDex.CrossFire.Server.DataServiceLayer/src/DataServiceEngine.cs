@@ -605,7 +605,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 return;
             }
             Type type = TypeManager.Instance[row.Table.TableName];
-            DataServiceObject dso = type == null ? null : Create(type.FullName) as DataServiceObject;
+            DataServiceObject dso = type == null ? null : Create(type.FullName);
             if (dso == null)
             {
                 return;

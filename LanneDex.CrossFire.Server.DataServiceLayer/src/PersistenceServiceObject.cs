@@ -1449,7 +1449,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
                             throw new DataServiceException(LanneDex.CrossFire.Common.DataServiceLayer.Properties.Resources.NULL_PRIMARY_KEY);
                         }
                         else {
-                            _adapter.SelectCommand.Parameters[i].Value = ((((ObjectIdentifier)_objectKey).Values))[i];
+                            _adapter.SelectCommand.Parameters[i].Value = ((_objectKey.Values))[i];
                         }
                     }
                 }
@@ -1503,7 +1503,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer {
 							throw new DataServiceException(LanneDex.CrossFire.Common.DataServiceLayer.Properties.Resources.NULL_PRIMARY_KEY);
 						}
 						else {
-							_adapter.DeleteCommand.Parameters[i].Value = ((((ObjectIdentifier)(ObjectKey)).Values))[i];
+							_adapter.DeleteCommand.Parameters[i].Value = ((ObjectKey.Values))[i];
 						}
 					}
 				}

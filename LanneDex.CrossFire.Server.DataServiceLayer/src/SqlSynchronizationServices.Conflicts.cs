@@ -181,7 +181,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
       SqlSynchronizationServices.InsertConflictIfUnique(conflict);
       if (!SqlSynchronizationServices.SyncOperationTraceSwitch.TraceWarning)
         return;
-      Trace.WriteLine(string.Format("Synchronization of {0} encountered a conflict:  {1}{2}", (string.IsNullOrEmpty(conflict.ConflictObjectType) ? "type unknown" : conflict.ConflictObjectType), (object) Enum.GetName(typeof(DbConflictType), (object) syncConflict.Type), syncConflict.Type == DbConflictType.ErrorsOccurred ? (object) string.Format(" - Error Message: {0}", (object) syncConflict.ErrorMessage) : (object) string.Empty));
+      Trace.WriteLine(string.Format("Synchronization of {0} encountered a conflict:  {1}{2}", (string.IsNullOrEmpty(conflict.ConflictObjectType) ? "type unknown" : conflict.ConflictObjectType), Enum.GetName(typeof(DbConflictType), (object) syncConflict.Type), syncConflict.Type == DbConflictType.ErrorsOccurred ? (object) string.Format(" - Error Message: {0}", (object) syncConflict.ErrorMessage) : (object) string.Empty));
     }
 
     /// <summary>
@@ -214,7 +214,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         {
           // Reads with readuncommitted so the lookup does not block on rows that the running sync
           // holds locked.
-          string commandText = string.Format("select Name from {0}.{1} with (readuncommitted) where ObjectID=@objectID", classInfoHolder.SchemaName, (object) classInfoHolder.SyncTable);
+          string commandText = string.Format("select Name from {0}.{1} with (readuncommitted) where ObjectID=@objectID", classInfoHolder.SchemaName, classInfoHolder.SyncTable);
           // A separate connection is opened from the connection string, so this query runs outside
           // the sync transaction.
           using (SqlConnection sqlConnection = new SqlConnection(connection.ConnectionString))
@@ -309,7 +309,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
       // Runs only while this server takes part in synchronization.
       if (!ApplicationServerClient.Instance.ApplicationServer.IsSynchronizing)
         return;
-      CollectionCriteria collectionCriteria = new CollectionCriteria(typeof(SynchronizationConflict).FullName, null, (object[]) null)
+      CollectionCriteria collectionCriteria = new CollectionCriteria(typeof(SynchronizationConflict).FullName, null, null)
       {
         PageNumber = 1,
         PageSize = 200,
@@ -596,7 +596,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
         if (row.Table.Columns.Contains("ClassType") && row["ClassType"] != null)
           type = DataServiceEngine.Instance.FindTypeWithUDF(row["ClassType"].ToString());
         if (null == type)
-          return (ClassInfoHolder) null;
+          return null;
       }
       return DataServiceEngine.Instance.GetClassInfo(type);
     }
