@@ -4175,7 +4175,7 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                     return;
                 }
 
-                FormItem formItem = this.FindFormItem(_currentSelectedItem as object);
+                FormItem formItem = this.FindFormItem(_currentSelectedItem);
 
                 // Index 0 is True (visible).
                 formItem.Visible = (this.toolStripComboBoxVisible.SelectedIndex == 0);
@@ -4193,7 +4193,7 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                     return;
                 }
 
-                FormItem formItem = this.FindFormItem(_currentSelectedItem as object);
+                FormItem formItem = this.FindFormItem(_currentSelectedItem);
 
                 formItem.ReadOnly = (this.toolStripComboReadOnly.SelectedIndex == 0);
                 _dirty = true;
@@ -4668,7 +4668,7 @@ namespace LanneDex.CrossFire.Tools.ResEditor
                                 // handlers do not mark the document dirty.
                                 this._selectionChanging = true;
                                 EnableVisibleReadOnlyUI(true, control);
-                                FormItem formItem = this.FindFormItem(control as object);
+                                FormItem formItem = this.FindFormItem(control);
 
                                 this.toolStripComboBoxVisible.SelectedIndex = (formItem.Visible == true) ? 0 : 1;
                                 this.toolStripComboReadOnly.SelectedIndex = (formItem.ReadOnly == true) ? 0 : 1;
