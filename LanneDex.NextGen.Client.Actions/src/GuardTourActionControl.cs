@@ -292,18 +292,18 @@ namespace LanneDex.NextGen.Client.Actions
             {
                 // The first element of the key's values is taken as the int object id. A key whose
                 // first value is not an int throws here.
-                _startAction.TargetId = potentialSelectedKey == null ? 0 : (int)(((ObjectIdentifier)potentialSelectedKey).Values)[0];
+                _startAction.TargetId = potentialSelectedKey == null ? 0 : (int)potentialSelectedKey.Values[0];
                 // A new tour means a new set of assigned guards. The guard is cleared first, so
                 // SetGuardSelection finds no match and selects none.
                 _startAction.PersonID = 0; //clear the guard selection
                 SetGuardSelection(_startAction.TargetId, _startAction.PersonID);
             }
             else if (this.bindingSource.DataSource is SuspendGuardTourCommand)
-                _suspendAction.TargetId = potentialSelectedKey == null ? 0 : (int)(((ObjectIdentifier)potentialSelectedKey).Values)[0];
+                _suspendAction.TargetId = potentialSelectedKey == null ? 0 : (int)potentialSelectedKey.Values[0];
             else if (this.bindingSource.DataSource is ResumeGuardTourCommand)
-                _resumeAction.TargetId = potentialSelectedKey == null ? 0 : (int)(((ObjectIdentifier)potentialSelectedKey).Values)[0];
+                _resumeAction.TargetId = potentialSelectedKey == null ? 0 : (int)potentialSelectedKey.Values[0];
             else
-                _cancelAction.TargetId = potentialSelectedKey == null ? 0 : (int)(((ObjectIdentifier)potentialSelectedKey).Values)[0];
+                _cancelAction.TargetId = potentialSelectedKey == null ? 0 : (int)potentialSelectedKey.Values[0];
 
             // Makes bound controls reread the command after its fields were set directly.
             this.bindingSource.ResetCurrentItem();
@@ -329,7 +329,7 @@ namespace LanneDex.NextGen.Client.Actions
 
             // Writes only to the start command. The guard selector is shown only by the start
             // constructor.
-            _startAction.PersonID = potentialSelectedKey == null ? 0 : (int)(((ObjectIdentifier)potentialSelectedKey).Values)[0];
+            _startAction.PersonID = potentialSelectedKey == null ? 0 : (int)potentialSelectedKey.Values[0];
             this.bindingSource.ResetCurrentItem();
         }
 
