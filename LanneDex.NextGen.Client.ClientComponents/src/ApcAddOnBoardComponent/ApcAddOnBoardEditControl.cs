@@ -251,11 +251,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
                 this.dataGridViewInputI32Board.GridType = typeof(ApcI32InputBoard);
                 // The row counts passed here (1 for I32, 8 for I8) match the GridRows values set
                 // in InitializeComponent.
-                ApcUtilities.InitDataGridView(this.dataGridViewInputI32Board, 1, false, _board as ApcBoard);
+                ApcUtilities.InitDataGridView(this.dataGridViewInputI32Board, 1, false, _board);
 
                 // Create the grid for I8 Board
                 this.dataGridViewInputI8Boards.GridType = typeof(ApcI8InputBoard);
-                ApcUtilities.InitDataGridView(this.dataGridViewInputI8Boards, 8, false, _board as ApcBoard);
+                ApcUtilities.InitDataGridView(this.dataGridViewInputI8Boards, 8, false, _board);
 
                 // Disable the button based on roles true->Enable or False->Disable or Hide 
                 this.toolStripBtnI32Create.Enabled = CommonObjectUtilities.InitializeAddAllButton(typeof(ApcI32InputBoard), this._controller.PartitionID);
@@ -279,7 +279,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
 
                 // Create the grid for I8 Board
                 this.dataGridViewInputI8LBoards.GridType = typeof(ApcI8InputBoard);
-                ApcUtilities.InitDataGridView(this.dataGridViewInputI8LBoards, 4, false, _board as ApcBoard);
+                ApcUtilities.InitDataGridView(this.dataGridViewInputI8LBoards, 4, false, _board);
 
                 // Disable the button based on roles true->Enable or False->Disable or Hide 
                 this.toolStripBtnI8LCreateAll.Enabled = CommonObjectUtilities.InitializeAddAllButton(typeof(ApcI8InputBoard), this._controller.PartitionID);
@@ -294,11 +294,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
 
                 // Create the grid for R48 Board
                 this.dataGridViewOutputR48Boards.GridType = typeof(ApcR48OutputBoard);
-                ApcUtilities.InitDataGridView(this.dataGridViewOutputR48Boards, 2, false, _board as ApcBoard);
+                ApcUtilities.InitDataGridView(this.dataGridViewOutputR48Boards, 2, false, _board);
 
                 // Create the grid for R8 Board
                 this.dataGridViewOutputR8Boards.GridType = typeof(ApcR8OutputBoard);
-                ApcUtilities.InitDataGridView(this.dataGridViewOutputR8Boards, 8, false, _board as ApcBoard);
+                ApcUtilities.InitDataGridView(this.dataGridViewOutputR8Boards, 8, false, _board);
 
                 // Disable the button based on roles true->Enable or False->Disable or Hide 
                 this.toolStripBtnR48CreateAll.Enabled = CommonObjectUtilities.InitializeAddAllButton(typeof(ApcR48OutputBoard), this._controller.PartitionID);
@@ -314,7 +314,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
 
                 // Create the grid for R8 Board
                 this.dataGridViewOutputR8LBoards.GridType = typeof(ApcR8OutputBoard);
-                ApcUtilities.InitDataGridView(this.dataGridViewOutputR8LBoards, 4, false, _board as ApcBoard);
+                ApcUtilities.InitDataGridView(this.dataGridViewOutputR8LBoards, 4, false, _board);
 
                 // Disable the button based on roles true->Enable or False->Disable or Hide 
                 this.toolStripBtnR8LCreateAll.Enabled = CommonObjectUtilities.InitializeAddAllButton(typeof(ApcR8OutputBoard), this._controller.PartitionID);
@@ -327,15 +327,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
             {
                 // Create the grid for Star Controller Coupler
                 this.dataGridViewStarCouplerStar.GridType = typeof(ApcStarCouplerStar);
-                ApcUtilities.InitDataGridView(this.dataGridViewStarCouplerStar, 1, false, _board as ApcBoard, true, 2, 0);
+                ApcUtilities.InitDataGridView(this.dataGridViewStarCouplerStar, 1, false, _board, true, 2, 0);
 
                 // Create the grid for mini star Controller Coupler
                 this.dataGridViewStarCouplerMiniStar.GridType = typeof(ApcStarCouplerMiniStar);
-                ApcUtilities.InitDataGridView(this.dataGridViewStarCouplerMiniStar, 1, false, _board as ApcBoard, true, 3, 0);
+                ApcUtilities.InitDataGridView(this.dataGridViewStarCouplerMiniStar, 1, false, _board, true, 3, 0);
 
                 // Create the grid for WPSC Controller Coupler
                 this.dataGridViewStarCouplerWPSC.GridType = typeof(ApcStarCouplerWPSC);
-                ApcUtilities.InitDataGridView(this.dataGridViewStarCouplerWPSC, 1, false, _board as ApcBoard, true, 4, 0);
+                ApcUtilities.InitDataGridView(this.dataGridViewStarCouplerWPSC, 1, false, _board, true, 4, 0);
 
                 // Whenever a coupler grid is shown or hidden, its selection is reset, so a coupler
                 // that already exists shows as selected when its tab comes into view.
@@ -526,14 +526,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
                 ApcUtilities.ParentNameChanged(parentName);
 
                 // Get the controller for this board
-                this._controller = (_board as ApcBoard).Parent as ApcController;
+                this._controller = _board.Parent as ApcController;
                 // The grid setup, the tab removal and the permission calls further down read
                 // _controller without a check. The board must have an ApcController as its Parent
                 // for Load to get past them; this check only guards the text and partition steps.
                 if (this._controller != null)
                 {
                     this.textBoxController.Text = this._controller.Name;
-                    (_board as ApcBoard).PartitionID = this._controller.PartitionID;
+                    _board.PartitionID = this._controller.PartitionID;
                 }
 
                 if (this._controller != null)
@@ -545,14 +545,14 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
                 // The enabled checkbox is shown read-only and mirrors the controller's Enabled
                 // flag; it is not the board's own setting.
                 this.enabledCheckBox.Enabled = false;
-                IClientComponent theComponent = ClientComponentsManager.GetComponent((_board as DataServiceObject).ClassType);
+                IClientComponent theComponent = ClientComponentsManager.GetComponent(_board.ClassType);
                 string permission = theComponent.GetType().ToString();
 
                 // The checkbox is enabled only when the operator holds both the maintenance-on and
                 // maintenance-off rights for this board. With just one of the two rights, the
                 // checkbox is disabled.
                 if (ClientComponentsManager.TheCurrentOperator.CanDo(
-                    theComponent.GetType().ToString(), MaintenanceModeOnExecutor.MenuID, (_board as DataServiceObject).ObjectKey) &&
+                    theComponent.GetType().ToString(), MaintenanceModeOnExecutor.MenuID, _board.ObjectKey) &&
                     ClientComponentsManager.TheCurrentOperator.CanDo(
                     theComponent.GetType().ToString(), MaintenanceModeOffExecutor.MenuID, (_board as DataServiceObject).ObjectKey))
                 {

@@ -260,9 +260,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI8InputBoardComponent
 			}
 
 			dataGridViewInputs.GridType = typeof(ApcInput);
-			dataGridViewInputs.DataObject = _boardObj as IDataServiceObject;
+			dataGridViewInputs.DataObject = _boardObj;
 
-			ApcUtilities.InitDataGridView(dataGridViewInputs, 8, true, _boardObj as IDataServiceObject);
+			ApcUtilities.InitDataGridView(dataGridViewInputs, 8, true, _boardObj);
 
 			dataGridViewStatusInputs.GridType = typeof(ApcInput);
 			InitSpecialInputDataGridView(dataGridViewStatusInputs, 2, true, true);

@@ -490,7 +490,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcShared
                     // Add new objects to the controller
                     if (obj.State == LanneDex.CrossFire.Common.DataServiceLayer.ObjectState.New)
                     {
-                        IDataServiceObject ctrl = apCController as IDataServiceObject;
+                        IDataServiceObject ctrl = apCController;
                         try
                         {
                             if (obj is ApcInput)

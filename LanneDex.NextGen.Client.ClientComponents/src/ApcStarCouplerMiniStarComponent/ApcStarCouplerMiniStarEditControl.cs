@@ -194,7 +194,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcStarCouplerMiniStarCompone
 			if (_boardObj.Parent is ApcAddOnBoard)
 			{
 				ApcAddOnBoard addOnBoard = _boardObj.Parent as ApcAddOnBoard;
-				controller = (addOnBoard as ApcBoard).Parent as ApcController;
+				controller = addOnBoard.Parent as ApcController;
 				
 				textBoxBoard.Text = addOnBoard.Property["Name"] as string;
 			}
@@ -251,7 +251,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcStarCouplerMiniStarCompone
             // Fills the reader grid with up to eight rows, matching GridRows set in the designer.
             LanneDex.NextGen.Client.ClientComponents.ApcShared.ApcUtilities.InitDataGridView(dataGridViewReaders, 8, true, _boardObj);
 
-            TextBox textBox = nameTextBox as TextBox;
+            TextBox textBox = nameTextBox;
             // Reader names are refreshed only after the name box has validated, not on each
             // keystroke.
             textBox.Validated += ApcBoardNameChanged;

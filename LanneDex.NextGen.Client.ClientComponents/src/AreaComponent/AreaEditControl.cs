@@ -810,7 +810,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // The maintenance checkbox is enabled only when the operator may turn maintenance mode
             // both on and off.
             if (ClientComponentsManager.TheCurrentOperator.CanDo(componentTypeName, MaintenanceModeOnExecutor.MenuID, _area.ObjectKey)
-                && ClientComponentsManager.TheCurrentOperator.CanDo(componentTypeName, MaintenanceModeOffExecutor.MenuID, ((IDataServiceObject)_area).ObjectKey))
+                && ClientComponentsManager.TheCurrentOperator.CanDo(componentTypeName, MaintenanceModeOffExecutor.MenuID, _area.ObjectKey))
             {
                 // The checkbox belongs to the hosting form and is found by name. If it is not
                 // found, the maintenance mode value is left untouched.

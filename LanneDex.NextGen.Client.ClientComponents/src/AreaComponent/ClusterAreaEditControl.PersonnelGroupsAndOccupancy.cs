@@ -101,7 +101,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
             // object[] holding a boxed int. Only positive IDs fill the picker cell. Otherwise the
             // cell's Tag stays null, and ValidateOccupancyGrid later reports that row as having no
             // personnel group.
-            if (link.PersonnelGroupObjectKey != null && (int)(((ObjectIdentifier)link.PersonnelGroupObjectKey).Values)[0] > 0)
+            if (link.PersonnelGroupObjectKey != null && (int)link.PersonnelGroupObjectKey.Values[0] > 0)
             {
                 selectionCell = newRow.Cells["columnPersonnelGroup"] as DataGridViewSelectionCell;
                 selectionCell.Value = link.PersonnelGroupObjectKey;
@@ -176,7 +176,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                     ObjectKey key = row.Cells[columnPersonnelGroup.Index].Tag as ObjectKey;
                     if (key != null)
                     {
-                        sb.AppendFormat(CultureInfo.CurrentCulture, " AND ObjectID <> {0}", (int)(((ObjectIdentifier)key).Values)[0]);
+                        sb.AppendFormat(CultureInfo.CurrentCulture, " AND ObjectID <> {0}", (int)key.Values[0]);
                     }
                 }
             }
@@ -338,7 +338,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                 // Only links with a nonzero group ID are loaded. Other entries in the container
                 // are skipped.
                 if (link != null &&
-                    link.PersonnelGroupObjectKey != null && (int)(((ObjectIdentifier)link.PersonnelGroupObjectKey).Values)[0] != 0)
+                    link.PersonnelGroupObjectKey != null && (int)link.PersonnelGroupObjectKey.Values[0] != 0)
                 {
                     AddGroupLinkToGrid(link);
                 }

@@ -205,7 +205,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                     // Example: an identifier whose first value is 42 gives "AreaID = 42". The
                     // value is cast to int, so a non-int value throws an invalid cast, which is
                     // not caught.
-                    whereClause = "AreaID = " + (int)(((ObjectIdentifier)parentObjectKey).Values)[0];
+                    whereClause = "AreaID = " + (int)parentObjectKey.Values[0];
                 }
                 else
                 {

@@ -30,7 +30,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CHUIDFormat
 				{
 					// This assumes each selected key is an ObjectIdentifier whose first value is
 					// the integer id, and a key of any other shape throws.
-					int id = (int)(((ObjectIdentifier)aKey).Values)[0];
+					int id = (int)aKey.Values[0];
 					ids.Add(id);
 				}
 

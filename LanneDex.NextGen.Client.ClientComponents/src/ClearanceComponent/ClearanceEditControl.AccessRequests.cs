@@ -112,7 +112,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                }
                ObjectKey ok = sr.OperationResult as ObjectKey;
                // The new object's ID is read from the first value of the returned key.
-               accessSiteId = (int)(((ObjectIdentifier)ok).Values)[0];
+               accessSiteId = (int)ok.Values[0];
             }
 
             for (int i = 0; i < numberOfRequests; i++)
@@ -154,7 +154,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 
                // Every request is paired with the clearance being edited, using the first value of
                // that clearance's key.
-               ptcl.ClearanceID = (int)(((ObjectIdentifier)(DataObject.ObjectKey)).Values)[0];
+               ptcl.ClearanceID = (int)DataObject.ObjectKey.Values[0];
                accessRequestInfo.Container.Add(ptcl);
 
                // x is the 1-based position of the person within p = 5000..5004. It decides the
@@ -219,7 +219,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                         continue;
                      }
                      ObjectKey ok = sr.OperationResult as ObjectKey;
-                     personnelId = (int)(((ObjectIdentifier)ok).Values)[0];
+                     personnelId = (int)ok.Values[0];
                   }
 
                   // The first person becomes the request's creator. People 3 to 5 are added as
@@ -250,12 +250,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                   AccessRequestInfo efind = ClientServerConnection.Instance.FindObject((ObjectKey)requestResult.OperationResult) as AccessRequestInfo;
                   if(efind is AccessRequestInfo)
                   {
-                    var p1cInfo = efind as AccessRequestInfo;
+                    var p1cInfo = efind;
                     var pcKey = p1cInfo.Container.OfType<AccessRequestInfoClearancePair>().FirstOrDefault();
                     var aKey = ClientServerConnection.Instance.FindObject(pcKey.ObjectKey, false) as AccessRequestInfoClearancePair;
                     if (aKey is AccessRequestInfoClearancePair)
                     {
-                      var pair = aKey as AccessRequestInfoClearancePair;
+                      var pair = aKey;
                     }
                   }
 
@@ -335,7 +335,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                   if (lastDateTime.Date < DateTime.Today)
                   {
                      // scheduleId will always be an int! 
-                     int scheduleId = (int)(((ObjectIdentifier)objectKey).Values)[0];
+                     int scheduleId = (int)objectKey.Values[0];
                      lastDateTime = default(DateTime);
                      DateTime nextDueDate = Utility.GetNextRecurringScheduleDate(scheduleId, lastDateTime);
                      // A result of DateTime.MinValue means no next date was found, and the current
@@ -349,7 +349,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                   }
                   else
                   {
-                     DateTime nextDueDate = Utility.GetNextRecurringScheduleDate((int)(((ObjectIdentifier)objectKey).Values)[0], dateTimePickerNextReviewDate.Value);
+                     DateTime nextDueDate = Utility.GetNextRecurringScheduleDate((int)objectKey.Values[0], dateTimePickerNextReviewDate.Value);
                      if (nextDueDate != DateTime.MinValue)
                      {
                         dateTimePickerScheduleDueByDate.Value = nextDueDate;

@@ -619,7 +619,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                 // otherwise from the cell's display value. The Tag must be such a dictionary, or
                 // the cast throws.
                 if (ObjectKey.Tag.ContainsKey("Name"))
-                    doorName = (string)((IDictionary<string, object>)ObjectKey.Tag)["Name"];
+                    doorName = (string)ObjectKey.Tag["Name"];
                 else
                     doorName = (string)row.Cells[1].Value;
 
@@ -628,7 +628,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                 clrItem.ScheduleID = (int)ObjectKey.Values[0];
 
                 if (ObjectKey.Tag.ContainsKey("Name"))
-                    scheduleName = (string)((IDictionary<string, object>)ObjectKey.Tag)["Name"];
+                    scheduleName = (string)ObjectKey.Tag["Name"];
                 else
                     scheduleName = (string)row.Cells[2].Value;
 
@@ -664,7 +664,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 
                 // For Elevator or Group
                 if (ObjectKey.Tag.ContainsKey("Name"))
-                    elevatorName = (string)((IDictionary<string, object>)ObjectKey.Tag)["Name"];
+                    elevatorName = (string)ObjectKey.Tag["Name"];
                 else
                     elevatorName = (string)row.Cells[1].Value;
 
@@ -696,7 +696,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                 }
 
                 if (ObjectKey.Tag.ContainsKey("Name"))
-                    floorName = (string)((IDictionary<string, object>)ObjectKey.Tag)["Name"];
+                    floorName = (string)ObjectKey.Tag["Name"];
                 else
                     floorName = (string)row.Cells[3].Value;
 
@@ -705,7 +705,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                 clrItem.ScheduleID = (int)ObjectKey.Values[0];
 
                 if (ObjectKey.Tag.ContainsKey("Name"))
-                    scheduleName = (string)((IDictionary<string, object>)ObjectKey.Tag)["Name"];
+                    scheduleName = (string)ObjectKey.Tag["Name"];
                 else
                     scheduleName = (string)row.Cells[4].Value;
 

@@ -468,7 +468,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
             // A cleared selection has no key, so nothing is recalculated.
             if (scheduleKey != null)
             {
-                using (RecurringSchedule recSchedule = ClientServerConnection.Instance.FindObject(scheduleKey as ObjectKey, false) as RecurringSchedule)
+                using (RecurringSchedule recSchedule = ClientServerConnection.Instance.FindObject(scheduleKey, false) as RecurringSchedule)
                 {
                     if (recSchedule != null)
                     {

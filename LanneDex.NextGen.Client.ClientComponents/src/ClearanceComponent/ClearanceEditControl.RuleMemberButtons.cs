@@ -47,7 +47,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
             approvalRuleMember.TargetType = member.ClassType;
             // This assumes Values is an object[] whose first element is the boxed int ID. A key of
             // any other shape throws here.
-            approvalRuleMember.TargetID = (int)(((ObjectIdentifier)member).Values)[0];
+            approvalRuleMember.TargetID = (int)member.Values[0];
             approvalRuleMember.ListID = 1;
             approvalRuleMember.SuperListID = 1;
             approvalRuleMember.Order = 0;

@@ -117,7 +117,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 						// Once a non-template clearance has been saved, the door and schedule
 						// cells of its loaded rows are locked. Changing an entry means removing
 						// the row and adding a new one.
-						if (_ourClearanceObject.Template == false && (_ourClearanceObject as IDataServiceObject).State != ObjectState.New)
+						if (_ourClearanceObject.Template == false && _ourClearanceObject.State != ObjectState.New)
 						{
 							row.Cells[1].ReadOnly = true;
 							row.Cells[2].ReadOnly = true;
@@ -226,7 +226,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
 
 				// A clearance that has not been saved yet has no groups to show, so the groups tab
 				// is removed before the object is bound.
-				if ((_ourClearanceObject as IDataServiceObject).State == ObjectState.New)
+				if (_ourClearanceObject.State == ObjectState.New)
 				{
 					this.tabControlClearance.TabPages.Remove(this.tabPageGroups);
 				}

@@ -359,7 +359,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster
 
                     // A cancelled or empty phone selection gives no rows, because a null list is
                     // treated as an empty one below.
-                    List<ObjectKey> hostPhoneKeys = hostPhoneSelectionControl.ShowObjectSelectionForm(null) as List<ObjectKey>;
+                    List<ObjectKey> hostPhoneKeys = hostPhoneSelectionControl.ShowObjectSelectionForm(null);
 
                     foreach (ObjectKey hostPhoneKey in hostPhoneKeys ?? new List<ObjectKey>())
                     {

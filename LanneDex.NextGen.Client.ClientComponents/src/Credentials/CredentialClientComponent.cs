@@ -238,7 +238,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Credentials
                 {
                     if (objectKey.Values != null)
                     {
-                        myObjectName = string.Format(Resources.NameNotThere, objectKey.ClassType.Name, (((ObjectIdentifier)objectKey).Values)[0]);
+                        myObjectName = string.Format(Resources.NameNotThere, objectKey.ClassType.Name, (objectKey.Values)[0]);
                     }
                     else
                     {

@@ -416,7 +416,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
                 // The controller key's first identifier value is taken as the integer
                 // ControllerID. The double cast throws if the key has no values or if the first
                 // value is not a boxed int.
-                this._digitalCertificate.ControllerID = (int)(((CrossFire.Common.Core.ObjectIdentifier)k).Values)[0];
+                this._digitalCertificate.ControllerID = (int)k.Values[0];
             }
 
             // An empty selector text overrides any value read above. This way, clearing the

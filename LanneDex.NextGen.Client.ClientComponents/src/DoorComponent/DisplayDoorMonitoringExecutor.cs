@@ -235,7 +235,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                     // A door already cached in Tag by an earlier menu check is reused to avoid
                     // another server lookup.
                     if (ClientComponent.Tag != null && ClientComponent.Tag[0] is iStarDoor
-                        && ((object[])ClientComponent.Tag).Length > 1 && object.Equals(((object[])ClientComponent.Tag)[1], _objectKey))
+                        && ClientComponent.Tag.Length > 1 && object.Equals(((object[])ClientComponent.Tag)[1], _objectKey))
                     {
                         dataObject = ClientComponent.Tag[0] as IiStarDoor;
                     }
@@ -513,8 +513,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
             // When a reader cannot be loaded, the door's stored reader key is used instead so the
             // row still has a key.
-            IiStarReader outReader = ClientServerConnection.Instance.FindObject(this._door.OutReaderObjectKey as ObjectKey).Downcast<IiStarReader>();
-            IiStarReader inReader = ClientServerConnection.Instance.FindObject(this._door.InReaderObjectKey as ObjectKey).Downcast<IiStarReader>();
+            IiStarReader outReader = ClientServerConnection.Instance.FindObject(this._door.OutReaderObjectKey).Downcast<IiStarReader>();
+            IiStarReader inReader = ClientServerConnection.Instance.FindObject(this._door.InReaderObjectKey).Downcast<IiStarReader>();
 
             this._objectKeys = new[] {
                this._door.ObjectKey,

@@ -317,13 +317,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 // Both lists can name the same item, or name one twice, so each removal checks
                 // Contains first.
                 if (_door.Container.Contains(x))
-                    ((IDataServiceObject)_door).Container.Remove(x);
+                    _door.Container.Remove(x);
             });
             // Loop through the remove action items, remove the action items from the door containter
             actionItemToRemove.ForEach(x =>
             {
                 if (_door.Container.Contains(x))
-                    ((IDataServiceObject)_door).Container.Remove(x);
+                    _door.Container.Remove(x);
             });
 
             // Grid actions are written only after duplicates have been merged. A failure here

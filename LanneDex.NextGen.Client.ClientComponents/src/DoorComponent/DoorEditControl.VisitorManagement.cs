@@ -547,7 +547,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 // that the cell is not null.
                 ListViewItem lviTempCurrent = ((DataGridViewSelectionCell)row.Cells[2]).Value as ListViewItem;
                 doorActionItem.ScheduleID =
-                        (int)(((ObjectIdentifier)(lviTempCurrent.Tag as ObjectKey)).Values)[0];
+                        (int)(((lviTempCurrent.Tag as ObjectKey)).Values)[0];
 
                 doorActionItem.ActionType = row.Cells[0].Value.ToString();
                 doorActionItem.DoorDirection =
@@ -565,10 +565,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                 else
                 {
                     doorActionItem.TargetID =
-                        (int)(((ObjectIdentifier)(lviTempCurrent.Tag as ObjectKey)).Values)[0];
+                        (int)(((lviTempCurrent.Tag as ObjectKey)).Values)[0];
                     // A positive clearance ID gets the Clearance target type. Zero or a negative
                     // ID keeps TargetID but clears TargetType.
-                    if ((int)(((ObjectIdentifier)(lviTempCurrent.Tag as ObjectKey)).Values)[0] > 0)
+                    if ((int)(((lviTempCurrent.Tag as ObjectKey)).Values)[0] > 0)
                     {
                         doorActionItem.TargetType = typeof(Clearance);
                     }

@@ -49,10 +49,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         {
                             LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor door = null;
 
-                            if (this.ClientComponent.Tag != null && (this.ClientComponent.Tag as object[])[0] is LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor
+                            if (this.ClientComponent.Tag != null && (this.ClientComponent.Tag)[0] is LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor
                                 && (this.ClientComponent.Tag as object[]).Length > 1 && objectKey.Equals((this.ClientComponent.Tag as object[])[1]))
                             {
-                                door = (this.ClientComponent.Tag as object[])[0] as LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor;
+                                door = (this.ClientComponent.Tag)[0] as LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor;
                             }
                             else
                             {

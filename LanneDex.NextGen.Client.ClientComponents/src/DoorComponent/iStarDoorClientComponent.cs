@@ -175,10 +175,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 							// repeated menu builds for the same key avoid another server lookup.
 							string controllerClassType = string.Empty;
 							IiStarDoor doorObj = null;
-							if(ClientComponent.Tag is object[] && (ClientComponent.Tag as object[])[0] is iStarDoor
+							if(ClientComponent.Tag is object[] && (ClientComponent.Tag)[0] is iStarDoor
 								&& (ClientComponent.Tag as object[]).Length > 1 && objKey.Equals((ClientComponent.Tag as object[])[1]))
 							{
-								doorObj = (ClientComponent.Tag as object[])[0] as iStarDoor;
+								doorObj = (ClientComponent.Tag)[0] as iStarDoor;
 							}
 							else
 							{
@@ -279,10 +279,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 						if(string.Compare(objKey.ClassType.Name, typeof(iStarAperioDoor).Name) == 0)
 						{
 							IDoor doorObj = null;
-							if(ClientComponent.Tag is object[] && (ClientComponent.Tag as object[])[0] is IDoor
+							if(ClientComponent.Tag is object[] && (ClientComponent.Tag)[0] is IDoor
 								&& (ClientComponent.Tag as object[]).Length > 1 && objKey.Equals((ClientComponent.Tag as object[])[1]))
 							{
-								doorObj = (ClientComponent.Tag as object[])[0] as IDoor;
+								doorObj = (ClientComponent.Tag)[0] as IDoor;
 							}
 							else
 							{

@@ -73,7 +73,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
         // Reads the current secondary selection; this assumes the control already holds an
         // ObjectKey, since a null value would throw.
-        _secondaryInReaderID = (int)(((ObjectIdentifier)(ObjectKey)selectionControlSecondaryInboundReader.Value).Values)[0];
+        _secondaryInReaderID = (int)(((ObjectKey)selectionControlSecondaryInboundReader.Value).Values)[0];
          
 
         // Loaded without the second flag set; disposed below once its ParentID has been read.
@@ -126,7 +126,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
         labelSecondaryOutboundReader.Visible = true;
 
         // Same cast as the entry side; it fails if the control's value is null.
-        _secondaryOutReaderID = (int)(((ObjectIdentifier)(ObjectKey)selectionControlSecondaryOutboundReader.Value).Values)[0];
+        _secondaryOutReaderID = (int)(((ObjectKey)selectionControlSecondaryOutboundReader.Value).Values)[0];
 
         iStarReader reader = ClientServerConnection.Instance.FindObject( readerKeyO, false) as iStarReader;
         if ( reader != null )
@@ -298,7 +298,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
       {
         // The selected key's first identifier value is taken as the reader's object ID; an empty
         // ObjectIdentifier here would throw rather than fall back to zero.
-        _secondaryOutReaderID = (int)(((ObjectIdentifier)(ObjectKey)selectionControlSecondaryOutboundReader.Value).Values)[0];
+        _secondaryOutReaderID = (int)(((ObjectKey)selectionControlSecondaryOutboundReader.Value).Values)[0];
         // The board ID of the chosen secondary exit reader narrows the secondary entry reader
         // list, so both secondary readers come from that board.
         int secondaryOutReaderBoardId = _iStarDoor.ConvertReaderIDToBoardID( _secondaryOutReaderID );

@@ -34,7 +34,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 
                             // The Tag holds the door from an earlier call so the object is not
                             // fetched again. Only element 0 is read, and it must be an IDoor.
-                            if (ClientComponent.Tag != null && ClientComponent.Tag[0] is IDoor && key.Equals(((IDoor)((object[])ClientComponent.Tag)[0]).ObjectKey))
+                            if (ClientComponent.Tag != null && ClientComponent.Tag[0] is IDoor && key.Equals(((IDoor)ClientComponent.Tag[0]).ObjectKey))
                                 door = ((object[])ClientComponent.Tag)[0] as IDoor;
                             else
                                 door = ClientServerConnection.Instance.FindObject(key, false) as IDoor;
@@ -86,7 +86,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                                     // cast assumes the Aperio reader class derives from
                                                     // CC8xReader; otherwise the cast gives null and
                                                     // ReaderType throws.
-                                                    if ((reader as CC8xReader).ReaderType != ReaderTypes.iStarOSDPMultitech)
+                                                    if (reader.ReaderType != ReaderTypes.iStarOSDPMultitech)
                                                     {
                                                         return false;
                                                     }
@@ -217,7 +217,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                         // found or a PIM485 reader does not end the check here.
                                         if (reader != null && reader.ClassType.FullName.Equals(typeof(iSTARAperioReader).FullName))
                                         {
-                                            if ((reader as CC8xReader).ReaderType != ReaderTypes.iStarOSDPMultitech)
+                                            if (reader.ReaderType != ReaderTypes.iStarOSDPMultitech)
                                             {
                                                 return false;
                                             }

@@ -38,7 +38,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         // Reuses the door cached in Tag by a previous menu check before asking the
                         // server.
                         if (ClientComponent.Tag != null && ClientComponent.Tag[0] is iStarDoor
-                            && ((object[])ClientComponent.Tag).Length > 1 && object.Equals(((object[])ClientComponent.Tag)[1], key))
+                            && ClientComponent.Tag.Length > 1 && object.Equals(((object[])ClientComponent.Tag)[1], key))
                         {
                             dataObject = ClientComponent.Tag[0] as IiStarDoor;
                         }
@@ -62,7 +62,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                 {
                                     // A lock relay hosted on an Aperio reader hides momentary
                                     // unlock.
-                                    if (dataObject.DoorLockID > 0 && ((IDoor)dataObject).DoorLockObjectKey != null)
+                                    if (dataObject.DoorLockID > 0 && dataObject.DoorLockObjectKey != null)
                                     {
                                         IOutput relay = ClientServerConnection.Instance.FindObject(dataObject.DoorLockObjectKey, false) as IOutput;
                                         if (relay != null && relay.ParentClassType == typeof(iSTARAperioReader))
@@ -73,7 +73,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                     }
 
                                     // A door switch hosted on an Aperio reader also hides it.
-                                    if (dataObject.DoorSwitchID > 0 && ((IDoor)dataObject).DoorSwitchObjectKey != null)
+                                    if (dataObject.DoorSwitchID > 0 && dataObject.DoorSwitchObjectKey != null)
                                     {
                                         iStarInput doorSwitch = ClientServerConnection.Instance.FindObject(dataObject.DoorSwitchObjectKey, false) as iStarInput;
                                         if (doorSwitch != null && doorSwitch.ParentClassType == typeof(iSTARAperioReader))
@@ -82,7 +82,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                                             return false;
                                         }
                                     }
-                                    if (dataObject.InReaderID > 0 && ((IDoor)dataObject).InReaderObjectKey != null)
+                                    if (dataObject.InReaderID > 0 && dataObject.InReaderObjectKey != null)
                                     {
                                         // The using block disposes the in reader on every path,
                                         // including the early returns inside it.

@@ -34,7 +34,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                     {
                         // A group key whose first identifier value is 1665 is always hidden,
                         // before any lookup.
-                        if (key.ClassType == typeof(Group) && (int)(((ObjectIdentifier)key).Values)[0] == 1665)
+                        if (key.ClassType == typeof(Group) && (int)key.Values[0] == 1665)
                         {
                             show = false;
                             break;

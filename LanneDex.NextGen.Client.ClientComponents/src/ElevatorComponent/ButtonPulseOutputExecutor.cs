@@ -44,7 +44,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                     {
                         // A group key whose first identifier value is 1665 always hides the menu,
                         // before any server lookup.
-                        if (v.ClassType == typeof(Group) && (int)(((ObjectIdentifier)v).Values)[0] == 1665)
+                        if (v.ClassType == typeof(Group) && (int)v.Values[0] == 1665)
                         {
                             showMenu = false;
                             break;

@@ -196,7 +196,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                     if (!_elevator.Template)
                     {
                         _elevator.ControllerID = _elevator.ParentID;
-                        this._elevator.Controller = (ClientServerConnection.Instance.FindObject(_elevator.ParentClassType, ((IControllerReference)_elevator).ControllerID) as IController);
+                        this._elevator.Controller = (ClientServerConnection.Instance.FindObject(_elevator.ParentClassType, _elevator.ControllerID) as IController);
                     }
                 }
                 // ResetDataObject reads _elevator and its Controller, so it has to run after the
@@ -1012,11 +1012,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
             {
                 this._outputWhereClause = String.Format(
                     "ControllerID={0} AND ControllerClassType='{1}' " + "AND (OwnerID=0 OR ObjectID=?) AND Template=0 ",
-                    _elevator.ControllerID, ((IControllerReference)(_elevator)).ControllerClassType);
+                    _elevator.ControllerID, _elevator.ControllerClassType);
 
                 this._inputWhereClause = String.Format(
                     "ControllerID={0} AND ControllerClassType='{1}' " + "AND (OwnerID=0 OR ObjectID=?) AND SlotIndex>0 AND Template=0 ",
-                    _elevator.ControllerID, ((IControllerReference)(_elevator)).ControllerClassType);
+                    _elevator.ControllerID, _elevator.ControllerClassType);
             }
 
             ColumnOutputs.WhereClause = _outputWhereClause;
@@ -2100,7 +2100,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
 
                 // The checkbox is enabled only when the operator may turn maintenance mode both on
                 // and off for this elevator.
-                if ( ClientComponentsManager.TheCurrentOperator.CanDo(component.GetType().ToString(), MaintenanceModeOnExecutor.MenuID, ((IDataServiceObject)_elevator).ObjectKey) &&
+                if ( ClientComponentsManager.TheCurrentOperator.CanDo(component.GetType().ToString(), MaintenanceModeOnExecutor.MenuID, _elevator.ObjectKey) &&
                      ClientComponentsManager.TheCurrentOperator.CanDo(((IClientComponent)component).GetType().ToString(), MaintenanceModeOffExecutor.MenuID, ((IDataServiceObject)_elevator).ObjectKey))
                 {
                     // Enable the checkbox
@@ -2194,7 +2194,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
         private bool selectionControlReader_SelectionPressedHandler()
         {
             this.selectionControlReader.WhereClause = this._readerWhereClause;
-            this._args = new object[] { this._elevator.ControllerID, ((IControllerReference)this._elevator).ControllerClassType.ToString(), 1, this._readerId, };
+            this._args = new object[] { this._elevator.ControllerID, this._elevator.ControllerClassType.ToString(), 1, this._readerId, };
             this.selectionControlReader.SetCollectionArgs(this._args);
 
             return true;
@@ -2203,7 +2203,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
         private bool selectionControlInputSingle_SelectionPressedHandler()
         {
             this.selectionControlInputSingle.WhereClause = this._inputSingleWhereClause;
-            this._args = new object[] { this._elevator.ControllerID, ((IControllerReference)this._elevator).ControllerClassType.ToString(), this._inputIdSingle };
+            this._args = new object[] { this._elevator.ControllerID, this._elevator.ControllerClassType.ToString(), this._inputIdSingle };
             this.selectionControlInputSingle.SetCollectionArgs(this._args);
 
             return true;

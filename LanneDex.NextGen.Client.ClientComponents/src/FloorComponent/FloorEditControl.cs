@@ -155,7 +155,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.FloorComponent
                 {
                     // Entries that are not Elevator instances are skipped, so the grid can hold
                     // fewer rows than ElevatorList has entries.
-                    Elevator item = elevator as Elevator;
+                    Elevator item = elevator;
                     if (item != null)
                     {
                         int index = dataGridViewFloor.Rows.Add();

@@ -32,7 +32,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
         /// </summary>
         public IDataServiceObject DataObject
         {
-            get { return _guardTourObject as IDataServiceObject; }
+            get { return _guardTourObject; }
             set
             {
                 _guardTourObject = value as IGuardTour;

@@ -76,7 +76,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                     var elevatorParams = new ObjectSelectionControl.SelectionParam(BaseElevatorWhereClause, null, elevatorInStatement);
                     selection.SetSelectionParam(typeof(Elevator), elevatorParams);
 
-                    var inputObjects = GetGuardTourStopInputs() as object[];
+                    var inputObjects = GetGuardTourStopInputs();
                     // Inputs use NotIn, so inputs already returned by GetGuardTourStopInputs are
                     // left out of the selection, whereas doors and elevators use an In list.
                     InStatementInfo inputInStatement = new InStatementInfo(typeof(Input).FullName, "ObjectID", inputObjects, InStatementInfo.InStatmentOperator.NotIn);

@@ -79,7 +79,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 		{
 			if (_notificationsInitialized)
 			{
-				_stopNotifications.DataObject = _guardStopObject as IDataServiceObject;
+				_stopNotifications.DataObject = _guardStopObject;
 				return;
 			}
 
@@ -99,7 +99,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
 			_stopNotifications.AddActionConstraint(typeof(LanneDex.CrossFire.Client.Actions.RunReportAction), true, null, new object[0], false);
 			_stopNotifications.AddActionConstraint(typeof(LanneDex.CrossFire.Client.Actions.SendEmail), true, null, new object[0], false);
 
-			_stopNotifications.DataObject = _guardStopObject as IDataServiceObject;
+			_stopNotifications.DataObject = _guardStopObject;
 			_notificationsInitialized = true;
 		}
 

@@ -227,7 +227,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
         private bool LoadApCVariables()
         {
             // A missing variable makes the apC tab unavailable.
-            _sysMaxNumberOfApcClearances = SystemVariables.GetSystemVariable("apC", "MaxNumberOfApcClearances") as SystemVariables;
+            _sysMaxNumberOfApcClearances = SystemVariables.GetSystemVariable("apC", "MaxNumberOfApcClearances");
 
             if (_sysMaxNumberOfApcClearances == null)
             {
@@ -337,7 +337,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
                 this.groupBoxKeypadCommands.Visible = false;
                 this.groupBoxGAPBCommFail.Location = new System.Drawing.Point(this.groupBoxKeypadCommands.Location.X, this.groupBoxKeypadCommands.Location.Y);
                
-                this._sysSysVariSTARGlobalAntipassbackcomm = SystemVariables.GetSystemVariable("IStarDriver", "iSTARGlobalAntipassbackCommFailureMode") as SystemVariables;
+                this._sysSysVariSTARGlobalAntipassbackcomm = SystemVariables.GetSystemVariable("IStarDriver", "iSTARGlobalAntipassbackCommFailureMode");
                 if (this._sysSysVariSTARGlobalAntipassbackcomm == null)
                 {
                     return false;
@@ -592,8 +592,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.HardwareDriverClient
         {
             bool retVal = true;
 
-            _sysPersonnelCleanupSchedule = SystemVariables.GetSystemVariable("HardwareDriver", "PersonnelCleanupSchedule") as SystemVariables;
-            _sysMaximumCleanupPersonnelNumber = SystemVariables.GetSystemVariable("HardwareDriver", "MaximumCleanupPersonnelNumber") as SystemVariables;
+            _sysPersonnelCleanupSchedule = SystemVariables.GetSystemVariable("HardwareDriver", "PersonnelCleanupSchedule");
+            _sysMaximumCleanupPersonnelNumber = SystemVariables.GetSystemVariable("HardwareDriver", "MaximumCleanupPersonnelNumber");
             if(_sysMaximumCleanupPersonnelNumber == null ||
                 _sysPersonnelCleanupSchedule == null)
             {

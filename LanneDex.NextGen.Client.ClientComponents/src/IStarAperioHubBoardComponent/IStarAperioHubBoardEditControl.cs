@@ -58,7 +58,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarAperioHubBoardComponent
 			// Maintenance mode needs both the "on" and the "off" permission for this board;
 			// holding only one of them leaves the checkbox disabled, so an operator can never
 			// switch the mode one way and get stuck.
-			var component = ClientComponentsManager.GetComponent((this._boardObj as DataServiceObject).ClassType);
+			var component = ClientComponentsManager.GetComponent(this._boardObj.ClassType);
 
 			if (ClientComponentsManager.TheCurrentOperator.CanDo(component.GetType().ToString(), MaintenanceModeOnExecutor.MenuID, this._boardObj.ObjectKey) &&
 				ClientComponentsManager.TheCurrentOperator.CanDo(component.GetType().ToString(), MaintenanceModeOffExecutor.MenuID, this._boardObj.ObjectKey))

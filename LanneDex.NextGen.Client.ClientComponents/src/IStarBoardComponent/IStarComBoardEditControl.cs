@@ -79,7 +79,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
         {
             get
             {
-                return _board as IDataServiceObject;
+                return _board;
             }
 
             set
@@ -91,7 +91,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarBoardComponent
 
                 // Look at the parent (console) to set the limits on Readers, IN, and OUT
                 if (_board.Aggregate != null &&
-                    ((IDataServiceObject)_board).Aggregate is IiStarUltraACMBoard)
+                    _board.Aggregate is IiStarUltraACMBoard)
                 {
                     _ultraAcmParent = _board.Aggregate as IiStarUltraACMBoard;
                 }

@@ -17,7 +17,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
         {
           // The first identifier value is taken to be the controller ID. A key of another shape
           // throws here, and the catch then falls back to the standard warning.
-          var controllerId = (int)(((ObjectIdentifier)key).Values)[0];
+          var controllerId = (int)key.Values[0];
           string filterCmd = "ControllerID = ?";
           object[] paramList = new object[] { controllerId };
           DataServiceCollection xEvents = ClientServerConnection.Instance.FindCollection(typeof(XFEvent), filterCmd, paramList) as DataServiceCollection;

@@ -1442,7 +1442,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarController
 			// The accepted value is cast as an ObjectKey holding an ObjectIdentifier whose first
 			// value is the integer ID. Any other key shape throws here, so the selection control
 			// must only offer RMReaderLCDMessageSet keys.
-			_controller.RMLCDMessageSetID = (int)(((ObjectIdentifier)(ObjectKey)_selectionControlReaderMessages.Value).Values)[0];
+			_controller.RMLCDMessageSetID = (int)(((ObjectKey)_selectionControlReaderMessages.Value).Values)[0];
 		}
 
 		/// <summary>

@@ -363,7 +363,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.IStarOutputBoardComponent
                 // Input type.
                 if (dataGridView.DisplayColumns[1].GridColumnType == SelectionColumnGridColType.PseudoField)
                 {
-                    SelectionColumn selColum = dataGridView.DisplayColumns[1] as SelectionColumn;
+                    SelectionColumn selColum = dataGridView.DisplayColumns[1];
                     // Uses the row index into GridValues, so this grid must never add more rows
                     // than there are input types; the status grid is built with 2 rows for that
                     // reason.

@@ -48,7 +48,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
                         {
                             //Getter added to group object to allow this filtering to happen. 
                             //Not forcing InputAllRootGroup on all customers  Instead of getter using the below filtering if InputgroupId is changed down the road.
-                            if ((Int32)(((ObjectIdentifier)objectKey).Values)[0] == 1664) // Inputs system group
+                            if ((Int32)objectKey.Values[0] == 1664) // Inputs system group
                             {
                                 // The Inputs system group itself can't be disarmed.
                                 showOnContextMenu = false;

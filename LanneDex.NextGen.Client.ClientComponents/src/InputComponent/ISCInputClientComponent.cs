@@ -159,7 +159,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
                         // One ineligible key hides the command for the whole selection. A Group
                         // key with this first identifier value, or any key with a positive OwnerID
                         // tag, hides it before the object is looked up.
-                        if ((item.ClassType == typeof(Group) && (int)(((LanneDex.CrossFire.Common.Core.ObjectIdentifier)item).Values)[0] == 1664) || item.GetTagProperty<int>("OwnerID") > 0)
+                        if ((item.ClassType == typeof(Group) && (int)item.Values[0] == 1664) || item.GetTagProperty<int>("OwnerID") > 0)
                         {
                             status = false;
                             break;
@@ -212,7 +212,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
                     {
                         // These rules match ShuntInput exactly, so restore is offered for the same
                         // selections as bypass. Change both together.
-                        if ((item.ClassType == typeof(Group) && (int)(((LanneDex.CrossFire.Common.Core.ObjectIdentifier)item).Values)[0] == 1664) || item.GetTagProperty<int>("OwnerID") > 0)
+                        if ((item.ClassType == typeof(Group) && (int)item.Values[0] == 1664) || item.GetTagProperty<int>("OwnerID") > 0)
                         {
                             status = false;
                             break;

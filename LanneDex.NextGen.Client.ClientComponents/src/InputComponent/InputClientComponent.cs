@@ -113,7 +113,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
                 Type subClass = null;
 
                 //special case, the group Inputs group is treated the same as the InputsAll sub group so use the InputsAll one as alias
-                if ((Int32)(((ObjectIdentifier)objectKey).Values)[0] == CrossFire.Common.Shared.Misc.Constants.InputAllRootGroup.GroupID)
+                if ((Int32)objectKey.Values[0] == CrossFire.Common.Shared.Misc.Constants.InputAllRootGroup.GroupID)
                 {
                     // The Inputs group and InputsAll share one GroupID, so the key is swapped for
                     // the InputsAll constant; the key's first value must be an Int32 or the cast

@@ -231,7 +231,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.OutputComponent
 
 			// Maintenance mode is copied before the pulse duration is checked, so it reaches the
 			// object even when the save is cancelled below.
-			IMaintenanceMode maintenanceMode = _output as IMaintenanceMode;
+			IMaintenanceMode maintenanceMode = _output;
 			maintenanceMode.MaintenanceMode = maintenanceModeCheckBox.Checked;
 
 			// The maximum is only used as the number in the error message. The ISC family

@@ -155,13 +155,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                         personKey = new ObjectKey(typeof(LanneDex.NextGen.Common.SecurityObjects.Personnel), personID);
                         // For a credential key, the first identifier value is taken as the card's
                         // ObjectID and compared with each container item below.
-                        cardNumber = (int) (((ObjectIdentifier)objectKey).Values)[0];
+                        cardNumber = (int) objectKey.Values[0];
                     }
                     catch
                     {
                         // A credential whose person or card ID cannot be read is reported and
                         // skipped without advancing the progress count.
-                        errorMessage = _errorDialog.AddError(string.Format(Properties.Resources.BatchPrintPersonError, (((ObjectIdentifier)objectKey).Values)[0].ToString()), null);
+                        errorMessage = _errorDialog.AddError(string.Format(Properties.Resources.BatchPrintPersonError, (objectKey.Values)[0].ToString()), null);
                         continue;
                     }
                 }

@@ -49,7 +49,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                     {
                         control.Saving ();
                     }
-                    ResetBinding (dso, map.UdfControl, (map.Fd as CoreFieldDescriptor).FieldName, CredentialBindingSource);
+                    ResetBinding (dso, map.UdfControl, (map.Fd).FieldName, CredentialBindingSource);
                     if (control is UDFMaskedTextBox)
                     {
                         ((UDFMaskedTextBox)control).ComponentErrorProvider.Clear ();
@@ -462,7 +462,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 }
                 // The format ID is the first value of the ObjectIdentifier held in the selected
                 // list item's Tag.
-                int chuidFormatID = (int)(((item.Tag as ObjectKey)).Values as object[])[0];
+                int chuidFormatID = (int)(((item.Tag as ObjectKey)).Values)[0];
                 LanneDex.NextGen.Common.SecurityObjects.CHUIDFormat cardFormat = GetCHUIDFormat (chuidFormatID);
                 // If the format is not found by GetCHUIDFormat, the server is queried by ObjectID.
                 // The error is shown only when both lookups fail.

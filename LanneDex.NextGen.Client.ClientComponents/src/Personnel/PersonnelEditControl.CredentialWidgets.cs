@@ -63,9 +63,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             // Counts and the grid are rebuilt only from objects held in the person's container.
             // With no person object or no container, the grid stays empty and every count stays at
             // zero.
-            if (null != _ourPersonnelObject && null != (_ourPersonnelObject as DataServiceObject).Container)
+            if (null != _ourPersonnelObject && null != _ourPersonnelObject.Container)
             {
-                foreach (var item in (_ourPersonnelObject as DataServiceObject).Container)
+                foreach (var item in (_ourPersonnelObject).Container)
                 {
                     if (item is Credential)
                     {

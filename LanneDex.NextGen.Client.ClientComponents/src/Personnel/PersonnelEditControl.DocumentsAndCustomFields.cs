@@ -793,7 +793,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             int rc = ourCollection.Count;
             if (lastUsed && rc > _prevDoorsReplayNum)
             {
-                DataTable ourTable = ourCollection.DataTable as DataTable;
+                DataTable ourTable = ourCollection.DataTable;
                 // Rows come back newest first (MessageUTC DESC), so surplus rows sit past index
                 // _prevDoorsReplayNum - 1. For example, with rc = 12 and _prevDoorsReplayNum = 10,
                 // delIndex starts at 1 and the loop deletes rows 1 and 0.

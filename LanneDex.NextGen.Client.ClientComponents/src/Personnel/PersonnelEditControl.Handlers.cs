@@ -284,7 +284,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         // The credential picked in the badging grid, or null (with a message) when none is.
         private Credential GetBadgingCredential()
         {
-            Credential credential = dgvBadgingCards.SelectedRows.Count == 1 ? ((System.Windows.Forms.DataGridView)dgvBadgingCards).SelectedRows[0].Tag as Credential : null;
+            Credential credential = dgvBadgingCards.SelectedRows.Count == 1 ? dgvBadgingCards.SelectedRows[0].Tag as Credential : null;
             if (credential == null)
             {
                 MessageBox.Show(Properties.Resources.NoBadgeAssCredential, Properties.Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

@@ -371,7 +371,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel {
 					_customLabelCache.Dispose();
 					_customLabelCache = null;
 				}
-				_customLabelCache = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(LanneDex.CrossFire.Common.Objects.CustomerLabels), null, (object[])null) as LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceCollection;
+				_customLabelCache = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(LanneDex.CrossFire.Common.Objects.CustomerLabels), null, null) as LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceCollection;
 				// LiveData is turned on so the cached label collection follows later changes.
 				_customLabelCache.LiveData = true;
 			}

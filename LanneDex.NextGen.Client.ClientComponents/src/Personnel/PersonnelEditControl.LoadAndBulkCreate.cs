@@ -580,7 +580,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
          foreach ( DataServiceObject dserv in _ourPersonnelObject.Container )
          {
-            if ( dserv is PersonnelClearancePairTimed && (dserv as DataServiceObject).MarkForDeletion == false )
+            if ( dserv is PersonnelClearancePairTimed && dserv.MarkForDeletion == false )
             {
                PersonnelClearancePairTimed pct = (PersonnelClearancePairTimed) dserv;
 

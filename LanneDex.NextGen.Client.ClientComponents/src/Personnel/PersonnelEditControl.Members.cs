@@ -384,7 +384,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
         objSelectCtrl.WhereClause = "Template = 0";
 
         // No key is passed, so nothing is preselected in the dialog.
-        List<ObjectKey> selectedKeys = objSelectCtrl.ShowObjectSelectionForm(null as ObjectKey);
+        List<ObjectKey> selectedKeys = objSelectCtrl.ShowObjectSelectionForm(null);
 
         if (selectedKeys != null && selectedKeys.Count > 0)
         {

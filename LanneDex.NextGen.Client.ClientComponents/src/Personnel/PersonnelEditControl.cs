@@ -710,7 +710,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 pBoxBadgeTabPortrait.Image = null;
             }
 
-            Trace.WriteLineIf(_traceSwitch.TraceWarning, String.Format(" UpdateSelectImage setting comboIndex: {0} - SelectedValue: {1}", comboBoxSelectPortrait.SelectedIndex, ((ListControl)comboBoxSelectPortrait).SelectedValue));
+            Trace.WriteLineIf(_traceSwitch.TraceWarning, String.Format(" UpdateSelectImage setting comboIndex: {0} - SelectedValue: {1}", comboBoxSelectPortrait.SelectedIndex, comboBoxSelectPortrait.SelectedValue));
             // Rebinding the combo box is not a user edit, so its changed flag is cleared.
             comboBoxSelectPortrait.ControlChanged = false;
         }
@@ -845,11 +845,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                             if (dgvBadgingCards.Rows.Count > dataGridCardStart)
                             {
-                                dgvBadgingCards.CurrentCell = ((DataGridView)dgvBadgingCards).Rows[dataGridCardStart].Cells[0];
+                                dgvBadgingCards.CurrentCell = dgvBadgingCards.Rows[dataGridCardStart].Cells[0];
                             }
                             if (dgvCards.Rows.Count > dataGridRoleStart)
                             {
-                                dgvCards.CurrentCell = ((DataGridView)dgvCards).Rows[dataGridRoleStart].Cells[0];
+                                dgvCards.CurrentCell = dgvCards.Rows[dataGridRoleStart].Cells[0];
                             }
                             if (dgvBadgingCards.Rows.Count > dataGridCardStart)
                             {

@@ -202,7 +202,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
 
             // Every live, non-deleted object in the reader's container is scanned. The first bad
             // trigger cancels the save and returns before any card-format or PIN step runs.
-            foreach (IDataServiceObject obj in (_thisCC8xReader as IDataServiceObject).Container)
+            foreach (IDataServiceObject obj in (_thisCC8xReader).Container)
             {
                 if ((obj != null) && (!obj.MarkForDeletion))
                 {
@@ -544,7 +544,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                 this.tabControlReader.TabPages.Remove(tabPageGroups);
             }
 
-            if (_thisCC8xReader.ClassType == typeof(iStarReader) || ((IObject)_thisCC8xReader).ClassType == typeof(iStarPIM485Reader))
+            if (_thisCC8xReader.ClassType == typeof(iStarReader) || _thisCC8xReader.ClassType == typeof(iStarPIM485Reader))
             {
                 // The input type for the configure column and the Add All button follows the
                 // reader class. Other classes get neither.

@@ -516,7 +516,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                 clause.Append(string.Format(" AND (RequiredExtraFeatures & {0} = RequiredExtraFeatures)", (int)supported));
             }
 
-            ControllerOptionsAttribute controlOptions = (_thisReader as IControllerReference).ControllerClassType.GetCustomAttributes(typeof(ControllerOptionsAttribute), true).FirstOrDefault() as ControllerOptionsAttribute;
+            ControllerOptionsAttribute controlOptions = _thisReader.ControllerClassType.GetCustomAttributes(typeof(ControllerOptionsAttribute), true).FirstOrDefault() as ControllerOptionsAttribute;
 
             //This is to excempt APC that has limitation of 8 card formats. APC Number is checked in the control
             if (iController == null || controlOptions.IncludeReaderCardFormatsWithOffsets)
@@ -1273,11 +1273,11 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                             DataGridViewRow row = dgvCardFormat.Rows[i];
 
                             // Display details about the card format.
-                            if (cardFormat != null && (cardFormat as IDataServiceObject).ObjectKey != null)
+                            if (cardFormat != null && cardFormat.ObjectKey != null)
                             {
-                                row.Cells[0].Value = (cardFormat as IDataServiceObject).Property["Name"];
-                                row.Cells[1].Value = (cardFormat as IDataServiceObject).Property["Description"];
-                                row.Tag = (cardFormat as IDataServiceObject).ObjectKey;
+                                row.Cells[0].Value = cardFormat.Property["Name"];
+                                row.Cells[1].Value = cardFormat.Property["Description"];
+                                row.Tag = cardFormat.ObjectKey;
                             }
                             else
                             {

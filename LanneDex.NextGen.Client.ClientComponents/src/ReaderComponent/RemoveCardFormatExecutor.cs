@@ -192,7 +192,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                                     // call.
                                     if (changed == true)
                                     {
-                                        LanneDex.CrossFire.Common.Core.ServerResult cmdResult = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.PersistObject(reader, LanneDex.CrossFire.Client.Core.ClientComponentsManager.TheCurrentOperator) as LanneDex.CrossFire.Common.Core.ServerResult;
+                                        LanneDex.CrossFire.Common.Core.ServerResult cmdResult = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.PersistObject(reader, LanneDex.CrossFire.Client.Core.ClientComponentsManager.TheCurrentOperator);
                                         // A server fault is reported under the reader's name, with
                                         // the fault text as a child node; later readers are still
                                         // processed.

@@ -291,7 +291,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                             // Disable also rejects a reader whose ObjectID is 0. Enable does not
                             // check this, so the two verbs can differ in visibility for the same
                             // selection.
-                            if ((reader == null) || reader.Template == true || (((Reader)reader).ObjectID == 0) || reader.ReaderType == ReaderTypes.VirtualReader)
+                            if ((reader == null) || reader.Template == true || (reader.ObjectID == 0) || reader.ReaderType == ReaderTypes.VirtualReader)
                             {
                                 return false;
                             }
@@ -357,7 +357,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         if (keys.ClassType == typeof(iStarReader))
                         {
                             iStarReader reader = ClientServerConnection.Instance.FindObject(keys, false) as iStarReader;
-                            if ((reader == null) || reader.Template == true || (((Reader)reader).ObjectID == 0) || reader.ReaderType == ReaderTypes.VirtualReader)
+                            if ((reader == null) || reader.Template == true || (reader.ObjectID == 0) || reader.ReaderType == ReaderTypes.VirtualReader)
                             {
                                 return false;
                             }
@@ -409,7 +409,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                             // High-assurance verbs apply only to iStarReader objects with
                             // SupportHA set. PIM and aperio readers and any groups always give
                             // false.
-                            if ((reader == null) || reader.Template == true || (((Reader)reader).ObjectID == 0) || reader.SupportHA == false)
+                            if ((reader == null) || reader.Template == true || (reader.ObjectID == 0) || reader.SupportHA == false)
                             {
                                 return false;
                             }
@@ -449,7 +449,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                         if (keys.ClassType == typeof(iStarReader))
                         {
                             iStarReader reader = ClientServerConnection.Instance.FindObject(keys, false) as iStarReader;
-                            if ((reader == null) || reader.Template == true || (((Reader)reader).ObjectID == 0) || reader.SupportHA == false)
+                            if ((reader == null) || reader.Template == true || (reader.ObjectID == 0) || reader.SupportHA == false)
                             {
                                 return false;
                             }
@@ -492,7 +492,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ReaderComponent
                             iStarReader reader = ClientServerConnection.Instance.FindObject(keys, false) as iStarReader;
                             // This uses the same conditions as the two mode setters, so the cause
                             // list is shown exactly when its member verbs would be.
-                            if ((reader == null) || reader.Template == true || (((Reader)reader).ObjectID == 0) || reader.SupportHA == false)
+                            if ((reader == null) || reader.Template == true || (reader.ObjectID == 0) || reader.SupportHA == false)
                             {
                                 return false;
                             }

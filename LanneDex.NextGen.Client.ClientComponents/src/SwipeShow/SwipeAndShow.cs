@@ -451,7 +451,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                             {
                                 for (int x = 0; x < result.Count; x++)
                                 {
-                                    _personnelCache.Add(result[x].ObjectIdentifier.Guid, result[x] as CoreDSO);
+                                    _personnelCache.Add(result[x].ObjectIdentifier.Guid, result[x]);
                                 }
                             }
                         }
@@ -1370,17 +1370,17 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                     _activeImages.RemoveAt((int)_systemValues["ImageQueueSize"] - 1);
                 }
 
-                if ((dataObject as CoreDSO).ToDataServiceObject() is Door)
+                if (dataObject.ToDataServiceObject() is Door)
                 {
                     Debug.WriteLine("SwipeAndShow: Calling Server BEFORE Door Object Find - TICKS=" + Environment.TickCount);
-                    Door door = ClientServerConnection.Instance.FindObject((dataObject as CoreDSO).ToDataServiceObject().GetType(), new object[] { dataObject.ObjectIdentifier.Guid }, true) as Door;
+                    Door door = ClientServerConnection.Instance.FindObject(dataObject.ToDataServiceObject().GetType(), new object[] { dataObject.ObjectIdentifier.Guid }, true) as Door;
                     Debug.WriteLine("SwipeAndShow: Calling Server AFTER Door Object Find - TICKS=" + Environment.TickCount);
                     _activeImages.Insert(0, new DoorActivityHolder(door, null, stateValue, person, image, timeStamp, area, reason, ReasonCode));
                 }
                 else
                 {
                     Debug.WriteLine("SwipeAndShow: Calling Server BEFORE Elevator Object Find - TICKS=" + Environment.TickCount);
-                    Elevator elevator = ClientServerConnection.Instance.FindObject((dataObject as CoreDSO).ToDataServiceObject().GetType(), new object[] { dataObject.ObjectIdentifier.Guid }, true) as Elevator;
+                    Elevator elevator = ClientServerConnection.Instance.FindObject(dataObject.ToDataServiceObject().GetType(), new object[] { dataObject.ObjectIdentifier.Guid }, true) as Elevator;
                     Debug.WriteLine("SwipeAndShow: Calling Server AFTER Elevator Object Find - TICKS=" + Environment.TickCount);
                     _activeImages.Insert(0, new DoorActivityHolder(null, elevator, stateValue, person, image, timeStamp, area, reason, ReasonCode));
                 }

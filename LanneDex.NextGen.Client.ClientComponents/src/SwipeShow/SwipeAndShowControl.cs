@@ -254,7 +254,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                             IGroup doorGroup = null;
                             // The group object is loaded into the entry's container by LoadGroups
                             // or UpdateGroup; until then a group entry cannot match.
-                            if (group.Container != null && ((IDataServiceObject)group).Container.Count > 0)
+                            if (group.Container != null && group.Container.Count > 0)
                             {
                                 doorGroup = group.Container[0] as IGroup;
                             }

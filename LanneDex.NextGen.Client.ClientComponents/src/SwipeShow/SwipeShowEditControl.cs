@@ -90,7 +90,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             _NumberOfImages.Text = views.ToString();
 
             //Add existing doors
-            foreach (IDataServiceObject dataObject in (_dataObject as IDataServiceObject).Container)
+            foreach (IDataServiceObject dataObject in (_dataObject).Container)
             {
                 // Doors and elevators share the ISwipeAndShowDoors child type. DoorID > 0 puts an
                 // entry in the door grid, otherwise ElevatorID > 0 puts it in the elevator grid.
@@ -181,7 +181,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             if (obj != null)
             {
                 row.Tag = obj;
-                _dataObject.Container.Add(obj as IDataServiceObject);
+                _dataObject.Container.Add(obj);
             }
         }
 
@@ -193,7 +193,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
                 // removed. Load and Saving both skip flagged objects.
                 dataGridView.Rows.Remove(row);
                 ISwipeAndShowDoors obj = row.Tag as ISwipeAndShowDoors;
-                if (obj != null) (obj as IDataServiceObject).MarkForDeletion = true;
+                if (obj != null) obj.MarkForDeletion = true;
             }
         }
 
@@ -208,7 +208,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             if (obj != null)
             {
                 row.Tag = obj;
-                _dataObject.Container.Add(obj as IDataServiceObject);
+                _dataObject.Container.Add(obj);
             }
         }
 
@@ -218,7 +218,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.SwipeShow
             {
                 dataGridView2.Rows.Remove(row);
                 ISwipeAndShowDoors obj = row.Tag as ISwipeAndShowDoors;
-                if (obj != null) (obj as IDataServiceObject).MarkForDeletion = true;
+                if (obj != null) obj.MarkForDeletion = true;
             }
         }
 

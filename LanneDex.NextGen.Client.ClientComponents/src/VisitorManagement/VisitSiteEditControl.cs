@@ -52,7 +52,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             // Add throws if two Personnel UDFs share a field name.
             foreach (FieldDescriptor field in DataTypeService.Instance.GetTypeDescription(typeof(Personnel).FullName)
                 .Where(field => field.IsUdf))
-                _personnelUdfFieldDescriptors.Add(((CoreFieldDescriptor)field).FieldName, field);
+                _personnelUdfFieldDescriptors.Add(field.FieldName, field);
 
             // Every default visitor property is protected in the picker, and those flagged
             // IsMandatory are also marked mandatory.
@@ -88,7 +88,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
             // partition resolve to the same application server.
             return CoreAppServerPartitions.GlobalPartitions.Contains(udf.UdfPartition) ||
               Equals(ApplicationServerClient.Instance.FindResponsibleApplicationServer(visitSite.PartitionID),
-              ApplicationServerClient.Instance.FindResponsibleApplicationServer(((CoreFieldDescriptor)udf).UdfPartition));
+              ApplicationServerClient.Instance.FindResponsibleApplicationServer(udf.UdfPartition));
         }
 
         #region IClientComponentControlSettings Members
@@ -269,7 +269,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
 
             foreach (FieldDescriptor field in DataTypeService.Instance.GetTypeDescription(typeof(Visit).FullName)
                 .Where(field => field.IsUdf))
-                _visitUdfFieldDescriptors.Add(((CoreFieldDescriptor)field).FieldName, field);
+                _visitUdfFieldDescriptors.Add(field.FieldName, field);
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.VisitorManagement
 
             return CoreAppServerPartitions.GlobalPartitions.Contains(udf.UdfPartition) ||
               Equals(ApplicationServerClient.Instance.FindResponsibleApplicationServer(visitSite.PartitionID),
-              ApplicationServerClient.Instance.FindResponsibleApplicationServer(((CoreFieldDescriptor)udf).UdfPartition));
+              ApplicationServerClient.Instance.FindResponsibleApplicationServer(udf.UdfPartition));
         }
 
         private void _bindingSource_CurrentChanged(object sender, EventArgs e)

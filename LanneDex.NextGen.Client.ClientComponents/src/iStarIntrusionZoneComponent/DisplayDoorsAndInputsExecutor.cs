@@ -160,7 +160,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 					// The first element of the identifier's values is taken as the zone ID; a key
 					// whose values are not an object array with an int first throws an invalid
 					// cast, which is not caught below.
-					int intrusionZoneID = (int)(((ObjectIdentifier)_objectKey).Values)[0]; // currently selected intrusion zone
+					int intrusionZoneID = (int)_objectKey.Values[0]; // currently selected intrusion zone
 					string intrusionZoneName = _objectKey.GetTagProperty<string>("Name"); // name of that intrusion zone
 					
 					IDataServiceCollection doorCollection = IntrusionZoneUtilities.GetDoorCollection(intrusionZoneID);

@@ -924,7 +924,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                             // add it to the remove list if it's available
                             if (_currentArmInputKey != null && unavailableInputs.ContainsKey((Int32)_currentArmInputKey.Values[0]))
                             {
-                                iStarInput ensSource = unavailableInputs[(Int32)((Object[])_currentArmInputKey.Values)[0]];
+                                iStarInput ensSource = unavailableInputs[(Int32)_currentArmInputKey.Values[0]];
                                 unavailableInputs.Remove((Int32)_currentArmInputKey.Values[0]);
                                 if (availableInputs.ContainsKey((Int32)_currentArmInputKey.Values[0]) == false)
                                 {

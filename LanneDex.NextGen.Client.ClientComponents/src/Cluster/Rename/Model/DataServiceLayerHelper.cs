@@ -82,7 +82,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Model
                 // This assumes the key is an ObjectIdentifier whose Values is an object array with
                 // a boxed int in slot 0. Any other shape throws an InvalidCastException instead of
                 // setting ErrorMessage.
-                return FindObject((int)(((ObjectIdentifier)objectKey).Values)[0], objectKey.ClassType, loadContainer, traceIfNotFound);
+                return FindObject((int)objectKey.Values[0], objectKey.ClassType, loadContainer, traceIfNotFound);
             }
             // This is reached only when the key was null; ErrorMessage then holds the text plus
             // the caller's stack trace.
@@ -536,12 +536,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Model
                 // the object has no key yet, int.MinValue (-2147483648) is printed as its
                 // ObjectID. A key that is not an ObjectIdentifier with an object array throws
                 // while the message is being built.
-                ErrorMessage = string.Format("DataServiceLayerHelper: PersistObject: The following fault '{0}' occurred while attempting to {1} an {2} with ObjectID={3}{4}{5}", persistObjectResult.Fault, dso.MarkForDeletion ? "Delete" : "Persist", dso.GetType().FullName, dso.ObjectKey != null ? (((ObjectIdentifier)dso.ObjectKey).Values)[0] : int.MinValue, Environment.NewLine, stackTrace.ToString());
+                ErrorMessage = string.Format("DataServiceLayerHelper: PersistObject: The following fault '{0}' occurred while attempting to {1} an {2} with ObjectID={3}{4}{5}", persistObjectResult.Fault, dso.MarkForDeletion ? "Delete" : "Persist", dso.GetType().FullName, dso.ObjectKey != null ? (dso.ObjectKey.Values)[0] : int.MinValue, Environment.NewLine, stackTrace.ToString());
             }
             else if (persistObjectResult != null && persistObjectResult.Exception != null)
             {
                 StackTrace stackTrace = new StackTrace();
-                ErrorMessage = string.Format("DataServiceLayerHelper: PersistObject: The following exception '{0}' occurred while attempting to {1} an {2} with ObjectID={3}{4}{5}", persistObjectResult.Exception, dso.MarkForDeletion ? "Delete" : "Persist", dso.GetType().FullName, dso.ObjectKey != null ? (((ObjectIdentifier)dso.ObjectKey).Values)[0] : int.MinValue, Environment.NewLine, stackTrace.ToString());
+                ErrorMessage = string.Format("DataServiceLayerHelper: PersistObject: The following exception '{0}' occurred while attempting to {1} an {2} with ObjectID={3}{4}{5}", persistObjectResult.Exception, dso.MarkForDeletion ? "Delete" : "Persist", dso.GetType().FullName, dso.ObjectKey != null ? (dso.ObjectKey.Values)[0] : int.MinValue, Environment.NewLine, stackTrace.ToString());
             }
             else
             {
@@ -566,12 +566,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster.Rename.Model
             if (persistObjectResult != null && persistObjectResult.Fault != null)
             {
                 StackTrace stackTrace = new StackTrace();
-                ErrorMessage = string.Format("DataServiceLayerHelper: PersistObject: The following fault '{0}' occurred while attempting to {1} an {2} with ObjectID={3}{4}{5}", persistObjectResult.Fault, dso.MarkForDeletion ? "Delete" : "Persist", dso.GetType().FullName, dso.ObjectKey != null ? (((ObjectIdentifier)dso.ObjectKey).Values)[0] : int.MinValue, Environment.NewLine, stackTrace.ToString());
+                ErrorMessage = string.Format("DataServiceLayerHelper: PersistObject: The following fault '{0}' occurred while attempting to {1} an {2} with ObjectID={3}{4}{5}", persistObjectResult.Fault, dso.MarkForDeletion ? "Delete" : "Persist", dso.GetType().FullName, dso.ObjectKey != null ? (dso.ObjectKey.Values)[0] : int.MinValue, Environment.NewLine, stackTrace.ToString());
             }
             else if (persistObjectResult != null && persistObjectResult.Exception != null)
             {
                 StackTrace stackTrace = new StackTrace();
-                ErrorMessage = string.Format("DataServiceLayerHelper: PersistObject: The following exception '{0}' occurred while attempting to {1} an {2} with ObjectID={3}{4}{5}", persistObjectResult.Exception, dso.MarkForDeletion ? "Delete" : "Persist", dso.GetType().FullName, dso.ObjectKey != null ? (((ObjectIdentifier)dso.ObjectKey).Values)[0] : int.MinValue, Environment.NewLine, stackTrace.ToString());
+                ErrorMessage = string.Format("DataServiceLayerHelper: PersistObject: The following exception '{0}' occurred while attempting to {1} an {2} with ObjectID={3}{4}{5}", persistObjectResult.Exception, dso.MarkForDeletion ? "Delete" : "Persist", dso.GetType().FullName, dso.ObjectKey != null ? (dso.ObjectKey.Values)[0] : int.MinValue, Environment.NewLine, stackTrace.ToString());
             }
             else
             {
