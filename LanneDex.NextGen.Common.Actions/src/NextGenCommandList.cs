@@ -470,7 +470,7 @@ namespace LanneDex.NextGen.Common.Actions
             {
                 // A null key maps to id 0; otherwise the first key value must be an int, or the
                 // cast throws.
-                TargetId = value == null ? 0 : (int)(value as ObjectIdentifier).Values[0];
+                TargetId = value == null ? 0 : (int)value.Values[0];
             }
         }
 
