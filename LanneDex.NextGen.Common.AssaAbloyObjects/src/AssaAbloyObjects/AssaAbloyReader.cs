@@ -113,7 +113,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
             {
                 // Assumes value is an ObjectIdentifier whose first value is an int. A null or
                 // other shape throws.
-                SchedulerID = (int)(((ObjectIdentifier)value).Values)[0];
+                SchedulerID = (int)value.Values[0];
             }
         }
 
@@ -132,7 +132,7 @@ namespace LanneDex.NextGen.Common.AssaAbloyObjects
             }
             set
             {
-                MagCardFieldsID = (int)(((ObjectIdentifier)value).Values)[0];
+                MagCardFieldsID = (int)value.Values[0];
             }
         }
 
