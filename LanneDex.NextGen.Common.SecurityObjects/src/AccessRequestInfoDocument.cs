@@ -336,7 +336,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // changed properties.
                 if (Aggregate is IVisitSite && State != ObjectState.MarkedForDeletion && Aggregate is DataServiceObject && !((DataServiceObject)Aggregate).ChangedPropertyDictionary.ContainsKey("PartitionID"))
                 {
-                    this.VisitSiteID = ((Aggregate as IVisitSite) as IObject).ObjectID;
+                    this.VisitSiteID = ((Aggregate as IVisitSite)).ObjectID;
                     this.DoAppServerValidation();
                 }
 

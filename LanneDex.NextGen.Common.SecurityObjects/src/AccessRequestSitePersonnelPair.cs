@@ -224,7 +224,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set 
 			{
-				if (value == null || value.Values == null || (((ObjectIdentifier)value).Values)[0] == null)
+				if (value == null || value.Values == null || (value.Values)[0] == null)
 				{
 					// A null key, null value array or null first value falls back to the
 					// application server's default partition, so the stored ID is never left unset

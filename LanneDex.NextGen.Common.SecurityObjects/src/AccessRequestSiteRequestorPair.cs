@@ -170,7 +170,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				ItemTypeName = value.ClassType.FullName;
 				// Only the first identifier value is used, and it must be a boxed int or the cast
 				// throws.
-				ItemID = (int)(((ObjectIdentifier)value).Values)[0];
+				ItemID = (int)value.Values[0];
 			}
 		}
 
@@ -324,10 +324,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A null key or a missing first value falls back to the application server's
                 // default partition.
-                if (value == null || (((ObjectIdentifier)value).Values) == null || ((object[])((ObjectIdentifier)value).Values)[0] == null)
+                if (value == null || (value.Values) == null || ((object[])((ObjectIdentifier)value).Values)[0] == null)
                     this.RequestorPartitionID = TORLEVO.Enterprise.Common.Services.ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
 				else
-					this.RequestorPartitionID = (int)(((ObjectIdentifier)value).Values)[0];
+					this.RequestorPartitionID = (int)value.Values[0];
             }
         }
 

@@ -61,7 +61,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                Utilities.XFFormattedTrace(_traceSwitch, System.Diagnostics.TraceLevel.Verbose, "In ApcAddOnBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+                Utilities.XFFormattedTrace(_traceSwitch, System.Diagnostics.TraceLevel.Verbose, "In ApcAddOnBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
 
                 // If there is no parent
                 if (ParentClassType == null || ParentID <= 0)
@@ -98,7 +98,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <param name="loadContainer">flag indicating whether the board's container should be populated</param>
         protected override void Initialize(bool loadContainer)
         {
-            Utilities.XFFormattedTrace(_traceSwitch, System.Diagnostics.TraceLevel.Verbose, "In ApcAddOnBoard.Initialize Id: {0} ; State: {1}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0], State.ToString());
+            Utilities.XFFormattedTrace(_traceSwitch, System.Diagnostics.TraceLevel.Verbose, "In ApcAddOnBoard.Initialize Id: {0} ; State: {1}", ObjectKey == null ? 0 : ObjectKey.Values[0], State.ToString());
 
             // If this is a new AddOn Board.
             if (State == ObjectState.New)
@@ -205,7 +205,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <exception>DataService exception - thrown if the aggregate is not set or there is more than one star coupler.</exception>
         protected override void Validate()
         {
-            Utilities.XFFormattedTrace(_traceSwitch, System.Diagnostics.TraceLevel.Verbose, "In ApcAddOnBoard.Validate. Key {0}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+            Utilities.XFFormattedTrace(_traceSwitch, System.Diagnostics.TraceLevel.Verbose, "In ApcAddOnBoard.Validate. Key {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
 
             // Maintain the controller ID from the board's parent at all times. 
             if (State == ObjectState.New)

@@ -138,7 +138,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // The trace reports ID 0 while the object has no key yet, so the first key value is
             // read only once a key exists.
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In apCController.Initialize; Id: {0}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In apCController.Initialize; Id: {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
 
             // New objects get default status values and an empty main board. Existing objects load
             // their boards, actions and holiday list links from the database instead.
@@ -306,7 +306,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // Templates skip every check below, including the port, address and partition
             // permission checks.
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcController.Validate; ID: {0}", ObjectKey == null ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcController.Validate; ID: {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
 
             if (Template) //no validation for templates
                 return;

@@ -539,7 +539,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 						eventKey.Values[0],
 						"LanneDex.NextGen.Common.Actions.SecureDoor",
 						typeof (ApcDoor).FullName,
-						((ObjectIdentifier) doorKey).Values[0]
+						doorKey.Values[0]
 					};
 
 				var relatedActions = ClientServerConnection.Instance.FindCollection(typeof (ActionItem), filter,

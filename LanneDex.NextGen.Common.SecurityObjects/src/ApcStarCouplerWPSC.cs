@@ -42,7 +42,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcStarCouplerWPSC HwParentObjectKey get. {0}", ObjectKey == null ? 0 : (((ObjectIdentifier)ObjectKey).Values)[0]);
+                Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcStarCouplerWPSC HwParentObjectKey get. {0}", ObjectKey == null ? 0 : (ObjectKey.Values)[0]);
                 if (null == ParentClassType || ParentID <= 0)
                 {
                     return new ObjectKey(typeof(ApcI8InputBoard), 0);
@@ -75,7 +75,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         protected override void Initialize(bool loadContainer)
         {
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcStarCouplerWPSC.Initialize Id: {0} ; State: {1}", ObjectKey == null ? 0 : (((ObjectIdentifier)ObjectKey).Values)[0], State.ToString());
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcStarCouplerWPSC.Initialize Id: {0} ; State: {1}", ObjectKey == null ? 0 : (ObjectKey.Values)[0], State.ToString());
             if (State == DataServiceLayer.ObjectState.New)
             {
                 BoardType = SecurityObjectDefinitions.ApcBoardTypes.AXStarCouplerWPSC;
@@ -84,7 +84,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             
             if (loadContainer)
             {
-                object[] propertyValues = { (((ObjectIdentifier)ObjectKey).Values)[0], 
+                object[] propertyValues = { (ObjectKey.Values)[0], 
                                             ObjectKey.ClassType.ToString() };
 
                 string expression = "BoardID = ? and BoardClassType = ?";
@@ -113,7 +113,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         protected override void Validate()
         {
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcStarCouplerWPSC.Validate. Key {0}", ObjectKey == null ? 0 : (((ObjectIdentifier)ObjectKey).Values)[0]);
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In ApcStarCouplerWPSC.Validate. Key {0}", ObjectKey == null ? 0 : (ObjectKey.Values)[0]);
 
             if (State == DataServiceLayer.ObjectState.New)
             {
@@ -128,7 +128,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (Aggregate is ApcAddOnBoard)
                 {
                     ParentClassType = typeof(ApcAddOnBoard);
-                    ParentID = (int)(((ObjectIdentifier)((ApcAddOnBoard)Aggregate).ObjectKey).Values)[0];
+                    ParentID = (int)((((ApcAddOnBoard)Aggregate).ObjectKey).Values)[0];
                     ControllerID = ((ApcAddOnBoard)Aggregate).ControllerID;
                 }
             }

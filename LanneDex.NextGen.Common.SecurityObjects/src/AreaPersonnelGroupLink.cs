@@ -372,7 +372,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 this._personnelGroupObjectKey = value;
                 // A null or negative id is stored as 0, but the key is still cached as it was
                 // given.
-                if (value.Values == null || (int)((ObjectIdentifier)value).Values[0] < 0)
+                if (value.Values == null || (int)value.Values[0] < 0)
                     this.PersonnelGroupID = 0;
                 else
                     this.PersonnelGroupID = (int)this._personnelGroupObjectKey.Values[0];

@@ -87,7 +87,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (value == null)
                     return;
                 if ((value.Values) != null)
-                    TimeZone = Convert.ToInt32(value.Values[0], (IFormatProvider)NumberFormatInfo.InvariantInfo);
+                    TimeZone = Convert.ToInt32(value.Values[0], NumberFormatInfo.InvariantInfo);
             }
         }
 
@@ -197,7 +197,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         // new-object status defaults are set.
         protected override void Initialize(bool loadContainer)
         {
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In BaseController.Initialize; Id: {0}", ObjectKey == null ? 0 : ((object[])ObjectKey.Values)[0]);
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In BaseController.Initialize; Id: {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
             if (base.State == ObjectState.New)
             {
                 // -1 is used as the initial status for a controller that has never reported.
@@ -230,7 +230,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             Container.Add(actionItem);
                     }
                 }
-                using (IDataServiceCollection holidayLists = ClientServerConnection.Instance.FindCollection(typeof(ControllerHolidayList), "ControllerID = ? and ControllerClassType = ?", this.ObjectID, (object)this.GetType().FullName) as IDataServiceCollection)
+                using (IDataServiceCollection holidayLists = ClientServerConnection.Instance.FindCollection(typeof(ControllerHolidayList), "ControllerID = ? and ControllerClassType = ?", this.ObjectID, this.GetType().FullName) as IDataServiceCollection)
                 {
                     // This returns from the whole method. It sits last, so nothing else is
                     // skipped; any step added after this block would be skipped whenever the
@@ -250,7 +250,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         // moves, then hands over to the base validation only when TimeZone changed.
         protected override void Validate(IDataServiceObject currentOperator)
         {
-            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In BaseController.Validate; ID: {0}", ObjectKey == null ? 0 : ((object[])ObjectKey.Values)[0]);
+            Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In BaseController.Validate; ID: {0}", ObjectKey == null ? 0 : ObjectKey.Values[0]);
             if (this.Template == true)
                 return;
             if (base.State != ObjectState.New && base.State != ObjectState.Modified)
@@ -314,7 +314,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         protected override void Delete()
         {
             string fullName = this.GetType().FullName;
-            using (IDataServiceCollection doors = ClientServerConnection.Instance.FindCollection(typeof(Door), "ControllerID = ? AND ControllerClassType = ?", this.ObjectID, (object)fullName) as IDataServiceCollection)
+            using (IDataServiceCollection doors = ClientServerConnection.Instance.FindCollection(typeof(Door), "ControllerID = ? AND ControllerClassType = ?", this.ObjectID, fullName) as IDataServiceCollection)
             {
                 // Children are loaded during enumeration so each door's own dependents are present
                 // when it is deleted.
@@ -326,7 +326,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     Container.Add(door);
                 }
             }
-            using (IDataServiceCollection elevators = ClientServerConnection.Instance.FindCollection(typeof(Elevator), "ControllerID = ? AND ControllerClassType = ?", this.ObjectID, (object)fullName) as IDataServiceCollection)
+            using (IDataServiceCollection elevators = ClientServerConnection.Instance.FindCollection(typeof(Elevator), "ControllerID = ? AND ControllerClassType = ?", this.ObjectID, fullName) as IDataServiceCollection)
             {
                 if (elevators != null)
                     elevators.LoadContainerOnEnumeration = true;

@@ -118,7 +118,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 }
                 // The first key value of the controller is taken as its Int32 ID and also used as
                 // ParentID.
-                ControllerID = (Int32)(((ObjectIdentifier)(Aggregate.ObjectKey)).Values)[0];
+                ControllerID = (Int32)Aggregate.ObjectKey.Values[0];
                 ParentID = ControllerID;
                 ParentClassType = Aggregate.ObjectKey.ClassType;
                 // Throws NullReferenceException if the aggregate is not a BaseController; the

@@ -506,7 +506,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // Each field goes into both the Container, which is used by save, CopyTo
                         // and validation, and _fields, which backs CardFormatFields.
                         this.Container.Add(item);
-                        _fields.Add((item as CardFormatField) as ICardFormatField);
+                        _fields.Add((item as CardFormatField));
                     }
 
                     // The collection is disposed after its items have been moved into the
@@ -574,8 +574,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (containerField != null)
                 {
                     CardFormatField newField = (CardFormatField)ClientServerConnection.Instance.CreateObject(typeof(CardFormatField));
-                    containerField.CopyTo((IDataServiceObject)newField);
-                    newItem.Container.Add((IDataServiceObject)newField);
+                    containerField.CopyTo(newField);
+                    newItem.Container.Add(newField);
                 }
             }
         }

@@ -76,7 +76,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         [PersistentProperty("CarpoolAreaID", DbType.Int32, IsIndex=false)]
         [ToolTipText(typeof(CarpoolAreaItem), "CarpoolAreaItemCarpoolAreaIDToolTipText")]
         [UserSelectable(UserSelectableParams.ObjectKeyValues)]
-        [ControlIntegerRangeValidation(-2147483648L, (long) 0x7fffffffL)]
+        [ControlIntegerRangeValidation(-2147483648L, 0x7fffffffL)]
         public int CarpoolAreaID
         {
             get

@@ -123,7 +123,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // IDs of all existing carpool groups, taking the first key value of each as an
                 // int.
-                List<int> objectsInExistingCpGrp = (CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(CarpoolGroup), null) as IDataServiceCollection).Select(o => (((ObjectIdentifier)o.ObjectKey).Values)[0]).Cast<int>().ToList();
+                List<int> objectsInExistingCpGrp = (CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(typeof(CarpoolGroup), null) as IDataServiceCollection).Select(o => (o.ObjectKey.Values)[0]).Cast<int>().ToList();
                 CollectionCriteria cc = new CollectionCriteria(typeof(GroupMember), "GroupType = ? AND TargetObjectID = ?");
                 List<string> membersInCarpool = new List<string>();
                 foreach (GroupMember g in uncommittedMembers)

@@ -643,7 +643,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (item != null)
                 {
                     clearanceItem.CopyTo(item);
-                    clearance.Container.Add((IDataServiceObject)item);
+                    clearance.Container.Add(item);
                 }
             }
         }

@@ -308,8 +308,8 @@ namespace LanneDex.NextGen.Common.SecurityObjects{
 					// OldValue and NewValue must be boxed ints. The check applies only when both
 					// partitions resolve to servers and those servers differ. A move between
 					// partitions on the same server is always allowed.
-					CoreApplicationServer oldPartitionIdServer = ApplicationServerClient.Instance.FindResponsibleApplicationServer((int)pce.OldValue) as CoreApplicationServer;
-					CoreApplicationServer partitionIdServer = ApplicationServerClient.Instance.FindResponsibleApplicationServer((int)pce.NewValue) as CoreApplicationServer;
+					CoreApplicationServer oldPartitionIdServer = ApplicationServerClient.Instance.FindResponsibleApplicationServer((int)pce.OldValue);
+					CoreApplicationServer partitionIdServer = ApplicationServerClient.Instance.FindResponsibleApplicationServer((int)pce.NewValue);
 					if (oldPartitionIdServer != null && partitionIdServer != null && oldPartitionIdServer.ObjectID != partitionIdServer.ObjectID)
 					{
 						// Any request pair linked to this clearance blocks a move to another

@@ -68,7 +68,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// A null key, a null value array, a null first value or a non-positive ID all
 				// clear the column instead of storing it. That keeps 0 and negative IDs out of the
 				// nullable foreign key columns.
-				if(value == null || value.Values == null || value.Values[0] == null || (int)((object[])value.Values)[0] <= 0)
+				if(value == null || value.Values == null || value.Values[0] == null || (int)value.Values[0] <= 0)
 				{
 					this.SetNull("DoorID");
 					return;
@@ -103,7 +103,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set 
 			{
-				if(value == null || value.Values == null || value.Values[0] == null || (int)((object[])value.Values)[0] <= 0)
+				if(value == null || value.Values == null || value.Values[0] == null || (int)value.Values[0] <= 0)
 				{
 					this.SetNull("ElevatorID");
 					return;
@@ -127,7 +127,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set 
 			{
-				if(value == null || value.Values == null || value.Values[0] == null || (int)((object[])value.Values)[0] <= 0)
+				if(value == null || value.Values == null || value.Values[0] == null || (int)value.Values[0] <= 0)
 				{
 					this.SetNull("FloorID");
 					return;
@@ -151,7 +151,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set 
 			{
-				if(value == null || value.Values == null || value.Values[0] == null || (int)((object[])value.Values)[0] <= 0)
+				if(value == null || value.Values == null || value.Values[0] == null || (int)value.Values[0] <= 0)
 				{
 					this.SetNull("DoorGroupID");
 					return;
@@ -175,7 +175,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set 
 			{
-				if(value == null || value.Values == null || value.Values[0] == null || (int)((object[])value.Values)[0] <= 0)
+				if(value == null || value.Values == null || value.Values[0] == null || (int)value.Values[0] <= 0)
 				{
 					this.SetNull("ElevatorGroupID");
 					return;
@@ -199,7 +199,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			}
 			set 
 			{
-				if(value == null || value.Values == null || value.Values[0] == null || (int)((object[])value.Values)[0] <= 0)
+				if(value == null || value.Values == null || value.Values[0] == null || (int)value.Values[0] <= 0)
 				{
 					this.SetNull("FloorGroupID");
 					return;

@@ -132,7 +132,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 if (value != null)
                 {
                     if (value.Values != null)
-                        FolderID = (int)((ObjectIdentifier)value).Values[0];
+                        FolderID = (int)value.Values[0];
                     else
                         FolderID = 0;
                 }
@@ -194,7 +194,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A null key, a key with null values, or a null first value falls back to the
                 // application server's default partition rather than 0.
-                if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
+                if (value == null || value.Values == null || value.Values[0] == null)
                     PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                 else
                     PartitionID = (int)value.Values[0];

@@ -861,7 +861,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 			    // A null key, or a key whose values are null, falls back to the application
 			    // server's default partition instead of throwing.
-			    if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
+			    if (value == null || value.Values == null || value.Values[0] == null)
 			    {
 			        this.PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
 			    }

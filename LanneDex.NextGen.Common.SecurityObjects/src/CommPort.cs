@@ -92,7 +92,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // Assumes the object key is an ObjectIdentifier whose first value is the
                     // integer ObjectID; any other key shape throws InvalidCastException, which is
                     // not caught here.
-                    object[] parameters = { (int)(((ObjectIdentifier)ObjectKey).Values)[0], ObjectKey.ClassType.FullName };
+                    object[] parameters = { (int)ObjectKey.Values[0], ObjectKey.ClassType.FullName };
 
                     IDataServiceCollection container = ClientServerConnection.Instance.FindCollection(typeof(ActionItem), predicate, parameters) as IDataServiceCollection;
 

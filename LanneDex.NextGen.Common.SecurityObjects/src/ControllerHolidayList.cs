@@ -61,7 +61,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			set
 			{
                 // If protected then reset to a protected partition
-				if ((value is null) || (value.Values is null)|| (((Object[])(value.Values))[0] is null))
+				if ((value is null) || (value.Values is null)|| (value.Values[0] is null))
 				{
                     PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId; 
 					return;
@@ -123,7 +123,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			// leaving it unset.
 			set
 			{
-				if ((value is null) || (value.Values is null)|| (((Object[])(value.Values))[0] is null))
+				if ((value is null) || (value.Values is null)|| (value.Values[0] is null))
 				{
                     // Reset to Global List
                     this.HolidayListID = 1;
@@ -523,7 +523,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // Logs 0 as the ID while the object has no key yet.
             Utilities.XFFormattedTrace(_traceSwitch, System.Diagnostics.TraceLevel.Verbose,
-                "In ControllerHolidayList.Initialize; Id: {0}", ObjectKey == null ? 0 : (((ObjectIdentifier)ObjectKey).Values)[0]);
+                "In ControllerHolidayList.Initialize; Id: {0}", ObjectKey == null ? 0 : (ObjectKey.Values)[0]);
         }
 
         /// <summary>
@@ -532,7 +532,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         protected override void Validate()
         {
             Utilities.XFFormattedTrace(_traceSwitch, System.Diagnostics.TraceLevel.Verbose,
-                "In ControllerHolidayList.Validate; ID: {0}", ObjectKey == null ? 0 : (((ObjectIdentifier)ObjectKey).Values)[0]);
+                "In ControllerHolidayList.Validate; ID: {0}", ObjectKey == null ? 0 : (ObjectKey.Values)[0]);
 
             // A new non-template list must belong to an aggregate; templates may be saved on their
             // own.

@@ -1560,7 +1560,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 Aggregate = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(typeof(Personnel),
                 PersonnelID,
                 false) as IDataServiceObject;
-                personnel = Personnel as IPersonnel;
+                personnel = Personnel;
 
                 if (personnel != null)
                 {
@@ -2054,7 +2054,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 ObjectKey ptKey = personnel.PersonnelType;
                 // A person type ID of 0 or a non-int ID counts as no type.
-                if (null != ptKey && ptKey.Values[0] is int && (int)((object[])(ptKey.Values))[0] != 0)
+                if (null != ptKey && ptKey.Values[0] is int && (int)ptKey.Values[0] != 0)
                 {
                     IPersonnelType personnelType = CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindObject(ptKey) as IPersonnelType;
                     if (personnelType != null)
@@ -3326,7 +3326,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // with it, and the key is tagged as a single change.
             if (Aggregate == null)
             {
-                IPersonnel personnel = Personnel as IPersonnel;
+                IPersonnel personnel = Personnel;
                 personnel.LastModifiedTime = DateTime.Now;
                 personnel.LastModifiedByID = ((Operator)Operator.GetCurrentOperator()).ObjectID;
                 Container.Add(Personnel);

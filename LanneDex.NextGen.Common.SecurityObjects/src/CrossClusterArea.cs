@@ -57,7 +57,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
         }
 
-        [ControlIntegerRangeValidation(-2147483648L, (long) 0x7fffffffL)]
+        [ControlIntegerRangeValidation(-2147483648L, 0x7fffffffL)]
         [ToolTipText(typeof(CrossClusterArea), "ClusterAreaIDToolTipText")]
         [Configurable(ConfigurableParams.ForceGenerateProperty)]
         [UserSelectable(UserSelectableParams.ObjectKeyValues)]
@@ -147,7 +147,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// <summary>
         /// Partitions are validated as 1 or more, and the column defaults to 1.
         /// </summary>
-        [ControlIntegerRangeValidation(1L, (long) 0x7fffffffL)]
+        [ControlIntegerRangeValidation(1L, 0x7fffffffL)]
         [Configurable(ConfigurableParams.ForceGenerateProperty)]
         [UserSelectable(UserSelectableParams.ObjectKeyValues)]
         [PersistentProperty("PartitionID", DbType.Int32, IsIndex=true, DefaultValue=1, Nullable=false)]

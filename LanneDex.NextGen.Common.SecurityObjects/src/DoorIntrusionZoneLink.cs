@@ -198,7 +198,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         public string Door
         {
             // Throws when the door cannot be found, because OurDoor is then null.
-            get { return (OurDoor as IDoor).Name; }
+            get { return (OurDoor).Name; }
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // of the name. With no current operator, the same text is shown.
                 IOperator oper = Operator.GetCurrentOperator();
                 if(oper != null && oper.CanDoType("LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor", typeof(iStarIntrusionZone)))
-                    return (OurZone as IIntrusionZone).Name;
+                    return (OurZone).Name;
                 else
                     return Resources.NoPrivilege;
             }

@@ -314,7 +314,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // The layout ID is always taken from the aggregate's key before any other check, so a
             // value set earlier by a caller or by CopyTo is overwritten by the owning layout's
             // first key value.
-            ApplicationLayoutID = (int)(((ObjectIdentifier)Aggregate.ObjectKey).Values)[0];
+            ApplicationLayoutID = (int)Aggregate.ObjectKey.Values[0];
 
      
             AppServerValidationHelper.ValidateLocalOnlyObject(this);
@@ -385,7 +385,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
                 // Links are fetched by ViewerID alone, with no ViewerType filter, which differs
                 // from the lookup in ViewerName.
-                var containerCollection = ClientServerConnection.Instance.FindCollection(typeof(ViewerLink), "ViewerID=?", (((ObjectIdentifier)ObjectKey).Values)[0]) as IDataServiceCollection;
+                var containerCollection = ClientServerConnection.Instance.FindCollection(typeof(ViewerLink), "ViewerID=?", (ObjectKey.Values)[0]) as IDataServiceCollection;
 
                 foreach (var item in containerCollection)
                 {

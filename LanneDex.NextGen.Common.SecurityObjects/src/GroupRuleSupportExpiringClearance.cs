@@ -132,7 +132,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             IDataServiceCollection clearanceItems = null;
             // Assumes the group key is an ObjectIdentifier whose first value is the integer group
             // ID. Any other key shape fails on the cast.
-            int groupID = (int)(((ObjectIdentifier)groupKey).Values)[0];
+            int groupID = (int)groupKey.Values[0];
             object[] parameters = new object[] { groupID };
 
             if (typeof(Door).IsAssignableFrom(groupType))

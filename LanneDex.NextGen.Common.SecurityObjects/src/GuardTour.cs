@@ -154,7 +154,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             set
             {
                 // A null or empty key falls back to the server's default partition rather than 0.
-                if(value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
+                if(value == null || value.Values == null || value.Values[0] == null)
                 {
                     this.PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                     return;

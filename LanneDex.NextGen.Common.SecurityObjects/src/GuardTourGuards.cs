@@ -169,7 +169,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A null key, a null value array or a null first value all clear the tour to 0.
                 // Otherwise the first value must be an int or the cast throws.
-                if ((value == null) || (value.Values == null) || ((object[])value.Values)[0] == null)
+                if ((value == null) || (value.Values == null) || value.Values[0] == null)
                 {
                     this.GuardTourID = 0;
                 }
@@ -201,7 +201,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             set
             {
-                if (value == null || value.Values == null || ((object[])value.Values)[0] == null)
+                if (value == null || value.Values == null || value.Values[0] == null)
                 {
                     this.PersonnelID = 0;
                 }

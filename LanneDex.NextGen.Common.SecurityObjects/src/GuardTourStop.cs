@@ -339,7 +339,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             set 
             { 
-                this["DeviceClassType"] = (value != null && value.FullName != null) ? value.FullName : (string)null; 
+                this["DeviceClassType"] = (value != null && value.FullName != null) ? value.FullName : null; 
             }
         }
         /// <summary>
@@ -773,7 +773,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					{
 						IActionItem itm = (IActionItem)obj;
 						IActionItem nw = this.NewActionItem();
-						itm.CopyTo((IDataServiceObject)nw);
+						itm.CopyTo(nw);
 						nw.SourceType = itm.SourceType;
 						nw.SourceID = itm.SourceID;
 						typedNewObject.Container.Add(nw);

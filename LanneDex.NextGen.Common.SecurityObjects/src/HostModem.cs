@@ -872,7 +872,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A null key, null Values or a null first value falls back to the application
                 // server's default partition, which needs a live server connection.
-                if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
+                if (value == null || value.Values == null || value.Values[0] == null)
                 {
                     PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                     return;

@@ -643,7 +643,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             if (Aggregate != null)
             {
               PartitionID = ((ISCController)Aggregate).PartitionID;
-              Utility.SetTimeZoneToAggregateTimeZone(this as ITimeZoneAware);
+              Utility.SetTimeZoneToAggregateTimeZone(this);
             }
 
             // Sets ISC type on interfaces.

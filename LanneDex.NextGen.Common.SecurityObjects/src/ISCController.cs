@@ -847,9 +847,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				{
 					// A key with no values, or a null key, clears the folder to 0. Initialize
 					// changes that to 1 only for new objects.
-					if ((value as ObjectIdentifier).Values != null)
+					if (value.Values != null)
 					{
-						FolderID = (int)((value as ObjectIdentifier).Values[0]);
+						FolderID = (int)(value.Values[0]);
 					}
 					else
 					{

@@ -308,13 +308,13 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A null key, or one without values, clears the format ID to 0. Otherwise the
                 // first value of the key must be an int.
-                if (value == null || (((ObjectIdentifier)value).Values) == null)
+                if (value == null || (value.Values) == null)
                 {
                     KeyPadCardFormatID = 0;
                 }
                 else
                 {
-                    KeyPadCardFormatID = (int)((((ObjectIdentifier)value).Values)[0]);
+                    KeyPadCardFormatID = (int)((value.Values)[0]);
                 }     
             }
         }
@@ -348,7 +348,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // Assigning null is ignored, so the current board is kept.
                 if (value != null)
                 {
-                    BoardID = (int)((((ObjectIdentifier)value).Values)[0]);
+                    BoardID = (int)((value.Values)[0]);
                     BoardClassType = value.ClassType;
                 }	
             }
@@ -388,7 +388,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // the key.
                 if (value != null)
                 {
-                    ControllerID = (int)((((ObjectIdentifier)value).Values)[0]);
+                    ControllerID = (int)((value.Values)[0]);
                     ControllerClassType = value.ClassType;
                 }	
             }
@@ -765,7 +765,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         protected override void Validate()
         {
              // A null ObjectKey is logged as ID 0.
-             Utilities.XFTrace(_traceSwitch, TraceLevel.Verbose, "In Reader.Validate. ID: {0}", ObjectKey == null ? 0 : (((ObjectIdentifier)ObjectKey).Values)[0]);
+             Utilities.XFTrace(_traceSwitch, TraceLevel.Verbose, "In Reader.Validate. ID: {0}", ObjectKey == null ? 0 : (ObjectKey.Values)[0]);
 
             //don't allow new ISC readers to be added
             if(this.State == ObjectState.New)

@@ -855,7 +855,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			{
 				// A null key, or a key with no first value, falls back to the application server's
 				// default partition instead of clearing PartitionID.
-				if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
+				if (value == null || value.Values == null || value.Values[0] == null)
         {
           // CCURE20 partition changes
           PartitionID = CC.ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
@@ -962,11 +962,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// A null value is ignored, so the cached board cannot be cleared here. Only
 				// PostSave clears it.
 				if(value != null)
-					_board = value as XFCommon.DataServiceLayer.IDataServiceObject;
+					_board = value;
 			}
 			get
 			{
-				XFCommon.Shared.Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Input Board get. ID: {0}", this.ObjectKey == null ? 0 : (this.ObjectKey as XFCore.ObjectKey).Values[0]);
+				XFCommon.Shared.Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Input Board get. ID: {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 				
 				// Templates never resolve a board. A resolved board is kept until the next save or
 				// until it is replaced by the setter.
@@ -996,11 +996,11 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// Null is ignored in the same way as for Board, so the cached controller is kept
 				// until the next save.
 				if(value != null)
-					_controller = value as XFCommon.DataServiceLayer.IDataServiceObject;
+					_controller = value;
 			}
 			get
 			{
-				XFCommon.Shared.Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Input Controller get. ID: {0}", this.ObjectKey == null ? 0 : (this.ObjectKey as XFCore.ObjectKey).Values[0]);
+				XFCommon.Shared.Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Input Controller get. ID: {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 				
 				// Resolving the controller also resolves the board, because the controller is read
 				// from the board.
@@ -1118,7 +1118,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 					}
 					catch(XFCommon.DataServiceLayer.DataServiceException)
 					{
-						XFCommon.Shared.Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Error, "Input Owner get failed. {0}", this.ObjectKey == null ? 0 : (this.ObjectKey as XFCore.ObjectKey).Values[0]);
+						XFCommon.Shared.Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Error, "Input Owner get failed. {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 					}
 				}
 
@@ -1234,7 +1234,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			get
 			{
-				XFCommon.Shared.Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Input Parent get. ID: {0}", this.ObjectKey == null ? 0 : (this.ObjectKey as XFCore.ObjectKey).Values[0]);
+				XFCommon.Shared.Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Input Parent get. ID: {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 				// The parent is the board, so this also returns null for templates.
 				return Board;
 			}
@@ -1252,7 +1252,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		/// </remarks>
 		protected override void Initialize(bool loadContainer)
 		{
-			XFCommon.Shared.Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Input Initialize. ID: {0}", this.ObjectKey == null ? 0 : (this.ObjectKey as XFCore.ObjectKey).Values[0]);
+			XFCommon.Shared.Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In Input Initialize. ID: {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 
 			// Transient objects are only given defaults and return early. Their action items are
 			// never loaded, because the query in LoadContainer needs a stored ObjectID.
@@ -1448,7 +1448,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				}
 				catch (XFCommon.DataServiceLayer.DataServiceException dse)
 				{
-					XFCommon.Shared.Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Error, "Input Board get failed. {0}", this.ObjectKey == null ? 0 : (this.ObjectKey as XFCore.ObjectKey).Values[0]);
+					XFCommon.Shared.Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Error, "Input Board get failed. {0}", this.ObjectKey == null ? 0 : this.ObjectKey.Values[0]);
 					throw new DataServiceException("Input Board get failed.", dse);
 				}
 			}
@@ -1522,7 +1522,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
          get
          {
             // This is null when the object key is not a core ObjectKey.
-            return this.ObjectKey as LanneDex.CrossFire.Common.Core.ObjectKey;
+            return this.ObjectKey;
          }
       }
       #endregion 

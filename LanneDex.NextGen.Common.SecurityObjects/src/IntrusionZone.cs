@@ -138,7 +138,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             set
             {
-                if (value == null || value.Values == null || ((object[])((ObjectIdentifier)value).Values)[0] == null)
+                if (value == null || value.Values == null || (((ObjectIdentifier)value).Values)[0] == null)
                 {
                     // A null key, or a key with no first value, falls back to the application
                     // server's default partition.
@@ -147,7 +147,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 else
                 {
                     // The first key value must be a boxed int; any other type throws on this cast.
-                    PartitionID = (int)(((ObjectIdentifier)value).Values)[0];
+                    PartitionID = (int)value.Values[0];
                 }
             }
         }

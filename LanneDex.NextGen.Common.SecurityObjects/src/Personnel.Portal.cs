@@ -124,7 +124,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // The query excludes this record by ObjectID so that re-saving does not match
                 // itself. IgnorePartitions makes a host email unique across all partitions.
                 string criteria = "EmailAddress=? and ObjectID!=? and CanHost=1";
-                object[] arguments = new object[] { EmailAddress, (object)ObjectID };
+                object[] arguments = new object[] { EmailAddress, ObjectID };
                 using (hosts = ClientServerConnection.Instance.FindCollection(typeof(Personnel), criteria, arguments, null,
                     CollectionOptions.IgnorePartitions | CollectionOptions.NoChildren) as IDataServiceCollection)
                 {

@@ -412,7 +412,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// A null key, a null value or a non-positive ID clears the column to null. This
 				// keeps 0 out of the ID and leaves it reading as unset (Int32.MinValue). The same
 				// rule applies to the other target keys below.
-				if (value == null || value.Values == null  || value.Values[0] == null || (int)((object[]) value.Values)[0] <= 0)
+				if (value == null || value.Values == null  || value.Values[0] == null || (int)value.Values[0] <= 0)
 					SetNull("DoorID");
 				else DoorID = (int)(value.Values[0]);
 			} // Set by user
@@ -431,7 +431,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(Elevator), new object[] { this["ElevatorID"] == null ? 0 : this["ElevatorID"] });}
 			set	
 			{
-				if (value == null || value.Values == null  || value.Values[0] == null || (int)((object[]) value.Values)[0] <= 0)
+				if (value == null || value.Values == null  || value.Values[0] == null || (int)value.Values[0] <= 0)
 					SetNull("ElevatorID");
 				else ElevatorID = (int)(value.Values[0]);
 			} // Set by user
@@ -450,7 +450,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(Floor), new object[] { this["FloorID"] == null ? 0 : this["FloorID"] });}
 			set	
 			{
-				if (value == null || value.Values == null  || value.Values[0] == null || (int)((object[]) value.Values)[0] <= 0)
+				if (value == null || value.Values == null  || value.Values[0] == null || (int)value.Values[0] <= 0)
 					SetNull("FloorID");
 				else FloorID = (int)(value.Values[0]);
 			} // Set by user
@@ -469,7 +469,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), new object[] { this["DoorGroupID"] == null ? 0 : this["DoorGroupID"] });}
 			set	
 			{
-				if (value == null || value.Values == null  || value.Values[0] == null || (int)((object[]) value.Values)[0] <= 0)
+				if (value == null || value.Values == null  || value.Values[0] == null || (int)value.Values[0] <= 0)
 					SetNull("DoorGroupID");
 				else DoorGroupID = (int)(value.Values[0]);
 			} // Set by user
@@ -488,7 +488,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), new object[] { this["ElevatorGroupID"] == null ? 0 : this["ElevatorGroupID"] });}
 			set	
 			{
-				if (value == null || value.Values == null  || value.Values[0] == null || (int)((object[]) value.Values)[0] <= 0)
+				if (value == null || value.Values == null  || value.Values[0] == null || (int)value.Values[0] <= 0)
 					SetNull("ElevatorGroupID");
 				else ElevatorGroupID = (int)(value.Values[0]);
 			} // Set by user
@@ -507,7 +507,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			get{return new LanneDex.CrossFire.Common.Core.ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.Group), new object[] { this["FloorGroupID"] == null ? 0 : this["FloorGroupID"] });}
 			set	
 			{
-				if (value == null || value.Values == null  || value.Values[0] == null || (int)((object[]) value.Values)[0] <= 0)
+				if (value == null || value.Values == null  || value.Values[0] == null || (int)value.Values[0] <= 0)
 					SetNull("FloorGroupID");
 				else FloorGroupID = (int)(value.Values[0]);
 			} // Set by user

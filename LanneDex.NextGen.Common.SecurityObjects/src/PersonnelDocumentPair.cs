@@ -392,7 +392,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     oldPair.DocumentID = DocumentID;
                     if (ChangedPropertyDictionary.ContainsKey("DocumentID"))
                     {
-                        PropertyChangedEventArgs args = ChangedPropertyDictionary["DocumentID"] as PropertyChangedEventArgs;
+                        PropertyChangedEventArgs args = ChangedPropertyDictionary["DocumentID"];
                         // OldValue is cast straight to int, so the recorded previous DocumentID
                         // must be a boxed int.
                         DocumentID = (int)args.OldValue;
@@ -463,7 +463,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                return this as DataServiceObject;
+                return this;
             }
         }
     }

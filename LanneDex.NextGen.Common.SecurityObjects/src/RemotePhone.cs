@@ -254,7 +254,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// a key whose Values array is null, or a key whose first value is null. In every
 				// other case only Values[0] is used, and it must unbox directly to int.
 				if ((value == null) ||		// If there is nothing set
-				    ((value as LanneDex.CrossFire.Common.Core.ObjectIdentifier).Values == null) ||			// Or the identifier is explicitly set to default to the system partition
+				    (value.Values == null) ||			// Or the identifier is explicitly set to default to the system partition
 					((value as LanneDex.CrossFire.Common.Core.ObjectIdentifier).Values[0] == null))
 				{
 					// Default to the global partition
@@ -263,7 +263,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				else
 				{
 					// Otherwise set to the key
-					PartitionID = (int)(value as LanneDex.CrossFire.Common.Core.ObjectIdentifier).Values[0];
+					PartitionID = (int)value.Values[0];
 				}
             }
         }

@@ -168,7 +168,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // An empty or missing key does not clear the link; it points TourID at tour 1,
                 // which the code treats as the system-reserved tour.
-                if (value == null || value.Values == null || ((ObjectIdentifier)value).Values[0] == null)
+                if (value == null || value.Values == null || value.Values[0] == null)
                 {
                     this.TourID = 1; // Set tour to System Reserved tour.
                 }
@@ -206,7 +206,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Any ID below 1, zero included, is stored as 0, meaning no message. Values[0] is
                 // cast to int, so a key whose first value is not an int throws here.
-                if (value == null || value.Values == null || (int)((ObjectIdentifier)value).Values[0] < 1)
+                if (value == null || value.Values == null || (int)value.Values[0] < 1)
                 {
                     this.MessageID = 0;
                 }
@@ -244,7 +244,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Unlike the message key, only negative IDs are turned into 0 here; an ID of 0 is
                 // kept as it is.
-                if (value == null || value.Values == null || (int)((ObjectIdentifier)value).Values[0] < 0)
+                if (value == null || value.Values == null || (int)value.Values[0] < 0)
                 {
                     this.GroupID = 0;
                 }

@@ -52,7 +52,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A null key, a key with no values, or a null first value all fall back to the
                 // server's default partition, so the key is never left without a partition.
-                if (value == null || value.Values == null || ((object[])((ObjectIdentifier)value).Values)[0] == null)
+                if (value == null || value.Values == null || (((ObjectIdentifier)value).Values)[0] == null)
                 {
                     this.PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                 }
@@ -60,7 +60,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // Only the first value of the identifier is used, and it must be boxed as an
                     // int or the cast throws.
-                    this.PartitionID = (int)(((ObjectIdentifier)value).Values)[0];
+                    this.PartitionID = (int)value.Values[0];
                 }
             }
         }

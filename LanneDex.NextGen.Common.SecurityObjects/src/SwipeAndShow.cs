@@ -385,7 +385,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
               // picked up here.
               IDataServiceCollection viewerLinksEnumerator = ClientServerConnection.Instance.FindCollection(typeof(ViewerLink), "ViewerID=?", new object[1]
               {
-                  (((ObjectIdentifier) this.ObjectKey).Values)[0]
+                  (this.ObjectKey.Values)[0]
               }) as IDataServiceCollection;
 
               if (viewerLinksEnumerator != null)
@@ -403,7 +403,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // null guard used above. A keyless object reaching this point will throw.
             IDataServiceCollection swipeAndShowDoorsEnumerator = ClientServerConnection.Instance.FindCollection(typeof(Common.SecurityObjects.SwipeAndShowDoors), "SwipeShowId=?", new object[1]
             {
-              (((ObjectIdentifier) this.ObjectKey).Values)[0]
+              (this.ObjectKey.Values)[0]
             }) as IDataServiceCollection;
 
             if (swipeAndShowDoorsEnumerator != null)

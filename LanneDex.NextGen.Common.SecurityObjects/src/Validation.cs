@@ -646,7 +646,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         /// </summary>
         public static void ValidateDeviceDisplayName(String nameValue, Type objectType)
         {
-            String dispName = nameValue as String;
+            String dispName = nameValue;
 
             // Display names are capped at 16 characters. A null name throws NullReferenceException
             // before this check.

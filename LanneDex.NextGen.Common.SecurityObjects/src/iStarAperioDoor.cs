@@ -260,7 +260,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // The first key value must be a boxed int. Any other type throws an
                     // InvalidCastException from this setter.
-                    if (value.Values == null || (int)((ObjectIdentifier)value).Values[0] == 0)
+                    if (value.Values == null || (int)value.Values[0] == 0)
                     {
                         // Clearing goes through SetNull rather than writing 0, so the column
                         // becomes null and the getter reports int.MinValue. The key getter then
@@ -297,7 +297,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // the second group.
                 if (value != null)
                 {
-                    if (value.Values == null || (int)((ObjectIdentifier)value).Values[0] == 0)
+                    if (value.Values == null || (int)value.Values[0] == 0)
                     {
                         this.SetNull("DoubleSwipePersonnelGroup2ID");
                     }
@@ -331,7 +331,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // whose first value is 0.
                 if (value != null)
                 {
-                    if (value.Values == null || (int)((ObjectIdentifier)value).Values[0] == 0)
+                    if (value.Values == null || (int)value.Values[0] == 0)
                     {
                         this.SetNull("DoubleSwipeRelockScheduleID");
                     }

@@ -95,7 +95,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             // The trace reads the first key value only when ObjectKey is set; on a keyless object
             // it logs 0.
-            Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarSWutchRS485AperioHubBoard.Initialize Id: {0} ; State: {1}", (ObjectKey == null) ? 0 : ((ObjectKey as ObjectIdentifier).Values)[0], State.ToString());
+            Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarSWutchRS485AperioHubBoard.Initialize Id: {0} ; State: {1}", (ObjectKey == null) ? 0 : (ObjectKey.Values)[0], State.ToString());
 
             if (State == ObjectState.New)
             {
@@ -113,7 +113,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // Children are matched on the pair of board ID and board class type, with values
                 // in the same order as the two placeholders in whereClause.
-                object[] parameterValues = new object[2] { ((ObjectKey as ObjectIdentifier).Values)[0], ObjectKey.ClassType.ToString() };
+                object[] parameterValues = new object[2] { (ObjectKey.Values)[0], ObjectKey.ClassType.ToString() };
                 string whereClause = "BoardID = ? and BoardClassType = ?";
 
                 //load aperio readers

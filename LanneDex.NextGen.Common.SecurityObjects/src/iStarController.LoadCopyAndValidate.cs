@@ -306,7 +306,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
             // The trace shows 0 as the id when the object has no key yet.
             Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In iStarController.Initialize; Id: {0}",
-                            null == ObjectKey ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+                            null == ObjectKey ? 0 : ObjectKey.Values[0]);
 
             // Status values start as zero or Unknown, so nothing looks online or sized before the
             // hardware reports in.
@@ -401,7 +401,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         protected override void Validate(IDataServiceObject currentOperator)
         {
             Utilities.XFFormattedTrace(_traceSwitch, TraceLevel.Verbose, "In iStarController.Validate; ID: {0}",
-                            null == ObjectKey ? 0 : ((ObjectIdentifier)ObjectKey).Values[0]);
+                            null == ObjectKey ? 0 : ObjectKey.Values[0]);
 
             // Templates skip all validation, including the address-family defaulting below.
             if (this.Template)

@@ -393,7 +393,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         #region CardNumber
         [UserSelectable(UserSelectableParams.DisplayAndSelect)]
         [PersistentProperty("CardNumber", DbType.Decimal, Nullable = true, IsIndex = false)]
-        [ControlIntegerRangeValidation(0, (Int64)long.MaxValue)]
+        [ControlIntegerRangeValidation(0, long.MaxValue)]
         [ToolTipText(typeof(LanneDex.NextGen.Common.SecurityObjects.iStarControllerPersonnelView), "iStarControllerPersonnelViewCardNumberToolTipText")]
         public virtual decimal CardNumber
         {

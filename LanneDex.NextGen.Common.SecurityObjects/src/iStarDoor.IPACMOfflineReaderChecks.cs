@@ -338,38 +338,38 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             bool result = false;
 
             //validate subcomponents of door (readers, max l/r, door switch, rte)
-            if ((int)(((ObjectIdentifier)DoorSwitchObjectKey).Values)[0] > 0 && IsIPACMOfflineDevice(DoorSwitchObjectKey))
+            if ((int)DoorSwitchObjectKey.Values[0] > 0 && IsIPACMOfflineDevice(DoorSwitchObjectKey))
             {
                 result = true;
             }
 
-            else if ((int)(((ObjectIdentifier)RTEObjectKey).Values)[0] > 0 && IsIPACMOfflineDevice(RTEObjectKey))
+            else if ((int)RTEObjectKey.Values[0] > 0 && IsIPACMOfflineDevice(RTEObjectKey))
             {
                 result = true;
             }
 
-            else if ((int)(((ObjectIdentifier)DoorLockObjectKey).Values)[0] > 0 && IsIPACMOfflineDevice(DoorLockObjectKey))
+            else if ((int)DoorLockObjectKey.Values[0] > 0 && IsIPACMOfflineDevice(DoorLockObjectKey))
             {
                 result = true;
             }
 
-            else if ((int)(((ObjectIdentifier)InReaderObjectKey).Values)[0] > 0 && IsIPACMOfflineDevice(InReaderObjectKey))
+            else if ((int)InReaderObjectKey.Values[0] > 0 && IsIPACMOfflineDevice(InReaderObjectKey))
             {
                 result = true;
             }
 
-            else if ((int)(((ObjectIdentifier)OutReaderObjectKey).Values)[0] > 0 && IsIPACMOfflineDevice(OutReaderObjectKey))
+            else if ((int)OutReaderObjectKey.Values[0] > 0 && IsIPACMOfflineDevice(OutReaderObjectKey))
             {
                 result = true;
 
             }
             else if (SupportSecondaryReader())
             {
-                if ((int)(((ObjectIdentifier)SecondaryInReaderObjectKey).Values)[0] > 0 && IsIPACMOfflineDevice(SecondaryInReaderObjectKey))
+                if ((int)SecondaryInReaderObjectKey.Values[0] > 0 && IsIPACMOfflineDevice(SecondaryInReaderObjectKey))
                 {
                     result = true;
                 }
-                else if ((int)(((ObjectIdentifier)SecondaryOutReaderObjectKey).Values)[0] > 0 && IsIPACMOfflineDevice(SecondaryOutReaderObjectKey))
+                else if ((int)SecondaryOutReaderObjectKey.Values[0] > 0 && IsIPACMOfflineDevice(SecondaryOutReaderObjectKey))
                 {
                     result = true;
                 }
@@ -379,7 +379,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     // SecondaryRelayID. A relay ID of 0 is then skipped like the other unassigned
                     // parts.
                     ObjectKey tempObjectKey = new ObjectKey(typeof(Output), this.SecondaryRelayID);
-                    if ((int)(((ObjectIdentifier)tempObjectKey).Values)[0] > 0 && IsIPACMOfflineDevice(tempObjectKey))
+                    if ((int)tempObjectKey.Values[0] > 0 && IsIPACMOfflineDevice(tempObjectKey))
                     {
                         result = true;
                     }
@@ -399,38 +399,38 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             bool result = false;
             //validate subcomponents of door (readers, max l/r, door switch, rte)
-            if ((int)(((ObjectIdentifier)DoorSwitchObjectKey).Values)[0] > 0 && IsIPACMDevice(DoorSwitchObjectKey))
+            if ((int)DoorSwitchObjectKey.Values[0] > 0 && IsIPACMDevice(DoorSwitchObjectKey))
             {
                 result = true;
             }
 
-            else if ((int)(((ObjectIdentifier)RTEObjectKey).Values)[0] > 0 && IsIPACMDevice(RTEObjectKey))
+            else if ((int)RTEObjectKey.Values[0] > 0 && IsIPACMDevice(RTEObjectKey))
             {
                 result = true;
             }
 
-            else if ((int)(((ObjectIdentifier)DoorLockObjectKey).Values)[0] > 0 && IsIPACMDevice(DoorLockObjectKey))
+            else if ((int)DoorLockObjectKey.Values[0] > 0 && IsIPACMDevice(DoorLockObjectKey))
             {
                 result = true;
             }
 
-            else if ((int)(((ObjectIdentifier)InReaderObjectKey).Values)[0] > 0 && IsIPACMDevice(InReaderObjectKey))
+            else if ((int)InReaderObjectKey.Values[0] > 0 && IsIPACMDevice(InReaderObjectKey))
             {
                 result = true;
             }
 
-            else if ((int)(((ObjectIdentifier)OutReaderObjectKey).Values)[0] > 0 && IsIPACMDevice(OutReaderObjectKey))
+            else if ((int)OutReaderObjectKey.Values[0] > 0 && IsIPACMDevice(OutReaderObjectKey))
             {
                 result = true;
 
             }
             else if (SupportSecondaryReader())
             {
-                if ((int)(((ObjectIdentifier)SecondaryInReaderObjectKey).Values)[0] > 0 && IsIPACMDevice(SecondaryInReaderObjectKey))
+                if ((int)SecondaryInReaderObjectKey.Values[0] > 0 && IsIPACMDevice(SecondaryInReaderObjectKey))
                 {
                     result = true;
                 }
-                else if ((int)(((ObjectIdentifier)SecondaryOutReaderObjectKey).Values)[0] > 0 && IsIPACMDevice(SecondaryOutReaderObjectKey))
+                else if ((int)SecondaryOutReaderObjectKey.Values[0] > 0 && IsIPACMDevice(SecondaryOutReaderObjectKey))
                 {
                     result = true;
                 }
@@ -501,7 +501,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     if ((string.Compare(classType, typeof(iStarInput).FullName) == 0) || (string.Compare(classType, typeof(Output).FullName) == 0))
                     {
                         //Get parent info
-                        CollectionCriteria collectionCriterea = new CollectionCriteria(objectKey.ClassType.ToString(), "ObjectID = ?", new object[] { (((ObjectIdentifier)objectKey).Values)[0] });
+                        CollectionCriteria collectionCriterea = new CollectionCriteria(objectKey.ClassType.ToString(), "ObjectID = ?", new object[] { (objectKey.Values)[0] });
                         // Only the parent columns are loaded, which is enough to reach the parent
                         // board without loading the whole object.
                         collectionCriterea.Properties = new string[] { "ParentClassType", "ParentID" };
@@ -534,7 +534,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     else if (string.Compare(classType, typeof(iStarReader).FullName) == 0)
                     {
                         //Get parent info for reader
-                        CollectionCriteria collectionCriterea = new CollectionCriteria(objectKey.ClassType.ToString(), "ObjectID = ?", new object[] { (((ObjectIdentifier)objectKey).Values)[0] });
+                        CollectionCriteria collectionCriterea = new CollectionCriteria(objectKey.ClassType.ToString(), "ObjectID = ?", new object[] { (objectKey.Values)[0] });
                         // ReaderType is also loaded, because a reader on the board counts only
                         // when it is one of the three raw types.
                         collectionCriterea.Properties = new string[] { "ParentClassType", "ParentID", "ReaderType" };
@@ -585,7 +585,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     {
 
                         //Get parent info
-                        CollectionCriteria collectionCriterea = new CollectionCriteria(objectKey.ClassType.ToString(), "ObjectID = ?", new object[] { (((ObjectIdentifier)objectKey).Values)[0] });
+                        CollectionCriteria collectionCriterea = new CollectionCriteria(objectKey.ClassType.ToString(), "ObjectID = ?", new object[] { (objectKey.Values)[0] });
                         collectionCriterea.Properties = new string[] { "ParentClassType", "ParentID" };
                         DataServiceCollection parentCollection = LanneDex.CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.FindCollection(collectionCriterea) as DataServiceCollection;
 

@@ -70,7 +70,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			get
 			{
-				Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarGCBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ((Object[])(((ObjectIdentifier)ObjectKey).Values))[0]);
+				Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarGCBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ((((ObjectIdentifier)ObjectKey).Values))[0]);
 				// A missing class type or a non-positive ParentID gives a key of type
 				// iStarController with ID 0, never null. Callers can always read ClassType and ID
 				// from the result.
@@ -87,7 +87,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				{
 					// The first element of the identifier values is taken as the integer ID. A
 					// null value clears ParentID but leaves ParentClassType as it was.
-					ParentID = (int)((((ObjectIdentifier)value).Values))[0];
+					ParentID = (int)((value.Values))[0];
 					ParentClassType = value.ClassType;
 				}
 				else

@@ -112,7 +112,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				{
 					// Assumes the key is an ObjectIdentifier whose first value is an int. Anything
 					// else fails the cast.
-					ControllerID = (int)(((ObjectIdentifier) value).Values)[0];
+					ControllerID = (int)value.Values[0];
 					this.ControllerClassType = value.ClassType;
 				}
 			}

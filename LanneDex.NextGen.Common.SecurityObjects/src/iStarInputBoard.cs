@@ -209,7 +209,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // args is passed by reference, so the base call below sees the converted
                 // arguments.
-                LookupNameWithID.ConvertIdsToNames(this as IDataServiceObject, ref args, enableFieldAudit, auditProperties);
+                LookupNameWithID.ConvertIdsToNames(this, ref args, enableFieldAudit, auditProperties);
             }
 
             return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);

@@ -45,7 +45,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     {
         get
         {
-            Utilities.XFFormattedTrace(iStarBoard.traceSwitch, TraceLevel.Verbose, "In iStarOutputBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : (((ObjectIdentifier)ObjectKey).Values)[0]);
+            Utilities.XFFormattedTrace(iStarBoard.traceSwitch, TraceLevel.Verbose, "In iStarOutputBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : (ObjectKey.Values)[0]);
             // This statement is needed for importing functionality to work. No import of hw parent object key
             // Clearing of hw parent key will be done in iStarBoard.
             if (ParentClassType == null || ParentID <= 0)
@@ -64,7 +64,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
     /// </summary>
     protected override void Initialize(bool loadContainer)
     {
-        Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarOutputBoard.Initialize Id: {0} ; State: {1}", ObjectKey == null ? 0 : (((ObjectIdentifier)ObjectKey).Values)[0], State.ToString());
+        Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarOutputBoard.Initialize Id: {0} ; State: {1}", ObjectKey == null ? 0 : (ObjectKey.Values)[0], State.ToString());
 
         // A new board only gets the Output board type. It has no stored key to query children by,
         // so the lazy load below is skipped.
@@ -81,7 +81,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             // Children are matched on the board's first key value plus its class type name. This
             // is the same BoardID and BoardClassType pair that the ChildCollection attributes
             // declare.
-            object[] args = { (((ObjectIdentifier)ObjectKey).Values)[0], ObjectKey.ClassType.ToString() };
+            object[] args = { (ObjectKey.Values)[0], ObjectKey.ClassType.ToString() };
             string queryString = "BoardID = ? and BoardClassType = ?";
             IDataServiceCollection idsc = ClientServerConnection.Instance.FindCollection(typeof(LanneDex.NextGen.Common.SecurityObjects.Output), queryString, args) as IDataServiceCollection;
             foreach (IDataServiceObject obj in idsc)
@@ -109,7 +109,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
     protected override void Validate()
     {
-        Utilities.XFFormattedTrace(iStarBoard.traceSwitch, TraceLevel.Verbose, "In iStarOutputBoard.Validate. Key {0}", this.ObjectKey == null ? 0 : (((ObjectIdentifier)this.ObjectKey).Values)[0]);
+        Utilities.XFFormattedTrace(iStarBoard.traceSwitch, TraceLevel.Verbose, "In iStarOutputBoard.Validate. Key {0}", this.ObjectKey == null ? 0 : (this.ObjectKey.Values)[0]);
 
         // A new board must have an aggregate. Without one, Validate throws a DataServiceException
         // with the reason FieldProhibited before base validation runs.

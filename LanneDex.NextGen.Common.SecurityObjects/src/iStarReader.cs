@@ -695,7 +695,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     // This assumes the key's first value is an int group ID. A null key clears the
                     // group, which reads back as 0.
-                    this.AfterHoursGroupID = (int) (((ObjectIdentifier) value).Values)[0];
+                    this.AfterHoursGroupID = (int) value.Values[0];
                 }
                 else
                 {
@@ -719,7 +719,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (value != null)
                 {
-                    this.AfterHoursScheduleID = (int) (((ObjectIdentifier) value).Values)[0];
+                    this.AfterHoursScheduleID = (int) value.Values[0];
                 }
                 else
                 {
