@@ -195,8 +195,8 @@ namespace LanneDex.NextGen.Common.WorkFlowActivities
             // Predefined tours use each stop's own window, other tours use one tour-wide window.
             // Both are in seconds, and 0 means no bound on that side. With min 60 and max 300, a
             // visit at 45s is CheckedInEarly, at 400s is CheckedInLate, and at 120s is CheckedInOnTime.
-            long minStopTime = tour.TourType == GuardTourType.Sequential ? stop.MinStopTime : (long)tour.MinRandomTime;
-            long maxStopTime = tour.TourType == GuardTourType.Sequential ? stop.MaxStopTime : (long)tour.MaxRandomTime;
+            long minStopTime = tour.TourType == GuardTourType.Sequential ? stop.MinStopTime : tour.MinRandomTime;
+            long maxStopTime = tour.TourType == GuardTourType.Sequential ? stop.MaxStopTime : tour.MaxRandomTime;
 
             // Timing is judged only for an admit or input event. Otherwise the status stays
             // Unknown unless a later flag sets it.
