@@ -259,7 +259,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                     // which Load turns back into a type through TypeManager.
                     objKey = (DeviceSelectionControl.Value as ObjectKey);
 
-                    (_command as BiDirectionalCommand).DeviceId = Convert.ToInt32((objKey as ObjectIdentifier).Values[0]);
+                    (_command as BiDirectionalCommand).DeviceId = Convert.ToInt32(objKey.Values[0]);
                     (_command as BiDirectionalCommand).DeviceType = objKey.ClassType.FullName;
                 }
 
@@ -267,7 +267,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                 {
                     objKey = (ActionSelectionControl.Value as ObjectKey);
 
-                    (_command as BiDirectionalCommand).ActionId = Convert.ToInt32((objKey as ObjectIdentifier).Values[0]);
+                    (_command as BiDirectionalCommand).ActionId = Convert.ToInt32(objKey.Values[0]);
                     (_command as BiDirectionalCommand).ActionType = objKey.ClassType.FullName;
                 }                
 
@@ -289,7 +289,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                 {
                     objKey = (DeviceSelectionControl.Value as ObjectKey);
 
-                    (_command as BiDirectionalDynamicActionCommand).DeviceId = Convert.ToInt32((objKey as ObjectIdentifier).Values[0]);
+                    (_command as BiDirectionalDynamicActionCommand).DeviceId = Convert.ToInt32(objKey.Values[0]);
                     (_command as BiDirectionalDynamicActionCommand).DeviceType = objKey.ClassType.FullName;
                 }
 
@@ -297,7 +297,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Client
                 {
                     objKey = (ActionSelectionControl.Value as ObjectKey);
 
-                    (_command as BiDirectionalDynamicActionCommand).ActionId = Convert.ToInt32((objKey as ObjectIdentifier).Values[0]);
+                    (_command as BiDirectionalDynamicActionCommand).ActionId = Convert.ToInt32(objKey.Values[0]);
                     (_command as BiDirectionalDynamicActionCommand).ActionType = objKey.ClassType.FullName;
                 }
 
