@@ -88,7 +88,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
                         // The key's first value is cast to int, so this assumes a single integer
                         // key; a different key shape throws InvalidCastException, which the
                         // ArgumentException handler below does not catch.
-                        object[] parameters = new object[] { (int)(((ObjectIdentifier)ObjectKey).Values)[0], ObjectKey.ClassType.FullName };
+                        object[] parameters = new object[] { (int)ObjectKey.Values[0], ObjectKey.ClassType.FullName };
 
                         // Actions are matched on both the numeric ID and the full class name,
                         // because SourceID alone is shared by objects of other classes with the
@@ -115,7 +115,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
                         expression = "BiDirectionalDeviceID = ?";
                         // The same single-integer key cast as above; ObjectKey and ObjectID must
                         // agree for monitoring points to be found.
-                        parameters = new object[] { (int)(((ObjectIdentifier)ObjectKey).Values)[0] };
+                        parameters = new object[] { (int)ObjectKey.Values[0] };
 
                         IDataServiceCollection collcMP = ClientServerConnection.Instance.FindCollection(typeof(BiDirectionalMonitoringPoint), expression, parameters) as IDataServiceCollection;
                         if (collcMP != null)

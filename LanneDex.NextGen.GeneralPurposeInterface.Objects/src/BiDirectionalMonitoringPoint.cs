@@ -387,7 +387,7 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 			set {
 					// A null key, null Values or null first value falls back to partition 1, which
 					// is also the column's DefaultValue.
-					if (value == null  || value.Values == null || ((CrossFire.Common.Core.ObjectIdentifier)value).Values[0] == null)
+					if (value == null  || value.Values == null || value.Values[0] == null)
 					{
 						this.PartitionID = 1;
 						return;
