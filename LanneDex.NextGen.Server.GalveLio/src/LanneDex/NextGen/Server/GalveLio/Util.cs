@@ -331,7 +331,7 @@ namespace LanneDex.NextGen.Server.GalveLio
             if (scheduleItemKey.ClassType == typeof(ScheduleItem))
             {
                 // Assumes the first key value is an int, which becomes the time spec's key.
-                return new ObjectKey(typeof(TimeSpec), (int)(((ObjectIdentifier)scheduleItemKey).Values)[0]);
+                return new ObjectKey(typeof(TimeSpec), (int)scheduleItemKey.Values[0]);
             }
             return scheduleItemKey;
         }

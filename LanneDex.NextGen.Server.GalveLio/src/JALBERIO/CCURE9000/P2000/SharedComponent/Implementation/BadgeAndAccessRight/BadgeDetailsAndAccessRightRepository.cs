@@ -322,7 +322,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                     .GetClearanceItem((int) accessRightObjectKey.Values[0]) == null ||
                     ClearanceItemDataProvider
                         .Instance
-                        .GetClearanceItem((int) ((object[]) accessRightObjectKey.Values)[0]).Count == 0)
+                        .GetClearanceItem((int) accessRightObjectKey.Values[0]).Count == 0)
                 {
                     //NoClearance
                     return new Dictionary<ObjectKey, bool>();
@@ -1743,7 +1743,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
             object[] whereArgs =
             {
                 (accessRightObjectKey.Values).FirstOrDefault(),
-                ((object[]) accessRightObjectKey.Values).FirstOrDefault(),
+                (accessRightObjectKey.Values).FirstOrDefault(),
                 DoorType
             };
 

@@ -247,7 +247,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                                 }
                                 else
                                 {
-                                    chunkBadgeAndAccessRightDict.Add(activeBadgedetails.BadgeObjectKey, new BadgeNotificationDataStructure(activeBadgedetails, new BadgeInformationEventArgs(ChangeType.Modified, null, new List<ObjectKey>() { activeBadgedetails.Person.AccessRightsInformation.Where(x => (int)(x.AccessRightObjectKey).Values[0] == clearanceObjKey).Select(x => x.AccessRightObjectKey).FirstOrDefault() }, DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()))));
+                                    chunkBadgeAndAccessRightDict.Add(activeBadgedetails.BadgeObjectKey, new BadgeNotificationDataStructure(activeBadgedetails, new BadgeInformationEventArgs(ChangeType.Modified, null, new List<ObjectKey>() { activeBadgedetails.Person.AccessRightsInformation.Where(x => (int)(x.AccessRightObjectKey).Values[0] == clearanceObjKey).Select(x => x.AccessRightObjectKey).FirstOrDefault() }, DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)(x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()))));
                                 }
                             }
                         }
@@ -272,7 +272,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                             }
                             else
                             {
-                                chunkBadgeAndAccessRightDict.Add(activeBadgedetails.BadgeObjectKey, new BadgeNotificationDataStructure(activeBadgedetails, new BadgeInformationEventArgs(ChangeType.Created, null, new List<ObjectKey>() { badgeFromCache.Person.AccessRightsInformation.Where(x => (int)(x.AccessRightObjectKey).Values[0] == clearanceObjKey).Select(x => x.AccessRightObjectKey).FirstOrDefault() }, DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)((ObjectIdentifier)x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()))));
+                                chunkBadgeAndAccessRightDict.Add(activeBadgedetails.BadgeObjectKey, new BadgeNotificationDataStructure(activeBadgedetails, new BadgeInformationEventArgs(ChangeType.Created, null, new List<ObjectKey>() { badgeFromCache.Person.AccessRightsInformation.Where(x => (int)(x.AccessRightObjectKey).Values[0] == clearanceObjKey).Select(x => x.AccessRightObjectKey).FirstOrDefault() }, DataProcessing.GetAssocaitedControllers(activeBadgedetails.Person.AccessRightsInformation?.Where(x => (int)(x.AccessRightObjectKey).Values[0] == clearanceObjKey).Single()))));
                             }
                         }
 
