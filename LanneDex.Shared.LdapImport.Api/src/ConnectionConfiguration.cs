@@ -449,7 +449,7 @@ namespace LanneDex.Shared.LdapImport.Api
                 return false;
             }
 
-            if (this == (Object)other)
+            if (this == other)
             {
                 return true;
             }
