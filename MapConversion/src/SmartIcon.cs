@@ -536,7 +536,7 @@ namespace MapConversion
                 try
                 {
                     stateKey = key.ClassType
-                        + (((ObjectIdentifier)key).Values)[0].ToString()
+                        + (key.Values)[0].ToString()
                         + (String.IsNullOrEmpty(state) ? String.Empty : state);
                 }
                 catch
