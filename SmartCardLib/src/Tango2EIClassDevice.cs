@@ -264,7 +264,7 @@ namespace SmartCardLib
                     // other length is turned into an error code from the first two data bytes.
                     if (dataLength == 3)
                     {
-                        if ((dataBuffer[1] == 0x90) && (dataBuffer[2] == (byte)0x00))
+                        if ((dataBuffer[1] == 0x90) && (dataBuffer[2] == 0x00))
                             retVal = 0;
                         else
                             retVal = ERR_TANGO2E_FAIL_AUTHENTICATE;
@@ -670,10 +670,10 @@ namespace SmartCardLib
                     {
                         // Status word 0x90 0x00 means success. Any other status word is returned
                         // as a big-endian int, the same way TestConnection builds its codes.
-                        if ((dataBuffer[0] == 0x90) && (dataBuffer[1] == (byte)0x00))
+                        if ((dataBuffer[0] == 0x90) && (dataBuffer[1] == 0x00))
                             retVal = 0;
                         else
-                            retVal = dataBuffer[0] << 8 | (int)dataBuffer[1];
+                            retVal = dataBuffer[0] << 8 | dataBuffer[1];
                     }
                     else
                         retVal = ERR_TANGO2E_FAIL_AUTHENTICATE;
@@ -710,7 +710,7 @@ namespace SmartCardLib
                     // in bytes 9 and 10.
                     if (dataLength == 11)
                     {
-                        if ((data[9] == 0x90) && (data[10] == (byte)0x00))
+                        if ((data[9] == 0x90) && (data[10] == 0x00))
                             retVal = 0;
                         else
                             retVal = ERR_TANGO2E_FAIL_AUTHENTICATE;
@@ -754,7 +754,7 @@ namespace SmartCardLib
       };
             byte[] KEY_A = 
       {
-        0x00, (byte)0x00, (byte)0x00, (byte)0x00, 
+        0x00, 0x00, (byte)0x00, (byte)0x00, 
         (byte)0x00, (byte)0x00, (byte)0x00, (byte)0x00
       };
             byte[] PackedPT = new byte[8];
