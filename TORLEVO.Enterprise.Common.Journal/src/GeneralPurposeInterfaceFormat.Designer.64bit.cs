@@ -157,7 +157,7 @@ namespace TORLEVO.Enterprise.Common.Journal
 		 primaryDSO
  }), new List<object>(new object[] { 
              changedObjectString,
-					(object)primaryDSO[TAG_GeneralPurposeInterface_Name],
+					primaryDSO[TAG_GeneralPurposeInterface_Name],
  (object)infoCode
  }));
         }
@@ -262,7 +262,7 @@ namespace TORLEVO.Enterprise.Common.Journal
 		 primaryDSO
  }), new List<object>(new object[] { 
              journalMessage,
-					(object)primaryDSO[TAG_GeneralPurposeInterface_Name],
+					primaryDSO[TAG_GeneralPurposeInterface_Name],
  (object)infoCode
  }));
         }
@@ -363,7 +363,7 @@ namespace TORLEVO.Enterprise.Common.Journal
 		 primaryDSO
  }), new List<object>(new object[] { 
 						primaryDSO.TypeFullName,
-					(object)primaryDSO[TAG_GeneralPurposeInterface_Name],
+					primaryDSO[TAG_GeneralPurposeInterface_Name],
  (object)infoCode
  }));
         }

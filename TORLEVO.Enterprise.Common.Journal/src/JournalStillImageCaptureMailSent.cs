@@ -32,7 +32,7 @@ namespace TORLEVO.Enterprise.Common.Journal
             // The default text labels {2} as the camera and {3} as the place it was captured on.
             List<object> rawObjects = new List<object>() {
                 (operatorName["Name"]).ToString(),
-                ((object)workstationName["Name"]).ToString(),     
+                (workstationName["Name"]).ToString(),     
                 cameraName,
                 recorderName,
                 senderEmailAddress,

@@ -50,7 +50,7 @@ namespace TORLEVO.Enterprise.Common.Journal
  }),
                         new List<object>(new object[] { 
  serverComponentName,
- (object)serverComponentStatusChange, 
+ serverComponentStatusChange, 
  (object)serverName
  })
                 );
