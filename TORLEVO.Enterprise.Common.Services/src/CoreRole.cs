@@ -406,7 +406,7 @@ namespace TORLEVO.Enterprise.Common.Services
                 {
                     foreach (DataServiceObject obj in dsoList)
                     {
-                        Container.Add(obj as DataServiceObject);
+                        Container.Add(obj);
                     }
                     dsoList.Dispose();
                 }

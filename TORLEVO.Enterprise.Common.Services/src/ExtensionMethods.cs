@@ -86,7 +86,7 @@ namespace TORLEVO.Enterprise.Common.Services
             {
                 // A key made of a single int value is taken as the partition id itself, which
                 // avoids a server lookup.
-                if (objectKey.Values.Length == 1 && ((ObjectIdentifier)objectKey).Values[0] is int)
+                if (objectKey.Values.Length == 1 && objectKey.Values[0] is int)
                 {
                     return (int)objectKey.Values[0];
                 }
@@ -143,7 +143,7 @@ namespace TORLEVO.Enterprise.Common.Services
         {
             // Only keys whose first value is an int can be matched against an id range; any other
             // key gives null.
-            if (key == null || key.Values.Length == 0 || !(((ObjectIdentifier)key).Values[0] is int))
+            if (key == null || key.Values.Length == 0 || !(key.Values[0] is int))
             {
                 return null;
             }

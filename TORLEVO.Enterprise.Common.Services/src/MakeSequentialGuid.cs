@@ -14,7 +14,7 @@ namespace TORLEVO.Enterprise.Common.Services
         {
             RPC_S_OK = 0,
             RPC_S_UUID_LOCAL_ONLY = unchecked(0x00000720),
-            RPC_S_UUID_NO_ADDRESS = unchecked((int)0x000006C3),
+            RPC_S_UUID_NO_ADDRESS = unchecked(0x000006C3),
         };
         /// <summary>
         /// Wraps a call to the underlying GUID creation in Windows, this is used for xmit Guids for the journal000 table.
