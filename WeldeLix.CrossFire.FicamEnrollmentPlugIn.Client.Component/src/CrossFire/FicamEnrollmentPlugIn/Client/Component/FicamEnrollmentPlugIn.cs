@@ -97,7 +97,7 @@ namespace WeldeLix.CrossFire.FicamEnrollmentPlugIn.Client.Component
         {
             chuidList = new Dictionary<string, int>();
 
-            if(ClientServerConnection.Instance.FindCollection(typeof(CHUIDFormat), null, (object[])null) is DataServiceCollection formatObjects)
+            if(ClientServerConnection.Instance.FindCollection(typeof(CHUIDFormat), null, null) is DataServiceCollection formatObjects)
             {
                 foreach (DataServiceObject obj in formatObjects)
                 {
