@@ -55,7 +55,7 @@ namespace XPressEntry
         // SetChanged must run before the field is assigned. The third argument reads the field,
         // and while the assignment has not happened yet that read is the old value. Swapping the
         // two lines would pass the new value twice.
-        this.SetChanged(this._userFieldsNotToSyncSetterName, value, (object) this._userFieldsNotToSync);
+        this.SetChanged(this._userFieldsNotToSyncSetterName, value, this._userFieldsNotToSync);
         // The assignment happens even when value equals the current value. Nothing here skips
         // SetChanged for an unchanged value.
         this._userFieldsNotToSync = value;
@@ -75,7 +75,7 @@ namespace XPressEntry
           this._limitSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
         // An int is boxed for SetChanged, so the recorded old and new values are separate copies.
         // Later writes to _limit do not alter what was recorded.
-        this.SetChanged(this._limitSetterName, value, (object) this._limit);
+        this.SetChanged(this._limitSetterName, value, this._limit);
         this._limit = value;
       }
     }
@@ -91,7 +91,7 @@ namespace XPressEntry
       {
         if (this._iPaginationSetterName == null)
           this._iPaginationSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._iPaginationSetterName, value, (object) this._iPagination);
+        this.SetChanged(this._iPaginationSetterName, value, this._iPagination);
         this._iPagination = value;
       }
     }
@@ -109,7 +109,7 @@ namespace XPressEntry
           this._bUseExpirationDTPSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
         // A bool is boxed here just like the int settings, so the old and new values reach
         // SetChanged as objects of type bool.
-        this.SetChanged(this._bUseExpirationDTPSetterName, value, (object) this._bUseExpirationDTP);
+        this.SetChanged(this._bUseExpirationDTPSetterName, value, this._bUseExpirationDTP);
         this._bUseExpirationDTP = value;
       }
     }
@@ -125,7 +125,7 @@ namespace XPressEntry
       {
         if (this._iLogLevelDataManagerSetterName == null)
           this._iLogLevelDataManagerSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._iLogLevelDataManagerSetterName, value, (object) this._iLogLevelDataManager);
+        this.SetChanged(this._iLogLevelDataManagerSetterName, value, this._iLogLevelDataManager);
         this._iLogLevelDataManager = value;
       }
     }
@@ -141,7 +141,7 @@ namespace XPressEntry
       {
         if (this._iLogLevelDesktopSetterName == null)
           this._iLogLevelDesktopSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._iLogLevelDesktopSetterName, value, (object) this._iLogLevelDesktop);
+        this.SetChanged(this._iLogLevelDesktopSetterName, value, this._iLogLevelDesktop);
         this._iLogLevelDesktop = value;
       }
     }
@@ -157,7 +157,7 @@ namespace XPressEntry
       {
         if (this._iLogLevelRFIDSetterName == null)
           this._iLogLevelRFIDSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._iLogLevelRFIDSetterName, value, (object) this._iLogLevelRFID);
+        this.SetChanged(this._iLogLevelRFIDSetterName, value, this._iLogLevelRFID);
         this._iLogLevelRFID = value;
       }
     }
@@ -173,7 +173,7 @@ namespace XPressEntry
       {
         if (this._iLogLevelServiceSetterName == null)
           this._iLogLevelServiceSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._iLogLevelServiceSetterName, value, (object) this._iLogLevelService);
+        this.SetChanged(this._iLogLevelServiceSetterName, value, this._iLogLevelService);
         this._iLogLevelService = value;
       }
     }
@@ -189,7 +189,7 @@ namespace XPressEntry
       {
         if (this._iLogLevelHandheldSetterName == null)
           this._iLogLevelHandheldSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._iLogLevelHandheldSetterName, value, (object) this._iLogLevelHandheld);
+        this.SetChanged(this._iLogLevelHandheldSetterName, value, this._iLogLevelHandheld);
         this._iLogLevelHandheld = value;
       }
     }
@@ -205,7 +205,7 @@ namespace XPressEntry
       {
         if (this._lastXPEActivitySetterName == null)
           this._lastXPEActivitySetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._lastXPEActivitySetterName, value, (object) this._lastXPEActivity);
+        this.SetChanged(this._lastXPEActivitySetterName, value, this._lastXPEActivity);
         this._lastXPEActivity = value;
       }
     }
@@ -221,7 +221,7 @@ namespace XPressEntry
       {
         if (this._syncDataManagerActivitiesSetterName == null)
           this._syncDataManagerActivitiesSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._syncDataManagerActivitiesSetterName, value, (object) this._syncDataManagerActivities);
+        this.SetChanged(this._syncDataManagerActivitiesSetterName, value, this._syncDataManagerActivities);
         this._syncDataManagerActivities = value;
       }
     }
@@ -237,7 +237,7 @@ namespace XPressEntry
       {
         if (this._updateUserCurrentZoneOnVerifySetterName == null)
           this._updateUserCurrentZoneOnVerifySetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._updateUserCurrentZoneOnVerifySetterName, value, (object) this._updateUserCurrentZoneOnVerify);
+        this.SetChanged(this._updateUserCurrentZoneOnVerifySetterName, value, this._updateUserCurrentZoneOnVerify);
         this._updateUserCurrentZoneOnVerify = value;
       }
     }
@@ -256,7 +256,7 @@ namespace XPressEntry
         // A Decimal is boxed the same way as the other settings. The new value is stored exactly
         // as given, with no rounding or range check, so zero or negative values are kept as they
         // are.
-        this.SetChanged(this._exitUserAfterTimeSetterName, value, (object) this._exitUserAfterTime);
+        this.SetChanged(this._exitUserAfterTimeSetterName, value, this._exitUserAfterTime);
         this._exitUserAfterTime = value;
       }
     }
@@ -272,7 +272,7 @@ namespace XPressEntry
       {
         if (this._autoExitWithoutBadgeActivitySetterName == null)
           this._autoExitWithoutBadgeActivitySetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._autoExitWithoutBadgeActivitySetterName, value, (object) this._autoExitWithoutBadgeActivity);
+        this.SetChanged(this._autoExitWithoutBadgeActivitySetterName, value, this._autoExitWithoutBadgeActivity);
         this._autoExitWithoutBadgeActivity = value;
       }
     }
@@ -290,7 +290,7 @@ namespace XPressEntry
           this._autoExitBadgeTypeIDsSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
         // The string is stored and recorded as given. It is not split, trimmed or validated here,
         // so null, empty and duplicate entries all pass through unchanged.
-        this.SetChanged(this._autoExitBadgeTypeIDsSetterName, value, (object) this._autoExitBadgeTypeIDs);
+        this.SetChanged(this._autoExitBadgeTypeIDsSetterName, value, this._autoExitBadgeTypeIDs);
         this._autoExitBadgeTypeIDs = value;
       }
     }
@@ -306,7 +306,7 @@ namespace XPressEntry
       {
         if (this._mainAppFunctionSetterName == null)
           this._mainAppFunctionSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._mainAppFunctionSetterName, value, (object) this._mainAppFunction);
+        this.SetChanged(this._mainAppFunctionSetterName, value, this._mainAppFunction);
         this._mainAppFunction = value;
       }
     }
@@ -322,7 +322,7 @@ namespace XPressEntry
       {
         if (this._requireAdminToAddEditSetterName == null)
           this._requireAdminToAddEditSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._requireAdminToAddEditSetterName, value, (object) this._requireAdminToAddEdit);
+        this.SetChanged(this._requireAdminToAddEditSetterName, value, this._requireAdminToAddEdit);
         this._requireAdminToAddEdit = value;
       }
     }
@@ -340,7 +340,7 @@ namespace XPressEntry
           this._oDSServerSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
         // The string settings accept null. In that case null is handed to SetChanged as the new
         // value, and it becomes the stored value.
-        this.SetChanged(this._oDSServerSetterName, value, (object) this._oDSServer);
+        this.SetChanged(this._oDSServerSetterName, value, this._oDSServer);
         this._oDSServer = value;
       }
     }
@@ -358,7 +358,7 @@ namespace XPressEntry
           this._oDSServerPortSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
         // No range check is made on the port, so any int, including zero or a negative number, is
         // recorded and stored.
-        this.SetChanged(this._oDSServerPortSetterName, value, (object) this._oDSServerPort);
+        this.SetChanged(this._oDSServerPortSetterName, value, this._oDSServerPort);
         this._oDSServerPort = value;
       }
     }
@@ -374,7 +374,7 @@ namespace XPressEntry
       {
         if (this._oDSUserSetterName == null)
           this._oDSUserSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._oDSUserSetterName, value, (object) this._oDSUser);
+        this.SetChanged(this._oDSUserSetterName, value, this._oDSUser);
         this._oDSUser = value;
       }
     }
@@ -392,7 +392,7 @@ namespace XPressEntry
           this._oDSPassSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
         // The value follows the same path as every other setting. The old and new values are both
         // passed to SetChanged before the field is replaced.
-        this.SetChanged(this._oDSPassSetterName, value, (object) this._oDSPass);
+        this.SetChanged(this._oDSPassSetterName, value, this._oDSPass);
         this._oDSPass = value;
       }
     }
@@ -408,7 +408,7 @@ namespace XPressEntry
       {
         if (this._oDSHostSetterName == null)
           this._oDSHostSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._oDSHostSetterName, value, (object) this._oDSHost);
+        this.SetChanged(this._oDSHostSetterName, value, this._oDSHost);
         this._oDSHost = value;
       }
     }
@@ -424,7 +424,7 @@ namespace XPressEntry
       {
         if (this._requireReaderCredentialsSetterName == null)
           this._requireReaderCredentialsSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._requireReaderCredentialsSetterName, value, (object) this._requireReaderCredentials);
+        this.SetChanged(this._requireReaderCredentialsSetterName, value, this._requireReaderCredentials);
         this._requireReaderCredentials = value;
       }
     }
@@ -442,7 +442,7 @@ namespace XPressEntry
           this._iDefaultBadgeTypeSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
         // The badge type id is stored as given. Nothing here checks that it matches an existing
         // badge type.
-        this.SetChanged(this._iDefaultBadgeTypeSetterName, value, (object) this._iDefaultBadgeType);
+        this.SetChanged(this._iDefaultBadgeTypeSetterName, value, this._iDefaultBadgeType);
         this._iDefaultBadgeType = value;
       }
     }
@@ -458,7 +458,7 @@ namespace XPressEntry
       {
         if (this._nCDoorSetterName == null)
           this._nCDoorSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._nCDoorSetterName, value, (object) this._nCDoor);
+        this.SetChanged(this._nCDoorSetterName, value, this._nCDoor);
         this._nCDoor = value;
       }
     }
@@ -474,7 +474,7 @@ namespace XPressEntry
       {
         if (this._nCUserSetterName == null)
           this._nCUserSetterName = Conversions.ToString(FixMethodName(MethodBase.GetCurrentMethod().Name));
-        this.SetChanged(this._nCUserSetterName, value, (object) this._nCUser);
+        this.SetChanged(this._nCUserSetterName, value, this._nCUser);
         this._nCUser = value;
       }
     }
@@ -493,7 +493,7 @@ namespace XPressEntry
         // Any change to the class's setters keeps this three-step pattern in order. The name must
         // be resolved before SetChanged uses it, and the old value must be read before the
         // assignment.
-        this.SetChanged(this._nCZoneSetterName, value, (object) this._nCZone);
+        this.SetChanged(this._nCZoneSetterName, value, this._nCZone);
         this._nCZone = value;
       }
     }
