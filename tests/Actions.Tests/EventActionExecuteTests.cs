@@ -49,7 +49,7 @@ namespace Actions.Tests
         {
             if (request == "FindByPrimaryKey" && args != null && args.Length > 0 && args[0] is ObjectKey && ((ObjectKey)args[0]).ClassType == typeof(XFEvent))
             {
-                return new ServerResult(new XFEvent((int)(((ObjectIdentifier)(ObjectKey)args[0]).Values)[0]));
+                return new ServerResult(new XFEvent((int)(((ObjectKey)args[0]).Values)[0]));
             }
             if (request == "PersistObject" && args != null && args.Length > 0)
             {
