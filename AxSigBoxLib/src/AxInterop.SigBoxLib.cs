@@ -2213,24 +2213,21 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("PortReclaim", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.PortReclaim();
-            return RetVal;
+            return this.ocx.PortReclaim();
         }
         
         public virtual short SmartCardDisconnect() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SmartCardDisconnect", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.SmartCardDisconnect();
-            return RetVal;
+            return this.ocx.SmartCardDisconnect();
         }
         
         public virtual short SmartCardReset() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SmartCardReset", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.SmartCardReset();
-            return RetVal;
+            return this.ocx.SmartCardReset();
         }
         
         /// <summary>
@@ -2240,8 +2237,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SmartCardConnect", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.SmartCardConnect(readerType, cardType);
-            return RetVal;
+            return this.ocx.SmartCardConnect(readerType, cardType);
         }
         
         /// <summary>
@@ -2288,8 +2284,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("LoadMemBase64", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.LoadMemBase64(inBase64);
-            return RetVal;
+            return this.ocx.LoadMemBase64(inBase64);
         }
         
         /// <summary>
@@ -2300,8 +2295,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("LoadVariant", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.LoadVariant(inSignature);
-            return RetVal;
+            return this.ocx.LoadVariant(inSignature);
         }
         
         /// <summary>
@@ -2323,8 +2317,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("LoadVariantBase64", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.LoadVariantBase64(inBase64);
-            return RetVal;
+            return this.ocx.LoadVariantBase64(inBase64);
         }
         
         /// <summary>
@@ -2345,8 +2338,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetSigningArea", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.SetSigningArea(x, y, width, height);
-            return RetVal;
+            return this.ocx.SetSigningArea(x, y, width, height);
         }
         
         /// <summary>
@@ -2358,8 +2350,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("CreateButton", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.CreateButton(x, y, width, height, caption, font, tag);
-            return RetVal;
+            return this.ocx.CreateButton(x, y, width, height, caption, font, tag);
         }
         
         /// <summary>
@@ -2377,8 +2368,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("CreateHotSpot", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.CreateHotSpot(x, y, width, height, tag);
-            return RetVal;
+            return this.ocx.CreateHotSpot(x, y, width, height, tag);
         }
         
         /// <summary>
@@ -2388,24 +2378,21 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SoundSetFrequency", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.SoundSetFrequency(frequency);
-            return RetVal;
+            return this.ocx.SoundSetFrequency(frequency);
         }
         
         public virtual bool SoundTone(SigBoxLib.SigBoxMusicalNote frequency, short duration) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SoundTone", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.SoundTone(frequency, duration);
-            return RetVal;
+            return this.ocx.SoundTone(frequency, duration);
         }
         
         public virtual bool SoundBell(SigBoxLib.SigBoxBell bell) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SoundBell", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.SoundBell(bell);
-            return RetVal;
+            return this.ocx.SoundBell(bell);
         }
         
         /// <summary>
@@ -2415,8 +2402,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetMagTrackBSTR", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string RetVal = this.ocx.GetMagTrackBSTR(track);
-            return RetVal;
+            return this.ocx.GetMagTrackBSTR(track);
         }
         
         /// <summary>
@@ -2426,8 +2412,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SaveBSTR", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string RetVal = this.ocx.SaveBSTR(maxSize);
-            return RetVal;
+            return this.ocx.SaveBSTR(maxSize);
         }
         
         /// <summary>
@@ -2438,8 +2423,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("CreateCheckBox", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.CreateCheckBox(x, y, width, height, captionOn, captionOff, font, tag, group, selected);
-            return RetVal;
+            return this.ocx.CreateCheckBox(x, y, width, height, captionOn, captionOff, font, tag, group, selected);
         }
         
         /// <summary>
@@ -2449,8 +2433,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("CreateSwitch", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.CreateSwitch(x, y, width, height, captionOn, captionOff, font, tag, group, selected);
-            return RetVal;
+            return this.ocx.CreateSwitch(x, y, width, height, captionOn, captionOff, font, tag, group, selected);
         }
         
         /// <summary>
@@ -2460,8 +2443,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("CreateSelector", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.CreateSelector(x, y, width, height, captionOn, captionOff, font, tag, group, selected);
-            return RetVal;
+            return this.ocx.CreateSelector(x, y, width, height, captionOn, captionOff, font, tag, group, selected);
         }
         
         /// <summary>
@@ -2471,8 +2453,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("CreateRadioButton", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.CreateRadioButton(x, y, width, height, captionOn, captionOff, font, tag, group, selected);
-            return RetVal;
+            return this.ocx.CreateRadioButton(x, y, width, height, captionOn, captionOff, font, tag, group, selected);
         }
         
         /// <summary>
@@ -2497,16 +2478,14 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("LoadLogo", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.LoadLogo(fileName);
-            return RetVal;
+            return this.ocx.LoadLogo(fileName);
         }
         
         public virtual bool PutLogo() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("PutLogo", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.PutLogo();
-            return RetVal;
+            return this.ocx.PutLogo();
         }
         
         public virtual void ResetLogo() {
@@ -2520,32 +2499,28 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("LoadObjectBitmap", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.LoadObjectBitmap(id, fileName);
-            return RetVal;
+            return this.ocx.LoadObjectBitmap(id, fileName);
         }
         
         public virtual bool PutObject(short id, short x, short y) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("PutObject", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.PutObject(id, x, y);
-            return RetVal;
+            return this.ocx.PutObject(id, x, y);
         }
         
         public virtual bool LoadObjectText(short id, string text) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("LoadObjectText", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.LoadObjectText(id, text);
-            return RetVal;
+            return this.ocx.LoadObjectText(id, text);
         }
         
         public virtual string GetNumber(string caption, short maxDigits, short @decimal, short timeout) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetNumber", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string RetVal = this.ocx.GetNumber(caption, maxDigits, @decimal, timeout);
-            return RetVal;
+            return this.ocx.GetNumber(caption, maxDigits, @decimal, timeout);
         }
         
         /// <summary>
@@ -2556,8 +2531,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SendByte", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.SendByte(value);
-            return RetVal;
+            return this.ocx.SendByte(value);
         }
         
         /// <summary>
@@ -2568,8 +2542,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SendWord", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.SendWord(value);
-            return RetVal;
+            return this.ocx.SendWord(value);
         }
         
         /// <summary>
@@ -2579,8 +2552,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("ReceiveByte", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.ReceiveByte();
-            return RetVal;
+            return this.ocx.ReceiveByte();
         }
         
         /// <summary>
@@ -2591,24 +2563,21 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("ReceiveWord", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int RetVal = this.ocx.ReceiveWord();
-            return RetVal;
+            return this.ocx.ReceiveWord();
         }
         
         public virtual short IsButtonSelected(short id) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("IsButtonSelected", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.IsButtonSelected(id);
-            return RetVal;
+            return this.ocx.IsButtonSelected(id);
         }
         
         public virtual bool SetButtonSelected(short id, short selected) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetButtonSelected", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.SetButtonSelected(id, selected);
-            return RetVal;
+            return this.ocx.SetButtonSelected(id, selected);
         }
         
         /// <summary>
@@ -2625,16 +2594,14 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("IsButtonPressed", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.IsButtonPressed(id);
-            return RetVal;
+            return this.ocx.IsButtonPressed(id);
         }
         
         public virtual bool IsButtonCanceled(short id) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("IsButtonCanceled", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.IsButtonCanceled(id);
-            return RetVal;
+            return this.ocx.IsButtonCanceled(id);
         }
         
         /// <summary>
@@ -2647,8 +2614,7 @@ namespace AxSigBoxLib {
                 throw new AxHost.InvalidActiveXStateException("LoadLogoPicture", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             stdole.StdPicture pictureConverted = ((stdole.StdPicture)(GetIPictureFromPicture(picture)));
-            bool RetVal = this.ocx.LoadLogoPicture(pictureConverted);
-            return RetVal;
+            return this.ocx.LoadLogoPicture(pictureConverted);
         }
         
         /// <summary>
@@ -2660,8 +2626,7 @@ namespace AxSigBoxLib {
                 throw new AxHost.InvalidActiveXStateException("LoadObjectPicture", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             stdole.StdPicture pictureConverted = ((stdole.StdPicture)(GetIPictureFromPicture(picture)));
-            bool RetVal = this.ocx.LoadObjectPicture(id, width, height, pictureConverted);
-            return RetVal;
+            return this.ocx.LoadObjectPicture(id, width, height, pictureConverted);
         }
         
         /// <summary>
@@ -2673,8 +2638,7 @@ namespace AxSigBoxLib {
                 throw new AxHost.InvalidActiveXStateException("PutPicture", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             stdole.StdPicture pictureConverted = ((stdole.StdPicture)(GetIPictureFromPicture(picture)));
-            bool RetVal = this.ocx.PutPicture(x, y, width, height, pictureConverted);
-            return RetVal;
+            return this.ocx.PutPicture(x, y, width, height, pictureConverted);
         }
         
         /// <summary>
@@ -2685,8 +2649,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("padGetInSync", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int RetVal = this.ocx.padGetInSync(max_tries);
-            return RetVal;
+            return this.ocx.padGetInSync(max_tries);
         }
         
         /// <summary>
@@ -2697,8 +2660,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetInTimeout", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.SetInTimeout(nTimeout);
-            return RetVal;
+            return this.ocx.SetInTimeout(nTimeout);
         }
         
         /// <summary>
@@ -2708,24 +2670,21 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetOutTimeout", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.SetOutTimeout(nTimeout);
-            return RetVal;
+            return this.ocx.SetOutTimeout(nTimeout);
         }
         
         public virtual bool ReconnectToPad() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("ReconnectToPad", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.ReconnectToPad();
-            return RetVal;
+            return this.ocx.ReconnectToPad();
         }
         
         public virtual bool Calibrate() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("Calibrate", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.Calibrate();
-            return RetVal;
+            return this.ocx.Calibrate();
         }
         
         /// <summary>
@@ -2735,8 +2694,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetHardwareClearButton", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.SetHardwareClearButton(button0, button1, button2);
-            return RetVal;
+            return this.ocx.SetHardwareClearButton(button0, button1, button2);
         }
         
         /// <summary>
@@ -2746,16 +2704,14 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetPadMode", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.SetPadMode(mode);
-            return RetVal;
+            return this.ocx.SetPadMode(mode);
         }
         
         public virtual bool SetPadOffset(short offsetX, short offsetY) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetPadOffset", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.SetPadOffset(offsetX, offsetY);
-            return RetVal;
+            return this.ocx.SetPadOffset(offsetX, offsetY);
         }
         
         /// <summary>
@@ -2766,16 +2722,14 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("LoadBase64", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.LoadBase64(fileName);
-            return RetVal;
+            return this.ocx.LoadBase64(fileName);
         }
         
         public virtual string GetTextVariable(string name) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetTextVariable", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string RetVal = this.ocx.GetTextVariable(name);
-            return RetVal;
+            return this.ocx.GetTextVariable(name);
         }
         
         /// <summary>
@@ -2786,8 +2740,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetTextVariable", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.SetTextVariable(name, dataBuffer, dataSize);
-            return RetVal;
+            return this.ocx.SetTextVariable(name, dataBuffer, dataSize);
         }
         
         /// <summary>
@@ -2798,40 +2751,35 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("RunScript", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.RunScript(name);
-            return RetVal;
+            return this.ocx.RunScript(name);
         }
         
         public virtual bool EndScript() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("EndScript", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.EndScript();
-            return RetVal;
+            return this.ocx.EndScript();
         }
         
         public virtual bool StopScript() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("StopScript", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.StopScript();
-            return RetVal;
+            return this.ocx.StopScript();
         }
         
         public virtual bool GotoLabel(string name) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GotoLabel", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.GotoLabel(name);
-            return RetVal;
+            return this.ocx.GotoLabel(name);
         }
         
         public virtual bool BeginScript() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("BeginScript", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.BeginScript();
-            return RetVal;
+            return this.ocx.BeginScript();
         }
         
         /// <summary>
@@ -2852,16 +2800,14 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("MemoryClear", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.MemoryClear();
-            return RetVal;
+            return this.ocx.MemoryClear();
         }
         
         public virtual bool MemoryObjectDelete(short id) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("MemoryObjectDelete", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.MemoryObjectDelete(id);
-            return RetVal;
+            return this.ocx.MemoryObjectDelete(id);
         }
         
         /// <summary>
@@ -2872,8 +2818,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("CreatePictureButton", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.CreatePictureButton(x, y, width, height, pictureOn, pictureOff, tag);
-            return RetVal;
+            return this.ocx.CreatePictureButton(x, y, width, height, pictureOn, pictureOff, tag);
         }
         
         /// <summary>
@@ -2884,8 +2829,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("CreatePictureSwitch", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.CreatePictureSwitch(x, y, width, height, pictureOn, pictureOff, tag, group, selected);
-            return RetVal;
+            return this.ocx.CreatePictureSwitch(x, y, width, height, pictureOn, pictureOff, tag, group, selected);
         }
         
         /// <summary>
@@ -2895,24 +2839,21 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetInTimeout", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetInTimeout();
-            return RetVal;
+            return this.ocx.GetInTimeout();
         }
         
         public virtual short GetOutTimeout() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetOutTimeout", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetOutTimeout();
-            return RetVal;
+            return this.ocx.GetOutTimeout();
         }
         
         public virtual bool PortPassThroughEnable(bool passThroughEnable) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("PortPassThroughEnable", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.PortPassThroughEnable(passThroughEnable);
-            return RetVal;
+            return this.ocx.PortPassThroughEnable(passThroughEnable);
         }
         
         /// <summary>
@@ -2976,16 +2917,14 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetClientX", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetClientX(nIndex);
-            return RetVal;
+            return this.ocx.GetClientX(nIndex);
         }
         
         public virtual short GetClientY(short nIndex) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetClientY", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetClientY(nIndex);
-            return RetVal;
+            return this.ocx.GetClientY(nIndex);
         }
         
         /// <summary>
@@ -2995,8 +2934,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("Copy", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.Copy(nFormat);
-            return RetVal;
+            return this.ocx.Copy(nFormat);
         }
         
         /// <summary>
@@ -3006,8 +2944,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("IsEmpty", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.IsEmpty();
-            return RetVal;
+            return this.ocx.IsEmpty();
         }
         
         public virtual void SetEmpty() {
@@ -3021,24 +2958,21 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetHorzDPI", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetHorzDPI();
-            return RetVal;
+            return this.ocx.GetHorzDPI();
         }
         
         public virtual short GetHorzRes() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetHorzRes", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetHorzRes();
-            return RetVal;
+            return this.ocx.GetHorzRes();
         }
         
         public virtual bool IsOn() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("IsOn", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.IsOn();
-            return RetVal;
+            return this.ocx.IsOn();
         }
         
         /// <summary>
@@ -3048,8 +2982,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("Load", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.Load(lpszSigFileName);
-            return RetVal;
+            return this.ocx.Load(lpszSigFileName);
         }
         
         /// <summary>
@@ -3060,40 +2993,35 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetNumPoints", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int RetVal = this.ocx.GetNumPoints();
-            return RetVal;
+            return this.ocx.GetNumPoints();
         }
         
         public virtual short GetPadBottom() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetPadBottom", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetPadBottom();
-            return RetVal;
+            return this.ocx.GetPadBottom();
         }
         
         public virtual short GetPadTop() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetPadTop", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetPadTop();
-            return RetVal;
+            return this.ocx.GetPadTop();
         }
         
         public virtual short GetPadLeft() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetPadLeft", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetPadLeft();
-            return RetVal;
+            return this.ocx.GetPadLeft();
         }
         
         public virtual short GetPadRight() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetPadRight", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetPadRight();
-            return RetVal;
+            return this.ocx.GetPadRight();
         }
         
         /// <summary>
@@ -3104,24 +3032,21 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetPointP", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetPointP(nIndex);
-            return RetVal;
+            return this.ocx.GetPointP(nIndex);
         }
         
         public virtual short GetPointX(short nIndex) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetPointX", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetPointX(nIndex);
-            return RetVal;
+            return this.ocx.GetPointX(nIndex);
         }
         
         public virtual short GetPointY(short nIndex) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetPointY", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetPointY(nIndex);
-            return RetVal;
+            return this.ocx.GetPointY(nIndex);
         }
         
         /// <summary>
@@ -3131,40 +3056,35 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("Save", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.Save(fileName, format);
-            return RetVal;
+            return this.ocx.Save(fileName, format);
         }
         
         public virtual short GetScreenX(short nIndex) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetScreenX", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetScreenX(nIndex);
-            return RetVal;
+            return this.ocx.GetScreenX(nIndex);
         }
         
         public virtual short GetScreenY(short nIndex) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetScreenY", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetScreenY(nIndex);
-            return RetVal;
+            return this.ocx.GetScreenY(nIndex);
         }
         
         public virtual short GetVertDPI() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetVertDPI", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetVertDPI();
-            return RetVal;
+            return this.ocx.GetVertDPI();
         }
         
         public virtual short GetVertRes() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetVertRes", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetVertRes();
-            return RetVal;
+            return this.ocx.GetVertRes();
         }
         
         /// <summary>
@@ -3174,8 +3094,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("PutText", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.PutText(lpszText, x, y);
-            return RetVal;
+            return this.ocx.PutText(lpszText, x, y);
         }
         
         /// <summary>
@@ -3228,8 +3147,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetMagTrack", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetMagTrack(nTrack, pBuffer, nSize);
-            return RetVal;
+            return this.ocx.GetMagTrack(nTrack, pBuffer, nSize);
         }
         
         /// <summary>
@@ -3239,8 +3157,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetKey", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.SetKey(pBuffer);
-            return RetVal;
+            return this.ocx.SetKey(pBuffer);
         }
         
         /// <summary>
@@ -3251,8 +3168,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetPINByte", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.GetPINByte(nIndex);
-            return RetVal;
+            return this.ocx.GetPINByte(nIndex);
         }
         
         /// <summary>
@@ -3263,8 +3179,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetPIN", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.GetPIN(nTimeout);
-            return RetVal;
+            return this.ocx.GetPIN(nTimeout);
         }
         
         public virtual void ClearPIN() {
@@ -3278,16 +3193,14 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("HasPIN", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.HasPIN();
-            return RetVal;
+            return this.ocx.HasPIN();
         }
         
         public virtual bool PutBitmap(short x, short y, string szFileName) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("PutBitmap", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.PutBitmap(x, y, szFileName);
-            return RetVal;
+            return this.ocx.PutBitmap(x, y, szFileName);
         }
         
         /// <summary>
@@ -3297,8 +3210,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("LoadMem", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.LoadMem(mem, memSize);
-            return RetVal;
+            return this.ocx.LoadMem(mem, memSize);
         }
         
         /// <summary>
@@ -3308,8 +3220,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SaveMem", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.SaveMem(mem, memSize);
-            return RetVal;
+            return this.ocx.SaveMem(mem, memSize);
         }
         
         /// <summary>
@@ -3336,8 +3247,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("RemoveButton", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool RetVal = this.ocx.RemoveButton(id);
-            return RetVal;
+            return this.ocx.RemoveButton(id);
         }
         
         /// <summary>
@@ -3347,8 +3257,7 @@ namespace AxSigBoxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("RemoveButtons", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short RetVal = this.ocx.RemoveButtons();
-            return RetVal;
+            return this.ocx.RemoveButtons();
         }
         
         public virtual void SetButtonOrientation(short x, short y) {
