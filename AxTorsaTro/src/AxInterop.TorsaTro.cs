@@ -3687,8 +3687,7 @@ namespace AxTorsaTro
             }
 			// The control's short status code is returned unchanged. The wrapper never maps it to
 			// an exception.
-			short temp =  ocx.ShowNewGroupDlg(uFlags);
-			return temp;
+			return ocx.ShowNewGroupDlg(uFlags);
 
         }
 
@@ -3710,8 +3709,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ShowEditGroupDlg", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ShowEditGroupDlg(nGroupIndex);
-			return temp;
+			return ocx.ShowEditGroupDlg(nGroupIndex);
 
         }
 
@@ -3728,8 +3726,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("IsAnObjectHidden", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			bool temp =  ocx.IsAnObjectHidden();
-			return temp;
+			return ocx.IsAnObjectHidden();
 
         }
 
@@ -3762,8 +3759,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ZoomRect", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ZoomRect(lLeft, lTop, lRight, lBottom);
-			return temp;
+			return ocx.ZoomRect(lLeft, lTop, lRight, lBottom);
 
         }
 
@@ -3798,8 +3794,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ShowEditLayerDlg", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ShowEditLayerDlg(nLayerIndex);
-			return temp;
+			return ocx.ShowEditLayerDlg(nLayerIndex);
 
         }
 
@@ -3838,8 +3833,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ShowNewObjectDlg", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ShowNewObjectDlg(objectType, nLayerIndex);
-			return temp;
+			return ocx.ShowNewObjectDlg(objectType, nLayerIndex);
 
         }
 
@@ -3861,8 +3855,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ShowEditObjectDlg", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ShowEditObjectDlg(hObject);
-			return temp;
+			return ocx.ShowEditObjectDlg(hObject);
 
         }
 
@@ -3890,8 +3883,7 @@ namespace AxTorsaTro
             }
 			// The result goes to the control's own coordinate properties. Only a status comes back
 			// here.
-			short temp =  ocx.PhysicalToLogical(fPhyX, fPhyY);
-			return temp;
+			return ocx.PhysicalToLogical(fPhyX, fPhyY);
 
         }
 
@@ -3910,8 +3902,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("CanUndo", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			bool temp =  ocx.CanUndo();
-			return temp;
+			return ocx.CanUndo();
 
         }
 
@@ -3930,8 +3921,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("CanRedo", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			bool temp =  ocx.CanRedo();
-			return temp;
+			return ocx.CanRedo();
 
         }
 
@@ -3953,8 +3943,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("Undo", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.Undo(nFlags);
-			return temp;
+			return ocx.Undo(nFlags);
 
         }
 
@@ -3976,8 +3965,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("Redo", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.Redo(nFlags);
-			return temp;
+			return ocx.Redo(nFlags);
 
         }
 
@@ -4002,8 +3990,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("AutoCut", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.AutoCut(nFlags);
-			return temp;
+			return ocx.AutoCut(nFlags);
 
         }
 
@@ -4028,8 +4015,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("AutoCopy", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.AutoCopy(nFlags);
-			return temp;
+			return ocx.AutoCopy(nFlags);
 
         }
 
@@ -4051,8 +4037,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("AutoPaste", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.AutoPaste(nFlags);
-			return temp;
+			return ocx.AutoPaste(nFlags);
 
         }
 
@@ -4074,8 +4059,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("AutoDelete", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.AutoDelete(nFlags);
-			return temp;
+			return ocx.AutoDelete(nFlags);
 
         }
 
@@ -4098,8 +4082,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("AutoRender", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.AutoRender(nFlags);
-			return temp;
+			return ocx.AutoRender(nFlags);
 
         }
 
@@ -4145,8 +4128,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("AutoSelect", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.AutoSelect(selection, nFlags);
-			return temp;
+			return ocx.AutoSelect(selection, nFlags);
 
         }
 
@@ -4168,8 +4150,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("AutoEditObject", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.AutoEditObject(hObject);
-			return temp;
+			return ocx.AutoEditObject(hObject);
 
         }
 
@@ -4191,8 +4172,7 @@ namespace AxTorsaTro
             }
 			// The cast adds no conversion. The index is passed unchecked, so range rules are the
 			// control's.
-			double temp =  (double)ocx.get_AutoPointX(nIndex);
-			return temp;
+			return (double)ocx.get_AutoPointX(nIndex);
 
         }
 
@@ -4212,8 +4192,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("get_AutoPointY", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			double temp =  (double)ocx.get_AutoPointY(nIndex);
-			return temp;
+			return (double)ocx.get_AutoPointY(nIndex);
 
         }
 
@@ -4233,8 +4212,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("get_AutoPointZ", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			double temp =  (double)ocx.get_AutoPointZ(nIndex);
-			return temp;
+			return (double)ocx.get_AutoPointZ(nIndex);
 
         }
 
@@ -4262,8 +4240,7 @@ namespace AxTorsaTro
             }
 			// The returned device context handle is 0 on failure. The same value must later be
 			// passed to PrintEnd.
-			int temp =  ocx.PrintStart();
-			return temp;
+			return ocx.PrintStart();
 
         }
 
@@ -4325,8 +4302,7 @@ namespace AxTorsaTro
             }
 			// A width or height of 0 lets the control pick its viewable size. For example,
 			// Render(hdc, 0, 0, 0, 0) draws at the origin using the client size.
-			short temp =  ocx.Render(hDC, nLeft, nTop, nWidth, nHeight);
-			return temp;
+			return ocx.Render(hDC, nLeft, nTop, nWidth, nHeight);
 
         }
 
@@ -4357,8 +4333,7 @@ namespace AxTorsaTro
             }
 			// Undo nodes are recorded only after this is enabled. AddUndoNode does nothing
 			// otherwise.
-			short temp =  ocx.EnableUndo(bEnable);
-			return temp;
+			return ocx.EnableUndo(bEnable);
 
         }
 
@@ -4406,8 +4381,7 @@ namespace AxTorsaTro
             }
 			// The mask is recorded as given, and the control does not infer what operation it
 			// represents.
-			short temp =  ocx.AddUndoNode(nFlags);
-			return temp;
+			return ocx.AddUndoNode(nFlags);
 
         }
 
@@ -4434,8 +4408,7 @@ namespace AxTorsaTro
             }
 			// The event fires only when nStatus is nonzero. nEvent is limited to the begin-drag
 			// and end-drag codes.
-			short temp =  ocx.VectorEvent(nEvent, nStatus);
-			return temp;
+			return ocx.VectorEvent(nEvent, nStatus);
 
         }
 
@@ -4452,8 +4425,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("AddGroup", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.AddGroup(pszName, nUserTag, nFlags);
-			return temp;
+			return ocx.AddGroup(pszName, nUserTag, nFlags);
 
         }
 
@@ -4467,8 +4439,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("CopyGroup", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.CopyGroup(nGroupDstIndex, hVectorSrc, nGroupSrcIndex, nFlags);
-			return temp;
+			return ocx.CopyGroup(nGroupDstIndex, hVectorSrc, nGroupSrcIndex, nFlags);
 
         }
 
@@ -4481,8 +4452,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("GetGroupByName", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			TorsaTro.MineViaGroup temp =  ocx.GetGroupByName(pszName);
-			return temp;
+			return ocx.GetGroupByName(pszName);
 
         }
 
@@ -4495,8 +4465,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("GetGroupByIndex", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			TorsaTro.MineViaGroup temp =  ocx.GetGroupByIndex(nIndex);
-			return temp;
+			return ocx.GetGroupByIndex(nIndex);
 
         }
 
@@ -4513,8 +4482,7 @@ namespace AxTorsaTro
                 throw new AxHost.InvalidActiveXStateException("EnumGroups", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
 			// Groups are reported through the VectorGroups event.
-			short temp =  ocx.EnumGroups();
-			return temp;
+			return ocx.EnumGroups();
 
         }
 
@@ -4528,8 +4496,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ShowEditAllGroupsDlg", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ShowEditAllGroupsDlg(uFlags);
-			return temp;
+			return ocx.ShowEditAllGroupsDlg(uFlags);
 
         }
 
@@ -4542,8 +4509,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("GetLayerByName", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			TorsaTro.MineViaLayer temp =  ocx.GetLayerByName(pszName);
-			return temp;
+			return ocx.GetLayerByName(pszName);
 
         }
 
@@ -4556,8 +4522,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("GetLayerByIndex", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			TorsaTro.MineViaLayer temp =  ocx.GetLayerByIndex(nIndex);
-			return temp;
+			return ocx.GetLayerByIndex(nIndex);
 
         }
 
@@ -4570,8 +4535,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("GetActiveLayer", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			TorsaTro.MineViaLayer temp =  ocx.GetActiveLayer();
-			return temp;
+			return ocx.GetActiveLayer();
 
         }
 
@@ -4586,8 +4550,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("CopyLayer", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.CopyLayer(nLayerDstIndex, hVectorSrc, nLayerSrcIndex, nFlags);
-			return temp;
+			return ocx.CopyLayer(nLayerDstIndex, hVectorSrc, nLayerSrcIndex, nFlags);
 
         }
 
@@ -4604,8 +4567,7 @@ namespace AxTorsaTro
                 throw new AxHost.InvalidActiveXStateException("EnumLayers", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
 			// Layers are reported through the VectorLayers event.
-			short temp =  ocx.EnumLayers();
-			return temp;
+			return ocx.EnumLayers();
 
         }
 
@@ -4619,8 +4581,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("AddNewObject", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			TorsaTro.MineViaObject temp =  ocx.AddNewObject(objectType);
-			return temp;
+			return ocx.AddNewObject(objectType);
 
         }
 
@@ -4634,8 +4595,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("CopyObject", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.CopyObject(hObjectSrc, hVectorSrc, nLayerDstIndex);
-			return temp;
+			return ocx.CopyObject(hObjectSrc, hVectorSrc, nLayerDstIndex);
 
         }
 
@@ -4668,8 +4628,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ExplodeObjects", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ExplodeObjects(nFlag);
-			return temp;
+			return ocx.ExplodeObjects(nFlag);
 
         }
 
@@ -4703,8 +4662,7 @@ namespace AxTorsaTro
                 throw new AxHost.InvalidActiveXStateException("IsObjectsInsideRect", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
 			// nFlag chooses between any overlap and full enclosure.
-			bool temp =  ocx.IsObjectsInsideRect(fLeft, fTop, fWidth, fHeight, nFlag);
-			return temp;
+			return ocx.IsObjectsInsideRect(fLeft, fTop, fWidth, fHeight, nFlag);
 
         }
 
@@ -4745,8 +4703,7 @@ namespace AxTorsaTro
                 throw new AxHost.InvalidActiveXStateException("IsObjectsInsideParallelogram", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
 			// z1 and z2 matter only for 3D images.
-			bool temp =  ocx.IsObjectsInsideParallelogram(x1, y1, z1, x2, y2, z2, nFlag);
-			return temp;
+			return ocx.IsObjectsInsideParallelogram(x1, y1, z1, x2, y2, z2, nFlag);
 
         }
 
@@ -4768,8 +4725,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ShowRenderDlg", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ShowRenderDlg(uFlags);
-			return temp;
+			return ocx.ShowRenderDlg(uFlags);
 
         }
 
@@ -4821,8 +4777,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ShowViewModeDlg", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ShowViewModeDlg(uFlags);
-			return temp;
+			return ocx.ShowViewModeDlg(uFlags);
 
         }
 
@@ -4841,8 +4796,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ShowHitTestDlg", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ShowHitTestDlg(uFlags);
-			return temp;
+			return ocx.ShowHitTestDlg(uFlags);
 
         }
 
@@ -4861,8 +4815,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ShowEditAllLayersDlg", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ShowEditAllLayersDlg(uFlags);
-			return temp;
+			return ocx.ShowEditAllLayersDlg(uFlags);
 
         }
 
@@ -4884,8 +4837,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ShowNewLayerDlg", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ShowNewLayerDlg(uFlags);
-			return temp;
+			return ocx.ShowNewLayerDlg(uFlags);
 
         }
 
@@ -4905,8 +4857,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("StartFeedLoad", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.StartFeedLoad();
-			return temp;
+			return ocx.StartFeedLoad();
 
         }
 
@@ -4925,8 +4876,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("StopFeedLoad", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.StopFeedLoad();
-			return temp;
+			return ocx.StopFeedLoad();
 
         }
 
@@ -4996,8 +4946,7 @@ namespace AxTorsaTro
             }
 			// This works like PhysicalToLogical, in the other direction. Only a status code is
 			// returned.
-			short temp =  ocx.LogicalToPhysical(fLogX, fLogY, fLogZ);
-			return temp;
+			return ocx.LogicalToPhysical(fLogX, fLogY, fLogZ);
 
         }
 
@@ -5011,8 +4960,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ApplyTransformation", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ApplyTransformation();
-			return temp;
+			return ocx.ApplyTransformation();
 
         }
 
@@ -5090,8 +5038,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("GetDlgString", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			string temp =  ocx.GetDlgString(nString);
-			return temp;
+			return ocx.GetDlgString(nString);
 
         }
 
@@ -5106,8 +5053,7 @@ namespace AxTorsaTro
                 throw new AxHost.InvalidActiveXStateException("SetDlgString", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
 			// nString uses the same index set as GetDlgString.
-			short temp =  ocx.SetDlgString(nString, pszString);
-			return temp;
+			return ocx.SetDlgString(nString, pszString);
 
         }
 
@@ -5123,8 +5069,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("Empty", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.Empty();
-			return temp;
+			return ocx.Empty();
 
         }
 
@@ -5140,8 +5085,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("IsEmpty", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			bool temp =  ocx.IsEmpty();
-			return temp;
+			return ocx.IsEmpty();
 
         }
 
@@ -5157,8 +5101,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ClipboardReady", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			bool temp =  ocx.ClipboardReady();
-			return temp;
+			return ocx.ClipboardReady();
 
         }
 
@@ -5177,8 +5120,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("Copy", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.Copy(nFlags);
-			return temp;
+			return ocx.Copy(nFlags);
 
         }
 
@@ -5200,8 +5142,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("Paste", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.Paste(nFlags);
-			return temp;
+			return ocx.Paste(nFlags);
 
         }
 
@@ -5214,8 +5155,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("AddLayer", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.AddLayer(pszName, bVisible, bLocked, nUserTag, nFlags);
-			return temp;
+			return ocx.AddLayer(pszName, bVisible, bLocked, nUserTag, nFlags);
 
         }
 
@@ -5248,8 +5188,7 @@ namespace AxTorsaTro
             }
 			// The origin arguments are used only when bUseOrigin is true. Otherwise the Rotation
 			// dialog origin properties apply.
-			short temp =  ocx.SetRotation(fRotationX, fRotationY, fRotationZ, fOriginX, fOriginY, fOriginZ, bUseOrigin, nFlag);
-			return temp;
+			return ocx.SetRotation(fRotationX, fRotationY, fRotationZ, fOriginX, fOriginY, fOriginZ, bUseOrigin, nFlag);
 
         }
 
@@ -5274,8 +5213,7 @@ namespace AxTorsaTro
             }
 			// This uses the same origin rule as SetRotation, with the Scale dialog origins as the
 			// fallback.
-			short temp =  ocx.SetScaling(fScalingX, fScalingY, fScalingZ, fOriginX, fOriginY, fOriginZ, bUseOrigin, nFlag);
-			return temp;
+			return ocx.SetScaling(fScalingX, fScalingY, fScalingZ, fOriginX, fOriginY, fOriginZ, bUseOrigin, nFlag);
 
         }
 
@@ -5312,8 +5250,7 @@ namespace AxTorsaTro
             }
 			// The bitmap handle is passed raw. bEraseBkgnd controls whether the background is
 			// cleared first.
-			short temp =  ocx.Realize(bitmap, bEraseBkgnd);
-			return temp;
+			return ocx.Realize(bitmap, bEraseBkgnd);
 
         }
 
@@ -5335,8 +5272,7 @@ namespace AxTorsaTro
             }
 			// x and y are physical coordinates. HitTestFlags and HitTestDistance decide what
 			// counts as a hit.
-			bool temp =  ocx.HitTest(x, y);
-			return temp;
+			return ocx.HitTest(x, y);
 
         }
 
@@ -5421,8 +5357,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("IsAnObjectSelected", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			bool temp =  ocx.IsAnObjectSelected();
-			return temp;
+			return ocx.IsAnObjectSelected();
 
         }
 
@@ -5447,8 +5382,7 @@ namespace AxTorsaTro
             }
 			// Enumeration results arrive through the VectorObjects event, so handlers should be
 			// attached before this call.
-			short temp =  ocx.EnumObjects(nFlag);
-			return temp;
+			return ocx.EnumObjects(nFlag);
 
         }
 
@@ -5464,8 +5398,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("DeleteObjects", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.DeleteObjects(nFlag);
-			return temp;
+			return ocx.DeleteObjects(nFlag);
 
         }
 
@@ -5493,8 +5426,7 @@ namespace AxTorsaTro
                 throw new AxHost.InvalidActiveXStateException("GetObjectsParallelogram", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
 			// The bounds are read afterward from the ObjectParallelogram properties.
-			short temp =  ocx.GetObjectsParallelogram(nFlag);
-			return temp;
+			return ocx.GetObjectsParallelogram(nFlag);
 
         }
 
@@ -5526,8 +5458,7 @@ namespace AxTorsaTro
                 throw new AxHost.InvalidActiveXStateException("GetObjectsRect", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
 			// The bounds are read afterward from the ObjectRect properties.
-			short temp =  ocx.GetObjectsRect(nFlag);
-			return temp;
+			return ocx.GetObjectsRect(nFlag);
 
         }
 
@@ -5575,8 +5506,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ShowRotateDlg", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ShowRotateDlg(uFlags);
-			return temp;
+			return ocx.ShowRotateDlg(uFlags);
 
         }
 
@@ -5624,8 +5554,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ShowScaleDlg", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ShowScaleDlg(uFlags);
-			return temp;
+			return ocx.ShowScaleDlg(uFlags);
 
         }
 
@@ -5673,8 +5602,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ShowTranslateDlg", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ShowTranslateDlg(uFlags);
-			return temp;
+			return ocx.ShowTranslateDlg(uFlags);
 
         }
 
@@ -5722,8 +5650,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ShowCameraDlg", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ShowCameraDlg(uFlags);
-			return temp;
+			return ocx.ShowCameraDlg(uFlags);
 
         }
 
@@ -5745,8 +5672,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("LoadMemory", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.LoadMemory(hMem, lSize);
-			return temp;
+			return ocx.LoadMemory(hMem, lSize);
 
         }
 
@@ -5826,8 +5752,7 @@ namespace AxTorsaTro
                 throw new AxHost.InvalidActiveXStateException("SaveArray", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
 			// The returned object is the byte SAFEARRAY marshalled as a managed object.
-			object temp =  ocx.SaveArray(nFormat);
-			return temp;
+			return ocx.SaveArray(nFormat);
 
         }
 
@@ -5888,8 +5813,7 @@ namespace AxTorsaTro
                 throw new AxHost.InvalidActiveXStateException("IsSupportLocked", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
 			// The int result is nonzero when the support type is enabled.
-			int temp =  ocx.IsSupportLocked(iType);
-			return temp;
+			return ocx.IsSupportLocked(iType);
 
         }
 
@@ -5910,8 +5834,7 @@ namespace AxTorsaTro
             }
 			// The file type is taken from the header. PreferredLoadFormat is used only when the
 			// header does not decide it.
-			short temp =  ocx.Load(pszFilename);
-			return temp;
+			return ocx.Load(pszFilename);
 
         }
 
@@ -5936,8 +5859,7 @@ namespace AxTorsaTro
                 throw new AxHost.InvalidActiveXStateException("Save", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
 			// nFormat takes the VF_ values, for example VF_VEC = 0x0001.
-			short temp =  ocx.Save(pszFilename, nFormat);
-			return temp;
+			return ocx.Save(pszFilename, nFormat);
 
         }
 
@@ -5955,8 +5877,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("Is3D", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			bool temp =  ocx.Is3D();
-			return temp;
+			return ocx.Is3D();
 
         }
 
@@ -5990,8 +5911,7 @@ namespace AxTorsaTro
             }
 			// Vertices are reported through the VectorVertices event. nFlag must be
 			// VFLAG_OBJ_CURRENT.
-			short temp =  ocx.EnumVertices(nFlag);
-			return temp;
+			return ocx.EnumVertices(nFlag);
 
         }
 
@@ -6016,8 +5936,7 @@ namespace AxTorsaTro
             }
 			// A DPI of 0 makes the control use the screen resolution. The returned metafile handle
 			// is raw, and freeing it is up to the caller.
-			int temp =  ocx.ConvertToEMFHandle(lLeft, lTop, lRight, lBottom, nDPI);
-			return temp;
+			return ocx.ConvertToEMFHandle(lLeft, lTop, lRight, lBottom, nDPI);
 
         }
 
@@ -6070,8 +5989,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ConvertFromEMFHandle", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ConvertFromEMFHandle(hEMF);
-			return temp;
+			return ocx.ConvertFromEMFHandle(hEMF);
 
         }
 
@@ -6093,8 +6011,7 @@ namespace AxTorsaTro
 			// The managed Image is converted to IPictureDisp before the call, because the COM
 			// method accepts only the picture interface.
 			stdole.IPictureDisp temppEMFPicture = (stdole.IPictureDisp)GetIPictureFromPicture(pEMFPicture);
-			short temp =  ocx.ConvertFromEMFPicture(temppEMFPicture);
-			return temp;
+			return ocx.ConvertFromEMFPicture(temppEMFPicture);
 
         }
 
@@ -6116,8 +6033,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ConvertToWMFHandle", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			int temp =  ocx.ConvertToWMFHandle(lLeft, lTop, lRight, lBottom, nDPI);
-			return temp;
+			return ocx.ConvertToWMFHandle(lLeft, lTop, lRight, lBottom, nDPI);
 
         }
 
@@ -6174,8 +6090,7 @@ namespace AxTorsaTro
             {
                 throw new AxHost.InvalidActiveXStateException("ConvertFromWMFHandle", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-			short temp =  ocx.ConvertFromWMFHandle(hWMF);
-			return temp;
+			return ocx.ConvertFromWMFHandle(hWMF);
 
         }
 
@@ -6196,8 +6111,7 @@ namespace AxTorsaTro
             }
 			// The same Image-to-IPictureDisp conversion as ConvertFromEMFPicture applies here.
 			stdole.IPictureDisp temppWMFPicture = (stdole.IPictureDisp)GetIPictureFromPicture(pWMFPicture);
-			short temp =  ocx.ConvertFromWMFPicture(temppWMFPicture);
-			return temp;
+			return ocx.ConvertFromWMFPicture(temppWMFPicture);
 
         }
 
@@ -6218,8 +6132,7 @@ namespace AxTorsaTro
             }
 			// nFlag is passed through unchecked. The translation offsets are relative, not
 			// absolute positions.
-			short temp =  ocx.SetTranslation(fTranslationX, fTranslationY, fTranslationZ, nFlag);
-			return temp;
+			return ocx.SetTranslation(fTranslationX, fTranslationY, fTranslationZ, nFlag);
 
         }
 
