@@ -280,8 +280,7 @@ namespace CCURE9000DataManagerPlugin
             CompanyData mCompanyData = new CompanyData();
             mCompanyData.name = Conversions.ToString(LateField(dr, "Name"));
             mCompanyData.external_id = Conversions.ToString(Operators.ConcatenateObject(GetExternalIDPrefix(), LateField(dr, "ObjectID")));
-            CompanyData mapCompanyData = mCompanyData;
-            return mapCompanyData;
+            return mCompanyData;
         }
         
         private GroupData MapGroupData(object c)
@@ -289,8 +288,7 @@ namespace CCURE9000DataManagerPlugin
             GroupData mGroupData = new GroupData();
             mGroupData.external_id = Conversions.ToString(Operators.ConcatenateObject(GetExternalIDPrefix(), LateField(c, "ObjectID")));
             mGroupData.name = modGeneral.NullToString(LateField(c, "Name"));
-            GroupData mapGroupData = mGroupData;
-            return mapGroupData;
+            return mGroupData;
         }
 
         private BaseData MapZoneData(object c)
