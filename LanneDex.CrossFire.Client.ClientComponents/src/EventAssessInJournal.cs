@@ -37,8 +37,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents
 
         public override IEventAssessParametersEditor BuildParametersEditor(EventAssessParameters parameters)
         {
-            EventAssessInJournalParameters editor = new EventAssessInJournalParameters(parameters);
-            return editor;
+            return new EventAssessInJournalParameters(parameters);
         }
 
         public override IEnumerable<Control> BuildViewers(IXFEvent eventObject, EventAssessParameters parameters)

@@ -44,8 +44,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents
 
         public override IEventAssessParametersEditor BuildParametersEditor(EventAssessParameters parameters)
         {
-            IEventAssessParametersEditor editor = new EventAssessRecordedVideoParameters(parameters);
-            return editor;
+            return new EventAssessRecordedVideoParameters(parameters);
         }
 
         /// <summary>

@@ -31,8 +31,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
             // difference between them.
             get
             {
-                ActivityViewer viewer = new ActivityViewer(true);
-                return viewer;
+                return new ActivityViewer(true);
             }
         }
 
@@ -41,8 +40,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ActivityViewer
         {
             get
             {
-                ActivityViewer viewer = new ActivityViewer(false);
-                return viewer;
+                return new ActivityViewer(false);
             }
         }
 

@@ -71,8 +71,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationServer
             {
                 // A new edit control is built on every read of this property, so callers own the
                 // instance they receive.
-                ApplicationServerEditControl control = new ApplicationServerEditControl();
-                return control;
+                return new ApplicationServerEditControl();
             }
         }
 

@@ -24,8 +24,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationServer
             get
             {
                 // A new region edit control is returned on each read of this property.
-                ApplicationServerRegionEditControl control = new ApplicationServerRegionEditControl();
-                return control;
+                return new ApplicationServerRegionEditControl();
             }
         }
 

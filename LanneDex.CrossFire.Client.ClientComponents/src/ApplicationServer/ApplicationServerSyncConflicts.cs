@@ -134,8 +134,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.ApplicationServer
                 (parameterKey.Tag).Add("PartitionID", appServerHelper.CurrentApplicationServerDefaultParitionId);
                 // Server validity is checked before the operator permission lookup, so an invalid
                 // server skips that lookup.
-                bool show = appServerHelper.IsValidApplicationServer && ClientComponentsManager.TheCurrentOperator.CanShowOnMenu(ClientComponent.ToString(), ClientComponent.ComponentType, parameterKey);
-                return show;
+                return appServerHelper.IsValidApplicationServer && ClientComponentsManager.TheCurrentOperator.CanShowOnMenu(ClientComponent.ToString(), ClientComponent.ComponentType, parameterKey);
             }
         }
 

@@ -76,8 +76,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
         public object Execute(System.EventArgs args)
         {
             // The arguments are returned unchanged, so no layout is persisted by this call.
-            EventArgs preArgs = args;
-            return preArgs;
+            return args;
         }
 
         public void Execute(object sender, System.EventArgs args)

@@ -192,8 +192,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                 exludedPredefinedMessageGroups[i] = _excludedPredefinedMessageGroups[i];
             }
 
-            var inStatement = new InStatementInfo(typeof(Group).FullName, "ObjectID", exludedPredefinedMessageGroups, InStatementInfo.InStatmentOperator.Not_Equal);
-            return inStatement;
+            return new InStatementInfo(typeof(Group).FullName, "ObjectID", exludedPredefinedMessageGroups, InStatementInfo.InStatmentOperator.Not_Equal);
         }
 
         /// <summary> 

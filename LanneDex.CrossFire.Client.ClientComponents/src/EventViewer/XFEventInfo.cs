@@ -251,14 +251,12 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
 
         public bool IsSilenceAllowed()
         {
-            bool ret = ClientComponentsManager.TheCurrentOperator.CanDo(_eventComponent.GetType().FullName, "LanneDex.CrossFire.Client.ClientComponents.Event.EventSilenceExecutor", ObjectKey.Value);
-            return ret;
+            return ClientComponentsManager.TheCurrentOperator.CanDo(_eventComponent.GetType().FullName, "LanneDex.CrossFire.Client.ClientComponents.Event.EventSilenceExecutor", ObjectKey.Value);
         }
 
         public bool IsAckAllowed()
         {
-            bool ret = ClientComponentsManager.TheCurrentOperator.CanDo(_eventComponent.GetType().FullName, "LanneDex.CrossFire.Client.ClientComponents.Event.AckEvent", ObjectKey.Value);
-            return ret;
+            return ClientComponentsManager.TheCurrentOperator.CanDo(_eventComponent.GetType().FullName, "LanneDex.CrossFire.Client.ClientComponents.Event.AckEvent", ObjectKey.Value);
         }
         public bool IsAckNeeded()
         {
@@ -314,8 +312,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.EventViewer
 
         public bool IsMessageEditingAllowed()
         {
-            bool ret = ClientComponentsManager.TheCurrentOperator.CanDo(_eventComponent.GetType().FullName, AllowEditPredefindeLogMessageExecutor.MENU_ID, ObjectKey.Value);
-            return ret;
+            return ClientComponentsManager.TheCurrentOperator.CanDo(_eventComponent.GetType().FullName, AllowEditPredefindeLogMessageExecutor.MENU_ID, ObjectKey.Value);
         }
 
         public string ApplicationServer

@@ -233,8 +233,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
     {
       try
       {
-        string s = SystemVariables.GetSystemVariableString(category, OptionName);
-        return s;
+        return SystemVariables.GetSystemVariableString(category, OptionName);
       }
       catch (Exception)
       {

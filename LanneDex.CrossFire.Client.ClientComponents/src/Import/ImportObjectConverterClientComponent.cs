@@ -43,8 +43,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Import
             {
                 // A new control is created on every read, so each caller gets its own form that it
                 // has to place and dispose of.
-                ImportObjectConverterEditControl control = new ImportObjectConverterEditControl();
-                return control;
+                return new ImportObjectConverterEditControl();
             }
         }
 

@@ -39,8 +39,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.MaintenanceMode
             get
             {
                 // Each read returns a new form, which reloads its counts in its constructor.
-                MaintenanceModeViewForm view = new MaintenanceModeViewForm();
-                return view;
+                return new MaintenanceModeViewForm();
             }
         }
 

@@ -270,8 +270,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.MaintenanceMode
         /// </summary>
         private int RetrieveObjectCount(string whereClause, object[] args, Type objectType)
         {
-            int count = DataUtilities.CountObjects(objectType, whereClause, args);
-            return count;
+            return DataUtilities.CountObjects(objectType, whereClause, args);
         }
 
         /// <summary>

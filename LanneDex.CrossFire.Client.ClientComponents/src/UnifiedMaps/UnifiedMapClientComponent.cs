@@ -239,8 +239,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UnifiedMaps
         {
             get
             {
-                MapsEditControl control = new MapsEditControl();
-                return control;
+                return new MapsEditControl();
             }
         }
 
