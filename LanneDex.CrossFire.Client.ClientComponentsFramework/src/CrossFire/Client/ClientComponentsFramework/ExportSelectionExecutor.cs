@@ -322,8 +322,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             {
                 // Identity column is chosen from the key's first value: a Guid maps to "GUID",
                 // anything else to "ObjectID".
-                string secondKey = objectKey.Values[0] is Guid ? "GUID" : "ObjectID";
-                return secondKey;
+                return objectKey.Values[0] is Guid ? "GUID" : "ObjectID";
             }
             internal abstract void OpenDocument();
             internal abstract void CloseDocument();

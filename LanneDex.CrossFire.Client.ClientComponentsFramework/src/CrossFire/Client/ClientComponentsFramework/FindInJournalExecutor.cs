@@ -136,8 +136,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 			{
 				// Ignore if nothing is selected, or if selection
 				// has more than one component object selected.
-				bool show = (_component.DataObjectKeys != null) && (_component.DataObjectKeys.Count == 1);
-				return show;
+				return (_component.DataObjectKeys != null) && (_component.DataObjectKeys.Count == 1);
 			}
 		}
 

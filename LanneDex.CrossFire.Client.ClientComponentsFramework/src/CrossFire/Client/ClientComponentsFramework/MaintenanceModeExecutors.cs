@@ -260,8 +260,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
         {
             get
             {
-                string display = Properties.Resources.MaintenanceModeOnDisplayName;
-                return display;
+                return Properties.Resources.MaintenanceModeOnDisplayName;
             }
         }
 
@@ -332,8 +331,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                         // Shown only while the object exists with MaintenanceMode false, meaning
                         // one server round trip each time the menu is built.
                         int objCnt = DataUtilities.CountObjects(key.ClassType, "MaintenanceMode = ? and ObjectId = ?", new object[] { false, key.Values[0] });
-                        bool show = objCnt >= 1;
-                        return show;
+                        return objCnt >= 1;
                     }
                 }
 

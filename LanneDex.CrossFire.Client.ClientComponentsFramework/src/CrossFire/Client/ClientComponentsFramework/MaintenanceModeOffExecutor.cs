@@ -30,8 +30,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
         {
             get
             {
-                String result = Resources.MaintenanceModeOffDisplayName;
-                return result;
+                return Resources.MaintenanceModeOffDisplayName;
             }
         }
         /// <summary>

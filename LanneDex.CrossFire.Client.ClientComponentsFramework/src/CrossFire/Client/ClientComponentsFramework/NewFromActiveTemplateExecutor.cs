@@ -142,8 +142,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                             }
                         }
 
-                        Object result = FormTemplate.DisplayEditForm(_component, newExecutorEvent);
-                        return result;
+                        return FormTemplate.DisplayEditForm(_component, newExecutorEvent);
                     }
                     else
                     {

@@ -524,8 +524,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             get
             {
                 string format = Resources.SuccessNodeTitleFormat;
-                string title = string.Format(format, this.DisplayablePropertyName, this.DisplayablePropertyValue, this.SuccessCount);
-                return title;
+                return string.Format(format, this.DisplayablePropertyName, this.DisplayablePropertyValue, this.SuccessCount);
             }
         }
 
@@ -537,8 +536,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             get
             {
                 string format = Resources.FailureNodeTitleFormat;
-                string title = string.Format(format, this.DisplayablePropertyName, this.DisplayablePropertyValue, this.ErrorCount);
-                return title;
+                return string.Format(format, this.DisplayablePropertyName, this.DisplayablePropertyValue, this.ErrorCount);
             }
         }
 

@@ -117,8 +117,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             {
                 // Renaming is offered only for exactly one selected key on a component that has an
                 // edit interface.
-                bool hasEditUserInterface = ((_component.DataObjectKeys != null) && (_component.DataObjectKeys.Count == 1) && _component.HasEditUserInterface);
-                return hasEditUserInterface;
+                return ((_component.DataObjectKeys != null) && (_component.DataObjectKeys.Count == 1) && _component.HasEditUserInterface);
             }
         }
 

@@ -22,8 +22,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary
 
         internal static ObjectSelectionTypeColumnWidths Parse(XElement element)
         {
-            ObjectSelectionTypeColumnWidths columnWidths = new ObjectSelectionTypeColumnWidths(element);
-            return columnWidths;
+            return new ObjectSelectionTypeColumnWidths(element);
         }
 
         internal XElement WidthElement
