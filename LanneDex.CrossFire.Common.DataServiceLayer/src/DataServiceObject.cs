@@ -893,8 +893,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
         public static ObjectKey[] BuildPermissionKeys(DataRow row, bool populateExtendedData)
         {
             // Always a single key, built from the row.
-            ObjectKey[] keys = new ObjectKey[] { DataServiceCollection.BuildObjectKey(row, populateExtendedData) };
-            return keys;
+            return new ObjectKey[] { DataServiceCollection.BuildObjectKey(row, populateExtendedData) };
         }
 
         public static ObjectKey[] BuildPermissionKeys(CoreDSO dso)
@@ -908,8 +907,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             catch { }
             // Any exception while building the key is swallowed, so the array may hold one null
             // entry.
-            ObjectKey[] keys = new ObjectKey[] { key };
-            return keys;
+            return new ObjectKey[] { key };
         }
 
         public static bool HasPermissions

@@ -47,8 +47,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             {
                 return tableName;
             }
-            string partitionName = (string)type.InvokeMember(MakeClassTypeNameMethod, BindingFlags.InvokeMethod | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null, type, new object[] { tableName });
-            return partitionName;
+            return (string)type.InvokeMember(MakeClassTypeNameMethod, BindingFlags.InvokeMethod | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null, type, new object[] { tableName });
         }
 
         /// <summary>
@@ -64,8 +63,7 @@ namespace LanneDex.CrossFire.Common.DataServiceLayer
             {
                 return clause;
             }
-            string fixedClause = (string)type.InvokeMember(FixClauseMethod, BindingFlags.InvokeMethod | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null, type, new object[] { clause });
-            return fixedClause;
+            return (string)type.InvokeMember(FixClauseMethod, BindingFlags.InvokeMethod | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null, type, new object[] { clause });
         }
 
 
