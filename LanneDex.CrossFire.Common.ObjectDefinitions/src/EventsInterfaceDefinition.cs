@@ -544,8 +544,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         /// </summary>
         public StatusChangedEventArgs Clone()
         {
-            StatusChangedEventArgs newValue = new StatusChangedEventArgs(this);
-            return newValue;
+            return new StatusChangedEventArgs(this);
         }
 
         #endregion
