@@ -720,8 +720,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     return new ObjectKey(typeof(TimeZone), 0);
                 }
-                ObjectKey objectKey = new ObjectKey(typeof(TimeZone), this.TimeZoneID);
-                return objectKey;
+                return new ObjectKey(typeof(TimeZone), this.TimeZoneID);
             }
             set
             {

@@ -41,8 +41,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// <inheritdoc path="/doc/members/member[@name='M:IDataFetcher.GetFetcherLabel']/*" />
         public string GetFetcherLabel(IDataFetcherReference fetcherReference)
         {
-            string subtype = Properties.Resources.ActionItemTimeZoneSubType;
-            return subtype;
+            return Properties.Resources.ActionItemTimeZoneSubType;
         }
 
         /// <inheritdoc />
@@ -100,8 +99,7 @@ namespace LanneDex.CrossFire.Common.Objects
             ActionItemTimeZoneEnumerator enumerator = new ActionItemTimeZoneEnumerator(ds.DataEnumerator);
             // The result keeps the caller's descriptor but reads rows through the pass-through
             // enumerator.
-            DataSource result = new DataSource(descriptor, enumerator);
-            return result;
+            return new DataSource(descriptor, enumerator);
         }
 
         /// <inheritdoc />
@@ -171,8 +169,7 @@ namespace LanneDex.CrossFire.Common.Objects
             // The relation links each action to its time-zone view row by GUID.
             queryDataSet.Relations.Add(modelAttributeRelation);
 
-            DataDescriptor descriptor = new DataDescriptor(primaryType.ToString(), GetType().FullName, null, queryDataSet, queryDataSet.Tables[0].TableName);
-            return descriptor;
+            return new DataDescriptor(primaryType.ToString(), GetType().FullName, null, queryDataSet, queryDataSet.Tables[0].TableName);
         }
 
         private DataDescriptor CreateDescriptorInternal()

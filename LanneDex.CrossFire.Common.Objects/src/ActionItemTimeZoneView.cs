@@ -288,8 +288,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 {
                     return new ObjectKey(typeof(TimeZone), 0);
                 }
-                ObjectKey newObjectKey = new ObjectKey(typeof(TimeZone), TimeZoneID);
-                return newObjectKey;
+                return new ObjectKey(typeof(TimeZone), TimeZoneID);
             }
             // A null key or a key without values is ignored and leaves TimeZoneID unchanged,
             // unlike the schedule and time zone keys above, which reset their ID to 0.

@@ -483,8 +483,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			{
 				// No check for a null TimeZoneID is made here, so an unset zone yields a key
 				// holding int.MinValue.
-				ObjectKey value = new ObjectKey(typeof(TimeZone), TimeZoneID);
-				return value;
+				return new ObjectKey(typeof(TimeZone), TimeZoneID);
 			}
 			
 			set

@@ -154,8 +154,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         public string GetTooltip()
         {
-            string xmlTransLabels = "XXX";
-            return xmlTransLabels;
+            return "XXX";
         }
 
         protected override void Initialize(bool loadAggregateCollection)

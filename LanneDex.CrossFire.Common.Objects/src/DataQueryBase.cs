@@ -345,8 +345,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			ds.Tables.Add(table);
 			this.CreateDataSet(primaryObjectType, ref ds);
 
-			DataDescriptor descriptor = new DataDescriptor(primaryObjectType.FullName, this.GetType().FullName, null, ds, ds.Tables[0].TableName);
-			return descriptor;
+			return new DataDescriptor(primaryObjectType.FullName, this.GetType().FullName, null, ds, ds.Tables[0].TableName);
 		}
 
 		/// <summary>

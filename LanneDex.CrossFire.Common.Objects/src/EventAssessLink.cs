@@ -109,13 +109,11 @@ namespace LanneDex.CrossFire.Common.Objects
                 // 0.
                 if (EventID < 1)
                 {
-                    ObjectKey objkey = new ObjectKey(typeof(XFEvent), 0);
-                    return objkey;
+                    return new ObjectKey(typeof(XFEvent), 0);
                 }
                 else
                 {
-                    ObjectKey objkey = new ObjectKey(typeof(XFEvent), EventID);
-                    return objkey;
+                    return new ObjectKey(typeof(XFEvent), EventID);
                 }
             }
             set
@@ -172,8 +170,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     {
                         // The type is resolved by its full name through TypeManager, so a name it
                         // cannot resolve comes back as whatever TypeManager returns for it.
-                        Type resType = TypeManager.Instance[(string)tmp];
-                        return resType;
+                        return TypeManager.Instance[(string)tmp];
                     }
                 }
                 return null;
@@ -203,13 +200,11 @@ namespace LanneDex.CrossFire.Common.Objects
                 if (TargetID < 1)
                 {
                     // TargetType may be null here; the key is built with whatever type is stored.
-                    ObjectKey objkey = new ObjectKey(TargetType, 0);
-                    return objkey;
+                    return new ObjectKey(TargetType, 0);
                 }
                 else
                 {
-                    ObjectKey objkey = new ObjectKey(TargetType, TargetID);
-                    return objkey;
+                    return new ObjectKey(TargetType, TargetID);
                 }
             }
             set

@@ -57,8 +57,7 @@ namespace LanneDex.CrossFire.Common.Objects
             get
             {
                 // Configuration is parsed lazily from Filter on first use.
-                Type builderType = this.Configuration.BuilderType;
-                return builderType;
+                return this.Configuration.BuilderType;
             }
             set
             {
@@ -70,8 +69,7 @@ namespace LanneDex.CrossFire.Common.Objects
         {
             get
             {
-                EventAssessParameters parameters = this.Configuration.Parameters;
-                return parameters;
+                return this.Configuration.Parameters;
             }
             set
             {

@@ -391,8 +391,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// <returns>The default value if one is found, or an empty string otherwise.</returns>
         public string GetDefaultCauseListValue(string listId)
         {
-            string retVal = string.Empty;
-            return retVal;
+            return string.Empty;
         }
 
 
@@ -1253,8 +1252,7 @@ namespace LanneDex.CrossFire.Common.Objects
                 LookupNameWithID.ConvertIdsToNames(this, ref args, enableFieldAudit, auditProperties);
             }
 
-            object[] auditinof = base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
-            return auditinof;
+            return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
         }
 
         public ConfigurableClassLocalityType GetLocalityType

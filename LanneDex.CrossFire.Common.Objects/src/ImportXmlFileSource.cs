@@ -1236,8 +1236,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // Equality is whatever the reference type's Equals defines; callers here ignore
                 // the result.
-                bool result = (_dataReference != null && _dataReference.Equals(reference));
-                return result;
+                return (_dataReference != null && _dataReference.Equals(reference));
             }
 
             /// <summary>

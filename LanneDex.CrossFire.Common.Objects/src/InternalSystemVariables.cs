@@ -985,8 +985,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// <returns></returns>
         public static int GetInternalSystemVariableIntFromDB(string category, string variableName, string variableType, int defVal) 
         {
-            int val = GetInternalSystemVariableIntFromDB(category, variableName, variableType, defVal, false);
-            return val;
+            return GetInternalSystemVariableIntFromDB(category, variableName, variableType, defVal, false);
         }
 
         // Returns defVal on any ArgumentException, which covers both a missing row and a value
@@ -1202,8 +1201,7 @@ namespace LanneDex.CrossFire.Common.Objects
         /// <returns></returns>
         public static bool GetInternalSystemVariableBool(string category, string variableName, bool defVal) 
         {
-            bool val = GetInternalSystemVariableBool(category, variableName, defVal, false);
-            return val;
+            return GetInternalSystemVariableBool(category, variableName, defVal, false);
         }
 
         // Same pattern for every type below: defVal is returned when the lookup fails. With
@@ -1230,8 +1228,7 @@ namespace LanneDex.CrossFire.Common.Objects
             
         public static int GetInternalSystemVariableInt(string category, string variableName, int defVal) 
         {
-            int val = GetInternalSystemVariableInt(category, variableName, defVal, false);
-            return val;
+            return GetInternalSystemVariableInt(category, variableName, defVal, false);
         }
 
         public static int GetInternalSystemVariableInt(string category, string variableName, int defVal, bool createIfNotFound) 
@@ -1255,8 +1252,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         public static long GetInternalSystemVariableLong(string category, string variableName, long defVal) 
         {
-            long val = GetInternalSystemVariableLong(category, variableName, defVal, false);
-            return val;
+            return GetInternalSystemVariableLong(category, variableName, defVal, false);
         }
 
         
@@ -1281,8 +1277,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         public static string GetInternalSystemVariableString(string category, string variableName, string defVal) 
         {
-            string val = GetInternalSystemVariableString(category, variableName, defVal, false);
-            return val;
+            return GetInternalSystemVariableString(category, variableName, defVal, false);
         }
 
         public static string GetInternalSystemVariableString(string category, string variableName, string defVal, bool createIfNotFound) 
@@ -1306,8 +1301,7 @@ namespace LanneDex.CrossFire.Common.Objects
             
         public static float GetInternalSystemVariableFloat(string category, string variableName, float defVal) 
         {
-            float val = GetInternalSystemVariableFloat(category, variableName, defVal, false);
-            return val;
+            return GetInternalSystemVariableFloat(category, variableName, defVal, false);
         }
 
         public static float GetInternalSystemVariableFloat(string category, string variableName, float defVal, bool createIfNotFound) 
@@ -1331,8 +1325,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         public static DateTime GetInternalSystemVariableDateTime(string category, string variableName, DateTime defVal) 
         {
-            DateTime val = GetInternalSystemVariableDateTime(category, variableName, defVal, false);
-            return val;
+            return GetInternalSystemVariableDateTime(category, variableName, defVal, false);
         }
 
         public static DateTime GetInternalSystemVariableDateTime(string category, string variableName, DateTime defVal, bool createIfNotFound) 

@@ -725,8 +725,7 @@ namespace LanneDex.CrossFire.Common.Objects
     /// <returns>An instance of an IXFEvent</returns>
     public IXFEvent GetEvent()
     {
-      IXFEvent xfEvent = DataUtilities.Downcast<IXFEvent>(ClientServerConnection.Instance.FindObject(this.EventKey, false));
-      return xfEvent;
+      return DataUtilities.Downcast<IXFEvent>(ClientServerConnection.Instance.FindObject(this.EventKey, false));
     }
 
     /// <summary>

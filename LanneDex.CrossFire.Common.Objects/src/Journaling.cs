@@ -303,8 +303,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
                 // The text is always empty here. The getter only ensures that localization info
                 // exists.
-                string messageText = "";
-                return messageText;
+                return "";
             }
         }
 

@@ -40,8 +40,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			get
 			{
 				ObjectKey objectKey = ((TemplateType == null) ? null : new ObjectKey(TemplateType, (ApplyOnAdd || ApplyOnUpdate) ? TemplateID : 0));
-				string templateName = GetTempalteName(objectKey);
-				return templateName;
+				return GetTempalteName(objectKey);
 			}
 		}
 

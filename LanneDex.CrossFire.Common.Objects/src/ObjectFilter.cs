@@ -498,8 +498,7 @@ namespace LanneDex.CrossFire.Common.Objects
       {
          lock (_filterKey)
          {
-            ObjectFilter newFilter = new ObjectFilter(this, preserveDedicatedFlag);
-            return newFilter;
+            return new ObjectFilter(this, preserveDedicatedFlag);
          }
       }
 

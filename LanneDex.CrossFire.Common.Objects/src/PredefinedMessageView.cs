@@ -87,8 +87,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // Returns the runtime type, so a derived class reports its own type rather than
                 // PredefinedMessageView.
-                Type ty = base.GetType();
-                return ty;
+                return base.GetType();
             }
         }
 

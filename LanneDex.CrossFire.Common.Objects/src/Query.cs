@@ -305,8 +305,7 @@ namespace LanneDex.CrossFire.Common.Objects
                     LookupNameWithID.ConvertIdsToNames(this, ref args, enableFieldAudit, auditProperties);
                 }
             }
-            object[] objectAuditInfo = base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
-            return objectAuditInfo;
+            return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
         }
 
         /// <summary>

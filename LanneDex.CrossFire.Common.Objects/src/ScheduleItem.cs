@@ -1583,8 +1583,7 @@ namespace LanneDex.CrossFire.Common.Objects
 			if (enableFieldAudit && messageType.Equals("ObjectChanged") && args != null && auditProperties != null)
 				LookupNameWithID.ConvertIdsToNames(this, ref args, enableFieldAudit, auditProperties);
 
-			object[] auditInfo = base.ObjectAuditInfo (messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
-			return auditInfo;
+			return base.ObjectAuditInfo (messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
 		}		
 
 		protected override void  Validate()

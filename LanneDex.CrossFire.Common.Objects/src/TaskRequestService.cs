@@ -91,8 +91,7 @@ namespace LanneDex.CrossFire.Common.Objects
             ITaskRequestProcessor processor = taskRequest != null ? GetTaskProcessor(taskRequest) : null;
             if (processor == null)
             {
-                IPropertyBag properties = new SimplePropertyBag();
-                return properties;
+                return new SimplePropertyBag();
             }
             else
             {
@@ -124,8 +123,7 @@ namespace LanneDex.CrossFire.Common.Objects
 
         protected ITaskRequest FindTaskRequest(Guid taskRequestGUID)
         {
-            ITaskRequest taskRequest = ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(TaskRequest), taskRequestGUID), false).Downcast<ITaskRequest>();
-            return taskRequest;
+            return ClientServerConnection.Instance.FindObject(new ObjectKey(typeof(TaskRequest), taskRequestGUID), false).Downcast<ITaskRequest>();
         }
 
         /// <summary>

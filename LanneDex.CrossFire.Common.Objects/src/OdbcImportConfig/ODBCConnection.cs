@@ -258,8 +258,7 @@ namespace LanneDex.CrossFire.Common.Objects.OdbcImportConfig
         {
             // Unlike GetTimeStampFieldName, this has no null guard, so it throws when
             // ImportModeField is null.
-            string importModeField = ImportModeField.Split("(".ToCharArray())[0].Trim();
-            return importModeField;
+            return ImportModeField.Split("(".ToCharArray())[0].Trim();
         }
         /// <summary>
         /// Rturns the contents of the string betwee the two parentheses.
