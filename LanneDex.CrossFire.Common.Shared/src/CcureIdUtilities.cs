@@ -72,8 +72,7 @@ namespace LanneDex.CrossFire.Common.Shared
         /// </summary>
         public ServerResult GetBadgeByPersonIDBadgeID(string personnelid, string badgeid)
         {
-            ServerResult result = GetBadgeByPersonIDBadgeID(personnelid, badgeid, "0");
-            return result;
+            return GetBadgeByPersonIDBadgeID(personnelid, badgeid, "0");
         }
 
         public ServerResult GetBadgeByPersonIDBadgeID(string personnelid, string badgeid, string visitid)

@@ -61,8 +61,7 @@ namespace LanneDex.CrossFire.Common.Shared
         /// <returns>Will return object persisted if succeeded.</returns>
         public ServerResult WebUtilityTestPersistObject(CoreDSO dsoToPersist)
         {
-            ServerResult returnResult = (EnhancedDataAccess.Instance).PersistObject(dsoToPersist);
-            return returnResult;
+            return (EnhancedDataAccess.Instance).PersistObject(dsoToPersist);
         }
     }
 }

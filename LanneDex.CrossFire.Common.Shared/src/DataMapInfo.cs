@@ -347,8 +347,7 @@ namespace LanneDex.CrossFire.Common.Shared
         /// <returns>A copy of this object.</returns>
         public object Clone()
         {
-            DataMapInfo dataMap = new DataMapInfo(this);
-            return dataMap;
+            return new DataMapInfo(this);
         }
     }
 }

@@ -21,15 +21,13 @@ namespace LanneDex.CrossFire.Common.Shared
 
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
         {
-            bool br = sourceType.Equals(typeof(DateTime)) || sourceType.Equals(typeof(String)) || base.CanConvertFrom(context, sourceType);
-            return br;
+            return sourceType.Equals(typeof(DateTime)) || sourceType.Equals(typeof(String)) || base.CanConvertFrom(context, sourceType);
         }
 
 
         public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
         {
-            bool br = destinationType.Equals(typeof(DateTime)) || destinationType.Equals(typeof(String)) || base.CanConvertTo(context, destinationType);
-            return br;
+            return destinationType.Equals(typeof(DateTime)) || destinationType.Equals(typeof(String)) || base.CanConvertTo(context, destinationType);
         }
 
 

@@ -130,8 +130,7 @@ namespace LanneDex.CrossFire.Common.Shared
 
         public virtual bool IsFieldSupported(string fieldName)
         {
-            bool result = this.GetFieldType(fieldName) != null;
-            return result;
+            return this.GetFieldType(fieldName) != null;
         }
 
         public virtual Type GetFieldType(string fieldName)

@@ -37,8 +37,7 @@ namespace LanneDex.CrossFire.Common.Shared
     /// </summary>
     public override string GetTranslatedName(CultureInfo cuture)
     {
-      String result = Utilities.GetEnumTranslatedValue((Enum) Enum.Parse(typeof(TEnum), Name));
-      return result;
+      return Utilities.GetEnumTranslatedValue((Enum) Enum.Parse(typeof(TEnum), Name));
     }
 
     public override Type GetEnumType()

@@ -15,14 +15,12 @@ namespace LanneDex.CrossFire.Common.Shared
 
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
         {
-            bool returnValue = (sourceType.Equals(typeof(QueryObjectKey)) || sourceType.Equals(typeof(Guid)));
-            return returnValue;
+            return (sourceType.Equals(typeof(QueryObjectKey)) || sourceType.Equals(typeof(Guid)));
         }
 
         public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
         {
-            bool returnValue = (destinationType.Equals(typeof(Guid)) || destinationType.Equals(typeof(string)));
-            return returnValue;
+            return (destinationType.Equals(typeof(Guid)) || destinationType.Equals(typeof(string)));
         }
 
         public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
