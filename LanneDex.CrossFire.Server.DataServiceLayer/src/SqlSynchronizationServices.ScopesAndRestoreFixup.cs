@@ -302,8 +302,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 connection.Open();
                 // The table name is upper-cased before the description is built; the overload
                 // below does the same, so both paths produce the same table name.
-                var tableDescription = SqlSyncDescriptionBuilder.GetDescriptionForTable(cih.SchemaTableName.ToUpperInvariant(), syncColumns, connection);
-                return tableDescription;
+                return SqlSyncDescriptionBuilder.GetDescriptionForTable(cih.SchemaTableName.ToUpperInvariant(), syncColumns, connection);
             }
         }
         private DbSyncTableDescription GetTableDescription(string typeFullName)

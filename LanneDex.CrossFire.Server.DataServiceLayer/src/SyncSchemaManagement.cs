@@ -310,8 +310,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
             if (currentSyncInfo != null && currentSyncInfo.SyncCompatibility == SyncCompatibility.SameVersion)
             {
                 string key = GetKey("ONE_SIDED_SCOPE", name.ToUpperInvariant());
-                bool hasKey = _syncSchemaDifferencesDictionary.ContainsKey(key);
-                return hasKey;
+                return _syncSchemaDifferencesDictionary.ContainsKey(key);
             }
 
             return false;
