@@ -27,8 +27,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.BadgeLayout
         {
             get
             {
-                string displayName = Properties.Resources.EditDesign;
-                return displayName;
+                return Properties.Resources.EditDesign;
             }
         }
 
@@ -119,8 +118,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.BadgeLayout
         {
             get
             {
-                string displayName = Properties.Resources.ImportDesign;
-                return displayName;
+                return Properties.Resources.ImportDesign;
             }
         }
 

@@ -687,8 +687,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.CardFormatComponent
 
             // A CHUID format counts as card-only only if its single field is the CHUID format
             // flag.
-            bool isCardOnlyChuid = chuidFormat.ChuidFields.Count().Equals(1) && chuidFormat.ChuidFields[0].FieldNumber == CredentialFieldId.CHUIDFormatFlag;
-            return isCardOnlyChuid;
+            return chuidFormat.ChuidFields.Count().Equals(1) && chuidFormat.ChuidFields[0].FieldNumber == CredentialFieldId.CHUIDFormatFlag;
         }
 
         /// <summary>

@@ -41,8 +41,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClientUtilities
         {
             // Ignores the seed passed to RandomSized; the value comes from the override below,
             // which uses the cryptographic source.
-            int returnValue = _randObject.Next(digits);
-            return returnValue;
+            return _randObject.Next(digits);
         }
 
         ///<summary>

@@ -121,8 +121,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Credentials
         personnelComponent.DataObjects.Clear();
         using (new ContextActivator<IRouterSwitchContext>(new ExplicitRouterSwitchContext(appserver)))
         {
-          object form = personnelComponent.ExecuteVerb("LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor", e);
-          return form;
+          return personnelComponent.ExecuteVerb("LanneDex.CrossFire.Client.ClientComponentsFramework.EditExecutor", e);
         }
       }
 

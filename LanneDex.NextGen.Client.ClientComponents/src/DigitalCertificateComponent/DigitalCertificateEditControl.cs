@@ -131,8 +131,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DigitalCertificateComponent
             get 
             {
                 // A fresh default behavior object is created on each read.
-                ClientComponentFormBehavior behavior = new ClientComponentFormBehavior();
-                return behavior; 
+                return new ClientComponentFormBehavior(); 
             }
         }
 

@@ -29,8 +29,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
         {
             get
             {
-                string result = LanneDex.NextGen.Client.ClientComponents.Properties.Resources.AddToGuardTourVerb;
-                return result;
+                return LanneDex.NextGen.Client.ClientComponents.Properties.Resources.AddToGuardTourVerb;
             }
         }
 
@@ -99,8 +98,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
             {
                 // Always false, so this action never appears on a context menu, whatever is
                 // selected.
-                bool showMenu = false;
-                return showMenu;
+                return false;
             }
         }
     }

@@ -19,8 +19,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
             get
             {
                 //"Edit"
-                string displayName = Resources.Edit;
-                return displayName;
+                return Resources.Edit;
             }
         }
 

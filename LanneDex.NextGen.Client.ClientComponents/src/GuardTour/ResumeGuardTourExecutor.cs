@@ -50,8 +50,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                 try
                 {
                     ObjectKey objectKey = this.ClientComponent.DataObjectKeys[0] as ObjectKey;
-                    GuardTour Object = (ClientServerConnection.Instance.FindObject(objectKey, false)) as GuardTour;
-                    return Object;
+                    return (ClientServerConnection.Instance.FindObject(objectKey, false)) as GuardTour;
                 }
                 catch (CommunicationException)
                 {

@@ -40,8 +40,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
         {
             get
             {
-                string displayName = ClientComponents.Properties.Resources.StartGuardTourVerb;
-                return displayName;
+                return ClientComponents.Properties.Resources.StartGuardTourVerb;
             }
         }
 
@@ -332,8 +331,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
                 {
                     // Only the first selected key is used.
                     ObjectKey objectKey = this.ClientComponent.DataObjectKeys[0] as ObjectKey;
-                    GuardTour Object = (ClientServerConnection.Instance.FindObject(objectKey, false)) as GuardTour;
-                    return Object;
+                    return (ClientServerConnection.Instance.FindObject(objectKey, false)) as GuardTour;
                 }
                 catch (CommunicationException)
                 {

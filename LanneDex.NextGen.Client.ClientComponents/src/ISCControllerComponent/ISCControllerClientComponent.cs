@@ -202,8 +202,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ISCControllerComponent
         {
             get
             {
-                ISCControllerEditControl vmms = new ISCControllerEditControl();
-                return vmms;
+                return new ISCControllerEditControl();
             }
         }
         #endregion

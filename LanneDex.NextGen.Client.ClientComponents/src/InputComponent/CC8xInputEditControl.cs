@@ -1091,8 +1091,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.InputComponent
             // Names are listed only for outputs whose ParentId matches this input's ParentID.
             // Shared IDs outside that set do not appear in the message.
             IEnumerable<string> outputsCloned = outputs.Where(c => duplicateOutputIds.Contains(c.ObjectID)).Select(c => c.Name);
-            string warningMessage = string.Format(Resources.ApcOutputHasMultipleInputWarning, string.Join(", ", outputsCloned));
-            return warningMessage;
+            return string.Format(Resources.ApcOutputHasMultipleInputWarning, string.Join(", ", outputsCloned));
         }
 
         private ActionItem[] GetAllActionItemInputTriggers(AggregateCollection inputContainer)

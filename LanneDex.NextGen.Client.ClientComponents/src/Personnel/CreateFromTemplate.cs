@@ -111,8 +111,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
 
                         // The result of the edit form is returned to the caller; every other path
                         // returns null.
-                        object result = FormTemplate.DisplayEditForm(_component, executorEvents);
-                        return result;
+                        return FormTemplate.DisplayEditForm(_component, executorEvents);
                     }
                     else
                     {

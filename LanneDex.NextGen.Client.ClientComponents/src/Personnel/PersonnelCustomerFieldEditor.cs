@@ -333,8 +333,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
             }
 
             System.Reflection.AssemblyName assemblyName = loadedAssembly.GetName();
-            string version = assemblyName.Version.ToString();
-            return version;
+            return assemblyName.Version.ToString();
         }
         /// <summary>
         /// Gets the current culture info and set the culture info combo selected text to it.
