@@ -54,8 +54,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             AuditLogExtensions.SubstituteLookupAuditInfo(this, messageType, ref args, noAuditDetailList, auditProperties,
                 enableFieldAudit, enableNoDetailAudit, reserved);
-            object[] objects = base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
-            return objects;
+            return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
         }
 
         protected override void Validate() { base.Validate(); }

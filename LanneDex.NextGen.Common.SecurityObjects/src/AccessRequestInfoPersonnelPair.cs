@@ -354,8 +354,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
 			// Uses the args after lookup substitution, so audit text shows names rather than raw
 			// ids.
-			object[] objs = base.ObjectAuditInfo( messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved );
-			return objs;
+			return base.ObjectAuditInfo( messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved );
 		}
 		#endregion
 

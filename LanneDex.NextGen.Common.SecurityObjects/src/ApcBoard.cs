@@ -98,8 +98,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // No range check is done here. An unset TimeZoneID yields a key holding
                 // int.MinValue.
-                ObjectKey timeZoneKey = new ObjectKey(typeof(TimeZone), this.TimeZoneID);
-                return timeZoneKey;
+                return new ObjectKey(typeof(TimeZone), this.TimeZoneID);
             }
             set
             {

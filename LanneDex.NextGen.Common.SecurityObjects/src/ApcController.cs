@@ -1008,8 +1008,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     return new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeZone), 0);
                 }
-                var key = new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeZone), TimeZone);
-                return key;
+                return new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeZone), TimeZone);
             }
             set
             {
@@ -1040,8 +1039,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     return new ObjectKey(typeof(CommPortApc), 0);
                 }
 
-                var key = new ObjectKey(typeof(CommPortApc), PortID);
-                return key;
+                return new ObjectKey(typeof(CommPortApc), PortID);
             }
             set
             {
@@ -1069,8 +1067,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     return new ObjectKey(typeof(RMReaderLCDMessageSet), 0);
                 }
 
-                var key = new ObjectKey(typeof(RMReaderLCDMessageSet), RMLCDMessageSetID);
-                return key;
+                return new ObjectKey(typeof(RMReaderLCDMessageSet), RMLCDMessageSetID);
             }
             set
             {

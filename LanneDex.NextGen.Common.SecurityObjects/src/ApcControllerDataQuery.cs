@@ -55,8 +55,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         public string GetFetcherLabel(IDataFetcherReference fetcherReference)
         {
             // The same label is returned whatever fetcher reference is passed.
-            string label = Resources.ApcControllerActionSubType;
-            return label;
+            return Resources.ApcControllerActionSubType;
         }
 
         #endregion

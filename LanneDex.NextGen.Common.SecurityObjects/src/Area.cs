@@ -793,8 +793,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                         // was cleared above. The flag is then put back to 1, so the next object
                         // audited with this shared table starts from the default again. The lock
                         // keeps other audit calls from seeing the table while the flag is 0.
-                        object[] members = base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
-                        return members;
+                        return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
                         }
                         finally
                         {

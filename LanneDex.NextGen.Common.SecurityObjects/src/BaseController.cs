@@ -77,8 +77,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // Unset maps to key 0, in the same way as TimeZoneID.
                 if (TimeZone == int.MinValue)
                     return new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeZone), 0);
-                ObjectKey timeZoneKey = new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeZone), TimeZone);
-                return timeZoneKey;
+                return new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeZone), TimeZone);
             }
             set
             {

@@ -109,8 +109,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                ObjectKey key = new ObjectKey(typeof(TimeZone), this.TimeZoneID);
-                return key;
+                return new ObjectKey(typeof(TimeZone), this.TimeZoneID);
             }
 
             set

@@ -331,8 +331,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
       // Lookup IDs are replaced in the audit arguments before the base builds the audit record, so
       // this substitution must stay ahead of the base call.
       AuditLogExtensions.SubstituteLookupAuditInfo(this, messageType, ref args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
-      object[] objectAuditInfoArray = base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
-      return objectAuditInfoArray;
+      return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
     }
     #endregion ObjectAuditInfo
 

@@ -577,8 +577,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 LookupNameWithID.ConvertIdsToNames(this, ref args, enableFieldAudit, auditProperties);
             }
 
-            var messageData = base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
-            return messageData;
+            return base.ObjectAuditInfo(messageType, args, noAuditDetailList, auditProperties, enableFieldAudit, enableNoDetailAudit, reserved);
         }
 
         public IClearanceItem NewClearanceItem(bool bDoNOTAddToContainer)
@@ -597,8 +596,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             try
             {
-                var clearanceItem = (ClearanceItem)CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.CreateObject(typeof(ClearanceItem));
-                return clearanceItem;
+                return (ClearanceItem)CrossFire.Common.ClientInterfaceLayer.ClientServerConnection.Instance.CreateObject(typeof(ClearanceItem));
             }
             catch (DataServiceException ex)
             {

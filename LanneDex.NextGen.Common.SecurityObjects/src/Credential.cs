@@ -645,8 +645,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 
                 _PINLength = 4;
 
-                int decodedPIN = SecurityObjectUtilities.decodePIN(this.ObjectID, this.PIN, _PINLength, true);
-                return decodedPIN;
+                return SecurityObjectUtilities.decodePIN(this.ObjectID, this.PIN, _PINLength, true);
             }
             set
             {

@@ -1348,8 +1348,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                ObjectKey objectKey = new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeZone), this.TimeZoneID);
-                return objectKey;
+                return new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeZone), this.TimeZoneID);
             }
 
             // A null key is refused. The ID is converted with the invariant culture.

@@ -445,8 +445,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             int hour = (int)(time / 3600);
             time -= (hour * 3600);
             int min = (int)(time / 60);
-            DateTime d = new DateTime(2000, 1, 1, hour, min, 0);
-            return d;
+            return new DateTime(2000, 1, 1, hour, min, 0);
         }
 
         /// <summary>
@@ -1440,8 +1439,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             try
             {
-                var newStop = (GuardTourStop)(ClientServerConnection.Instance.CreateObject(typeof(GuardTourStop)));
-                return newStop;
+                return (GuardTourStop)(ClientServerConnection.Instance.CreateObject(typeof(GuardTourStop)));
             }
             catch (DataServiceException ex)
             {
@@ -1453,8 +1451,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             try
             {
-                var newActionItem = (ActionItem)(ClientServerConnection.Instance.CreateObject(typeof(ActionItem)));
-                return newActionItem;
+                return (ActionItem)(ClientServerConnection.Instance.CreateObject(typeof(ActionItem)));
             }
             catch (DataServiceException ex)
             {
@@ -1466,8 +1463,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             try
             {
-                var newGuardTourGuards = (GuardTourGuards)(ClientServerConnection.Instance.CreateObject(typeof(GuardTourGuards)));
-                return newGuardTourGuards;
+                return (GuardTourGuards)(ClientServerConnection.Instance.CreateObject(typeof(GuardTourGuards)));
             }
             catch (DataServiceException ex)
             {
@@ -1479,8 +1475,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             try
             {
-                var newGuardTourMessageLink = (GuardTourMessageLink)(ClientServerConnection.Instance.CreateObject(typeof(GuardTourMessageLink)));
-                return newGuardTourMessageLink;
+                return (GuardTourMessageLink)(ClientServerConnection.Instance.CreateObject(typeof(GuardTourMessageLink)));
             }
             catch (DataServiceException ex)
             {
@@ -1492,8 +1487,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             try
             {
-                var newGuardTourDocumentPair = (GuardTourDocumentPair)(ClientServerConnection.Instance.CreateObject(typeof(GuardTourDocumentPair)));
-                return newGuardTourDocumentPair;
+                return (GuardTourDocumentPair)(ClientServerConnection.Instance.CreateObject(typeof(GuardTourDocumentPair)));
             }
             catch (DataServiceException ex)
             {
@@ -1538,8 +1532,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         public string GetDefaultCauseListValue(string listId)
         {
             // This always returns "0", whatever the list ID.
-            string del = 0.ToString();
-            return del;
+            return 0.ToString();
         }
         /// <summary>
         /// Initializes a new instance of the <see cref="GuardTour"/> class.

@@ -1341,8 +1341,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // The new item is created through the client-server connection, so it starts in
                 // the New state that CopyTo needs.
-                ActionItem item = (ActionItem)ClientServerConnection.Instance.CreateObject(typeof(ActionItem));
-                return item;
+                return (ActionItem)ClientServerConnection.Instance.CreateObject(typeof(ActionItem));
             }
             catch (DataServiceException ex)
             {

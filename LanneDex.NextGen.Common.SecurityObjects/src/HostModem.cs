@@ -901,8 +901,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     return new ObjectKey(typeof(CommPortiSTAR), 0);
                 }
 
-                ObjectKey portKey = new ObjectKey(typeof(CommPortiSTAR), PortID);
-                return portKey;
+                return new ObjectKey(typeof(CommPortiSTAR), PortID);
             }
 
             set

@@ -432,8 +432,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             get
             {
                 // No range check is made, so an unset TimeZoneID gives a key holding int.MinValue.
-                ObjectKey key = new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeZone), this.TimeZoneID);
-                return key;
+                return new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeZone), this.TimeZoneID);
             }
             set
             {

@@ -891,8 +891,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // The key is built even when TimeZoneID is null, which then yields a key with id
                 // int.MinValue.
-                XFCommon.Core.ObjectKey key = new XFCommon.Core.ObjectKey(typeof(XFCommon.Objects.TimeZone), this.TimeZoneID);
-                return key;
+                return new XFCommon.Core.ObjectKey(typeof(XFCommon.Objects.TimeZone), this.TimeZoneID);
             }
 
 			set

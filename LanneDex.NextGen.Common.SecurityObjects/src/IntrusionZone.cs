@@ -987,8 +987,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                ObjectKey key = new ObjectKey(typeof(CrossFire.Common.Objects.TimeZone), this.TimeZoneID);
-                return key;
+                return new ObjectKey(typeof(CrossFire.Common.Objects.TimeZone), this.TimeZoneID);
             }
             set
             {

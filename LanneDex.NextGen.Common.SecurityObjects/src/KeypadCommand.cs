@@ -626,8 +626,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                     if (keypadValue == null || prompt1CodeLength == 0)
                         return 0;
-                    var number = (int)keypadValue;
-                    return number;
+                    return (int)keypadValue;
                 }
                 catch (Exception)
                 {
@@ -685,8 +684,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     }
                     if (keypadValue == null || prompt2CodeLength == 0)
                         return 0;
-                    var number = (int)keypadValue;
-                    return number;
+                    return (int)keypadValue;
                 }
                 catch (Exception)
                 {

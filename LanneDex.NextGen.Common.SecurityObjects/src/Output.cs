@@ -348,8 +348,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                ObjectKey key = new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeZone), TimeZoneID);
-                return key;
+                return new ObjectKey(typeof(LanneDex.CrossFire.Common.Objects.TimeZone), TimeZoneID);
             }
 
             set
@@ -2079,8 +2078,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
 
             // The default cause-list value is the Unlocked mode for every listId.
-            string unlockUserValue = ((int)OutputModes.Unlocked).ToString();
-            return unlockUserValue;
+            return ((int)OutputModes.Unlocked).ToString();
         }
 
         #endregion IProcessActionable Members

@@ -297,8 +297,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 try
                 {
-                    var newPerClearance = this.NewPersonnelClearance(clearId, requestGuid) as IPersonnelClearancePairTimed;
-                    return newPerClearance;
+                    return this.NewPersonnelClearance(clearId, requestGuid) as IPersonnelClearancePairTimed;
                 }
                 catch (DataServiceException)
                 {

@@ -195,8 +195,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // PINLength is read on every get, with 4 as the default, so a change to the system
                 // variable takes effect on the next read.
                 _pinLength = CCureSystemVariables.GetSystemVariableInt("Personnel", "PINLength", 4, false);
-				int retVal = SecurityObjectUtilities.decodePIN(0, this.PIN, _pinLength, true);
-				return retVal;
+				return SecurityObjectUtilities.decodePIN(0, this.PIN, _pinLength, true);
 			}
 			set
 			{
@@ -241,8 +240,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				if ((int)thePIN == 0) return 0;
 
                 _pinLength = CCureSystemVariables.GetSystemVariableInt("Personnel", "PINLength", 4);
-				int retVal = SecurityObjectUtilities.decodePIN(0, this.PIN, _pinLength, true);
-				return retVal;
+				return SecurityObjectUtilities.decodePIN(0, this.PIN, _pinLength, true);
 			}
 			set
             {

@@ -69,8 +69,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 			string dts = dt.ToString();
 			dts = dts.Replace("T", " ");
 			// The name takes the form "Last, First_" followed by the local time.
-			string enqname = this.LastName + ", " + this.FirstName + "_" + dts;
-			return enqname;
+			return this.LastName + ", " + this.FirstName + "_" + dts;
 		}
 		#endregion
 		#region Helper Property methods

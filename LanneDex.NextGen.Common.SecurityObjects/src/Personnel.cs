@@ -441,8 +441,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             // The result has Kind Unspecified and drops sub-second ticks. For example,
             // 14:05:37.892 gives 14:05:37, or 14:05:00 when bDoSeconds is false.
-            DateTime dtResult = new DateTime(dtLocalTimeNow.Year, dtLocalTimeNow.Month, dtLocalTimeNow.Day, dtLocalTimeNow.Hour, dtLocalTimeNow.Minute, iseconds);
-            return dtResult;
+            return new DateTime(dtLocalTimeNow.Year, dtLocalTimeNow.Month, dtLocalTimeNow.Day, dtLocalTimeNow.Hour, dtLocalTimeNow.Minute, iseconds);
         }
 
         public static DateTime UTCNowNoMilliseconds(bool bDoSeconds)
@@ -455,8 +454,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             // This is the same as the local version, but tagged DateTimeKind.Utc so later
             // conversions treat it as UTC.
-            DateTime dtResult = new DateTime(dtUtcTimeNow.Year, dtUtcTimeNow.Month, dtUtcTimeNow.Day, dtUtcTimeNow.Hour, dtUtcTimeNow.Minute, iseconds, DateTimeKind.Utc);
-            return dtResult;
+            return new DateTime(dtUtcTimeNow.Year, dtUtcTimeNow.Month, dtUtcTimeNow.Day, dtUtcTimeNow.Hour, dtUtcTimeNow.Minute, iseconds, DateTimeKind.Utc);
         }
     }
 }

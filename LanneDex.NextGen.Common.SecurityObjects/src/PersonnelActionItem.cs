@@ -830,8 +830,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         #region Acess to Event
         public IXFEvent GetEvent()
         {
-            IXFEvent ev = ClientServerConnection.Instance.FindObject(this.EventKey, false).Downcast<IXFEvent>();
-            return ev;
+            return ClientServerConnection.Instance.FindObject(this.EventKey, false).Downcast<IXFEvent>();
         }
 
         public IXFEvent Event

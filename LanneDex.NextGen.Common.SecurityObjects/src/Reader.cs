@@ -141,8 +141,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
         {
             get
             {
-                ObjectKey value = new ObjectKey(typeof(CrossFire.Common.Objects.TimeZone), TimeZoneID);
-                return value;
+                return new ObjectKey(typeof(CrossFire.Common.Objects.TimeZone), TimeZoneID);
             }
 
             set
@@ -637,8 +636,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 // of returning.
                 if (doorCollection[0] is IDoor)
                 {
-                    string retValue = ((IDoor)doorCollection[0]).Name;
-                    return retValue;
+                    return ((IDoor)doorCollection[0]).Name;
                 }
             }
 
@@ -657,8 +655,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 if (elevatorCollection[0] is IElevator)
                 {
-                    string retValue = ((IElevator)elevatorCollection[0]).Name;
-                    return retValue;
+                    return ((IElevator)elevatorCollection[0]).Name;
                 }
             }
 

@@ -94,8 +94,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // This door type has no intrusion zone name, so the getter always returns an empty
                 // string. The property is read-only and nothing is persisted for it.
-                string returnValue = string.Empty;
-                return returnValue;
+                return string.Empty;
             }
         }
         public override int DoorLockID

@@ -122,8 +122,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 
         public string GetDefaultCauseListValue(string listId)
         {
-            string defaultValue = string.Empty;
-            return defaultValue;
+            return string.Empty;
         }
 
         public bool CanDirectExecute
@@ -169,8 +168,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     aesAlgorithm.IV = encIV;
                     ICryptoTransform encryptor = aesAlgorithm.CreateEncryptor(aesAlgorithm.Key, aesAlgorithm.IV);
                     var encdata = encryptor.TransformFinalBlock(data, 0, data.Length);
-                    string result = Convert.ToBase64String(encdata);
-                    return result;
+                    return Convert.ToBase64String(encdata);
                 }
             }
             catch (Exception)
@@ -194,8 +192,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     aesAlgorithm.Key = encKey;
                     aesAlgorithm.IV = encIV;
                     ICryptoTransform decryptor = aesAlgorithm.CreateDecryptor(aesAlgorithm.Key, aesAlgorithm.IV);
-                    string result = Encoding.UTF8.GetString(decryptor.TransformFinalBlock(data, 0, data.Length));
-                    return result;
+                    return Encoding.UTF8.GetString(decryptor.TransformFinalBlock(data, 0, data.Length));
                 }
             }
             catch (Exception)

@@ -354,8 +354,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 {
                     return new ObjectKey(typeof(CrossFire.Common.Objects.TimeZone), 0);
                 }
-                ObjectKey key = new ObjectKey(typeof(CrossFire.Common.Objects.TimeZone), this.TimeZone);
-                return key;
+                return new ObjectKey(typeof(CrossFire.Common.Objects.TimeZone), this.TimeZone);
             }
             set
             {
