@@ -146,8 +146,7 @@ namespace LanneDex.NextGen.Server.GalveLio
 
             var cardFormatKey = new ObjectKey(typeof(LanneDex.NextGen.Common.SecurityObjects.CardFormat),
                 assaAbloyCardFormat[0].CardFormatID);
-            var cardFormat = CacheManager.CardFormat.Get(cardFormatKey);
-            return cardFormat;
+            return CacheManager.CardFormat.Get(cardFormatKey);
         }
         #endregion
     }

@@ -250,8 +250,7 @@ namespace LanneDex.NextGen.Server.GalveLio
                 if (causeItem == null)
                     return null;
 
-                var action = ClientServerConnection.Instance.FindObject(causeItem.ActionItemKey) as IActionItem;
-                return action;
+                return ClientServerConnection.Instance.FindObject(causeItem.ActionItemKey) as IActionItem;
             }
             catch (Exception ex)
             {
