@@ -112,8 +112,7 @@ namespace SmartCardLib
 		
 		public override int CloseDevice(Boolean ejectFlag, Boolean waitFlag)
 		{
-			Int32 err = deReleaseDevice();
-			return err;
+			return deReleaseDevice();
 		}
 		
 		/// <summary>
@@ -283,8 +282,7 @@ namespace SmartCardLib
 			data[14] =	newWriteKey[4];
 			data[15] =	newWriteKey[5];
 			
-			Int32 err = WriteBlock(sector, 3, writeKey, readKey, data, 0, false, false);
-			return err;
+			return WriteBlock(sector, 3, writeKey, readKey, data, 0, false, false);
 		}
 
 		/// <summary>
@@ -501,8 +499,7 @@ namespace SmartCardLib
 			data[13] =	writeKey[3];
 			data[14] =	writeKey[4];
 			data[15] =	writeKey[5];
-			Int32 err = deWriteBlock((byte)sector, 3, _csn, data);
-			return err;
+			return deWriteBlock((byte)sector, 3, _csn, data);
         }
 
         #endregion

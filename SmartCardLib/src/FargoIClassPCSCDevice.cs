@@ -108,8 +108,7 @@ namespace SmartCardLib
 
         public override int TestConnection(String deviceName, String port, String baud)
         {
-            int err = FARGO_OK;
-            return err;
+            return FARGO_OK;
         }
 	
         /// <summary>
@@ -169,37 +168,32 @@ namespace SmartCardLib
         public override Int32 ReadBlock(Int32 sector, Int32 block, Byte[] readKey, Int32 numFmtBits, ref Byte[] data,
                                                ref Int32 numNibbles, Boolean smartFrame, Boolean smartPIN)
         {
-            int err = ERR_FARGO_INVALID_OPERATION;
-            return err;
+            return ERR_FARGO_INVALID_OPERATION;
         }
 
         // NOT supported
         public override int WriteBlock(Int32 sector, Int32 block, Byte[] writeKey, Byte[] readKey, Byte[] data,
                                               Int32 numBits, Boolean smartFrame, Boolean smartPIN)
         {
-            int err = ERR_FARGO_INVALID_OPERATION;
-            return err;
+            return ERR_FARGO_INVALID_OPERATION;
         }
 
         // NOT supported
         public override int ProgramSectorKeys(Int32 sector, Byte[] readKey, Byte[] writeKey, Byte[] newReadKey, Byte[] newWriteKey)
         {
-            int err = ERR_FARGO_INVALID_OPERATION;
-            return err;
+            return ERR_FARGO_INVALID_OPERATION;
         }
 
         // NOT supported
         public override Int32 ReadAIDSfromMAD(Byte[] readKey, Byte[] data)
         {
-            int err = ERR_FARGO_INVALID_OPERATION;
-            return err;
+            return ERR_FARGO_INVALID_OPERATION;
         }
 
         // NOT supported
         public override int ProgramAIDToMAD(Byte[] AID, Int32 sector, Byte[] readKey, Byte[] writeKey)
         {
-            int err = ERR_FARGO_INVALID_OPERATION;
-            return err;
+            return ERR_FARGO_INVALID_OPERATION;
         }
 
         // HF only

@@ -576,8 +576,7 @@ namespace SmartCardLib
 			
 			// With numBits 0 and both flags false, the trailer is written raw. The write still
 			// goes through CheckTransportState first.
-			int retVal = WriteBlock(sector, FargoMifareDevice.SECTOR_TRAILER, writeKey, readKey, data, 0, false, false);
-			return retVal;
+			return WriteBlock(sector, FargoMifareDevice.SECTOR_TRAILER, writeKey, readKey, data, 0, false, false);
 		}
 
 		/// <summary>
@@ -700,8 +699,7 @@ namespace SmartCardLib
 			byte[] applicationMasterKey, byte[] applicationROKey, byte[] applicationROKeyNo, ref byte[] data)
 		{
 			// DESFire files are not supported here. Callers get an empty status.
-			string status = "";
-			return status;
+			return "";
 		}
 
 		/// <summary>
@@ -727,8 +725,7 @@ namespace SmartCardLib
 			byte[] newCMK, byte[] newAPPMK, byte[] newAPPVK, byte[] newOCPSK, byte[] newAPPVKNo,
 			ref byte[] data, bool formatCard, int formatLength = 0)
 		{
-			string status = "";
-			return status;
+			return "";
 		}
 
 		/// <summary>

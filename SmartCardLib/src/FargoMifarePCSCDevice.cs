@@ -172,8 +172,7 @@ namespace SmartCardLib
 		/// <returns>Always 0.</returns>
 		public override int TestConnection(string deviceName, string port, string baud)
 		{
-			int retVal = 0;
-			return retVal;
+			return 0;
 		}
 
 		/// <summary>
@@ -442,8 +441,7 @@ namespace SmartCardLib
 			byte[] newReadKey, byte[] newWriteKey)
 		{
 			// The trailer write is delegated to the base class helper.
-			int retVal = WriteMifareKeys(sector, readKey, writeKey, newReadKey, newWriteKey);
-			return retVal;
+			return WriteMifareKeys(sector, readKey, writeKey, newReadKey, newWriteKey);
 		}
 
 		/// <summary>
@@ -454,8 +452,7 @@ namespace SmartCardLib
 		/// <returns>Either a 0 for success or a non-zero error code.</returns>
 		public override int ReadAIDSfromMAD(byte[] readKey, byte[] data)
 		{
-			int retVal = ReadMifareAIDS(readKey, data);
-			return retVal;
+			return ReadMifareAIDS(readKey, data);
 		}
 
 		/// <summary>
@@ -494,8 +491,7 @@ namespace SmartCardLib
 			byte[] applicationMasterKey, byte[] applicationROKey, byte[] applicationROKeyNo, ref byte[] data)
 		{
 			// DESFire files are not supported here. Callers get an empty status.
-			string status = "";
-			return status;
+			return "";
 		}
 
 		/// <summary>
@@ -521,8 +517,7 @@ namespace SmartCardLib
 			byte[] newCMK, byte[] newAPPMK, byte[] newAPPVK, byte[] newOCPSK, byte[] newAPPVKNo,
 			ref byte[] data, bool formatCard, int formatLength = 0)
 		{
-			string status = "";
-			return status;
+			return "";
 		}
 
 		/// <summary>

@@ -250,8 +250,7 @@ namespace SmartCardLib
 
         public override int TestConnection(string deviceName, string port, string baud)
         {
-            int rv = FARGO_OK;
-            return rv;
+            return FARGO_OK;
         }
 
         public override int ReadCardSerialNumber(ref string cardSerialNumber)
@@ -301,14 +300,12 @@ namespace SmartCardLib
         /// </summary>
         public override int ReadBlock(int sector, int block, byte[] readKey, int numFmtBits, ref byte[] data, ref int numNibbles, bool smartFrame, bool smartPIN)
         {
-            int rv = ERR_FARGO_INVALID_OPERATION;
-            return rv;
+            return ERR_FARGO_INVALID_OPERATION;
         }
 
         public override int WriteBlock(int sector, int block, byte[] writeKey, byte[] readKey, byte[] data, int numBits, bool smartFrame, bool smartPIN)
         {
-            int rv = ERR_FARGO_INVALID_OPERATION;
-            return rv;
+            return ERR_FARGO_INVALID_OPERATION;
         }
 
         /// <summary>
@@ -317,20 +314,17 @@ namespace SmartCardLib
         /// </summary>
         public override int ProgramSectorKeys(int sector, byte[] readKey, byte[] writeKey, byte[] newReadKey, byte[] newWriteKey)
         {
-            int rv = ERR_FARGO_INVALID_OPERATION;
-            return rv;
+            return ERR_FARGO_INVALID_OPERATION;
         }
 
         public override int ReadAIDSfromMAD(byte[] readKey, byte[] data)
         {
-            int rv = ERR_FARGO_INVALID_OPERATION;
-            return rv;
+            return ERR_FARGO_INVALID_OPERATION;
         }
 
         public override int ProgramAIDToMAD(byte[] AID, int sector, byte[] readKey, byte[] writeKey)
         {
-            int rv = ERR_FARGO_INVALID_OPERATION;
-            return rv;
+            return ERR_FARGO_INVALID_OPERATION;
         }
 
         public override string ReadFile(PCSCUtils SCReader, byte[] AID, int fileNo, byte[] cardMasterKey, byte[] applicationMasterKey, byte[] applicationROKey, byte[] applicationROKeyNo, ref byte[] data)

@@ -272,8 +272,7 @@ namespace SmartCardLib
 
         public override int TestConnection(string deviceName, string port, string baud)
         {
-            int fargoStatus = FARGO_OK;
-            return fargoStatus;
+            return FARGO_OK;
         }
         public override int ReadCardSerialNumber(ref string cardSerialNumber)
         {
@@ -477,16 +476,14 @@ namespace SmartCardLib
 
         public override int ProgramSectorKeys(int sector, byte[] readKey, byte[] writeKey, byte[] newReadKey, byte[] newWriteKey)
         {
-            int result = WriteMifareKeys(sector, readKey, writeKey, newReadKey, newWriteKey);
-            return result;
+            return WriteMifareKeys(sector, readKey, writeKey, newReadKey, newWriteKey);
         }
 
 
         // Read AID's for the 1K card
         public override int ReadAIDSfromMAD(byte[] readKey, byte[] data)
         {
-            int err = ReadMifareAIDS(readKey, data);
-            return err;
+            return ReadMifareAIDS(readKey, data);
         }
 
 

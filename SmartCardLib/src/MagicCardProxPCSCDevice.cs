@@ -239,8 +239,7 @@ namespace SmartCardLib
 
         public override int TestConnection(string deviceName, string port, string baud)
         {
-            int fargoStatus = FARGO_OK;
-            return fargoStatus;
+            return FARGO_OK;
         }
 
 
@@ -338,15 +337,13 @@ namespace SmartCardLib
 
         public override int ProgramSectorKeys(int sector, byte[] readKey, byte[] writeKey, byte[] newReadKey, byte[] newWriteKey)
         {
-            int err = ERR_FARGO_INVALID_OPERATION;
-            return err;
+            return ERR_FARGO_INVALID_OPERATION;
         }
 
 
         public override int ReadAIDSfromMAD(byte[] readKey, byte[] data)
         {
-            int err = ERR_FARGO_INVALID_OPERATION;
-            return err;
+            return ERR_FARGO_INVALID_OPERATION;
         }
 
 
@@ -354,8 +351,7 @@ namespace SmartCardLib
         // Application Directory sector must be 0 to 14
         public override int ProgramAIDToMAD(byte[] AID, int sector, byte[] readKey, byte[] writeKey)
         {
-            int err = ERR_FARGO_INVALID_OPERATION;
-            return err;
+            return ERR_FARGO_INVALID_OPERATION;
         }
 
 
