@@ -213,8 +213,7 @@ namespace WeldeLix.FICAM
             this.MakeRequest(uri, method, null);
             XmlSerializer xs = new XmlSerializer(typeof(Enrollment), "xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"");
             StringReader strreader = new StringReader(_HTTPContent);
-            Enrollment r = (Enrollment)xs.Deserialize(strreader);
-            return r;
+            return (Enrollment)xs.Deserialize(strreader);
         }
 
         public int GetChallenge(byte[] cert)
@@ -241,8 +240,7 @@ namespace WeldeLix.FICAM
             MakeRequest(uri, method, null);
             XmlSerializer xs = new XmlSerializer(typeof(Enrollment), "xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"");
             StringReader strreader = new StringReader(_HTTPContent);
-            Enrollment r = (Enrollment)xs.Deserialize(strreader);
-            return r;
+            return (Enrollment)xs.Deserialize(strreader);
         }
 
         public Enrollment GetEnrollmentByIdentifier(string personIdentifier)
@@ -252,8 +250,7 @@ namespace WeldeLix.FICAM
             this.MakeRequest(uri, method, null);
             XmlSerializer xs = new XmlSerializer(typeof(Enrollment), "xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"");
             StringReader strreader = new StringReader(_HTTPContent);
-            Enrollment r = (Enrollment)xs.Deserialize(strreader);
-            return r;
+            return (Enrollment)xs.Deserialize(strreader);
         }
 
         public int InsertCardEnrollment(CardEnrollment en)
@@ -338,8 +335,7 @@ namespace WeldeLix.FICAM
             this.MakeRequest(uri, method, null);
             XmlSerializer xs = new XmlSerializer(typeof(CardSearch), "xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"");
             StringReader strreader = new StringReader(_HTTPContent);
-            CardSearch r = (CardSearch)xs.Deserialize(strreader);
-            return r;
+            return (CardSearch)xs.Deserialize(strreader);
         }
 
         /// <summary>
