@@ -57,8 +57,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
         internal GroupSettings Clone()
         {
-            GroupSettings clone = (GroupSettings)MemberwiseClone();
-            return clone;
+            return (GroupSettings)MemberwiseClone();
         }
     }
 
