@@ -115,7 +115,7 @@ namespace CCURE9000DataManagerPlugin
           bSuccess = false;
           // The fault message is read through late binding, so a change to the member names shows
           // up only at runtime.
-          this.RaiseLoggedEvent(Conversions.ToString(NewLateBinding.LateGet(NewLateBinding.LateGet(objectValue, null, "Fault", new object[0], null, (Type[]) null, (bool[]) null), (Type) null, "Message", new object[0], (string[]) null, (Type[]) null, (bool[]) null)), LOG_TYPE.ERROR);
+          this.RaiseLoggedEvent(Conversions.ToString(NewLateBinding.LateGet(NewLateBinding.LateGet(objectValue, null, "Fault", new object[0], null, null, (bool[]) null), (Type) null, "Message", new object[0], (string[]) null, (Type[]) null, (bool[]) null)), LOG_TYPE.ERROR);
         }
         if (bSuccess)
         {

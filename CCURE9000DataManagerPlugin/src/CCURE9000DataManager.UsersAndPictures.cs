@@ -57,7 +57,7 @@ namespace CCURE9000DataManagerPlugin
             else if (personnel_types_result is ServerResult)
             {
                 bSuccess = false;
-                this.RaiseLoggedEvent(Conversions.ToString(NewLateBinding.LateGet(NewLateBinding.LateGet(personnel_types_result, null, "Fault", new object[0], null, (Type[]) null, (bool[]) null), (Type) null, "Message", new object[0], (string[]) null, (Type[]) null, (bool[]) null)), Logging.LOG_TYPE.ERROR);
+                this.RaiseLoggedEvent(Conversions.ToString(NewLateBinding.LateGet(NewLateBinding.LateGet(personnel_types_result, null, "Fault", new object[0], null, null, (bool[]) null), (Type) null, "Message", new object[0], (string[]) null, (Type[]) null, (bool[]) null)), Logging.LOG_TYPE.ERROR);
             }
             // Only personnel types flagged CanBeVisitor are kept, by ObjectID, so MapUserData can
             // tell visitor rows apart. A missing ObjectID adds -1.

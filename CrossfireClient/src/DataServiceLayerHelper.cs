@@ -46,7 +46,7 @@ namespace CrossfireClient
 
 			//This is a single part key
 			return FindObject((int)objectKey.Values[0],
-				((ObjectKey)objectKey).ClassType, loadContainer, traceIfNotFound);
+				objectKey.ClassType, loadContainer, traceIfNotFound);
 		}
 
 		/// <summary>

@@ -282,7 +282,7 @@ namespace LanneDex.CrossFire.Client.NavigationFramework
 
                 ToolStripItem[] items =
                     LanneDex.CrossFire.Client.Core.ComponentsHelper.TemplateMenuItems(_parentPane.ActiveType, Resources.Template,
-                        true, null, null, (string)null, (object[])null, ClientComponentsManager.TheCurrentOperator.ActivePartition);
+                        true, null, null, null, (object[])null, ClientComponentsManager.TheCurrentOperator.ActivePartition);
 
                 if (items != null)
                 {

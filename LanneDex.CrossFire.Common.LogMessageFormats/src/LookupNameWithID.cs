@@ -582,7 +582,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
 		public static string LookupName( LanneDex.CrossFire.Common.Core.ObjectKey key )
 		{
 			if( key.Values.Length > 1 )
-				return LookupName( key.ClassType.FullName, ((object[])key.Values) );
+				return LookupName( key.ClassType.FullName, key.Values );
 			
 			return LookupName( key.ClassType.FullName, key.Values[0] );
 		}

@@ -152,7 +152,7 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 // A null key, a key with no value array, or a null first value falls back to the
                 // server's default partition instead of failing.
-                if (value == null || value.Values == null || (value.Values as object[])[0] == null)
+                if (value == null || value.Values == null || value.Values[0] == null)
                 {
                     PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                 }

@@ -11,6 +11,6 @@ namespace LanneDex.CrossFire.Common.Objects
     {
         Int32 = ConfigurableParams.Ordinary,
         Long = ConfigurableParams.Ordinary,
-        StrLong = (int)ConfigurableParams.Ordinary
+        StrLong = ConfigurableParams.Ordinary
     }
 }

@@ -156,7 +156,7 @@ namespace LanneDex.CrossFire.Common.VideoObjects
             set
             {
                 // The key's first value is stored under "Name" as a string.
-                this["Name"] = (value == null || value.Values == null || value.Values[0] == null) ? null : ((ObjectIdentifier)value).Values[0].ToString();
+                this["Name"] = (value == null || value.Values == null || value.Values[0] == null) ? null : value.Values[0].ToString();
             }
         }
 

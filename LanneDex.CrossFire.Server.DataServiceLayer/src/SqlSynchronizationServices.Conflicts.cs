@@ -181,7 +181,7 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
       SqlSynchronizationServices.InsertConflictIfUnique(conflict);
       if (!SqlSynchronizationServices.SyncOperationTraceSwitch.TraceWarning)
         return;
-      Trace.WriteLine(string.Format("Synchronization of {0} encountered a conflict:  {1}{2}", (string.IsNullOrEmpty(conflict.ConflictObjectType) ? "type unknown" : conflict.ConflictObjectType), Enum.GetName(typeof(DbConflictType), (object) syncConflict.Type), syncConflict.Type == DbConflictType.ErrorsOccurred ? (object) string.Format(" - Error Message: {0}", (object) syncConflict.ErrorMessage) : (object) string.Empty));
+      Trace.WriteLine(string.Format("Synchronization of {0} encountered a conflict:  {1}{2}", (string.IsNullOrEmpty(conflict.ConflictObjectType) ? "type unknown" : conflict.ConflictObjectType), Enum.GetName(typeof(DbConflictType), syncConflict.Type), syncConflict.Type == DbConflictType.ErrorsOccurred ? (object) string.Format(" - Error Message: {0}", (object) syncConflict.ErrorMessage) : (object) string.Empty));
     }
 
     /// <summary>

@@ -324,7 +324,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A null key or a missing first value falls back to the application server's
                 // default partition.
-                if (value == null || (value.Values) == null || ((object[])((ObjectIdentifier)value).Values)[0] == null)
+                if (value == null || (value.Values) == null || (((ObjectIdentifier)value).Values)[0] == null)
                     this.RequestorPartitionID = TORLEVO.Enterprise.Common.Services.ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
 				else
 					this.RequestorPartitionID = (int)value.Values[0];

@@ -138,7 +138,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             }
             set
             {
-                if (value == null || value.Values == null || (((ObjectIdentifier)value).Values)[0] == null)
+                if (value == null || value.Values == null || value.Values[0] == null)
                 {
                     // A null key, or a key with no first value, falls back to the application
                     // server's default partition.

@@ -255,7 +255,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 				// other case only Values[0] is used, and it must unbox directly to int.
 				if ((value == null) ||		// If there is nothing set
 				    (value.Values == null) ||			// Or the identifier is explicitly set to default to the system partition
-					((value as LanneDex.CrossFire.Common.Core.ObjectIdentifier).Values[0] == null))
+					(value.Values[0] == null))
 				{
 					// Default to the global partition
 					PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;

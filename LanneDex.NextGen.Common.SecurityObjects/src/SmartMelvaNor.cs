@@ -52,7 +52,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
             {
                 // A null key, a key with no values, or a null first value all fall back to the
                 // server's default partition, so the key is never left without a partition.
-                if (value == null || value.Values == null || (((ObjectIdentifier)value).Values)[0] == null)
+                if (value == null || value.Values == null || value.Values[0] == null)
                 {
                     this.PartitionID = ApplicationServerClient.Instance.ApplicationServer.DefaultPartitionId;
                 }

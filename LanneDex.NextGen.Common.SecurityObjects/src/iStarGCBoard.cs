@@ -70,7 +70,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
 		{
 			get
 			{
-				Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarGCBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ((((ObjectIdentifier)ObjectKey).Values))[0]);
+				Utilities.XFFormattedTrace(traceSwitch, TraceLevel.Verbose, "In iStarGCBoard HwParentObjectKey get. {0}", ObjectKey == null ? 0 : ((ObjectKey.Values))[0]);
 				// A missing class type or a non-positive ParentID gives a key of type
 				// iStarController with ID 0, never null. Callers can always read ClassType and ID
 				// from the result.

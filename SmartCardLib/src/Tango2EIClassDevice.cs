@@ -754,7 +754,7 @@ namespace SmartCardLib
       };
             byte[] KEY_A = 
       {
-        0x00, 0x00, (byte)0x00, (byte)0x00, 
+        0x00, 0x00, 0x00, (byte)0x00, 
         (byte)0x00, (byte)0x00, (byte)0x00, (byte)0x00
       };
             byte[] PackedPT = new byte[8];

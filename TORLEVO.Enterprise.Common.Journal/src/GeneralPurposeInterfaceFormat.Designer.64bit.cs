@@ -158,7 +158,7 @@ namespace TORLEVO.Enterprise.Common.Journal
  }), new List<object>(new object[] { 
              changedObjectString,
 					primaryDSO[TAG_GeneralPurposeInterface_Name],
- (object)infoCode
+ infoCode
  }));
         }
         #endregion
@@ -263,7 +263,7 @@ namespace TORLEVO.Enterprise.Common.Journal
  }), new List<object>(new object[] { 
              journalMessage,
 					primaryDSO[TAG_GeneralPurposeInterface_Name],
- (object)infoCode
+ infoCode
  }));
         }
         #endregion
@@ -364,7 +364,7 @@ namespace TORLEVO.Enterprise.Common.Journal
  }), new List<object>(new object[] { 
 						primaryDSO.TypeFullName,
 					primaryDSO[TAG_GeneralPurposeInterface_Name],
- (object)infoCode
+ infoCode
  }));
         }
         #endregion

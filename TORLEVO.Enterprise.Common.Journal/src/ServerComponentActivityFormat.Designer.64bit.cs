@@ -51,7 +51,7 @@ namespace TORLEVO.Enterprise.Common.Journal
                         new List<object>(new object[] { 
  serverComponentName,
  serverComponentStatusChange, 
- (object)serverName
+ serverName
  })
                 );
         }

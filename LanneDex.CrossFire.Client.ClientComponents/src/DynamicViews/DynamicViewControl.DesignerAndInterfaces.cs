@@ -597,7 +597,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.DynamicViews
             // 
             // Infragistics.Win.AppearanceBase fields should be set explicitly and not inside of array.
             appearance22.BackColor = System.Drawing.Color.White;
-            appearance22.BackColor2 = System.Drawing.Color.FromArgb((233), ((int)(((byte)(242)))), ((int)(((byte)(199)))));
+            appearance22.BackColor2 = System.Drawing.Color.FromArgb((233), (((byte)(242))), ((int)(((byte)(199)))));
             appearance22.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
             appearance22.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
             appearance22.BorderColor = System.Drawing.Color.Green;

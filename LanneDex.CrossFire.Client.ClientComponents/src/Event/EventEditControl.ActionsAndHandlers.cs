@@ -154,7 +154,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
             if (_dataObject.ObjectKey == null)
                 this.selectionCtrlEvent.WhereClause = "Template = 0 ";
             else
-                this.selectionCtrlEvent.WhereClause = String.Format("Template = 0 AND ObjectID != {0}", (Int32)((((IDataServiceObject)_dataObject).ObjectKey).Values)[0]);
+                this.selectionCtrlEvent.WhereClause = String.Format("Template = 0 AND ObjectID != {0}", (Int32)(_dataObject.ObjectKey.Values)[0]);
 
             // The clearing-event list uses the same filter plus ControllerID = 0, so only events
             // that are not tied to a controller can clear this one.

@@ -554,7 +554,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcAddOnBoardComponent
                 if (ClientComponentsManager.TheCurrentOperator.CanDo(
                     theComponent.GetType().ToString(), MaintenanceModeOnExecutor.MenuID, _board.ObjectKey) &&
                     ClientComponentsManager.TheCurrentOperator.CanDo(
-                    theComponent.GetType().ToString(), MaintenanceModeOffExecutor.MenuID, (_board as DataServiceObject).ObjectKey))
+                    theComponent.GetType().ToString(), MaintenanceModeOffExecutor.MenuID, _board.ObjectKey))
                 {
                     // The maintenance checkbox belongs to the parent form and is found by its
                     // control name. If it is missing, the tool tip and loaded state are skipped.

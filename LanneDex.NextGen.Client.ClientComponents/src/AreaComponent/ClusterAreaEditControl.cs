@@ -512,12 +512,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 			if (cluster != null && !cluster.EnforceGlobalAntipassback && !_clusterArea.IsCrossClusterArea)
 			{
 				columnAdjacentInGrid.ObjectType = typeof(ClusterArea);
-				columnAdjacentInGrid.WhereClause = string.Format(CultureInfo.CurrentCulture, "ObjectID <> {0} AND ClassType = '{1}' AND UnitID = {2} AND Template = 0 ", _clusterArea.ObjectID, _clusterArea.ClassType.ToString(), ((IArea)_clusterArea).UnitID);
+				columnAdjacentInGrid.WhereClause = string.Format(CultureInfo.CurrentCulture, "ObjectID <> {0} AND ClassType = '{1}' AND UnitID = {2} AND Template = 0 ", _clusterArea.ObjectID, _clusterArea.ClassType.ToString(), _clusterArea.UnitID);
 			}
 			else if (cluster != null && cluster.EnforceGlobalAntipassback && !_clusterArea.IsCrossClusterArea)
 			{
 				columnAdjacentInGrid.ObjectType = typeof(ClusterArea);
-				columnAdjacentInGrid.WhereClause = string.Format(CultureInfo.CurrentCulture, "(ObjectID <> {0} AND ClassType = '{1}' AND UnitID = {2} AND Template = 0) OR IsCrossClusterArea = 1", _clusterArea.ObjectID, _clusterArea.ClassType.ToString(), ((IArea)_clusterArea).UnitID);
+				columnAdjacentInGrid.WhereClause = string.Format(CultureInfo.CurrentCulture, "(ObjectID <> {0} AND ClassType = '{1}' AND UnitID = {2} AND Template = 0) OR IsCrossClusterArea = 1", _clusterArea.ObjectID, _clusterArea.ClassType.ToString(), _clusterArea.UnitID);
 			}
 			else
 			{

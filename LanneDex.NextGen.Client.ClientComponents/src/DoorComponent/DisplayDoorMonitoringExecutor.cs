@@ -235,7 +235,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                     // A door already cached in Tag by an earlier menu check is reused to avoid
                     // another server lookup.
                     if (ClientComponent.Tag != null && ClientComponent.Tag[0] is iStarDoor
-                        && ClientComponent.Tag.Length > 1 && object.Equals(((object[])ClientComponent.Tag)[1], _objectKey))
+                        && ClientComponent.Tag.Length > 1 && object.Equals(ClientComponent.Tag[1], _objectKey))
                     {
                         dataObject = ClientComponent.Tag[0] as IiStarDoor;
                     }

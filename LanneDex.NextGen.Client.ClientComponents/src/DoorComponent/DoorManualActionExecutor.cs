@@ -41,7 +41,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                             // The door is reused from Tag[0] when it was stored there together
                             // with this same key in Tag[1]. Only an iStarDoor instance is accepted,
                             // so an IDoor of another kind is fetched again.
-                            if (ClientComponent.Tag != null && ClientComponent.Tag.Length > 1 && ClientComponent.Tag[0] is iStarDoor && key.Equals(((object[])ClientComponent.Tag)[1]))
+                            if (ClientComponent.Tag != null && ClientComponent.Tag.Length > 1 && ClientComponent.Tag[0] is iStarDoor && key.Equals(ClientComponent.Tag[1]))
                                 door = ((object[])ClientComponent.Tag)[0] as iStarDoor;
                             else
                             { 

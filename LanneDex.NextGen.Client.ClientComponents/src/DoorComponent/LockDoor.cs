@@ -49,7 +49,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         {
                             LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor door = null;
                             if (this.ClientComponent.Tag != null && (this.ClientComponent.Tag)[0] is LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor
-                                && (this.ClientComponent.Tag as object[]).Length > 1 && objectKey.Equals((this.ClientComponent.Tag as object[])[1]))
+                                && this.ClientComponent.Tag.Length > 1 && objectKey.Equals((this.ClientComponent.Tag as object[])[1]))
                             {
                                 door = (this.ClientComponent.Tag)[0] as LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor;
                             }

@@ -68,7 +68,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                             // The door cached in Tag by an earlier check is reused to avoid
                             // another server lookup.
                             if (ClientComponent.Tag != null && (ClientComponent.Tag)[0] is LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor
-                                && (ClientComponent.Tag as object[]).Length > 1 && objectKey.Equals((ClientComponent.Tag as object[])[1]))
+                                && ClientComponent.Tag.Length > 1 && objectKey.Equals((ClientComponent.Tag as object[])[1]))
                             {
                                 door = (ClientComponent.Tag)[0] as LanneDex.NextGen.Common.SecurityObjectDefinitions.IDoor;
                             }

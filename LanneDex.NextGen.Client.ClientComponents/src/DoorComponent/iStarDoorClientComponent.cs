@@ -176,7 +176,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 							string controllerClassType = string.Empty;
 							IiStarDoor doorObj = null;
 							if(ClientComponent.Tag is object[] && (ClientComponent.Tag)[0] is iStarDoor
-								&& (ClientComponent.Tag as object[]).Length > 1 && objKey.Equals((ClientComponent.Tag as object[])[1]))
+								&& ClientComponent.Tag.Length > 1 && objKey.Equals((ClientComponent.Tag as object[])[1]))
 							{
 								doorObj = (ClientComponent.Tag)[0] as iStarDoor;
 							}
@@ -280,7 +280,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
 						{
 							IDoor doorObj = null;
 							if(ClientComponent.Tag is object[] && (ClientComponent.Tag)[0] is IDoor
-								&& (ClientComponent.Tag as object[]).Length > 1 && objKey.Equals((ClientComponent.Tag as object[])[1]))
+								&& ClientComponent.Tag.Length > 1 && objKey.Equals((ClientComponent.Tag as object[])[1]))
 							{
 								doorObj = (ClientComponent.Tag)[0] as IDoor;
 							}

@@ -35,7 +35,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                             // The Tag holds the door from an earlier call so the object is not
                             // fetched again. Only element 0 is read, and it must be an IDoor.
                             if (ClientComponent.Tag != null && ClientComponent.Tag[0] is IDoor && key.Equals(((IDoor)ClientComponent.Tag[0]).ObjectKey))
-                                door = ((object[])ClientComponent.Tag)[0] as IDoor;
+                                door = ClientComponent.Tag[0] as IDoor;
                             else
                                 door = ClientServerConnection.Instance.FindObject(key, false) as IDoor;
 

@@ -38,7 +38,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         // Reuses the door cached in Tag by a previous menu check before asking the
                         // server.
                         if (ClientComponent.Tag != null && ClientComponent.Tag[0] is iStarDoor
-                            && ClientComponent.Tag.Length > 1 && object.Equals(((object[])ClientComponent.Tag)[1], key))
+                            && ClientComponent.Tag.Length > 1 && object.Equals(ClientComponent.Tag[1], key))
                         {
                             dataObject = ClientComponent.Tag[0] as IiStarDoor;
                         }

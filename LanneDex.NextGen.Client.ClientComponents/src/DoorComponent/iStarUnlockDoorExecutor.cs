@@ -43,7 +43,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.DoorComponent
                         if (key.ClassType.IsSubclassOf(typeof(Door)))
                         {
                             IDoor dataObject = null;
-                            if (ClientComponent.Tag != null && ClientComponent.Tag[0] is IDoor && ClientComponent.Tag.Length > 1 && key.Equals(((object[])ClientComponent.Tag)[1]))
+                            if (ClientComponent.Tag != null && ClientComponent.Tag[0] is IDoor && ClientComponent.Tag.Length > 1 && key.Equals(ClientComponent.Tag[1]))
                             {
                                 dataObject = ClientComponent.Tag[0] as IDoor;
                             }

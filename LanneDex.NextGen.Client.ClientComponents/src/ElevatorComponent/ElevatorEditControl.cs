@@ -2101,7 +2101,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
                 // The checkbox is enabled only when the operator may turn maintenance mode both on
                 // and off for this elevator.
                 if ( ClientComponentsManager.TheCurrentOperator.CanDo(component.GetType().ToString(), MaintenanceModeOnExecutor.MenuID, _elevator.ObjectKey) &&
-                     ClientComponentsManager.TheCurrentOperator.CanDo(((IClientComponent)component).GetType().ToString(), MaintenanceModeOffExecutor.MenuID, ((IDataServiceObject)_elevator).ObjectKey))
+                     ClientComponentsManager.TheCurrentOperator.CanDo(component.GetType().ToString(), MaintenanceModeOffExecutor.MenuID, ((IDataServiceObject)_elevator).ObjectKey))
                 {
                     // Enable the checkbox
                     MaintenanceModeUtilities.EnableCheckBox(this.maintenanceModeCheckBox);

@@ -643,7 +643,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                         ObjectKey subDoor = subRow.Cells[1].Tag as ObjectKey;
                         ObjectKey subSchedule = subRow.Cells[2].Tag as ObjectKey;
 
-                        if (!(subDoor == null) && !(subSchedule == null) && (!(subDoor == (ObjectKey)null) && !(subSchedule == (ObjectKey)null)) && (subDoor.Equals((object)door) && subSchedule.Equals((object)schedule)))
+                        if (!(subDoor == null) && !(subSchedule == null) && (!(subDoor == null) && !(subSchedule == (ObjectKey)null)) && (subDoor.Equals((object)door) && subSchedule.Equals((object)schedule)))
                         {
                             // Same door and schedule are allowed only if both rows use both an
                             // activation and an expiration date.
