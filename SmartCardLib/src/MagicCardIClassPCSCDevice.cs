@@ -177,6 +177,7 @@ namespace SmartCardLib
                 if (APIResult != MagAPI.Return.Success)
                 {
                     HandleError();
+                    rv = ERR_FARGO_EXCEPTION;
                     return rv;
                 }
 
