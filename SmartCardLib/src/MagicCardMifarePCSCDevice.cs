@@ -195,8 +195,7 @@ namespace SmartCardLib
                 if (APIResult != MagAPI.Return.Success)
                 {
                     HandleError();
-                    // When the API fails without an exception, pcscStatus is still FARGO_OK. The
-                    // caller then gets success even though no card was fed.
+                    pcscStatus = ERR_FARGO_EXCEPTION;
                     return pcscStatus; ;
                 }
 
@@ -205,6 +204,7 @@ namespace SmartCardLib
                 if (APIResult != MagAPI.Return.Success)
                 {
                     HandleError();
+                    pcscStatus = ERR_FARGO_EXCEPTION;
                     return pcscStatus;
                 }
 

@@ -165,8 +165,7 @@ namespace SmartCardLib
                 if (APIResult != MagAPI.Return.Success)
                 {
                     HandleError();
-                    // When the API fails without an exception, pcscStatus is still FARGO_OK. The
-                    // caller then gets success without a session.
+                    pcscStatus = ERR_FARGO_EXCEPTION;
                     return pcscStatus;
                 }
             }
@@ -177,6 +176,7 @@ namespace SmartCardLib
             if (APIResult != MagAPI.Return.Success)
             {
                 HandleError();
+                pcscStatus = ERR_FARGO_EXCEPTION;
                 return pcscStatus;
             }
       
