@@ -25,13 +25,12 @@ namespace TORLEVO.Enterprise.Common.Journal
             // No objects are attached, so this entry references no data service objects.
             List<CoreDSO> objects = null;
 
-            // Recorder comes before camera here, the opposite of the e-mail entry, so {2} gets the
-            // recorder name even though the text calls it the camera.
+            // Camera comes before recorder, as in the e-mail entry and the tags.
             List<object> rawObjects = new List<object>() {
                 operatorName,
                 workstationName,  
-                recorderName,
-                cameraName,    
+                cameraName,
+                recorderName,    
                 streamDateTime,
             };
 
@@ -69,8 +68,6 @@ namespace TORLEVO.Enterprise.Common.Journal
         public override FormatTagData[] MessageItemTags
         {
             get {
-                // The tags list camera before recorder, while the raw values put recorder first,
-                // so tag position and value position differ for those two.
                 return new List<FormatTagData>() {
                     new FormatTagData(TAG_Operator, LogFormatTranslationOptions.IsTranslationOptional | LogFormatTranslationOptions.IsMultipleTranslationAllowed),
 					new FormatTagData(TAG_Workstation, LogFormatTranslationOptions.IsTranslationOptional | LogFormatTranslationOptions.IsMultipleTranslationAllowed),    

@@ -28,7 +28,7 @@ namespace TORLEVO.Enterprise.Common.Journal
 				workstationName
 			};
 
-            // Camera comes before recorder here, while the printed entry passes recorder first.
+            // Camera comes before recorder here, as in the printed entry.
             // The default text labels {2} as the camera and {3} as the place it was captured on.
             List<object> rawObjects = new List<object>() {
                 (operatorName["Name"]).ToString(),

@@ -23,6 +23,16 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void PrintedImageMessageNamesTheCameraAndItsRecorderInTheirPlaces()
+        {
+            var format = new JournalStillImageCaptureImagePrinted("bob", "AdminWorkstation", "Recorder1", "Lobby", "2024-01-02 10:00");
+
+            var text = JournalLogBase.FormatXmlMessage(format.XmlMessage, null, null, null, null);
+
+            Assert.Equal("Operator 'bob' on AdminWorkstation has printed a still image from camera Lobby on Recorder1. The date and time of the stream was 2024-01-02 10:00.", text);
+        }
+
+        [Fact]
         public void StoredAuditQueryParametersAreReadBackAsAnAuditQuery()
         {
             var stored = new AuditQuerySPParams { OperatorName = "bob" }.QueryParamsAsString;
