@@ -144,7 +144,7 @@ namespace UtilityLibrary
                 DbConnect();
                 // Only the schema is used. KeyInfo adds key details to the schema table, and Top 1
                 // keeps the data read small.
-                using (SqlCommand cmd = new SqlCommand("Select Top 1 * from " + dbTable.TableName, _dbConnection))
+                using (SqlCommand cmd = new SqlCommand("Select Top 1 * from " + new SqlCommandBuilder().QuoteIdentifier(dbTable.TableName), _dbConnection))
                 {
                     using (SqlDataReader rdr = cmd.ExecuteReader(CommandBehavior.KeyInfo))
                     {
