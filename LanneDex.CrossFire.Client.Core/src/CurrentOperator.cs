@@ -490,8 +490,8 @@ namespace LanneDex.CrossFire.Client.Core
                 }
             }
 
-            // Items without an ObjectKey, and principals with no resolvable operator, are reported
-            // as accessible.
+            // Items without an ObjectKey, and principals with no resolvable operator, answer true,
+            // which CheckHasAnyAccess reads as DenyRead applying, so they are denied.
             return true;
         }
 
