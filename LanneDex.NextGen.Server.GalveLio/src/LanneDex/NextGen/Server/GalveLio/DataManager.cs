@@ -230,15 +230,16 @@ namespace LanneDex.NextGen.Server.GalveLio
         #region Helper Methods
 
         /// <summary>
-        /// Drops the timer, then removes the database file; the connection is closed afterwards.
+        /// Drops the timer and closes the connection, then removes the database file, which an
+        /// open connection could keep from being deleted.
         /// </summary>
         internal void DeleteDataStorage()
         {
             _autoPersistTimer?.Dispose();
             _autoPersistTimer = null;
 
-            ConnectionManager.DeleteDatabase();
             ConnectionManager.CloseConnection();
+            ConnectionManager.DeleteDatabase();
         }
 
         private void PersistChangedItems(object sender, ElapsedEventArgs e)
