@@ -662,8 +662,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
                 for (int y = 0; y < rows; y++)
                 {
                     int currentpane = (y * rows) + x;
-                    // Expects at least Mode slots in _cameras. Fewer slots, for example 3 slots in
-                    // a 4-pane grid, throw here, and the caller's catch then stops the layout.
+                    // Fewer slots than panes, for example 3 slots in a 4-pane grid, leave the
+                    // remaining panes empty.
+                    if (item >= _cameras.Count)
+                        return;
                     IVideoCamera camera = _cameras[item];
                     if (camera != null && this._servers[item] != null)
                     {
