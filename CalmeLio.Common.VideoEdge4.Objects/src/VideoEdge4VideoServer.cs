@@ -221,13 +221,13 @@ namespace CalmeLio.Common.VideoEdge4.Objects
         [PropertyCacheEnabled("Enabled,Online,VideoServerAlarm"), MonitorState, NoAuditDetail(NoAuditDetailAttributeOptions.Add | NoAuditDetailAttributeOptions.Edit | NoAuditDetailAttributeOptions.Delete), ToolTipText(typeof(VideoEdge4VideoServer), "VideoEdge4VideoServerMonitorStateToolTipText")]
         public VideoEdge4VideoServerMonitorState VE4ServerMonitorState {
             // Disabled always maps to Unknown, whatever the connection state. An offline server
-            // maps to Offline only when its alarm is not an Offline alarm. An offline server with
-            // an Offline alarm, and every online server, map to Online.
+            // maps to Offline unless its alarm says it is back Online. Every online server, and an
+            // offline server with an Online alarm, map to Online.
             get {
                 if (!Enabled) {
                     return VideoEdge4VideoServerMonitorState.Unknown;
                 }
-                if (!Online && VideoServerAlarm != VideoServerAlarm.Offline) {
+                if (!Online && VideoServerAlarm != VideoServerAlarm.Online) {
                     return VideoEdge4VideoServerMonitorState.Offline;
                 }
                 return VideoEdge4VideoServerMonitorState.Online;
