@@ -1061,9 +1061,7 @@ namespace CrossfireClient
                                     mapIcon.X1 = DataCleaner.CleanDSRowDoubleColumn(dataRow["X1"]);
                                     mapIcon.Y1 = DataCleaner.CleanDSRowDoubleColumn(dataRow["Y1"]);
                                     mapIcon.Z1 = DataCleaner.CleanDSRowDoubleColumn(dataRow["Z1"]);
-                                    // The cast to string throws on a DBNull column. The catch
-                                    // below then wraps that as a failed map read.
-                                    if (DataCleaner.CleanDSRowStringColumn((string)dataRow["ReferenceObjectType"]) != null)
+                                    if (DataCleaner.CleanDSRowStringColumn(dataRow["ReferenceObjectType"]) != null)
                                     {
                                         mapIcon.Tag.Add("ReferenceObjectType", (string)dataRow["ReferenceObjectType"]);
                                     }

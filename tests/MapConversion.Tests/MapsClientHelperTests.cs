@@ -101,6 +101,16 @@ namespace MapConversion.Tests
         }
 
         [Fact]
+        public void AnIconWithoutAReferenceTypeIsReadWithTheMap()
+        {
+            // the icon table's reference type column may be empty (database null)
+            DataSet map = MapDataSet(new double[] { 1, 0, 0, 10, 10 });
+            map.Tables["MapsIcons_1_Door"].Rows[0]["ReferenceObjectType"] = DBNull.Value;
+
+            Assert.True(Helper().DoesMapContainIcons(map));
+        }
+
+        [Fact]
         public void IconsBeyondTheThresholdAreComparedByStrictCornersInTheMapsAxisDirection()
         {
             // Same icons and an area over the threshold: a corner must lie strictly inside another icon.
