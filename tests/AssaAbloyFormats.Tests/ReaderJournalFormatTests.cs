@@ -5,6 +5,7 @@ using System.Xml;
 using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.DataServiceLayer;
 using LanneDex.CrossFire.Common.Shared;
+using LanneDex.NextGen.SolriRex.CustomJournalFormats;
 using Xunit;
 
 namespace AssaAbloyFormats.Tests
@@ -36,6 +37,20 @@ namespace AssaAbloyFormats.Tests
             var resources = new ResourceManager(format.ResourceName, format.GetType().Assembly);
             Assert.False(string.IsNullOrEmpty(resources.GetString(format.FormatKey)));
             Assert.Equal("Online", resources.GetString("ReaderOnlineStatus_Online"));
+        }
+
+        /// <summary>
+        /// Readers chosen through the reader object editor of the confirm-reader journal filter are
+        /// the ones matched, as in the other reader journals.
+        /// </summary>
+        [Fact]
+        public void ReadersChosenInTheConfirmReaderFilterAreMatched()
+        {
+            var readers = new SolriRexConfirmReaderJournalLog().DefaultExpression.FindCriteria(MessageTypeQueryExpression.ObjectFieldName);
+
+            var byObjects = readers.SupportedOperators.Single(op => op.EditorAdapter.EndsWith("ReaderObjectEditorAdapter"));
+
+            Assert.Equal(QueryOperator.ValueInList, byObjects.Operator);
         }
     }
 }

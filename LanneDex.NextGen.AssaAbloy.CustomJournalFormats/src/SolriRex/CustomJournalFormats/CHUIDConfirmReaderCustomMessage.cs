@@ -173,7 +173,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 				new MessageTypeQueryCriteria.OperatorDefinition[]
 				{
 					new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, ReaderGuidEditorAdapter),
-					new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, ReaderObjectEditorAdapter)
+					new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.ValueInList, ReaderObjectEditorAdapter)
 				}));
 
 			var xmlMessage = resourceManager.GetString("MessageTypeQuery_ConfirmReaderOptionResult", CultureInfo.CurrentCulture);

@@ -41,10 +41,10 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 			// follow the current UI culture.
 			ResourceManager resourceManager = new ResourceManager(_resourceType.FullName, _resourceType.Assembly);
 
-			// Equals edits the value through the DSR GUID editor adapter and NotEquals through the
+			// Equals edits the value through the DSR GUID editor adapter and ValueInList through the
 			// DSR object editor adapter; both are named by type-name string only, so a renamed
 			// client class is not caught at compile time.
-			expression.AddCriteria(new MessageTypeQueryCriteria("ObjectIdentity", resourceManager.GetString("MessageTypeQuery_DSR", CultureInfo.CurrentCulture), typeof(System.Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition[] { new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, DsrCustomGuidEditorAdapter), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, DsrCustomObjectEditorAdapter) }));
+			expression.AddCriteria(new MessageTypeQueryCriteria("ObjectIdentity", resourceManager.GetString("MessageTypeQuery_DSR", CultureInfo.CurrentCulture), typeof(System.Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition[] { new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, DsrCustomGuidEditorAdapter), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.ValueInList, DsrCustomObjectEditorAdapter) }));
 			// The caption key is built from the tag name, so a resource named "MessageTypeQuery_"
 			// plus the CardFormatErrorCode tag must exist or GetString returns null.
 			expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", TAG_CardFormatErrorCode, resourceManager.GetString("MessageTypeQuery_" + TAG_CardFormatErrorCode, CultureInfo.CurrentCulture), _cardFormatErrorResultInfoType.FullName, QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));

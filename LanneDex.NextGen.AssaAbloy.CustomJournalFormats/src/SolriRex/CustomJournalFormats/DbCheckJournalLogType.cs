@@ -43,7 +43,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 
 			// Same DSR editor adapters as the card format error log, referenced only by type-name
 			// strings.
-			expression.AddCriteria(new MessageTypeQueryCriteria("ObjectIdentity", resourceManager.GetString("MessageTypeQuery_DSR", CultureInfo.CurrentCulture), typeof(System.Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition[] { new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, DsrCustomGuidEditorAdapter), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, DsrCustomObjectEditorAdapter) }));
+			expression.AddCriteria(new MessageTypeQueryCriteria("ObjectIdentity", resourceManager.GetString("MessageTypeQuery_DSR", CultureInfo.CurrentCulture), typeof(System.Guid).FullName, new MessageTypeQueryCriteria.OperatorDefinition[] { new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, DsrCustomGuidEditorAdapter), new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.ValueInList, DsrCustomObjectEditorAdapter) }));
 			// Needs a resource named "MessageTypeQuery_" plus the DbCheckCode tag; a missing key
 			// yields a null caption.
 			expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", TAG_DbCheckCode, resourceManager.GetString("MessageTypeQuery_" + TAG_DbCheckCode, CultureInfo.CurrentCulture), _dbCheckResultInfoType.FullName, QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));

@@ -148,7 +148,7 @@ namespace LanneDex.NextGen.SolriRex.CustomJournalFormats
 				new MessageTypeQueryCriteria.OperatorDefinition[]
 				{
 					new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, DoorGuidEditorAdapter),
-					new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, DoorObjectEditorAdapter)
+					new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.ValueInList, DoorObjectEditorAdapter)
 				}));
 
 			var xmlMessage = resourceManager.GetString("MessageTypeQuery_DeadboltStatusConditionJournalMessage", CultureInfo.CurrentCulture);
