@@ -115,9 +115,8 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                         return;
                     }
 
-                    // This reads the cache again with the same key that just gave null or a
-                    // non-AccessRightInformation above, so accessRight may be null here and the
-                    // access goes to the catch below.
+                    // This reads the cache again with the same key that gave null above. The badge
+                    // lookup just before cached the access right with each badge it returned.
                     var accessRight = AccessRightCacheHelper.GetAccessRightsFromCache(accessRght.ObjectKey) as AccessRightInformation;
 
                     bool isaccessRghtActive = accessRight.IsActive;
