@@ -251,20 +251,18 @@ namespace LanneDex.NextGen.Client.AssaAbloyClient
 
         private void DSREditControl_Load(object sender, EventArgs e)
         {
-            // Dereferences the router before the null check below, so Load needs DataObject to
-            // have been set already.
+            // Without a router (DataObject not set yet, or not a router) the tabs are left as they
+            // are and no triggers are built.
+            if (_doorServiceRouter == null)
+            {
+                return;
+            }
             if (_doorServiceRouter.Template)
             {
                 LoadTemplateEditor();
                 return;
             }
-            // The triggers are built before the null check, so they bind to whatever DataObject
-            // holds at that point.
             LoadDSRTriggers();
-            if (_doorServiceRouter == null)
-            {
-                return;
-            }
 
             // IP and port can only be edited while the router is disabled.
             this.textboxIP.Enabled = !_doorServiceRouter.Enabled;

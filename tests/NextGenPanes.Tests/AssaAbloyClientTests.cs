@@ -66,5 +66,19 @@ namespace NextGenPanes.Tests
                 Assert.Equal(AssaAbloyDSRDownloadOptions.DeleteAllProvisioningData | AssaAbloyDSRDownloadOptions.DownloadAllProvisioningData, idle.Result);
             }
         }
+
+        // the router editor loaded before it is given a router: its Load runs through and leaves
+        // its tabs as they are (it is not disposed: its live status boxes would unregister from a
+        // server)
+        [Fact]
+        public void RouterEditorLoadsWithoutARouter()
+        {
+            var editor = new DSREditControl();
+            bool loaded = false;
+            editor.Load += (s, e) => loaded = true;
+            editor.CreateControl();
+            Assert.True(loaded);
+            Assert.Equal(2, editor.CrossfireControlTabControl.TabPages.Count);
+        }
     }
 }
