@@ -26,7 +26,7 @@ namespace IniFileLib
 
         }
 
-        public FingerprintInfo(string filePath) : base()
+        public FingerprintInfo(string filePath) : base(filePath)
         {
 
         }

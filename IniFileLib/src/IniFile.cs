@@ -951,6 +951,7 @@ namespace IniFileLib
         }
 
         public SignatureInfo(string filePath)
+            : base(filePath)
         {
         }
 
@@ -1067,6 +1068,7 @@ namespace IniFileLib
         }
 
         public SmartCardInfo(string filePath)
+            : base(filePath)
         {
         }
 
