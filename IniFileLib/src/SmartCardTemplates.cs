@@ -69,14 +69,14 @@ namespace IniFileLib
         private const string _TransportKey = "$TransportKey";
         private const string _CardNumber = "$CardNumber";
 
-        private string _LORMEZAKeyTranslated = String.Empty;
-        private string _MifareReadKeyTranslated = String.Empty;
-        private string _MifareWriteKeyTranslated = String.Empty;
-        private string _TransportKeyTranslated = String.Empty;
+        private string _LORMEZAKeyTranslated = _LORMEZAKey;
+        private string _MifareReadKeyTranslated = _MifareReadKey;
+        private string _MifareWriteKeyTranslated = _MifareWriteKey;
+        private string _TransportKeyTranslated = _TransportKey;
 
         /// <summary>
         /// Resolves the localized key labels once, then loads every server template into the shared
-        /// name cache. If resources is null, the labels stay empty.
+        /// name cache. If resources is null, the labels stay the keywords themselves.
         /// </summary>
         public SmartCardTemplates(string filePath, ResourceManager resources)
         {
