@@ -7,7 +7,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 
     /// <summary><para>Interface for the ApplicationLayoutFilterItem</para> 
     /// <para>Keep up to date with names in ApplicationLayoutFilterItem.cs</para></summary>
-    [Guid("3951d1a0-eef2-11d9-8cd6-0800200c9a66")]
+    [Guid("73046b64-abf5-4da2-a6de-18ad95d86c04")]
 	[ComVisible(true)]
 	public interface IApplicationLayoutFilterItem : LanneDex.CrossFire.Common.ObjectDefinitions.IObject, LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportableEntity, LanneDex.CrossFire.Common.DataServiceLayer.Import.IImportable
 	{
