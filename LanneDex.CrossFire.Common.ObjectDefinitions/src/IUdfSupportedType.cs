@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace LanneDex.CrossFire.Common.ObjectDefinitions
 {
     [ComVisible(true)]
-    [Guid("949C5D9C-2959-4d78-97FB-352AFFECDE94")]
+    [Guid("30491B0F-4A76-4E89-83AD-6233D129AA49")]
     public interface IUdfSupportedType : IObject, IDataServiceObject
     {
         /// <summary>
