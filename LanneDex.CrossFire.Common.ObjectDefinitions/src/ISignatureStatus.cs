@@ -9,7 +9,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
     /// Records the signature validation result for a single target object.
     /// </summary>
     [ComVisible(true)]
-    [Guid("ED8842D1-5C8C-4a10-ABB2-0400D0C46643")]
+    [Guid("DCEF5077-8E76-4F6E-91F7-D742CD6D7CA9")]
     public interface ISignatureStatus : IObject, IDataServiceObject
     {
         bool Protected { get; set; }

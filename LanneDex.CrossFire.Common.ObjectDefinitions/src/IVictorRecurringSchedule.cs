@@ -11,7 +11,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
     /// </summary>
 
     [ComVisible(true)]
-    [Guid("BCF3B7A5-0DCB-411C-B8DF-E72D89895D19")]
+    [Guid("8C4B610B-F79E-4DC9-A567-D044B4665DC4")]
     public interface IVictorRecurringSchedule : IObject, IDataServiceObject, IImportableEntity
     {
         /// <summary>

@@ -14,7 +14,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
 	/// COM-visible with a fixed GUID; member order and signatures form part of the COM contract.
 	/// </summary>
 	[ComVisible(true)]
-	[Guid("C065D94C-00A0-4816-9ADB-7B846BEE7522")]
+	[Guid("05395F07-C25B-4FB4-8F08-65F1CA954A9B")]
 	public interface IXFEventLog : IDataServiceObject
 	{
 		// SPARQ #2926
