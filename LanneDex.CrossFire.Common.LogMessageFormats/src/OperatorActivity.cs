@@ -74,7 +74,7 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
             // The activity code is matched through the XmlMessage ActivityCode tag and edited with
             // the runtime enum above.
             expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagOperatorActivity.ActivityCode.ToString(), LogMessageFormats.Resources.MessageTypeQuery_Activity, typeof(OperatorActivity.ActivityCodeRuntimeEnum).FullName,
-                QueryOperator.NotEquals,
+                QueryOperator.Equals,
                 "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
 
         }
