@@ -85,7 +85,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Event
                 // Message links are fetched and added to the object's container only once per
                 // load. The flag blocks a second fetch when the grid is empty, which would
                 // otherwise add the same links again.
-                if (dataGridMessages.RowCount == 0 || !_initializedPredefinedMessageTab)
+                if (dataGridMessages.RowCount == 0 && !_initializedPredefinedMessageTab)
                 {
                     string whereClause = "EventID = ?";
                     object[] values = new object[] { _dataObject.ObjectID };
