@@ -452,9 +452,9 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
       SaveFileDialog saveFileDialog = selectExportFile.Dialog as SaveFileDialog;
       saveFileDialog.FileName = _dataObject.ExportFileName;
 
-      // Objects not fully persisted can be exported straight away; the method returns here, so the
-      // file-dialog defaults below apply only to complete persistent objects.
-      if ( _dataObject.State != ObjectState.Unchanged )
+      // Saved definitions can be exported straight away; the method returns here, so the
+      // file-dialog defaults below apply only to new definitions.
+      if ( _dataObject.State != ObjectState.New )
       {
         bttnExport.Enabled = true;
 
@@ -470,7 +470,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Export
       }
       else
       {
-        // The export button stays disabled for complete persistent objects.
+        // The export button stays disabled until the new definition is saved.
         bttnExport.Enabled = false;
         if (!mainTablesSelected)
         {
