@@ -472,7 +472,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Holidays
         {
             // A holiday in the New state has no stored ObjectID yet, so groups cannot be loaded
             // for it.
-            if (groupBoxGroups == null || _holidayObject.State == ObjectState.New)
+            if (groupBoxGroups == null || _holidayObject == null || _holidayObject.State == ObjectState.New)
             {
                 return;
             }
