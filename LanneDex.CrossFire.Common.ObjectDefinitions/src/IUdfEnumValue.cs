@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 namespace LanneDex.CrossFire.Common.ObjectDefinitions
 {
     [ComVisible(true)]
-    [Guid("949C5D9C-2959-4d78-97FB-352AFFECDE94")]
+    [Guid("9B04A74C-AFFF-48D4-B86F-4344B34D5105")]
     public interface IUdfEnumValue : IObject, IDataServiceObject, IImportable
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
     /// One field of a CHUID format. CHUIDFormatID and the read-only Parent both point to the owning
     /// format.
     /// </summary>
-    [ComVisible(true), Guid("E0E69B65-B98A-46c5-8C41-59A70F45AD89")]
+    [ComVisible(true), Guid("6A3A0AE4-DA45-42DF-8994-B5A014706452")]
     public interface ICHUIDField : IObject, IDataServiceObject
     {
         string Name { get; set; }

@@ -12,7 +12,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
     /// <summary>
     /// Interface for DoorAreaLink
     /// </summary>
-    [Guid("8FB47A76-B3F3-4781-931B-10975F162D94")]    
+    [Guid("F6116638-5424-41AD-A277-C4FD738E0694")]    
     [ComVisible(true)]
     public interface IDoorAreaLink : IObject, IDataServiceObject, IImportable
     {       

@@ -9,7 +9,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
     /// <summary>
     /// IGuardTourGuards
     /// </summary>
-    [System.Runtime.InteropServices.GuidAttribute("77B18647-16E4-4DD5-9FFC-71E20FB5DD11")]
+    [System.Runtime.InteropServices.GuidAttribute("57F4AE2E-BF03-48CF-86AE-45ED89EE5510")]
     [System.Runtime.InteropServices.ComVisible(true)]
     public interface IGuardTourGuards : IObject, IDataServiceObject, IImportable
     {

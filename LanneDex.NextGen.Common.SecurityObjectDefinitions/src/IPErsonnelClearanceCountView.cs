@@ -8,7 +8,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
     /// <summary>
     /// Same Guid as IPersonnelClearancePair, so COM cannot tell the two interfaces apart.
     /// </summary>
-    [Guid("016EB8C0-4A0F-439e-9E56-260970E71932")]
+    [Guid("978E4703-9C98-4213-9BFC-378475D1C6F0")]
 	[ComVisible(true)]
     public interface IPersonnelClearanceCountView
     {

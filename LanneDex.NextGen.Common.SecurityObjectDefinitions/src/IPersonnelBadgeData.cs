@@ -8,7 +8,7 @@ namespace LanneDex.NextGen.Common.SecurityObjectDefinitions
     /// <summary>
     /// Same Guid as IPersonnel, so COM resolves both interfaces to one identity.
     /// </summary>
-    [Guid("C082AD11-3FA6-4305-AE79-0DE35BF650FA")]
+    [Guid("536E4521-FB29-49DB-8E84-11BEA17031B9")]
 	[ComVisible(true)]
     public interface IPersonnelBadgeData : IObject, IDataServiceObject
     {
