@@ -74,8 +74,8 @@ namespace LanneDex.CrossFire.Common.LogMessageFormats
             // The activity code is matched through the XmlMessage ActivityCode tag and edited with
             // the runtime enum above.
             expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagOperatorActivity.ActivityCode.ToString(), LogMessageFormats.Resources.MessageTypeQuery_Activity, typeof(OperatorActivity.ActivityCodeRuntimeEnum).FullName,
-                QueryOperator.Equals,
-                "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"),
+                new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.NotEquals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter")));
 
         }
         #endregion
