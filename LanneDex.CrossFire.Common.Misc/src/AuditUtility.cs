@@ -242,11 +242,11 @@ namespace LanneDex.CrossFire.Common.Misc
                         String saveSort = _cache.Sort;
                         _cache.Sort = "DriverType";
                         int driverIndex = _cache.DataView.Find(driverName);
-                        _cache.Sort = saveSort;
                         if (driverIndex != -1)
                         {
                             drv = (HardwareDriver)_cache[driverIndex];
                         }
+                        _cache.Sort = saveSort;
                     }
                     // Falls back to a direct server query when the driver is not in the cached
                     // collection or the cache could not be built.
