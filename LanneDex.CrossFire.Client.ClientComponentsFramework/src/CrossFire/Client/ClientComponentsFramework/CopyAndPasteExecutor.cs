@@ -309,11 +309,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 
         protected override ServerResult Execute(int objectIndex, ObjectKey objectKey)
         {
-            // Counts attempts, not successes, so a failed paste still increments the count used
-            // for the ExportResult status.
             ServerResult earlierFailure = _result;
             _result = null;
-            _exportCount++;
             try     // export
             {
                 if (_exportWriter == null)
@@ -455,6 +452,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
             // returned; an earlier failure is kept in the field for the view-file button.
             ServerResult result = _result;
             _result = result ?? earlierFailure;
+            // Counts successes, not attempts, so a failed copy or paste leaves the count used for
+            // the ExportResult status below the selection size.
+            if (result == null) _exportCount++;
             return result;
         }
 
@@ -512,8 +512,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 
                             default:
                                 {
-                                    // Complete only when every selected key was attempted, so a
-                                    // partial run records completed with errors.
+                                    // Complete only when every selected key was copied and pasted,
+                                    // so a partial run records completed with errors.
                                     exportResult.Status = ((_exportCount == ClientComponent.DataObjectKeys.Count) ? ExportResultStatus.Completed : ExportResultStatus.CompletedWithExceptions);
                                 }
                                 break;

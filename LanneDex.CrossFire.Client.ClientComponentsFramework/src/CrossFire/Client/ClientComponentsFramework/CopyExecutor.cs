@@ -45,8 +45,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
         // export writer; used in DefineCustomAction and Execute methods
            private ExportWriter _exportWriter = null;
         /// <summary>
-        /// Counts export attempts, incremented before the write, so a record that throws still
-        /// counts; compared against the selection size to choose Success or Partial.
+        /// Counts the records exported without failure, incremented after the write, so a record
+        /// that throws does not count; compared against the selection size to choose Success or
+        /// Partial.
         /// </summary>
         private int _exportCount = 0;
         /// <summary>
@@ -362,7 +363,6 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 // null result.
                 if (_exportWriter != null)
                 {
-                    _exportCount++;
                     // Each call exports one record; ExportedObjectKeys then drives the action-item
                     // pass below.
                     _exportWriter.ExportObject(objectKey, true);
@@ -373,6 +373,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
 
                         ExportActionItems(_exportWriter);
                     }
+                    _exportCount++;
                 }
             }
             catch (Exception ex)
@@ -487,7 +488,7 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                             case CompletionStatus.StatusCompletedWithErrors:
                                 {
                                     _exportError = true;
-                                    // 0258473 - need to check if attempted count is equal number of copied objects
+                                    // 0258473 - need to check if exported count is equal number of copied objects
                                     expResult.Status = _exportCount == base.ClientComponent.DataObjectKeys.Count ? ExportResultStatus.Completed : ExportResultStatus.CompletedWithExceptions;
                                     break;
                                 }

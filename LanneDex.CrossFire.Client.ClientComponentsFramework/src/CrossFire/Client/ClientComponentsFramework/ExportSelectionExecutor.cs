@@ -221,10 +221,10 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
         {
             ServerResult fault = null;
 
+            _exportWriter.ExportObject(objectKey);
+
             // Take one more
             ++_exportCount;
-
-            _exportWriter.ExportObject(objectKey);
             
             return fault;
         }
