@@ -401,8 +401,9 @@ namespace LanneDex.CrossFire.Common.Objects
 				colCriteria.CollectionCriteria.TransactionTimeout = queryExp.QueryTimeout;
 			}
 
-			// Link columns are added only after all mappings exist, so that every key and parent
-			// column used by a relation is in the fetched property lists.
+			// Link columns are added to the type dictionary after the queried tables' mappings
+			// exist; the property lists were copied above, and the server adds each mapping's
+			// link columns when it joins the tables.
 			UpdateTypeDictionaryWithLinkFields(mapDictionary, typeDictionary);
 
 			//Add mapping for all the tables that are actually selected for response

@@ -300,8 +300,8 @@ namespace LanneDex.CrossFire.Common.Objects
         }
 
         /// <summary>
-        /// Sample mode checks CanFetchManualData, not CanFetchSampleData. Any mode outside the
-        /// three handled here returns false.
+        /// Manual mode checks CanFetchManualData; reading a sample asks CanFetchSampleData
+        /// directly. Any mode outside the three handled here returns false.
         /// </summary>
         public virtual bool IsSourceReady(ImportAutomationMode mode)
         {

@@ -312,10 +312,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
 										ApplicationClient newAppClient = new ApplicationClient();
 										newAppClient.ClientGUID = selectedClient.Key;
 										newAppClient.IsExcluded = true;
-										// This adds to appClients, which is null when the
-										// privilege has no client XML; that case raises a
-										// NullReferenceException, which the DataServiceException
-										// handler does not catch.
+										// This adds to appClients, which the privilege builds
+										// empty when it has no client XML.
 										appClients.Add(newAppClient);
 										clientsRemoved.Add(selectedClient.Key, selectedClient.Value);
 									}
