@@ -336,9 +336,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                 _commonMethod.CalledFrom = CalledFrom.Paste;
                 Guid importResultGuid=new Guid();
                 
-                // The whole file is processed on every call, regardless of objectIndex or
-                // objectKey.
-                bool status = _commonMethod.ProcessFiles(_fileName, _trace, out importResultGuid);
+                // The whole file is pasted once, on the call for the first selected object; the
+                // calls for the other selected objects count as done without pasting it again.
+                bool status = objectIndex > 1 || _commonMethod.ProcessFiles(_fileName, _trace, out importResultGuid);
                 if (status == false)
                 {
                     Exception ex = new Exception("Error during pasting of object");
@@ -402,8 +402,8 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework
                             case CompletionStatus.StatusCompleted:
                             case CompletionStatus.StatusCompletedWithErrors:
                             default:
-                                // Success only when every selected object was pasted without
-                                // failure.
+                                // Success only when the file was pasted without failure; the
+                                // calls for the other selected objects always count.
                                 expResult.Status = _exportCount == base.ClientComponent.DataObjectKeys.Count ? ExportResultStatus.Completed : ExportResultStatus.CompletedWithExceptions;
                                 break;
                             case CompletionStatus.StatusAborted:
