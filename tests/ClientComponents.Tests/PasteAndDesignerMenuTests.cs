@@ -60,4 +60,49 @@ namespace ClientComponents.Tests
             Assert.Single(lines.Written.FindAll(l => l.StartsWith("PasteObjects: Cannot get file")));
         }
     }
+
+    /// <summary>
+    /// The view designer's context menu asked for while the primary selection is a component that
+    /// is not a control (a timer).
+    /// </summary>
+    public class DesignerContextMenuTests
+    {
+        private class TimerSelected : ISelectionService
+        {
+            private readonly object _primary;
+            public TimerSelected(object primary) { _primary = primary; }
+            public object PrimarySelection { get { return _primary; } }
+            public int SelectionCount { get { return 1; } }
+            public event EventHandler SelectionChanged { add { } remove { } }
+            public event EventHandler SelectionChanging { add { } remove { } }
+            public bool GetComponentSelected(object component) { return component == _primary; }
+            public System.Collections.ICollection GetSelectedComponents() { return new[] { _primary }; }
+            public void SetSelectedComponents(System.Collections.ICollection components) { }
+            public void SetSelectedComponents(System.Collections.ICollection components, SelectionTypes selectionType) { }
+        }
+
+        [Fact]
+        public void TheMenuForANonControlSelectionDoesNotThrow()
+        {
+            DesignSurface surface = new DesignSurface();
+            surface.BeginLoad(typeof(UserControl));
+            IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+            IComponent timer = host.CreateComponent(typeof(Timer));
+
+            ServiceContainer services = new ServiceContainer(surface);
+            services.AddService(typeof(ISelectionService), new TimerSelected(timer));
+
+            Type serviceType = typeof(ViewDesignerControl).Assembly.GetType("LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner.MenuCommandService");
+            using (ContextMenuStrip menu = new ContextMenuStrip())
+            {
+                IMenuCommandService commands = (IMenuCommandService)Activator.CreateInstance(serviceType,
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { menu, services }, null);
+
+                Exception thrown = Record.Exception(() => commands.ShowContextMenu(MenuCommands.SelectionMenu, 0, 0));
+
+                Assert.Null(thrown);
+            }
+            surface.Dispose();
+        }
+    }
 }

@@ -141,9 +141,9 @@ namespace LanneDex.CrossFire.Client.ClientComponentsFramework.ViewDesigner
                         // The menu is rebuilt on every show, because the verbs, the parent chain
                         // and the enabled states all depend on the current selection.
                         BuildContextMenu();
-                        BuildSelectionMenu(primarySelection);
                         if (primarySelection != null)
                         {
+                            BuildSelectionMenu(primarySelection);
                             Point screenPoint = primarySelection.PointToScreen(new Point(0,0));
                             // Show takes coordinates relative to the control, so the screen point
                             // is converted. For example, a click at (500, 300) on a control whose
