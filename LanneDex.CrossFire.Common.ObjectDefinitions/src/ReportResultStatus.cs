@@ -39,7 +39,7 @@ namespace LanneDex.CrossFire.Common.ObjectDefinitions
         Deleting = 9,
         [Description( "Saving" )]
         Saving = 10,
-        // a result whose run is finishing (066 offers neither stop nor export on it, as on a completed one)
+        // a result whose run is finishing (066 offers export but not stop on it, as on a completed one)
         [Description("Completing")]
         Completing = 11,
     }

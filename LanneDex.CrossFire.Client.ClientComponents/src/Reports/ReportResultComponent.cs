@@ -29,15 +29,15 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Reports
                 IReportResult dsObject = ClientServerConnection.Instance.FindObject(this.DataObjectKeys[0] as ObjectKey) as IReportResult;
                 if (dsObject != null)
                 {
-                    // A completed or completing result cannot be stopped, so only export is
-                    // disabled here. Any other status disables stop instead of export.
+                    // A completed or completing result cannot be stopped, so only stop is
+                    // disabled here. Any other status disables export instead of stop.
                     if (dsObject.Status == ReportResultStatus.Completed || dsObject.Status == ReportResultStatus.Completing)
                     {
-                        base.EnableMenuItem(menu, EXECUTOR_EXPORT_REPORT_RESULT, false);
+                        base.EnableMenuItem(menu, EXECUTOR_STOP_RUNNING_REPORT, false);
                     }
                     else
                     {
-                        base.EnableMenuItem(menu, EXECUTOR_STOP_RUNNING_REPORT, false);
+                        base.EnableMenuItem(menu, EXECUTOR_EXPORT_REPORT_RESULT, false);
                     }
 
                     // A query under 7 characters is treated as having nothing to show, so View
