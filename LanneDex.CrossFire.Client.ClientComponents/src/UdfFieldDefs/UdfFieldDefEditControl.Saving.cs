@@ -483,8 +483,8 @@ namespace LanneDex.CrossFire.Client.ClientComponents.UdfFieldDefs
             // On a non-partitioned system the partition options fall back to their system-wide
             // equivalents.
             bool isPartitioned = LanneDex.CrossFire.Common.Misc.Utility.IsPartitionedSystem();
-            // When neither unique option is checked Uniqueness is left as it was, not reset to
-            // NotUnique, unlike Mandatory below.
+            // Reset first so choosing the not-unique option saves as not unique, as Mandatory below.
+            _fieldDef.Uniqueness = UdfUniqueness.NotUnique;
             if (radUniquePartition.Checked)
             {
 
