@@ -140,10 +140,8 @@ namespace LanneDex.CrossFire.Common.Misc
 							{
 								oldValue = task.oldName;
 							}
-							// Values are inserted without XML escaping, so a name holding markup
-							// characters makes this assignment throw an XmlException, which is
-							// swallowed and leaves slot 8 unchanged.
-							node.InnerXml = String.Format("<OldValue>{0}</OldValue><NewValue>{1}</NewValue>", oldValue,newValue);
+							// Values are escaped, so a name holding markup characters stays text.
+							node.InnerXml = String.Format("<OldValue>{0}</OldValue><NewValue>{1}</NewValue>", System.Security.SecurityElement.Escape(oldValue), System.Security.SecurityElement.Escape(newValue));
 						}
 						else if (messageType.Equals("ObjectCreated"))
 						{
