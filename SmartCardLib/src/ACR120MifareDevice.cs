@@ -410,9 +410,9 @@ namespace SmartCardLib
 				{
 					byte[] temp = new byte[17];
 
-					// numBits is converted to whole bytes for the PIN encoder; leftover bits are
-					// dropped.
-					err = EncodePIN(data, numBits / 8, ref temp);
+					// numBits is rounded up to whole bytes for the PIN encoder, so leftover bits
+					// are kept.
+					err = EncodePIN(data, (numBits + 7) / 8, ref temp);
 					if (err == ACR120U_OK)
 						err = ACR120_Write(_rHandle, addr, temp);
 					else

@@ -222,9 +222,9 @@ namespace SmartCardLib
 			if (smartPIN && (block == 1))
 			{
 				Byte[] encodedData = new Byte[17];
-				// The PIN is encoded into a 16-byte block. The bit count is divided by 8, so any
-				// part byte is dropped.
-				err = EncodePIN(data, numBits / 8, ref encodedData);
+				// The PIN is encoded into a 16-byte block. The bit count is rounded up to whole
+				// bytes, so any part byte is kept.
+				err = EncodePIN(data, (numBits + 7) / 8, ref encodedData);
 				if (err == DEISTER_OK)
 				{
 					err = deWriteBlock((byte)sector, (byte)block, _csn, encodedData);

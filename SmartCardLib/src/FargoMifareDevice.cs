@@ -475,7 +475,7 @@ namespace SmartCardLib
 				{
 					byte[] processedData = new byte[17];
 					// Convert the pin to a new byte array.
-					retVal = SmartCard.EncodePIN(data, numBits/8, ref processedData);
+					retVal = SmartCard.EncodePIN(data, (numBits + 7)/8, ref processedData);
 
 					if (retVal == 0)  // Only write if valid data.
 					{

@@ -374,11 +374,11 @@ namespace SmartCardLib
 				// Convert the smartframe to 4 bits per nibble.
 				if (smartPIN && (block == 1))
 				{
-					// The PIN is encoded into processedData. numBits/8 truncates, so 44 bits gives
-					// 5 bytes.
+					// The PIN is encoded into processedData. numBits is rounded up, so 44 bits
+					// gives 6 bytes.
 					byte[] processedData = new byte[17];
 					// Convert the pin to a new byte array.
-					retVal = (uint)SmartCard.EncodePIN(data, numBits/8, ref processedData);
+					retVal = (uint)SmartCard.EncodePIN(data, (numBits + 7)/8, ref processedData);
 
 					if (retVal == 0)  // Only copy if valid data.
 					{

@@ -424,9 +424,9 @@ namespace SmartCardLib
                 if (((smartPIN) && (block == 1)))
                 {
                     byte[] pin = new byte[17];
-                    // numBits/8 is passed as the PIN length in bytes. Any remainder bits are
-                    // dropped.
-                    pcscStatus = (uint)EncodePIN(data, numBits / 8, ref pin);
+                    // numBits rounded up to whole bytes is passed as the PIN length, so any
+                    // remainder bits are kept.
+                    pcscStatus = (uint)EncodePIN(data, (numBits + 7) / 8, ref pin);
                     if (pcscStatus == FARGO_OK)
                     {
                         pcscStatus = _pcsc.WriteBinary((byte)(absoluteBlock), 0x10, pin, ref fargoStatus);

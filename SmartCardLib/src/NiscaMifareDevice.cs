@@ -532,9 +532,9 @@ namespace SmartCardLib
                     if (smartPIN & (block == 1))
                     {
                         byte[] smartPin = new byte[17];
-                        // Only whole bytes of the PIN are encoded. For example, 20 bits passes a
-                        // length of 2.
-                        status = SmartCard.EncodePIN(data, numBits / 8, ref smartPin);
+                        // A part byte of the PIN is encoded as a whole byte. For example, 20 bits
+                        // passes a length of 3.
+                        status = SmartCard.EncodePIN(data, (numBits + 7) / 8, ref smartPin);
                         if (status == 0)
                         {
                             status = WriteMifare(_portNumber, _baudRate, ref returnCode, smartPin, block_number);

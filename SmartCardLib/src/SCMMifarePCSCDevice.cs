@@ -429,9 +429,9 @@ namespace SmartCardLib
                 {
                     // We need 16 + 2 byutes for smart pinning
                     byte[] tempData = new byte[17];
-                    // numBits is converted to whole bytes by truncation. For example, 20 bits
-                    // passes 2 bytes.
-                    returnCode = (uint)SmartCard.EncodePIN(data, numBits / 8, ref tempData);
+                    // numBits is rounded up to whole bytes. For example, 20 bits passes 3
+                    // bytes.
+                    returnCode = (uint)SmartCard.EncodePIN(data, (numBits + 7) / 8, ref tempData);
                     if (returnCode == 0)
                     {
                         returnCode = _pcsc.WriteBinary(blockNumber, 16, tempData, ref numWritten);

@@ -584,7 +584,7 @@ namespace SmartCardLib
                         byte[] pin = new byte[17];
                         // numBits is turned into a byte count for EncodePIN; a failure becomes
                         // -304, which GetErrorString has no entry for and reports as unknown.
-                        error = EncodePIN( data, numBits/8, ref pin);
+                        error = EncodePIN( data, (numBits + 7)/8, ref pin);
                         if( error == 0){
                             error = WriteMifare( 
                                 _portNumber, 

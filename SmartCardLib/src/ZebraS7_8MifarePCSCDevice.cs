@@ -294,7 +294,7 @@ namespace SmartCardLib
 				if (smartPIN && block == 1)
 				{
 					Byte[] tempData = new Byte[17];
-					responseCode = (UInt32)EncodePIN(data, numBits/8, ref tempData);
+					responseCode = (UInt32)EncodePIN(data, (numBits + 7)/8, ref tempData);
 					if (responseCode == 0)
 					{
 						responseCode = _pcsc.WriteBinary((byte)secBlock, 16, tempData,ref retLength);
