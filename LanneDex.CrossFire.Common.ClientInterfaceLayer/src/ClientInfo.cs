@@ -527,8 +527,8 @@ namespace LanneDex.CrossFire.Common.ClientInterfaceLayer
             copy.PassWord = this.PassWord;
             copy.EnableEnhancedLogging = this.EnableEnhancedLogging;
             copy.Operator = this.Operator;
-            // Written to the field because the setter would ignore it on a new copy whose type is
-            // still Undefined.
+            // Written to the field because the setter ignores Undefined and ApplicationServer
+            // and any write to a copy that is already LocalNamedPipeProcess.
             copy._clientType = this._clientType;
             copy._timeZoneID = this._timeZoneID;
         }
