@@ -30,6 +30,12 @@ namespace CommonMisc.Tests
             // text that is no id stays as it is
             Assert.Equal("<Audit><Zone><OldValue>Paris</OldValue><NewValue>Tokyo</NewValue></Zone><Site><OldValue>north</OldValue><NewValue>south</NewValue></Site></Audit>", changed[8]);
 
+            // names holding an ampersand or a less-than sign go in as text
+            object[] marked = new object[9];
+            marked[8] = "<Audit><Zone><OldValue>7</OldValue><NewValue>12</NewValue></Zone></Audit>";
+            AuditUtility.ResetAuditInfo(marked, "ObjectChanged", new[] { Task("Zone", "R&D", "Lab <2>") });
+            Assert.Equal("<Audit><Zone><OldValue>Lab &lt;2&gt;</OldValue><NewValue>R&amp;D</NewValue></Zone></Audit>", marked[8]);
+
             object[] created = new object[9];
             created[8] = "<Audit><Zone>12</Zone></Audit>";
             AuditUtility.ResetAuditInfo(created, "ObjectCreated", new[] { Task("Zone", "Tokyo", "") });

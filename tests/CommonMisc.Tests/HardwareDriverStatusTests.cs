@@ -20,6 +20,8 @@ namespace CommonMisc.Tests
         public void TheStatusIsWrittenToTheDriverOfTheGivenName()
         {
             DriverSession.Register();
+            // an earlier test may have made the connection already; the next use makes it anew
+            typeof(ClientServerConnection).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             typeof(AuditUtility).GetField("_cache", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             DriverSession.Updated.Clear();
 
@@ -40,8 +42,8 @@ namespace CommonMisc.Tests
         public static readonly List<ObjectKey> Updated = new List<ObjectKey>();
 
         /// <summary>
-        /// Puts the double in the type manager under the server session's name; it must run
-        /// before the connection is first made.
+        /// Puts the double in the type manager under the server session's name, for the
+        /// connection made after it.
         /// </summary>
         public static void Register()
         {
