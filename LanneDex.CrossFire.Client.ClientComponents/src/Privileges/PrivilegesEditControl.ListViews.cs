@@ -334,7 +334,7 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
             var countText = listViewPartitions.Items.Count.ToString(CultureInfo.CurrentCulture.NumberFormat);
             var label = toolStripLabelPartitionCount.Text;
             // The label keeps its text up to and including the last colon and the count is
-            // appended, so "Partitions: 3" becomes "Partitions:  5".
+            // appended, so "Count:  3" becomes "Count:  5".
             label = label.Substring(0, label.LastIndexOf(':') + 1);
             label = string.Format("{0}  {1}", label, countText);
             toolStripLabelPartitionCount.Text = label;
