@@ -366,9 +366,11 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
             resources.ApplyResources(this.toolStripButtonAddPartition, "toolStripButtonAddPartition");
             this.toolStripButtonAddPartition.Name = "toolStripButtonAddPartition";
             this.toolStripButtonAddPartition.Padding = new System.Windows.Forms.Padding(8, 0, 0, 0);
+            this.toolStripButtonAddPartition.Click += new System.EventHandler(this.toolStripButtonAddPartition_Click);
             this.toolStripButtonRemovePartition.Image = global::LanneDex.CrossFire.Client.ClientComponents.Properties.Resources.Remove;
             resources.ApplyResources(this.toolStripButtonRemovePartition, "toolStripButtonRemovePartition");
             this.toolStripButtonRemovePartition.Name = "toolStripButtonRemovePartition";
+            this.toolStripButtonRemovePartition.Click += new System.EventHandler(this.toolStripButtonRemovePartition_Click);
             // 
             // listViewActiveTemplates
             // 

@@ -817,6 +817,50 @@ namespace LanneDex.CrossFire.Client.ClientComponents.Privileges
         }
 
         /// <summary>
+        /// Adds the partitions picked in the selection dialog, which offers only those the
+        /// privilege does not apply in yet, to the privilege and shows the list again.
+        /// </summary>
+        private void toolStripButtonAddPartition_Click(object sender, EventArgs e)
+        {
+            SelectionControl selectionControl = new SelectionControl();
+            selectionControl.FormHelpProvider = this.PrivilegesHelpProvider;
+            selectionControl.DialogType = SelectionControlType.SelectionControl;
+            selectionControl.MultiSelect = true;
+            selectionControl.GroupsShown = false;
+            selectionControl.EnableGroupButton = false;
+            selectionControl.EnableObjectsButton = false;
+            selectionControl.EnableToolbar = true;
+            selectionControl.WhereClause = string.Join(" AND ", _privilegeManager.ApplicablePartitionIDs.Select(id => string.Format(CultureInfo.InvariantCulture, "ObjectID != {0}", id)));
+
+            selectionControl.DoSelectionControl(typeof(LanneDex.CrossFire.Common.Objects.Partition));
+            if (selectionControl.DialogResult == DialogResult.OK && selectionControl.SelectedCount > 0)
+            {
+                for (int index = 0; index < selectionControl.SelectedCount; index++)
+                {
+                    ObjectKey objectKey = selectionControl[index].Tag as ObjectKey;
+                    if (objectKey != null && objectKey.Values.GetLength(0) > 0)
+                    {
+                        _privilegeManager.AddPartition((int)objectKey.Values[0]);
+                    }
+                }
+                ShowPartitionsTabPage();
+            }
+            selectionControl.Dispose();
+        }
+
+        /// <summary>
+        /// Takes the selected partition off the privilege and shows the list again.
+        /// </summary>
+        private void toolStripButtonRemovePartition_Click(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in listViewPartitions.SelectedItems)
+            {
+                _privilegeManager.RemovePartition((int)item.Tag);
+            }
+            ShowPartitionsTabPage();
+        }
+
+        /// <summary>
         /// Commits a checkbox edit as soon as the cell is dirty, so CellValueChanged fires on the
         /// click and not only when the cell loses focus.
         /// </summary>

@@ -1,0 +1,58 @@
+using System.Reflection;
+using System.Windows.Forms;
+using LanneDex.CrossFire.Client.ClientComponents.Privileges;
+using LanneDex.CrossFire.Common.Objects;
+using Xunit;
+
+namespace ClientComponents.Tests
+{
+    /// <summary>
+    /// The privilege editor's partitions tab: its remove button takes the selected partition off
+    /// the privilege and off the list.
+    /// </summary>
+    public class PrivilegePartitionButtonsTests
+    {
+        private static T Field<T>(PrivilegesEditControl control, string name)
+        {
+            return (T)typeof(PrivilegesEditControl).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+        }
+
+        [Fact]
+        public void RemovingTheSelectedPartitionTakesItOffThePrivilege()
+        {
+            // a privilege with one class permission that applies in partition 7
+            var spec = new PermissionSpecifier();
+            spec.FullyQualifiedClassName = "LanneDex.CrossFire.Client.DoorClientComponent";
+            var pair = new PrivilegePartitionPair();
+            pair.PartitionID = 7;
+            var privilege = new Privilege();
+            privilege.Container.Add(spec);
+            privilege.Container.Add(pair);
+            var manager = new PrivilegeManager(privilege);
+
+            using (var form = new Form())
+            using (var control = new PrivilegesEditControl())
+            {
+                typeof(PrivilegesEditControl).GetField("_thisPrivilege", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, privilege);
+                typeof(PrivilegesEditControl).GetField("_privilegeManager", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, manager);
+                form.Controls.Add(control);
+                form.Show();
+
+                // the partitions tab shows partition 7, as its first visit filled it from the server
+                Field<bool[]>(control, "_visitedTab")[2] = true;
+                Field<TabControl>(control, "tabControlPrivs").SelectedTab = Field<TabPage>(control, "tabPagePartitions");
+                var list = Field<ListView>(control, "listViewPartitions");
+                var item = list.Items.Add(new ListViewItem(new[] { "North", string.Empty }) { Tag = 7 });
+                item.Selected = true;
+                Assert.Equal(1, list.SelectedItems.Count);
+
+                // the operator clicks remove on the partitions tab
+                Field<ToolStripButton>(control, "toolStripButtonRemovePartition").PerformClick();
+
+                Assert.Empty(manager.ApplicablePartitionIDs);
+                Assert.True(pair.MarkForDeletion);
+                Assert.Empty(list.Items);
+            }
+        }
+    }
+}
