@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 using System.Windows.Forms;
 using LanneDex.CrossFire.Client.ClientComponents.Privileges;
@@ -30,18 +31,16 @@ namespace ClientComponents.Tests
             privilege.Container.Add(pair);
             var manager = new PrivilegeManager(privilege);
 
-            using (var form = new Form())
             using (var control = new PrivilegesEditControl())
             {
                 typeof(PrivilegesEditControl).GetField("_thisPrivilege", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, privilege);
                 typeof(PrivilegesEditControl).GetField("_privilegeManager", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, manager);
-                form.Controls.Add(control);
-                form.Show();
 
                 // the partitions tab shows partition 7, as its first visit filled it from the server
                 Field<bool[]>(control, "_visitedTab")[2] = true;
-                Field<TabControl>(control, "tabControlPrivs").SelectedTab = Field<TabPage>(control, "tabPagePartitions");
                 var list = Field<ListView>(control, "listViewPartitions");
+                // the list keeps its selection once it has a window
+                IntPtr listWindow = list.Handle;
                 var item = list.Items.Add(new ListViewItem(new[] { "North", string.Empty }) { Tag = 7 });
                 item.Selected = true;
                 Assert.Equal(1, list.SelectedItems.Count);
