@@ -234,7 +234,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI8InputBoardComponent
 
 			textBoxBoardIndex.Text = _boardObj.SlotIndex.ToString(CultureInfo.InvariantCulture);
 			// The Enabled state mirrors the controller's and cannot be edited here.
-			enabledCheckBox.Checked = controller.Enabled;
+			enabledCheckBox.Checked = controller != null && controller.Enabled;
 			enabledCheckBox.Enabled = false;
 
 			IClientComponent component = ClientComponentsManager.GetComponent(_boardObj.ClassType);
@@ -250,7 +250,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcI8InputBoardComponent
 					ApcI8InputBoardToolTip.SetToolTip(maintenanceModeCheckBox, NextGen.Client.ClientComponents.Properties.Resources.ApcI8InputBoardMaintenanceModeToolTipText);
 					// The checkbox shows the maintenance mode of the owning controller, not of the
 					// board.
-					maintenanceModeCheckBox.Checked = controller.MaintenanceMode;
+					maintenanceModeCheckBox.Checked = controller != null && controller.MaintenanceMode;
 				}
 			}
 			else
