@@ -242,27 +242,27 @@ namespace LanneDex.NextGen.Client.ClientComponents.ApcStarCouplerStarComponent
             }
 
             ApcController apcController = null;
-            // The controller is found only when the board sits under an ApcAddOnBoard, and the
-            // board takes the controller's partition. In every other case apcController stays null
-            // and the Enabled lookup below throws.
+            // The controller is found only when the board sits under an ApcAddOnBoard whose parent
+            // is a controller, and the board takes the controller's partition. In every other case
+            // apcController stays null and the board is shown as not enabled.
             if (_boardObj.Parent is ApcAddOnBoard)
             {
                 ApcAddOnBoard apcSmBoard = _boardObj.Parent as ApcAddOnBoard;
                 apcController = apcSmBoard.Parent as ApcController;
                 textBoxBoard.Text = (string)apcSmBoard.Property["Name"];
-                _boardObj.PartitionID = apcController.PartitionID;
             }
 
             if (null != apcController)
             {
                 textBoxController.Text = (string)apcController.Property["Name"];
+                _boardObj.PartitionID = apcController.PartitionID;
             }
 
             textBoxBoardIndex.Text = _boardObj.SlotIndex.ToString(CultureInfo.InvariantCulture);
 
             // The Enabled box mirrors the parent controller's state and is read-only on this
             // editor. It is set after the parent lookup because it needs apcController.
-            enabledCheckBox.Checked = apcController.Enabled;
+            enabledCheckBox.Checked = apcController != null && apcController.Enabled;
             enabledCheckBox.Enabled = false;
 
             IClientComponent clientComponent = ClientComponentsManager.GetComponent(_boardObj.ClassType);
