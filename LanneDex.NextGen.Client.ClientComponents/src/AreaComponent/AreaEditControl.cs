@@ -304,7 +304,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
 			this.dataGridViewAccessIn.SelectionChanged -= new System.EventHandler(this.dataGridViewAccessIn_SelectionChanged);
 			LoadGrids();
 			SetRootAdjacentAreaWhereClause();
-            _rootDoorWhereClause = string.Empty;
+            SetRootDoorWhereClause();
 
 			// Remove the groups tab when not saved
 			if (_area.State == ObjectState.New)
