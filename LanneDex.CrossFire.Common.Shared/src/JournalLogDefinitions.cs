@@ -113,7 +113,7 @@ namespace LanneDex.CrossFire.Common.Shared
         NetVideoServerCommErro  = 0x520000,
         NetVideoServerCommRestored = 0x530000,
         NetVideoStatusRetry = 0x540000,
-        NetVideoServerPipeTimeout  = 0x55000,
+        NetVideoServerPipeTimeout  = 0x550000,
         NetVideoServerError = 0x560000,
         NetVideoCameraError = 0x570000,
         NetVideoActionError = 0x580000,
@@ -164,7 +164,7 @@ namespace LanneDex.CrossFire.Common.Shared
         VideoCameraInitial = 0x810000,
         VideoCameraStatusInvalid = 0x820000,
         VideoCameraStatusUnknown = 0x830000,
-        VideoCameraWithoutServer = 0x810000,
+        VideoCameraWithoutServer = 0x840000,
 
         //VideoServer and Camera
         VideoCameraNumberError = 0x850000,
