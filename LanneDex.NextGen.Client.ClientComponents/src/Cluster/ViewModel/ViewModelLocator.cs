@@ -14,10 +14,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster.ViewModel
     public class ViewModelLocator
     {
         /// <summary>
-        /// Used as a count of open instances as well as the lookup key: Cleanup decrements it and
-        /// tears everything down when it reaches zero.
+        /// The lookup key, moved on for each dialog; it never goes back, so no two open dialogs
+        /// share a key. It also counts the dialogs opened, against which Cleanup counts the closed.
         /// </summary>
         public static int ClusterServiceID { get; set; }
+
+        private static int _closedCount;
 
         #region static constructor
 
@@ -158,10 +160,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Cluster.ViewModel
         #region cleanup methods
         public static void Cleanup()
         {
-            // Called once per closed dialog; with two dialogs open the ID goes from 2 to 1 and
-            // nothing is released.
-            ClusterServiceID = ClusterServiceID - 1;
-            if (ClusterServiceID == 0)
+            // Called once per closed dialog; with two dialogs open, closing one releases nothing.
+            _closedCount++;
+            if (_closedCount == ClusterServiceID)
             {
                 // Only when the last dialog is gone are all cached instances cleaned up and the
                 // registrations rebuilt, so the next dialog starts with fresh instances.
