@@ -684,6 +684,11 @@ namespace LanneDex.CrossFire.Common.Objects
                            ? OccurrenceTypes.Absolute
                            : OccurrenceTypes.Relative;
             break;
+          case ScheduleRecurrenceTypes.Monthly:
+            Occurrence = (RecurrencePattern == HolidayRecurrencePattern.DayOfMonth)
+                           ? OccurrenceTypes.TrueMonthly
+                           : OccurrenceTypes.TrueRelative;
+            break;
           case ScheduleRecurrenceTypes.Once:
             Occurrence = OccurrenceTypes.Once;
             break;
