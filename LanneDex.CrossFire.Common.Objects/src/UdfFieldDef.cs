@@ -874,8 +874,8 @@ namespace LanneDex.CrossFire.Common.Objects
                 .Equals(ApplicationServerClient.Instance.MasterApplicationServer))
             {
                 // Master AppServer
-                return ((udfLocation & (UDFLocatlity.NotMASLocal | UDFLocatlity.Local)) ==
-                    UDFLocatlity.NotMASLocal);
+                return ((udfLocation & UDFLocatlity.Local) ==
+                    UDFLocatlity.Local);
             }
 
             // Slave AppServer: AllowedInGlobalPartition flag not an issue by this point
