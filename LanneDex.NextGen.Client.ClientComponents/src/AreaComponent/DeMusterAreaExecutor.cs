@@ -90,8 +90,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                             ParseDemusterAreaProgress(DemusterAreaProgress, out ManualActionBeingDemustered, out AreaCurrentlyBeingDemustered, out NumberPeronsDemustered, out NumberOfPersonsToDemuster);
 
                             // Only progress for an action this instance started is shown; a value
-                            // of 0 (idle or unparsable) is ignored unless it is in the list.
-                            if (_listOfManualActionIDs != null && _listOfManualActionIDs.Contains(ManualActionBeingDemustered))
+                            // of 0 (idle or unparsable) is ignored unless it is in the list. A failure
+                            // (-1) names no action, so it is shown while an action is still tracked.
+                            if (_listOfManualActionIDs != null && (_listOfManualActionIDs.Contains(ManualActionBeingDemustered) || (ManualActionBeingDemustered == -1 && _listOfManualActionIDs.Count > 0)))
                             {                               
                                 // A value of -1 marks a failed area. It is reported as an error
                                 // and then dropped from tracking like a completed action.
@@ -106,8 +107,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.AreaComponent
                                     {
                                         if (_listOfManualActionIDs.Count > 0)
                                         {
-                                            if (_listOfManualActionIDs.Contains(ManualActionBeingDemustered))
-                                                _listOfManualActionIDs.Remove(ManualActionBeingDemustered);
+                                            // The actions are worked one at a time in turn, so the one that
+                                            // failed is the first still tracked.
+                                            _listOfManualActionIDs.RemoveAt(0);
 
                                             // The last tracked action has finished, so stop
                                             // receiving change notifications.
