@@ -72,7 +72,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ElevatorComponent
             QueryExpression query = new QueryExpression(typeof(Button), null);
             // Two criteria: exclude template buttons, and keep only buttons whose ElevatorID
             // matches the selected elevator.
-            query.AppendCriteria(new CriteriaExpression(CriteriaOperator.Not_In, typeof(Button), "Template", QueryOperator.Equals, false), false);
+            query.AppendCriteria(new CriteriaExpression(CriteriaOperator.None, typeof(Button), "Template", QueryOperator.Equals, false), false);
             query.AppendCriteria(new CriteriaExpression(CriteriaOperator.And, typeof(Button), "ElevatorID", QueryOperator.Equals, obj.ObjectID), false);
 
             LanneDex.CrossFire.Client.ClientComponents.DynamicViews.StatusListHelper helper = new LanneDex.CrossFire.Client.ClientComponents.DynamicViews.StatusListHelper(false);
