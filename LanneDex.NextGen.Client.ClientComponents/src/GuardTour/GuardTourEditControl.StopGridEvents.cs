@@ -214,9 +214,10 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
             if (this.dataGridViewTourStops.CurrentCell.ColumnIndex == 3)
             {
                 ComboBox comboBox = (ComboBox)e.Control;
-                // Remove an existing event-handler, if present, to avoid 
-                // adding multiple handlers when the editing control is reused.
+                // Remove the existing event-handlers, if present, to avoid adding multiple
+                // handlers when the editing control is reused by both combo box columns.
                 comboBox.SelectedIndexChanged -= new EventHandler(DeviceType_SelectedIndexChanged);
+                comboBox.SelectedIndexChanged -= new EventHandler(DuressDevice_SelectedIndexChanged);
 
                 // Add the event handler. 
                 comboBox.SelectedIndexChanged += new EventHandler(DeviceType_SelectedIndexChanged);
@@ -224,8 +225,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.GuardTour
             else if (this.dataGridViewTourStops.CurrentCell.ColumnIndex == 7)
             {
                 ComboBox comboBox = (ComboBox)e.Control;
-                // Remove an existing event-handler, if present, to avoid 
-                // adding multiple handlers when the editing control is reused.
+                // Remove the existing event-handlers, if present, to avoid adding multiple
+                // handlers when the editing control is reused by both combo box columns.
+                comboBox.SelectedIndexChanged -= new EventHandler(DeviceType_SelectedIndexChanged);
                 comboBox.SelectedIndexChanged -= new EventHandler(DuressDevice_SelectedIndexChanged);
 
                 // Add the event handler. 
