@@ -196,8 +196,8 @@ namespace LanneDex.CrossFire.Common.Objects
             {
                 if (match != null && match(childObject))
                 {
-                    // Clearing the flag just set by ClearCollection restores a matching child only
-                    // in the ImportOverrideConflict state. In that case no new item is added.
+                    // Clearing the flag just set by ClearCollection restores a stored matching
+                    // child, so it is kept on save. In that case no new item is added.
                     if (childObject.State == ObjectState.MarkedForDeletion)
                     {
                         childObject.MarkForDeletion = false;
