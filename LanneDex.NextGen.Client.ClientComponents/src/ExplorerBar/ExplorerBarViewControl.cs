@@ -161,6 +161,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
                                            // placeholder icon.
                                            if (optionTally.Exception == null && optionTally.Fault == null && (int)optionTally.OperationResult > 0)
                                            {
+                                               canShow = false;
                                                var videoServerTypes = TypeManager.Instance.FindTypesByBase(typeof(VideoServer));
                                                foreach (var videoServerType in videoServerTypes)
                                                {
@@ -199,6 +200,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
                                        }
                                        else if(objectType == typeof (VideoCamera))
                                        {
+                                           canShow = false;
                                            var videoCameraTypes = TypeManager.Instance.FindTypesByBase(typeof(VideoCamera));
                                            foreach (var videoCameraType in videoCameraTypes)
                                            {                                           
@@ -209,10 +211,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
                                                    component.Dispose();
                                                }
                                            }
-                                           // This assignment is not ANDed with the layout flag.
-                                           // Because canShow started from item.Visible, the item
-                                           // ends up visible when the layout showed it or any
-                                           // derived camera component allows it.
+                                           // This assignment is not ANDed with the layout flag, so
+                                           // the item ends up visible when any derived camera
+                                           // component allows it.
                                            item.Visible = canShow;
                                            if (canShow)
                                            {
@@ -224,6 +225,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.ExplorerBar
                                        }
                                        else if (objectType == typeof(LanneDex.CrossFire.Common.VideoObjects.IPCamera))
                                        {
+                                           canShow = false;
                                            var ipCameraTypes = TypeManager.Instance.FindTypesByBase(typeof(LanneDex.CrossFire.Common.VideoObjects.IPCamera));
                                            foreach (var ipCameraType in ipCameraTypes)
                                            {
