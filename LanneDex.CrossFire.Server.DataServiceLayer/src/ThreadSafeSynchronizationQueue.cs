@@ -275,14 +275,13 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                 counterHelper = SynchronizationPerformanceCounters.SyncQueueCounterHelper.DefaultInstance;
                 counterHelper.IncrementBy(SyncQueueCounters.AvgReadLockFailTime, sw.ElapsedTicks);
                 counterHelper.IncrementBase(SyncQueueCounters.AvgReadLockFailTime);
-                // The TimeoutException is thrown only inside this trace check, so when error
-                // tracing is off the method returns without a lock and the caller proceeds
-                // unlocked.
+                // The failure is traced only when error tracing is on, but the TimeoutException is
+                // thrown either way, so the caller never reads the queue without a lock.
                 if (SynchronizationQueueSupport.TraceSwitch.TraceError)
                 {
                     Trace.WriteLine("ThreadSafeQueueLockHelper failed to acquire a read lock!");
-                    throw new TimeoutException("Unable to get a read lock in ThreadSafeQueueLockHelper.LockForRead");
                 }
+                throw new TimeoutException("Unable to get a read lock in ThreadSafeQueueLockHelper.LockForRead");
             }
 
             internal void LockForWrite()
