@@ -84,7 +84,7 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                         Cursor.Current = Cursors.WaitCursor;
                         List<CriteriaExpression> criteriaList = new List<CriteriaExpression>();
 
-                        criteriaList.Add(new CriteriaExpression(CriteriaOperator.None, typeof(Visit), "VisitStart", QueryOperator.RelativeDateTimeBetweenOrAfter, new CustomDateRange(prevMonth, nextMonth)));
+                        criteriaList.Add(new CriteriaExpression(CriteriaOperator.None, typeof(Visit), "VisitStart", QueryOperator.DateInCustomRange, new CustomDateRange(prevMonth, nextMonth)));
                         // The date window is a required criterion, so it applies to every result
                         // of the query.
                         criteriaList[criteriaList.Count - 1].Required = true;
