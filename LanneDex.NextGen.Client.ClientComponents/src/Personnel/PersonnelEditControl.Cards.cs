@@ -422,6 +422,9 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 MessageBox.Show (exceedMsg, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
+            // The values now on screen are saved into their objects before the new PIN is added
+            // and bound in their place.
+            SaveControls(personnelTabControl);
             var card = addCredential (PersonnelAccessTypes.PINOnly);
 
             _countCredentials++;
