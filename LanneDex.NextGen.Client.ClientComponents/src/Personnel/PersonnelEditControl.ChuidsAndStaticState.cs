@@ -586,29 +586,21 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 return true;
 
             int chufIndex = card.CHUIDFormatID;
+            // The format is the control's cached one, which GetCHUIDFormat returns again on later
+            // calls, so it is not disposed here.
             CHUIDFormat chf = GetCHUIDFormat(chufIndex);
 
-            try
+            bool validatedFormat = validateCHUIDFieldLengthX(fieldId, fieldValue, chf);
+
+            if (!validatedFormat) // Error
             {
-                bool validatedFormat = validateCHUIDFieldLengthX(fieldId, fieldValue, chf);
+                string strTooLong = string.Format(System.Globalization.CultureInfo.CurrentCulture,
+                                                            LanneDex.NextGen.Client.ClientComponents.Properties.Resources.FieldTooLong);
 
-                if (!validatedFormat) // Error
-                {
-                    string strTooLong = string.Format(System.Globalization.CultureInfo.CurrentCulture,
-                                                                LanneDex.NextGen.Client.ClientComponents.Properties.Resources.FieldTooLong);
-
-                    PersonnelErrorProvider.SetError(control, strTooLong);
-                }
-
-                return validatedFormat;
+                PersonnelErrorProvider.SetError(control, strTooLong);
             }
-            finally
-            {
-                // The format object returned from the cache is disposed here, even though
-                // GetCHUIDFormat returns it again on later calls.
-                if (chf != null)
-                    chf.Dispose();
-            }
+
+            return validatedFormat;
         }
 
         bool validateCHUIDFieldLengthX(CredentialFieldId fieldId, string fieldValue, CHUIDFormat chf)
