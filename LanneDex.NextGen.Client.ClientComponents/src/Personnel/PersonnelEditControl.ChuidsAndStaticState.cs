@@ -586,21 +586,29 @@ namespace LanneDex.NextGen.Client.ClientComponents.Personnel
                 return true;
 
             int chufIndex = card.CHUIDFormatID;
-            // The format is the control's cached one, which GetCHUIDFormat returns again on later
-            // calls, so it is not disposed here.
             CHUIDFormat chf = GetCHUIDFormat(chufIndex);
 
-            bool validatedFormat = validateCHUIDFieldLengthX(fieldId, fieldValue, chf);
-
-            if (!validatedFormat) // Error
+            try
             {
-                string strTooLong = string.Format(System.Globalization.CultureInfo.CurrentCulture,
-                                                            LanneDex.NextGen.Client.ClientComponents.Properties.Resources.FieldTooLong);
+                bool validatedFormat = validateCHUIDFieldLengthX(fieldId, fieldValue, chf);
 
-                PersonnelErrorProvider.SetError(control, strTooLong);
+                if (!validatedFormat) // Error
+                {
+                    string strTooLong = string.Format(System.Globalization.CultureInfo.CurrentCulture,
+                                                                LanneDex.NextGen.Client.ClientComponents.Properties.Resources.FieldTooLong);
+
+                    PersonnelErrorProvider.SetError(control, strTooLong);
+                }
+
+                return validatedFormat;
             }
-
-            return validatedFormat;
+            finally
+            {
+                // The cached collection builds a new format object on each read, so the one
+                // returned here is this call's own.
+                if (chf != null)
+                    chf.Dispose();
+            }
         }
 
         bool validateCHUIDFieldLengthX(CredentialFieldId fieldId, string fieldValue, CHUIDFormat chf)
