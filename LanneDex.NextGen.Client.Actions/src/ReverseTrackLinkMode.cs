@@ -19,7 +19,8 @@ namespace LanneDex.NextGen.Client.Actions
 {
   /// <summary>
   /// Reverse track-link output action, limited to non-template outputs on ISCController
-  /// controllers. It uses an exact type match, unlike the LIKE patterns used by the flash actions.
+  /// controllers that are not owned by a Button or an ISCDoor, as for the track-link action. It uses
+  /// an exact type match, unlike the LIKE patterns used by the flash actions.
   /// </summary>
   [ActionFilter(ActionFilterTypes.Outputs)] 
 	public class ReverseTrackLinkMode : SetPropertyActionBase, IActionConfiguration
@@ -27,9 +28,9 @@ namespace LanneDex.NextGen.Client.Actions
 		public ReverseTrackLinkMode() : base()
 		{
 			ActionObject = new CrossFireAction.ReverseTrackLinkMode() { TargetType = typeof(Output).FullName, ConfigurationType = typeof(ReverseTrackLinkMode).FullName };
-			WhereClause = "ControllerClassType = ? and Template = ?";
-			// The 0 binds to Template, so only non-template outputs are listed.
-			this.WhereClauseArgs = new object[]{ "LanneDex.NextGen.Common.SecurityObjects.ISCController", 0};
+			WhereClause = "ControllerClassType = ? and Template = ? AND (NOT ((OwnerID > 0 AND OwnerClassType = ?) OR (OwnerID > 0 AND OwnerClassType = ?)))";
+			// The 0 binds to Template, so only non-template outputs are listed; door and button outputs are left out.
+			this.WhereClauseArgs = new object[]{ "LanneDex.NextGen.Common.SecurityObjects.ISCController", 0, "LanneDex.NextGen.Common.SecurityObjects.Button", "LanneDex.NextGen.Common.SecurityObjects.ISCDoor"};
 		}
 	}
 }
