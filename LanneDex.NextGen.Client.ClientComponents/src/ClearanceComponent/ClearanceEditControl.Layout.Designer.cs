@@ -786,7 +786,6 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
             // 
             resources.ApplyResources(this.dateTimePickerScheduleDueByDate, "dateTimePickerScheduleDueByDate");
             this.dateTimePickerScheduleDueByDate.CustomFormatNonNullDate = "MM/dd/yyyy";
-            this.dateTimePickerScheduleDueByDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.ClearanceBindingSource, "NextReviewDate", true));
             this.dateTimePickerScheduleDueByDate.DateTimePickerControlType = LanneDex.CrossFire.Client.ClientComponentsFramework.ControlLibrary.DateTimePicker.DateTimePickerType.DATETIME;
             this.dateTimePickerScheduleDueByDate.EditingControlDataGridView = null;
             this.dateTimePickerScheduleDueByDate.EditingControlRowIndex = 0;
