@@ -66,8 +66,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                                              o.TargetType == typeof(Partition) &&
                                              o.Required == 1 &&
                                              o.Order == 0 &&
-                                             o.State != ObjectState.MarkedForDeletion ||
-                                             o.State == ObjectState.NewMarkedForDeletion);
+                                             (o.State != ObjectState.MarkedForDeletion ||
+                                              o.State == ObjectState.NewMarkedForDeletion));
 
                     // Create it if it doesn't exist, it could have been deleted/removed
 
@@ -106,8 +106,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                                              o.TargetType == typeof (Clearance) &&
                                              o.Required == 1 &&
                                              o.Order == 0 &&
-                                             o.State != ObjectState.MarkedForDeletion ||
-                                             o.State == ObjectState.NewMarkedForDeletion);
+                                             (o.State != ObjectState.MarkedForDeletion ||
+                                              o.State == ObjectState.NewMarkedForDeletion));
 
                     // Create it if it doesn't exist, it could have been deleted/removed
 
@@ -148,8 +148,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                                                  o.TargetType == (isGroup ? typeof (Group) : typeof (Personnel)) &&
                                                  o.Required == 1 &&
                                                  o.Order == 0 &&
-                                                 o.State != ObjectState.MarkedForDeletion ||
-                                                 o.State == ObjectState.NewMarkedForDeletion);
+                                                 (o.State != ObjectState.MarkedForDeletion ||
+                                                  o.State == ObjectState.NewMarkedForDeletion));
                         if (approvalRuleMember == null)
                         {
                             approvalRuleMember = ClientServerConnection.Instance.CreateObject(typeof (ApprovalRuleMember)) as ApprovalRuleMember;
@@ -196,8 +196,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
                         ApprovalRuleMember approvalRuleMember = approvalRule.Container.OfType<ApprovalRuleMember>()
                             .FirstOrDefault(o => o.TargetGUID == existingGuid &&
                                                  o.TargetType == (isGroup ? typeof (Group) : typeof (Personnel)) &&
-                                                 o.State != ObjectState.MarkedForDeletion ||
-                                                 o.State == ObjectState.NewMarkedForDeletion);
+                                                 (o.State != ObjectState.MarkedForDeletion ||
+                                                  o.State == ObjectState.NewMarkedForDeletion));
 
                         if (approvalRuleMember == null)
                         {
