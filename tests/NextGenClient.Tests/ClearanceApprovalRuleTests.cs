@@ -15,8 +15,8 @@ namespace NextGenClient.Tests
     /// <summary>
     /// The clearance editor's save of the approval rule, on an editor whose constructor (server reads)
     /// did not run: a stored clearance whose approval method the operator sets to None no longer
-    /// says it has an approval rule once its private rule is marked for deletion; the save works on
-    /// this partition's member, not on one removed before the save.
+    /// says it has an approval rule once its private rule is marked for deletion; the save and the
+    /// member filter work on this partition's member, not on one removed or made for another partition.
     /// </summary>
     public class ClearanceApprovalRuleTests
     {
@@ -73,6 +73,17 @@ namespace NextGenClient.Tests
 
             Assert.Equal(30, stored.MaximumExpirationInterval);
             Assert.Equal(7, removed.MaximumExpirationInterval);
+        }
+
+        [Fact]
+        public void TheMemberFilterTakesANewMemberOnlyForThisPartition()
+        {
+            Guid partition = Guid.NewGuid();
+            ClearanceEditControl editor = EditorFor(partition);
+            MethodInfo filter = typeof(ClearanceEditControl).GetMethod("MemberFilter", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            Assert.True((bool)filter.Invoke(editor, new object[] { PartitionMember(partition) }));
+            Assert.False((bool)filter.Invoke(editor, new object[] { PartitionMember(Guid.NewGuid()) }));
         }
 
         private static ClearanceEditControl EditorFor(Guid partition)

@@ -34,13 +34,13 @@ namespace LanneDex.NextGen.Client.ClientComponents.ClearanceComponent
         /// </summary>
         private bool MemberFilter(ApprovalRuleMember o)
         {
-            // The trailing ObjectState.New test sits outside the grouped conditions, so any newly
-            // added member passes whatever its target, required flag or order.
+            // The ObjectState.New test is grouped with the deletion test, so a newly added member
+            // must also target this partition, be required and come first in order.
             if (((o.TargetGUID == this._partitionGUID) &&
                  (o.TargetType == typeof(Partition)) &&
                  (o.Required == 1) &&
                  (o.Order == 0) &&
-                 (o.State != ObjectState.MarkedForDeletion)) || (o.State == ObjectState.New))
+                 ((o.State != ObjectState.MarkedForDeletion) || (o.State == ObjectState.New))))
                 return true;
             else
                 return false;
