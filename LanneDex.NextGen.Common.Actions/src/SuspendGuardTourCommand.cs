@@ -73,7 +73,7 @@ namespace LanneDex.NextGen.Common.Actions
                     // other state is logged as a rejection.
                     if (guardTour.TourState != GuardTourState.Suspend)
                     {
-                        this.SendToJournal(guardTour, guardTour.GuardTourSuspended, GuardTourRejectReasons.GuardTourRejectReasonsAlreadySuspended.ToString());
+                        this.SendToJournal(guardTour, guardTour.GuardTourSuspended, GuardTourRejectReasons.TourNotActive.ToString());
                     }
                 }
             }            

@@ -38,12 +38,15 @@ namespace Actions.Tests
     /// <summary>
     /// Test double of the server the action runs against, reached through ClientServerConnection's
     /// in-process connection, which finds it under the server session's name (registered below; App.config
-    /// gives it a base address). An event asked for by its key is a new event of that ID; an object saved
-    /// is kept in Persisted; any other request finds nothing.
+    /// gives it a base address). An event asked for by its key is a new event of that ID; an object of
+    /// another type asked for by its key is the one a test put in Found for that type; an object saved
+    /// is kept in Persisted, a journal entry notified in Notified; any other request finds nothing.
     /// </summary>
     public class InProcessSession : IClientSession
     {
         public static readonly List<object> Persisted = new List<object>();
+        public static readonly List<object> Notified = new List<object>();
+        public static readonly Dictionary<Type, object> Found = new Dictionary<Type, object>();
 
         public ServerResult ServiceRequest(string serviceName, string request, object[] args)
         {
@@ -51,9 +54,18 @@ namespace Actions.Tests
             {
                 return new ServerResult(new XFEvent((int)(((ObjectKey)args[0]).Values)[0]));
             }
+            object found;
+            if (request == "FindByPrimaryKey" && args != null && args.Length > 0 && args[0] is ObjectKey && Found.TryGetValue(((ObjectKey)args[0]).ClassType, out found))
+            {
+                return new ServerResult(found);
+            }
             if (request == "PersistObject" && args != null && args.Length > 0)
             {
                 Persisted.Add(args[0]);
+            }
+            if (request == "Notify" && args != null && args.Length > 0)
+            {
+                Notified.Add(args[0]);
             }
             return new ServerResult((object)null);
         }

@@ -4,7 +4,9 @@ using LanneDex.CrossFire.Common.Core;
 using LanneDex.CrossFire.Common.EventServer;
 using LanneDex.CrossFire.Common.Interfaces;
 using LanneDex.CrossFire.Common.ObjectDefinitions;
+using LanneDex.CrossFire.Common.Objects;
 using LanneDex.NextGen.Common.Actions;
+using LanneDex.NextGen.Common.SecurityObjects;
 using LanneDex.NextGen.Common.SecurityObjectDefinitions;
 using Xunit;
 
@@ -37,6 +39,17 @@ namespace Actions.Tests
             var editor = (ActionEditorAttribute)Attribute.GetCustomAttribute(typeof(LockDoor), typeof(ActionEditorAttribute));
             Assert.Equal(((IActionExecutor)Activator.CreateInstance(info.ActionType)).ConfigurationType, editor.ConfigurationType);
             Assert.Equal(action.TargetType, editor.ObjectType);
+        }
+
+        [Fact]
+        public void SuspendGuardTour_OnATourThatIsNotRunning_JournalsThatTheTourIsNotActive()
+        {
+            InProcessSession.Found[typeof(GuardTour)] = new GuardTour { Name = "Night round", TourState = GuardTourState.Cancel };
+
+            new SuspendGuardTourCommand { TargetId = 3 }.Execute();
+
+            var entry = Assert.IsAssignableFrom<Journaling>(Assert.Single(InProcessSession.Notified));
+            Assert.Contains("<Reason>" + GuardTourRejectReasons.TourNotActive + "</Reason>", entry.XmlMessage);
         }
 
         [Fact]
