@@ -51,7 +51,7 @@ public class CardAdmitted : JournalLogTypeBase
 
         // Direction and escort criteria match against values inside the XML message body, using
         // the runtime enums declared beside AreaFormat as their value types.
-        expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagCardAdmitted.Direction.ToString(), Resources.MessageTypeQuery_Direction, "LanneDex.NextGen.Common.LogMessageFormats.AccessDirectionCode", QueryOperator.Undefined, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
+        expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagCardAdmitted.Direction.ToString(), Resources.MessageTypeQuery_Direction, "LanneDex.NextGen.Common.LogMessageFormats.AccessDirectionCode", QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
 
         expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", "EscortOptions", Resources.MessageTypeQuery_EscortOption, "LanneDex.NextGen.Common.LogMessageFormats.EscortOption", QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
 

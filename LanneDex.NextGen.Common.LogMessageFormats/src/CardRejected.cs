@@ -57,11 +57,11 @@ namespace LanneDex.NextGen.Common.LogMessageFormats
             expression.AddCriteria(new MessageTypeQueryCriteria("SecondaryObjectIdentity", Resources.MessageTypeQuery_Doors, typeof(Guid).FullName,
                 new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.Equals, "LanneDex.NextGen.Client.ClientComponents.Logs.DoorGuidEditorAdapter"),
                 new MessageTypeQueryCriteria.OperatorDefinition(QueryOperator.ValueInList, "LanneDex.NextGen.Client.ClientComponents.Logs.DoorObjectEditorAdapter")));
-            // The direction is read from the journal XML under the Direction tag name. It is
-            // compared with Less, not Equal, using the AccessDirectionCode enum editor.
+            // The direction is read from the journal XML under the Direction tag name and
+            // matched with Equal, using the AccessDirectionCode enum editor.
             expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagCardRejected.Direction.ToString(),
                 Resources.MessageTypeQuery_Direction, "LanneDex.NextGen.Common.LogMessageFormats.AccessDirectionCode",
-                QueryOperator.LessThan, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
+                QueryOperator.Equals, "LanneDex.CrossFire.Client.ClientComponents.Query.EnumEditorAdapter"));
             // The type is referred to by name with '+', the reflection form for a nested type. It
             // refers to RejectCode below, so renaming or moving that class breaks this filter.
             expression.AddCriteria(new MessageTypeQueryCriteria("XmlMessage", JournalXmlTagCardRejected.RejectCode.ToString(),

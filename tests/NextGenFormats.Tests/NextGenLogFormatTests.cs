@@ -61,5 +61,16 @@ namespace NextGenFormats.Tests
             Assert.All(values, v => Assert.False(string.IsNullOrEmpty(v.TranslatedName), v.Name + " has no text"));
             Assert.Equal(values.Select(v => v.TranslatedName).OrderBy(n => n).ToList(), values.Select(v => v.TranslatedName).ToList());
         }
+
+        [Fact]
+        public void DirectionFilterMatchesTheChosenDirection()
+        {
+            foreach (JournalLogTypeBase logType in new JournalLogTypeBase[] { new CardAdmitted(), new CardRejected() })
+            {
+                var direction = logType.DefaultExpression.Criteria.Single(c => c.FieldTypeName == typeof(AccessDirectionCode).FullName);
+
+                Assert.Equal(QueryOperator.Equals, direction.ExpressionOperator);
+            }
+        }
     }
 }
