@@ -89,19 +89,15 @@ namespace LanneDex.NextGen.Client.ClientComponents.Video
 
             this.toolStripButtonEmailSnapShot.Enabled = false;
 
-            // The button is added to the tool strip before the using block disposes it, so the
-            // disposed instance is the one left on the strip.
-            using (ToolStripButton button = new ToolStripButton())
-            {
-                button.DisplayStyle = ToolStripItemDisplayStyle.Image;
-                IconConverter iconConverter = new IconConverter();
-                button.Image = iconConverter.ConvertTo(Resources.VideoCameraAbout, typeof(Image)) as Image;
-                button.Name = "toolStripButtonAbout";
+            // The tool strip owns the button and disposes it with its other items.
+            ToolStripButton button = new ToolStripButton();
+            button.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            IconConverter iconConverter = new IconConverter();
+            button.Image = iconConverter.ConvertTo(Resources.VideoCameraAbout, typeof(Image)) as Image;
+            button.Name = "toolStripButtonAbout";
 
-                videoCameraToolStrip.Items.Add(button);
-                button.Click += new System.EventHandler(this.toolStripButtonAbout_Click);
-
-            }            
+            videoCameraToolStrip.Items.Add(button);
+            button.Click += new System.EventHandler(this.toolStripButtonAbout_Click);
         }
         #endregion
 
