@@ -56,9 +56,8 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
                     this.maintenanceModeCheckBox.Checked = this._intrusionZone.MaintenanceMode;
                 }
             }
-            // Both branches compare the state with ObjectState.Unchanged. The first branch covers a
-            // zone in the Saved state, and the second covers every other state.
-            if (this._intrusionZone.State == ObjectState.Unchanged)
+            // The first branch covers a new zone, and the second covers a zone already saved.
+            if (this._intrusionZone.State == ObjectState.New)
             {
                 // A ControllerID of zero means no controller has been picked yet. In that case the
                 // controller stays selectable and the add and remove buttons stay off until one is
