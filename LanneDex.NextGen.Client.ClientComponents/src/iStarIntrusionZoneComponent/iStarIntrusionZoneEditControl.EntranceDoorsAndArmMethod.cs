@@ -81,12 +81,12 @@ namespace LanneDex.NextGen.Client.ClientComponents.iStarIntrusionZoneComponent
 
                                     if (doorIntrusionZoneLink.DoorID == iStarDoor.ObjectID && doorIntrusionZoneLink != null )
                                     {
-                                        // When the display name changes, any entrance link for
-                                        // this door is switched to exit and unmarked for deletion,
+                                        // When the display name changes, any exit-and-entrance link
+                                        // for this door is set to entrance and unmarked for deletion,
                                         // for every link with the same DoorID, not only the first.
-                                        if(doorIntrusionZoneLink.IntrusionZoneDirection == IntrusionZoneDirectionValues.In)
+                                        if(doorIntrusionZoneLink.IntrusionZoneDirection == IntrusionZoneDirectionValues.ExitAndEntrance)
                                         {
-                                            doorIntrusionZoneLink.IntrusionZoneDirection = IntrusionZoneDirectionValues.Out;
+                                            doorIntrusionZoneLink.IntrusionZoneDirection = IntrusionZoneDirectionValues.In;
                                         }
 
                                         doorIntrusionZoneLink.MarkForDeletion = false;
