@@ -94,7 +94,8 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                     var storedResult = (USP_getPersonnelClearancesForAssaAbloy)result?.OperationResult;
 
                     // A result with only one set is flagged in the record. In that case the door
-                    // and schedule set is never loaded.
+                    // and schedule set is never loaded, and each clearance is read from the
+                    // repository instead.
                     if (storedResult?.DataReturnMultipleResults?.Count() == 1)
                     {
                         record += "!fail22 ";
@@ -119,7 +120,7 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
 
                     if (storedResult?.DataReturnMultipleResults?.Count() >= 2)
                     {
-                        clearanceItemRows = (IEnumerable<CoreDSO>)storedResult.DataReturnMultipleResults[1] ?? new CoreDSO[1];
+                        clearanceItemRows = (IEnumerable<CoreDSO>)storedResult.DataReturnMultipleResults[1] ?? new CoreDSO[] { };
                         record += $"ha5={sw.ElapsedMilliseconds} ";
 
                         if (clearanceItemRows.Any())
@@ -241,9 +242,9 @@ namespace JALBERIO.CCURE9000.P2000.SharedComponent.Implementation.BadgeAndAccess
                                 }
 
                                 CoreDSO coreDSO = foundClearances.First();
-                                // A null row falls back to the repository lookup, the same as mode
-                                // 0.
-                                if (coreDSO == null)
+                                // A null row, or a result without the door and schedule set, falls
+                                // back to the repository lookup, the same as mode 0.
+                                if (coreDSO == null || clearanceItemRows == null)
                                 {
                                     accessRightInfoNew = (AccessRightInformation)_badgeDetailsAndAccessRightRepository.GetAccessRightDetailByAccessRightObjectKey(itemClearancePair.Clearance.ObjectKey);
                                     record += $"!bug20! hm2={sw.ElapsedMilliseconds} ";
