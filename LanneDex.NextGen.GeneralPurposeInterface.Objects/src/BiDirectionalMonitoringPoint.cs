@@ -161,9 +161,6 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
         /// </summary>
         protected override void Validate(LanneDex.CrossFire.Common.DataServiceLayer.IDataServiceObject currentOperator)
         {
-			// Runs before the aggregate copy below, so the device lookup uses the
-			// BiDirectionalDeviceID held on entry, not one taken from the aggregate.
-			this.ValidatePartition();
             if (this.Aggregate != null)
 			{
 				// Only a BiDirectionalDevice aggregate sets the parent id; any other aggregate
@@ -174,6 +171,9 @@ namespace LanneDex.NextGen.GeneralPurposeInterface.Objects
 					this.BiDirectionalDeviceID = aggregate.ObjectID;
 				}
 			}
+			// Runs after the aggregate copy above, so a new point under a device looks up that
+			// device's partition.
+			this.ValidatePartition();
             // A new object has every journal text checked; a modified one checks only the texts in
             // ChangedPropertyDictionary, so an over-long value that was already stored is not
             // rejected again.
