@@ -513,7 +513,7 @@ namespace UtilityLibrary
                 image = ImageHelper.LoadImage(srcFileName);
                 if (image != null)
                 {
-                    SaveAsJpeg(dstFileName, image, 100);
+                    returnValue = SaveAsJpeg(dstFileName, image, 100);
                 }
             }
             catch (OutOfMemoryException ee)
@@ -536,8 +536,8 @@ namespace UtilityLibrary
         }
 
         /// <summary>
-        /// Same flow as ConvertBitmapToJPEG: returns false on every path, and any failure shows
-        /// only through ErrorMessage.
+        /// Same flow as ConvertBitmapToJPEG: returns the outcome of the PNG save, and any failure
+        /// shows only through ErrorMessage.
         /// </summary>
         public static bool ConvertBitmapToPNG(string srcFileName, string dstFileName)
         {
@@ -555,7 +555,7 @@ namespace UtilityLibrary
                 image = ImageHelper.LoadImage(srcFileName);
                 if (image != null)
                 {
-                    SaveAsPNG(dstFileName, image, 100);
+                    returnValue = SaveAsPNG(dstFileName, image, 100);
                 }
             }
             catch (OutOfMemoryException ee)
@@ -578,7 +578,7 @@ namespace UtilityLibrary
 
         /// <summary>
         /// The source can be any format the WPF decoder reads. The BMP save needs dstFileName to
-        /// exist already, and the result is false on every path.
+        /// exist already, and the result is the outcome of that save.
         /// </summary>
         public static bool ConvertJPEGToBMP(string srcFileName, string dstFileName)
         {
@@ -596,7 +596,7 @@ namespace UtilityLibrary
                 croppedImage = LoadImageAsBitmapSource(srcFileName);
                 if (croppedImage != null)
                 {
-                    SaveBitmapSourceAsBMP(croppedImage, dstFileName);
+                    returnValue = SaveBitmapSourceAsBMP(croppedImage, dstFileName);
                 }
             }
             catch (OutOfMemoryException ee)
@@ -618,7 +618,7 @@ namespace UtilityLibrary
         }
 
         /// <summary>
-        /// Unlike the other converters, this one returns the real outcome of the PNG save.
+        /// Like the other converters, this one returns the outcome of the PNG save.
         /// </summary>
         public static bool ConvertEMFFileToPNGFile(string srcFileName, string dstFileName)
         {
