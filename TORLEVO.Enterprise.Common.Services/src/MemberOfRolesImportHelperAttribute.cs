@@ -30,8 +30,8 @@ namespace TORLEVO.Enterprise.Common.Services
 		/// <param name="value">Value</param>
 		public override void AssignValue(IImportContext context, IDataServiceObject targetObject, string value)
 		{
-			// Any failure ends the import silently. Role pairs marked for deletion and pairs added
-			// so far are kept as they are.
+			// Any failure is passed on to the import, which rejects the operator's record with the
+			// error, so the role pairs marked for deletion below are not saved.
 			try
 			{
 				CoreOperator op = targetObject as CoreOperator;
@@ -115,6 +115,7 @@ namespace TORLEVO.Enterprise.Common.Services
 			}
 			catch
 			{
+				throw;
 			}
 		}
 	}
