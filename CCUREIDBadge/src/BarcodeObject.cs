@@ -3,6 +3,7 @@ namespace CCUREIDBadge
     using System;
     using System.Drawing;
     using System.Runtime.InteropServices;
+    using System.Text;
 
     public class BarcodeObject : BadgeObject
     {
@@ -293,7 +294,7 @@ namespace CCUREIDBadge
         public Bitmap CreateBarcode(ref float fDrawnWidth, ref float fDrawnHeight, Graphics dc, RectangleF rcCtrl, float sbWidth)
         {
             int errorCode;
-            string errorText;
+            StringBuilder errorText;
             modWasp.BARCODEINFO ptrBarCode = new modWasp.BARCODEINFO();
             modWasp.PDF417INFO ptrPDF417 = new modWasp.PDF417INFO();
             // Each badge symbology index maps to a library symbology code plus a check-digit flag.
@@ -486,7 +487,7 @@ namespace CCUREIDBadge
             if (errorCode != 0)
             {
                 // The error text is fetched into a fixed 1024-character buffer.
-                errorText = new string(' ', 0x400);
+                errorText = new StringBuilder(0x400);
                 modWasp.BC_StrErr(errorCode, errorText, 0x400);
                 dc.ReleaseHdc(hdc);
                 ptrBarCode = new modWasp.BARCODEINFO();

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 
 namespace CCUREIDBadge
@@ -30,15 +31,15 @@ namespace CCUREIDBadge
 
 
         /// <summary>
-        /// The functions that write text take a string buffer together with its allocated size, so
-        /// the caller must pass a string already sized to nAllocSize.
+        /// The functions that write text take a StringBuilder buffer together with its allocated
+        /// size, so the caller must pass a buffer with a capacity of nAllocSize.
         /// </summary>
         [DllImport("BCXL32.dll", SetLastError = true, ExactSpelling = true, CharSet = CharSet.Ansi)]
-        public static extern int BC_StrErr(int nErrNum, string sOutString, int nAllocSize);
+        public static extern int BC_StrErr(int nErrNum, StringBuilder sOutString, int nAllocSize);
         [DllImport("BCXL32.dll", SetLastError = true, ExactSpelling = true, CharSet = CharSet.Ansi)]
-        public static extern int BC_FontTranslate(int nSymtype, string sHRA, int nCheckFlag, string sOutString, int nAllocSize, ref int nReturnSize);
+        public static extern int BC_FontTranslate(int nSymtype, string sHRA, int nCheckFlag, StringBuilder sOutString, int nAllocSize, ref int nReturnSize);
         [DllImport("BCXL32.dll", SetLastError = true, ExactSpelling = true, CharSet = CharSet.Ansi)]
-        public static extern int BC_FontGetFaceName(string sFontFacePrefix, int nSymtype, int nResType, int nCaption, string sOutString, int nAllocSize, ref int nReturnSize);
+        public static extern int BC_FontGetFaceName(string sFontFacePrefix, int nSymtype, int nResType, int nCaption, StringBuilder sOutString, int nAllocSize, ref int nReturnSize);
 
         //-------------------------- constants
 
