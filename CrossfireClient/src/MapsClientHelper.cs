@@ -1152,9 +1152,15 @@ namespace CrossfireClient
                     strSearchFilter = String.Empty;
                     searchArgs = null;
 
+                    // An exception for another legacy map is migrated with that map.
+                    if (mapPermissionSpecifier.IsExceptionObject && (mapPermissionSpecifier.ExceptionObjectID != mapObjectID))
+                    {
+                        continue;
+                    }
+
                     // A specifier is an exception for this map only when its ExceptionObjectID is
-                    // set (not int.MinValue) and equals the legacy map id. Every other specifier
-                    // is treated as type-wide and looked up by privilege alone.
+                    // set (not int.MinValue) and equals the legacy map id. A specifier with no
+                    // ExceptionObjectID is type-wide and looked up by privilege alone.
                     if ((mapPermissionSpecifier.ExceptionObjectID != int.MinValue) && (mapPermissionSpecifier.ExceptionObjectID == mapObjectID))
                     {
                         isExceptionObject = true;

@@ -3,7 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using CrossfireClient;
+using LanneDex.CrossFire.Common.ClientInterfaceLayer;
+using LanneDex.CrossFire.Common.Core;
+using LanneDex.CrossFire.Common.DataServiceLayer;
+using LanneDex.CrossFire.Common.Objects;
 using UtilityLibrary;
 using Xunit;
 
@@ -11,7 +16,8 @@ namespace MapConversion.Tests
 {
     /// <summary>
     /// 031 MapsClientHelper: the checks the conversion wizard runs on a legacy map's DataSet (the
-    /// shape GetMap builds: a "Maps_..." table, "MapsIcons_..." tables) before converting it.
+    /// shape GetMap builds: a "Maps_..." table, "MapsIcons_..." tables) before converting it, and
+    /// the map permissions the conversion copies to the unified map.
     /// </summary>
     public class MapsClientHelperTests
     {
@@ -124,5 +130,74 @@ namespace MapConversion.Tests
             DataSet yDown = MapDataSet(new double[] { 1, 0, 100, 10, 90 }, new double[] { 2, 5, 95, 20, 80 }, new double[] { 3, 40, 50, 50, 40 });
             Assert.Equal(new[] { 1, 2 }, Overlapping(yDown, 5));
         }
+
+        [Fact]
+        public void APermissionExceptionForAnotherMapIsNotCopiedToThisMapsUnifiedMap()
+        {
+            // converting legacy map 10, whose privilege 5001 holds an exception for legacy map 11 only
+            MapSession.Register();
+            object[] args = { 10, 20, Guid.NewGuid(), null };
+            typeof(MapsClientHelper).GetMethod("CreateUnifiedMapPermissionSpecifiers", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Helper(), args);
+
+            Assert.Empty((IList<Privilege>)args[3]);
+        }
+    }
+
+    /// <summary>
+    /// Test double of the server's in-process session, which ClientServerConnection's "Local" mode finds
+    /// under the server's name (App.config gives it a base address): it lists one map permission
+    /// specifier, an exception for legacy map 11; it finds no unified map specifiers, answers a privilege by its key and makes new objects.
+    /// </summary>
+    public class MapSession : IClientSession
+    {
+        public static void Register()
+        {
+            var types = (Dictionary<string, Type>)typeof(TypeManager).GetField("_typesByName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(TypeManager.Instance);
+            lock (types)
+            {
+                types["LanneDex.CrossFire.Server.ClientInterfaceLayer.ClientSession"] = typeof(MapSession);
+            }
+        }
+
+        public ServerResult ServiceRequest(string serviceName, string request, object[] args)
+        {
+            if (request == "FindCollection" && args[0] is CollectionCriteria criteria && (string)criteria.Arguments[0] == typeof(Maps).FullName)
+            {
+                DataTable table = new DataTable("PermissionSpecifier");
+                table.Columns.Add("ObjectID", typeof(int));
+                table.Columns.Add("PersistentObjectType", typeof(string));
+                table.Columns.Add("ParentPrivilegeObjectID", typeof(int));
+                table.Columns.Add("ExceptionObjectID", typeof(int));
+                table.PrimaryKey = new[] { table.Columns["ObjectID"] };
+                table.Rows.Add(1, typeof(Maps).FullName, 5001, 11);
+                table.AcceptChanges();
+                DataServiceCollection found = new DataServiceCollection(typeof(PermissionSpecifier));
+                found.Criteria = new CollectionCriteria(typeof(PermissionSpecifier), null);
+                typeof(DataServiceCollection).GetProperty("DataTable").SetValue(found, table, null);
+                return new ServerResult(found);
+            }
+            if (request == "FindByPrimaryKey")
+            {
+                Privilege privilege = new Privilege();
+                privilege["ObjectID"] = 5001;
+                return new ServerResult(privilege);
+            }
+            if (request == "Create")
+            {
+                return new ServerResult(Activator.CreateInstance(TypeManager.Instance[(string)args[0]], true));
+            }
+            return new ServerResult((object)null);
+        }
+
+        public ServerResult Ping(ClientInfo clientInfo) { return new ServerResult((object)null); }
+        public void UnregisterTypeLevelNotification(string eventArgsType, string[] typesToRemove) { }
+        public void RegisterTypeLevelNotification(string[] typesRequested, string eventArgsType, NotificationReturn notificationReturnOptions, List<string[]> filterNotificationBy, bool overwriteExistingRegistration) { }
+        public ServerResult ServiceRequestInterop(string serviceName, string request, object[] args) { return ServiceRequest(serviceName, request, args); }
+        public List<ClientInfo> GetClientsInfo() { return new List<ClientInfo>(); }
+        public IWorkstation GetWorkstation() { return null; }
+        public ServerResult NegotiateKeyExchange(System.Security.Cryptography.RSAParameters clientParams) { return new ServerResult((object)null); }
+        public ServerResult ServiceRequestBasic(byte[] requestData, bool isInterop) { return new ServerResult((object)null); }
+        public ServerResult ValidateUser(byte[] encryptedUserName, byte[] encryptedPassword) { return new ServerResult((object)null); }
+        public ServerResult ValidateCustomUser(string usernameTag, byte[] encryptedPassword) { return new ServerResult((object)null); }
     }
 }
