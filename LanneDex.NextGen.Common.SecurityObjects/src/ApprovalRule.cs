@@ -207,8 +207,10 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             }
 
                             // When the matched approvals equal the total required, the request is
-                            // approved. Otherwise a request that was Pending becomes
-                            // PendingApproval. Any other unfinished status becomes AutoApproved.
+                            // approved. Otherwise approvals are still missing: a request that was
+                            // Pending becomes PendingApproval, and one in any other unfinished
+                            // status, such as PendingApproval itself, stays or becomes
+                            // PendingApproval as well.
                             if (count1 == count3)
                             {
                                 taskRequest.Status = TaskRequestStatus.Completed;
@@ -219,7 +221,7 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                             }
                             else
                             {
-                                taskRequest.Status = TaskRequestStatus.AutoApproved;
+                                taskRequest.Status = TaskRequestStatus.PendingApproval;
                             }
 
                             break;
