@@ -376,8 +376,9 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                 //Create a seperate Personnel Document Pair to as a a ""Branch"" in case the user has switched the FK associations around.
                 if (this.State == ObjectState.Unlinked)
                 {
-                    // An unlinked pair is split in two: a new pair with the current IDs is added,
-                    // while this one goes back to its old DocumentID and is marked for deletion.
+                    // An unlinked pair whose DocumentID changed is split in two: a new pair with
+                    // the current IDs is added, while this one goes back to its old DocumentID and
+                    // is marked for deletion.
                     GuardTourDocumentPair childPair = ClientServerConnection.Instance.CreateObject(typeof(GuardTourDocumentPair)) as GuardTourDocumentPair;
                     childPair.TourID = TourID;
                     childPair.DocumentID = DocumentID;
@@ -386,14 +387,12 @@ namespace LanneDex.NextGen.Common.SecurityObjects
                     if (ChangedPropertyDictionary.ContainsKey("DocumentID"))
                     {
                         PropertyChangedEventArgs obj = ChangedPropertyDictionary["DocumentID"];
-                        // Only done when DocumentID changed; otherwise this pair keeps the new IDs
-                        // and is not deleted.
+                        // Only done when DocumentID changed; otherwise this pair keeps the new IDs,
+                        // is not deleted and no second pair is added.
                         DocumentID = (int)obj.OldValue;
                         MarkForDeletion = true;
+                        ((this.Aggregate as IGuardTour)).Container.Add(childPair);
                     }
-
-
-                    ((this.Aggregate as IGuardTour)).Container.Add(childPair);
                 }
             }
         }

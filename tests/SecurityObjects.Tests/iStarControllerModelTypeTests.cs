@@ -176,7 +176,8 @@ namespace SecurityObjects.Tests
     /// Test double of the server's in-process session, which ClientServerConnection's "Local" mode finds
     /// under the server's name (registered below; App.config gives it a base address); an operator needs the connection.
     /// It holds no data: a collection asked for is empty, a hardware folder asked for by its ID is
-    /// a folder of partition 1 (the folder a cluster is filed in), any other request finds nothing.
+    /// a folder of partition 1 (the folder a cluster is filed in), an object asked to be created is a
+    /// new one of that type, any other request finds nothing.
     /// </summary>
     public class InProcessSession : IClientSession
     {
@@ -188,6 +189,11 @@ namespace SecurityObjects.Tests
                 folder["ObjectID"] = (int)((object[])args[2])[0];
                 folder.PartitionID = 1;
                 return new ServerResult(folder);
+            }
+            if (request == "Create" && args != null && args.Length > 0 && args[0] is string)
+            {
+                // a new object of the named type, as the data service makes it
+                return new ServerResult(Activator.CreateInstance(TypeManager.Instance[(string)args[0]]));
             }
             if (request == "FindCollection" && args != null && args.Length > 0 && args[0] is string)
             {
