@@ -204,6 +204,8 @@ namespace LanneDex.NextGen.Server.AssaDriverService
 				catch (Exception ex)
 				{
 					Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "Exception:  AssaService.WindowsService.StartProcess().  Exception Details: {0}", ex.Message));
+					// Nothing starts the driver again, so the service stops rather than run idle.
+					base.Stop();
 				}
 			}
 		}
