@@ -212,6 +212,20 @@ namespace IniFileLib
                                 }
                             }
                         }
+
+                        // After sector data, the record is persisted once if anything was added,
+                        // and may be persisted again below with file data appended.
+                        if (stb.Length > 4)//bigger than the first 4 characters set in the string builder object
+                        {
+                            string badgeInfo = stb.ToString();
+                            badgeData.FixedData = badgeInfo;
+                            ServerResult writeResults = ClientServerConnection.Instance.PersistObject(badgeData);
+
+                            if (writeResults.Fault != null)
+                            {
+                                throw new DataServiceException(writeResults.Fault.Message);
+                            }
+                        }
                     }
 
                     //add all file data to output data
