@@ -290,12 +290,24 @@ namespace LanneDex.CrossFire.Server.DataServiceLayer
                     collection.LoadContainerOnEnumeration = loadAggregateCollection;
                     resultCollection = CorePersistenceEngine.ConvertDataServiceCollectionToObservableDSOCollection(collection);
                 }
+                catch (System.Exception)
+                {
+                    if (tcriteria is ObservableCollectionCriteria)
+                    {
+                        resultCollection = new ObservableDSOCollection();
+                        resultCollection.Criteria = tcriteria;
+                        throw;
+                    }
+
+                    throw;
+                }
                 finally
                 {
                     if (collection != null) collection.Dispose();
 
                     // Enum arguments are turned into plain ints before the criteria travel back
-                    // with the result.
+                    // with the result. This also runs on the exception path, wherever the criteria
+                    // are already attached.
                     if (resultCollection != null && resultCollection.Criteria != null && resultCollection.Criteria.Arguments != null)
                     {
                         for (int i = 0; i < resultCollection.Criteria.Arguments.Length; i++)
