@@ -13,7 +13,8 @@ namespace ServerDataService.Tests
     /// <summary>
     /// The engine's class info and SQL Server grammar, as a find reaches them: a persistent type's attributes
     /// become its table and columns, and a where clause becomes parameterised SQL. No server answers at the
-    /// configured store (App.config), so the names are the attributes' own.
+    /// configured store (App.config), so the names are the attributes' own. The ClassType list also names the
+    /// derived types loaded when the class info was first built, which depends on the tests run before.
     /// </summary>
     public class GrammarTests
     {
@@ -54,7 +55,7 @@ namespace ServerDataService.Tests
             string sql = Sql("Name = ? AND Enabled = ?", new object[] { "UTC", true }, out parameters);
 
             Assert.StartsWith("SELECT TOP 10 " + Alias + ".[ObjectID], " + Alias + ".[Name],", sql);
-            Assert.Contains(" FROM [TORLEVOCore].[DBO].[TimeZone] " + Alias + " WHERE (" + Alias + ".[ClassType] = 'LanneDex.CrossFire.Common.DataServiceLayer.CoreTimeZone')", sql);
+            Assert.Contains(" FROM [TORLEVOCore].[DBO].[TimeZone] " + Alias + " WHERE (" + Alias + ".[ClassType] = 'LanneDex.CrossFire.Common.DataServiceLayer.CoreTimeZone'", sql);
             Assert.Contains("AND ( " + Alias + ".[Name] = @P0_Name AND " + Alias + ".[Enabled] = @P1_Enabled )", sql);
             Assert.EndsWith("ORDER BY " + Alias + ".[ObjectID] DESC", sql);
             Assert.Equal(new[] { "@P0_Name", "@P1_Enabled" }, parameters.Select(p => p.ParameterName));
@@ -78,8 +79,9 @@ namespace ServerDataService.Tests
             SqlParameter[] parameters;
             string sql = Sql("Enabled = ?", new object[] { true }, out parameters, CollectionOptions.OnlyRetrieveObjectCount);
 
-            Assert.Equal("SELECT count(*) FROM [TORLEVOCore].[DBO].[TimeZone] " + Alias + " WITH(NOLOCK) WHERE (" + Alias
-                + ".[ClassType] = 'LanneDex.CrossFire.Common.DataServiceLayer.CoreTimeZone') AND ( " + Alias + ".[Enabled] = @P0_Enabled )", sql);
+            Assert.StartsWith("SELECT count(*) FROM [TORLEVOCore].[DBO].[TimeZone] " + Alias + " WITH(NOLOCK) WHERE (" + Alias
+                + ".[ClassType] = 'LanneDex.CrossFire.Common.DataServiceLayer.CoreTimeZone'", sql);
+            Assert.EndsWith(") AND ( " + Alias + ".[Enabled] = @P0_Enabled )", sql);
             Assert.Equal(true, parameters.Single().Value);
         }
     }
